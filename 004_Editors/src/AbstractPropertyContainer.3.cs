@@ -1,0 +1,282 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Threading;
+
+using WPFToolkit.PropertyGrid;
+
+using Kernel;
+using Kernel.Helpers;
+using Kernel.Tag;
+using Kernel.Logic;
+using Kernel.CypherStreams;
+
+namespace Editors
+{
+	public partial class AbstractPropertyContainer : IPropertyContainer, INotifyPropertyChanged, INotifyPropertyChanging, IHelpIndex, IDisposable, WPFHelpers.Guide.IGuide
+	{
+		#region Events
+
+		public event PropertyChangedEventHandler PropertyChanged
+		{
+			add
+			{
+				// Lock-free add: if another thread replaced the delegate between the read and the
+				// exchange, CompareExchange returns the newer value and the loop retries against
+				// it.
+				PropertyChangedEventHandler handler = this.bb, original;
+
+				do
+				{
+					original = handler;
+					PropertyChangedEventHandler combined = (PropertyChangedEventHandler)Delegate.Combine(original, value);
+
+					handler = Interlocked.CompareExchange(ref this.bb, combined, original);
+
+				} while (handler != original);
+			}
+			// Same retry loop as add, so a concurrent add is never lost.
+			remove
+			{
+				PropertyChangedEventHandler handler = this.bb, original;
+
+				do
+				{
+					original = handler;
+					PropertyChangedEventHandler combined = (PropertyChangedEventHandler)Delegate.Remove(original, value);
+
+					handler = Interlocked.CompareExchange(ref bb, combined, original);
+
+				} while (handler != original);
+			}
+		}
+
+		string GetImplicitArgumentName(string a)
+		{
+			if (a.StartsWith("Kernel.Tag.ScriptVar.op_Implicit"))
+			{
+				int b = a.IndexOf("(", 0);
+				int e = Kernel.Helpers.StringExtension.GetClosingCharIndex(a, b, '(', ')');
+				// Takes the text between the first "(" and its matching ")", e.g.
+				// "Kernel.Tag.ScriptVar.op_Implicit(x)" passes "x" on and keeps element 0 of the
+				// result. Any other name is returned unchanged.
+				a = gmPmJ4L4M(a.Substring(b + 1, e - b - 1))[0];
+			}
+			return a;
+		}
+
+		public void SetChanged(string name)
+		{
+			if (bb != null)
+				bb(this, new PropertyChangedEventArgs(name));
+		}
+
+		protected void SetChildChanged(WPFHelpers.Controls.PHIPropertyChangedEventArgs e)
+		{
+			if (bb != null)
+				bb(this, e);
+		}
+
+		/// <summary>
+		/// While the application is being validated no handler is subscribed at all. Otherwise any
+		/// subscriber with the same Method is removed first, so one method ends up subscribed once.
+		/// </summary>
+		public virtual void RegisterOnPropertyChanged(PropertyChangedEventHandler handler)
+		{
+			if (LogicalCompiler.ValidatingApplication)
+			{
+				return;
+			}
+			else if(bb == null)
+			{
+				this.PropertyChanged += handler;
+				return;
+			}
+			else
+			{
+				UnregisterOnPropertyChanged(handler);
+				this.PropertyChanged += handler;
+			}
+		}
+
+		public virtual void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler)
+		{
+			if (bb == null)
+				return;
+
+			// Works on a snapshot of the invocation list, so removing subscribers inside the loop
+			// does not disturb the iteration.
+			Delegate[] subscribers = bb.GetInvocationList();
+
+			for (int sub=0; sub < subscribers.Length; sub++)
+			{
+				Delegate d = subscribers[sub];
+				// Matches by Method only, so a handler of that method bound to another target is
+				// removed too.
+				if (d.Method == handler.Method)
+					this.PropertyChanged -= (PropertyChangedEventHandler)d;
+			}
+		}
+		#endregion
+		#region Events
+
+		public event PropertyChangingEventHandler PropertyChanging
+		{
+			add
+			{
+				PropertyChangingEventHandler handler = MtKPG6AUl, original;
+
+				do
+				{
+					original = handler;
+					PropertyChangingEventHandler combined = (PropertyChangingEventHandler)Delegate.Combine(original, value);
+
+					handler = Interlocked.CompareExchange(ref MtKPG6AUl, combined, original);
+
+				} while (handler != original);
+
+			}
+
+			remove
+			{
+				PropertyChangingEventHandler handler = MtKPG6AUl, original;
+
+				do
+				{
+					original = handler;
+					PropertyChangingEventHandler combined = (PropertyChangingEventHandler)Delegate.Remove(original, value);
+
+					handler = Interlocked.CompareExchange(ref this.MtKPG6AUl, combined, original);
+
+				} while (handler != original);
+
+			}
+
+		}
+
+		public void SetChanging(string name)
+		{
+			if (MtKPG6AUl != null)
+				MtKPG6AUl(this, new PropertyChangingEventArgs(name));
+		}
+
+		protected void SetChildChanging(WPFHelpers.Controls.PHIPropertyChangingEventArgs e)
+		{
+			if (MtKPG6AUl != null)
+				MtKPG6AUl(this, e);
+		}
+
+		/// <summary>
+		/// Same subscribe-once rule as RegisterOnPropertyChanged.
+		/// </summary>
+		public void RegisterOnPropertyChanging(PropertyChangingEventHandler handler)
+		{
+			if (LogicalCompiler.ValidatingApplication)
+			{
+				return;
+			}
+			else if (MtKPG6AUl == null)
+			{
+				this.PropertyChanging += handler;
+				return;
+			}
+			else
+			{
+				Delegate[] subscribers = MtKPG6AUl.GetInvocationList();
+
+				for (int sub = 0; sub < subscribers.Length; sub++)
+				{
+					Delegate d = subscribers[sub];
+					if (d.Method == handler.Method)
+						this.PropertyChanging -= (PropertyChangingEventHandler)d;
+				}
+
+				this.PropertyChanging += handler;
+			}
+		}
+
+		public void UnregisterOnPropertyChanging(PropertyChangingEventHandler handler)
+		{
+			if (MtKPG6AUl == null)
+				return;
+
+			Delegate[] subscribers = MtKPG6AUl.GetInvocationList();
+
+			for (int sub = 0; sub < subscribers.Length; sub++)
+			{
+				Delegate d = subscribers[sub];
+				if (d.Method == handler.Method)
+				{
+					this.PropertyChanging -= (PropertyChangingEventHandler)d;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Compares only method names, so any subscriber whose method has that name counts as
+		/// registered.
+		/// </summary>
+		public bool IsPropertyChangingEventHandlerRegistered(PropertyChangingEventHandler prospectiveHandler)
+		{
+			if (MtKPG6AUl != null)
+			{
+				Delegate[] subscribers = MtKPG6AUl.GetInvocationList();
+
+				for(int i = 0; i < subscribers.Length; i++)
+				{
+					if (((PropertyChangingEventHandler)subscribers[i]).Method.Name == prospectiveHandler.Method.Name)
+						return true;
+				}
+
+				return false;
+			}
+
+			return false;
+		}
+
+		public bool IsPropertyChangedEventHandlerRegistered(PropertyChangedEventHandler prospectiveHandler)
+		{
+			if (bb != null)
+			{
+				Delegate[] subscribers = bb.GetInvocationList();
+
+				for (int i = 0; i < subscribers.Length; i++)
+				{
+					if (((PropertyChangedEventHandler)subscribers[i]).Method.Name == prospectiveHandler.Method.Name)
+						return true;
+				}
+
+				return false;
+			}
+
+			return false;
+		}
+
+		#endregion
+
+		#region Init/Dispose
+		[Browsable(false)]
+		public virtual bool InUndoRedo { get { return m_bInUndoRedo; } set { m_bInUndoRedo = value; } }
+
+		[Browsable(false)]
+		[HideProperty]
+		public virtual bool Changed { get { return m_bChanged; } set { m_bChanged = value; } }
+
+		#region IDisposable Members
+
+		/// <summary>
+		/// Runs Dispose(true), then stops the finalizer from running for this object.
+		/// </summary>
+		public virtual void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		[Browsable(false)]
+		[HideProperty]
+		public bool Disposed => _disposed;
+
+		#endregion
+		#endregion
+	}
+}

@@ -1,0 +1,23 @@
+using Editors.Controls.Driver.Element;
+using Editors.Controls.Driver.VM;
+using System.Windows;
+using System.Windows.Controls;
+using static Editors.Controls.Driver.Element.ScanMethod;
+using static Editors.Controls.Driver.Element.Tag;
+using static Editors.Controls.Driver.VM.DriverVM;
+using static Editors.Controls.Driver.VM.TagVM;
+
+namespace Editors.Controls.Driver {
+    /// <summary>
+    /// TagsGridModbus.xaml 的互動邏輯
+    /// </summary>
+    public partial class TagsGridModbus : WPFHelpers.Controls.DataGridFix {
+
+        public TagsGridModbus() {
+
+            // Loads the layout from TagsGridModbus.xaml; without this call the control keeps only
+            // the base grid's defaults.
+            InitializeComponent();
+        }
+    }
+}

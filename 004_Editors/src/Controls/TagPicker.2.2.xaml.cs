@@ -1,0 +1,318 @@
+using ConfigSuite.Internationalization;
+using Kernel.Helpers;
+using Kernel.Messages;
+using Kernel.Tag;
+using ServiceCommonTypes.Tags;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Automation;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Threading;
+using WPFHelpers;
+using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
+
+namespace Editors.Controls
+{
+    public partial class TagPicker : UserControl, IDataErrorInfo, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Clicking an unfocused text box focuses it and selects all its text. The event is marked
+        /// handled so the click does not go on to place the caret and drop the selection. Clicks in
+        /// a box that already has focus pass through. e must be a RoutedEventArgs or the cast
+        /// throws.
+        /// </summary>
+        private static void SelectivelyHandleMouseButton(object sender, object e)
+        {
+            DependencyObject parent = FindTextBoxAncestor(((RoutedEventArgs)e).OriginalSource);
+            if (parent == null)
+            {
+                return;
+            }
+
+            TextBox textBox = (TextBox)parent;
+            if (!textBox.IsKeyboardFocusWithin)
+            {
+                textBox.Focus();
+                textBox.SelectAll();
+                ((RoutedEventArgs)e).Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Returns null when the source is not a UIElement or has no TextBox above it in the visual
+        /// tree.
+        /// </summary>
+        private static DependencyObject FindTextBoxAncestor(object source)
+        {
+            DependencyObject parent = source as UIElement;
+            while (parent != null && !(parent is TextBox))
+            {
+                parent = VisualTreeHelper.GetParent(parent);
+            }
+            return parent;
+        }
+
+        /// <summary>
+        /// Replays the name that NameTag parked in NV892ZqZYtj before load, so it now goes through
+        /// full validation.
+        /// </summary>
+        public void LoadValueToSet()
+        {
+            NameTag = NV892ZqZYtj;
+        }
+
+        private string TagNameAutomationId
+        {
+            get
+            {
+                // With Name "Src" and no parent AutomationId this gives "SrcptbTagName". A parent
+                // AutomationId replaces "Src".
+                string automationId = string.Concat(base.Name, ptbTagName.Name);
+                string parentAutomationId = base.GetValue(AutomationProperties.AutomationIdProperty) as string;
+                if (!string.IsNullOrEmpty(parentAutomationId))
+                {
+                    automationId = string.Concat(parentAutomationId, ptbTagName.Name);
+                }
+                return automationId;
+            }
+        }
+
+        private void OnUpdateScreenTagsDictionary(Dictionary<string, string> dic)
+        {
+            ScreenTagsDictionary = dic;
+        }
+
+        public static void RaiseEvent(Dictionary<string, string> dic)
+        {
+            if (uio92I9dtoo != null)
+            {
+                uio92I9dtoo(dic);
+            }
+        }
+
+        public Visibility ButtonVisibility
+        {
+            get
+            {
+                return Iat92VR0bXr;
+            }
+            set
+            {
+                Iat92VR0bXr = value;
+                OnPropertyChanged("ButtonVisibility");
+            }
+        }
+
+        public string Type
+        {
+            get
+            {
+                return FAa928gqR4G;
+            }
+            set
+            {
+                // Only a real change is copied to TPType and announced.
+                if (FAa928gqR4G != value)
+                {
+                    FAa928gqR4G = value;
+                    TPType = FAa928gqR4G;
+                    OnPropertyChanged("Type");
+                }
+            }
+        }
+
+        public string ErrorMessage
+        {
+            get
+            {
+                return qci92UyWFpq;
+            }
+        }
+
+        public bool IsPasting
+        {
+            get
+            {
+                return e9D92AQ2mUa;
+            }
+            set
+            {
+                e9D92AQ2mUa = value;
+            }
+        }
+
+        public string NameTag
+        {
+            get
+            {
+                return GAh92M3QClW;
+            }
+            set
+            {
+                TagNameContext context = new TagNameContext();
+                context.Owner = this;
+                context.TagName = value;
+
+                // Before load, the first non-empty name is only parked, with no validation or
+                // notification. Pasting bypasses this.
+                if (!MockHelper.Mock.GetElementIsLoaded(this) && context.TagName != "" && context.TagName != null
+                    && NV892ZqZYtj == "" && NV892ZqZYtj != context.TagName && !IsPasting)
+                {
+                    NV892ZqZYtj = context.TagName;
+                    return;
+                }
+
+                // An unchanged name raises no notification and is not revalidated.
+                if (GAh92M3QClW == context.TagName)
+                {
+                    return;
+                }
+
+                // While the runtime is active the name is always stored and announced first, then
+                // checked by ValidateTag. The error reporting below never runs.
+                if (ViewerTagManager.IsRunning)
+                {
+                    if (AdressesITag)
+                    {
+                        Dictionary<TagKey, ITagProperty> tags = ViewerTagManager.GetTagsPropertiesFromTagName(context.TagName);
+                        if (tags.Count > 0)
+                        {
+                            // Only the first returned tag is examined. If its name has '[' and the
+                            // typed one does not, "Motor" becomes "Motor[". Otherwise a '.' is
+                            // appended by the same rule.
+                            KeyValuePair<TagKey, ITagProperty> firstTag = tags.First();
+                            if (firstTag.Key.Name.Contains('[') && !context.TagName.Contains('['))
+                            {
+                                context.TagName = string.Concat(context.TagName, "[");
+                            }
+                            else
+                            {
+                                firstTag = tags.First();
+                                if (firstTag.Key.Name.Contains('.') && !context.TagName.Contains('.'))
+                                {
+                                    context.TagName = string.Concat(context.TagName, ".");
+                                }
+                            }
+                        }
+                    }
+
+                    GAh92M3QClW = context.TagName;
+                    OnPropertyChanged("NameTag");
+                    ValidateTag(context.TagName);
+                    return;
+                }
+
+                bool isValid = IsValidTagName(context.TagName);
+                // The alternative form is tried only after the normal check fails and only when
+                // QMf92NRmpRW is set.
+                if (!isValid && QMf92NRmpRW)
+                {
+                    isValid = IsValidAlternativeTagName(context.TagName);
+                }
+
+                // The error state is cleared before the name is stored, so listeners never see a
+                // valid name still flagged.
+                if (isValid)
+                {
+                    qci92UyWFpq = "";
+                    Kw3927xLTxs = false;
+                    TPHasError = false;
+                    GAh92M3QClW = context.TagName;
+                    if (TPNameTag != GAh92M3QClW)
+                    {
+                        TPNameTag = GAh92M3QClW;
+                    }
+                    OnPropertyChanged("NameTag");
+                    if (lHd92SKfI4e != null)
+                    {
+                        lHd92SKfI4e();
+                    }
+                    Cb392DkX6LO = false;
+                    return;
+                }
+
+                context.ActiveView = WPFHelper.GetActiveView();
+                context.ActiveViewPath = WPFHelper.GetActiveViewPath();
+
+                // On a loaded control, syntax, path, member or generic errors are shown
+                // synchronously. The name is not stored, so the previous value stays.
+                if (base.IsLoaded
+                    && (qci92UyWFpq.Contains(StringTable.tpErrorTag)
+                        || qci92UyWFpq.Contains(StringTable.tpErrorPath)
+                        || qci92UyWFpq.Contains(string.Format(StringTable.TagException_DoNotAcepptGeneric, context.TagName))
+                        || qci92UyWFpq.Contains(StringTable.tpErrorMember)
+                        || qci92UyWFpq.Contains(StringTable.tpErrorSintax)))
+                {
+                    base.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(context.ShowError));
+                    return;
+                }
+
+                // Every other invalid name leaves the control flagged.
+                Kw3927xLTxs = true;
+                TPHasError = true;
+
+                // Only data-type, index or missing-screen-tag errors store the invalid name and
+                // log it. Any other message returns with the old name kept.
+                if (!qci92UyWFpq.Contains(StringTable.tpErrorDataType)
+                    && !qci92UyWFpq.Contains(StringTable.tpErrorIndex)
+                    && !qci92UyWFpq.Contains(string.Format(StringTable.GraphicDoesNotHaveScreenTag, context.ActiveView, context.TagName.Substring(1))))
+                {
+                    return;
+                }
+
+                GAh92M3QClW = context.TagName;
+                if (TPNameTag != GAh92M3QClW)
+                {
+                    TPNameTag = GAh92M3QClW;
+                }
+
+                // The item id is taken from the DataContext so the log entry points at the
+                // affected alarm, event or history item. A non-Guid id leaves the reference
+                // without one.
+                EditorReference reference = GetEditorReference();
+                AlarmEditorReference alarmReference = reference as AlarmEditorReference;
+                if (alarmReference != null)
+                {
+                    object alarmId = WPFHelper.GetDataContextAlarmId(base.DataContext);
+                    if (alarmId is Guid)
+                    {
+                        alarmReference.m_sAlarmId = (Guid)alarmId;
+                    }
+                }
+                else
+                {
+                    EventsEditorReference eventsReference = reference as EventsEditorReference;
+                    if (eventsReference != null)
+                    {
+                        object eventId = WPFHelper.GetDataContextEventId(base.DataContext);
+                        if (eventId is Guid)
+                        {
+                            eventsReference.Id = (Guid)eventId;
+                        }
+                    }
+                    else
+                    {
+                        HistoryEditorReference historyReference = reference as HistoryEditorReference;
+                        if (historyReference != null)
+                        {
+                            object historyId = WPFHelper.GetDataContextHistoryId(base.DataContext);
+                            if (historyId is Guid)
+                            {
+                                historyReference.Id = (Guid)historyId;
+                            }
+                        }
+                    }
+                }
+
+                // The error is logged before NameTag listeners and NotifyTagError run.
+                Logger.Log(MessageSeverity.Error, new MessageData(qci92UyWFpq, context.ActiveView, null, context.ActiveViewPath, reference));
+                OnPropertyChanged("NameTag");
+                NotifyTagError();
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Kernel.Helpers;
+using Kernel.Logic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using ConfigSuite.Internationalization;
+using Editors.Views;
+using ConfigSuite.Xml;
+using WPFHelpers;
+using Editors.Collections;
+using Editors.Domain;
+using Editors.Node;
+
+namespace Editors
+{
+	/// <summary>
+	/// Adds no members, and the contract name and namespace fix its serialized identity.
+	/// </summary>
+	[DataContract(Name = "DummyObject", Namespace = "Editors")]
+	[DisplayName("DisplayName_DummyObject")]
+	public class DummyObject : AbstractPropertyContainer
+	{
+		public DummyObject()
+		{
+		}
+	}
+}

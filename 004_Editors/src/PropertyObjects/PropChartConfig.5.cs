@@ -1,0 +1,73 @@
+using DynamicGraph.Converters;
+using DynamicGraph.Options;
+using Kernel;
+using Kernel.EventArguments;
+using Kernel.Generics;
+using Kernel.Helpers;
+using Kernel.Screen;
+using MSTiming;
+using System.ComponentModel;
+using System.Security.Policy;
+using WPFHelpers.Collections;
+
+namespace Editors.PropertyObjects
+{
+    public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProperty
+    {
+        #region Property Configurations
+
+        /// <summary>
+        /// Senders are compared by reference, so only the exact held instances count. The axis and
+        /// number-format entries match on PropertyName from any sender.
+        /// </summary>
+        public virtual void ProcessPropertyChanging(object sender, PropertyChangingEventArgs e)
+        {
+            // Branches are tried in order and each returns, so one event records at most one name,
+            // and a sender match wins over a name match. While InUndoRedo is true no branch
+            // matches, and unmatched events record nothing.
+            if ((sender == _chartType) && !InUndoRedo) { SetChanging("ChartType"); return; }
+            else if ((sender == m_bShowLine) && !InUndoRedo) { SetChanging("ShowLine"); return; }
+            else if ((sender == uvf3o4VJ7j) && !InUndoRedo) { SetChanging("AxisColor"); return; }
+            else if ((sender == kOn34PBd2d) && !InUndoRedo) { SetChanging("BackgroundColor"); return; }
+            else if ((sender == eN03blg0ZN) && !InUndoRedo) { SetChanging("PlotAreaColor"); return; }
+            else if ((sender == dA13IGnKy0) && !InUndoRedo) { SetChanging("TitleColor"); return; }
+            else if ((sender == K2f3TGdrMZ) && !InUndoRedo) { SetChanging("LegendColor"); return; }
+            else if ((sender == m_bHistoricalData) && !InUndoRedo) { SetChanging("HistoricalData"); return; }
+            else if ((sender == LKq3tLQtv5) && !InUndoRedo) { SetChanging("ShowMarkers"); return; }
+            else if ((sender == m_bShowGridBorder) && !InUndoRedo) { SetChanging("ShowGridBorder"); return; }
+            else if ((sender == m_bShowHorizontalLines) && !InUndoRedo) { SetChanging("ShowHorizontalLines"); return; }
+            else if ((sender == m_bShowVerticalLines) && !InUndoRedo) { SetChanging("ShowVerticalLines"); return; }
+            else if ((sender == Uba3aIQ4P1) && !InUndoRedo) { SetChanging("HistoricalDataDates"); return; }
+            else if ((e.PropertyName == "MinAxisX") && !InUndoRedo) { SetChanging("MinAxisX"); return; }
+            else if ((e.PropertyName == "MaxAxisX") && !InUndoRedo) { SetChanging("MaxAxisX"); return; }
+            else if ((e.PropertyName == "AutoValueAxis") && !InUndoRedo) { SetChanging("AutoValueAxis"); return; }
+            else if ((e.PropertyName == "MinAxisY") && !InUndoRedo) { SetChanging("MinAxisY"); return; }
+            else if ((e.PropertyName == "MaxAxisY") && !InUndoRedo) { SetChanging("MaxAxisY"); return; }
+            else if ((e.PropertyName == "IntervalAxisY") && !InUndoRedo) { SetChanging("IntervalAxisY"); return; }
+            else if ((e.PropertyName == "IntervalAxisX") && !InUndoRedo) { SetChanging("IntervalAxisX"); return; }
+            else if ((e.PropertyName == "ShowCategoriesAsInt") && !InUndoRedo) { SetChanging("ShowCategoriesAsInt"); return; }
+            else if ((e.PropertyName == "DecimalCount") && !InUndoRedo) { SetChanging("DecimalCount"); return; }
+            else if ((e.PropertyName == "RoundValues") && !InUndoRedo) { SetChanging("RoundValues"); return; }
+        }
+        #endregion
+
+        #region Others
+        public bool RemovingChangingCategory
+        {
+            get { return XkungMCBeo; }
+            set
+            {
+                // An unchanged value returns early, so the series are left alone and no change is
+                // raised.
+                if (XkungMCBeo == value) { return; }
+                XkungMCBeo = value;
+                // The field is set before the loop so every series in Series gets the new value,
+                // and SetChanged fires only after all of them have it.
+                foreach (Serie s in Series) { s.RemovingChangingCategory = XkungMCBeo; }
+                SetChanged("RemovingChangingCategory");
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+using Kernel;
+using Kernel.Helpers;
+using Kernel.Services;
+using Kernel.Tag;
+using System.Windows.Media;
+using WPFHelpers;
+using System.Xml.Serialization;
+using Kernel.Structures.Controls;
+using Colors = System.Windows.Media.Colors;
+using System.Windows;
+
+namespace Editors.PropertyObjects;
+
+public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProperty
+{
+}

@@ -1,0 +1,106 @@
+using Editors;
+using System.Windows.Controls;
+
+namespace DataTreeViewer
+{
+    using Aga.Controls.Tree;
+    using Kernel;
+    using Kernel.Tag;
+    using ServiceCommonTypes.Tags;
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    
+
+    /// <summary>
+    /// Логика взаимодействия для DataWatcher.xaml
+    /// </summary>
+    public partial class DataWatcher : UserControl, IEventHandler
+    {
+        /// <summary>
+        /// Counts all children, plus descendants under expanded ones; the node itself is excluded.
+        /// Example: two children, the first expanded with three leaves, gives 5.
+        /// </summary>
+        private int CountVisibleNodes(TreeNode o)
+        {
+            int count = 0;
+            foreach (var node in o.Children)
+            {
+                if (node.IsExpanded)
+                    count += CountVisibleNodes(node);
+                count++;
+            }
+            return count;
+        }
+        public void ProcessEvent(IEvent ev)
+        {
+            // The worker thread only hands the event on; row updates run on the UI thread through
+            // the Dispatcher, because the tree rows belong to that thread.
+            BackgroundWorker bw = new BackgroundWorker();
+            bw.DoWork += RunEventWork;
+            bw.RunWorkerAsync(ev);
+        }
+
+        private void RunEventWork(object o, DoWorkEventArgs e)
+        {
+            IEvent ev = e.Argument as IEvent;
+            if (ev != null)
+                Dispatcher.BeginInvoke(new Action(() => UpdateRowsForEvent(ev)));
+        }
+
+        private void UpdateRowsForEvent(IEvent o)
+        {
+            try
+            {
+                ITagEvent args = o as ITagEvent;
+                //Если событие не относится к переменной
+                if (args == null)
+                    return;
+                var info = o.Info;
+                //только изменения
+                RowStruct ev = info as RowStruct;
+                if (ev == null)
+                    return;
+                List<TreeNode> dict = null;
+                if (ev.rowType == RowStructType.SetData ||
+                    ev.rowType == RowStructType.UpdateSomeData ||
+                    ev.rowType == RowStructType.ClearData)
+                {
+                    // Several rows can show the same tag, so every match is refreshed. The matches
+                    // are copied to a list before any row is changed.
+                    dict = tree.Rows.Where(r => Equals(r.Tag, args.Tag)).ToList();
+                }
+                //если показывающая строка
+                else if (ev.rowType == RowStructType.Sh)
+                {
+                    dict = tree.Rows.Where(r => ev.info == r.Tag as string).ToList();
+                }
+                // Other row types leave the list null and are ignored.
+                if (dict == null)
+                    return;
+
+                foreach (var n in dict)
+                {
+                    //просто обновление значения
+                    if (ev.rowType == RowStructType.SetData)
+                    {
+                        TagKey tag = args.Tag as TagKey;
+                        // Only SetData uses the tag's property index; a tag that is not a TagKey
+                        // falls back to index 0.
+                        int index = tag?.PropertyIndex ?? 0;
+                        PopulateRowValue(n, index, true);
+                    }
+                    else
+                        PopulateRowValue(n, 0, true);
+                }
+            }
+            //Если нет объекта обработки значения и т.д. т.п.
+            catch (Exception e)
+            {
+
+            }
+        }
+
+    }
+}

@@ -1,0 +1,39 @@
+using System.IO.BACnet;
+
+namespace DorvaRex;
+
+public class BacNode
+{
+    BacnetAddress _node;
+    uint _deviceId;
+    string _set;
+
+    public BacNode(BacnetAddress adr, uint device_id)
+    {
+        // The match key joins the address text and the device number with a hyphen.
+        _node = adr;
+        _set = $"{adr.ToString()}-{device_id}";
+        _deviceId = device_id;
+    }
+
+    public BacnetAddress? getAdd(string ip, uint device_id)
+    {
+        if (device_id != _deviceId)
+        {
+            return null;
+        }
+
+        // With no address given, a node matches on device number alone.
+        if (string.IsNullOrEmpty(ip))
+        {
+            return _node;
+        }
+
+        // Substring test on the joined key, so a partial address also matches.
+        if (_set.Contains(ip))
+        {
+            return _node;
+        }
+        return null;
+    }
+}

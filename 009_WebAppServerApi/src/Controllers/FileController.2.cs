@@ -1,0 +1,68 @@
+using Microsoft.AspNetCore.Mvc;
+using WebAppServerApi.Models;
+using System.IO;
+
+namespace WebAppServerApi.Controllers;
+
+[ApiController]
+[Route("[controller]")]
+
+public class FileController : ControllerBase
+{
+    private static FileStream fileStream = null;
+    private static StreamWriter streamWriter = null;
+
+    [HttpPost("closeFileStream")]
+    public void CloseFileStream()
+    {
+        if (fileStream == null)
+            return;
+        fileStream.Close();
+    }
+
+    [HttpPost("closeStreamWrite")]
+    public void CloseStreamWrite()
+    {
+        if (streamWriter == null)
+            return;
+        streamWriter.Close();
+    }
+
+    [HttpPost("fileAppendText")]
+    public void FileAppendText([FromBody] FileModel model)
+    {
+        if (streamWriter != null)
+        {
+            streamWriter.Dispose();
+            streamWriter.Close();
+            streamWriter = null;
+        }
+        streamWriter = System.IO.File.AppendText(model.path);
+    }
+
+    [HttpPost("fileExists")]
+    public bool FileExists([FromBody] FileModel model)
+    {
+        return System.IO.File.Exists(model.path);
+    }
+
+    [HttpPost("fileStreamCreate")]
+    public void FileStreamCreate([FromBody] FileModel model)
+    {
+        if (fileStream != null)
+        {
+            fileStream.Dispose();
+            fileStream.Close();
+            fileStream = null;
+        }
+        fileStream = System.IO.File.Create(model.path);
+    }
+
+    [HttpPost("writeLine")]
+    public void WriteLine([FromBody] FileModel model)
+    {
+        if (streamWriter == null)
+            return;
+        streamWriter.WriteLine(model.text);
+    }
+}

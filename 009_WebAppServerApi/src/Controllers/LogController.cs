@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Mvc;
+using WebAppServerApi.Logging;
+using WebAppServerApi.Models;
+
+namespace WebAppServerApi.Controllers;
+
+[ApiController]
+[Route("[controller]")]
+public class LogController : ControllerBase
+{
+    //List of all possible errors that can occur
+    private readonly List<PredefinedLogMessage> predefinedMessages; //Severity, source and message
+
+    private static LogController instance;
+
+    [HttpPost("LogMessage")]
+    public void LogMessage([FromBody] GenericLogModel model)
+    {
+        Kernel.Helpers.RuntimeLogger.Log((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)model.Severity,
+            (Kernel.Messages.RuntimeSource)model.Source, model.Message);
+    }
+
+    [HttpPost("LogPredefineMessage")]
+    public void LogPredefineMessage([FromBody] PredefineLogModel model)
+    {
+        if (model.Code < 0 || model.Code >= predefinedMessages.Count)
+        {
+            return;
+        }
+        string languageName = "";
+        if (model.Code == 5 && model.Params != null && model.Params.Length == 2)
+        {
+            LanguageEditor.LanguageDocument document = LanguageEditor.LanguageEditor.GetLanguageDocument();
+            if (document != null)
+            {
+                languageName = document.KeyLanguageName;
+            }
+            model.Params = model.Params.Append(languageName).ToArray();
+        }
+        PredefinedLogMessage entry = predefinedMessages[model.Code];
+        Kernel.Helpers.RuntimeLogger.Log(entry.Severity, entry.Source, string.Format(entry.Message, model.Params));
+    }
+
+    [HttpPost("LogPageError")]
+    public void LogPageError([FromBody] LogModel model)
+    {
+        string text = WebApiServer.GetClientIp(base.Request);
+        string msg = string.Format(ConfigSuite.Internationalization.StringTable.WebLogError, model.title, text);
+        Kernel.Helpers.RuntimeLogger.Log((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)2, (Kernel.Messages.RuntimeSource)28, msg);
+    }
+
+    [HttpPost("logPageOpen")]
+    public void logPageOpen([FromBody] LogModel model)
+    {
+        string clientIp = WebApiServer.GetClientIp(base.Request);
+        string msg = string.Format(ConfigSuite.Internationalization.StringTable.WebOpen, model.title, clientIp);
+        Kernel.Helpers.RuntimeLogger.Log((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)4, (Kernel.Messages.RuntimeSource)28, msg);
+    }
+
+    public LogController()
+    {
+        predefinedMessages = new List<PredefinedLogMessage>
+        {
+            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_EmptyDictionary),
+            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_LanguageDocumentNotFound),
+            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TargetLanguageEmpty),
+            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_LanguageNotFound),
+            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TextInputEmpty),
+            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TranslationNotFound),
+            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_SourceLanguageEmpty)
+        };
+    }
+
+    internal static bool HasNoInstance()
+    {
+        return instance == null;
+    }
+
+    internal static LogController GetInstance()
+    {
+        return instance;
+    }
+}

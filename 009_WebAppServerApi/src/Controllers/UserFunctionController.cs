@@ -1,0 +1,259 @@
+#pragma warning disable CS8602 // Dereference of a possibly null reference.
+#pragma warning disable CS8604 // Possible null reference argument.
+using System;
+using Microsoft.AspNetCore.Mvc;
+using System.Reflection;
+using System.Runtime;
+using Kernel.Helpers;
+using WebAppServerApi.Helpers;
+using static System.Net.Mime.MediaTypeNames;
+using System.Runtime.Intrinsics.X86;
+
+namespace WebAppServerApi.Controllers
+{
+    [Route("[controller]")]
+    [ApiController]
+    public class UserFunctionController : ControllerBase
+    {
+        [HttpPost("executeUserFunction")]
+        public object? ExecuteUserFunction([FromBody] UserFunctionModel model)
+        {
+            string[]? arData = null;
+
+            dynamic? retVal = null;      
+
+            try
+            {
+
+                Assembly assembly = Assembly.LoadFile(Paths.FunctionLibraryPath + "SmartView.CustomLogic.UserFunction.dll");                
+                var cls = assembly.GetType("SmartView." + model.libName);
+
+                if (assembly == null)
+                    return retVal;
+
+                if (cls == null)
+                    return retVal;
+
+                MethodInfo? methodInfo = cls.GetMethod(model.functionName);
+
+                if (methodInfo == null)
+                    return retVal;
+
+                object?[]? parameters = new object[model.parameters.Length];
+
+                var par = methodInfo.GetParameters();
+
+
+                if (par == null)
+                    return retVal;
+
+
+                if (par.Length != model.parameters.Length)
+                {
+                    return retVal;
+                }              
+
+                for (int i = 0; i < par.Length; i++)
+                {
+                    string str2 = model.parameters[i];
+
+                    if(par[i].ParameterType.BaseType != null)
+                    {
+                        if (par[i].ParameterType.BaseType.Name == "Array")
+                        {
+                            if (str2.StartsWith('[') && str2.EndsWith(']'))
+                            {
+                                str2 = str2.Substring(1, str2.Length - 2);                                
+                            }
+                        }
+                    }
+                    string type = par[i].ParameterType.Name;
+                    
+                    switch (type)
+                    {
+                        case "Int32":
+                            var intParam = Converters.ConvertToInt(model.parameters[i]);
+
+                            if (intParam == null)
+                                continue;
+                         
+                            parameters[i] = intParam;
+
+                            break;
+                        case "Int":
+                            var intParam2 = Converters.ConvertToInt(model.parameters[i]);
+
+                            if (intParam2 == null)
+                                continue;
+
+                            parameters[i] = intParam2;
+                            break;
+                        case "UInt32":
+                            var uintParam = Converters.ConvertToInt(model.parameters[i]);
+
+                            if (uintParam == null)
+                                continue;
+
+                            parameters[i] = uintParam;
+                            break;
+                        case "Int64":
+                            var longParam = Converters.ConvertToInt(model.parameters[i]);
+
+                            if (longParam == null)
+                                continue;
+
+                            parameters[i] = longParam;
+                            break;
+                        case "UInt64":
+                            var ulongParam = Converters.ConvertToInt(model.parameters[i]);
+
+                            if (ulongParam == null)
+                                continue;
+
+                            parameters[i] = ulongParam;
+                            break;
+                        case "Int16":
+                            var shortParam = Converters.ConvertToInt(model.parameters[i]);
+
+                            if (shortParam == null)
+                                continue;
+
+                            parameters[i] = shortParam;
+                            break;
+                        case "UInt16":
+                            var ushortParam = Converters.ConvertToInt(model.parameters[i]);
+
+                            if (ushortParam == null)
+                                continue;
+
+                            parameters[i] = ushortParam;
+                            break;
+                        case "DateTime":
+                            DateTime parDateTime;
+
+                            var parsed = DateTime.TryParse(model.parameters[i], out parDateTime);
+
+                            if (!parsed)
+                                continue;
+
+                            parameters[i] = parDateTime;
+                            break;
+                        case "Double":
+                            var doubleParam = Converters.ConvertToDouble(model.parameters[i]);
+
+                            if (doubleParam == null)
+                                continue;
+
+                            parameters[i] = doubleParam;
+                            break;
+                        case "Single":
+                            arData = model.parameters[i].Split(',');
+                            
+                            var dbls1 = Array.ConvertAll(arData, float.Parse);
+
+                            parameters[i] = dbls1;
+                            break;
+                        case "Boolean":
+
+                            bool bl;
+                            var parsedBl = Boolean.TryParse(model.parameters[i], out bl);
+
+
+                            if (!parsedBl)
+                                continue;
+
+                            parameters[i] = bl;
+                            break;
+                        case "Int[]":
+                        case "Int32[]":
+                        case "Int64[]":
+                        case "Int16[]":
+                        case "UInt32[]":
+                        case "UInt64[]":
+                        case "UInt16[]":
+                            arData = model.parameters[i].Split(',');
+
+                            var dbls = Array.ConvertAll(arData, int.Parse);
+
+                            parameters[i] = dbls;
+                            break;
+                        case "Double[]":
+                            arData = model.parameters[i].Split(',');
+                            var dbls2 = Array.ConvertAll(arData, double.Parse);
+                            parameters[i] = dbls2;
+                            break;
+                        case "String[]":
+                            parameters[i] = str2.Split(',');
+                            break;
+                        case "String":
+                            parameters[i] = str2;
+                            break;
+                        case "Boolean[]":
+                            arData = model.parameters[i].Split(',');
+
+                            var bools = Array.ConvertAll(arData, bool.Parse);
+                            parameters[i] = bools;
+                            break;
+                        case "DateTime[]":
+                            arData = model.parameters[i].Split(',');
+                            var dbls1Dt = Array.ConvertAll(arData, DateTime.Parse);
+                            parameters[i] = dbls1Dt;
+                            break;
+                        case "Object[]":
+                            arData = model.parameters[i].Split(',');
+
+                            object[]? inputArray = new object[arData.Length];
+
+                            for (int j = 0; j < arData.Length; j++)
+                            {
+                                string val = arData[j];
+
+                                int intVal;
+
+                                if(int.TryParse(val, out intVal))
+                                {
+                                    inputArray[j] = intVal;
+                                    continue;
+                                }
+
+                                float flt;
+
+                                if(float.TryParse(val, out flt))
+                                {
+                                    inputArray[j] = flt;
+                                    continue;
+                                }
+
+                                bool b;
+
+                                if(bool.TryParse(val, out b))
+                                {
+                                    inputArray[j]= b;
+                                    continue;
+                                }
+
+                                inputArray[j] = val;
+                            }
+
+                            parameters[i] = inputArray;
+                            break;
+                        default:
+                            parameters[i] = model.parameters[i];
+                            break;
+                    }
+                }
+
+                var res = methodInfo.Invoke(null, parameters);
+
+                return res;
+            }
+            catch (Exception e)
+            {
+                retVal = null;
+            }
+#pragma warning restore CS8604 // Possible null reference argument.
+#pragma warning restore CS8602 // Dereference of a possibly null reference.
+            return retVal;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace WPFHelpers.Compilers
+{
+    public partial class CsToJsObject : IDisposable
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using WPFHelpers.Controls;
+
+namespace WPFHelpers.Controls
+{
+    public partial class DynamicColorColumns
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace j5EXlLGedquusoS3c83 {
+    /// <summary>
+    /// Per-field state flags identified by Key, copied on assignment as a struct.
+    /// </summary>
+    internal struct ControlState {
+        public string Key;
+
+        public bool IsEnabled;
+
+        public bool IsReadOnly;
+
+        public bool IsHidden;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Placeholders;
+
+internal class EmptyHelper
+{
+	private static bool executed;
+
+	internal static void Execute()
+	{
+	}
+}

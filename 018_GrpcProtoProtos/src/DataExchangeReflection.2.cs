@@ -1,0 +1,260 @@
+#pragma warning disable 1591, 0612, 3021, 8981
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace GrpcProto.Protos {
+
+  /// <summary>Holder for reflection information generated from Protos/dataExchange.proto</summary>
+  public static partial class DataExchangeReflection {
+
+    #region Descriptor
+    /// <summary>File descriptor for Protos/dataExchange.proto</summary>
+    public static pbr::FileDescriptor Descriptor {
+      // Reading this property triggers the static constructor, so callers never see the field
+      // before it is assigned unless initialisation itself failed. Every message class in this
+      // namespace resolves its own descriptor through this one file descriptor.
+      get { return descriptor; }
+    }
+    /// <summary>
+    /// This field is written only in the static constructor. It stays set for the life of the
+    /// process, and all message types share the single descriptor instance it holds.
+    /// </summary>
+    private static pbr::FileDescriptor descriptor;
+
+    /// <summary>
+    /// The runtime runs this static constructor once, thread-safely, before the first access to any
+    /// static member, so the descriptor is fully built before any caller can read it. If decoding
+    /// or descriptor construction throws here, the type is left unusable. Every later access then
+    /// throws a type initialization exception that wraps the original error, so the first such
+    /// exception is the one to inspect.
+    /// </summary>
+    static DataExchangeReflection() {
+      // The text chunks are joined in order and decoded as one base64 string, and the resulting
+      // bytes are the serialized descriptor passed to the call below. Base64 validity depends only
+      // on the joined string, so a chunk's length doesn't matter on its own. Any edit to a chunk,
+      // including reordering, dropping or retyping one, either makes the decode throw a format
+      // exception or yields bytes that don't match the message list below. Change the schema and
+      // regenerate rather than editing these strings by hand.
+      byte[] descriptorData = global::System.Convert.FromBase64String(
+          string.Concat(
+            "ChlQcm90b3MvZGF0YUV4Y2hhbmdlLnByb3RvEgxkYXRhZXhjaGFuZ2UiSgoa",
+            "UmVnaXN0ZXJBcHBsaWNhdGlvblJlcXVlc3QSFwoPYXBwbGljYXRpb25OYW1l",
+            "GAEgASgJEhMKC21hY2hpbmVOYW1lGAIgASgJIlAKGFJlZ2lzdGVyQXBwbGlj",
+            "YXRpb25SZXBseRIQCghhY2NlcHRlZBgBIAEoCBIRCglzZXNzaW9uSWQYAiAB",
+            "KAkSDwoHbWVzc2FnZRgDIAEoCSIxChxEaXNjb25uZWN0QXBwbGljYXRpb25S",
+            "ZXF1ZXN0EhEKCXNlc3Npb25JZBgBIAEoCSKJAwodUHVibGlzaGVkVGFnRGVz",
+            "Y3JpcHRvck1lc3NhZ2USFQoNbmFtZXNwYWNlUGF0aBgBIAEoCRIdChVzb3Vy",
+            "Y2VBcHBsaWNhdGlvbk5hbWUYAiABKAkSGQoRc291cmNlTWFjaGluZU5hbWUY",
+            "AyABKAkSFQoNc291cmNlVGFnTmFtZRgEIAEoCRIQCghkYXRhVHlwZRgFIAEo",
+            "CRISCgphY2Nlc3NNb2RlGAYgASgFEhcKD3B1Ymxpc2hPbkNoYW5nZRgHIAEo",
+            "CBIZChFwdWJsaXNoSW50ZXJ2YWxNcxgIIAEoBRITCgtoYXNEZWFkYmFuZBgJ",
+            "IAEoCBIXCg9wdWJsaXNoRGVhZGJhbmQYCiABKAESFgoOcHVibGlzaFF1YWxp",
+            "dHkYCyABKAgSGAoQcHVibGlzaFRpbWVzdGFtcBgMIAEoCBITCgtkZXNjcmlw",
+            "dGlvbhgNIAEoCRIXCg9lbmdpbmVlcmluZ1VuaXQYDiABKAkSGAoQbmFtZXNw",
+            "YWNlUHJvZmlsZRgPIAEoCSKsAQoaVXBzZXJ0UHVibGlzaGVkVGFnc1JlcXVl",
+            "c3QSEQoJc2Vzc2lvbklkGAEgASgJEjkKBHRhZ3MYAiADKAsyKy5kYXRhZXhj",
+            "aGFuZ2UuUHVibGlzaGVkVGFnRGVzY3JpcHRvck1lc3NhZ2USGgoScmVwbGFj",
+            "ZVNlc3Npb25UYWdzGAMgASgIEg4KBnN5bmNJZBgEIAEoCRIUCgxzeW5jQ29t",
+            "cGxldGUYBSABKAgitAIKGERhdGFFeGNoYW5nZVZhbHVlTWVzc2FnZRIVCg1u",
+            "YW1lc3BhY2VQYXRoGAEgASgJEg0KBXZhbHVlGAIgASgJEhAKCGRhdGFUeXBl",
+            "GAMgASgJEg8KB3F1YWxpdHkYBCABKAkSEwoLcXVhbGl0eUNvZGUYBSABKAUS",
+            "FAoMdGltZXN0YW1wVXRjGAYgASgJEh0KFXNvdXJjZUFwcGxpY2F0aW9uTmFt",
+            "ZRgHIAEoCRIZChFzb3VyY2VNYWNoaW5lTmFtZRgIIAEoCRIVCg1zb3VyY2VU",
+            "YWdOYW1lGAkgASgJEhIKCmFjY2Vzc01vZGUYCiABKAUSFgoOc2VxdWVuY2VO",
+            "dW1iZXIYCyABKAMSEAoIaGFzVmFsdWUYDCABKAgSFQoNc291cmNlQWRkcmVz",
+            "cxgNIAEoCSJhChRQdWJsaXNoVmFsdWVzUmVxdWVzdBIRCglzZXNzaW9uSWQY",
+            "ASABKAkSNgoGdmFsdWVzGAIgAygLMiYuZGF0YWV4Y2hhbmdlLkRhdGFFeGNo",
+            "YW5nZVZhbHVlTWVzc2FnZSKAAQoWQnJvd3NlTmFtZXNwYWNlUmVxdWVzdBIS",
+            "CgpwYXRoUHJlZml4GAEgASgJEhMKC2Jyb3dzZVNjb3BlGAIgASgJEhMKC2dy",
+            "b3VwRmlsdGVyGAMgASgJEhIKCm5vZGVGaWx0ZXIYBCABKAkSFAoMZGV2aWNl",
+            "RmlsdGVyGAUgASgJIvgEChROYW1lc3BhY2VOb2RlTWVzc2FnZRIMCgRuYW1l",
+            "GAEgASgJEhAKCGZ1bGxQYXRoGAIgASgJEhAKCG5vZGVUeXBlGAMgASgFEhAK",
+            "CGRhdGFUeXBlGAQgASgJEh0KFXNvdXJjZUFwcGxpY2F0aW9uTmFtZRgFIAEo",
+            "CRIZChFzb3VyY2VNYWNoaW5lTmFtZRgGIAEoCRISCgphY2Nlc3NNb2RlGAcg",
+            "ASgFEg8KB3F1YWxpdHkYCCABKAkSGAoQbGFzdFRpbWVzdGFtcFV0YxgJIAEo",
+            "CRIQCghoYXNWYWx1ZRgKIAEoCBI0CghjaGlsZHJlbhgLIAMoCzIiLmRhdGFl",
+            "eGNoYW5nZS5OYW1lc3BhY2VOb2RlTWVzc2FnZRITCgtkZXNjcmlwdGlvbhgM",
+            "IAEoCRIXCg9lbmdpbmVlcmluZ1VuaXQYDSABKAkSGAoQbmFtZXNwYWNlUHJv",
+            "ZmlsZRgOIAEoCRIQCghwcm90b2NvbBgPIAEoCRIVCg1zb3VyY2VBZGRyZXNz",
+            "GBAgASgJEhAKCGlzT25saW5lGBEgASgIEhIKCmlzV3JpdGFibGUYEiABKAgS",
+            "FQoNc291cmNlVGFnTmFtZRgTIAEoCRIVCg1zb3VyY2VHcm91cElkGBQgASgJ",
+            "EhQKDHNvdXJjZU5vZGVJZBgVIAEoCRIWCg5zb3VyY2VEZXZpY2VJZBgWIAEo",
+            "CRITCgtlbmRwb2ludEtleRgXIAEoCRIUCgxsYXN0QmlydGhVdGMYGCABKAkS",
+            "FAoMbGFzdERlYXRoVXRjGBkgASgJEhMKC2xhc3REYXRhVXRjGBogASgJEhIK",
+            "CmlzUmV0YWluZWQYGyABKAgiSQoUQnJvd3NlTmFtZXNwYWNlUmVwbHkSMQoF",
+            "bm9kZXMYASADKAsyIi5kYXRhZXhjaGFuZ2UuTmFtZXNwYWNlTm9kZU1lc3Nh",
+            "Z2UiQAoTR2V0U25hcHNob3RzUmVxdWVzdBIWCg5uYW1lc3BhY2VQYXRocxgB",
+            "IAMoCRIRCglzZXNzaW9uSWQYAiABKAkiSwoRR2V0U25hcHNob3RzUmVwbHkS",
+            "NgoGdmFsdWVzGAEgAygLMiYuZGF0YWV4Y2hhbmdlLkRhdGFFeGNoYW5nZVZh",
+            "bHVlTWVzc2FnZSLmAQoTUmVxdWVzdFdyaXRlUmVxdWVzdBIRCglzZXNzaW9u",
+            "SWQYASABKAkSFQoNbmFtZXNwYWNlUGF0aBgCIAEoCRIWCg5yZXF1ZXN0ZWRW",
+            "YWx1ZRgDIAEoCRIiChpyZXF1ZXN0ZWRCeUFwcGxpY2F0aW9uTmFtZRgEIAEo",
+            "CRIeChZyZXF1ZXN0ZWRCeU1hY2hpbmVOYW1lGAUgASgJEhUKDXNvdXJjZUFk",
+            "ZHJlc3MYBiABKAkSEQoJcmVxdWVzdElkGAcgASgJEh8KF3JlcXVlc3RlckNv",
+            "bm5lY3Rpb25OYW1lGAggASgJIsABChZEYXRhRXhjaGFuZ2VXcml0ZVJlcGx5",
+            "EhEKCXJlcXVlc3RJZBgBIAEoCRIQCghhY2NlcHRlZBgCIAEoCBIPCgdtZXNz",
+            "YWdlGAMgASgJEg0KBXN0YXRlGAQgASgJEhYKDmNvbXBsZXRlZEF0VXRjGAUg",
+            "ASgJEhwKFG93bmVyQXBwbGljYXRpb25OYW1lGAYgASgJEhgKEG93bmVyTWFj",
+            "aGluZU5hbWUYByABKAkSEQoJZXJyb3JDb2RlGAggASgJIvcBCh9EYXRhRXhj",
+            "aGFuZ2VXcml0ZVJlcXVlc3RNZXNzYWdlEhEKCXJlcXVlc3RJZBgBIAEoCRIV",
+            "Cg1uYW1lc3BhY2VQYXRoGAIgASgJEhYKDnJlcXVlc3RlZFZhbHVlGAMgASgJ",
+            "EiIKGnJlcXVlc3RlZEJ5QXBwbGljYXRpb25OYW1lGAQgASgJEh4KFnJlcXVl",
+            "c3RlZEJ5TWFjaGluZU5hbWUYBSABKAkSFgoOcmVxdWVzdGVkQXRVdGMYBiAB",
+            "KAkSFQoNc291cmNlQWRkcmVzcxgHIAEoCRIfChdyZXF1ZXN0ZXJDb25uZWN0",
+            "aW9uTmFtZRgIIAEoCSI7ChREZXF1ZXVlV3JpdGVzUmVxdWVzdBIRCglzZXNz",
+            "aW9uSWQYASABKAkSEAoIbWF4Q291bnQYAiABKAUiUwoSRGVxdWV1ZVdyaXRl",
+            "c1JlcGx5Ej0KBndyaXRlcxgBIAMoCzItLmRhdGFleGNoYW5nZS5EYXRhRXhj",
+            "aGFuZ2VXcml0ZVJlcXVlc3RNZXNzYWdlIr4BChRDb21wbGV0ZVdyaXRlUmVx",
+            "dWVzdBIRCglyZXF1ZXN0SWQYASABKAkSEAoIYWNjZXB0ZWQYAiABKAgSDwoH",
+            "bWVzc2FnZRgDIAEoCRINCgVzdGF0ZRgEIAEoCRIWCg5jb21wbGV0ZWRBdFV0",
+            "YxgFIAEoCRIcChRvd25lckFwcGxpY2F0aW9uTmFtZRgGIAEoCRIYChBvd25l",
+            "ck1hY2hpbmVOYW1lGAcgASgJEhEKCWVycm9yQ29kZRgIIAEoCSLIAQoeRGF0",
+            "YUV4Y2hhbmdlV3JpdGVSZXN1bHRNZXNzYWdlEhEKCXJlcXVlc3RJZBgBIAEo",
+            "CRIQCghhY2NlcHRlZBgCIAEoCBIPCgdtZXNzYWdlGAMgASgJEg0KBXN0YXRl",
+            "GAQgASgJEhYKDmNvbXBsZXRlZEF0VXRjGAUgASgJEhwKFG93bmVyQXBwbGlj",
+            "YXRpb25OYW1lGAYgASgJEhgKEG93bmVyTWFjaGluZU5hbWUYByABKAkSEQoJ",
+            "ZXJyb3JDb2RlGAggASgJIkEKGkRlcXVldWVXcml0ZVJlc3VsdHNSZXF1ZXN0",
+            "EhEKCXNlc3Npb25JZBgBIAEoCRIQCghtYXhDb3VudBgCIAEoBSJZChhEZXF1",
+            "ZXVlV3JpdGVSZXN1bHRzUmVwbHkSPQoHcmVzdWx0cxgBIAMoCzIsLmRhdGFl",
+            "eGNoYW5nZS5EYXRhRXhjaGFuZ2VXcml0ZVJlc3VsdE1lc3NhZ2UiPgoaRGF0",
+            "YUV4Y2hhbmdlT3BlcmF0aW9uUmVwbHkSDwoHc3VjY2VzcxgBIAEoCBIPCgdt",
+            "ZXNzYWdlGAIgASgJIhIKEEdldFN0YXR1c1JlcXVlc3QiwgQKDkdldFN0YXR1",
+            "c1JlcGx5EhEKCWNvbm5lY3RlZBgBIAEoCBIZChFwdWJsaXNoZWRUYWdDb3Vu",
+            "dBgCIAEoBRIWCg5yZW1vdGVUYWdDb3VudBgDIAEoBRIgChhiYWRRdWFsaXR5",
+            "UmVtb3RlVGFnQ291bnQYBCABKAUSGQoRcGVuZGluZ1dyaXRlQ291bnQYBSAB",
+            "KAUSFQoNbGFzdFVwZGF0ZVV0YxgGIAEoCRITCgtkaWFnbm9zdGljcxgHIAMo",
+            "CRIaChJhY3RpdmVTZXNzaW9uQ291bnQYCCABKAUSHgoWcHVibGlzaFZhbHVl",
+            "c1BlclNlY29uZBgJIAEoARIfChdwdWJsaXNoQmF0Y2hlc1BlclNlY29uZBgK",
+            "IAEoARIhChlzbmFwc2hvdFJlcXVlc3RzUGVyU2Vjb25kGAsgASgBEh8KF3Nu",
+            "YXBzaG90VmFsdWVzUGVyU2Vjb25kGAwgASgBEhoKEnRvdGFsUHVibGlzaFZh",
+            "bHVlcxgNIAEoAxIbChN0b3RhbFB1Ymxpc2hCYXRjaGVzGA4gASgDEh0KFXRv",
+            "dGFsU25hcHNob3RSZXF1ZXN0cxgPIAEoAxIbChN0b3RhbFNuYXBzaG90VmFs",
+            "dWVzGBAgASgDEhgKEGF2ZXJhZ2VMYXRlbmN5TXMYESABKAESFQoNbGFzdExh",
+            "dGVuY3lNcxgSIAEoARI6Cgtjb25uZWN0aW9ucxgTIAMoCzIlLmRhdGFleGNo",
+            "YW5nZS5Db25uZWN0aW9uU3RhdHVzTWVzc2FnZSL5EwoXQ29ubmVjdGlvblN0",
+            "YXR1c01lc3NhZ2USFgoOY29ubmVjdGlvbk5hbWUYASABKAkSDAoEcm9sZRgC",
+            "IAEoCRIQCghlbmRwb2ludBgDIAEoCRIRCgljb25uZWN0ZWQYBCABKAgSDgoG",
+            "c3RhdHVzGAUgASgJEhkKEXB1Ymxpc2hlZFRhZ0NvdW50GAYgASgFEhYKDnJl",
+            "bW90ZVRhZ0NvdW50GAcgASgFEh4KFnB1Ymxpc2hWYWx1ZXNQZXJTZWNvbmQY",
+            "CCABKAESHwoXcHVibGlzaEJhdGNoZXNQZXJTZWNvbmQYCSABKAESIQoZc25h",
+            "cHNob3RSZXF1ZXN0c1BlclNlY29uZBgKIAEoARIfChdzbmFwc2hvdFZhbHVl",
+            "c1BlclNlY29uZBgLIAEoARIaChJ0b3RhbFB1Ymxpc2hWYWx1ZXMYDCABKAMS",
+            "GwoTdG90YWxQdWJsaXNoQmF0Y2hlcxgNIAEoAxIdChV0b3RhbFNuYXBzaG90",
+            "UmVxdWVzdHMYDiABKAMSGwoTdG90YWxTbmFwc2hvdFZhbHVlcxgPIAEoAxIY",
+            "ChBhdmVyYWdlTGF0ZW5jeU1zGBAgASgBEhUKDWxhc3RMYXRlbmN5TXMYESAB",
+            "KAESEQoJbGFzdEVycm9yGBIgASgJEhQKDGxhc3RFcnJvclV0YxgTIAEoCRIW",
+            "Cg5yZWNvbm5lY3RDb3VudBgUIAEoBRIYChBsYXN0Q29ubmVjdGVkVXRjGBUg",
+            "ASgJEhsKE2xhc3REaXNjb25uZWN0ZWRVdGMYFiABKAkSGAoQbmV4dFJlY29u",
+            "bmVjdFV0YxgXIAEoCRIVCg1sYXN0VXBkYXRlVXRjGBggASgJEhcKD2FwcGxp",
+            "Y2F0aW9uTmFtZRgZIAEoCRITCgttYWNoaW5lTmFtZRgaIAEoCRIeChZza2lw",
+            "cGVkQ3ljbGVzUGVyU2Vjb25kGBsgASgBEhoKEnRvdGFsU2tpcHBlZEN5Y2xl",
+            "cxgcIAEoAxIZChFmYWlsdXJlc1BlclNlY29uZBgdIAEoARIVCg10b3RhbEZh",
+            "aWx1cmVzGB4gASgDEhkKEXRpbWVvdXRzUGVyU2Vjb25kGB8gASgBEhUKDXRv",
+            "dGFsVGltZW91dHMYICABKAMSGAoQYXZlcmFnZUJhdGNoU2l6ZRghIAEoARIV",
+            "Cg1sYXN0QmF0Y2hTaXplGCIgASgFEhQKDG1heEJhdGNoU2l6ZRgjIAEoBRIY",
+            "ChBjdXJyZW50QmFja29mZk1zGCQgASgFEhYKDmRlZ3JhZGVkUmVhc29uGCUg",
+            "ASgJEicKH2VmZmVjdGl2ZVNuYXBzaG90UG9sbEludGVydmFsTXMYJiABKAUS",
+            "JAocZWZmZWN0aXZlV3JpdGVQb2xsSW50ZXJ2YWxNcxgnIAEoBRIbChNsYXN0",
+            "Q3ljbGVEdXJhdGlvbk1zGCggASgBEhkKEXBlbmRpbmdXcml0ZUNvdW50GCkg",
+            "ASgFEhoKEnJlamVjdGVkV3JpdGVDb3VudBgqIAEoAxIYChBxdWV1ZWRXcml0",
+            "ZUNvdW50GCsgASgDEhYKDnNlbnRXcml0ZUNvdW50GCwgASgDEhoKEmFjY2Vw",
+            "dGVkV3JpdGVDb3VudBgtIAEoAxIaChJ0aW1lZE91dFdyaXRlQ291bnQYLiAB",
+            "KAMSGQoRYXBwbGllZFdyaXRlQ291bnQYLyABKAMSGAoQZmFpbGVkV3JpdGVD",
+            "b3VudBgwIAEoAxIfChdvbGRlc3RQZW5kaW5nV3JpdGVBZ2VNcxgxIAEoARIc",
+            "ChRsYXN0QWNjZXB0ZWRXcml0ZVV0YxgyIAEoCRIcChRsYXN0UmVqZWN0ZWRX",
+            "cml0ZVV0YxgzIAEoCRIcChRsYXN0VGltZWRPdXRXcml0ZVV0Yxg0IAEoCRIb",
+            "ChNsYXN0QXBwbGllZFdyaXRlVXRjGDUgASgJEhoKEmxhc3RGYWlsZWRXcml0",
+            "ZVV0Yxg2IAEoCRJBCgxyZWNlbnRXcml0ZXMYNyADKAsyKy5kYXRhZXhjaGFu",
+            "Z2UuRGF0YUV4Y2hhbmdlV3JpdGVFdmVudE1lc3NhZ2USFgoObGFzdENvbm5l",
+            "Y3RVdGMYOCABKAkSGQoRbGFzdERpc2Nvbm5lY3RVdGMYOSABKAkSFAoMbGFz",
+            "dEJpcnRoVXRjGDogASgJEhQKDGxhc3REZWF0aFV0Yxg7IAEoCRIWCg5sYXN0",
+            "UmViaXJ0aFV0Yxg8IAEoCRIbChNjb21tYW5kUHVibGlzaENvdW50GD0gASgD",
+            "EhcKD2NvbW1hbmRBY2tDb3VudBg+IAEoAxIdChVhY2xSZWplY3RlZFdyaXRl",
+            "Q291bnQYPyABKAMSFwoPYXVkaXRXcml0ZUNvdW50GEAgASgDEiYKHmVmZmVj",
+            "dGl2ZVB1Ymxpc2hTY2FuSW50ZXJ2YWxNcxhBIAEoBRIhChlsYXN0UHVibGlz",
+            "aFNjYW5EdXJhdGlvbk1zGEIgASgBEhkKEXByb2Nlc3NDcHVQZXJjZW50GEMg",
+            "ASgBEhkKEWRpYWdub3N0aWNTdW1tYXJ5GEQgASgJEh0KFW1xdHRNZXNzYWdl",
+            "c1BlclNlY29uZBhFIAEoARIaChJtcXR0Qnl0ZXNQZXJTZWNvbmQYRiABKAES",
+            "HwoXbXF0dElnbm9yZWRNZXNzYWdlQ291bnQYRyABKAMSIQoZbGFzdFB1Ymxp",
+            "c2hTZW5kRHVyYXRpb25NcxhIIAEoARIgChhsYXN0UHVibGlzaFNlbmRCYXRj",
+            "aFNpemUYSSABKAUSIgoabGFzdFNuYXBzaG90UmVxdWVzdGVkQ291bnQYSiAB",
+            "KAUSIQoZbGFzdFNuYXBzaG90UmV0dXJuZWRDb3VudBhLIAEoBRIgChhsYXN0",
+            "U25hcHNob3RNaXNzaW5nQ291bnQYTCABKAUSHwoXc25hcHNob3RDYWNoZVZh",
+            "bHVlQ291bnQYTSABKAUSGwoTbGFzdFNuYXBzaG90UG9sbFV0YxhOIAEoCRIi",
+            "ChpsYXN0U25hcHNob3RNaXNzaW5nU2FtcGxlcxhPIAEoCRIaChJtcXR0RGF0",
+            "YVF1ZXVlRGVwdGgYUCABKAUSHQoVbXF0dENvbnRyb2xRdWV1ZURlcHRoGFEg",
+            "ASgFEiMKG21xdHRDb2FsZXNjZWREYXRhVmFsdWVDb3VudBhSIAEoAxIhChlt",
+            "cXR0RHJvcHBlZERhdGFWYWx1ZUNvdW50GFMgASgDEiAKGG1xdHREYXRhUHVi",
+            "bGlzaExhdGVuY3lNcxhUIAEoARIjChttcXR0Q29tbWFuZFB1Ymxpc2hMYXRl",
+            "bmN5TXMYVSABKAESHwoXbXF0dEFja1B1Ymxpc2hMYXRlbmN5TXMYViABKAES",
+            "EwoLbXF0dERhdGFRb1MYVyABKAUSFgoObXF0dENvbW1hbmRRb1MYWCABKAUS",
+            "EgoKbXF0dEFja1FvUxhZIAEoBSLfAQodRGF0YUV4Y2hhbmdlV3JpdGVFdmVu",
+            "dE1lc3NhZ2USEQoJcmVxdWVzdElkGAEgASgJEg8KB3RhZ05hbWUYAiABKAkS",
+            "FQoNbmFtZXNwYWNlUGF0aBgDIAEoCRIWCg5jb25uZWN0aW9uTmFtZRgEIAEo",
+            "CRINCgVzdGF0ZRgFIAEoCRIRCglxdWV1ZWRVdGMYBiABKAkSDwoHc2VudFV0",
+            "YxgHIAEoCRIUCgxjb21wbGV0ZWRVdGMYCCABKAkSEQoJbGF0ZW5jeU1zGAkg",
+            "ASgBEg8KB21lc3NhZ2UYCiABKAkypAgKDERhdGFFeGNoYW5nZRJnChNSZWdp",
+            "c3RlckFwcGxpY2F0aW9uEiguZGF0YWV4Y2hhbmdlLlJlZ2lzdGVyQXBwbGlj",
+            "YXRpb25SZXF1ZXN0GiYuZGF0YWV4Y2hhbmdlLlJlZ2lzdGVyQXBwbGljYXRp",
+            "b25SZXBseRJtChVEaXNjb25uZWN0QXBwbGljYXRpb24SKi5kYXRhZXhjaGFu",
+            "Z2UuRGlzY29ubmVjdEFwcGxpY2F0aW9uUmVxdWVzdBooLmRhdGFleGNoYW5n",
+            "ZS5EYXRhRXhjaGFuZ2VPcGVyYXRpb25SZXBseRJpChNVcHNlcnRQdWJsaXNo",
+            "ZWRUYWdzEiguZGF0YWV4Y2hhbmdlLlVwc2VydFB1Ymxpc2hlZFRhZ3NSZXF1",
+            "ZXN0GiguZGF0YWV4Y2hhbmdlLkRhdGFFeGNoYW5nZU9wZXJhdGlvblJlcGx5",
+            "El0KDVB1Ymxpc2hWYWx1ZXMSIi5kYXRhZXhjaGFuZ2UuUHVibGlzaFZhbHVl",
+            "c1JlcXVlc3QaKC5kYXRhZXhjaGFuZ2UuRGF0YUV4Y2hhbmdlT3BlcmF0aW9u",
+            "UmVwbHkSWwoPQnJvd3NlTmFtZXNwYWNlEiQuZGF0YWV4Y2hhbmdlLkJyb3dz",
+            "ZU5hbWVzcGFjZVJlcXVlc3QaIi5kYXRhZXhjaGFuZ2UuQnJvd3NlTmFtZXNw",
+            "YWNlUmVwbHkSUgoMR2V0U25hcHNob3RzEiEuZGF0YWV4Y2hhbmdlLkdldFNu",
+            "YXBzaG90c1JlcXVlc3QaHy5kYXRhZXhjaGFuZ2UuR2V0U25hcHNob3RzUmVw",
+            "bHkSVwoMUmVxdWVzdFdyaXRlEiEuZGF0YWV4Y2hhbmdlLlJlcXVlc3RXcml0",
+            "ZVJlcXVlc3QaJC5kYXRhZXhjaGFuZ2UuRGF0YUV4Y2hhbmdlV3JpdGVSZXBs",
+            "eRJVCg1EZXF1ZXVlV3JpdGVzEiIuZGF0YWV4Y2hhbmdlLkRlcXVldWVXcml0",
+            "ZXNSZXF1ZXN0GiAuZGF0YWV4Y2hhbmdlLkRlcXVldWVXcml0ZXNSZXBseRJd",
+            "Cg1Db21wbGV0ZVdyaXRlEiIuZGF0YWV4Y2hhbmdlLkNvbXBsZXRlV3JpdGVS",
+            "ZXF1ZXN0GiguZGF0YWV4Y2hhbmdlLkRhdGFFeGNoYW5nZU9wZXJhdGlvblJl",
+            "cGx5EmcKE0RlcXVldWVXcml0ZVJlc3VsdHMSKC5kYXRhZXhjaGFuZ2UuRGVx",
+            "dWV1ZVdyaXRlUmVzdWx0c1JlcXVlc3QaJi5kYXRhZXhjaGFuZ2UuRGVxdWV1",
+            "ZVdyaXRlUmVzdWx0c1JlcGx5EkkKCUdldFN0YXR1cxIeLmRhdGFleGNoYW5n",
+            "ZS5HZXRTdGF0dXNSZXF1ZXN0GhwuZGF0YWV4Y2hhbmdlLkdldFN0YXR1c1Jl",
+            "cGx5QhOqAhBHcnBjUHJvdG8uUHJvdG9zYgZwcm90bzM="));
+      descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
+          new pbr::FileDescriptor[] { },
+          new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.RegisterApplicationRequest), global::GrpcProto.Protos.RegisterApplicationRequest.Parser, new[]{ "ApplicationName", "MachineName" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.RegisterApplicationReply), global::GrpcProto.Protos.RegisterApplicationReply.Parser, new[]{ "Accepted", "SessionId", "Message" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DisconnectApplicationRequest), global::GrpcProto.Protos.DisconnectApplicationRequest.Parser, new[]{ "SessionId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.PublishedTagDescriptorMessage), global::GrpcProto.Protos.PublishedTagDescriptorMessage.Parser, new[]{ "NamespacePath", "SourceApplicationName", "SourceMachineName", "SourceTagName", "DataType", "AccessMode", "PublishOnChange", "PublishIntervalMs", "HasDeadband", "PublishDeadband", "PublishQuality", "PublishTimestamp", "Description", "EngineeringUnit", "NamespaceProfile" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.UpsertPublishedTagsRequest), global::GrpcProto.Protos.UpsertPublishedTagsRequest.Parser, new[]{ "SessionId", "Tags", "ReplaceSessionTags", "SyncId", "SyncComplete" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DataExchangeValueMessage), global::GrpcProto.Protos.DataExchangeValueMessage.Parser, new[]{ "NamespacePath", "Value", "DataType", "Quality", "QualityCode", "TimestampUtc", "SourceApplicationName", "SourceMachineName", "SourceTagName", "AccessMode", "SequenceNumber", "HasValue", "SourceAddress" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.PublishValuesRequest), global::GrpcProto.Protos.PublishValuesRequest.Parser, new[]{ "SessionId", "Values" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.BrowseNamespaceRequest), global::GrpcProto.Protos.BrowseNamespaceRequest.Parser, new[]{ "PathPrefix", "BrowseScope", "GroupFilter", "NodeFilter", "DeviceFilter" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.NamespaceNodeMessage), global::GrpcProto.Protos.NamespaceNodeMessage.Parser, new[]{ "Name", "FullPath", "NodeType", "DataType", "SourceApplicationName", "SourceMachineName", "AccessMode", "Quality", "LastTimestampUtc", "HasValue", "Children", "Description", "EngineeringUnit", "NamespaceProfile", "Protocol", "SourceAddress", "IsOnline", "IsWritable", "SourceTagName", "SourceGroupId", "SourceNodeId", "SourceDeviceId", "EndpointKey", "LastBirthUtc", "LastDeathUtc", "LastDataUtc", "IsRetained" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.BrowseNamespaceReply), global::GrpcProto.Protos.BrowseNamespaceReply.Parser, new[]{ "Nodes" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.GetSnapshotsRequest), global::GrpcProto.Protos.GetSnapshotsRequest.Parser, new[]{ "NamespacePaths", "SessionId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.GetSnapshotsReply), global::GrpcProto.Protos.GetSnapshotsReply.Parser, new[]{ "Values" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.RequestWriteRequest), global::GrpcProto.Protos.RequestWriteRequest.Parser, new[]{ "SessionId", "NamespacePath", "RequestedValue", "RequestedByApplicationName", "RequestedByMachineName", "SourceAddress", "RequestId", "RequesterConnectionName" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DataExchangeWriteReply), global::GrpcProto.Protos.DataExchangeWriteReply.Parser, new[]{ "RequestId", "Accepted", "Message", "State", "CompletedAtUtc", "OwnerApplicationName", "OwnerMachineName", "ErrorCode" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DataExchangeWriteRequestMessage), global::GrpcProto.Protos.DataExchangeWriteRequestMessage.Parser, new[]{ "RequestId", "NamespacePath", "RequestedValue", "RequestedByApplicationName", "RequestedByMachineName", "RequestedAtUtc", "SourceAddress", "RequesterConnectionName" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DequeueWritesRequest), global::GrpcProto.Protos.DequeueWritesRequest.Parser, new[]{ "SessionId", "MaxCount" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DequeueWritesReply), global::GrpcProto.Protos.DequeueWritesReply.Parser, new[]{ "Writes" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.CompleteWriteRequest), global::GrpcProto.Protos.CompleteWriteRequest.Parser, new[]{ "RequestId", "Accepted", "Message", "State", "CompletedAtUtc", "OwnerApplicationName", "OwnerMachineName", "ErrorCode" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DataExchangeWriteResultMessage), global::GrpcProto.Protos.DataExchangeWriteResultMessage.Parser, new[]{ "RequestId", "Accepted", "Message", "State", "CompletedAtUtc", "OwnerApplicationName", "OwnerMachineName", "ErrorCode" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DequeueWriteResultsRequest), global::GrpcProto.Protos.DequeueWriteResultsRequest.Parser, new[]{ "SessionId", "MaxCount" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DequeueWriteResultsReply), global::GrpcProto.Protos.DequeueWriteResultsReply.Parser, new[]{ "Results" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DataExchangeOperationReply), global::GrpcProto.Protos.DataExchangeOperationReply.Parser, new[]{ "Success", "Message" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.GetStatusRequest), global::GrpcProto.Protos.GetStatusRequest.Parser, null, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.GetStatusReply), global::GrpcProto.Protos.GetStatusReply.Parser, new[]{ "Connected", "PublishedTagCount", "RemoteTagCount", "BadQualityRemoteTagCount", "PendingWriteCount", "LastUpdateUtc", "Diagnostics", "ActiveSessionCount", "PublishValuesPerSecond", "PublishBatchesPerSecond", "SnapshotRequestsPerSecond", "SnapshotValuesPerSecond", "TotalPublishValues", "TotalPublishBatches", "TotalSnapshotRequests", "TotalSnapshotValues", "AverageLatencyMs", "LastLatencyMs", "Connections" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.ConnectionStatusMessage), global::GrpcProto.Protos.ConnectionStatusMessage.Parser, new[]{ "ConnectionName", "Role", "Endpoint", "Connected", "Status", "PublishedTagCount", "RemoteTagCount", "PublishValuesPerSecond", "PublishBatchesPerSecond", "SnapshotRequestsPerSecond", "SnapshotValuesPerSecond", "TotalPublishValues", "TotalPublishBatches", "TotalSnapshotRequests", "TotalSnapshotValues", "AverageLatencyMs", "LastLatencyMs", "LastError", "LastErrorUtc", "ReconnectCount", "LastConnectedUtc", "LastDisconnectedUtc", "NextReconnectUtc", "LastUpdateUtc", "ApplicationName", "MachineName", "SkippedCyclesPerSecond", "TotalSkippedCycles", "FailuresPerSecond", "TotalFailures", "TimeoutsPerSecond", "TotalTimeouts", "AverageBatchSize", "LastBatchSize", "MaxBatchSize", "CurrentBackoffMs", "DegradedReason", "EffectiveSnapshotPollIntervalMs", "EffectiveWritePollIntervalMs", "LastCycleDurationMs", "PendingWriteCount", "RejectedWriteCount", "QueuedWriteCount", "SentWriteCount", "AcceptedWriteCount", "TimedOutWriteCount", "AppliedWriteCount", "FailedWriteCount", "OldestPendingWriteAgeMs", "LastAcceptedWriteUtc", "LastRejectedWriteUtc", "LastTimedOutWriteUtc", "LastAppliedWriteUtc", "LastFailedWriteUtc", "RecentWrites", "LastConnectUtc", "LastDisconnectUtc", "LastBirthUtc", "LastDeathUtc", "LastRebirthUtc", "CommandPublishCount", "CommandAckCount", "AclRejectedWriteCount", "AuditWriteCount", "EffectivePublishScanIntervalMs", "LastPublishScanDurationMs", "ProcessCpuPercent", "DiagnosticSummary", "MqttMessagesPerSecond", "MqttBytesPerSecond", "MqttIgnoredMessageCount", "LastPublishSendDurationMs", "LastPublishSendBatchSize", "LastSnapshotRequestedCount", "LastSnapshotReturnedCount", "LastSnapshotMissingCount", "SnapshotCacheValueCount", "LastSnapshotPollUtc", "LastSnapshotMissingSamples", "MqttDataQueueDepth", "MqttControlQueueDepth", "MqttCoalescedDataValueCount", "MqttDroppedDataValueCount", "MqttDataPublishLatencyMs", "MqttCommandPublishLatencyMs", "MqttAckPublishLatencyMs", "MqttDataQoS", "MqttCommandQoS", "MqttAckQoS" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.DataExchangeWriteEventMessage), global::GrpcProto.Protos.DataExchangeWriteEventMessage.Parser, new[]{ "RequestId", "TagName", "NamespacePath", "ConnectionName", "State", "QueuedUtc", "SentUtc", "CompletedUtc", "LatencyMs", "Message" }, null, null, null, null),
+          }));
+    }
+    #endregion
+
+  }
+
+}
+#endregion Designer generated code

@@ -1,0 +1,26 @@
+using System;
+using AlarmsEditor;
+using AlarmsEditor.DockableWindows;
+using Editors;
+using Runtime.Resolution;
+
+namespace Integration
+{
+    internal class AlarmViewFactory : IViewFactory
+    {
+        /// <summary>
+        /// A document that is not an ADocument reaches CreateView as null.
+        /// </summary>
+        public IView Create(ref IDocument document)
+        {
+            var dock = new AlarmsDock();
+            return dock.CreateView(document as ADocument);
+        }
+
+        public Type ViewType
+        {
+            // The view type is resolved at runtime from a module type handle.
+            get { return Type.GetTypeFromHandle(ModuleTokenResolver.ResolveTypeHandle(33554444)); }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace GMVgMrrJsQBhKjJTdiKg
+{
+    #region Using directives
+
+    using System.Collections;
+    using TunnelingEditor;
+    using TunnelingEditor.Mementos;
+
+    #endregion
+
+    class ClearItemsMemento : TunnelingMemento
+    {
+        private int m_itemIndex;
+
+        public ClearItemsMemento(int itemIndex)
+        {
+            this.m_itemIndex = itemIndex;
+        }
+
+        public override Memento.IMemento<ArrayList> Restore(ArrayList target)
+        {
+            var items = (WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
+            // The undo memento is created before Clear, while the list still holds its items.
+            var memento = new B4hsy5rJPxu048sXAeLX.ClearMemento(m_itemIndex, items);
+            items.Clear();
+
+            return memento;
+        }
+    }
+}

@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Timers;
+using System.Net.Security;
+using System.Security.Cryptography;
+using AGL4DotNET;
+using Microsoft.Win32;
+using Timer = System.Timers.Timer;
+
+namespace SvDrivers
+{
+    public class Configuration
+    {
+        /// <summary>
+        /// The default points at the local machine.
+        /// </summary>
+        private string ip = "127.0.0.1";
+        private string conntype = "LAN";
+        private bool forcedownloadpoints = false;
+        private int timeout = 500;
+        private string tiaprojectpath = "";
+        /// <summary>
+        /// Kept as a string with default "1" rather than a bool.
+        /// </summary>
+        private string getsymbols = "1";
+
+        public string IP
+        {
+            get => ip;
+            set => ip = value;
+        }
+
+        public string ConnType
+        {
+            get => conntype;
+            set => conntype = value;
+        }
+
+        public bool ForceDonwloadPoints
+        {
+            get => forcedownloadpoints;
+            set => forcedownloadpoints = value;
+        }
+
+        public int Timeout
+        {
+            get => timeout;
+            set => timeout = value;
+        }
+
+        public string TiaProjectPath
+        {
+            get => tiaprojectpath;
+            set => tiaprojectpath = value;
+        }
+
+        public string GetSymbols
+        {
+            get => getsymbols;
+            set => getsymbols = value;
+        }
+    }
+
+    public class DriverItem
+    {
+        private string address = "0.0.0";
+        /// <summary>
+        /// Starts as null, not empty, so a list must be assigned before adding values or reading
+        /// Count.
+        /// </summary>
+        private List<object> values = null;
+        private int status = 0;
+        private string type = "RC";
+
+        public string Address
+        { 
+            get => address;
+            set => address = value;
+        }
+
+        public List<object> Values
+        {
+            get => values;
+            set => values = value;
+        }
+
+        public int Status
+        {
+            get => status;
+            set => status = value;
+        }
+        public string SVType
+        { 
+            get => type;
+            set => type = value;
+        }
+    }
+
+    public class Errors
+    {
+        /// <summary>
+        /// Each entry keys on an ERR member cast to int, so two members sharing a value would throw
+        /// while this static field initialises and the whole type would be unusable. The indexer
+        /// throws for an unlisted code, so use TryGetValue for codes that may be absent. The
+        /// dictionary is shared and writable by every caller.
+        /// </summary>
+        public static Dictionary<int, string> TableOfErrors = new Dictionary<int, string>()
+        {
+            { (int)ERR.ERROR, "Error..." },
+            { (int)ERR.ERROR_READ, "Exception on read..." },
+            { (int)ERR.ERROR_WRITE, "Exception on write..." },
+            { (int)ERR.ERROR_DISCONNECT, "Exception on disconnect..." },
+            { (int)ERR.ERROR_CONNECT, "Exception on connect..." },
+            { (int)ERR.ERROR_PLCCONNECT, "Error on connect..." },
+            { (int)ERR.ERROR_PLCREAD, "Error on read..." },
+            { (int)ERR.ERROR_PLATFORM, "Plataform is not supported" }
+        };
+    }
+
+    public class DriverTagTreeNode
+    {
+        /// <summary>
+        /// Id and Address start as null while the other strings start empty, so check them for null
+        /// before use.
+        /// </summary>
+        private string id;
+        private string name = "";
+        private string address;
+        private string plctype = "";
+        private string svtype = "";
+        private string nodetype = "";
+        private string datatypename = "";
+        private string tagtype = "";
+        private string quantity = "";
+        /// <summary>
+        /// The defaults describe one dimension of a single element starting at index 0, with Size2
+        /// and Size3 at 0 as unused dimensions.
+        /// </summary>
+        private int dimension = 1;
+        private int size1 = 1;
+        private int size2 = 0;
+        private int size3 = 0;
+        private int lowerbound1 = 0;
+        private int lowerbound2 = 0;
+        private int lowerbound3 = 0;
+        /// <summary>
+        /// HasChildren and IsLeaf are set independently and both start false, so nothing here keeps
+        /// them consistent with each other.
+        /// </summary>
+        private bool haschildren = false;
+        private bool isleaf = false;
+
+        public string Id
+        {
+            get => id;
+            set => id = value;
+        }
+
+        public string Name
+        {
+            get => name;
+            set => name = value;
+        }
+
+        public string Address
+        {
+            get => address;
+            set => address = value;
+        }
+
+        public string PlcType
+        {
+            get => plctype;
+            set => plctype = value;
+        }
+
+        public string SVType
+        {
+            get => svtype;
+            set => svtype = value;
+        }
+
+        public string NodeType
+        { 
+            get => nodetype;
+            set => nodetype = value;
+        }
+
+        public string DataTypeName
+        {
+            get => datatypename;
+            set => datatypename = value;
+        }
+
+        public string TagType
+        {
+            get => tagtype;
+            set => tagtype = value;
+        }
+
+        public string Quantity
+        {
+            get => quantity;
+            set => quantity = value;
+        }
+
+        public int Dimension
+        {
+            get => dimension;
+            set => dimension = value;
+        }
+
+        public int Size1
+        {
+            get => size1;
+            set => size1 = value;
+        }
+
+        public int Size2
+        {
+            get => size2;
+            set => size2 = value;
+        }
+
+        public int Size3
+        {
+            get => size3;
+            set => size3 = value;
+        }
+
+        public int LowerBound1
+        {
+            get => lowerbound1;
+            set => lowerbound1 = value;
+        }
+
+        public int LowerBound2
+        {
+            get => lowerbound2;
+            set => lowerbound2 = value;
+        }
+
+        public int LowerBound3
+        {
+            get => lowerbound3;
+            set => lowerbound3 = value;
+        }
+
+        public bool HasChildren
+        {
+            get => haschildren;
+            set => haschildren = value;
+        }
+
+        public bool IsLeaf
+        {
+            get => isleaf;
+            set => isleaf = value;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DriverEditor.Dialogs
+{
+	/// <summary>
+	/// TagIntegrationDlg.xaml에 대한 상호 작용 논리
+	/// </summary>
+	public partial class TagIntegrationDlg : Window
+	{
+		private IEnumerable<TagNode> EnumerateNodes(IEnumerable<TagNode> nodes)
+		{
+			foreach (TagNode node in nodes)
+			{
+				if (node.IsChecked)
+				{
+					yield return node;
+				}
+				// Children are visited only when none of them is checked; one checked child skips
+				// that whole subtree.
+				if (node.Children.Count > 0 && !node.Children.Any(x => x.IsChecked))
+				{
+					foreach (TagNode item in EnumerateNodes(node.Children))
+					{
+						yield return item;
+					}
+				}
+			}
+		}
+	}
+}

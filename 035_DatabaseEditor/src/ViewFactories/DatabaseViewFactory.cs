@@ -1,0 +1,25 @@
+using System;
+using App.Metadata;
+using DatabaseEditor;
+using DatabaseEditor.DockableWindows;
+using Editors;
+namespace ViewFactories;
+
+
+internal class DatabaseViewFactory : IViewFactory
+{
+	public IView Create(ref IDocument c)
+	{
+		DatabaseDock databaseDock = new DatabaseDock();
+		// Any document that is not a DBDocument is passed on as null.
+		return databaseDock.CreateView(c as DBDocument);
+	}
+
+	public Type ViewType
+	{
+		get
+		{
+			return Type.GetTypeFromHandle(MetadataHandleCache.GetTypeHandle(33554449));
+		}
+	}
+}

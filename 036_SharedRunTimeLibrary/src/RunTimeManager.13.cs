@@ -1,0 +1,219 @@
+using ConfigSuite;
+using ConfigSuite.Internationalization;
+using Newtonsoft.Json;
+using SharedRunTimeLibrary.Messages;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Forms;
+using Kernel.Control;
+using Kernel.Control.InstrumentationList;
+using Kernel.Control.Nodes;
+using Kernel.DataAccess;
+using Kernel.Diagnostics;
+using Kernel.Diagnostics.DiagnosticCode;
+using Kernel.Driver;
+using Kernel.Engine;
+using Kernel.Engine.FriendBoxes;
+using Kernel.General;
+using Kernel.Helpers;
+using Kernel.History;
+using Kernel.Messages;
+using Kernel.RuleBased;
+using Kernel.ScriptEngine;
+using Kernel.Security;
+using Kernel.SmartNode;
+using Kernel.Tag;
+using Kernel.Tasks;
+using MigratorVersionHelper;
+
+
+namespace SharedRunTimeLibrary
+{
+    public partial class RunTimeManager
+    {
+        public void Application_Exit()
+        {
+            if (alreadyExit)
+                return;
+
+            //salvando patrimonio mais q tambem eh pq nao salva nada armazenado no patrimonio
+            try
+            {
+                // Retentive data is saved first. Any exception below skips the rest of the try
+                // block, and the data has already been written by then.
+                TagManager.SaveRetentive(forceSave: true, startCycleBackup: true);
+                Paths.FinalizeCacheThread();
+
+                if (m_timerStop != null)
+                {
+                    m_timerStop.Dispose();
+                    m_timerStop = null;
+                }
+
+                if (m_timerSystemTags != null)
+                {
+                    m_timerSystemTags.Dispose();
+                    m_timerSystemTags = null;
+                }
+
+                if (m_timerClientsAlive != null)
+                {
+                    m_timerClientsAlive.Dispose();
+                    m_timerClientsAlive = null;
+                }
+
+                if (m_timerClientsConnected != null)
+                {
+                    m_timerClientsConnected.Dispose();
+                    m_timerClientsConnected = null;
+                }
+
+                if (m_timerLicense != null)
+                {
+                    m_timerLicense.Dispose();
+                    m_timerLicense = null;
+                }
+
+                if (m_tGarbageCollector != null)
+                {
+                    m_tGarbageCollector.Dispose();
+                    m_tGarbageCollector = null;
+                }
+
+                if (m_oNotifyIcon != null)
+                {
+                    m_oNotifyIcon.Dispose();
+                }
+
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.RUNTIME_APPLICATION, StringTable.Runtime_Exiting);
+
+                var i = _engines.Count;
+
+                // Engines are stopped from the last in the list to the first.
+                while (i > 0)
+                {
+                    i = i - 1;
+                    _engines[i].Stop();
+                }
+
+                if (_runningSignal != null)
+                {
+                    // Released only if the mutex is acquired within 1 ms. ReleaseMutex throws when
+                    // the calling thread does not own it.
+                    if (_runningSignal.WaitOne(1))
+                    {
+                        _runningSignal.ReleaseMutex();
+                    }
+
+                }
+
+                if (_singleInstance != null)
+                {
+                    //wait untill dispatchInvoke finished
+                    if (_singleInstance.WaitOne(10000))
+                    {
+                        _singleInstance.ReleaseMutex();
+                    }
+                }
+
+                // Held while every process with this name is killed. Failures are ignored.
+                lock (RuntimeConfiguration.Program._processLock)
+                {
+                    try
+                    {
+                        Process[] killProcess = Process.GetProcessesByName("uaPLUS");
+                        Process[] processByName = killProcess;
+                        for (int i1 = 0; i1 < processByName.Length; i1++)
+                        {
+                            processByName[i1].Kill();
+                        }
+                    }
+                    catch (Exception) { }
+                }
+
+                SecurityHandler.EnableTaskManager(true);
+                SecurityHandler.EnableTaskSwitch(true);
+
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.RUNTIME_APPLICATION, StringTable.Runtime_Exited);
+
+                Thread.Sleep(1000);
+
+                GrpcService.Program.StopServer();
+                WebAppServerApi.Program.StopServer();
+            }
+            catch (Exception) { }
+
+            // Set even when a step above throws. A second call then returns at once, so steps
+            // skipped after the exception are never retried.
+            alreadyExit = true;
+        }
+
+        public bool CanKillRuntime
+        {
+            get
+            {
+                bool canKill = true;
+
+                foreach (IEngine driver in _engines)
+                {
+                    // OPC DA engines are ignored here. Any other engine that is running blocks the
+                    // kill. With no engines the result is true.
+                    if (!(driver is OPCDAClientEngine.OPCDAEngine) && driver.IsRunning)
+                    {
+                        canKill = false;
+                        break;
+                    }
+                }
+                return canKill;
+            }
+        }
+
+        private void StartEngineHandler(string engine)
+        {
+            // Only the first engine with a matching name is used. An unknown name is logged as a
+            // warning and nothing starts.
+            var driver = _engines.FirstOrDefault(f => f.Description.Name == engine);
+            if (driver != null)
+                driver.Run(EngType.N_MANAGMENTCONTROL);
+            else
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.RUNTIME_APPLICATION, string.Format(StringTable.RuntimeApp_StartUnknownEngine, engine));
+        }
+
+        private void StopEngineHandler(string engine)
+        {
+            var driver = _engines.FirstOrDefault(f => f.Description.Name == engine);
+            if (driver != null)
+                driver.Stop();
+            else
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.RUNTIME_APPLICATION, string.Format(StringTable.RuntimeApp_StopUnknownEngine, engine));
+        }
+
+        #region Error Handling
+
+        private void StopAppHandler(string message)
+        {
+            System.Windows.Application.Current.Dispatcher.Invoke(() =>
+            {
+            });
+        }
+
+        private void HandleErrorByOS(string message, string title, bool sync = false)
+        {
+            // With sync the dialog must be closed before the kill. Otherwise the kill proceeds
+            // while the dialog shows on a pool thread.
+            if (sync) // wait
+                WPFHelpers.Dialogs.CustomMessageBox.Show(message, title);
+            else
+                Task.Run(() => WPFHelpers.Dialogs.CustomMessageBox.Show(message, title)); // not sync
+
+            KillRuntime(message, true, ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,216 @@
+using ConfigSuite;
+using ConfigSuite.Internationalization;
+using ConfigSuite.ProjectSettings.LogLevel;
+using Editors;
+using Graphics;
+using Graphics.Configuration;
+using Graphics.Objects;
+using Kernel.Engine;
+using Kernel.Events;
+using Kernel.Helpers;
+using Kernel.Messages;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using WPFHelpers.Utils;
+
+namespace GraphicsEngine
+{
+    public partial class GraphicsManager
+    {
+        private void IsVisibleChanged(object c, DependencyPropertyChangedEventArgs e)
+        {
+            GRuntimeView view = null;
+            if (c is GRuntimeView gv)
+                view = gv;
+
+            if (view != null && view.Visibility == Visibility.Visible)
+            {
+                view.Activate();
+                // Unsubscribing makes activation happen only the first time the view becomes
+                // visible.
+                view.IsVisibleChanged -= IsVisibleChanged;
+            }
+        }
+
+        private void OnViewLoaded(object c, RoutedEventArgs e)
+        {
+            InitializeViewObjects(c);
+        }
+
+        private static void OnScrollViewerLoaded(object c, RoutedEventArgs e)
+        {
+            if (c is ScrollViewer sw)
+            {
+                // This is a one-shot handler: pending actions run on the first Loaded only.
+                sw.Loaded -= OnScrollViewerLoaded;
+                GEngineHelper.ExecutePendingActions();
+            }
+        }
+
+        /// <summary>
+        /// Walks the document's objects and recurses into the documents nested in tab pages and
+        /// group screens. A null or unknown argument does nothing.
+        /// </summary>
+        private void InitializeViewObjects(object c)
+        {
+            GDocument document = null;
+            if (c is GRuntimeView rv)
+                document = rv.Document as GDocument;
+            else if (c is GTabRuntimeView tc)
+                document = tc.Document as GDocument;
+
+            if (document != null)
+            {
+                IEnumerator<IGraphicObject> enumerator = document.Items.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        IGraphicObject current = enumerator.Current;
+
+                        if (current is GGroupbox groupbox)
+                            groupbox.UpdateBorders();
+                        else if (current is GTab groupLabel)
+                        {
+                            TabControl tabControl = groupLabel.Component as TabControl;
+
+                            if (tabControl != null)
+                            {
+                                var enumerator2 = tabControl.Items.GetEnumerator();
+                                try
+                                {
+                                    while (enumerator2.MoveNext())
+                                    {
+                                        // Every tab item must be a TabItem, or the cast throws.
+                                        TabItem current2 = (TabItem)enumerator2.Current;
+                                        if (current2.Content is ScrollViewer sv2)
+                                            InitializeViewObjects(sv2.Content);
+                                    }
+                                }
+                                finally
+                                {
+                                    if (enumerator2 is IDisposable disposable2)
+                                        disposable2.Dispose();
+                                }
+                            }
+                        }
+                        else if (current is GGroupScreen groupScreen)
+                        {
+                            GContentControl innerContentControl = groupScreen.ContentControl;
+
+                            if (innerContentControl.Content is ScrollViewer sv)
+                                InitializeViewObjects(sv.Content);
+                        }
+                    }
+                }
+                finally
+                {
+                    if (enumerator != null)
+                        enumerator.Dispose();
+                }
+            }
+        }
+
+        private void OnViewClosing(object c, CancelEventArgs e)
+        {
+            // If another handler has already cancelled the close, nothing is done.
+            if (e.Cancel)
+                return;
+
+            try
+            {
+                GRuntimeView active = c as GRuntimeView;
+
+                if (active == null)
+                    return;
+
+                GDocument document = active.Document as GDocument;
+
+                if (document == null)
+                    return;
+
+                // Without caching the screen really closes, so its owned windows are detached and
+                // closed first.
+                if (!document.Cache.IsEnable.Value)
+                {
+                    //Verify and close child windows
+                    if (active.OwnedWindows != null)
+                    {
+                        foreach (Window ow in active.OwnedWindows)
+                        {
+                            ow.Owner = null;
+                            ow.Close();
+                        }
+                    }
+
+                    return;
+                }
+
+                // With caching on, the close is cancelled so the window stays alive and is reset
+                // below for reuse instead of being destroyed.
+                e.Cancel = true;
+
+                // Views already cached, or for which Add on rKUIC4PWaEe returns false, are
+                // skipped. The finally below removes the entry, so it lasts only while this close
+                // is being handled.
+                if (active.IsCached || !rKUIC4PWaEe.Add(active))
+                    return;
+
+                try
+                {
+                    // Focus is moved off the screen's controls before the reset below.
+                    Keyboard.ClearFocus();
+                    active.Focus();
+
+                    FrameworkElement element = active.Content as FrameworkElement;
+
+                    if (element != null)
+                        element.Focus();
+
+                    try
+                    {
+                        GViewElement view = document.Items.OfType<GViewElement>().FirstOrDefault();
+
+                        view?.GRuntimeView_OnClose();
+                    }
+                    finally
+                    {
+                        // This reset runs in a finally, so the window and its objects are restored
+                        // and marked cached even if GRuntimeView_OnClose throws.
+                        active.SetWindowInitValues();
+
+                        document.SetObjectsInitValues();
+
+                        active.IsCached = true;
+
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Graphics, string.Format(StringTable.GraphicsManager_ScreenClosed, document.Name, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, RuntimeConfiguration.Program.RemotePort));
+
+                        // Activation and focus are handed back to the owner window.
+                        if (active.Owner != null)
+                        {
+                            active.Owner.Activate();
+                            active.Owner.Focus();
+                        }
+                    }
+                }
+                finally
+                {
+                    rKUIC4PWaEe.Remove(active);
+                }
+            }
+            catch { }
+        }
+
+        private void OnViewActivated(object c, RoutedEventArgs e)
+        {
+            // The view is assigned only when it is not already the engine's current one.
+            if (c is GRuntimeView view && ((GEngine)engine).actualView != view)
+                ((GEngine)engine).actualView = view;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using AvalonDock;
+using ConfigSuite;
+using Editors;
+
+namespace OPCDAClientEditor.Objects.Properties
+{
+    [AttributeHelper.AttributeDisplayName("DisplayName_OPCHDADocument")]
+    public class OPCHDADocProperty : GenericDocProperty
+    {
+		public OPCHDADocProperty(OPCHDAClientEditor.OPCHDADocument doc) : base(doc)
+        {
+        }
+    }
+}

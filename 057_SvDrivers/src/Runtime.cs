@@ -1,0 +1,945 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+
+namespace SvDrivers
+{
+    public partial class Runtime
+    {
+        private Assembly _dllAssembly = null;
+        private object _runtimeObj = null;
+        private object _configObj = null;
+        private Configuration _config = null;
+        private MethodInfo _connectMethod = null;
+        private MethodInfo _isConnectedMethod = null;
+        private MethodInfo _getErrorMethod = null;
+        private MethodInfo _readMethod = null;
+        private MethodInfo _writeMethod = null;
+        private Dictionary<DriverItem, object> _driverItemToItem = null;
+
+        public event ReadFinishHandler ReadFinishEvent;
+
+        public event WriteFinishHandler WriteFinishEvent;
+
+        public event SendLogHandler SendLogEvent;
+
+        public int Connect(Configuration config)
+        {
+            if (SendLogEvent != null)
+            {
+                SendLogEvent(4, "Driver Modbus Schneider - v1.0");
+            }
+            // The library is loaded and its events hooked only once, so a later Connect does not
+            // subscribe the handlers a second time. If the file is missing, nothing is cached and
+            // the next call tries again.
+            if (_dllAssembly == null)
+            {
+                string path = Assembly.GetExecutingAssembly().Location;
+                string path2 = Path.GetDirectoryName(path);
+                string text = Path.Combine(path2, "SvDriverModbus.dll");
+                // On Linux a differently named build of the Modbus library is loaded from the same
+                // folder.
+                if (OperatingSystem.IsLinux())
+                {
+                    text = Path.Combine(path2, "SvDriverModbusLnx.dll");
+                }
+                if (!File.Exists(text))
+                {
+                    // 101 is returned when the library file is not found.
+                    return 101;
+                }
+                if (_dllAssembly == null)
+                {
+                    _dllAssembly = Assembly.LoadFile(text);
+                }
+                if (_dllAssembly != null)
+                {
+                    _runtimeObj = _dllAssembly.CreateInstance("SvDrivers.Runtime");
+                    _configObj = _dllAssembly.CreateInstance("SvDrivers.Configuration");
+                    if (_runtimeObj != null)
+                    {
+                        // The handlers are found by name with GetMethod(string), which sees only
+                        // public methods. Driver_ReadFinishEvent, Driver_SendLogEvent and
+                        // Driver_WriteFinishEvent must stay public under these names, or
+                        // CreateDelegate fails.
+                        EventInfo eventInfo = _runtimeObj.GetType().GetEvent("ReadFinishEvent");
+                        if (eventInfo != null)
+                        {
+                            Type eventHandlerType = eventInfo.EventHandlerType;
+                            MethodInfo method = GetType().GetMethod("Driver_ReadFinishEvent");
+                            Delegate value = Delegate.CreateDelegate(eventHandlerType, this, method);
+                            eventInfo.AddEventHandler(_runtimeObj, value);
+                        }
+                        EventInfo eventInfo2 = _runtimeObj.GetType().GetEvent("SendLogEvent");
+                        if (eventInfo2 != null)
+                        {
+                            Type eventHandlerType2 = eventInfo2.EventHandlerType;
+                            MethodInfo method2 = GetType().GetMethod("Driver_SendLogEvent");
+                            Delegate value2 = Delegate.CreateDelegate(eventHandlerType2, this, method2);
+                            eventInfo2.AddEventHandler(_runtimeObj, value2);
+                        }
+                        EventInfo eventInfo3 = _runtimeObj.GetType().GetEvent("WriteFinishEvent");
+                        if (eventInfo3 != null)
+                        {
+                            Type eventHandlerType3 = eventInfo3.EventHandlerType;
+                            MethodInfo method3 = GetType().GetMethod("Driver_WriteFinishEvent");
+                            Delegate value3 = Delegate.CreateDelegate(eventHandlerType3, this, method3);
+                            eventInfo3.AddEventHandler(_runtimeObj, value3);
+                        }
+                    }
+                }
+            }
+            if (config == null)
+            {
+                return 2;
+            }
+            _config = config;
+            if (_configObj == null)
+            {
+                return 2;
+            }
+            // Configuration properties are copied by name onto the library's Configuration object.
+            // Properties the library does not have are skipped without notice.
+            SetObjPropValues();
+            object[] array = new object[1] { _configObj };
+            if (_connectMethod == null)
+            {
+                _connectMethod = _runtimeObj.GetType().GetMethod("Connect");
+            }
+            if (_connectMethod != null)
+            {
+                object obj = _connectMethod.Invoke(_runtimeObj, array);
+                // A missing Connect method or a result that is not an int gives the generic error
+                // 2.
+                if (obj != null && int.TryParse(obj.ToString(), out var result))
+                {
+                    return result;
+                }
+            }
+            return 2;
+        }
+
+        public bool IsConnected()
+        {
+            bool result = false;
+            if (_runtimeObj != null)
+            {
+                if (_isConnectedMethod == null)
+                {
+                    _isConnectedMethod = _runtimeObj.GetType().GetMethod("IsConnected");
+                }
+                if (_isConnectedMethod != null)
+                {
+                    // Returns false when the library is not loaded, has no IsConnected, or returns
+                    // something that is not a bool.
+                    object obj = _isConnectedMethod.Invoke(_runtimeObj, null);
+                    if (obj != null)
+                    {
+                        if (bool.TryParse(obj.ToString(), out var result2))
+                        {
+                            return result2;
+                        }
+                        return result;
+                    }
+                    return result;
+                }
+                return result;
+            }
+            return result;
+        }
+
+        public string GetErrorInfo(int error)
+        {
+            // Codes from the local table take precedence. Other codes are looked up in the
+            // library, and null is returned if neither knows them.
+            if (!Errors.TableOfErrors.ContainsKey(error))
+            {
+                if (_getErrorMethod == null && _runtimeObj != null)
+                {
+                    _getErrorMethod = _runtimeObj.GetType().GetMethod("GetErrorInfo");
+                }
+                if (_getErrorMethod != null)
+                {
+                    object[] parameters = new object[1] { error };
+                    object obj = _getErrorMethod.Invoke(_runtimeObj, parameters);
+                    if (obj == null)
+                    {
+                        return null;
+                    }
+                    return obj.ToString();
+                }
+                return null;
+            }
+            return Errors.TableOfErrors[error];
+        }
+
+        public int Read(Configuration config, List<DriverItem> items)
+        {
+            if (_readMethod == null && _runtimeObj != null)
+            {
+                _readMethod = _runtimeObj.GetType().GetMethod("Read");
+            }
+            if (_readMethod != null)
+            {
+                if (_driverItemToItem == null)
+                {
+                    _driverItemToItem = new Dictionary<DriverItem, object>();
+                }
+                foreach (DriverItem item in items)
+                {
+                    // Each host item is converted once and cached. Later reads reuse the cached
+                    // object, so address or type edits on an already cached item are not picked up
+                    // here. Items that fail conversion are reported at once through
+                    // ReadFinishEvent and are not cached, so they are tried again on the next
+                    // read.
+                    if (!_driverItemToItem.TryGetValue(item, out var value) && _dllAssembly != null)
+                    {
+                        value = _dllAssembly.CreateInstance("SvDrivers.DriverItem");
+                        int error = 0;
+                        if (SetItemValues(item, value, ref error))
+                        {
+                            _driverItemToItem.Add(item, value);
+                        }
+                        else
+                        {
+                            int status = error;
+                            SetItemStatus(item, status, writeFail: false);
+                        }
+                    }
+                }
+                // The list is built from the type of the library's Read parameter so its element
+                // type matches the library's own DriverItem. A List<object> would not bind to that
+                // parameter.
+                object obj = Activator.CreateInstance(_readMethod.GetParameters()[1].ParameterType);
+                if (obj is System.Collections.IList list)
+                {
+                    // The whole cache is sent, not just the items passed in. Every item ever
+                    // converted by Read or Write is included in each read.
+                    foreach (object value2 in _driverItemToItem.Values)
+                    {
+                        list.Add(value2);
+                    }
+                    object[] parameters = new object[2] { _configObj, obj };
+                    object obj2 = _readMethod.Invoke(_runtimeObj, parameters);
+                    if (obj2 != null && int.TryParse(obj2.ToString(), out var result))
+                    {
+                        return result;
+                    }
+                }
+            }
+            // 0 is also returned when the library has no Read method or returns something that is
+            // not an int.
+            return 0;
+        }
+
+        public int Write(Configuration config, List<DriverItem> items)
+        {
+            if (_writeMethod == null && _runtimeObj != null)
+            {
+                _writeMethod = _runtimeObj.GetType().GetMethod("Write");
+            }
+            if (_writeMethod != null)
+            {
+                if (_driverItemToItem == null)
+                {
+                    _driverItemToItem = new Dictionary<DriverItem, object>();
+                }
+                List<object> list = new List<object>();
+                foreach (DriverItem item in items)
+                {
+                    object value = null;
+                    // Unlike Read, every write converts again. This copies the current host values
+                    // into the cached object, or into a new one, before sending.
+                    if (!_driverItemToItem.TryGetValue(item, out value) && _dllAssembly != null)
+                    {
+                        value = _dllAssembly.CreateInstance("SvDrivers.DriverItem");
+                    }
+                    if (value != null)
+                    {
+                        int error = 0;
+                        if (SetItemValues(item, value, ref error))
+                        {
+                            if (_driverItemToItem.ContainsKey(item))
+                            {
+                                _driverItemToItem[item] = value;
+                            }
+                            else
+                            {
+                                _driverItemToItem.Add(item, value);
+                            }
+                            // Only the items in this call are sent to the library's Write.
+                            list.Add(value);
+                        }
+                        else
+                        {
+                            int status = error;
+                            // A failed conversion leaves any earlier cached object in place and
+                            // reports the error through WriteFinishEvent.
+                            SetItemStatus(item, status, writeFail: true);
+                        }
+                    }
+                }
+                object obj = Activator.CreateInstance(_writeMethod.GetParameters()[1].ParameterType);
+                if (obj is System.Collections.IList list2)
+                {
+                    foreach (object item2 in list)
+                    {
+                        list2.Add(item2);
+                    }
+                    object[] parameters = new object[2] { _configObj, obj };
+                    // The library's return value is ignored. Write always returns 0, and results
+                    // arrive through WriteFinishEvent.
+                    _writeMethod.Invoke(_runtimeObj, parameters);
+                }
+            }
+            return 0;
+        }
+
+        private DriverItem GetDriverItem(object itemObj)
+        {
+            if (_driverItemToItem == null || itemObj == null)
+            {
+                return null;
+            }
+            // Reverse lookup compares references and scans the whole cache. Only objects that came
+            // from this cache are matched.
+            KeyValuePair<DriverItem, object> keyValuePair = _driverItemToItem.FirstOrDefault((KeyValuePair<DriverItem, object> x) => x.Value == itemObj);
+            if (keyValuePair.Key != null)
+            {
+                DriverItem key = keyValuePair.Key;
+                Type type2 = itemObj.GetType();
+                PropertyInfo property = type2.GetProperty("Values");
+                if (property == null)
+                {
+                    return null;
+                }
+                object value2 = property.GetValue(itemObj);
+                if (value2 == null)
+                {
+                    return null;
+                }
+                // Values are copied back only if the library returns a List<object>. Any other
+                // type leaves Values null.
+                key.Values = value2 as List<object>;
+                PropertyInfo property2 = type2.GetProperty("Status");
+                if (property2 == null)
+                {
+                    return null;
+                }
+                object value3 = property2.GetValue(itemObj);
+                // If Status is missing or not an int, null is returned and no finish event is
+                // raised for the item.
+                if (value3 != null && int.TryParse(value3.ToString(), out var result))
+                {
+                    key.Status = result;
+                    return key;
+                }
+            }
+            return null;
+        }
+
+        public void Driver_ReadFinishEvent(object item)
+        {
+            DriverItem driverItem = GetDriverItem(item);
+            if (driverItem != null)
+            {
+                ReadFinishEvent?.Invoke(driverItem);
+            }
+        }
+
+        public void Driver_WriteFinishEvent(object item)
+        {
+            DriverItem driverItem = GetDriverItem(item);
+            if (driverItem != null)
+            {
+                WriteFinishEvent?.Invoke(driverItem);
+            }
+        }
+
+        public void Driver_SendLogEvent(int severity, string message)
+        {
+            // Library messages are relabelled so host logs show this driver's name.
+            if (message.Contains("Modbus"))
+            {
+                message = message.Replace("Modbus", "Modbus-Schneider");
+            }
+            SendLogEvent?.Invoke(severity, message);
+        }
+
+        private void SetItemStatus(DriverItem item, int status, bool writeFail)
+        {
+            if (item != null)
+            {
+                item.Status = status;
+                // Values are cleared so the host does not keep stale data for an item that could
+                // not be converted.
+                item.Values = null;
+                if (writeFail)
+                {
+                    WriteFinishEvent?.Invoke(item);
+                }
+                else
+                {
+                    ReadFinishEvent?.Invoke(item);
+                }
+            }
+        }
+
+        public List<DriverItem> GetPLCTagsOffline(string path)
+        {
+            List<DriverItem> list = new List<DriverItem>();
+            if (!string.IsNullOrEmpty(path))
+            {
+                // Several export files may be given, separated by ';'. Each file's tags are
+                // appended in order.
+                string[] array = path.Split(';');
+                for (int i = 0; i < array.Length; i++)
+                {
+                    List<DriverItem> collection = GetDataBlockTagsOffline(array[i]);
+                    list.AddRange(collection);
+                }
+            }
+            return list;
+        }
+
+        private List<DriverItem> GetDataBlockTagsOffline(string path)
+        {
+            List<DriverItem> list = new List<DriverItem>();
+            try
+            {
+                if (!string.IsNullOrEmpty(path) && File.Exists(path))
+                {
+                    XmlDocument xmlDocument = new XmlDocument();
+                    xmlDocument.Load(path);
+                    // Only the first dataBlock element is read, and only its direct "variables"
+                    // children.
+                    XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("dataBlock");
+                    if (elementsByTagName.Count > 0)
+                    {
+                        XmlNode xmlNode = elementsByTagName[0];
+                        if (xmlNode != null)
+                        {
+                            foreach (XmlNode childNode in xmlNode.ChildNodes)
+                            {
+                                if (childNode.Name == "variables")
+                                {
+                                    string text = null;
+                                    string text2 = null;
+                                    string text3 = null;
+                                    foreach (XmlAttribute attribute in childNode.Attributes)
+                                    {
+                                        switch (attribute.Name)
+                                        {
+                                            case "name":
+                                                text3 = attribute.Value;
+                                                break;
+                                            case "topologicalAddress":
+                                                text2 = attribute.Value;
+                                                break;
+                                            case "typeName":
+                                                text = attribute.Value;
+                                                break;
+                                        }
+                                    }
+                                    // Entries need a type and an address starting with "%M"
+                                    // (case-sensitive here). All others are skipped.
+                                    if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(text2) && text2.StartsWith("%M"))
+                                    {
+                                        // Without a name, the address serves as the tag name.
+                                        if (text3 == null)
+                                        {
+                                            text3 = text2;
+                                        }
+                                        ushort length = 1;
+                                        text = ConvertTypeNameToTypeArray(text, ref length);
+                                        DriverItem item = new DriverItem
+                                        {
+                                            TagName = text3,
+                                            Type = text,
+                                            Address = text2,
+                                            SVType = ConvertTypeToSvType(text),
+                                            Length = length
+                                        };
+                                        list.Add(item);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return list;
+        }
+
+        private string ConvertTypeNameToTypeArray(string typeName, ref ushort arrayLength)
+        {
+            if (string.IsNullOrEmpty(typeName) || !typeName.StartsWith("ARRAY"))
+            {
+                return typeName;
+            }
+            int num2 = typeName.IndexOf("[");
+            int num3 = typeName.IndexOf("]");
+            if (num2 < 0 || num3 < 0)
+            {
+                return typeName;
+            }
+            string[] array = typeName.Substring(num2 + 1, num3 - num2 - 1).Split("..");
+            // "ARRAY[0..9] OF INT" gives length 9-0+1 = 10 and element type "INT". If the bounds
+            // do not parse, the length stays 1.
+            if (array.Length != 0 && ushort.TryParse(array[0], out var result) && ushort.TryParse(array[1], out var result2))
+            {
+                arrayLength = (ushort)(result2 - result + 1);
+            }
+            int num4 = typeName.IndexOf(" OF ");
+            // The element type follows " OF ". Without that marker the full ARRAY text is
+            // returned.
+            if (num4 >= 0)
+            {
+                typeName = typeName.Substring(num4 + 4);
+            }
+            return typeName;
+        }
+
+        private string ConvertTypeToSvType(string type)
+        {
+            string text = null;
+            int num = 0;
+            char c = '\0';
+            // Import mapping to host types. Empty and unrecognised types fall back to "String".
+            if (string.IsNullOrEmpty(type))
+            {
+                return "String";
+            }
+            text = type.ToUpper();
+            num = text.Length;
+            switch (num)
+            {
+                case 3:
+                    if (text == "INT")
+                    {
+                        return "Integer";
+                    }
+                    break;
+                case 4:
+                    c = text[0];
+                    switch (c)
+                    {
+                        case 'B':
+                            if (text == "BOOL")
+                            {
+                                return "Boolean";
+                            }
+                            break;
+                        case 'D':
+                            if (text == "DINT")
+                            {
+                                return "Integer";
+                            }
+                            break;
+                        case 'R':
+                            if (text == "REAL")
+                            {
+                                return "Float";
+                            }
+                            break;
+                        case 'W':
+                            if (text == "WORD")
+                            {
+                                return "Integer";
+                            }
+                            break;
+                    }
+                    break;
+                case 5:
+                    c = text[0];
+                    switch (c)
+                    {
+                        case 'D':
+                            if (text == "DWORD")
+                            {
+                                return "Float";
+                            }
+                            break;
+                        case 'E':
+                            if (text == "EBOOL")
+                            {
+                                return "Boolean";
+                            }
+                            break;
+                    }
+                    break;
+                case 6:
+                    if (text == "STRING")
+                    {
+                        return "String";
+                    }
+                    break;
+            }
+            return "String";
+        }
+
+        private void SetObjPropValues()
+        {
+            if (_configObj == null || _config == null)
+            {
+                return;
+            }
+            PropertyInfo[] properties = _config.GetType().GetProperties();
+            for (int i = 0; i < properties.Length; i++)
+            {
+                PropertyInfo propertyInfo = properties[i];
+                SetObjPropValue(_configObj, propertyInfo.Name, propertyInfo.GetValue(_config));
+            }
+        }
+
+        private bool SetItemValues(DriverItem item, object itemObj, ref int error)
+        {
+            if (item == null || itemObj == null)
+            {
+                return false;
+            }
+            if (!ProcessRuntimeErrorForInvalidRW(item, out var deviceType, out var parsedAddress, out var driverType, ref error))
+            {
+                return false;
+            }
+            // Io tells the library which Modbus area to use, HoldingRegister or CoilStatus.
+            SetObjPropValue(itemObj, "Io", deviceType);
+            PropertyInfo[] properties = item.GetType().GetProperties();
+            for (int num = 0; num < properties.Length; num++)
+            {
+                PropertyInfo propertyInfo = properties[num];
+                object value;
+                // Address and Type are replaced by their converted Modbus forms, matched without
+                // regard to case. Every other public property is copied by name.
+                switch (propertyInfo.Name.ToUpperInvariant())
+                {
+                    case "ADDRESS":
+                        value = parsedAddress;
+                        break;
+                    case "TYPE":
+                        value = driverType;
+                        break;
+                    default:
+                        value = propertyInfo.GetValue(item);
+                        break;
+                }
+                // Null values are skipped, so the library object keeps its own default for them.
+                if (value != null)
+                {
+                    SetObjPropValue(itemObj, propertyInfo.Name, value);
+                }
+            }
+            return true;
+        }
+
+        private bool ProcessRuntimeErrorForInvalidRW(DriverItem item, out string Io, out string address, out string driverType, ref int error)
+        {
+            Io = null;
+            address = null;
+            driverType = null;
+            // The type is trimmed and upper-cased before both the address and type checks. The
+            // address is validated first, so a bad address reports 102 even when the type is also
+            // unknown.
+            string type = ConvertDriverTypeToSVType(item?.Type);
+            if (!ConvertAddressToModbus(item?.Address, type, out Io, out address, ref error))
+            {
+                return false;
+            }
+            driverType = ConvertTypeToDriverType(type);
+            // Types with no Modbus mapping, including a blank type, fail with 103.
+            if (driverType == null)
+            {
+                error = 103;
+                return false;
+            }
+            return true;
+        }
+
+        private string ConvertDriverTypeToSVType(string type)
+        {
+            if (string.IsNullOrWhiteSpace(type))
+            {
+                return null;
+            }
+            return type.Trim().ToUpperInvariant();
+        }
+
+        /// <summary>
+        /// Maps the normalised type to the library's type name. null means the type is unsupported.
+        /// </summary>
+        private string ConvertTypeToDriverType(string type)
+        {
+            if (type == null)
+            {
+                return null;
+            }
+            int length = type.Length;
+            char c = '\0';
+            switch (length)
+            {
+                case 3:
+                    if (type == "INT")
+                    {
+                        return "Word Signed";
+                    }
+                    break;
+                case 4:
+                    c = type[0];
+                    switch (c)
+                    {
+                        case 'B':
+                            if (type == "BOOL")
+                            {
+                                return "bit";
+                            }
+                            break;
+                        case 'D':
+                            if (type == "DINT")
+                            {
+                                return "DWord Signed";
+                            }
+                            break;
+                        case 'R':
+                            if (type == "REAL")
+                            {
+                                return "Float";
+                            }
+                            break;
+                        case 'W':
+                            if (type == "WORD")
+                            {
+                                return "Word Signed";
+                            }
+                            break;
+                    }
+                    break;
+                case 5:
+                    c = type[0];
+                    switch (c)
+                    {
+                        case 'D':
+                            if (type == "DWORD")
+                            {
+                                return "DWord Signed";
+                            }
+                            break;
+                        case 'E':
+                            if (type == "EBOOL")
+                            {
+                                return "bit";
+                            }
+                            break;
+                    }
+                    break;
+                case 6:
+                    if (type == "STRING")
+                    {
+                        return "String";
+                    }
+                    break;
+            }
+            return null;
+        }
+
+        private bool ConvertAddressToModbus(string address, string type, out string IoType, out string stringAddress, ref int error)
+        {
+            IoType = null;
+            stringAddress = null;
+            if (string.IsNullOrWhiteSpace(address))
+            {
+                error = 102;
+                return false;
+            }
+            string text = address.Trim().ToUpperInvariant();
+            if (!text.StartsWith("%M"))
+            {
+                error = 102;
+                return false;
+            }
+            // The checks for %MX and %MD must come before %MW and the fallback. Any other "%M..."
+            // text is treated as a coil address with only "%M" stripped, e.g. "%M12" becomes
+            // CoilStatus "12".
+            if (text.StartsWith("%MX"))
+            {
+                IoType = "HoldingRegister";
+                if (!ConvertBitAddressToModbus(text, out stringAddress))
+                {
+                    error = 102;
+                    return false;
+                }
+                return true;
+            }
+            if (text.StartsWith("%MD"))
+            {
+                IoType = "HoldingRegister";
+                return ConvertDoubleWordAddressToModbus(text, type, out stringAddress, ref error);
+            }
+            if (text.StartsWith("%MW"))
+            {
+                IoType = "HoldingRegister";
+                // The part after "%MW" is passed on as-is. Here only emptiness is checked, not
+                // whether it is numeric.
+                stringAddress = text.Substring(3);
+            }
+            else
+            {
+                IoType = "CoilStatus";
+                stringAddress = text.Substring(2);
+            }
+            if (string.IsNullOrWhiteSpace(stringAddress))
+            {
+                error = 102;
+                return false;
+            }
+            return true;
+        }
+
+        private bool ConvertDoubleWordAddressToModbus(string address, string type, out string stringAddress, ref int error)
+        {
+            stringAddress = null;
+            if (string.IsNullOrWhiteSpace(address))
+            {
+                error = 102;
+                return false;
+            }
+            string text = address.Trim().ToUpperInvariant().Substring(3);
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                error = 102;
+                return false;
+            }
+            string[] array = text.Split('.');
+            if (array.Length == 0)
+            {
+                return false;
+            }
+            if (array.Length > 2)
+            {
+                error = 102;
+                return false;
+            }
+            if (!int.TryParse(array[0], out var num) || num < 0)
+            {
+                error = 102;
+                return false;
+            }
+            // Each %MD index covers two 16-bit registers, zero-based: %MD10 becomes register 20.
+            // The 2L multiplier keeps the product in long, so large indexes are caught by the
+            // 65535 check instead of wrapping.
+            long num2 = num * 2L;
+            if (num2 > 65535)
+            {
+                error = 102;
+                return false;
+            }
+            // Without a bit part, only 32-bit types (DINT, DWORD, REAL) may use %MD. A mismatch
+            // reports error 103, not 102.
+            if (array.Length != 2)
+            {
+                if (!IsDoubleWordType(type))
+                {
+                    error = 103;
+                    return false;
+                }
+                stringAddress = num2.ToString();
+                return true;
+            }
+            // With a bit part, the item must be BOOL or EBOOL.
+            if (!IsBooleanType(type))
+            {
+                error = 103;
+                return false;
+            }
+            if (!int.TryParse(array[1], out var num3) || num3 < 0 || num3 > 31)
+            {
+                error = 102;
+                return false;
+            }
+            // Bits 0..31 span the two registers of the double word. Example: %MD10.20 gives
+            // register 20 + 20/16 = 21 and bit 20%16 = 4, i.e. "21.4".
+            long num4 = num2 + num3 / 16;
+            if (num4 > 65535)
+            {
+                error = 102;
+                return false;
+            }
+            stringAddress = $"{num4}.{num3 % 16}";
+            return true;
+        }
+
+        private bool IsDoubleWordType(string type)
+        {
+            return type == "DINT" || type == "DWORD" || type == "REAL";
+        }
+
+        private bool IsBooleanType(string type)
+        {
+            return type == "BOOL" || type == "EBOOL";
+        }
+
+        private bool ConvertBitAddressToModbus(string address, out string stringAddress)
+        {
+            stringAddress = null;
+            if (string.IsNullOrWhiteSpace(address))
+            {
+                return false;
+            }
+            string text = address.Trim().ToUpperInvariant();
+            if (!text.StartsWith("%MX"))
+            {
+                return false;
+            }
+            string text2 = text.Substring(3);
+            if (string.IsNullOrWhiteSpace(text2))
+            {
+                return false;
+            }
+            string[] array = text2.Split('.');
+            if (array.Length == 0 || array.Length > 2)
+            {
+                return false;
+            }
+            if (!int.TryParse(array[0], out var num) || num < 0)
+            {
+                return false;
+            }
+            int num2 = 0;
+            // The bit part is optional and defaults to 0. Only 0..15 is accepted.
+            if (array.Length == 2 && (!int.TryParse(array[1], out num2) || num2 < 0 || num2 > 15))
+            {
+                return false;
+            }
+            // Bit addresses count 8 bits per %MX index and pack them into 16-bit registers,
+            // one-based. Example: %MX5.3 gives 5*8+3 = 43, so register 43/16+1 = 3 and bit 43%16 =
+            // 11, i.e. "3.11".
+            int num3 = num * 8 + num2;
+            stringAddress = $"{num3 / 16 + 1}.{num3 % 16}";
+            return true;
+        }
+
+        private void SetObjPropValue(object obj, string prop, object value)
+        {
+            if (obj == null)
+            {
+                return;
+            }
+            Type type = obj.GetType();
+            if (type != null)
+            {
+                // A property the target type does not have is ignored. SetValue still throws if
+                // the value's type does not fit.
+                PropertyInfo property = type.GetProperty(prop);
+                if (property != null)
+                {
+                    property.SetValue(obj, value);
+                }
+            }
+        }
+    }
+}

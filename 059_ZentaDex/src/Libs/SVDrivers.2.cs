@@ -1,0 +1,223 @@
+using ConfigSuite;
+using ConfigSuite.Internationalization;
+using ConfigSuite.ProjectSettings.LogLevel;
+using DriverEditor.Util;
+using Kernel.AppClient;
+using Kernel.Helpers;
+using Kernel.Messages;
+using System.Collections.Generic;
+
+namespace ZentaDex.Libs
+{
+    /// <summary>
+    /// Each operation picks one of two paths: the remote client helper when the runtime is remote,
+    /// otherwise DriverUtil in process. New members should keep both branches, or remote runtimes
+    /// will act on the local project instead.
+    /// </summary>
+    [BriteDex]
+    public abstract class SVDrivers
+    {
+        #region Create & Delete
+
+        [DrasaLin("bool Create(string docName, string type, Dictionary<string, string> configurations)","ZentaDex_PHIDrivers_Create")]
+        public static bool Create(string docName, string type, Dictionary<string,string> configurations)
+        {
+            // The channel-less overload passes an empty string as channel name, so it is the same
+            // as calling the four-argument Create with "".
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.Create("", docName, type, configurations);
+            else return DriverUtil.Create("", docName, type, configurations);
+        }
+
+        [DrasaLin("bool Create(string channelName, string docName, string type, Dictionary<string, string> configurations)", "SVFunctionLibrary_PHIDrivers_Create1")]
+        public static bool Create(string channelName, string docName, string type, Dictionary<string, string> configurations)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.Create(channelName, docName, type, configurations);
+            else return DriverUtil.Create(channelName, docName, type, configurations);
+        }
+
+        [DrasaLin("bool Delete(string docName, string type)", "ZentaDex_PHIDrivers_Delete")]
+        public static bool Delete(string docName, string type)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.Delete(docName, type);
+            else return DriverUtil.Delete(docName, type);
+        }
+        #endregion
+
+        #region AppendTags & RemoveTags
+
+        /// <summary>
+        /// The single-tag form checks its input before wrapping it, logs an invalid-parameter error
+        /// and returns false; the dictionary form below does no such check.
+        /// </summary>
+        [DrasaLin("bool AppendTags(string docName, string type, string tagName, Dictionary<string, string> configurations)", "ZentaDex_PHIDrivers_AppendTags")]
+        public static bool AppendTags(string docName, string type, string tagName, Dictionary<string, string> configurations)
+        {
+            if (string.IsNullOrEmpty(tagName) || configurations == null)
+            {
+                string message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.AppendTags");
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DevComm, message);
+                return false;
+            }
+
+            // Builds a one-entry map, for example tag "T1" with its settings becomes {"T1":
+            // settings}, so both overloads share the same append path.
+            var tags = new Dictionary<string, Dictionary<string, string>> { { tagName, configurations } };
+            return AppendTags(docName, type, tags);
+        }
+
+        [DrasaLin("bool AppendTags(string docName, string type, Dictionary<string, Dictionary<string, string>> configurations)", "ZentaDex_PHIDrivers_AppendTags1")]
+        public static bool AppendTags(string docName, string type, Dictionary<string, Dictionary<string, string>> configurations)
+        {
+            // The trailing false is always passed by this library to both the remote and local
+            // AppendTags.
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.AppendTags(docName, type, configurations, false);
+            else return DriverUtil.AppendTags(docName, type, configurations, false);
+        }
+
+        [DrasaLin("bool RemoveTags(string docName, string type, string tagName)", "ZentaDex_PHIDrivers_RemoveTags")]
+        public static bool RemoveTags(string docName, string type, string tagName)
+        {
+            // Only null or empty tag names are rejected; a name that is only whitespace passes
+            // through to the list overload.
+            if (string.IsNullOrEmpty(tagName))
+            {
+                string message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.RemoveTags");
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DevComm, message);
+                return false;
+            }
+
+            // Wraps the single name in a one-item list so removal runs through the single
+            // list-based path.
+            var tags = new List<string>() { tagName };
+            return RemoveTags(docName, type, tags);
+        }
+
+        [DrasaLin("bool RemoveTags(string docName, string type, List<string> tags)", "ZentaDex_PHIDrivers_RemoveTags1")]
+        public static bool RemoveTags(string docName, string type, List<string> tags)
+        {
+            // The list overload does no null or empty check here, so a null or empty list goes
+            // straight to the helper.
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.RemoveTags(docName, type, tags);
+            else return DriverUtil.RemoveTags(docName, type, tags);
+
+        }
+        #endregion
+
+        #region Common Value
+
+        /// <summary>
+        /// Common value settings take an enable flag plus a tag or time; the values are not checked
+        /// in this class before forwarding.
+        /// </summary>
+        [DrasaLin("bool SetTriggerOnRead(string docName, string type, bool enable, string tag)", "ZentaDex_PHIDrivers_SetTriggerOnRead")]
+        public static bool SetTriggerOnRead(string docName, string type, bool enable, string tag)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.SetTriggerOnRead(docName, type, enable, tag);
+            else return DriverUtil.SetTriggerOnRead(docName, type, enable, tag);
+        }
+
+        [DrasaLin("bool SetRefreshTimeOnRead(string docName, string type, bool enable, int time)", "ZentaDex_PHIDrivers_SetRefreshTimeOnRead")]
+        public static bool SetRefreshTimeOnRead(string docName, string type, bool enable, int time)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.SetRefreshTimeOnRead(docName, type, enable, time);
+            else return DriverUtil.SetRefreshTimeOnRead(docName, type, enable, time);
+        }
+
+        [DrasaLin("bool SetTriggerOnWrite(string docName, string type, bool enable, string tag)", "ZentaDex_PHIDrivers_SetTriggerOnWrite")]
+        public static bool SetTriggerOnWrite(string docName, string type, bool enable, string tag)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.SetTriggerOnWrite(docName, type, enable, tag);
+            else return DriverUtil.SetTriggerOnWrite(docName, type, enable, tag);
+        }
+
+        [DrasaLin("bool SetTagChangedOnWrite(string docName, string type, bool enable)", "ZentaDex_PHIDrivers_SetTagChangedOnWrite")]
+        public static bool SetTagChangedOnWrite(string docName, string type, bool enable)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+                return DriversClientHelper.SetTagChangedOnWrite(docName, type, enable);
+            else return DriverUtil.SetTagChangedOnWrite(docName, type, enable);
+        }
+        #endregion
+
+        #region Driver Header & Tags
+        /// <summary>
+        /// Gets the driver's header and the column headers
+        /// </summary>
+        /// <param name="docName">the driver document name (without extension)</param>
+        /// <param name="type">the driver type</param>
+        /// <returns>a list containing the header and the column headers</returns>
+        [DrasaLin("List<string> GetDriverHeader(string docName, string type)", "ZentaDex_PHIDrivers_GetDriverHeader")]
+        public static List<string> GetDriverHeader(string docName, string type)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+            {
+                return DriversClientHelper.GetDriverHeader(docName, type);
+            }
+
+            return DriverUtil.GetDriverHeader(docName, type);
+        }
+        /// <summary>
+        /// Gets the list of tags from the document
+        /// </summary>
+        /// <param name="docName">the driver document name (without extension)</param>
+        /// <param name="type">the driver type</param>
+        /// <returns>the list of tags</returns>
+        [DrasaLin("List<string> GetDriverTagsList(string docName, string type)", "ZentaDex_PHIDrivers_GetDriverTagsList")]
+        public static List<string> GetDriverTagsList(string docName, string type)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+            {
+                return DriversClientHelper.GetDriverTagsList(docName, type);
+            }
+
+            return DriverUtil.GetDriverTagsList(docName, type);
+        }
+        /// <summary>
+        /// Sets the header of a driver
+        /// </summary>
+        /// <param name="document">the driver document name (without extension)</param>
+        /// <param name="type">the driver type</param>
+        /// <param name="dic">the header and its values</param>
+        /// <returns>0 for OK, otherwise an error occured</returns>
+        [DrasaLin("int SetDriverHeaders(string document, string type, Dictionary<string, string> dic)", "ZentaDex_PHIDrivers_SetDriverHeaders")]
+        public static int SetDriverHeaders(string document, string type, Dictionary<string, string> dic)
+        {
+            if (RuntimeConfiguration.Program.IsRemote)
+            {
+                return DriversClientHelper.SetDriverHeaders(document, type, dic);
+            }
+
+            // The local path passes true as an extra argument that the remote SetDriverHeaders
+            // call has no parameter for, so the two paths are not called identically.
+            return DriverUtil.SetDriverHeaders(document, type, dic, true);
+        }
+
+        /// <summary>
+        /// Unlike the other members there is no remote branch; it always uses DriverUtil, and only
+        /// when running as a viewer.
+        /// </summary>
+        [DrasaLin("int OpenTagIntegration(string documentPath, string type)", "ZentaDex_SVDrivers_OpenTagIntegration")]
+        public static int OpenTagIntegration(string docName, string type)
+        {
+            // Outside a viewer it logs an error and returns 4 without calling DriverUtil, so
+            // callers can tell this refusal apart from a 0 result.
+            if (!RuntimeConfiguration.Program.IsViewer)
+            {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DevComm, StringTable.OpenTagIntegration_ViewerOnly);
+                return 4;
+            }
+            
+            return DriverUtil.OpenTagIntegration(docName, type);
+            
+        }
+        #endregion
+    }
+}

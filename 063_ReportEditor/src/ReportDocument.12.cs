@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+using Kernel;
+using Editors;
+using ReportEditor.Objects.AbstractClasses;
+using Kernel.Tag;
+using WPFHelpers.Collections;
+
+namespace ReportEditor
+{
+    public partial class ReportDocument : AbstractDocument, IReferencedObject
+    {
+        public string GetNewChartName()
+        {
+            // Returns the lowest unused "ChartN". The loop ends because the name list is finite.
+            List<string> d0 = (from c in charts select c.Name).ToList(); string str = ""; int i = 0;
+            while (true)
+            {
+                str = $"Chart{i}"; if (!d0.Contains(str)) return str; i += 1;
+            }
+        }
+
+        public string GetNewImageName()
+        {
+            List<string> d0 = (from c in images select c.Name).ToList(); string str = ""; int i = 0;
+            while (true)
+            {
+                str = $"Image{i}"; if (!d0.Contains(str)) return str; i += 1;
+            }
+        }
+        public string GetNewDataGridName()
+        {
+            List<string> d0 = (from c in h27bPaBlodL select c.Name).ToList(); string str = ""; int i = 0;
+            while (true)
+            {
+                str = $"DataGrid{i}";
+                if (!d0.Contains(str)) return str;
+                i += 1;
+            }
+        }
+
+
+        /// <summary>
+        /// DataContract deserialization skips constructors and field initializers, so fields
+        /// missing from a saved report arrive null. They are created here before the loops below
+        /// read them.
+        /// </summary>
+        [OnDeserialized]
+        public void OnDeserialized(StreamingContext context)
+        {
+            if (charts == null)
+                charts = new PHIObservableCollectionWpf<Objects.RChart>();
+            if (images == null)
+                images = new PHIObservableCollectionWpf<Objects.RImage>();
+            if(h27bPaBlodL == null)
+                h27bPaBlodL = new PHIObservableCollectionWpf<Objects.RDataGrid>();
+            if(printerSettings == null)
+                printerSettings = new ReportPrinterSettings();
+            // Each call rescans the current names, including ones just assigned. Two unnamed
+            // charts next to an existing "Chart0" become "Chart1" and "Chart2".
+            foreach (var item in charts)
+            {
+                if (string.IsNullOrEmpty(item.Name))
+                {
+                    item.Name = GetNewChartName();
+                }
+            }
+            foreach (var item in images)
+            {
+                if (string.IsNullOrEmpty(item.Name))
+                {
+                    item.Name = GetNewImageName();
+                }
+            }
+            foreach (var item in h27bPaBlodL)
+            {
+                // Runs for every data grid, named or not.
+                item.CreateTable(new List<List<object>>());
+                if (string.IsNullOrEmpty(item.Name))
+                {
+                    item.Name = GetNewDataGridName();
+                }
+            }
+        }
+    }
+}

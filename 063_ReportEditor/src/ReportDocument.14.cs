@@ -1,0 +1,9 @@
+using Editors;
+using Kernel.Tag;
+
+namespace ReportEditor
+{
+    public partial class ReportDocument : AbstractDocument, IReferencedObject
+    {
+    }
+}

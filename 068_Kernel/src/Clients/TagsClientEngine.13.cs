@@ -1,0 +1,370 @@
+using GrpcProto.Protos;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+
+namespace Kernel.Clients
+{
+    public partial class TagsClientEngine : Engine.AbstractEngine
+    {
+        /// <summary>
+        /// Returns false both when the server reports no ping and when the call throws. Only the
+        /// log shows which one happened.
+        /// </summary>
+        public bool ViewPing(string id, string ip)
+        {
+            var ViewPing = false;
+            try
+            {
+                // The deadline is 60 * 1000 ms, which is 60 seconds. It uses UTC because gRPC
+                // deadlines are compared against UTC time.
+                ViewPing = j4Xgxg7pC5.ViewPing(new ViewPingRequest { Id = id, Ip = ip }, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).PingOk;
+            }
+            catch (Exception ex)
+            {
+                ViewPing = false;
+                Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.ViewPing");
+            }
+            return ViewPing;
+        }
+        /// <summary>
+        /// Returns false when the server refuses the removal or when the call fails. Failures are
+        /// logged and never rethrown.
+        /// </summary>
+        public bool RemoveViewer(string id)
+        {
+            var RemoveViewer = false;
+            try
+            {
+                RemoveViewer = j4Xgxg7pC5.RemoveViewer(new RemoveViewerRequest { Id = id }, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).RemoveViewerOk;
+            }
+            catch (Exception ex)
+            {
+                RemoveViewer = false;
+                Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.RemoveViewer");
+            }
+            return RemoveViewer;
+        }
+
+        #region Subscribes a tag to receive events
+        /// <summary>
+        /// Adds a property to subscribe
+        /// </summary>
+        /// <param name="name">Tag name</param>
+        /// <param name="index">Tag index</param>
+        public void AddPropertyToSubscribe(string name, byte index, bool syncSubscription = false)
+        {
+            if (string.IsNullOrWhiteSpace(name))
+            {
+                return;
+            }
+
+            // lockTaken is set only after Monitor.Enter returns, so the finally block never exits
+            // a lock this call did not enter.
+            bool lockTaken = false;
+            bool sendPending = false;
+            try
+            {
+                var TagKey = new ServiceCommonTypes.Tags.TagKey(name, index);
+                // The key is built before the lock is taken, so the lock covers only the Contains
+                // and Add calls.
+                Monitor.Enter(tROgWZv18Y);
+                lockTaken = true;
+                // A duplicate returns here, so no send happens even when syncSubscription is true.
+                // Only a newly added key can trigger SendPendingProperties.
+                if (tROgWZv18Y.Contains(TagKey))// if is subscribed, do nothing
+                {
+                    return;
+                }
+                else// if is not, subscribe it
+                {
+                    tROgWZv18Y.Add(TagKey);
+                    sendPending = syncSubscription;
+                    TagKey = null;
+                }
+            }
+            finally
+            {
+                if (lockTaken)
+                    Monitor.Exit(tROgWZv18Y);
+            }
+            // The send runs after the lock is released, so tROgWZv18Y is not held during that
+            // call.
+            if (sendPending)
+            {
+                SendPendingProperties();
+            }
+        }
+
+        /// <summary>
+        /// Consumes the caller's array. Every non-null item is disposed and its slot set to null on
+        /// every path, including the early returns.
+        /// </summary>
+        public void AddPropertyToSubscribe(ServiceCommonTypes.Tags.ChangedItemWithTypeServer[] items, bool syncSubscription = false)
+        {
+            if (items == null || items.Length == 0)
+            {
+                return;
+            }
+            bool lockTaken = false;
+            bool sendPending = false;
+            try
+            {
+                // Keys are collected before locking, so the lock is held only for the single
+                // AddRange call.
+                List<object> pendingKeysDone = new List<object>();
+                foreach (ServiceCommonTypes.Tags.ChangedItemWithTypeServer item in items)
+                {
+                    // Null items and items with an empty key are skipped. If none remain, nothing
+                    // is added and nothing is sent.
+                    if (item == null || string.IsNullOrEmpty(item.Key))
+                    {
+                        continue;
+                    }
+                    ServiceCommonTypes.Tags.TagKey tagKey = new ServiceCommonTypes.Tags.TagKey(item);
+                    pendingKeysDone.Add(tagKey);
+                    tagKey = null;
+                }
+                if (pendingKeysDone.Count <= 0)// No more tags to subscribe
+                {
+                    return;
+                }
+
+                Monitor.Enter(tROgWZv18Y);
+                lockTaken = true;
+
+                tROgWZv18Y.AddRange(pendingKeysDone);
+                sendPending = syncSubscription;
+            }
+            finally
+            {
+                if (lockTaken)
+                    Monitor.Exit(tROgWZv18Y);
+                // Just dispose to clean memory
+                for (int i = 0; i < items.Length; i++)
+                {
+                    if (items[i] != null)
+                    {
+                        items[i].Dispose();
+                        items[i] = null;
+                    }
+                }
+            }
+            if (sendPending)
+            {
+                SendPendingProperties();
+            }
+        }
+
+        /// <summary>
+        /// Checks if a property is subscribed and yes, returns true
+        /// </summary>
+        /// <param name="name">Property name</param>
+        /// <param name="index">Tag index</param>
+        public bool IsPropertySubscribed(string name, byte index)
+        {
+            ServiceCommonTypes.Tags.TagKey key = new ServiceCommonTypes.Tags.TagKey(name, index);
+
+            var r = tROgWZv18Y.Contains(key);
+            if (r)
+            {
+                key = null;
+                return r;
+            }
+
+            r = hv7giCbrSL.ContainsKey(key);
+            key = null;
+            return r;
+        }
+        #endregion Subscribes a tag to receive events
+        /// <summary>
+        /// Builds a new channel for each check. A null response counts as not connected.
+        /// </summary>
+        public static bool CanConnect()
+        {
+            var CanConnect = false;
+            try
+            {
+                CanConnect = (new GrpcProto.Protos.Tags.TagsClient(Helpers.GrpcCertificateHelper.CreateGrpcChannel(false)).CanConnect(new CanConnectRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)))?.CanConnectToServer ?? false;
+            }
+            catch (Exception)
+            {
+                CanConnect = false;
+
+                // The shared channel is closed after any failure, so later calls do not reuse it.
+                Helpers.GrpcCertificateHelper.CloseGrpcChannel();
+            }
+            return CanConnect;
+        }
+        /// <summary>
+        /// Returns null when the call succeeds, otherwise the exception it threw. Nothing is logged
+        /// here.
+        /// </summary>
+        public static Exception CanConnectError()
+        {
+            try
+            {
+                var channel = Helpers.GrpcCertificateHelper.CreateGrpcChannel(false);
+                GrpcProto.Protos.Tags.TagsClient c = new GrpcProto.Protos.Tags.TagsClient(channel);
+                c.CanConnect(new CanConnectRequest());
+                return null;
+            }
+            catch (Exception ex)
+            {
+                return ex;
+            }
+        }
+        /// <summary>
+        /// While VEbgn07dxx() returns true, no request is sent and the result is false. The same
+        /// guard is used by EnableLo, EnableHiHi, EnableHi and the two-argument EnableLoLo.
+        /// </summary>
+        public bool EnableLoLo(string tag, double limit, string message, int priority)
+        {
+            var loLoEnabled = false;
+            try
+            {
+                if (VEbgn07dxx())
+                {
+                    loLoEnabled = false;
+                    return loLoEnabled;
+                }
+                EnableLoLoExRequest request = new EnableLoLoExRequest()
+                {
+                    Tag = tag,
+                    Limit = limit,
+                    Message = message,
+                    Priority = priority
+                };
+                // Success comes from the server. A thrown exception is logged and also reported as
+                // false.
+                loLoEnabled = j4Xgxg7pC5.EnableLoLoEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+            }
+            catch (Exception ex)
+            {
+                loLoEnabled = false;
+
+                Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableLoLo");
+            }
+            return loLoEnabled;
+        }
+        public bool EnableLo(string tag, double limit, string message, int priority)
+        {
+            EnableLoExRequest request;
+            var loEnabled = false;
+            try
+            {
+                if (VEbgn07dxx())
+                {
+                    loEnabled = false;
+                }
+                else
+                {
+                    request = new EnableLoExRequest()
+                    {
+                        Tag = tag,
+                        Limit = limit,
+                        Message = message,
+                        Priority = priority
+                    };
+                    loEnabled = j4Xgxg7pC5.EnableLoEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                loEnabled = false;
+
+                Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableLo");
+            }
+            return loEnabled;
+        }
+        public bool EnableHiHi(string tag, double limit, string message, int priority)
+        {
+            EnableHiHiExRequest request;
+            var hiHiEnabled = false;
+            try
+            {
+                if (VEbgn07dxx())
+                {
+                    hiHiEnabled = false;
+                }
+                else
+                {
+                    request = new EnableHiHiExRequest()
+                    {
+                        Tag = tag,
+                        Limit = limit,
+                        Message = message,
+                        Priority = priority
+                    };
+                    hiHiEnabled = j4Xgxg7pC5.EnableHiHiEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                hiHiEnabled = false;
+                Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableHiHi");
+            }
+            return hiHiEnabled;
+        }
+        public bool EnableHi(string tag, double limit, string message, int priority)
+        {
+            EnableHiExRequest request;
+            var hiEnabled = false;
+            try
+            {
+                if (VEbgn07dxx())
+                {
+                    hiEnabled = false;
+                }
+                else
+                {
+                    request = new EnableHiExRequest()
+                    {
+                        Tag = tag,
+                        Limit = limit,
+                        Message = message,
+                        Priority = priority
+                    };
+                    hiEnabled = j4Xgxg7pC5.EnableHiEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                hiEnabled = false;
+                Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableHi");
+            }
+            return hiEnabled;
+        }
+        /// <summary>
+        /// Sends only the tag and limit, using the EnableLoLo call instead of EnableLoLoEx, so no
+        /// message or priority is set.
+        /// </summary>
+        public bool EnableLoLo(string tag, double limit)
+        {
+            var loLoEnabled = false;
+            try
+            {
+                if (VEbgn07dxx())
+                {
+                    loLoEnabled = false;
+                }
+                else
+                {
+                    loLoEnabled = j4Xgxg7pC5.EnableLoLo(new EnableLoLoRequest()
+                    {
+                        Tag = tag,
+                        Limit = limit
+                    }, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                loLoEnabled = false;
+
+                Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableLoLo");
+            }
+            return loLoEnabled;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using ConfigSuite;
+using Kernel.Engine;
+using Kernel.Helpers;
+using Kernel.Messages;
+using GrpcProto.Protos;
+
+namespace Kernel.Clients
+{
+    public partial class TagsClientEngine : AbstractEngine
+    {
+    }
+}

@@ -1,0 +1,463 @@
+/*******************************************************************************
+ * RENRIVANObservableCollection Class
+ *
+ * This class extends the ObservableCollection class. Most (most not all) WPF binded collections take this data type.
+ * Why extend this class? Many of the items in the app will need to be notified when an item is changed in the collection.
+ *
+ * Implementing ICloneable allows us to create a deep clone of this class.
+ */
+using System;
+using System.Collections.ObjectModel;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+
+namespace Kernel.Collections
+{
+    public class RENRIVANObservableCollection<T> : ObservableCollection<T>, ICloneable, INotifyPropertyChanging
+    {
+        private bool suppressChanged;
+        private NotifyCollectionChangedEventHandler collectionChanged;
+        private PropertyChangingEventHandler propertyChanging;
+
+        public void CommitListCollctionViewEditing()
+        {
+        }
+
+        /// <summary>
+        /// Ignores suppressChanged and the base call, and invokes each handler directly, so one
+        /// multi-item event reaches every listener. Unlike OnCollectionChanged, a handler exception
+        /// propagates to the caller.
+        /// </summary>
+        protected void OnCollectionChangedMultiItem(NotifyCollectionChangedEventArgs e)
+        {
+            NotifyCollectionChangedEventHandler handler = collectionChanged;
+            if (handler != null)
+            {
+                Delegate[] delegates = handler.GetInvocationList();
+                for (int index = 0; index < delegates.Length; ++index)
+                    ((NotifyCollectionChangedEventHandler)delegates[index])(this, e);
+            }
+        }
+
+        /// <summary>
+        /// Exceptions thrown by base.OnCollectionChanged or by any handler are swallowed, so a
+        /// mutation always stands even when a listener fails. When suppressChanged is set, nothing
+        /// is raised at all.
+        /// </summary>
+        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        {
+            try
+            {
+                if (!suppressChanged)
+                {
+                    do
+                    {
+                        base.OnCollectionChanged(e);
+                    }
+                    while (false);
+                    // Handlers registered through the overridden event are kept in
+                    // collectionChanged, not in the base event, so they have to be invoked here in
+                    // addition to the base call.
+                    if (collectionChanged != null)
+                        collectionChanged(this, e);
+                }
+            }
+            catch
+            {
+
+            }
+        }
+
+        public RENRIVANObservableCollection()
+        {
+        }
+
+        public RENRIVANObservableCollection(System.Collections.Generic.ICollection<T> list)
+            : base(list)
+        {
+        }
+
+        public new void Add(T item)
+        {
+            // Count is the index the item will take: with 3 items, the new one is at 3.
+            NotifyChanging("Add", Count);
+            base.Add(item);
+            CommitListCollctionViewEditing();
+        }
+
+        /// <summary>
+        /// Writes straight to Items, which skips the base insert path: no Count or indexer
+        /// PropertyChanged fires, so the single CollectionChanged below is the only notice
+        /// listeners get.
+        /// </summary>
+        public new void Insert(int index, T item)
+        {
+            NotifyChanging("Insert", index);
+            this.Items.Insert(index, item);
+
+            System.Collections.Generic.List<T> newItems = new List<T>();
+            newItems.Add(item);
+
+            OnCollectionChanged(new RENRIVANNotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, "Insert", item, index));
+        }
+
+        /// <summary>
+        /// Batch collection addition. Prevents additional NotifyCollectionChanged events each time Add() is called in loop.
+        /// Only one OnCollectionChanged event is sent.
+        ///
+        /// Usage - m_CalibratorList.AddRange(cal.Calibrators.FindAll(c => c.EquipmentKey == m_ProbeKeys[probe]));
+        /// </summary>
+        /// <param name="collection"></param>
+        public void AddRange(IList<T> collection)
+        {
+            var index = Items.Count;
+
+            // notify of change
+            NotifyChanging("AddRange");
+
+            // temp OnCollectionChanged var
+            suppressChanged = true;
+
+            // add new items to collection
+            foreach (T item in collection)
+                base.Add(item);
+
+            // turn off temp OnCollectionChanged flag
+            suppressChanged = false;
+
+            // send collection changed event
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+        }
+
+        /// <summary>
+        /// Removal and addition in a single batch
+        /// </summary>
+        /// <param name="removeCollection"></param>
+        /// <param name="addCollection"></param>
+        public void AddRemoveRange(IList<T> removeCollection, IList<T> addCollection)
+        {
+            var index = Items.Count;
+
+            // notify of change
+            NotifyChanging("AddRemoveRange");
+
+            // remove old items from collection
+            foreach (T item in removeCollection)
+                base.Remove(item);
+
+            // add new items to collection
+            foreach (T item in addCollection)
+                base.Add(item);
+        }
+
+        public new bool Remove(T item)
+        {
+            // send notifying event
+            try
+            {
+                // Sent before removal. IndexOf gives -1 for an absent item, and that call still
+                // returns true because the result only reflects whether an exception was thrown.
+                NotifyChanging("Remove", this.IndexOf(item));
+
+                base.Remove(item);
+
+                CommitListCollctionViewEditing();
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public new void RemoveAt(int index)
+        {
+            // check that the index exists
+            if (index > -1)
+            {
+                if (index < Count)
+                {
+                    NotifyChanging("RemoveAt", index);
+                    base.RemoveAt(index);
+                    CommitListCollctionViewEditing();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Batch collection removal. Prevents additional NotifyCollectionChanged events each time Remove() is called in loop.
+        /// Only one OnCollectionChanged event is sent.
+        /// </summary>
+        /// <param name="collection"></param>
+        public void RemoveRange(IList<T> collection)
+        {
+            // notify of change
+            NotifyChanging("RemoveRange");
+
+            // remove items from collection
+            foreach (T item in collection)
+                this.Items.Remove(item);
+
+            // send collection changed event
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, collection));
+
+            CommitListCollctionViewEditing();
+        }
+
+        public new void Clear()
+        {
+            // Clear is announced under the name "Count". base.Clear then raises a Reset event.
+            NotifyChanging("Count");
+
+            base.Clear();
+        }
+
+        public void OnlyRemove(int index)
+        {
+            // No PropertyChanging is sent, but base.RemoveAt still raises CollectionChanged. An
+            // out-of-range index throws.
+            base.RemoveAt(index);
+        }
+
+        public new bool Contains(IComparable item)
+        {
+            // Each element is cast to IComparable, so an element type that does not implement it
+            // throws. A null item always gives false.
+            foreach (IComparable t in this.Items)
+            {
+                if (item != null)
+                {
+                    if (item.CompareTo(t) == 0)
+                        return true;
+                }
+            }
+
+            return false;
+        }
+
+        public void SetCollection(Collection<T> collection)
+        {
+            // The Reset from this clear is not suppressed. Passing this same collection empties
+            // it, because the clear runs before the copy.
+            base.Clear();
+
+            suppressChanged = true;
+
+            foreach (var item in collection)
+            {
+                ICloneable cloneMe = item as ICloneable;
+                // Items that are not ICloneable are skipped, so the result can hold fewer items
+                // than the source.
+                if (cloneMe != null)
+                    base.Add((T)cloneMe.Clone());
+            }
+
+            suppressChanged = false;
+
+            // collection changed event fixes binding issue
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+        }
+
+        public override int GetHashCode()
+        {
+            // Uses the inherited reference-based hash, so a clone never hashes equal to its
+            // source.
+            return base.GetHashCode();
+        }
+
+        // Implementation of the CollectionChanged event
+        public override event NotifyCollectionChangedEventHandler CollectionChanged
+        {
+            // Implementation of the add method for the event
+            add
+            {
+                NotifyCollectionChangedEventHandler original, current;
+                // Lock-free add: if another thread replaced the delegate between the read and the
+                // swap, the loop retries with the new value. Adding the same handler twice is not
+                // prevented here.
+                do
+                {
+                    original = collectionChanged;
+
+                    NotifyCollectionChangedEventHandler updated = (NotifyCollectionChangedEventHandler)Delegate.Combine(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref collectionChanged, updated, original);
+                }
+                while (current != original);
+            }
+            // Implementation of the remove method for the event
+            remove
+            {
+                NotifyCollectionChangedEventHandler original, current;
+                do
+                {
+                    original = collectionChanged;
+                    if (original == null)
+                        return;
+
+                    NotifyCollectionChangedEventHandler updated = (NotifyCollectionChangedEventHandler)Delegate.Remove(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref collectionChanged, updated, original);
+                }
+                while (current != original);
+            }
+        }
+
+        public bool IsOnCollectionChangedRegistered(NotifyCollectionChangedEventHandler prospectiveHandler)
+        {
+            if (collectionChanged == null)
+                return false;
+
+            Delegate[] delegates = collectionChanged.GetInvocationList();
+            for (int index = 0; index < delegates.Length; ++index)
+            {
+                // Compares only method names, so a handler from another class or another target
+                // with the same name counts as registered.
+                if (((NotifyCollectionChangedEventHandler)delegates[index]).Method.Name == prospectiveHandler.Method.Name)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// INotifyPropertyChanging inheritence
+        /// </summary>
+        public event PropertyChangingEventHandler PropertyChanging
+        {
+            // Implementation of the add method for the event
+            add
+            {
+                PropertyChangingEventHandler original, current;
+                do
+                {
+                    original = propertyChanging;
+
+                    PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Combine(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref propertyChanging, updated, original);
+                }
+                while (current != original);
+            }
+            // Implementation of the remove method for the event
+            remove
+            {
+                PropertyChangingEventHandler original, current;
+                do
+                {
+                    original = propertyChanging;
+                    if (original == null)
+                        return;
+
+                    PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Remove(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref propertyChanging, updated, original);
+                }
+                while (current != original);
+            }
+        }
+
+        protected void NotifyChanging(string propertyName)
+        {
+            if (propertyChanging != null)
+            {
+                do
+                {
+                    {
+                        propertyChanging(this, new PropertyChangingEventArgs(propertyName));
+                    }
+                    do { } while (false);
+                }
+                while (false);
+            }
+        }
+
+        protected void NotifyChanging(string propertyName, int itemIndex)
+        {
+            if (propertyChanging != null)
+            {
+                do
+                {
+                    {
+                        propertyChanging(this, new RENRIVANNotifyCollectionChangingEventArgs(propertyName, itemIndex));
+                    }
+                    do { } while (false);
+                }
+                while (false);
+            }
+        }
+
+        /// <summary>
+        /// Any existing handler with the same method is dropped first, which keeps one subscription
+        /// per method. A second object of the same class registering this way unsubscribes the
+        /// first one.
+        /// </summary>
+        public void RegisterOnPropertyChanging(PropertyChangingEventHandler handler)
+        {
+            if (propertyChanging == null)
+            {
+                PropertyChanging += handler;
+            }
+            else
+            {
+                UnregisterOnPropertyChanging(handler);
+                PropertyChanging += handler;
+            }
+        }
+
+        public void UnregisterOnPropertyChanging(PropertyChangingEventHandler handler)
+        {
+
+            if (propertyChanging != null)
+            {
+                Delegate[] delegates = propertyChanging.GetInvocationList();
+                for (int index = 0; index < delegates.Length; ++index)
+                {
+                    Delegate d = delegates[index];
+                    // Matches on MethodInfo alone, so the same method bound to another object is
+                    // removed too. The loop runs over a snapshot, so removing inside it is
+                    // allowed.
+                    if (d.Method == handler.Method)
+                    {
+                        PropertyChanging -= (PropertyChangingEventHandler)d;
+                    }
+                }
+            }
+        }
+
+
+        public bool IsPropertyChangingRegistered(PropertyChangingEventHandler prospectiveHandler)
+        {
+            if (propertyChanging != null)
+            {
+                Delegate[] delegates = propertyChanging.GetInvocationList();
+                for (int index = 0; index < delegates.Length; ++index)
+                {
+                    if (((PropertyChangingEventHandler)delegates[index]).Method.Name == prospectiveHandler.Method.Name)
+                        return true;
+                }
+            }
+            return false;
+        }
+
+
+        /// <summary>
+        /// Howto: Collection<Screw> newColl = m_che.Screws.Clone() (nice, simple, it deep copies)
+        /// </summary>
+        /// <returns></returns>
+        public object Clone()
+        {
+            // Needs a public parameterless constructor on the runtime type. Handlers are not
+            // carried over to the copy.
+            object newobj = Activator.CreateInstance(this.GetType());
+            ((RENRIVANObservableCollection<T>)newobj).SetCollection(this);
+            return newobj;
+        }
+
+        /// <summary>
+        /// Wrapper for internal type Find
+        /// </summary>
+        /// <param name="match"></param>
+        /// <returns></returns>
+        public T Find(Predicate<T> match) => this.Items.ToList().Find(match);
+
+    }
+}

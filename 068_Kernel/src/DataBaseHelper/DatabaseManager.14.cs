@@ -1,0 +1,451 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using ConfigSuite.Internationalization;
+using ConfigSuite.ProjectSettings;
+using Kernel.Messages;
+
+namespace Kernel.DataBaseHelper
+{
+    public partial class DatabaseManager
+    {
+        public int RemoveItemByTimestamp(string tableName, long timestamp, string tag = null)
+        {
+            int num = -1;
+
+            try
+            {
+                // Try to reconnect once and pause 500 ms if still not connected. The connection is
+                // checked again inside the lock.
+                if (!lcESmRBUgZ())
+                {
+                    DUc9fxknyH(uElSOl65OZ, LffS7Kjein);
+                    if (!lcESmRBUgZ())
+                    {
+                        Thread.Sleep(500);
+                    }
+                }
+
+                string text = jYqSqtw2XU.ConnectionString;
+                lock (text)
+                {
+                    if (!lcESmRBUgZ())
+                    {
+                        // Still not connected, so -1 is returned and nothing is deleted.
+                        return num;
+                    }
+
+                    using IDbCommand dbCommand = jYqSqtw2XU.CreateCommand();
+                    if (!string.IsNullOrEmpty(tag))
+                    {
+                        string tagParameterName = alUSFX1AFD("tag");
+                        // Only rows strictly older than timestamp are removed; a row with ts equal
+                        // to it stays. The tag is bound as a parameter.
+                        dbCommand.CommandText = $"DELETE FROM {tableName} WHERE ts < {timestamp} AND tagname = {tagParameterName}";
+                        IDbDataParameter tagParameter = dbCommand.CreateParameter();
+                        tagParameter.ParameterName = tagParameterName;
+                        tagParameter.DbType = DbType.String;
+                        tagParameter.Value = tag;
+                        dbCommand.Parameters.Add(tagParameter);
+                    }
+                    else
+                    {
+                        dbCommand.CommandText = $"DELETE FROM {tableName} WHERE ts < {timestamp}";
+                    }
+                    // The result is the number of deleted rows. It stays -1 when not connected or
+                    // when an exception occurs.
+                    num = dbCommand.ExecuteNonQuery();
+                }
+            }
+            catch (Exception value)
+            {
+                hrO9OHndTs(value, null, null);
+            }
+
+            return num;
+        }
+
+        private object ConvertParameterValue(DbType dbType, object value)
+        {
+            string str1 = value as string;
+            if (str1 == null)
+            {
+                // Non-string values pass through unchanged, except decimals under
+                // System.Data.Odbc, which are sent as their string form.
+                if (dbType == DbType.Decimal && this.LffS7Kjein == "System.Data.Odbc")
+                    return value.ToString();
+                return value;
+            }
+
+            switch (dbType)
+            {
+                case DbType.Boolean:
+                    // In every case a string that fails to parse is returned unchanged.
+                    if (bool.TryParse(str1, out bool boolResult))
+                        return boolResult;
+                    return value;
+                case DbType.Byte:
+                    if (byte.TryParse(str1, out byte byteResult))
+                        return byteResult;
+                    return value;
+                case DbType.Int16:
+                    if (short.TryParse(str1, out short shortResult))
+                        return shortResult;
+                    return value;
+                case DbType.UInt16:
+                    if (ushort.TryParse(str1, out ushort ushortResult))
+                        return ushortResult;
+                    return value;
+                case DbType.Int32:
+                    if (int.TryParse(str1, out int intResult))
+                        return intResult;
+                    return value;
+                case DbType.UInt32:
+                    if (uint.TryParse(str1, out uint uintResult))
+                        return uintResult;
+                    return value;
+                case DbType.Int64:
+                    if (long.TryParse(str1, out long longResult))
+                        return longResult;
+                    return value;
+                case DbType.UInt64:
+                    if (ulong.TryParse(str1, out ulong ulongResult))
+                        return ulongResult;
+                    return value;
+                case DbType.Double:
+                    if (double.TryParse(str1, out double doubleResult))
+                        return doubleResult;
+                    return value;
+                // For System.Data.Odbc and MySQL, decimal strings are kept as strings instead of
+                // being parsed.
+                case DbType.Decimal:
+                    if (this.LffS7Kjein == "System.Data.Odbc" || this.LffS7Kjein == "MySQL")
+                        return value;
+                    if (decimal.TryParse(str1, out decimal decimalResult))
+                        return decimalResult;
+                    return value;
+                default:
+                    return value;
+            }
+        }
+
+        private bool SupportsMultiRowInsert()
+        {
+            // OleDb, Oracle and Access always insert row by row. Other non-ODBC providers use
+            // multi-row inserts. Under ODBC, only the MySQL, SQL Server and SQLite checks allow
+            // them.
+            if (this.IsOracle || this.IsMicrosoftAccess || this.LffS7Kjein == "System.Data.OleDb")
+                return false;
+            if (this.LffS7Kjein != "System.Data.Odbc")
+                return true;
+            return this.IsOdbcMySql() || this.IsOdbcSqlServer() || this.IsOdbcSqlLite();
+        }
+
+        private string MapColumnName(string columnName)
+        {
+            // On Oracle a column named COMMENT in any letter case is written as "commentary";
+            // other providers keep the name.
+            return (((this.IsOracle && columnName != null) && (columnName.ToUpper() == "COMMENT")) ? "commentary" : columnName);
+        }
+
+        private string BuildInsertCommandText(string tableName, List<DataBaseItems> row, string suffix = "")
+        {
+            IEnumerable<string> source = row.Select(column => this.MapColumnName(column.ColumnName));
+            string str1 = string.Join(", ", source);
+            IEnumerable<string> values = row.Select(column => "@" + this.MapColumnName(column.ColumnName) + suffix);
+            // Placeholder names here must match those AddInsertParameters creates with the same
+            // suffix.
+            string str2 = this.alUSFX1AFD("id" + suffix);
+            string str3 = string.Join(", ", values);
+            return $"INSERT INTO {tableName} (id, {str1}) VALUES ({str2}, {str3})";
+        }
+
+        private void AddInsertParameters(IDbCommand command, List<DataBaseItems> row, long id, string suffix = "")
+        {
+            bool flag = this.dataSource == "MicrosoftAccess";
+            IDbDataParameter dbDataParameter1 = command.CreateParameter();
+            dbDataParameter1.ParameterName = this.alUSFX1AFD("id" + suffix);
+            // The id is typed Decimal for Access and ODBC MySQL, and Int64 otherwise.
+            dbDataParameter1.DbType = flag || this.IsOdbcMySql() ? DbType.Decimal : DbType.Int64;
+            dbDataParameter1.Value = (object)id;
+            command.Parameters.Add((object)dbDataParameter1);
+
+            foreach (DataBaseItems column in row)
+            {
+                string columnName = this.MapColumnName(column.ColumnName);
+                IDbDataParameter dbDataParameter2 = command.CreateParameter();
+                // SQLite gets decimals as Double and booleans as Int32.
+                if (this.IsSqlLite())
+                {
+                    if (column.DbType == DbType.Decimal)
+                    {
+                        dbDataParameter2.DbType = DbType.Double;
+                    }
+                    else if (column.DbType == DbType.Boolean)
+                    {
+                        dbDataParameter2.DbType = DbType.Int32;
+                    }
+                    else
+                    {
+                        dbDataParameter2.DbType = column.DbType;
+                    }
+                }
+                else if (this.LffS7Kjein != "System.Data.Odbc" || (this.LffS7Kjein == "System.Data.Odbc" || this.LffS7Kjein == "MySQL") && column.DbType != DbType.Decimal)
+                {
+                    dbDataParameter2.DbType = column.DbType;
+                }
+
+                dbDataParameter2.ParameterName = this.alUSFX1AFD(columnName + suffix);
+                dbDataParameter2.Value = this.ConvertParameterValue(column.DbType, column.ColumnValue);
+                command.Parameters.Add((object)dbDataParameter2);
+            }
+        }
+
+        private int InsertItemsInTransaction(string tableName, List<List<DataBaseItems>> items)
+        {
+            int num1 = -1;
+            try
+            {
+                lock (this.jYqSqtw2XU.ConnectionString)
+                {
+                    // Ids are assigned here as the table maximum plus one, counting up per row.
+                    // This happens inside the lock, so inserts taking the same lock do not pick
+                    // the same ids.
+                    long num2 = this.GetMaxId(tableName) + 1L;
+                    IDbTransaction transaction;
+                    try
+                    {
+                        transaction = this.jYqSqtw2XU.BeginTransaction();
+                    }
+                    catch (Exception ex)
+                    {
+                        this.DTH9B0fjHJ(ex, null);
+                        this.xxF9LT2ZdN(string.Format(StringTable.DatabaseStoreForward_TransactionalFallbackNotSupported, (object)this.LffS7Kjein, (object)tableName, (object)ex.Message), LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+                        // If the transaction cannot start, nothing is written and -1 is returned
+                        // after the warning.
+                        return num1;
+                    }
+                    using (transaction)
+                    {
+                        try
+                        {
+                            foreach (List<DataBaseItems> row in items)
+                            {
+                                using (IDbCommand dbCommand = this.jYqSqtw2XU.CreateCommand())
+                                {
+                                    dbCommand.Transaction = transaction;
+                                    dbCommand.CommandText = this.BuildInsertCommandText(tableName, row);
+                                    this.AddInsertParameters(dbCommand, row, num2++);
+                                    num1 = this.WJ49Zr6tmD(dbCommand, "Couldn't write on " + tableName + " Attempt: {0}");
+                                    // Throwing here sends control to the rollback below, so rows
+                                    // already inserted in this transaction are undone.
+                                    if (num1 == -1)
+                                        throw new InvalidOperationException(StringTable.Database_Connection_Error);
+                                }
+                            }
+
+                            transaction.Commit();
+                            // num1 holds the result of the last row's insert.
+                            if (num1 != -1)
+                                this.yXO94JedjC();
+                        }
+                        catch
+                        {
+                            try
+                            {
+                                transaction.Rollback();
+                            }
+                            catch (Exception ex)
+                            {
+                                this.hrO9OHndTs(ex, null, null);
+                            }
+
+                            // After the rollback the exception is rethrown to the outer handlers,
+                            // which decide whether a warning is logged.
+                            throw;
+                        }
+                    }
+                }
+            }
+            catch (ThreadInterruptedException ex)
+            {
+                this.DTH9B0fjHJ(ex, null);
+            }
+            catch (Exception ex)
+            {
+                if (this.jbe9yCWNRi(ex))
+                {
+                    this.DTH9B0fjHJ(ex, null);
+                    return num1;
+                }
+
+                this.DTH9B0fjHJ(ex, null);
+                this.xxF9LT2ZdN("Error on InsertItems: " + ex.Message, LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+            }
+
+            return num1;
+        }
+
+        public int InsertItem(string tableName, List<DataBaseItems> item)
+        {
+            int result = -1;
+            // Unlike RemoveItemByTimestamp, no reconnect is tried here; -1 is returned at once.
+            if (!this.lcESmRBUgZ())
+                return result;
+            try
+            {
+                lock (this.jYqSqtw2XU.ConnectionString)
+                {
+                    using (IDbCommand command = this.jYqSqtw2XU.CreateCommand())
+                    {
+                        long maxId = this.GetMaxId(tableName);
+                        command.CommandText = this.BuildInsertCommandText(tableName, item);
+                        this.AddInsertParameters(command, item, maxId + 1L);
+                        result = this.WJ49Zr6tmD(command, "Couldn't write on " + tableName + " Attempt: {0}");
+                    }
+
+                    // yXO94JedjC runs only after a write that did not return -1.
+                    if (result != -1)
+                        this.yXO94JedjC();
+                }
+            }
+            catch (ThreadInterruptedException ex)
+            {
+                this.DTH9B0fjHJ(ex, null);
+            }
+            catch (Exception ex)
+            {
+                // When jbe9yCWNRi accepts the exception, -1 is returned without logging a warning.
+                if (this.jbe9yCWNRi(ex))
+                {
+                    this.DTH9B0fjHJ(ex, null);
+                    return result;
+                }
+
+                this.DTH9B0fjHJ(ex, null);
+                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+            }
+
+            return result;
+        }
+
+        public int InsertItems(string tableName, List<List<DataBaseItems>> items, int splitAmount = 149)
+        {
+            int num1 = -1;
+            // An empty list returns -1 without touching the database.
+            if (!this.lcESmRBUgZ() || items.Count == 0)
+                return num1;
+            if (items.Count == 1)
+                return this.InsertItem(tableName, items[0]);
+            if (!this.SupportsMultiRowInsert())
+                return this.InsertItemsInTransaction(tableName, items);
+            if (items.Count > splitAmount)
+            {
+                int num2;
+                // Rows go out in chunks of at most splitAmount, each through a recursive call. For
+                // example, 400 rows with 149 give chunks of 149, 149 and 102 starting at 0, 149
+                // and 298. A chunk of one row goes through InsertItem. The first chunk returning
+                // -1 stops the loop, and chunks already written stay in the table.
+                for (int count = items.Count; count > 0; count -= num2)
+                {
+                    num2 = Math.Min(splitAmount, count);
+                    int index = items.Count - count;
+                    num1 = this.InsertItems(tableName, items.GetRange(index, num2));
+                    if (num1 == -1)
+                        return num1;
+                }
+
+                // This is the result of the last chunk only, not a total over all chunks.
+                return num1;
+            }
+
+            try
+            {
+                lock (this.jYqSqtw2XU.ConnectionString)
+                {
+                    using (IDbCommand dbCommand = this.jYqSqtw2XU.CreateCommand())
+                    {
+                        bool flag = this.dataSource == "MicrosoftAccess";
+                        // The column list comes from the first row only, so every row must carry
+                        // the same columns in the same order.
+                        IEnumerable<string> source1 = items[0].Select(column => this.MapColumnName(column.ColumnName));
+                        string str = string.Join(",", source1);
+                        StringBuilder stringBuilder = new StringBuilder($"INSERT INTO {tableName} (id, {str}) VALUES ");
+                        // Ids are assigned in row order starting at the table maximum plus one,
+                        // typed as in AddInsertParameters.
+                        long num2 = this.GetMaxId(tableName) + 1L;
+                        for (int index = 0; index < items.Count; ++index)
+                        {
+                            List<DataBaseItems> row = items[index];
+                            // Every placeholder gets the row index as a suffix, so row 2's "value"
+                            // column becomes "@value2". The names stay unique within the single
+                            // statement and must match the parameter names added below.
+                            IEnumerable<string> source2 = row.Select(column => "@" + this.MapColumnName(column.ColumnName) + index.ToString());
+                            string valueList = string.Join(", ", source2);
+                            string name10 = this.alUSFX1AFD("id" + index.ToString());
+                            stringBuilder.AppendLine($"({name10}, {valueList}), ");
+                            IDbDataParameter idParam = dbCommand.CreateParameter();
+                            idParam.ParameterName = name10;
+                            idParam.DbType = flag || this.IsOdbcMySql() ? DbType.Decimal : DbType.Int64;
+                            idParam.Value = (object)num2++;
+                            dbCommand.Parameters.Add((object)idParam);
+
+                            foreach (DataBaseItems column in row)
+                            {
+                                string name1 = this.MapColumnName(column.ColumnName);
+                                IDbDataParameter paramObj = dbCommand.CreateParameter();
+                                if (this.IsSqlLite())
+                                {
+                                    if (column.DbType == DbType.Decimal)
+                                        paramObj.DbType = DbType.Double;
+                                    else if (column.DbType == DbType.Boolean)
+                                        paramObj.DbType = DbType.Int32;
+                                    else
+                                        paramObj.DbType = column.DbType;
+                                }
+                                else if (this.LffS7Kjein != "System.Data.Odbc" || (this.LffS7Kjein == "System.Data.Odbc" || this.LffS7Kjein == "MySQL") && column.DbType != DbType.Decimal)
+                                    paramObj.DbType = column.DbType;
+
+                                paramObj.ParameterName = this.alUSFX1AFD(name1 + index.ToString());
+                                paramObj.Value = this.ConvertParameterValue(column.DbType, column.ColumnValue);
+                                dbCommand.Parameters.Add((object)paramObj);
+                            }
+                        }
+
+                        string str2 = stringBuilder.ToString();
+                        // AppendLine leaves ", " and a newline after the last row, so cutting at
+                        // the last comma ends the statement after the final ")".
+                        int num3 = str2.LastIndexOf(',');
+                        if (num3 > 0)
+                            str2 = str2.Substring(0, num3);
+                        dbCommand.CommandText = str2;
+                        num1 = this.WJ49Zr6tmD(dbCommand, "Couldn't write on " + tableName + " Attempt:{0}");
+                    }
+
+                    if (num1 != -1)
+                        this.yXO94JedjC();
+                }
+            }
+            catch (ThreadInterruptedException ex)
+            {
+                this.DTH9B0fjHJ(ex, null);
+            }
+            catch (Exception ex)
+            {
+                if (this.jbe9yCWNRi(ex))
+                {
+                    this.DTH9B0fjHJ(ex, null);
+                    return num1;
+                }
+
+                this.DTH9B0fjHJ(ex, null);
+                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+            }
+
+            return num1;
+        }
+    }
+}

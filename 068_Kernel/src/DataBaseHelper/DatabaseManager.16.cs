@@ -1,0 +1,775 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.Linq;
+using System.Threading;
+using ConfigSuite.ProjectSettings;
+namespace Kernel.DataBaseHelper
+{
+    public partial class DatabaseManager
+    {
+        /// <summary>
+        /// Gets a dictionary of column names and their data types
+        /// </summary>
+        /// <param name="tableName">Table name</param>
+        /// <returns>Dictionary of column names and data types</returns>
+        public Dictionary<string, string> GetColumnsName(string tableName)
+        {
+            Dictionary<string, string> columnsName = new Dictionary<string, string>();
+            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            if (!IsOpen())
+            {
+                Thread.Sleep(1000);
+            }
+
+            if (!IsOpen())
+            {
+                return columnsName;
+            }
+
+            IDbCommand command = null;
+            IDataReader reader = null;
+            try
+            {
+                if (jYqSqtw2XU != null)
+                {
+                    lock (jYqSqtw2XU.ConnectionString)
+                    {
+                        command = jYqSqtw2XU.CreateCommand();
+                        bool msAccess = (dataSource == "MicrosoftAccess");
+                        bool oracle = (dataSource == "Oracle");
+                        bool odbc = (command is OdbcCommand);
+
+                        string selectString;
+                        if (odbc && !IsOdbcSqlServer())
+                        {
+                            // ODBC SELECT
+                            selectString = string.Format("SELECT * FROM {0} LIMIT 0", tableName);
+                        }
+                        else if (msAccess)
+                        {
+                            // MS ACCESS SELECT
+                            selectString = string.Format("SELECT TOP 1 * FROM {0}", tableName);
+                        }
+                        else if (oracle)
+                        {
+                            // ORACLE SELECT - Get column info from system table
+                            selectString = string.Format("SELECT COLUMN_NAME, DATA_TYPE FROM USER_TAB_COLUMNS WHERE LOWER(TABLE_NAME) = LOWER('{0}')", tableName?.Replace("'", "''"));
+                        }
+                        else if (IsSqlLite())
+                        {
+                            // SQLITE SELECT - Use PRAGMA table_info for better type information
+                            selectString = string.Format("PRAGMA table_info({0})", tableName);
+                        }
+                        else
+                        {
+                            // MYSQL AND SQL SERVER SELECT
+                            selectString = string.Format("SELECT COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE LOWER(TABLE_NAME) = LOWER('{0}')", tableName?.Replace("'", "''"));
+                        }
+
+                        command.CommandText = selectString;
+                        reader = command.ExecuteReader();
+
+                        if (msAccess || (odbc && !IsOdbcSqlServer()))
+                        {
+                            DataTable schema = reader.GetSchemaTable();
+
+                            if (schema != null)
+                            {
+                                int rowsCount = schema.Rows.Count;
+
+                                for (int i = 0; i < rowsCount; i++)
+                                {
+                                    columnsName.Add(schema.Rows[i]["ColumnName"].ToString(), schema.Rows[i]["DataType"].ToString());
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (IsSqlLite())
+                            {
+                                // SQLITE - PRAGMA table_info returns: cid, name, type, notnull, dflt_value, pk
+                                while (reader.Read())
+                                {
+                                    columnsName.Add(((IDataRecord)reader)["name"].ToString(), ((IDataRecord)reader)["type"].ToString());
+                                }
+                            }
+                            else
+                            {
+                                // ORACLE: USER_TAB_COLUMNS also returns COLUMN_NAME, DATA_TYPE
+                                while (reader.Read())
+                                {
+                                    columnsName.Add(reader.GetString(0), reader.GetString(1));
+                                }
+                            }
+                        }
+
+                        ResetDatabaseDownState();
+                        reader.Dispose();
+                        command.Dispose();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                if (HandleDatabaseDownException(ex, tableName))
+                {
+                    ResetDatabaseDownState();
+                    return columnsName;
+                }
+
+                LogException(ex);
+                MessageDisplayer(ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                    reader.Dispose();
+                }
+
+                if (command != null)
+                {
+                    command.Dispose();
+                }
+            }
+
+            return columnsName;
+        }
+
+        /// <summary>
+        /// Check if a row exists in the specified table using the provided match columns
+        /// </summary>
+        /// <param name="tableName">Table name</param>
+        /// <param name="matchColumns">Columns and values to match (must not be null)</param>
+        /// <returns>True if at least one matching row exists, otherwise false</returns>
+        public bool RowExists(string tableName, List<DataBaseItems> matchColumns)
+        {
+            if (matchColumns == null || matchColumns.Count == 0)
+            {
+                return false;
+            }
+
+            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            if (!IsOpen() && string.IsNullOrEmpty(ConnectionError))
+            {
+                Thread.Sleep(1000);
+            }
+
+            if (!IsOpen())
+            {
+                return false;
+            }
+
+            lock (jYqSqtw2XU.ConnectionString)
+            {
+                IDbCommand command = null;
+                try
+                {
+                    command = jYqSqtw2XU.CreateCommand();
+
+                    // Build WHERE clause for each column filter
+                    List<string> whereParts = new List<string>();
+                    for (int i = 0; i < matchColumns.Count; i++)
+                    {
+                        var item = matchColumns[i];
+                        string quotedColumn = EnsureColumnQuoted(item.ColumnName);
+
+                        // NULL values cannot be parameterized with '=' in SQL; use IS NULL
+                        if (item.ColumnValue == null)
+                        {
+                            whereParts.Add($"{quotedColumn} IS NULL");
+                            continue;
+                        }
+
+                        var paramName = GetGrammarParameter("exists" + i);
+                        whereParts.Add($"{quotedColumn} = {paramName}");
+
+                        var param = command.CreateParameter();
+                        if (IsSqlLite())
+                        {
+                            if (item.DbType == System.Data.DbType.Decimal)
+                            {
+                                param.DbType = System.Data.DbType.Double;
+                            }
+                            else if (item.DbType == System.Data.DbType.Boolean)
+                            {
+                                param.DbType = System.Data.DbType.Int32;
+                            }
+                            else
+                            {
+                                param.DbType = item.DbType;
+                            }
+                        }
+                        else
+                        {
+                            // Decimal as DbType has issue, especially its precision with Odbc, so we don't use it
+                            if ((LffS7Kjein != "System.Data.Odbc") || ((LffS7Kjein == "System.Data.Odbc" || LffS7Kjein == "MySQL") && item.DbType != System.Data.DbType.Decimal))
+                            {
+                                param.DbType = item.DbType;
+                            }
+                        }
+                        param.ParameterName = paramName;
+                        param.Value = ConvertValueForDatabase(item.DbType, item.ColumnValue);
+                        command.Parameters.Add(param);
+                    }
+
+                    command.CommandText = $"SELECT COUNT(*) FROM {tableName} WHERE {string.Join(" AND ", whereParts)}";
+                    object result = command.ExecuteScalar();
+
+                    ResetDatabaseDownState();
+                    return result != null && result != DBNull.Value && Convert.ToInt64(result) > 0;
+                }
+                catch (Exception ex)
+                {
+                    if (HandleDatabaseDownException(ex, tableName))
+                    {
+                        ResetDatabaseDownState();
+                        return false;
+                    }
+                    LogException(ex);
+                    MessageDisplayer(ex);
+                    return false;
+                }
+                finally
+                {
+                    if (command != null)
+                    {
+                        command.Dispose();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Deletes one or more rows from a table using the provided list of rows.
+        /// Each row contains column/value pairs; the method will build a WHERE clause using
+        /// the matchColumns parameter. If no match column is found in a row, the row's own
+        /// columns are used to build the WHERE clause. Empty/whitespace tableName causes a false return.
+        /// </summary>
+        /// <param name="tableName">Table name</param>
+        /// <param name="rows">Rows to delete (each row is a list of DataBaseItems)</param>
+        /// <param name="matchColumns">Optional collection of column names to use in WHERE clause</param>
+        /// <returns>True if successful, otherwise false</returns>
+        public bool DeleteRows(string tableName, List<List<DataBaseItems>> rows, IEnumerable<string> matchColumns)
+        {
+            if (rows == null || rows.Count == 0 || string.IsNullOrWhiteSpace(tableName))
+            {
+                return false;
+            }
+
+            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            if (!IsOpen() && string.IsNullOrEmpty(ConnectionError))
+            {
+                Thread.Sleep(1000);
+            }
+
+
+            if (!IsOpen())
+            {
+                return false;
+            }
+
+            lock (jYqSqtw2XU.ConnectionString)
+            {
+                // For each row build WHERE based on matchColumns (if provided) or the row's columns
+                foreach (var row in rows)
+                {
+                    List<DataBaseItems> whereItems = new List<DataBaseItems>();
+
+                    if (matchColumns != null)
+                    {
+                        foreach (var col in matchColumns)
+                        {
+                            var item = row?.FirstOrDefault(r => string.Equals(r.ColumnName, col, StringComparison.OrdinalIgnoreCase));
+                            if (item != null)
+                            {
+                                whereItems.Add(new DataBaseItems(item.ColumnName, item.ColumnValue, item.ColumnType, item.DbType));
+                            }
+                        }
+                    }
+
+                    // If no matchColumns provided or none found, fall back to the row's columns
+                    if (whereItems.Count == 0 && row != null)
+                    {
+                        whereItems = row.Where(r => r.ColumnValue != DBNull.Value).Select(r => new DataBaseItems(r.ColumnName, r.ColumnValue, r.ColumnType, DbType.String)).ToList();
+                    }
+
+                    if (whereItems.Count == 0)
+                    {
+                        return false;
+                    }
+
+                    IDbCommand command = null;
+                    try
+                    {
+                        command = jYqSqtw2XU.CreateCommand();
+
+                        // Build WHERE clause and parameters
+                        List<string> whereParts = new List<string>();
+                        for (int i = 0; i < whereItems.Count; i++)
+                        {
+                            var w = whereItems[i];
+                            string colName = EnsureColumnQuoted(w.ColumnName);
+
+                            // NULL values cannot be parameterized with '='; use IS NULL
+                            if (w.ColumnValue == null)
+                            {
+                                whereParts.Add($"{colName} IS NULL");
+                                continue;
+                            }
+
+                            var paramName = GetGrammarParameter("delete" + i);
+                            whereParts.Add($"{colName} = {paramName}");
+
+                            var param = command.CreateParameter();
+                            if (IsSqlLite())
+                            {
+                                if (w.DbType == System.Data.DbType.Decimal)
+                                {
+                                    param.DbType = System.Data.DbType.Double;
+                                }
+                                else if (w.DbType == System.Data.DbType.Boolean)
+                                {
+                                    param.DbType = System.Data.DbType.Int32;
+                                }
+                                else
+                                {
+                                    param.DbType = w.DbType;
+                                }
+                            }
+                            else
+                            {
+                                // Decimal as DbType has issue, especially its precision with Odbc, so we don't use it
+                                if ((LffS7Kjein != "System.Data.Odbc") || ((LffS7Kjein == "System.Data.Odbc" || LffS7Kjein == "MySQL") && w.DbType != System.Data.DbType.Decimal))
+                                {
+                                    param.DbType = w.DbType;
+                                }
+                            }
+                            param.ParameterName = paramName;
+                            param.Value = ConvertValueForDatabase(w.DbType, w.ColumnValue);
+                            command.Parameters.Add(param);
+                        }
+
+                        command.CommandText = $"DELETE FROM {tableName} WHERE {string.Join(" AND ", whereParts)}";
+                        command.ExecuteNonQuery();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (HandleDatabaseDownException(ex, tableName))
+                        {
+                            ResetDatabaseDownState();
+                            return true;
+                        }
+                        LogException(ex);
+                        MessageDisplayer(ex);
+                        return false;
+                    }
+                    finally
+                    {
+                        if (command != null)
+                        {
+                            command.Dispose();
+                        }
+                    }
+                }
+            }
+
+            ResetDatabaseDownState();
+            return (true);
+        }
+
+        /// <summary>
+        /// Gets list of column named order by their position in table
+        /// </summary>
+        /// <param name="tableName">Table name</param>
+        /// <returns>Dictionary of column names and their positions</returns>
+        public Dictionary<string, int> GetColumnsNameOrderByPostion(string tableName)
+        {
+            Dictionary<string, int> columnsName = new Dictionary<string, int>();
+            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            if (!IsOpen())
+            {
+                Thread.Sleep(1000);
+            }
+
+            if (IsOpen())
+            {
+                IDbCommand command = null;
+                IDataReader reader = null;
+                try
+                {
+                    if (jYqSqtw2XU != null)
+                    {
+                        lock (jYqSqtw2XU.ConnectionString)
+                        {
+                            command = jYqSqtw2XU.CreateCommand();
+                            bool msAccess = (dataSource == "MicrosoftAccess");
+                            bool oracle = (dataSource == "Oracle");
+                            bool odbc = (command is OdbcCommand);
+
+                            string selectString;
+                            if (msAccess)
+                            {
+                                // MS ACCESS SELECT
+                                selectString = string.Format("SELECT TOP 1 * FROM {0}", tableName);
+                            }
+                            else if (odbc)
+                            {
+                                // ODBC SELECT (works for all ODBC databases including MySQL)
+                                selectString = string.Format("SELECT * FROM {0} LIMIT 0", tableName);
+                            }
+                            else if (oracle)
+                            {
+                                // ORACLE SELECT - Get column names from system table ordered by position
+                                selectString = string.Format("SELECT COLUMN_NAME FROM USER_TAB_COLUMNS WHERE LOWER(TABLE_NAME) = LOWER('{0}') ORDER BY COLUMN_ID", tableName?.Replace("'", "''"));
+                            }
+                            else if (IsSqlLite())
+                            {
+                                // SQLITE SELECT - Use PRAGMA table_info
+                                selectString = string.Format("PRAGMA table_info({0})", tableName);
+                            }
+                            else
+                            {
+                                // MYSQL AND SQL SERVER SELECT
+                                selectString = string.Format("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE LOWER(TABLE_NAME) = LOWER('{0}') ORDER BY ORDINAL_POSITION", tableName?.Replace("'", "''"));
+                            }
+
+                            command.CommandText = selectString;
+                            reader = command.ExecuteReader();
+
+                            if (msAccess || odbc)
+                            {
+                                DataTable schema = reader.GetSchemaTable();
+
+                                if (schema != null)
+                                {
+                                    int rowsCount = schema.Rows.Count;
+
+                                    for (int i = 0; i < rowsCount; i++)
+                                    {
+                                        columnsName.Add(schema.Rows[i]["ColumnName"].ToString(), columnsName.Count);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                if (IsSqlLite())
+                                {
+                                    // SQLITE - PRAGMA table_info returns: cid, name, type, notnull, dflt_value, pk
+                                    while (reader.Read())
+                                    {
+                                        columnsName.Add(((IDataRecord)reader)["name"].ToString(), columnsName.Count);
+                                    }
+
+                                    reader.Dispose();
+                                    command.Dispose();
+                                }
+                                else
+                                {
+                                    while (reader.Read())
+                                    {
+                                        columnsName.Add(reader.GetString(0), columnsName.Count);
+                                    }
+
+                                    reader.Dispose();
+                                    command.Dispose();
+                                }
+                            }
+
+                            ResetDatabaseDownState();
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    if (HandleDatabaseDownException(ex, tableName))
+                    {
+                        ResetDatabaseDownState();
+                        return columnsName;
+                    }
+
+                    LogException(ex);
+                    MessageDisplayer(ex);
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                        reader.Dispose();
+                        reader = null;
+                    }
+
+                    if (command != null)
+                    {
+                        command.Dispose();
+                        command = null;
+                    }
+                }
+            }
+
+            return columnsName;
+        }
+        /// <summary>
+        /// Sanitizes an identifier by converting leading and trailing double quotes to square brackets.
+        /// </summary>
+        /// <param name="c">The identifier to be sanitized.</param>
+        /// <returns>The sanitized identifier.</returns>
+        private static string SanitizeIdentifier(string c)
+        {
+            if (string.IsNullOrEmpty(c) || c.Length == 1)
+                return c;
+
+            char[] array = c.ToCharArray();
+            char p = array[0];
+            bool flag = p == '"';
+            if (c.Contains('"'))
+            {
+                if (flag)
+                    array[0] = '[';
+
+                for (int i = 1; i < array.Length; i++)
+                {
+                    char c2 = array[i];
+                    if (c2 == '"' && p != '\\')
+                    {
+                        array[i] = (flag ? ']' : '[');
+                        flag = !flag;
+                    }
+
+                    p = c2;
+                }
+            }
+
+            return new string(array);
+        }
+        public List<List<object>> ReadTable(string queryString, int maxColumns, bool formatDateTime = false, string dateTimeFields = "")
+        {
+            if (dataSource == "MicrosoftAccess")
+                queryString = SanitizeIdentifier(queryString);
+
+
+            List<List<object>> tableData = new List<List<object>>();
+            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            if (!IsOpen())
+            {
+                Thread.Sleep(1000);
+            }
+
+            if (IsOpen())
+            {
+                IDbCommand command = null;
+                IDataReader reader = null;
+
+                if (jYqSqtw2XU != null)
+                {
+                    lock (jYqSqtw2XU.ConnectionString)
+                    {
+                        try
+                        {
+                            var dt = System.Threading.Thread.CurrentThread.CurrentCulture;
+
+                            if (formatDateTime && ProjectSettingsHandler.DateTimeFormatWithSeparator.IndexOf("tt", 0, ProjectSettingsHandler.DateTimeFormatWithSeparator.Length) != -1)
+                                dt = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
+
+                            command = jYqSqtw2XU.CreateCommand();
+                            command.CommandText = queryString;
+                            reader = command.ExecuteReader();
+
+                            while (reader.Read())
+                            {
+                                List<object> rowData = new List<object>();
+                                for (int i = 0; i < reader.FieldCount && i <= maxColumns; i++)
+                                {
+                                    object colValue = reader.GetValue(i);
+
+                                    if (formatDateTime || dateTimeFields.Split(',', StringSplitOptions.RemoveEmptyEntries).Contains(i.ToString()))
+                                    {
+                                        if (colValue is DateTime dateTimeValue)
+                                        {
+                                            dateTimeValue = dateTimeValue.ToLocalTime();
+                                            colValue = dateTimeValue.ToString(ProjectSettingsHandler.DateFormat + " " + ProjectSettingsHandler.TimeFormat, dt);
+                                        }
+                                    }
+
+                                    if ((queryString.Contains(" FROM audit_") && i == 4)
+                                        || dateTimeFields.Split(',', StringSplitOptions.RemoveEmptyEntries).Contains(i.ToString()))
+                                    {
+
+                                        if (Int64.TryParse(colValue.ToString(), out Int64 ticks))
+                                        {
+                                            DateTime dateTimeValue = new DateTime(ticks);
+                                            dateTimeValue = dateTimeValue.ToLocalTime();
+                                            colValue = dateTimeValue.ToString(ProjectSettingsHandler.DateFormat + " " + ProjectSettingsHandler.TimeFormat, dt);
+                                        }
+                                    }
+
+                                    rowData.Add(colValue);
+                                }
+
+                                tableData.Add(rowData);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageDisplayer(ex);
+                        }
+                        finally
+                        {
+                            if (reader != null)
+                            {
+                                reader.Close();
+                                reader.Dispose();
+                                reader = null;
+                            }
+
+                            if (command != null)
+                            {
+                                command.Dispose();
+                                command = null;
+                            }
+                        }
+
+                    }
+                }
+            }
+
+            return tableData;
+        }
+
+        public List<List<object>> ReadTable(string tableName, string columns, string filter, int maxColumns, string orderBy = "")
+        {
+            if (tableName == null)
+                return new List<List<object>>();
+
+            if (!string.IsNullOrEmpty(filter))
+                filter = " WHERE " + filter;
+
+            if (!string.IsNullOrEmpty(orderBy))
+                orderBy = "ORDER BY " + orderBy;
+
+            if (string.IsNullOrEmpty(columns))
+                columns = "*";
+
+            if ((dataSource != "MicrosoftAccess") && (!IsOdbcMySql()) && (!IsOracle))
+            {
+                if (!tableName.StartsWith("\""))
+                    tableName = "\"" + tableName;
+                if (!tableName.EndsWith("\""))
+                    tableName = tableName + "\"";
+            }
+            var queryString = string.Format("SELECT {0} FROM {1} {2} {3}", columns, tableName, filter, orderBy);
+            return ReadTable(queryString, maxColumns);
+        }
+
+        public string UpdateTableNameFreeQuery(string query)
+        {
+            if (!string.IsNullOrEmpty(query))
+            {
+                if (dataSource != "MicrosoftAccess")
+                {
+                    if (IsOdbcMySql())
+                    {
+                        return query;
+                    }
+
+                    var collection = query.Split(' ');
+                    var tableNameFollows = false;
+                    for (var index = 0; index < collection.Length; index++)
+                    {
+                        var word = collection[index];
+                        if (string.IsNullOrEmpty(word))
+                            continue;
+
+                        if (tableNameFollows)
+                        {
+                            // Table name: enclose it in double quotes
+                            var t = word.ToCharArray();
+                            var addLeadingQuote = false;
+                            var addTrailingQuote = false;
+
+                            if (t[0] != '"')
+                            {
+                                if (t[0] == '\'')
+                                    t[0] = '"';
+                                else
+                                    addLeadingQuote = true;
+                            }
+
+                            if (t[t.Length - 1] != '"')
+                            {
+                                if (t[t.Length - 1] == '\'')
+                                    t[t.Length - 1] = '"';
+                                else
+                                    addTrailingQuote = true;
+                            }
+
+                            word = new string(t);
+                            if (addLeadingQuote)
+                                word = "\"" + word;
+                            if (addTrailingQuote)
+                                word = word + "\"";
+
+                            collection[index] = word;
+                            break;
+                        }
+
+                        // Update table name
+                        var keyword = word.ToUpper();
+                        if (keyword.Trim() == "FROM")
+                        {
+                            // Take next word in the loop
+                            tableNameFollows = true;
+                        }
+                    }
+
+                    return string.Join(' ', collection);
+                }
+                else
+                {
+                    return query;
+                }
+            }
+
+            return "";
+        }
+
+        /// <summary>
+        /// Gets a list of default data base items for the current database type
+        /// </summary>
+        /// <param name="saveTsFormatted">If true, adds tsFormatted column</param>
+        /// <returns>List of DataBaseItems with appropriate types for the connected database</returns>
+        public List<DataBaseItems> GetDefaultDataBaseItems(bool saveTsFormatted)
+        {
+            var list = new List<DataBaseItems>();
+            var item1 = new DataBaseItems("tagValue", null, "VARCHAR", DbType.String);
+            var item2 = new DataBaseItems("quality", null, "INTEGER", DbType.Int32);
+            DataBaseItems item3;
+
+            // Use appropriate TS type based on database
+            if (IsSqlLite())
+            {
+                item3 = new DataBaseItems("ts", null, "INTEGER", DbType.Int64);
+            }
+            else
+            {
+                item3 = new DataBaseItems("ts", null, "DECIMAL", DbType.Decimal);
+            }
+
+            list.Add(item1);
+            list.Add(item2);
+            list.Add(item3);
+
+            if (saveTsFormatted)
+            {
+                var item4 = new DataBaseItems("tsFormatted", null, "VARCHAR", DbType.String);
+                list.Add(item4);
+            }
+
+            return list;
+        }
+    }
+}

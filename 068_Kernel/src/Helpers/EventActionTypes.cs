@@ -1,0 +1,11 @@
+namespace Kernel.Helpers
+{
+    public enum EventActionTypes
+    {
+        /// <summary>
+        /// Expressions is 0 and is the default.
+        /// </summary>
+        Expressions,
+        Services
+    }
+}

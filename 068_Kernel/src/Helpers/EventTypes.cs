@@ -1,0 +1,13 @@
+namespace Kernel.Helpers
+{
+    public enum EventTypes
+    {
+        /// <summary>
+        /// Trigger is 0 and is the default.
+        /// </summary>
+        Trigger,
+        Calendar, 
+        Interval,
+        Condition,
+    }
+}

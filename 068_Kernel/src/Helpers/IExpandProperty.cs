@@ -1,0 +1,7 @@
+namespace Kernel.Helpers
+{
+    public interface IExpandProperty
+    {
+        bool ExpandProperty { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Kernel.Helpers
+{
+    public interface IScreenTagProperty
+    {
+        string GetScreenTag(string sTemp, bool needHookEvent);
+    }
+}

@@ -1,0 +1,11 @@
+namespace Kernel.Helpers
+{
+    public enum RbsRuleSetsType
+    { 
+        /// <summary>
+        /// ForwardChaining is 0 and is the default.
+        /// </summary>
+        ForwardChaining,
+        BackwardChaining
+    }
+}

@@ -1,0 +1,11 @@
+namespace Kernel.Helpers
+{
+    public enum ReportTableType
+    {
+        /// <summary>
+        /// Dynamic is 0 and is the default.
+        /// </summary>
+        Dynamic,
+        Static
+    }
+}

@@ -1,0 +1,24 @@
+using ConfigSuite.AttributeHelper;
+
+namespace Kernel.Helpers
+{
+    /// <summary>
+    /// <para>The valid driver type for the logger.</para>
+    /// <para>Also in  IRuntimeLoggerHelper interface.</para>
+    /// </summary>
+    public enum ServerType
+    {
+        None,
+        /// <summary>
+        /// Because PI takes 1, every later member is one higher than in ServerTypeWithoutPI. For
+        /// example, OpcHDA is 2 here and 1 there.
+        /// </summary>
+        PI,
+        OpcHDA,
+        OpcDA,
+        OpcUA,
+        Database,
+        Driver,
+        Simulation
+    } 
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Kernel.Logic
+{
+    public partial class LogicalUnit : ILogicalUnit, IDisposable
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Library.Time;
+
+namespace Kernel.Tag {
+    [DataContract(Name = "TagProperty", Namespace = "Kernel.Tag")]
+    public partial class TagProperty : ITagProperty, System.IComparable, System.IDisposable, System.ICloneable {
+
+        /// <summary>
+        /// 加载件事件
+        /// </summary>
+        public void SendSystemEvents() {
+            if (this.DgOrlHTTub != null) {
+                List<IEvent> events = this.DgOrlHTTub;
+
+                // Locks the list itself, so code changing these events must lock the same list to
+                // keep Count and indexing consistent.
+                lock (events) {
+                    for (int i = 0; i < this.DgOrlHTTub.Count; i++) {
+                        IEvent e = this.DgOrlHTTub[i];
+
+                        //  判空
+                        if (!e.To.EngineName.Equals("")) continue;
+
+                        // Only events naming no target engine are fired; others stay untouched in
+                        // the list.
+                        e.Set();
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,401 @@
+using Kernel.Clients;
+using Kernel.Helpers;
+using Kernel.Messages;
+using ServiceCommonTypes.Tags;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
+
+namespace Kernel.Tag
+{
+	public partial class ViewerTagManager
+	{
+		#region Public methods
+
+		public static Dictionary<TagKey, ITagProperty> GetTagsProperties(
+			List<string> names,
+			List<byte> properties)
+		{
+			try
+			{
+				// With subscriptions disallowed the result is null, the same as on failure.
+				bool flag = !CanAddSubscriptions;
+				if (flag)
+				{
+					Dictionary<TagKey, ITagProperty> result = null;
+					return result;
+				}
+				Dictionary<TagKey, ITagProperty> result2 = ViewerTagManager.H6WR3P64kK(names, properties);
+				return result2;
+			}
+			catch (Exception ex)
+			{
+				// Only the inner exception's stack trace is logged; a failure without an inner
+				// exception is silent and still gives null.
+				bool flag2 = ex.InnerException != null;
+				if (flag2)
+				{
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Tags, "ViewerTagManager.GetTagProperties: " + ex.InnerException.StackTrace);
+				}
+			}
+			return null;
+		}
+
+		public static ITagProperty GetDynamicVectorSize(string name)
+		{
+			TagKey tagKey = null;
+			ITagProperty result;
+			// The dictionary is also the lock object, so both must exist before anything is
+			// locked.
+			bool flag = ViewerTagManager.THJV2XL7nV == null || ViewerTagManager.MYvVeqBdA7 == null;
+			if (flag)
+			{
+				return null;
+			}
+			try
+			{
+				Monitor.Enter(ViewerTagManager.MYvVeqBdA7);
+				ITagProperty tagProperty = null;
+				tagKey = new TagKey(ViewerTagManager.THJV2XL7nV.GetSizePropertyName(name));
+				// An empty size property name returns null and adds nothing.
+				bool flag3 = !string.IsNullOrEmpty(tagKey.Name);
+				if (flag3)
+				{
+					// A size key already in the dictionary is reused, so each size is subscribed
+					// at most once.
+					bool flag4 = !ViewerTagManager.MYvVeqBdA7.ContainsKey(tagKey);
+					if (flag4)
+					{
+						tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.THJV2XL7nV.SubscribeDynamicSize(name), tagKey);
+						ViewerTagManager.MYvVeqBdA7.Add(tagKey, tagProperty);
+						ViewerTagManager.xuOR90y3VS(tagKey, false);
+					}
+					else
+					{
+						tagProperty = ViewerTagManager.MYvVeqBdA7[tagKey];
+					}
+				}
+				tagKey = null;
+				result = tagProperty;
+			}
+			catch
+			{
+				// Any failure, including one from the subscription, gives null rather than
+				// throwing.
+				result = null;
+			}
+			finally
+			{
+				if (ViewerTagManager.MYvVeqBdA7 != null)
+				{
+					Monitor.Exit(ViewerTagManager.MYvVeqBdA7);
+				}
+			}
+			return result;
+		}
+
+		public static List<ITagProperty> SubscribeDynamicVectorsSizes(bool returnSubscribedProps, bool retrieveDatatype)
+		{
+			List<ITagProperty> list = new List<ITagProperty>();
+			try
+			{
+				Monitor.Enter(ViewerTagManager.MYvVeqBdA7);
+				string[] array = ViewerTagManager.THJV2XL7nV.RetrieveDynamicTagsNames(retrieveDatatype);
+				// A null name array gives an empty list.
+				bool flag = array == null;
+				if (!flag)
+				{
+					ITagProperty tagProperty = null;
+					foreach (string name in array)
+					{
+						TagKey tagKey = new TagKey(ViewerTagManager.THJV2XL7nV.GetSizePropertyName(name));
+						bool flag2 = !string.IsNullOrEmpty(tagKey.Name);
+						if (flag2)
+						{
+							bool flag3 = !ViewerTagManager.MYvVeqBdA7.ContainsKey(tagKey);
+							if (flag3)
+							{
+								tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.THJV2XL7nV.SubscribeDynamicSize(name), tagKey);
+								ViewerTagManager.MYvVeqBdA7.Add(tagKey, tagProperty);
+								ViewerTagManager.xuOR90y3VS(tagKey, false);
+								list.Add(tagProperty);
+							}
+							else
+							{
+								// With returnSubscribedProps false, only newly subscribed
+								// properties are returned.
+								bool flag4 = returnSubscribedProps;
+								if (flag4)
+								{
+									list.Add(ViewerTagManager.MYvVeqBdA7[tagKey]);
+								}
+							}
+						}
+						tagKey = null;
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(ViewerTagManager.MYvVeqBdA7);
+			}
+			return list;
+		}
+
+		public static List<ITagProperty> GetSubscribedDynamicVectorMembers(string dynamicVectorName)
+		{
+			List<ITagProperty> list = new List<ITagProperty>();
+			try
+			{
+				Monitor.Enter(ViewerTagManager.MYvVeqBdA7);
+				// Only entries whose key name ends in a digit are returned.
+				list = (from kvp in ViewerTagManager.MYvVeqBdA7.Cast<KeyValuePair<TagKey, ITagProperty>>()
+				where kvp.Key.GetNameWithoutObjectReference() == dynamicVectorName && char.IsDigit(kvp.Key.Name[kvp.Key.Name.Length - 1])
+				select kvp.Value).ToList<ITagProperty>();
+			}
+			finally
+			{
+				Monitor.Exit(ViewerTagManager.MYvVeqBdA7);
+			}
+			return list;
+		}
+		#endregion
+
+		#region Private members
+
+		private static ITagProperty CreatePropertyFromServerItem(ChangedItemWithTypeServer data, TagKey key)
+		{
+			return new TagProperty(key, (EnumTagType)data.Type, data.PropertyIndex, data.Value);
+		}
+
+		private static ITagProperty CreatePropertyFromDownload(ChangedItemDownload data, TagKey key)
+		{
+			return new TagProperty(key, (EnumTagType)data.Type, data.PropertyIndex, data.Value);
+		}
+		#endregion
+
+		#region Extenssions
+		private static void RegisterKey(TagKey key)
+		{
+			// A null key is ignored.
+			bool flag = key != null;
+			if (flag)
+			{
+				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				try
+				{
+					// Registering also adds the key to the pending set; ClearPendingKeys empties
+					// only that set and keeps registrations.
+					ViewerTagManager.SLaV7Wcqm0.Add(key.ToString());
+					ViewerTagManager.xQ9VU7GLrx.Add(key.ToString());
+				}
+				finally
+				{
+					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				}
+			}
+		}
+
+		private static bool IsRegistered(TagKey key)
+		{
+			bool flag = key != null;
+			bool result;
+			if (flag)
+			{
+				result = ViewerTagManager.IsRegistered(key.ToString());
+			}
+			else
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		private static bool IsRegistered(string key)
+		{
+			// Blank keys count as unregistered without taking the lock.
+			bool flag = string.IsNullOrWhiteSpace(key);
+			bool result;
+			if (flag)
+			{
+				result = false;
+			}
+			else
+			{
+				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				try
+				{
+					result = ViewerTagManager.SLaV7Wcqm0.Contains(key);
+				}
+				finally
+				{
+					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				}
+			}
+			return result;
+		}
+
+		private static bool UnregisterKey(TagKey key)
+		{
+			bool flag = key != null;
+			bool result;
+			if (flag)
+			{
+				result = ViewerTagManager.UnregisterKey(key.ToString());
+			}
+			else
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		private static bool UnregisterKey(string key)
+		{
+			bool flag = string.IsNullOrWhiteSpace(key);
+			bool result;
+			if (flag)
+			{
+				result = false;
+			}
+			else
+			{
+				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				try
+				{
+					// Single | keeps every Remove running, so the key leaves all three sets; true
+					// if any of them held it.
+					bool flag2 = ViewerTagManager.SLaV7Wcqm0.Remove(key) | ViewerTagManager.xQ9VU7GLrx.Remove(key) | ViewerTagManager.XuCVyh2xl8.Remove(key);
+					result = flag2;
+				}
+				finally
+				{
+					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				}
+			}
+			return result;
+		}
+
+		private static void ClearPendingKeys()
+		{
+			Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+			try
+			{
+				ViewerTagManager.xQ9VU7GLrx.Clear();
+			}
+			finally
+			{
+				Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+			}
+		}
+
+		private static void ClearAllKeys()
+		{
+			Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+			try
+			{
+				ViewerTagManager.SLaV7Wcqm0.Clear();
+				ViewerTagManager.xQ9VU7GLrx.Clear();
+				ViewerTagManager.XuCVyh2xl8.Clear();
+			}
+			finally
+			{
+				Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+			}
+		}
+
+		private static bool MarkForRefresh(TagKey key)
+		{
+			bool flag = key == null;
+			bool result;
+			if (flag)
+			{
+				result = false;
+			}
+			else
+			{
+				string text = key.ToString();
+				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				try
+				{
+					// Only registered keys can be marked; an unknown key returns false and is not
+					// queued.
+					bool flag2 = !ViewerTagManager.SLaV7Wcqm0.Contains(text);
+					if (flag2)
+					{
+						result = false;
+					}
+					else
+					{
+						ViewerTagManager.XuCVyh2xl8.Add(text);
+						result = true;
+					}
+				}
+				finally
+				{
+					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				}
+			}
+			return result;
+		}
+
+		private static bool RefreshMarkedKeys(TagKey key)
+		{
+			bool flag = key == null;
+			if (flag)
+			{
+				return false;
+			}
+			List<string> list = null;
+			Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+			try
+			{
+				// A refresh runs only when the given key is itself marked; otherwise the other
+				// marked keys stay queued for a later call.
+				bool flag2 = !ViewerTagManager.XuCVyh2xl8.Contains(key.ToString()) || ViewerTagManager.XuCVyh2xl8.Count == 0;
+				if (flag2)
+				{
+					return false;
+				}
+				// The marked keys are copied and the set is emptied under the lock, so the fetch
+				// below runs without holding it.
+				list = ViewerTagManager.XuCVyh2xl8.ToList<string>();
+				ViewerTagManager.XuCVyh2xl8.Clear();
+			}
+			finally
+			{
+				Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+			}
+			Dictionary<TagKey, ITagProperty> dictionary = null;
+			bool result;
+			try
+			{
+				dictionary = ViewerTagManager.KX0RnvNwgy(list);
+				ViewerTagManager.l5bRd9owWf(dictionary);
+				// True only when the fetch result contains the requested key; a null result counts
+				// as false.
+				result = dictionary != null && dictionary.ContainsKey(key);
+			}
+			finally
+			{
+				// Whether the fetch returns or throws, all three key sets are emptied afterwards,
+				// so every key has to be registered again after a refresh.
+				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				try
+				{
+					ViewerTagManager.SLaV7Wcqm0.Clear();
+					ViewerTagManager.xQ9VU7GLrx.Clear();
+					ViewerTagManager.XuCVyh2xl8.Clear();
+				}
+				finally
+				{
+					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				}
+			}
+			return result;
+		}
+		#endregion
+	}
+}

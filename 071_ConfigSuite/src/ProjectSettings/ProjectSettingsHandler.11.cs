@@ -1,0 +1,357 @@
+using ConfigSuite.Common;
+using ConfigSuite.Dialogs;
+using ConfigSuite.ITd2d.ConfigSuite.ITd2dComponents;
+using ConfigSuite.Notifications;
+using ConfigSuite.RuntimeConfiguration;
+using ConfigSuite.WinUI;
+using ConfigSuite.WinUI.ConfigCheck;
+using System.Security.Cryptography;
+
+namespace ConfigSuite.ProjectSettings
+{
+    /// <summary>
+    /// Acceso estático a los valores del diccionario de project settings mediante <see cref="CurrentProjectSetting"/>.
+    /// </summary>
+    public abstract partial class ProjectSettingsHandler
+    {
+        public static string RuntimeSplashImage
+        {
+            get
+            {
+                // With no project loaded, the splash image reads as an empty string.
+                if (CurrentProjectSetting == null)
+                    return "";
+
+                return CurrentProjectSetting.RuntimeSplashImage;
+            }
+            set
+            {
+                // An unchanged value returns early, so no save happens.
+                if (value == CurrentProjectSetting.RuntimeSplashImage)
+                    return;
+
+                CurrentProjectSetting.RuntimeSplashImage = value;
+                saveProjectSettings();
+            }
+        }
+
+        public static string RuntimeSplashColor
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return "";
+
+                return CurrentProjectSetting.RuntimeSplashColor;
+            }
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeSplashColor)
+                    return;
+
+                CurrentProjectSetting.RuntimeSplashColor = value;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool ShowTooltip
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.ShowTooltip ?? false;
+            set
+            {
+                // With no project loaded, the assignment is ignored and nothing is saved.
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.ShowTooltip)
+                    return;
+
+                CurrentProjectSetting.ShowTooltip = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static bool UsingScalingModifier
+        {
+            get => CurrentProjectSetting?.UsingScalingModifier ?? false;
+            set
+            {
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.UsingScalingModifier)
+                    return;
+
+                CurrentProjectSetting.UsingScalingModifier = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static double AuxScalingModifierHeight
+        {
+            get
+            {
+                // In viewer mode, and when the viewer was opened by the runtime, the auxiliary
+                // height always reads as 0, whatever was assigned.
+                if (ConfigSuite.RuntimeConfiguration.Program.IsViewer)
+                    return 0;
+
+                if (ConfigSuite.RuntimeConfiguration.Program.ViewerOpenedByRuntime)
+                    return 0;
+
+                return elPmFdyGSM4;
+            }
+            // Stored only in a static field, with no equality check and no save, so the value is
+            // not written to the project settings.
+            set => elPmFdyGSM4 = value;
+        }
+
+        public static double AuxScalingModifierWidth
+        {
+            get
+            {
+                // Same viewer rule as the auxiliary height: both viewer cases read as 0.
+                if (ConfigSuite.RuntimeConfiguration.Program.IsViewer)
+                    return 0;
+
+                if (ConfigSuite.RuntimeConfiguration.Program.ViewerOpenedByRuntime)
+                    return 0;
+
+                return ikRmFBLteBp;
+            }
+            // Like the height, kept only in a static field and never saved.
+            set => ikRmFBLteBp = value;
+        }
+
+        public static double ScalingModifierHeight
+        {
+            get
+            {
+                // Reads 0 when no project is loaded.
+                if (CurrentProjectSetting == null)
+                    return 0;
+
+                return CurrentProjectSetting.ScalingModifierHeight;
+            }
+            set
+            {
+                // Ignored when no project is loaded. An equal value also skips the save.
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.ScalingModifierHeight)
+                    return;
+
+                CurrentProjectSetting.ScalingModifierHeight = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static double ScalingModifierWidth
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return 0;
+
+                return CurrentProjectSetting.ScalingModifierWidth;
+            }
+            set
+            {
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.ScalingModifierWidth)
+                    return;
+
+                CurrentProjectSetting.ScalingModifierWidth = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static bool KeepAspectRatio
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.KeepAspectRatio ?? false;
+            set
+            {
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.KeepAspectRatio)
+                    return;
+
+                CurrentProjectSetting.KeepAspectRatio = value;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool AuditEnabled
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.AuditEnabled ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.AuditEnabled)
+                    return;
+
+                CurrentProjectSetting.AuditEnabled = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static string AuditDatabase
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return "";
+
+                return CurrentProjectSetting.AuditDatabase;
+            }
+            set
+            {
+                if (value == CurrentProjectSetting.AuditDatabase)
+                    return;
+
+                CurrentProjectSetting.AuditDatabase = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static bool HasEngineeringAccess
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.HasEngineeringAccess ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.HasEngineeringAccess)
+                    return;
+
+                CurrentProjectSetting.HasEngineeringAccess = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static string EngineeringAccessPassword
+        {
+            get
+            {
+                // Reads as an empty string when no project is loaded.
+                if (CurrentProjectSetting == null)
+                    return "";
+
+                return CurrentProjectSetting.EngineeringAccessPassword;
+            }
+            set
+            {
+                // Assigning the same password skips both UpdateEPHC and the save.
+                if (value != CurrentProjectSetting.EngineeringAccessPassword)
+                {
+                    CurrentProjectSetting.EngineeringAccessPassword = value;
+
+                    // Runs only when the password really changes, after the new value is stored on
+                    // CurrentProjectSetting and before the save, so it sees the updated password.
+                    UpdateEPHC();
+
+                    saveProjectSettings();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The tag limit is kept and compared as a string, so "1500" and "01500" count as different
+        /// values.
+        /// </summary>
+        public static string EngineeringNumberOfTags
+        {
+            get
+            {
+                // A missing project or a null or empty stored value both read as "1500". The
+                // setter compares against the raw stored value, so assigning "1500" while the
+                // stored value is empty still stores and saves it.
+                if (CurrentProjectSetting == null || string.IsNullOrEmpty(CurrentProjectSetting.EngineeringNumberOfTags))
+                    return "1500";
+
+                return CurrentProjectSetting.EngineeringNumberOfTags;
+            }
+            set
+            {
+                if (value != CurrentProjectSetting.EngineeringNumberOfTags)
+                {
+                    CurrentProjectSetting.EngineeringNumberOfTags = value;
+
+                    saveProjectSettings();
+                }
+            }
+        }
+
+        public static Dictionary<string, List<string>> DataBaseConnections
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return new Dictionary<string, List<string>>();
+
+                // A null stored dictionary reads as a new empty one. Changes to that instance are
+                // not stored unless it is assigned back through the setter.
+                return CurrentProjectSetting.DataBaseConnections ?? new Dictionary<string, List<string>>();
+            }
+            set
+            {
+                // There is no equality check, so every assignment saves, even when the same
+                // instance is assigned again. Callers that change the returned collection assign
+                // it back here to have it saved.
+                CurrentProjectSetting.DataBaseConnections = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static List<EmailSetting> Emails
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return new List<EmailSetting>();
+
+                // Returns the stored list as it is. There is no empty fallback here as there is
+                // for DataBaseConnections.
+                return CurrentProjectSetting.Emails;
+            }
+            set
+            {
+                // Every assignment saves, with no comparison to the current list.
+                CurrentProjectSetting.Emails = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static List<WhatsAppSetting> WhatsApps
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return new List<WhatsAppSetting>();
+
+                return CurrentProjectSetting.WhatsApps;
+            }
+            set
+            {
+                // Every assignment saves, as with Emails.
+                CurrentProjectSetting.WhatsApps = value;
+
+                saveProjectSettings();
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using SvDriverStructuresHelper;
+
+namespace SvDrivers
+{
+    public partial class Runtime
+    {
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Buffers;
+using System.Net.Sockets;
+using System.Reflection;
+
+using SvDriverStructuresHelper;
+
+namespace SvDrivers
+{
+    public partial class Runtime
+    {
+        /// <summary>
+        /// Known structures also count: a name the structure helper resolves returns true before
+        /// the built-in list is checked. Null or empty names return false first.
+        /// </summary>
+        private bool IsElementaryTypeName(string o) 
+        {
+            if (string.IsNullOrEmpty(o))
+                return false;
+
+            var structure = _structuresHelper.GetStructure(o);
+            if (structure != null)
+                return true;
+
+            // Matching is exact and case-sensitive, so "bool" or a sized form such as "STRING(80)"
+            // returns false.
+            switch (o)
+            {
+                case "BOOL":
+                case "BYTE":
+
+                case "SINT":
+                case "USINT":
+                case "INT":
+                case "UINT":
+                case "WORD":
+                case "DINT":
+                case "UDINT":
+                case "DWORD":
+                case "LINT":
+                case "ULINT":
+                case "LWORD":
+
+                case "REAL":
+                case "LREAL":
+
+                case "TIME":
+                case "TIME_OF_DAY":
+                case "DATE_AND_TIME":
+                case "DATE":
+                case "STRING":
+
+                return true;
+            }
+            return false;
+        }
+
+
+        public String[] GetStructureInfo()
+        {
+            return new string[] { "Address","Type","Length" };
+        }
+
+
+        //Constructor
+        public Runtime()
+        {
+            
+        }
+
+
+        private class SymbolItem
+        {
+            public object Handle;
+            public object Owner;
+            public object Reference;
+            public object Descriptor;
+            public object Tag;
+            public object Context;
+            public object Source;
+            public object Target;
+            public object Value;
+            public object Metadata;
+            public int Offset;
+            public int Size;
+            public int Index;
+            public int Alignment;
+            public int BitOffset;
+            public int BitSize;
+            public int Level;
+            public int Depth;
+            public bool IsReadOnly;
+            public bool IsDefined;
+        }
+
+
+        private class PlcSymbol
+        {
+            public object Source;
+            public object TypeFullName;
+            public object Name;
+            public object InstancePath;
+            public object TypeName;
+            public object DataType;
+
+            public List<PlcSymbol> SubSymbols = new List<PlcSymbol>();
+
+            public int ChildCount()
+            {
+                return SubSymbols.Count;
+            }
+
+            /// <summary>
+            /// Reads a public instance property by name through reflection. A null object, a
+            /// missing property and an exception from the getter all give null, so callers cannot
+            /// tell them apart.
+            /// </summary>
+            private static object GetMemberValue(object o, object x)
+            {
+                object getPropValue;
+                try
+                {
+                    if (o == null) return null;
+                    // If x is not a string, the cast throws and is caught, giving null.
+                    PropertyInfo prop = o.GetType().GetProperty((String)x, BindingFlags.Public | BindingFlags.Instance);
+                    if (prop == null) return null;
+                    getPropValue = prop.GetValue(o, null);
+                    return getPropValue;
+                }
+                catch
+                {
+                    
+                }
+                return null;
+            }
+
+            private static String GetMemberString(object o, object x)
+            {
+                var val = GetMemberValue(o, x);
+                if (val == null)
+                    return null;
+                return val.ToString();
+            }
+
+            /// <summary>
+            /// Builds the tree recursively from SubSymbols. A null input gives null, and the parent
+            /// skips it.
+            /// </summary>
+            public static PlcSymbol BuildTree(object o) 
+            {
+                if (o == null)
+                    return null;
+
+                // DataType is null whenever the value is not an IDataType.
+                var info = new PlcSymbol()
+                {
+                    Source = o,
+                    TypeFullName = o.GetType().FullName,
+                    Name = GetMemberString(o, "InstanceName"),
+                    InstancePath = GetMemberString(o, "InstancePath"),
+                    TypeName = GetMemberString(o, "TypeName"),
+                    DataType = GetMemberValue(o, "DataType") as TwinCAT.TypeSystem.IDataType
+                };
+
+                // Falls back to the Name property when InstanceName is missing or empty.
+                if (string.IsNullOrEmpty((string)info.Name))
+                    info.Name = GetMemberString(o, "Name");
+
+                var subSymbols = GetMemberValue(o, "SubSymbols");
+                // A string is itself enumerable, so without this check its characters would each
+                // become a child node.
+                if (subSymbols is string)
+                    return info;
+
+                var en = subSymbols as System.Collections.IEnumerable;
+                if (en == null)
+                    return info;
+
+                foreach (var s in en)
+                {
+                    var cs = BuildTree(s);
+                    if (cs == null)
+                        continue;
+
+                    info.SubSymbols.Add(cs);
+                }
+
+                return info;
+            }
+        }
+    }
+
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.IO.Compression;
+using DriverEditor.Objects;
+using DriverEditor.Objects.Properties;
+using EditorsLnx;
+using Kernel.Alarm;
+using Kernel.Alarm.Definition;
+using Kernel.Alarm.Definition.Dao;
+using Kernel.Expression.BitString;
+using Kernel.Forms;
+using Kernel.Helpers;
+using Kernel.Helpers.Drivers;
+using Kernel.IO;
+using Kernel.Query;
+using Kernel.Tag;
+using Kernel.Tag.Definition;
+using Kernel.Tag.Definition.Dao;
+using Kernel.Tag.Forms;
+using Kernel.Utility;
+
+namespace DriverEditor.Util
+{
+    public abstract partial class DriverUtil
+    {
+        /// <summary>
+        /// Raised when a driver document of the given type is set up.
+        /// </summary>
+        public delegate void InitDriver(string docName, string type);
+
+        public delegate void FinishDriver(string docName, string type);
+
+        /// <summary>
+        /// Raised when a read or write setting of a driver document changes; isRead selects which
+        /// side, enable turns it on or off, and isTrigger with param carries the trigger setting.
+        /// </summary>
+        public delegate void UpdateReadWrite(string docName, string type, bool isRead, bool enable, bool isTrigger,
+            string param);
+
+        /// <summary>
+        /// Carries the document's changed properties as name/value pairs.
+        /// </summary>
+        public delegate void UpdateDocumentProperty(string docName, string type,
+            Dictionary<string, string> dic);
+    }
+}

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Threading;
+using System.Reflection;
+
+using Kernel.Engine;
+using DriverEditor;
+using Kernel.Helpers;
+using Kernel.Helpers.Drivers;
+using Kernel.Tag;
+using DriverEditor.Util;
+using Editors;
+
+namespace DriverEngine
+{
+    /// <summary>
+    /// Движок драйверов. 
+    /// </summary>
+    public partial class DriverEngine : AbstractEngine
+    {
+        /// <summary>
+        /// Follows a dotted member path through nested structures and returns the PLC type of the
+        /// last member reached, or "" when a segment has no matching member.
+        /// </summary>
+        private string ResolveValuePath(DriverStructure d, string[] s)
+        {
+            if ((d == null) || (s == null) || (s.Length == 0))
+                return "";
+
+            foreach (var v in d.Items)
+            {
+                string p = s[0];
+                // An index suffix such as "Arr[3]" is cut to "Arr" before matching; a '[' at
+                // position 0 is not cut.
+                if (p.IndexOf('[') > 0)
+                    p = p.Substring(0, p.IndexOf("["));
+                if (v.Member == p)
+                {
+                    // A type that is itself a known structure is resolved further with the
+                    // remaining segments; when none remain, the recursion returns "".
+                    if (driverStructures.TryGetValue(v.PlcType, out var q))
+                        return ResolveValuePath(q, s.Skip(1).ToArray());
+                    return v.PlcType;
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Передаёт значения тегов в элементы драйвера, относящиеся к документу
+        /// </summary>
+        /// <param name="d">Driver</param>
+        private void BindDocumentValues(DriverDocument d)
+        {
+            string driverKey = d?.GetDriverKey();
+
+            if (driverKey == null)
+                return;
+            if (externDlls.TryGetValue(driverKey, out DriverExternDll dll))
+            {
+                if (dll.RuntimeInstance == null) return;
+                if (dll.DriverItemsDic == null) return;
+                List<object> driverItems;
+                if (!dll.DriverItemsDic.TryGetValue(d, out driverItems))
+                    return;
+                if (driverItems == null) return;
+
+                foreach (var item in driverItems)
+                {
+                    if (!tagsByObject.TryGetValue(item, out List<ITag> il) || il == null)
+                        continue;
+
+                    var items = new List<object>();
+                    var il2 = il.GetEnumerator();
+                    try
+                    {
+                        while (il2.MoveNext())
+                        {
+                            var v = il2.Current;
+                            items.Add(v.Value.Value);
+                        }
+                    }
+                    finally
+                    {
+                        il2.Dispose();
+                    }
+
+                    PropertyInfo valuesProperty;
+                    // The Values property is looked up once from the first item and cached on the
+                    // DLL entry, so all items of one driver library are assumed to share that
+                    // property.
+                    if (dll.ValuesProperty == null)
+                    {
+                        valuesProperty = item.GetType().GetProperty("Values");
+                        dll.ValuesProperty = valuesProperty;
+                    }
+                    else
+                    {
+                        valuesProperty = dll.ValuesProperty;
+                    }
+                    // Without a Values property no item of this library can take values, so the
+                    // whole pass stops rather than skipping the item.
+                    if (valuesProperty == null) return;
+
+                    valuesProperty.SetValue(item, items, null);
+                }
+            }
+        }
+
+
+        private void OpenDocument(string name, string tree)
+        {
+            DriverDocument newDriver = DriverUtil.GetDriverDocument(name, tree);
+            if (newDriver == null)
+                return;
+
+            // A document already open under the same full name is closed first, so the Add below
+            // does not throw on a duplicate key.
+            if (documentsByPath.ContainsKey(newDriver.FullName))
+                CloseDocumentWithRetry(name, tree);
+
+            documentsByPath.Add(newDriver.FullName, newDriver);
+
+            InitializeDocument(newDriver, false);
+
+            StartRefreshTimer(newDriver);
+        }
+
+        private void CloseDocumentWithRetry(string name, string tree)
+        {
+            name = Kernel.Helpers.Paths.GetFullNameFromPath(Kernel.Helpers.Paths.FormPath(Kernel.Helpers.Paths.DriverPath, Kernel.Helpers.Paths.FormPath(tree, name))).Replace('\\', '/');
+
+            if (!documentsByPath.ContainsKey(name))
+                return;
+
+            DriverDocument d1 = documentsByPath[name];
+            if (d1 == null)
+                return;
+
+            // IsFinishing marks the document as being replaced while the one-second pause lets
+            // running work see the flag before the document is torn down.
+            d1.IsFinishing = true;
+            try
+            {
+                Thread.Sleep(1000);
+
+                UnregisterDocument(d1, name);
+
+                DriverExternDll externDll;
+
+                string driverKey = d1.GetDriverKey();
+                if (!externDlls.TryGetValue(driverKey, out externDll))
+                    return;
+                if (externDll.DriverItemsDic == null)
+                    return;
+
+                if (externDll.DriverItemsDic.TryGetValue(d1, out List<object> driverItems))
+                {
+                    foreach (var item1 in driverItems)
+                    {
+                        if (tagsByObject.ContainsKey(item1))
+                            tagsByObject.Remove(item1);
+                    }
+
+                    externDll.DriverItemsDic.Remove(d1);
+                }
+
+                if (externDll.ConfigurationInstance.ContainsKey(d1.Name))
+                    externDll.ConfigurationInstance.Remove(d1.Name);
+
+                // The driver library is disconnected and dropped only when no document still has
+                // driver items in it.
+                if (externDll.DriverItemsDic.Count == 0)
+                {
+                    DisconnectExternDll(driverKey, externDlls[driverKey]);
+                    externDlls.Remove(driverKey);
+                }
+            }
+            catch { }
+            finally
+            {
+                d1.IsFinishing = false;
+            }
+        }
+
+        private void UnregisterDocument(DriverDocument d, string name)
+        {
+            if (d == null)
+                return;
+
+            documentsByPath.Remove(name);
+
+            if (typeStringsByDocument.ContainsKey(d))
+                typeStringsByDocument.Remove(d);
+
+            StopRefreshTimer(d);
+
+            // Passing false removes this engine's tag event subscriptions for the document before
+            // it is closed.
+            d.Subscribe(this, false, tagEventsByName);
+
+            ((AbstractDocument)d).Close();
+        }
+    }
+}

@@ -1,0 +1,157 @@
+using ConfigSuite.ProjectSettings;
+using Grpc.Core;
+using GrpcProto.Protos;
+using Kernel.Helpers;
+using Kernel.Messages;
+using SVFunctionLibrary;
+
+namespace GrpcService.Services
+{
+    /// <summary>
+    /// Class <c>MasterListenerService</c> It's a class that implements the MasterListenerBase class
+    /// </summary>
+    public partial class MasterListenerService : MasterListener.MasterListenerBase
+    {
+        /// <summary>
+        /// Register a function to be called be called from Kernel, after activating runtime
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+
+        public static void RegisterOnActivateRuntime(ActivateRuntimeHandler handler)
+        {
+            // Removing any earlier registration of the same method first keeps each handler from
+            // being added twice, so one activation never runs it twice.
+            if (GinFaNnlruN != null)
+                UnregisterOnActivateRuntime(handler);
+
+            GinFaNnlruN += handler;
+        }
+
+        /// <summary>
+        /// Unregister a function to be called be called from Kernel, after activating runtime
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+
+        public static void UnregisterOnActivateRuntime(ActivateRuntimeHandler handler)
+        {
+            if (GinFaNnlruN != null)
+            {
+                // Handlers are matched by Method only, so a handler for the same method on another
+                // target instance also counts as a match; the delegate removal itself follows
+                // normal delegate equality.
+                Delegate[] clientList = GinFaNnlruN.GetInvocationList();
+                for (int i = 0; i < clientList.Length; i++)
+                    if (clientList[i].Method == handler.Method)
+                        GinFaNnlruN -= handler;
+            }
+        }
+
+        private static void RaiseDeactivateRuntime()
+        {
+            // With no deactivate handlers registered, the server keeps its current redundancy role
+            // and status, and no log entry is written.
+            if (PkNFaCYuVku != null)
+            {
+                // The redundancy flags are set only after every deactivate handler has returned;
+                // if a handler throws, the server is not marked as standby and nothing is logged.
+                PkNFaCYuVku();
+                RedundancyHelper.IsRedundancyServer = true;
+                RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.StandBy;
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, "Runtime deactivated with success.");
+            }
+        }
+
+        /// <summary>
+        /// Register a function to be called be called from Kernel, after deactivating runtime
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+
+        public static void RegisterOnDeactivateRuntime(DeactivateRuntimeHandler handler)
+        {
+            // As with activation, this stops the same method from being registered twice for
+            // deactivation.
+            if (PkNFaCYuVku != null)
+                UnregisterOnDeactivateRuntime(handler);
+
+            PkNFaCYuVku += handler;
+        }
+
+        /// <summary>
+        /// Unregister a function to be called be called from Kernel, after deactivating runtime
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+
+        public static void UnregisterOnDeactivateRuntime(DeactivateRuntimeHandler handler)
+        {
+            if (PkNFaCYuVku != null)
+            {
+                Delegate[] clientList = PkNFaCYuVku.GetInvocationList();
+                for (int i = 0; i < clientList.Length; i++)
+                    if (clientList[i].Method == handler.Method)
+                        PkNFaCYuVku -= handler;
+            }
+        }
+
+        private static void RaiseStandBy()
+        {
+            if (QauFaf5TGB4 != null)
+                QauFaf5TGB4();
+        }
+
+        /// <summary>
+        /// Register a function to be called be called from Kernel, when runtime is still activated
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+
+        public static void RegisterOnStandBy(StandByHandler handler)
+        {
+            // There is no duplicate check here, so registering the same handler twice makes it run
+            // twice on each standby.
+            QauFaf5TGB4 += handler;
+        }
+
+        private static void RaiseProjectSaved()
+        {
+            if (S7MFaK3Ed6Q != null)
+                S7MFaK3Ed6Q();
+        }
+
+        /// <summary>
+        /// Register a function to be called be called from Kernel, after project save event
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+
+        public static void RegisterOnProjectSaved(ProjectSavedHandler handler)
+        {
+            // Duplicate registrations are kept, so a handler added twice runs twice for each save.
+            S7MFaK3Ed6Q += handler;
+        }
+
+        private static void RaiseStartSecondaryAlone()
+        {
+            if (gDxFa0ld6ix != null)
+                gDxFa0ld6ix();
+        }
+
+        /// <summary>
+        /// Register a function to be called be called from Kernel, Start Secondary alone
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+
+        public static void RegisterStartSecondaryAloneHandler(StartSecondaryAloneHandler handler)
+        {
+            gDxFa0ld6ix += handler;
+        }
+
+        /// <summary>
+        /// Unregister a function to be called be called from Kernel, Start Secondary alone
+        /// </summary>
+        /// <param name="handler">Handler function with no arguments</param>
+        public static void UnRegisterStartSecondaryAloneHandler(StartSecondaryAloneHandler handler)
+        {
+            // Removing a handler that was never registered changes nothing; if it was added twice,
+            // one call removes only one copy.
+            gDxFa0ld6ix -= handler;
+        }
+    }
+}

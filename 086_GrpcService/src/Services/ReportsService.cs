@@ -1,0 +1,59 @@
+using Kernel.Helpers;
+using ConfigSuite.ProjectSettings;
+using Google.Protobuf;
+using Grpc.Core;
+using GrpcProto.Protos;
+using System;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using static System.Runtime.InteropServices.RuntimeInformation;
+using static Kernel.Helpers.LinuxHelper;
+using ConfigSuite.Internationalization;
+
+namespace GrpcService.Services {
+    public class ReportsService : Reports.ReportsBase {
+        private readonly Microsoft.Extensions.Logging.ILogger<ReportsService> _logger;
+        public ReportsService(Microsoft.Extensions.Logging.ILogger<ReportsService> logger) {
+            _logger = logger;
+        }
+
+        public override Task<PrintReply> Print(PrintRequest request, ServerCallContext context) {
+            try {
+                if (IsOSPlatform(OSPlatform.Linux)) {
+                    throw new NotImplementedException();
+                }
+            } catch (NotImplementedException) {
+                LinuxHelper.HandleLinuxNotImplementedException("SVReport.Print()");
+            } catch (Exception ex) {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_REPORT,
+                            string.Format(StringTable.PHIReport_Error_Print_Exception, ex.Message));
+            }
+            return Task.FromResult(new PrintReply());
+        }
+
+        public override Task<ChangeFormatReply> ChangeFormat(ChangeFormatRequest request, ServerCallContext context) {
+            try {
+                if (IsOSPlatform(OSPlatform.Linux)) {
+                    throw new NotImplementedException();
+                }
+            } catch (NotImplementedException) {
+                LinuxHelper.HandleLinuxNotImplementedException("SVReport.ChangeFormat()");
+            } catch (Exception ex) {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_REPORT,
+                            string.Format(StringTable.PHIReport_Error_ChangeFormat_Exception, ex.Message));
+            }
+            return Task.FromResult(new ChangeFormatReply());
+        }
+
+        public override Task<SaveFileReply> SaveFile(SaveFileRequest request, ServerCallContext context) {
+            try {
+                if (IsOSPlatform(OSPlatform.Linux)) {
+                    throw new NotImplementedException();
+                }
+            } catch (NotImplementedException) {
+                LinuxHelper.HandleLinuxNotImplementedException("SVReport.SaveFile()");
+            } catch (Exception) { }
+            return Task.FromResult(new SaveFileReply());
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using ConfigSuite.ProjectSettings;
+
+using Kernel.Tag;
+using Kernel.Engine;
+
+using ServiceCommonTypes.Tags;
+
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
+
+namespace GrpcService.Services
+{
+    public class TagsEngine : AbstractEngine
+    {
+        private OnReceiveSetEventHandler OnReceiveSetEvent;
+        private static TagsEngine _me;
+
+        public event OnReceiveSetEventHandler OnReceiveSetEventEvent
+        {
+            add
+            {
+                OnReceiveSetEventHandler handler2;
+                OnReceiveSetEventHandler comparand = OnReceiveSetEvent;
+                do
+                {
+                    handler2 = comparand;
+                    OnReceiveSetEventHandler handler3 = (OnReceiveSetEventHandler)Delegate.Combine(handler2, value);
+                    comparand = Interlocked.CompareExchange<OnReceiveSetEventHandler>(ref OnReceiveSetEvent, handler3, handler2);
+                }
+                while (comparand != handler2);
+            }
+            remove
+            {
+                OnReceiveSetEventHandler handler2;
+                OnReceiveSetEventHandler comparand = OnReceiveSetEvent;
+                do
+                {
+                    handler2 = comparand;
+                    OnReceiveSetEventHandler handler3 = (OnReceiveSetEventHandler)Delegate.Remove(handler2, value);
+                    comparand = Interlocked.CompareExchange<OnReceiveSetEventHandler>(ref OnReceiveSetEvent, handler3, handler2);
+                }
+                while (comparand != handler2);
+            }
+        }
+
+        public void RegisterOnReceiveSetEventEvent(OnReceiveSetEventHandler handler)
+        {
+            if (OnReceiveSetEvent != null)
+            {
+                this.UnregisterOnReceiveSetEventEvent(handler);
+            }
+            this.OnReceiveSetEventEvent += handler;
+        }
+
+        public void UnregisterOnReceiveSetEventEvent(OnReceiveSetEventHandler handler)
+        {
+            if (this.OnReceiveSetEvent != null)
+            {
+                Delegate[] invocationList = this.OnReceiveSetEvent.GetInvocationList();
+                for (int i = 0; i < invocationList.Length; i++)
+                {
+                    Delegate delegate2 = invocationList[i];
+                    if (delegate2.Method == handler.Method)
+                    {
+                        this.OnReceiveSetEventEvent -= (OnReceiveSetEventHandler)((Delegate)delegate2);
+                    }
+                }
+            }
+        }
+        public delegate void OnReceiveSetEventHandler(ServiceCommonTypes.Tags.StateInfoWithTypeServer info);
+        public override string EngineName { get { return "TagsEngine"; } }
+        public override bool SetEvent(IEvent ev)
+        {
+            if (ev == null)
+                return false;
+
+            StateInfoWithTypeServer stateInfo = new ServiceCommonTypes.Tags.StateInfoWithTypeServer();
+
+            ServiceCommonTypes.Tags.ChangedItemWithTypeServer[] tagsData = new ServiceCommonTypes.Tags.ChangedItemWithTypeServer[1];
+            tagsData[0] = new ServiceCommonTypes.Tags.ChangedItemWithTypeServer();
+
+            if (ev.Info is ITagProperty pr)
+            {
+                if (pr.Tag is ITag t)
+                {
+                    tagsData[0].Key = TagKey.FormatTagName(t.Name.ValueString);
+                }
+                else if (pr.Tag is DynamicVector dy)
+                {
+                    if (dy.isCleaning)
+                    {
+                        tagsData[0].Key = "";
+                    }
+                    else
+                    {
+                        tagsData[0].Key = TagKey.FormatTagName(TagManager.GetVectorFullName(dy));
+                        tagsData[0].IsDynamicTagSize = true;
+                    }
+                    if (!string.IsNullOrEmpty(pr.FromViewerId))
+                        tagsData[0].ViewerId = new Guid(pr.FromViewerId);
+                    stateInfo.TagsData = tagsData;
+                    OnReceiveSetEventHandler overriderSetHandler = this.OnReceiveSetEvent;
+                    if (overriderSetHandler != null)
+                        overriderSetHandler(stateInfo);
+
+                    return false;
+                }
+                if (pr.Tag is ITag { IsViewerTag: true })
+                {
+                    return false;
+                }
+                if (pr.Type == EnumTagType.DATETIME)
+                {
+                    tagsData[0].Value = pr.ValueDateTime.ToString(ProjectSettingsHandler.DateTimeHistoricsFormatWithSeparator, CultureInfo.InvariantCulture);
+                }
+                else
+                {
+                    tagsData[0].Value = Convert.ToString(pr.Value);
+                }
+
+                tagsData[0].Type = (int)pr.Type;
+                tagsData[0].PropertyIndex = pr.Index;
+            }
+            stateInfo.TagsData = tagsData;
+            OnReceiveSetEventHandler overriderSetHandler2 = this.OnReceiveSetEvent;
+            if (overriderSetHandler2 != null)
+                overriderSetHandler2(stateInfo);
+            return false;
+        }
+
+        protected override bool EnableReloadOnTagChange { get { return false; } }
+
+        public TagsEngine()
+        {
+        }
+    }
+
+
+}

@@ -1,0 +1,261 @@
+using Google.Protobuf.Collections;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+namespace RemoteToolsService.Helpers
+{
+    public class TargetHelper
+    {
+        public static string GetPlatformInfo()
+        {
+
+            // Environment.Version is the .NET runtime version, not the OS version.
+            string result = "Version: " + Environment.Version.ToString() + "\n";
+            result += "User Domain Name: " + Environment.UserDomainName + "\n";
+            result += "Machine Name: " + Environment.MachineName + "\n";
+            var os = Environment.OSVersion;
+            result += "Operating System Version: " + os.VersionString + "\n";
+            result += "Operating System Platform: " + os.Platform.ToString() + "\n";
+            result += "User Name: " + Environment.UserName + "\n";
+
+            return result;
+        }
+        private static string GetInstallerDirectoryPath()
+        {
+            string cwd = null;
+            Assembly assembly = Assembly.GetEntryAssembly();
+            if (assembly != null)
+            {
+                cwd = Path.GetDirectoryName(assembly.Location);
+            }
+            // The entry assembly can be null and its Location can be empty, as in single-file
+            // apps; the fallback is then a path relative to the current directory.
+            if (string.IsNullOrEmpty(cwd))
+            {
+                return "RemoteInstaller";
+            }
+            return cwd;
+        }
+
+        private static TargetHelper _PInstance;
+        public TargetHelper()
+        {
+        }
+
+        public static int Install(bool includePrerequisites)
+        {
+            int errorCode = 0;
+            // Determine OS
+            // depending on thre OS, determine the command to install the package
+            // get the path of the installer
+            // Configure the startup arguments
+            // Start the installation
+            string installerDirectoryPath = GetInstallerDirectoryPath();
+
+
+            if (includePrerequisites)
+            {
+                string runtimeInstallerArch = null;
+
+                // An architecture is chosen only on Windows, so elsewhere the prerequisites are
+                // skipped but the main installer still runs.
+                if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+                {
+                    if (Environment.Is64BitOperatingSystem)
+                    {
+                        runtimeInstallerArch = "x64";
+                    }
+                    else
+                    {
+                        runtimeInstallerArch = "x86";
+                    }
+                }
+                else if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
+                {
+                    Console.WriteLine("Linux OS installation not supported yet");
+                }
+
+                if (!string.IsNullOrEmpty(runtimeInstallerArch))
+                {
+                    string winDesktopRuntimeFilename = $"windowsdesktop-runtime-6.0.36-win-{runtimeInstallerArch}.exe";
+                    string winDesktopInstallerPath = $"{installerDirectoryPath}\\RemoteInstaller\\3. QUAMELIN SmartView Pre-requisites_WindowsdesktopRuntime_{runtimeInstallerArch}";
+
+                    string vcRedistInstallerPath = $"{installerDirectoryPath}\\RemoteInstaller\\4. QUAMELIN SmartView Pre-requisites_VC_redist_{runtimeInstallerArch}";
+                    string vcRedistRuntimeFilename = $"VC_redist.{runtimeInstallerArch}.exe";
+
+            Dictionary<string,string> commands = new Dictionary<string, string>() { 
+                    {"windowsDesktop", '"' + winDesktopInstallerPath + Path.DirectorySeparatorChar + winDesktopRuntimeFilename + '"'},
+                    {"redist", '"' + vcRedistInstallerPath + Path.DirectorySeparatorChar + vcRedistRuntimeFilename + '"'}
+                };
+
+                    ExecuteExeSilent(commands);
+                }
+            }
+            // This pause happens whether or not prerequisites were requested.
+            Thread.Sleep(10000);
+            ExecuteQuamelinSmartViewInstaller();
+            return errorCode;
+        }
+
+        public static void ExecuteExeSilent(Dictionary<string, string> commands)
+        {
+            ProcessStartInfo pro = new ProcessStartInfo()
+            {
+                FileName = "cmd.exe",
+                RedirectStandardInput = true,
+                UseShellExecute = false,
+                CreateNoWindow = true
+            };
+            Process p = new Process();
+            p.StartInfo = pro;
+            p.Start();
+
+            string remoteInstallerBasePath = GetInstallerDirectoryPath();
+            string logDirectoryPath = Path.Combine(remoteInstallerBasePath, "InstallLogs");
+            if (!Directory.Exists(logDirectoryPath)) Directory.CreateDirectory(logDirectoryPath);
+
+            foreach (var command in commands) 
+            {
+                // The log path is relative, so the installer resolves it against cmd.exe's working
+                // directory, which is inherited from this process rather than set to the installer
+                // directory.
+                string logPath = "InstallLogs" + Path.DirectorySeparatorChar + command.Key + ".log";
+                var arg = " /quiet /norestart /log " + logPath;
+                var toRun = command.Value + arg;
+
+                // All commands go to one cmd.exe instance. The 5 second pause only spaces out the
+                // writes, and this method returns without waiting for any installer to finish.
+                p.StandardInput.WriteLine(toRun);
+                Thread.Sleep(5000);
+            }
+        }
+
+        public static void ExecuteQuamelinSmartViewInstaller()
+        {
+            // create install logs dir if it does not exist
+            // check if previous log exists and remove it
+            // start install in background while polling the logs
+
+            string logFile = "QuamelinSmartView.log";
+
+            ProcessStartInfo pro = new ProcessStartInfo()
+            {
+                FileName = "cmd.exe",
+                RedirectStandardInput = true,
+                UseShellExecute = false,
+                CreateNoWindow = true
+            };
+            Process p = new Process();
+            p.StartInfo = pro;
+            p.Start();
+
+            string remoteInstallerBasePath = GetInstallerDirectoryPath();
+
+            string logDirectoryPath = Path.Combine(remoteInstallerBasePath, "InstallLogs");
+            if (!Directory.Exists(logDirectoryPath)) Directory.CreateDirectory(logDirectoryPath);
+
+            string logPath = Path.Combine(logDirectoryPath, logFile);
+            // The old log is removed so a success line left from an earlier run cannot end the
+            // wait below at once.
+            if (File.Exists(logPath)) File.Delete(logPath);
+
+            Console.WriteLine("Installing QUAMELIN SmartView");
+            try
+            {
+                // The poll below reads the absolute logPath, so it finds this log only when the
+                // current directory is the installer directory.
+                var relPath = $@"InstallLogs{Path.DirectorySeparatorChar}{logFile}";
+                var smartViewDir = $"\"{remoteInstallerBasePath}{Path.DirectorySeparatorChar}RemoteInstaller{Path.DirectorySeparatorChar}package.msi\" /quiet /norestart /l {relPath}";
+                p.StandardInput.WriteLine(smartViewDir);
+
+                int counter = 0;
+                while (!File.Exists(logPath))
+                {
+                    // The log gets four 5 second waits, about 20 seconds, to appear; the method
+                    // then returns and the finally block still prints.
+                    if (counter > 3) return;
+                    Thread.Sleep(5000);
+                    counter++;
+                }
+
+                bool found = true;
+                // This loop has no timeout. It ends only when the success line appears or reading
+                // the log throws.
+                while (found != false)
+                {
+                    // ReadWrite sharing lets this read the log while the installer still has it
+                    // open for writing. The whole file is reread each second.
+                    using (FileStream fs = new FileStream(logPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    using (StreamReader sr = new StreamReader(fs))
+                    {
+                        string content = sr.ReadToEnd();
+                        if (content.Contains("Product: QUAMELIN SmartView -- Installation completed successfully.")) break;
+                    }
+                    Thread.Sleep(1000);
+                }
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            finally
+            {
+                Console.WriteLine("Finished installing QUAMELIN SmartView");
+
+            }
+        }
+
+        /// <summary>
+        /// Returns 0 when logs were added, 1 when the folder is missing, 2 when it is empty, and -1
+        /// on any exception. Entries added before an exception stay in dicLogs.
+        /// </summary>
+        public static int GetLogs(MapField<string, Google.Protobuf.ByteString> dicLogs)
+        {
+            int errorCode = 0;
+            try
+            {
+                string cwd = GetInstallerDirectoryPath();
+                string remoteInstallerBasePath = Path.Combine(cwd, "InstallLogs");
+
+                if (!Directory.Exists(remoteInstallerBasePath))
+                {
+                    errorCode = 1;
+                }
+                else
+                {
+                    string[] files = Directory.GetFiles(remoteInstallerBasePath);
+                    if (files != null && files.Length > 0)
+                    {
+                        foreach (var file in files)
+                        {
+                            byte[] bytes = File.ReadAllBytes(file);
+                            var info = new FileInfo(file);
+                            // Name already includes the extension, and Extension starts with a
+                            // dot, so "QuamelinSmartView.log" becomes the key
+                            // "QuamelinSmartView.log..log".
+                            dicLogs.Add(info.Name + "." + info.Extension, Google.Protobuf.ByteString.CopyFrom(bytes));
+                        }
+                        errorCode = 0;
+
+                    }
+                    else
+                    {
+                        //there are no files in the installation log folder
+                        return 2;
+                    }
+                }
+            }
+            catch
+            {
+                errorCode = -1;
+            }
+            return errorCode;
+        }
+    }
+}

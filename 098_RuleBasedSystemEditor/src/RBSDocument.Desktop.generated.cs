@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+using Editors;
+using ConfigSuite.Internationalization;
+using RuleBasedSystemEditor.Helper;
+using RuleBasedSystemEditor.Properties;
+
+using Kernel.Tag;
+using ConfigSuite.ProjectSettings;
+using ConfigSuite;
+using Kernel.Helpers;
+
+
+
+namespace RuleBasedSystemEditor
+{
+	public partial class RBSDocument
+	    : AbstractDocument
+		, IReferencedObject
+	{
+        /// <summary>
+        /// Filters property-change notifications. Only names not filtered below mark the document
+        /// changed, and a "RuleStatus" change is only recorded for the next Save.
+        /// </summary>
+        private void viewfield_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            // A "Size" change raised by an Action is ignored, so resizing one does not mark the
+            // document changed.
+            if (e.PropertyName is "Size" && sender is RuleBasedSystemEditor.Properties.Action)
+            {
+                return;
+            }
+
+            if(e.PropertyName is "ModeView")
+            {
+                return;
+            }
+
+            // A rule status change sets the pending flag instead of calling SetChanged. Save then
+            // reports it through the handler after the build.
+            if (e.PropertyName == "RuleStatus")
+            {
+                s3MZuT1ETlj = true;
+                return;
+            }
+            this.SetChanged(e.PropertyName);
+        }
+
+        public override void Save()
+        {
+            // Status 1 skips all pre-save work, and status 7 only writes the assertions file when
+            // it is absent. Any other status builds the library first.
+            var status = this.yALZupO4v4g;
+            if(status != 1)
+            {
+                if(status == 7)
+                {
+                    TryResetAssertions();
+                }
+                else
+                {
+                    this.BuildDll();
+                    // The handler runs only after BuildDll has been called, and the flag is
+                    // cleared even when no handler is attached. A later status change needs a new
+                    // notification to be reported again.
+                    if(s3MZuT1ETlj)
+                    {
+                        var handler = H9gZuVwlZxN;
+                        if(handler != null) 
+                        {
+                            handler(this.Path, this.RulesConfig.RuleStatus);
+                        }
+
+                        s3MZuT1ETlj = false;
+                    }
+                }
+            }
+
+            // The base save runs for every status, after any build or assertions step.
+            base.Save();
+        }
+
+        public void TryResetAssertions()
+        {
+            var createAssertions = false;
+            // An existing Assertions.ast in the document folder is never overwritten here. Only a
+            // missing file is created.
+            var path = System.IO.Path.Combine(this.Folder, "Assertions.ast");
+            if(!System.IO.File.Exists(path))
+            {
+                createAssertions = true;    
+            }
+
+            if(createAssertions)
+            {
+                this.ResetAssertions(path);
+            }
+        }
+
+        public void ResetAssertions(string path)
+        {
+            if(string.IsNullOrEmpty(path))
+            {
+                return;
+            }
+
+            try
+            {
+                // With a null AssertionsConfig the file is still created, but it stays empty. Each
+                // assertion statement takes one line.
+                using(var sw = new System.IO.StreamWriter(path))
+                    if(this.AssertionsConfig != null)
+                        foreach (var item in this.AssertionsConfig.Assertions)
+                            sw.WriteLine(item.Statement);
+            }
+            catch(Exception ex)
+            {
+                var message = string.Format(ConfigSuite.Internationalization.StringTable.Rbs_ResetAssertions_Error, ex.Message);
+                // Write failures are logged and not rethrown. The runtime log also records the
+                // document name.
+                if (ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
+                {
+                    RuntimeHelper.Log(this.FullNameDocument, false, ProjectSettings.LogLevel.MessageSeverity.Exception, message);
+                }
+                else
+                {
+                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Exception, message);
+                }
+               
+            }
+        }
+
+        public Dictionary<string, string> GetChangedFacts()
+        {
+            var dic = new Dictionary<string, string>();
+            if (this.z9EZuJnSvas != null)
+            {
+                foreach (var f in this.z9EZuJnSvas.Facts)
+                {
+                    if (!string.IsNullOrEmpty(f.OriginalName)
+                        && f.Name != f.OriginalName)
+                    {
+                        // Dictionary.Add throws if two facts share the same OriginalName.
+                        dic.Add(f.OriginalName, f.Name);
+                    }
+                }
+            }
+            return dic;
+        }
+
+        public void ResetFactsName()
+        {
+            if(this.z9EZuJnSvas != null)
+            foreach (var f in this.z9EZuJnSvas.Facts)
+            {
+                f.ResetOriginalName();
+            }
+        }
+
+        public void ReplaceFacts(Dictionary<string, string> dic)
+        {
+            if (dic != null)
+            {
+                var changed = false;
+                if (this.Type == 1 && this.zniZuqimn1o != null)
+                {
+                    foreach (var r in this.zniZuqimn1o.Rules)
+                    {
+                        foreach (var e in r.Expressions)
+                        {
+                            foreach (var k in dic)
+                            {
+                                // Keys are compared to screen tags without case and with a leading
+                                // "#", so key "Temp" matches tag "#TEMP". Replace itself is
+                                // case-sensitive, so a match differing only in case leaves the
+                                // text unchanged while still setting changed.
+                                var sti = new ScreenTagEnumerator(e.Property);
+                                while (sti.MoveNext())
+                                {
+                                    if (sti.Current?.ScreenTag?.ToUpper() == "#" + k.Key.ToUpper())
+                                    {
+                                        // Replace rewrites every occurrence of the key in the
+                                        // text, and this also happens inside longer names that
+                                        // merely contain it.
+                                        e.Property = e.Property.Replace(k.Key, k.Value);
+                                        changed = true;
+                                    }
+                                }
+
+
+
+                                sti = new ScreenTagEnumerator(e.Value);
+                                while (sti.MoveNext())
+                                {
+                                    if (sti.Current?.ScreenTag?.ToUpper() == "#" + k.Key.ToUpper())
+                                    {
+                                        e.Value = e.Value.Replace(k.Key, k.Value);
+                                        changed = true;
+                                    }
+                                }
+                                if (e.ConditionExpression is IConditionBetween between)
+                                {
+                                    sti = new ScreenTagEnumerator(between.ValueBefore);
+                                    while (sti.MoveNext())
+                                    {
+                                        if (sti.Current?.ScreenTag?.ToUpper() == "#" + k.Key.ToUpper())
+                                        {
+                                            between.ValueBefore = between.ValueBefore.Replace(k.Key, k.Value);
+                                            changed = true;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // The flag is set only for the duration of this save and is cleared
+                    // afterwards. An exception from Save would leave it set.
+                    if (changed)
+                    {
+                        this.VcOZuYMu1cY = true;
+                        this.Save();
+                        this.VcOZuYMu1cY = false;
+                    }
+                }
+            }
+        }
+
+        public void SaveForced()
+        {
+            if(this.HasFile)
+            {
+                base.Save();
+                return;
+            }
+
+            // A document without a file is marked as having one first, so the base save goes
+            // ahead.
+            this.HasFile = true;
+            base.Save();
+        }
+
+        public override bool BuildDll(bool isRuntime = false)
+        {
+            // A nonzero status builds from RulesConfig, and zero builds from RuleSetsConfig. A
+            // missing config returns false and nothing is built.
+            if(this.yALZupO4v4g != 0)
+            {
+                if(this.RulesConfig != null)
+                {
+                    return this.RulesConfig.Build(isRuntime, this.Name, this.Folder);
+                }
+
+                return false;
+            }
+
+            if (this.RuleSetsConfig != null)
+            {
+                return this.RuleSetsConfig.Build(isRuntime, this.Name, this.Folder);
+            }
+
+            return false;
+        }
+	}
+}

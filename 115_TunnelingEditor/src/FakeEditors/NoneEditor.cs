@@ -1,0 +1,25 @@
+using ConfigSuite.Internationalization;
+using Editors;
+
+namespace TunnelingEditor.FakeEditors
+{
+    public class NoneEditor : AbstractEditor
+    {
+        #region Constructors
+
+        public NoneEditor() : base(null, null)
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        public override string Name
+        {
+            get { return StringTable.NoneEditor_Name; }
+        }
+
+        #endregion Properties
+    }
+}
