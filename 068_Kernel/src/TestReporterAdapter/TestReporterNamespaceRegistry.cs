@@ -1,12 +1,12 @@
 using ServiceCommonTypes.DataExchange;
 
-namespace TestReporterAdapter;
+namespace ServiceCommonTypes.DataExchange;
 
 /// <summary>
 /// Keeps every node in two structures: a lookup by full path, and the tree held by roots and each
 /// node's Children. Both must change together, and only under sync.
 /// </summary>
-internal sealed class TestReporterNamespaceRegistry : INamespaceRegistry
+public sealed class NamespaceMetadataRegistry : INamespaceRegistry
 {
     /// <summary>
     /// Paths are matched case-insensitively, so "A/b" and "a/B" resolve to the same node.
