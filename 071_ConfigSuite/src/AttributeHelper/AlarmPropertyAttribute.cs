@@ -41,14 +41,41 @@ namespace ConfigSuite.AttributeHelper
     /// </summary>
     public class AttributeCategory : CategoryAttribute
     {
+        /// <summary>
+        /// The argument is a StringTable key; the category shows its text (the key when none).
+        /// </summary>
+        public AttributeCategory(string category) : base(category)
+        {
+        }
+
+        protected override string GetLocalizedString(string value)
+        {
+            return Internationalization.StringTable.ResourceManager.GetString(value) ?? base.GetLocalizedString(value);
+        }
     }
 
     public class AttributeDescription : DescriptionAttribute
     {
+        /// <summary>
+        /// The argument is a StringTable key, resolved when Description is read.
+        /// </summary>
+        public AttributeDescription(string description) : base(description)
+        {
+        }
+
+        public override string Description => Internationalization.StringTable.ResourceManager.GetString(DescriptionValue) ?? DescriptionValue;
     }
 
     public class AttributeDisplayName : DisplayNameAttribute
     {
+        /// <summary>
+        /// The argument is a StringTable key, resolved when DisplayName is read.
+        /// </summary>
+        public AttributeDisplayName(string displayName) : base(displayName)
+        {
+        }
+
+        public override string DisplayName => Internationalization.StringTable.ResourceManager.GetString(DisplayNameValue) ?? DisplayNameValue;
     }
 
     /// <summary>

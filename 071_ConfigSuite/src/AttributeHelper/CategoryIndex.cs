@@ -12,9 +12,9 @@ namespace ConfigSuite.AttributeHelper
     public enum CategoryIndex
     {
 
-        [Category("Misc."), DisplayName("Info.Tag_CategoryMisc")] Tag_CategoryMisc,
-        [Category("Tag"), DisplayName("Info.Tag_CategoryTag")] Tag_CategoryTag,
-        [Category("Alarm"), DisplayName("Info.Tag_CategoryAlarm")] Tag_CategoryAlarm,
+        [Category("Misc."), Description("Info.Tag_CategoryMisc")] Tag_CategoryMisc,
+        [Category("Tag"), Description("Info.Tag_CategoryTag")] Tag_CategoryTag,
+        [Category("Alarm"), Description("Info.Tag_CategoryAlarm")] Tag_CategoryAlarm,
 
         /// <summary>
         /// Resetting to 0 makes these members share values with the Tag members.
@@ -22,16 +22,16 @@ namespace ConfigSuite.AttributeHelper
         /// Tag_CategoryTag (1), and Graphics_CategoryScript equals Tag_CategoryAlarm (2). Casts and
         /// switches cannot tell such pairs apart.
         /// </summary>
-        [Category("Information"), DisplayName("Info.Graphics_CategoryInfo")] Graphics_CategoryInfo = 0,
-        [Category("Configuration"), DisplayName("Info.Graphics_CategoryConfiguration")] Graphics_CategoryConfiguration,
-        [Category("Script"), DisplayName("Info.Graphics_CategoryScript")] Graphics_CategoryScript,
-        [Category("Appearance"), DisplayName("Info.Graphics_CategoryAppearance")] Graphics_CategoryAppearance,
-        [Category("Brushes"), DisplayName("Info.Graphics_CategoryBrushes")] Graphics_CategoryBrushes,
-        [Category("Hot Keys"), DisplayName("Info.Graphics_CategoryHotKey")] Graphics_CategoryHotKey,
-        [Category("Security"), DisplayName("Info.Graphics_CategorySecurity")] Graphics_CategorySecurity,
-        [Category("Layout"), DisplayName("Info.Graphics_CategoryLayout")] Graphics_CategoryLayout,
-        [Category("Other"), DisplayName("Info.Graphics_CategoryOthers")] Graphics_CategoryOthers,
-        [Category("Documentation"), DisplayName("Info.Graphics_CategoryDoc")] Graphics_CategoryDoc,
+        [Category("Information"), Description("Info.Graphics_CategoryInfo")] Graphics_CategoryInfo = 0,
+        [Category("Configuration"), Description("Info.Graphics_CategoryConfiguration")] Graphics_CategoryConfiguration,
+        [Category("Script"), Description("Info.Graphics_CategoryScript")] Graphics_CategoryScript,
+        [Category("Appearance"), Description("Info.Graphics_CategoryAppearance")] Graphics_CategoryAppearance,
+        [Category("Brushes"), Description("Info.Graphics_CategoryBrushes")] Graphics_CategoryBrushes,
+        [Category("Hot Keys"), Description("Info.Graphics_CategoryHotKey")] Graphics_CategoryHotKey,
+        [Category("Security"), Description("Info.Graphics_CategorySecurity")] Graphics_CategorySecurity,
+        [Category("Layout"), Description("Info.Graphics_CategoryLayout")] Graphics_CategoryLayout,
+        [Category("Other"), Description("Info.Graphics_CategoryOthers")] Graphics_CategoryOthers,
+        [Category("Documentation"), Description("Info.Graphics_CategoryDoc")] Graphics_CategoryDoc,
 
     }
 

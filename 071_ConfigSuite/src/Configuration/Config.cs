@@ -7,7 +7,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Configuration.Json;
 using System.IO;
 using System.Reflection;
-using ConfigSuite.Properties;
 using System.Threading;
 
 namespace ConfigSuite.Configuration
@@ -63,7 +62,7 @@ namespace ConfigSuite.Configuration
         }
 
         private static void ImportUserSettings() {
-            string appSettingsDir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Quamelin";
+            string appSettingsDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Quamelin";
             if (!Directory.Exists(appSettingsDir))
             {
                 WriteSettings(GetDefaultSettings());

@@ -9,7 +9,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Pressed {
             get {
-                return ResourceManager.GetString("DisplayName_Pressed", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Pressed", tCLgPv2USF);
             }
         }
         
@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_PressedBorderThickness {
             get {
-                return ResourceManager.GetString("DisplayName_PressedBorderThickness", resourceCulture);
+                return ResourceManager.GetString("DisplayName_PressedBorderThickness", tCLgPv2USF);
             }
         }
         
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_PressedBrush {
             get {
-                return ResourceManager.GetString("DisplayName_PressedBrush", resourceCulture);
+                return ResourceManager.GetString("DisplayName_PressedBrush", tCLgPv2USF);
             }
         }
         
@@ -36,7 +36,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Priority {
             get {
-                return ResourceManager.GetString("DisplayName_Priority", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Priority", tCLgPv2USF);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RadarAxisLabelFormat {
             get {
-                return ResourceManager.GetString("DisplayName_RadarAxisLabelFormat", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RadarAxisLabelFormat", tCLgPv2USF);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Rbs_DatabasePrefix {
             get {
-                return ResourceManager.GetString("DisplayName_Rbs_DatabasePrefix", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Rbs_DatabasePrefix", tCLgPv2USF);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Rbs_Priority {
             get {
-                return ResourceManager.GetString("DisplayName_Rbs_Priority", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Rbs_Priority", tCLgPv2USF);
             }
         }
         
@@ -72,7 +72,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Rbs_Trigger {
             get {
-                return ResourceManager.GetString("DisplayName_Rbs_Trigger", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Rbs_Trigger", tCLgPv2USF);
             }
         }
         
@@ -81,7 +81,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RecipeDocument {
             get {
-                return ResourceManager.GetString("DisplayName_RecipeDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RecipeDocument", tCLgPv2USF);
             }
         }
         
@@ -90,7 +90,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RefreshTime {
             get {
-                return ResourceManager.GetString("DisplayName_RefreshTime", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RefreshTime", tCLgPv2USF);
             }
         }
         
@@ -99,7 +99,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Relative {
             get {
-                return ResourceManager.GetString("DisplayName_Relative", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Relative", tCLgPv2USF);
             }
         }
         
@@ -108,7 +108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RelativeTo {
             get {
-                return ResourceManager.GetString("DisplayName_RelativeTo", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RelativeTo", tCLgPv2USF);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ReportDocument {
             get {
-                return ResourceManager.GetString("DisplayName_ReportDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ReportDocument", tCLgPv2USF);
             }
         }
         
@@ -126,7 +126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ResizeMode {
             get {
-                return ResourceManager.GetString("DisplayName_ResizeMode", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ResizeMode", tCLgPv2USF);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Retentive {
             get {
-                return ResourceManager.GetString("DisplayName_Retentive", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Retentive", tCLgPv2USF);
             }
         }
         
@@ -144,7 +144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RetentiveParam {
             get {
-                return ResourceManager.GetString("DisplayName_RetentiveParam", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RetentiveParam", tCLgPv2USF);
             }
         }
         
@@ -153,7 +153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RetentiveValue {
             get {
-                return ResourceManager.GetString("DisplayName_RetentiveValue", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RetentiveValue", tCLgPv2USF);
             }
         }
         
@@ -162,7 +162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ReturnedUnackBrush {
             get {
-                return ResourceManager.GetString("DisplayName_ReturnedUnackBrush", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ReturnedUnackBrush", tCLgPv2USF);
             }
         }
         
@@ -171,7 +171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Right {
             get {
-                return ResourceManager.GetString("DisplayName_Right", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Right", tCLgPv2USF);
             }
         }
         
@@ -180,7 +180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_rowColor {
             get {
-                return ResourceManager.GetString("DisplayName_rowColor", resourceCulture);
+                return ResourceManager.GetString("DisplayName_rowColor", tCLgPv2USF);
             }
         }
         
@@ -189,7 +189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowHeaderBgd {
             get {
-                return ResourceManager.GetString("DisplayName_RowHeaderBgd", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RowHeaderBgd", tCLgPv2USF);
             }
         }
         
@@ -198,7 +198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowHeaderFgd {
             get {
-                return ResourceManager.GetString("DisplayName_RowHeaderFgd", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RowHeaderFgd", tCLgPv2USF);
             }
         }
         
@@ -207,7 +207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowHeight {
             get {
-                return ResourceManager.GetString("DisplayName_RowHeight", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RowHeight", tCLgPv2USF);
             }
         }
         
@@ -216,7 +216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowIndex {
             get {
-                return ResourceManager.GetString("DisplayName_RowIndex", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RowIndex", tCLgPv2USF);
             }
         }
         
@@ -225,7 +225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RuleBasedSystem {
             get {
-                return ResourceManager.GetString("DisplayName_RuleBasedSystem", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RuleBasedSystem", tCLgPv2USF);
             }
         }
         
@@ -234,7 +234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RunOnTagChangedScriptOnBeggining {
             get {
-                return ResourceManager.GetString("DisplayName_RunOnTagChangedScriptOnBeggining", resourceCulture);
+                return ResourceManager.GetString("DisplayName_RunOnTagChangedScriptOnBeggining", tCLgPv2USF);
             }
         }
         
@@ -243,7 +243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SaveType {
             get {
-                return ResourceManager.GetString("DisplayName_SaveType", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SaveType", tCLgPv2USF);
             }
         }
         
@@ -252,7 +252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ScreenTags {
             get {
-                return ResourceManager.GetString("DisplayName_ScreenTags", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ScreenTags", tCLgPv2USF);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SDocument {
             get {
-                return ResourceManager.GetString("DisplayName_SDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SDocument", tCLgPv2USF);
             }
         }
         
@@ -270,7 +270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectAll {
             get {
-                return ResourceManager.GetString("DisplayName_SelectAll", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectAll", tCLgPv2USF);
             }
         }
         
@@ -279,7 +279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedBrush {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedBrush", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedBrush", tCLgPv2USF);
             }
         }
         
@@ -288,7 +288,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedGridIndex {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedGridIndex", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedGridIndex", tCLgPv2USF);
             }
         }
         
@@ -297,7 +297,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedIndex {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedIndex", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedIndex", tCLgPv2USF);
             }
         }
         
@@ -306,7 +306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedItem {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedItem", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedItem", tCLgPv2USF);
             }
         }
         
@@ -315,7 +315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedLine {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedLine", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedLine", tCLgPv2USF);
             }
         }
         
@@ -324,7 +324,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedLineColor {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedLineColor", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedLineColor", tCLgPv2USF);
             }
         }
         
@@ -333,7 +333,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedLineStyle {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedLineStyle", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedLineStyle", tCLgPv2USF);
             }
         }
         
@@ -342,7 +342,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedMember {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedMember", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedMember", tCLgPv2USF);
             }
         }
         
@@ -351,7 +351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedrowColor {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedrowColor", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedrowColor", tCLgPv2USF);
             }
         }
         
@@ -360,7 +360,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedTabHeaderBackground {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedTabHeaderBackground", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedTabHeaderBackground", tCLgPv2USF);
             }
         }
         
@@ -369,7 +369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedTag {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedTag", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedTag", tCLgPv2USF);
             }
         }
         
@@ -378,7 +378,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedText {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedText", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedText", tCLgPv2USF);
             }
         }
         
@@ -387,7 +387,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedValue {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedValue", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectedValue", tCLgPv2USF);
             }
         }
         
@@ -396,7 +396,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectionBorder {
             get {
-                return ResourceManager.GetString("DisplayName_SelectionBorder", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectionBorder", tCLgPv2USF);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectionChanged {
             get {
-                return ResourceManager.GetString("DisplayName_SelectionChanged", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelectionChanged", tCLgPv2USF);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelfClose {
             get {
-                return ResourceManager.GetString("DisplayName_SelfClose", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SelfClose", tCLgPv2USF);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Service {
             get {
-                return ResourceManager.GetString("DisplayName_Service", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Service", tCLgPv2USF);
             }
         }
         
@@ -432,7 +432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SetPoint {
             get {
-                return ResourceManager.GetString("DisplayName_SetPoint", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SetPoint", tCLgPv2USF);
             }
         }
         
@@ -441,7 +441,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SetTags {
             get {
-                return ResourceManager.GetString("DisplayName_SetTags", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SetTags", tCLgPv2USF);
             }
         }
         
@@ -450,7 +450,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowGridLines {
             get {
-                return ResourceManager.GetString("DisplayName_ShowGridLines", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ShowGridLines", tCLgPv2USF);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowHeader {
             get {
-                return ResourceManager.GetString("DisplayName_ShowHeader", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ShowHeader", tCLgPv2USF);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowHeaderButtons {
             get {
-                return ResourceManager.GetString("DisplayName_ShowHeaderButtons", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ShowHeaderButtons", tCLgPv2USF);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowInTaskBar {
             get {
-                return ResourceManager.GetString("DisplayName_ShowInTaskBar", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ShowInTaskBar", tCLgPv2USF);
             }
         }
         
@@ -486,7 +486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowLines {
             get {
-                return ResourceManager.GetString("DisplayName_ShowLines", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ShowLines", tCLgPv2USF);
             }
         }
         
@@ -495,7 +495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowMultiScale {
             get {
-                return ResourceManager.GetString("DisplayName_ShowMultiScale", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ShowMultiScale", tCLgPv2USF);
             }
         }
         
@@ -504,7 +504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Simulation {
             get {
-                return ResourceManager.GetString("DisplayName_Simulation", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Simulation", tCLgPv2USF);
             }
         }
         
@@ -513,7 +513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SingleWindow {
             get {
-                return ResourceManager.GetString("DisplayName_SingleWindow", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SingleWindow", tCLgPv2USF);
             }
         }
         
@@ -522,7 +522,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Size {
             get {
-                return ResourceManager.GetString("DisplayName_Size", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Size", tCLgPv2USF);
             }
         }
         
@@ -531,7 +531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SizeValue {
             get {
-                return ResourceManager.GetString("DisplayName_SizeValue", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SizeValue", tCLgPv2USF);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SmartConfig {
             get {
-                return ResourceManager.GetString("DisplayName_SmartConfig", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SmartConfig", tCLgPv2USF);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SmartMessageConfig {
             get {
-                return ResourceManager.GetString("DisplayName_SmartMessageConfig", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SmartMessageConfig", tCLgPv2USF);
             }
         }
         
@@ -558,7 +558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SpaceBetweenCells {
             get {
-                return ResourceManager.GetString("DisplayName_SpaceBetweenCells", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SpaceBetweenCells", tCLgPv2USF);
             }
         }
         
@@ -567,7 +567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Spacing {
             get {
-                return ResourceManager.GetString("DisplayName_Spacing", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Spacing", tCLgPv2USF);
             }
         }
         
@@ -576,7 +576,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SrcFile {
             get {
-                return ResourceManager.GetString("DisplayName_SrcFile", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SrcFile", tCLgPv2USF);
             }
         }
         
@@ -585,7 +585,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SreenTagsPicker {
             get {
-                return ResourceManager.GetString("DisplayName_SreenTagsPicker", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SreenTagsPicker", tCLgPv2USF);
             }
         }
         
@@ -594,7 +594,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StartDate {
             get {
-                return ResourceManager.GetString("DisplayName_StartDate", resourceCulture);
+                return ResourceManager.GetString("DisplayName_StartDate", tCLgPv2USF);
             }
         }
         
@@ -603,7 +603,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StartDate_Trend {
             get {
-                return ResourceManager.GetString("DisplayName_StartDate_Trend", resourceCulture);
+                return ResourceManager.GetString("DisplayName_StartDate_Trend", tCLgPv2USF);
             }
         }
         
@@ -612,7 +612,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StartMaximized {
             get {
-                return ResourceManager.GetString("DisplayName_StartMaximized", resourceCulture);
+                return ResourceManager.GetString("DisplayName_StartMaximized", tCLgPv2USF);
             }
         }
         
@@ -621,7 +621,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StepFrequency {
             get {
-                return ResourceManager.GetString("DisplayName_StepFrequency", resourceCulture);
+                return ResourceManager.GetString("DisplayName_StepFrequency", tCLgPv2USF);
             }
         }
         
@@ -630,7 +630,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Stretch {
             get {
-                return ResourceManager.GetString("DisplayName_Stretch", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Stretch", tCLgPv2USF);
             }
         }
         
@@ -639,7 +639,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SymbolConfig {
             get {
-                return ResourceManager.GetString("DisplayName_SymbolConfig", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SymbolConfig", tCLgPv2USF);
             }
         }
         
@@ -648,7 +648,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SymbolLibraryDocument {
             get {
-                return ResourceManager.GetString("DisplayName_SymbolLibraryDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_SymbolLibraryDocument", tCLgPv2USF);
             }
         }
         
@@ -657,7 +657,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TabConfig {
             get {
-                return ResourceManager.GetString("DisplayName_TabConfig", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TabConfig", tCLgPv2USF);
             }
         }
         
@@ -666,7 +666,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TableAlignment {
             get {
-                return ResourceManager.GetString("DisplayName_TableAlignment", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TableAlignment", tCLgPv2USF);
             }
         }
         
@@ -675,7 +675,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Tag {
             get {
-                return ResourceManager.GetString("DisplayName_Tag", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Tag", tCLgPv2USF);
             }
         }
         
@@ -684,7 +684,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TagConfig {
             get {
-                return ResourceManager.GetString("DisplayName_TagConfig", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TagConfig", tCLgPv2USF);
             }
         }
         
@@ -693,7 +693,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TagName {
             get {
-                return ResourceManager.GetString("DisplayName_TagName", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TagName", tCLgPv2USF);
             }
         }
         
@@ -702,7 +702,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TagsGroupDocument {
             get {
-                return ResourceManager.GetString("DisplayName_TagsGroupDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TagsGroupDocument", tCLgPv2USF);
             }
         }
         
@@ -711,7 +711,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TDocument {
             get {
-                return ResourceManager.GetString("DisplayName_TDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TDocument", tCLgPv2USF);
             }
         }
         
@@ -720,7 +720,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TemplateScript {
             get {
-                return ResourceManager.GetString("DisplayName_TemplateScript", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TemplateScript", tCLgPv2USF);
             }
         }
         
@@ -729,7 +729,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Text {
             get {
-                return ResourceManager.GetString("DisplayName_Text", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Text", tCLgPv2USF);
             }
         }
         
@@ -738,7 +738,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TextAlign {
             get {
-                return ResourceManager.GetString("DisplayName_TextAlign", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TextAlign", tCLgPv2USF);
             }
         }
         
@@ -747,7 +747,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TextWrapping {
             get {
-                return ResourceManager.GetString("DisplayName_TextWrapping", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TextWrapping", tCLgPv2USF);
             }
         }
         
@@ -756,7 +756,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Thickness {
             get {
-                return ResourceManager.GetString("DisplayName_Thickness", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Thickness", tCLgPv2USF);
             }
         }
         
@@ -765,7 +765,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_THorizontalScroll {
             get {
-                return ResourceManager.GetString("DisplayName_THorizontalScroll", resourceCulture);
+                return ResourceManager.GetString("DisplayName_THorizontalScroll", tCLgPv2USF);
             }
         }
         
@@ -774,7 +774,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Time {
             get {
-                return ResourceManager.GetString("DisplayName_Time", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Time", tCLgPv2USF);
             }
         }
         
@@ -783,7 +783,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TimePicker {
             get {
-                return ResourceManager.GetString("DisplayName_TimePicker", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TimePicker", tCLgPv2USF);
             }
         }
         
@@ -792,7 +792,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TimeToLevelUp {
             get {
-                return ResourceManager.GetString("DisplayName_TimeToLevelUp", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TimeToLevelUp", tCLgPv2USF);
             }
         }
         
@@ -801,7 +801,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Title {
             get {
-                return ResourceManager.GetString("DisplayName_Title", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Title", tCLgPv2USF);
             }
         }
         
@@ -810,7 +810,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TitleFormat {
             get {
-                return ResourceManager.GetString("DisplayName_TitleFormat", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TitleFormat", tCLgPv2USF);
             }
         }
         
@@ -819,7 +819,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TitleHorizontalAlignment {
             get {
-                return ResourceManager.GetString("DisplayName_TitleHorizontalAlignment", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TitleHorizontalAlignment", tCLgPv2USF);
             }
         }
         
@@ -828,7 +828,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ToggleButton {
             get {
-                return ResourceManager.GetString("DisplayName_ToggleButton", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ToggleButton", tCLgPv2USF);
             }
         }
         
@@ -837,7 +837,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ToogleTag {
             get {
-                return ResourceManager.GetString("DisplayName_ToogleTag", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ToogleTag", tCLgPv2USF);
             }
         }
         
@@ -846,7 +846,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ToolbarBrush {
             get {
-                return ResourceManager.GetString("DisplayName_ToolbarBrush", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ToolbarBrush", tCLgPv2USF);
             }
         }
         
@@ -855,7 +855,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Tooltip {
             get {
-                return ResourceManager.GetString("DisplayName_Tooltip", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Tooltip", tCLgPv2USF);
             }
         }
         
@@ -864,7 +864,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Top {
             get {
-                return ResourceManager.GetString("DisplayName_Top", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Top", tCLgPv2USF);
             }
         }
         
@@ -873,7 +873,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TransitionDuration {
             get {
-                return ResourceManager.GetString("DisplayName_TransitionDuration", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TransitionDuration", tCLgPv2USF);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TreeConfig {
             get {
-                return ResourceManager.GetString("DisplayName_TreeConfig", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TreeConfig", tCLgPv2USF);
             }
         }
         
@@ -891,7 +891,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TrendDefinitions {
             get {
-                return ResourceManager.GetString("DisplayName_TrendDefinitions", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TrendDefinitions", tCLgPv2USF);
             }
         }
         
@@ -900,7 +900,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TrendShownSettings {
             get {
-                return ResourceManager.GetString("DisplayName_TrendShownSettings", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TrendShownSettings", tCLgPv2USF);
             }
         }
         
@@ -909,7 +909,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Trigger {
             get {
-                return ResourceManager.GetString("DisplayName_Trigger", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Trigger", tCLgPv2USF);
             }
         }
         
@@ -918,7 +918,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_True {
             get {
-                return ResourceManager.GetString("DisplayName_True", resourceCulture);
+                return ResourceManager.GetString("DisplayName_True", tCLgPv2USF);
             }
         }
         
@@ -927,7 +927,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TunDocument {
             get {
-                return ResourceManager.GetString("DisplayName_TunDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TunDocument", tCLgPv2USF);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TVerticalScroll {
             get {
-                return ResourceManager.GetString("DisplayName_TVerticalScroll", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TVerticalScroll", tCLgPv2USF);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Type {
             get {
-                return ResourceManager.GetString("DisplayName_Type", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Type", tCLgPv2USF);
             }
         }
         
@@ -954,7 +954,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TypeFilter {
             get {
-                return ResourceManager.GetString("DisplayName_TypeFilter", resourceCulture);
+                return ResourceManager.GetString("DisplayName_TypeFilter", tCLgPv2USF);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Url {
             get {
-                return ResourceManager.GetString("DisplayName_Url", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Url", tCLgPv2USF);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_UseAllProjectTags {
             get {
-                return ResourceManager.GetString("DisplayName_UseAllProjectTags", resourceCulture);
+                return ResourceManager.GetString("DisplayName_UseAllProjectTags", tCLgPv2USF);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_UserObject {
             get {
-                return ResourceManager.GetString("DisplayName_UserObject", resourceCulture);
+                return ResourceManager.GetString("DisplayName_UserObject", tCLgPv2USF);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Value {
             get {
-                return ResourceManager.GetString("DisplayName_Value", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Value", tCLgPv2USF);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ValueIfSelected {
             get {
-                return ResourceManager.GetString("DisplayName_ValueIfSelected", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ValueIfSelected", tCLgPv2USF);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ValueLimits {
             get {
-                return ResourceManager.GetString("DisplayName_ValueLimits", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ValueLimits", tCLgPv2USF);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ValueOnBadQuality {
             get {
-                return ResourceManager.GetString("DisplayName_ValueOnBadQuality", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ValueOnBadQuality", tCLgPv2USF);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Variables {
             get {
-                return ResourceManager.GetString("DisplayName_Variables", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Variables", tCLgPv2USF);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Variance {
             get {
-                return ResourceManager.GetString("DisplayName_Variance", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Variance", tCLgPv2USF);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_VerticalAlignment {
             get {
-                return ResourceManager.GetString("DisplayName_VerticalAlignment", resourceCulture);
+                return ResourceManager.GetString("DisplayName_VerticalAlignment", tCLgPv2USF);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ViewTag {
             get {
-                return ResourceManager.GetString("DisplayName_ViewTag", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ViewTag", tCLgPv2USF);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_VXLDocument {
             get {
-                return ResourceManager.GetString("DisplayName_VXLDocument", resourceCulture);
+                return ResourceManager.GetString("DisplayName_VXLDocument", tCLgPv2USF);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WatchDog {
             get {
-                return ResourceManager.GetString("DisplayName_WatchDog", resourceCulture);
+                return ResourceManager.GetString("DisplayName_WatchDog", tCLgPv2USF);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Width {
             get {
-                return ResourceManager.GetString("DisplayName_Width", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Width", tCLgPv2USF);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Window {
             get {
-                return ResourceManager.GetString("DisplayName_Window", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Window", tCLgPv2USF);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowLocation {
             get {
-                return ResourceManager.GetString("DisplayName_WindowLocation", resourceCulture);
+                return ResourceManager.GetString("DisplayName_WindowLocation", tCLgPv2USF);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowLocationSetting {
             get {
-                return ResourceManager.GetString("DisplayName_WindowLocationSetting", resourceCulture);
+                return ResourceManager.GetString("DisplayName_WindowLocationSetting", tCLgPv2USF);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowSize {
             get {
-                return ResourceManager.GetString("DisplayName_WindowSize", resourceCulture);
+                return ResourceManager.GetString("DisplayName_WindowSize", tCLgPv2USF);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowStyle {
             get {
-                return ResourceManager.GetString("DisplayName_WindowStyle", resourceCulture);
+                return ResourceManager.GetString("DisplayName_WindowStyle", tCLgPv2USF);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowType {
             get {
-                return ResourceManager.GetString("DisplayName_WindowType", resourceCulture);
+                return ResourceManager.GetString("DisplayName_WindowType", tCLgPv2USF);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_X1 {
             get {
-                return ResourceManager.GetString("DisplayName_X1", resourceCulture);
+                return ResourceManager.GetString("DisplayName_X1", tCLgPv2USF);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_X2 {
             get {
-                return ResourceManager.GetString("DisplayName_X2", resourceCulture);
+                return ResourceManager.GetString("DisplayName_X2", tCLgPv2USF);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Y1 {
             get {
-                return ResourceManager.GetString("DisplayName_Y1", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Y1", tCLgPv2USF);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Y2 {
             get {
-                return ResourceManager.GetString("DisplayName_Y2", resourceCulture);
+                return ResourceManager.GetString("DisplayName_Y2", tCLgPv2USF);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ZIndex {
             get {
-                return ResourceManager.GetString("DisplayName_ZIndex", resourceCulture);
+                return ResourceManager.GetString("DisplayName_ZIndex", tCLgPv2USF);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayNome_SelectedArrayIndex {
             get {
-                return ResourceManager.GetString("DisplayNome_SelectedArrayIndex", resourceCulture);
+                return ResourceManager.GetString("DisplayNome_SelectedArrayIndex", tCLgPv2USF);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayTag_Angle {
             get {
-                return ResourceManager.GetString("DisplayTag_Angle", resourceCulture);
+                return ResourceManager.GetString("DisplayTag_Angle", tCLgPv2USF);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DivideByZero {
             get {
-                return ResourceManager.GetString("DivideByZero", resourceCulture);
+                return ResourceManager.GetString("DivideByZero", tCLgPv2USF);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DivRem_InvalidValues {
             get {
-                return ResourceManager.GetString("DivRem_InvalidValues", resourceCulture);
+                return ResourceManager.GetString("DivRem_InvalidValues", tCLgPv2USF);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlg_SelectBrush_Colors {
             get {
-                return ResourceManager.GetString("dlg_SelectBrush_Colors", resourceCulture);
+                return ResourceManager.GetString("dlg_SelectBrush_Colors", tCLgPv2USF);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlg_SelectBrush_Custom {
             get {
-                return ResourceManager.GetString("dlg_SelectBrush_Custom", resourceCulture);
+                return ResourceManager.GetString("dlg_SelectBrush_Custom", tCLgPv2USF);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlg_SelectBrush_Title {
             get {
-                return ResourceManager.GetString("dlg_SelectBrush_Title", resourceCulture);
+                return ResourceManager.GetString("dlg_SelectBrush_Title", tCLgPv2USF);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlgAboutTitle {
             get {
-                return ResourceManager.GetString("dlgAboutTitle", resourceCulture);
+                return ResourceManager.GetString("dlgAboutTitle", tCLgPv2USF);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Do_Exception {
             get {
-                return ResourceManager.GetString("Do_Exception", resourceCulture);
+                return ResourceManager.GetString("Do_Exception", tCLgPv2USF);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_DockableFloatingWindow {
             get {
-                return ResourceManager.GetString("DockableContentCommands_DockableFloatingWindow", resourceCulture);
+                return ResourceManager.GetString("DockableContentCommands_DockableFloatingWindow", tCLgPv2USF);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_FloatingWindow {
             get {
-                return ResourceManager.GetString("DockableContentCommands_FloatingWindow", resourceCulture);
+                return ResourceManager.GetString("DockableContentCommands_FloatingWindow", tCLgPv2USF);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_ShowAsDocument {
             get {
-                return ResourceManager.GetString("DockableContentCommands_ShowAsDocument", resourceCulture);
+                return ResourceManager.GetString("DockableContentCommands_ShowAsDocument", tCLgPv2USF);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_ToggleAutoHide {
             get {
-                return ResourceManager.GetString("DockableContentCommands_ToggleAutoHide", resourceCulture);
+                return ResourceManager.GetString("DockableContentCommands_ToggleAutoHide", tCLgPv2USF);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePane_ShowOptionsMenu {
             get {
-                return ResourceManager.GetString("DockablePane_ShowOptionsMenu", resourceCulture);
+                return ResourceManager.GetString("DockablePane_ShowOptionsMenu", tCLgPv2USF);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePaneCommands_Close {
             get {
-                return ResourceManager.GetString("DockablePaneCommands_Close", resourceCulture);
+                return ResourceManager.GetString("DockablePaneCommands_Close", tCLgPv2USF);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePaneCommands_Hide {
             get {
-                return ResourceManager.GetString("DockablePaneCommands_Hide", resourceCulture);
+                return ResourceManager.GetString("DockablePaneCommands_Hide", tCLgPv2USF);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePaneCommands_ToggleAutoHide {
             get {
-                return ResourceManager.GetString("DockablePaneCommands_ToggleAutoHide", resourceCulture);
+                return ResourceManager.GetString("DockablePaneCommands_ToggleAutoHide", tCLgPv2USF);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleBuildDock {
             get {
-                return ResourceManager.GetString("DockableTitleBuildDock", resourceCulture);
+                return ResourceManager.GetString("DockableTitleBuildDock", tCLgPv2USF);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleFind {
             get {
-                return ResourceManager.GetString("DockableTitleFind", resourceCulture);
+                return ResourceManager.GetString("DockableTitleFind", tCLgPv2USF);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleFindDock {
             get {
-                return ResourceManager.GetString("DockableTitleFindDock", resourceCulture);
+                return ResourceManager.GetString("DockableTitleFindDock", tCLgPv2USF);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleLog {
             get {
-                return ResourceManager.GetString("DockableTitleLog", resourceCulture);
+                return ResourceManager.GetString("DockableTitleLog", tCLgPv2USF);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleLogDock {
             get {
-                return ResourceManager.GetString("DockableTitleLogDock", resourceCulture);
+                return ResourceManager.GetString("DockableTitleLogDock", tCLgPv2USF);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleOutput {
             get {
-                return ResourceManager.GetString("DockableTitleOutput", resourceCulture);
+                return ResourceManager.GetString("DockableTitleOutput", tCLgPv2USF);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleOutputDock {
             get {
-                return ResourceManager.GetString("DockableTitleOutputDock", resourceCulture);
+                return ResourceManager.GetString("DockableTitleOutputDock", tCLgPv2USF);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockButtonSaveToFile {
             get {
-                return ResourceManager.GetString("DockButtonSaveToFile", resourceCulture);
+                return ResourceManager.GetString("DockButtonSaveToFile", tCLgPv2USF);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockCheckBoxPause {
             get {
-                return ResourceManager.GetString("DockCheckBoxPause", resourceCulture);
+                return ResourceManager.GetString("DockCheckBoxPause", tCLgPv2USF);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockPaused {
             get {
-                return ResourceManager.GetString("DockPaused", resourceCulture);
+                return ResourceManager.GetString("DockPaused", tCLgPv2USF);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocNotExist {
             get {
-                return ResourceManager.GetString("DocNotExist", resourceCulture);
+                return ResourceManager.GetString("DocNotExist", tCLgPv2USF);
             }
         }
         
@@ -1440,7 +1440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Document_InvalidName {
             get {
-                return ResourceManager.GetString("Document_InvalidName", resourceCulture);
+                return ResourceManager.GetString("Document_InvalidName", tCLgPv2USF);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Document_SaveSameName {
             get {
-                return ResourceManager.GetString("Document_SaveSameName", resourceCulture);
+                return ResourceManager.GetString("Document_SaveSameName", tCLgPv2USF);
             }
         }
         
@@ -1458,7 +1458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentContentCommands_FloatingDocument {
             get {
-                return ResourceManager.GetString("DocumentContentCommands_FloatingDocument", resourceCulture);
+                return ResourceManager.GetString("DocumentContentCommands_FloatingDocument", tCLgPv2USF);
             }
         }
         
@@ -1467,7 +1467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentContentCommands_TabbedDocument {
             get {
-                return ResourceManager.GetString("DocumentContentCommands_TabbedDocument", resourceCulture);
+                return ResourceManager.GetString("DocumentContentCommands_TabbedDocument", tCLgPv2USF);
             }
         }
         
@@ -1476,7 +1476,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentName_Name {
             get {
-                return ResourceManager.GetString("DocumentName_Name", resourceCulture);
+                return ResourceManager.GetString("DocumentName_Name", tCLgPv2USF);
             }
         }
         
@@ -1485,7 +1485,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentName_NameField {
             get {
-                return ResourceManager.GetString("DocumentName_NameField", resourceCulture);
+                return ResourceManager.GetString("DocumentName_NameField", tCLgPv2USF);
             }
         }
         
@@ -1494,7 +1494,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentName_Title {
             get {
-                return ResourceManager.GetString("DocumentName_Title", resourceCulture);
+                return ResourceManager.GetString("DocumentName_Title", tCLgPv2USF);
             }
         }
         
@@ -1503,7 +1503,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_CloseAll {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_CloseAll", resourceCulture);
+                return ResourceManager.GetString("DocumentPaneCommands_CloseAll", tCLgPv2USF);
             }
         }
         
@@ -1512,7 +1512,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_CloseAllButThis {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_CloseAllButThis", resourceCulture);
+                return ResourceManager.GetString("DocumentPaneCommands_CloseAllButThis", tCLgPv2USF);
             }
         }
         
@@ -1521,7 +1521,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_CloseThis {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_CloseThis", resourceCulture);
+                return ResourceManager.GetString("DocumentPaneCommands_CloseThis", tCLgPv2USF);
             }
         }
         
@@ -1530,7 +1530,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_NewHorizontalTabGroup {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_NewHorizontalTabGroup", resourceCulture);
+                return ResourceManager.GetString("DocumentPaneCommands_NewHorizontalTabGroup", tCLgPv2USF);
             }
         }
         
@@ -1539,7 +1539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_NewVerticalTabGroup {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_NewVerticalTabGroup", resourceCulture);
+                return ResourceManager.GetString("DocumentPaneCommands_NewVerticalTabGroup", tCLgPv2USF);
             }
         }
         
@@ -1548,7 +1548,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Documents_CloseTab {
             get {
-                return ResourceManager.GetString("Documents_CloseTab", resourceCulture);
+                return ResourceManager.GetString("Documents_CloseTab", tCLgPv2USF);
             }
         }
         
@@ -1557,7 +1557,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNet_MethodsDescription {
             get {
-                return ResourceManager.GetString("DotNet_MethodsDescription", resourceCulture);
+                return ResourceManager.GetString("DotNet_MethodsDescription", tCLgPv2USF);
             }
         }
         
@@ -1566,7 +1566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNet_PropertiesDescription {
             get {
-                return ResourceManager.GetString("DotNet_PropertiesDescription", resourceCulture);
+                return ResourceManager.GetString("DotNet_PropertiesDescription", tCLgPv2USF);
             }
         }
         
@@ -1575,7 +1575,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetBrowser {
             get {
-                return ResourceManager.GetString("DotNetBrowser", resourceCulture);
+                return ResourceManager.GetString("DotNetBrowser", tCLgPv2USF);
             }
         }
         
@@ -1584,7 +1584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetEvent {
             get {
-                return ResourceManager.GetString("DotNetEvent", resourceCulture);
+                return ResourceManager.GetString("DotNetEvent", tCLgPv2USF);
             }
         }
         
@@ -1593,7 +1593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetEventScript {
             get {
-                return ResourceManager.GetString("DotNetEventScript", resourceCulture);
+                return ResourceManager.GetString("DotNetEventScript", tCLgPv2USF);
             }
         }
         
@@ -1602,7 +1602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetEventsTab {
             get {
-                return ResourceManager.GetString("DotNetEventsTab", resourceCulture);
+                return ResourceManager.GetString("DotNetEventsTab", tCLgPv2USF);
             }
         }
         
@@ -1611,7 +1611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetGeneralTab {
             get {
-                return ResourceManager.GetString("DotNetGeneralTab", resourceCulture);
+                return ResourceManager.GetString("DotNetGeneralTab", tCLgPv2USF);
             }
         }
         
@@ -1620,7 +1620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetMethods {
             get {
-                return ResourceManager.GetString("DotNetMethods", resourceCulture);
+                return ResourceManager.GetString("DotNetMethods", tCLgPv2USF);
             }
         }
         
@@ -1629,7 +1629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetMethodsTab {
             get {
-                return ResourceManager.GetString("DotNetMethodsTab", resourceCulture);
+                return ResourceManager.GetString("DotNetMethodsTab", tCLgPv2USF);
             }
         }
         
@@ -1638,7 +1638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetPropertiesTab {
             get {
-                return ResourceManager.GetString("DotNetPropertiesTab", resourceCulture);
+                return ResourceManager.GetString("DotNetPropertiesTab", tCLgPv2USF);
             }
         }
         
@@ -1647,7 +1647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetProperty {
             get {
-                return ResourceManager.GetString("DotNetProperty", resourceCulture);
+                return ResourceManager.GetString("DotNetProperty", tCLgPv2USF);
             }
         }
         
@@ -1656,7 +1656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetReturn {
             get {
-                return ResourceManager.GetString("DotNetReturn", resourceCulture);
+                return ResourceManager.GetString("DotNetReturn", tCLgPv2USF);
             }
         }
         
@@ -1665,7 +1665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetSelected {
             get {
-                return ResourceManager.GetString("DotNetSelected", resourceCulture);
+                return ResourceManager.GetString("DotNetSelected", tCLgPv2USF);
             }
         }
         
@@ -1674,7 +1674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetTag {
             get {
-                return ResourceManager.GetString("DotNetTag", resourceCulture);
+                return ResourceManager.GetString("DotNetTag", tCLgPv2USF);
             }
         }
         
@@ -1683,7 +1683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetTrigger {
             get {
-                return ResourceManager.GetString("DotNetTrigger", resourceCulture);
+                return ResourceManager.GetString("DotNetTrigger", tCLgPv2USF);
             }
         }
         
@@ -1692,7 +1692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_Description {
             get {
-                return ResourceManager.GetString("DotNumerics_Description", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_Description", tCLgPv2USF);
             }
         }
         
@@ -1701,7 +1701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_DifferentSizes {
             get {
-                return ResourceManager.GetString("DotNumerics_DifferentSizes", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_DifferentSizes", tCLgPv2USF);
             }
         }
         
@@ -1710,7 +1710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_DoestExist {
             get {
-                return ResourceManager.GetString("DotNumerics_DoestExist", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_DoestExist", tCLgPv2USF);
             }
         }
         
@@ -1719,7 +1719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_NotNumeric {
             get {
-                return ResourceManager.GetString("DotNumerics_NotNumeric", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_NotNumeric", tCLgPv2USF);
             }
         }
         
@@ -1728,7 +1728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_OneDimension {
             get {
-                return ResourceManager.GetString("DotNumerics_OneDimension", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_OneDimension", tCLgPv2USF);
             }
         }
         
@@ -1737,7 +1737,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_Tooltip {
             get {
-                return ResourceManager.GetString("DotNumerics_Tooltip", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_Tooltip", tCLgPv2USF);
             }
         }
         
@@ -1746,7 +1746,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_TwoDimensions {
             get {
-                return ResourceManager.GetString("DotNumerics_TwoDimensions", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_TwoDimensions", tCLgPv2USF);
             }
         }
         
@@ -1755,7 +1755,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_UseDll {
             get {
-                return ResourceManager.GetString("DotNumerics_UseDll", resourceCulture);
+                return ResourceManager.GetString("DotNumerics_UseDll", tCLgPv2USF);
             }
         }
         
@@ -1764,7 +1764,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DoubleValidationRules_InvalidDouble {
             get {
-                return ResourceManager.GetString("DoubleValidationRules_InvalidDouble", resourceCulture);
+                return ResourceManager.GetString("DoubleValidationRules_InvalidDouble", tCLgPv2USF);
             }
         }
         
@@ -1773,7 +1773,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Downsampling_NotSupported_DataSource {
             get {
-                return ResourceManager.GetString("Downsampling_NotSupported_DataSource", resourceCulture);
+                return ResourceManager.GetString("Downsampling_NotSupported_DataSource", tCLgPv2USF);
             }
         }
         
@@ -1782,7 +1782,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Connection {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Connection", resourceCulture);
+                return ResourceManager.GetString("Driver_AB_Error_Connection", tCLgPv2USF);
             }
         }
         
@@ -1791,7 +1791,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Read {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Read", resourceCulture);
+                return ResourceManager.GetString("Driver_AB_Error_Read", tCLgPv2USF);
             }
         }
         
@@ -1800,7 +1800,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Read_NotInitiliazed {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Read_NotInitiliazed", resourceCulture);
+                return ResourceManager.GetString("Driver_AB_Error_Read_NotInitiliazed", tCLgPv2USF);
             }
         }
         
@@ -1809,7 +1809,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Write {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Write", resourceCulture);
+                return ResourceManager.GetString("Driver_AB_Error_Write", tCLgPv2USF);
             }
         }
         
@@ -1818,7 +1818,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Write_NotInitiliazed {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Write_NotInitiliazed", resourceCulture);
+                return ResourceManager.GetString("Driver_AB_Error_Write_NotInitiliazed", tCLgPv2USF);
             }
         }
     }

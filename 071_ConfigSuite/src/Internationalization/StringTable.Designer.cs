@@ -12,7 +12,7 @@ namespace ConfigSuite.Internationalization {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo resourceCulture;
+        private static global::System.Globalization.CultureInfo tCLgPv2USF;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal StringTable() {
@@ -39,10 +39,10 @@ namespace ConfigSuite.Internationalization {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return resourceCulture;
+                return tCLgPv2USF;
             }
             set {
-                resourceCulture = value;
+                tCLgPv2USF = value;
             }
         }
         
@@ -51,7 +51,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AB_Quantity {
             get {
-                return ResourceManager.GetString("AB_Quantity", resourceCulture);
+                return ResourceManager.GetString("AB_Quantity", tCLgPv2USF);
             }
         }
         
@@ -60,7 +60,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AB_Type {
             get {
-                return ResourceManager.GetString("AB_Type", resourceCulture);
+                return ResourceManager.GetString("AB_Type", tCLgPv2USF);
             }
         }
         
@@ -69,7 +69,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_1 {
             get {
-                return ResourceManager.GetString("About_1", resourceCulture);
+                return ResourceManager.GetString("About_1", tCLgPv2USF);
             }
         }
         
@@ -78,19 +78,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_10 {
             get {
-                return ResourceManager.GetString("About_10", resourceCulture);
+                return ResourceManager.GetString("About_10", tCLgPv2USF);
             }
         }
         
         public static string About_11 {
             get {
-                return ResourceManager.GetString("About_11", resourceCulture);
+                return ResourceManager.GetString("About_11", tCLgPv2USF);
             }
         }
         
         public static string About_12 {
             get {
-                return ResourceManager.GetString("About_12", resourceCulture);
+                return ResourceManager.GetString("About_12", tCLgPv2USF);
             }
         }
         
@@ -99,19 +99,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_13 {
             get {
-                return ResourceManager.GetString("About_13", resourceCulture);
+                return ResourceManager.GetString("About_13", tCLgPv2USF);
             }
         }
         
         public static string About_14 {
             get {
-                return ResourceManager.GetString("About_14", resourceCulture);
+                return ResourceManager.GetString("About_14", tCLgPv2USF);
             }
         }
         
         public static string About_15 {
             get {
-                return ResourceManager.GetString("About_15", resourceCulture);
+                return ResourceManager.GetString("About_15", tCLgPv2USF);
             }
         }
         
@@ -120,13 +120,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_16 {
             get {
-                return ResourceManager.GetString("About_16", resourceCulture);
+                return ResourceManager.GetString("About_16", tCLgPv2USF);
             }
         }
         
         public static string About_17 {
             get {
-                return ResourceManager.GetString("About_17", resourceCulture);
+                return ResourceManager.GetString("About_17", tCLgPv2USF);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_2 {
             get {
-                return ResourceManager.GetString("About_2", resourceCulture);
+                return ResourceManager.GetString("About_2", tCLgPv2USF);
             }
         }
         
@@ -144,19 +144,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_3 {
             get {
-                return ResourceManager.GetString("About_3", resourceCulture);
+                return ResourceManager.GetString("About_3", tCLgPv2USF);
             }
         }
         
         public static string About_4 {
             get {
-                return ResourceManager.GetString("About_4", resourceCulture);
+                return ResourceManager.GetString("About_4", tCLgPv2USF);
             }
         }
         
         public static string About_5 {
             get {
-                return ResourceManager.GetString("About_5", resourceCulture);
+                return ResourceManager.GetString("About_5", tCLgPv2USF);
             }
         }
         
@@ -165,7 +165,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_7 {
             get {
-                return ResourceManager.GetString("About_7", resourceCulture);
+                return ResourceManager.GetString("About_7", tCLgPv2USF);
             }
         }
         
@@ -174,19 +174,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_8 {
             get {
-                return ResourceManager.GetString("About_8", resourceCulture);
+                return ResourceManager.GetString("About_8", tCLgPv2USF);
             }
         }
         
         public static string About_9 {
             get {
-                return ResourceManager.GetString("About_9", resourceCulture);
+                return ResourceManager.GetString("About_9", tCLgPv2USF);
             }
         }
         
         public static string AboutSiteUrl {
             get {
-                return ResourceManager.GetString("AboutSiteUrl", resourceCulture);
+                return ResourceManager.GetString("AboutSiteUrl", tCLgPv2USF);
             }
         }
         
@@ -195,7 +195,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AboutTitle {
             get {
-                return ResourceManager.GetString("AboutTitle", resourceCulture);
+                return ResourceManager.GetString("AboutTitle", tCLgPv2USF);
             }
         }
         
@@ -204,7 +204,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Absolute {
             get {
-                return ResourceManager.GetString("Absolute", resourceCulture);
+                return ResourceManager.GetString("Absolute", tCLgPv2USF);
             }
         }
         
@@ -213,7 +213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractAlarm_Header_Message {
             get {
-                return ResourceManager.GetString("AbstractAlarm_Header_Message", resourceCulture);
+                return ResourceManager.GetString("AbstractAlarm_Header_Message", tCLgPv2USF);
             }
         }
         
@@ -222,7 +222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractAlarm_Header_Priority {
             get {
-                return ResourceManager.GetString("AbstractAlarm_Header_Priority", resourceCulture);
+                return ResourceManager.GetString("AbstractAlarm_Header_Priority", tCLgPv2USF);
             }
         }
         
@@ -231,7 +231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractDocument_Save_Exception_Alert {
             get {
-                return ResourceManager.GetString("AbstractDocument_Save_Exception_Alert", resourceCulture);
+                return ResourceManager.GetString("AbstractDocument_Save_Exception_Alert", tCLgPv2USF);
             }
         }
         
@@ -240,7 +240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractDocument_SaveAs_Confirm_Caption {
             get {
-                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Caption", resourceCulture);
+                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Caption", tCLgPv2USF);
             }
         }
         
@@ -249,7 +249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractDocument_SaveAs_Confirm_Text {
             get {
-                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Text", resourceCulture);
+                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Text", tCLgPv2USF);
             }
         }
         
@@ -259,7 +259,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractGObject_ConcurrencyFields {
             get {
-                return ResourceManager.GetString("AbstractGObject_ConcurrencyFields", resourceCulture);
+                return ResourceManager.GetString("AbstractGObject_ConcurrencyFields", tCLgPv2USF);
             }
         }
         
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractGObject_NamePrefix {
             get {
-                return ResourceManager.GetString("AbstractGObject_NamePrefix", resourceCulture);
+                return ResourceManager.GetString("AbstractGObject_NamePrefix", tCLgPv2USF);
             }
         }
         
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Description {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Description", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_Description", tCLgPv2USF);
             }
         }
         
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_EventMessage {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_EventMessage", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_EventMessage", tCLgPv2USF);
             }
         }
         
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Group {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Group", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_Group", tCLgPv2USF);
             }
         }
         
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Item {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Item", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_Item", tCLgPv2USF);
             }
         }
         
@@ -313,7 +313,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_LogEvents {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_LogEvents", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_LogEvents", tCLgPv2USF);
             }
         }
         
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_RetentiveParam {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_RetentiveParam", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_RetentiveParam", tCLgPv2USF);
             }
         }
         
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_RetentiveValue {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_RetentiveValue", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_RetentiveValue", tCLgPv2USF);
             }
         }
         
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_SaveHistory {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_SaveHistory", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_SaveHistory", tCLgPv2USF);
             }
         }
         
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Server {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Server", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_Server", tCLgPv2USF);
             }
         }
         
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Type {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Type", resourceCulture);
+                return ResourceManager.GetString("AbstractTag_Header_Type", tCLgPv2USF);
             }
         }
         
@@ -367,7 +367,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AccessEngineeringChange {
             get {
-                return ResourceManager.GetString("AccessEngineeringChange", resourceCulture);
+                return ResourceManager.GetString("AccessEngineeringChange", tCLgPv2USF);
             }
         }
         
@@ -376,7 +376,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AccessEngineeringConfigDlgTitle {
             get {
-                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle", resourceCulture);
+                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle", tCLgPv2USF);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AccessEngineeringConfigDlgTitle_Unprotect {
             get {
-                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle_Unprotect", resourceCulture);
+                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle_Unprotect", tCLgPv2USF);
             }
         }
         
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Ack_Error_InvalidTag {
             get {
-                return ResourceManager.GetString("Ack_Error_InvalidTag", resourceCulture);
+                return ResourceManager.GetString("Ack_Error_InvalidTag", tCLgPv2USF);
             }
         }
         
@@ -403,7 +403,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Ack_Error_InvalidTagType {
             get {
-                return ResourceManager.GetString("Ack_Error_InvalidTagType", resourceCulture);
+                return ResourceManager.GetString("Ack_Error_InvalidTagType", tCLgPv2USF);
             }
         }
         
@@ -412,7 +412,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Ack_Error_InvalidType {
             get {
-                return ResourceManager.GetString("Ack_Error_InvalidType", resourceCulture);
+                return ResourceManager.GetString("Ack_Error_InvalidType", tCLgPv2USF);
             }
         }
         
@@ -421,7 +421,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddApplicationError_TypeNotFound {
             get {
-                return ResourceManager.GetString("AddApplicationError_TypeNotFound", resourceCulture);
+                return ResourceManager.GetString("AddApplicationError_TypeNotFound", tCLgPv2USF);
             }
         }
         
@@ -430,7 +430,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_ComponentName {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_ComponentName", resourceCulture);
+                return ResourceManager.GetString("AddRefScriptDlg_ComponentName", tCLgPv2USF);
             }
         }
         
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Path {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Path", resourceCulture);
+                return ResourceManager.GetString("AddRefScriptDlg_Path", tCLgPv2USF);
             }
         }
         
@@ -448,7 +448,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Runtime {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Runtime", resourceCulture);
+                return ResourceManager.GetString("AddRefScriptDlg_Runtime", tCLgPv2USF);
             }
         }
         
@@ -457,7 +457,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Title {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Title", resourceCulture);
+                return ResourceManager.GetString("AddRefScriptDlg_Title", tCLgPv2USF);
             }
         }
         
@@ -466,7 +466,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_UsingName {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_UsingName", resourceCulture);
+                return ResourceManager.GetString("AddRefScriptDlg_UsingName", tCLgPv2USF);
             }
         }
         
@@ -475,7 +475,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Version {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Version", resourceCulture);
+                return ResourceManager.GetString("AddRefScriptDlg_Version", tCLgPv2USF);
             }
         }
         
@@ -484,7 +484,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTabItemError {
             get {
-                return ResourceManager.GetString("AddTabItemError", resourceCulture);
+                return ResourceManager.GetString("AddTabItemError", tCLgPv2USF);
             }
         }
         
@@ -493,7 +493,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTag_InvalidGroup_Error {
             get {
-                return ResourceManager.GetString("AddTag_InvalidGroup_Error", resourceCulture);
+                return ResourceManager.GetString("AddTag_InvalidGroup_Error", tCLgPv2USF);
             }
         }
         
@@ -502,7 +502,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTag_InvalidKey_Error {
             get {
-                return ResourceManager.GetString("AddTag_InvalidKey_Error", resourceCulture);
+                return ResourceManager.GetString("AddTag_InvalidKey_Error", tCLgPv2USF);
             }
         }
         
@@ -511,7 +511,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTag_InvalidQuery_Error {
             get {
-                return ResourceManager.GetString("AddTag_InvalidQuery_Error", resourceCulture);
+                return ResourceManager.GetString("AddTag_InvalidQuery_Error", tCLgPv2USF);
             }
         }
         
@@ -520,7 +520,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTagsToGroup_InvalidTag {
             get {
-                return ResourceManager.GetString("AddTagsToGroup_InvalidTag", resourceCulture);
+                return ResourceManager.GetString("AddTagsToGroup_InvalidTag", tCLgPv2USF);
             }
         }
         
@@ -529,7 +529,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddUser_Error_StrongPassword {
             get {
-                return ResourceManager.GetString("AddUser_Error_StrongPassword", resourceCulture);
+                return ResourceManager.GetString("AddUser_Error_StrongPassword", tCLgPv2USF);
             }
         }
         
@@ -538,7 +538,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AEditor_Name {
             get {
-                return ResourceManager.GetString("AEditor_Name", resourceCulture);
+                return ResourceManager.GetString("AEditor_Name", tCLgPv2USF);
             }
         }
         
@@ -547,7 +547,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlamDatesNow {
             get {
-                return ResourceManager.GetString("AlamDatesNow", resourceCulture);
+                return ResourceManager.GetString("AlamDatesNow", tCLgPv2USF);
             }
         }
         
@@ -556,7 +556,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_DaysToKeep {
             get {
-                return ResourceManager.GetString("Alarm_DaysToKeep", resourceCulture);
+                return ResourceManager.GetString("Alarm_DaysToKeep", tCLgPv2USF);
             }
         }
         
@@ -565,7 +565,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Edit_SameName {
             get {
-                return ResourceManager.GetString("Alarm_Edit_SameName", resourceCulture);
+                return ResourceManager.GetString("Alarm_Edit_SameName", tCLgPv2USF);
             }
         }
         
@@ -574,7 +574,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Error_SameName {
             get {
-                return ResourceManager.GetString("Alarm_Error_SameName", resourceCulture);
+                return ResourceManager.GetString("Alarm_Error_SameName", tCLgPv2USF);
             }
         }
         
@@ -583,7 +583,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ErrorOnSubscription {
             get {
-                return ResourceManager.GetString("Alarm_ErrorOnSubscription", resourceCulture);
+                return ResourceManager.GetString("Alarm_ErrorOnSubscription", tCLgPv2USF);
             }
         }
         
@@ -592,7 +592,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ErrorTag {
             get {
-                return ResourceManager.GetString("Alarm_ErrorTag", resourceCulture);
+                return ResourceManager.GetString("Alarm_ErrorTag", tCLgPv2USF);
             }
         }
         
@@ -601,7 +601,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ExportToCsvFile_Error {
             get {
-                return ResourceManager.GetString("Alarm_ExportToCsvFile_Error", resourceCulture);
+                return ResourceManager.GetString("Alarm_ExportToCsvFile_Error", tCLgPv2USF);
             }
         }
         
@@ -610,7 +610,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_FilterHeader {
             get {
-                return ResourceManager.GetString("Alarm_FilterHeader", resourceCulture);
+                return ResourceManager.GetString("Alarm_FilterHeader", tCLgPv2USF);
             }
         }
         
@@ -619,7 +619,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_HashTableKeyNotFound {
             get {
-                return ResourceManager.GetString("Alarm_HashTableKeyNotFound", resourceCulture);
+                return ResourceManager.GetString("Alarm_HashTableKeyNotFound", tCLgPv2USF);
             }
         }
         
@@ -628,7 +628,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Hysteresis {
             get {
-                return ResourceManager.GetString("Alarm_Hysteresis", resourceCulture);
+                return ResourceManager.GetString("Alarm_Hysteresis", tCLgPv2USF);
             }
         }
         
@@ -637,7 +637,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Hysteresis_Config {
             get {
-                return ResourceManager.GetString("Alarm_Hysteresis_Config", resourceCulture);
+                return ResourceManager.GetString("Alarm_Hysteresis_Config", tCLgPv2USF);
             }
         }
         
@@ -646,7 +646,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Import_OverWrite {
             get {
-                return ResourceManager.GetString("Alarm_Import_OverWrite", resourceCulture);
+                return ResourceManager.GetString("Alarm_Import_OverWrite", tCLgPv2USF);
             }
         }
         
@@ -655,7 +655,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ImportFail {
             get {
-                return ResourceManager.GetString("Alarm_ImportFail", resourceCulture);
+                return ResourceManager.GetString("Alarm_ImportFail", tCLgPv2USF);
             }
         }
         
@@ -664,7 +664,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_IsForwardDisabled {
             get {
-                return ResourceManager.GetString("Alarm_IsForwardDisabled", resourceCulture);
+                return ResourceManager.GetString("Alarm_IsForwardDisabled", tCLgPv2USF);
             }
         }
         
@@ -673,7 +673,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_NoDatabaseItem {
             get {
-                return ResourceManager.GetString("Alarm_NoDatabaseItem", resourceCulture);
+                return ResourceManager.GetString("Alarm_NoDatabaseItem", tCLgPv2USF);
             }
         }
         
@@ -682,7 +682,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_PropertieNotFound {
             get {
-                return ResourceManager.GetString("Alarm_PropertieNotFound", resourceCulture);
+                return ResourceManager.GetString("Alarm_PropertieNotFound", tCLgPv2USF);
             }
         }
         
@@ -691,7 +691,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_SaveHistory {
             get {
-                return ResourceManager.GetString("Alarm_SaveHistory", resourceCulture);
+                return ResourceManager.GetString("Alarm_SaveHistory", tCLgPv2USF);
             }
         }
         
@@ -700,7 +700,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_SelectOne {
             get {
-                return ResourceManager.GetString("Alarm_SelectOne", resourceCulture);
+                return ResourceManager.GetString("Alarm_SelectOne", tCLgPv2USF);
             }
         }
         
@@ -709,7 +709,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter", resourceCulture);
+                return ResourceManager.GetString("Alarm_TypeFilter", tCLgPv2USF);
             }
         }
         
@@ -718,7 +718,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter_ShowAcked {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter_ShowAcked", resourceCulture);
+                return ResourceManager.GetString("Alarm_TypeFilter_ShowAcked", tCLgPv2USF);
             }
         }
         
@@ -727,7 +727,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter_ShowActivated {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter_ShowActivated", resourceCulture);
+                return ResourceManager.GetString("Alarm_TypeFilter_ShowActivated", tCLgPv2USF);
             }
         }
         
@@ -736,7 +736,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter_ShowNormalized {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter_ShowNormalized", resourceCulture);
+                return ResourceManager.GetString("Alarm_TypeFilter_ShowNormalized", tCLgPv2USF);
             }
         }
         
@@ -745,7 +745,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_AlarmInfo {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_AlarmInfo", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_AlarmInfo", tCLgPv2USF);
             }
         }
         
@@ -754,7 +754,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Config {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Config", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Config", tCLgPv2USF);
             }
         }
         
@@ -763,7 +763,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Error_Name {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Error_Name", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Error_Name", tCLgPv2USF);
             }
         }
         
@@ -772,7 +772,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_HexCheckBox_Description {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_HexCheckBox_Description", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_HexCheckBox_Description", tCLgPv2USF);
             }
         }
         
@@ -781,7 +781,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_InvalidValue_Description {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Description", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Description", tCLgPv2USF);
             }
         }
         
@@ -790,7 +790,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_InvalidValue_Title {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Title", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Title", tCLgPv2USF);
             }
         }
         
@@ -799,7 +799,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Message {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Message", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Message", tCLgPv2USF);
             }
         }
         
@@ -808,7 +808,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Name {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Name", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Name", tCLgPv2USF);
             }
         }
         
@@ -817,7 +817,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Priority {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Priority", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Priority", tCLgPv2USF);
             }
         }
         
@@ -826,7 +826,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_State {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_State", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_State", tCLgPv2USF);
             }
         }
         
@@ -835,7 +835,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Title {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Title", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Title", tCLgPv2USF);
             }
         }
         
@@ -844,7 +844,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Type {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Type", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Type", tCLgPv2USF);
             }
         }
         
@@ -853,7 +853,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Value {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Value", resourceCulture);
+                return ResourceManager.GetString("AlarmConfigDlg_Value", tCLgPv2USF);
             }
         }
         
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_EditTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_EditTooltip", resourceCulture);
+                return ResourceManager.GetString("AlarmConnDlg_EditTooltip", tCLgPv2USF);
             }
         }
         
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_ExportTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_ExportTooltip", resourceCulture);
+                return ResourceManager.GetString("AlarmConnDlg_ExportTooltip", tCLgPv2USF);
             }
         }
         
@@ -880,7 +880,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_ImportTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_ImportTooltip", resourceCulture);
+                return ResourceManager.GetString("AlarmConnDlg_ImportTooltip", tCLgPv2USF);
             }
         }
         
@@ -889,7 +889,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_InsertTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_InsertTooltip", resourceCulture);
+                return ResourceManager.GetString("AlarmConnDlg_InsertTooltip", tCLgPv2USF);
             }
         }
         
@@ -898,7 +898,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_RemoveTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_RemoveTooltip", resourceCulture);
+                return ResourceManager.GetString("AlarmConnDlg_RemoveTooltip", tCLgPv2USF);
             }
         }
         
@@ -908,7 +908,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDateError {
             get {
-                return ResourceManager.GetString("AlarmDateError", resourceCulture);
+                return ResourceManager.GetString("AlarmDateError", tCLgPv2USF);
             }
         }
         
@@ -917,7 +917,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDateRTNow {
             get {
-                return ResourceManager.GetString("AlarmDateRTNow", resourceCulture);
+                return ResourceManager.GetString("AlarmDateRTNow", tCLgPv2USF);
             }
         }
         
@@ -926,7 +926,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_AlarmSummary {
             get {
-                return ResourceManager.GetString("AlarmDetail_AlarmSummary", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_AlarmSummary", tCLgPv2USF);
             }
         }
         
@@ -935,7 +935,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_BehaviorAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_BehaviorAlarms", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_BehaviorAlarms", tCLgPv2USF);
             }
         }
         
@@ -944,7 +944,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_BooleanAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_BooleanAlarms", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_BooleanAlarms", tCLgPv2USF);
             }
         }
         
@@ -953,7 +953,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_DetailView {
             get {
-                return ResourceManager.GetString("AlarmDetail_DetailView", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_DetailView", tCLgPv2USF);
             }
         }
         
@@ -962,7 +962,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_FilteredTags {
             get {
-                return ResourceManager.GetString("AlarmDetail_FilteredTags", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_FilteredTags", tCLgPv2USF);
             }
         }
         
@@ -971,7 +971,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_GridView {
             get {
-                return ResourceManager.GetString("AlarmDetail_GridView", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_GridView", tCLgPv2USF);
             }
         }
         
@@ -980,7 +980,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_History {
             get {
-                return ResourceManager.GetString("AlarmDetail_History", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_History", tCLgPv2USF);
             }
         }
         
@@ -989,7 +989,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_Limit {
             get {
-                return ResourceManager.GetString("AlarmDetail_Limit", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_Limit", tCLgPv2USF);
             }
         }
         
@@ -998,7 +998,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_LimitAndNumericAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_LimitAndNumericAlarms", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_LimitAndNumericAlarms", tCLgPv2USF);
             }
         }
         
@@ -1007,7 +1007,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_Priority {
             get {
-                return ResourceManager.GetString("AlarmDetail_Priority", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_Priority", tCLgPv2USF);
             }
         }
         
@@ -1016,7 +1016,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_SelectTagToEditAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_SelectTagToEditAlarms", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_SelectTagToEditAlarms", tCLgPv2USF);
             }
         }
         
@@ -1025,7 +1025,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_TagType {
             get {
-                return ResourceManager.GetString("AlarmDetail_TagType", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_TagType", tCLgPv2USF);
             }
         }
         
@@ -1034,7 +1034,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_Time {
             get {
-                return ResourceManager.GetString("AlarmDetail_Time", resourceCulture);
+                return ResourceManager.GetString("AlarmDetail_Time", tCLgPv2USF);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmEndDateError {
             get {
-                return ResourceManager.GetString("AlarmEndDateError", resourceCulture);
+                return ResourceManager.GetString("AlarmEndDateError", tCLgPv2USF);
             }
         }
         
@@ -1054,7 +1054,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmEnumeration_Error_TagsIsDirtyOpened {
             get {
-                return ResourceManager.GetString("AlarmEnumeration_Error_TagsIsDirtyOpened", resourceCulture);
+                return ResourceManager.GetString("AlarmEnumeration_Error_TagsIsDirtyOpened", tCLgPv2USF);
             }
         }
         
@@ -1063,7 +1063,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_CopySelectedCells_Caption {
             get {
-                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Caption", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Caption", tCLgPv2USF);
             }
         }
         
@@ -1074,7 +1074,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_CopySelectedCells_Exception {
             get {
-                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Exception", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Exception", tCLgPv2USF);
             }
         }
         
@@ -1084,7 +1084,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_CopySelectedCells_InvalidMultipleSelection {
             get {
-                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_InvalidMultipleSelection", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_InvalidMultipleSelection", tCLgPv2USF);
             }
         }
         
@@ -1093,7 +1093,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_Caption {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Caption", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Caption", tCLgPv2USF);
             }
         }
         
@@ -1104,7 +1104,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_Exception {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Exception", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Exception", tCLgPv2USF);
             }
         }
         
@@ -1114,7 +1114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_InvalidMultipleSelection {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_InvalidMultipleSelection", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_InvalidMultipleSelection", tCLgPv2USF);
             }
         }
         
@@ -1123,7 +1123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_ProgressBar_Caption {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_Caption", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_Caption", tCLgPv2USF);
             }
         }
         
@@ -1132,7 +1132,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_ProgressBar_IncrementProgress {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_IncrementProgress", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_IncrementProgress", tCLgPv2USF);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_SetCellValue_Exception {
             get {
-                return ResourceManager.GetString("AlarmGrid_SetCellValue_Exception", resourceCulture);
+                return ResourceManager.GetString("AlarmGrid_SetCellValue_Exception", tCLgPv2USF);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGridConfigHeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmGridConfigHeaderConfig", resourceCulture);
+                return ResourceManager.GetString("AlarmGridConfigHeaderConfig", tCLgPv2USF);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmItem_Boolean {
             get {
-                return ResourceManager.GetString("AlarmItem_Boolean", resourceCulture);
+                return ResourceManager.GetString("AlarmItem_Boolean", tCLgPv2USF);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmItem_Numeric {
             get {
-                return ResourceManager.GetString("AlarmItem_Numeric", resourceCulture);
+                return ResourceManager.GetString("AlarmItem_Numeric", tCLgPv2USF);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_Debug_Save_Database {
             get {
-                return ResourceManager.GetString("AlarmManager_Debug_Save_Database", resourceCulture);
+                return ResourceManager.GetString("AlarmManager_Debug_Save_Database", tCLgPv2USF);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_DebugLog_Database {
             get {
-                return ResourceManager.GetString("AlarmManager_DebugLog_Database", resourceCulture);
+                return ResourceManager.GetString("AlarmManager_DebugLog_Database", tCLgPv2USF);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_DebugLog_Database_Error {
             get {
-                return ResourceManager.GetString("AlarmManager_DebugLog_Database_Error", resourceCulture);
+                return ResourceManager.GetString("AlarmManager_DebugLog_Database_Error", tCLgPv2USF);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_DebugLog_Disk {
             get {
-                return ResourceManager.GetString("AlarmManager_DebugLog_Disk", resourceCulture);
+                return ResourceManager.GetString("AlarmManager_DebugLog_Disk", tCLgPv2USF);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_Email {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_Email", resourceCulture);
+                return ResourceManager.GetString("AlarmNotificaiton_Email", tCLgPv2USF);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_EmailWhastApp {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_EmailWhastApp", resourceCulture);
+                return ResourceManager.GetString("AlarmNotificaiton_EmailWhastApp", tCLgPv2USF);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagBool {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagBool", resourceCulture);
+                return ResourceManager.GetString("AlarmNotificaiton_TagBool", tCLgPv2USF);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagInteger {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagInteger", resourceCulture);
+                return ResourceManager.GetString("AlarmNotificaiton_TagInteger", tCLgPv2USF);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagName {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagName", resourceCulture);
+                return ResourceManager.GetString("AlarmNotificaiton_TagName", tCLgPv2USF);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagNumeric {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagNumeric", resourceCulture);
+                return ResourceManager.GetString("AlarmNotificaiton_TagNumeric", tCLgPv2USF);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_Whatsapp {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_Whatsapp", resourceCulture);
+                return ResourceManager.GetString("AlarmNotificaiton_Whatsapp", tCLgPv2USF);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotification_EmailSender {
             get {
-                return ResourceManager.GetString("AlarmNotification_EmailSender", resourceCulture);
+                return ResourceManager.GetString("AlarmNotification_EmailSender", tCLgPv2USF);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotification_Remove {
             get {
-                return ResourceManager.GetString("AlarmNotification_Remove", resourceCulture);
+                return ResourceManager.GetString("AlarmNotification_Remove", tCLgPv2USF);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotification_WhatsappSender {
             get {
-                return ResourceManager.GetString("AlarmNotification_WhatsappSender", resourceCulture);
+                return ResourceManager.GetString("AlarmNotification_WhatsappSender", tCLgPv2USF);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_Export {
             get {
-                return ResourceManager.GetString("AlarmObject_Export", resourceCulture);
+                return ResourceManager.GetString("AlarmObject_Export", tCLgPv2USF);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_Import {
             get {
-                return ResourceManager.GetString("AlarmObject_Import", resourceCulture);
+                return ResourceManager.GetString("AlarmObject_Import", tCLgPv2USF);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_NewGroup {
             get {
-                return ResourceManager.GetString("AlarmObject_NewGroup", resourceCulture);
+                return ResourceManager.GetString("AlarmObject_NewGroup", tCLgPv2USF);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_TagsGroup {
             get {
-                return ResourceManager.GetString("AlarmObject_TagsGroup", resourceCulture);
+                return ResourceManager.GetString("AlarmObject_TagsGroup", tCLgPv2USF);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_Alignment {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_Alignment", resourceCulture);
+                return ResourceManager.GetString("AlarmPropEditConfig_Alignment", tCLgPv2USF);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_Header {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_Header", resourceCulture);
+                return ResourceManager.GetString("AlarmPropEditConfig_Header", tCLgPv2USF);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_HeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_HeaderConfig", resourceCulture);
+                return ResourceManager.GetString("AlarmPropEditConfig_HeaderConfig", tCLgPv2USF);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_HeaderGrid {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_HeaderGrid", resourceCulture);
+                return ResourceManager.GetString("AlarmPropEditConfig_HeaderGrid", tCLgPv2USF);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_SelectedPath {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_SelectedPath", resourceCulture);
+                return ResourceManager.GetString("AlarmPropEditConfig_SelectedPath", tCLgPv2USF);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_Width {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_Width", resourceCulture);
+                return ResourceManager.GetString("AlarmPropEditConfig_Width", tCLgPv2USF);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarms_Name {
             get {
-                return ResourceManager.GetString("Alarms_Name", resourceCulture);
+                return ResourceManager.GetString("Alarms_Name", tCLgPv2USF);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsConfigDialog_Title {
             get {
-                return ResourceManager.GetString("AlarmsConfigDialog_Title", resourceCulture);
+                return ResourceManager.GetString("AlarmsConfigDialog_Title", tCLgPv2USF);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_CheckFile {
             get {
-                return ResourceManager.GetString("AlarmsMigration_CheckFile", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_CheckFile", tCLgPv2USF);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log1 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log1", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_Log1", tCLgPv2USF);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log2 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log2", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_Log2", tCLgPv2USF);
             }
         }
         
@@ -1440,7 +1440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log3 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log3", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_Log3", tCLgPv2USF);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log4 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log4", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_Log4", tCLgPv2USF);
             }
         }
         
@@ -1458,7 +1458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log5 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log5", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_Log5", tCLgPv2USF);
             }
         }
         
@@ -1467,7 +1467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log6 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log6", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_Log6", tCLgPv2USF);
             }
         }
         
@@ -1478,7 +1478,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log7 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log7", resourceCulture);
+                return ResourceManager.GetString("AlarmsMigration_Log7", tCLgPv2USF);
             }
         }
         
@@ -1487,7 +1487,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_Add_tooltip {
             get {
-                return ResourceManager.GetString("AlarmsNotification_Add_tooltip", resourceCulture);
+                return ResourceManager.GetString("AlarmsNotification_Add_tooltip", tCLgPv2USF);
             }
         }
         
@@ -1496,7 +1496,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_Header {
             get {
-                return ResourceManager.GetString("AlarmsNotification_Header", resourceCulture);
+                return ResourceManager.GetString("AlarmsNotification_Header", tCLgPv2USF);
             }
         }
         
@@ -1505,7 +1505,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_InvalidAlias {
             get {
-                return ResourceManager.GetString("AlarmsNotification_InvalidAlias", resourceCulture);
+                return ResourceManager.GetString("AlarmsNotification_InvalidAlias", tCLgPv2USF);
             }
         }
         
@@ -1514,7 +1514,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_IsEnabled {
             get {
-                return ResourceManager.GetString("AlarmsNotification_IsEnabled", resourceCulture);
+                return ResourceManager.GetString("AlarmsNotification_IsEnabled", tCLgPv2USF);
             }
         }
         
@@ -1523,7 +1523,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_RemoveQuestion {
             get {
-                return ResourceManager.GetString("AlarmsNotification_RemoveQuestion", resourceCulture);
+                return ResourceManager.GetString("AlarmsNotification_RemoveQuestion", tCLgPv2USF);
             }
         }
         
@@ -1532,7 +1532,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsObject_Filter {
             get {
-                return ResourceManager.GetString("AlarmsObject_Filter", resourceCulture);
+                return ResourceManager.GetString("AlarmsObject_Filter", tCLgPv2USF);
             }
         }
         
@@ -1542,7 +1542,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmStartDateError {
             get {
-                return ResourceManager.GetString("AlarmStartDateError", resourceCulture);
+                return ResourceManager.GetString("AlarmStartDateError", tCLgPv2USF);
             }
         }
         
@@ -1551,7 +1551,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Deviation {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Deviation", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_Deviation", tCLgPv2USF);
             }
         }
         
@@ -1560,7 +1560,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_False {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_False", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_False", tCLgPv2USF);
             }
         }
         
@@ -1569,7 +1569,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Freeze {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Freeze", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_Freeze", tCLgPv2USF);
             }
         }
         
@@ -1578,7 +1578,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HeaderConfig", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_HeaderConfig", tCLgPv2USF);
             }
         }
         
@@ -1587,7 +1587,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HeaderTagDetails {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HeaderTagDetails", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_HeaderTagDetails", tCLgPv2USF);
             }
         }
         
@@ -1596,7 +1596,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HeaderTags {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HeaderTags", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_HeaderTags", tCLgPv2USF);
             }
         }
         
@@ -1605,7 +1605,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Hi {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Hi", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_Hi", tCLgPv2USF);
             }
         }
         
@@ -1614,7 +1614,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HiHi {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HiHi", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_HiHi", tCLgPv2USF);
             }
         }
         
@@ -1623,7 +1623,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Lo {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Lo", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_Lo", tCLgPv2USF);
             }
         }
         
@@ -1632,7 +1632,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_LoLo {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_LoLo", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_LoLo", tCLgPv2USF);
             }
         }
         
@@ -1641,7 +1641,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_NewTag {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_NewTag", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_NewTag", tCLgPv2USF);
             }
         }
         
@@ -1650,7 +1650,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_SelectedItem {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_SelectedItem", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_SelectedItem", tCLgPv2USF);
             }
         }
         
@@ -1659,7 +1659,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_True {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_True", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_True", tCLgPv2USF);
             }
         }
         
@@ -1668,7 +1668,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_WatchDog {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_WatchDog", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfig_WatchDog", tCLgPv2USF);
             }
         }
         
@@ -1677,7 +1677,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfigHeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmTagConfigHeaderConfig", resourceCulture);
+                return ResourceManager.GetString("AlarmTagConfigHeaderConfig", tCLgPv2USF);
             }
         }
     }

@@ -1,7 +1,5 @@
 using System;
 using System.Net.NetworkInformation;
-using ConfigSuite.Common;
-using ConfigSuite.Service;
 
 
 namespace ConfigSuite.ProjectSettings

@@ -280,12 +280,12 @@ namespace ConfigSuite.ProjectSettings
         {
             // When the first replacement reports no change, the second is skipped and the content
             // counts as unconverted, so it is not written back.
-            if (!ReplaceString("Resolution", ref c)) 
+            if (!ConvertSizeElement("Resolution", ref c)) 
             {
                 return false;
             }
             
-            ReplaceString("ScalingModifier", ref c);
+            ConvertSizeElement("ScalingModifier", ref c);
             
             return true;
         }

@@ -1,7 +1,6 @@
 namespace ConfigSuite.ProjectSettings
 {
     using System;
-    using ConfigSuite.Common;
     using ConfigSuite.Configuration;
     using ConfigSuite.Security;
     using System.Collections.Generic;
@@ -91,10 +90,10 @@ namespace ConfigSuite.ProjectSettings
                 file.Dispose();
                 file = null;
                 // The path is stored before the callback so the callback sees the new file.
-                OVJmFFku9HG = sProjectFile;
-                if (wsQmFuq9341 != null)
+                _sSettingsPath = sProjectFile;
+                if (_projectSettingsStarted != null)
                 {
-                    wsQmFuq9341();
+                    _projectSettingsStarted();
                 }
             }
             catch (Exception)
@@ -106,9 +105,9 @@ namespace ConfigSuite.ProjectSettings
         public static void newProjectSettings(string sProjectFile)
         {
             CurrentProjectSetting = new ProjectSettings();
-            OVJmFFku9HG = sProjectFile;
+            _sSettingsPath = sProjectFile;
             // Cleared before the save below so the save's reload branch invokes nothing.
-            wsQmFuq9341 = null;
+            _projectSettingsStarted = null;
             // Reset so the save below stamps the current version into the new settings.
             Version.VersionError = false;
             saveProjectSettings();
@@ -130,14 +129,14 @@ namespace ConfigSuite.ProjectSettings
             try
             {
                 // Nothing is written when Checklargerversion returns true.
-                if (!Version.Checklargerversion(JalleTixVersion))
+                if (!Version.Checklargerversion(PHISuiteVersion))
                 {
                     // Set before any write and cleared after the catch, so it is reset even when
                     // the save fails.
                     SameProcessSaving = true;
                     if (!Version.VersionError)
                     {
-                        CurrentProjectSetting.HiSmeVI9PgZ(Version.JalleTixVersion);
+                        CurrentProjectSetting.HiSmeVI9PgZ(Version.PhiSuiteVersion);
                     }
 
                     // The hash is regenerated only when the current one validates. A settings
@@ -149,7 +148,7 @@ namespace ConfigSuite.ProjectSettings
 
                     // FileMode.Create truncates an existing file, so a failure during
                     // serialization can leave it partly written.
-                    stream = new FileStream(OVJmFFku9HG, FileMode.Create);
+                    stream = new FileStream(_sSettingsPath, FileMode.Create);
                     writer = XmlDictionaryWriter.CreateTextWriter(stream);
                     new DataContractSerializer(typeof(ProjectSettings)).WriteObject(writer, CurrentProjectSetting);
                     writer.Close();
@@ -163,7 +162,7 @@ namespace ConfigSuite.ProjectSettings
                     if (CurrentProjectSetting != null && CurrentProjectSetting.IsAppRedundant)
                     {
                         // Copied to a local so the null check and the call use the same delegate.
-                        SendToRedundantHandler handler = mTgmFlOu7wm;
+                        SendToRedundantHandler handler = _sendToRedundant;
                         if (handler != null)
                         {
                             handler();
@@ -174,9 +173,9 @@ namespace ConfigSuite.ProjectSettings
                     // been told.
                     if (reload)
                     {
-                        if (wsQmFuq9341 != null)
+                        if (_projectSettingsStarted != null)
                         {
-                            wsQmFuq9341();
+                            _projectSettingsStarted();
                         }
                     }
 
@@ -289,7 +288,7 @@ namespace ConfigSuite.ProjectSettings
         public static void CloseProjectSettings(bool saveProject)
         {
             // Cleared first so that saving on close does not fire the callback.
-            wsQmFuq9341 = null;
+            _projectSettingsStarted = null;
 
             if (CurrentProjectSetting != null)
             {

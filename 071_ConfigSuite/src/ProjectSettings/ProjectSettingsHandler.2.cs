@@ -1,5 +1,4 @@
 using ConfigSuite.Security;
-using ConfigSuite.Services;
 using System;
 using System.Configuration;
 

@@ -601,5 +601,142 @@ namespace ConfigSuite.ProjectSettings
                 saveProjectSettings();
             }
         }
+
+        /// <summary>
+        /// Each source setter follows the same pattern: store the flag, turn off log-everything
+        /// only when enabling, then save.
+        /// </summary>
+        public static bool RuntimeLoggerSourceOPC
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceOPC ?? false;
+            set
+            {
+                // Re-enabling a source that is already on skips everything. Because of that,
+                // log-everything is not touched.
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceOPC) return;
+                CurrentProjectSetting.RuntimeLoggerSourceOPC = value;
+                // If log-everything is already off, the early return in its setter keeps the
+                // existing filter collections. Only the first source enabled after log-everything
+                // causes a reset to empty collections. Disabling a source never turns
+                // log-everything back on, so every flag can be false at once.
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceDatabase
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceDatabase ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceDatabase) return;
+                CurrentProjectSetting.RuntimeLoggerSourceDatabase = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceVXL
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceVXL ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceVXL) return;
+                CurrentProjectSetting.RuntimeLoggerSourceVXL = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceGraphics
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceGraphics ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceGraphics) return;
+
+                CurrentProjectSetting.RuntimeLoggerSourceGraphics = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceSecurity
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceSecurity ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceSecurity) return;
+
+                CurrentProjectSetting.RuntimeLoggerSourceSecurity = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceTunneling
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceTunneling ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceTunneling) return;
+
+                CurrentProjectSetting.RuntimeLoggerSourceTunneling = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceAlarm
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceAlarm ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceAlarm) return;
+
+                CurrentProjectSetting.RuntimeLoggerSourceAlarm = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceSystem
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceSystem ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceSystem) return;
+
+                CurrentProjectSetting.RuntimeLoggerSourceSystem = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceService
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceService ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceService) return;
+
+                CurrentProjectSetting.RuntimeLoggerSourceService = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool RuntimeLoggerSourceOPCHDA
+        {
+            get => CurrentProjectSetting?.RuntimeLoggerSourceOPCHDA ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeLoggerSourceOPCHDA) return;
+
+                CurrentProjectSetting.RuntimeLoggerSourceOPCHDA = value;
+                if (value) RuntimeLoggerSourceAll = false;
+                saveProjectSettings();
+            }
+        }
     }
 }

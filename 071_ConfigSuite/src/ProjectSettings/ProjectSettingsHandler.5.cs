@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ConfigSuite.BasicDataClasses;
 
 
 namespace ConfigSuite.ProjectSettings

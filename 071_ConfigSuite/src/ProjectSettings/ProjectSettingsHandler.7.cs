@@ -211,12 +211,6 @@ public abstract partial class ProjectSettingsHandler
         }
     }
 
-    /// <summary>
-    /// Auto scale needs scaling switched on and both modifiers at -1. A pair like 1920 by -1 counts
-    /// as a fixed size, not auto.
-    /// </summary>
-    public static bool IsAutoScale => UsingScalingModifier && ScalingModifierWidth == -1 && ScalingModifierHeight == -1;
-
     public static bool UsingScalingModifier
     {
         get => CurrentProjectSetting?.UsingScaling() ?? false;

@@ -264,35 +264,9 @@ namespace ConfigSuite.ProjectSettings
         #endregion
 
         #region KioskMode 
-        public static bool KioskMode
-        {
-            get => (CurrentProjectSetting != null ? CurrentProjectSetting.KioskMode : false);
-            set
-            {
-                if (value != CurrentProjectSetting.KioskMode)
-                {
-                    CurrentProjectSetting.KioskMode = value;
-                    saveProjectSettings();
-                }
-            }
-        }
         #endregion
 
         #region KioskLanguage 
-        public static string KioskLanguage
-        {
-            // An empty string is reported when no project is open, as for the server names and
-            // background.
-            get => (CurrentProjectSetting != null ? CurrentProjectSetting.KioskLanguage : "");
-            set
-            {
-                if (value != CurrentProjectSetting.KioskLanguage)
-                {
-                    CurrentProjectSetting.KioskLanguage = value;
-                    saveProjectSettings();
-                }
-            }
-        }
         #endregion
     }
 }

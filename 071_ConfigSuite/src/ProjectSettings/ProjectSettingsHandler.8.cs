@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
-using static ConfigSuite.Encryption.EncryptionHandler;
 
 namespace ConfigSuite.ProjectSettings
 {
@@ -176,7 +175,7 @@ namespace ConfigSuite.ProjectSettings
 			if (CurrentProjectSetting != null)
 			{
 				MD5 md5 = MD5.Create();
-				CurrentProjectSetting.EPHC = CreateMD5Hash(md5, CurrentProjectSetting.EngineeringAccessPassword);
+				CurrentProjectSetting.EPHC = GetHashString(md5, CurrentProjectSetting.EngineeringAccessPassword);
 			}
 		}
 
@@ -410,5 +409,238 @@ namespace ConfigSuite.ProjectSettings
 				}
 			}
 		}
+
+        public static string RuntimeSplashImage
+        {
+            get
+            {
+                // With no project loaded, the splash image reads as an empty string.
+                if (CurrentProjectSetting == null)
+                    return "";
+
+                return CurrentProjectSetting.RuntimeSplashImage;
+            }
+            set
+            {
+                // An unchanged value returns early, so no save happens.
+                if (value == CurrentProjectSetting.RuntimeSplashImage)
+                    return;
+
+                CurrentProjectSetting.RuntimeSplashImage = value;
+                saveProjectSettings();
+            }
+        }
+
+        public static string RuntimeSplashColor
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return "";
+
+                return CurrentProjectSetting.RuntimeSplashColor;
+            }
+            set
+            {
+                if (value == CurrentProjectSetting.RuntimeSplashColor)
+                    return;
+
+                CurrentProjectSetting.RuntimeSplashColor = value;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool ShowTooltip
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.ShowTooltip ?? false;
+            set
+            {
+                // With no project loaded, the assignment is ignored and nothing is saved.
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.ShowTooltip)
+                    return;
+
+                CurrentProjectSetting.ShowTooltip = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static bool UsingScalingModifier
+        {
+            get => CurrentProjectSetting?.UsingScalingModifier ?? false;
+            set
+            {
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.UsingScalingModifier)
+                    return;
+
+                CurrentProjectSetting.UsingScalingModifier = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static double AuxScalingModifierHeight
+        {
+            get
+            {
+                // In viewer mode, and when the viewer was opened by the runtime, the auxiliary
+                // height always reads as 0, whatever was assigned.
+                if (ConfigSuite.RuntimeConfiguration.Program.IsViewer)
+                    return 0;
+
+                if (ConfigSuite.RuntimeConfiguration.Program.ViewerOpenedByRuntime)
+                    return 0;
+
+                return elPmFdyGSM4;
+            }
+            // Stored only in a static field, with no equality check and no save, so the value is
+            // not written to the project settings.
+            set => elPmFdyGSM4 = value;
+        }
+
+        public static double AuxScalingModifierWidth
+        {
+            get
+            {
+                // Same viewer rule as the auxiliary height: both viewer cases read as 0.
+                if (ConfigSuite.RuntimeConfiguration.Program.IsViewer)
+                    return 0;
+
+                if (ConfigSuite.RuntimeConfiguration.Program.ViewerOpenedByRuntime)
+                    return 0;
+
+                return ikRmFBLteBp;
+            }
+            // Like the height, kept only in a static field and never saved.
+            set => ikRmFBLteBp = value;
+        }
+
+        public static double ScalingModifierHeight
+        {
+            get
+            {
+                // Reads 0 when no project is loaded.
+                if (CurrentProjectSetting == null)
+                    return 0;
+
+                return CurrentProjectSetting.ScalingModifierHeight;
+            }
+            set
+            {
+                // Ignored when no project is loaded. An equal value also skips the save.
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.ScalingModifierHeight)
+                    return;
+
+                CurrentProjectSetting.ScalingModifierHeight = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static double ScalingModifierWidth
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return 0;
+
+                return CurrentProjectSetting.ScalingModifierWidth;
+            }
+            set
+            {
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.ScalingModifierWidth)
+                    return;
+
+                CurrentProjectSetting.ScalingModifierWidth = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static bool KeepAspectRatio
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.KeepAspectRatio ?? false;
+            set
+            {
+                if (CurrentProjectSetting == null)
+                    return;
+
+                if (value == CurrentProjectSetting.KeepAspectRatio)
+                    return;
+
+                CurrentProjectSetting.KeepAspectRatio = value;
+                saveProjectSettings();
+            }
+        }
+
+        public static bool AuditEnabled
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.AuditEnabled ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.AuditEnabled)
+                    return;
+
+                CurrentProjectSetting.AuditEnabled = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static string AuditDatabase
+        {
+            get
+            {
+                if (CurrentProjectSetting == null)
+                    return "";
+
+                return CurrentProjectSetting.AuditDatabase;
+            }
+            set
+            {
+                if (value == CurrentProjectSetting.AuditDatabase)
+                    return;
+
+                CurrentProjectSetting.AuditDatabase = value;
+
+                saveProjectSettings();
+            }
+        }
+
+        public static bool HasEngineeringAccess
+        {
+            // Reads false when no project is loaded.
+            get => CurrentProjectSetting?.HasEngineeringAccess ?? false;
+            set
+            {
+                if (value == CurrentProjectSetting.HasEngineeringAccess)
+                    return;
+
+                CurrentProjectSetting.HasEngineeringAccess = value;
+
+                saveProjectSettings();
+            }
+        }
+
+    /// <summary>
+    /// Auto scale needs scaling switched on and both modifiers at -1. A pair like 1920 by -1 counts
+    /// as a fixed size, not auto.
+    /// </summary>
+    public static bool IsAutoScale => UsingScalingModifier && ScalingModifierWidth == -1 && ScalingModifierHeight == -1;
 	}
 }

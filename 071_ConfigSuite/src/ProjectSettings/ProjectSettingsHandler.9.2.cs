@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.DirectoryServices;
 using System.Security.Cryptography;
-using ConfigSuite.Methods;
 using ConfigSuite.ProjectSettings;
-using HostSuite;
 using Microsoft.VisualBasic.FileIO;
 
 namespace ConfigSuite.ProjectSettings
@@ -337,6 +335,34 @@ namespace ConfigSuite.ProjectSettings
                 if (value != CurrentProjectSetting.NumberOfEngineeringLogFilesToKeep)
                 {
                     CurrentProjectSetting.NumberOfEngineeringLogFilesToKeep = value;
+                    saveProjectSettings();
+                }
+            }
+        }
+
+        public static bool KioskMode
+        {
+            get => (CurrentProjectSetting != null ? CurrentProjectSetting.KioskMode : false);
+            set
+            {
+                if (value != CurrentProjectSetting.KioskMode)
+                {
+                    CurrentProjectSetting.KioskMode = value;
+                    saveProjectSettings();
+                }
+            }
+        }
+
+        public static string KioskLanguage
+        {
+            // An empty string is reported when no project is open, as for the server names and
+            // background.
+            get => (CurrentProjectSetting != null ? CurrentProjectSetting.KioskLanguage : "");
+            set
+            {
+                if (value != CurrentProjectSetting.KioskLanguage)
+                {
+                    CurrentProjectSetting.KioskLanguage = value;
                     saveProjectSettings();
                 }
             }

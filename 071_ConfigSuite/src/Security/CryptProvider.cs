@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Serialization;
-using ConfigSuite.WinForms;
 using ConfigSuite.AttributeHelper;
 
 namespace ConfigSuite.Security

@@ -70,7 +70,7 @@ namespace ConfigSuite.Security
         /// </summary>
         public ObjectSecurity()
         {
-            this.parentSecurity = new GraphicsSecurity();
+            this.parentSecurity = new GraphicSecurity();
             this.canEditDoAction = new LocalSecurityConfig();
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Serialization;
-using ConfigSuite.WinForms;
 using ConfigSuite.AttributeHelper;
 
 namespace ConfigSuite.Security

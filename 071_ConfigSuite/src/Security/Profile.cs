@@ -271,7 +271,7 @@ namespace ConfigSuite.Security
 			{
 				return;
 			}
-			Id = ConfigSuite.ProjectSettings.ProjectSettingsHandler.GetUniqueId();
+			Id = ConfigSuite.ProjectSettings.ProjectSettingsHandler.GetNextProfileId();
 		}
 
 		public void SetId(long id)

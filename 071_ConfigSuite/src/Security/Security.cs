@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using System.DirectoryServices.AccountManagement;
 using System.Net.Mail;
 using OtpNet;
-using ConfigSuite.WinForms;
 
 namespace ConfigSuite.Security
 {

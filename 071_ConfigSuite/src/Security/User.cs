@@ -301,7 +301,7 @@ namespace ConfigSuite.Security
             Email = "";
             OriginalName = "";
 
-            Id = ProjectSettingsHandler.GetNewUserId();
+            Id = ProjectSettingsHandler.GetNextUserId();
 
             LastPasswordChanged = DateTime.Now;
 

@@ -1,4 +1,4 @@
-namespace IxreVo.Internationalization {
+namespace ConfigSuite.Internationalization {
     using System;
     
     
