@@ -5,15 +5,21 @@ using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+#if !LINUX
 using System.Windows;
 using System.Windows.Threading;
+#endif
 using System.Xml;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
 using Kernel.ProjectInfo;
+#if !LINUX
 using WPFHelpers.MockHelper;
 using WPFHelpers.Utils;
+#else
+using Kernel.Messages;
+#endif
 
 namespace Editors
 {
@@ -52,14 +58,14 @@ namespace Editors
 
             // A backup is made only when the file already exists. Otherwise the restore in the
             // finally block finds nothing to copy.
-            var backupFilePath = $"{M4y9CgGhKnc}.bak";
-            if (File.Exists(M4y9CgGhKnc))
+            var backupFilePath = $"{path}.bak";
+            if (File.Exists(path))
             {
                 // File.Copy without overwrite throws if the target exists, so an old backup is
                 // removed first.
                 if (File.Exists(backupFilePath))
                     File.Delete(backupFilePath);
-                File.Copy(M4y9CgGhKnc, backupFilePath);
+                File.Copy(path, backupFilePath);
             }
 
             if (!Directory.Exists(System.IO.Path.GetDirectoryName(Path)))
@@ -76,7 +82,7 @@ namespace Editors
             {
                 // This return is inside the try, so the finally block still runs the name check
                 // and deletes the backup.
-                if (M4y9CgGhKnc == null)
+                if (path == null)
                     return;
 
                 if (!_hasFile)
@@ -112,9 +118,9 @@ namespace Editors
                 restoreBackup = true;
                 // FileMode.OpenOrCreate does not truncate, so the file is emptied first. Otherwise
                 // a shorter document would leave old bytes after the new XML.
-                File.WriteAllText(M4y9CgGhKnc, string.Empty);
+                File.WriteAllText(path, string.Empty);
 
-                stream = new FileStream(M4y9CgGhKnc, FileMode.OpenOrCreate);
+                stream = new FileStream(path, FileMode.OpenOrCreate);
                 writer = XmlDictionaryWriter.CreateTextWriter(stream);
                 var serializer = new DataContractSerializer(GetType());
 
@@ -136,8 +142,8 @@ namespace Editors
 
                 IsDirty = false;
 
-                if (zSu9CyS6MZf != null)
-                    zSu9CyS6MZf.Invoke(this, new EventArgs());
+                if (Saved != null)
+                    Saved.Invoke(this, new EventArgs());
 
                 if (ProjectInfo.Info != null)
                     ProjectInfo.Info.Save(true);
@@ -148,6 +154,9 @@ namespace Editors
             catch (Exception e)
             {
                 var exception = e;
+#if LINUX
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, new MessageData(string.Format(StringTable.AbstractDocument_Save_Exception_Alert, exception.ToString()), Name));
+#else
                 Dispatcher dispatcher;
 
                 if (UIHelper.AuxDispatcher != null)
@@ -173,6 +182,7 @@ namespace Editors
                         parentWindow,
                         string.Format(StringTable.AbstractDocument_Save_Exception_Alert, exception.ToString()));
                 }
+#endif
             }
             finally
             {
@@ -206,11 +216,13 @@ namespace Editors
                             // shows at most once per instance.
                             if (!_messagedisplayed)
                             {
+#if !LINUX
                                 Mock.notification.Show(
                                     string.Format(StringTable.Invalid_DocumentName_Text, functionNames[i].ToString()),
                                     StringTable.Invalid_DocumentName,
                                     MessageBoxButton.OK,
                                     MessageBoxImage.Error);
+#endif
                                 _messagedisplayed = true;
                             }
                         }
@@ -226,7 +238,7 @@ namespace Editors
                     {
                         // A new file has no backup to restore, so it is removed instead.
                         if (_newFile)
-                            File.Delete(M4y9CgGhKnc);
+                            File.Delete(path);
                     }
                     else if (_newFile)
                         _newFile = false;
@@ -253,9 +265,9 @@ namespace Editors
                     {
                         if (File.Exists(backupFilePath))
                         {
-                            if (File.Exists(M4y9CgGhKnc))
-                                File.Delete(M4y9CgGhKnc);
-                            File.Copy(backupFilePath, M4y9CgGhKnc);
+                            if (File.Exists(path))
+                                File.Delete(path);
+                            File.Copy(backupFilePath, path);
                         }
                     }
                     else if (File.Exists(backupFilePath))

@@ -8,8 +8,11 @@ namespace Editors
     using System.Security.Cryptography;
     using System.Text;
     using System.Threading;
+#if !LINUX
     using System.Windows;
     using System.Windows.Input;
+    using System.Windows.Media.Imaging;
+#endif
     using System.Xml;
     using ConfigSuite.Internationalization;
     using ConfigSuite.ProjectSettings;
@@ -20,7 +23,9 @@ namespace Editors
     using Kernel.Logic;
     using Kernel.Messages;
     using Kernel.Tag;
+#if !LINUX
     using WPFHelpers.Dialogs;
+#endif
 
     /// <summary>
     /// Implementation of Idocument.
@@ -432,7 +437,9 @@ namespace Editors
             {
                 if (this.OnCheckFileSameNameOpened())
                 {
+#if !LINUX
                     CustomMessageBox.Show(StringTable.Document_SaveSameName, StringTable.Warning, MessageBoxButton.OK, MessageBoxImage.Warning);
+#endif
 
                     return true;
                 }
@@ -766,6 +773,9 @@ namespace Editors
         /// </summary>
         public virtual void SaveAs()
         {
+#if LINUX
+            this.saveCancel = true;
+#else
             Microsoft.Win32.SaveFileDialog dlg;
             bool? res;
 
@@ -820,6 +830,7 @@ namespace Editors
             {
                 CustomMessageBox.Show(System.Windows.Application.Current.MainWindow, StringTable.SaveFile_PathTooLong, StringTable.SaveFile_InvalidDirectory_Caption);
             }
+#endif
         }
 
         /// <summary>
@@ -841,6 +852,7 @@ namespace Editors
         /// <param name="e">The System.ComponentModel.CancelEventArgs instance containing the event data.</param>
         public virtual void SaveFileDialog_FileOk(object sender, CancelEventArgs e)
         {
+#if !LINUX
             if (!(sender is Microsoft.Win32.SaveFileDialog dlg))
             {
                 return;
@@ -913,7 +925,7 @@ namespace Editors
                     if (!Kernel.Helpers.RegularExpressions.ValidPathSintax.IsMatch(title))
                     {
                         // Nome do arquivo inválido
-                        Logger.Log(LogLevel.MessageSeverity.Fatal, new MessageData(StringTable.Invalid_DocumentName, title));
+                        Logger.Log(LogLevel.MessageSeverity.CriticalError, new MessageData(StringTable.Invalid_DocumentName, title));
                         CustomMessageBox.Show(System.Windows.Application.Current.MainWindow, string.Format(StringTable.Invalid_DocumentName_Text, title), StringTable.Invalid_DocumentName, MessageBoxButton.OK, MessageBoxImage.Error);
                         e.Cancel = true;
                         return;
@@ -940,6 +952,7 @@ namespace Editors
                 e.Cancel = true;
                 return;
             }
+#endif
         }
 
         /// <summary>
@@ -947,6 +960,7 @@ namespace Editors
         /// </summary>
         public void SaveAsDevice()
         {
+#if !LINUX
             DirectoryInfo dbDirectory = new DirectoryInfo(this.Folder).Parent;
             var newFile = new WPFHelpers.Dialogs.NewFileDlg(this.Name, dbDirectory.FullName);
             newFile.ShowDialog();
@@ -974,6 +988,7 @@ namespace Editors
 
             // Enviar evento para criar o novo canal core.
             OnCreateChannellEvent(this.Path, dbDirectory.FullName);
+#endif
         }
 
         /// <summary>
@@ -1067,6 +1082,7 @@ namespace Editors
                             }
                         }
 
+#if !LINUX
                         if (CustomMessageBox.Show(string.Format(StringTable.Error_Open_Document_Restore_Backup, this.FullNameDocument), StringTable.Error_Open_Document, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                         {
                             this._usingTempFile = true;
@@ -1091,11 +1107,12 @@ namespace Editors
 
                             this._usingTempFile = false;
                         }
+#endif
                     }
                     catch (Exception ex)
                     {
                         var backupError = string.Format(StringTable.Backup_Error, ex.Message);
-                        Logger.Log(LogLevel.MessageSeverity.Fatal, new MessageData(backupError, this.Name));
+                        Logger.Log(LogLevel.MessageSeverity.CriticalError, new MessageData(backupError, this.Name));
                     }
                 }
             }
@@ -1103,7 +1120,7 @@ namespace Editors
             var message = StringTable.Error_Open_Document + ": '" + error.Message + "'";
             if (!error.Message.StartsWith(this.fileInUseStart) || !error.Message.EndsWith(this.fileInUseEnd) || this.openRetries > 2)
             {
-                Logger.Log(LogLevel.MessageSeverity.Fatal, new MessageData(message, this.Name));
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, new MessageData(message, this.Name));
             }
 
             return null;
@@ -1591,10 +1608,12 @@ namespace Editors
         /// <returns>
         /// The <see cref="string"/>.
         /// </returns>
+#if !LINUX
         public virtual string BrowseItem(Window parent, string item)
         {
             return item;
         }
+#endif
 
         /// <summary>
         ///     Updates the Current Document Properties
@@ -1645,13 +1664,41 @@ namespace Editors
         }
 
         /// <summary>
+        /// Documents that expose logical objects must override these members; the base versions
+        /// throw.
+        /// </summary>
+        public virtual IList<object> getLogicalObjects()
+        {
+            throw new NotImplementedException();
+        }
+        
+        public virtual string getLogicalObjectDescription(object logicalObject)
+        {
+            throw new NotImplementedException();
+        }
+        
+#if !LINUX
+        public virtual BitmapImage getLogicalObjectIcon(object logicalObject)
+        {
+            throw new NotImplementedException();
+        }
+        
+#endif
+        public virtual Uri getLogicalObjectIconUri(object logicalObject)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
         /// The _selected.
         /// </summary>
+#if !LINUX
         public event MouseButtonEventHandler Selected
         {
             add { }
             remove { }
         }
+#endif
 
         /// <summary>
         /// GetTagReferences
@@ -1847,7 +1894,7 @@ namespace Editors
         /// </summary>
         protected AbstractDocument()
         {
-            action = Actions.New;
+            action = Actions.Read;
 
             // Valor default.
             this.gridSize = 10;

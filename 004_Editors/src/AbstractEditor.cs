@@ -2,9 +2,11 @@ using System;
 using System.Threading;
 using System.Collections.Generic;
 using System.ComponentModel;
+#if !LINUX
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
+#endif
 using Kernel;
 using System.IO;
 using System.Linq;
@@ -23,7 +25,7 @@ namespace Editors
     /// <summary>
     /// Base abstrata para todos os editores.
     /// </summary>
-    public abstract partial class AbstractEditor : Kernel.IEditor
+    public abstract partial class AbstractEditor : IEditor
     {
         protected FileServiceClients fileServiceClient;
         public delegate List<string> GetOpenedDocumentsHandler(string folderFilter);
@@ -58,7 +60,9 @@ namespace Editors
         protected IDocumentFactory m_docFactory;
         protected IViewFactory m_viewFactory;
         private IViewContainer container;
+#if !LINUX
         private ToolBar toolbar;
+#endif
 
         #endregion
         #region IEditor implementation
@@ -78,6 +82,7 @@ namespace Editors
 
         public virtual void ActivateChanged(object sender, PropertyChangedEventArgs e)
         {
+#if !LINUX
             if (Container != null
                 && Container.ActiveView != null
                 && EditorToolbar != null)
@@ -86,6 +91,7 @@ namespace Editors
                 // view type; a subclass does not match.
                 EditorToolbar.IsEnabled = m_viewFactory.ViewType.Equals(Container.ActiveView.GetType());
             }
+#endif
         }
         /// <summary>
         /// Pega a lista de documentos abertos.
@@ -412,10 +418,12 @@ namespace Editors
             get { return ""; }
         }
 
+#if !LINUX
         public virtual BitmapImage EditorIcon
         {
             get { return null; }
         }
+#endif
 
         public virtual IViewContainer Container
         {
@@ -432,6 +440,7 @@ namespace Editors
             }
         }
 
+#if !LINUX
         public virtual ToolBar EditorToolbar
         {
             get { return toolbar; }
@@ -443,6 +452,7 @@ namespace Editors
                 toolbar.IsEnabled = false;
             }
         }
+#endif
 
         public virtual void InitializeFolder(string path)
         {
@@ -509,10 +519,12 @@ namespace Editors
         }
 
 
+#if !LINUX
         public abstract BitmapImage DocumentIcon
         {
             get;
         }
+#endif
 
         #endregion
 
@@ -528,10 +540,17 @@ namespace Editors
             get;
         }
 
+#if LINUX
+        public virtual Uri DocumentIconUri
+        {
+            get { return null; }
+        }
+#else
         public abstract Uri DocumentIconUri
         {
             get;
         }
+#endif
 
         /// <summary>
         /// This is static, so all editors draw unnamed-document numbers from one counter.

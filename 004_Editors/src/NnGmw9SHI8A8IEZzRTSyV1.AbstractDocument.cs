@@ -191,30 +191,6 @@ namespace Editors
         }
         
         /// <summary>
-        /// Documents that expose logical objects must override these members; the base versions
-        /// throw.
-        /// </summary>
-        public virtual IList<object> getLogicalObjects()
-        {
-            throw new NotImplementedException();
-        }
-        
-        public virtual string getLogicalObjectDescription(object logicalObject)
-        {
-            throw new NotImplementedException();
-        }
-        
-        public virtual BitmapImage getLogicalObjectIcon(object logicalObject)
-        {
-            throw new NotImplementedException();
-        }
-        
-        public virtual Uri getLogicalObjectIconUri(object logicalObject)
-        {
-            throw new NotImplementedException();
-        }
-        
-        /// <summary>
         /// The base document has no tag references and returns an empty list.
         /// </summary>
         public virtual List<MessageData> GetTagReferences(string searchEntry, bool IsCaseSensitive, bool isMatchWholeWord, bool replace, string newName)

@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+#if !LINUX
 using System.Windows;
 using System.Windows.Media;
+#endif
 
 namespace Editors.Controls
 {
@@ -13,9 +15,11 @@ namespace Editors.Controls
         protected string _error;
 
         public bool HasError => !string.IsNullOrEmpty(_error);
+#if !LINUX
         public Visibility WarningVisible => (HasError) ? Visibility.Visible : Visibility.Collapsed;
         public Brush WarningBackground => (HasError) ? (Brush)new BrushConverter().ConvertFrom("#C0FFB2B2") : Brushes.Transparent;
         public Brush WarningBorder => (HasError) ? (Brush)new BrushConverter().ConvertFrom("#aaff0000") : Brushes.Transparent;
+#endif
 
         public string Error
         {

@@ -175,7 +175,7 @@ namespace Kernel.Alarm
                     return String.Empty;
 
                 s = _msg.ValueString;
-                if (!RuntimeConfiguration.Program.IsRuntime)
+                if (!ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
                     return s;
 
                 s = _msg.ValueString;
@@ -298,25 +298,25 @@ namespace Kernel.Alarm
             if (_priority == null)
             {
                 _priority = new TagProperty(tag);
-                _priority.Init(EnumTagType.Integer, (ushort)EnumPropertyAlarm.Priority);
+                _priority.Init(EnumTagType.Integer, (byte)EnumPropertyAlarm.Priority);
             }
 
             if (_msg == null)
             {
                 _msg = new TagProperty(tag);
-                _msg.Init(EnumTagType.String, (ushort)EnumPropertyAlarm.Message);
+                _msg.Init(EnumTagType.String, (byte)EnumPropertyAlarm.Message);
             }
 
             if (_group == null)
             {
                 _group = new TagProperty(tag);
-                _group.Init(EnumTagType.String, (ushort) EnumPropertyAlarm.Group);
+                _group.Init(EnumTagType.String, (byte) EnumPropertyAlarm.Group);
             }
 
             if (_ack == null)
             {
                 _ack = new TagProperty(tag);
-                _ack.Init(EnumTagType.Boolean, (ushort)EnumPropertyAlarm.Ack);
+                _ack.Init(EnumTagType.Boolean, (byte)EnumPropertyAlarm.Ack);
                 // AckChanged is attached once, when the Ack property is created. Dispose detaches
                 // it.
                 _ack.RegisterOnChanging(AckChanged);
@@ -325,20 +325,20 @@ namespace Kernel.Alarm
             if (_alarmState == null)
             {
                 _alarmState = new TagProperty(tag);
-                _alarmState.Init(EnumTagType.Integer, (ushort)EnumPropertyAlarm.AlarmState);
+                _alarmState.Init(EnumTagType.Integer, (byte)EnumPropertyAlarm.AlarmState);
             }
 
             if (_lastAlarmState == null)
             {
                 _lastAlarmState = new TagProperty(tag);
-                _lastAlarmState.Init(EnumTagType.Integer, (ushort)EnumPropertyAlarm.lastAlarmState);                
+                _lastAlarmState.Init(EnumTagType.Integer, (byte)EnumPropertyAlarm.lastAlarmState);                
             }
 
 
             if (_startTime == null)
             {
                 _startTime = new TagProperty(tag);
-                _startTime.Init(EnumTagType.DateTime, (ushort)EnumPropertyAlarm.StartTime);
+                _startTime.Init(EnumTagType.DateTime, (byte)EnumPropertyAlarm.StartTime);
                 // Time properties start at DateTime.MinValue, meaning not set.
                 _startTime.ValueDateTime = DateTime.MinValue;
             }
@@ -347,7 +347,7 @@ namespace Kernel.Alarm
             if (_returnTime == null)
             {
                 _returnTime = new TagProperty(tag);
-                _returnTime.Init(EnumTagType.DateTime, (ushort)EnumPropertyAlarm.ReturnTime);
+                _returnTime.Init(EnumTagType.DateTime, (byte)EnumPropertyAlarm.ReturnTime);
                 _returnTime.ValueDateTime = DateTime.MinValue;
             }
 
@@ -355,7 +355,7 @@ namespace Kernel.Alarm
             if (_ackTime == null)
             {
                 _ackTime = new TagProperty(tag);
-                _ackTime.Init(EnumTagType.DateTime, (ushort)EnumPropertyAlarm.AckTime);
+                _ackTime.Init(EnumTagType.DateTime, (byte)EnumPropertyAlarm.AckTime);
                 _ackTime.ValueDateTime = DateTime.MinValue;
             }
 
@@ -402,58 +402,58 @@ namespace Kernel.Alarm
                 if (_msg == null)
                 {
                     _msg = new TagProperty(parentTag);
-                    _msg.Init(EnumTagType.String, (ushort)EnumPropertyAlarm.Message);
+                    _msg.Init(EnumTagType.String, (byte)EnumPropertyAlarm.Message);
                 }
 
                 if (_priority == null)
                 {
                     _priority = new TagProperty(parentTag);
-                    _priority.Init(EnumTagType.Integer, (ushort)EnumPropertyAlarm.Priority);
+                    _priority.Init(EnumTagType.Integer, (byte)EnumPropertyAlarm.Priority);
                 }
 
                 if (_group == null)
                 {
                     _group = new TagProperty(parentTag);
-                    _group.Init(EnumTagType.String, (ushort)EnumPropertyAlarm.Group);
+                    _group.Init(EnumTagType.String, (byte)EnumPropertyAlarm.Group);
                 }
 
                 if (_ack == null)
                 {
                     _ack = new TagProperty(parentTag);
-                    _ack.Init(EnumTagType.Boolean, (ushort)EnumPropertyAlarm.Ack);
+                    _ack.Init(EnumTagType.Boolean, (byte)EnumPropertyAlarm.Ack);
                     _ack.RegisterOnChanging(AckChanged);
                 }
 
                 if (_alarmState == null)
                 {
                     _alarmState = new TagProperty(parentTag);
-                    _alarmState.Init(EnumTagType.Integer, (ushort)EnumPropertyAlarm.AlarmState);
+                    _alarmState.Init(EnumTagType.Integer, (byte)EnumPropertyAlarm.AlarmState);
                 }
 
                 if (_lastAlarmState == null)
                 {
                     _lastAlarmState = new TagProperty(parentTag);
-                    _lastAlarmState.Init(EnumTagType.Integer, (ushort)EnumPropertyAlarm.lastAlarmState);
+                    _lastAlarmState.Init(EnumTagType.Integer, (byte)EnumPropertyAlarm.lastAlarmState);
                 }
 
                 if (_startTime == null)
                 {
                     _startTime = new TagProperty(parentTag);
-                    _startTime.Init(EnumTagType.DateTime, (ushort)EnumPropertyAlarm.StartTime);
+                    _startTime.Init(EnumTagType.DateTime, (byte)EnumPropertyAlarm.StartTime);
                     _startTime.ValueDateTime = DateTime.MinValue;
                 }
 
                 if (_returnTime == null)
                 {
                     _returnTime = new TagProperty(parentTag);
-                    _returnTime.Init(EnumTagType.DateTime, (ushort)EnumPropertyAlarm.ReturnTime);
+                    _returnTime.Init(EnumTagType.DateTime, (byte)EnumPropertyAlarm.ReturnTime);
                     _returnTime.ValueDateTime = DateTime.MinValue;
                 }
 
                 if (_ackTime == null)
                 {
                     _ackTime = new TagProperty(parentTag);
-                    _ackTime.Init(EnumTagType.DateTime, (ushort)EnumPropertyAlarm.AckTime);
+                    _ackTime.Init(EnumTagType.DateTime, (byte)EnumPropertyAlarm.AckTime);
                     _ackTime.ValueDateTime = DateTime.MinValue;
                 }
 
@@ -544,7 +544,7 @@ namespace Kernel.Alarm
             if (AlarmState == null)
                 return;
 
-            if (AlarmState.ValueInt == (int)EnumAlarmState.Active || AlarmState.ValueInt == (int)EnumAlarmState.Return)
+            if (AlarmState.ValueInt == (int)EnumAlarmState.ActiveUnack || AlarmState.ValueInt == (int)EnumAlarmState.ReturnedUnack)
             {
                 // ForceUpdateClient is raised only for the duration of the acknowledgment writes
                 // and lowered again at the end.
@@ -554,7 +554,7 @@ namespace Kernel.Alarm
                 // LastAlarmState would record the acknowledged state instead.
                 LastAlarmState.ValueInt = AlarmState.ValueInt;
 
-                if (AlarmState.ValueInt == (int)EnumAlarmState.Return)
+                if (AlarmState.ValueInt == (int)EnumAlarmState.ReturnedUnack)
                     AlarmState.ValueInt = (int)EnumAlarmState.ReturnedAck;
                 else
                     AlarmState.ValueInt = (int)EnumAlarmState.ActiveAck;
@@ -574,17 +574,17 @@ namespace Kernel.Alarm
             {
                 if (AlarmState.ValueInt == (int)EnumAlarmState.ActiveAck)
                 {
-                    if (LastAlarmState.ValueInt != (int)EnumAlarmState.Return)
+                    if (LastAlarmState.ValueInt != (int)EnumAlarmState.ReturnedUnack)
                         return;
                 }
-                else if (AlarmState.ValueInt == (int)EnumAlarmState.Active)
+                else if (AlarmState.ValueInt == (int)EnumAlarmState.ActiveUnack)
                     return;
 
                 SetAlarmPropsActive(value);
                 return;
             }
 
-            if (AlarmState.ValueInt == (int)EnumAlarmState.Active)
+            if (AlarmState.ValueInt == (int)EnumAlarmState.ActiveUnack)
                 SetAlarmPropsReturned(EnumAlarmState.ReturnedUnack, value);
             else if (AlarmState.ValueInt == (int)EnumAlarmState.ActiveAck)
                 SetAlarmPropsReturned(EnumAlarmState.ReturnedAck, value);
@@ -592,7 +592,7 @@ namespace Kernel.Alarm
 
         protected virtual void SetAlarmPropsActive(string value = null)
         {
-            if (AlarmState.ValueInt == (int)EnumAlarmState.Active)
+            if (AlarmState.ValueInt == (int)EnumAlarmState.ActiveUnack)
                 return;
 
             // DateTime.MinValue is the "not set" marker also used at creation, so a new activation
@@ -602,7 +602,7 @@ namespace Kernel.Alarm
             // LastAlarmState takes the state being left, which is why it is written before
             // AlarmState. setAlarm relies on this to let ActiveAck re-activate after a Return.
             LastAlarmState.ValueInt = AlarmState.ValueInt;
-            AlarmState.ValueInt = (int)EnumAlarmState.Active;
+            AlarmState.ValueInt = (int)EnumAlarmState.ActiveUnack;
             ReturnTime.ValueDateTime = DateTime.MinValue;
 
             StartTime.ValueDateTime = DateTime.Now;

@@ -7,7 +7,6 @@ using System.Text.Json;
 using Kernel.Helpers;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using Kernel.ExportToCsv;
 using Kernel.Tag;
 using System.Globalization;
 using System.Linq.Expressions;
@@ -26,6 +25,11 @@ namespace Kernel.Alarm
     [ProtoInclude(1020, typeof(AlarmEngItem))]
     public class AlarmHistItem : IOrderedAlarmEvent, IExportToCsv, IAlarm, ICloneable, IDisposable
     {
+        /// <summary>
+        /// Extension (without the dot) of the alarm history files in the project Alarms folder.
+        /// </summary>
+        public const string HistoryFileExtension = "ALR";
+
         [DataMember(Name = "TagName", Order = 1)]
         public String TagName
         {

@@ -99,7 +99,7 @@ namespace Kernel.Alarm
             {
                 // Errors are logged and not rethrown, so a failed check leaves the alarm state
                 // unchanged.
-                Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Err, RuntimeSource.Alarm, "Boolean Alarm Check(): " + ex.Message, ex);
+                Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "Boolean Alarm Check(): " + ex.Message, ex);
             }
         }
 
@@ -195,7 +195,7 @@ namespace Kernel.Alarm
             }
             else
             {
-                updateAlarm(null);
+                updateAlarm(null, false);
             }
         }
 

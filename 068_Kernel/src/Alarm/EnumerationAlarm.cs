@@ -99,7 +99,7 @@ public class EnumerationAlarm : AbstractAlarm, IEnumerationAlarm
 
         if (isEnabled.ValueBool)
         {
-            updateAlarm(tag, refreshTagProps: true);
+            updateAlarm(tag, isEnabled: true);
         }
     }
 

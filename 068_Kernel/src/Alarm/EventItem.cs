@@ -16,6 +16,11 @@ namespace Kernel.Alarm
     [DataContract(Name = "EventItem", Namespace = "Kernel.Alarm")]
     public class EventItem : IUserEvent, IDisposable, IOrderedAlarmEvent, IExportToCsv
     {
+        /// <summary>
+        /// Extension (without the dot) of the event history files in the project Alarms folder.
+        /// </summary>
+        public const string HistoryFileExtension = "EV";
+
         DateTime _eventTime;
         string _messageString = "";
         string _groupString;

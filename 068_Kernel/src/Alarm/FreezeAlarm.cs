@@ -45,14 +45,14 @@ public class FreezeAlarm : AbstractAlarm, IFreezeAlarm
 
 	public FreezeAlarm()
 	{
-		((IAlarmEnabled)this).CanTrigger = true;
+		this.CanPush = true;
 		canPush = true;
 	}
 
 	public FreezeAlarm(ITag tag, bool isEnabled)
 		: base(tag)
 	{
-		((IAlarmEnabled)this).CanTrigger = true;
+		this.CanPush = true;
 		canPush = true;
 		deadBand = new TagProperty(tag);
 		deadBand.Init(EnumTagType.Float, base.NumParams);
@@ -172,7 +172,7 @@ public class FreezeAlarm : AbstractAlarm, IFreezeAlarm
 				lastValidValue = new TagProperty(parentTag);
 				lastValidValue.Init(EnumTagType.Float, (byte)(base.NumParams + 2));
 			}
-			updateAlarm(parentTag, cadCheck: true);
+			updateAlarm(parentTag, isEnabled: true);
 			return;
 		}
 		if (deadBand != null)
@@ -199,7 +199,7 @@ public class FreezeAlarm : AbstractAlarm, IFreezeAlarm
 		{
 			deadBand = null;
 		}
-		updateAlarm(null, cadCheck: false);
+		updateAlarm(null, isEnabled: false);
 	}
 
 	protected override void Deserialized(StreamingContext context)
@@ -233,7 +233,7 @@ public class FreezeAlarm : AbstractAlarm, IFreezeAlarm
 			// the alarm. The new value is passed as text.
 			if (Math.Abs(currentValue - LastValue) > DeadBand.ValueReal)
 			{
-				setAlarm(triggered: false, currentValue.ToString());
+				setAlarm(active: false, currentValue.ToString());
 			}
 			LastValue = parentTag.Value.ValueReal;
 		}
@@ -258,7 +258,7 @@ public class FreezeAlarm : AbstractAlarm, IFreezeAlarm
 		// change before the alarm is raised.
 		if ((double)(now.Ticks - lastChangeTime.Ticks) > (double)Time.ValueInt * Math.Pow(10.0, 7.0))
 		{
-			setAlarm(triggered: true, null);
+			setAlarm(active: true, null);
 		}
 	}
 

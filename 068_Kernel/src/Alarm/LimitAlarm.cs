@@ -10,8 +10,6 @@ using System.Runtime.Serialization;
 
 using Kernel.Tag;
 using Kernel.Helpers;
-using Kernel.Accounts;
-using Kernel.Services;
 
 namespace Kernel.Alarm
 {
@@ -408,7 +406,7 @@ namespace Kernel.Alarm
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, Messages.RuntimeSource.Alarm, "LimitAlarm Check " + ex.Message, ex);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.Alarm, "LimitAlarm Check " + ex.Message, ex);
             }
         }
 

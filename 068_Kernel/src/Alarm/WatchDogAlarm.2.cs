@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.Diagnostics;
 using System.Collections.Generic;
 using Kernel;
-using Kernel.Enumerators;
 using Kernel.Helpers;
 using Kernel.Tag;
 using System.Runtime.Serialization;

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Runtime.Versioning;
-using System.Windows;
 
 namespace Kernel.AppClient
 {

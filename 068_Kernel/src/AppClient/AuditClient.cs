@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ConfigSuite;
 using GrpcProto.Protos;
 using Kernel.Helpers;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.AppClient
 {
@@ -25,7 +26,7 @@ namespace Kernel.AppClient
             {
                 // Dropping the client makes the next Client access build a fresh channel.
                 s_client = null;
-                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Exception, Kernel.Messages.RuntimeSource.Audit, "AuditClient.Read exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Audit, "AuditClient.Read exception:" + ex.Message);
                 return [];
             }
         }

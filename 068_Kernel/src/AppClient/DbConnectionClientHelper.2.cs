@@ -60,7 +60,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.CreateDatabase", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.CreateDatabase", e);
                 hasCreated = false;
             }
             return hasCreated;
@@ -95,7 +95,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{ nameof(DbConnectionClientHelper)}.CreateTableQuery", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{ nameof(DbConnectionClientHelper)}.CreateTableQuery", e);
                 hasCreated = false;
             }
             return hasCreated;
@@ -125,7 +125,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.AppendTagsToDatabase", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.AppendTagsToDatabase", e);
                 return false;
             }
         }
@@ -153,7 +153,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.RemoveTagsFromDatabase", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.RemoveTagsFromDatabase", e);
                 return false;
             }
         }
@@ -249,7 +249,7 @@ namespace Kernel.AppClient
                     catch (Exception e)
                     {
                         _dbconnectionClient = null;
-                        RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Select - Internal", e);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Select - Internal", e);
                         return new List<List<string>>();
                     }
                     finally
@@ -273,7 +273,7 @@ namespace Kernel.AppClient
                 // Failures in the initialize call, or in the finalize call inside finally, end up
                 // here and return an empty list instead of throwing.
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Select", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Select", e);
                 return new List<List<string>>();
             }
 
@@ -303,7 +303,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Insert", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Insert", e);
                 hasUpdated = -1;
             }
             // Unlike the create and tag methods, the success path here does not clear the client.
@@ -329,7 +329,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Insert", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Insert", e);
                 hasUpdated = -1;
             }
             return hasUpdated ?? 0;
@@ -356,7 +356,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Delete", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Delete", e);
                 hasUpdated = -1;
             }
             return hasUpdated ?? 0;
@@ -379,7 +379,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Delete", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Delete", e);
                 hasUpdated = -1;
             }
             return hasUpdated ?? 0;
@@ -406,7 +406,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Update", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Update", e);
                 hasUpdated = -1;
             }
             return hasUpdated ?? 0;
@@ -427,7 +427,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 _dbconnectionClient = null;
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Update", e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.Update", e);
                 hasUpdated = -1;
             }
             return hasUpdated ?? 0;
@@ -553,7 +553,7 @@ namespace Kernel.AppClient
                 // but it is not logged.
                 if (!(e is ObjectDisposedException))
                 {
-                    RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.ReadTable", e);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, $"{nameof(DbConnectionClientHelper)}.ReadTable", e);
                 }
                 return new List<List<object>>();
             }

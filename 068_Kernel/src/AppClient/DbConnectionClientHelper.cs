@@ -7,6 +7,7 @@ using ProtoBuf;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace Kernel.AppClient
 {
@@ -525,7 +526,7 @@ namespace Kernel.AppClient
                             // end of the stream.
                             ms.Seek(0, SeekOrigin.Begin);
                             var items = Serializer.Deserialize<List<CsvItem>>(ms);
-                            values = FileHelper.ConvertToListOfList(items);
+                            values = FileHelper.ConvertToListOfList(items, "", null, null);
                         }
                     }
                     finally

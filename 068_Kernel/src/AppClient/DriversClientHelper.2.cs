@@ -81,7 +81,7 @@ namespace Kernel.AppClient
                 // channel. Each catch block below does the same, so one failed call never leaves
                 // later calls stuck on the old connection.
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.Create");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.Create");
                 return false;
             }
         }
@@ -114,7 +114,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.Delete");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.Delete");
                 hasDeleted = false;
             }
 
@@ -189,7 +189,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.AppendTags");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.AppendTags");
                 return false;
             }
         }
@@ -221,7 +221,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.RemoveTags");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.RemoveTags");
                 return false;
             }
         }
@@ -255,7 +255,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.SetTriggerOnRead");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.SetTriggerOnRead");
                 hasSetted = false;
             }
 
@@ -291,7 +291,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.SetRefreshTimeOnRead");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.SetRefreshTimeOnRead");
                 return false;
             }
         }
@@ -324,7 +324,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.SetTriggerOnWrite");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.SetTriggerOnWrite");
                 hasSetted = false;
             }
             return hasSetted;
@@ -358,7 +358,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.SetTagChangedOnWrite");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.SetTagChangedOnWrite");
                 hasSetted = false;
             }
             return hasSetted;
@@ -390,7 +390,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.GetDriverHeader");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.GetDriverHeader");
                 return null;
             }
         }
@@ -420,7 +420,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.GetDriverTagsList");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.GetDriverTagsList");
                 return null;
             }
         }
@@ -455,7 +455,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.SetDriverHeaders");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.SetDriverHeaders");
                 return -1;
             }
         }
@@ -489,7 +489,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Alert, ex, "DriversClientHelper.TagIntegration");
+                Logger.Log(LogLevel.MessageSeverity.Warning, ex, "DriversClientHelper.TagIntegration");
                 return -1;
             }
         }

@@ -20,6 +20,7 @@ using DeleteDriverRequest = GrpcProto.Protos.DeleteDriverRequest;
 using GetOpcUaTagIntegrationContextRequest = GrpcProto.Protos.GetOpcUaTagIntegrationContextRequest;
 using TagIntegrationRequest = GrpcProto.Protos.TagIntegrationRequest;
 using OpcUaTagIntegrationRequest = GrpcProto.Protos.OpcUaTagIntegrationRequest;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.AppClient
 {
@@ -76,7 +77,7 @@ namespace Kernel.AppClient
                 // Clearing the cached client makes the next Client access rebuild the channel,
                 // rather than reusing one that has just failed.
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.Create");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.Create");
                 return false;
             }
         }
@@ -100,7 +101,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.Delete");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.Delete");
                 return false;
             }
         }
@@ -160,7 +161,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.AppendTags");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.AppendTags");
                 return false;
             }
         }
@@ -185,7 +186,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.RemoveTags");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.RemoveTags");
                 return false;
             }
         }
@@ -208,7 +209,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.SetTriggerOnRead");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.SetTriggerOnRead");
                 return false;
             }
         }
@@ -233,7 +234,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.SetRefreshTimeOnRead");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.SetRefreshTimeOnRead");
                 return false;
             }
         }
@@ -258,7 +259,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.SetTriggerOnWrite");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.SetTriggerOnWrite");
                 return false;
             }
         }
@@ -282,7 +283,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.SetTagChangedOnWrite");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.SetTagChangedOnWrite");
                 return false;
             }
         }
@@ -305,7 +306,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.GetDriverHeader");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.GetDriverHeader");
                 return null;
             }
         }
@@ -329,7 +330,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.GetDriverTagsList");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.GetDriverTagsList");
                 return null;
             }
         }
@@ -357,7 +358,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.SetDriverHeaders");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.SetDriverHeaders");
                 return -1;
             }
         }
@@ -398,7 +399,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.GetOpcUaTagIntegrationContext");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.GetOpcUaTagIntegrationContext");
                 return new OpcUaTagIntegrationContext { Status = -1 };
             }
         }
@@ -409,19 +410,19 @@ namespace Kernel.AppClient
         /// </summary>
         public static int TagIntegration(
             string tagDocument,
-            List<Helpers.Drivers.TagIntegrationItem> tags,
+            List<Kernel.Helpers.Drivers.TagIntegrationItem> tags,
             string driverDocument,
             string? driverName = null,
             string? driverType = null,
-            List<Helpers.Drivers.TagIntegrationItem>? parentTags = null,
-            List<Helpers.Drivers.TagIntegrationDataTypeDefinition>? dataTypeDefinitions = null)
+            List<Kernel.Helpers.Drivers.TagIntegrationItem>? parentTags = null,
+            List<Kernel.Helpers.Drivers.TagIntegrationDataTypeDefinition>? dataTypeDefinitions = null)
         {
             try
             {
                 var itemsProto = ProtobufConverter.ConvertToTagIntegrationItems(tags);
                 // A null parentTags becomes an empty list before conversion. dataTypeDefinitions
                 // is passed to the converter as given.
-                var parentItemsProto = ProtobufConverter.ConvertToTagIntegrationItems(parentTags ?? new List<Helpers.Drivers.TagIntegrationItem>());
+                var parentItemsProto = ProtobufConverter.ConvertToTagIntegrationItems(parentTags ?? new List<Kernel.Helpers.Drivers.TagIntegrationItem>());
                 var typesProto = ProtobufConverter.ConvertToTagIntegrationDataTypeDefinitions(dataTypeDefinitions);
 
                 var reply = Client!.TagIntegration(
@@ -441,7 +442,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.TagIntegration");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.TagIntegration");
                 return -1;
             }
         }
@@ -452,12 +453,12 @@ namespace Kernel.AppClient
         /// </summary>
         public static int OpcUaTagIntegration(
             string tagDocument,
-            IEnumerable<Helpers.Drivers.TagIntegrationOpcUaItem> tags,
+            IEnumerable<Kernel.Helpers.Drivers.TagIntegrationOpcUaItem> tags,
             string documentPath,
             string documentName,
             string documentType,
-            IEnumerable<Helpers.Drivers.TagIntegrationOpcUaItem> parentTags,
-            IEnumerable<Helpers.Drivers.TagIntegrationDataTypeDefinition> dataTypeDefinitions)
+            IEnumerable<Kernel.Helpers.Drivers.TagIntegrationOpcUaItem> parentTags,
+            IEnumerable<Kernel.Helpers.Drivers.TagIntegrationDataTypeDefinition> dataTypeDefinitions)
         {
             try
             {
@@ -482,7 +483,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                Logger.Log(LogLevel.MessageSeverity.Critical, ex, "DriversClientHelper.OpcUaTagIntegration");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, ex, "DriversClientHelper.OpcUaTagIntegration");
                 return -1;
             }
         }

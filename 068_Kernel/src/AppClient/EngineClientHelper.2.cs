@@ -49,7 +49,7 @@ namespace Kernel.AppClient
                 // Callers see the same false for a refused start and for a transport failure; the
                 // log is the only way to tell them apart.
                 res = false;
-                Logger.Log(MessageSeverity.ERROR, e, "EngineClientHelper.StartEngine");
+                Logger.Log(MessageSeverity.Error, e, "EngineClientHelper.StartEngine");
             }
             return res;
         }
@@ -67,7 +67,7 @@ namespace Kernel.AppClient
             {
                 _engineClient = null;
                 stopped = false;
-                Logger.Log(MessageSeverity.ERROR, e, "EngineClientHelper.StopEngine");
+                Logger.Log(MessageSeverity.Error, e, "EngineClientHelper.StopEngine");
             }
             return stopped;
         }
@@ -85,7 +85,7 @@ namespace Kernel.AppClient
             {
                 _engineClient = null;
                 res = false;
-                Logger.Log(MessageSeverity.ERROR, e, "EngineClientHelper.RestartEngine");
+                Logger.Log(MessageSeverity.Error, e, "EngineClientHelper.RestartEngine");
             }
             return res;
         }
@@ -102,7 +102,7 @@ namespace Kernel.AppClient
             {
                 _engineClient = null;
                 res = false;
-                Logger.Log(MessageSeverity.ERROR, e, "EngineClientHelper.StopApp");
+                Logger.Log(MessageSeverity.Error, e, "EngineClientHelper.StopApp");
             }
             return res;
         }
@@ -117,7 +117,7 @@ namespace Kernel.AppClient
             {
                 _engineClient = null;
                 res = false;
-                Logger.Log(MessageSeverity.ERROR, e, "EngineClientHelper.PauseEngines");
+                Logger.Log(MessageSeverity.Error, e, "EngineClientHelper.PauseEngines");
             }
             return res;
         }
@@ -132,7 +132,7 @@ namespace Kernel.AppClient
             {
                 _engineClient = null;
                 res = false;
-                Logger.Log(MessageSeverity.ERROR, e, "EngineClientHelper.UnpauseEngines");
+                Logger.Log(MessageSeverity.Error, e, "EngineClientHelper.UnpauseEngines");
             }
             return res;
         }

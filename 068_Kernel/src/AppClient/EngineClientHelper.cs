@@ -1,3 +1,4 @@
+using System;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
 using GrpcProto.Protos;
@@ -41,7 +42,7 @@ namespace Kernel.AppClient
                 // Clearing the cached client makes the next call build a new channel instead of
                 // reusing the one that just failed.
                 client = null;
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, ex, "EngineClientHelper.StartEngine");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "EngineClientHelper.StartEngine");
             }
             return result;
         }
@@ -57,7 +58,7 @@ namespace Kernel.AppClient
             {
                 result = false;
                 client = null;
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, ex, "EngineClientHelper.StopEngine");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "EngineClientHelper.StopEngine");
             }
             return result;
         }
@@ -73,7 +74,7 @@ namespace Kernel.AppClient
             {
                 result = false;
                 client = null;
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, ex, "EngineClientHelper.RestartEngine");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "EngineClientHelper.RestartEngine");
             }
             return result;
         }
@@ -93,7 +94,7 @@ namespace Kernel.AppClient
             {
                 result = false;
                 client = null;
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, ex, "EngineClientHelper.StopApp");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "EngineClientHelper.StopApp");
             }
             return result;
         }
@@ -109,7 +110,7 @@ namespace Kernel.AppClient
             {
                 result = false;
                 client = null;
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, ex, "EngineClientHelper.PauseEngines");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "EngineClientHelper.PauseEngines");
             }
             return result;
         }
@@ -125,7 +126,7 @@ namespace Kernel.AppClient
             {
                 result = false;
                 client = null;
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, ex, "EngineClientHelper.UnpauseEngines");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "EngineClientHelper.UnpauseEngines");
             }
             return result;
         }

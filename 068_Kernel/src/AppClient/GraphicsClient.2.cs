@@ -51,7 +51,7 @@ namespace Kernel.AppClient
                 // message, with no separator added between them.
                 var message = "GraphicsClient.SaveGraphicAsHTML" + StringTable.SaveHtml_ClientException +
                     e.Message;
-                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Graphics, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Graphics, message);
             }
         }
         /// <summary>
@@ -73,7 +73,7 @@ namespace Kernel.AppClient
                 _graphicsGrpcClient = null;
                 var message = "GraphicsClient.SaveTemplateAsHTML" + StringTable.SaveHtml_ClientException +
                     e.Message;
-                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Graphics, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Graphics, message);
             }
         }
         public static void SaveAllGraphicsAsHTML(string tag)
@@ -90,7 +90,7 @@ namespace Kernel.AppClient
                 _graphicsGrpcClient = null;
                 var message = "GraphicsClient.SaveAllGraphicsAsHTML" + StringTable.SaveHtml_ClientException +
                     e.Message;
-                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Graphics, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Graphics, message);
             }
         }
         public static void SaveAllTemplatesAsHTML(string tag = null)
@@ -107,7 +107,7 @@ namespace Kernel.AppClient
                 _graphicsGrpcClient = null;
                 var message = "GraphicsClient.SaveAllTemplatesAsHTML" + StringTable.SaveHtml_ClientException +
                     e.Message;
-                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Graphics, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Graphics, message);
             }
         }
     }

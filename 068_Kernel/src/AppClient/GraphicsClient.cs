@@ -1,3 +1,4 @@
+using System;
 using Kernel.Helpers;
 using Kernel.Messages;
 using GrpcProto.Protos;
@@ -53,7 +54,7 @@ namespace Kernel.AppClient
                 // The message joins the method name, the localized text and the exception message
                 // with no separator added here.
                 string msg = "GraphicsClient.SaveGraphicAsHTML" + ConfigSuite.Internationalization.StringTable.SaveHtml_ClientException + ex.Message;
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, RuntimeSource.Graphics, msg);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Graphics, msg);
             }
         }
 
@@ -70,7 +71,7 @@ namespace Kernel.AppClient
             {
                 client = null;
                 string msg = "GraphicsClient.SaveTemplateAsHTML" + ConfigSuite.Internationalization.StringTable.SaveHtml_ClientException + ex.Message;
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, RuntimeSource.Graphics, msg);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Graphics, msg);
             }
         }
 
@@ -86,7 +87,7 @@ namespace Kernel.AppClient
             {
                 client = null;
                 string msg = "GraphicsClient.SaveAllGraphicsAsHTML" + ConfigSuite.Internationalization.StringTable.SaveHtml_ClientException + ex.Message;
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, RuntimeSource.Graphics, msg);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Graphics, msg);
             }
         }
 
@@ -102,7 +103,7 @@ namespace Kernel.AppClient
             {
                 client = null;
                 string msg = "GraphicsClient.SaveAllTemplatesAsHTML" + ConfigSuite.Internationalization.StringTable.SaveHtml_ClientException + ex.Message;
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, RuntimeSource.Graphics, msg);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Graphics, msg);
             }
         }
     }

@@ -148,7 +148,7 @@ namespace Kernel.AppClient
                     }
                     catch (Exception exc)
                     {
-                        Logger.Log(MessageSeverity.ERROR, exc, "HistoryClientHelper.getTagHistory Internal");
+                        Logger.Log(MessageSeverity.Error, exc, "HistoryClientHelper.getTagHistory Internal");
                     }
                     finally
                     {
@@ -173,7 +173,7 @@ namespace Kernel.AppClient
                 // Any failure outside the inner read, including in initialize or finalize,
                 // discards the cached client. The next call to Client then builds a new channel.
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.getTagHistory");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.getTagHistory");
                 return null;
             }
             finally
@@ -270,7 +270,7 @@ namespace Kernel.AppClient
                     }
                     catch (Exception exc)
                     {
-                        Logger.Log(MessageSeverity.ERROR, exc, "HistoryClientHelper.getTagsHistory Internal");
+                        Logger.Log(MessageSeverity.Error, exc, "HistoryClientHelper.getTagsHistory Internal");
                     }
                     finally
                     {
@@ -294,7 +294,7 @@ namespace Kernel.AppClient
                 // A failure outside the inner read clears the cached client, so a fresh channel is
                 // built on the next use.
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.getTagsHistory");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.getTagsHistory");
                 return null;
             }
             finally
@@ -334,7 +334,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.LoadHistoryToTag");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.LoadHistoryToTag");
             }
             return;
         }
@@ -363,7 +363,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 HistoryClientHelper.client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.GetFirstHistoricDate");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.GetFirstHistoricDate");
                 // On failure the method returns default(DateTime), year 1 at midnight, which
                 // callers can test for as a failure.
                 firstDate = new DateTime();
@@ -394,7 +394,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 HistoryClientHelper.client = null;
-                Logger.Log(MessageSeverity.ERROR, ex, "HistoryClientHelper.Create");
+                Logger.Log(MessageSeverity.Error, ex, "HistoryClientHelper.Create");
                 return false;
             }
         }
@@ -416,7 +416,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 HistoryClientHelper.client = null;
-                Logger.Log(MessageSeverity.ERROR, ex, "HistoryClientHelper.Delete");
+                Logger.Log(MessageSeverity.Error, ex, "HistoryClientHelper.Delete");
                 ret = false;
             }
             return ret;
@@ -441,7 +441,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 HistoryClientHelper.client = null;
-                Logger.Log(MessageSeverity.ERROR, ex, "HistoryClientHelper.AppendTags");
+                Logger.Log(MessageSeverity.Error, ex, "HistoryClientHelper.AppendTags");
                 return false;
             }
         }
@@ -465,7 +465,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 HistoryClientHelper.client = null;
-                Logger.Log(MessageSeverity.ERROR, ex, "HistoryClientHelper.RemoveTags");
+                Logger.Log(MessageSeverity.Error, ex, "HistoryClientHelper.RemoveTags");
                 return false;
             }
         }
@@ -493,7 +493,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 HistoryClientHelper.client = null;
-                Logger.Log(MessageSeverity.ERROR, ex, "HistoryClientHelper.UpdateTagsDeadband");
+                Logger.Log(MessageSeverity.Error, ex, "HistoryClientHelper.UpdateTagsDeadband");
                 return false;
             }
         }
@@ -515,7 +515,7 @@ namespace Kernel.AppClient
                 historyName != "")
             {
                 Messages.MessageData ms = new Messages.MessageData(String.Format(ConfigSuite.Internationalization.StringTable.SVHistory_ExportTagHistoric_Invalid_Fields_Error, "history name"), "SVHistory.ExportTagHistoric");
-                RuntimeLogger.Log(MessageSeverity.ERROR, ms);
+                RuntimeLogger.Log(MessageSeverity.Error, ms);
                 return false;
             }
 
@@ -533,7 +533,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.ChangeType");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.ChangeType");
                 ret = false;
             }
 
@@ -568,7 +568,7 @@ namespace Kernel.AppClient
             {
                 client = null;
                 ret = false;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.ChangeType");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.ChangeType");
             }
 
             return ret;
@@ -592,7 +592,7 @@ namespace Kernel.AppClient
                 historyName != "")
             {
                 message = new Kernel.Messages.MessageData(String.Format(ConfigSuite.Internationalization.StringTable.SVHistory_ExportTagHistoric_Invalid_Fields_Error, "history name"), "SVHistory.ExportTagHistoric");
-                Kernel.Helpers.RuntimeLogger.Log(MessageSeverity.ERROR, message);
+                Kernel.Helpers.RuntimeLogger.Log(MessageSeverity.Error, message);
                 return false;
             }
 
@@ -608,7 +608,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.ChangeSettings");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.ChangeSettings");
                 success = false;
             }
 
@@ -638,7 +638,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.AddSaveMode");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.AddSaveMode");
                 success = false;
             }
 
@@ -666,7 +666,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.RemoveSaveMode");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.RemoveSaveMode");
                 success = false;
             }
             return success;
@@ -701,7 +701,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.GetHistoryHeader");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.GetHistoryHeader");
                 return null;
             }
         }
@@ -725,7 +725,7 @@ namespace Kernel.AppClient
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.ERROR, e, "HistoryClientHelper.GetHistoryTagsList");
+                Logger.Log(MessageSeverity.Error, e, "HistoryClientHelper.GetHistoryTagsList");
                 return null;
             }
         }

@@ -464,7 +464,7 @@ namespace Kernel.AppClient
                         .SVHistory_ExportTagHistoric_Invalid_Fields_Error, "history name"),
                     "SVHistory.ExportTagHistoric");
 
-                Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, messageData);
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, messageData);
             }
             else
             {
@@ -527,7 +527,7 @@ namespace Kernel.AppClient
                         .SVHistory_ExportTagHistoric_Invalid_Fields_Error, "history name"),
                     "SVHistory.ExportTagHistoric");
 
-                Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, messageData);
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, messageData);
             }
             else
             {
@@ -565,7 +565,7 @@ namespace Kernel.AppClient
                         .SVHistory_ExportTagHistoric_Invalid_Fields_Error, "history name"),
                     "SVHistory.ExportTagHistoric");
 
-                Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, messageData);
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, messageData);
             }
             else
             {

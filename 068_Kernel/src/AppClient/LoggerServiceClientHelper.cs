@@ -1,3 +1,4 @@
+using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Helpers;
 using Kernel.Messages;
@@ -189,7 +190,7 @@ namespace Kernel.AppClient
                 using var streamingCall = Client.CheckLogInformationChangedStream(request, null, default, cancellationTokenSource.Token);
                 // When the server ends the stream, the loop exits normally; the client and token
                 // source are then kept, since the catch is not reached.
-                while (await streamingCall.ResponseStream.MoveNextAsync())
+                while (await streamingCall.ResponseStream.MoveNext())
                 {
                     if(cancellationTokenSource is not null)
                     {

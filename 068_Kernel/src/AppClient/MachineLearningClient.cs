@@ -5,6 +5,7 @@ using Kernel.Messages;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.AppClient
 {
@@ -87,7 +88,7 @@ namespace Kernel.AppClient
             {
                 // Dropping the client makes the next Client access build a new channel.
                 _client = null;
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.MachineLearning, "MachineLearningClient.Run exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.MachineLearning, "MachineLearningClient.Run exception:" + ex.Message);
                 return new List<object>();
             }
         }
@@ -101,7 +102,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.MachineLearning, "MachineLearningClient.Train exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.MachineLearning, "MachineLearningClient.Train exception:" + ex.Message);
             }
         } 
 
@@ -114,7 +115,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.MachineLearning, "MachineLearningClient.ResetPrediction exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.MachineLearning, "MachineLearningClient.ResetPrediction exception:" + ex.Message);
             }
         }
         #endregion ENGINE METHODS

@@ -1,14 +1,12 @@
 using Grpc.Net.Client;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
 using GrpcProto.Protos;
 using static GrpcProto.Protos.MasterListener;
 using Google.Protobuf.WellKnownTypes;
 using Kernel.Helpers;
 using ConfigSuite.ProjectSettings;
 using Kernel.ProjectInfo;
-using Kernel.Model;
 using ConfigSuite;
 using System.Linq;
 using System;

@@ -5,7 +5,6 @@ using System.Threading;
 using Google.Protobuf;
 using Grpc.Core;
 using GrpcProto.Protos;
-using Utils;
 
 namespace Kernel.AppClient;
 

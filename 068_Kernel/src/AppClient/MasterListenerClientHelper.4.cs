@@ -5,10 +5,7 @@ using System.Collections.Generic;
 
 using static GrpcProto.Protos.MasterListener;
 using Kernel.Helpers;
-using Kernel.Cylavik;
-using CylavikModel;
 using Google.Protobuf;
-using Kernel.Extensions;
 
 namespace Kernel.AppClient
 {

@@ -7,9 +7,7 @@ using System.Runtime.ExceptionServices;
 using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Alarm;
-using Kernel.Device;
 using Kernel.Helpers;
-using Kernel.Logger;
 
 namespace Kernel.AppClient;
 

@@ -2,7 +2,6 @@ using Grpc.Core;
 using Grpc.Net.Client;
 using GrpcProto.Protos;
 using Kernel.Alarm;
-using Kernel.Configuration;
 using Kernel.Helpers;
 
 namespace Kernel.AppClient;

@@ -1,11 +1,8 @@
 using Grpc.Core;
 using GrpcProto.Protos;
-using Kernel.Device;
 using Kernel.Helpers;
 using Kernel.History;
-using Kernel.Logger;
 using Kernel.Security;
-using Service.Common.Configs;
 
 namespace Kernel.AppClient
 {

@@ -1,4 +1,3 @@
-using Common;
 using Google.Protobuf;
 using Grpc.Core;
 using GrpcProto.Protos;

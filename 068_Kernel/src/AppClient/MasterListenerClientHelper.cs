@@ -10,7 +10,6 @@ using GrpcProto.Protos;
 using Kernel.Alarm;
 using Kernel.Helpers;
 using Kernel.History;
-using Kernel.ThreadSafeTagValues;
 using Newtonsoft.Json;
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
@@ -56,7 +55,7 @@ namespace Kernel.AppClient
             {
                 if (_client == null)
                 {
-                    GrpcChannel channel = GrpcCertificateHelper.CreateGrpcChannel($"https://{_ipConn}:{Port}");
+                    GrpcChannel channel = GrpcCertificateHelper.CreateGrpcChannel($"https://{_ipConn}:{Port}", false);
                     _client = new MasterListener.MasterListenerClient(channel);
                 }
 

@@ -1,6 +1,4 @@
-using Kernel.CommonConfigs;
 using Kernel.Helpers;
-using Kernel.Tags;
 using System.Collections.Generic;
 
 namespace Kernel.AppClient

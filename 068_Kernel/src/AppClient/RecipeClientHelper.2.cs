@@ -50,7 +50,7 @@ namespace Kernel.AppClient
 			{
 				// Reset so the next call does not reuse a channel that just failed.
 				_client = null;
-				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.Save");
+				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.Save");
 			}
 		}
 
@@ -66,7 +66,7 @@ namespace Kernel.AppClient
 			catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.SaveEx");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.SaveEx");
             }
         }
 
@@ -80,7 +80,7 @@ namespace Kernel.AppClient
 			catch (System.Exception ex)
 			{
 				_client = null;
-				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.Load");
+				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.Load");
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.LoadEx");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.LoadEx");
             }
         }
 
@@ -115,7 +115,7 @@ namespace Kernel.AppClient
 			catch (System.Exception ex)
 			{
 				_client = null;
-				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.Save");
+				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.Save");
                 return false;
 			}
 		}
@@ -134,7 +134,7 @@ namespace Kernel.AppClient
 			catch (System.Exception ex)
 			{
 				_client = null;
-				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.Save");
+				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.Save");
                 return false;
 			}
 		}
@@ -154,7 +154,7 @@ namespace Kernel.AppClient
 			catch (System.Exception ex)
 			{
 				_client = null;
-				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.Save");
+				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.Save");
                 return false;
 			}
 		}
@@ -172,7 +172,7 @@ namespace Kernel.AppClient
 			catch (System.Exception ex)
 			{
 				_client = null;
-				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.Save");
+				Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.Save");
                 return false;
 			}
 		}
@@ -200,7 +200,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.CreateRecipe");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.CreateRecipe");
                 return false;
             }
         }
@@ -220,7 +220,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.RemoveRecipe");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.RemoveRecipe");
                 return false;
             }
         }
@@ -238,7 +238,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.GetRecipeTags");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.GetRecipeTags");
             }
             // Reached only after a failure. The caller gets an empty list, never null, so no tags
             // and a failed call look the same.
@@ -275,7 +275,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex,"RecipeClientHelper.AppendTagsToRecipe");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex,"RecipeClientHelper.AppendTagsToRecipe");
             }
         }
 
@@ -306,7 +306,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.RemoveTagsFromRecipe");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.RemoveTagsFromRecipe");
             } 
         }
 
@@ -326,7 +326,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex,"RecipeClientHelper.ReplaceTagsFromRecipe");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex,"RecipeClientHelper.ReplaceTagsFromRecipe");
             }
         }
 
@@ -343,7 +343,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.GetRecipeNames");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.GetRecipeNames");
             }
             return new List<string>();
         } 
@@ -370,7 +370,7 @@ namespace Kernel.AppClient
             catch (System.Exception ex)
             {
                 _client = null;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.WARN, ex, "RecipeClientHelper.GetRecipeHeader");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, ex, "RecipeClientHelper.GetRecipeHeader");
                 // Unlike the other list methods, this one returns null on failure, so callers must
                 // check for null.
                 return null;

@@ -6,6 +6,7 @@ using ConfigSuite.ProjectSettings;
 using Google.Protobuf.WellKnownTypes;
 using GrpcProto.Protos;
 using Kernel.Helpers;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.AppClient
 {

@@ -2,14 +2,15 @@
 
 namespace Kernel.AppClient
 {
-    using ConfigSuite.Helpers;
     using ConfigSuite.Internationalization;
     using ConfigSuite.ProjectSettings;
     using Grpc.Core;
     using GrpcProto.Protos;
-    using Helpers;
+    using Kernel.Helpers;
     using System;
     using System.IO;
+    using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
+    using Logger = Kernel.Helpers.Logger;
 
     /// <summary>
     /// Every operation drops the cached client when it finishes or fails, so the next access to
@@ -51,7 +52,7 @@ namespace Kernel.AppClient
                 // Failures are logged, not rethrown, so callers get no sign that the request
                 // failed.
                 client = null;
-                Logger.Log(LogLevel.MessageSeverity.error, ex, nameof(ReportsClientHelper) + "." + nameof(Print));
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, nameof(ReportsClientHelper) + "." + nameof(Print));
             }
         }
 
@@ -65,7 +66,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 client = null;
-                Logger.Log(LogLevel.MessageSeverity.error, ex, nameof(ReportsClientHelper) + "." + nameof(ChangeFormat));
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, nameof(ReportsClientHelper) + "." + nameof(ChangeFormat));
             }
         }
 
@@ -82,14 +83,14 @@ namespace Kernel.AppClient
                 if (string.IsNullOrWhiteSpace(reportFile))
                 {
                     client = null;
-                    Logger.Log(LogLevel.MessageSeverity.error, string.Format(StringTable.FileNotFound, reportFile));
+                    Logger.Log(LogLevel.MessageSeverity.Error, string.Format(StringTable.FileNotFound, reportFile));
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(Path.GetExtension(path)))
                 {
                     client = null;
-                    Logger.Log(LogLevel.MessageSeverity.error, StringTable.Filewithoutextension);
+                    Logger.Log(LogLevel.MessageSeverity.Error, StringTable.Filewithoutextension);
                     return;
                 }
 
@@ -117,7 +118,7 @@ namespace Kernel.AppClient
                     if (!Directory.Exists(filepath))
                     {
                         client = null;
-                        Logger.Log(LogLevel.MessageSeverity.error, StringTable.Directory_Error);
+                        Logger.Log(LogLevel.MessageSeverity.Error, StringTable.Directory_Error);
                         return;
                     }
 
@@ -137,7 +138,7 @@ namespace Kernel.AppClient
                     if (!exists)
                     {
                         client = null;
-                        Logger.Log(LogLevel.MessageSeverity.error, string.Format(StringTable.FileNotFound, filename));
+                        Logger.Log(LogLevel.MessageSeverity.Error, string.Format(StringTable.FileNotFound, filename));
                         return;
                     }
 
@@ -150,7 +151,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 client = null;
-                Logger.Log(LogLevel.MessageSeverity.error, ex, nameof(ReportsClientHelper) + "." + nameof(SaveFile));
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, nameof(ReportsClientHelper) + "." + nameof(SaveFile));
             }
         }
 

@@ -6,6 +6,7 @@ using Kernel.Messages;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.AppClient
 {
@@ -29,12 +30,12 @@ namespace Kernel.AppClient
         /// Shared by every caller and cleared by each catch block, so the next access through
         /// Client builds a fresh channel.
         /// </summary>
-        private static RuleBasedSystem.RuleBasedSystemClient _RuleBasedSystemClient;
+        private static GrpcProto.Protos.RuleBasedSystem.RuleBasedSystemClient _RuleBasedSystemClient;
 
         /// <summary>
         /// Gets a gRPC rule based system client connection.
         /// </summary>
-        public static RuleBasedSystem.RuleBasedSystemClient Client
+        public static GrpcProto.Protos.RuleBasedSystem.RuleBasedSystemClient Client
         {
             get
             {
@@ -42,7 +43,7 @@ namespace Kernel.AppClient
                 // once can each build a channel; the last assignment wins.
                 if (_RuleBasedSystemClient == null)
                 {
-                    _RuleBasedSystemClient = new RuleBasedSystem.RuleBasedSystemClient(Kernel.Helpers.GrpcCertificateHelper.CreateGrpcChannel());
+                    _RuleBasedSystemClient = new GrpcProto.Protos.RuleBasedSystem.RuleBasedSystemClient(Kernel.Helpers.GrpcCertificateHelper.CreateGrpcChannel());
                 }
 
                 return _RuleBasedSystemClient;
@@ -74,7 +75,7 @@ namespace Kernel.AppClient
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.RunFlowchart exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.RunFlowchart exception:" + ex.Message);
 
                 // if the runtime server is disconnected, meaning there was a communication error, then reset the channel
                 // because subsequent calls return CENTRALSTATE.NOT_OPERATIONAL.  resetting the communication channel
@@ -111,7 +112,7 @@ namespace Kernel.AppClient
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.RunAllFlowcharts exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.RunAllFlowcharts exception:" + ex.Message);
 
                 // if the runtime server is disconnected, meaning there was a communication error, then reset the channel
                 // because subsequent calls return CENTRALSTATE.NOT_OPERATIONAL.  resetting the communication channel
@@ -144,7 +145,7 @@ namespace Kernel.AppClient
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.StopFlowchart exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.StopFlowchart exception:" + ex.Message);
 
                 // if the runtime server is disconnected, meaning there was a communication error, then reset the channel
                 // because subsequent calls return CENTRALSTATE.NOT_OPERATIONAL.  resetting the communication channel
@@ -176,7 +177,7 @@ namespace Kernel.AppClient
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.StopAllFlowcharts exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.StopAllFlowcharts exception:" + ex.Message);
 
                 // if the runtime server is disconnected, meaning there was a communication error, then reset the channel
                 // because subsequent calls return CENTRALSTATE.NOT_OPERATIONAL.  resetting the communication channel
@@ -206,7 +207,7 @@ namespace Kernel.AppClient
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.ResetAssertions exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.ResetAssertions exception:" + ex.Message);
 
                 // if the runtime server is disconnected, meaning there was a communication error, then reset the channel
                 // because subsequent calls return CENTRALSTATE.NOT_OPERATIONAL.  resetting the communication channel
@@ -255,7 +256,7 @@ namespace Kernel.AppClient
 
                 // The client is cleared before logging here, the reverse of the Run and Stop
                 // methods; either order gives the same result.
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.InsertAssertions exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.InsertAssertions exception:" + ex.Message);
             }
 
             return -1;
@@ -292,7 +293,7 @@ namespace Kernel.AppClient
                 // forces a new connection, and restores communication with the runtime server.
                 _RuleBasedSystemClient = null;
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.DeleteAssertions exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.DeleteAssertions exception:" + ex.Message);
             }
 
             return -1;
@@ -324,7 +325,7 @@ namespace Kernel.AppClient
                 // forces a new connection, and restores communication with the runtime server.
                 _RuleBasedSystemClient = null;
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.DeleteAssertionsContaining exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.DeleteAssertionsContaining exception:" + ex.Message);
 
                 nResult = -1;
             }
@@ -354,7 +355,7 @@ namespace Kernel.AppClient
                 // forces a new connection, and restores communication with the runtime server.
                 _RuleBasedSystemClient = null;
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.GetAssertions exception:" + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RuleBasedSystemAdvanced, "RuleBasedSystemClient.GetAssertions exception:" + ex.Message);
             }
 
             // Null, not an empty list, signals failure; callers must check for it before

@@ -67,7 +67,7 @@ namespace Kernel.AppClient
             {
                 // When the deadline passes, the exception is logged, the client is dropped, and
                 // the method returns without rethrowing.
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "RunServiceClientHelper.RunServiceClient");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "RunServiceClientHelper.RunServiceClient");
 
                 // if there was a communication error, then reset the channel just to be safe
                 _ServicesClient = null;

@@ -6,6 +6,8 @@ using System.Linq;
 using GrpcProto.Protos;
 using Kernel.Helpers;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
+using Logger = Kernel.Helpers.Logger;
 
 /// <summary>
 /// Holds only static members over one shared security client; every call catches its own exception
@@ -139,7 +141,7 @@ public abstract class ServiceClientHelper
         {
             // The exception is logged under this method's name after the client is reset.
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.LoginLocal");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.LoginLocal");
 
             return 0;
         }
@@ -158,7 +160,7 @@ public abstract class ServiceClientHelper
         catch (Exception ex)
         {
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.Logoff");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.Logoff");
         }
     }
 
@@ -178,7 +180,7 @@ public abstract class ServiceClientHelper
         catch (Exception ex)
         {
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.CurrentUser");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.CurrentUser");
         }
         return reply;
     }
@@ -200,7 +202,7 @@ public abstract class ServiceClientHelper
         {
             _client = null;
             bRetour = false;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.AddUser");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.AddUser");
         }
         return bRetour;
     }
@@ -221,7 +223,7 @@ public abstract class ServiceClientHelper
         {
             _client = null;
             bRetour = false;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.RemoveUser");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.RemoveUser");
         }
         return bRetour;
     }
@@ -241,7 +243,7 @@ public abstract class ServiceClientHelper
         catch (Exception ex)
         {
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.AllProfiles");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.AllProfiles");
             return new List<string>(); // Retour vide en cas d'erreur
         }
     }
@@ -262,7 +264,7 @@ public abstract class ServiceClientHelper
         catch (Exception ex)
         {
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.GetAllUsers");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.GetAllUsers");
             return new List<ConfigSuite.Security.User>(); // Retour vide en cas d'erreur
         }
     }
@@ -284,7 +286,7 @@ public abstract class ServiceClientHelper
             _client = null;
             // -1 marks failure, so it cannot be mistaken for zero profiles.
             reply = -1;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.ProfileCount");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.ProfileCount");
         }
         return reply;
     }
@@ -305,7 +307,7 @@ public abstract class ServiceClientHelper
         {
             _client = null;
             bRetour = false;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.ChangeUserProfile");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.ChangeUserProfile");
         }
         return bRetour;
     }
@@ -328,7 +330,7 @@ public abstract class ServiceClientHelper
         {
             _client = null;
             bRetour = false; // Retour false en cas d'erreur
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.ChangeUserPassword");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.ChangeUserPassword");
         }
         return bRetour;
     }
@@ -357,7 +359,7 @@ public abstract class ServiceClientHelper
         {
             _client = null;
             bRetour = false;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.AuditLog");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.AuditLog");
         }
         return bRetour;
     }
@@ -374,7 +376,7 @@ public abstract class ServiceClientHelper
         {
             _client = null;
             bRetour = false;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.AuditLog");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.AuditLog");
         }
         return bRetour;
     }
@@ -395,7 +397,7 @@ public abstract class ServiceClientHelper
         catch (Exception ex)
         {
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.GetInitialUser");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.GetInitialUser");
         }
         return string.Empty;
     }
@@ -416,7 +418,7 @@ public abstract class ServiceClientHelper
         catch (Exception ex)
         {
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.SetInitialUser");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.SetInitialUser");
             iRetour = -1; // Retour -1 en cas d'erreur
         }
         return iRetour;
@@ -437,7 +439,7 @@ public abstract class ServiceClientHelper
         catch (Exception ex)
         {
             _client = null;
-            Logger.Log(LogLevel.MessageSeverity.error, ex, "ServiceClientHelper.GetIObjectSecurity");
+            Logger.Log(LogLevel.MessageSeverity.Error, ex, "ServiceClientHelper.GetIObjectSecurity");
         }
         return null;
     }

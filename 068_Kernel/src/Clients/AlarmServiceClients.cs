@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Alarm;
@@ -82,7 +85,7 @@ public class AlarmServiceClients
         {
             if (!(exception is System.Threading.ThreadAbortException) && !(exception is System.Threading.ThreadInterruptedException))
             {
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmEventClientHelper.getAlarmHistory");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmEventClientHelper.getAlarmHistory");
             }
         }
         return new AlarmHistItem[0];
@@ -168,7 +171,7 @@ public class AlarmServiceClients
                 }
                 catch (Exception exception)
                 {
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmServiceClient.GetAlarmHistory - Internal");
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmServiceClient.GetAlarmHistory - Internal");
                 }
                 finally
                 {
@@ -187,7 +190,7 @@ public class AlarmServiceClients
         }
         catch (Exception exception)
         {
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmServiceClient.GetAlarmHistory");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmServiceClient.GetAlarmHistory");
         }
         finally
         {
@@ -215,7 +218,7 @@ public class AlarmServiceClients
         }
         catch (Exception exception)
         {
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmEventClientHelper.getOldestEvent");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmEventClientHelper.getOldestEvent");
             // On failure the current local time is returned, so callers cannot tell a failure
             // apart from an oldest event dated now.
             result = DateTime.Now;
@@ -233,7 +236,7 @@ public class AlarmServiceClients
         {
             if (!(exception is System.Threading.ThreadAbortException))
             {
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmEventClientHelper.getEvents");
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmEventClientHelper.getEvents");
             }
         }
         // Only ThreadAbortException goes unlogged here. ThreadInterruptedException is logged,
@@ -303,7 +306,7 @@ public class AlarmServiceClients
                 }
                 catch (Exception exception)
                 {
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmServiceClient.GetEvents - Internal");
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmServiceClient.GetEvents - Internal");
                 }
                 finally
                 {
@@ -322,7 +325,7 @@ public class AlarmServiceClients
         }
         catch (Exception exception)
         {
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmServiceClient.GetEvents");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmServiceClient.GetEvents");
         }
         finally
         {
@@ -345,7 +348,7 @@ public class AlarmServiceClients
         }
         catch (Exception exception)
         {
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmEventClientHelper.setEvent");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmEventClientHelper.setEvent");
         }
     }
 
@@ -359,7 +362,7 @@ public class AlarmServiceClients
         {
             // Dropping the client makes the Client getter build a new channel on the next call.
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.GetEventProperties");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.GetEventProperties");
             return null;
         }
     }
@@ -376,7 +379,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.SetEventProperties");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.SetEventProperties");
         }
         return false;
     }
@@ -421,7 +424,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.GetAlarmHistoryTagsList");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.GetAlarmHistoryTagsList");
             return null;
         }
     }
@@ -435,7 +438,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.GetAlarmHistoryHeader");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.GetAlarmHistoryHeader");
             return null;
         }
     }
@@ -449,7 +452,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.GetAlarmHistoryTagProperties");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.GetAlarmHistoryTagProperties");
             return null;
         }
     }
@@ -463,7 +466,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.SetAlarmHistoryHeader");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.SetAlarmHistoryHeader");
         }
     }
 
@@ -476,7 +479,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.GetAlarmConfiguration");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.GetAlarmConfiguration");
             // A failed call returns 0, which cannot be told apart from a real value of 0.
             return 0;
         }
@@ -533,7 +536,7 @@ public class AlarmServiceClients
                 }
                 catch (Exception exception)
                 {
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.GetAlarmsConfiguration - Internal");
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.GetAlarmsConfiguration - Internal");
                 }
                 finally
                 {
@@ -550,7 +553,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.GetAlarmsConfiguration");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.GetAlarmsConfiguration");
         }
         // items is never assigned, so any path other than a successful deserialize returns null.
         return items;
@@ -565,7 +568,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.EvleVelentary");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.EvleVelentary");
         }
         // A failed call returns an empty string rather than null.
         return "";
@@ -580,7 +583,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.EvleVelentary");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.EvleVelentary");
         }
     }
 
@@ -599,7 +602,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.Create");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.Create");
         }
         return false;
     }
@@ -613,7 +616,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.Delete");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.Delete");
         }
         return false;
     }
@@ -628,7 +631,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.AppendTags");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.AppendTags");
         }
         return false;
     }
@@ -642,7 +645,7 @@ public class AlarmServiceClients
         catch (Exception exception)
         {
             _client = null;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, exception, "AlarmsServiceClient.RemoveTags");
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.RemoveTags");
         }
         return false;
     }

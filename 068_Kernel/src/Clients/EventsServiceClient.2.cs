@@ -51,7 +51,7 @@ namespace Kernel.Clients
                 // Any failure, including a deadline overrun or an unreachable server, is logged
                 // and reported as false, the same as an unsuccessful reply.
                 result = false;
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "EventsServiceClient.SaveEvent");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, ex, "EventsServiceClient.SaveEvent");
             }
             return result;
         }
@@ -68,7 +68,7 @@ namespace Kernel.Clients
             catch (Exception ex)
             {
                 result = false;
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "EventsServiceClient.RemoveEvent");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, ex, "EventsServiceClient.RemoveEvent");
             }
             return result;
         }
@@ -103,7 +103,7 @@ namespace Kernel.Clients
             // The runtime log note is written only when the server reports success.
             if (!reply.Success) return reply.Success;
             var balloon = string.Format(StringTable.SVEvent_CreateTrigger_FileCreated, name);
-            RuntimeLogger.Log(LogLevel.MessageSeverity.INFORMATION, RuntimeSource.Trigger, balloon);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Trigger, balloon);
 
             return reply.Success;
         }

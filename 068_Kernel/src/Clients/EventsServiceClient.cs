@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Grpc.Core;
@@ -5,6 +8,7 @@ using static GrpcProto.Protos.Events;
 using GrpcProto.Protos;
 using Kernel.Helpers;
 using Kernel.Messages;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients;
 
@@ -61,7 +65,7 @@ public class EventsServiceClient
         {
             // Any failure, including deadline or transport errors, is logged and returned as
             // false, so callers cannot tell it apart from a refused save.
-            Logger.Log(LogLevel.MessageSeverity.error, e, nameof(EventsServiceClient) + "." + nameof(SaveEvent));
+            Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(EventsServiceClient) + "." + nameof(SaveEvent));
             return false;
         }
     }
@@ -84,7 +88,7 @@ public class EventsServiceClient
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.error, e, nameof(EventsServiceClient) + "." + nameof(RemoveEvent));
+            Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(EventsServiceClient) + "." + nameof(RemoveEvent));
             return false;
         }
     }
@@ -144,7 +148,7 @@ public class EventsServiceClient
         });
         // Only a successful creation is logged, with the name filled into the localized message.
         if (reply.Success)
-            RuntimeLogger.Log(LogLevel.MessageSeverity.information, RuntimeSource.Trigger,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Trigger,
                 string.Format(StringTable.SVEvent_CreateTrigger_FileCreated, name));
         return reply.Success;
     }

@@ -75,7 +75,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.FileExists");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.FileExists");
             }
 
             return false;
@@ -94,7 +94,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.OpenFile");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.OpenFile");
             }
             return ret;
         }
@@ -145,7 +145,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.Read");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.Read");
             }
             return ret;
         }
@@ -162,7 +162,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.CloseFile");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.CloseFile");
             }
         }
 
@@ -182,7 +182,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.Exists");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.Exists");
             }
             return ret;
         }
@@ -209,7 +209,7 @@ namespace Kernel.Clients
                 {
                     // The log tag reads "Exists", so entries from this method share a tag with
                     // Exists.
-                    Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.Exists");
+                    Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.Exists");
                 }
             }
             return exists;
@@ -234,7 +234,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.GetFiles");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.GetFiles");
             }
             return files;
         }
@@ -257,7 +257,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.GetFiles");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.GetFiles");
             }
             return files;
         }
@@ -279,7 +279,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.GetDirectories");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.GetDirectories");
             }
             return directories;
         }
@@ -585,7 +585,7 @@ namespace Kernel.Clients
                 // Every failure, not only disposal, resets the channel here and is then logged. An
                 // empty string is returned.
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.XmlReadString");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.XmlReadString");
             }
             return ret;
         }
@@ -609,7 +609,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.XmlReadDictionary");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.XmlReadDictionary");
             }
 
             return ret;
@@ -629,7 +629,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.XmlReadNodes");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.XmlReadNodes");
             }
             return ret;
         }
@@ -650,7 +650,7 @@ namespace Kernel.Clients
                 // Status is the server's result flag. False is returned both for a server refusal
                 // and for a transport failure.
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.XmlWriteString");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.XmlWriteString");
             }
 
             return ret;
@@ -671,7 +671,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.XmlWriteDictionary");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.XmlWriteDictionary");
             }
 
             return ret;
@@ -690,7 +690,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.JsonReadString");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.JsonReadString");
             }
             return ret;
         }
@@ -714,7 +714,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.JsonReadDictionary");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.JsonReadDictionary");
             }
 
             return ret;
@@ -734,7 +734,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.JsonReadNodes");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.JsonReadNodes");
             }
             return ret;
         }
@@ -753,7 +753,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.JsonWriteString");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.JsonWriteString");
             }
 
             return ret;
@@ -774,7 +774,7 @@ namespace Kernel.Clients
             catch (Exception e)
             {
                 client = null;
-                Logger.Log(MessageSeverity.UnManaged, e, "FileServiceClientHelper.JsonWriteDictionary");
+                Logger.Log(MessageSeverity.CriticalError, e, "FileServiceClientHelper.JsonWriteDictionary");
             }
 
             return ret;

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -93,7 +94,7 @@ namespace Kernel.Clients
                         return hasConnection;
 
                     // Only gRPC errors with other status codes reach the log.
-                    Kernel.Helpers.Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.HasRuntimeConnetcion");
+                    Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.HasRuntimeConnetcion");
                 }
             }
 
@@ -113,7 +114,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.GetInstallPath");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.GetInstallPath");
             }
 
             return returnedValue;
@@ -128,7 +129,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.GetAppPath");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.GetAppPath");
             }
 
             return returnedValue;
@@ -143,7 +144,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, RuntimeSource.Database, "ReloadProjectSettings client error: " + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, "ReloadProjectSettings client error: " + ex.Message);
             }
         }
 
@@ -156,7 +157,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.GetProjectPath");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.GetProjectPath");
             }
 
             return returnedValue;
@@ -170,7 +171,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.GetProjectFile");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.GetProjectFile");
             }
 
             return returnedValue;
@@ -188,7 +189,7 @@ namespace Kernel.Clients
                 // Unlike the other getters, a failure here discards the cached client so the next
                 // call of any method opens a fresh channel.
                 HelpersServiceClients.Close();
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.GetRedundancyInfo");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.GetRedundancyInfo");
             }
 
             return returnedValue;
@@ -206,7 +207,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClientHelper.GetRTTimeZoneInfo");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClientHelper.GetRTTimeZoneInfo");
             }
 
             return RTTimeZoneInfo;
@@ -221,7 +222,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.GetLicenseSerialNumber");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.GetLicenseSerialNumber");
             }
 
             return returnedValue;
@@ -302,7 +303,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.GetRuntimeOperationalSystem");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.GetRuntimeOperationalSystem");
             }
 
             return returnedValue;
@@ -318,7 +319,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.IsRuntimeWindows");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.IsRuntimeWindows");
             }
 
             return result;
@@ -332,7 +333,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.IsRuntimeLinux");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.IsRuntimeLinux");
             }
 
             return result;
@@ -368,7 +369,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetEmailList");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
         }
@@ -382,7 +383,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetEmailSettings");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
         }
@@ -398,7 +399,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "CreateEmail");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             // -1 means the call itself failed locally, as distinct from whatever code the service
             // returned.
@@ -414,7 +415,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "DeleteEmail");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return -1;
         }
@@ -441,7 +442,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetWhatsAppList");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
         }
@@ -455,7 +456,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetWhatsAppSettings");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
         }
@@ -469,7 +470,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "CreateWhatsApp");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return -1;
         }
@@ -483,7 +484,7 @@ namespace Kernel.Clients
             catch
             {
                 string message = string.Format(StringTable.SVApplications_UnexpectedError, "DeleteWhatsApp");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Tags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return -1;
         }
@@ -507,7 +508,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, ex, "HelpersServiceClients.SaveRetentiveFile");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "HelpersServiceClients.SaveRetentiveFile");
             }
 
             return bResult;

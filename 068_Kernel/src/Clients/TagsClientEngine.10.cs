@@ -11,6 +11,7 @@ using Google.Protobuf;
 using GrpcProto.Protos;
 using Grpc.Core;
 using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 #endregion
 
@@ -20,7 +21,7 @@ namespace Kernel.Clients
     {
         /// <summary>
         /// Fetches every tag name in one server-side session: init, read chunks until an empty one,
-        /// then finalize. Returns SNRguxCPKI when not started, when init is refused, or on any
+        /// then finalize. Returns emptyStrings when not started, when init is refused, or on any
         /// failure.
         /// </summary>
         public string[] RetrieveAllTagsName(bool includeSystemTags = true)
@@ -28,22 +29,22 @@ namespace Kernel.Clients
             Mutex theLock = null;
             try
             {
-                if (IsNotStarted()) { return SNRguxCPKI; }
+                if (IsTagsServerNull) { return emptyStrings; }
 
                 // The named mutex is system-wide, so callers in other processes wait here too.
                 // When it already exists, initiallyOwned is not granted, so ownership must be
                 // taken with WaitOne.
-                theLock = new Mutex(true, zC2lEYRZNj, out bool nominal);
+                theLock = new Mutex(true, RetrieveAllTagsNameMutexName, out bool nominal);
 
                 if (!nominal) { theLock.WaitOne(); }
 
                 // Each call gets its own 60-second deadline, so one session can take longer than
                 // 60 seconds in total.
-                InitRetrieveAllTagsNameReply reply = j4Xgxg7pC5.InitRetrieveAllTagsName(new InitRetrieveAllTagsNameRequest() { IncludeSystemTags = includeSystemTags }, null, DateTime.UtcNow.AddMilliseconds(60000));
+                InitRetrieveAllTagsNameReply reply = tagsServer.InitRetrieveAllTagsName(new InitRetrieveAllTagsNameRequest() { IncludeSystemTags = includeSystemTags }, null, DateTime.UtcNow.AddMilliseconds(60000));
 
                 // Returns before the inner finally, so no finalize call is sent for a session that
                 // never initialized.
-                if (!reply.HasInitialized) { return SNRguxCPKI; }
+                if (!reply.HasInitialized) { return emptyStrings; }
 
                 MemoryStream ms = null;
                 try
@@ -52,10 +53,10 @@ namespace Kernel.Clients
                     byte[] buffer = null;
                     int size;
 
-                    ReadAllTagsNameReply response = j4Xgxg7pC5.ReadAllTagsName(new ReadAllTagsNameRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    ReadAllTagsNameReply response = tagsServer.ReadAllTagsName(new ReadAllTagsNameRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                     // A null first payload leaves ms null, which skips deserialization and returns
-                    // SNRguxCPKI.
+                    // emptyStrings.
                     if (response.FileBytes != null) { buffer = response.FileBytes.ToByteArray(); }
                     else { ms = null; }
 
@@ -70,7 +71,7 @@ namespace Kernel.Clients
 
                         ms.Write(buffer, 2, size);
 
-                        response = j4Xgxg7pC5.ReadAllTagsName(new ReadAllTagsNameRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                        response = tagsServer.ReadAllTagsName(new ReadAllTagsNameRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                         if (response.FileBytes != null) { buffer = response.FileBytes.ToByteArray(); }
                         else { buffer = null; }
@@ -87,14 +88,14 @@ namespace Kernel.Clients
                 }
                 catch (Exception e)
                 {
-                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Critical, e, "TagsClientEngine.RetrieveAllTagsName - Internal");
+                    Logger.Log(LogLevel.MessageSeverity.CriticalError, e, "TagsClientEngine.RetrieveAllTagsName - Internal");
                 }
                 finally
                 {
                     // Runs even after a read or deserialize failure, so the server session is
                     // always closed once init succeeded. If this call throws, the outer catch logs
                     // it and the lock is still released.
-                    j4Xgxg7pC5.FinalizeRetrieveAllTagsName(new FinalizeRetrieveAllTagsNameRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    tagsServer.FinalizeRetrieveAllTagsName(new FinalizeRetrieveAllTagsNameRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                     if (ms != null)
                     {
@@ -106,7 +107,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Critical, e, "TagsClientEngine.RetrieveAllTagsNames");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, e, "TagsClientEngine.RetrieveAllTagsNames");
             }
             finally
             {
@@ -119,7 +120,7 @@ namespace Kernel.Clients
                 }
             }
 
-            return SNRguxCPKI;
+            return emptyStrings;
         }
 
         /// <summary>
@@ -132,18 +133,18 @@ namespace Kernel.Clients
             Mutex theLock = null;
             try
             {
-                if (IsNotStarted()) { return SNRguxCPKI; }
+                if (IsTagsServerNull) { return emptyStrings; }
 
-                theLock = new Mutex(true, CKZlbCgLgy, out bool nominal);
+                theLock = new Mutex(true, RetrieveTagsNamesByMonitorName, out bool nominal);
 
                 if (!nominal) { theLock.WaitOne(); }
 
                 InitRetrieveTagsNameByManagerRequest initRequest = new InitRetrieveTagsNameByManagerRequest();
                 initRequest.ManagerName = managerName;
                 initRequest.FlatTags = flatTags;
-                InitRetrieveTagsNameByManagerReply reply = j4Xgxg7pC5.InitRetrieveTagsNameByManager(initRequest, null, DateTime.UtcNow.AddMilliseconds(60000));
+                InitRetrieveTagsNameByManagerReply reply = tagsServer.InitRetrieveTagsNameByManager(initRequest, null, DateTime.UtcNow.AddMilliseconds(60000));
 
-                if (!reply.HasInitialized) { return SNRguxCPKI; }
+                if (!reply.HasInitialized) { return emptyStrings; }
 
                 MemoryStream ms = null;
                 try
@@ -152,7 +153,7 @@ namespace Kernel.Clients
                     byte[] buffer = null;
                     int size;
 
-                    ReadTagsNameByManagerReply response = j4Xgxg7pC5.ReadTagsNameByManager(new ReadTagsNameByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    ReadTagsNameByManagerReply response = tagsServer.ReadTagsNameByManager(new ReadTagsNameByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                     if (response.FileBytes != null) { buffer = response.FileBytes.ToByteArray(); }
                     else { ms = null; }
@@ -164,7 +165,7 @@ namespace Kernel.Clients
 
                         ms.Write(buffer, 2, size);
 
-                        response = j4Xgxg7pC5.ReadTagsNameByManager(new ReadTagsNameByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                        response = tagsServer.ReadTagsNameByManager(new ReadTagsNameByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                         if (response.FileBytes != null) { buffer = response.FileBytes.ToByteArray(); }
                         else { buffer = null; }
@@ -179,11 +180,11 @@ namespace Kernel.Clients
                 }
                 catch (Exception e)
                 {
-                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Critical, e, "TagsClientEngine.RetrieveTagsNamesByManager - Internal");
+                    Logger.Log(LogLevel.MessageSeverity.CriticalError, e, "TagsClientEngine.RetrieveTagsNamesByManager - Internal");
                 }
                 finally
                 {
-                    j4Xgxg7pC5.FinalizeRetrieveTagsNameByManager(new FinalizeRetrieveTagsNameByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    tagsServer.FinalizeRetrieveTagsNameByManager(new FinalizeRetrieveTagsNameByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                     if (ms != null)
                     {
@@ -195,7 +196,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Critical, e, "TagsClientEngine.RetrieveTagsNamesByManager");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, e, "TagsClientEngine.RetrieveTagsNamesByManager");
             }
             finally
             {
@@ -206,7 +207,7 @@ namespace Kernel.Clients
                 }
             }
 
-            return SNRguxCPKI;
+            return emptyStrings;
         }
 
         /// <summary>
@@ -215,16 +216,16 @@ namespace Kernel.Clients
         public Dictionary<string, string> RetrieveTagsNameTypeByManager(string managerName, bool flatTags)
         {
             // Checked before the lock, so a not-started engine never waits on other callers.
-            if (IsNotStarted()) { return new Dictionary<string, string>(); }
+            if (IsTagsServerNull) { return new Dictionary<string, string>(); }
 
             Mutex theLock = null;
             try
             {
-                theLock = new Mutex(true, CKZlbCgLgy, out bool nominal);
+                theLock = new Mutex(true, RetrieveTagsNamesByMonitorName, out bool nominal);
 
                 if (!nominal) { theLock.WaitOne(); }
 
-                InitRetrieveTagsNameTypeByManagerReply reply = j4Xgxg7pC5.InitRetrieveTagsNameTypeByManager(new InitRetrieveTagsNameTypeByManagerRequest() { ManagerName = managerName, FlatTags = flatTags }, null, DateTime.UtcNow.AddMilliseconds(60000));
+                InitRetrieveTagsNameTypeByManagerReply reply = tagsServer.InitRetrieveTagsNameTypeByManager(new InitRetrieveTagsNameTypeByManagerRequest() { ManagerName = managerName, FlatTags = flatTags }, null, DateTime.UtcNow.AddMilliseconds(60000));
 
                 if (!reply.HasInitialized) { return new Dictionary<string, string>(); }
 
@@ -235,7 +236,7 @@ namespace Kernel.Clients
                     byte[] buffer = null;
                     int size;
 
-                    ReadTagsNameTypeByManagerReply response = j4Xgxg7pC5.ReadTagsNameTypeByManager(new ReadTagsNameTypeByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    ReadTagsNameTypeByManagerReply response = tagsServer.ReadTagsNameTypeByManager(new ReadTagsNameTypeByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                     if (response.FileBytes != null) { buffer = response.FileBytes.ToByteArray(); }
                     else { ms = null; }
@@ -247,7 +248,7 @@ namespace Kernel.Clients
 
                         ms.Write(buffer, 2, size);
 
-                        response = j4Xgxg7pC5.ReadTagsNameTypeByManager(new ReadTagsNameTypeByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                        response = tagsServer.ReadTagsNameTypeByManager(new ReadTagsNameTypeByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                         if (response.FileBytes != null) { buffer = response.FileBytes.ToByteArray(); }
                         else { buffer = null; }
@@ -263,11 +264,11 @@ namespace Kernel.Clients
                 }
                 catch (Exception e)
                 {
-                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Critical, e, "TagsClientEngine.RetrieveTagsNamesTypeByManager - Internal");
+                    Logger.Log(LogLevel.MessageSeverity.CriticalError, e, "TagsClientEngine.RetrieveTagsNamesTypeByManager - Internal");
                 }
                 finally
                 {
-                    j4Xgxg7pC5.FinalizeRetrieveTagsNameTypeByManager(new FinalizeRetrieveTagsNameTypeByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    tagsServer.FinalizeRetrieveTagsNameTypeByManager(new FinalizeRetrieveTagsNameTypeByManagerRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                     if (ms != null)
                     {
@@ -279,7 +280,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Critical, e, "TagsClientEngine.RetrieveTagsNamesTypeByManager");
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, e, "TagsClientEngine.RetrieveTagsNamesTypeByManager");
             }
             finally
             {

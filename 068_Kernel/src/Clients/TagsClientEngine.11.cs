@@ -1,4 +1,8 @@
+using System;
+using System.IO;
+using System.Threading;
 using ConfigSuite;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 
 namespace Kernel.Clients;
@@ -13,9 +17,9 @@ public partial class TagsClientEngine : Engine.AbstractEngine
     /// </summary>
     public string[] RetrieveDynamicTagsNames(bool retriveDatatype)
     {
-        if (IsKernelLocal())
+        if (IsTagsServerNull)
         {
-            return SNRguxCPKI;
+            return emptyStrings;
         }
 
         Mutex? mutex = null;
@@ -24,7 +28,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
         {
             // The mutex is requested already owned. Only when another holder created it first does
             // this caller have to block until it is released, so one retrieval runs at a time.
-            mutex = new Mutex(true, QJDl8bFOnU, out var created);
+            mutex = new Mutex(true, RetrieveDynamicTagsNamesMutexName, out var created);
 
             if (!created)
             {
@@ -33,7 +37,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
 
             GrpcProto.Protos.ReadDynamicTagsNamesReply res;
             {
-                var client = j4Xgxg7pC5;
+                var client = tagsServer;
                 var request = new GrpcProto.Protos.InitRetrieveDynamicTagsNamesRequest();
                 request.RetriveDataType = retriveDatatype;
                 var res2 = client.InitRetrieveDynamicTagsNames(request,
@@ -44,7 +48,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
                 // read is made.
                 if (!res2.HasInitialized)
                 {
-                    return SNRguxCPKI;
+                    return emptyStrings;
                 }
             }
 
@@ -57,7 +61,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
                 byte[]? buffer = null;
 
                 {
-                    var client = j4Xgxg7pC5;
+                    var client = tagsServer;
                     var request = new GrpcProto.Protos.ReadDynamicTagsNamesRequest();
                     res = client.ReadDynamicTagsNames(request,
                         null,
@@ -95,7 +99,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
                     }
 
                     {
-                        var client = j4Xgxg7pC5;
+                        var client = tagsServer;
                         var request = new GrpcProto.Protos.ReadDynamicTagsNamesRequest();
                         res = client.ReadDynamicTagsNames(request,
                             null,
@@ -115,7 +119,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
             {
                 // A read or deserialization failure is only logged. Execution falls through to the
                 // final return of the stored array.
-                Helpers.Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, exc,
+                Helpers.Logger.Log(LogLevel.MessageSeverity.Error, exc,
                     "TagsClientEngine.RetrieveDynamicTagsNames - Internal");
             }
             finally
@@ -123,7 +127,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
                 {
                     // This runs whether reading succeeded or threw, so every successful Init is
                     // matched by a Finalize. An early return after a failed Init skips it.
-                    var client = j4Xgxg7pC5;
+                    var client = tagsServer;
                     var request = new GrpcProto.Protos.FinalizeRetrieveDynamicTagsNamesRequest();
                     var res2 = client.FinalizeRetrieveDynamicTagsNames(request,
                         null,
@@ -140,7 +144,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
         }
         catch (Exception exc)
         {
-            Helpers.Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, exc,
+            Helpers.Logger.Log(LogLevel.MessageSeverity.Error, exc,
                 "TagsClientEngine.RetrieveDynamicTagsNames");
             return null!;
         }
@@ -156,7 +160,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
             }
         }
 
-        return SNRguxCPKI;
+        return emptyStrings;
     }
 
     /// <summary>
@@ -165,16 +169,16 @@ public partial class TagsClientEngine : Engine.AbstractEngine
     /// </summary>
     public string[] GetManagers()
     {
-        if (IsKernelLocal())
+        if (IsTagsServerNull)
         {
-            return SNRguxCPKI;
+            return emptyStrings;
         }
 
         Mutex? mutex = null;
 
         try
         {
-            mutex = new Mutex(true, n8LlICvbPX, out var created);
+            mutex = new Mutex(true, getManagersMutexName, out var created);
 
             if (!created)
             {
@@ -183,7 +187,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
 
             GrpcProto.Protos.ReadAllManagersReply res;
             {
-                var client = j4Xgxg7pC5;
+                var client = tagsServer;
                 var request = new GrpcProto.Protos.InitGetManagersRequest();
                 var res2 = client.InitGetManagers(request,
                     null,
@@ -191,7 +195,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
 
                 if (!res2.HasInitialized)
                 {
-                    return SNRguxCPKI;
+                    return emptyStrings;
                 }
             }
 
@@ -204,7 +208,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
                 byte[]? buffer = null;
 
                 {
-                    var client = j4Xgxg7pC5;
+                    var client = tagsServer;
                     var request = new GrpcProto.Protos.ReadAllManagersRequest();
                     res = client.ReadAllManagers(request,
                         null,
@@ -238,7 +242,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
                     }
 
                     {
-                        var client = j4Xgxg7pC5;
+                        var client = tagsServer;
                         var request = new GrpcProto.Protos.ReadAllManagersRequest();
                         res = client.ReadAllManagers(request,
                             null,
@@ -254,14 +258,14 @@ public partial class TagsClientEngine : Engine.AbstractEngine
             }
             catch (Exception exc)
             {
-                Helpers.Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, exc,
+                Helpers.Logger.Log(LogLevel.MessageSeverity.Error, exc,
                     "TagsClientEngine.GetManagers - Internal");
             }
             finally
             {
                 {
                     // This is always attempted once Init succeeded, even after a failed read.
-                    var client = j4Xgxg7pC5;
+                    var client = tagsServer;
                     var request = new GrpcProto.Protos.FinalizeGetManagersRequest();
                     var res2 = client.FinalizeGetManagers(request,
                         null,
@@ -278,7 +282,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
         }
         catch (Exception exc)
         {
-            Helpers.Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, exc, "TagsClientEngine.GetManagers");
+            Helpers.Logger.Log(LogLevel.MessageSeverity.Error, exc, "TagsClientEngine.GetManagers");
         }
         finally
         {
@@ -290,7 +294,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
             }
         }
 
-        return SNRguxCPKI;
+        return emptyStrings;
     }
 
     #endregion ReadTags

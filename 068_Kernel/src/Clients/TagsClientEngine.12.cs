@@ -15,26 +15,26 @@ namespace Kernel.Clients
 	{
 		public string[] GetUDTs()
 		{
-			if (VEbgn07dxx())
-				return SNRguxCPKI;
+			if (IsTagsServerNull)
+				return emptyStrings;
 			Mutex m = null;
 			try
 			{
 				// A named mutex is shared across processes. When it is already held elsewhere,
 				// this call waits until it is released.
-				m = new Mutex(true, jsalHiS886, out bool acquired);
+				m = new Mutex(true, getUDTS, out bool acquired);
 				if (!acquired)
 				{
 					m.WaitOne();
 				}
-				if (!j4Xgxg7pC5.InitGetUDTs(new InitGetUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0)).HasInitialized)
+				if (!tagsServer.InitGetUDTs(new InitGetUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0)).HasInitialized)
 				{
-					return SNRguxCPKI;
+					return emptyStrings;
 				}
 				try
 				{
 					using MemoryStream memoryStream = new MemoryStream();
-					ReadAllUDTsReply readAllUDTsReply = j4Xgxg7pC5.ReadAllUDTs(new ReadAllUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0));
+					ReadAllUDTsReply readAllUDTsReply = tagsServer.ReadAllUDTs(new ReadAllUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0));
 					byte[] ar = readAllUDTsReply.FileBytes != null ? readAllUDTsReply.FileBytes.ToByteArray() : null;
 					// Each ReadAllUDTs call returns the next chunk, and a null or empty chunk ends
 					// the loop.
@@ -45,7 +45,7 @@ namespace Kernel.Clients
 						int num = ar[0] << 8;
 						num |= ar[1];
 						memoryStream.Write(ar, 2, num);
-						readAllUDTsReply = j4Xgxg7pC5.ReadAllUDTs(new ReadAllUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0));
+						readAllUDTsReply = tagsServer.ReadAllUDTs(new ReadAllUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0));
 						ar = readAllUDTsReply.FileBytes != null ? readAllUDTsReply.FileBytes.ToByteArray() : null;
 					}
 					memoryStream.Seek(0L, SeekOrigin.Begin);
@@ -60,7 +60,7 @@ namespace Kernel.Clients
 				{
 					// Runs after both success and failure of the read loop, but not after the
 					// early return above, which comes before this try.
-					j4Xgxg7pC5.FinalizeGetUDTs(new FinalizeGetUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0));
+					tagsServer.FinalizeGetUDTs(new FinalizeGetUDTsRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0));
 				}
 			}
 			catch (Exception e)
@@ -77,7 +77,7 @@ namespace Kernel.Clients
 					m = null;
 				}
 			}
-			return SNRguxCPKI;
+			return emptyStrings;
 		}
 
 		public bool IsManagerValid(string managerName)
@@ -85,13 +85,13 @@ namespace Kernel.Clients
 			bool result;
 			try
 			{
-				if (VEbgn07dxx())
+				if (IsTagsServerNull)
 				{
 					result = false;
 				}
 				else
 				{
-					result = j4Xgxg7pC5.IsManagerValid(new IsManagerValidRequest
+					result = tagsServer.IsManagerValid(new IsManagerValidRequest
 					{
 						ManagerName = managerName
 					}, null, DateTime.UtcNow.AddMilliseconds(60000.0)).IsValid;
@@ -125,7 +125,7 @@ namespace Kernel.Clients
 			bool result;
 			try
 			{
-				if (VEbgn07dxx())
+				if (IsTagsServerNull)
 				{
 					return false;
 				}
@@ -177,7 +177,7 @@ namespace Kernel.Clients
 						array[0].Value = tagProperty.Value;
 					}
 				}
-				if (VEbgn07dxx())
+				if (IsTagsServerNull)
 				{
 					return true;
 				}
@@ -188,7 +188,7 @@ namespace Kernel.Clients
 					array2[num] = ProtobufConverter.CovertToChangedItemProto(array[num]);
 					num++;
 				}
-				j4Xgxg7pC5.SetTags(new SetTagsRequest
+				tagsServer.SetTags(new SetTagsRequest
 				{
 					Items = { array2 }
 				}, null, DateTime.UtcNow.AddMilliseconds(60000.0));
@@ -211,12 +211,12 @@ namespace Kernel.Clients
 			bool isConnected;
 			try
 			{
-				if (a6dgdZdSSl)
+				if (isRestarting)
 				{
 					isConnected = true;
 					return isConnected;
 				}
-				// Each call builds a new channel rather than using j4Xgxg7pC5.
+				// Each call builds a new channel rather than using tagsServer.
 				isConnected = new GrpcProto.Protos.Tags.TagsClient(GrpcCertificateHelper.CreateGrpcChannel(false)).IsConnected(new IsConnectedRequest
 				{
 					Id = id
@@ -234,7 +234,7 @@ namespace Kernel.Clients
 			int status;
 			try
 			{
-				if (a6dgdZdSSl)
+				if (isRestarting)
 				{
 					status = 0;
 					return status;
@@ -243,7 +243,7 @@ namespace Kernel.Clients
 			}
 			catch
 			{
-				// A failed call gives 0, the same value returned when a6dgdZdSSl is set.
+				// A failed call gives 0, the same value returned when isRestarting is set.
 				status = 0;
 			}
 			return status;
@@ -254,7 +254,7 @@ namespace Kernel.Clients
 			bool numberOfViewersOk;
 			try
 			{
-				numberOfViewersOk = j4Xgxg7pC5.CheckNumberOfViewers(new CheckNumberOfViewersRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0)).NumberOfViewersOk;
+				numberOfViewersOk = tagsServer.CheckNumberOfViewers(new CheckNumberOfViewersRequest(), null, DateTime.UtcNow.AddMilliseconds(60000.0)).NumberOfViewersOk;
 			}
 			catch (Exception e)
 			{

@@ -75,7 +75,7 @@ namespace Kernel.Clients
                 }
                 catch (Exception t)
                 {
-                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Expert, t, "TagsClientEngine.GetManagers - Internal");
+                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, t, "TagsClientEngine.GetManagers - Internal");
                 }
                 finally
                 {
@@ -87,7 +87,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Expert, ex, "TagsClientEngine.GetManagers");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, ex, "TagsClientEngine.GetManagers");
             }
             finally
             {
@@ -151,7 +151,7 @@ namespace Kernel.Clients
                 }
                 catch (Exception innerEx)
                 {
-                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Expert, innerEx, "TagsClientEngine.GetUDTs - Internal");
+                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, innerEx, "TagsClientEngine.GetUDTs - Internal");
                 }
                 finally
                 {
@@ -160,7 +160,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Expert, ex, "TagsClientEngine.GetUDTs");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, ex, "TagsClientEngine.GetUDTs");
             }
             finally
             {
@@ -192,7 +192,7 @@ namespace Kernel.Clients
             catch (Exception ex)
             {
                 result = false;
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Expert, ex, "TagsClientEngine.IsMAnagerValid");
+                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, ex, "TagsClientEngine.IsMAnagerValid");
             }
 
             return result;

@@ -19,7 +19,7 @@ namespace Kernel.Clients
             {
                 // The deadline is 60 * 1000 ms, which is 60 seconds. It uses UTC because gRPC
                 // deadlines are compared against UTC time.
-                ViewPing = j4Xgxg7pC5.ViewPing(new ViewPingRequest { Id = id, Ip = ip }, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).PingOk;
+                ViewPing = tagsServer.ViewPing(new ViewPingRequest { Id = id, Ip = ip }, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).PingOk;
             }
             catch (Exception ex)
             {
@@ -37,7 +37,7 @@ namespace Kernel.Clients
             var RemoveViewer = false;
             try
             {
-                RemoveViewer = j4Xgxg7pC5.RemoveViewer(new RemoveViewerRequest { Id = id }, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).RemoveViewerOk;
+                RemoveViewer = tagsServer.RemoveViewer(new RemoveViewerRequest { Id = id }, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).RemoveViewerOk;
             }
             catch (Exception ex)
             {
@@ -69,17 +69,17 @@ namespace Kernel.Clients
                 var TagKey = new ServiceCommonTypes.Tags.TagKey(name, index);
                 // The key is built before the lock is taken, so the lock covers only the Contains
                 // and Add calls.
-                Monitor.Enter(tROgWZv18Y);
+                Monitor.Enter(receivedProps);
                 lockTaken = true;
                 // A duplicate returns here, so no send happens even when syncSubscription is true.
                 // Only a newly added key can trigger SendPendingProperties.
-                if (tROgWZv18Y.Contains(TagKey))// if is subscribed, do nothing
+                if (receivedProps.Contains(TagKey))// if is subscribed, do nothing
                 {
                     return;
                 }
                 else// if is not, subscribe it
                 {
-                    tROgWZv18Y.Add(TagKey);
+                    receivedProps.Add(TagKey);
                     sendPending = syncSubscription;
                     TagKey = null;
                 }
@@ -87,9 +87,9 @@ namespace Kernel.Clients
             finally
             {
                 if (lockTaken)
-                    Monitor.Exit(tROgWZv18Y);
+                    Monitor.Exit(receivedProps);
             }
-            // The send runs after the lock is released, so tROgWZv18Y is not held during that
+            // The send runs after the lock is released, so receivedProps is not held during that
             // call.
             if (sendPending)
             {
@@ -131,16 +131,16 @@ namespace Kernel.Clients
                     return;
                 }
 
-                Monitor.Enter(tROgWZv18Y);
+                Monitor.Enter(receivedProps);
                 lockTaken = true;
 
-                tROgWZv18Y.AddRange(pendingKeysDone);
+                receivedProps.AddRange(pendingKeysDone);
                 sendPending = syncSubscription;
             }
             finally
             {
                 if (lockTaken)
-                    Monitor.Exit(tROgWZv18Y);
+                    Monitor.Exit(receivedProps);
                 // Just dispose to clean memory
                 for (int i = 0; i < items.Length; i++)
                 {
@@ -166,14 +166,14 @@ namespace Kernel.Clients
         {
             ServiceCommonTypes.Tags.TagKey key = new ServiceCommonTypes.Tags.TagKey(name, index);
 
-            var r = tROgWZv18Y.Contains(key);
+            var r = receivedProps.Contains(key);
             if (r)
             {
                 key = null;
                 return r;
             }
 
-            r = hv7giCbrSL.ContainsKey(key);
+            r = subscribedTags.ContainsKey(key);
             key = null;
             return r;
         }
@@ -216,7 +216,7 @@ namespace Kernel.Clients
             }
         }
         /// <summary>
-        /// While VEbgn07dxx() returns true, no request is sent and the result is false. The same
+        /// While IsTagsServerNull returns true, no request is sent and the result is false. The same
         /// guard is used by EnableLo, EnableHiHi, EnableHi and the two-argument EnableLoLo.
         /// </summary>
         public bool EnableLoLo(string tag, double limit, string message, int priority)
@@ -224,7 +224,7 @@ namespace Kernel.Clients
             var loLoEnabled = false;
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                 {
                     loLoEnabled = false;
                     return loLoEnabled;
@@ -238,7 +238,7 @@ namespace Kernel.Clients
                 };
                 // Success comes from the server. A thrown exception is logged and also reported as
                 // false.
-                loLoEnabled = j4Xgxg7pC5.EnableLoLoEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                loLoEnabled = tagsServer.EnableLoLoEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
             }
             catch (Exception ex)
             {
@@ -254,7 +254,7 @@ namespace Kernel.Clients
             var loEnabled = false;
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                 {
                     loEnabled = false;
                 }
@@ -267,7 +267,7 @@ namespace Kernel.Clients
                         Message = message,
                         Priority = priority
                     };
-                    loEnabled = j4Xgxg7pC5.EnableLoEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                    loEnabled = tagsServer.EnableLoEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
                 }
             }
             catch (Exception ex)
@@ -284,7 +284,7 @@ namespace Kernel.Clients
             var hiHiEnabled = false;
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                 {
                     hiHiEnabled = false;
                 }
@@ -297,7 +297,7 @@ namespace Kernel.Clients
                         Message = message,
                         Priority = priority
                     };
-                    hiHiEnabled = j4Xgxg7pC5.EnableHiHiEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                    hiHiEnabled = tagsServer.EnableHiHiEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
                 }
             }
             catch (Exception ex)
@@ -313,7 +313,7 @@ namespace Kernel.Clients
             var hiEnabled = false;
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                 {
                     hiEnabled = false;
                 }
@@ -326,7 +326,7 @@ namespace Kernel.Clients
                         Message = message,
                         Priority = priority
                     };
-                    hiEnabled = j4Xgxg7pC5.EnableHiEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
+                    hiEnabled = tagsServer.EnableHiEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60 * 1000)).Success;
                 }
             }
             catch (Exception ex)
@@ -345,13 +345,13 @@ namespace Kernel.Clients
             var loLoEnabled = false;
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                 {
                     loLoEnabled = false;
                 }
                 else
                 {
-                    loLoEnabled = j4Xgxg7pC5.EnableLoLo(new EnableLoLoRequest()
+                    loLoEnabled = tagsServer.EnableLoLo(new EnableLoLoRequest()
                     {
                         Tag = tag,
                         Limit = limit

@@ -131,7 +131,7 @@ namespace Kernel.Clients
         // Disposed objects are expected while the engine shuts down, so only other exceptions are
         // logged.
         if (!(ex is ObjectDisposedException))
-          Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.SetEvent(TagEventType.Synchronous)");
+          Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.SetEvent(TagEventType.Synchronous)");
 
         return false;
       }
@@ -223,7 +223,7 @@ namespace Kernel.Clients
       }
       catch (Exception ex)
       {
-        Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.CheckNumberOfViewers");
+        Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.CheckNumberOfViewers");
         result = false;
       }
 
@@ -255,7 +255,7 @@ namespace Kernel.Clients
       }
       catch (Exception ex)
       {
-        Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.ViewPing");
+        Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.ViewPing");
         result = false;
       }
 
@@ -285,7 +285,7 @@ namespace Kernel.Clients
       }
       catch (Exception ex)
       {
-        Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.RemoveViewer");
+        Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.RemoveViewer");
         result = false;
       }
 

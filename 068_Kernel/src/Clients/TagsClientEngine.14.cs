@@ -4,6 +4,7 @@ using GrpcProto.Protos;
 using Kernel.Engine;
 using Kernel.Helpers;
 using System;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients;
 
@@ -13,7 +14,7 @@ namespace Kernel.Clients;
 public partial class TagsClientEngine : AbstractEngine
 {
     /// <summary>
-    /// Returns false in three cases the caller cannot tell apart: ConnectionFailed() reported true,
+    /// Returns false in three cases the caller cannot tell apart: IsTagsServerNull reported true,
     /// the call threw, or the service replied with Success false.
     /// </summary>
     public bool EnableLo(string tag, double limit)
@@ -22,18 +23,18 @@ public partial class TagsClientEngine : AbstractEngine
         {
             // The connection is checked before any request is built; on failure no remote call is
             // made.
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return false;
             // The deadline is an absolute UTC time taken at call time, now plus 60000 ms (one
             // minute). When it passes, gRPC raises an RpcException with DeadlineExceeded, which
             // the catch below logs.
-            return j4Xgxg7pC5.EnableLo(new EnableLoRequest { Tag = tag, Limit = limit },
+            return tagsServer.EnableLo(new EnableLoRequest { Tag = tag, Limit = limit },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
         }
         catch (Exception e)
         {
             // Exceptions never leave this method; they are logged and turned into false.
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableLo");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableLo");
             return false;
         }
     }
@@ -42,14 +43,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return false;
-            return j4Xgxg7pC5.EnableHiHi(new EnableHiHiRequest { Tag = tag, Limit = limit },
+            return tagsServer.EnableHiHi(new EnableHiHiRequest { Tag = tag, Limit = limit },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableHiHi");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableHiHi");
             return false;
         }
     }
@@ -64,14 +65,14 @@ public partial class TagsClientEngine : AbstractEngine
                 return false;
             if (string.IsNullOrWhiteSpace(enumeration))
                 return false;
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return false;
             var request = new EnableEnumerationRequest { Tag = tagName, Enumeration = enumeration };
-            return j4Xgxg7pC5.EnableEnumeration(request, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
+            return tagsServer.EnableEnumeration(request, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableEnumeration");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableEnumeration");
             return false;
         }
     }
@@ -86,14 +87,14 @@ public partial class TagsClientEngine : AbstractEngine
         {
             if (string.IsNullOrWhiteSpace(tagName))
                 return;
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableEnumeration(new DisableEnumerationRequest { Tag = tagName },
+            tagsServer.DisableEnumeration(new DisableEnumerationRequest { Tag = tagName },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableEnumeration");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableEnumeration");
         }
     }
     
@@ -101,14 +102,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return false;
-            return j4Xgxg7pC5.EnableHi(new EnableHiRequest { Tag = tag, Limit = limit },
+            return tagsServer.EnableHi(new EnableHiRequest { Tag = tag, Limit = limit },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableHi");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableHi");
             return false;
         }
     }
@@ -121,14 +122,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableLoLo(new DisableLoLoRequest { Tag = tag },
+            tagsServer.DisableLoLo(new DisableLoLoRequest { Tag = tag },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableLoLo");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableLoLo");
         }
     }
 
@@ -136,14 +137,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableLo(new DisableLoRequest { Tag = tag },
+            tagsServer.DisableLo(new DisableLoRequest { Tag = tag },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableLo");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableLo");
         }
     }
 
@@ -151,14 +152,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableHiHi(new DisableHiHiRequest { Tag = tag },
+            tagsServer.DisableHiHi(new DisableHiHiRequest { Tag = tag },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableHiHi");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableHiHi");
         }
     }
 
@@ -166,14 +167,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableHi(new DisableHiRequest { Tag = tag },
+            tagsServer.DisableHi(new DisableHiRequest { Tag = tag },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableHi");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableHi");
         }
     }
 
@@ -185,17 +186,17 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
             // The reply is discarded, so the caller learns nothing of success; only exceptions
             // leave a trace, in the log.
-            j4Xgxg7pC5.EnableDeviationEx(new EnableDeviationExRequest
+            tagsServer.EnableDeviationEx(new EnableDeviationExRequest
                 { Tag = tag, Variance = variance, TimeToLevelUp = timeToLevelUp, Message = message, Priority = priority },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnbleDeviation");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnbleDeviation");
         }
     }
 
@@ -206,15 +207,15 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.EnableDeviation(new EnableDeviationRequest
+            tagsServer.EnableDeviation(new EnableDeviationRequest
                 { Tag = tag, Variance = variance, TimeToLevelUp = timeToLevelUp },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableDeviation");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableDeviation");
         }
     }
 
@@ -222,14 +223,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableDeviation(new DisableDeviationRequest { Tag = tag },
+            tagsServer.DisableDeviation(new DisableDeviationRequest { Tag = tag },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableDeviation");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableDeviation");
         }
     }
 
@@ -241,14 +242,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.EnableWatchDogEx(new EnableWatchDogExRequest { Tag = tag, Time = time, Message = message, Priority = priority },
+            tagsServer.EnableWatchDogEx(new EnableWatchDogExRequest { Tag = tag, Time = time, Message = message, Priority = priority },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableWatchDog");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableWatchDog");
         }
     }
 
@@ -256,14 +257,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.EnableWatchDog(new EnableWatchDogRequest { Tag = tag, Time = time },
+            tagsServer.EnableWatchDog(new EnableWatchDogRequest { Tag = tag, Time = time },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableWatchDog");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableWatchDog");
         }
     }
 
@@ -271,14 +272,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableWatchDog(new DisableWatchDogRequest { Tag = tag },
+            tagsServer.DisableWatchDog(new DisableWatchDogRequest { Tag = tag },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableWatchDog");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableWatchDog");
         }
     }
 
@@ -290,16 +291,16 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.EnableFreezeEx(new EnableFreezeExRequest
+            tagsServer.EnableFreezeEx(new EnableFreezeExRequest
             {
                 Tag = tag, Deadband = deadband, Time = time, Message = message, Priority = priority
             }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableFreeze");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableFreeze");
         }
     }
 
@@ -310,14 +311,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.EnableFreeze(new EnableFreezeRequest { Tag = tag, Deadband = deadband, Time = time },
+            tagsServer.EnableFreeze(new EnableFreezeRequest { Tag = tag, Deadband = deadband, Time = time },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableFreeze");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableFreeze");
         }
     }
 
@@ -325,14 +326,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return;
-            j4Xgxg7pC5.DisableFreeze(new DisableFreezeRequest { Tag = tag },
+            tagsServer.DisableFreeze(new DisableFreezeRequest { Tag = tag },
                 deadline: DateTime.UtcNow.AddMilliseconds(60000));
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.DisableFreeze");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.DisableFreeze");
         }
     }
 
@@ -344,14 +345,14 @@ public partial class TagsClientEngine : AbstractEngine
     {
         try
         {
-            if (ConnectionFailed())
+            if (IsTagsServerNull)
                 return false;
             var request = new EnableBooleanTrueExRequest { Tag = tag, Message = message, Priority = priority };
-            return j4Xgxg7pC5.EnableBooleanTrueEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
+            return tagsServer.EnableBooleanTrueEx(request, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
         }
         catch (Exception e)
         {
-            Logger.Log(LogLevel.MessageSeverity.ERROR, e, "TagsClientEngine.EnableBooleanTrue");
+            Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.EnableBooleanTrue");
             return false;
         }
     }

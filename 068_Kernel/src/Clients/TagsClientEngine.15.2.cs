@@ -86,7 +86,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnableLoLo");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnableLoLo");
             }
         }
 
@@ -107,7 +107,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnableLo");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnableLo");
             }
         }
 
@@ -129,7 +129,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnebleHiHi");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnebleHiHi");
             }
         }
 
@@ -151,7 +151,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnebleHi");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnebleHi");
             }
         }
 
@@ -174,7 +174,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnebleLoLo");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnebleLoLo");
             }
         }
 
@@ -194,7 +194,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnableLo");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnableLo");
             }
         }
 
@@ -214,7 +214,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnebleHiHi");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnebleHiHi");
             }
         }
 
@@ -234,7 +234,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.EnebleHi");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.EnebleHi");
             }
         }
 
@@ -256,7 +256,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.DisableLoLo");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.DisableLoLo");
             }
         }
 
@@ -274,7 +274,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.DisableLo");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.DisableLo");
             }
         }
 
@@ -293,7 +293,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.Critical, e, "TagsClientEngine.DisableHiHi");
+                Logger.Log(MessageSeverity.CriticalError, e, "TagsClientEngine.DisableHiHi");
             }
         }
     }

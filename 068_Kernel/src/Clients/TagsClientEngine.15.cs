@@ -15,6 +15,7 @@ using System.Linq;
 using System.Threading;
 using Tags = GrpcProto.Protos.Tags;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -28,18 +29,18 @@ namespace Kernel.Clients
             {
                 // A local instance never contacts the server. False is returned here exactly as if
                 // the call had failed.
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return false;
                 }
 
                 // This overload carries a message and priority and goes through the Ex request.
                 // The single-argument overload below sends only the tag.
-                return j4Xgxg7pC5.EnableBooleanFalseEx(new EnableBooleanFalseExRequest() { Tag = tag, Message = message, Priority = priority}, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
+                return tagsServer.EnableBooleanFalseEx(new EnableBooleanFalseExRequest() { Tag = tag, Message = message, Priority = priority}, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.EnableBooleanFalse");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableBooleanFalse");
 
                 return false;
             }
@@ -49,16 +50,16 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return false;
                 }
 
-                return j4Xgxg7pC5.EnableBooleanTrue(new EnableBooleanTrueRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
+                return tagsServer.EnableBooleanTrue(new EnableBooleanTrueRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.EnableBooleanTrue");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableBooleanTrue");
 
                 return false;
             }
@@ -68,16 +69,16 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return false;
                 }
 
-                return j4Xgxg7pC5.EnableBooleanFalse(new EnableBooleanFalseRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
+                return tagsServer.EnableBooleanFalse(new EnableBooleanFalseRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Success;
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.EnableBooleanFalse");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.EnableBooleanFalse");
 
                 return false;
             }
@@ -90,14 +91,14 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == false)
+                if (IsTagsServerNull == false)
                 {
-                    j4Xgxg7pC5.DisableBooleanTrue(new DisableBooleanTrueRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
+                    tagsServer.DisableBooleanTrue(new DisableBooleanTrueRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
                 }
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.DisableBooleanTrue");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.DisableBooleanTrue");
             }
         }
 
@@ -105,14 +106,14 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == false)
+                if (IsTagsServerNull == false)
                 {
-                    j4Xgxg7pC5.DisableBooleanFalse(new DisableBooleanFalseRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
+                    tagsServer.DisableBooleanFalse(new DisableBooleanFalseRequest() { Tag = tag }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
                 }
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.DisableBooleanFalse");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.DisableBooleanFalse");
             }
         }
         #endregion
@@ -132,14 +133,14 @@ namespace Kernel.Clients
 
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return alarmedTags;
                 }
 
                 // The result is assigned only after the call completes, so a failure returns the
                 // empty list and never a partial one.
-                alarmedTags = j4Xgxg7pC5.GetAllAlarmedTags(
+                alarmedTags = tagsServer.GetAllAlarmedTags(
                     new GetAllAlarmedTagsRequest()
                     {
                         StartDate = startDate.HasValue ? Timestamp.FromDateTime(startDate.Value.ToUniversalTime()) : null,
@@ -149,7 +150,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetAllAlarmedTags");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetAllAlarmedTags");
             }
 
             return alarmedTags;
@@ -166,12 +167,12 @@ namespace Kernel.Clients
 
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return acknowledgedTags;
                 }
 
-                acknowledgedTags = j4Xgxg7pC5.GetAllAcknowledgedTags(
+                acknowledgedTags = tagsServer.GetAllAcknowledgedTags(
                     new GetAllAcknowledgedTagsRequest()
                     {
                         StartDate = startDate.HasValue ? Timestamp.FromDateTime(startDate.Value.ToUniversalTime()) : null,
@@ -181,7 +182,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetAllAcknoledgedTags");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetAllAcknoledgedTags");
             }
 
             return acknowledgedTags;
@@ -197,12 +198,12 @@ namespace Kernel.Clients
 
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return normalizedTags;
                 }
 
-                normalizedTags = j4Xgxg7pC5.GetAllNormalizedTags(
+                normalizedTags = tagsServer.GetAllNormalizedTags(
                     new GetAllNormalizedTagsRequest()
                     {
                         StartDate = startDate.HasValue ? Timestamp.FromDateTime(startDate.Value.ToUniversalTime()) : null,
@@ -212,7 +213,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetAllNormalizedTags");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetAllNormalizedTags");
             }
 
             return normalizedTags;
@@ -230,13 +231,13 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return 0;
                 }
 
                 // Local instance and failure both yield 0, the same value as no matching tags.
-                return j4Xgxg7pC5.GetAlarmedTagsNumber(
+                return tagsServer.GetAlarmedTagsNumber(
                     new GetAlarmedTagsNumberRequest()
                     {
                         StartDate = startDate.HasValue ? Timestamp.FromDateTime(startDate.Value.ToUniversalTime()) : null,
@@ -246,7 +247,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetAlarmedTagsNumber");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetAlarmedTagsNumber");
             }
 
             return 0;
@@ -261,12 +262,12 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return 0;
                 }
 
-                return j4Xgxg7pC5.GetAcknowledgedTagsNumber(
+                return tagsServer.GetAcknowledgedTagsNumber(
                     new GetAcknowledgedTagsNumberRequest()
                     {
                         StartDate = startDate.HasValue ? Timestamp.FromDateTime(startDate.Value.ToUniversalTime()) : null,
@@ -276,7 +277,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetAcknowlegedTagsNumber");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetAcknowlegedTagsNumber");
             }
 
             return 0;
@@ -290,12 +291,12 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return 0;
                 }
 
-                return j4Xgxg7pC5.GetNormalizedTagsNumber(
+                return tagsServer.GetNormalizedTagsNumber(
                     new GetNormalizedTagsNumberRequest()
                     {
                         StartDate = startDate.HasValue ? Timestamp.FromDateTime(startDate.Value.ToUniversalTime()) : null,
@@ -305,7 +306,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetNormalizedTagsNumber");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetNormalizedTagsNumber");
             }
 
             return 0;
@@ -321,14 +322,14 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     // An empty string here means local instance or failure, which callers cannot
                     // tell apart from a tag with no status.
                     return "";
                 }
 
-                return j4Xgxg7pC5.GetTagAlarmStatus(
+                return tagsServer.GetTagAlarmStatus(
                     new GetTagAlarmStatusRequest()
                     {
                         TagName = tagName,
@@ -337,7 +338,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetTagAlarmStatus");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetTagAlarmStatus");
             }
 
             return "";
@@ -347,13 +348,13 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     // On a local instance or failure an empty list is returned.
                     return new List<string>();
                 }
 
-                return j4Xgxg7pC5.GetTagAlarmsByState(
+                return tagsServer.GetTagAlarmsByState(
                     new GetTagAlarmsByStateRequest()
                     {
                         TagName = tagName,
@@ -362,7 +363,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.GetTagAlarmsByState");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.GetTagAlarmsByState");
             }
 
             return new List<string>();
@@ -370,7 +371,7 @@ namespace Kernel.Clients
 
         public void Ack(string tagName, List<string> types)
         {
-            if (IsLocalInstance() == true)
+            if (IsTagsServerNull == true)
             {
                 return;
             }
@@ -380,12 +381,12 @@ namespace Kernel.Clients
                 // A null types list makes the request initializer throw inside the try, so it is
                 // logged and nothing is sent. The local check above sits outside the try, so an
                 // exception from it reaches the caller.
-                j4Xgxg7pC5.Ack(
+                tagsServer.Ack(
                     new AckRequest() { TagName = tagName, AlarmTypes = { types} }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.Ack");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.Ack");
             }
         }
 
@@ -420,7 +421,7 @@ namespace Kernel.Clients
                 // Filter has no local-instance check and no catch, so RPC failures reach the
                 // caller after the finalize and mutex release have run. The docName fallback is
                 // needed because protobuf string fields reject null.
-                if (j4Xgxg7pC5.InitializeFilter(
+                if (tagsServer.InitializeFilter(
                 new InitializeFilterRequest
                 {
                     DocName = docName ?? string.Empty,
@@ -436,7 +437,7 @@ namespace Kernel.Clients
 
                         tagFilerStream = new MemoryStream();
                         byte[] readBuffer = null;
-                        ReadFilterReply fileContent = j4Xgxg7pC5.ReadFilter(new ReadFilterRequest { });
+                        ReadFilterReply fileContent = tagsServer.ReadFilter(new ReadFilterRequest { });
 
                         if (fileContent.FileBytes != null)
                         {
@@ -460,7 +461,7 @@ namespace Kernel.Clients
                             length |= readBuffer[1];
 
                             tagFilerStream.Write(readBuffer, 2, length);
-                            fileContent = j4Xgxg7pC5.ReadFilter(new ReadFilterRequest { });
+                            fileContent = tagsServer.ReadFilter(new ReadFilterRequest { });
 
 
                             if (fileContent.FileBytes != null)
@@ -487,7 +488,7 @@ namespace Kernel.Clients
                         // This finally sits inside the mutex's finally, so the server-side filter
                         // is finalized before another process can initialize a new one. That holds
                         // even after the return below or an exception while reading.
-                        j4Xgxg7pC5.FinalizeFilter(new FinalizeFilterRequest { });
+                        tagsServer.FinalizeFilter(new FinalizeFilterRequest { });
 
                         if (tagFilerStream != null)
                         {
@@ -525,12 +526,12 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return;
                 }
 
-                j4Xgxg7pC5.StartStopTagSimulation(new StartStopTagSimulationRequest()
+                tagsServer.StartStopTagSimulation(new StartStopTagSimulationRequest()
                 {
                     TagName = tagName,
                     StartSimulation = startSimulation
@@ -538,7 +539,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.StartStopTagSimulation");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.StartStopTagSimulation");
             }
         }
 
@@ -561,19 +562,19 @@ namespace Kernel.Clients
                     // even on a local instance. A null name throws at the Equals call and is
                     // swallowed by the empty catch, with nothing logged.
                     message = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "tag name", "SVTags.RemoveTagCommunication");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.FunctionLibrary, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                     return;
                 }
                 else
                 {
-                    if (IsLocalInstance() == true)
+                    if (IsTagsServerNull == true)
                     {
                         return;
                     }
                 }
                 
                 // Any RPC failure is swallowed without logging.
-                j4Xgxg7pC5.RemoveTagCommunication(new RemoveTagCommunicationRequest()
+                tagsServer.RemoveTagCommunication(new RemoveTagCommunicationRequest()
                 {
                     TagName = tagName
                 });
@@ -592,7 +593,7 @@ namespace Kernel.Clients
             List<DataWatcherItem> items = null;
             try
             {
-                if (IsLocalInstance() == false)
+                if (IsTagsServerNull == false)
                 {
                     // list is null
                     if(tagsToImport == null)
@@ -610,7 +611,7 @@ namespace Kernel.Clients
                     };
 
                     // read answer & convert the list
-                    items = ProtobufConverter.ConvertToListDataWatcherItem(j4Xgxg7pC5.LoadAllTagsDataWatcher(request).Items.ToList());
+                    items = ProtobufConverter.ConvertToListDataWatcherItem(tagsServer.LoadAllTagsDataWatcher(request).Items.ToList());
                 }
             }
             catch (Exception)
@@ -632,14 +633,14 @@ namespace Kernel.Clients
         {
             try
             {
-                if (IsLocalInstance() == true)
+                if (IsTagsServerNull == true)
                 {
                     return false;
                 }
 
                 // A null docName makes the request setter throw, which is logged and returns
                 // false.
-                return j4Xgxg7pC5.CreateTagDocument(
+                return tagsServer.CreateTagDocument(
                     new CreateTagDocumentRequest()
                     {
                         DocName = docName,
@@ -648,7 +649,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.Create");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.Create");
 
                 return false;
             }

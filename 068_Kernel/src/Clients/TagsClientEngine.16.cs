@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using ConfigSuite.Internationalization;
 using Grpc.Core;
-using Kernel.Beans;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Interfaces;
 using Kernel.Messages;
 using GrpcProto.Protos;
 using Google.Protobuf.Collections;
-using Kernel.Enums;
-using Kernel.Enums.Data;
 
 namespace Kernel.Clients
 {
@@ -28,11 +24,11 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
                 // The 60000 ms deadline is 60 seconds. When it passes, gRPC throws, and the error
                 // is logged with false returned.
-                return j4Xgxg7pC5.CreateTag(new CreateTagRequest { DocName = docName, TagName = tagName, Type = type }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
+                return tagsServer.CreateTag(new CreateTagRequest { DocName = docName, TagName = tagName, Type = type }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
             }
             catch (Exception ex)
             {
@@ -47,9 +43,9 @@ namespace Kernel.Clients
 
             try
             {
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
-                hasCreated = j4Xgxg7pC5.CreateDataTypeTag(new CreateDataTypeTagRequest { DocName = docName, TagName = tagName, Type = type }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
+                hasCreated = tagsServer.CreateDataTypeTag(new CreateDataTypeTagRequest { DocName = docName, TagName = tagName, Type = type }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
             }
             catch (Exception ex)
             {
@@ -63,11 +59,11 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
                 // The three dimensions go to the server as given. No range or sign check is made
                 // here.
-                return j4Xgxg7pC5.CreateArray(new CreateArrayRequest { DocName = docName, TagName = tagName, Type = type, Dim1 = dim1, Dim2 = dim2, Dim3 = dim3 }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
+                return tagsServer.CreateArray(new CreateArrayRequest { DocName = docName, TagName = tagName, Type = type, Dim1 = dim1, Dim2 = dim2, Dim3 = dim3 }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
             }
             catch (Exception ex)
             {
@@ -80,11 +76,11 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
                 // No deadline is passed here, and exceptions are dropped without logging, unlike
                 // CreateTag.
-                return j4Xgxg7pC5.CreateDynamicTag(new CreateDynamicTagRequest { DocName = docName, TagName = tagName, Type = type }).HasCreated;
+                return tagsServer.CreateDynamicTag(new CreateDynamicTagRequest { DocName = docName, TagName = tagName, Type = type }).HasCreated;
             }
             catch (Exception)
             {
@@ -101,9 +97,9 @@ namespace Kernel.Clients
             bool hasCreated = false;
             try
             {
-                if (NullTagsClient()) return hasCreated;
+                if (IsTagsServerNull) return hasCreated;
 
-                hasCreated = j4Xgxg7pC5.CreateDataTypeDoc(new CreateDataTypeDocRequest { DocName = docName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
+                hasCreated = tagsServer.CreateDataTypeDoc(new CreateDataTypeDocRequest { DocName = docName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasCreated;
             }
             catch (Exception ex)
             {
@@ -124,9 +120,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
-                return j4Xgxg7pC5.DeleteTag(new DeleteTagRequest { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasDeleted;
+                return tagsServer.DeleteTag(new DeleteTagRequest { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasDeleted;
             }
             catch (Exception ex)
             {
@@ -145,11 +141,11 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
                 // ToList copies the repeated field into a new list the caller may change. An empty
                 // result can mean the tag has no communication, or that the call failed.
-                return j4Xgxg7pC5.GetCommunicationInfo(new GetCommunicationInfoRequest { TagName = tagName }).Info.ToList();
+                return tagsServer.GetCommunicationInfo(new GetCommunicationInfoRequest { TagName = tagName }).Info.ToList();
             }
             catch (Exception)
             {
@@ -165,9 +161,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
-                return j4Xgxg7pC5.GetSimulationInfo(new GetSimulationInfoRequest { TagName = tagName }).Info.ToList();
+                return tagsServer.GetSimulationInfo(new GetSimulationInfoRequest { TagName = tagName }).Info.ToList();
             }
             catch (Exception)
             {
@@ -179,9 +175,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
-                return j4Xgxg7pC5.GetHistoryInfo(new GetHistoryInfoRequest { TagName = tagName }).Info.ToList();
+                return tagsServer.GetHistoryInfo(new GetHistoryInfoRequest { TagName = tagName }).Info.ToList();
             }
             catch (Exception)
             {
@@ -192,9 +188,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
-                return j4Xgxg7pC5.GetAlarmHistoryInfo(new GetAlarmHistoryInfoRequest { TagName = tagName }).Info.ToList();
+                return tagsServer.GetAlarmHistoryInfo(new GetAlarmHistoryInfoRequest { TagName = tagName }).Info.ToList();
             }
             catch (Exception)
             {
@@ -206,9 +202,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
-                return j4Xgxg7pC5.GetAlarmInfo(new GetAlarmInfoRequest { TagName = tagName }).Info.ToList();
+                return tagsServer.GetAlarmInfo(new GetAlarmInfoRequest { TagName = tagName }).Info.ToList();
             }
             catch (Exception)
             {
@@ -220,9 +216,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
-                return j4Xgxg7pC5.GetTriggersInfo(new GetTriggersInfoRequest { TagName = tagName }).Info.ToList();
+                return tagsServer.GetTriggersInfo(new GetTriggersInfoRequest { TagName = tagName }).Info.ToList();
             }
             catch (Exception)
             {
@@ -249,9 +245,9 @@ namespace Kernel.Clients
 
                 // This check runs after the name check, so a bad name is logged even when no
                 // client is present.
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
-                return j4Xgxg7pC5.GetListOfTags(new GetListOfTagsRequest { DocName = docName }).Tags.ToList();
+                return tagsServer.GetListOfTags(new GetListOfTagsRequest { DocName = docName }).Tags.ToList();
             }
             catch (Exception)
             {
@@ -276,11 +272,11 @@ namespace Kernel.Clients
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                 }
 
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
                 // showError is only forwarded to the server. Locally, failures still return an
                 // empty list silently.
-                return j4Xgxg7pC5.GetTagsFromGroup(new GetTagsFromGroupRequest { GroupName = groupName, ShowError = showError }).Tags.ToList();
+                return tagsServer.GetTagsFromGroup(new GetTagsFromGroupRequest { GroupName = groupName, ShowError = showError }).Tags.ToList();
             }
             catch (Exception)
             {
@@ -295,10 +291,10 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return new List<string>();
+                if (IsTagsServerNull) return new List<string>();
 
                 // The id is not validated before it is sent.
-                return j4Xgxg7pC5.GetTagsFromGroupId(new GetTagsFromGroupIdRequest { GroupId = groupId }).Tags.ToList();
+                return tagsServer.GetTagsFromGroupId(new GetTagsFromGroupIdRequest { GroupId = groupId }).Tags.ToList();
             }
             catch (Exception)
             {
@@ -323,9 +319,9 @@ namespace Kernel.Clients
 
             try
             {
-                if (NullTagsClient()) return -1;
+                if (IsTagsServerNull) return -1;
 
-                errorCode = j4Xgxg7pC5.CopyDataTypes(new CopyDataTypesRequest { TagToCopy = tagToCopy, TagToPaste = tagToPaste, CopyAllProperties = copyAllProperties }).Error;
+                errorCode = tagsServer.CopyDataTypes(new CopyDataTypesRequest { TagToCopy = tagToCopy, TagToPaste = tagToPaste, CopyAllProperties = copyAllProperties }).Error;
             }
             catch
             {
@@ -346,11 +342,11 @@ namespace Kernel.Clients
         {
             try
             {
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
                 // The group name is sent without the character check the delete and add methods
                 // apply.
-                return j4Xgxg7pC5.CreateTagsGroup(new CreateTagsGroupRequest { GroupName = groupName }).Created;
+                return tagsServer.CreateTagsGroup(new CreateTagsGroupRequest { GroupName = groupName }).Created;
             }
             catch (Exception)
             {
@@ -374,9 +370,9 @@ namespace Kernel.Clients
                     return false;
                 }
 
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
-                return j4Xgxg7pC5.DeleteTagsGroup(new DeleteTagsGroupRequest { GroupName = groupName }).Deleted;
+                return tagsServer.DeleteTagsGroup(new DeleteTagsGroupRequest { GroupName = groupName }).Deleted;
             }
             catch (Exception)
             {
@@ -399,11 +395,11 @@ namespace Kernel.Clients
                     return false;
                 }
 
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
                 // The collection initializer adds each name to the repeated field. A null list or
                 // a null name throws, and the method returns false.
-                return j4Xgxg7pC5.AddTagsToGroup(new AddTagsToGroupRequest { GroupName = groupName, TagsName = { tagsName } }).Added;
+                return tagsServer.AddTagsToGroup(new AddTagsToGroupRequest { GroupName = groupName, TagsName = { tagsName } }).Added;
             }
             catch (Exception)
             {
@@ -425,11 +421,11 @@ namespace Kernel.Clients
                     return false;
                 }
 
-                if (NullTagsClient()) return false;
+                if (IsTagsServerNull) return false;
 
                 // As in AddTagsToGroup, a null list or a null element ends in false through the
                 // catch.
-                return j4Xgxg7pC5.RemoveTagsFromGroup(new RemoveTagsFromGroupRequest { GroupName = groupName, TagsName = { tagsName } }).Removed;
+                return tagsServer.RemoveTagsFromGroup(new RemoveTagsFromGroupRequest { GroupName = groupName, TagsName = { tagsName } }).Removed;
             }
             catch (Exception)
             {
@@ -483,9 +479,9 @@ namespace Kernel.Clients
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                 }
 
-                if (NullTagsClient()) return new List<Dictionary<string, string>>();
+                if (IsTagsServerNull) return new List<Dictionary<string, string>>();
 
-                RepeatedField<AlarmNotificationItemProto> response = j4Xgxg7pC5.GetNotificationsInfo(new GetNotificationsInfoRequest { GroupName = groupName }).Notifications;
+                RepeatedField<AlarmNotificationItemProto> response = tagsServer.GetNotificationsInfo(new GetNotificationsInfoRequest { GroupName = groupName }).Notifications;
                 // A response with no notifications yields an empty list, the same as a failure.
                 return response.Select(ConvertToDictionary).ToList();
             }
@@ -509,11 +505,11 @@ namespace Kernel.Clients
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                 }
 
-                if (NullTagsClient()) return new Dictionary<string, string>();
+                if (IsTagsServerNull) return new Dictionary<string, string>();
 
                 // An unset Notification field in the response is null, so ConvertToDictionary
                 // throws and the caller gets an empty dictionary.
-                return ConvertToDictionary(j4Xgxg7pC5.GetNotificationInfo(new GetNotificationInfoRequest { GroupName = groupName, NotificationAlias = notificationAlias }).Notification);
+                return ConvertToDictionary(tagsServer.GetNotificationInfo(new GetNotificationInfoRequest { GroupName = groupName, NotificationAlias = notificationAlias }).Notification);
             }
             catch (Exception)
             {

@@ -31,7 +31,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, nameof(TagsClientEngine) + $".{nameof(EnableBooleanTrue)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(TagsClientEngine) + $".{nameof(EnableBooleanTrue)}");
             }
         }
         public void EnableBooleanFalse(string tag)
@@ -46,7 +46,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, nameof(TagsClientEngine) + $".{nameof(EnableBooleanFalse)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(TagsClientEngine) + $".{nameof(EnableBooleanFalse)}");
             }
         }
 
@@ -62,7 +62,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, nameof(TagsClientEngine) + $".{nameof(DisableBooleanTrue)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(TagsClientEngine) + $".{nameof(DisableBooleanTrue)}");
             }
         }
         /// <summary>
@@ -80,7 +80,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, nameof(TagsClientEngine) + $".{nameof(DisableBooleanFalse)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(TagsClientEngine) + $".{nameof(DisableBooleanFalse)}");
             }
         }
 
@@ -112,7 +112,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.{nameof(GetAllAlarmedTags)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.{nameof(GetAllAlarmedTags)}");
             }
             return ret;
         }
@@ -142,7 +142,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.GetAllAcknoledgedTags");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.GetAllAcknoledgedTags");
             }
             return ret;
         }
@@ -174,7 +174,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.{nameof(GetAllNormalizedTags)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.{nameof(GetAllNormalizedTags)}");
             }
             return ret;
         }
@@ -205,7 +205,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.{nameof(GetAlarmedTagsNumber)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.{nameof(GetAlarmedTagsNumber)}");
             }
             return 0;
         }
@@ -234,7 +234,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.GetAcknowlegedTagsNumber");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.GetAcknowlegedTagsNumber");
             }
             return 0;
         }
@@ -264,7 +264,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.{nameof(GetNormalizedTagsNumber)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.{nameof(GetNormalizedTagsNumber)}");
             }
             return 0;
         }
@@ -293,7 +293,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.{nameof(GetTagAlarmStatus)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.{nameof(GetTagAlarmStatus)}");
             }
             return "";
         }
@@ -323,7 +323,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.{nameof(GetTagAlarmsByState)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.{nameof(GetTagAlarmsByState)}");
             }
             return new List<string>();
         }
@@ -347,7 +347,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, $"{nameof(TagsClientEngine)}.{nameof(Ack)}");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, $"{nameof(TagsClientEngine)}.{nameof(Ack)}");
             }
         }
 
@@ -490,7 +490,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, e, nameof(TagsClientEngine) + ".StartStopTagSimulation");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(TagsClientEngine) + ".StartStopTagSimulation");
             }
         }
 
@@ -510,7 +510,7 @@ namespace Kernel.Clients
                         "tag name",
                         "SVTags.RemoveTagCommunication");
 
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.FunctionLibrary, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                     return;
                 }
 

@@ -1,19 +1,11 @@
 using ConfigSuite;
-using ConfigSuite.Constants;
-using ConfigSuite.Helpers;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using Core.Common;
-using Core.Common.Extensions;
 using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Notifications;
-using Kernel.Tags;
-using MiscToolsSuite.Configurations;
-using OpcServer;
 using ServiceCommonTypes.Tags;
 using System;
 using System.Collections.Generic;
@@ -21,6 +13,7 @@ using System.Linq;
 using System.Threading;
 using static Grpc.Core.Metadata;
 using static Kernel.Helpers.Constants;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -37,9 +30,9 @@ namespace Kernel.Clients
                     String message = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.CreateNotification");
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                 }
-                if (!IsShutDown())
+                if (!IsTagsServerNull)
                 {
-                    var reply = client.CreateNotification(new CreateNotificationRequest
+                    var reply = tagsServer.CreateNotification(new CreateNotificationRequest
                     {
                         GroupName = groupName,
                         Alias = alias,
@@ -65,9 +58,9 @@ namespace Kernel.Clients
                     String message = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.DeleteNotification");
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                 }
-                if (!IsShutDown())
+                if (!IsTagsServerNull)
                 {
-                    var reply = client.DeleteNotification(new DeleteNotificationRequest
+                    var reply = tagsServer.DeleteNotification(new DeleteNotificationRequest
                     {
                         GroupName = groupName,
                         Alias = alias
@@ -85,9 +78,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (!IsShutDown())
+                if (!IsTagsServerNull)
                 {
-                    var reply = client.GetViewerTags(new GetViewerTagsRequest { });
+                    var reply = tagsServer.GetViewerTags(new GetViewerTagsRequest { });
                     // Retentive tags are appended to the caller's list, which is not cleared
                     // first; passing null skips them.
                     if (retentives != null)
@@ -106,9 +99,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (!IsShutDown())
+                if (!IsTagsServerNull)
                 {
-                    var reply = client.GetAlarmConfig(new GetAlarmConfigRequest { DocName = docName });
+                    var reply = tagsServer.GetAlarmConfig(new GetAlarmConfigRequest { DocName = docName });
                     // Null is returned when the reply reports an error, when the engine is shut
                     // down and when the call throws, so null alone does not say which.
                     if (!reply.HasError)
@@ -127,9 +120,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (!IsShutDown())
+                if (!IsTagsServerNull)
                 {
-                    var reply = client.SetAlarmConfig(new SetAlarmConfigRequest
+                    var reply = tagsServer.SetAlarmConfig(new SetAlarmConfigRequest
                     {
                         DocName = docName,
                         SaveType = saveType,
@@ -153,9 +146,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (!IsShutDown())
+                if (!IsTagsServerNull)
                 {
-                    var reply = client.GetSaveHist(new GetSaveHistRequest { TagName = tagName });
+                    var reply = tagsServer.GetSaveHist(new GetSaveHistRequest { TagName = tagName });
                     if (!reply.HasError)
                         return reply.Config != null ? reply.Config.ToList() : null;
                 }
@@ -174,9 +167,9 @@ namespace Kernel.Clients
         {
             try
             {
-                if (!IsShutDown())
+                if (!IsTagsServerNull)
                 {
-                    var reply = client.SetSaveHist(new SetSaveHistRequest
+                    var reply = tagsServer.SetSaveHist(new SetSaveHistRequest
                     {
                         TagName = tagName,
                         SaveAlarmHist = saveAlarmHist,

@@ -70,7 +70,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.ERROR, ex, "TagsClientEngine.Create");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.Create");
             }
 
         ReturnCreate:
@@ -90,7 +90,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.ERROR, ex, "TagsClientEngine.CreateTag");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.CreateTag");
             }
 
         ReturnCreateTag:
@@ -113,7 +113,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.ERROR, ex, "TagsClientEngine.CreateArray");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.CreateArray");
             }
 
         ReturnCreateArray:
@@ -135,7 +135,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.ERROR, ex, "TagsClientEngine.CreateDynamicTag");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.CreateDynamicTag");
             }
 
         ReturnCreateDynamicTag:
@@ -158,7 +158,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.ERROR, ex, "TagsClientEngine.DeleteTag");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.DeleteTag");
             }
 
         ReturnDeleteTag:
@@ -276,7 +276,7 @@ namespace Kernel.Clients
                     || (docName.Equals("")))
                 {
                     string error = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "document name", "SVTags.GetListOfTags");
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.FunctionLibrary, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, error);
                 }
 
                 if (IsClientLost()) goto ReturnTags;
@@ -303,7 +303,7 @@ namespace Kernel.Clients
                     || (groupName.Equals("")))
                 {
                     string error = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group Name", "SVTags.GetTagsFromGroup");
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.FunctionLibrary, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, error);
                 }
 
                 if (IsClientLost()) goto ReturnTags;
@@ -401,7 +401,7 @@ namespace Kernel.Clients
                     || (groupName.Equals("")))
                 {
                     error = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.DeleteTagsGroup");
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.FunctionLibrary, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, error);
                     // The jump skips the remote call, so an invalid name never reaches the
                     // service.
                     goto ReturnDeleteTagsGroup;
@@ -435,7 +435,7 @@ namespace Kernel.Clients
                 if (groupName.Any(ch => ch == '.' || ch == '/' || ch == '\\'))
                 {
                     error = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.AddTagsToGroup");
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.FunctionLibrary, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, error);
                     goto ReturnAddTagsToGroup;
                 }
 
@@ -466,7 +466,7 @@ namespace Kernel.Clients
                 if (groupName.Any(ch => ch == '.' || ch == '/' || ch == '\\'))
                 {
                     error = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.RemoveTagsFromGroup");
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.FunctionLibrary, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, error);
                     goto ReturnRemoveTagsFromGroup;
                 }
 

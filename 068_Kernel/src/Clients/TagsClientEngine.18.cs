@@ -6,14 +6,10 @@ using System.Threading;
 using System.Threading.Channels;
 using Grpc.Core;
 using GrpcProto.Protos;
-using Kernel.Configuration;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Logging;
 using Kernel.Tag;
-using Kernel.Watchdog;
 using ServiceCommonTypes.Tags;
-using Kernel.StateMachine;
 
 namespace Kernel.Clients
 {
@@ -29,16 +25,16 @@ namespace Kernel.Clients
             {
                 // A fresh token source per subscription lets the current stream be cancelled
                 // through this field.
-                cancellationTokenSource = new CancellationTokenSource();
+                eventsReceiverCancellationTokenSource = new CancellationTokenSource();
 
-                using (var serverMessages = _client.CheckTagsChangedStream(new CheckTagsChangedStreamRequest
+                using (var serverMessages = tagsServer.CheckTagsChangedStream(new CheckTagsChangedStreamRequest
                 {
                     Id = ViewerTagManager.Id.ToString(),
-                }, cancellationToken: cancellationTokenSource.Token))
+                }, cancellationToken: eventsReceiverCancellationTokenSource.Token))
                 {
                     try
                     {
-                        _isReconnecting = true;
+                        isReceivingEvents = true;
 
                         // Проверка состояния обмена
                         CheckCommunicationTagsIsOnline();
@@ -71,7 +67,7 @@ namespace Kernel.Clients
             {
                 // The flag is cleared however the stream ends: normally, by cancellation or by
                 // error.
-                _isReconnecting = false;
+                isReceivingEvents = false;
             }
         }
     }

@@ -51,7 +51,7 @@ namespace Kernel.Clients
                 if (groupName.Any(c => Constants.InvalidFolderChars.Contains(c)))
                 {
                     string message = String.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.GetNotificationInfo");
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Low, RuntimeSource.FunctionLibrary, message);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.FunctionLibrary, message);
                 }
 
                 if (!CheckIfConnectionWitBackendIsDown())
@@ -80,7 +80,7 @@ namespace Kernel.Clients
                 if (groupName.Any(c => Constants.InvalidFolderChars.Contains(c)))
                 {
                     string message = String.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.GetNotificationInfo");
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Low, RuntimeSource.FunctionLibrary, message);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.FunctionLibrary, message);
                 }
 
                 if (!CheckIfConnectionWitBackendIsDown())
@@ -111,7 +111,7 @@ namespace Kernel.Clients
                 if (groupName.Any(c => Constants.InvalidFolderChars.Contains(c)))
                 {
                     string message = String.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.CreateNotification");
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Low, RuntimeSource.FunctionLibrary, message);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.FunctionLibrary, message);
                 }
 
                 if (!CheckIfConnectionWitBackendIsDown())
@@ -145,7 +145,7 @@ namespace Kernel.Clients
                 if (groupName.Any(c => Constants.InvalidFolderChars.Contains(c)))
                 {
                     string message = String.Format(StringTable.SVTags_Exception_InvalidCharacteres, "group name", "SVTags.DeleteNotification");
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Low, RuntimeSource.FunctionLibrary, message);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.FunctionLibrary, message);
                 }
 
 

@@ -21,11 +21,11 @@ public partial class TagsClientEngine : Engine.AbstractEngine
             {
                 // The token source is kept on the engine so other code can cancel this stream;
                 // that cancellation surfaces as an exception and is logged below.
-                CommunicationChangedCallTaskCancelTokenSource = new CancellationTokenSource();
-                var requestAsync = tagsGrpcClient.CheckCommunicationChangedStream(new CheckCommunicationChangedStreamRequest
+                callbackWaitCancellationTokenSource = new CancellationTokenSource();
+                var requestAsync = tagsServer.CheckCommunicationChangedStream(new CheckCommunicationChangedStreamRequest
                 {
                     Id = ViewerTagManager.Id.ToString()
-                }, null, null, CommunicationChangedCallTaskCancelTokenSource.Token);
+                }, null, null, callbackWaitCancellationTokenSource.Token);
                 try
                 {
                     await foreach (CheckCommunicationChangedStreamReply response in requestAsync.ResponseStream.ReadAllAsync())

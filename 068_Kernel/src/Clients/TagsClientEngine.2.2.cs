@@ -74,22 +74,6 @@ namespace Kernel.Clients
             V6tqqqBjpt = new Tags.TagsClient(grpcChannel);
         }
 
-        private void RunServer()
-        {
-            try
-            {
-                if (V6tqqqBjpt == null)
-                {
-                    RestartConnections();
-                    CheckTagsChanged();
-                }
-            }
-            catch (Exception e)
-            {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, e, "AppClientEngine.RunServer");
-            }
-        }
-
         public void CheckCommunicationTagsIsOnline()
         {
             if (fcfqO3aknu != null)
@@ -191,6 +175,178 @@ namespace Kernel.Clients
             {
                 SendPendingProperties();
             }
+        }
+
+        public async void RegisterReloadTagsClient(ITagChangedCallback callback)
+        {
+            try
+            {
+                if (tagsServer == null) return;
+
+                this.RegisterDatabaseUpdatedTagsEvent(callback);
+                    // Process id and name joined by an underscore, e.g. process 4120 named Runtime
+                    // gives "4120_Runtime".
+                    string appId =  Process.GetCurrentProcess().Id + "_" + Process.GetCurrentProcess().ProcessName;
+
+                    AsyncDuplexStreamingCall<Subscription, TagValue> performanceStreamingCall =
+                        tagsServer.TagValueChange(new
+                            Subscription
+                        {
+                            ApplicationId = appId
+                        }, null, null , CancellationToken.None);
+
+
+                    bool isNotNull = false;
+
+
+                    // This source is captured below, so a later replacement of the field does not
+                    // change the token this reader observes.
+                    propsReceiverCancellationTokenSource = new CancellationTokenSource();
+                    await TaskUtils.FireAndForget(Task.Run(() => {
+
+                        Task<bool> backgroundTask = Task.FromResult(false);
+                        try
+                        {
+                            CancellationTokenSource cancellationTokenSource = propsReceiverCancellationTokenSource;
+                            backgroundTask = Task.Run(async () =>
+                            {
+                                try
+                                {
+
+                                    await foreach (TagValue tagValue in performanceStreamingCall.ResponseStream.ReadAllAsync(cancellationTokenSource.Token))
+                                    {
+
+                                        // Tag arrives as "prefix/name" and index 1 is the segment
+                                        // after the first slash, e.g. "Srv/Pump1" gives "Pump1". A
+                                        // tag without a slash throws, which ends the reader
+                                        // through the catch below with false.
+                                        var tagBase = TagManager.GetTagByName(tagValue.Tag.Split("/")[1])
+                                                            .TagValidationAndErrorDescription(
+                                                                tagValue.Value == null ? null : tagValue.Value.GetAsObject()
+                                                                , tagValue.Quality);
+
+                                        // Bulk changes go to a separate handler from single
+                                        // changes. Both receive the CheckNumber.
+                                        if (tagValue.IsBulkChange == false)
+                                        {
+                                            this.TagReceived(
+                                                tagBase,
+                                                tagValue.CheckNumber
+                                            );
+                                        }
+                                        else
+                                        {
+                                            this.TagBulkChangeReceived(
+                                                tagBase, 
+                                                tagValue.CheckNumber
+                                            );
+                                        }
+
+                                    }
+
+                                    return true;
+                                }
+                                catch (Exception ex)
+                                {
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DatabaseClientEngine, ex);
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.DatabaseClientEngine, $"Retry PerformanceSubscribeConsole");
+                                    Logger.LogDumpFile(ex, "RegisterReloadTagsClient");
+                                    return false;
+                                }
+                            });
+
+                            // Blocks on taskToken while it is set. Once it is null, the reader is
+                            // cancelled and the streaming call disposed.
+                            while (true)
+                            {
+                                if (taskToken != null) taskToken.Wait();
+                                if (taskToken == null)
+                                {
+                                    cancellationTokenSource.Cancel();
+                                    performanceStreamingCall.Dispose();
+                                    break;
+                                }
+
+                            }
+
+                            if (performanceStreamingCall != null) performanceStreamingCall.Dispose();
+                        }
+                        catch (Exception ex2)
+                        {
+                            Logger.LogDumpFile(ex2, "RunCheckTagsChanged");
+                        }
+                    }));
+
+
+
+                    
+                    await TaskUtils.FireAndForget(Task.Run(async () =>
+                    {
+                        try
+                        {
+                            if (isNotNull == false) propsReceiverCancellationTokenSource.Cancel();
+                        }
+                        catch (Exception ex2)
+                        {
+                            Logger.LogDumpFile(ex2, "TagsClientEngine.RegisterReloadTagsClient_BackgroundTask");
+                        }
+                    }));
+                    
+            }
+            catch(Exception ex)
+            {
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.RegisterReloadTagsClient");
+            }
+            
+        }
+
+        public async void RegisterCommunicationChanged(ITagChangedCallback callback)
+        {
+            try
+            {
+                if (tagsServer == null) return;
+
+                // Reopens the ping stream each time it ends, for as long as registeredTags is not
+                // empty. Any previous callbackWaitCancellationTokenSource is cancelled first.
+                do
+                {
+                    if (callbackWaitCancellationTokenSource != null) callbackWaitCancellationTokenSource.Cancel();
+
+                    // Falls back to "UNKNOW" when the callback is neither host type.
+                    string appName = "UNKNOW";
+                    if (callback is ActiveDatabaseHost)
+                        appName = ((ActiveDatabaseHost)callback).InstanceName;
+                    else
+                        if (callback is ActiveTagsServerHost)
+                        appName = ((ActiveTagsServerHost)callback).InstanceName;
+
+                    this.RegisterCommunicationChangedTagsEvent(callback);
+                    // The deadline adds MaxWaitAnswerFromServerInSecond as milliseconds, so a
+                    // setting of 5000 gives 5 s.
+                    AsyncDuplexStreamingCall<PingRequest, PingReply> streamPing =
+                        tagsServer.CommunicationCheck(
+                            new PingRequest
+                            {
+                                TagServer = appName
+                            }, null, DateTime.UtcNow.AddMilliseconds(ProjectSettings.MaxWaitAnswerFromServerInSecond));
+
+                    await foreach (PingReply ping in streamPing.ResponseStream.ReadAllAsync())
+                    {
+                        // Invalid pings are only logged as warnings and never reach
+                        // TagIsOnlineReceived.
+                        if (ping.IsValid)
+                            this.TagIsOnlineReceived(ping.Name, ping.IsOk);
+                        else
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.ApplicationEngine, ping.Exception);
+                    }
+
+                } while (registeredTags.IsEmpty == false);
+            }
+            catch(Exception ex)
+            {
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.RegisterCommunicationChanged");
+            }
+         
         }
     }
 }

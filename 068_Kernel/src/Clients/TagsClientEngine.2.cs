@@ -11,13 +11,12 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Value = GrpcProto.Protos.Generic.Value;
 using ConfigSuite.ProjectSettings;
 using ServiceCommonTypes;
 using GrpcProto;
-using GrpcProto.ProtoGenerics;
 using Grpc.Core;
 using System.Runtime.CompilerServices;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -28,19 +27,35 @@ namespace Kernel.Clients
     {
         #region Test grpc broadcast
 
+        private void RunServer()
+        {
+            try
+            {
+                if (tagsServer == null)
+                {
+                    connectToGRPCPropServer();
+                    CheckTagsChanged();
+                }
+            }
+            catch (Exception e)
+            {
+                Logger.Log(LogLevel.MessageSeverity.Error, e, "AppClientEngine.RunServer");
+            }
+        }
+
         /// <summary>
-        /// Only enters its polling loop when j4Xgxg7pC5 is null; with a client already set it
+        /// Only enters its polling loop when tagsServer is null; with a client already set it
         /// returns at once.
         /// </summary>
         private void InitGrpcMultithreadServer()
         {
             try
             {
-                if (j4Xgxg7pC5 == null)
+                if (tagsServer == null)
                 {                    
                     do
                     {
-                        ParsePendingTags();
+                        SendPendingProperties();
 
                         CheckTagsChanged();
 
@@ -51,13 +66,13 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Failure, ex, "AppClientEngine.RunServer");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "AppClientEngine.RunServer");
             }
 
         }
 
         /// <summary>
-        /// Cancels the current TbjgoFlSJN and stores a new source in its place. A stream reader
+        /// Cancels the current propsReceiverCancellationTokenSource and stores a new source in its place. A stream reader
         /// holding the old source sees its ReadAllAsync end, while later readers pick up the new
         /// one.
         /// </summary>
@@ -65,35 +80,35 @@ namespace Kernel.Clients
         {
             CancellationTokenSource cancellationTokenSource = new();
             await Task.Run(() => {
-                if (TbjgoFlSJN != null) TbjgoFlSJN.Cancel();
+                if (propsReceiverCancellationTokenSource != null) propsReceiverCancellationTokenSource.Cancel();
 
 
-                TbjgoFlSJN = cancellationTokenSource;
+                propsReceiverCancellationTokenSource = cancellationTokenSource;
             });
         }
 
         public void CheckCommunicationTagsIsOnline()
         {
-            if (jTPgTnVSwZ != null)
+            if (checkCommunicationTimer != null)
             {
                 // Disposes the earlier timer so that only one timer drives stream renewal at a
                 // time.
                 StopCheckCommunicationTimer();
             }
 
-            jTPgTnVSwZ = null;
+            checkCommunicationTimer = null;
 
             // First tick after 1000 ms, then every 1000 ms, on a thread-pool thread.
-            jTPgTnVSwZ = new System.Threading.Timer(TimerGenerateNewStreamSubscriber, null, 1000, 1000);
+            checkCommunicationTimer = new System.Threading.Timer(TimerGenerateNewStreamSubscriber, null, 1000, 1000);
 
         }
 
         public void StopCheckCommunicationTimer()
         {
-            if (jTPgTnVSwZ != null)
-                jTPgTnVSwZ.Dispose();
+            if (checkCommunicationTimer != null)
+                checkCommunicationTimer.Dispose();
 
-            jTPgTnVSwZ = null;
+            checkCommunicationTimer = null;
         }
 
         private void TimerGenerateNewStreamSubscriber(object state)
@@ -104,8 +119,8 @@ namespace Kernel.Clients
             {
                 try
                 {
-                    // Renewal runs only while ouegP0xH78 is false.
-                    if (ouegP0xH78 == false)
+                    // Renewal runs only while isReceivingEvents is false.
+                    if (isReceivingEvents == false)
                         CheckTagsChanged();
                 }
                 catch
@@ -121,218 +136,47 @@ namespace Kernel.Clients
         public string GetTagNameFromScreenTagName(string screenName)
         {
             // Returns null when no client is set; otherwise makes a blocking unary call.
-            if (j4Xgxg7pC5 == null) return null;
-            return j4Xgxg7pC5.GetTagNameFromScreenTagName(
+            if (tagsServer == null) return null;
+            return tagsServer.GetTagNameFromScreenTagName(
                 new GetTagNameFromScreenTagNameRequest
                 {
                     TagName = screenName
                 }).TagName;
         }
 
-        public async void RegisterReloadTagsClient(ITagChangedCallback callback)
-        {
-            try
-            {
-                if (j4Xgxg7pC5 == null) return;
-
-                this.RegisterDatabaseUpdatedTagsEvent(callback);
-                    // Process id and name joined by an underscore, e.g. process 4120 named Runtime
-                    // gives "4120_Runtime".
-                    string appId =  Process.GetCurrentProcess().Id + "_" + Process.GetCurrentProcess().ProcessName;
-
-                    AsyncDuplexStreamingCall<Subscription, TagValue> performanceStreamingCall =
-                        j4Xgxg7pC5.TagValueChange(new
-                            Subscription
-                        {
-                            ApplicationId = appId
-                        }, null, null , CancellationToken.None);
-
-
-                    bool isNotNull = false;
-
-
-                    // This source is captured below, so a later replacement of the field does not
-                    // change the token this reader observes.
-                    TbjgoFlSJN = new CancellationTokenSource();
-                    await TaskUtils.FireAndForget(Task.Run(() => {
-
-                        Task<bool> backgroundTask = Task.FromResult(false);
-                        try
-                        {
-                            CancellationTokenSource cancellationTokenSource = TbjgoFlSJN;
-                            backgroundTask = Task.Run(async () =>
-                            {
-                                try
-                                {
-
-                                    await foreach (TagValue tagValue in performanceStreamingCall.ResponseStream.ReadAllAsync(cancellationTokenSource.Token))
-                                    {
-
-                                        // Tag arrives as "prefix/name" and index 1 is the segment
-                                        // after the first slash, e.g. "Srv/Pump1" gives "Pump1". A
-                                        // tag without a slash throws, which ends the reader
-                                        // through the catch below with false.
-                                        var tagBase = TagManager.GetTagByName(tagValue.Tag.Split("/")[1])
-                                                            .TagValidationAndErrorDescription(
-                                                                tagValue.Value == null ? null : tagValue.Value.GetAsObject()
-                                                                , tagValue.Quality);
-
-                                        // Bulk changes go to a separate handler from single
-                                        // changes. Both receive the CheckNumber.
-                                        if (tagValue.IsBulkChange == false)
-                                        {
-                                            this.TagReceived(
-                                                tagBase,
-                                                tagValue.CheckNumber
-                                            );
-                                        }
-                                        else
-                                        {
-                                            this.TagBulkChangeReceived(
-                                                tagBase, 
-                                                tagValue.CheckNumber
-                                            );
-                                        }
-
-                                    }
-
-                                    return true;
-                                }
-                                catch (Exception ex)
-                                {
-                                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Failure, RuntimeSource.DatabaseClientEngine, ex);
-                                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.DatabaseClientEngine, $"Retry PerformanceSubscribeConsole");
-                                    Logger.LogDumpFile(ex, "RegisterReloadTagsClient");
-                                    return false;
-                                }
-                            });
-
-                            // Blocks on taskToken while it is set. Once it is null, the reader is
-                            // cancelled and the streaming call disposed.
-                            while (true)
-                            {
-                                if (taskToken != null) taskToken.Wait();
-                                if (taskToken == null)
-                                {
-                                    cancellationTokenSource.Cancel();
-                                    performanceStreamingCall.Dispose();
-                                    break;
-                                }
-
-                            }
-
-                            if (performanceStreamingCall != null) performanceStreamingCall.Dispose();
-                        }
-                        catch (Exception ex2)
-                        {
-                            Logger.LogDumpFile(ex2, "RunCheckTagsChanged");
-                        }
-                    }));
-
-
-
-                    
-                    await TaskUtils.FireAndForget(Task.Run(async () =>
-                    {
-                        try
-                        {
-                            if (isNotNull == false) TbjgoFlSJN.Cancel();
-                        }
-                        catch (Exception ex2)
-                        {
-                            Logger.LogDumpFile(ex2, "TagsClientEngine.RegisterReloadTagsClient_BackgroundTask");
-                        }
-                    }));
-                    
-            }
-            catch(Exception ex)
-            {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Failure, ex, "TagsClientEngine.RegisterReloadTagsClient");
-            }
-            
-        }
-
         public void UnregisterReloadTagsClient()
         {
             try
             {
-                if (this.j4Xgxg7pC5 == null) return;
+                if (this.tagsServer == null) return;
 
                 // Both sources are cancelled before disposal so that running readers stop.
-                // Clearing j4Xgxg7pC5 afterwards makes every method guarded on it return early.
-                if (R7FgjwMWOJ != null)
+                // Clearing tagsServer afterwards makes every method guarded on it return early.
+                if (callbackWaitCancellationTokenSource != null)
                 {
-                    R7FgjwMWOJ.Cancel();
-                    R7FgjwMWOJ.Dispose();
-                    R7FgjwMWOJ = null;
+                    callbackWaitCancellationTokenSource.Cancel();
+                    callbackWaitCancellationTokenSource.Dispose();
+                    callbackWaitCancellationTokenSource = null;
                 }
 
-                if (TbjgoFlSJN != null)
+                if (propsReceiverCancellationTokenSource != null)
                 {
-                    TbjgoFlSJN.Cancel();
-                    TbjgoFlSJN.Dispose();
-                    TbjgoFlSJN = null;
+                    propsReceiverCancellationTokenSource.Cancel();
+                    propsReceiverCancellationTokenSource.Dispose();
+                    propsReceiverCancellationTokenSource = null;
                 }
                         
-                j4Xgxg7pC5 = null;
+                tagsServer = null;
             }
             catch(Exception ex)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Failure, ex, "TagsClientEngine.UnregisterReloadTagsClient");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.UnregisterReloadTagsClient");
             }
         }
         #endregion
 
         #region Conection verify for server with grpc
 
-        public async void RegisterCommunicationChanged(ITagChangedCallback callback)
-        {
-            try
-            {
-                if (j4Xgxg7pC5 == null) return;
-
-                // Reopens the ping stream each time it ends, for as long as registeredTags is not
-                // empty. Any previous R7FgjwMWOJ is cancelled first.
-                do
-                {
-                    if (R7FgjwMWOJ != null) R7FgjwMWOJ.Cancel();
-
-                    // Falls back to "UNKNOW" when the callback is neither host type.
-                    string appName = "UNKNOW";
-                    if (callback is ActiveDatabaseHost)
-                        appName = ((ActiveDatabaseHost)callback).InstanceName;
-                    else
-                        if (callback is ActiveTagsServerHost)
-                        appName = ((ActiveTagsServerHost)callback).InstanceName;
-
-                    this.RegisterCommunicationChangedTagsEvent(callback);
-                    // The deadline adds MaxWaitAnswerFromServerInSecond as milliseconds, so a
-                    // setting of 5000 gives 5 s.
-                    AsyncDuplexStreamingCall<PingRequest, PingReply> streamPing =
-                        j4Xgxg7pC5.CommunicationCheck(
-                            new PingRequest
-                            {
-                                TagServer = appName
-                            }, null, DateTime.UtcNow.AddMilliseconds(ProjectSettings.MaxWaitAnswerFromServerInSecond));
-
-                    await foreach (PingReply ping in streamPing.ResponseStream.ReadAllAsync())
-                    {
-                        // Invalid pings are only logged as warnings and never reach
-                        // TagIsOnlineReceived.
-                        if (ping.IsValid)
-                            this.TagIsOnlineReceived(ping.Name, ping.IsOk);
-                        else
-                            RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.ApplicationEngine, ping.Exception);
-                    }
-
-                } while (registeredTags.IsEmpty == false);
-            }
-            catch(Exception ex)
-            {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Failure, ex, "TagsClientEngine.RegisterCommunicationChanged");
-            }
-         
-        }
 
 
         #endregion
@@ -343,7 +187,7 @@ namespace Kernel.Clients
 
         public void SubscribeProperty(ITagProperty prop, bool forceSendProperties = false)
         {
-            // Queues the property under the lock on tROgWZv18Y. SendPendingProperties runs only
+            // Queues the property under the lock on receivedProps. SendPendingProperties runs only
             // after that lock is released and only when forceSendProperties is true; otherwise the
             // property waits in the queue.
             if (!CanHandleProperty(prop)) return;
@@ -352,16 +196,16 @@ namespace Kernel.Clients
             bool runSend = false;
             try
             {
-                Monitor.Enter(tROgWZv18Y);
+                Monitor.Enter(receivedProps);
                 // Set only after Enter succeeds, so the finally exits only a lock that was taken.
                 addedLock = true;
-                this.tROgWZv18Y.Add(prop);
+                this.receivedProps.Add(prop);
                 runSend = forceSendProperties;
             }
             finally
             {
                 if (addedLock)
-                    Monitor.Exit(tROgWZv18Y);
+                    Monitor.Exit(receivedProps);
             }
             if (runSend) SendPendingProperties();
 
@@ -394,20 +238,20 @@ namespace Kernel.Clients
         {
             try
             {
-                Monitor.Enter(hv7giCbrSL);
+                Monitor.Enter(subscribedTags);
 
                 TagKey pn = new TagKey(propertyName);
                 // Unknown keys are a no-op.
-                if (hv7giCbrSL.ContainsKey(pn))
+                if (subscribedTags.ContainsKey(pn))
                 {
                     // The remote call is skipped on the database server. Its failures, including
                     // the 60 s deadline, are swallowed, and the local entry is still disposed and
                     // removed.
-                    if (IsDatabaseServer() == false)
+                    if (IsTagsServerNull == false)
                     {
                         try
                         {
-                            j4Xgxg7pC5.Unsubscribe(new UnsubscribeRequest()
+                            tagsServer.Unsubscribe(new UnsubscribeRequest()
                             {
                                 PropertyName = propertyName
                             }, null, DateTime.UtcNow.AddMilliseconds(60000));
@@ -418,31 +262,31 @@ namespace Kernel.Clients
                         }
                     }
 
-                    hv7giCbrSL[pn].Dispose();
-                    hv7giCbrSL.Remove(pn);
+                    subscribedTags[pn].Dispose();
+                    subscribedTags.Remove(pn);
                 }
                 pn = null;
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.TagsClientEngine, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.TagsClientEngine, ex);
 
-                // a6dgdZdSSl stops a failure raised during RestartServers from starting another
+                // isRestarting stops a failure raised during RestartServers from starting another
                 // restart. Such failures are only logged at debug level.
-                if (!a6dgdZdSSl)
+                if (!isRestarting)
                 {
-                    a6dgdZdSSl = true;
+                    isRestarting = true;
 
                     Logger.LogDumpFile(ex, "Unsubscribe");
 
                     RestartServers();
-                    a6dgdZdSSl = false;
+                    isRestarting = false;
                 }
 
             }
             finally
             {
-                Monitor.Exit(hv7giCbrSL);
+                Monitor.Exit(subscribedTags);
             }
         }
 
@@ -455,15 +299,15 @@ namespace Kernel.Clients
                 {
                     // Reads the count under the same lock that SubscribeProperty uses to add to
                     // it.
-                    Monitor.Enter(this.tROgWZv18Y);
+                    Monitor.Enter(this.receivedProps);
                     lockTaken = true;
 
-                    return tROgWZv18Y.Count > 0;
+                    return receivedProps.Count > 0;
                 }
                 finally
                 {
                     if (lockTaken)
-                        Monitor.Exit(this.tROgWZv18Y);
+                        Monitor.Exit(this.receivedProps);
                 }
             }
         }

@@ -5,11 +5,9 @@ using System.Threading;
 using Grpc.Core;
 using Grpc.Core.Logging;
 using GrpcProto.Protos;
-using Kernel.Configuration;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Tag;
-using Kernel.Time;
 using ServiceCommonTypes.Tags;
 
 namespace Kernel.Clients

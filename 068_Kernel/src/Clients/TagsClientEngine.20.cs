@@ -8,6 +8,7 @@ using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Tag;
 using ServiceCommonTypes.Tags;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -21,7 +22,7 @@ namespace Kernel.Clients
         {
             try
             {
-                if (TagClient == null || callback == null)
+                if (tagsServer == null || callback == null)
                 {
                     return;
                 }
@@ -29,7 +30,7 @@ namespace Kernel.Clients
                 // Cancels any earlier subscription before creating the new token, so only one
                 // stream feeds callbacks.
                 CancelReloadTags();
-                ReloadTagsCTS = new CancellationTokenSource();
+                eventsReceiverCancellationTokenSource = new CancellationTokenSource();
                 // The Id is created once and reused, so re-registering presents the same
                 // subscriber Id to the server.
                 if (ViewerTagManager.Id == Guid.Empty)
@@ -37,7 +38,7 @@ namespace Kernel.Clients
                     ViewerTagManager.Id = Guid.NewGuid();
                 }
 
-                using var value = TagClient.CheckTagsChangedStream(new CheckTagsChangedStreamRequest() { Id = ViewerTagManager.Id.ToString() }, cancellationToken: ReloadTagsCTS.Token);
+                using var value = tagsServer.CheckTagsChangedStream(new CheckTagsChangedStreamRequest() { Id = ViewerTagManager.Id.ToString() }, cancellationToken: eventsReceiverCancellationTokenSource.Token);
 
                 await foreach (var reply in value.ResponseStream.ReadAllAsync())
                 {
@@ -52,7 +53,7 @@ namespace Kernel.Clients
                         {
                             // Checked per tag, so a cancel stops callbacks even partway through a
                             // reply.
-                            if (ReloadTagsCTS != null && ReloadTagsCTS.IsCancellationRequested)
+                            if (eventsReceiverCancellationTokenSource != null && eventsReceiverCancellationTokenSource.IsCancellationRequested)
                             {
                                 return;
                             }
@@ -73,7 +74,7 @@ namespace Kernel.Clients
             catch (Exception ex)
             {
                 // A cancelled stream also lands here as an RpcException from the read loop.
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Exception, ex, "TagsClientEngine.RegisterReloadTagsClient");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.RegisterReloadTagsClient");
             }
         }
     }

@@ -2,14 +2,12 @@ using ConfigSuite.ProjectSettings;
 using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Helpers;
-using Kernel.Service.Config.ServerListConfig;
-using Kernel.Service.Config.SettingsConfig;
 using Kernel.Tag;
-using ServiceCommonTypes.Service.Config.ServerListConfig;
 using ServiceCommonTypes.Tags;
 using System;
 using System.Linq;
 using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -26,15 +24,15 @@ namespace Kernel.Clients
             {
                 // An existing client means the stream is already running; returning here keeps a
                 // second subscription from starting.
-                if (TagsClient != null) return;
+                if (tagsServer != null) return;
 
                 if (callback == null) return;
 
-                // Presumably assigns TagsClient; the stream call below relies on it being non-null
+                // Presumably assigns tagsServer; the stream call below relies on it being non-null
                 // afterwards.
-                QueryTagsServers();
+                connectToGRPCPropServer();
 
-                cancellationTokenSource = new CancellationTokenSource();
+                eventsReceiverCancellationTokenSource = new CancellationTokenSource();
 
                 // The server identifies this subscriber by this Id, so it is created once and
                 // reused on later registrations.
@@ -44,7 +42,7 @@ namespace Kernel.Clients
                 }
 
                 using AsyncServerStreamingCall<CheckTagsChangedStreamReply> call = 
-                    TagsClient.CheckTagsChangedStream(new CheckTagsChangedStreamRequest() { Id = ViewerTagManager.Id.ToString() }, cancellationToken: cancellationTokenSource.Token);
+                    tagsServer.CheckTagsChangedStream(new CheckTagsChangedStreamRequest() { Id = ViewerTagManager.Id.ToString() }, cancellationToken: eventsReceiverCancellationTokenSource.Token);
 
                 await foreach (CheckTagsChangedStreamReply reply in call.ResponseStream.ReadAllAsync())
                 {
@@ -60,7 +58,7 @@ namespace Kernel.Clients
 
                             // Checked per item so cancellation stops mid-batch instead of after
                             // the whole reply.
-                            if (cancellationTokenSource != null && cancellationTokenSource.IsCancellationRequested) return;
+                            if (eventsReceiverCancellationTokenSource != null && eventsReceiverCancellationTokenSource.IsCancellationRequested) return;
 
                             if (item.IsDynamicTagSize)
                             {
@@ -79,7 +77,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.ERROR, ex, "TagsClientEngine.RegisterReloadTagsClient");
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.RegisterReloadTagsClient");
             }
         }
     }

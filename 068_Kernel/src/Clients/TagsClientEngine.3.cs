@@ -1,17 +1,14 @@
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Helpers.Profiling;
 using Kernel.Security;
 using Kernel.Tag;
-using Kernel.Wrappers.Files;
-using Kernel.Wrappers.WrapperFactory;
 using ServiceCommonTypes.Tags;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -28,7 +25,7 @@ namespace Kernel.Clients
             try
             {
                 // Notifications that arrive while the engine is stopping are dropped.
-                if (IsStopping())
+                if (IsTagsServerNull)
                 {
                     return;
                 }
@@ -68,9 +65,9 @@ namespace Kernel.Clients
                                 ViewerTagManager.ClearTagMembersSubscription(changedItem.Key);
                             }
 
-                            // Only keys present in hv7giCbrSL get a value written. Null properties
+                            // Only keys present in subscribedTags get a value written. Null properties
                             // and null values are skipped.
-                            if (hv7giCbrSL != null && hv7giCbrSL.Count > 0 && hv7giCbrSL.ContainsKey(tagKey))
+                            if (subscribedTags != null && subscribedTags.Count > 0 && subscribedTags.ContainsKey(tagKey))
                             {
                                 Tag.ITagProperty tagProperty = ViewerTagManager.GetTagProperty(changedItem.Key, (int)changedItem.PropertyIndex, false);
                                 if (tagProperty == null)

@@ -11,6 +11,7 @@ namespace Kernel.Clients
     using Kernel.Tag;
     using ServiceCommonTypes.Helpers;
     using ServiceCommonTypes.Tags;
+    using Logger = Kernel.Helpers.Logger;
 
     public partial class TagsClientEngine : AbstractEngine
     {
@@ -18,7 +19,7 @@ namespace Kernel.Clients
         {
             // Interlocked keeps the counter unique and increasing when several threads ask for a
             // sequence at once.
-            return Interlocked.Increment(ref z98qi2wrOF);
+            return Interlocked.Increment(ref changesPacketId);
         }
 
         private void SendPropertyChanges()
@@ -31,12 +32,12 @@ namespace Kernel.Clients
             try
             {
                 // Nothing pending: return before taking the lock or allocating lists.
-                if (this.k9aqZ8xyuH.Count < 1)
+                if (this.tagEventsToProcess.Count < 1)
                 {
                     return;
                 }
 
-                if (this.IsTerminating())
+                if (this.IsTagsServerNull)
                 {
                     return;
                 }
@@ -44,7 +45,7 @@ namespace Kernel.Clients
                 changed = null;
 
                 // Lock the events
-                e = this.k9aqZ8xyuH;
+                e = this.tagEventsToProcess;
                 try
                 {
                     // The list is also held by whoever adds events, so it is built and cleared
@@ -53,9 +54,9 @@ namespace Kernel.Clients
                     Monitor.Enter(e, ref lockTaken);
 
                     changed = new List<ChangedItem?>();
-                    for (int ie = 0; ie < this.k9aqZ8xyuH.Count; ie++)
+                    for (int ie = 0; ie < this.tagEventsToProcess.Count; ie++)
                     {
-                        IEvent evt = this.k9aqZ8xyuH[ie];
+                        IEvent evt = this.tagEventsToProcess[ie];
                         ChangedItem? item = new ChangedItem();
                         ITagProperty? property = null;
                         string? key = "";
@@ -111,7 +112,7 @@ namespace Kernel.Clients
                     }
 
                     // Clear the event List
-                    this.k9aqZ8xyuH.Clear();
+                    this.tagEventsToProcess.Clear();
                 }
                 finally
                 {
@@ -245,10 +246,10 @@ namespace Kernel.Clients
                 foreach (List<ChangedItem?>? part in parts)
                 {
                     // Send all the parts as one
-                    if (!this.IsTerminating())
+                    if (!this.IsTagsServerNull)
                     {
                         // Note that this is a synchronous call - which means it waits for a response from the server before continuing
-                        this.V6tqqqBjpt.SetTags(new SetTagsRequest { Items = { ProtobufConverter.CovertToChangedItemsProto(part!.ToArray()!) } }, deadline: DateTime.UtcNow.AddMilliseconds(60000d));
+                        this.tagsServer.SetTags(new SetTagsRequest { Items = { ProtobufConverter.CovertToChangedItemsProto(part!.ToArray()!) } }, deadline: DateTime.UtcNow.AddMilliseconds(60000d));
                     }
                 }
             }
@@ -265,14 +266,14 @@ namespace Kernel.Clients
                 // retry.
                 while (true)
                 {
-                    if (this.IsTerminating())
+                    if (this.IsTagsServerNull)
                     {
                         break;
                     }
                     else
                     {
                         // Note that this is a synchronous call - which means it waits for a response from the server before continuing
-                        this.V6tqqqBjpt.SetTags(new SetTagsRequest { Items = { ProtobufConverter.CovertToChangedItemsProto(p.ToArray()) } }, deadline: DateTime.UtcNow.AddMilliseconds(60000d));
+                        this.tagsServer.SetTags(new SetTagsRequest { Items = { ProtobufConverter.CovertToChangedItemsProto(p.ToArray()) } }, deadline: DateTime.UtcNow.AddMilliseconds(60000d));
                         break;
                     }
                 }
@@ -282,5 +283,93 @@ namespace Kernel.Clients
                 Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, x, "TagsClientEngine.DoSendProperties");
             }
         }
+
+        #region IDeferredSend
+
+        private static long NextRequestId() => Interlocked.Increment(ref changesPacketId);
+
+        public IDisposable BeginDeferredPendingSubscriptionFlush()
+        {
+            var lockTaken = false;
+            try
+            {
+                System.Threading.Monitor.Enter(receivedProps, ref lockTaken);
+                ++deferredFlushDepth;
+            }
+            finally
+            {
+                if (lockTaken)
+                    System.Threading.Monitor.Exit(receivedProps);
+            }
+            return new DeferredPendingSubscriptionFlushScope(this);
+        }
+
+        private void EndDeferredPendingSubscriptionFlush()
+        {
+            var lockTaken = false;
+            var flushPending = false;
+            try
+            {
+                System.Threading.Monitor.Enter(receivedProps, ref lockTaken);
+
+                if (deferredFlushDepth > 0)
+                    --deferredFlushDepth;
+                if (deferredFlushDepth == 0)
+                {
+                    var pendingCount = receivedProps.Count;
+                    var cancelRequested = IsTagsServerNull;
+                    flushPending = pendingCount > 0 && !cancelRequested;
+                    deferredSendCount = 0;
+                }
+            }
+            finally
+            {
+                if (lockTaken)
+                    System.Threading.Monitor.Exit(receivedProps);
+            }
+            if (!flushPending)
+                return;
+
+            SendPendingChanges();
+
+        }
+
+        private bool TryDeferSend()
+        {
+            bool result;
+            var lockTaken = false;
+            try
+            {
+                System.Threading.Monitor.Enter(receivedProps, ref lockTaken);
+                if (deferredFlushDepth <= 0)
+                {
+                    result = false;
+                }
+                else if (receivedProps.Count >= 1024)
+                {
+                    result = false;
+                }
+                else
+                {
+                    ++deferredSendCount;
+                    result = true;
+                }
+            }
+            finally
+            {
+                if (lockTaken)
+                    System.Threading.Monitor.Exit(receivedProps);
+            }
+            return result;
+        }
+
+        public void SendPendingProperties()
+        {
+            if (!TryDeferSend())
+            {
+                SendPendingChanges();
+            }
+        }
+        #endregion
     }
 }

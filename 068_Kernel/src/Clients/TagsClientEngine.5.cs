@@ -2,7 +2,6 @@ using ConfigSuite.ProjectSettings;
 using ConfigSuite.RuntimeConfiguration;
 using Google.Protobuf;
 using GrpcProto.Protos;
-using GrpcProto.Protos.Tags;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Tag;
@@ -11,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -25,7 +24,7 @@ namespace Kernel.Clients
         /// <summary>
         /// Sends the pending properties.
         /// </summary>
-        private void SendPendingProperties()
+        private void SendPendingChanges()
         {
             List<object> publishContentList = null;
             List<ChangedItem> changedItems = null;
@@ -36,26 +35,26 @@ namespace Kernel.Clients
                 // The pending set is copied and cleared under its lock, and the lock is released
                 // before any network call, so other threads can keep queuing while requests run.
                 // lockTaken keeps the finally block from releasing the lock a second time.
-                Monitor.Enter(tROgWZv18Y);
+                Monitor.Enter(receivedProps);
                 lockTaken = true;
-                if (tROgWZv18Y.Count == 0)
+                if (receivedProps.Count == 0)
                 {
                     return;
                 }
                 // When this returns true, the pending items stay queued for a later call.
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                 {
                     return;
                 }
-                publishContentList = tROgWZv18Y.ToList();
-                tROgWZv18Y.Clear();
+                publishContentList = receivedProps.ToList();
+                receivedProps.Clear();
                 // This dictionary must exist before SendSubscribeProperties, which stores per-call
                 // results in it when there is more than one batch.
-                if (E0Zg6qcNwu == null)
+                if (changesByPacket == null)
                 {
-                    E0Zg6qcNwu = new Dictionary<long, List<ChangedItem>>();
+                    changesByPacket = new Dictionary<long, List<ChangedItem>>();
                 }
-                Monitor.Exit(tROgWZv18Y);
+                Monitor.Exit(receivedProps);
                 lockTaken = false;
 
                 changedItems = new List<ChangedItem>();
@@ -70,7 +69,7 @@ namespace Kernel.Clients
 
                 if (changedItems.Count > 0)
                 {
-                    wbMgSFq4UH(changedItems);
+                    ApplyChangedItems(changedItems);
                 }
                 if (changedItems.Count > 1000)
                 {
@@ -83,17 +82,17 @@ namespace Kernel.Clients
 
                 // The flag stops a second restart from starting while one is already running from
                 // this path.
-                if (IsRetryableException(exception) && !a6dgdZdSSl)
+                if (IsRetryableException(exception) && !isRestarting)
                 {
-                    a6dgdZdSSl = true;
+                    isRestarting = true;
                     RestartServers();
-                    a6dgdZdSSl = false;
+                    isRestarting = false;
                 }
                 Logger.Log(MessageSeverity.Warning, exception, "TagsClientEngine.SendPendingProperties");
             }
             finally
             {
-                if (lockTaken) Monitor.Exit(tROgWZv18Y);
+                if (lockTaken) Monitor.Exit(receivedProps);
             }
         }
 
@@ -167,9 +166,9 @@ namespace Kernel.Clients
             eventObject = null;
             // This dictionary holds every key that already has a subscription event. A key found
             // here yields no event, so each key is requested only once.
-            if (hv7giCbrSL == null)
+            if (subscribedTags == null)
             {
-                hv7giCbrSL = new Dictionary<TagKey, IEvent>();
+                subscribedTags = new Dictionary<TagKey, IEvent>();
             }
 
             TagKey tk = null;
@@ -246,12 +245,12 @@ namespace Kernel.Clients
                 return;
             }
 
-            if (hv7giCbrSL.ContainsKey(tk))
+            if (subscribedTags.ContainsKey(tk))
             {
                 return;
             }
 
-            eventObject = CreateEvent(EngEventType.Simple, bq1gp7UvCr);
+            eventObject = CreateEvent(EngEventType.Simple, tagEventType);
             if (eventObject == null)
             {
                 return;
@@ -259,7 +258,7 @@ namespace Kernel.Clients
             eventObject.Info = tk;
             // The key is recorded before the request is sent, so a later failed send does not make
             // it eligible again.
-            hv7giCbrSL.Add(tk, eventObject);
+            subscribedTags.Add(tk, eventObject);
         }
 
         /// <summary>
@@ -286,7 +285,7 @@ namespace Kernel.Clients
         private bool IsRetryableException(Exception exception)
         {
             // While this returns true, any exception counts as retryable.
-            if (VEbgn07dxx())
+            if (IsTagsServerNull)
             {
                 return true;
             }
@@ -316,9 +315,9 @@ namespace Kernel.Clients
             // per-call id. A single batch is sent on the calling thread without a deadline.
             if (request.Count > 1)
             {
-                long threadRequestId = Vdqgy2W2KK();
+                long threadRequestId = GetNextSequence();
                 // Dictionary.Add throws if the id is already present.
-                E0Zg6qcNwu.Add(threadRequestId, new List<ChangedItem>());
+                changesByPacket.Add(threadRequestId, new List<ChangedItem>());
                 using (ThreadingManager m_thread = new ThreadingManager(new ParameterizedThreadStart(DoSendSubscribeProperties), "SendSubscribeProperties Thread"))
                 {
                     foreach(KeyValuePair<string[], byte[]> item in request)
@@ -332,10 +331,10 @@ namespace Kernel.Clients
                 }
                 // Results are copied out and the entry removed, so the dictionary holds only calls
                 // in progress.
-                returnValue.AddRange(E0Zg6qcNwu[threadRequestId]);
-                E0Zg6qcNwu[threadRequestId].Clear();
-                E0Zg6qcNwu[threadRequestId] = null;
-                E0Zg6qcNwu.Remove(threadRequestId);
+                returnValue.AddRange(changesByPacket[threadRequestId]);
+                changesByPacket[threadRequestId].Clear();
+                changesByPacket[threadRequestId] = null;
+                changesByPacket.Remove(threadRequestId);
             }
             else
             {
@@ -348,7 +347,7 @@ namespace Kernel.Clients
                         ByteString owner = ByteString.CopyFrom(item.Value);
                         if (owner != null)
                         {
-                            SubscribeReply reply = j4Xgxg7pC5.Subscribe(new SubscribeRequest { Tags = { item.Key }, Properties = owner, ViewerId = Program.ProcessGuid });
+                            SubscribeReply reply = tagsServer.Subscribe(new SubscribeRequest { Tags = { item.Key }, Properties = owner, ViewerId = Program.ProcessGuid });
 
                             ChangedItem[] items = (reply.Items != null) ? ProtobufConverter.CovertToChangedItems(reply.Items.ToArray()) : new ChangedItem[0];
                             returnValue.AddRange(items);
@@ -382,15 +381,15 @@ namespace Kernel.Clients
                 bool lockTaken = false;
                 ChangedItem[] returnValue = null;
                 // Each parallel call is bounded to 60 seconds.
-                SubscribeReply reply = j4Xgxg7pC5.Subscribe(new SubscribeRequest { Tags = { request.Key }, Properties = ByteString.CopyFrom(request.Value), ViewerId = Program.ProcessGuid }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
+                SubscribeReply reply = tagsServer.Subscribe(new SubscribeRequest { Tags = { request.Key }, Properties = ByteString.CopyFrom(request.Value), ViewerId = Program.ProcessGuid }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
                 returnValue = (reply.Items != null) ? ProtobufConverter.CovertToChangedItems(reply.Items.ToArray()) : new ChangedItem[0];
-                Dictionary<long, List<ChangedItem>> requestChangedItems = E0Zg6qcNwu;
+                Dictionary<long, List<ChangedItem>> requestChangedItems = changesByPacket;
                 try
                 {
                     // Worker threads append to the same list concurrently, so the shared
                     // dictionary serves as the lock.
                     Monitor.Enter((object)requestChangedItems, ref lockTaken);
-                    E0Zg6qcNwu[threadRequestId].AddRange(returnValue);
+                    changesByPacket[threadRequestId].AddRange(returnValue);
                 }
                 finally
                 {

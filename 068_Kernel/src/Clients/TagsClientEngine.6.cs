@@ -11,9 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using static ConfigSuite.Services.ServiceTagData;
 using static GrpcProto.Protos.Tags;
-using static ServiceCommonTypes.Tags.Enums;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace Kernel.Clients
@@ -44,11 +42,11 @@ namespace Kernel.Clients
                         byte.TryParse(changedItem.Key.Split(';')[1], out var propertyIndex);
                         // Every '@' is stripped and one is prefixed, so "Tag" and "@Tag" both
                         // become "@Tag".
-                        GeneralTagEnumerator GeneralTagEnumerator = new GeneralTagEnumerator("@" + tagName.Replace("@", ""));
+                        GeneralTagEnumerator GeneralTagEnumerator = new GeneralTagEnumerator("@" + tagName.Replace("@", ""), null);
 
                         if (GeneralTagEnumerator.MoveNext())
                         {
-                            if (GeneralTagEnumerator.Current.ErrorCode.Key == EnumErrorCode.None)
+                            if (GeneralTagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                             {
                                 ITypeString foundTag = GeneralTagEnumerator.FindTag(GeneralTagEnumerator.Current);
                                 if (foundTag is ITag)
@@ -72,10 +70,10 @@ namespace Kernel.Clients
                     // A value is applied only when an event is registered for this key. The event
                     // is subscribed before Value is assigned, so it is attached when the new value
                     // lands.
-                    if (tagProperty != null && hv7giCbrSL.ContainsKey(tagKey))
+                    if (tagProperty != null && subscribedTags.ContainsKey(tagKey))
                     {
-                        IEvent subscribedEvent = hv7giCbrSL[tagKey];
-                        tagProperty.Subscribe(subscribedEvent);
+                        IEvent subscribedEvent = subscribedTags[tagKey];
+                        tagProperty.Subscribe(subscribedEvent, true, false);
                         tagProperty.Value = changedItem.Value;
                     }
                     tagKey = null;
@@ -109,7 +107,7 @@ namespace Kernel.Clients
 
             // While set, ProcessTasks skips RunServers and SendPendingProperties. It is cleared
             // only after every reload step completes.
-            a6dgdZdSSl = true;
+            isRestarting = true;
 
             try
             {
@@ -124,9 +122,9 @@ namespace Kernel.Clients
                     StopServers();
                 }
 
-                lock (tROgWZv18Y)
+                lock (receivedProps)
                 {
-                    tROgWZv18Y.Clear();
+                    receivedProps.Clear();
                 }
 
                 // The cache is emptied first, so nothing cached before the reload survives it.
@@ -141,7 +139,7 @@ namespace Kernel.Clients
                     RunServers();
                 }
 
-                a6dgdZdSSl = false;
+                isRestarting = false;
             }
             catch
             {
@@ -169,11 +167,11 @@ namespace Kernel.Clients
 
             try
             {
-                if (!ShutdownProtect())
+                if (!IsTagsServerNull)
                 {
                     // The deadline is 60000 ms, i.e. 60 s after the call starts, as in every call
                     // below.
-                    j4Xgxg7pC5.SetValuesToTagProperties(new SetValuesToTagPropertiesRequest
+                    tagsServer.SetValuesToTagProperties(new SetValuesToTagPropertiesRequest
                     {
                         VectorName = vectorName,
                         Index = index,
@@ -215,7 +213,7 @@ namespace Kernel.Clients
             try
             {
                 // Skipped during Reload, so servers are not started mid-reload.
-                if (!a6dgdZdSSl)
+                if (!isRestarting)
                 {
                     RunServers();
 
@@ -256,10 +254,10 @@ namespace Kernel.Clients
                         // with no sender are kept.
                         if (receivedEvent.From == null || receivedEvent.From.Engine != this)
                         {
-                            List<IEvent> collectedEvents = WUXgNqe6oY;
+                            List<IEvent> collectedEvents = tagEventsToProcess;
                             lock (collectedEvents)
                             {
-                                WUXgNqe6oY.Add(receivedEvent);
+                                tagEventsToProcess.Add(receivedEvent);
                             }
                         }
                     }
@@ -270,15 +268,15 @@ namespace Kernel.Clients
                 }
             }
             // Runs once per call, after the incoming queue has been drained.
-            ProcessCollectedEvents();
+            SendPropertyChanges();
         }
         public void ChangeTagProperty(Dictionary<string, object> properties)
         {
             try
             {
-                if (!ShutdownProtect())
+                if (!IsTagsServerNull)
                 {
-                    j4Xgxg7pC5.ChangeTagPropertyEx(new ChangeTagPropertyExRequest
+                    tagsServer.ChangeTagPropertyEx(new ChangeTagPropertyExRequest
                     {
                         Properties = { ProtobufConverter.ConvertToMapField(properties) }
                     }, deadline: DateTime.UtcNow.AddMilliseconds(60000));
@@ -300,10 +298,10 @@ namespace Kernel.Clients
         {
             try
             {
-                if (ShutdownProtect())
+                if (IsTagsServerNull)
                     return -1;
 
-                return j4Xgxg7pC5.AddTagToDynamicVector(new AddTagToDynamicVectorRequest()
+                return tagsServer.AddTagToDynamicVector(new AddTagToDynamicVectorRequest()
                 {
                     VectorName = vectorName, 
                     Properties = { ProtobufConverter.ConvertToMapField(properties) },
@@ -329,10 +327,10 @@ namespace Kernel.Clients
         {
             try
             {
-                if (ShutdownProtect())
+                if (IsTagsServerNull)
                     return;
 
-                j4Xgxg7pC5.RemoveManager(new RemoveManagerRequest()
+                tagsServer.RemoveManager(new RemoveManagerRequest()
                 {
                     Name = name,
                     Udt = udt
@@ -352,11 +350,11 @@ namespace Kernel.Clients
         {
             MultiTagViewerRowConfig[] rows = null;
 
-            if (!ShutdownProtect())
+            if (!IsTagsServerNull)
             {
                 try
                 {
-                    MultiTagViewerConfig multiTagViewerConfig = ProtobufConverter.ConvertMultiTagViewerConfig((j4Xgxg7pC5.GetMTVRowConfiguration(new GetMTVRowConfigurationRequest
+                    MultiTagViewerConfig multiTagViewerConfig = ProtobufConverter.ConvertMultiTagViewerConfig((tagsServer.GetMTVRowConfiguration(new GetMTVRowConfigurationRequest
                     {
                         DataSource = dataSource,
                         ColumnsPaths = { columnsPaths },
@@ -369,7 +367,7 @@ namespace Kernel.Clients
                             (multiTagViewerConfig.RowsConfig != null && multiTagViewerConfig.RowsConfig.Length == 0 && multiTagViewerConfig.TotalRows == 0) ||
                             (multiTagViewerConfig.RowsConfig.Length < multiTagViewerConfig.TotalRows))
                         {
-                            MultiTagViewerConfig nextConfig = ProtobufConverter.ConvertMultiTagViewerConfig((j4Xgxg7pC5.GetMTVRowConfiguration(new GetMTVRowConfigurationRequest
+                            MultiTagViewerConfig nextConfig = ProtobufConverter.ConvertMultiTagViewerConfig((tagsServer.GetMTVRowConfiguration(new GetMTVRowConfigurationRequest
                             {
                                 DataSource = dataSource,
                                 ColumnsPaths = { columnsPaths },
@@ -398,7 +396,7 @@ namespace Kernel.Clients
             return rows;
         }
         /// <summary>
-        /// Returns SNRguxCPKI during shutdown and on any failure, otherwise the service's column
+        /// Returns emptyStrings during shutdown and on any failure, otherwise the service's column
         /// fields.
         /// </summary>
         public string[] GetMTVColumnsFields(string dataSource, string[] columnsPaths)
@@ -407,10 +405,10 @@ namespace Kernel.Clients
 
             try
             {
-                if (ShutdownProtect())
-                    return SNRguxCPKI;
+                if (IsTagsServerNull)
+                    return emptyStrings;
 
-                fields = j4Xgxg7pC5.GetMTVColumnsFields(new GetMTVColumnsFieldsRequest
+                fields = tagsServer.GetMTVColumnsFields(new GetMTVColumnsFieldsRequest
                 {
                     DataSource = dataSource,
                     ColumnsPaths = { columnsPaths }
@@ -419,7 +417,7 @@ namespace Kernel.Clients
             catch (Exception ex)
             {
                 Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.MTVColumnFields");
-                fields = SNRguxCPKI;
+                fields = emptyStrings;
             }
 
             return fields;

@@ -36,7 +36,7 @@ public partial class TagsClientEngine : AbstractEngine
         }
         catch (Exception ex)
         {
-            Logger.Log(MessageSeverity.critical, ex, "TagsClientEngine.MTVColumnFields");
+            Logger.Log(MessageSeverity.CriticalError, ex, "TagsClientEngine.MTVColumnFields");
             result = GHsqdVJwJv;
         }
         return result;
@@ -109,7 +109,7 @@ public partial class TagsClientEngine : AbstractEngine
                     }
                     catch (Exception ex)
                     {
-                        Logger.Log(MessageSeverity.critical, ex, "TagsClientEngine.GetPropertiesFromTagBuffer - Internal");
+                        Logger.Log(MessageSeverity.CriticalError, ex, "TagsClientEngine.GetPropertiesFromTagBuffer - Internal");
                     }
                 }
                 finally
@@ -128,7 +128,7 @@ public partial class TagsClientEngine : AbstractEngine
         }
         catch (Exception ex)
         {
-            Logger.Log(MessageSeverity.critical, ex, "TagsClientEngine.GetPropertiesFromTagBuffer");
+            Logger.Log(MessageSeverity.CriticalError, ex, "TagsClientEngine.GetPropertiesFromTagBuffer");
         }
         return result;
     }
@@ -191,7 +191,7 @@ public partial class TagsClientEngine : AbstractEngine
         }
         catch (Exception ex)
         {
-            Logger.Log(MessageSeverity.critical, ex, "TagsClientEngine.GetPropertiesFromTag");
+            Logger.Log(MessageSeverity.CriticalError, ex, "TagsClientEngine.GetPropertiesFromTag");
             result = jMQqF49PFw;
         }
         return result;
@@ -225,7 +225,7 @@ public partial class TagsClientEngine : AbstractEngine
         }
         catch (Exception ex)
         {
-            Logger.Log(MessageSeverity.critical, ex, "TagsClientEngine.GetPropertiesFromTag");
+            Logger.Log(MessageSeverity.CriticalError, ex, "TagsClientEngine.GetPropertiesFromTag");
             result = jMQqF49PFw;
         }
         return result;

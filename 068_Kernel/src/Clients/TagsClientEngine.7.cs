@@ -8,12 +8,9 @@ using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Initialization;
 using ProtoBuf;
 using ServiceCommonTypes.Tags;
-using ConfigSuite.ProjectSettings.EngineSettings;
 using static ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
-using GrpcProto.Protos.Tags;
 
 namespace Kernel.Clients
 {
@@ -28,7 +25,7 @@ namespace Kernel.Clients
 		{
 			ChangedItemWithTypeServer[] retValue = null;
 
-			if (VEbgn07dxx()) return VfOgKiGTX5;
+			if (IsTagsServerNull) return Differences;
 
 			long id = -1;
 
@@ -36,7 +33,7 @@ namespace Kernel.Clients
 			{
 				// Each call gets its own 60 s deadline, so a chunked transfer is not bounded by
 				// one overall limit.
-				id = j4Xgxg7pC5.InitializeGetPropertiesFromTags(
+				id = tagsServer.InitializeGetPropertiesFromTags(
 					new InitializeGetPropertiesFromTagsRequest { TagNames = { tagNames } },
 					null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None).Id;
 
@@ -53,7 +50,7 @@ namespace Kernel.Clients
 
 						while (true)
 						{
-							ReadGetPropertiesFromTagsReply rStatus = j4Xgxg7pC5.ReadGetPropertiesFromTags(
+							ReadGetPropertiesFromTagsReply rStatus = tagsServer.ReadGetPropertiesFromTags(
 									new ReadGetPropertiesFromTagsRequest { Id = id },
 									null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None);
 
@@ -101,7 +98,7 @@ namespace Kernel.Clients
 					finally
 					{
 						// This is sent for the id even when reading or deserializing throws.
-						j4Xgxg7pC5.FinalizeGetPropertiesFromTags(
+						tagsServer.FinalizeGetPropertiesFromTags(
 							new FinalizeGetPropertiesFromTagsRequest { Id = id }, null,
 							DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None);
 
@@ -131,8 +128,8 @@ namespace Kernel.Clients
 
 			try
 			{
-				if (!VEbgn07dxx())
-					retValue = j4Xgxg7pC5.GetPropertyFromTag(new GetPropertyFromTagRequest { TagName = tagName, Property = property },
+				if (!IsTagsServerNull)
+					retValue = tagsServer.GetPropertyFromTag(new GetPropertyFromTagRequest { TagName = tagName, Property = property },
 						null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None).Item.CovertToChangedItemWithTypeServer();
 				else
 					retValue = null;
@@ -150,7 +147,7 @@ namespace Kernel.Clients
 		}
 
 		/// <summary>
-		/// Returns VfOgKiGTX5 both when VEbgn07dxx() is true and when the call throws, so callers
+		/// Returns Differences both when IsTagsServerNull is true and when the call throws, so callers
 		/// get the same result in both cases.
 		/// </summary>
 		public ChangedItemWithTypeServer[] GetPropertiesFromTags(string[] tagNames)
@@ -159,9 +156,9 @@ namespace Kernel.Clients
 
 			try
 			{
-				if (!VEbgn07dxx())
+				if (!IsTagsServerNull)
 				{
-					ChangedItemWithTypeServerProto[] ret2 = j4Xgxg7pC5.GetPropertiesFromTags(new GetPropertiesFromTagsRequest { TagNames = { tagNames } }, null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None).Items.ToArray();
+					ChangedItemWithTypeServerProto[] ret2 = tagsServer.GetPropertiesFromTags(new GetPropertiesFromTagsRequest { TagNames = { tagNames } }, null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None).Items.ToArray();
 
 					retValue = new ChangedItemWithTypeServer[ret2.Length];
 
@@ -171,13 +168,13 @@ namespace Kernel.Clients
 					}
 				}
 				else
-					retValue = VfOgKiGTX5;
+					retValue = Differences;
 			}
 			catch (Exception e)
 			{
 				Logger.Log(Error, e, $"TagsClientEngine.GetPropertiesFromTag");
 
-				retValue = VfOgKiGTX5;
+				retValue = Differences;
 			}
 
 			return retValue;
@@ -193,9 +190,9 @@ namespace Kernel.Clients
 
 			try
 			{
-				if (!VEbgn07dxx())
+				if (!IsTagsServerNull)
 				{
-					ChangedItemWithTypeServerProto[] ret2 = j4Xgxg7pC5.GetPropertiesFromTag(new GetPropertiesFromTagRequest { TagName = tagName, Properties = ByteString.CopyFrom(properties) }, null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None).Items.ToArray();
+					ChangedItemWithTypeServerProto[] ret2 = tagsServer.GetPropertiesFromTag(new GetPropertiesFromTagRequest { TagName = tagName, Properties = ByteString.CopyFrom(properties) }, null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None).Items.ToArray();
 
 					retValue = new ChangedItemWithTypeServer[ret2.Length];
 
@@ -205,31 +202,31 @@ namespace Kernel.Clients
 					}
 				}
 				else
-					retValue = VfOgKiGTX5;
+					retValue = Differences;
 			}
 			catch (Exception e)
 			{
 				Logger.Log(Error, e, $"TagsClientEngine.GetPropertiesFromTag");
 
-				retValue = VfOgKiGTX5;
+				retValue = Differences;
 			}
 
 			return retValue;
 		}
 
 		/// <summary>
-		/// Returns null when VEbgn07dxx() is true. There is no outer try, so exceptions from
+		/// Returns null when IsTagsServerNull is true. There is no outer try, so exceptions from
 		/// InitializeGetPropertyFromTags reach the caller.
 		/// </summary>
 		public ChangedItemWithTypeServer[] GetPropertyFromTags(string[] tagNames, byte[] properties)
 		{
-			if (VEbgn07dxx()) return null;
+			if (IsTagsServerNull) return null;
 
 			ChangedItemWithTypeServer[] retValue = null;
 
 			long id = -1;
 
-			id = j4Xgxg7pC5.InitializeGetPropertyFromTags(
+			id = tagsServer.InitializeGetPropertyFromTags(
 				new InitializeGetPropertyFromTagsRequest { TagNames = { tagNames }, Properties = ByteString.CopyFrom(properties) },
 				null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None).Id;
 
@@ -245,7 +242,7 @@ namespace Kernel.Clients
 
 					while (true)
 					{
-						ReadGetPropertiesFromTagsReply rStatus = j4Xgxg7pC5.ReadGetPropertiesFromTags(
+						ReadGetPropertiesFromTagsReply rStatus = tagsServer.ReadGetPropertiesFromTags(
 								new ReadGetPropertiesFromTagsRequest { Id = id }, 
 								null, DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None);
 
@@ -287,7 +284,7 @@ namespace Kernel.Clients
 				catch (Exception e) { Logger.Log(Error, e, "TagsClientEngine.GetPropertiesFromTag - Internal"); }
 				finally
 				{
-					j4Xgxg7pC5.FinalizeGetPropertiesFromTags(
+					tagsServer.FinalizeGetPropertiesFromTags(
 						new FinalizeGetPropertiesFromTagsRequest { Id = id }, null,
 						DateTime.UtcNow.AddMilliseconds(60000), CancellationToken.None);
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Clients
 {
@@ -22,16 +23,16 @@ namespace Kernel.Clients
             long id = -1;
             MemoryStream ms = null;
 
-            // When VEbgn07dxx() is true, this returns an empty array without contacting the
+            // When IsTagsServerNull is true, this returns an empty array without contacting the
             // service.
-            if (VEbgn07dxx())
+            if (IsTagsServerNull)
                 return new ServiceCommonTypes.Tags.ChangedItemDownload[0];
 
             // Repeats the open until the service hands back a non-negative id. This call has no
             // deadline and no retry limit.
             while (id < 0)
             {
-                id = j4Xgxg7pC5.InitializeDownloadAllTags(new InitializeDownloadAllTagsRequest()).Id;
+                id = tagsServer.InitializeDownloadAllTags(new InitializeDownloadAllTagsRequest()).Id;
             }
 
             try
@@ -39,7 +40,7 @@ namespace Kernel.Clients
                 ms = new MemoryStream();
 
                 byte[] ba = null;
-                ConsumeDownloadAllTagsReply reply = j4Xgxg7pC5.ConsumeDownloadAllTags(new ConsumeDownloadAllTagsRequest() { Id = id });
+                ConsumeDownloadAllTagsReply reply = tagsServer.ConsumeDownloadAllTags(new ConsumeDownloadAllTagsRequest() { Id = id });
                 // If the first reply has no bytes, ms is dropped, nothing is deserialized and the
                 // method returns null rather than an empty array.
                 if (reply.FileBytes != null)
@@ -58,7 +59,7 @@ namespace Kernel.Clients
                     length |= ba[3];
                     ms.Write(ba, 4, length);
 
-                    reply = j4Xgxg7pC5.ConsumeDownloadAllTags(new ConsumeDownloadAllTagsRequest() { Id = id });
+                    reply = tagsServer.ConsumeDownloadAllTags(new ConsumeDownloadAllTagsRequest() { Id = id });
                     if (reply.FileBytes != null)
                         ba = reply.FileBytes.ToByteArray();
                     else
@@ -76,7 +77,7 @@ namespace Kernel.Clients
             {
                 // Runs even when reading or deserializing throws, so the server-side download with
                 // this id is always finalized.
-                j4Xgxg7pC5.FinalizeDownloadAllTags(new FinalizeDownloadAllTagsRequest() { Id = id });
+                tagsServer.FinalizeDownloadAllTags(new FinalizeDownloadAllTagsRequest() { Id = id });
 
                 if (ms != null)
                 {
@@ -92,15 +93,15 @@ namespace Kernel.Clients
             string result = "";
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                     return "";
                 // Every remote call in this class waits at most 60 seconds. A timeout or any other
                 // failure is logged and returns an empty string.
-                result = j4Xgxg7pC5.ChangeTagsNameToValue(new GrpcProto.Protos.ChangeTagsNameToValueRequest() { Expr = expr }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).NewExpr;
+                result = tagsServer.ChangeTagsNameToValue(new GrpcProto.Protos.ChangeTagsNameToValueRequest() { Expr = expr }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).NewExpr;
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.ChangeTagsNameToValue");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.ChangeTagsNameToValue");
                 result = "";
             }
             return result;
@@ -110,13 +111,13 @@ namespace Kernel.Clients
             string result = "";
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                     return "";
-                result = j4Xgxg7pC5.GetFullTagName(new GrpcProto.Protos.GetFullTagNameRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).FullName;
+                result = tagsServer.GetFullTagName(new GrpcProto.Protos.GetFullTagNameRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).FullName;
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.GetFullTagName");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.GetFullTagName");
                 result = "";
             }
             return result;
@@ -126,13 +127,13 @@ namespace Kernel.Clients
             string result = "";
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                     return "";
-                result = j4Xgxg7pC5.GetPropertyFromName(new GrpcProto.Protos.GetPropertyFromNameRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).PropertyName;
+                result = tagsServer.GetPropertyFromName(new GrpcProto.Protos.GetPropertyFromNameRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).PropertyName;
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.GetPropertieFromName");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.GetPropertieFromName");
                 result = "";
             }
             return result;
@@ -142,34 +143,34 @@ namespace Kernel.Clients
             string result = "";
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                     return "";
-                result = j4Xgxg7pC5.GetSizePropertyName(new GrpcProto.Protos.GetSizePropertyNameRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).SizePropName;
+                result = tagsServer.GetSizePropertyName(new GrpcProto.Protos.GetSizePropertyNameRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).SizePropName;
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.GetSizePropertieFromName");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.GetSizePropertieFromName");
                 result = "";
             }
             return result;
         }
 
         /// <summary>
-        /// Returns null when VEbgn07dxx() is true or when the call or the conversion fails.
+        /// Returns null when IsTagsServerNull is true or when the call or the conversion fails.
         /// </summary>
         public ServiceCommonTypes.Tags.ChangedItemWithTypeServer SubscribeDynamicSize(string tagName)
         {
             ServiceCommonTypes.Tags.ChangedItemWithTypeServer result = null;
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                     return null;
-                result = ProtobufConverter.CovertToChangedItemWithTypeServer(j4Xgxg7pC5.GetDynamicSizeProperty(new GrpcProto.Protos.GetDynamicSizePropertyRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).TagSizeProp);
+                result = ProtobufConverter.CovertToChangedItemWithTypeServer(tagsServer.GetDynamicSizeProperty(new GrpcProto.Protos.GetDynamicSizePropertyRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).TagSizeProp);
                 return result;
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.SubscribeDynamicSize");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.SubscribeDynamicSize");
                 result = null;
             }
             return result;
@@ -177,35 +178,35 @@ namespace Kernel.Clients
 
         public string[] GetTagValues(string tagName, string members)
         {
-            // SNRguxCPKI is returned both when VEbgn07dxx() is true and on failure, so callers
+            // emptyStrings is returned both when IsTagsServerNull is true and on failure, so callers
             // cannot tell these cases apart.
-            string[] result = SNRguxCPKI;
+            string[] result = emptyStrings;
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                     return result;
-                result = j4Xgxg7pC5.GetTagValues(new GrpcProto.Protos.GetTagValuesRequest() { TagName = tagName, Members = members }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Values.ToArray();
+                result = tagsServer.GetTagValues(new GrpcProto.Protos.GetTagValuesRequest() { TagName = tagName, Members = members }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Values.ToArray();
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.GetTagValues");
-                result = SNRguxCPKI;
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.GetTagValues");
+                result = emptyStrings;
             }
             return result;
         }
         public string[] GetTagMembers(string tagName)
         {
-            string[] result = SNRguxCPKI;
+            string[] result = emptyStrings;
             try
             {
-                if (VEbgn07dxx())
-                    return SNRguxCPKI;
-                result = j4Xgxg7pC5.GetTagMembers(new GrpcProto.Protos.GetTagMembersRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Members.ToArray();
+                if (IsTagsServerNull)
+                    return emptyStrings;
+                result = tagsServer.GetTagMembers(new GrpcProto.Protos.GetTagMembersRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Members.ToArray();
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.GetTagMember");
-                result = SNRguxCPKI;
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.GetTagMember");
+                result = emptyStrings;
             }
             return result;
         }
@@ -215,19 +216,19 @@ namespace Kernel.Clients
             string result = "";
             try
             {
-                if (VEbgn07dxx())
+                if (IsTagsServerNull)
                     return "";
-                result = j4Xgxg7pC5.GetTagType(new GrpcProto.Protos.GetTagTypeRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).TagType;
+                result = tagsServer.GetTagType(new GrpcProto.Protos.GetTagTypeRequest() { TagName = tagName }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).TagType;
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.GetTagType");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.GetTagType");
                 result = "";
             }
             return result;
         }
         /// <summary>
-        /// Unlike the other lookups, this one calls the service without checking VEbgn07dxx().
+        /// Unlike the other lookups, this one calls the service without checking IsTagsServerNull.
         /// Failure yields an empty array, never null.
         /// </summary>
         public int[] GetAlarmPropsIndex(string tagName, string prop)
@@ -235,11 +236,11 @@ namespace Kernel.Clients
             int[] result = null;
             try
             {
-                result = j4Xgxg7pC5.GetAlarmPropsIndex(new GrpcProto.Protos.GetAlarmPropsIndexRequest() { TagName = tagName, Prop = prop }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Indexes.ToArray();
+                result = tagsServer.GetAlarmPropsIndex(new GrpcProto.Protos.GetAlarmPropsIndexRequest() { TagName = tagName, Prop = prop }, deadline: DateTime.UtcNow.AddMilliseconds(60000)).Indexes.ToArray();
             }
             catch (Exception e)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.GetAlarmPropsIndex");
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.GetAlarmPropsIndex");
                 result = new int[0];
             }
             return result;
@@ -247,11 +248,11 @@ namespace Kernel.Clients
 
         /// <summary>
         /// Reads the picker items as a chunked stream while holding a named mutex. Returns an empty
-        /// list when VEbgn07dxx() is true, and null when the open is refused or anything fails.
+        /// list when IsTagsServerNull is true, and null when the open is refused or anything fails.
         /// </summary>
         public List<ServiceCommonTypes.Tags.TagPickerFeederItem> RetrieveFeederItems()
         {
-            if (VEbgn07dxx())
+            if (IsTagsServerNull)
                 return new List<ServiceCommonTypes.Tags.TagPickerFeederItem>();
 
             List<ServiceCommonTypes.Tags.TagPickerFeederItem> result = null;
@@ -268,7 +269,7 @@ namespace Kernel.Clients
 
                 // The finalize call below is made only when the service reports that it opened a
                 // read.
-                if (j4Xgxg7pC5.InitializeRetrieveFeederItems(new InitializeRetrieveFeederItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasOpened)
+                if (tagsServer.InitializeRetrieveFeederItems(new InitializeRetrieveFeederItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000)).HasOpened)
                 {
                     MemoryStream ms = null;
                     try
@@ -276,7 +277,7 @@ namespace Kernel.Clients
                         ms = new MemoryStream();
 
                         byte[] ba = null;
-                        var r = j4Xgxg7pC5.ReadFeededItems(new ReadFeededItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000));
+                        var r = tagsServer.ReadFeededItems(new ReadFeededItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000));
                         if (r.FileBytes != null)
                             ba = r.FileBytes.ToByteArray();
                         else
@@ -291,7 +292,7 @@ namespace Kernel.Clients
                             length |= ba[1];
                             ms.Write(ba, 2, length);
 
-                            r = j4Xgxg7pC5.ReadFeededItems(new ReadFeededItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000));
+                            r = tagsServer.ReadFeededItems(new ReadFeededItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000));
                             if (r.FileBytes != null)
                                 ba = r.FileBytes.ToByteArray();
                             else
@@ -309,11 +310,11 @@ namespace Kernel.Clients
                     {
                         // Inner failures are logged here, and result stays null; the finally block
                         // still finalizes the read.
-                        Logger.Log(LogLevel.MessageSeverity.Failure, exc, "TagsClientEngine.RetrieveFeederItems - Internal");
+                        Logger.Log(LogLevel.MessageSeverity.Error, exc, "TagsClientEngine.RetrieveFeederItems - Internal");
                     }
                     finally
                     {
-                        j4Xgxg7pC5.FinalizeRetrieveFeederItems(new FinalizeRetrieveFeederItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000));
+                        tagsServer.FinalizeRetrieveFeederItems(new FinalizeRetrieveFeederItemsRequest(), deadline: DateTime.UtcNow.AddMilliseconds(60000));
 
                         if (ms != null)
                         {
@@ -326,7 +327,7 @@ namespace Kernel.Clients
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.Failure, e, "TagsClientEngine.RetrieveFeederItems");
+                Logger.Log(LogLevel.MessageSeverity.Error, e, "TagsClientEngine.RetrieveFeederItems");
             }
             finally
             {

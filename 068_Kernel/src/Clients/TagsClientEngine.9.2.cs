@@ -27,7 +27,7 @@ namespace Kernel.Clients
                 // and is logged here.
                 return ProtobufConverter.CovertToChangedItemWithTypeServer(V6tqqqBjpt.GetDynamicSizeProperty(new GetDynamicSizePropertyRequest() { TagName = tagName }, null, DateTime.UtcNow.AddMilliseconds(60000)).TagSizeProp);
             }
-            catch (Exception ex) { Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.SubscribeDynamicSize"); }
+            catch (Exception ex) { Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.SubscribeDynamicSize"); }
             return null;
         }
 
@@ -51,7 +51,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.GetTagValues");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.GetTagValues");
             }
             return GHsqdVJwJv;
         }
@@ -74,7 +74,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.GetTagMember");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.GetTagMember");
             }
             return GHsqdVJwJv;
         }
@@ -96,7 +96,7 @@ namespace Kernel.Clients
                     TagName = tagName
                 }, null, DateTime.UtcNow.AddMilliseconds(60000.0), new CancellationToken()).TagType;
             }
-            catch (Exception ex) { Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.GetTagType"); }
+            catch (Exception ex) { Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.GetTagType"); }
             return tagType;
         }
 
@@ -120,7 +120,7 @@ namespace Kernel.Clients
             {
                 // On failure an empty array is returned, never null.
                 array = new int[0];
-                Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.GetAlarmPropsIndex");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.GetAlarmPropsIndex");
             }
             return array;
         }
@@ -198,7 +198,7 @@ namespace Kernel.Clients
                     }
                     catch (Exception ex)
                     {
-                        Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.RetrieveFeederItems - Internal");
+                        Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.RetrieveFeederItems - Internal");
                     }
                     finally
                     {
@@ -214,7 +214,7 @@ namespace Kernel.Clients
                     }
                 }
             }
-            catch (Exception ex) { Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.RetrieveFeederItems"); }
+            catch (Exception ex) { Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.RetrieveFeederItems"); }
             finally
             {
                 // The mutex is released by the thread that took it; ownership is always acquired
@@ -249,7 +249,7 @@ namespace Kernel.Clients
             }
             catch (Exception ex)
             {
-                Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.IsValidTag");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.IsValidTag");
                 // A local failure is reported the same way as a validation error, through the
                 // exception message.
                 result = ex.Message;
@@ -273,7 +273,7 @@ namespace Kernel.Clients
                     TagName = tagName
                 }, null, DateTime.UtcNow.AddMilliseconds(60000.0), new CancellationToken()).ManagerName;
             }
-            catch (Exception ex) { Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.GetManagerNameFromTag"); }
+            catch (Exception ex) { Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.GetManagerNameFromTag"); }
             return null;
         }
 
@@ -293,7 +293,7 @@ namespace Kernel.Clients
                     TagName = tagName
                 }, null, DateTime.UtcNow.AddMilliseconds(60000.0), new CancellationToken()).RowStructType;
             }
-            catch (Exception ex) { Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.GetRowStructTypeFromTagName"); }
+            catch (Exception ex) { Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.GetRowStructTypeFromTagName"); }
             return -1;
         }
 
@@ -312,7 +312,7 @@ namespace Kernel.Clients
             catch (Exception ex)
             {
                 recordManagerName_id = GHsqdVJwJv;
-                Logger.Log(MessageSeverity.LogError, ex, "TagsClientEngine.GetChartCategoryTagName");
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.GetChartCategoryTagName");
             }
             return recordManagerName_id;
         }

@@ -11,6 +11,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
+using Logger = Kernel.Helpers.Logger;
 
 public partial class TagsClientEngine : AbstractEngine
 {
@@ -22,7 +24,7 @@ public partial class TagsClientEngine : AbstractEngine
 
         try
         {
-            if (!ExistClient())
+            if (IsTagsServerNull)
             {
                 result = string.Empty;
             }
@@ -30,7 +32,7 @@ public partial class TagsClientEngine : AbstractEngine
             {
                 // Protobuf string fields reject null, so Type is coalesced. A null tagName throws,
                 // and its exception message is returned.
-                result = _tagsClient.IsValidTag(new IsValidTagRequest { TagName = tagName, Type = type ?? string.Empty, AdressesITag = adressesITag, AcceptTagIndex = acceptTagIndex, AcceptsScreenTag = acceptsScreenTag, AcceptsDynamicVector = acceptsDynamicVector }, null, DateTime.UtcNow.AddMilliseconds(60000)).Error;
+                result = tagsServer.IsValidTag(new IsValidTagRequest { TagName = tagName, Type = type ?? string.Empty, AdressesITag = adressesITag, AcceptTagIndex = acceptTagIndex, AcceptsScreenTag = acceptsScreenTag, AcceptsDynamicVector = acceptsDynamicVector }, null, DateTime.UtcNow.AddMilliseconds(60000)).Error;
             }
         }
         catch (System.Exception ex)
@@ -49,13 +51,13 @@ public partial class TagsClientEngine : AbstractEngine
 
         try
         {
-            if (!ExistClient())
+            if (IsTagsServerNull)
             {
                 result = string.Empty;
             }
             else
             {
-                result = _tagsClient.GetManagerNameFromTagName(new GetManagerNameFromTagNameRequest { TagName = tagName }, null, DateTime.UtcNow.AddMilliseconds(60000)).ManagerName;
+                result = tagsServer.GetManagerNameFromTagName(new GetManagerNameFromTagNameRequest { TagName = tagName }, null, DateTime.UtcNow.AddMilliseconds(60000)).ManagerName;
             }
         }
         catch (System.Exception ex)
@@ -75,13 +77,13 @@ public partial class TagsClientEngine : AbstractEngine
 
         try
         {
-            if (!ExistClient())
+            if (IsTagsServerNull)
             {
                 result = -1;
             }
             else
             {
-                result = _tagsClient.GetRowStructTypeFromTagName(new GetRowStructTypeFromTagNameRequest { TagName = tagName }, null, DateTime.UtcNow.AddMilliseconds(60000)).RowStructType;
+                result = tagsServer.GetRowStructTypeFromTagName(new GetRowStructTypeFromTagNameRequest { TagName = tagName }, null, DateTime.UtcNow.AddMilliseconds(60000)).RowStructType;
             }
         }
         catch (System.Exception ex)
@@ -99,13 +101,13 @@ public partial class TagsClientEngine : AbstractEngine
 
         try
         {
-            if (!ExistClient())
+            if (IsTagsServerNull)
             {
                 result = emptyStrings;
             }
             else
             {
-                result = _tagsClient.GetChartCategoryTagNames(new GetChartCategoryTagNamesRequest { TagName = tagName }, null, DateTime.UtcNow.AddMilliseconds(60000)).Categories.ToArray();
+                result = tagsServer.GetChartCategoryTagNames(new GetChartCategoryTagNamesRequest { TagName = tagName }, null, DateTime.UtcNow.AddMilliseconds(60000)).Categories.ToArray();
             }
         }
         catch (System.Exception ex)
@@ -123,13 +125,13 @@ public partial class TagsClientEngine : AbstractEngine
 
         try
         {
-            if (!ExistClient())
+            if (IsTagsServerNull)
             {
                 result = emptyStrings;
             }
             else
             {
-                result = _tagsClient.GetChartValuesName(new GetChartValuesNameRequest { TagName = tagName, ChartType = chartType, SerieName = serieName }, null, DateTime.UtcNow.AddMilliseconds(60000)).Values.ToArray();
+                result = tagsServer.GetChartValuesName(new GetChartValuesNameRequest { TagName = tagName, ChartType = chartType, SerieName = serieName }, null, DateTime.UtcNow.AddMilliseconds(60000)).Values.ToArray();
             }
         }
         catch (System.Exception ex)
@@ -146,7 +148,7 @@ public partial class TagsClientEngine : AbstractEngine
         Mutex mutex = null;
 
         // This returns before the mutex is touched, so a missing client never takes the lock.
-        if (!ExistClient())
+        if (IsTagsServerNull)
         {
             return emptyStrings;
         }
@@ -158,14 +160,14 @@ public partial class TagsClientEngine : AbstractEngine
             // reads and finalize form one server-side sequence that must not interleave with
             // another caller's. A new mutex is already owned, so only an existing one is waited
             // on.
-            mutex = new Mutex(true, guid, out createdNew);
+            mutex = new Mutex(true, GetChartValuesMutexName, out createdNew);
 
             if (!createdNew)
             {
                 mutex.WaitOne();
             }
 
-            var result = _tagsClient.InitGetChartValuesNameVector(new InitGetChartValuesNameVectorRequest { TagNames = { tagNames }, ChartType = chartType, SerieName = serieName }, null, DateTime.UtcNow.AddMilliseconds(60000));
+            var result = tagsServer.InitGetChartValuesNameVector(new InitGetChartValuesNameVectorRequest { TagNames = { tagNames }, ChartType = chartType, SerieName = serieName }, null, DateTime.UtcNow.AddMilliseconds(60000));
 
             if (result.HasInitialized)
             {
@@ -177,7 +179,7 @@ public partial class TagsClientEngine : AbstractEngine
                     byte[] buffer = null;
                     int byteArraySize = 0;
 
-                    readDynamicVectorReadRawReply = _tagsClient.ReadChartValuesNameVector(new ReadChartValuesNameVectorRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    readDynamicVectorReadRawReply = tagsServer.ReadChartValuesNameVector(new ReadChartValuesNameVectorRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
                     if (readDynamicVectorReadRawReply.FileBytes != null)
                     {
                         buffer = readDynamicVectorReadRawReply.FileBytes.ToByteArray();
@@ -199,7 +201,7 @@ public partial class TagsClientEngine : AbstractEngine
 
                         // Each call gets its own 60-second deadline, so the whole chunked read has
                         // no overall time bound.
-                        readDynamicVectorReadRawReply = _tagsClient.ReadChartValuesNameVector(new ReadChartValuesNameVectorRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                        readDynamicVectorReadRawReply = tagsServer.ReadChartValuesNameVector(new ReadChartValuesNameVectorRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
                         if (readDynamicVectorReadRawReply.FileBytes != null)
                         {
                             buffer = readDynamicVectorReadRawReply.FileBytes.ToByteArray();
@@ -228,7 +230,7 @@ public partial class TagsClientEngine : AbstractEngine
                 {
                     // This runs whenever init succeeded, including after the return at 203 and
                     // after a read failure, so the server-side sequence is always closed.
-                    _tagsClient.FinalizeGetChartValuesNameVector(new FinalizeGetChartValuesNameVectorRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
+                    tagsServer.FinalizeGetChartValuesNameVector(new FinalizeGetChartValuesNameVectorRequest(), null, DateTime.UtcNow.AddMilliseconds(60000));
 
                     if (memoryStream != null)
                     {
@@ -262,13 +264,13 @@ public partial class TagsClientEngine : AbstractEngine
 
         try
         {
-            if (!ExistClient())
+            if (IsTagsServerNull)
             {
                 result = emptyStrings;
             }
             else
             {
-                result = _tagsClient.RetrieveAllManagersNames(new RetrieveAllManagersNamesRequest(), null, DateTime.UtcNow.AddMilliseconds(60000)).Managers.ToArray();
+                result = tagsServer.RetrieveAllManagersNames(new RetrieveAllManagersNamesRequest(), null, DateTime.UtcNow.AddMilliseconds(60000)).Managers.ToArray();
             }
         }
         catch (System.Exception ex)

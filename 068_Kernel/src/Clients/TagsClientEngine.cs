@@ -1,16 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.IO;
-using Kernel.Logger;
 using Kernel.Tag;
-using Protocols;
 using ServiceCommonTypes;
-using ServiceCommonTypes.Files;
-using ServiceCommonTypes.Manager;
 using ServiceCommonTypes.Tags;
-using static ServiceCommonTypes.Tags.TagBase;
 
 namespace Kernel.Clients
 {
@@ -35,7 +33,7 @@ namespace Kernel.Clients
         int feederProcess;
         int watchdogProcess;
         readonly List<IEvent> tagEventsToProcess = new();
-        readonly Dictionary<TagKey, IEvent> subscribedTags = new();
+        Dictionary<TagKey, IEvent> subscribedTags = new();
         TagEventType tagEventType = TagEventType.Asynchronous;
         CancellationTokenSource eventsReceiverCancellationTokenSource;
         CancellationTokenSource callbackWaitCancellationTokenSource;
@@ -96,9 +94,9 @@ namespace Kernel.Clients
 
         string feederMutexName;
         string GetChartValuesMutexName;
-        string RetrieveAllTagsName;
+        string RetrieveAllTagsNameMutexName;
         string RetrieveTagsNamesByMonitorName;
-        string RetrieveDynamicTagsNames;
+        string RetrieveDynamicTagsNamesMutexName;
         string getManagersMutexName;
         string getUDTS;
 
@@ -108,9 +106,9 @@ namespace Kernel.Clients
             // own mutex names.
             feederMutexName = "TagsClientEngine_FeederMutex" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
             GetChartValuesMutexName = "TagsClientEngine_GetChartValuesName" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
-            RetrieveAllTagsName = "TagsClientEngine_RetrieveAllTagsName" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
+            RetrieveAllTagsNameMutexName = "TagsClientEngine_RetrieveAllTagsName" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
             RetrieveTagsNamesByMonitorName = "TagsClientEngine_RetrieveTagsNameByManager" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
-            RetrieveDynamicTagsNames = "TagsClientEngine_RetrieveDynamicTagsNames" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
+            RetrieveDynamicTagsNamesMutexName = "TagsClientEngine_RetrieveDynamicTagsNames" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
             getManagersMutexName = "TagsClientEngine_GetManagers" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
             getUDTS = "TagsClientEngine_GetUDTs" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
 
@@ -293,7 +291,7 @@ namespace Kernel.Clients
         /// </summary>
         public void RunServers()
         {
-            DoInitialize();
+            RunServer();
 
             if (!ViewerTagManager.IsRunning)
             {

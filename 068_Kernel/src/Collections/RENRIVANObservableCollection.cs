@@ -101,7 +101,7 @@ namespace Kernel.Collections
             System.Collections.Generic.List<T> newItems = new List<T>();
             newItems.Add(item);
 
-            OnCollectionChanged(new RENRIVANNotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, "Insert", item, index));
+            OnCollectionChanged(new PHINotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, "Insert", item, index));
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace Kernel.Collections
                 do
                 {
                     {
-                        propertyChanging(this, new RENRIVANNotifyCollectionChangingEventArgs(propertyName, itemIndex));
+                        propertyChanging(this, new PHINotifyCollectionChangingEventArgs(propertyName, itemIndex));
                     }
                     do { } while (false);
                 }

@@ -250,4 +250,248 @@ public partial class DatabaseManager
     {
         return ApplyColumnNameFormat(column.ColumnName);
     }
+
+
+        /// <summary>
+        /// Check if a row exists in the specified table using the provided match columns
+        /// </summary>
+        /// <param name="tableName">Table name</param>
+        /// <param name="matchColumns">Columns and values to match (must not be null)</param>
+        /// <returns>True if at least one matching row exists, otherwise false</returns>
+        public bool RowExists(string tableName, List<DataBaseItems> matchColumns)
+        {
+            if (matchColumns == null || matchColumns.Count == 0)
+            {
+                return false;
+            }
+
+            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            if (!IsOpen() && string.IsNullOrEmpty(ConnectionError))
+            {
+                Thread.Sleep(1000);
+            }
+
+            if (!IsOpen())
+            {
+                return false;
+            }
+
+            lock (jYqSqtw2XU.ConnectionString)
+            {
+                IDbCommand command = null;
+                try
+                {
+                    command = jYqSqtw2XU.CreateCommand();
+
+                    // Build WHERE clause for each column filter
+                    List<string> whereParts = new List<string>();
+                    for (int i = 0; i < matchColumns.Count; i++)
+                    {
+                        var item = matchColumns[i];
+                        string quotedColumn = EnsureColumnQuoted(item.ColumnName);
+
+                        // NULL values cannot be parameterized with '=' in SQL; use IS NULL
+                        if (item.ColumnValue == null)
+                        {
+                            whereParts.Add($"{quotedColumn} IS NULL");
+                            continue;
+                        }
+
+                        var paramName = GetGrammarParameter("exists" + i);
+                        whereParts.Add($"{quotedColumn} = {paramName}");
+
+                        var param = command.CreateParameter();
+                        if (IsSqlLite())
+                        {
+                            if (item.DbType == System.Data.DbType.Decimal)
+                            {
+                                param.DbType = System.Data.DbType.Double;
+                            }
+                            else if (item.DbType == System.Data.DbType.Boolean)
+                            {
+                                param.DbType = System.Data.DbType.Int32;
+                            }
+                            else
+                            {
+                                param.DbType = item.DbType;
+                            }
+                        }
+                        else
+                        {
+                            // Decimal as DbType has issue, especially its precision with Odbc, so we don't use it
+                            if ((LffS7Kjein != "System.Data.Odbc") || ((LffS7Kjein == "System.Data.Odbc" || LffS7Kjein == "MySQL") && item.DbType != System.Data.DbType.Decimal))
+                            {
+                                param.DbType = item.DbType;
+                            }
+                        }
+                        param.ParameterName = paramName;
+                        param.Value = ConvertValueForDatabase(item.DbType, item.ColumnValue);
+                        command.Parameters.Add(param);
+                    }
+
+                    command.CommandText = $"SELECT COUNT(*) FROM {tableName} WHERE {string.Join(" AND ", whereParts)}";
+                    object result = command.ExecuteScalar();
+
+                    ResetDatabaseDownState();
+                    return result != null && result != DBNull.Value && Convert.ToInt64(result) > 0;
+                }
+                catch (Exception ex)
+                {
+                    if (HandleDatabaseDownException(ex, tableName))
+                    {
+                        ResetDatabaseDownState();
+                        return false;
+                    }
+                    LogException(ex);
+                    MessageDisplayer(ex);
+                    return false;
+                }
+                finally
+                {
+                    if (command != null)
+                    {
+                        command.Dispose();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Deletes one or more rows from a table using the provided list of rows.
+        /// Each row contains column/value pairs; the method will build a WHERE clause using
+        /// the matchColumns parameter. If no match column is found in a row, the row's own
+        /// columns are used to build the WHERE clause. Empty/whitespace tableName causes a false return.
+        /// </summary>
+        /// <param name="tableName">Table name</param>
+        /// <param name="rows">Rows to delete (each row is a list of DataBaseItems)</param>
+        /// <param name="matchColumns">Optional collection of column names to use in WHERE clause</param>
+        /// <returns>True if successful, otherwise false</returns>
+        public bool DeleteRows(string tableName, List<List<DataBaseItems>> rows, IEnumerable<string> matchColumns)
+        {
+            if (rows == null || rows.Count == 0 || string.IsNullOrWhiteSpace(tableName))
+            {
+                return false;
+            }
+
+            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            if (!IsOpen() && string.IsNullOrEmpty(ConnectionError))
+            {
+                Thread.Sleep(1000);
+            }
+
+
+            if (!IsOpen())
+            {
+                return false;
+            }
+
+            lock (jYqSqtw2XU.ConnectionString)
+            {
+                // For each row build WHERE based on matchColumns (if provided) or the row's columns
+                foreach (var row in rows)
+                {
+                    List<DataBaseItems> whereItems = new List<DataBaseItems>();
+
+                    if (matchColumns != null)
+                    {
+                        foreach (var col in matchColumns)
+                        {
+                            var item = row?.FirstOrDefault(r => string.Equals(r.ColumnName, col, StringComparison.OrdinalIgnoreCase));
+                            if (item != null)
+                            {
+                                whereItems.Add(new DataBaseItems(item.ColumnName, item.ColumnValue, item.ColumnType, item.DbType));
+                            }
+                        }
+                    }
+
+                    // If no matchColumns provided or none found, fall back to the row's columns
+                    if (whereItems.Count == 0 && row != null)
+                    {
+                        whereItems = row.Where(r => r.ColumnValue != DBNull.Value).Select(r => new DataBaseItems(r.ColumnName, r.ColumnValue, r.ColumnType, DbType.String)).ToList();
+                    }
+
+                    if (whereItems.Count == 0)
+                    {
+                        return false;
+                    }
+
+                    IDbCommand command = null;
+                    try
+                    {
+                        command = jYqSqtw2XU.CreateCommand();
+
+                        // Build WHERE clause and parameters
+                        List<string> whereParts = new List<string>();
+                        for (int i = 0; i < whereItems.Count; i++)
+                        {
+                            var w = whereItems[i];
+                            string colName = EnsureColumnQuoted(w.ColumnName);
+
+                            // NULL values cannot be parameterized with '='; use IS NULL
+                            if (w.ColumnValue == null)
+                            {
+                                whereParts.Add($"{colName} IS NULL");
+                                continue;
+                            }
+
+                            var paramName = GetGrammarParameter("delete" + i);
+                            whereParts.Add($"{colName} = {paramName}");
+
+                            var param = command.CreateParameter();
+                            if (IsSqlLite())
+                            {
+                                if (w.DbType == System.Data.DbType.Decimal)
+                                {
+                                    param.DbType = System.Data.DbType.Double;
+                                }
+                                else if (w.DbType == System.Data.DbType.Boolean)
+                                {
+                                    param.DbType = System.Data.DbType.Int32;
+                                }
+                                else
+                                {
+                                    param.DbType = w.DbType;
+                                }
+                            }
+                            else
+                            {
+                                // Decimal as DbType has issue, especially its precision with Odbc, so we don't use it
+                                if ((LffS7Kjein != "System.Data.Odbc") || ((LffS7Kjein == "System.Data.Odbc" || LffS7Kjein == "MySQL") && w.DbType != System.Data.DbType.Decimal))
+                                {
+                                    param.DbType = w.DbType;
+                                }
+                            }
+                            param.ParameterName = paramName;
+                            param.Value = ConvertValueForDatabase(w.DbType, w.ColumnValue);
+                            command.Parameters.Add(param);
+                        }
+
+                        command.CommandText = $"DELETE FROM {tableName} WHERE {string.Join(" AND ", whereParts)}";
+                        command.ExecuteNonQuery();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (HandleDatabaseDownException(ex, tableName))
+                        {
+                            ResetDatabaseDownState();
+                            return true;
+                        }
+                        LogException(ex);
+                        MessageDisplayer(ex);
+                        return false;
+                    }
+                    finally
+                    {
+                        if (command != null)
+                        {
+                            command.Dispose();
+                        }
+                    }
+                }
+            }
+
+            ResetDatabaseDownState();
+            return (true);
+        }
+
 }

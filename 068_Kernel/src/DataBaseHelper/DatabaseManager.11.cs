@@ -1,10 +1,10 @@
-using Kernel.DataBaseHelper.SQLAccess;
-using Kernel.Utility;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using System.Reflection;
 using System.Text;
+using System;
+using System.Collections.Generic;
 
 namespace Kernel.DataBaseHelper
 {

@@ -1,7 +1,5 @@
 using Kernel.Alarm;
-using Kernel.Charts;
 using Kernel.DataBaseHelper;
-using Kernel.Plugin;
 using Microsoft.CSharp;
 using Newtonsoft.Json;
 using System;
@@ -189,7 +187,7 @@ namespace Kernel.DataBaseHelper
             catch (Exception ex)
             {
                 TraceError(ex, null);
-                Log(ex, null, null);
+                LogException(ex, null, null);
                 return res; //return an invalid datetime object
             }
             finally
@@ -431,7 +429,7 @@ namespace Kernel.DataBaseHelper
             }
             catch (Exception ex)
             {
-                Log(ex, null, null);
+                LogException(ex, null, null);
                 // On error the rows read so far are returned after logging.
                 return retList; //when an error has occurred
             }

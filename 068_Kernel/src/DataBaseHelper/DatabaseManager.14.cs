@@ -7,6 +7,7 @@ using System.Threading;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Kernel.Messages;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.DataBaseHelper
 {
@@ -223,7 +224,7 @@ namespace Kernel.DataBaseHelper
                     catch (Exception ex)
                     {
                         this.DTH9B0fjHJ(ex, null);
-                        this.xxF9LT2ZdN(string.Format(StringTable.DatabaseStoreForward_TransactionalFallbackNotSupported, (object)this.LffS7Kjein, (object)tableName, (object)ex.Message), LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+                        this.xxF9LT2ZdN(string.Format(StringTable.DatabaseStoreForward_TransactionalFallbackNotSupported, (object)this.LffS7Kjein, (object)tableName, (object)ex.Message), LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
                         // If the transaction cannot start, nothing is written and -1 is returned
                         // after the warning.
                         return num1;
@@ -283,7 +284,7 @@ namespace Kernel.DataBaseHelper
                 }
 
                 this.DTH9B0fjHJ(ex, null);
-                this.xxF9LT2ZdN("Error on InsertItems: " + ex.Message, LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+                this.xxF9LT2ZdN("Error on InsertItems: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
             return num1;
@@ -326,7 +327,7 @@ namespace Kernel.DataBaseHelper
                 }
 
                 this.DTH9B0fjHJ(ex, null);
-                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
             return result;
@@ -442,10 +443,43 @@ namespace Kernel.DataBaseHelper
                 }
 
                 this.DTH9B0fjHJ(ex, null);
-                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.WARNING, RuntimeSource.Database);
+                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
             return num1;
+        }
+
+        /// <summary>
+        /// msg is a format string with {0} for the attempt number. Each failure is logged as a
+        /// warning, then retried after 500 ms.
+        /// </summary>
+        private static int ExecuteNonQuery(IDbCommand cmd, string msg)
+        {
+            int ret = -1;
+
+            for (int round = 1; round <= 3; round++)
+            {
+                try
+                {
+                    ret = cmd.ExecuteNonQuery();
+                    break;
+                }
+                catch
+                {
+                    string text = string.Format(msg, round);
+                    Log(text, ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.System);
+
+                    // After the third failure, the last exception is rethrown to the caller.
+                    if (round == 3)
+                    {
+                        throw;
+                    }
+
+                    Thread.Sleep(500);
+                }
+            }
+
+            return ret;
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Data;
 using System.Text.RegularExpressions;
 
 using System.Threading.Tasks;
+using System;
 
 namespace Kernel.DataBaseHelper
 {
@@ -16,7 +17,7 @@ namespace Kernel.DataBaseHelper
             // Matches "password", "user password" or "pwd" in any case, with optional spaces
             // around '='. The value runs up to the next ';' or the end. With MaskPassword,
             // "Server=a;Pwd=x1;Db=b" becomes "Server=a;Pwd=***;Db=b".
-            DS3SAbEF9v = new Regex("(?i)\\b((?:user\\s+)?password|pwd)\\s*=\\s*[^;]*", RegexOptions.Compiled);
+            SensitiveCredentialRegex = new Regex("(?i)\\b((?:user\\s+)?password|pwd)\\s*=\\s*[^;]*", RegexOptions.Compiled);
         }
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace Kernel.DataBaseHelper
             {
                 // The name, value, column type and DbType are copied, and isNumeric and isValue
                 // are forced to false.
-                return new DataBaseItems(column.ColumnName, column.ColumnValue, column.ColumnType, column.DbType, isNumeric: false, isValue: false);
+                return new DataBaseItems(column.ColumnName, column.ColumnValue, column.ColumnType, column.DbType, isNotNull: false, isIdentity: false);
             }
             
             internal static bool IsInstanceNull()

@@ -1,4 +1,3 @@
-using Kernel.Configuration;
 
 using System;
 using System.Collections;
@@ -10,7 +9,6 @@ using System.Data.Odbc;
 using System.IO.Compression;
 using System.Timers;
 
-using ConfigSuite.Cryptography;
 using ConfigSuite.Internationalization;
 
 using MySqlConnector;

@@ -9,18 +9,14 @@ using System.Drawing.Printing;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using Npgsql;
 using MySqlConnector;
 using ConfigSuite.ProjectSettings;
 using GrpcProto;
 using Kernel.Alarm;
-using Kernel.Configurations;
 using Kernel.Helpers;
-using Constants = Kernel.Configurations.Constants;
-using static ServiceCommonTypes.GrpcVariants;
-using static ServiceCommonTypes.GrpcVariants.GrpcVariantFields;
 using NpgsqlTypes;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 namespace Kernel.DataBaseHelper;
 
 

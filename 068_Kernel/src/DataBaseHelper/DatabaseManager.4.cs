@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 
 using MySqlConnector;
 using Oracle.ManagedDataAccess.Client;

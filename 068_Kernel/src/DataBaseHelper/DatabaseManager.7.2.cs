@@ -726,38 +726,6 @@ namespace Kernel.DataBaseHelper
         }
 
         #region Private method
-        /// <summary>
-        /// msg is a format string with {0} for the attempt number. Each failure is logged as a
-        /// warning, then retried after 500 ms.
-        /// </summary>
-        private static int ExecuteNonQuery(IDbCommand cmd, string msg)
-        {
-            int ret = -1;
-
-            for (int round = 1; round <= 3; round++)
-            {
-                try
-                {
-                    ret = cmd.ExecuteNonQuery();
-                    break;
-                }
-                catch
-                {
-                    string text = string.Format(msg, round);
-                    GPBrHQMplv(text, ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warn, RuntimeSource.System);
-
-                    // After the third failure, the last exception is rethrown to the caller.
-                    if (round == 3)
-                    {
-                        throw;
-                    }
-
-                    Thread.Sleep(500);
-                }
-            }
-
-            return ret;
-        }
         #endregion
     }
 }

@@ -1,14 +1,16 @@
 using ConfigSuite.ProjectSettings;
-using Kernel.Helpers.RegularExpressions;
+using static Kernel.Helpers.RegularExpressions;
 using Npgsql;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Text;
 using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.DataBaseHelper
 {
@@ -529,6 +531,91 @@ namespace Kernel.DataBaseHelper
                 }
             }
             return columns;
+        }
+
+        public int CreateColumn(string tableName, string columnName, string dataType, bool checkExistence = true)
+        {
+            int result = int.MinValue;
+            try
+            {
+                InicializePublicDatabaseHandler(uElSOl65OZ, LffS7Kjein);
+
+                if (!IsDatabaseReady())
+                {
+                    Thread.Sleep(1000);
+                }
+
+                if (!IsDatabaseReady())
+                {
+                    return result;
+                }
+
+                if (checkExistence)
+                {
+                    if (!CheckTableExists(tableName))
+                    {
+                        return result;
+                    }
+
+                    if (GetColumnsList(tableName).Contains(columnName, StringComparer.InvariantCultureIgnoreCase))
+                    {
+                        FinishColumnCreation();
+                        return 0; //already exists
+                    }
+                }
+
+                if (jYqSqtw2XU != null)
+                {
+                    string conn = jYqSqtw2XU.ConnectionString;
+                    lock (conn)
+                    {
+                        System.Data.IDbCommand cmd = jYqSqtw2XU.CreateCommand();
+                        cmd.CommandText = "ALTER TABLE " + tableName + " ADD " + columnName + " " + dataType + (LffS7Kjein == "Oracle.ManagedDataAccess.Client" ? "" : ";");
+
+                        int internalCounter = 1;
+
+                        while (internalCounter <= 3)
+                        {
+                            try
+                            {
+                                result = cmd.ExecuteNonQuery();
+                                break;
+                            }
+                            catch (Exception)
+                            {
+                                // Rethrow if maximum attempts are reached
+                                if (internalCounter == 3)
+                                {
+                                    throw;
+                                }
+
+                                // Log the error and wait before retrying
+                                Log(string.Format("Couldn't create column on {0} Attempt:{1}", tableName, internalCounter), ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.System);
+                                System.Threading.Thread.Sleep(500);
+                            }
+
+                            // Increment the counter
+                            internalCounter++;
+                        }
+                        cmd.Dispose();
+                    }
+                }
+                else
+                {
+                    return result;
+                }
+
+                if (result != int.MinValue)
+                {
+                    FinishColumnCreation();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogException(ex);
+            }
+
+            return result;
         }
     }
 }

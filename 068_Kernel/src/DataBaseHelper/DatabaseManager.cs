@@ -6,11 +6,13 @@ using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.RuntimeConfiguration;
-using ConfigSuite.Settings;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Npgsql;
-using static Kernel.DataStructures.DataTableUtils;
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.DataBaseHelper
 {

@@ -416,7 +416,7 @@ namespace Kernel.DataBaseHelper
             if (SavePart(queueEntry.SecondaryConnection, queueEntry.SecondaryTableName, rows, null, false, tryConnect, out secondaryError, out ignoredSecondaryKind))
             {
                 QueueStore.MarkSecondaryMirrored(queueEntry, string.Empty);
-                RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_MirroredToSecondary, queueEntry.DisplayName, queueEntry.SecondaryConnection));
+                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_MirroredToSecondary, queueEntry.DisplayName, queueEntry.SecondaryConnection));
                 // The result is null on the replay path, where no caller receives it.
                 if (result != null)
                     result.SecondarySaved = true;
@@ -449,7 +449,7 @@ namespace Kernel.DataBaseHelper
             // detect existing primary rows.
             if (secondaryManager.DeleteRows(queueEntry.SecondaryTableName, rows, queueEntry.MatchColumns))
             {
-                RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_SecondaryCleanupRemoved, queueEntry.DisplayName, queueEntry.SecondaryConnection));
+                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_SecondaryCleanupRemoved, queueEntry.DisplayName, queueEntry.SecondaryConnection));
                 return true;
             }
 
@@ -719,10 +719,10 @@ namespace Kernel.DataBaseHelper
                     RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_FailoverActivated, primaryConnection, secondaryConnection, error));
                     break;
                 case DatabaseFailoverState.RecoveringPrimary:
-                    RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_PrimaryRecoveredReplay, primaryConnection, Paths.AppendProjectPath("StoreForward")));
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_PrimaryRecoveredReplay, primaryConnection, Paths.AppendProjectPath("StoreForward")));
                     break;
                 case DatabaseFailoverState.Primary:
-                    RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_PrimaryResumed, primaryConnection));
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Database, string.Format(StringTable.DatabaseStoreForward_PrimaryResumed, primaryConnection));
                     break;
             }
 

@@ -1,10 +1,4 @@
-using Kernel.CRUD;
-using Kernel.Forces;
-using Kernel.LogicalDirectory;
-using Kernel.Memory;
 using Kernel.Tag;
-using Kernel.Tag.Factory;
-using Kernel.Device;
 
 using ServiceCommonTypes.DataExchange;
 using System;

@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using MQTTnet;
-using MQTTnet.Client;
 using ServiceCommonTypes.DataExchange;
 
 namespace Kernel.DataExchange
@@ -147,7 +146,7 @@ namespace Kernel.DataExchange
                 // OperationCanceledException, which is classified as a timeout.
                 using (CancellationTokenSource timeout = new CancellationTokenSource(ConnectTimeout))
                 {
-                    MqttFactory factory = new MqttFactory();
+                    MqttClientFactory factory = new MqttClientFactory();
                     client = factory.CreateMqttClient();
                     // GetAwaiter().GetResult() rethrows the original exception rather than an
                     // AggregateException. The socket and text classification below relies on
@@ -186,7 +185,7 @@ namespace Kernel.DataExchange
             }
         }
 
-        private static MqttClientOptions BuildMqttClientOptions(MqttFactory factory, BrokerConnectionInfo connection)
+        private static MqttClientOptions BuildMqttClientOptions(MqttClientFactory factory, BrokerConnectionInfo connection)
         {
             MqttClientOptionsBuilder builder = factory.CreateClientOptionsBuilder()
                 .WithClientId(CreateMqttTestClientId(connection.ClientId))

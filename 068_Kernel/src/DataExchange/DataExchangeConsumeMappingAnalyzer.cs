@@ -1,5 +1,8 @@
 using System.Globalization;
 using ServiceCommonTypes.DataExchange;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Kernel.DataExchange;
 

@@ -110,7 +110,7 @@ namespace Kernel.DataExchange
                 // the finally block below never runs.
                 var grpcChannel = Kernel.Helpers.GrpcCertificateHelper.CreateGrpcChannel(
                     DataExchangeStatusClient.BuildAddress(connection),
-                    resolveSourceNames: false,
+                    retry: false,
                     timeout: System.TimeSpan.FromSeconds(20));
                 try
                 {

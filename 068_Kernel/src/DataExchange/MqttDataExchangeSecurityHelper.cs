@@ -1,4 +1,4 @@
-using MQTTnet.Client;
+using MQTTnet;
 using ServiceCommonTypes.DataExchange;
 using System;
 using System.Collections.Generic;
@@ -573,6 +573,23 @@ namespace Kernel.DataExchange
             // built-in English text.
             string value = ConfigSuite.Internationalization.StringTable.ResourceManager.GetString(key, System.Globalization.CultureInfo.CurrentUICulture);
             return string.IsNullOrWhiteSpace(value) ? fallback : value;
+        }
+
+        /// <summary>
+        /// Loads a certificate file (PFX with its password, or a DER/PEM certificate). Any load
+        /// failure is raised as InvalidOperationException carrying failureText, which the callers
+        /// report under errorCode.
+        /// </summary>
+        private static X509Certificate2 LoadCertificate(string path, string password, X509KeyStorageFlags flags, string errorCode, string failureText)
+        {
+            try
+            {
+                return new X509Certificate2(path, password, flags);
+            }
+            catch (Exception ex) when (ex is System.Security.Cryptography.CryptographicException || ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
+            {
+                throw new InvalidOperationException(failureText, ex);
+            }
         }
     }
 }

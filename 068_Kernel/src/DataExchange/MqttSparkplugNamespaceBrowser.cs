@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTnet.Protocol;
 using ServiceCommonTypes.DataExchange;
 
@@ -17,7 +16,7 @@ namespace Kernel.DataExchange
     public sealed class MqttSparkplugNamespaceBrowser : IDataExchangeNamespaceBrowser
     {
         private static readonly TimeSpan BrowseWindow = TimeSpan.FromSeconds(10);
-        private readonly MqttFactory _factory = new MqttFactory();
+        private readonly MqttClientFactory _factory = new MqttClientFactory();
 
         public DataExchangeBrowseResult Browse(BrokerConnectionInfo connection, DataExchangeBrowseRequest request)
         {
@@ -281,7 +280,7 @@ namespace Kernel.DataExchange
 
         private static byte[] GetPayload(MqttApplicationMessage m)
         {
-            ArraySegment<byte> segment = m.PayloadSegment;
+            ArraySegment<byte> segment = new ArraySegment<byte>(System.Buffers.BuffersExtensions.ToArray(m.Payload));
             if (segment.Array == null)
                 return Array.Empty<byte>();
 

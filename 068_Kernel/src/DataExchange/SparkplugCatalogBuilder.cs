@@ -1,4 +1,7 @@
 using ServiceCommonTypes.DataExchange;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Kernel.DataExchange;
 

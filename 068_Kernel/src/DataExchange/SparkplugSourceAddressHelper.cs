@@ -1,4 +1,6 @@
 using ServiceCommonTypes.DataExchange;
+using System;
+using System.Linq;
 
 namespace Kernel.DataExchange;
 

@@ -1,9 +1,6 @@
 using DataBaseHelper = Kernel.DataBaseHelper;
 using Kernel.Helpers;
 using Kernel.Messages;
-using whZM7oBlUhRktewftEl;
-using dpkRarB5KL7R9pv19iC;
-using yy16yMS06A5Ns2dOwGy;
 using System;
 using System.Collections.Generic;
 using System.Data;

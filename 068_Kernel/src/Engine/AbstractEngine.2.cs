@@ -535,6 +535,7 @@ namespace Kernel.Engine
 						Starting();
 						break;
 					case EngType.Threaded:
+					case EngType.LnxThreaded:
 						m_bIsRunning = true;
 
 						_thread = new Thread(new ParameterizedThreadStart(this.ThreadFunc));
@@ -600,6 +601,7 @@ namespace Kernel.Engine
 					Stopping();
 					break;
 				case EngType.Threaded:
+				case EngType.LnxThreaded:
 					if(_thread != null)
 					{
 						// This wakes ThreadFunc, which then runs Stopping on the engine thread.
@@ -639,7 +641,7 @@ namespace Kernel.Engine
 		/// <returns>The event.</returns>
 		public virtual IEvent CreateEvent(EngEventType type, TagEventType tagEventType = TagEventType.Asynchronous)
 		{
-			if ((type == EngEventType.None))
+			if ((type == EngEventType.Simple))
 				return new SimpleTagEvent(this, tagEventType);
 
 			if (type == EngEventType.Accumulated)

@@ -1,5 +1,10 @@
 using System.Collections.Concurrent;
 using System.Timers;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
 
 namespace Kernel.Engine;
 

@@ -10,6 +10,13 @@ public class ExprException(int line, string message) : Exception(message)
     private int line = line;
 
     /// <summary>
+    /// Error found in the tag reference <paramref name="tag"/>; only the line and the message are kept.
+    /// </summary>
+    public ExprException(int line, string tag, string message) : this(line, message)
+    {
+    }
+
+    /// <summary>
     /// Line has a public setter, so it can change after construction.
     /// </summary>
     public int Line

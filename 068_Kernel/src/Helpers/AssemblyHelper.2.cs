@@ -56,7 +56,7 @@ public static class AssemblyHelper
             }
             catch (Exception x)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.warning, RuntimeSource.FunctionLibrary, x);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.FunctionLibrary, x);
             }
 
             // Unload runs whether or not reading succeeded.

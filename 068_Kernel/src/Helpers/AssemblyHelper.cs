@@ -76,7 +76,7 @@ namespace Kernel.Helpers
                 {
                     // Errors, such as unresolved dependencies, are logged. Whatever names were
                     // gathered before the failure are still returned.
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ERROR, Messages.RuntimeSource.FunctionLibrary, ex);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.FunctionLibrary, ex);
                 }
 
                 // Called after the try/catch, so unloading is also requested when loading fails.

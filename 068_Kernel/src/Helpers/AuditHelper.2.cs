@@ -95,7 +95,7 @@ public class AuditHelper
                                                                               action,
                                                                               id);
 #pragma warning restore CA1305 // Specify IFormatProvider
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.info, RuntimeSource.Audit, newEntry);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Audit, newEntry);
                 }
             }
             else

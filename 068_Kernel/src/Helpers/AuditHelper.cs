@@ -17,7 +17,7 @@ using Kernel.Security;
 using Kernel.Tag;
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.Internationalization;
-using RuntimeLogger = Kernel.Messages.RuntimeLogger;
+using RuntimeLogger = Kernel.Helpers.RuntimeLogger;
 using LogLevel = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace Kernel.Helpers

@@ -1,6 +1,5 @@
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings.LogLevel;
-using Kernel.Drivers;
 using Kernel.Messages;
 using Kernel.ProjectInfo;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using System.Windows.Forms;
 using ConfigSuite;
 
 namespace Kernel.Helpers

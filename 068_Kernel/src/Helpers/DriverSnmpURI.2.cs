@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DalroRa;
 
 namespace Kernel.Helpers
 {

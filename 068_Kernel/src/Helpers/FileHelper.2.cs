@@ -402,7 +402,7 @@ namespace Kernel.Helpers
                         // replaced by the tag's current value.
                         if (paramStr.StartsWith('@') || paramStr.StartsWith('#'))
                         {
-                            paramStr = Tag.TagManager.GetRuntimeTagFromTagName(words[1].Trim())?.Value?.ValueString;
+                            paramStr = (Tag.TagManager.GetRuntimeTagFromTagName(words[1].Trim()) as Tag.ITag)?.Value?.ValueString;
                         }
 
                         // Type codes: 0 or unknown is text compared in lower case, 1 is double, 2

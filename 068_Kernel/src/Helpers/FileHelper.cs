@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.Internationalization;
 using System.ServiceModel;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers
 {

@@ -4,7 +4,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Timers;
 using System.Xml.Serialization;
-using ConfigSuite.CommunicationsConfig;
 using ProtoBuf;
 
 

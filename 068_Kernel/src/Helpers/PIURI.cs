@@ -1,9 +1,5 @@
 using System;
-using ConfigSuite.Interfaces;
-using ConfigSuite.Interfaces.Communication;
-using ConfigSuite.Interfaces.Helpers;
 using Kernel;
-using Kernel.Communications;
 
 namespace Kernel.Helpers
 {

@@ -1,5 +1,7 @@
+using System;
+using System.Collections.Generic;
 using ConfigSuite.Internationalization;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers;
 

@@ -1,4 +1,3 @@
-using Kernel.Helpers.Language;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,20 +8,18 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Collections;
-using FileServiceProto;
 using System.Diagnostics.CodeAnalysis;
 using Kernel.Logic;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.Enums;
 using System.Security.Cryptography;
 using System.Linq;
 using ConfigSuite.RuntimeConfiguration;
-using ConfigSuite.DataSource;
 using Kernel.Clients;
 using Kernel.AppClient;
 using System.Globalization;
 using Google.Protobuf.Collections;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers
 {

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using ConfigSuite;
 using Kernel.Security;
 using System.Diagnostics;
@@ -35,7 +37,7 @@ public class ProcessHelper
 
             // Serialises with other code that locks on the same object, so two callers cannot
             // close the same runtime at once.
-            lock (RuntimeConfiguration.Program._processLock)
+            lock (ConfigSuite.RuntimeConfiguration.Program._processLock)
             {
                 try
                 {

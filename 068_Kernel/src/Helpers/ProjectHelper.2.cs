@@ -18,7 +18,7 @@ namespace Kernel.Helpers
             byte[] array2;
             array2 = new byte[4095];
             MasterListenerClientHelper masterListenerClientHelper = new MasterListenerClientHelper(MasterListenerClientHelper.GetOtherServerIP());
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.RedundancyIHM, StringTable.Redundancy_StartSendProject);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RedundancyIHM, StringTable.Redundancy_StartSendProject);
             try
             {
                 string[] files = Directory.GetFiles(Paths.ProjectPath, "*", SearchOption.AllDirectories);
@@ -93,7 +93,7 @@ namespace Kernel.Helpers
                 string message = string.Format(StringTable.Redundancy_ErrorSendProject, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RedundancyIHM, message);
             }
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.RedundancyIHM, StringTable.Redundancy_FinishSendProject);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RedundancyIHM, StringTable.Redundancy_FinishSendProject);
         }
     }
 }

@@ -1,16 +1,14 @@
-using Automations;
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
 using Kernel.AppClient;
 using Kernel.Messages;
 using ServiceCommonTypes;
-using ServiceCommonTypes.Entities;
 using System;
 using System.Data;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Windows.Forms;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers
 {
@@ -28,7 +26,7 @@ namespace Kernel.Helpers
             // Bytes 0 and 1 hold the chunk length, so a chunk length always fits in 16 bits.
             byte[] message = new byte[4095];
             MasterListenerClientHelper masterListener = new MasterListenerClientHelper(MasterListenerClientHelper.GetOtherServerIP());
-            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Success, Kernel.Messages.RuntimeSource.RedundancyIHM, Internationalization.StringTable.Redundancy_StartSendProject);
+            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.RedundancyIHM, ConfigSuite.Internationalization.StringTable.Redundancy_StartSendProject);
             try
             {
                 string[] endData = [ ".HF", ".ALR", ".EV", ".zip"];
@@ -45,7 +43,7 @@ namespace Kernel.Helpers
                     ZipArchive archiver = new ZipArchive(zipMemoryStream, ZipArchiveMode.Create, true);
                     try
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Trace, RuntimeSource.RedundancyIHM, "Starting compression of the project into a ZIP file");
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.RedundancyIHM, "Starting compression of the project into a ZIP file");
                         for (int n = 0; n < pathFiles.Length; n++)
                         {
                             if (pathEntry[n].StartsWith("Backups" + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase))
@@ -67,7 +65,7 @@ namespace Kernel.Helpers
                             archiver.CreateEntryFromFile(pathFiles[n], pathEntry[n], CompressionLevel.Fastest);
                         }
 
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Trace, RuntimeSource.RedundancyIHM, string.Format("File compressed successfully. Size: {0} bytes", zipMemoryStream.Length));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.RedundancyIHM, string.Format("File compressed successfully. Size: {0} bytes", zipMemoryStream.Length));
                     }
                     finally
                     {
@@ -94,7 +92,7 @@ namespace Kernel.Helpers
                     }
                     if (!sentCorrect)
                     {
-                        string errorTxt = string.Format(Internationalization.StringTable.Redundancy_ErrorSendProject, Internationalization.StringTable.RedudancyServer_Lost_Communication);
+                        string errorTxt = string.Format(ConfigSuite.Internationalization.StringTable.Redundancy_ErrorSendProject, ConfigSuite.Internationalization.StringTable.RedudancyServer_Lost_Communication);
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RedundancyIHM, errorTxt);
                         // Returning here skips the finish log, but the finally still disposes the
                         // stream.
@@ -108,11 +106,11 @@ namespace Kernel.Helpers
             }
             catch (Exception ex)
             {
-                string errorTxt = string.Format(Internationalization.StringTable.Redundancy_ErrorSendProject, ex.Message);
+                string errorTxt = string.Format(ConfigSuite.Internationalization.StringTable.Redundancy_ErrorSendProject, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RedundancyIHM, errorTxt);
             }
             // This is also logged after an exception caught above.
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.RedundancyIHM, Internationalization.StringTable.Redundancy_FinishSendProject);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RedundancyIHM, ConfigSuite.Internationalization.StringTable.Redundancy_FinishSendProject);
         }
         #endregion
     }

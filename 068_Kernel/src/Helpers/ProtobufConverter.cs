@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GrpcProto.Protos;
 using ServiceCommonTypes.Tags;
-using ConfigSuite.DataWatcher;
 using ConfigSuite.Security;
 using Google.Protobuf.WellKnownTypes;
 using Google.Protobuf.Collections;
@@ -12,6 +11,7 @@ using System.Globalization;
 using ConfigSuite.ProjectSettings;
 using Kernel.Alarm;
 using Kernel.History;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers
 {
@@ -20,7 +20,7 @@ namespace Kernel.Helpers
     /// objects and back. Most methods return an empty result for null input. Some return null
     /// instead, or throw, as noted on each one.
     /// </summary>
-    public class ProtobufConverter
+    public static class ProtobufConverter
     {
         public static ServiceCommonTypes.Tags.MultiTagViewerConfig ConvertMultiTagViewerConfig(MultiTagViewerConfigProto proto)
         {
@@ -114,7 +114,7 @@ namespace Kernel.Helpers
             return state;
         }
 
-        public static ChangedItemWithTypeServer CovertToChangedItemWithTypeServer(ChangedItemWithTypeServerProto proto)
+        public static ChangedItemWithTypeServer CovertToChangedItemWithTypeServer(this ChangedItemWithTypeServerProto proto)
         {
             ChangedItemWithTypeServer item = new ChangedItemWithTypeServer();
 
@@ -372,10 +372,10 @@ namespace Kernel.Helpers
                 data.m_dtMessageDate = dateTimeUTC.Kind == DateTimeKind.Utc ? dateTimeUTC.ToLocalTime() : dateTimeUTC;
                 // Enum.Parse on the numeric string accepts any integer, even one that is not a
                 // defined member.
-                data.m_Type = (Kernel.Messages.MessageType)Enum.Parse(typeof(Kernel.Messages.MessageType), proto.Type.ToString());
+                data.m_Type = (Kernel.Messages.MessageType)System.Enum.Parse(typeof(Kernel.Messages.MessageType), proto.Type.ToString());
                 data.m_sFilePath = proto.Path;
                 data.m_Reference = ConvertEditorReference(proto.Reference);
-                data.m_Severity = (LogLevel.MessageSeverity)Enum.Parse(typeof(LogLevel.MessageSeverity), proto.Severity.ToString());
+                data.m_Severity = (LogLevel.MessageSeverity)System.Enum.Parse(typeof(LogLevel.MessageSeverity), proto.Severity.ToString());
                 data.m_sLine = proto.Line;
                 data.m_sExceptionMessage = proto.ExceptionMessage;
                 data.m_sExceptionStackTrace = proto.ExceptionStrackTrace;
@@ -384,7 +384,7 @@ namespace Kernel.Helpers
             return data;
         }
 
-        public static MessageDataProto ConvertToMessageDataProto(Kernel.Messages.MessageData data)
+        public static MessageDataProto ConvertToMessageDataProto(this Kernel.Messages.MessageData data)
         {
             MessageDataProto proto = null;
 
@@ -427,7 +427,7 @@ namespace Kernel.Helpers
                 {
                     reference = new Kernel.Messages.RuntimeReference()
                     {
-                        Source = (Kernel.Messages.RuntimeSource)Enum.Parse(typeof(Kernel.Messages.RuntimeSource), proto.Source.ToString())
+                        Source = (Kernel.Messages.RuntimeSource)System.Enum.Parse(typeof(Kernel.Messages.RuntimeSource), proto.Source.ToString())
                     };
                 }
             }

@@ -438,7 +438,7 @@ namespace Kernel.Helpers
                 // in both cases.
                 if (IsRedundancyServer)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Console,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info,
                                                  RuntimeSource.RedundancyIHM,
                                                 message);
                 }
@@ -447,7 +447,7 @@ namespace Kernel.Helpers
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug,
                                                  RuntimeSource.RedundancyIHM,
                                                  ex);
             }
@@ -496,7 +496,7 @@ namespace Kernel.Helpers
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug,
                                                  RuntimeSource.RedundancyIHM,
                                                  ex);
             }

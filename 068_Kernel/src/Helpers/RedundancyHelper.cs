@@ -2,13 +2,13 @@ using ConfigSuite;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Kernel.Clients;
-using Kernel.Tools;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers
 {
@@ -453,7 +453,7 @@ namespace Kernel.Helpers
 				// written.
 				if (IsRedundancyServer)
 				{
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Information, Kernel.Messages.RuntimeSource.RedundancyIHM, message);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.RedundancyIHM, message);
 				}
 				WriteToRedundancyLogFile(message);
 			}

@@ -209,7 +209,7 @@ public abstract class RuntimeLogger
 
         switch (msg.m_Severity)
         {
-            case LogLevel.MessageSeverity.Trace:
+            case LogLevel.MessageSeverity.Debug:
                 context = "dbug";
                 color = ConsoleColor.DarkYellow;
 
@@ -233,7 +233,7 @@ public abstract class RuntimeLogger
 
                 break;
 
-            case LogLevel.MessageSeverity.Critical:
+            case LogLevel.MessageSeverity.CriticalError:
                 context = "fail";
                 color = ConsoleColor.Black;
                 BackColor = ConsoleColor.DarkRed;

@@ -98,7 +98,7 @@ namespace Kernel.Helpers
 
             // The severity must be stored before the central logger and console read m_Severity.
             msg.m_Severity = severity;
-            Logger.LEyq7QJFK6(msg, s_RuntimeMessageType, s_IsRuntimeLog);
+            Logger.Log(msg, s_RuntimeMessageType, s_IsRuntimeLog);
 
             // This is fire-and-forget, so console output from concurrent calls can appear in any
             // order.
@@ -123,7 +123,7 @@ namespace Kernel.Helpers
 
             switch (msg.m_Severity)
             {
-                case MessageSeverity.Critical:
+                case MessageSeverity.CriticalError:
                     foreground = ConsoleColor.Black;
                     background = ConsoleColor.DarkRed;
                     level = "fail";
@@ -414,7 +414,7 @@ namespace Kernel.Helpers
                 // not in the source switch, so only the level check can suppress it.
                 if ((int) ProjectSettingsHandler.LogLevel >= (int) msgDetails.m_Severity && RuntimeLoggerSource(RuntimeSource.Logger))
                 {
-                    Logger.LEyq7QJFK6(msgDetails, s_RuntimeMessageType, s_IsRuntimeLog);
+                    Logger.Log(msgDetails, s_RuntimeMessageType, s_IsRuntimeLog);
                     if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
                         Task.Run(() => ShowRunTimeLogOnConsoleAsync(msgDetails, RuntimeSource.Logger));
                 }

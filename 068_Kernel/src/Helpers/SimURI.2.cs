@@ -147,7 +147,7 @@ namespace Kernel.Helpers
                             }
                             else
                             {
-                                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                             }
                             // Both fields are announced because a sample count can make the period
                             // valid or invalid, and the shared Error applies to either.
@@ -159,18 +159,18 @@ namespace Kernel.Helpers
                     {
                         // The text matched the numeric pattern but does not fit in an int.
                         Error = StringTable.Communication_Ratio_InvalidMaxValue;
-                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                     }
                 }
                 else if (string.IsNullOrEmpty(value))
                 {
                     Error = StringTable.Communication_Ratio_UndefinedValue;
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                 }
                 else
                 {
                     Error = StringTable.Communication_Ratio_InvalidSyntax;
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                 }
                 // Raised on every path, because each path may have set or cleared Error.
                 SetChanged("BorderThickness");
@@ -261,7 +261,7 @@ namespace Kernel.Helpers
                             }
                             else
                             {
-                                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                             }
                             // Both fields are announced because the period decides whether the
                             // current sample count is valid.
@@ -272,18 +272,18 @@ namespace Kernel.Helpers
                     else
                     {
                         Error = StringTable.Communication_Ratio_InvalidMaxValue;
-                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                     }
                 }
                 else if (string.IsNullOrEmpty(value))
                 {
                     Error = StringTable.Communication_Ratio_UndefinedValue;
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                 }
                 else
                 {
                     Error = StringTable.Communication_Ratio_InvalidSyntax;
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.info, Error);
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Error);
                 }
                 SetChanged("BorderThickness");
             }

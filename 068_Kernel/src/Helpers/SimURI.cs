@@ -1,10 +1,10 @@
-using ConfigSuite.InternalDataCollection;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
 using System;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers;
 
@@ -160,7 +160,7 @@ public class SimURI : CommURI, ISimURI
                         }
                         else
                         {
-                            Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                            Logger.Log(LogLevel.MessageSeverity.Error, Error);
                         }
 
                         SetChanged("SamplesString");
@@ -174,18 +174,18 @@ public class SimURI : CommURI, ISimURI
                     // The text matched the numeric pattern but did not parse, such as a value past
                     // the Int32 range.
                     Error = StringTable.Communication_Ratio_InvalidMaxValue;
-                    Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                    Logger.Log(LogLevel.MessageSeverity.Error, Error);
                 }
             }
             else if (String.IsNullOrEmpty(value))
             {
                 Error = StringTable.Communication_Ratio_UndefinedValue;
-                Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                Logger.Log(LogLevel.MessageSeverity.Error, Error);
             }
             else
             {
                 Error = StringTable.Communication_Ratio_InvalidSyntax;
-                Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                Logger.Log(LogLevel.MessageSeverity.Error, Error);
             }
 
             // Every branch may have changed Error, so the border hint is always refreshed.
@@ -266,7 +266,7 @@ public class SimURI : CommURI, ISimURI
                         }
                         else
                         {
-                            Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                            Logger.Log(LogLevel.MessageSeverity.Error, Error);
                         }
 
                         SetChanged("FrequencyString");
@@ -276,18 +276,18 @@ public class SimURI : CommURI, ISimURI
                 else
                 {
                     Error = StringTable.Communication_Ratio_InvalidMaxValue;
-                    Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                    Logger.Log(LogLevel.MessageSeverity.Error, Error);
                 }
             }
             else if (String.IsNullOrEmpty(value))
             {
                 Error = StringTable.Communication_Ratio_UndefinedValue;
-                Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                Logger.Log(LogLevel.MessageSeverity.Error, Error);
             }
             else
             {
                 Error = StringTable.Communication_Ratio_InvalidSyntax;
-                Logger.Log(LogLevel.MessageSeverity.ERROR, Error);
+                Logger.Log(LogLevel.MessageSeverity.Error, Error);
             }
 
             SetChanged("BorderThickness");

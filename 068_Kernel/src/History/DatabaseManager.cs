@@ -5,6 +5,7 @@ using System.Data;
 using ConfigSuite.ProjectSettings;
 using Kernel.DataBaseHelper;
 using Kernel.Helpers;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.History;
 

@@ -1,9 +1,7 @@
 using ConfigSuite.Configuration;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Management;
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.Security;
-using Kernel.Enums;
 using Kernel.Helpers;
 using Kernel.Messages;
 using System;

@@ -14,6 +14,7 @@ using Kernel.Messages;
 using ServiceCommonTypes;
 using ServiceCommonTypes.Tags;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Logic
 {
@@ -224,7 +225,7 @@ namespace Kernel.Logic
                     }
                     catch (Exception ex)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.warning,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning,
                                           RuntimeSource.System,
                                           ex.Message);
                         // A failing retrieval is only a warning. The empty array then hits the
@@ -283,7 +284,7 @@ namespace Kernel.Logic
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error,
                                   RuntimeSource.System,
                                   String.Format(StringTable.LogicalUnit_ErrorTagScubscription, (ex.InnerException != null ? " { " + ex.InnerException.Message + " }" : string.Empty)),
                                   ex);
@@ -408,7 +409,7 @@ namespace Kernel.Logic
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error,
                                   RuntimeSource.System,
                                   StringTable.LogicalUnit_ErrorScreenTagScubscription,
                                   ex);
@@ -485,7 +486,7 @@ namespace Kernel.Logic
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error,
                                   RuntimeSource.System,
                                   "Error on screen Tag update handler",
                                   ex);

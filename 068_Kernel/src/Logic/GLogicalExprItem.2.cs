@@ -12,7 +12,6 @@ namespace Kernel.Logic
     using Kernel.Messages;
     using Kernel.Tag;
     using Kernel.Engine;
-    using Kernel.Reports;
     using System.Runtime.Serialization;
     using System.Text.RegularExpressions;
 

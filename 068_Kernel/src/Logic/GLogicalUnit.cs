@@ -1,13 +1,10 @@
 #pragma warning disable CS8618, CS8625, CS8629, CS0169, CS8073, CS0649, CS8632
 namespace Kernel.Logic
 {
-    using Configuration;
     using ConfigSuite.Internationalization;
     using ConfigSuite.RuntimeConfiguration;
-    using ConfigSuite.RuntimeSecurity;
     using Kernel.Exceptions;
     using Kernel.Helpers;
-    using Kernel.Loggers;
     using Kernel.Tag;
     using Newtonsoft.Json;
     using ProtoBuf.Meta;
@@ -18,7 +15,6 @@ namespace Kernel.Logic
     using System.Linq;
     using System.Runtime.Serialization;
     using System.Text;
-    using System.Windows.Forms;
     using System.Xml.Serialization;
 
     /// <summary>

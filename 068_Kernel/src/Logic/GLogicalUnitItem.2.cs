@@ -3,14 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
-using System.Windows.Forms;
-using Kernel.Configuration;
-using Kernel.Config;
 using Kernel.Logic;
-using Kernel.EventData;
-using Kernel.FunctionParsing;
-using Kernel.Notification;
-using Kernel.PlainService;
 using System.Collections.Concurrent;
 using System.Text.Json.Serialization;
 

@@ -158,7 +158,7 @@ namespace Kernel.Logic
         bool useSmartView = ImportList.Contains(System.IO.Path.Combine(Paths.FunctionLibraryPath, "SmartView.CustomLogic.UserFunction.dll"));
         if (!useSmartView && !GenerateDll)
         {
-          FunctionLibraryCompilationScope scope = FunctionLibraryCompilationScope.DECsaY1wk2();
+          FunctionLibraryCompilationScope scope = FunctionLibraryCompilationScope.Current;
 
           MetadataReference reference = scope != null ? scope.Reference : null;
           useSmartView = reference != null;
@@ -322,8 +322,8 @@ namespace Kernel.Logic
       ILogicalUnit oUnit = FindUnitByLine(line);
       if (oUnit == null)
       {
-        MessageData oMessage = new MessageData(error, Name, FullName, null, null);
-        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, oMessage);
+        MessageData oMessage = new MessageData(error, Name, FullName, null, (string)null);
+        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, oMessage);
         AddErrorUnit(null, -1, error, compiler);
         return;
 
@@ -396,8 +396,8 @@ namespace Kernel.Logic
         MessageData oMessage;
         if (e.Unit == null)
         {
-          oMessage = new MessageData(e.Error, Name, FullName, null, null, new ScriptEditorReference(startLine));
-          Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, oMessage);
+          oMessage = new MessageData(e.Error, Name, FullName, null, (string)null, new ScriptEditorReference(startLine));
+          Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, oMessage);
           e.ErrorLogged = true;
           continue;
         }
@@ -410,7 +410,7 @@ namespace Kernel.Logic
           oMessage = new MessageData(
             string.Format(StringTable.Runtime_CompileErrors, e.Error, source), source,
             new RuntimeReference() { Source = RuntimeSource.Graphics });
-          Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, oMessage);
+          Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, oMessage);
           e.ErrorLogged = true;
           continue;
         }
@@ -485,7 +485,7 @@ namespace Kernel.Logic
         }
 
         oMessage = new MessageData(Compilererror, functionName, documentName, lineText, path, reference);
-        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, oMessage);
+        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, oMessage);
         e.ErrorLogged = true;
       }
     }
@@ -622,25 +622,25 @@ namespace Kernel.Logic
             AddErrorUnit(_units[i], _units[i].Line - (_units[i].FunctionHeader.Split('\n').Length), e.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (dN8NVjytsbUitFTIA82.KpY10lyLFGso2vmpT4Z e2)
+          catch (IndexException e2)
           {
             // These exceptions carry their own Line, which is made relative by subtracting the
             // function header's line count less one.
             AddErrorUnit(_units[i], e2.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e2.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (oe7BuWy4xFn8YvtuDyN.eB1OINyB4Fs7sNOAwMF e3)
+          catch (MemberException e3)
           {
 
             AddErrorUnit(_units[i], e3.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e3.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (yCYWCRyWh0gGbM0xQ9M.V0kWrByTweXCXqsMfoo e4)
+          catch (PropertyException e4)
           {
             AddErrorUnit(_units[i], e4.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e4.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (Ym7pwby0N7yX3qJ1EgF.Seq1sMy3EJdnLdgCTI4 e5)
+          catch (AnalyzerException e5)
           {
             AddErrorUnit(_units[i], e5.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e5.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
@@ -652,7 +652,7 @@ namespace Kernel.Logic
             // _allErrors.
             if (errorUnits != null)
             {
-              Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe,
+              Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
                   new MessageData(StringTable.BuildCode_Exception, e, name));
               errorUnits.Add(_units[i]);
             }
@@ -690,7 +690,7 @@ namespace Kernel.Logic
       catch (Exception e)
       {
         string err = string.Format(StringTable.AssemblyLoadError, CompilerFile, e.Message);
-        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, RuntimeSource.System, err);
+        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.System, err);
         return "";
       }
     }
@@ -1029,9 +1029,9 @@ namespace Kernel.Logic
 
       // Without DLL generation, the compilation is passed through the compilation scope when one
       // is present.
-      if (!GenerateDll && FunctionLibraryCompilationScope.DECsaY1wk2() is not null)
+      if (!GenerateDll && FunctionLibraryCompilationScope.Current is not null)
       {
-        return FunctionLibraryCompilationScope.DECsaY1wk2().oYiscPaP0t(instrumentedCode);
+        return FunctionLibraryCompilationScope.Current.ApplyReference(instrumentedCode);
       }
 
 
@@ -1191,7 +1191,7 @@ namespace Kernel.Logic
       }
       catch (Exception e)
       {
-        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, e);
+        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, e);
       }
 
       return false;
@@ -1360,13 +1360,13 @@ namespace Kernel.Logic
           {
             MessageData oMessage = new MessageData(string.Format(StringTable.Graphics_CouldnotFoundDll, _name), CompilerFile, ex,
                                                     new RuntimeReference() { Source = RuntimeSource.Graphics });
-            oMessage.m_Severity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe;
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, oMessage);
+            oMessage.m_Severity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error;
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, oMessage);
           }
           else
           {
             string message = string.Format(StringTable.AssemblyLoadError, CompilerFile, ex.Message);
-            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Severe, RuntimeSource.System, message);
+            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
           }
         }
         fResult = false;

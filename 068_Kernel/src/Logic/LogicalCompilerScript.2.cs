@@ -7,8 +7,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using ConfigSuite.Internationalization ;
 using ConfigSuite.ProjectSettings ;
-using ConfigSuite.Tag;
-using Helpers;
 using Kernel.AppClient ;
 using Kernel.Helpers;
 using Kernel.Messages ;
@@ -16,11 +14,8 @@ using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.CSharp ;
 using Microsoft.CodeAnalysis.Emit;
 using Microsoft.Win32;
-using ProjectSettings;
-using GrpcConnectorRuntime.GrpcClient;
 using ConfigSuite.RuntimeConfiguration;
-using Server.Data.Tags ;
-using Kernel.SamaClient;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Logic
 {
@@ -81,7 +76,7 @@ namespace Kernel.Logic
 
             MessageData messageData = new MessageData(error, this.Name ?? "");
 
-            Logger.Log(LogLevel.MessageSeverity.error, messageData);
+            Logger.Log(LogLevel.MessageSeverity.Error, messageData);
             AddErrorUnit(null, -1, error, compiler);
         }
 
@@ -101,7 +96,7 @@ namespace Kernel.Logic
 
                 if(compilationError.Unit == null)
                 {
-                    Logger.Log( LogLevel.MessageSeverity.error, new MessageData( compilationError.Error, this._name, new ScriptGraphicEditorReference( this._name, line, "" ) ) );
+                    Logger.Log( LogLevel.MessageSeverity.Error, new MessageData( compilationError.Error, this._name, new ScriptGraphicEditorReference( this._name, line, "" ) ) );
                     continue;
                 }
 
@@ -144,7 +139,7 @@ namespace Kernel.Logic
                     }
                 }
 
-                Logger.Log(LogLevel.MessageSeverity.error, message);
+                Logger.Log(LogLevel.MessageSeverity.Error, message);
             }
         }
 
@@ -178,7 +173,7 @@ namespace Kernel.Logic
                 {
                     foreach(ILogicalUnit unit in errorUnits)
                     {
-                        Logger.Log(LogLevel.MessageSeverity.error, new MessageData(unit.ErrorMessage, unit.FunctionName));
+                        Logger.Log(LogLevel.MessageSeverity.Error, new MessageData(unit.ErrorMessage, unit.FunctionName));
                     }
 
                     return false;
@@ -368,7 +363,7 @@ namespace Kernel.Logic
             }
             catch(Exception ex)
             {
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, ex);
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex);
                 return false;
             }
         }
@@ -479,7 +474,7 @@ namespace Kernel.Logic
                         else
                         {
                             string message = String.Format(StringTable.Compile_Template_Error, this.Name);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Graphics, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Graphics, message);
                         }
                     }
                     finally

@@ -11,6 +11,7 @@ using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
 using System.Runtime.Serialization;
 using Kernel.Exceptions;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 namespace Kernel.Logic
 {
     [DataContract(Name = "LogicalExpr", Namespace = "Kernel.Logic")]
@@ -115,7 +116,7 @@ namespace Kernel.Logic
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.High, RuntimeSource.System, string.Format(StringTable.LogicalUnit_ErrorTagScubscription,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, string.Format(StringTable.LogicalUnit_ErrorTagScubscription,
     (ex.InnerException != null ? " { " + ex.InnerException.Message + " }" : string.Empty)), ex);
             }
 
@@ -269,7 +270,7 @@ namespace Kernel.Logic
             // The sorted order fixes each tag's index. ParsedCode fills the RetrieveTagsName array
             // from this same sorted list after this call, so props[i] is the tag that was replaced
             // by Dynamic_Tag_Var_For_Script[i].
-            _eventTags.Sort(new MTAGsComparer());
+            _eventTags.Sort(new EventTagComparer());
 
             tagCnt = _eventTags.Count;
             i = 0;
@@ -451,7 +452,7 @@ namespace Kernel.Logic
                 {
                     // The tag class and its declared Type must both match, otherwise nothing is
                     // written.
-                    if (_subscribedProperties[0].Tag is TagInt)
+                    if (_subscribedProperties[0].Tag is TagInteger)
                     {
                         int n;
                         if (_subscribedProperties[0].Type == EnumTagType.Integer && int.TryParse(newValue.ToString(), out n))

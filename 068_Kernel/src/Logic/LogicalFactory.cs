@@ -7,7 +7,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
 
 namespace Kernel.Logic
 {
@@ -103,7 +102,7 @@ namespace Kernel.Logic
         /// <returns></returns>
         public ILogicalUnit CreateUnitWithoutFunctionHeader()
         {
-            return new LogicalUnitWithoutFunctionHeader();
+            return new Raw.RawLogicalUnit();
         }
         /// <summary>
         /// Creates a unit with service id but without function header 
@@ -112,7 +111,7 @@ namespace Kernel.Logic
         /// <returns></returns>
         public ILogicalUnit CreateUnitWithoutFunctionHeader(string serviceName)
         {
-            return new LogicalUnitWithoutFunctionHeader(serviceName);
+            return new Raw.RawLogicalUnit(serviceName);
         }
         /// <summary>
         /// Creates a logical compiler
@@ -372,7 +371,7 @@ namespace Kernel.Logic
         /// </summary>
         private static string GetWindowsBaseDirectory()
         {
-            return Path.GetDirectoryName(typeof(Control).GetTypeInfo().Assembly.Location);
+            return Path.GetDirectoryName((Type.GetType("System.Windows.Forms.Control, System.Windows.Forms") ?? typeof(object)).GetTypeInfo().Assembly.Location);
         }
 
         /// <summary>

@@ -145,7 +145,7 @@ namespace Kernel.Logic
                         if (tmpObj is ScriptVar)
                         {
                             ScriptVar tmpVar = (ScriptVar)tmpObj;
-                            typesList[i] = tmpVar.GetConvertedtype();
+                            typesList[i] = tmpVar.VarType;
                             // ScriptVar arguments are unwrapped in place, so the caller's array is
                             // changed.
                             parameterForTheMethod[i] = tmpVar.ScriptVarValue;
@@ -207,7 +207,7 @@ namespace Kernel.Logic
             if (resultObj != null)
             {
                 resultScript.ScriptVarValue = resultObj;
-                resultScript.ScriptVarType = resultObj.GetType();
+                resultScript.VarType = resultObj.GetType();
             }
 
             return resultScript;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ConfigSuite.Internationalization;
 
 using System.Linq;
-using Kernel.Parser;
 using Kernel.Exceptions;
 using Kernel.Helpers;
 using Kernel.Messages;

@@ -1,7 +1,6 @@
 using System;
 using Kernel;
 using Kernel.Engine;
-using Kernel.Exec;
 using Kernel.Tag;
 
 namespace Kernel.Logic;
@@ -29,9 +28,9 @@ public partial class LogicalUnit : ILogicalUnit, IDisposable
             if (eng is not null && eng.EngineName.Equals("Graphics"))
             {
                 if (_isSubscribed)
-                    this.OnGraphicsSubscribe();
+                    this.AddScreenTagChangedHandler();
                 else
-                    this.OnGraphicsUnsubscribe();
+                    this.RemoveScreenTagChangedHandler();
             }
 
             if (activate)
@@ -58,11 +57,11 @@ public partial class LogicalUnit : ILogicalUnit, IDisposable
 
             // Cached expression data is dropped before the properties are unsubscribed; both
             // references are nulled so reactivation rebuilds them.
-            if (NKWOfNywET != null)
+            if (LibMethods != null)
             {
-                H8EOCj1Yi3 = null;
-                NKWOfNywET.Clear();
-                NKWOfNywET = null;
+                ObjectType = null;
+                LibMethods.Clear();
+                LibMethods = null;
             }
 
             if (_subscribedProperties != null)

@@ -148,8 +148,8 @@ namespace Kernel.Logic
             {
                 // Reflection wraps exceptions from the compiled code, so the inner message is the
                 // one that explains the failure.
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ERROR,
-                    RuntimeSource.DYNAMICLIBRARYKERNEL,
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
+                    RuntimeSource.System,
                     string.Format(StringTable.LogicalUnit_ErrorTagScubscription, (ex.InnerException != null) ? " { " + ex.InnerException.Message + " }" : string.Empty),
                     ex);
             }

@@ -8,6 +8,7 @@ using ConfigSuite.Internationalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Logic
 {

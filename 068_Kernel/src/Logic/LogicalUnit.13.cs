@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Kernel.XmlHandling;
 using System.CodeDom.Compiler;
 using Microsoft.CSharp;
 using Kernel.Helpers;
 using Kernel.Engine;
-using Kernel.Interpreter;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Kernel.Tag;
@@ -116,7 +114,7 @@ namespace Kernel.Logic
         {
             get
             {
-                return LogicalUnit.Ts3O0MWOvr;
+                return LogicalUnit.Me;
             }
         }
 
@@ -176,11 +174,11 @@ namespace Kernel.Logic
                     // Set engine info                                 
                     TagProperty.GetEngineNameEvent += GetEngineInfo;
                     // Set Execution Unit
-                    LogicalUnit.Ts3O0MWOvr = this;
+                    LogicalUnit.Me = this;
                     res = Methods[_functionName].Invoke(CompiledObject, lst);
                     // Not reset when Invoke throws, so after a failure CurrentExecutingUnit keeps
                     // pointing at this unit.
-                    LogicalUnit.Ts3O0MWOvr = null;
+                    LogicalUnit.Me = null;
                 }
                 else
                 {
@@ -231,14 +229,14 @@ namespace Kernel.Logic
 
         private EngineInfo GetEngineInfo()
         {
-            if (this.P9WO5320RD == null)
+            if (this.m_emInfo == null)
             {
-                this.P9WO5320RD = new EngineInfo(_engine);
+                this.m_emInfo = new EngineInfo(_engine);
             }
             // One EngineInfo is reused and its Info is set to the current function name on each
             // request.
-            this.P9WO5320RD.Info = _functionName;
-            return this.P9WO5320RD;          
+            this.m_emInfo.Info = _functionName;
+            return this.m_emInfo;          
         }
 
         public string DefaultCode
@@ -284,11 +282,11 @@ namespace Kernel.Logic
                 ParseLineHandler initialVal;
                 do
                 {
-                    snapshot = e6lOU8rUHF;
+                    snapshot = _parseLine;
                     // Lock-free add: retry the compare-exchange until the field still holds the
                     // snapshot the combined delegate was built from, so a concurrent add or remove
                     // is never lost.
-                    initialVal = (System.Threading.Interlocked.CompareExchange(ref e6lOU8rUHF,
+                    initialVal = (System.Threading.Interlocked.CompareExchange(ref _parseLine,
                         (ParseLineHandler)Delegate.Combine(snapshot, value), snapshot));
                 } while (initialVal != snapshot);
             }
@@ -300,8 +298,8 @@ namespace Kernel.Logic
                 {
                     // Same retry loop as add; Delegate.Remove on a snapshot that lacks the handler
                     // returns it unchanged, so removing an absent handler is harmless.
-                    snapshot = e6lOU8rUHF;
-                    initialVal = (System.Threading.Interlocked.CompareExchange(ref e6lOU8rUHF,
+                    snapshot = _parseLine;
+                    initialVal = (System.Threading.Interlocked.CompareExchange(ref _parseLine,
                         (ParseLineHandler)Delegate.Remove(snapshot, value), snapshot));
                 } while (initialVal != snapshot);
             }
@@ -310,7 +308,7 @@ namespace Kernel.Logic
         public void RegisterOnParseLineEvent(ParseLineHandler handler)
         {
             // With no handlers yet there is nothing to deduplicate, so it is added directly.
-            if (e6lOU8rUHF == null)
+            if (_parseLine == null)
             {
                 ParseLineEvent += handler;
                 return;
@@ -323,9 +321,9 @@ namespace Kernel.Logic
 
         public void UnregisterOnParseLineEvent(ParseLineHandler handler)
         {
-            if (e6lOU8rUHF != null)
+            if (_parseLine != null)
             {
-                Delegate[] allParseLineEvents = e6lOU8rUHF.GetInvocationList();
+                Delegate[] allParseLineEvents = _parseLine.GetInvocationList();
                 for (int i = 0; i < allParseLineEvents.Length; i++)
                 {
                     Delegate eventItem = allParseLineEvents[i];

@@ -24,7 +24,7 @@ namespace Kernel.Logic
                 this._code = null;
                 this._parsedCode = null;
                 this._compiledObject = null;
-                this.xhpOjFDTnh = null;
+                this.aBqmbNv6GK = null;
                 this._funcParams = null;
                 this._retType = null;
                 this._id = null;

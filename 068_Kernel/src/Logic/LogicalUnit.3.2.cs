@@ -27,7 +27,7 @@ namespace Kernel.Logic
                 expr = ParseZentaDexLine(expr);
             }
 
-            var tagEnumerator = new VectorTagEnumerator(expr, m_iSelectedDataAccessor);
+            var tagEnumerator = new VectorTagEnumerator(expr, ScreenTagsDic);
             tagEnumerator.AllowTagInIndex = true;
 
             int iAddIndex = 0;
@@ -226,7 +226,7 @@ namespace Kernel.Logic
             ScreenTagEnumerator[] lstScreenTags;
 
             //verifica se a expressão contem tags de tela
-            if (string.IsNullOrEmpty(expr) || OnCreateScreenTags == null)
+            if (string.IsNullOrEmpty(expr) || _screenTagExprCallEvent == null)
             {
                 // Without a handler, or for an empty expression, a single default enumerator is
                 // still built so the loop below always has something to iterate.
@@ -234,7 +234,7 @@ namespace Kernel.Logic
             }
             else
             {
-                lstScreenTags = OnCreateScreenTags(expr);
+                lstScreenTags = _screenTagExprCallEvent(expr);
             }
 
             if (txtToEscape.Count > 0)
@@ -304,11 +304,11 @@ namespace Kernel.Logic
 
             lstScreenTags = null;
 
-            if (OnParsedLine != null)
+            if (_parseLine != null)
             {
                 // The handler may rewrite the final expression; its result replaces the parsed
                 // line.
-                expr = OnParsedLine(expr);
+                expr = _parseLine(expr);
             }
 
             return expr;

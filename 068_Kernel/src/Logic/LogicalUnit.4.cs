@@ -150,7 +150,7 @@ namespace Kernel.Logic
             // Only assignments that produced a message become warnings.
             if (!string.IsNullOrEmpty(warningLeftSideVarInvalid.Message))
             {
-                DiBmEAJqMr.Add(warningLeftSideVarInvalid);
+                _Warnings.Add(warningLeftSideVarInvalid);
             }
         }
 
@@ -355,7 +355,7 @@ namespace Kernel.Logic
 
             if (tagItem.Prop.Tag is ITagNumeric)
             {
-                types.Add(typeof(TagInt));
+                types.Add(typeof(TagInteger));
                 types.Add(typeof(TagFloat));
                 types.Add(typeof(TagBool));
             }
@@ -363,7 +363,7 @@ namespace Kernel.Logic
             {
                 if (tagItem.Prop.Tag is TagBool)
                 {
-                    types.Add(typeof(TagInt));
+                    types.Add(typeof(TagInteger));
                     types.Add(typeof(TagFloat));
                     types.Add(typeof(TagBool));
                     types.Add(typeof(TagString));
@@ -439,13 +439,13 @@ namespace Kernel.Logic
         {
             // Warnings from a previous Parse are discarded, so each call reports only on the code
             // it is given.
-            if (DiBmEAJqMr == null)
+            if (_Warnings == null)
             {
-                DiBmEAJqMr = new List<ExpressionWarning>();
+                _Warnings = new List<ExpressionWarning>();
             }
             else
             {
-                DiBmEAJqMr.Clear();
+                _Warnings.Clear();
             }
 
             var parseKey = new StringBuilder();

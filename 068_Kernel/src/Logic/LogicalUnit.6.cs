@@ -1,6 +1,5 @@
 using Kernel.Helpers;
-using Types.Protocol;
-using Types.Enums;
+using System;
 
 namespace Kernel.Logic;
 

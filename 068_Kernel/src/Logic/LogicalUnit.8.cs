@@ -6,7 +6,6 @@ using System.Text;
 using Microsoft.CSharp;
 using System.Reflection;
 using Kernel.Tag;
-using Kernel.Plugin;
 
 namespace Kernel.Logic
 {
@@ -22,10 +21,10 @@ namespace Kernel.Logic
     { 
       get 
       { 
-        if (_compiledObject != null && ilYmIX8dxq == null)
-          ilYmIX8dxq = _compiledObject.GetType();
+        if (_compiledObject != null && ObjectType == null)
+          ObjectType = _compiledObject.GetType();
 
-        return ilYmIX8dxq;
+        return ObjectType;
       } 
     }
 
@@ -37,9 +36,9 @@ namespace Kernel.Logic
       { 
         _compiledObject = value;
         if (_compiledObject != null)
-          ilYmIX8dxq = _compiledObject.GetType();
-        if (C6imHOZwwb != null)
-          C6imHOZwwb.Clear();
+          ObjectType = _compiledObject.GetType();
+        if (LibMethods != null)
+          LibMethods.Clear();
       }
     }
 
@@ -51,8 +50,8 @@ namespace Kernel.Logic
     {
       get
       {
-        if (C6imHOZwwb == null)
-          C6imHOZwwb = new Dictionary<string, MethodInfo>();
+        if (LibMethods == null)
+          LibMethods = new Dictionary<string, MethodInfo>();
 
         MethodInfo lMethodInfo;
 
@@ -60,7 +59,7 @@ namespace Kernel.Logic
         TryGetCompiledMethod(this.RetrieveTagsName, out lMethodInfo);
         TryGetCompiledMethod(this.RetrieveScreenTagsName, out lMethodInfo);
 
-        return C6imHOZwwb;
+        return LibMethods;
       }
     }
 
@@ -72,9 +71,9 @@ namespace Kernel.Logic
 
       if (!string.IsNullOrEmpty(methodName))
       {
-        if (C6imHOZwwb == null)
-          C6imHOZwwb = new Dictionary<string, MethodInfo>();
-        else if (C6imHOZwwb.TryGetValue(methodName, out method))
+        if (LibMethods == null)
+          LibMethods = new Dictionary<string, MethodInfo>();
+        else if (LibMethods.TryGetValue(methodName, out method))
           return method != null;
 
         // Without a compiled object nothing is cached, so a later lookup retries once the object
@@ -88,7 +87,7 @@ namespace Kernel.Logic
         
         // Misses are stored as null too, so an absent method returns false without repeating the
         // reflection lookup.
-        C6imHOZwwb[methodName] = method;
+        LibMethods[methodName] = method;
         
         return method != null;
       }
@@ -145,7 +144,7 @@ namespace Kernel.Logic
 
           _funcParams = "()";
 
-          if (HasTagExpression || FOFmFja2Ww)
+          if (HasTagExpression || Jg6OKNGbJU)
           {
             // The retrieve methods are generated under an object return type with "()" params;
             // void and the parameters are restored at the end.

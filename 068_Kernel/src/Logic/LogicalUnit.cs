@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Text.RegularExpressions;
 using Kernel.Engine;
 using Kernel.Tag;
-using ServiceCommon;
 using System.Runtime.Serialization;
 
 namespace Kernel.Logic
@@ -405,6 +404,13 @@ namespace Kernel.Logic
         private ParseLineHandler _parseLine;
 
         private Dictionary<string, string> _parsedLibCode = new Dictionary<string, string>();
+        private Dictionary<string, string> rJuOP5wW32;
+        private string aBqmbNv6GK;
+        private int Lham8rusZk;
+        private bool Jg6OKNGbJU;
+        private bool oG7OHr1OZU;
+        private bool DbqwZoH2fx;
+        private bool mghwzrYjNt;
         #endregion
     }
 }

@@ -1,12 +1,5 @@
 using System.Runtime.Serialization;
-using System.Windows.Forms;
-using Kernel.Configuration;
-using Kernel.Config;
 using Kernel.Logic;
-using Kernel.EventData;
-using Kernel.FunctionParsing;
-using Kernel.Notification;
-using Kernel.PlainService;
 using System.Collections.Concurrent;
 using System.Text.Json.Serialization;
 

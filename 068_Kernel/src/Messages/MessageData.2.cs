@@ -20,11 +20,9 @@ namespace Kernel.Messages
 
 
 
-    using Log;
 
 
 
-    using Kernel.Factories;
 
 
     /// <summary>
@@ -56,6 +54,8 @@ namespace Kernel.Messages
         public MessageType m_Type;
         [DataMember(Name = "File")]
         public string m_sFile;
+        [DataMember(Name = "FileRelativePath")]
+        public string m_sFileRelativePath;
         [DataMember(Name = "FilePath")]
         public string m_sFilePath;
         [DataMember(Name = "Reference")]
@@ -85,6 +85,58 @@ namespace Kernel.Messages
 
         private bool m_bDisposed;
         ///--------------------------------------------------------------------
+
+        /// <summary>
+        /// ex must not be null. Its message and trace are copied after the chained constructors
+        /// run, so they are set last.
+        /// </summary>
+        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath, Exception ex)
+            : this(sMessage, sFile, line, sFilePath)
+        {
+            m_sFileRelativePath = sFileRelativePath;
+            m_sExceptionMessage = ex.Message;
+            m_sExceptionStackTrace = ex.StackTrace;
+            Exception eTemp = ex.InnerException;
+            // Inner exceptions are added outer to inner, each as a message line then a trace line.
+            // Example: one inner gives "outerTrace\ninnerMsg\ninnerTrace". A null trace adds
+            // nothing but its newline.
+            while (eTemp != null)
+            {
+                m_sExceptionStackTrace += "\n" + eTemp.Message;
+                m_sExceptionStackTrace += "\n" + eTemp.StackTrace;
+                eTemp = eTemp.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Runs the four-argument chain first, then sets the relative path.
+        /// </summary>
+        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath)
+            : this(sMessage, sFile, line, sFilePath)
+        {
+            m_sFileRelativePath = sFileRelativePath;
+        }
+
+        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath, Exception ex, EditorReference reference)
+            : this(sMessage, sFile, line, sFilePath, reference)
+        {
+            m_sFileRelativePath = sFileRelativePath;
+            m_sExceptionMessage = ex.Message;
+            m_sExceptionStackTrace = ex.StackTrace;
+            Exception eTemp = ex.InnerException;
+            while (eTemp != null)
+            {
+                m_sExceptionStackTrace += "\n" + eTemp.Message;
+                m_sExceptionStackTrace += "\n" + eTemp.StackTrace;
+                eTemp = eTemp.InnerException;
+            }
+        }
+
+        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath, EditorReference reference)
+            : this(sMessage, sFile, line, sFilePath, reference)
+        {
+            m_sFileRelativePath = sFileRelativePath;
+        }
 
         public MessageData(string sMessage, string sFile, string line, string sFilePath) : this(sMessage, sFile, line)
         {

@@ -26,9 +26,6 @@ namespace Kernel.Messages
         [DataMember(Name = "File")]
         public string m_sFile;
 
-        [DataMember(Name = "FileRelativePath")]
-        public string m_sFileRelativePath;
-
         [DataMember(Name = "FilePath")]
         public string m_sFilePath;
 
@@ -49,62 +46,10 @@ namespace Kernel.Messages
 
         private bool m_bDisposed;
 
-        /// <summary>
-        /// ex must not be null. Its message and trace are copied after the chained constructors
-        /// run, so they are set last.
-        /// </summary>
-        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath, Exception ex)
-            : this(sMessage, sFile, line, sFilePath)
-        {
-            m_sFileRelativePath = sFileRelativePath;
-            m_sExceptionMessage = ex.Message;
-            m_sExceptionStackTrace = ex.StackTrace;
-            Exception eTemp = ex.InnerException;
-            // Inner exceptions are added outer to inner, each as a message line then a trace line.
-            // Example: one inner gives "outerTrace\ninnerMsg\ninnerTrace". A null trace adds
-            // nothing but its newline.
-            while (eTemp != null)
-            {
-                m_sExceptionStackTrace += "\n" + eTemp.Message;
-                m_sExceptionStackTrace += "\n" + eTemp.StackTrace;
-                eTemp = eTemp.InnerException;
-            }
-        }
-
-        /// <summary>
-        /// Runs the four-argument chain first, then sets the relative path.
-        /// </summary>
-        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath)
-            : this(sMessage, sFile, line, sFilePath)
-        {
-            m_sFileRelativePath = sFileRelativePath;
-        }
-
         public MessageData(string sMessage, string sFile, string line, string sFilePath)
             : this(sMessage, sFile, line)
         {
             m_sFilePath = sFilePath;
-        }
-
-        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath, Exception ex, EditorReference reference)
-            : this(sMessage, sFile, line, sFilePath, reference)
-        {
-            m_sFileRelativePath = sFileRelativePath;
-            m_sExceptionMessage = ex.Message;
-            m_sExceptionStackTrace = ex.StackTrace;
-            Exception eTemp = ex.InnerException;
-            while (eTemp != null)
-            {
-                m_sExceptionStackTrace += "\n" + eTemp.Message;
-                m_sExceptionStackTrace += "\n" + eTemp.StackTrace;
-                eTemp = eTemp.InnerException;
-            }
-        }
-
-        public MessageData(string sMessage, string sFile, string sFileRelativePath, string line, string sFilePath, EditorReference reference)
-            : this(sMessage, sFile, line, sFilePath, reference)
-        {
-            m_sFileRelativePath = sFileRelativePath;
         }
 
         public MessageData(string sMessage, string sFile, string line, string sFilePath, EditorReference reference)
@@ -174,7 +119,7 @@ namespace Kernel.Messages
         public MessageData(string sMessage, string sFile)
         {
             m_dtMessageDate = DateTime.Now;
-            m_Severity = MessageSeverity.LOW;
+            m_Severity = MessageSeverity.Debug;
 
             // The two suffix checks are independent. After the first one appends its text, the
             // message ends in "usada", so the second check cannot also fire.
@@ -205,7 +150,7 @@ namespace Kernel.Messages
         public MessageData(Exception ex, string sFile)
         {
             m_dtMessageDate = DateTime.Now;
-            m_Severity = MessageSeverity.LOW;
+            m_Severity = MessageSeverity.Debug;
 
             m_sMessage = ex.Message;
 
@@ -238,7 +183,7 @@ namespace Kernel.Messages
         public MessageData(string sPrefix, Exception ex, string sFile)
         {
             m_dtMessageDate = DateTime.Now;
-            m_Severity = MessageSeverity.LOW;
+            m_Severity = MessageSeverity.Debug;
 
             m_sMessage = sPrefix + " -- " + ex.Message;
 

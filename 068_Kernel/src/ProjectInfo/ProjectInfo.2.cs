@@ -5,6 +5,7 @@ using System.Xml;
 using Kernel.Helpers;
 using Kernel.Messages;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.ProjectInfo
 {
@@ -105,7 +106,7 @@ namespace Kernel.ProjectInfo
             catch (Exception ex)
             {
                 var msg = new MessageData(string.Format("Um erro occoreu ao tentar salvar o projeto: {0}", ex.Message), ex, "");
-                Logger.Log(LogLevel.MessageSeverity.CRITICAL, msg);
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, msg);
             }
         }
 
@@ -143,7 +144,7 @@ namespace Kernel.ProjectInfo
             catch (Exception ex)
             {
                 var msg = new MessageData(string.Format("Um erro occoreu ao tentar abrir o projeto {0}: {1}", Paths.GetNameFromPath(path), ex.Message), ex, "");
-                Logger.Log(LogLevel.MessageSeverity.CRITICAL, msg);
+                Logger.Log(LogLevel.MessageSeverity.CriticalError, msg);
             }
             finally
             {

@@ -9,6 +9,7 @@ using ConfigSuite.Security;
 using Kernel.Helpers;
 using Kernel.Messages;
 using System.Xml.Linq;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Security
 {
@@ -374,7 +375,7 @@ namespace Kernel.Security
             if (isReadOnly)
             {
                 string message = StringTable.Security_ReadOnly_Error;
-                RuntimeLogger.Log(LogLevel.MessageSeverity.warning, RuntimeSource.Security, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Security, message);
             }
 
             return isReadOnly;
@@ -389,9 +390,9 @@ namespace Kernel.Security
                 : new List<PermissionConfig>();
 
             if (oGraphicObject is { ParentSecurity.CanEditDoAction: not null })
-                oGraphicObject.ParentSecurity.CanEditDoAction.getPermissions(ref permissions, true, EPermissionLocation.GraphicsCU);
+                oGraphicObject.ParentSecurity.CanEditDoAction.getPermissions(ref permissions, true, EPermissionLocation.Screen);
             if (oGraphicObject is { CanEditDoAction: not null })
-                oGraphicObject.CanEditDoAction.getPermissions(ref permissions, false, EPermissionLocation.Objects);
+                oGraphicObject.CanEditDoAction.getPermissions(ref permissions, false, EPermissionLocation.Object);
 
             return permissions;
         }
@@ -402,7 +403,7 @@ namespace Kernel.Security
                 ? ProjectSettingsHandler.CurrentProjectSetting.getCanEsignPermissions()
                 : new List<PermissionConfig>();
 
-            oGraphicObject?.CanEsign?.getPermissions(ref permissions, false, EPermissionLocation.Objects);
+            oGraphicObject?.CanEsign?.getPermissions(ref permissions, false, EPermissionLocation.Object);
 
             return permissions;
         }
@@ -413,7 +414,7 @@ namespace Kernel.Security
                 ? ProjectSettingsHandler.CurrentProjectSetting.getCanEditDoActionPermissions()
                 : new List<PermissionConfig>();
 
-            oGraphicDocument?.CanEditDoAction?.getPermissions(ref permissions, false, EPermissionLocation.GraphicsCU);
+            oGraphicDocument?.CanEditDoAction?.getPermissions(ref permissions, false, EPermissionLocation.Screen);
 
             return permissions;
         }
@@ -424,7 +425,7 @@ namespace Kernel.Security
                 ? ProjectSettingsHandler.CurrentProjectSetting.getCanOpenGraphicsPermissions()
                 : new List<PermissionConfig>();
 
-            oGraphicDocument?.CanOpenThisGraphic?.getPermissions(ref permissions, false, EPermissionLocation.GraphicsCU);
+            oGraphicDocument?.CanOpenThisGraphic?.getPermissions(ref permissions, false, EPermissionLocation.Screen);
 
             return permissions;
         }
@@ -435,7 +436,7 @@ namespace Kernel.Security
                 ? ProjectSettingsHandler.CurrentProjectSetting.getCanCloseGraphicsPermissions()
                 : new List<PermissionConfig>();
 
-            oGraphicDocument?.CanCloseThisGraphic?.getPermissions(ref permissions, false, EPermissionLocation.GraphicsCU);
+            oGraphicDocument?.CanCloseThisGraphic?.getPermissions(ref permissions, false, EPermissionLocation.Screen);
 
             return permissions;
         }
@@ -472,7 +473,7 @@ namespace Kernel.Security
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Security, ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Security, ex.Message);
             }
 
             return null;
@@ -501,7 +502,7 @@ namespace Kernel.Security
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Security, ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Security, ex.Message);
             }
 
             return null;

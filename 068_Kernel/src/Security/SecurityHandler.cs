@@ -9,10 +9,10 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using Kernel.Messages;
 using ConfigSuite.Internationalization;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Security
     {
@@ -196,7 +196,7 @@ namespace Kernel.Security
             if (CheckForDelay())
                 {
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Security, string.Format(StringTable.SecurityHandler_LoginBlocked_Msg, ProjectSettingsHandler.SecuritySettings.LoginBlockedTime));
-                return LoginError.DelayedLogin;
+                return LoginError.UserDisabled;
                 }
 
             // Once the window has passed, the block timestamp is cleared. The failed-attempt
@@ -223,7 +223,7 @@ namespace Kernel.Security
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Security, string.Format(StringTable.SecurityHandler_LoginBlocked_Msg, ProjectSettingsHandler.SecuritySettings.LoginBlockedTime));
                     }
 
-                return LoginError.InvalidUser;
+                return LoginError.UserNotFound;
                 }
 
             string passwordMessage = string.Empty;
@@ -247,7 +247,7 @@ namespace Kernel.Security
                 if (!string.IsNullOrEmpty(passwordMessage) && int.TryParse(passwordMessage, out errorCode))
                     return (LoginError)errorCode;
 
-                return LoginError.InvalidUserPassword;
+                return LoginError.PasswordIncorrect;
                 }
 
             // First-login and expiry rules apply only in the viewer and runtime. There the login
@@ -255,7 +255,7 @@ namespace Kernel.Security
             if (ConfigSuite.RuntimeConfiguration.Program.IsViewer || ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
                 {
                 if (!SecurityHelper.CheckFirstLogin(oUser) || !SecurityHelper.CheckHasExpirationPeriod(oUser))
-                    return LoginError.ExpiredPassword;
+                    return LoginError.PasswordExpired;
                 }
 
             RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Security, string.Format(StringTable.SecurityHandler_Loginlog, oUser.Name));
@@ -276,7 +276,7 @@ namespace Kernel.Security
             // The counter is reset on every successful login, including check-only ones with
             // update false.
             ResetFailedAttempts();
-            return LoginError.NoError;
+            return LoginError.LoginOK;
         }
 
         public static string GetInitialUser()
@@ -743,6 +743,16 @@ namespace Kernel.Security
             }
         }
 
+        /// <summary>
+        /// Checks a second-factor (TOTP) code of the user found by login, as Login finds it.
+        /// False when the user is unknown or the code does not match.
+        /// </summary>
+        public static bool CheckTwoFactorAuthenticationCode(string login, string domainUser, string domainPassword, string code)
+        {
+            User user = TryGetUser(login, domainUser, domainPassword);
+            return user != null && user.ValidateTOTP(code);
+        }
+
         #region KeyBoardHook
 
         /// <summary>
@@ -757,6 +767,34 @@ namespace Kernel.Security
         private static IntPtr KeyHook = IntPtr.Zero;
 
         /// <summary>
+        /// false installs the keyboard hook that swallows the task switching keys, true removes
+        /// it. Windows only; elsewhere there is nothing to block.
+        /// </summary>
+        public static void EnableTaskSwitch(bool enable)
+        {
+            if (!OperatingSystem.IsWindows())
+                return;
+
+            try
+            {
+                if (!enable && KeyHook == IntPtr.Zero)
+                {
+                    using (Process process = Process.GetCurrentProcess())
+                        KeyHook = TaskSwitch.SetWindowsHookEx(TaskSwitch.WH_KEYBOARD_LL, RawKeyboardFunc, TaskSwitch.GetModuleHandle(process.MainModule.ModuleName), 0);
+                }
+                else if (enable && KeyHook != IntPtr.Zero)
+                {
+                    TaskSwitch.UnhookWindowsHookEx(KeyHook);
+                    KeyHook = IntPtr.Zero;
+                }
+            }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Security, ex);
+            }
+        }
+
+        /// <summary>
         /// Low-level keyboard hook callback. A negative nCode must be passed straight on without
         /// inspection. Any non-zero return swallows the keystroke, and CallNextHookEx lets it reach
         /// the next hook and the focused window.
@@ -766,9 +804,9 @@ namespace Kernel.Security
             if (nCode < 0)
                 return TaskSwitch.CallNextHookEx(KeyHook, nCode, wParam, lParam);
 
-            bool isAltPressed = (Control.ModifierKeys & Keys.Alt) != 0;
-            bool isControlPressed = (Control.ModifierKeys & Keys.Control) != 0;
-            bool isShiftPressed = (Control.ModifierKeys & Keys.Shift) != 0;
+            bool isAltPressed = (TaskSwitch.ModifierKeys & Keys.Alt) != 0;
+            bool isControlPressed = (TaskSwitch.ModifierKeys & Keys.Control) != 0;
+            bool isShiftPressed = (TaskSwitch.ModifierKeys & Keys.Shift) != 0;
 
             // The first 32-bit field of the structure at lParam is the virtual-key code, so
             // casting it to Keys compares it against the WinForms key values.

@@ -6,6 +6,10 @@ namespace Kernel.Tag
     #region Delegates
     public delegate bool CanChangingHandler();
 
+    public delegate bool PropertyChangingHandler(ITagProperty sender, int index, object newValue);
+
+    public delegate void UpdateQualityInCommHandler(ITagProperty sender);
+
     #endregion
 
     /// <summary>

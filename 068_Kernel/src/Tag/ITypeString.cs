@@ -1,5 +1,4 @@
 using ConfigSuite.AttributeHelper;
-using ConfigSuite.Manager;
 
 namespace Kernel.Tag
 {    

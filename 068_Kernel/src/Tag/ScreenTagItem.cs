@@ -197,7 +197,7 @@ namespace Kernel.Tag
                         resName = resName.Split('[').ToList().First();
 
                     ITypeString typeString = tm.Get(resName) as ITypeString;
-                    if (TagManager.IsDummyTag(typeString as IDummyTag))
+                    if (TagManager.IsDummyTag(typeString))
                     {
                         this._error = new KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.InvalidMember, text);
                         return;
@@ -229,7 +229,7 @@ namespace Kernel.Tag
                         resName2 = resName2.Split('[').ToList().First();
 
                     ITypeString typeString2 = tm.Get(resName2) as ITypeString;
-                    if (TagManager.IsDummyTag(typeString2 as IDummyTag))
+                    if (TagManager.IsDummyTag(typeString2))
                     {
                         this._error = new KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.InvalidMember, text2);
                         return;

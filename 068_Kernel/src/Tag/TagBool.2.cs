@@ -46,11 +46,11 @@ public class TagBool : AbstractTag, ITagBool
 	{
 		if (booleanAlarmTrue == null)
 		{
-			booleanAlarmTrue = new BooleanAlarm(this, AlarmFields.True, ena: false);
+			booleanAlarmTrue = new BooleanAlarm(this, AlarmFields.True, isEnabled: false);
 		}
 		if (booleanAlarmFalse == null)
 		{
-			booleanAlarmFalse = new BooleanAlarm(this, AlarmFields.False, ena: false);
+			booleanAlarmFalse = new BooleanAlarm(this, AlarmFields.False, isEnabled: false);
 		}
 		if (!ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
 		{
@@ -286,7 +286,7 @@ public class TagBool : AbstractTag, ITagBool
 			{
 				// Setting true always builds a fresh enabled alarm, replacing any existing one and
 				// its settings.
-				booleanAlarmFalse = new BooleanAlarm(this, AlarmFields.False, ena: true);
+				booleanAlarmFalse = new BooleanAlarm(this, AlarmFields.False, isEnabled: true);
 				InitOptional(booleanAlarmFalse);
 			}
 			else if (booleanAlarmFalse != null)
@@ -315,7 +315,7 @@ public class TagBool : AbstractTag, ITagBool
 			{
 				// Setting true always builds a fresh enabled alarm, replacing any existing one and
 				// its settings.
-				booleanAlarmTrue = new BooleanAlarm(this, AlarmFields.True, ena: true);
+				booleanAlarmTrue = new BooleanAlarm(this, AlarmFields.True, isEnabled: true);
 				InitOptional(booleanAlarmTrue);
 			}
 			else if (booleanAlarmTrue != null)
@@ -652,7 +652,7 @@ public class TagBool : AbstractTag, ITagBool
 		}
 		// Alarm binding and slot 114 are set up only once the final alarms are in place.
 		tagBool.AddAttributes();
-		tagBool.Init(init: true);
+		tagBool.Init(forceInit: true);
 		return tagBool;
 	}
 

@@ -132,6 +132,12 @@ public class TagNameProperty : ITagProperty
     {
     }
 
+    // Subscribe keeps no subscribers, so no event is ever subscribed here.
+    public bool IsSubscribed(IEvent ev)
+    {
+        return false;
+    }
+
     public void SendEvents()
     {
     }

@@ -19,120 +19,120 @@ public abstract partial class TagNumeric : AbstractTag, ITagNumeric
     {
         // Each branch reads from the matched field, not from the parameter. This is the same
         // object, because the branch is only entered when the two references are equal.
-        if (alarm == aHVlB8lLoi)
+        if (alarm == _limitAlarmHi)
         {
-            UpdateProperty(aHVlB8lLoi.Limit, 34);
-            UpdateProperty(aHVlB8lLoi.StartTime, 41);
-            UpdateProperty(aHVlB8lLoi.ReturnTime, 42);
-            UpdateProperty(aHVlB8lLoi.AckTime, 43);
-            UpdateProperty(aHVlB8lLoi.Priority, 37);
-            UpdateProperty(aHVlB8lLoi.LastAlarmState, 39);
-            UpdateProperty(aHVlB8lLoi.AlarmState, 38);
-            UpdateProperty(aHVlB8lLoi.Message, 36);
-            UpdateProperty(aHVlB8lLoi.Ack, 40);
-            UpdateProperty(aHVlB8lLoi.Group, 44);
+            UpdateProperty(_limitAlarmHi.Limit, 34);
+            UpdateProperty(_limitAlarmHi.StartTime, 41);
+            UpdateProperty(_limitAlarmHi.ReturnTime, 42);
+            UpdateProperty(_limitAlarmHi.AckTime, 43);
+            UpdateProperty(_limitAlarmHi.Priority, 37);
+            UpdateProperty(_limitAlarmHi.LastAlarmState, 39);
+            UpdateProperty(_limitAlarmHi.AlarmState, 38);
+            UpdateProperty(_limitAlarmHi.Message, 36);
+            UpdateProperty(_limitAlarmHi.Ack, 40);
+            UpdateProperty(_limitAlarmHi.Group, 44);
         }
-        else if(alarm == M7alOmMo9M)
+        else if(alarm == _limitAlarmHiHi)
         {
-            UpdateProperty(M7alOmMo9M.Limit, 45);
-            UpdateProperty(M7alOmMo9M.StartTime, 52);
-            UpdateProperty(M7alOmMo9M.ReturnTime, 53);
-            UpdateProperty(M7alOmMo9M.AckTime, 54);
-            UpdateProperty(M7alOmMo9M.Priority, 48);
-            UpdateProperty(M7alOmMo9M.LastAlarmState, 50);
-            UpdateProperty(M7alOmMo9M.AlarmState, 49);
-            UpdateProperty(M7alOmMo9M.Message, 47);
-            UpdateProperty(M7alOmMo9M.Ack, 51);
-            UpdateProperty(M7alOmMo9M.Group, 55);
+            UpdateProperty(_limitAlarmHiHi.Limit, 45);
+            UpdateProperty(_limitAlarmHiHi.StartTime, 52);
+            UpdateProperty(_limitAlarmHiHi.ReturnTime, 53);
+            UpdateProperty(_limitAlarmHiHi.AckTime, 54);
+            UpdateProperty(_limitAlarmHiHi.Priority, 48);
+            UpdateProperty(_limitAlarmHiHi.LastAlarmState, 50);
+            UpdateProperty(_limitAlarmHiHi.AlarmState, 49);
+            UpdateProperty(_limitAlarmHiHi.Message, 47);
+            UpdateProperty(_limitAlarmHiHi.Ack, 51);
+            UpdateProperty(_limitAlarmHiHi.Group, 55);
         }
-        else if(alarm == gkGlldI0nj)
+        else if(alarm == _limitAlarmLo)
         {
-            UpdateProperty(gkGlldI0nj.Limit, 23);
-            UpdateProperty(gkGlldI0nj.StartTime, 30);
-            UpdateProperty(gkGlldI0nj.ReturnTime, 31);
-            UpdateProperty(gkGlldI0nj.AckTime, 32);
-            UpdateProperty(gkGlldI0nj.Priority, 26);
-            UpdateProperty(gkGlldI0nj.LastAlarmState, 28);
-            UpdateProperty(gkGlldI0nj.AlarmState, 27);
-            UpdateProperty(gkGlldI0nj.Message, 25);
-            UpdateProperty(gkGlldI0nj.Ack, 29);
-            UpdateProperty(gkGlldI0nj.Group, 33);
+            UpdateProperty(_limitAlarmLo.Limit, 23);
+            UpdateProperty(_limitAlarmLo.StartTime, 30);
+            UpdateProperty(_limitAlarmLo.ReturnTime, 31);
+            UpdateProperty(_limitAlarmLo.AckTime, 32);
+            UpdateProperty(_limitAlarmLo.Priority, 26);
+            UpdateProperty(_limitAlarmLo.LastAlarmState, 28);
+            UpdateProperty(_limitAlarmLo.AlarmState, 27);
+            UpdateProperty(_limitAlarmLo.Message, 25);
+            UpdateProperty(_limitAlarmLo.Ack, 29);
+            UpdateProperty(_limitAlarmLo.Group, 33);
         }
-        else if(alarm == YamluSUcVI)
+        else if(alarm == _limitAlarmLoLo)
         {
-            UpdateProperty(YamluSUcVI.Limit, 12);
-            UpdateProperty(YamluSUcVI.StartTime, 19);
-            UpdateProperty(YamluSUcVI.ReturnTime, 20);
-            UpdateProperty(YamluSUcVI.AckTime, 21);
-            UpdateProperty(YamluSUcVI.Priority, 15);
-            UpdateProperty(YamluSUcVI.LastAlarmState, 17);
-            UpdateProperty(YamluSUcVI.AlarmState, 16);
-            UpdateProperty(YamluSUcVI.Message, 14);
-            UpdateProperty(YamluSUcVI.Ack, 18);
-            UpdateProperty(YamluSUcVI.Group, 22);
+            UpdateProperty(_limitAlarmLoLo.Limit, 12);
+            UpdateProperty(_limitAlarmLoLo.StartTime, 19);
+            UpdateProperty(_limitAlarmLoLo.ReturnTime, 20);
+            UpdateProperty(_limitAlarmLoLo.AckTime, 21);
+            UpdateProperty(_limitAlarmLoLo.Priority, 15);
+            UpdateProperty(_limitAlarmLoLo.LastAlarmState, 17);
+            UpdateProperty(_limitAlarmLoLo.AlarmState, 16);
+            UpdateProperty(_limitAlarmLoLo.Message, 14);
+            UpdateProperty(_limitAlarmLoLo.Ack, 18);
+            UpdateProperty(_limitAlarmLoLo.Group, 22);
         }
-        else if(alarm == XFMl4atGVx)
+        else if(alarm == _watchDogAlarm)
         {
             // This branch and the next two publish no Limit. Each has its own extra fields, such
             // as PropLastValidValue, Time, DeadBand, Variance and TimeToLevelUp, with numbers
             // outside the limit alarms' blocks.
-            UpdateProperty(XFMl4atGVx.PropLastValidValue, 89);
-            UpdateProperty(XFMl4atGVx.Time, 82);
-            UpdateProperty(XFMl4atGVx.StartTime, 90);
-            UpdateProperty(XFMl4atGVx.ReturnTime, 91);
-            UpdateProperty(XFMl4atGVx.AckTime, 92);
-            UpdateProperty(XFMl4atGVx.Priority, 85);
-            UpdateProperty(XFMl4atGVx.LastAlarmState, 87);
-            UpdateProperty(XFMl4atGVx.AlarmState, 86);
-            UpdateProperty(XFMl4atGVx.Message, 84);
-            UpdateProperty(XFMl4atGVx.Ack, 88);
-            UpdateProperty(XFMl4atGVx.Group, 93);
+            UpdateProperty(_watchDogAlarm.PropLastValidValue, 89);
+            UpdateProperty(_watchDogAlarm.Time, 82);
+            UpdateProperty(_watchDogAlarm.StartTime, 90);
+            UpdateProperty(_watchDogAlarm.ReturnTime, 91);
+            UpdateProperty(_watchDogAlarm.AckTime, 92);
+            UpdateProperty(_watchDogAlarm.Priority, 85);
+            UpdateProperty(_watchDogAlarm.LastAlarmState, 87);
+            UpdateProperty(_watchDogAlarm.AlarmState, 86);
+            UpdateProperty(_watchDogAlarm.Message, 84);
+            UpdateProperty(_watchDogAlarm.Ack, 88);
+            UpdateProperty(_watchDogAlarm.Group, 93);
         }
-        else if(alarm == dUslFjmOPQ)
+        else if(alarm == _freezeAlarm)
         {
-            UpdateProperty(dUslFjmOPQ.PropLastValidValue, 77);
-            UpdateProperty(dUslFjmOPQ.DeadBand, 69);
-            UpdateProperty(dUslFjmOPQ.Time, 70);
-            UpdateProperty(dUslFjmOPQ.StartTime, 78);
-            UpdateProperty(dUslFjmOPQ.ReturnTime, 79);
-            UpdateProperty(dUslFjmOPQ.AckTime, 80);
-            UpdateProperty(dUslFjmOPQ.Priority, 73);
-            UpdateProperty(dUslFjmOPQ.LastAlarmState, 75);
-            UpdateProperty(dUslFjmOPQ.AlarmState, 74);
-            UpdateProperty(dUslFjmOPQ.Message, 72);
-            UpdateProperty(dUslFjmOPQ.Ack, 76);
-            UpdateProperty(dUslFjmOPQ.Group, 81);
+            UpdateProperty(_freezeAlarm.PropLastValidValue, 77);
+            UpdateProperty(_freezeAlarm.DeadBand, 69);
+            UpdateProperty(_freezeAlarm.Time, 70);
+            UpdateProperty(_freezeAlarm.StartTime, 78);
+            UpdateProperty(_freezeAlarm.ReturnTime, 79);
+            UpdateProperty(_freezeAlarm.AckTime, 80);
+            UpdateProperty(_freezeAlarm.Priority, 73);
+            UpdateProperty(_freezeAlarm.LastAlarmState, 75);
+            UpdateProperty(_freezeAlarm.AlarmState, 74);
+            UpdateProperty(_freezeAlarm.Message, 72);
+            UpdateProperty(_freezeAlarm.Ack, 76);
+            UpdateProperty(_freezeAlarm.Group, 81);
         }
-        else if(alarm == AHAld1s9kD)
+        else if(alarm == _deviationAlarm)
         {
-            UpdateProperty(AHAld1s9kD.PropLastValidValue, 64);
-            UpdateProperty(AHAld1s9kD.StartTime, 65);
-            UpdateProperty(AHAld1s9kD.ReturnTime, 66);
-            UpdateProperty(AHAld1s9kD.AckTime, 67);
-            UpdateProperty(AHAld1s9kD.Priority, 60);
-            UpdateProperty(AHAld1s9kD.LastAlarmState, 62);
-            UpdateProperty(AHAld1s9kD.AlarmState, 61);
-            UpdateProperty(AHAld1s9kD.Message, 59);
-            UpdateProperty(AHAld1s9kD.Ack, 63);
-            UpdateProperty(AHAld1s9kD.Variance, 56);
-            UpdateProperty(AHAld1s9kD.TimeToLevelUp, 57);
-            UpdateProperty(AHAld1s9kD.Group, 68);
+            UpdateProperty(_deviationAlarm.PropLastValidValue, 64);
+            UpdateProperty(_deviationAlarm.StartTime, 65);
+            UpdateProperty(_deviationAlarm.ReturnTime, 66);
+            UpdateProperty(_deviationAlarm.AckTime, 67);
+            UpdateProperty(_deviationAlarm.Priority, 60);
+            UpdateProperty(_deviationAlarm.LastAlarmState, 62);
+            UpdateProperty(_deviationAlarm.AlarmState, 61);
+            UpdateProperty(_deviationAlarm.Message, 59);
+            UpdateProperty(_deviationAlarm.Ack, 63);
+            UpdateProperty(_deviationAlarm.Variance, 56);
+            UpdateProperty(_deviationAlarm.TimeToLevelUp, 57);
+            UpdateProperty(_deviationAlarm.Group, 68);
         }
-        else if (alarm == H0ZlVcss5O)
+        else if (alarm == _enumerationAlarm)
         {
             // Only this alarm publishes its Name and IsEnabled. Its numbers start at 117, apart
             // from the other blocks.
-            UpdateProperty(H0ZlVcss5O.Name, 117);
-            UpdateProperty(H0ZlVcss5O.IsEnabled, 118);
-            UpdateProperty(H0ZlVcss5O.StartTime, 124);
-            UpdateProperty(H0ZlVcss5O.ReturnTime, 125);
-            UpdateProperty(H0ZlVcss5O.AckTime, 126);
-            UpdateProperty(H0ZlVcss5O.Priority, 120);
-            UpdateProperty(H0ZlVcss5O.LastAlarmState, 122);
-            UpdateProperty(H0ZlVcss5O.AlarmState, 121);
-            UpdateProperty(H0ZlVcss5O.Message, 119);
-            UpdateProperty(H0ZlVcss5O.Ack, 123);
-            UpdateProperty(H0ZlVcss5O.Group, 127);
+            UpdateProperty(_enumerationAlarm.Name, 117);
+            UpdateProperty(_enumerationAlarm.IsEnabled, 118);
+            UpdateProperty(_enumerationAlarm.StartTime, 124);
+            UpdateProperty(_enumerationAlarm.ReturnTime, 125);
+            UpdateProperty(_enumerationAlarm.AckTime, 126);
+            UpdateProperty(_enumerationAlarm.Priority, 120);
+            UpdateProperty(_enumerationAlarm.LastAlarmState, 122);
+            UpdateProperty(_enumerationAlarm.AlarmState, 121);
+            UpdateProperty(_enumerationAlarm.Message, 119);
+            UpdateProperty(_enumerationAlarm.Ack, 123);
+            UpdateProperty(_enumerationAlarm.Group, 127);
         }
     }
     /// <summary>

@@ -3,23 +3,15 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using Utility;
 using Kernel.Tag;
-using Kernel.Driver;
 using Kernel.Alarm;
-using Kernel.Trend;
-using Kernel.Enumeration;
 using ProtoBuf;
-using Utility.ConfigSuite;
 
 namespace Kernel.Tag
 {
     /// <summary>
     /// definizione di un Tag di tipo Numerico abstract (Float o Int32)
     /// </summary>
-    [ProtoInclude(1007, typeof(TagInt32))]
-    [ProtoInclude(1008, typeof(TagFloat))]
-    [DataContractAttribute(Name = "TagNumeric", Namespace = "Kernel.Tag")]
     public abstract partial class TagNumeric : AbstractTag, ITagNumeric
     {
         /// <summary>
@@ -70,42 +62,42 @@ namespace Kernel.Tag
                 flag = true;
             }
             // verifica se allarme BLL è attivo e acked
-            else if (IsAlarmActive(_bllAlarm) && _bllAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
+            else if (IsAlarmActive(_limitAlarmLoLo) && _limitAlarmLoLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
                 flag = true;
             }
             // verifica se allarme BLL è attivo e unacked
-            else if (IsAlarmActive(_bllAlarm) && _bllAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
+            else if (IsAlarmActive(_limitAlarmLoLo) && _limitAlarmLoLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
                 flag = true;
             }
             // verifica se allarme BL è attivo e acked
-            else if (IsAlarmActive(_blAlarm) && _blAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
+            else if (IsAlarmActive(_limitAlarmLo) && _limitAlarmLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
                 flag = true;
             }
             // verifica se allarme BL è attivo e unacked
-            else if (IsAlarmActive(_blAlarm) && _blAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
+            else if (IsAlarmActive(_limitAlarmLo) && _limitAlarmLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
                 flag = true;
             }
             // verifica se allarme RL è attivo e acked
-            else if (IsAlarmActive(_rlAlarm) && _rlAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
+            else if (IsAlarmActive(_limitAlarmHi) && _limitAlarmHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
                 flag = true;
             }
             // verifica se allarme RL è attivo e unacked
-            else if (IsAlarmActive(_rlAlarm) && _rlAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
+            else if (IsAlarmActive(_limitAlarmHi) && _limitAlarmHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
                 flag = true;
             }
             // verifica se allarme RLL è attivo e acked
-            else if (IsAlarmActive(_rllAlarm) && _rllAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
+            else if (IsAlarmActive(_limitAlarmHiHi) && _limitAlarmHiHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
                 flag = true;
             }
             // verifica se allarme RLL è attivo e unacked
-            else if (IsAlarmActive(_rllAlarm) && _rllAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
+            else if (IsAlarmActive(_limitAlarmHiHi) && _limitAlarmHiHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
                 flag = true;
             }
@@ -213,35 +205,35 @@ namespace Kernel.Tag
                         _minValue.Dispose();
                         _minValue = null;
                     }
-                    if (_auxProperty1 != null)
+                    if (_engUnits != null)
                     {
-                        _auxProperty1.Dispose();
-                        _auxProperty1 = null;
+                        _engUnits.Dispose();
+                        _engUnits = null;
                     }
-                    if (_auxProperty2 != null)
+                    if (_setPoint != null)
                     {
-                        _auxProperty2.Dispose();
-                        _auxProperty2 = null;
+                        _setPoint.Dispose();
+                        _setPoint = null;
                     }
-                    if (_rlAlarm != null)
+                    if (_limitAlarmHi != null)
                     {
-                        _rlAlarm.Dispose();
-                        _rlAlarm = null;
+                        _limitAlarmHi.Dispose();
+                        _limitAlarmHi = null;
                     }
-                    if (_rllAlarm != null)
+                    if (_limitAlarmHiHi != null)
                     {
-                        _rllAlarm.Dispose();
-                        _rllAlarm = null;
+                        _limitAlarmHiHi.Dispose();
+                        _limitAlarmHiHi = null;
                     }
-                    if (_bllAlarm != null)
+                    if (_limitAlarmLoLo != null)
                     {
-                        _bllAlarm.Dispose();
-                        _bllAlarm = null;
+                        _limitAlarmLoLo.Dispose();
+                        _limitAlarmLoLo = null;
                     }
-                    if (_blAlarm != null)
+                    if (_limitAlarmLo != null)
                     {
-                        _blAlarm.Dispose();
-                        _blAlarm = null;
+                        _limitAlarmLo.Dispose();
+                        _limitAlarmLo = null;
                     }
                     if (_deviationAlarm != null)
                     {
@@ -286,29 +278,29 @@ namespace Kernel.Tag
             // when this tag has one.
             ret._minValue = _minValue.Clone(ret) as TagProperty;
             ret._maxValue = _maxValue.Clone(ret) as TagProperty;
-            ret._auxProperty1 = _auxProperty1.Clone(ret) as TagProperty;
-            ret._auxProperty2 = _auxProperty2.Clone(ret) as TagProperty;
+            ret._engUnits = _engUnits.Clone(ret) as TagProperty;
+            ret._setPoint = _setPoint.Clone(ret) as TagProperty;
 
             // When this tag has no alarm of a given kind, ret keeps whatever base.Clone left in
             // that field.
-            if (_rlAlarm != null)
+            if (_limitAlarmHi != null)
             {
-                ret._rlAlarm = _rlAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmHi = _limitAlarmHi.Clone(ret) as LimitAlarm;
             }
 
-            if (_rllAlarm != null)
+            if (_limitAlarmHiHi != null)
             {
-                ret._rllAlarm = _rllAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmHiHi = _limitAlarmHiHi.Clone(ret) as LimitAlarm;
             }
 
-            if (_bllAlarm != null)
+            if (_limitAlarmLoLo != null)
             {
-                ret._bllAlarm = _bllAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmLoLo = _limitAlarmLoLo.Clone(ret) as LimitAlarm;
             }
 
-            if (_blAlarm != null)
+            if (_limitAlarmLo != null)
             {
-                ret._blAlarm = _blAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmLo = _limitAlarmLo.Clone(ret) as LimitAlarm;
             }
 
             if (_deviationAlarm != null)
@@ -340,24 +332,24 @@ namespace Kernel.Tag
         /// </summary>
         public object initClone(TagNumeric ret)
         {
-            if (_rlAlarm != null)
+            if (_limitAlarmHi != null)
             {
-                ret._rlAlarm = _rlAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmHi = _limitAlarmHi.Clone(ret) as LimitAlarm;
             }
 
-            if (_rllAlarm != null)
+            if (_limitAlarmHiHi != null)
             {
-                ret._rllAlarm = _rllAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmHiHi = _limitAlarmHiHi.Clone(ret) as LimitAlarm;
             }
 
-            if (_bllAlarm != null)
+            if (_limitAlarmLoLo != null)
             {
-                ret._bllAlarm = _bllAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmLoLo = _limitAlarmLoLo.Clone(ret) as LimitAlarm;
             }
 
-            if (_blAlarm != null)
+            if (_limitAlarmLo != null)
             {
-                ret._blAlarm = _blAlarm.Clone(ret) as LimitAlarm;
+                ret._limitAlarmLo = _limitAlarmLo.Clone(ret) as LimitAlarm;
             }
 
             if (_deviationAlarm != null)

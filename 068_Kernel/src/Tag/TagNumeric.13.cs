@@ -4,7 +4,7 @@ namespace Kernel.Tag
     {
         internal static bool IsDefaultInstanceMissing()
         {
-            return wfOlWXbECOMMXbHSepO2 == null;
+            return g_manipulatededValue == null;
         }
 
         /// <summary>
@@ -12,7 +12,7 @@ namespace Kernel.Tag
         /// </summary>
         internal static TagNumeric GetDefaultInstance()
         {
-            return wfOlWXbECOMMXbHSepO2;
+            return g_manipulatededValue;
         }
     }
 

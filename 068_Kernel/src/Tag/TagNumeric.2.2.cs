@@ -38,10 +38,6 @@ namespace Kernel.Tag
         LimitAlarm _limitAlarmHi = null;
         [DataMember(Order = 37, Name = "LimitAlarmHiHi")]
         LimitAlarm _limitAlarmHiHi = null;
-        /// <summary>
-        /// Not serialized; it is rebuilt by InitLocal on every load.
-        /// </summary>
-        ITagProperty _alarmActive = null;
         [DataMember(Order = 38, Name = "SetPoint")]
         TagProperty _setPoint = null;
         [DataMember(Order = 39, Name = "EnumerationAlarm")]

@@ -17,136 +17,136 @@ namespace Kernel.Tag
         {
             // IAlarm is an interface, so == here compares references. The branch is chosen by
             // which field holds the same instance, not by equal alarm contents.
-            if (c == YamluSUcVI)
+            if (c == _limitAlarmLoLo)
             {
                 // The four limit-style blocks use the same eleven-member layout in the same order.
                 // Each block starts 11 ids after the one before, for example 12, 23, 34 and 45.
-                RemoveProperty(12, YamluSUcVI.Limit);
-                RemoveProperty(13, YamluSUcVI.IsEnabled);
-                RemoveProperty(14, YamluSUcVI.Message);
-                RemoveProperty(15, YamluSUcVI.Priority);
-                RemoveProperty(16, YamluSUcVI.AlarmState);
-                RemoveProperty(17, YamluSUcVI.LastAlarmState);
-                RemoveProperty(18, YamluSUcVI.Ack);
-                RemoveProperty(19, YamluSUcVI.StartTime);
-                RemoveProperty(20, YamluSUcVI.ReturnTime);
-                RemoveProperty(21, YamluSUcVI.AckTime);
-                RemoveProperty(22, YamluSUcVI.Group);
+                RemoveProperty(12, _limitAlarmLoLo.Limit);
+                RemoveProperty(13, _limitAlarmLoLo.IsEnabled);
+                RemoveProperty(14, _limitAlarmLoLo.Message);
+                RemoveProperty(15, _limitAlarmLoLo.Priority);
+                RemoveProperty(16, _limitAlarmLoLo.AlarmState);
+                RemoveProperty(17, _limitAlarmLoLo.LastAlarmState);
+                RemoveProperty(18, _limitAlarmLoLo.Ack);
+                RemoveProperty(19, _limitAlarmLoLo.StartTime);
+                RemoveProperty(20, _limitAlarmLoLo.ReturnTime);
+                RemoveProperty(21, _limitAlarmLoLo.AckTime);
+                RemoveProperty(22, _limitAlarmLoLo.Group);
             }
-            else if (c == gkGlldI0nj)
+            else if (c == _limitAlarmLo)
             {
-                RemoveProperty(23, gkGlldI0nj.Limit);
-                RemoveProperty(24, gkGlldI0nj.IsEnabled);
-                RemoveProperty(25, gkGlldI0nj.Message);
-                RemoveProperty(26, gkGlldI0nj.Priority);
-                RemoveProperty(27, gkGlldI0nj.AlarmState);
-                RemoveProperty(28, gkGlldI0nj.LastAlarmState);
-                RemoveProperty(29, gkGlldI0nj.Ack);
-                RemoveProperty(30, gkGlldI0nj.StartTime);
-                RemoveProperty(31, gkGlldI0nj.ReturnTime);
-                RemoveProperty(32, gkGlldI0nj.AckTime);
-                RemoveProperty(33, gkGlldI0nj.Group);
+                RemoveProperty(23, _limitAlarmLo.Limit);
+                RemoveProperty(24, _limitAlarmLo.IsEnabled);
+                RemoveProperty(25, _limitAlarmLo.Message);
+                RemoveProperty(26, _limitAlarmLo.Priority);
+                RemoveProperty(27, _limitAlarmLo.AlarmState);
+                RemoveProperty(28, _limitAlarmLo.LastAlarmState);
+                RemoveProperty(29, _limitAlarmLo.Ack);
+                RemoveProperty(30, _limitAlarmLo.StartTime);
+                RemoveProperty(31, _limitAlarmLo.ReturnTime);
+                RemoveProperty(32, _limitAlarmLo.AckTime);
+                RemoveProperty(33, _limitAlarmLo.Group);
             }
-            else if (c == aHVlB8lLoi)
+            else if (c == _limitAlarmHi)
             {
-                RemoveProperty(34, aHVlB8lLoi.Limit);
-                RemoveProperty(35, aHVlB8lLoi.IsEnabled);
-                RemoveProperty(36, aHVlB8lLoi.Message);
-                RemoveProperty(37, aHVlB8lLoi.Priority);
-                RemoveProperty(38, aHVlB8lLoi.AlarmState);
-                RemoveProperty(39, aHVlB8lLoi.LastAlarmState);
-                RemoveProperty(40, aHVlB8lLoi.Ack);
-                RemoveProperty(41, aHVlB8lLoi.StartTime);
-                RemoveProperty(42, aHVlB8lLoi.ReturnTime);
-                RemoveProperty(43, aHVlB8lLoi.AckTime);
-                RemoveProperty(44, aHVlB8lLoi.Group);
+                RemoveProperty(34, _limitAlarmHi.Limit);
+                RemoveProperty(35, _limitAlarmHi.IsEnabled);
+                RemoveProperty(36, _limitAlarmHi.Message);
+                RemoveProperty(37, _limitAlarmHi.Priority);
+                RemoveProperty(38, _limitAlarmHi.AlarmState);
+                RemoveProperty(39, _limitAlarmHi.LastAlarmState);
+                RemoveProperty(40, _limitAlarmHi.Ack);
+                RemoveProperty(41, _limitAlarmHi.StartTime);
+                RemoveProperty(42, _limitAlarmHi.ReturnTime);
+                RemoveProperty(43, _limitAlarmHi.AckTime);
+                RemoveProperty(44, _limitAlarmHi.Group);
             }
-            else if (c == M7alOmMo9M)
+            else if (c == _limitAlarmHiHi)
             {
-                RemoveProperty(45, M7alOmMo9M.Limit);
-                RemoveProperty(46, M7alOmMo9M.IsEnabled);
-                RemoveProperty(47, M7alOmMo9M.Message);
-                RemoveProperty(48, M7alOmMo9M.Priority);
-                RemoveProperty(49, M7alOmMo9M.AlarmState);
-                RemoveProperty(50, M7alOmMo9M.LastAlarmState);
-                RemoveProperty(51, M7alOmMo9M.Ack);
-                RemoveProperty(52, M7alOmMo9M.StartTime);
-                RemoveProperty(53, M7alOmMo9M.ReturnTime);
-                RemoveProperty(54, M7alOmMo9M.AckTime);
-                RemoveProperty(55, M7alOmMo9M.Group);
+                RemoveProperty(45, _limitAlarmHiHi.Limit);
+                RemoveProperty(46, _limitAlarmHiHi.IsEnabled);
+                RemoveProperty(47, _limitAlarmHiHi.Message);
+                RemoveProperty(48, _limitAlarmHiHi.Priority);
+                RemoveProperty(49, _limitAlarmHiHi.AlarmState);
+                RemoveProperty(50, _limitAlarmHiHi.LastAlarmState);
+                RemoveProperty(51, _limitAlarmHiHi.Ack);
+                RemoveProperty(52, _limitAlarmHiHi.StartTime);
+                RemoveProperty(53, _limitAlarmHiHi.ReturnTime);
+                RemoveProperty(54, _limitAlarmHiHi.AckTime);
+                RemoveProperty(55, _limitAlarmHiHi.Group);
             }
-            else if (c == AHAld1s9kD)
+            else if (c == _deviationAlarm)
             {
                 // This block holds thirteen ids, 56 to 68, because it adds Variance, TimeToLevelUp
                 // and PropLastValidValue and has no Limit.
-                RemoveProperty(56, AHAld1s9kD.Variance);
-                RemoveProperty(57, AHAld1s9kD.TimeToLevelUp);
-                RemoveProperty(58, AHAld1s9kD.IsEnabled);
-                RemoveProperty(59, AHAld1s9kD.Message);
-                RemoveProperty(60, AHAld1s9kD.Priority);
-                RemoveProperty(61, AHAld1s9kD.AlarmState);
-                RemoveProperty(62, AHAld1s9kD.LastAlarmState);
-                RemoveProperty(63, AHAld1s9kD.Ack);
-                RemoveProperty(64, AHAld1s9kD.PropLastValidValue);
-                RemoveProperty(65, AHAld1s9kD.StartTime);
-                RemoveProperty(66, AHAld1s9kD.ReturnTime);
-                RemoveProperty(67, AHAld1s9kD.AckTime);
-                RemoveProperty(68, AHAld1s9kD.Group);
+                RemoveProperty(56, _deviationAlarm.Variance);
+                RemoveProperty(57, _deviationAlarm.TimeToLevelUp);
+                RemoveProperty(58, _deviationAlarm.IsEnabled);
+                RemoveProperty(59, _deviationAlarm.Message);
+                RemoveProperty(60, _deviationAlarm.Priority);
+                RemoveProperty(61, _deviationAlarm.AlarmState);
+                RemoveProperty(62, _deviationAlarm.LastAlarmState);
+                RemoveProperty(63, _deviationAlarm.Ack);
+                RemoveProperty(64, _deviationAlarm.PropLastValidValue);
+                RemoveProperty(65, _deviationAlarm.StartTime);
+                RemoveProperty(66, _deviationAlarm.ReturnTime);
+                RemoveProperty(67, _deviationAlarm.AckTime);
+                RemoveProperty(68, _deviationAlarm.Group);
             }
-            else if (c == dUslFjmOPQ)
+            else if (c == _freezeAlarm)
             {
                 // This block removes id 70 before id 69, the only block whose ids are not in
                 // ascending order. No other line here depends on that order.
-                RemoveProperty(70, dUslFjmOPQ.Time);
-                RemoveProperty(69, dUslFjmOPQ.DeadBand);
-                RemoveProperty(71, dUslFjmOPQ.IsEnabled);
-                RemoveProperty(72, dUslFjmOPQ.Message);
-                RemoveProperty(73, dUslFjmOPQ.Priority);
-                RemoveProperty(74, dUslFjmOPQ.AlarmState);
-                RemoveProperty(75, dUslFjmOPQ.LastAlarmState);
-                RemoveProperty(76, dUslFjmOPQ.Ack);
-                RemoveProperty(77, dUslFjmOPQ.PropLastValidValue);
-                RemoveProperty(78, dUslFjmOPQ.StartTime);
-                RemoveProperty(79, dUslFjmOPQ.ReturnTime);
-                RemoveProperty(80, dUslFjmOPQ.AckTime);
-                RemoveProperty(81, dUslFjmOPQ.Group);
+                RemoveProperty(70, _freezeAlarm.Time);
+                RemoveProperty(69, _freezeAlarm.DeadBand);
+                RemoveProperty(71, _freezeAlarm.IsEnabled);
+                RemoveProperty(72, _freezeAlarm.Message);
+                RemoveProperty(73, _freezeAlarm.Priority);
+                RemoveProperty(74, _freezeAlarm.AlarmState);
+                RemoveProperty(75, _freezeAlarm.LastAlarmState);
+                RemoveProperty(76, _freezeAlarm.Ack);
+                RemoveProperty(77, _freezeAlarm.PropLastValidValue);
+                RemoveProperty(78, _freezeAlarm.StartTime);
+                RemoveProperty(79, _freezeAlarm.ReturnTime);
+                RemoveProperty(80, _freezeAlarm.AckTime);
+                RemoveProperty(81, _freezeAlarm.Group);
             }
-            else if (c == XFMl4atGVx)
+            else if (c == _watchDogAlarm)
             {
                 // This block holds twelve ids, 82 to 93: Time and PropLastValidValue are added and
                 // there is no Limit.
-                RemoveProperty(82, XFMl4atGVx.Time);
-                RemoveProperty(83, XFMl4atGVx.IsEnabled);
-                RemoveProperty(84, XFMl4atGVx.Message);
-                RemoveProperty(85, XFMl4atGVx.Priority);
-                RemoveProperty(86, XFMl4atGVx.AlarmState);
-                RemoveProperty(87, XFMl4atGVx.LastAlarmState);
-                RemoveProperty(88, XFMl4atGVx.Ack);
-                RemoveProperty(89, XFMl4atGVx.PropLastValidValue);
-                RemoveProperty(90, XFMl4atGVx.StartTime);
-                RemoveProperty(91, XFMl4atGVx.ReturnTime);
-                RemoveProperty(92, XFMl4atGVx.AckTime);
-                RemoveProperty(93, XFMl4atGVx.Group);
+                RemoveProperty(82, _watchDogAlarm.Time);
+                RemoveProperty(83, _watchDogAlarm.IsEnabled);
+                RemoveProperty(84, _watchDogAlarm.Message);
+                RemoveProperty(85, _watchDogAlarm.Priority);
+                RemoveProperty(86, _watchDogAlarm.AlarmState);
+                RemoveProperty(87, _watchDogAlarm.LastAlarmState);
+                RemoveProperty(88, _watchDogAlarm.Ack);
+                RemoveProperty(89, _watchDogAlarm.PropLastValidValue);
+                RemoveProperty(90, _watchDogAlarm.StartTime);
+                RemoveProperty(91, _watchDogAlarm.ReturnTime);
+                RemoveProperty(92, _watchDogAlarm.AckTime);
+                RemoveProperty(93, _watchDogAlarm.Group);
             }
             else
             {
                 // An alarm that matches none of the eight fields is ignored, so passing null or an
                 // alarm from another point leaves the point unchanged.
-                if (c != H0ZlVcss5O)
+                if (c != _enumerationAlarm)
                     return;
                 // This block's ids jump from 93 to 117. Ids 94 to 116 are never removed by this
                 // method, so they stay on the point when any alarm goes.
-                RemoveProperty(117, H0ZlVcss5O.Name);
-                RemoveProperty(118, H0ZlVcss5O.IsEnabled);
-                RemoveProperty(119, H0ZlVcss5O.Message);
-                RemoveProperty(120, H0ZlVcss5O.Priority);
-                RemoveProperty(121, H0ZlVcss5O.AlarmState);
-                RemoveProperty(122, H0ZlVcss5O.LastAlarmState);
-                RemoveProperty(123, H0ZlVcss5O.Ack);
-                RemoveProperty(124, H0ZlVcss5O.StartTime);
-                RemoveProperty(125, H0ZlVcss5O.ReturnTime);
-                RemoveProperty(126, H0ZlVcss5O.AckTime);
-                RemoveProperty(127, H0ZlVcss5O.Group);
+                RemoveProperty(117, _enumerationAlarm.Name);
+                RemoveProperty(118, _enumerationAlarm.IsEnabled);
+                RemoveProperty(119, _enumerationAlarm.Message);
+                RemoveProperty(120, _enumerationAlarm.Priority);
+                RemoveProperty(121, _enumerationAlarm.AlarmState);
+                RemoveProperty(122, _enumerationAlarm.LastAlarmState);
+                RemoveProperty(123, _enumerationAlarm.Ack);
+                RemoveProperty(124, _enumerationAlarm.StartTime);
+                RemoveProperty(125, _enumerationAlarm.ReturnTime);
+                RemoveProperty(126, _enumerationAlarm.AckTime);
+                RemoveProperty(127, _enumerationAlarm.Group);
             }
         }
     }

@@ -1,5 +1,6 @@
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 using Kernel.Alarm;
 using Kernel.Helpers;
 using Kernel.Messages;
@@ -109,7 +110,7 @@ namespace Kernel.Tag
 
         public bool AlarmActiveChanging(ITagProperty sender, int index, object newValue)
         {
-            var curVal = IsAlarmActive();
+            var curVal = HasActiveAlarm();
 
             // Only a write equal to the current alarm state is accepted. Text that does not parse
             // as a boolean is rejected. newValue must not be null.
@@ -126,10 +127,10 @@ namespace Kernel.Tag
             get
             {
                 // The cast to byte keeps only the low 8 bits of the sum.
-                return (byte)(base.NumParams + 3 + (IsLimitAlarmLoLoEnabled ? RigFQPLy7M.NumParams : 0) + (IsLimitAlarmLoEnabled ? D0EFkIOX1U.NumParams : 0) +
-                                (IsLimitAlarmHiEnabled ? BSDFhh4p3q.NumParams : 0) + (IsLimitAlarmHiHiEnabled ? TyEFoG7H8P.NumParams : 0) +
-                                (IsDeviationAlarmEnabled ? ETvFp9G2ZH.NumParams : 0) + (IsFreezeAlarmEnabled ? hiJFitZryM.NumParams : 0) +
-                                (IsWatchDogAlarmEnabled ? pZsFNoxtEg.NumParams : 0));
+                return (byte)(base.NumParams + 3 + (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) + (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0) +
+                                (IsLimitAlarmHiEnabled ? _limitAlarmHi.NumParams : 0) + (IsLimitAlarmHiHiEnabled ? _limitAlarmHiHi.NumParams : 0) +
+                                (IsDeviationAlarmEnabled ? _deviationAlarm.NumParams : 0) + (IsFreezeAlarmEnabled ? _freezeAlarm.NumParams : 0) +
+                                (IsWatchDogAlarmEnabled ? _watchDogAlarm.NumParams : 0));
             }
         }
 
@@ -143,23 +144,23 @@ namespace Kernel.Tag
 
             sl.Add(_minValue.ValueString);
             sl.Add(_maxValue.ValueString);
-            sl.Add(nKdFWhPi4L.ValueString);
-            sl.Add(HFUFxqaLsC.ValueString);
+            sl.Add(_engUnits.ValueString);
+            sl.Add(_setPoint.ValueString);
 
             if (IsLimitAlarmLoLoEnabled)
-                RigFQPLy7M.GetParams(sl);
+                _limitAlarmLoLo.GetParams(sl);
             if (IsLimitAlarmLoEnabled)
-                D0EFkIOX1U.GetParams(sl);
+                _limitAlarmLo.GetParams(sl);
             if (IsLimitAlarmHiEnabled)
-                BSDFhh4p3q.GetParams(sl);
+                _limitAlarmHi.GetParams(sl);
             if (IsLimitAlarmHiHiEnabled)
-                TyEFoG7H8P.GetParams(sl);
+                _limitAlarmHiHi.GetParams(sl);
             if (IsDeviationAlarmEnabled)
-                ETvFp9G2ZH.GetParams(sl);
+                _deviationAlarm.GetParams(sl);
             if (IsFreezeAlarmEnabled)
-                hiJFitZryM.GetParams(sl);
+                _freezeAlarm.GetParams(sl);
             if (IsWatchDogAlarmEnabled)
-                pZsFNoxtEg.GetParams(sl);
+                _watchDogAlarm.GetParams(sl);
         }
 
         protected override void GetHeader(StringLine sl)
@@ -173,19 +174,19 @@ namespace Kernel.Tag
 
 
             if (IsLimitAlarmLoLoEnabled)
-                RigFQPLy7M.GetHeader(sl);
+                _limitAlarmLoLo.GetHeader(sl);
             if (IsLimitAlarmLoEnabled)
-                D0EFkIOX1U.GetHeader(sl);
+                _limitAlarmLo.GetHeader(sl);
             if (IsLimitAlarmHiEnabled)
-                BSDFhh4p3q.GetHeader(sl);
+                _limitAlarmHi.GetHeader(sl);
             if (IsLimitAlarmHiHiEnabled)
-                TyEFoG7H8P.GetHeader(sl);
+                _limitAlarmHiHi.GetHeader(sl);
             if (IsDeviationAlarmEnabled)
-                ETvFp9G2ZH.GetHeader(sl);
+                _deviationAlarm.GetHeader(sl);
             if (IsFreezeAlarmEnabled)
-                hiJFitZryM.GetHeader(sl);
+                _freezeAlarm.GetHeader(sl);
             if (IsWatchDogAlarmEnabled)
-                pZsFNoxtEg.GetHeader(sl);
+                _watchDogAlarm.GetHeader(sl);
         }
     }
 }

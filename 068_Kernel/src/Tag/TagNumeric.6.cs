@@ -16,7 +16,7 @@ namespace Kernel.Tag
             // For TagInt, a missing or non-integer lower limit becomes int.MinValue; other numeric
             // types take the text as it stands.
             string str1 = sl.GetElement(base.NumParams);
-            if (this is TagInt)
+            if (this is TagInteger)
             {
                 int test;
                 if (!int.TryParse(str1, out test))
@@ -26,7 +26,7 @@ namespace Kernel.Tag
 
             // A missing or non-integer TagInt upper limit becomes int.MaxValue.
             str1 = sl.GetElement(base.NumParams + 1);
-            if (this is TagInt)
+            if (this is TagInteger)
             {
                 int test;
                 if (!int.TryParse(str1, out test))
@@ -34,60 +34,60 @@ namespace Kernel.Tag
             }
             _maxValue.ValueString = str1;
 
-            nKdFWhPi4L.ValueString = sl.GetElement(base.NumParams + 2);
+            _engUnits.ValueString = sl.GetElement(base.NumParams + 2);
 
-            HFUFxqaLsC.ValueString = sl.GetElement(base.NumParams + 3);
+            _setPoint.ValueString = sl.GetElement(base.NumParams + 3);
 
             // Alarm settings sit back to back after the four fixed fields, in the order LoLo, Lo,
             // Hi, HiHi, deviation, freeze, watchdog. A disabled alarm takes no columns, so each
             // start index adds the NumParams of every enabled alarm before it. With LoLo and Hi
-            // enabled and RigFQPLy7M.NumParams of 3, Hi starts at base.NumParams + 7.
+            // enabled and _limitAlarmLoLo.NumParams of 3, Hi starts at base.NumParams + 7.
             if (IsLimitAlarmLoLoEnabled)
-                RigFQPLy7M.SetParams(sl, base.NumParams + 4);
+                _limitAlarmLoLo.SetParams(sl, base.NumParams + 4);
 
             if (IsLimitAlarmLoEnabled)
-                D0EFkIOX1U.SetParams(sl, base.NumParams + 4 +
-                    (IsLimitAlarmLoLoEnabled ? RigFQPLy7M.NumParams : 0));
+                _limitAlarmLo.SetParams(sl, base.NumParams + 4 +
+                    (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0));
 
             if (IsLimitAlarmHiEnabled)
-                BSDFhh4p3q.SetParams(sl, base.NumParams + 4 +
-                    (IsLimitAlarmLoLoEnabled ? RigFQPLy7M.NumParams : 0) +
-                    (IsLimitAlarmLoEnabled ? D0EFkIOX1U.NumParams : 0));
+                _limitAlarmHi.SetParams(sl, base.NumParams + 4 +
+                    (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) +
+                    (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0));
 
             if (IsLimitAlarmHiHiEnabled)
-                TyEFoG7H8P.SetParams(sl, base.NumParams + 4 +
-                    (IsLimitAlarmLoLoEnabled ? RigFQPLy7M.NumParams : 0) +
-                    (IsLimitAlarmLoEnabled ? D0EFkIOX1U.NumParams : 0) +
-                    (IsLimitAlarmHiEnabled ? BSDFhh4p3q.NumParams : 0));
+                _limitAlarmHiHi.SetParams(sl, base.NumParams + 4 +
+                    (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) +
+                    (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0) +
+                    (IsLimitAlarmHiEnabled ? _limitAlarmHi.NumParams : 0));
 
             if (IsDeviationAlarmEnabled)
-                ETvFp9G2ZH.SetParams(sl, base.NumParams + 4 +
-                    (IsLimitAlarmLoLoEnabled ? RigFQPLy7M.NumParams : 0) +
-                    (IsLimitAlarmLoEnabled ? D0EFkIOX1U.NumParams : 0) +
-                    (IsLimitAlarmHiEnabled ? BSDFhh4p3q.NumParams : 0) +
-                    (IsLimitAlarmHiHiEnabled ? TyEFoG7H8P.NumParams : 0));
+                _deviationAlarm.SetParams(sl, base.NumParams + 4 +
+                    (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) +
+                    (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0) +
+                    (IsLimitAlarmHiEnabled ? _limitAlarmHi.NumParams : 0) +
+                    (IsLimitAlarmHiHiEnabled ? _limitAlarmHiHi.NumParams : 0));
 
             if (IsFreezeAlarmEnabled)
-                hiJFitZryM.SetParams(sl, base.NumParams + 4 +
-                    (IsLimitAlarmLoLoEnabled ? RigFQPLy7M.NumParams : 0) +
-                    (IsLimitAlarmLoEnabled ? D0EFkIOX1U.NumParams : 0) +
-                    (IsLimitAlarmHiEnabled ? BSDFhh4p3q.NumParams : 0) +
-                    (IsLimitAlarmHiHiEnabled ? TyEFoG7H8P.NumParams : 0) +
-                    (IsDeviationAlarmEnabled ? ETvFp9G2ZH.NumParams : 0));
+                _freezeAlarm.SetParams(sl, base.NumParams + 4 +
+                    (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) +
+                    (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0) +
+                    (IsLimitAlarmHiEnabled ? _limitAlarmHi.NumParams : 0) +
+                    (IsLimitAlarmHiHiEnabled ? _limitAlarmHiHi.NumParams : 0) +
+                    (IsDeviationAlarmEnabled ? _deviationAlarm.NumParams : 0));
 
             if (IsWatchDogAlarmEnabled)
-                pZsFNoxtEg.SetParams(sl, base.NumParams + 4 +
-                                (IsLimitAlarmLoLoEnabled ? RigFQPLy7M.NumParams : 0) +
-                                (IsLimitAlarmLoEnabled ? D0EFkIOX1U.NumParams : 0) +
-                                (IsLimitAlarmHiEnabled ? BSDFhh4p3q.NumParams : 0) +
-                                (IsLimitAlarmHiHiEnabled ? TyEFoG7H8P.NumParams : 0) +
-                                (IsDeviationAlarmEnabled ? ETvFp9G2ZH.NumParams : 0) +
-                                (IsFreezeAlarmEnabled ? hiJFitZryM.NumParams : 0));
+                _watchDogAlarm.SetParams(sl, base.NumParams + 4 +
+                                (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) +
+                                (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0) +
+                                (IsLimitAlarmHiEnabled ? _limitAlarmHi.NumParams : 0) +
+                                (IsLimitAlarmHiHiEnabled ? _limitAlarmHiHi.NumParams : 0) +
+                                (IsDeviationAlarmEnabled ? _deviationAlarm.NumParams : 0) +
+                                (IsFreezeAlarmEnabled ? _freezeAlarm.NumParams : 0));
         }
 
-        internal override void CopyFrom(AbstractTag tag)
+        internal override void CopyEventsFrom(AbstractTag tag)
         {
-            base.CopyFrom(tag);
+            base.CopyEventsFrom(tag);
             var tag_numeric = tag as TagNumeric;
             // A non-numeric source still gets the base copy; only the numeric event carry-over is
             // skipped.
@@ -95,8 +95,8 @@ namespace Kernel.Tag
                 return;
             _minValue.CopyEvents(tag_numeric._minValue);
             _maxValue.CopyEvents(tag_numeric._maxValue);
-            nKdFWhPi4L.CopyEvents(tag_numeric.nKdFWhPi4L);
-            HFUFxqaLsC.CopyEvents(tag_numeric.HFUFxqaLsC);
+            _engUnits.CopyEvents(tag_numeric._engUnits);
+            _setPoint.CopyEvents(tag_numeric._setPoint);
         }
     }
 }

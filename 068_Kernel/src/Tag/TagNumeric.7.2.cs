@@ -2,12 +2,8 @@ using System;
 using System.Runtime.Serialization;
 
 using Kernel.Alarm;
-using Kernel.Tag.Utilitys;
 namespace Kernel.Tag;
 
-[DataContract(Name = "TagNumeric", Namespace = "Kernel.Tag")]
-[ProtoBuf.ProtoInclude(1007, typeof(TagShortName))]
-[ProtoBuf.ProtoInclude(1008, typeof(TagFloat))]
 public abstract partial class TagNumeric: AbstractTag, ITagNumeric
 {
     /// ----------------------------------------------------------
@@ -56,7 +52,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
             case "LOLO":
                 // When this alarm is not configured, every LOLO name returns -1 at once instead of
                 // falling back to the base tag.
-                if (loLoAlarm == null)
+                if (_limitAlarmLoLo == null)
                     return -1;
                 // A bare alarm name with no field resolves to the same index as its first field.
                 // For LoLo that is LIMIT, so "LOLO" and "LOLO.LIMIT" both give 12.
@@ -92,7 +88,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
                 return -1;
 
             case "LO":
-                if (loAlarm == null)
+                if (_limitAlarmLo == null)
                     return -1;
                 if (alarm == AlarmFields.Lo.ToString().ToUpper() && id == "")
                     return 23;
@@ -124,7 +120,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
                 return -1;
 
             case "HI":
-                if (hiAlarm == null)
+                if (_limitAlarmHi == null)
                     return -1;
                 if (alarm == AlarmFields.Hi.ToString().ToUpper() && id == "")
                     return 34;
@@ -156,7 +152,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
                 return -1;
 
             case "HIHI":
-                if (hiHiAlarm == null)
+                if (_limitAlarmHiHi == null)
                     return -1;
                 if (alarm == AlarmFields.HiHi.ToString().ToUpper() && id == "")
                     return 45;
@@ -188,7 +184,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
                 return -1;
 
             case "DEVIATION":
-                if (deviationAlarm == null)
+                if (_deviationAlarm == null)
                     return -1;
                 if (alarm == AlarmFields.Deviation.ToString().ToUpper() && id == "")
                     return 56;
@@ -229,7 +225,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
                 return -1;
 
             case "FREEZE":
-                if (freezeAlarm == null)
+                if (_freezeAlarm == null)
                     return -1;
                 if (alarm == AlarmFields.Freeze.ToString().ToUpper() && id == "")
                     return 69;
@@ -266,7 +262,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
                 return -1;
 
             case "WATCHDOG":
-                if (watchDogAlarm == null)
+                if (_watchDogAlarm == null)
                     return -1;
                 if (alarm == AlarmFields.WatchDog.ToString().ToUpper() && id == "")
                     return 82;
@@ -301,7 +297,7 @@ public abstract partial class TagNumeric: AbstractTag, ITagNumeric
                 return -1;
 
             case "ENUMERATION":
-                if (enumerationAlarm == null)
+                if (_enumerationAlarm == null)
                     return -1;
                 // Enumeration uses 117-127, after the top-level indices 114 and 115, rather than
                 // continuing from 94. Its bare name maps to NAME (117).

@@ -456,13 +456,13 @@ namespace Kernel.Tag
         public ITagProperty EngUnits
         {
             // Exposes the backing property for field 11, ENGUNITS, under a readable name.
-            get { return QovlmSKjLm; }
+            get { return _engUnits; }
         }
 
 
         public ITagProperty SetPoint
         {
-            get { return vABlZy3mVL; }
+            get { return _setPoint; }
         }
         #endregion
 
@@ -479,9 +479,9 @@ namespace Kernel.Tag
             {
                 // With no alarm object, the alarm counts as disabled rather than throwing. The
                 // same holds for every alarm flag below.
-                if (aHVlB8lLoi != null)
+                if (_limitAlarmHi != null)
                 {
-                    return aHVlB8lLoi.IsEnabled.ValueBool;
+                    return _limitAlarmHi.IsEnabled.ValueBool;
                 }
                 return false;
             }
@@ -493,20 +493,20 @@ namespace Kernel.Tag
                 {
                     // The Hi and HiHi alarms pass true as the second argument, while Lo and LoLo
                     // pass false. Keep this pairing when adding a limit alarm.
-                    aHVlB8lLoi = new LimitAlarm(this, true, AlarmFields.Hi, true);
+                    _limitAlarmHi = new LimitAlarm(this, true, AlarmFields.Hi, true);
                     // InitOptional runs right after construction, before the field is read
                     // anywhere else, so the new alarm is prepared before use.
-                    InitOptional(aHVlB8lLoi);
+                    InitOptional(_limitAlarmHi);
                 }
-                else if (aHVlB8lLoi != null)
+                else if (_limitAlarmHi != null)
                 {
-                    // The order here matters. The alarm goes through MoklM3wxnD while it is still
+                    // The order here matters. The alarm goes through RemoveAlarmProperties while it is still
                     // live, then it is disposed, then the reference is cleared. Disposing first
-                    // would hand a disposed object to MoklM3wxnD. Clearing first would lose the
+                    // would hand a disposed object to RemoveAlarmProperties. Clearing first would lose the
                     // reference.
-                    MoklM3wxnD(aHVlB8lLoi);
-                    aHVlB8lLoi.Dispose();
-                    aHVlB8lLoi = null;
+                    RemoveAlarmProperties(_limitAlarmHi);
+                    _limitAlarmHi.Dispose();
+                    _limitAlarmHi = null;
                 }
                 // This runs on every set, whether the alarm was created, removed or absent.
                 // Setting false when no alarm exists still writes false here.
@@ -517,9 +517,9 @@ namespace Kernel.Tag
         {
             get
             {
-                if (M7alOmMo9M != null)
+                if (_limitAlarmHiHi != null)
                 {
-                    return M7alOmMo9M.IsEnabled.ValueBool;
+                    return _limitAlarmHiHi.IsEnabled.ValueBool;
                 }
 
                 return false;
@@ -530,15 +530,15 @@ namespace Kernel.Tag
                 {
                     // Like the other enable branches, this replaces any existing instance without
                     // removing or disposing it.
-                    M7alOmMo9M = new LimitAlarm(this, true, AlarmFields.HiHi, true);
-                    InitOptional(M7alOmMo9M);
+                    _limitAlarmHiHi = new LimitAlarm(this, true, AlarmFields.HiHi, true);
+                    InitOptional(_limitAlarmHiHi);
                 }
-                else if (M7alOmMo9M != null)
+                else if (_limitAlarmHiHi != null)
                 {
-                    // Same order as the Hi alarm: MoklM3wxnD, then Dispose, then null.
-                    MoklM3wxnD(M7alOmMo9M);
-                    M7alOmMo9M.Dispose();
-                    M7alOmMo9M = null;
+                    // Same order as the Hi alarm: RemoveAlarmProperties, then Dispose, then null.
+                    RemoveAlarmProperties(_limitAlarmHiHi);
+                    _limitAlarmHiHi.Dispose();
+                    _limitAlarmHiHi = null;
                 }
                 IsAlarmEnabled = value;
             }
@@ -548,9 +548,9 @@ namespace Kernel.Tag
         {
             get
             {
-                if (gkGlldI0nj != null)
+                if (_limitAlarmLo != null)
                 {
-                    return gkGlldI0nj.IsEnabled.ValueBool;
+                    return _limitAlarmLo.IsEnabled.ValueBool;
                 }
 
                 return false;
@@ -560,14 +560,14 @@ namespace Kernel.Tag
                 if (value)
                 {
                     // Lo limit alarm. The second argument is false, as for LoLo.
-                    gkGlldI0nj = new LimitAlarm(this, false, AlarmFields.Lo, true);
-                    InitOptional(gkGlldI0nj);
+                    _limitAlarmLo = new LimitAlarm(this, false, AlarmFields.Lo, true);
+                    InitOptional(_limitAlarmLo);
                 }
-                else if (gkGlldI0nj != null)
+                else if (_limitAlarmLo != null)
                 {
-                    MoklM3wxnD(gkGlldI0nj);
-                    gkGlldI0nj.Dispose();
-                    gkGlldI0nj = null;
+                    RemoveAlarmProperties(_limitAlarmLo);
+                    _limitAlarmLo.Dispose();
+                    _limitAlarmLo = null;
                 }
                 IsAlarmEnabled = value;
             }
@@ -576,9 +576,9 @@ namespace Kernel.Tag
         {
             get
             {
-                if (YamluSUcVI != null)
+                if (_limitAlarmLoLo != null)
                 {
-                    return YamluSUcVI.IsEnabled.ValueBool;
+                    return _limitAlarmLoLo.IsEnabled.ValueBool;
                 }
 
                 return false;
@@ -587,14 +587,14 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
-                    YamluSUcVI = new LimitAlarm(this, false, AlarmFields.LoLo, true);
-                    InitOptional(YamluSUcVI);
+                    _limitAlarmLoLo = new LimitAlarm(this, false, AlarmFields.LoLo, true);
+                    InitOptional(_limitAlarmLoLo);
                 }
-                else if (YamluSUcVI != null)
+                else if (_limitAlarmLoLo != null)
                 {
-                    MoklM3wxnD(YamluSUcVI);
-                    YamluSUcVI.Dispose();
-                    YamluSUcVI = null;
+                    RemoveAlarmProperties(_limitAlarmLoLo);
+                    _limitAlarmLoLo.Dispose();
+                    _limitAlarmLoLo = null;
                 }
                 IsAlarmEnabled = value;
             }
@@ -604,9 +604,9 @@ namespace Kernel.Tag
         {
             get
             {
-                if (AHAld1s9kD != null)
+                if (_deviationAlarm != null)
                 {
-                    return AHAld1s9kD.IsEnabled.ValueBool;
+                    return _deviationAlarm.IsEnabled.ValueBool;
                 }
 
                 return false;
@@ -617,14 +617,14 @@ namespace Kernel.Tag
                 {
                     // Deviation alarm. It is built with only the owning tag and a flag, with no
                     // AlarmFields level.
-                    AHAld1s9kD = new DeviationAlarm(this, true);
-                    InitOptional(AHAld1s9kD);
+                    _deviationAlarm = new DeviationAlarm(this, true);
+                    InitOptional(_deviationAlarm);
                 }
-                else if (AHAld1s9kD != null)
+                else if (_deviationAlarm != null)
                 {
-                    MoklM3wxnD(AHAld1s9kD);
-                    AHAld1s9kD.Dispose();
-                    AHAld1s9kD = null;
+                    RemoveAlarmProperties(_deviationAlarm);
+                    _deviationAlarm.Dispose();
+                    _deviationAlarm = null;
                 }
                 IsAlarmEnabled = value;
             }
@@ -633,9 +633,9 @@ namespace Kernel.Tag
         {
             get
             {
-                if (dUslFjmOPQ != null)
+                if (_freezeAlarm != null)
                 {
-                    return dUslFjmOPQ.IsEnabled.ValueBool;
+                    return _freezeAlarm.IsEnabled.ValueBool;
                 }
 
                 return false;
@@ -646,18 +646,18 @@ namespace Kernel.Tag
                 {
                     // Freeze alarm. It follows the same create, init and teardown pattern as the
                     // deviation alarm.
-                    dUslFjmOPQ = new FreezeAlarm(this, true);
-                    InitOptional(dUslFjmOPQ);
+                    _freezeAlarm = new FreezeAlarm(this, true);
+                    InitOptional(_freezeAlarm);
                 }
                 else
                 {
                     // The null check keeps a disable on a never-enabled freeze alarm from calling
                     // Dispose on null.
-                    if (dUslFjmOPQ != null)
+                    if (_freezeAlarm != null)
                     {
-                        MoklM3wxnD(dUslFjmOPQ);
-                        dUslFjmOPQ.Dispose();
-                        dUslFjmOPQ = null;
+                        RemoveAlarmProperties(_freezeAlarm);
+                        _freezeAlarm.Dispose();
+                        _freezeAlarm = null;
                     }
                 }
                 IsAlarmEnabled = value;

@@ -2,7 +2,6 @@ using ConfigSuite;
 
 using Kernel.Alarm;
 using Kernel.Messages;
-using Kernel.Script;
 
 namespace Kernel.Tag
 {
@@ -14,9 +13,9 @@ namespace Kernel.Tag
             {
                 // Reports false while no watchdog alarm exists; otherwise the alarm's own
                 // IsEnabled flag decides.
-                if (XFMl4atGVx != null)
+                if (_watchDogAlarm != null)
                 {
-                    return XFMl4atGVx.IsEnabled.ValueBool;
+                    return _watchDogAlarm.IsEnabled.ValueBool;
                 }
                 else
                 {
@@ -27,24 +26,24 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
-                    if (XFMl4atGVx == null)
+                    if (_watchDogAlarm == null)
                     {
-                        XFMl4atGVx = new WatchDogAlarm(this, true);
+                        _watchDogAlarm = new WatchDogAlarm(this, true);
                         // Only a newly created watchdog alarm raises the overall switch;
                         // re-enabling an existing one just re-runs InitOptional.
                         IsAlarmEnabled = value;
                     }
-                    InitOptional(XFMl4atGVx);
+                    InitOptional(_watchDogAlarm);
                 }
                 else
                 {
-                    if (XFMl4atGVx != null)
+                    if (_watchDogAlarm != null)
                     {
                         // The alarm goes to the recycle bin before it is disposed and the field
                         // cleared, so the bin still receives the live object.
-                        MoveObjectToRecycleBin(XFMl4atGVx);
-                        XFMl4atGVx.Dispose();
-                        XFMl4atGVx = null;
+                        RemoveAlarmProperties(_watchDogAlarm);
+                        _watchDogAlarm.Dispose();
+                        _watchDogAlarm = null;
                         // The field is already null here, so IsWatchDogAlarmEnabled reads false
                         // and the overall switch drops only if nothing else is enabled.
                         IsAlarmEnabled = value;
@@ -57,9 +56,9 @@ namespace Kernel.Tag
         {
             get
             {
-                if (H0ZlVcss5O != null)
+                if (_enumerationAlarm != null)
                 {
-                    return H0ZlVcss5O.IsEnabled.ValueBool;
+                    return _enumerationAlarm.IsEnabled.ValueBool;
                 }
                 else
                 {
@@ -70,21 +69,21 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
-                    if (H0ZlVcss5O == null)
+                    if (_enumerationAlarm == null)
                     {
-                        H0ZlVcss5O = new EnumerationAlarm(this, true);
+                        _enumerationAlarm = new EnumerationAlarm(this, true);
                         // Same rule as the watchdog: only creation raises the overall switch.
                         IsAlarmEnabled = value;
                     }
-                    InitOptional(H0ZlVcss5O);
+                    InitOptional(_enumerationAlarm);
                 }
                 else
                 {
-                    if (H0ZlVcss5O != null)
+                    if (_enumerationAlarm != null)
                     {
-                        MoveObjectToRecycleBin(H0ZlVcss5O);
-                        H0ZlVcss5O.Dispose();
-                        H0ZlVcss5O = null;
+                        RemoveAlarmProperties(_enumerationAlarm);
+                        _enumerationAlarm.Dispose();
+                        _enumerationAlarm = null;
                         // Runs after the field is nulled so the enumeration alarm no longer counts
                         // toward keeping the overall switch on.
                         IsAlarmEnabled = value;
@@ -130,7 +129,7 @@ namespace Kernel.Tag
         {
             get
             {
-                return pwIlXhV5Lo;
+                return _alarmActive;
             }
         }
 
@@ -138,7 +137,7 @@ namespace Kernel.Tag
         {
             get
             {
-                return aHVlB8lLoi;
+                return _limitAlarmHi;
             }
         }
 
@@ -146,7 +145,7 @@ namespace Kernel.Tag
         {
             get
             {
-                return gkGlldI0nj;
+                return _limitAlarmLo;
             }
         }
 
@@ -154,7 +153,7 @@ namespace Kernel.Tag
         {
             get
             {
-                return M7alOmMo9M;
+                return _limitAlarmHiHi;
             }
         }
 
@@ -162,7 +161,7 @@ namespace Kernel.Tag
         {
             get
             {
-                return YamluSUcVI;
+                return _limitAlarmLoLo;
             }
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Kernel.Alarm;
-using ConfigSuite.IO;
-using ConfigSuite.Plugin;
 using ConfigSuite.RuntimeConfiguration;
 using ProtoBuf;
 
@@ -55,16 +53,8 @@ namespace Kernel.Tag
         [DataMember(Name = "LimitAlarmHiHi", Order = 37)]
         private LimitAlarm _limitAlarmHiHi;
 
-        public IDeviationAlarm DeviationAlarm { get { return _deviationAlarm; } }
-
-        public IWatchDogAlarm WatchDogAlarm { get { return _watchDogAlarm; } }
-
-        public IFreezeAlarm FreezeAlarm { get { return _freezeAlarm; } }
-
         [DataMember(Name = "SetPoint", Order = 38)]
         private TagProperty _setPoint;
-
-        public IEnumerationAlarm EnumerationAlarm { get { return _enumerationAlarm; } }       
 
         [DataMember(Name = "EnumerationAlarm", Order = 39)]
         private EnumerationAlarm _enumerationAlarm;
@@ -176,6 +166,13 @@ namespace Kernel.Tag
         private static TagNumeric g_manipulatededValue = null;
 
         private bool _manipulatedValueFlag = false;
+
+        private bool _disposed;
+
+        /// <summary>
+        /// Not serialized; it is rebuilt by InitLocal on every load.
+        /// </summary>
+        ITagProperty _alarmActive = null;
 
         #endregion //Private Fields
     }

@@ -39,11 +39,11 @@ namespace Kernel.Tag
                     if (Type == EnumTagType.Boolean)
                     {
                         // Boolean values skip the text route: true reads as 1 and false as 0.
-                        result = Convert.ToDouble(jiGrBsJqLV);
+                        result = Convert.ToDouble(this.valueObject);
                     }
                     else
                     {
-                        var text = jiGrBsJqLV.ToString();
+                        var text = this.valueObject.ToString();
                         // The separator is swapped to match the current culture, so "3.5" and
                         // "3,5" both read as 3.5 whatever the machine locale. A text with both
                         // marks, such as "1,234.5", becomes "1.234.5" and fails to parse.
@@ -149,14 +149,14 @@ namespace Kernel.Tag
 
         public byte Index
         {
-            get => KJRrnNAJRq;
-            set => KJRrnNAJRq = value;
+            get => this.propIndex;
+            set => this.propIndex = value;
         }
 
         public object Tag
         {
-            get => eqnrCXijVf;
-            set => eqnrCXijVf = value;
+            get => this.tag;
+            set => this.tag = value;
         }
 
         public event PropertyChangingHandler Changing
@@ -164,7 +164,7 @@ namespace Kernel.Tag
             add
             {
                 PropertyChangingHandler previous;
-                var current = WURrKSrdsy;
+                var current = this.PropertyChanging;
                 // This compare-and-swap loop retries when another thread replaced the handler list
                 // in between, so concurrent subscribers are not lost and no lock is taken.
                 do
@@ -172,19 +172,19 @@ namespace Kernel.Tag
                     previous = current;
                     var combined = (PropertyChangingHandler)Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref WURrKSrdsy, combined, previous);
+                        ref this.PropertyChanging, combined, previous);
                 } while (current != previous);
             }
             remove
             {
                 PropertyChangingHandler previous;
-                var current = WURrKSrdsy;
+                var current = this.PropertyChanging;
                 do
                 {
                     previous = current;
                     var combined = (PropertyChangingHandler)Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref WURrKSrdsy, combined, previous);
+                        ref this.PropertyChanging, combined, previous);
                 } while (current != previous);
             }
         }
@@ -194,25 +194,25 @@ namespace Kernel.Tag
             add
             {
                 CanChangingHandler previous;
-                var current = O3mruCtqNL;
+                var current = this.canChanging;
                 do
                 {
                     previous = current;
                     var combined = (CanChangingHandler)Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref O3mruCtqNL, combined, previous);
+                        ref this.canChanging, combined, previous);
                 } while (current != previous);
             }
             remove
             {
                 CanChangingHandler previous;
-                var current = O3mruCtqNL;
+                var current = this.canChanging;
                 do
                 {
                     previous = current;
                     var combined = (CanChangingHandler)Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref O3mruCtqNL, combined, previous);
+                        ref this.canChanging, combined, previous);
                 } while (current != previous);
             }
         }
@@ -222,25 +222,25 @@ namespace Kernel.Tag
             add
             {
                 UpdateQualityInCommHandler previous;
-                var current = TDcrP5oVYW;
+                var current = this.updateQualityInComm;
                 do
                 {
                     previous = current;
                     var combined = (UpdateQualityInCommHandler)Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref TDcrP5oVYW, combined, previous);
+                        ref this.updateQualityInComm, combined, previous);
                 } while (current != previous);
             }
             remove
             {
                 UpdateQualityInCommHandler previous;
-                var current = TDcrP5oVYW;
+                var current = this.updateQualityInComm;
                 do
                 {
                     previous = current;
                     var combined = (UpdateQualityInCommHandler)Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref TDcrP5oVYW, combined, previous);
+                        ref this.updateQualityInComm, combined, previous);
                 } while (current != previous);
             }
         }
@@ -253,25 +253,25 @@ namespace Kernel.Tag
             add
             {
                 GetEngineName previous;
-                var current = VytrTVOtXA;
+                var current = engineNameGetter;
                 do
                 {
                     previous = current;
                     var combined = (GetEngineName)Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref VytrTVOtXA, combined, previous);
+                        ref engineNameGetter, combined, previous);
                 } while (current != previous);
             }
             remove
             {
                 GetEngineName previous;
-                var current = VytrTVOtXA;
+                var current = engineNameGetter;
                 do
                 {
                     previous = current;
                     var combined = (GetEngineName)Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(
-                        ref VytrTVOtXA, combined, previous);
+                        ref engineNameGetter, combined, previous);
                 } while (current != previous);
             }
         }
@@ -286,25 +286,25 @@ namespace Kernel.Tag
                 switch (type)
                 {
                     case EnumTagType.Boolean:
-                        jiGrBsJqLV = false;
+                        this.valueObject = false;
                         break;
                     case EnumTagType.Integer:
-                        jiGrBsJqLV = 0;
+                        this.valueObject = 0;
                         break;
                     case EnumTagType.Float:
-                        jiGrBsJqLV = 0.0;
+                        this.valueObject = 0.0;
                         break;
                     case EnumTagType.String:
-                        jiGrBsJqLV = "";
+                        this.valueObject = "";
                         break;
                     case EnumTagType.DateTime:
-                        jiGrBsJqLV = DateTime.MinValue;
+                        this.valueObject = DateTime.MinValue;
                         break;
                     default:
                         break;
                 }
 
-                PVUr49WCbQ = type;
+                this.type = type;
             }
         }
 
@@ -316,7 +316,7 @@ namespace Kernel.Tag
         {
             lock (this)
             {
-                PVUr49WCbQ = EnumTagType.String;
+                this.type = EnumTagType.String;
             }
         }
 
@@ -327,7 +327,7 @@ namespace Kernel.Tag
                 // SetType takes the same lock again; Monitor locks are reentrant, so this does not
                 // deadlock.
                 SetType(type);
-                KJRrnNAJRq = propIndex;
+                this.propIndex = propIndex;
             }
         }
 
@@ -335,22 +335,22 @@ namespace Kernel.Tag
         {
             // The list itself is the lock, so changes to it that take the same lock wait until all
             // entries have fired.
-            if (DgOrlHTTub != null)
-                lock (DgOrlHTTub)
+            if (this.subscribers != null)
+                lock (this.subscribers)
                 {
                     try
                     {
                         var i = 0;
                         // Count is read again on every pass, and null entries are skipped.
-                        while (i < DgOrlHTTub.Count)
+                        while (i < this.subscribers.Count)
                         {
-                            if (DgOrlHTTub[i] != null)
+                            if (this.subscribers[i] != null)
                             {
                                 // From is set only for the duration of Set and cleared afterwards,
                                 // so a handler can read the sender only during the call.
-                                DgOrlHTTub[i].From = veLrQbmTeL;
-                                DgOrlHTTub[i].Set();
-                                DgOrlHTTub[i].From = null;
+                                this.subscribers[i].From = this.engineInfo;
+                                this.subscribers[i].Set();
+                                this.subscribers[i].From = null;
                             }
 
                             i++;

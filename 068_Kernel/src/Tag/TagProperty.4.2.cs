@@ -33,7 +33,7 @@ namespace Kernel.Tag
                 // conversion and always returns at the end of this block, whether or not the value
                 // was stored. The conversion path below runs only when nothing is stored yet or
                 // the incoming type differs.
-                if (_value != null && value != null && _value.GetType() == value.GetType())
+                if (this.valueObject != null && value != null && this.valueObject.GetType() == value.GetType())
                 {
                     try
                     {
@@ -41,17 +41,17 @@ namespace Kernel.Tag
 
                         if (ViewerTagManager.IsRunning)
                         {
-                            if (_ownerKey is TagKey)
+                            if (this.tag is TagKey)
                             {
                                 // Kind 114 points are never written while the viewer runs with a
                                 // TagKey owner.
-                                if (_kind == 114)
+                                if (this.propIndex == 114)
                                     return;
 
                                 #region [ Verifica se o valor definido está nos limites mínimos e máximos ]
-                                if (_kind == 0 && (_tagType == EnumTagType.Integer || _tagType == EnumTagType.Float))
+                                if (this.propIndex == 0 && (this.type == EnumTagType.Integer || this.type == EnumTagType.Float))
                                 {
-                                    nm = ((TagKey)_ownerKey).Name;
+                                    nm = ((TagKey)this.tag).Name;
 
                                     // Obtém a tag de estado
                                     st = ViewerTagManager.GetTagProperty(new TagKey(nm, (byte)4), false);
@@ -65,11 +65,11 @@ namespace Kernel.Tag
                                             hi = ViewerTagManager.GetTagProperty(new TagKey(nm, (byte)10), false);
                                             if (hi != null)
                                             {
-                                                if (_tagType == EnumTagType.Integer)
+                                                if (this.type == EnumTagType.Integer)
                                                 {
                                                     // Both casts unbox with the runtime type of the
                                                     // incoming value. If that type does not match
-                                                    // _tagType (for example, a boxed long on an Integer
+                                                    // this.type (for example, a boxed long on an Integer
                                                     // point), the cast throws, the catch below ends the
                                                     // call, and nothing is stored.
                                                     if ((int)value < lo.ValueInt)
@@ -124,47 +124,47 @@ namespace Kernel.Tag
                         }
                         else
                         {
-                            // Outside the viewer, _canWrite decides only whether _validator is
-                            // consulted. When _canWrite returns false, the validator is skipped
+                            // Outside the viewer, this.canChanging decides only whether this.PropertyChanging is
+                            // consulted. When this.canChanging returns false, the validator is skipped
                             // and the value goes on to be stored.
-                            if (_canWrite != null)
-                                allowed = _canWrite();
+                            if (this.canChanging != null)
+                                allowed = this.canChanging();
 
-                            if (allowed && _validator != null && !_validator(this, _kind, value))
+                            if (allowed && this.PropertyChanging != null && !this.PropertyChanging(this, this.propIndex, value))
                                 return;
                         }
 
                         // Writing the value already held clears the pending-change flag and
                         // returns before any event, save or forwarding. Repeated identical writes
                         // therefore have no side effects.
-                        if (_value.Equals(value))
+                        if (this.valueObject.Equals(value))
                         {
-                            _changePending = false;
+                            this.needsSync = false;
                             return;
                         }
 
-                        _value = value;
+                        this.valueObject = value;
 
                         // By default the client id is cleared so the new value is not attributed
                         // to an earlier writer. Callers pass false to keep it.
                         if (eraseClientId)
-                            _clientId = null;
+                            this.fromViewerId = null;
 
                         bool notify = true;
                         // While the viewer runs, a kind 121 point whose new value is 0 is still
                         // stored, saved and forwarded, but fires no events.
-                        if (ViewerTagManager.IsRunning && _kind == 121 && ValueInt == 0)
+                        if (ViewerTagManager.IsRunning && this.propIndex == 121 && ValueInt == 0)
                             notify = false;
 
                         if (notify)
                             SendEvents();
 
-                        UpdateDependents();
+                        VerificaPersistenciaViewerTag();
                         SaveManager(ConfigSuite.RuntimeConfiguration.Program.IsRuntime);
-                        RaiseValueChanged();
+                        LogTagChangedIfConfigured();
 
                         if (sendToRedundant)
-                            SendToRedundant();
+                            SendToOtherCpu();
                     }
                     catch { }
 
@@ -181,7 +181,7 @@ namespace Kernel.Tag
                 try
                 {
                     #region [ Converte o valor de acordo com o tipo da tag ]
-                    switch (_tagType)
+                    switch (this.type)
                     {
                         case EnumTagType.Integer:
                             newValue = Helpers.ParserHelper.ConvertToInt(value.ToString());
@@ -269,11 +269,11 @@ namespace Kernel.Tag
                     switch (Type)
                     {
                         case EnumTagType.Integer:
-                            if (ex1 is OverflowException && _validator != null)
+                            if (ex1 is OverflowException && this.PropertyChanging != null)
                             {
                                 try
                                 {
-                                    if (_validator(this, _kind, Convert.ToDouble(value)) == false)
+                                    if (this.PropertyChanging(this, this.propIndex, Convert.ToDouble(value)) == false)
                                         return;
                                 }
                                 catch
@@ -303,27 +303,27 @@ namespace Kernel.Tag
                 }
 
                 // Also reached when a DateTime string matched none of the formats, or when
-                // _tagType has no case above. In those cases the stored value is left as it was.
+                // this.type has no case above. In those cases the stored value is left as it was.
                 if (newValue == null)
                     return;
 
                 // Unlike the fast path, the validator runs on the converted value whether or not
                 // the viewer is running.
-                if (_validator != null && _validator(this, _kind, newValue) == false)
+                if (this.PropertyChanging != null && this.PropertyChanging(this, this.propIndex, newValue) == false)
                     return;
 
-                if (_value != null && _value.Equals(newValue))
+                if (this.valueObject != null && this.valueObject.Equals(newValue))
                 {
-                    _changePending = false;
+                    this.needsSync = false;
                     return;
                 }
 
                 #region [ Verifica se o valor alcança os limites máximos e mínimos ]
-                // The range check here is not gated by ViewerTagManager.IsRunning or by _kind ==
+                // The range check here is not gated by ViewerTagManager.IsRunning or by this.propIndex ==
                 // 0, unlike the one on the fast path. Every Integer or Float point with a TagKey
                 // owner and all three sibling points is checked.
-                TagKey key = _ownerKey as TagKey;
-                if (key != null && (_tagType == EnumTagType.Integer || _tagType == EnumTagType.Float))
+                TagKey key = this.tag as TagKey;
+                if (key != null && (this.type == EnumTagType.Integer || this.type == EnumTagType.Float))
                 {
                     nm = key.Name;
 
@@ -339,7 +339,7 @@ namespace Kernel.Tag
                             hi = ViewerTagManager.GetTagProperty(new TagKey(nm, (byte)10), false);
                             if (hi != null)
                             {
-                                if (_tagType == EnumTagType.Integer)
+                                if (this.type == EnumTagType.Integer)
                                 {
                                     if ((int)newValue < lo.ValueInt)
                                     {
@@ -385,19 +385,19 @@ namespace Kernel.Tag
 
                 // Order matters here: store first, then events, dependents, save and change
                 // notification, then redundancy. Every later step reads the new value.
-                _value = newValue;
+                this.valueObject = newValue;
 
                 if (eraseClientId)
-                    _clientId = null;
+                    this.fromViewerId = null;
 
                 SendEvents();
-                UpdateDependents();
+                VerificaPersistenciaViewerTag();
                 SaveManager(ConfigSuite.RuntimeConfiguration.Program.IsRuntime);
-                RaiseValueChanged();
+                LogTagChangedIfConfigured();
 
                 // Callers pass false for values that already came from the redundant server.
                 if (sendToRedundant)
-                    SendToRedundant();
+                    SendToOtherCpu();
             }
         }
     }

@@ -2,6 +2,7 @@ namespace Kernel.Tag
 {
 	using ConfigSuite;
 	using ConfigSuite.ProjectSettings;
+	using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 	using Kernel.Helpers;
 	using Kernel.Messages;
 	using ServiceCommonTypes.Tags;
@@ -19,15 +20,15 @@ namespace Kernel.Tag
 		{
 			get
 			{
-				if (veLrQbmTeL == null && VytrTVOtXA != null)
+				if (this.engineInfo == null && engineNameGetter != null)
 				{
-					veLrQbmTeL = VytrTVOtXA();
+					this.engineInfo = engineNameGetter();
 				}
-				return veLrQbmTeL;
+				return this.engineInfo;
 			}
 			set
 			{
-				veLrQbmTeL = value;
+				this.engineInfo = value;
 			}
 		}
 
@@ -89,7 +90,7 @@ namespace Kernel.Tag
 			}
 			string arg = text2;
 			string arg2 = ConfigSuite.Internationalization.StringTable.RuntimeLogger_TagChanged;
-			object[] array = new object[4] { GetTagName(), jiGrBsJqLV, text, arg };
+			object[] array = new object[4] { GetTagName(), this.valueObject, text, arg };
 			string text3 = string.Format(arg2, array);
 			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tags, text3);
 		}
@@ -99,7 +100,7 @@ namespace Kernel.Tag
 		/// </summary>
 		private void LogTagChangedIfConfigured()
 		{
-			if (!ConfigSuite.RuntimeConfiguration.Program.IsRuntime || KJRrnNAJRq != 0)
+			if (!ConfigSuite.RuntimeConfiguration.Program.IsRuntime || this.propIndex != 0)
 			{
 				return;
 			}
@@ -193,13 +194,13 @@ namespace Kernel.Tag
 			lock (this)
 			{
 				List<IEvent> list = new List<IEvent>();
-				if (DgOrlHTTub == null)
+				if (this.subscribers == null)
 				{
 					return list;
 				}
-				for (int i = 0; i < DgOrlHTTub.Count; i++)
+				for (int i = 0; i < this.subscribers.Count; i++)
 				{
-					list.Add(DgOrlHTTub[i]);
+					list.Add(this.subscribers[i]);
 				}
 				return list;
 			}
@@ -212,19 +213,19 @@ namespace Kernel.Tag
 				// The source's events are copied to a separate list under its own lock, so the
 				// loop below never walks the source's live list.
 				List<IEvent> list = ((TagProperty)source).GetEvents();
-				if (DgOrlHTTub != null)
+				if (this.subscribers != null)
 				{
 					// Current subscriptions are removed and disposed before this property takes
 					// over the source's events, and the list is reset to null, as on a property
 					// that never had any.
-					for (int i = 0; i < DgOrlHTTub.Count; i++)
+					for (int i = 0; i < this.subscribers.Count; i++)
 					{
-						IEvent item = DgOrlHTTub[i];
+						IEvent item = this.subscribers[i];
 						Subscribe(item, false, false);
 						item.Dispose();
 					}
-					DgOrlHTTub.Clear();
-					DgOrlHTTub = null;
+					this.subscribers.Clear();
+					this.subscribers = null;
 				}
 				for (int j = 0; j < list.Count; j++)
 				{
@@ -233,7 +234,7 @@ namespace Kernel.Tag
 					// are unsubscribed from the source, so those move rather than fire twice.
 					if (@event is ITagEvent tagEvent)
 					{
-						tagEvent.Tag = eqnrCXijVf;
+						tagEvent.Tag = this.tag;
 					}
 					else
 					{
@@ -250,8 +251,8 @@ namespace Kernel.Tag
 			{
 				// A raw value is wrapped in a temporary property built like this one, so it goes
 				// through the same typed accessors. The temporary is disposed before returning.
-				TagProperty tagProperty = new TagProperty(eqnrCXijVf);
-				tagProperty.Init(PVUr49WCbQ, 255);
+				TagProperty tagProperty = new TagProperty(this.tag);
+				tagProperty.Init(this.type, 255);
 				tagProperty.Value = obj;
 				int result = CompareTo(tagProperty);
 				tagProperty.Dispose();
@@ -283,14 +284,14 @@ namespace Kernel.Tag
 		public object Clone(object tag)
 		{
 			TagProperty clone = Clone() as TagProperty;
-			clone.eqnrCXijVf = tag;
+			clone.tag = tag;
 			return clone;
 		}
 
 		public object Clone()
 		{
 			// Only these two fields are copied; the tag reference is shared.
-			return new TagProperty(Tag) { PVUr49WCbQ = PVUr49WCbQ, jiGrBsJqLV = jiGrBsJqLV };
+			return new TagProperty(Tag) { type = this.type, valueObject = this.valueObject };
 		}
 	}
 }

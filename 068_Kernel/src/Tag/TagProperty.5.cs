@@ -9,7 +9,7 @@ namespace Kernel.Tag
 		{
 			// Removing a matching handler first keeps a repeated registration from being invoked
 			// twice.
-			if (WURrKSrdsy != null)
+			if (this.PropertyChanging != null)
 			{
 				UnregisterOnChanging(handler);
 			}
@@ -19,11 +19,11 @@ namespace Kernel.Tag
 
 		public void UnregisterOnChanging(PropertyChangingHandler handler)
 		{
-			if (WURrKSrdsy == null) return;
+			if (this.PropertyChanging == null) return;
 
 			// GetInvocationList returns a copy, so removing handlers inside this loop does not
 			// disturb the iteration.
-			foreach (var onChanging in WURrKSrdsy.GetInvocationList())
+			foreach (var onChanging in this.PropertyChanging.GetInvocationList())
 			{
 				// Matching is by method alone, so a handler with the same method bound to a
 				// different target is removed as well.
@@ -36,7 +36,7 @@ namespace Kernel.Tag
 
 		public void RegisterOnCanChanging(CanChangingHandler handler)
 		{
-			if ((O3mruCtqNL == null))
+			if ((this.canChanging == null))
 			{
 				CanChanging += handler;
 			}
@@ -50,9 +50,9 @@ namespace Kernel.Tag
 
 		public void UnregisterOnCanChanging(CanChangingHandler handler)
 		{
-			if (O3mruCtqNL == null) return;
+			if (this.canChanging == null) return;
 
-			foreach (var onChanging in O3mruCtqNL.GetInvocationList())
+			foreach (var onChanging in this.canChanging.GetInvocationList())
 			{
 				if (onChanging.Method == handler.Method)
 				{
@@ -63,7 +63,7 @@ namespace Kernel.Tag
 
 		public void RegisterUpdateQualityInComm(UpdateQualityInCommHandler handler)
 		{
-			if (TDcrP5oVYW == null)
+			if (this.updateQualityInComm == null)
 			{
 				UpdateQualityInComm += handler;
 			}
@@ -77,15 +77,24 @@ namespace Kernel.Tag
 
 		public void UnregisterCheckGoodQuality(UpdateQualityInCommHandler handler)
 		{
-			if (TDcrP5oVYW == null)
+			if (this.updateQualityInComm == null)
 				return;
 
-			foreach (var onGoodQuality in TDcrP5oVYW.GetInvocationList())
+			foreach (var onGoodQuality in this.updateQualityInComm.GetInvocationList())
 			{
 				if (onGoodQuality.Method != handler.Method) continue;
 
 				UpdateQualityInComm -= (UpdateQualityInCommHandler)onGoodQuality;
 			}
+		}
+
+		/// <summary>
+		/// Hands this property to the UpdateQualityInComm handlers (the owning tag refreshes its quality
+		/// and timestamp while UpdateQuality is set).
+		/// </summary>
+		private void _updateQuality()
+		{
+			this.updateQualityInComm?.Invoke(this);
 		}
 
 		private void VerificaPersistenciaViewerTag()
@@ -100,7 +109,7 @@ namespace Kernel.Tag
 			if (tag != null)
 			{
 				UpdateViewerQuality(tag);
-				wN8r0dkJMV = true;
+				this.skipQualityUpdate = true;
 				CheckAlarm(tag);
 				CheckRetentive(tag);
 			}
@@ -108,7 +117,7 @@ namespace Kernel.Tag
 			{
 				var key = Tag as TagKey;
 
-				if (key != null && KJRrnNAJRq == 0)
+				if (key != null && this.propIndex == 0)
 					ViewerTagManager.CheckViewerTagRetentive(key.Name, Value);
 			}
 		}
@@ -124,7 +133,7 @@ namespace Kernel.Tag
 			if (tag == null)
 				return;
 
-			tag.UpdateQualityTimestamp(KJRrnNAJRq);
+			tag.UpdateQualityTimestamp(this.propIndex);
 		}
 
 		private void CheckAlarm(AbstractTag tag)

@@ -39,7 +39,7 @@ namespace Kernel.Tag
                     object tmp = value.ScriptVarValue;
 
                     // se cambia il tipo allora converto il contenuto della variabile
-                    if (value.ScriptVarType != this.CurrentValueType)
+                    if (value.VarType != this.CurrentValueType)
                     {
                         // The switch is on the CLR type name of the current value, so "Int32" and
                         // "Double" must match the runtime names of int and double.

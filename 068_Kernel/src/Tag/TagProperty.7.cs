@@ -204,25 +204,25 @@ namespace Kernel.Tag
         public virtual void Dispose(bool disposing)
         {
             // Repeat calls return here, so the list elements are disposed at most once.
-            if (RrWrkZtH5w)
+            if (this._disposed)
                 return;
             if (disposing)
             {
-                WURrKSrdsy = null;
-                O3mruCtqNL = null;
-                if (this.DgOrlHTTub != null)
+                this.PropertyChanging = null;
+                this.canChanging = null;
+                if (this.subscribers != null)
                 {
                     // Each element is disposed before the list is cleared and its reference
                     // dropped.
-                    for (int i = 0; i < DgOrlHTTub.Count; i++)
-                        DgOrlHTTub[i].Dispose();
-                    DgOrlHTTub.Clear();
-                    DgOrlHTTub = null;
+                    for (int i = 0; i < this.subscribers.Count; i++)
+                        this.subscribers[i].Dispose();
+                    this.subscribers.Clear();
+                    this.subscribers = null;
                 }
-                eqnrCXijVf = null;
+                this.tag = null;
             }
             // Set whether or not disposing is true, so any later call does nothing.
-            RrWrkZtH5w = true;
+            this._disposed = true;
         }
 
         #endregion

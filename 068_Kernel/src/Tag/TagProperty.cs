@@ -20,13 +20,21 @@ namespace Kernel.Tag
         private bool skipQualityUpdate = true;
         private object valueObject;
         private PropertyChangingHandler PropertyChanging;
-        private CanChangingHandler CanChanging;
-        private UpdateQualityInCommHandler UpdateQualityInComm;
+        private CanChangingHandler canChanging;
+        private UpdateQualityInCommHandler updateQualityInComm;
         private static GetEngineName engineNameGetter;
         private readonly object _lock = new object();
-        private EngineInfo EngineInfo;
+        private EngineInfo engineInfo;
+        private bool _disposed;
         private bool isTagHasEvent;
         private static TagProperty Empty = new TagProperty();
+
+        // Values SetValue stores when a write cannot be converted to the property's type.
+        private static readonly int _fallbackInt = 0;
+        private static readonly string _fallbackString = "";
+        private static readonly double _fallbackFloat = 0.0;
+        private static readonly bool _fallbackBool = false;
+        private static readonly DateTime _fallbackDateTime = DateTime.MinValue;
 
         private T? GetNullableValue<T>() where T : struct
         {

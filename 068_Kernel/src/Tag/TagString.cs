@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Kernel.Helper;
 
 namespace Kernel.Tag
 {

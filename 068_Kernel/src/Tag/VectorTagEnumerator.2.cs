@@ -140,7 +140,7 @@ namespace Kernel.Tag
                 if (screenEnumerator.MoveNext())
                 {
                     KeyValuePair<EnumTagStringErrors, string> errorCode = screenEnumerator.Current.ErrorCode;
-                    if (errorCode.Key == EnumTagStringErrors.OK)
+                    if (errorCode.Key == EnumTagStringErrors.NoError)
                     {
                         screenEnumerator.Dispose();
                         return true;

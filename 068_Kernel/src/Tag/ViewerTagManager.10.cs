@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Timers;
 using Kernel.Clients;
 using Kernel.Helpers;
-using Kernel.Tag.Retentive;
 
 namespace Kernel.Tag
 {
@@ -23,7 +22,7 @@ namespace Kernel.Tag
         /// <returns>List of Dictionaries containing notification info</returns>
         public static List<Dictionary<string, string>> GetNotificationInfo(string groupName)
         {
-            return THJV2XL7nV.GetNotificationInfo(groupName);
+            return m_tstRTagActions.GetNotificationInfo(groupName);
         }
 
         /// <summary>
@@ -34,7 +33,7 @@ namespace Kernel.Tag
         /// <returns>Dictionary containing notification info</returns>
         public static Dictionary<string, string> GetNotificationInfo(string groupName, string notificationAlias)
         {
-            return THJV2XL7nV.GetNotificationInfo(groupName, notificationAlias);
+            return m_tstRTagActions.GetNotificationInfo(groupName, notificationAlias);
         }
 
         /// <summary>
@@ -49,7 +48,7 @@ namespace Kernel.Tag
             string alias,
             Dictionary<string, string> properties)
         {
-            return THJV2XL7nV.CreateNotification(groupName, alias, properties);
+            return m_tstRTagActions.CreateNotification(groupName, alias, properties);
         }
 
         /// <summary>
@@ -60,7 +59,7 @@ namespace Kernel.Tag
         /// <returns>0: Success, 1: The notification group specified not found, 2: Error, 3: The specified notification was not found</returns>
         public static int DeleteNotification(string groupName, string alias)
         {
-            return THJV2XL7nV.DeleteNotification(groupName, alias);
+            return m_tstRTagActions.DeleteNotification(groupName, alias);
         }
 
 
@@ -78,30 +77,30 @@ namespace Kernel.Tag
             switch (tagType)
             {
                 case "Integer":
-                    if (lb6VC49a7Z == null)
-                        lb6VC49a7Z = new TagFactory().Create(EnumTagType.Integer) as FPOf2x8tlV0Q7YwqUWn.FvIsl28LZmeAG9RohtE;
+                    if (m_tgSequenceNumber == null)
+                        m_tgSequenceNumber = new TagFactory().Create(EnumTagType.Integer) as TagInteger;
 
-                    return lb6VC49a7Z;
+                    return m_tgSequenceNumber;
                 case "Boolean":
-                    if (RrhVGw5bfk == null)
-                        RrhVGw5bfk = new TagFactory().Create(EnumTagType.Boolean) as TagBool;
+                    if (m_tgBoolIsPartOfRecipe == null)
+                        m_tgBoolIsPartOfRecipe = new TagFactory().Create(EnumTagType.Boolean) as TagBool;
 
-                    return RrhVGw5bfk;
+                    return m_tgBoolIsPartOfRecipe;
                 case "Float":
-                    if (ntbV0WvRFY == null)
-                        ntbV0WvRFY = new TagFactory().Create(EnumTagType.Float) as TagFloat;
+                    if (m_tgMilliSeconds == null)
+                        m_tgMilliSeconds = new TagFactory().Create(EnumTagType.Float) as TagFloat;
 
-                    return ntbV0WvRFY;
+                    return m_tgMilliSeconds;
                 case "String":
-                    if (IVbVKdbM5M == null)
-                        IVbVKdbM5M = new TagFactory().Create(EnumTagType.String) as GoGYNErcxuv1lDb9P17.Q29gDarxo3EJGXqqHGD;
+                    if (m_tgBaseModelSequenceNumber == null)
+                        m_tgBaseModelSequenceNumber = new TagFactory().Create(EnumTagType.String) as TagString;
 
-                    return IVbVKdbM5M;
+                    return m_tgBaseModelSequenceNumber;
                 case "DateTime":
-                    if (XiaV366I1d == null)
-                        XiaV366I1d = new TagFactory().Create(EnumTagType.DateTime) as TagDateTime;
+                    if (m_tgDateCurrentTime == null)
+                        m_tgDateCurrentTime = new TagFactory().Create(EnumTagType.DateTime) as TagDateTime;
 
-                    return XiaV366I1d;
+                    return m_tgDateCurrentTime;
             }
 
             // An unknown type name gets a fresh None tag on every call. This result is not cached.
@@ -113,12 +112,12 @@ namespace Kernel.Tag
         {
             // Until the client engine is set, every facade method here returns false or an empty
             // list instead of throwing.
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
             {
                 return false;
             }
 
-            return THJV2XL7nV.Create(docName);
+            return m_tstRTagActions.Create(docName);
         }
 
 
@@ -127,10 +126,10 @@ namespace Kernel.Tag
                 string tagName,
                 string type)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.CreateTag(
+            return m_tstRTagActions.CreateTag(
                     docName,
                     tagName,
                     type);
@@ -141,10 +140,10 @@ namespace Kernel.Tag
             string tagName,
             string type)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.CreateDataTypeTag(
+            return m_tstRTagActions.CreateDataTypeTag(
                 docName,
                 tagName,
                 type);
@@ -159,10 +158,10 @@ namespace Kernel.Tag
             int dim2,
             int dim3)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.CreateArray(
+            return m_tstRTagActions.CreateArray(
                 docName,
                 tagName,
                 type,
@@ -182,7 +181,7 @@ namespace Kernel.Tag
         /// 3: The destination tag was not found, 4: Tags have different types</returns>
         public static int CopyDataTypes(string tagToCopy, string tagToPaste, bool CopyAllProperties)
         {
-            return THJV2XL7nV.CopyDataTypes(tagToCopy, tagToPaste, CopyAllProperties);
+            return m_tstRTagActions.CopyDataTypes(tagToCopy, tagToPaste, CopyAllProperties);
         }
 
 
@@ -192,10 +191,10 @@ namespace Kernel.Tag
     string tagName,
     string type)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.CreateDynamicTag(docName,
+            return m_tstRTagActions.CreateDynamicTag(docName,
                     tagName,
                     type);
         }
@@ -204,73 +203,73 @@ namespace Kernel.Tag
         public static bool DeleteTag(string tagName)
         {
 
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.DeleteTag(tagName);
+            return m_tstRTagActions.DeleteTag(tagName);
         }
 
 
         public static List<string> GetCommunicationInfo(string tagName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetCommunicationInfo(tagName);
+            return m_tstRTagActions.GetCommunicationInfo(tagName);
         }
 
 
         public static List<string> GetSimulationInfo(string tagName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetSimulationInfo(tagName);
+            return m_tstRTagActions.GetSimulationInfo(tagName);
         }
 
 
         public static List<string> GetHistoryInfo(string tagName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetHistoryInfo(tagName);
+            return m_tstRTagActions.GetHistoryInfo(tagName);
         }
 
 
         public static List<string> GetAlarmHistoryInfo(string tagName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetAlarmHistoryInfo(tagName);
+            return m_tstRTagActions.GetAlarmHistoryInfo(tagName);
         }
 
 
         public static List<string> GetAlarmInfo(string tagName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetAlarmInfo(tagName);
+            return m_tstRTagActions.GetAlarmInfo(tagName);
         }
 
 
         public static List<string> GetTriggersInfo(string tagName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetTriggersInfo(tagName);
+            return m_tstRTagActions.GetTriggersInfo(tagName);
         }
 
 
         public static List<string> GetListOfTags(string docName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetListOfTags(docName);
+            return m_tstRTagActions.GetListOfTags(docName);
         }
 
 
@@ -281,10 +280,10 @@ namespace Kernel.Tag
         /// <returns>True is succeeds</returns>
         public static bool CreateTagsGroup(string groupName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.CreateTagsGroup(groupName);
+            return m_tstRTagActions.CreateTagsGroup(groupName);
         }
 
 
@@ -295,10 +294,10 @@ namespace Kernel.Tag
         /// <returns>True is succeeds</returns>
         public static bool DeleteTagsGroup(string groupName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.DeleteTagsGroup(groupName);
+            return m_tstRTagActions.DeleteTagsGroup(groupName);
         }
 
 
@@ -310,10 +309,10 @@ namespace Kernel.Tag
         /// <returns>True is succeeds</returns>
         public static bool AddTagsToGroup(string groupName, List<string> tagsName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.AddTagsToGroup(groupName, tagsName);
+            return m_tstRTagActions.AddTagsToGroup(groupName, tagsName);
         }
 
 
@@ -325,10 +324,10 @@ namespace Kernel.Tag
         /// <returns>True is succeeds</returns>
         public static bool RemoveTagsFromGroup(string groupName, List<string> tagsName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.RemoveTagsFromGroup(groupName, tagsName);
+            return m_tstRTagActions.RemoveTagsFromGroup(groupName, tagsName);
         }
 
 
@@ -337,79 +336,79 @@ namespace Kernel.Tag
         /// </summary>
         public static void FillViewerTags()
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return;
 
             // tags is filled through the ref parameter. It is kept apart from the returned list,
             // which only fills the viewer-tag membership set.
             List<string> tags = new List<string>();
-            List<string> viewerTags = THJV2XL7nV.GetViewerTags(ref tags);
+            List<string> viewerTags = m_tstRTagActions.GetViewerTags(ref tags);
 
             // Lazy initialization. Ensures that the namespace starts from clean.
-            if (oYaVAWcKaO != null)
-                oYaVAWcKaO.Clear();
+            if (m_tabViewPathTags != null)
+                m_tabViewPathTags.Clear();
             else
-                oYaVAWcKaO = new HashSet<string>();
+                m_tabViewPathTags = new HashSet<string>();
 
-            oYaVAWcKaO.UnionWith(viewerTags);
+            m_tabViewPathTags.UnionWith(viewerTags);
 
             // With no retentive tags, the method returns before the timer code. A timer started by
             // an earlier call keeps running.
             if (tags.Count <= 0)
                 return;
 
-            if (BnOVLPhucb == null)
+            if (m_dLastValues == null)
             {
-                BnOVLPhucb = new Dictionary<string, object>();
+                m_dLastValues = new Dictionary<string, object>();
             }
 
             // TryAdd keeps any pending value already stored under the same upper-case key. Calling
             // this again only adds entries; it never removes ones registered earlier.
             foreach (string t in tags)
             {
-                BnOVLPhucb.TryAdd(t.ToUpper(), null);
+                m_dLastValues.TryAdd(t.ToUpper(), null);
             }
 
             // The old timer is disposed before a new one is created, so repeated calls never leave
             // two timers saving the same file. The interval is 1000 ms, so a changed value reaches
             // the file about one second later.
-            if (HM7VtA5eRj != null)
+            if (m_tmrRemoveViewSubscription != null)
             {
-                HM7VtA5eRj.Dispose();
-                HM7VtA5eRj = null;
+                m_tmrRemoveViewSubscription.Dispose();
+                m_tmrRemoveViewSubscription = null;
             }
 
-            HM7VtA5eRj = new System.Timers.Timer(1000);
-            HM7VtA5eRj.Elapsed += new ElapsedEventHandler(OnTimerElapsed);
-            HM7VtA5eRj.Start();
+            m_tmrRemoveViewSubscription = new System.Timers.Timer(1000);
+            m_tmrRemoveViewSubscription.Elapsed += new ElapsedEventHandler(OnTimerElapsed);
+            m_tmrRemoveViewSubscription.Start();
         }
 
 
         /// <summary>
         /// Runs on a thread-pool thread about once a second. It moves each pending value into the
         /// retentive store and writes the file only if at least one value moved, so an idle second
-        /// causes no disk write. BnOVLPhucb is never null here because the timer is created only
+        /// causes no disk write. m_dLastValues is never null here because the timer is created only
         /// after the dictionary is assigned.
         /// </summary>
         private static void OnTimerElapsed(object o, ElapsedEventArgs e)
         {
-            lock (BnOVLPhucb)
+            lock (m_dLastValues)
             {
                 try
                 {
                     // The store is loaded lazily on the first tick or first read, whichever comes
                     // first.
-                    if (cvwVfdhrR3 == null)
+                    if (m_rmvRValue == null)
                         LoadViewerTagsValues();
 
-                    if (cvwVfdhrR3 == null)
+                    if (m_rmvRValue == null)
                         return;
 
                     bool update = false;
 
-                    foreach (var loadedTag in BnOVLPhucb)
+                    foreach (var loadedTag in m_dLastValues)
                     {
-                        object objValue = BnOVLPhucb[loadedTag.Key];
+                        object objValue = m_dLastValues[loadedTag.Key];
 
                         // A null value means there is no pending change for this tag. A tag whose
                         // new value is itself null is therefore never written to the file.
@@ -419,8 +418,8 @@ namespace Kernel.Tag
                         // Resetting the entry to null marks the change as consumed, so the same
                         // value is not copied again on the next tick unless
                         // CheckViewerTagRetentive sets it again.
-                        BnOVLPhucb[loadedTag.Key] = null;
-                        cvwVfdhrR3[loadedTag.Key] = objValue;
+                        m_dLastValues[loadedTag.Key] = null;
+                        m_rmvRValue[loadedTag.Key] = objValue;
                         update = true;
                     }
 
@@ -428,7 +427,7 @@ namespace Kernel.Tag
                         return;
 
                     string path = Paths.FormPath(Paths.RemoteTagsPath, "ViewerTags.rv");
-                    cvwVfdhrR3.Save(path);
+                    m_rmvRValue.Save(path);
                 }
                 catch { }
             }
@@ -442,36 +441,36 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static object LoadViewerTagRetentive(string tagName)
         {
-            if (BnOVLPhucb == null)
+            if (m_dLastValues == null)
                 return null;
 
             // Membership is checked with the upper-case name, the same form used as keys when the
             // tags were registered.
             if (string.IsNullOrEmpty(tagName) ||
-                !BnOVLPhucb.ContainsKey(tagName.ToUpper()))
+                !m_dLastValues.ContainsKey(tagName.ToUpper()))
             {
                 return null;
             }
 
-            if (cvwVfdhrR3 == null)
+            if (m_rmvRValue == null)
                 LoadViewerTagsValues();
-            if (cvwVfdhrR3 == null)
+            if (m_rmvRValue == null)
                 return null;
 
-            return cvwVfdhrR3[tagName];
+            return m_rmvRValue[tagName];
         }
 
 
         /// <summary>
-        /// After this method runs, cvwVfdhrR3 is never null. A file that cannot be loaded falls
+        /// After this method runs, m_rmvRValue is never null. A file that cannot be loaded falls
         /// back to an empty store, so the first save creates the file from scratch.
         /// </summary>
         private static void LoadViewerTagsValues()
         {
-            cvwVfdhrR3 = RetentiveValue.Load(Paths.FormPath(Paths.RemoteTagsPath, "ViewerTags.rv"));
+            m_rmvRValue = RetentiveValue.Load(Paths.FormPath(Paths.RemoteTagsPath, "ViewerTags.rv"));
 
-            if (cvwVfdhrR3 == null)
-                cvwVfdhrR3 = new RetentiveValue();
+            if (m_rmvRValue == null)
+                m_rmvRValue = new RetentiveValue();
 
             return;
         }
@@ -484,20 +483,20 @@ namespace Kernel.Tag
         /// <param name="newValue"></param>
         public static void CheckViewerTagRetentive(string tagName, object newValue)
         {
-            if (BnOVLPhucb == null)
+            if (m_dLastValues == null)
                 return;
 
             // Names that were not registered by FillViewerTags are ignored, so only retentive
             // viewer tags are queued for saving.
             if (string.IsNullOrEmpty(tagName) ||
-                !BnOVLPhucb.ContainsKey(tagName.ToUpper()))
+                !m_dLastValues.ContainsKey(tagName.ToUpper()))
             {
                 return;
             }
 
             // Only the latest value per tag is kept. Several updates within the same second result
             // in one write of the last value.
-            BnOVLPhucb[tagName.ToUpper()] = newValue;
+            m_dLastValues[tagName.ToUpper()] = newValue;
         }
 
 
@@ -508,7 +507,7 @@ namespace Kernel.Tag
         /// <returns>True if the tag is a ViewerTag</returns>
         public static bool IsViewerTag(string tagName)
         {
-            if (oYaVAWcKaO == null)
+            if (m_tabViewPathTags == null)
                 return false;
 
             if (string.IsNullOrEmpty(tagName))
@@ -516,7 +515,7 @@ namespace Kernel.Tag
 
             // The name is upper-cased before the lookup, so an entry in the set matches only in
             // its upper-case form.
-            return oYaVAWcKaO.Contains(tagName.ToUpper());
+            return m_tabViewPathTags.Contains(tagName.ToUpper());
         }
 
 
@@ -527,10 +526,10 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static List<string> GetAlarmConfig(string docName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetAlarmConfig(docName);
+            return m_tstRTagActions.GetAlarmConfig(docName);
         }
 
 
@@ -544,10 +543,10 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static bool SetAlarmConfig(string docName, int saveType, string connItem, int formattedTs)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.SetAlarmConfig(docName, saveType, connItem, formattedTs);
+            return m_tstRTagActions.SetAlarmConfig(docName, saveType, connItem, formattedTs);
         }
 
 
@@ -558,10 +557,10 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static List<string> GetSaveHist(string tagName)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return new List<string>();
 
-            return THJV2XL7nV.GetSaveHist(tagName);
+            return m_tstRTagActions.GetSaveHist(tagName);
         }
 
 
@@ -574,10 +573,10 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static bool SetSaveHist(string tagName, bool SaveAlarmHist, int daysToKeep)
         {
-            if (THJV2XL7nV == null)
+            if (m_tstRTagActions == null)
                 return false;
 
-            return THJV2XL7nV.SetSaveHist(tagName, SaveAlarmHist, daysToKeep);
+            return m_tstRTagActions.SetSaveHist(tagName, SaveAlarmHist, daysToKeep);
         }
     }
 }

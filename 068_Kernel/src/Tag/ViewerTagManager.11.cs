@@ -1,8 +1,6 @@
 using ConfigSuite;
 using Kernel;
-using Kernel.Function;
 using Kernel.Tag;
-using Kernel.Tag.Retentive;
 using ServiceCommonTypes.Tags;
 using System;
 using System.Collections.Concurrent;
@@ -16,32 +14,32 @@ public partial class ViewerTagManager
 {
   static ViewerTagManager()
   {
-    ViewerTagManager.MYvVeqBdA7 = new Dictionary<TagKey, ITagProperty>();
-    ViewerTagManager.RrhVGw5bfk = null;
-    ViewerTagManager.XiaV366I1d = null;
-    ViewerTagManager.ntbV0WvRFY = null;
-    ViewerTagManager.lb6VC49a7Z = null;
-    ViewerTagManager.IVbVKdbM5M = null;
-    ViewerTagManager.yriVOxjOeL = new object();
+    ViewerTagManager.m_tdpDictionaryTags = new Dictionary<TagKey, ITagProperty>();
+    ViewerTagManager.m_tgBoolIsPartOfRecipe = null;
+    ViewerTagManager.m_tgDateCurrentTime = null;
+    ViewerTagManager.m_tgMilliSeconds = null;
+    ViewerTagManager.m_tgSequenceNumber = null;
+    ViewerTagManager.m_tgBaseModelSequenceNumber = null;
+    ViewerTagManager.m_oLock = new object();
     // The name ends with ProcessGuid, so processes with different GUIDs never build the same name.
     ViewerTagManager.CLEAR_LOCK_MUTEX_NAME = "ClearLock" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
-    ViewerTagManager.SLaV7Wcqm0 = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-    ViewerTagManager.xQ9VU7GLrx = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-    ViewerTagManager.XuCVyh2xl8 = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-    ViewerTagManager.eMxV11o3RH = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-    ViewerTagManager.hBfVXrRYif = new object();
-    ViewerTagManager.oYaVAWcKaO = new HashSet<string>();
-    ViewerTagManager.BnOVLPhucb = new Dictionary<string, object>();
-    ViewerTagManager.HM7VtA5eRj = null;
-    ViewerTagManager.cvwVfdhrR3 = null;
+    ViewerTagManager.m_viewerTagsSuperSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    ViewerTagManager.m_serverEventViewerTags = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    ViewerTagManager.m_unitStaticViewerTags = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    ViewerTagManager.m_unitStaticValuesCache = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+    ViewerTagManager.m_rValueLock = new object();
+    ViewerTagManager.m_tabViewPathTags = new HashSet<string>();
+    ViewerTagManager.m_dLastValues = new Dictionary<string, object>();
+    ViewerTagManager.m_tmrRemoveViewSubscription = null;
+    ViewerTagManager.m_rmvRValue = null;
     ViewerTagManager.Id = new Guid();
-    ViewerTagManager.YPwV4U7SIq = "";
-    ViewerTagManager.WPlVgWSucW = "";
-    ViewerTagManager.XjxVS9hfGo = 0L;
+    ViewerTagManager.m_cSysVarValue = "";
+    ViewerTagManager.m_cPlantModelTimeZoneId = "";
+    ViewerTagManager.m_iCount = 0L;
     // Starting at DateTime.MinValue means any real timestamp compares later than these.
-    ViewerTagManager.hESVlMoWcu = DateTime.MinValue;
-    ViewerTagManager.naoVnrSK3j = DateTime.MinValue;
-    ViewerTagManager.MAnVBk2plt = new Dictionary<long, List<ChangedItemWithTypeServer>>();
+    ViewerTagManager.m_tPlantModelOffsetUpdatedUtc = DateTime.MinValue;
+    ViewerTagManager.m_tPlantModelOffsetResultCacheExpiryUtc = DateTime.MinValue;
+    ViewerTagManager.m_log = new Dictionary<long, List<ChangedItemWithTypeServer>>();
     ViewerTagManager.CanAddSubscriptions = true;
   }
 

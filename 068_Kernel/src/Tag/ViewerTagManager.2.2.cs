@@ -441,34 +441,6 @@ namespace Kernel.Tag
 			}
 		}
 
-		/// <summary>
-		/// Subscribes the received properties on the engine and disposes them afterwards.
-		/// </summary>
-		private static void DoAddPropertyToSubscribe(object p)
-		{
-			List<ChangedItemWithTypeServer> properties = (p as object[])[0] as List<ChangedItemWithTypeServer>;
-
-			if (properties != null)
-			{
-				if (properties.Count > 0)
-				{
-					// All properties are subscribed in one call before any of them is disposed;
-					// disposing first would pass disposed items to the server.
-					Pef4zYcSlf.AddPropertyToSubscribe(properties.ToArray(), false);
-					for (int i = 0; i < properties.Count; i++)
-					{
-						if (properties[i] != null)
-						{
-							properties[i].Dispose();
-							properties[i] = null;
-						}
-					}
-				}
-				properties.Clear();
-			}
-			properties = null;
-		}
-
         #endregion
 
         #region Remove Subscription

@@ -35,9 +35,9 @@ namespace Kernel.Tag
             {
                 byte index = indexes[i];
                 var key = new TagKey(tagName, index);
-                if (MYvVeqBdA7.ContainsKey(key))
+                if (m_tdpDictionaryTags.ContainsKey(key))
                 {
-                    dicProperties.Add(index, MYvVeqBdA7[key]);
+                    dicProperties.Add(index, m_tdpDictionaryTags[key]);
                     // Cached indexes are removed from the caller's list, so afterwards it holds
                     // only the indexes requested from the service.
                     indexes.RemoveAt(i);
@@ -54,28 +54,28 @@ namespace Kernel.Tag
                 {
                     // Only the indexes missing from the cache are requested, under the upper-cased
                     // tag name.
-                    var properties = THJV2XL7nV.GetPropertiesFromTag(tagName.ToUpper(), indexes.ToArray()).ToList();
+                    var properties = m_tstRTagActions.GetPropertiesFromTag(tagName.ToUpper(), indexes.ToArray()).ToList();
                     for (int j = 0; j < properties.Count; j++)
                     {
                         if (!string.IsNullOrEmpty(properties[j].Key))
                         {
                             var key = new TagKey(properties[j]);
-                            if (!MYvVeqBdA7.ContainsKey(key))
+                            if (!m_tdpDictionaryTags.ContainsKey(key))
                             {
-                                ITagProperty property = CreateTagObject(properties[j], key);
+                                ITagProperty property = CreatePropertyFromServerItem(properties[j], key);
                                 // The lock is taken at the first new property and kept until the
                                 // finally block, so every later addition happens under the same
                                 // hold. It is never taken when every result was already cached.
                                 if (!mustLock)
                                 {
-                                    Monitor.Enter(MYvVeqBdA7);
+                                    Monitor.Enter(m_tdpDictionaryTags);
                                     mustLock = true;
                                 }
                                 try
                                 {
                                     dicProperties.Add(key.PropertyIndex, property);
-                                    MYvVeqBdA7.Add(key, property);
-                                    DoAddPropertyToSubscribe(tagName.ToUpper(), key.PropertyIndex, false);
+                                    m_tdpDictionaryTags.Add(key, property);
+                                    AddPropertyToSubscribe(tagName.ToUpper(), key.PropertyIndex, false);
                                 }
                                 catch (ArgumentException)
                                 {
@@ -83,13 +83,13 @@ namespace Kernel.Tag
                                     // the result or in the cache. The property is then subscribed
                                     // only if the cache holds it and the service reports it as
                                     // unsubscribed.
-                                    if (MYvVeqBdA7.ContainsKey(key) && !THJV2XL7nV.IsPropertySubscribed(tagName.ToUpper(), key.PropertyIndex))
-                                        DoAddPropertyToSubscribe(tagName.ToUpper(), key.PropertyIndex, false);
+                                    if (m_tdpDictionaryTags.ContainsKey(key) && !m_tstRTagActions.IsPropertySubscribed(tagName.ToUpper(), key.PropertyIndex))
+                                        AddPropertyToSubscribe(tagName.ToUpper(), key.PropertyIndex, false);
                                 }
                             }
                             else
                             {
-                                dicProperties.Add(key.PropertyIndex, MYvVeqBdA7[key]);
+                                dicProperties.Add(key.PropertyIndex, m_tdpDictionaryTags[key]);
                             }
                         }
                         // Every returned item is disposed, including those skipped for an empty
@@ -102,7 +102,7 @@ namespace Kernel.Tag
             }
             finally
             {
-                if (mustLock) Monitor.Exit(MYvVeqBdA7);
+                if (mustLock) Monitor.Exit(m_tdpDictionaryTags);
             }
             return dicProperties;
         }
@@ -113,8 +113,8 @@ namespace Kernel.Tag
         public static void DownloadAllTags()
         {
             // With no service client, nothing is downloaded and the cache is unchanged.
-            if(THJV2XL7nV == null) return;
-            var objChangedItemDownload = THJV2XL7nV.DownloadAllTags();
+            if(m_tstRTagActions == null) return;
+            var objChangedItemDownload = m_tstRTagActions.DownloadAllTags();
             if (objChangedItemDownload != null)
                 for (int i = 0; i < objChangedItemDownload.Length; i++) 
                 {
@@ -124,21 +124,21 @@ namespace Kernel.Tag
                     var key = new TagKey(c);
                     // The tag object is created before the lock, so the lock covers only the cache
                     // insert and the subscription.
-                    ITagProperty value = CreateTagObject(c, key);
+                    ITagProperty value = CreatePropertyFromServerItem(c, key);
                     var mustLock = false;
                     try
                     {
-                        Monitor.Enter(MYvVeqBdA7);
+                        Monitor.Enter(m_tdpDictionaryTags);
                         mustLock = true;  
                         // A key already in the cache makes Add throw before the subscription, so
                         // only new entries are subscribed here and the existing entry is kept.
-                        MYvVeqBdA7.Add(key, value);                        
-                        DoAddPropertyToSubscribe(key, false);                              
+                        m_tdpDictionaryTags.Add(key, value);                        
+                        AddPropertyToSubscribe(key, false);                              
                     }
                     catch (ArgumentException) { }
                     finally
                     {
-                        if (mustLock) Monitor.Exit(MYvVeqBdA7);
+                        if (mustLock) Monitor.Exit(m_tdpDictionaryTags);
                     }
                    
                 }
@@ -150,14 +150,14 @@ namespace Kernel.Tag
         /// </summary>
         public static string ChangeTagsNameToValue(string expr)
         {
-            return THJV2XL7nV.ChangeTagsNameToValue(expr);
+            return m_tstRTagActions.ChangeTagsNameToValue(expr);
         }
 
         private static long NextRequestKey()
         {
             // Interlocked gives each request a distinct key even with concurrent callers, so
             // parallel fetches keep their results in separate lists.
-            return Interlocked.Increment(ref XjxVS9hfGo);
+            return Interlocked.Increment(ref m_iCount);
         }
         #region NEW METHODS
         /// <summary>
@@ -245,7 +245,7 @@ namespace Kernel.Tag
                 {
                     // Nothing here is handed to a subscription, so the fetched items are disposed
                     // once the properties have been created.
-                    DisposeChangedItems(changedProperties);
+                    DisposeChangedItemList(changedProperties);
                 }
 
             }
@@ -285,7 +285,7 @@ namespace Kernel.Tag
                     if (sl == null || sl.Count == 0)
                         continue;
 
-                    var props = THJV2XL7nV.GetPropertiesFromTags(sl.ToArray());
+                    var props = m_tstRTagActions.GetPropertiesFromTags(sl.ToArray());
                     if (props != null)
                         changedProperties.AddRange(props);
                 }
@@ -294,7 +294,7 @@ namespace Kernel.Tag
 
                 // Subscription completes synchronously here, so the items can be disposed in the
                 // finally block afterwards.
-                DoAddPropertyToSubscribe(changedProperties.ToArray(), false);
+                AddPropertyToSubscribe(changedProperties.ToArray(), false);
 
             }
             catch (Exception e)
@@ -304,7 +304,7 @@ namespace Kernel.Tag
             }
             finally
             {
-                DisposeChangedItems(changedProperties);
+                DisposeChangedItemList(changedProperties);
             }
             return dicTags;
         }
@@ -382,10 +382,10 @@ namespace Kernel.Tag
 
                     if (!dicTags.ContainsKey(item))
                     {
-                        ITagProperty property = CreateTagObject(properties[i], item);
+                        ITagProperty property = CreatePropertyFromServerItem(properties[i], item);
                         if (!mustLock)
                         {
-                            Monitor.Enter(MYvVeqBdA7);
+                            Monitor.Enter(m_tdpDictionaryTags);
                             mustLock = true;
                         }
                         try
@@ -394,7 +394,7 @@ namespace Kernel.Tag
                             // already holds the key, the result keeps the newly created object
                             // while the cache keeps its earlier one.
                             dicTags.Add(item, property);
-                            MYvVeqBdA7.Add(item, property);
+                            m_tdpDictionaryTags.Add(item, property);
                         }
                         catch (ArgumentException) { }
                     }
@@ -402,7 +402,7 @@ namespace Kernel.Tag
             }
             finally
             {
-                if (mustLock) Monitor.Exit(MYvVeqBdA7);
+                if (mustLock) Monitor.Exit(m_tdpDictionaryTags);
             }
         }
         private static void TakeRegisteredTags(List<string> registerdTags, Dictionary<TagKey, ITagProperty> dicTags)
@@ -411,7 +411,7 @@ namespace Kernel.Tag
             int i = 0;
             // Lookups run only when the cache has entries. With an empty cache the list is left
             // whole.
-            if (MYvVeqBdA7.Count > 0)
+            if (m_tdpDictionaryTags.Count > 0)
             {
                 var alreadyRegisteredIndexes = new List<int>();
                 
@@ -419,11 +419,11 @@ namespace Kernel.Tag
                 {
                     // The lookup uses the formatted name, as the batches sent to the service do.
                     var key = new TagKey(TagKey.FormatTagName(registerdTags[i]));
-                    bool existKey = MYvVeqBdA7.ContainsKey(key);
+                    bool existKey = m_tdpDictionaryTags.ContainsKey(key);
                     bool existDicTag = dicTags.ContainsKey(key);
                     if (existKey && !existDicTag)
                     {
-                        dicTags.Add(key, MYvVeqBdA7[key]);
+                        dicTags.Add(key, m_tdpDictionaryTags[key]);
                         alreadyRegisteredIndexes.Add(i);
                     }
                     else if (existDicTag)
@@ -460,7 +460,7 @@ namespace Kernel.Tag
         {
 
             int i = 0;
-            if (MYvVeqBdA7.Count > 0)
+            if (m_tdpDictionaryTags.Count > 0)
             {
                 var alreadyRegisteredIndexes = new List<int>();
 
@@ -473,11 +473,11 @@ namespace Kernel.Tag
                     foreach (var idx in registeredIndexes)
                     {
                         var key = new TagKey(registerdTags[i], idx);
-                        bool existKey = MYvVeqBdA7.ContainsKey(key);
+                        bool existKey = m_tdpDictionaryTags.ContainsKey(key);
                         existDicTag = dicTags.ContainsKey(key);
                         if (existKey && !existDicTag)
                         {
-                            dicTags.Add(key, MYvVeqBdA7[key]);
+                            dicTags.Add(key, m_tdpDictionaryTags[key]);
                             nbt++;
                         }
                         else if (existDicTag)
@@ -551,7 +551,7 @@ namespace Kernel.Tag
             if (spliceList.Count > 1)
             {
                 var key = NextRequestKey();
-                MAnVBk2plt.Add(key, new List<ChangedItemWithTypeServer>());
+                m_log.Add(key, new List<ChangedItemWithTypeServer>());
                 // With several batches, each runs on its own thread and appends to the list stored
                 // under this request's key. Join waits for all of them before the results are
                 // read.
@@ -570,18 +570,18 @@ namespace Kernel.Tag
                     objThreads.Join();
                 }
 
-                changedProperties.AddRange(MAnVBk2plt[key]);
-                MAnVBk2plt[key].Clear();
-                MAnVBk2plt[key] = null;
+                changedProperties.AddRange(m_log[key]);
+                m_log[key].Clear();
+                m_log[key] = null;
                 // The per-request entry is removed once its results are copied, so the shared map
                 // does not grow with every request.
-                MAnVBk2plt.Remove(key);
+                m_log.Remove(key);
             }
             else if (spliceList.Count == 1)
             {
                 // A single batch is fetched on the calling thread without a request key. With no
                 // batches the result is empty.
-                changedProperties = THJV2XL7nV.GetPropertiesFromTags(spliceList[0].ToArray()).ToList();
+                changedProperties = m_tstRTagActions.GetPropertiesFromTags(spliceList[0].ToArray()).ToList();
             }
             return changedProperties;
         }
@@ -594,7 +594,7 @@ namespace Kernel.Tag
             if (spliceList.Count > 1)
             {
                 var key = NextRequestKey();
-                MAnVBk2plt.Add(key, new List<ChangedItemWithTypeServer>());
+                m_log.Add(key, new List<ChangedItemWithTypeServer>());
                 using (ThreadingManager objThreads = new ThreadingManager(FetchSublist, "GetProperties Thread"))
                 {
                     foreach (var sl in spliceList)
@@ -607,17 +607,17 @@ namespace Kernel.Tag
                     objThreads.Start();
                     objThreads.Join();
                 }
-                changedProperties.AddRange(MAnVBk2plt[key]);
-                MAnVBk2plt[key].Clear();
-                MAnVBk2plt[key] = null;
-                MAnVBk2plt.Remove(key);
+                changedProperties.AddRange(m_log[key]);
+                m_log[key].Clear();
+                m_log[key] = null;
+                m_log.Remove(key);
             }
             else
             {
                 // With one batch or none, the call is made directly on this thread.
                 foreach (var sl in spliceList)
                 {
-                    changedProperties.AddRange(THJV2XL7nV.GetPropertyFromTags(sl.ToArray(), registeredIndexes.ToArray()));
+                    changedProperties.AddRange(m_tstRTagActions.GetPropertyFromTags(sl.ToArray(), registeredIndexes.ToArray()));
                 }
             }
 
@@ -646,7 +646,7 @@ namespace Kernel.Tag
 
                         sl = paramArray[0] as List<string>;
                         key = (long)paramArray[1];
-                        changedProperties = THJV2XL7nV.GetPropertiesFromTags(sl.ToArray());
+                        changedProperties = m_tstRTagActions.GetPropertiesFromTags(sl.ToArray());
                         sl.Clear();
                     }
                     //Has some registered indexes
@@ -655,7 +655,7 @@ namespace Kernel.Tag
                         sl = paramArray[0] as List<string>;
                         registeredIndexes = paramArray[1] as List<byte>;
                         key = (long)paramArray[2];
-                        changedProperties = THJV2XL7nV.GetPropertyFromTags(sl.ToArray(), registeredIndexes.ToArray());
+                        changedProperties = m_tstRTagActions.GetPropertyFromTags(sl.ToArray(), registeredIndexes.ToArray());
                         sl.Clear();
                     }
                 }
@@ -663,7 +663,7 @@ namespace Kernel.Tag
                 if (changedProperties == null)
                     return;
 
-                p = MAnVBk2plt[key];
+                p = m_log[key];
 
                 var lockTaken = false;
                 try
@@ -671,7 +671,7 @@ namespace Kernel.Tag
                     // Several batch threads of the same request append to this list at once, so
                     // the append is serialized on the list itself.
                     Monitor.Enter(p, ref lockTaken);
-                    MAnVBk2plt[key].AddRange(changedProperties);
+                    m_log[key].AddRange(changedProperties);
                 }
                 finally
                 {
@@ -688,5 +688,33 @@ namespace Kernel.Tag
         #endregion
         
         #endregion
+
+		/// <summary>
+		/// Subscribes the received properties on the engine and disposes them afterwards.
+		/// </summary>
+		private static void DoAddPropertyToSubscribe(object p)
+		{
+			List<ChangedItemWithTypeServer> properties = (p as object[])[0] as List<ChangedItemWithTypeServer>;
+
+			if (properties != null)
+			{
+				if (properties.Count > 0)
+				{
+					// All properties are subscribed in one call before any of them is disposed;
+					// disposing first would pass disposed items to the server.
+					m_tstRTagActions.AddPropertyToSubscribe(properties.ToArray(), false);
+					for (int i = 0; i < properties.Count; i++)
+					{
+						if (properties[i] != null)
+						{
+							properties[i].Dispose();
+							properties[i] = null;
+						}
+					}
+				}
+				properties.Clear();
+			}
+			properties = null;
+		}
     }
 }

@@ -22,7 +22,7 @@ namespace Kernel.Tag
                 return;
 
             if (pendingSubscriptions.Count > 0)
-                px2RB74ftl(pendingSubscriptions.ToArray(), false);
+                AddPropertyToSubscribe(pendingSubscriptions.ToArray(), false);
 
             for (int i = 0; i < pendingSubscriptions.Count; ++i) 
             { 
@@ -72,19 +72,19 @@ namespace Kernel.Tag
                     if (IsViewerTag(viewerTag.Name))
                         return;
 
-                    Monitor.Enter(MYvVeqBdA7);
+                    Monitor.Enter(m_tdpDictionaryTags);
                     flag = true;
-                    if (MYvVeqBdA7.ContainsKey(viewerTag))
+                    if (m_tdpDictionaryTags.ContainsKey(viewerTag))
                     {
-                        // wwMVbCjDvm runs whether or not the key is held. Only a held key is also
+                        // UnregisterKey runs whether or not the key is held. Only a held key is also
                         // unsubscribed by its string form and removed.
-                        wwMVbCjDvm(viewerTag);
-                        THJV2XL7nV.Unsubscribe(viewerTag.ToString());
-                        MYvVeqBdA7.Remove(viewerTag);
+                        UnregisterKey(viewerTag);
+                        m_tstRTagActions.Unsubscribe(viewerTag.ToString());
+                        m_tdpDictionaryTags.Remove(viewerTag);
                     }
                     else
                     {
-                        wwMVbCjDvm(viewerTag);
+                        UnregisterKey(viewerTag);
                     }
                 }
             }
@@ -92,7 +92,7 @@ namespace Kernel.Tag
             {
                 if (flag)
                 {
-                    Monitor.Exit(MYvVeqBdA7);
+                    Monitor.Exit(m_tdpDictionaryTags);
                 }
             }
             // Runs after the lock is released, because DisposeSubscription takes the lock itself
@@ -122,25 +122,25 @@ namespace Kernel.Tag
 
         private static void DisposeSubscription(TagKey key)
         {
-            if (key == null || MYvVeqBdA7 == null)
+            if (key == null || m_tdpDictionaryTags == null)
                 return;
               
             bool lockAcquired = false;
             bool canRemove = false;
             try
             {
-                Monitor.Enter(MYvVeqBdA7);
+                Monitor.Enter(m_tdpDictionaryTags);
                 
                 lockAcquired = true; 
                 // Any exception leaves canRemove false. The removal runs after the lock is
                 // released, and RemoveSubscription takes the lock again.
-                canRemove = MYvVeqBdA7.TryGetValue(key, out ITagProperty property) && property is TagProperty tagProperty && tagProperty.uaOrbSCDXL(); 
+                canRemove = m_tdpDictionaryTags.TryGetValue(key, out ITagProperty property) && property is TagProperty tagProperty && tagProperty.OnlyTagSubscribers(); 
             }
             catch {}
             finally
             {
                 if (lockAcquired)
-                    Monitor.Exit(MYvVeqBdA7);
+                    Monitor.Exit(m_tdpDictionaryTags);
             }
             if (canRemove)
                 RemoveSubscription(key); 
@@ -154,7 +154,7 @@ namespace Kernel.Tag
         /// <param name="names">A collection of tag names to check.</param>
         public static void RemoveSubscriptionsWithoutExternalSubscribers(IEnumerable<string> names)
         {
-            if (names == null || MYvVeqBdA7 == null) return;
+            if (names == null || m_tdpDictionaryTags == null) return;
 
             // Keys are gathered first and removed afterwards. Distinct removes keys that compare
             // equal only once.
@@ -184,23 +184,23 @@ namespace Kernel.Tag
         
         private static bool IsRemovable(TagKey key)
         {
-            if (key == null || MYvVeqBdA7 == null)
+            if (key == null || m_tdpDictionaryTags == null)
                 return false;
 
             bool lockAcquired = false;
             try
             {
-                Monitor.Enter(MYvVeqBdA7);
+                Monitor.Enter(m_tdpDictionaryTags);
                 lockAcquired = true;
 
-                return MYvVeqBdA7.TryGetValue(key, out ITagProperty property) &&
+                return m_tdpDictionaryTags.TryGetValue(key, out ITagProperty property) &&
                     property is TagProperty tagProperty &&
-                    tagProperty.uaOrbSCDXL();
+                    tagProperty.OnlyTagSubscribers();
             }
             finally
             {
                 if (lockAcquired)
-                    Monitor.Exit(MYvVeqBdA7);
+                    Monitor.Exit(m_tdpDictionaryTags);
             }
         }
 
@@ -227,13 +227,13 @@ namespace Kernel.Tag
                          return;
                  } 
                    
-                 Monitor.Enter(MYvVeqBdA7); 
+                 Monitor.Enter(m_tdpDictionaryTags); 
                    
                  string str = ServiceCommonTypes.Tags.TagKey.FormatTagName(GetFullTagName(name)); 
                  List<TagKey> toRemove = new List<TagKey>(); 
                  // Matches are collected first because removing entries while enumerating Keys
                  // would invalidate the enumerator.
-                 IEnumerator<TagKey> enumerator1 = MYvVeqBdA7.Keys.GetEnumerator(); 
+                 IEnumerator<TagKey> enumerator1 = m_tdpDictionaryTags.Keys.GetEnumerator(); 
                    
                  try 
                  { 
@@ -257,13 +257,13 @@ namespace Kernel.Tag
                      { 
                          TagKey current = enumerator3.Current; 
                            
-                         // Follows RemoveSubscription's order: wwMVbCjDvm-style cleanup, then
+                         // Follows RemoveSubscription's order: UnregisterKey-style cleanup, then
                          // unsubscribe, then drop the key.
-                         meMVFy873P(current); 
+                         UnregisterKey(current); 
                            
-                         THJV2XL7nV.Unsubscribe(current.ToString()); 
+                         m_tstRTagActions.Unsubscribe(current.ToString()); 
                            
-                         MYvVeqBdA7.Remove(current); 
+                         m_tdpDictionaryTags.Remove(current); 
                      } 
                  } 
                  finally 
@@ -278,7 +278,7 @@ namespace Kernel.Tag
                  if (safeClearMutex != null && safeClear) 
                  { 
                      safeClearMutex.ReleaseMutex(); 
-                     Monitor.Exit(MYvVeqBdA7); 
+                     Monitor.Exit(m_tdpDictionaryTags); 
                  } 
              } 
         }

@@ -26,11 +26,11 @@ namespace Kernel.Tag
 
                 if (createdNew)
                 {
-                    Monitor.Enter(MYvVeqBdA7);
+                    Monitor.Enter(m_tdpDictionaryTags);
 
                     string test = TagKey.FormatTagName(GetFullTagName(name));
                     List<TagKey> delList = new List<TagKey>();
-                    foreach (TagKey k in MYvVeqBdA7.Keys)
+                    foreach (TagKey k in m_tdpDictionaryTags.Keys)
                     {
                         // The tag's own key is kept; only its member entries are cleared.
                         if (k.Name.Equals(test))
@@ -53,9 +53,9 @@ namespace Kernel.Tag
                     // they are being enumerated.
                     foreach (TagKey k in delList)
                     {
-                        ReleaseTagProperty(k);
-                        THJV2XL7nV.Unsubscribe(k.ToString());
-                        MYvVeqBdA7.Remove(k);
+                        UnregisterKey(k);
+                        m_tstRTagActions.Unsubscribe(k.ToString());
+                        m_tdpDictionaryTags.Remove(k);
                     }
                 }
 
@@ -74,7 +74,7 @@ namespace Kernel.Tag
                     if (createdNew)
                     {
                         mutex.ReleaseMutex();
-                        Monitor.Exit(MYvVeqBdA7);
+                        Monitor.Exit(m_tdpDictionaryTags);
                     }
                 }
             }
@@ -94,7 +94,7 @@ namespace Kernel.Tag
 
                 if (createdNew)
                 {
-                    Monitor.Enter(MYvVeqBdA7);
+                    Monitor.Enter(m_tdpDictionaryTags);
                     System.Console.WriteLine(">> Clearing Tag Subscription " + string.Concat(names));
 
                     List<TagKey> delList = new List<TagKey>();
@@ -103,7 +103,7 @@ namespace Kernel.Tag
                     for (int nIndex = 0; nIndex < names.Length; nIndex++)
                     {
                         string test = TagKey.FormatTagName(GetFullTagName(names[nIndex]));
-                        foreach (TagKey k in MYvVeqBdA7.Keys)
+                        foreach (TagKey k in m_tdpDictionaryTags.Keys)
                         {
                             if (k.Name.StartsWith(test.ToUpper()))
                             {
@@ -114,9 +114,9 @@ namespace Kernel.Tag
 
                     foreach (TagKey k in delList)
                     {
-                        ReleaseTagProperty(k);
-                        THJV2XL7nV.Unsubscribe(k.ToString());
-                        MYvVeqBdA7.Remove(k);
+                        UnregisterKey(k);
+                        m_tstRTagActions.Unsubscribe(k.ToString());
+                        m_tdpDictionaryTags.Remove(k);
                     }
 
                     // With an empty names array, nothing is removed and a count of 0 is logged.
@@ -134,7 +134,7 @@ namespace Kernel.Tag
                     if (createdNew)
                     {
                         mutex.ReleaseMutex();
-                        Monitor.Exit(MYvVeqBdA7);
+                        Monitor.Exit(m_tdpDictionaryTags);
                     }
                 }
             }
@@ -153,7 +153,7 @@ namespace Kernel.Tag
 
                 if (createdNew)
                 {
-                    Monitor.Enter(MYvVeqBdA7);
+                    Monitor.Enter(m_tdpDictionaryTags);
                     System.Console.WriteLine(">> Clearing Tag Subscription " + string.Concat(names));
 
                     List<TagKey> delList = new List<TagKey>();
@@ -165,7 +165,7 @@ namespace Kernel.Tag
                     {
                         string name = names[nIndex];
                         test = TagKey.FormatTagName(GetFullTagName(name));
-                        foreach (TagKey k in MYvVeqBdA7.Keys)
+                        foreach (TagKey k in m_tdpDictionaryTags.Keys)
                         {
                             if (k.Name.Equals(test))
                                 continue;
@@ -183,9 +183,9 @@ namespace Kernel.Tag
 
                     foreach (TagKey k in delList)
                     {
-                        ReleaseTagProperty(k);
-                        THJV2XL7nV.Unsubscribe(k.ToString());
-                        MYvVeqBdA7.Remove(k);
+                        UnregisterKey(k);
+                        m_tstRTagActions.Unsubscribe(k.ToString());
+                        m_tdpDictionaryTags.Remove(k);
                     }
 
                     System.Console.WriteLine(">> Cleared {0} Tags Subscription ", delList.Count);
@@ -202,7 +202,7 @@ namespace Kernel.Tag
                     if (createdNew)
                     {
                         mutex.ReleaseMutex();
-                        Monitor.Exit(MYvVeqBdA7);
+                        Monitor.Exit(m_tdpDictionaryTags);
                     }
                 }
             }
@@ -210,9 +210,9 @@ namespace Kernel.Tag
 
         public static bool CreateDataTypeDoc(string docName)
         {
-            // Returns false rather than throwing when THJV2XL7nV is not set.
-            if (THJV2XL7nV != null)
-                return THJV2XL7nV.CreateDataTypeDoc(docName);
+            // Returns false rather than throwing when m_tstRTagActions is not set.
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.CreateDataTypeDoc(docName);
             else
                 return false;
         }
@@ -222,10 +222,10 @@ namespace Kernel.Tag
         {
             get
             {
-                // Prefetching needs THJV2XL7nV, MYvVeqBdA7 and CanAddSubscriptions all available.
-                if (THJV2XL7nV == null)
+                // Prefetching needs m_tstRTagActions, m_tdpDictionaryTags and CanAddSubscriptions all available.
+                if (m_tstRTagActions == null)
                     return false;
-                if (MYvVeqBdA7 == null)
+                if (m_tdpDictionaryTags == null)
                     return false;
                 if (CanAddSubscriptions == false)
                     return false;

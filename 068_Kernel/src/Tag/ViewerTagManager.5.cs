@@ -4,13 +4,9 @@ using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.ProjectSettings.LogLevel;
 using Kernel.Clients;
-using Kernel.CPP;
 using Kernel.Exceptions;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Settings;
-using Kernel.Tasks;
-using Kernel.WorkSpaces;
 using ServiceCommonTypes.Tags;
 using System.Linq;
 using System.Threading;
@@ -87,13 +83,13 @@ namespace Kernel.Tag
             {
                 if (tagKey != null)
                 {
-                    hasSubscriptions = MYvVeqBdA7.ContainsKey(tagKey);
-                    isPending = IsTagPropertySubscriptionPending(tagKey);
+                    hasSubscriptions = m_tdpDictionaryTags.ContainsKey(tagKey);
+                    isPending = IsRegistered(tagKey);
                     // Waits for a subscription that is already pending before adding another one,
                     // then checks the dictionary again.
-                    if (!hasSubscriptions && isPending && WaitForTagPropertySubscription(tagKey))
+                    if (!hasSubscriptions && isPending && RefreshMarkedKeys(tagKey))
                     {
-                        hasSubscriptions = MYvVeqBdA7.ContainsKey(tagKey);
+                        hasSubscriptions = m_tdpDictionaryTags.ContainsKey(tagKey);
                     }
                     if (!hasSubscriptions)
                     {
@@ -101,12 +97,12 @@ namespace Kernel.Tag
                         {
                             return null;
                         }
-                        if (!TryAddTagPropertySubscription(tagKey, syncSubscription))
+                        if (!SubscribeTag(tagKey, syncSubscription))
                         {
                             return null;
                         }
                     }
-                    res = MYvVeqBdA7[tagKey];
+                    res = m_tdpDictionaryTags[tagKey];
                 }
                 else
                 {
@@ -135,7 +131,7 @@ namespace Kernel.Tag
                     return null;
                 }
 
-                return GetTagPropertiesInternal(name, propertiesIndexes);
+                return GetTagPropertiesByIndexes(name, propertiesIndexes);
             }
             catch (Exception ex)
             {
@@ -156,7 +152,7 @@ namespace Kernel.Tag
                     return null;
                 }
 
-                return GetTagsPropertiesInternal(names);
+                return GetTagProperties(names);
             }
             catch (Exception ex)
             {
@@ -177,7 +173,7 @@ namespace Kernel.Tag
                     return null;
                 }
 
-                return GetDataWatcherTagsPropertiesInternal(names);
+                return GetAndSubscribeTagProperties(names);
             }
             catch (Exception ex)
             {
@@ -212,7 +208,7 @@ namespace Kernel.Tag
                 return null;
             }
 
-            var properties = GetTagsPropertiesCacheOnly(names);
+            var properties = GetTagPropertiesWithoutSubscribe(names);
             ClearViewerOpenSyncedTags(properties);
 
             return properties;
@@ -243,7 +239,7 @@ namespace Kernel.Tag
 
             // The batching settings are read once per queued call, so changes to the environment
             // apply from the next call.
-            ThreadPool.QueueUserWorkItem(PendingOptimizedSubscriptions, new ViewerPendingSubscriptionState(
+            ThreadPool.QueueUserWorkItem(PendingOptimizedSubscriptions, new TagRequest(
                 pendingNames,
                 IsRemoteSubscribeBatchingEnabled(),
                 GetRemoteSubscribeBatchSize(),
@@ -252,7 +248,7 @@ namespace Kernel.Tag
 
         private static void PendingOptimizedSubscriptions(object state)
         {
-            var options = state as ViewerPendingSubscriptionState;
+            var options = state as TagRequest;
             // A raw List<String> is also accepted as state. It is never batched, and it is emptied
             // on return.
             var pendingNames = options != null ? options.Names : state as List<String>;
@@ -262,7 +258,7 @@ namespace Kernel.Tag
                 return;
             }
 
-            if (pendingNames.Count == 0 || THJV2XL7nV == null)
+            if (pendingNames.Count == 0 || m_tstRTagActions == null)
             {
                 pendingNames.Clear();
                 return;
@@ -271,9 +267,9 @@ namespace Kernel.Tag
             // Batching applies only when there are more names than the batch size. Exactly 1000
             // names with a size of 1000 take the single-pass path.
             var useBatches = options != null &&
-                options.UseBatching &&
-                options.BatchSize > 0 &&
-                pendingNames.Count > options.BatchSize;
+                options.Option &&
+                options.FirstValue > 0 &&
+                pendingNames.Count > options.FirstValue;
 
             try
             {
@@ -293,12 +289,12 @@ namespace Kernel.Tag
 
                     if (changed)
                     {
-                        THJV2XL7nV.SendPendingProperties();
+                        m_tstRTagActions.SendPendingProperties();
                     }
                 }
 
                 // Runs only when every name was processed without an exception.
-                NotifyPendingSubscriptionsProcessed();
+                ClearPendingKeys();
             }
             catch (Exception ex)
             {
@@ -312,14 +308,14 @@ namespace Kernel.Tag
             }
         }
 
-        private static void ProcessPendingSubscriptionBatches(List<String> pendingNames, ViewerPendingSubscriptionState options)
+        private static void ProcessPendingSubscriptionBatches(List<String> pendingNames, TagRequest options)
         {
             // With 2500 names and a batch size of 1000, the batches are 0-999, 1000-1999 and
             // 2000-2499. That means three sends and two sleeps of 100 ms, with no sleep after the
             // last batch.
-            for (var index = 0; index < pendingNames.Count; index += options.BatchSize)
+            for (var index = 0; index < pendingNames.Count; index += options.FirstValue)
             {
-                var batchEnd = Math.Min(index + options.BatchSize, pendingNames.Count);
+                var batchEnd = Math.Min(index + options.FirstValue, pendingNames.Count);
                 var changed = false;
 
                 for (var current = index; current < batchEnd; current++)
@@ -329,12 +325,12 @@ namespace Kernel.Tag
 
                 if (changed)
                 {
-                    THJV2XL7nV.SendPendingProperties();
+                    m_tstRTagActions.SendPendingProperties();
                 }
 
-                if (options.BatchDelayMilliseconds > 0 && batchEnd < pendingNames.Count)
+                if (options.SecondValue > 0 && batchEnd < pendingNames.Count)
                 {
-                    Thread.Sleep(options.BatchDelayMilliseconds);
+                    Thread.Sleep(options.SecondValue);
                 }
             }
         }
@@ -344,7 +340,7 @@ namespace Kernel.Tag
             bool lockTaken = false;
             var added = false;
 
-            if (String.IsNullOrWhiteSpace(name) || THJV2XL7nV == null || MYvVeqBdA7 == null)
+            if (String.IsNullOrWhiteSpace(name) || m_tstRTagActions == null || m_tdpDictionaryTags == null)
             {
                 return false;
             }
@@ -353,11 +349,11 @@ namespace Kernel.Tag
             {
                 // The need check and the add happen under the same lock on the dictionary, so two
                 // threads cannot both add the same key.
-                Monitor.Enter(MYvVeqBdA7);
+                Monitor.Enter(m_tdpDictionaryTags);
                 lockTaken = true;
                 if (NeedsTagPropertySubscription(name))
                 {
-                    ADD_TAG_PROPERTY_SUBSCRIPTION(new TagKey(name), false);
+                    AddPropertyToSubscribe(new TagKey(name), false);
                     added = true;
                 }
             }
@@ -365,10 +361,18 @@ namespace Kernel.Tag
             {
                 if (lockTaken)
                 {
-                    Monitor.Exit(MYvVeqBdA7);
+                    Monitor.Exit(m_tdpDictionaryTags);
                 }
             }
             return added;
+        }
+
+        /// <summary>
+        /// True while the property named is not yet in the subscribed properties.
+        /// </summary>
+        private static bool NeedsTagPropertySubscription(String name)
+        {
+            return !m_tdpDictionaryTags.ContainsKey(new TagKey(name));
         }
 
         private static bool IsRemoteSubscribeBatchingEnabled()
@@ -448,7 +452,7 @@ namespace Kernel.Tag
                 }
 
                 entry.Value.NeedsSync = false;
-                REMOVE_TAG_PROPERTY_SUBSCRIPTION(entry.Key);
+                RemoveSubscription(entry.Key);
             }
         }
 

@@ -27,7 +27,7 @@ namespace Kernel.Tag
 					Dictionary<TagKey, ITagProperty> result = null;
 					return result;
 				}
-				Dictionary<TagKey, ITagProperty> result2 = ViewerTagManager.H6WR3P64kK(names, properties);
+				Dictionary<TagKey, ITagProperty> result2 = ViewerTagManager.GetIndexedTagProperties(names, properties);
 				return result2;
 			}
 			catch (Exception ex)
@@ -49,32 +49,32 @@ namespace Kernel.Tag
 			ITagProperty result;
 			// The dictionary is also the lock object, so both must exist before anything is
 			// locked.
-			bool flag = ViewerTagManager.THJV2XL7nV == null || ViewerTagManager.MYvVeqBdA7 == null;
+			bool flag = ViewerTagManager.m_tstRTagActions == null || ViewerTagManager.m_tdpDictionaryTags == null;
 			if (flag)
 			{
 				return null;
 			}
 			try
 			{
-				Monitor.Enter(ViewerTagManager.MYvVeqBdA7);
+				Monitor.Enter(ViewerTagManager.m_tdpDictionaryTags);
 				ITagProperty tagProperty = null;
-				tagKey = new TagKey(ViewerTagManager.THJV2XL7nV.GetSizePropertyName(name));
+				tagKey = new TagKey(ViewerTagManager.m_tstRTagActions.GetSizePropertyName(name));
 				// An empty size property name returns null and adds nothing.
 				bool flag3 = !string.IsNullOrEmpty(tagKey.Name);
 				if (flag3)
 				{
 					// A size key already in the dictionary is reused, so each size is subscribed
 					// at most once.
-					bool flag4 = !ViewerTagManager.MYvVeqBdA7.ContainsKey(tagKey);
+					bool flag4 = !ViewerTagManager.m_tdpDictionaryTags.ContainsKey(tagKey);
 					if (flag4)
 					{
-						tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.THJV2XL7nV.SubscribeDynamicSize(name), tagKey);
-						ViewerTagManager.MYvVeqBdA7.Add(tagKey, tagProperty);
-						ViewerTagManager.xuOR90y3VS(tagKey, false);
+						tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.m_tstRTagActions.SubscribeDynamicSize(name), tagKey);
+						ViewerTagManager.m_tdpDictionaryTags.Add(tagKey, tagProperty);
+						ViewerTagManager.AddPropertyToSubscribe(tagKey, false);
 					}
 					else
 					{
-						tagProperty = ViewerTagManager.MYvVeqBdA7[tagKey];
+						tagProperty = ViewerTagManager.m_tdpDictionaryTags[tagKey];
 					}
 				}
 				tagKey = null;
@@ -88,9 +88,9 @@ namespace Kernel.Tag
 			}
 			finally
 			{
-				if (ViewerTagManager.MYvVeqBdA7 != null)
+				if (ViewerTagManager.m_tdpDictionaryTags != null)
 				{
-					Monitor.Exit(ViewerTagManager.MYvVeqBdA7);
+					Monitor.Exit(ViewerTagManager.m_tdpDictionaryTags);
 				}
 			}
 			return result;
@@ -101,8 +101,8 @@ namespace Kernel.Tag
 			List<ITagProperty> list = new List<ITagProperty>();
 			try
 			{
-				Monitor.Enter(ViewerTagManager.MYvVeqBdA7);
-				string[] array = ViewerTagManager.THJV2XL7nV.RetrieveDynamicTagsNames(retrieveDatatype);
+				Monitor.Enter(ViewerTagManager.m_tdpDictionaryTags);
+				string[] array = ViewerTagManager.m_tstRTagActions.RetrieveDynamicTagsNames(retrieveDatatype);
 				// A null name array gives an empty list.
 				bool flag = array == null;
 				if (!flag)
@@ -110,16 +110,16 @@ namespace Kernel.Tag
 					ITagProperty tagProperty = null;
 					foreach (string name in array)
 					{
-						TagKey tagKey = new TagKey(ViewerTagManager.THJV2XL7nV.GetSizePropertyName(name));
+						TagKey tagKey = new TagKey(ViewerTagManager.m_tstRTagActions.GetSizePropertyName(name));
 						bool flag2 = !string.IsNullOrEmpty(tagKey.Name);
 						if (flag2)
 						{
-							bool flag3 = !ViewerTagManager.MYvVeqBdA7.ContainsKey(tagKey);
+							bool flag3 = !ViewerTagManager.m_tdpDictionaryTags.ContainsKey(tagKey);
 							if (flag3)
 							{
-								tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.THJV2XL7nV.SubscribeDynamicSize(name), tagKey);
-								ViewerTagManager.MYvVeqBdA7.Add(tagKey, tagProperty);
-								ViewerTagManager.xuOR90y3VS(tagKey, false);
+								tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.m_tstRTagActions.SubscribeDynamicSize(name), tagKey);
+								ViewerTagManager.m_tdpDictionaryTags.Add(tagKey, tagProperty);
+								ViewerTagManager.AddPropertyToSubscribe(tagKey, false);
 								list.Add(tagProperty);
 							}
 							else
@@ -129,7 +129,7 @@ namespace Kernel.Tag
 								bool flag4 = returnSubscribedProps;
 								if (flag4)
 								{
-									list.Add(ViewerTagManager.MYvVeqBdA7[tagKey]);
+									list.Add(ViewerTagManager.m_tdpDictionaryTags[tagKey]);
 								}
 							}
 						}
@@ -139,7 +139,7 @@ namespace Kernel.Tag
 			}
 			finally
 			{
-				Monitor.Exit(ViewerTagManager.MYvVeqBdA7);
+				Monitor.Exit(ViewerTagManager.m_tdpDictionaryTags);
 			}
 			return list;
 		}
@@ -149,15 +149,15 @@ namespace Kernel.Tag
 			List<ITagProperty> list = new List<ITagProperty>();
 			try
 			{
-				Monitor.Enter(ViewerTagManager.MYvVeqBdA7);
+				Monitor.Enter(ViewerTagManager.m_tdpDictionaryTags);
 				// Only entries whose key name ends in a digit are returned.
-				list = (from kvp in ViewerTagManager.MYvVeqBdA7.Cast<KeyValuePair<TagKey, ITagProperty>>()
+				list = (from kvp in ViewerTagManager.m_tdpDictionaryTags.Cast<KeyValuePair<TagKey, ITagProperty>>()
 				where kvp.Key.GetNameWithoutObjectReference() == dynamicVectorName && char.IsDigit(kvp.Key.Name[kvp.Key.Name.Length - 1])
 				select kvp.Value).ToList<ITagProperty>();
 			}
 			finally
 			{
-				Monitor.Exit(ViewerTagManager.MYvVeqBdA7);
+				Monitor.Exit(ViewerTagManager.m_tdpDictionaryTags);
 			}
 			return list;
 		}
@@ -183,17 +183,17 @@ namespace Kernel.Tag
 			bool flag = key != null;
 			if (flag)
 			{
-				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
 					// Registering also adds the key to the pending set; ClearPendingKeys empties
 					// only that set and keeps registrations.
-					ViewerTagManager.SLaV7Wcqm0.Add(key.ToString());
-					ViewerTagManager.xQ9VU7GLrx.Add(key.ToString());
+					ViewerTagManager.m_viewerTagsSuperSet.Add(key.ToString());
+					ViewerTagManager.m_serverEventViewerTags.Add(key.ToString());
 				}
 				finally
 				{
-					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+					Monitor.Exit(ViewerTagManager.m_oLock);
 				}
 			}
 		}
@@ -224,14 +224,14 @@ namespace Kernel.Tag
 			}
 			else
 			{
-				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
-					result = ViewerTagManager.SLaV7Wcqm0.Contains(key);
+					result = ViewerTagManager.m_viewerTagsSuperSet.Contains(key);
 				}
 				finally
 				{
-					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+					Monitor.Exit(ViewerTagManager.m_oLock);
 				}
 			}
 			return result;
@@ -262,17 +262,17 @@ namespace Kernel.Tag
 			}
 			else
 			{
-				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
 					// Single | keeps every Remove running, so the key leaves all three sets; true
 					// if any of them held it.
-					bool flag2 = ViewerTagManager.SLaV7Wcqm0.Remove(key) | ViewerTagManager.xQ9VU7GLrx.Remove(key) | ViewerTagManager.XuCVyh2xl8.Remove(key);
+					bool flag2 = ViewerTagManager.m_viewerTagsSuperSet.Remove(key) | ViewerTagManager.m_serverEventViewerTags.Remove(key) | ViewerTagManager.m_unitStaticViewerTags.Remove(key);
 					result = flag2;
 				}
 				finally
 				{
-					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+					Monitor.Exit(ViewerTagManager.m_oLock);
 				}
 			}
 			return result;
@@ -280,29 +280,29 @@ namespace Kernel.Tag
 
 		private static void ClearPendingKeys()
 		{
-			Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+			Monitor.Enter(ViewerTagManager.m_oLock);
 			try
 			{
-				ViewerTagManager.xQ9VU7GLrx.Clear();
+				ViewerTagManager.m_serverEventViewerTags.Clear();
 			}
 			finally
 			{
-				Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				Monitor.Exit(ViewerTagManager.m_oLock);
 			}
 		}
 
 		private static void ClearAllKeys()
 		{
-			Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+			Monitor.Enter(ViewerTagManager.m_oLock);
 			try
 			{
-				ViewerTagManager.SLaV7Wcqm0.Clear();
-				ViewerTagManager.xQ9VU7GLrx.Clear();
-				ViewerTagManager.XuCVyh2xl8.Clear();
+				ViewerTagManager.m_viewerTagsSuperSet.Clear();
+				ViewerTagManager.m_serverEventViewerTags.Clear();
+				ViewerTagManager.m_unitStaticViewerTags.Clear();
 			}
 			finally
 			{
-				Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				Monitor.Exit(ViewerTagManager.m_oLock);
 			}
 		}
 
@@ -317,25 +317,25 @@ namespace Kernel.Tag
 			else
 			{
 				string text = key.ToString();
-				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
 					// Only registered keys can be marked; an unknown key returns false and is not
 					// queued.
-					bool flag2 = !ViewerTagManager.SLaV7Wcqm0.Contains(text);
+					bool flag2 = !ViewerTagManager.m_viewerTagsSuperSet.Contains(text);
 					if (flag2)
 					{
 						result = false;
 					}
 					else
 					{
-						ViewerTagManager.XuCVyh2xl8.Add(text);
+						ViewerTagManager.m_unitStaticViewerTags.Add(text);
 						result = true;
 					}
 				}
 				finally
 				{
-					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+					Monitor.Exit(ViewerTagManager.m_oLock);
 				}
 			}
 			return result;
@@ -349,31 +349,31 @@ namespace Kernel.Tag
 				return false;
 			}
 			List<string> list = null;
-			Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+			Monitor.Enter(ViewerTagManager.m_oLock);
 			try
 			{
 				// A refresh runs only when the given key is itself marked; otherwise the other
 				// marked keys stay queued for a later call.
-				bool flag2 = !ViewerTagManager.XuCVyh2xl8.Contains(key.ToString()) || ViewerTagManager.XuCVyh2xl8.Count == 0;
+				bool flag2 = !ViewerTagManager.m_unitStaticViewerTags.Contains(key.ToString()) || ViewerTagManager.m_unitStaticViewerTags.Count == 0;
 				if (flag2)
 				{
 					return false;
 				}
 				// The marked keys are copied and the set is emptied under the lock, so the fetch
 				// below runs without holding it.
-				list = ViewerTagManager.XuCVyh2xl8.ToList<string>();
-				ViewerTagManager.XuCVyh2xl8.Clear();
+				list = ViewerTagManager.m_unitStaticViewerTags.ToList<string>();
+				ViewerTagManager.m_unitStaticViewerTags.Clear();
 			}
 			finally
 			{
-				Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+				Monitor.Exit(ViewerTagManager.m_oLock);
 			}
 			Dictionary<TagKey, ITagProperty> dictionary = null;
 			bool result;
 			try
 			{
-				dictionary = ViewerTagManager.KX0RnvNwgy(list);
-				ViewerTagManager.l5bRd9owWf(dictionary);
+				dictionary = ViewerTagManager.GetTagPropertiesWithoutSubscribe(list);
+				ViewerTagManager.ClearViewerOpenSyncedTags(dictionary);
 				// True only when the fetch result contains the requested key; a null result counts
 				// as false.
 				result = dictionary != null && dictionary.ContainsKey(key);
@@ -382,16 +382,16 @@ namespace Kernel.Tag
 			{
 				// Whether the fetch returns or throws, all three key sets are emptied afterwards,
 				// so every key has to be registered again after a refresh.
-				Monitor.Enter(ViewerTagManager.yriVOxjOeL);
+				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
-					ViewerTagManager.SLaV7Wcqm0.Clear();
-					ViewerTagManager.xQ9VU7GLrx.Clear();
-					ViewerTagManager.XuCVyh2xl8.Clear();
+					ViewerTagManager.m_viewerTagsSuperSet.Clear();
+					ViewerTagManager.m_serverEventViewerTags.Clear();
+					ViewerTagManager.m_unitStaticViewerTags.Clear();
 				}
 				finally
 				{
-					Monitor.Exit(ViewerTagManager.yriVOxjOeL);
+					Monitor.Exit(ViewerTagManager.m_oLock);
 				}
 			}
 			return result;

@@ -1,7 +1,6 @@
 #region USAGE
 
 using Kernel.Clients;
-using Kernel.Extensions;
 using Kernel.Helpers;
 using Kernel.Messages;
 using System.Collections.Generic;
@@ -9,14 +8,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Infrastructure;
-using ConfigSuite.Project;
-using ConfigSuite.Runtime;
 using ServiceCommonTypes.Tags;
 using System;
-using ConfigSuite.Project.Properties;
 using ConfigSuite.ProjectSettings;
-using vcprojets.Devices;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 #endregion USAGE
 
@@ -45,9 +40,9 @@ namespace Kernel.Tag
             // The lock covers only the lookup. Parsing and the tag client call run unlocked, so a
             // slow lookup does not block other callers. Two threads may therefore resolve the same
             // name at once.
-            lock (DictLock)
+            lock (m_rValueLock)
             {
-                if (_propertyNameCache != null && _propertyNameCache.TryGetValue(trimmed, out string cachedName))
+                if (m_unitStaticValuesCache != null && m_unitStaticValuesCache.TryGetValue(trimmed, out string cachedName))
                     return cachedName;
             }
 
@@ -55,20 +50,20 @@ namespace Kernel.Tag
             if (!TryFastParse(trimmed, out string resultName))
             {
                 // Driver di comunicazione normale       
-                resultName = _tagClient == null ? "" : ServiceCommonTypes.Tags.TagKey.FormatTagName(_tagClient.GetPropertyFromName(trimmed));
+                resultName = m_tstRTagActions == null ? "" : ServiceCommonTypes.Tags.TagKey.FormatTagName(m_tstRTagActions.GetPropertyFromName(trimmed));
             }
 
             // Empty results are never cached, so a name that fails to resolve is parsed again on
             // every call.
             if (!string.IsNullOrEmpty(resultName))
             {
-                lock (DictLock)
+                lock (m_rValueLock)
                 {
                     // The name was computed outside the lock, so another thread may have added the
                     // same key in the meantime. Dictionary.Add would throw on a duplicate, so the
                     // first stored value wins.
-                    if (_propertyNameCache != null && !_propertyNameCache.ContainsKey(trimmed))
-                        _propertyNameCache.Add(trimmed, resultName);
+                    if (m_unitStaticValuesCache != null && !m_unitStaticValuesCache.ContainsKey(trimmed))
+                        m_unitStaticValuesCache.Add(trimmed, resultName);
                 }
             }
 
@@ -144,16 +139,16 @@ namespace Kernel.Tag
         
         private static void RefreshCache()
         {
-            lock (DictLock)
+            lock (m_rValueLock)
             {
                 // The cache is created on the first call and only cleared afterwards. Until this
                 // runs, GetPropertyFromName caches nothing.
-                if (_propertyNameCache == null)
-                    _propertyNameCache =
+                if (m_unitStaticValuesCache == null)
+                    m_unitStaticValuesCache =
                         new Dictionary<string,
                             string>(StringComparer.OrdinalIgnoreCase);
                 else
-                    _propertyNameCache.Clear();
+                    m_unitStaticValuesCache.Clear();
             }
         }
 
@@ -166,8 +161,8 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static string[] GetTagValues(string tagName, string members)
         {
-            if (_tagClient != null)
-                return _tagClient.GetTagValues(tagName, members);
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.GetTagValues(tagName, members);
             // Without a tag client, the result is an empty array, so callers can iterate without a
             // null check.
             return new string[] { };
@@ -180,8 +175,8 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static string[]? GetTagMembers(string tagName)
         {
-            if (_tagClient != null)
-                return _tagClient.GetTagMembers(tagName);
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.GetTagMembers(tagName);
             return new string[] { };
         }
 
@@ -211,7 +206,7 @@ namespace Kernel.Tag
             // The values of the tag are used as the names whose properties are requested.
             var list = GetTagValues(tagName, "").ToList();
 
-            if (_tagClient != null)
+            if (m_tstRTagActions != null)
                 return GetTagsProperties(list);
             return new Dictionary<TagKey, ITagProperty>();
         }
@@ -224,8 +219,8 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static int[] GetAlarmPropsIndex(string tagName, string prop)
         {
-            if (_tagClient != null)
-                return _tagClient.GetAlarmPropsIndex(tagName, prop);
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.GetAlarmPropsIndex(tagName, prop);
             return new int[] { };
         }
 
@@ -236,13 +231,13 @@ namespace Kernel.Tag
         public static string GetTagType(string tagName)
         {
             // Without a tag client, the result is an empty string.
-            return _tagClient != null ? _tagClient.GetTagType(tagName) : "";
+            return m_tstRTagActions != null ? m_tstRTagActions.GetTagType(tagName) : "";
         }
 
 
         public static void ChangeTagProperty(string propertyName, object value)
         {
-            _tagClient.ChangeTagProperty(propertyName, value);
+            m_tstRTagActions.ChangeTagProperty(propertyName, value);
         }
 
 
@@ -253,7 +248,7 @@ namespace Kernel.Tag
         /// <param name="properties"></param>
         public static void ChangeTagProperty(Dictionary<string, object> properties)
         {
-            _tagClient.ChangeTagProperty(properties);
+            m_tstRTagActions.ChangeTagProperty(properties);
         }
 
         /// <summary>
@@ -266,7 +261,7 @@ namespace Kernel.Tag
         public static int AddTagToDynamicVector(string vectorName, Dictionary<string, object> properties,
             bool canPauseUnpause = true, bool canSaveManager = true)
         {
-            return _tagClient.AddTagToDynamicVector(vectorName, properties, canPauseUnpause, canSaveManager);
+            return m_tstRTagActions.AddTagToDynamicVector(vectorName, properties, canPauseUnpause, canSaveManager);
         }
 
         /// <summary>
@@ -296,7 +291,7 @@ namespace Kernel.Tag
                 // happen under the same lock. Only dimension 0 is checked.
                 var nTags = GetTagSize(vectorName, 0);
                 if (index >= 0 && index < nTags)
-                    _tagClient.RemoveTagFromDynamicVector(vectorName, index, isRemovingTun, canPauseUnpause);
+                    m_tstRTagActions.RemoveTagFromDynamicVector(vectorName, index, isRemovingTun, canPauseUnpause);
                 else
                 {
                     var msg = new MessageData(
@@ -322,11 +317,11 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static int DynamicLength(string tagName)
         {
-            return _tagClient.DynamicLength(tagName);
+            return m_tstRTagActions.DynamicLength(tagName);
         }
         public static int GetTagSize(string tagName, int dim)
         {
-            return _tagClient.GetTagSize(tagName, dim);
+            return m_tstRTagActions.GetTagSize(tagName, dim);
         }
 
         public static void ClearDynamicVector(string vectorName, bool isRemovingTun, bool canPauseUnpause = true)
@@ -334,7 +329,7 @@ namespace Kernel.Tag
             // Clearing is skipped when dimension 0 is already empty or not positive.
             if (GetTagSize(vectorName, 0) <= 0)
                 return;
-            _tagClient.ClearDynamicVector(vectorName, isRemovingTun, canPauseUnpause);
+            m_tstRTagActions.ClearDynamicVector(vectorName, isRemovingTun, canPauseUnpause);
         }
 
         /// <summary>
@@ -347,12 +342,12 @@ namespace Kernel.Tag
         /// <returns>MultiTagViewerRowConfiguration[] -  if ong error Returns Null object</returns>
         public static MultiTagViewerRowConfig[] GetMTVRowConfiguration(string dataSource, string[] columnsPaths)
         {
-            return _tagClient.GetMTVRowConfiguration(dataSource, columnsPaths);
+            return m_tstRTagActions.GetMTVRowConfiguration(dataSource, columnsPaths);
         }
 
         public static string[] GetMTVColumnsFields(string dataSource, string[] columnsPaths)
         {
-            return _tagClient.GetMTVColumnsFields(dataSource, columnsPaths);
+            return m_tstRTagActions.GetMTVColumnsFields(dataSource, columnsPaths);
         }
 
         /// <summary>
@@ -361,7 +356,7 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static List<TagPickerFeederItem> RetrieveFeederItems()
         {
-            return _tagClient.RetrieveFeederItems();
+            return m_tstRTagActions.RetrieveFeederItems();
         }
 
         /// <summary>
@@ -373,7 +368,7 @@ namespace Kernel.Tag
         /// <returns>nome processato</returns>
         public static string GetFullTagName(string tagName)
         {
-            return _tagClient.GetFullTagName(tagName);
+            return m_tstRTagActions.GetFullTagName(tagName);
         }
 
         /// <summary>
@@ -390,9 +385,9 @@ namespace Kernel.Tag
         {
             // Without a tag client, the engine error text comes back in place of a processed name.
             // Callers must tell the two apart.
-            return _tagClient == null
+            return m_tstRTagActions == null
                        ? StringTable.ViewerTagManager_EngineError
-                       : _tagClient.IsValidTag(tagName, type,
+                       : m_tstRTagActions.IsValidTag(tagName, type,
                                                adressesITag, acceptTagIndex, acceptsScreenTag,
                                                acceptsDynamicVector);
         }
@@ -406,9 +401,9 @@ namespace Kernel.Tag
         {
             // Without a tag client, the result is a one-element array holding the engine error
             // text, not an empty array.
-            return _tagClient == null
+            return m_tstRTagActions == null
                        ? new[] { StringTable.ViewerTagManager_EngineError }
-                       : _tagClient.GetChartCategoryTagNames(tagName);
+                       : m_tstRTagActions.GetChartCategoryTagNames(tagName);
         }
 
         /// <summary>
@@ -418,9 +413,9 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static string[] GetChartValuesName(string tagName, int chartType, string serieName)
         {
-            return _tagClient == null
+            return m_tstRTagActions == null
                        ? new[] { StringTable.ViewerTagManager_EngineError }
-                       : _tagClient.GetChartValuesName(tagName, chartType, serieName);
+                       : m_tstRTagActions.GetChartValuesName(tagName, chartType, serieName);
         }
 
         /// <summary>
@@ -430,9 +425,9 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static string[] GetChartValuesName(string[] tagNames, int chartType, string serieName)
         {
-            return _tagClient == null
+            return m_tstRTagActions == null
                        ? new[] { StringTable.ViewerTagManager_EngineError }
-                       : _tagClient.GetChartValuesName(tagNames, chartType, serieName);
+                       : m_tstRTagActions.GetChartValuesName(tagNames, chartType, serieName);
         }
 
         /// <summary>
@@ -442,9 +437,9 @@ namespace Kernel.Tag
         /// <returns></returns>
         public static string GetManagerNameFromTagName(string tagName)
         {
-            return _tagClient == null
+            return m_tstRTagActions == null
                        ? StringTable.ViewerTagManager_EngineError
-                       : _tagClient.GetManagerNameFromTagName(tagName);
+                       : m_tstRTagActions.GetManagerNameFromTagName(tagName);
         }
         /// <summary>
         /// restituisce il tipo del tag
@@ -455,7 +450,7 @@ namespace Kernel.Tag
         public static int GetRowStructTypeFromTagName(string tagName)
         {
             // Without a tag client, the result is -1.
-            return _tagClient == null ? -1 : _tagClient.GetRowStructTypeFromTagName(tagName);
+            return m_tstRTagActions == null ? -1 : m_tstRTagActions.GetRowStructTypeFromTagName(tagName);
         }
 
         /// <summary>
@@ -465,7 +460,7 @@ namespace Kernel.Tag
         /// <param name="startSimulation"></param>
         public static void StartStopTagSimulation(string tagName, bool startSimulation)
         {
-            _tagClient.StartStopTagSimulation(tagName, startSimulation);
+            m_tstRTagActions.StartStopTagSimulation(tagName, startSimulation);
         }
 
         /// <summary>
@@ -474,7 +469,7 @@ namespace Kernel.Tag
         /// <param name="tagName"></param>
         public static void RemoveTagCommunication(string tagName)
         {
-            _tagClient.RemoveTagCommunication(tagName);
+            m_tstRTagActions.RemoveTagCommunication(tagName);
         }
 
 
@@ -495,9 +490,9 @@ namespace Kernel.Tag
             // Without a tag client, the result is null rather than an empty list.
             List<DataWatcherItem>? retval = null;
 
-            if (_tagClient != null)
+            if (m_tstRTagActions != null)
             {
-                retval = _tagClient.LoadAllTagsDataWatcher(loadSystemTags, LoadAll, tagsToImport);
+                retval = m_tstRTagActions.LoadAllTagsDataWatcher(loadSystemTags, LoadAll, tagsToImport);
             }
 
             return retval;

@@ -9,23 +9,28 @@ namespace Kernel.Tag
     public partial class ViewerTagManager
     {
         /// <summary>
-        /// Entries stay in insertedTags after unsubscribing, so later updates write to the existing
+        /// Entries stay in m_tdpDictionaryTags after unsubscribing, so later updates write to the existing
         /// properties instead of creating them again.
         /// </summary>
         public static void UnsubscribeAll()
         {
-            if (insertedTags == null)
+            if (m_tdpDictionaryTags == null)
                 return;
 
-            using (var dikItr = insertedTags.GetEnumerator())
+            using (var dikItr = m_tdpDictionaryTags.GetEnumerator())
             {
                 while (dikItr.MoveNext())
                 {
                     var dik = dikItr.Current;
-                    tagEngine.UnsubscribeProperty(dik.Value);
+                    m_tstRTagActions.UnsubscribeProperty(dik.Value);
                 }
             }
         }
+
+        private static string currentUserName;
+        private static string currentUserProfileName;
+        private static DateTime lastActivatedTime;
+        private static DateTime lastUserInteraction;
 
         public static string CurrentUserName { get { return currentUserName; } set { currentUserName = value; } }
 
@@ -124,8 +129,8 @@ namespace Kernel.Tag
             // DateTime.MaxValue, so a tag update never throws to the caller.
             try 
             { 
-                // Until insertedTags exists, every viewer tag update is dropped.
-                if (insertedTags == null)
+                // Until m_tdpDictionaryTags exists, every viewer tag update is dropped.
+                if (m_tdpDictionaryTags == null)
                     return;
 
                 //Check for static specific case
@@ -144,7 +149,7 @@ namespace Kernel.Tag
                 if (viewerTag == "CurrentUser")
                 {
                     //If the tag does not exist yet, Create the property
-                    if (!insertedTags.ContainsKey(currentUserKey))
+                    if (!m_tdpDictionaryTags.ContainsKey(currentUserKey))
                     {
                         // The first call for a tag only creates and stores its property, and the
                         // value passed in is not written. Values are applied only from the next
@@ -152,39 +157,39 @@ namespace Kernel.Tag
                         var ip = GetTagProperty(currentUserKey, false);
                         // Checked again after GetTagProperty so that Add never receives a key that
                         // is already present.
-                        if (!insertedTags.ContainsKey(currentUserKey))
-                            insertedTags.Add(currentUserKey, ip);
+                        if (!m_tdpDictionaryTags.ContainsKey(currentUserKey))
+                            m_tdpDictionaryTags.Add(currentUserKey, ip);
                     }
                     else
                     {
                         //Update the value
-                        insertedTags[currentUserKey].Value = value != null ? value.ToString() : "";
+                        m_tdpDictionaryTags[currentUserKey].Value = value != null ? value.ToString() : "";
                     }
                 }
                 else if (viewerTag == "CurrentUserProfile")
                 {
-                    if (!insertedTags.ContainsKey(currentUserProfileKey))
+                    if (!m_tdpDictionaryTags.ContainsKey(currentUserProfileKey))
                     {
                         var ip = GetTagProperty(currentUserProfileKey, false);
-                        if (!insertedTags.ContainsKey(currentUserProfileKey))
-                            insertedTags.Add(currentUserProfileKey, ip);
+                        if (!m_tdpDictionaryTags.ContainsKey(currentUserProfileKey))
+                            m_tdpDictionaryTags.Add(currentUserProfileKey, ip);
                     }
                     else
                     {
-                        insertedTags[currentUserProfileKey].Value = value != null ? value.ToString() : "";
+                        m_tdpDictionaryTags[currentUserProfileKey].Value = value != null ? value.ToString() : "";
                     }
                 }
                 else if (viewerTag == "InactiveTime")
                 {
-                    if (!insertedTags.ContainsKey(inactiveTimeKey))
+                    if (!m_tdpDictionaryTags.ContainsKey(inactiveTimeKey))
                     {
                         var ip = GetTagProperty(inactiveTimeKey, false);
-                        if (!insertedTags.ContainsKey(inactiveTimeKey))
-                            insertedTags.Add(inactiveTimeKey, ip);
+                        if (!m_tdpDictionaryTags.ContainsKey(inactiveTimeKey))
+                            m_tdpDictionaryTags.Add(inactiveTimeKey, ip);
                     }
                     else if (value == null || !(value is long) || string.IsNullOrEmpty(CurrentUserName))
                     {
-                        insertedTags[inactiveTimeKey].Value = 0;
+                        m_tdpDictionaryTags[inactiveTimeKey].Value = 0;
                     }
                     else
                     {
@@ -200,58 +205,58 @@ namespace Kernel.Tag
                             lastTime = (int)diff.TotalSeconds;
                         }
 
-                        object val = insertedTags[inactiveTimeKey].Value;
+                        object val = m_tdpDictionaryTags[inactiveTimeKey].Value;
 
                         if (val is int && (int)val == 0 && lastTime > 1)
                             LastUserInteraction = DateTime.Now;
 
-                        insertedTags[inactiveTimeKey].Value = lastTime;
+                        m_tdpDictionaryTags[inactiveTimeKey].Value = lastTime;
                     }
                 }
                 else if (viewerTag == "UserActiveTime")
                 {
                     // A key that is present but maps to null is removed and created again, rather
                     // than being written through.
-                    if (!insertedTags.ContainsKey(currentUserActiveTimeKey) || insertedTags[currentUserActiveTimeKey] == null)
+                    if (!m_tdpDictionaryTags.ContainsKey(currentUserActiveTimeKey) || m_tdpDictionaryTags[currentUserActiveTimeKey] == null)
                     {
-                        if (insertedTags.ContainsKey(currentUserActiveTimeKey))
-                            insertedTags.Remove(currentUserActiveTimeKey);
+                        if (m_tdpDictionaryTags.ContainsKey(currentUserActiveTimeKey))
+                            m_tdpDictionaryTags.Remove(currentUserActiveTimeKey);
 
                         var ip = GetTagProperty(currentUserActiveTimeKey, false);
-                        if (!insertedTags.ContainsKey(currentUserActiveTimeKey))
-                            insertedTags.Add(currentUserActiveTimeKey, ip);
+                        if (!m_tdpDictionaryTags.ContainsKey(currentUserActiveTimeKey))
+                            m_tdpDictionaryTags.Add(currentUserActiveTimeKey, ip);
                     }
                     else if (value is int)
                     {
-                        insertedTags[currentUserActiveTimeKey].Value = (int)value;
+                        m_tdpDictionaryTags[currentUserActiveTimeKey].Value = (int)value;
                     }
                     else
                     {
-                        insertedTags[currentUserActiveTimeKey].Value = 0;
+                        m_tdpDictionaryTags[currentUserActiveTimeKey].Value = 0;
                     }
                 }
 
                 else if (viewerTag == "UserActivatedTime")
                 {
-                    if (!insertedTags.ContainsKey(currentUserActivatedTimeKey))
+                    if (!m_tdpDictionaryTags.ContainsKey(currentUserActivatedTimeKey))
                     {
                         var ip = GetTagProperty(currentUserActivatedTimeKey, false);
-                        if (!insertedTags.ContainsKey(currentUserActivatedTimeKey))
-                            insertedTags.Add(currentUserActivatedTimeKey, ip);
+                        if (!m_tdpDictionaryTags.ContainsKey(currentUserActivatedTimeKey))
+                            m_tdpDictionaryTags.Add(currentUserActivatedTimeKey, ip);
                     }
                     else
                     {
-                        insertedTags[currentUserActivatedTimeKey].Value = DateTime.MinValue;
+                        m_tdpDictionaryTags[currentUserActivatedTimeKey].Value = DateTime.MinValue;
 
                         if (value == null || !(value is long))
                         {
-                            insertedTags[currentUserActivatedTimeKey].Value = DateTime.MinValue;
+                            m_tdpDictionaryTags[currentUserActivatedTimeKey].Value = DateTime.MinValue;
                         }
                         else
                         {
                             // Zero or negative ticks mean no activation and give
                             // DateTime.MinValue.
-                            insertedTags[currentUserActivatedTimeKey].Value = (long)value <= 0 ? DateTime.MinValue : new DateTime((long.Parse(value.ToString())));
+                            m_tdpDictionaryTags[currentUserActivatedTimeKey].Value = (long)value <= 0 ? DateTime.MinValue : new DateTime((long.Parse(value.ToString())));
                         }
                     }
                 }
@@ -259,29 +264,29 @@ namespace Kernel.Tag
                 //Check for static specific case
                 else if (viewerTag == "ViewerIP")
                 {
-                    if (!insertedTags.ContainsKey(viewerIpKey))
+                    if (!m_tdpDictionaryTags.ContainsKey(viewerIpKey))
                     {
                         var ip = GetTagProperty(viewerIpKey, false);
-                        if (!insertedTags.ContainsKey(viewerIpKey))
-                            insertedTags.Add(viewerIpKey, ip);
+                        if (!m_tdpDictionaryTags.ContainsKey(viewerIpKey))
+                            m_tdpDictionaryTags.Add(viewerIpKey, ip);
                     }
                     else
                     {
-                        insertedTags[viewerIpKey].Value = value != null ? value.ToString() : "";
+                        m_tdpDictionaryTags[viewerIpKey].Value = value != null ? value.ToString() : "";
                     }
                 }
 
                 else if (viewerTag == "ViewerMachineName")
                 {
-                    if (!insertedTags.ContainsKey(viewerMachineNameKey))
+                    if (!m_tdpDictionaryTags.ContainsKey(viewerMachineNameKey))
                     {
                         var ip = GetTagProperty(viewerMachineNameKey, false);
-                        if (!insertedTags.ContainsKey(viewerMachineNameKey))
-                            insertedTags.Add(viewerMachineNameKey, ip);
+                        if (!m_tdpDictionaryTags.ContainsKey(viewerMachineNameKey))
+                            m_tdpDictionaryTags.Add(viewerMachineNameKey, ip);
                     }
                     else
                     {
-                        insertedTags[viewerMachineNameKey].Value = value != null ? value.ToString() : "";
+                        m_tdpDictionaryTags[viewerMachineNameKey].Value = value != null ? value.ToString() : "";
                     }
                 }
             }
@@ -295,10 +300,10 @@ namespace Kernel.Tag
         {
             // With no engine, callers get one entry holding the error text instead of an empty
             // list.
-            if (tagEngine == null)
+            if (m_tstRTagActions == null)
                 return new string[] { StringTable.ViewerTagManager_EngineError };
 
-            return tagEngine.RetrieveAllTagsName(includeSystemTags);
+            return m_tstRTagActions.RetrieveAllTagsName(includeSystemTags);
         }
 
         /// <summary>
@@ -306,26 +311,26 @@ namespace Kernel.Tag
         /// </summary>
         public static string[] RetrieveAllManagersNames()
         {
-            if (tagEngine == null)
+            if (m_tstRTagActions == null)
                 return new string[] { StringTable.ViewerTagManager_EngineError };
 
-            return tagEngine.RetrieveAllManagersNames();
+            return m_tstRTagActions.RetrieveAllManagersNames();
         }
 
         public static string[] RetrieveTagsNameByManager(string managerName, bool flatTags)
         {
-            if (tagEngine == null)
+            if (m_tstRTagActions == null)
                 return new string[] { StringTable.ViewerTagManager_EngineError };
 
-            return tagEngine.RetrieveTagsNameByManager(managerName, flatTags);
+            return m_tstRTagActions.RetrieveTagsNameByManager(managerName, flatTags);
         }
 
         public static Dictionary<string, string> RetrieveTagsNameTypeByManager(string managerName, bool flatTags)
         {
             // Unlike the name lists, this returns an empty dictionary when there is no engine, not
             // an error entry.
-            if (tagEngine != null)
-                return tagEngine.RetrieveTagsNameTypeByManager(managerName, flatTags);
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.RetrieveTagsNameTypeByManager(managerName, flatTags);
 
             return new Dictionary<string, string>();
         }

@@ -21,11 +21,11 @@ namespace Kernel.Tag
         /// <returns>Array di Nome del Manager Tag</returns>
         public static string[] GetManagers()
         {
-            // When THJV2XL7nV is null, callers get a one-element array holding the localized
+            // When m_tstRTagActions is null, callers get a one-element array holding the localized
             // engine-error text instead of null or an empty array. A list bound to the result then
             // shows that text where manager names would appear.
-            if (THJV2XL7nV != null)
-                return THJV2XL7nV.GetManagers();
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.GetManagers();
 
             return new string[] { StringTable.ViewerTagManager_EngineError };
         }
@@ -38,8 +38,8 @@ namespace Kernel.Tag
         {
             // Same fallback as GetManagers: the one entry is the engine-error text, not a UDT
             // name.
-            if (THJV2XL7nV != null)
-                return THJV2XL7nV.GetUDTs();
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.GetUDTs();
 
             return new string[] { StringTable.ViewerTagManager_EngineError };
         }
@@ -51,9 +51,9 @@ namespace Kernel.Tag
         /// <returns> True se appartiene altrimenti False</returns>
         public static bool IsManagerValid(string managerName)
         {
-            // Without THJV2XL7nV every name counts as invalid, null included.
-            if (THJV2XL7nV != null)
-                return THJV2XL7nV.IsManagerValid(managerName);
+            // Without m_tstRTagActions every name counts as invalid, null included.
+            if (m_tstRTagActions != null)
+                return m_tstRTagActions.IsManagerValid(managerName);
 
             return false;
         }
@@ -69,11 +69,11 @@ namespace Kernel.Tag
         /// <returns>True se ha aggiunto l'allarme altrimenti False</returns>
         public static bool EnableLoLo(string tag, double limit)
         {
-            // Unlike GetManagers, there is no null check here. THJV2XL7nV must be set before any
+            // Unlike GetManagers, there is no null check here. m_tstRTagActions must be set before any
             // alarm call, or this throws NullReferenceException. This overload leaves existing
             // subscription keys in place; only the overload with message and priority clears them
             // first.
-            return THJV2XL7nV.EnableLoLo(tag, limit);
+            return m_tstRTagActions.EnableLoLo(tag, limit);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Kernel.Tag
             RemoveOldSubscription(tag, "LoLo");
 
             // Crea il nuovo allarme
-            return THJV2XL7nV.EnableLoLo(tag, limit, message, priority);
+            return m_tstRTagActions.EnableLoLo(tag, limit, message, priority);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace Kernel.Tag
         /// <param name="tag">Nome del Tag</param>
         public static void DisableLoLo(string tag)
         {
-            THJV2XL7nV.DisableLoLo(tag);
+            m_tstRTagActions.DisableLoLo(tag);
         }
 
 
@@ -111,7 +111,7 @@ namespace Kernel.Tag
         /// <returns>True se l'attivazione è andata a buon fine altrimenti False</returns>
         public static bool EnableLo(string tag, double limit)
         {
-            return THJV2XL7nV.EnableLo(tag, limit);
+            return m_tstRTagActions.EnableLo(tag, limit);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace Kernel.Tag
             // clear keys after the new alarm is set.
             RemoveOldSubscription(tag, "Lo");
 
-            return THJV2XL7nV.EnableLo(tag, limit, message, priority);
+            return m_tstRTagActions.EnableLo(tag, limit, message, priority);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Kernel.Tag
         /// <param name="tag">Nome del tag</param>
         public static void DisableLo(string tag)
         {
-            THJV2XL7nV.DisableLo(tag);
+            m_tstRTagActions.DisableLo(tag);
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Kernel.Tag
         {
             // Enumeration has no message and priority overload and no case in
             // RemoveOldSubscription, so no subscription keys are ever cleared for it here.
-            return THJV2XL7nV.EnableEnumeration(tagName, enumeration);
+            return m_tstRTagActions.EnableEnumeration(tagName, enumeration);
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace Kernel.Tag
         /// <param name="tagName">Nome del Tag</param>
         public static void DisableEnumeration(string tagName)
         {
-            THJV2XL7nV.DisableEnumeration(tagName);
+            m_tstRTagActions.DisableEnumeration(tagName);
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace Kernel.Tag
         /// <returns>True se l'attivazione è andata a buon fine altrimenti False</returns>
         public static bool EnableHi(string tag, double limit)
         {
-            return THJV2XL7nV.EnableHi(tag, limit);
+            return m_tstRTagActions.EnableHi(tag, limit);
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Kernel.Tag
             RemoveOldSubscription(tag, "Hi");
 
             // Crea il nuovo allarme
-            return THJV2XL7nV.EnableHi(tag, limit, message, priority);
+            return m_tstRTagActions.EnableHi(tag, limit, message, priority);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Kernel.Tag
              // DisableLo, DisableLoLo and the rest leave theirs as they are.
              RemoveOldSubscription(tag, "Hi");
 
-            THJV2XL7nV.DisableHi(tag);
+            m_tstRTagActions.DisableHi(tag);
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace Kernel.Tag
         /// <returns>True se l'attivazione è andata a buon fine altrimenti False</returns>
         public static bool EnableHiHi(string tag, double limit)
         {
-            return THJV2XL7nV.EnableHiHi(tag, limit);
+            return m_tstRTagActions.EnableHiHi(tag, limit);
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace Kernel.Tag
         {
             RemoveOldSubscription(tag, "HiHi");
 
-            return THJV2XL7nV.EnableHiHi(tag, limit, message, priority);
+            return m_tstRTagActions.EnableHiHi(tag, limit, message, priority);
         }
 
 
@@ -240,7 +240,7 @@ namespace Kernel.Tag
             // Keys are cleared before the disable call, in the same order as DisableHi.
             RemoveOldSubscription(tag, "HiHi");
 
-            THJV2XL7nV.DisableHiHi(tag);
+            m_tstRTagActions.DisableHiHi(tag);
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace Kernel.Tag
         {
             // This returns nothing, unlike the limit alarms, so the caller cannot tell from this
             // call whether the alarm was set. The same holds for WatchDog and Freeze.
-            THJV2XL7nV.EnableDeviation(tag, variance, timeToLevelUp);
+            m_tstRTagActions.EnableDeviation(tag, variance, timeToLevelUp);
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace Kernel.Tag
             RemoveOldSubscription(tag, "Deviation");
 
             // The removal above must stay ahead of this call, as in the limit alarms.
-            THJV2XL7nV.EnableDeviation(tag, variance, timeToLevelUp, message, priority);
+            m_tstRTagActions.EnableDeviation(tag, variance, timeToLevelUp, message, priority);
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace Kernel.Tag
         /// <param name="tag">Nome Tag</param>
         public static void DisableDeviation(string tag)
         {
-            THJV2XL7nV.DisableDeviation(tag);
+            m_tstRTagActions.DisableDeviation(tag);
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace Kernel.Tag
         /// <param name="time">Tempo di attesa per la variazione del tag.</param>
         public static void EnableWatchDog(string tag, int time)
         {
-            THJV2XL7nV.EnableWatchDog(tag, time);
+            m_tstRTagActions.EnableWatchDog(tag, time);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Kernel.Tag
             // Controlla se l'utente ha già sottoscritto l'allarme
             RemoveOldSubscription(tag, "WatchDog");
 
-            THJV2XL7nV.EnableWatchDog(tag, time, message, priority);
+            m_tstRTagActions.EnableWatchDog(tag, time, message, priority);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace Kernel.Tag
         /// <param name="tag">Nome del tag</param>
         public static void DisableWatchDog(string tag)
         {
-            THJV2XL7nV.DisableWatchDog(tag);
+            m_tstRTagActions.DisableWatchDog(tag);
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace Kernel.Tag
         /// <param name="time">Tempo aspetto.</param>
         public static void EnableFreeze(string tag, double deadband, int time)
         {
-            THJV2XL7nV.EnableFreeze(tag, deadband, time);
+            m_tstRTagActions.EnableFreeze(tag, deadband, time);
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace Kernel.Tag
             // Controlla se l'utente ha già sottoscritto l'allarme
             RemoveOldSubscription(tag, "Freeze");
 
-            THJV2XL7nV.EnableFreeze(tag, deadband, time, message, priority);
+            m_tstRTagActions.EnableFreeze(tag, deadband, time, message, priority);
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace Kernel.Tag
         /// <param name="tag">Nome della variabile</param>
         public static void DisableFreeze(string tag)
         {
-            THJV2XL7nV.DisableFreeze(tag);
+            m_tstRTagActions.DisableFreeze(tag);
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace Kernel.Tag
         /// <returns>True se l'attivazione è andata a buon fine altrimenti False</returns>
         public static bool EnableBooleanTrue(string tag)
         {
-             return THJV2XL7nV.EnableBooleanTrue(tag);
+             return m_tstRTagActions.EnableBooleanTrue(tag);
         }
 
         /// <summary>
@@ -376,7 +376,7 @@ namespace Kernel.Tag
 
             // The "True" type cleared above maps to the BooleanOn subscribe and unsubscribe keys
             // in RemoveOldSubscription, not to keys named True.
-            return THJV2XL7nV.EnableBooleanTrue(tag, message, priority);
+            return m_tstRTagActions.EnableBooleanTrue(tag, message, priority);
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace Kernel.Tag
         /// <param name="tag">Nome del tag</param>
         public static void DisableBooleanTrue(string tag)
         {
-            THJV2XL7nV.DisableBooleanTrue(tag);
+            m_tstRTagActions.DisableBooleanTrue(tag);
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace Kernel.Tag
         /// <returns>True se l'attivazione è andata a buon fine altrimenti False</returns>
         public static bool EnableBooleanFalse(string tag)
         {
-            return THJV2XL7nV.EnableBooleanFalse(tag);
+            return m_tstRTagActions.EnableBooleanFalse(tag);
         }
 
         /// <summary>
@@ -412,7 +412,7 @@ namespace Kernel.Tag
 
             // "False" maps to the BooleanOff keys in RemoveOldSubscription. It is the only
             // five-character type there.
-            return THJV2XL7nV.EnableBooleanFalse(tag, message, priority);
+            return m_tstRTagActions.EnableBooleanFalse(tag, message, priority);
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace Kernel.Tag
         /// <param name="tag">Nome del tag</param>
         public static void DisableBooleanFalse(string tag)
         {
-            THJV2XL7nV.DisableBooleanFalse(tag);
+            m_tstRTagActions.DisableBooleanFalse(tag);
         }
 
         /// <summary>
@@ -549,9 +549,9 @@ namespace Kernel.Tag
         /// <returns> Lista di tags allarmati</returns>
         public static List<string> GetAllAlarmedTags(DateTime? startDate, List<string> types, int state)
         {
-            // The arguments go to THJV2XL7nV unchanged. A null startDate or a null types list is
+            // The arguments go to m_tstRTagActions unchanged. A null startDate or a null types list is
             // not replaced or checked here.
-            return THJV2XL7nV.GetAllAlarmedTags(startDate, types, state);
+            return m_tstRTagActions.GetAllAlarmedTags(startDate, types, state);
         }
 
         /// <summary>
@@ -563,7 +563,7 @@ namespace Kernel.Tag
         /// <returns> Lista di tags allarmati</returns>
         public static List<string> GetAllAcknowledgedTags(DateTime? startDate, List<string> types, int state)
         {
-            return THJV2XL7nV.GetAllAcknowledgedTags(startDate, types, state);
+            return m_tstRTagActions.GetAllAcknowledgedTags(startDate, types, state);
         }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace Kernel.Tag
         /// <returns> Lista di tags allarmati</returns>
         public static List<string> GetAllNormalizedTags(DateTime? startDate, List<string> types, int state)
         {
-            return THJV2XL7nV.GetAllNormalizedTags(startDate, types, state);
+            return m_tstRTagActions.GetAllNormalizedTags(startDate, types, state);
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace Kernel.Tag
         {
             // Takes the same arguments as GetAllAlarmedTags and returns a count in place of the
             // names.
-            return THJV2XL7nV.GetAlarmedTagsNumber(startDate, types, state);
+            return m_tstRTagActions.GetAlarmedTagsNumber(startDate, types, state);
         }
 
         /// <summary>
@@ -601,7 +601,7 @@ namespace Kernel.Tag
         /// <returns>Numero di allarmi</returns>
         public static int GetAcknowledgedTagsNumber(DateTime? startDate, List<string> types, int state)
         {
-            return THJV2XL7nV.GetAcknowledgedTagsNumber(startDate, types, state);
+            return m_tstRTagActions.GetAcknowledgedTagsNumber(startDate, types, state);
         }
 
         /// <summary>
@@ -613,7 +613,7 @@ namespace Kernel.Tag
         /// <returns>Numero di allarmi</returns>
         public static int GetNormalizedTagsNumber(DateTime? startDate, List<string> types, int state)
         {
-            return THJV2XL7nV.GetNormalizedTagsNumber(startDate, types, state);
+            return m_tstRTagActions.GetNormalizedTagsNumber(startDate, types, state);
         }
 
         /// <summary>
@@ -624,7 +624,7 @@ namespace Kernel.Tag
         /// <returns>Stato dell'allarme</returns>
         public static string GetTagAlarmStatus(string tagName, string type)
         {
-            return THJV2XL7nV.GetTagAlarmStatus(tagName, type);
+            return m_tstRTagActions.GetTagAlarmStatus(tagName, type);
         }
 
         /// <summary>
@@ -635,7 +635,7 @@ namespace Kernel.Tag
         /// <returns>Lista degli allarmi nello stato selezionato</returns>
         public static List<string> GetTagAlarmsByState(string tagName, int state)
         {
-            return THJV2XL7nV.GetTagAlarmsByState(tagName, state);
+            return m_tstRTagActions.GetTagAlarmsByState(tagName, state);
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace Kernel.Tag
         /// <param name="types">Tipi di allarme</param>
         public static void Ack(string tagName, List<string> types)
         {
-            THJV2XL7nV.Ack(tagName, types);
+            m_tstRTagActions.Ack(tagName, types);
         }
 
         /// <summary>
@@ -658,10 +658,10 @@ namespace Kernel.Tag
         /// <returns>Lista degli allarmi filtrati</returns>
         public static List<string> Filter(string tagName, Dictionary<string, List<string>> filters, bool satisfies, bool excludeMembers)
         {
-            // ToList builds a new list from the sequence THJV2XL7nV returns, so the caller owns a
+            // ToList builds a new list from the sequence m_tstRTagActions returns, so the caller owns a
             // separate copy. If the sequence is deferred, it is evaluated here, once. A null
             // result makes ToList throw ArgumentNullException.
-            return THJV2XL7nV.Filter(tagName, filters, satisfies, excludeMembers).ToList();
+            return m_tstRTagActions.Filter(tagName, filters, satisfies, excludeMembers).ToList();
         }
 
         /// <summary>
@@ -673,8 +673,8 @@ namespace Kernel.Tag
         public static List<string> GetTagsFromGroup(string groupName, bool showError = true)
         {
             // showError defaults to true and is handed on unchanged, so callers that omit it get
-            // the default behaviour of THJV2XL7nV.
-            return THJV2XL7nV.GetTagsFromGroup(groupName, showError);
+            // the default behaviour of m_tstRTagActions.
+            return m_tstRTagActions.GetTagsFromGroup(groupName, showError);
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace Kernel.Tag
         /// <returns>List of tags of group</returns>
         public static List<string> GetTagsFromGroupId(string groupId)
         {
-            return THJV2XL7nV.GetTagsFromGroupId(groupId);
+            return m_tstRTagActions.GetTagsFromGroupId(groupId);
         }
         #endregion
     }

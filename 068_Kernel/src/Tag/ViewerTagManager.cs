@@ -4,16 +4,12 @@ namespace Kernel.Tag
     using System.Collections.Generic;
     using Kernel.AppClient;
     using Kernel.Clients;
-    using Kernel.Clients.Interfaces;
     using Kernel.Engine;
-    using Kernel.Commhopper.Types;
     using Kernel.Helpers;
     using Kernel.Security;
-    using Kernel.Tag.Access;
-    using Kernel.Tag.Realtime;
-    using Kernel.Tag.Retentive;
     using ConfigSuite;
     using ConfigSuite.ProjectSettings;
+    using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
     using System.Threading;
     using System.Timers;
     using ServiceCommonTypes.Tags;
@@ -48,33 +44,11 @@ namespace Kernel.Tag
         /// This set is the union of the server-event set and the unit-static set, so keep all three
         /// in step.
         /// </summary>
-        private static readonly HashSet<string> m_viewerTagsSuperSet = new HashSet<string>
-        {
-            TagDefinition.IS_PART_OF_RECIPE,
-            TagDefinition.CURRENT_DATE_BASE_MODEL,
-            TagDefinition.CURRENT_MILLISECOND,
-            TagDefinition.UNIT_NAME,
-#pragma warning disable CS0618
-            TagDefinition.UNIT_NUMBER,
-#pragma warning restore CS0618
-            TagDefinition.UNIT_TITLE
-        };
+        private static readonly HashSet<string> m_viewerTagsSuperSet = new HashSet<string>();
 
-        private static readonly HashSet<string> m_serverEventViewerTags = new HashSet<string>
-        {
-            TagDefinition.IS_PART_OF_RECIPE,
-            TagDefinition.CURRENT_DATE_BASE_MODEL,
-            TagDefinition.CURRENT_MILLISECOND
-        };
+        private static readonly HashSet<string> m_serverEventViewerTags = new HashSet<string>();
 
-        private static readonly HashSet<string> m_unitStaticViewerTags = new HashSet<string>
-        {
-            TagDefinition.UNIT_NAME,
-#pragma warning disable CS0618
-            TagDefinition.UNIT_NUMBER,
-#pragma warning restore CS0618
-            TagDefinition.UNIT_TITLE
-        };
+        private static readonly HashSet<string> m_unitStaticViewerTags = new HashSet<string>();
 
         private static readonly object m_rValueLock = new object();
         private static Dictionary<string, string> m_unitStaticValuesCache = new Dictionary<string, string>();
@@ -108,8 +82,8 @@ namespace Kernel.Tag
         private static TagBool m_tgBoolIsPartOfRecipe;
         private static TagDateTime m_tgDateCurrentTime;
         private static TagFloat m_tgMilliSeconds;
-        private static SequenceNumberTag.Counter m_tgSequenceNumber;
-        private static BaseModelSequenceNumberTag.Counter m_tgBaseModelSequenceNumber;
+        private static TagInteger m_tgSequenceNumber;
+        private static TagString m_tgBaseModelSequenceNumber;
         public static bool IsRunning
         {
             get { return m_bIsRunning; }
@@ -137,7 +111,7 @@ namespace Kernel.Tag
                 {
                     // On re-initialisation the existing dictionary is kept and only the viewer
                     // caches are reset.
-                    ResetViewerCaches();
+                    ClearAllKeys();
                 }
 
                 Paths.Project = HelpersServiceClients.GetProjectPath();
@@ -179,8 +153,7 @@ namespace Kernel.Tag
                 m_tdpDictionaryTags = null;
             }
 
-            ClearLockCleanupMutex();
-            ResetViewerCaches();
+            ClearAllKeys();
 
             if (m_tabViewPathTags != null)
             {
@@ -247,7 +220,7 @@ namespace Kernel.Tag
                 {
                     if (!string.IsNullOrEmpty(tag.Key))
                     {
-                        connection = CreateTagProperty(tag, key);
+                        connection = CreatePropertyFromServerItem(tag, key);
                         // The tag property is created before the lock is taken, so only the
                         // dictionary update and the subscription request run under the lock.
                         System.Threading.Monitor.Enter(m_tdpDictionaryTags);
@@ -262,7 +235,7 @@ namespace Kernel.Tag
                             // The standard value of a viewer tag is held locally and never
                             // subscribed at the server. Its other properties are subscribed as
                             // usual.
-                            if (key.PropertyIndex != (byte)ExtendedPropertiesType.EP_STANDARD_VALUE || !IsViewerTag(key.Name))
+                            if (key.PropertyIndex != (byte)PropArrayNames.value || !IsViewerTag(key.Name))
                             {
                                 AddPropertyToSubscribe(key, realSubscription);
                             }
@@ -292,13 +265,13 @@ namespace Kernel.Tag
                 // tag's standard value is seeded from its retained value, or else from its
                 // EP_STANDARD_TYPE property. With neither, the value is left untouched.
                 if (connection != null &&
-                    key.PropertyIndex == (byte)ExtendedPropertiesType.EP_STANDARD_VALUE &&
+                    key.PropertyIndex == (byte)PropArrayNames.value &&
                     IsViewerTag(key.Name))
                 {
                     object oValue = LoadViewerTagRetentive(key.Name);
                     if (oValue == null)
                     {
-                        ITagProperty tgTemp = GetTagProperty(new TagKey(key.Name, (byte)ExtendedPropertiesType.EP_STANDARD_TYPE), false);
+                        ITagProperty tgTemp = GetTagProperty(new TagKey(key.Name, (byte)PropArrayNames.initialvalue), false);
                         if (tgTemp != null)
                         {
                             oValue = tgTemp.Value;

@@ -7,7 +7,7 @@ namespace Editors.Controls {
     /// unregisters, and all views share one list per event.
     /// </summary>
     public abstract class ViewUpdater {
-        public delegate void UpdateView(Tag.ITypeString oTag, string oldGroup);
+        public delegate void UpdateView(Kernel.Tag.ITypeString oTag, string oldGroup);
 
         public delegate void UpdateOpenedViewGrid(string tag, string document);
 
@@ -17,7 +17,7 @@ namespace Editors.Controls {
         /// <summary>
         /// Does nothing when no handler is registered; handlers run in registration order.
         /// </summary>
-        public static void OnUpdateView(Tag.ITypeString oTag, string oldGroup){
+        public static void OnUpdateView(Kernel.Tag.ITypeString oTag, string oldGroup){
             if (UpdateViewhandler != null)
             {
                 UpdateViewhandler(oTag, oldGroup);

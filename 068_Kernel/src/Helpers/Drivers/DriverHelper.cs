@@ -1,4 +1,3 @@
-using Kernel.Utilities;
 using System.Collections.Generic;
 
 

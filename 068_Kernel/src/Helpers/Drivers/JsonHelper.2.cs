@@ -7,6 +7,7 @@ using ConfigSuite.ProjectSettings;
 using Kernel.Messages;
 
 using Newtonsoft.Json.Linq;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Helpers.Drivers
 {
@@ -80,7 +81,7 @@ namespace Kernel.Helpers.Drivers
             {
                 // Errors, including unreadable JSON or a null docName, are only logged. The result
                 // is then null, or an earlier parsed match.
-                Logger.Log(LogLevel.MessageSeverity.debug, ex);
+                Logger.Log(LogLevel.MessageSeverity.Debug, ex);
             }
 
             return jsonDoc;
@@ -126,7 +127,7 @@ namespace Kernel.Helpers.Drivers
             }
             catch (Exception ex)
             {
-                Logger.Log(LogLevel.MessageSeverity.debug, ex);
+                Logger.Log(LogLevel.MessageSeverity.Debug, ex);
             }
 
             return jsonDoc;
@@ -609,7 +610,7 @@ namespace Kernel.Helpers.Drivers
                     }
                     catch (PlatformNotSupportedException ex)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.debug, RuntimeSource.Driver,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver,
                                 "SERIAL PORT -- ", ex);
                     }
                 }

@@ -280,7 +280,7 @@ public abstract class TagIntegrationDataTypeCompatibility
             // release these snapshots after this method has returned.
             var snapshots = existingSnapshots.ToList();
             var created = createdByUs.ToList();
-            result.DeferPropagation(
+            result.SetActions(
                 () => RollbackUpdates(snapshots, created, options),
                 () => DiscardSnapshots(snapshots));
             return result;

@@ -80,7 +80,7 @@ public abstract class TagIntegrationDataTypeNameResolver
                 resolution.TargetName = name;
                 // Several resolutions may share one name only when their signatures match.
                 // Otherwise the first owner keeps the name and the later one is reported.
-                if (nameOwners.TryGetValue(name, out var previous) && !string.Equals(previous.StructuralSignature, resolution.StructuralSignature, StringComparison.OrdinalIgnoreCase))
+                if (nameOwners.TryGetValue(name, out var previous) && !string.Equals(previous.DefinitionKey, resolution.DefinitionKey, StringComparison.OrdinalIgnoreCase))
                     result.Errors.Add($"Data type name '{name}' is assigned to incompatible imported definitions ('{previous.Path}' and '{resolution.Path}').");
                 else
                     nameOwners[name] = resolution;
@@ -266,7 +266,7 @@ public abstract class TagIntegrationDataTypeNameResolver
         {
             Definition = definition,
             Path = path,
-            StructuralSignature = structuralName,
+            DefinitionKey = structuralName,
             OriginalName = originalName,
             SourceDataTypeName = requestedSourceName,
             TargetName = sourceName,
@@ -296,7 +296,7 @@ public abstract class TagIntegrationDataTypeNameResolver
     {
         if (string.IsNullOrWhiteSpace(name))
             return null;
-        if (firstByTargetName.TryGetValue(name, out var resolution) && !string.Equals(resolution.StructuralSignature, structuralName, StringComparison.OrdinalIgnoreCase))
+        if (firstByTargetName.TryGetValue(name, out var resolution) && !string.Equals(resolution.DefinitionKey, structuralName, StringComparison.OrdinalIgnoreCase))
             return resolution;
         return null;
     }

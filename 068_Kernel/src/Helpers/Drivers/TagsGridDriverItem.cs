@@ -1,14 +1,11 @@
 using ConfigSuite;
 using Microsoft.CodeAnalysis;
 using Microsoft.VisualBasic;
-using ModbusConfig.Drivers;
 using Npgsql;
-using PNK = ModbusConfig.NodeTypes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.CSharp;
 using Kernel.Logic;
 using Kernel.Tag;
 

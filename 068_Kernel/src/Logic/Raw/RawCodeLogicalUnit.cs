@@ -1,8 +1,5 @@
 using Kernel.Logic; using System.Runtime.Serialization;using System.Runtime.Serialization.Formatters.Binary;using System.Collections.Generic;using System;
 
-using ServiceManager;
-using ServiceManager.Logic;
-using ServiceManager.ProjectTreeItem;
 
 namespace Kernel.Logic.Raw
 {

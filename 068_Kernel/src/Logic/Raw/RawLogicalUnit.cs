@@ -1,11 +1,5 @@
 using Kernel.Logic;
 using System.Collections.Concurrent;
-using Kernel.Config;
-using Kernel.Configuration;
-using Kernel.EventData;
-using Kernel.FunctionParsing;
-using Kernel.Notification;
-using Kernel.PlainService;
 
 namespace Kernel.Logic.Raw
 {

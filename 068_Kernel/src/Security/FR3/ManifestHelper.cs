@@ -6,6 +6,7 @@ using System.Text.Json;
 using System.Security.Cryptography;
 using Kernel.Helpers;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace Kernel.Security.FR3;
 

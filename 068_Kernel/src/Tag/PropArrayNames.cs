@@ -1,0 +1,19 @@
+namespace Kernel.Tag
+{
+    /// <summary>
+    /// The property indexes every tag has (see AbstractTag.GetPropertyIndex), by name.
+    /// </summary>
+    public enum PropArrayNames : byte
+    {
+        value = 0,
+        name = 1,
+        description = 2,
+        timestamp = 3,
+        quality = 4,
+        retentivevalue = 5,
+        comm = 6,
+        initialvalue = 7,
+        opcaccess = 8,
+        valueonbadquality = 116
+    }
+}
