@@ -492,7 +492,7 @@ namespace System.IO.BACnet
         public byte[] adr;
         internal string Host { get; }
 
-        internal string Key => type == BacnetAddressTypes.IP ? "ip:" + HostWithoutPort() : $"mstp:{net}:{Host}";
+        internal string Key => type == BacnetAddressTypes.IP ? "ip:" + (string.Equals(HostWithoutPort(), "localhost", StringComparison.OrdinalIgnoreCase) ? "127.0.0.1" : HostWithoutPort()) : $"mstp:{net}:{Host}";
 
         private string HostWithoutPort()
         {
@@ -554,6 +554,7 @@ namespace System.IO.BACnet
         public event IamHandler OnIam;
         public event WhoIsHandler OnWhoIs;
 
+        private static readonly ConcurrentDictionary<BacnetClient, string> startedClients = new ConcurrentDictionary<BacnetClient, string>();
         private readonly string network;
         private readonly bool reachableTransport;
         private bool started;
@@ -576,19 +577,26 @@ namespace System.IO.BACnet
         public void Start()
         {
             started = true;
+            startedClients[this] = network;
         }
 
         public void Dispose()
         {
             started = false;
+            startedClients.TryRemove(this, out _);
         }
 
-        /// <summary>Every device known on this network answers with I-Am.</summary>
+        /// <summary>The other started clients on this network see the Who-Is; every device known on it answers with I-Am.</summary>
         public void WhoIs()
         {
             if (!started || !reachableTransport)
             {
                 return;
+            }
+            var requester = new BacnetAddress(BacnetAddressTypes.IP, "127.0.0.1", 0);
+            foreach (var pair in startedClients.Where(p => p.Value == network && p.Key != this).ToList())
+            {
+                pair.Key.OnWhoIs?.Invoke(pair.Key, requester, -1, -1);
             }
             foreach (Device device in Device.On(network))
             {

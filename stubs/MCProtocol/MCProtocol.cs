@@ -51,7 +51,7 @@ namespace MCProtocol
 
         public bool Open()
         {
-            device = IsReachable(host, port) ? Device.For(host.Trim() + ":" + port) : null;
+            device = IsReachable(host, port) ? Device.For(HostKey(host) + ":" + port) : null;
             return device != null;
         }
 
@@ -167,6 +167,9 @@ namespace MCProtocol
             int radix = letter == "X" || letter == "Y" ? 8 : letter == "B" || letter == "W" || letter == "SB" || letter == "SW" ? 16 : 10;
             return (letter, Convert.ToInt32(digits, radix));
         }
+
+        /// <summary>"localhost" and 127.0.0.1 name the same device.</summary>
+        private static string HostKey(string host) => string.Equals(host.Trim(), "localhost", StringComparison.OrdinalIgnoreCase) ? "127.0.0.1" : host.Trim();
 
         private static bool IsReachable(string host, int port)
         {

@@ -76,13 +76,16 @@ namespace MelsecProtocol.Mitsubishi
             {
                 throw new InvalidOperationException($"No answer from the PLC at {host}:{port}.");
             }
-            Plc = Device.For(host.Trim() + ":" + port);
+            Plc = Device.For(HostKey(host) + ":" + port);
         }
 
         public void Close()
         {
             Plc = null;
         }
+
+        /// <summary>"localhost" and 127.0.0.1 name the same device.</summary>
+        private static string HostKey(string host) => string.Equals(host.Trim(), "localhost", StringComparison.OrdinalIgnoreCase) ? "127.0.0.1" : host.Trim();
 
         private static bool IsReachable(string host, int port)
         {

@@ -59,8 +59,8 @@ namespace S7CommPlusDriver
 
     public class IOffsetInfoType_1Dim : IOffsetInfoType
     {
-        public uint ArrayElementCount;
-        public int ArrayLowerBounds;
+        internal uint ArrayElementCount;
+        internal int ArrayLowerBounds;
 
         public override bool Is1Dim() => true;
         public uint GetArrayElementCount() => ArrayElementCount;
@@ -69,10 +69,10 @@ namespace S7CommPlusDriver
 
     public class IOffsetInfoType_MDim : IOffsetInfoType
     {
-        public uint ArrayElementCount;
-        public int ArrayLowerBounds;
-        public uint[] MdimArrayElementCount = new uint[6];
-        public int[] MdimArrayLowerBounds = new int[6];
+        internal uint ArrayElementCount;
+        internal int ArrayLowerBounds;
+        internal uint[] MdimArrayElementCount = new uint[6];
+        internal int[] MdimArrayLowerBounds = new int[6];
 
         public override bool IsMDim() => true;
         public uint GetArrayElementCount() => ArrayElementCount;
@@ -83,7 +83,7 @@ namespace S7CommPlusDriver
 
     public class IOffsetInfoType_Relation : IOffsetInfoType
     {
-        public uint RelationId;
+        internal uint RelationId;
 
         public override bool HasRelation() => true;
         public uint GetRelationId() => RelationId;
@@ -93,12 +93,12 @@ namespace S7CommPlusDriver
     {
         public uint Softdatatype;
         public IOffsetInfoType OffsetInfoType;
-        public ushort AttributeFlags;
-        public byte BitoffsetinfoFlags;
-        public int AttributeSection;
-        public uint AttributeAddress;
-        public uint AttributeRelativeAddress;
-        public byte AttributeBitoffset;
+        internal ushort AttributeFlags;
+        internal byte BitoffsetinfoFlags;
+        internal int AttributeSection;
+        internal uint AttributeAddress;
+        internal uint AttributeRelativeAddress;
+        internal byte AttributeBitoffset;
 
         public bool GetAttributeFlagOptimizedAccess() => (AttributeFlags & 0x8000) != 0;
         public int GetAttributeSection() => AttributeSection;
@@ -232,7 +232,7 @@ namespace S7CommPlusDriver
             {
                 return Fail(ErrorConnectionFailed, $"No answer from {address} within {timeoutMs} ms.");
             }
-            device = Device.For(address.Trim());
+            device = Device.For(HostKey(address));
             m_LastError = 0;
             LastErrorDetail = string.Empty;
             return 0;
@@ -357,6 +357,13 @@ namespace S7CommPlusDriver
             m_LastError = code;
             LastErrorDetail = detail;
             return code;
+        }
+
+        /// <summary>"localhost" and 127.0.0.1 name the same device.</summary>
+        private static string HostKey(string address)
+        {
+            string key = address.Trim();
+            return key.StartsWith("localhost", StringComparison.OrdinalIgnoreCase) ? "127.0.0.1" + key.Substring(9) : key;
         }
 
         private static bool IsReachable(string address)

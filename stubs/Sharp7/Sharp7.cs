@@ -45,7 +45,7 @@ namespace Sharp7
             {
                 return errTCPConnectionFailed;
             }
-            device = Device.For(address.Trim());
+            device = Device.For(HostKey(address));
             return 0;
         }
 
@@ -152,6 +152,9 @@ namespace Sharp7
             device.Write(area, start * 2, raw, raw.Length);
             return 0;
         }
+
+        /// <summary>"localhost" and 127.0.0.1 name the same device.</summary>
+        private static string HostKey(string host) => string.Equals(host.Trim(), "localhost", StringComparison.OrdinalIgnoreCase) ? "127.0.0.1" : host.Trim();
 
         private static bool IsReachable(string address)
         {

@@ -68,7 +68,12 @@ namespace libplctag
             {
                 throw new Exception(Status.ErrTimeout.ToString());
             }
-            return devices.GetOrAdd((gateway ?? "").Trim() + "|" + (path ?? "").Replace(" ", ""), _ => new Device());
+            string host = gateway.Trim();
+            if (host.StartsWith("localhost", StringComparison.OrdinalIgnoreCase))
+            {
+                host = "127.0.0.1" + host.Substring(9);
+            }
+            return devices.GetOrAdd(host + "|" + (path ?? "").Replace(" ", ""), _ => new Device());
         }
 
         private static bool IsReachable(string gateway)
@@ -567,6 +572,7 @@ namespace libplctag.DataTypes.Simple
 
 namespace libplctag.NativeImport
 {
+#pragma warning disable CS8981 // the callers name the class in lower case
     public static class plctag
     {
         /// <summary>There is no native library to unpack; the flag is only kept.</summary>
@@ -577,4 +583,5 @@ namespace libplctag.NativeImport
             return Enum.IsDefined(typeof(Status), code) ? ((Status)code).ToString() : "Unknown error " + code;
         }
     }
+#pragma warning restore CS8981
 }

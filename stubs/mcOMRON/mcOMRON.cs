@@ -85,7 +85,7 @@ namespace mcOMRON
                 LastError = $"A connection attempt failed: {host}:{port} did not respond.";
                 return false;
             }
-            device = Device.For(host.Trim() + ":" + port);
+            device = Device.For(HostKey(host) + ":" + port);
             _finsCmd.Transport = device;
             LastError = "";
             return true;
@@ -135,6 +135,9 @@ namespace mcOMRON
             }
             return true;
         }
+
+        /// <summary>"localhost" and 127.0.0.1 name the same device.</summary>
+        private static string HostKey(string host) => string.Equals(host.Trim(), "localhost", StringComparison.OrdinalIgnoreCase) ? "127.0.0.1" : host.Trim();
 
         private static bool IsReachable(string host, int port)
         {

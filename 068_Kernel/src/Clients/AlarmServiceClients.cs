@@ -578,7 +578,7 @@ public class AlarmServiceClients
     {
         try
         {
-            Client.EvleVelentary(new GrpcProto.Protos.EvleVelentaryRequest { TagName = tagName, Type = type, Commentary = commentary });
+            Client.SetCommentary(new GrpcProto.Protos.SetCommentaryRequest { TagName = tagName, Type = type, Commentary = commentary });
         }
         catch (Exception exception)
         {

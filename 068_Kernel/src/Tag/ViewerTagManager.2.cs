@@ -124,7 +124,7 @@ namespace Kernel.Tag
                     var key = new TagKey(c);
                     // The tag object is created before the lock, so the lock covers only the cache
                     // insert and the subscription.
-                    ITagProperty value = CreatePropertyFromServerItem(c, key);
+                    ITagProperty value = CreatePropertyFromDownload(c, key);
                     var mustLock = false;
                     try
                     {

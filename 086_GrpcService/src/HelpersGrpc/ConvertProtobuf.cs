@@ -7,16 +7,11 @@ using System.Xml.Serialization;
 using System.IO;
 using Google.Protobuf.Collections;
 using ConfigSuite.ProjectSettings.LogLevel;
-using ConfigSuite.Naming;
 using Kernel.DataBaseHelper;
 using GrpcProto.Protos;
 using ServiceCommonTypes.Tags;
 using Kernel.Messages;
-using Kernel.Diagnostics;
-using Kernel.Helpers.Filter;
-using EventViewerEditor;
 using Kernel.Alarm;
-using Kernel.Modbus;
 
 namespace GrpcService.HelpersGrpc
 {

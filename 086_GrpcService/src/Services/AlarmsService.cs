@@ -697,11 +697,11 @@ namespace GrpcService.Services
             });
         }
 
-        public override Task<EvleVelentaryReply> EvleVelentary(EvleVelentaryRequest request, ServerCallContext context)
+        public override Task<SetCommentaryReply> SetCommentary(SetCommentaryRequest request, ServerCallContext context)
         {
             TagManager.EvleVelentary(request.TagName, request.Type, request.Commentary);
 
-            return Task.FromResult(new EvleVelentaryReply());
+            return Task.FromResult(new SetCommentaryReply());
         }
         #endregion
         #endregion

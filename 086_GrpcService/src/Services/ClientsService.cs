@@ -1,6 +1,7 @@
 using GrpcProto;
 using GrpcProto.Protos;
 using Grpc.Core;
+using Microsoft.Extensions.Logging;
 using Kernel.Helpers;
 using Kernel;
 using ClientsHelper = Kernel.Helpers.ClientsHelper;

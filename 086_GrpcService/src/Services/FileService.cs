@@ -1,6 +1,7 @@
 using Google.Protobuf;
 
 using Grpc.Core;
+using Microsoft.Extensions.Logging;
 
 using GrpcProto.Protos;
 
@@ -12,7 +13,7 @@ using ProtoBuf;
 
 using System.IO.Compression;
 
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace GrpcService.Services;
 public class FileService : Files.FilesBase
@@ -466,7 +467,7 @@ public class FileService : Files.FilesBase
             var id = GetReadCsvId();
             try
             {
-                var values = FileHelper.GetCsvValues(path, separator, false, ref error);
+                var values = FileHelper.GetCsvValues(path, separator, false, ref error, "", null, null);
                 var csvFile = FileHelper.ConvertToCsvItem(values);
                 var stream = new MemoryStream();
                 ProtoBuf.Serializer.Serialize(stream, csvFile);

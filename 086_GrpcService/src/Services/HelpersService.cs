@@ -161,7 +161,7 @@ namespace GrpcService.Services
             }
             catch
             {
-                RedundancyHelper.StatusOfServer serverStatus = RedundancyHelper.StatusOfServer.Off;
+                RedundancyHelper.StatusOfServer serverStatus = RedundancyHelper.StatusOfServer.NotAvailable;
                 retVal = serverStatus.ToString();
             }
             return retVal;
@@ -177,18 +177,18 @@ namespace GrpcService.Services
         }
         public override Task<GetRuntimeOperationalSystemReply> GetRuntimeOperationalSystem(GetRuntimeOperationalSystemRequest request, ServerCallContext context)
         {
-            string soname = CrossPlataformHelper.GetRuntimeOperationalSystem();
+            string soname = CrossPlataformHelper.GetRuntimeOperationalSystem(false);
             return Task.FromResult(new GetRuntimeOperationalSystemReply() { SoName = soname });
         }
 
         public override Task<IsRuntimeWindowsReply> IsRuntimeWindows(IsRuntimeWindowsRequest request, ServerCallContext context)
         {
-            var ret = CrossPlataformHelper.IsRuntimeWindows();
+            var ret = CrossPlataformHelper.IsRuntimeWindows(false);
             return Task.FromResult(new IsRuntimeWindowsReply() { Ret = ret });
         }
         public override Task<IsRuntimeLinuxReply> IsRuntimeLinux(IsRuntimeLinuxRequest request, ServerCallContext context)
         {
-            var ret = CrossPlataformHelper.IsRuntimeLinux();
+            var ret = CrossPlataformHelper.IsRuntimeLinux(false);
             return Task.FromResult(new IsRuntimeLinuxReply() { Ret = ret });
         }
 

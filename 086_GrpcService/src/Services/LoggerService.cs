@@ -74,7 +74,7 @@ public class LoggerService : GrpcProto.Protos.Logger.LoggerBase
                 for (var i = 0; i < toTake; i++)
                 {
                     var tmp = messages.Dequeue();
-                    msgList[i] = tmp.ConvertToMessageDataProto()!;
+                    msgList[i] = ConvertProtobuf.ConvertToMessageDataProto(tmp)!;
                 }
             }
         }
@@ -88,16 +88,16 @@ public class LoggerService : GrpcProto.Protos.Logger.LoggerBase
 
     public override Task<outputMessageReply> outputMessage(outputMessageRequest request, ServerCallContext context)
     {
-        Logger.Log(MessageSeverity.Information, request.Message);
+        Logger.Log(MessageSeverity.Info, request.Message);
         return Task.FromResult(new outputMessageReply());
     }
 
     public override Task<outputMessage1Reply> outputMessage1(outputMessage1Request request, ServerCallContext context)
     {
-        var msg = request.Message.ConvertToMessageDataProto()!;
+        var msg = ConvertProtobuf.ConvertToMessageDataProto(request.Message)!;
         if (msg is null) return Task.FromResult(new outputMessage1Reply());
 
-        if (RuntimeConfiguration.Program.IsRuntime)
+        if (ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
         {
             // In runtime mode a message without a runtime reference is attributed to this service.
             if (msg.m_Reference is null or not RuntimeReference)
@@ -110,7 +110,7 @@ public class LoggerService : GrpcProto.Protos.Logger.LoggerBase
         }
         else
         {
-            Logger.Log(MessageSeverity.Information, msg);
+            Logger.Log(MessageSeverity.Info, msg);
         }
 
         return Task.FromResult(new outputMessage1Reply());

@@ -3,7 +3,6 @@ using Grpc.Core;
 using GrpcProto.Protos;
 using Kernel.Helpers;
 using Kernel.Messages;
-using SVFunctionLibrary;
 
 namespace GrpcService.Services
 {
@@ -21,10 +20,10 @@ namespace GrpcService.Services
         {
             // Removing any earlier registration of the same method first keeps each handler from
             // being added twice, so one activation never runs it twice.
-            if (GinFaNnlruN != null)
+            if (OnActivateRuntime != null)
                 UnregisterOnActivateRuntime(handler);
 
-            GinFaNnlruN += handler;
+            OnActivateRuntime += handler;
         }
 
         /// <summary>
@@ -34,15 +33,15 @@ namespace GrpcService.Services
 
         public static void UnregisterOnActivateRuntime(ActivateRuntimeHandler handler)
         {
-            if (GinFaNnlruN != null)
+            if (OnActivateRuntime != null)
             {
                 // Handlers are matched by Method only, so a handler for the same method on another
                 // target instance also counts as a match; the delegate removal itself follows
                 // normal delegate equality.
-                Delegate[] clientList = GinFaNnlruN.GetInvocationList();
+                Delegate[] clientList = OnActivateRuntime.GetInvocationList();
                 for (int i = 0; i < clientList.Length; i++)
                     if (clientList[i].Method == handler.Method)
-                        GinFaNnlruN -= handler;
+                        OnActivateRuntime -= handler;
             }
         }
 
@@ -50,11 +49,11 @@ namespace GrpcService.Services
         {
             // With no deactivate handlers registered, the server keeps its current redundancy role
             // and status, and no log entry is written.
-            if (PkNFaCYuVku != null)
+            if (OnDeactivateRuntime != null)
             {
                 // The redundancy flags are set only after every deactivate handler has returned;
                 // if a handler throws, the server is not marked as standby and nothing is logged.
-                PkNFaCYuVku();
+                OnDeactivateRuntime();
                 RedundancyHelper.IsRedundancyServer = true;
                 RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.StandBy;
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, "Runtime deactivated with success.");
@@ -70,10 +69,10 @@ namespace GrpcService.Services
         {
             // As with activation, this stops the same method from being registered twice for
             // deactivation.
-            if (PkNFaCYuVku != null)
+            if (OnDeactivateRuntime != null)
                 UnregisterOnDeactivateRuntime(handler);
 
-            PkNFaCYuVku += handler;
+            OnDeactivateRuntime += handler;
         }
 
         /// <summary>
@@ -83,19 +82,19 @@ namespace GrpcService.Services
 
         public static void UnregisterOnDeactivateRuntime(DeactivateRuntimeHandler handler)
         {
-            if (PkNFaCYuVku != null)
+            if (OnDeactivateRuntime != null)
             {
-                Delegate[] clientList = PkNFaCYuVku.GetInvocationList();
+                Delegate[] clientList = OnDeactivateRuntime.GetInvocationList();
                 for (int i = 0; i < clientList.Length; i++)
                     if (clientList[i].Method == handler.Method)
-                        PkNFaCYuVku -= handler;
+                        OnDeactivateRuntime -= handler;
             }
         }
 
         private static void RaiseStandBy()
         {
-            if (QauFaf5TGB4 != null)
-                QauFaf5TGB4();
+            if (OnStandBy != null)
+                OnStandBy();
         }
 
         /// <summary>
@@ -107,13 +106,13 @@ namespace GrpcService.Services
         {
             // There is no duplicate check here, so registering the same handler twice makes it run
             // twice on each standby.
-            QauFaf5TGB4 += handler;
+            OnStandBy += handler;
         }
 
         private static void RaiseProjectSaved()
         {
-            if (S7MFaK3Ed6Q != null)
-                S7MFaK3Ed6Q();
+            if (OnProjectSaved != null)
+                OnProjectSaved();
         }
 
         /// <summary>
@@ -124,13 +123,13 @@ namespace GrpcService.Services
         public static void RegisterOnProjectSaved(ProjectSavedHandler handler)
         {
             // Duplicate registrations are kept, so a handler added twice runs twice for each save.
-            S7MFaK3Ed6Q += handler;
+            OnProjectSaved += handler;
         }
 
         private static void RaiseStartSecondaryAlone()
         {
-            if (gDxFa0ld6ix != null)
-                gDxFa0ld6ix();
+            if (OnStartSecondaryAlone != null)
+                OnStartSecondaryAlone();
         }
 
         /// <summary>
@@ -140,7 +139,7 @@ namespace GrpcService.Services
 
         public static void RegisterStartSecondaryAloneHandler(StartSecondaryAloneHandler handler)
         {
-            gDxFa0ld6ix += handler;
+            OnStartSecondaryAlone += handler;
         }
 
         /// <summary>
@@ -151,7 +150,7 @@ namespace GrpcService.Services
         {
             // Removing a handler that was never registered changes nothing; if it was added twice,
             // one call removes only one copy.
-            gDxFa0ld6ix -= handler;
+            OnStartSecondaryAlone -= handler;
         }
     }
 }

@@ -2,20 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Grpc.Core;
-using GrpcProto.Helpers;
 using GrpcProto.Protos;
+using Google.Protobuf.WellKnownTypes;
 using Kernel.Alarm;
-using Kernel.Cluster;
 using Kernel.Helpers;
 using Kernel.History;
 using Kernel.ProjectInfo;
 using Kernel.Security;
-using Kernel.SVArchive;
-using Kernel.SVArchive.Core;
 using Kernel.Tag;
-using Kernel.Users;
-using SVArchive;
-using TagFilter = Kernel.Tag.TagFilter;
 
 namespace GrpcService.Services
 {
@@ -25,11 +19,11 @@ namespace GrpcService.Services
 
         private static Dictionary<string, List<HistoryItem>> InvokeGetDiscrepantHistory(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (hxHFa56pulM != null)
+            if (OnGetDiscrepantHistory != null)
             {
                 // With several handlers in the list, only the last handler's dictionary is
                 // returned.
-                return hxHFa56pulM(tags, startDate, endDate);
+                return OnGetDiscrepantHistory(tags, startDate, endDate);
             }
 
             // Without a registered handler, callers get an empty result rather than null.
@@ -38,32 +32,32 @@ namespace GrpcService.Services
 
         public static void RegisterOnGetDiscrepantHistory(GetDiscrepantHistoryHandler handler)
         {
-            if (hxHFa56pulM == null)
+            if (OnGetDiscrepantHistory == null)
             {
                 // Adding to a null delegate just assigns the handler; only one handler is held
                 // when the list starts empty.
-                hxHFa56pulM += handler;
+                OnGetDiscrepantHistory += handler;
             }
             else
             {
                 // Re-registering first removes any handler with the same method, so registering
                 // twice leaves one copy instead of running it twice per call.
                 UnregisterOnGetDiscrepantHistory(handler);
-                hxHFa56pulM += handler;
+                OnGetDiscrepantHistory += handler;
             }
         }
 
         public static void UnregisterOnGetDiscrepantHistory(GetDiscrepantHistoryHandler handler)
         {
-            if (hxHFa56pulM == null)
+            if (OnGetDiscrepantHistory == null)
                 return;
             // A match is found by comparing only the method, not the target, so handlers on
             // different instances that share one method count as the same handler.
-            var delegates = hxHFa56pulM.GetInvocationList();
+            var delegates = OnGetDiscrepantHistory.GetInvocationList();
             for (var i = 0; i < delegates.Length; i++)
                 if (delegates[i].Method == handler.Method)
                 {
-                    hxHFa56pulM -= handler;
+                    OnGetDiscrepantHistory -= handler;
                 }
         }
 
@@ -73,9 +67,9 @@ namespace GrpcService.Services
 
         private static Dictionary<string, List<AlarmEngItem>> InvokeGetDiscrepantAlarm(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (VdxFaUhTfBb != null)
+            if (OnGetDiscrepantAlarm != null)
             {
-                return VdxFaUhTfBb(tags, startDate, endDate);
+                return OnGetDiscrepantAlarm(tags, startDate, endDate);
             }
 
             return new Dictionary<string, List<AlarmEngItem>>();
@@ -83,26 +77,26 @@ namespace GrpcService.Services
 
         public static void RegisterOnGetDiscrepantAlarm(GetDiscrepantAlarmHandler handler)
         {
-            if (VdxFaUhTfBb == null)
+            if (OnGetDiscrepantAlarm == null)
             {
-                VdxFaUhTfBb += handler;
+                OnGetDiscrepantAlarm += handler;
             }
             else
             {
                 UnregisterOnGetDiscrepantAlarm(handler);
-                VdxFaUhTfBb += handler;
+                OnGetDiscrepantAlarm += handler;
             }
         }
 
         public static void UnregisterOnGetDiscrepantAlarm(GetDiscrepantAlarmHandler handler)
         {
-            if (VdxFaUhTfBb == null)
+            if (OnGetDiscrepantAlarm == null)
                 return;
-            var delegates = VdxFaUhTfBb.GetInvocationList();
+            var delegates = OnGetDiscrepantAlarm.GetInvocationList();
             for (var i = 0; i < delegates.Length; i++)
                 if (delegates[i].Method == handler.Method)
                 {
-                    VdxFaUhTfBb -= handler;
+                    OnGetDiscrepantAlarm -= handler;
                 }
         }
         
@@ -112,10 +106,10 @@ namespace GrpcService.Services
 
         private static List<EventEngItem> InvokeGetDiscrepantEvent(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (ynnFaPoGpCt != null)
+            if (OnGetDiscrepantEvent != null)
             {
                 // The tag list is not passed on; events are looked up by time range alone.
-                return ynnFaPoGpCt(startDate, endDate);
+                return OnGetDiscrepantEvent(startDate, endDate);
             }
 
             return new List<EventEngItem>();
@@ -123,26 +117,26 @@ namespace GrpcService.Services
 
         public static void RegisterOnGetDiscrepantEvent(GetDiscrepantEventHandler handler)
         {
-            if (ynnFaPoGpCt == null)
+            if (OnGetDiscrepantEvent == null)
             {
-                ynnFaPoGpCt += handler;
+                OnGetDiscrepantEvent += handler;
             }
             else
 	    {
                 UnregisterOnGetDiscrepantEvent(handler);
-                ynnFaPoGpCt += handler;
+                OnGetDiscrepantEvent += handler;
             }
         }
 
         public static void UnregisterOnGetDiscrepantEvent(GetDiscrepantEventHandler handler)
         {
-            if (ynnFaPoGpCt == null)
+            if (OnGetDiscrepantEvent == null)
                 return;
-            var delegates = ynnFaPoGpCt.GetInvocationList();
+            var delegates = OnGetDiscrepantEvent.GetInvocationList();
             for (var i = 0; i < delegates.Length; i++)
                 if (delegates[i].Method == handler.Method)
                 {
-                    ynnFaPoGpCt -= handler;
+                    OnGetDiscrepantEvent -= handler;
                 }
         }
         
@@ -169,7 +163,7 @@ namespace GrpcService.Services
             }
 
             // Called after MasterInfo is filled in, so it sees the new master address and project.
-            eFnFksag7RU();
+            OnActivateRedundancyServer();
 
             // Update redundancy flags
             var rTag = TagManager.GetSystemTag("RedundancyActivated");
@@ -215,7 +209,7 @@ namespace GrpcService.Services
                 // Redundancy has been deactivated on master, stop all redundant activities
                 if (request.ClearRedundancy)
                 {
-                    EqSFauU9FsL();
+                    ClearMasterInfo();
                 }
 
                 // Deactivate this process, stop all redundant activities
@@ -265,6 +259,26 @@ namespace GrpcService.Services
         }
 
         /// <summary>
+        /// Clears master info (as the Windows twin of this part does).
+        /// </summary>
+        private void ClearMasterInfo()
+        {
+            try
+            {
+                if (RedundancyHelper.MasterInfo != null)
+                {
+                    lock (RedundancyHelper.MasterInfo)
+                    {
+                        RedundancyHelper.MasterInfo = null;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
         /// Stop sessions - activated by redundant master when it is disabling itself.
         /// </summary>
         private void StopSessions()
@@ -273,7 +287,7 @@ namespace GrpcService.Services
             // StopRedundancyServer still goes on to clear the activated time.
             try
             {
-                bAFFk6RUIDK();
+                RaiseDeactivateRuntime();
             }
             catch (Exception ex)
             {

@@ -107,7 +107,7 @@ namespace GrpcService.Services
 				Kernel.Tag.ITagProperty prop = tag.GetProperty(propIndex);
 				if (prop != null)
 				{
-					if (prop.Type == Kernel.Tag.EnumTagType.TAG_TYPE_NUMERIC)
+					if (prop.Type == Kernel.Tag.EnumTagType.Float)
 					{
 						if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ".")
 						{
@@ -354,7 +354,7 @@ namespace GrpcService.Services
 					{
 						Kernel.Tag.ITagProperty prop = tag.GetProperty(tag.GetPropertyIndex(dictKvp.Key));
 						var val = dictKvp.Value;
-						if (prop.Type == Kernel.Tag.EnumTagType.TAG_TYPE_NUMERIC)
+						if (prop.Type == Kernel.Tag.EnumTagType.Float)
 						{
 							if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ".")
 							{
@@ -376,8 +376,8 @@ namespace GrpcService.Services
 				}
 			}
 
-			Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.RUNNING;
-			Ni5FkwsdgBB();
+			Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.Running;
+			RaiseStandBy();
 			return System.Threading.Tasks.Task.FromResult(new ProcessTagValuesReply { });
 		}
 
@@ -487,105 +487,9 @@ namespace GrpcService.Services
 		}
 
 		/// <inheritdoc/>
-		public override async System.Threading.Tasks.Task DownloadParcialHistoryFilesStream(DownloadParcialHistoryFilesRequest request, Grpc.Core.IServerStreamWriter<DownloadParcialHistoryFilesReply> responseStream, Grpc.Core.ServerCallContext context)
-		{
-			var lstFilesToDown = request.HistoryFilesNames;
-			for (int i = 0; i < lstFilesToDown.Count; i++)
-			{
-				var f = lstFilesToDown[i];
-
-				var historyHFNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(f.Key);
-				if (System.IO.Path.GetExtension(f.Key).ToUpper().Equals("." + Kernel.Helpers.Paths.CompressedExtension.ToUpper()))
-				{
-					string dirOut = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(f.Key), historyHFNameWithoutExtension);
-
-					if (!(System.IO.Directory.Exists(dirOut)))
-					{
-						System.IO.Directory.CreateDirectory(dirOut);
-					}
-
-					if (!(System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(f.Key))))
-					{
-						System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(f.Key));
-					}
-					var currentFilePos = request.HasInitialized ? request.RedundancyPosition : 0;
-					System.Collections.Generic.List<string> zipFilesRedundancyList = Kernel.Helpers.ZipHelper.UnzipFile(f.Key, filesToLock: null, dirOut, ref currentFilePos);
-
-					foreach (var zipFileR in zipFilesRedundancyList)
-					{
-						await sendFileToStreamWithPosFullCtF4g3(responseStream, zipFileR, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
-					}
-				}
-				else
-				{
-					if (request.HasInitialized == false)
-					{
-						await sendFileToStreamWithPosFullCtF4g3(responseStream, f.Key, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
-					}
-					else
-					{
-						Kernel.Helpers.FileLockHelper.LockFileAndKeep(f.Key, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
-
-						var positionToSeek = request.RedundancyPosition;
-
-						var f2 = System.IO.File.OpenRead(f.Key);
-
-						if (f2.Length > positionToSeek)
-						{
-							await HelpersGrpc.sendFileSteamPartialZeroCxfzvfdqzt(request.ChunkSize, responseStream, f.Key, positionToSeek, moreFilesToShare: i != (lstFilesToDown.Count - 1)).ConfigureAwait(false);
-						}
-						else
-						{
-							await responseStream.WriteAsync(HelpersGrpc.sendEmptyStream(i == (lstFilesToDown.Count - 1))).ConfigureAwait(false);
-						}
-
-						Kernel.Helpers.FileLockHelper.UnlockFileKept(f.Key);
-					}
-				}
-			}
-		}
-
-		/// <inheritdoc/>
-		public override async System.Threading.Tasks.Task DownloadHistoryFilesStream(DownloadHistoryFilesRequest request, Grpc.Core.IServerStreamWriter<DownloadHistoryFilesReply> responseStream, Grpc.Core.ServerCallContext context)
-		{
-			var lstFilesToDown = request.HistoryFilesNames;
-			for (int i = 0; i < lstFilesToDown.Count; i++)
-			{
-				var f = lstFilesToDown[i];
-
-				var historyHFNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(f.Key);
-				if (System.IO.Path.GetExtension(f.Key).ToUpper().Equals("." + Kernel.Helpers.Paths.CompressedExtension.ToUpper()))
-				{
-					string dirOut = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(f.Key), historyHFNameWithoutExtension);
-
-					if (!(System.IO.Directory.Exists(dirOut)))
-					{
-						System.IO.Directory.CreateDirectory(dirOut);
-					}
-
-					if (!(System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(f.Key))))
-					{
-						System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(f.Key));
-					}
-					var currentFilePos = request.HasInitialized ? request.RedundancyPosition : 0;
-					System.Collections.Generic.List<string> zipFilesRedundancyList = Kernel.Helpers.ZipHelper.UnzipFile(f.Key, filesToLock: null, dirOut, ref currentFilePos);
-
-					foreach (var zipFileR in zipFilesRedundancyList)
-					{
-						await sendFileToStreamWithPosFullCtF4g3(responseStream, zipFileR, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
-					}
-				}
-				else
-				{
-					await sendFileToStreamWithPosFullCtF4g3(responseStream, f.Key, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
-				}
-			}
-		}
-
-		/// <inheritdoc/>
 		public override System.Threading.Tasks.Task<GetProprietaryFilesInfoReply> GetProprietaryFilesInfo(GetProprietaryFilesInfoRequest request, Grpc.Core.ServerCallContext context)
 		{
-			return System.Threading.Tasks.Task.FromResult(new GetProprietaryFilesInfoReply { AlarmsItems = { GetPrioritaryInfo(Kernel.Helpers.PrioritaryTypesEnum.Alarms) }, EventsItems = { GetPrioritaryInfo(Kernel.Helpers.PrioritaryTypesEnum.Events) }, HistoryItems = { GetPrioritaryInfo(Kernel.Helpers.PrioritaryTypesEnum.History) } });
+			return System.Threading.Tasks.Task.FromResult(new GetProprietaryFilesInfoReply { AlarmsItems = { GetPrioritaryInfo(Kernel.Helpers.PrioritaryTypesEnum.Alarm) }, EventsItems = { GetPrioritaryInfo(Kernel.Helpers.PrioritaryTypesEnum.Event) }, HistoryItems = { GetPrioritaryInfo(Kernel.Helpers.PrioritaryTypesEnum.History) } });
 		}
 
 		#endregion [History]

@@ -5,20 +5,12 @@ using System.Collections.Generic;
 using GrpcProto.Protos;
 using System.Linq;
 using Google.Protobuf.Collections;
-using HistoryEditorLnx;
-using GrpcService.Logs;
 using GrpcService.HelpersGrpc;
 using Microsoft.AspNetCore.Authorization;
-using SVFunctionLibrary;
 using Kernel.ProjectInfo;
-using DriverEditorLnx;
-using GrpcService.Tasks;
-using GrpcService.Auth;
 using System.Security.Principal;
 using System.ServiceModel;
 using Kernel.Alarm;
-using AlarmsEditorLnx;
-using EventsEditorLnx;
 
 namespace GrpcService.Services
 {
@@ -40,7 +32,7 @@ namespace GrpcService.Services
         {
         }
 
-        public override async Task DownloadAlarmFiles(DownloadAlarmFilesRequest request, IServerStreamWriter<DownloadAlarmFilesReply> responseStream, ServerCallContext context)
+        public override async Task DownloadAlarmFilesStream(DownloadAlarmFilesRequest request, IServerStreamWriter<DownloadAlarmFilesReply> responseStream, ServerCallContext context)
         {
             var nameList = new List<string>();
             DateTime? earliestTimestamp = null;
@@ -58,7 +50,7 @@ namespace GrpcService.Services
             // An empty request leaves earliestTimestamp null, so .Value throws
             // InvalidOperationException and no reply is written. The ticks carry no Kind, so
             // ToLocalTime treats them as UTC and shifts them to local time.
-            var dict = AlarmManager.GetAlarms(nameList, earliestTimestamp.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
+            var dict = InvokeGetDiscrepantAlarm(nameList, earliestTimestamp.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
             var dict2 = new Dictionary<string, AlarmEngItem[]>();
             foreach (var item in dict)
                 dict2.Add(item.Key, item.Value.ToArray());
@@ -70,7 +62,7 @@ namespace GrpcService.Services
             });
         }
 
-        public override async Task DownloadEventFiles(DownloadEventFilesRequest request, IServerStreamWriter<DownloadEventFilesReply> responseStream, ServerCallContext context)
+        public override async Task DownloadEventFilesStream(DownloadEventFilesRequest request, IServerStreamWriter<DownloadEventFilesReply> responseStream, ServerCallContext context)
         {
             var list = new List<string>();
             DateTime? earliestTimestamp = null;
@@ -84,7 +76,7 @@ namespace GrpcService.Services
 
             // The start time is converted the same way as for alarms. DateTime.Now is already
             // local, so ToLocalTime leaves it unchanged.
-            var items = EventManager.GetEvents(list, earliestTimestamp.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
+            var items = InvokeGetDiscrepantEvent(list, earliestTimestamp.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
 
             await responseStream.WriteAsync(new DownloadEventFilesReply()
             {

@@ -181,61 +181,6 @@ namespace GrpcService.Services
             }
         }
 
-        public override async Task DownloadHistoryFiles(DownloadHistoryFilesRequest request,
-            IServerStreamWriter<DownloadHistoryFilesReply> responseStream, ServerCallContext context)
-        {
-            List<string> tagNames = new List<string>();
-            DateTime? startDate = null;
-
-            // The map key is a tag name and the value is a tick count; the oldest tick count
-            // becomes the start of a single range shared by all tags. For example, ticks for 1
-            // March and 5 March give one query from 1 March to now for both tags.
-            foreach (var item in request.HistoryFilesNames)
-            {
-                tagNames.Add(item.Key);
-                DateTime fileDate = new DateTime(item.Value);
-                if (!startDate.HasValue || startDate.Value > fileDate)
-                    startDate = fileDate;
-            }
-
-            // startDate is only set inside the loop, so an empty map leaves it null and .Value
-            // throws here.
-            Dictionary<string, List<HistoryItem>> donwloadHistorys = GetHistorys(tagNames,
-                startDate.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
-
-            Dictionary<string, HistoryItem[]> donwloadFiles = new Dictionary<string, HistoryItem[]>();
-
-            foreach (var item in donwloadHistorys)
-            {
-                // Lists are copied to arrays because the protobuf converter takes arrays.
-                donwloadFiles.Add(item.Key, item.Value.ToArray());
-            }
-
-            var listHistoryProto = ConvertProtobuf.ConvertToMapHistoryProto(donwloadFiles);
-            var reply = new DownloadHistoryFilesReply() { Items = { listHistoryProto } };
-            await responseStream.WriteAsync(reply);
-        }
-
-        public override async Task DownloadParcialHistoryFiles(DownloadParcialHistoryFilesRequest request,
-            IServerStreamWriter<DownloadParcialHistoryFilesReply> responseStream, ServerCallContext context)
-        {
-            // Start and end come from protobuf Timestamps, which are UTC, and are converted to
-            // local time before the history lookup.
-            Dictionary<string, List<HistoryItem>> donwloadHistorys = GetHistorys(request.TagNames.ToList(),
-                request.StartDate.ToDateTime().ToLocalTime(), request.EndDate.ToDateTime().ToLocalTime());
-
-            Dictionary<string, HistoryItem[]> donwloadFiles = new Dictionary<string, HistoryItem[]>();
-
-            foreach (var item in donwloadHistorys)
-            {
-                donwloadFiles.Add(item.Key, item.Value.ToArray());
-            }
-
-            var listHistoryProto = ConvertProtobuf.ConvertToMapHistoryProto(donwloadFiles);
-            var reply = new DownloadParcialHistoryFilesReply() { Items = { listHistoryProto } };
-            await responseStream.WriteAsync(reply);
-        }
-
         private static bool IsWithinFolder(string basePath, string path)
         {
             // Both paths go through GetFullPath, so ".." segments in a client-supplied name are
@@ -254,6 +199,271 @@ namespace GrpcService.Services
                 || full.StartsWith(prefix, StringComparison.Ordinal);
         }
 
+
+		/// <inheritdoc/>
+		public override async System.Threading.Tasks.Task DownloadParcialHistoryFilesStream(DownloadParcialHistoryFilesRequest request, Grpc.Core.IServerStreamWriter<DownloadParcialHistoryFilesReply> responseStream, Grpc.Core.ServerCallContext context)
+		{
+			var lstFilesToDown = request.HistoryFilesNames;
+			for (int i = 0; i < lstFilesToDown.Count; i++)
+			{
+				var f = lstFilesToDown[i];
+
+				var historyHFNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(f.Key);
+				if (System.IO.Path.GetExtension(f.Key).ToUpper().Equals("." + Kernel.Helpers.Paths.CompressedExtension.ToUpper()))
+				{
+					string dirOut = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(f.Key), historyHFNameWithoutExtension);
+
+					if (!(System.IO.Directory.Exists(dirOut)))
+					{
+						System.IO.Directory.CreateDirectory(dirOut);
+					}
+
+					if (!(System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(f.Key))))
+					{
+						System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(f.Key));
+					}
+					var currentFilePos = request.HasInitialized ? request.RedundancyPosition : 0;
+					System.Collections.Generic.List<string> zipFilesRedundancyList = Kernel.Helpers.ZipHelper.UnzipFile(f.Key, filesToLock: null, dirOut, ref currentFilePos);
+
+					foreach (var zipFileR in zipFilesRedundancyList)
+					{
+						await sendFileToStreamWithPosFullCtF4g3(responseStream, zipFileR, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
+					}
+				}
+				else
+				{
+					if (request.HasInitialized == false)
+					{
+						await sendFileToStreamWithPosFullCtF4g3(responseStream, f.Key, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
+					}
+					else
+					{
+						Kernel.Helpers.FileLockHelper.LockFileAndKeep(f.Key, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+
+						var positionToSeek = request.RedundancyPosition;
+
+						var f2 = System.IO.File.OpenRead(f.Key);
+
+						if (f2.Length > positionToSeek)
+						{
+							await HelpersGrpc.sendFileSteamPartialZeroCxfzvfdqzt(request.ChunkSize, responseStream, f.Key, positionToSeek, moreFilesToShare: i != (lstFilesToDown.Count - 1)).ConfigureAwait(false);
+						}
+						else
+						{
+							await responseStream.WriteAsync(HelpersGrpc.sendEmptyStream(i == (lstFilesToDown.Count - 1))).ConfigureAwait(false);
+						}
+
+						Kernel.Helpers.FileLockHelper.UnlockFileKept(f.Key);
+					}
+				}
+			}
+		}
+
+		/// <inheritdoc/>
+		public override async System.Threading.Tasks.Task DownloadHistoryFilesStream(DownloadHistoryFilesRequest request, Grpc.Core.IServerStreamWriter<DownloadHistoryFilesReply> responseStream, Grpc.Core.ServerCallContext context)
+		{
+			var lstFilesToDown = request.HistoryFilesNames;
+			for (int i = 0; i < lstFilesToDown.Count; i++)
+			{
+				var f = lstFilesToDown[i];
+
+				var historyHFNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(f.Key);
+				if (System.IO.Path.GetExtension(f.Key).ToUpper().Equals("." + Kernel.Helpers.Paths.CompressedExtension.ToUpper()))
+				{
+					string dirOut = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(f.Key), historyHFNameWithoutExtension);
+
+					if (!(System.IO.Directory.Exists(dirOut)))
+					{
+						System.IO.Directory.CreateDirectory(dirOut);
+					}
+
+					if (!(System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(f.Key))))
+					{
+						System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(f.Key));
+					}
+					var currentFilePos = request.HasInitialized ? request.RedundancyPosition : 0;
+					System.Collections.Generic.List<string> zipFilesRedundancyList = Kernel.Helpers.ZipHelper.UnzipFile(f.Key, filesToLock: null, dirOut, ref currentFilePos);
+
+					foreach (var zipFileR in zipFilesRedundancyList)
+					{
+						await sendFileToStreamWithPosFullCtF4g3(responseStream, zipFileR, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
+					}
+				}
+				else
+				{
+					await sendFileToStreamWithPosFullCtF4g3(responseStream, f.Key, request.ChunkSize, i == (lstFilesToDown.Count - 1)).ConfigureAwait(false);
+				}
+			}
+		}
+
+        /// <summary>
+        /// Download Alarm Files
+        /// </summary>
+        /// <param name="request"></param>
+        /// <param name="context"></param>
+        /// <returns>Request Result</returns>
+        public override async Task DownloadAlarmFilesStream(DownloadAlarmFilesRequest request, IServerStreamWriter<DownloadAlarmFilesReply> responseStream, ServerCallContext context)
+        {
+            try
+            {
+                string projectPath = Paths.AppendProjectPath("Alarms");
+
+                DirectoryInfo d = new DirectoryInfo(projectPath);
+
+                List<string> filePaths = d.GetFiles("*." + AlarmHistItem.HistoryFileExtension, SearchOption.AllDirectories).Select(info => info.FullName).ToList();
+
+                if (context != null)
+                {
+
+                    foreach (string filePath in filePaths)
+                    {
+                        try
+                        {
+                            FileStream si = new FileStream(filePath, FileMode.Open);
+
+                            long size = si.Length;
+
+                            byte[] bytes = new byte[size];
+
+                            si.Read(bytes, 0, (int)size);
+                            si.Close();
+                            si.Dispose();
+
+                            if (context != null && !context.CancellationToken.IsCancellationRequested)
+                            {
+                                await responseStream.WriteAsync(new DownloadAlarmFilesReply
+                                {
+                                    FileContent = ByteString.CopyFrom(bytes),
+                                    FileName = Path.GetFileName(filePath),
+                                });
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Download Event Files
+        /// </summary>
+        /// <param name="request"></param>
+        /// <param name="context"></param>
+        /// <returns>Request Result</returns>
+        public override async Task DownloadEventFilesStream(DownloadEventFilesRequest request, IServerStreamWriter<DownloadEventFilesReply> responseStream, ServerCallContext context)
+        {
+            try
+            {
+                string projectPath = Paths.AppendProjectPath("Alarms");
+
+                DirectoryInfo d = new DirectoryInfo(projectPath);
+
+                List<string> filePaths = d.GetFiles("*." + EventItem.HistoryFileExtension, SearchOption.AllDirectories).Select(info => info.FullName).ToList();
+
+                if (context != null)
+                {
+
+                    foreach (string filePath in filePaths)
+                    {
+                        try
+                        {
+                            FileStream si = new FileStream(filePath, FileMode.Open);
+
+                            long size = si.Length;
+
+                            byte[] bytes = new byte[size];
+
+                            si.Read(bytes, 0, (int)size);
+                            si.Close();
+                            si.Dispose();
+
+                            if (context != null && !context.CancellationToken.IsCancellationRequested)
+                            {
+                                await responseStream.WriteAsync(new DownloadEventFilesReply
+                                {
+                                    FileContent = ByteString.CopyFrom(bytes),
+                                    FileName = Path.GetFileName(filePath),
+                                });
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Download Recipe Files
+        /// </summary>
+        /// <param name="request"></param>
+        /// <param name="context"></param>
+        /// <returns>Request Result</returns>
+        public override async Task DownloadRecipeFilesStream(DownloadRecipeFilesRequest request, IServerStreamWriter<DownloadRecipeFilesReply> responseStream, ServerCallContext context)
+        {
+            try
+            {
+                if (context != null)
+                {
+                    foreach (string filePath in request.FilePaths.ToList())
+                    {
+                        try
+                        {
+                            if (File.Exists(filePath))
+                            {
+                                FileStream si = new FileStream(filePath, FileMode.Open);
+
+                                long size = si.Length;
+
+                                byte[] bytes = new byte[size];
+
+                                si.Read(bytes, 0, (int)size);
+                                si.Close();
+                                si.Dispose();
+
+                                string fileName;
+                                bool isRelativePath;
+
+                                if (request.IsRelativePath)
+                                {
+                                    isRelativePath = true;
+                                    fileName = filePath.Substring(Paths.ProjectPath.Length + 1);
+                                }
+                                else
+                                {
+                                    isRelativePath = false;
+                                    fileName = filePath;
+                                }
+
+                                if (context != null && !context.CancellationToken.IsCancellationRequested)
+                                {
+                                    await responseStream.WriteAsync(new DownloadRecipeFilesReply
+                                    {
+                                        FileContent = ByteString.CopyFrom(bytes),
+                                        FileName = fileName,
+                                        IsRelativePath = isRelativePath,
+                                    });
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            { }
+        }
     }
 
 

@@ -119,7 +119,7 @@ namespace GrpcService.Services
             // touched. The failure is only logged.
             if (OnActivateRuntime == null)
             {
-                RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Server, "Runtime activation failed.");
+                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Server, "Runtime activation failed.");
                 return;
             }
 
@@ -170,9 +170,9 @@ namespace GrpcService.Services
 
             // The master status and the redundancy status are set last, after every tag is
             // written, and the success message follows them.
-            RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.MasterActive;
-            RedundancyHelper.SetRedundancyServerStatusAndLog(RedundancyHelper.StatusOfRedundancy.RuntimeActive); 
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Server, "Runtime activated with success.");
+            RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.Running;
+            RedundancyHelper.SetRedundancyServerStatusAndLog(RedundancyHelper.StatusOfRedundancy.Active); 
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Server, "Runtime activated with success.");
         }
         
         #endregion

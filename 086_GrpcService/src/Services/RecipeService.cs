@@ -3,6 +3,7 @@ using RecipeEditor.Utils;
 using Kernel.Helpers;
 
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 using Google.Protobuf;
 using Grpc.Core;
 using GrpcProto.Protos;
@@ -65,7 +66,7 @@ namespace GrpcService.Services {
                 LinuxHelper.HandleLinuxNotImplementedException("SVRecipe.SaveExSync()");
                 hasSaved = false;
             } catch (Exception ex) {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
                 hasSaved = false;
             }
             return Task.FromResult(new SaveExSyncReply { HasSaved = hasSaved });
@@ -81,7 +82,7 @@ namespace GrpcService.Services {
                 LinuxHelper.HandleLinuxNotImplementedException("SVRecipe.LoadSync()");
                 hasLoaded = false;
             } catch (Exception ex) {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
                 hasLoaded = false;
             }
             return Task.FromResult(new LoadSyncReply { HasLoaded = hasLoaded });
@@ -97,7 +98,7 @@ namespace GrpcService.Services {
                 LinuxHelper.HandleLinuxNotImplementedException("SVRecipe.LoadExSync()");
                 hasLoaded = false;
             } catch (Exception ex) {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
                 hasLoaded = false;
             }
             return Task.FromResult(new LoadExSyncReply { HasLoaded = hasLoaded });
@@ -109,7 +110,7 @@ namespace GrpcService.Services {
                 var saveMode = (RecipeSaveMode)Enum.Parse(typeof(RecipeSaveMode), request.SaveMode.ToString());
                 hasCreated = RecipeUtil.CreateRecipe(request.RecipeName, request.RpfPath, saveMode, request.Tags.ToArray(), request.IsRelativePath);
             } catch (Exception ex) {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
                 hasCreated = false;
             }
 
@@ -121,7 +122,7 @@ namespace GrpcService.Services {
             try {
                 hasRemoved = RecipeUtil.RemoveRecipe(request.RecipeName);
             } catch (Exception ex) {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
                 hasRemoved = false;
             }
 
@@ -134,7 +135,7 @@ namespace GrpcService.Services {
                 recipeTags = RecipeUtil.GetRecipeTags(request.RecipeName);
             } catch (Exception ex) {
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
             }
 
             return Task.FromResult(new GetRecipeTagsReply { Tags = { recipeTags } });
@@ -145,7 +146,7 @@ namespace GrpcService.Services {
                 RecipeUtil.AppendTagsToRecipe(request.RecipeName, new List<string>(request.Tags));
             } catch (Exception ex) {
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
             }
 
             return Task.FromResult(new AppendTagsToRecipeReply());
@@ -156,7 +157,7 @@ namespace GrpcService.Services {
                 RecipeUtil.RemoveTagsFromRecipe(request.RecipeName, new List<string>(request.Tags));
             } catch (Exception ex) {
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
             }
 
             return Task.FromResult(new RemoveTagsFromRecipeReply());
@@ -167,7 +168,7 @@ namespace GrpcService.Services {
                 RecipeUtil.ReplaceTagsFromRecipe(request.RecipeName, new List<string>(request.Tags));
             } catch (Exception ex) {
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
             }
 
             return Task.FromResult(new ReplaceTagsFromRecipeReply());
@@ -179,7 +180,7 @@ namespace GrpcService.Services {
                 names = RecipeUtil.GetRecipeNames(request.FolderName);
             } catch (Exception ex) {
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_PROCESS, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
             }
 
             return Task.FromResult(new GetRecipeNamesReply { Names = { names } });

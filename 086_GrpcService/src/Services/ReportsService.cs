@@ -1,5 +1,6 @@
 using Kernel.Helpers;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 using Google.Protobuf;
 using Grpc.Core;
 using GrpcProto.Protos;
@@ -25,7 +26,7 @@ namespace GrpcService.Services {
             } catch (NotImplementedException) {
                 LinuxHelper.HandleLinuxNotImplementedException("SVReport.Print()");
             } catch (Exception ex) {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_REPORT,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Reports,
                             string.Format(StringTable.PHIReport_Error_Print_Exception, ex.Message));
             }
             return Task.FromResult(new PrintReply());
@@ -39,7 +40,7 @@ namespace GrpcService.Services {
             } catch (NotImplementedException) {
                 LinuxHelper.HandleLinuxNotImplementedException("SVReport.ChangeFormat()");
             } catch (Exception ex) {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.FORM_REPORT,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Reports,
                             string.Format(StringTable.PHIReport_Error_ChangeFormat_Exception, ex.Message));
             }
             return Task.FromResult(new ChangeFormatReply());

@@ -111,7 +111,7 @@ namespace GrpcService.Services
                 {
                     return false;
                 }
-                if (pr.Type == EnumTagType.DATETIME)
+                if (pr.Type == EnumTagType.DateTime)
                 {
                     tagsData[0].Value = pr.ValueDateTime.ToString(ProjectSettingsHandler.DateTimeHistoricsFormatWithSeparator, CultureInfo.InvariantCulture);
                 }

@@ -1,6 +1,5 @@
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
-using EditorsLnx.TagsEd;
 using Grpc.Core;
 using GrpcProto.Protos;
 using GrpcService.HelpersGrpc;
@@ -8,12 +7,102 @@ using Kernel.Helpers;
 using Kernel.Messages;
 using ServiceCommonTypes;
 using ServiceCommonTypes.Tags;
-using SVFunctionLibrary;
+using Kernel;
+using Kernel.Collections;
+using Kernel.Tag;
 
 namespace GrpcService.Services
 {
     public partial class TagsService : GrpcProto.Protos.Tags.TagsBase
     {
+        static TagsService()
+        {
+            // Static setup runs once per process before the type is first used. The queues,
+            // buffers and callback collection built here are shared by every open call.
+            _feederSavedHandlersAdded = false;
+            _stateInfoWithTypeServers = new Dictionary<string, List<StateInfoWithTypeServer>>();
+            _tagManagerForCommunicationChangedEvents = new List<string>();
+            _feederItemsStream = null;
+            _intermediateBuffer = null;
+            _tagsStream = null;
+            _tagsBuffer = null;
+            _uploadStreams = new Dictionary<long, MemoryStream>();
+            _uploadStreamId = 0;
+            _downloadStreams = new Dictionary<long, MemoryStream>();
+            _downloadStreamId = 0;
+            _subscribedEvents = new Dictionary<TagKey, IEvent>();
+            _eventIdMap = new Dictionary<int, int>();
+            _eventIdCounter = 0;
+            _tagsEngine = new TagsEngine();
+            _importStream = null;
+            _importBuffer = null;
+            allTagsNameMS = null;
+            _exportBuffer = null;
+            _managersStream = null;
+            _managersBuffer = null;
+            _uploadStream = null;
+            _downloadStream = null;
+            _downloadBuffer = null;
+            _downloadChunk = null;
+            _projectStream = null;
+            _projectBuffer = null;
+            _projectUploadStream = null;
+            _tagChangedCallbackCollection = new PHIObservableCollection<ITagChangedCallback>();
+        }
+
+        /// <summary>
+        /// Indica que um dos TMs do TR enviados no request sofreu alteração.
+        /// </summary>
+        /// <param name="request"></param>
+        /// <param name="responseStream"></param>
+        /// <param name="context"></param>
+        /// <returns></returns>
+        public async override Task CheckCommunicationChangedStream(
+            CheckCommunicationChangedStreamRequest request,
+            IServerStreamWriter<CheckCommunicationChangedStreamReply> responseStream,
+            ServerCallContext context)
+        {
+            // A cancelled call or a failed write ends the stream here. The exception is swallowed,
+            // and the method then returns normally.
+            try
+            {
+                while (!context.CancellationToken.IsCancellationRequested)
+                {
+                    String id = null;
+                    lock (_tagManagerForCommunicationChangedEvents)
+                    {
+                        // The loop drains the whole shared list and keeps only the last id taken,
+                        // so when several ids are queued in one poll, all but the newest are
+                        // dropped without being sent.
+                        while (_tagManagerForCommunicationChangedEvents.Count > 0)
+                        {
+                            id = _tagManagerForCommunicationChangedEvents[0];
+                            _tagManagerForCommunicationChangedEvents.Remove(id);
+                        }
+                    }
+
+                    if (!string.IsNullOrEmpty(id))
+                    {
+                        CheckCommunicationChangedStreamReply reply = new CheckCommunicationChangedStreamReply()
+                        {
+                            TmName = id
+                        };
+
+                        await responseStream.WriteAsync(reply);
+                    }
+
+                    // Thread.Sleep blocks a thread-pool thread for each open stream while it waits
+                    // 10 ms between polls, and it does not end early when the call is cancelled.
+                    Thread.Sleep(10);
+                }
+            }
+            catch
+            {
+                //Excecao interna já tratada.
+                //Caso ocorra a excecao é possível que o cliente tenha encerrdo a execução.
+            }
+        }
+
         //Справочник тегов
         public override async Task CheckTagsChangedStream(
             GrpcProto.Protos.CheckTagsChangedStreamRequest request,
@@ -32,13 +121,13 @@ namespace GrpcService.Services
                         // TryEnter does not wait: if another thread holds the dictionary lock,
                         // this pass skips the check and retries after the sleep instead of
                         // blocking the stream.
-                        if (Monitor.TryEnter(dicCheckTagsChanged))
+                        if (Monitor.TryEnter(_stateInfoWithTypeServers))
                         {
                             try
                             {
-                                if (dicCheckTagsChanged.ContainsKey(guid))
+                                if (_stateInfoWithTypeServers.ContainsKey(guid))
                                 {
-                                    List<StateInfoWithTypeServer> tmp = dicCheckTagsChanged[guid];
+                                    List<StateInfoWithTypeServer> tmp = _stateInfoWithTypeServers[guid];
                                     if (tmp.Count > 0)
                                     {
                                         // Copy then clear under the lock, so producers adding
@@ -53,12 +142,12 @@ namespace GrpcService.Services
                                     // The first pass for a new id only registers an empty queue;
                                     // changes start collecting from this point on.
                                     List<StateInfoWithTypeServer> tmp = new List<StateInfoWithTypeServer>();
-                                    dicCheckTagsChanged.Add(guid, tmp);
+                                    _stateInfoWithTypeServers.Add(guid, tmp);
                                 }
                             }
                             finally
                             {
-                                Monitor.Exit(dicCheckTagsChanged);
+                                Monitor.Exit(_stateInfoWithTypeServers);
                             }
                         }
 
@@ -67,7 +156,7 @@ namespace GrpcService.Services
                         {
                             await responseStream.WriteAsync(new CheckTagsChangedStreamReply
                             {
-                                Info = { info.ConvertToListStateInfoWithTypeServerProto() }
+                                Info = { ConvertProtobuf.ConvertToListStateInfoWithTypeServerProto(info) }
                             });
 
                             // Items are disposed only after the write has completed; they must not
@@ -84,14 +173,14 @@ namespace GrpcService.Services
                 }
                 catch (Exception ex)
                 {
-                    Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, RuntimeSource.BcmService, "CheckTagsChangedStream exception: " + ex.Message + ".\n" + ex.StackTrace);
+                    Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Tags, "CheckTagsChangedStream exception: " + ex.Message + ".\n" + ex.StackTrace);
                 }
             }
             finally
             {
                 // Runs on cancellation, error or normal exit, so a disconnected client's queue
                 // does not keep growing.
-                RemoveCheckTagsChangedClient(guid);
+                RemoveStateInfoWithTypeServers(guid);
             }
         }
     }

@@ -465,7 +465,7 @@ namespace GrpcService.Services
             bool canConnect = true;
             // Only the REDUNDANT status refuses connections. Every other status, including ones
             // added later, accepts them.
-            if (RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.REDUNDANT)
+            if (RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.StandBy)
             {
                 canConnect = false;
             }
@@ -487,23 +487,23 @@ namespace GrpcService.Services
             {
                 // The order is: set this field, notify clients, then start the worker. Clients are
                 // told the clear is starting before any clearing happens.
-                kbsFvpoD8IW = true;
+                _isRunning = true;
                 SendActionInfoToClients(new string[] { request.VectorName }, ActionType.StartClearDynamicVector);
                 // Clearing runs on a new thread, and the reply below is sent without waiting for
                 // it to finish. ClearingDynamicVector must therefore take a single object
                 // parameter.
-                JrJFvrLUtFX = new Thread(ClearingDynamicVector);
+                _workerThread = new Thread(ClearDynamicVectorThread);
 
                 // The worker receives its arguments in this order: name, IsRemovingTun,
                 // CanPauseUnpause. It must unpack them in the same order.
-                JrJFvrLUtFX.Start(new object[] { request.VectorName, request.IsRemovingTun, request.CanPauseUnpause });
+                _workerThread.Start(new object[] { request.VectorName, request.IsRemovingTun, request.CanPauseUnpause });
             }
             else
             {
                 // An unknown vector is only logged. The client still receives the same empty reply
                 // as for a started clear.
                 string strErr = string.Format(StringTable.TagsService_TagIsNotDynamicVector, request.VectorName);
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CRUCIAL, RuntimeSource.UNKNOW_SOURCE, strErr);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, RuntimeSource.UNKNOW_SOURCE, strErr);
             }
 
             return Task.FromResult(new ClearDynamicVectorReply());

@@ -8,9 +8,8 @@ using Grpc.Core;
 using GrpcProto.Protos;
 using GrpcService.HelpersGrpc;
 using ProtoBuf;
-using tagsV1Grpc.GrpcProto.Protos;
 using ConfigSuite.Internationalization;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 using Kernel.ProjectInfo;
 using Kernel.Messages;
 using Kernel.Tag;
@@ -40,7 +39,7 @@ namespace GrpcService.Services
 
             TagManager.ClearDynamicVector(i, k, o, true);
             TagManager.AddPendingReloadChangedTags(i);
-            kbsFvpoD8IW = false;
+            _isRunning = false;
         }
         #endregion
 
@@ -58,7 +57,7 @@ namespace GrpcService.Services
         {
             return Task.FromResult(new IsClearDynamicVectorFinalizedReply
             {
-                IsFinalized = !kbsFvpoD8IW
+                IsFinalized = !_isRunning
             });
         }
         #endregion
@@ -100,13 +99,13 @@ namespace GrpcService.Services
 
                 if (!LicenseInfo.CanCreateNewTagRT(sampleLength))
                 {
-                    RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.RuntimeNumberOfTags,
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Tags,
                         StringTable.RuntimeNumberOfTags_CantCreateMoreTags);
                     ri = -2;
                     return Task.FromResult(new AddTagToDynamicVectorReply { Index = ri });
                 }
 
-                var properties = request.Properties.ConvertToDicStringObject();
+                var properties = ConvertProtobuf.ConvertToDicStringObject(request.Properties);
                 if (TagManager.m_dDynVectors.ContainsKey(request.VectorName.ToUpper()))
                 {
                     ri = TagManager.AddTagToDynamicVector(request.VectorName, properties, false, false, request.CanPauseUnpause, request.CanSaveManager,true);
@@ -122,7 +121,7 @@ namespace GrpcService.Services
                     {
                         var stringProtoMessage = string.Format(StringTable.TagsService_TagIsNotDynamicVector, request.VectorName);
 
-                        RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.BaseDataHandler,
+                        RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Tags,
                             stringProtoMessage);
                     }
                 }
@@ -130,7 +129,7 @@ namespace GrpcService.Services
                 {
                     var stringProtoMessage = string.Format(StringTable.TagsService_TagIsNotDynamicVector, request.VectorName);
 
-                    RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.BaseDataHandler,
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Tags,
                         stringProtoMessage);
                 }
             }
@@ -194,14 +193,14 @@ namespace GrpcService.Services
             var retVal = false;
             try
             {
-                var tagsFilter = request.Filters.ConvertToTagFilterProto();
+                var tagsFilter = ConvertProtobuf.ConvertToTagFilterProto(request.Filters);
                 if (tagsFilter != null)
                 {
-                    SbJFvJ2KWXq = new MemoryStream();
+                    _tagsStream = new MemoryStream();
                     var list = SVTags.Filter(request.DocName, tagsFilter.Filters, request.Satisfies,
                         request.ExcludeMembers);
-                    Serializer.Serialize(SbJFvJ2KWXq, list);
-                    SbJFvJ2KWXq.Seek(0, SeekOrigin.Begin);
+                    Serializer.Serialize(_tagsStream, list);
+                    _tagsStream.Seek(0, SeekOrigin.Begin);
                     retVal = true;
                 }
             }
@@ -240,29 +239,29 @@ namespace GrpcService.Services
         /// <returns></returns>
         public byte[] ReadFilter()
         {
-            if (SbJFvJ2KWXq == null)
+            if (_tagsStream == null)
             {
                 return null;
             }
 
-            if (i1SFvq3ts9n == null)
+            if (_tagsBuffer == null)
             {
-                i1SFvq3ts9n = new byte[16384];
+                _tagsBuffer = new byte[16384];
             }
 
             int bytesReaded;
 
-            if ((bytesReaded = SbJFvJ2KWXq.Read(i1SFvq3ts9n, 2, i1SFvq3ts9n.Length - 2)) > 0)
+            if ((bytesReaded = _tagsStream.Read(_tagsBuffer, 2, _tagsBuffer.Length - 2)) > 0)
             {
-                i1SFvq3ts9n[0] = (byte)((bytesReaded & 0xFF00) >> 8);
-                i1SFvq3ts9n[1] = (byte)(bytesReaded & 0x00FF);
+                _tagsBuffer[0] = (byte)((bytesReaded & 0xFF00) >> 8);
+                _tagsBuffer[1] = (byte)(bytesReaded & 0x00FF);
             }
             else
             {
                 return null;
             }
 
-            return i1SFvq3ts9n;
+            return _tagsBuffer;
         }
         #endregion
 
@@ -276,13 +275,13 @@ namespace GrpcService.Services
         /// <returns></returns>
         public override Task<FinalizeFilterReply> FinalizeFilter(FinalizeFilterRequest request, ServerCallContext context)
         {
-            if (SbJFvJ2KWXq != null)
+            if (_tagsStream != null)
             {
-                SbJFvJ2KWXq.Flush();
-                SbJFvJ2KWXq.Close();
-                SbJFvJ2KWXq.Dispose();
-                SbJFvJ2KWXq = null;
-                i1SFvq3ts9n = null;
+                _tagsStream.Flush();
+                _tagsStream.Close();
+                _tagsStream.Dispose();
+                _tagsStream = null;
+                _tagsBuffer = null;
             }
 
             return Task.FromResult(new FinalizeFilterReply());
@@ -305,7 +304,7 @@ namespace GrpcService.Services
             var item = GetPropertyFromTag(request.TagName, (byte)request.Property);
             return Task.FromResult(new GetPropertyFromTagReply
             {
-                Item = item.CovertToChangedItemWithTypeServer()
+                Item = ConvertProtobuf.CovertToChangedItemWithTypeServer(item)
             });
         }
 
@@ -406,7 +405,7 @@ namespace GrpcService.Services
             o.Key = k.ToUpper();
             o.PropertyIndex = j.Index;
             // Set Type accordingly - for DateTime this has to be sent in invariant format!!!
-            if (j.Type == EnumTagType.ttDate)
+            if (j.Type == EnumTagType.DateTime)
             {
                 o.Value = j.ValueDateTime.ToString(ProjectSettingsHandler.DateTimeFormatWithSeparator, CultureInfo.InvariantCulture);
             }
@@ -429,11 +428,11 @@ namespace GrpcService.Services
         /// <returns></returns>
         public override Task<GetPropertiesFromTagsReply> GetPropertiesFromTags(GetPropertiesFromTagsRequest request, ServerCallContext context)
         {
-            ChangedItemWithTypeServer[] items = ConvertTagChangedTags(request.TagNames.ToArray());
+            ChangedItemWithTypeServer[] items = GetAllPropertiesFromTagsValues(request.TagNames.ToArray());
             var items1 = new ChangedItemWithTypeServerProto[items.Length];
             for (var i = 0; i < items.Length; i++)
             {
-                items1[i] = items[i].CovertToChangedItemWithTypeServer();
+                items1[i] = ConvertProtobuf.CovertToChangedItemWithTypeServer(items[i]);
             }
 
             return Task.FromResult(new GetPropertiesFromTagsReply
@@ -490,7 +489,7 @@ namespace GrpcService.Services
                     items[i].Key = tagName;
                     items[i].PropertyIndex = property.Index;
                     // Set Type accordingly - for DateTime this has to be sent in invariant format!!!
-                    if (property.Type == EnumTagType.ttDate)
+                    if (property.Type == EnumTagType.DateTime)
                     {
                         items[i].Value = property.ValueDateTime.ToString(ProjectSettingsHandler.DateTimeHistoricsFormatWithSeparator, CultureInfo.InvariantCulture);
                     }
@@ -543,7 +542,7 @@ namespace GrpcService.Services
         {
             try
             {
-                Dictionary<string, object> properties = request.Properties.ConvertToDicStringObject();
+                Dictionary<string, object> properties = ConvertProtobuf.ConvertToDicStringObject(request.Properties);
                 TagManager.ChangeTagProperty(properties);
             }
             catch
@@ -581,7 +580,7 @@ namespace GrpcService.Services
         /// <returns></returns>
         public override Task<SetValuesToTagPropertiesReply> SetValuesToTagProperties(SetValuesToTagPropertiesRequest request, ServerCallContext context)
         {
-            TagManager.SetValueToTagProperties(request.VectorName, request.Index, request.Properties.ConvertToDicStringObject());
+            TagManager.SetValueToTagProperties(request.VectorName, request.Index, ConvertProtobuf.ConvertToDicStringObject(request.Properties));
             return Task.FromResult(new SetValuesToTagPropertiesReply());
         }
         #endregion

@@ -23,7 +23,7 @@ namespace GrpcService.Services
                 var values = GetAllPropertiesFromTagsValues(request.TagNames.ToArray());
                 ProtoBuf.Serializer.Serialize(stream, values);
                 stream.Seek(0, SeekOrigin.Begin);
-                uFoFv7nbXqG.Add(id, stream);
+                _uploadStreams.Add(id, stream);
                 if (values != null)
                 {
                     for (int i = 0; i < values.Length; i++)
@@ -55,7 +55,7 @@ namespace GrpcService.Services
                 var values = GetPropertyFromTags(request.TagNames.ToArray(), properties);
                 ProtoBuf.Serializer.Serialize(stream, values);
                 stream.Seek(0, SeekOrigin.Begin);
-                uFoFv7nbXqG.Add(id, stream);
+                _uploadStreams.Add(id, stream);
                 if (values != null)
                 {
                     for (int i = 0; i < values.Length; i++)
@@ -208,9 +208,9 @@ namespace GrpcService.Services
 
         public byte[] ReadGetPropertiesFromTags(long id)
         {
-            if (!uFoFv7nbXqG.ContainsKey(id))
+            if (!_uploadStreams.ContainsKey(id))
                 return null;
-            var stream = uFoFv7nbXqG[id];
+            var stream = _uploadStreams[id];
             byte[] array = new byte[Math.Min(1500000, stream.Length + 4)];
             int r = stream.Read(array, 4, array.Length - 4);
             if (r <= 0)
@@ -224,24 +224,24 @@ namespace GrpcService.Services
 
         private long ReserveId()
         {
-            return Interlocked.Increment(ref DyPFvhC2nJL);
+            return Interlocked.Increment(ref _uploadStreamId);
         }
 
         private static long NextResponseId()
         {
-            return EKZFvTXa1Xp++;
+            return _downloadStreamId++;
         }
 
         public override Task<FinalizeGetPropertiesFromTagsReply> FinalizeGetPropertiesFromTags(FinalizeGetPropertiesFromTagsRequest request, ServerCallContext context)
         {
-            if (uFoFv7nbXqG.ContainsKey(request.Id))
+            if (_uploadStreams.ContainsKey(request.Id))
             {
-                var stream = uFoFv7nbXqG[request.Id];
+                var stream = _uploadStreams[request.Id];
                 stream.Flush();
                 stream.Close();
                 stream.Dispose();
                 stream = null;
-                uFoFv7nbXqG.Remove(request.Id);
+                _uploadStreams.Remove(request.Id);
             }
 
             return Task.FromResult(new FinalizeGetPropertiesFromTagsReply { });
@@ -262,21 +262,21 @@ namespace GrpcService.Services
                 string screenTagName = request.TagName;
                 string tablename = screenTagName;
                 object runtTag = null;
-                var vect = new Kernel.Tag.VectorTagEnumerator(tablename) { AllowTagInIndex = true };
+                var vect = new Kernel.Tag.VectorTagEnumerator(tablename, null) { AllowTagInIndex = true };
                 if (vect.MoveNext())
                 {
                     if (vect.Current.Indexes.Length > 0)
-                        FuRFvFLD1Ax(ref screenTagName, vect.Current.Indexes);
+                        ManageVectorIndex(ref screenTagName, vect.Current.Indexes);
                     if (vect.Current.Member != null && vect.Current.Member.Indexes.Length > 0)
-                        FuRFvFLD1Ax(ref screenTagName, vect.Current.Member.Indexes);
+                        ManageVectorIndex(ref screenTagName, vect.Current.Member.Indexes);
 
-                    vect = new Kernel.Tag.VectorTagEnumerator(screenTagName) { AllowTagInIndex = true };
+                    vect = new Kernel.Tag.VectorTagEnumerator(screenTagName, null) { AllowTagInIndex = true };
                     if (vect.MoveNext())
                     {
-                        var genericTag = new Kernel.Tag.GeneralTagEnumerator(screenTagName);
+                        var genericTag = new Kernel.Tag.GeneralTagEnumerator(screenTagName, null);
                         if (genericTag.MoveNext())
                         {
-                            if (genericTag.Current.ErrorCode.Key == Kernel.Tag.EnumTagStringErrors.NotError)
+                            if (genericTag.Current.ErrorCode.Key == Kernel.Tag.EnumTagStringErrors.NoError)
                                 runtTag = genericTag.FindTag(vect.Current);
                         }
                         genericTag.Dispose();

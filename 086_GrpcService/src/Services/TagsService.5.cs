@@ -31,7 +31,7 @@ namespace GrpcService.Services
             {
                 foreach (var p in tb.Value.TagProperties)
                 {
-                    itms.Add(createItem(p.Value, -1, tb.Key));
+                    itms.Add(ConvertTagChangedTagDownload(p.Value, -1, tb.Key));
                 }
             }
             foreach (var p in TagManager.Managers.Values)
@@ -44,18 +44,18 @@ namespace GrpcService.Services
                     if (TagManager.IsViewerSystemTag(name)) continue;
                     if (p.Name.ToUpper() == "SystemTags".ToUpper())
                     {
-                        itms.Add(createItem(t, -1, name));
+                        itms.Add(ConvertTagChangedTagDownload(t, -1, name));
                         continue;
                     }
-                    itms.Add(createItem(t, 4, name));
+                    itms.Add(ConvertTagChangedTagDownload(t, 4, name));
                     // The item for property 0 is the only one created with a null name.
-                    itms.Add(createItem(t, 0, null));
-                    itms.Add(createItem(t, 9, name));
-                    itms.Add(createItem(t, 10, name));
+                    itms.Add(ConvertTagChangedTagDownload(t, 0, null));
+                    itms.Add(ConvertTagChangedTagDownload(t, 9, name));
+                    itms.Add(ConvertTagChangedTagDownload(t, 10, name));
                     if (t is ITagNumeric)
                     {
-                        itms.Add(createItem(t, 3, name));
-                        itms.Add(createItem(t, 11, name));
+                        itms.Add(ConvertTagChangedTagDownload(t, 3, name));
+                        itms.Add(ConvertTagChangedTagDownload(t, 11, name));
                     }
                 }
             }
@@ -70,7 +70,7 @@ namespace GrpcService.Services
         /// </summary>
         public override Task<InitializeDownloadAllTagsReply> InitializeDownloadAllTags(InitializeDownloadAllTagsRequest request, ServerCallContext context)
         {
-            long id = GetNewDownloadId();
+            long id = NextResponseId();
             try
             {
                 var items = convertToTags();
@@ -78,7 +78,7 @@ namespace GrpcService.Services
                 Serializer.Serialize(ms, items);
                 ms.Seek(0, System.IO.SeekOrigin.Begin);
 
-                m_streamsArray.Add(id, ms);
+                _downloadStreams.Add(id, ms);
 
                 // The items are disposed only after serialization has copied them into the stream,
                 // which then holds everything the later Consume calls need.
@@ -112,8 +112,8 @@ namespace GrpcService.Services
 
         private byte[] ReadBytes(long id)
         {
-            if (!m_streamsArray.ContainsKey(id)) return null;
-            var ms = m_streamsArray[id];
+            if (!_downloadStreams.ContainsKey(id)) return null;
+            var ms = _downloadStreams[id];
 
             // A chunk is at most 1,500,000 bytes, 4 of them header, so each call reads up to
             // 1,499,996 payload bytes. For a 10-byte stream the buffer is 14 bytes, and the next
@@ -147,14 +147,14 @@ namespace GrpcService.Services
         public override Task<FinalizeDownloadAllTagsReply> FinalizeDownloadAllTags(FinalizeDownloadAllTagsRequest request, ServerCallContext context)
         {
             long id = request.Id;
-            if (m_streamsArray.ContainsKey(id))
+            if (_downloadStreams.ContainsKey(id))
             {
-                var ms = m_streamsArray[id];
+                var ms = _downloadStreams[id];
                 ms.Flush();
                 ms.Close();
                 ms.Dispose();
                 ms = null;
-                m_streamsArray.Remove(id);
+                _downloadStreams.Remove(id);
             }
 
             return Task.FromResult(new FinalizeDownloadAllTagsReply { });
@@ -174,31 +174,31 @@ namespace GrpcService.Services
         #region subscribe & unsubscribe
         /// <summary>
         /// Drops one client reference to a shared event. When the last reference goes, the event's
-        /// entry is removed from both maps. This method does not take the subscribedTags lock.
+        /// entry is removed from both maps. This method does not take the _subscribedEvents lock.
         /// </summary>
         public static void RemoveEventReply(IEvent ev)
         {
-            if (ev == null || subscribedTags == null || HashCodeClientCounter == null)
+            if (ev == null || _subscribedEvents == null || _eventIdMap == null)
             {
                 return;
             }
 
-            var listKeys = subscribedTags.FirstOrDefault(b => b.Value.Id == ev.Id);
+            var listKeys = _subscribedEvents.FirstOrDefault(b => b.Value.Id == ev.Id);
 
             // A default pair has a null Key, which means no subscription uses this event id.
-            if (listKeys.Key == null || !HashCodeClientCounter.ContainsKey(ev.Id))
+            if (listKeys.Key == null || !_eventIdMap.ContainsKey(ev.Id))
             {
                 return;
             }
 
-            if (HashCodeClientCounter[ev.Id] == 1)
+            if (_eventIdMap[ev.Id] == 1)
             {
-                HashCodeClientCounter.Remove(ev.Id);
-                subscribedTags.Remove(listKeys.Key);
+                _eventIdMap.Remove(ev.Id);
+                _subscribedEvents.Remove(listKeys.Key);
             }
             else
             {
-                HashCodeClientCounter[ev.Id]--;
+                _eventIdMap[ev.Id]--;
             }
 
             return;
@@ -240,7 +240,7 @@ namespace GrpcService.Services
                 propertyNames = null;
                 propertyIndexes = null;
 
-                retCodes = SubscribeChangeOfValue(dataDrivers, request.ViewerId);
+                retCodes = GetChanges(dataDrivers, request.ViewerId);
             }
             catch
             {
@@ -303,25 +303,25 @@ namespace GrpcService.Services
                         // Creating or sharing the event and updating its reference count happen
                         // under one lock. This keeps two clients from each adding an event for the
                         // same key.
-                        lock (subscribedTags)
+                        lock (_subscribedEvents)
                         {
-                            if (!subscribedTags.ContainsKey(ret))
+                            if (!_subscribedEvents.ContainsKey(ret))
                             {
-                                ev = TagsEngine.CreateEvent(EngEventType.EV_OUTPUTEVENT, TagEventType.SET_VALUE);
+                                ev = _tagsEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                                 // Interlocked gives each shared event a unique id, and that id is
                                 // what clients pass back as the EventHashCode.
-                                ev.Id = Interlocked.Increment(ref counterHashCode);
+                                ev.Id = Interlocked.Increment(ref _eventIdCounter);
                                 ev.Info = tagProperty;
                                 // The property is subscribed only once per key. Later clients
                                 // share the same event and only raise its count.
                                 tagProperty.Subscribe(ev, true, false);
-                                subscribedTags.Add(ret, ev);
-                                HashCodeClientCounter.Add(ev.Id, 1);
+                                _subscribedEvents.Add(ret, ev);
+                                _eventIdMap.Add(ev.Id, 1);
                             }
                             else
                             {
-                                ev = subscribedTags[ret];
-                                HashCodeClientCounter[ev.Id]++;
+                                ev = _subscribedEvents[ret];
+                                _eventIdMap[ev.Id]++;
                             }
                         }
 
@@ -332,7 +332,7 @@ namespace GrpcService.Services
                         // DATETIME values are sent as text in the project's historics format with
                         // the invariant culture, so the client gets the same text on any server
                         // locale.
-                        if (tagProperty.Type == EnumTagType.DATETIME)
+                        if (tagProperty.Type == EnumTagType.DateTime)
                             retCodes[i].Value = tagProperty.ValueDateTime.ToString(ProjectSettingsHandler.DateTimeHistoricsFormatWithSeparator, CultureInfo.InvariantCulture);
                         else
                             retCodes[i].Value = tagProperty.Value;
@@ -357,23 +357,23 @@ namespace GrpcService.Services
         public override Task<UnsubscribeReply> Unsubscribe(UnsubscribeRequest request, ServerCallContext context)
         {
             var key = new TagKey(request.PropertyName);
-            lock (subscribedTags)
+            lock (_subscribedEvents)
             {
-                if (subscribedTags.ContainsKey(key))
+                if (_subscribedEvents.ContainsKey(key))
                 {
-                    var ev = subscribedTags[key];
+                    var ev = _subscribedEvents[key];
                     // The count drops once per call. When it reaches zero, the property is
                     // unsubscribed, the event is disposed and the key is removed, so a later
                     // Subscribe creates a new event.
-                    HashCodeClientCounter[ev.Id]--;
-                    if (HashCodeClientCounter[ev.Id] <= 0 && subscribedTags.ContainsKey(key))
+                    _eventIdMap[ev.Id]--;
+                    if (_eventIdMap[ev.Id] <= 0 && _subscribedEvents.ContainsKey(key))
                     {
-                        IEvent t = subscribedTags[key];
+                        IEvent t = _subscribedEvents[key];
                         if (t.Info is ITagProperty)
                             ((ITagProperty)t.Info).Subscribe(t, false, false);
                         t.Dispose();
                         t = null;
-                        subscribedTags.Remove(key);
+                        _subscribedEvents.Remove(key);
                     }
                 }
             }

@@ -1,13 +1,12 @@
 using Grpc.AspNetCore.Server.Model;
 using GrpcProto.Protos;
-using GrpcService.Helpers;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.History;
 using Kernel.Security;
 using Kernel.Tag;
 using ProtoBuf;
-using ServiceCommonTypes.Helpers.Tags;
+using Logger = Kernel.Helpers.Logger;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +19,9 @@ namespace GrpcService.Services
 {
     public partial class TagsService : Tags.TagsBase
     {
+        // TagManager.SavedVersion as last sent by GetChanges; a change marks the reply NeedsReload.
+        private static int kLIFvYIJ31t;
+
         #region Methods
         public override Task<SetTagsReply> SetTags(SetTagsRequest request, Grpc.Core.ServerCallContext context)
         {
@@ -49,9 +51,9 @@ namespace GrpcService.Services
                     {
                         ServiceCommonTypes.Tags.TagKey key = new ServiceCommonTypes.Tags.TagKey(item);
 
-                        if (pjPFv3qLrsm != null && pjPFv3qLrsm.Count > 0 && pjPFv3qLrsm.ContainsKey(key))
+                        if (_subscribedEvents != null && _subscribedEvents.Count > 0 && _subscribedEvents.ContainsKey(key))
                         {
-                            IEvent evt = pjPFv3qLrsm[key];
+                            IEvent evt = _subscribedEvents[key];
 
                             #region Kernel
                             if (evt.Info is ITagProperty)
@@ -89,7 +91,7 @@ namespace GrpcService.Services
                                             lock (PermissionHandler.ServerUpdateLocker)
                                             {
                                                 object value = null;
-                                                if (tagProperty.Type == Kernel.Tag.EnumTagType.Date)
+                                                if (tagProperty.Type == Kernel.Tag.EnumTagType.DateTime)
                                                 {
                                                     System.DateTime dtValue = ProtobufConverter.ConvertToDatetime(item.Value.ToString());
                                                     if (tagProperty.ValueDateTime != dtValue)
@@ -145,9 +147,9 @@ namespace GrpcService.Services
 
                 if (itemsHasChanged)
                 {
-                    lock (yu4FvX8BDEh)
+                    lock (_stateInfoWithTypeServers)
                     {
-                        foreach (KeyValuePair<string, List<ServiceCommonTypes.Tags.StateInfoWithTypeServer>> _changedItem in yu4FvX8BDEh)
+                        foreach (KeyValuePair<string, List<ServiceCommonTypes.Tags.StateInfoWithTypeServer>> _changedItem in _stateInfoWithTypeServers)
                         {
                             _changedItem.Value.Add(newData);
                         }
@@ -209,12 +211,12 @@ namespace GrpcService.Services
                                 ServiceCommonTypes.Tags.TagKey key = new ServiceCommonTypes.Tags.TagKey(tagName, propertyTag.Index);
                                 IEvent evt = null;
 
-                                lock (pjPFv3qLrsm)
+                                lock (_subscribedEvents)
                                 {
-                                    if (!pjPFv3qLrsm.ContainsKey(key))
+                                    if (!_subscribedEvents.ContainsKey(key))
                                     {
-                                        evt = LXnFvWacame.CreateEvent(Kernel.Engine.EngEventType.ParentEvent, Kernel.Tag.TagEventType.PropertyChanged);
-                                        evt.Id = Interlocked.Increment(ref YP7FvnRyP6P);
+                                        evt = _tagsEngine.CreateEvent(Kernel.Engine.EngEventType.Simple, Kernel.Tag.TagEventType.Asynchronous);
+                                        evt.Id = Interlocked.Increment(ref _eventIdCounter);
                                         evt.Info = propertyTag;
 
                                         if (evt.ViewerIds == null)
@@ -223,13 +225,13 @@ namespace GrpcService.Services
                                         evt.ViewerIds.Add(consumerId);
 
                                         propertyTag.Subscribe(evt, true, false);
-                                        pjPFv3qLrsm.Add(key, evt);
-                                        HGSFvEc7t75.Add(evt.Id, 1);
+                                        _subscribedEvents.Add(key, evt);
+                                        _eventIdMap.Add(evt.Id, 1);
                                     }
                                     else
                                     {
-                                        evt = pjPFv3qLrsm[key];
-                                        HGSFvEc7t75[evt.Id]++;
+                                        evt = _subscribedEvents[key];
+                                        _eventIdMap[evt.Id]++;
 
                                         if (evt.ViewerIds == null)
                                             evt.ViewerIds = new List<string>();
@@ -240,7 +242,7 @@ namespace GrpcService.Services
 
                                 sc[actual].Key = key.Name;
                                 sc[actual].PropertyIndex = key.PropertyIndex;
-                                if (propertyTag.Type == EnumTagType.Date)
+                                if (propertyTag.Type == EnumTagType.DateTime)
                                 {
                                     sc[actual].Value = propertyTag.ValueDateTime.ToString(ConfigSuite.ProjectSettings.ProjectSettingsHandler.DateTimeFormatWithSeparator, System.Globalization.CultureInfo.InvariantCulture);
                                 }
@@ -329,7 +331,7 @@ namespace GrpcService.Services
 
         public override Task<GetChartValuesNameReply> GetChartValuesName(GetChartValuesNameRequest request, Grpc.Core.ServerCallContext context)
         {
-            string[]? result = TryGetChartValueName(request.TagName, request.SerieName);
+            string[]? result = GetSerieItems(request.TagName, request.SerieName);
 
             GetChartValuesNameReply reply;
             if (result == null)
@@ -363,7 +365,7 @@ namespace GrpcService.Services
                 }
                 else
                 {
-                    names = TryGetChartValueName(tempName, request.SerieName);
+                    names = GetSerieItems(tempName, request.SerieName);
                     if (names == null)
                         names = new string[1] { "0" };
                 }
@@ -385,9 +387,9 @@ namespace GrpcService.Services
 
             try
             {
-                OBnFvLCa1Ut = new System.IO.MemoryStream();
-                Serializer.Serialize(OBnFvLCa1Ut, stringNames);
-                OBnFvLCa1Ut.Seek(0, System.IO.SeekOrigin.Begin);
+                _importStream = new System.IO.MemoryStream();
+                Serializer.Serialize(_importStream, stringNames);
+                _importStream.Seek(0, System.IO.SeekOrigin.Begin);
                 success = true;
             }
             catch
@@ -416,13 +418,13 @@ namespace GrpcService.Services
 
         public override Task<FinalizeGetChartValuesNameVectorReply> FinalizeGetChartValuesNameVector(FinalizeGetChartValuesNameVectorRequest request, Grpc.Core.ServerCallContext context)
         {
-            if (OBnFvLCa1Ut != null)
+            if (_importStream != null)
             {
-                OBnFvLCa1Ut.Flush();
-                OBnFvLCa1Ut.Close();
-                OBnFvLCa1Ut.Dispose();
-                OBnFvLCa1Ut = null;
-                JhXFvRDRXns = null;
+                _importStream.Flush();
+                _importStream.Close();
+                _importStream.Dispose();
+                _importStream = null;
+                _importBuffer = null;
             }
 
             return Task.FromResult(new FinalizeGetChartValuesNameVectorReply());

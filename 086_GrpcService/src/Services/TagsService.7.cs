@@ -106,7 +106,7 @@ public partial class TagsService : Tags.TagsBase
         // returned.
         if (foundTag is DynamicVector)
         {
-            RuntimeLogger.Log(Warning, CoreTagManagement, Chart_DynamicVector);
+            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Tags, Chart_DynamicVector);
             return null;
         }
 
@@ -243,11 +243,11 @@ public partial class TagsService : Tags.TagsBase
         {
             // Replaces the prepared stream that later ReadAllTagsName calls drain chunk by chunk;
             // a new init restarts reading from the beginning.
-            QEhFv963iKk = new MemoryStream();
-            ProtoBuf.Serializer.Serialize(QEhFv963iKk, tagNameList);
+            allTagsNameMS = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(allTagsNameMS, tagNameList);
             // Rewinds so the first chunk read starts at the serialized data rather than at its
             // end.
-            QEhFv963iKk.Seek(0, SeekOrigin.Begin);
+            allTagsNameMS.Seek(0, SeekOrigin.Begin);
             hasInitialized = true;
         }
         catch
@@ -270,18 +270,18 @@ public partial class TagsService : Tags.TagsBase
         return Task.FromResult(reply);
     }
 
-    private static byte[]? ReadAllTagsName()
+    private static byte[]? GetChartValuesNameStream()
     {
-        if (OBnFvLCa1Ut is null)
+        if (_importStream is null)
         {
             return null;
         }
         
-        JhXFvRDRXns ??= new byte[16384];
+        _importBuffer ??= new byte[16384];
         // Reads at most 16382 bytes after a two-byte header, so the chunk length always fits in
         // those two bytes. The same shared buffer is returned on every call, and bytes past the
         // count can be left over from an earlier chunk.
-        var bytesRead = OBnFvLCa1Ut.Read(JhXFvRDRXns, 2, JhXFvRDRXns.Length - 2);
+        var bytesRead = _importStream.Read(_importBuffer, 2, _importBuffer.Length - 2);
         if (bytesRead is 0)
         {
             return null;
@@ -289,9 +289,9 @@ public partial class TagsService : Tags.TagsBase
 
         // Big-endian length prefix lets the client use only the valid part of the full buffer,
         // e.g. 300 bytes read gives header 0x01 0x2C.
-        JhXFvRDRXns[0] = (byte) ((bytesRead & 0xFF00) >> 8);
-        JhXFvRDRXns[1] = (byte) (bytesRead & 0xFF);
+        _importBuffer[0] = (byte) ((bytesRead & 0xFF00) >> 8);
+        _importBuffer[1] = (byte) (bytesRead & 0xFF);
 
-        return JhXFvRDRXns;
+        return _importBuffer;
     }
 }

@@ -21,6 +21,20 @@ namespace GrpcService.Services
         /// The largest payload, 16382 (0x3FFE), still fits in the 16-bit header.
         /// </summary>
         private const int updateBuffSize = 16384;
+
+        // The streams prepared by the Init* calls and drained chunk by chunk by the Read* calls, with their chunk
+        // buffers. Static: each call gets a new service instance.
+        private static MemoryStream allTagsNameMS;
+        private static byte[] allTagsNameComprData;
+        private static MemoryStream tagsNameByManagerMS;
+        private static byte[] tagsNameByManagerComprData;
+        private static MemoryStream tagsNameTypeByManagerMS;
+        private static byte[] tagsNameTypeByManagerComprData;
+        private static MemoryStream dynamicTagsNamesMS;
+        private static byte[] dynamicTagsNamesComprData;
+        private static MemoryStream allManagersMS;
+        private static byte[] allManagersComprData;
+        private static MemoryStream allUDTsMS;
         
         #endregion Members
 

@@ -38,7 +38,7 @@ namespace GrpcService.Services
                 // then sends it to all registered channels.
                 StateInfoWithTypeServer stateTag = new StateInfoWithTypeServer();
                 stateTag.TagsData = new ChangedItemWithTypeServer[1];
-                stateTag.Action = (int)ActionType.DeleteTag;
+                stateTag.Action = (int)ActionType.Delete;
                 stateTag.TagsData[0] = new ChangedItemWithTypeServer();
                 stateTag.TagsData[0].Key = tag;
                 SendActionInfoToClients(stateTag);
@@ -92,16 +92,16 @@ namespace GrpcService.Services
         public override Task<RegisterClientCallbackReply> RegisterClientCallback(RegisterClientCallbackRequest request, ServerCallContext context)
         {
             // The same channel is added to both lists under one lock, so after a register the two
-            // lists hold it together; only uvAFvCcdtFw loses channels whose callback fails.
-            lock (nD9FvNbpNTF)
+            // lists hold it together; only _tagChangedCallbackCollection loses channels whose callback fails.
+            lock (_tagChangedCallbacks)
             {
                 // Registration depends on a WCF operation context; when there is none the call
                 // does nothing and still returns an empty reply, so the caller cannot tell whether
                 // it was registered.
                 if (OperationContext.Current != null)
                 {
-                    nD9FvNbpNTF.Add(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
-                    uvAFvCcdtFw.Add(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
+                    _tagChangedCallbacks.Add(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
+                    _tagChangedCallbackCollection.Add(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
                 }
             }
 
@@ -110,14 +110,14 @@ namespace GrpcService.Services
 
         public override Task<UnregisterClientCallbackReply> UnregisterClientCallback(UnregisterClientCallbackRequest request, ServerCallContext context)
         {
-            lock (nD9FvNbpNTF)
+            lock (_tagChangedCallbacks)
             {
                 // With no WCF operation context nothing is removed, yet the reply is the same as
                 // for a successful unregister.
                 if (OperationContext.Current != null)
                 {
-                    nD9FvNbpNTF.Remove(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
-                    uvAFvCcdtFw.Remove(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
+                    _tagChangedCallbacks.Remove(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
+                    _tagChangedCallbackCollection.Remove(OperationContext.Current.GetCallbackChannel<ITagChangedCallback>());
                 }
             }
 
@@ -130,10 +130,10 @@ namespace GrpcService.Services
         /// </summary>
         public static void SendActionInfoToClients(string[] tagNames, ActionType action)
         {
-            // Locks the notification list itself, while register and unregister lock nD9FvNbpNTF;
+            // Locks the notification list itself, while register and unregister lock _tagChangedCallbacks;
             // both lists change inside that other lock, so the two locks do not exclude each
             // other.
-            lock (uvAFvCcdtFw)
+            lock (_tagChangedCallbackCollection)
             {
                 StateInfoWithTypeServer stateInfo = new StateInfoWithTypeServer();
                 int index = 0;
@@ -153,11 +153,11 @@ namespace GrpcService.Services
                 // The index only advances after a successful callback; a failing channel is
                 // removed, shifting the next channel into slot i, so it is tried without skipping
                 // anyone.
-                for (int i = 0; i < uvAFvCcdtFw.Count;)
+                for (int i = 0; i < _tagChangedCallbackCollection.Count;)
                 {
                     try
                     {
-                        uvAFvCcdtFw[i].UpdateChangedTags(stateInfo);
+                        _tagChangedCallbackCollection[i].UpdateChangedTags(stateInfo);
                         i++;
                     }
                     catch
@@ -165,7 +165,29 @@ namespace GrpcService.Services
                         // Any exception from a callback drops that channel from the notification
                         // list, so a client that stops answering gets no further updates until it
                         // registers again.
-                        uvAFvCcdtFw.Remove(uvAFvCcdtFw[i]);
+                        _tagChangedCallbackCollection.Remove(_tagChangedCallbackCollection[i]);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends an update built by the caller (DeleteTag) to each registered callback channel, as the overload above does.
+        /// </summary>
+        public static void SendActionInfoToClients(StateInfoWithTypeServer stateInfo)
+        {
+            lock (_tagChangedCallbackCollection)
+            {
+                for (int i = 0; i < _tagChangedCallbackCollection.Count;)
+                {
+                    try
+                    {
+                        _tagChangedCallbackCollection[i].UpdateChangedTags(stateInfo);
+                        i++;
+                    }
+                    catch
+                    {
+                        _tagChangedCallbackCollection.Remove(_tagChangedCallbackCollection[i]);
                     }
                 }
             }

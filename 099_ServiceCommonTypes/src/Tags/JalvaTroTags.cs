@@ -141,6 +141,31 @@ namespace ServiceCommonTypes.Tags
             PropertyIndex = index;
         }
 
+        /// <summary>
+        /// Key of a changed value: its Key is the tag name, its PropertyIndex the property.
+        /// </summary>
+        public TagKey(ChangedItem item) : this(item.Key, item.PropertyIndex)
+        {
+        }
+
+        public TagKey(ChangedItemWithTypeServer item) : this(item.Key, item.PropertyIndex)
+        {
+        }
+
+        public TagKey(ChangedItemDownload item) : this(item.Key, item.PropertyIndex)
+        {
+        }
+
+        /// <summary>
+        /// Name without the reference into the object: the part before the first member ('.') or
+        /// index ('[') reference, e.g. "VECTOR.1" gives "VECTOR".
+        /// </summary>
+        public string GetNameWithoutObjectReference()
+        {
+            int end = Name.IndexOfAny(new[] { '.', '[' });
+            return end < 0 ? Name : Name.Substring(0, end);
+        }
+
         public static string FormatTagName(string name)
         {
             string formatedName = FormatTagNameNormalCase(name);
