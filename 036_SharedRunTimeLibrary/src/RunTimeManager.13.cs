@@ -1,35 +1,25 @@
 using ConfigSuite;
 using ConfigSuite.Internationalization;
 using Newtonsoft.Json;
-using SharedRunTimeLibrary.Messages;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+#if WINDOWS
 using System.Windows;
 using System.Windows.Forms;
-using Kernel.Control;
-using Kernel.Control.InstrumentationList;
-using Kernel.Control.Nodes;
-using Kernel.DataAccess;
-using Kernel.Diagnostics;
-using Kernel.Diagnostics.DiagnosticCode;
-using Kernel.Driver;
+#endif
 using Kernel.Engine;
-using Kernel.Engine.FriendBoxes;
-using Kernel.General;
 using Kernel.Helpers;
 using Kernel.History;
 using Kernel.Messages;
-using Kernel.RuleBased;
-using Kernel.ScriptEngine;
 using Kernel.Security;
-using Kernel.SmartNode;
 using Kernel.Tag;
-using Kernel.Tasks;
+#if WINDOWS
 using MigratorVersionHelper;
+#endif
 
 
 namespace SharedRunTimeLibrary
@@ -85,12 +75,14 @@ namespace SharedRunTimeLibrary
                     m_tGarbageCollector = null;
                 }
 
+#if WINDOWS
                 if (m_oNotifyIcon != null)
                 {
                     m_oNotifyIcon.Dispose();
                 }
+#endif
 
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.RUNTIME_APPLICATION, StringTable.Runtime_Exiting);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.System, StringTable.Runtime_Exiting);
 
                 var i = _engines.Count;
 
@@ -139,7 +131,7 @@ namespace SharedRunTimeLibrary
                 SecurityHandler.EnableTaskManager(true);
                 SecurityHandler.EnableTaskSwitch(true);
 
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.RUNTIME_APPLICATION, StringTable.Runtime_Exited);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.System, StringTable.Runtime_Exited);
 
                 Thread.Sleep(1000);
 
@@ -153,6 +145,7 @@ namespace SharedRunTimeLibrary
             alreadyExit = true;
         }
 
+#if WINDOWS
         public bool CanKillRuntime
         {
             get
@@ -172,44 +165,49 @@ namespace SharedRunTimeLibrary
                 return canKill;
             }
         }
+#endif
 
         private void StartEngineHandler(string engine)
         {
             // Only the first engine with a matching name is used. An unknown name is logged as a
             // warning and nothing starts.
-            var driver = _engines.FirstOrDefault(f => f.Description.Name == engine);
+            var driver = _engines.FirstOrDefault(f => f.EngineName == engine);
             if (driver != null)
-                driver.Run(EngType.N_MANAGMENTCONTROL);
+                driver.Run(EngType.Threaded);
             else
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.RUNTIME_APPLICATION, string.Format(StringTable.RuntimeApp_StartUnknownEngine, engine));
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.System, string.Format(StringTable.RuntimeApp_StartUnknownEngine, engine));
         }
 
         private void StopEngineHandler(string engine)
         {
-            var driver = _engines.FirstOrDefault(f => f.Description.Name == engine);
+            var driver = _engines.FirstOrDefault(f => f.EngineName == engine);
             if (driver != null)
                 driver.Stop();
             else
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.RUNTIME_APPLICATION, string.Format(StringTable.RuntimeApp_StopUnknownEngine, engine));
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.System, string.Format(StringTable.RuntimeApp_StopUnknownEngine, engine));
         }
 
         #region Error Handling
 
         private void StopAppHandler(string message)
         {
+#if WINDOWS
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
             });
+#endif
         }
 
         private void HandleErrorByOS(string message, string title, bool sync = false)
         {
             // With sync the dialog must be closed before the kill. Otherwise the kill proceeds
             // while the dialog shows on a pool thread.
+#if WINDOWS
             if (sync) // wait
                 WPFHelpers.Dialogs.CustomMessageBox.Show(message, title);
             else
                 Task.Run(() => WPFHelpers.Dialogs.CustomMessageBox.Show(message, title)); // not sync
+#endif
 
             KillRuntime(message, true, ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error);
         }

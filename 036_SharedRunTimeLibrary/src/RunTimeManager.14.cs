@@ -1,14 +1,7 @@
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using GrpcService.ServiceType.GenericStream;
-using GrpcService.ServiceType.GenericStream.Server;
-using GrpcService.ServiceType.RunTimeStream;
-using GrpcService.ServiceType.RunTimeStream.Server;
-using Kernel.EventArguments;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.ServiceType.GenericStream;
-using Kernel.ServiceType.RunTimeStream;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -17,7 +10,10 @@ using System.Linq;
 using System.Net;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
+#if WINDOWS
 using WPFHelpers.Dialogs;
+#endif
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace SharedRunTimeLibrary
 {
@@ -45,12 +41,12 @@ namespace SharedRunTimeLibrary
 
                     if (ProjectSettingsHandler.CurrentProjectSetting == null)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.Tags, StringTable.Viewer_OpenWithoutProject);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tags, StringTable.Viewer_OpenWithoutProject);
                         openViewers.Add(Process.Start(viewerPath, GetLocalIP()).Id);
                     }
                     else
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.Tags, StringTable.Viewer_OpenWithProject);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tags, StringTable.Viewer_OpenWithProject);
                         // With a project loaded, the viewer connects over loopback to the project
                         // port.
                         openViewers.Add(Process.Start(viewerPath, $"127.0.0.1 {ProjectSettingsHandler.Port} true").Id);
@@ -63,7 +59,9 @@ namespace SharedRunTimeLibrary
                     // The splash is closed and the error shown before the runtime is shut down.
                     CloseSplash();
 
+#if WINDOWS
                     CustomMessageBox.Show(strError, StringTable.Error, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+#endif
 
                     KillRuntime(strError, false, LogLevel.MessageSeverity.Warning);
                 }

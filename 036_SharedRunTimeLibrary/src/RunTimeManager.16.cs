@@ -61,19 +61,6 @@ namespace SharedRunTimeLibrary
             splashScreen.Close();
         }
 
-        private void MonitorLicense()
-        {
-            // 60 * 1000 = 60000 ms, one minute before the first callback.
-            int millisecondsUntilTardy = 60 * 1000;
-            int millisecondsLater = 60 * 1000;
-            // The timer calls KillRuntimeCallback after 60 s and then every 60 s. It starts before
-            // the modal warning, so the callback runs even while that box waits for the user.
-            new Timer(KillRuntimeCallback, null, millisecondsUntilTardy, millisecondsLater);
-            CustomMessageBox.Show(StringTable.License_NotValid_Anymore, "QUAMELIN SmartView", MessageBoxButton.OK, MessageBoxImage.Warning);
-            // This runs only after the user dismisses the warning.
-            KillRuntime(StringTable.Runtime_License_Changed, false, MessageSeverity.Info);
-        }
-
         private void StartBackgroundInit()
         {
             PerformanceInfo.Initialize();

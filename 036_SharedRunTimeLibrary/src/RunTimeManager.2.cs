@@ -343,7 +343,7 @@ namespace SharedRunTimeLibrary
                 else
                     LicenseApi.FillLicenseInformations();
 
-                RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Runtime, StringTable.Runtime_Started);
+                RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.System, StringTable.Runtime_Started);
                 RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Synchronizer, StringTable.RedundancyServer_Started);
 
                 CloseSplash();
@@ -466,7 +466,7 @@ namespace SharedRunTimeLibrary
                     if (RedundancyHelper.OtherServerStatus != RedundancyHelper.StatusOfServer.Running)
                     {
                         EnableVerifyRedundancyTime();
-                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Runtime, StringTable.Redundancy_Failed);
+                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.System, StringTable.Redundancy_Failed);
 
                         List<string> localAddresses = NetworkHelper.GetLocalIpAddresses();
 
@@ -474,7 +474,7 @@ namespace SharedRunTimeLibrary
                         if (!localAddresses.Contains(ProjectSettingsHandler.Server1) && !localAddresses.Contains(ProjectSettingsHandler.Server2))
                         {
                             ProjectSettingsHandler.RedundancyWrongIps = true;
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, StringTable.Redundancy_Error_NoLocalIp);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, StringTable.Redundancy_Error_NoLocalIp);
                         }
                     }
                 }
@@ -564,7 +564,7 @@ namespace SharedRunTimeLibrary
                                 createdNew = false;
                             }
 
-                            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Runtime, StringTable.Runtime_Started);
+                            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.System, StringTable.Runtime_Started);
                             SetSystemTags(false, false, true, false);
                             EnableVerifyRedundancyTime();
                             CloseSplash();

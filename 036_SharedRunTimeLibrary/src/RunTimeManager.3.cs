@@ -1,48 +1,30 @@
 using AlarmsEngine;
-using Common;
 using ConfigSuite;
-using Database;
-using Driver;
-using Equipment;
-using Events;
 using FunctionLibrary;
 using DatabaseEngine;
 using GrpcService;
-using History;
 using HistoryEngine;
 using Kernel;
-using Kernel.Auth;
-using Kernel.Files;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.ProjectInfo;
 using Kernel.Tag;
-using Kernel.Tag.Models;
-using Logger;
-using OPCDAClient;
 using OPCUAClientEngine;
-using OPCUAServer;
 using RecipeEngine;
+#if WINDOWS
 using ReportEngine;
-using RuleBased;
+#endif
 using RuleBasedSystemEngine;
-using RuleBasedV2;
-using RunTime.Collections;
-using RunTime.Kernel.Helpers;
-using RunTime.Runtime;
-using RunTime.Simulation;
 using ScriptEngine;
-using Sequencer;
 using SimulationEngine;
-using SMSMailGateway;
-using SystemTagManager;
-using Trigger;
 using TunnelingEngine;
+#if WINDOWS
 using VXLEngine;
-using WebApiCore.Controllers;
+#endif
 using WebAppServerApi;
+#if WINDOWS
 using WPFHelpers.Dialogs;
-using XMLConfigurationsManager;
+#endif
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -52,22 +34,21 @@ using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
+#if WINDOWS
 using System.Windows;
-using ConnectionStateChangedEventArgs = OPCUAClientEngine.ConnectionStateChangedEventArgs;
+#endif
+#if WINDOWS
 using MessageBox = System.Windows.MessageBox;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxResult = System.Windows.MessageBoxResult;
 using MessageBoxImage = System.Windows.MessageBoxImage;
 using System.Windows.Threading;
 using System.Windows.Automation;
-using MessageUpdatedEventArgs = Alarms.MessageUpdatedEventArgs;
-using TriggerAction = Trigger.TriggerAction;
-using ConfigSuite.Data;
-using VXLEngine.DeviceDataCollector;
-using VXLEngine.MonitoringTCP;
-using Helpers.Shared.Helpers;
-using Kernel.Platform;
+#endif
+#if WINDOWS
 using RunTime;
+#endif
+using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace SharedRunTimeLibrary
 {
@@ -123,6 +104,7 @@ namespace SharedRunTimeLibrary
             redundancyActivatedTag.Value.Value = true;
         }
 
+#if WINDOWS
         private void HandleWindowsRedundancyConfiguration(Kernel.ProjectInfo.ProjectInfo projectInfo)
         {
             if (CustomMessageBox.Show("Main and redundancy server projects are different. Do you want to force redundancy with this project?",
@@ -137,6 +119,7 @@ namespace SharedRunTimeLibrary
             RedundancyHelper.IsRedundancyServer = false;
             m_sSuitePath = Paths.AppendInstallPath(@"Suite.exe");
         }
+#endif
 
         /// <summary>
         /// Every platform other than Windows takes the Linux path.
@@ -260,7 +243,7 @@ namespace SharedRunTimeLibrary
                     return true;
                 }
             }
-            catch (Exception e) { RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuntimeLogs, "An messageError occurred while checking for port usage."); }
+            catch (Exception e) { RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, "An messageError occurred while checking for port usage."); }
             return false;
         }
 

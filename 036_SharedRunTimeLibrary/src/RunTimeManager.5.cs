@@ -155,7 +155,7 @@ namespace SharedRunTimeLibrary
                 }
             }
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Runtime, StringTable.Runtime_Started);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, StringTable.Runtime_Started);
 
             // Handlers are registered before the engines run.
             GrpcService.Services.MasterListenerService.RegisterOnGetDiscrepantEvent(this.GetDiscrepantEvent);

@@ -259,7 +259,7 @@ namespace SharedRunTimeLibrary
 
                         if (isMainServer)
                         {
-                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Runtime, ConfigSuite.Internationalization.StringTable.Redundancy_SwitchingOverServer2);
+                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Redundancy_SwitchingOverServer2);
 
                             currentTagValue = Kernel.Tag.TagManager.GetSystemTag("RedundancyActivated");
                             if (currentTagValue != null)

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+#if WINDOWS
 using System.Windows.Forms;
+#endif
 using Kernel.AppClient;
 using Kernel.ProjectInfo;
 using Kernel.Engine;
@@ -19,10 +21,14 @@ namespace SharedRunTimeLibrary
 
         Mutex _singleInstance;
         Mutex _runningSignal;
+#if WINDOWS
         WPFHelpers.Splash.SplashScreen splashScreen = null;
+#endif
 
         Thread threadSplash;
+#if WINDOWS
         private NotifyIcon m_oNotifyIcon;
+#endif
 
         #region Private members
         /// <summary>

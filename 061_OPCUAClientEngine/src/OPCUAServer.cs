@@ -102,7 +102,7 @@ namespace OPCUAClientEngine
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Runtime, ex);
+                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.System, ex);
 
             }
         }

@@ -1,27 +1,15 @@
 using System;
 using System.Threading;
 
-using TagsGroupEditor = Editors.Controls.TagsGroupEditorPanel;
-using EventsDefinitionEditor = Editors.Controls.EventsDefinitionEditor;
-using DriversEditor = Editors.Controls.DriversEditorPanel;
 using ConfigSuite.Internationalization;
 using ConfigSuite.Configuration;
-using ConfigSuite.Controllers;
-using ConfigSuite.CommunicationProtocols;
-using ConfigSuite.Connection;
 using ConfigSuite.ProjectSettings;
 using Kernel.Engine;
-using ConfigSuite.Messages;
 using Kernel.ProjectInfo;
 using Kernel.Helpers;
 using Kernel.Tag;
-using Kernel.Tag.Item;
-using DriverEngine.SimulationDriver;
 using TunnelingEngine;
-using RecipesEngine;
-using History;
 using AlarmsEngine;
-using AlarmsEngine.Alarms;
 using Kernel.Security;
 using Editors.Controls;
 using SimulationEngine;
@@ -30,8 +18,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using NSPlugin;
 using RuleBasedSystemEngine;
-using RuleBasedSystemAdvancedEngine;
-using ConfigSuite.FolderPropertiesInfo;
 using Kernel.AppClient;
 
 namespace SharedRunTimeLibrary
@@ -73,7 +59,7 @@ namespace SharedRunTimeLibrary
             SetSystemTags(false, false, false, false);
 
             foreach (IEngine engine in _engines)
-                engine.Run(EngType.Master);
+                engine.Run(EngType.LnxThreaded);
 
             CheckAllEnginesStartedAsync();
 
@@ -118,7 +104,7 @@ namespace SharedRunTimeLibrary
 
             Kernel.Helpers.RedundancyHelper.MasterInfo = new Kernel.ProjectInfo.MasterInfo(projectInfo, Kernel.Helpers.NetworkHelper.GetRedundancyLocalIp(), Convert.ToInt32(Kernel.Helpers.RedundancyHelper.RedundancyPort));
 
-            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.INFO, Kernel.Messages.RuntimeSource.RUNTIME, StringTable.Runtime_Started);
+            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.System, StringTable.Runtime_Started);
 
             // The viewer opens only outside tests, when requested, and only on Windows.
             if (!isTestContext && openViewer)

@@ -14,6 +14,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Editors.Controls;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace SharedRunTimeLibrary
 {
@@ -38,7 +39,7 @@ namespace SharedRunTimeLibrary
                     continue;
                 }
 
-                engine.Run(EngType.Parallel);
+                engine.Run(EngType.LnxThreaded);
             }
             Program.IsRuntime = true;
 
@@ -91,7 +92,7 @@ namespace SharedRunTimeLibrary
                 }
             }
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Runtime, StringTable.Runtime_Started);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, StringTable.Runtime_Started);
         }
 
         private bool IsCommunicationEngine(IEngine engine)
@@ -175,7 +176,7 @@ namespace SharedRunTimeLibrary
                         continue;
                     }
 
-                    engine.Run(EngType.Parallel);
+                    engine.Run(EngType.LnxThreaded);
                 }
             }
 

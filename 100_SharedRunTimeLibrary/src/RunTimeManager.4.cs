@@ -12,6 +12,7 @@ using System.Timers;
 using TagsGroupEditor.Util;
 using Timer = System.Timers.Timer;
 using static Kernel.Helpers.RedundancyHelper;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace SharedRunTimeLibrary
 {
@@ -25,7 +26,7 @@ namespace SharedRunTimeLibrary
             if (!needToRestart)
                 return;
 
-            RedundancyHelper.ServerStatus = StatusOfServer.Disable;
+            RedundancyHelper.ServerStatus = StatusOfServer.StandBy;
             RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
             // Communication engines keep running on standby; every other engine is sent a stop
             // command.
@@ -36,7 +37,7 @@ namespace SharedRunTimeLibrary
                     continue;
 
                 // stop the other engines
-                engine.Run(EngType.Stop);
+                engine.Stop();
             }
 
             TagsGroupUtil.PopulateTagsGroupDic();
@@ -52,7 +53,7 @@ namespace SharedRunTimeLibrary
         {
             // Only an active server in a redundant project forwards events; standby servers and
             // non-redundant projects drop them here.
-            if (!ProjectSettingsHandler.IsAppRedundant || RedundancyHelper.ServerStatus != StatusOfServer.Active)
+            if (!ProjectSettingsHandler.IsAppRedundant || RedundancyHelper.ServerStatus != StatusOfServer.Running)
                 return;
 
             // A new client is opened and closed for each event, so nothing is held between calls.
@@ -63,7 +64,7 @@ namespace SharedRunTimeLibrary
 
         public void StartRedundancyAlone()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Trace, RuntimeSource.RedundancyControl, StringTable.Redundancy_ServerOffline);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Redundancy, StringTable.Redundancy_ServerOffline);
 
             // Both activation tags are reset before any other step: false and a zero-tick
             // DateTime.
@@ -101,16 +102,16 @@ namespace SharedRunTimeLibrary
                 if (systemTag != null)
                     systemTag.Value.Value = DateTime.Now;
 
-                RedundancyHelper.ServerStatus = StatusOfServer.Active;
+                RedundancyHelper.ServerStatus = StatusOfServer.Running;
                 RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RedundancyControl, "Runtime activated with success.");
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, "Runtime activated with success.");
             }
 
             MasterListenerService.UnRegisterStartSecondaryAloneHandler(StartRedundancyAlone);
 
             // Runs on both paths, so the server always ends up active.
-            RedundancyHelper.ServerStatus = StatusOfServer.Active;
+            RedundancyHelper.ServerStatus = StatusOfServer.Running;
             RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
         }
 

@@ -7,6 +7,7 @@ using Kernel.Tag;
 using Kernel.AppClient;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace SharedRunTimeLibrary
 {
@@ -41,7 +42,7 @@ namespace SharedRunTimeLibrary
                 // Pending project transfers are exchanged only with a partner that reports Master
                 // or Slave. Each flag is cleared before the call, so a failing call is not retried
                 // automatically.
-                if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Master || RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Slave)
+                if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Running || RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.StandBy)
                 {
                     //Need to resend project to client
                     if (RedundancyHelper.RequestRedundancyProject)
@@ -58,7 +59,7 @@ namespace SharedRunTimeLibrary
 
                 // Online means the partner is reachable but has no role yet, so this server pushes
                 // its project, settings and files to it.
-                if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Online)
+                if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Waiting)
                 {
                     activeTag = TagManager.GetSystemTag("RedundancyActivated");
                     if (activeTag != null)
@@ -191,17 +192,17 @@ namespace SharedRunTimeLibrary
                         }
                     }
                 }
-                else if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Offline && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Slave)
+                else if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.NotAvailable && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.StandBy)
                 {
                     Thread.Sleep(500);
                     RedundancyHelper.OtherServerStatus = Client.ServerStatus(10000d);
-                    if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Offline)
+                    if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.NotAvailable)
                     {
                         Thread.Sleep(500);
                         RedundancyHelper.OtherServerStatus = Client.ServerStatus(10000d);
                     }
 
-                    if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Offline)
+                    if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.NotAvailable)
                     {
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, StringTable.Redundancy_ServerOffline);
 
@@ -248,13 +249,13 @@ namespace SharedRunTimeLibrary
 
                             // Claims Master only after the runtime is activated and the tags are
                             // set. From the next tick on, the partner sees this server as Master.
-                            RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.Master;
+                            RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.Running;
                             RedundancyHelper.SetRedundancyServerStatusAndLog(RedundancyHelper.StatusOfRedundancy.Active);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.System, "Runtime activated with success.");
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, "Runtime activated with success.");
                         }
                     }
                 }
-                else if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Master && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Master)
+                else if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Running && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Running)
                 {
                     bool deactivate = false;
                     // "None" is treated like "Server 1": Server 1 counts as the default main
@@ -273,7 +274,7 @@ namespace SharedRunTimeLibrary
                     if (deactivate)
                         DeactivateRedundancyRuntime();
                 }
-                else if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Slave && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Slave)
+                else if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.StandBy && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.StandBy)
                 {
                     if (RedundancyHelper.IsRedundancyServer)
                     {
@@ -329,9 +330,9 @@ namespace SharedRunTimeLibrary
                                     m_timerSystemTags.Dispose();
                                 m_timerSystemTags = new System.Threading.Timer(new TimerCallback(timerTagsTime), null, 500, 1000);
 
-                                RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.Master;
+                                RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.Running;
                                 RedundancyHelper.SetRedundancyServerStatusAndLog(RedundancyHelper.StatusOfRedundancy.Active);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.System, "Runtime activated with success.");
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, "Runtime activated with success.");
                             }
                         }
                     }

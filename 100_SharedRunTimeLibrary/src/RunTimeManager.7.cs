@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace SharedRunTimeLibrary
 {
@@ -132,7 +133,7 @@ namespace SharedRunTimeLibrary
         /// </summary>
         private void AddDynamicTagRedundant(string tagName, Dictionary<string, object> properties)
         {
-            if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Active)
+            if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Running)
                 Client.AddDynamicTag(tagName, properties);
         }
         
@@ -144,7 +145,7 @@ namespace SharedRunTimeLibrary
         {
             try
             {
-                if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Active)
+                if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Running)
                     Client.ClearDynamicTag(tagName);
 
             }
@@ -163,7 +164,7 @@ namespace SharedRunTimeLibrary
 
             try
             {
-                if (RedundancyHelper.OtherServerStatus != RedundancyHelper.StatusOfServer.Active)
+                if (RedundancyHelper.OtherServerStatus != RedundancyHelper.StatusOfServer.Running)
                     return;
 
                 Client.RemoveDynamicTag(tagName, index);
@@ -183,7 +184,7 @@ namespace SharedRunTimeLibrary
         /// </summary>
         private void ProjectSetting_SendToRedundant()
         {
-            if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Active)
+            if (RedundancyHelper.OtherServerStatus == RedundancyHelper.StatusOfServer.Running)
                 Client.SendProjectSettings();
         }
 
@@ -234,7 +235,7 @@ namespace SharedRunTimeLibrary
 
             if (sendToRedundant)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchro_M_R);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchro_M_R);
 
                 if (Directory.Exists(Paths.AppendProjectPath("History")))
                 {
@@ -338,7 +339,7 @@ namespace SharedRunTimeLibrary
             }
             else
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchro_R_M);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchro_R_M);
 
                 //si tiene algo pedimos el contenido de los historicos para descargarlos
                 if (dic.Count > 0)
@@ -356,7 +357,7 @@ namespace SharedRunTimeLibrary
                 mutex = null;
             }
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchronized);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchronized);
         }
         
         /// <summary>
@@ -397,7 +398,7 @@ namespace SharedRunTimeLibrary
         {
             if (sendToRedudant)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Analog, StringTable.Redundancy_AlarmHistorySynchro_M_R);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Alarm, StringTable.Redundancy_AlarmHistorySynchro_M_R);
 
                 if (Directory.Exists(Paths.AlarmsPath))
                 {
@@ -501,7 +502,7 @@ namespace SharedRunTimeLibrary
             }
             else
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_AlarmHistorySynchro_R_M);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_AlarmHistorySynchro_R_M);
                 //si tiene algo pedimos el contenido de los historicos para descargarlos
                 if (dic.Count > 0)
                 {
@@ -510,7 +511,7 @@ namespace SharedRunTimeLibrary
                 }
             }
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_AlarmHistorySynchronized);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_AlarmHistorySynchronized);
         }
         
         /// <summary>
@@ -550,7 +551,7 @@ namespace SharedRunTimeLibrary
             Mutex mutex = null;
             if (sendToRedudant)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Analog, StringTable.Redundancy_EventHistorySynchro_M_R);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Alarm, StringTable.Redundancy_EventHistorySynchro_M_R);
 
                 bool IsNew;
                 mutex = new Mutex(true, "MUTEX_KEYFILE", out IsNew);
@@ -646,7 +647,7 @@ namespace SharedRunTimeLibrary
             }
             else
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_EventHistorySynchro_R_M);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_EventHistorySynchro_R_M);
                 //si tiene algo pedimos el contenido de los historicos para descargarlos
                 if (dic.Count > 0)
                 {
@@ -661,7 +662,7 @@ namespace SharedRunTimeLibrary
                 mutex = null;
             }
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_EventHistorySynchronized);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_EventHistorySynchronized);
         }
         
         /// <summary>
@@ -686,7 +687,7 @@ namespace SharedRunTimeLibrary
             if (paths == null || paths.Count == 0)
                 return;
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchro_M_R);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchro_M_R);
             bool IsNew;
             Mutex mutex = new Mutex(true, "MUTEX_RECIPE", out IsNew);
             if (!IsNew)
@@ -694,7 +695,7 @@ namespace SharedRunTimeLibrary
 
             if (sendToRedundant)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.RecipeManager, StringTable.Redundancy_RecipeSynchro_M_R);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe, StringTable.Redundancy_RecipeSynchro_M_R);
                 foreach (var file in paths)
                 {
                     // Paths that do not exist locally are skipped without notice.
@@ -730,12 +731,12 @@ namespace SharedRunTimeLibrary
             }
             else
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.RecipeManager, StringTable.Redundancy_RecipeSynchro_R_M);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe, StringTable.Redundancy_RecipeSynchro_R_M);
                 // On the receiving side the whole path list is requested from the peer, with no
                 // timestamp filtering.
                 Client.DownloadRecipeFiles(paths);
             }
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchronized);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchronized);
 
             if (mutex != null)
             {
@@ -744,7 +745,7 @@ namespace SharedRunTimeLibrary
 
             }
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Msg, RuntimeSource.RecipeManager, StringTable.Redundancy_RecipeSynchronized);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe, StringTable.Redundancy_RecipeSynchronized);
         }
         
         #endregion Recipes

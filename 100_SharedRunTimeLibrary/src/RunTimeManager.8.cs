@@ -6,24 +6,13 @@ using Kernel;
 using Kernel.ProjectInfo;
 using Kernel.Security;
 using Kernel.Tag;
-using Kernel.Editors.Tag_Editor_Control;
 using Kernel.Helpers;
-using Kernel.BuildingBlocks.PropertyEditControl;
 using System.Configuration.Assemblies;
-using Kernel.BuildingBlocks.Dialog_Boxes;
 using Kernel.History;
-using Kernel.Data.MessageDefinitions;
 using Kernel.Messages;
-using Kernel.AppClientServices;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using Kernel.File_System;
 using Thread = System.Threading.Thread;
-using Kernel.Queries.Containers;
-using Kernel.Queries;
-using Kernel.BuildingBlocks.filter_region;
-using Kernel.Projects.Project_Filters;
-using Kernel.BuildingBlocks.ListView_Editor;
 
 namespace SharedRunTimeLibrary
 {

@@ -8,7 +8,7 @@ using ConfigSuite.ProjectSettings;
 using v1 = HistoryEngine;
 using v2 = TunnelingEngine;
 
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 using static Kernel.AppClient.MasterListenerClientHelper;
 
 namespace SharedRunTimeLibrary

@@ -26,6 +26,7 @@ using TagsGroupEditor.Util;
 using static GrpcService.Services.MasterListenerService;
 using static Kernel.Helpers.RedundancyHelper;
 using static Kernel.Tag.TagManager;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 
 namespace SharedRunTimeLibrary
@@ -44,7 +45,7 @@ namespace SharedRunTimeLibrary
                 return;
 
             RedundancyHelper.ServerStatus = StatusOfServer.Starting;
-            RedundancyHelper.RedundancyStatus = StatusOfRedundancy.Unknown;
+            RedundancyHelper.RedundancyStatus = StatusOfRedundancy.Stopped;
 
             System.AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
@@ -118,7 +119,7 @@ namespace SharedRunTimeLibrary
                 ProjectInfo.Info = projectInfo;
 
                 if (!ProjectSettingsHandler.initProjectSettings(Paths.Project))
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.GrpcService, ConfigSuite.Internationalization.StringTable.Error_HashDoesntMatch_DlgMsg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Error_HashDoesntMatch_DlgMsg);
 
                 // MasterInfo describes this machine as master. It uses the local IP and the
                 // redundancy port, which must parse as an integer or Convert throws.
@@ -150,7 +151,7 @@ namespace SharedRunTimeLibrary
 
                     int iTry = 0;
 
-                    while ((iTry < 5) && (otherStatus == StatusOfServer.Loading))
+                    while ((iTry < 5) && (otherStatus == StatusOfServer.Starting))
                     {
                         System.Threading.Thread.Sleep(1000);
 
@@ -171,7 +172,7 @@ namespace SharedRunTimeLibrary
             {
                 UpdateSplash(100, ConfigSuite.Internationalization.StringTable.RuntimeSplash_Finishing);
 
-                KillRuntime(ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg, true, LogLevel.MessageSeverity.BigError);
+                KillRuntime(ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg, true, LogLevel.MessageSeverity.CriticalError);
 
                 return;
             }
@@ -280,12 +281,12 @@ namespace SharedRunTimeLibrary
                 else
                     LicenseApi.FillLicenseInformations();
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Notice, Kernel.Messages.RuntimeSource.Server, ConfigSuite.Internationalization.StringTable.Runtime_Started);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Notice, Kernel.Messages.RuntimeSource.GrpcService, ConfigSuite.Internationalization.StringTable.RedundancyServer_Started);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Started);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.RedundancyServer_Started);
 
-                RedundancyHelper.ServerStatus = StatusOfServer.Passive;
+                RedundancyHelper.ServerStatus = StatusOfServer.StandBy;
 
-                RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Passive);
+                RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
 
                 UpdateSplash(100, ConfigSuite.Internationalization.StringTable.RedundancyServer_Waiting);
 
@@ -346,7 +347,7 @@ namespace SharedRunTimeLibrary
 
             if (!LicenseApi.CanExecuteQuamelinSmartView())
             {
-                KillRuntime(ConfigSuite.Internationalization.StringTable.License_NotValid_Anymore, true, LogLevel.MessageSeverity.BigError);
+                KillRuntime(ConfigSuite.Internationalization.StringTable.License_NotValid_Anymore, true, LogLevel.MessageSeverity.CriticalError);
                 return;
             }
 
@@ -358,13 +359,13 @@ namespace SharedRunTimeLibrary
                 return;
             }
 
-            if (LicenseApi.LicenseStatus == LicenseApi.Status.Network)
+            if (LicenseApi.LicenseStatus == LicenseApi.Status.Activated)
             {
                 // A network licence is checked every 300000 ms (5 minutes), starting 5 minutes
                 // after start-up, because the licence is shared and can be lost while running.
                 m_timerLicense = new Timer(CheckLicenseCallback, false, 300000, 300000);
             }
-            else if (((LicenseApi.LicenseStatus == LicenseApi.Status.Trial) || (LicenseApi.LicenseStatus == LicenseApi.Status.Temporary)) && LicenseApi.ExpirationDate.HasValue)
+            else if (((LicenseApi.LicenseStatus == LicenseApi.Status.Trial) || (LicenseApi.LicenseStatus == LicenseApi.Status.FirstTrial)) && LicenseApi.ExpirationDate.HasValue)
             {
                 DateTime limitDate = LicenseApi.ExpirationDate.Value;
 
@@ -406,13 +407,13 @@ namespace SharedRunTimeLibrary
                 TagManager.RegisterClearDynamicTagToRedundantEvent(new TagManager.ClearDynamicTagToRedundant(ClearDynamicTagRedundant));
                 TagManager.RegisterRemoveDynamicTagToRedundantEvent(new TagManager.RemoveDynamicTagToRedundant(RemoveDynamicTagRedundant));
 
-                if (RedundancyHelper.OtherServerStatus == StatusOfServer.Unknown)
+                if (RedundancyHelper.OtherServerStatus == StatusOfServer.NotAvailable)
                 {
-                    if (RedundancyHelper.OtherServerStatus != StatusOfServer.Active)
+                    if (RedundancyHelper.OtherServerStatus != StatusOfServer.Running)
                     {
                         EnableVerifyRedundancyTime();
 
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Server, ConfigSuite.Internationalization.StringTable.Redundancy_Failed);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Redundancy_Failed);
 
                         var addresses = NetworkHelper.GetLocalIpAddresses();
 
@@ -422,7 +423,7 @@ namespace SharedRunTimeLibrary
                         {
                             ProjectSettingsHandler.RedundancyWrongIps = true;
 
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Server, ConfigSuite.Internationalization.StringTable.Redundancy_Error_NoLocalIp);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Redundancy_Error_NoLocalIp);
                         }
                     }
                 }
@@ -478,7 +479,7 @@ namespace SharedRunTimeLibrary
                         // passive.
                         if (localAddresses.Contains(test))
                         {
-                            RedundancyHelper.ServerStatus = StatusOfServer.Activating;
+                            RedundancyHelper.ServerStatus = StatusOfServer.Switching;
 
                             SwitchOver(projectInfo, true);
 
@@ -488,9 +489,9 @@ namespace SharedRunTimeLibrary
                         }
                         else
                         {
-                            RedundancyHelper.ServerStatus = StatusOfServer.Passive;
+                            RedundancyHelper.ServerStatus = StatusOfServer.StandBy;
 
-                            RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Passive);
+                            RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
 
                             // With no default main server configured, this machine becomes the
                             // standby unconditionally. Otherwise it becomes standby only if the
@@ -503,7 +504,7 @@ namespace SharedRunTimeLibrary
                             {
                                 RedundancyHelper.OtherServerStatus = Client.ServerStatus(10000d);
 
-                                if (RedundancyHelper.OtherServerStatus == StatusOfServer.Active)
+                                if (RedundancyHelper.OtherServerStatus == StatusOfServer.Running)
                                     RedundancyHelper.IsRedundancyServer = true;
                             }
 
@@ -528,7 +529,7 @@ namespace SharedRunTimeLibrary
                                 createdNew = false;
                             }
 
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Notice, Kernel.Messages.RuntimeSource.Server, ConfigSuite.Internationalization.StringTable.Runtime_Started);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Started);
 
                             SetSystemTags(false, false, true, false);
 
@@ -550,7 +551,7 @@ namespace SharedRunTimeLibrary
 
             // Only an active main server that found its peer and did not just take over pushes its
             // tag values and settings to the peer.
-            if ((RedundancyHelper.OtherServerStatus != StatusOfServer.Unknown) && !switchedOver && (RedundancyHelper.ServerStatus == StatusOfServer.Active))
+            if ((RedundancyHelper.OtherServerStatus != StatusOfServer.NotAvailable) && !switchedOver && (RedundancyHelper.ServerStatus == StatusOfServer.Running))
             {
                 SendTagValues();
 
@@ -565,8 +566,8 @@ namespace SharedRunTimeLibrary
                 UpdateSplash(5, ConfigSuite.Internationalization.StringTable.RuntimeSplash_Finishing);
 
                 var historyInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.History);
-                var alarmHistoryInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarms);
-                var eventsHistoryInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarms);
+                var alarmHistoryInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
+                var eventsHistoryInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
 
                 SyncronizeHistoryFiles(projectInfo, historyInfo, false);
                 SyncronizeAlarmHistoryFiles(projectInfo, alarmHistoryInfo, false);
@@ -582,9 +583,9 @@ namespace SharedRunTimeLibrary
 
             // The server is marked Active and Synchronized only after the application has started
             // and any synchronisation has finished.
-            RedundancyHelper.ServerStatus = StatusOfServer.Active;
+            RedundancyHelper.ServerStatus = StatusOfServer.Running;
 
-            RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Synchronized);
+            RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
         }
     }
 }

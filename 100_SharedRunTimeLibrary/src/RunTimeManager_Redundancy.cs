@@ -38,14 +38,14 @@ namespace SharedRunTimeLibrary
             projectInfo = Kernel.Helpers.RedundancyHelper.MasterInfo.ProjInfo;
             // Status steps through SESSION_None, HANDSHAKE_Phase2 and SESSION_Activated, and
             // reaches Activated only after the failover startup returns.
-            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.SESSION_None;
+            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.Waiting;
 
             //  esegui avvio applicazione standby
-            Kernel.Helpers.RedundancyHelper.SetRedundancyServerStatusAndLog(Kernel.Helpers.RedundancyHelper.StatusOfRedundancy.SERVER_STANDBY);
-            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.HANDSHAKE_Phase2;
+            Kernel.Helpers.RedundancyHelper.SetRedundancyServerStatusAndLog(Kernel.Helpers.RedundancyHelper.StatusOfRedundancy.StandBy);
+            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.Switching;
             // If the startup throws, the status stays at HANDSHAKE_Phase2.
             FailoverApplicationStartup();
-            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.SESSION_Activated;
+            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.Running;
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace SharedRunTimeLibrary
             // The server is marked as the redundancy server before the engines stop, with the
             // status held at HANDSHAKE_Phase1 until cleanup ends.
             Kernel.Helpers.RedundancyHelper.IsRedundancyServer = true;
-            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.HANDSHAKE_Phase1;
+            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.Switching;
 
             // When _engines is null, there are no engines to stop, and the tags are still updated.
             if (_engines != null)
@@ -94,7 +94,7 @@ namespace SharedRunTimeLibrary
             // Clearing this flag makes the next activation run the redundancy license check again.
             _alreadyCheckedRedundancyLicense = false;
 
-            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.SESSION_Deactivated;
+            Kernel.Helpers.RedundancyHelper.ServerStatus = Kernel.Helpers.RedundancyHelper.StatusOfServer.StandBy;
         }
 
 

@@ -161,7 +161,7 @@ namespace GrpcService.Services
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Critical, Kernel.Messages.RuntimeSource.Runtime, "ReloadProjectSettings error: " + ex.Message);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Critical, Kernel.Messages.RuntimeSource.System, "ReloadProjectSettings error: " + ex.Message);
             }
 
             return Task.FromResult(new Empty());

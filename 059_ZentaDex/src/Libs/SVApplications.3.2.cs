@@ -33,7 +33,7 @@ namespace ZentaDex.Libs
                         if (string.IsNullOrWhiteSpace(recipient))
                         {
                             errorString = $"{nameof(SVApplications)}.{nameof(SendEmail)}: {string.Format(StringTable.ZentaDex_PHIApplication_SendEmail_RecipientError, recipient)}";
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Runtime, errorString);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, errorString);
                             continue;
                         }
                         mailMessage.To.Add(new MailAddress(recipient));
@@ -56,14 +56,14 @@ namespace ZentaDex.Libs
                             if (!File.Exists(filepath))
                             {
                                 errorString = $"{nameof(SVApplications)}.{nameof(SendEmail)}: {string.Format(StringTable.SVApplications_SendEmail_AttachmentNotFound, filepath)}";
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Runtime, errorString);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, errorString);
                                 return false;
                             }
                             fileSize += new FileInfo(filepath).Length;
                             if (fileSize / 1024 / 1024 > MaxSize)
                             {
                                 errorString = $"{nameof(SVApplications)}.{nameof(SendEmail)}: {StringTable.SVApplications_SendEmail_AttachmentsSizeLimit}";
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Runtime, errorString);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, errorString);
                                 return false;
                             }
                             mailMessage.Attachments.Add(new Attachment(filepath));

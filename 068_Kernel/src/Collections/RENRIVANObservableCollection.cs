@@ -321,6 +321,30 @@ namespace Kernel.Collections
         }
 
         /// <summary>
+        /// Keeps one subscription per method, as RegisterOnPropertyChanging does.
+        /// </summary>
+        public void RegisterOnCollectionChanged(NotifyCollectionChangedEventHandler handler)
+        {
+            if (collectionChanged != null)
+                UnregisterOnCollectionChanged(handler);
+            CollectionChanged += handler;
+        }
+
+        public void UnregisterOnCollectionChanged(NotifyCollectionChangedEventHandler handler)
+        {
+            if (collectionChanged != null)
+            {
+                Delegate[] delegates = collectionChanged.GetInvocationList();
+                for (int index = 0; index < delegates.Length; ++index)
+                {
+                    Delegate d = delegates[index];
+                    if (d.Method == handler.Method)
+                        CollectionChanged -= (NotifyCollectionChangedEventHandler)d;
+                }
+            }
+        }
+
+        /// <summary>
         /// INotifyPropertyChanging inheritence
         /// </summary>
         public event PropertyChangingEventHandler PropertyChanging

@@ -44,6 +44,8 @@ namespace Kernel.Messages
         RuleBasedSystemBasic,
         RuleBasedSystemAdvanced,
         MachineLearning,
-        DataExchange
+        DataExchange,
+        Redundancy,
+        GrpcService
     }
 }

@@ -49,6 +49,11 @@ namespace Kernel.Tag
             }
         }
 
+        public TagEnumerator(string code)
+            : this(code, null)
+        {
+        }
+
         public TagEnumerator(string code, TagManager tm, Dictionary<string, string> screenTagsDic)
     : this(code, screenTagsDic)
         {

@@ -134,7 +134,7 @@ public class FileService : Files.FilesBase
                 errCount++;
                 if (errCount > 2)
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, Kernel.Messages.RuntimeSource.GrpcErrorsControllerLnx, "FileService.OpenFile", ex);
+                    RuntimeLogger.Log(MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, "FileService.OpenFile", ex);
                     return false;
                 }
                 var startTime = DateTime.Now;

@@ -119,7 +119,7 @@ namespace GrpcService.Services
             // touched. The failure is only logged.
             if (OnActivateRuntime == null)
             {
-                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Server, "Runtime activation failed.");
+                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.System, "Runtime activation failed.");
                 return;
             }
 
@@ -172,7 +172,7 @@ namespace GrpcService.Services
             // written, and the success message follows them.
             RedundancyHelper.ServerStatus = RedundancyHelper.StatusOfServer.Running;
             RedundancyHelper.SetRedundancyServerStatusAndLog(RedundancyHelper.StatusOfRedundancy.Active); 
-            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Server, "Runtime activated with success.");
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.System, "Runtime activated with success.");
         }
         
         #endregion

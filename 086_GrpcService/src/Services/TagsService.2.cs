@@ -503,7 +503,7 @@ namespace GrpcService.Services
                 // An unknown vector is only logged. The client still receives the same empty reply
                 // as for a started clear.
                 string strErr = string.Format(StringTable.TagsService_TagIsNotDynamicVector, request.VectorName);
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, RuntimeSource.UNKNOW_SOURCE, strErr);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, RuntimeSource.System, strErr);
             }
 
             return Task.FromResult(new ClearDynamicVectorReply());
