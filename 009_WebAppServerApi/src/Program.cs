@@ -8,7 +8,6 @@ using Kernel.Messages;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Server.Kestrel.Core;
 using Microsoft.Extensions.Hosting;
-using WPFHelpers;
 using System.Windows;
 
 namespace WebAppServerApi
@@ -33,7 +32,7 @@ namespace WebAppServerApi
             catch (Exception ex)
             {
                 message = string.Concat("Failed to start the WebApi Server. Exception: ", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.WebApi, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Web, message);
                 MessageBox.Show(message);
             }
         }
@@ -85,7 +84,7 @@ namespace WebAppServerApi
                                     {
                                         if (string.IsNullOrEmpty(ProjectSettingsHandler.PathCrt) || string.IsNullOrEmpty(ProjectSettingsHandler.PathKey))
                                         {
-                                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.WebApi, wrongCertMsg);
+                                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Web, wrongCertMsg);
                                             MessageBox.Show(wrongCertMsg);
                                             // Returning skips UseHttps, so this endpoint gets no
                                             // certificate.
@@ -98,7 +97,7 @@ namespace WebAppServerApi
                                     {
                                         if (string.IsNullOrEmpty(ProjectSettingsHandler.PathPfx))
                                         {
-                                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.WebApi, wrongCertMsg);
+                                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Web, wrongCertMsg);
                                             MessageBox.Show(wrongCertMsg);
                                             return;
                                         }
@@ -108,7 +107,7 @@ namespace WebAppServerApi
                                     else
                                     {
                                         string configMsg = "Failed to start the WebApi Server. Please check the configuration.";
-                                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.WebApi, configMsg);
+                                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Web, configMsg);
                                         MessageBox.Show(configMsg);
                                     }
                                 });

@@ -125,7 +125,7 @@ namespace WebAppServerApi
                     // Pages get a fixed placeholder instead of a value that cannot be relied on.
                     items[0].Value = "----";
                 }
-                else if (property.Type == EnumTagType.ETT_TAG_TAG)
+                else if (property.Type == EnumTagType.Float)
                 {
                     // A decimal comma from the culture is turned into a point, so "12,5" is sent
                     // as "12.5".
@@ -138,12 +138,12 @@ namespace WebAppServerApi
                         items[0].Value = property.ValueString;
                     }
                 }
-                else if (property.Type == EnumTagType.ETT_STRS_TAG)
+                else if (property.Type == EnumTagType.String)
                 {
                     // String tags get a trailing "#" marker.
                     items[0].Value = Convert.ToString(property.Value) + "#";
                 }
-                else if (property.Type == EnumTagType.ETT_DATETIME_TAG)
+                else if (property.Type == EnumTagType.DateTime)
                 {
                     DateTime time = (DateTime)property.Value;
                     // If the combined format has an AM/PM designator ("tt"), the invariant culture
@@ -412,7 +412,7 @@ namespace WebAppServerApi
         public static void UpdateTagSubscription(string[] removedTags, ActionType action)
         {
             // Any action other than delete is handled as a change.
-            if (action == ActionType.AT_DEL)
+            if (action == ActionType.Delete)
             {
                 UpdateRemovedTagsSubscription(removedTags);
             }

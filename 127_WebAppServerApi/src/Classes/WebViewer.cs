@@ -3,7 +3,6 @@ namespace WebAppServerApi.Classes
     using ConfigSuite;
     using ConfigSuite.ProjectSettings;
     using ConfigSuite.Security;
-    using GrpcServiceLnx;
     using Kernel.Tag;
     using ServiceCommonTypes.Tags;
     using System;

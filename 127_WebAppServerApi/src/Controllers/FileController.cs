@@ -95,7 +95,7 @@ namespace WebAppServerApi.Controllers
                     e.Message);
 
                 RuntimeLogger.Log(
-                    MessageSeverity.Error, RuntimeSource.GUI, exceptionText);
+                    MessageSeverity.Error, RuntimeSource.Web, exceptionText);
                 return false;
             }
         }
@@ -114,7 +114,7 @@ namespace WebAppServerApi.Controllers
                 if (!System.IO.File.Exists(model.path))
                 {
                     RuntimeLogger.Log(
-                        MessageSeverity.Error, RuntimeSource.GUI,
+                        MessageSeverity.Error, RuntimeSource.Web,
                         ConfigSuite.Internationalization.StringTable.Trend_LoadConfig_NoFile);
                 }
                 else
@@ -130,7 +130,7 @@ namespace WebAppServerApi.Controllers
                     e.Message);
 
                 RuntimeLogger.Log(
-                    MessageSeverity.Error, RuntimeSource.GUI, exceptionText);
+                    MessageSeverity.Error, RuntimeSource.Web, exceptionText);
 
                 returnText = "";
             }

@@ -1,12 +1,8 @@
-using HelperClasses;
 using LibUA.Core;
-using LibUA.Security;
 using Microsoft.AspNetCore.Http.Headers;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using ZentaDex.Libs;
-using ScadaViewsEngine.Core;
-using ScadaViewsEngine.Model;
 using System.Buffers;
 using System.IO.Pipelines;
 using System.Security.Cryptography.X509Certificates;

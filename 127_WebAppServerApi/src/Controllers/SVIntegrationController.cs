@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Http.Headers;
-using ScadaViewsEngine.Core;
 using ZentaDex.Libs;
 using WebAppServerApi.Models;
 

@@ -76,8 +76,8 @@ namespace WebAppServerApi.Controllers
       if (model.B == 0)
       {
         RuntimeLogger.Log(
-            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception,
-            RuntimeSource.General,
+            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
+            RuntimeSource.System,
             StringTable.DivRem_InvalidValues);
         return "null";
       }

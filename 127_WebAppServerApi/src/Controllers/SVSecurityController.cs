@@ -55,7 +55,7 @@ namespace WebAppServerApi.Controllers
                 return -1;
 
             var error = Kernel.Security.SecurityHandler.Login(model.sUser, model.sPassword, model.DomainUser, model.DomainPassword, false);
-            if (error != LoginError.NoError)
+            if (error != LoginError.LoginOK)
             {
                 if (error == LoginError.UserDisabled)
                     return (int)error;
@@ -252,7 +252,7 @@ namespace WebAppServerApi.Controllers
             var login = oWebAppServer.CurrentUser == null ? "" : oWebAppServer.CurrentUser.Name;
             oWebAppServer.CurrentUser = Kernel.Security.SecurityHandler.DefaultUser;
             oWebAppServer.ActivatedTime = DateTime.MinValue;
-            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, Kernel.Messages.RuntimeSource.AuditSystem, string.Format(ConfigSuite.Internationalization.StringTable.SecurityHandler_LogoffLog, login));
+            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Audit, string.Format(ConfigSuite.Internationalization.StringTable.SecurityHandler_LogoffLog, login));
 
             if (ProjectSettingsHandler.AuditEnabled)
                 Kernel.Helpers.AuditHelper.AuditLog(login, "Logoff", "logoff", string.Empty);

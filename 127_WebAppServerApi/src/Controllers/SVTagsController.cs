@@ -1,4 +1,3 @@
-using Kernel.Document;
 using Kernel.Tag;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -9,14 +8,9 @@ using WebAppServerApi.Helpers;
 using WebAppServerApi.Models;
 using GrpcService.Services;
 using System.Runtime.ExceptionServices;
-using ServiceCommonTypes.File;
 using Microsoft.AspNetCore.SignalR;
 using TagsGroupEditor.Util;
-using LibUAEditorHelpers;
-using WebAppServerApi.Types;
-using Com.Model.Helpers;
 using System.Linq;
-using Kernel.Objects.Tags;
 
 namespace WebAppServerApi.Controllers
 {

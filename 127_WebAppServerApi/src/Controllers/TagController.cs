@@ -373,7 +373,7 @@ namespace WebAppServerApi.Controllers
                 return "";
 
             eta = new VectorGeneralTagEnumerator("@" + tempTagName);
-            if (eta.MoveNext() && eta.Current.ErrorCode.Key == EnumTagStringErrors.OK)
+            if (eta.MoveNext() && eta.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
             {
                 tempTagName = eta.Current.Parent.Replace("\\", "/") + "/" + eta.Current.TagName;
 
@@ -577,7 +577,7 @@ namespace WebAppServerApi.Controllers
 
                     switch (prop.Type)
                     {
-                        case EnumTagType.TYPE_INT:
+                        case EnumTagType.Integer:
                             if (int.TryParse(tempValue, out i))
                             {
                                 tempValue = i.ToString();
@@ -603,7 +603,7 @@ namespace WebAppServerApi.Controllers
                                 }
                             }
                             break;
-                        case EnumTagType.TYPE_DOUBLE:
+                        case EnumTagType.Float:
                             if (tempValue.ToUpper().Equals("TRUE"))
                                 tempValue = "1";
                             else if (tempValue.ToUpper().Equals("FALSE"))
@@ -634,7 +634,7 @@ namespace WebAppServerApi.Controllers
                         if (!string.IsNullOrEmpty(model.docName))
                             engine.Info = model.docName;
 
-                        if (prop.Type == EnumTagType.TYPE_DATETIME)
+                        if (prop.Type == EnumTagType.DateTime)
                         {
                             try
                             {

@@ -1,7 +1,6 @@
 using ConfigSuite.ProjectSettings;
 using Kernel.Engine;
 using Kernel.Tag;
-using ServiceCommonTypes.Language;
 using ServiceCommonTypes.Tags;
 using System;
 using System.Collections.Generic;
@@ -362,7 +361,7 @@ public class TagHelper
             // The check and Add on IndexToEvent run outside any lock, unlike IndexToId below.
             if (!WebApiServer.IndexToEvent.ContainsKey(sIndex))
             {
-                IEvent objEvent = engine.CreateEvent(EngEventType.EngEvtEveryChange, TagEventType.TagEventValue);
+                IEvent objEvent = engine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                 objEvent.Info = objIt;
 
                 objIt.Subscribe(objEvent, true, false);
@@ -379,7 +378,7 @@ public class TagHelper
 
                     if (!WebApiServer.IndexToEvent.ContainsKey(sBaseIndex))
                     {
-                        IEvent objQualityEvent = engine.CreateEvent(EngEventType.EngEvtEveryChange, TagEventType.TagEventValue);
+                        IEvent objQualityEvent = engine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                         objQualityEvent.Info = objQuality;
 
                         objQuality.Subscribe(objQualityEvent, true, false);
@@ -391,7 +390,7 @@ public class TagHelper
 
             retVal[i].Key = sIndex;
 
-            if (objIt.Type == EnumTagType.TYPE_DATETIME)
+            if (objIt.Type == EnumTagType.DateTime)
             {
                 string sFormat = ProjectSettingsHandler.DateTimeFormatWithSeparator;
                 DateTime objDate = objIt.ValueDateTime;
@@ -412,7 +411,7 @@ public class TagHelper
             {
                 retVal[i].Value = string.Empty;
             }
-            else if (objIt.Type == EnumTagType.TYPE_NUM)
+            else if (objIt.Type == EnumTagType.Float)
             {
                 // A quality other than 192 hides the number behind "----"; the decimal comma is
                 // swapped for a point so the browser always gets one separator.
@@ -423,7 +422,7 @@ public class TagHelper
                 else
                     retVal[i].Value = objIt.ValueString;
             }
-            else if (objIt.Type == EnumTagType.TYPE_ENUM)
+            else if (objIt.Type == EnumTagType.String)
             {
                 // Enum values carry a trailing '#' so they can be told apart from plain numbers.
                 retVal[i].Value = Convert.ToString(objIt.Value) + '#';

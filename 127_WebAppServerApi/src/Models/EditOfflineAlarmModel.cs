@@ -1,4 +1,3 @@
-using EventsEngineLnx;
 using System.Collections.Generic;
 using WebAppServerApi.Models;
 
