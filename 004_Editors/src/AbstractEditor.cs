@@ -713,8 +713,8 @@ namespace Editors
         {
             get
             {
-                ServerType t = ServerType.Local;
-                // This always returns "Local".
+                ServerType t = ServerType.None;
+                // This always returns "None" (no communication server).
                 return t.ToString();
             }
         }

@@ -53,7 +53,7 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 	public override bool IncludeInLogicalTree => true;
 	public override bool IncludeDocsInLogicalTree => true;
 
-	public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.BasedOnVersion;
+	public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.Groups;
 
 	public override IList<string> Groups
 	{

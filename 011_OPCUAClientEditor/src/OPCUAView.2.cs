@@ -145,12 +145,12 @@ namespace OPCUAClientEditor
             // marked dirty in every case.
             if (!tagGrid.IsEditingCell)
             {
-                if (TGargs.Action == TGAction.Add)
+                if (TGargs.Action == TGAction.New)
                 {
                     TagsGridInsertMemento insertMemento = new TagsGridInsertMemento(TagsType, TagsGroup, TGrid.EditingIndex, false);
                     this.StoreMemento(insertMemento);
                 }
-                else if (TGargs.Action == TGAction.Edit)
+                else if (TGargs.Action == TGAction.Replaced)
                 {
                     TagsGridReplaceMemento replaceMemento =
                     new TagsGridReplaceMemento(TagsType, TagsGroup, TGrid.EditingIndex, TGrid.ItemOldValue.Tag, TGrid.ItemOldValue.Item);

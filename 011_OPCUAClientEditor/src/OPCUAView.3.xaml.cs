@@ -170,7 +170,7 @@ namespace OPCUAClientEditor
 				TGrid.EditingItem = tgListItem;
 				TGrid.AddItemToUpdate(tgListItem);
 				TGrid.ItemOldValue = tgListItem.Clone() as TagsListItem;
-				TGrid.RaiseOnChangeEvent(TGAction.Changed);
+				TGrid.RaiseOnChangeEvent(TGAction.Replaced);
 				tgListItem.Item = link;
 			}
 			else
@@ -178,7 +178,7 @@ namespace OPCUAClientEditor
 				tgListItem = new TagsListItem() { Tag = cache.searchText, Item = link };
 				TGrid.AddItemToUpdate(tgListItem);
 				TGrid.oTagsList.Add(tgListItem);
-				TGrid.RaiseOnChangeEvent(TGAction.Added);
+				TGrid.RaiseOnChangeEvent(TGAction.New);
 			}
 		}
 

@@ -207,12 +207,12 @@ namespace OPCUAClientEditor
             {
                 // In editing, don't remember the selection !
             }
-            else if (e.Action == TGAction.Insert)
+            else if (e.Action == TGAction.New)
             {
                 Memento.Controls.TagsGridInsertMemento objInsertMemento = new Memento.Controls.TagsGridInsertMemento(iIndex, iValIndex, TGrid.EditingIndex, false);
             	RecordStateChange(objInsertMemento);
             }
-            else if (e.Action != TGAction.Replace)
+            else if (e.Action != TGAction.Replaced)
             {
                 // SelectedIndex is -1 when no row is selected, for example after the row was
                 // removed. In that case the grid's previous selection is used instead.

@@ -6,13 +6,10 @@ using System.Collections.Specialized;
 using Kernel;
 using Kernel.Tag;
 using Kernel.Engine;
-using Kernel.Task;
 using Kernel.Helpers;
 using Kernel.Messages;
 
 using ConfigSuite;
-using ConfigSuite.Tag;
-using ConfigSuite.Tasks;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 

@@ -2,7 +2,6 @@ using System;
 using Kernel.Helpers;
 using Kernel.Tag;
 using Kernel;
-using Kernel.Security.Cryptography;
 
 namespace SimulationEngine
 {

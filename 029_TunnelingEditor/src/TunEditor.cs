@@ -129,7 +129,7 @@ namespace TunnelingEditor
 		{
 			get
 			{
-				return ELogicalTreeOrder.System;
+				return ELogicalTreeOrder.High;
 			}
 		}
 

@@ -58,7 +58,7 @@ namespace DriverEditor
         public override BitmapImage EditorIcon => Res.LoadBmpPackedImage(@"\Icons\DriverEditor.ico", nameof(DriverEditor));
 
         /// <inheritdoc />
-        public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.AsFirst;
+        public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.Communication;
 
         /// <inheritdoc />
         public override Uri DocumentIconUri => Res.GetBmpPackedImageUri(@"\Icons\docDriver.ico", nameof(DriverEditor));

@@ -40,7 +40,7 @@ namespace DriverEditor
                     else
                     {
                         var error = new TagsListErrorItem();
-                        error.Tag = new TagsListItem { Tag = item.Tag, Action = TGAction.Update };
+                        error.Tag = new TagsListItem { Tag = item.Tag, Action = TGAction.Replaced };
                         error.Message = string.Format(StringTable.TagsGrid_CommConfiguredAnotherServer, item.Tag);
                         // Errors are keyed by driver item, so a list holding the same item twice
                         // would make Add throw.
@@ -55,7 +55,7 @@ namespace DriverEditor
                     if (IsTagConfigured(item))
                     {
                         var error = new TagsListErrorItem();
-                        error.Tag = new TagsListItem { Tag = item.Tag, Action = TGAction.Add };
+                        error.Tag = new TagsListItem { Tag = item.Tag, Action = TGAction.New };
                         error.Message = string.Format(StringTable.TagsGrid_CommConfiguredAnotherServer, item.Tag);
                         errors.Add(item, error);
                     }
@@ -121,11 +121,11 @@ namespace DriverEditor
                     entryMatcher.Expected = errors.Values.FirstOrDefault(itemMatcher.MatchesErrorItem);
                     entryMatcher.Pair = errors.FirstOrDefault(entryMatcher.MatchesErrorValue);
 
-                    if (listItem.Action == TGAction.Update || listItem.Action == TGAction.Add)
+                    if (listItem.Action == TGAction.Replaced || listItem.Action == TGAction.New)
                     {
                         UpdateComm(entryMatcher.Pair.Key);
                     }
-                    else if (listItem.Action == TGAction.Remove)
+                    else if (listItem.Action == TGAction.Deleted)
                     {
                         IDriverItem driverItem = driverItems.FirstOrDefault(entryMatcher.MatchesTagValue);
                         if (driverItem != null)

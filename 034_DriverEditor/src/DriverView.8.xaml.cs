@@ -48,7 +48,7 @@ namespace DriverEditor
                         continue;
                     }
                     TagsListErrorItem warning = new TagsListErrorItem();
-                    warning.Tag = new TagsListItem() { Tag = item.Tag, Action = TGAction.Modified };
+                    warning.Tag = new TagsListItem() { Tag = item.Tag, Action = TGAction.Replaced };
                     warning.Message = string.Format(StringTable.TagsGrid_CommConfiguredAnotherServer, item.Tag);
                     errors.Add(item, warning);
                     continue;
@@ -62,7 +62,7 @@ namespace DriverEditor
                         continue;
                     }
                     TagsListErrorItem error = new TagsListErrorItem();
-                    error.Tag = new TagsListItem() { Tag = item.Tag, Action = TGAction.Added };
+                    error.Tag = new TagsListItem() { Tag = item.Tag, Action = TGAction.New };
                     error.Message = string.Format(StringTable.TagsGrid_CommConfiguredAnotherServer, item.Tag);
                     errors.Add(item, error);
                     continue;
@@ -119,13 +119,13 @@ namespace DriverEditor
                     TagsListErrorItem errorValue = errors.Values.FirstOrDefault(value => value.Tag.Tag.Equals(item.Tag));
                     KeyValuePair<IDriverItem, TagsListErrorItem> item2 = errors.FirstOrDefault(kvp => kvp.Value == errorValue);
 
-                    if (item.Action == TGAction.Modified || item.Action == TGAction.Added)
+                    if (item.Action == TGAction.Replaced || item.Action == TGAction.New)
                     {
                         UpdateComm(item2.Key);
                         continue;
                     }
 
-                    if (item.Action == TGAction.Removed)
+                    if (item.Action == TGAction.Deleted)
                     {
                         // Removed drops the driver item from the list instead of re-applying its
                         // settings.

@@ -149,7 +149,7 @@ namespace RecipeEditor
 
         public override bool IncludeInLogicalTree => true;
 
-        public override Editors.ELogicalTreeOrder getLogicalTreeOrder => Editors.ELogicalTreeOrder.ByDocument;
+        public override Editors.ELogicalTreeOrder getLogicalTreeOrder => Editors.ELogicalTreeOrder.NewHeader;
 
         public override bool IncludeDocsInLogicalTree => true;
 

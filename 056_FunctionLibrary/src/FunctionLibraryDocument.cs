@@ -9,23 +9,33 @@ using System.Runtime.Serialization;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.CodeAnalysis.CSharp.Syntax;
+#if !LINUX
 using System.Windows;
+#endif
 using System.IO;
+#if !LINUX
 using System.Windows.Forms;
 using System.Windows.Documents;
 using WPFHelpers;
+#endif
 using Microsoft.CodeAnalysis;
+#if !LINUX
 using ICSharpCode.AvalonEdit;
+#endif
 using Kernel.Helpers;
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.Internationalization;
+#if !LINUX
 using WPFHelpers.Utils;
 using System.Windows.Media.Imaging;
+#endif
 using Kernel.Messages;
 using Kernel;
 using Editors.Controls.Validation;
+#if !LINUX
 using WPFHelpers.MockHelper;
+#endif
 
 namespace FunctionLibrary
 {
@@ -285,7 +295,11 @@ namespace FunctionLibrary
             }
             // Invoke runs LoadCompiler synchronously on the auxiliary dispatcher. When
             // AuxDispatcher is null, nothing is loaded and the element list is left as it was.
+#if !LINUX
             if (WPFHelpers.Utils.UIHelper.AuxDispatcher != null) WPFHelpers.Utils.UIHelper.AuxDispatcher.Invoke(new Action(LoadCompiler));
+#else
+            LoadCompiler();
+#endif
         }
 
         private void LoadCompiler() {
@@ -383,6 +397,7 @@ namespace FunctionLibrary
             }
         }
 
+#if !LINUX
         /// <summary>
         /// Save library to xml file specified in save dialog.
         /// </summary>
@@ -606,6 +621,7 @@ namespace FunctionLibrary
                     }
                 }
         }
+#endif
 
       
 
@@ -724,6 +740,7 @@ namespace FunctionLibrary
             return logicalObject.ToString();
         }
 
+#if !LINUX
         public override BitmapImage getLogicalObjectIcon(object logicalObject)
         {
             // Every logical object gets the same library icon. The argument is not used.
@@ -735,6 +752,7 @@ namespace FunctionLibrary
             
             return WPFHelpers.Res.GetBmpPackedImageUri("/FLib.ico", "FunctionLibrary");         //FunctionLibrary.Resources.FLib.ico
         }
+#endif
 
         /// <summary>
         /// Performs validation on source code.

@@ -4,11 +4,15 @@ using Kernel.Helpers;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+#if !LINUX
 using System.Windows.Media.Imaging;
+#endif
 using System;
 using System.Collections.Generic;
 using System.Linq;
+#if !LINUX
 using WPFHelpers;
+#endif
 
 namespace FunctionLibrary
 {
@@ -16,12 +20,24 @@ namespace FunctionLibrary
   {
     private FunctionLibraryManager _functionLibraryManager = new FunctionLibraryManager();
 
+#if LINUX
+    public FunctionLibraryEditor() : base(new FunctionLibraryDocumentFactory(), null)
+    {
+    }
+#else
+    public FunctionLibraryEditor() : base(new FunctionLibraryDocumentFactory(), new ViewFactories.FunctionLibraryViewFactory())
+    {
+    }
+#endif
+
     #region protected
 
+#if !LINUX
     public override BitmapImage DocumentIcon
     {
       get { return Res.LoadBmpPackedImage("\\FLib.ico", DocDirectory); }
     }
+#endif
 
     public override string Name
     {
@@ -33,6 +49,7 @@ namespace FunctionLibrary
       get { return "flb"; }
     }
 
+#if !LINUX
     public override BitmapImage EditorIcon
     {
       get
@@ -40,6 +57,7 @@ namespace FunctionLibrary
         return Res.LoadBmpPackedImage("\\FLEditor.ico", DocDirectory);
       }
     }
+#endif
 
     public override string DocDirectory
     {
@@ -106,6 +124,7 @@ namespace FunctionLibrary
       }
     }
 
+#if !LINUX
     public override Uri DocumentIconUri
     {
       get
@@ -121,6 +140,7 @@ namespace FunctionLibrary
         return Res.GetBmpPackedImageUri("\\FLEditor.ico", DocDirectory);
       }
     }
+#endif
     #endregion public
 
     public override bool CheckVersion()

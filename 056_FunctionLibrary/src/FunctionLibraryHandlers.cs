@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using Kernel;
 using Kernel.Logic;
-using Kernel.Shell;
 
 namespace FunctionLibrary
 {

@@ -116,7 +116,7 @@ namespace FunctionLibrary
             // compiled.
             IList<IGrouping<string, IDocument>> allDocs = editor.LoadAllDocuments().ToList().GroupBy(doc => doc.Name, doc => doc).ToList();
 
-            string item = System.IO.Path.Combine(Paths.FunctionLibraryPath, "VelmeWelrevan.CustomLogic.UserFunction.dll");
+            string item = System.IO.Path.Combine(Paths.FunctionLibraryPath, "SmartView.CustomLogic.UserFunction.dll");
 
             List<string> lsFuncName = null;
 
@@ -965,8 +965,8 @@ namespace FunctionLibrary
 
                                             // The generated class name is replaced by the file
                                             // name so the message refers to the user's document.
-                                            if (msg.Contains("VelmeWelrevan." + methodUnit.FunctionName))
-                                                msg = msg.Replace("VelmeWelrevan." + methodUnit.FunctionName, fileName);
+                                            if (msg.Contains("SmartView." + methodUnit.FunctionName))
+                                                msg = msg.Replace("SmartView." + methodUnit.FunctionName, fileName);
                                             string[] dllCode = Regex.Split(preparedMethodAssignation.ToString(), "\r\n|\r|\n");
                                             int num6 = Array.IndexOf(dllCode, "public static class " + methodUnit.FunctionName + "{");
                                             

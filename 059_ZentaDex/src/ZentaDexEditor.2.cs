@@ -50,7 +50,7 @@ namespace ZentaDex
         {
             get
             {
-                return ELogicalTreeOrder.AT_THE_END;
+                return ELogicalTreeOrder.PhiLibrary;
             }
         }
 

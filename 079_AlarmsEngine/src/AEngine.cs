@@ -14,7 +14,6 @@ using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Tag;
-using Kernel.TreeView;
 using TagsGroupEditor;
 using TagsGroupEditor.Util;
 using AlarmsEditor;
@@ -310,14 +309,14 @@ namespace AlarmsEngine
             // numerico
             if (tagNum != null)
             {
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.LO_LO_BOUND, dictTagsGroup);
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.LO_BOUND, dictTagsGroup);
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.HI_BOUND, dictTagsGroup);
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.HI_HI_BOUND, dictTagsGroup);
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.DEVIATION, dictTagsGroup);
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.FREEZE, dictTagsGroup);
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.WATCH_DOG, dictTagsGroup);
-                getTagInitValues_TagNumVal(tagNum, AlarmFields.ENUMERATION, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.LoLo, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.Lo, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.Hi, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.HiHi, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.Deviation, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.Freeze, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.WatchDog, dictTagsGroup);
+                getTagInitValues_TagNumVal(tagNum, AlarmFields.Enumeration, dictTagsGroup);
 
                 //Call UpdateAlarmActive method to update HMI tags if in the future IsEnumerattionAlarmEnabled is set to True by configurator
                 tagNum.UpdateAlarmActive();
@@ -325,8 +324,8 @@ namespace AlarmsEngine
             // boolean
             if (tagBool != null)
             {
-                getTagInitValues_TagBoolVal(tagBool, AlarmFields.BOOLEAN_TRUE, dictTagsGroup);
-                getTagInitValues_TagBoolVal(tagBool, AlarmFields.BOOLEAN_FALSE, dictTagsGroup);
+                getTagInitValues_TagBoolVal(tagBool, AlarmFields.True, dictTagsGroup);
+                getTagInitValues_TagBoolVal(tagBool, AlarmFields.False, dictTagsGroup);
                 //Call UpdateAlarmActive method to update HMI tags if in the future IsEnumerattionAlarmEnabled is set to True by configurator
                 tagBool.UpdateAlarmActive();
             }
@@ -337,97 +336,97 @@ namespace AlarmsEngine
             // Each block does the same four steps: initialise properties once, bind the state
             // event, and check, so an alarm already active at startup is reported. Only the block
             // matching alarmField runs, so callers pick one type per call.
-            if (alarmField == AlarmFields.DEVIATION && numericTag.IsDeviationAlarmEnabled)
+            if (alarmField == AlarmFields.Deviation && numericTag.IsDeviationAlarmEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.DeviationAlarm).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.DeviationAlarm.AlarmState, numericTag.DeviationAlarm, (int)AlarmFields.DEVIATION, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.DeviationAlarm.AlarmState, numericTag.DeviationAlarm, (int)AlarmFields.Deviation, dictTagsGroup, true);
                 // Call the Check method to send an AnalogAlarm if the Tag is alson in Alarm state at the engine start up
                 numericTag.DeviationAlarm.Check();
             }
 
-            if (alarmField == AlarmFields.FREEZE && numericTag.IsFreezeAlarmEnabled)
+            if (alarmField == AlarmFields.Freeze && numericTag.IsFreezeAlarmEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.FreezeAlarm).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.FreezeAlarm.AlarmState, numericTag.FreezeAlarm, (int)AlarmFields.FREEZE, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.FreezeAlarm.AlarmState, numericTag.FreezeAlarm, (int)AlarmFields.Freeze, dictTagsGroup, true);
                 // Call the Check method to send an AnalogAlarm if the Tag is alson in Alarm state at the engine start up
                 numericTag.FreezeAlarm.Check();
             }
-            if (alarmField == AlarmFields.HI_BOUND && numericTag.IsLimitAlarmHiEnabled)
+            if (alarmField == AlarmFields.Hi && numericTag.IsLimitAlarmHiEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.LimitAlarmHi).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.LimitAlarmHi.AlarmState, numericTag.LimitAlarmHi, (int)AlarmFields.HI_BOUND, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.LimitAlarmHi.AlarmState, numericTag.LimitAlarmHi, (int)AlarmFields.Hi, dictTagsGroup, true);
                 // Call the Check method to send an AnalogAlarm if the Tag is alson in Alarm state at the engine start up
                 numericTag.LimitAlarmHi.Check();
             }
-            if (alarmField == AlarmFields.HI_HI_BOUND && numericTag.IsLimitAlarmHiHiEnabled)
+            if (alarmField == AlarmFields.HiHi && numericTag.IsLimitAlarmHiHiEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.LimitAlarmHiHi).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.LimitAlarmHiHi.AlarmState, numericTag.LimitAlarmHiHi, (int)AlarmFields.HI_HI_BOUND, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.LimitAlarmHiHi.AlarmState, numericTag.LimitAlarmHiHi, (int)AlarmFields.HiHi, dictTagsGroup, true);
                 numericTag.LimitAlarmHiHi.Check();
             }
-            if (alarmField == AlarmFields.LO_BOUND && numericTag.IsLimitAlarmLoEnabled)
+            if (alarmField == AlarmFields.Lo && numericTag.IsLimitAlarmLoEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.LimitAlarmLo).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.LimitAlarmLo.AlarmState, numericTag.LimitAlarmLo, (int)AlarmFields.LO_BOUND, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.LimitAlarmLo.AlarmState, numericTag.LimitAlarmLo, (int)AlarmFields.Lo, dictTagsGroup, true);
                 // Call the Check method to send an AnalogAlarm if the Tag is alson in Alarm state at the engine start up
                 numericTag.LimitAlarmLo.Check();
             }
-            if (alarmField == AlarmFields.LO_LO_BOUND && numericTag.IsLimitAlarmLoLoEnabled)
+            if (alarmField == AlarmFields.LoLo && numericTag.IsLimitAlarmLoLoEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.LimitAlarmLoLo).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.LimitAlarmLoLo.AlarmState, numericTag.LimitAlarmLoLo, (int)AlarmFields.LO_LO_BOUND, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.LimitAlarmLoLo.AlarmState, numericTag.LimitAlarmLoLo, (int)AlarmFields.LoLo, dictTagsGroup, true);
                 numericTag.LimitAlarmLoLo.Check();
             }
 
-            if (alarmField == AlarmFields.WATCH_DOG && numericTag.IsWatchDogAlarmEnabled)
+            if (alarmField == AlarmFields.WatchDog && numericTag.IsWatchDogAlarmEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.WatchDogAlarm).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.WatchDogAlarm.AlarmState, numericTag.WatchDogAlarm, (int)AlarmFields.WATCH_DOG, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.WatchDogAlarm.AlarmState, numericTag.WatchDogAlarm, (int)AlarmFields.WatchDog, dictTagsGroup, true);
                 numericTag.WatchDogAlarm.Check();
             }
 
-            if (alarmField == AlarmFields.ENUMERATION && numericTag.IsEnumerationAlarmEnabled)
+            if (alarmField == AlarmFields.Enumeration && numericTag.IsEnumerationAlarmEnabled)
             {
                 if (!numericTag.IsPropertiesInitialized)
                     ((AbstractAlarm)numericTag.EnumerationAlarm).initProperties(numericTag);
 
-                eventBindProperty(numericTag, numericTag.EnumerationAlarm.AlarmState, numericTag.EnumerationAlarm, (int)AlarmFields.ENUMERATION, dictTagsGroup, true);
+                eventBindProperty(numericTag, numericTag.EnumerationAlarm.AlarmState, numericTag.EnumerationAlarm, (int)AlarmFields.Enumeration, dictTagsGroup, true);
                 numericTag.EnumerationAlarm.Check();
             }
         }
 
         private void getTagInitValues_TagBoolVal(ITagBool boolTag, AlarmFields alarmField, Dictionary<string, List<string>> dictTagsGroup)
         {
-            if (alarmField == AlarmFields.BOOLEAN_TRUE && boolTag.IsBooleanAlarmTrueEnabled)
+            if (alarmField == AlarmFields.True && boolTag.IsBooleanAlarmTrueEnabled)
             {
                 if (!boolTag.IsPropertiesInitialized)
                     ((AbstractAlarm)boolTag.BooleanAlarm).initProperties(boolTag);
 
-                eventBindProperty(boolTag, boolTag.BooleanAlarm.AlarmState, boolTag.BooleanAlarm, (int)AlarmFields.BOOLEAN_TRUE, dictTagsGroup, true);
+                eventBindProperty(boolTag, boolTag.BooleanAlarm.AlarmState, boolTag.BooleanAlarm, (int)AlarmFields.True, dictTagsGroup, true);
                 // Call the Check method to send an AnalogAlarm if the Tag is alson in Alarm state at the engine start up
                 boolTag.BooleanAlarm.Check();
             }
 
-            if (alarmField == AlarmFields.BOOLEAN_FALSE && boolTag.IsBooleanAlarmFalseEnabled)
+            if (alarmField == AlarmFields.False && boolTag.IsBooleanAlarmFalseEnabled)
             {
                 if (!boolTag.IsPropertiesInitialized)
                     ((AbstractAlarm)boolTag.BooleanAlarmFalse).initProperties(boolTag);
 
-                eventBindProperty(boolTag, boolTag.BooleanAlarmFalse.AlarmState, boolTag.BooleanAlarmFalse, (int)AlarmFields.BOOLEAN_FALSE, dictTagsGroup, true);
+                eventBindProperty(boolTag, boolTag.BooleanAlarmFalse.AlarmState, boolTag.BooleanAlarmFalse, (int)AlarmFields.False, dictTagsGroup, true);
                 // Call the Check method to send an AnalogAlarm if the Tag is alson in Alarm state at the engine start up
                 boolTag.BooleanAlarmFalse.Check();
             }
@@ -545,7 +544,7 @@ namespace AlarmsEngine
             // this alarm as its Info.
             oAlarm.GroupString = m_wAManager.GetTagGroup(oAlarm.TagName, dictTagsGroup);
 
-            var oEvent = (ITagEvent)CreateEvent(EngEventType.TAG, TagEventType.VALUE_CHANGE);
+            var oEvent = (ITagEvent)CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
             oEvent.Tag = oTag;
             oEvent.Info = oAlarm;
             oEvent.Id = nId;
@@ -741,28 +740,28 @@ namespace AlarmsEngine
                         if (numericTag != null)
                         {
                             if (fields.Contains(0) && numericTag.IsLimitAlarmLoLoEnabled)
-                                SendActiveAlarm(numericTag.LimitAlarmLoLo, AlarmFields.LO_LO_BOUND, dictTagsGroup);
+                                SendActiveAlarm(numericTag.LimitAlarmLoLo, AlarmFields.LoLo, dictTagsGroup);
 
                             if (fields.Contains(1) && numericTag.IsLimitAlarmLoEnabled)
-                                SendActiveAlarm(numericTag.LimitAlarmLo, AlarmFields.LO_BOUND, dictTagsGroup);
+                                SendActiveAlarm(numericTag.LimitAlarmLo, AlarmFields.Lo, dictTagsGroup);
 
                             if (fields.Contains(2) && numericTag.IsLimitAlarmHiEnabled)
-                                SendActiveAlarm(numericTag.LimitAlarmHi, AlarmFields.HI_BOUND, dictTagsGroup);
+                                SendActiveAlarm(numericTag.LimitAlarmHi, AlarmFields.Hi, dictTagsGroup);
 
                             if (fields.Contains(3) && numericTag.IsLimitAlarmHiHiEnabled)
-                                SendActiveAlarm(numericTag.LimitAlarmHiHi, AlarmFields.HI_HI_BOUND, dictTagsGroup);
+                                SendActiveAlarm(numericTag.LimitAlarmHiHi, AlarmFields.HiHi, dictTagsGroup);
 
                             if (fields.Contains(4) && numericTag.IsDeviationAlarmEnabled)
-                                SendActiveAlarm(numericTag.DeviationAlarm, AlarmFields.DEVIATION, dictTagsGroup);
+                                SendActiveAlarm(numericTag.DeviationAlarm, AlarmFields.Deviation, dictTagsGroup);
 
                             if (fields.Contains(5) && numericTag.IsFreezeAlarmEnabled)
-                                SendActiveAlarm(numericTag.FreezeAlarm, AlarmFields.FREEZE, dictTagsGroup);
+                                SendActiveAlarm(numericTag.FreezeAlarm, AlarmFields.Freeze, dictTagsGroup);
 
                             if (fields.Contains(6) && numericTag.IsWatchDogAlarmEnabled)
-                                SendActiveAlarm(numericTag.WatchDogAlarm, AlarmFields.WATCH_DOG, dictTagsGroup);
+                                SendActiveAlarm(numericTag.WatchDogAlarm, AlarmFields.WatchDog, dictTagsGroup);
 
                             if (fields.Contains(7) && numericTag.IsEnumerationAlarmEnabled)
-                                SendActiveAlarm(numericTag.EnumerationAlarm, AlarmFields.ENUMERATION, dictTagsGroup);
+                                SendActiveAlarm(numericTag.EnumerationAlarm, AlarmFields.Enumeration, dictTagsGroup);
                         }
                         else
                         {
@@ -771,10 +770,10 @@ namespace AlarmsEngine
                             if (tag != null)
                             {
                                 if (fields.Contains(0) && tag.IsBooleanAlarmTrueEnabled)
-                                    SendActiveAlarm(tag.BooleanAlarm, AlarmFields.BOOLEAN_TRUE, dictTagsGroup);
+                                    SendActiveAlarm(tag.BooleanAlarm, AlarmFields.True, dictTagsGroup);
 
                                 if (fields.Contains(1) && tag.IsBooleanAlarmFalseEnabled)
-                                    SendActiveAlarm(tag.BooleanAlarmFalse, AlarmFields.BOOLEAN_FALSE, dictTagsGroup);
+                                    SendActiveAlarm(tag.BooleanAlarmFalse, AlarmFields.False, dictTagsGroup);
                             }
                         }
                     }
@@ -856,7 +855,7 @@ namespace AlarmsEngine
             m_wAEvents.NeverDeleteHistory = ProjectSettingsHandler.NeverDeleteEventsHistory;
             m_wAEvents.SaveToFile = ProjectSettingsHandler.SaveEventsToDisk;
 
-            RuntimeLogger.Log(MessageSeverity.INFORMATION, RuntimeSource.ENGINE, string.Format(StringTable.StartingEngine, StringTable.AEditor_Name));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Alarm, string.Format(StringTable.StartingEngine, StringTable.AEditor_Name));
 
             LoadAlarms();
 
@@ -872,21 +871,21 @@ namespace AlarmsEngine
             TagManager.RegisterUpdateTagsAlarmEvent(UpdateTagsAlarm);
             TagManager.RegisterUpdateTagsAlarmEnabled(UpdateTagsAlarmEnabled);
 
-            RuntimeLogger.Log(MessageSeverity.INFORMATION, RuntimeSource.ENGINE, string.Format(StringTable.StartedEngine, StringTable.AEditor_Name));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Alarm, string.Format(StringTable.StartedEngine, StringTable.AEditor_Name));
         }
 
         protected override void Reloading()
         {
-            RuntimeLogger.Log(MessageSeverity.INFORMATION, RuntimeSource.ENGINE, string.Format(StringTable.ReloadingEngine, StringTable.AEditor_Name));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Alarm, string.Format(StringTable.ReloadingEngine, StringTable.AEditor_Name));
             m_tagsRemover.Restart();
             base.Reloading();
 
-            RuntimeLogger.Log(MessageSeverity.INFORMATION, RuntimeSource.ENGINE, string.Format(StringTable.ReloadedEngine, StringTable.AEditor_Name));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Alarm, string.Format(StringTable.ReloadedEngine, StringTable.AEditor_Name));
         }
 
         protected override void Stopping()
         {
-            RuntimeLogger.Log(MessageSeverity.INFORMATION, RuntimeSource.ENGINE, string.Format(StringTable.StoppingEngine, StringTable.AEditor_Name));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Alarm, string.Format(StringTable.StoppingEngine, StringTable.AEditor_Name));
 
             // reset tag actions
             foreach (KeyValuePair<ITagProperty, ITagEvent> TAG in m_tagPropEvents)
@@ -909,7 +908,7 @@ namespace AlarmsEngine
 
             base.Stopping();
 
-            RuntimeLogger.Log(MessageSeverity.INFORMATION, RuntimeSource.ENGINE, string.Format(StringTable.StoppedEngine, StringTable.AEditor_Name));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Alarm, string.Format(StringTable.StoppedEngine, StringTable.AEditor_Name));
         }
 
         /// <summary>

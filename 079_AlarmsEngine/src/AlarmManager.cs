@@ -70,7 +70,7 @@ namespace AlarmsEngine
             catch (Exception e)
             {
                 alarmFileName = "";
-                RuntimeLogger.Log(LogLevel.MessageSeverity.All, RuntimeSource.AlarmManager, "alarmmanager AssembleFilename", e);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "alarmmanager AssembleFilename", e);
             }
 
             return alarmFileName;
@@ -571,7 +571,7 @@ namespace AlarmsEngine
             ///***
             ///Escrever os dados no disco APENAS se a maquina for a PRINCIPAL
             ///***
-            if ((ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.ACTIVE))
+            if ((ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.Running))
                 return;
             #endregion Check Redundancy
 
@@ -599,11 +599,11 @@ namespace AlarmsEngine
                 aden = new AlarmEngItem(alarm);
 
                 sw.WriteLine(aden.Serialize());
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.AlarmManager, new StringBuilder(StringTable.AlarmManager_DebugLog_Disk).Replace("{0}", alarm.TagName).Replace("{1}", alarm.AlarmType.ToString()).ToString());
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Alarm, new StringBuilder(StringTable.AlarmManager_DebugLog_Disk).Replace("{0}", alarm.TagName).Replace("{1}", alarm.AlarmType.ToString()).ToString());
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.All, RuntimeSource.AlarmManager, "WriteAlarmItemOnDisk -- ", e);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "WriteAlarmItemOnDisk -- ", e);
             }
             finally
             {
@@ -699,7 +699,7 @@ namespace AlarmsEngine
             ///***
             ///Escrever os dados APENAS se a maquina for a PRINCIPAL
             ///***
-            if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.ACTIVE)
+            if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.Running)
                 return;
             #endregion Check Redundancy
 
@@ -740,7 +740,7 @@ namespace AlarmsEngine
                 // passes through finally, so the mutex is released.
                 if (string.IsNullOrEmpty(confItem.DatabaseConnection))
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.All, RuntimeSource.AlarmManager, string.Format(StringTable.Alarm_NoDatabaseItem, alarm.TagName));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, string.Format(StringTable.Alarm_NoDatabaseItem, alarm.TagName));
                     return;
                 }
 
@@ -758,17 +758,17 @@ namespace AlarmsEngine
                     _dbManagerForCreateTables.SaveItem(tableItemName, dataDictionaries, tableName, confItem.DatabaseConnection,
                         false, true))
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.AlarmManager, new StringBuilder(StringTable.AlarmManager_DebugLog_Database).Replace("{0}", alarm.TagName).Replace("{1}", alarm.AlarmType.ToString()).ToString());
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Alarm, new StringBuilder(StringTable.AlarmManager_DebugLog_Database).Replace("{0}", alarm.TagName).Replace("{1}", alarm.AlarmType.ToString()).ToString());
                 }
                 else
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.All, RuntimeSource.AlarmManager,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm,
                         new StringBuilder(StringTable.AlarmManager_DebugLog_Database_Error).Replace("{0}", alarm.TagName).Replace("{1}", alarm.AlarmType.ToString()).Replace("{2}", string.IsNullOrEmpty(_dbManagerForCreateTables.ConnectionError) ? StringTable.Database_Connection_Error : _dbManagerForCreateTables.ConnectionError).ToString());
                 }
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.All, RuntimeSource.AlarmManager, "WriteEventItemOnDatabase -- ", e);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "WriteEventItemOnDatabase -- ", e);
             }
             finally
             {
@@ -853,7 +853,7 @@ namespace AlarmsEngine
                 }
                 catch (Exception e)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.All, RuntimeSource.AlarmManager, "getAlarmDataFromFile -- ", e);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "getAlarmDataFromFile -- ", e);
                 }
                 finally
                 {
@@ -978,7 +978,7 @@ namespace AlarmsEngine
                 }
                 catch (Exception e)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.All, RuntimeSource.AlarmManager, "Merging alarm history redundancy files -- ", e);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "Merging alarm history redundancy files -- ", e);
                 }
                 finally
                 {
@@ -1066,7 +1066,7 @@ namespace AlarmsEngine
         private void SendEmail(string tagName, IAlarm item, AlarmFields type)
         {
             // Notices go out only on the transition to ACTIVE, not on acknowledge or return.
-            if (item.AlarmStateEnum != EnumAlarmState.ACTIVE)
+            if (item.AlarmStateEnum != EnumAlarmState.ActiveUnack)
                 return;
 
             List<AlarmNotificationItem> alarmsNotification;

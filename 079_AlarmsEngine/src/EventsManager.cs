@@ -121,7 +121,7 @@ namespace AlarmsEngine
 			}
 			catch (Exception ex)
 			{
-				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, "EventsManager AssembleFilename", ex);
+				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "EventsManager AssembleFilename", ex);
 				filename = "";
 			}
 
@@ -153,7 +153,7 @@ namespace AlarmsEngine
 			}
 			catch (Exception ex)
 			{
-				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, "EventsManager OnEvent", ex);
+				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "EventsManager OnEvent", ex);
 			}
 		}
 
@@ -238,7 +238,7 @@ namespace AlarmsEngine
 		{
 			// On a redundant pair only the master writes event files; a standalone server always
 			// writes.
-			if (!ProjectSettingsHandler.IsAppRedundant || RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Master)
+			if (!ProjectSettingsHandler.IsAppRedundant || RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Running)
 			{
 				Mutex mut = null;
 				FileStream fileStream = null;
@@ -259,11 +259,11 @@ namespace AlarmsEngine
 					sWriter = new StreamWriter(fileStream);
 					EventEngItem eItem = new EventEngItem(item);
 					sWriter.WriteLine(eItem.Serialize());
-					RuntimeLogger.Log(MessageSeverity.Deeptrace, RuntimeSource.EventsManager, string.Format(StringTable.EventsManager_DebugLog_Disk, item.MessageString, item.GroupString, item.EventTime));
+					RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Alarm, string.Format(StringTable.EventsManager_DebugLog_Disk, item.MessageString, item.GroupString, item.EventTime));
 				}
 				catch (Exception ex)
 				{
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, "WriteHistoryItemOnDisk -- ", ex);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "WriteHistoryItemOnDisk -- ", ex);
 				}
 				finally
 				{
@@ -376,13 +376,13 @@ namespace AlarmsEngine
 				releaseByMutex = true;
 
 				//On redundancy backup mode, don't write into database
-				if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Backup)
+				if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.StandBy)
 				{
 					return;
 				}
 
 				//In Disaster Recovery secondary mode, don't write into database
-				if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.DisasterRecoverySecondary)
+				if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.StandBy)
 				{
 					return;
 				}
@@ -398,20 +398,20 @@ namespace AlarmsEngine
 					{
 						if (databaseManager.SaveItem("", dataBaseItemsCollectionGroup, "ev", ProjectSettingsHandler.DatabaseConnection, false, true))
 						{
-							RuntimeLogger.Log(MessageSeverity.Deeptrace, RuntimeSource.EventsManager, string.Format(StringTable.EventsManager_DebugLog_Database, item.MessageString, item.GroupString, item.EventTime));
+							RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Alarm, string.Format(StringTable.EventsManager_DebugLog_Database, item.MessageString, item.GroupString, item.EventTime));
 						}
 						else
 						{
-							RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, string.Format(StringTable.EventsManager_DebugLog_Database_Error, item.MessageString, item.GroupString, item.EventTime, string.IsNullOrEmpty(databaseManager.ConnectionError) ? StringTable.Database_Connection_Error : databaseManager.ConnectionError));
+							RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, string.Format(StringTable.EventsManager_DebugLog_Database_Error, item.MessageString, item.GroupString, item.EventTime, string.IsNullOrEmpty(databaseManager.ConnectionError) ? StringTable.Database_Connection_Error : databaseManager.ConnectionError));
 						}
 					}
 				}
 				else
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, string.Format(StringTable.Event_NoDatabaseItem, item.MessageString));
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, string.Format(StringTable.Event_NoDatabaseItem, item.MessageString));
 			}
 			catch (Exception ex)
 			{
-				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, "WriteEventItemOnDatabase -- ", ex);
+				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "WriteEventItemOnDatabase -- ", ex);
 			}
 			finally
 			{
@@ -508,7 +508,7 @@ namespace AlarmsEngine
 				}
 				catch (Exception ex)
 				{
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, "getAlarmDataFromFile -- ", ex);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "getAlarmDataFromFile -- ", ex);
 				}
 				finally
 				{
@@ -614,7 +614,7 @@ namespace AlarmsEngine
 				}
 				catch (Exception e)
 				{
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.EventsManager, "Merging alarm history redundancy files -- ", e);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "Merging alarm history redundancy files -- ", e);
 				}
 				finally
 				{

@@ -25,7 +25,7 @@ namespace DriverEditor
         public override string ComboName => ServerType.DRIVER.ToString();
         public override bool IncludeInLogicalTree => true;
         public override bool IncludeDocsInLogicalTree => true;
-        public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.SECOND;
+        public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.Communication;
 
         public override bool CheckVersion()
         {

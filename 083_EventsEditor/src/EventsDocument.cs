@@ -13,7 +13,6 @@ using System.Text.RegularExpressions;
 using System.Runtime.Serialization;
 using Kernel.Messages;
 using Kernel.Tag;
-using ConfigSuite.Helpers;
 using EventsEditor.EventKernel;
 
 namespace EventsEditor
@@ -108,6 +107,35 @@ namespace EventsEditor
         }
 
         public override event EventHandler Saved;
+
+        /// <summary>
+        /// Opens an events file: it holds the EventsList_Contract that Save writes, not the document itself.
+        /// </summary>
+        /// <param name="path">The document path.</param>
+        /// <returns>The opened document, or null when the file could not be read.</returns>
+        public override IDocument Open(string path)
+        {
+            try
+            {
+                var document = new EventsDocument();
+                var quotas = new System.Xml.XmlDictionaryReaderQuotas { MaxStringContentLength = 10485760, MaxDepth = 1024, MaxArrayLength = 4194304 };
+                using (Stream stream = Paths.GetStream(path, FileMode.Open))
+                using (var reader = System.Xml.XmlDictionaryReader.CreateTextReader(stream, quotas))
+                {
+                    document.eventsList = (EventsList_Contract)new DataContractSerializer(typeof(EventsList_Contract)).ReadObject(reader);
+                }
+                document.eventsList.Document = document;
+                document.Editor = this.Editor;
+                document.Path = path;
+                document.HasFile = true;
+                return document;
+            }
+            catch (Exception e)
+            {
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(e.Message, path, e, GetEditorReference()));
+                return null;
+            }
+        }
 
         /// <summary>
         /// Saves this instance.
@@ -247,7 +275,7 @@ namespace EventsEditor
             for (int i = 0; i < this.eventsList._eventsSerialization.Count; i++)
             {
                 var tagTrigger = this.eventsList._eventsSerialization[i];
-                if (tagTrigger.ActionTypeIndex == (int)EventActionTypes.Expression && tagTrigger.Expression != null)
+                if (tagTrigger.ActionTypeIndex == (int)EventActionTypes.Expressions && tagTrigger.Expression != null)
                 {
                     // An expression is searched when it has a '@' tag or contains "SV", since SV
                     // names can appear without '@'.
@@ -326,7 +354,7 @@ namespace EventsEditor
                                 if (matchList[j].m_Reference is EventsEditorReference)
                                 {
                                     ((EventsEditorReference)matchList[j].m_Reference).ItemIndex = i + 1;
-                                    ((EventsEditorReference)matchList[j].m_Reference).ActionType = EventActionTypes.Expression.ToString();
+                                    ((EventsEditorReference)matchList[j].m_Reference).ActionType = EventActionTypes.Expressions.ToString();
                                 }
                             }
                         }
@@ -727,7 +755,7 @@ namespace EventsEditor
                 {
                     if (tagEnum.Current == null) continue;
                     var valError = tagEnum.Current.ErrorCode;
-                    if (valError.Key != EnumTagStringErrors.TagIsCorrect)
+                    if (valError.Key != EnumTagStringErrors.NoError)
                     {
                         errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", valError.Key, valError.Value), "Enable", ""), FullNameDocument, null, Path, new EventsEditorReference("Enable")));
                         result = false;
@@ -739,7 +767,7 @@ namespace EventsEditor
             for (int j = 0; j < eventsList._eventsSerialization.Count; j++)
             {
                 var tagTrigger = eventsList._eventsSerialization[j];
-                if (tagTrigger.ActionTypeIndex == (int)EventActionTypes.Expression)
+                if (tagTrigger.ActionTypeIndex == (int)EventActionTypes.Expressions)
                 {
                     validationCompiler.Units.Add(tagTrigger.LogicalExpression);
                     if (detailedValition && !string.IsNullOrEmpty(tagTrigger.Expression))
@@ -750,7 +778,7 @@ namespace EventsEditor
                             if (tagEnum.Current == null) continue;
                             var valError = tagEnum.Current.ErrorCode;
 
-                            if (valError.Key != EnumTagStringErrors.TagIsCorrect)
+                            if (valError.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     string.Format(StringTable.GeneralValidation_Error,
@@ -778,7 +806,7 @@ namespace EventsEditor
                         {
                             if (tagEnum.Current == null) continue;
                             var valError = tagEnum.Current.ErrorCode;
-                            if (valError.Key != EnumTagStringErrors.TagIsCorrect)
+                            if (valError.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     string.Format(StringTable.GeneralValidation_Error,
@@ -807,7 +835,7 @@ namespace EventsEditor
                         {
                             if (tagEnum.Current == null) continue;
                             var valError = tagEnum.Current.ErrorCode;
-                            if (valError.Key != EnumTagStringErrors.TagIsCorrect)
+                            if (valError.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     string.Format(StringTable.GeneralValidation_Error,
@@ -922,7 +950,7 @@ namespace EventsEditor
                 }
 
                 // Only items whose action is an expression carry code of their own to compile.
-                if (evt.ActionTypeIndex == (int)EventActionTypes.Expression)
+                if (evt.ActionTypeIndex == (int)EventActionTypes.Expressions)
                 {
                     evt.LogicalExpression = logicalFactory.CreateUnit(name + "_Expression" + i.ToString(), false);
                     evt.LogicalExpression.SourceCode = evt.Expression;

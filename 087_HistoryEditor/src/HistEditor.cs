@@ -11,6 +11,10 @@ namespace HistoryEditor
 {
     public class HistEditor : AbstractEditor
     {
+        public HistEditor() : base(new HistoryDocumentFactory(), null)
+        {
+        }
+
         public override string Name => StringTable.DisplayName_HistoryDocument;
 
         public override string Extention => "hist";

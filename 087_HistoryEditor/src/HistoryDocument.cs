@@ -15,7 +15,6 @@ using System.Runtime.Serialization;
 using System.ComponentModel;
 
 using ConfigSuite.Internationalization;
-using ConfigSuite.ConfigFile;
 
 using Kernel.Tag;
 using ConfigSuite.RuntimeConfiguration;
@@ -355,7 +354,7 @@ namespace HistoryEditor
             for (int i = 0; i < Data.Length; i++)                
             {
                 pt = Data[i];
-                tag = Path.GetFileName(pt);
+                tag = System.IO.Path.GetFileName(pt);
                 // Matching is case-insensitive and by prefix. A tag "T1" also deletes the files of
                 // "T10" and "T1X".
                 if (!(tag.EndsWith(".HF") && tag.ToUpper().StartsWith(item.Tag.ToUpper())))
@@ -426,7 +425,7 @@ namespace HistoryEditor
                         // When the mutex already exists, the constructor does not grant ownership,
                         // so WaitOne takes it.
                         m = new Mutex(true,
-                            filePath.ToUpper().Replace(Path.DirectorySeparatorChar.ToString(), "_"),
+                            filePath.ToUpper().Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "_"),
                             out bool createdNewm);
                         if (!createdNewm)
                             m.WaitOne();
@@ -824,7 +823,7 @@ namespace HistoryEditor
                 {
                     if (tagList.Current == null)
                         continue;
-                    if (tagList.Current.ErrorCode.Key != EnumTagStringErrors.EVERYTHING_IS_FINE)
+                    if (tagList.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                     {
                         errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error,
                                                                  string.Format("{0} - {1}",
@@ -853,7 +852,7 @@ namespace HistoryEditor
                 {
                     if (tagList.Current == null)
                         continue;
-                    if (tagList.Current.ErrorCode.Key != EnumTagStringErrors.EVERYTHING_IS_FINE)
+                    if (tagList.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                     {
                         HistoryEditorReference itemRef = (HistoryEditorReference)GetEditorReference();
                         itemRef.Line = this.Items.IndexOf(item);
@@ -908,7 +907,7 @@ namespace HistoryEditor
             {
                 // In runtime, a library that was built earlier is loaded rather than recompiled.
                 // Its file name must match the "SmartView.CustomLogic.<Name>.dll" pattern.
-                if (File.Exists(Path.Combine(Folder,
+                if (File.Exists(System.IO.Path.Combine(Folder,
                     "SmartView.CustomLogic." + this.Name) + ".dll"))
                     return _copilerForRunTime.Load();
             }
@@ -949,7 +948,7 @@ namespace HistoryEditor
             // is expanded into all its leaf ITags. An invalid name gives an empty list.
             if (tagList.MoveNext())
             {
-                if (tagList.Current.ErrorCode.Key == EnumTagStringErrors.EVERYTHING_IS_FINE)
+                if (tagList.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                 {
                     tagInfo = tagList.FindTag(tagList.Current);
 

@@ -6,7 +6,6 @@ using ConfigSuite.ProjectSettings;
 using ConfigSuite.Internationalization;
 using Kernel;
 using Kernel.Tag;
-using Kernel.Helpers.AutomationIdHelper;
 using Kernel.Helpers;
 using Kernel.Logic;
 using Kernel.Messages;

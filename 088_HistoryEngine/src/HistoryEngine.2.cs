@@ -86,7 +86,7 @@ namespace HistoryEngine
             try
             {
                 // The document is prepared before the manager reads its save settings and tables.
-                PrepareDocument(document, true);
+                BindTriggerEvents(document, true);
                 if (historyManager != null)
                     historyManager.LoadSaveIsEnabled(document, this);
                 if (document.DefaultItem != null)
@@ -148,31 +148,31 @@ namespace HistoryEngine
 
         private void CleanupOldHistory(HistoryEditor.HistoryDocument document)
         {
-            HistoryCleaner cleaner = new HistoryCleaner();
+            CleanupFileState cleaner = new CleanupFileState();
             cleaner.Engine = this;
             // A DaysToKeep of zero falls back to one day; for example 0 gives 1 and 30 gives 30.
             int daysToKeep = 1;
             if (document.DefaultItem.DaysToKeep != 0) daysToKeep = document.DefaultItem.DaysToKeep;
-            cleaner.StoreId = daysToKeep;
+            cleaner.Revision = daysToKeep;
             // Database documents return after their tables are handled, so the file branch below
             // runs only for other history types.
             if (document.DefaultItem.HistoryType == 1)
             {
-                DatabaseWriter writer = new DatabaseWriter();
-                writer.storageOperations = cleaner;
+                CleanupDatabaseState writer = new CleanupDatabaseState();
+                writer.Storage = cleaner;
                 List<string> existingTables = historyManager.GetDatabaseTables(document);
-                writer.DatabaseManager = historyManager.TryGetDocumentDatabaseManager(document);
+                writer.Database = historyManager.TryGetDocumentDatabaseManager(document);
                 if (document.DefaultItem.NeverDeleteHistory)
-                    existingTables.ForEach(writer.storageOperations.RemoveTable);
+                    existingTables.ForEach(writer.Storage.RemoveTable);
                 else
-                    existingTables.ForEach(writer.WriteTable);
+                    existingTables.ForEach(writer.AddTable);
                 return;
             }
             List<string> proprietaryFiles = historyManager.GetProprietaryFiles(document);
             if (document.DefaultItem.NeverDeleteHistory)
-                proprietaryFiles.ForEach(cleaner.DeleteProprietaryFile);
+                proprietaryFiles.ForEach(cleaner.RemoveFile);
             else
-                proprietaryFiles.ForEach(cleaner.StoreProprietaryFile);
+                proprietaryFiles.ForEach(cleaner.AddFile);
         }
 
         /// <summary>

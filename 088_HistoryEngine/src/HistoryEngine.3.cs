@@ -68,7 +68,7 @@ namespace HistoryEngine
 
         private void BindTriggerEvents(HistoryDocument doc, bool bStart)
         {
-            DocumentFullNameMatcher matcher = new DocumentFullNameMatcher();
+            DocumentComparer matcher = new DocumentComparer();
             matcher.Document = doc;
 
             if ((bStart) && (matcher.Document.DefaultItem != null) && (!matcher.Document.DefaultItem.IsTrigger))
@@ -93,7 +93,7 @@ namespace HistoryEngine
                     ITag tag = mgr.GetTag(variableName, false);
                     if ((bStart))
                     {
-                        tagEvent = CreateEvent(EngEventType.Tag, TagEventType.Change) as ITagEvent;
+                        tagEvent = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
                         ((IEvent)tagEvent).Id = 3;
                         tagEvent.Tag = tag;
                         ((IEvent)tagEvent).Info = matcher.Document;
@@ -125,7 +125,7 @@ namespace HistoryEngine
         {
             // Unlike BindTriggerEvents, this matches by name, so two documents with the same name
             // share one lookup on stop.
-            DocumentNameMatcher matcher = new DocumentNameMatcher();
+            DocumentMatcher matcher = new DocumentMatcher();
             matcher.Document = doc;
 
             if ((bStart) && (matcher.Document.DefaultItem != null) && (!matcher.Document.DefaultItem.IsTimeFrequency))
@@ -150,7 +150,7 @@ namespace HistoryEngine
                     ITag tag = mgr.GetTag(variableName, false);
                     if ((bStart))
                     {
-                        tagEvent = CreateEvent(EngEventType.Tag, TagEventType.Change) as ITagEvent;
+                        tagEvent = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
                         ((IEvent)tagEvent).Id = 5;
                         tagEvent.Tag = tag;
                         ((IEvent)tagEvent).Info = matcher.Document;

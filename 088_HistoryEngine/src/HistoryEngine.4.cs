@@ -33,7 +33,7 @@ namespace HistoryEngine
             items.AddRange(historyManager.GetUnsavedHistories(tagName));
             // Newest first, so index 0 is the latest value and vector element N holds the Nth most
             // recent item.
-            items = items.OrderByDescending(item => item.Time).ToList();
+            items = items.OrderByDescending(item => item.TimeFormatted).ToList();
             try
             {
                 // A tag with no history at all keeps its current value; nothing is cleared.
@@ -113,7 +113,7 @@ namespace HistoryEngine
         /// </summary>
         protected override void Starting()
         {
-            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Engine, string.Format(StringTable.StartingEngine, "History"));
+            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.History, string.Format(StringTable.StartingEngine, "History"));
 
             RegisterHandlers();
             m_sWatchedExtension = "*.hist";
@@ -124,7 +124,7 @@ namespace HistoryEngine
             if (tagRemover == null)
                 tagRemover = new TimedTagRemover();
             tagRemover.Start();
-            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Engine, string.Format(StringTable.StartedEngine, "History"));
+            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.History, string.Format(StringTable.StartedEngine, "History"));
         }
         public void StartFrequencyTimer()
         {
@@ -190,7 +190,7 @@ namespace HistoryEngine
             {
                 // Matches by substring: an item's column 1 value counts if any given name contains
                 // it, so short values can match several names.
-                if (tagNames.FirstOrDefault(tagName => tagName.Contains(item.Columns[1].Value)) != null)
+                if (tagNames.FirstOrDefault(tagName => tagName.Contains(item.TagName)) != null)
                     ProcessHistoryItem(document, item, enable);
             }
             // Save expressions are reloaded only on enable; disabling leaves them as they are.

@@ -77,7 +77,7 @@ namespace HistoryEngine
 			}
 			else if (mode > 1)
 			{
-				BindDocumentEvents(document, enabled);
+				BindTriggerEvents(document, enabled);
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace HistoryEngine
 				return;
 			}
 
-			if (document.DefaultItem.HistoryType == Kernel.Historical.HistoryType.None)
+			if (document.DefaultItem.HistoryType == 0)
 			{
 				return;
 			}
@@ -145,7 +145,7 @@ namespace HistoryEngine
 				return;
 			}
 
-			if (currentDocument.TableType == HistoryEditor.HistoryTableType.Lookup)
+			if (currentDocument.TableType == (int)Kernel.Helpers.HistoryTableType.SingleTable)
 			{
 				historyManager.UnloadSingleTable(currentDocument);
 			}
@@ -165,7 +165,7 @@ namespace HistoryEngine
 				}
 			}
 
-			BindDocumentEvents(currentDocument, false);
+			BindTriggerEvents(currentDocument, false);
 			historyManager.RemoveDocumentLis(currentDocument);
 		}
 
@@ -176,13 +176,13 @@ namespace HistoryEngine
 				return;
 			}
 
-			if (historyManager != null && document.TableType == HistoryEditor.HistoryTableType.Lookup)
+			if (historyManager != null && document.TableType == (int)Kernel.Helpers.HistoryTableType.SingleTable)
 			{
 				historyManager.LoadSingleTable(document);
 			}
 
 			historyManager.LoadSaveIsEnabled(document, this);
-			BindDocumentEvents(document, true);
+			BindTriggerEvents(document, true);
 			foreach (HistoryEditor.HistoryItem item in document.Items)
 			{
 				if (string.IsNullOrEmpty(item.TagName))
@@ -193,7 +193,7 @@ namespace HistoryEngine
 				item.RegisterOnCheckDocumentStatus(new HistoryEditor.HistoryItem.CheckDocumentStatusHandler(document.EvaluateSaveTrigger));
 				// Only Normal tables get default-tag logging; other table types only receive the
 				// save-trigger handler.
-				if (document.TableType != HistoryEditor.HistoryTableType.Normal)
+				if (document.TableType != (int)Kernel.Helpers.HistoryTableType.OneTablePerTag)
 				{
 					continue;
 				}
@@ -208,11 +208,11 @@ namespace HistoryEngine
 
 		protected override void Reloading()
 		{
-			Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Engines, string.Format(ConfigSuite.Internationalization.StringTable.ReloadingEngine, "History"));
+			Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.History, string.Format(ConfigSuite.Internationalization.StringTable.ReloadingEngine, "History"));
 			base.Reloading();
 			// Runs after the base reload so the remover starts against the reloaded state.
 			tagRemover.Restart();
-			Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Engines, string.Format(ConfigSuite.Internationalization.StringTable.ReloadedEngine, "History"));
+			Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.History, string.Format(ConfigSuite.Internationalization.StringTable.ReloadedEngine, "History"));
 		}
 	}
 }

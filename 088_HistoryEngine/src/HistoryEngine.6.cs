@@ -12,6 +12,7 @@ using Kernel;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.History;
+using HistoryItem = HistoryEditor.HistoryItem;
 using Kernel.Messages;
 using Kernel.Tag;
 
@@ -84,7 +85,7 @@ namespace HistoryEngine
                 {
                     foreach (var subscribedTag in documentEventMap)
                     {
-                        Unsubscribe(subscribedTag.Key, false);
+                        BindTriggerEvents(subscribedTag.Key, false);
                     }
                 }
 
@@ -189,7 +190,7 @@ namespace HistoryEngine
 
                     // Log if the specified frequency is not parsable
                     RuntimeLogger.Log(
-                        MessageSeverity.Information,
+                        MessageSeverity.Info,
                         RuntimeSource.History,
                         string.Format
                         (

@@ -4,19 +4,9 @@ using System.Threading;
 using ConfigSuite.ProjectSettings;
 using HistoryEditor;
 using Kernel.Engine;
-using EditorsLnx.clipboard;
 using ConfigSuite.Internationalization;
-using Core.Notifications;
-using WebAppServerApi.Factories;
-using WebAppServerApi.Clients;
-using WebAppServerApi.Clients.Clients;
-using EditorsLnx.HistoryEventsLog;
 using Kernel.DataBaseHelper;
-using static Core.Notifications.HistoryNotification;
-using Kernel.RightsManager;
-using HistoryEditor.HistoryRedundancy;
 using ConfigSuite;
-using Core.DataProvider.Messages;
 
 namespace HistoryEngine
 {

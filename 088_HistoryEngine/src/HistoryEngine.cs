@@ -158,7 +158,7 @@ namespace HistoryEngine
                             {
                                 // Rows are matched by exact, case-sensitive id, unlike the
                                 // case-insensitive request check above.
-                                var tagHistoryItems = allHistorys.Where(x => x.id == name);
+                                var tagHistoryItems = allHistorys.Where(x => x.TagName == name);
                                 if (tagHistoryItems != null)
                                     historyItems.AddRange(tagHistoryItems);
                             }
@@ -175,7 +175,7 @@ namespace HistoryEngine
                                     var name = (_tag as ITag).Name.ValueString.Contains('/') ? (_tag as ITag).Name.ValueString.Split('/')[1] : (_tag as ITag).Name.ValueString;
                                     if (tagNames.Contains((name), StringComparer.OrdinalIgnoreCase))
                                     {
-                                        var tagHistoryItems = allHistorys.Where(x => x.id == name);
+                                        var tagHistoryItems = allHistorys.Where(x => x.TagName == name);
                                         if (tagHistoryItems != null)
                                             historyItems.AddRange(tagHistoryItems);
                                     }
@@ -232,7 +232,7 @@ namespace HistoryEngine
             // applied to all of them before conversion.
             var filteredHistories = histories.Cast<HistoryEngItem>().Where((x) =>
             {
-                return x.Timestamp >= start && x.Timestamp <= end;
+                return x.Timestamp >= start.Ticks && x.Timestamp <= end.Ticks;
             }).OrderBy(x => x.Timestamp);
 
             return Manager.ConvertItems(tagName, filteredHistories.ToList(), interval);
@@ -313,7 +313,7 @@ namespace HistoryEngine
                 if (lstHistoryEngItem.Count > 0)
                 {
                     //tag历史数据中的时间需要在开始时间到结束时间之间
-                    var lists = lstHistoryEngItem.Where(x => x.Timestamp >= start && x.Timestamp <= end);
+                    var lists = lstHistoryEngItem.Where(x => x.Timestamp >= start.Ticks && x.Timestamp <= end.Ticks);
                     // The stored sequence is a deferred Where, so the timestamp filter runs each
                     // time the caller enumerates it.
                     items.Add(tagName, lists);
@@ -419,7 +419,7 @@ namespace HistoryEngine
                 }
                 isNew = false;
             }
-            ITagEvent tagEvent = (ITagEvent)CreateEvent(EngEventType.TagEvent, TagEventType.ValueChanged);
+            ITagEvent tagEvent = (ITagEvent)CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
             tagEvent.Tag = tag;
             tagEvent.Info = prop;
             tagEvent.Id = i;
@@ -439,7 +439,7 @@ namespace HistoryEngine
             // In a redundant setup a standby or offline server records no initial value.
             if (ProjectSettingsHandler.IsAppRedundant
                 && (RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.StandBy
-                    || RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Offline))
+                    || RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.NotAvailable))
             {
                 return;
             }

@@ -1,9 +1,6 @@
-using Communications;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using DataServices;
 using Grpc.Net.Client;
-using GrpcServerLib.Proto;
 using GrpcService.Services;
 using HistoryEditor;
 using Kernel;
@@ -11,14 +8,9 @@ using Kernel.DataBaseHelper;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Orchestration.Attributes;
-using Kernel.ScriptingConsole;
-using Kernel.Services.Contracts;
-using Kernel.Services.Resolution;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SVFunctionLibrary;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
@@ -29,7 +21,6 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
-using WebAppServerApi.Services;
 
 namespace HistoryEngine
 {

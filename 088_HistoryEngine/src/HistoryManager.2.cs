@@ -2,6 +2,7 @@ using HistoryEditor;
 using Kernel.DataBaseHelper;
 using Kernel.Engine;
 using Kernel.History;
+using HistoryItem = HistoryEditor.HistoryItem;
 using Kernel.Tag;
 using System;
 using System.Collections.Generic;
@@ -108,7 +109,7 @@ namespace HistoryEngine
             if (WorkerThread != null)
                 return;
             CancelSource = new CancellationTokenSource();
-            WorkerThread = new Thread(() => { var v = engine; timer_eventSecondsTimerProcessIndependent(v); });
+            WorkerThread = new Thread(new SaveWorker { Owner = this, Engine = engine }.RunPeriodicSave);
             WorkerThread.Priority = ThreadPriority.Highest;
             WorkerThread.Name = "History Manager Timer";
             // The token is taken before Start so the thread never sees a token from an earlier,
@@ -207,10 +208,10 @@ namespace HistoryEngine
                     // Property tags are written to file and keep their current database
                     // connection.
                     if (isProperty)
-                        HistoryItems[key.ToUpper()].HistoryType = HistoryItem.TypeConn.File;
+                        HistoryItems[key.ToUpper()].HistoryType = 0;
                     else
                     {
-                        HistoryItems[key.ToUpper()].HistoryType = HistoryItem.TypeConn.Database;
+                        HistoryItems[key.ToUpper()].HistoryType = 1;
                         HistoryItems[key.ToUpper()].DatabaseConnection = connectionItem;
                     }
                 }

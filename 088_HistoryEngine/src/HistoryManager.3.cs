@@ -15,6 +15,7 @@ using Kernel.DataBaseHelper;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.History;
+using HistoryItem = HistoryEditor.HistoryItem;
 using Kernel.Messages;
 using Kernel.Tag;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
@@ -48,7 +49,7 @@ namespace HistoryEngine
                 else
                 {
                     var message = string.Format(StringTable.HistoryManager_ValueSkipped_SystemOverload, historyDocument.Name);
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.HistoryManager, message);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History, message);
                 }
 
                 // At most 16 cleanup passes are started from here. Once the count reaches 16, new
@@ -70,7 +71,7 @@ namespace HistoryEngine
                 if (PendingEngItemQueue.Count >= 65536)
                 {
                     var message = string.Format(StringTable.HistoryManager_ValueSkipped_SystemOverload, historyDocument.Name);
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.HistoryManager, message);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History, message);
                     break;
                 }
 
@@ -79,7 +80,7 @@ namespace HistoryEngine
                 // looked up as a runtime tag.
                 TagEnumerator tagEnumerator = new GeneralTagEnumerator("@" + tagName, null);
 
-                if (tagEnumerator.MoveNext() && tagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.None)
+                if (tagEnumerator.MoveNext() && tagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                 {
                     ITypeString runtimeTag = TagManager.GetRuntimeTagFromTagName(tagName);
                     if (runtimeTag != null)
@@ -103,7 +104,7 @@ namespace HistoryEngine
                         }
                         else
                         {
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.HistoryManager, StringTable.HistoryManager_DataType_Not_Allowed);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, StringTable.HistoryManager_DataType_Not_Allowed);
                         }
                     }
                 }
@@ -131,8 +132,8 @@ namespace HistoryEngine
             if (ProjectSettingsHandler.IsAppRedundant)
             {
                 if (RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Switching ||
-                    RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Master ||
-                    RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Shadow)
+                    RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.Waiting ||
+                    RedundancyHelper.ServerStatus == RedundancyHelper.StatusOfServer.StandBy)
                 {
                     return  new KeyValuePair<HistoryItem, Dictionary<string, List<HistoryEngItem>>>(item,null);
                 }

@@ -10,6 +10,7 @@ using HistoryEditor;
 using Kernel;
 using Kernel.DataBaseHelper;
 using Kernel.History;
+using DatabaseManager = Kernel.DataBaseHelper.DatabaseManager;
 using Kernel.Helpers;
 using Kernel.Tag;
 using ProtoBuf;
@@ -94,7 +95,7 @@ namespace HistoryEngine
                     }
                     catch
                     {
-                        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ERROR, Messages.RuntimeSource.History, "Redundancy - Error merging received history file");
+                        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.History, "Redundancy - Error merging received history file");
                     }
                     finally
                     {
@@ -177,7 +178,7 @@ namespace HistoryEngine
                 }
                 catch (Exception ex)
                 {
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.WARNING, Messages.RuntimeSource.History, "getHistoryDataFromFile -- ", ex);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.History, "getHistoryDataFromFile -- ", ex);
                 }
                 finally
                 {
@@ -407,7 +408,7 @@ namespace HistoryEngine
             // non-timestamp item, doubled when qualities are stored, plus one for the timestamp
             // format when set. For example, 3 items with quality and a format give 3*2+2+1 = 9
             // columns.
-            int firstColumnsCount = document.Items.Count(x => x.DataType != HistoryDataType.Timestamp) * (document.StoreQuality ? 2 : 1)
+            int firstColumnsCount = document.Items.Count(x => !string.IsNullOrEmpty(x.TagName)) * (document.StoreQuality ? 2 : 1)
                                     + 2
                                     + (hasTsFormat ? 1 : 0);
             if (singleTableValues[0].Length < firstColumnsCount) //startdate, enddate, + values + qualities                                

@@ -2,6 +2,7 @@ using ConfigSuite.ProjectSettings;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.History;
+using HistoryItem = HistoryEditor.HistoryItem;
 using Kernel.Messages;
 using Kernel.Tag;
 using System;
@@ -74,7 +75,7 @@ namespace HistoryEngine
                 if (item != null)
                 {
                     // If the history type corresponds to a disk item, get the items from the file
-                    if (item.HistoryType == HistoryType.Disk)
+                    if (item.HistoryType == 0)
                     {
                         resultListDate = this.ReadHistoryFile(tagName, day);
                     }
@@ -104,7 +105,7 @@ namespace HistoryEngine
                 if (item != null)
                 {
                     // If the history type corresponds to a disk item, get the items from the file
-                    if (item.HistoryType == HistoryType.Disk)
+                    if (item.HistoryType == 0)
                     {
                         resultListDate = this.ReadHistoryFile(tagName, day);
                     }
@@ -191,7 +192,7 @@ namespace HistoryEngine
             }
             catch(Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.HistoryEngine, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, ex);
             }
             finally
             {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Kernel.History;
+using DatabaseManager = Kernel.DataBaseHelper.DatabaseManager;
 using HistoryEditor;
 using Kernel.Helpers;
 using ConfigSuite.ProjectSettings;
@@ -90,9 +91,9 @@ namespace HistoryEngine
             // the active server writes history.
             if (ProjectSettingsHandler.IsAppRedundant)
             {
-                if (Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.Failure
-                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.BackupWaitingSync
-                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.BackupReady)
+                if (Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.NotAvailable
+                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.Waiting
+                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.StandBy)
                     return;
             }
 
@@ -102,7 +103,7 @@ namespace HistoryEngine
                 !string.IsNullOrEmpty(itemHistory.Key.Tag.ToString().Trim()) &&
                 itemHistory.Key.EvaluateSaveTrigger())
             {
-                if (itemHistory.Key.HistoryType == HistoryItem.IntHistoryType.Disk)
+                if (itemHistory.Key.HistoryType == 0)
                     WriteItemToDisk(itemHistory);
                 else
                     WriteHistoryItemOnDatabase(itemHistory, keepInMemory);
@@ -118,8 +119,8 @@ namespace HistoryEngine
             // unlike the database path.
             if (ProjectSettingsHandler.IsAppRedundant)
             {
-                if (Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.BackupWaitingSync
-                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.BackupReady)
+                if (Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.Waiting
+                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.StandBy)
                     return;
             }
             Mutex mut = null;
@@ -167,14 +168,14 @@ namespace HistoryEngine
                         // by one.
                         Serializer.SerializeWithLengthPrefix(fs, quality, PrefixStyle.Base128);
 
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.INFORMATION, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugLog, tagName, subItem.Value, subItem.Quality, subItem.TimeFormatted));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugLog, tagName, subItem.Value, subItem.Quality, subItem.TimeFormatted));
                     }
 
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.INFORMATION, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugHistorySave_Disk, tagName));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugHistorySave_Disk, tagName));
                 }
                 catch (Exception ex)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.History, "WriteHistoryItemOnDisk -- ", ex);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, "WriteHistoryItemOnDisk -- ", ex);
                 }
                 finally
                 {
@@ -215,9 +216,9 @@ namespace HistoryEngine
         {
             if (ProjectSettingsHandler.IsAppRedundant)
             {
-                if (Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.Failure
-                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.BackupWaitingSync
-                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.BackupReady)
+                if (Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.NotAvailable
+                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.Waiting
+                    || Kernel.Helpers.RedundancyHelper.ServerStatus == Kernel.Helpers.RedundancyHelper.StatusOfServer.StandBy)
                     return;
             }
 
@@ -242,7 +243,7 @@ namespace HistoryEngine
                 {
                     if (string.IsNullOrEmpty(itemHistory.Key.DatabaseConnection))
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.History, string.Format(StringTable.History_NoDatabaseItem, itemHistory.Key.TagName));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.History_NoDatabaseItem, itemHistory.Key.TagName));
                         continue;
                     }
 
@@ -298,7 +299,7 @@ namespace HistoryEngine
 
                         dataItems.Add(columns);
 
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.INFORMATION, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugLog, itemHistory.Key.TagName, item.Value[i].Value, item.Value[i].Quality, item.Value[i].TimeFormatted));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugLog, itemHistory.Key.TagName, item.Value[i].Value, item.Value[i].Quality, item.Value[i].TimeFormatted));
                     }
 
                     string name = itemHistory.Key.TagName;
@@ -318,11 +319,11 @@ namespace HistoryEngine
                     if (dtbComp.SaveItem(name, dataItems, "hist_", itemHistory.Key.DatabaseConnection,
                         true, keepInMemory))
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.INFORMATION, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugHistorySave_Database, itemHistory.Key.TagName));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugHistorySave_Database, itemHistory.Key.TagName));
                     }
                     else
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugHistorySave_Database_Error,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.HistoryManager_DebugHistorySave_Database_Error,
                             itemHistory.Key.TagName, string.IsNullOrEmpty(dtbComp.ConnectionError) ? StringTable.Database_Connection_Error : dtbComp.ConnectionError));
                     }
                 }
@@ -330,7 +331,7 @@ namespace HistoryEngine
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.History, "WriteHistoryItemOnDatabase -- ", ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, "WriteHistoryItemOnDatabase -- ", ex);
             }
             finally
             {

@@ -122,7 +122,7 @@ namespace HistoryEngine
 						else if (originalTag is Kernel.Tag.AbstractVector vector)
 						{
 							// the ChildrenTags for Vector Support
-							cTags = vector.GetTags().Where(i => false == i.Name.ValueString.Contains('/')).Select(i => (Kernel.Tag.ITag)i).ToList();
+							cTags = vector.GetTags().Where(i => false == ((Kernel.Tag.ITag)i).Name.ValueString.Contains('/')).Select(i => (Kernel.Tag.ITag)i).ToList();
 						}
 						else
 						{

@@ -6,34 +6,14 @@ using System.Linq;
 using System.Threading;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.ProjectSettings.ApplicationSettings;
 using ConfigSuite.ProjectSettings.LogLevel;
-using ConfigSuite.CustomConversions;
 using Editors;
-using Editors.Helpers;
 using HistoryEditor;
 using Kernel;
-using Kernel.DataBaseGenericHelper;
 using Kernel.DataBaseHelper;
-using Kernel.Functionalities;
-using Kernel.Functionalities.AlarmsSystem.Alarm;
-using Kernel.Functionalities.ReportGenerator;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Models;
-using Kernel.PasswordManager.PasswordManager;
-using Kernel.Samples;
 using Kernel.Tag;
-using MDI;
-using Server.AccessControl;
-using Server.ApiClientMessages;
-using Server.AuditTrail;
-using CloudClient;
-using ConfigSuite.Licenses;
-using SVFunctionLibrary.Functions.History;
-using Kernel.Areas.DocumentationEditor.Helpers;
-using Kernel.BackendServices.Models;
-using Kernel.DataBaseFilterHelper;
 
 namespace HistoryEngine
 {
@@ -115,7 +95,7 @@ namespace HistoryEngine
                     if (manager.CreateTable(doc.TableName, ti))
                     {
                         string message = string.Format(StringTable.History_SingleTable_CreateTable, doc.Name, doc.TableName);
-                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.HistoryManager, message);
+                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History, message);
                     }
                     else
                         return false;
@@ -242,12 +222,12 @@ namespace HistoryEngine
             List<List<DataBaseItems>> itemsToInsert = new List<List<DataBaseItems>>() { d };
             if (manager.SaveItem(c.TableName, itemsToInsert, "", "", true, false))
             {
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.HistoryManager,
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History,
                     string.Format(StringTable.HistoryManager_DebugHistorySave_Database, c.Name));
             }
             else
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.HistoryManager,
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History,
                    string.Format(StringTable.HistoryManager_DebugHistorySave_Database_Error,
                    c.Name, string.IsNullOrEmpty(manager.ConnectionError) ? StringTable.Database_Connection_Error : manager.ConnectionError));
             }

@@ -10,6 +10,8 @@ using HistoryEditor;
 using Kernel;
 using Kernel.DataBaseHelper;
 using Kernel.History;
+using DatabaseManager = Kernel.DataBaseHelper.DatabaseManager;
+using HistoryItem = HistoryEditor.HistoryItem;
 using Kernel.Tag;
 
 namespace HistoryEngine;

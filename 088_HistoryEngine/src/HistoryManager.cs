@@ -5,6 +5,8 @@ using HistoryEditor;
 using Kernel;
 using Kernel.Engine;
 using Kernel.History;
+using DatabaseManager = Kernel.DataBaseHelper.DatabaseManager;
+using HistoryItem = HistoryEditor.HistoryItem;
 using System.IO;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
@@ -188,7 +190,7 @@ namespace HistoryEngine
 
             // Names are compared with ordinal case sensitivity, unlike the upper-cased tag keys.
             // The first match in load order wins.
-            return OpenDocuments.FirstOrDefault(a => a.DocumentName == docName);
+            return OpenDocuments.FirstOrDefault(a => a.Name == docName);
         }
         
         /// <summary>
@@ -217,7 +219,7 @@ namespace HistoryEngine
            
             // The lookup runs before the lock is taken, so another thread may change the list
             // between this search and the replace below.
-            var d = ActiveDocuments.FirstOrDefault(a => a.DocumentName == doc.DocumentName);
+            var d = ActiveDocuments.FirstOrDefault(a => a.Name == doc.Name);
 
             lock (ActiveDocuments)
             {

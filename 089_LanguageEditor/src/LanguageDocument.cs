@@ -315,14 +315,14 @@ namespace LanguageEditor
             if (String.IsNullOrEmpty(text))
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         StringTable.SVApplications_GetTranslation_TextInputEmpty);
                 return text;
             }
             if (String.IsNullOrEmpty(targetLanguageName))
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         StringTable.SVApplications_GetTranslation_TargetLanguageEmpty);
                 return text;
             }
@@ -335,14 +335,14 @@ namespace LanguageEditor
                 if (toLang == null)
                 {
                     if (logError)
-                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                             String.Format(StringTable.SVApplications_GetTranslation_LanguageNotFound, targetLanguageName));
                     return text;
                 }
                 if (toLang.Items.Count == 0)
                 {
                     if (logError)
-                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                             String.Format(StringTable.SVApplications_GetTranslation_EmptyDictionary, targetLanguageName));
                     return text;
                 }
@@ -351,7 +351,7 @@ namespace LanguageEditor
                 if (string.IsNullOrEmpty(t))
                 {
                     if (logError)
-                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                             String.Format(StringTable.SVApplications_GetTranslation_TranslationNotFound, text, targetLanguageName, sourceLanguageName));
                     return text;
                 }
@@ -362,7 +362,7 @@ namespace LanguageEditor
             if (sourceLanguageName == "")
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         StringTable.SVApplications_GetTranslation_SourceLanguageEmpty);
                 return text;
             }
@@ -370,14 +370,14 @@ namespace LanguageEditor
             if (fromLang == null)
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         String.Format(StringTable.SVApplications_GetTranslation_LanguageNotFound, sourceLanguageName));
                 return text;
             }
             if (fromLang.Items.Count == 0)
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         String.Format(StringTable.SVApplications_GetTranslation_EmptyDictionary, sourceLanguageName));
                 return text;
             }
@@ -385,14 +385,14 @@ namespace LanguageEditor
             if (toLang == null)
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         String.Format(StringTable.SVApplications_GetTranslation_LanguageNotFound, targetLanguageName));
                 return text;
             }
             if (toLang.Items.Count == 0)
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         String.Format(StringTable.SVApplications_GetTranslation_EmptyDictionary, targetLanguageName));
                 return text;
             }
@@ -404,7 +404,7 @@ namespace LanguageEditor
             if (string.IsNullOrEmpty(k))
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         String.Format(StringTable.SVApplications_GetTranslation_TranslationNotFound, text, targetLanguageName, sourceLanguageName));
                 return text;
             }
@@ -412,7 +412,7 @@ namespace LanguageEditor
             if (string.IsNullOrEmpty(e))
             {
                 if (logError)
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.LanguageEditor,
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Language,
                         String.Format(StringTable.SVApplications_GetTranslation_TranslationNotFound, text, targetLanguageName, sourceLanguageName));
                 return text;
             }

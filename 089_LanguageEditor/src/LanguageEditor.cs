@@ -3,11 +3,6 @@ using ConfigSuite.Internationalization;
 using Editors;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Misc;
-using Kernel.ProjectInterface;
-using Kernel.Tag.DataClasses;
-using Kernel.Tag.DataClasses.SemanticInterface;
-using Kernel.Tag.Interfaces;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
@@ -25,6 +20,10 @@ namespace LanguageEditor
         /// LanguageDocument.
         /// </summary>
         private static LanguageDocument edited = null;
+
+        public LanguageEditor() : base(new LanguageDocumentFactory(), new LanguageViewFactory())
+        {
+        }
 
 
         /// <summary>
@@ -242,7 +241,7 @@ namespace LanguageEditor
 
         public override ELogicalTreeOrder getLogicalTreeOrder
         {
-            get { return ELogicalTreeOrder.SORTED; }
+            get { return ELogicalTreeOrder.Last; }
         }
     }
 }

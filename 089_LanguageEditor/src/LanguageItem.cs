@@ -1,10 +1,7 @@
 using Kernel.Tag;
-using Kernel.Tag.DataClasses;
-using Kernel.Tag.Interfaces;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Kernel.Messages;
-using Kernel.Misc;
 
 namespace LanguageEditor
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Kernel.Helpers;
 using System.Xml.Serialization;
-using Kernel.Tag.Interfaces;
 using ConfigSuite.Internationalization;
 
 namespace LanguageEditor

@@ -1,4 +1,3 @@
-using Kernel.Misc;
 using System;
 
 namespace LanguageEditor

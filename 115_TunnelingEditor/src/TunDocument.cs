@@ -9,13 +9,11 @@ using System.Runtime.Serialization;
 using Editors;
 using TunnelingEditor;
 using TunnelingEditor.FakeEditors;
-using Tunneling;
 using Kernel.Collections;
 using Kernel.Exceptions;
 using Kernel.Logic;
 using Kernel;
 using Kernel.Helpers;
-using Kernel.Serialization;
 using Kernel.Tag;
 using Kernel.Messages;
 using ConfigSuite.Internationalization;
@@ -109,7 +107,7 @@ namespace TunnelingEditor
                         if (InternalItems.Contains(item))
                             continue;
 
-                        if (e is RENRIVANNotifyCollectionChangedEventArgs args)
+                        if (e is PHINotifyCollectionChangedEventArgs args)
                         {
                             // The reported index is clamped to the list length, because the
                             // visible collection may hold a filtered subset whose positions run
@@ -144,12 +142,12 @@ namespace TunnelingEditor
             // Outside undo/redo a plain property-changing event is recorded by name; the
             // collection's own changing arguments, and any event during undo/redo, go to the
             // overload that takes the full argument object.
-            if (!InUndoRedo && !(n is RENRIVANNotifyCollectionChangingEventArgs))
+            if (!InUndoRedo && !(n is PHINotifyCollectionChangingEventArgs))
             {
                 SetChanging(n.PropertyName);
                 return;
             }
-            SetChanging((RENRIVANNotifyCollectionChangingEventArgs)n);
+            SetChanging((PHINotifyCollectionChangingEventArgs)n);
         }
 
         public void SetNotificationChange()

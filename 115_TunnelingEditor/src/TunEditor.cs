@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using TunnelingEditor.FakeEditors;
+using Configuration = ConfigSuite.Configuration;
 
 namespace TunnelingEditor
 {
@@ -12,6 +13,10 @@ namespace TunnelingEditor
 	{
 		public static IList<IEditor> SupportedEditors = default;
 		private static TunEditor instance = (TunEditor)null;
+
+		public TunEditor() : base(new TunDocumentFactory(), null)
+		{
+		}
 
 		/// <summary>
 		/// Rebuilds the helper list in place, so calling it again never duplicates AllEditor and

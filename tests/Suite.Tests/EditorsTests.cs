@@ -1,5 +1,3 @@
-// AbstractDocument.Save takes the engineering password from ProjectSettingsHandler when the
-// document has none; load or create the project settings first if that getter needs them.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
@@ -41,7 +39,6 @@ namespace Suite.Tests
         public override string DocDirectory => "Notes";
     }
 
-    [Collection("ProjectPath")]
     public class EditorsTests
     {
         [Fact]
@@ -75,19 +72,19 @@ namespace Suite.Tests
         [Fact]
         public void UndoRestoresAGridRowAndRedoPutsTheEditBack()
         {
-            var row = new TagsListItem { Tag = "@Pump1", Item = "1" };
+            var row = new TagsListItem { Tag = "Pump1", Item = "1" };
             var grid = new ArrayList { new Collection<TagsListItem> { row }, new List<TagsListItem>() };
             var history = new UndoRedoHistory<ArrayList>(grid);
 
             history.Do(new TagsGridReplaceMemento(0, 1, 0, row.Tag, row.Item));
-            row.Tag = "@Pump2";
+            row.Tag = "Pump2";
             row.Item = "2";
 
             history.Undo();
-            Assert.Equal(("@Pump1", "1"), (row.Tag, row.Item));
+            Assert.Equal(("Pump1", "1"), (row.Tag, row.Item));
 
             history.Redo();
-            Assert.Equal(("@Pump2", "2"), (row.Tag, row.Item));
+            Assert.Equal(("Pump2", "2"), (row.Tag, row.Item));
             Assert.Equal(1, history.UndoCount);
         }
     }

@@ -85,7 +85,7 @@ namespace Editors.Controls
                 ICommURI comm = new Kernel.Helpers.CommURI("");
                 newTag.Comm.Value = "";
                 newTag.CommUri.Group = "";
-                newTag.CommUri.Server = Kernel.Helpers.ServerType.Local.ToString();
+                newTag.CommUri.Server = Kernel.Helpers.ServerType.None.ToString();
                 newTag.CommUri.Uri = comm.Uri;
                 ((IDisposable)comm).Dispose();
                 comm = null;

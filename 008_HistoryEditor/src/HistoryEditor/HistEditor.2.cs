@@ -39,7 +39,7 @@ namespace HistoryEditor
 
         public override bool IncludeInLogicalTree => true;
 
-        public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.LAST_CHILD;
+        public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.AfterVendor;
 
         public override bool IncludeDocsInLogicalTree => true;
         #endregion

@@ -78,7 +78,7 @@ namespace HistoryEditor
         {
             get
             {
-                return ELogicalTreeOrder.After;
+                return ELogicalTreeOrder.AfterVendor;
             }
         }
         public override bool IncludeDocsInLogicalTree

@@ -79,7 +79,7 @@ namespace TagsGroupEditor
         {
             get
             {
-                return ELogicalTreeOrder.Logic;
+                return ELogicalTreeOrder.Directory;
             }
         }
 

@@ -440,13 +440,13 @@ namespace VXLEditor
 			// marked dirty on every change.
 			if (!bControl.IsEditingCell)
 			{
-				if (chargs.Action == TGAction.TGInsert)
+				if (chargs.Action == TGAction.New)
 				{
 					TagsGridInsertMemento m = new TagsGridInsertMemento(oIndex, uIndex, TGrid.EditingIndex, false);
 
 					Memento_EditorHistory(m);
 				}
-				else if (chargs.Action == TGAction.TGReplace)
+				else if (chargs.Action == TGAction.Replaced)
 				{
 					TagsGridReplaceMemento m = new TagsGridReplaceMemento(oIndex, uIndex, TGrid.EditingIndex, TGrid.ItemOldValue.Tag, TGrid.ItemOldValue.Item);
 					Memento_EditorHistory(m);

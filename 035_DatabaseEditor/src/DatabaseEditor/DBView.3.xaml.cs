@@ -112,14 +112,14 @@ namespace DatabaseEditor
             {
                 switch (args.Action)
                 {
-                    case TGAction.Insert:
+                    case TGAction.New:
                         {
                             Memento.Controls.TagsGridInsertMemento memento = new Memento.Controls.TagsGridInsertMemento(listIndex, updatedIndex, TGrid.EditingIndex, false);
                             RecordMemento(memento);
                         }
                         break;
 
-                    case TGAction.Replace:
+                    case TGAction.Replaced:
                         {
                             Memento.Controls.TagsGridReplaceMemento memento = new Memento.Controls.TagsGridReplaceMemento(listIndex, updatedIndex, TGrid.EditingIndex, TGrid.ItemOldValue.Tag, TGrid.ItemOldValue.Item);
                             RecordMemento(memento);

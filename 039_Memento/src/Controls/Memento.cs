@@ -36,9 +36,9 @@ namespace Memento.Controls
 			tagList.Insert(itemIndex, item);
 			if (addToUpdate)
 			{
-				// Action is set to Update only so the Find below matches a pending Update entry
+				// Action is set to Replaced only so the Find below matches a pending Replaced entry
 				// with the same tag and value. The restored row is then added with Action None.
-				this.item.Action = TGAction.Update;
+				this.item.Action = TGAction.Replaced;
 				TagsListItem found = updateList.Find((TagsListItem l) => ((l.Tag == this.item.Tag) && (l.Item == this.item.Item) && (l.Action == this.item.Action)));
 				if (found != null)
 				{
@@ -78,7 +78,7 @@ namespace Memento.Controls
 			TagsGridRemoveMemento member = new TagsGridRemoveMemento(index, updateIndex, itemIndex, i, true);
 			if (addToUpdate)
 			{
-				tagList[itemIndex].Action = TGAction.Update;
+				tagList[itemIndex].Action = TGAction.Replaced;
 				updateList.Add(tagList[itemIndex]);
 			}
 			else

@@ -191,11 +191,11 @@ namespace OPCHDAClientEditor
                     // an old tag, or when it has a tag and no old one. Dictionary.Add throws if
                     // the same item object is added twice.
                     if (changedItems[i].Index == -1)
-                        tagsToUpdate.Add(opcItem, TGAction.Add);
+                        tagsToUpdate.Add(opcItem, TGAction.New);
                     else if (!string.IsNullOrEmpty(opcItem.OldTag))
-                        tagsToUpdate.Add(opcItem, TGAction.Update);
+                        tagsToUpdate.Add(opcItem, TGAction.Replaced);
                     else if (changedItems[i].Index > -1 && string.IsNullOrEmpty(opcItem.OldTag) && !string.IsNullOrEmpty(opcItem.Tag))
-                        tagsToUpdate.Add(opcItem, TGAction.Update);
+                        tagsToUpdate.Add(opcItem, TGAction.Replaced);
                 }
             }
 
@@ -206,7 +206,7 @@ namespace OPCHDAClientEditor
             // Removals are recorded only after verification passes.
             if (tagsToUpdate != null)
                 foreach (OPCHDAItemWrapper item in removedItems)
-                    tagsToUpdate.Add(item.ItemAllocator.Selected as OPCHDAItemProperties, TGAction.Remove);
+                    tagsToUpdate.Add(item.ItemAllocator.Selected as OPCHDAItemProperties, TGAction.Deleted);
 
             contract.OPCHDASerialization.Server = headerProperties.Server;
             contract.OPCHDASerialization.RemotePC = headerProperties.RemotePC;

@@ -32,13 +32,13 @@ namespace OPCHDAClientEditor
             foreach (KeyValuePair<OPCHDAItemProperties, TGAction> item in actions)
             {
                 // Deletes run before the null check, so a delete is passed on even for a null key.
-                if (item.Value == TGAction.delete)
+                if (item.Value == TGAction.Deleted)
                 {
                     RemoveComm(item.Key);
                     continue;
                 }
 
-                if (item.Value != TGAction.replace_old && item.Value != TGAction.add_new)
+                if (item.Value != TGAction.Replaced && item.Value != TGAction.New)
                     continue;
 
                 if (item.Key == null)
@@ -77,11 +77,11 @@ namespace OPCHDAClientEditor
 
                     KeyValuePair<OPCHDAItemProperties, TagsListErrorItem> tagEntry = itemsWithErrors.FirstOrDefault(x => x.Value == tagValue);
 
-                    if (tagItem.Action == TGAction.replace_old || tagItem.Action == TGAction.add_new)
+                    if (tagItem.Action == TGAction.Replaced || tagItem.Action == TGAction.New)
                     {
                         UpdateComm(tagEntry.Key);
                     }
-                    else if (tagItem.Action == TGAction.delete)
+                    else if (tagItem.Action == TGAction.Deleted)
                     {
                         VirtualizingCollection<OPCHDAItemWrapper> tagList = OPCHDAList.ItemsSource as VirtualizingCollection<OPCHDAItemWrapper>;
 

@@ -8,7 +8,6 @@ using Kernel.Logic;
 using Kernel.Messages;
 using TunnelingEditor;
 using ConfigSuite.ProjectSettings;
-using TunnelingEditor.Project;
 
 namespace TunnelingEngine;
 
@@ -110,21 +109,21 @@ public class TunEngItem : IEventHandler
         // and a change of the right one to every left-side tag.
         if (TagExpressionLeft == expr)
         {
-            if (Direction == TunDirection.Normal || Direction == TunDirection.Both)
+            if (Direction == TunDirection.FromTo || Direction == TunDirection.Both)
             {
                 foreach (var stag in stagl)
                 {
                     try
                     {
                         SetValue(stag, TagExpressionLeft.LastResult, TagExpressionLeft.FunctionName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunnels,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunneling,
                             string.Format(StringTable.TunEngItem_Event_LeftToRight, TagExpressionLeft.SourceCode,
                                 stag.AtomicName, TagExpressionLeft.LastResult));
                     }
                     catch (Exception ex)
                     {
                         var tname = stag != null ? stag.AtomicName : "";
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunnels,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunneling,
                             string.Format(StringTable.TunEngItem_EventError_LeftToRight,
                                 TagExpressionLeft.SourceCode, tname), ex);
                     }
@@ -138,21 +137,21 @@ public class TunEngItem : IEventHandler
 
         if (TagExpressionRight == expr)
         {
-            if (Direction == TunDirection.Reverse || Direction == TunDirection.Both)
+            if (Direction == TunDirection.ToFrom || Direction == TunDirection.Both)
             {
                 foreach (var ttag in ttagl)
                 {
                     try
                     {
                         SetValue(ttag, TagExpressionRight.LastResult, TagExpressionRight.FunctionName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunnels,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunneling,
                             string.Format(StringTable.TunEngItem_Event_RightToLeft, ttag.AtomicName,
                                 TagExpressionRight.SourceCode, TagExpressionRight.LastResult));
                     }
                     catch (Exception ex)
                     {
                         var tname = ttag != null ? ttag.AtomicName : "";
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunnels,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunneling,
                             string.Format(StringTable.TunEngItem_EventError_RightToLeft,
                                 tname, TagExpressionRight.SourceCode), ex);
                     }
@@ -192,7 +191,7 @@ public class TunEngItem : IEventHandler
         // the right-side tags, so the left value is the one both sides start from.
         switch (Direction)
         {
-            case TunDirection.Normal:
+            case TunDirection.FromTo:
             case TunDirection.Both:
                 TagExpressionLeft.Execute(null);
                 foreach (var stag in stagl)
@@ -202,7 +201,7 @@ public class TunEngItem : IEventHandler
                         SetValue(stag, TagExpressionLeft.LastResult, TagExpressionLeft.FunctionName);
                         // Logging only when enabled, since SetValue writes nothing otherwise.
                         if (IsEnabled)
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunnels,
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunneling,
                                 string.Format(StringTable.TunEngItem_Event_LeftToRight,
                                     TagExpressionLeft.SourceCode,
                                     stag.AtomicName, TagExpressionLeft.LastResult));
@@ -210,14 +209,14 @@ public class TunEngItem : IEventHandler
                     catch (Exception ex)
                     {
                         var tname = stag != null ? stag.AtomicName : "";
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunnels,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunneling,
                             string.Format(StringTable.TunEngItem_EventError_LeftToRight,
                                 TagExpressionLeft.SourceCode, tname), ex);
                     }
                 }
 
                 break;
-            case TunDirection.Reverse:
+            case TunDirection.ToFrom:
                 TagExpressionRight.Execute(null);
                 foreach (var ttag in ttagl)
                 {
@@ -225,14 +224,14 @@ public class TunEngItem : IEventHandler
                     {
                         SetValue(ttag, TagExpressionRight.LastResult, TagExpressionRight.FunctionName);
                         if (IsEnabled)
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunnels,
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tunneling,
                                 string.Format(StringTable.TunEngItem_Event_RightToLeft, ttag.AtomicName,
                                     TagExpressionRight.SourceCode, TagExpressionRight.LastResult));
                     }
                     catch (Exception ex)
                     {
                         var tname = ttag != null ? ttag.AtomicName : "";
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunnels,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tunneling,
                             string.Format(StringTable.TunEngItem_EventError_RightToLeft, tname, TagExpressionRight.SourceCode),
                             ex);
                     }

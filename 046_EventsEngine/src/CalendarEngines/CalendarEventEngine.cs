@@ -28,7 +28,7 @@ namespace CalendarEngines
         /// </summary>
         public EventsEditor.EnumEventType GetEventType()
         {
-            return EnumEventType.CalendarTrigger;
+            return EnumEventType.Calendar;
         }
 
         public override void StopEngine()

@@ -46,7 +46,7 @@ namespace ConditionEngines
         /// </summary>
         public EventsEditor.EnumEventType GetEventType()
         {
-            return EnumEventType.ConditionTrigger;
+            return EnumEventType.Condition;
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using ConfigSuite.Internationalization;
 using Editors;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
+using IEvent = EventsEditor.IEvent;
 
 namespace EventsEngine
 {
@@ -42,7 +43,7 @@ namespace EventsEngine
 
         public EnumEventType GetType
         {
-            get { return EnumEventType.skFilTrigger; }
+            get { return EnumEventType.None; }
         }
 
         public virtual void EnableChanged()
@@ -110,7 +111,7 @@ namespace EventsEngine
                 return false;
 
             KeyValuePair<EnumTagStringErrors, string> err = tenum.Current.ErrorCode;
-            if (err.Key != EnumTagStringErrors.ok)
+            if (err.Key != EnumTagStringErrors.NoError)
                 return false;
 
             ITagItem tag = tenum.Current;
@@ -127,7 +128,7 @@ namespace EventsEngine
             if (EventTag == null)
                 return true;
 
-            if (EventTag.Type != EnumTagType.skInteger && EventTag.Type != EnumTagType.skReal)
+            if (EventTag.Type != EnumTagType.Integer && EventTag.Type != EnumTagType.Float)
                 return true;
 
             // The delta must be taken before the stored value is overwritten. The stored value is
@@ -191,10 +192,15 @@ namespace EventsEngine
                 {
                     idx = doc.eventsList.EventsSerialization.IndexOf(Ev);
                     dbgmessage = string.Format(StringTable.Trigger_Engine_Debug, doc.Name, idx, ReasonExecuted);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.TriggerEngine, dbgmessage);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Trigger, dbgmessage);
                 }
             }
         }
+
+        /// <summary>
+        /// Execute service
+        /// </summary>
+        public delegate void ExecuteService(string ServiceName);
 
         public static event ExecuteService RunService;
 

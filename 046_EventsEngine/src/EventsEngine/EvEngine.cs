@@ -110,7 +110,7 @@ namespace EventsEngine
             }
 
             // Any update other than Add is handled as a removal keyed by num.
-            if (e != UpdateEventsEnum.Add)
+            if (e != UpdateEventsEnum.Save)
             {
                 OnRemovedEvents(num);
                 return;
@@ -187,7 +187,7 @@ namespace EventsEngine
 
         protected override void Starting()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Engine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
             string.Format(StringTable.StartingEngine, StringTable.EventsEditor_Name));
 
             RuntimeDate = DateTime.Now;
@@ -196,7 +196,7 @@ namespace EventsEngine
             StartConditionTimer();
             base.Starting();
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Engine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
             string.Format(StringTable.StartedEngine, StringTable.EventsEditor_Name));
         }
 
@@ -298,10 +298,10 @@ namespace EventsEngine
             if (simpleTag.MoveNext())
             {
                 kvp = simpleTag.Current.ErrorCode;
-                if (kvp.Key == EnumTagStringErrors.Ok)
+                if (kvp.Key == EnumTagStringErrors.NoError)
                 {
                     EnumTagType type = ((TagProperty)simpleTag.Current.Prop).Type;
-                    if (type == EnumTagType.DT_Bool || type == EnumTagType.DT_Real)
+                    if (type == EnumTagType.Boolean || type == EnumTagType.Float)
                     {
                         return ((AbstractTag)simpleTag.Current.Prop.Tag).InitialValue.ValueReal;
                     }
@@ -312,12 +312,12 @@ namespace EventsEngine
 
         protected override void Stopping()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Engine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
           string.Format(StringTable.StoppingEngine, StringTable.EventsEditor_Name));
             StopTimer();
             UnSubscribeSources();
             RemoveWithNoException(OnUpdateEvents);
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Engine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
             string.Format(StringTable.StoppedEngine, StringTable.EventsEditor_Name));
         }
 
@@ -404,7 +404,7 @@ namespace EventsEngine
             }
 
             string text = string.Format(StringTable.Trigger_Conditional_Skipped, text1);
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.Engine, text);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Trigger, text);
         }
         #endregion
 
@@ -438,7 +438,7 @@ namespace EventsEngine
         #region Reloading and Watching
         protected override void Reloading()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Engine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
             string.Format(StringTable.ReloadingEngine, StringTable.EventsEditor_Name));
             UnSubscribeSources();
 
@@ -447,7 +447,7 @@ namespace EventsEngine
 
             StartCompilerSource(true);
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Engine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
             string.Format(StringTable.ReloadedEngine, StringTable.EventsEditor_Name));
         }
 

@@ -81,7 +81,7 @@ namespace IntervalEngines
         /// </summary>
         public EventsEditor.EnumEventType GetEventType()
         {
-            return EnumEventType.IntervalTrigger;
+            return EnumEventType.Interval;
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ internal class TagTriggerEngine : AbstractEventEngine
     { get { return ((EventTagTrigger)_ev).TagTriggerExpression; } }
 
     public EnumEventType EventType
-    { get { return EnumEventType.Unknown; } }
+    { get { return EnumEventType.None; } }
 
     public override bool CheckCondition()
     {

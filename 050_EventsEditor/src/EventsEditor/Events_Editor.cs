@@ -26,7 +26,7 @@ namespace EventsEditor
       public override String Extention { get { return @"events"; } }
       public override String DocDirectory { get { return @"Events"; } }
       public override Boolean IncludeInLogicalTree { get { return true; } }
-      public override ELogicalTreeOrder getLogicalTreeOrder { get { return ELogicalTreeOrder.Execute; } }
+      public override ELogicalTreeOrder getLogicalTreeOrder { get { return ELogicalTreeOrder.AfterApplication; } }
       public override Boolean IncludeDocsInLogicalTree { get { return true; } }
       public override Uri DocumentIconUri { get { return Res.GetBmpPackedImageUri(@"\Icons\docEvent.ico", "EventsEditor"); } }
       public override Uri EditorIconUri { get { return Res.GetBmpPackedImageUri(@"\Icons\EventEditor.ico", "EventsEditor"); } }

@@ -24,43 +24,6 @@ namespace ZentaDex.Libs
 
         #region Generic
 
-        /// <summary>
-        /// Enable enumeration on tag alarm
-        /// </summary>
-        /// <param name="tagName">Tag name</param>
-        /// <param name="enumeration">Enumeration</param>
-        /// <returns>Returns if the enumaration was enabled</returns>
-        [DrasaLin("bool EnableEnumeration(string tagName, string enumeration)",
-                   "ZentaDex_SVAlarms_EnableEnumeration")]
-        public static bool EnableEnumeration(string tagName, string enumeration)
-        {
-            // Every function in this library follows the same rule. When the viewer runtime is
-            // running the call goes to ViewerTagManager, which acts on live tags. Otherwise it
-            // goes to TagManager, which edits the design-time configuration. IsRunning is read
-            // once per call.
-            if (Tag.ViewerTagManager.IsRunning)
-                return Tag.ViewerTagManager.EnableEnumeration(tagName, enumeration);
-            return Tag.TagManager.EnableEnumeration(tagName, enumeration);
-        }
-
-        /// <summary>
-        /// Disable enumeration on tag alarm
-        /// </summary>
-        /// <param name="tagName">Tag name</param>
-        [DrasaLin("void DisableEnumeration(string tagName)",
-                  "ZentaDex_SVAlarms_DisableEnumeration")]
-        public static void DisableEnumeration(string tagName)
-        {
-            // Disable calls return nothing, so the caller cannot tell whether the tag existed or
-            // had this alarm enabled.
-            if (Tag.ViewerTagManager.IsRunning)
-            {
-                Tag.ViewerTagManager.DisableEnumeration(tagName);
-                return;
-            }
-            Tag.TagManager.DisableEnumeration(tagName);
-        }
-
         #endregion
 
         #region Analog
@@ -801,101 +764,6 @@ namespace ZentaDex.Libs
             Tag.TagManager.Ack(tagName, types);
         }
 
-        /// <summary>
-        /// Sets the value for the wanted alarm
-        /// </summary>
-        /// <param name="tag">Tag name</param>
-        /// <param name="type">Alarm type</param>
-        /// <param name="limit">Value</param>
-        /// <returns>If the alarm is enabled or not</returns>
-        [DrasaLin(
-           "bool SetAlarmLimit(string tag, string type, double limit = 0.0)",
-           "ZentaDex_PHITag_SetAlarmLimit")]
-        public static bool SetAlarmLimit(string tag, string type, double limit = 0)
-        {
-            // A null tag is turned into an empty string, so it reaches the managers below as a
-            // string rather than as null.
-            if (tag == null)
-                tag = string.Empty;
-
-            // The type is upper-cased so that "hihi", "HiHi" and "HIHI" all select the same case.
-            // A null type becomes empty and falls through to the invalid-type warning.
-            if (type != null)
-                type = type.ToUpper();
-            else
-                type = string.Empty;
-
-            // Both switches below must list the same type names. A type added to only one of them
-            // behaves differently depending on whether the runtime is running.
-            if (Tag.ViewerTagManager.IsRunning)
-            {
-
-                // Only the limit-only overloads are used, so the message and priority of the alarm
-                // are not set here.
-                switch (type)
-                {
-                    case "LOLO":
-                        //LoLo
-                        return Tag.ViewerTagManager.EnableLoLo(tag, limit);
-                    case "LO":
-                        //Lo
-                        return Tag.ViewerTagManager.EnableLo(tag, limit);
-                    case "HI":
-                        //Hi
-                        return Tag.ViewerTagManager.EnableHi(tag, limit);
-                    case "HIHI":
-                        //HiHi
-                        return Tag.ViewerTagManager.EnableHiHi(tag, limit);
-                    // TRUE and FALSE ignore the limit argument entirely.
-                    case "TRUE":
-                        //Discrete True
-                        return Tag.ViewerTagManager.EnableBooleanTrue(tag);
-                    case "FALSE":
-                        //Discrete False
-                        return Tag.ViewerTagManager.EnableBooleanFalse(tag);
-                    // An unknown type enables nothing, logs a warning naming the upper-cased type,
-                    // and returns false.
-                    default:
-                        {
-                            string errDesc = string.Format(Internationalization.StringTable.SVAlarms_SetAlarmLimit_InvalidType, type);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, Messages.RuntimeSource.FUNCTION, errDesc);
-                            return false;
-                        }
-                }
-            }
-
-            // Design-time branch, reached only when the runtime is not running. It mirrors the
-            // runtime switch case for case.
-            switch (type)
-            {
-                case "LOLO":
-                    //LoLo
-                    return Tag.TagManager.EnableLoLo(tag, limit);
-                case "LO":
-                    //Lo
-                    return Tag.TagManager.EnableLo(tag, limit);
-                case "HI":
-                    //Hi
-                    return Tag.TagManager.EnableHi(tag, limit);
-                case "HIHI":
-                    //HiHi
-                    return Tag.TagManager.EnableHiHi(tag, limit);
-                case "TRUE":
-                    //Discrete True
-                    return Tag.TagManager.EnableBooleanTrue(tag);
-                case "FALSE":
-                    //Discrete False
-                    return Tag.TagManager.EnableBooleanFalse(tag);
-                default:
-                    {
-                        // Same warning and false result as the runtime branch, so callers cannot
-                        // tell from the return value which branch handled the call.
-                        string errDesc = string.Format(Internationalization.StringTable.SVAlarms_SetAlarmLimit_InvalidType, type);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, Messages.RuntimeSource.FUNCTION, errDesc);
-                        return false;
-                    }
-            }
-        }
 
         #endregion
 
@@ -1237,7 +1105,7 @@ namespace ZentaDex.Libs
             if (string.IsNullOrEmpty(filePath))
             {
                 string err = string.Format(Internationalization.StringTable.SVAlarm_ExportAlarmsToCsv_InvalidParam_Empty, "filePath", "SVAlarms.ExportAlarmsToCsv");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, Messages.RuntimeSource.FUNCTION, err);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Messages.RuntimeSource.FunctionLibrary, err);
                 return false;
             }
             // The extension check ignores case. "Report.csv" and "REPORT.Csv" pass, while
@@ -1245,7 +1113,7 @@ namespace ZentaDex.Libs
             if (!filePath.ToUpper().EndsWith(".CSV"))
             {
                 string err = string.Format(Internationalization.StringTable.SVAlarm_ExportAlarmsToCsv_InvalidParam_WrongExtension, "filePath", "SVAlarms.ExportAlarmsToCsv");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, Messages.RuntimeSource.EDITOR, err);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Messages.RuntimeSource.FunctionLibrary, err);
                 return false;
             }
             // Null lists are replaced with empty ones because GetAlarmsToCsv reads Count on each
@@ -1309,7 +1177,7 @@ namespace ZentaDex.Libs
                 // end here. They are logged as a warning and reported as false, and a partly
                 // written file may remain on disk.
                 string err = string.Format(Internationalization.StringTable.SVAlarm_ExportAlarmsToCsv_Exception, ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, Messages.RuntimeSource.FUNCTION, err);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Messages.RuntimeSource.FunctionLibrary, err);
                 return false;
             }
         }

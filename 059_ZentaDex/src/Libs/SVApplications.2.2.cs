@@ -6,7 +6,6 @@ using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Security;
 using Kernel.Tag;
-using ZentaDex.Attributes;
 
 using ConfigSuite.Internationalization;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
@@ -219,7 +218,7 @@ namespace ZentaDex.Libs
         {
             // Messages are always logged as Informative with the user source, which keeps them
             // apart from system entries.
-            RuntimeLogger.Log(MessageSeverity.Informative, RuntimeSource.UserSource, Msg);
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.UserMessage, Msg);
         }
 
         /// <summary>
@@ -320,7 +319,7 @@ namespace ZentaDex.Libs
             // at Information level.
             if (!ViewerTagManager.IsRunning)
             {
-                RuntimeLogger.Log(MessageSeverity.Information, 
+                RuntimeLogger.Log(MessageSeverity.Info, 
                     RuntimeSource.System, 
                     StringTable.SVApplications_SetLanguage_RuntimeError);
                 return false;
@@ -355,7 +354,7 @@ namespace ZentaDex.Libs
             // stored value always matches a defined language.
             LanguageHelper.SetSelectedLanguage(lang.Name);
 
-            RuntimeLogger.Log(MessageSeverity.Information, 
+            RuntimeLogger.Log(MessageSeverity.Info, 
                 RuntimeSource.Language, 
                 string.Format(StringTable.Language_LanguageChanged, lang.Name));
 

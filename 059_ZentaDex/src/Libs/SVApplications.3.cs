@@ -6,20 +6,14 @@ using Kernel.Messages;
 using Kernel.Helpers;
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.DataTypesGeneric;
 using ConfigSuite.Internationalization;
-using ConfigSuite.DeveloperSettings;
 using System.IO;
 using System.ComponentModel;
-using ConfigSuite.CategorySettings;
-using Kernel.AdvancedPropertyDescriptors;
 using Kernel.Tag;
-using Kernel.Historian;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace ZentaDex.Libs
 {
-    [BriteDex]
     public abstract partial class SVApplications
     {
 
@@ -32,7 +26,7 @@ namespace ZentaDex.Libs
             if (string.IsNullOrWhiteSpace(senderEmail))
             {
                 var message = "SVApplications.SendEmail: " + string.Format(StringTable.ZentaDex_PHIApplication_SendEmail_SenderError, senderEmail);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SmartRuntime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, message);
                 return false;
             }
 
@@ -50,7 +44,7 @@ namespace ZentaDex.Libs
                     else
                     {
                         string messageError = "SVApplications.SendEmail: " + string.Format(StringTable.ZentaDex_PHIApplication_SendEmail_RecipientError, toAddress);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Scripts, messageError);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Service, messageError);
                     }
                 }
 
@@ -78,7 +72,7 @@ namespace ZentaDex.Libs
                             else
                             {
                                 var messageError = "SVApplications.SendEmail: " + string.Format(StringTable.SVApplications_SendEmail_AttachmentNotFound, attachment);
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Scripts, messageError);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Service, messageError);
                             }
                         }
                     }
@@ -91,7 +85,7 @@ namespace ZentaDex.Libs
                     if (attachmentsSize / 1024 / 1024 > 10)
                     {
                         var messageError = "SVApplications.SendEmail: " + StringTable.SVApplications_SendEmail_AttachmentsSizeLimit;
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Scripts, messageError);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Service, messageError);
                         return false;
                     }
                 }
@@ -134,7 +128,7 @@ namespace ZentaDex.Libs
             catch (Exception e)
             {
                 var message = "SVApplications.SendEmail: " + string.Format(StringTable.SVApplications_SendEmail_UnexpectedException, e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SmartRuntime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, message);
             }
             return false;
         }
@@ -155,7 +149,7 @@ namespace ZentaDex.Libs
                         tagReady.Value = SendStatus.Error;
 
                     var message = "SVApplications.SendEmailAsync: " + string.Format(StringTable.SVApplications_SendEmail_UnexpectedException, e.Error.Message);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SmartRuntime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, message);
                 }
                 else if (tagReady != null)
                 {

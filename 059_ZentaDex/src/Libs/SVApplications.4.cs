@@ -48,14 +48,14 @@ namespace ZentaDex.Libs
                 if (statusTag == null)
                 {
                     String err = "SVApplications.SendEmailAsync: " + String.Format(StringTable.SVApplications_SendEmailAsync_InvalidTag, statusTagName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, err);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, err);
                 }
             }
 
             if (String.IsNullOrWhiteSpace(senderEmail))
             {
                 String e = "SVApplications.SendEmailAsync: " + String.Format(StringTable.ZentaDex_PHIApplication_SendEmail_SenderError, senderEmail);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Email, e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, e);
 
                 if (statusTag != null)
                     statusTag.Value = SendStatus.EmptySender;
@@ -65,7 +65,7 @@ namespace ZentaDex.Libs
             if (String.IsNullOrWhiteSpace(smtpClientHost))
             {
                 String e = "SVApplications.SendEmailAsync: " + String.Format(StringTable.ZentaDex_PHIApplication_SendEmail_EmptyHostError, senderEmail);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Email, e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, e);
 
                 if (statusTag != null)
                     statusTag.Value = SendStatus.EmptyHost;
@@ -75,7 +75,7 @@ namespace ZentaDex.Libs
             if (String.IsNullOrWhiteSpace(senderUsername))
             {
                 String e = "SVApplications.SendEmailAsync: " + String.Format(StringTable.ZentaDex_PHIApplication_SendEmail_EmptyUsernameError, senderEmail);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Email, e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, e);
 
                 if (statusTag != null)
                     statusTag.Value = SendStatus.EmptyUsername;
@@ -95,7 +95,7 @@ namespace ZentaDex.Libs
                     if (String.IsNullOrWhiteSpace(recipient))
                     {
                         String msgIvalidMail = "SVApplications.SendEmailAsync: " + String.Format(StringTable.ZentaDex_PHIApplication_SendEmail_RecipientError, recipient);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, msgIvalidMail);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msgIvalidMail);
                     }
                     else
                     {
@@ -106,7 +106,7 @@ namespace ZentaDex.Libs
                         catch
                         {
                             String msgIvalidMail = "SVApplications.SendEmailAsync: " + String.Format(StringTable.ZentaDex_PHIApplication_SendEmail_RecipientError, recipient);
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, msgIvalidMail);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msgIvalidMail);
                         }
                     }
 
@@ -116,7 +116,7 @@ namespace ZentaDex.Libs
             else
             {
                 String eMsgBody = "SVApplications.SendEmailAsync: " + StringTable.SVApplications_SendEmail_InvalidParam;
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, eMsgBody);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, eMsgBody);
 
                 if (statusTag != null)
                     statusTag.Value = SendStatus.InvalidParameters;
@@ -126,7 +126,7 @@ namespace ZentaDex.Libs
             if (message.To.Count == 0)
             {
                 String eMsgMail = "SVApplications.SendEmailAsync: " + StringTable.ZentaDex_PHIApplication_SendEmail_EmptyRecipientsWarning;
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Application, eMsgMail);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.System, eMsgMail);
 
                 if (statusTag != null)
                     statusTag.Value = SendStatus.InvalidParameters;
@@ -140,7 +140,7 @@ namespace ZentaDex.Libs
             catch
             {
                 String e = "SVApplications.SendEmailAsync: " + String.Format(StringTable.ZentaDex_PHIApplication_SendEmail_SenderError, senderEmail);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Email, e);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, e);
 
                 if (statusTag != null)
                     statusTag.Value = SendStatus.InvalidSender;
@@ -176,7 +176,7 @@ namespace ZentaDex.Libs
                         else
                         {
                             String eMsgFile = "SVApplications.SendEmailAsync: " + String.Format(StringTable.SVApplications_SendEmail_AttachmentNotFound, attach);
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, eMsgFile);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, eMsgFile);
 
                             if (statusTag != null)
                                 statusTag.Value = SendStatus.AttachmentNotFound;
@@ -186,7 +186,7 @@ namespace ZentaDex.Libs
                         if (size > 10485760.0)
                         {
                             fileError = "SVApplications.SendEmailAsync: " + StringTable.SVApplications_SendEmail_AttachmentsSizeLimit;
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, fileError);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, fileError);
 
                             if (statusTag != null)
                                 statusTag.Value = SendStatus.AttachmentsSizeLimit;
@@ -221,7 +221,7 @@ namespace ZentaDex.Libs
                 if (smtpException.StatusCode == SmtpStatusCode.GeneralFailure)
                 {
                     String eMsgGeneralFailure = "SVApplications.SendEmailAsync: " + String.Format(StringTable.SVApplications_SendEmail_UnexpectedException, smtpException.Message);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Email, eMsgGeneralFailure);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, eMsgGeneralFailure);
 
                     if (statusTag != null)
                         statusTag.Value = SendStatus.Error;
@@ -236,7 +236,7 @@ namespace ZentaDex.Libs
                     catch (System.Exception exception)
                     {
                         String e = "SVApplications.SendEmailAsync: " + String.Format(StringTable.SVApplications_SendEmail_UnexpectedException, exception.Message);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Email, e);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FunctionLibrary, e);
 
                         if (statusTag != null)
                             statusTag.Value = SendStatus.Error;

@@ -26,7 +26,7 @@ namespace ZentaDex.Libs
       {
         if (string.IsNullOrEmpty(alias))
         {
-          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_Email_EmptyAlias);
+          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_EmptyAlias);
           return 1;
         }
         EmailSetting emailSetting1 = ProjectSettingsHandler.Emails.FirstOrDefault(email => string.Equals(email.Alias, alias, StringComparison.OrdinalIgnoreCase));
@@ -62,7 +62,7 @@ namespace ZentaDex.Libs
               email = value.Trim();
             if (string.IsNullOrEmpty(email))
             {
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_Email_EmptyEmail);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_EmptyEmail);
               return 2;
             }
             // The length cap is checked before the format, so an address over 254 characters
@@ -70,12 +70,12 @@ namespace ZentaDex.Libs
             if (email.Length > 254)
             {
               string message = string.Format(StringTable.Notification_Email_MaxEmailLength, (object) 254);
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
               return 4;
             }
             if (!new EmailAddressAttribute().IsValid((object) email))
             {
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_Email_InvalidFormat);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_InvalidFormat);
               return 5;
             }
             emailSetting2.Email = email;
@@ -85,7 +85,7 @@ namespace ZentaDex.Libs
           }
           else if (num == -1)
           {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_Email_UndefinedEmail);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_UndefinedEmail);
             return 3;
           }
           // A change of letter case only is not a rename, so the entry is not reported as a
@@ -95,13 +95,13 @@ namespace ZentaDex.Libs
           {
             if (string.IsNullOrEmpty(newAlias))
             {
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_Email_EmptyAlias);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_EmptyAlias);
               return 1;
             }
             if (ProjectSettingsHandler.Emails.FirstOrDefault<EmailSetting>((Func<EmailSetting, bool>) (email => string.Equals(email.Alias, newAlias, StringComparison.OrdinalIgnoreCase))) != null)
             {
               string message = string.Format(StringTable.Notification_Email_DuplicatedAlias, (object) newAlias);
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
               return 8;
             }
           }
@@ -135,7 +135,7 @@ namespace ZentaDex.Libs
             if (property1 == null)
             {
               string message = string.Format(StringTable.Notification_Email_InvalidProperty, (object) property.Key);
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
               return 6;
             }
             if (property1.PropertyType == typeof (string))
@@ -147,13 +147,13 @@ namespace ZentaDex.Libs
               if (!(property1.PropertyType == typeof (int)))
               {
                 string message = string.Format(StringTable.Notification_Email_InvalidProperty, (object) property.Key);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                 return 6;
               }
               if (!int.TryParse(property.Value, out int intValue))
               {
                 string message = string.Format(StringTable.Notification_Email_InvalidPropertyValue, (object) property.Key);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                 return 7;
               }
               property1.SetValue((object) emailSetting2, (object) intValue);
@@ -162,7 +162,7 @@ namespace ZentaDex.Libs
         }
         else if (num == -1)
         {
-          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_Email_UndefinedEmail);
+          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_UndefinedEmail);
           return 3;
         }
         // Replacing at the found index keeps the entry's position in the list.
@@ -182,7 +182,7 @@ namespace ZentaDex.Libs
       {
         if (string.IsNullOrEmpty(alias))
         {
-          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_Email_EmptyAlias);
+          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_EmptyAlias);
           return 2;
         }
         EmailSetting emailSetting = ProjectSettingsHandler.Emails.FirstOrDefault(email => string.Equals(email.Alias, alias, StringComparison.OrdinalIgnoreCase));
@@ -194,7 +194,7 @@ namespace ZentaDex.Libs
           return 0;
         }
         message = string.Format(StringTable.Notification_Email_NotFound, (object) alias);
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
         return 1;
       }
 
@@ -235,7 +235,7 @@ namespace ZentaDex.Libs
         WhatsAppSetting whatsApp = SVApplications.LocalHelper.GetWhatsAppSettings(alias);
         if (whatsApp == null)
         {
-          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, string.Format(StringTable.Notification_Email_NotFound, (object) alias));
+          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, string.Format(StringTable.Notification_Email_NotFound, (object) alias));
           return (Dictionary<string, string>) null;
         }
         return SVApplications.LocalHelper.ConvertWhatsAppToDictionary(whatsApp);
@@ -251,7 +251,7 @@ namespace ZentaDex.Libs
       {
         if (string.IsNullOrEmpty(alias))
         {
-          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_WhatsApp_EmptyAlias);
+          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_EmptyAlias);
           return 1;
         }
         WhatsAppSetting whatsAppSetting1 = ProjectSettingsHandler.WhatsApps.FirstOrDefault<WhatsAppSetting>((Func<WhatsAppSetting, bool>) (whatsApp => string.Equals(whatsApp.Alias, alias, StringComparison.OrdinalIgnoreCase)));
@@ -282,12 +282,12 @@ namespace ZentaDex.Libs
               str = value.Trim();
             if (string.IsNullOrEmpty(str))
             {
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_WhatsApp_EmptyNumber);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_EmptyNumber);
               return 2;
             }
             if (!RegularExpressions.TwilioPhoneNumber.IsMatch(str))
             {
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_WhatsApp_InvalidNumber);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_InvalidNumber);
               return 4;
             }
             whatsAppSetting2.Phone = str;
@@ -297,14 +297,14 @@ namespace ZentaDex.Libs
           }
           else if (num == -1)
           {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_WhatsApp_UndefinedNumber);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_UndefinedNumber);
             return 3;
           }
           // Returns 6 when the Alias value matches any stored alias, ignoring case.
           if (properties.TryGetValue("Alias", out string newAlias) && ProjectSettingsHandler.WhatsApps.FirstOrDefault<WhatsAppSetting>((Func<WhatsAppSetting, bool>) (whatsApp => string.Equals(whatsApp.Alias, newAlias, StringComparison.OrdinalIgnoreCase))) != null)
           {
             string message = string.Format(StringTable.Notification_WhatsApp_DuplicatedAlias, (object) newAlias);
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
             return 6;
           }
           BindingFlags bindingAttr = BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance;
@@ -315,7 +315,7 @@ namespace ZentaDex.Libs
             if (property1 == null)
             {
               string message = string.Format(StringTable.Notification_WhatsApp_InvalidProperty, (object) property.Key);
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
               return 5;
             }
             if (property1.PropertyType == typeof (string))
@@ -325,14 +325,14 @@ namespace ZentaDex.Libs
             else
             {
               string message = string.Format(StringTable.Notification_WhatsApp_InvalidProperty, (object) property.Key);
-              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+              RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
               return 5;
             }
           }
         }
         else if (num == -1)
         {
-          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, StringTable.Notification_WhatsApp_UndefinedNumber);
+          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_UndefinedNumber);
           return 3;
         }
         if (num == -1)
@@ -352,7 +352,7 @@ namespace ZentaDex.Libs
         string message;
         if (string.IsNullOrEmpty(alias))
         {
-          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, "WhatsApp alias can't be empty");
+          RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, "WhatsApp alias can't be empty");
           return 2;
         }
         WhatsAppSetting whatsAppSetting = ProjectSettingsHandler.WhatsApps.FirstOrDefault<WhatsAppSetting>((Func<WhatsAppSetting, bool>) (whatsApp => string.Equals(whatsApp.Alias, alias, StringComparison.OrdinalIgnoreCase)));
@@ -363,7 +363,7 @@ namespace ZentaDex.Libs
           return 0;
         }
         message = string.Format("WhatsApp with alias '{0}' doesn't exist", (object) alias);
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, message);
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
         return 1;
       }
     }

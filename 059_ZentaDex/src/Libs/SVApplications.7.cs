@@ -104,7 +104,7 @@ namespace ZentaDex.Libs
                             Process.Start(Paths.AppendInstallPath("Viewer.exe"));
                         }
 
-                        RuntimeLogger.Log(MessageSeverity.CreateMessage, RuntimeSource.Tag, string.Format(StringTable.StartedEngine, "Graphics"));
+                        RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Tags, string.Format(StringTable.StartedEngine, "Graphics"));
 
                         return true;
                     }
@@ -144,7 +144,7 @@ namespace ZentaDex.Libs
                 {
                     if (File.Exists(Paths.AppendInstallPath("Viewer.exe")))
                     {
-                        RuntimeLogger.Log(MessageSeverity.CreateMessage, RuntimeSource.Tag, string.Format(StringTable.StoppedEngine, "Graphics"));
+                        RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Tags, string.Format(StringTable.StoppedEngine, "Graphics"));
                         // Stopping the graphics engine only sets a flag and returns true; no
                         // process is killed here, so something else must read Program.StopViewer.
                         Program.StopViewer = true;
@@ -183,7 +183,7 @@ namespace ZentaDex.Libs
             }
             else
             {
-                RuntimeLogger.Log(MessageSeverity.CreateMessage, new MessageData(string.Format(StringTable.FileNotFound, "DataWatcher.exe"), ""));
+                RuntimeLogger.Log(MessageSeverity.Info, new MessageData(string.Format(StringTable.FileNotFound, "DataWatcher.exe"), ""));
             }
         }
 
@@ -224,7 +224,7 @@ namespace ZentaDex.Libs
                             Process.Start(Paths.AppendInstallPath("Viewer.exe"));
                         }
 
-                        RuntimeLogger.Log(MessageSeverity.CreateMessage, RuntimeSource.Tag, string.Format(StringTable.RestartedEngine, "Graphics"));
+                        RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Tags, string.Format(StringTable.RestartedEngine, "Graphics"));
                         // The flag is set right after a new viewer is launched, so a running
                         // viewer that reads it can stop while the new one takes over.
                         Program.StopViewer = true;

@@ -66,7 +66,7 @@ namespace ZentaDex.Libs
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.general, e);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, e);
                 flag = false;
             }
             return flag;
@@ -96,7 +96,7 @@ namespace ZentaDex.Libs
             {
                 // Failures are logged and reported only through the false return. conn may then be
                 // non-null and unopened.
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.general, "SVDataBase.Connect: " + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, "SVDataBase.Connect: " + ex.Message);
             }
             return flag;
         }
@@ -309,7 +309,7 @@ namespace ZentaDex.Libs
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.general, "SVDataBase.Insert: " + e.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, "SVDataBase.Insert: " + e.Message);
                 return -1;
             }
         }
@@ -387,7 +387,7 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.general, "SVDataBase.Update: " + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, "SVDataBase.Update: " + ex.Message);
             }
             return -1;
         }
@@ -462,7 +462,7 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.general, "SVDataBase.Delete: " + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, "SVDataBase.Delete: " + ex.Message);
             }
             return -1;
         }
@@ -544,7 +544,7 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.general, "SVDataBase.Select: " + ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, "SVDataBase.Select: " + ex.Message);
             }
             // This overload never returns null. Errors, a missing configuration entry, and zero
             // rows all give an empty list.
@@ -751,7 +751,7 @@ namespace ZentaDex.Libs
             {
                 var message = string.Format(Internationalization.StringTable.
                                                                  SVDatabase_InvalidParameter, "SVDatabase.AppendTagsToDatabase");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.database, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, message);
             }
             else
             {
@@ -800,7 +800,7 @@ namespace ZentaDex.Libs
             {
                 var str = string.Format(Internationalization.StringTable.
                                                              SVDatabase_InvalidParameter, "SVDatabase.AppendTagsToDatabase");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.database, str);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, str);
                 ret = false;
             }
             else
@@ -845,7 +845,7 @@ namespace ZentaDex.Libs
             {
                 var message = string.Format(Internationalization.StringTable.
                                                                  SVDatabase_InvalidParameter, "SVDatabase.RemoveTagsFromDatabase");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.database, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, message);
             }
             else
             {
@@ -888,7 +888,7 @@ namespace ZentaDex.Libs
             {
                 var str = string.Format(Internationalization.StringTable.
                                                              SVDatabase_InvalidParameter, "SVDatabase.RemoveTagsFromDatabase");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.database, str);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, str);
                 ret = false;
             }
             else

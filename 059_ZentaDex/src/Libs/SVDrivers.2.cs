@@ -58,7 +58,7 @@ namespace ZentaDex.Libs
             if (string.IsNullOrEmpty(tagName) || configurations == null)
             {
                 string message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.AppendTags");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DevComm, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, message);
                 return false;
             }
 
@@ -86,7 +86,7 @@ namespace ZentaDex.Libs
             if (string.IsNullOrEmpty(tagName))
             {
                 string message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.RemoveTags");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DevComm, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, message);
                 return false;
             }
 
@@ -211,7 +211,7 @@ namespace ZentaDex.Libs
             // callers can tell this refusal apart from a 0 result.
             if (!RuntimeConfiguration.Program.IsViewer)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DevComm, StringTable.OpenTagIntegration_ViewerOnly);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, StringTable.OpenTagIntegration_ViewerOnly);
                 return 4;
             }
             

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Kernel;
-using RENRIVANBaseFunctionLibrary.Libs.Files;
-using EventsEditor.Shared.Table;
 using EventsEditor.Utils;
 
 

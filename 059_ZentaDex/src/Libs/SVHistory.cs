@@ -152,13 +152,13 @@ namespace ZentaDex.Libs
                 targetTag = Kernel.Tag.TagManager.GetRuntimeTagFromTagName("@" + targetTagName.Replace("@", ""));
                 if (targetTag == null)
                 {
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_TagError);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_TagError);
                     return;
                 }
 
                 if (!(targetTag is Kernel.Tag.ITag) && !(targetTag is Kernel.Tag.Vector1Dim))
                 {
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_TagTypeError);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_TagTypeError);
                     return;
                 }
             }
@@ -170,7 +170,7 @@ namespace ZentaDex.Libs
             if (start == null)
             {
                 errorMessage = string.Format(StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_ParamError, "startDate");
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, errorMessage);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, errorMessage);
                 return;
             }
 
@@ -179,14 +179,14 @@ namespace ZentaDex.Libs
             if (daysCount <= 0)
             {
                 errorMessage = string.Format(StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_ParamError, "daysCount");
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, errorMessage);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, errorMessage);
                 return;
             }
 
             if (numberOfValues < 1)
             {
                 errorMessage = string.Format(StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_ParamError, "numberOfValues");
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, errorMessage);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, errorMessage);
                 return;
             }
 
@@ -224,7 +224,7 @@ namespace ZentaDex.Libs
             {
                 // Errors are only logged as warnings, so the calling script sees no failure.
                 string message = string.Format(ExportTagsByTimestamp_Exception, ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, message);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, message);
             }
         }
 
@@ -350,7 +350,7 @@ namespace ZentaDex.Libs
             catch(Exception ex)
             {
                 string message = string.Format(ExportTagsByTimestamp_Exception, ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, message);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, message);
             }
 
             return rowList;
@@ -379,7 +379,7 @@ namespace ZentaDex.Libs
             else
             {
                 string message = string.Format(ExportTagsByTimestamp_WrongParameter, "tags");
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.PLC, message);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, message);
                 return null;
             }
 

@@ -447,7 +447,7 @@ namespace ZentaDex.Libs
                 if (!fileExists)
                 {
                     String error = string.Format(StringTable.SVIntegration_Info_NewFileCreated, "SVIntegration.XmlWriteString", "XML", path);
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, Kernel.Messages.RuntimeSource.Driver, error);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Driver, error);
                 }
             }
             catch (Exception ex)
@@ -625,7 +625,7 @@ namespace ZentaDex.Libs
                 if (!fileExists)
                 {
                     String error = string.Format(StringTable.SVIntegration_Info_NewFileCreated, "SVIntegration.XmlWriteDictionary", "XML", path);
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, Kernel.Messages.RuntimeSource.Driver, error);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Driver, error);
                 }
             }
             catch (Exception ex)
@@ -913,7 +913,7 @@ namespace ZentaDex.Libs
                 if (!fileExists)
                 {
                     String error = string.Format(StringTable.SVIntegration_Info_NewFileCreated, "SVIntegration.JsonWriteString", "JSON", path);
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, Kernel.Messages.RuntimeSource.Driver, error);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Driver, error);
                 }
             }
             catch (Exception ex)
@@ -979,7 +979,7 @@ namespace ZentaDex.Libs
                 if (!fileExists)
                 {
                     String error = string.Format(StringTable.SVIntegration_Info_NewFileCreated, "SVIntegration.JsonWriteDictionary", "JSON", path);
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, Kernel.Messages.RuntimeSource.Driver, error);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Driver, error);
                 }
             }
             catch (Exception ex)

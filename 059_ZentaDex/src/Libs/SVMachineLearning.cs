@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Tag;
-using ZentaDex.Attribute;
 
 namespace ZentaDex.Libs
 {

@@ -1035,7 +1035,7 @@ namespace ZentaDex.Libs
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_SquareArea_RuntimeLogger_Msg01);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_SquareArea_RuntimeLogger_Msg01);
             }
             else
             {
@@ -1059,7 +1059,7 @@ namespace ZentaDex.Libs
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_SquareAreaDiagonal_RuntimeLogger_Msg01);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_SquareAreaDiagonal_RuntimeLogger_Msg01);
             }
             else
             {
@@ -1090,19 +1090,19 @@ namespace ZentaDex.Libs
 
                 // The message is formatted with the base first and the height second, the reverse
                 // of the parameter order.
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_TriangleArea_RuntimeLogger_Msg01, baseValue, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_TriangleArea_RuntimeLogger_Msg01, baseValue, height));
             }
             else if (height == 0 || baseValue == 0)
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_TriangleArea_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_TriangleArea_RuntimeLogger_Msg02);
             }
             else if (height == double.PositiveInfinity || baseValue == double.PositiveInfinity)
             {
                 area = area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_TriangleArea_RuntimeLogger_Msg01, baseValue, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_TriangleArea_RuntimeLogger_Msg01, baseValue, height));
             }
             else
             {
@@ -1130,19 +1130,19 @@ namespace ZentaDex.Libs
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_RectangleArea_RuntimeLogger_Msg01, baseValue, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_RectangleArea_RuntimeLogger_Msg01, baseValue, height));
             }
             else if (baseValue == 0 || height == 0)
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_RectangleArea_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_RectangleArea_RuntimeLogger_Msg02);
             }
             else if (baseValue == double.PositiveInfinity || height == double.PositiveInfinity)
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_RectangleArea_RuntimeLogger_Msg01, baseValue, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_RectangleArea_RuntimeLogger_Msg01, baseValue, height));
             }
             else
             {
@@ -1169,7 +1169,7 @@ namespace ZentaDex.Libs
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_CircleArea_RuntimeLogger_Msg01);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_CircleArea_RuntimeLogger_Msg01);
             }
             else
             {
@@ -1198,19 +1198,19 @@ namespace ZentaDex.Libs
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_TrapezoidArea_RuntimeLogger_Msg01, base1, base2, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_TrapezoidArea_RuntimeLogger_Msg01, base1, base2, height));
             }
             else if (base1 == 0 || base2 == 0 || height == 0)
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_TrapezoidArea_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_TrapezoidArea_RuntimeLogger_Msg02);
             }
             else if (base1 == double.PositiveInfinity || base2 == double.PositiveInfinity || height == double.PositiveInfinity)
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_TrapezoidArea_RuntimeLogger_Msg01, base1, base2, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_TrapezoidArea_RuntimeLogger_Msg01, base1, base2, height));
             }
             else
             {
@@ -1239,13 +1239,13 @@ namespace ZentaDex.Libs
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_CircleSectorArea_RuntimeLogger_Msg01, outerRadius, innerRadius));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_CircleSectorArea_RuntimeLogger_Msg01, outerRadius, innerRadius));
             }
             else if (outerRadius == double.PositiveInfinity || innerRadius == double.PositiveInfinity)
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_CircleSectorArea_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_CircleSectorArea_RuntimeLogger_Msg02);
             }
             else if (outerRadius >= innerRadius)
             {
@@ -1260,7 +1260,7 @@ namespace ZentaDex.Libs
                 // the message for negative radii.
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_CircleSectorArea_RuntimeLogger_Msg01, outerRadius, innerRadius));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_CircleSectorArea_RuntimeLogger_Msg01, outerRadius, innerRadius));
             }
 
             return area;
@@ -1283,20 +1283,20 @@ namespace ZentaDex.Libs
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_CylinderVolume_RuntimeLogger_Msg01, radius, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_CylinderVolume_RuntimeLogger_Msg01, radius, height));
             }
             else if (height == 0 || radius == 0)
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_CylinderVolume_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_CylinderVolume_RuntimeLogger_Msg02);
             }
             else if (height == double.PositiveInfinity || radius == double.PositiveInfinity)
             {
                 // The warning reuses the message for zero sizes.
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_CylinderVolume_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_CylinderVolume_RuntimeLogger_Msg02);
             }
             else
             {
@@ -1327,7 +1327,7 @@ namespace ZentaDex.Libs
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_TubeCylinderVolume_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_TubeCylinderVolume_RuntimeLogger_Msg02);
             }
             else if ((outerVolume = CylinderVolume(height, outerRadius)) == -1)
             {
@@ -1341,7 +1341,7 @@ namespace ZentaDex.Libs
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_TubeCylinderVolume_RuntimeLogger_Msg01, outerVolume, innerVolume));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_TubeCylinderVolume_RuntimeLogger_Msg01, outerVolume, innerVolume));
             }
             else
             {
@@ -1369,7 +1369,7 @@ namespace ZentaDex.Libs
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_SphereVolume_RuntimeLogger_Msg01);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_SphereVolume_RuntimeLogger_Msg01);
             }
             else
             {
@@ -1395,7 +1395,7 @@ namespace ZentaDex.Libs
             {
                 area = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_SphereArea_RuntimeLogger_Msg01);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_SphereArea_RuntimeLogger_Msg01);
             }
             else
             {
@@ -1422,19 +1422,19 @@ namespace ZentaDex.Libs
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_PyramidVolume_RuntimeLogger_Msg01, baseArea, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_PyramidVolume_RuntimeLogger_Msg01, baseArea, height));
             }
             else if (height == 0 || baseArea == 0)
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, StringTable.SVMath_PyramidVolume_RuntimeLogger_Msg02);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, StringTable.SVMath_PyramidVolume_RuntimeLogger_Msg02);
             }
             else if (height == double.PositiveInfinity || baseArea == double.PositiveInfinity)
             {
                 volume = -1;
 
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.ZentaDex, string.Format(StringTable.SVMath_PyramidVolume_RuntimeLogger_Msg01, baseArea, height));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.FunctionLibrary, string.Format(StringTable.SVMath_PyramidVolume_RuntimeLogger_Msg01, baseArea, height));
             }
             else
             {

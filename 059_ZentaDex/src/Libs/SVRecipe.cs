@@ -1,10 +1,6 @@
-using ConfigSuite.Configurations.Recipe;
-using ConfigSuite.ConfigurationMap.Utils;
 using ConfigSuite.RuntimeConfiguration;
-using FunctionLibraryMeta.FunctionAttributes;
 using Kernel;
 using Kernel.AppClient;
-using Kernel.Data;
 using RecipeEditor;
 using RecipeEditor.Utils;
 using System;

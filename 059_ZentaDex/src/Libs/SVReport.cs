@@ -1,6 +1,4 @@
-using FunctionLibraryMeta.FunctionAttributes;
 using Kernel.AppClient;
-using ReportV2Editor.Helpers;
 using System.IO;
 
 namespace ZentaDex.Libs;

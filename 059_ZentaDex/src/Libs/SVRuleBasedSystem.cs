@@ -6,10 +6,9 @@ using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Tag;
 using ZentaDex;
-using ZentaDex.fennoLixFunctionLibrary.Formulas;
 using System;
 using System.Collections.Generic;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace ZentaDex.Libs
 {
@@ -45,7 +44,7 @@ namespace ZentaDex.Libs
 					// The format takes the function name as argument 0 and the exception message
 					// as argument 1.
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "RunFlowchart", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -67,7 +66,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "RunAllFlowcharts", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -89,7 +88,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "StopFlowchart", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -111,7 +110,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "StopAllFlowcharts", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -133,7 +132,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "ResetAssertionList", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -157,7 +156,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "InsertNewAssertion", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -179,7 +178,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "InsertNewAssertions", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -203,7 +202,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "DeleteAssertion", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 					return result;
 				}
 			}
@@ -233,7 +232,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "DeleteAssertions", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -257,7 +256,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "DeleteAssertions", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			return result;
@@ -280,7 +279,7 @@ namespace ZentaDex.Libs
 				catch (Exception arg)
 				{
 					string message = string.Format(StringTable.SVRuleBasedSystem_Run_UnexpectedException, "GetAssertions", arg.Message);
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Navigator, message);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RuleBasedSystemBasic, message);
 				}
 			}
 			// Null covers three cases: no connection and no handler, or a handler that threw.

@@ -8,20 +8,13 @@ using ConfigSuite.ProjectSettings;
 using Kernel.Messages;
 using Kernel.Helpers;
 using System.Text.RegularExpressions;
-using ConfigSuite.Spooler;
 using Kernel.Tag;
-using Kernel.Backup;
 using Kernel.History;
-using Kernel.Alarms;
 using System.IO;
-using ConfigSuite.Helpers;
-using Kernel.Events;
 using AlarmsEditor.Util;
 using HistoryEditor.Utils;
-using Kernel.ConfigReader;
 using EventsEditor.Utils;
 using TagsGroupEditor.Util;
-using Kernel.System;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace ZentaDex.Libs
@@ -62,7 +55,7 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.ScriptManager, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Service, ex);
             }
             finally
             {
@@ -154,7 +147,7 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.ScriptManager, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Service, ex);
             }            
         }
 
@@ -189,10 +182,10 @@ namespace ZentaDex.Libs
             // Result 1 and result 2 log different messages. Any other code, including success,
             // logs nothing, and the method returns nothing either way.
             if (importStructureResult == 1)
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Project,
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System,
                                     string.Format(StringTable.SVTags_CopyTypeError2, tagToCopy, tagToPaste));
             else if (importStructureResult == 2)
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Project,
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System,
                                     string.Format(StringTable.SVTags_CopyTypeError, tagToCopy, tagToPaste));
             
         }
@@ -212,10 +205,10 @@ namespace ZentaDex.Libs
             // Same result mapping as the two-argument form, with CopyAllProperties passed through
             // to the copy.
             if (importStructureResult == 1)
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Project,
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System,
                                     string.Format(StringTable.SVTags_CopyTypeError2, tagToCopy, tagToPaste));
             else if (importStructureResult == 2)
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Project,
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System,
                                     string.Format(StringTable.SVTags_CopyTypeError, tagToCopy, tagToPaste));
         }
 
@@ -358,7 +351,7 @@ namespace ZentaDex.Libs
                 if (!validParams.Contains(param))
                 {
                     string message = string.Format(StringTable.SVTagsFilter_InvalidParam, filterPair.Key, validParamsString);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Project, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, message);
                 }
             }
         }

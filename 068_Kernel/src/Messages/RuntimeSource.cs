@@ -46,6 +46,7 @@ namespace Kernel.Messages
         MachineLearning,
         DataExchange,
         Redundancy,
-        GrpcService
+        GrpcService,
+        Language
     }
 }

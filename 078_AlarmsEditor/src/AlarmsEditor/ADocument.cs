@@ -1,11 +1,8 @@
 using ConfigSuite;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Serialization;
 using Kernel;
 using Kernel.Alarm;
-using Kernel.Configuration;
 using Kernel.DataBaseHelper;
-using Kernel.File;
 using Kernel.Helpers;
 using Kernel.Logic;
 using Kernel.Messages;
@@ -288,7 +285,7 @@ namespace AlarmsEditor
 
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string file = Path.GetFileName(files[i]);
+                    string file = System.IO.Path.GetFileName(files[i]);
 
                     // The extension test is case-sensitive, while the name prefix is compared in
                     // upper case.
@@ -362,7 +359,7 @@ namespace AlarmsEditor
                 if (string.IsNullOrEmpty(DatabaseConnection))
                 {
                     MessageData message = new MessageData(StringTable.History_Migrate_NoConnection, Name);
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, message);
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, message);
                     return;
                 }
                 else
@@ -378,7 +375,7 @@ namespace AlarmsEditor
                 if (string.IsNullOrEmpty(DatabaseConnection))
                 {
                     MessageData message = new MessageData(StringTable.History_Migrate_NoConnection, Name);
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, message);
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, message);
                     return;
                 }
 
@@ -472,7 +469,7 @@ namespace AlarmsEditor
                                 // separators replaced by "_". Any writer to the same day file
                                 // shares it. It is requested as owned, and WaitOne runs only when
                                 // it already existed.
-                                fileMutex = new Mutex(true, path.ToUpper().Replace(Path.DirectorySeparatorChar.ToString(), "_"), out bool singleton);
+                                fileMutex = new Mutex(true, path.ToUpper().Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "_"), out bool singleton);
                                 if (!singleton)
                                     fileMutex.WaitOne();
 
@@ -487,7 +484,7 @@ namespace AlarmsEditor
                             }
                             catch (Exception e)
                             {
-                                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.AlarmsEditorNet, "Alarms creating file -- ", e);
+                                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "Alarms creating file -- ", e);
                             }
                             finally
                             {
@@ -598,7 +595,7 @@ namespace AlarmsEditor
             {
                 string path = files[i];
 
-                string file = Path.GetFileName(path);
+                string file = System.IO.Path.GetFileName(path);
 
                 if (!file.EndsWith(".ALR"))
                     continue;
@@ -647,7 +644,7 @@ namespace AlarmsEditor
 
                 try
                 {
-                    fileMutex = new Mutex(true, path.ToUpper().Replace(Path.DirectorySeparatorChar.ToString(), "_"), out bool singleton);
+                    fileMutex = new Mutex(true, path.ToUpper().Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "_"), out bool singleton);
                     if (!singleton)
                         fileMutex.WaitOne();
 
@@ -661,7 +658,7 @@ namespace AlarmsEditor
                 }
                 catch (Exception e)
                 {
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.AlarmsEditorNet, "Alarms creating file -- ", e);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "Alarms creating file -- ", e);
                 }
                 finally
                 {
@@ -713,6 +710,31 @@ namespace AlarmsEditor
             }
 
             dbManager.Close();
+        }
+
+        /// <summary>
+        /// The document as its file holds it, that is as of the last save (read back from Path).
+        /// </summary>
+        private ADocument I_LastSavedDocument
+        {
+            get
+            {
+                return new ADocument().Open(Path) as ADocument;
+            }
+        }
+
+        /// <summary>
+        /// A copy of the document's serialized members, made through the DataContract serializer.
+        /// </summary>
+        public ADocument Clone()
+        {
+            DataContractSerializer serializer = new DataContractSerializer(typeof(ADocument));
+            using (MemoryStream stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, this);
+                stream.Position = 0;
+                return (ADocument)serializer.ReadObject(stream);
+            }
         }
 
         #region Serialization
@@ -856,7 +878,7 @@ namespace AlarmsEditor
 
                     if (numer.MoveNext() && numer.Current != null)
                     {
-                        if (numer.Current.ErrorCode.Key != EnumTagStringErrors.EnumTagStringError_NoError)
+                        if (numer.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             // The item number is 1-based in the message.
                             errors.Add(new MessageData(String.Format(

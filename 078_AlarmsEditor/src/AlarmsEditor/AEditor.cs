@@ -1,4 +1,3 @@
-using ConfigSuite.BaseForms;
 using ConfigSuite.ProjectSettings;
 using Editors;
 using ConfigSuite.Configuration;
@@ -6,7 +5,6 @@ using ConfigSuite.Internationalization;
 using Kernel;
 using Kernel.Alarm;
 using Kernel.DataBaseHelper;
-using Kernel.Driver;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Tag;
@@ -23,6 +21,13 @@ namespace AlarmsEditor
 {
     public class AEditor : AbstractEditor
 	{
+        /// <summary>
+        /// Documents come from ADocumentFactory; Linux has no alarms view, so the view factory refuses every view.
+        /// </summary>
+        public AEditor() : base(new ADocumentFactory(), new App.ViewFactories.UnsupportedViewFactory())
+        {
+        }
+
 		#region Properties
 		public override string Name {
 			get {
@@ -142,7 +147,7 @@ namespace AlarmsEditor
                 }
                 catch (Exception ex)
                 {
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Alarms, "WriteAlarmItemOnDisk -- ", ex);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "WriteAlarmItemOnDisk -- ", ex);
                 }
             }
 
@@ -381,9 +386,9 @@ namespace AlarmsEditor
                                     if (boolTag != null)
                                     {
                                         if (boolTag.IsBooleanAlarmTrueEnabled)
-                                            alarmItem.Fields |= AlarmFields.BooleanTrue;
+                                            alarmItem.Fields |= AlarmFields.True;
                                         if (boolTag.IsBooleanAlarmFalseEnabled)
-                                            alarmItem.Fields |= AlarmFields.BooleanFalse;
+                                            alarmItem.Fields |= AlarmFields.False;
                                     }
                                 }
 

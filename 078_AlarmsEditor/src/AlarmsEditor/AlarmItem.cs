@@ -163,6 +163,15 @@ namespace AlarmsEditor
             return null;
         }
 
+        /// <summary>
+        /// The logging options of the item: DataBaseLogging when its history goes to a database table
+        /// (alarm type 1 with a connection).
+        /// </summary>
+        public AlarmItemOptions GetOptions()
+        {
+            return new AlarmItemOptions { DataBaseLogging = AlarmType == 1 && !string.IsNullOrEmpty(DatabaseConnection) };
+        }
+
         public EditorReference GetEditorReference()
         {
             return new AlarmEditorReference(this.Id);

@@ -4,7 +4,6 @@ namespace Bootstrap {
     using ConfigSuite;
     using ConfigSuite.Internationalization;
     using ConfigSuite.Configuration;
-    using Kernel.Export;
     using System.Reflection;
     using Editors;
 
@@ -19,11 +18,13 @@ namespace EventsEditor {
     using System.Reflection;
     using Editors;
     using ConfigSuite;
-    using Kernel.Export;
     using System;
 
 #pragma warning disable CS1591
     public class Events_Editor : AbstractEditor {
+
+        public Events_Editor() : base(new EventsDocumentFactory(), new Bootstrap.EditorViewFactory()) {
+        }
 
         public override string Name {
             get {

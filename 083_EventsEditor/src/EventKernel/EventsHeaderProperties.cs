@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Kernel.Messages;
 using Kernel.Logic;
-using Kernel.Session;
 using Kernel;
 
 namespace EventsEditor.EventKernel

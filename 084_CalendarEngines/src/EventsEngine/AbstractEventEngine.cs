@@ -102,11 +102,6 @@ namespace EventsEngine
             }
 
             /// <summary>
-            /// Execute service
-            /// </summary>
-            public delegate void ExecuteService(string ServiceName);
-
-            /// <summary>
             /// This event is raised when a trigger is fired, and a service attached to this trigger is executed
             /// </summary>
             public static event ExecuteService RunService = null;

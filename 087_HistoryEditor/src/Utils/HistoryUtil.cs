@@ -434,7 +434,7 @@ namespace HistoryEditor.Utils
                 if (!ValidateName(historyName))
                 {
                     RuntimeLogger.Log(MessageSeverity.Error,
-                                      RuntimeSource.Runtime,
+                                      RuntimeSource.History,
                                       string.Format(StringTable.SVHistory_Create_Error, "history name"));
                     return false;
                 }
@@ -443,7 +443,7 @@ namespace HistoryEditor.Utils
                 if (!string.IsNullOrEmpty(connectionItem) && connectionItem.Any(_ => Kernel.Helpers.Constants.InvalidFolderChars.Contains(_)))
                 {
                     RuntimeLogger.Log(MessageSeverity.Error,
-                                      RuntimeSource.Runtime,
+                                      RuntimeSource.History,
                                       string.Format(StringTable.SVHistory_Create_Error, "connection item"));
                     return false;
                 }
@@ -456,7 +456,7 @@ namespace HistoryEditor.Utils
                                     .Any(d => !Kernel.Tag.TagManager.IsValidTagChar(d))))
                 {
                     RuntimeLogger.Log(MessageSeverity.Error,
-                                  RuntimeSource.Runtime,
+                                  RuntimeSource.History,
                                   string.Format(StringTable.SVHistory_Create_Error, "tag name"));
                     return false;
                 }
@@ -469,7 +469,7 @@ namespace HistoryEditor.Utils
                 {
                     var message = string.Format(StringTable.SVHIstory_Create_DocumentExits, historyName);
                     RuntimeLogger.Log(MessageSeverity.Error,
-                                      RuntimeSource.Runtime,
+                                      RuntimeSource.History,
                                       message);
                     return false;
                 }
@@ -517,14 +517,14 @@ namespace HistoryEditor.Utils
                 UpdateHistoryRuntimeEvent?.Invoke(historyName);
                 var okMsg = string.Format(StringTable.SVHistory_Create_Debug, historyName);
                 RuntimeLogger.Log(MessageSeverity.Debug,
-                                  RuntimeSource.Runtime,
+                                  RuntimeSource.History,
                                   okMsg);
 
             }
             catch (Exception e)
             {
                 string msg = string.Format(StringTable.SVHistory_Exception, "SVHistory.Create", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, msg);
                 return false;
             }
             return true;
@@ -591,7 +591,7 @@ namespace HistoryEditor.Utils
                         var messageE = string.Format(StringTable.SVHistory_Delete_Debug,
                                                     historyName);
                         RuntimeLogger.Log(MessageSeverity.Debug,
-                                          RuntimeSource.Runtime,
+                                          RuntimeSource.History,
                                           messageE);
                         return true;
                     }
@@ -599,17 +599,17 @@ namespace HistoryEditor.Utils
                                             "SVHistory.Delete",
                                             historyName);
                     RuntimeLogger.Log(MessageSeverity.Error,
-                                      RuntimeSource.Runtime,
+                                      RuntimeSource.History,
                                       msg);
                     return false;
                 }
                 var message = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.Delete");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
             }
             catch (Exception e)
             {
                 var tempDb = string.Format(StringTable.SVHistory_Exception, "SVHistory.Delete", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, tempDb);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, tempDb);
             }
             return false;
         }
@@ -631,7 +631,7 @@ namespace HistoryEditor.Utils
                 {
                     var message = string.Format(StringTable.SVHistory_InvalidParameter,
                                                 "SVHistory.AppendTags");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return false;
                 }
                 // A list holding a single empty string counts as no tags at all.
@@ -639,7 +639,7 @@ namespace HistoryEditor.Utils
                 {
                     string messageE = string.Format(StringTable.SVHistory_InvalidParameter,
                                                  "SVHistory.AppendTags");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, messageE);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, messageE);
                     return false;
                 }
                 var doc = GetHistoryDocument(historyName);
@@ -648,7 +648,7 @@ namespace HistoryEditor.Utils
                     string messageE = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                  "SVHistory.AppendTags",
                                                  historyName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, messageE);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, messageE);
                     return false;
                 }
                 var repeated = new List<string>();
@@ -672,7 +672,7 @@ namespace HistoryEditor.Utils
                                                                  tagToAdd,
                                                                  historyName,
                                                                  file);
-                                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message2);
+                                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message2);
                                     repeated.Add(tagToAdd);
                                 }
                             }
@@ -693,7 +693,7 @@ namespace HistoryEditor.Utils
                             var message2 = string.Format(StringTable.SVHistory_AppendTags_AlreadyConfigured,
                                                          tagToAdd,
                                                          historyName);
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message2);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message2);
                             continue;
                         }
                         var tag = Kernel.Tag.TagManager.GetRuntimeTagFromTagName(tagToAdd);
@@ -704,7 +704,7 @@ namespace HistoryEditor.Utils
                             var message2 = string.Format(StringTable.SVHistory_AppendTags_TagNotExist,
                                                          tagToAdd,
                                                          historyName);
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message2);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message2);
                             continue;
                         }
                         item = new HistoryItem(doc);
@@ -718,7 +718,7 @@ namespace HistoryEditor.Utils
                                                    tagToAdd,
                                                    historyName);
 
-                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Runtime, tempDb);
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.History, tempDb);
                     }
                 }
                 // The document is saved only when at least one item was added, and false is
@@ -738,7 +738,7 @@ namespace HistoryEditor.Utils
                 string message = string.Format(StringTable.SVHistory_Exception,
                                                "SVHistory.AppendTags",
                                                e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 return false;
             }
         }
@@ -760,7 +760,7 @@ namespace HistoryEditor.Utils
                 {
                     var message = string.Format(StringTable.SVHistory_InvalidParameter,
                                                 "SVHistory.RemoveTags");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return false;
                 }
                 var doc = GetHistoryDocument(historyName);
@@ -769,7 +769,7 @@ namespace HistoryEditor.Utils
                     var tempDb2 = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                 "SVHistory.RemoveTags",
                                                 historyName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, tempDb2);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, tempDb2);
                     return false;
                 }
                 var removed = new List<string>();
@@ -787,14 +787,14 @@ namespace HistoryEditor.Utils
                             var tempDb = string.Format(StringTable.SVHistory_RemoveTags_Debug,
                                                        tagToRemove,
                                                        historyName);
-                            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Runtime, tempDb);
+                            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.History, tempDb);
                         }
                         else
                         {
                             var message2 = string.Format(StringTable.SVHistory_RemoveTags_NotConfigured,
                                                          tagToRemove,
                                                          historyName);
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message2);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message2);
                         }
                     }
                 }
@@ -811,7 +811,7 @@ namespace HistoryEditor.Utils
             catch (Exception e)
             {
                 string message = string.Format(StringTable.SVHistory_Exception, "SVHistory.RemoveTags", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 return false;
             }
         }
@@ -854,7 +854,7 @@ namespace HistoryEditor.Utils
                 string message = string.Format(StringTable.SVHistory_Exception,
                                                "SVHistory.UpdateTagsDeadband",
                                                e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 return false;
             }
         }
@@ -929,14 +929,14 @@ namespace HistoryEditor.Utils
                         string msg = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                     "SVHistory.CjangeType",
                                                     historyName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, msg);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, msg);
                     }
                 }
                 else
                 {
                     string message = string.Format(StringTable.SVHistory_InvalidParameter,
                                                    "SVHistory.ChangeType");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 }
             }
             catch (Exception e)
@@ -944,7 +944,7 @@ namespace HistoryEditor.Utils
                 string message = string.Format(StringTable.SVHistory_Exception,
                                                "SVHistory.ChangeType",
                                                e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
             }
             return result;
         }
@@ -968,7 +968,7 @@ namespace HistoryEditor.Utils
                 {
                     var message = string.Format(StringTable.SVHistory_InvalidParameter,
                                                 "SVHistory.ChangeSettings");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 }
                 else
                 {
@@ -1025,7 +1025,7 @@ namespace HistoryEditor.Utils
                         string message = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                        "SVHistory.ChangeSettings",
                                                        historyName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                         res = false;
                     }
                 }
@@ -1035,7 +1035,7 @@ namespace HistoryEditor.Utils
                 string message = string.Format(StringTable.SVHistory_Exception,
                                                "SVHistory.ChangeSettings",
                                                e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 res = false;
             }
             return res;
@@ -1053,7 +1053,7 @@ namespace HistoryEditor.Utils
                 if (string.IsNullOrEmpty(historyName))
                 {
                     var message = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return false;
                 }
                 var doc = GetHistoryDocument(historyName);
@@ -1062,7 +1062,7 @@ namespace HistoryEditor.Utils
                     var message = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                 "SVHistory.AddSaveMode",
                                                 historyName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return false;
                 }
                 if (doc.DefaultItem == null)
@@ -1097,13 +1097,13 @@ namespace HistoryEditor.Utils
                             if (tag == null || Kernel.Tag.TagManager.IsDummyTag(tag))
                             {
                                 msg = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
                                 return false;
                             }
                             if (!(tag is Kernel.Tag.ITag))
                             {
                                 msg = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
                                 return false;
                             }
                         }
@@ -1125,13 +1125,13 @@ namespace HistoryEditor.Utils
                     if (tag == null || Kernel.Tag.TagManager.IsDummyTag(tag))
                     {
                         msg = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
                         return false;
                     }
                     if (!(tag is Kernel.Tag.ITag))
                     {
                         msg = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode") + ". " + msg);
                         return false;
                     }
                     if (!doc.DefaultItem.IsTrigger || doc.DefaultItem.SaveTrigger != param)
@@ -1164,7 +1164,7 @@ namespace HistoryEditor.Utils
                 string message = string.Format(StringTable.SVHistory_Exception,
                                                "SVHistory.AddSaveMode",
                                                ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 return false;
             }
         }
@@ -1181,7 +1181,7 @@ namespace HistoryEditor.Utils
                 if (string.IsNullOrEmpty(historyName))
                 {
                     var message = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.RemoveSaveMode");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return false;
                 }
                 var doc = GetHistoryDocument(historyName);
@@ -1189,7 +1189,7 @@ namespace HistoryEditor.Utils
                 {
                     var message = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                 "SVHistory.RemoveSaveMode", historyName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return false;
                 }
                 if (doc.DefaultItem == null)
@@ -1246,7 +1246,7 @@ namespace HistoryEditor.Utils
                 string message = string.Format(StringTable.SVHistory_Exception,
                                                "SVHistory.RemoveSaveMode",
                                                ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 return false;
             }
         }
@@ -1264,7 +1264,7 @@ namespace HistoryEditor.Utils
                 {
                     string message = string.Format(StringTable.SVHistory_InvalidParameter,
                                                    "SVHistory.GetHistoryHeader");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return new List<string>();
                 }
                 var doc = GetHistoryDocument(historyName);
@@ -1273,7 +1273,7 @@ namespace HistoryEditor.Utils
                     var message = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                 "SVHistory.GetHistoryHeader",
                                                 historyName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return new List<string>();
                 }
                 // A null DefaultItem or Trigger throws here and is caught, giving an empty list.
@@ -1323,7 +1323,7 @@ namespace HistoryEditor.Utils
                 var message = string.Format(StringTable.SVHistory_Exception,
                                             "SVHistory.GetHistoryHeader",
                                             e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 return new List<string>();
             }
         }
@@ -1339,7 +1339,7 @@ namespace HistoryEditor.Utils
                 {
                     string message = string.Format(StringTable.SVHistory_InvalidParameter,
                                                    "SVHistory.GetHistoryTagsList");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return new List<string>();
                 }
                 var doc = GetHistoryDocument(historyName);
@@ -1348,7 +1348,7 @@ namespace HistoryEditor.Utils
                     var message = string.Format(StringTable.SVHistory_DocumentNotFound,
                                                 "SVHistory.GetHistoryTagsList",
                                                 historyName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                     return new List<string>();
                 }
                 var result = new List<string>();
@@ -1363,7 +1363,7 @@ namespace HistoryEditor.Utils
                 var message = string.Format(StringTable.SVHistory_Exception,
                                             "SVHistory.GetHistoryTagsList",
                                             e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, message);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, message);
                 return new List<string>();
             }
         }
@@ -1378,14 +1378,14 @@ namespace HistoryEditor.Utils
                 if (string.IsNullOrEmpty(docName))
                 {
                     msg = string.Format(StringTable.SVHistory_InvalidParameter1, "docName", "SVHistory.ChangeTableType");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, msg);
                     return false;
                 }
                 var doc = GetHistoryDocument(docName);
                 if (doc == null)
                 {
                     msg = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.ChangeTableType", docName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, msg);
                     return false;
                 }
                 // The type is validated only after the document lookup, so a missing document is
@@ -1393,7 +1393,7 @@ namespace HistoryEditor.Utils
                 if (type != 0 && type != 1)
                 {
                     msg = string.Format(StringTable.SVHistory_InvalidParameter1, "tableType", "SVHistory.ChangeTableType");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, msg);
                     return false;
                 }
 
@@ -1437,13 +1437,13 @@ namespace HistoryEditor.Utils
                     return true;
                 }
                 msg = string.Format(StringTable.ChangeTableType_Proprietary_Error, docName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, msg);
                 return false;
             }
             catch (Exception e)
             {
                 var msg = string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeTableType", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Runtime, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, msg);
                 return false;
             }
         }

@@ -4,7 +4,6 @@ using Kernel.Alarm;
 using Kernel.Collections;
 using Kernel.Logic;
 using Kernel.Tag;
-using Kernel.Util;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -622,25 +621,25 @@ namespace TagsGroupEditor
         {
             switch (type)
             {
-                case AlarmFields.LOLO:
+                case AlarmFields.LoLo:
                     return IsLoLo;
-                case AlarmFields.LO:
+                case AlarmFields.Lo:
                     return IsLo;
-                case AlarmFields.HI:
+                case AlarmFields.Hi:
                     return IsHi;
-                case AlarmFields.HIHI:
+                case AlarmFields.HiHi:
                     return IsHiHi;
-                case AlarmFields.DEVIATION:
+                case AlarmFields.Deviation:
                     return IsDeviation;
-                case AlarmFields.FREEZE:
+                case AlarmFields.Freeze:
                     return IsFreeze;
-                case AlarmFields.WATCHDOG:
+                case AlarmFields.WatchDog:
                     return IsWatchDog;
-                case AlarmFields.ENUMERATION:
+                case AlarmFields.Enumeration:
                     return IsEnumeration;
-                case AlarmFields.ACTION0:
+                case AlarmFields.True:
                     return IsTrue;
-                case AlarmFields.ACTION1:
+                case AlarmFields.False:
                     return IsFalse;
                 default:
                     return false;

@@ -5,6 +5,10 @@ namespace TagsGroupEditor
 {
     public class TGroupEditor : AbstractEditor
     {
+        public TGroupEditor() : base(new App.TagsGroups.TagsGroupDocumentFactory(), null)
+        {
+        }
+
         public override string Name => "Tags Group";
 
         public override string Extention

@@ -1,19 +1,15 @@
 using System.Text.Json.Serialization;
 using System.Threading;
 using Kernel;
-using Kernel.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Linq;
 using System.Xml.Serialization;
-using ConfigSuite.Extensions;
 using Editors.Controls.Validation;
 using Kernel.Messages;
 using Kernel.Tag;
-using Kernel.Utilities;
 using System.ComponentModel;
-using ConfigSuite.Tags;
 
 namespace TagsGroupEditor
 {
@@ -454,7 +450,7 @@ namespace TagsGroupEditor
                     
                     if (parent != null)
                     {
-                        return parent.Name;
+                        return parent.AtomicName;
                     }
                 }
                 return "";

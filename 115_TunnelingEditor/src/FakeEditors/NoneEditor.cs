@@ -20,6 +20,16 @@ namespace TunnelingEditor.FakeEditors
             get { return StringTable.NoneEditor_Name; }
         }
 
+        public override string Extention
+        {
+            get { return string.Empty; }
+        }
+
+        public override string DocDirectory
+        {
+            get { return string.Empty; }
+        }
+
         #endregion Properties
     }
 }

@@ -63,7 +63,7 @@ namespace TunnelingEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(Default, RuntimeSource.ExtensionRun, ex);
+                RuntimeLogger.Log(Error, RuntimeSource.Tunneling, ex);
                 return false;
             }
             return true;
@@ -111,7 +111,7 @@ namespace TunnelingEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(Default, RuntimeSource.ExtensionRun, ex);
+                RuntimeLogger.Log(Error, RuntimeSource.Tunneling, ex);
                 return false;
             }
             return true;

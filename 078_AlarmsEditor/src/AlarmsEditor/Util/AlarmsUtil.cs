@@ -146,7 +146,7 @@ namespace AlarmsEditor.Util
                 else
                 {
                     string msg = String.Format(StringTable.SVEvent_SaveEvent_InvalidParameter);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AlarmsEditor, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 }
 
             }
@@ -201,20 +201,20 @@ namespace AlarmsEditor.Util
                     else
                     {
                         msg2 = String.Format(StringTable.SVAlarms_Create_DocumentExits, alarmName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                     }
 
                 }
                 else
                 {
                     msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarm.Create");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 }
             }
             catch (Exception ex)
             {
                 msg2 = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.Create", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                 answer = false;
             }
             return answer;
@@ -238,7 +238,7 @@ namespace AlarmsEditor.Util
                             tags.Add(alarmItem.Tag, null);
 
                         string msg3 = String.Format(StringTable.SVAlarms_Delete_Debug, alarmName);
-                        RuntimeLogger.Log(MessageSeverity.Details, RuntimeSource.Alarms, msg3);
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Alarm, msg3);
 
                         // Listeners are told before the file is deleted, while the document can
                         // still be read.
@@ -253,20 +253,20 @@ namespace AlarmsEditor.Util
                     else
                     {
                         msg2 = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarm.Delete", alarmName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                         answer = false;
                     }
                 }
                 else
                 {
                     msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarm.Delete");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 }
             }
             catch (Exception ex)
             {
                 msg2 = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.Delete", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                 answer = false;
             }
 
@@ -282,7 +282,7 @@ namespace AlarmsEditor.Util
                 if (String.IsNullOrEmpty(alarmName))
                 {
                     msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.AppendTag");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return false;
                 }
 
@@ -290,7 +290,7 @@ namespace AlarmsEditor.Util
                 if (document == null)
                 {
                     msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.AppendTag", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return false;
                 }
 
@@ -325,7 +325,7 @@ namespace AlarmsEditor.Util
                                         if (currentDoc.Alarms.FirstOrDefault(h => h.Tag.ToUpper() == tagName.ToUpper()) != null)
                                         {
                                             string msg2 = String.Format(StringTable.SVAlarm_AppendTags_AlreadyConfiguredAnotherDoc, tagName, alarmName, alarmDoc);
-                                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                                             itemFound = true;
                                             break;
                                         }
@@ -351,7 +351,7 @@ namespace AlarmsEditor.Util
                                 if (!isTagBool)
                                 {
                                     string msg2 = String.Format(StringTable.SVAlarm_UpdateTags_InvalidTagType, tagName, tag.StringType);
-                                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                                     // Returning here leaves earlier tags changed in the in-memory
                                     // document. Nothing is saved and no listener is told.
                                     return false;
@@ -374,16 +374,16 @@ namespace AlarmsEditor.Util
                                 {
                                     case 0:
                                         if (isTagNumeric)
-                                            alarmFields = AlarmFields.ValueSelect;
+                                            alarmFields = AlarmFields.Enumeration;
                                         else if (isTagBool)
-                                            alarmFields = AlarmFields.Bool0State;
+                                            alarmFields = AlarmFields.True;
                                         break;
 
                                     case 1:
                                         if (isTagNumeric)
-                                            alarmFields = AlarmFields.ValueDeviation;
+                                            alarmFields = AlarmFields.Deviation;
                                         else if (isTagBool)
-                                            alarmFields = AlarmFields.Bool1State;
+                                            alarmFields = AlarmFields.False;
                                         break;
 
                                     case 2:
@@ -398,24 +398,24 @@ namespace AlarmsEditor.Util
 
                                     case 4:
                                         if (isTagNumeric)
-                                            alarmFields = AlarmFields.ValueHigh;
+                                            alarmFields = AlarmFields.Hi;
                                         break;
 
                                     case 5:
                                         if (isTagNumeric)
-                                            alarmFields = AlarmFields.ValueLow;
+                                            alarmFields = AlarmFields.Lo;
                                         break;
 
                                     case 6:
                                         if (isTagNumeric)
-                                            alarmFields = AlarmFields.ValueHiHi;
+                                            alarmFields = AlarmFields.HiHi;
                                         break;
 
                                     // An unknown code is logged but does not stop the update. It
                                     // adds no bits, because alarmFields is still 0.
                                     default:
                                         string msg2 = String.Format(StringTable.SVAlarm_UpdateTags_InvalidType, field);
-                                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                                         break;
                                 }
 
@@ -435,7 +435,7 @@ namespace AlarmsEditor.Util
                         // Reached when the tag is missing, is a dummy, or is not an ITag. The
                         // whole update stops without saving.
                         string msg2 = String.Format(StringTable.SVAlarm_UpdateTags_InvalidTag, tagName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg2);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
                         return false;
                     }
                 }
@@ -450,7 +450,7 @@ namespace AlarmsEditor.Util
             catch (Exception ex)
             {
                 msg = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.AppendTag", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return false;
             }
         }
@@ -465,7 +465,7 @@ namespace AlarmsEditor.Util
                 if ((tags == null) || (tags.Count == 0) || (String.IsNullOrEmpty(alarmName)))
                 {
                     msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.RemoveTags");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return false;
                 }
 
@@ -473,7 +473,7 @@ namespace AlarmsEditor.Util
                 if (document == null)
                 {
                     msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.RemoveTags", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return false;
                 }
 
@@ -507,7 +507,7 @@ namespace AlarmsEditor.Util
             catch (Exception ex)
             {
                 msg = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.RemoveTags", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return false;
             }
         }
@@ -534,15 +534,15 @@ namespace AlarmsEditor.Util
                             properties.Add(document.FullNameDocument);
                             properties.Add(alarmItem.NeverDeleteHistory.ToString());
                             properties.Add(alarmItem.Days.ToString());
-                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueSelect).ToString());
-                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueDeviation).ToString());
+                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Enumeration).ToString());
+                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Deviation).ToString());
                             properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Freeze).ToString());
                             properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.WatchDog).ToString());
-                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueHigh).ToString());
-                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueLow).ToString());
-                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueHiHi).ToString());
-                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Bool0State).ToString());
-                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Bool1State).ToString());
+                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Hi).ToString());
+                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Lo).ToString());
+                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.HiHi).ToString());
+                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.True).ToString());
+                            properties.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.False).ToString());
 
                             // Only the first matching item is reported: document name,
                             // never-delete flag, days, and then nine flags in a fixed order.
@@ -683,7 +683,7 @@ namespace AlarmsEditor.Util
                 if (String.IsNullOrEmpty(alarmName))
                 {
                     string msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.GetAlarmHistoryTagsList");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return new List<string>();
                 }
 
@@ -691,7 +691,7 @@ namespace AlarmsEditor.Util
                 if (document == null)
                 {
                     string msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.GetAlarmHistoryTagsList", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return new List<string>();
                 }
 
@@ -706,7 +706,7 @@ namespace AlarmsEditor.Util
             catch (Exception ex)
             {
                 string msg = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.GetAlarmHistoryTagsList", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return new List<string>();
             }
         }
@@ -718,7 +718,7 @@ namespace AlarmsEditor.Util
                 if (String.IsNullOrEmpty(alarmName))
                 {
                     string msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.GetAlarmHistoryHeader");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return new List<string>();
                 }
 
@@ -726,7 +726,7 @@ namespace AlarmsEditor.Util
                 if (document == null)
                 {
                     string msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.GetAlarmHistoryHeader", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return new List<string>();
                 }
 
@@ -747,7 +747,7 @@ namespace AlarmsEditor.Util
             catch (Exception ex)
             {
                 string msg = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.GetAlarmHistoryHeader", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return new List<string>();
             }
         }
@@ -759,7 +759,7 @@ namespace AlarmsEditor.Util
                 if (String.IsNullOrEmpty(alarmName))
                 {
                     string msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.GetAlarmHistoryTagProperties");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return new List<string>();
                 }
 
@@ -767,7 +767,7 @@ namespace AlarmsEditor.Util
                 if (document == null)
                 {
                     string msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.GetAlarmHistoryTagProperties", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return new List<string>();
                 }
 
@@ -784,13 +784,13 @@ namespace AlarmsEditor.Util
                         history.Add(alarmItem.Days.ToString());
                         history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Freeze).ToString());
                         history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.WatchDog).ToString());
-                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueDeviation).ToString());
-                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueSelect).ToString());
-                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueHigh).ToString());
-                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueLow).ToString());
-                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.ValueHiHi).ToString());
-                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Bool0State).ToString());
-                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Bool1State).ToString());
+                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Deviation).ToString());
+                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Enumeration).ToString());
+                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Hi).ToString());
+                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.Lo).ToString());
+                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.HiHi).ToString());
+                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.True).ToString());
+                        history.Add(AlarmUtils.IsChecked(alarmItem.Fields, AlarmFields.False).ToString());
                     }
                 }
                 return history;
@@ -798,7 +798,7 @@ namespace AlarmsEditor.Util
             catch (Exception ex)
             {
                 string msg = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.GetAlarmHistoryTagProperties", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return new List<string>();
             }
         }
@@ -812,7 +812,7 @@ namespace AlarmsEditor.Util
                 if (String.IsNullOrEmpty(alarmName))
                 {
                     msg = String.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.SetAlarmHistoryHeader");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return;
                 }
 
@@ -820,7 +820,7 @@ namespace AlarmsEditor.Util
                 if (document == null)
                 {
                     msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.SetAlarmHistoryHeader", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                     return;
                 }
 
@@ -841,7 +841,7 @@ namespace AlarmsEditor.Util
             catch (Exception ex)
             {
                 msg = String.Format(StringTable.SVAlarms_Exception, "SVAlarms.SetAlarmHistoryHeader", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return;
             }
         }
@@ -895,7 +895,7 @@ namespace AlarmsEditor.Util
                             }
                             catch (Exception ex)
                             {
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, "getAlarmDataFromFile -- ", ex);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "getAlarmDataFromFile -- ", ex);
                             }
                             finally
                             {
@@ -1039,7 +1039,7 @@ namespace AlarmsEditor.Util
             else
             {
                 string msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVTags.GetAlarmConfig", docName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AlarmsEditor, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
             }
             return alarmConfig;
         }
@@ -1050,7 +1050,7 @@ namespace AlarmsEditor.Util
             if (document == null)
             {
                 string msg = String.Format(StringTable.SVAlarms_DocumentNotFound, "SVTags.SetAlarmConfig", docName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AlarmsEditor, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return false;
             }
 
@@ -1077,7 +1077,7 @@ namespace AlarmsEditor.Util
                 if (showLog)
                 {
                     msg = String.Format(StringTable.SVTags_SaveHist_Error_Param, "SVTags.GetSaveHist");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AlarmsEditor, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 }
                 return null;
             }
@@ -1123,7 +1123,7 @@ namespace AlarmsEditor.Util
                 if (showLog)
                 {
                     msg = String.Format(StringTable.SVTags_SaveHist_Error_NoTag, "SVTags.GetSaveHist", tagNameCheck);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AlarmsEditor, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 }
                 return null;
             }
@@ -1138,7 +1138,7 @@ namespace AlarmsEditor.Util
             if (String.IsNullOrEmpty(tagNameCheck))
             {
                 string msg = String.Format(StringTable.SVTags_SaveHist_Error_Param, "SVTags.SetSaveHist");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AlarmsEditor, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg);
                 return false;
             }
 
@@ -1183,12 +1183,12 @@ namespace AlarmsEditor.Util
                                 if (tgr.IsEnumerationAlarmEnabled)
                                 {
                                     fields.Add(0);
-                                    alarmFields |= AlarmFields.ValueSelect;
+                                    alarmFields |= AlarmFields.Enumeration;
                                 }
                                 if (tgr.IsDeviationAlarmEnabled)
                                 {
                                     fields.Add(0);
-                                    alarmFields |= AlarmFields.ValueDeviation;
+                                    alarmFields |= AlarmFields.Deviation;
                                 }
                                 if (tgr.IsWatchDogAlarmEnabled)
                                 {
@@ -1203,22 +1203,22 @@ namespace AlarmsEditor.Util
                                 if (tgr.IsLimitAlarmHiEnabled)
                                 {
                                     fields.Add(2);
-                                    alarmFields |= AlarmFields.ValueHigh;
+                                    alarmFields |= AlarmFields.Hi;
                                 }
                                 if (tgr.IsLimitAlarmLoEnabled)
                                 {
                                     fields.Add(1);
-                                    alarmFields |= AlarmFields.ValueLow;
+                                    alarmFields |= AlarmFields.Lo;
                                 }
                                 if (tgr.IsLimitAlarmLoLoEnabled)
                                 {
                                     fields.Add(0);
-                                    alarmFields |= AlarmFields.ValueHiHi;
+                                    alarmFields |= AlarmFields.HiHi;
                                 }
                                 if (tgr.IsLimitAlarmHiHiEnabled)
                                 {
                                     fields.Add(3);
-                                    alarmFields |= AlarmFields.ValueHiHi;
+                                    alarmFields |= AlarmFields.HiHi;
                                 }
                             }
                             else
@@ -1227,12 +1227,12 @@ namespace AlarmsEditor.Util
                                 if (tgr2 != null && tgr2.BooleanAlarm.IsEnabled.ValueBool)
                                 {
                                     fields.Add(0);
-                                    alarmFields |= AlarmFields.Bool0State;
+                                    alarmFields |= AlarmFields.True;
                                 }
                                 if (tgr2 != null && tgr2.BooleanAlarmFalse.IsEnabled.ValueBool)
                                 {
                                     fields.Add(1);
-                                    alarmFields |= AlarmFields.Bool1State;
+                                    alarmFields |= AlarmFields.False;
                                 }
                             }
 
@@ -1258,7 +1258,7 @@ namespace AlarmsEditor.Util
             }
 
             string msg2 = String.Format(StringTable.SVTags_SaveHist_Error_NoTag, "SVTags.SetSaveHist", tagNameCheck);
-            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AlarmsEditor, msg2);
+            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, msg2);
             return false;
         }
 

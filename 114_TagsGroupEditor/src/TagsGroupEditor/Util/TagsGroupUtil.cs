@@ -38,7 +38,7 @@ namespace TagsGroupEditor.Util
                 if (document != null)
                 {
                     string message = String.Format(StringTable.SVTags_CreateTagsGroup_DocumentExits, groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                     return false;
                 }
                 else
@@ -62,7 +62,7 @@ namespace TagsGroupEditor.Util
                     document.SaveAs(groupName);
 
                     string debugMessage = string.Format(StringTable.CreateTagsGroup_Debug, groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.SVTags, debugMessage);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tags, debugMessage);
 
                     return true;
                 }
@@ -71,7 +71,7 @@ namespace TagsGroupEditor.Util
             catch (Exception ex)
             {
                 string message = String.Format(StringTable.SVTags_Exception, "SVTags.CreateTagsGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return false;
             }
         }
@@ -82,7 +82,7 @@ namespace TagsGroupEditor.Util
                 if (String.IsNullOrEmpty(groupName))
                 {
                     string message = String.Format(StringTable.SVTags_InvalidParam, "SVTags.DeleteTagsGroup");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                     return false;
                 }
 
@@ -91,7 +91,7 @@ namespace TagsGroupEditor.Util
                 if (document == null)
                 {
                     string message = String.Format(StringTable.SVTags_DocumentNotFound, "SVTags.DeleteTagsGroup", groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                     return false;
                 }
                 else
@@ -103,7 +103,7 @@ namespace TagsGroupEditor.Util
                     }
 
                     string message = string.Format(StringTable.DeleteTagsGroup_Debug, groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tags, message);
 
                     return true;
                 }
@@ -111,7 +111,7 @@ namespace TagsGroupEditor.Util
             catch (Exception ex)
             {
                 string message = String.Format(StringTable.SVTags_Exception, "SVTags.DeleteTagsGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return false;
             }
         }
@@ -122,7 +122,7 @@ namespace TagsGroupEditor.Util
                 if (String.IsNullOrEmpty(groupName))
                 {
                     string message = String.Format(StringTable.SVTags_InvalidParam, "SVTags.AddTagsToGroup");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                     return false;
                 }
 
@@ -131,7 +131,7 @@ namespace TagsGroupEditor.Util
                 if (document == null)
                 {
                     string message = String.Format(StringTable.SVTags_DocumentNotFound, "SVTags.AddTagsToGroup", groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                     return false;
                 }
 
@@ -146,7 +146,7 @@ namespace TagsGroupEditor.Util
                         {
                             if (item.TagName.Equals(tagName))
                             {
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVTags, string.Format(StringTable.SVTags_Exception_AlreadyUsedTag, tagName, groupName));
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Tags, string.Format(StringTable.SVTags_Exception_AlreadyUsedTag, tagName, groupName));
                             }
                         }
 
@@ -178,7 +178,7 @@ namespace TagsGroupEditor.Util
                             else
                             {
                                 string message = String.Format(StringTable.AddTagsToGroup_InvalidTag, tagName, groupName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                             }
                         }
                     }
@@ -196,7 +196,7 @@ namespace TagsGroupEditor.Util
             catch (Exception ex)
             {
                 string message = String.Format(StringTable.SVTags_Exception, "SVTags.AddTagsToGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return false;
             }
         }
@@ -207,7 +207,7 @@ namespace TagsGroupEditor.Util
                 if (String.IsNullOrEmpty(groupName))
                 {
                     string message = String.Format(StringTable.SVTags_InvalidParam, "SVTags.RemoveTagsFromGroup");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                     return false;
                 }
 
@@ -216,7 +216,7 @@ namespace TagsGroupEditor.Util
                 if (document == null)
                 {
                     string message = String.Format(StringTable.SVTags_DocumentNotFound, "SVTags.RemoveTagsFromGroup", groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                     return false;
                 }
 
@@ -247,7 +247,7 @@ namespace TagsGroupEditor.Util
             catch (Exception ex)
             {
                 string message = String.Format(StringTable.SVTags_Exception, "SVTags.RemoveTagsFromGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return false;
             }
         }
@@ -266,7 +266,7 @@ namespace TagsGroupEditor.Util
                 if (showError)
                 {
                     string message = String.Format(StringTable.SVTags_DocumentNotFound, "SVTags.GetTagsFromGroup", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 }
                 return tagsName;
             }
@@ -371,7 +371,7 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 string message = String.Format(StringTable.SVTags_EmptyTagsGroup, "SVTags.GetNotificationInfo");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return null;
             }
 
@@ -379,7 +379,7 @@ namespace TagsGroupEditor.Util
             if (document == null)
             {
                 string message = String.Format(StringTable.SVTags_InvalidTagsGroup, "SVTags.GetNotificationInfo", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return null;
             }
 
@@ -397,14 +397,14 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 string message = String.Format(StringTable.SVTags_EmptyTagsGroup, "SVTags.GetNotificationInfo");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return null;
             }
 
             if (string.IsNullOrEmpty(notificationAlias))
             {
                 string message = String.Format(StringTable.SVTags_EmptyNotification, "SVTags.GetNotificationInfo");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return null;
             }
 
@@ -412,7 +412,7 @@ namespace TagsGroupEditor.Util
             if (document == null)
             {
                 string message = String.Format(StringTable.SVTags_InvalidTagsGroup, "SVTags.GetNotificationInfo", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return null;
             }
 
@@ -420,7 +420,7 @@ namespace TagsGroupEditor.Util
             if (notification == null)
             {
                 string message = String.Format(StringTable.SVTags_InvalidNotification, "SVTags.GetNotificationInfo", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return null;
             }
 
@@ -444,8 +444,8 @@ namespace TagsGroupEditor.Util
                 ["Freeze"] = item.IsFreeze.ToString(),
                 ["True"] = item.IsTrue.ToString(),
                 ["False"] = item.IsFalse.ToString(),
-                ["Email"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == NotificationType.Email).Select(notification => notification.Alias).ToList()),
-                ["WhatsApp"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == NotificationType.WhatsApp).Select(notification => notification.Alias).ToList()),
+                ["Email"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.EMAIL).Select(notification => notification.Alias).ToList()),
+                ["WhatsApp"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.WHATSAPP).Select(notification => notification.Alias).ToList()),
                 ["Subject"] = item.Subject,
                 ["Body"] = item.Body,
                 ["IsEnabled"] = item.IsEnabled
@@ -481,14 +481,14 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 string message = String.Format(StringTable.SVTags_EmptyTagsGroup, "SVTags.CreateNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return 1;
             }
 
             if (string.IsNullOrEmpty(alias))
             {
                 string message = String.Format(StringTable.SVTags_EmptyNotification, "SVTags.CreateNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return 2;
             }
 
@@ -496,7 +496,7 @@ namespace TagsGroupEditor.Util
             if (document == null)
             {
                 string message = String.Format(StringTable.SVTags_InvalidTagsGroup, "SVTags.CreateNotification", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return 3;
             }
 
@@ -532,7 +532,7 @@ namespace TagsGroupEditor.Util
                     if (string.IsNullOrEmpty(newAlias))
                     {
                         string message = String.Format(StringTable.SVTags_EmptyNotification, "SVTags.CreateNotification");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                         return 2;
                     }
 
@@ -540,7 +540,7 @@ namespace TagsGroupEditor.Util
                     if (otherNotification != null && otherNotification != currentNotification)
                     {
                         string message = String.Format(StringTable.SVTags_DuplicatedNotification, "SVTags.CreateNotification", newAlias);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                         return 10;
                     }
 
@@ -553,7 +553,7 @@ namespace TagsGroupEditor.Util
                     // iterating. All WhatsApp recipients are dropped first, so the new list
                     // replaces the old one rather than adding to it, and a blank value leaves
                     // none.
-                    foreach (var notificationItem in currentNotification.NotificationItems.Where(notification => notification.NotificationType == NotificationType.WhatsApp).ToList())
+                    foreach (var notificationItem in currentNotification.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.WHATSAPP).ToList())
                     {
                         currentNotification.NotificationItems.Remove(notificationItem);
                     }
@@ -569,7 +569,7 @@ namespace TagsGroupEditor.Util
                             if (ProjectSettingsHandler.WhatsApps.FirstOrDefault(whatsAppSetting => string.Equals(whatsAppSetting.Alias, singleWhatsApp, StringComparison.OrdinalIgnoreCase)) == null)
                             {
                                 string message = String.Format(StringTable.SVTags_InvalidWhatsApp, "SVTags.CreateNotification", singleWhatsApp);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                                 return 7;
                             }
                             // This check is case-sensitive and covers every recipient still on the
@@ -578,7 +578,7 @@ namespace TagsGroupEditor.Util
                             if (currentNotification.NotificationItems.FirstOrDefault(item => item.Alias == singleWhatsApp) != null)
                             {
                                 string message = String.Format(StringTable.SVTags_DuplicatedWhatsApp, "SVTags.CreateNotification", singleWhatsApp);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                                 return 9;
                             }
                             currentNotification.AddItem(singleWhatsApp, false);
@@ -591,7 +591,7 @@ namespace TagsGroupEditor.Util
                 // reaches the loop below and is mapped to IsEmail.
                 if (properties.TryGetValue("Email", out string emailList) && emailList != null)
                 {
-                    foreach (var notificationItem in currentNotification.NotificationItems.Where(notification => notification.NotificationType == NotificationType.Email).ToList())
+                    foreach (var notificationItem in currentNotification.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.EMAIL).ToList())
                     {
                         currentNotification.NotificationItems.Remove(notificationItem);
                     }
@@ -604,7 +604,7 @@ namespace TagsGroupEditor.Util
                             if (ProjectSettingsHandler.Emails.FirstOrDefault(emailSetting => string.Equals(emailSetting.Alias, singleMail, StringComparison.OrdinalIgnoreCase)) == null)
                             {
                                 string message = String.Format(StringTable.SVTags_InvalidEmail, "SVTags.CreateNotification", singleMail);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                                 return 6;
                             }
                             // WhatsApp recipients have already been rebuilt at this point, so an
@@ -612,7 +612,7 @@ namespace TagsGroupEditor.Util
                             if (currentNotification.NotificationItems.FirstOrDefault(item => item.Alias == singleMail) != null)
                             {
                                 string message = String.Format(StringTable.SVTags_DuplicatedEmail, "SVTags.CreateNotification", singleMail);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                                 return 8;
                             }
                             currentNotification.AddItem(singleMail, true);
@@ -655,7 +655,7 @@ namespace TagsGroupEditor.Util
                     if (property is null)
                     {
                         string message = String.Format(StringTable.SVTags_InvalidProperty, "SVTags.CreateNotification", propertyName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                         return 4;
                     }
                     // Only string and bool properties are accepted. A key naming a property of any
@@ -671,7 +671,7 @@ namespace TagsGroupEditor.Util
                         if (!bool.TryParse(item.Value, out bool value))
                         {
                             string message = String.Format(StringTable.SVTags_InvalidPropertyValue, "SVTags.CreateNotification", propertyName);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                             return 5;
                         }
                         property.SetValue(currentNotification, value);
@@ -679,7 +679,7 @@ namespace TagsGroupEditor.Util
                     else
                     {
                         string message = String.Format(StringTable.SVTags_InvalidProperty, "SVTags.CreateNotification", propertyName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                         return 4;
                     }
                 }
@@ -704,14 +704,14 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 string message = String.Format(StringTable.SVTags_EmptyTagsGroup, "SVTags.DeleteNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return 1;
             }
 
             if (string.IsNullOrEmpty(alias))
             {
                 string message = String.Format(StringTable.SVTags_EmptyNotification, "SVTags.DeleteNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return 2;
             }
 
@@ -719,7 +719,7 @@ namespace TagsGroupEditor.Util
             if (document == null)
             {
                 string message = String.Format(StringTable.SVTags_InvalidTagsGroup, "SVTags.DeleteNotification", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return 3;
             }
 
@@ -728,7 +728,7 @@ namespace TagsGroupEditor.Util
             if (notification == null)
             {
                 string message = String.Format(StringTable.SVTags_InvalidNotification, "SVTags.DeleteNotification", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVTags, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
                 return 4;
             }
 

@@ -1,0 +1,68 @@
+using Editors;
+using HistoryEditor;
+using Kernel.DataBaseHelper;
+using Kernel.Engine;
+
+namespace HistoryEngine
+{
+    // The cleanup and document-matching helpers of the engine (moved here from HistoryEngine.7.cs, unchanged): the Linux
+    // engine (088) builds them by link with the same pieces of code.
+    public partial class HistoryEngine : AbstractEngine
+    {
+        private sealed class CleanupFileState
+        {
+            public HistoryEngine Engine;
+            public int Revision;
+
+            internal void RemoveTable(string table)
+            {
+                Engine.tagRemover.RemoveDatabaseItem(table);
+            }
+
+            internal void RemoveFile(string file)
+            {
+                Engine.tagRemover.RemoveProprietaryFile(file);
+            }
+
+            internal void AddFile(string file)
+            {
+                // Files are registered under the Revision held by this state.
+                Engine.tagRemover.AddProprietaryFile(file, Revision);
+            }
+        }
+
+        private sealed class CleanupDatabaseState
+        {
+            public DatabaseManager Database;
+            public CleanupFileState Storage;
+
+            internal void AddTable(string table)
+            {
+                // Database items are registered under the same Revision as the file entries in
+                // Storage.
+                Storage.Engine.tagRemover.AddDatabaseItem(table, Storage.Revision, Database, (string)null);
+            }
+        }
+
+        private sealed class DocumentComparer
+        {
+            public HistoryDocument Document;
+
+            internal bool HasSameFullName(HistoryDocument d)
+            {
+                // Documents are matched by full name only.
+                return ((AbstractDocument)d).FullName == ((AbstractDocument)Document).FullName;
+            }
+        }
+
+        private sealed class DocumentMatcher
+        {
+            public HistoryDocument Document;
+
+            internal bool HasSameFullName(HistoryDocument d)
+            {
+                return ((AbstractDocument)d).FullName == ((AbstractDocument)Document).FullName;
+            }
+        }
+    }
+}
