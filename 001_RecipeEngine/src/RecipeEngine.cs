@@ -30,19 +30,19 @@ public class RecipeEngine : AbstractEngine
 
     protected override void Starting()
     {
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Engine,
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe,
             string.Format(StringTable.StartingEngine, StringTable.RecipeEditor_Name));
         RecipeUtil.RecipeEngine = this;
         SetupTriggers();
         LoadTriggers();
         base.Starting();
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Engine,
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe,
             string.Format(StringTable.StartedEngine, StringTable.RecipeEditor_Name));
     }
 
     protected override void Stopping()
     {
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Engine,
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe,
             string.Format(StringTable.StoppingEngine, StringTable.RecipeEditor_Name));
         // Unsubscribes before clearing, because unsubscribing needs each document's trigger names.
         foreach (var rd in _openDocuments.Values)
@@ -55,13 +55,13 @@ public class RecipeEngine : AbstractEngine
         }
         RecipeUtil.RecipeEngine = null;
         base.Stopping();
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Engine,
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe,
             string.Format(StringTable.StoppedEngine, StringTable.RecipeEditor_Name));
     }
 
     protected override void Reloading()
     {
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Engine,
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe,
             string.Format(StringTable.ReloadingEngine, StringTable.RecipeEditor_Name));
         var editor = new RecipeEditor.RecipeEditor();
         var documents = editor.LoadAllDocuments();
@@ -94,7 +94,7 @@ public class RecipeEngine : AbstractEngine
         {
             _openDocuments.Remove(key);
         }
-        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Engine,
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe,
             string.Format(StringTable.ReloadedEngine, StringTable.RecipeEditor_Name));
     }
 
@@ -182,7 +182,7 @@ public class RecipeEngine : AbstractEngine
             var tag = mgr.GetTag(names, false);
             if (subscribe)
             {
-                var ev  = CreateEvent(EngEventType.POINTIN, TagEventType.CHANGE) as ITagEvent;
+                var ev  = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
                 ev.Id   = (int)eventID;
                 ev.Tag  = tag;
                 ev.Info = d;

@@ -2,26 +2,33 @@ using Editors;
 using Kernel.Logic;
 using System;
 using System.Runtime.Serialization;
+#if !LINUX
 using System.Windows;
+#endif
 using System.Collections.Generic;
 using System.Text;
 using System.Collections;
+#if !LINUX
 using System.Windows.Media.Imaging;
+#endif
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel;
+#if !LINUX
 using Microsoft.Win32;
 using System.Windows.Threading;
+#endif
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.Internationalization;
+#if !LINUX
 using WPFHelpers.MockHelper;
 using WPFHelpers.Dialogs;
+#endif
 using Kernel.Tag;
 using System.ComponentModel;
-using ConfigSuite.Folders;
 using System.Security.Cryptography;
 using Kernel.Engine;
 
@@ -302,6 +309,7 @@ namespace ScriptEditor
 			return logicalObject.ToString();
 		}
 
+#if !LINUX
 		public override BitmapImage getLogicalObjectIcon(object logicalObject)
 		{
 			if (logicalObject is SDocument)
@@ -317,6 +325,7 @@ namespace ScriptEditor
 
 			return WPFHelpers.Res.GetBmpPackedImageUri("/Icons/UDTs.ico", "TagsEditor");
 		}
+#endif
 		#endregion
 
 
@@ -326,6 +335,7 @@ namespace ScriptEditor
         /// </summary>
         public bool isStartupService { get { return Name.CompareTo("Startup") == 0 ? true : false; } }
 
+#if !LINUX
         /// <summary>
         /// Reading this property has a side effect. An empty expression is set to "true" through
         /// the setter, which raises change events. The Startup service hides the expression.
@@ -347,10 +357,12 @@ namespace ScriptEditor
         }
 
         public System.Windows.Visibility isTriggerVisible { get { return Visibility.Collapsed; } }
+#endif
         #endregion
 
         #region AbstractDocument implementation
 
+#if !LINUX
         /// <summary>
         /// The FileOk handler checks the name before the dialog closes. Afterwards the name is also
         /// checked against the function library.
@@ -554,6 +566,7 @@ namespace ScriptEditor
                 e.Cancel = true;
             }
         }
+#endif
 
 
         /// <summary>
@@ -576,7 +589,11 @@ namespace ScriptEditor
             }
             catch (Exception e)
             {
+#if LINUX
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, new MessageData(string.Format(StringTable.AbstractDocument_Save_Exception_Alert, e.ToString()), Name));
+#else
                 Mock.notification.Show(string.Format(StringTable.AbstractDocument_Save_Exception_Alert, e.ToString()));
+#endif
             }
         }
 
@@ -704,7 +721,11 @@ namespace ScriptEditor
             // Invoke on the current thread's dispatcher runs Save synchronously, and Save also
             // rebuilds the service library.
             if (wasReplaced)
+#if LINUX
+                Save();
+#else
                 Dispatcher.CurrentDispatcher.Invoke(() => Save());
+#endif
             return result;
         }
 
@@ -944,7 +965,7 @@ namespace ScriptEditor
 
             // Collects every service under ServicePath and its subfolders, then removes this
             // service so it is never followed as its own callee.
-            Paths.GetDocumentsWithSubFolders(Paths.ServicePath, _localVariable_Used_Services, "*.script");
+            Paths.GetDocumentsWithSubFolders(Paths.ServicePath, _localVariable_Used_Services, "*.script", "");
 
             _localVariable_Used_Services.Remove(Name);
 
@@ -1033,7 +1054,7 @@ namespace ScriptEditor
 
             Paths.GetDocuments(Paths.ServicePath, _localVariable_Used_Services, "*.script");
 
-            Paths.GetDocumentsWithSubFolders(Paths.ServicePath, _macros_Used_Services, "*.script");
+            Paths.GetDocumentsWithSubFolders(Paths.ServicePath, _macros_Used_Services, "*.script", "");
 
             _documents_Visited.Add(Name, this);
 
@@ -1207,8 +1228,8 @@ namespace ScriptEditor
                     // All '@' characters are removed and one is put in front, so "@@Tank" and
                     // "Tank" both check as "@Tank". Only the first tag is checked, and exceptions
                     // add no message.
-                    GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + this.Tag.Replace("@", ""));
-                    if (enumerator.MoveNext() && enumerator.Current.ErrorCode.Key != EnumTagStringErrors.Valid)
+                    GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + this.Tag.Replace("@", ""), null);
+                    if (enumerator.MoveNext() && enumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                     {
                         errors.Add(new MessageData("Trigger - " + enumerator.Current.ErrorCode.Key.ToString(), this.FullNameDocument, this.GetEditorReference()));
                         r = false;

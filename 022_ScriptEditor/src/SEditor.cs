@@ -4,16 +4,19 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+#if !LINUX
 using System.Windows.Media.Imaging;
+#endif
 
 using Kernel.Helpers;
 
 using Editors;
 
 using ConfigSuite.Configuration;
-using ConfigSuite.Collections;
 
+#if !LINUX
 using WPFHelpers;
+#endif
 using ConfigSuite.Internationalization;
 
 namespace ScriptEditor
@@ -23,9 +26,13 @@ namespace ScriptEditor
     /// </summary>
     public class SEditor : AbstractEditor
     {
+        public SEditor() : base(new SDocumentFactory(), null)
+        {
+        }
 
         #region Properties
 
+#if !LINUX
         public override BitmapImage DocumentIcon
         {
             get
@@ -41,6 +48,7 @@ namespace ScriptEditor
                 return Res.LoadBmpPackedImage("\\Icons\\serviceEditor.ico", "ScriptEditor");
             }
         }
+#endif
 
         public override string Name
         {
@@ -164,6 +172,7 @@ namespace ScriptEditor
             return newRule;
         }
 
+#if !LINUX
         public override Uri DocumentIconUri
         {
             get
@@ -179,6 +188,7 @@ namespace ScriptEditor
                 return Res.GetBmpPackedImageUri("\\Icons\\serviceEditor.ico", "ScriptEditor");
             }
         }
+#endif
 
         /// <summary>
         /// Compares the configured version with this assembly's file version.

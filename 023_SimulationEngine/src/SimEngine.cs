@@ -41,7 +41,7 @@ namespace SimulationEngine
                 if (tag.Comm.ValueString.Length <= 0)
                     continue;
                 
-                if (tag.Type != EnumTagType.TAG && tag.Type != EnumTagType.ARRAY_ITEM)
+                if (tag.Type != EnumTagType.Integer && tag.Type != EnumTagType.Float)
                     continue;
 
                 string tagCommInfo;
@@ -49,13 +49,13 @@ namespace SimulationEngine
                 ISimURI sim = new SimURI(((ITag)tag).Comm.ValueString);
                 
                 // Only URIs for the SIM server are simulated here.
-                if (sim.Server != ServerType.SIM.ToString())
+                if (sim.Server != ServerType.Simulation.ToString())
                     continue;
                 
                 // The group key is "frequency:samples:type", for example "500:20:" followed by the
                 // type name. Checksum keys leave out samples, so checksum tags with the same
                 // frequency share one group whatever their sample count.
-                if (sim.SimType != SimulationType.checksum)
+                if (sim.SimType != SimulationType.RandomNumbers)
                 {
                     tagCommInfo = sim.Frequency.ToString() + ":" + sim.Samples.ToString() + ":" + sim.SimType.ToString();
                 }
@@ -113,7 +113,7 @@ namespace SimulationEngine
         {
             EnginePauseState pausestate = AbstractEngine.s_ePause;
 
-            if (pausestate == EnginePauseState.none)
+            if (pausestate == EnginePauseState.Paused)
             {
                 if (AbstractEngine.s_pausedEngines.Contains(EngineName))
                 {
@@ -126,7 +126,7 @@ namespace SimulationEngine
                     }
                 }
             }
-            else if (pausestate == EnginePauseState.pause)
+            else if (pausestate == EnginePauseState.Unpausing)
             {
                 if (AbstractEngine.s_pausedEngines.Contains(EngineName))
                 {
@@ -175,7 +175,7 @@ namespace SimulationEngine
                 // The rule is created once and then reused.
                 if (m_ListenerRule == null)
                 {
-                    m_ListenerRule = new CommListenerRule(this.EngineName, ServerType.SIM.ToString());
+                    m_ListenerRule = new CommListenerRule(this.EngineName, ServerType.Simulation.ToString());
                 }
                 return m_ListenerRule;
             }

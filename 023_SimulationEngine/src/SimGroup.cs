@@ -43,7 +43,7 @@ namespace SimulationEngine
             _sampleCounter = -1;
 
             _simUri = uri;
-            if (uri.SimType == SimulationType.eRandomNumbers)
+            if (uri.SimType == SimulationType.RandomNumbers)
             {
                 _sampleTime = System.Math.Max(500, _simUri.Frequency);
                 return;
@@ -141,11 +141,11 @@ namespace SimulationEngine
         {
             try
             {
-                if (_simUri.SimType == SimulationType.eRandomNumbers)
+                if (_simUri.SimType == SimulationType.RandomNumbers)
                 {
                     foreach (var simItem in _items)
                     {
-                        if (simItem._simType == SimulationType.eRandomNumbers && !simItem.IsPaused)
+                        if (simItem._simType == SimulationType.RandomNumbers && !simItem.IsPaused)
                             simItem.SimulateRandomNumbers();
                     }
                     return;
@@ -190,10 +190,10 @@ namespace SimulationEngine
                     if (simGroupItem.IsPaused)
                         continue;
 
-                    if (simGroupItem._simType == SimulationType.eRandomNumbers)
+                    if (simGroupItem._simType == SimulationType.RandomNumbers)
                         continue;
 
-                    if (simGroupItem._simType == SimulationType.eLinear)
+                    if (simGroupItem._simType == SimulationType.Linear)
                         simGroupItem.SimulateLinear(linearTime, _samplesPerPeriod);
                     else
                         simGroupItem.SimulateSine(_sampleCounter%_simUri.Samples*

@@ -60,7 +60,7 @@ namespace SimulationEngine
                 valY = min;
 
             // Integer tags are matched by type name, and truncation rounds toward zero.
-            if (_tag.StringType == EnumTagType.INT.ToString())
+            if (_tag.StringType == EnumTagType.Integer.ToString())
                 valY = Math.Truncate(valY);
 
             _tag.Value.ValueReal = valY;
@@ -82,7 +82,7 @@ namespace SimulationEngine
 
             // SINE keeps only the lower half-wave, from min to the midpoint. RANDOMSINE keeps only
             // the upper half-wave. Any other type gives a full wave.
-            if (_simType == SimulationType.SINE)
+            if (_simType == SimulationType.SemiSineDown)
             {
                 axisY = (double)(_tag.MaxValue.ValueScript - axisX);
                 if (newX > 0)
@@ -90,7 +90,7 @@ namespace SimulationEngine
                     newX *= -1;
                 }
             }
-            else if (_simType == SimulationType.RANDOMSINE)
+            else if (_simType == SimulationType.SemiSineUp)
             {
                 axisY = (double)(_tag.MinValue.ValueScript + axisX);
                 if (newX < 0)
@@ -105,7 +105,7 @@ namespace SimulationEngine
 
             valY = newX * axisX + axisY;
 
-            if (_tag.StringType == EnumTagType.INT.ToString())
+            if (_tag.StringType == EnumTagType.Integer.ToString())
                 valY = Math.Truncate(valY);
 
             _tag.Value.ValueReal = valY;
@@ -122,7 +122,7 @@ namespace SimulationEngine
             double num2;
             int num;
 
-            if (_tag.Type == EnumTagType.REAL)
+            if (_tag.Type == EnumTagType.Float)
             {
                 // Bounds outside the int range are clamped first, because Convert.ToInt32 throws
                 // on overflow. In-range bounds are rounded to the nearest integer.
@@ -151,7 +151,7 @@ namespace SimulationEngine
                 num2 = Convert.ToDouble(num2.ToString("#0.0000"));
                 _tag.Value.Value = num1 + num2;
             }
-            else if (_tag.Type == EnumTagType.INT)
+            else if (_tag.Type == EnumTagType.Integer)
             {
                 // The upper bound is exclusive, so MaxValue itself is never produced. Tag types
                 // other than REAL and INT are left unchanged.

@@ -365,9 +365,9 @@ namespace ScriptEngine
             {
                 // In a redundant system a machine in standby does not run the startup service
                 if ((ProjectSettingsHandler.IsAppRedundant == false) ||
-                   (RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.ServerStandby &&
-                    RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.ClientStandby &&
-                    RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.ServerUnknown))
+                   (RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.StandBy &&
+                    RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.StandBy &&
+                    RedundancyHelper.ServerStatus != RedundancyHelper.StatusOfServer.NotAvailable))
                 {
                     // Wait until other engines are started before running the startup service
                     while (!AbstractEngine.AllEnginesStarted) Thread.Sleep(10);
@@ -434,7 +434,7 @@ namespace ScriptEngine
 
                     if (oTagTr != null)
                     {
-                        oEvTr = CreateEvent(EngEventType.Full, TagEventType.Change);
+                        oEvTr = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
 
                         // Inform that this is the event id.
                         oEvTr.Id = i;

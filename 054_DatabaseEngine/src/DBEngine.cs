@@ -106,7 +106,7 @@ namespace DatabaseEngine
 
             // For any other document action the item has already left its query, but its event
             // stays subscribed and in m_events.
-            if (document.Action != Actions.Create && document.Action != Actions.Change && document.Action != Actions.Close) return;
+            if (document.Action != Actions.Write && document.Action != Actions.ReadWrite && document.Action != Actions.WriteRead) return;
 
             LoadDataBaseTag(tag, dBItem, false);
         }
@@ -181,7 +181,7 @@ namespace DatabaseEngine
             // case it gets no event and no map entry.
             dBQuery.Items.Add(dBItem);
 
-            if (document.Action != Actions.Create && document.Action != Actions.Change && document.Action != Actions.Close) return;
+            if (document.Action != Actions.Write && document.Action != Actions.ReadWrite && document.Action != Actions.WriteRead) return;
 
             LoadDataBaseTag(tag, dBItem, true);
 
@@ -214,7 +214,7 @@ namespace DatabaseEngine
             // event in m_events, with the item as Info.
             if (firstLoad)
             {
-                m_globalEvent = CreateEvent(EngEventType.Normal, TagEventType.Change);
+                m_globalEvent = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                 m_globalEvent.Info = dBItem;
 
                 tag.Value.Subscribe(m_globalEvent, true, false);
@@ -486,7 +486,7 @@ namespace DatabaseEngine
         /// </summary>
         protected override void Starting()
         {
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Driver, string.Format(StringTable.StartingEngine, "Database"));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.StartingEngine, "Database"));
 
             TagManager.RegisterCollectionChanged(ListenerRule, Tag_CollectionChanged);
 
@@ -520,7 +520,7 @@ namespace DatabaseEngine
 
             base.Starting();
 
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Driver, string.Format(StringTable.StartedEngine, "Database"));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.StartedEngine, "Database"));
         }
 
         /// <summary>
@@ -528,7 +528,7 @@ namespace DatabaseEngine
         /// </summary>
         protected override void Reloading()
         {
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Driver, string.Format(StringTable.ReloadingEngine, "Database"));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.ReloadingEngine, "Database"));
 
             // Queued unloads run before queued loads, so a tag found in both lists ends up loaded.
             if (m_addTags.Count > 0)
@@ -567,7 +567,7 @@ namespace DatabaseEngine
 
             base.Reloading();
 
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Driver, string.Format(StringTable.ReloadedEngine, "Database"));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.ReloadedEngine, "Database"));
         }
 
         public override void ProcessTasks()
@@ -606,7 +606,7 @@ namespace DatabaseEngine
         /// </summary>
         protected override void Stopping()
         {
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Driver, string.Format(StringTable.StoppingEngine, "Database"));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.StoppingEngine, "Database"));
 
             if (m_databaseDictionary != null)
             {
@@ -650,7 +650,7 @@ namespace DatabaseEngine
             }
 
             base.Stopping();
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Driver, string.Format(StringTable.StoppedEngine, "Database"));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.StoppedEngine, "Database"));
         }
 
         /// <summary>

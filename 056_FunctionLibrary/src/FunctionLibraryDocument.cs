@@ -529,7 +529,7 @@ namespace FunctionLibrary
                     {
                         // Errors other than KeyWord and Object cancel the dialog without a
                         // message.
-                        if (rw.Error == ReservedWordsErrors.KeyWord)
+                        if (rw.Error == ReservedWordsErrors.KeyWords)
                         {
                             WPFHelpers.MockHelper.Mock.notification.Show(ProjectSettingsHandler.IsUnitTest ? null : System.Windows.Application.Current.MainWindow,
                                                                     string.Format(StringTable.SaveFile_InvalidKeyWord, name),
@@ -537,7 +537,7 @@ namespace FunctionLibrary
                                                                     MessageBoxButton.OK,
                                                                     MessageBoxImage.Error);
                         }
-                        else if (rw.Error == ReservedWordsErrors.Object)
+                        else if (rw.Error == ReservedWordsErrors.ObjectsName)
                         {
                             WPFHelpers.MockHelper.Mock.notification.Show(ProjectSettingsHandler.IsUnitTest ? null : System.Windows.Application.Current.MainWindow,
                                                                     string.Format(StringTable.SaveFile_InvalidKeyWord_Object, name),
@@ -631,13 +631,13 @@ namespace FunctionLibrary
         public override Dictionary<ReservedWordsErrors, List<string>> UpdateReservedWords()
         {
             Dictionary<ReservedWordsErrors, System.Collections.Generic.List<string>> words = new Dictionary<ReservedWordsErrors, List<string>>();
-            words.Add(ReservedWordsErrors.Object, new System.Collections.Generic.List<string>());
+            words.Add(ReservedWordsErrors.ObjectsName, new System.Collections.Generic.List<string>());
             // Reads the field directly, so the list is not created here.
             foreach (FunctionLibraryElement val2 in functionLibraryElements)
             {
-                if (!words[ReservedWordsErrors.Object].Contains(val2.FunctionName))
+                if (!words[ReservedWordsErrors.ObjectsName].Contains(val2.FunctionName))
                 {
-                    words[ReservedWordsErrors.Object].Add(val2.FunctionName);
+                    words[ReservedWordsErrors.ObjectsName].Add(val2.FunctionName);
                 }
             }
             return words;

@@ -200,7 +200,7 @@ namespace FunctionLibrary
 
             if (problematicGroups != null && problematicGroups.Count > 0)
             {
-              FunctionLibraryManager.Compile(ref functionLibraryDocument, problematicGroups[0], onlyCheckSyntax: false, logicalLibraryCompiler);
+              FunctionLibraryManager.Compile(ref functionLibraryDocument, problematicGroups[0], isSaving: false, logicalLibraryCompiler);
 
               if (containsError != functionLibraryDocument.HasError)
               {

@@ -181,7 +181,11 @@ namespace FunctionLibrary
                 sb.AppendLine("using System.Text;");
                 sb.AppendLine("using System.Text.RegularExpressions;");
                 sb.AppendLine("using System.Windows;");
-                sb.AppendLine("using System.Windows.Forms;");
+                // Windows Forms is referenced only on Windows (as in the Kernel's LogicalCompiler header).
+                if (System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows))
+                {
+                    sb.AppendLine("using System.Windows.Forms;");
+                }
                 sb.AppendLine("using ZentaDex.Libs;");
                 // A reference with an empty value becomes a plain using, and one with a value
                 // becomes an alias. Example: key "Foo.Bar.dll" gives "using Foo.Bar;", or with
@@ -189,9 +193,9 @@ namespace FunctionLibrary
                 foreach (var mRef in ProjectSettingsHandler.ScriptReferences)
                 {
                     if (string.IsNullOrEmpty(mRef.Value))
-                    { sb.AppendLine(string.Format("using {0};", Path.GetFileNameWithoutExtension(mRef.Key))); }
+                    { sb.AppendLine(string.Format("using {0};", System.IO.Path.GetFileNameWithoutExtension(mRef.Key))); }
                     else
-                    { sb.AppendLine(string.Format("using {0} = {1};", mRef.Value, Path.GetFileNameWithoutExtension(mRef.Key))); }
+                    { sb.AppendLine(string.Format("using {0} = {1};", mRef.Value, System.IO.Path.GetFileNameWithoutExtension(mRef.Key))); }
                 }
 
                 if (ProjectSettingsHandler.UseNumericDll && File.Exists(Paths.DotNumericsPath))
@@ -360,7 +364,7 @@ namespace FunctionLibrary
         public List<string> ParseMethods()
         {
             List<string> retorno = new List<string>();
-            string sTempFilename = new FileInfo(Path.GetTempFileName()).FullName.Replace("tmp", "dll");
+            string sTempFilename = System.IO.Path.ChangeExtension(new FileInfo(System.IO.Path.GetTempFileName()).FullName, "dll");
             var sCode = BuildCode(_name == null ? "Tmp" : _name, null);
             EmitResult emitResult = default;
             // The emit and the file write run under the lock. The file is written even when emit
@@ -604,7 +608,7 @@ namespace FunctionLibrary
 
                 // Modifiers are stripped so the message shows only the offending declaration.
                 var errorItem = item.Replace("public", "").Replace("static", "").Trim();
-                throw new UserFunctionParseException(string.Format(ConfigSuite.Internationalization.StringTable.UserFunctionError_InvalidStringPosition,errorItem), errorItem, isDll:false);
+                throw new UserFunctionParseException(string.Format(ConfigSuite.Internationalization.StringTable.UserFunctionError_InvalidStringPosition,errorItem), errorItem, _isLast:false);
             }
             return signature;
         }
@@ -924,7 +928,7 @@ namespace FunctionLibrary
                             // The attribute line must contain a quoted argument and end with "]".
                             if (textList.Count == 0 || !sTemp.EndsWith("]"))
                             {
-                                throw new UserFunctionParseException(string.Format(StringTable.UserFunctionError_DllImportSintaxError, sTemp), sTemp, isDll:true);
+                                throw new UserFunctionParseException(string.Format(StringTable.UserFunctionError_DllImportSintaxError, sTemp), sTemp, _isLast:true);
                             }
                             LogicalHelper.NormalizeQuotes(sTemp, textList);
                             sReturn = string.Concat(sReturn, sTemp, "\r\n");

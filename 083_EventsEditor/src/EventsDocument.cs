@@ -702,9 +702,9 @@ namespace EventsEditor
             get
             {
                 bool value = false;
-                // A constant enable text is read from its last result. bool.TryParse ignores case,
+                // An enable expression with tags is read from its last result. bool.TryParse ignores case,
                 // and anything that does not parse, or a null result, gives false.
-                if (eventsList.EventsHeader.EnableLogic.IsStringConstant)
+                if (!eventsList.EventsHeader.EnableLogic.IsStringConstant)
                 {
                     if (eventsList.EventsHeader.EnableLogic.LastResult != null)
                     {
@@ -717,7 +717,7 @@ namespace EventsEditor
                 }
                 else
                 {
-                    // A non-constant enable expression is executed on every read.
+                    // A constant enable text ("true") is executed on every read.
                     return eventsList.EventsHeader.EnableLogic.Execute<bool>(null);
                 }
                 return value;

@@ -188,7 +188,7 @@ namespace LibUA
                 }
                 catch (Exception ex)
                 {
-                    Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.WARN, Kernel.Messages.RuntimeSource.CLIENT_DA, "SVClientUa.NotifyDataChangeNotifications: " + ex.Message);
+                    Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.OPCUA_Client, "SVClientUa.NotifyDataChangeNotifications: " + ex.Message);
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace LibUA
 
             string str_name = Target + (string.IsNullOrEmpty(Path) ? "" : "/" + Path);
             string log_message = string.Format(ConfigSuite.Internationalization.StringTable.OPCUAClient_Read, (object)str_name, (object)that_tag.CommUri.Item, val);
-            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.DEBUG, Kernel.Messages.RuntimeSource.CLIENT_DA, log_message);
+            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.OPCUA_Client, log_message);
 
             // Group is split on the platform directory separator. With three or more segments, the
             // first is dropped and the rest form the document name. For example "a/b/c" gives

@@ -6,13 +6,10 @@ using System.Threading;
 using LibUA;
 using LibUA.Core;
 using Kernel.Tag;
-using Kernel.Configuration;
-using Kernel.Events;
 using System.Numerics;
 using System.Diagnostics;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
-using Kernel.Enums;
 using System.Runtime.CompilerServices;
 
 namespace LibUA

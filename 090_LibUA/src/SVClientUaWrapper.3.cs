@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.Storage;
 using Kernel.Helpers;
 using Kernel.Messages;
 using LibUA;
@@ -26,7 +25,7 @@ namespace LibUA
 
 			try
 			{
-				SetConnectionState(1, 0, null);
+				UpdateStatusTag(1, 0, null);
 				this.ServerDescription = new ApplicationDescription("url:qs:SVUaClient", "http://vendor.example/", new LocalizedText("SV Ua Client"), ApplicationType.Client, null, null, null);
 				this.client = new SVClientUa(this.EndpointUrl, this.Port, this.ServerName, this.Timeout, this.Status);
 				this.client.Engine = this.Engine;
@@ -38,9 +37,9 @@ namespace LibUA
 				{
 					string address = this.EndpointUrl + ":" + this.Port.ToString() + (string.IsNullOrEmpty(this.ServerName) ? "" : "/" + this.ServerName);
 					error = string.Format(StringTable.OpcUaClient_Error_Conenct, address, ret);
-					LogMessage(LogLevel.MessageSeverity.ERROR, error);
+					LogMessage(LogLevel.MessageSeverity.Error, error);
 					this.LastStatusCode = ret;
-					SetConnectionState(-1, 0, null);
+					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
 				client.OpenSecureChannel(MessageSecurityMode.None, SecurityPolicy.None, null);
@@ -65,7 +64,7 @@ namespace LibUA
 
 						// Compared as strings because the configured mode and the endpoint's mode
 						// are different types.
-						if (!endpt.SecurityMode.ToString().Equals(this.SecurityMode.ToString()))
+						if (!endpt.SecurityMode.ToString().Equals(this.securityMode.ToString()))
 							continue;
 
 						// The first endpoint that passes both checks wins, so the order in the
@@ -85,7 +84,7 @@ namespace LibUA
 				if (selectedEndpt == null)
 				{
 					error = string.Format(StringTable.OpcUaClient_Error_BadSecurityPolicy, monitor.EndpointName);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.VChannelManager, error);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, error);
 					this.LastStatusCode = StatusCode.BadSecurityPolicyRejected;
 					return false;
 				}
@@ -106,35 +105,35 @@ namespace LibUA
 				if (ret != StatusCode.Good)
 				{
 					error = string.Format(StringTable.OpcUaClient_Error_Conenct, monitor.EndpointName, ret);
-					LogMessage(LogLevel.MessageSeverity.ERROR, error);
+					LogMessage(LogLevel.MessageSeverity.Error, error);
 					this.LastStatusCode = ret;
-					SetConnectionState(-1, 0, null);
+					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
 
-				ret = client.OpenSecureChannel(this.SecurityMode, this.Policy, fp);
+				ret = client.OpenSecureChannel(this.securityMode, this.Policy, fp);
 				if (ret != StatusCode.Good)
 				{
 					error = string.Format(StringTable.OpcUaClient_Error_SecureChannel, monitor.EndpointName, ret);
-					LogMessage(LogLevel.MessageSeverity.ERROR, error);
+					LogMessage(LogLevel.MessageSeverity.Error, error);
 					this.LastStatusCode = ret;
-					SetConnectionState(-1, 0, null);
+					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
 				error = string.Format(StringTable.OpcUaClient_SecureChannel, monitor.EndpointName);
-				LogMessage(LogLevel.MessageSeverity.INFO, error);
+				LogMessage(LogLevel.MessageSeverity.Info, error);
 
 				ret = this.client.CreateSession(this.ServerDescription, "SV Client", 120);
 				if (ret != StatusCode.Good)
 				{
 					error = string.Format(StringTable.OpcUaClient_Error_CreateSession, monitor.EndpointName, ret);
-					LogMessage(LogLevel.MessageSeverity.ERROR, error);
+					LogMessage(LogLevel.MessageSeverity.Error, error);
 					this.LastStatusCode = ret;
-					SetConnectionState(-1, 0, null);
+					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
 				error = string.Format(StringTable.OpcUaClient_CreateSession, monitor.EndpointName);
-				LogMessage(LogLevel.MessageSeverity.INFO, error);
+				LogMessage(LogLevel.MessageSeverity.Info, error);
 
 				// Preset so that an empty SecurityAlgorithmUris list, which skips the loop, still
 				// ends up as a failure below.
@@ -153,7 +152,7 @@ namespace LibUA
 						break;
 					}
 
-					ret = this.Client.ActivateSession(new UserIdentityAnonymousToken(policyid), new String[] { "en-US" });
+					ret = this.client.ActivateSession(new UserIdentityAnonymousToken(policyid), new String[] { "en-US" });
 				}
 				else
 				{
@@ -180,18 +179,18 @@ namespace LibUA
 				if (ret != StatusCode.Good)
 				{
 					error = string.Format(StringTable.OpcUaClient_Error_ActiveSession, monitor.EndpointName, ret);
-					LogMessage(LogLevel.MessageSeverity.ERROR, error);
+					LogMessage(LogLevel.MessageSeverity.Error, error);
 					this.LastStatusCode = ret;
 					// The session already exists at this point, so the connection is torn down
 					// before reporting failure.
 					Disconnect();
-					SetConnectionState(-1, 0, null);
+					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
 
 				error = string.Format(StringTable.OpcUaClient_ActiveSession, monitor.EndpointName);
-				LogMessage(LogLevel.MessageSeverity.INFO, error);
-				SetConnectionState(0, 0, null);
+				LogMessage(LogLevel.MessageSeverity.Info, error);
+				UpdateStatusTag(0, 0, null);
 
 				// The watchdog runs only at runtime and checks every 5000 ms.
 				if (ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
@@ -208,8 +207,8 @@ namespace LibUA
 			}
 			catch (Exception ex)
 			{
-				SetConnectionState(-1, 0, null);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.VClientManager, ex);
+				UpdateStatusTag(-1, 0, null);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, ex);
 				return false;
 			}
 		}

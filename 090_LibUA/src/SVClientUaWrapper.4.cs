@@ -45,9 +45,9 @@ public partial class SVClientUaWrapper
 
         foreach (ITag lTag in lTagsMonitored)
         {
-            lTag.Quality.Value = (int)EnumQuality.BAD_NOT_CONNECTED;
-            string text = string.Format(StringTable.OPCUaClient_LostConnection_Tag, connectionName, lTag.CommUri.Item, EnumQuality.BAD_NOT_CONNECTED);
-            RuntimeLogger.Log(MessageSeverity.RUNTIME_SEVERITY_WARNING, RuntimeSource.RUNTIME_OPCUACLIENT, text);
+            lTag.Quality.Value = (int)EnumQuality.NotConnected;
+            string text = string.Format(StringTable.OPCUaClient_LostConnection_Tag, connectionName, lTag.CommUri.Item, EnumQuality.NotConnected);
+            RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCUA_Client, text);
         }
     }
 
@@ -61,9 +61,9 @@ public partial class SVClientUaWrapper
         {
             // Only tags marked lost by MarkMonitoredTagsLost are restored; tags with any other bad
             // quality keep it.
-            if (lTag.Quality.ValueInt == (int)EnumQuality.BAD_NOT_CONNECTED)
+            if (lTag.Quality.ValueInt == (int)EnumQuality.NotConnected)
             {
-                lTag.Quality.Value = (int)EnumQuality.GOOD_NOT_QUALIFIED;
+                lTag.Quality.Value = (int)EnumQuality.Good;
             }
         }
     }
@@ -81,8 +81,8 @@ public partial class SVClientUaWrapper
         catch
         {
             RuntimeLogger.Log(
-                (MessageSeverity.RUNTIME_SEVERITY_ERROR),
-                RuntimeSource.RUNTIME_OPCUACLIENT,
+                (MessageSeverity.Error),
+                RuntimeSource.OPCUA_Client,
                 (StringTable.OPCUaClient_FailedToUnsubscribe)
             );
         }
@@ -101,7 +101,7 @@ public partial class SVClientUaWrapper
         {
             // Connection state is set before teardown and again to -1 at the end; any exception in
             // between skips the final state because the catch swallows everything.
-            SetConnectionState(2, 0, null);
+            UpdateStatusTag(2, 0, null);
             if (client != null)
             {
                 if (client.IsConnected)
@@ -135,7 +135,7 @@ public partial class SVClientUaWrapper
                 keepAliveTimer = null;
             }
 
-            SetConnectionState(-1, 0, null);
+            UpdateStatusTag(-1, 0, null);
         }
         catch
         {

@@ -30,12 +30,12 @@ namespace LibUA
                 {
                     if (DocumentNames != null)
                         foreach (var host in DocumentNames)
-                            UpdateHostStatus(5, 1, host);
+                            UpdateStatusTagByDocFullName(5, 1, host);
                     tag.Quality.Value = 0;
                     // The endpoint is the target alone when Path is empty, otherwise target/path.
                     endpoint = $"{client.Target}{((string.IsNullOrEmpty(client.Path)) ? "" : $"/{client.Path}")}";
                     description = string.Format(StringTable.OPCUAClient_Read_Error, "Server is not connected", endpoint, tag.CommUri.Item);
-                    RuntimeLogger.Log(MessageSeverity.INFO, RuntimeSource.CLIENT, description);
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCUA_Client, description);
                 }
                 res = null;
                 // An item that does not parse as a node id marks the tag bad and gives every host
@@ -43,13 +43,13 @@ namespace LibUA
                 NodeId nodeId = NodeId.TryParse(item);
                 if (nodeId == null)
                 {
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.CLIENT,
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Client,
                         string.Format(StringTable.OPCUAClient_Read_Error, item,
                             StringTable.OPCUaClient_InvalidNodeId));
                     tag.Quality.Value = 0;
                     if (DocumentNames != null)
                         foreach (var host in DocumentNames)
-                            UpdateHostStatus(2, 1, host);
+                            UpdateStatusTagByDocFullName(2, 1, host);
                     return;
                 }
                 client.Read(new ReadValueId[]
@@ -62,14 +62,14 @@ namespace LibUA
 
                 if (DocumentNames != null)
                     foreach (var host in DocumentNames)
-                        UpdateHostStatus(0, 1, host);
+                        UpdateStatusTagByDocFullName(0, 1, host);
                 tag.Quality.Value = 192;
                 client.EngineInfo.Info = tag.CommUri.Server + "_" + tag.CommUri.Group;
                 // EngineInfo lives on the shared client and is overwritten just before the value
                 // is stored, so the tag receives its own server and group, e.g. "S1_G2".
                 tag.SetValueWithEngineInfo(res[0].Value, client.EngineInfo);
                 endpoint = $"{client.Target}{((string.IsNullOrEmpty(client.Path)) ? "" : $"/{client.Path}")}";
-                RuntimeLogger.Log(MessageSeverity.INFO, RuntimeSource.CLIENT,
+                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCUA_Client,
                     string.Format(StringTable.OPCUAClient_Read, endpoint, tag.CommUri.Item, res[0].Value));
             }
             catch (Exception e)
@@ -79,10 +79,10 @@ namespace LibUA
                 tag.Quality.Value = 0;
                 if (DocumentNames != null)
                     foreach (var host in DocumentNames)
-                        UpdateHostStatus(6, 1, host);
+                        UpdateStatusTagByDocFullName(6, 1, host);
                 endpoint = $"{client.Target}{((string.IsNullOrEmpty(client.Path)) ? "" : $"/{client.Path}")}";
                 description = string.Format(StringTable.OPCUAClient_Read_Error, e.Message, endpoint, tag.CommUri.Item);
-                RuntimeLogger.Log(MessageSeverity.INFO, RuntimeSource.CLIENT, description);
+                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCUA_Client, description);
             }
         }
 

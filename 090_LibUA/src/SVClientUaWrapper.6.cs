@@ -48,7 +48,7 @@ namespace LibUA
                     var value1 = array.GetValue(0).GetType();
                     // Parsing uses the invariant culture, so "1.5" parses regardless of the
                     // machine locale.
-                    object value2 = System.ComponentModel.TypeDescriptor.GetConverter(value1).ConvertFromInvariantString(GetValueString(tag));
+                    object value2 = System.ComponentModel.TypeDescriptor.GetConverter(value1).ConvertFromInvariantString(GetTagValueText(tag));
                     // A fresh array is filled and edited, so the array in value keeps the value as
                     // read.
                     Array value3 = Array.CreateInstance(value1, array.Length);
@@ -62,12 +62,12 @@ namespace LibUA
                 // Matching is by short type name, so the names must equal .NET type names exactly.
                 if (typeStr == "Double")
                 {
-                    double v = Double.Parse(GetValueString(tag));
+                    double v = Double.Parse(GetTagValueText(tag));
                     return v;
                 }
                 else if (typeStr == "Single")
                 {
-                    float v = float.Parse(GetValueString(tag));
+                    float v = float.Parse(GetTagValueText(tag));
                     return v;
                 }
                 else if (typeStr == "Boolean")

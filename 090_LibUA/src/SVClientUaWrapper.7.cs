@@ -1,7 +1,6 @@
 using Kernel;
 using Kernel.Exceptions;
 using Kernel.Messages;
-using Kernel.Storage;
 using Kernel.Tag;
 using LibUA.Core;
 using System;
@@ -12,9 +11,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using static Kernel.Helpers.Constants;
-using static Kernel.Helpers.Utils;
-using static Kernel.Messages.Message;
-using static Kernel.Storage.TagQualityObject;
 
 namespace LibUA
 {
@@ -99,7 +95,7 @@ namespace LibUA
             {
                 string messageError = String.Format(ConfigSuite.Internationalization.StringTable.OpcUa_Parse_Error,
                                       value, type, ex.Message);
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.OPCUaClient, messageError);
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, messageError);
 
                 // Any parse failure, including overflow or a null value, is logged and returns
                 // null instead of throwing.
@@ -145,7 +141,7 @@ namespace LibUA
 
                     foreach (ITag itemKey in items.Keys)
                     {
-                        itemKey.Quality.Value = (Int32)QualitiesEnum.BadWaitingValue;
+                        itemKey.Quality.Value = (Int32)EnumQuality.NotConnected;
                     }
 
                     if (documentName == null)
@@ -156,13 +152,13 @@ namespace LibUA
                             // variable is not passed on, so each call gets the null documentName.
                             foreach (string uriSubsKey in DocumentNames)
                             {
-                                UpdateCounters(TransactionResult.NotConnected, MessageNature.InSubscription, documentName);
+                                UpdateStatusTagByDocFullName(5, 1, documentName);
                             }
                         }
                     }
                     else
                     {
-                        UpdateCounters(TransactionResult.NotConnected, MessageNature.InSubscription, documentName);
+                        UpdateStatusTagByDocFullName(5, 1, documentName);
                     }
 
                     return;
@@ -260,7 +256,7 @@ namespace LibUA
 
                         // An existing TagMonitoredItem for the tag is reused so that resubscribing
                         // overwrites its subscription id instead of adding a second entry.
-                        TagMonitoredItem streamInOutStruct = MonitoredItems.FirstOrDefault(x => x.SymbolicTAG == iTag);
+                        TagMonitoredItem streamInOutStruct = MonitoredItems.FirstOrDefault(x => x.Tag == iTag);
 
                         if (streamInOutStruct == null)
                         {
@@ -284,7 +280,7 @@ namespace LibUA
                                             MonitoringMode.Reporting,
                                             new MonitoringParameters(
                                             clientHandle,
-                                            U84CtaseDRi,
+                                            samplingInterval,
                                             null,
                                             QueueSize,
                                             DiscardOldest));
@@ -296,8 +292,8 @@ namespace LibUA
 
                             string messageSubscription = string.Format("Subscription created at '{0}' for '{1}'", client.Target, value);
 
-                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information,
-                                                             RuntimeSource.OPCUaClient,
+                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info,
+                                                             RuntimeSource.OPCUA_Client,
                                                              messageSubscription);
                         }
                         else
@@ -307,11 +303,11 @@ namespace LibUA
                                                                      ConfigSuite.Internationalization.StringTable.OPCUaClient_InvalidNodeId);
 
                             Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
-                                                             RuntimeSource.OPCUaClient,
+                                                             RuntimeSource.OPCUA_Client,
                                                              subscriptionError);
 
-                            iTag.Quality.Value = (Int32)QualitiesEnum.BadConfigurationError;
-                            UpdateCounters(TransactionResult.Error, MessageNature.InSubscription, documentName);
+                            iTag.Quality.Value = (Int32)EnumQuality.Bad;
+                            UpdateStatusTagByDocFullName(1, 1, documentName);
                         }
 
                         // The handle advances for skipped items too, so each handle stays tied to
@@ -359,7 +355,7 @@ namespace LibUA
                                                 // FullSymbolicTAG with the NodeId text. When no tag
                                                 // matches, the default pair has a null key and
                                                 // nothing is logged or marked.
-                                                KeyValuePair<ITag, string> item = items.FirstOrDefault(x => x.Key.FullSymbolicTAG == monitorNodeId.ToString());
+                                                KeyValuePair<ITag, string> item = items.FirstOrDefault(x => x.Key.CommUri.Item == monitorNodeId.ToString());
 
                                                 if (item.Key != null)
                                                 {
@@ -368,11 +364,11 @@ namespace LibUA
                                                                                              result.StatusCode);
 
                                                     Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
-                                                                                     RuntimeSource.OPCUaClient,
+                                                                                     RuntimeSource.OPCUA_Client,
                                                                                      subscriptionError);
 
-                                                    UpdateCounters(TransactionResult.SubscriptionError, MessageNature.InSubscription, documentName);
-                                                    item.Key.Quality.Value = (Int32)QualitiesEnum.BadConfigurationError;
+                                                    UpdateStatusTagByDocFullName(3, 1, documentName);
+                                                    item.Key.Quality.Value = (Int32)EnumQuality.Bad;
                                                 }
                                             }
                                         }
@@ -380,7 +376,7 @@ namespace LibUA
                                 }
                                 else
                                 {
-                                    UpdateCounters(TransactionResult.Good, MessageNature.InSubscription, documentName);
+                                    UpdateStatusTagByDocFullName(0, 1, documentName);
                                 }
                             }
                         }
@@ -390,14 +386,14 @@ namespace LibUA
                 {
                     foreach (ITag itemKey in items.Keys)
                     {
-                        itemKey.Quality.Value = (Int32)QualitiesEnum.BadConfigurationError;
+                        itemKey.Quality.Value = (Int32)EnumQuality.Bad;
                     }
 
-                    UpdateCounters(TransactionResult.SubscriptionFailed, MessageNature.InSubscription, documentName);
+                    UpdateStatusTagByDocFullName(4, 1, documentName);
                     string errorSubscription = string.Format(ConfigSuite.Internationalization.StringTable.OpcUA_Subscription_Error, EndpointUrl, Port, status);
 
                     Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
-                                                     RuntimeSource.OPCUaClient,
+                                                     RuntimeSource.OPCUA_Client,
                                                      errorSubscription);
                 }
             }
@@ -419,7 +415,7 @@ namespace LibUA
                 // There is one timer per group. The dictionary key is the period in milliseconds,
                 // and the first read fires at once. A key of -1 gives a single read, and any other
                 // negative key makes the constructor throw.
-                System.Threading.Timer timer = new System.Threading.Timer(ForcedReadTick,
+                System.Threading.Timer timer = new System.Threading.Timer(ForceReadCallback,
                                                              groupItems.Value,
                                                              0,
                                                              groupItems.Key);

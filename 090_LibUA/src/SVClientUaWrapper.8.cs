@@ -38,7 +38,7 @@ namespace LibUA
                     tag.Quality.Value = 8;
                     string error = string.Format(StringTable.OPCUAClient_Read_Error, "Server is not connected", server,
                         tag.CommUri.Item);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OpcUaClient, error);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OPCUA_Client, error);
                 }
 
                 return;
@@ -53,7 +53,7 @@ namespace LibUA
 
                 string server = client.Target + (string.IsNullOrEmpty(client.Path) ? "" : "/" + client.Path);
                 string skipped = string.Format("Force read of '{0}' skipped because it does not finish last attempt", server);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OpcUaClient, skipped);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OPCUA_Client, skipped);
                 return;
             }
 
@@ -151,7 +151,7 @@ namespace LibUA
             // server.
             var monitoredItem =
                 (from item in MonitoredItems
-                where item.tagOwner.Equals(tag)
+                where item.Tag.Equals(tag)
                 select item).FirstOrDefault();
             if (monitoredItem == null)
             {
@@ -246,7 +246,7 @@ namespace LibUA
             // and all other severities are dropped.
             if (ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
             {
-                RuntimeLogger.Log(messageSeverity, RuntimeSource.OpcUaClient, message);
+                RuntimeLogger.Log(messageSeverity, RuntimeSource.OPCUA_Client, message);
                 return;
             }
 

@@ -10,11 +10,9 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Channels;
 using ConfigSuite;
-using Kernel.DataAccess;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.MessageQueuing;
 using Kernel.Tag;
 
 namespace LibUA
@@ -97,8 +95,10 @@ namespace LibUA
         /// <param name="docName">the doc name with the whole ip address</param>
         /// <param name="driverStatus">the status DriverStatus if it was given</param>
         public SVClientUaWrapper(string ip, int port, string serverName, int timeout, bool isAnonymous, string username, string password,
-            string messageSecurity, string securityPolicy, bool tryReconnect, string docName, IEngine engine,DriverStatus driverStatus)
+            string messageSecurity, string securityPolicy, bool tryReconnect, string docName, IEngine engine,DriverStatus driverStatus, int arrayBrowseMode)
         {
+            // Array browse mode 0 sends no index range (as the Windows copy does).
+            this.IgnoreArrayIndex = arrayBrowseMode == 0;
             // The constructing document is registered first, so the count starts at one.
             DocumentNames.Add(docName);
             this.EndpointUrl = ip;
@@ -374,5 +374,42 @@ namespace LibUA
             }
         }
         #endregion Methods
+        /// <summary>
+        /// Thread entry point: the argument must be an SVClientUaWrapper. Blocks until connected,
+        /// then leaves the pending list and subscribes.
+        /// </summary>
+        private static void MonitorConnection(object e)
+        {
+            bool status = ((SVClientUaWrapper)e).IsConnected();
+            // Polls with no delay or limit, so this thread never returns while the server stays
+            // unreachable.
+            while (!status)
+            {
+                ((SVClientUaWrapper)e).CheckClient();
+                status = ((SVClientUaWrapper)e).IsConnected();
+            }
+            bool lockTaken = false;
+            try
+            {
+                // Other threads share ActiveClients, so removal happens under its lock.
+                Monitor.Enter(ActiveClients, ref lockTaken);
+                ActiveClients.Remove((SVClientUaWrapper)e);
+            }
+            finally
+            {
+                // Releases only if Enter actually took the lock.
+                if (lockTaken) Monitor.Exit(ActiveClients);
+            }
+            ((SVClientUaWrapper)e).client.lTagsMonitored = ((SVClientUaWrapper)e).lTagsMonitored;
+            ((SVClientUaWrapper)e).Subscribe(((SVClientUaWrapper)e).itemsToSubscribe, null);
+        }
+        public string GetServerUri()
+        {
+            return EndpointUrl + ":" + Port.ToString();
+        }
+        public List<string> GetDocName()
+        {
+            return DocumentNames;
+        }
     }
 }

@@ -89,25 +89,25 @@ namespace LibUA
                     ITag tag = llistaTags.Current;
 
                     // if accesslevel set to none
-                    if (tag.OPCAccess.ValueInt == (int)EnumOPCAccess.None)
+                    if (tag.OPCAccess.ValueInt == (int)EnumOpcAccess.None)
                         continue;
 
                     // Acces Levels
                     LibUA.Core.AccessLevel accessLevels = LibUA.Core.AccessLevel.CurrentRead;
 
-                    if (tag.OPCAccess.ValueInt == (int)EnumOPCAccess.Write)
+                    if (tag.OPCAccess.ValueInt == (int)EnumOpcAccess.Write)
                         accessLevels = LibUA.Core.AccessLevel.CurrentWrite;
-                    else if (tag.OPCAccess.ValueInt == (int)EnumOPCAccess.ReadWrite)
+                    else if (tag.OPCAccess.ValueInt == (int)EnumOpcAccess.ReadWrite)
                         accessLevels = LibUA.Core.AccessLevel.CurrentRead | LibUA.Core.AccessLevel.CurrentWrite;
 
                     NodeId id;
                     //GetNodeIdType By OPC TagType https://reference.opcfoundation.org/Core/Part6/v105/docs/5.1.2#_i1006
                     var stringType = ((ITypeString)tag).StringType;
-                    if (stringType == EnumTagType.INT.ToString())
+                    if (stringType == EnumTagType.Integer.ToString())
                         id = new NodeId(LibUA.Core.UAConst.Int32);
-                    else if (stringType == EnumTagType.Bit.ToString())
+                    else if (stringType == EnumTagType.Boolean.ToString())
                         id = new NodeId(LibUA.Core.UAConst.Boolean);
-                    else if (stringType == EnumTagType.Numeric.ToString())
+                    else if (stringType == EnumTagType.Float.ToString())
                         id = new NodeId(LibUA.Core.UAConst.Double);
                     else if (stringType == EnumTagType.String.ToString())
                         id = new NodeId(LibUA.Core.UAConst.String);
@@ -580,11 +580,11 @@ namespace LibUA
         }
         public uint GetStatusFromTagQuality(int quality)
         {
-            if (quality == (int)TagQuality.QualityConfigError)
+            if (quality == (int)EnumQuality.ConfigurationError)
                 return (uint)LibUA.Core.StatusCode.BadConfigurationError;
-            else if (quality == (int)TagQuality.QualityNotConnected)
+            else if (quality == (int)EnumQuality.NotConnected)
                 return (uint)LibUA.Core.StatusCode.BadNotConnected;
-            else if (quality == (int)TagQuality.QualityGood)
+            else if (quality == (int)EnumQuality.Good)
                 return (uint)LibUA.Core.StatusCode.Good;
             else
                 return (uint)LibUA.Core.StatusCode.BadUnexpectedError;
@@ -607,13 +607,13 @@ namespace LibUA
                     if (tag is not null)
                     {
                         string message =String.Format(ConfigSuite.Internationalization.StringTable.OpcUaServer_Read, tag.Name.Value, tag.Value.Value, tag.Quality.Value, tag.Timestamp.ValueDateTime, clientId);
-                        RuntimeLogger.Log(MessageSeverity.DEBUG, RuntimeSource.OPCUA, message);
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.OPCUA_Server, message);
 
                         return new DataValue(tag.Value.Value, GetStatusFromTagQuality(tag.Quality.ValueInt), tag.Timestamp.ValueDateTime, DateTime.Now);
                     }
 
                     var message1 = String.Format(ConfigSuite.Internationalization.StringTable.OpcUaServer_Read_Error_NotFound, id, clientId);
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.OPCUA, message1);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Server, message1);
                 }
             }
 
@@ -639,11 +639,11 @@ namespace LibUA
                     var tag = TagManager.GetRuntimeTagFromTagName(node.DisplayName.Text) as ITag;
                     if (tag is not null)
                     {
-                        if (tag.OPCAccess.ValueInt == (int)EnumOPCAccess.Write || tag.OPCAccess.ValueInt == (int)EnumOPCAccess.ReadWrite)
+                        if (tag.OPCAccess.ValueInt == (int)EnumOpcAccess.Write || tag.OPCAccess.ValueInt == (int)EnumOpcAccess.ReadWrite)
                         {
                             tag.Value.Value = nodeId.Value.Value;
 
-                            if (tag.OPCAccess.ValueInt == (int)EnumOPCAccess.Write)
+                            if (tag.OPCAccess.ValueInt == (int)EnumOpcAccess.Write)
                             {
                                 if (!TagLastOpcDateSave.ContainsKey(tag.Name.ValueString))
                                     TagLastOpcDateSave.Add(tag.Name.ValueString, tag.Timestamp.ValueDateTime);
@@ -653,14 +653,14 @@ namespace LibUA
 
 
                             string message = String.Format(ConfigSuite.Internationalization.StringTable.OpcUaServer_Write, tag.Name.Value, tag.Value.Value, tag.Quality.Value, tag.Timestamp.ValueDateTime, clientId);
-                            RuntimeLogger.Log(MessageSeverity.DEBUG, RuntimeSource.OPCUA, message);
+                            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.OPCUA_Server, message);
 
                             statuses[i] = (uint)LibUA.Core.StatusCode.Good;
                         }
                         else
                         {
                             string message = String.Format(ConfigSuite.Internationalization.StringTable.OpcUaServer_Write_Error_Access, tag.Name.Value, clientId);
-                            RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.OPCUA, message);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Server, message);
 
                             statuses[i] = (uint)LibUA.Core.StatusCode.BadNotWritable;
                         }
@@ -669,7 +669,7 @@ namespace LibUA
                     }
 
                     string message1 = String.Format(ConfigSuite.Internationalization.StringTable.OpcUaServer_Write_Error_NotFound, nodeId.NodeId, clientId);
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.OPCUA, message1);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Server, message1);
 
                     statuses[i] = (uint)LibUA.Core.StatusCode.BadNodeIdUnknown;
                 }
@@ -886,7 +886,7 @@ namespace LibUA
                     LibUA.Core.StatusCode status;
                     DateTime timestamp;
 
-                    if (tag.OPCAccess.ValueInt == (int)EnumOPCAccess.Read || tag.OPCAccess.ValueInt == (int)EnumOPCAccess.ReadWrite)
+                    if (tag.OPCAccess.ValueInt == (int)EnumOpcAccess.Read || tag.OPCAccess.ValueInt == (int)EnumOpcAccess.ReadWrite)
                     {
                         obj = tag.Value.Value;
                         status = LibUA.Core.StatusCode.Good;
@@ -902,7 +902,7 @@ namespace LibUA
                         }
                         status = LibUA.Core.StatusCode.BadWriteNotSupported;
 
-                        if (tag.Type == EnumTagType.Bit)
+                        if (tag.Type == EnumTagType.Boolean)
                             obj = false;
                         else if (tag.Type == EnumTagType.String)
                             obj = "";

@@ -1,6 +1,5 @@
 using Editors;
 using Kernel;
-using Kernel.Communications;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Logic;
@@ -1058,7 +1057,7 @@ namespace OPCUAClientEditor
                 ILogicalExpr expr = this.enableLogic;
                 if (expr != null)
                 {
-                    expr.Subscribe(eng, this, ILogicalUnit_SourceType.ExpressionChange, activate);
+                    expr.Subscribe(eng, this, (int)Kernel.Helpers.EngineEventTypes.EnableChanged, activate);
                     return;
                 }
             }
@@ -1101,7 +1100,7 @@ namespace OPCUAClientEditor
                 }
                 catch (Exception exception)
                 {
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ERROR, new MessageData(StringTable.History_EnableExpr_Error, this.FullNameDocument, exception, this.GetEditorReference()));
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(StringTable.History_EnableExpr_Error, this.FullNameDocument, exception, this.GetEditorReference()));
                     flag = false;
                 }
             }

@@ -12,20 +12,22 @@ using Kernel.Tag;
 namespace OPCUAClientEditor;
 
 public class OPCUAEditor : AbstractEditor, ICommunicationEditor {
+    public OPCUAEditor() : base(new OPCUADocumentFactory(), null) { }
+
     #region Public Properties
 
     public override string Name => ConfigSuite.Internationalization.StringTable.OPCUA_Editor;
     public override string Extention => "opcuacl";
 
 
-    public override string Server => ServerType.OPCUAClient.ToString();
+    public override string Server => ServerType.OpcUA.ToString();
 
     /// <summary>
     /// On Linux the backslash separator is replaced so the relative path resolves.
     /// </summary>
     public override string DocDirectory => System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Linux) ? "Driver\\OPC UA Client".Replace("\\", "/") : @"Driver\OPC UA Client";
 
-    public override string ComboName => ServerType.OPCUAClient.ToString();
+    public override string ComboName => ServerType.OpcUA.ToString();
     public override bool IncludeInLogicalTree => true;
     public override bool IncludeDocsInLogicalTree => true;
     public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.Groups;
@@ -123,21 +125,21 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor {
             }
 
             foreach (var item in migratorList) {
-                string devicePath = Path.Combine(Paths.OPCUAClientPath, item.Key);
+                string devicePath = System.IO.Path.Combine(Paths.OPCUAClientPath, item.Key);
                 if (!Directory.Exists(devicePath)) {
                     Directory.CreateDirectory(devicePath);
                 }
 
-                CreateDeviceDocument(Path.Combine(devicePath, item.Key + ".chnl"), item);
+                CreateDeviceDocument(System.IO.Path.Combine(devicePath, item.Key + ".chnl"), item);
 
                 foreach (var docName in item.DocsConverted) {
-                    string documentPath = Path.Combine(Paths.OPCUAClientPath, docName + ".opcuacl");
+                    string documentPath = System.IO.Path.Combine(Paths.OPCUAClientPath, docName + ".opcuacl");
                     if (!File.Exists(documentPath)) {
                         continue;
                     }
 
-                    string newDocumentPath = Path.Combine(devicePath, docName + ".opcuacl");
-                    string documentParent = Path.GetDirectoryName(newDocumentPath);
+                    string newDocumentPath = System.IO.Path.Combine(devicePath, docName + ".opcuacl");
+                    string documentParent = System.IO.Path.GetDirectoryName(newDocumentPath);
                     if (!Directory.Exists(documentParent)) {
                         Directory.CreateDirectory(documentParent);
                     }
@@ -146,13 +148,13 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor {
                     // false, leaving the migration partly applied.
                     File.Move(documentPath, newDocumentPath);
 
-                    string oldParent = Path.GetDirectoryName(documentPath);
+                    string oldParent = System.IO.Path.GetDirectoryName(documentPath);
                     // Once no .opcuacl file is left anywhere under the old folder, the folder is
                     // deleted recursively, along with the custom logic DLL named after the
                     // document.
                     if (Directory.GetFiles(oldParent, "*.opcuacl", System.IO.SearchOption.AllDirectories).Length == 0) {
                         Directory.Delete(oldParent, true);
-                        string? dllFilename = Path.Combine(Paths.DriverPath, "SmartView.CustomLogic." + docName + ".dll");
+                        string? dllFilename = System.IO.Path.Combine(Paths.DriverPath, "SmartView.CustomLogic." + docName + ".dll");
                         if (File.Exists(dllFilename)) {
                             File.Delete(dllFilename);
                         }
@@ -166,25 +168,25 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor {
 
             List<TagManager> listTagManager = new List<TagManager>();
             foreach (var tag in TagManager.RetrieveAllTags(false)) {
-                if (tag.CommUri.Server != ServerType.OPCUAClient.ToString())
+                if (tag.CommUri.Server != ServerType.OpcUA.ToString())
                     continue;
 
                 // The first segment is the driver and the rest is matched against the moved
                 // document names. For example, "OPC UA Client\Plant\Doc1" under Device1 becomes
                 // "OPC UA Client\Device1\Plant\Doc1".
-                string[] group = tag.CommUri.Group.Split(Path.DirectorySeparatorChar, StringSplitOptions.None);
+                string[] group = tag.CommUri.Group.Split(System.IO.Path.DirectorySeparatorChar, StringSplitOptions.None);
                 // A group with only one segment names no document, so the tag is left unchanged.
                 if (group is null || group.Length <= 1)
                     continue;
 
                 var driverString = group[0];
-                var restGroup = string.Join(Path.DirectorySeparatorChar.ToString(), group.Skip(1).ToArray());
+                var restGroup = string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), group.Skip(1).ToArray());
                 var migratorItem = migratorList.FirstOrDefault(migrator => migrator.DocsConverted.Contains(restGroup));
                 if (migratorItem == null)
                     continue;
 
                 var deviceString = migratorItem.Key;
-                tag.CommUri.Group = driverString + Path.DirectorySeparatorChar + deviceString + Path.DirectorySeparatorChar + restGroup;
+                tag.CommUri.Group = driverString + System.IO.Path.DirectorySeparatorChar + deviceString + System.IO.Path.DirectorySeparatorChar + restGroup;
                 // The stored comm value is rewritten from the updated URI so the change persists
                 // when the tag is saved.
                 tag.Comm.Value = tag.CommUri.Uri;

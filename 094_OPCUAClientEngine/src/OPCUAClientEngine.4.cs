@@ -8,7 +8,6 @@ using Kernel.Tag;
 using LibUA;
 using LibUA.Core;
 using OPCUAClientEditor;
-using OpcNetApi;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,9 +42,9 @@ namespace OPCUAClientEngine
                 servers.Clear();
             }
 
-            lock (ljbO66TADSQ)
+            lock (documents)
             {
-                ljbO66TADSQ.Clear();
+                documents.Clear();
             }
 
             InitializeCollections();
@@ -110,11 +109,11 @@ namespace OPCUAClientEngine
                 foreach (OPCUADocument document in foundedDocuments)
                 {
                     string docGroup = Paths.ReturnCompiledGroupName(document.FullName, document.Editor.DocDirectory);
-                    lock (ljbO66TADSQ)
+                    lock (documents)
                     {
-                        if (!ljbO66TADSQ.ContainsKey(docGroup.ToUpper()))
+                        if (!documents.ContainsKey(docGroup.ToUpper()))
                         {
-                            ljbO66TADSQ.Add(docGroup.ToUpper(), document);
+                            documents.Add(docGroup.ToUpper(), document);
                         }
                     }
                 }
@@ -123,14 +122,14 @@ namespace OPCUAClientEngine
 
         void SubscribeTag(ITag localTag, bool self, string tagAddress)
         {
-            if (rMQOweZIdeg == null)
-                rMQOweZIdeg = new Dictionary<ITag, ITagEvent>();
+            if (tagEvents == null)
+                tagEvents = new Dictionary<ITag, ITagEvent>();
             ITagEvent ev;
             // With self false, this only re-subscribes the event already stored for the tag and
             // creates nothing.
             if (!self)
             {
-                if (rMQOweZIdeg.TryGetValue(localTag, out ev))
+                if (tagEvents.TryGetValue(localTag, out ev))
                     localTag.Value.Subscribe(ev, self, false);
                 return;
             }
@@ -146,15 +145,15 @@ namespace OPCUAClientEngine
             // The new event is subscribed before the old one is replaced, so the tag always has an
             // event attached.
             localTag.Value.Subscribe(ev, self, false);
-            if (rMQOweZIdeg.ContainsKey(localTag))
+            if (tagEvents.ContainsKey(localTag))
             {
                 // The stored event is subscribed again with self false before being overwritten by
                 // the new one.
-                localTag.Value.Subscribe(rMQOweZIdeg[localTag], false, false);
-                rMQOweZIdeg[localTag] = ev;
+                localTag.Value.Subscribe(tagEvents[localTag], false, false);
+                tagEvents[localTag] = ev;
             }
             else
-                rMQOweZIdeg.Add(localTag, ev);
+                tagEvents.Add(localTag, ev);
         }
     }
 }

@@ -1,17 +1,12 @@
 using ConfigSuite.ProjectSettings;
 using Editors;
-using Kernel.API;
-using Kernel.IO;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Scripting.API;
 using Kernel.Tag;
 using LibUA;
 using LibUA.Core;
-using OPCDAWrapper;
 using OPCUAClientEditor;
-using OpcRcw;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Kernel.Device;
 using Kernel.Engine;
 using System;
 using System.Collections.Generic;
@@ -7,15 +6,9 @@ using Kernel;
 using Editors;
 using Kernel.Tag;
 using System.Linq;
-using OpcNetBase.Types;
-using OpcNetBase;
-using OpcDaNetUA;
-using Kernel.Time;
-using OpcNetBase.Enums;
 using Kernel.Helpers.Drivers;
 using OPCUAClientEditor;
 using Kernel.Helpers;
-using OpcNetBase.Enums.Da;
 using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 
@@ -96,7 +89,7 @@ namespace OPCUAClientEngine
                         // The register key is the document name with spaces, backslashes, slashes
                         // and hyphens turned into underscores and upper-cased, so "My Doc-1" is
                         // looked up as "MY_DOC_1".
-                        if (opcSubscriptionRegister.TryGetValue(
+                        if (documents.TryGetValue(
                              docname.Replace(" ", "_").Replace("\\", "_").Replace("/", "_").Replace("-", "_").ToUpper(), out var doc))
                         {
                             if (doc.EvaluateEnable())
@@ -174,13 +167,13 @@ namespace OPCUAClientEngine
                 return;
             }
             string groupName = Paths.ReturnCompiledGroupName(opcDoc.FullName, opcDoc.Editor.DocDirectory);
-            lock (opcSubscriptionRegister)
+            lock (documents)
             {
                 // Both the check and the add use the upper-cased group name, so registering a
                 // document twice keeps the first entry.
-                if (!opcSubscriptionRegister.ContainsKey(groupName.ToUpper()))
+                if (!documents.ContainsKey(groupName.ToUpper()))
                 {
-                    opcSubscriptionRegister.Add(groupName.ToUpper(), opcDoc);
+                    documents.Add(groupName.ToUpper(), opcDoc);
                 }
             }
             IList<ITypeString> tags = TagManager.RetrieveEngineTags(ListenerRule);

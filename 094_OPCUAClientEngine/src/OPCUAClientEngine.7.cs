@@ -6,10 +6,7 @@ using Kernel.Helpers.Drivers;
 using Kernel.Messages;
 using Kernel.Tag;
 using LibUA;
-using OpcDaNetAsCS;
 using OPCUAClientEditor;
-using SupportSystem;
-using OpcDaNetUA;
 
 namespace OPCUAClientEngine
 {
@@ -121,7 +118,7 @@ namespace OPCUAClientEngine
                 {
                     // Without a matching document the item cannot be unsubscribed, so it stays in
                     // the list and the scan moves to the next document.
-                    if (!ljbO66TADSQ.TryGetValue(group, out var opcUaDocument))
+                    if (!documents.TryGetValue(group, out var opcUaDocument))
                         break;
 
                     tagJob.Subscribe(this, opcUaDocument, false);
@@ -155,7 +152,7 @@ namespace OPCUAClientEngine
 
             // Lookup is case-insensitive through upper-casing the compiled group name; an empty
             // name or unknown document gives null.
-            return !ljbO66TADSQ.ContainsKey(fullName.ToUpper()) ? null : ljbO66TADSQ[fullName.ToUpper()];
+            return !documents.ContainsKey(fullName.ToUpper()) ? null : documents[fullName.ToUpper()];
         }
 
 

@@ -4,24 +4,13 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Security.Principal;
 using Kernel;
-using Kernel.Mapping;
-using Environments;
 using Editors;
-using EditorsLnx;
-using ConfigSuite.ManagerCrypto;
 using Kernel.Engine;
 using Kernel.Tag;
-using Kernel.Utility;
-using Config.Entities;
-using Config.Utility;
 using Kernel.Helpers.Drivers;
 using Kernel.Helpers;
 using LibUA.Core;
 using LibUA;
-using Config;
-using LibUALnx;
-using OpcDaNetUA.Net4;
-using OpcNetBase.Net4;
 
 
 namespace OPCUAClientEngine
@@ -90,9 +79,9 @@ namespace OPCUAClientEngine
 
             // The document dictionary is copied to a local first so the lock target stays the same
             // object while the field is set to null inside the lock.
-            if (ljbO66TADSQ!= null)
+            if (documents!= null)
             {
-                var documents = ljbO66TADSQ;
+                var documents = documents;
 
                 lock (documents)
                 {
@@ -111,8 +100,8 @@ namespace OPCUAClientEngine
                         documentEnumerator.Dispose();
                     }
 
-                    ljbO66TADSQ.Clear();
-                    ljbO66TADSQ= null;
+                    documents.Clear();
+                    documents= null;
                 }
             }
 
@@ -122,10 +111,10 @@ namespace OPCUAClientEngine
                 pendingKeys= null;
             }
 
-            if (rMQOweZIdeg!= null)
+            if (tagEvents!= null)
             {
-                rMQOweZIdeg.Clear();
-                rMQOweZIdeg= null;
+                tagEvents.Clear();
+                tagEvents= null;
             }
 
             if (removedTags!= null)
@@ -160,7 +149,7 @@ namespace OPCUAClientEngine
               
             servers = new Dictionary<string, OPCUAServer>();
               
-            ljbO66TADSQ = new Dictionary<string, OPCUAClientEditor.OPCUADocument>();
+            documents = new Dictionary<string, OPCUAClientEditor.OPCUADocument>();
               
             clientWrappers = new Dictionary<string, LibUA.SVClientUaWrapper>();
               

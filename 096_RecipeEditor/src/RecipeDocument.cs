@@ -18,8 +18,8 @@ namespace RecipeEditor
     using Kernel.Logic;
     using Kernel.Messages;
     using Kernel.Tag;
-    using RecipeEditor.Objects.Properties;
-    using RecipeEditor.Utils;
+    using global::RecipeEditor.Objects.Properties;
+    using global::RecipeEditor.Utils;
 
     [DataContract (Name = "RecipeDocument", Namespace = "RecipeEditor")]
     public class RecipeDocument :
@@ -534,7 +534,7 @@ namespace RecipeEditor
                 }
                 catch (Exception x)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.RECIPE, StringTable.RecipeDocument_ErrorFileNotFound, x);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound, x);
 
                     this.m_SaveRecipeResult = false;
                 }
@@ -603,7 +603,7 @@ namespace RecipeEditor
                     sPath = sPath.Substring(0, sPath.LastIndexOf('.')) + ".rpf";
                 }
 
-                dirName = Path.GetDirectoryName(sPath);
+                dirName = System.IO.Path.GetDirectoryName(sPath);
 
                 if (!Directory.Exists(dirName))
                 {
@@ -615,7 +615,7 @@ namespace RecipeEditor
                     {
                         message = string.Format(StringTable.Recipe_Save_Error_Directory, dirName, this.Name);
 
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.EDITOR, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, message);
 
                         this.m_SaveRecipeResult = false;
 
@@ -636,11 +636,11 @@ namespace RecipeEditor
 
                 message = string.Format(StringTable.SVRecipe_SuccessfulSave, sPath);
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.INFO, RuntimeSource.EDITOR, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe, message);
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.EDITOR, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), e);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), e);
 
                 this.m_SaveRecipeResult = false;
             }
@@ -700,9 +700,9 @@ namespace RecipeEditor
                     sPath = sPath.Substring(0, sPath.LastIndexOf('.')) + ".xml";
                 }
 
-                if (Directory.Exists(Path.GetDirectoryName(sPath)) == false)
+                if (Directory.Exists(System.IO.Path.GetDirectoryName(sPath)) == false)
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(sPath));
+                    Directory.CreateDirectory(System.IO.Path.GetDirectoryName(sPath));
                 }
 
                 fs = new FileStream(sPath, FileMode.Create);
@@ -713,11 +713,11 @@ namespace RecipeEditor
 
                 message = string.Format(StringTable.SVRecipe_SuccessfulSave, sPath);
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.INFO, RuntimeSource.EDITOR, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe, message);
             }
             catch (Exception x)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.RECIPE, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), x);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), x);
 
                 this.m_SaveRecipeResult = false;
             }
@@ -939,7 +939,7 @@ namespace RecipeEditor
                             // DATETIME values are stored as tick counts, so a value that parses as
                             // a long is turned back into a DateTime. Any other value is passed on
                             // as it is.
-                            if (EnumTagType.DATETIME == tag.Type
+                            if (EnumTagType.DateTime == tag.Type
                                 && long.TryParse(recipeItem.Value.ToString(), out long ticks))
                             {
                                 value = new DateTime(ticks);
@@ -959,7 +959,7 @@ namespace RecipeEditor
                     }
                     catch (Exception e)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.RECIPE, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), e);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), e);
 
                         this.m_LoadRecipeResult = false;
                     }
@@ -1090,7 +1090,7 @@ namespace RecipeEditor
                 {
                     message = string.Format(StringTable.RecipeLoad_FileNotFound, sPath);
 
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.EDITOR, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, message);
 
                     return null;
                 }
@@ -1115,7 +1115,7 @@ namespace RecipeEditor
             }
             catch (Exception x)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.RECIPE, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), x);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), x);
 
                 // Any read error discards the items already parsed, so the caller sees null and
                 // treats the load as failed.
@@ -1166,7 +1166,7 @@ namespace RecipeEditor
             }
             catch (Exception x)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.HIGH, RuntimeSource.RECIPE, string.Format(StringTable.RecipeDocument_ErrorLoadingDocument, this.Name), x);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorLoadingDocument, this.Name), x);
             }
             finally
             {

@@ -11,6 +11,10 @@ namespace RecipeEditor
 {
     public class RecipeEditor : AbstractEditor
     {
+        public RecipeEditor() : base(new RecipeDocumentFactory(), null)
+        {
+        }
+
         public override string Name => StringTable.RecipeEditor_Name;
 
         public override string Extention => "rcp";

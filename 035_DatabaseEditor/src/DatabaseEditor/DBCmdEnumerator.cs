@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+#if !LINUX
 using Microsoft.Data.ConnectionUI;
 using WPFHelpers;
+#endif
 
 namespace DatabaseEditor
 {

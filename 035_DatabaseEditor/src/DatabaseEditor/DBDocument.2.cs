@@ -1,10 +1,14 @@
 using System.Windows;
+#if !LINUX
 using System.Windows.Controls;
+#endif
 using Editors;
 using Kernel;
 using Kernel.Logic;
 using Kernel.Tag;
+#if !LINUX
 using Memento;
+#endif
 using Npgsql;
 
 namespace DatabaseEditor

@@ -57,6 +57,13 @@ namespace DatabaseEditor
                     case "PostgresSQL":
                         SelectedProvider = DBProvider.PostgresSQL;
                         break;
+                    case "MySQL":
+                        SelectedProvider = DBProvider.MySQL;
+                        break;
+                    case "SQLite":
+                    case "System.Data.SQLite":
+                        SelectedProvider = DBProvider.SQLite;
+                        break;
                     default:
                         SelectedProvider = DBProvider.OleDB;
                         break;
@@ -93,6 +100,13 @@ namespace DatabaseEditor
                         break;
                     case "PostgresSQL":
                         SelectedSource = DBSource.PostgresSQL;
+                        break;
+                    case "MySQL":
+                        SelectedSource = DBSource.MySQL;
+                        break;
+                    case "SQLite":
+                    case "SQLite Database":
+                        SelectedSource = DBSource.SQLite;
                         break;
                     default:
                         SelectedSource = DBSource.Unspecified;

@@ -10,9 +10,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows;
+#if !LINUX
 using System.Windows.Controls;
 using WPFHelpers;
-using WPFHelpers.MockHelper;
+#endif
 
 namespace DatabaseEditor
 {
@@ -98,6 +99,7 @@ namespace DatabaseEditor
             }
         }
 
+#if !LINUX
         public Visibility RelativePathVisibility
         {
             get
@@ -119,6 +121,7 @@ namespace DatabaseEditor
                 return Visibility.Hidden;
             }
         }
+#endif
 
         public bool IsRelativePath
         {
@@ -134,7 +137,9 @@ namespace DatabaseEditor
                     // skipped; only SetChanged fires.
                     if (!_isUndoRedo)
                     {
+#if !LINUX
                         WPFHelpers.Utils.Events.RaiseBeginPropertiesChanged(true);
+#endif
                         SetChanging("RelativePath");
                     }
                     relativePath = value;
@@ -142,8 +147,10 @@ namespace DatabaseEditor
                     // relative to Folder.
                     DBFilePath = Kernel.Helpers.Paths.ChangePathMode(DBFilePath, Folder, relativePath);
                     SetChanged(nameof(IsRelativePath));
+#if !LINUX
                     if (!_isUndoRedo)
                         WPFHelpers.Utils.Events.RaiseEndPropertiesChanged(true);
+#endif
                 }
             }
         }
@@ -186,7 +193,9 @@ namespace DatabaseEditor
             // A null query only tells the user to select one; no change is raised.
             if (q == null)
             {
+#if !LINUX
                 Mock.notification.Show(Mock.MainWindow, StringTable.DBSelectQuery);
+#endif
                 return;
             }
 
@@ -199,6 +208,7 @@ namespace DatabaseEditor
             SetChanged(nameof(QueriesForCombo));
         }
 
+#if !LINUX
         public override string BrowseItem(Window parent, string item)
         {
             var dlg = new DBItemBrowser(this, item);
@@ -217,6 +227,7 @@ namespace DatabaseEditor
             // A cancelled or closed dialog keeps the original item.
             return item;
         }
+#endif
 
         [OnDeserialized]
         void RestoreQueryLinks(StreamingContext c)

@@ -200,7 +200,7 @@ namespace DatabaseEditor
                     isBusy = true;
                 }
                 else
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DataProvider, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, error);
 
                 UpdateStatusTag(-1, 0);
 

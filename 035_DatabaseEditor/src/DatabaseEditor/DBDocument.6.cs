@@ -8,7 +8,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading;
+#if !LINUX
 using System.Windows.Threading;
+#endif
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace DatabaseEditor
@@ -38,7 +40,7 @@ namespace DatabaseEditor
 
                 lCommand = null;
 
-                Logger.Log(MessageSeverity.ERROR, new Kernel.Messages.MessageData(e, Name));
+                Logger.Log(MessageSeverity.Error, new Kernel.Messages.MessageData(e, Name));
             }
             return lCommand;
         }
@@ -99,7 +101,7 @@ namespace DatabaseEditor
                 // The error is logged only when the catalog or message differs from the last
                 // recorded one, so the same failure repeating every cycle is logged once.
                 if (cat != Catalog || documentName != e.Message)
-                    Logger.Log(MessageSeverity.ERROR, new Kernel.Messages.MessageData(e, Name));
+                    Logger.Log(MessageSeverity.Error, new Kernel.Messages.MessageData(e, Name));
 
                 Catalog = cat;
                 Erro = e.Message;
@@ -141,7 +143,7 @@ namespace DatabaseEditor
             }
             catch (Exception e)
             {
-                Logger.Log(MessageSeverity.ERROR, new Kernel.Messages.MessageData(e, Name));
+                Logger.Log(MessageSeverity.Error, new Kernel.Messages.MessageData(e, Name));
             }
         }
 
@@ -166,7 +168,7 @@ namespace DatabaseEditor
 
             // connectionOpened is cleared at the end, so items are forced to changed only on the
             // first pass after a new connection.
-            if (connectionOpened && (Action == Actions.WRITE || Action == Actions.DISCONNECT))
+            if (connectionOpened && (Action == Actions.Write || Action == Actions.WriteRead))
             {
                 foreach (DBQuery query in Queries.Values)
                 {
@@ -192,9 +194,9 @@ namespace DatabaseEditor
                     {
                         switch (Action)
                         {
-                            case Actions.READ:
-                            case Actions.CONNECT:
-                            case Actions.DISCONNECT:
+                            case Actions.Read:
+                            case Actions.ReadWrite:
+                            case Actions.WriteRead:
                                 {
                                     item.Read();
                                     break;
@@ -238,10 +240,16 @@ namespace DatabaseEditor
                 }
             }
 
+#if !LINUX
             SearchGridTags(references, searchEntry, isCaseSensitive, isMatchWholeWord, -1);
+#endif
 
             if (modified)
+#if LINUX
+                SaveDocument();
+#else
                 Dispatcher.CurrentDispatcher.Invoke(() => { SaveDocument(); });
+#endif
 
             return references;
 

@@ -3,7 +3,9 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
+#if !LINUX
 using WPFHelpers;
+#endif
 using UID = System.UInt32;
 
 using ConfigSuite.Internationalization;
@@ -128,6 +130,7 @@ namespace DatabaseEditor
         /// Runs SearchTags over the tag names listed in this document's tags grid. Matches point at
         /// the "Tags List" reference.
         /// </summary>
+#if !LINUX
         private void SearchGridTags(List<MessageData> list, string searchEntry, bool IsCaseSenstive, bool IsMatchWholeWord, int line = -1)
         {
           
@@ -145,6 +148,7 @@ namespace DatabaseEditor
                     SearchTags( searchEntry, n.StartsWith("@") ? n : "@"+n,  list, GetEditorReference("Tags List"),  IsCaseSenstive,  IsMatchWholeWord);
             }
         }
+#endif
 
         #endregion
 
@@ -205,11 +209,13 @@ namespace DatabaseEditor
             return logicalObject.ToString();
         }
 
+#if !LINUX
         public override Uri getLogicalObjectIconUri(object logicalObject)
         {
             // Every logical object gets the same editor icon.
             return Res.GetBmpPackedImageUri("/Icons/DatabaseEditor.ico", "DatabaseEditor");
         }
+#endif
 
         #endregion
 
@@ -241,7 +247,7 @@ namespace DatabaseEditor
                             // message and marks the document invalid, so all errors are reported,
                             // not just the first.
                             KeyValuePair<EnumTagStringErrors, string> error = enumerator.Current.ErrorCode;
-                            if (error.Key != EnumTagStringErrors.NONE)
+                            if (error.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", error.Key, error.Value), Name, "Enable"),
                                     FullNameDocument, GetEditorReference("Enable")));
@@ -260,7 +266,7 @@ namespace DatabaseEditor
                         if (enumerator.Current != null)
                         {
                             KeyValuePair<EnumTagStringErrors, string> error = enumerator.Current.ErrorCode;
-                            if (error.Key != EnumTagStringErrors.NONE)
+                            if (error.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", error.Key, error.Value), Name, "Status"),
                                     FullNameDocument, GetEditorReference("Status")));
@@ -279,7 +285,7 @@ namespace DatabaseEditor
                         if (enumerator.Current != null)
                         {
                             KeyValuePair<EnumTagStringErrors, string> error = enumerator.Current.ErrorCode;
-                            if (error.Key != EnumTagStringErrors.NONE)
+                            if (error.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", error.Key, error.Value), Name, "StatusRead"),
                                     FullNameDocument, GetEditorReference("StatusRead")));
@@ -298,7 +304,7 @@ namespace DatabaseEditor
                         if (enumerator.Current != null)
                         {
                             KeyValuePair<EnumTagStringErrors, string> error = enumerator.Current.ErrorCode;
-                            if (error.Key != EnumTagStringErrors.NONE)
+                            if (error.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", error.Key, error.Value), Name, "StatusWrite"),
                                     FullNameDocument, GetEditorReference("StatusWrite")));

@@ -39,7 +39,7 @@ namespace DatabaseEditor
             // recompiled.
             if (isRuntime)
             {
-                if (File.Exists(Path.Combine(this.Folder, "SmartView.CustomLogic." + this.Name) + ".dll"))
+                if (File.Exists(System.IO.Path.Combine(this.Folder, "SmartView.CustomLogic." + this.Name) + ".dll"))
                 {
                     return compiler.Load();
                 }

@@ -10,19 +10,18 @@ using System.Runtime.Serialization;
 using System.Windows;
 using System.Runtime.Serialization.Json;
 using Kernel.Helpers.Drivers;
+#if !LINUX
 using Microsoft.Data.ConnectionUI;
+#endif
 using Kernel;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Config;
-using Kernel.Params;
 using Kernel.Logic;
-using Kernel.Logic.Optimization;
-using Kernel.Helpers.Drivers.DataProviders;
-using Kernel.Notifications;
 using Kernel.Tag;
 using Editors;
+#if !LINUX
 using WPFHelpers.Utils;
+#endif
 using Npgsql;
 
 namespace DatabaseEditor
@@ -249,8 +248,10 @@ namespace DatabaseEditor
 					value = value.Trim();
 					// During undo or redo the begin and end change events are not raised, so the
 					// edit is not recorded again.
+#if !LINUX
 					if(!_isUndoRedo)
 						Events.RaiseBeginPropertiesChanged(true);
+#endif
 					SetChanging("ConnectionString");
 					connectionString = value;
 					// Dropping the counter makes the timeout tracking restart against the new
@@ -274,8 +275,10 @@ namespace DatabaseEditor
 					SetChanged("DBFilePath");
 					SetChanged("IsRelativePath");
 					SetChanged("RelativePathVisibility");
+#if !LINUX
 					if(!_isUndoRedo)
 						Events.RaiseEndPropertiesChanged(true);
+#endif
 				}
 			}
 		}		
@@ -299,6 +302,8 @@ namespace DatabaseEditor
 					case DBProvider.PostgresSQL: return "PostgresSQL";
 					case DBProvider.OleDB: return "System.Data.OleDb";
 					case DBProvider.Odbc: return "System.Data.Odbc";
+					case DBProvider.MySQL: return "MySQL";
+					case DBProvider.SQLite: return "SQLite";
 				}
 				// Any provider value not listed above falls back to OleDb.
 				return "System.Data.OleDb";

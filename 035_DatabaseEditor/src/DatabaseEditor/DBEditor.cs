@@ -3,11 +3,12 @@ using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Editors;
 using Kernel;
-using Kernel.Comm;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Tag;
+#if !LINUX
 using Microsoft.Data.ConnectionUI;
+#endif
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -17,18 +18,30 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+#if !LINUX
 using System.Windows.Media.Imaging;
 using WPFHelpers;
+#endif
 
 namespace DatabaseEditor
 {
     public class DBEditor : AbstractEditor, ICommunicationEditor
     {
+#if LINUX
+        public DBEditor() : base(new DBDocumentFactory(), null)
+#else
+        public DBEditor() : base(new DBDocumentFactory(), new ViewFactories.DatabaseViewFactory())
+#endif
+        {
+        }
+
         #region AbstractEditor
 
+#if !LINUX
         public override BitmapImage DocumentIcon { get { return Res.LoadBmpPackedImage(@"\Icons\docDatabase.ico", "DatabaseEditor"); } }
 
         public override BitmapImage EditorIcon { get { return Res.LoadBmpPackedImage(@"\Icons\DatabaseEditor.ico", "DatabaseEditor"); } }
+#endif
 
         public override string Name { get { return StringTable.DisplayName_DBDocument; } }
 
@@ -59,6 +72,7 @@ namespace DatabaseEditor
             } 
         }
 
+#if !LINUX
         /// <summary>
         /// Returns the DocumentIconUri.
         /// </summary>
@@ -68,6 +82,7 @@ namespace DatabaseEditor
         /// Returns the EditorIconUri.
         /// </summary>
         public override System.Uri EditorIconUri { get { return Res.GetBmpPackedImageUri(@"\Icons\DatabaseEditor.ico", "DatabaseEditor"); } }
+#endif
 
         public override string ComboName { get 
             {

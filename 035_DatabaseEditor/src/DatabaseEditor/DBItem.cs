@@ -1,18 +1,12 @@
 using System;
-using Kernel.Serialization;
-using Kernel.Encryption;
 using Npgsql;
 using Kernel.Tag;
-using Kernel.Connection;
 using Kernel;
-using Kernel.Configuration;
 using Kernel.Helpers;
 using System.Security.Cryptography;
-using WPFHelpers.Selectors;
-using WPFHelpers.Notes;
+#if !LINUX
 using System.Windows.Controls;
-using MementoPtr = Kernel.Memento.TagView.MementoPtr;
-using MementoData = Kernel.Memento.TagView.MementoData;
+#endif
 
 namespace DatabaseEditor
 {

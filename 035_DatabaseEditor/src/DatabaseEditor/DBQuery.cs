@@ -46,7 +46,9 @@ namespace DatabaseEditor
 		private TimeoutCounter _counter;
 		private EngineInfo _info;
 		private DBDocument _currentDocument;
+#if !LINUX
 		private DBView _currentView;
+#endif
 		private bool _firstUpdate;
 		private bool _unforeseenColumnChanged;
 		private ILogicalExpr _enableExpression;
@@ -124,18 +126,22 @@ namespace DatabaseEditor
 			}
 		}
 
+#if !LINUX
 		public void SetView(DBDocument doc, DBView view)
 		{
 			this._currentDocument = doc;
 			this._currentView     = view;
 		}
+#endif
 
 		public void UpdateQueriesList()
 		{
+#if !LINUX
 			if (this._currentView != null)
 			{
 				this._currentView.UpdateQueriesList();
 			}
+#endif
 		}
 
 		public string SQLQuery
@@ -196,10 +202,12 @@ namespace DatabaseEditor
 				{
 					return;
 				}
+#if !LINUX
 				if (this._currentView != null && !this.IsTableQuery)
 				{
 					this._currentView.PushSQLQueryMemento(this);
 				}
+#endif
 				this._sqlQuery = value;
 				this.SetChanged("SQLQuery");
 				this.SetChanged("DBColumns");
@@ -235,10 +243,12 @@ namespace DatabaseEditor
 			{
 				if (value != null && value.CompareTo(this.Table) != 0)
 				{
+#if !LINUX
 					if (this._currentView != null)
 					{
 						this._currentView.PushDatabaseTableMemento(this);
 					}
+#endif
 					if (!string.IsNullOrEmpty(value))
 					{
 						this._table = value;
@@ -265,10 +275,12 @@ namespace DatabaseEditor
 			{
 				if (this._sqlSimultaneousUpdates != value)
 				{
+#if !LINUX
 					if (this._currentView != null)
 					{
 						this._currentView.PushSimultaneousUpdatesMemento(this);
 					}
+#endif
 					this._sqlSimultaneousUpdates = value;
 					this.SetChanged("SimultaneousUpdates");
 				}
@@ -308,10 +320,12 @@ namespace DatabaseEditor
 			{
 				if (this._sqlUpdate != value)
 				{
+#if !LINUX
 					if (this._currentView != null && !this.IsTableQuery)
 					{
 						this._currentView.PushSQLUpdateMemento(this);
 					}
+#endif
 					this._sqlUpdate = value;
 					this.SetChanged("SQLUpdate");
 				}
@@ -350,10 +364,12 @@ namespace DatabaseEditor
 				{
 					// No memento is pushed while a table or query-type change is in progress,
 					// because that change has already pushed its own.
+#if !LINUX
 					if (this._currentView != null && !this.UnforeseenColumnChanged)
 					{
 						this._currentView.PushConfigColumn1Memento(this);
 					}
+#endif
 					this._configColumns[0] = value;
 					this.SetChanged("ConfigColumn1");
 				}
@@ -370,10 +386,12 @@ namespace DatabaseEditor
 			{
 				if (!this._configColumns[1].Equals(value))
 				{
+#if !LINUX
 					if (this._currentView != null && !this.UnforeseenColumnChanged)
 					{
 						this._currentView.PushConfigColumn2Memento(this);
 					}
+#endif
 					this._configColumns[1] = value;
 					this.SetChanged("ConfigColumn2");
 				}
@@ -390,10 +408,12 @@ namespace DatabaseEditor
 			{
 				if (!this._configColumns[2].Equals(value))
 				{
+#if !LINUX
 					if (this._currentView != null && !this.UnforeseenColumnChanged)
 					{
 						this._currentView.PushConfigColumn3Memento(this);
 					}
+#endif
 					this._configColumns[2] = value;
 					this.SetChanged("ConfigColumn3");
 				}
@@ -410,10 +430,12 @@ namespace DatabaseEditor
 			{
 				if (!this._configColumns[3].Equals(value))
 				{
+#if !LINUX
 					if (this._currentView != null && !this.UnforeseenColumnChanged)
 					{
 						this._currentView.PushConfigColumn4Memento(this);
 					}
+#endif
 					this._configColumns[3] = value;
 					this.SetChanged("ConfigColumn4");
 				}
@@ -430,10 +452,12 @@ namespace DatabaseEditor
 			{
 				if (this._poolingRate != value)
 				{
+#if !LINUX
 					if (this._currentView != null)
 					{
 						this._currentView.PushPoolingRateMemento(this);
 					}
+#endif
 					this._poolingRate = value;
 					this.SetChanged("PoolingRate");
 				}
@@ -479,10 +503,12 @@ namespace DatabaseEditor
 				{
 					// Clearing the expression to an empty string changes the value without
 					// recording an undo step.
+#if !LINUX
 					if (this._currentView != null && value != "")
 					{
 						this._currentView.PushEnableQueryMemento(this);
 					}
+#endif
 					this._enableQuery = value;
 					this.SetChanged("EnableQuery");
 				}
@@ -623,11 +649,10 @@ namespace DatabaseEditor
 			}
 			catch (Exception ex)
 			{
-				Logger.Log(LogLevel.MessageSeverity.Error, new MessageData(StringTable.GetKeys_Exception, ex, new string[]
-				{
+				Logger.Log(LogLevel.MessageSeverity.Error, new MessageData(StringTable.GetKeys_Exception, ex,
 					this._currentDocument.FullNameDocument,
 					this._currentDocument.GetEditorReference(this.Name)
-				}));
+				));
 			}
 			finally
 			{
@@ -1020,6 +1045,10 @@ namespace DatabaseEditor
 				{
 					return;
 				}
+#if LINUX
+				// No view on Linux: as with a missing view, nothing changes.
+				return;
+#else
 				if (this._currentView == null)
 				{
 					return;
@@ -1039,9 +1068,11 @@ namespace DatabaseEditor
 				this.SetChanged("FreeQueryVisibility");
 				this.SetChanged("QueryType");
 				this.UnforeseenColumnChanged = false;
+#endif
 			}
 		}
 
+#if !LINUX
 		public Visibility TableQueryVisibility
 		{
 			get
@@ -1073,6 +1104,7 @@ namespace DatabaseEditor
 				return Visibility.Visible;
 			}
 		}
+#endif
 
 		public string[] Tables
 		{
@@ -1135,7 +1167,9 @@ namespace DatabaseEditor
 				this._sqlUpdate         = null;
 				this._table             = null;
 				this._currentDocument = null;
+#if !LINUX
 				this._currentView     = null;
+#endif
 			}
 			this.m_disposed = true;
 		}

@@ -11,4 +11,4 @@ public delegate void LoadHistoryToTagHandler(DateTime startDate, int daysCount, 
 /// <summary>
 /// Fetches history for tagName from start to end.
 /// </summary>
-public delegate HistoryItem[] GetHistoryHandler(string tagName, DateTime start, DateTime end, long interval, double bucketsNumber);
+public delegate HistoryItem[] GetHistoryHandler(string tagName, DateTime start, DateTime end, long interval);

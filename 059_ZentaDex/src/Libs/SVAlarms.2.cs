@@ -11,6 +11,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using Tag = Kernel.Tag;
+using Internationalization = ConfigSuite.Internationalization;
+using Messages = Kernel.Messages;
 
 namespace ZentaDex.Libs
 {
@@ -921,7 +924,7 @@ namespace ZentaDex.Libs
                     }
                 }
 
-                AlarmHistFilter filter = new AlarmHistFilter(AlarmHistFilter.FilterLevel.TAGS);
+                AlarmHistFilter filter = new AlarmHistFilter(-1);
                 // A priority filter is added only when priorities are given. An empty list leaves
                 // priority unfiltered. The values are boxed into objects because the filter holds
                 // object lists.
@@ -957,7 +960,7 @@ namespace ZentaDex.Libs
             if (String.IsNullOrEmpty(filePath))
             {
                 string errStr = String.Format(StringTable.SVAlarm_ExportAlarmsToCsv_InvalidParam_Empty, "filePath", "SVAlarms.ExportAlarmsToCsv");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.USER_SCRIPT, errStr);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, errStr);
                 return false;
             }
 
@@ -966,7 +969,7 @@ namespace ZentaDex.Libs
             if (!filePath.ToUpper().EndsWith(".CSV"))
             {
                 string errStr = String.Format(StringTable.SVAlarm_ExportAlarmsToCsv_InvalidParam_WrongExtension, "filePath", "SVAlarms.ExportAlarmsToCsv");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.PROJECT_EDITOR, errStr);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, errStr);
                 return false;
             }
 
@@ -1040,7 +1043,7 @@ namespace ZentaDex.Libs
                 // Errors raised while deleting or writing the file are logged with their message,
                 // and the method returns false. A file that was partly written may stay on disk.
                 string errStr = String.Format(StringTable.SVAlarm_ExportAlarmsToCsv_Exception, ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.USER_SCRIPT, errStr);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, errStr);
                 return false;
             }
 

@@ -67,8 +67,8 @@ namespace ZentaDex.Libs
 
             // The callback is only present when a host has registered one; without it, stopping
             // the viewer is reported as failed.
-            if (stopViewerCallback != null)
-                return stopViewerCallback();
+            if (StopViewerEvent != null)
+                return StopViewerEvent();
 
             return false;
         }
@@ -91,8 +91,8 @@ namespace ZentaDex.Libs
 
             // As with StopViewer, false is returned when no disconnect callback has been
             // registered.
-            if (disconnectViewerCallback != null)
-                return disconnectViewerCallback();
+            if (DisconnectViewerEvent != null)
+                return DisconnectViewerEvent();
 
             return false;
         }

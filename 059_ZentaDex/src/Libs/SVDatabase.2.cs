@@ -15,6 +15,8 @@ using Kernel.AppClient;
 using Kernel.DataBaseHelper;
 using Kernel.Helpers;
 using Kernel.Messages;
+using RuntimeConfiguration = ConfigSuite.RuntimeConfiguration;
+using Internationalization = ConfigSuite.Internationalization;
 
 namespace ZentaDex.Libs
 {
@@ -704,7 +706,7 @@ namespace ZentaDex.Libs
                 // creation call are not caught here.
                 Monitor.Enter(lockObj, ref lockTaken);
                 if (!RuntimeConfiguration.Program.IsRemote)
-                    flag = DatabaseUtil.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
+                    flag = DatabaseUtil.CreateDatabase(docName, connectionItem, action, retryInterval, timeout);
                 else
                     flag = DbConnectionClientHelper.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
             }

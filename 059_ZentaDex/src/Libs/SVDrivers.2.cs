@@ -5,6 +5,7 @@ using DriverEditor.Util;
 using Kernel.AppClient;
 using Kernel.Helpers;
 using Kernel.Messages;
+using RuntimeConfiguration = ConfigSuite.RuntimeConfiguration;
 using System.Collections.Generic;
 
 namespace ZentaDex.Libs

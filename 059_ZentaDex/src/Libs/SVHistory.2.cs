@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Data;
-using HistoryEditor.History;
 using HistoryEditor.Utils;
 using Kernel.Helpers;
 using Kernel.AppClient;

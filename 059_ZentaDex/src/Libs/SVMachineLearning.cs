@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Tag;
+using AppClient = Kernel.AppClient;
 
 namespace ZentaDex.Libs
 {

@@ -127,10 +127,10 @@ public class SVRecipe
         {
             // Overloads without tags pass an empty array, never null, and all of them use the
             // automatic save mode.
-            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.Automatic,Array.Empty<string>());
+            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.RPF,Array.Empty<string>());
         }
 
-        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.Automatic, Array.Empty<string>());
+        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.RPF, Array.Empty<string>(), false);
     }
 
     [DrasaLin("bool CreateRecipe(string recipeName, string filePath, List<string> tags)", "ZentaDex_PHIRecipe_CreateRecipe1")]
@@ -140,10 +140,10 @@ public class SVRecipe
         {
             // The tag list is copied to an array when the call is made. A null list throws on both
             // branches before any engine is reached.
-            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.Automatic, tags.ToArray());
+            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.RPF, tags.ToArray());
         }
 
-        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.Automatic, tags.ToArray());
+        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.RPF, tags.ToArray(), false);
     }
 
     [DrasaLin("bool CreateRecipe(string recipeName, string filePath, bool isRelative)", "ZentaDex_PHIRecipe_CreateRecipe2")]
@@ -151,10 +151,10 @@ public class SVRecipe
     {
         if (!Program.IsRemote)
         {
-            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.Automatic, Array.Empty<string>(), isRelative);
+            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.RPF, Array.Empty<string>(), isRelative);
         }
 
-        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.Automatic, Array.Empty<string>(),isRelative);
+        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.RPF, Array.Empty<string>(),isRelative);
     }
 
     [DrasaLin("bool CreateRecipe(string recipeName, string filePath, List<string> tags, bool isRelative)", "ZentaDex_PHIRecipe_CreateRecipe3")]
@@ -162,10 +162,10 @@ public class SVRecipe
     {
         if (!Program.IsRemote)
         {
-            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.Automatic, tags.ToArray(), isRelative);
+            return RecipeUtil.CreateRecipe(recipeName, pathRpf, RecipeSaveMode.RPF, tags.ToArray(), isRelative);
         }
 
-        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.Automatic, tags.ToArray(), isRelative);
+        return RecipeClientHelper.CreateRecipe(recipeName, pathRpf, (int)RecipeSaveMode.RPF, tags.ToArray(), isRelative);
     }
 
     [DrasaLin("bool CreateRecipe(string recipeName, string filePath, List<string> tags, bool isRelative, int saveMode)", "ZentaDex_PHIRecipe_CreateRecipe4")]
@@ -173,9 +173,9 @@ public class SVRecipe
     {
         // Any value other than Manual becomes Automatic, including a number with no named
         // RecipeSaveMode value, so the cast below never sees an undefined value.
-        if (saveMode != (int)RecipeSaveMode.Manual)
+        if (saveMode != (int)RecipeSaveMode.XML)
         {
-            saveMode = (int)RecipeSaveMode.Automatic;
+            saveMode = (int)RecipeSaveMode.RPF;
         }
 
         if (!Program.IsRemote)

@@ -1,6 +1,4 @@
-using RENRIVAN.PDL.Sys;
 using ConfigSuite;
-using ConfigSuite.Params;
 using Kernel;
 using ZentaDex.Libs;
 

@@ -111,7 +111,7 @@ namespace ZentaDex.Libs
         {
             if (ViewerTagManager.IsRunning)
             {
-                ViewerTagManager.RemoveTagFromDynamicVector(tagName, index);
+                ViewerTagManager.RemoveTagFromDynamicVector(tagName, index, false);
                 return;
             }
 
@@ -175,7 +175,7 @@ namespace ZentaDex.Libs
             int importStructureResult = 0;
 
             if (ViewerTagManager.IsRunning)
-                importStructureResult = ViewerTagManager.CopyDataTypes(tagToCopy, tagToPaste);
+                importStructureResult = ViewerTagManager.CopyDataTypes(tagToCopy, tagToPaste, false);
             else
                 importStructureResult = TagManager.CopyDataTypes(tagToCopy, tagToPaste);
 
@@ -801,7 +801,7 @@ namespace ZentaDex.Libs
         public static bool SetAlarmConfig(string docName, int saveType, string connItem)
         {
             if (ViewerTagManager.IsRunning)
-                return ViewerTagManager.SetAlarmConfig(docName, saveType, connItem);
+                return ViewerTagManager.SetAlarmConfig(docName, saveType, connItem, -1);
 
             return AlarmsUtil.SetAlarmConfig(docName, saveType, connItem);         
         }
@@ -823,7 +823,7 @@ namespace ZentaDex.Libs
             if (ViewerTagManager.IsRunning)
                 return ViewerTagManager.SetSaveHist(tagName, saveAlarmHist, daysToKeep);
 
-            return AlarmsUtil.SetSaveHist(tagName, saveAlarmHist, daysToKeep);
+            return AlarmsUtil.SetSaveHist(tagName, saveAlarmHist, daysToKeep, TagManager.GetRuntimeTagFromTagName(tagName) as ITag);
         }
 
         [DrasaLin("List<Dictionary<string, string>> GetNotificationInfo(string tagGroupName)",

@@ -5,7 +5,7 @@ using Kernel.History;
 namespace ZentaDex.Libs
 {
     /// <summary>
-    /// Fetches history for the named tags; the bucket count is a double.
+    /// Fetches history for the named tags (the Linux history engine answers it).
     /// </summary>
-    public delegate HistoryItem[] GetHistorisHandler(List<string> tagsName, DateTime start, DateTime end, long interval, double bucketsNumber);
+    public delegate HistoryItem[] GetHistorisHandler(List<string> tagsName, DateTime start, DateTime end, long interval);
 }

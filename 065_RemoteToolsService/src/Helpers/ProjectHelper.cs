@@ -262,8 +262,8 @@ namespace RemoteToolsService.Helpers
 
                 ProcessStartInfo ps = new ProcessStartInfo(exePath1);
                 ps.ArgumentList.Add($"ProjectPath={projectFile}");
-                if (Globals.IsDebugContext)
-                    ps.ArgumentList.Add($"IsDebugContext={Globals.IsDebugContext}");
+                if (Program.IsDebugContext)
+                    ps.ArgumentList.Add($"IsDebugContext={Program.IsDebugContext}");
 
                 Process proc = new Process();
                 proc.StartInfo = ps;

@@ -602,13 +602,14 @@ namespace Kernel.Alarm
             // LastAlarmState takes the state being left, which is why it is written before
             // AlarmState. setAlarm relies on this to let ActiveAck re-activate after a Return.
             LastAlarmState.ValueInt = AlarmState.ValueInt;
-            AlarmState.ValueInt = (int)EnumAlarmState.ActiveUnack;
             ReturnTime.ValueDateTime = DateTime.MinValue;
 
             StartTime.ValueDateTime = DateTime.Now;
 
             // TagValue is overwritten even when value is omitted, leaving it null.
             TagValue = value;
+            // Written last: the engines react to AlarmState and read the times and value with it.
+            AlarmState.ValueInt = (int)EnumAlarmState.ActiveUnack;
         }
 
         protected virtual void SetAlarmPropsReturned(EnumAlarmState eState, string value = null)
@@ -620,10 +621,10 @@ namespace Kernel.Alarm
                 return;
 
             LastAlarmState.ValueInt = AlarmState.ValueInt;
-            AlarmState.ValueInt = (int)eState;
             ReturnTime.ValueDateTime = DateTime.Now;
 
             TagValue = value;
+            AlarmState.ValueInt = (int)eState;
         }
 
         /// <summary>

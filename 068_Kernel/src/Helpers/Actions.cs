@@ -8,6 +8,10 @@ namespace Kernel.Helpers
         Read,
         Write,
         ReadWrite,
-        WriteRead
+        WriteRead,
+        // States of the OPC UA client's connection (090 SVClientUaWrapper.CurrentAction).
+        None,
+        Error,
+        Disconnect
     }
 }

@@ -27,6 +27,8 @@ namespace Kernel.Logic
 
         IList<ICompilationError> Errors { get; }
 
+        IList<ICompilationError> AllErrors { get; }
+
         bool Compile(bool addServicesSignatures = true);
 
         bool Load();

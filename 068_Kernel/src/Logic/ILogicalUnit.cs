@@ -38,6 +38,8 @@ namespace Kernel.Logic
 
         IEngine Engine { get; set; }
 
+        bool IsServiceLogic { get; set; }
+
         event ParseLineHandler ParseLineEvent;
 
         void Subscribe(IEngine eng, object obj, int id, bool activate);

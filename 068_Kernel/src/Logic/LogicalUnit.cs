@@ -350,7 +350,7 @@ namespace Kernel.Logic
             // Hyphens become underscores, for example "1b4e28ba-2fa1-11d2-883f-0016d3cca427"
             // becomes "1b4e28ba_2fa1_11d2_883f_0016d3cca427". The default Guid format has no
             // braces, so the trims change nothing.
-            _id = Guid.NewGuid().ToString().Replace("-", "_").TrimStart(new char[]{'{'}).TrimEnd(new char[]{'}'});
+            Id = Guid.NewGuid().ToString().Replace("-", "_").TrimStart(new char[]{'{'}).TrimEnd(new char[]{'}'});
 
             _screenTags = new List<string>();
             _screenTagsPropCall = new List<string>();

@@ -44,7 +44,7 @@ namespace RecipeEditor.Utils
             {
                 RuntimeLogger.Log(
                     LogLevel.MessageSeverity.Error,
-                    RuntimeSource.RecipeEditor,
+                    RuntimeSource.Recipe,
                     StringTable.RecipeDocument_ErrorFileNotFound);
             }
         }
@@ -69,7 +69,7 @@ namespace RecipeEditor.Utils
             {
                 RuntimeLogger.Log(
                     LogLevel.MessageSeverity.Error,
-                    RuntimeSource.RecipeEditor,
+                    RuntimeSource.Recipe,
                     StringTable.RecipeDocument_ErrorFileNotFound);
             }
         }
@@ -94,7 +94,7 @@ namespace RecipeEditor.Utils
             {
                 RuntimeLogger.Log(
                     LogLevel.MessageSeverity.Error,
-                    RuntimeSource.RecipeEditor,
+                    RuntimeSource.Recipe,
                     StringTable.RecipeDocument_ErrorFileNotFound);
             }
         }
@@ -119,9 +119,163 @@ namespace RecipeEditor.Utils
             {
                 RuntimeLogger.Log(
                     LogLevel.MessageSeverity.Error,
-                    RuntimeSource.RecipeEditor,
+                    RuntimeSource.Recipe,
                     StringTable.RecipeDocument_ErrorFileNotFound);
             }
+        }
+
+        // SaveAndWait, LoadSync and LoadExSync as the Windows twin (049 RecipeUtil) has them, for ZentaDex SVRecipe:
+        // they return the result of the save or load; a missing document or file, or any error, gives false.
+        public static bool SaveAndWait(string recipe)
+        {
+            bool result;
+
+            try
+            {
+                RecipeDocument doc = null;
+                bool ret = false;
+
+                doc = GetRecipeDocument(recipe);
+
+                if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
+                {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
+                    return false;
+                }
+
+                if (doc.TypeIndex == 0)
+                {
+                    doc.SaveRecipe();
+                    ret = doc.SaveResult.Value;
+                }
+                else
+                    throw new Exception("Smart Recipe not yet implemented for Linux");
+
+                doc = null;
+
+                result = ret;
+            }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, ex);
+                result = false;
+            }
+
+            return result;
+        }
+
+        public static bool SaveAndWait(string recipe, string path)
+        {
+            bool result;
+
+            try
+            {
+                RecipeDocument doc = null;
+                bool ret = false;
+
+                doc = GetRecipeDocument(recipe);
+
+                if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
+                {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeUtil_EmptyRpfPathError);
+                    return false;
+                }
+
+                if (doc.TypeIndex == 0)
+                {
+                    doc.SaveRecipe(path);
+                    ret = doc.SaveResult.Value;
+                }
+                else
+                    throw new Exception("Smart Recipe not yet implemented for Linux");
+
+                doc = null;
+
+                result = ret;
+            }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, ex);
+                result = false;
+            }
+
+            return result;
+        }
+
+        public static bool LoadSync(string recipe)
+        {
+            bool result;
+
+            try
+            {
+                RecipeDocument doc = null;
+                bool ret = false;
+
+                doc = GetRecipeDocument(recipe);
+
+                if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
+                {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
+                    return false;
+                }
+
+                if (doc.TypeIndex == 0)
+                {
+                    doc.LoadRecipe();
+                    ret = doc.LoadResult.Value;
+                }
+                else
+                    throw new Exception("Smart Recipe not yet implemented for Linux");
+
+                doc = null;
+
+                result = ret;
+            }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, ex);
+                result = false;
+            }
+
+            return result;
+        }
+
+        public static bool LoadExSync(string recipe, string path)
+        {
+            bool result;
+
+            try
+            {
+                RecipeDocument doc = null;
+                bool ret = false;
+
+                doc = GetRecipeDocument(recipe);
+
+                if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
+                {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
+                    return false;
+                }
+
+                if (doc.TypeIndex == 0)
+                {
+                    doc.LoadRecipe(path);
+                    ret = doc.LoadResult.Value;
+                }
+                else
+                    throw new Exception("Smart Recipe not yet implemented for Linux");
+
+                doc = null;
+
+                result = ret;
+            }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, ex);
+                result = false;
+            }
+
+            return result;
         }
 
         /// <summary>
@@ -749,7 +903,7 @@ namespace RecipeEditor.Utils
                 var err = string.Format(
                     StringTable.SVRecipe_Exception
                     , "SVRecipe.GetRecipeHeader", exception.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCInterface, err);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, err);
             }
             return new List<string>();
         }

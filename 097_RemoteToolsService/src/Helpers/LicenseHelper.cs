@@ -19,12 +19,12 @@ namespace RemoteToolsService.Helpers
 		public static MapField<string, string> GetLicenseInfo()
 		{
 			MapField<string, string> mapField = new MapField<string, string>();
-			Status status2 = Status.Valid;
+			Status status2 = Status.Activated;
 			if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
 			{
 				// The status is forced to Valid before the check, so it ends up reflecting only
 				// what this check finds.
-				LicenseApi.LicenseStatus = Status.Valid;
+				LicenseApi.LicenseStatus = Status.Activated;
 				LicenseApi.CheckLicense();
 				Dictionary<string, string> dictionary = LicenseApi.ReadFields();
 				status2 = LicenseApi.LicenseStatus;
@@ -46,7 +46,7 @@ namespace RemoteToolsService.Helpers
 			}
 			else
 			{
-				LicenseApi.LicenseStatus = Status.Valid;
+				LicenseApi.LicenseStatus = Status.Activated;
 				LicenseManager.CanRunSmartViewRuntime();
 				status2 = LicenseApi.LicenseStatus;
 				mapField.Add("status", status2.ToString());
@@ -181,7 +181,7 @@ namespace RemoteToolsService.Helpers
 					return 1;
 				}
 			}
-			else if (LicenseApi.LicenseStatus == Status.CanBeUnblocked)
+			else if (LicenseApi.LicenseStatus == Status.Blocked)
 			{
 				UnblockLicense(bytes);
 			}
@@ -191,7 +191,7 @@ namespace RemoteToolsService.Helpers
 			}
 
 			// Returns -1 when valid, 1 when no dongle is found, and 0 otherwise.
-			if (LicenseApi.LicenseStatus == Status.Valid)
+			if (LicenseApi.LicenseStatus == Status.Activated)
 			{
 				return -1;
 			}
@@ -530,7 +530,7 @@ namespace RemoteToolsService.Helpers
 			{
 				// Already on hold, so no block code is made and an empty string is returned,
 				// encrypted if asked.
-				if (LicenseApi.LicenseStatus != Status.Hold)
+				if (LicenseApi.LicenseStatus != Status.Blocked)
 				{
 					text = LicenseManager.BlockComputer();
 				}

@@ -104,8 +104,8 @@ namespace RemoteToolsService.Helpers
                     string cmd = "'" + runtimePath + "' IsRedundancyServer=true";
                     // The debug flag is passed on only when set, so a normal start gets just
                     // IsRedundancyServer=true.
-                    if (Environment.DebugContext)
-                        cmd += $" IsDebugContext={Environment.DebugContext}";
+                    if (Program.IsDebugContext)
+                        cmd += $" IsDebugContext={Program.IsDebugContext}";
 
                     var startInfo = new System.Diagnostics.ProcessStartInfo("bash", "-c \"" + cmd + "\"");
 

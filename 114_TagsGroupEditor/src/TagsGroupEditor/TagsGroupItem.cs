@@ -382,7 +382,6 @@ namespace TagsGroupEditor
             }
             set { _hasError = value; }
         }
-        [IgnoreDataMember]
         public string TagName
         {
             get { return _tagName; }

@@ -162,7 +162,7 @@ namespace DatabaseEditor.Utils
                 if (action > 2)
                 {
                     var name = string.Format(StringTable.SVDbConnection_CreateDatabase_WrongAction, dbName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.QuametoSource, name);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Database, name);
                     action = 2;
                 }
                 s.Action = (Actions)action;
@@ -181,11 +181,11 @@ namespace DatabaseEditor.Utils
                 s.SaveAs(dbName);
 
                 var msg = string.Format(StringTable.SVDbConnection_CreateDatabase_Debug, dbName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.QuametoSource, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Database, msg);
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, e);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, e);
                 return false;
             }
 
@@ -220,31 +220,31 @@ namespace DatabaseEditor.Utils
                 if (string.IsNullOrEmpty(dbName))
                 {
                     var err = string.Format(StringTable.SVDbConnection_EmptyDocName, "SVDatabase.CreateTableQuery");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return false;
                 }
                 if (string.IsNullOrEmpty(queryName))
                 {
                     var err = string.Format(StringTable.SVDbConnection_CreateTableQuery_EmptyParam, "queryName");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return false;
                 }
                 if (string.IsNullOrEmpty(tableName))
                 {
                     var err = string.Format(StringTable.SVDbConnection_CreateTableQuery_EmptyParam, "tableName");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return false;
                 }
                 if (string.IsNullOrEmpty(key))
                 {
                     var err = string.Format(StringTable.SVDbConnection_CreateTableQuery_EmptyParam, "key");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return false;
                 }
                 if (string.IsNullOrEmpty(value))
                 {
                     var err = string.Format(StringTable.SVDbConnection_CreateTableQuery_EmptyParam, "value");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return false;
                 }
 
@@ -252,7 +252,7 @@ namespace DatabaseEditor.Utils
                 if (doc == null)
                 {
                     var err = string.Format(StringTable.SVDbConnection_CreateTableQuery_NoDocument, dbName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return false;
                 }
 
@@ -287,7 +287,7 @@ namespace DatabaseEditor.Utils
                 doc.Save();
 
                 var msg = string.Format(StringTable.SVDbConnection_CreateTableQuery_Debug, queryName, dbName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.QuametoSource, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Database, msg);
 
                 return true;
             }
@@ -310,18 +310,18 @@ namespace DatabaseEditor.Utils
             var msg = string.Format(StringTable.SVDatabase_InvalidParameter, "SVHistory.AppendTags");
             if (string.IsNullOrEmpty(docName))
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.HistorySource, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, msg);
                 return;
             }
             if (string.IsNullOrEmpty(tagName))
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.HistorySource, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, msg);
                 return;
             }
             var t = docName.Any(x => new List<char>(Constants.InvalidFolderChars).Contains(x));
             if (t)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.HistorySource, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, msg);
                 return;
             }
             // '.', '[' and ']' are removed before the character check, so member and index paths
@@ -329,7 +329,7 @@ namespace DatabaseEditor.Utils
             t = tagName.Replace(".", "").Replace("[", "").Replace("]", "").Any(x => !TagManager.IsValidTagChar(x));
             if (t)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.HistorySource, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, msg);
                 return;
             }
 
@@ -349,7 +349,7 @@ namespace DatabaseEditor.Utils
                 if (string.IsNullOrEmpty(dbName))
                 {
                     var err = string.Format(StringTable.SVDbConnection_EmptyDocName, "SVDatabase.AppendTagsToDatabase");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return;
                 }
                 // An empty or null collection returns without logging anything.
@@ -360,7 +360,7 @@ namespace DatabaseEditor.Utils
                 if (doc == null)
                 {
                     var err = string.Format(StringTable.SVDbConnection_AppendTagsToDatabase_NoDocument, dbName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return;
                 }
 
@@ -373,16 +373,16 @@ namespace DatabaseEditor.Utils
                     if (t == null)
                     {
                         var err = string.Format(StringTable.SVDbConnection_AppendTagsToDatabase_NoTag, tagName, dbName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                         continue;
                     }
                     // A tag already bound to any server, including this one, is refused and
                     // skipped. Rebinding needs RemoveTagsFromDatabase first. An empty Server or
                     // NONE counts as unbound.
-                    if ((t.CommUri.Server != ServerType.NONE.ToString()) && (!string.IsNullOrEmpty(t.CommUri.Server)))
+                    if ((t.CommUri.Server != ServerType.None.ToString()) && (!string.IsNullOrEmpty(t.CommUri.Server)))
                     {
                         var err = string.Format(StringTable.SVDbConnection_AppendTagsToDatabase_TagInUse, tagName, dbName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                         continue;
                     }
 
@@ -394,8 +394,8 @@ namespace DatabaseEditor.Utils
                     var group = i > 0 ? doc.FullName.Substring(i + 1) : doc.FullName;
                     group = group.Replace("/", Path.DirectorySeparatorChar.ToString());
 
-                    var commUri = new CommURI();
-                    commUri.Server = ServerType.quameto.ToString();
+                    var commUri = new CommURI("");
+                    commUri.Server = ServerType.Database.ToString();
                     commUri.Group = group;
                     commUri.Item = tag.Value;
                     // Binding is the tag's Comm value pointing to this server, this group and the
@@ -414,7 +414,7 @@ namespace DatabaseEditor.Utils
                         managers.Add(manager);
 
                     var msg = string.Format(StringTable.SVDbConnection_AppendTagsToDatabase_Debug, tagName, dbName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.QuametoSource, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Database, msg);
                 }
 
                 // Each root manager is saved once, after all tags are processed. If an exception
@@ -428,7 +428,7 @@ namespace DatabaseEditor.Utils
             catch (Exception e)
             {
                 var err = string.Format(StringTable.SVFunction_Exception, "SVDatabase.AppendTagsToDatabase", e.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
             }
             return;
         }
@@ -457,7 +457,7 @@ namespace DatabaseEditor.Utils
                 if (string.IsNullOrEmpty(dbName))
                 {
                     var err = string.Format(StringTable.SVDbConnection_EmptyDocName, "SVDatabase.RemoveTagsFromDatabase");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return;
                 }
                 if ((tags == null) || (tags.Count == 0))
@@ -467,7 +467,7 @@ namespace DatabaseEditor.Utils
                 if (doc == null)
                 {
                     var err = string.Format(StringTable.SVDbConnection_RemoveTagsFromDatabase_NoDocument, dbName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                     return;
                 }
 
@@ -478,7 +478,7 @@ namespace DatabaseEditor.Utils
                     if (t == null)
                     {
                         var err = string.Format(StringTable.SVDbConnection_RemoveTagsFromDatabase_NoTag, tagName, dbName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                         continue;
                     }
 
@@ -489,10 +489,10 @@ namespace DatabaseEditor.Utils
                     group = group.Replace("/", Path.DirectorySeparatorChar.ToString());
                     // Only tags bound to this server and to this document's group are cleared. A
                     // tag bound to another database is left untouched and logged.
-                    if ((t.CommUri.Server != ServerType.quameto.ToString()) || (t.CommUri.Group != group))
+                    if ((t.CommUri.Server != ServerType.Database.ToString()) || (t.CommUri.Group != group))
                     {
                         var err = string.Format(StringTable.SVDbConnection_RemoveTagsFromDatabase_TagNotConfig, tagName, dbName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
                         continue;
                     }
 
@@ -510,7 +510,7 @@ namespace DatabaseEditor.Utils
                         managers.Add(manager);
 
                     var msg = string.Format(StringTable.SVDbConnection_RemoveTagsFromDatabase_Debug, tagName, dbName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.QuametoSource, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Database, msg);
                 }
 
                 foreach (var manager in managers)
@@ -521,7 +521,7 @@ namespace DatabaseEditor.Utils
             catch (Exception e)
             {
                 var err = string.Format(StringTable.SVFunction_Exception, "SVDatabase.RemoveTagsFromDatabase", e.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.QuametoSource, err);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
             }
         }
 

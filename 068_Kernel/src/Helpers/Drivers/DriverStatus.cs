@@ -411,5 +411,57 @@ namespace Kernel.Helpers.Drivers
                 StatusWriteDic = new Dictionary<IDriverAsDeviceDocument, ITag>(StatusWriteDic)
             };
         }
+
+        /// <summary>
+        /// Read and write status tags of callers that keep one DriverStatus per document or driver
+        /// and pass no document (database documents, the Windows driver engine, the OPC UA client).
+        /// </summary>
+        private readonly List<ITag> statusReadTags = new List<ITag>();
+        private readonly List<ITag> statusWriteTags = new List<ITag>();
+
+        /// <summary>
+        /// Resolves the general, read and write status tags by name and registers each one that
+        /// resolves; empty names are skipped. A tag already registered is not added again.
+        /// </summary>
+        public void AddStatusTag(string status, string statusRead, string statusWrite)
+        {
+            ITag statusTag = string.IsNullOrEmpty(status) ? null : TagManager.GetRuntimeTagFromTagName(status) as ITag;
+            ITag readTag = string.IsNullOrEmpty(statusRead) ? null : TagManager.GetRuntimeTagFromTagName(statusRead) as ITag;
+            ITag writeTag = string.IsNullOrEmpty(statusWrite) ? null : TagManager.GetRuntimeTagFromTagName(statusWrite) as ITag;
+
+            if (statusTag != null)
+            {
+                if (Status == null)
+                    Status = new List<ITag>();
+                if (!Status.Contains(statusTag))
+                    Status.Add(statusTag);
+            }
+            if (readTag != null && !statusReadTags.Contains(readTag))
+                statusReadTags.Add(readTag);
+            if (writeTag != null && !statusWriteTags.Contains(writeTag))
+                statusWriteTags.Add(writeTag);
+        }
+
+        /// <summary>
+        /// Sets the status: type 0 the general status tags, 1 the read status tags and 2 the write
+        /// status tags registered by name. Other types change nothing.
+        /// </summary>
+        public void UpdateStatusTag(int newStatus, int type)
+        {
+            switch (type)
+            {
+                case 0:
+                    UpdateStatusTag(newStatus, 0, null);
+                    return;
+                case 1:
+                    foreach (ITag tag in statusReadTags)
+                        tag.Value.Value = newStatus;
+                    return;
+                case 2:
+                    foreach (ITag tag in statusWriteTags)
+                        tag.Value.Value = newStatus;
+                    return;
+            }
+        }
     }
 }

@@ -61,7 +61,7 @@ namespace TagsGroupEditor.Util
 
                     document.SaveAs(groupName);
 
-                    string debugMessage = string.Format(StringTable.CreateTagsGroup_Debug, groupName);
+                    string debugMessage = string.Format(StringTable.CreateTagsGroup_Debug, groupName, string.Empty);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Tags, debugMessage);
 
                     return true;
