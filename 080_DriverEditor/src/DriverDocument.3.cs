@@ -313,9 +313,9 @@ namespace DriverEditor
         {
             // A parameter without an entry, or with a null expression, counts as enabled.
             ILogicalExpr logicalExpr = null;
-            if (prop_documents_logic.ContainsKey(index))
+            if (_propsLogics.ContainsKey(index))
             {
-                logicalExpr = prop_documents_logic[index];
+                logicalExpr = _propsLogics[index];
             }
             if (logicalExpr != null)
                 return ((ILogicalUnit)logicalExpr).Execute<bool>(null);
@@ -355,7 +355,7 @@ namespace DriverEditor
                 // and every other driver type always.
                 if (Type != DriverTypes.Siemens)
                 {
-                    if (Type == DriverTypes.GE)
+                    if (Type == DriverTypes.GESRTP)
                     {
                         return false;
                     }
@@ -385,7 +385,7 @@ namespace DriverEditor
                 // The port is hidden for Siemens, AB and GE, and shown for every other type.
                 if (Type != DriverTypes.Siemens && Type != DriverTypes.AB)
                 {
-                    return Type != DriverTypes.GE;
+                    return Type != DriverTypes.GESRTP;
                 }
                 else
                 {

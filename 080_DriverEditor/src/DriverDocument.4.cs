@@ -11,11 +11,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Portability;
 using System.Text.RegularExpressions;
 using DriverEditor.Objects.Properties;
-using IMessageHandler = Kernel.Messages.IMessageHandler;
-using Specific.HandlingMessages;
 
 #endregion
 
@@ -109,7 +106,7 @@ namespace DriverEditor
         #region IDriverAsDeviceDocument Members
 
         /// <summary>
-        /// Subscribes the enable logic, every cr6m9WHRE0t expression and the trigger tags, passing
+        /// Subscribes the enable logic, every _propsLogics expression and the trigger tags, passing
         /// activate through to each. A trigger tag is handled only when its flag is set and its
         /// name is not empty.
         /// </summary>
@@ -123,7 +120,7 @@ namespace DriverEditor
 
             // These expressions pass true as the third Info item, where the enable logic passes
             // false.
-            foreach (KeyValuePair<int, ILogicalExpr> kvp in cr6m9WHRE0t)
+            foreach (KeyValuePair<int, ILogicalExpr> kvp in _propsLogics)
             {
                 kvp.Value.Subscribe(eng, new object[] {this, null, true}, 2,
                     activate);
@@ -153,10 +150,10 @@ namespace DriverEditor
             string newTagName = tagName;
             if (newTagName.StartsWith(s))
                 newTagName = newTagName.Substring(1);
-            using GeneralTagEnumerator tagEnumerator = new GeneralTagEnumerator($"{s}{newTagName}");
+            using GeneralTagEnumerator tagEnumerator = new GeneralTagEnumerator($"{s}{newTagName}", null);
             if (tagEnumerator.MoveNext())
             {
-                if (tagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.PARSE_NO_ERROR)
+                if (tagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                 {
                     //find tag
                     ITypeString tagFound = tagEnumerator.FindTag(tagEnumerator.Current);
@@ -175,12 +172,12 @@ namespace DriverEditor
                                 continue;
 
                             ITag objNTag = objTag;
-                            SubscribeTag(objNTag, objITagM, eng, activate, _valueEvent, tagName, aux);
+                            SubscribeTag(objNTag, objITagM as ITagComm, eng, activate, _valueEvent, tagName, aux);
                         }
                     }
 
                     // vector 1dim
-                    else if (tagFound is Vector1Dim objVector && startIndex > -1 && startIndex < tagFound.GetLength(0))
+                    else if (tagFound is Vector1Dim objVector && startIndex > -1 && startIndex < objVector.GetLength(0))
                     {
                         // The element at startIndex decides how the whole run is treated. An
                         // element of a different kind yields null from the as-cast, and the inner
@@ -194,7 +191,7 @@ namespace DriverEditor
 
                             for (int i = startIndex; i < cont + startIndex; i++)
                             {
-                                if (i >= tagFound.GetLength(0))
+                                if (i >= objVector.GetLength(0))
                                     break;
 
                                 if (objITagComm is ITag)
@@ -211,7 +208,7 @@ namespace DriverEditor
                                             continue;
 
                                         ITag objNTag = objTag;
-                                        SubscribeTag(objNTag, objITagMItem, eng, activate, _valueEvent, tagName, aux);
+                                        SubscribeTag(objNTag, objITagMItem as ITagComm, eng, activate, _valueEvent, tagName, aux);
                                     }
                                 }
                             }
@@ -219,8 +216,8 @@ namespace DriverEditor
                     }
 
                     // vector 2dim
-                    else if (tagFound is Vector2Dim objVector2Dim && startIndex > -1 && startIndex < tagFound.GetLength(0) &&
-                             middleIndex > -1 && middleIndex < tagFound.GetLength(1))
+                    else if (tagFound is Vector2Dim objVector2Dim && startIndex > -1 && startIndex < objVector2Dim.GetLength(0) &&
+                             middleIndex > -1 && middleIndex < objVector2Dim.GetLength(1))
                     {
                         if (objVector2Dim[startIndex, middleIndex] is ITagComm objITagComm)
                         {
@@ -230,7 +227,7 @@ namespace DriverEditor
                             // along the second dimension.
                             for (int j = middleIndex; j < cont + middleIndex; j++)
                             {
-                                if (j >= tagFound.GetLength(1)) break;
+                                if (j >= objVector2Dim.GetLength(1)) break;
 
                                 if (objITagComm is ITag)
                                 {
@@ -246,7 +243,7 @@ namespace DriverEditor
                                             continue;
 
                                         ITag objNTag = objTag;
-                                        SubscribeTag(objNTag, objITagMItem, eng, activate, _valueEvent, tagName, aux);
+                                        SubscribeTag(objNTag, objITagMItem as ITagComm, eng, activate, _valueEvent, tagName, aux);
                                     }
                                 }
                             }
@@ -255,9 +252,9 @@ namespace DriverEditor
 
                     // vector 3dim
                     else if (tagFound is Vector3Dim objVector3Dim && startIndex > -1 &&
-                             startIndex < tagFound.GetLength(0) && middleIndex > -1 &&
-                             middleIndex < tagFound.GetLength(1) && endIndex > -1 &&
-                             endIndex < tagFound.GetLength(2))
+                             startIndex < objVector3Dim.GetLength(0) && middleIndex > -1 &&
+                             middleIndex < objVector3Dim.GetLength(1) && endIndex > -1 &&
+                             endIndex < objVector3Dim.GetLength(2))
                     {
                         if (objVector3Dim[startIndex, middleIndex, endIndex] is ITagComm objITagComm)
                         {
@@ -267,7 +264,7 @@ namespace DriverEditor
                             // dimension.
                             for (int k = endIndex; k < cont + endIndex; k++)
                             {
-                                if (k >= tagFound.GetLength(2))
+                                if (k >= objVector3Dim.GetLength(2))
                                     break;
 
                                 if (objITagComm is ITag)
@@ -284,7 +281,7 @@ namespace DriverEditor
                                             continue;
 
                                         ITag objNTag = objTag;
-                                        SubscribeTag(objNTag, objITagMItem, eng, activate, _valueEvent, tagName, aux);
+                                        SubscribeTag(objNTag, objITagMItem as ITagComm, eng, activate, _valueEvent, tagName, aux);
                                     }
                                 }
                             }
@@ -307,7 +304,7 @@ namespace DriverEditor
                 if (activate)
                 {
                     string tagKey = tag.Name.ValueString;
-                    ITagEvent tagEvent = eng.CreateEvent(EngEventType.Tag, TagEventType.Changed) as ITagEvent;
+                    ITagEvent tagEvent = eng.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
                     // Read and Write triggers both get the Read event id, and Aux tells them
                     // apart. The "_Read" or "_Write" suffix lets one tag hold a trigger entry and
                     // a TagChanged entry side by side under the same Path. Any other aux keeps the
@@ -351,7 +348,7 @@ namespace DriverEditor
                     }
 
                     //Subscribe
-                    (tag.Value as IMemStorageValue).Subscribe(tagEvent, activate);
+                    tag.Value.Subscribe(tagEvent, activate, false);
                 }
                 else
                 {
@@ -382,7 +379,7 @@ namespace DriverEditor
                             }
 
                             //Subscribe
-                            (tag.Value as IMemStorageValue).Subscribe(tagEvent, activate);
+                            tag.Value.Subscribe(tagEvent, activate, false);
                         }
                     }
                 }
@@ -499,7 +496,7 @@ namespace DriverEditor
             }
 
             lastCount = messageDatas.Count;
-            foreach (KeyValuePair<int, ILogicalExpr> exprKvp in cr6m9WHRE0t)
+            foreach (KeyValuePair<int, ILogicalExpr> exprKvp in _propsLogics)
             {
                 string valueProperty = GetPropsDocumentValue(exprKvp.Key);
                 if (valueProperty != null && valueProperty.Contains(atCharacter.ToString()))
@@ -585,7 +582,7 @@ namespace DriverEditor
             {
                 if (tag.CommUri.Server == "Driver" && tag.CommUri.Group != null && tag.CommUri.Group == (DriverType + "\\" + Name))
                 {
-                    DriverModbusURI uriLib = new DriverModbusURI(tag.CommUri.Uri);
+                    CommURI uriLib = new CommURI(tag.CommUri.Uri);
                     // Plain tags are searched by atomic name alone, without any container prefix.
                     string tagName = (tag.AtomicName.StartsWith(atCharacter.ToString())) ? tag.AtomicName.Substring(1) : tag.AtomicName;
                     SearchTags(searchEntry, atCharacter + tagName, messageDatas, GetEditorReference("Tags List", tagName),

@@ -43,7 +43,7 @@ namespace DriverEditor
                 compiler.GenerateDll = false;
 
                 #region Logic Enable
-                ILogicalExpr logicEnable = this.logicalFactory.CreateExpr();
+                ILogicalExpr logicEnable = logicalFactory.CreateExpr();
 
                 if (Boolean.TryParse(this.Enable, out bool tmpEnable))
                 {
@@ -74,7 +74,7 @@ namespace DriverEditor
                         if (tagEnum.Current != null)
                         {
                             var tagError = tagEnum.Current.ErrorCode;
-                            if (tagError.Key != EnumTagStringErrors.NoWarnings)
+                            if (tagError.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     String.Format(StringTable.GeneralValidation_Error,
@@ -95,9 +95,9 @@ namespace DriverEditor
                 #endregion
 
                 #region Logic Props
-                foreach (KeyValuePair<int, ILogicalExpr> prop in this.propsLogic)
+                foreach (KeyValuePair<int, ILogicalExpr> prop in this._propsLogics)
                 {
-                    ILogicalExpr logicProp = this.logicalFactory.CreateExpr();
+                    ILogicalExpr logicProp = logicalFactory.CreateExpr();
                     string propValue = GetPropsDocumentValue(prop.Key);
 
                     // A null value skips the property entirely, so it is neither compiled nor
@@ -119,7 +119,7 @@ namespace DriverEditor
                                 if (tagEnum.Current != null)
                                 {
                                     var tagError = tagEnum.Current.ErrorCode;
-                                    if (tagError.Key != EnumTagStringErrors.NoWarnings)
+                                    if (tagError.Key != EnumTagStringErrors.NoError)
                                     {
                                         errors.Add(new MessageData(
                                             String.Format(StringTable.GeneralValidation_Error,
@@ -152,7 +152,7 @@ namespace DriverEditor
                         if (tagEnum.Current != null)
                         {
                             var tagError = tagEnum.Current.ErrorCode;
-                            if (tagError.Key != EnumTagStringErrors.NoWarnings)
+                            if (tagError.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     String.Format(StringTable.GeneralValidation_Error,
@@ -181,7 +181,7 @@ namespace DriverEditor
                         if (tagEnum.Current != null)
                         {
                             var tagError = tagEnum.Current.ErrorCode;
-                            if (tagError.Key != EnumTagStringErrors.NoWarnings)
+                            if (tagError.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     String.Format(StringTable.GeneralValidation_Error,
@@ -209,7 +209,7 @@ namespace DriverEditor
                         if (tagEnum.Current != null)
                         {
                             var tagError = tagEnum.Current.ErrorCode;
-                            if (tagError.Key != EnumTagStringErrors.NoWarnings)
+                            if (tagError.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     String.Format(StringTable.GeneralValidation_Error,
@@ -268,9 +268,9 @@ namespace DriverEditor
 
                 // Property expressions are refreshed and compiled only for DriverDLL drivers.
                 // Other types compile just the enable logic.
-                if (Type == DriverTypes.DriverDLL)
+                if (Type == DriverTypes.Other)
                 {
-                    foreach (KeyValuePair<int, ILogicalExpr> prop in this.propsLogic)
+                    foreach (KeyValuePair<int, ILogicalExpr> prop in this._propsLogics)
                     {
                         UpdatePropsLogic(prop.Key);
                         // Here the stored prop.Value is added after UpdatePropsLogic runs. The

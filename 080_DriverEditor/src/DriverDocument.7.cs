@@ -30,11 +30,11 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
         // the current enabling logic.
         logicalCompiler.Units.Add((ILogicalUnit)EnableLogic2);
 
-        // Only the SNMP kind carries per-property logic. Each entry in cr6m9WHRE0t is refreshed by
+        // Only the SNMP kind carries per-property logic. Each entry in _propsLogics is refreshed by
         // its key before its unit joins the compile.
-        if (this.Type == DriverTypes.SNMP)
+        if (this.Type == DriverTypes.Snmp)
         {
-            foreach (var item in this.cr6m9WHRE0t)
+            foreach (var item in this._propsLogics)
             {
                 UpdatePropsLogic(item.Key);
                 this.logicalCompiler.Units.Add((ILogicalUnit)item.Value);
@@ -48,7 +48,7 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
         // other case, including a missing file, the logic is compiled again.
         if (isRuntime && !NeedRecompileDll)
         {
-            if (File.Exists(Path.Combine(Folder, "SmartView.CustomLogic." + this.Name + ".dll")))
+            if (File.Exists(System.IO.Path.Combine(Folder, "SmartView.CustomLogic." + this.Name + ".dll")))
             {
                 return logicalCompiler.Load();
             }
@@ -102,16 +102,16 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
                 // path, with backslashes compared as slashes. The && binds tighter than ||, so
                 // each branch is checked on its own.
                 if (typeString is ITagComm tagComm2 &&
-                    tagComm2.CommUri.Server == ServerType.Drivers.ToString() &&
+                    tagComm2.CommUri.Server == ServerType.Driver.ToString() &&
                     tagComm2.CommUri.Group.Replace(@"\", "/") == pathDriver ||
                     (typeString is DynamicVector vector &&
-                     vector.CommUri.Server == ServerType.Drivers.ToString() &&
+                     vector.CommUri.Server == ServerType.Driver.ToString() &&
                      vector.CommUri.Group.Replace(@"\", "/") == pathDriver))
                 {
                     // For SiemensS7, a tag whose parent has a non-empty StringType is reported
                     // through that parent. The parent is added once, even when several of its
                     // children match.
-                    if (this.Type == DriverTypes.SiemensS7 && !string.IsNullOrEmpty(((AbstractTypeString)typeString.GetParent()).StringType))
+                    if (this.Type == DriverTypes.Siemens && !string.IsNullOrEmpty(((AbstractTypeString)typeString.GetParent()).StringType))
                     {
                         if (!al.Contains((ITypeString)typeString.GetParent()))
                         {
@@ -228,9 +228,9 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
             this.PropsDocument2 = new List<DriverDocumentProperty>();
         }
 
-        if (cr6m9WHRE0t == null)
+        if (_propsLogics == null)
         {
-            this.cr6m9WHRE0t = new Dictionary<int, ILogicalExpr>();
+            this._propsLogics = new Dictionary<int, ILogicalExpr>();
         }
 
         if (SiemensTypeConnection2 == null)
@@ -286,7 +286,7 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
             // Every listed older kind ends up as the SNMP, property-based kind. Because
             // NeedRecompileDll stays true, the next BuildDll call compiles instead of loading a
             // library that may already exist.
-            this.DriverType2 = DriverTypes.SNMP;
+            this.DriverType2 = DriverTypes.Snmp;
         }
 
         if (SubscribeItems2 == null)

@@ -18,11 +18,15 @@ namespace DriverEditor
 {
     public class DriverEditor : AbstractEditor, ICommunicationEditor
     {
+        public DriverEditor() : base(new DriverDocumentFactories.DriverDocumentFactory(), null)
+        {
+        }
+
         public override string Name => StringTable.DriverEditor_Name;
         public override string Extention => "drv";
-        public override string Server => ServerType.DRIVER.ToString();
+        public override string Server => ServerType.Driver.ToString();
         public override string DocDirectory => "Driver";
-        public override string ComboName => ServerType.DRIVER.ToString();
+        public override string ComboName => ServerType.Driver.ToString();
         public override bool IncludeInLogicalTree => true;
         public override bool IncludeDocsInLogicalTree => true;
         public override ELogicalTreeOrder getLogicalTreeOrder => ELogicalTreeOrder.Communication;
@@ -131,7 +135,7 @@ namespace DriverEditor
                 {
                     var file = files[i];
 
-                    devices.Add(Path.GetFileNameWithoutExtension(file));
+                    devices.Add(System.IO.Path.GetFileNameWithoutExtension(file));
                 }
             }
 
@@ -141,7 +145,7 @@ namespace DriverEditor
             {
                 // Renaming is allowed only when the folder name matches a device configuration
                 // file name in the driver configuration folder.
-                if (devices.Contains(Path.GetFileName(folderName)))
+                if (devices.Contains(System.IO.Path.GetFileName(folderName)))
                     return true;
                 else
                     return false;
@@ -163,7 +167,7 @@ namespace DriverEditor
 
             doc.Path = path;
 
-            doc.Type = DriverTypes.OPCUA_CLIENT;
+            doc.Type = DriverTypes.Other;
 
             doc.IsDriverDevice = true;
 
@@ -247,7 +251,7 @@ namespace DriverEditor
                 {
                     foreach (var item in migrator)
                     {
-                        var path = Path.Combine(Paths.DriverPath, Path.Combine(item.Type, item.Key));
+                        var path = System.IO.Path.Combine(Paths.DriverPath, System.IO.Path.Combine(item.Type, item.Key));
 
                         try
                         {
@@ -263,24 +267,24 @@ namespace DriverEditor
                         {
                             // Strips the "Type\" prefix so the relative path is kept under the
                             // device folder. Example: "OPCUA_CLIENT\Plant\A" becomes "Plant\A".
-                            var nameDrv = path1.Replace(item.Type + Path.DirectorySeparatorChar.ToString(), "");
+                            var nameDrv = path1.Replace(item.Type + System.IO.Path.DirectorySeparatorChar.ToString(), "");
 
-                            var nameDrvFolder = Path.Combine(path, nameDrv + ".drv");
+                            var nameDrvFolder = System.IO.Path.Combine(path, nameDrv + ".drv");
 
-                            var nameDrvFolderDir = Path.GetDirectoryName(nameDrvFolder);
+                            var nameDrvFolderDir = System.IO.Path.GetDirectoryName(nameDrvFolder);
 
                             if (!Directory.Exists(nameDrvFolderDir))
                             {
                                 Directory.CreateDirectory(nameDrvFolderDir);
                             }
 
-                            var pathComDll = Path.Combine(Paths.DriverPath, path1 + ".drv");
+                            var pathComDll = System.IO.Path.Combine(Paths.DriverPath, path1 + ".drv");
 
-                            var pathDirDll = Path.GetDirectoryName(pathComDll);
+                            var pathDirDll = System.IO.Path.GetDirectoryName(pathComDll);
 
                             // A compiled library left from the old location is deleted so it is
                             // not loaded alongside the moved document.
-                            var dll = Path.Combine(Paths.DriverPath, "SmartView.CustomLogic." + path1 + ".dll");
+                            var dll = System.IO.Path.Combine(Paths.DriverPath, "SmartView.CustomLogic." + path1 + ".dll");
 
                             if (File.Exists(dll))
                                 File.Delete(dll);
@@ -302,7 +306,7 @@ namespace DriverEditor
 
                         // The device file is named after the key and carries the shared properties
                         // and the first driver's status.
-                        CreateDeviceDocument(Path.Combine(path, item.Key + ".chnl"), item);
+                        CreateDeviceDocument(System.IO.Path.Combine(path, item.Key + ".chnl"), item);
                     }
 
                     // Tags are reloaded after the files move so groups reflect the tree before
@@ -315,7 +319,7 @@ namespace DriverEditor
 
                     foreach (var tag in tags)
                     {
-                        if (tag.CommUri.Server != ServerType.DRIVER.ToString())
+                        if (tag.CommUri.Server != ServerType.Driver.ToString())
                             continue;
 
                         var group = tag.CommUri.Group;
@@ -327,19 +331,19 @@ namespace DriverEditor
                         if (device == null)
                             continue;
 
-                        var groupParts = group.Split(Path.DirectorySeparatorChar);
+                        var groupParts = group.Split(System.IO.Path.DirectorySeparatorChar);
 
                         // A group with no separator has no type prefix to keep, so it cannot be
                         // repointed and is skipped.
                         if (groupParts.Length <= 1)
                             continue;
 
-                        var groupRest = string.Join(Path.DirectorySeparatorChar.ToString(), groupParts.Skip(1).ToArray());
+                        var groupRest = string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), groupParts.Skip(1).ToArray());
 
                         // Inserts the device folder after the driver type, matching the move done
                         // above. Example: group "OPCUA_CLIENT\Plant\Line1" under "Device1" becomes
                         // "OPCUA_CLIENT\Device1\Plant\Line1".
-                        tag.CommUri.Group = groupParts[0] + Path.DirectorySeparatorChar.ToString() + device.Key + Path.DirectorySeparatorChar.ToString() + groupRest;
+                        tag.CommUri.Group = groupParts[0] + System.IO.Path.DirectorySeparatorChar.ToString() + device.Key + System.IO.Path.DirectorySeparatorChar.ToString() + groupRest;
 
                         // The stored value is refreshed from the rebuilt URI so the new group is
                         // persisted when the root is saved.

@@ -24,7 +24,7 @@ namespace OPCUAClientEngine
                 if (IsStartingOPCUA)
                     return;
 
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.EngineClientOpc, String.Format(ConfigSuite.Internationalization.StringTable.ReloadingEngine, "OPC UA Client"));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.OPCUA_Client, String.Format(ConfigSuite.Internationalization.StringTable.ReloadingEngine, "OPC UA Client"));
 
                 // Servers are unregistered before any tag changes so that no server is subscribed
                 // to this engine while its tag set is being rebuilt.
@@ -111,7 +111,7 @@ namespace OPCUAClientEngine
                     }
                     catch (Exception)
                     {
-                        Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Stop, Kernel.Messages.RuntimeSource.EngineClientOpc, String.Format(ConfigSuite.Internationalization.StringTable.OPCDA_ServerNotRegister, server.ServerName, "OPC Client"));
+                        Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.OPCUA_Client, String.Format(ConfigSuite.Internationalization.StringTable.OPCDA_ServerNotRegister, server.ServerName, "OPC Client"));
                     }
                 }
 
@@ -142,7 +142,7 @@ namespace OPCUAClientEngine
 
                 StartClients();
 
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.EngineClientOpc, String.Format(ConfigSuite.Internationalization.StringTable.ReloadedEngine, "OPC UA Client"));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.OPCUA_Client, String.Format(ConfigSuite.Internationalization.StringTable.ReloadedEngine, "OPC UA Client"));
             }
         }
         #endregion Protected Methods

@@ -100,7 +100,7 @@ namespace OPCUAClientEngine
 			// Reached only when no cancellation occurred, so IsStartingOPCUA stays true after a
 			// cancelled start.
 			IsStartingOPCUA = false;
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Engine, string.Format(StringTable.StartedEngine, "OPC UA Client"));
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.OPCUA_Client, string.Format(StringTable.StartedEngine, "OPC UA Client"));
 		}
 		catch (OperationCanceledException)
 		{

@@ -21,14 +21,14 @@ namespace OPCUAClientEngine
     {
         protected override void Stopping()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.OPCUA_Client, String.Format(StringTable.StoppingEngine, "OPC UA Client"));
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCUA_Client, String.Format(StringTable.StoppingEngine, "OPC UA Client"));
 
             // Resources are released before the base class stops, and the stopped message is
             // logged only after both.
             Dispose();
             base.Stopping();
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.OPCUA_Client, String.Format(StringTable.StoppedEngine, "OPC UA Client"));
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCUA_Client, String.Format(StringTable.StoppedEngine, "OPC UA Client"));
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace OPCUAClientEngine
             if (document == null)
                 return;
             string channelName = document.GetChannelName(false);
-            ev = CreateEvent(Kernel.Engine.EngEventType.Tag, TagEventType.Data) as ITagEvent;
+            ev = CreateEvent(Kernel.Engine.EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
             ev.Id = 3;
             ev.Info = new string[] { channelName, tagAddress };
             // The new event is subscribed before the old one is replaced, so the tag always has an

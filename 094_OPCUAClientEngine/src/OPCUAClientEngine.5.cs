@@ -84,7 +84,7 @@ namespace OPCUAClientEngine
 
             switch (evt)
             {
-                case EngineEventTypes.Up:
+                case EngineEventTypes.ValueChanged:
                     //determine the origin of the event - if it is me then there is nothing to do!
                     if (ev.From != null)
                     {
@@ -123,7 +123,7 @@ namespace OPCUAClientEngine
 
                     if (item == null)
                     {
-                        Kernel.Helpers.RuntimeLogger.LogInvalidEvent(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.FieldGateway, ev);
+                        Kernel.Helpers.RuntimeLogger.LogInvalidEvent(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, ev);
                         return;
                     }
 
@@ -149,7 +149,7 @@ namespace OPCUAClientEngine
                 case EngineEventTypes.EnableChanged:
                     EnableChangedAsync(ev.Info as OPCUADocument);
                     break;
-                case EngineEventTypes.MethodCall:
+                case EngineEventTypes.TriggerChanged:
 
                     //The eventInfo contains two strings:
                     //string[0] = the channel name
@@ -175,7 +175,7 @@ namespace OPCUAClientEngine
 
                         List<MethodItem> methods = class_opc.GetMethodInfo(node_id);
 
-                        List<MethodItem> inputs = methods.Where(x => x.IsInputArgs == true).ToList();
+                        List<MethodItem> inputs = methods.Where(x => x.MethodType == OpcUaMethodItemType.Input).ToList();
 
                         //Map the values passed after the node id to the input arguments, we assume the order is correct
                         object[] p = new object[inputs.Count];

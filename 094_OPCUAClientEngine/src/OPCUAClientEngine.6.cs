@@ -23,7 +23,7 @@ namespace OPCUAClientEngine
             {
                 // Tag-changed events are not forwarded to OnEvent; every event still reaches the
                 // base handler.
-                if (tagEvent.TagEventType != TagEventType.TagChanged)
+                if (tagEvent.TagEventType != TagEventType.Asynchronous)
                 {
                     OnEvent(tagEvent);
                 }
@@ -68,7 +68,7 @@ namespace OPCUAClientEngine
             get
             {
                 if (listenerRule == null)
-                    listenerRule = new CommListenerRule(EngineName, ServerType.OPC_UA.ToString());
+                    listenerRule = new CommListenerRule(EngineName, ServerType.OpcUA.ToString());
                 return listenerRule;
             }
         }
@@ -188,7 +188,7 @@ namespace OPCUAClientEngine
                 }
                 // A tag whose server is not OPC UA ends the whole registration, and tags after it
                 // are not subscribed.
-                if (tag.CommUri.Server != ServerType.OPC_UA.ToString())
+                if (tag.CommUri.Server != ServerType.OpcUA.ToString())
                 {
                     return;
                 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Editors;
 using Kernel;
 using Kernel.Engine;
@@ -22,7 +24,7 @@ namespace OPCUAClientEngine
             string channelName;
             OPCUAItem item;
 
-            if (uri.Server != ServerType.OPCUA.ToString()) // Only OPCUA
+            if (uri.Server != ServerType.OpcUA.ToString()) // Only OPCUA
                 return false;
 
             var document = FindDocument(uri);
@@ -72,7 +74,7 @@ namespace OPCUAClientEngine
                 }
             }
 
-            channelName = document.GetChannelName();
+            channelName = document.GetChannelName(false);
 
             // A tag subscribed while its channel's client is disconnected starts with quality 8,
             // so it reads as bad until the connection returns; channels with no client wrapper yet
@@ -110,7 +112,7 @@ namespace OPCUAClientEngine
                 group = pair.Key.ToUpper();
 
                 var itemDictionary = pair.Value;
-                var tagJob = itemDictionary.FirstOrDefault(x => x.Tag.ID == tag.ID);
+                var tagJob = itemDictionary.FirstOrDefault(x => x.Tag == tag);
 
                 // Loops until no item for this tag is left, since a tag may appear more than once
                 // in the same document's list.
@@ -125,7 +127,7 @@ namespace OPCUAClientEngine
                     tagJob.UnsubscribeChild();
                     itemDictionary.Remove(tagJob);
 
-                    var channelName = opcUaDocument.GetChannelName();
+                    var channelName = opcUaDocument.GetChannelName(false);
 
                     // Dropping the tag from the client's monitored set keeps a reconnect from
                     // subscribing it again.
@@ -133,7 +135,7 @@ namespace OPCUAClientEngine
                         value.RemoveTagMonitored(tagJob.Tag); // prevent subscribe again.
 
                     removed = true;
-                    tagJob = itemDictionary.FirstOrDefault(x => x.Tag.ID == tag.ID);
+                    tagJob = itemDictionary.FirstOrDefault(x => x.Tag == tag);
                 }
             }
 
@@ -163,7 +165,7 @@ namespace OPCUAClientEngine
             if (doc == null)
                 return;
 
-            fullName = doc.GetChannelName();
+            fullName = doc.GetChannelName(false);
 
             UpdateDriverStatus(fullName, doc, value, quality);
         }
@@ -196,7 +198,7 @@ namespace OPCUAClientEngine
             if (doc == null)
                 return;
 
-            driver = doc.GetChannelName();
+            driver = doc.GetChannelName(false);
 
             // Looking the status tags up first makes them known at runtime before the channel's
             // status entry is created.

@@ -79,9 +79,9 @@ namespace OPCUAClientEngine
 
             // The document dictionary is copied to a local first so the lock target stays the same
             // object while the field is set to null inside the lock.
-            if (documents!= null)
+            if (this.documents!= null)
             {
-                var documents = documents;
+                var documents = this.documents;
 
                 lock (documents)
                 {
@@ -100,8 +100,8 @@ namespace OPCUAClientEngine
                         documentEnumerator.Dispose();
                     }
 
-                    documents.Clear();
-                    documents= null;
+                    this.documents.Clear();
+                    this.documents= null;
                 }
             }
 

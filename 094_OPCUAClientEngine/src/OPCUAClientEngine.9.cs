@@ -15,6 +15,9 @@ namespace OPCUAClientEngine
     {
         private sealed partial class DocumentGroupClosure
         {
+            public OPCUAClientEngine Engine;
+            public KeyValuePair<string, List<OPCUADocument>> DocumentGroup;
+
             internal void SetupSubscriptions()
             {
                 try
@@ -63,7 +66,7 @@ namespace OPCUAClientEngine
 
                     // Only the first document's Stop action is checked here, because that document
                     // is the one the wrapper is built from.
-                    if (OPCUADocFirst.Action == Actions.Stop)
+                    if (OPCUADocFirst.Action == Actions.Write)
                         OpcC.DocsReadOnly.Add(OPCUADocFirst.FullNameDocument);
 
                     if (this.Engine.clientWrappers != null)

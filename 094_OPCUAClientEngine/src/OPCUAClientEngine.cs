@@ -91,7 +91,7 @@ namespace OPCUAClientEngine
         protected override void Starting()
         {
             //Logs
-            RuntimeLogger.Log(this.LogLevel, RuntimeSource.RealTime, String.Format(StringTable.StartingEngine, "OPC UA Client"));
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCUA_Client, String.Format(StringTable.StartingEngine, "OPC UA Client"));
 
             // These collections are always recreated on start, which drops anything left over from
             // an earlier run.

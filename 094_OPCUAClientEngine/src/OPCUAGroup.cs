@@ -190,7 +190,7 @@ namespace OPCUAClientEngine
                     if (error == 1)
                     {
                         item.Tag.Quality.ValueInt = 0;
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.NotDefined, string.Format(StringTable.OPC_Erro_AdicionarItem, item.ItemName, this._group.Name));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OPCUA_Client, string.Format(StringTable.OPC_Erro_AdicionarItem, item.ItemName, this._group.Name));
                     }
 
                     // Only reached when a group exists, so _handlesClient stays aligned with
@@ -214,7 +214,7 @@ namespace OPCUAClientEngine
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.NotDefined, "Add Item Exception -- ", e);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, "Add Item Exception -- ", e);
             }
         }
 
@@ -246,7 +246,7 @@ namespace OPCUAClientEngine
             // While editing, or while the enabling logic is false, updates are not applied. Only
             // the disabled case keeps the latest batch, and EnableChanged replays it once the
             // group is enabled.
-            if (this._doc.Action != Actions.EDIT && IsEnabled)
+            if (this._doc.Action != Actions.Write && IsEnabled)
             {
                 ProcessItemStates(o.sts);
                 return;
@@ -280,7 +280,7 @@ namespace OPCUAClientEngine
                 if (!OPC.HRESULTS.Succeeded(oOpcItemState.Error))
                 {
                     tag.Quality.Value = 0;
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.INFO, RuntimeSource.OPCRead, string.Format(StringTable.OPCGroup_ItemReadError, tag.AtomicName, oOpcItemState.Error));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCRead, string.Format(StringTable.OPCGroup_ItemReadError, tag.AtomicName, oOpcItemState.Error));
                     continue;
                 }
 
@@ -307,7 +307,7 @@ namespace OPCUAClientEngine
                 }
                 oOpcUaItem.FromItemChanged = false;
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.INFO, RuntimeSource.OPCRead, string.Format(StringTable.OPCGroup_ItemRead, new object[]
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCRead, string.Format(StringTable.OPCGroup_ItemRead, new object[]
                 {
                     tag.AtomicName,
                     oOpcUaItem.ItemName,
@@ -329,8 +329,8 @@ namespace OPCUAClientEngine
             IList<OPCUAItem> _operableObject;
             int error;
 
-            // Actions.NONE turns off both bulk writes and single-item writes.
-            if (_doc.Action == Actions.NONE) return;
+            // Actions.Read turns off both bulk writes and single-item writes.
+            if (_doc.Action == Actions.Read) return;
 
             if (this.Items.Count == 0) return;
 
@@ -383,18 +383,18 @@ namespace OPCUAClientEngine
                 if (OPC.HRESULTS.Failed(error))
                 {
                     stringError = this.Server.GetErrorString(error, 0);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.NotDefined, string.Format(StringTable.OPCGroup_InitialWriteError, this._doc.FullName, stringError));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, string.Format(StringTable.OPCGroup_InitialWriteError, this._doc.FullName, stringError));
                 }
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.NotDefined, "Write Exception -- " + string.Format(StringTable.OPCGroup_InitialWriteError, this._doc.FullName, e.Message));
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, "Write Exception -- " + string.Format(StringTable.OPCGroup_InitialWriteError, this._doc.FullName, e.Message));
             }
         }
 
         public void TagChanged(int iItem, object value)
         {
-            if (this._doc.Action == Actions.NONE) return;
+            if (this._doc.Action == Actions.Read) return;
 
             string stringError;
             int error;
@@ -424,8 +424,8 @@ namespace OPCUAClientEngine
                 if (serverStatus.eServerState != OpcServerState.Running)
                 {
                     stringError = string.Format(StringTable.OPCDA_WriteError_ServerNotAvailable, this.Server.ServerName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.INFO, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, new object[] { item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString }));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, new object[] { item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString }));
                     return;
                 }
 
@@ -471,7 +471,7 @@ namespace OPCUAClientEngine
                 if (OPC.HRESULTS.Failed(error))
                 {
                     stringError = this.Server.GetErrorString(error, 0);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
                 }
 
                 if (error == 1)
@@ -481,7 +481,7 @@ namespace OPCUAClientEngine
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.OPCWrite, "Write Exception -- " + string.Format(StringTable.OPCDAGroup_Exception, item.Tag.AtomicName, item.ItemName, (this._group != null ? this._group.Name : "")), ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCWrite, "Write Exception -- " + string.Format(StringTable.OPCDAGroup_Exception, item.Tag.AtomicName, item.ItemName, (this._group != null ? this._group.Name : "")), ex);
             }
 
         }
@@ -520,13 +520,13 @@ namespace OPCUAClientEngine
                 try
                 {
                     item = this._items[handleClient];
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.INFO, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, new object[] { item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString }));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, new object[] { item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString }));
 
                     error = oOpcWriteResult.Error;
                     if (error != 0)
                     {
                         stringError = this._server.GetErrorString(error, 0);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
                     }
                 }
                 catch (ArgumentOutOfRangeException)
@@ -546,7 +546,7 @@ namespace OPCUAClientEngine
 
             // This method goes ahead only when the edit state does not hide the change: an enabled
             // group while editing returns early, while disabling always goes ahead.
-            IsEnabledOnChange = (IsEnabled) && (_doc.Action != Actions.EDIT);
+            IsEnabledOnChange = (IsEnabled) && (_doc.Action != Actions.Write);
 
             if (IsEnabled != IsEnabledOnChange)
             {
@@ -593,7 +593,7 @@ namespace OPCUAClientEngine
                     this.Server.GetStatus(out SERVERSTATUS oOpcServerStatus);
                     if (oOpcServerStatus.eServerState != OpcServerState.Running)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.OPCServer, string.Format(StringTable.Server_Unavailable, server));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OPCUA_Client, string.Format(StringTable.Server_Unavailable, server));
                     }
                     else
                     {
@@ -605,7 +605,7 @@ namespace OPCUAClientEngine
                 }
                 catch (Exception)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.OPCServer, string.Format(StringTable.Server_Unavailable, server));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OPCUA_Client, string.Format(StringTable.Server_Unavailable, server));
                 }
             }
             else
@@ -631,7 +631,7 @@ namespace OPCUAClientEngine
                 }
                 catch (Exception)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.OPCServer, string.Format(StringTable.Server_Unavailable, server));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OPCUA_Client, string.Format(StringTable.Server_Unavailable, server));
                 }
             }
         }

@@ -57,10 +57,10 @@ namespace OPCUAClientEngine
                     // its Info and Tag. SyncWrite is compared case-insensitively, so "true" or
                     // "True" selects synchronous events.
                     _eventvalue =
-                        eng.CreateEvent(Kernel.Engine.EngEventType.EngEvent_Tag,
+                        eng.CreateEvent(Kernel.Engine.EngEventType.Simple,
                             group.Doc.SyncWrite.ToUpper() == "TRUE"
-                                ? TagEventType.Tag_SyncEvent
-                                : TagEventType.Tag_Event) as ITagEvent;
+                                ? TagEventType.Synchronous
+                                : TagEventType.Asynchronous) as ITagEvent;
                     _eventvalue.Id = 1;
                 }
 
@@ -95,10 +95,10 @@ namespace OPCUAClientEngine
                 if (!_associatedTags.TryGetValue(tag, out tagevent) && eng != null)
                 {
                     tagevent =
-                        eng.CreateEvent(Kernel.Engine.EngEventType.EngEvent_Tag,
+                        eng.CreateEvent(Kernel.Engine.EngEventType.Simple,
                             doc.SyncWrite.ToUpper() == "TRUE"
-                                ? TagEventType.Tag_SyncEvent
-                                : TagEventType.Tag_Event) as ITagEvent;
+                                ? TagEventType.Synchronous
+                                : TagEventType.Asynchronous) as ITagEvent;
                     tagevent.Id = 1;
 
                     _associatedTags.Add(tag, tagevent);
@@ -126,10 +126,10 @@ namespace OPCUAClientEngine
                 if (_eventvalue == null && eng != null)
                 {
                     _eventvalue =
-                        eng.CreateEvent(Kernel.Engine.EngEventType.EngEvent_Tag,
+                        eng.CreateEvent(Kernel.Engine.EngEventType.Simple,
                             doc.SyncWrite.ToUpper() == "TRUE"
-                                ? TagEventType.Tag_SyncEvent
-                                : TagEventType.Tag_Event) as ITagEvent;
+                                ? TagEventType.Synchronous
+                                : TagEventType.Asynchronous) as ITagEvent;
                     _eventvalue.Id = 1;
                 }
 

@@ -96,7 +96,7 @@ namespace OPCUAClientEngine
 			}
 			catch (Exception ex)
 			{				
-				RuntimeLogger.Log(MessageSeverity.SYSTEM_LOG, RuntimeSource.Normal, ex);
+				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Client, ex);
 			}
 		}
 		
@@ -177,7 +177,7 @@ namespace OPCUAClientEngine
 				// Thread interruption and abort are not logged, but the method still returns
 				// false.
 				if (!(ex is ThreadInterruptedException || ex is ThreadAbortException))
-					RuntimeLogger.Log(MessageSeverity.SYSTEM_LOG, RuntimeSource.OPCUA, string.Format(StringTable.OPCDA_ServerNotRegister, serverName, "OPC UA Client"), ex);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Client, string.Format(StringTable.OPCDA_ServerNotRegister, serverName, "OPC UA Client"), ex);
 				ret = false;
 			}
 			

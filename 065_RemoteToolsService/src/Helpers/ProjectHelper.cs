@@ -141,6 +141,9 @@ namespace RemoteToolsService.Helpers
                             continue;
                         }
 
+                        // A project is uploaded with its sub-folders (Tags/, Alarms/...): create the file's folder.
+                        Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+
                         using (FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                         {
                             fileStream.Write(bytes, 0, bytes.Length);
@@ -165,7 +168,10 @@ namespace RemoteToolsService.Helpers
             try
             {
                 if (IsInsideFolder(targetPath, filePath))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                     fileStream = File.Create(filePath);
+                }
             }
             catch
             {

@@ -12,6 +12,13 @@ namespace Kernel.Helpers
         Siemens,
         AB,
         GESRTP,
-        Other
+        Other,
+        // Older kinds that DriverDocument.Deserialized still migrates (to the property-based kind).
+        SiemensS7,
+        ModbusTCP,
+        ModbusRTU,
+        BACnet,
+        Dnp35,
+        OPC
     }
 }

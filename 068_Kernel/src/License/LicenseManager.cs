@@ -87,8 +87,8 @@ namespace LicenseControl
             _licenseInfo.NumberOfTags = LicenseInfo.NumberOfTags;
             _licenseInfo.NumberOfClients = LicenseInfo.NumberOfViewers;
             _licenseInfo.LicenseType = LicenseInfo.LicenseType ?? string.Empty;
-            _licenseInfo.LicenseSerialNumber = LicenseInfo.LicenseSerialNumber;
-            _licenseInfo.LicenseVersion = LicenseInfo.LicenseVersion;
+            _licenseInfo.LicenseSerialNumber = LicenseInfo.LicenseSerialNumber ?? string.Empty;
+            _licenseInfo.LicenseVersion = LicenseInfo.LicenseVersion ?? string.Empty;
             _licenseInfo.IsEducational = LicenseInfo.Educational;
             _licenseInfo.IsTrial = LicenseApi.LicenseStatus == LicenseApi.Status.Trial || LicenseApi.LicenseStatus == LicenseApi.Status.FirstTrial;
             _licenseInfo.ExpirationDate = LicenseApi.ExpirationDate;

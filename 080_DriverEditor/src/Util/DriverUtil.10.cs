@@ -29,12 +29,12 @@ namespace DriverEditor.Util
             serverTypeByName = new Dictionary<string, ServerType>()
             {
                 {"DATABASE", ServerType.Database},
-                {"OPCDACLIENT", ServerType.OPCDA},
-                {"OPCDA", ServerType.OPCDA},
-                {"OPCHDACLIENT", ServerType.OPCHDA},
-                {"OPCHDA", ServerType.OPCHDA},
-                {"OPCUACLIENT", ServerType.OPCUA},
-                {"OPCUA", ServerType.OPCUA}
+                {"OPCDACLIENT", ServerType.OpcDA},
+                {"OPCDA", ServerType.OpcDA},
+                {"OPCHDACLIENT", ServerType.OpcHDA},
+                {"OPCHDA", ServerType.OpcHDA},
+                {"OPCUACLIENT", ServerType.OpcUA},
+                {"OPCUA", ServerType.OpcUA}
             };
 
             // Indexed by (int)ServerType, so the order of entries must follow the enum values; an
@@ -177,7 +177,7 @@ namespace DriverEditor.Util
             }
             // A custom driver's documents sit in a subfolder named after the type text. For
             // example, "Pump" with type "Modbus" resolves to base + "Modbus/Pump." + extension.
-            if (serverType == ServerType.Custom)
+            if (serverType == ServerType.Driver)
             {
                 path += type + Path.DirectorySeparatorChar;
             }
@@ -214,7 +214,7 @@ namespace DriverEditor.Util
                     return null;
                 }
 
-                if (serverType == ServerType.Custom)
+                if (serverType == ServerType.Driver)
                 {
                     path += $"{type}{Path.DirectorySeparatorChar}{docName}{Path.DirectorySeparatorChar}";
                 }
@@ -259,7 +259,7 @@ namespace DriverEditor.Util
             {
                 return null;
             }
-            if (serverType == ServerType.Custom)
+            if (serverType == ServerType.Driver)
             {
                 path += $"{type}{Path.DirectorySeparatorChar}{docName}";
                 return path;
@@ -271,7 +271,7 @@ namespace DriverEditor.Util
         /// Método que obtem o servertype a partir da string(tipo) informada
         /// </summary>
         /// <param name="type">Tipo(comunicacao) do driver(conector)</param>
-        /// <returns>ServerType correspondente ao tipo informado caso exista, caso contrário ServerType.Custom</returns>
+        /// <returns>ServerType correspondente ao tipo informado caso exista, caso contrário ServerType.Driver</returns>
         public static ServerType GetDriverServerType(string type)
         {
             if (string.IsNullOrEmpty(type))
@@ -287,7 +287,7 @@ namespace DriverEditor.Util
             {
                 return ServerType.None;
             }
-            return serverTypeByName.TryGetValue(type, out var res) ? res : ServerType.Custom;
+            return serverTypeByName.TryGetValue(type, out var res) ? res : ServerType.Driver;
         }
 
         /// <summary>
@@ -302,10 +302,10 @@ namespace DriverEditor.Util
                 var mg = TagManager.GetManager(tagDocument, false);
                 if (mg != null)
                 {
-                    var driverFullName = driverPath.GetFullNameFromPath().Replace('\\', '/');
-                    var driverDocName = driverPath.GetDocumentFullNameFromPath(Paths.DriverPath, "drv");
-                    var top = driverFullName.GetMultiIndex();
-                    driverFullName.GetJsonDoc();
+                    var driverFullName = Paths.GetFullNameFromPath(driverPath).Replace('\\', '/');
+                    var driverDocName = Paths.GetDocumentFullNameFromPath(driverPath, Paths.DriverPath, "drv");
+                    var top = JsonHelper.GetMultiIndex(driverFullName);
+                    JsonHelper.GetJsonDoc(driverFullName);
                     var commProp = new List<string>();
                     string commType = null;
                     // The communication type is read only when the index is within the property
@@ -358,7 +358,7 @@ namespace DriverEditor.Util
                         if (tag != null)
                         {
                             ICommURI commUri = new CommURI("");
-                            commUri.Server = ServerType.Custom.ToString();
+                            commUri.Server = ServerType.Driver.ToString();
                             commUri.Group = driverDocName;
                             // The item text starts with '¨', and every property is followed by
                             // '¨'. A property with no value leaves an empty field, so the
@@ -392,7 +392,7 @@ namespace DriverEditor.Util
             {
                 // Any failure is logged instead of thrown, so callers must check for -1.
                 var msg = string.Format(StringTable.OpenTagIntegration_Exception, e.Message);
-                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Tag, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Tags, msg);
                 ret = -1;
             }
             return ret;
@@ -409,7 +409,7 @@ namespace DriverEditor.Util
             {
                 return ret;
             }
-            var jsonObj = type.GetJsonDocByType();
+            var jsonObj = JsonHelper.GetJsonDocByType(type);
             if (jsonObj != null)
             {
                 var properties = jsonObj.GetDocProperties();

@@ -2,21 +2,10 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using DriverEditor.Objects;
 using DriverEditor.Objects.Properties;
-using EditorsLnx;
 using Kernel.Alarm;
-using Kernel.Alarm.Definition;
-using Kernel.Alarm.Definition.Dao;
-using Kernel.Expression.BitString;
-using Kernel.Forms;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
-using Kernel.IO;
-using Kernel.Query;
 using Kernel.Tag;
-using Kernel.Tag.Definition;
-using Kernel.Tag.Definition.Dao;
-using Kernel.Tag.Forms;
-using Kernel.Utility;
 
 namespace DriverEditor.Util
 {

@@ -37,16 +37,16 @@ namespace DriverEditor.Util
                         keyWord = string.Format(ConfigSuite.Internationalization.StringTable.SVDriver_InvalidParameter, "SVDrivers.RemoveTags");
                         Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Driver, keyWord);
                         return false;
-                    case Kernel.Helpers.ServerType.HDA:
+                    case Kernel.Helpers.ServerType.OpcHDA:
                         keyWord = string.Format(ConfigSuite.Internationalization.StringTable.SVDriver_RemoveTags_InvalidFunctionality, "OPC HDA Client");
                         Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Driver, keyWord);
                         return false;
                     case Kernel.Helpers.ServerType.Driver:
                     case Kernel.Helpers.ServerType.Database:
-                    case Kernel.Helpers.ServerType.OPCUA:
-                    case Kernel.Helpers.ServerType.DriverPlugin:
+                    case Kernel.Helpers.ServerType.OpcUA:
+                    case Kernel.Helpers.ServerType.Driver:
                         {
-                            if (driverType == Kernel.Helpers.ServerType.DriverPlugin)
+                            if (driverType == Kernel.Helpers.ServerType.Driver)
                             {
                                 string currentType = GetDriverTypeDisplayName(type, out JObject _);
                                 if (string.IsNullOrEmpty(currentType))
@@ -255,18 +255,18 @@ namespace DriverEditor.Util
                             }
                         }
                         break;
-                    case Kernel.Helpers.ServerType.HDA:
+                    case Kernel.Helpers.ServerType.OpcHDA:
                         keyWord = string.Format(ConfigSuite.Internationalization.StringTable.SVDriver_Create_InvalidFunctionality, "OPC HDA Client");
                         Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Driver, keyWord);
                         return false;
-                    case Kernel.Helpers.ServerType.OPCUA:
+                    case Kernel.Helpers.ServerType.OpcUA:
                         doc = new OPCUAClientEditor.OPCUADocument();
                         if (!param && channelDoc is OPCUAClientEditor.OPCUADocument channelCom2)
                         {
                             isSameConfig = channelCom2.IsSameChannelConfig(parameters);
                         }
                         break;
-                    case Kernel.Helpers.ServerType.DriverPlugin:
+                    case Kernel.Helpers.ServerType.Driver:
                         string currentType = GetDriverTypeDisplayName(type, out JObject jType);
                         if (string.IsNullOrEmpty(currentType))
                         {
@@ -276,7 +276,7 @@ namespace DriverEditor.Util
                         }
 
                         type = currentType;
-                        DriverDocument driverDocSet = new DriverDocument() { Type = Kernel.Helpers.DriverTypes.Driver };
+                        DriverDocument driverDocSet = new DriverDocument() { Type = Kernel.Helpers.DriverTypes.Other };
                         doc = driverDocSet;
                         var docProperties = JsonHelper.GetDocProperties(jType);
                         foreach (ConfigurationItem prop in docProperties)
@@ -410,11 +410,11 @@ namespace DriverEditor.Util
                     editor = new DatabaseEditor.DBEditor();
                     channelDirPath = Path.Combine(Kernel.Helpers.Paths.DatabasePath, channelName);
                     break;
-                case Kernel.Helpers.ServerType.OPCUA:
+                case Kernel.Helpers.ServerType.OpcUA:
                     editor = new OPCUAClientEditor.OPCUAEditor();
                     channelDirPath = Path.Combine(Kernel.Helpers.Paths.OPCUAClientPath, channelName);
                     break;
-                case Kernel.Helpers.ServerType.DriverPlugin:
+                case Kernel.Helpers.ServerType.Driver:
                 default:
                     editor = new DriverEditor();
                     // The folder uses driverType as passed in. For a plugin, Create calls this

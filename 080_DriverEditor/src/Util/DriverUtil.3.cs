@@ -38,11 +38,11 @@ public abstract partial class DriverUtil
 
             switch (serverType)
             {
-                case ServerType.OPCHDA:
+                case ServerType.OpcHDA:
                      var m =string.Format(StringTable.SVDriver_Delete_InvalidFunctionality, "OPC HDA Client");
                      RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, m);
                     return false;
-                case ServerType.OPCUA:
+                case ServerType.OpcUA:
                     tagType = "OPC UA Client";
                     extension =".opcuacl";
                     break;

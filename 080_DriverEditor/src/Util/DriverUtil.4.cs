@@ -1,5 +1,4 @@
 using ConfigSuite.Internationalization;
-using ConfigSuite.Managements.ManagementItems;
 using ConfigSuite.ProjectSettings;
 using DatabaseEditor;
 using DriverEditor.Objects.Properties;
@@ -38,7 +37,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName))
                 {
                     msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverHeader");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                     return lHeader;
                 }
 
@@ -48,13 +47,13 @@ namespace DriverEditor.Util
                 var serverType = GetDriverServerType(type);
                 switch (serverType)
                 {
-                    case ServerType.OPCDriver:
+                    case ServerType.Driver:
                         string newDriverType = GetDriverTypeDisplayName(type, out JObject jKeys);
 
                         if (string.IsNullOrEmpty(newDriverType))
                         {
                             msg = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.GetDriverHeader", type);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                             return lHeader;
                         }
                         // From here on type holds the mapped display name. The file path lookups
@@ -64,30 +63,30 @@ namespace DriverEditor.Util
                         // After the name mapping, a driver shares the document lookup with OPCDA,
                         // OPCClient and OPCDB. The branches below still test serverType, so the
                         // driver branch is the one that runs.
-                        goto case ServerType.OPCDA;
-                    case ServerType.OPCHDA:
+                        goto case ServerType.OpcDA;
+                    case ServerType.OpcHDA:
                         msg = string.Format(StringTable.SVDriver_GetHeader_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                         return lHeader;
                     default:
                         msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverHeader");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                         return lHeader;
 
-                    case ServerType.OPCDA:
-                    case ServerType.OPCClient:
-                    case ServerType.OPCDB:
+                    case ServerType.OpcDA:
+                    case ServerType.OpcDA:
+                    case ServerType.Database:
                         string docPath = GetDriverFilePath(docName, type);
 
                         AbstractDocument doc = GetAbstractDriverDocument(docName, type);
                         if (doc == null)
                         {
                             msg = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.GetDriverHeader", docPath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                             return lHeader;
                         }
 
-                        if (serverType == ServerType.OPCDB)
+                        if (serverType == ServerType.Database)
                         {
                             DBDocument dbDoc = doc as DBDocument;
                             string enable = dbDoc.Enable;
@@ -98,11 +97,11 @@ namespace DriverEditor.Util
                             lHeader.Add(dbDoc.ConnectionItem ?? "");
                             // ONLY_WRITE maps to the write option and NOTHING to the read option.
                             // Every other action maps to read/write.
-                            lHeader.Add(action == Actions.ONLY_WRITE ? StringTable.VXL_OPCDA_DB_WriteOption : action == Actions.NOTHING ? StringTable.VXL_OPCDA_DB_ReadOption : StringTable.VXL_OPCDA_DB_ReadWriteOption);
+                            lHeader.Add(action == Actions.Write ? StringTable.VXL_OPCDA_DB_WriteOption : action == Actions.None ? StringTable.VXL_OPCDA_DB_ReadOption : StringTable.VXL_OPCDA_DB_ReadWriteOption);
                             lHeader.Add(dbDoc.RetryInterval.ToString());
                             lHeader.Add(dbDoc.TimeOut.ToString());
                         }
-                        else if (serverType == ServerType.OPCDriver)
+                        else if (serverType == ServerType.Driver)
                         {
                             DriverDocument driverDoc = doc as DriverDocument;
                             string isEnabled = driverDoc.Enable;
@@ -197,13 +196,13 @@ namespace DriverEditor.Util
                                 lHeader.Add(driverDoc.IsTagChanged.ToString().ToLower());
                             }
                         }
-                        else if (serverType == ServerType.OPCClient)
+                        else if (serverType == ServerType.OpcDA)
                         {
                             lHeader = (doc as OPCUADocument).GetHeaderDataList();
                         }
 
                         msg = string.Format(StringTable.SVDriver_GetHeader_Debug, docPath);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.SVDrivers, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, msg);
                         return lHeader;
                 }
             }
@@ -213,7 +212,7 @@ namespace DriverEditor.Util
                 if (lHeader.Count > 0)
                     lHeader.Clear();
                 msg = string.Format(StringTable.SVDriver_Exception, "SVDrivers.GetDriverHeader", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                 return lHeader;
             }
         }
@@ -236,7 +235,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName) || dic == null || dic.Count == 0)
                 {
                     msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetDriverHeaders");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                     return 1;
                 }
 
@@ -248,13 +247,13 @@ namespace DriverEditor.Util
                 AbstractEditor? driverEditor = null;
                 switch (serverType)
                 {
-                    case ServerType.OPCDB:
+                    case ServerType.Database:
                         driverEditor = new DBEditor();
                         break;
-                    case ServerType.OPCClient:
+                    case ServerType.OpcDA:
                         driverEditor = new OPCUAEditor();
                         break;
-                    case ServerType.OPCDriver:
+                    case ServerType.Driver:
                         driverEditor = new DriverEditor();
                         // Se mapea el nombre del servidor enumerado por el nombre de driver correspondiente
                         string newDriverType = GetDriverTypeDisplayName(type, out JObject jKeys);
@@ -262,19 +261,19 @@ namespace DriverEditor.Util
                         if (string.IsNullOrEmpty(newDriverType))
                         {
                             msg = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetDriverHeaders", type);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                             return 1;
                         }
 
                         type = newDriverType;
                         break;
-                    case ServerType.OPCHDA:
+                    case ServerType.OpcHDA:
                         msg = string.Format(StringTable.SVDriver_SetHeader_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                         return 1;
                     default:
                         msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetDriverHeaders");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                         return 1;
                 }
 
@@ -284,7 +283,7 @@ namespace DriverEditor.Util
                 if (doc == null)
                 {
                     msg = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetDriverHeaders", docPath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                     return 3;
                 }
 
@@ -302,7 +301,7 @@ namespace DriverEditor.Util
                 if (driver == null)
                 {
                     msg = string.Format(StringTable.SVDrivers_SetDriverHeaders_Error_ChannelNotFound, "SVDrivers.SetDriverHeaders", docPath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                     return 3;
                 }
 
@@ -325,7 +324,7 @@ namespace DriverEditor.Util
                     {
                         invalidCount++;
                         msg = string.Format(StringTable.SVDriver_InvalidProperty, "SVDrivers.SetDriverHeaders", key, type);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, msg);
                     }
                 }
 
@@ -341,11 +340,11 @@ namespace DriverEditor.Util
                     if (setChannelDrivers && driver != null && driverEditor != null)
                     {
                         string folderChannelPath = null;
-                        if (serverType == ServerType.OPCDriver)
+                        if (serverType == ServerType.Driver)
                             folderChannelPath = Path.Combine(Paths.DriverPath, type + Path.DirectorySeparatorChar);
-                        else if (serverType == ServerType.OPCClient)
+                        else if (serverType == ServerType.OpcDA)
                             folderChannelPath = Paths.OPCUAClientPath;
-                        else if (serverType == ServerType.OPCDA)
+                        else if (serverType == ServerType.OpcDA)
                             folderChannelPath = Paths.OPCDAClientPath;
 
                         if (folderChannelPath != null)
@@ -380,18 +379,18 @@ namespace DriverEditor.Util
                 if (invalidCount > 0)
                 {
                     msg = string.Format(StringTable.SVDriver_SetHeader_InvalidProperty_Debug, docPath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.SVDrivers, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, msg);
                     return 2;
                 }
 
                 msg = string.Format(StringTable.SVDriver_SetHeader_Debug, docPath);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.SVDrivers, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, msg);
                 return 0;
             }
             catch (Exception ex)
             {
                 msg = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetDriverHeaders", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, msg);
                 return 1;
             }
         }

@@ -2,17 +2,9 @@ using System;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
-using Kernel.Runtime.Management;
 using Newtonsoft.Json.Linq;
-using DriverEditor.Classes;
 using Kernel.Messages;
-using Kernel.Management;
-using Kernel.Factories;
-using Kernel.Trends;
-using Kernel.Device;
-using DatabaseEditor.Classes;
 using Kernel;
-using Kernel.ServerDevice;
 
 namespace DriverEditor.Util
 {
@@ -34,7 +26,7 @@ namespace DriverEditor.Util
             bool Error(string message)
             {
                 //Document errored!
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.WriteOnRead, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DriverRead, message);
                 return false;
             }
 
@@ -57,17 +49,17 @@ namespace DriverEditor.Util
                 // Every other server type, including unknown ones, fails.
                 switch (typ)
                 {
-                    case ServerType.OPCHDAClient: //OPC HDA
+                    case ServerType.OpcHDA: //OPC HDA
                     {
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "OPC HDA Client");
                         return Error(msg);
                     }
-                    case ServerType.OPCDAClient: //OPC DA
+                    case ServerType.OpcDA: //OPC DA
                     {
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "OPC DA Client");
                         return Error(msg);
                     }
-                    case ServerType.OPCUAClient: //OPC UA
+                    case ServerType.OpcUA: //OPC UA
                     {
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "OPC UA Client");
                         return Error(msg);
@@ -77,7 +69,7 @@ namespace DriverEditor.Util
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "Database");
                         return Error(msg);
                     }
-                    case ServerType.MqttClient:
+                    case ServerType.Driver:
                     {
                         string prtName = GetDriverTypeDisplayName(type, out JObject json);
 
@@ -158,7 +150,7 @@ namespace DriverEditor.Util
                     tag = gTag;
                     msg = string.Format(StringTable.SVDriver_SetReadWritePropertyToFalse, new string[] { "Trigger", "Tag", "SVDrivers.SetTriggerOnRead", "string.Empty" });
                     doc.TriggerRead = string.Empty;
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.WriteOnRead, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.DriverRead, msg);
                 }
 
                 //Save the document.
@@ -174,7 +166,7 @@ namespace DriverEditor.Util
 
                 //Document ok!
                 msg = string.Format(StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetTriggerOnRead", "Trigger", sp);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.WriteOnRead, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.DriverRead, msg);
                 return true;
             }
             catch(Exception e)

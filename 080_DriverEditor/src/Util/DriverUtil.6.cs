@@ -23,7 +23,7 @@ namespace DriverEditor.Util
                 if (String.IsNullOrEmpty(docName))
                 {
                     msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetRefreshTimeOnRead");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                     return false;
                 }
 
@@ -34,28 +34,28 @@ namespace DriverEditor.Util
                 {
                     // OPC HDA, OPC DA, OPC UA and database servers have no refresh-on-read
                     // property, so each is logged and rejected.
-                    case ServerType.OpcHdaClient:
+                    case ServerType.OpcHDA:
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                         return false;
-                    case ServerType.OpcDaClient:
+                    case ServerType.OpcDA:
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "OPC DA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                         return false;
-                    case ServerType.OpcUaClient:
+                    case ServerType.OpcUA:
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "OPC UA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                         return false;
                     case ServerType.Database:
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "Database");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                         return false;
                     case ServerType.Driver:
                         string driverType = GetDriverTypeDisplayName(type, out JObject driverDefinition);
                         if (string.IsNullOrEmpty(driverType))
                         {
                             msg = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetRefreshTimeOnRead", type);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                             return false;
                         }
 
@@ -64,7 +64,7 @@ namespace DriverEditor.Util
                         if (driverType == "Mqtt")
                         {
                             msg = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "Mqtt");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                             return false;
                         }
 
@@ -78,7 +78,7 @@ namespace DriverEditor.Util
                         if (driverDocument is null)
                         {
                             msg = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetRefreshTimeOnRead", filePath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                             // result is still false here, so this returns false like the other
                             // rejections.
                             return result;
@@ -102,7 +102,7 @@ namespace DriverEditor.Util
                         if (enable == lastEnabled && lastTime == time)
                         {
                             msg = string.Format(StringTable.SVDriver_ValueAlreadyDefined, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", filePath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                             return false;
                         }
 
@@ -117,7 +117,7 @@ namespace DriverEditor.Util
                             // the time argument is ignored when enable is false.
                             doc.RefreshTime = 1000;
                             msg = string.Format(StringTable.SVDriver_SetReadWritePropertyToFalse, "RefreshTime", "Time", "SVDrivers.SetRefreshTimeOnRead", "1000");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Application, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                         }
 
                         doc.Save();
@@ -129,20 +129,20 @@ namespace DriverEditor.Util
                         }
 
                         msg = string.Format(StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", filePath);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.System, msg);
                         result = true;
                         break;
                     // Any server type not listed above counts as an invalid parameter.
                     default:
                         msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetRefreshTimeOnRead");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                         return false;
                 }
             }
             catch (Exception ex)
             {
                 msg = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetRefreshTimeOnRead", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Application, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, msg);
                 return false;
             }
 

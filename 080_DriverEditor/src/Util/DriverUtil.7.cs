@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 using OPCUAClientEditor;
 using System;
 using SD = System.Diagnostics;
-using EditorLnx;
 
 namespace DriverEditor.Util
 {
@@ -36,7 +35,7 @@ namespace DriverEditor.Util
             if (string.IsNullOrEmpty(docName))
             {
                 message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTriggerOnWrite");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                 return returnValue;
             }
             try
@@ -50,30 +49,30 @@ namespace DriverEditor.Util
                 // here before any document is touched.
                 switch (serverType)
                 {
-                    case ServerType.OPCUAClient:
+                    case ServerType.OpcUA:
                         message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "OPC UA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return false;
 
-                    case ServerType.OPCDAClient:
+                    case ServerType.OpcDA:
                         message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return false;
 
-                    case ServerType.OPCHDAClient:
+                    case ServerType.OpcHDA:
                         message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "OPC DA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return false;
 
-                    case ServerType.DatabaseClient:
+                    case ServerType.Database:
                         message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "Database");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return false;
-                    case ServerType.Modbus:
+                    case ServerType.Driver:
                         break;
                     default:
                         message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTriggerOnWrite");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return false;
                 }
 
@@ -82,7 +81,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(driverType))
                 {
                     message = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetTriggerOnWrite", type);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return false;
                 }
 
@@ -91,7 +90,7 @@ namespace DriverEditor.Util
                 if (driverType == "Modbus-FC23" || driverType == "TxRx" || driverType == "WebApi")
                 {
                     message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", driverType);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return false;
                 }
 
@@ -105,7 +104,7 @@ namespace DriverEditor.Util
                 if (doc == null)
                 {
                     message = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetTriggerOnWrite", driverFilePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return false;
                 }
 
@@ -128,7 +127,7 @@ namespace DriverEditor.Util
                 else
                 {
                     message = string.Format(StringTable.SVDriver_ValueAlreadyDefined, "SVDrivers.SetTriggerOnWrite", "Trigger", driverFilePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return false;
                 }
 
@@ -143,7 +142,7 @@ namespace DriverEditor.Util
                     tag = currentTrigger;
                     doc.TriggerWrite = string.Empty;
                     message = string.Format(StringTable.SVDriver_SetReadWritePropertyToFalse, "Trigger", "Tag", "SVDrivers.SetTriggerOnWrite", "string.Empty");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.warning, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, message);
                 }
 
                 // The save comes before the event, so listeners only hear about a change that was
@@ -161,7 +160,7 @@ namespace DriverEditor.Util
                 }
 
                 message = string.Format(StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetTriggerOnWrite", "Trigger", driverFilePath);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.debug, RuntimeSource.Drivers, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, message);
 
                 return true;
             }
@@ -169,7 +168,7 @@ namespace DriverEditor.Util
             {
                 returnValue = false;
                 message = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetTriggerOnWrite", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.Drivers, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
             }
             return returnValue;
         }

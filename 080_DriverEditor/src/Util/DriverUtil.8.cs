@@ -36,7 +36,7 @@ namespace DriverEditor.Util
                 {
 
                 errorMessage = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTagChangedOnWrite");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.App, errorMessage);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, errorMessage);
                     
                     return false;
                 }
@@ -56,7 +56,7 @@ namespace DriverEditor.Util
 
                 switch (serverType)
                 {
-                    case ServerType.OPCHDA:
+                    case ServerType.OpcHDA:
                         errorMessage = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", "OPC HDA Client");
 
                         break;
@@ -73,7 +73,7 @@ namespace DriverEditor.Util
                         errorMessage = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", "OPC DA Client");
                         break;
 
-                    case ServerType.Generic:
+                    case ServerType.Driver:
                         // A null or empty display name means the type is not a known generic
                         // driver, so it is reported as a missing type rather than an invalid
                         // property.
@@ -84,7 +84,7 @@ namespace DriverEditor.Util
                         if (string.IsNullOrEmpty(specific))
                         {
                             errorMessage = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetTagChangedOnWrite", type);
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.App, errorMessage);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, errorMessage);
 
                             return false;
                         }
@@ -97,7 +97,7 @@ namespace DriverEditor.Util
 
                             {
                                 errorMessage = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", specific);
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.App, errorMessage);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, errorMessage);
                                 return false;
                             }
 
@@ -110,7 +110,7 @@ namespace DriverEditor.Util
                             if (document == null)
                             {
                                 errorMessage = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetTagChangedOnWrite", filePath);
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.App, errorMessage);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, errorMessage);
                                 return false;
                             }
 
@@ -123,7 +123,7 @@ namespace DriverEditor.Util
                             if(currentValue==enable)
                             {
                                 errorMessage = string.Format(StringTable.SVDriver_ValueAlreadyDefined, "SVDrivers.SetTagChangedOnWrite", "TagChanged", filePath);
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.App, errorMessage);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, errorMessage);
 
                                 return false;
                             
@@ -150,7 +150,7 @@ namespace DriverEditor.Util
                             }
 
                             errorMessage = string.Format(StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetTagChangedOnWrite", "TagChanged", filePath);
-                            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.App, errorMessage);
+                            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.System, errorMessage);
                             
                             return true;
                         }
@@ -162,7 +162,7 @@ namespace DriverEditor.Util
 
                 // Reached only by the refused server kinds and the default case, which set
                 // errorMessage and break instead of logging themselves.
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.App, errorMessage);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, errorMessage);
 
                 return false;
 
@@ -170,7 +170,7 @@ namespace DriverEditor.Util
             catch (Exception exception)
             {
                 errorMessage = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetTagChangedOnWrite", exception.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.App, errorMessage);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, errorMessage);
 
                 return false;
             }

@@ -1,20 +1,12 @@
 using Kernel.Messages;
-using Kernel.Enums;
 using System.IO;
 using System.Linq;
 using System;
 using System.Collections.Generic;
 using ConfigSuite.Internationalization;
-using DatabaseEditor.Items;
-using DriverEditor.Items;
-using DriverEditor.Util.xmlReaders;
 using Kernel;
-using Kernel.Items;
 using Kernel.Logic;
-using Name = Editors.Name;
-using OPCUAClientEditor.Items;
 using ConfigSuite.ProjectSettings;
-using Kernel.ComponentAttributes;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
 using Editors;
@@ -22,7 +14,6 @@ using Newtonsoft.Json.Linq;
 using Kernel.Tag;
 using DatabaseEditor;
 using OPCUAClientEditor;
-using DatabaseEditor.Database;
 
 namespace DriverEditor.Util
 {
@@ -34,10 +25,10 @@ namespace DriverEditor.Util
 
         private static readonly Dictionary<string, ServerType> serverTypeByName = new Dictionary<string, ServerType>
         {
-            {"Database", ServerType.DATABASE},
-            {"Driver", ServerType.DRIVER},
-            {"OPC Client", ServerType.OPCDA},
-            {"OPC UA Client", ServerType.OPCUA},
+            {"Database", ServerType.Database},
+            {"Driver", ServerType.Driver},
+            {"OPC Client", ServerType.OpcDA},
+            {"OPC UA Client", ServerType.OpcUA},
         };
 
         private static readonly AbstractEditor[] editors = { driverEditor, databaseEditor, opcUaEditor };
@@ -188,7 +179,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(driverName) || tagsData == null || tagsData.Count == 0)
                 {
                     message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.AppendTags");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return false;
                 }
 
@@ -207,12 +198,12 @@ namespace DriverEditor.Util
                 ServerType serverType = GetDriverServerType(type);
                 switch (serverType)
                 {
-                    case ServerType.JSON:
+                    case ServerType.Driver:
                         string programDriverTypeName = GetDriverTypeDisplayName(type, out JObject serverPropertyObject);
                         if (string.IsNullOrEmpty(programDriverTypeName))
                         {
                              message = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.AppendTags", type);
-                             RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                             return false;
                         }
                         driverProperties = JsonHelper.GetItemsProperties(serverPropertyObject);
@@ -222,19 +213,19 @@ namespace DriverEditor.Util
                         // now holds the display name used to find its document, and
                         // driverProperties is set, so the item text is assembled from the json
                         // item definition.
-                        goto case ServerType.OPCDA;
-                    case ServerType.HDA:
+                        goto case ServerType.OpcDA;
+                    case ServerType.OpcHDA:
                        message = string.Format(StringTable.SVDriver_AppendTags_InvalidFunctionality, "OPC HDA Client");
-                       RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                       RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                        return false;
-                    case ServerType.UNDEFINED:
+                    case ServerType.None:
                     default:
                         message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.AppendTags");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return false;
-                    case ServerType.OPCDA:
-                    case ServerType.DATABASE:
-                    case ServerType.OPCUA:
+                    case ServerType.OpcDA:
+                    case ServerType.Database:
+                    case ServerType.OpcUA:
                         // Do nothing
                         break;
                 }
@@ -260,7 +251,7 @@ namespace DriverEditor.Util
                 if (abstractDocument == null)
                 {
                     message = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.AppendTags", filePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return false;
                 }
 
@@ -281,7 +272,7 @@ namespace DriverEditor.Util
                     if (iTag == null || TagManager.IsDummyTag(iTag))
                     {
                         message = string.Format(StringTable.SVDriver_AppendTags_NoTag, tagName, savedDriverName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, message);
                         continue;
                     }
 
@@ -294,13 +285,13 @@ namespace DriverEditor.Util
                         // case-insensitively) counts as free. Any other server blocks the tag
                         // unless overwrite is true and that server matches the requested server
                         // type.
-                        if (currentServerInUse.ToUpper() != ServerType.UNDEFINED.ToString().ToUpper())
+                        if (currentServerInUse.ToUpper() != ServerType.None.ToString().ToUpper())
                         {
                             // If overwrite is set true and is the same driver, then keep going
                             if (!(overwrite == true && currentServerInUse.ToUpper() == serverType.ToString().ToUpper()))
                             {
                                 message = string.Format(StringTable.SVDriver_AppendTags_TagInUse, tagName, savedDriverName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.Drivers, message);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, message);
                                 continue;
                             }
                         }
@@ -310,7 +301,7 @@ namespace DriverEditor.Util
                     if (tagCommunicationProperties == null)
                     {
                         message = string.Format(StringTable.SVDriver_AppendTags_NullCommProperties, tagName, savedDriverName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, message);
                         continue;
                     }
 
@@ -383,12 +374,12 @@ namespace DriverEditor.Util
                         parentCenterManager.Save();
 
                     message = string.Format(StringTable.SVDriver_AppendTags_Debug, filePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.DEBUG, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, message);
                     return true;
                 }
 
                 message = string.Format(StringTable.SVDriver_AppendTags_NoTagsAdded, filePath);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
 
                 #endregion
             }
@@ -397,7 +388,7 @@ namespace DriverEditor.Util
                 // Any exception ends the whole call with false. Tags changed before the failure
                 // keep their new Comm value in memory, but their roots are not saved.
                 message = string.Format(StringTable.SVDriver_Exception, "SVDrivers.AppendTags", e.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
             }
 
             return false;
@@ -421,7 +412,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName))
                 {
                     message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverTagsList");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return datas;
                 }
 
@@ -432,36 +423,36 @@ namespace DriverEditor.Util
                 ServerType serverType = GetDriverServerType(type);
                 switch (serverType)
                 {
-                    case ServerType.DATABASE:
+                    case ServerType.Database:
                         treeParentType = "Database";
                         break;
-                    case ServerType.JSON:
+                    case ServerType.Driver:
                         {
                             // Get json driver configuration.
                             string programDriverTypeName = GetDriverTypeDisplayName(type, out _);
                             if (string.IsNullOrEmpty(programDriverTypeName))
                             {
                                string messageError = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.GetDriverTagsList", type);
-                               RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, messageError);
+                               RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, messageError);
                                return datas;
                             }
                             type = programDriverTypeName;
                             treeParentType = "Driver";
                             break;
                         }
-                    case ServerType.OPCDA:
+                    case ServerType.OpcDA:
                         treeParentType = "OPC Client";
                         break;
-                    case ServerType.HDA:
+                    case ServerType.OpcHDA:
                         message = string.Format(StringTable.SVDriver_GetDriverTagList_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return datas;
-                    case ServerType.OPCUA:
+                    case ServerType.OpcUA:
                         treeParentType = "OPC UA Client";
                         break;
                     default:
                         message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverTagsList");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                         return datas;
                 }
                 #endregion
@@ -474,16 +465,16 @@ namespace DriverEditor.Util
                 if (abstractDocument == null)
                 {
                     message = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.GetDriverTagsList", filePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
                     return datas;
                 }
                 // Only json-configured drivers store a type level in their tree, so
                 // RetrieveTagNames is told to expect it only in that case.
-                bool treeHasType = serverType == ServerType.JSON;
+                bool treeHasType = serverType == ServerType.Driver;
                 List<string> tagsLst = RetrieveTagNames(GetDocumentRelativePath(abstractDocument), serverType.ToString(), treeParentType, treeHasType);
 
                 message = string.Format(StringTable.SVDriver_GetDriverTagList_Debug, filePath);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.DEBUG, RuntimeSource.Drivers, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, message);
 
                 return tagsLst;
 
@@ -493,7 +484,7 @@ namespace DriverEditor.Util
             catch (Exception e)
             {
                 message = string.Format(StringTable.SVDriver_Exception, "SVDrivers.GetDriverTagsList", e.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Drivers, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, message);
             }
             return datas;
         }

@@ -41,7 +41,7 @@ namespace NSPlugin
                 // log below.
                 if (server.Start() == false)
                     return;
-                RuntimeLogger.Log(LogLevel.MessageSeverity.INFORMATION, RuntimeSource.COREDEVICE, StringTable.OPCUAServer_Started);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCUA_Server, StringTable.OPCUAServer_Started);
                 timer = new System.Timers.Timer(1000);
                 // Elapsed fires on a thread-pool thread, so PlayRow can overlap a slow earlier
                 // call or run alongside server threads.
@@ -60,7 +60,7 @@ namespace NSPlugin
             catch (Exception e)
             {
                 string message = string.Format(ConfigSuite.Internationalization.StringTable.OpcUaServer_FailureStopped, e.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.FATAL, RuntimeSource.COREDEVICE, e.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.OPCUA_Server, e.Message);
             }
         }
     }
