@@ -311,12 +311,12 @@ namespace DriverEditor
                     // id that CreateEvent gave the event.
                     if (aux.Equals("Read") || aux.Equals("Write"))
                     {
-                        tagEvent.Id = (int)EnumEvents.ID.Read;
+                        tagEvent.Id = (int)EngineEventTypes.TriggerChanged;
                         tagKey += "_" + aux;
                     }
                     else if (aux.Equals("TagChanged"))
                     {
-                        tagEvent.Id = (int)EnumEvents.ID.TagChanged;
+                        tagEvent.Id = (int)EngineEventTypes.ValueChanged;
                     }
 
                     tagEvent.Tag = tag;

@@ -23,14 +23,14 @@ namespace DriverEngine
             try
             {
                 if (doc == null) return;
-                object DriverToThreadLock = obOmcobBQS1(doc);
+                object DriverToThreadLock = GetDocumentKey(doc);
                 // With no lock object for this document nothing is read.
                 if (DriverToThreadLock == null) return;
                 // TryEnter returns at once instead of waiting, so an overlapping read of the same
                 // document is logged and skipped rather than queued.
                 if (!System.Threading.Monitor.TryEnter(DriverToThreadLock))
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.DriverEngine, string.Format("{0} - Doc reading aborted. Last read attempt try is still running.", doc.Name));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, string.Format("{0} - Doc reading aborted. Last read attempt try is still running.", doc.Name));
                     return;
                 }
                 try
@@ -72,7 +72,7 @@ namespace DriverEngine
 
                 string driverType = doc.Type.ToString();
                 string extra = $"{driverType} - {path} - {item} - {ex.Message}";
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DriverEngine, extra, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, extra, ex);
             }
         }
         #endregion

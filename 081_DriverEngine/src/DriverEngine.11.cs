@@ -3,20 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Kernel.Services;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
 using Kernel.Tag;
 using DriverEditor;
-using Kernel.Tag.Collections;
-using Kernel.IO;
 using ConfigSuite.ProjectSettings;
-using Kernel.Validations;
-using Editors.Validations;
 using Kernel.Messages;
 using ConfigSuite.Internationalization;
 using Kernel.Engine;
-using ConfigSuite.Internationalization.TableStrings;
 using System.Runtime;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
@@ -85,7 +79,7 @@ namespace DriverEngine
 					}
 
 					if (IsDriverConfiguredForDocument(doc))
-						RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Drivers, $"Document '{doc.Name}' read error - Not Connected");
+						RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, $"Document '{doc.Name}' read error - Not Connected");
 					return;
 				}
 			}
@@ -151,7 +145,7 @@ namespace DriverEngine
 								{
 									string tagName = GetCommName(comm);
 									if (!string.IsNullOrEmpty(tagName))
-										RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Drivers, string.Format(StringTable.Driver_Read_Error_Writing, tagName));
+										RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, string.Format(StringTable.Driver_Read_Error_Writing, tagName));
 								}
 							}
 							skip = true;
@@ -180,7 +174,7 @@ namespace DriverEngine
 									{
 										string tagName = GetCommName(comm);
 										if (!string.IsNullOrEmpty(tagName))
-											RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Drivers, string.Format("Read not executed for Tag='{0}' Doc='{1}'. Last attempt was not finished.", tagName, document.Name));
+											RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, string.Format("Read not executed for Tag='{0}' Doc='{1}'. Last attempt was not finished.", tagName, document.Name));
 									}
 								}
 								skip = true;
@@ -201,7 +195,7 @@ namespace DriverEngine
 						{
 							string tagName = GetCommName(comm);
 							if (!string.IsNullOrEmpty(tagName))
-								RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Drivers, string.Format(StringTable.DriverExternDll_Read, tagName, document.Name));
+								RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, string.Format(StringTable.DriverExternDll_Read, tagName, document.Name));
 						}
 					}
 

@@ -1,8 +1,5 @@
 using ConfigSuite;
-using ConfigSuite.Enumerate;
-using ConfigSuite.InternationalizationSystem;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Language;
 using ConfigSuite.ProjectSettings;
 using Kernel.Tag;
 using Newtonsoft.Json.Linq;
@@ -16,11 +13,9 @@ using DriverEditor;
 using System.Linq;
 using System.Runtime.Loader;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.Document;
 using Kernel.Helpers;
 using Kernel;
 using Kernel.Engine;
-using Kernel.Editor.Document;
 using Kernel.Messages;
 using System.Text.RegularExpressions;
 
@@ -105,8 +100,8 @@ namespace DriverEngine
                                 if (items.Count > 1)
                                 {
                                     RuntimeLogger.Log(
-                                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Display,
-                                            Kernel.Messages.RuntimeSource.Engine,
+                                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info,
+                                            Kernel.Messages.RuntimeSource.Driver,
                                             $"Document: '{doc.Name}' write error - Not Connected");
                                 }
                                 else
@@ -117,8 +112,8 @@ namespace DriverEngine
                                         {
                                             var tagName = referenceTag.Name.ValueString.Contains("/") ? referenceTag.Name.ValueString.Split('/')[1] : referenceTag.AtomicName;
                                             RuntimeLogger.Log(
-                                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Display,
-                                                Kernel.Messages.RuntimeSource.Engine,
+                                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info,
+                                                Kernel.Messages.RuntimeSource.Driver,
                                                 $"Document: '{doc.Name}' | Item: '{tagName}' write error - Not Connected");
                                         }
                                     }
@@ -129,8 +124,8 @@ namespace DriverEngine
                                         {
                                             var tagName = Paths.GetParcialPath(tagManager.Name);
                                             RuntimeLogger.Log(
-                                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Display,
-                                                Kernel.Messages.RuntimeSource.Engine,
+                                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info,
+                                                Kernel.Messages.RuntimeSource.Driver,
                                                 $"Document: '{doc.Name}' | Item: '{tagName}' write error - Not Connected");
                                         }
                                     }
@@ -180,7 +175,7 @@ namespace DriverEngine
                                         object referenceTagValue = referenceTag.Value.Value;
 
                                         // Item offset.
-                                        if (JUAmtieWSEA.TryGetValue(referenceTag, out var fixedOffset))
+                                        if (previousTagValues.TryGetValue(referenceTag, out var fixedOffset))
                                         {
                                             // Calculate fixed offset.
                                             if (double.TryParse(referenceTagValue.ToString(), out double referenceTagValueDoubleFo))
@@ -210,7 +205,7 @@ namespace DriverEngine
                                                     }
 
                                                     // Round when dealing with an integer value.
-                                                    if (referenceTag.Type == EnumTagType.INT)
+                                                    if (referenceTag.Type == EnumTagType.Integer)
                                                     {
                                                         if (double.TryParse(referenceTagValue.ToString(), out double referenceTagValueRounded))
                                                             referenceTagValue = Math.Round(referenceTagValueRounded, 0);
@@ -454,8 +449,8 @@ namespace DriverEngine
                                             }
 
                                             RuntimeLogger.Log(
-                                                ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Verbose,
-                                                Kernel.Messages.RuntimeSource.Engine,
+                                                ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug,
+                                                Kernel.Messages.RuntimeSource.Driver,
                                              string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_Write, doc.Name, dictionaryInstanceParameter.Key, valueList));
                                         }
                                     }
@@ -528,8 +523,8 @@ namespace DriverEngine
                 // rethrown, so calling tasks do not see the failure.
                 if (IsDriverConfiguredForDocument(doc))
                         RuntimeLogger.Log(
-                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Display,
-                            Kernel.Messages.RuntimeSource.Engine,
+                            ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info,
+                            Kernel.Messages.RuntimeSource.Driver,
                             exc);
             }
         }

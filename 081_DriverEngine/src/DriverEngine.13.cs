@@ -95,10 +95,10 @@ namespace DriverEngine
                     tagValues = null;
                 }
 
-                if (JUAmtieWSEA != null)
+                if (previousTagValues != null)
                 {
-                    JUAmtieWSEA.Clear();
-                    JUAmtieWSEA = null;
+                    previousTagValues.Clear();
+                    previousTagValues = null;
                 }
 
                 if (changedPaths != null)
@@ -171,12 +171,12 @@ namespace DriverEngine
                 if (retVal != null && retVal.ToString() == "0")
                 {
                     UpdateDriverStatus(dllName, -1, 0, null);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.ExternDriverDll,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Driver,
                         string.Format(StringTable.DriverExternDll_Disconnected, dllName));
                 }
                 else
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ExternDriverDll,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver,
                         string.Format(StringTable.DriverExternDll_Disconnect_Error, dllName,
                             GetDriverErrorInfo(driverExternDll, retVal)));
                 }

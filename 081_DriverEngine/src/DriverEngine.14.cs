@@ -3,14 +3,10 @@ using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using DriverEditor;
 using Kernel;
-using Kernel.Drag;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Helpers.FileOperations;
 using Kernel.Messages;
-using Kernel.ScreenPage;
 using Kernel.Tag;
-using Kernel.Types;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -37,7 +33,7 @@ namespace DriverEngine
 			if (tagsByObject.TryGetValue(item, out itags))
 				listToQualityAndValueChange.AddRange(itags);
 			else if (TagManagersByItem.TryGetValue(item, out valores))
-				listToQualityAndValueChange.AddRange(valores);
+				listToQualityAndValueChange.AddRange(valores.Cast<ITagComm>());
 			else
 				return;
 
@@ -90,7 +86,7 @@ namespace DriverEngine
 							}
 							if (string.IsNullOrEmpty(name))
 								continue;
-							RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.ClassName, string.Format(StringTable.Driver_Read_Error_Writing, name));
+							RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, string.Format(StringTable.Driver_Read_Error_Writing, name));
 						}
 
 						ITag valueTag = typeString as ITag;
@@ -178,7 +174,7 @@ namespace DriverEngine
 						}
 					}
 					// The offset is added after scaling: 100 with factor 10 and offset 2 gives 12.
-					if (tagOffsets != null && tagOffsets.TryGetValue(itags[i], out double sumFactor))
+					if (previousTagValues != null && previousTagValues.TryGetValue(itags[i], out double sumFactor))
 					{
 						if (double.TryParse(driverHelper.Argument.ToString(), out double convert))
 							driverHelper.Argument = convert + sumFactor;
@@ -204,12 +200,12 @@ namespace DriverEngine
 					}
 
 					driverHelper.Tag.SetValueWithEngineInfo(driverHelper.Argument, EngineInfo);
-					NotifyTagChanged(driverHelper.Tag, 0, true);
+					UpdateTagCommStatus(driverHelper.Tag, 0, true);
 
 					if (driverHelper.Option)
 					{
 						string name = driverHelper.Tag.Name.ValueString.Contains("/") ? driverHelper.Tag.Name.ValueString.Split('/', StringSplitOptions.None)[1] : ((ITypeString)driverHelper.Tag).AtomicName;
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.ClassName, string.Format(StringTable.DriverExternDll_ReadFinished, name, values[i]));
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, string.Format(StringTable.DriverExternDll_ReadFinished, name, values[i]));
 					}
 				}
 				else
@@ -227,7 +223,7 @@ namespace DriverEngine
 						{
 							object structure = structureProperty.GetValue(item);
 							ApplyDriverStructure(structure, driverHelper.Argument, tm, driverHelper.Option, tasks);
-							NotifyTagChanged(tm, 0, true);
+							UpdateTagCommStatus(tm as ITagComm, 0, true);
 						}
 					}
 				}

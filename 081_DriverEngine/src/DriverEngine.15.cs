@@ -23,7 +23,7 @@ namespace DriverEngine
                 tag.SetValueWithEngineInfo(value, engineInfo);
                 if (raiseWriteFinished)
                 {
-                    RaiseWriteFinished(tag, 0, true);
+                    UpdateTagCommStatus(tag, 0, true);
                 }
 
                 if (writeFinishLogging)
@@ -39,7 +39,7 @@ namespace DriverEngine
                         readType = tag.AtomicName;
                     }
 
-                    RuntimeLogger.Log(MessageSeverity.debug, RuntimeSource.Core,
+                    RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Driver,
                         string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_ReadFinished, readType, value));
                 }
             }
@@ -142,7 +142,7 @@ namespace DriverEngine
                                                 {
                                                     readType = tag.AtomicName;
                                                 }
-                                                RuntimeLogger.Log(MessageSeverity.debug, RuntimeSource.Core,
+                                                RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Driver,
                                                     string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_ReadFinished, readType, tempValue));
                                             }
                                         }
@@ -185,7 +185,7 @@ namespace DriverEngine
                                                         {
                                                             readType = invalidArgTag.AtomicName;
                                                         }
-                                                        RuntimeLogger.Log(MessageSeverity.debug, RuntimeSource.Core,
+                                                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Driver,
                                                             string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_ReadFinished, readType, temp));
                                                     }
                                                 }
@@ -251,7 +251,7 @@ namespace DriverEngine
             }
             else if (TagManagersByItem.TryGetValue(item, out var managers))
             {
-                tags.AddRange(managers);
+                tags.AddRange(System.Linq.Enumerable.Cast<ITagComm>(managers));
             }
             else
             {
@@ -294,7 +294,7 @@ namespace DriverEngine
 
                             // A manager raises one finish event after all its flat tags, while
                             // single tags request their own.
-                            RaiseWriteFinished(temp, 0, false);
+                            UpdateTagCommStatus(temp as ITagComm, 0, false);
                         }
                     }
                 }

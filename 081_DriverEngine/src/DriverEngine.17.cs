@@ -61,7 +61,7 @@ namespace DriverEngine
 
                 string message = document.Type + " - " + partialPath + " - " + ex.Message;
 
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.AbstractDriver, message, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, message, ex);
                 // A failed initialization marks every tag of this document with quality 8, so the
                 // tags stop reporting their last good value.
                 UpdateDocumentTags(document, 8);

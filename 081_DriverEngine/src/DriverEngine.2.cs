@@ -123,7 +123,7 @@ namespace DriverEngine
 
             documentsByPath.Add(newDriver.FullName, newDriver);
 
-            InitializeDocument(newDriver, false);
+            InitializeDriver(newDriver, false);
 
             StartRefreshTimer(newDriver);
         }

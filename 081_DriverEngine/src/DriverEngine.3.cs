@@ -6,7 +6,6 @@ using Kernel;
 using Kernel.Tag;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Implements;
 
 namespace DriverEngine
 {

@@ -60,7 +60,7 @@ namespace DriverEngine
                 foreach (var opcTag in tagList)
                 {
                     // Only tags served over the OPC server type are collected; others are ignored.
-                    if (opcTag.CommUri.Server == ServerType.OPCClass.ToString())
+                    if (opcTag.CommUri.Server == ServerType.Driver.ToString())
                     {
                         typeStrings.Add(opcTag);
                     }
@@ -68,7 +68,7 @@ namespace DriverEngine
 
                 foreach (var opcTag in dynTags)
                 {
-                    if (opcTag.CommUri.Server == ServerType.OPCClass.ToString())
+                    if (opcTag.CommUri.Server == ServerType.Driver.ToString())
                     {
                         typeStrings.Add(opcTag);
                     }
@@ -76,7 +76,7 @@ namespace DriverEngine
 
                 foreach (var table in tableList)
                 {
-                    if (table.CommUri.Server == ServerType.OPCClass.ToString())
+                    if (table.CommUri.Server == ServerType.Driver.ToString())
                     {
                         typeStrings.Add(table);
                     }
@@ -91,8 +91,8 @@ namespace DriverEngine
                 {
                     // Drivers in these outdated formats are logged as errors and never subscribed,
                     // registered or timed.
-                    if (file.Type == DriverTypes.Network || file.Type == DriverTypes.Data ||
-                        file.Type == DriverTypes.MT || file.Type == DriverTypes.Legacy)
+                    if (file.Type == DriverTypes.ModbusTCP || file.Type == DriverTypes.ModbusRTU ||
+                        file.Type == DriverTypes.Dnp35 || file.Type == DriverTypes.OPC)
                     {
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver,
                             string.Format(StringTable.Driver_OldVersion, file.FullNameDocument));
@@ -144,7 +144,7 @@ namespace DriverEngine
                     }
 
                     RegisterDriverStatus(status, file);
-                    AddOrRemoveDirtyTags(file, false);
+                    InitializeDriver(file, false);
                     StartRefreshTimer(file);
 
                     // Tag subscription is done only for documents whose tags changed.

@@ -1,8 +1,6 @@
 namespace DriverEngine
 {
     using DriverEditor;
-    using DriverEditor.Kernel.Drivers;
-    using DriverEditor.Kernel.ResourceComponents;
     using global::Kernel.Engine;
     using global::Kernel.Helpers;
     using Editors;
@@ -15,7 +13,6 @@ namespace DriverEngine
     using System.Runtime.Loader;
     using System.Resources;
     using ConfigSuite.ProjectSettings;
-    using Kernel.InterfaceDrivers;
     using System.Collections.Generic;
     using System.Threading;
 
@@ -154,11 +151,11 @@ namespace DriverEngine
                             if (null == objectInvoked || objectInvoked.ToString() != "0")
                             {
                                 this.UpdateDriverStatus(doc.GetDriverKey(), -1, 0, null);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, Kernel.Messages.RuntimeSource.DLL, string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_Connect_Error, driverNameInLogs, this.GetDriverErrorInfo(dllDoc, objectInvoked)));
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Driver, string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_Connect_Error, driverNameInLogs, this.GetDriverErrorInfo(dllDoc, objectInvoked)));
                                 return;
                             }
 
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.INFORMATION, Kernel.Messages.RuntimeSource.DLL, string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_Connected, driverNameInLogs));
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Driver, string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_Connected, driverNameInLogs));
                             this.UpdateDriverStatus(doc.GetDriverKey(), 0, 0, null);
                             // Comprobación de si la lectura de grupos debe tener en cuenta la escritura
                             JObject jsonDoc = Kernel.Helpers.Drivers.JsonHelper.GetJsonDoc(doc.FullName);

@@ -188,9 +188,9 @@ namespace DriverEngine
             // readOnlyItemsByDocument.
             if (readOnlyItemsByDocument.TryGetValue(doc, out var readItems))
             {
-                foreach (var kvp in mNameDriverDictionary)
+                foreach (var kvp in externDlls)
                 {
-                    if (doc == FindDriverDocument(kvp.Value.DriverUiKey))
+                    if (doc.GetDriverKey() == kvp.Key)
                     {
                         var onScItems = typeStringsByDocument[doc].Where(p => p is ITag);
                         onScItems.ToList().ForEach(async p =>

@@ -1,13 +1,8 @@
 using DriverEditor;
 using DriverEditor.Objects;
-using DriverEditorLnx.UI.Configuration;
 using Editors;
 using Kernel.Engine;
-using Kernel.Engine.InvokeModel;
-using Kernel.Script;
 using Kernel.Tag;
-using Kernel.UI.Resources;
-using Kernel.Utility.Log;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -15,7 +10,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Kernel.Utility;
 
 namespace DriverEngine
 {

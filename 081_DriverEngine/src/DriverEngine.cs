@@ -155,7 +155,7 @@ public partial class DriverEngine : AbstractEngine
                     {
                         StopRefreshTimer(value);
                         // Unsubscribes the document's tag events before it is closed.
-                        value.Subscribe(this, subscribe: false, tagEventsByName);
+                        value.Subscribe(this, activate: false, tagEventsByName);
                         // Only documents with changed tags re-run the tag subscription, once per
                         // type string, with false and -1.
                         if (value.IsTagChanged)

@@ -2,6 +2,7 @@ namespace DriverEngine
 {
     using ConfigSuite.Internationalization;
     using ConfigSuite.ProjectSettings;
+    using ConfigSuite.ProjectSettings.LogLevel;
     using DriverEditor;
     using Editors;
     using Kernel;
@@ -17,6 +18,7 @@ namespace DriverEngine
     using System.Linq;
     using System.Reflection;
     using System.Threading;
+    using System.Threading.Tasks;
 
     //funcoes de acesso a interface de driver
     public partial class DriverEngine : AbstractEngine
@@ -41,6 +43,14 @@ namespace DriverEngine
             {
                 ConnectDriverAsync(doc, tryReconnect, isAutoReadEnabledChanged);
             }
+        }
+
+        /// <summary>
+        /// Connects the driver of the document on a pool thread (ConnectDriverSync), so the caller is not blocked.
+        /// </summary>
+        public async Task ConnectDriverAsync(DriverDocument doc, bool tryReconnect, bool isAutoReadEnabledChanged)
+        {
+            await Task.Run(() => ConnectDriverSync(doc, tryReconnect, isAutoReadEnabledChanged));
         }
 
         private void CreateDriverItem(DriverDocument doc, ITypeString item, DriverExternDll driverExternDll, Assembly assembly, List<string> configurationValues)
@@ -178,7 +188,7 @@ namespace DriverEngine
                 ITag itag = item as ITag;
                 if (itag != null)
                 {
-                    this.tagAddDoubleValuePolyDict.TryGetValue(itag, out tagAddValue);
+                    this.previousTagValues.TryGetValue(itag, out tagAddValue);
                     this.tagValues.TryGetValue(itag, out tagDivValue);
                 }
                 int multipleDevice = -1;
@@ -190,9 +200,9 @@ namespace DriverEngine
                 if (logicalName.StartsWith("@"))
                     logicalName = logicalName.Substring(1);
                 GeneralTagEnumerator generalTagEnumerator = new GeneralTagEnumerator("@" + logicalName, (Dictionary<string, string>)null);
-                if (generalTagEnumerator.MoveNext() && generalTagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.SUCCESS)
+                if (generalTagEnumerator.MoveNext() && generalTagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                 {
-                    ITypeString typeString = generalTagEnumerator.FindTag((ITagInfo)generalTagEnumerator.Current);
+                    ITypeString typeString = generalTagEnumerator.FindTag((ITagItem)generalTagEnumerator.Current);
                     if (typeString is DynamicVector)
                     {
                         DynamicVector dynamicVector = (DynamicVector)typeString;
@@ -240,8 +250,8 @@ namespace DriverEngine
                                 if (tag != null)
                                 {
                                     tagList.Add(tag);
-                                    if (tagAddValue != 0.0 && !this.tagAddDoubleValuePolyDict.ContainsKey(tag))
-                                        this.tagAddDoubleValuePolyDict.Add(tag, tagAddValue);
+                                    if (tagAddValue != 0.0 && !this.previousTagValues.ContainsKey(tag))
+                                        this.previousTagValues.Add(tag, tagAddValue);
                                     if (tagDivValue != 0.0 && !this.tagValues.ContainsKey(tag))
                                         this.tagValues.Add(tag, tagDivValue);
                                     if (doc.IsTagChanged)
@@ -322,7 +332,7 @@ namespace DriverEngine
                                 debugName = tag.Name.ValueString.Split(new[] { '/' }).Last(); 
                             }
                             var message = string.Format(StringTable.Driver_Div_InvalidParam_0, debugName);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.Kernel, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, message);
                             return; 
                         }
 
@@ -341,13 +351,13 @@ namespace DriverEngine
                     // stored here as is, unlike the divide factor.
                     if (configurationValues.Count + 1 == indexValue)
                     {
-                        if (this.tagAddDoubleValuePolyDict.ContainsKey(tag))
+                        if (this.previousTagValues.ContainsKey(tag))
                         {
-                            this.tagAddDoubleValuePolyDict[tag] = result;
+                            this.previousTagValues[tag] = result;
                         }
                         else
                         {
-                            this.tagAddDoubleValuePolyDict.Add(tag, result);
+                            this.previousTagValues.Add(tag, result);
                         }
                         return;
                     }
@@ -363,7 +373,7 @@ namespace DriverEngine
                         debugName = tag.Name.ValueString.Split(new[] { '/' }).Last();
                     }
                     var message = string.Format(StringTable.Driver_Div_InvalidParam, debugName, mathOperator);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.WARNING, RuntimeSource.Kernel, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, message);
                 }
             }
         }
@@ -404,6 +414,536 @@ namespace DriverEngine
             // The device, channel and group indices from GetTagName stay -1 when the name carries
             // none, and are passed through unchanged.
             doc.SubscribeTag((IEngine)this, add, this.tagEventsByName, tagName, "TagChanged", multipleDevice, multiChannel, multiGroup, multiCount);
+        }
+
+        #region Private Methods
+
+        /// <summary>
+        /// Handles a write completion: sets the tag quality, optionally resets the driver status,
+        /// then logs the written value at Debug level. Returns early if the tag or the result
+        /// object is null.
+        /// </summary>
+        private void WriteTagValues(ITag d, object i, int o, bool p)
+        {
+            if (d == null || i == null)
+                return;
+
+            // Quality is set before the group filter below, so a tag whose group has no log output
+            // still gets this quality.
+            d.Quality.Value = 192;
+
+            if (p)
+                UpdateTagCommStatus(d, 0, false);
+
+            // Only the debug log is filtered by group; the quality and status updates above always
+            // run.
+            if (!IsDriverGroupConfigured(d.CommUri.Group))
+                return;
+
+            // Pega o nome do device porque pode haver mais de um na mesma dll
+            string deviceName = (d.Name.ValueString.Contains("/")) ? d.Name.ValueString.Split('/')[1] : ((ITypeString)d).AtomicName;
+
+            object value = null;
+            // The result object is read through reflection. A "ValuesWrited" queue takes
+            // precedence over a "Values" list, and "Values" is only checked when "ValuesWrited"
+            // does not exist.
+            var drLog = i.GetType().GetProperty("ValuesWrited");
+
+            if (drLog != null)
+            {
+                var vpd = drLog.GetValue(i) as Queue<object>;
+
+                // Dequeue removes the head of the queue, not the item at index o. o only sets the
+                // minimum count, so with o = 2 a queue of three items still yields the first one.
+                if (vpd != null && vpd.Count > o)
+                {
+                    value = vpd.Dequeue();
+                }
+            }
+            else
+            {
+                var proj = i.GetType().GetProperty("Values");
+                if (proj != null)
+                {
+                    var vp = proj.GetValue(i) as List<object>;
+                    if (vp != null)
+                    {
+                        // Nested lists are flattened so that o indexes the leaf values. For
+                        // example, [[1,2],[3]] becomes [1,2,3], and o = 2 selects 3.
+                        List<object> s = FlattenList(vp);
+
+                        if (s.Count > o)
+                        {
+                            value = s[o];
+                        }
+                    }
+                }
+            }
+
+            // If no written value was found, the tag's current value is logged instead.
+            if (value == null)
+                value = d.Value.Value;
+
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Driver, string.Format(StringTable.DriverExternDll_WriteFinished, deviceName, value));
+        }
+
+        /// <summary>
+        /// Make a flat list of nested lists
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns></returns>
+        public static List<object> FlattenList(List<object> input)
+        {
+            List<object> ret = new();
+            foreach (var o in input)
+            {
+                // Recurses only into List<object>. Other collection types are added as single
+                // items, and a list that contains itself would recurse without end.
+                if (o is List<object> l)
+                    ret.AddRange(FlattenList(l));
+                else
+                    ret.Add(o);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Trata o erro que vem da dll externa (quando acontece)
+        /// </summary>
+        /// <param name="d">O objeto que retornou com erro</param>
+        /// <param name="i">As flags de erro</param>
+        /// <param name="o">Lista de tags comunicantes</param>
+        /// <param name="p">Se falso, o retorno foi de write, caso contrário, foi de read</param>
+        private void ProcessDriverItemsResult(object d, object i, List<ITagComm> o, bool p)
+        {
+            if (externDlls == null)
+                return;
+
+            DriverExternDll owner = null;
+            bool stopSearch = false;
+            if (externDlls != null)
+            {
+                // Finds the extern dll whose item lists contain d. The inner break only leaves the
+                // inner loop and stopSearch is never set, so the scan goes on and the last
+                // matching dll wins.
+                foreach (var dexd in externDlls.Values)
+                {
+                    if (stopSearch)
+                        break;
+
+                    if (dexd != null && dexd.DriverItemsDic != null)
+                    {
+                        foreach (var dicList in dexd.DriverItemsDic.Values)
+                        {
+                            if (dicList.Contains(d))
+                            {
+                                owner = dexd;
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+
+            if(owner != null)
+            {
+                // The error text is looked up once and then reused for every tag in o.
+                var ems = GetDriverErrorInfo(owner, i);
+
+                foreach (var loopTag in o)
+                {
+                    // The cast requires i to be a boxed int; any other type throws here.
+                    UpdateTagCommStatus(loopTag, (int)i, (p));
+
+                    string errorWhat = StringTable.DriverExternDll_WriteFinish_Error;
+                    RuntimeSource everySource = RuntimeSource.Driver;
+
+                    if (p)
+                    {
+                        errorWhat = StringTable.DriverExternDll_ReadFinish_Error;
+                        everySource = RuntimeSource.DriverRead;
+                    }
+
+                    // Filtra grupos para não mostrar erros para TagManager.
+                    // TagManager pode possuir um grupo com mesmo id de outro driver com dlls
+                    if (IsDriverGroupConfigured(loopTag.CommUri.Group))
+                    {
+                        string deviceName = null;
+
+                        if(loopTag is ITag t)
+                            deviceName = t.Name.ValueString.Contains("/") ? t.Name.ValueString.Split('/')[1] : ((ITypeString)t).AtomicName;
+                        else if(loopTag is TagManager tm)
+                        {
+                            deviceName = Paths.GetParcialPath(tm.Name);
+                        }
+
+                        // A tag with no derivable device name skips the log and also skips the
+                        // quality reset below.
+                        if (string.IsNullOrEmpty(deviceName))
+                            continue;
+
+                        RuntimeLogger.Log(MessageSeverity.Error, everySource, string.Format(errorWhat, deviceName, ems));
+                    }
+
+                    // A TagManager's own quality is not set; its flattened child tags are set
+                    // instead.
+                    if (loopTag is ITag tag)
+                        SetTagQuality(tag, 0);
+                    else if(loopTag is TagManager tg)
+                    {
+                        foreach (var eTag in tg.FlatTags)
+                        {
+                            if(eTag is ITag localTag)
+                                SetTagQuality(localTag, 0);
+                        }
+                    }
+                }   
+            }            
+        }
+
+        private bool IsDriverConfiguredForDocument(DriverDocument d)
+        {
+            string key = null;
+            var ret = false;
+
+            // A null driver configuration means no per-driver filtering, so every driver is
+            // treated as enabled.
+            if (ProjectSettingsHandler.RuntimeLoggerSourceDriversConfigured is null)
+                return true;// Caso só tenha Enginees logando.
+
+            if (d == null)
+                return ret;
+
+            key = d.FullNameDocument;
+
+            // The check looks for either separator, but the cut uses only the platform separator.
+            // If that separator is absent, IndexOf returns -1 and the full key is kept.
+            if (key != null && key.IndexOfAny(new[] { '/', '\\' }) > 0)
+                key = key.Substring(key.IndexOf(System.IO.Path.DirectorySeparatorChar.ToString()) + 1);
+
+            ret = HasConfiguredDriverItem(d.DriverType, key);
+
+            return ret;
+        }
+
+        private bool IsDriverGroupConfigured(string d)
+        {
+            if (ProjectSettingsHandler.RuntimeLoggerSourceDriversConfigured is null)
+                return true; // Caso só tenha Enginees logando.
+
+            if (!string.IsNullOrEmpty(d))
+            {
+                var v = 0;
+                v = d.IndexOfAny(new[] { '/', '\\' });
+
+                // The group is split at its first separator into a driver type and an item name.
+                // For example, "Modbus/Dev1" becomes "Modbus" and "Dev1". A group with no
+                // separator returns false.
+                if (v >= 0)
+                {
+                    var header = d.Substring(0, v);
+                    string ext = d.Substring(v + 1);
+
+                    return HasConfiguredDriverItem(header, ext);
+                }
+            }
+
+            return false;
+        }
+
+        private bool HasConfiguredDriverItem(string key, string ext)
+        {
+            if (ProjectSettingsHandler.RuntimeLoggerSourceDriversConfigured is null)
+                return true; // Caso só tenha Enginees logando.
+
+            // A "Lnx" suffix is stripped so that Linux driver variants share the settings of the
+            // base driver. For example, "ModbusLnx" becomes "Modbus".
+            if (key.EndsWith("Lnx"))
+                key = key.Substring(0, key.Length - 3);
+
+            if (ext == null)
+                return false;
+
+            if (ProjectSettingsHandler.RuntimeLoggerSourceDriversConfigured.TryGetValue(key, out List<string> s))
+            {
+                return s.IndexOf(ext) >= 0;
+            }
+
+            return false;
+        }
+        /// <summary>
+        /// Maps a driver's numeric severity onto MessageSeverity. 0 is the most severe level, and
+        /// any value outside 0 to 3 falls back to Debug. Messages are dropped while the engine is
+        /// not running.
+        /// </summary>
+        public void Driver_SendLogEvent(int severity, string message)
+        {
+            MessageSeverity level;
+            switch (severity)
+            {
+                case 0:
+                    level = MessageSeverity.CriticalError;
+                    break;
+                case 1:
+                    level = MessageSeverity.Error;
+                    break;
+                case 2:
+                    level = MessageSeverity.Warning;
+                    break;
+                case 3:
+                    level = MessageSeverity.Info;
+                    break;
+                case 4:
+                default:
+                    level = MessageSeverity.Debug;
+                    break;
+            }
+
+            if(IsRunning)
+                RuntimeLogger.Log(level, RuntimeSource.Driver, message);
+
+        }
+
+        /// <summary>
+        /// Processar e retorna o erro que veio na Mensagem
+        /// </summary>
+        /// <param name="d"></param>
+        /// <param name="i"></param>
+        /// <returns>A descrição do erro</returns>
+        private string GetDriverErrorInfo(DriverExternDll d, object i)
+        {
+            string erro = null;
+
+            // The code goes through ToString and TryParse, so any value whose text parses as an
+            // int is accepted.
+            if (d != null && i != null && int.TryParse(i.ToString(), out int m))
+            {
+                // The reflected GetErrorInfo method is looked up once and cached on the dll. If it
+                // is not found, the lookup is repeated on every call.
+                if (d.GetErrorInfoMethod == null)
+                    d.GetErrorInfoMethod = d.RuntimeInstance.GetType().GetMethod("GetErrorInfo");
+
+                if (d.GetErrorInfoMethod != null)
+                {
+                    object[] paramErr = { m };
+                    object retErr = d.GetErrorInfoMethod.Invoke(d.RuntimeInstance, paramErr);
+                    if (retErr != null)
+                    {
+                        erro = retErr.ToString();
+                    }
+                }
+            }
+
+            if (erro == null)
+            {
+                erro = StringTable.Error_NotSpecified;
+            }
+
+            return erro;
+        }
+
+
+        /// <summary>
+        /// Returns the owning document, or null if none owns the tag. A TagManager list is matched
+        /// only for tags that are themselves TagManagers, and Cast throws if a list item is not an
+        /// ITypeString.
+        /// </summary>
+        private DriverDocument FindDocumentForTypeString(ITypeString tag)
+        {
+            if (tag == null)
+                return null;
+
+            if (typeStringsByDocument != null)
+                foreach (var item in typeStringsByDocument)
+                {
+                    if (item.Value.Contains(tag))
+                        return item.Key;
+                }
+            
+            if (documentTagManagers != null)
+                foreach (var item in documentTagManagers)
+                {
+                    if (item.Value.Cast<ITypeString>().Contains(tag))
+                        return item.Key;
+                }
+
+            return null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 为编辑器提供事件处理。
+        /// </summary>
+        /// <param name="ev">事件体。</param>
+        public override void OnEvent(IEvent ev)
+        {
+            // Routes an editor event to the driver document it names. info[0] holds the document,
+            // info[1] an optional TagManager and info[2] an optional read-only flag.
+            EngineEventTypes eventType = (EngineEventTypes)ev.Id;
+            object[] info = ev.Info as object[];
+            DriverDocument driverDocument = info.Length == 0 ? null : info[0] as DriverDocument;
+            // If a document with the same full name is already registered, the event's copy is
+            // swapped for that instance, so timers, subscriptions and item lists act on the
+            // tracked document.
+            if (documentsByPath.ContainsKey(driverDocument.FullName))
+                driverDocument = documentsByPath[driverDocument.FullName];
+            bool readOnly = false;
+            // readOnly stays false when the flag is absent or does not parse as a boolean.
+            if (info.Length > 2)
+                bool.TryParse(info[2].ToString(), out readOnly);
+
+            switch (eventType)
+            {
+                case EngineEventTypes.ValueChanged:
+                    {
+                        if (!driverDocument.IsEnable)
+                            break;
+                        // Skips changes this engine raised itself, so a value read from the device
+                        // is not written straight back.
+                        if (ev.From != null && ev.From.Engine == this)
+                            break;
+
+                        ITagEvent tagEvent = ev as ITagEvent;
+                        if (null == tagEvent)
+                            break;
+
+                        ITagComm tagComm = null;
+                        // A TagManager in info[1] takes precedence over the single tag carried by
+                        // the event.
+                        TagManager tagManager = info.Length > 1 ? info[1] as TagManager : null;
+                        if (null != tagManager)
+                            tagComm = tagManager as ITagComm;
+                        else if (tagEvent.Tag is ITag tag)
+                            tagComm = tag;
+
+                        var obj = FindTagOwner(tagComm, driverDocument);
+                        if (null == obj)
+                            break;
+
+                        string parcialPath = null;
+                        // In non-block mode only the changed tag's partial path is written. A null
+                        // path leaves the whole owner object to Write.
+                        if (!driverDocument.WriteOnTagChangedInBlock && tagEvent.Tag is ITag changedTag)
+                            parcialPath = Paths.GetParcialPath(changedTag.Name.ValueString);
+                        Write(driverDocument, obj, parcialPath);
+                        break;
+                    }
+                case EngineEventTypes.EnableChanged:
+                    {
+                        // Auto-read is read before the read-only check, but it is only used when
+                        // the document is not opened read-only.
+                        bool autoRead = IsAutoReadEnabled(driverDocument);
+                        // A document opened on its own only views the file and must not change
+                        // polling, subscriptions or device state.
+                        if (readOnly)//独立打开文件  
+                            break;
+
+                        // EnableChanged runs first because every branch below depends on the
+                        // IsEnable value it leaves.
+                        driverDocument.EnableChanged();
+                        if (!driverDocument.IsEnable)
+                        {
+                            string driverkey = driverDocument.GetDriverKey();
+                            // When registration fails, status -2 is reported for the driver key.
+                            if (!RegisterDocument(driverkey, driverDocument))
+                                UpdateDriverStatus(driverkey, -2, 0, null);
+
+                            if (externDlls.TryGetValue(driverkey, out var ext) && ext.DriverItemsDic.TryGetValue(driverDocument, out var itemList))
+                            {
+                                // With auto-read, the driver finishes its own pending reads.
+                                // Otherwise the cached item list is simply emptied.
+                                if (autoRead)
+                                    FinalizeAutoRead(driverDocument, ext);
+                                else
+                                    itemList.Clear();
+                            }
+                            if (!autoRead)
+                                StopRefreshTimer(driverDocument);
+
+                            if (driverDocument.IsTagChanged && null != typeStringsByDocument
+                                && typeStringsByDocument.TryGetValue(driverDocument, out var driverItemList))
+                            {
+                                foreach (var item in driverItemList)
+                                {
+                                    string parcialPath = Paths.GetParcialPath(driverDocument.FullName) ?? "";
+                                    // Tab separators in the partial path become '/'. The false
+                                    // argument takes the items off the tag subscription, and true
+                                    // in the enabled branch puts them back.
+                                    SubscribeTagChanges(driverDocument, item, parcialPath.Replace("\t", "/"), false, -1);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            InitializeDriver(driverDocument, autoRead);
+                            if (autoRead)
+                            {
+                                if (externDlls.TryGetValue(driverDocument.GetDriverKey(), out var ext))
+                                    InvokeAutoRead(driverDocument, ext);
+                            }
+                            else
+                                StartRefreshTimer(driverDocument);
+
+                            if (driverDocument.IsTagChanged && null != typeStringsByDocument
+                                && typeStringsByDocument.TryGetValue(driverDocument, out var driverItemList))
+                            {
+                                foreach (var item in driverItemList)
+                                {
+                                    string parcialPath = Paths.GetParcialPath(driverDocument.FullName) ?? "";
+                                    SubscribeTagChanges(driverDocument, item, parcialPath.Replace("\t", "/"), true, -1);
+                                }
+                            }
+
+                            // Values are bound into the document only when the document asks for
+                            // an update on connect.
+                            if (ShouldUpdateValuesOnConnect(driverDocument))
+                                BindDocumentValues(driverDocument);
+                        }
+
+                        if (!JsonHelper.NeedSubscribeItems(driverDocument.FullName))
+                            break;
+
+                        string key = driverDocument.GetDriverKey();
+                        if (!externDlls.ContainsKey(key))
+                            break;
+                        var externDll = externDlls[key];
+
+                        // The reflected Subscribe method is looked up once per driver library and
+                        // cached, so later opens skip the reflection lookup.
+                        var method = externDll.SubscribeMethod;
+                        if (null == method)
+                        {
+                            method = externDll.RuntimeInstance.GetType().GetMethod("Subscribe");
+                            externDll.SubscribeMethod = method;
+                        }
+                        if (null != method)
+                        {
+                            // The library is told the new enable state. A library without a public
+                            // Subscribe method is left alone.
+                            method.Invoke(externDll.RuntimeInstance, new object[] { driverDocument.IsEnable });
+                        }
+                        break;
+                    }
+                case EngineEventTypes.TriggerChanged:
+                    if (!driverDocument.IsEnable)
+                        break;
+                    // A manual request only runs on an enabled document. Aux chooses the
+                    // direction, and any other Aux value does nothing.
+                    if (ev.Aux == "Write")
+                    {
+                        Write(driverDocument);
+                        break;
+                    }
+                    if (ev.Aux == "Read")
+                    {
+                        Read(driverDocument, false, false);
+                        break;
+                    }
+                    break;
+                default:
+                    break;
+            }
         }
     }
 }

@@ -183,7 +183,7 @@ namespace DriverEngine
         ChangeTimes = new();
         expiryTimes = new();
         tagValues = new();
-        AllReportChanges = new();
+        previousTagValues = new();
         changedPaths = new();
         checkedDriverKeys = new();
         driverStatuses = new();
@@ -193,7 +193,7 @@ namespace DriverEngine
       catch (Exception exception)
       {
         // Failures are logged and swallowed, so tables after the failing assignment may stay null.
-        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.DriverEngine, exception.Message, exception);
+        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, exception.Message, exception);
       }
     }
 

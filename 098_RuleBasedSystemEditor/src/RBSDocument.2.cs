@@ -32,8 +32,8 @@ namespace RuleBasedSystemEditor
 				// branches rather than treated as an error.
 				if (RuleSetsConfig != null)
 				{
-					RuleSetsConfig.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-					RuleSetsConfig.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
+					RuleSetsConfig.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+					RuleSetsConfig.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
 				}
 				if (RulesConfig != null)
 				{
@@ -47,96 +47,96 @@ namespace RuleBasedSystemEditor
 						// inserts and removals at any of these levels then reach the document.
 						foreach (RuleExpression expression in rule.Expressions)
 						{  // B:
-							expression.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							expression.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+							expression.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							expression.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 							// The connector collection gets a PropertyChanging handler specific to
 							// its owner kind (expression, logical operator, flowchart rule, goal
 							// or action), while the CollectionChanged handler is shared by all of
 							// them.
-							expression.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnSvConnectorPropertyChanging));
-							expression.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+							expression.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(RuleExpression_OnPropertyChanging));
+							expression.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 							// Only connectors present at this moment are hooked. Connectors added
 							// later have to be wired by the collection change handlers.
 							foreach (SvConnectorInfo svConnectorInfo in expression.ConnectorsTo)
 							{
-								svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-								svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+								svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+								svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 							}
 						}
 						// The Expressions collection itself is hooked after its items, with
 						// handlers specific to expressions rather than the shared
-						// OnCollectionChanged.
-						rule.Expressions.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnCollectionPropertyChanging));
-						rule.Expressions.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnExpressionsCollectionChanged));
-						rule.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						rule.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+						// Connectors_OnCollectionChanged.
+						rule.Expressions.RegisterOnPropertyChanging(new PropertyChangingEventHandler(RulesExpression_OnPropertyChanging));
+						rule.Expressions.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(RulesExpressions_CollectionChanged));
+						rule.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						rule.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 					}
 					// Logical operators, flowchart rules and goals follow the same pattern as
 					// expressions: item, ConnectorsTo collection, then each connector.
 					foreach (LogicalOperator logicalOperator in RulesConfig.LogicalOperators)
 					{  // D:
-						logicalOperator.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						logicalOperator.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						logicalOperator.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnLogicalOperatorConnectorsPropertyChanging));
-						logicalOperator.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						logicalOperator.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						logicalOperator.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						logicalOperator.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(LogicalOperator_OnPropertyChanging));
+						logicalOperator.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 						foreach (SvConnectorInfo svConnectorInfo in logicalOperator.ConnectorsTo)
 						{
-							svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+							svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 						}
 					}
 					foreach (FlowchartRule flowchartRule in RulesConfig.FlowchartRules)
 					{  // F:
-						flowchartRule.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						flowchartRule.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						flowchartRule.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnFlowchartRuleConnectorsPropertyChanging));
-						flowchartRule.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						flowchartRule.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						flowchartRule.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						flowchartRule.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(FlowchartRules_OnPropertyChanging));
+						flowchartRule.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 						foreach (SvConnectorInfo svConnectorInfo in flowchartRule.ConnectorsTo)
 						{
-							svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+							svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 						}
 					}
 					foreach (Goal goal in RulesConfig.Goals)
 					{  // C:
-						goal.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						goal.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						goal.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnGoalConnectorsPropertyChanging));
-						goal.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						goal.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						goal.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						goal.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(Goals_OnPropertyChanging));
+						goal.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 						foreach (SvConnectorInfo svConnectorInfo in goal.ConnectorsTo)
 						{
-							svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+							svConnectorInfo.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							svConnectorInfo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 						}
 					}
 					// Top-level collection handlers are attached after their items have been
 					// walked, so they observe later inserts and removals rather than the current
 					// contents.
-					RulesConfig.FlowchartRules.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnFlowchartRulesPropertyChanging));
-					RulesConfig.FlowchartRules.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnFlowchartRulesCollectionChanged));
-					RulesConfig.Goals.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnGoalsPropertyChanging));
-					RulesConfig.Goals.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnGoalsCollectionChanged));
-					RulesConfig.LogicalOperators.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnLogicalOperatorsPropertyChanging));
-					RulesConfig.LogicalOperators.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnLogicalOperatorsCollectionChanged));
-					RulesConfig.Rules.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnRulesCollectionChanged));
-					RulesConfig.Rules.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnRulesPropertyChanging));
-					RulesConfig.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-					RulesConfig.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
+					RulesConfig.FlowchartRules.RegisterOnPropertyChanging(new PropertyChangingEventHandler(FlowchartRules_PropertyChanging));
+					RulesConfig.FlowchartRules.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(FlowchartRules_CollectionChanged));
+					RulesConfig.Goals.RegisterOnPropertyChanging(new PropertyChangingEventHandler(Goals_PropertyChanging));
+					RulesConfig.Goals.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Goals_CollectionChanged));
+					RulesConfig.LogicalOperators.RegisterOnPropertyChanging(new PropertyChangingEventHandler(LogicalOperators_OnCollectionChanging));
+					RulesConfig.LogicalOperators.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(LogicalOperators_CollectionChanged));
+					RulesConfig.Rules.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Rules_OnCollectionChanged));
+					RulesConfig.Rules.RegisterOnPropertyChanging(new PropertyChangingEventHandler(Rules_OnPropertyChanging));
+					RulesConfig.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+					RulesConfig.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
 					// These two registrations give RulesConfig callbacks into the document,
 					// GetRuleDocPath and IsFlowchart, in addition to change notifications.
-					RulesConfig.RegisterGetRuleDocPath(new RulesConfig.GetRuleDocPathHandler(GetRuleDocPath));
-					RulesConfig.RegisterIsFlowchart(new RulesConfig.IsFlowchartHandler(IsFlowchart));
+					RulesConfig.RegisterGetRuleDocPath(new RulesConfig.GetRuleDocPathHandler(GetPATH));
+					RulesConfig.RegisterIsFlowchart(new RulesConfig.IsFlowchartHandler(GetIsAdvancedRuleSet));
 					// Each action is hooked together with its ConnectorsTo collection; the
 					// connectors inside an action's collection are not walked here.
 					foreach (RuleBasedSystemEditor.Properties.Action action in RulesConfig.Actions)
 					{  // E:
-						action.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						action.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						action.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnActionConnectorsPropertyChanging));
-						action.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						action.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						action.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						action.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(Action_Connectors_OnPropertyChanging));
+						action.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 					}
-					RulesConfig.Actions.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnActionsCollectionChanged));
-					RulesConfig.Actions.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnActionsPropertyChanging));
+					RulesConfig.Actions.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(on_actions_items));
+					RulesConfig.Actions.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_actions_changing));
 				}
 				// Facts carry no connectors, so only each fact, the Facts collection and
 				// FactsConfig itself are hooked.
@@ -144,13 +144,13 @@ namespace RuleBasedSystemEditor
 				{
 					foreach (Fact fact in FactsConfig.Facts)
 					{
-						fact.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						fact.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+						fact.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						fact.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 					}
-					FactsConfig.Facts.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnFactsPropertyChanging));
-					FactsConfig.Facts.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnFactsCollectionChanged));
-					FactsConfig.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-					FactsConfig.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
+					FactsConfig.Facts.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_facts_changing));
+					FactsConfig.Facts.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(on_facts_items));
+					FactsConfig.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+					FactsConfig.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
 				}
 				// Only the assertions and their collection are hooked; AssertionsConfig itself
 				// gets no property handlers here.
@@ -158,11 +158,11 @@ namespace RuleBasedSystemEditor
 				{
 					foreach (Assertion assertion in AssertionsConfig.Assertions)
 					{
-						assertion.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						assertion.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+						assertion.RegisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						assertion.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 					}
-					AssertionsConfig.Assertions.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnAssertionsPropertyChanging));
-					AssertionsConfig.Assertions.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnAssertionsCollectionChanged));
+					AssertionsConfig.Assertions.RegisterOnPropertyChanging(new PropertyChangingEventHandler(on_assertions_changing));
+					AssertionsConfig.Assertions.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(on_assertions_items));
 				}
 			}
 			else
@@ -172,8 +172,8 @@ namespace RuleBasedSystemEditor
 				// had its handlers detached when it was removed.
 				if (RuleSetsConfig != null)
 				{
-					RuleSetsConfig.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-					RuleSetsConfig.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
+					RuleSetsConfig.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+					RuleSetsConfig.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
 				}
 				if (RulesConfig != null)
 				{
@@ -188,88 +188,88 @@ namespace RuleBasedSystemEditor
 						{  // B:
 							if (expression == null)
 								continue;
-							expression.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							expression.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-							expression.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnSvConnectorPropertyChanging));
-							expression.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+							expression.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							expression.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+							expression.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(RuleExpression_OnPropertyChanging));
+							expression.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 							foreach (SvConnectorInfo svConnectorInfo in expression.ConnectorsTo)
 							{
-								svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-								svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+								svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+								svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 							}
 						}
-						rule.Expressions.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnCollectionPropertyChanging));
-						rule.Expressions.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnExpressionsCollectionChanged));
-						rule.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						rule.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+						rule.Expressions.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(RulesExpression_OnPropertyChanging));
+						rule.Expressions.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(RulesExpressions_CollectionChanged));
+						rule.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						rule.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 					}
 					foreach (LogicalOperator logicalOperator in RulesConfig.LogicalOperators)
 					{  // D:
 						if (logicalOperator == null)
 							continue;
-						logicalOperator.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						logicalOperator.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						logicalOperator.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnLogicalOperatorConnectorsPropertyChanging));
-						logicalOperator.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						logicalOperator.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						logicalOperator.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						logicalOperator.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(LogicalOperator_OnPropertyChanging));
+						logicalOperator.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 						foreach (SvConnectorInfo svConnectorInfo in logicalOperator.ConnectorsTo)
 						{
-							svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+							svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 						}
 					}
 					foreach (FlowchartRule flowchartRule in RulesConfig.FlowchartRules)
 					{  // F:
 						if (flowchartRule == null)
 							continue;
-						flowchartRule.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						flowchartRule.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						flowchartRule.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnFlowchartRuleConnectorsPropertyChanging));
-						flowchartRule.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						flowchartRule.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						flowchartRule.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						flowchartRule.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(FlowchartRules_OnPropertyChanging));
+						flowchartRule.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 						foreach (SvConnectorInfo svConnectorInfo in flowchartRule.ConnectorsTo)
 						{
-							svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+							svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 						}
 					}
 					foreach (Goal goal in RulesConfig.Goals)
 					{  // C:
 						if (goal == null)
 							continue;
-						goal.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						goal.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						goal.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnGoalConnectorsPropertyChanging));
-						goal.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						goal.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						goal.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						goal.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Goals_OnPropertyChanging));
+						goal.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 						foreach (SvConnectorInfo svConnectorInfo in goal.ConnectorsTo)
 						{
-							svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-							svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+							svConnectorInfo.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+							svConnectorInfo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 						}
 					}
-					RulesConfig.FlowchartRules.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnFlowchartRulesPropertyChanging));
-					RulesConfig.FlowchartRules.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnFlowchartRulesCollectionChanged));
-					RulesConfig.Goals.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnGoalsPropertyChanging));
-					RulesConfig.Goals.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnGoalsCollectionChanged));
-					RulesConfig.LogicalOperators.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnLogicalOperatorsPropertyChanging));
-					RulesConfig.LogicalOperators.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnLogicalOperatorsCollectionChanged));
-					RulesConfig.Rules.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnRulesCollectionChanged));
-					RulesConfig.Rules.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnRulesPropertyChanging));
-					RulesConfig.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-					RulesConfig.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
+					RulesConfig.FlowchartRules.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(FlowchartRules_PropertyChanging));
+					RulesConfig.FlowchartRules.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(FlowchartRules_CollectionChanged));
+					RulesConfig.Goals.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Goals_PropertyChanging));
+					RulesConfig.Goals.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Goals_CollectionChanged));
+					RulesConfig.LogicalOperators.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(LogicalOperators_OnCollectionChanging));
+					RulesConfig.LogicalOperators.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(LogicalOperators_CollectionChanged));
+					RulesConfig.Rules.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Rules_OnCollectionChanged));
+					RulesConfig.Rules.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Rules_OnPropertyChanging));
+					RulesConfig.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+					RulesConfig.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
 					// GetRuleDocPath is detached here alongside the notification handlers,
 					// removing the document's callback from RulesConfig.
-					RulesConfig.UnregisterGetRuleDocPath(new RulesConfig.GetRuleDocPathHandler(GetRuleDocPath));
-					RulesConfig.RegisterIsFlowchart(new RulesConfig.IsFlowchartHandler(IsFlowchart));
+					RulesConfig.UnregisterGetRuleDocPath(new RulesConfig.GetRuleDocPathHandler(GetPATH));
+					RulesConfig.RegisterIsFlowchart(new RulesConfig.IsFlowchartHandler(GetIsAdvancedRuleSet));
 					foreach (RuleBasedSystemEditor.Properties.Action action in RulesConfig.Actions)
 					{  // E:
 						if (action == null)
 							continue;
-						action.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						action.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-						action.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnActionConnectorsPropertyChanging));
-						action.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCollectionChanged));
+						action.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						action.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+						action.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Action_Connectors_OnPropertyChanging));
+						action.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Connectors_OnCollectionChanged));
 					}
-					RulesConfig.Actions.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnActionsCollectionChanged));
-					RulesConfig.Actions.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnActionsPropertyChanging));
+					RulesConfig.Actions.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(on_actions_items));
+					RulesConfig.Actions.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_actions_changing));
 				}
 				if (FactsConfig != null)
 				{
@@ -277,13 +277,13 @@ namespace RuleBasedSystemEditor
 					{
 						if (fact == null)
 							continue;
-						fact.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						fact.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+						fact.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						fact.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 					}
-					FactsConfig.Facts.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnFactsPropertyChanging));
-					FactsConfig.Facts.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnFactsCollectionChanged));
-					FactsConfig.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
-					FactsConfig.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
+					FactsConfig.Facts.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_facts_changing));
+					FactsConfig.Facts.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(on_facts_items));
+					FactsConfig.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
+					FactsConfig.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
 				}
 				if (AssertionsConfig != null)
 				{
@@ -291,11 +291,11 @@ namespace RuleBasedSystemEditor
 					{
 						if (assertion == null)
 							continue;
-						assertion.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(OnProperty_Change));
-						assertion.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnPropertyChanging));
+						assertion.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(viewfield_PropertyChanged));
+						assertion.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_property_changing));
 					}
-					AssertionsConfig.Assertions.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(OnAssertionsPropertyChanging));
-					AssertionsConfig.Assertions.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnAssertionsCollectionChanged));
+					AssertionsConfig.Assertions.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(on_assertions_changing));
+					AssertionsConfig.Assertions.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(on_assertions_items));
 				}
 			}
 		}

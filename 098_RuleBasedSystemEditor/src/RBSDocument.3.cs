@@ -20,10 +20,10 @@ namespace RuleBasedSystemEditor
         Boolean GetIsAdvancedRuleSet()
         {
             // Only documents of Type 1 can report an advanced rule set; every other type reports
-            // false whatever EtwZuh68wXT holds.
+            // false whatever _isAdvancedRuleSet holds.
             if (this.Type == 1)
             {
-                return EtwZuh68wXT;
+                return _isAdvancedRuleSet;
             }
             return false;
         }
@@ -45,10 +45,10 @@ namespace RuleBasedSystemEditor
                         // Watches the expression's own edits and its outgoing connector list, so
                         // linking or unlinking connectors also marks the document as changing or
                         // changed.
-                        item.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(Item_OnPropertyChanged));
+                        item.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(viewfield_PropertyChanged));
                         item.ConnectorsTo.RegisterOnCollectionChanged( Connectors_OnCollectionChanged);
                         item.ConnectorsTo.RegisterOnPropertyChanging(RuleExpression_OnPropertyChanging);
-                        item.RegisterOnPropertyChanging(Item_OnPropertyChanging);
+                        item.RegisterOnPropertyChanging(on_property_changing);
                     }
                 }
             }
@@ -61,10 +61,10 @@ namespace RuleBasedSystemEditor
                     {
                         // Unsubscribing passes a new delegate instance; this works when Unregister
                         // matches handlers by target and method, as delegate equality does.
-                        item.UnregisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(Item_OnPropertyChanged));
+                        item.UnregisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(viewfield_PropertyChanged));
                         item.ConnectorsTo.UnregisterOnCollectionChanged( Connectors_OnCollectionChanged);
                         item.ConnectorsTo.UnregisterOnPropertyChanging(RuleExpression_OnPropertyChanging);
-                        item.UnregisterOnPropertyChanging(Item_OnPropertyChanging);
+                        item.UnregisterOnPropertyChanging(on_property_changing);
                     }
                 }
             }
@@ -99,9 +99,9 @@ namespace RuleBasedSystemEditor
                         // to it later get their own handlers through
                         // RulesExpressions_CollectionChanged.
                         item.Expressions.RegisterOnCollectionChanged(RulesExpressions_CollectionChanged);
-                        item.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(Item_OnPropertyChanged));
+                        item.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(viewfield_PropertyChanged));
                         item.Expressions.RegisterOnPropertyChanging(RulesExpression_OnPropertyChanging);
-                        item.RegisterOnPropertyChanging(Item_OnPropertyChanging);
+                        item.RegisterOnPropertyChanging(on_property_changing);
                     }
                     else
                     {
@@ -111,8 +111,8 @@ namespace RuleBasedSystemEditor
                         {
                             act.ConnectorsTo.RegisterOnCollectionChanged( Connectors_OnCollectionChanged);
                             act.ConnectorsTo.RegisterOnPropertyChanging(Action_Connectors_OnPropertyChanging);
-                            act.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(Item_OnPropertyChanged));
-                            act.RegisterOnPropertyChanging(Item_OnPropertyChanging);
+                            act.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(viewfield_PropertyChanged));
+                            act.RegisterOnPropertyChanging(on_property_changing);
                         }
                     }
                 }
@@ -127,9 +127,9 @@ namespace RuleBasedSystemEditor
                         // Expressions still inside a removed rule keep their own subscriptions;
                         // only the rule's list and the rule itself are unsubscribed here.
                         item.Expressions.UnregisterOnCollectionChanged(RulesExpressions_CollectionChanged);
-                        item.UnregisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(Item_OnPropertyChanged));
+                        item.UnregisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(viewfield_PropertyChanged));
                         item.Expressions.UnregisterOnPropertyChanging(RulesExpression_OnPropertyChanging);
-                        item.UnregisterOnPropertyChanging(Item_OnPropertyChanging);
+                        item.UnregisterOnPropertyChanging(on_property_changing);
                     }
                     else
                     {
@@ -138,8 +138,8 @@ namespace RuleBasedSystemEditor
                         {
                             act.ConnectorsTo.UnregisterOnCollectionChanged(Connectors_OnCollectionChanged);
                             act.ConnectorsTo.UnregisterOnPropertyChanging(Action_Connectors_OnPropertyChanging);
-                            act.UnregisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(Item_OnPropertyChanged));
-                            act.UnregisterOnPropertyChanging(Item_OnPropertyChanging);
+                            act.UnregisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(viewfield_PropertyChanged));
+                            act.UnregisterOnPropertyChanging(on_property_changing);
                         }
                     }
                 }

@@ -25,13 +25,13 @@ namespace RuleBasedSystemEditor
                     LogicalOperator logicalOperator = item as LogicalOperator;
                     if (logicalOperator != null)
                     {
-                        logicalOperator.RegisterOnPropertyChanged(new PropertyChangedEventHandler(this.OperatorPropertyChangedHandler));
-                        logicalOperator.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.OperatorPropertyChangingHandler));
+                        logicalOperator.RegisterOnPropertyChanged(new PropertyChangedEventHandler(this.viewfield_PropertyChanged));
+                        logicalOperator.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.on_property_changing));
                         // Connector edits on a logical operator go to its own changing handler,
                         // while collection changes on connectors share one handler across all
                         // three item kinds.
-                        logicalOperator.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.LogicalOperatorConnectorsPropertyChanging));
-                        logicalOperator.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.ConnectorsCollectionChangedHandler));
+                        logicalOperator.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.LogicalOperator_OnPropertyChanging));
+                        logicalOperator.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.Connectors_OnCollectionChanged));
                     }
                 }
             }
@@ -45,10 +45,10 @@ namespace RuleBasedSystemEditor
                         // Unhooking passes a new delegate built from the same target and method;
                         // .NET delegates compare equal on those, so this undoes the registration
                         // made when the item was added.
-                        logicalOperator2.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(this.OperatorPropertyChangedHandler));
-                        logicalOperator2.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.OperatorPropertyChangingHandler));
-                        logicalOperator2.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.LogicalOperatorConnectorsPropertyChanging));
-                        logicalOperator2.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.ConnectorsCollectionChangedHandler));
+                        logicalOperator2.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(this.viewfield_PropertyChanged));
+                        logicalOperator2.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.on_property_changing));
+                        logicalOperator2.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.LogicalOperator_OnPropertyChanging));
+                        logicalOperator2.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.Connectors_OnCollectionChanged));
                     }
                 }
             }
@@ -86,12 +86,12 @@ namespace RuleBasedSystemEditor
                     FlowchartRule flowchartRule2 = item as FlowchartRule;
                     if (flowchartRule2 != null)
                     {
-                        flowchartRule2.RegisterOnPropertyChanged(new PropertyChangedEventHandler(this.OperatorPropertyChangedHandler));
-                        flowchartRule2.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.OperatorPropertyChangingHandler));
+                        flowchartRule2.RegisterOnPropertyChanged(new PropertyChangedEventHandler(this.viewfield_PropertyChanged));
+                        flowchartRule2.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.on_property_changing));
                         // The changing handler is specific to flowchart rules; the operator
                         // handlers are shared with logical operators and goals.
-                        flowchartRule2.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.FlowchartRuleConnectorsPropertyChanging));
-                        flowchartRule2.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.ConnectorsCollectionChangedHandler));
+                        flowchartRule2.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.FlowchartRules_OnPropertyChanging));
+                        flowchartRule2.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.Connectors_OnCollectionChanged));
                     }
                 }
             }
@@ -102,10 +102,10 @@ namespace RuleBasedSystemEditor
                     FlowchartRule flowchartRule = item as FlowchartRule;
                     if (flowchartRule != null)
                     {
-                        flowchartRule.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(this.OperatorPropertyChangedHandler));
-                        flowchartRule.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.OperatorPropertyChangingHandler));
-                        flowchartRule.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.FlowchartRuleConnectorsPropertyChanging));
-                        flowchartRule.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.ConnectorsCollectionChangedHandler));
+                        flowchartRule.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(this.viewfield_PropertyChanged));
+                        flowchartRule.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.on_property_changing));
+                        flowchartRule.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.FlowchartRules_OnPropertyChanging));
+                        flowchartRule.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.Connectors_OnCollectionChanged));
                     }
                 }
             }
@@ -139,10 +139,10 @@ namespace RuleBasedSystemEditor
                     Goal goal2 = item as Goal;
                     if (goal2 != null)
                     {
-                        goal2.RegisterOnPropertyChanged(new PropertyChangedEventHandler(this.OperatorPropertyChangedHandler));
-                        goal2.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.OperatorPropertyChangingHandler));
-                        goal2.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.GoalConnectorsPropertyChanging));
-                        goal2.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.ConnectorsCollectionChangedHandler));
+                        goal2.RegisterOnPropertyChanged(new PropertyChangedEventHandler(this.viewfield_PropertyChanged));
+                        goal2.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.on_property_changing));
+                        goal2.ConnectorsTo.RegisterOnPropertyChanging(new PropertyChangingEventHandler(this.Goals_OnPropertyChanging));
+                        goal2.ConnectorsTo.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.Connectors_OnCollectionChanged));
                     }
                 }
             }
@@ -153,10 +153,10 @@ namespace RuleBasedSystemEditor
                     Goal goal = item as Goal;
                     if (goal != null)
                     {
-                        goal.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(this.OperatorPropertyChangedHandler));
-                        goal.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.OperatorPropertyChangingHandler));
-                        goal.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.GoalConnectorsPropertyChanging));
-                        goal.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.ConnectorsCollectionChangedHandler));
+                        goal.UnregisterOnPropertyChanged(new PropertyChangedEventHandler(this.viewfield_PropertyChanged));
+                        goal.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.on_property_changing));
+                        goal.ConnectorsTo.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.Goals_OnPropertyChanging));
+                        goal.ConnectorsTo.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(this.Connectors_OnCollectionChanged));
                     }
                 }
             }

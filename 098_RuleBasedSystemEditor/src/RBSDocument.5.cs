@@ -37,7 +37,7 @@ namespace RuleBasedSystemEditor
                             {
                                 // caputre property changes in fact
                                 _fact.RegisterOnPropertyChanged(
-                                    on_property_changed
+                                    viewfield_PropertyChanged
                                 );
                                 // Both the changing and changed hooks are attached, so the
                                 // document is notified before and after each property edit of a
@@ -64,7 +64,7 @@ namespace RuleBasedSystemEditor
                             {
                                 // caputre property changes in fact
                                 _fact.RegisterOnPropertyChanged(
-                                    on_property_changed
+                                    viewfield_PropertyChanged
                                 );
                                 _fact.RegisterOnPropertyChanging(
                                     on_property_changing
@@ -130,7 +130,7 @@ namespace RuleBasedSystemEditor
                             if (adding_assertions.Current is Properties.Assertion _assertion)
                             {
                                 // caputre property changes in assertion
-                                _assertion.RegisterOnPropertyChanged(on_property_changed);
+                                _assertion.RegisterOnPropertyChanged(viewfield_PropertyChanged);
                                 // Registering both hooks lets the document see an assertion's
                                 // property before and after it changes.
                                 _assertion.RegisterOnPropertyChanging(on_property_changing);
@@ -152,7 +152,7 @@ namespace RuleBasedSystemEditor
                             if (removing_assertions.Current is Properties.Assertion _assertion)
                             {
                                 // caputre property changes in assertion
-                                _assertion.RegisterOnPropertyChanged(on_property_changed);
+                                _assertion.RegisterOnPropertyChanged(viewfield_PropertyChanged);
                                 _assertion.RegisterOnPropertyChanging(on_property_changing);
                             }
                     }
@@ -200,7 +200,7 @@ namespace RuleBasedSystemEditor
                             {
                                 // caputre property changes in actions
                                 _action.RegisterOnPropertyChanged(
-                                    on_property_changed
+                                    viewfield_PropertyChanged
                                 );
 
                                 // handle splicitation
@@ -211,13 +211,13 @@ namespace RuleBasedSystemEditor
                                 // adding or removing a connector marks the document even though
                                 // the action itself raises no property event.
                                 _action.ConnectorsTo.RegisterOnPropertyChanging(
-                                    on_connector_changing
+                                    Action_Connectors_OnPropertyChanging
                                 );
                                 // The collection observer on the connectors is what reports
                                 // connector items being added or removed, separately from the
                                 // property changes on the connector list.
                                 _action.ConnectorsTo.RegisterOnCollectionChanged(
-                                    on_connectors_items
+                                    Connectors_OnCollectionChanged
                                 );
                             }   // if (actions.Current is Properties.Action _action) 
                     }
@@ -238,7 +238,7 @@ namespace RuleBasedSystemEditor
                             {
                                 // remove its observer as well
                                 _action.UnregisterOnPropertyChanged(
-                                    on_property_changed
+                                    viewfield_PropertyChanged
                                 );
                                 // The action and its connectors are detached together so that an
                                 // action dropped from the document can no longer mark it.
@@ -249,10 +249,10 @@ namespace RuleBasedSystemEditor
                                 // Add branch handler for handler, or a removed action's connectors
                                 // keep marking this document as changing.
                                 _action.ConnectorsTo.UnregisterOnPropertyChanging(
-                                    on_connector_changing
+                                    Action_Connectors_OnPropertyChanging
                                 );
                                 _action.ConnectorsTo.UnregisterOnCollectionChanged(
-                                    on_connectors_items
+                                    Connectors_OnCollectionChanged
                                 );
                             }   // if (actions.Current is Properties.Action _action)
                     }

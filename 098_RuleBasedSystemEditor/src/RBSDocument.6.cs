@@ -25,33 +25,33 @@ public partial class RBSDocument : AbstractDocument, IReferencedObject
         {
             #region Creation
 
-            muGZuneKTi2 = new Dictionary<Guid, PHIObservableCollection<SvConnectorInfo>>();
+            connectorInfos = new Dictionary<Guid, PHIObservableCollection<SvConnectorInfo>>();
 
             // Rule expressions may repeat an id across rules, so a later expression's connectors
             // overwrite an earlier one. The other kinds use Add and throw on a repeated id.
             if (RulesConfig.Rules != null)
                 foreach (var rule in RulesConfig.Rules)
                 foreach (var elem in rule.Expressions)
-                    if (muGZuneKTi2.ContainsKey(elem.Id))
-                        muGZuneKTi2[elem.Id] = elem.ConnectorsTo;
+                    if (connectorInfos.ContainsKey(elem.Id))
+                        connectorInfos[elem.Id] = elem.ConnectorsTo;
                     else
-                        muGZuneKTi2.Add(elem.Id, elem.ConnectorsTo);
+                        connectorInfos.Add(elem.Id, elem.ConnectorsTo);
 
             if (RulesConfig.Actions != null)
                 foreach (var elem in RulesConfig.Actions)
-                    muGZuneKTi2.Add(elem.Id, elem.ConnectorsTo);
+                    connectorInfos.Add(elem.Id, elem.ConnectorsTo);
 
             if (RulesConfig.LogicalOperators != null)
                 foreach (var elem in RulesConfig.LogicalOperators)
-                    muGZuneKTi2.Add(elem.Id, elem.ConnectorsTo);
+                    connectorInfos.Add(elem.Id, elem.ConnectorsTo);
 
             if (RulesConfig.FlowchartRules != null)
                 foreach (var elem in RulesConfig.FlowchartRules)
-                    muGZuneKTi2.Add(elem.Id, elem.ConnectorsTo);
+                    connectorInfos.Add(elem.Id, elem.ConnectorsTo);
 
             if (RulesConfig.Goals != null)
                 foreach (var elem in RulesConfig.Goals)
-                    muGZuneKTi2.Add(elem.Id, elem.ConnectorsTo);
+                    connectorInfos.Add(elem.Id, elem.ConnectorsTo);
 
             #endregion
 
@@ -69,40 +69,40 @@ public partial class RBSDocument : AbstractDocument, IReferencedObject
 
         // Runs setup lazily on first use. If setup leaves either field null, an empty list comes
         // back and nothing is cached.
-        if (UHlZuEtVWwW == null || muGZuneKTi2 == null)
+        if (diagramItems == null || connectorInfos == null)
             PrepareFlowchartCycles();
 
-        if (UHlZuEtVWwW != null && muGZuneKTi2 != null)
+        if (diagramItems != null && connectorInfos != null)
         {
-            if (GLVZuW4jeWJ == null)
-                GLVZuW4jeWJ = new Dictionary<int, List<IDiagramItem>>();
+            if (diagramItemsByType == null)
+                diagramItemsByType = new Dictionary<int, List<IDiagramItem>>();
 
-            if (!GLVZuW4jeWJ.TryGetValue(cycle, out items))
+            if (!diagramItemsByType.TryGetValue(cycle, out items))
             {
                 items = new List<IDiagramItem>();
 
                 // An item counts as a start only if no flowchart rule links to it. Links from
                 // other item kinds do not stop it from starting a chain.
                 if (cycle == 0) 
-                    foreach (var item in UHlZuEtVWwW)
+                    foreach (var item in diagramItems)
                     {
-                        if (UHlZuEtVWwW.FirstOrDefault(x => x is FlowchartRule r && r.ConnectorsTo.FirstOrDefault(y=>y.Id == item.Id) != null) == null)
+                        if (diagramItems.FirstOrDefault(x => x is FlowchartRule r && r.ConnectorsTo.FirstOrDefault(y=>y.Id == item.Id) != null) == null)
                             items.Add(item);
                     }
                 else
                 {
                     // No chain of steps can be longer than the number of items, so this stops the
                     // walk even when the links form a cycle. This early result is not cached.
-                    if (cycle >= UHlZuEtVWwW.Count)
+                    if (cycle >= diagramItems.Count)
                         return items;
 
                     // The caller has to request the cycles in order. If cycle n-1 was never built,
                     // cycle n is cached as empty.
-                    if(GLVZuW4jeWJ.TryGetValue(cycle - 1, out var lastItems))
+                    if(diagramItemsByType.TryGetValue(cycle - 1, out var lastItems))
                         foreach (var lastItem in lastItems)
                             foreach (var lastItemConnector in lastItem.ConnectorsTo)
                             {
-                                var item = UHlZuEtVWwW.FirstOrDefault(x => x.Id == lastItemConnector.Id);
+                                var item = diagramItems.FirstOrDefault(x => x.Id == lastItemConnector.Id);
                                 if (item != null)
                                 {
                                     if(!items.Contains(item))
@@ -111,7 +111,7 @@ public partial class RBSDocument : AbstractDocument, IReferencedObject
                             }
                 }
 
-                GLVZuW4jeWJ.Add(cycle, items);
+                diagramItemsByType.Add(cycle, items);
             }
         }
         return items;
@@ -122,11 +122,11 @@ public partial class RBSDocument : AbstractDocument, IReferencedObject
     /// </summary>
     public void InitFlowchartItems()
     {
-        if (UHlZuEtVWwW == null)
+        if (diagramItems == null)
             PrepareFlowchartCycles();
 
-        if (UHlZuEtVWwW != null)
-            foreach (var item in UHlZuEtVWwW)
+        if (diagramItems != null)
+            foreach (var item in diagramItems)
                 item.AlreadyExecuted = false;
     }
 
@@ -138,8 +138,8 @@ public partial class RBSDocument : AbstractDocument, IReferencedObject
     {
         var items = new List<IDiagramItem>();
 
-        if (UHlZuEtVWwW != null && item != null)
-            items = UHlZuEtVWwW.FindAll(x => x.ConnectorsTo.FirstOrDefault(y => y.Id == item.Id) != null)
+        if (diagramItems != null && item != null)
+            items = diagramItems.FindAll(x => x.ConnectorsTo.FirstOrDefault(y => y.Id == item.Id) != null)
                 .ToList();
 
         return items;
@@ -171,7 +171,7 @@ public partial class RBSDocument : AbstractDocument, IReferencedObject
                     // Every action gets an entry even when nothing points to it, so actions with
                     // no incoming links still appear in block view.
                     if (connectors.FirstOrDefault(x => x.Id == elem.Id) == null)
-                        connectors.Add(new SvConnectorsTo(elem.Id, DiagramTypesEnum.Block));
+                        connectors.Add(new SvConnectorsTo(elem.Id, DiagramTypesEnum.Actions));
                 }
 
             if (RulesConfig.LogicalOperators != null)
@@ -204,7 +204,7 @@ public partial class RBSDocument : AbstractDocument, IReferencedObject
                 // link to the same target only adds its source to that entry.
                 connector = new SvConnectorsTo(connectorInfo.Id, GetTypeOfElementById(connectorInfo.Id));
 
-                if (connector.Type == DiagramTypesEnum.LogicalOperator)
+                if (connector.Type == DiagramTypesEnum.LogicalOperators)
                 {
                     var logOperatorCounnectorTo = RulesConfig.LogicalOperators
                         ?.FirstOrDefault(x => x.Id == connectorInfo.Id);

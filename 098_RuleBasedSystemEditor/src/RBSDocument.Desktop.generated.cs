@@ -42,7 +42,7 @@ namespace RuleBasedSystemEditor
             // reports it through the handler after the build.
             if (e.PropertyName == "RuleStatus")
             {
-                s3MZuT1ETlj = true;
+                ruleStatusPending = true;
                 return;
             }
             this.SetChanged(e.PropertyName);
@@ -52,7 +52,7 @@ namespace RuleBasedSystemEditor
         {
             // Status 1 skips all pre-save work, and status 7 only writes the assertions file when
             // it is absent. Any other status builds the library first.
-            var status = this.yALZupO4v4g;
+            var status = this._status;
             if(status != 1)
             {
                 if(status == 7)
@@ -65,15 +65,15 @@ namespace RuleBasedSystemEditor
                     // The handler runs only after BuildDll has been called, and the flag is
                     // cleared even when no handler is attached. A later status change needs a new
                     // notification to be reported again.
-                    if(s3MZuT1ETlj)
+                    if(ruleStatusPending)
                     {
-                        var handler = H9gZuVwlZxN;
+                        var handler = RbsUpdateStatusEvent;
                         if(handler != null) 
                         {
                             handler(this.Path, this.RulesConfig.RuleStatus);
                         }
 
-                        s3MZuT1ETlj = false;
+                        ruleStatusPending = false;
                     }
                 }
             }
@@ -122,11 +122,11 @@ namespace RuleBasedSystemEditor
                 // document name.
                 if (ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
                 {
-                    RuntimeHelper.Log(this.FullNameDocument, false, ProjectSettings.LogLevel.MessageSeverity.Exception, message);
+                    RuntimeHelper.Log(this.FullNameDocument, false, ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, message);
                 }
                 else
                 {
-                    Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Exception, message);
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, message);
                 }
                
             }
@@ -135,9 +135,9 @@ namespace RuleBasedSystemEditor
         public Dictionary<string, string> GetChangedFacts()
         {
             var dic = new Dictionary<string, string>();
-            if (this.z9EZuJnSvas != null)
+            if (this.factsConfig != null)
             {
-                foreach (var f in this.z9EZuJnSvas.Facts)
+                foreach (var f in this.factsConfig.Facts)
                 {
                     if (!string.IsNullOrEmpty(f.OriginalName)
                         && f.Name != f.OriginalName)
@@ -152,8 +152,8 @@ namespace RuleBasedSystemEditor
 
         public void ResetFactsName()
         {
-            if(this.z9EZuJnSvas != null)
-            foreach (var f in this.z9EZuJnSvas.Facts)
+            if(this.factsConfig != null)
+            foreach (var f in this.factsConfig.Facts)
             {
                 f.ResetOriginalName();
             }
@@ -164,9 +164,9 @@ namespace RuleBasedSystemEditor
             if (dic != null)
             {
                 var changed = false;
-                if (this.Type == 1 && this.zniZuqimn1o != null)
+                if (this.Type == 1 && this.rulesConfig != null)
                 {
-                    foreach (var r in this.zniZuqimn1o.Rules)
+                    foreach (var r in this.rulesConfig.Rules)
                     {
                         foreach (var e in r.Expressions)
                         {
@@ -220,9 +220,9 @@ namespace RuleBasedSystemEditor
                     // afterwards. An exception from Save would leave it set.
                     if (changed)
                     {
-                        this.VcOZuYMu1cY = true;
+                        this.isReplace = true;
                         this.Save();
-                        this.VcOZuYMu1cY = false;
+                        this.isReplace = false;
                     }
                 }
             }
@@ -246,7 +246,7 @@ namespace RuleBasedSystemEditor
         {
             // A nonzero status builds from RulesConfig, and zero builds from RuleSetsConfig. A
             // missing config returns false and nothing is built.
-            if(this.yALZupO4v4g != 0)
+            if(this._status != 0)
             {
                 if(this.RulesConfig != null)
                 {

@@ -236,6 +236,31 @@ namespace Kernel.Collections
 		}
 
 		/// <summary>
+		/// Keeps one subscription per method, as RENRIVANObservableCollection.RegisterOnCollectionChanged does (the
+		/// rule documents call it on their PHIObservableCollection members).
+		/// </summary>
+		public void RegisterOnCollectionChanged(NotifyCollectionChangedEventHandler handler)
+		{
+			if (collectionChanged != null)
+				UnregisterOnCollectionChanged(handler);
+			CollectionChanged += handler;
+		}
+
+		public void UnregisterOnCollectionChanged(NotifyCollectionChangedEventHandler handler)
+		{
+			if (collectionChanged != null)
+			{
+				Delegate[] delegates = collectionChanged.GetInvocationList();
+				for (int index = 0; index < delegates.Length; ++index)
+				{
+					Delegate d = delegates[index];
+					if (d.Method == handler.Method)
+						CollectionChanged -= (NotifyCollectionChangedEventHandler)d;
+				}
+			}
+		}
+
+		/// <summary>
 		/// Occurs when a property value is changing.
 		/// </summary>
 		public event PropertyChangingEventHandler PropertyChanging

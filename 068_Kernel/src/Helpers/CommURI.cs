@@ -24,6 +24,10 @@ namespace Kernel.Helpers
             Uri = uri;
         }
 
+        public CommURI()
+        {
+        }
+
         /// <summary>
         /// The whole address. Setting it splits it at tabs into Server, Group and Item; missing
         /// parts become empty.

@@ -412,7 +412,7 @@ namespace DriverEditor.Util
             var jsonObj = JsonHelper.GetJsonDocByType(type);
             if (jsonObj != null)
             {
-                var properties = jsonObj.GetDocProperties();
+                var properties = JsonHelper.GetDocProperties(jsonObj);
                 if (properties != null)
                 {
                     ret.AddRange((from item in properties where item.IsWorksheet select item.Name).ToList());

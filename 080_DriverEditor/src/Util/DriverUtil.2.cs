@@ -44,7 +44,6 @@ namespace DriverEditor.Util
                     case Kernel.Helpers.ServerType.Driver:
                     case Kernel.Helpers.ServerType.Database:
                     case Kernel.Helpers.ServerType.OpcUA:
-                    case Kernel.Helpers.ServerType.Driver:
                         {
                             if (driverType == Kernel.Helpers.ServerType.Driver)
                             {

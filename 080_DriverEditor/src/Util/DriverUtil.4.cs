@@ -74,7 +74,6 @@ namespace DriverEditor.Util
                         return lHeader;
 
                     case ServerType.OpcDA:
-                    case ServerType.OpcDA:
                     case ServerType.Database:
                         string docPath = GetDriverFilePath(docName, type);
 

@@ -4,11 +4,9 @@ using ConfigSuite.ProjectSettings;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.RuntimeAccess;
 using Kernel.Tag;
 using RuleBasedSystemEditor.Objects;
 using RuleBasedSystemEditor.Properties;
-using SVFunctionLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -333,7 +331,7 @@ namespace RuleBasedSystemEditor.Helper
         {
             string type = null;
             Expression left = GetExpressionSelector(facts, expression, dicParamters, typesUsed, ref type);
-            String expressionValueConverted = RuntimeHelper.ConvertExpressionValue(((RuleExpression)expression), aggregateFunctions, oParam, isBasicRule ? RuntimeSource.Fact : RuntimeSource.Rule);
+            String expressionValueConverted = RuntimeHelper.ConvertExpressionValue(((RuleExpression)expression), aggregateFunctions, oParam, isBasicRule ? RuntimeSource.RuleBasedSystemBasic : RuntimeSource.RuleBasedSystemAdvanced);
             // The right side is converted to match the left side's CLR type or its tag type, so
             // both operands of the comparison share a type.
             Expression rigth = GetExpressionSelectorValue(expressionValueConverted, left, type, isBasicRule);
@@ -528,7 +526,7 @@ namespace RuleBasedSystemEditor.Helper
             {
                 if (type == EnumTagType.String.ToString())
                     returnExpression = Expression.Constant(expression);
-                else if (type == EnumTagType.Bit.ToString())
+                else if (type == EnumTagType.Boolean.ToString())
                 {
                     if ((string)expression == "0")
                         expression = "false";
@@ -538,17 +536,17 @@ namespace RuleBasedSystemEditor.Helper
                     if (bool.TryParse((string)expression, out bool bl))
                         returnExpression = Expression.Constant(bl);
                 }
-                else if (type == EnumTagType.Int.ToString())
+                else if (type == EnumTagType.Integer.ToString())
                 {
                     if (int.TryParse((string)expression, out int resInt))
                         returnExpression = Expression.Constant(resInt);
                 }
-                else if (type == EnumTagType.Double.ToString())
+                else if (type == EnumTagType.Float.ToString())
                 {
                     if (double.TryParse((string)expression, out double db))
                         returnExpression = Expression.Constant(db);
                 }
-                else if (type == EnumTagType.Date.ToString())
+                else if (type == EnumTagType.DateTime.ToString())
                 {
                     if (DateTime.TryParseExact((string)expression, ProjectSettingsHandler.DateFormat + " " + ProjectSettingsHandler.TimeFormat, System.Threading.Thread.CurrentThread.CurrentCulture, System.Globalization.DateTimeStyles.None, out DateTime dt))
                         returnExpression = Expression.Constant(dt);
@@ -596,7 +594,7 @@ namespace RuleBasedSystemEditor.Helper
                     returnExpression = Expression.Constant(System.Convert.ToInt16(expressionValue));
                 else if (leftType == EnumTagType.String.ToString() || left.Type == typeof(string))
                     returnExpression = Expression.Constant(expressionValue);
-                else if (leftType == EnumTagType.Bit.ToString() || left.Type == typeof(bool))
+                else if (leftType == EnumTagType.Boolean.ToString() || left.Type == typeof(bool))
                 {
                     bool bl;
 
@@ -611,7 +609,7 @@ namespace RuleBasedSystemEditor.Helper
 
                     returnExpression = Expression.Constant(bl);
                 }
-                else if (leftType == EnumTagType.Int.ToString() || left.Type == typeof(int))
+                else if (leftType == EnumTagType.Integer.ToString() || left.Type == typeof(int))
                 {
                     try
                     {
@@ -635,7 +633,7 @@ namespace RuleBasedSystemEditor.Helper
                     expressionValue = ToCurrentDecimalSeparator(expressionValue);
                     returnExpression = Expression.Constant(System.Convert.ToDecimal(expressionValue));
                 }
-                else if (leftType == EnumTagType.Double.ToString() || left.Type == typeof(float) || left.Type == typeof(double))
+                else if (leftType == EnumTagType.Float.ToString() || left.Type == typeof(float) || left.Type == typeof(double))
                 {
                     expressionValue = ToCurrentDecimalSeparator(expressionValue);
 
@@ -657,7 +655,7 @@ namespace RuleBasedSystemEditor.Helper
 
                     returnExpression = Expression.Constant(dto);
                 }
-                else if (leftType == EnumTagType.Date.ToString() || left.Type == typeof(DateTime))
+                else if (leftType == EnumTagType.DateTime.ToString() || left.Type == typeof(DateTime))
                 {
                     DateTime dt;
 
@@ -671,9 +669,9 @@ namespace RuleBasedSystemEditor.Helper
             }
             catch (Exception ex)
             {
-                RuntimeSource src = isBasicRule ? RuntimeSource.Fact : RuntimeSource.Rule;
+                RuntimeSource src = isBasicRule ? RuntimeSource.RuleBasedSystemBasic : RuntimeSource.RuleBasedSystemAdvanced;
                 String message = String.Format(StringTable.Rbs_Parse_Error, expressionValue, left.Type, ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Warn, src, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, src, message);
             }
 
             return returnExpression;
@@ -768,10 +766,10 @@ namespace RuleBasedSystemEditor.Helper
             }
             catch (Exception ex) 
             {
-                RuntimeSource src = isBasicRule ? RuntimeSource.Fact : RuntimeSource.Rule;
+                RuntimeSource src = isBasicRule ? RuntimeSource.RuleBasedSystemBasic : RuntimeSource.RuleBasedSystemAdvanced;
                 String message = String.Format("Error creating comparison of property '{0}': '{1}'", left, ex.Message);
 
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Warn, src, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, src, message);
             }
 
             return result;

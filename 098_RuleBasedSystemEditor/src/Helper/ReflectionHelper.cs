@@ -257,11 +257,11 @@ namespace RuleBasedSystemEditor.Helper
                         diagnostic.IsWarningAsError || diagnostic.Severity == DiagnosticSeverity.Error);
 
                     var errMessage = string.Format(ConfigSuite.Internationalization.StringTable.RBS_RuleSet_Dll_Error, name);
-                    RuntimeHelper.Log(name, isBasicRule, LogLevel.MessageSeverity.error, errMessage);
+                    RuntimeHelper.Log(name, isBasicRule, LogLevel.MessageSeverity.Error, errMessage);
 
                     foreach (var diagnostic in failures)
                     {
-                        RuntimeHelper.Log(name, isBasicRule, LogLevel.MessageSeverity.error, diagnostic.GetMessage());
+                        RuntimeHelper.Log(name, isBasicRule, LogLevel.MessageSeverity.Error, diagnostic.GetMessage());
                     }
                 }
                 else
@@ -273,7 +273,7 @@ namespace RuleBasedSystemEditor.Helper
                     result = Assembly.Load(ms.ToArray());
 
                     var infoMessage = string.Format(ConfigSuite.Internationalization.StringTable.RBS_RuleSet_Dll_Successful, name);
-                    RuntimeHelper.Log(name, isBasicRule, LogLevel.MessageSeverity.info, infoMessage);
+                    RuntimeHelper.Log(name, isBasicRule, LogLevel.MessageSeverity.Info, infoMessage);
                 }
             }
 
@@ -661,7 +661,7 @@ namespace RuleBasedSystemEditor.Helper
                 // A document name that is null or empty is logged with an empty path.
                 var path = string.IsNullOrEmpty(docName as string) ? "" : ((string)docName).Replace("_", "\\");
                 var errMessage = string.Format(ConfigSuite.Internationalization.StringTable.Rbs_SetInfoValue_Exception, ((MemberInfo)property).Name, ex2.Message);
-                RuntimeHelper.Log(path, isBasicRule, LogLevel.MessageSeverity.error, errMessage);
+                RuntimeHelper.Log(path, isBasicRule, LogLevel.MessageSeverity.Error, errMessage);
             }
         }
     }

@@ -1,5 +1,4 @@
 using Kernel.Tag;
-using RuleBasedSystemAdvancedEngine.Classes;
 using RuleBasedSystemEditor.Objects;
 using RuleBasedSystemEditor.Properties;
 using System;
@@ -118,7 +117,7 @@ namespace RuleBasedSystemEditor.Helper
                     if (tagProperty == null)
                         continue;
                     string tagValue;
-                    if (tagProperty.Type == EnumTagType.TAG_TYPE_REAL)
+                    if (tagProperty.Type == EnumTagType.Float)
                     {
                         // Real values are formatted with the project decimal setting, so with
                         // Decimals set to 2 the value 3.14159 becomes "3.14".
@@ -327,13 +326,13 @@ namespace RuleBasedSystemEditor.Helper
             if (isBasicRule)
             {
 #pragma warning disable CS0618 // Type or member is obsolete
-                Kernel.Helpers.RuntimeLogger.Log(severity, RuntimeSource.RULE_BASED_SYSTEM, message);
+                Kernel.Helpers.RuntimeLogger.Log(severity, RuntimeSource.RuleBasedSystemBasic, message);
 #pragma warning restore CS0618 // Type or member is obsolete
             }
             else
             {
 #pragma warning disable CS0618 // Type or member is obsolete
-                Kernel.Helpers.RuntimeLogger.Log(severity, RuntimeSource.RULE_BASED_SYSTEM_ADVANCED, message);
+                Kernel.Helpers.RuntimeLogger.Log(severity, RuntimeSource.RuleBasedSystemAdvanced, message);
 #pragma warning restore CS0618 // Type or member is obsolete
             }
         }

@@ -1,6 +1,5 @@
 using Kernel.Helpers;
 using Kernel.RuleBasedSystem;
-using RuleBasedSystemEditor.Models;
 using System.Collections.Generic;
 
 namespace RuleBasedSystemEditor.Helpers

@@ -793,7 +793,7 @@ namespace RuleBasedSystemEditor.Helpers
                                 writer.WriteLine(assertion);
 
                                 string output = string.Format(StringTable.Rbs_InsertAssertion_Debug, assertion, path);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.RuleBasedSystemEditor, output);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RuleBasedSystemBasic, output);
                             }
                         }
                      }
@@ -922,8 +922,8 @@ namespace RuleBasedSystemEditor.Helpers
                                  if (line.Trim().Contains(filter))
                                  {
                                      string output = string.Format(StringTable.Rbs_DeleteAssertion_Debug, line, filePath);
-                                     RuntimeLogger.Log(LogLevel.MessageSeverity.Information,
-                                                   RuntimeSource.RuleBasedSystemEditor, output);
+                                     RuntimeLogger.Log(LogLevel.MessageSeverity.Info,
+                                                   RuntimeSource.RuleBasedSystemBasic, output);
                                  }
                                  else
                                  {

@@ -9,15 +9,10 @@ using ZentaDex.Libs;
 
 using Kernel.Collections;
 using Kernel.Logic;
-using Kernel.Runtime;
 using Kernel.Tag;
 
-using ConfigSuite.Contracts;
 using ConfigSuite.Notifications;
 
-using RuleBasedSystemAdvancedEngine.Instances;
-using RuleBasedSystemAdvancedEngine.Constants;
-using RuleBasedSystemAdvancedEngine.Classes;
 using RuleBasedSystemEditor.Helpers;
 using RuleBasedSystemEditor.Objects;
 using RuleBasedSystemEditor.Properties.ConditionExpression;

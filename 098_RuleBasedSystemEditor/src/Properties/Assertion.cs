@@ -157,7 +157,7 @@ namespace RuleBasedSystemEditor.Properties
         /// Collection-changing args are passed through the property-changing event to the same
         /// listeners.
         /// </summary>
-        protected void SetChanging(RENRIVANNotifyCollectionChangingEventArgs args)
+        protected void SetChanging(PHINotifyCollectionChangingEventArgs args)
         {
             if (PropertyChanging != null)
             {

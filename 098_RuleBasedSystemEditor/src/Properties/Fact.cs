@@ -3,7 +3,6 @@ using Kernel.Collections;
 using Kernel.DataBaseHelper;
 using Kernel.Helpers;
 using Kernel.Logic;
-using Kernel.Plugin;
 using Kernel.RuleBasedSystem;
 using Kernel.Tag;
 using System;
@@ -373,13 +372,13 @@ namespace RuleBasedSystemEditor.Properties
                     {
                         // Relative CSV paths resolve against the rule-based-system folder of the
                         // project, not the working directory.
-                        r = Paths.GetPathAbsolutFromProjectPath(r, kPath: Paths.RuleBasedSystemPath);
+                        r = Paths.GetPathAbsolutFromProjectPath(r, relativeTo: Paths.RuleBasedSystemPath);
                     }
 
                     // The header row is kept in Values (kReadHeader false), so Values[0] holds the
                     // header cells checked below. Errors come back through error, which is never
                     // read after the call.
-                    Values = FileHelper.GetCsvValues(r, this.csvSeparator, kReadHeader: false, kError: ref error, kCheckExtentions: "");
+                    Values = FileHelper.GetCsvValues(r, this.csvSeparator, onlyHeaders: false, errors: ref error, filter: "", typeAndDate: null, headers: null);
 
                     // Strips only the first column whose header cell is an empty string, from
                     // every row. The loop breaks right after the removal, so a second empty header

@@ -1,33 +1,17 @@
 using System.ComponentModel;
-using SVFunctionLibrary.StateVariables;
 using System.Xml.Serialization;
-using SVFunctionLibrary.FunctionResources;
-using ConfigSuite.ConfigItems;
 using System.Collections.Generic;
 using Kernel;
 using System.Linq;
 using System;
-using SVFunctionLibrary.MetaSystem;
-using SVFunctionLibrary.Simulator.Calendars;
-using RuleBasedSystemEditor.UI.Controls.Editors;
-using Kernel.Config;
 using System.Xml.Schema;
 using ConfigSuite;
 using System.Runtime.Serialization;
-using Kernel.WPF.Resources;
-using Kernel.Concurrency;
 using System.Security.Cryptography;
-using SVFunctionLibrary.Resources;
-using ConfigSuite.ConfigItems.ConfigItemOptions;
 using Kernel.Collections;
-using Kernel.Collections.Sorting;
-using Kernel.Collections.Specialized;
 using Kernel.Logic;
-using Kernel.Foundation;
 using System.Threading;
-using Kernel.Foundation.AssemblyIntegrity;
 using Microsoft.CodeAnalysis.CSharp;
-using Kernel.DataHandling;
 namespace RuleBasedSystemEditor.Properties
 {
     #region Using directives

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using Kernel.Collections;
 using Kernel;
-using RuleBasedSystemAdvancedEngine.Classes;
 
 namespace RuleBasedSystemEditor.Properties
 {

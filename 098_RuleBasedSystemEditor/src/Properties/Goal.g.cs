@@ -9,7 +9,6 @@ using Kernel.Collections;
 using Kernel.Logic;
 using RuleBasedSystemEditor.Objects;
 using System.Runtime.Serialization;
-using RuleBasedSystemAdvancedEngine.Classes;
 namespace RuleBasedSystemEditor.Properties {
 	[DataContract(Name = "Goal", Namespace = "RuleBasedSystemEditor.Properties" )]
 	public class Goal : INotifyPropertyChanging, INotifyPropertyChanged, IDiagramItem {

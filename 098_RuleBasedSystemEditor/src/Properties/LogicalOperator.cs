@@ -1,8 +1,6 @@
 using Kernel.Collections;
 using Kernel.Logic;
 using RuleBasedSystemEditor.Objects;
-using RuleBasedSystemAdvancedEngine.Classes;
-using SVFunctionLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

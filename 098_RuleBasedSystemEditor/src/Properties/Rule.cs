@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.ProjectSettings.Files;
 using ConfigSuite.Internationalization;
 using Kernel.Logic;
 using Kernel.Collections;
@@ -109,7 +108,7 @@ namespace RuleBasedSystemEditor.Properties
                         MessageData message = new MessageData(string.Format(StringTable.RBS_Rule_Error_Parenthesis, string.Empty),
                                                    docName,
                                                    new RuleBasedSystemEditorReference());
-                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ErrorMessage, message);
+                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, message);
                         status = (int)RuleStatus.parenthesisMismatch;
                     }
                 }
@@ -169,7 +168,7 @@ namespace RuleBasedSystemEditor.Properties
                             {
                                 // A match that is not a polygon does not end the search. The first
                                 // polygon found decides the operator.
-                                if (conTo.Type == DiagramTypesEnum.Polygon)
+                                if (conTo.Type == DiagramTypesEnum.LogicalOperators)
                                 {
                                     op = conTo.NextOperator;
                                     break;
@@ -317,7 +316,7 @@ namespace RuleBasedSystemEditor.Properties
             }
         }
 
-        protected void SetChanging(RENRIVANNotifyCollectionChangingEventArgs args)
+        protected void SetChanging(PHINotifyCollectionChangingEventArgs args)
         {
             if (propertyChangingHandlersList != null)
             {

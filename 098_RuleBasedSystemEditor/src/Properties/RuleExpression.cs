@@ -4,7 +4,6 @@ using Kernel.Helpers;
 using Kernel.Logic;
 using Kernel.Messages;
 using Kernel.Tag;
-using RuleBasedSystemAdvancedEngine.Classes;
 using RuleBasedSystemEditor.Helper;
 using RuleBasedSystemEditor.Helpers;
 using RuleBasedSystemEditor.Objects;
@@ -602,7 +601,7 @@ namespace RuleBasedSystemEditor.Properties
                     if (!priorTag.IsValid)
                     {
                         string err = string.Format(StringTable.RBS_Rule_Error_Tag, tagName, priorTag.ErrorCode.Key, priorTag.ErrorCode.Value);
-                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, CreateMessage(err));
+                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, CreateMessage(err));
                         return false;
                     }
                 }
@@ -610,7 +609,7 @@ namespace RuleBasedSystemEditor.Properties
                 if (count > 0)
                 {
                     string syntaxErr = string.Format(StringTable.RBS_Rule_Error_Tag_Syntax, tagName);
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, CreateMessage(syntaxErr));
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, CreateMessage(syntaxErr));
                     return false;
                 }
             }
@@ -624,7 +623,7 @@ namespace RuleBasedSystemEditor.Properties
             if (Condition == "Tag Quality" || Condition == "Tag Alarmed")
             {
                 var tagErr = string.Format(StringTable.RBS_Rule_Error_OnlyTags, tagName, Condition);
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, CreateMessage(tagErr));
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, CreateMessage(tagErr));
                 return false;
             }
 
@@ -638,7 +637,7 @@ namespace RuleBasedSystemEditor.Properties
                 return true;
 
             string factErr = string.Format(StringTable.RBS_Rule_Error_Fact, tagName);
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Exception, CreateMessage(factErr + s1));
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, CreateMessage(factErr + s1));
             return false;
         }
 
