@@ -33,10 +33,10 @@ namespace Kernel.Tag
 
         private static readonly Regex s_validPath = new Regex(@"^[_A-Za-z0-9][_A-Za-z0-9 \-]*([/\\][_A-Za-z0-9][_A-Za-z0-9 \-]*)*$", RegexOptions.None);
 
-        /// <summary>Letters, digits and '_' make tag names.</summary>
+        /// <summary>Letters, digits and '_' make tag names; '@' too, as the tag enumerator scans a reference from its '@'.</summary>
         public static bool IsValidTagChar(char c)
         {
-            return c == '_' || (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9');
+            return c == '_' || c == '@' || (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9');
         }
 
         /// <summary>A plain tag name (no index, no member); acceptAt allows the leading '@'.</summary>
@@ -48,7 +48,7 @@ namespace Kernel.Tag
                 name = name.Substring(1);
             if (name.Length == 0 || char.IsDigit(name[0]))
                 return false;
-            return name.All(IsValidTagChar) && !s_reservedTagNames.Contains(name);
+            return name.All(c => c != '@' && IsValidTagChar(c)) && !s_reservedTagNames.Contains(name);
         }
 
         /// <summary>A name as a tag picker writes it ("Tag", "Vec[1].Member", optional '@').</summary>
@@ -66,7 +66,7 @@ namespace Kernel.Tag
                 return name;
             StringBuilder sb = new StringBuilder(name.Length + 1);
             foreach (char c in name)
-                sb.Append(IsValidTagChar(c) ? c : replacement);
+                sb.Append(c != '@' && IsValidTagChar(c) ? c : replacement);
             if (char.IsDigit(sb[0]))
                 sb.Insert(0, '_');
             return sb.ToString();

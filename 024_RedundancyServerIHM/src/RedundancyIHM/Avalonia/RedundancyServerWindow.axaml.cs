@@ -19,7 +19,6 @@ using ConfigSuite;
 using ConfigSuite.Configuration;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.Threading;
 using Kernel;
 using Kernel.AppClient;
 using Kernel.Helpers;
@@ -28,6 +27,7 @@ using RedundancyIHM.Avalonia;
 using RedundancyIHM.Avalonia.Classes;
 using RedundancyIHM.Avalonia.Dialogs;
 using Stopwatch = System.Diagnostics.Stopwatch;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace RedundancyIHM.Avalonia
 {
@@ -390,8 +390,8 @@ namespace RedundancyIHM.Avalonia
             // Errors are swallowed; the next one-second tick retries with the latest serverStatus.
             try
             {
-                if (serverStatus == RedundancyHelper.StatusOfServer.Stopped
-                 || serverStatus == RedundancyHelper.StatusOfServer.UnAvailable)
+                if (serverStatus == RedundancyHelper.StatusOfServer.NotAvailable
+                 || serverStatus == RedundancyHelper.StatusOfServer.VersionConflit)
                 {
                     // Dropping an exited handle lets IsRunning find a newly started runtime
                     // instead of returning false for the old one.
@@ -405,7 +405,7 @@ namespace RedundancyIHM.Avalonia
 
                     if (LocalRedundancyStatus != RedundancyHelper.StatusOfRedundancy.Stopped)
                     {
-                        if (serverStatus == RedundancyHelper.StatusOfServer.UnAvailable)
+                        if (serverStatus == RedundancyHelper.StatusOfServer.VersionConflit)
                             SendLog(StringTable.RedundancyServer_VersionConflit);
 
                         SendLog(string.Format(StringTable.RedundancyServer_StatusChange, RedundancyHelper.Localize(LocalRedundancyStatus.ToString()), RedundancyHelper.Localize(RedundancyHelper.StatusOfRedundancy.Stopped.ToString())));
@@ -430,7 +430,7 @@ namespace RedundancyIHM.Avalonia
                     // Server states map to local ones: RedundancyServerIsRunning gives StandBy,
                     // HostingProject gives Active, ApplicationDown gives Waiting. Any other status
                     // leaves the display untouched.
-                    if (serverStatus == RedundancyHelper.StatusOfServer.RedundancyServerIsRunning)
+                    if (serverStatus == RedundancyHelper.StatusOfServer.StandBy)
                     {
                         if (eFlag.Fill == global::Avalonia.Media.Brushes.Blue)
                             return;
@@ -458,7 +458,7 @@ namespace RedundancyIHM.Avalonia
                         txtRedundancyPort.IsEnabled = false;
                         btnRunStop.Content = StringTable.RedundancyServer_btnStop;
                     }
-                    else if (serverStatus == RedundancyHelper.StatusOfServer.HostingProject)
+                    else if (serverStatus == RedundancyHelper.StatusOfServer.Running)
                     {
                         // Unlike the standby branch, the server indicators are refreshed before
                         // the early return, so they follow the peer on every tick while hosting.
@@ -486,7 +486,7 @@ namespace RedundancyIHM.Avalonia
                         txtRedundancyPort.IsEnabled = false;
                         btnRunStop.Content = StringTable.RedundancyServer_btnStop;
                     }
-                    else if (serverStatus == RedundancyHelper.StatusOfServer.ApplicationDown)
+                    else if (serverStatus == RedundancyHelper.StatusOfServer.Waiting)
                     {
                         if (eFlag.Fill == global::Avalonia.Media.Brushes.Yellow)
                             return;
