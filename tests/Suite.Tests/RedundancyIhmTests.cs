@@ -18,7 +18,7 @@ namespace Suite.Tests;
 /// <summary>The product's Avalonia App on the headless platform.</summary>
 public class RedundancyIhmTestApp
 {
-    public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+    public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<RedundancyIHM.Avalonia.App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
 }
 
 public class RedundancyIhmTests

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     /// <summary>
     /// Holds the tags for one read range, from the lowest start address to the largest end in

@@ -3,7 +3,7 @@ namespace Kernel.Helpers
     public enum DriverTypes
     {
         /// <summary>
-        /// Bacnet is 0 and is the default. Other is last, at 7.
+        /// Bacnet is 0 and is the default. Other is at 7; the older kinds follow it.
         /// </summary>
         Bacnet,
         Modbus,

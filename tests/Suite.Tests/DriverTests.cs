@@ -1,0 +1,192 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using ConfigSuite.ProjectSettings;
+using DriverEditor;
+using DriverEditor.Objects.Properties;
+using Kernel.Engine;
+using Kernel.Helpers;
+using Kernel.Messages;
+using Kernel.Tag;
+using MQTTnet;
+using MQTTnet.Server;
+using Xunit;
+
+namespace Suite.Tests
+{
+    // The driver engine (081) on a project with one driver document per driver, run as the runtime runs it: the engine
+    // loads SvDriver<Type>Lnx.dll and DriversConfiguration/<Type>.json from the install folder (the test output).
+    public class DriverTests
+    {
+        private const string Prj =
+            "<ProjectSettings xmlns=\"http://schemas.datacontract.org/2004/07/ConfigSuite.ProjectSettings\">" +
+            "<DateFormat>yyyy-MM-dd</DateFormat><DateSeparator>-</DateSeparator><TimeFormat>HH:mm:ss</TimeFormat>" +
+            "</ProjectSettings>";
+
+        private static ITag NewTag(TagManager main, TagFactory factory, string name, string group, string item)
+        {
+            ITag tag = (ITag)factory.Create(EnumTagType.String);
+            Assert.True(main.Add(name, tag));
+            tag.Comm.ValueString = "Driver\t" + group + "\t" + item;
+            return tag;
+        }
+
+        // Saved with the project's own document class, as the configuration suite saves it.
+        private static void SaveDocument(DriverEditor.DriverEditor editor, string type, string name, params (string Name, string Value)[] props)
+        {
+            Directory.CreateDirectory(Path.Combine(editor.Path, type));
+            var doc = new DriverDocument { Editor = editor, HasFile = true };
+            doc.Path = Path.Combine(editor.Path, type, name + ".drv");
+            doc.Enable = "TRUE";
+            doc.Type = DriverTypes.Other;
+            doc.IsRefreshTimeRead = true;
+            doc.RefreshTime = 300;
+            foreach (var (n, v) in props)
+                doc.PropsDocument.Add(new DriverDocumentProperty { Name = n, Value = v, IsConnection = true });
+            doc.Save();
+            Assert.True(File.Exists(doc.Path));
+        }
+
+        private static void WaitFor(Func<bool> done, int ms = 10000)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < ms)
+                Thread.Sleep(50);
+        }
+
+        private static bool HasLog(List<string> log, string text)
+        {
+            lock (log) return log.Any(m => m != null && m.Contains(text));
+        }
+
+        [Fact]
+        public async Task EngineRunsTxRxAndMqttDriversAndReportsAConnectError()
+        {
+            // Loopback TCP echo server for TxRx.
+            var echo = new TcpListener(IPAddress.Loopback, 0);
+            echo.Start();
+            int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
+            _ = Task.Run(async () =>
+            {
+                while (true)
+                {
+                    TcpClient c;
+                    try { c = await echo.AcceptTcpClientAsync(); } catch { return; }
+                    _ = Task.Run(async () =>
+                    {
+                        var buffer = new byte[256];
+                        try
+                        {
+                            using var s = c.GetStream();
+                            int n;
+                            while ((n = await s.ReadAsync(buffer)) > 0)
+                                await s.WriteAsync(buffer.AsMemory(0, n));
+                        }
+                        catch { }
+                    });
+                }
+            });
+            // A port nobody listens on.
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+
+            // In-process MQTT broker on loopback.
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int mqttPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var broker = new MqttServerFactory().CreateMqttServer(new MqttServerOptionsBuilder()
+                .WithDefaultEndpoint().WithDefaultEndpointBoundIPAddress(IPAddress.Loopback).WithDefaultEndpointPort(mqttPort).Build());
+            var published = new List<string>();
+            broker.InterceptingPublishAsync += e =>
+            {
+                if (e.ClientId != "test")
+                    lock (published) published.Add(e.ApplicationMessage.Topic + "=" + e.ApplicationMessage.ConvertPayloadToString());
+                return Task.CompletedTask;
+            };
+            await broker.StartAsync();
+
+            bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
+            ProjectSettingsHandler.RuntimeLoggerSourceAll = true;
+            var log = new List<string>();
+            MessageData.RuntimeMessage onLog = m => { lock (log) log.Add(m.m_sMessage); };
+            MessageData.RegisterOnRuntimeMessage(onLog);
+
+            string dir = Directory.CreateTempSubdirectory("drivers").FullName;
+            var engine = new DriverEngine.DriverEngine();
+            try
+            {
+                string prj = Path.Combine(dir, "Demo.prj");
+                File.WriteAllText(prj, Prj);
+                Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
+                Paths.Project = prj;
+
+                TagFactory factory = new TagFactory();
+                TagManager main = new TagManager("Main");
+                NewTag(main, factory, "TxOut", "TxRx/Echo", "1¨Tx(Send)¨String(ASCII)¨5");
+                NewTag(main, factory, "RxIn", "TxRx/Echo", "2¨Rx(Receive)¨String(ASCII)¨5");
+                NewTag(main, factory, "Dead", "TxRx/Dead", "1¨Rx(Receive)¨String(ASCII)¨5");
+                NewTag(main, factory, "Level", "Mqtt/Broker", "plant/level¨0¨False");
+                main.Save(false);
+                TagManager.Reset();
+
+                var editor = new DriverEditor.DriverEditor();
+                SaveDocument(editor, "TxRx", "Echo", ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", echoPort.ToString()), ("Timeout", "300"));
+                SaveDocument(editor, "TxRx", "Dead", ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", closedPort.ToString()), ("Timeout", "1000"));
+                SaveDocument(editor, "Mqtt", "Broker", ("Ip", "127.0.0.1"), ("Port", mqttPort.ToString()));
+
+                // Started as RunTimeManager starts it: listeners, tag database, then the engine thread.
+                if (engine.ListensTagManagerChanges)
+                    TagManager.AddListener(engine.ListenerRule);
+                Assert.True(TagManager.Init(false, true));
+                TagManager.ChangeTagProperty("Main/TxOut.Value", "HELLO");
+                engine.Run(EngType.Threaded);
+                Assert.True(engine.IsRunning);
+
+                // MQTT: a message published on the tag's topic arrives in the tag (sent again until the driver has
+                // subscribed), and writing the tag publishes.
+                ITag level = TagManager.GetITag("@Level");
+                WaitFor(() =>
+                {
+                    broker.InjectApplicationMessage(new InjectedMqttApplicationMessage(
+                        new MqttApplicationMessageBuilder().WithTopic("plant/level").WithPayload("42").Build()) { SenderClientId = "test" }).Wait();
+                    Thread.Sleep(200);
+                    return level.Value.ValueString == "42";
+                });
+                Assert.Equal("42", level.Value.ValueString);
+                Assert.Equal(192, level.Quality.ValueInt);
+                TagManager.ChangeTagProperty("Main/Level.Value", "77");
+                WaitFor(() => { lock (published) return published.Contains("plant/level=77"); });
+                lock (published) Assert.Contains("plant/level=77", published);
+
+                // A driver that cannot connect: its tag goes bad and the runtime log carries the driver's error text.
+                ITag dead = TagManager.GetITag("@Dead");
+                WaitFor(() => dead.Quality.ValueInt == 0 && HasLog(log, "TxRx Driver - Unexpected exception on connect"));
+                Assert.Equal(0, dead.Quality.ValueInt);
+                Assert.True(HasLog(log, "TxRx Driver - Unexpected exception on connect"));
+
+                // TxRx: the Tx step sends its tag's value (given to the step on connect) to the echo server and the Rx
+                // step gets the reply into its tag; a written value goes the same way.
+                ITag rx = TagManager.GetITag("@RxIn");
+                WaitFor(() => rx.Value.ValueString == "HELLO");
+                Assert.Equal("HELLO", rx.Value.ValueString);
+                Assert.Equal(192, rx.Quality.ValueInt);
+                TagManager.ChangeTagProperty("Main/TxOut.Value", "WORLD");
+                WaitFor(() => rx.Value.ValueString == "WORLD");
+                Assert.Equal("WORLD", rx.Value.ValueString);
+            }
+            finally
+            {
+                engine.Stop();
+                MessageData.UnregisterOnRuntimeMessage(onLog);
+                ProjectSettingsHandler.RuntimeLoggerSourceAll = logAll;
+                TagManager.Reset();
+                await broker.StopAsync();
+                echo.Stop();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
