@@ -11,7 +11,7 @@ Description :
     structure's "char * GetDriverStructure()".
 ------------------------------------------------------------------------*/
 
-namespace SvDrivers
+namespace SvDriverStructuresHelper
 {
     /// <summary>
     /// A structure that helps with getting the

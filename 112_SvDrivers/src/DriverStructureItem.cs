@@ -9,7 +9,7 @@ Description :
     returned by the drivers.
 ------------------------------------------------------------------------*/
 
-namespace SvDrivers
+namespace SvDriverStructuresHelper
 {
     /// <summary>
     /// The source structure that comes from GetDriverStructure() or what that is defined

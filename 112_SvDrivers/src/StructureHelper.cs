@@ -16,7 +16,7 @@ Description :
 
 using Newtonsoft.Json;
 
-namespace SvDrivers
+namespace SvDriverStructuresHelper
 {
     /// <summary>
     /// A Driver Structure helper that aims to describe a Driver's structure or one of the Driver's

@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DorvaRex
+namespace SvDrivers
 {
 	public class Errors
 	{

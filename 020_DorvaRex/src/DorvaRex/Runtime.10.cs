@@ -8,7 +8,7 @@ using System.Text.Json;
 using S7CommPlusDriver;
 using S7CommPlusDriver.ClientApi;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using S7CommPlusDriver;
 
 
-namespace DorvaRex {
+namespace SvDrivers {
 	public partial class Runtime {
 		private List<ChannelState> LogAreaOrder(PObject obj, string context)
 		{

@@ -4,7 +4,7 @@ using System.IO;
 using System.Reflection;
 using S7CommPlusDriver;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

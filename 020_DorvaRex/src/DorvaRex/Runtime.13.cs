@@ -8,11 +8,10 @@ using System.Reflection;
 using System.Security.Authentication;
 using System.Text.Json;
 using System.Threading;
-using DorvaRex.Common;
 using S7CommPlusDriver;
 using CacheLocking;
 
-namespace DorvaRex
+namespace SvDrivers
 {
 // S7CommPlus connection lifecycle, endpoint locks and connect diagnostics.
 public partial class Runtime

@@ -9,7 +9,7 @@ using System.Text.Json.Nodes;
 using System.Text.Json.Serialization;
 using System.Threading.Channels;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

@@ -8,7 +8,7 @@ using System.Xml.Linq;
 using S7CommPlusDriver.ClientApi;
 using S7CommPlusDriver;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

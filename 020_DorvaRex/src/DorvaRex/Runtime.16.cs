@@ -1,12 +1,10 @@
 using S7CommPlusDriver;
 using S7CommPlusDriver.ClientApi;
-using ObveVoTIAAppCommon;
-using vPLC;
 using System.Diagnostics;
 
 
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

@@ -7,7 +7,7 @@ using System.Text.Json.Serialization;
 using System.Xml.Linq;
 using S7CommPlusDriver;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using S7CommPlusDriver;
 
-namespace DorvaRex;
+namespace SvDrivers;
 
 public partial class Runtime
 {

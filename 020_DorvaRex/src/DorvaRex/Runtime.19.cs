@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.Json;
 using S7CommPlusDriver;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

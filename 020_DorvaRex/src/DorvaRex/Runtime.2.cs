@@ -9,7 +9,7 @@ using System.Threading;
 using S7CommPlusDriver;
 using S7CommPlusDriver.ClientApi;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

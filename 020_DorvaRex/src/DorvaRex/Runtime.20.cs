@@ -6,7 +6,7 @@ using System.Threading;
 using S7CommPlusDriver;
 using S7CommPlusDriver.ClientApi;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public class Runtime
     {

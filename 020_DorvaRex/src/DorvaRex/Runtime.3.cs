@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

@@ -11,7 +11,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

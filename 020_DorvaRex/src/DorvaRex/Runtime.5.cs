@@ -11,7 +11,7 @@ using System.Security.Cryptography.X509Certificates;
 using S7CommPlusDriver;
 using S7CommPlusDriver.ClientApi;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

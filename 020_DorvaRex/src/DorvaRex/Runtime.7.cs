@@ -1,4 +1,4 @@
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

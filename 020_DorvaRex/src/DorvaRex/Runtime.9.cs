@@ -11,7 +11,7 @@ using System.Text.Json;
 using System.Threading.Channels;
 using System.Xml.Linq;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

@@ -11,7 +11,7 @@ using static System.Net.Mime.MediaTypeNames;
 using S7CommPlusDriver;
 using S7CommPlusDriver.ClientApi;
 using CacheLocking;
-namespace DorvaRex {
+namespace SvDrivers {
 public partial class Runtime {
 /// <summary>
 /// The static readonly fields can be set only by initializers or a static constructor and are

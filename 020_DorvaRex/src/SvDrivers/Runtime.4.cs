@@ -3,8 +3,6 @@ using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using S7CommPlusDriver.ClientApi;
-using SvPlc;
-using static SvDrivers.Helperfunctions;
 namespace SvDrivers
 {
     public partial class Runtime

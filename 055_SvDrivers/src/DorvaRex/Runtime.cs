@@ -8,7 +8,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     /// <summary>
     /// Runtime Driver for Omron-njnx class.

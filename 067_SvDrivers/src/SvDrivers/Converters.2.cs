@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using NModbus;
 using System.Net.Sockets;
 using System.IO.Ports;
 

@@ -260,6 +260,20 @@ namespace Kernel.Tag
             return null;
         }
 
+        /// <summary>
+        /// The member the compiled logic names: the one at index while the manager is still at the version the logic
+        /// was compiled against (TagItem.TagIndex, TagItem.DictionaryVersion), else the member of that name.
+        /// </summary>
+        public object Get(string name, int index, int version)
+        {
+            lock (_lock)
+            {
+                if (version == _version && index >= 0 && index < _tags.Count)
+                    return _tags[index];
+            }
+            return Get(name);
+        }
+
         public bool Contains(string name)
         {
             return Get(name) != null;

@@ -366,7 +366,7 @@ public partial class Runtime
 			deviceName += addressParts[0];
 			int length = item.Length;
 			// pega o drive type por extenso
-			MCProtocol.Protocol.VarType varType = VarTypeConversion.ValueConverter.ToVarType(item.Type);
+			MCProtocol.Protocol.VarType varType = VarTypeConversion.ValueConverter.GetVarType(item.Type);
 			if (varType == MCProtocol.Protocol.VarType.Unknown)
 			{
 				if (this.sendLogHandler != null)
@@ -417,7 +417,7 @@ public partial class Runtime
 			}
 			else
 			{
-				item.Values = VarTypeConversion.ValueConverter.ToValues(readValue);
+				item.Values = VarTypeConversion.ValueConverter.ToObjectList(readValue);
 			}
 			// A null first value means the conversion failed. It is reported as status 7, separate
 			// from a null read (status 3).
@@ -532,7 +532,7 @@ public partial class Runtime
 			string deviceName = item.IoName;
 			deviceName += addressParts[0];
 			int length = item.Length;
-			MCProtocol.Protocol.VarType varType = VarTypeConversion.ValueConverter.ToVarType(item.Type);
+			MCProtocol.Protocol.VarType varType = VarTypeConversion.ValueConverter.GetVarType(item.Type);
 			// A bit write is read-modify-write. It reads one word, changes the bit and writes the
 			// whole word back, so the other bits keep the values just read.
 			if (addressParts.Length == 2)
@@ -649,7 +649,7 @@ public partial class Runtime
 				}
 				// Every other case is converted as a whole and written with the item's Length. A
 				// null result means the values could not be converted to varType.
-				object? valueToWrite = VarTypeConversion.ValueConverter.ToWriteValue(item.Values, varType);
+				object? valueToWrite = VarTypeConversion.ValueConverter.FromObjectList(item.Values, varType);
 				if (this.sendLogHandler != null)
 				{
 					this.sendLogHandler.Invoke(4, "end convert");

@@ -19,6 +19,8 @@ namespace SvDrivers
         public string Ip { get => _Ip; set { _Ip = value; } }
         public int Port { get => _Port; set { _Port = value; } }
         public int Timeout { get => _Timeout; set { _Timeout = value; } }
+        // MC frame of the MELSEC driver (103): "MC1E", "MC3E" or "MC4E".
+        public string Frame { get; set; }
     }
 
     public class DriverItem

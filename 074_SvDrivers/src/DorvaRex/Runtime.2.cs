@@ -16,7 +16,7 @@ using IEnumerator = System.Collections.IEnumerator;
 using Symbol = TwinCAT.Ads.TypeSystem.Symbol;
 
 
-namespace DorvaRex
+namespace SvDrivers
 {
   public partial class Runtime 
   {

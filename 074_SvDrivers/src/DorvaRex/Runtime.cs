@@ -15,7 +15,7 @@ using TwinCAT.Ads.TypeSystem;
 
 using TwinCAT.TypeSystem;
 
-namespace DorvaRex
+namespace SvDrivers
 {
 public partial class Runtime
 {

@@ -2,18 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
-using Microsoft.Extensions.Logging;
 using TwinCAT.PlcOpen;
 using static TwinCAT.Ads.AdsErrorCode;
 using TwinCAT.Ads.TypeSystem;
-using TwinCAT.SystemManager;
 using TwinCAT;
 using System.IO.Ports;
 using SvDriverStructuresHelper;
-using ZenveTroScriptEditorHelper;
 using TwinCAT.Ads;
 using TwinCAT.Ads.TypeSystem;
-using SvDriverStructures.TwinCAT;
 using TwinCAT.TypeSystem;
 
 namespace SvDrivers

@@ -12,7 +12,7 @@ namespace SvDrivers
 {
     public partial class Runtime
     { 
-        public Runtime()
+        private void StartRouteAsync()
         {
             // The constructor returns before the router is set up; any exception is caught inside
             // this task because nothing awaits it.

@@ -6,6 +6,7 @@ using TwinCAT.Ads;
 using TwinCAT.Ads.TcpRouter;
 using TwinCAT.PlcOpen;
 using TwinCAT.TypeSystem;
+using SvDriverStructuresHelper;
 
 namespace SvDrivers
 {

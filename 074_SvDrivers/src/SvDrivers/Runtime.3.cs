@@ -121,7 +121,7 @@ namespace SvDrivers
                 }
                 else
                 {                    
-                    writeElement(_type, item.Length, lValues[i], ref writer);
+                    ConvertValueToByte(_type, item.Length, lValues[i], ref writer);
                 }                
                 if (item.ArraySize == 1 || avanzaIndex) { index++; }
             }

@@ -153,7 +153,7 @@ namespace SvDrivers
 					catch (Exception ex)
 					{
 						logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on read: " + item.Address + " - Error: " + ex.Message);
-						NotifyItemCompleted(item, 31, true);
+						SetItemStatus(item, 31, true);
 
 						// An item that cannot be resolved leaves the batch. i is stepped back so
 						// the next item takes its slot, and handlesIn stays aligned with items.
@@ -199,7 +199,7 @@ namespace SvDrivers
 						if (ret != 0)
 						{
 							logHandler?.Invoke(1, $"Driver TwinCAT-ADS - Variable: {item.Address} - Error: {ret}");
-							NotifyItemCompleted(item, 32, true);
+							SetItemStatus(item, 32, true);
 							items.Remove(item);
 
 							// Error code 1809 also drops the connection.
@@ -239,7 +239,7 @@ namespace SvDrivers
 						{
 							// If one item fails to decode, only that item is marked, and the rest
 							// are still reported.
-							NotifyItemCompleted(item, 32, true);
+							SetItemStatus(item, 32, true);
 						}
 					}
 
@@ -251,7 +251,7 @@ namespace SvDrivers
 			catch (Exception ex)
 			{
 				logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on read - Error: " + ex.Message);
-				NotifyItemsCompleted(items, 2, true);
+				SetItemsStatus(items, 2, true);
 				// pendingRequests is emptied, so indices returned earlier during this call no
 				// longer point at entries.
 				pendingRequests.Clear();
@@ -322,7 +322,7 @@ namespace SvDrivers
 						catch (Exception ex)
 						{
 							logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on write: " + item.Address + " - Error: " + ex.Message);
-							NotifyItemsCompleted(items, 31, true);
+							SetItemsStatus(items, 31, true);
 
 							count = count - 1;
 							if (count == 0)
@@ -396,7 +396,7 @@ namespace SvDrivers
 							if (error != 0)
 							{
 								logHandler?.Invoke(1, $"Driver TwinCAT-ADS - Variable: {item.Address} - Error: {error}");
-								NotifyItemCompleted(item, 42, false);
+								SetItemStatus(item, 42, false);
 							}
 							else
 							{
@@ -414,7 +414,7 @@ namespace SvDrivers
 			catch (Exception ex)
 			{
 				logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on write - Error: " + ex.Message);
-				NotifyItemsCompleted(items, 3, false);
+				SetItemsStatus(items, 3, false);
 				return 3;
 			}
 		}

@@ -7,7 +7,6 @@ using System.IO.Compression;
 using TwinCAT.Ads; using TwinCAT.Ads.TypeSystem; using System.Xml; using TwinCAT.TypeSystem;
 
 // Namespaces from tool library (SvDriverStructuresHelper.dll):
-using SvDriverStructuresHlpr;
 
 namespace SvDrivers
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using TwinCAT.Ads;
-using DriverStructureHelper;
+using SvDriverStructuresHelper;
 
 namespace SvDrivers
 {
@@ -96,7 +96,7 @@ namespace SvDrivers
                     {
                         // An empty time part reports the item with code 43 and false, and nothing
                         // is written.
-                        NotifyItemCompleted(item, 43, false);
+                        SetItemStatus(item, 43, false);
                     }
                     else
                     {

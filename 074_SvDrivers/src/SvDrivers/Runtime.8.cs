@@ -189,6 +189,105 @@ namespace SvDrivers
                 return info;
             }
         }
-    }
+    
 
+        /// <summary>
+        /// Gives the byte size of one element of a PLC type, and unknown types count as 1 byte.
+        /// STRING is 81, which allows 80 characters plus the terminator Write appends.
+        /// </summary>
+        public int GetVarSize(string item)
+        {
+            switch (item)
+            {
+                case "BYTE":
+                case "SINT":
+                case "USINT":
+                case "BOOL":
+                    return 1;
+                case "WORD":
+                case "INT":
+                case "UINT":
+                    return 2;
+                case "DWORD":
+                case "UDINT":
+                case "DINT":
+                    return 4;
+                case "LWORD":
+                case "ULINT":
+                case "LINT":
+                    return 8;
+                case "REAL":
+                    return 4;
+                case "LREAL":
+                    return 8;
+                case "STRING":
+                    return 81;
+                case "TIME":
+                case "DATE":
+                case "DATE_TIME":
+                case "TIME_OF_DAY":
+                    return 4;
+                default:
+                    return 1;
+            }
+        }
+
+        /// <summary>
+        /// Sets a failure status, clears the values and raises the read or write event chosen by
+        /// read. A null item is ignored.
+        /// </summary>
+        private void SetItemStatus(DriverItem item, int status, bool read)
+        {
+            if (item != null)
+            {
+                item.Status = status;
+                item.Values = null;
+
+                if (read)
+                {
+                    if (onReadFinish != null)
+                    {
+                        onReadFinish(item);
+                    }
+                }
+                else
+                {
+                    if (onWriteFinish != null)
+                    {
+                        onWriteFinish(item);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Does the same for every item in the list, and a null list does nothing.
+        /// </summary>
+        private void SetItemsStatus(List<DriverItem> items, int status, bool read)
+        {
+            if (items != null)
+            {
+                foreach (var item in items)
+                {
+                    item.Status = status;
+                    item.Values = null;
+
+                    if (read)
+                    {
+                        if (onReadFinish != null)
+                        {
+                            onReadFinish(item);
+                        }
+                    }
+                    else
+                    {
+                        if (onWriteFinish != null)
+                        {
+                            onWriteFinish(item);
+                        }
+                    }
+                }
+            }
+        }
+    }
 }

@@ -5,9 +5,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using TwinCAT.Ads.TypeSystem;
-using TwinCAT.TypeSystem.Generic;
 using System.Collections.Generic; 
 using static SvDrivers.Runtime;
+using SvDriverStructuresHelper;
 
 namespace SvDrivers
 {
@@ -25,7 +25,7 @@ namespace SvDrivers
         bool routerOnline = false;
         List<RouteEntry> pendingRequests = new List<RouteEntry>();
         public StructureHelper _structuresHelper;
-        private readonly Dictionary<string, NodeEntry> nodesById = new Dictionary<string, NodeEntry>();
+        private readonly Dictionary<string, TreeNode> nodesById = new Dictionary<string, TreeNode>();
         private int idCounter;
         private IAdsSymbolLoader symbolLoader;
         internal static Runtime Instance;

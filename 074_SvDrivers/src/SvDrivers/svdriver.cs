@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TwinCAT.Ads;
 using TwinCAT.TypeSystem;
-using TwinCAT.ValueAccess;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using static System.Net.Mime.MediaTypeNames;

@@ -4,9 +4,9 @@ using System.Linq;
 using libplctag.DataTypes;
 using libplctag.DataTypes.Simple;
 using libplctag;
-using static DorvaRex.Runtime;
+using static SvDrivers.Runtime;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {

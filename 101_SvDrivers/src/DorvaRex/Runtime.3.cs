@@ -3,7 +3,7 @@ using libplctag;
 using System.Threading;
 using System.Collections.Generic;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class Runtime
     {
@@ -125,10 +125,10 @@ namespace DorvaRex
                     switch (read)
                     {
                         case true:
-                            tag.ReadCompleted += OnTagReadCompleted;
+                            tag.ReadCompleted += OnReadCompleted;
                             break;
                         case false:
-                            tag.WriteCompleted += OnTagWriteCompleted;
+                            tag.WriteCompleted += OnWriteCompleted;
                             break;
                     }
 

@@ -4,7 +4,7 @@ using libplctag.NativeImport;
 using System;
 using System.Collections.Generic;
 using System.Threading;
-namespace DorvaRex;
+namespace SvDrivers;
 
 public partial class Runtime
 {

@@ -18,6 +18,14 @@ namespace SvDrivers
         public static Dictionary<int, string> TableOfErrors;
 
         /// <summary>
+        /// Codes the runtime sets as item Status by name (keys of TableOfErrors).
+        /// </summary>
+        public enum Code
+        {
+            ConnError = 3
+        }
+
+        /// <summary>
         /// Runs once, before the first access to Errors, so the table is always filled before any
         /// lookup.
         /// </summary>

@@ -1,6 +1,6 @@
 using System.IO.BACnet;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {
@@ -9,7 +9,7 @@ namespace DorvaRex
         /// object, so only a string that equals a case label exactly matches; any other type, a
         /// null, or a differently cased or spaced name goes to the default.
         /// </summary>
-        private static BacnetPropertyIds GetPropertyId(object propertyName)
+        private static BacnetPropertyIds TrendLogPropertyId(object propertyName)
         {
             // Matching is ordinal and case-sensitive: "object_name" or "Object_Name " does not
             // match "Object_Name" and is read as Object_Identifier instead. Names use the

@@ -1,6 +1,6 @@
 using System.IO.BACnet;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO.BACnet;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {

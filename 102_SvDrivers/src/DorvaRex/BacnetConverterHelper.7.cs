@@ -1,6 +1,5 @@
-using BACnetLnx;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {

@@ -4,13 +4,13 @@ using System.IO.BACnet;
 using System.Net.Sockets;
 
 
-namespace DorvaRex
+namespace SvDrivers
 {
     /// <summary>
     /// Maps property names to the value type each property expects; a missing key or value, or a
     /// name not listed, gives null.
     /// </summary>
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         /// <summary>
         /// Key is compared as a boxed string, so only a string key can match a case; any other key

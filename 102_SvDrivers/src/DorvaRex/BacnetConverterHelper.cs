@@ -3,10 +3,9 @@ using System.IO.BACnet;
 using System.Net.Sockets;
 using System.IO.BACnet.Storage;
 using System.Globalization;
-using BACnetLnx;
 
 
-namespace DorvaRex
+namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {
@@ -23,15 +22,15 @@ namespace DorvaRex
             {
                 // Analog_Input has no case here, so its labels are resolved by the general lookup.
                 case "Accumulator":
-                    return AccumulatorPropertyId(property);
+                    return ToBacnetPropertyId(property);
                 case "Analog_Output":
                     return ToPropertyId2(property);
                 case "Analog_Value":
                     return ParseBacnetPropertyId2(property);
                 case "Averaging":
-                    return AveragingPropertyId(property);
+                    return ParseAveragingPropertyId(property);
                 case "Binary_Input":
-                    return BinaryInputPropertyId(property);
+                    return ToBacnetPropertyId(property);
                 case "Binary_Output":
                     return ParsePropertyId2(property);
                 case "Binary_Value":
@@ -44,19 +43,19 @@ namespace DorvaRex
                 case "Device":
                     return ParsePropertyId5(property);
                 case "Event_Enrollment":
-                    return EventPropertyIdFromName(property);
+                    return ToBacnetPropertyId(property);
                 case "File":
-                    return FilePropertyIdFromName(property);
+                    return ToBacnetPropertyId(property);
                 case "Group":
-                    return ParseBacnetPropertyId(property);
+                    return ToBacnetPropertyId(property);
                 case "Life_Safety_Point":
-                    return ParseBacnetPropertyName(property);
+                    return ToBacnetPropertyId(property);
                 case "Life_Safety_Zone":
                     return ResolvePropertyId(property);
                 case "Loop":
                     return LoopPropertyId(property);
                 case "Multi_State_Input":
-                    return PropertyIdFromName(property);
+                    return ToBacnetPropertyId(property);
                 case "Multi_State_Output":
                     return ParsePropertyId(property);
                 case "Multi_State_Value":
@@ -68,7 +67,7 @@ namespace DorvaRex
                 case "Pulse_Converter":
                     return GetPropertyId(property);
                 case "Schedule":
-                    return ParsePropertyId6(property);
+                    return ToBacnetPropertyId(property);
                 case "Trend_Log":
                     return TrendLogPropertyId(property);
             }

@@ -1,5 +1,4 @@
 using System;
-using BACnetLnx;
 
 namespace SvDrivers;
 
@@ -66,7 +65,7 @@ public partial class BacnetConverterHelper
             case "Group":
                 return ConvertSimpleProperty(property, value);
             case "Averaging":
-                return ConvertAveragingProperty(property, value);
+                return ConvertSimpleProperty(property, value);
             case "Trend_Log":
                 return ConvertPropertyValue(property, value);
         }

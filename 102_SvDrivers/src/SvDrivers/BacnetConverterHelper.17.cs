@@ -1,10 +1,9 @@
-using BACnetLnx;
 using System;
 using System.IO.BACnet;
 
 namespace SvDrivers
 {
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         private static object ? ConvertPropertyValue8(object i, object o)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.IO.BACnet;
-using System.IO.BACnet.Serialize;
 using System.IO.BACnet.Storage;
 
 
@@ -10,7 +9,7 @@ namespace SvDrivers
     /// Maps property values by property name: ConvertToBacnetValue prepares values to send,
     /// ConvertFromBacnetValue reads them back. Names are matched exactly and case-sensitively.
     /// </summary>
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         private static object ConvertToBacnetValue(object propertyName, object value)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.IO.BACnet;
-using System.IO.BACnet.Serialize;
 using System.Security.Cryptography.X509Certificates;
 
 namespace SvDrivers

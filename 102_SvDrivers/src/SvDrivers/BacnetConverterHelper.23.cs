@@ -6,7 +6,7 @@ namespace SvDrivers
     /// <summary>
     /// Bacnet Helper Class to convert property values
     /// </summary>
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         // Convert to right value type.
         private static object ConvertPropertyValue13(object PropertyId, object PropertyValue)

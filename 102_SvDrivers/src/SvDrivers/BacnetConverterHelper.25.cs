@@ -7,7 +7,7 @@ namespace SvDrivers
 	/// Maps a BACnet property name to the value type the stack expects; names not listed, a null
 	/// name or a null value give null.
 	/// </summary>
-	public class BacnetConverterHelper
+	public partial class BacnetConverterHelper
 	{
 
 		/// <summary>

@@ -3,7 +3,7 @@ using System.IO.BACnet;
 
 namespace SvDrivers
 {
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         /// <summary>
         /// Maps a property name to the type its value must have: names and identifiers become

@@ -1,14 +1,12 @@
 using System;
 using System.IO.BACnet;
-using System.IO.BACnet.EventNotificationData;
-using System.IO.BACnet.Serialize;
 
 namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {
         //strToE
-        private static BacnetPropertyIds ParsePropertyId(System.Object i)
+        private static BacnetPropertyIds ToBacnetPropertyId(System.Object i)
         {
             switch ((string)i)
             {

@@ -10,7 +10,7 @@ namespace SvDrivers
         /// null, yields PROP_OBJECT_IDENTIFIER rather than an error. Callers therefore cannot tell
         /// a real request for the object identifier from an unmatched name.
         /// </summary>
-        private static BacnetPropertyIds GetPropertyId(Object i)
+        private static BacnetPropertyIds LoopPropertyId(Object i)
         {
             // The cast accepts a string or null. A null reaches the default branch, while any
             // other non-string argument throws InvalidCastException before matching starts.

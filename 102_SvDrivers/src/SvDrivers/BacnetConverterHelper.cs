@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 namespace SvDrivers
 {
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         /// <summary>
         /// Setting names compared against configuration keys. Changing a value breaks matching with

@@ -6,7 +6,7 @@ using DeviceValueConversion;
 using MelsecProtocol;
 using MelsecProtocol.Mitsubishi;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     /// <summary>
     /// Connects a host to one controller held in the shared PLCData.PLC slot, then reads and writes
@@ -335,14 +335,14 @@ namespace DorvaRex
             {
                 if (SendLogEvent != null)
                 {
-                    SendLogEvent(4, $"Driver Mitsubish-Melsec READ() => READITEM - ANTES - item:{i.Io}{i.Address}");
+                    SendLogEvent(4, $"Driver Mitsubish-Melsec READ() => READITEM - ANTES - item:{i.IoName}{i.Address}");
                 }
                 
                 ReadItem(i);
 
                 if (SendLogEvent != null)
                 {
-                    SendLogEvent(4, $"Driver Mitsubish-Melsec READ() => READITEM - DEPOIS - item:{i.Io}{i.Address}");
+                    SendLogEvent(4, $"Driver Mitsubish-Melsec READ() => READITEM - DEPOIS - item:{i.IoName}{i.Address}");
                 }
             }
             else
@@ -431,11 +431,11 @@ namespace DorvaRex
             {
                 if (SendLogEvent != null)
                 {
-                    SendLogEvent(4, $"Driver Mitsubish-Melsec Start write {i.Io}{i.Address}");
+                    SendLogEvent(4, $"Driver Mitsubish-Melsec Start write {i.IoName}{i.Address}");
                 }
 
                 var o = i.Address.Split('.');
-                string devicename = i.Io;
+                string devicename = i.IoName;
                 int length = i.Length;
                 VarType u = PlcValueConverter.ParseVarType(i.Type);
                 PlcDeviceType lstType = PlcValueConverter.ParseDeviceType(devicename);
@@ -837,7 +837,7 @@ namespace DorvaRex
 
                 if (SendLogEvent != null)
                 {
-                    SendLogEvent(4, $"Driver Mitsubish-Melsec Write sucess {i.Io}{i.Address}");
+                    SendLogEvent(4, $"Driver Mitsubish-Melsec Write sucess {i.IoName}{i.Address}");
                 }
 
                 // Status 0 and the finish event are also reached after a BIT write that hit no
@@ -940,11 +940,11 @@ namespace DorvaRex
             {
                 if (SendLogEvent != null)
                 {
-                    SendLogEvent(4, $"Driver Mitsubish-Melsec READITEM() - Start read {i.Io}{i.Address}");
+                    SendLogEvent(4, $"Driver Mitsubish-Melsec READITEM() - Start read {i.IoName}{i.Address}");
                 }
 
                 var o = i.Address.Split('.');
-                string devicename = i.Io;
+                string devicename = i.IoName;
                 int length = i.Length;
                 PlcDeviceType lstType = PlcValueConverter.ParseDeviceType(devicename);
                 VarType u = PlcValueConverter.ParseVarType(i.Type);
@@ -1197,7 +1197,7 @@ namespace DorvaRex
 
                         if (SendLogEvent != null)
                         {
-                            SendLogEvent(4, $"Driver Mitsubish-Melsec READITEM() - Sucess read {i.Io}{i.Address}");
+                            SendLogEvent(4, $"Driver Mitsubish-Melsec READITEM() - Sucess read {i.IoName}{i.Address}");
                         }
                     }
                 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DorvaRex { public class Runtime {
+namespace SvDrivers { public class Runtime {
 
     //===============================================================================
 

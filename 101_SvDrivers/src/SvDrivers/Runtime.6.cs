@@ -21,12 +21,12 @@ namespace SvDrivers
         public int Write(Configuration config, List<DriverItem> items)
         {
             // The check reads the instance fields, not the config parameter.
-            if (this.config == null || defaultTags == null || isDisabled)
+            if (configuration == null || writeTags == null || useLock)
             {
                 return 0;
             }
 
-            logHandler?.Invoke(4, $"Start writing Allen Bradley items from document '{this.config.Ip}'");
+            sendLog?.Invoke(4, $"Start writing Allen Bradley items from document '{configuration.Ip}'");
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
@@ -37,7 +37,7 @@ namespace SvDrivers
                 {
                     // The type name is normalised first, because the checks below compare against
                     // upper-case names.
-                    item.TagType = GetPlcTypeName(item.TagType);
+                    item.TagType = NormalizeDataType(item.TagType);
 
                     // The queue is created on first use. Every write sent below adds its first
                     // value to it.
@@ -62,24 +62,24 @@ namespace SvDrivers
 
                     // Tags are created on first use. If creation leaves no tag, the item gets
                     // status 4 and is skipped.
-                    if (!defaultTags.ContainsKey(item))
+                    if (!writeTags.ContainsKey(item))
                     {
-                        EnsureTagInitialized(item, false);
+                        ProcessItem(item, false);
                     }
 
-                    if (!defaultTags.ContainsKey(item))
+                    if (!writeTags.ContainsKey(item))
                     {
-                        UpdateItemStatus(item, 4, false);
+                        NotifyItemFinished(item, 4, false);
                         continue;
                     }
-                    // The wait runs inside the lock, so every other thread using lastReadTimes is
+                    // The wait runs inside the lock, so every other thread using lastErrorTimes is
                     // held up too. Each pass sleeps twice but takes only timeWait off the budget:
                     // with Timeout 1000 the budget is 1010, allowing up to 101 passes.
-                    lock (lastReadTimes)
+                    lock (lastErrorTimes)
                     {
                         int timeWait = 10;
-                        int timeoutInternal = this.config.Timeout + timeWait;
-                        while (lastReadTimes.ContainsKey(item.Address))
+                        int timeoutInternal = configuration.Timeout + timeWait;
+                        while (lastErrorTimes.ContainsKey(item.Address))
                         {
                             Thread.Sleep(10);
                             Thread.Sleep(timeWait);
@@ -88,13 +88,13 @@ namespace SvDrivers
                             {
                                 // Once the budget is spent the old entry is dropped, so the Add
                                 // below cannot meet a duplicate key.
-                                lastReadTimes.Remove(item.Address);
+                                lastErrorTimes.Remove(item.Address);
                                 break;
                             }
                         }
                         // Records this address as recently used, so a later write to it waits its
                         // turn.
-                        lastReadTimes.Add(item.Address, DateTime.Now);
+                        lastErrorTimes.Add(item.Address, DateTime.Now);
                     }
 
                     bool changed;
@@ -114,12 +114,12 @@ namespace SvDrivers
                                 case "SINT":
                                     if (sbyte.TryParse(val, out sbyte bDataSINT))
                                     {
-                                        defaultTags[item].SetInt8(idx * (int)defaultTags[item].ElementSize, bDataSINT);
+                                        writeTags[item].SetInt8(idx * (int)writeTags[item].ElementSize, bDataSINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'SINT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'SINT'");
                                     }
                                     // The switch is the last statement in the loop, so continue
                                     // and break both just move on to the next value.
@@ -129,41 +129,41 @@ namespace SvDrivers
                                 default:
                                     if (short.TryParse(val, out short bDataINT))
                                     {
-                                        defaultTags[item].SetInt16(idx * (int)defaultTags[item].ElementSize, bDataINT);
+                                        writeTags[item].SetInt16(idx * (int)writeTags[item].ElementSize, bDataINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'INT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'INT'");
                                     }
                                     continue;
                                 case "DINT":
                                     if (int.TryParse(val, out int bDataDINT))
                                     {
-                                        defaultTags[item].SetInt32(idx * (int)defaultTags[item].ElementSize, bDataDINT);
+                                        writeTags[item].SetInt32(idx * (int)writeTags[item].ElementSize, bDataDINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DINT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DINT'");
                                     }
                                     continue;
                                 case "REAL":
                                     if (float.TryParse(val, out float bDataREAL))
                                     {
-                                        defaultTags[item].SetFloat32(idx * (int)defaultTags[item].ElementSize, bDataREAL);
+                                        writeTags[item].SetFloat32(idx * (int)writeTags[item].ElementSize, bDataREAL);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'REAL'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'REAL'");
                                     }
                                     continue;
                                 case "STRING":
 
-                                    if (ModelToCode(this.config.Model) != 1)
+                                    if (GetPlcModelCode(configuration.Model) != 1)
                                     {
-                                        defaultTags[item].SetString(idx * (int)defaultTags[item].ElementSize, val);
+                                        writeTags[item].SetString(idx * (int)writeTags[item].ElementSize, val);
                                     }
                                     else
                                     {
@@ -173,9 +173,9 @@ namespace SvDrivers
                                         int stringLength;
                                         // The length is cut so the count byte still fits. With a
                                         // 10-byte tag, an 11-character value keeps 9 characters.
-                                        if (defaultTags[item].GetSize() < val.Length + 1)
+                                        if (writeTags[item].GetSize() < val.Length + 1)
                                         {
-                                            stringLength = defaultTags[item].GetSize() - 1;
+                                            stringLength = writeTags[item].GetSize() - 1;
                                         }
                                         else
                                         {
@@ -186,10 +186,10 @@ namespace SvDrivers
 
                                         // Convert.ToByte throws when the length is over 255. The
                                         // catch below then marks the item failed.
-                                        defaultTags[item].SetUInt8(pos, Convert.ToByte(stringLength));
+                                        writeTags[item].SetUInt8(pos, Convert.ToByte(stringLength));
                                         for (int i2 = 0; i2 < stringLength; i2++)
                                         {
-                                            defaultTags[item].SetUInt8(pos + i2 + 1, stringValue[i2]);
+                                            writeTags[item].SetUInt8(pos + i2 + 1, stringValue[i2]);
                                         }
 
                                         if (val != null)
@@ -205,78 +205,78 @@ namespace SvDrivers
                                 case "LINT":
                                     if (long.TryParse(val, out long bDataLINT))
                                     {
-                                        defaultTags[item].SetInt64(idx * (int)defaultTags[item].ElementSize, bDataLINT);
+                                        writeTags[item].SetInt64(idx * (int)writeTags[item].ElementSize, bDataLINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LINT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LINT'");
                                     }
                                     break;
                                 case "USINT":
                                     if (byte.TryParse(val, out byte bDataUSINT))
                                     {
-                                        defaultTags[item].SetUInt8(idx * (int)defaultTags[item].ElementSize, bDataUSINT);
+                                        writeTags[item].SetUInt8(idx * (int)writeTags[item].ElementSize, bDataUSINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'USINT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'USINT'");
                                     }
                                     continue;
                                 case "UINT":
                                     if (ushort.TryParse(val, out ushort bDataUINT))
                                     {
-                                        defaultTags[item].SetUInt16(idx * (int)defaultTags[item].ElementSize, bDataUINT);
+                                        writeTags[item].SetUInt16(idx * (int)writeTags[item].ElementSize, bDataUINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UINT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UINT'");
                                     }
                                     continue;
                                 case "UDINT":
                                     if (uint.TryParse(val, out uint bDataUDINT))
                                     {
-                                        defaultTags[item].SetUInt32(idx * (int)defaultTags[item].ElementSize, bDataUDINT);
+                                        writeTags[item].SetUInt32(idx * (int)writeTags[item].ElementSize, bDataUDINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UDINT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UDINT'");
                                     }
                                     continue;
                                 case "ULINT":
                                     if (ulong.TryParse(val, out ulong bDataULINT))
                                     {
-                                        defaultTags[item].SetUInt64(idx * (int)defaultTags[item].ElementSize, bDataULINT);
+                                        writeTags[item].SetUInt64(idx * (int)writeTags[item].ElementSize, bDataULINT);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'ULINT'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'ULINT'");
                                     }
                                     continue;
                                 case "LREAL":
                                     if (double.TryParse(val, out double bDataLREAL))
                                     {
-                                        defaultTags[item].SetFloat64(idx * (int)defaultTags[item].ElementSize, bDataLREAL);
+                                        writeTags[item].SetFloat64(idx * (int)writeTags[item].ElementSize, bDataLREAL);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LREAL'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LREAL'");
                                     }
                                     continue;
                                 case "DWORD":
                                     if (int.TryParse(val, out int bDataWORD))
                                     {
-                                        defaultTags[item].SetInt32(idx * (int)defaultTags[item].ElementSize, bDataWORD);
+                                        writeTags[item].SetInt32(idx * (int)writeTags[item].ElementSize, bDataWORD);
                                         changed = true;
                                     }
                                     else
                                     {
-                                        logHandler?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DWORD'");
+                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DWORD'");
                                     }
                                     break;
                             }
@@ -287,19 +287,19 @@ namespace SvDrivers
                             // When auto-sync is set, the library writes the buffer itself, so
                             // nothing is queued or sent here. Only values[0] goes on the queue,
                             // whatever the quantity.
-                            if (defaultTags[item].AutoSyncWriteInterval == null)
+                            if (writeTags[item].AutoSyncWriteInterval == null)
                             {
                                 lock (item)
                                 {
                                     item.ValuesWrited.Enqueue(values[0]);
-                                    defaultTags[item].WriteAsync();
+                                    writeTags[item].WriteAsync();
                                 }
                             }
                         }
                         else
                         {
                             // Status 6 means no value parsed, so nothing is sent for this item.
-                            UpdateItemStatus(item, 6, false);
+                            NotifyItemFinished(item, 6, false);
                         }
                     }
                     else
@@ -307,18 +307,18 @@ namespace SvDrivers
                         // Model code 0 with a plain address writes the boolean as a SINT of 0 or 1
                         // at offset 0, using only the first value. Text that does not parse
                         // becomes 0.
-                        if (ModelToCode(this.config.Model) == 0 && !item.Address.TrimEnd().EndsWith("]"))
+                        if (GetPlcModelCode(configuration.Model) == 0 && !item.Address.TrimEnd().EndsWith("]"))
                         {
                             bool.TryParse(values[0].ToString(), out bool bDataSINTBool);
                             var bit = bDataSINTBool ? (sbyte)1 : (sbyte)0;
 
-                            defaultTags[item].SetInt8(0, bit);
-                            if (defaultTags[item].AutoSyncWriteInterval == null)
+                            writeTags[item].SetInt8(0, bit);
+                            if (writeTags[item].AutoSyncWriteInterval == null)
                             {
                                 lock (item)
                                 {
                                     item.ValuesWrited.Enqueue(values[0]);
-                                    defaultTags[item].WriteAsync();
+                                    writeTags[item].WriteAsync();
                                 }
                             }
                             continue;
@@ -329,23 +329,23 @@ namespace SvDrivers
                         changed = false;
                         for (int i = 0; i < qtd; i++)
                         {
-                            if (ModelToCode(this.config.Model) != 1)
+                            if (GetPlcModelCode(configuration.Model) != 1)
                             {
                                 // The bit index is ClassifyTagKind's result plus the value's
                                 // position. A negative result means the address cannot take a bit,
                                 // and it is logged under the name taken from its first letter.
-                                int pos_tag = ClassifyTagKind(item.Address) + pos;
+                                int pos_tag = ParseTimerAddress(item.Address) + pos;
                                 if (pos_tag >= 0)
                                 {
                                     bool.TryParse(values[0].ToString(), out bool bDataBOOL);
-                                    defaultTags[item].SetBit(pos_tag, bDataBOOL);
+                                    writeTags[item].SetBit(pos_tag, bDataBOOL);
                                     changed = true;
                                 }
                                 else if (item.Address != null)
                                 {
                                     string tag = item.Address.Trim().ToUpper().Substring(0, 1);
                                     tag = tag == "T" ? "Timer" : (tag == "C" ? "Counter" : "Control");
-                                    logHandler?.Invoke(1, $"Driver Allen Bradley - Invalid address to write a {tag}: '{item.Address}'");
+                                    sendLog?.Invoke(1, $"Driver Allen Bradley - Invalid address to write a {tag}: '{item.Address}'");
                                 }
                             }
                             else
@@ -364,7 +364,7 @@ namespace SvDrivers
                                         bit = 0;
                                     }
 
-                                    defaultTags[item].SetInt8(pos * (int)defaultTags[item].ElementSize, bit);
+                                    writeTags[item].SetInt8(pos * (int)writeTags[item].ElementSize, bit);
                                     changed = true;
                                 }
                             }
@@ -375,7 +375,7 @@ namespace SvDrivers
                             lock (item)
                             {
                                 item.ValuesWrited.Enqueue(values[0]);
-                                defaultTags[item].WriteAsync();
+                                writeTags[item].WriteAsync();
                             }
                         }
                     }
@@ -384,13 +384,13 @@ namespace SvDrivers
                 {
                     // Any exception gives status 4 and sets the overall result to 5, and the loop
                     // goes on with the next item.
-                    UpdateItemStatus(item, 4, false);
-                    logHandler?.Invoke(1, $"Error: '{ex.Message}'. It wasn't possible to write item {"'" + item.Address + "'"} from document '{this.config.Ip}'");
+                    NotifyItemFinished(item, 4, false);
+                    sendLog?.Invoke(1, $"Error: '{ex.Message}'. It wasn't possible to write item {"'" + item.Address + "'"} from document '{configuration.Ip}'");
                     result = 5;
                 }
             }
             sw.Stop();
-            logHandler?.Invoke(4, $"Finish writing Allen Bradley items from document '{this.config.Ip}' in {sw.ElapsedMilliseconds} ms");
+            sendLog?.Invoke(4, $"Finish writing Allen Bradley items from document '{configuration.Ip}' in {sw.ElapsedMilliseconds} ms");
             sw = null;
             return result;
         }

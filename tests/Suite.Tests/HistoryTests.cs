@@ -1,0 +1,82 @@
+using ConfigSuite.ProjectSettings;
+using HistoryEditor;
+using Kernel.Helpers;
+using Kernel.Tag;
+using Xunit;
+
+namespace Suite.Tests
+{
+    public partial class HistoryTests
+    {
+        private const string Prj =
+            "<ProjectSettings xmlns=\"http://schemas.datacontract.org/2004/07/ConfigSuite.ProjectSettings\">" +
+            "<DateFormat>yyyy-MM-dd</DateFormat>" +
+            "<DateSeparator>-</DateSeparator>" +
+            "<TimeFormat>HH:mm:ss</TimeFormat>" +
+            "</ProjectSettings>";
+
+        // A project in a temp folder with the tag Main/Level (integer), loaded as the runtime does.
+        private static string NewProject()
+        {
+            string dir = Directory.CreateTempSubdirectory("history").FullName;
+            string prj = Path.Combine(dir, "Demo.prj");
+            File.WriteAllText(prj, Prj);
+            Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
+            Paths.Project = prj;
+
+            TagFactory factory = new TagFactory();
+            TagManager main = new TagManager("Main");
+            Assert.True(main.Add("Level", factory.Create(EnumTagType.Integer)));
+            main.Save(false);
+            TagManager.Reset();
+            return dir;
+        }
+
+        // Plant.hist: Level logged to the proprietary files (HistoryType 0) on every change, kept 30 days.
+        private static HistoryDocument NewDocument(HistEditor editor)
+        {
+            Directory.CreateDirectory(editor.Path);
+            var doc = new HistoryDocument { Editor = editor, HasFile = true };
+            doc.Path = Path.Combine(editor.Path, "Plant.hist");
+            doc.DefaultItem = new HistoryItem
+            {
+                HistoryType = 0, DaysToKeep = 30, IsOnTagChanged = true, IsTimeFrequency = false, SaveMode = HistorySaveMode.OnTagChange
+            };
+            doc.Save(new List<HistoryItem> { new HistoryItem(doc) { TagName = "Level" } });
+            return doc;
+        }
+
+        [Fact]
+        public void SavedDocumentLoadsBackThroughTheEditor()
+        {
+            string dir = NewProject();
+            try
+            {
+                Assert.True(TagManager.Init(false, true));
+                var editor = new HistEditor();
+                HistoryDocument doc = NewDocument(editor);
+                Assert.True(File.Exists(doc.Path));
+
+                var loaded = Assert.IsType<HistoryDocument>(Assert.Single(editor.LoadAllDocuments()));
+                Assert.Equal("Plant", loaded.Name);
+                Assert.Same(editor, loaded.Editor);
+                Assert.Equal("TRUE", loaded.Enable);
+                Assert.Equal(0, loaded.DefaultItem.HistoryType);
+                Assert.Equal(30, loaded.DefaultItem.DaysToKeep);
+                Assert.True(loaded.DefaultItem.IsOnTagChanged);
+                Assert.False(loaded.DefaultItem.IsTimeFrequency);
+                HistoryItem item = Assert.Single(loaded.Items);
+                Assert.Equal("Level", item.TagName);
+                // Save copies the document's settings into each item.
+                Assert.Equal(30, item.DaysToKeep);
+                Assert.True(item.IsOnTagChanged);
+                Assert.False(loaded.IsSingleTable);
+            }
+            finally
+            {
+                TagManager.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
