@@ -54,7 +54,7 @@ namespace EventsEditor.Utils
                     else
                     {
                         string param = string.Format(StringTable.SVEvent_SaveEvent_InvalidParameter, "parameter", parameter);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                         return false;
                     }
                     break;
@@ -71,14 +71,14 @@ namespace EventsEditor.Utils
             {
                 case 0:
                 default:
-                    item.ActionType = EventActionTypes.expression.ToString();
+                    item.ActionType = EventActionTypes.Expressions.ToString();
                     item.Expression = actionValue;
-                    item.ActionTypeIndex = (int)EventActionTypes.expression;
+                    item.ActionTypeIndex = (int)EventActionTypes.Expressions;
                     break;
                 case 1:
-                    item.ActionType = EventActionTypes.service.ToString();
+                    item.ActionType = EventActionTypes.Services.ToString();
                     item.Service = actionValue;
-                    item.ActionTypeIndex = (int)EventActionTypes.service;
+                    item.ActionTypeIndex = (int)EventActionTypes.Services;
                     break;
             }
 
@@ -172,7 +172,7 @@ namespace EventsEditor.Utils
                     if (updateEventsEvent != null)
                     {
                         // Listeners are told "added" both for a new event and for a replaced one.
-                        updateEventsEvent(UpdateEventsEnum.added, docName, item.Alias, num);
+                        updateEventsEvent(UpdateEventsEnum.Save, docName, item.Alias, num);
                     }
 
                     #endregion
@@ -180,7 +180,7 @@ namespace EventsEditor.Utils
                 else
                 {
                     string param = string.Format(StringTable.SVEvent_SaveEvent_InvalidParameter, "docName", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                     return false;
                 }
 
@@ -188,7 +188,7 @@ namespace EventsEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, ex);
             }
 
             return false;
@@ -235,7 +235,7 @@ namespace EventsEditor.Utils
                             else
                             {
                                 string param = string.Format(StringTable.SVEvent_RemoveEvent_InvalidParameter, "alias", alias);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                                 return false;
                             }
 
@@ -248,7 +248,7 @@ namespace EventsEditor.Utils
                         if (updateEventsEvent is not null)
                         {
                             // -1 is passed because the removed entry no longer has a position.
-                            updateEventsEvent(UpdateEventsEnum.removed, docName, alias, -1);
+                            updateEventsEvent(UpdateEventsEnum.Remove, docName, alias, -1);
                         }
 
                         #endregion
@@ -256,14 +256,14 @@ namespace EventsEditor.Utils
                     else
                     {
                         string param = string.Format(StringTable.SVEvent_RemoveEvent_InvalidParameter, "alias", alias);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                         return false;
                     }
                 }
                 else
                 {
                     string param = string.Format(StringTable.SVEvent_RemoveEvent_InvalidParameter, "docName", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                     return false;
                 }
 
@@ -271,7 +271,7 @@ namespace EventsEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, ex);
             }
 
             return false;
@@ -311,13 +311,13 @@ namespace EventsEditor.Utils
                     else
                     {
                         param = string.Format(StringTable.SVEvent_CreateTrigger_FileNotExist, docName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                     }
                 }
                 else
                 {
                     param = string.Format(StringTable.SVEvent_GetTriggerHeader_InvalidParameter, "docName", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
 
                     return new List<string> { };
                 }
@@ -325,7 +325,7 @@ namespace EventsEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, ex);
 
                 return new List<string> { };
             }
@@ -376,8 +376,8 @@ namespace EventsEditor.Utils
                                         // empty label, so the slot is still filled and later
                                         // positions stay fixed.
                                         l.Add(eventCondition.ActionTypeIndex ==
-                                                (int)EventActionTypes.expression == true ? StringTable.ListEvent_ComboExpressions :
-                                                                            eventCondition.ActionTypeIndex == (int)EventActionTypes.service ? StringTable.ListEvent_ComboServices : ""
+                                                (int)EventActionTypes.Expressions == true ? StringTable.ListEvent_ComboExpressions :
+                                                                            eventCondition.ActionTypeIndex == (int)EventActionTypes.Services ? StringTable.ListEvent_ComboServices : ""
                                         );
                                         l.Add(eventCondition.ConditionTrigger);
 
@@ -386,8 +386,8 @@ namespace EventsEditor.Utils
                                     {
                                         l.Add(StringTable.ListEvent_ComboInterval);
                                         l.Add(eventInterval.ActionTypeIndex ==
-                                                (int)EventActionTypes.expression == true ? StringTable.ListEvent_ComboExpressions :
-                                                                            eventInterval.ActionTypeIndex == (int)EventActionTypes.service ? StringTable.ListEvent_ComboServices : ""
+                                                (int)EventActionTypes.Expressions == true ? StringTable.ListEvent_ComboExpressions :
+                                                                            eventInterval.ActionTypeIndex == (int)EventActionTypes.Services ? StringTable.ListEvent_ComboServices : ""
                                         );
                                         // An interval is shown through TimeSpan.ToString, so five
                                         // minutes reads "00:05:00".
@@ -397,8 +397,8 @@ namespace EventsEditor.Utils
                                     {
                                         l.Add(StringTable.ListEvent_ComboTrigger);
                                         l.Add(eventTag.ActionTypeIndex ==
-                                                (int)EventActionTypes.expression == true ? StringTable.ListEvent_ComboExpressions :
-                                                                            eventTag.ActionTypeIndex == (int)EventActionTypes.service ? StringTable.ListEvent_ComboServices : ""
+                                                (int)EventActionTypes.Expressions == true ? StringTable.ListEvent_ComboExpressions :
+                                                                            eventTag.ActionTypeIndex == (int)EventActionTypes.Services ? StringTable.ListEvent_ComboServices : ""
                                         );
                                         l.Add(eventTag.TagTrigger);
                                     }
@@ -406,8 +406,8 @@ namespace EventsEditor.Utils
                                     {
                                         l.Add(StringTable.ListEvent_ComboCalendar);
                                         l.Add(eventCalendar.ActionTypeIndex ==
-                                                (int)EventActionTypes.expression == true ? StringTable.ListEvent_ComboExpressions :
-                                                                            eventCalendar.ActionTypeIndex == (int)EventActionTypes.service ? StringTable.ListEvent_ComboServices : ""
+                                                (int)EventActionTypes.Expressions == true ? StringTable.ListEvent_ComboExpressions :
+                                                                            eventCalendar.ActionTypeIndex == (int)EventActionTypes.Services ? StringTable.ListEvent_ComboServices : ""
                                         );
                                         l.Add(eventCalendar.CalendarTrigger.ToString());
                                    
@@ -535,8 +535,8 @@ namespace EventsEditor.Utils
                                     // It is empty when the action kind is neither expression nor
                                     // service.
                                     l.Add(item.ActionTypeIndex ==
-                                                (int)EventActionTypes.expression == true ? item.Expression :
-                                                            item.ActionTypeIndex == (int)EventActionTypes.service ? item.Service : ""
+                                                (int)EventActionTypes.Expressions == true ? item.Expression :
+                                                            item.ActionTypeIndex == (int)EventActionTypes.Services ? item.Service : ""
                                     );
 
                                     // The alias is always the final entry.
@@ -547,14 +547,14 @@ namespace EventsEditor.Utils
                                 else
                                 {
                                     param = string.Format(StringTable.SVEvent_GetTriggerInfo_InvalidParameter, "alias", alias);
-                                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                                 }
                             }
                         }
                         else
                         {
                             param = string.Format(StringTable.SVEvent_CreateTrigger_FileNotExist, docName);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                         }
 
                         // Reached when the alias is not found or the document could not be loaded;
@@ -564,7 +564,7 @@ namespace EventsEditor.Utils
                     else
                     {
                         param = string.Format(StringTable.SVEvent_GetTriggerInfo_InvalidParameter, "alias", alias);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
 
                         return new List<string> { };
                     }
@@ -572,7 +572,7 @@ namespace EventsEditor.Utils
                 else
                 {
                     param = string.Format(StringTable.SVEvent_GetTriggerInfo_InvalidParameter, "docName", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
 
                     return new List<string> { };
                 }
@@ -580,7 +580,7 @@ namespace EventsEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, ex);
 
                 return new List<string> { };
             }
@@ -637,7 +637,7 @@ namespace EventsEditor.Utils
                                 else
                                 {
                                     string param0 = string.Format(StringTable.SVEvent_GetTriggerStatus_InvalidParameter, "alias", alias);
-                                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param0);
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param0);
                                 }
                             }
                             else
@@ -650,7 +650,7 @@ namespace EventsEditor.Utils
                         else
                         {
                             string param0 = string.Format(StringTable.SVEvent_CreateTrigger_FileNotExist, docName);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param0);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param0);
                             return false;
                         }
 
@@ -659,7 +659,7 @@ namespace EventsEditor.Utils
                     else
                     {
                         param = string.Format(StringTable.SVEvent_GetTriggerStatus_InvalidParameter, "alias", alias);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
 
                         return false;
                     }
@@ -667,7 +667,7 @@ namespace EventsEditor.Utils
                 else
                 {
                     param = string.Format(StringTable.SVEvent_GetTriggerStatus_InvalidParameter, "docName", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
 
                     return false;
                 }
@@ -676,7 +676,7 @@ namespace EventsEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, ex);
             }
 
             return false;
@@ -791,7 +791,7 @@ namespace EventsEditor.Utils
                     if (System.IO.File.Exists(path))
                     {
                         string param = string.Format(StringTable.SVEvent_CreateTrigger_FileExist, docName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                         return false;
                     }
 
@@ -802,14 +802,14 @@ namespace EventsEditor.Utils
                         // The document is saved under the bare file name, as in SaveEvent.
                         eventsDocument.SaveAs(System.IO.Path.GetFileName(docName));
                         string param = string.Format(StringTable.SVEvent_CreateTrigger_FileCreated, docName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.info, RuntimeSource.editor_area, param);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Trigger, param);
                         return true;
                     }
                 }
                 else 
                 {
                     string param = string.Format(StringTable.SVEvent_CreateTrigger_InvalidParameter, "docName", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, param);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, param);
                 }
 
                 // Also reached when CreateDocument yields no EventsDocument, which returns false
@@ -818,7 +818,7 @@ namespace EventsEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.critical, RuntimeSource.editor_area, ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Trigger, ex);
                 return false;
             }
         }
