@@ -46,7 +46,7 @@ namespace WebAppServerApi.Controllers
             DateTime dtInic = auxInic.AddHours(currentTime.Hours);
             DateTime auxFim = dateInit.AddMilliseconds(model.endDate);
             DateTime dtEnd = auxFim.AddHours(currentTime.Hours);
-            string y = ZentaDex.Libs.SVHistory.getTagHistoric(model.tagName, dtInic, dtEnd);
+            var y = ZentaDex.Libs.SVHistory.getTagHistoric(model.tagName, dtInic, dtEnd);
             return JsonHelper.ConvertToJsonString(y);
         }
 

@@ -2,11 +2,16 @@ using ConfigSuite.ProjectSettings;
 using System;
 using System.Globalization;
 using System.Linq;
+#if WINDOWS
 using System.Windows.Data;
+#endif
 
 namespace WPFHelpers.Converters
 {
-    public class ExponentialToDoubleConverter : IValueConverter
+    public class ExponentialToDoubleConverter
+#if WINDOWS
+        : IValueConverter
+#endif
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {

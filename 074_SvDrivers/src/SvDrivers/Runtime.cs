@@ -13,7 +13,7 @@ namespace SvDrivers
 {
     public partial class Runtime
     {
-        private object connectionToken;
+        private object connectionToken = new object();
         private Configuration configuration;
         private static readonly bool isLoaded;
         AdsClient adsClient;

@@ -29,9 +29,9 @@ namespace GrpcService.Services
             List<ChangedItemDownload> itms = new List<ChangedItemDownload>();
             foreach (var tb in TagManager.m_dDynVectors)
             {
-                foreach (var p in tb.Value.TagProperties)
+                foreach (var p in tb.Value.GetTags())
                 {
-                    itms.Add(ConvertTagChangedTagDownload(p.Value, -1, tb.Key));
+                    itms.Add(ConvertTagChangedTagDownload(p, -1, tb.Key));
                 }
             }
             foreach (var p in TagManager.Managers.Values)

@@ -15,7 +15,7 @@ public partial class BacnetConverterHelper
             case "Analog_Input":
                 return ConvertPropertyValue14(property, value);
             case "Analog_Value":
-                return ConvertPropertyValue15(property, value);
+                return ConvertPropertyValue4(property, value);
             case "Analog_Output":
                 return ConvertPropertyValue4(property, value);
 

@@ -1,4 +1,5 @@
 using ConfigSuite.ProjectSettings;
+using ConfigSuite.ProjectSettings.LogLevel;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Microsoft.AspNetCore.Mvc;

@@ -85,7 +85,7 @@ namespace WebAppServerApi.Controllers
       {
         DivRemResult result = new DivRemResult();
 
-        result.Value = Converters.ToString(SVMath.DivRem(model.A, model.B, ref remResult));
+        result.Value = Converters.ToString(SVMath.DivRem(model.A, model.B, out remResult));
         result.Result = remResult;
 
         return JsonHelper.ConvertToJsonString(result);

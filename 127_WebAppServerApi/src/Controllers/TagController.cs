@@ -372,7 +372,7 @@ namespace WebAppServerApi.Controllers
             if (typeVar == null)
                 return "";
 
-            eta = new VectorGeneralTagEnumerator("@" + tempTagName);
+            eta = new VectorGeneralTagEnumerator("@" + tempTagName, null);
             if (eta.MoveNext() && eta.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
             {
                 tempTagName = eta.Current.Parent.Replace("\\", "/") + "/" + eta.Current.TagName;
