@@ -216,8 +216,12 @@ namespace ZentaDex.Libs
                 return 4;
             }
             
+#if WINDOWS
             return DriverUtil.OpenTagIntegration(docName, type);
-            
+#else
+            // The tag integration dialog is a window of the Windows viewer; the Linux build has no viewer.
+            return 4;
+#endif
         }
         #endregion
     }

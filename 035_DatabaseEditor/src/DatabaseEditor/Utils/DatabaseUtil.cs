@@ -342,7 +342,7 @@ namespace DatabaseEditor.Utils
         /// </summary>
         /// <param name="dbName"></param>
         /// <param name="tags"></param>
-        public static void AppendTagsToDatabase(string dbName, Dictionary<string, string> tags)
+        public static bool AppendTagsToDatabase(string dbName, Dictionary<string, string> tags)
         {
             try
             {
@@ -350,18 +350,18 @@ namespace DatabaseEditor.Utils
                 {
                     var err = string.Format(StringTable.SVDbConnection_EmptyDocName, "SVDatabase.AppendTagsToDatabase");
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
-                    return;
+                    return false;
                 }
                 // An empty or null collection returns without logging anything.
                 if ((tags == null) || (tags.Count == 0))
-                    return;
+                    return true;
 
                 var doc = GetDocument(dbName);
                 if (doc == null)
                 {
                     var err = string.Format(StringTable.SVDbConnection_AppendTagsToDatabase_NoDocument, dbName);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
-                    return;
+                    return false;
                 }
 
                 List<TagManager> managers = new();
@@ -429,8 +429,9 @@ namespace DatabaseEditor.Utils
             {
                 var err = string.Format(StringTable.SVFunction_Exception, "SVDatabase.AppendTagsToDatabase", e.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
+                return false;
             }
-            return;
+            return true;
         }
 
         /// <summary>
@@ -450,7 +451,7 @@ namespace DatabaseEditor.Utils
         /// </summary>
         /// <param name="dbName"></param>
         /// <param name="tags"></param>
-        public static void RemoveTagsFromDatabase(string dbName, List<string> tags)
+        public static bool RemoveTagsFromDatabase(string dbName, List<string> tags)
         {
             try
             {
@@ -458,17 +459,17 @@ namespace DatabaseEditor.Utils
                 {
                     var err = string.Format(StringTable.SVDbConnection_EmptyDocName, "SVDatabase.RemoveTagsFromDatabase");
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
-                    return;
+                    return false;
                 }
                 if ((tags == null) || (tags.Count == 0))
-                    return;
+                    return true;
 
                 var doc = GetDocument(dbName);
                 if (doc == null)
                 {
                     var err = string.Format(StringTable.SVDbConnection_RemoveTagsFromDatabase_NoDocument, dbName);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
-                    return;
+                    return false;
                 }
 
                 List<TagManager> managers = new();
@@ -522,7 +523,9 @@ namespace DatabaseEditor.Utils
             {
                 var err = string.Format(StringTable.SVFunction_Exception, "SVDatabase.RemoveTagsFromDatabase", e.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
+                return false;
             }
+            return true;
         }
 
         #region Private
