@@ -1,5 +1,3 @@
-// Not yet in the build: needs ../../042_ScriptEngine/ScriptEngineLnx.csproj (compiles once 086 GrpcService does) in
-// Suite.Tests.csproj and SVFunctionLibrary.dll (059) next to the test assembly. Then rename to ScriptTests.Engine.cs.
 using ConfigSuite.ProjectSettings;
 using Kernel.Engine;
 using Kernel.Helpers;

@@ -7,8 +7,6 @@ namespace Suite.Tests
 {
     public class ScriptTests
     {
-        // Waits for SVFunctionLibrary.dll (059), which the script compiler references from the install path
-        // (LogicalFactory); with it next to the test assembly this passes.
         [Fact]
         public void FunctionLibraryManagerCompilesAOneFunctionLibraryToItsDll()
         {
