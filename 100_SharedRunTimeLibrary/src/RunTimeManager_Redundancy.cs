@@ -149,24 +149,24 @@ namespace SharedRunTimeLibrary
                             // Tags are keyed in upper case, so two alarms whose tags differ only
                             // in case make Add throw.
                             currentTags.Add(item.Tag.ToUpper(), selectedFields);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Active))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.Active);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Ack))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.Ack);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Reset))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.Reset);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Alarm))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.Alarm);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Alert))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.Alert);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.ChangeClass))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.ChangeClass);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.ChangedTagValue))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.ChangedTagValue);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Operator))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.Operator);
-                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Client))
-                                selectedFields.Add(Kernel.Alarm.AlarmFields.Client);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.LoLo))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.LoLo);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Lo))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.Lo);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Hi))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.Hi);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.HiHi))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.HiHi);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Deviation))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.Deviation);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Freeze))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.Freeze);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.WatchDog))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.WatchDog);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.True))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.True);
+                            if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.False))
+                                selectedFields.Add(Kernel.Alarm.AlarmFields.False);
                         }
                     }
                 }
