@@ -180,6 +180,8 @@ namespace Suite.Tests
             finally
             {
                 engine.Stop();
+                // The read loop ends its current pass after Stop: let it end before the next test resets the tag database.
+                Thread.Sleep(2000);
                 MessageData.UnregisterOnRuntimeMessage(onLog);
                 ProjectSettingsHandler.RuntimeLoggerSourceAll = logAll;
                 TagManager.Reset();
