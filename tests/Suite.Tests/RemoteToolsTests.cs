@@ -171,4 +171,45 @@ public class RemoteToolsTests
             Assert.False((await client.HasLicenseAsync(new HasLicenseRequest())).HasLicense);
         });
     }
+    // Play starts RunTimeLnx from the install folder on the example project: the runtime loads it, stops at the
+    // licence check with its message in the project's runtime log and exits by itself.
+    [Fact]
+    public async Task Project_Play_RunsTheRuntimeUpToTheLicenceCheck()
+    {
+        var targetPath = Directory.CreateTempSubdirectory("rts-play").FullName;
+        var demo = Path.Combine(targetPath, "Demo");
+        var example = Path.Combine(AppContext.BaseDirectory, "example", "Demo");
+        foreach (var file in Directory.GetFiles(example, "*", SearchOption.AllDirectories))
+        {
+            var target = Path.Combine(demo, Path.GetRelativePath(example, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+        try
+        {
+            await WithService(async channel =>
+            {
+                var client = new Project.ProjectClient(channel);
+                Assert.Equal(0, (await client.PlayRemoteAsync(new PlayRemoteRequest { TargetPath = targetPath, ProjectName = "Demo" })).Status);
+
+                var logs = Path.Combine(demo, "Logs", "RuntimeLogs");
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                string log = "";
+                while (!log.Contains(ConfigSuite.Internationalization.StringTable.Runtime_license_error_version) && watch.ElapsedMilliseconds < 60000)
+                {
+                    await Task.Delay(200);
+                    if (Directory.Exists(logs))
+                        log = string.Concat(Directory.GetFiles(logs).Select(f => { using var r = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)); return r.ReadToEnd(); }));
+                }
+                Assert.Contains(ConfigSuite.Internationalization.StringTable.Runtime_license_error_version, log);
+                while (System.Diagnostics.Process.GetProcessesByName("RunTimeLnx").Length > 0 && watch.ElapsedMilliseconds < 60000)
+                    await Task.Delay(200);
+                Assert.Empty(System.Diagnostics.Process.GetProcessesByName("RunTimeLnx"));
+            });
+        }
+        finally
+        {
+            Directory.Delete(targetPath, true);
+        }
+    }
 }
