@@ -3,7 +3,7 @@
 // per access sequence (ItemAddress), the variable's name, soft data type and last written value, so a second
 // connection to the same host sees what the first one wrote. Variables come into being when they are first written
 // (PlcTags.WriteTags); Browse and getPlcTagBySymbol list and find them by name. Reading an address the device does
-// not hold fails the whole ReadTags call. The device holds no type descriptions or block XML: getTypeInfoByRelId
+// not hold fails the whole ReadTags call. The device holds no type descriptions, UDTs or block XML: getTypeInfoByRelId
 // returns null, HasTypeInfo false, GetBlockXml an error, and the type-info cache is only kept and given back.
 // PlcTag.ToString() gives a four-character quality field ("Good" or "Bad ") followed by the value as text.
 // Unreachable rule: an address whose host is not a loopback address (127.0.0.0/8, ::1 or "localhost"), or that
@@ -19,16 +19,6 @@ using SoftDataType = S7CommPlusDriver.S7CommPlusTagDescription.SoftDataType;
 
 namespace S7CommPlusDriver
 {
-    public enum ProgrammingLanguage
-    {
-        Undef = 0
-    }
-
-    public enum BlockType
-    {
-        Undef = 0
-    }
-
     /// <summary>A value carried in an object attribute.</summary>
     public abstract class PValue
     {
@@ -178,6 +168,16 @@ namespace S7CommPlusDriver
         private Device device;
         private string host;
 
+        public enum ProgrammingLanguage
+        {
+            Undef = 0
+        }
+
+        public enum BlockType
+        {
+            Undef = 0
+        }
+
         public class CpuInfo
         {
             public string PlcName;
@@ -281,6 +281,37 @@ namespace S7CommPlusDriver
                 datablockList.Add(new DatablockInfo { db_name = name, db_number = number });
             }
             return 0;
+        }
+
+        /// <summary>The in-memory device holds no user data types.</summary>
+        public int GetListOfUdts(out List<UdtInfo> udtList)
+        {
+            udtList = new List<UdtInfo>();
+            return device == null ? Fail(ErrorNotConnected, "Not connected.") : 0;
+        }
+
+        /// <summary>Gives the type description the connection holds for the relation id, if any.</summary>
+        public int RunExploreRequest(uint relationId, uint[] attributes, out List<PObject> objects, byte recursive, byte parents)
+        {
+            objects = new List<PObject>();
+            if (device == null)
+            {
+                return Fail(ErrorNotConnected, "Not connected.");
+            }
+            PObject typeInfo = getTypeInfoByRelId(relationId);
+            if (typeInfo != null)
+            {
+                objects.Add(typeInfo);
+            }
+            return 0;
+        }
+
+        /// <summary>The relation ids of the types the members of a held type description refer to.</summary>
+        public List<uint> GetReferencedTypeInfoRelationIds(uint relationId)
+        {
+            PObject typeInfo = getTypeInfoByRelId(relationId);
+            return typeInfo?.VartypeList == null ? new List<uint>()
+                : typeInfo.VartypeList.Elements.Select(e => e.OffsetInfoType).OfType<IOffsetInfoType_Relation>().Select(r => r.GetRelationId()).Distinct().ToList();
         }
 
         public PlcTag getPlcTagBySymbol(string symbol)

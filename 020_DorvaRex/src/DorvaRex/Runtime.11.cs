@@ -144,7 +144,7 @@ namespace SvDrivers {
 						DataType = "STRUCT",
 						UdtName = udtName,
 						NodeType = "Struct",
-						StructTypeName = udtName,
+						DataTypeName = udtName,
 						HasChildren = true,
 						IsOptimized = false
 					}));
@@ -204,7 +204,7 @@ namespace SvDrivers {
 						DataType = "STRUCT",
 						UdtName = udtName,
 						NodeType = member.ArrayDimension > 0 ? "StructArray" : "Struct",
-						StructTypeName = udtName,
+						DataTypeName = udtName,
 						SoftDataType = member.SoftDataType,
 						Dimension = member.ArrayDimension,
 						Size1 = member.Size1,

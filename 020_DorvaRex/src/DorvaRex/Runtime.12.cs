@@ -75,7 +75,7 @@ namespace SvDrivers
             {
                 IOffsetInfoType_MDim ArrayDims = (IOffsetInfoType_MDim)element.OffsetInfoType;
 
-                node.IsMultiDim = true;
+                node.IsMultiDimensional = true;
                 node.FirstBound = ArrayDims.GetArrayLowerBounds();
                 node.ByteSize = ArrayDims.GetArrayElementCount();
                 node.MdimLowerBounds = ArrayDims.GetMdimArrayLowerBounds();
@@ -144,7 +144,7 @@ namespace SvDrivers
         {
             List<ArrayInfo> list = new List<ArrayInfo>();
 
-            if (array.IsMultiDim)
+            if (array.IsMultiDimensional)
             {
                 ExplodeMdimArray(list, array);
             }
@@ -309,7 +309,7 @@ namespace SvDrivers
         private String GetSoftDataTypeName(uint o)
         {
             // Check if value is a defined datatype. If not return the value as is.
-            FieldInfo[] fields = typeof(ObjectVariableTypeName).GetFields(BindingFlags.Static | BindingFlags.Public);
+            FieldInfo[] fields = typeof(S7CommPlusDriver.S7CommPlusTagDescription.SoftDataType).GetFields(BindingFlags.Static | BindingFlags.Public);
 
             for (int i = 0; i < fields.Length; i++)
             {

@@ -250,7 +250,7 @@ namespace SvDrivers
         {
             var offsetItem = grp.First();
             var symbolList = offsetItem.GetEntries() ?? new List<ColumnRecord>();
-            return symbolList.Select(ToUdtMemberSource).Where(DelegateCache.Instance.HasMember).ToList();
+            return symbolList.Select(ToUdtMemberSource).Where(DelegateCache.Instance.HasMemberName).ToList();
         }
 
         private class ReadBatchItem

@@ -47,12 +47,12 @@ namespace SvDrivers
 
             public uint GetPosition()
             {
-                return oPFCPAtiar;
+                return cacheId;
             }
 
             public void SetPosition(uint value)
             {
-                oPFCPAtiar = value;
+                cacheId = value;
             }
 
             public int GetDepth()

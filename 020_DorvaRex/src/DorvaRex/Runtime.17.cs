@@ -107,7 +107,7 @@ namespace SvDrivers
                 yield break;
             }
 
-            if (o.Sizes == null || o.LowerBounds == null)
+            if (o.MdimElementCounts == null || o.MdimLowerBounds == null)
             {
                 yield break;
             }
@@ -129,8 +129,8 @@ namespace SvDrivers
                 // [2,2].
                 for (int dimension = dimensionCount - 1; dimension >= 0; dimension--)
                 {
-                    first += (indices[dimension] + o.LowerBounds[dimension]).ToString();
-                    second += (indices[dimension] + o.LowerBounds[dimension]).ToString();
+                    first += (indices[dimension] + o.MdimLowerBounds[dimension]).ToString();
+                    second += (indices[dimension] + o.MdimLowerBounds[dimension]).ToString();
                     first += (dimension > 0) ? "," : "]";
                     second += (dimension > 0) ? "," : "]";
                 }
@@ -147,7 +147,7 @@ namespace SvDrivers
                 // ends the loop.
                 for (int dimension = 0; dimension < dimensionCount - 1; dimension++)
                 {
-                    if (indices[dimension] >= o.Sizes[dimension])
+                    if (indices[dimension] >= o.MdimElementCounts[dimension])
                     {
                         indices[dimension] = 0u;
                         indices[dimension + 1]++;

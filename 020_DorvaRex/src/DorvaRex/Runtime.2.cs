@@ -22,14 +22,14 @@ namespace SvDrivers
                 lock (syncRoot)
                 {
                     IsConnecting = false;
-                    // WgsBUATY3B stays true from before the endpoint lock until the finally block.
+                    // IsBusy stays true from before the endpoint lock until the finally block.
                     // It is cleared there whatever the outcome.
-                    WgsBUATY3B = true;
+                    IsBusy = true;
                     using (AcquireEndpointLock(config, true, "Disconnect"))
                     {
                         // Disconnect passes true here, while the failure cleanups in Read and
                         // Write pass false.
-                        DisconnectAndDispose(true);
+                        Shutdown(true);
                     }
 
                     // A null connection after dispose is taken as a successful disconnect. Either
@@ -54,9 +54,9 @@ namespace SvDrivers
             }
             finally
             {
-                WgsBUATY3B = false;
-                // sLCBlfCOMC is set after every disconnect attempt, including one that threw.
-                sLCBlfCOMC = true;
+                IsBusy = false;
+                // IsStarted is set after every disconnect attempt, including one that threw.
+                IsStarted = true;
             }
         }
 
@@ -137,7 +137,7 @@ namespace SvDrivers
 
                             if (plcTag == null)
                             {
-                                LogError(GetUnresolvedTagAddressMessage(item, relativeAddress, varInfo));
+                                LogError(BuildReadErrorMessage(item, relativeAddress, varInfo));
                                 item.Values = null;
                                 item.Status = 7;
                                 readFinishHandler?.Invoke(item);
@@ -179,7 +179,7 @@ namespace SvDrivers
                             // Batches hold at most 5000 tags. For 12000 prepared reads the library
                             // is called three times, with 5000, 5000 and 2000 tags.
                             var batch = preparedReads.Skip(batchStart).Take(5000).ToList();
-                            var batchTags = batch.Select(prepared => prepared.SecondSlot).ToList();
+                            var batchTags = batch.Select(prepared => (PlcTag)prepared.SecondSlot).ToList();
                             var err = PlcTags.ReadTags(connection, batchTags);
 
                             if (err == 0)
@@ -248,7 +248,7 @@ namespace SvDrivers
                     {
                         using (AcquireEndpointLock(config ?? this.config, true, "ReadFailureCleanup"))
                         {
-                            DisconnectAndDispose(false);
+                            Shutdown(false);
                         }
                         // Read returns 2 for a batch or unexpected failure and 3 when the link was
                         // already closed or missing. Write returns 3 in all these cases.
@@ -275,7 +275,7 @@ namespace SvDrivers
                     IsClosed = true;
                     using (AcquireEndpointLock(config ?? this.config, true, "ReadExceptionCleanup"))
                     {
-                        DisconnectAndDispose(false);
+                        Shutdown(false);
                     }
                 }
 
@@ -390,7 +390,7 @@ namespace SvDrivers
                             // Same 5000-tag batching as Read. For 7500 writes that is two calls,
                             // with 5000 and 2500 tags.
                             var batch = preparedWrites.Skip(batchStart).Take(5000).ToList();
-                            var batchTags = batch.Select(prepared => prepared.SecondSlot).ToList();
+                            var batchTags = batch.Select(prepared => (PlcTag)prepared.SecondSlot).ToList();
                             var err = PlcTags.WriteTags(connection, batchTags);
 
                             if (err == 0)
@@ -426,7 +426,7 @@ namespace SvDrivers
                     {
                         using (AcquireEndpointLock(config ?? this.config, true, "WriteFailureCleanup"))
                         {
-                            DisconnectAndDispose(false);
+                            Shutdown(false);
                         }
                         return 3;
                     }
@@ -447,7 +447,7 @@ namespace SvDrivers
                     IsClosed = true;
                     using (AcquireEndpointLock(config ?? this.config, true, "WriteExceptionCleanup"))
                     {
-                        DisconnectAndDispose(false);
+                        Shutdown(false);
                     }
                 }
 

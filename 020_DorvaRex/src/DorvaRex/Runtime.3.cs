@@ -76,7 +76,7 @@ namespace SvDrivers
 
                         // This runs before the DataTypeName test and before any type-info lookup
                         // below.
-                        EnsureNodeMetadata((string)node.ParentName);
+                        RepairTreeMetadata((string)node.ParentName);
 
                         if (!string.IsNullOrEmpty((string)node.DataTypeName))
                         {
@@ -190,7 +190,7 @@ namespace SvDrivers
                     if ((!string.IsNullOrEmpty(nodeId)) &&
                         TypeInfoByName.TryGetValue(nodeId, out ArrayInfo node))
                     {
-                        EnsureNodeMetadata((string)node.ParentName);
+                        RepairTreeMetadata((string)node.ParentName);
 
                         // Named structure types are built by BuildDataTypeDefinition. Other
                         // structure nodes are built from the connection's type info.
@@ -445,7 +445,7 @@ namespace SvDrivers
                     string.Join(
                         " | ",
                         definition.Leaves.Select(
-                            leaf => leaf.MemberPath + ":" + leaf.Address + ":" + leaf.PlcType + ":" + leaf.SVType)));
+                            leaf => leaf.MemberPath + ":" + leaf.Address + ":" + leaf.PlcType + ":" + leaf.Type)));
 
                 return definition;
             }

@@ -22,11 +22,11 @@ if (o == null)
 {
 return null;
 }
-if (string.IsNullOrWhiteSpace((string)o.TypeName))
+if (string.IsNullOrWhiteSpace((string)o.DataTypeName))
 {
 return null;
 }
-List<DbMember> x = GetUdtMembers((string)o.TypeName);
+List<DbMember> x = GetUdtMembers((string)o.DataTypeName);
 // A type with no members produces no definition at all, rather than an empty one.
 if (x.Count == 0)
 {
@@ -37,11 +37,11 @@ return null;
 string @as = (string)((o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName);
 DriverTagDataTypeDefinition driverTagDataTypeDefinition = new DriverTagDataTypeDefinition
 {
-Name = (string)o.TypeName,
+Name = (string)o.DataTypeName,
 InstanceName = @as,
 Address = ((string)o.ItemAddress) ?? @as,
-RelationId = (string)o.TypeName,
-SourceDataTypeName = (string)o.TypeName,
+RelationId = (string)o.DataTypeName,
+SourceDataTypeName = (string)o.DataTypeName,
 Dimension = o.Dimension,
 Size1 = o.Size1,
 Size2 = o.Size2,
@@ -85,12 +85,12 @@ return driverTagDataTypeDefinition;
         private List<ArrayInfo> ExpandChildTags(ArrayInfo o)
         {
 List<ArrayInfo> collection = new List<ArrayInfo>();
-if (o == null || string.IsNullOrWhiteSpace((string)o.TypeName))
+if (o == null || string.IsNullOrWhiteSpace((string)o.DataTypeName))
 {
 return collection;
 }
 string text = (string)((o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName);
-foreach (DbMember x in GetUdtMembers((string)o.TypeName))
+foreach (DbMember x in GetUdtMembers((string)o.DataTypeName))
 {
 string text2 = JoinPath(text, (string)x.MemberName);
 bool isStruct = TryGetUdtName(x, out string type);
@@ -113,7 +113,7 @@ LowerBound3 = x.LowerBound3,
 FirstBound = x.LowerBound1,
 ByteSize = (uint)((x.ArrayDimension == 1) ? Math.Max(x.Size1, 0) : 0),
 NodeType = isStruct ? ((x.ArrayDimension > 0) ? "StructArray" : "Struct") : ((x.ArrayDimension > 0) ? "Array" : "Tag"),
-TypeName = isStruct ? type : null,
+DataTypeName = isStruct ? type : null,
 HasChildren = isStruct || x.ArrayDimension > 0,
 IsOptimized = !isStruct
 };

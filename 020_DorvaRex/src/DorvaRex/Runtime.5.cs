@@ -77,7 +77,7 @@ namespace SvDrivers
             var stringSummary = o.Attributes != null && o.Attributes.Count > 0
                 ? string.Join(" | ", o.Attributes
                     .Select(context.FormatAttributeValue)
-                    .Where(DelegateCache.Instance.IsNotBlank)
+                    .Where(DelegateCache.Instance.IsNonBlankPart)
                     .Take(8))
                 : string.Empty;
 

@@ -209,7 +209,7 @@ namespace SvDrivers
                 return;
             }
 
-            RegisterUdtShape(signature, info.udt_name, "interface objectRelationId=" + info.udt_block_relid);
+            RegisterLooseShapeNameDecision(signature, info.udt_name, "interface objectRelationId=" + info.udt_block_relid);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace SvDrivers
 
             var candidates = udtsByName.Keys
                 .Where(candidate => UdtNameMatches(dataType, candidate))
-                .OrderBy(DelegateCache.Instance.GetNameLength)
+                .OrderBy(DelegateCache.Instance.GetStringLength)
                 .ToList();
 
             // Only a unique match is accepted. The sorting only affects the order of names in the
@@ -198,15 +198,15 @@ namespace SvDrivers
                 var xml = XDocument.Parse(interfaceXml);
                 var nodesFromXml = SelectMemberElements(xml, out var topLevelCandidates, out var nestedCandidates)
                     .Select(ParseSymbolElement)
-                    .Where(DelegateCache.Instance.HasNamedMember)
-                    .OrderBy(DelegateCache.Instance.GetMemberPosition)
-                    .ThenBy(DelegateCache.Instance.GetMemberId)
+                    .Where(DelegateCache.Instance.HasMemberName)
+                    .OrderBy(DelegateCache.Instance.GetMemberOrdinal)
+                    .ThenBy(DelegateCache.Instance.GetMemberOffset)
                     .ToList();
                 // The list is cached before LoadCpuCache runs. If that call throws, the catch
                 // still returns an empty list while the cache keeps the parsed members.
                 ChildrenByParentId[blockRelId] = nodesFromXml;
                 LoadCpuCache(config, cpuInfo);
-                LogTreeEvent($"DB XML overlay parsed block={blockName} xmlBlock={blockFileName} blockRelId=0x{blockRelId:X8} count={nodesFromXml.Count} xmlTopLevelCandidates={topLevelCandidates} xmlNestedIgnored={nestedCandidates} members={string.Join(", ", nodesFromXml.Select(DelegateCache.Instance.BuildMemberLabel))}");
+                LogTreeEvent($"DB XML overlay parsed block={blockName} xmlBlock={blockFileName} blockRelId=0x{blockRelId:X8} count={nodesFromXml.Count} xmlTopLevelCandidates={topLevelCandidates} xmlNestedIgnored={nestedCandidates} members={string.Join(", ", nodesFromXml.Select(DelegateCache.Instance.BuildMemberDescriptor))}");
                 return nodesFromXml;
             }
             catch (Exception ex)

@@ -21,7 +21,7 @@ namespace SvDrivers
             uint localId = ParseUInt(GetAttributeValue(element, "LID"));
             string normalizedType = NormalizeTypeName2(typeName);
             string plcType = ResolveTypeName(relationId, typeName);
-            uint softDataType = GetSoftDataType(plcType);
+            uint softDataType = ResolveSoftDataType(plcType);
             // A missing or unparsable StdO leaves StandardOffset at int.MaxValue rather than 0.
             member = new DbMember
             {
@@ -41,7 +41,7 @@ namespace SvDrivers
             {
                 member.PlcType = elementType;
                 member.UdtTypeName = elementType;
-                member.SoftDataType = GetSoftDataType(elementType);
+                member.SoftDataType = ResolveSoftDataType(elementType);
                 member.ElementUdtName = member.SoftDataType != 0 ? MapDataTypeName(member.SoftDataType) : MapToNetType(elementType);
                 member.ArrayDimension = dimension;
                 member.Size1 = size1;

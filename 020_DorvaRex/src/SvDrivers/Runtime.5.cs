@@ -121,7 +121,7 @@ public partial class Runtime
         List<DataBlockEntry> datablockEntries = document.GetDatablocks() ?? new List<DataBlockEntry>();
         List<S7CommPlusConnection.DatablockInfo> datablockInfos = datablockEntries
             .Select(ToDatablockInfo)
-            .Where(DelegateCache.Instance.HasDatablock)
+            .Where(DelegateCache.Instance.HasDatablockName)
             .ToList();
 
         List<FieldDescriptor> fields = document.GetVariables() ?? new List<FieldDescriptor>();

@@ -298,12 +298,12 @@ namespace SvDrivers
             foreach (S7CommPlusConnection.UdtInfo udt in byName.Values)
             {
                 // Relations are added only for ids the connection has type info for. Without a
-                // connection, only RegisterUdt runs.
+                // connection, only TryEmitTreeInterfaceShape runs.
                 if (udt.udt_block_ti_relid != 0u && connection != null && connection.HasTypeInfo(udt.udt_block_ti_relid))
                     AddTypeInfoRelation(udt.udt_block_ti_relid, udt.udt_name);
                 if (udt.udt_block_relid != 0u && connection != null && connection.HasTypeInfo(udt.udt_block_relid))
                     AddShapeMapEntry(udt.udt_block_relid, udt.udt_name, "cachedObjectRelationId");
-                RegisterUdt(udt);
+                TryEmitTreeInterfaceShape(udt);
             }
         }
     }

@@ -31,7 +31,7 @@ namespace SvDrivers
                     LogInfo("Driver Siemens-TIA-TLS - v2.0");
                     LogInfo("Driver Siemens-TIA-TLS - Operation=Connect ChannelRuntimeId=" + channelRuntimeId + " EndpointKey=" + endpointKey + " Lock=local-lock");
                     // Captured before any cleanup runs. A channel counts as a reconnect when it
-                    // was closed or aborted, and FinishConnectAttempt then receives false.
+                    // was closed or aborted, and Shutdown then receives false.
                     bool isReconnect = IsClosed || IsAborted;
                     // The endpoint lock covers the whole connect, cpu-info and metadata sequence.
                     // The inner finally disposes it on every return path, including the early
@@ -39,7 +39,7 @@ namespace SvDrivers
                     connectLockHandle = AcquireEndpointLock(config, true, "ConnectBootstrap");
                     try
                     {
-                        FinishConnectAttempt(!isReconnect);
+                        Shutdown(!isReconnect);
                         result = Connect2(timeout);
                         if (result != 0)
                         {
@@ -54,7 +54,7 @@ namespace SvDrivers
                         if (result != 0 || cpuInfos == null)
                         {
                             LogConnectionFailure("cpu-info", result);
-                            FinishConnectAttempt(!isReconnect);
+                            Shutdown(!isReconnect);
                             return 6;
                         }
 
@@ -69,7 +69,7 @@ namespace SvDrivers
                         if (result != 0)
                         {
                             LogConnectionFailure("symbol-metadata", result);
-                            FinishConnectAttempt(!isReconnect);
+                            Shutdown(!isReconnect);
                             return 6;
                         }
 
@@ -107,7 +107,7 @@ namespace SvDrivers
                     {
                         // isReconnect is out of scope here, so the flag is recomputed from the
                         // current closed and aborted state.
-                        FinishConnectAttempt(!IsClosed && !IsAborted);
+                        Shutdown(!IsClosed && !IsAborted);
                     }
                     finally
                     {
@@ -125,7 +125,7 @@ namespace SvDrivers
                 // This runs on every exit, so the wait loops in IsConnected cannot be left
                 // spinning on a stale IsConnecting.
                 IsConnecting = false;
-                ConnectLockOwnershipTransferred = false;
+                IsStarted = false;
             }
 
             return result;
@@ -133,9 +133,9 @@ namespace SvDrivers
 
         public bool IsConnected()
         {
-            // It waits only when ConnectLockOwnershipTransferred is set, polling every 5 s until
+            // It waits only when IsStarted is set, polling every 5 s until
             // connecting and disconnecting both end. Otherwise it answers at once.
-            if (ConnectLockOwnershipTransferred)
+            if (IsStarted)
             {
                 while (IsConnecting)
                 {
@@ -143,7 +143,7 @@ namespace SvDrivers
                     LogInfo("Driver Siemens-TIA-TLS - Is Connecting...");
                 }
 
-                while (disconnecting)
+                while (IsBusy)
                 {
                     System.Threading.Thread.Sleep(5000);
                     LogInfo("Driver Siemens-TIA-TLS - Is Disconnecting...");

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Security;
 
-namespace DorvaRex
+namespace SvDrivers
 {
     /// <summary>
     /// Describes one tag data type: its address, the type it came from, up to three array

@@ -25,7 +25,7 @@ namespace SvDrivers
     /// <summary>
     /// Fill info about Array dimensions
     /// </summary>
-    private void FillArrayInfo(ArrayDimension arrayDimension, ArrayType arrayType)
+    private void FillArrayInfo(TreeNode arrayDimension, ArrayType arrayType)
     {
       // Missing inputs leave arrayDimension unchanged.
       if (arrayDimension == null || arrayType == null)
@@ -105,7 +105,7 @@ namespace SvDrivers
 
           if (memberType is ArrayType)
           {
-            ArrayDimension dimension = BuildTagDescriptor(memberName, memberAddress, null, memberType);
+            TreeNode dimension = BuildTagDescriptor(memberName, memberAddress, null, memberType);
 
             driverMember.Dimension = dimension.Dimension;
             driverMember.Size1 = dimension.Size;

@@ -70,19 +70,19 @@ namespace SvDrivers
         }
 
 
-        private class SymbolItem
+        private class TreeNode
         {
-            public object Handle;
-            public object Owner;
-            public object Reference;
-            public object Descriptor;
-            public object Tag;
-            public object Context;
-            public object Source;
-            public object Target;
-            public object Value;
-            public object Metadata;
-            public int Offset;
+            public string Handle;
+            public string Owner;
+            public string Reference;
+            public string Descriptor;
+            public string DataTypeName;
+            public string Context;
+            public string Source;
+            public PlcSymbol Target;
+            public TwinCAT.TypeSystem.IDataType DataType;
+            public TwinCAT.TypeSystem.IDataType Metadata;
+            public int Dimension;
             public int Size;
             public int Index;
             public int Alignment;
@@ -98,11 +98,11 @@ namespace SvDrivers
         private class PlcSymbol
         {
             public object Source;
-            public object TypeFullName;
-            public object Name;
-            public object InstancePath;
-            public object TypeName;
-            public object DataType;
+            public string TypeFullName;
+            public string Name;
+            public string InstancePath;
+            public string TypeName;
+            public TwinCAT.TypeSystem.IDataType DataType;
 
             public List<PlcSymbol> SubSymbols = new List<PlcSymbol>();
 

@@ -32,7 +32,7 @@ namespace SvDrivers
                 Owner = twinName,
                 Reference = address,
                 Target = symbol,
-                BaseDataType = dataType,
+                DataType = dataType,
                 Descriptor = GetPlcTypeName(dataType, symbol),
                 Source = GetDataTypeName(dataType),
             };
@@ -77,7 +77,7 @@ namespace SvDrivers
                 + (node.Descriptor ?? string.Empty) + " dataType="
                 + (node.Source ?? string.Empty) + " subSymbols="
                 + (node.Target == null ? 0 : node.Target.ChildCount()) + " dim="
-                + node.ArrayDimension + " sizes="
+                + node.Dimension + " sizes="
                 + node.Size + "/" + node.Index + "/" + node.Alignment + " lower="
                 + node.BitOffset + "/" + node.BitSize + "/" + node.Level);
             return node;
@@ -123,7 +123,7 @@ namespace SvDrivers
                 DataTypeName = t.Source,
                 TagType = plcType,
                 Quantity = t.Depth > 1 ? t.Depth.ToString() : null,
-                Dimension = t.ArrayDimension,
+                Dimension = t.Dimension,
                 Size1 = t.Size,
                 Size2 = t.Index,
                 Size3 = t.Alignment,
@@ -145,14 +145,14 @@ namespace SvDrivers
 
             // Array is checked before struct, so an array of structs becomes "StructArray". This
             // relies on Metadata being set before classification.
-            if (treeNode.BaseDataType is ArrayType)
+            if (treeNode.DataType is ArrayType)
             {
                 if (treeNode.Metadata is StructType) return "StructArray";
 
                 return "Array";
             }
 
-            if (treeNode.BaseDataType is StructType) return "Struct";
+            if (treeNode.DataType is StructType) return "Struct";
 
             // Container applies only when the type is neither array nor struct but the symbol has
             // children.
