@@ -268,12 +268,12 @@ namespace WPFHelpers
 
         private string GetSenderNameLabel()
         {
-            // Valid and ValidTimeLimited show the plain label. Any other status adds the
+            // Activated and Trial show the plain label. Any other status adds the
             // "optional" marker.
-            if (Kernel.License.LicenseApi.LicenseStatus == LicenseApi.Status.Valid)
+            if (Kernel.License.LicenseApi.LicenseStatus == LicenseApi.Status.Activated)
                 return StringTable.AppCrash_SendMailSenderName + StringTable.Colon;
             else
-                if (Kernel.License.LicenseApi.LicenseStatus == LicenseApi.Status.ValidTimeLimited)
+                if (Kernel.License.LicenseApi.LicenseStatus == LicenseApi.Status.Trial)
             {
                 return StringTable.AppCrash_SendMailSenderName + StringTable.Colon;
             }
@@ -400,9 +400,9 @@ namespace WPFHelpers
                 return;
             }
 
-            // With a Valid license the address format is never checked and the subject is set.
-            // Other statuses, including ValidTimeLimited, get no subject.
-            if (Kernel.License.LicenseApi.LicenseStatus == Kernel.License.LicenseApi.Status.Valid)
+            // With an Activated license the address format is never checked and the subject is set.
+            // Other statuses, including Trial, get no subject.
+            if (Kernel.License.LicenseApi.LicenseStatus == Kernel.License.LicenseApi.Status.Activated)
             {
                 mail = new MailMessage();
                 mail.Subject = "QUAMELIN SmartView Crash";
@@ -461,8 +461,8 @@ namespace WPFHelpers
                                       System.Environment.OSVersion.ServicePack,
                                       System.Environment.OSVersion.Platform,
                                       memInGig,
-                                      ConfigSuite.Configuration.Version.JalleTixVersion,
-                                      ConfigSuite.ProjectSettings.ProjectSettingsHandler.JalleTixVersion,
+                                      ConfigSuite.Configuration.Version.PhiSuiteVersion,
+                                      ConfigSuite.ProjectSettings.ProjectSettingsHandler.PHISuiteVersion,
                                       Kernel.ProjectInfo.LicenseInfo.LicenseSerialNumber,
                                       userCulture,
                                       mAppName == CrashAppName.None ? "QUAMELIN SmartView" : mAppName.ToString());
@@ -588,7 +588,7 @@ namespace WPFHelpers
                     sb.AppendLine("\t" + mLocalMessage.m_sMessage);
                 }
                 else if (mLocalMessage.m_Reference is RuntimeReference viewerReference &&
-                         (viewerReference.Source == RuntimeSource.Viewer || viewerReference.Source == RuntimeSource.WebViewer))
+                         (viewerReference.Source == RuntimeSource.Viewer || viewerReference.Source == RuntimeSource.Web))
                 {
                     sb.AppendLine("\tProcess: Viewer.exe");
                     sb.AppendLine("\t" + mLocalMessage.m_sMessage);

@@ -17,9 +17,6 @@ using ConfigSuite.Configuration;
 
 using Kernel;
 using Kernel.Tag;
-using Kernel.UDT;
-using Kernel.IO;
-using Kernel.Util;
 using Kernel.RuleBasedSystem;
 using Kernel.Helpers;
 
@@ -353,11 +350,11 @@ namespace WPFHelpers
                     // Screen tags are only reached when the word also prefixes a library or user
                     // function name, since FindLib returns empty otherwise. They are offered with
                     // '#'.
-                    foreach (var tag in ConfigHelper.AutoCompleteScreenTags.Keys)
+                    foreach (var screenTag in ConfigHelper.AutoCompleteScreenTags.Keys)
                     {
-                        if (tag.StartsWith(startWord) && tag != startWord)
+                        if (screenTag.StartsWith(startWord) && screenTag != startWord)
                         {
-                            completionData.Add(new MyCompletionData("#" + tag));
+                            completionData.Add(new MyCompletionData("#" + screenTag));
                         }
                     }
                     #endregion
@@ -577,19 +574,19 @@ namespace WPFHelpers
                                 switch (varType)
                                 {
                                     case "STRING":
-                                        tmp = TagFactory.CreateTag(EnumTagType.BASIC_STRING) as ITypeString;
+                                        tmp = TagFactory.CreateTag(EnumTagType.String) as ITypeString;
                                         break;
                                     case "INTEGER":
-                                        tmp = TagFactory.CreateTag(EnumTagType.BASIC_INTEGER) as ITypeString;
+                                        tmp = TagFactory.CreateTag(EnumTagType.Integer) as ITypeString;
                                         break;
                                     case "BOOLEAN":
-                                        tmp = TagFactory.CreateTag(EnumTagType.BASIC_BOOLEAN) as ITypeString;
+                                        tmp = TagFactory.CreateTag(EnumTagType.Boolean) as ITypeString;
                                         break;
                                     case "FLOAT":
-                                        tmp = TagFactory.CreateTag(EnumTagType.BASIC_FLOAT) as ITypeString;
+                                        tmp = TagFactory.CreateTag(EnumTagType.Float) as ITypeString;
                                         break;
                                     case "DATETIME":
-                                        tmp = TagFactory.CreateTag(EnumTagType.BASIC_DATETIME) as ITypeString;
+                                        tmp = TagFactory.CreateTag(EnumTagType.DateTime) as ITypeString;
                                         break;
                                 }
                             }

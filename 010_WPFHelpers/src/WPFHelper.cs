@@ -26,7 +26,6 @@ using Binding = System.Windows.Data.Binding;
 using SWPoint = System.Windows.Point;
 using SWRect = System.Windows.Rect;
 using System.Reflection;
-using Kernel.Services;
 
 namespace WPFHelpers
 {

@@ -30,7 +30,7 @@ namespace WPFHelpers
             MessageData message = exception != null
                 ? new MessageData(exception, string.IsNullOrWhiteSpace(origin) ? "UnhandledException" : origin)
                 : new MessageData("Unknown crash", string.IsNullOrWhiteSpace(origin) ? "UnhandledException" : origin);
-            message.m_Severity = ProjectSettings.LogLevel.MessageSeverity.Error;
+            message.m_Severity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error;
 
             // Only a runtime source turns the message into a runtime message carrying a reference.
             if (runtimeSource.HasValue)

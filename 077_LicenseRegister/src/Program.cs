@@ -17,7 +17,7 @@ namespace LicenseRegister
         {
             // Set before any window is created, so string lookups and number and date formatting
             // use the configured culture.
-            CultureInfo culture = InternationalizationHelper.getCulture();
+            CultureInfo culture = InternationalizationHelper.GetCulture();
 
             StringTable.Culture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
@@ -43,7 +43,7 @@ namespace LicenseRegister
             }
 
             Mock.notification.genericWindow = w;
-            Mock.notification.GenericShow();
+            Mock.notification.GenericShowDialog();
         }
     }
 }

@@ -23,7 +23,7 @@ public partial class AdvancedDlg : Window
         tbOutputPath.Text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), DeactivateLicenseCodeName);
 
         // Status is read once here; a Blocked licence turns the button into a regenerate action,
-        // and any status other than Valid or Blocked leaves it disabled.
+        // and any status other than Activated or Blocked leaves it disabled.
         if (LicenseApi.LicenseStatus == LicenseApi.Status.Blocked)
         {
             IsBlocked = true;
@@ -31,7 +31,7 @@ public partial class AdvancedDlg : Window
         }
         else
         {
-            if (LicenseApi.LicenseStatus != LicenseApi.Status.Valid)
+            if (LicenseApi.LicenseStatus != LicenseApi.Status.Activated)
             {
                 btnBlock.IsEnabled = false;
             }

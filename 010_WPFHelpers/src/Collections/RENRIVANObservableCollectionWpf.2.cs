@@ -104,7 +104,7 @@ namespace WPFHelpers.Collections
                 item
             };
 
-            OnCollectionChanged(new RENRIVANNotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, "Insert", item, index));
+            OnCollectionChanged(new PHINotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, "Insert", item, index));
         }
 
         public void AddRange(IList<T> collection) {
@@ -306,7 +306,7 @@ namespace WPFHelpers.Collections
         protected void NotifyChanging(string propertyName, int itemIndex) {
             var handler = onPropertyChanging;
             if (handler != null) {
-                handler(this, new RENRIVANNotifyCollectionChangingEventArgs(propertyName, itemIndex));
+                handler(this, new PHINotifyCollectionChangingEventArgs(propertyName, itemIndex));
             }
         }
 

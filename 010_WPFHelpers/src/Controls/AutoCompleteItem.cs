@@ -79,7 +79,7 @@ namespace WPFHelpers.Controls
             switch (compareWith)
             {
                 case "TagManager":
-                    this.typeString = AutoCompleteItemTypes.Tag.ToString();
+                    this.typeString = AutoCompleteItemTypes.TagManager.ToString();
                     break;
                 case "TagDateTime":
                 case "TagString":
@@ -89,7 +89,7 @@ namespace WPFHelpers.Controls
                     this.typeString = AutoCompleteItemTypes.Property.ToString();
                     break;
                 case "TagProperty":
-                    this.typeString = AutoCompleteItemTypes.TagProperty.ToString();
+                    this.typeString = AutoCompleteItemTypes.ITag.ToString();
                     break;
                 case "DynamicVector":
                 case "Vector1Dim":
@@ -173,7 +173,7 @@ namespace WPFHelpers.Controls
             {
                 // A Tag is a group, so "." is appended to list its members; for example "Motor"
                 // becomes "Motor.".
-                if (this.typeString != null && this.typeString.Equals(AutoCompleteItemTypes.Tag.ToString()))
+                if (this.typeString != null && this.typeString.Equals(AutoCompleteItemTypes.TagManager.ToString()))
                 {
                     return this.fullname + ".";
                 }
@@ -196,7 +196,7 @@ namespace WPFHelpers.Controls
         /// </summary>
         public string GetFullName(bool InsertBracketInVectors)
         {
-            if (this.typeString != null && this.typeString.Equals(AutoCompleteItemTypes.Tag.ToString()))
+            if (this.typeString != null && this.typeString.Equals(AutoCompleteItemTypes.TagManager.ToString()))
             {
                 return this.fullname + ".";
             }

@@ -406,7 +406,7 @@ namespace WPFHelpers.Controls {
 				if (!rw.IsValid(value, false))
 				{
 					element.SetValue(ValorProperty, value);
-					Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.WARNING, new Kernel.Messages.MessageData(string.Format(ConfigSuite.Internationalization.StringTable.Log_InvalidTokenMessage, value), WPFHelper.GetActiveView(), null, WPFHelper.GetActiveViewPath()));
+					Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, new Kernel.Messages.MessageData(string.Format(ConfigSuite.Internationalization.StringTable.Log_InvalidTokenMessage, value), WPFHelper.GetActiveView(), null, WPFHelper.GetActiveViewPath()));
 					return;
 				}
 			}

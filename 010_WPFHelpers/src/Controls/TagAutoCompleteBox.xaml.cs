@@ -1240,19 +1240,19 @@ namespace WPFHelpers.Controls
 					switch (type)
 					{
 						case "STRING":
-							root = TagFactory.CreateTag(EnumTagType.STRING) as ITypeString;
+							root = TagFactory.CreateTag(EnumTagType.String) as ITypeString;
 							break;
 						case "INTEGER":
-							root = TagFactory.CreateTag(EnumTagType.INTEGER) as ITypeString;
+							root = TagFactory.CreateTag(EnumTagType.Integer) as ITypeString;
 							break;
 						case "BOOLEAN":
-							root = TagFactory.CreateTag(EnumTagType.BOOLEAN) as ITypeString;
+							root = TagFactory.CreateTag(EnumTagType.Boolean) as ITypeString;
 							break;
 						case "FLOAT":
-							root = TagFactory.CreateTag(EnumTagType.FLOAT) as ITypeString;
+							root = TagFactory.CreateTag(EnumTagType.Float) as ITypeString;
 							break;
 						case "DATETIME":
-							root = TagFactory.CreateTag(EnumTagType.DATETIME) as ITypeString;
+							root = TagFactory.CreateTag(EnumTagType.DateTime) as ITypeString;
 							break;
 					}
 				}
@@ -1314,9 +1314,9 @@ namespace WPFHelpers.Controls
 
 				if (children != null)
 				{
-					string typed = TextEditorAutoCompleteHelper.NormalizeTag(typedTag);
+					string typed = TextEditorAutoCompleteHelper.ProcessAutocompleteTag(typedTag);
 
-					string parentPrefix = TextEditorAutoCompleteHelper.NormalizeTag(parentTag) + ".";
+					string parentPrefix = TextEditorAutoCompleteHelper.ProcessAutocompleteTag(parentTag) + ".";
 
 					foreach (var child in children)
 					{

@@ -98,6 +98,8 @@ namespace WPFHelpers.Controls
             }));
         }
         
+        public delegate void AddNewVideoDelegate();
+
         public static event AddNewVideoDelegate AddNewVideo;
 
         private void OnClosed(object a, EventArgs b)

@@ -19,7 +19,7 @@ namespace WPFHelpers.Converters
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // The enum member's name is the text passed to Localize.
-            return value.ToString().Localize();
+            return RedundancyHelper.Localize(value.ToString());
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

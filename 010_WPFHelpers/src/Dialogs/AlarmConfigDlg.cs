@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using WPFHelpers.Controls;
-using WPFHelpers.Extensions;
 
 namespace WPFHelpers.Dialogs
 {

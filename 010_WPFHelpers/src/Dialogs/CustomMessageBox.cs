@@ -11,43 +11,43 @@ namespace WPFHelpers.Dialogs
     {
         public static MessageBoxResult Show(string messageBoxText) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText);
             messageBox.ShowDialog();
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
         public static MessageBoxResult Show(string messageBoxText, string caption) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption);
             messageBox.ShowDialog();
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption, button);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption, button);
             messageBox.ShowDialog();
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption, button, icon);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption, button, icon);
             messageBox.ShowDialog();
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon, MessageBoxResult defaultResult) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption, button, icon);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption, button, icon);
             messageBox.ShowDialog();
             // A result of None is replaced by defaultResult. The overloads without defaultResult
             // pass None straight through to the caller.
-            if (messageBox.GetMessageBoxResult() == MessageBoxResult.None)
+            if (messageBox.Result == MessageBoxResult.None)
                 return defaultResult;
             else
-                return messageBox.GetMessageBoxResult();
+                return messageBox.Result;
         });
 
         public static MessageBoxResult Show(Window owner, string messageBoxText) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText);
             // Assigning Owner throws when the given window cannot own this one, for example a
             // window that has never been shown. The main window is tried next, and if that also
             // throws, the box opens unowned.
@@ -70,11 +70,11 @@ namespace WPFHelpers.Dialogs
                 messageBox.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 messageBox.ShowDialog();
             }
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
         public static MessageBoxResult Show(Window owner, string messageBoxText, string caption) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption);
             try
             { messageBox.Owner = owner; }
             catch
@@ -91,11 +91,11 @@ namespace WPFHelpers.Dialogs
                 messageBox.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 messageBox.ShowDialog();
             }
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
         public static MessageBoxResult Show(Window owner, string messageBoxText, string caption, MessageBoxButton button) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption, button);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption, button);
             try
             { messageBox.Owner = owner; }
             catch
@@ -112,11 +112,11 @@ namespace WPFHelpers.Dialogs
                 messageBox.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 messageBox.ShowDialog();
             }
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
         public static MessageBoxResult Show(Window owner, string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption, button, icon);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption, button, icon);
             try
             { messageBox.Owner = owner; }
             catch
@@ -130,7 +130,7 @@ namespace WPFHelpers.Dialogs
             // returned, so the exception never reaches the caller.
             try { messageBox.ShowDialog(); }
             catch { messageBox.Close(); }
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace WPFHelpers.Dialogs
         public static MessageBoxResult Show(System.Windows.Threading.Dispatcher currentDispatcher, Window owner, string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon) =>
             currentDispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption, button, icon);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption, button, icon);
             // Unlike the other owner overloads, there is no fallback to the main window, so a
             // failed assignment leaves the box unowned.
             try
@@ -150,13 +150,13 @@ namespace WPFHelpers.Dialogs
                 messageBox.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             try { messageBox.ShowDialog(); }
             catch { messageBox.Close(); }
-            return messageBox.GetMessageBoxResult();
+            return messageBox.Result;
         });
 
 
         public static MessageBoxResult Show(Window owner, string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon, MessageBoxResult defaultResult) => Application.Current.Dispatcher.Invoke(() =>
         {
-            CustomMessageBoxWindow messageBox = new CustomMessageBoxWindow(messageBoxText, caption, button, icon);
+            CustomMessageBoxDialog messageBox = new CustomMessageBoxDialog(messageBoxText, caption, button, icon);
             try
             { messageBox.Owner = owner; }
             catch
@@ -174,10 +174,10 @@ namespace WPFHelpers.Dialogs
                 messageBox.ShowDialog();
             }
 
-            if (messageBox.GetMessageBoxResult() == MessageBoxResult.None)
+            if (messageBox.Result == MessageBoxResult.None)
                 return defaultResult;
             else
-                return messageBox.GetMessageBoxResult();
+                return messageBox.Result;
         });
     }
 }

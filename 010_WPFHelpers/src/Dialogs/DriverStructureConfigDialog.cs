@@ -9,7 +9,6 @@ using Kernel.Logic;
 using Kernel.Tag;
 using System.Windows.Controls;
 using ConfigSuite.Internationalization;
-using WPFHelpers.BaseClasses;
 using System;
 using System.Text.RegularExpressions;
 

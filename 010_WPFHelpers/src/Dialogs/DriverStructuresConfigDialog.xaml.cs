@@ -381,7 +381,7 @@ namespace WPFHelpers.Dialogs
                                 {
                                     string s = string.Format(StringTable.DriverStructure_Dlg_Import_SameName, str.Name);
 
-                                    Logger.Log(LogLevel.MessageSeverity.ERROR, s);
+                                    Logger.Log(LogLevel.MessageSeverity.Error, s);
                                 }
                                 else
                                 {

@@ -8,15 +8,13 @@ using System.DirectoryServices.AccountManagement;
 using Kernel.Tag;
 using ConfigSuite.Internationalization;
 using Kernel.Helpers;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 using Kernel.AppClient;
 using System.Collections.Generic;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using static Kernel.Messages.RuntimeSource;
-using Kernel.Tag.DomainModel;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.Sockets;
 
 namespace WPFHelpers.Dialogs;
 
@@ -47,7 +45,7 @@ public partial class LoginDialog : INotifyPropertyChanged
 
         InitializeComponent();
 
-        ConfigurationHelper.SetWindowImage(window: this, viewDllName: "WPFHelpers");
+        ConfigurationHelper.SetWindowImage(oWindow: this, project: "WPFHelpers");
 
         // The last-interaction time is refreshed on creation, on any mouse or key input, and on
         // close.
@@ -144,8 +142,8 @@ public partial class LoginDialog : INotifyPropertyChanged
         if (eSignObject is not null)
         {
             // The signature path never calls Login, and on success it closes with true.
-            if (SecurityHandler.CanEsignObject(eSignObject: eSignObject,
-                                               username: Username,
+            if (SecurityHandler.CanEsignObject(obj: eSignObject,
+                                               login: Username,
                                                password: pbPassword.Password,
                                                comment: Comment))
             {
@@ -154,7 +152,7 @@ public partial class LoginDialog : INotifyPropertyChanged
             }
 
             CustomMessageBox.Show(owner: this,
-                                  MessageBoxText: StringTable.ESignFailed,
+                                  messageBoxText: StringTable.ESignFailed,
                                   caption: StringTable.Warning);
 
             // A true result leaves the dialog open for another try. Otherwise the dialog closes
@@ -167,7 +165,7 @@ public partial class LoginDialog : INotifyPropertyChanged
             DialogResult = false;
 
             string message = string.Format(StringTable.Security_Logout_EsignTires, SecurityHandler.CurrentUser.Name);
-            RuntimeLogger.Log(MessageSeverity.Critical, kernelRuntimeSource, message);
+            RuntimeLogger.Log(MessageSeverity.CriticalError, Security, message);
 
             SecurityHandler.logoff(StringTable.Audit_Logout_ESignTries, true);
             return;
@@ -184,25 +182,25 @@ public partial class LoginDialog : INotifyPropertyChanged
                                             pbPassword.Password,
                                             domainUser,
                                             domainPassword,
-                                            uploadAuditData: true);
+                                            update: true);
 
-        if (LoginResult == LoginError.ok)
+        if (LoginResult == LoginError.LoginOK)
         {
             DialogResult = true;
             return;
         }
 
         //Login failed
-        if (LoginResult != LoginError.expiredPassword && LoginResult != LoginError.newPassword)
+        if (LoginResult != LoginError.PasswordExpired && LoginResult != LoginError.UserMustChangePassword)
         {
             // Expired and new-password results do not end here. They go on to the password change
             // below.
             CustomMessageBox.Show(owner: this,
-                                  MessageBoxText: StringTable.Login_Failed,
+                                  messageBoxText: StringTable.Login_Failed,
                                   caption: StringTable.Warning);
 
             //Excessive failed attempts block the user as maintenance action
-            if (!SecurityHelper.CheckBlockLoginTries(failedTries: SecurityHandler.FailedLoginAttempts))
+            if (!SecurityHelper.CheckBlockLoginTries(tries: SecurityHandler.FailedLoginAttempts))
             {
                 // Disabling the window blocks input, and it also makes Window_Closing refuse to
                 // close the window while the block notice is open.
@@ -256,9 +254,9 @@ public partial class LoginDialog : INotifyPropertyChanged
                                                 password,
                                                 domainUser,
                                                 domainPassword,
-                                                uploadAuditData: true);
+                                                update: true);
 
-            if (LoginResult == LoginError.ok)
+            if (LoginResult == LoginError.LoginOK)
             {
                 DialogResult = true;
             }
@@ -272,7 +270,7 @@ public partial class LoginDialog : INotifyPropertyChanged
     private void b_Cancel_Click(object sender, RoutedEventArgs e)
     {
         // usercancel lets the caller tell a cancel from a failed sign-in.
-        LoginResult = LoginError.usercancel;
+        LoginResult = LoginError.Cancel;
         DialogResult = false;
         Close();
     }

@@ -1,7 +1,6 @@
 using ConfigSuite;
 using ConfigSuite.Internationalization;
 using ConfigSuite.Notifications;
-using ConfigSuite.Services;
 using System;
 using System.Collections.Generic;
 using System.Windows;

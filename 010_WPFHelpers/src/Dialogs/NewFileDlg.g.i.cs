@@ -97,33 +97,33 @@ namespace WPFHelpers.Dialogs {
                     desc = string.Format(ConfigSuite.Internationalization.StringTable.StudioTreeNode_NodeName_InvalidChar,
                         name);
                 }
-                else if ((reserved.Error == ReservedWordsErrors.ReservedKeywordAsLabel) ||
-                         (reserved.Error == ReservedWordsErrors.ReservedCompilerClassNameKeyword)) {
+                else if ((reserved.Error == ReservedWordsErrors.KeyWords) ||
+                         (reserved.Error == ReservedWordsErrors.SharpKeyWords)) {
                     desc = string.Format(ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord, name);
                 }
-                else if (reserved.Error == ReservedWordsErrors.ReservedFileName) {
+                else if (reserved.Error == ReservedWordsErrors.ReservedFileNames) {
                     desc = string.Format(ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_ReservedFileName, name);
                 }
-                else if (reserved.Error == ReservedWordsErrors.ReservedCompilerVarKeyword) {
+                else if (reserved.Error == ReservedWordsErrors.SharpCompilerReservedWords) {
                     desc = ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_CompilerReserved;
                 }
-                else if (reserved.Error == ReservedWordsErrors.ServiceWithReservedKeyword) {
+                else if (reserved.Error == ReservedWordsErrors.ServiceName) {
                     desc = string.Format(ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_Service, name,
                         ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_ServiceName);
                 }
-                else if (reserved.Error == ReservedWordsErrors.GraphicWithReservedKeyword) {
+                else if (reserved.Error == ReservedWordsErrors.GraphicName) {
                     desc = string.Format(ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_Service, name,
                         ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_GraphicName);
                 }
-                else if (reserved.Error == ReservedWordsErrors.TriggerWithReservedKeyword) {
+                else if (reserved.Error == ReservedWordsErrors.TriggerName) {
                     desc = string.Format(ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_Service, name,
                         ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_TriggerName);
                 }
-                else if (reserved.Error == ReservedWordsErrors.ReservedObjectKeyword) {
+                else if (reserved.Error == ReservedWordsErrors.ObjectsName) {
                     desc = string.Format(
                         ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_Object, name);
                 }
-                else if (reserved.Error == ReservedWordsErrors.IllegalStartByDigit) {
+                else if (reserved.Error == ReservedWordsErrors.InvalidDigitAsInitialChar) {
                     desc = ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord_InvalidDigitAsInitialChar;
                 }
             }

@@ -12,7 +12,7 @@ namespace WPFHelpers.Dialogs
     public abstract class ProgressBarPopup
     {
         private static Thread progressThread;
-        private static ProgressWindow progressWindow;
+        private static ProgressBarPopupDialog progressWindow;
 
         public static bool IsRunning => progressThread != null && progressWindow != null;
 
@@ -105,7 +105,7 @@ namespace WPFHelpers.Dialogs
 
             // Takes a copy of the field so the Invoke target cannot become null between the check
             // and the call.
-            ProgressWindow dialog = progressWindow;
+            ProgressBarPopupDialog dialog = progressWindow;
             if (dialog != null)
                 dialog.Dispatcher.Invoke(() =>
                 {
@@ -139,7 +139,7 @@ namespace WPFHelpers.Dialogs
             Close();
             progressThread = new Thread(() =>
             {
-                progressWindow = new ProgressWindow();
+                progressWindow = new ProgressBarPopupDialog();
 
                 progressWindow.Closed += ProgressWindow_Closed;
 
@@ -148,7 +148,7 @@ namespace WPFHelpers.Dialogs
                 // handler has cleared the field.
                 while (true)
                 {
-                    ProgressWindow dialog = progressWindow;
+                    ProgressBarPopupDialog dialog = progressWindow;
                     if (dialog == null)
                         return;
 
@@ -169,14 +169,14 @@ namespace WPFHelpers.Dialogs
             Close();
             progressThread = new Thread(() =>
             {
-                progressWindow = new ProgressWindow(maximum);
+                progressWindow = new ProgressBarPopupDialog(maximum);
 
                 progressWindow.Closed += ProgressWindow_Closed;
 
                 progressWindow.UpdateLayout();
                 while (true)
                 {
-                    ProgressWindow dialog = progressWindow;
+                    ProgressBarPopupDialog dialog = progressWindow;
                     if (dialog == null)
                         return;
 
@@ -194,14 +194,14 @@ namespace WPFHelpers.Dialogs
             Close();
             progressThread = new Thread(() =>
             {
-                progressWindow = new ProgressWindow(minimum, maximum);
+                progressWindow = new ProgressBarPopupDialog(minimum, maximum);
 
                 progressWindow.Closed += ProgressWindow_Closed;
 
                 progressWindow.UpdateLayout();
                 while (true)
                 {
-                    ProgressWindow dialog = progressWindow;
+                    ProgressBarPopupDialog dialog = progressWindow;
                     if (dialog == null)
                         return;
 
@@ -226,14 +226,14 @@ namespace WPFHelpers.Dialogs
             Close();
             progressThread = new Thread(() =>
             {
-                progressWindow = new ProgressWindow(caption, minimum, maximum, isIndeterminate);
+                progressWindow = new ProgressBarPopupDialog(caption, minimum, maximum, isIndeterminate);
 
                 progressWindow.Closed += ProgressWindow_Closed;
 
                 progressWindow.UpdateLayout();
                 while (true)
                 {
-                    ProgressWindow dialog = progressWindow;
+                    ProgressBarPopupDialog dialog = progressWindow;
                     if (dialog == null)
                         return;
 
@@ -249,7 +249,7 @@ namespace WPFHelpers.Dialogs
 
         public static void Close()
         {
-            ProgressWindow dialog = progressWindow;
+            ProgressBarPopupDialog dialog = progressWindow;
             if (dialog != null)
             {
                 // Setting DialogResult closes the modal window and returns control from ShowDialog

@@ -6,7 +6,6 @@ namespace Reflection
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Documents;
-    using DataSuite.MethodDatabank;
     using Kernel.Helpers;
     using Kernel.Tag;
 

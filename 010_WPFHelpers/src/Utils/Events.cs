@@ -653,7 +653,7 @@ namespace WPFHelpers.Utils
                 {
                     // In remote mode the bytes come through RStream and are loaded from memory.
                     // Such an assembly has no file location of its own.
-                    if (RuntimeConfiguration.Program.IsRemote)
+                    if (ConfigSuite.RuntimeConfiguration.Program.IsRemote)
                     {
                         MyStream = new RStream(currentPath, null, false);
                         b = new byte[MyStream.Length];
@@ -687,7 +687,7 @@ namespace WPFHelpers.Utils
                     currentPath = System.IO.Path.Combine(Paths.NetControlPath, dllName[0]);
                     if (Paths.Exists(currentPath))
                     {
-                        if (RuntimeConfiguration.Program.IsRemote)
+                        if (ConfigSuite.RuntimeConfiguration.Program.IsRemote)
                         {
                             MyStream = new RStream(currentPath, null, false);
                             b = new byte[MyStream.Length];

@@ -5,7 +5,7 @@ using ConfigSuite.Internationalization;
 using ConfigSuite.RuntimeConfiguration;
 using Kernel.Helpers;
 using Kernel.Messages;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace WPFHelpers.Utils
 {
@@ -103,7 +103,7 @@ namespace WPFHelpers.Utils
 
                 for (int i = 0; i < _errorActionsList.Count; i++)
                 {
-                    RuntimeLogger.Log(MessageSeverity.LOG_INFORMATIONS, new MessageData(string.Format(StringTable.MsgError_GraphicDllDoesntExist, _errorActionsList[i], NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort), _errorActionsList[i]));
+                    RuntimeLogger.Log(MessageSeverity.Info, new MessageData(string.Format(StringTable.MsgError_GraphicDllDoesntExist, _errorActionsList[i], NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort), _errorActionsList[i]));
                 }
 
                 _isProcessing = false;
@@ -129,7 +129,7 @@ namespace WPFHelpers.Utils
                 }
                 catch (Exception e)
                 {
-                    RuntimeLogger.Log(MessageSeverity.LOG_INFORMATIONS, new MessageData(string.Format(StringTable.MsgError_GraphicDllDoesntExist, iErrorWhenExecutingAction, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort), iErrorWhenExecutingAction, e));
+                    RuntimeLogger.Log(MessageSeverity.Info, new MessageData(string.Format(StringTable.MsgError_GraphicDllDoesntExist, iErrorWhenExecutingAction, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort), iErrorWhenExecutingAction, e));
 
                     _openInformationActionToExecuteDic.Clear();
                     _errorActionsList.Add(iErrorWhenExecutingAction);

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using Kernel.Helpers;
 using ConfigSuite.Internationalization;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace WPFHelpers.Validation
 {

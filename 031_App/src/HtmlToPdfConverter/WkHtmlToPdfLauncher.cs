@@ -74,6 +74,14 @@ internal sealed partial class WkHtmlToPdfLauncher
     private static Stream GetExeStream() => 
         Assembly.GetExecutingAssembly().GetManifestResourceStream("HtmlToPdf.Assets.WkHtmlToPdf.exe");
 
+    private static byte[] ReadExeBytes()
+    {
+        using var exeStream = GetExeStream();
+        using var memoryStream = new MemoryStream();
+        exeStream.CopyTo(memoryStream);
+        return memoryStream.ToArray();
+    }
+
     private static string GetExePath() => 
         System.IO.Path.Combine(GetDirectoryPath(), "WkHtmlToPdf.exe");
 

@@ -20,6 +20,7 @@ using WPFHelpers;
 using WPFHelpers.Dialogs;
 using WPFHelpers.MockHelper;
 using Version = ConfigSuite.Configuration.Version;
+using DataProvider = Microsoft.Data.ConnectionUI.DataProvider;
 
 namespace Suite.Dialogs;
 
@@ -57,7 +58,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
             // TryGetValue guards against a key that vanishes between listing keys and reading
             // values.
             if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(key, out var connString)) continue;
-            _dbcItems.Add(key, connString.Normalize());
+            _dbcItems.Add(key, DbConnectionSettingsHelper.Normalize(connString));
         }
         // Relative paths are resolved before sorting and binding, and CheckRelativePath may
         // replace _dbcItems, so this order matters.
@@ -95,7 +96,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         _dbcItems.TryGetValue(lbItens.SelectedItem.ToString(), out List<string> dbcCfg);
 
         if (!DbConnectionSettingsHelper.HasKnownShape(dbcCfg)) return;
-        dbcCfg = dbcCfg.Normalize();
+        dbcCfg = DbConnectionSettingsHelper.Normalize(dbcCfg);
         var labels = new List<string>();
         labels.Add(StringTable.DataBaseConnDlg_Type + dbcCfg[1]);
         var array = dbcCfg[0].Split(';');
@@ -113,8 +114,8 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
 
         labels.Add("TableSuffix=" + dbcCfg[4]);
         labels.Add(dbcCfg[5] == "true" ? "DefaultSuffix=True" : "DefaultSuffix=False");
-        if (!string.IsNullOrWhiteSpace(dbcCfg.GetSecondaryConnection()))
-            labels.Add("SecondaryConnection=" + dbcCfg.GetSecondaryConnection());
+        if (!string.IsNullOrWhiteSpace(DbConnectionSettingsHelper.GetSecondaryConnection(dbcCfg)))
+            labels.Add("SecondaryConnection=" + DbConnectionSettingsHelper.GetSecondaryConnection(dbcCfg));
 
         // For relative entries, the first Data Source row shows the stored relative path instead
         // of the absolute one kept in memory.
@@ -312,7 +313,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         // empty otherwise.
         dbcList.Add(isRelativePath == "true" ? relativePath : "");
         dbcList.Add(frmDbcR.secondaryConnection ?? "");
-        dbcItems.Add(dbName, dbcList.Normalize());
+        dbcItems.Add(dbName, DbConnectionSettingsHelper.Normalize(dbcList));
         return true;
     }
 
@@ -424,11 +425,11 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         var labelText = connName;
         _dbcItems.TryGetValue(connName, out List<string> objListaOld);
         if (!DbConnectionSettingsHelper.HasKnownShape(objListaOld)) return;
-        objListaOld = objListaOld.Normalize();
+        objListaOld = DbConnectionSettingsHelper.Normalize(objListaOld);
         var isRelativePath = objListaOld[3];
         var tableSuffix = objListaOld[4];
         var isDefaultSuffix = objListaOld[5];
-        var secondary = objListaOld.GetSecondaryConnection();
+        var secondary = DbConnectionSettingsHelper.GetSecondaryConnection(objListaOld);
         var connString = objListaOld[0];
         var dataSourcePath = DbConnectionPathHelper.GetDataSourcePath(connString);
         var objDcdSp = new DataConnectionDialog();
@@ -551,7 +552,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         // Removing and re-adding moves the key to the end, so the dictionary is sorted again
         // below.
         _dbcItems.Remove(connName);
-        _dbcItems.Add(labelText, objNewArray.Normalize());
+        _dbcItems.Add(labelText, DbConnectionSettingsHelper.Normalize(objNewArray));
         _dbcItems = Sort();
         _lb1SourceContent = new ObservableCollection<string>(_dbcItems.Keys);
         lbItens.ItemsSource = _lb1SourceContent;
@@ -575,11 +576,11 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         var connName = lbItens.SelectedItem.ToString();
         _dbcItems.TryGetValue(connName, out List<string> objListaOld);
         if (!DbConnectionSettingsHelper.HasKnownShape(objListaOld)) return;
-        objListaOld = objListaOld.Normalize();
+        objListaOld = DbConnectionSettingsHelper.Normalize(objListaOld);
         var isRelativePath = objListaOld[3];
         var defaultSuffix = objListaOld[5];
         var suffix = objListaOld[4].ToString();
-        var secondary = objListaOld.GetSecondaryConnection();
+        var secondary = DbConnectionSettingsHelper.GetSecondaryConnection(objListaOld);
         var relativePathSupported = DbConnectionPathHelper.SupportsRelativePath(objListaOld[1]);
         var relativePath = string.IsNullOrWhiteSpace(objListaOld[6])
             ? DbConnectionPathHelper.GetRelativeDataSourcePath(objListaOld[0], true, Paths.ProjectPath)
@@ -631,7 +632,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
             objNewArray.Add(isRelativePath == "true" ? relativePath : "");
             objNewArray.Add(secondary);
             _dbcItems.Remove(connName);
-            _dbcItems.Add(newName, objNewArray.Normalize());
+            _dbcItems.Add(newName, DbConnectionSettingsHelper.Normalize(objNewArray));
             // Entries whose secondary connection names the old key, compared without case, are
             // pointed at the new name.
             RefreshDbcSecondaryConnection(connName, newName);
@@ -695,7 +696,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
                     if (objDbc != null && (objDbc.Count == 4 || DbConnectionSettingsHelper.HasKnownShape(objDbc)) &&
                         objDbc[3].ToLower().Equals("true"))
                     {
-                        objDbc = objDbc.Normalize();
+                        objDbc = DbConnectionSettingsHelper.Normalize(objDbc);
                         var relativePath = string.IsNullOrWhiteSpace(objDbc[6])
                             ? DbConnectionPathHelper.GetRelativeDataSourcePath(objDbc[0], true, Paths.ProjectPath)
                             : objDbc[6];
@@ -716,7 +717,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
                     }
                     else if (DbConnectionSettingsHelper.HasKnownShape(objDbc))
                     {
-                        objDbc = objDbc.Normalize();
+                        objDbc = DbConnectionSettingsHelper.Normalize(objDbc);
                         style.WriteLine(text + separator + objDbc[0].Replace(separator, replacement) + separator +
                                         objDbc[1].Replace(separator, replacement) + separator +
                                         objDbc[2].Replace(separator, replacement) + separator + objDbc[3] + separator +
@@ -870,7 +871,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
                                 StringTable.DatabaseConnection_Import_ConnectionAlreadyExists, name);
                             CustomMessageBox.Show(Window.GetWindow(this), nLine, StringTable.Warning,
                                 MessageBoxButton.OK, MessageBoxImage.Warning);
-                            Logger.Log(LogLevel.MessageSeverity.Warn, nLine);
+                            Logger.Log(LogLevel.MessageSeverity.Warning, nLine);
                         }
 
                         _saveChangesWarning = true;
@@ -976,7 +977,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
                 continue;
             }
 
-            list = list.Normalize();
+            list = DbConnectionSettingsHelper.Normalize(list);
             newPath = string.IsNullOrWhiteSpace(list[6])
                 ? DbConnectionPathHelper.GetDataSourcePath(list[0])
                 : list[6];
@@ -1018,7 +1019,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         {
             if (!_dbcItems.TryGetValue(key, out var list)) continue;
             if (!DbConnectionSettingsHelper.HasKnownShape(list)) continue;
-            list = list.Normalize();
+            list = DbConnectionSettingsHelper.Normalize(list);
             if (DbConnectionSettingsHelper.GetSecondaryConnection(list).Equals(dbcKey, StringComparison.OrdinalIgnoreCase))
             {
                 DbConnectionSettingsHelper.SetSecondaryConnection(list, secondConn);
@@ -1042,7 +1043,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
             if (!_dbcItems.TryGetValue(key, out var list)) continue;
             if (DbConnectionSettingsHelper.HasKnownShape(list))
             {
-                list = list.Normalize();
+                list = DbConnectionSettingsHelper.Normalize(list);
                 if (DbConnectionSettingsHelper.GetSecondaryConnection(list).Equals(dbcKey,
                 StringComparison.OrdinalIgnoreCase))
                 {
@@ -1064,7 +1065,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
     /// </param>
     private void BtnSave_Click(object? sender, RoutedEventArgs? e)
     {
-        ProjectSettingsHandler.DataBaseConnections = _dbcItems.NormalizeAll();
+        ProjectSettingsHandler.DataBaseConnections = DbConnectionSettingsHelper.NormalizeAll(_dbcItems);
         // A remote client must reload the project settings to see the saved connections.
         if (Program.IsRemote)
             HelpersServiceClients.ReloadProjectSettings();
@@ -1113,7 +1114,7 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
             MessageBoxButton.YesNo, MessageBoxImage.Question);
         if (result == MessageBoxResult.Yes)
         {
-            ProjectSettingsHandler.DataBaseConnections = _dbcItems.NormalizeAll();
+            ProjectSettingsHandler.DataBaseConnections = DbConnectionSettingsHelper.NormalizeAll(_dbcItems);
             DialogResult = true;
         }
 

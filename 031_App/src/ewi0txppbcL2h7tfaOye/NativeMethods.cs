@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ewi0txppbcL2h7tfaOye
+{
+    /// <summary>
+    /// The Windows loader calls LazyNativeLibrary uses to load and free the extracted native file.
+    /// </summary>
+    static class NativeMethods
+    {
+        [DllImport("kernel32", SetLastError = true, CharSet = CharSet.Unicode)]
+        public static extern IntPtr LoadLibrary(string fileName);
+
+        [DllImport("kernel32", SetLastError = true)]
+        public static extern bool FreeLibrary(IntPtr module);
+    }
+}
