@@ -879,35 +879,35 @@ namespace Editors
                     string info;
                     switch (rsvWords.Error)
                     {
-                        case ReservedWordsErrors.ErrorName:
-                        case ReservedWordsErrors.InvalidKeyWord:
+                        case ReservedWordsErrors.KeyWords:
+                        case ReservedWordsErrors.SharpKeyWords:
                             info = string.Format(StringTable.SaveFile_InvalidKeyWord, title);
                             break;
-                        case ReservedWordsErrors.ErrorObject:
+                        case ReservedWordsErrors.ObjectsName:
                             info = string.Format(StringTable.SaveFile_InvalidKeyWord_Object, title);
                             break;
-                        case ReservedWordsErrors.ErrorFileName:
+                        case ReservedWordsErrors.ReservedFileNames:
                             info = string.Format(StringTable.SaveFile_InvalidKeyWord_ReservedFileName, title);
                             break;
-                        case ReservedWordsErrors.ErrorCompilerReserved:
+                        case ReservedWordsErrors.SharpCompilerReservedWords:
                             info = StringTable.SaveFile_InvalidKeyWord_CompilerReserved;
                             break;
                         case ReservedWordsErrors.InvalidDigitAsInitialChar:
                             info = StringTable.SaveFile_InvalidKeyWord_InvalidDigitAsInitialChar;
                             break;
-                        case ReservedWordsErrors.ErrorDllName:
+                        case ReservedWordsErrors.DllReservedName:
                             info = StringTable.SaveFile_InvalidKeyWord_DllReservedName;
                             break;
-                        case ReservedWordsErrors.ErrorService:
+                        case ReservedWordsErrors.ServiceName:
                             info = string.Format(StringTable.SaveFile_InvalidKeyWord_Service, title, StringTable.SaveFile_InvalidKeyWord_ServiceName);
                             break;
-                        case ReservedWordsErrors.ErrorService3:
+                        case ReservedWordsErrors.GraphicName:
                             info = string.Format(StringTable.SaveFile_InvalidKeyWord_Service, title, StringTable.SaveFile_InvalidKeyWord_GraphicName);
                             break;
-                        case ReservedWordsErrors.ErrorService2:
+                        case ReservedWordsErrors.TriggerName:
                             info = string.Format(StringTable.SaveFile_InvalidKeyWord_Service, title, StringTable.SaveFile_InvalidKeyWord_TriggerName);
                             break;
-                        case ReservedWordsErrors.ErrorFolderName:
+                        case ReservedWordsErrors.ReservedFolderNames:
                             info = StringTable.SaveFile_InvalidKeyWord_ReservedFolderNames;
                             break;
                         default:

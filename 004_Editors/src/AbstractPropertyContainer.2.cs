@@ -705,5 +705,17 @@ namespace Editors
 
             return newCode;
         }
+
+        /// <summary>
+        /// The values argument of a multi-tag viewer Add(first, values) call: a plain dictionary name becomes its keys and
+        /// values lists, as the one-argument form is expanded; any other expression (quoted text, a conditional, a call)
+        /// is left as it is.
+        /// </summary>
+        private static string ConvertDictionaryToMultiDictionary(string values)
+        {
+            if (!System.Text.RegularExpressions.Regex.IsMatch(values, @"^[A-Za-z_][\w.]*$"))
+                return values;
+            return values + htmlDictionaryKeysSufix + ", " + values + htmlDictionaryValuesSufix;
+        }
     }
 }

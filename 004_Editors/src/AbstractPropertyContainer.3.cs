@@ -3,13 +3,11 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Threading;
 
-using WPFToolkit.PropertyGrid;
 
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Tag;
 using Kernel.Logic;
-using Kernel.CypherStreams;
 
 namespace Editors
 {
@@ -24,28 +22,28 @@ namespace Editors
 				// Lock-free add: if another thread replaced the delegate between the read and the
 				// exchange, CompareExchange returns the newer value and the loop retries against
 				// it.
-				PropertyChangedEventHandler handler = this.bb, original;
+				PropertyChangedEventHandler handler = this.m_propertyChanged, original;
 
 				do
 				{
 					original = handler;
 					PropertyChangedEventHandler combined = (PropertyChangedEventHandler)Delegate.Combine(original, value);
 
-					handler = Interlocked.CompareExchange(ref this.bb, combined, original);
+					handler = Interlocked.CompareExchange(ref this.m_propertyChanged, combined, original);
 
 				} while (handler != original);
 			}
 			// Same retry loop as add, so a concurrent add is never lost.
 			remove
 			{
-				PropertyChangedEventHandler handler = this.bb, original;
+				PropertyChangedEventHandler handler = this.m_propertyChanged, original;
 
 				do
 				{
 					original = handler;
 					PropertyChangedEventHandler combined = (PropertyChangedEventHandler)Delegate.Remove(original, value);
 
-					handler = Interlocked.CompareExchange(ref bb, combined, original);
+					handler = Interlocked.CompareExchange(ref m_propertyChanged, combined, original);
 
 				} while (handler != original);
 			}
@@ -60,21 +58,21 @@ namespace Editors
 				// Takes the text between the first "(" and its matching ")", e.g.
 				// "Kernel.Tag.ScriptVar.op_Implicit(x)" passes "x" on and keeps element 0 of the
 				// result. Any other name is returned unchanged.
-				a = gmPmJ4L4M(a.Substring(b + 1, e - b - 1))[0];
+				a = SplitParameters(a.Substring(b + 1, e - b - 1))[0];
 			}
 			return a;
 		}
 
 		public void SetChanged(string name)
 		{
-			if (bb != null)
-				bb(this, new PropertyChangedEventArgs(name));
+			if (m_propertyChanged != null)
+				m_propertyChanged(this, new PropertyChangedEventArgs(name));
 		}
 
 		protected void SetChildChanged(WPFHelpers.Controls.PHIPropertyChangedEventArgs e)
 		{
-			if (bb != null)
-				bb(this, e);
+			if (m_propertyChanged != null)
+				m_propertyChanged(this, e);
 		}
 
 		/// <summary>
@@ -87,7 +85,7 @@ namespace Editors
 			{
 				return;
 			}
-			else if(bb == null)
+			else if(m_propertyChanged == null)
 			{
 				this.PropertyChanged += handler;
 				return;
@@ -101,12 +99,12 @@ namespace Editors
 
 		public virtual void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler)
 		{
-			if (bb == null)
+			if (m_propertyChanged == null)
 				return;
 
 			// Works on a snapshot of the invocation list, so removing subscribers inside the loop
 			// does not disturb the iteration.
-			Delegate[] subscribers = bb.GetInvocationList();
+			Delegate[] subscribers = m_propertyChanged.GetInvocationList();
 
 			for (int sub=0; sub < subscribers.Length; sub++)
 			{
@@ -124,14 +122,14 @@ namespace Editors
 		{
 			add
 			{
-				PropertyChangingEventHandler handler = MtKPG6AUl, original;
+				PropertyChangingEventHandler handler = m_propertyChanging, original;
 
 				do
 				{
 					original = handler;
 					PropertyChangingEventHandler combined = (PropertyChangingEventHandler)Delegate.Combine(original, value);
 
-					handler = Interlocked.CompareExchange(ref MtKPG6AUl, combined, original);
+					handler = Interlocked.CompareExchange(ref m_propertyChanging, combined, original);
 
 				} while (handler != original);
 
@@ -139,14 +137,14 @@ namespace Editors
 
 			remove
 			{
-				PropertyChangingEventHandler handler = MtKPG6AUl, original;
+				PropertyChangingEventHandler handler = m_propertyChanging, original;
 
 				do
 				{
 					original = handler;
 					PropertyChangingEventHandler combined = (PropertyChangingEventHandler)Delegate.Remove(original, value);
 
-					handler = Interlocked.CompareExchange(ref this.MtKPG6AUl, combined, original);
+					handler = Interlocked.CompareExchange(ref this.m_propertyChanging, combined, original);
 
 				} while (handler != original);
 
@@ -156,14 +154,14 @@ namespace Editors
 
 		public void SetChanging(string name)
 		{
-			if (MtKPG6AUl != null)
-				MtKPG6AUl(this, new PropertyChangingEventArgs(name));
+			if (m_propertyChanging != null)
+				m_propertyChanging(this, new PropertyChangingEventArgs(name));
 		}
 
 		protected void SetChildChanging(WPFHelpers.Controls.PHIPropertyChangingEventArgs e)
 		{
-			if (MtKPG6AUl != null)
-				MtKPG6AUl(this, e);
+			if (m_propertyChanging != null)
+				m_propertyChanging(this, e);
 		}
 
 		/// <summary>
@@ -175,14 +173,14 @@ namespace Editors
 			{
 				return;
 			}
-			else if (MtKPG6AUl == null)
+			else if (m_propertyChanging == null)
 			{
 				this.PropertyChanging += handler;
 				return;
 			}
 			else
 			{
-				Delegate[] subscribers = MtKPG6AUl.GetInvocationList();
+				Delegate[] subscribers = m_propertyChanging.GetInvocationList();
 
 				for (int sub = 0; sub < subscribers.Length; sub++)
 				{
@@ -197,10 +195,10 @@ namespace Editors
 
 		public void UnregisterOnPropertyChanging(PropertyChangingEventHandler handler)
 		{
-			if (MtKPG6AUl == null)
+			if (m_propertyChanging == null)
 				return;
 
-			Delegate[] subscribers = MtKPG6AUl.GetInvocationList();
+			Delegate[] subscribers = m_propertyChanging.GetInvocationList();
 
 			for (int sub = 0; sub < subscribers.Length; sub++)
 			{
@@ -218,9 +216,9 @@ namespace Editors
 		/// </summary>
 		public bool IsPropertyChangingEventHandlerRegistered(PropertyChangingEventHandler prospectiveHandler)
 		{
-			if (MtKPG6AUl != null)
+			if (m_propertyChanging != null)
 			{
-				Delegate[] subscribers = MtKPG6AUl.GetInvocationList();
+				Delegate[] subscribers = m_propertyChanging.GetInvocationList();
 
 				for(int i = 0; i < subscribers.Length; i++)
 				{
@@ -236,9 +234,9 @@ namespace Editors
 
 		public bool IsPropertyChangedEventHandlerRegistered(PropertyChangedEventHandler prospectiveHandler)
 		{
-			if (bb != null)
+			if (m_propertyChanged != null)
 			{
-				Delegate[] subscribers = bb.GetInvocationList();
+				Delegate[] subscribers = m_propertyChanged.GetInvocationList();
 
 				for (int i = 0; i < subscribers.Length; i++)
 				{

@@ -7,24 +7,13 @@ using System.Windows.Controls;
 using ConfigSuite;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using DataEngine.ToolManager;
-using Editors.Annotations;
-using Editors.AttachableProperties;
-using Editors.Commands;
-using Editors.Enumerations;
-using Editors.Helpers;
-using Editors.Threading;
 using Kernel;
 using Kernel.Exceptions;
 using Kernel.Logic;
 using Kernel.Messages;
-using Kernel.Other;
-using Kernel.TagManagement;
 using System.Windows.Threading;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
-using Kernel.Tool;
-using Kernel.TSNodes;
 using System.IO;
 using System.Runtime.Serialization;
 using WPFHelpers.Guide;
@@ -48,46 +37,46 @@ namespace Editors
             {
                 // Dropping all subscribers keeps handlers from holding this object alive or firing
                 // after disposal.
-                if (PropertyChanged != null)
-                    PropertyChanged = null;
-                if (PropertyChanging != null)
-                    PropertyChanging = null;
+                if (m_propertyChanged != null)
+                    m_propertyChanged = null;
+                if (m_propertyChanging != null)
+                    m_propertyChanging = null;
 
                 // Free other state (managed objects).
-                if (editedProperties != null)
+                if (m_items != null)
                 {
                     // Only entries that implement IDisposable are released; the rest are just
                     // dropped with the list.
-                    foreach (var editedProperty in editedProperties)
+                    foreach (var editedProperty in m_items)
                         if (editedProperty is IDisposable)
                             (editedProperty as IDisposable).Dispose();
-                    editedProperties.Clear();
-                    editedProperties = null;
+                    m_items.Clear();
+                    m_items = null;
                 }
 
-                if (_LogicalUnits != null)
+                if (m_units != null)
                 {
                     // Every entry must implement IDisposable, because the cast throws otherwise.
                     // Each slot is nulled before the list is cleared.
-                    for (int i = 0; i < _LogicalUnits.Count; i++)
+                    for (int i = 0; i < m_units.Count; i++)
                     {
-                        ((IDisposable)_LogicalUnits[i]).Dispose();
-                        _LogicalUnits[i] = null;
+                        ((IDisposable)m_units[i]).Dispose();
+                        m_units[i] = null;
                     }
-                    _LogicalUnits.Clear();
-                    _LogicalUnits = null;
+                    m_units.Clear();
+                    m_units = null;
                 }
 
-                if (_expressions != null)
+                if (m_exprs != null)
                 {
                     // The same rule holds here: each expression must implement IDisposable.
-                    for (int i = 0; i < _expressions.Count; i++)
+                    for (int i = 0; i < m_exprs.Count; i++)
                     {
-                        ((IDisposable)_expressions[i]).Dispose();
-                        _expressions[i] = null;
+                        ((IDisposable)m_exprs[i]).Dispose();
+                        m_exprs[i] = null;
                     }
-                    _expressions.Clear();
-                    _expressions = null;
+                    m_exprs.Clear();
+                    m_exprs = null;
                 }
             }
             _disposed = true;
@@ -118,7 +107,7 @@ namespace Editors
             ExceptionData.m_sExceptionStackTrace = e.StackTrace;
 
             // Logged at Information severity, so a failed HTML save does not raise an error.
-            Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Information, ExceptionData);
+            Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Info, ExceptionData);
         }
 
         /// <summary>
@@ -143,6 +132,8 @@ namespace Editors
             return sValue;
         }
         #region constructors
+
+        private bool stayalive;
 
         public AbstractPropertyContainer()
         {

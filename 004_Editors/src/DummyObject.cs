@@ -3,12 +3,7 @@ using Kernel.Logic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using ConfigSuite.Internationalization;
-using Editors.Views;
-using ConfigSuite.Xml;
 using WPFHelpers;
-using Editors.Collections;
-using Editors.Domain;
-using Editors.Node;
 
 namespace Editors
 {

@@ -1,11 +1,9 @@
-using Communication;
 using ConfigSuite;
 using ConfigSuite.Internationalization;
 using ICSharpCode.AvalonEdit;
 using System;
 using System.Collections.Generic;
 using Kernel;
-using Kernel.wzObjects;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;

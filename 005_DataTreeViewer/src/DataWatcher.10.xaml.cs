@@ -4,23 +4,15 @@ using Aga.Controls.Tree;
 
 using ConfigSuite.ProjectSettings;
 
-using DataTreeViewer.Helpers;
 
-using Editors.EditorControls;
-using Editors.Helpers;
-using Editors.XMLEditor;
 
 using Kernel.Helpers;
-using Kernel.Helpers.IO;
-using Kernel.Helpers.RegularExpressions;
-using Kernel.Helpers.Xml;
+using static Kernel.Helpers.RegularExpressions;
 using Kernel.Messages;
 using Kernel.Tag;
 
 using Microsoft.Win32;
 
-using ServiceCommonTypes.Data;
-using ServiceCommonTypes.Message;
 using ServiceCommonTypes.Tags;
 
 using System;
@@ -93,14 +85,14 @@ namespace DataTreeViewer
 
                                 // REAL values go through the converter using the current thread
                                 // culture. All other types show ValueString.
-                                if (tagProperty.Type.Equals(EnumTagType.REAL))
+                                if (tagProperty.Type.Equals(EnumTagType.Float))
                                     tag.value = new ExponentialToDoubleConverter().Convert(tagProperty.ValueReal, typeof(string), null, Thread.CurrentThread.CurrentCulture).ToString();
                                 else
                                     tag.value = tagProperty.ValueString;
                             }
                             catch (Exception ex)
                             {
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, RuntimeSource.DATA_WATCHER, "Data Watcher (TextBox) Update Value (0)-- ", ex);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, "Data Watcher (TextBox) Update Value (0)-- ", ex);
                             }
                             break;
 
@@ -112,7 +104,7 @@ namespace DataTreeViewer
                             }
                             catch (Exception ex)
                             {
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, RuntimeSource.DATA_WATCHER, "Data Watcher (TextBox) Update Value (3)-- ", ex);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, "Data Watcher (TextBox) Update Value (3)-- ", ex);
                             }
                             break;
 
@@ -124,7 +116,7 @@ namespace DataTreeViewer
                             }
                             catch (Exception ex)
                             {
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, RuntimeSource.DATA_WATCHER, "Data Watcher (TextBox) Update Value (4)-- ", ex);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, "Data Watcher (TextBox) Update Value (4)-- ", ex);
                             }
                             break;
                     }
@@ -142,7 +134,7 @@ namespace DataTreeViewer
                     }
 
                     if (updateChildren)
-                        RefreshVectorChildren(o);
+                        UpdateTags(o);
                 }
                 else if (tag.rowType == Kernel.Tag.RowStructType.PROPERTY)
                 {
@@ -171,7 +163,7 @@ namespace DataTreeViewer
                         // A null property leaves the previous value in place.
                         if (value_property != null)
                         {
-                            if (value_property.Type.Equals(EnumTagType.REAL))
+                            if (value_property.Type.Equals(EnumTagType.Float))
                                 tag.value = new ExponentialToDoubleConverter().Convert(value_property.ValueReal, typeof(string), null, Thread.CurrentThread.CurrentCulture).ToString();
                             else
                                 tag.value = (string)value_property.ValueScript;
@@ -179,7 +171,7 @@ namespace DataTreeViewer
                     }
                     catch (Exception ex)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, RuntimeSource.DATA_WATCHER, "Data Watcher (TextBox) Update Value Property-- ", ex);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, "Data Watcher (TextBox) Update Value Property-- ", ex);
                     }
                 }
                 else if (tag.rowType == Kernel.Tag.RowStructType.EXPRESSION)
@@ -206,7 +198,7 @@ namespace DataTreeViewer
                                 }
                                 catch (Exception ex)
                                 {
-                                    RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, RuntimeSource.DATA_WATCHER, "Data Watcher (TextBox) Update Value Expression-- ", ex);
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, "Data Watcher (TextBox) Update Value Expression-- ", ex);
                                 }
                             }
 
@@ -221,7 +213,7 @@ namespace DataTreeViewer
                     }
                     catch (Exception ex)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, RuntimeSource.DATA_WATCHER, "Data Watcher (TextBox) Update Value Expression Final-- ", ex);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, "Data Watcher (TextBox) Update Value Expression Final-- ", ex);
                     }
                 }
             }

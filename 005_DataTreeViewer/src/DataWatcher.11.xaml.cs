@@ -1,16 +1,11 @@
 using Aga.Controls.Tree;
-using Aga.Controls.Tree.NodeControls;
 using ConfigSuite;
-using ConfigSuite.CommonLib.Tag;
-using ConfigSuite.CommonLib.Tag.Enums;
 using ConfigSuite.Configuration;
 using ConfigSuite.Internationalization;
 using ConfigSuite.RuntimeConfiguration;
 using Kernel;
 using Kernel.Clients;
-using Kernel.Common;
 using Kernel.Helpers;
-using Kernel.Logger;
 using Kernel.Tag;
 using WPFHelpers;
 using WPFHelpers.Converters;

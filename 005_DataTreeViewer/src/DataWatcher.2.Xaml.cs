@@ -109,7 +109,7 @@ namespace DataTreeViewer
                     }
                     catch (Exception ex)
                     {
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DATA_TREE_VIEWER, "Cannot initialize Data Watcher -- ", ex);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataWatcher, "Cannot initialize Data Watcher -- ", ex);
                     }
                 }
 
@@ -134,7 +134,7 @@ namespace DataTreeViewer
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DATA_TREE_VIEWER, "Cannot initialize Data Watcher -- ", ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataWatcher, "Cannot initialize Data Watcher -- ", ex);
             }
             finally
             {

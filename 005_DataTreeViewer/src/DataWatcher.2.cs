@@ -1,7 +1,6 @@
 using Kernel.Engine;
 using Kernel.Tag;
 using Aga.Controls.Tree;
-using Obfuscated.Runtime.Handles;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -58,14 +57,14 @@ namespace DataTreeViewer
 
                         // Tag and DynamicVector rows are refreshed by their row index instead of
                         // being subscribed here.
-                        if (row.rowType == RowStructType.Tag || row.rowType == RowStructType.DynamicVector)
+                        if (row.rowType == RowStructType.TAG || row.rowType == RowStructType.DYNAMIC_VECTOR)
                         {
                             UpdateTag(tree.Rows.IndexOf(childNode));
                             continue;
                         }
 
                         // Only rows of this one data type get a value subscription.
-                        if (row.DataType != Type.GetTypeFromHandle(MetadataTokenResolver.GetTypeHandle(16777380)))
+                        if (row.DataType != typeof(string))
                         {
                             continue;
                         }
@@ -92,7 +91,7 @@ namespace DataTreeViewer
                         }
 
                         RowStruct parentRow = row.parent;
-                        while (parentRow != null && parentRow.rowType != RowStructType.Tag)
+                        while (parentRow != null && parentRow.rowType != RowStructType.TAG)
                         {
                             parentRow = parentRow.parent;
                         }
@@ -130,7 +129,7 @@ namespace DataTreeViewer
                                     ITagProperty oldProperty = null;
                                     try
                                     {
-                                        if (row.rowType == RowStructType.DynamicVector)
+                                        if (row.rowType == RowStructType.DYNAMIC_VECTOR)
                                         {
                                             oldProperty = ViewerTagManager.GetDynamicVectorSize(oldEvent.Tag.ToString());
                                         }
@@ -157,7 +156,7 @@ namespace DataTreeViewer
                             // copied into the row.
                             row.tagEvent = new List<ITagEvent>();
 
-                            ITagEvent tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Tag, TagEventType.Value);
+                            ITagEvent tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                             tagEvent.Info = row;
                             tagEvent.Handler = this;
                             tagEvent.Tag = property.Tag;
@@ -216,7 +215,7 @@ namespace DataTreeViewer
                     {
                         RowStruct row = (RowStruct)childNode.Tag;
                         // Only Tag rows are refreshed here. DynamicVector rows are not.
-                        if (row.rowType == RowStructType.Tag)
+                        if (row.rowType == RowStructType.TAG)
                         {
                             int i = tree.Rows.IndexOf(childNode);
                             UpdateTag(i);

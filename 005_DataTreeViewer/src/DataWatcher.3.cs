@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Aga.Controls.Tree;
-using Aga.Controls.Tree.NodeControls;
 using Kernel.Tag;
 using Kernel.Engine;
 using WPFHelpers.Controls;
@@ -19,13 +18,6 @@ using ServiceCommonTypes;
 using ConfigSuite;
 using ConfigSuite.Internationalization;
 using ConfigSuite.Configuration;
-using WPFHelpers.Text;
-using Kernel.Utilities;
-using ServiceCommonTypes.ServiceMessages;
-using ServiceCommonTypes.ServiceMessages.Content;
-using ServiceCommonTypes.ServiceMessages.Control;
-using WPFHelpers.Root;
-using ConfigSuite.Managers;
 
 
 

@@ -1,14 +1,9 @@
 using Aga.Controls.Tree;
 using Editors;
-using Editors.Templates;
-using Kernel.Configurator;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.ScriptExecutor;
 using Kernel.Tag;
-using Kernel.ViewerChannels.Project;
 using ServiceCommonTypes;
-using ServiceCommonTypes.Enums;
 using ServiceCommonTypes.Tags;
 using System;
 using System.Collections.Generic;
@@ -17,7 +12,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Serialization;
-using WPFHelpers.Undoing;
 
 namespace DataTreeViewer
 {
@@ -112,8 +106,8 @@ namespace DataTreeViewer
             foreach (DataWatcherItem item in items)
             {
                 string tagName = item.TagName;
-                DataWatcherItemRT itemRT = new DataWatcherItemRT(item);
-                if (item.RowType == RowStructType.vector)
+                DataWatcherItemRT itemRT = new DataWatcherItemRT(item.TagName, item.RowType, item.Type, item.Index);
+                if (item.RowType == RowStructType.VECTOR)
                 {
                     // Vector items request three properties as "name;index", e.g. "Pump1;4".
                     // Non-vector items request none.
@@ -224,7 +218,7 @@ namespace DataTreeViewer
             ITagEvent tagEvent;
             if (value != null)
             {
-                tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.command, TagEventType.changedValue);
+                tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                 tagEvent.Handler = this;
                 tagEvent.Info = row;
                 tagEvent.Tag = value.Tag;
@@ -234,7 +228,7 @@ namespace DataTreeViewer
 
             if (quality != null)
             {
-                tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.command, TagEventType.changedValue);
+                tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                 tagEvent.Handler = (IEventHandler)this;
                 tagEvent.Info = (object)row;
                 tagEvent.Tag = quality.Tag;
@@ -245,7 +239,7 @@ namespace DataTreeViewer
             // A missing timestamp skips only its own subscription; the value and quality events
             // already made stay in place.
             if (timestamp == null) return;
-            tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.command, TagEventType.changedValue);
+            tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
             tagEvent.Handler = (IEventHandler)this;
             tagEvent.Info = (object)row;
             tagEvent.Tag = timestamp.Tag;

@@ -11,9 +11,7 @@ using ConfigSuite.Internationalization;
 using WPFHelpers.MockHelper;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Scripting.AppData;
 using Kernel.Tag;
-using Aga.Controls.Tree.NodeControls;
 
 namespace DataTreeViewer
 {
@@ -27,7 +25,7 @@ namespace DataTreeViewer
             // The event list is replaced before anything else. When TagSize1 is null the row is
             // left with an empty list and the created event is never subscribed.
             o.tagEvent = new ();
-            ITagEvent te = (ITagEvent)tagEngine.CreateEvent(EngEventType.ET_TAG_DataWatcher, TagEventType.NORMAL_NOTIFICATION);
+            ITagEvent te = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
 
             // Info carries the row and Handler routes notifications back to this control, so a
             // change can be matched to its row.

@@ -29,17 +29,17 @@ namespace DataTreeViewer {
             if (n.isReadOnlyValue) return;
 
             // Rows with a type are editable only when they are alarm thresholds or tag rows.
-            if (n.type != null && n.type != typeof(ITagAlarmThreshold) && n.rowType != RowStructType.Tag) return;
+            if (n.DataType != null && n.DataType != typeof(Kernel.Alarm.ILimitAlarm) && n.rowType != RowStructType.TAG) return;
 
             tagFullName = "";
             // BuildFullTagName accumulates into the tagFullName field, so the field is cleared
             // first. A leading "." in the result is dropped.
             tagFullName = BuildFullTagName(selNode.Node).StartsWith(".") ? tagFullName.Substring(1, tagFullName.Length - 1) : tagFullName;
 
-            if (n.tag == null) return;
-            if (n.tag.Tag == null) return;
+            if (n.Tag == null) return;
+            if (n.Tag.Tag == null) return;
 
-            string tagName = n.tag.Tag.ToString();
+            string tagName = n.Tag.Tag.ToString();
             if (tagName.StartsWith("@")) tagName = tagName.Substring(1);
 
             try {
@@ -62,7 +62,7 @@ namespace DataTreeViewer {
 
                     List<PhiTextBox> val2 = WPFHelper.FindAllVisualChild<PhiTextBox>(selNode);
 
-                    if (tagSub.Type.Equals(EnumTagType.Real)) {
+                    if (tagSub.Type.Equals(EnumTagType.Float)) {
                         ExponentialToDoubleConverter convertSubVal = new ExponentialToDoubleConverter();
                         // Index 1 relies on the row holding at least two PhiTextBox children. With
                         // fewer, the exception is caught and logged below.
@@ -76,7 +76,7 @@ namespace DataTreeViewer {
 
                 EnumTagType t = tagVal.Type;
 
-                if (t == EnumTagType.Bool) {
+                if (t == EnumTagType.Boolean) {
                     // Accepts "true" or "false" first, then numbers: "2" gives true and "0.0"
                     // gives false. Other text leaves the tag unchanged.
                     if (bool.TryParse(n.value.ToString(), out _)) {
@@ -86,7 +86,7 @@ namespace DataTreeViewer {
                     } else if (double.TryParse(n.value.ToString(), out double d)) {
                         tagVal.ValueScript = d != 0d;
                     }
-                } else if (t.Equals(EnumTagType.Real)) {
+                } else if (t.Equals(EnumTagType.Float)) {
                     ExponentialToDoubleConverter converter = new ExponentialToDoubleConverter();
                     tagVal.ValueScript = converter.ConvertBack(n.value, typeof(double), null, Thread.CurrentThread.CurrentCulture).ToString();
                 } else if (t.Equals(EnumTagType.DateTime)) {
@@ -101,7 +101,7 @@ namespace DataTreeViewer {
 
                 // Reads the value back from the tag, so the row shows what the tag stored after
                 // conversion rather than the raw input.
-                if (tagVal.Type.Equals(EnumTagType.Real)) {
+                if (tagVal.Type.Equals(EnumTagType.Float)) {
                     ExponentialToDoubleConverter convertVal = new ExponentialToDoubleConverter();
                     n.value = convertVal.Convert(tagVal.ValueReal, typeof(double), null, Thread.CurrentThread.CurrentCulture).ToString();
                 } else {
@@ -109,7 +109,7 @@ namespace DataTreeViewer {
                 }
 
             } catch (Exception ex) {
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.DataViewer,
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.DataWatcher,
                     "Data Watcher Update Value changed -- ", ex);
             } finally {
                 Kernel.Tag.TagProperty.GetEngineNameEvent -= new TagProperty.GetEngineName(GetEngineInfo);

@@ -5,14 +5,10 @@ using ConfigSuite.ProjectSettings;
 using DataTreeViewer;
 
 using Editors;
-using Editors.BrowserEditor;
-using Editors.HelpersClass;
-using Editors.HistoryEditor;
 
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Recipe;
 using Kernel.Tag;
 
 using System;
@@ -90,7 +86,7 @@ namespace DataTreeViewer
                         }
                         catch (Exception ex)
                         {
-                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.INFO, RuntimeSource.View,
+                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.DataWatcher,
                                 "Data Watcher Remove Item -- ", ex);
                         }
 
@@ -113,7 +109,7 @@ namespace DataTreeViewer
             try
             {
                 // Only keys raised from a tree row are handled.
-                if (!(MockHelper.Mock.GetOriginalSource(e) is TreeListItem))
+                if (!(WPFHelpers.MockHelper.Mock.GetOriginalSource(e) is TreeListItem))
                 {
                     return;
                 }

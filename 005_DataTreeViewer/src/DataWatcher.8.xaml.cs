@@ -61,7 +61,7 @@ namespace DataTreeViewer
             else if (column == StringTable.DataWatcher_Value.ToString())
                 key = c => ((RowStruct)c.Tag).value;
             else if (column == StringTable.DataWatcher_TimeStamp.ToString())
-                key = c => ((RowStruct)c.Tag).dateTime;
+                key = c => ((RowStruct)c.Tag).timeStamp;
             else if (column == StringTable.DataWatcher_Quality.ToString())
                 key = c => ((RowStruct)c.Tag).quality;
 

@@ -63,18 +63,18 @@ namespace DataTreeViewer
                 if (ev == null)
                     return;
                 List<TreeNode> dict = null;
-                if (ev.rowType == RowStructType.SetData ||
-                    ev.rowType == RowStructType.UpdateSomeData ||
-                    ev.rowType == RowStructType.ClearData)
+                if (ev.rowType == RowStructType.TAG ||
+                    ev.rowType == RowStructType.VECTOR ||
+                    ev.rowType == RowStructType.PROPERTY)
                 {
                     // Several rows can show the same tag, so every match is refreshed. The matches
                     // are copied to a list before any row is changed.
-                    dict = tree.Rows.Where(r => Equals(r.Tag, args.Tag)).ToList();
+                    dict = tree.Rows.Where(new NodeFilter { filterTag = args }.MatchesTagEvent).ToList();
                 }
                 //если показывающая строка
-                else if (ev.rowType == RowStructType.Sh)
+                else if (ev.rowType == RowStructType.EXPRESSION)
                 {
-                    dict = tree.Rows.Where(r => ev.info == r.Tag as string).ToList();
+                    dict = tree.Rows.Where(r => ev == r.Tag as RowStruct).ToList();
                 }
                 // Other row types leave the list null and are ignored.
                 if (dict == null)
@@ -83,7 +83,7 @@ namespace DataTreeViewer
                 foreach (var n in dict)
                 {
                     //просто обновление значения
-                    if (ev.rowType == RowStructType.SetData)
+                    if (ev.rowType == RowStructType.TAG)
                     {
                         TagKey tag = args.Tag as TagKey;
                         // Only SetData uses the tag's property index; a tag that is not a TagKey

@@ -1,5 +1,4 @@
 using Aga.Controls.Tree;
-using Aga.Controls.Tree.NodeControls;
 using ConfigSuite.ProjectSettings;
 using Kernel;
 using Kernel.Engine;
@@ -15,8 +14,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using WPFHelpers.Converters;
-using static Kernel.EngTag.BinStructures;
-using static Kernel.Tag.ICvtForEng;
 
 namespace DataTreeViewer
 {
@@ -97,14 +94,14 @@ namespace DataTreeViewer
                         ITagProperty oldProperty = null;
                         try
                         {
-                            if (rowStruct.rowType == RowStructType.Vector)
+                            if (rowStruct.rowType == RowStructType.VECTOR)
                                 oldProperty = ViewerTagManager.GetDynamicVectorSize(oldEvent.Tag.ToString());
                             else
                                 oldProperty = ViewerTagManager.GetTagProperty(oldEvent.Tag.ToString(), false);
 
                             // Unsubscribing is only attempted while the runtime is running.
                             if (oldProperty != null && IsRunTimeRunning())
-                                oldProperty.Subscribe(oldEvent, false);
+                                oldProperty.Subscribe(oldEvent, false, false);
                         }
                         catch (Exception ex)
                         {
@@ -120,7 +117,7 @@ namespace DataTreeViewer
 
                 // Expression rows subscribe only to the value property (key 0) of each tag the
                 // expression references.
-                if (rowStruct.rowType == RowStructType.Expression)
+                if (rowStruct.rowType == RowStructType.EXPRESSION)
                 {
                     if (rowStruct.expressionTags == null)
                         return;
@@ -139,11 +136,11 @@ namespace DataTreeViewer
                         ITagProperty declarationType = tmp[3];
                         ITagProperty tagProperty = tmp[4];
 
-                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Tag, TagEventType.PropertyChanged);
+                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                         ((IEvent)tagEvent).Info = rowStruct;
                         ((IEvent)tagEvent).Handler = this;
                         tagEvent.Tag = valueProp.Tag;
-                        valueProp.Subscribe(tagEvent, true);
+                        valueProp.Subscribe(tagEvent, true, false);
                         rowStruct.tagEvent.Add(tagEvent);
                     }
 
@@ -154,7 +151,7 @@ namespace DataTreeViewer
                 if (rowStruct.Tag == null)
                     return;
 
-                if (rowStruct.rowType == RowStructType.Tag)
+                if (rowStruct.rowType == RowStructType.TAG)
                 {
                     rowStruct.tagEvent = new List<ITagEvent>();
 
@@ -185,16 +182,16 @@ namespace DataTreeViewer
 
                     if (valueProp != null)
                     {
-                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Tag, TagEventType.PropertyChanged);
+                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                         ((IEvent)tagEvent).Info = rowStruct;
                         ((IEvent)tagEvent).Handler = this;
                         tagEvent.Tag = valueProp.Tag;
-                        valueProp.Subscribe(tagEvent, true);
+                        valueProp.Subscribe(tagEvent, true, false);
                         rowStruct.tagEvent.Add(tagEvent);
 
                         // Real values go through the converter with the current thread culture.
                         // Other types take the script value as text.
-                        if (valueProp.Type.Equals(EnumTagType.Real))
+                        if (valueProp.Type.Equals(EnumTagType.Float))
                         {
                             var tagValue = valueProp.ValueReal;
                             var convert = new ExponentialToDoubleConverter();
@@ -209,42 +206,42 @@ namespace DataTreeViewer
 
                     if (declarationType != null)
                     {
-                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Tag, TagEventType.PropertyChanged);
+                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                         ((IEvent)tagEvent).Info = rowStruct;
                         ((IEvent)tagEvent).Handler = this;
                         tagEvent.Tag = declarationType.Tag;
-                        declarationType.Subscribe(tagEvent, true);
+                        declarationType.Subscribe(tagEvent, true, false);
                         rowStruct.tagEvent.Add(tagEvent);
                     }
 
                     if (tagProperty != null)
                     {
-                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Tag, TagEventType.PropertyChanged);
+                        tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                         ((IEvent)tagEvent).Info = rowStruct;
                         ((IEvent)tagEvent).Handler = this;
                         tagEvent.Tag = tagProperty.Tag;
-                        tagProperty.Subscribe(tagEvent, true);
+                        tagProperty.Subscribe(tagEvent, true, false);
                         rowStruct.tagEvent.Add(tagEvent);
                     }
                 }
-                else if (rowStruct.rowType == RowStructType.Vector)
+                else if (rowStruct.rowType == RowStructType.VECTOR)
                 {
                     rowStruct.tagEvent = new List<ITagEvent>();
 
                     ITagProperty vectorSize = ViewerTagManager.GetDynamicVectorSize(tagFullName);
 
-                    tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Tag, TagEventType.PropertyChanged);
+                    tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                     ((IEvent)tagEvent).Info = rowStruct;
                     ((IEvent)tagEvent).Handler = this;
 
                     if (vectorSize != null)
                     {
                         tagEvent.Tag = vectorSize.Tag;
-                        vectorSize.Subscribe(tagEvent, true);
+                        vectorSize.Subscribe(tagEvent, true, false);
                         rowStruct.tagEvent.Add(tagEvent);
                     }
                 }
-                else if (rowStruct.rowType == RowStructType.Property)
+                else if (rowStruct.rowType == RowStructType.PROPERTY)
                 {
                     // Names without ";" are first resolved to their property form.
                     if (!tagFullName.Contains(";"))
@@ -270,11 +267,11 @@ namespace DataTreeViewer
 
                         if (tag != null)
                         {
-                            tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Tag, TagEventType.PropertyChanged);
+                            tagEvent = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                             ((IEvent)tagEvent).Info = rowStruct;
                             ((IEvent)tagEvent).Handler = this;
                             tagEvent.Tag = tag.Tag;
-                            tag.Subscribe(tagEvent, true);
+                            tag.Subscribe(tagEvent, true, false);
                             rowStruct.tagEvent.Add(tagEvent);
                         }
                     }

@@ -67,7 +67,7 @@ namespace DataTreeViewer
             tagEngine = new(this);
             tagEngine.Run(default(EngType));
 
-            tree.Model = new TreeViewAdvColModel();
+            tree.Model = new TagTreeModel();
             
             // Passing true also delivers drag events that the column thumbs have already marked
             // handled.
@@ -122,7 +122,7 @@ namespace DataTreeViewer
                 cbShowHideSystemTags.IsEnabled = true;
                 // This flag is raised only for the duration of Init.
                 PermissionHandler.IsInitializingTagManager = true;
-                ViewerTagManager.Init(Kernel.Tag.TagEventType.RegularEvent);
+                ViewerTagManager.Init(Kernel.Tag.TagEventType.Asynchronous);
                 PermissionHandler.IsInitializingTagManager = false;
                 // The status timer first fires after 10 s, then every 5 s. The address refresh
                 // first fires after 1 s, then every 750 ms.
@@ -205,7 +205,7 @@ namespace DataTreeViewer
                 // after an interruption.
                 if (IsConnectedRemote && !isReconnecting && !WasInterrupted)
                 {
-                    this.Dispatcher.Invoke(new Action(RefreshTreeView));
+                    this.Dispatcher.Invoke(new Action(InitializeDataWatcher));
                 }
                 else if (!IsConnectedRemote && isReconnecting)
                 {
@@ -215,7 +215,7 @@ namespace DataTreeViewer
                     isReconnecting = false;
                     WasInterrupted = false;
                     CloseClients();
-                    this.Dispatcher.Invoke(new Action(UpdateStatus));
+                    this.Dispatcher.Invoke(new Action(InitializeDataWatcher));
                 }
 
                 ApplyConnectionState(IsConnectedRemote);

@@ -3,7 +3,6 @@ using Aga.Controls.Tree;
 using ConfigSuite;
 
 using Kernel;
-using Kernel.Data.FlexBinpac;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Messages;
@@ -16,14 +15,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using wc = WPFHelpers.WPFControls;
 
 using static Kernel.Tag.IEvent;
 using static ServiceCommonTypes.Tags.TagKey;
 
 using Kernel.Tag;
 using RuntimeLogger = Kernel.Helpers.RuntimeLogger;
-using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace DataTreeViewer
 {
@@ -72,7 +69,7 @@ namespace DataTreeViewer
 
                         try
                         {
-                            if (r.rowType == RowStructType.TableRowTag)
+                            if (r.rowType == RowStructType.VECTOR)
                                 tagProperty = ViewerTagManager.GetDynamicVectorSize(_event.Tag.ToString());
                             else
                                 tagProperty = ViewerTagManager.GetTagProperty(_event.Tag.ToString(), false);
@@ -110,7 +107,7 @@ namespace DataTreeViewer
 
                 if (tag is not null)
                 {
-                    _event = (ITagEvent)tagEngine.CreateEvent(EngEventType.Update, TagEventType.NotSpecific);
+                    _event = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
 
                     // Info points back to the row, so updates from this event reach the same
                     // RowStruct.
@@ -124,7 +121,7 @@ namespace DataTreeViewer
 
                 if (tagName is not null)
                 {
-                    _event = (ITagEvent)tagEngine.CreateEvent(EngEventType.Update, TagEventType.NotSpecific);
+                    _event = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
 
                     _event.Info = r;
                     _event.Handler = this;
@@ -135,7 +132,7 @@ namespace DataTreeViewer
 
                 if (tagStructure is not null)
                 {
-                    _event = (ITagEvent)tagEngine.CreateEvent(EngEventType.Update, TagEventType.NotSpecific);
+                    _event = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
 
                     _event.Info = r;
                     _event.Handler = this;
@@ -183,7 +180,7 @@ namespace DataTreeViewer
                             // still disposed.
                             try
                             {
-                                switch (r.rowType == RowStructType.TableRowTag)
+                                switch (r.rowType == RowStructType.VECTOR)
                                 {
                                     case true:
                                         tagStructure = ViewerTagManager.GetDynamicVectorSize(_event.Tag.ToString());

@@ -3,11 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Diagnostics;
 using Kernel.Engine;
-using Kernel.Factory;
-using Configuration.Client;
 using WPFHelpers.Controls;
 using System.ServiceModel;
-using Kernel.Utilities;
 
 namespace DataTreeViewer
 {

@@ -16,7 +16,7 @@ namespace DataTreeViewer
     {
         public App()
         {
-            CultureInfo ci = ConfigSuite.Internationalization.InternationalizationHelper.getCulture();
+            CultureInfo ci = ConfigSuite.Internationalization.InternationalizationHelper.GetCulture();
             ConfigSuite.Internationalization.StringTable.Culture = ci;
             System.Threading.Thread.CurrentThread.CurrentCulture = ci;
             System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
@@ -139,7 +139,7 @@ namespace DataTreeViewer
         {
             // Logs only once a project file is known, and only for objects that are Exceptions.
             if (!string.IsNullOrEmpty(Paths.ProjectFile) && e.ExceptionObject is Exception)
-                RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, RuntimeSource.DataNavigator, (Exception)e.ExceptionObject);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, (Exception)e.ExceptionObject);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace DataTreeViewer
         {
             get
             {
-                if (this.rowType == Kernel.Tag.RowStructType.Expression)
+                if (this.rowType == Kernel.Tag.RowStructType.EXPRESSION)
                 {
                     return true;
                 }

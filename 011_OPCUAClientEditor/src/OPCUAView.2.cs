@@ -1,9 +1,6 @@
 using Editors;
 using Editors.Controls;
 using Kernel;
-using Kernel.Files;
-using Kernel.Handlers;
-using Kernel.Memento;
 using Kernel.Messages;
 using Kernel.Tag;
 using Memento;
@@ -31,6 +28,7 @@ namespace OPCUAClientEditor
         private OPCUADocProperty m_DocProperty;
         private bool m_Disposed;
 
+        public delegate void SelectDocPropertiesHandler();
         public event SelectDocPropertiesHandler SelectDocPropertiesEvent;
 
         public OPCUAView(OPCUADocument doc)

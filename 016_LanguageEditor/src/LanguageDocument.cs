@@ -379,7 +379,7 @@ namespace LanguageEditor
             if (string.IsNullOrEmpty(text))
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         StringTable.SVApplications_GetTranslation_TextInputEmpty);
                 return text;
             }
@@ -387,7 +387,7 @@ namespace LanguageEditor
             if (string.IsNullOrEmpty(targetLanguageName))
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         StringTable.SVApplications_GetTranslation_TargetLanguageEmpty);
                 return text;
             }
@@ -402,7 +402,7 @@ namespace LanguageEditor
                 if (language == null)
                 {
                     if (logError)
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                             string.Format(StringTable.SVApplications_GetTranslation_LanguageNotFound, targetLanguageName));
                     return text;
                 }
@@ -410,7 +410,7 @@ namespace LanguageEditor
                 if (language.Items.Count == 0)
                 {
                     if (logError)
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                             string.Format(StringTable.SVApplications_GetTranslation_EmptyDictionary, targetLanguageName));
                     return text;
                 }
@@ -423,7 +423,7 @@ namespace LanguageEditor
                 if (string.IsNullOrEmpty(translation))
                 {
                     if (logError)
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                             string.Format(StringTable.SVApplications_GetTranslation_TranslationNotFound, text, targetLanguageName, sourceLanguageName));
                     return text;
                 }
@@ -434,7 +434,7 @@ namespace LanguageEditor
             if (sourceLanguageName == "")
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         StringTable.SVApplications_GetTranslation_SourceLanguageEmpty);
                 return text;
             }
@@ -444,7 +444,7 @@ namespace LanguageEditor
             if (sourceLanguage == null)
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         string.Format(StringTable.SVApplications_GetTranslation_LanguageNotFound, sourceLanguageName));
                 return text;
             }
@@ -452,7 +452,7 @@ namespace LanguageEditor
             if (sourceLanguage.Items.Count == 0)
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         string.Format(StringTable.SVApplications_GetTranslation_EmptyDictionary, sourceLanguageName));
                 return text;
             }
@@ -462,7 +462,7 @@ namespace LanguageEditor
             if (targetLanguage == null)
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         string.Format(StringTable.SVApplications_GetTranslation_LanguageNotFound, targetLanguageName));
                 return text;
             }
@@ -470,7 +470,7 @@ namespace LanguageEditor
             if (targetLanguage.Items.Count == 0)
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         string.Format(StringTable.SVApplications_GetTranslation_EmptyDictionary, targetLanguageName));
                 return text;
             }
@@ -482,7 +482,7 @@ namespace LanguageEditor
             if (string.IsNullOrEmpty(sourceTranslation))
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         string.Format(StringTable.SVApplications_GetTranslation_TranslationNotFound, text, targetLanguageName, sourceLanguageName));
                 return text;
             }
@@ -492,7 +492,7 @@ namespace LanguageEditor
             if (string.IsNullOrEmpty(targetTranslation))
             {
                 if (logError)
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DESIGNER,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Language,
                         string.Format(StringTable.SVApplications_GetTranslation_TranslationNotFound, text, targetLanguageName, sourceLanguageName));
                 return text;
             }

@@ -18,6 +18,10 @@ namespace LanguageEditor
 	{
 		private static LanguageDocument m_Document = null;
 
+		public LanguageEditor() : base(new LanguageDocumentFactory(), new LanguageViewFactory())
+		{
+		}
+
 		#region IEditor Members
 
 		public override string Name => ConfigSuite.Internationalization.StringTable.LanguageEditor_Name;
@@ -99,7 +103,7 @@ namespace LanguageEditor
 				string path = Paths.FormPath(Paths.LanaguagePath, "Languages.lang");
 
 				// Backslash is reserved in Windows mutex names, so separators become underscores.
-				mutex = new Mutex(true, path.Replace(Path.DirectorySeparatorChar, '_'), out createdNew);
+				mutex = new Mutex(true, path.Replace(System.IO.Path.DirectorySeparatorChar, '_'), out createdNew);
 
 				if (!createdNew)
 				{

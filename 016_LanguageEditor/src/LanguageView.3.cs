@@ -249,7 +249,7 @@ namespace LanguageEditor
             add
             {
                 MouseButtonEventHandler prvHandler;
-                MouseButtonEventHandler currHandler = GdApclZ5Yen;
+                MouseButtonEventHandler currHandler = previewDataGridMouseDownBtnEvent;
                 do
                 {
                     prvHandler = currHandler;
@@ -258,20 +258,20 @@ namespace LanguageEditor
                     // only if the field still holds the one that was read; otherwise the loop
                     // retries, so subscriptions made at the same time on other threads are never
                     // lost.
-                    currHandler = System.Threading.Interlocked.CompareExchange<MouseButtonEventHandler>(ref GdApclZ5Yen, newHandler, prvHandler);
+                    currHandler = System.Threading.Interlocked.CompareExchange<MouseButtonEventHandler>(ref previewDataGridMouseDownBtnEvent, newHandler, prvHandler);
                 } while (currHandler != prvHandler);
             }
             remove
             {
                 MouseButtonEventHandler prvHandler;
-                MouseButtonEventHandler currHandler = GdApclZ5Yen;
+                MouseButtonEventHandler currHandler = previewDataGridMouseDownBtnEvent;
                 do
                 {
                     // Same retry loop as add, using Remove, so an unsubscription never overwrites
                     // a concurrent change.
                     prvHandler = currHandler;
                     MouseButtonEventHandler newHandler = (MouseButtonEventHandler)Delegate.Remove(prvHandler, value);
-                    currHandler = System.Threading.Interlocked.CompareExchange<MouseButtonEventHandler>(ref GdApclZ5Yen, newHandler, prvHandler);
+                    currHandler = System.Threading.Interlocked.CompareExchange<MouseButtonEventHandler>(ref previewDataGridMouseDownBtnEvent, newHandler, prvHandler);
                 } while (currHandler != prvHandler);
             }
         }
@@ -280,11 +280,11 @@ namespace LanguageEditor
         /// </summary>
         public void OnSelected()
         {
-            if (GdApclZ5Yen != null)
+            if (previewDataGridMouseDownBtnEvent != null)
             {
                 // The sender is the document's property container and the event args are always
                 // null, so handlers must not use them.
-                GdApclZ5Yen(this.getPropertyForDoc(), null);
+                previewDataGridMouseDownBtnEvent(this.getPropertyForDoc(), null);
             }
         }
         /// <summary>

@@ -64,12 +64,12 @@ namespace LanguageEditor
                         }
                     }
 
-                    Logger.Log(LogLevel.MessageSeverity.information, string.Format(StringTable.Languages_ExportSuccefully, dialog.FileName));
+                    Logger.Log(LogLevel.MessageSeverity.Info, string.Format(StringTable.Languages_ExportSuccefully, dialog.FileName));
                 }
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.MessageSeverity.error, string.Format(StringTable.Languages_ExportError, e.Message));
+                Logger.Log(LogLevel.MessageSeverity.Error, string.Format(StringTable.Languages_ExportError, e.Message));
             }
             finally
             {

@@ -1,7 +1,5 @@
-using EditorPlugin;
 using Editors;
 using Kernel;
-using Kernel.Menus;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

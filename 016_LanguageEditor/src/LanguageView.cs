@@ -58,7 +58,7 @@ namespace LanguageEditor
 
             // Sorting fills a new collection instead of reordering the bound one, so the grid has
             // to be pointed at it again below.
-            gridItems = new PHIObservableCollectionWpf<LanguagesDataGridItem>(sortedData);
+            gridItems = new RENRIVANObservableCollectionWpf<LanguagesDataGridItem>(sortedData);
 
             // OnLanguagesLoaded runs only when at least one language exists.
             if (languageDocument.Languages.Count > 0)
@@ -68,6 +68,22 @@ namespace LanguageEditor
             // old, unsorted instance.
             gridLanguages.ItemsSource = gridItems;
 
+        }
+
+        /// <summary>
+        /// Keeps the blank input row for a new key at the end of the loaded rows.
+        /// </summary>
+        void OnLanguagesLoaded()
+        {
+            EnsureEmptyRow();
+        }
+
+        /// <summary>
+        /// Reloads the rows from the document once its first language exists.
+        /// </summary>
+        void RebuildGrid()
+        {
+            LoadGridItems(false);
         }
 
         /// <summary>

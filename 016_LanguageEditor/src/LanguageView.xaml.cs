@@ -3,8 +3,8 @@ namespace LanguageEditor
 	using ConfigSuite.Internationalization;
 	using Editors;
 	using Kernel.Messages;
-	using LanguageEditor.Dialogs;
-	using LanguageEditor.Objects.Properties;
+	using global::LanguageEditor.Dialogs;
+	using global::LanguageEditor.Objects.Properties;
 	using Memento;
 	using System;
 	using System.Collections;
@@ -232,7 +232,7 @@ namespace LanguageEditor
 					// set document as dirty
 					languageDocument.IsDirty = true;
 
-					RecordLanguageRemoval(column, index, language);
+					UpdateIndex(column, index, language);
 				}
 			}
 			else

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using Kernel.Logic;
+using CanUseValueHandler = LanguageEditor.LanguageDataGridItem.CanUseValueHandler;
 
 namespace LanguageEditor
 {
@@ -11,6 +12,9 @@ namespace LanguageEditor
     /// </summary>
     public partial class LanguagesDataGridItem : INotifyPropertyChanged, INotifyPropertyChanging
     {
+        public delegate void UpdateKeyHandler(string oldKey, string newKey);
+        public delegate void UpdateValueHandler(string key, int languageIndex, string value);
+
         /// <summary>
         /// Raised when the key should be updated.
         /// </summary>

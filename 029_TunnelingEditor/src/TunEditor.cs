@@ -16,6 +16,10 @@ namespace TunnelingEditor
 	{
 		public static IList<IEditor> SupportedEditors;
 
+		public TunEditor() : base(new TunDocumentFactory(), new TunnelingViews.TunnelingViewFactory())
+		{
+		}
+
 		/// <summary>
 		/// Clearing before adding keeps repeat calls from duplicating entries; GetEditorByName
 		/// needs this run first.

@@ -169,47 +169,7 @@ namespace DriverEditor
 
         private int upDownValue;
 
-        internal System.Windows.Controls.Grid gridDriver;
-
-        internal Editors.Controls.BoolControl BControl;
-
-        internal System.Windows.Controls.TextBlock tbStatus;
-
-        internal Editors.Controls.TagPicker tpStatus;
-
-        internal Editors.Controls.TagPicker tpStatusRead;
-
-        internal System.Windows.Controls.TextBlock tbStatusRead;
-
-        internal Editors.Controls.TagPicker tpStatusWrite;
-
-        internal System.Windows.Controls.TextBlock tbStatusWrite;
-
-        internal WPFHelpers.Controls.DataGridFix gridTags;
-
-        internal System.Windows.Controls.TextBlock tbIp;
-
-        internal System.Windows.Controls.Button btnHelp;
-
-        internal System.Windows.Controls.GroupBox gbInfo;
-
-        internal System.Windows.Controls.StackPanel gInfo;
-
-        internal System.Windows.Controls.GroupBox gbRead;
-
-        internal System.Windows.Controls.Grid gridRead;
-
-        internal Editors.Controls.TagPicker TagPickerTriggerRead;
-
-        internal System.Windows.Controls.CheckBox ckReadOnlyOnScreen;
-
-        internal System.Windows.Controls.CheckBox ckbRefreshTime;
-
-        internal System.Windows.Controls.GroupBox gbWrite;
-
-        internal Editors.Controls.TagPicker TagPickerTriggerWrite;
-
-        internal System.Windows.Controls.GroupBox gbGrid;
+        // The named elements (gridDriver ... gbGrid) are declared by DriverView.xaml.
 
         private bool contentLoaded;
 

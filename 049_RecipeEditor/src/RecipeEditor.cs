@@ -9,6 +9,10 @@ namespace RecipeEditor
 {
     public class RecipeEditor : Editors.AbstractEditor
     {
+        public RecipeEditor() : base(new RecipeDocumentFactory(), new RecipeViewFactory())
+        {
+        }
+
         #region Public Properties
 
         /// <summary>

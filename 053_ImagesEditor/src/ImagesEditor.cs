@@ -149,6 +149,10 @@ public class ImagesDocumentFactory : IDocumentFactory
 }
 public class ImagesEditor : AbstractEditor
 {
+	public ImagesEditor() : base(new ImagesDocumentFactory(), new ImagesViewFactory())
+	{
+	}
+
 	public override string Name => StringTable.ImagesEditor_Name;
 
 	public override IDocument CreateDocument(string path)

@@ -22,6 +22,7 @@ using WPFHelpers;
 using WPFHelpers.Controls;
 using WPFHelpers.Controls.Images;
 using WPFHelpers.Dialogs;
+using MockHelper = WPFHelpers.MockHelper;
 
 using XamlAnimatedGif;
 
@@ -35,6 +36,11 @@ namespace ImagesEditor
 	public partial class ImagesView :
 		ScrollViewer, INotifyPropertyChanged
 	{
+		/// <summary>Asked before an image file is deleted; true when the image is in use.</summary>
+		public delegate bool PreviewRemoveImageHandler(string path);
+
+		public delegate void SelectDocPropertiesHandler();
+
 		public static event PreviewRemoveImageHandler PreviewRemoveImage;
 
 		/// <summary>
@@ -791,7 +797,7 @@ namespace ImagesEditor
 			else
 			{
 				Kernel.Helpers.Logger.Log(
-					ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error,
+					ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
 					string.Format(StringTable.ImageError, ((ImagesItem)lbxWindows.SelectedItem).Path));
 				// When the file is missing, the error is logged and the preview is left as it was.
 				return;
@@ -861,8 +867,8 @@ namespace ImagesEditor
 				return;
 			}
 
-			ImagesEditor.Dialogs.ThumbnailDlg dlg =
-				new ImagesEditor.Dialogs.ThumbnailDlg(
+			Dialogs.ThumbnailDlg dlg =
+				new Dialogs.ThumbnailDlg(
 					curr.Path,
 					curr.Height,
 					curr.Width);

@@ -2,7 +2,7 @@ namespace ImagesEditor;
 
 using Editors;
 using System.Diagnostics.CodeAnalysis;
-using ImagesEditor.DockableWindows;
+using global::ImagesEditor.DockableWindows;
 using System;
 using AvalonDock;
 using System.Windows;
@@ -24,7 +24,7 @@ public class ImagesViewFactory : IViewFactory
 	{
 		get
 		{
-			return typeof(ImagesView);
+			return typeof(ImagesDock);
 		}
 	}
 }

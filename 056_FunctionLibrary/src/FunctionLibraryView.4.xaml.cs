@@ -204,36 +204,5 @@ namespace FunctionLibrary
             // This is set even when called with disposing false.
             isDisposed = true;
         }
-
-        //---------------------------------------------------------------------
-        public void InitializeComponent()
-        {
-            if (isDirty)
-                return;
-
-            isDirty = true;
-
-            m_oDockPanel = new DockPanel();
-            Children.Add(m_oDockPanel);
-
-            ScriptValidationResult = new TextBlock();
-            DockPanel.SetDock(ScriptValidationResult, Dock.Top);
-            m_oDockPanel.Children.Add(ScriptValidationResult);
-
-            txtValidationResult = new TextBlock();
-            DockPanel.SetDock(txtValidationResult, Dock.Top);
-            m_oDockPanel.Children.Add(txtValidationResult);
-
-            m_oFunctionCombo = new ComboBox();
-            DockPanel.SetDock(m_oFunctionCombo, Dock.Top);
-            m_oFunctionCombo.SelectionChanged += OnFunctionSelectionChanged;
-            m_oDockPanel.Children.Add(m_oFunctionCombo);
-
-            bValidationBorder = new Border();
-            m_oDockPanel.Children.Add(bValidationBorder);
-
-            textEditor = new TextEditor();
-            bValidationBorder.Child = textEditor;
-        }
     }
 }

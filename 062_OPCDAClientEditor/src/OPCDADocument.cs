@@ -375,7 +375,7 @@ namespace OPCDAClientEditor
             catch (Exception err)
             {
                 result = item;
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ERROR, String.Format(StringTable.OpcDa_Browser_Error, err.Message));
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, String.Format(StringTable.OpcDa_Browser_Error, err.Message));
             }
 
             return result;
@@ -682,7 +682,7 @@ namespace OPCDAClientEditor
         void SearchTagsGridReferences(List<MessageData> list, string searchEntry, bool isCaseSensitive, bool isMatchWholeWord)
         {
             string fullNameDocument = FullNameDocument;
-            ServerType type = ServerType.OPCExplorer;
+            ServerType type = ServerType.OpcDA;
             foreach (string tagItem in TagsGrid.SearchTagsGrid(type.ToString(), fullNameDocument))
             {
                 // SearchTags ignores text without '@', so grid items are prefixed with one before
@@ -785,7 +785,7 @@ namespace OPCDAClientEditor
                             if (enumerator.Current != null)
                             {
                                 var errorCode = enumerator.Current.ErrorCode;
-                                if (errorCode.Key != EnumTagStringErrors.OK)
+                                if (errorCode.Key != EnumTagStringErrors.NoError)
                                 {
                                     // Each tag with a parse error adds its own message and
                                     // validation continues, so all errors of the field are
@@ -813,7 +813,7 @@ namespace OPCDAClientEditor
                         if (enumerator2.Current != null)
                         {
                             var errorCode = enumerator2.Current.ErrorCode;
-                            if (errorCode.Key != EnumTagStringErrors.OK)
+                            if (errorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", errorCode.Key, errorCode.Value), Name, "Status"), FullNameDocument, GetEditorReference("Status")));
                                 result = false;
@@ -835,7 +835,7 @@ namespace OPCDAClientEditor
                         if (enumerator3.Current != null)
                         {
                             var errorCode = enumerator3.Current.ErrorCode;
-                            if (errorCode.Key != EnumTagStringErrors.OK)
+                            if (errorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", errorCode.Key, errorCode.Value), Name, "StatusRead"), FullNameDocument, GetEditorReference("StatusRead")));
                                 result = false;
@@ -857,7 +857,7 @@ namespace OPCDAClientEditor
                         if (enumerator4.Current != null)
                         {
                             var errorCode = enumerator4.Current.ErrorCode;
-                            if (errorCode.Key != EnumTagStringErrors.OK)
+                            if (errorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", errorCode.Key, errorCode.Value), Name, "StatusWrite"), FullNameDocument, GetEditorReference("StatusWrite")));
                                 result = false;

@@ -13,13 +13,17 @@ namespace OPCDAClientEditor
 {
     public class OPCDAEditor : AbstractEditor, ICommunicationEditor
     {
+        public OPCDAEditor() : base(new OPCDADocumentFactory(), new OPCDAViewFactory())
+        {
+        }
+
         public override BitmapImage DocumentIcon => Res.LoadBmpPackedImage("\\Icons\\Server.ico", "OPCDAClientEditor");
         public override BitmapImage EditorIcon => Res.LoadBmpPackedImage("\\Icons\\Comm.ico", "OPCDAClientEditor");
-        public override string Server => ServerType.OPC_DA_CLIENT.ToString();
+        public override string Server => ServerType.OpcDA.ToString();
         public override string DocDirectory => "Driver\\OPC DA Client";
         public override Uri DocumentIconUri => Res.GetBmpPackedImageUri("\\Icons\\Server.ico", "OPCDAClientEditor");
         public override Uri EditorIconUri => Res.GetBmpPackedImageUri("\\Icons\\Comm.ico", "OPCDAClientEditor");
-        public override string ComboName => ServerType.OPC_DA_CLIENT.ToString();
+        public override string ComboName => ServerType.OpcDA.ToString();
         public override string Name => StringTable.OPCDA_Editor;
 
         public override bool IncludeInLogicalTree => true;
@@ -52,7 +56,7 @@ namespace OPCDAClientEditor
             var exeVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
             // True only when the stored configuration version is older than this assembly's file
             // version.
-            return Configuration.Version.CompareVersion(exeVersion) < 0;
+            return ConfigSuite.Configuration.Version.CompareVersion(exeVersion) < 0;
         }
 
         public override void UpgradeVersion()
@@ -63,7 +67,7 @@ namespace OPCDAClientEditor
             {
                 // Configurations older than 0.9 get every document rebuilt but not saved; a null
                 // or empty list migrates nothing.
-                if (Configuration.Version.CompareVersion("0.9") < 0)
+                if (ConfigSuite.Configuration.Version.CompareVersion("0.9") < 0)
                 {
                     IList<IDocument> documents = LoadAllDocuments();
                     if (documents != null)
@@ -91,7 +95,7 @@ namespace OPCDAClientEditor
             {
                 // This check is separate from the 0.9 pass, so a configuration older than 0.9 is
                 // rebuilt twice. This pass reloads the documents and also saves each one.
-                if (Configuration.Version.CompareVersion("0.11") < 0)
+                if (ConfigSuite.Configuration.Version.CompareVersion("0.11") < 0)
                 {
                     var documents = LoadAllDocuments();
                     if (documents != null)

@@ -158,7 +158,7 @@ namespace MigratorVersionHelper
                             ConfigSuite.Configuration.Version.UpgradeVersionProjectSettings(lstErrors);
                             foreach (string sError in lstErrors)
                             {
-                                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.warning, sError);
+                                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Warning, sError);
                             }
                         }
 
@@ -218,7 +218,7 @@ namespace MigratorVersionHelper
                 }
 
                 MessageData oSuccessData = new MessageData(sResultMigration, "");
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.monitor, oSuccessData);
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Info, oSuccessData);
                 ConfigSuite.Configuration.Version.MigrationConfirmed = true;
             }
             catch (CancelVersionMigration)
@@ -227,14 +227,14 @@ namespace MigratorVersionHelper
                 // it above.
                 ConfigSuite.Configuration.Version.VersionError = true;
                 MessageData oData = new MessageData(ConfigSuite.Internationalization.StringTable.Migration_Cancel, "");
-                Logger.Log(LogLevel.MessageSeverity.monitor, oData);
+                Logger.Log(LogLevel.MessageSeverity.Info, oData);
             }
 
             catch (Exception oEx)
             {
-                Logger.Log(LogLevel.MessageSeverity.error, ConfigSuite.Internationalization.StringTable.Migration_Error);
+                Logger.Log(LogLevel.MessageSeverity.Error, ConfigSuite.Internationalization.StringTable.Migration_Error);
                 MessageData oData = new MessageData(oEx, "");
-                Logger.Log(LogLevel.MessageSeverity.error, oData);
+                Logger.Log(LogLevel.MessageSeverity.Error, oData);
             }
         }
 

@@ -24,7 +24,7 @@ namespace Launcher
 
 			// Set here rather than in Startup so every window and string lookup already uses the
 			// configured language.
-			CultureInfo culture = InternationalizationHelper.getCulture();
+			CultureInfo culture = InternationalizationHelper.GetCulture();
 			StringTable.Culture = culture;
 			Thread.CurrentThread.CurrentUICulture = culture;
 			Thread.CurrentThread.CurrentCulture = culture;

@@ -86,9 +86,9 @@ public partial class MainWindow : Window
 
 		if (listPaths != null)
 		{
-			// Entries match by Name, the file name without extension, so same-named projects in
+			// Entries match by PathName, the file name without extension, so same-named projects in
 			// different folders replace each other.
-			DesingPaths item = listPaths.FirstOrDefault(n => n.Name == path.Name);
+			DesingPaths item = listPaths.FirstOrDefault(n => n.PathName == path.PathName);
 			if (item != null)
 			{
 				listPaths.Remove(item);

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using ConfigSuite.Configuration;
 using ConfigSuite.Internationalization;
 using Kernel;
-using Kernel.Communication;
 using Kernel.Messages;
 using WPFHelpers.MockHelper;
 

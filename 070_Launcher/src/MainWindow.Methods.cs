@@ -7,8 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
 
-using ConfigSuite.Dialogs;
-using ConfigSuite.Helpers;
 using ConfigSuite.Internationalization;
 using ConfigSuite.Security;
 using Microsoft.Win32;

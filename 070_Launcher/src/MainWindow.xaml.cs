@@ -5,13 +5,10 @@ using System;
 using System.Linq;
 using ConfigSuite.Internationalization;
 using ConfigSuite;
-using ConfigSuite.UserSettings;
 using System.Windows.Threading;
 using System.IO.Compression;
 using WPFHelpers;
-using PhiSuite.Engineering.Kernel.Configuration;
 using System.Windows.Controls.Primitives;
-using PhiSuite.Engineering.Kernel.Local;
 
 namespace Launcher
 {

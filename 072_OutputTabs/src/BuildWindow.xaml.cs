@@ -285,17 +285,4 @@ namespace OutputTabs
             }
         }
     }
-
-    public class ErrorDataSet
-    {
-        public string Description { get; set; }
-
-        public object Object { get; set; }
-
-        public string Line { get; set; }
-
-        public string File { get; set; }
-
-        public string TimeStamp { get; set; }
-    }
 }

@@ -1,4 +1,3 @@
-using Logging;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.ComponentModel;
 using Log = ConfigSuite.Log.LogHelper;
 using ConfigSuite.Internationalization;
-using ConfigSuite.FileManagement;
 using Kernel;
 using Kernel.Messages;
 using WPFHelpers.Controls;
@@ -68,11 +67,11 @@ namespace OutputTabs
             string sSeverity = "";
             string sSource = "";
             string icon = "";
-            RuntimeSource source = RuntimeSource.SystemLog;
+            RuntimeSource source = RuntimeSource.System;
 
 
             // A null reference, or any reference that is not a RuntimeReference, keeps the
-            // SystemLog source and is labelled "System".
+            // System source and is labelled "System".
             if (reference is RuntimeReference)
             {
                 source = ((RuntimeReference)reference).Source;
@@ -80,7 +79,7 @@ namespace OutputTabs
 
             switch (source)
             {
-                case RuntimeSource.OPCDAClient:
+                case RuntimeSource.OPC:
                     sSource = "OPC Client"; break;
 
                 case RuntimeSource.Database:
@@ -89,7 +88,7 @@ namespace OutputTabs
                 case RuntimeSource.VXL:
                     sSource = "VXL"; break;
 
-                case RuntimeSource.Graphic:
+                case RuntimeSource.Graphics:
                     sSource = "Graphics"; break;
 
                 case RuntimeSource.Security:
@@ -98,13 +97,13 @@ namespace OutputTabs
                 case RuntimeSource.Tunneling:
                     sSource = "Tunneling"; break;
 
-                case RuntimeSource.AlarmGroup:
+                case RuntimeSource.Alarm:
                     sSource = "Alarms"; break;
 
-                case RuntimeSource.SystemLog:
+                case RuntimeSource.System:
                     sSource = "System"; break;
 
-                case RuntimeSource.RuntimeService:
+                case RuntimeSource.Service:
                     sSource = "Service"; break;
 
                 case RuntimeSource.Recipe:
@@ -116,16 +115,16 @@ namespace OutputTabs
                 case RuntimeSource.Trigger:
                     sSource = "Trigger"; break;
 
-                case RuntimeSource.OPCUAClient:
+                case RuntimeSource.OPCUA_Client:
                     sSource = "OPC UA Client"; break;
 
-                case RuntimeSource.OPCUAServer:
+                case RuntimeSource.OPCUA_Server:
                     sSource = "OPC UA Server"; break;
 
-                case RuntimeSource.HdaClient:
+                case RuntimeSource.OPCHDA:
                     sSource = "OPC HDA Client"; break;
 
-                case RuntimeSource.Report:
+                case RuntimeSource.Reports:
                     sSource = "Report"; break;
 
                 case RuntimeSource.FunctionLibrary:
@@ -134,10 +133,10 @@ namespace OutputTabs
                 case RuntimeSource.PI:
                     sSource = "PI"; break;
 
-                case RuntimeSource.PI_Read:
+                case RuntimeSource.PIRead:
                     sSource = "PIRead"; break;
 
-                case RuntimeSource.PI_Write:
+                case RuntimeSource.PIWrite:
                     sSource = "PIWrite"; break;
 
                 case RuntimeSource.Driver:
@@ -152,16 +151,16 @@ namespace OutputTabs
                 case RuntimeSource.DriverProtocolAnalyzer:
                     sSource = "DriverProtocolAnalyzer"; break;
 
-                case RuntimeSource.OPCDARead:
+                case RuntimeSource.OPCRead:
                     sSource = "OPC DA Read"; break;
 
-                case RuntimeSource.OPCDAWrite:
+                case RuntimeSource.OPCWrite:
                     sSource = "OPC DA Write"; break;
 
                 case RuntimeSource.Viewer:
                     sSource = "Viewer"; break;
 
-                case RuntimeSource.WebClient:
+                case RuntimeSource.Web:
                     sSource = "Web"; break;
 
                 case RuntimeSource.Redundancy:
@@ -170,16 +169,17 @@ namespace OutputTabs
                 case RuntimeSource.UserMessage:
                     sSource = "User Message"; break;
 
-                case RuntimeSource.AuditTrail:
+                case RuntimeSource.Audit:
                     sSource = "Audit"; break;
 
                 case RuntimeSource.Tags:
                     sSource = "Tags"; break;
 
-                case RuntimeSource.RuleEngine:
+                case RuntimeSource.RuleBasedSystemBasic:
+                case RuntimeSource.RuleBasedSystemAdvanced:
                     sSource = "Rule Based System"; break;
 
-                // Sources without their own label fall back to "System", the same label SystemLog
+                // Sources without their own label fall back to "System", the same label System
                 // gets.
                 default:
                     sSource = "System"; break;

@@ -1,5 +1,4 @@
 using ConfigSuite.ProjectSettings;
-using Editors.OutputTabItems;
 using Kernel.Helpers;
 using System;
 using System.Collections.Concurrent;

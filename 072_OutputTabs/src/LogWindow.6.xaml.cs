@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Threading;
 using WPFHelpers.Controls;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.ProjectSettings.Interprocess;
 using Kernel;
 using Kernel.Helpers;
 

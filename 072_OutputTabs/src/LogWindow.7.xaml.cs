@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Data;
-using WPFHelpers.Resources;
 using ConfigSuite.ProjectSettings;
 using WPFHelpers.Utils;
 using OutputTabs.Dialogs;
@@ -114,18 +113,18 @@ namespace OutputTabs
 
             if (tag is not null && tmpLogLevel.ToString() != tag)
             {
-                // Only the Critical tag has its spaces removed. The other tags must match the enum
-                // name exactly, and any tag that matches none sets InformationMinor.
-                if (MessageSeverity.Critical.ToString() == tag.Replace(" ", ""))
-                    LogLevel = MessageSeverity.Critical;
+                // Only the CriticalError tag has its spaces removed. The other tags must match the enum
+                // name exactly, and any tag that matches none sets Debug.
+                if (MessageSeverity.CriticalError.ToString() == tag.Replace(" ", ""))
+                    LogLevel = MessageSeverity.CriticalError;
                 else if (MessageSeverity.Error.ToString() == tag)
                     LogLevel = MessageSeverity.Error;
-                else if (MessageSeverity.InformationImportant.ToString() == tag)
-                    LogLevel = MessageSeverity.InformationImportant;
+                else if (MessageSeverity.Info.ToString() == tag)
+                    LogLevel = MessageSeverity.Info;
                 else if (MessageSeverity.Warning.ToString() == tag)
                     LogLevel = MessageSeverity.Warning;
                 else
-                    LogLevel = MessageSeverity.InformationMinor;
+                    LogLevel = MessageSeverity.Debug;
             }
 
             CollectionViewSource.GetDefaultView(logEntries);

@@ -1,10 +1,7 @@
 using ConfigSuite.Internationalization;
-using ConfigSuite.LoginManagement;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
 using Microsoft.Win32;
-using OutputTabs.ColorHandling;
-using OutputTabs.Settings;
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;

@@ -8,14 +8,10 @@ using System.Threading;
 using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
-using Kernel.SCADAConfiguration;
 using System.Windows.Input;
-using CommonFilesEditors;
 using ConfigSuite.ProjectSettings;
-using LoggerAccess;
 using WPFHelpers.Utils;
 using WPFHelpers.Controls;
-using WPFHelpers.Types;
 using Kernel.Messages;
 
 namespace OutputTabs

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using WPFHelpers.Controls;
-using WPFHelpers.Styles;
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
 
@@ -13,15 +12,6 @@ namespace OutputTabs
         /// checks it for null before calling it.
         /// </summary>
         static UpdateRuntimeLoggerDelegate runtimeLoggerUpdate;
-        bool changeFlag; 
-
-        /// <summary>
-        /// Holds no state of its own. The source setters raise a change for this name so that a
-        /// bound view reads it again.
-        /// </summary>
-        public bool SourceAll { get; set; }
-
-        public bool EnableOPC { get; set; }
 
         /// <summary>
         /// The source flags have no backing fields. Each getter and setter goes straight to the

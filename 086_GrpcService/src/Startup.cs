@@ -17,6 +17,9 @@ namespace GrpcService
                 options.MaxReceiveMessageSize = null;
                 options.MaxSendMessageSize = null;
             });
+
+            // The runtime log buffer LoggerService's hasMessages/getMessages read; nothing else creates it.
+            LoggerService.Register();
         }
 
         public void Configure(IApplicationBuilder app)

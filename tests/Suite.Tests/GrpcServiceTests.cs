@@ -15,7 +15,7 @@ namespace Suite.Tests
     // The runtime's gRPC services (GrpcService.Startup) hosted in-process over a small project, called with the
     // generated GrpcProto clients: Kernel's own clients open only https channels with the product's client
     // certificate (GrpcCertificateHelper), so they cannot point at a plain test host.
-    public class GrpcServiceTests
+    public partial class GrpcServiceTests
     {
         private const string Prj =
             "<ProjectSettings xmlns=\"http://schemas.datacontract.org/2004/07/ConfigSuite.ProjectSettings\">" +

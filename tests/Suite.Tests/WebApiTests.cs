@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    public class WebApiTests
+    public partial class WebApiTests
     {
         private const string Prj =
             "<ProjectSettings xmlns=\"http://schemas.datacontract.org/2004/07/ConfigSuite.ProjectSettings\">" +

@@ -270,7 +270,7 @@ namespace Editors.Controls
             }
             catch (System.Exception ex)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.error, ex);
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, ex);
             }
         }
         private void LoadNodeFromPath(TreeNode treeviewNodeToAttach, string nodePath)
@@ -377,7 +377,7 @@ namespace Editors.Controls
             catch (Exception ex)
             {
                 var msg = new Kernel.Messages.MessageData(string.Format(StringTable.OpcUaClient_Error_Browse, nodeId?.ToString(), nodeToAttach?.Text, txtServer.Text, ex.Message), "Opc Ua Client");
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.critical, msg);
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.CriticalError, msg);
             }
         }
         private void AddNodesToTree(LibUA.Core.BrowseResult[] resultados, TreeNode treviewNodeToAttach, NodeId nodeId, string nodePath)
@@ -575,7 +575,7 @@ namespace Editors.Controls
                 }
                 catch (Exception ex)
                 {
-                    Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.error, ex);
+                    Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, ex);
                 }
                 finally
                 {
@@ -710,7 +710,7 @@ namespace Editors.Controls
             }
             catch (Exception ex)
             {
-                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.critical, ex);
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.CriticalError, ex);
             }
         }
     }

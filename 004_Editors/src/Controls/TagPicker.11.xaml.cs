@@ -7,12 +7,10 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using WPFHelpers;
 using WPFHelpers.Controls;
-using WPFHelpers.Controls.TextFormatter;
 using Kernel;
 using System.Windows.Threading;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using KeyboardProtectedInputText;
 
 namespace Editors.Controls
 {

@@ -1,6 +1,5 @@
 using ConfigSuite;
 using Editors.Dialogs;
-using Editors.Security;
 using Kernel;
 using LibUA;
 using Microsoft.Win32;
@@ -17,6 +16,10 @@ namespace Editors.Controls
 {
     public partial class TagPicker : UserControl, IDataErrorInfo, INotifyPropertyChanged
     {
+        public delegate void TagBrowserButtonClick(TagPicker sender);
+        public delegate void TagBrowserShow();
+        public delegate void TagBrowserClose(TagPicker sender);
+
         /// <summary>
         /// Matches by method name only, so a handler from another class or object with the same
         /// method name counts as registered. It throws if the list is non-empty and

@@ -11,6 +11,10 @@ namespace Editors.Controls
 
     public partial class TagPicker : UserControl, IDataErrorInfo, INotifyPropertyChanged
     {
+        public delegate EditorReference GetActiveViewReferenceHandler();
+        public delegate bool CanCreateNewTagHandler();
+        public delegate void UpdateScreenTagsDicHandler();
+
         /// <summary>
         /// These three handler fields are static, so every TagPicker shares one set of handlers.
         /// Registering from any instance affects all pickers.
@@ -53,9 +57,6 @@ namespace Editors.Controls
         private bool validatePort;
         private string tagDomain;
         private PropertyChangedEventHandler propertyChanged;
-        internal Grid MainGrid;
-        internal PhiTextBox ptbTagName;
-        internal Button btnBrowser;
 
         /// <summary>
         /// Private, so outside code reaches this list only through RegisterOnGetActiveViewReference

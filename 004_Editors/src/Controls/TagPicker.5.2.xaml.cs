@@ -6,10 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Kernel;
 using ConfigSuite.Internationalization;
-using Kernel.TIA;
 using System.ComponentModel;
 using System.Windows.Media.TextFormatting;
-using WPFHelpers.IO;
 using System.IO;
 using WPFHelpers;
 

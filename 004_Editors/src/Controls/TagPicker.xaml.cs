@@ -17,10 +17,6 @@ namespace Editors.Controls
 {
     public partial class TagPicker : System.Windows.Controls.UserControl, IDataErrorInfo, INotifyPropertyChanged
     {
-        public delegate EditorReference GetActiveViewReferenceHandler();
-        public delegate bool CanCreateNewTagHandler();
-        public delegate void UpdateScreenTagsDicHandler();
-
         /// <summary>
         /// This event is shared by all TagPicker instances and can only be changed through the
         /// Register and Unregister methods below.

@@ -30,7 +30,6 @@ namespace Editors.Controls
     public partial class TagViewer : System.Windows.Window
     {
         #region Statics
-        public delegate void UpdateView(object sender, IEnumerable items);
         public static event UpdateView UpdateViewEvent;
         public static void RegisterUpdateView(UpdateView handler)
         {

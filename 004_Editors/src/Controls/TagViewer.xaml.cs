@@ -23,6 +23,8 @@ namespace Editors.Controls
     public partial class TagViewer : Window
     {
         #region Events and Register Handlers
+        public delegate void UpdateView(object sender, IEnumerable items);
+
         /// <summary>
         /// Static, so handlers are shared by every TagViewer and stay registered after a window
         /// closes until unregistered.

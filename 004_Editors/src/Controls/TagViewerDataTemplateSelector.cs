@@ -63,7 +63,7 @@ namespace Editors.Controls
                 if (tagViewerItem.Value is Kernel.Tag.TagProperty)
                 {
                     // A Bool-typed property gets TagPropertyBool even when its name is "Comm".
-                    if (((Kernel.Tag.TagProperty)tagViewerItem.Value).Type == EnumTagType.Bool)
+                    if (((Kernel.Tag.TagProperty)tagViewerItem.Value).Type == EnumTagType.Boolean)
                     {
                         return TagPropertyBool;
                     }

@@ -5,6 +5,9 @@ using ConfigSuite.Internationalization;
 using Kernel.Tag;
 
 namespace Editors.Controls {
+	/// <summary>Accepts (true) or refuses the new value of a row of the tag viewer.</summary>
+	public delegate bool AcceptValueHandler(TagViewerItem item, object value);
+
 	public class TagViewerItem : INotifyPropertyChanged, IDataErrorInfo {
 		private string property = "";
 		private object value = new object();

@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using ConfigSuite;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using Editors.ViewModels;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Messages;

@@ -15,7 +15,6 @@ using Kernel.Helpers;
 using Kernel.Security;
 using System.Windows.Controls.Primitives;
 using WPFHelpers.Controls;
-using Kernel.Security.Priviliges;
 using ConfigSuite;
 
 namespace Editors.Controls

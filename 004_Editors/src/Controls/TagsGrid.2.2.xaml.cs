@@ -7,14 +7,10 @@ using System.Windows.Media;
 using System.Windows.Controls.Primitives;
 using Kernel.Helpers;
 using Editors.Controls.Validation;
-using Kernel.Configs;
-using Kernel.Density;
 using System.Threading;
 using Kernel.Tag;
-using Kernel.Scheduler;
 using System.Windows.Automation.Peers;
 using System.Linq;
-using WPFHelpers.Misc;
 
 namespace Editors.Controls
 {
@@ -145,7 +141,7 @@ namespace Editors.Controls
 
         #region Update_Event
 
-        public delegate void UpdateView();
+        public delegate void UpdateView(Kernel.Tag.ITag oTag, string oldGroup);
         public static void RegisterUpdateView(UpdateView handler)
         {
             if (vII96wnnKfw != null)
@@ -199,7 +195,6 @@ namespace Editors.Controls
 
         #region Insert New Tag
 
-        public delegate void InsertNewTag();
         public static void RegisterInsertNewTag(InsertNewTag handler)
         {
             if (V1D96fXiQya != null)

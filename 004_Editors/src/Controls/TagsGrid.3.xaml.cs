@@ -1,14 +1,11 @@
 using ConfigSuite.Internationalization;
-using ConfigSuite.Tools;
 using Kernel;
-using Kernel.GroupTag;
 using Kernel.Helpers;
 using Kernel.Tag;
 using Microsoft.Win32;
 using System;
 using System.Linq;
 using System.Windows.Controls;
-using WPFHelpers.Helpers;
 using StringTable = ConfigSuite.Internationalization.StringTable;
 
 namespace Editors.Controls

@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 
 using Editors.Dialogs;
-using Editors.DrvIO;
-using Editors.MainUi.Models;
 using Kernel.Helpers;
 using Kernel.Tag;
 
-using ServiceCommonTypes.Drv;
 
 using WPFHelpers.Collections;
-using WPFHelpers.Controls.DataGridHelpers;
-using WPFHelpers.Extensions;
 using MessageBox = System.Windows.MessageBox;
 using RuntimeLogger = Kernel.Helpers.RuntimeLogger;
 using WPFHelpers.Controls;

@@ -7,12 +7,9 @@ using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls.DataVisualization;
 using WPFHelpers.Controls;
 using Kernel.Tag;
-using Kernel.Alarms;
 using Kernel.Messages;
 using Kernel.Helpers;
 using ConfigSuite.ProjectSettings;
-using Kernel.Dialogs;
-using ConfigSuite.Dialogs;
 
 namespace Editors.Controls
 {

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Collections.ObjectModel;
-using WPFHelpers.DataGridProvider;
 using WPFHelpers.Dialogs;
 using ConfigSuite.Internationalization;
 using System.Data;

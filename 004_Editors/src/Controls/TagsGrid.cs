@@ -43,7 +43,6 @@ public partial class TagsGrid : WPFHelpers.Controls.DataGridFix, IDisposable {
 		remove { RemoveHandler(OnChangeEvent, value); }
 	}
 
-	public delegate bool DocumentExists(string articleText, out ModuleName? foundType, out string? nameOfTheFoundDocument);
 	public static event DocumentExists? DocumentExistsEvent;
 	public static event SaveDocument SaveDocumentEvent;
 	/// <summary>
@@ -83,6 +82,5 @@ public partial class TagsGrid : WPFHelpers.Controls.DataGridFix, IDisposable {
 		for (int n=0; n<delegatesList.Length; n++) {     Delegate methodPointerOrTargetIdk = delegatesList[n];     if (methodPointerOrTargetIdk.Method == handler.Method) {      if (methodPointerOrTargetIdk.Target == handler.Target) { RefreshEvent -= handler; return;      }     }    }
 	}
 
-	public delegate void UpdateLogicalTree();
 	public static event UpdateLogicalTree? UpdateLogicalTreeEvent;
 }

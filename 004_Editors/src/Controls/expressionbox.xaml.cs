@@ -8,9 +8,7 @@ using System.Text;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using HMI;
 using WPFHelpers.Controls;
-using Database;
 using System.Threading;
 
 /// <summary>
@@ -18,6 +16,8 @@ using System.Threading;
 /// </summary>
 //AditionalValidateExpressionHandler
 public delegate void AditionalValidateExpressionHandler(object sender, string source, ref StringBuilder errors);
+/// <summary>Validates the tag expression code of a box; the errors found are appended to errors.</summary>
+public delegate void ValidateTagExpressionHandler(object dataContext, string code, bool isMTVItem, ref StringBuilder errors, bool extra);
 public partial class ExpressionBox : UserControl, IDataErrorInfo, INotifyPropertyChanged
 {
     #region StaticWholeApplication

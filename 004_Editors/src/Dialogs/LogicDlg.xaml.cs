@@ -68,6 +68,8 @@ namespace Editors.Dialogs
     /// <returns>A string validation, string.empty if the code is correct, otherwise a message</returns>
     public static event ValidateCodeHandler ValidateCodeEvent;
 
+    public delegate string ValidateCodeHandler(string script, string scriptName, string propertyName, bool isMTVItem, bool isExpression, bool isDynColor, Dictionary<string, string> screenTags);
+
     #endregion EVENTS
 
     #region PROPERTIES
@@ -509,7 +511,7 @@ namespace Editors.Dialogs
         if (vectorGeneralTagEnumerator.MoveNext())
         {
           var error = vectorGeneralTagEnumerator.Current.ErrorCode;
-          if (error.Key == Kernel.Tag.EnumTagStringErrors.SUCCESS)
+          if (error.Key == Kernel.Tag.EnumTagStringErrors.NoError)
           {
             // TagsMap is looked up with the main tag in upper case.
             if (Kernel.Tag.TagManager.TagsMap.ContainsKey(vectorGeneralTagEnumerator.Current.MainTag.ToUpper()))

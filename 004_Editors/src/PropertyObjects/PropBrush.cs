@@ -1,13 +1,10 @@
 namespace Editors.PropertyObjects
 {
-    using Instances;
     using Kernel.AppClient;
     using Kernel.Helpers;
-    using Kernel.Interfaces;
     using System;
     using System.Windows;
     using System.Windows.Media;
-    using Communications;
     using System.Linq;
     using System.Runtime.Serialization;
     using WPFHelpers;
@@ -69,7 +66,7 @@ namespace Editors.PropertyObjects
         /// <summary>
         /// Colors list used by the dynamic brushes
         /// </summary>
-        private PHIObservableCollectionWpf<DynamicColorColumns> m_DynamicColors;
+        private RENRIVANObservableCollectionWpf<DynamicColorColumns> m_DynamicColors;
 
         /// <summary>
         /// Flag that tells if this instance has already been disposed.
@@ -347,7 +344,7 @@ namespace Editors.PropertyObjects
         /// Gets the collection with the colors that represent the value of an IGD tag.
         /// </summary>
         [DataMember(Name = "DynamicColors")]
-        public PHIObservableCollectionWpf<DynamicColorColumns> DynamicColors
+        public RENRIVANObservableCollectionWpf<DynamicColorColumns> DynamicColors
         {
             get
             {
@@ -583,7 +580,7 @@ namespace Editors.PropertyObjects
             // DataContract deserialization does not run this constructor, so after loading, these
             // fields hold only what was serialized.
             this._expression = "";
-            DynamicColors = new PHIObservableCollectionWpf<DynamicColorColumns>();
+            DynamicColors = new RENRIVANObservableCollectionWpf<DynamicColorColumns>();
         }
 
         /// <summary>
@@ -718,7 +715,7 @@ namespace Editors.PropertyObjects
             // clone.
             if (this.DynamicColors == null)
             {
-                this.DynamicColors = new PHIObservableCollectionWpf<DynamicColorColumns>();
+                this.DynamicColors = new RENRIVANObservableCollectionWpf<DynamicColorColumns>();
             }
             value.DynamicColors.SetCollection(DynamicColors);
 

@@ -7,7 +7,6 @@ using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls.DataVisualization;
 using System.Windows.Media;
 
-using CRC32;
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.Internationalization;
 
@@ -15,7 +14,6 @@ using ServiceCommonTypes;
 using ServiceCommonTypes.Tags;
 
 using Editors.Controls;
-using Editors.Controls.Graphics;
 
 using Kernel;
 using Kernel.AppClient;
@@ -28,14 +26,7 @@ using DataElementException = Kernel.Tag.ElementException;
 using BaseActivationTagHelper = Editors.PropertyObjects.ActivationAndExeConditions.BaseActivationTagHelper;
 using System.Collections.ObjectModel;
 using System.Security.Cryptography;
-using SimpleEncryptDecrypt;
-using Editors.Controls.GraphicsEditor;
 using System.Windows.Documents;
-using Editors.PropertyObjects.GraphicConfiguration.Filling;
-using Editors.PropertyObjects.GraphicConfiguration;
-using Editors.PropertyObjects.Animations;
-using Editors.PropertyObjects.ActivationAndExeConditions;
-using Kernel.Graphics.Animations;
 using Canal = ChartUtils.Canal;
 
 namespace Editors.PropertyObjects

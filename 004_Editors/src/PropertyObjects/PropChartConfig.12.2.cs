@@ -11,14 +11,8 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Xml.Serialization;
-using Editors.Charting.Converters;
-using Editors.Chart_Configuration;
-using Editors.RecipeConfiguration;
-using Editors.Tag;
-using Kernel.UserManagement;
 using Kernel.Helpers;
 using Kernel.Tag;
-using Kernel.Language.LanguageHelpers;
 using ServiceCommonTypes.Tags;
 using WPFHelpers.Converters;
 

@@ -72,12 +72,12 @@ namespace Editors.PropertyObjects
 			// Creating the clone from GetType() keeps the runtime type of a derived config, so
 			// that type needs a public parameterless constructor.
 			PropChartConfig clone = (PropChartConfig)Activator.CreateInstance(GetType());
-			clone.Categories = Categories.Clone() as PHIObservableCollectionWpf<ChartValue>;
+			clone.Categories = Categories.Clone() as RENRIVANObservableCollectionWpf<ChartValue>;
 			clone.ChartType = ChartType.Clone() as PropCombo;
 			clone.ShowMarkers = yTx9YltMjux.Clone() as PropBool;
 			clone.HistoricalData = HistoricalData.Clone() as PropBool;
 			clone.InitialPointsCount = InitialPointsCount.Clone() as PropEditInt;
-			clone.Series = Series.Clone() as PHIObservableCollectionWpf<Serie>;
+			clone.Series = Series.Clone() as RENRIVANObservableCollectionWpf<Serie>;
 			clone.SeriesIndex = SeriesIndex;
 			clone.ShowChartType = ShowChartType;
 			clone.StrCategories = StrCategories.Clone() as string;

@@ -1,5 +1,4 @@
 using System;
-using Editors.ConfigSuiteLibrary;
 using WPFHelpers.Collections;
 using System.Windows;
 using System.ComponentModel;
@@ -33,11 +32,11 @@ namespace Editors.PropertyObjects
             }
             if (IsCategoriesEquals(other.Categories))
             {
-                clone.Categories = Categories.Clone() as PHIObservableCollectionWpf<ChartValue>;
+                clone.Categories = Categories.Clone() as RENRIVANObservableCollectionWpf<ChartValue>;
             }
             if (IsSeriesEquals(other.Series))
             {
-                clone.Series = Series.Clone() as PHIObservableCollectionWpf<Serie>;
+                clone.Series = Series.Clone() as RENRIVANObservableCollectionWpf<Serie>;
             }
             // A null selection on either side leaves the clone's selection at its initial value.
             if (SelectedSerie != null && other.SelectedSerie != null

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
-using Kernel.Config;
 using Kernel.Helpers;
 
 namespace Editors.PropertyObjects

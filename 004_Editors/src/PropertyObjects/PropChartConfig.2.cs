@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Editors.ChartEditor;
-using Editors.IO.TextReading;
-using Editors.IO.TextWriting;
 using Kernel;
 using Kernel.Helpers;
-using Kernel.SimpleConfigs;
 using Kernel.Tag;
-using Kernel.Utilities;
-using Label;
 using WPFHelpers.Collections;
 
 namespace Editors.PropertyObjects;

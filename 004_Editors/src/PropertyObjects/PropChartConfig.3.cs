@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Runtime.Serialization;
 using ConfigSuite.RuntimeConfiguration;
-using Kernel.Redundancy;
 using WPFHelpers.Collections;
 
 namespace Editors.PropertyObjects
@@ -22,12 +21,12 @@ namespace Editors.PropertyObjects
         {
             if (Categories == null)
             {
-                Categories = new PHIObservableCollectionWpf<ChartValue>();
+                Categories = new RENRIVANObservableCollectionWpf<ChartValue>();
             }
 
             if (Series == null)
             {
-                Series = new PHIObservableCollectionWpf<Serie>();
+                Series = new RENRIVANObservableCollectionWpf<Serie>();
             }
 
             // Relies on the two null checks above, or Count would throw. Only the first serie is

@@ -1,11 +1,5 @@
-using DynamicGraph.Converters;
-using DynamicGraph.Options;
 using Kernel;
-using Kernel.EventArguments;
-using Kernel.Generics;
 using Kernel.Helpers;
-using Kernel.Screen;
-using MSTiming;
 using System.ComponentModel;
 using System.Security.Policy;
 using WPFHelpers.Collections;

@@ -9,20 +9,15 @@ using System.Linq;
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
 
-using Editors.Collections;
 
 using ICSharpCode.AvalonEdit;
 using ICSharpCode.AvalonEdit.Document;
-using ICSharpCode.AvalonEdit.Rendering;
 
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Tag;
-using Kernel.Tag.Collections;
 
-using WPFHelpers.Chart.OxyPlot;
 using WPFHelpers.Collections;
-using WPFHelpers.Controls.AvalonText;
 
 namespace Editors.PropertyObjects
 {
@@ -46,19 +41,19 @@ namespace Editors.PropertyObjects
 
         #region SetCategories
 
-        public void SetCategories(PHIObservableCollectionWpf<ChartValue> collection)
+        public void SetCategories(RENRIVANObservableCollectionWpf<ChartValue> collection)
         {
             // Change notifications go out only when the contents actually differ.
             if (!this.IsCategoriesEquals(collection))
             {
                 if (!this.RemovingChangingCategory && !this.InUndoRedo)
                     this.SetChanging("Categories");
-                ((PHIObservableCollectionWpf<ChartValue>)this.Categories).SetCollection(collection);
+                ((RENRIVANObservableCollectionWpf<ChartValue>)this.Categories).SetCollection(collection);
                 this.SetChanged("Categories");
             }
         }
 
-        public bool IsCategoriesEquals(PHIObservableCollectionWpf<ChartValue> oFiels)
+        public bool IsCategoriesEquals(RENRIVANObservableCollectionWpf<ChartValue> oFiels)
         {
             // A null collection always counts as different.
             if (oFiels == null || oFiels.Count != this.Categories.Count)

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
-using Editors.ObjectManagement;
 using Kernel;
-using Kernel.ChartDataProvider.Base;
 using Kernel.Helpers;
-using Kernel.ServiceCommonClasses.Logger;
 using Kernel.Tag;
 using WPFHelpers.Collections;
 

@@ -4,12 +4,9 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Windows.Markup;
 using System.Windows.Controls.DataVisualization.Charting;
-using ConfigSuite.Dev;
 using Kernel;
-using Kernel.ConfigRelated;
 using Kernel.Helpers;
 using Kernel.Tag;
-using Kernel.Tools;
 
 namespace Editors.PropertyObjects {
 	public partial class PropChartConfig : AbstractPropertyContainer, IComparable, ICloneable, IDisposable, IDataErrorInfo, IScreenTagProperty {

@@ -67,7 +67,7 @@ namespace Editors.PropertyObjects
             SetChanging("Series");
         }
 
-        public void SetSeries(PHIObservableCollectionWpf<Serie> collection)
+        public void SetSeries(RENRIVANObservableCollectionWpf<Serie> collection)
         {
             if (!IsSeriesEquals(collection))
             {
@@ -86,7 +86,7 @@ namespace Editors.PropertyObjects
         /// Null on either side counts as different, so SetSeries always applies it. Order matters:
         /// the same two series in swapped order are not equal.
         /// </summary>
-        public bool IsSeriesEquals(PHIObservableCollectionWpf<Serie> oFiels)
+        public bool IsSeriesEquals(RENRIVANObservableCollectionWpf<Serie> oFiels)
         {
             if (oFiels == null || Series == null)
             {

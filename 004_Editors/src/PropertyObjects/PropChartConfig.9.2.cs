@@ -3,19 +3,10 @@ using System.ComponentModel;
 using Kernel.Helpers;
 using System.Windows;
 using WPFHelpers.Collections;
-using Kernel.SymbolLibrary.Components;
 using Kernel;
-using Kernel.Attribs;
 using System.Windows.Controls;
-using ConfigSuite.DBLibrary;
-using Kernel.Quality;
 using System.Linq.Expressions;
 
-using Kernel.ProjectPackage;
-using Kernel.ProjectPackage.Tags;
-using Kernel.ProjectPackage.Tags.ModbusTCPTags;
-using ConfigSuite.DataBaseManager;
-using Kernel.DependencyManager;
 namespace Editors.PropertyObjects
 {
     public partial class PropChartConfig : AbstractPropertyContainer, IComparable, ICloneable, IDisposable, IDataErrorInfo, IScreenTagProperty

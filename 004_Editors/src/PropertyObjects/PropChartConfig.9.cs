@@ -1,11 +1,9 @@
 using Kernel;
 using Kernel.Helpers;
-using Kernel.Services;
 using Kernel.Tag;
 using System.Windows.Media;
 using WPFHelpers;
 using System.Xml.Serialization;
-using Kernel.Structures.Controls;
 using Colors = System.Windows.Media.Colors;
 using System.Windows;
 

@@ -1,8 +1,5 @@
 using ConfigSuite.Internationalization;
-using Kernel.Communication;
-using Kernel.Data;
 using Kernel.Helpers;
-using Kernel.Operators;
 using Kernel.Security;
 using Kernel.Tag;
 using System;
@@ -15,7 +12,6 @@ using ConfigSuite.ProjectSettings;
 using WPFHelpers.Collections;
 using System.Windows;
 using System.Windows.Media.Effects;
-using Editors.Rendering;
 namespace Editors.PropertyObjects
 {
 	[DataContract(Name = "PropChartConfig", Namespace = "Editors.PropertyObjects")]
@@ -29,13 +25,13 @@ namespace Editors.PropertyObjects
 		protected PropCombo _chartType = new PropCombo();
 
 		[DataMember(Name = "Series")]
-		protected PHIObservableCollectionWpf<Serie> _series = new PHIObservableCollectionWpf<Serie>();
+		protected RENRIVANObservableCollectionWpf<Serie> _series = new RENRIVANObservableCollectionWpf<Serie>();
 
 		[DataMember(Name = "ShowChartType")]
 		protected Visibility m_vShowChartType = Visibility.Collapsed;
 
 		[DataMember(Name = "Categories")]
-		protected PHIObservableCollectionWpf<ChartValue> _categories = new PHIObservableCollectionWpf<ChartValue>();
+		protected RENRIVANObservableCollectionWpf<ChartValue> _categories = new RENRIVANObservableCollectionWpf<ChartValue>();
 
 		[DataMember(Name = "ShowLine")]
 		protected PropBool m_bShowLine = new PropBool { Value = false };
@@ -267,7 +263,7 @@ namespace Editors.PropertyObjects
 			}
 		}
 
-		public PHIObservableCollectionWpf<Serie> Series
+		public RENRIVANObservableCollectionWpf<Serie> Series
 		{
 			get
 			{

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows;
 using ConfigSuite.Configuration;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Util;
 using Kernel.Helpers;
 using Kernel.Tag;
 

@@ -4,7 +4,6 @@ namespace Editors.PropertyObjects
     using Kernel;
     using Kernel.AppClient;
     using Kernel.DataBaseHelper;
-    using Kernel.Enums;
     using Kernel.Helpers;
     using Kernel.Tag;
     using WPFHelpers.Collections;

@@ -1,11 +1,5 @@
-using ConfigSuite.ConfigurationPersistance;
-using ConfigSuite.ConfigurationPersistance.Converter.WriteObject.Collections;
-using ConfigSuite.ConfigurationPersistance.Converter.WriteObject.Generic;
-using Editors.Common;
-using Editors.Converter;
 using Kernel.Helpers;
 using LibUA.Core;
-using ServiceCommonTypes.CommonTypes;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +11,6 @@ using System.Windows;
 using System.Windows.Controls;
 using WPFHelpers;
 using WPFHelpers.Collections;
-using WPFHelpers.DataTemplateConverter;
 
 namespace Editors.PropertyObjects
 {

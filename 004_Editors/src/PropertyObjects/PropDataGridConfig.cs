@@ -1,8 +1,6 @@
 using ConfigSuite.ProjectSettings;
 using Editors.Dialogs;
-using Editors.Helper;
 using Kernel;
-using Kernel.Db;
 using Kernel.Helpers;
 using Kernel.Messages;
 using System;
@@ -382,7 +380,7 @@ namespace Editors.PropertyObjects
         [DataMember(Name = "TagError")]
         private string tagError = null;
         [DataMember(Name = "Columns")]
-        private PHIObservableCollectionWpf<DataGridColumn> columns = null;
+        private RENRIVANObservableCollectionWpf<DataGridColumn> columns = null;
         [DataMember(Name = "FilterDates")]
         private PropEditDateTime filterDates = null;
         [DataMember(Name = "HistoryOffset")]

@@ -8,8 +8,6 @@ using System.Drawing.Design;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Editors.Scripting;
-using FileUITypeEditor;
 using System.ComponentModel.Design;
 
 #pragma warning disable 1591

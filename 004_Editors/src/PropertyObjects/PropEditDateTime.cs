@@ -1,6 +1,3 @@
-using AutoCompleteTextBox;
-using Configurator.Bindings;
-using Kernel.Design;
 using Kernel.Helpers;
 using Kernel.Tag;
 using ServiceCommonTypes.Tags;

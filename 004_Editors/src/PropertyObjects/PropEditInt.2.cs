@@ -5,10 +5,7 @@ using System.Runtime.Serialization;
 using System.Windows;
 using System.Windows.Media;
 
-using UndoRedo;
 using ConfigSuite.Internationalization;
-using CoreTypes;
-using CoreTypes.Attributes;
 
 
 namespace Editors.PropertyObjects
@@ -65,7 +62,7 @@ namespace Editors.PropertyObjects
                 // With several handlers attached, only the last handler's return value and message
                 // are kept, as with any multicast delegate.
                 if (AcceptValueIntEvent != null)
-                    valid = AcceptValueIntEvent(this, value, out validationMsg);
+                    valid = AcceptValueIntEvent(this, value, ref validationMsg);
                 else
                     valid = true;
 

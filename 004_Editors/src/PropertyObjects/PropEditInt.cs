@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Windows;
-using WPFHelpers.InterfacesWpf;
 
 namespace Editors.PropertyObjects
 {

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using WPFHelpers.Collections;
-using WPFHelpers.Commands;
 using System.Collections.Generic;
 using ConfigSuite.Internationalization;
 using System.Text;
@@ -34,10 +33,10 @@ namespace Editors.PropertyObjects
             Brush color;
 
             [DataMember(Name = "CategoryValues")]
-            PHIObservableCollectionWpf<ChartValue> categoryValues;
+            RENRIVANObservableCollectionWpf<ChartValue> categoryValues;
 
             [DataMember(Name = "DataValues")]
-            PHIObservableCollectionWpf<ChartValue> dataValues;
+            RENRIVANObservableCollectionWpf<ChartValue> dataValues;
 
             [DataMember(Name = "Values")]
             string values;
@@ -60,8 +59,8 @@ namespace Editors.PropertyObjects
             {
                 nameSerie = "";
                 color = Brushes.Black;
-                categoryValues = new PHIObservableCollectionWpf<ChartValue>();
-                dataValues = new PHIObservableCollectionWpf<ChartValue>();
+                categoryValues = new RENRIVANObservableCollectionWpf<ChartValue>();
+                dataValues = new RENRIVANObservableCollectionWpf<ChartValue>();
                 values = "";
                 
                 error = string.Empty;
@@ -282,7 +281,7 @@ namespace Editors.PropertyObjects
                 }
             }
 
-            public PHIObservableCollectionWpf<ChartValue> DataValues {
+            public RENRIVANObservableCollectionWpf<ChartValue> DataValues {
                 get { return dataValues; }
                 // Always raises change events, even when the same collection is assigned again.
                 set { 
@@ -292,7 +291,7 @@ namespace Editors.PropertyObjects
                 }
             }
 
-            public PHIObservableCollectionWpf<ChartValue> CategoryValues {
+            public RENRIVANObservableCollectionWpf<ChartValue> CategoryValues {
                 get { return categoryValues; }
                 set { 
                     if(!InUndoRedo && !RemovingChangingCategory) SetChanging("CategoryValues"); 
@@ -321,9 +320,9 @@ namespace Editors.PropertyObjects
                     }
 
                     // These go through the property setters, which raise change events.
-                    if (CategoryValues == null) CategoryValues = new PHIObservableCollectionWpf<ChartValue>();
+                    if (CategoryValues == null) CategoryValues = new RENRIVANObservableCollectionWpf<ChartValue>();
 
-                    if (DataValues == null) DataValues = new PHIObservableCollectionWpf<ChartValue>();
+                    if (DataValues == null) DataValues = new RENRIVANObservableCollectionWpf<ChartValue>();
                 }
 
             #endregion
@@ -642,7 +641,7 @@ namespace Editors.PropertyObjects
                     return 0;
                 }
 
-                bool CompareCategoryValues(PHIObservableCollectionWpf<ChartValue> axis)
+                bool CompareCategoryValues(RENRIVANObservableCollectionWpf<ChartValue> axis)
                 {
                     if (CategoryValues.Count != axis.Count)
                         return false;
@@ -654,7 +653,7 @@ namespace Editors.PropertyObjects
                     return true;
                 }
 
-                bool CompareDataValues(PHIObservableCollectionWpf<ChartValue> data)
+                bool CompareDataValues(RENRIVANObservableCollectionWpf<ChartValue> data)
                 {
                     if (DataValues.Count != data.Count)
                         return false;
@@ -729,7 +728,7 @@ namespace Editors.PropertyObjects
                     {
                         if (categoryValues != null)
                         {
-                            categoryValues.UnregisterOnCollectionChanged(categoryValues_CollectionChanged);
+                            categoryValues.CollectionChanged -= categoryValues_CollectionChanged;
                             categoryValues.UnregisterOnPropertyChanging(RemovingCategorycategoryValues_CollectionChanging);
 
                             for (int i = 0; i < categoryValues.Count; i++)
@@ -751,7 +750,7 @@ namespace Editors.PropertyObjects
 
                         if (dataValues != null)
                         {
-                            dataValues.UnregisterOnCollectionChanged(dataValues_CollectionChanged);
+                            dataValues.CollectionChanged -= dataValues_CollectionChanged;
                             dataValues.UnregisterOnPropertyChanging(dataValues_CollectionChanging);
 
                             for (int i = 0; i < dataValues.Count; i++)

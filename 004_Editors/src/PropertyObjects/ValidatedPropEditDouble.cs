@@ -1,5 +1,3 @@
-using DataProvider;
-using Kernel.GlobalSettings;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -58,7 +56,7 @@ namespace Editors.PropertyObjects {
                         // A rejected value leaves m_dValue unchanged. isValid stays false, so the
                         // Value column reports Detail as its error.
                         this.Foreground = Brushes.Black;
-                        Logger.Log( LogLevel.MessageSeverity.warn, Detail );
+                        Logger.Log( LogLevel.MessageSeverity.Warning, Detail );
                     }
                 }
                 else if (!this.isValid.HasValue) {
@@ -255,7 +253,7 @@ namespace Editors.PropertyObjects {
                     this.Value = newProp.Value;
                 else {
                     base.SetValue( newValue, propertyName );
-                    this.SetChanged();
+                    this.SetChanged(propertyName);
                 }
             }
         }

@@ -1,4 +1,3 @@
-using Kernel.Project;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,3 @@
-using Kernel.Validation;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Windows;
@@ -153,7 +152,7 @@ namespace Editors.PropertyObjects
             }
             catch (System.Exception exp)
             {
-                Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Critical, exp.Message);
+                Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, exp.Message);
             }
         }
 

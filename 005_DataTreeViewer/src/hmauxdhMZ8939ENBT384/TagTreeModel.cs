@@ -11,6 +11,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Windows;
 using WPFHelpers.Controls;
 using WPFHelpers.Converters;
 
@@ -114,7 +115,7 @@ namespace hmauxdhMZ8939ENBT384
 
                 // Dates under a TAG row are shown as plain numbers, the same way as in
                 // GetRowStruct.
-                if ((o as DataTreeViewer.RowStruct).rowType == RowStructType.TAG && tp != null && tp.Type == EnumTagType.DATE)
+                if ((o as DataTreeViewer.RowStruct).rowType == RowStructType.TAG && tp != null && tp.Type == EnumTagType.DateTime)
                 {
                     var cf = new ExponentialToDoubleConverter();
                     v = cf.Convert(v, typeof(double), null, Thread.CurrentThread.CurrentCulture).ToString();
@@ -129,11 +130,11 @@ namespace hmauxdhMZ8939ENBT384
                     value = v,
                     DataType = typeof(string),
                     isEnabled = (pi.Name == "Type") ? false : true,
-                    isITag = nameof(visibility.Hidden),
+                    isITag = nameof(Visibility.Hidden),
                     isProp = true,
                     IsTypeOrSystemTag = pi.Name.ToString() == "Type" ? true : false,
                     IsZeroLevel = false,
-                    isDeleted = nameof(visibility.Hidden),
+                    isDeleted = nameof(Visibility.Hidden),
                 });
             }
         }
@@ -244,7 +245,7 @@ namespace hmauxdhMZ8939ENBT384
                 case RowStructType.DYNAMIC_STRUCT:
                     {
                         displayName = GetDisplayName(name, withSeparator, out parts);
-                        fields = new string[] { displayName, "{ " + tagType + " }", "", "0", nameof(visibility.Hidden) };
+                        fields = new string[] { displayName, "{ " + tagType + " }", "", "0", nameof(Visibility.Hidden) };
                         break;
                     }
                 case RowStructType.TAG:
@@ -290,7 +291,7 @@ namespace hmauxdhMZ8939ENBT384
                                     tag != null ? (string)tag.ValueScript : "",
                                     qualityProperty != null ? (string)qualityProperty.ValueScript : "",
                                     timeStamp,
-                                    nameof(visibility.Visible)
+                                    nameof(Visibility.Visible)
                                 };
 
                                 if (zeroLevel)
@@ -317,7 +318,7 @@ namespace hmauxdhMZ8939ENBT384
 
                         // DATE values are rewritten from exponential notation to plain numbers
                         // using the current thread culture.
-                        if (!string.IsNullOrEmpty(tagType) && tagType.Equals(EnumTagType.DATE.ToString()))
+                        if (!string.IsNullOrEmpty(tagType) && tagType.Equals(EnumTagType.DateTime.ToString()))
                         {
                             var cf = new ExponentialToDoubleConverter();
                             fields[1] = cf.Convert(fields[1], typeof(double), null, Thread.CurrentThread.CurrentCulture).ToString();
@@ -345,7 +346,7 @@ namespace hmauxdhMZ8939ENBT384
                         if (rowType == RowStructType.DYNAMIC_VECTOR)
                             tag = Kernel.Tag.ViewerTagManager.GetDynamicVectorSize(TagKey.FormatTagName(name));
 
-                        fields = new string[] { displayName, "{ " + sizes + " }", "", "0", nameof(visibility.Hidden) };
+                        fields = new string[] { displayName, "{ " + sizes + " }", "", "0", nameof(Visibility.Hidden) };
                         break;
                     }
                 case RowStructType.PROPERTY:
@@ -355,7 +356,7 @@ namespace hmauxdhMZ8939ENBT384
                         if (property != null)
                             propertyValue = (string)property.ValueScript;
                         tag = property;
-                        fields = new string[] { name, propertyValue, "", "", nameof(visibility.Hidden) };
+                        fields = new string[] { name, propertyValue, "", "", nameof(Visibility.Hidden) };
                         break;
                     }
                 case RowStructType.EXPRESSION:
@@ -443,7 +444,7 @@ namespace hmauxdhMZ8939ENBT384
                 isProp = rowType.Equals(RowStructType.PROPERTY),
                 isITag = fields[4],
                 IsZeroLevel = zeroLevel,
-                isDeleted = zeroLevel ? nameof(visibility.Visible) : nameof(visibility.Hidden),
+                isDeleted = zeroLevel ? nameof(Visibility.Visible) : nameof(Visibility.Hidden),
                 expressionTags = expressionTags,
             };
             return rowStruct;

@@ -15,6 +15,10 @@ namespace HistoryEditor
 {
     public class HistEditor : AbstractEditor
     {
+        public HistEditor() : base(new HistoryDocumentFactory(), new HistoryViewFactory())
+        {
+        }
+
         public override BitmapImage DocumentIcon
         {
             get

@@ -18,7 +18,6 @@ using Memento;
 using WPFHelpers.Controls;
 using WPFHelpers.AttachedBehaviours;
 using WPFHelpers.Dialogs;
-using MAaFQjglIOgKrT8sIXl;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
 namespace HistoryEditor
@@ -146,7 +145,7 @@ namespace HistoryEditor
 										if (itemAtDelete == null)
 										{
 											AttachHistoryItem(newItem, true);
-											htControlsAdded.Add(newItem.Tag, new List<object> { r7VgwHyule.IndexOf(dgHistoryItems), newItem });
+											htControlsAdded.Add(newItem.Tag, new List<object> { _controlArray.IndexOf(dgHistoryItems), newItem });
 										}
 										else if (bOverwrite)
 										{
@@ -162,7 +161,7 @@ namespace HistoryEditor
 												htControlsAdded.Remove(newItem.Tag);
 											}
 											htControlsAdded.Add(newItem.Tag,
-												new List<object> { r7VgwHyule.IndexOf(dgHistoryItems), newItem });
+												new List<object> { _controlArray.IndexOf(dgHistoryItems), newItem });
 										}
 									}
 								}

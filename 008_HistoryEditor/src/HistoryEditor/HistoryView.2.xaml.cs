@@ -48,13 +48,13 @@ namespace HistoryEditor
 
             if (e.Key == Key.Delete)
             {
-                // Delete removes the selected rows only while eL8gcOlhde is false.
-                if (!eL8gcOlhde)
+                // Delete removes the selected rows only while isEditingCell is false.
+                if (!isEditingCell)
                 {
                     RemoveHistory();
                 }
             }
-            else if (e.Key == Key.F3 && eL8gcOlhde)
+            else if (e.Key == Key.F3 && isEditingCell)
             {
                 SystemDataGridCell editedCell = DataGridHelper.GetCell(dgHistoryItems, dgHistoryItems.Items.IndexOf(dgHistoryItems.CurrentItem as HistoryItem), dgHistoryItems.CurrentColumn.DisplayIndex);
 
@@ -63,9 +63,9 @@ namespace HistoryEditor
                     editedCell.IsEditing = false;
                 }
 
-                // The flag is cleared before CancelEdit, so the grid's cancel runs with eL8gcOlhde
+                // The flag is cleared before CancelEdit, so the grid's cancel runs with isEditingCell
                 // already false.
-                eL8gcOlhde = false;
+                isEditingCell = false;
 
                 dgHistoryItems.CancelEdit();
 
@@ -104,7 +104,7 @@ namespace HistoryEditor
                     // changes form one compound step.
                     undoRedoHistory.BeginCompoundDo();
 
-                    if (!eL8gcOlhde)
+                    if (!isEditingCell)
                     {
                         bool invalidTagFound = false;
 
@@ -173,7 +173,7 @@ namespace HistoryEditor
                                 {
                                     // Appended items get the same change handlers as existing rows
                                     // before they join the list.
-                                    tempItem.RegisterOnPropertyChanged(OnHistoryPropertyChanged);
+                                    tempItem.RegisterOnPropertyChanged(Document_PropertyChanged);
 
                                     tempItem.RegisterOnPropertyChanging(OnHistoryPropertyChanging);
 
@@ -210,10 +210,10 @@ namespace HistoryEditor
 
                 TryCommitItem(null);
             }
-            else if (!eL8gcOlhde)
+            else if (!isEditingCell)
             {
                 // A typed character with no Ctrl or Alt opens the tag editor on the current cell,
-                // unless eL8gcOlhde is set.
+                // unless isEditingCell is set.
                 SystemDataGridCell cell = DataGridHelper.GetCell(dgHistoryItems, dgHistoryItems.Items.IndexOf(dgHistoryItems.CurrentItem as HistoryItem), dgHistoryItems.CurrentColumn.DisplayIndex);
 
                 if (cell != null)
@@ -225,9 +225,9 @@ namespace HistoryEditor
 
         private void HandleBeginningEdit(object sender, WPFDataGridBeginningEditEventArgs e)
         {
-            if (eL8gcOlhde)
+            if (isEditingCell)
             {
-                // While eL8gcOlhde is set, the grid's own begin-edit is refused.
+                // While isEditingCell is set, the grid's own begin-edit is refused.
                 e.Cancel = true;
 
                 return;
@@ -243,10 +243,10 @@ namespace HistoryEditor
 
         private void HandleCellEditEnding(object sender, WPFDataGridCellEditEndingEventArgs e)
         {
-            if (!eL8gcOlhde)
+            if (!isEditingCell)
                 return;
 
-            eL8gcOlhde = false;
+            isEditingCell = false;
         }
         #endregion Methods
     }

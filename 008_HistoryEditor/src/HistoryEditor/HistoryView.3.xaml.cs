@@ -53,7 +53,7 @@ namespace HistoryEditor
         }
       }
       // EndCellEdit does nothing unless this flag is set here.
-      eL8gcOlhde = true;
+      isEditingCell = true;
     }
 
     private void NotifyDockSelected()
@@ -218,7 +218,7 @@ namespace HistoryEditor
 
       HistoryItem NewHistoryItem = new HistoryItem(Document);
 
-      NewHistoryItem.RegisterOnPropertyChanged(new PropertyChangedEventHandler(OnHistoryPropertyChanged));
+      NewHistoryItem.RegisterOnPropertyChanged(new PropertyChangedEventHandler(Document_PropertyChanged));
       NewHistoryItem.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnHistoryPropertyChanging));
 
       historyItems.Add(NewHistoryItem);
@@ -228,7 +228,7 @@ namespace HistoryEditor
       if (!skipUndo)
       {
         if (dgHistoryItems != null)
-          undoRedoHistory.Do(new MAaFQjglIOgKrT8sIXl.InsertItemCommand(r7VgwHyule.IndexOf(dgHistoryItems), NewHistoryItem));
+          undoRedoHistory.Do(new InsertItemCommand(_controlArray.IndexOf(dgHistoryItems), NewHistoryItem));
 
         document.IsDirty = true;
       }
@@ -269,7 +269,7 @@ namespace HistoryEditor
     {
       DataGridCell CellBeingEdited;
 
-      if (!eL8gcOlhde)
+      if (!isEditingCell)
         return;
 
       if (dgHistoryItems != null && dgHistoryItems.CurrentItem != null)
@@ -281,7 +281,7 @@ namespace HistoryEditor
           CellBeingEdited.IsEditing = false;
       }
 
-      eL8gcOlhde = false;
+      isEditingCell = false;
     }
   }
 }

@@ -152,7 +152,7 @@ namespace HistoryEditor
       // can find the same row.
       var index = HistoryItems.IndexOf(c);
       // create TagName memento
-      var item = new TagNameMemento(r7VgwHyule.IndexOf(dgHistoryItems), index, c.TagName);
+      var item = new TagNameMemento(_controlArray.IndexOf(dgHistoryItems), index, c.TagName);
       // Add TagName memento
       RecordMemento(item);
     }
@@ -162,7 +162,7 @@ namespace HistoryEditor
       NeverDeleteMemento item;
 
       // create NeverDeleteHistory memento
-      item = new NeverDeleteMemento(r7VgwHyule.IndexOf(document.DefaultItem), c.NeverDeleteHistory);
+      item = new NeverDeleteMemento(_controlArray.IndexOf(document.DefaultItem), c.NeverDeleteHistory);
       // Add NeverDeleteHistory memento
       RecordMemento(item);
     }
@@ -172,7 +172,7 @@ namespace HistoryEditor
       SaveToDiskMemento item;
 
       // create SaveToDisk memento
-      item = new SaveToDiskMemento(r7VgwHyule.IndexOf(document.DefaultItem), c.SaveToDisk);
+      item = new SaveToDiskMemento(_controlArray.IndexOf(document.DefaultItem), c.SaveToDisk);
       // Add SaveToDisk memento
       RecordMemento(item);
     }
@@ -182,7 +182,7 @@ namespace HistoryEditor
       DaysToKeepMemento item;
 
       // create DaysToKeep memento
-      item = new DaysToKeepMemento(r7VgwHyule.IndexOf(document.DefaultItem), c.DaysToKeep);
+      item = new DaysToKeepMemento(_controlArray.IndexOf(document.DefaultItem), c.DaysToKeep);
       // Add DaysToKeep memento
       RecordMemento(item);
     }
@@ -192,7 +192,7 @@ namespace HistoryEditor
       TimeFrequencyMemento item;
 
       // create TimeFrequency memento
-      item = new TimeFrequencyMemento(r7VgwHyule.IndexOf(document.DefaultItem), c.TimeFrequency);
+      item = new TimeFrequencyMemento(_controlArray.IndexOf(document.DefaultItem), c.TimeFrequency);
 
       // Add TimeFrequency memento
       RecordMemento(item);
@@ -203,7 +203,7 @@ namespace HistoryEditor
       TagDeadBandMemento item;
       var index = HistoryItems.IndexOf(c);
       // create TagChangeDeadBand memento
-      item = new TagDeadBandMemento(r7VgwHyule.IndexOf(dgHistoryItems), index, c.TagChangeDeadBand);
+      item = new TagDeadBandMemento(_controlArray.IndexOf(dgHistoryItems), index, c.TagChangeDeadBand);
       // Add TagChangeDeadBand memento
       RecordMemento(item);
     }
@@ -213,7 +213,7 @@ namespace HistoryEditor
       BCExpressionMemento item;
 
       // create Enable memento
-      item = new BCExpressionMemento(r7VgwHyule.IndexOf(EnableControl), Document.Enable);
+      item = new BCExpressionMemento(_controlArray.IndexOf(EnableControl), Document.Enable);
       // Add Enable memento
       RecordMemento(item);
     }
@@ -221,7 +221,7 @@ namespace HistoryEditor
     internal void RecordIsOnTagChanged(HistoryItem c)
     {
       // create IsOnTagChanged memento
-      var item = new IsOnTagChangedMemento(r7VgwHyule.IndexOf(document.DefaultItem), c.IsOnTagChanged);
+      var item = new IsOnTagChangedMemento(_controlArray.IndexOf(document.DefaultItem), c.IsOnTagChanged);
       // Add IsOnTagChanged memento
       RecordMemento(item);
     }
@@ -231,7 +231,7 @@ namespace HistoryEditor
       IsTimeFrequencyMemento item;
 
       // create IsTimeFrequency memento
-      item = new IsTimeFrequencyMemento(r7VgwHyule.IndexOf(document.DefaultItem), c.IsTimeFrequency);
+      item = new IsTimeFrequencyMemento(_controlArray.IndexOf(document.DefaultItem), c.IsTimeFrequency);
       // Add IsTimeFrequency memento
       RecordMemento(item);
     }
@@ -241,7 +241,7 @@ namespace HistoryEditor
       IsTriggerMemento item;
 
       // create IsTrigger memento
-      item = new IsTriggerMemento(r7VgwHyule.IndexOf(document.DefaultItem), c.IsTrigger);
+      item = new IsTriggerMemento(_controlArray.IndexOf(document.DefaultItem), c.IsTrigger);
       // Add IsTrigger memento
       RecordMemento(item);
     }

@@ -23,10 +23,10 @@ namespace HistoryEditor
         internal void SaveHistoryType(HistoryItem s_oItem)
         {
             #region UndoRedo
-            // The memento stores the position of document.DefaultItem in r7VgwHyule rather than
+            // The memento stores the position of document.DefaultItem in _controlArray rather than
             // the object, together with the value as it is now. The other Save methods follow the
             // same pattern with their own control.
-            HistoryTypeMemento oHistory = new HistoryTypeMemento(r7VgwHyule.IndexOf(document.DefaultItem), s_oItem.HistoryType);
+            HistoryTypeMemento oHistory = new HistoryTypeMemento(_controlArray.IndexOf(document.DefaultItem), s_oItem.HistoryType);
             RecordMemento(oHistory);
             #endregion
         }
@@ -34,7 +34,7 @@ namespace HistoryEditor
         internal void SaveDatabaseConnection(HistoryItem s_oItem)
         {
             #region UndoRedo
-            DatabaseConnectionMemento oHistory = new DatabaseConnectionMemento(r7VgwHyule.IndexOf(document.DefaultItem), s_oItem.DatabaseConnection);
+            DatabaseConnectionMemento oHistory = new DatabaseConnectionMemento(_controlArray.IndexOf(document.DefaultItem), s_oItem.DatabaseConnection);
             RecordMemento(oHistory);
             #endregion
         }
@@ -42,7 +42,7 @@ namespace HistoryEditor
         private void SaveTsFormatted(HistoryItem s_oItem)
         {
             #region UndoRedo
-            TsFormattedMemento oHistory = new TsFormattedMemento(r7VgwHyule.IndexOf(document.DefaultItem), s_oItem.SaveTsFormatted);
+            TsFormattedMemento oHistory = new TsFormattedMemento(_controlArray.IndexOf(document.DefaultItem), s_oItem.SaveTsFormatted);
             RecordMemento(oHistory);
             #endregion
         }
@@ -50,7 +50,7 @@ namespace HistoryEditor
         private void SaveTsFormatTypeIndex(HistoryItem s_oItem)
         {
             #region UndoRedo
-            TsFormatTypeMemento oHistory = new TsFormatTypeMemento(r7VgwHyule.IndexOf(document.DefaultItem), s_oItem.TsFormatTypeIndex);
+            TsFormatTypeMemento oHistory = new TsFormatTypeMemento(_controlArray.IndexOf(document.DefaultItem), s_oItem.TsFormatTypeIndex);
             RecordMemento(oHistory);
             #endregion
         }
@@ -58,7 +58,7 @@ namespace HistoryEditor
         private void SaveTsFormatIndex(HistoryItem s_oItem)
         {
             #region UndoRedo
-            TsFormatIndexMemento oHistory = new TsFormatIndexMemento(r7VgwHyule.IndexOf(document.DefaultItem), s_oItem.TsFormatIndex);
+            TsFormatIndexMemento oHistory = new TsFormatIndexMemento(_controlArray.IndexOf(document.DefaultItem), s_oItem.TsFormatIndex);
             RecordMemento(oHistory);
             #endregion
         }
@@ -66,7 +66,7 @@ namespace HistoryEditor
         private void SaveTrigger()
         {
             #region UndoRedo
-            TriggerMemento oHistory = new TriggerMemento(r7VgwHyule.IndexOf(m_oTagPickerTrigger), document.Trigger);
+            TriggerMemento oHistory = new TriggerMemento(_controlArray.IndexOf(m_oTagPickerTrigger), document.Trigger);
             RecordMemento(oHistory);
             #endregion
         }
@@ -74,7 +74,7 @@ namespace HistoryEditor
         private void SaveTableType()
         {
             #region UndoRedo
-            TableTypeMemento oHistory = new TableTypeMemento(r7VgwHyule.IndexOf(cbTableType), document.TableType);
+            TableTypeMemento oHistory = new TableTypeMemento(_controlArray.IndexOf(cbTableType), document.TableType);
             RecordMemento(oHistory);
             #endregion
         }
@@ -82,7 +82,7 @@ namespace HistoryEditor
         internal void SaveTableName()
         {
             #region UndoRedo
-            TableNameMemento oHistory = new TableNameMemento(r7VgwHyule.IndexOf(ptbTableName), document.TableName);
+            TableNameMemento oHistory = new TableNameMemento(_controlArray.IndexOf(ptbTableName), document.TableName);
             RecordMemento(oHistory);
             #endregion
         }
@@ -90,7 +90,7 @@ namespace HistoryEditor
         internal void SaveStoreQuality()
         {
             #region UndoRedo
-            StoreQualityMemento oHistory = new StoreQualityMemento(r7VgwHyule.IndexOf(ckbStoreQuality), document.StoreQuality);
+            StoreQualityMemento oHistory = new StoreQualityMemento(_controlArray.IndexOf(ckbStoreQuality), document.StoreQuality);
             RecordMemento(oHistory);
             #endregion
         }
@@ -139,7 +139,7 @@ namespace HistoryEditor
                 HistoryItems.RemoveAt(nItem);
 
                 #region UndoRedo
-                ItemRemovalMemento oHistory = new ItemRemovalMemento(r7VgwHyule.IndexOf(dgHistoryItems), nPos, s_oItem);
+                ItemRemovalMemento oHistory = new ItemRemovalMemento(_controlArray.IndexOf(dgHistoryItems), nPos, s_oItem);
                 undoRedoHistory.Do(oHistory);
                 #endregion
 

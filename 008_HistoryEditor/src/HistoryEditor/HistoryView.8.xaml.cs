@@ -35,10 +35,10 @@ namespace HistoryEditor
 					undoRedoHistory = null;
 				}
 
-				if(r7VgwHyule != null)
+				if(_controlArray != null)
 				{
-					r7VgwHyule.Clear();
-					r7VgwHyule = null;
+					_controlArray.Clear();
+					_controlArray = null;
 				}
 
 				if(document != null)
@@ -158,7 +158,7 @@ DataGridCell cell;
 ContentPresenter presenter;
 TagPicker tagPicker;
 HistoryItem item;
-if(!eL8gcOlhde)
+if(!isEditingCell)
 {
 return;
 }
@@ -191,7 +191,7 @@ cell.IsEditing=false;
 }
 }
 // The flag is cleared even when no cell was found, so a pending edit is committed at most once.
-eL8gcOlhde=false;
+isEditingCell=false;
 }
 private void ShowIntegrityWarning(object sender,RoutedEventArgs e)
 {

@@ -103,8 +103,8 @@ namespace HistoryEditor
       Document.IsDirty = true;
       // The insert is recorded for undo only after the item is in the list and the document is
       // marked dirty.
-      undoRedoHistory.Do(new InsertItemCommand(r7VgwHyule.IndexOf(dgHistoryItems), newItem));
-      newItem.RegisterOnPropertyChanged(OnHistoryPropertyChanged);
+      undoRedoHistory.Do(new InsertItemCommand(_controlArray.IndexOf(dgHistoryItems), newItem));
+      newItem.RegisterOnPropertyChanged(Document_PropertyChanged);
       newItem.RegisterOnPropertyChanging(OnHistoryPropertyChanging);
     }
 
@@ -112,7 +112,7 @@ namespace HistoryEditor
     {
       historyItems.Add(item);
       item.IsNew = newItem;
-      item.RegisterOnPropertyChanged(OnHistoryPropertyChanged);
+      item.RegisterOnPropertyChanged(Document_PropertyChanged);
       item.RegisterOnPropertyChanging(OnHistoryPropertyChanging);
     }
 

@@ -60,7 +60,7 @@ namespace HistoryEditor
             }
         }
 
-        private bool _isDirty;
+        private bool isEditingCell;
         private HistoryDocument document;
         private ObservableCollection<HistoryItem> historyItems;
         private int tsFormatIndex = -1;
@@ -97,7 +97,7 @@ namespace HistoryEditor
             this._controlArray.Add(this.ckbStoreQuality);
 
             this.document.RegisterOnPropertyChanging(this.OnHistoryPropertyChanging);
-            this.document.RegisterOnPropertyChanged(this.OnHistoryPropertyChanged);
+            this.document.RegisterOnPropertyChanged(this.Document_PropertyChanged);
 
             // Documents without a default item get one, and it is saved only when the file already
             // exists on disk, so a new, never-saved document is not written here.
@@ -113,7 +113,7 @@ namespace HistoryEditor
             this.document.DefaultItem.IsDefaultItem = true;
 
             this.document.DefaultItem.ChangeVState();
-            this.document.DefaultItem.RegisterOnPropertyChanged(this.OnHistoryPropertyChanged);
+            this.document.DefaultItem.RegisterOnPropertyChanged(this.Document_PropertyChanged);
             this.document.DefaultItem.RegisterOnPropertyChanging(this.OnHistoryPropertyChanging);
 
             // Added after its change handlers are registered, alongside the controls tracked for

@@ -5,7 +5,7 @@ using AvalonDock;
 using ConfigSuite.AttributeHelper;
 using TagsGroupEditor;
 
-namespace IXJbSumbDNBB7MvqDJHv
+namespace TagsGroupEditor
 {
     // Свойства документа сообщений об алармах
     [AttributeDisplayName("DisplayName_TagsGroupDocument")]

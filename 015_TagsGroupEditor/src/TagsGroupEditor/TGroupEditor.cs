@@ -13,6 +13,10 @@ namespace TagsGroupEditor
     {
         static TGroupEditor m_This = null;
 
+        public TGroupEditor() : base(new TagsGroupDocumentFactories.TagsGroupDocumentFactory(), new EditorFactories.TagsGroupViewFactory())
+        {
+        }
+
         /// <summary>
         /// The icon properties and the Uri properties name the same resource paths, so change them
         /// together.

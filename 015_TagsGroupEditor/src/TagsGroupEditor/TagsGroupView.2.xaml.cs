@@ -9,7 +9,6 @@ using TagsGroupEditor.Mementos;
 using WPFHelpers;
 using Data.Tags   ;
 using WPFHelpers.Controls;
-using IXJbSumbDNBB7MvqDJHv;
 
 namespace TagsGroupEditor
 {
@@ -25,7 +24,7 @@ namespace TagsGroupEditor
             // Created once on first request, so its handlers are registered only once.
             if (propertyContainer == null)
             {
-                propertyContainer = new TagsGroupPropertyContainer((TagsGroupDocument)Document);
+                propertyContainer = new AlarmNotificationDocumentProperty((TagsGroupDocument)Document);
                 propertyContainer.RegisterOnPropertyChanging(PropertyChanging__TagsGroupPropertyContainer);
                 propertyContainer.RegisterOnPropertyChanged(PropertyChanged__TagsGroupPropertyContainer);
             }

@@ -87,7 +87,7 @@ namespace TagsGroupEditor
 
         private void AlarmNotificationOwner_PropertyChanging(object sender, PropertyChangingEventArgs e)
         {
-            IXJbSumbDNBB7MvqDJHv.IAlarmNotificationOwner owner = sender as IXJbSumbDNBB7MvqDJHv.IAlarmNotificationOwner;
+            AlarmNotificationDocumentProperty owner = sender as AlarmNotificationDocumentProperty;
             if (owner == null)
                 return;
 

@@ -23,16 +23,6 @@ namespace TagsGroupEditor
 
         #endregion
 
-        public void InitializeComponent()
-        {
-            if (hasPendingLoad)
-                return;
-            hasPendingLoad = true;
-
-            dgTags = new DataGridFix();
-            Content = dgTags;
-        }
-
         protected virtual void Dispose(bool disposing)
         {
             // Repeated calls do nothing once the first call has set the flag.
@@ -44,8 +34,8 @@ namespace TagsGroupEditor
             {
                 // Detaching every handler that was attached keeps the grid and the group items
                 // from holding references to this view.
-                dgTags.BeginningEdit -= dgTags_BeginningEdit;
-                dgTags.CellEditEnding -= dgTags_CellEditEnding;
+                dgTags.BeginningEdit -= DgTags_BeginningEdit;
+                dgTags.CellEditEnding -= DgTags_CellEditEnding;
                 dgTags.PreviewKeyDown -= OnDataGridKeyDown;
                 dgTags.SelectedCellsChanged -= OnSelectedCellsChanged;
 

@@ -32,7 +32,7 @@ namespace TagsGroupEditor
     private TagsGroupItem selectedTag;
     private TagsGroupItem selectedTagCopy;
     private PropertyChangedEventHandler propertyChanged;
-    private IXJbSumbDNBB7MvqDJHv.ouNMEimbUNk3DIesZmiR propertyContainer;
+    private AlarmNotificationDocumentProperty propertyContainer;
     private int columnCount = 2;
     private bool isDisposed;
     private bool hasPendingLoad;
@@ -116,9 +116,9 @@ namespace TagsGroupEditor
       historyItems.Add(document.AlarmNotification);
 
       undoHistory = new UndoRedoHistory<ArrayList>(historyItems);
-      ConfigureGrid();
-      dgTags.BeginningEdit += new EventHandler<DataGridBeginningEditEventArgs>(dgTags_BeginningEdit);
-      dgTags.CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(dgTags_CellEditEnding);
+      InitGroupTagsCollectionChanged();
+      dgTags.BeginningEdit += new EventHandler<DataGridBeginningEditEventArgs>(DgTags_BeginningEdit);
+      dgTags.CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(DgTags_CellEditEnding);
       dgTags.SelectedCellsChanged += new SelectedCellsChangedEventHandler(OnSelectedCellsChanged);
       dgTags.PreviewKeyDown += new KeyEventHandler(OnDataGridKeyDown);
       // An empty grid leaves nothing selected.

@@ -67,6 +67,8 @@ namespace AlarmsEditor
         #endregion
 
 
+        public delegate void FillView(ADocument doc);
+
         public event FillView FillViewEvent;
 
         public void RegisterFillViewEvent(FillView handler)
@@ -456,7 +458,7 @@ namespace AlarmsEditor
                             {
                                 // A failure on one day is logged, and the walk goes on with the
                                 // next day.
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.EditorError, "Alarms creating file -- ", ex);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Alarm, "Alarms creating file -- ", ex);
                             }
                             finally
                             {
@@ -612,7 +614,7 @@ namespace AlarmsEditor
                         }
                         catch (Exception ex)
                         {
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.EditorError, "Alarms creating file -- ", ex);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Alarm, "Alarms creating file -- ", ex);
                         }
                         finally
                         {
@@ -919,7 +921,7 @@ namespace AlarmsEditor
                     var enumerator = new GeneralTagEnumerator("@" + item.Tag.Replace("@",""), (Dictionary<string, string>)null);
                     if (enumerator.MoveNext() && enumerator.Current != null)
                     {
-                        if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.NONE)
+                        if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             // Items are reported by their 1-based position in the list.
                             errors.Add(new MessageData(string.Format(ConfigSuite.Internationalization.StringTable.GeneralValidation_Error, String.Format("{0} - {1}", enumerator.Current.ErrorCode.Key, enumerator.Current.ErrorCode.Value), String.Format("Item {0}", alarms.IndexOf(item) + 1), "Tag"), this.FullNameDocument, new AlarmEditorReference(item.Id)));

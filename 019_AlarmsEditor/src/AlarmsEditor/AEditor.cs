@@ -23,6 +23,10 @@ namespace AlarmsEditor
 	//----------------------------------------------------------------------------------------------------------------
 	public class AEditor : AbstractEditor
 	{
+		public AEditor() : base(new ADocumentFactory(), new Integration.AlarmViewFactory())
+		{
+		}
+
 		#region Properties
 
 		public override BitmapImage DocumentIcon
@@ -434,9 +438,9 @@ namespace AlarmsEditor
 									if (tagBool != null)
 									{
 										if (tagBool.IsBooleanAlarmTrueEnabled)
-											tempAlarmItem.Fields |= AlarmFields.BooleanTrueDef;
+											tempAlarmItem.Fields |= AlarmFields.True;
 										if (tagBool.IsBooleanAlarmFalseEnabled)
-											tempAlarmItem.Fields |= AlarmFields.BooleanFalseDef;
+											tempAlarmItem.Fields |= AlarmFields.False;
 									}
 								}
 								newDocAlarm.Alarms.Add(tempAlarmItem);

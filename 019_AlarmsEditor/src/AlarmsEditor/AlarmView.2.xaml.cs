@@ -10,7 +10,6 @@ using System.Windows.Controls.Primitives;
 
 using Editors;
 using Memento;
-using Mementos;
 using WPFHelpers.Controls;
 using WPFHelpers;
 using WPFHelpers.DataVirtualization;
@@ -207,7 +206,7 @@ namespace AlarmsEditor
             // stays null and allItems stays empty.
             if (e.MoveNext())
             {
-                if (e.Current.ErrorCode.Key == EnumTagStringErrors.OK)
+                if (e.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                     aux = e.FindTag(e.Current); //get the tag Vector
             }
             e.Dispose();
@@ -333,7 +332,7 @@ namespace AlarmsEditor
             item.InUndoRedo = false;
 
             // One memento is recorded per insert, after the selection.
-            undoHistory.Do(new ArrayListMemento());
+            undoHistory.Do(new Mementos.ArrayListMemento());
 
             document.IsDirty = true;
         }

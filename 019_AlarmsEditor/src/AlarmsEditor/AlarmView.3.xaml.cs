@@ -1,5 +1,4 @@
 using AlarmsEditor.Controls;
-using AlarmsEditor.Model;
 using Editors;
 using System;
 

@@ -1,11 +1,8 @@
 using AlarmsEditor.Controls;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Key;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.ZenrilinIconLibrary;
 using Editors;      
 using Kernel;
-using Kernel.QDP;  
 using Memento;
 using Microsoft.Win32;
 using Kernel.Helpers;
@@ -20,9 +17,6 @@ using System.IO;
 using ConfigSuite.Configuration;
 using Kernel.Messages;
 using WPFHelpers.DataVirtualization;  
-using Kernel.Objects; 
-using ConfigSuite.Graph.Clipboard;
-using Device = Kernel.Objects.Device;
 
 namespace AlarmsEditor
 {
@@ -305,7 +299,7 @@ namespace AlarmsEditor
             }
 
             // This runs after both success and failure, but not when the dialog is cancelled.
-            RefreshView();
+            RefreshAlarmsList();
         }
 
         #endregion

@@ -8,11 +8,7 @@ using WPFHelpers;
 using WPFHelpers.DataVirtualization;
 using Editors;
 using Kernel;
-using Kernel.Refferals;
-using ConfigSuite.ConfigView;
-using AlarmsEditor.Config;
-using AlarmsEditor.Commands;
-using AlarmsEditor.Controls.Rules;
+using AlarmsEditor.Mementos;
 
 namespace AlarmsEditor
 {

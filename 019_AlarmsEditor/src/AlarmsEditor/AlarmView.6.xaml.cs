@@ -152,7 +152,7 @@ namespace AlarmsEditor
                         // collections still shrink by one.
                         ItemsSource.RemoveAt(ItemsSource.Count - 1);
                     }
-                    undoHistory.Do(new FoxoLZzHk65hQs2DPtj.ItemMemento(oWrapper.Index, oWrapper));
+                    undoHistory.Do(new Mementos.ItemMemento(oWrapper.Index, oWrapper));
                 }
                 undoHistory.EndCompoundDo();
             }

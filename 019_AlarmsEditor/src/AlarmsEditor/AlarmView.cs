@@ -293,7 +293,7 @@ namespace AlarmsEditor
                     // are detached only when a document is present.
                     document.UnregisterOnPropertyChanged(HandleAlarmTypePropertyChanged);
                     document.UnregisterOnPropertyChanging(HandleDocumentPropertyChanging);
-                    document.UnregisterFillViewEvent(HandleFillView);
+                    document.UnregisterFillViewEvent(OnFillView);
 
                     AlarmsListBox.PreviewKeyDown -= OnAlarmsListKeyDown;
                     AlarmsListBox.PreviewMouseDown -= OnAlarmsListPreviewMouseDown;

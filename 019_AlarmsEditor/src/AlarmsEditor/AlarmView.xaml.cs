@@ -19,10 +19,7 @@ using Editors;
 using Memento;
 using Microsoft.Win32;
 using Kernel;
-using Kernel.ExceptionHandler;
-using Kernel.FileHandler;
 using Kernel.Messages;
-using Kernel.Util;
 using WPFHelpers;
 
 namespace AlarmsEditor;
@@ -43,10 +40,6 @@ public partial class AlarmView : ScrollViewer, IView, ISelectable, IDisposable
     private AlarmDocProperty documentProperty;
     private MouseButtonEventHandler previewMouseHandler;
     private bool isDisposed;
-    internal ComboBox cbAlarmType;
-    internal TextBlock lbConnItem;
-    internal ComboBox cbConnItem;
-    internal ListBox AlarmsListBox;
 
     public event AlarmView.SelectDocPropertiesHandler SelectDocPropertiesEvent
     {

@@ -5,12 +5,9 @@ using WPFHelpers;
 using ConfigSuite;
 using Kernel;
 using Kernel.Messages;
-using Kernel.SendReceiveMessages;
 using System.Reflection.Emit;
 using System.IO.Pipes;
-using Kernel.Slice;
 using Kernel.Tag;
-using Kernel.Template;
 using Memento;
 using Kernel.Alarm;
 

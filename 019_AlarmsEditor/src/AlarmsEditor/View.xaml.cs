@@ -25,7 +25,7 @@ namespace AlarmsEditor
                 //pull the memento out unapply it and put it back with the ability to redo 
                 undoHistory.ClearIsDirty(this.document);
 
-                UpdateView();
+                RefreshAlarmsList();
             }
         }
 
@@ -38,7 +38,7 @@ namespace AlarmsEditor
                 // A redone change always leaves the document marked as changed.
                 document.IsDirty = true;
 
-                UpdateView();
+                RefreshAlarmsList();
             }
         }
         
@@ -177,17 +177,17 @@ namespace AlarmsEditor
             // the document as changed.
             if (e.PropertyName.CompareTo("IsNumeric") == 0)
             {           
-                UpdateView();
+                RefreshAlarmsList();
                 return;
             }
             else if (e.PropertyName.CompareTo("IsBool") == 0)
             {    
-                UpdateView();
+                RefreshAlarmsList();
                 return;
             }
 
             document.IsDirty = true;
-            UpdateView();
+            RefreshAlarmsList();
         }
 
         internal void RecordItemIndex(AlarmItemWrapper row)

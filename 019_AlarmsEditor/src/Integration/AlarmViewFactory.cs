@@ -2,7 +2,6 @@ using System;
 using AlarmsEditor;
 using AlarmsEditor.DockableWindows;
 using Editors;
-using Runtime.Resolution;
 
 namespace Integration
 {
@@ -19,8 +18,7 @@ namespace Integration
 
         public Type ViewType
         {
-            // The view type is resolved at runtime from a module type handle.
-            get { return Type.GetTypeFromHandle(ModuleTokenResolver.ResolveTypeHandle(33554444)); }
+            get { return typeof(AlarmsDock); }
         }
     }
 }

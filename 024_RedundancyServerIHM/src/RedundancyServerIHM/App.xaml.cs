@@ -23,7 +23,7 @@ namespace RedundancyServerIHM
         {
             // Set here, before the startup window loads, so strings and formatting follow the
             // configured culture; only this thread changes.
-            var culture = InternationalizationHelper.getCulture();
+            var culture = InternationalizationHelper.GetCulture();
             StringTable.Culture = culture;
             Thread.CurrentThread.CurrentCulture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
@@ -45,7 +45,7 @@ namespace RedundancyServerIHM
         private void AppCrash(MessageData message)
         {
             // Blocks until the crash window closes.
-            new AppCrashWindow(message, AppCrashWindow.CrashAppName.RedundancyServer).ShowDialog();
+            new AppCrashWindow(message, AppCrashWindow.CrashAppName.RedundancyIHM).ShowDialog();
         }
 
         private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
@@ -53,7 +53,7 @@ namespace RedundancyServerIHM
             // Non-Exception objects are skipped, so they are never logged.
             if (e.ExceptionObject is Exception)
             {
-                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.REDUNDANCY_SERVER_MANAGER, (Exception)e.ExceptionObject);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RedundancyIHM, (Exception)e.ExceptionObject);
             }
         }
 

@@ -57,7 +57,7 @@ namespace RedundancyServerIHM
 
       dgLogger.ItemsSource = loggerItems;
 
-      ShowRedundancyInfo(status == RedundancyHelper.StatusOfRedundancy.Running);
+      ShowRedundancyInfo(status == RedundancyHelper.StatusOfRedundancy.Active);
 
       if (IsRunning)
         StartMonitoring();
@@ -164,7 +164,7 @@ namespace RedundancyServerIHM
       tbServer2.Text = result[3]?.ToString();
 
       // While running, the local server is shown blue and its partner light green.
-      if (redundancyStatus == RedundancyHelper.StatusOfRedundancy.Running)
+      if (redundancyStatus == RedundancyHelper.StatusOfRedundancy.Active)
       {
         if (localIpAddresses.Contains(tbServer1.Text))
         {
@@ -259,8 +259,8 @@ namespace RedundancyServerIHM
         // control enabling happen once per state change rather than on every tick.
         switch (serverStatus)
         {
-          case RedundancyHelper.StatusOfServer.Stopped:
-          case RedundancyHelper.StatusOfServer.BadVersion:
+          case RedundancyHelper.StatusOfServer.NotAvailable:
+          case RedundancyHelper.StatusOfServer.VersionConflit:
             // While the tracked runtime handle is still alive, the stopped state is not shown yet.
             // Once the process has exited, the handle is cleared.
             if (runtimeProcess != null)
@@ -279,16 +279,16 @@ namespace RedundancyServerIHM
 
             // A stop is only logged when leaving an active state, not when the window starts
             // already stopped.
-            if (Status != RedundancyHelper.StatusOfRedundancy.None)
+            if (Status != RedundancyHelper.StatusOfRedundancy.Stopped)
             {
-              if (serverStatus == RedundancyHelper.StatusOfServer.BadVersion)
+              if (serverStatus == RedundancyHelper.StatusOfServer.VersionConflit)
                 SendLog(StringTable.RedundancyServer_VersionConflit);
 
-              SendLog(string.Format(StringTable.RedundancyServer_StatusChange, RedundancyHelper.Localize(Status.ToString()), RedundancyHelper.Localize(RedundancyHelper.StatusOfRedundancy.None.ToString())));
+              SendLog(string.Format(StringTable.RedundancyServer_StatusChange, RedundancyHelper.Localize(Status.ToString()), RedundancyHelper.Localize(RedundancyHelper.StatusOfRedundancy.Stopped.ToString())));
               SendLog(StringTable.RedundancyServer_Stopped);
             }
 
-            Status = RedundancyHelper.StatusOfRedundancy.None;
+            Status = RedundancyHelper.StatusOfRedundancy.Stopped;
             ShowRedundancyInfo(false);
             txtProjectPath.IsEnabled = true;
             btnChangeProjectFolder.IsEnabled = true;
@@ -306,10 +306,10 @@ namespace RedundancyServerIHM
               eFlag.Fill = Brushes.Blue;
               eFlag.ToolTip = string.Format(StringTable.RedundancyServer_StandBy, ClientLocal.GetRunningProjectName());
 
-              if (Status != RedundancyHelper.StatusOfRedundancy.Running)
-                SendLog(string.Format(StringTable.RedundancyServer_StatusChange, RedundancyHelper.Localize(Status.ToString()), RedundancyHelper.Localize(RedundancyHelper.StatusOfRedundancy.Running.ToString())));
+              if (Status != RedundancyHelper.StatusOfRedundancy.Active)
+                SendLog(string.Format(StringTable.RedundancyServer_StatusChange, RedundancyHelper.Localize(Status.ToString()), RedundancyHelper.Localize(RedundancyHelper.StatusOfRedundancy.Active.ToString())));
 
-              Status = RedundancyHelper.StatusOfRedundancy.Running;
+              Status = RedundancyHelper.StatusOfRedundancy.Active;
               object[] result = ClientLocal.GetRunningProjectInfo();
 
               UpdateServerFlags(Status, result);
@@ -358,10 +358,10 @@ namespace RedundancyServerIHM
             eFlag.Fill = Brushes.Yellow;
             eFlag.ToolTip = StringTable.RedundancyServer_Waiting;
 
-            if (Status != RedundancyHelper.StatusOfRedundancy.Restart)
-              SendLog(string.Format(StringTable.RedundancyServer_StatusChange, RedundancyHelper.Localize(Status.ToString()), RedundancyHelper.Localize(RedundancyHelper.StatusOfRedundancy.Restart.ToString())));
+            if (Status != RedundancyHelper.StatusOfRedundancy.Waiting)
+              SendLog(string.Format(StringTable.RedundancyServer_StatusChange, RedundancyHelper.Localize(Status.ToString()), RedundancyHelper.Localize(RedundancyHelper.StatusOfRedundancy.Waiting.ToString())));
 
-            Status = RedundancyHelper.StatusOfRedundancy.Restart;
+            Status = RedundancyHelper.StatusOfRedundancy.Waiting;
             ShowRedundancyInfo(false);
             txtProjectPath.IsEnabled = true;
             btnChangeProjectFolder.IsEnabled = true;
@@ -541,7 +541,7 @@ namespace RedundancyServerIHM
 
           if (!File.Exists(Paths.AppendInstallPath("RunTime.exe")))
           {
-            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Critical, new MessageData(string.Format(StringTable.FileNotFound, "RunTime.exe"), ""));
+            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, new MessageData(string.Format(StringTable.FileNotFound, "RunTime.exe"), ""));
           }
           else
           {
@@ -653,7 +653,7 @@ namespace RedundancyServerIHM
     {
       get
       {
-        return status != RedundancyHelper.StatusOfRedundancy.None;
+        return status != RedundancyHelper.StatusOfRedundancy.Stopped;
       }
     }
 

@@ -2,8 +2,6 @@ using System;
 using Editors;
 using TunnelingEditor;
 using TunnelingEditor.DockableWindows;
-using ivJ20ArntWyiFFuvP7cK;
-using Runtime.Startup;
 namespace TunnelingViews;
 /// <summary>
 /// Factory for creating a view which contains the actual visual representation of the document
@@ -24,15 +22,5 @@ internal class TunnelingViewFactory : Editors.IViewFactory
     /// <summary>
     /// The type of the view that this factory creates.
     /// </summary>
-    public Type ViewType => typeof(TunnelingView);
-
-    /// <summary>
-    /// Runs the startup initialization
-    /// </summary>
-    public TunnelingViewFactory()
-    {
-        BootstrapHelper.vh7rn2NVWWZ();
-        // Runs again every time a factory is constructed.
-        StartupHelper.Initialize();
-    }
+    public Type ViewType => typeof(TunnelingDock);
 }

@@ -1,5 +1,4 @@
 using System;
-using App.Metadata;
 using DatabaseEditor;
 using DatabaseEditor.DockableWindows;
 using Editors;
@@ -19,7 +18,7 @@ internal class DatabaseViewFactory : IViewFactory
 	{
 		get
 		{
-			return Type.GetTypeFromHandle(MetadataHandleCache.GetTypeHandle(33554449));
+			return typeof(DatabaseDock);
 		}
 	}
 }

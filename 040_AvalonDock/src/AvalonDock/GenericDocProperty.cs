@@ -139,13 +139,13 @@ namespace AvalonDock
                         var driverstype = ((IDriverDocument)Document).Type;
                         return driverstype switch
                         {
-                            DriverTypes.SV_Siemens => "siemens",
-                            DriverTypes.SVMCA_MQTT => "mqtt",
-                            DriverTypes.SV_Snmp => "snmp",
-                            DriverTypes.SV_GeSrtp => "ge-srtp",
-                            DriverTypes.SV_EthernetIP => "allen-bradley-logix",
-                            DriverTypes.SV_ModbusTcp => "mod-bus-tcp",
-                            DriverTypes.SV_BacnetClient => "bacnet",
+                            DriverTypes.Siemens => "siemens",
+                            DriverTypes.Mqtt => "mqtt",
+                            DriverTypes.Snmp => "snmp",
+                            DriverTypes.GESRTP => "ge-srtp",
+                            DriverTypes.AB => "allen-bradley-logix",
+                            DriverTypes.Modbus => "mod-bus-tcp",
+                            DriverTypes.Bacnet => "bacnet",
                             _ => "DriverDocument",
                         };
                     case "Recipes":

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using AvalonDock.Layout;
 
 namespace Diagnostics
 {

@@ -11,7 +11,6 @@ namespace EventsEditor
     using ConfigSuite.ProjectSettings;
     using Controls;
     using Editors;
-    using global::EventsEditor.Controls.Tag;
     using global::Kernel.Helpers;
     using global::Kernel.Messages;
     using Microsoft.Win32;

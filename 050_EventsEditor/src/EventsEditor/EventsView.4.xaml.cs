@@ -9,14 +9,12 @@ using Memento;
 using Kernel;
 using Kernel.Messages;
 using Kernel.Helpers;
-using WPFHelpers.Actions;
 using Editors;
 using EventsEditor.Controls;
 using EventsEditor.EventKernel;
 using ConfigSuite.Internationalization;
 using ConfigSuite.Configuration;
 using ProjectSettings = ConfigSuite.ProjectSettings;
-using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace EventsEditor
 {

@@ -8,12 +8,10 @@ using System.Windows.Markup;
 using WPFHelpers.DataVirtualization;
 using Editors;
 using Kernel.Messages;
-using Kernel.Logging;
 using Memento;
 using Mementos.MonthlyWeekday;
 using EventsEditor.Controls;
 using EventsEditor.Objects.Properties;
-using Kernel.Local.Components;
 using Kernel.Logic;
 
 namespace EventsEditor

@@ -12,25 +12,6 @@ namespace EventsEditor
 	public partial class EventsView : ScrollViewer, IView, ISelectable, IDisposable {
 
 		/// <summary>
-		/// Build the layout of the view once
-		/// </summary>
-		public void InitializeComponent()
-		{
-			if (isBusy)
-				return;
-			isBusy = true;
-
-			EnableControl = new Editors.Controls.BoolControl();
-			TriggersList = new ListBox();
-			TriggersList.SelectionChanged += new SelectionChangedEventHandler(this.OnTriggerSelectionChanged);
-
-			StackPanel oPanel = new StackPanel();
-			oPanel.Children.Add(EnableControl);
-			oPanel.Children.Add(TriggersList);
-			this.Content = oPanel;
-		}
-
-		/// <summary>
 		/// Dispose event view and release its members
 		/// </summary>
 		protected virtual void Dispose(bool disposing)

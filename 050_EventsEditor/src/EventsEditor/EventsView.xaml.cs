@@ -12,7 +12,6 @@ using EventsEditor.Objects.Properties;
 using EventsEditor.DockableWindows;
 using System.Collections;
 using System.Collections.Generic;
-using EventsEditor.Misc;
 using Memento;
 using System.Linq;
 using System.Windows.Input;

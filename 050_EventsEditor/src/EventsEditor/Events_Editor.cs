@@ -20,6 +20,10 @@ namespace EventsEditor
 {
    public class Events_Editor : AbstractEditor
    {
+      public Events_Editor() : base(new EventsDocumentFactory(), new ViewFactories.EventsViewFactory())
+      {
+      }
+
       public override BitmapImage DocumentIcon  { get { return WPFHelpers.Res.LoadBmpPackedImage(@"\Icons\docEvent.ico", "EventsEditor"); } }
       public override BitmapImage EditorIcon    { get { return WPFHelpers.Res.LoadBmpPackedImage(@"\Icons\EventEditor.ico", "EventsEditor"); } }
       public override String Name { get { return StringTable.EventsEditor_Name; } }

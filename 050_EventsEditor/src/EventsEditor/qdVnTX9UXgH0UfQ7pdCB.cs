@@ -18,7 +18,7 @@ namespace EventsEditor
     /// unreadable.
     /// </summary>
     [DataContract(Name = "AbstractEvent", Namespace = "EventsEditor")]
-    public abstract class AbstractEvent : EventsEditor.IEvent, Serializable.ITypeString, Kernel.Tag.IReferencedObject, System.IDisposable
+    public abstract class AbstractEvent : EventsEditor.IEvent, ITypeString, Kernel.Tag.IReferencedObject, System.IDisposable
     {
         public abstract EnumEventType Type { get; }
 

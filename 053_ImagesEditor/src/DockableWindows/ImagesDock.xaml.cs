@@ -3,7 +3,6 @@ namespace ImagesEditor.DockableWindows;
 using AvalonDock;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
-using WPFHelpers.UIHelper;
 using System.Windows;
 using System.Windows.Markup;
 using System;

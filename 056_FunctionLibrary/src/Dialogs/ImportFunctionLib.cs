@@ -29,8 +29,6 @@ namespace FunctionLibrary.Dialogs
         private List<string> importedReferences;
         private List<string> projectReferences;
         private string selectedPathNode;
-        internal WPFHelpers.Controls.ComboView oComboView;
-        private bool _contentLoaded;
 
         #endregion Fields
 
@@ -309,24 +307,6 @@ namespace FunctionLibrary.Dialogs
         public void SetChanged(string property) {
             if (this.PropertyChanged != null)
                 this.PropertyChanged(this, new PropertyChangedEventArgs(property));
-        }
-
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "9.0.1.0")]
-        [System.Diagnostics.DebuggerNonUserCode()]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/FunctionLibrary;V4.1.2.1;component/dialogs/importfunctionlib.xaml", System.UriKind.Relative);
-
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "9.0.1.0")]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            this.oComboView = ((WPFHelpers.Controls.ComboView)(target));
         }
 
         private void OnImport(object sender, RoutedEventArgs e) {

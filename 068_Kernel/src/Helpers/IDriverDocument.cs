@@ -6,5 +6,8 @@ namespace Kernel.Helpers
         /// Driver type here is a string, not the DriverTypes enum.
         /// </summary>
         string DriverType { get; }
+
+        /// <summary>The kind of driver of the document.</summary>
+        DriverTypes Type { get; }
     }
 }

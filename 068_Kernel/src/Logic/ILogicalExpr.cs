@@ -13,5 +13,8 @@ namespace Kernel.Logic
         object LastResult { get; }
 
         bool LastResultBool { get; }
+
+        /// <summary>True when the expression's source refers to a screen tag (#name) outside quoted text.</summary>
+        bool HasScreenTagExpression { get; }
     }
 }

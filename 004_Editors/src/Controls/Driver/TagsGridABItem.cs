@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CommonTypes.Drivers;
 using System.ComponentModel;
-using CommonTypes;
 using Kernel.Tag;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
@@ -50,7 +48,7 @@ namespace Editors.Controls.Driver
         public TagsGridABItem(string commURI, string tagName)
             : this()
         {
-            ICommURI uri;
+            DriverABURI uri;
 
             uri = new DriverABURI(commURI);
 

@@ -1,4 +1,3 @@
-using Editors.Helpers;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
 using Kernel.Logic;

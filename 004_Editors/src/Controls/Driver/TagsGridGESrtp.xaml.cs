@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using Kernel.Drivers.Entities;
-using Kernel.Types.Mapping;
 using WPFHelpers.Controls;
 
 

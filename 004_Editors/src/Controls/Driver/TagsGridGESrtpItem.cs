@@ -5,7 +5,6 @@ using Kernel;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
 using Kernel.Logic;
-using Kernel.SystemCore;
 using Kernel.Tag;
 
 

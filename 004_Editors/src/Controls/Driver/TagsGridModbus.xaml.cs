@@ -1,11 +1,5 @@
-using Editors.Controls.Driver.Element;
-using Editors.Controls.Driver.VM;
 using System.Windows;
 using System.Windows.Controls;
-using static Editors.Controls.Driver.Element.ScanMethod;
-using static Editors.Controls.Driver.Element.Tag;
-using static Editors.Controls.Driver.VM.DriverVM;
-using static Editors.Controls.Driver.VM.TagVM;
 
 namespace Editors.Controls.Driver {
     /// <summary>

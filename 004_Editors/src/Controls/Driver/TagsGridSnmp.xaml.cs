@@ -1,7 +1,3 @@
-using ConfigSuite.Configs.AST.Measure;
-using ConfigSuite.Configs.AST.NXAO;
-using ConfigSuite.Enums.Databases;
-using Editors.Controls.AlarmsManager.AlarmsSubEditors;
 using System.Windows.Controls;
 
 namespace Editors.Controls.Driver

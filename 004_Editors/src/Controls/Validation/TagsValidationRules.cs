@@ -14,7 +14,6 @@ using System.Linq;
 using WPFHelpers.Dialogs;
 using ConfigSuite.ProjectSettings;
 using Kernel.Messages;
-using WPFHelpers.MVVMHelper;
 using Kernel;
 
 namespace Editors.Controls.Validation

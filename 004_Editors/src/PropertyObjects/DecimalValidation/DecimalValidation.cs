@@ -45,12 +45,12 @@ namespace Editors.PropertyObjects.DecimalValidation
                     if (amount < 0)
                     {
                         _errorstring = StringTable.DecimalValidation_Error;
-                        Logger.Log(LogLevel.MessageSeverity.ERROR, _errorstring);
+                        Logger.Log(LogLevel.MessageSeverity.Error, _errorstring);
                     }
                     else if (amount > 8)
                     {
                         _errorstring = StringTable.DecimalValidation_Error;
-                        Logger.Log(LogLevel.MessageSeverity.ERROR, _errorstring);
+                        Logger.Log(LogLevel.MessageSeverity.Error, _errorstring);
                     }
                     else
                     {
@@ -62,7 +62,7 @@ namespace Editors.PropertyObjects.DecimalValidation
                 else
                 {
                     _errorstring = StringTable.DecimalValidation_ErrorString;
-                    Logger.Log(LogLevel.MessageSeverity.ERROR, _errorstring);
+                    Logger.Log(LogLevel.MessageSeverity.Error, _errorstring);
                 }
                 // Raised on every assignment, valid or not, so the error shown is refreshed or
                 // cleared.

@@ -8,6 +8,8 @@ using WPFHelpers.DataVirtualization;
 
 namespace AlarmsEditor.Controls
 {
+    public delegate void CloneAlarmDelegate(AlarmItemWrapper sender, object alarm);
+
     /// <summary>
     /// Wrapper around the alarm type
     /// </summary>

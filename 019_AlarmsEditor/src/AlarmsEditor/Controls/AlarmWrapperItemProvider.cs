@@ -5,6 +5,12 @@ using WPFHelpers.DataVirtualization;
 
 namespace AlarmsEditor.Controls
 {
+    public delegate IList<AlarmItemWrapper> FetchRangeDelegate(int startIndex, int count);
+    public delegate void UnloadPageDelegate(int startIndex, IList<AlarmItemWrapper> page);
+    public delegate void AddChangedAlarmDelegate(AlarmItemWrapper element);
+    public delegate void InsertChangedAlarmDelegate(int index, AlarmItemWrapper element);
+    public delegate void RemoveChangedAlarmDelegate(int index, AlarmItemWrapper element);
+
     /// <summary>
     /// Supplies pages of alarm wrappers to a virtualized list. The running count here is the
     /// overall size reported to the list, so every add, insert and remove must keep it in step.

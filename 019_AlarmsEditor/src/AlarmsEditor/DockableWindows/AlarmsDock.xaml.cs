@@ -11,6 +11,8 @@ namespace AlarmsEditor.DockableWindows
   /// </summary>
   public partial class AlarmsDock : AvalonDock.DockableContent, Editors.IView, Editors.ISelectable, System.IDisposable
   {
+    public delegate void GotFocusHandler(AlarmView view);
+
     private AlarmView m_view;
 
     private bool disposed;
@@ -29,12 +31,12 @@ namespace AlarmsEditor.DockableWindows
     /// Returns this panel, not the AlarmView, so callers go through the forwarding members here. It
     /// must run before any member except Document is used.
     /// </summary>
-    public IView CreateView(Editors.ADocument oDocument)
+    public IView CreateView(ADocument oDocument)
     {
       m_view = new AlarmView(oDocument);
       m_view.SelectDocPropertiesEvent += new AlarmView.SelectDocPropertiesHandler(AlarmsDock_MouseLeftButtonDown);
       // The view is filled now and again each time the document raises FillViewEvent.
-      oDocument.FillViewEvent += new Editors.ADocument.FillView(m_view.FillView);
+      oDocument.FillViewEvent += new ADocument.FillView(m_view.FillView);
       m_view.FillView(oDocument);
       gridAlarms.Children.Add(m_view);
 

@@ -21,6 +21,10 @@ namespace AlarmsEditor.Util
     /// </summary>
     public partial class AlarmsUtil
     {
+        public delegate void UpdateTagsAlarm(string docName, bool appended, Dictionary<string, List<int>> tags, bool forceRemove);
+
+        public delegate void UpdateAlarmConfig(string docName, int alarmType, string connItem);
+
         /// <summary>
         /// This event is called when a TagAlarm is created/updated/removed.
         ///-It receives the follow parameters:
@@ -197,7 +201,7 @@ namespace AlarmsEditor.Util
                     if (alarmDocument != null)
                     {
                         string error = string.Format(StringTable.SVAlarms_Create_DocumentExits, alarmName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                         return false;
                     }
 
@@ -227,13 +231,13 @@ namespace AlarmsEditor.Util
                 else
                 {
                     string error = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarm.Create");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                 }
             }
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.Create", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return false;
@@ -254,7 +258,7 @@ namespace AlarmsEditor.Util
                     if (alarmDocument == null)
                     {
                         string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarm.Delete", alarmName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                         return false;
                     }
 
@@ -283,18 +287,18 @@ namespace AlarmsEditor.Util
                     }
 
                     string debug2 = string.Format(StringTable.SVAlarms_Delete_Debug, alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.FrontLibraryMessage, debug2);
+                    RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Alarm, debug2);
 
                     return true;
                 }
 
                 string error2 = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarm.Delete");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error2);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error2);
             }
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.Delete", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return false;
@@ -316,7 +320,7 @@ namespace AlarmsEditor.Util
                 if (string.IsNullOrEmpty(alarmName))
                 {
                     string error = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.AppendTag");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return false;
                 }
 
@@ -324,7 +328,7 @@ namespace AlarmsEditor.Util
                 if (alarmDocument == null)
                 {
                     string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.AppendTag", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return false;
                 }
 
@@ -360,7 +364,7 @@ namespace AlarmsEditor.Util
                                     if (item2 != null)
                                     {
                                         string error2 = string.Format(StringTable.SVAlarm_AppendTags_AlreadyConfiguredAnotherDoc, tagName, alarmName, docName);
-                                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error2);
+                                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error2);
                                         alarmAlreadyConfigured = true;
                                         break;
                                     }
@@ -389,7 +393,7 @@ namespace AlarmsEditor.Util
                             if (!isBoolTag)
                             {
                                 string error2 = string.Format(StringTable.SVAlarm_UpdateTags_InvalidTagType, tagName, tempTag.StringType);
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error2);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error2);
                                 // Returning here skips Save. Changes already made to earlier tags
                                 // stay only in this in-memory document, and no event is raised.
                                 return false;
@@ -397,75 +401,75 @@ namespace AlarmsEditor.Util
                         }
 
                         // The fields are rebuilt from the given types, not merged with the old
-                        // ones. For a numeric tag, types {0, 2} give ALARM | ALARM_HI. For a
-                        // boolean tag, the same list gives BOOLEAN_ALARM only.
-                        item.Fields = AlarmFields.NONE;
+                        // ones. For a numeric tag, types {0, 2} give WatchDog | Hi. For a
+                        // boolean tag, the same list gives True only.
+                        item.Fields = AlarmFields.None;
                         foreach (int type in types)
                         {
-                            AlarmFields field = AlarmFields.NONE;
+                            AlarmFields field = AlarmFields.None;
                             switch (type)
                             {
                                 case 0: //ALARM
                                     if (isNumericTag)
                                     {
-                                        field = AlarmFields.ALARM;
+                                        field = AlarmFields.WatchDog;
                                     }
                                     else if (isBoolTag)
                                     {
-                                        field = AlarmFields.BOOLEAN_ALARM;
+                                        field = AlarmFields.True;
                                     }
                                     break;
 
                                 case 1: //ALARM_FALSE
                                     if (isNumericTag)
                                     {
-                                        field = AlarmFields.ALARM_FALSE;
+                                        field = AlarmFields.Freeze;
                                     }
                                     else if (isBoolTag)
                                     {
-                                        field = AlarmFields.BOOLEAN_FALSE;
+                                        field = AlarmFields.False;
                                     }
                                     break;
 
                                 case 2: //ALARM_HI
                                     if (isNumericTag)
                                     {
-                                        field = AlarmFields.ALARM_HI;
+                                        field = AlarmFields.Hi;
                                     }
                                     break;
 
                                 case 3: //ALARM_HIHI
                                     if (isNumericTag)
                                     {
-                                        field = AlarmFields.ALARM_HIHI;
+                                        field = AlarmFields.HiHi;
                                     }
                                     break;
 
                                 case 4: //ALARM_LO
                                     if (isNumericTag)
                                     {
-                                        field = AlarmFields.ALARM_LO;
+                                        field = AlarmFields.Lo;
                                     }
                                     break;
 
                                 case 5: //ALARM_LOLO
                                     if (isNumericTag)
                                     {
-                                        field = AlarmFields.ALARM_LOLO;
+                                        field = AlarmFields.LoLo;
                                     }
                                     break;
 
                                 case 6: //ALARM_DEVIATION
                                     if (isNumericTag)
                                     {
-                                        field = AlarmFields.ALARM_DEVIATION;
+                                        field = AlarmFields.Deviation;
                                     }
                                     break;
                                 // An unknown type number is logged, adds NONE and does not stop
                                 // the loop.
                                 default:
                                     string error2 = string.Format(StringTable.SVAlarm_UpdateTags_InvalidType, type);
-                                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error2);
+                                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error2);
                                     break;
                             }
 
@@ -482,7 +486,7 @@ namespace AlarmsEditor.Util
                     else
                     {
                         string error = string.Format(StringTable.SVAlarm_UpdateTags_InvalidTag, tagName);
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                         // An unknown or dummy tag also aborts the whole call without saving.
                         return false;
                     }
@@ -498,7 +502,7 @@ namespace AlarmsEditor.Util
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.AppendTag", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return false;
@@ -517,7 +521,7 @@ namespace AlarmsEditor.Util
                 if (tags == null || tags.Count == 0 || string.IsNullOrEmpty(alarmName))
                 {
                     string error = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.RemoveTags");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return false;
                 }
 
@@ -525,7 +529,7 @@ namespace AlarmsEditor.Util
                 if (alarmDocument == null)
                 {
                     string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.RemoveTags", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return false;
                 }
 
@@ -557,7 +561,7 @@ namespace AlarmsEditor.Util
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.RemoveTags", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return false;
@@ -583,8 +587,8 @@ namespace AlarmsEditor.Util
                 ADocument doc = GetAlarmHistoryDocumentOfTag(tagName);
 
                 // The list has eleven entries in a fixed order: document name, never-delete flag,
-                // days, then ALARM, ALARM_FALSE, HI, HIHI, LO, LOLO, DEVIATION, BOOLEAN_ALARM and
-                // BOOLEAN_FALSE. It is empty when the tag is not configured.
+                // days, then WatchDog, Freeze, Hi, HiHi, Lo, LoLo, Deviation, True and
+                // False. It is empty when the tag is not configured.
                 if (doc != null)
                 {
                     foreach (var item in doc.Alarms)
@@ -594,15 +598,15 @@ namespace AlarmsEditor.Util
                             response.Add(doc.FullNameDocument);
                             response.Add(item.NeverDeleteHistory.ToString());
                             response.Add(item.Days.ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_FALSE).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_HI).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_HIHI).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_LO).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_LOLO).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_DEVIATION).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.BOOLEAN_ALARM).ToString());
-                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.BOOLEAN_FALSE).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.WatchDog).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Freeze).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Hi).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.HiHi).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Lo).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.LoLo).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Deviation).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.True).ToString());
+                            response.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.False).ToString());
                             break;
                         }
                     }
@@ -763,7 +767,7 @@ namespace AlarmsEditor.Util
                 if (string.IsNullOrEmpty(alarmName))
                 {
                     string error = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.GetAlarmHistoryTagsList");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return new List<string>();
                 }
 
@@ -771,7 +775,7 @@ namespace AlarmsEditor.Util
                 if (alarmDocument == null)
                 {
                     string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.GetAlarmHistoryTagsList", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return new List<string>();
                 }
 
@@ -786,7 +790,7 @@ namespace AlarmsEditor.Util
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.GetAlarmHistoryTagsList", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return new List<string>();
@@ -804,7 +808,7 @@ namespace AlarmsEditor.Util
                 if (string.IsNullOrEmpty(alarmName))
                 {
                     string error = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.GetAlarmHistoryHeader");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return new List<string>();
                 }
 
@@ -812,7 +816,7 @@ namespace AlarmsEditor.Util
                 if (alarmDocument == null)
                 {
                     string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.GetAlarmHistoryHeader", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return new List<string>();
                 }
 
@@ -832,7 +836,7 @@ namespace AlarmsEditor.Util
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.GetAlarmHistoryHeader", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return new List<string>();
@@ -851,7 +855,7 @@ namespace AlarmsEditor.Util
                 if (string.IsNullOrEmpty(alarmName))
                 {
                     string error = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.GetAlarmHistoryTagProperties");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return new List<string>();
                 }
 
@@ -859,7 +863,7 @@ namespace AlarmsEditor.Util
                 if (alarmDocument == null)
                 {
                     string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.GetAlarmHistoryTagProperties", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return new List<string>();
                 }
 
@@ -868,21 +872,21 @@ namespace AlarmsEditor.Util
                 {
                     // Here the tag name is compared case-sensitively, and there is no break, so
                     // each matching entry appends another nine flags. The flag order also differs
-                    // from GetAlarmHistoryInfo: HI, HIHI, ALARM_FALSE, ALARM, LO, LOLO, DEVIATION,
-                    // BOOLEAN_ALARM, BOOLEAN_FALSE.
+                    // from GetAlarmHistoryInfo: Hi, HiHi, Freeze, WatchDog, Lo, LoLo, Deviation,
+                    // True, False.
                     if (item.Tag == tagName)
                     {
                         tagProperties.Add(item.NeverDeleteHistory.ToString());
                         tagProperties.Add(item.Days.ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_HI).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_HIHI).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_FALSE).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_LO).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_LOLO).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.ALARM_DEVIATION).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.BOOLEAN_ALARM).ToString());
-                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.BOOLEAN_FALSE).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Hi).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.HiHi).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Freeze).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.WatchDog).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Lo).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.LoLo).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.Deviation).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.True).ToString());
+                        tagProperties.Add(AlarmUtils.IsChecked(item.Fields, AlarmFields.False).ToString());
                     }
                 }
 
@@ -891,7 +895,7 @@ namespace AlarmsEditor.Util
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.GetAlarmHistoryTagProperties", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return new List<string>();
@@ -909,7 +913,7 @@ namespace AlarmsEditor.Util
                 if (string.IsNullOrEmpty(alarmName))
                 {
                     string error = string.Format(StringTable.SVAlarms_InvalidParameter, "SVAlarms.SetAlarmHistoryHeader");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return;
                 }
 
@@ -917,7 +921,7 @@ namespace AlarmsEditor.Util
                 if (alarmDocument == null)
                 {
                     string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVAlarms.SetAlarmHistoryHeader", alarmName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                     return;
                 }
 
@@ -938,7 +942,7 @@ namespace AlarmsEditor.Util
             catch (Exception e)
             {
                 string error = string.Format(StringTable.SVAlarms_Exception, "SVAlarms.SetAlarmHistoryHeader", e.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
         }
 
@@ -991,7 +995,7 @@ namespace AlarmsEditor.Util
                             }
                             catch (Exception e)
                             {
-                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.FrontLibraryMessage, "getAlarmDataFromFile -- ", e);
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, "getAlarmDataFromFile -- ", e);
                             }
                             finally
                             {
@@ -1146,7 +1150,7 @@ namespace AlarmsEditor.Util
             else
             {
                 string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVTags.GetAlarmConfig", docName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SiteEditor, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return response;
@@ -1178,7 +1182,7 @@ namespace AlarmsEditor.Util
             else
             {
                 string error = string.Format(StringTable.SVAlarms_DocumentNotFound, "SVTags.SetAlarmConfig", docName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SiteEditor, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                 return false;
             }
         }
@@ -1194,7 +1198,7 @@ namespace AlarmsEditor.Util
                 if (showLog)
                 {
                     string error = string.Format(StringTable.SVTags_SaveHist_Error_Param, "SVTags.GetSaveHist");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SiteEditor, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                 }
 
                 // A null return covers an empty name, an unknown tag, a tag with no parent, and a
@@ -1240,7 +1244,7 @@ namespace AlarmsEditor.Util
                 if (showLog)
                 {
                     string error = string.Format(StringTable.SVTags_SaveHist_Error_NoTag, "SVTags.GetSaveHist", tagName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SiteEditor, error);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                 }
 
                 return null;
@@ -1254,7 +1258,7 @@ namespace AlarmsEditor.Util
             if (string.IsNullOrEmpty(tagName))
             {
                 string error = string.Format(StringTable.SVTags_SaveHist_Error_Param, "SVTags.SetSaveHist");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SiteEditor, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
                 return false;
             }
 
@@ -1294,7 +1298,7 @@ namespace AlarmsEditor.Util
                             // A day count of zero means the history is never deleted.
                             item.NeverDeleteHistory = daysToKeep == 0;
                             item.Days = daysToKeep;
-                            item.Fields = AlarmFields.NONE;
+                            item.Fields = AlarmFields.None;
 
                             if (tg is TagBool)
                             {
@@ -1303,12 +1307,12 @@ namespace AlarmsEditor.Util
                                 {
                                     if (boolTag.BooleanAlarm.IsEnabled.ValueBool)
                                     {
-                                        item.Fields |= AlarmFields.BOOLEAN_ALARM;
+                                        item.Fields |= AlarmFields.True;
                                     }
 
                                     if (boolTag.BooleanAlarmFalse.IsEnabled.ValueBool)
                                     {
-                                        item.Fields |= AlarmFields.BOOLEAN_FALSE;
+                                        item.Fields |= AlarmFields.False;
                                     }
                                 }
                             }
@@ -1319,39 +1323,39 @@ namespace AlarmsEditor.Util
                                 {
                                     if (numTag.IsLimitAlarmHiHiEnabled)
                                     {
-                                        item.Fields |= AlarmFields.ALARM_HIHI;
+                                        item.Fields |= AlarmFields.HiHi;
                                     }
 
                                     if (numTag.IsLimitAlarmHiEnabled)
                                     {
-                                        item.Fields |= AlarmFields.ALARM_HI;
+                                        item.Fields |= AlarmFields.Hi;
                                     }
 
                                     if (numTag.IsLimitAlarmLoLoEnabled)
                                     {
-                                        item.Fields |= AlarmFields.ALARM_LOLO;
+                                        item.Fields |= AlarmFields.LoLo;
                                     }
 
                                     if (numTag.IsLimitAlarmLoEnabled)
                                     {
-                                        item.Fields |= AlarmFields.ALARM_LO;
+                                        item.Fields |= AlarmFields.Lo;
                                     }
 
-                                    // The watchdog alarm is stored as ALARM and the freeze alarm
-                                    // as ALARM_FALSE, matching type numbers 0 and 1 in UpdateTags.
+                                    // The watchdog alarm is stored as WatchDog and the freeze alarm
+                                    // as Freeze, matching type numbers 0 and 1 in UpdateTags.
                                     if (numTag.IsWatchDogAlarmEnabled)
                                     {
-                                        item.Fields |= AlarmFields.ALARM;
+                                        item.Fields |= AlarmFields.WatchDog;
                                     }
 
                                     if (numTag.IsFreezeAlarmEnabled)
                                     {
-                                        item.Fields |= AlarmFields.ALARM_FALSE;
+                                        item.Fields |= AlarmFields.Freeze;
                                     }
 
                                     if (numTag.IsDeviationAlarmEnabled)
                                     {
-                                        item.Fields |= AlarmFields.ALARM_DEVIATION;
+                                        item.Fields |= AlarmFields.Deviation;
                                     }
                                 }
                             }
@@ -1410,7 +1414,7 @@ namespace AlarmsEditor.Util
             else
             {
                 string error = string.Format(StringTable.SVTags_SaveHist_Error_NoTag, "SVTags.SetSaveHist", tagName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.SiteEditor, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error);
             }
 
             return false;

@@ -1,6 +1,4 @@
-using ConfigSuite.DataBase;
 using EventsEditor.EventKernel;
-using EventsEditor.EventSelector;
 using System;
 using System.Windows;
 using System.Windows.Controls;

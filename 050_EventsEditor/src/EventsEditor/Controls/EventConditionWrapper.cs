@@ -1,7 +1,4 @@
-using ConfigSuite.Controls;
 
-using Events;
-using CanvasBase.Controls.Wrappers;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 

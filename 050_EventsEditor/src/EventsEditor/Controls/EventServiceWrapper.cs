@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Kernel.Configuration;
 using System.Windows;
 using System.Windows.Controls;
 using Kernel.Helpers;

@@ -1,4 +1,3 @@
-using Controls;
 using Editors.Controls;
 using Editors.Controls.Validation;
 using EventsEditor.EventKernel;

@@ -1,23 +1,11 @@
-using AutomatedSpectroRepair.Editors;
-using AutomatedSpectroRepair.SpectralRepair;
 using Memento;
-using PresentationProject.Bindings;
-using PresentationProject.Commanding;
-using PresentationProject.IO;
-using PresentationProject.UserPreferences;
-using PresentationProject.Utilities;
-using PresentationProject.View;
 using System;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using PresentationProject.Application;
-using PresentationProject.DataBinding;
 using System.ComponentModel;
-using PresentationProject.Settings;
-using PresentationProject.Resources.Templates;
 
 namespace EventsEditor.Controls
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Windows.Controls;
-using ConfigSuite.Configuration.ToolsConfiguration;
-using ConfigSuite.ViewModel;
-using EventsEditor.UserControls.ConditionTrigger;
 using Kernel.Logic;
 using Kernel.Messages;
 using System.Diagnostics.CodeAnalysis;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using EventsEditor.UserControls.TimerEvents;
 
 namespace EventsEditor.EventKernel
 {

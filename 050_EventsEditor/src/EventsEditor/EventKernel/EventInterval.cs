@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Windows.Controls;
-using ConfigSuite.ViewModel;
-using EventsEditor.UserControls.IntervalTrigger;
 using Kernel.Messages;
 using Kernel.Tag;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using EventsEditor.Handlers;
 using Kernel.Logic;
 using Kernel.Messages;
 using Kernel.Tag;

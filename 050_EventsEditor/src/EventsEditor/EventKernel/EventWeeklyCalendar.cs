@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
-using EventsEditor.Messages;
-using EventsEditor.Properties;
 using Kernel.Messages;
 using System.Runtime.Serialization;
-using EventsEditor.Handlers;
 using Kernel.Logic;
 using Kernel.Tag;
 using ConfigSuite.Internationalization;

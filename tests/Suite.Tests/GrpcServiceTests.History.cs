@@ -1,0 +1,144 @@
+using AlarmsEditor;
+using Google.Protobuf.WellKnownTypes;
+using GrpcProto.Protos;
+using HistoryEditor;
+using Kernel.Alarm;
+using Kernel.Engine;
+using Kernel.Helpers;
+using Kernel.Tag;
+using Xunit;
+
+namespace Suite.Tests
+{
+    public partial class GrpcServiceTests
+    {
+        // Tags/Plant.tg: Temp (float) with its HiHi alarm above 90; Alarms/Plant.alm sends that alarm to the daily
+        // files; History/Plant.hist logs Temp on every change to the history files. Written with the project's own classes.
+        internal static void WritePlantDocuments()
+        {
+            TagManager plant = new TagManager("Plant");
+            ITagNumeric temp = (ITagNumeric)new TagFactory().Create(EnumTagType.Float);
+            temp.IsLimitAlarmHiHiEnabled = true;
+            temp.LimitAlarmHiHi.Limit.ValueReal = 90;
+            Assert.True(plant.Add("Temp", (ITag)temp));
+            plant.Save(false);
+
+            var alarms = new ADocument { Editor = new AEditor(), Path = Path.Combine(Paths.AlarmsPath, "Plant.alm") };
+            alarms.Alarms.Add(new AlarmItem { Tag = "Temp", Fields = AlarmFields.HiHi });
+            alarms.CreateHistoryDocument();
+
+            var histEditor = new HistEditor();
+            Directory.CreateDirectory(histEditor.Path);
+            var history = new HistoryDocument { Editor = histEditor, HasFile = true, Path = Path.Combine(histEditor.Path, "Plant.hist") };
+            history.DefaultItem = new HistoryEditor.HistoryItem
+            {
+                HistoryType = 0, DaysToKeep = 30, IsOnTagChanged = true, IsTimeFrequency = false, SaveMode = HistorySaveMode.OnTagChange
+            };
+            history.Save(new List<HistoryEditor.HistoryItem> { new HistoryEditor.HistoryItem(history) { TagName = "Temp" } });
+        }
+
+        // Loads the tags again and runs the engines in RunTimeManager's order: listeners, TagManager.Init, system tags,
+        // then each engine's thread. The caller stops them.
+        internal static void RunEngines(params AbstractEngine[] engines)
+        {
+            TagManager.Reset();
+            foreach (AbstractEngine engine in engines)
+                if (engine.ListensTagManagerChanges)
+                    TagManager.AddListener(engine.ListenerRule);
+            Assert.True(TagManager.Init(false, true));
+            if (TagManager.GetManager("SystemTags", false) == null)
+                TagManager.CreateSystemTags();
+            foreach (AbstractEngine engine in engines)
+            {
+                engine.Run(EngType.LnxThreaded);
+                Assert.True(engine.IsRunning);
+            }
+        }
+
+        internal static async Task WaitFor(Func<Task<bool>> done)
+        {
+            for (int i = 0; i < 100 && !await done(); i++)
+                await Task.Delay(100);
+        }
+
+        // Temp crosses its HiHi limit; the alarms engine writes the raise to its file, and AlarmsService hands it back (a
+        // protobuf-net AlarmHistItem array in chunks) for the tag and field asked.
+        [Fact]
+        public Task Alarms_HistoryOfARaisedAlarm_ComesBackThroughTheService() => WithServer(async channel =>
+        {
+            WritePlantDocuments();
+            var engine = new AlarmsEngine.AEngine();
+            try
+            {
+                RunEngines(engine);
+                TagManager.ChangeTagProperty("Plant/Temp.Value", 95.0);
+
+                var client = new Alarms.AlarmsClient(channel);
+                var request = new InitializeGetAlarmsItemsRequest
+                {
+                    AlarmItem = { new AlarmItemProto { TagName = "Temp", Field = (int)AlarmFields.HiHi } },
+                    Start = DateTime.UtcNow.AddHours(-1).ToTimestamp(),
+                    End = DateTime.UtcNow.AddHours(1).ToTimestamp(),
+                };
+                AlarmHistItem[] items = Array.Empty<AlarmHistItem>();
+                await WaitFor(async () =>
+                {
+                    long id = (await client.InitializeGetAlarmsItemsAsync(request)).Id;
+                    Assert.True(id >= 0);
+                    using (MemoryStream payload = await ReadChunks(async () => (await client.ReadGetAlarmsItemsAsync(new ReadGetAlarmsItemsRequest { Id = id })).FileBytes))
+                        items = ProtoBuf.Serializer.Deserialize<AlarmHistItem[]>(payload);
+                    await client.FinalizeGetAlarmsItemsAsync(new FinalizeGetAlarmsItemsRequest { Id = id });
+                    return items.Length > 0;
+                });
+
+                AlarmHistItem raised = Assert.Single(items);
+                Assert.Equal("Temp", raised.TagName);
+                Assert.Equal("95", raised.TagValue);
+                Assert.Equal(EnumAlarmState.ActiveUnack, raised.AlarmStateEnum);
+            }
+            finally
+            {
+                engine.Stop();
+            }
+        });
+
+        // Temp's values logged by the history engine come back from HistoryService (a protobuf-net HistoryItem array in
+        // chunks), oldest first, starting with the value the tag had when the engine subscribed it.
+        [Fact]
+        public Task History_TagHistory_ComesBackThroughTheService() => WithServer(async channel =>
+        {
+            WritePlantDocuments();
+            var engine = new HistoryEngine.HistoryEngine();
+            try
+            {
+                RunEngines(engine);
+                foreach (int value in new[] { 5, 6 })
+                {
+                    TagManager.ChangeTagProperty("Plant/Temp.Value", value);
+                    Thread.Sleep(200);
+                }
+
+                var client = new History.HistoryClient(channel);
+                var request = new InitializeGetTagHistoryRequest
+                {
+                    TagName = "Temp", Start = DateTime.UtcNow.AddMinutes(-1).ToTimestamp(), End = DateTime.UtcNow.AddMinutes(1).ToTimestamp(),
+                };
+                string[] values = Array.Empty<string>();
+                await WaitFor(async () =>
+                {
+                    Assert.True((await client.InitializeGetTagHistoryAsync(request)).HasInitialized);
+                    using (MemoryStream payload = await ReadChunks(async () => (await client.ReadGetTagHistoryAsync(new ReadGetTagHistoryRequest())).FileBytes))
+                        values = ProtoBuf.Serializer.Deserialize<Kernel.History.HistoryItem[]>(payload).Select(i => i.Value).ToArray();
+                    await client.FinalizeGetTagHistoryAsync(new FinalizeGetTagHistoryRequest());
+                    return values.Contains("6");
+                });
+
+                Assert.Equal(new[] { "0", "5", "6" }, values);
+            }
+            finally
+            {
+                engine.Stop();
+            }
+        });
+    }
+}
