@@ -232,7 +232,7 @@ namespace OPCUAClientEditor
                 var act = Action;
                 // ReadOnDemand shows as read only and None as write only; every other action shows
                 // as read and write, and that label sets WriteOnDemand.
-                if (act == Actions.ReadOnDemand)
+                if (act == Actions.Read)
                 {
                     retVal = StringTable.VXL_OPCDA_DB_ReadOption;
                 }
@@ -255,7 +255,7 @@ namespace OPCUAClientEditor
 
                 if (value == StringTable.VXL_OPCDA_DB_ReadOption.ToLower())
                 {
-                    Action = Actions.ReadOnDemand;
+                    Action = Actions.Read;
                 }
                 else if (value == StringTable.VXL_OPCDA_DB_WriteOption.ToLower())
                 {
@@ -263,7 +263,7 @@ namespace OPCUAClientEditor
                 }
                 else if (value == StringTable.VXL_OPCDA_DB_ReadWriteOption.ToLower())
                 {
-                    Action = Actions.WriteOnDemand;
+                    Action = Actions.ReadWrite;
                 }
             }
         }
@@ -1130,7 +1130,7 @@ namespace OPCUAClientEditor
 
             string tempFilePath = GetChannelName(true);
 
-            List<IView> list = Editor?.Container.GetChannelDriversOpened(tempFilePath);
+            IList<IView> list = Editor?.Container.GetChannelDriversOpened(tempFilePath);
 
             if (list == null)
             {
@@ -1630,7 +1630,7 @@ namespace OPCUAClientEditor
         private void SearchInTagHeader(List<MessageData> lstMessages, string searchEntry, bool isCaseSensitive, bool isMatchWholeWord)
         {
             string path = FullNameDocument;
-            string type = ServerType.OPCUA_TAG_VALUES.ToString();
+            string type = ServerType.OpcUA.ToString();
 
             IEnumerable<string> currentList = Editors.Controls.TagsGrid.SearchTagsGrid(type, path);
 
@@ -1816,11 +1816,11 @@ namespace OPCUAClientEditor
 
                             // Every invalid reference adds its own error and the scan continues,
                             // so one expression can report several errors.
-                            if (error.Key != EnumTagStringErrors.Valid)
+                            if (error.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(
                                     string.Format(StringTable.GeneralValidation_Error,
-                                        string.Format("{0} - {1}", error.Key, error.Value), Name, entry),(this as IEditorDocument).FullNameDocument,GetEditorReference(entry)));
+                                        string.Format("{0} - {1}", error.Key, error.Value), Name, entry),(this as IDocument).FullNameDocument,GetEditorReference(entry)));
                                 isValid = false;
                             }
                         }
@@ -1853,7 +1853,7 @@ namespace OPCUAClientEditor
             UpdateEnableLogic();
             m_DllCompiler.Units.Add(m_EnableLogic);
 
-            m_DllCompiler.Name = Paths.ReturnCompiledGroupName(Name, (this as IEditorDocument).Editor.DocDirectory);
+            m_DllCompiler.Name = Paths.ReturnCompiledGroupName(Name, (this as IDocument).Editor.DocDirectory);
             m_DllCompiler.Path = Folder;
 
             if (isRuntime)

@@ -21,6 +21,10 @@ namespace OPCUAClientEditor;
 
 public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 {
+	public OPCUAEditor() : base(new OPCUADocumentFactory(), new OPCUAViewFactory())
+	{
+	}
+
 	public override System.Windows.Media.Imaging.BitmapImage DocumentIcon => Res.LoadBmpPackedImage("\\Icons\\driverWorksheet.ico", "OPCUAClientEditor");
 
 	public override System.Windows.Media.Imaging.BitmapImage EditorIcon => Res.LoadBmpPackedImage("\\Icons\\Comm.ico", "OPCUAClientEditor");
@@ -29,7 +33,7 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 
 	public override string Extention => "opcuacl";
 
-	public override string Server => Kernel.Helpers.ServerType.opcua.ToString();
+	public override string Server => Kernel.Helpers.ServerType.OpcUA.ToString();
 
 	public override string DocDirectory
 	{
@@ -48,7 +52,7 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 
 	public override Uri EditorIconUri => Res.GetBmpPackedImageUri("\\Icons\\Comm.ico", "OPCUAClientEditor");
 
-	public override string ComboName => ServerType.opcua.ToString();
+	public override string ComboName => ServerType.OpcUA.ToString();
 
 	public override bool IncludeInLogicalTree => true;
 	public override bool IncludeDocsInLogicalTree => true;
@@ -144,27 +148,27 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 				}
 				foreach (var migratorItem in migratorItems)
 				{
-					var folder = Path.Combine(Paths.OPCUAClientPath, migratorItem.Key);
+					var folder = System.IO.Path.Combine(Paths.OPCUAClientPath, migratorItem.Key);
 					if (!Directory.Exists(folder))
 					{
 						Directory.CreateDirectory(folder);
 					}
-					CreateDeviceDocument(Path.Combine(folder, $"{migratorItem.Key}.chnl"), migratorItem);
+					CreateDeviceDocument(System.IO.Path.Combine(folder, $"{migratorItem.Key}.chnl"), migratorItem);
 					foreach (var doc in migratorItem.DocsConverted)
 					{
-						var fileName = Path.Combine(Paths.OPCUAClientPath, $"{doc}.opcuacl");
+						var fileName = System.IO.Path.Combine(Paths.OPCUAClientPath, $"{doc}.opcuacl");
 						if (!File.Exists(fileName))
 						{
 							continue;
 						}
-						var str1 = Path.Combine(folder, doc + ".opcuacl");
-						var directoryName2 = Path.GetDirectoryName(str1);
+						var str1 = System.IO.Path.Combine(folder, doc + ".opcuacl");
+						var directoryName2 = System.IO.Path.GetDirectoryName(str1);
 						if (!Directory.Exists(directoryName2))
 						{
 							Directory.CreateDirectory(directoryName2);
 						}
 						File.Move(fileName, str1);
-						var directoryName3 = Path.GetDirectoryName(fileName);
+						var directoryName3 = System.IO.Path.GetDirectoryName(fileName);
 						// When the document sits directly under the client path, the moved files
 						// in the device subfolders still match, so that root folder is not
 						// deleted.
@@ -172,7 +176,7 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 						{
 							Directory.Delete(directoryName3, recursive: true);
 						}
-						var directoryName = Path.Combine(Paths.DriverPath, $"SmartView.CustomLogic.{doc}.dll");
+						var directoryName = System.IO.Path.Combine(Paths.DriverPath, $"SmartView.CustomLogic.{doc}.dll");
 						if (File.Exists(directoryName))
 						{
 							File.Delete(directoryName);
@@ -180,16 +184,16 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 					}
 				}
 
-				TagManager.Init(onlyPrimary: false, initDevices: true);
+				TagManager.Init(false, true);
 				var tags = TagManager.RetrieveAllTags(false);
 				var tagManagers = new List<TagManager>();
 				foreach (var tag in tags)
 				{
-					if (tag.CommUri.Server != ServerType.opcua.ToString())
+					if (tag.CommUri.Server != ServerType.OpcUA.ToString())
 					{
 						continue;
 					}
-					var array2 = tag.CommUri.Group.Split(Path.DirectorySeparatorChar);
+					var array2 = tag.CommUri.Group.Split(System.IO.Path.DirectorySeparatorChar);
 					// A group with no separator cannot name a document and is left unchanged.
 					if (array2.Length <= 1)
 					{
@@ -198,13 +202,13 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 					// All segments but the first are joined back together, giving the document
 					// name for matching against the converted list. For example, "OPC UA
 					// Client\Line1" becomes "OPC UA Client\Device1\Line1".
-					var str2 = string.Join(Path.DirectorySeparatorChar.ToString(), array2.Skip(1).ToArray());
+					var str2 = string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), array2.Skip(1).ToArray());
 					var targetItem = migratorItems.FirstOrDefault(d => d.DocsConverted.Contains(str2));
 					if (targetItem == null)
 					{
 						continue;
 					}
-					tag.CommUri.Group = $"{array2[0]}" + Path.DirectorySeparatorChar + $"{targetItem.Key}" + Path.DirectorySeparatorChar + $"{str2}";
+					tag.CommUri.Group = $"{array2[0]}" + System.IO.Path.DirectorySeparatorChar + $"{targetItem.Key}" + System.IO.Path.DirectorySeparatorChar + $"{str2}";
 					tag.Comm.Value = tag.CommUri.Uri;
 					var tagParent = ((ITypeString)tag).GetParent();
 					// Walks up to the root tag manager so that each tag set is saved once, however

@@ -505,19 +505,19 @@ namespace ScriptEditor
                 // without a message.
                 if (!isValidDoc || !isValidNumber)
                 {
-                    if (reservedWords.Error == ReservedWordsErrors.Keyword)
+                    if (reservedWords.Error == ReservedWordsErrors.KeyWords)
                     {
                         CustomMessageBox.Show(string.Format(StringTable.SaveFile_InvalidKeyWord, newName), StringTable.Invalid_DocumentName, MessageBoxButton.OK, MessageBoxImage.Error);
                     }
-                    else if (reservedWords.Error == ReservedWordsErrors.Object)
+                    else if (reservedWords.Error == ReservedWordsErrors.ObjectsName)
                     {
                         Mock.notification.Show(string.Format(StringTable.SaveFile_InvalidKeyWord_Object, newName), StringTable.Invalid_DocumentName, MessageBoxButton.OK, MessageBoxImage.Error);
                     }
-                    else if (reservedWords.Error == ReservedWordsErrors.Service)
+                    else if (reservedWords.Error == ReservedWordsErrors.ServiceName)
                     {
                         CustomMessageBox.Show(Application.Current.MainWindow, string.Format(StringTable.SaveFile_InvalidKeyWord_Service, newName, StringTable.SaveFile_InvalidKeyWord_GraphicName), StringTable.Invalid_DocumentName, MessageBoxButton.OK, MessageBoxImage.Error);
                     }
-                    else if (reservedWords.Error == ReservedWordsErrors.Trigger)
+                    else if (reservedWords.Error == ReservedWordsErrors.TriggerName)
                     {
                         CustomMessageBox.Show(Application.Current.MainWindow, string.Format(StringTable.SaveFile_InvalidKeyWord_Service, newName, StringTable.SaveFile_InvalidKeyWord_TriggerName), StringTable.Invalid_DocumentName, MessageBoxButton.OK, MessageBoxImage.Error);
                     }

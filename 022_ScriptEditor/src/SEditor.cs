@@ -26,7 +26,11 @@ namespace ScriptEditor
     /// </summary>
     public class SEditor : AbstractEditor
     {
+#if LINUX
         public SEditor() : base(new SDocumentFactory(), null)
+#else
+        public SEditor() : base(new SDocumentFactory(), new ViewFactories.ScriptViewFactory())
+#endif
         {
         }
 

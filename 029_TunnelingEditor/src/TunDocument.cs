@@ -23,7 +23,7 @@ namespace TunnelingEditor
   {
     [DataMember (Name = "Items")]
     private List<TunItem> c_items;
-    private WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem> m_PHIOTun;
+    private WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem> m_PHIOTun;
     private List<TunItem> m_list_items_to_add;
     private bool needInsert;
     [DataMember (Name = "Enable")]
@@ -41,7 +41,7 @@ namespace TunnelingEditor
     public TunDocument()
     {
       c_items = new List<TunItem> ();
-      m_PHIOTun = new WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem>();
+      m_PHIOTun = new WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem>();
       m_list_items_to_add = new List<TunItem> ();
       // A new document is enabled by default.
       m_enable = "TRUE";
@@ -151,7 +151,7 @@ namespace TunnelingEditor
       // here. The loaded items are queued for InsertNonAddedItems, and a fresh, empty Items is
       // created. Its handlers are attached by SetNotificationChange or Filter, not here.
       m_list_items_to_add = new List<TunItem>(c_items);
-      m_PHIOTun = new WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem> ();
+      m_PHIOTun = new WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem> ();
     }
     #endregion
 
@@ -231,7 +231,7 @@ namespace TunnelingEditor
     /// <summary>
     /// Gets an observable collection of TunnelingItems
     /// </summary>
-    public WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem> Items
+    public WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem> Items
     {
       get { return m_PHIOTun; }
     }

@@ -1,5 +1,4 @@
 using Editors;
-using Editors.DataObjects;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -118,7 +117,7 @@ namespace TunnelingEditor
 		public override bool CheckVersion()
 		{
 			// True when the configured version compares below this assembly's file version.
-			return Configuration.Version.CompareVersion(FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion) < 0;
+			return ConfigSuite.Configuration.Version.CompareVersion(FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion) < 0;
 		}
 
 		public override bool IncludeInLogicalTree
@@ -150,7 +149,7 @@ namespace TunnelingEditor
 			base.UpgradeVersion();
 			// Each threshold is checked on its own, so a configuration older than 0.9 gets both
 			// passes.
-			if (Configuration.Version.CompareVersion("0.9") < 0)
+			if (ConfigSuite.Configuration.Version.CompareVersion("0.9") < 0)
 			{
 				try
 				{
@@ -180,7 +179,7 @@ namespace TunnelingEditor
 					throw;
 				}
 			}
-			if (Configuration.Version.CompareVersion("0.11") < 0)
+			if (ConfigSuite.Configuration.Version.CompareVersion("0.11") < 0)
 			{
 				try
 				{

@@ -10,12 +10,10 @@ namespace TunnelingEditor
 
   using ConfigSuite.Internationalization;
   using Editors.Controls.Validation;
-  using Editors.Logic;
   using Kernel.Helpers;
   using Kernel.Logic;
   using Kernel.Messages;
   using Kernel.Tag;
-  using Editors.Controls.SyntaxEditor;
 
   /// <summary>
   ///   This class represents a tunneling item, or a row of the table.
@@ -30,6 +28,8 @@ namespace TunnelingEditor
     /// <summary>
     /// Event for the validation of the <see cref="Direction"/> property.
     /// </summary>
+    public delegate bool CanConfigureDirectionHandler(TunItem sender, TunDirection newDirection);
+
     public CanConfigureDirectionHandler CanConfigureDirectionEvent;
 
     /// <summary>
@@ -688,7 +688,7 @@ namespace TunnelingEditor
             {
               // break leaves only this loop; the right-side loop still runs, and a type mismatch
               // there replaces error.
-              if (tenum.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+              if (tenum.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
               {
                 error = string.Format(StringTable.ErrorTag);
                 this.WarningVisibility = Visibility.Visible;
@@ -713,7 +713,7 @@ namespace TunnelingEditor
 
             if (tenum.MoveNext())
             {
-              if (tenum.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+              if (tenum.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
               {
                 error = string.Format(StringTable.ErrorTag);
                 this.WarningVisibility = Visibility.Visible;
@@ -976,7 +976,7 @@ namespace TunnelingEditor
     /// <returns>The configured editor reference.</returns>
     public EditorReference GetEditorReference(string info, int length, int line)
     {
-      return new TunnelingEditorReference(info, 0, length, line, highlight : true);
+      return new TunnelingEditorReference(info, 0, length, line, flag : true);
     }
 
     /// <summary>

@@ -4,7 +4,6 @@ using ConfigSuite.ProjectSettings;
 using Editors;
 using Editors.Controls;
 using Kernel.Helpers;
-using Kernel.IO;
 using Kernel.Messages;
 using Memento;
 using Microsoft.Win32;
@@ -93,15 +92,11 @@ namespace TunnelingEditor
             {
                 // The names are reloaded before the selection changes, so newName is already among
                 // the choices when it is selected.
-                FromGroups = TunDocument.GetGroupsNames();
-
                 RaisePropertyChanged("FromGroups");
                 GroupFrom = newName;
             }
             if (oldName == GroupTo)
             {
-                ToGroups = TunDocument.GetGroupsNames();
-
                 RaisePropertyChanged("ToGroups");
                 GroupTo = newName;
             }

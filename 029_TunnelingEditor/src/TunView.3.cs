@@ -83,7 +83,7 @@ namespace TunnelingEditor
 						if (item.selectedColumn == 1 || item.selectedColumn == 3)
 							return;
 					}
-					CutSelectedItems(dataGrid);
+					CutSelection(dataGrid);
 					e.Handled = true;
 					return;
 				}
@@ -159,7 +159,7 @@ namespace TunnelingEditor
 
 				if (e.Key == Key.C && Keyboard.Modifiers == ModifierKeys.Control)
 				{
-					CopySelectedItems(dataGrid);
+					CopySelection(dataGrid);
 					e.Handled = true;
 				}
 			}

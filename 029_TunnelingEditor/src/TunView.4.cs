@@ -80,7 +80,7 @@ namespace TunnelingEditor
       dataGrid.UpdateLayout ();
 
       // find the correct cell
-      var cell = MockHelper.Mock.GetCell (dataGrid, itemRow, cellColumn);
+      var cell = WPFHelpers.MockHelper.Mock.GetCell (dataGrid, itemRow, cellColumn);
       if (cell == null)
         return;
 
@@ -109,7 +109,7 @@ namespace TunnelingEditor
       {
         case 1:   // Pasting to col 1
         case 3:   // Pasting to col 3
-          var expressionBox = MockHelper.Mock.FindVisualChild<ExpressionBox> (presenter);
+          var expressionBox = WPFHelpers.MockHelper.Mock.FindVisualChild<ExpressionBox> (presenter);
           if (expressionBox != null)
           {
             expressionBox.Focus ();
@@ -118,7 +118,7 @@ namespace TunnelingEditor
           break;
 
         case 2:   // Pasting to col 2
-          var direction = MockHelper.Mock.FindVisualChild<ComboBox> (presenter);
+          var direction = WPFHelpers.MockHelper.Mock.FindVisualChild<ComboBox> (presenter);
           if (direction != null)
           {
             direction.Focus ();
@@ -132,7 +132,7 @@ namespace TunnelingEditor
           break;
       }
 
-      DataGridHelper.GetRow (dataGrid, itemRow);
+      WPFHelpers.DataGridHelper.GetRow (dataGrid, itemRow);
 
       // Only a paste into the last row can refresh the item list.
       if (itemRow != document.Items.Count - 1)
@@ -141,7 +141,7 @@ namespace TunnelingEditor
       if (IsBlankItem (dgTunItem.Items [itemRow] as TunItem))
       {
         ((TunItem)dgTunItem.Items [itemRow]).ValidateTunnellingItem ();
-        UpdateItems (false);
+        EnsureTrailingRow (false);
       }
     }
 
@@ -151,7 +151,7 @@ namespace TunnelingEditor
       dataGrid.UpdateLayout ();
 
       // find the correct cell
-      var cellSelected = MockHelper.Mock.GetCell (dataGrid, itemRowIndex, itemColumnIndex);
+      var cellSelected = WPFHelpers.MockHelper.Mock.GetCell (dataGrid, itemRowIndex, itemColumnIndex);
       if (cellSelected == null)
         return;
 
@@ -162,7 +162,7 @@ namespace TunnelingEditor
       presenter.ApplyTemplate ();
       presenter.UpdateLayout ();
 
-      var expressionBox = MockHelper.Mock.FindVisualChild<Editors.Controls.ExpressionBox> (presenter);
+      var expressionBox = WPFHelpers.MockHelper.Mock.FindVisualChild<Editors.Controls.ExpressionBox> (presenter);
 
       if (expressionBox == null)
         return;
@@ -177,7 +177,7 @@ namespace TunnelingEditor
       while (cellContent.EndsWith("\r") || cellContent.EndsWith("\n"))
         cellContent = cellContent.Substring(0, cellContent.Length - (cellContent.EndsWith("\r\n") ? 2 : 1));
 
-      aTagBoxy = MockHelper.Mock.FindVisualChild<PhiTextBox>(expressionBox);
+      aTagBoxy = WPFHelpers.MockHelper.Mock.FindVisualChild<PhiTextBox>(expressionBox);
       builder.Append (aTagBoxy.TextBox.Text, 0, aTagBoxy.TextBox.Text.Length);
 
       pos = aTagBoxy.TextBox.CaretIndex;
@@ -233,7 +233,7 @@ namespace TunnelingEditor
 
       if ( IsBlankItem(OldEditingItem) == true )
       {
-        UpdateItems (false);
+        EnsureTrailingRow (false);
       }
     }
 
@@ -259,6 +259,20 @@ namespace TunnelingEditor
         }
       }
     }
+    /// <summary>
+    /// Stops following the document's changes and drops the undo history.
+    /// </summary>
+    protected virtual void Dispose (bool disposing)
+    {
+      if (!disposing)
+        return;
+
+      if (document != null)
+        document.UnregisterOnPropertyChanging (DocPropertyChanging);
+      if (undoHistory != null)
+        undoHistory.Clear ();
+    }
+
     public void Dispose ()
     {
       Dispose (true);

@@ -206,10 +206,10 @@ namespace TunnelingEditor
         /// <param name="expressionBox">The expression box with the text box.</param>
         /// <param name="fullText">The full expression, defined by the user.</param>
         /// <param name="errorMessage">The error message already defined by the Validatoin.</param>
-        private void ValidateExpression(ExpressionBox expressionBox, string fullText, ref StringBuilder errorMessage)
+        private void ValidateExpression(object expressionBox, string fullText, ref StringBuilder errorMessage)
         {
             string delimiterWarning = "\n\r";
-            DataGridCell cell = WPFHelpers.MockHelper.Mock.GetVisualParent<DataGridCell>(expressionBox);
+            DataGridCell cell = WPFHelpers.MockHelper.Mock.GetVisualParent<DataGridCell>(expressionBox as ExpressionBox);
             if (cell == null) return;
             if (!(cell.DataContext is TunItem)) return;
             TunItem tunItem = (TunItem)cell.DataContext;

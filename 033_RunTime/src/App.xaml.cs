@@ -16,8 +16,6 @@ using Kernel.Messages;
 using Kernel.ProjectInfo;
 using Kernel.Security;
 using Kernel.Tag;
-using Kernel.Types;
-using GrpcService.Entries;
 using MigratorVersionHelper;
 using System;
 using System.Collections.Generic;
@@ -51,7 +49,6 @@ using TagsGroupEditor.Util;
 using RecipeEditor.Utils;
 using NSPlugin;
 using System.Diagnostics.CodeAnalysis;
-using TagsGroupEditor.Model;
 using Kernel.Alarm;
 
 namespace RunTime {
@@ -66,7 +63,7 @@ namespace RunTime {
 		IList<IEngine> _engines;
 		System.Threading.Mutex _singleInstance = null;
 		System.Threading.Mutex _runningSignal = null;
-		SplashScreen spl = null;
+		WPFHelpers.Splash.SplashScreen spl = null;
 		Thread threadSplash;
 		Thread updateSystemTagsThread { get; set; }
 		CancellationToken updateSystemTagsCancellationToken;
@@ -103,7 +100,7 @@ namespace RunTime {
 
 			// The culture is set before any window is created, so localized strings and formats
 			// follow it from the start.
-			CultureInfo culture = ConfigSuite.Internationalization.InternationalizationHelper.getCulture();
+			CultureInfo culture = ConfigSuite.Internationalization.InternationalizationHelper.GetCulture();
 			ConfigSuite.Internationalization.StringTable.Culture = culture;
 			Thread.CurrentThread.CurrentUICulture = culture;
 			Thread.CurrentThread.CurrentCulture = culture;
@@ -117,9 +114,9 @@ namespace RunTime {
 			if (!ProcessHelper.HasPermissionToRun(e.Args))
 				return;
 
-			// Both statuses start as Uninitialized, and startup moves them to their final values.
-			RedundancyHelper.ServerStatus = StatusOfServer.Uninitialized;
-			RedundancyHelper.RedundancyStatus = StatusOfRedundancy.Uninitialized;
+			// Both statuses start as Starting and Stopped, and startup moves them to their final values.
+			RedundancyHelper.ServerStatus = StatusOfServer.Starting;
+			RedundancyHelper.RedundancyStatus = StatusOfRedundancy.Stopped;
 
 			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 			Logger.RegisterOnAppCrash(AppCrashWindowExecute);
@@ -184,7 +181,7 @@ namespace RunTime {
 					
 					CustomMessageBox.Show(ConfigSuite.Internationalization.StringTable.Runtime_Error_ProjectNotFound_Msg, ConfigSuite.Internationalization.StringTable.Runtime_Error_ProjectNotFound_Title);
 
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Error_ProjectNotFound_Msg);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Error_ProjectNotFound_Msg);
 					Application.Current.Shutdown(2);
 					return;
 				}
@@ -216,7 +213,7 @@ namespace RunTime {
 					waitRuntime.Release();
 				}
 				CustomMessageBox.Show(ConfigSuite.Internationalization.StringTable.Runtime_Error_AlreadyRunning_Msg, "QUAMELIN SmartView", MessageBoxButton.OK, MessageBoxImage.Error);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Error_AlreadyRunning_Msg);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Error_AlreadyRunning_Msg);
 				Application.Current.Shutdown(3);
 				_singleInstance = null;
 				return;
@@ -278,10 +275,10 @@ namespace RunTime {
 
 				if (ProjectSettingsHandler.IsAppRedundant) {
 					// Waits in 1-second steps, at most five, while the status read above is
-					// Redundancy.
+					// StandBy.
 					StatusOfServer status = Client.ServerStatus(1000); // 1 segundo de espera;
 					for (int i = 0; i < 5; i++) {
-						if (status != StatusOfServer.Redundancy)
+						if (status != StatusOfServer.StandBy)
 							break;
 						Thread.Sleep(1000);
 					}
@@ -316,7 +313,7 @@ namespace RunTime {
 						CloseSplash();
 						CustomMessageBox.Show(ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg,
 							ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Title);
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg);
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg);
 						return;
 					}
 				}
@@ -328,7 +325,7 @@ namespace RunTime {
 					CloseSplash();
 					CustomMessageBox.Show(ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg,
 						ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Title);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Error_InsufficientPrivileges_Msg);
 					return;
 				}
 			}
@@ -431,10 +428,10 @@ namespace RunTime {
 				}
 
 				LicenseApi.FillLicenseInformations();
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Started);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Started);
 				CloseSplash();
-				RedundancyHelper.ServerStatus = StatusOfServer.Online;
-				RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.SingleServer);
+				RedundancyHelper.ServerStatus = StatusOfServer.Waiting;
+				RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
 			}
 			else {
 				// Clone gives a writable copy. The current culture may be read-only, and the
@@ -491,12 +488,12 @@ namespace RunTime {
 					return;
 				}
 
-				if (LicenseApi.LicenseStatus == LicenseApi.Status.Demo) {
-					// A demo licence passes false, so CheckLicenseCallback only rechecks every 5
+				if (LicenseApi.LicenseStatus == LicenseApi.Status.Activated) {
+					// An activated licence passes false, so CheckLicenseCallback only rechecks every 5
 					// minutes and never shuts down straight away.
 					m_timerLicense = new System.Threading.Timer(new TimerCallback(CheckLicenseCallback), false, 5 * 60 * 1000, 5 * 60 * 1000);
 				}
-				else if (LicenseApi.LicenseStatus == LicenseApi.Status.Valid && LicenseApi.ExpirationDate.HasValue) {
+				else if ((LicenseApi.LicenseStatus == LicenseApi.Status.Trial || LicenseApi.LicenseStatus == LicenseApi.Status.FirstTrial) && LicenseApi.ExpirationDate.HasValue) {
 					DateTime dtExpiration = LicenseApi.ExpirationDate.Value;
 					TimeSpan tsTimeToExpired = dtExpiration.Subtract(DateTime.Now);
 
@@ -533,7 +530,7 @@ namespace RunTime {
 					TagManager.RegisterClearDynamicTagToRedundantEvent(ClearDynamicTagRedundant);
 					TagManager.RegisterRemoveDynamicTagToRedundantEvent(RemoveDynamicTagRedundant);
 
-					if (OtherServerStatus != StatusOfServer.OtherServerOffline) {
+					if (OtherServerStatus != StatusOfServer.NotAvailable) {
 						KeyValuePair<Guid, int> resultHasMaster = Client.HasMasterConfigured();
 						// An empty Guid means the other server has no master yet. This node
 						// registers itself, sends the project, and registers again so the other
@@ -577,8 +574,8 @@ namespace RunTime {
 									waitRuntime.Release();
 								}
 
-								RedundancyHelper.ServerStatus = StatusOfServer.Online;
-								RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.SingleServer);
+								RedundancyHelper.ServerStatus = StatusOfServer.Waiting;
+								RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
 								RedundancyHelper.IsRedundancyServer = true;
 								// The master is the other configured server: Server2 when a local
 								// IP matches Server1, otherwise Server1.
@@ -598,7 +595,7 @@ namespace RunTime {
 									ownsMutex = false;
 								}
 
-								RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Started);
+								RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Started);
 								SetSystemTags(false, false, true, false);
 								CloseSplash();
 								EnableVerifyRedundancyTime();
@@ -624,10 +621,10 @@ namespace RunTime {
 							}
 						}
 					} else {
-						if (OtherServerStatus != StatusOfServer.ServerOfflineSingleMode) {
+						if (OtherServerStatus != StatusOfServer.Running) {
 							EnableVerifyRedundancyTime();
 
-							RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Redundancy_Failed);
+							RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Redundancy_Failed);
 						}
 					}
 				}
@@ -636,7 +633,7 @@ namespace RunTime {
 				MainServer_ApplicationStartup(ownsMutex, hasWaitRuntime, startTest_OpenViewer);
 				// After a standalone start with the other server reachable, push this node's tag
 				// values and settings to it.
-				if (OtherServerStatus != StatusOfServer.OtherServerOffline && !verifyViewer && RedundancyHelper.ServerStatus == StatusOfServer.ServerOfflineSingleMode) {
+				if (OtherServerStatus != StatusOfServer.NotAvailable && !verifyViewer && RedundancyHelper.ServerStatus == StatusOfServer.Running) {
 					SendTagValues();
 					Client.SendProjectSettings();
 				}
@@ -645,8 +642,8 @@ namespace RunTime {
 				if (verifyViewer && !RedundancyHelper.IsRedundancyServer) {
 					UpdateSplash(5, ConfigSuite.Internationalization.StringTable.RuntimeSplash_Finishing);
 					Dictionary<String, Int64> otherInfo = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.History);
-					Dictionary<String, Int64> otherInfoAlarms = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.HistoryAlarm);
-					Dictionary<String, Int64> otherInfoEvents = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.HistoryAlarm);
+					Dictionary<String, Int64> otherInfoAlarms = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
+					Dictionary<String, Int64> otherInfoEvents = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
 					SyncronizeHistoryFiles(projectInfo, otherInfo, false);
 					SyncronizeAlarmHistoryFiles(projectInfo, otherInfoAlarms, false);
 					SyncronizeEventsHistoryFiles(projectInfo, otherInfoEvents, false);
@@ -660,8 +657,8 @@ namespace RunTime {
 				if (waitRuntime != null)
 					waitRuntime.Release();
 
-				RedundancyHelper.ServerStatus = StatusOfServer.ServerOfflineSingleMode;
-				RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Dissociated);
+				RedundancyHelper.ServerStatus = StatusOfServer.Running;
+				RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
 
 				CloseSplash();
 			}
@@ -783,8 +780,8 @@ namespace RunTime {
 			if (spl != null) {
 				Thread.Sleep(20);
 				this.spl.Dispatcher.BeginInvoke(new Action(() => {
-					this.spl.pb.Value += increment;
-					this.spl.tb.Text = description;
+					this.spl.SetPBIncrementValue(this.spl.GetPBIncrementValue() + increment);
+					this.spl.SetTbTextValue(description);
 					WPFHelper.DoEvents();
 				}));
 			}
@@ -797,6 +794,17 @@ namespace RunTime {
 					spl.Close();
 				}));
 			}
+		}
+
+		/// <summary>
+		/// Runs on the splash thread. The splash is shown modally there, so it keeps that thread's
+		/// dispatcher running until CloseSplash ends it through DialogResult.
+		/// </summary>
+		private void InitSplash() {
+			spl = new WPFHelpers.Splash.SplashScreen() {
+				WindowStartupLocation = WindowStartupLocation.CenterScreen
+			};
+			spl.ShowDialog();
 		}
 
 		#endregion Splash
@@ -907,11 +915,11 @@ namespace RunTime {
 		private void KillRuntimeThread() {
 			int minutes = 120;
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, string.Format(ConfigSuite.Internationalization.StringTable.LicenseEngineering_Runtime_Warning, minutes));
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, string.Format(ConfigSuite.Internationalization.StringTable.LicenseEngineering_Runtime_Warning, minutes));
 
 			Thread.Sleep((minutes - 1) * 60 * 1000);
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.LicenseEngineering_Runtime_OneMinute);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.LicenseEngineering_Runtime_OneMinute);
 
 			Thread.Sleep(60000);
 
@@ -933,7 +941,7 @@ namespace RunTime {
 
 			Thread.Sleep(500);
 
-			RuntimeLogger.Log(severity, RuntimeSource.Crash_RunTime, message);
+			RuntimeLogger.Log(severity, RuntimeSource.System, message);
 
 			Application_Exit(null, null);
 			Thread.Sleep(500);
@@ -957,7 +965,7 @@ namespace RunTime {
 		/// </summary>
 		private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e) {
 			if(e.ExceptionObject is Exception) {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Fatal, RuntimeSource.Crash_RunTime, (Exception)e.ExceptionObject);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.System, (Exception)e.ExceptionObject);
 			}
 		}
 
@@ -991,7 +999,7 @@ namespace RunTime {
 			SetSystemTags(false, false, false, false);
 
 			foreach(IEngine engine in _engines) {
-				engine.Run(EngType.Thread);
+				engine.Run(EngType.Threaded);
 			}
 
 			CheckAllEnginesStartedAsync();
@@ -1056,7 +1064,7 @@ namespace RunTime {
 			// earlier in startup.
 			RedundancyHelper.MasterInfo = new MasterInfo(projectInfo, NetworkHelper.GetRedundancyLocalIp(), Convert.ToInt32(RedundancyHelper.RedundancyPort));
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Started);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Started);
 
 			if(!isTestContext && openViewer && CrossPlataformHelper.IsRuntimeWindows(true)) {
 				OpenViewer();
@@ -1142,8 +1150,8 @@ namespace RunTime {
 			MasterListenerService.RegisterOnGetDiscrepantAlarm(GetDiscrepantAlarm);
 			MasterListenerService.RegisterOnGetDiscrepantEvent(GetDiscrepantEvent);
 
-			// Binds SinkHelper's P/Invoke entry points up front, and a failure is ignored.
-			Type handle = typeof(SinkHelper);
+			// Binds the P/Invoke entry points of the type RunTimeManager names up front, and a failure is ignored.
+			Type handle = typeof(Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions);
 			try {
 				Marshal.PrelinkAll(handle);
 			} catch (Exception) {
@@ -1151,7 +1159,7 @@ namespace RunTime {
 
 			foreach (IEngine engine in _engines) {
 				if (IsCommunicationEngine(engine)) {
-					engine.Run(EngType.Thread);
+					engine.Run(EngType.Threaded);
 				}
 			}
 
@@ -1186,7 +1194,7 @@ namespace RunTime {
 				}
 			}
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Started);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Started);
 		}
 
 		/// <summary>
@@ -1235,23 +1243,23 @@ namespace RunTime {
 		}
 
 		/// <summary>
-		/// A version mismatch with the other server leaves this node Offline and starts no engines.
+		/// A version mismatch with the other server leaves this node in VersionConflit and starts no engines.
 		/// </summary>
 		public void OnStandBy() {
 			String version = Client.GetServerVersion();
 			if (!String.IsNullOrEmpty(version)) {
 				if (version != ConfigSuite.Configuration.Version.PhiSuiteVersion) {
-					RedundancyHelper.ServerStatus = StatusOfServer.Offline;
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Execution_Error_RunTime,
+					RedundancyHelper.ServerStatus = StatusOfServer.VersionConflit;
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System,
 						ConfigSuite.Internationalization.StringTable.Runtime_RedundancyVersionConflit);
 				}
 				else {
-					RedundancyHelper.ServerStatus = StatusOfServer.Redundancy;
-					RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Associated);
+					RedundancyHelper.ServerStatus = StatusOfServer.StandBy;
+					RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
 
 					foreach(IEngine engine in _engines) {
 						if(!IsCommunicationEngine(engine)) {
-							engine.Run(EngType.Thread);
+							engine.Run(EngType.Threaded);
 						}
 					}
 
@@ -1266,7 +1274,7 @@ namespace RunTime {
 		/// created and closed for each event.
 		/// </summary>
 		void OnSetEvent(EventItem eventItem) {
-			if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus == StatusOfServer.ServerOfflineSingleMode) {
+			if (ProjectSettingsHandler.IsAppRedundant && RedundancyHelper.ServerStatus == StatusOfServer.Running) {
 				AlarmServiceClients alarmClient = new AlarmServiceClients(GetOtherServerIP());
 				alarmClient.setEvent(eventItem);
 				alarmClient.Close();
@@ -1300,7 +1308,7 @@ namespace RunTime {
 		/// Unregisters itself at the end, so only the first request to run alone takes effect.
 		/// </summary>
 		public void StartRedundancyAlone() {
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Redundancy_ServerOffline);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Redundancy_ServerOffline);
 
 			var tagRedundancyActivate = TagManager.GetSystemTag("RedundancyActivated");
 			if (tagRedundancyActivate != null)
@@ -1331,14 +1339,14 @@ namespace RunTime {
 					tagRedundancyActivate.Value.Value = DateTime.Now;
 				}
 
-				RedundancyHelper.ServerStatus = StatusOfServer.ServerOfflineSingleMode;
-				RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Dissociated);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, "Runtime activated with success.");
+				RedundancyHelper.ServerStatus = StatusOfServer.Running;
+				RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, "Runtime activated with success.");
 			}
 
 			MasterListenerService.UnRegisterStartSecondaryAloneHandler(StartRedundancyAlone);
-			RedundancyHelper.ServerStatus = StatusOfServer.ServerOfflineSingleMode;
-			RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Dissociated);
+			RedundancyHelper.ServerStatus = StatusOfServer.Running;
+			RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
 		}
 
 		/// <summary>
@@ -1366,7 +1374,7 @@ namespace RunTime {
 					DateTime dtNow = DateTime.Now;
 					OtherServerStatus = Client.ServerStatus(1000);
 
-					if (OtherServerStatus == StatusOfServer.ServerOfflineSingleMode || OtherServerStatus == StatusOfServer.Redundancy) {
+					if (OtherServerStatus == StatusOfServer.Running || OtherServerStatus == StatusOfServer.StandBy) {
 						if (RequestRedundancyProject) {
 							RequestRedundancyProject = false;
 							Client.RequestRedundancyProject();
@@ -1378,7 +1386,7 @@ namespace RunTime {
 						}
 					}
 
-					if (OtherServerStatus == StatusOfServer.Online) {
+					if (OtherServerStatus == StatusOfServer.Waiting) {
 						ITag tag = TagManager.GetSystemTag("RedundancyActivated");
 						if (tag != null) {
 							tag.Value.Value = true;
@@ -1460,19 +1468,19 @@ namespace RunTime {
 							}
 						}
 					}
-					else if (OtherServerStatus == StatusOfServer.OtherServerOffline && RedundancyHelper.ServerStatus == StatusOfServer.Redundancy) {
+					else if (OtherServerStatus == StatusOfServer.NotAvailable && RedundancyHelper.ServerStatus == StatusOfServer.StandBy) {
 						// The other server must report offline on three reads about 500 ms apart
 						// before this standby takes over, so one missed reply does not trigger
 						// failover.
 						Thread.Sleep(500);
 						OtherServerStatus = Client.ServerStatus(1000);
-						if (OtherServerStatus == StatusOfServer.OtherServerOffline) {
+						if (OtherServerStatus == StatusOfServer.NotAvailable) {
 							Thread.Sleep(500);
 							OtherServerStatus = Client.ServerStatus(1000);
 						}
 
-						if (OtherServerStatus == StatusOfServer.OtherServerOffline) {
-							RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Redundancy_ServerOffline);
+						if (OtherServerStatus == StatusOfServer.NotAvailable) {
+							RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Redundancy_ServerOffline);
 
 							ITag tagRedundancyActivate = TagManager.GetSystemTag("RedundancyActivated");
 							if (tagRedundancyActivate != null)
@@ -1515,13 +1523,13 @@ namespace RunTime {
 									updateSystemTagsThread.Start();
 								}
 
-								RedundancyHelper.ServerStatus = StatusOfServer.ServerOfflineSingleMode;
-								RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Dissociated);
-								RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, "Runtime activated with success.");
+								RedundancyHelper.ServerStatus = StatusOfServer.Running;
+								RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
+								RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, "Runtime activated with success.");
 							}
 						}
 					}
-					else if (OtherServerStatus == StatusOfServer.ServerOfflineSingleMode && RedundancyHelper.ServerStatus == StatusOfServer.ServerOfflineSingleMode) {
+					else if (OtherServerStatus == StatusOfServer.Running && RedundancyHelper.ServerStatus == StatusOfServer.Running) {
 						// When both nodes run standalone, the node whose local IP is the
 						// non-default server steps back to standby. "None" is treated like "Server
 						// 1" as the default.
@@ -1562,8 +1570,8 @@ namespace RunTime {
 
 			RedundancyHelper.MasterInfo.MasterIP = getLocalIP();
 			projectInfo = RedundancyHelper.MasterInfo.ProjInfo;
-			RedundancyHelper.ServerStatus = StatusOfServer.ServerOfflineSingleMode;
-			RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Dissociated);
+			RedundancyHelper.ServerStatus = StatusOfServer.Running;
+			RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Active);
 			FailoverApplicationStartup();
 		}
 
@@ -1591,8 +1599,8 @@ namespace RunTime {
 
 			RedundancyHelper.MasterInfo.MasterIP = GetOtherServerIP();
 			RedundancyHelper.IsRedundancyServer = true;
-			RedundancyHelper.ServerStatus = StatusOfServer.Redundancy;
-			RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.Associated);
+			RedundancyHelper.ServerStatus = StatusOfServer.StandBy;
+			RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
 
 			ITag tag = TagManager.GetSystemTag("RedundancyActivated");
 			if (tag != null) {
@@ -1660,8 +1668,8 @@ namespace RunTime {
 								ListAlarmFields.Add(Kernel.Alarm.AlarmFields.Deviation);
 							if (AlarmUtils.IsChecked(alarmItem.Fields, Kernel.Alarm.AlarmFields.Freeze))
 								ListAlarmFields.Add(Kernel.Alarm.AlarmFields.Freeze);
-							if (AlarmUtils.IsChecked(alarmItem.Fields, Kernel.Alarm.AlarmFields.Watchdog))
-								ListAlarmFields.Add(Kernel.Alarm.AlarmFields.Watchdog);
+							if (AlarmUtils.IsChecked(alarmItem.Fields, Kernel.Alarm.AlarmFields.WatchDog))
+								ListAlarmFields.Add(Kernel.Alarm.AlarmFields.WatchDog);
 							if (AlarmUtils.IsChecked(alarmItem.Fields, Kernel.Alarm.AlarmFields.True))
 								ListAlarmFields.Add(Kernel.Alarm.AlarmFields.True);
 							if (AlarmUtils.IsChecked(alarmItem.Fields, Kernel.Alarm.AlarmFields.False))
@@ -1671,7 +1679,7 @@ namespace RunTime {
 				}
 
 				List<Kernel.Alarm.AlarmHistItem> historyData = new List<Kernel.Alarm.AlarmHistItem>();
-				_alarmEngine.getAlarmDataFromFile(docName, fieldDic, startDate, endDate, historyData);
+				_alarmEngine.getAlarmDataFromFile(docName, fieldDic, startDate, endDate, historyData, null);
 
 				List<Kernel.Alarm.AlarmEngItem> alarmEngData = new List<Kernel.Alarm.AlarmEngItem>();
 				foreach (Kernel.Alarm.AlarmHistItem item in historyData) {
@@ -1693,7 +1701,7 @@ namespace RunTime {
 		public List<Kernel.Alarm.EventEngItem> GetDiscrepantEvent(DateTime startDate, DateTime endDate) {
 			List<Kernel.Alarm.EventEngItem> eventData = new List<Kernel.Alarm.EventEngItem>();
 
-			List<Kernel.Alarm.EventItem> userEventList = _alarmEngine.GetEvents(startDate, endDate);
+			List<Kernel.Alarm.EventItem> userEventList = _alarmEngine.GetEvents(startDate, endDate, null).ToList();
 			foreach (var userEvent in userEventList) {
 				Kernel.Alarm.EventEngItem eventItem = new Kernel.Alarm.EventEngItem(userEvent);
 				eventData.Add(eventItem);
@@ -1708,7 +1716,7 @@ namespace RunTime {
 			var tags = TagManager.RetrieveAllTags(true);
 			foreach (var itag in tags) {
 				// Activation times are not sent, so each server keeps its own.
-				if (itag.Name.Value == "SystemTags/RuntimeActivatedTime" || itag.Name.Value == "SystemTags/ActivatedTime")
+				if ((string)itag.Name.Value == "SystemTags/RuntimeActivatedTime" || (string)itag.Name.Value == "SystemTags/ActivatedTime")
 					continue;
 
 				Dictionary<String, String> tagValue = new Dictionary<String, String>();
@@ -1786,7 +1794,7 @@ namespace RunTime {
 					}
 				}
 
-				allTagValues.Add(itag.Name.Value, tagValue);
+				allTagValues.Add((string)itag.Name.Value, tagValue);
 			}
 
 			Client.ProcessTagValues(allTagValues);
@@ -1893,28 +1901,28 @@ namespace RunTime {
 
 		/// <summary>
 		/// Dynamic tag and settings changes are forwarded only while the other server reports
-		/// Redundancy.
+		/// StandBy.
 		/// </summary>
 		private void AddDynamicTagRedundant(String tagName, Dictionary<String, object> properties) {
-			if (OtherServerStatus == StatusOfServer.Redundancy) {
+			if (OtherServerStatus == StatusOfServer.StandBy) {
 				Client.AddDynamicTag(tagName, properties);
 			}
 		}
 
 		private void ClearDynamicTagRedundant(String tagName) {
-			if (OtherServerStatus == StatusOfServer.Redundancy) {
+			if (OtherServerStatus == StatusOfServer.StandBy) {
 				Client.ClearDynamicTag(tagName);
 			}
 		}
 
 		private void RemoveDynamicTagRedundant(String tagName, int index) {
-			if (OtherServerStatus == StatusOfServer.Redundancy) {
+			if (OtherServerStatus == StatusOfServer.StandBy) {
 				Client.RemoveDynamicTag(tagName, index);
 			}
 		}
 
 		private void ProjectSetting_SendToRedundant() {
-			if (OtherServerStatus == StatusOfServer.Redundancy) {
+			if (OtherServerStatus == StatusOfServer.StandBy) {
 				Client.SendProjectSettings();
 			}
 		}
@@ -1951,7 +1959,7 @@ namespace RunTime {
 			if (!newMutex)
 				mutex.WaitOne();
 			if (sendToRedundant) {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchro_M_R);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchro_M_R);
 
 				if (Directory.Exists(Paths.AppendProjectPath("History"))) {
 					try {
@@ -2032,7 +2040,7 @@ namespace RunTime {
 					}
 				}
 			} else {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchro_R_M);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchro_R_M);
 
 				// The pull direction only acts when the other side reported files. The download
 				// results arrive through ProcessDownloadHistoryRedundancy.
@@ -2047,7 +2055,7 @@ namespace RunTime {
 				mutex = null;
 			}
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchronized);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchronized);
 		}
 
 		private void ProcessDownloadHistoryRedundancy(Dictionary<String, Kernel.History.HistoryItem[]> historyItems) {
@@ -2067,7 +2075,7 @@ namespace RunTime {
 
 		private void SyncronizeAlarmHistoryFiles(ProjectInfo _proj, Dictionary<String, Int64> dic, Boolean sendToRedudant) {
 			if (sendToRedudant) {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Alarm_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_AlarmHistorySynchro_M_R);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Alarm, ConfigSuite.Internationalization.StringTable.Redundancy_AlarmHistorySynchro_M_R);
 
 				if (Directory.Exists(Paths.AlarmsPath)) {
 					//Mutex file
@@ -2151,14 +2159,14 @@ namespace RunTime {
 					}
 				}
 			} else {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_AlarmHistorySynchro_R_M);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_AlarmHistorySynchro_R_M);
 				if (dic.Count > 0) {
 					Client.RegisterOnProcessAlarmItemRedundancyEvent(ProcessDownloadAlarmRedundancy);
 					Client.DownloadAlarmFiles(dic);
 				}
 			}
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_AlarmHistorySynchronized);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_AlarmHistorySynchronized);
 		}
 
 		private void ProcessDownloadAlarmRedundancy(Dictionary<String, Kernel.Alarm.AlarmEngItem[]> alarmsItems) {
@@ -2178,7 +2186,7 @@ namespace RunTime {
 			System.Threading.Mutex mutex = null;
 
 			if (sendToRedudant) {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Alarm_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_EventHistorySynchro_M_R);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Alarm, ConfigSuite.Internationalization.StringTable.Redundancy_EventHistorySynchro_M_R);
 				//Mutex file
 				bool newMutex;
 				mutex = new System.Threading.Mutex(true, "MUTEX_KEYFILE", out newMutex);
@@ -2253,7 +2261,7 @@ namespace RunTime {
 					} catch (Exception) { }
 				}
 			} else {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_EventHistorySynchro_R_M);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_EventHistorySynchro_R_M);
 
 				if (dic.Count > 0) {
 					Client.RegisterOnProcessEventItemRedundancyEvent(ProcessDownloadEventRedundancy);
@@ -2266,7 +2274,7 @@ namespace RunTime {
 				mutex = null;
 			}
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_EventHistorySynchronized);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_EventHistorySynchronized);
 		}
 
 		private void ProcessDownloadEventRedundancy(List<Kernel.Alarm.EventEngItem> eventItems) {
@@ -2277,7 +2285,7 @@ namespace RunTime {
 			if (paths == null || paths.Count == 0)
 				return;
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchro_M_R);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchro_M_R);
 
 			//Mutex file
 			System.Threading.Mutex mutex;
@@ -2288,7 +2296,7 @@ namespace RunTime {
 				mutex.WaitOne();
 
 			if (sendToRedundant) {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Recipe_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_RecipeSynchro_M_R);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Recipe, ConfigSuite.Internationalization.StringTable.Redundancy_RecipeSynchro_M_R);
 				foreach (var path in paths) {
 					if (File.Exists(path)) {
 						using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read)) {
@@ -2314,18 +2322,18 @@ namespace RunTime {
 					}
 				}
 			} else {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Recipe_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_RecipeSynchro_R_M);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Recipe, ConfigSuite.Internationalization.StringTable.Redundancy_RecipeSynchro_R_M);
 				Client.DownloadRecipeFiles(paths);
 			}
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchronized);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchronized);
 
 			if (mutex != null) {
 				mutex.ReleaseMutex();
 				mutex = null;
 			}
 
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Recipe_Engine, ConfigSuite.Internationalization.StringTable.Redundancy_RecipeSynchronized);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Recipe, ConfigSuite.Internationalization.StringTable.Redundancy_RecipeSynchronized);
 		}
 
 		#endregion Synchronize History Data
@@ -2431,7 +2439,7 @@ namespace RunTime {
 					Clock = null;
 				}
 
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.SystemResourceMsg);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.SystemResourceMsg);
 			}));
 		}
 
@@ -2440,14 +2448,14 @@ namespace RunTime {
 				String viewerPath = Paths.AppendInstallPath("Viewer.exe");
 				if (File.Exists(viewerPath)) {
 					if (ProjectSettingsHandler.CurrentProjectSetting != null) {
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Details, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Viewer_OpenWithProject);
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Viewer_OpenWithProject);
 						pIds.Add(Process.Start(viewerPath, "127.0.0.1 " + ProjectSettingsHandler.Port.ToString() + " true").Id);
 					} else {
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Details, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Viewer_OpenWithoutProject);
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Viewer_OpenWithoutProject);
 						pIds.Add(Process.Start(viewerPath, getLocalIP()).Id);
 					}
 				} else {
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Viewer_NotExist);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Viewer_NotExist);
 				}
 			} catch (Exception e) {
 				string logMessage = String.Format(ConfigSuite.Internationalization.StringTable.OpenViewer_Crash, e.Message);
@@ -2497,7 +2505,7 @@ namespace RunTime {
 		private void closeApp_Click(object sender, EventArgs ev) {
 			if (PermissionHandler.CanShutdownApp()) {
 				KillRuntime(ConfigSuite.Internationalization.StringTable.Runtime_Closed_SystemTray, true,
-						LogLevel.MessageSeverity.Details);
+						LogLevel.MessageSeverity.Info);
 			}
 		}
 		#endregion
@@ -2630,7 +2638,7 @@ namespace RunTime {
 					m_oNotifyIcon.Dispose();
 				}
 
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Exiting);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Exiting);
 
 				// Engines are stopped in the reverse of the order they were added.
 				int i = this._engines.Count;
@@ -2659,7 +2667,7 @@ namespace RunTime {
 				}
 				SecurityHandler.EnableTaskManager(true);
 				SecurityHandler.EnableTaskSwitch(true);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Success, RuntimeSource.Crash_RunTime, ConfigSuite.Internationalization.StringTable.Runtime_Exited);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Exited);
 				Thread.Sleep(1000);
 				GrpcService.Program.StopServer();
 				WebAppServerApi.Program.StopServer();
@@ -2700,9 +2708,9 @@ namespace RunTime {
 				oEngine.TrueEngineName == engine);
 
 			if (iEngine != null) {
-				iEngine.Run(EngType.Thread);
+				iEngine.Run(EngType.Threaded);
 			} else {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeApp_StartUnknownEngine, engine));
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeApp_StartUnknownEngine, engine));
 			}
 		}
 
@@ -2714,7 +2722,7 @@ namespace RunTime {
 			if (iEngine != null) {
 				iEngine.Stop();
 			} else {
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Crash_RunTime, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeApp_StopUnknownEngine, engine));
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeApp_StopUnknownEngine, engine));
 			}
 		}
 
@@ -2724,7 +2732,7 @@ namespace RunTime {
 		/// </summary>
 		private void StopAppHandler(String message) {
 			this.Dispatcher.Invoke((ThreadStart)delegate () {
-				KillRuntime(message, false, LogLevel.MessageSeverity.Success);
+				KillRuntime(message, false, LogLevel.MessageSeverity.Info);
 			});
 		}
 
@@ -2769,21 +2777,21 @@ namespace RunTime {
 						if (ProjectSettingsHandler.CurrentProjectSetting != null && ProjectSettingsHandler.CurrentProjectSetting.IsAppRedundant) {
 							// On a redundant project the identity tags are also pushed to the
 							// other server, so both sides show the active machine.
-							Client.SynchronizeTagValue(tag.Name.Value, 0, tag.Value.Value.ToString(), System.DateTime.Now);
+							Client.SynchronizeTagValue((string)tag.Name.Value, 0, tag.Value.Value.ToString(), System.DateTime.Now);
 						}
 					}
 					tag = TagManager.GetSystemTag("MachineName");
 					if (tag != null) {
 						tag.Value.Value = $"{Environment.MachineName}";
 						if (ProjectSettingsHandler.CurrentProjectSetting != null && ProjectSettingsHandler.CurrentProjectSetting.IsAppRedundant) {
-							Client.SynchronizeTagValue(tag.Name.Value, 0, tag.Value.Value.ToString(), System.DateTime.Now);
+							Client.SynchronizeTagValue((string)tag.Name.Value, 0, tag.Value.Value.ToString(), System.DateTime.Now);
 						}
 					}
 					tag = TagManager.GetSystemTag("MachineIP");
 					if (tag != null) {
 						tag.Value.Value = $"{NetworkHelper.GetRedundancyLocalIp()}";
 						if (ProjectSettingsHandler.CurrentProjectSetting != null && ProjectSettingsHandler.CurrentProjectSetting.IsAppRedundant) {
-							Client.SynchronizeTagValue(tag.Name.Value, 0, tag.Value.Value.ToString(), System.DateTime.Now);
+							Client.SynchronizeTagValue((string)tag.Name.Value, 0, tag.Value.Value.ToString(), System.DateTime.Now);
 						}
 					}
 					tag = TagManager.GetSystemTag("ActivatedTime");
@@ -2900,7 +2908,7 @@ namespace RunTime {
 			}
 
 			if (!timerTagsTime) {
-				var culture = ConfigSuite.Internationalization.InternationalizationHelper.getCulture();
+				var culture = ConfigSuite.Internationalization.InternationalizationHelper.GetCulture();
 				tag = TagManager.GetSystemTag("QUAMELINSmartViewVersion");
 				if (!string.IsNullOrEmpty(ProjectSettingsHandler.PHISuiteVersion))
 					tag.Value.Value = ProjectSettingsHandler.PHISuiteVersion;
@@ -2911,7 +2919,7 @@ namespace RunTime {
 		private void Application_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e) {
 			// e.Handled stays false, so WPF still handles the exception as unhandled after it is
 			// logged.
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Crash_RunTime, e.Exception);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, e.Exception);
 		}
 	}
 }

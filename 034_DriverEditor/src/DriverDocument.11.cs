@@ -5,7 +5,6 @@ using Editors;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.HostTypes;
 using WPFHelpers;
 
 namespace DriverEditor

@@ -4,8 +4,6 @@ using DriverEditor.Objects.Properties;
 using System.Windows;
 using System.Windows.Interop;
 using Kernel.Logic;
-using Kernel.Devices;
-using Kernel.Attributes;
 using Editors;
 
 namespace DriverEditor{

@@ -126,7 +126,7 @@ namespace DriverEditor
                 type = "DWord";
             else if (addr.ToUpper().StartsWith("D"))
             {
-                if (tagType == EnumTagType.Str.ToString())
+                if (tagType == EnumTagType.String.ToString())
                     type = "Real";
                 else
                     type = "DWord";

@@ -9,7 +9,6 @@ namespace DriverEditor
     /// <summary>
     /// Document class for driver document
     /// </summary>
-    [DataContract(Name = "DriverDocument", Namespace = "DriverEditor")]
     [KnownType(typeof(LogicalExpr))]
     public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriverAsDeviceDocument
     {

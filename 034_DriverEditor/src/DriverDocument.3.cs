@@ -267,11 +267,11 @@ namespace DriverEditor
                 {
                     return SiemensType == 1;
                 }
-                if (Type == DriverTypes.BACNETServer)
+                if (Type == DriverTypes.Bacnet)
                 {
                     return false;
                 }
-                if (Type != DriverTypes.ABControlLogixPLCsSLC)
+                if (Type != DriverTypes.AB)
                 {
                     return true;
                 }
@@ -305,11 +305,11 @@ namespace DriverEditor
                 {
                     return false;
                 }
-                if (Type == DriverTypes.ABControlLogixPLCsSLC)
+                if (Type == DriverTypes.AB)
                 {
                     return false;
                 }
-                if (Type == DriverTypes.BACNETServer)
+                if (Type == DriverTypes.Bacnet)
                 {
                     return false;
                 }
@@ -372,7 +372,7 @@ namespace DriverEditor
             // even if the channel is renamed.
             if (string.IsNullOrEmpty(dllName))
             {
-                dllName = GetChannelName(include_parent_name: false);
+                dllName = GetChannelName(false);
             }
             return dllName;
         }

@@ -7,8 +7,8 @@ namespace DriverEditor
     using System.Windows.Threading;
     using Editors;
     using Editors.Controls.Driver;
-    using DriverEditor.Objects;
-    using DriverEditor.Objects.Properties;
+    using global::DriverEditor.Objects;
+    using global::DriverEditor.Objects.Properties;
     using Kernel;
     using Kernel.Engine;
     using Kernel.Helpers;
@@ -59,7 +59,7 @@ namespace DriverEditor
                 return;
             }
 
-            this.jCCKA2bJOL = this.enableLogic.Execute<bool>(null);
+            this._isEnable = this.enableLogic.Execute<bool>(null);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace DriverEditor
             {
                 // Runs synchronously on the calling thread's dispatcher, once, after all settings
                 // above have been rewritten and before the tag lists are searched.
-                Dispatcher.CurrentDispatcher.Invoke(new Action(this.OnTagReferencesReplaced));
+                Dispatcher.CurrentDispatcher.Invoke(new Action(this.AppStartup));
             }
 
             // The tag lists below are only searched and reported. replace and newName do not apply
@@ -268,7 +268,7 @@ namespace DriverEditor
             {
                 if (tag.CommUri.Server == "Driver" && tag.CommUri.Group != null && tag.CommUri.Group == this.DriverType + "\\" + this.Name)
                 {
-                    new DriverModbusURI(tag.CommUri.Uri);
+                    new CommURI(tag.CommUri.Uri);
                     // Top-level tags are reported under their own name without a manager
                     // qualifier, and under "Tags List" rather than "Driver Tags List".
                     string atomicName = tag.AtomicName.StartsWith(tagPrefix.ToString()) ? tag.AtomicName.Substring(1) : tag.AtomicName;
@@ -449,7 +449,7 @@ namespace DriverEditor
             // code, nothing is subscribed.
             if (enumerator.MoveNext())
             {
-                if (enumerator.Current.ErrorCode.Key == EnumTagStringErrors.NONE)
+                if (enumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                 {
                     ITypeString tagNameStr = enumerator.FindTag(enumerator.Current);
 
@@ -470,7 +470,7 @@ namespace DriverEditor
                             {
                                 if (t != null)
                                 {
-                                    this.SubscribeTag(t, tagMng, eng, activate, _valueEvent, tagName, aux);
+                                    this.SubscribeTag(t, tagMng as ITagComm, eng, activate, _valueEvent, tagName, aux);
                                 }
                             }
                         }
@@ -488,7 +488,7 @@ namespace DriverEditor
                                     // Element count is qty for SoftDnp3Master, with 1 when qty is
                                     // not positive. Otherwise it is the length of the grid item
                                     // built from the first element's URI.
-                                    int length = this.Type == DriverTypes.SoftDnp3Master ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
+                                    int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
 
                                     // The run is cut at the end of the dimension. For example,
                                     // startIndex 3, length 4 and a dimension of 5 subscribe
@@ -518,8 +518,7 @@ namespace DriverEditor
                                                 {
                                                     if (t != null)
                                                     {
-                                                        ITag tag = t;
-                                                        this.SubscribeTag(tag, tagDim, eng, activate, _valueEvent, tagName, aux);
+                                                        this.SubscribeTag(t, tagDim as ITagComm, eng, activate, _valueEvent, tagName, aux);
                                                     }
                                                 }
                                             }
@@ -535,7 +534,7 @@ namespace DriverEditor
                                     var mainTag = dim2[startIndex, middleIndex] as ITagComm;
                                     if (mainTag != null)
                                     {
-                                        int length = this.Type == DriverTypes.SoftDnp3Master ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
+                                        int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
 
                                         // The run moves along the second dimension while the first
                                         // index stays fixed.
@@ -561,8 +560,7 @@ namespace DriverEditor
                                                     {
                                                         if (t != null)
                                                         {
-                                                            ITag tag = t;
-                                                            this.SubscribeTag(tag, tagDim, eng, activate, _valueEvent, tagName, aux);
+                                                            this.SubscribeTag(t, tagDim as ITagComm, eng, activate, _valueEvent, tagName, aux);
                                                         }
                                                     }
                                                 }
@@ -578,7 +576,7 @@ namespace DriverEditor
                                         var mainTag = dim3[startIndex, middleIndex, endIndex] as ITagComm;
                                         if (mainTag != null)
                                         {
-                                            int length = this.Type == DriverTypes.SoftDnp3Master ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
+                                            int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
 
                                             // The run moves along the third dimension while the
                                             // first two indices stay fixed.
@@ -604,8 +602,7 @@ namespace DriverEditor
                                                         {
                                                             if (t != null)
                                                             {
-                                                                ITag tag = t;
-                                                                this.SubscribeTag(tag, tagDim, eng, activate, _valueEvent, tagName, aux);
+                                                                this.SubscribeTag(t, tagDim as ITagComm, eng, activate, _valueEvent, tagName, aux);
                                                             }
                                                         }
                                                     }
@@ -641,8 +638,8 @@ namespace DriverEditor
 
                 // Event object.
                 var evt = eng.CreateEvent(
-                        EngEventType.TagEvent,
-                        TagEventType.ValueChanging) as ITagEvent;
+                        EngEventType.Simple,
+                        TagEventType.Asynchronous) as ITagEvent;
 
                 // Trigger keys get a suffix, so one tag can be registered as read trigger, write
                 // trigger and plain tag without key collisions. For example, "Level" becomes
@@ -688,7 +685,7 @@ namespace DriverEditor
                     tagLstEvents.Add(objectName, evt);
                 }
 
-                tag.Value.Subscribe(evt, activate);
+                tag.Value.Subscribe(evt, activate, false);
             }
             else
             {
@@ -725,7 +722,7 @@ namespace DriverEditor
                         }
 
                         // Event object.
-                        tag.Value.Subscribe(evt, activate);
+                        tag.Value.Subscribe(evt, activate, false);
                     }
                 }
             }

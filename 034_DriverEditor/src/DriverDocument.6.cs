@@ -56,7 +56,7 @@ namespace DriverEditor
                     {
                         // Each bad tag adds its own message, so one field can report several
                         // errors.
-                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, $"{tagEnumerator.Current.ErrorCode.Key} - {tagEnumerator.Current.ErrorCode.Value}", Name, "Enable"), FullNameDocument, GetEditorReference("Enable")));
                             result = false;
@@ -90,7 +90,7 @@ namespace DriverEditor
                         tagEnumerator = new TagEnumerator(by, null);
                         while (tagEnumerator.MoveNext())
                         {
-                            if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                            if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, $"{tagEnumerator.Current.ErrorCode.Key} - {tagEnumerator.Current.ErrorCode.Value}", Name, "EnableRead"), FullNameDocument, GetEditorReference("EnableRead")));
                                 result = false;
@@ -112,7 +112,7 @@ namespace DriverEditor
                     tagEnumerator = new GeneralTagEnumerator($"@{TriggerRead.Replace("@", "")}", null);
                     while (tagEnumerator.MoveNext())
                     {
-                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, $"{tagEnumerator.Current.ErrorCode.Key} - {tagEnumerator.Current.ErrorCode.Value}", Name, "Trigger Read"), FullNameDocument, GetEditorReference("TriggerRead")));
                             result = false;
@@ -131,7 +131,7 @@ namespace DriverEditor
                     tagEnumerator = new GeneralTagEnumerator($"@{TriggerWrite.Replace("@", "")}", null);
                     while (tagEnumerator.MoveNext())
                     {
-                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, $"{tagEnumerator.Current.ErrorCode.Key} - {tagEnumerator.Current.ErrorCode.Value}", Name, "Trigger Write"), FullNameDocument, GetEditorReference("TriggerWrite")));
                             result = false;
@@ -150,7 +150,7 @@ namespace DriverEditor
                     tagEnumerator = new GeneralTagEnumerator($"@{Status.Replace("@", "")}", null);
                     while (tagEnumerator.MoveNext())
                     {
-                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                        if (tagEnumerator.Current != null && tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, $"{tagEnumerator.Current.ErrorCode.Key} - {tagEnumerator.Current.ErrorCode.Value}", Name, "Status"), FullNameDocument, GetEditorReference("Status")));
                             result = false;
@@ -191,7 +191,7 @@ namespace DriverEditor
 
                 // Property logics are compiled only for Logic drivers. Other types compile just
                 // the enable logic.
-                if (Type == DriverTypes.Logic) //Check if the Driver is the Logic.
+                if (Type == DriverTypes.Other) //Check if the Driver is the Logic.
                 {
                     foreach (KeyValuePair<int, ILogicalExpr> map in propsDocumentLogics)
                     {

@@ -32,7 +32,7 @@ namespace DriverEditor
             // The enable logic is refreshed and always compiled; property logics are only added
             // for driver-as-device documents.
             logicalCompiler.Units.Add((ILogicalUnit)enableLogic);
-            if (Type == Kernel.Helpers.DriverTypes.GenericDriverAsDevice)
+            if (Type == Kernel.Helpers.DriverTypes.Snmp)
             {
                 foreach (KeyValuePair<int, ILogicalExpr> item in propsDocumentLogics)
                 {
@@ -101,12 +101,12 @@ namespace DriverEditor
                         idPath = idPath.Replace("\t", "/");
 
                     // && binds tighter than ||, so each side is a complete test for one tag type.
-                    if (itag is Kernel.Tag.ITagComm tag && tag.CommUri.Server == Kernel.Helpers.ServerType.DriverJson.ToString() && tag.CommUri.Group.Replace("\\", "/") == idPath ||
-                        itag is Kernel.Tag.DynamicVector dynVectorTag && dynVectorTag.CommUri.Server == Kernel.Helpers.ServerType.DriverJson.ToString() && dynVectorTag.CommUri.Group.Replace("\\", "/") == idPath)
+                    if (itag is Kernel.Tag.ITagComm tag && tag.CommUri.Server == Kernel.Helpers.ServerType.Driver.ToString() && tag.CommUri.Group.Replace("\\", "/") == idPath ||
+                        itag is Kernel.Tag.DynamicVector dynVectorTag && dynVectorTag.CommUri.Server == Kernel.Helpers.ServerType.Driver.ToString() && dynVectorTag.CommUri.Group.Replace("\\", "/") == idPath)
                     {
                         #region CHEK IF THIS DRIVER DOCUMENT CAN HAVE IT
                         //add only root tags and those who haven't parent
-                        if (Type == Kernel.Helpers.DriverTypes.GenericDriver && !string.IsNullOrEmpty(((Kernel.Tag.AbstractTypeString)itag.GetParent()).StringType))
+                        if (Type == Kernel.Helpers.DriverTypes.Siemens && !string.IsNullOrEmpty(((Kernel.Tag.AbstractTypeString)itag.GetParent()).StringType))
                         {
                             // For generic drivers, a child tag whose parent has a StringType is
                             // replaced by that parent, and the parent is added only once. Tags
@@ -188,7 +188,7 @@ namespace DriverEditor
                 bacnetDeviceId = "";
 
             if (propertyList == null)
-                propertyList = new List<DriverEditor.Objects.Properties.DriverDocumentProperty>();
+                propertyList = new List<global::DriverEditor.Objects.Properties.DriverDocumentProperty>();
 
             if (propsDocumentLogics == null)
                 propsDocumentLogics = new Dictionary<int, ILogicalExpr>();
@@ -202,11 +202,11 @@ namespace DriverEditor
             switch (driverKind)
             {
                 case Kernel.Helpers.DriverTypes.Mqtt:
-                case Kernel.Helpers.DriverTypes.TcpIp:
-                case Kernel.Helpers.DriverTypes.GenericDriver:
-                case Kernel.Helpers.DriverTypes.SNMP:
-                case Kernel.Helpers.DriverTypes.Snmpv3:
-                case Kernel.Helpers.DriverTypes.S7:
+                case Kernel.Helpers.DriverTypes.ModbusTCP:
+                case Kernel.Helpers.DriverTypes.SiemensS7:
+                case Kernel.Helpers.DriverTypes.BACnet:
+                case Kernel.Helpers.DriverTypes.OPC:
+                case Kernel.Helpers.DriverTypes.Dnp35:
                     NeedRecompileDll = true;
                     break;
                 default:
@@ -220,20 +220,20 @@ namespace DriverEditor
                 // build the property set for its own protocol.
                 if (driverKind == Kernel.Helpers.DriverTypes.Mqtt)
                     AddMqttProperties();
-                else if (driverKind == Kernel.Helpers.DriverTypes.TcpIp)
+                else if (driverKind == Kernel.Helpers.DriverTypes.ModbusTCP)
                     AddTcpIpProperties();
-                else if (driverKind == Kernel.Helpers.DriverTypes.GenericDriver)
+                else if (driverKind == Kernel.Helpers.DriverTypes.SiemensS7)
                     AddBacnetProperties();
-                else if (driverKind == Kernel.Helpers.DriverTypes.SNMP)
+                else if (driverKind == Kernel.Helpers.DriverTypes.BACnet)
                     BuildSnmpProperties();
-                else if (driverKind == Kernel.Helpers.DriverTypes.Snmpv3)
+                else if (driverKind == Kernel.Helpers.DriverTypes.OPC)
                     BuildDriverProperties();
-                else if (driverKind == Kernel.Helpers.DriverTypes.S7)
+                else if (driverKind == Kernel.Helpers.DriverTypes.Dnp35)
                     RebuildPropsDocument();
 
                 // Once converted, the document counts as a generic driver-as-device, so a later
                 // load of the same document takes the default branch and is not converted again.
-                driverKind = Kernel.Helpers.DriverTypes.GenericDriverAsDevice;
+                driverKind = Kernel.Helpers.DriverTypes.Snmp;
             }
 
             if (subscribeItems == null)
@@ -250,7 +250,7 @@ namespace DriverEditor
         {
             if (propertyList != null && !string.IsNullOrEmpty(key))
             {
-                DriverEditor.Objects.Properties.DriverDocumentProperty item;
+                global::DriverEditor.Objects.Properties.DriverDocumentProperty item;
                 item = propertyList.FirstOrDefault(m => m.Name == key);
                 // Returns false when the list is null, the key is empty, no property matches, or
                 // newValue is null. Only the first property with that name is updated.

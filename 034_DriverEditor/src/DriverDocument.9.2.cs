@@ -1,5 +1,4 @@
 using OPCDAClientEditor;
-using OPCHDAClientEditor;
 using DatabaseEditor;
 using System.Windows;
 using Editors;

@@ -1,7 +1,5 @@
 using Editors;
-using DriverEditor.ModelBasedDriverEditor;
 using Kernel.Helpers;
-using DriverEditor.Base.DriverDocument;
 using Kernel.Logic;
 using DriverEditor;
 using DriverEditor.Objects.Properties;

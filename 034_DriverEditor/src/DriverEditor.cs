@@ -16,7 +16,7 @@ using WPFHelpers.Dialogs;
 using DriverEditor.Objects;
 using DriverEditor.Objects.Properties;
 using Path = System.IO.Path;
-using DriverEditor.Manager;
+using Version = ConfigSuite.Configuration.Version;
 using DriverEditor.Util;
 
 namespace DriverEditor
@@ -28,6 +28,10 @@ namespace DriverEditor
     /// </summary>
     public class DriverEditor : AbstractEditor, ICommunicationEditor
     {
+        public DriverEditor() : base(new DriverFactories.DriverDocumentFactory(), new Factories.DriverDockViewFactory())
+        {
+        }
+
         #region Methods
 
         /// <inheritdoc />
@@ -37,13 +41,13 @@ namespace DriverEditor
         public override string Extention { get; } = "drv";
 
         /// <inheritdoc />
-        public override string Server => ServerType.NONE.ToString();
+        public override string Server => ServerType.None.ToString();
 
         /// <inheritdoc />
         public override string DocDirectory { get; } = "Driver";
 
         /// <inheritdoc />
-        public override string ComboName => ServerType.NONE.ToString();
+        public override string ComboName => ServerType.None.ToString();
 
         /// <inheritdoc />
         public override bool IncludeInLogicalTree => true;
@@ -141,7 +145,7 @@ namespace DriverEditor
                     for (var i = 0; i < files.Length; i++)
                     {
                         var path = files[i];
-                        paths.Add(Path.GetFileNameWithoutExtension(path));
+                        paths.Add(System.IO.Path.GetFileNameWithoutExtension(path));
                     }
                 }
 
@@ -153,7 +157,7 @@ namespace DriverEditor
                     return true;
                 }
 
-                if (paths.Contains(Path.GetFileName(driverForFolder)))
+                if (paths.Contains(System.IO.Path.GetFileName(driverForFolder)))
                 {
                     return true;
                 }
@@ -183,7 +187,7 @@ namespace DriverEditor
             }
 
             doc.Path = path;
-            doc.Type = DriverTypes.DriverDevice;
+            doc.Type = DriverTypes.Other;
             doc.IsDriverDevice = true;
 
             if (info is DriverDeviceMigrator driver)
@@ -271,19 +275,19 @@ namespace DriverEditor
 
                 foreach (var driver in drivers)
                 {
-                    var workSheetPath = Path.Combine(driver.Type, driver.Key);
-                    var fullPath = Path.Combine(Paths.DriverPath, workSheetPath);
+                    var workSheetPath = System.IO.Path.Combine(driver.Type, driver.Key);
+                    var fullPath = System.IO.Path.Combine(Paths.DriverPath, workSheetPath);
 
                     if (!Directory.Exists(fullPath))
                     {
                         Directory.CreateDirectory(fullPath);
                     }
 
-                    CreateDeviceDocument(Path.Combine(fullPath, driver.Key + ".chnl"), driver);
+                    CreateDeviceDocument(System.IO.Path.Combine(fullPath, driver.Key + ".chnl"), driver);
 
                     foreach (var startPath in driver.DocsConverted)
                     {
-                        var initPath = Path.Combine(Paths.DriverPath, startPath + ".drv");
+                        var initPath = System.IO.Path.Combine(Paths.DriverPath, startPath + ".drv");
 
                         // Sheets that are not at their old location are skipped.
                         if (!File.Exists(initPath))
@@ -293,9 +297,9 @@ namespace DriverEditor
 
                         // Drops the driver-type prefix. "T\A\S" becomes "A\S", so subfolders are
                         // kept under the device folder, which is why the folder is created next.
-                        var workSheetKey = startPath.Replace(driver.Type + Path.DirectorySeparatorChar, "");
-                        var fullWorkSheetKey = Path.Combine(fullPath, workSheetKey + ".drv");
-                        var fileDir = Path.GetDirectoryName(fullWorkSheetKey);
+                        var workSheetKey = startPath.Replace(driver.Type + System.IO.Path.DirectorySeparatorChar, "");
+                        var fullWorkSheetKey = System.IO.Path.Combine(fullPath, workSheetKey + ".drv");
+                        var fileDir = System.IO.Path.GetDirectoryName(fullWorkSheetKey);
                         
                         if (!Directory.Exists(fileDir))
                         {
@@ -304,7 +308,7 @@ namespace DriverEditor
 
                         File.Move(initPath, fullWorkSheetKey);
 
-                        var dirInitPath = Path.GetDirectoryName(initPath);
+                        var dirInitPath = System.IO.Path.GetDirectoryName(initPath);
 
                         // The old folder is deleted with everything in it once no .drv file is
                         // left at any depth below it.
@@ -315,7 +319,7 @@ namespace DriverEditor
 
                         // The DLL is named after the old sheet path and is removed after the sheet
                         // moves.
-                        var pathDll = Path.Combine(Paths.DriverPath, $"SmartView.CustomLogic.{startPath}.dll");
+                        var pathDll = System.IO.Path.Combine(Paths.DriverPath, $"SmartView.CustomLogic.{startPath}.dll");
 
                         if (File.Exists(pathDll))
                         {
@@ -335,7 +339,7 @@ namespace DriverEditor
                 foreach (var tag in iTags)
                 {
                     // Only tags on server NONE, which this editor reports, refer to driver sheets.
-                    if (tag.CommUri.Server != ServerType.NONE.ToString())
+                    if (tag.CommUri.Server != ServerType.None.ToString())
                     {
                         continue;
                     }
@@ -351,7 +355,7 @@ namespace DriverEditor
                         continue;
                     }
 
-                    var split = group.Split(Path.DirectorySeparatorChar);
+                    var split = group.Split(System.IO.Path.DirectorySeparatorChar);
 
                     if (split.Length <= 1)
                     {
@@ -361,7 +365,7 @@ namespace DriverEditor
                     // Puts the device folder after the driver segment. For example, group "T\A\S"
                     // for device key K becomes "T\K\A\S". Groups with one segment were skipped
                     // above.
-                    tag.CommUri.Group = $@"{split.First()}{Path.DirectorySeparatorChar}{driverDevice.Key}{Path.DirectorySeparatorChar}{String.Join(Path.DirectorySeparatorChar.ToString(), split.Skip(1).ToArray())}";
+                    tag.CommUri.Group = $@"{split.First()}{System.IO.Path.DirectorySeparatorChar}{driverDevice.Key}{System.IO.Path.DirectorySeparatorChar}{String.Join(System.IO.Path.DirectorySeparatorChar.ToString(), split.Skip(1).ToArray())}";
                     // Keeps the stored comm value in step with the rewritten URI.
                     tag.Comm.Value = tag.CommUri.Uri;
 

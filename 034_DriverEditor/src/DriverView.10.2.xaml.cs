@@ -8,19 +8,14 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Input;
 using Kernel.Helpers;
-using static WPFHelpers.MockHelper;
+using WPFHelpers.MockHelper;
 using WPFHelpers.Controls;
 using DriverEditor.Objects.Properties;
-using DriverEditor.Objects.BaseClass;
 using WPFHelpers.Collections;
 using Editors.Controls;
-using DriverEditor.Dialog;
 using System.Collections.Generic;
-using WPFHelpers.GridUtils;
 using System.Linq;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.Drivers.Conversion;
-using DriverEditor.Validation;
 
 namespace DriverEditor
 {

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using WPFHelpers;
 using WPFHelpers.Controls;
-using WPFHelpers.WPF;
 using DriverEditor.Objects.Properties;
 using WPFHelpers.MockHelper;
 using WPFHelpers.Collections;
@@ -17,10 +16,7 @@ using Kernel.Security;
 using Kernel.Helpers.Drivers;
 using System.Collections.ObjectModel;
 using ConfigSuite.Internationalization;
-using ConfigSuite.DataBinding;
-using Kernel.CSV;
 using Microsoft.Win32;
-using Kernel.Extensions;
 using System.Windows.Controls.Primitives;
 using Kernel.Tag;
 
@@ -117,7 +113,7 @@ namespace DriverEditor
             return true;
         }
 
-        public WPFHelpers.Collections.PHIObservableCollectionWpf<IDriverItem> Items
+        public WPFHelpers.Collections.RENRIVANObservableCollectionWpf<IDriverItem> Items
         {
             get
             {

@@ -8,9 +8,6 @@ using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Kernel.DataConfigurator;
-using CommunicationEditor;
-using DriverComponentEditor;
 
 namespace DriverEditor
 {

@@ -7,6 +7,10 @@ using Editors;
 using Editors.Controls;
 using Kernel.Helpers.Drivers;
 using Memento;
+using App.IpAddressEdit;
+using App.PortEdit;
+using App.TimeoutEdit;
+using App.SubscribeItemsEdit;
 using WPFHelpers;
 using WPFHelpers.Controls;
 
@@ -55,7 +59,7 @@ public partial class DriverView : INotifyPropertyChanged, ICommunicationView
                 break;
 
             case "Status":
-                    PushReverseOnScreenChangedMemento();
+                    PushStatusMemento();
                     break;
             case "TriggerRead":
                 PushTriggerReadMemento();
@@ -108,7 +112,7 @@ public partial class DriverView : INotifyPropertyChanged, ICommunicationView
 
     private void PushIpMemento()
     {
-        IpMemento memento = new(documentIndexes.IndexOf(Document), m_oDocument.IP);
+        IpAddressMemento memento = new(documentIndexes.IndexOf(Document), m_oDocument.IP);
         PushMemento(memento);
     }
 

@@ -6,6 +6,12 @@ using System;
 using System.ComponentModel;
 using System.Windows.Controls;
 using WPFHelpers;
+using App.CellEdit;
+using App.PropertyEdit;
+using App.ReadOnlyEdit;
+using App.ReadTriggerEdit;
+using App.StatusEdit;
+using App.WriteTriggerEdit;
 
 namespace DriverEditor
 {
@@ -13,7 +19,7 @@ namespace DriverEditor
     {
         public void PushReadOnlyOnScreenMemento()
         {
-            var oMemento = new ReadOnlyScreenMemento(documentIndexes.IndexOf(Document), m_oDocument.ReadOnlyOnScreen);
+            var oMemento = new ReadOnlyOnScreenMemento(documentIndexes.IndexOf(Document), m_oDocument.ReadOnlyOnScreen);
 
             PushMemento(oMemento);
         }
@@ -23,13 +29,15 @@ namespace DriverEditor
             // The trigger flag, trigger, refresh-time flag, refresh time and read status go into
             // one memento, so undoing restores them together.
             var oMemento =
-                new TriggerReadMemento
+                new ReadTriggerMemento
                 (
                     documentIndexes.IndexOf(Document), 
                     m_oDocument.IsTriggerRead, 
                     m_oDocument.TriggerRead, 
                     m_oDocument.IsRefreshTimeRead,
                     m_oDocument.RefreshTime,
+                    m_oDocument.IsFirstReadDelayed,
+                    m_oDocument.FirstReadDelay,
                     m_oDocument.StatusRead
                 );
 
@@ -41,7 +49,7 @@ namespace DriverEditor
             // The write trigger settings and write status are captured together for the same
             // reason.
             var oMemento =
-                new TriggerWriteMemento
+                new WriteTriggerMemento
                 (
                     documentIndexes.IndexOf(Document),
                     m_oDocument.IsTriggerWrite,
@@ -75,7 +83,7 @@ namespace DriverEditor
             // undo steps. The row index is passed for both row arguments.
             foreach (DataGridCellInfo oItem in oGrid.SelectedCells)
             {
-                var iRowIndex = GetItemIndex(oGrid, (IDriverItem) oItem.Item);
+                var iRowIndex = SelectedRow(oGrid, (IDriverItem) oItem.Item);
 
                 var oMemento = 
                     new CellSelectionMemento

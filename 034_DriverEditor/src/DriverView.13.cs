@@ -13,8 +13,6 @@ using System.Linq;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using ConfigSuite.Helpers;
-using ConfigSuite.Layout;
 using System.ComponentModel.Design;
 using System.Threading.Tasks;
 using ConfigSuite;
@@ -69,7 +67,7 @@ namespace DriverEditor
             // The body runs on the dispatcher's thread wherever the delayed continuation resumes.
             base.Dispatcher.Invoke(delegate
             {
-                this.SetSelectedSerieValueAsyncDispatcher(value, row, item, index, isInitializing);
+                this.ApplyDependentItemValue(value, row, item, index, isInitializing);
             });
         }
     }

@@ -35,7 +35,7 @@ namespace DriverEditor
             // With no current item there is no cell to act on.
             if(dataGridFix.Items.IndexOf(dataGridFix.CurrentItem) <= -1) return;
 
-            DataGridCell dataGridCell = Mock.GetCell(dataGridFix, GetItemIndex(dataGridFix, null) != -1 ? GetItemIndex(dataGridFix, null) : dataGridFix.Items.IndexOf(dataGridFix.CurrentItem), dataGridFix.CurrentColumn.DisplayIndex);
+            DataGridCell dataGridCell = Mock.GetCell(dataGridFix, SelectedRow(dataGridFix, null) != -1 ? SelectedRow(dataGridFix, null) : dataGridFix.Items.IndexOf(dataGridFix.CurrentItem), dataGridFix.CurrentColumn.DisplayIndex);
 
             if(dataGridCell == null) return;
 
@@ -104,7 +104,7 @@ namespace DriverEditor
                         '\n'
                     }).ToList();
 
-                    list.RemoveAll(TagFilters.Instance.IsEmptyStringTag);
+                    list.RemoveAll(x => x == "");
 
                     // Counts only tab-separated fields of the first line. More than six shows a
                     // notice, but the paste still goes on.
@@ -118,7 +118,7 @@ namespace DriverEditor
                         '\n'
                     }).ToList();
 
-                    list.RemoveAll(TagFilters.Instance.IsEmptyItemTag);
+                    list.RemoveAll(x => x == "");
                 }
                 else if(text.Contains('\t') || text.Contains(separator)) {
                     if(text.Split('\t').ToList().Count > 6) {
@@ -228,7 +228,7 @@ namespace DriverEditor
                             // collected once before the rows are removed.
                             if(dataGrid.SelectedCells.Count > 0) {
                                 foreach(DataGridCellInfo cellInfo in dataGrid.SelectedCells) {
-                                    int index = GetItemIndex(dataGridFix, (IDriverItem)cellInfo.Item);
+                                    int index = SelectedRow(dataGridFix, (IDriverItem)cellInfo.Item);
                                     if(!alreadyCopiedId.Contains(index)) {
                                         alreadyCopiedId.Add(index);
                                     }
@@ -273,7 +273,7 @@ namespace DriverEditor
                         '\n'
                     }).ToList();
 
-                    list2.RemoveAll(TagFilters.Instance.IsEmptyValueTag);
+                    list2.RemoveAll(x => x == "");
 
                     if(list2[0].Split('\t').ToList().Count > 6) {
                         Mock.notification.Show(StringTable.DataGrid_ClipboardMoreThanFiveColumns, StringTable.Information, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -285,7 +285,7 @@ namespace DriverEditor
                         '\n'
                     }).ToList();
 
-                    list2.RemoveAll(TagFilters.Instance.IsEmptyTextTag);
+                    list2.RemoveAll(x => x == "");
                 }
                 else if(text.Contains('\t')) {
                     PasteTextIntoGrid(dataGridFix, row, column, text, separator);

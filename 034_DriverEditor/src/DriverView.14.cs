@@ -26,6 +26,10 @@ namespace DriverEditor
     {
         #region Events
 
+        public delegate void SelectDocPropertiesHandler();
+
+        public delegate void Refresh();
+
         public event SelectDocPropertiesHandler SelectDocPropertiesEvent
         {
             add
@@ -105,7 +109,7 @@ namespace DriverEditor
 
         private Memento.UndoRedoHistory<ArrayList> undoHistory;
 
-        private PHIObservableCollectionWpf<IDriverItem> driverItems = new PHIObservableCollectionWpf<IDriverItem>();
+        private RENRIVANObservableCollectionWpf<IDriverItem> driverItems = new RENRIVANObservableCollectionWpf<IDriverItem>();
 
         private List<IDriverItem> driverItemList = new List<IDriverItem>();
 
@@ -174,6 +178,19 @@ namespace DriverEditor
         private bool contentLoaded;
 
         private static DriverView instance;
+
+        // Used by the pieces and declared nowhere else: the Saved event's handlers (DriverView.10.2.xaml.cs), the
+        // grid's last vertical offset (OnScrollChanged), the driver's structure-changed flag (IsTagConfigured), the
+        // tag integration trace switch (LogTagIntegration) and the filtered view of the grid's items.
+        private EventHandler itehTn6L82t;
+
+        private int RDGhTMAknel;
+
+        private bool hasStructureChanged;
+
+        private bool isDesignTime;
+
+        private System.Windows.Data.ListCollectionView itemsView;
 
         #endregion Fields
 

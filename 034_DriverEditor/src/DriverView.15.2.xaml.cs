@@ -3,8 +3,8 @@ using Editors.Controls;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.Drivers.Cache;
 using Memento;
+using AddDriverUndo;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -66,10 +66,10 @@ namespace DriverEditor
                     {
                         // The index is looked up just before each removal because earlier removals
                         // in this loop shift the positions of the later items.
-                        int index = this.GetItemIndex(dataGrid, item);
+                        int index = this.SelectedRow(dataGrid, item);
                         // The memento captures the index before the item is removed, so undo can
                         // put it back at the same position.
-                        this.undoHistory.Do(new RemovedItemMemento(this.documentIndexes.IndexOf(dataGrid), index, item));
+                        this.undoHistory.Do(new AddDriverMemento(this.documentIndexes.IndexOf(dataGrid), item));
                         this.driverItems.RemoveAt(index);
                     }
                     this.undoHistory.EndCompoundDo();

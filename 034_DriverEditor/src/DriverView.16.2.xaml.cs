@@ -1,4 +1,3 @@
-using Kernel.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,22 +5,17 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Kernel.Helpers.Information;
 using Kernel.Helpers.Drivers;
 using ConfigSuite.Internationalization;
 using Kernel.Helpers;
 using Editors.Controls.Validation;
 using WPFHelpers.Controls;
 using WPFHelpers.Collections;
-using ConfigSuite.Extensions;
 using Editors;
-using static DriverEditor.DriverEditorPlugin;
-using ConfigSuite.Runtime;
 using System.ComponentModel;
 using WPFHelpers.Dialogs;
 using Editors.Controls;
 using WPFHelpers.MockHelper;
-using WPFHelpers.Helpers;
 
 namespace DriverEditor
 {
@@ -152,7 +146,7 @@ namespace DriverEditor
 			{
 				return false;
 			}
-			int index = uaKhTEMQ2nI(e, a);
+			int index = SelectedRow(e, a);
 			if (index < 0)
 			{
 				return false;
@@ -256,7 +250,7 @@ namespace DriverEditor
 			if (i != null)
 			{
 				currentItem = i.CurrentItem as IDriverItem;
-				mOJhTmp8xeL = uaKhTEMQ2nI(i, i.CurrentItem as IDriverItem);
+				_lastSelectedIndex = SelectedRow(i, i.CurrentItem as IDriverItem);
 			}
 		}
 	}

@@ -11,8 +11,8 @@ using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
 using Kernel.Tag;
 using Memento;
+using RemoveDriverUndo;
 using OPCDAClientEditor;
-using OPCHDAClientEditor;
 using OPCUAClientEditor;
 using WPFHelpers.Collections;
 using WPFHelpers.Controls;
@@ -33,7 +33,6 @@ public partial class DriverView : ScrollViewer, IView, ISelectable, IDisposable,
         undoHistory.BeginCompoundDo();
         foreach (var importItem in tagIntegrationDlg.Tags)
         {
-            TagMatcher matcher = new() { TagItem = importItem };
             ITag? ittag = TagManager.GetRuntimeTagFromTagName(importItem.TagName) as ITag;
             //In case of _DummyTag:
             if (ittag == null || TagManager.IsDummyTag(ittag))
@@ -42,7 +41,7 @@ public partial class DriverView : ScrollViewer, IView, ISelectable, IDisposable,
                 continue;
 
             ICommURI uri = new CommURI("");
-            uri.Server = ServerType.OPCDA.ToString();
+            uri.Server = ServerType.OpcDA.ToString();
             uri.Group = m_oDocument.FullNameDocument;
 
             var comm = "";
@@ -66,7 +65,7 @@ public partial class DriverView : ScrollViewer, IView, ISelectable, IDisposable,
 
             // An existing grid entry for the same tag is removed first, so a reimport replaces it
             // rather than adding a duplicate.
-            var resItem = driverItems.FirstOrDefault(matcher.MatchesTag);
+            var resItem = driverItems.FirstOrDefault(item => item.Tag == importItem.TagName);
             if (resItem != null)
             {
                 RemoveItems(new List<int> { driverItems.IndexOf(resItem) }, true);
@@ -75,7 +74,7 @@ public partial class DriverView : ScrollViewer, IView, ISelectable, IDisposable,
 
             IDriverItem item = new TagsGridDriverItem(uri.Uri, name);
             driverItems.Add(item);
-            undoHistory.Do(new RemoveItemMemento(documentIndexes.IndexOf(gridTags), item));
+            undoHistory.Do(new RemoveDriverMemento(documentIndexes.IndexOf(gridTags), item));
             m_oDocument.IsDirty = true;
         }
 

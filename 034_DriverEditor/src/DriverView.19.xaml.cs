@@ -7,23 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using DatabaseEditor;
-using DriverEditor.Dialog;
-using DriverEditor.Interfaces;
-using DriverEditor.Ribbon;
-using DriverEditor.Runtime;
-using DriverEditor.Runtime.Binding;
-using DriverEditor.Runtime.Config;
-using DriverEditor.Runtime.Controls;
-using DriverEditor.Runtime.Editor;
-using DriverEditor.Shared;
 using Editors;
-using EvmeVel.DatabaseEditor;
-using EvmeVel.MibBrowser;
-using EvmeVel.OPCDAClientEditor;
-using EvmeVel.OPCHDAClientEditor;
-using EvmeVel.OPCUAClientEditor;
 using Kernel;
-using Kernel.Config;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
 using Kernel.Tag;
@@ -32,7 +17,6 @@ using RemoveDriverUndo;
 using WPFHelpers;
 using WPFHelpers.Collections;
 using WPFHelpers.Controls;
-using WPFHelpers.Windows;
 using Clipboard = System.Windows.Clipboard;
 using IDataObject = System.Windows.IDataObject;
 using Size = System.Windows.Size;
@@ -144,15 +128,15 @@ namespace DriverEditor
 
             ICommURI oRuntimeCommURI = new CommURI("");
 
-            oRuntimeCommURI.Server = ServerType.OPCUA.ToString();
+            oRuntimeCommURI.Server = ServerType.OpcUA.ToString();
             oRuntimeCommURI.Group = m_oDocument.FullNameDocument;
 
-            // Builds a '¨'-separated item string with one slot per key in fgherP79hZ, in that
+            // Builds a '¨'-separated item string with one slot per key in errorMessages, in that
             // order. A missing key leaves an empty slot, so keys A and B with only A="x" give
             // "¨x¨¨".
             var sMementoItem = "¨";
 
-            foreach (var sKey in fgherP79hZ)
+            foreach (var sKey in errorMessages)
             {
                 if (oItem.Comm.ContainsKey(sKey))
                 {
@@ -191,13 +175,13 @@ namespace DriverEditor
 
             IDriverItem oItemTag = null;
 
-            oItemTag = driverItems.FirstOrDefault((item) => item is TagsGridDriverItem && ((TagsGridDriverItem)item).Tag.Name.ValueString == oItem.TagName);
+            oItemTag = driverItems.FirstOrDefault((item) => item is TagsGridDriverItem && ((TagsGridDriverItem)item).Tag == oItem.TagName);
 
             if (oItemTag != null)
             {
                 // Removes the existing row for the same tag name before adding, so the grid keeps
                 // one row per tag.
-                ConfirmRemoveItems(new List<int>() { driverItems.IndexOf(oItemTag) }, true);
+                RemoveItems(new List<int>() { driverItems.IndexOf(oItemTag) }, true);
                 ((IDisposable)oItemTag).Dispose();
             }
 
@@ -205,7 +189,7 @@ namespace DriverEditor
 
             driverItems.Add(oItemTag);
             // Records the new row and the tag grid's index so the add can be undone.
-            undoHistory.Do(new RemoveDriverMemento(gridRows.IndexOf(gridTags), oItemTag));
+            undoHistory.Do(new RemoveDriverMemento(documentIndexes.IndexOf(gridTags), oItemTag));
             m_oDocument.IsDirty = true;
         }
     }

@@ -9,11 +9,8 @@ using DriverEditor.Objects.Properties;
 using Kernel.Helpers.Drivers;
 using WPFHelpers.Collections;
 using WPFHelpers.Controls;
-using DriverEditor.Properties;
-using WPFHelpers.Resources;
 using Button = System.Windows.Controls.Button;
 using TextBox = System.Windows.Controls.TextBox;
-using WPFHelpers.Helpers;
 
 namespace DriverEditor
 {
@@ -30,7 +27,7 @@ namespace DriverEditor
         {
             // The first property whose Inmutable matches the item name is used; a missing one is
             // created below.
-            DriverDocumentProperty p = m_oDocument.PropsDocument.FirstOrDefault(s0 => s0.Inmutable == i.Name);
+            DriverDocumentProperty p = m_oDocument.PropsDocument.FirstOrDefault(s0 => s0.Name == i.Name);
             System.Windows.Controls.Control ctrl = null;
             StackPanel sp= null;
             StackPanel sp2 = null;

@@ -97,9 +97,9 @@ namespace DriverEditor
 					num++;
 				}
 			}
-			ConfigurationItem readProperties = JsonHelper.GetReadWriteProperties(read: true, driverConfig);
+			ConfigurationItem readProperties = JsonHelper.GetReadWriteProperties(isRead: true, driverConfig);
 			SetConfigGroupVisibility(true, readProperties);
-			ConfigurationItem writeProperties = JsonHelper.GetReadWriteProperties(read: false, driverConfig);
+			ConfigurationItem writeProperties = JsonHelper.GetReadWriteProperties(isRead: false, driverConfig);
 			SetConfigGroupVisibility(false, writeProperties);
 			// Runs after the read group visibility is set, so a subscription driver overrides that
 			// header and always shows the group.

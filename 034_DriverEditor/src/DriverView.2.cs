@@ -7,7 +7,6 @@ using System.Xml;
 using DriverEditor.Helpers;
 using DriverEditor.Objects.Properties;
 using Editors;
-using Selection = Editors.Selection;
 
 namespace DriverEditor
 {

@@ -37,9 +37,9 @@ namespace DriverEditor
             {
                 size1Int = GetIntProperty(tagItem, "__ArraySize1");
             }
-            else if ((multiIndex >= 0) && (fgherP79hZ.Count > multiIndex))
+            else if ((multiIndex >= 0) && (errorMessages.Count > multiIndex))
             {
-                var propName = fgherP79hZ[multiIndex];
+                var propName = errorMessages[multiIndex];
                 if (tagItem.Comm.ContainsKey(propName))
                 {
                     // A non-numeric value leaves size1Int at 0, which makes the tag a scalar.

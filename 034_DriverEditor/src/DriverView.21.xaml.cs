@@ -1,17 +1,12 @@
-using ConfigSuite.Objects;
 using Editors;
 using Editors.Controls;
 using Editors.Properties;
-using Editors.Tags;
 using Kernel;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.Drivers.Profinet;
 using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using ConfigSuite.Objects.Properties;
-using ConfigSuite.Services.Helpers;
 using DriverEditor.Objects.Properties;
 using WPFHelpers.Controls;
 
@@ -32,7 +27,7 @@ namespace DriverEditor
         {
             // The label reads name, then ":" and type, then "@" and the address, which is taken
             // from the item's comm value under the grid's Address column.
-            return item.TagName + ":" + item.TagType + "@" + GetCommValue(item, nameof(TagsGridDriverItem.Address));
+            return item.TagName + ":" + item.TagType + "@" + GetCommValue(item, "Address");
         }
     }
 }

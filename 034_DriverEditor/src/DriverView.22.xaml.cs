@@ -31,18 +31,18 @@ namespace DriverEditor
 			// A missing description file forces the Custom type.
 			if (!File.Exists(doc.Path))
 			{
-				doc.Type = DriverTypes.Custom;
+				doc.Type = DriverTypes.Other;
 			}
 			ViewUpdater.RegisterUpdateOpenedViewGridEvent(new ViewUpdater.UpdateOpenedViewGrid(RemoveStaleItems));
 			InitializeComponent();
-			if (m_oDocument.Type == DriverTypes.Custom)
+			if (m_oDocument.Type == DriverTypes.Other)
 			{
 				gbInfo.Visibility = Visibility.Visible;
 				JObject val = JsonHelper.GetJsonDoc(m_oDocument.FullName);
 				if (val != null)
 				{
-					hasTagIntegration = JsonHelper.CheckTagIntegration(val);
-					allowEdit = JsonHelper.CheckTagIntegrationOffline(val);
+					hasTagIntegration = JsonHelper.CheckProperty(val, "tagIntegration");
+					allowEdit = JsonHelper.CheckProperty(val, "tagIntegrationOffline");
 					if (hasTagIntegration || allowEdit)
 					{
 						// Hooked only when the description enables tag integration or offline
@@ -50,14 +50,14 @@ namespace DriverEditor
 						// missing assemblies.
 						AssemblyLoadContext.Default.Resolving += new Func<AssemblyLoadContext, AssemblyName, Assembly>(ResolveAssembly);
 					}
-					isReadWriteGrouped = JsonHelper.CheckReadWriteGrouped(val);
+					isReadWriteGrouped = JsonHelper.CheckProperty(val, "isReadWriteGrouped");
 					if (isReadWriteGrouped)
 					{
 						gbWrite.Visibility = Visibility.Collapsed;
 					}
 					// When the read-only checkbox is hidden, the flag is also forced to false, so
 					// an option the user can no longer see never stays set.
-					if (isReadWriteGrouped || JsonHelper.HideReadOnlyOnScreen(val))
+					if (isReadWriteGrouped || JsonHelper.CheckProperty(val, "hideReadOnlyOnScreen"))
 					{
 						ckReadOnlyOnScreen.Visibility = Visibility.Collapsed;
 						m_oDocument.ReadOnlyOnScreen = false;
@@ -92,12 +92,12 @@ namespace DriverEditor
 			if (dataGridFix != null)
 			{
 				dataGridFix.SelectedCellsChanged += OnSelectedCellsChanged;
-				dataGridFix.BeginningEdit += OnBeginningEdit;
+				dataGridFix.BeginningEdit += dgTemplate_BeginningEdit;
 				dataGridFix.CellEditEnding += OnCellEditEnding;
 			}
 			RegisterRefreshEvent(new Refresh(InitializeGridWhenClean));
 			TagManager.RegisterOnTagManagerReloaded(new TagManager.OnTagManagerReloadedHandler(QueueGridRefresh));
-			m_oDocument.RegisterFillViewEvent(new DriverDocument.FillView(OnFillView));
+			m_oDocument.RegisterFillViewEvent(new DriverDocument.FillView(LoadDocument));
 			if (!doc.ShowPort)
 			{
 				btnHelp.Visibility = Visibility.Visible;

@@ -139,7 +139,7 @@ namespace DriverEditor
                 this.RemovedDrivers.Clear();
                 this.AddedDrivers.Clear();
                 this.tagsToUpdateView.Clear();
-                OnDriverDocumentSaved(this.Document as DriverDocument);
+                LoadDocument(this.Document as DriverDocument);
                 this.undoHistory.Clear();
                 this.itehTn6L82t?.Invoke(this, null);
                 #endregion
@@ -168,7 +168,7 @@ namespace DriverEditor
                 // kept once.
                 foreach (DataGridCellInfo item in grid.SelectedCells)
                 {
-                    int index = GetRowIndex(grid, (IDriverItem)item.Item);
+                    int index = SelectedRow(grid, (IDriverItem)item.Item);
                     if (!lstRows.Contains(index))
                     {
                         lstRows.Add(index);

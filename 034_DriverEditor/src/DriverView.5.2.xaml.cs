@@ -1,14 +1,10 @@
 using DriverEditor.Helpers;
 using DriverEditor.Objects;
-using DriverEditor.Objects.Enums;
-using DriverEditor.Objects.Methods;
-using DriverEditor.Objects.Nodes;
 using DriverEditor.Objects.Properties;
 using Editors;
 using Kernel.Helpers.Drivers;
 using Microsoft.Win32;
 using Newtonsoft.Json.Serialization;
-using OPCUAClientEditor.Controllers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -23,7 +23,7 @@ namespace DriverEditor
         /// Update CommURI
         /// </summary>
         /// <param name="oItem"></param>
-        public void UpdateComm(Helpers.Drivers.IDriverItem oItem)
+        public void UpdateComm(Kernel.Helpers.Drivers.IDriverItem oItem)
         {
             // Any exception outside the inner block ends the update without logging.
             try
@@ -40,7 +40,7 @@ namespace DriverEditor
 
                 // The enumerator is seeded with the '@' prefixed name, so main tags can come back
                 // with or without that prefix.
-                var enumerator = new Tag.GeneralTagEnumerator("@" + oItem.Tag);
+                var enumerator = new Tag.GeneralTagEnumerator("@" + oItem.Tag, null);
    
                 const char mainPrefix = '@';
                 string PrefixString = mainPrefix.ToString();
@@ -50,7 +50,7 @@ namespace DriverEditor
                 while (enumerator.MoveNext())
                 {
                     // Main tags with no manager are passed over.
-                    currentManager = Tag.TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
+                    currentManager = Kernel.Tag.TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
 
                     if (currentManager != null)
                     {
@@ -64,7 +64,7 @@ namespace DriverEditor
                             
 
 
-                            currentManager = Tag.TagManager.GetManagerFromTagName(enumerator.Current.MainTag.Substring(1));
+                            currentManager = Kernel.Tag.TagManager.GetManagerFromTagName(enumerator.Current.MainTag.Substring(1));
 
                             // Locking the manager keeps these changes in one block against other
                             // code that locks the same manager.
@@ -76,7 +76,7 @@ namespace DriverEditor
 
                                     Tag.ITag tag;
 
-                                    tag = currentManager.GetTag(oItem.Tag.Substring(1));
+                                    tag = currentManager.GetTag(oItem.Tag.Substring(1), false);
 
                                     if (currentManager != null)
                                         tag = currentManager.GetTag(oItem.Tag.Substring(1), false);
@@ -109,8 +109,8 @@ namespace DriverEditor
 
                                                 for (int i = 0; i < (tagRef as Tag.AbstractVector).Count; i++)
                                                 {
-                                                    (((tagRef as Tag.AbstractVector)[i]) as Tag.ITag).Comm.Value = "";
-                                                    (((tagRef as Tag.AbstractVector)[i]) as Tag.ITag).CommUri.Uri = tmpUri.Uri;
+                                                    (((tagRef as Tag.AbstractVector).GetTags()[i]) as Tag.ITag).Comm.Value = "";
+                                                    (((tagRef as Tag.AbstractVector).GetTags()[i]) as Tag.ITag).CommUri.Uri = tmpUri.Uri;
                                                 }
 
                                                 tmpUri.Dispose();
@@ -141,19 +141,19 @@ namespace DriverEditor
                                             {
                                                 oItem.Tag += "[0]";
 
-                                                tag = currentManager.GetTag(oItem.Tag);
+                                                tag = currentManager.GetTag(oItem.Tag, false);
                                             }
                                             else
                                             {
                                                 if (tag is Tag.Vector2Dim)
                                                 {
                                                     oItem.Tag += "[0, 0]";
-                                                    tag = currentManager.GetTag(oItem.Tag);
+                                                    tag = currentManager.GetTag(oItem.Tag, false);
                                                 }
                                                 else
                                                 {
                                                     oItem.Tag += "[0, 0, 0]";
-                                                    tag = currentManager.GetTag(oItem.Tag);
+                                                    tag = currentManager.GetTag(oItem.Tag, false);
                                                 }
                                             }
 
@@ -190,18 +190,16 @@ namespace DriverEditor
                                     {
                                         // Only scalar tags named without an index get their
                                         // address copied field by field.
-                                        if (tag is Tag.Tag<object> && !oItem.Tag.EndsWith("]"))
+                                        if (tag is Tag.AbstractTag && !oItem.Tag.EndsWith("]"))
                                         {
                                             var uri = new CommURI(oItem.Tag);
 
                                             tag.CommUri.Server = uri.Server;
                                             tag.CommUri.Group = uri.Group;
                                             tag.CommUri.Item = uri.Item;
-                                            tag.CommUri.Transformation = uri.Transformation;
-                                            tag.CommUri.TransformationParams = uri.TransformationParams;
                                             tag.CommUri.Uri = uri.Uri;
 
-                                            tag.Comm = uri.Uri; // to inform driver of changed comm
+                                            tag.Comm.Value = uri.Uri; // to inform driver of changed comm
 
                                             uri.Dispose();
 
@@ -225,13 +223,13 @@ namespace DriverEditor
                             try
                             {
                                 
-                                currentManager = Tag.TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
+                                currentManager = Kernel.Tag.TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
 
                                 var tmp = currentManager.GetTag(oItem.Tag, false);
 
 
                                 // Dummy tags are skipped, and their address is left unchanged.
-                                if (Tag.TagManager.IsDummyTag(tmp))
+                                if (Kernel.Tag.TagManager.IsDummyTag(tmp))
                                     continue;
 
 
@@ -264,8 +262,6 @@ namespace DriverEditor
                                         tag.CommUri.Server = uri.Server;
                                         tag.CommUri.Group = uri.Group;
                                         tag.CommUri.Item = uri.Item;
-                                        tag.CommUri.Transformation = uri.Transformation;
-                                        tag.CommUri.TransformationParams = uri.TransformationParams;
 
                                     }
 
@@ -275,7 +271,7 @@ namespace DriverEditor
                                 }
                                 else
                                 {
-                                    if (tmp is Tag.Tag<object> && !oItem.Tag.EndsWith("]"))
+                                    if (tmp is Tag.AbstractTag && !oItem.Tag.EndsWith("]"))
                                     {
                                         var uri = new CommURI(oItem.Tag);
 
@@ -286,10 +282,8 @@ namespace DriverEditor
                                         tmp.CommUri.Server = uri.Server;
                                         tmp.CommUri.Group = uri.Group;
                                         tmp.CommUri.Item = uri.Item;
-                                        tmp.CommUri.Transformation = uri.Transformation;
-                                        tmp.CommUri.TransformationParams = uri.TransformationParams;
 
-                                        tmp.Comm = uri.Uri; // to inform driver of changed comm
+                                        tmp.Comm.Value = uri.Uri; // to inform driver of changed comm
 
 
                                         uri.Dispose();
@@ -303,7 +297,7 @@ namespace DriverEditor
                             }
                             catch (Exception ex)
                             {
-                                Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.Critical, Helpers.Drivers.DriverLogChannel.SenderId, "Driver Update communication -- ", ex);
+                                Kernel.Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, Kernel.Messages.RuntimeSource.Driver, "Driver Update communication -- ", ex);
                             }
                         }
                     }

@@ -8,19 +8,9 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
-using DriverEditor.Commands;
-using DriverEditor.Draganddrop;
 using DriverEditor.Helpers;
-using DriverEditor.Templates;
-using DriverEditor.ViewModels;
-using DriverEditor.Views;
-using DriverEditor.WatchWindow;
 using Editors;
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.Enums;
-using Kernel.Helpers.Interfaces.Drivers;
-using Kernel.Kernel;
-using PHI.Shared.Enums;
 using WPFHelpers.Collections;
 using WPFHelpers.Controls;
 using WPFHelpers.MockHelper;
@@ -37,7 +27,7 @@ namespace DriverEditor
             this.DefaultOptions = new Dictionary<string, List<string>>();
             this.TagValues = new Dictionary<string, Dictionary<string, List<string>>>();
             this.ComboBoxesItemsSource = new Dictionary<IDriverItem, Dictionary<string, List<string>>>();
-            XmlHelper.LoadDependencies(oDoc, ref this.DefaultOptions, ref this.TagValues);
+            XmlHelper.LoadComboBoxDependencies(oDoc, ref this.DefaultOptions, ref this.TagValues);
         }
 
        
@@ -136,7 +126,7 @@ namespace DriverEditor
         private void QueueGridRefresh(string strDocumentName)
         {
             // The reload runs later on the dispatcher, not inside this call.
-            this.Dispatcher.BeginInvoke(new Action(this.LoadDocumentGrid));
+            this.Dispatcher.BeginInvoke(new Action(this.InitializeGridForDocument));
         }
 
         private void OnDriverItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -169,7 +159,7 @@ namespace DriverEditor
             WPFHelpers.Controls.DataGridFix dataGridFix = this.GetGridTags();
             if (dataGridFix == null)
                 return;
-            int rowNum = this.GetRowNumber(dataGridFix, null);
+            int rowNum = this.SelectedRow(dataGridFix, null);
             DataGridCell cell = Mock.GetCell((DataGrid)dataGridFix, rowNum, e.Column.DisplayIndex);
             if (cell != null)
                 this.BeginCellEdit(cell, true, null);

@@ -67,7 +67,7 @@ namespace DriverEditor
                                 // exempt DAQ_Client. Any server other than DAQ_ServerSide returns
                                 // true.
                                 if (oParentVector != null && oParentVector.CommUri.Server != null &&
-                                    oParentVector.CommUri.Server != ServerType.DAQ_ServerSide.ToString())
+                                    oParentVector.CommUri.Server != ServerType.None.ToString())
                                 {
                                     enumerator.Dispose();
                                     return true;
@@ -79,7 +79,7 @@ namespace DriverEditor
                         // A server counts as foreign when it is set and is neither DAQ_Client nor
                         // DAQ_ServerSide. A group counts as foreign when it is non-empty and
                         // differs from this document's full name. Either one is enough.
-                        if ((sServer != ServerType.DAQ_Client.ToString() && sServer != null && sServer != ServerType.DAQ_ServerSide.ToString()) ||
+                        if ((sServer != ServerType.Driver.ToString() && sServer != null && sServer != ServerType.None.ToString()) ||
                             (oTag.CommUri.Group != m_oDocument.FullNameDocument && !string.IsNullOrEmpty(oTag.CommUri.Group)))
                         {
                             enumerator.Dispose();
@@ -98,7 +98,7 @@ namespace DriverEditor
                             {
                                 ITag oLocalTag = oDynamicVector.Current as ITag;
                                 if (oLocalTag != null && oLocalTag.CommUri.Server != null &&
-                                    oLocalTag.CommUri.Server != ServerType.DAQ_ServerSide.ToString())
+                                    oLocalTag.CommUri.Server != ServerType.None.ToString())
                                 {
                                     enumerator.Dispose();
                                     return true;
@@ -107,7 +107,7 @@ namespace DriverEditor
                         }
 
                         string sServer = oDynamicVector.CommUri.Server;
-                        if ((sServer != ServerType.DAQ_Client.ToString() && sServer != null && sServer != ServerType.DAQ_ServerSide.ToString()) ||
+                        if ((sServer != ServerType.Driver.ToString() && sServer != null && sServer != ServerType.None.ToString()) ||
                             (oDynamicVector.CommUri.Group != m_oDocument.FullNameDocument && !string.IsNullOrEmpty(oDynamicVector.CommUri.Group)))
                         {
                             enumerator.Dispose();
@@ -121,7 +121,7 @@ namespace DriverEditor
                         if (hasStructureChanged)
                         {
                             string sServer = oDynamicManager.CommUri.Server;
-                            if ((sServer != ServerType.DAQ_Client.ToString() && sServer != null && sServer != ServerType.DAQ_ServerSide.ToString()) ||
+                            if ((sServer != ServerType.Driver.ToString() && sServer != null && sServer != ServerType.None.ToString()) ||
                                 (oDynamicManager.CommUri.Group != m_oDocument.FullNameDocument && !string.IsNullOrEmpty(oDynamicManager.CommUri.Group)))
                             {
                                 enumerator.Dispose();
@@ -137,7 +137,7 @@ namespace DriverEditor
                             {
                                 if (item is ITag oLocalTag)
                                 {
-                                    if (oLocalTag.CommUri.Server != null && oLocalTag.CommUri.Server != ServerType.DAQ_ServerSide.ToString())
+                                    if (oLocalTag.CommUri.Server != null && oLocalTag.CommUri.Server != ServerType.None.ToString())
                                         return true;
                                     if (oLocalTag.CommUri.Group != m_oDocument.FullNameDocument && !string.IsNullOrEmpty(oLocalTag.CommUri.Group))
                                         return true;
@@ -149,7 +149,7 @@ namespace DriverEditor
                                     {
                                         ITag oVectorTag = oVector.Current as ITag;
                                         if (oVectorTag == null) continue;
-                                        if (oVectorTag.CommUri.Server != null && oVectorTag.CommUri.Server != ServerType.DAQ_ServerSide.ToString())
+                                        if (oVectorTag.CommUri.Server != null && oVectorTag.CommUri.Server != ServerType.None.ToString())
                                             return true;
                                         if (oVectorTag.CommUri.Group != m_oDocument.FullNameDocument && !string.IsNullOrEmpty(oVectorTag.CommUri.Group))
                                             return true;
@@ -161,7 +161,7 @@ namespace DriverEditor
                                     {
                                         ITag oSubTag = subItem as ITag;
                                         if (oSubTag == null) continue;
-                                        if (oSubTag.CommUri.Server != null && oSubTag.CommUri.Server != ServerType.DAQ_ServerSide.ToString())
+                                        if (oSubTag.CommUri.Server != null && oSubTag.CommUri.Server != ServerType.None.ToString())
                                             return true;
                                         if (oSubTag.CommUri.Group != m_oDocument.FullNameDocument && !string.IsNullOrEmpty(oSubTag.CommUri.Group))
                                             return true;
@@ -175,7 +175,7 @@ namespace DriverEditor
             catch (Exception ex)
             {
                 // A failure is logged and the item is then reported as not configured.
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DriverEditor, "Driver Tag configuration -- ", ex);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, "Driver Tag configuration -- ", ex);
             }
 
             enumerator.Dispose();

@@ -109,7 +109,7 @@ namespace DriverEditor
         private ICommURI BuildCommUri(IDriverItem item)
         {
             CommURI commUri = new CommURI(string.Empty);
-            ((ICommURI)commUri).Server = ServerType.DriverEditor.ToString();
+            ((ICommURI)commUri).Server = ServerType.Driver.ToString();
             ((ICommURI)commUri).Group = m_oDocument.FullNameDocument;
             item.UnregisterOnPropertyChanged(OnItemPropertyChanged);
             ((ICommURI)commUri).Item = item.Item;

@@ -6,9 +6,7 @@ using Editors;
 
 using Kernel.Helpers.Drivers;
 using WPFHelpers;
-using WPFHelpers.Extensions;
 using WPFHelpers.Controls;
-using Kernel.Events;
 using OPCUAClientEditor;
 using DatabaseEditor;
 using WPFHelpers.Collections;
@@ -98,7 +96,7 @@ namespace DriverEditor
                     l_GridCells = GetGridTags();
 
                     l_oSelectedDataGridCell = MockHelper.Mock.GetCell(l_GridCells,
-                        GetRowIndex(l_GridCells, (IDriverItem)l_SelectedCell.Item),
+                        SelectedRow(l_GridCells, (IDriverItem)l_SelectedCell.Item),
                             l_SelectedCell.Column.DisplayIndex);
 
                     // A cell already in edit mode is not restarted.

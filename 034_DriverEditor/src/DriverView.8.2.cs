@@ -46,7 +46,7 @@ public partial class DriverView : global::System.Windows.Controls.ScrollViewer, 
                     if (grid != null)
                     {
                         grid.SelectedCellsChanged -= new global::System.Windows.Controls.SelectedCellsChangedEventHandler(OnSelectedCellsChanged);
-                        grid.BeginningEdit -= new global::System.EventHandler<global::System.Windows.Controls.DataGridBeginningEditEventArgs>(OnBeginningEdit);
+                        grid.BeginningEdit -= new global::System.EventHandler<global::System.Windows.Controls.DataGridBeginningEditEventArgs>(dgTemplate_BeginningEdit);
                         grid.CellEditEnding -= new global::System.EventHandler<global::System.Windows.Controls.DataGridCellEditEndingEventArgs>(OnCellEditEnding);
                         // Only template columns whose cell template has a factory visual tree are
                         // walked. Other column types are skipped.
@@ -81,7 +81,7 @@ public partial class DriverView : global::System.Windows.Controls.ScrollViewer, 
                         m_oDocument.RegisterOnPropertyChanging(new global::System.ComponentModel.PropertyChangingEventHandler(OnDocumentPropertyChanging));
                         // The document is unhooked while it is still live, before its own Dispose
                         // runs.
-                        m_oDocument.UnregisterFillViewEvent(new global::DriverEditor.DriverDocument.FillView(OnFillView));
+                        m_oDocument.UnregisterFillViewEvent(new global::DriverEditor.DriverDocument.FillView(LoadDocument));
                         m_oDocument.Dispose();
                         m_oDocument = null;
                     }

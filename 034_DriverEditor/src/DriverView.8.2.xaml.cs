@@ -71,9 +71,9 @@ namespace DriverEditor
                             continue;
                         }
 
-                        ServerType serv = ServerType.Unknown;
+                        ServerType serv = ServerType.None;
 
-                        // Only entries whose server text equals the name of ServerType.Unknown are
+                        // Only entries whose server text equals the name of ServerType.None are
                         // taken.
                         if ($"{serv}" == tag.CommUri.Server)
                         {
@@ -81,7 +81,7 @@ namespace DriverEditor
 
                             // Only tcp_serial_eip builds an item. For other types newTag stays
                             // null and the entry is skipped.
-                            if (m_oDocument.Type == DriverTypes.tcp_serial_eip)
+                            if (m_oDocument.Type == DriverTypes.Other)
                             {
                                 if (m_oDocument.NeedRecompileDll)
                                 {
@@ -124,13 +124,13 @@ namespace DriverEditor
                             continue;
                         }
 
-                        ServerType serv = ServerType.Unknown;
+                        ServerType serv = ServerType.None;
 
                         if ($"{serv}" == vector.CommUri.Server)
                         {
                             IDriverItem newTag = null;
 
-                            if (m_oDocument.Type == DriverTypes.tcp_serial_eip)
+                            if (m_oDocument.Type == DriverTypes.Other)
                             {
                                 newTag = new TagsGridDriverItem(vector.Comm, ((AbstractTypeString)vector).AtomicName);
                             }
@@ -155,7 +155,7 @@ namespace DriverEditor
                             continue;
                         }
 
-                        ServerType serv = ServerType.Unknown;
+                        ServerType serv = ServerType.None;
 
                         if ($"{serv}" == vector.CommUri.Server)
                         {
@@ -164,7 +164,7 @@ namespace DriverEditor
                             string vectorName = TagManager.GetVectorFullName(vector);
                             IDriverItem newTag = null;
 
-                            if (m_oDocument.Type == DriverTypes.tcp_serial_eip)
+                            if (m_oDocument.Type == DriverTypes.Other)
                             {
                                 newTag = new TagsGridDriverItem(vector.Comm, vectorName);
                             }
@@ -221,7 +221,7 @@ namespace DriverEditor
                     // put back in front.
                     if (!tagFound)
                     {
-                        Logger.Log(MessageSeverity.WARNING, new MessageData(
+                        Logger.Log(MessageSeverity.Warning, new MessageData(
                                string.Format(StringTable.DriverView_TagHasBeenRemoved, "@" + tagToRemove, Document.Name), Document.Name));
                     }
                 }

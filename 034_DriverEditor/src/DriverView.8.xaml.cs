@@ -6,13 +6,10 @@ using System.Windows.Controls;
 using ConfigSuite.ProjectSettings;
 using WPFHelpers;
 using Editors.Controls;
-using Kernel.DomainCore;
 using Kernel.Helpers.Drivers;
 using Kernel.Tag;
-using Kernel.UndoRedo;
 using Memento;
 using ConfigSuite.Internationalization;
-using WPFHelpers.Filter;
 using WPFHelpers.Collections;
 using Editors;
 using WPFHelpers.Controls;
@@ -54,7 +51,7 @@ namespace DriverEditor
                     continue;
                 }
 
-                if (null != pendingItems && pendingItems.Contains(item))
+                if (null != AddedDrivers && AddedDrivers.Contains(item))
                 {
                     if (!IsTagConfigured(item))
                     {
@@ -68,7 +65,7 @@ namespace DriverEditor
                     continue;
                 }
 
-                TagEnumerator enumComment = new GeneralTagEnumerator("@" + item.Tag);
+                TagEnumerator enumComment = new GeneralTagEnumerator("@" + item.Tag, null);
                 if (!enumComment.MoveNext())
                     continue;
 
@@ -144,7 +141,7 @@ namespace DriverEditor
 
         private void Datagrid_CurrentCellChanged(object sender, RoutedEventArgs e)
         {
-            DataGridFix dataGrid = GetTagsGrid();
+            DataGridFix dataGrid = GetGridTags();
             if (dataGrid == null || dataGrid.CurrentItem == null)
                 return;
 

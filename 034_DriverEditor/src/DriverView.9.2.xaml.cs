@@ -1,11 +1,10 @@
 using ConfigSuite.Internationalization;
-using DriverEditor.Devices;
 using Editors;
-using Editors.Tagsexport;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
-using Kernel.Tags.TagItems;
 using Memento;
+using AddDriverUndo;
+using RemoveDriverUndo;
 using OPCDAClientEditor;
 using System;
 using System.Collections.Generic;
@@ -30,7 +29,7 @@ namespace DriverEditor
 			DataGridFix a_oDataGrid = GetGridTags();
 			IDriverItem a_oDriverItem = null;
 
-			if (m_oDocument.Type == DriverTypes.Tags)
+			if (m_oDocument.Type == DriverTypes.Other)
 			{
 				a_oDriverItem = new TagsGridDriverItem(defaultTag);
 				((TagsGridDriverItem)a_oDriverItem).DisabledValues = disabledColumnValues;
@@ -55,7 +54,7 @@ namespace DriverEditor
 
 			if (a_oDataGrid != null)
 			{
-				undoHistory.Do(new DriverCollectionItemAdd(documentIndexes.IndexOf(a_oDataGrid)));
+				undoHistory.Do(new RemoveDriverMemento(documentIndexes.IndexOf(a_oDataGrid), a_oDriverItem));
 			}
 
 			m_oDocument.IsDirty = true;
@@ -143,11 +142,11 @@ namespace DriverEditor
 				{
 					// Each row's position is looked up again because every RemoveAt shifts the
 					// rows after it.
-					int a_iPosition = GetItemDriverPosition(a_oDataGrid, a_oRow);
+					int a_iPosition = SelectedRow(a_oDataGrid, a_oRow);
 
 					if (a_bSaveUndo)
 					{
-						undoHistory.Do(new DriverCollectionItemRemoved(documentIndexes.IndexOf(a_oDataGrid), (a_oRow as ICloneable).Clone() as IDriverItem));
+						undoHistory.Do(new AddDriverMemento(documentIndexes.IndexOf(a_oDataGrid), (a_oRow as ICloneable).Clone() as IDriverItem));
 					}
 
 					driverItems.RemoveAt(a_iPosition);
@@ -181,7 +180,7 @@ namespace DriverEditor
 				a_bIsGiven = false;
 			}
 
-			if (m_oDocument.Type == DriverTypes.Tags && !((TagsGridDriverItem)a_oItem).IsEmpty())
+			if (m_oDocument.Type == DriverTypes.Other && !((TagsGridDriverItem)a_oItem).IsEmpty())
 			{
 				a_bIsEmpty = false;
 			}

@@ -26,7 +26,7 @@ namespace DriverEditor
             }
 
             for (int i = 0; i < tagsToUpdateView.Count; i++)
-                ViewUpdater.OnUpdateView(tagsToUpdateView[i]);
+                ViewUpdater.OnUpdateView(tagsToUpdateView[i], null);
 
             foreach (var (tag, item) in managersToSave)
             {

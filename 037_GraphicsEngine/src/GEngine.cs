@@ -66,7 +66,7 @@ namespace GraphicsEngine
 
         protected override void Starting()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.SYSTEM, 
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, 
                     string.Format(StringTable.StartingGraphicsEngine, 
                         NetworkHelper.LocalMachineName,
                         NetworkHelper.LocalIPAddress,
@@ -98,7 +98,7 @@ namespace GraphicsEngine
                 }));
                 this.initialized = true;
             }
-            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.SYSTEM, 
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, 
                     string.Format(StringTable.StartedGraphicsEngine, 
                         NetworkHelper.LocalMachineName,
                         NetworkHelper.LocalIPAddress,
@@ -159,7 +159,7 @@ namespace GraphicsEngine
             }
             catch (Exception exception)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ErrorMessage, RuntimeSource.SYSTEM, exception);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, exception);
             }
         }
 
@@ -176,10 +176,10 @@ namespace GraphicsEngine
 
         protected override void Reloading()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.SYSTEM, string.Format(StringTable.ReloadingEngine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, string.Format(StringTable.ReloadingEngine,
                 StringTable.Main_Graphics_Label));
             base.Reloading();
-            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.SYSTEM, string.Format(StringTable.ReloadedEngine,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, string.Format(StringTable.ReloadedEngine,
                 StringTable.Main_Graphics_Label));
         }
 
@@ -242,13 +242,13 @@ namespace GraphicsEngine
 
         protected override void Stopping()
         {
-            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.SYSTEM, 
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, 
                     string.Format(StringTable.StoppingGraphicsEngine, 
                         NetworkHelper.LocalMachineName,
                         NetworkHelper.LocalIPAddress,
                         Program.RemotePort));
             base.Stopping();
-            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.SYSTEM, 
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, 
                     string.Format(StringTable.StoppedGraphicsEngine, 
                         NetworkHelper.LocalMachineName,
                         NetworkHelper.LocalIPAddress,
@@ -276,7 +276,7 @@ namespace GraphicsEngine
                 return;
             }
             base.OnEvent(ev);
-            var container = ev.Info as IPropertyContainer;
+            var container = ev.Info as AbstractPropertyContainer;
             if (container != null)
             {
                 container.Handler(ev.Id);
@@ -361,7 +361,7 @@ namespace GraphicsEngine
                 GDocument document;
                 if (screen.IsCaching)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.PreCaching_Task, 
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Graphics, 
                         string.Format(StringTable.PreCaching_Screen_Starting, screen.Name.Text, graphicName));
                 }
                 else if (screen.Cache.IsEnable.Value)
@@ -419,7 +419,7 @@ namespace GraphicsEngine
                         {
                             Text = string.Format(StringTable.GTab_NotFoundTab, graphicName)
                         };
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.WarningMessage, RuntimeSource.SYSTEM, string.Format(StringTable.GTab_NotFoundTab, graphicName));
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, string.Format(StringTable.GTab_NotFoundTab, graphicName));
                         contentControl.Content = notFoundText;
                         contentControl.SetValue(Control.VerticalContentAlignmentProperty, VerticalAlignment.Center);
                         contentControl.SetValue(Control.HorizontalContentAlignmentProperty, HorizontalAlignment.Center);
@@ -464,7 +464,7 @@ namespace GraphicsEngine
                             }
                             if (screen.IsCaching)
                             {
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.PreCaching_Task, string.Format(StringTable.PreCaching_Screen_Ending, screen.Name.Text, graphicName));
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Graphics, string.Format(StringTable.PreCaching_Screen_Ending, screen.Name.Text, graphicName));
                             }
                             else
                             {
@@ -795,7 +795,7 @@ namespace GraphicsEngine
         public override void ProcessTasks()
         {
             base.ProcessTasks();
-            if (AbstractEngine.s_ePause != EnginePauseState.ePaused && AbstractEngine.s_pausedEngines.Contains(this.EngineName))
+            if (AbstractEngine.s_ePause != EnginePauseState.Paused && AbstractEngine.s_pausedEngines.Contains(this.EngineName))
             {
                 return;
             }
@@ -833,13 +833,13 @@ namespace GraphicsEngine
                         }
                     case RenderData.ShaderParams.Cache:
                         {
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.PreCaching_Task, string.Format(StringTable.PreCaching_Starting, task.Label));
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Graphics, string.Format(StringTable.PreCaching_Starting, task.Label));
                             var window = graphicsManager.GetGraphic(task.Label, task.Options, true);
                             if (window != null)
                             {
                                 Graphics.Helpers.CacheWindowsHelper.AddCachedWindow(task.Label, window);
                             }
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.InfoMessage, RuntimeSource.PreCaching_Task, string.Format(StringTable.PreCaching_Ending, task.Label));
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Graphics, string.Format(StringTable.PreCaching_Ending, task.Label));
                             break;
                         }
                 }
@@ -1223,7 +1223,7 @@ namespace GraphicsEngine
             {
                 switch (type)
                 {
-                    case EngType.eDataThread:
+                    case EngType.Timed:
                         m_bIsRunning = true;
                         dataThread = new Thread(DataThreadLoop);
                         dataThread.Name = "GEngine DataThread";
@@ -1231,7 +1231,7 @@ namespace GraphicsEngine
                         m_bIsStarting = true;
                         this.Starting();
                         break;
-                    case EngType.eLocal:
+                    case EngType.Threaded:
                         m_bIsRunning = true;
                         _thread = new Thread(this.ThreadFunc);
                         _thread.Name = EngineName;
@@ -1244,7 +1244,7 @@ namespace GraphicsEngine
                             System.Threading.Thread.Sleep(100);
                         }
                         break;
-                    case EngType.eLocalUnitTest:
+                    case EngType.Passive:
                         m_bIsStarting = true;
                         this.Starting();
                         break;
@@ -1253,7 +1253,7 @@ namespace GraphicsEngine
             }
             catch (Exception exception)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ErrorMessage, RuntimeSource.SYSTEM, exception);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, exception);
             }
             return true;
         }
@@ -1266,12 +1266,12 @@ namespace GraphicsEngine
             }
             switch (_type)
             {
-                case EngType.eDataThread:
+                case EngType.Timed:
                     stopRequested = true;
                     dataThread = null;
                     this.Stopping();
                     break;
-                case EngType.eLocal:
+                case EngType.Threaded:
                     if (_thread != null)
                     {
                         Dispatcher dispatcher = Dispatcher.FromThread(_thread);
@@ -1283,7 +1283,7 @@ namespace GraphicsEngine
                         _started = false;
                     }
                     break;
-                case EngType.eLocalUnitTest:
+                case EngType.Passive:
                     this.Stopping();
                     break;
             }

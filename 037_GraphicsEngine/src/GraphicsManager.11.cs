@@ -14,7 +14,6 @@ using ConfigSuite.RuntimeConfiguration;
 using WPFHelpers.Collections; 
 
 using ConfigSuite.Internationalization;
-using LogLevel=ConfigSuite.ProjectSettings.LogLevel;
 
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
@@ -41,7 +40,7 @@ namespace GraphicsEngine
 					}
 					// Only a view that Add accepts is closed here; closingView is set after that,
 					// so the outer finally removes only what this call added.
-					if (!Manager.rKUIC4PWaEe.Add(view))
+					if (!Manager.trackedViews.Add(view))
 					{
 						return;
 					}
@@ -107,7 +106,7 @@ namespace GraphicsEngine
 							((GEngine)engine).UnhookUpdateMTVDynamic(item as MultiTagViewer);
 						});
 						doc.Subscribe(engine, false);
-						RuntimeLogger.Log(MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Engine, string.Format(StringTable.GraphicsManager_ScreenClosed, doc.Name, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, ConfigSuite.RuntimeConfiguration.Program.RemotePort));
+						RuntimeLogger.Log(MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Graphics, string.Format(StringTable.GraphicsManager_ScreenClosed, doc.Name, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, ConfigSuite.RuntimeConfiguration.Program.RemotePort));
 						// When the closed view was active, the first remaining view takes over, or
 						// null when none are left.
 						if (Manager.activeView == this.State)
@@ -138,7 +137,7 @@ namespace GraphicsEngine
 					// On the early returns closingView is still null, so nothing is removed.
 					if (closingView != null)
 					{
-						Manager.rKUIC4PWaEe.Remove(closingView);
+						Manager.trackedViews.Remove(closingView);
 					}
 				}
 			}

@@ -282,10 +282,10 @@ public partial class GraphicsManager
                             gdoc.ExecuteTemplatesAllOnTagChanged();
                         }
 
-                        RuntimeLogger.Log(MessageSeverity.debug, RuntimeSource.Graphic, string.Format(StringTable.GraphicsManager_ScreenOpened,
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Graphics, string.Format(StringTable.GraphicsManager_ScreenOpened,
                             path, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort));
 
-                        cachedView.IsVisibleChanged += GWindow_IsVisibleChanged;
+                        cachedView.IsVisibleChanged += IsVisibleChanged;
 
                         // The reused view is returned without being added to LoadedViews or shown
                         // here.
@@ -298,7 +298,7 @@ public partial class GraphicsManager
             // The path carries no extension; the graphic file is looked up with ".gra" appended.
             if (!Paths.Exists(fullPath + ".gra"))
             {
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Graphic, String.Format(StringTable.MsgError_GraphicDoesntExist,
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Graphics, String.Format(StringTable.MsgError_GraphicDoesntExist,
                     path, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort));
                 return null;
             }
@@ -308,7 +308,7 @@ public partial class GraphicsManager
             GDocument? gDoc = iDoc as GDocument;
             if (gDoc == null)
             {
-                RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.Graphic, String.Format(StringTable.MsgError_GraphicDoesntExist,
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Graphics, String.Format(StringTable.MsgError_GraphicDoesntExist,
                     path, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort));
                 return null;
             }
@@ -373,7 +373,7 @@ public partial class GraphicsManager
                         continue;
                     }
                 }
-                LoadConfGraphElements(gobj);
+                ResetObjectInitValues(gobj);
             }
 
             if (isCaching)
@@ -452,7 +452,7 @@ public partial class GraphicsManager
 
             if (!isCaching)
             {
-                RuntimeLogger.Log(MessageSeverity.debug, RuntimeSource.Graphic, String.Format(StringTable.GraphicsManager_ScreenOpened,
+                RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Graphics, String.Format(StringTable.GraphicsManager_ScreenOpened,
                     path, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort));
             }
 

@@ -3,10 +3,8 @@ using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings.LogLevel;
 using Editors;
 using Graphics;
-using Graphics.Configuration;
 using Graphics.Objects;
 using Kernel.Engine;
-using Kernel.Events;
 using Kernel.Helpers;
 using Kernel.Messages;
 using System;
@@ -81,7 +79,7 @@ namespace GraphicsEngine
 
                             if (tabControl != null)
                             {
-                                var enumerator2 = tabControl.Items.GetEnumerator();
+                                var enumerator2 = ((System.Collections.IEnumerable)tabControl.Items).GetEnumerator();
                                 try
                                 {
                                     while (enumerator2.MoveNext())
@@ -155,10 +153,10 @@ namespace GraphicsEngine
                 // below for reuse instead of being destroyed.
                 e.Cancel = true;
 
-                // Views already cached, or for which Add on rKUIC4PWaEe returns false, are
+                // Views already cached, or for which Add on trackedViews returns false, are
                 // skipped. The finally below removes the entry, so it lasts only while this close
                 // is being handled.
-                if (active.IsCached || !rKUIC4PWaEe.Add(active))
+                if (active.IsCached || !trackedViews.Add(active))
                     return;
 
                 try
@@ -200,7 +198,7 @@ namespace GraphicsEngine
                 }
                 finally
                 {
-                    rKUIC4PWaEe.Remove(active);
+                    trackedViews.Remove(active);
                 }
             }
             catch { }

@@ -58,7 +58,7 @@ namespace GraphicsEngine
                         System.Windows.Controls.TextBlock sourceBlock = new System.Windows.Controls.TextBlock();
                         // The same text is shown inside the tab and logged as a warning.
                         sourceBlock.Text = string.Format(StringTable.GTab_NotFoundTab, tabItem.Path);
-                        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.GraphicEditor, sourceBlock.Text);
+                        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.Graphics, sourceBlock.Text);
                         ScrollViewer source = new ScrollViewer();
                         source.HorizontalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Hidden;
                         source.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Hidden;
@@ -90,12 +90,12 @@ namespace GraphicsEngine
                                 startMsg = ((System.Collections.ObjectModel.Collection<GTabItem>)gTab.TabConfig.ColumnsFields)[i].Path;
                             if (!string.IsNullOrEmpty(startMsg))
                             {
-                                Kernel.Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.LogRepeater, string.Format(StringTable.PreCaching_Tab_Ending, gTab.Name.Text, startMsg));
+                                Kernel.Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Graphics, string.Format(StringTable.PreCaching_Tab_Ending, gTab.Name.Text, startMsg));
                             }
                             InitTabItem(tabControl, cachedTab, false, isCaching);
                             if (!string.IsNullOrEmpty(startMsg))
                             {
-                                Kernel.Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.LogRepeater, string.Format(StringTable.PreCaching_Tab_Ending, gTab.Name.Text, startMsg));
+                                Kernel.Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Graphics, string.Format(StringTable.PreCaching_Tab_Ending, gTab.Name.Text, startMsg));
                             }
                         }
                         gTab.IsCaching = false;

@@ -1,4 +1,3 @@
-using ConfigSuite.Config;
 using Flowchart.Objects;
 using Graphics;
 using Graphics.Objects;

@@ -1,25 +1,17 @@
 using System;
 using System.Linq;
-using Graphics.Controllers;
-using Graphics.Loaders;
-using Graphics.Objects.EventsArgs;
 using System.Windows.Resources;
 using Editors;
-using Graphics.Forms;
 using System.IO;
 using System.Windows.Markup;
 using System.Windows.Controls;
-using Kernel.NavigableItems;
 using Kernel;
-using Graphics.NavigableItems;
-using Kernel.Objects;
+using Graphics;
 using Graphics.Objects;
-using Kernel.Connection;
 using Kernel.Engine;
 using System.Windows;
 using Kernel.Helpers;
 using Graphics.Objects.Properties;
-using Kernel.Enumerations;
 using WPFHelpers.Utils;
 
 namespace GraphicsEngine

@@ -177,7 +177,7 @@ namespace GraphicsEngine
 
             gRuntimeView.Close();
 
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RunTime,
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Graphics,
                 string.Format(StringTable.GraphicsManager_ScreenClosed, gRuntimeView.Document.Name,
                     NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort));
         }

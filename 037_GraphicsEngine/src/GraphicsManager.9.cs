@@ -12,15 +12,8 @@ using System.Windows.Media.Animation;
 using Editors;
 using ConfigSuite.Internationalization;
 using Kernel.Helpers;
-using ConfigSuite.Controls;
-using Graphics.Connection;
 using System.Windows.Forms;
-using Graphics.Viewer;
 using Graphics.Objects;
-using Kernel.Extensions;
-using ConfigSuite.RuntimeConfiguration.Control;
-using ConfigSuite.Controls.Graphic;
-using Graphics.Graphics;
 
 namespace GraphicsEngine
 {
@@ -65,7 +58,7 @@ namespace GraphicsEngine
                 c.Close();
                 // One entry is logged per closed view, carrying the requested path rather than the
                 // view's own.
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Remark, RuntimeSource.Engine, string.Format(StringTable.GraphicsManager_ScreenClosed, sGraphic, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort));
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Graphics, string.Format(StringTable.GraphicsManager_ScreenClosed, sGraphic, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Program.RemotePort));
             }
         }
 

@@ -1,5 +1,4 @@
 using Editors;
-using RecipeEditor.Compare;
 using System;
 using System.Globalization;
 using System.Windows.Data;
@@ -16,7 +15,7 @@ namespace RecipeEditor
             // Unboxing throws when value is null or not a RecipeSaveMode.
             mode = (RecipeSaveMode)value;
 
-            if (mode == RecipeSaveMode.AllFiles)
+            if (mode == RecipeSaveMode.RPF)
             {
                 return 0;
             }
@@ -35,14 +34,14 @@ namespace RecipeEditor
             
             if(index == 0)
             {
-                return RecipeSaveMode.File;
+                return RecipeSaveMode.RPF;
             }
             else if (index == 1)
             {
                 return RecipeSaveMode.XML;
             }
             // Every index except 1, including -1, gives File.
-            return RecipeSaveMode.File;
+            return RecipeSaveMode.RPF;
         }
     }
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Xml.Serialization;
-using ConfigSuite.Helpers;
-using ConfigSuite.Interface;
 using ConfigSuite.Internationalization;
 using Editors;
 using Kernel;
@@ -11,11 +9,8 @@ using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Tag;
-using Kernel.XMLSerialization;
-using RecipeEditor.Enums;
 using RecipeEditor.Objects.Properties;
 using WPFHelpers.Collections;
-using Kernel.Log;
 using ConfigSuite.Configuration;
 
 namespace RecipeEditor

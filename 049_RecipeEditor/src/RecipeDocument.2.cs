@@ -46,7 +46,7 @@ namespace RecipeEditor
                 Recipe r;
                 RecipeSaveMode mode = this.SaveMode;
 
-                if (mode == RecipeSaveMode.Binary)
+                if (mode == RecipeSaveMode.RPF)
                 {
                     r = LoadRecipe3(sPath);
                 }
@@ -104,7 +104,7 @@ namespace RecipeEditor
                                 if (t != null)
                                 {
                                     object value = recipeItem.Value;
-                                    if (t.Type == EnumTagType.TAG_TIME && recipeItem.Value != null)
+                                    if (t.Type == EnumTagType.DateTime && recipeItem.Value != null)
                                     {
                                         long ticks;
                                         // Time values are stored as tick counts. A value that does

@@ -1,12 +1,9 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using RecipeEditor.Commands;
 using RecipeEditor.Objects.Properties;
 using ConfigSuite;
-using FileReference = ConfigSuite.FileReference;
 using Kernel.Tag;
-using ExceptionMessageBox = WPFHelpers.ExceptionMessageBox;
 using System.ComponentModel;
 using System.Windows.Media;
 

@@ -1,7 +1,7 @@
 namespace RecipeEditor;
 public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IReferencedObject
 {
-    public int GetAnchorLine(System.Windows.Controls.RichTextBox oEditor, RecipeEditor.Objects.Properties.SmartItem item)
+    public int GetAnchorLine(System.Windows.Controls.RichTextBox oEditor, global::RecipeEditor.Objects.Properties.SmartItem item)
     {
         // Exactly three anchors are required; any other count means no line is found.
         if (item.Anchors.Count is not 3)
@@ -63,7 +63,7 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
     /// <param name="item">the token with all the properties</param>
     /// <param name="oList">the list of anchors</param>
     /// <param name="bWriteMemory">if it is 'write to' or 'read from'</param>
-    private void ApplySmartItem(System.Windows.Controls.RichTextBox oEditor, RecipeEditor.Objects.Properties.SmartItem item, System.Collections.Generic.List<RecipeEditor.Objects.Properties.AnchorItem> oList, bool bWriteMemory)
+    private void ApplySmartItem(System.Windows.Controls.RichTextBox oEditor, global::RecipeEditor.Objects.Properties.SmartItem item, System.Collections.Generic.List<global::RecipeEditor.Objects.Properties.AnchorItem> oList, bool bWriteMemory)
     {
         string strSmartTag = item.Tag;
         // Runtime tags are looked up by their '@'-prefixed name; a name that already has the
@@ -101,14 +101,14 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
                 }
                 if (!changedValue)
                 {
-                    Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Internal,
+                    Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe,
                         string.Format(ConfigSuite.Internationalization.StringTable.SmartRecipe_AnchorNotFound
                         , bWriteMemory ? ConfigSuite.Internationalization.StringTable.SmartRecipe_Write : ConfigSuite.Internationalization.StringTable.SmartRecipe_Read, strSmartTag, FullNameDocument));
                 }
             }
             else
             {
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Internal
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe
                     , string.Format(ConfigSuite.Internationalization.StringTable.SmartRecipe_InvalidTag, strSmartTag.StartsWith('@'.ToString()) ? strSmartTag.Substring(1) : strSmartTag));
             }
         }
@@ -120,7 +120,7 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
     /// tokens into the tags or writes the tag values into the text. funcChanged is only ever set to
     /// true here.
     /// </summary>
-    private void WriteAnchoredValues(System.Windows.Controls.RichTextBox a, RecipeEditor.Objects.Properties.SmartItem item, Kernel.Tag.ITypeString tag, System.Windows.Documents.Block block, int currLine, System.Collections.Generic.List<RecipeEditor.Objects.Properties.AnchorItem> oList, bool bWriteMemory, ref bool funcChanged)
+    private void WriteAnchoredValues(System.Windows.Controls.RichTextBox a, global::RecipeEditor.Objects.Properties.SmartItem item, Kernel.Tag.ITypeString tag, System.Windows.Documents.Block block, int currLine, System.Collections.Generic.List<global::RecipeEditor.Objects.Properties.AnchorItem> oList, bool bWriteMemory, ref bool funcChanged)
     {
         bool changedValue = false;
         string txtFirstAnchor = oList[0].Anchor;
@@ -267,7 +267,7 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
                     else
                     {
                         string valueToWrite = currTag.Value.ValueString;
-                        if (currTag.Type is Kernel.Tag.EnumTagType.SmartValueTag)
+                        if (currTag.Type is Kernel.Tag.EnumTagType.Float)
                         {
                             // Smart value tags are written from their real value, run through the
                             // exponential converter in the current culture.
@@ -300,7 +300,7 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
                                     {
                                         if (string.IsNullOrEmpty(valueToWrite))
                                         {
-                                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Internal, ConfigSuite.Internationalization.StringTable.SmartRecipe_InvalidValue);
+                                            Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ConfigSuite.Internationalization.StringTable.SmartRecipe_InvalidValue);
                                         }
                                         else
                                         {
@@ -340,7 +340,7 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
 
                                             if (exceededDigits is true)
                                             {
-                                                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Internal, string.Format(ConfigSuite.Internationalization.StringTable.SmartRecipeError
+                                                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, string.Format(ConfigSuite.Internationalization.StringTable.SmartRecipeError
                                                 , valueToWrite, currTag.Name.ValueString, FullNameDocument, ConfigSuite.Internationalization.StringTable.SmartRecipeError_ExceededDigits));
                                             }
                                             else if (!(row + col > temp1.Text.Length ? temp1.Text[row..] : temp1.Text.Substring(row, col)).Trim().Equals(valueToWrite))

@@ -7,13 +7,9 @@ using Editors;
 using System.IO;
 using Kernel.Tag;
 using System.Xml.Serialization;
-using Kernel.Attribute;
 using System.Collections.Generic;
-using RecipeEditor.Editors;
 using ConfigSuite.ProjectSettings;
 using System.Xml.Schema;
-using ConfigSuite.Common;
-using Kernel.Persciption;
 using System.IO.Compression;
 using System.Threading;
 using ConfigSuite.Internationalization;
@@ -183,7 +179,7 @@ public partial class RecipeDocument : AbstractDocument, Kernel.Tag.IReferencedOb
     {
       /* Log this exception, but under normal
        * circumstances, do not change the flags*/
-      RuntimeLogger.Log ( LogLevel.MessageSeverity.Error , RuntimeSource.Editors ,
+      RuntimeLogger.Log ( LogLevel.MessageSeverity.Error , RuntimeSource.Recipe ,
       String.Format(StringTable.RecipeDocument_ErrorLoadingDocument,Name)
       , oEx );
     }

@@ -95,7 +95,7 @@ namespace RecipeEditor
 				{
 					// Only a reserved word gets a message. Other invalid names cancel the dialog
 					// without one.
-					if (rw.Error == ReservedWordsErrors.ReservedWord)
+					if (rw.Error == ReservedWordsErrors.KeyWords)
 					{
 						CustomMessageBox.Show(Mock.MainWindow, string.Format(ConfigSuite.Internationalization.StringTable.SaveFile_InvalidKeyWord, newFileName),
 								   ConfigSuite.Internationalization.StringTable.Invalid_DocumentName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
@@ -194,7 +194,7 @@ namespace RecipeEditor
 				if (!Paths.Exists(path))
 				{
 					mensaje = string.Format(ConfigSuite.Internationalization.StringTable.RecipeLoad_FileNotFound, path);
-					RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, RuntimeSource.GUI, mensaje);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, mensaje);
 					return null;
 				}
 
@@ -215,7 +215,7 @@ namespace RecipeEditor
 			{
 				// On any error the cause is logged and null is returned.
 				receta = null;
-				RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), e);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), e);
 			}
             finally
             {

@@ -8,13 +8,14 @@ using System.Threading;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Editors;
-using Kernel.Tools;
 using RecipeEditor.Objects.Properties;
 
 namespace RecipeEditor
 {
     public partial class RecipeDocument : AbstractDocument, IReferencedObject
     {
+        public delegate void UpdateMTVDynamicHandler(string tagName);
+
         public void OnUpdateMTVDynamic(string tagName)
         {
             // With no handlers registered, nothing is called.
@@ -139,7 +140,7 @@ namespace RecipeEditor
             {
                 // Runs once, after all replacements, and only if something was replaced. It runs
                 // synchronously on the calling thread's dispatcher.
-                Dispatcher.CurrentDispatcher.Invoke(() => FireOnTagChanged());
+                Dispatcher.CurrentDispatcher.Invoke(() => NotifyFillView());
             }
             return searchResults;
 

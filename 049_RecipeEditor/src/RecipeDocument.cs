@@ -60,7 +60,7 @@ namespace RecipeEditor
 				catch (Exception e)
 				{
 					// there has been a problem trying to access the data for this recipe
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Editor, StringTable.RecipeDocument_ErrorFileNotFound, e);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound, e);
 					saveSucceeded = false;
 				}
 			}
@@ -119,7 +119,7 @@ namespace RecipeEditor
 					else if (!namePart.EndsWith(".rpf", StringComparison.CurrentCultureIgnoreCase))
 						fileName = fileName.Substring(0, fileName.LastIndexOf('.')) + ".rpf";
 
-					var directory = Path.GetDirectoryName(fileName);
+					var directory = System.IO.Path.GetDirectoryName(fileName);
 
 					// Create folders on disk if the do not already exist
 
@@ -194,7 +194,7 @@ namespace RecipeEditor
 					return;
 				}
 
-				var directoryName = Path.GetDirectoryName(path);
+				var directoryName = System.IO.Path.GetDirectoryName(path);
 
 				// Create directories
 				if (!Directory.Exists(directoryName))
@@ -209,7 +209,7 @@ namespace RecipeEditor
 			catch (Exception e)
 			{
 				// there has been a problem trying to access the data for this recipe
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Editor, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, Name), e);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, Name), e);
 				saveSucceeded = false;
 			}
 			finally

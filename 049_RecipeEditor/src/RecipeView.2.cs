@@ -25,13 +25,13 @@ namespace RecipeEditor
             // Type 0 shows document properties; any other type shows smart properties.
             if (((RecipeDocument)Document).TypeIndex == 0)
             {
-                if (selectDocPropertiesHandler != null)
-                    selectDocPropertiesHandler();
+                if (SelectDocPropertiesEvent != null)
+                    SelectDocPropertiesEvent();
                 return;
             }
 
-            if (selectSmartPropertiesHandler != null)
-                selectSmartPropertiesHandler(((RecipeDocument)Document).SmartConfig);
+            if (SelectSmartPropertiesEvent != null)
+                SelectSmartPropertiesEvent(((RecipeDocument)Document).SmartConfig);
         }
 
         public void BeginUndo(bool canStopCompoundDo)
@@ -52,7 +52,7 @@ namespace RecipeEditor
         /// </summary>
         private void rtbOnSelectionChange(object sender, RoutedEventArgs e)
         {
-            object ln = Settings.SmartConfig.SmartItems.FirstOrDefault(PredicateCache.Default.IsSmartItemSelected1);
+            object ln = Settings.SmartConfig.SmartItems.FirstOrDefault(s => s.IsSel);
             if (ln == null) return;
 
             // Anchor colouring is switched off around the update and restored afterwards.
@@ -70,10 +70,10 @@ namespace RecipeEditor
         /// </summary>
         private void rtbOnAddAnchor(object sender, RoutedEventArgs e)
         {
-            object o = Settings.SmartConfig.SmartItems.FirstOrDefault(PredicateCache.Default.IsSmartItemSelected2);
+            object o = Settings.SmartConfig.SmartItems.FirstOrDefault(s => s.IsSel);
             if (o == null) return;
             // Nothing happens unless the selected item also has a selected anchor.
-            if ((o as SmartItem).Anchors.FirstOrDefault(PredicateCache.Default.IsAnchorItemSelected) == null) return;
+            if ((o as SmartItem).Anchors.FirstOrDefault(a => a.IsSel) == null) return;
 
             int anchorNo = -1;
             string menuAction = sender as string;

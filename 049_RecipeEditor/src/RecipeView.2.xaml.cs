@@ -11,7 +11,6 @@ using ConfigSuite.ProjectSettings;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Tags;
 using WPFHelpers;
 using WPFHelpers.Collections;
 using WPFHelpers.Controls;
@@ -44,7 +43,7 @@ namespace RecipeEditor
             {
                 // Matches on the target method, not on the delegate, so every registration of that
                 // method is removed whatever instance it was bound to.
-                if (list[i].Method == handler.Method) RemoveUpdateRecipeDatagrid((UpdateRecipeDatagrid) list[i]);
+                if (list[i].Method == handler.Method) recipeDatagridUpdater -= (UpdateRecipeDatagrid) list[i];
             }
         }
 
@@ -57,7 +56,7 @@ namespace RecipeEditor
             bool isSmartType = Settings.TypeIndex == 1;
 
             // In smart mode nothing happens unless a smart properties handler is set.
-            if (isSmartType && selectSmartPropertiesHandler == null)
+            if (isSmartType && SelectSmartPropertiesEvent == null)
                 return;
 
             if (isSmartType && isDocProps)
@@ -65,7 +64,7 @@ namespace RecipeEditor
                 // Reselects the smart configuration only when the property grid is not already
                 // showing a SmartConfig; the dock is not activated on this path.
                 if (!(Events.RaiseGetSelectedPGInstance() is SmartConfig))
-                    selectSmartPropertiesHandler(Settings.SmartConfig);
+                    SelectSmartPropertiesEvent(Settings.SmartConfig);
                 return;
             }
 
@@ -83,11 +82,11 @@ namespace RecipeEditor
                     // In smart mode isDocProps is left unchanged.
                     if (isSmartType)
                     {
-                        selectDocPropertiesHandler?.Invoke();
+                        SelectDocPropertiesEvent?.Invoke();
                     }
-                    else if (selectDocPropertiesHandler != null)
+                    else if (SelectDocPropertiesEvent != null)
                     {
-                        selectDocPropertiesHandler();
+                        SelectDocPropertiesEvent();
                         isDocProps = true;
                     }
                 }
@@ -111,11 +110,10 @@ namespace RecipeEditor
 
         private void SelectCurrentSmartItem()
         {
-            // A match needs both the recipe path and the Recipe item type; with no match, null is
-            // passed to IndexOf.
+            // The selected smart item; with none, null is passed to IndexOf.
             var item =
                 Settings.SmartConfig.SmartItems.FirstOrDefault(
-                    x => x.Path == Settings.Path.ToString() && x.Type == SmartItem.ItemType.Recipe);
+                    x => x.IsSel);
             WPFHelper.DoEvents();
             OnSelectSmartItem(Settings.SmartConfig.SmartItems.IndexOf(item));
         }
@@ -130,9 +128,9 @@ namespace RecipeEditor
             if (Settings.TypeIndex == 1)
             {
                 // Clearing isDocProps means repeated calls do not reselect the smart properties.
-                if (selectSmartPropertiesHandler != null && isDocProps)
+                if (SelectSmartPropertiesEvent != null && isDocProps)
                 {
-                    selectSmartPropertiesHandler(Settings.SmartConfig);
+                    SelectSmartPropertiesEvent(Settings.SmartConfig);
                     isDocProps = false;
                 }
             }
@@ -143,9 +141,9 @@ namespace RecipeEditor
                 dock.Activate();
                 dock.Manager.SelectDocument(dock);
 
-                if (selectDocPropertiesHandler != null)
+                if (SelectDocPropertiesEvent != null)
                 {
-                    selectDocPropertiesHandler();
+                    SelectDocPropertiesEvent();
                     isDocProps = true;
                 }
             }
@@ -153,7 +151,7 @@ namespace RecipeEditor
             // Checked for every recipe type; a missing file is only logged at Info level.
             if (!File.Exists(Settings.Path.ToString())) //file not found
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RecipeEditor,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe,
                     StringTable.RecipeDocument_ErrorFileNotFound);
             }
         }

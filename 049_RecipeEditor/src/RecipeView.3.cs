@@ -72,7 +72,7 @@ namespace RecipeEditor
             {
                 // ValueAnchor is dereferenced for every item up to the first match, so it must not
                 // be null on those items.
-                SmartItem si = Settings.SmartConfig.SmartItems.FirstOrDefault(s => !string.IsNullOrEmpty(s.ValueAnchor.Anchor));
+                SmartItem si = Settings.SmartConfig.SmartItems.FirstOrDefault(s => !string.IsNullOrEmpty(s.ValueAnchored));
                 if (si != null)
                 {
                     return true;
@@ -322,7 +322,7 @@ namespace RecipeEditor
                 // create the error message
                 MessageData md = new MessageData(string.Format(ConfigSuite.Internationalization.StringTable.Import_ErrorMessage, ex.Message), this.Document.Name, ex);
                 // log the error
-                Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.MESSAGE_ERROR, md);
+                Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, md);
             }
         }
         #endregion

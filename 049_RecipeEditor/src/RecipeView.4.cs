@@ -156,9 +156,9 @@ namespace RecipeEditor
                 {
                     // Returns at the first duplicated name, so only that group is marked not
                     // unique per call.
-                    if (recipeDocument.SmartConfig.SmartItems.Count(i => i.TagName == e.TagName) > 1)
+                    if (recipeDocument.SmartConfig.SmartItems.Count(i => i.Tag == e.Tag) > 1)
                     {
-                        var duplicates = recipeDocument.SmartConfig.SmartItems.Where(i => i.TagName == e.TagName).ToList();
+                        var duplicates = recipeDocument.SmartConfig.SmartItems.Where(i => i.Tag == e.Tag).ToList();
                         foreach (var duplicate in duplicates)
                         {
                             duplicate.IsUnique = false;

@@ -1,15 +1,11 @@
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.ProjectSettings.DynamicProperties;
 using Editors;
 using Kernel.Helpers;
 using Microsoft.Win32;
-using RecipeEditor.DynPropViews.DialogViews;
-using RecipeEditor.DynPropViews.ValueViews;
 using RecipeEditor.Mementos;
 using RecipeEditor.Objects;
 using RecipeEditor.Objects.Properties;
-using RecipeEditor.Paste;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -62,7 +58,7 @@ namespace RecipeEditor
         {
             // Example: a grid 300 wide gives the first column a width of 290.
             if(dgTags.Columns.Count > 0)
-                dgTags.Columns[0].Width = MockHelper.Mock.GetSizeChangedValues(e).Width - 10;
+                dgTags.Columns[0].Width = WPFHelpers.MockHelper.Mock.GetSizeChangedValues(e).Width - 10;
         }
 
         #region "Save and Open recipe files"
@@ -126,18 +122,18 @@ namespace RecipeEditor
                 dialog.FileName = File.Exists(recipeFile) ? recipeFile : "";
             }
 
-            MockHelper.Mock.notification.fileDlg = dialog;
-            bool? result = MockHelper.Mock.notification.FileShowDialog();
+            WPFHelpers.MockHelper.Mock.notification.fileDlg = dialog;
+            bool? result = WPFHelpers.MockHelper.Mock.notification.FileShowDialog();
 
             if (!result.Value)
                 return;
 
-            if (string.IsNullOrEmpty(MockHelper.Mock.notification.fileDlgFileName))
+            if (string.IsNullOrEmpty(WPFHelpers.MockHelper.Mock.notification.fileDlgFileName))
                 return;
 
             if (Settings.TypeIndex == 1)
             {
-                dlgText = Paths.GetPathRelativeFromProjectPath(MockHelper.Mock.notification.fileDlgFileName, Settings.IsRelativePath, Settings.Folder);
+                dlgText = Paths.GetPathRelativeFromProjectPath(WPFHelpers.MockHelper.Mock.notification.fileDlgFileName, Settings.IsRelativePath, Settings.Folder);
                 // The stored form may be relative, so it is resolved back to a full local path
                 // before the checks below.
                 if (Settings.IsRelativePath)
@@ -169,11 +165,11 @@ namespace RecipeEditor
                 }
             }
 
-            Settings.RecipePath = Paths.GetPathRelativeFromProjectPath(MockHelper.Mock.notification.fileDlgFileName, Settings.IsRelativePath, Settings.Folder);
+            Settings.RecipePath = Paths.GetPathRelativeFromProjectPath(WPFHelpers.MockHelper.Mock.notification.fileDlgFileName, Settings.IsRelativePath, Settings.Folder);
 
             // An unchanged path means it could not be made relative, so the relative option is
             // cleared.
-            if (Settings.RecipePath == MockHelper.Mock.notification.fileDlgFileName)
+            if (Settings.RecipePath == WPFHelpers.MockHelper.Mock.notification.fileDlgFileName)
             {
                 this.m_oRelative.IsChecked = false;
             }
@@ -204,7 +200,7 @@ namespace RecipeEditor
                 if (string.IsNullOrEmpty(SelectedTag.TagName))
                     return;
 
-                if (MockHelper.Mock.notification.Show(Window.GetWindow(this), StringTable.RemoveRecipe_Confirm_Text, StringTable.RemoveAlarm_Confirm_Caption, MessageBoxButton.YesNo) == MessageBoxResult.No)
+                if (WPFHelpers.MockHelper.Mock.notification.Show(Window.GetWindow(this), StringTable.RemoveRecipe_Confirm_Text, StringTable.RemoveAlarm_Confirm_Caption, MessageBoxButton.YesNo) == MessageBoxResult.No)
                     return;
 
                 // A fresh empty row is added before the only row is removed, so the list never
@@ -223,7 +219,7 @@ namespace RecipeEditor
                 if (index == RecipeItems.Count - 1 && string.IsNullOrEmpty(SelectedTag.TagName))
                     return;
 
-                if (MockHelper.Mock.notification.Show(Window.GetWindow(this), StringTable.RemoveRecipe_Confirm_Text, StringTable.RemoveAlarm_Confirm_Caption, MessageBoxButton.YesNo) == MessageBoxResult.No)
+                if (WPFHelpers.MockHelper.Mock.notification.Show(Window.GetWindow(this), StringTable.RemoveRecipe_Confirm_Text, StringTable.RemoveAlarm_Confirm_Caption, MessageBoxButton.YesNo) == MessageBoxResult.No)
                     return;
 
                 PushItemRemovedMemento(index, true);
@@ -261,14 +257,16 @@ namespace RecipeEditor
             get { return this.recipeDocument; }
         }
 
+        private string recipeTitle;
+
         private string GetRecipeTitle()
         {
-            return kcabtnJKER6;
+            return recipeTitle;
         }
 
         private void SetRecipeTitle(string value)
         {
-            kcabtnJKER6 = value;
+            recipeTitle = value;
         }
 
         #endregion
@@ -282,7 +280,7 @@ namespace RecipeEditor
         {
             get
             {
-                SmartItem firstSmartItem = Settings.SmartConfig.SmartItems.FirstOrDefault((SmartItem s) => s.IsSmartStarter);
+                SmartItem firstSmartItem = Settings.SmartConfig.SmartItems.FirstOrDefault((SmartItem s) => s.IsSel);
                 if (firstSmartItem == null)
                 {
                     return false;

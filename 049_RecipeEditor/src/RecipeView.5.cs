@@ -206,7 +206,7 @@ namespace RecipeEditor
             // The save mode is derived from the path. "a.rpf" gives Binary, while "a.txt" or
             // "a.RPF" give Text, because EndsWith here is case-sensitive. A null RecipePath
             // throws.
-            RecipeMemento memento = new RecipePathMemento(ptbPathIndex, Settings.RecipePath, cBoxIndex, Settings.RecipePath.EndsWith(".rpf") ? RecipeSaveMode.Binary : RecipeSaveMode.Text);
+            RecipeMemento memento = new RecipePathMemento(ptbPathIndex, Settings.RecipePath, cBoxIndex, Settings.RecipePath.EndsWith(".rpf") ? RecipeSaveMode.RPF : RecipeSaveMode.XML);
 
             PushRecipeMemento(memento);
         }

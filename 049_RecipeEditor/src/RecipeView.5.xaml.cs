@@ -66,9 +66,9 @@ namespace RecipeEditor
 						RecipeView.highlightSmartItemHandler(recipeEditorReference);
 						return;
 					}
-					if (this.selectSmartPropertiesHandler != null)
+					if (this.SelectSmartPropertiesEvent != null)
 					{
-						this.selectSmartPropertiesHandler(this.Settings.SmartConfig);
+						this.SelectSmartPropertiesEvent(this.Settings.SmartConfig);
 						this.isDocProps = false;
 					}
 					WPFHelpers.Utils.Events.LateHighlight = recipeEditorReference;

@@ -1,6 +1,5 @@
 using Editors;
 using WPFHelpers.Controls;
-using WPFHelpers.Controllers;
 using WPFHelpers.Dialogs;
 using System.Windows;
 using System.Windows.Media;

@@ -4,8 +4,6 @@ using Editors;
 using Editors.Controls;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Objects;
-using RecipeEditor.Collections;
 using RecipeEditor.Mementos;
 using RecipeEditor.Objects.Properties;
 using System;
@@ -104,7 +102,7 @@ namespace RecipeEditor
         /// </summary>
         private void PushItemsMemento()
         {
-            var memento = new RecipeItemsMemento(this.TrackedObjects.IndexOf(this.Document), Settings.RecipeViewItems.Clone() as PHIObservableCollectionWpf<RcpItem>);
+            var memento = new RecipeItemsMemento(this.TrackedObjects.IndexOf(this.Document), Settings.RecipeViewItems.Clone() as RENRIVANObservableCollectionWpf<RcpItem>);
 
             // Send to History
             this.PushRecipeMemento(memento);
@@ -203,19 +201,19 @@ namespace RecipeEditor
             // content.
             if (ext == "DOCX")
             {
-                Logger.Log(MessageSeverity.Warn, StringTable.Recipe_Path_WrongExtension);
+                Logger.Log(MessageSeverity.Warning, StringTable.Recipe_Path_WrongExtension);
                 return;
             }
 
             if (ext == "DOC")
             {
-                Logger.Log(MessageSeverity.Warn, StringTable.Recipe_Path_WrongExtension);
+                Logger.Log(MessageSeverity.Warning, StringTable.Recipe_Path_WrongExtension);
                 return;
             }
 
             if (ext == "CHM")
             {
-                Logger.Log(MessageSeverity.Warn, StringTable.Recipe_Path_WrongExtension);
+                Logger.Log(MessageSeverity.Warning, StringTable.Recipe_Path_WrongExtension);
                 return;
             }
 
@@ -340,14 +338,14 @@ namespace RecipeEditor
                 // The key name ("F", "S" or "T") is passed as the sender with null event args, so
                 // the handler must accept both.
                 var nstr = e.Key.ToString();
-                this.rtbSmartEditor_TextChanged(nstr, null);
+                this.rtbOnAddAnchor(nstr, null);
                 return;
             }
 
             if (e.Key == Key.V)
             {
-                // Shift+V calls the KeyUp handler with null sender and args.
-                this.rtbSmartEditor_KeyUp(null, null);
+                // Shift+V takes the selection as the anchored value, with null sender and args.
+                this.rtbOnSelectionChange(null, null);
             }
         }
         #endregion

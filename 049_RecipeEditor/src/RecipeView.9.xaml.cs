@@ -43,8 +43,8 @@ namespace RecipeEditor
 
                     // These registrations are keyed by the document's full name, so the same name
                     // must be passed here to remove them.
-                    Events.UnregisterSetAnchorValueEvent(new Events.SetAnchorValue(this.OnSetAnchorValue), this.Document.FullName, true);
-                    Events.UnregisterAnchorItemEvent(new Events.AnchorItem(this.OnAnchorItem), this.Document.FullName, true);
+                    Events.UnregisterSetAnchorValueEvent(new Events.SetAnchorValue(this.updateSmartItemFromCaret), this.Document.FullName, true);
+                    Events.UnregisterAnchorItemEvent(new Events.AnchorItem(this.insertAnchorViaPatchString), this.Document.FullName, true);
                     Events.UnregisterGViewBeginCompoundDoHandlerEvent(new Events.GViewBeginCompoundDoHandler(this.BeginUndo), this.Document.FullName, true);
                     Events.UnregisterGViewEndCompoundDoHandlerEvent(new Events.GViewEndCompoundDoHandler(this.EndUndo), this.Document.FullName, true);
                     this.rtbSmartEditor.Loaded -= this.rtbLoad;

@@ -13,7 +13,6 @@ using RecipeEditor.Mementos;
 using RecipeEditor.Objects.Properties;
 using WPFHelpers.Controls;
 using WPFHelpers.Utils;
-using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 using Paths = Kernel.Helpers.Paths;
 
 namespace RecipeEditor
@@ -26,6 +25,12 @@ namespace RecipeEditor
         private RecipeUndoRedoHistory<ArrayList>? undoRedoHistory;
         private ArrayList TrackedObjects;
         private bool dirtyFlag;
+
+        public delegate void SelectDocPropertiesHandler();
+        public delegate void SelectSmartPropertiesHandler(object selected);
+        public delegate void UpdateRecipeDatagrid(int index);
+        public delegate void HighlightSmartItem(EditorReference reference);
+        public delegate void SelectSmartItem(int index);
 
         public event SelectDocPropertiesHandler SelectDocPropertiesEvent;
 
@@ -116,8 +121,8 @@ namespace RecipeEditor
 
             // These registrations are keyed by the document's full name, so only events raised for
             // this document reach this view.
-            WPFHelpers.Utils.Events.RegisterSetAnchorValueEvent(OnSetAnchorValue, Document.FullName);
-            WPFHelpers.Utils.Events.RegisterAnchorItemEvent(OnAnchorItem, Document.FullName);
+            WPFHelpers.Utils.Events.RegisterSetAnchorValueEvent(updateSmartItemFromCaret, Document.FullName);
+            WPFHelpers.Utils.Events.RegisterAnchorItemEvent(insertAnchorViaPatchString, Document.FullName);
             WPFHelpers.Utils.Events.RegisterGViewBeginCompoundDo(BeginUndo, Document.FullName);
             WPFHelpers.Utils.Events.RegisterGViewEndCompoundDo(EndUndo, Document.FullName);
             delimiters = ConfigHelper.GetSmartRecipeSepTokens();

@@ -15,6 +15,11 @@ namespace FunctionLibrary
     public delegate EditorReference GetActiveViewReferenceHandler();
 
     /// <summary>
+    /// The import dialog imported these classes: the open views of them reload their code.
+    /// </summary>
+    public delegate void UpdateViews(System.Collections.Generic.List<string> classNames);
+
+    /// <summary>
     /// Result of FunctionLibraryManager.RegionTagsSanityCheck: balanced, a #endregion missing, or
     /// one #endregion too many.
     /// </summary>

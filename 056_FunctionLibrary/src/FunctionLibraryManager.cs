@@ -300,6 +300,17 @@ namespace FunctionLibrary
         }
 
         /// <summary>
+        /// The parser of user function calls a program registers at its start (the Viewer hands on to
+        /// ParseUserFunctionCall).
+        /// </summary>
+        public static Func<string, string> ParseUserFunctionCallHandler { get; private set; }
+
+        public static void RegisterParseUserFunctionCall(Func<string, string> handler)
+        {
+            ParseUserFunctionCallHandler = handler;
+        }
+
+        /// <summary>
         /// Método que procura e trata chamadas a métodos que estão presentes na Biblioteca de Funções na expressão passada como parâmetro.
         /// </summary>
         /// <param name="code">Módulo corrente o qual será tratado.</param>

@@ -52,7 +52,7 @@ namespace FunctionLibrary
             {
                 CustomMessageBox.Show(StringTable.ImportFunctionLibrary_Success_Message, StringTable.ImportFunctionLibrary_Success_Message, MessageBoxButton.OK, MessageBoxImage.Information);
 
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Message, StringTable.ImportFunctionLibrary_Success_Message);
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, StringTable.ImportFunctionLibrary_Success_Message);
 
                 InitMenuCommandTimer();
             }
@@ -93,7 +93,7 @@ namespace FunctionLibrary
             sw.Dispose();
             CustomMessageBox.Show(StringTable.ExportFunctionLibrary_Success_Message, StringTable.ExportFunctionLibrary_Success_Title, MessageBoxButton.OK, MessageBoxImage.Information);
 
-            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Message, StringTable.ExportFunctionLibrary_Success_Message);
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, StringTable.ExportFunctionLibrary_Success_Message);
         }
         #endregion 
 

@@ -13,8 +13,6 @@ using Kernel.Messages;
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.CSharp;
 using Microsoft.CodeAnalysis.Emit;
-using ZentaDex.Objects;
-using ZentaDex.Objects.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -54,6 +52,7 @@ namespace FunctionLibrary
         private static UpdateValidatingProgressBarHandler progressBarUpdater;
         private int loadState = -1;
         private MouseButtonEventHandler mouseUpHandler;
+        private PropertyChangedEventHandler propertyChanged;
         private EditorReference editorReference;
         private EventHandler changeHandler;
         private FunctionLibDocProperty docProperty;
@@ -63,6 +62,7 @@ namespace FunctionLibrary
         #endregion global variables
 
         #region events
+        public delegate void SelectDocPropertiesHandler();
         public event SelectDocPropertiesHandler SelectDocPropertiesEvent;
         #endregion events
 
@@ -77,7 +77,7 @@ namespace FunctionLibrary
             // The view's hash code is the key for this view's compiled output, and the check keeps
             // Add from running a second time for the same key.
             if (FunctionLibraryManager.CompiledFunctions.ContainsKey(GetHashCode()) != true)
-                FunctionLibraryManager.CompiledFunctions.Add(GetHashCode(), new CompiledOutput.AwaitContinuation(null, true));
+                FunctionLibraryManager.CompiledFunctions.Add(GetHashCode(), new AwaitContinuation(null, true));
 
             textEditor.TextArea.PreviewKeyUp += OnEditorKeyDown;
             textEditor.TextArea.PreviewMouseUp += OnEditorMouseUp;

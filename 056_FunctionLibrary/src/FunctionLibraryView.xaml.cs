@@ -241,13 +241,6 @@ namespace FunctionLibrary
             }
         }
 
-        private sealed partial class CompileState
-        {
-            internal FunctionLibraryView View;
-            internal FunctionLibraryDocument Document2;
-            internal bool IsValid;
-        }
-
         #endregion
     }
 }

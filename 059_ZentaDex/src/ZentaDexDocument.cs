@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.IO.Compression;
-using Language.Properties;
 using System;
 using System.Windows;
-using Language.Editors;
 using System.Windows.Controls;
-using Kernel.Helper;
 using Kernel.Messages;
 using System.Windows.Media.Imaging;
 using Kernel.Engine;
@@ -17,12 +14,8 @@ using ICSharpCode.AvalonEdit.Document;
 using ICSharpCode.AvalonEdit.Editing;
 using ICSharpCode.AvalonEdit.Folding;
 using ICSharpCode.AvalonEdit.Highlighting;
-using ICSharpCode.AvalonEdit.Indentation.CSharp;
-using ICSharpCode.AvalonEdit.Rendering;
 using Kernel;
 using Editors;
-using JallaTra;
-using PhiClasses;
 using WPFHelpers;
 
 

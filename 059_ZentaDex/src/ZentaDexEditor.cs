@@ -14,6 +14,10 @@ namespace ZentaDex
     /// </summary>
     public class ZentaDexEditor : AbstractEditor
     {
+        public ZentaDexEditor() : base(new ZentaDexDocumentFactory(), new PhiViewFactories.PhiDockViewFactory())
+        {
+        }
+
         #region Cachés
         /// <summary>
         /// Caché de documentos

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using Kernel;
 using Editors;
-using ReportEditor.Objects.AbstractClasses;
 using Kernel.Tag;
 using WPFHelpers.Collections;
 
@@ -32,7 +31,7 @@ namespace ReportEditor
         }
         public string GetNewDataGridName()
         {
-            List<string> d0 = (from c in h27bPaBlodL select c.Name).ToList(); string str = ""; int i = 0;
+            List<string> d0 = (from c in dataGrids select c.Name).ToList(); string str = ""; int i = 0;
             while (true)
             {
                 str = $"DataGrid{i}";
@@ -51,11 +50,11 @@ namespace ReportEditor
         public void OnDeserialized(StreamingContext context)
         {
             if (charts == null)
-                charts = new PHIObservableCollectionWpf<Objects.RChart>();
+                charts = new RENRIVANObservableCollectionWpf<Objects.RChart>();
             if (images == null)
-                images = new PHIObservableCollectionWpf<Objects.RImage>();
-            if(h27bPaBlodL == null)
-                h27bPaBlodL = new PHIObservableCollectionWpf<Objects.RDataGrid>();
+                images = new RENRIVANObservableCollectionWpf<Objects.RImage>();
+            if(dataGrids == null)
+                dataGrids = new RENRIVANObservableCollectionWpf<Objects.RDataGrid>();
             if(printerSettings == null)
                 printerSettings = new ReportPrinterSettings();
             // Each call rescans the current names, including ones just assigned. Two unnamed
@@ -74,7 +73,7 @@ namespace ReportEditor
                     item.Name = GetNewImageName();
                 }
             }
-            foreach (var item in h27bPaBlodL)
+            foreach (var item in dataGrids)
             {
                 // Runs for every data grid, named or not.
                 item.CreateTable(new List<List<object>>());

@@ -167,15 +167,15 @@ namespace ReportEditor
                     images = null;
                 }
 
-                if (h27bPaBlodL != null)
+                if (dataGrids != null)
                 {
-                    for (var index = 0; index < h27bPaBlodL.Count; index++)
+                    for (var index = 0; index < dataGrids.Count; index++)
                     {
-                        h27bPaBlodL[index].Dispose();
-                        h27bPaBlodL[index] = null;
+                        dataGrids[index].Dispose();
+                        dataGrids[index] = null;
                     }
-                    h27bPaBlodL.Clear();
-                    h27bPaBlodL = null;
+                    dataGrids.Clear();
+                    dataGrids = null;
                 }
 
                 if (figures != null)
@@ -201,7 +201,7 @@ namespace ReportEditor
                 fileName = null;
 
                 // BackGround
-                LM8bG9WDRA3 = null;
+                fontColor = null;
 
                 printerSettings = null;
             }

@@ -1,17 +1,8 @@
 using Editors;
-using Editors.FlowDocumentScope;
-using Editors.MVVM;
-using Editors.ReportFunctions;
 using Kernel;
-using Kernel.Block;
-using Kernel.Block.Condition;
-using Kernel.Entry;
-using Kernel.Header;
-using Kernel.Inline;
 using Kernel.Logic;
 using Kernel.Messages;
 using Kernel.Tag;
-using Kernel.Z_Miscellaneous;
 using Memento;
 using Microsoft.Win32;
 using System;

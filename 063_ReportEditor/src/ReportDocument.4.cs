@@ -436,18 +436,18 @@ namespace ReportEditor
         {
             get
             {
-                return this.LM8bG9WDRA3;
+                return this.fontColor;
             }
 
             set
             {
                 // Brush has no value equality, so a new brush of the same color still raises the
                 // change notifications.
-                if (value != this.LM8bG9WDRA3)
+                if (value != this.fontColor)
                 {
                     // SetChanging must come before the store and SetChanged after it.
                     this.SetChanging("FontColor");
-                    this.LM8bG9WDRA3 = value;
+                    this.fontColor = value;
                     this.SetChanged("FontColor");
                 }
             }

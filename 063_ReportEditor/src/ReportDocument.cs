@@ -8,31 +8,15 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using Editors;
-using Editors.Interfaces;
-using Images;
 using Kernel;
 using Kernel.Helpers;
-using Kernel.Loaders;
 using Kernel.Logic;
-using Kernel.Parsers;
 using Kernel.Properties;
 using Kernel.Tag;
-using Loaders;
 using Microsoft.Windows.Controls;
-using Microsoft.Windows.Controls.Ribbon;
 using WPFHelpers;
 using WPFHelpers.Collections;
-using WPFHelpers.DragDrop;
-using Logic;
-using Logic.Functions;
-using Logic.Helpers;
-using Logic.Converter;
-using Logic.Parser;
-using Logic.Demo;
-using ReportEditor.Objects.Layout;
 using ReportEditor.Objects;
-using ReportEditor.History;
-using ReportEditor.FunctionResults;
 
 namespace ReportEditor
 {
@@ -64,11 +48,11 @@ namespace ReportEditor
         [DataMember(Name = "FDocument")]
         private byte[] documentBytes;
         [DataMember(Name = "Charts")]
-        private PHIObservableCollectionWpf<ReportEditor.Objects.RChart> charts;
+        private RENRIVANObservableCollectionWpf<ReportEditor.Objects.RChart> charts;
         [DataMember(Name = "Images")]
-        private PHIObservableCollectionWpf<ReportEditor.Objects.RImage> images;
+        private RENRIVANObservableCollectionWpf<ReportEditor.Objects.RImage> images;
         [DataMember(Name = "DataGrids")]
-        private PHIObservableCollectionWpf<ReportEditor.Objects.RDataGrid> dataGrids;
+        private RENRIVANObservableCollectionWpf<ReportEditor.Objects.RDataGrid> dataGrids;
         [DataMember(Name = "PrinterSettings")]
         private ReportPrinterSettings printerSettings;
         [DataMember(Name = "IsRelativePath")]
@@ -116,11 +100,11 @@ namespace ReportEditor
             dataGridTables = new Dictionary<string, Table>();
             keptImageNames = new List<string>();
 
-            images = new PHIObservableCollectionWpf<ReportEditor.Objects.RImage>();
+            images = new RENRIVANObservableCollectionWpf<ReportEditor.Objects.RImage>();
             printerSettings = new ReportPrinterSettings();
             isRelativePath = true;
-            dataGrids = new PHIObservableCollectionWpf<RDataGrid>();
-            charts = new PHIObservableCollectionWpf<RChart>();
+            dataGrids = new RENRIVANObservableCollectionWpf<RDataGrid>();
+            charts = new RENRIVANObservableCollectionWpf<RChart>();
 
             ApplyFontColor(this);
 
@@ -148,17 +132,7 @@ namespace ReportEditor
             get { return inUndoRedo; }
             set { inUndoRedo = value; }
         }
-        public System.Windows.Media.Brush FontColor
-        {
-            get
-            {
-                return fontColor;
-            }
-            set
-            {
-                fontColor = value;
-            }
-        }
+        // FontColor (with change notifications) is declared in ReportDocument.4.cs.
 
         public string Trigger
         {
@@ -317,7 +291,7 @@ namespace ReportEditor
                 }
             }
         }
-        public PHIObservableCollectionWpf<RChart> Charts
+        public RENRIVANObservableCollectionWpf<RChart> Charts
         {
             get
             {
@@ -334,7 +308,7 @@ namespace ReportEditor
             }
         }
 
-        public PHIObservableCollectionWpf<RDataGrid> DataGrids
+        public RENRIVANObservableCollectionWpf<RDataGrid> DataGrids
         {
             get
             {
@@ -387,7 +361,7 @@ namespace ReportEditor
             }
         }
 
-        public PHIObservableCollectionWpf<RImage> Images
+        public RENRIVANObservableCollectionWpf<RImage> Images
         {
             get
             {

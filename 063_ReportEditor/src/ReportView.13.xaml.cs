@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using static ReportEditor.FindReplaceUtils;
 
 namespace ReportEditor
 {

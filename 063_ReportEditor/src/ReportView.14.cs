@@ -1,5 +1,4 @@
 using Editors;
-using Graphics;
 using Memento;
 using ReportEditor.Objects;
 using System;
@@ -9,11 +8,8 @@ using System.Windows.Documents;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using DrawingX;
 using System.Windows.Interop;
-using ReportEditor.Source.HtmlToFSRXML;
 using Kernel;
-using ReportEditor.Source;
 
 namespace ReportEditor
 {

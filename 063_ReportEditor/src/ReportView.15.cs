@@ -26,18 +26,18 @@ namespace ReportEditor
         #region private members
         private void OnObjectSearchPopulating(Object a, PopulatingEventArgs b)
         {
-            autoCompleteBox.ItemsSource = XF6byceOK1x;
-            hY1bysk9DXm = true;
+            autoCompleteBox.ItemsSource = objectsList;
+            suppressEvents = true;
 
             if (autoCompleteBox == null)
                 return;
 
             autoCompleteBox.PopulateComplete(true);
             // The flag is true only while PopulateComplete runs.
-            hY1bysk9DXm = false;
+            suppressEvents = false;
 
             // With nothing to suggest, the auto-complete box is detached.
-            if (XF6byceOK1x.Count == 0)
+            if (objectsList.Count == 0)
                 DetachAutoComplete();
         }
 

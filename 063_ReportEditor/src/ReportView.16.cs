@@ -1,12 +1,9 @@
 using Editors;
 using Editors.Controls;
 using Editors.PropertyObjects;
-using Editors.ScriptEditor;
-using Graphics;
 using Kernel;
 using Memento;
 using ReportEditor.Mementos.PageSetup;
-using ReportEditor.Tags;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
@@ -14,10 +11,8 @@ using System.Printing;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.DataVisualization.Charting;
-using System.Windows.Controls.DataVisualization.Charting.Primitives;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-using EditorPlugin = Kernel.EditorPlugin;
 using Timer = System.Windows.Forms.Timer;
 
 namespace ReportEditor

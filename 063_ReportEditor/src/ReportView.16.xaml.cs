@@ -1,5 +1,4 @@
 using Editors;
-using ReportEditor.Adorners;
 using ReportEditor.Objects;
 using System;
 using System.ComponentModel;

@@ -1,8 +1,5 @@
 using ConfigSuite;
-using ConfigSuite.Common;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Objects;
-using ConfigSuite.Services;
 using ReportEditor.Objects;
 using System;
 using System.Collections.Generic;
@@ -12,7 +9,6 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Editors;
-using ColorPicker;
 using System.Windows.Controls;
 using Editors.PropertyObjects;
 

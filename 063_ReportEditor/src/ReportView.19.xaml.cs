@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 
 using ConfigSuite;
-using ConfigSuite.API;
 
 using Editors;
 using Kernel;
@@ -19,7 +18,6 @@ using Memento;
 using OpenHtmlToPdf;
 using RtfPipe;
 using WPFHelpers.Extensions;
-using WPFHelpers.Utility;
 
 namespace ReportEditor
 {
@@ -59,13 +57,13 @@ namespace ReportEditor
 
         private void OnSuggestionSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (hY1bysk9DXm)
+            if (suppressEvents)
                 return;
             if (e.AddedItems.Count == 0)
                 return;
             if ((string)e.AddedItems[0] == "")
                 return;
-            if (pGaby44I3w8 == null || currentInline == null)
+            if (currentParagraph == null || currentInline == null)
                 return;
 
             TextPointer start = FindTokenPosition(rtbReport.CaretPosition);
@@ -80,7 +78,7 @@ namespace ReportEditor
                 range.ApplyPropertyValue(TextElement.BackgroundProperty, new SolidColorBrush(Colors.White));
                 range.Text = (string)e.AddedItems[0];
 
-                if (XF6byceOK1x.Count <= 0)
+                if (objectsList.Count <= 0)
                     DetachAutoComplete();
 
                 // The replacement changed the text after start, so the token end is recomputed

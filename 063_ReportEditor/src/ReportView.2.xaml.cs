@@ -1,6 +1,4 @@
 using AvalonDock;
-using ConfigSuite.Helpers;
-using ConfigSuite.ViewModels;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -95,15 +93,15 @@ namespace ReportEditor {
             ReportDocument settings = (ReportDocument)this.Document;
             // Printer output always uses the 8.27 x 11.69 A4 size whatever PageSize holds. Screen
             // output uses it only when A4 is chosen, and otherwise keeps 8.5 x 11.
-            if (settings.Output == eReportOutput.Printer || (settings.Output == eReportOutput.Screen && settings.PageSize == ePageSize.A4)) {
+            if (settings.Output == eReportOutput.Printer || (settings.Output == eReportOutput.Screen && settings.PageSize == eReportPageSize.A4)) {
                 PageSize = new Size(8.27, 11.69);
             }
             // Convert measurement inches into pixels
             PageSize = ConvertToPixels(PageSize);
             // Landscape swaps the two sides, so an A4 landscape page is 11.69 in wide and 8.27 in
             // tall before conversion.
-            rtbReport.Document.PageWidth = (settings.Orientation == eOrientation.Portrait) ? PageSize.Width : PageSize.Height;
-            rtbReport.Document.PageHeight = (settings.Orientation == eOrientation.Portrait) ? PageSize.Height : PageSize.Width;
+            rtbReport.Document.PageWidth = (settings.Orientation == eReportOrientation.Portrait) ? PageSize.Width : PageSize.Height;
+            rtbReport.Document.PageHeight = (settings.Orientation == eReportOrientation.Portrait) ? PageSize.Height : PageSize.Width;
             // Adds the vertical scrollbar width so the scrollbar does not take space from the page
             // width.
             this.rtbReport.Width = this.rtbReport.Document.PageWidth + System.Windows.SystemParameters.VerticalScrollBarWidth;

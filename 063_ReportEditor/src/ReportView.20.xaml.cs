@@ -8,14 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Text.RegularExpressions;
 using System.Linq;
-using ReportEditor.DataMaster;
 using Editors;
-using Editors.Data;
-using Editors.Undo;
-using viz.Kernel;
-using wpftooltips;
-using ReportEditor.UserControls;
-using Editors.Code;
 
 namespace ReportEditor
 {

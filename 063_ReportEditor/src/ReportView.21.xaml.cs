@@ -19,10 +19,10 @@ namespace ReportEditor
     {
         private void CollectTagSuggestions(TextPointer start, TextPointer end)
         {
-            // XF6byceOK1x is replaced before any early return, so every exit, including empty
+            // objectsList is replaced before any early return, so every exit, including empty
             // text, leaves no suggestions from an earlier call.
             lastPointer = end;
-            XF6byceOK1x = new ObjectsList();
+            objectsList = new ObjectsList();
             string text = new TextRange(start, end).Text;
             if (text == "")
                 return;
@@ -98,9 +98,9 @@ namespace ReportEditor
                     foreach (string s in udtMembers)
                         if (member.Length == 0 || s.ToUpper().StartsWith(member.ToUpper()))
                         {
-                            XF6byceOK1x.Add(left + memberSeparator + s);
+                            objectsList.Add(left + memberSeparator + s);
                         }
-                    XF6byceOK1x.Sort();
+                    objectsList.Sort();
                     return;
                 }
                 #endregion
@@ -124,10 +124,10 @@ namespace ReportEditor
                             if (member.Length == 0 || item.Name.ToUpper().StartsWith(member.ToUpper()))
                                 if (item.PropertyType == typeof(TagManager.Tag))
                                 {
-                                    XF6byceOK1x.Add(left + memberSeparator + item.Name);
+                                    objectsList.Add(left + memberSeparator + item.Name);
                                 }
                 }
-                XF6byceOK1x.Sort();
+                objectsList.Sort();
                 #endregion
             }
             #endregion
@@ -167,13 +167,13 @@ namespace ReportEditor
                         // The prefix stripped earlier is put back so bracketed input gets
                         // bracketed suggestions.
                         if (bracketed)
-                            XF6byceOK1x.Add(bracketPrefix + items.AtomicName);
+                            objectsList.Add(bracketPrefix + items.AtomicName);
                         else
-                            XF6byceOK1x.Add(items.AtomicName);
+                            objectsList.Add(items.AtomicName);
                     }
                 }
                 globals.Dispose();
-                XF6byceOK1x.Sort();
+                objectsList.Sort();
             }
             #endregion
         }

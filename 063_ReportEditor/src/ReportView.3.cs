@@ -9,7 +9,6 @@ using System.Windows.Markup;
 using System.Xml;
 using Editors;
 using ReportEditor.Objects;
-using xrOaf7bPiHrKQUCKVmrr;
 
 namespace ReportEditor
 {
@@ -28,7 +27,7 @@ namespace ReportEditor
 
 		private void LoadXamlFragments(DragContext context)
 		{
-			foreach (object item in context.W6fbPM06N9S())
+			foreach (object item in context.GetObjects())
 			{
 				XamlReader.Load(item as MemoryStream);
 			}

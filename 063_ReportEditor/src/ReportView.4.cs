@@ -8,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using Shapes = System.Windows.Shapes;
 using Editors;
-using Graphics;
 using System.Windows.Markup;
 using RtfPipe;
 using System.Windows.Media.TextFormatting;

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using ConfigSuite.ProjectSettings;
 using Editors;
 using Memento;
-using ReportEditor.Widgets;
 using ReportEditor.Objects;
 #pragma warning disable 1591
 

@@ -37,7 +37,7 @@ namespace ReportEditor
             }
 
             TextRange curSel = null;
-            TextPointer tStart = FindTokenPosition(jGpbyS4rkod ?? rtbReport.CaretPosition);
+            TextPointer tStart = FindTokenPosition(lastPointer ?? rtbReport.CaretPosition);
             // No token at the caret: a light-blue Run right after the caret is a leftover hint. It
             // is removed and the box is closed.
             if (tStart == null)
@@ -72,15 +72,15 @@ namespace ReportEditor
 
             if (autoCompleteBox == null)
             {
-                if (jGpbyS4rkod != null)
-                    rtbReport.CaretPosition = jGpbyS4rkod;
+                if (lastPointer != null)
+                    rtbReport.CaretPosition = lastPointer;
             }
             else
             {
                 // Runs to the end of the paragraph, so inside a cell it also holds the rest of the
                 // cell's text.
                 TextRange tokenRange = new TextRange(tStart, tStart.Paragraph.ContentEnd);
-                CollectTagSuggestions(tStart, jGpbyS4rkod ?? rtbReport.CaretPosition);
+                CollectTagSuggestions(tStart, lastPointer ?? rtbReport.CaretPosition);
                 lastSearchText = new TextRange(tStart, rtbReport.Document.ContentEnd).Text;
                 TextPointer tEnd = dKQbGyKNJbu(tStart, lastSearchText);
                 if (tEnd == null)
@@ -100,9 +100,9 @@ namespace ReportEditor
                     Figure figure = new Figure();
                     TextPointer selectionStart = rtbReport.Selection != null ? rtbReport.Selection.Start ?? rtbReport.CaretPosition : rtbReport.CaretPosition;
                     Table currentTable = GetTable(selectionStart, ref figure);
-                    // With no selection, the first entry of XF6byceOK1x is used.
+                    // With no selection, the first entry of objectsList is used.
                     autoCompleteBox.AdapterSelectedItem = autoCompleteBox.AdapterSelectedItem ??
-                        (XF6byceOK1x != null && XF6byceOK1x.Count > 0 ? new AutoCompleteItem(XF6byceOK1x[0].ToString()) : null);
+                        (objectsList != null && objectsList.Count > 0 ? new AutoCompleteItem(objectsList[0].ToString()) : null);
 
                     // Cell rules apply only while the rest of the paragraph has no line break or
                     // tab.
@@ -157,9 +157,9 @@ namespace ReportEditor
                                 }
                             }
                         }
-                        else if (XF6byceOK1x.Count > 0 && XF6byceOK1x[0].ToString().StartsWith(curSel.Text, StringComparison.InvariantCultureIgnoreCase))
+                        else if (objectsList.Count > 0 && objectsList[0].ToString().StartsWith(curSel.Text, StringComparison.InvariantCultureIgnoreCase))
                         {
-                            curSel.Text = XF6byceOK1x[0].ToString();
+                            curSel.Text = objectsList[0].ToString();
                         }
                     }
                     else
@@ -176,8 +176,8 @@ namespace ReportEditor
                             curSel.Text = ((AutoCompleteItem)autoCompleteBox.AdapterSelectedItem).Name;
                         else if (autoCompleteBox.AdapterSelectedItem != null && autoCompleteBox.AdapterSelectedItem.ToString().StartsWith(afterAt, StringComparison.InvariantCultureIgnoreCase))
                             curSel.Text = autoCompleteBox.AdapterSelectedItem.ToString();
-                        else if (XF6byceOK1x.Count > 0 && XF6byceOK1x[0].ToString().StartsWith(afterAt, StringComparison.InvariantCultureIgnoreCase))
-                            curSel.Text = XF6byceOK1x[0].ToString();
+                        else if (objectsList.Count > 0 && objectsList[0].ToString().StartsWith(afterAt, StringComparison.InvariantCultureIgnoreCase))
+                            curSel.Text = objectsList[0].ToString();
                         else if (autoCompleteBox.AdapterSelectedItem != null && afterAt.Length > 1)
                             curSel.Text = ReplaceCommonPrefix(afterAt, autoCompleteBox.AdapterSelectedItem.ToString());
                         // Only a blank prefix is put back. Any other text before '@' is replaced
@@ -190,14 +190,14 @@ namespace ReportEditor
                     if (selectTokenEnd)
                     {
                         rtbReport.CaretPosition = tokenRange.End;
-                        if (jGpbyS4rkod != null && XF6byceOK1x != null)
-                            rtbReport.CaretPosition = jGpbyS4rkod;
+                        if (lastPointer != null && objectsList != null)
+                            rtbReport.CaretPosition = lastPointer;
                         DetachAutoComplete();
                         rtbReport.Focus();
                     }
-                    else if (XF6byceOK1x.Count > 0 && jGpbyS4rkod != null)
+                    else if (objectsList.Count > 0 && lastPointer != null)
                     {
-                        rtbReport.CaretPosition = jGpbyS4rkod;
+                        rtbReport.CaretPosition = lastPointer;
                     }
                 }
                 else
@@ -210,19 +210,19 @@ namespace ReportEditor
                     string filter = tokenText.Substring(beforeAt.Length);
                     // The box is refiltered only when the filter changed and there are
                     // suggestions, so repeated calls do not reset it.
-                    if (autoCompleteBox.Text != filter && XF6byceOK1x != null && XF6byceOK1x.Count > 0)
+                    if (autoCompleteBox.Text != filter && objectsList != null && objectsList.Count > 0)
                     {
                         autoCompleteBox.Text = filter;
-                        autoCompleteBox.ItemsSource = XF6byceOK1x;
+                        autoCompleteBox.ItemsSource = objectsList;
                     }
-                    if (jGpbyS4rkod != null && XF6byceOK1x != null)
-                        rtbReport.CaretPosition = jGpbyS4rkod;
+                    if (lastPointer != null && objectsList != null)
+                        rtbReport.CaretPosition = lastPointer;
                 }
             }
 
             // An empty list closes the box and returns focus to the editor. A null list leaves the
             // box open.
-            if (XF6byceOK1x != null && XF6byceOK1x.Count == 0)
+            if (objectsList != null && objectsList.Count == 0)
             {
                 DetachAutoComplete();
                 rtbReport.Focus();

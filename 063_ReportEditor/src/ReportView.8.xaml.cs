@@ -11,7 +11,6 @@ using Editors.PropertyObjects;
 using System.Windows.Documents;
 using System.ComponentModel;
 using RtfPipe;
-using Graphics;
 
 namespace ReportEditor
 {  

@@ -11,8 +11,6 @@ using ReportEditor.Objects;
 using Editors;
 using Editors.PropertyObjects;
 using Kernel;
-using ReportEditor.Queries;
-using Report = ReportEditor.Objects.Report;
 
 namespace ReportEditor
 {

@@ -267,16 +267,8 @@ namespace ReportEditor
 		private EditorReference editorReference;
 		private bool isInitialized;
 		private bool isMouseCaptured;
-		internal Grid Grid;
-		internal Editors.Controls.TagPicker m_oTagPickerTrigger;
-		internal ComboBox m_oComboBoxOutput;
-		internal WPFHelpers.Controls.PhiTextBox m_oPhiTextBoxFilePath;
-		internal Button m_oButtonBrowser;
-		internal CheckBox m_oRelative;
-		internal ComboBox m_oComboBoxPageSize;
-		internal ComboBox m_oComboBoxOrientation;
-		internal Editors.Controls.BoolControl BControl;
-		internal RichTextBox rtbReport;
+		// The named controls (Grid, m_oTagPickerTrigger, m_oComboBoxOutput, m_oPhiTextBoxFilePath, m_oButtonBrowser,
+		// m_oRelative, m_oComboBoxPageSize, m_oComboBoxOrientation, BControl, rtbReport) are declared by ReportView.xaml.
 		internal static ReportView instance;
 	}
 }

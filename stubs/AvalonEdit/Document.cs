@@ -9,9 +9,70 @@ namespace ICSharpCode.AvalonEdit.Document
         int EndOffset { get; }
     }
 
-    /// <summary>The text of an editor.</summary>
-    public class TextDocument
+    /// <summary>A text that can be read by offset.</summary>
+    public interface ITextSource
     {
+        string Text { get; }
+        int TextLength { get; }
+        char GetCharAt(int offset);
+    }
+
+    /// <summary>The undo history of a document; the stand-in keeps none.</summary>
+    public class UndoStack
+    {
+        public bool CanUndo { get { return false; } }
+        public bool CanRedo { get { return false; } }
+
+        public void ClearAll()
+        {
+        }
+    }
+
+    /// <summary>The text of an editor.</summary>
+    public class TextDocument : ITextSource
+    {
+        public TextDocument()
+        {
+            UndoStack = new UndoStack();
+        }
+
+        public UndoStack UndoStack { get; private set; }
+
+        public int TextLength
+        {
+            get { return text.Length; }
+        }
+
+        public char GetCharAt(int offset)
+        {
+            return text[offset];
+        }
+
+        public string GetText(ISegment segment)
+        {
+            return text.Substring(segment.Offset, segment.Length);
+        }
+
+        /// <summary>The lines of the text (split at '\n'; a line's length leaves out its line break).</summary>
+        public System.Collections.Generic.IList<DocumentLine> Lines
+        {
+            get
+            {
+                var lines = new System.Collections.Generic.List<DocumentLine>();
+                int start = 0;
+                for (int i = 0; i <= text.Length; i++)
+                {
+                    if (i == text.Length || text[i] == '\n')
+                    {
+                        int end = i > start && text[i - 1] == '\r' ? i - 1 : i;
+                        lines.Add(new DocumentLine(lines.Count + 1, start) { Length = end - start });
+                        start = i + 1;
+                    }
+                }
+                return lines;
+            }
+        }
+
         private string text = "";
 
         public string Text
@@ -39,7 +100,7 @@ namespace ICSharpCode.AvalonEdit.Document
     }
 
     /// <summary>A line of a document: its number (from 1) and the offset of its first character.</summary>
-    public class DocumentLine
+    public class DocumentLine : ISegment
     {
         public DocumentLine(int lineNumber, int offset)
         {
@@ -50,5 +111,12 @@ namespace ICSharpCode.AvalonEdit.Document
         public int LineNumber { get; private set; }
 
         public int Offset { get; private set; }
+
+        public int Length { get; internal set; }
+
+        public int EndOffset
+        {
+            get { return Offset + Length; }
+        }
     }
 }

@@ -9,6 +9,19 @@ using ICSharpCode.AvalonEdit.Highlighting;
 
 namespace ICSharpCode.AvalonEdit
 {
+    /// <summary>A position of the text view: line and column, from 1.</summary>
+    public struct TextViewPosition
+    {
+        public TextViewPosition(int line, int column)
+        {
+            Line = line;
+            Column = column;
+        }
+
+        public int Line { get; set; }
+        public int Column { get; set; }
+    }
+
     public class TextEditor : Control
     {
         public TextEditor()
@@ -58,6 +71,38 @@ namespace ICSharpCode.AvalonEdit
         public bool ShowLineNumbers { get; set; }
 
         public IHighlightingDefinition SyntaxHighlighting { get; set; }
+
+        public bool IsReadOnly { get; set; }
+
+        public bool CanUndo
+        {
+            get { return Document.UndoStack.CanUndo; }
+        }
+
+        public bool CanRedo
+        {
+            get { return Document.UndoStack.CanRedo; }
+        }
+
+        /// <summary>The stand-in keeps no undo history (see UndoStack): nothing to undo or redo.</summary>
+        public void Undo()
+        {
+        }
+
+        public void Redo()
+        {
+        }
+
+        /// <summary>The text position under a point of the control; the stand-in draws no text, so there is none.</summary>
+        public TextViewPosition? GetPositionFromPoint(Point point)
+        {
+            return null;
+        }
+
+        /// <summary>Scrolls the line into view; the stand-in editor draws nothing.</summary>
+        public void ScrollToLine(int line)
+        {
+        }
 
         /// <summary>Selects length characters from start (clamped to the text) and puts the caret at the end of the selection.</summary>
         public void Select(int start, int length)

@@ -18,10 +18,16 @@ namespace Microsoft.Windows.Controls
             set { SetValue(ValueProperty, value); }
         }
 
+        /// <summary>The culture the value is shown and read with (the current culture when not set).</summary>
+        public CultureInfo CultureInfo { get; set; }
+
+        /// <summary>The format the value is shown with (the culture's general format when not set).</summary>
+        public string FormatString { get; set; }
+
         private static void OnValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var picker = (DateTimePicker)d;
-            picker.Text = e.NewValue == null ? string.Empty : ((DateTime)e.NewValue).ToString(CultureInfo.CurrentCulture);
+            picker.Text = e.NewValue == null ? string.Empty : ((DateTime)e.NewValue).ToString(picker.FormatString, picker.CultureInfo ?? CultureInfo.CurrentCulture);
         }
 
         protected override void OnLostFocus(RoutedEventArgs e)
@@ -29,7 +35,7 @@ namespace Microsoft.Windows.Controls
             base.OnLostFocus(e);
             if (string.IsNullOrWhiteSpace(Text))
                 Value = null;
-            else if (DateTime.TryParse(Text, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime value))
+            else if (DateTime.TryParse(Text, CultureInfo ?? CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime value))
                 Value = value;
         }
     }

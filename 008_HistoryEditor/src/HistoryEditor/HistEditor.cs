@@ -30,7 +30,7 @@ namespace HistoryEditor
         {
             get
             {
-                return Internationalization.StringTable.DisplayName_HistoryDocument;
+                return ConfigSuite.Internationalization.StringTable.DisplayName_HistoryDocument;
             }
         }
         public override string Extention

@@ -23,6 +23,7 @@ using ProtoBuf;
 using System.Data.Common;
 using Editors;
 using Exceptions = Kernel.Exceptions;
+using DatabaseManager = Kernel.DataBaseHelper.DatabaseManager;
 
 namespace HistoryEditor
 {
@@ -342,7 +343,7 @@ namespace HistoryEditor
                     {
                         // The files are copied into the database before they are deleted, so the
                         // history is never held only in memory.
-                        MigrateFileHistoryToDatabase(item, description);
+                        rewriteOldHistory(item, description);
                         DeleteHistoryFiles(item);
                     }
                 }
@@ -359,7 +360,7 @@ namespace HistoryEditor
             for (int i = 0; i < files.Length; i++)
             {
                 string file = files[i];
-                string fileName = Path.GetFileName(file);
+                string fileName = System.IO.Path.GetFileName(file);
                 // Every file ending in ".HF" (compared case-sensitively) whose name starts with
                 // the tag, ignoring case, is deleted.
                 if (fileName.EndsWith(".HF") && fileName.ToUpper().StartsWith(item.Tag.ToUpper()))
@@ -369,6 +370,106 @@ namespace HistoryEditor
             }
         }
         
+        /// <summary>
+        /// Reads every record of one .HF file and writes them into the item's history table,
+        /// creating the table with default columns if it does not exist.
+        /// </summary>
+        private void rewriteToNewSingleTableMultiple(HistoryItem item, string fileName)
+        {
+            Mutex singleTableMutex = null;
+            FileStream historyFile = null;
+            try
+            {
+                //P1-1931 lock file opening for other threads when running a migration
+                singleTableMutex = new Mutex(true, fileName.ToUpper().Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "_"), out bool isCreate);
+                if (!isCreate)
+                    singleTableMutex.WaitOne();
+
+                historyFile = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+
+                List<HistoryEngItem> items = System.Linq.Enumerable.ToList(ProtoBuf.Serializer.DeserializeItems<HistoryEngItem>(historyFile, ProtoBuf.PrefixStyle.Base128, 0));
+
+                DatabaseManager db = new DatabaseManager(item.DatabaseConnection);
+
+                List<List<Kernel.DataBaseHelper.DataBaseItems>> hItems = new List<List<DataBaseItems>>();
+
+                for (int j = 0; j < items.Count; j++)
+                {
+                    List<Kernel.DataBaseHelper.DataBaseItems> item2 = new List<DataBaseItems>();
+                    DataBaseItems value = new DataBaseItems("tagValue", items[j].Value, "VARCHAR", System.Data.DbType.String);
+                    DataBaseItems tq = new DataBaseItems("quality", items[j].Quality, "INTEGER", System.Data.DbType.Int32);
+
+                    // Stored ticks carry no kind, so ToUniversalTime treats them as local time.
+                    // The "ts" column receives UTC ticks.
+                    DateTime dt = new DateTime(items[j].Timestamp);
+                    dt = dt.ToUniversalTime();
+                    DataBaseItems tds = new DataBaseItems("ts", dt.Ticks, "DECIMAL", System.Data.DbType.Decimal);
+                    item2.Add(value);
+                    item2.Add(tq);
+                    item2.Add(tds);
+                    hItems.Add(item2);
+                }
+
+                string s = item.Tag;
+                if (!DatabaseManager.ValidateTableName(s))
+                {
+                    s = DatabaseManager.TagNameToTableName(s);
+                }
+                // The connection suffix is appended only when a connection is set.
+                string tablename = "hist_" + s + (string.IsNullOrEmpty(item.DatabaseConnection) ? "" : "_" + db.GetSuffix(item.DatabaseConnection));
+
+                // check if table exists and create it if needed.
+                if (!db.CheckTableExists(tablename))
+                {
+                    var columns = db.GetDefaultDataBaseItems(DefaultItem != null ? DefaultItem.TsFormatTypeIndex != 0 : false);
+                    db.CreateTable(tablename, columns);
+                }
+
+                db.SaveItem(s, hItems, "hist_", item.DatabaseConnection);
+                db.Close();
+            }
+            catch (Exception)
+            {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.CriticalError, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.HistoryManager_Debug_Save_Database);
+            }
+            finally
+            {
+                if (historyFile != null)
+                {
+                    if (historyFile.CanRead)
+                    {
+                        historyFile.Close();
+                        historyFile.Dispose();
+                        historyFile = null;
+                    }
+                }
+                singleTableMutex.ReleaseMutex();
+                singleTableMutex = null;
+            }
+        }
+
+        private void rewriteOldHistory(HistoryItem item, string description)
+        {
+            //load all single tables in the folder.
+            string[] filesList = Directory.GetFiles(Paths.AppendProjectPath("History"));
+            List<string> fileNames = new List<string>();
+            for (int i = 0; i < filesList.Length; i++)
+            {
+                var filename = filesList[i];
+                var info = System.IO.Path.GetFileName(filename);
+                if ((info.EndsWith(".HF")) && (info.ToUpper().StartsWith(item.Tag.ToUpper())))
+                {
+                    fileNames.Add(filename);
+                }
+            }
+            for (int j = 0; j < fileNames.Count; j++)
+            {
+                var filename = fileNames[j];
+                string message = description + ConfigSuite.Internationalization.StringTable.MigrateHistories_File + filename + " (" + j + "/" + fileNames.Count + ")";
+                ProgressBarPopup.UpdateDescription(message);
+                rewriteToNewSingleTableMultiple(item, filename);
+            }
+        }
         private void CreateTableHistoryForAll(HistoryItem item)
         {
             DatabaseManager manager = new DatabaseManager(item.DatabaseConnection);
@@ -425,7 +526,7 @@ namespace HistoryEditor
                         // Separators become '_' because a backslash in a mutex name is read as a
                         // namespace prefix. If the mutex already existed, this waits for the
                         // current owner.
-                        TagMutex = new System.Threading.Mutex(true, (tagFilePath.ToUpper()).Replace(Path.DirectorySeparatorChar.ToString(), "_"), out createNew);
+                        TagMutex = new System.Threading.Mutex(true, (tagFilePath.ToUpper()).Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "_"), out createNew);
                         if (!createNew)
                             TagMutex.WaitOne();
 
@@ -852,7 +953,7 @@ namespace HistoryEditor
                 while (tagEnumerator.MoveNext())
                 {
                     if (tagEnumerator.Current != null)
-                        if (tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                        if (tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(ConfigSuite.Internationalization.StringTable.GeneralValidation_Error, string.Format("{0} - {1}", tagEnumerator.Current.ErrorCode.Key, tagEnumerator.Current.ErrorCode.Value), "Enable", "Enable"), FullNameDocument, GetEditorReference()));
                             result = false;
@@ -872,7 +973,7 @@ namespace HistoryEditor
                     while (tagEnumerator.MoveNext())
                     {
                         if (tagEnumerator.Current != null)
-                            if (tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                            if (tagEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 HistoryEditorReference reference = (HistoryEditorReference)GetEditorReference();
                                 reference.Line = Items.IndexOf(item);
@@ -910,7 +1011,7 @@ namespace HistoryEditor
 
             // At runtime an existing compiled dll for this document in Folder is loaded instead of
             // recompiling.
-            if (isRuntime && File.Exists(string.Concat(Path.Combine(Folder, string.Concat("SmartView.CustomLogic.", Name)), ".dll")))
+            if (isRuntime && File.Exists(string.Concat(System.IO.Path.Combine(Folder, string.Concat("SmartView.CustomLogic.", Name)), ".dll")))
             {
                 return logicalCompiler.Load();
             }
@@ -948,7 +1049,7 @@ namespace HistoryEditor
                 // empty.
                 if (tagEnumerator.MoveNext())
                 {
-                    if (tagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.OK)
+                    if (tagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                     {
                         tag = tagEnumerator.FindTag(tagEnumerator.Current);
                     }

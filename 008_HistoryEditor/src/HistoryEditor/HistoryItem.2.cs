@@ -929,13 +929,6 @@ namespace HistoryEditor
         #region Default item method
 
         /// <summary>
-        /// Delegate
-        /// </summary>
-        /// <param name="item"></param>
-        /// <returns></returns>
-        public delegate int GetItemIndexHandler(HistoryItem item);
-
-        /// <summary>
         /// Register a handle to get index
         /// </summary>
         /// <param name="handler"></param>
@@ -1170,12 +1163,6 @@ namespace HistoryEditor
             }
         }
         #endregion
-
-        /// <summary>
-        /// Delegate
-        /// </summary>
-        /// <returns></returns>
-        public delegate bool CheckDocumentStatusHandler();
 
         /// <summary>
         /// Event

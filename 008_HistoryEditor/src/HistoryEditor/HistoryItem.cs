@@ -12,7 +12,6 @@ using Kernel.Logic;
 using Kernel.DataBaseHelper;
 using System.IO;
 using Kernel.Messages;
-using HistoryEditor.Export;
 using Kernel;
 
 namespace HistoryEditor
@@ -793,6 +792,13 @@ namespace HistoryEditor
         }
 
 
+        /// <summary>
+        /// Delegate
+        /// </summary>
+        /// <param name="item"></param>
+        /// <returns></returns>
+        public delegate int GetItemIndexHandler(HistoryItem item);
+
         public static event GetItemIndexHandler GetItemIndex;
 
         /// <summary>
@@ -1176,6 +1182,12 @@ namespace HistoryEditor
             }
             return OnCheckDocumentStatus();
         }
+
+        /// <summary>
+        /// Delegate
+        /// </summary>
+        /// <returns></returns>
+        public delegate bool CheckDocumentStatusHandler();
 
         /// <summary>
         /// Unlike the other Register methods, this one registers even while the application is

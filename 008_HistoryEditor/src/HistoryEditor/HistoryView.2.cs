@@ -5,18 +5,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Kernel.Helpers;
-using Kernel.Helpers.Databases;
 using Kernel.Messages;
-using Localization;
 using ConfigSuite.ProjectSettings;
 using System.Windows.Controls.Primitives;
-using ConfigSuite.Kernel.ExternalData;
 using ConfigSuite.Internationalization;
-using ConfigSuite.AccessLevels;
-using Editors.DataEditors;
 using Memento;
 using WPFHelpers.Controls;
-using WPFHelpers.AttachedBehaviours;
 using WPFHelpers.Dialogs;
 using MessageSeverity = ConfigSuite.ProjectSettings.LogLevel.MessageSeverity;
 
@@ -190,7 +184,7 @@ namespace HistoryEditor
 
 					Document.IsDirty = true;
 					data = new MessageData(StringTable.Import_FinishMessage, Document.Name);
-					Logger.Log(MessageSeverity.Information, data);
+					Logger.Log(MessageSeverity.Info, data);
 				}
 				else
 				{

@@ -118,7 +118,7 @@ namespace HistoryEditor
 						// when the first parsed element has no error.
 						GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + item.TagName, null);
                         ITypeString tag = null;
-						if (enumerator.MoveNext() && enumerator.Current.ErrorCode.Key == EnumTagStringErrors.NOERROR)
+						if (enumerator.MoveNext() && enumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
 						{
 							tag = enumerator.FindTag(enumerator.Current);
 						}
@@ -199,7 +199,7 @@ namespace HistoryEditor
 				(this.historyItems.Count > 1 || (this.historyItems.Count == 1 && !string.IsNullOrEmpty(this.historyItems[0].TagName))))
 			{
 				CustomMessageBox.Show(StringTable.Hist_Error_SameName, StringTable.Warning, MessageBoxButton.OK, MessageBoxImage.Warning);
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ERROR, new Kernel.Messages.MessageData(StringTable.HistoryView_SaveAs_Error, this.Document.FullNameDocument, this.Document.GetEditorReference()));
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData(StringTable.HistoryView_SaveAs_Error, this.Document.FullNameDocument, this.Document.GetEditorReference()));
 				return false;
 			}
 			return true;

@@ -214,7 +214,7 @@ namespace HistoryEditor
 
             // ToList takes a snapshot first, because removing from historyItems while the Where
             // query enumerates it would break the enumeration.
-            foreach (HistoryItem oItem in historyItems.Where(DelegateCache.Instance.IsTagMissing).ToList())
+            foreach (HistoryItem oItem in historyItems.Where(IsTagMissing).ToList())
             {
                 historyItems.Remove(oItem);
             }

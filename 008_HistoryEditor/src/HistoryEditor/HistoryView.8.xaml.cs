@@ -45,10 +45,10 @@ namespace HistoryEditor
 				{
 					document.UnregisterFillViewEvent(OnDocumentChanged);
 					document.UnregisterOnPropertyChanging(OnHistoryPropertyChanging);
-					document.UnregisterOnPropertyChanged(RAM4q2WBcQ);
+					document.UnregisterOnPropertyChanged(Document_PropertyChanged);
 					if(document.DefaultItem != null)
 					{
-						document.DefaultItem.UnregisterOnPropertyChanged(RAM4q2WBcQ);
+						document.DefaultItem.UnregisterOnPropertyChanged(Document_PropertyChanged);
 						document.DefaultItem.UnregisterOnPropertyChanging(OnHistoryPropertyChanging);
 						document.DefaultItem.Dispose();
 						document.DefaultItem = null;
@@ -66,7 +66,7 @@ namespace HistoryEditor
 
 				for(int i = 0; i < historyItems.Count; i++)
 				{
-					historyItems[i].UnregisterOnPropertyChanged(RAM4q2WBcQ);
+					historyItems[i].UnregisterOnPropertyChanged(Document_PropertyChanged);
 					historyItems[i].UnregisterOnPropertyChanging(OnHistoryPropertyChanging);
 					historyItems[i].Dispose();
 					historyItems[i] = null;
@@ -134,11 +134,11 @@ namespace HistoryEditor
 		{
 			get
 			{
-				return Dbug0MXtxX;
+				return editorReference;
 			}
 			set
 			{
-				Dbug0MXtxX = value;
+				editorReference = value;
 			}
 		}
 

@@ -23,6 +23,8 @@ namespace HistoryEditor
     /// </summary>
     public partial class HistoryView : ScrollViewer
     {
+        public delegate void SelectDocPropertiesHandler();
+
         private UndoRedoHistory<ArrayList> undoRedoHistory;
         private ArrayList _controlArray;
 

@@ -259,6 +259,25 @@ namespace WPFHelpers.Collections
             }
         }
 
+        /// <summary>
+        /// Keeps one subscription per method, as RegisterOnPropertyChanging does.
+        /// </summary>
+        public void RegisterOnCollectionChanged(NotifyCollectionChangedEventHandler handler) {
+            if (onCollectionChanged != null)
+                UnregisterOnCollectionChanged(handler);
+            CollectionChanged += handler;
+        }
+
+        public void UnregisterOnCollectionChanged(NotifyCollectionChangedEventHandler handler) {
+            if (onCollectionChanged != null) {
+                Delegate[] delegates = onCollectionChanged.GetInvocationList();
+                for (int i = 0; i < delegates.Length; i++) {
+                    if (delegates[i].Method == handler.Method)
+                        CollectionChanged -= (NotifyCollectionChangedEventHandler)delegates[i];
+                }
+            }
+        }
+
         public bool IsOnCollectionChangedRegistered(NotifyCollectionChangedEventHandler prospectiveHandler) {
             if (onCollectionChanged != null) {
                 Delegate[] delegates = onCollectionChanged.GetInvocationList();

@@ -170,6 +170,11 @@ public class ClassViewModel : ViewModelBase
         }
     }
 
+    /// <summary>
+    /// The commands of a class (beside its functions, Children); a class with neither has nothing to export.
+    /// </summary>
+    public ObservableCollection<ClassViewModel> Commands { get; } = new ObservableCollection<ClassViewModel>();
+
     #endregion
     #region override Methods
 

@@ -1,6 +1,5 @@
 namespace TagsGroupEditor
 {
-    using HmiObjects;
     using System;
     using System.Runtime.Serialization;
     using WPFHelpers.Collections;
@@ -14,7 +13,7 @@ namespace TagsGroupEditor
         /// Only this list is serialized; RemovingItemIndex is not.
         /// </summary>
         [DataMember(Name = "AlarmNotificationItems")]
-        private PHIObservableCollectionWpf<AlarmNotificationItem> m_alarmNotificationItems;
+        private RENRIVANObservableCollectionWpf<AlarmNotificationItem> m_alarmNotificationItems;
 
         public int RemovingItemIndex;
 
@@ -24,7 +23,7 @@ namespace TagsGroupEditor
 
         public AlarmNotification()
         {
-            m_alarmNotificationItems = new PHIObservableCollectionWpf<AlarmNotificationItem>();
+            m_alarmNotificationItems = new RENRIVANObservableCollectionWpf<AlarmNotificationItem>();
             // Starts at -1, which is outside any valid list index.
             RemovingItemIndex = -1;
         }
@@ -33,7 +32,7 @@ namespace TagsGroupEditor
 
         #region properties
 
-        public PHIObservableCollectionWpf<AlarmNotificationItem> AlarmNotificationItems
+        public RENRIVANObservableCollectionWpf<AlarmNotificationItem> AlarmNotificationItems
         {
             get { return m_alarmNotificationItems; }
         }

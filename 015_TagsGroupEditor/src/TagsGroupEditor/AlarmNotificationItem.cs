@@ -13,7 +13,6 @@ using System;
 using System.Windows;
 using System.ComponentModel;
 using System.Linq;
-using Kernel.Config;
 using WPFHelpers.Collections;
 
 namespace TagsGroupEditor
@@ -332,8 +331,8 @@ namespace TagsGroupEditor
         }
 
         [DataMember(Name = "NotificationItems")]
-        PHIObservableCollectionWpf<NotificationItem> notificationItems = new PHIObservableCollectionWpf<NotificationItem>();
-        public PHIObservableCollectionWpf<NotificationItem> NotificationItems
+        RENRIVANObservableCollectionWpf<NotificationItem> notificationItems = new RENRIVANObservableCollectionWpf<NotificationItem>();
+        public RENRIVANObservableCollectionWpf<NotificationItem> NotificationItems
         {
             get
             {
@@ -573,11 +572,11 @@ namespace TagsGroupEditor
 
             switch (type)
             {
-                case AlarmFields.LLAL: return this.IsLoLo;
-                case AlarmFields.LAL: return this.IsLo;
-                case AlarmFields.HAL: return this.IsHi;
-                case AlarmFields.HHAL: return this.IsHiHi;
-                case AlarmFields.DeviationAlarm: return this.IsDeviation;
+                case AlarmFields.LoLo: return this.IsLoLo;
+                case AlarmFields.Lo: return this.IsLo;
+                case AlarmFields.Hi: return this.IsHi;
+                case AlarmFields.HiHi: return this.IsHiHi;
+                case AlarmFields.Deviation: return this.IsDeviation;
                 case AlarmFields.Freeze: return this.IsFreeze;
                 case AlarmFields.WatchDog: return this.IsWatchDog;
                 case AlarmFields.True: return this.IsTrue;

@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using System.Windows;
 using WPFHelpers;
 using System.Windows.Media.Imaging;
-using WPFHelpers.Types;
 
 namespace TagsGroupEditor
 {
@@ -31,14 +30,14 @@ namespace TagsGroupEditor
         public AlarmNotification AlarmNotification { get => m_AlarmNotification; set => m_AlarmNotification = value; }
         public string Id => m_Id;
 
-        WPFHelpers.Collections.PHIObservableCollectionWpf<TagsGroupItem> m_TagsVM;
+        WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TagsGroupItem> m_TagsVM;
 
-        public WPFHelpers.Collections.PHIObservableCollectionWpf<TagsGroupItem> ViewTags
+        public WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TagsGroupItem> ViewTags
         {
             get
             {
                 if (m_TagsVM == null)
-                    m_TagsVM = new WPFHelpers.Collections.PHIObservableCollectionWpf<TagsGroupItem>(Tags);
+                    m_TagsVM = new WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TagsGroupItem>(Tags);
                 return m_TagsVM;
             }
         }

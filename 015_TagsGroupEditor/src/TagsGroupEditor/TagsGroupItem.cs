@@ -97,7 +97,7 @@ namespace TagsGroupEditor
                         if (!_validateTagNameEvent(value))
                         {
                             var value1 = string.Format(StringTable.TagsGroup_Error_TagDuplicate, value);
-                            Logger.Log(LogLevel.MessageSeverity.WARNING, value1);
+                            Logger.Log(LogLevel.MessageSeverity.Warning, value1);
                         }
 
                     // An empty name is never stored. The item asks its owner to remove it and

@@ -1,4 +1,3 @@
-using AliasAccess   ;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using TagsGroupEditor.Mementos;
 using WPFHelpers;
-using Data.Tags   ;
 using WPFHelpers.Controls;
 
 namespace TagsGroupEditor
@@ -25,8 +23,8 @@ namespace TagsGroupEditor
             if (propertyContainer == null)
             {
                 propertyContainer = new AlarmNotificationDocumentProperty((TagsGroupDocument)Document);
-                propertyContainer.RegisterOnPropertyChanging(PropertyChanging__TagsGroupPropertyContainer);
-                propertyContainer.RegisterOnPropertyChanged(PropertyChanged__TagsGroupPropertyContainer);
+                propertyContainer.RegisterOnPropertyChanging(AlarmNotificationOwner_PropertyChanging);
+                propertyContainer.RegisterOnPropertyChanged(Document_PropertyChanged);
             }
             return propertyContainer;
         }
@@ -45,9 +43,9 @@ namespace TagsGroupEditor
             {
                 TagsGroupItem tagsGroup = GroupTags[i];
                 tagsGroup.RegisterValidateTagName(ValidateTagName);
-                tagsGroup.RegisterOnPropertyChanged(PropertyChanged__TagsGroupItem);
-                tagsGroup.RegisterOnPropertyChanging(PropertyChanging__TagsGroupItem);
-                tagsGroup.RegisterRemoveItem(RemoveItem__TagsGroupItem);
+                tagsGroup.RegisterOnPropertyChanged(TagsGroupItem_PropertyChanged);
+                tagsGroup.RegisterOnPropertyChanging(TagsGroupItem_PropertyChanging);
+                tagsGroup.RegisterRemoveItem(RemoveItem);
                 tagsGroup.Index = i;
             }
             EnsureTrailingEmptyItem();
@@ -139,7 +137,7 @@ namespace TagsGroupEditor
                 // A true flag skips the confirmation; the remove button passes false, so it always
                 // asks first.
                 if (isPressedButton ||
-                    MockHelper.Mock.notification.Show(ConfigSuite.Internationalization.StringTable.RecipeView_ConfirmRemoveOne_Text,
+                    WPFHelpers.MockHelper.Mock.notification.Show(ConfigSuite.Internationalization.StringTable.RecipeView_ConfirmRemoveOne_Text,
                         ConfigSuite.Internationalization.StringTable.Question, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
                 {
                     // Record before removing, because the memento takes the item's position from

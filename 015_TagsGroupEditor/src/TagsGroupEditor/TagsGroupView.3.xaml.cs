@@ -66,7 +66,7 @@ namespace TagsGroupEditor
 					// A TagPicker in the cell means it is already being edited, so editing is not
 					// started again.
 					if (cell is not null && WPFHelpers.MockHelper.Mock.FindVisualChild<TagPicker>(cell.Content as ContentPresenter) == null)
-						InitEditing(cell);
+						EditCell(cell);
 				}
 			}
 
@@ -100,7 +100,7 @@ namespace TagsGroupEditor
 			if (isEditing)
 				return;
 
-			MockHelper.Mock.INotification msg = MockHelper.Mock.notification;
+			WPFHelpers.MockHelper.Mock.INotification msg = WPFHelpers.MockHelper.Mock.notification;
 
 			if (msg.Show(tags.Count == 1 ? StringTable.RecipeView_ConfirmRemoveOne_Text : StringTable.RecipeView_ConfirmRemove_Text, StringTable.Question, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
 				return;
@@ -126,7 +126,7 @@ namespace TagsGroupEditor
 				currentCell = e.EditingEventArgs.Source as DataGridCell;
 				if (currentCell is not null)
 				{
-					InitEditing(currentCell);
+					EditCell(currentCell);
 					return;
 				}
 			}
@@ -139,7 +139,7 @@ namespace TagsGroupEditor
 			if (cellIndex != 0)
 				return;
 
-			var dataGridCellsPresenter = DataGridHelper.GetVisualChild<DataGridCellsPresenter>(e.Row);
+			var dataGridCellsPresenter = WPFHelpers.DataGridHelper.GetVisualChild<DataGridCellsPresenter>(e.Row);
 			if (dataGridCellsPresenter is null)
 				return;
 
@@ -148,7 +148,7 @@ namespace TagsGroupEditor
 			if (currentCell is null)
 				return;
 
-			InitEditing(currentCell);
+			EditCell(currentCell);
 		}
 
 		/// <summary>

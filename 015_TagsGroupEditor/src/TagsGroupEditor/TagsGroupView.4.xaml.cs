@@ -66,10 +66,10 @@ namespace TagsGroupEditor
             this.GroupTags.Add(item);
         }
 
-        private void RemoveItem(TagsGroupItem item)
+        private void RemoveItem(object item)
         {
             {
-                this.RemoveTag(item, true);
+                this.RemoveTag(item as TagsGroupItem, true);
             }
         }
 
@@ -105,7 +105,7 @@ namespace TagsGroupEditor
             }
             else if (e.PropertyName == "AddAlarmNotificationItems")
             {
-                RecordAlarmItemAppend(owner.AlarmNotification.AlarmNotificationItems.Count);
+                RecordAlarmItemIndex(owner.AlarmNotification.AlarmNotificationItems.Count);
             }
             else
             {

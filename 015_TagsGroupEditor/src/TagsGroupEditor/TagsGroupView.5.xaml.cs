@@ -4,14 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 using System.Data.Common;
-using TextConverters;
 using System;
 using System.Collections.Generic;
-using Event;
 using Memento;
 using WPFHelpers;
 using Windows;
-using Logger;
 
 namespace TagsGroupEditor
 {

@@ -101,7 +101,7 @@ namespace TagsGroupEditor
             catch (Exception ex)
             {
                 // Any failure while writing is logged and not rethrown.
-                Logger.Log(LogLevel.MessageSeverity.error, new MessageData(string.Format(StringTable.Import_ErrorMessage, ex.Message), Document.Name, ex));
+                Logger.Log(LogLevel.MessageSeverity.Error, new MessageData(string.Format(StringTable.Import_ErrorMessage, ex.Message), Document.Name, ex));
             }
         }
         #endregion
@@ -133,7 +133,7 @@ namespace TagsGroupEditor
                 if (rowContainer == null)
                     continue;
 
-                List<PhiTextBox> lst = rowContainer.FindAllVisualChild<PhiTextBox>();
+                List<PhiTextBox> lst = WPFHelper.FindAllVisualChild<PhiTextBox>(rowContainer);
 
                 int cnt2 = 0;
                 while (cnt2 < lst.Count)
@@ -150,7 +150,7 @@ namespace TagsGroupEditor
                 return;
 
             // The singular message is used only when exactly one group is selected.
-            if (MockHelper.Mock.notification.Show(selectedItems.Count == 1 ? StringTable.RecipeView_ConfirmRemoveOne_Text : StringTable.RecipeView_ConfirmRemove_Text, StringTable.Question, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+            if (WPFHelpers.MockHelper.Mock.notification.Show(selectedItems.Count == 1 ? StringTable.RecipeView_ConfirmRemoveOne_Text : StringTable.RecipeView_ConfirmRemove_Text, StringTable.Question, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                 return;
 
             // All removals between Begin and End form one undo step, so a single undo restores

@@ -4,7 +4,6 @@ using ConfigSuite;
 using Editors;
 using Memento;
 using WPFHelpers;
-using WPFHelpers.DragHelpers;
 using WPFHelpers.Controls;
 
 namespace TagsGroupEditor
@@ -42,9 +41,9 @@ namespace TagsGroupEditor
                 foreach (var gItem in GroupTags)
                 {
                     gItem.UnregisterValidateTagName(ValidateTagName);
-                    gItem.UnregisterOnPropertyChanged(cGroupTags_PropertyChanged);
-                    gItem.UnregisterOnPropertyChanging(cGroupTags_PropertyChanging);
-                    gItem.UnregisterRemoveItem(cGroupTags_RemoveItem);
+                    gItem.UnregisterOnPropertyChanged(TagsGroupItem_PropertyChanged);
+                    gItem.UnregisterOnPropertyChanging(TagsGroupItem_PropertyChanging);
+                    gItem.UnregisterRemoveItem(RemoveItem);
                 }
 
                 // Setting these to null makes a second cleanup pass skip them.

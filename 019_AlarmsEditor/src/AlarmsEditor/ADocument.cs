@@ -260,7 +260,7 @@ namespace AlarmsEditor
                 String[] files = Directory.GetFiles(this.Folder);
                 for (int i = 0; i < files.Length; i++)
                 {
-                    String name = Path.GetFileName(files[i]);
+                    String name = System.IO.Path.GetFileName(files[i]);
                     if (name.EndsWith(".ALR"))
                     {
                         // This is a case-insensitive prefix match, so every day file of this
@@ -353,8 +353,8 @@ namespace AlarmsEditor
                     Logger.Log(LogLevel.MessageSeverity.Error, messageData);
                     return;
                 }
-                // Day files are deleted only after MigrateAlarms has returned.
-                MigrateAlarms();
+                // Day files are deleted only after their history has been moved to the table.
+                MigrateFromOldDatabase(Util.AlarmsUtil.GetAlarmHistItems(this));
                 RemoveDBFiles();
             }
         }
@@ -438,7 +438,7 @@ namespace AlarmsEditor
                                 // turned into underscores, because a Windows named mutex may not
                                 // contain backslashes. Every writer of the same day file then
                                 // shares one system-wide lock.
-                                tempMutex = new Mutex(true, AlarmPath.ToUpper().Replace(Path.DirectorySeparatorChar.ToString(), "_"), out createdNew);
+                                tempMutex = new Mutex(true, AlarmPath.ToUpper().Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "_"), out createdNew);
                                 // If the mutex already exists, the request for initial ownership
                                 // is ignored, so ownership has to be taken by waiting.
                                 if (!createdNew)
@@ -563,7 +563,7 @@ namespace AlarmsEditor
             String[] files = Directory.GetFiles(this.Folder);
             for (int i = 0; i < files.Length; i++)
             {
-                String name = Path.GetFileName(files[i]);
+                String name = System.IO.Path.GetFileName(files[i]);
                 if (name.EndsWith(".ALR"))
                 {
                     if (name.ToUpper().StartsWith(Name.ToUpper()))
@@ -599,7 +599,7 @@ namespace AlarmsEditor
                         {
                             bool createdNew;
 
-                            tempMutex = new Mutex(true, AlarmPath.ToUpper().Replace(Path.DirectorySeparatorChar.ToString(), "_"), out createdNew);
+                            tempMutex = new Mutex(true, AlarmPath.ToUpper().Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "_"), out createdNew);
                             if (!createdNew)
                             {
                                 tempMutex.WaitOne();

@@ -194,7 +194,7 @@ namespace AlarmsEditor
 				{
 					// Merge errors are logged and not rethrown, so the later upgrade steps still
 					// run.
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Messages.RuntimeSource.Editor, "WriteAlarmItemOnDisk -- ", e);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Alarm, "WriteAlarmItemOnDisk -- ", e);
 				}
 			}
 			if(Version.CompareVersion("4.0.2.100") < 0)
@@ -341,7 +341,7 @@ namespace AlarmsEditor
 
 							OnUpdateMigratingDocument(tagManager.Name);
 							string folder = Paths.AlarmsPath;
-							string almFile = Path.Combine(folder, tagManager.Name) + ".alm";
+							string almFile = System.IO.Path.Combine(folder, tagManager.Name) + ".alm";
 
 							ADocument newDocAlarm = null;
 							// An existing document with the tag file's name is reused. Its alarms

@@ -367,10 +367,10 @@ namespace AlarmsEditor
                 // looked up.
                 AlarmsListBox.UpdateLayout();
 
-                ListBoxItem ui = (ListBoxItem)MockHelper.Mock.ContainerFromIndex(AlarmsListBox.ItemContainerGenerator, index, true);
+                ListBoxItem ui = (ListBoxItem)WPFHelpers.MockHelper.Mock.ContainerFromIndex(AlarmsListBox.ItemContainerGenerator, index, true);
 
                 ui.IsSelected = true;
-                var tb = MockHelper.Mock.FindVisualChild<PhiTextBox>(MockHelper.Mock.FindVisualChild<ContentPresenter>(ui));
+                var tb = WPFHelpers.MockHelper.Mock.FindVisualChild<PhiTextBox>(WPFHelpers.MockHelper.Mock.FindVisualChild<ContentPresenter>(ui));
                 tb.Focus();
                 tb.SelectAll();
             }

@@ -135,7 +135,7 @@ namespace AlarmsEditor
                             bool neverDeleteHistory = bool.Parse(stringLine.GetElement(0));
                             int days = int.Parse(stringLine.GetElement(1));
                             string tag = stringLine.GetElement(2);
-                            Alarm.AlarmFields fields = (Alarm.AlarmFields) Enum.Parse(typeof(Alarm.AlarmFields),
+                            Kernel.Alarm.AlarmFields fields = (Kernel.Alarm.AlarmFields) Enum.Parse(typeof(Kernel.Alarm.AlarmFields),
                                 stringLine.GetElement(3).Replace(fieldSeparator, ", "));
 
                             closure.TargetItem = new AlarmItem();
@@ -212,22 +212,22 @@ namespace AlarmsEditor
                                     string[] importedFields = Array.ConvertAll(
                                         closure.TargetItem.Fields.ToString().Split(','), s => s.Trim());
 
-                                    Alarm.AlarmFields[] checkedFields =
+                                    Kernel.Alarm.AlarmFields[] checkedFields =
                                     {
-                                        Alarm.AlarmFields.Hi,
-                                        Alarm.AlarmFields.HiHi,
-                                        Alarm.AlarmFields.Lo,
-                                        Alarm.AlarmFields.LoLo,
-                                        Alarm.AlarmFields.Deviation,
-                                        Alarm.AlarmFields.Freeze,
-                                        Alarm.AlarmFields.WatchDog,
-                                        Alarm.AlarmFields.True,
-                                        Alarm.AlarmFields.False
+                                        Kernel.Alarm.AlarmFields.Hi,
+                                        Kernel.Alarm.AlarmFields.HiHi,
+                                        Kernel.Alarm.AlarmFields.Lo,
+                                        Kernel.Alarm.AlarmFields.LoLo,
+                                        Kernel.Alarm.AlarmFields.Deviation,
+                                        Kernel.Alarm.AlarmFields.Freeze,
+                                        Kernel.Alarm.AlarmFields.WatchDog,
+                                        Kernel.Alarm.AlarmFields.True,
+                                        Kernel.Alarm.AlarmFields.False
                                     };
 
                                     // Only these nine flags are set or cleared. Any other flag on
                                     // the existing item keeps its value.
-                                    foreach (Alarm.AlarmFields field in checkedFields)
+                                    foreach (Kernel.Alarm.AlarmFields field in checkedFields)
                                     {
                                         if (importedFields.Contains(field.ToString()))
                                         {

@@ -552,7 +552,7 @@ namespace VXLEditor
                     {
                         // Every tag with a code other than Valid adds its own error, so all faulty
                         // tags are reported, not just the first.
-                        if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.Valid)
+                        if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(
                                 ConfigSuite.Internationalization.StringTable.GeneralValidation_Error,
@@ -590,7 +590,7 @@ namespace VXLEditor
                 // At runtime, a library already present in Folder for this Name is loaded instead
                 // of being compiled again. Without one, the expression is compiled as at design
                 // time.
-                if (File.Exists(Path.Combine(Folder, "SmartView.CustomLogic." + Name) + ".dll"))
+                if (File.Exists(System.IO.Path.Combine(Folder, "SmartView.CustomLogic." + Name) + ".dll"))
                     return compiler.Load();
             }
 

@@ -30,6 +30,7 @@ namespace VXLEditor
         private Objects.Properties.VXLDocProperty m_oDocProperty;
         private bool mv_bAlreadyDisposed;
 
+        public delegate void SelectDocPropertiesHandler();
         public event SelectDocPropertiesHandler SelectDocPropertiesEvent;
 
 		public VXLView(VXLDocument doc)
@@ -132,7 +133,7 @@ namespace VXLEditor
             if (wnd == null)
                 wnd = Application.Current.MainWindow;
 
-            (e as TGRoutedEventArgs).NewItem = Document.BrowseItem(wnd, (e as TGRoutedEventArgs).CurrentItem);
+            (e as TGRoutedEventArgs).NewItem = m_oDocument.BrowseItem(wnd, (e as TGRoutedEventArgs).CurrentItem);
         }
 
         /// <summary>

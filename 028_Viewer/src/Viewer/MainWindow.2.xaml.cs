@@ -80,7 +80,7 @@ namespace Viewer
 				{
 					this.OnPingTimeout();
 				}
-				else if (ViewerTagManager.PingView(ConfigSuite.RuntimeConfiguration.Program.ProcessGuid))
+				else if (ViewerTagManager.PingView(ConfigSuite.RuntimeConfiguration.Program.ProcessGuid, NetworkHelper.LocalIPAddress))
 				{
 					this.startTimer = DateTime.Now;
 				}
@@ -112,16 +112,16 @@ namespace Viewer
 		private void RunMatchingEngine(string e)
 		{
 			// Only the first engine with this name is used; no match does nothing.
-			IEngine engine = engines.FirstOrDefault((IEngine f) => f.ScreenBrightName == e);
+			IEngine engine = engines.FirstOrDefault((IEngine f) => f.EngineName == e);
 			if (engine != null)
 			{
-				engine.Run(EngType.Viewer);
+				engine.Run(EngType.Threaded);
 			}
 		}
 
 		private void StopMatchingEngine(string e)
 		{
-			IEngine engine = engines.FirstOrDefault((IEngine f) => f.ScreenBrightName == e);
+			IEngine engine = engines.FirstOrDefault((IEngine f) => f.EngineName == e);
 			if (engine != null)
 			{
 				engine.Stop();

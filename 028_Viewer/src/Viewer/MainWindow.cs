@@ -7,7 +7,6 @@ using GraphicsEngine;
 using Kernel;
 using Kernel.AppClient;
 using Kernel.Clients;
-using Kernel.Configuration;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.ProjectInfo;
@@ -149,7 +148,7 @@ namespace Viewer
                     return;
                 }
 
-                ViewerTagManager.Init(TagEventType.Connected);
+                ViewerTagManager.Init(TagEventType.Asynchronous);
 
                 PermissionHandler.IsInitializingTagManager = false;
                 PermissionHandler.IsSecurityOff(true);
@@ -191,14 +190,14 @@ namespace Viewer
 
                 foreach (IEngine engine in engines)
                 {
-                    engine.Run(EngType.Viewer);
+                    engine.Run(EngType.Threaded);
                 }
 
                 AbstractEngine.Unpause();
                 #endregion
 
                 #region logger
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Important, RuntimeSource.Viewer, string.Format(StringTable.RemoteViewer_Connected, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Port));
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Viewer, string.Format(StringTable.RemoteViewer_Connected, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Port));
 
                 HelpersServiceClients.CheckProjectSettingsChanged();
 
@@ -253,7 +252,7 @@ namespace Viewer
                 UpdateSplashDescription(ex.Message);
                 Thread.Sleep(3000);
                 CloseSplash();
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Important, Kernel.Messages.RuntimeSource.Viewer, String.Format(StringTable.Viewer_Connect_Exception, ex.Message));
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Viewer, String.Format(StringTable.Viewer_Connect_Exception, ex.Message));
                 return;
             }
         }

@@ -61,15 +61,15 @@ namespace Viewer
                     AssemblyHelper.Load(assemblyName: VConstants.MODEL_ASSEMBLY, throwError: false, withInfrastructure: false);
 
                     //Step 04 Engines
-                    engines = Kernel.Engine.EngineManager.GetEngines();
-                    // These are hooked before the first engine.Start(), so any start or stop event
+                    engines = this.engines;
+                    // These are hooked before the first Unpause, so any start or stop event
                     // raised from there reaches the handlers. Disconnect unhooks them.
                     Kernel.Engine.AbstractEngine.StartEngine += RunMatchingEngine;
                     Kernel.Engine.AbstractEngine.StopEngine += StopMatchingEngine;
 
                     foreach (Kernel.Engine.IEngine engine in engines)
                     {
-                        engine.Start();
+                        Kernel.Engine.AbstractEngine.Unpause();
                         Thread.Sleep(time);
 
                         if (token.IsCancellationRequested)
@@ -114,7 +114,7 @@ namespace Viewer
                         // loop further down.
                         foreach (Kernel.Engine.IEngine engine in engines)
                         {
-                            engine.Pause();
+                            Kernel.Engine.AbstractEngine.Pause(engine.EngineName);
                             Thread.Sleep(time);
 
                             if (token.IsCancellationRequested)
@@ -132,7 +132,7 @@ namespace Viewer
                                 // or less skips it.
                                 for (int i = 0; i < number; i++)
                                 {
-                                    GEngine.tryCacheGraphic(kvp.Key);
+                                    GEngine.cacheGraphic(kvp.Key);
                                     if (token.IsCancellationRequested)
                                     {
                                         return;
@@ -142,7 +142,7 @@ namespace Viewer
 
                             foreach (Kernel.Engine.IEngine engine in engines)
                             {
-                                engine.Start();
+                                Kernel.Engine.AbstractEngine.Unpause();
                                 Thread.Sleep(time);
 
                                 if (token.IsCancellationRequested)
@@ -354,7 +354,7 @@ namespace Viewer
 
                     if (runtimeRunning)
                     {
-                        Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information, Kernel.Messages.RuntimeSource.Viewer, String.Format(StringTable.RemoteViewer_Disconnected, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Port));
+                        Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Viewer, String.Format(StringTable.RemoteViewer_Disconnected, NetworkHelper.LocalMachineName, NetworkHelper.LocalIPAddress, Port));
                     }
 
                     ConfigSuite.RuntimeConfiguration.Program.IsRuntime = false;

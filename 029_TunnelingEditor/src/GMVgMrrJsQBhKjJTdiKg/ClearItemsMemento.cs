@@ -1,4 +1,4 @@
-namespace GMVgMrrJsQBhKjJTdiKg
+namespace TunnelingEditor.Clearing
 {
     #region Using directives
 
@@ -19,9 +19,9 @@ namespace GMVgMrrJsQBhKjJTdiKg
 
         public override Memento.IMemento<ArrayList> Restore(ArrayList target)
         {
-            var items = (WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
+            var items = (WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
             // The undo memento is created before Clear, while the list still holds its items.
-            var memento = new B4hsy5rJPxu048sXAeLX.ClearMemento(m_itemIndex, items);
+            var memento = new ClearMemento(m_itemIndex, items);
             items.Clear();
 
             return memento;

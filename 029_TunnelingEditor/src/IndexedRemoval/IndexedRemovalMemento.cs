@@ -25,7 +25,7 @@ namespace TunnelingEditor.IndexedRemoval
         public override Memento.IMemento<ArrayList> Restore(ArrayList target)
         {
             // Same one-slot offset into target as the other tunneling mementos.
-            var items = (WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
+            var items = (WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
             // Read before RemoveAt so the inverse can reinsert a clone at the same position.
             var item  = ((Collection<TunItem>)items)[this.m_memIndex];
             var m = new ItemInsertionMemento(m_itemIndex, m_rowIndex, m_memIndex, item.Clone() as TunItem);

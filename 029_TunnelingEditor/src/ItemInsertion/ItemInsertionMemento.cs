@@ -31,7 +31,7 @@ namespace TunnelingEditor.ItemInsertion
 
         public override Memento.IMemento<ArrayList> Restore(ArrayList target)
         {
-            var items = (WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
+            var items = (WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
             // The inverse removes at m_memIndex, the same position this insert uses.
             var memento = new IndexedRemovalMemento(m_itemIndex, m_rowIndex, m_memIndex);
 

@@ -23,7 +23,7 @@ namespace TunnelingEditor.ItemRemoval
         public override Memento.IMemento<ArrayList> Restore(ArrayList target)
         {
             // Item lists are offset by one in target, so list 0 is at target[1].
-            WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem> items = (WPFHelpers.Collections.PHIObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
+            WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem> items = (WPFHelpers.Collections.RENRIVANObservableCollectionWpf<TunItem>)target[this.m_itemIndex + 1];
             var item = ((Collection<TunItem>)items)[m_rowIndex];
             // IndexOf returns the first equal item, so this can be lower than m_rowIndex if an
             // equal item comes earlier.

@@ -1,18 +1,12 @@
 using AvalonDock;
-using DriverEditor.Messages;
 using Editors;
 using System;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Input;
-using DriverEditor.XMLFormat;
 using System.Xml.Serialization;
-using DriverEditor.ComponentEditors;
-using Kernel.Function;
 using Kernel;
 using Kernel.Messages;
-using DriverEditor.Parameters;
-using Editors.Messages;
 
 namespace DriverEditor.DockableWindows
 {

@@ -332,7 +332,7 @@ namespace DriverEditor.Helpers
             if (kControl != null)
             {
                 DataTemplate cellTemplate = new DataTemplate();
-                cellTemplate.DataType = typeof(DriverDocumentPropertyCollection);
+                cellTemplate.DataType = typeof(DriverDocumentProperty);
                 cellTemplate.VisualTree = kControl;
                 col.CellTemplate = cellTemplate;
             }

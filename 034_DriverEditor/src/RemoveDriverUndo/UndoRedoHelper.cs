@@ -1,5 +1,4 @@
 using Kernel.Helpers.Drivers;
-using Kernel.Helpers.Tags;
 using Memento;
 using StateSnapshots;
 using System;

@@ -35,7 +35,7 @@ namespace DriverEditor.Util
                         // Tag names must contain at least one '/': the segment after the first '/'
                         // is used, so "A/B/C" yields "B", and a name without '/' throws.
                         var aux = tag.Name.ValueString.Split('/')[1];
-                        var enu = new GeneralTagEnumerator("@" + aux);
+                        var enu = new GeneralTagEnumerator("@" + aux, null);
                         if (enu.MoveNext())
                         {
                             // Backslashes become '/', so names from either separator style compare
@@ -171,7 +171,7 @@ namespace DriverEditor.Util
             if (folder == null)
                 return null;
             // Device drivers live in a subfolder named by the raw, unnormalised type string.
-            if (ty == ServerType.OPCEDIT_DEVICE_DRIVER)
+            if (ty == ServerType.Driver)
                 folder = folder + type + Path.DirectorySeparatorChar;
             return folder + docName + "." + editorDoc.Extention;
         }
@@ -198,7 +198,7 @@ namespace DriverEditor.Util
             var bf = ServerFolders[(int)ty];
             if (bf == null) 
                 return null;
-            if (ty == ServerType.OPCEDIT_DEVICE_DRIVER)
+            if (ty == ServerType.Driver)
                 bf = bf + type + Path.DirectorySeparatorChar + docName + Path.DirectorySeparatorChar;
             else
                 bf = bf + docName + Path.DirectorySeparatorChar;
@@ -219,7 +219,7 @@ namespace DriverEditor.Util
             var bf = ServerFolders[(int)ty];
             if (bf == null) 
                 return null;
-            if (ty != ServerType.OPCEDIT_DEVICE_DRIVER) 
+            if (ty != ServerType.Driver) 
                 return bf + docName + Path.DirectorySeparatorChar;
             // This result has no trailing separator, while the other branch ends with one.
             return bf + type + Path.DirectorySeparatorChar + docName;
@@ -238,7 +238,7 @@ namespace DriverEditor.Util
                 return st;
             // Any non-blank name not in serverTypes counts as a device driver, so 0 is returned
             // only for blank input.
-            return ServerType.OPCEDIT_DEVICE_DRIVER;
+            return ServerType.Driver;
         }
 
         public static int TagIntegration(string tagDocument, List<TagIntegrationItem> tags, string driverPath)
@@ -257,7 +257,7 @@ namespace DriverEditor.Util
                     var jDoc = JsonHelper.GetJsonDoc(nFile);
                     var keys = new List<string>();
                     var wksName = "";
-                    JsonHelperWpf.GetItemsProperties(jDoc, ref wksName, ref keys);
+                    JsonHelperWpf.GetItemsProperties(jDoc, ref wksName, ref keys, null);
                     string dKey = null;
                     // When the index is out of range, dKey stays null and every tag gets an alias
                     // count of 0.
@@ -271,7 +271,7 @@ namespace DriverEditor.Util
                         if (dKey != null && tagData.Comm.ContainsKey(dKey))
                             int.TryParse(tagData.Comm[dKey], out nAlias);
                         // Returning here stops the loop; tags created earlier in the list remain.
-                        if (!ProjectInfo.LicenseInfo.CanCreateNewTag(nAlias))
+                        if (!Kernel.ProjectInfo.LicenseInfo.CanCreateNewTag(nAlias))
                             return 6;
                         var tagErr = "";
                         ITag tag = null;
@@ -291,7 +291,7 @@ namespace DriverEditor.Util
 
                         // Tags that could not be created or resolved are skipped.
                         if (tag == null) continue;
-                        ICommURI uri = new CommURI("") { Server = ServerType.OPCEDIT_DEVICE_DRIVER.ToString(), Group = driverName };
+                        ICommURI uri = new CommURI("") { Server = ServerType.Driver.ToString(), Group = driverName };
                         // Each key adds exactly one '¨'-closed slot, empty when missing, so
                         // positions follow the key order. Keys [A,B] with Comm {B:"5"} give
                         // "¨¨5¨".
@@ -316,7 +316,7 @@ namespace DriverEditor.Util
             catch (Exception e)
             {
                 var str = string.Format(StringTable.OpenTagIntegration_Exception, e.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.FATAL, RuntimeSource.DRIVER_MANAGEMENT, str);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.Driver, str);
                 ret = -1;
             }
             return ret;
@@ -332,13 +332,13 @@ namespace DriverEditor.Util
             var r = new List<string>();
             if (string.IsNullOrEmpty(type))
                 return r;
-            // Deprecated properties are left out of the result.
+            // Only the worksheet properties are returned.
             var nDoc = JsonHelper.GetJsonDocByType(type);
             if (nDoc == null)
                 return r;
             var items = JsonHelper.GetDocProperties(nDoc);
             if (items != null)
-                r.AddRange(items.Where(i => !i.Deprecated).Select(i => i.Key).ToList());
+                r.AddRange(items.Where(i => i.IsWorksheet).Select(i => i.Name).ToList());
             return r;
         }
     }

@@ -1,5 +1,4 @@
 using ConfigSuite.Internationalization;
-using ConfigSuite.Options.MenuItems;
 using ConfigSuite.ProjectSettings;
 using DatabaseEditor;
 using DriverEditor.Objects.Properties;
@@ -36,7 +35,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(driverName) || tags == null || tags.Count == 0)
                 {
                     msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.RemoveTags");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                     return false;
                 }
 
@@ -45,35 +44,35 @@ namespace DriverEditor.Util
                 ServerType serverType = GetDriverServerType(type);
                 switch (serverType)
                 {
-                    case ServerType.DRIVER:
+                    case ServerType.Driver:
                         // For DRIVER, the incoming type is resolved to a driver name from its JSON
                         // description. An empty result means the type is unknown.
                         string tmp = GetDriverNameFromJson(type, out JObject _);
                         if (string.IsNullOrEmpty(tmp))
                         {
                             msg = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.RemoveTags", type);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                             return false;
                         }
 
                         type = tmp;
                         // Jumps into the shared OPC DA, OPC UA and database branch, carrying the
                         // resolved type, so all of them use the same lookup and unbinding steps.
-                        goto case ServerType.OPCDA_CLIENT;
+                        goto case ServerType.OpcDA;
                     // Unbinding tags is not offered for OPC HDA clients.
-                    case ServerType.OPCHDA_CLIENT:
+                    case ServerType.OpcHDA:
                         msg = string.Format(StringTable.SVDriver_RemoveTags_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                         return false;
-                    case ServerType.OPCDA_CLIENT:
-                    case ServerType.OPCUA_CLIENT:
-                    case ServerType.DATABASE:
+                    case ServerType.OpcDA:
+                    case ServerType.OpcUA:
+                    case ServerType.Database:
                         string driverDocPath = GetDriverFilePath(driverName, type);
                         AbstractDocument driverDoc = GetAbstractDriverDocument(driverName, type);
                         if (driverDoc == null)
                         {
                             msg = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.RemoveTags", driverDocPath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                             return false;
                         }
 
@@ -88,7 +87,7 @@ namespace DriverEditor.Util
                             if (tag == null || TagManager.IsDummyTag(tag))
                             {
                                 msg = string.Format(StringTable.SVDriver_RemoveTags_NoTag, tagName, driverName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.Config, msg);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, msg);
                                 continue;
                             }
 
@@ -102,7 +101,7 @@ namespace DriverEditor.Util
                             {
                                 // Empty or NONE means the tag has no binding at all. Anything else
                                 // means it is bound to another server or document.
-                                if (string.IsNullOrEmpty(tagCommServer) || tagCommServer.ToUpper() == ServerType.NONE.ToString().ToUpper())
+                                if (string.IsNullOrEmpty(tagCommServer) || tagCommServer.ToUpper() == ServerType.None.ToString().ToUpper())
                                 {
                                     msg = string.Format(StringTable.SVDriver_RemoveTags_TagCommNotConfig, tagName, driverName);
                                 }
@@ -111,7 +110,7 @@ namespace DriverEditor.Util
                                     msg = string.Format(StringTable.SVDriver_RemoveTags_TagCommAlreadyConfig, tagName, driverName);
                                 }
 
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.Config, msg);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, msg);
                                 continue;
                             }
 
@@ -148,25 +147,25 @@ namespace DriverEditor.Util
                             }
 
                             msg = string.Format(StringTable.SVDriver_RemoveTags_Debug, driverDocPath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Config, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.System, msg);
                             return true;
                         }
                         else
                         {
                             msg = string.Format(StringTable.SVDriver_RemoveTags_NoTagsRemoved, driverDocPath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                             return false;
                         }
                     default:
                         msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.RemoveTags");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                         return false;
                 }
             }
             catch (Exception ex)
             {
                 msg = string.Format(StringTable.SVDriver_Exception, "SVDrivers.RemoveTags", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                 return false;
             }
         }
@@ -191,7 +190,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName) || configs == null)
                 {
                     msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.Create");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                     return false;
                 }
 
@@ -214,7 +213,7 @@ namespace DriverEditor.Util
                     if (!IsValidPathSyntax(docName))
                     {
                         msg = string.Format(StringTable.SVDriver_Create_InvalidDocumentName, docName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                         return false;
                     }
                 }
@@ -223,7 +222,7 @@ namespace DriverEditor.Util
                     if (!IsPathWithinDriverDirectory(docName, type))
                     {
                         msg = string.Format(StringTable.SVDriver_Create_InvalidDocumentName, docName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                         return false;
                     }
                     channelName = GetPathSegmentAfter(docName, type);
@@ -241,7 +240,7 @@ namespace DriverEditor.Util
                 else if (!IsValidPathSyntax(channelName))
                 {
                     msg = string.Format(StringTable.SVDriver_Create_InvalidDocumentName, channelName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                     return false;
                 }
 
@@ -262,7 +261,7 @@ namespace DriverEditor.Util
                 AbstractDocument? document;
                 switch (serverType)
                 {
-                    case ServerType.DATABASE:
+                    case ServerType.Database:
                         document = new DBDocument();
                         // For database channels, and OPC DA channels below, an existing channel
                         // folder that already holds any document file, searched recursively,
@@ -278,7 +277,7 @@ namespace DriverEditor.Util
                         }
 
                         break;
-                    case ServerType.DRIVER:
+                    case ServerType.Driver:
                         string driverType = type;
                         // jResult supplies the property definitions that become this document's
                         // default properties.
@@ -286,7 +285,7 @@ namespace DriverEditor.Util
                         if (string.IsNullOrEmpty(typeTmp))
                         {
                             msg = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.Create", driverType);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                             return false;
                         }
 
@@ -295,7 +294,7 @@ namespace DriverEditor.Util
                         IEnumerable<ConfigurationItem> props = JsonHelper.GetDocProperties(jResult);
                         DriverDocument driverDocument = new DriverDocument
                         {
-                            Type = DriverTypes.REGULAR_DRIVER
+                            Type = DriverTypes.Other
                         };
                         document = driverDocument;
 
@@ -336,7 +335,7 @@ namespace DriverEditor.Util
                             }
                         }
                         break;
-                    case ServerType.OPCDA_CLIENT:
+                    case ServerType.OpcDA:
                         document = new OPCDADocument();
                         if (!newChannel)
                         {
@@ -349,11 +348,11 @@ namespace DriverEditor.Util
                         }
 
                         break;
-                    case ServerType.OPCHDA_CLIENT:
+                    case ServerType.OpcHDA:
                         msg = string.Format(StringTable.SVDriver_Create_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                         return false;
-                    case ServerType.OPCUA_CLIENT:
+                    case ServerType.OpcUA:
                         document = new OPCUADocument();
                         if (!newChannel)
                         {
@@ -365,10 +364,10 @@ namespace DriverEditor.Util
                             }
                         }
                         break;
-                    case ServerType.NONE:
+                    case ServerType.None:
                     default:
                         msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.Create");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                         return false;
                 }
 
@@ -376,22 +375,22 @@ namespace DriverEditor.Util
                 // check, so when both apply only the first is logged.
                 if (existOtherChannel)
                 {
-                    msg = string.Format(StringTable.Channel_CannotSave_MoreThanOne, serverType == ServerType.DATABASE ? "Database" : "OPC Client");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                    msg = string.Format(StringTable.Channel_CannotSave_MoreThanOne, serverType == ServerType.Database ? "Database" : "OPC Client");
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                     return false;
                 }
 
                 if (!isCorrectChannel)
                 {
                     msg = string.Format(StringTable.SVDrivers_Create_Error_DifferentChannel, channelName, "SVDrivers.Create");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                     return false;
                 }
 
                 if (document == null)
                 {
                     msg = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.Create");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                     return false;
                 }
 
@@ -400,7 +399,7 @@ namespace DriverEditor.Util
                 if (File.Exists(docPath))
                 {
                     msg = string.Format(StringTable.SVDriver_Create_DocumentExits, docPath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                     return false;
                 }
 
@@ -420,7 +419,7 @@ namespace DriverEditor.Util
                     if (!document.UpdateDocProperty(propName, propValue))
                     {
                         msg = string.Format(StringTable.SVDriver_InvalidProperty, "SVDrivers.Create", propName, type);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Information, RuntimeSource.Config, msg);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, msg);
                     }
                 }
 
@@ -448,13 +447,13 @@ namespace DriverEditor.Util
                 // resolved driver type.
                 InitDriverEvent?.Invoke(docName, type);
                 msg = string.Format(StringTable.SVDriver_Create_Debug, docPath);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.Config, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.System, msg);
                 return true;
             }
             catch (Exception ex)
             {
                 msg = string.Format(StringTable.SVDriver_Exception, "SVDrivers.Create", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Config, msg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.System, msg);
                 return false;
             }
         }
@@ -477,21 +476,21 @@ namespace DriverEditor.Util
 
             switch (serverType)
             {
-                case ServerType.DATABASE:
+                case ServerType.Database:
                     editor = new DBEditor();
                     driverChannelFolder = Path.Combine(Paths.DatabasePath, channelName);
                     break;
-                case ServerType.OPCDA_CLIENT:
+                case ServerType.OpcDA:
                     editor = new OPCDAEditor();
                     driverChannelFolder = Path.Combine(Paths.OPCDAClientPath, channelName);
                     break;
-                case ServerType.OPCUA_CLIENT:
+                case ServerType.OpcUA:
                     editor = new OPCUAEditor();
                     driverChannelFolder = Path.Combine(Paths.OPCUAClientPath, channelName);
                     break;
                 // DRIVER and any unrecognised type nest under the driver type, e.g.
                 // DriverPath\X\Ch1\Ch1.chnl for type "X" and channel "Ch1".
-                case ServerType.DRIVER:
+                case ServerType.Driver:
                 default:
                     editor = new DriverEditor();
                     string folderName = Path.Combine(driverType, channelName);

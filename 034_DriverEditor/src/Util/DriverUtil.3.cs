@@ -34,7 +34,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName))
                 {
                     msg = string.Format(StringTable.SVDriver_InvalidParameter, errMessageInvalidParameter);
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Application, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                     return bRes;
                 }
 
@@ -45,28 +45,28 @@ namespace DriverEditor.Util
                 ServerType serverType = GetDriverServerType(type);
                 switch (serverType)
                 {
-                    case ServerType.OPC_HDA_CLIENT:
+                    case ServerType.OpcHDA:
                         msg = string.Format(StringTable.SVDriver_Delete_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                         return bRes;
-                    case ServerType.OPC_CLIENT:
+                    case ServerType.OpcDA:
                         strDriverType = "OPC Client";
                         strExtDoc = ".opcdacl";
                         break;
-                    case ServerType.OPC_UA_CLIENT:
+                    case ServerType.OpcUA:
                         strDriverType = "OPC UA Client";
                         strExtDoc = ".opcuacl";
                         break;
-                    case ServerType.DATABASE:
+                    case ServerType.Database:
                         strDriverType = "Database";
                         strExtDoc = ".db";
                         break;
-                    case ServerType.DRIVER:
+                    case ServerType.Driver:
                         string driverName = GetDriverNameFromJson(type, out JObject _);
                         if (string.IsNullOrEmpty(driverName))
                         {
                             msg = string.Format(StringTable.SVDriver_No_Type, errMessageInvalidParameter, type);
-                            RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Application, msg);
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                             return bRes;
                         }
 
@@ -78,7 +78,7 @@ namespace DriverEditor.Util
                         break;
                     default:
                         msg = string.Format(StringTable.SVDriver_InvalidParameter, errMessageInvalidParameter);
-                        RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Application, msg);
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                         return bRes;
                 }
 
@@ -107,7 +107,7 @@ namespace DriverEditor.Util
                 if (doc is null)
                 {
                     msg = string.Format(StringTable.SVDriver_DocumentNotFound, errMessageInvalidParameter, strDocFolder);
-                    RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Application, msg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                     return bRes;
                 }
 
@@ -138,7 +138,7 @@ namespace DriverEditor.Util
                     Directory.Delete(doc.Folder, true);
                 }
 
-                bool isDriver = serverType == ServerType.DRIVER;
+                bool isDriver = serverType == ServerType.Driver;
                 List<TagManager> lstParents = new();
 
                 //busca no tagmanager
@@ -214,13 +214,13 @@ namespace DriverEditor.Util
                 handler?.Invoke(strRelativePath, type);
 
                 msg = string.Format(StringTable.SVDriver_Delete_Debug, strDocFolder);
-                RuntimeLogger.Log(MessageSeverity.DEBUG, RuntimeSource.Application, msg);
+                RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.System, msg);
                 bRes = true;
             }
             catch (Exception ev)
             {
                 msg = string.Format(StringTable.SVDriver_Exception, errMessageInvalidParameter, ev.Message);
-                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.Application, msg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                 bRes = false;
             }
 

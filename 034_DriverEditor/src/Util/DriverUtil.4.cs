@@ -33,7 +33,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName))
                 {
                     string logMsg5 = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverHeader");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg5);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg5);
                     // Every failure path returns the list as it stands, which is empty at these
                     // points.
                     return headers;
@@ -43,12 +43,12 @@ namespace DriverEditor.Util
                 ServerType sType = GetDriverServerType(type);
                 switch (sType)
                 {
-                    case ServerType.TeleControl:
+                    case ServerType.Driver:
                         var unused2 = GetDriverNameFromJson(type, out JObject oo);
                         if (string.IsNullOrEmpty(unused2))
                         {
                             string logMsg3 = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.GetDriverHeader", type);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg3);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg3);
                             return headers;
                         }
 
@@ -56,29 +56,29 @@ namespace DriverEditor.Util
                         // Jumps into the shared block with type now holding the driver name from
                         // the JSON. sType stays TeleControl, so the TeleControl branch below is
                         // the one taken.
-                        goto case ServerType.OPCDA;
-                    case ServerType.HDA:
+                        goto case ServerType.OpcDA;
+                    case ServerType.OpcHDA:
                         string logMsg2 = string.Format(StringTable.SVDriver_GetHeader_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg2);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg2);
                         return headers;
                     default:
                         string logMsg4 = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverHeader");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg4);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg4);
                         return headers;
-                    case ServerType.OPCDA:
-                    case ServerType.OPCUA:
-                    case ServerType.Modbus:
+                    case ServerType.OpcDA:
+                    case ServerType.OpcUA:
+                    case ServerType.Database:
                         {
                             string driverFilePath = GetDriverFilePath(docName, type);
                             AbstractDocument driverDoc = GetAbstractDriverDocument(docName, type);
                             if (driverDoc == null)
                             {
-                                string logMsg = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.GetDriverHeader", driverFilePath);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                                string logMsg1 = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.GetDriverHeader", driverFilePath);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg1);
                                 return headers;
                             }
 
-                            if (sType == ServerType.Modbus)
+                            if (sType == ServerType.Database)
                             {
                                 DatabaseEditor.DBDocument db = driverDoc as DatabaseEditor.DBDocument;
                                 var devEnable = db.Enable;
@@ -96,7 +96,7 @@ namespace DriverEditor.Util
                                 headers.Add(db.RetryInterval.ToString());
                                 headers.Add(db.TimeOut.ToString());
                             }
-                            else if (sType == ServerType.TeleControl)
+                            else if (sType == ServerType.Driver)
                             {
                                 DriverDocument driverDocument = driverDoc as DriverDocument;
                                 string enable = driverDocument.Enable;
@@ -212,7 +212,7 @@ namespace DriverEditor.Util
                                     headers.Add(driverDocument.IsTagChanged.ToString().ToLower());
                                 }
                             }
-                            else if (sType == ServerType.OPCDA)
+                            else if (sType == ServerType.OpcDA)
                             {
                                 OPCDADocument opcdaDoc = driverDoc as OPCDADocument;
                                 var enable = opcdaDoc.Enable;
@@ -226,7 +226,7 @@ namespace DriverEditor.Util
                                 headers.Add(opcdaDoc.UpdateRateString);
                                 headers.Add(opcdaDoc.ForceV2String);
                             }
-                            else if (sType == ServerType.OPCUA)
+                            else if (sType == ServerType.OpcUA)
                             {
                                 var opcuaDoc = driverDoc as OPCUADocument;
                                 // The OPC UA document builds the whole list itself, so this
@@ -235,7 +235,7 @@ namespace DriverEditor.Util
                             }
 
                             string logMsg = string.Format(StringTable.SVDriver_GetHeader_Debug, driverFilePath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, logMsg);
                             return headers;
                         }
                 }
@@ -246,7 +246,7 @@ namespace DriverEditor.Util
                 if (headers.Count > 0)
                     headers.Clear();
                 string logMsg = string.Format(StringTable.SVDriver_Exception, "SVDrivers.GetDriverHeader", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg);
                 return headers;
             }
 
@@ -267,7 +267,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName) || dic == null || dic.Count == 0)
                 {
                     string logMsg5 = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetDriverHeaders");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg5);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg5);
                     return (int)SetDriverHeaderReturns.Fail;
                 }
 
@@ -277,16 +277,16 @@ namespace DriverEditor.Util
 
                 switch (sType)
                 {
-                    case ServerType.Modbus:
+                    case ServerType.Database:
                         driverEditor = new DBEditor();
                         break;
-                    case ServerType.OPCDA:
+                    case ServerType.OpcDA:
                         driverEditor = new OPCDAEditor();
                         break;
-                    case ServerType.OPCUA:
+                    case ServerType.OpcUA:
                         driverEditor = new OPCUAEditor();
                         break;
-                    case ServerType.TeleControl:
+                    case ServerType.Driver:
                         // The editor is needed later to open the channel document and to supply
                         // the file extension for finding copies.
                         driverEditor = new DriverEditor();
@@ -294,7 +294,7 @@ namespace DriverEditor.Util
                         if (string.IsNullOrEmpty(type2))
                         {
                             string logMsg3 = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetDriverHeaders", type);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg3);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg3);
                             return (int)SetDriverHeaderReturns.Fail;
                         }
 
@@ -302,13 +302,13 @@ namespace DriverEditor.Util
                         // log messages, the driver folder and the event all use that name.
                         type = type2;
                         break;
-                    case ServerType.HDA:
-                        string logMsg2 = string.Format(StringTable.SVDriver_SetHeader_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg2);
+                    case ServerType.OpcHDA:
+                        string logMsg6 = string.Format(StringTable.SVDriver_SetHeader_InvalidFunctionality, "OPC HDA Client");
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg6);
                         return (int)SetDriverHeaderReturns.Fail;
                     default:
                         string logMsg4 = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetDriverHeaders");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg4);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg4);
                         return (int)SetDriverHeaderReturns.Fail;
                 }
 
@@ -319,7 +319,7 @@ namespace DriverEditor.Util
                 if (driverDoc == null)
                 {
                     string logMsg = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetDriverHeaders", driverFilePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg);
                     // A missing document returns SetFileProperty rather than Fail. Fail is kept
                     // for bad arguments, unsupported types and exceptions.
                     return (int)SetDriverHeaderReturns.SetFileProperty;
@@ -335,7 +335,7 @@ namespace DriverEditor.Util
                 if (channelDoc == null)
                 {
                     string logMsg = string.Format(StringTable.SVDrivers_SetDriverHeaders_Error_ChannelNotFound, "SVDrivers.SetDriverHeaders", driverFilePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg);
                     return (int)SetDriverHeaderReturns.SetFileProperty;
                 }
                 
@@ -359,7 +359,7 @@ namespace DriverEditor.Util
 
                     numWarnings++;
                     string logMsg = string.Format(StringTable.SVDriver_InvalidProperty, "SVDrivers.SetDriverHeaders", propName, type);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, logMsg);
                 }
 
 
@@ -380,11 +380,11 @@ namespace DriverEditor.Util
 
                         // Modbus leaves driverFolder null, so its headers are never passed on to
                         // other copies.
-                        if (sType == ServerType.TeleControl)
+                        if (sType == ServerType.Driver)
                             driverFolder = Path.Combine(Paths.DriverPath, type + Path.DirectorySeparatorChar);
-                        else if (sType == ServerType.OPCUA)
+                        else if (sType == ServerType.OpcUA)
                             driverFolder = Paths.OPCUAClientPath;
-                        else if (sType == ServerType.OPCDA)
+                        else if (sType == ServerType.OpcDA)
                             driverFolder = Paths.OPCDAClientPath;
 
                         if (driverFolder != null)
@@ -404,7 +404,7 @@ namespace DriverEditor.Util
                                     string relativeName = driverBckPath.Replace(driverFolder, "").Replace("." + driverEditor.Extention, "");
                                     // The same dictionary and the resolved driver name are applied
                                     // to each copy, passing false as the last argument.
-                                    ApplyDriverHeaders(relativeName, type, dic, false);
+                                    SetDriverHeaders(relativeName, type, dic, false);
                                 }
                             }
                         }                        
@@ -422,18 +422,18 @@ namespace DriverEditor.Util
                 if (numWarnings > 0)
                 {
                     string logMsg = string.Format(StringTable.SVDriver_SetHeader_InvalidProperty_Debug, driverFilePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, logMsg);
                     return (int)SetDriverHeaderReturns.SetProperties;
                 }
 
                 string logMsg2 = string.Format(StringTable.SVDriver_SetHeader_Debug, driverFilePath);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.ThirdPartyDeviceServersView, logMsg2);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, logMsg2);
                 return (int)SetDriverHeaderReturns.OK;
             }
             catch (Exception ex)
             {
                 string logMsg = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetDriverHeaders", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.ThirdPartyDeviceServersView, logMsg);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg);
                 // Any exception returns Fail, even after some documents may already have been
                 // saved.
                 return (int)SetDriverHeaderReturns.Fail;

@@ -42,7 +42,7 @@ public abstract partial class DriverUtil
             serverType = GetDriverServerType(type);
             switch (serverType)
             {
-                case ServerType.OPCHDA:
+                case ServerType.OpcHDA:
                     msg = String.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "OPC HDA Client");
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                     result = false;
@@ -71,17 +71,17 @@ public abstract partial class DriverUtil
                     // document lookup and event all use it rather than the caller's value.
                     type = driverName;
                     break;
-                case ServerType.OPCDB_Client:
+                case ServerType.Database:
                     msg = String.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "Database");
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                     result = false;
                     return result;
-                case ServerType.OPCUA_Client:
+                case ServerType.OpcUA:
                     msg = String.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "OPC UA Client");
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                     result = false;
                     return result;
-                case ServerType.OPCDA_Client:
+                case ServerType.OpcDA:
                     msg = String.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnRead", "Trigger", "OPC DA Client");
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, msg);
                     result = false;

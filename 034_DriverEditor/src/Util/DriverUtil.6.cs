@@ -28,7 +28,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName))
                 {
                     logText = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetRefreshTimeOnRead");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                     return false;
                 }
 
@@ -43,44 +43,44 @@ namespace DriverEditor.Util
                 {
                     // Client and database-interface types break instead of returning, so they
                     // reach the final return with retVal still false.
-                    case ServerType.DbDaClient:
+                    case ServerType.OpcDA:
                         {
                             logText = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "OPC DA Client");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                             retVal = false;
                             break;
                         }
-                    case ServerType.DbUaClient:
+                    case ServerType.OpcUA:
                         {
                             logText = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "OPC UA Client");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                             retVal = false;
                             break;
                         }
-                    case ServerType.DbHdaClient:
+                    case ServerType.OpcHDA:
                         {
                             logText = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "OPC HDA Client");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
-                            retVal = false;
-                            break;
-                        }
-
-                    case ServerType.DbInt:
-                        {
-                            logText = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "Database");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                             retVal = false;
                             break;
                         }
 
                     case ServerType.Database:
                         {
+                            logText = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "Database");
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
+                            retVal = false;
+                            break;
+                        }
+
+                    case ServerType.Driver:
+                        {
                             JObject driverConfig;
                             string typeOk = GetDriverNameFromJson(type, out driverConfig);
                             if (string.IsNullOrEmpty(typeOk))
                             {
                                 logText = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetRefreshTimeOnRead", type);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                                 return false;
                             }
 
@@ -89,7 +89,7 @@ namespace DriverEditor.Util
                             if (typeOk == "Mqtt")
                             {
                                 logText = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", "Mqtt");
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                                 return false;
                             }
 
@@ -107,7 +107,7 @@ namespace DriverEditor.Util
                             if (document == null)
                             {
                                 logText = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetRefreshTimeOnRead", filename);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                                 return false;
                             }
 
@@ -149,7 +149,7 @@ namespace DriverEditor.Util
                                     // still carry time.ToString(), not 1000.
                                     document.RefreshTime = 1000;
                                     logText = string.Format(StringTable.SVDriver_SetReadWritePropertyToFalse, "RefreshTime", "Time", "SVDrivers.SetRefreshTimeOnRead", "1000");
-                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Driver, logText);
                                 }
                                 document.Save();
                             }
@@ -159,7 +159,7 @@ namespace DriverEditor.Util
                                 // error. It returns before the second notification, so the editor
                                 // only receives the pre-change call with the last flag false.
                                 logText = string.Format(StringTable.SVDriver_ValueAlreadyDefined, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", filename);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                                 return false;
                             }
 
@@ -171,7 +171,7 @@ namespace DriverEditor.Util
                             }
 
                             logText = string.Format(StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetRefreshTimeOnRead", "RefreshTime", filename);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Driver, logText);
 
                             // Set Result
                             retVal = true;
@@ -182,7 +182,7 @@ namespace DriverEditor.Util
                     default:
                         {
                             logText = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetRefreshTimeOnRead");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                             retVal = false;
                             break;
                         }
@@ -197,7 +197,7 @@ namespace DriverEditor.Util
                 // Any exception ends up here, including one thrown by Save or by an event handler.
                 // If Save throws, the new values are already set on the document object.
                 logText = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetRefreshTimeOnRead", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.SvDriver, logText);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, logText);
                 retVal = false;
                 return retVal;
             }

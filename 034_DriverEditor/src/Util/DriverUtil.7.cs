@@ -3,6 +3,7 @@ using ConfigSuite.Internationalization;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Messages;
+using ProjectSettings = ConfigSuite.ProjectSettings;
 using Newtonsoft.Json.Linq;
 using System;
 
@@ -41,7 +42,7 @@ namespace DriverEditor.Util
                 if (String.IsNullOrEmpty(docName))
                 {
                     module = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTriggerOnWrite");
-                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                     return false;
                 }
 
@@ -51,20 +52,20 @@ namespace DriverEditor.Util
                 serverType = GetDriverServerType(type);
                 switch(serverType)
                 {
-                    case ServerType.OPCDA:
+                    case ServerType.OpcDA:
                         module = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "OPC DA Client");
-                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                         return false;
-                    case ServerType.OPCHDA:
+                    case ServerType.OpcHDA:
                         module = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "OPC HDA Client");
-                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                         return false;
-                    case ServerType.TxRx:
+                    case ServerType.Driver:
                         containerType = GetDriverNameFromJson(type, out jsonObject);
                         if (string.IsNullOrEmpty(containerType))
                         {
                             module = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetTriggerOnWrite", type);
-                            RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                            RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                             return false;
                         }
                         // These containers are TxRx drivers but cannot take a trigger property, so
@@ -72,24 +73,24 @@ namespace DriverEditor.Util
                         if (containerType == "Modbus-FC23" || containerType == "TxRx" || containerType == "WebApi")
                         {
                             module = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", containerType);
-                            RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                            RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                             return false;
                         }
                         // From here on, type holds the concrete container name rather than the
                         // driver type. The file path and document lookups below depend on that.
                         type = containerType;
                         break;
-                    case ServerType.OPCUA:
+                    case ServerType.OpcUA:
                         module = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "OPC UA Client");
-                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                         return false;
                     case ServerType.Database:
                         module = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", "Database");
-                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                         return false;
                     default:
                         module = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTriggerOnWrite");
-                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                         return false;
                 } // switch - DriverType
 
@@ -100,7 +101,7 @@ namespace DriverEditor.Util
                 if (driverDocument == null)
                 {
                     module = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetTriggerOnWrite", filePath);
-                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                     return false;
                 }
 
@@ -120,7 +121,7 @@ namespace DriverEditor.Util
                 if (enable == isWrite && extractValue.ToUpper() == tag.ToUpper())
                 {
                     module = string.Format(StringTable.SVDriver_ValueAlreadyDefined, "SVDrivers.SetTriggerOnWrite", "Trigger", filePath);
-                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                     return false;
                 }
 
@@ -136,7 +137,7 @@ namespace DriverEditor.Util
                     tag = extractValue;
                     driverDocument.TriggerWrite = string.Empty;
                     module = string.Format(StringTable.SVDriver_SetReadWritePropertyToFalse, "Trigger", "Tag", "SVDrivers.SetTriggerOnWrite", "string.Empty");
-                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.SVDRV, module);
+                    RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Driver, module);
                 }
 
                 // The document is saved before listeners are notified, so anyone reacting to the
@@ -149,7 +150,7 @@ namespace DriverEditor.Util
 
                 //Log debug
                 module = string.Format(StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetTriggerOnWrite", "Trigger", filePath);
-                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.SVDRV, module);
+                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, module);
             }
             catch (Exception exception)
             {
@@ -157,7 +158,7 @@ namespace DriverEditor.Util
                 // of propagating.
                 returnValue = false;
                 module = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetTriggerOnWrite", exception.Message);
-                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.SVDRV, module);
+                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
             }
 
             return returnValue;

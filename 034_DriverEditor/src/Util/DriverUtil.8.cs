@@ -30,31 +30,31 @@ namespace DriverEditor.Util
                     // any path is built from it.
                     NormalizePathSeparators(ref docName);
                     ServerType driverServerType = GetDriverServerType(type);
-                    // Only ServerType.Drivers goes on. OPC and database client kinds are refused
+                    // Only ServerType.Driver goes on. OPC and database client kinds are refused
                     // as not supporting the property, and any other kind as an invalid parameter.
                     switch (driverServerType)
                     {
-                        case ServerType.OpcHdaClient:
+                        case ServerType.OpcHDA:
                             message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", "OPC HDA Client");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                             return false;
-                        case ServerType.OpcDaClient:
+                        case ServerType.OpcDA:
                             message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", "OPC DA Client");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                             return false;
-                        case ServerType.OpcUaClient:
+                        case ServerType.OpcUA:
                             message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", "OPC UA Client");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                             return false;
                         case ServerType.Database:
                             message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", "Database");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                             return false;
-                        case ServerType.Drivers:
+                        case ServerType.Driver:
                             break;
                         default:
                             message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTagChangedOnWrite");
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                             return false;
                     }
                     JObject error;
@@ -62,7 +62,7 @@ namespace DriverEditor.Util
                     if (string.IsNullOrEmpty(driverName))
                     {
                         message = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetTagChangedOnWrite", type);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                         return false;
                     }
                     // These drivers belong to the Drivers server type but are still refused by
@@ -70,7 +70,7 @@ namespace DriverEditor.Util
                     if (driverName == "Modbus-FC23" || driverName == "TxRx" || driverName == "WebApi")
                     {
                         message = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTagChangedOnWrite", "TagChanged", driverName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                         return false;
                     }
                     // From here on type holds the resolved driver name, not the caller's value.
@@ -81,7 +81,7 @@ namespace DriverEditor.Util
                     if (driverDocument == null)
                     {
                         message = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.SetTagChangedOnWrite", driverFilePath);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                     }
                     else
                     {
@@ -99,23 +99,23 @@ namespace DriverEditor.Util
                                 UpdateReadWriteEvent.Invoke(ids, type, false, enable, false, "");
                             }
                             message = string.Format(StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetTagChangedOnWrite", "TagChanged", driverFilePath);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.DEBUG, RuntimeSource.Editor, message);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.System, message);
                             return true;
                         }
                         message = string.Format(StringTable.SVDriver_ValueAlreadyDefined, "SVDrivers.SetTagChangedOnWrite", "TagChanged", driverFilePath);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                     }
                 }
                 catch (Exception exception)
                 {
                     string message = string.Format(StringTable.SVDriver_Exception, "SVDrivers.SetTagChangedOnWrite", exception.Message);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                 }
             }
             else
             {
                 string message = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTagChangedOnWrite");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
             }
             return result;
         }
@@ -181,7 +181,7 @@ namespace DriverEditor.Util
             catch (Exception exception)
             {
                 string message = string.Format(StringTable.OpenTagIntegration_Exception, exception.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.Editor, message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                 result = -1;
             }
             return result;

@@ -248,7 +248,7 @@ namespace DriverEditor.Util
                 documents = DBDocs;
                 path = "Database" + Path.DirectorySeparatorChar;
             }
-            else if (editor is DriverEditor.DriverEditor)
+            else if (editor is global::DriverEditor.DriverEditor)
             {
                 // The empty prefix makes the IndexOf test below match every driver document.
                 documents = DriverDocs;

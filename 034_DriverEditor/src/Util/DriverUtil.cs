@@ -1,33 +1,16 @@
 using ConfigSuite;
-using ConfigSuite.FileSystemSetupObjects;
 using ConfigSuite.Internationalization;
-using ConfigSuite.Managers;
-using ConfigSuite.Options;
 using ConfigSuite.ProjectSettings;
-using ConfigSuite.XMLDefinition;
 using DatabaseEditor;
-using DatabaseEditor.FileSystemSetupObjects;
-using DatabaseEditor.Tags;
-using DatabaseEditor.XMLDefinition;
-using DriverEditor.Options;
-using DriverEditor.XMLDefinition;
 using Editors;
-using Editors.Events;
 using Kernel.Helpers;
 using Kernel.Helpers.Drivers;
 using Kernel.Logic;
 using Kernel.Messages;
 using Kernel.Tag;
-using MibBrowser.FileSystemSetupObjects;
 using Newtonsoft.Json.Linq;
 using OPCDAClientEditor;
-using OPCDAClientEditor.FileSystemSetupObjects;
-using OPCDAClientEditor.Tags;
-using OPCDAClientEditor.XMLDefinition;
 using OPCUAClientEditor;
-using OPCUAClientEditor.FileSystemSetupObjects;
-using OPCUAClientEditor.Tags;
-using OPCUAClientEditor.XMLDefinition;
 using System;
 using System.Collections.Generic;
 
@@ -333,7 +316,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(driverName) || tagsData == null || tagsData.Count == 0)
                 {
                     @string = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.AppendTags");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                     return false;
                 }
@@ -355,14 +338,14 @@ namespace DriverEditor.Util
 
                 switch (serverType)
                 {
-                    case ServerType.JSON:
+                    case ServerType.Driver:
                         {
                             JObject attrsJObj;
                             string driver = GetDriverNameFromJson(type, out attrsJObj);
                             if (string.IsNullOrEmpty(driver))
                             {
                                 @string = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.AppendTags", type);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                                 return false;
                             }
@@ -377,11 +360,11 @@ namespace DriverEditor.Util
                             // Jumps into the shared document handling. By now type holds the
                             // driver name for the file lookup, but serverType stays JSON, so the
                             // URI Server field and the overwrite check both use the JSON name.
-                            goto case ServerType.OPC_CLASSIC;
+                            goto case ServerType.OpcDA;
                         }
-                    case ServerType.OPC_CLASSIC:
-                    case ServerType.OPC_UA:
-                    case ServerType.DATABASE:
+                    case ServerType.OpcDA:
+                    case ServerType.OpcUA:
+                    case ServerType.Database:
                         {
                             string filePath;
                             AbstractDocument doc;
@@ -404,7 +387,7 @@ namespace DriverEditor.Util
                             if (doc == null)
                             {
                                 @string = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.AppendTags", filePath);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                                 return false;
                             }
@@ -427,7 +410,7 @@ namespace DriverEditor.Util
                                 {
                                     @string = string.Format(StringTable.SVDriver_AppendTags_NoTag, tagPath, document);
 
-                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, @string);
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, @string);
 
                                     continue;
                                 }
@@ -436,7 +419,7 @@ namespace DriverEditor.Util
 
                                 if (!string.IsNullOrEmpty(tagServerType))
                                 {
-                                    if (tagServerType.ToUpper() != ServerType.Unknown.ToString().ToUpper())
+                                    if (tagServerType.ToUpper() != ServerType.None.ToString().ToUpper())
                                     {
                                         // A tag already bound to a server is skipped unless
                                         // overwrite is set and it is bound to this same server
@@ -446,7 +429,7 @@ namespace DriverEditor.Util
                                         {
                                             @string = string.Format(StringTable.SVDriver_AppendTags_TagInUse, tagPath, document);
 
-                                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, @string);
+                                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, @string);
 
                                             continue;
                                         }
@@ -461,7 +444,7 @@ namespace DriverEditor.Util
                                 {
                                     @string = string.Format(StringTable.SVDriver_AppendTags_NullCommProperties, tagPath, document);
 
-                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SVDrivers, @string);
+                                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, @string);
 
                                     continue;
                                 }
@@ -543,28 +526,28 @@ namespace DriverEditor.Util
 
                                 @string = string.Format(StringTable.SVDriver_AppendTags_Debug, filePath);
 
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.SVDrivers, @string);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, @string);
 
                                 return true;
                             }
 
                             @string = string.Format(StringTable.SVDriver_AppendTags_NoTagsAdded, filePath);
 
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                             return false;
                         }
                     // HDA documents cannot take appended tags, so the call only logs a warning.
-                    case ServerType.HDA_CLASSIC:
+                    case ServerType.OpcHDA:
                         @string = string.Format(StringTable.SVDriver_AppendTags_InvalidFunctionality, "OPC HDA Client");
 
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                         return false;
-                    case ServerType.Unknown:
+                    case ServerType.None:
                     default:
                         @string = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.AppendTags");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                         return false;
                 }
@@ -574,7 +557,7 @@ namespace DriverEditor.Util
                 // Any exception, including one thrown by a save part-way through the list, ends
                 // the call with false. Tags and managers handled before it keep their changes.
                 @string = string.Format(StringTable.SVDriver_Exception, "SVDrivers.AppendTags", exc.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                 return false;
             }
@@ -602,7 +585,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(docName))
                 {
                     @string = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverTagsList");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                     return Default;
                 }
@@ -617,12 +600,12 @@ namespace DriverEditor.Util
 
                 switch (serverType)
                 {
-                    case ServerType.DATABASE:
+                    case ServerType.Database:
                         // The label passed to the tag search depends on the document kind:
                         // "Database", "Driver", "OPC Client" or "OPC UA Client".
                         es_driver_type = "Database";
                         break;
-                    case ServerType.JSON:
+                    case ServerType.Driver:
                         {
                             JObject attrsJObj;
                             string driver = GetDriverNameFromJson(type, out attrsJObj);
@@ -630,7 +613,7 @@ namespace DriverEditor.Util
                             {
                                 string message = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.GetDriverTagsList", type);
 
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, message);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, message);
 
                                 return Default;
                             }
@@ -643,26 +626,24 @@ namespace DriverEditor.Util
                             es_driver_type = "Driver";
                             break;
                         }
-                    case ServerType.OPC_CLASSIC:
+                    case ServerType.OpcDA:
                         es_driver_type = "OPC Client";
                         break;
                     // HDA documents cannot list tags, so the call only logs a warning.
-                    case ServerType.HDA_CLASSIC:
+                    case ServerType.OpcHDA:
                         @string = string.Format(StringTable.SVDriver_GetDriverTagList_InvalidFunctionality, "OPC HDA Client");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                         return Default;
-                    case ServerType.OPC_UA:
+                    case ServerType.OpcUA:
                         es_driver_type = "OPC UA Client";
                         break;
                     // Config, custom OPC and unknown types have no tag listing and are rejected as
                     // invalid parameters.
-                    case ServerType.CONFIG:
-                    case ServerType.OPC_CUSTOM:
-                    case ServerType.Unknown:
+                    case ServerType.None:
                     default:
                         @string = string.Format(StringTable.SVDriver_InvalidParameter, "SVDrivers.GetDriverTagsList");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                         return Default;
                 }
@@ -675,28 +656,28 @@ namespace DriverEditor.Util
                 if (doc == null)
                 {
                     @string = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.GetDriverTagsList", filePath);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                     return Default;
                 }
 
                 // JSON drivers store a separator-joined item, so the search is told to compare
                 // tags in that form.
-                bool jsonBased = serverType == ServerType.JSON;
+                bool jsonBased = serverType == ServerType.Driver;
 
                 // Tags are matched by server type name and document file name, not by the name the
                 // caller passed.
                 List<string> driverTagsPath = CollectMatchingTagNames(GetDocumentFileName(doc), serverType.ToString(), es_driver_type, jsonBased);
 
                 @string = string.Format(StringTable.SVDriver_GetDriverTagList_Debug, filePath);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Verbose, RuntimeSource.SVDrivers, @string);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, @string);
 
                 return driverTagsPath;
             }
             catch (Exception exc)
             {
                 @string = string.Format(StringTable.SVDriver_Exception, "SVDrivers.GetDriverTagsList", exc.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.SVDrivers, @string);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, @string);
 
                 return Default;
             }

@@ -13,6 +13,7 @@ using System.Windows;
 #if !LINUX
 using System.Windows.Controls;
 using WPFHelpers;
+using WPFHelpers.MockHelper;
 #endif
 
 namespace DatabaseEditor

@@ -138,7 +138,7 @@ namespace DatabaseEditor
             var path = Paths.GetDocumentFullNameFromPath(Path, Editor.Path, Editor.Extention);
 
             ServerType p;
-            p = ServerType.DataBase;
+            p = ServerType.Database;
             // Names are looked up by the database server type name and the document's full path.
             var NAmes= TagsGrid.SearchTagsGrid(p.ToString(), path);
             foreach (var n in NAmes)

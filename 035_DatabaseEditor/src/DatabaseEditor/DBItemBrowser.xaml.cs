@@ -7,7 +7,6 @@ using Kernel;
 using Kernel.Helpers;
 using Kernel.Tag;
 using WPFHelpers;
-using WPFHelpers.Selectors;
 
 namespace DatabaseEditor
 {

@@ -147,10 +147,10 @@ namespace DatabaseEditor
             }
 
             // Any result other than OK returns here and leaves every setting unchanged.
-            if (MockHelper.Mock.notification.DataConnectionDialogShow(dc) != System.Windows.Forms.DialogResult.OK)
+            if (WPFHelpers.MockHelper.Mock.notification.DataConnectionDialogShow(dc) != System.Windows.Forms.DialogResult.OK)
                 return;
 
-            var name = MockHelper.Mock.notification.dcdSelectedDataProvider.Name;
+            var name = WPFHelpers.MockHelper.Mock.notification.dcdSelectedDataProvider.Name;
             if (name == "System.Data.Odbc")
             {
                 Settings.SelectedProvider = DBProvider.Odbc;
@@ -173,7 +173,7 @@ namespace DatabaseEditor
                 Settings.SelectedProvider = DBProvider.OleDB;
             }
 
-            name = MockHelper.Mock.notification.dcdSelectedDataSource.Name;
+            name = WPFHelpers.MockHelper.Mock.notification.dcdSelectedDataSource.Name;
             if (name == "MicrosoftSqlServerFile")
             {
                 Settings.SelectedSource = DBSource.SqlServerFile;

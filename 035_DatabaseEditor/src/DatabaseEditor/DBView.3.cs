@@ -87,9 +87,9 @@ namespace DatabaseEditor
                 while (i < compound.Size)
                 {
                     var m = compound.PeekAt(i);
-                    if (m.GetType() == typeof(Opener.Opener.m_RenameDocument)
-                        || m.GetType() == typeof(Opener.Opener.m_AddDocument)
-                        || m.GetType() == typeof(Opener.Opener.m_RemoveDocument))
+                    if (m.GetType() == typeof(QueryAddedEdit)
+                        || m.GetType() == typeof(QueryDeletedEdit)
+                        || m.GetType() == typeof(QueryRenamedEdit))
                     {
                         memento = m;
                         break;
@@ -100,15 +100,15 @@ namespace DatabaseEditor
 
             undoHistory.Undo();
 
-            if (memento.GetType() == typeof(Opener.Opener.m_RenameDocument))
+            if (memento.GetType() == typeof(QueryAddedEdit))
             {
                 ApplyQueryChange(0, (MementoBase)memento);
             }
-            else if (memento.GetType() == typeof(Opener.Opener.m_AddDocument))
+            else if (memento.GetType() == typeof(QueryDeletedEdit))
             {
                 ApplyQueryChange(1, (MementoBase)memento);
             }
-            else if (memento.GetType() == typeof(Opener.Opener.m_RemoveDocument))
+            else if (memento.GetType() == typeof(QueryRenamedEdit))
             {
                 ApplyQueryChange(2, (MementoBase)memento);
             }
@@ -154,9 +154,9 @@ namespace DatabaseEditor
                 {
                     var m = compound.PeekAt(i);
                     // Redo looks for an open-query entry, where Undo looks for a remove entry.
-                    if (m.GetType() == typeof(Opener.Opener.m_RenameDocument)
-                        || m.GetType() == typeof(Opener.Opener.m_AddDocument)
-                        || m.GetType() == typeof(Opener.Opener.m_OpenQuery))
+                    if (m.GetType() == typeof(QueryAddedEdit)
+                        || m.GetType() == typeof(QueryDeletedEdit)
+                        || m.GetType() == typeof(NameProvider))
                     {
                         memento = m;
                         break;
@@ -167,15 +167,15 @@ namespace DatabaseEditor
 
             undoHistory.Redo();
 
-            if (memento.GetType() == typeof(Opener.Opener.m_RenameDocument))
+            if (memento.GetType() == typeof(QueryAddedEdit))
             {
                 ApplyQueryChange(0, (MementoBase)memento);
             }
-            else if (memento.GetType() == typeof(Opener.Opener.m_AddDocument))
+            else if (memento.GetType() == typeof(QueryDeletedEdit))
             {
                 ApplyQueryChange(1, (MementoBase)memento);
             }
-            else if (memento.GetType() == typeof(Opener.Opener.m_OpenQuery))
+            else if (memento.GetType() == typeof(NameProvider))
             {
                 ApplyQueryChange(3, (MementoBase)memento);
             }

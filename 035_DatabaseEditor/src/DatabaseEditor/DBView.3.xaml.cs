@@ -29,7 +29,7 @@ namespace DatabaseEditor
 
                 // Type 0 undoes an add by taking the added query out of the document. Type 1
                 // brings a deleted query back, and types 2 and 3 rename the current query.
-                document.RemoveQuery((DBQuery)addedEdit.a3Nh6xr2Xb4());
+                document.RemoveQuery((DBQuery)addedEdit.Query());
                 /*uiSelector.*/
                 cbNameQuery.ItemsSource = null;
                 /*uiSelector.*/
@@ -45,19 +45,19 @@ namespace DatabaseEditor
                 QueryDeletedEdit deletedEdit = (QueryDeletedEdit)(object)change;
 
                 queries.Add(currentQuery);
-                document.AddQuery((DBQuery)deletedEdit.qSih6qeVdR3());
+                document.AddQuery((DBQuery)deletedEdit.Query());
 
                 /*uiSelector.*/
                 cbNameQuery.ItemsSource = null;
                 /*uiSelector.*/
                 cbNameQuery.ItemsSource = SettingsForCombo.QueriesForCombo;
 
-                SelectedQuery = (DBQuery)deletedEdit.qSih6qeVdR3();
+                SelectedQuery = (DBQuery)deletedEdit.Query();
             }
             else if (changeType == 2)
             {
                 QueryRenamedEdit renamedEdit = (QueryRenamedEdit)(object)change;
-                string newValue = renamedEdit.U4qh6s1QMPa();
+                string newValue = renamedEdit.OldName();
                 DBQuery query = currentQuery;
                 // The old name is read before the rename so that tag items still using it can be
                 // moved to the new name afterwards.
@@ -79,7 +79,7 @@ namespace DatabaseEditor
             else if (changeType == 3)
             {
                 NameProvider nameProvider = (NameProvider)(object)change;
-                string newValue = nameProvider.Ne3h6nq3wg3();
+                string newValue = nameProvider.NewName();
                 DBQuery query = currentQuery;
                 string oldValue = query.Name;
 
@@ -193,11 +193,11 @@ namespace DatabaseEditor
             if (mainWindow == null)
             {
                 // start up for Editor.exe (create dbview - just for testing purpouse of controls)
-                mainWindow = MockHelper.Mock.MainWindow;
+                mainWindow = WPFHelpers.MockHelper.Mock.MainWindow;
             }
 
             TGRoutedEventArgs args = (TGRoutedEventArgs)e;
-            args.NewItem = Document.BrowseItem(mainWindow, args.CurrentItem);
+            args.NewItem = document.BrowseItem(mainWindow, args.CurrentItem);
         }
 
         #region navig

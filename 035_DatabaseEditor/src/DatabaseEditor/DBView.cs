@@ -138,7 +138,7 @@ namespace DatabaseEditor
                 // step.
                 if (document.Enable != value)
                 {
-                    PushEnableMemento();
+                    OnBoolChanging();
                     document.Enable = value;
                 }
             }

@@ -15,7 +15,6 @@ using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Text;
 using Editors;
-using Kernel.Monitoring;
 
 namespace OPCHDAClientEditor
 {

@@ -835,7 +835,7 @@ namespace OPCHDAClientEditor
                     if (enumerator.Current != null)
                     {
                         enumErrors = enumerator.Current.ErrorCode;
-                        if (enumErrors.Key != EnumTagStringErrors.None)
+                        if (enumErrors.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", enumErrors.Key, enumErrors.Value), this.Name, "Trigger"), this.FullNameDocument, GetEditorReference("Trigger")));
                             valid = false;
@@ -855,7 +855,7 @@ namespace OPCHDAClientEditor
                     if (enumerator.Current != null)
                     {
                         enumErrors = enumerator.Current.ErrorCode;
-                        if (enumErrors.Key != EnumTagStringErrors.None)
+                        if (enumErrors.Key != EnumTagStringErrors.NoError)
                         {
                             errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", enumErrors.Key, enumErrors.Value), this.Name, "Enable"), this.FullNameDocument, GetEditorReference("Enable")));
                             valid = false;

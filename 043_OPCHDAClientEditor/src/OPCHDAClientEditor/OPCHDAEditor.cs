@@ -6,13 +6,11 @@ using System.Security.Cryptography;
 using System.Windows.Media.Imaging;
 using ConfigSuite.Configuration;
 using Editors;
-using Editors.Managers;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Tag;
 using WPFHelpers;
 using ConfigSuite.Internationalization;
-using ApplicationTag = ConfigSuite.Configuration.ApplicationTag;
 
 namespace OPCHDAClientEditor
 {
@@ -22,6 +20,10 @@ namespace OPCHDAClientEditor
     /// </summary>
     public class OPCHDAEditor : AbstractEditor, ICommunicationEditor
     {
+        public OPCHDAEditor() : base(new OPCHDADocumentFactory(), new DockViewFactories.DockViewFactory())
+        {
+        }
+
         #region ICommunicationEditor Members
 
         public override BitmapImage DocumentIcon
@@ -52,7 +54,7 @@ namespace OPCHDAClientEditor
 
         public override String Server
         {
-            get { return ServerType.OPCHDAEngine.ToString(); }
+            get { return ServerType.OpcHDA.ToString(); }
         }
 
         public override String DocDirectory
@@ -87,7 +89,7 @@ namespace OPCHDAClientEditor
 
         public override string ComboName
         {
-            get { return ServerType.OPCHDAEngine.ToString(); }
+            get { return ServerType.OpcHDA.ToString(); }
         }
 
         /// <summary>
@@ -126,7 +128,7 @@ namespace OPCHDAClientEditor
                         if (varWatched is DynamicVector)
                         {
                             ICommURI commURI = new CommURI("");
-                            commURI.Server = ServerType.NULL.ToString();
+                            commURI.Server = ServerType.None.ToString();
                             (varWatched as DynamicVector).Comm = commURI.Uri;
                             ((IDisposable)commURI).Dispose();
                         }

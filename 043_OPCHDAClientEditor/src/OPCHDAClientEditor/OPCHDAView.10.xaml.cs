@@ -26,9 +26,9 @@ namespace OPCHDAClientEditor
         {
             // When the action text changes, the text boxes cached for the previous action are
             // dropped before the lookup.
-            if (JUYOchfifip != wrapper.Action.ToString() && OPCHDAList.SelectedItem != null)
+            if (lastAction != wrapper.Action.ToString() && OPCHDAList.SelectedItem != null)
             {
-                JUYOchfifip = wrapper.Action.ToString();
+                lastAction = wrapper.Action.ToString();
                 itemTextBoxes.Clear();
             }
             e.Handled = true;
@@ -100,7 +100,7 @@ namespace OPCHDAClientEditor
             // An unsupported type is only logged. The combo box selection stays as it is.
             if (!dllHelper.CheckItemTypeImplemented(changedValue.SelectedValue))
             {
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Information,
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info,
                     new MessageData(StringTable.OPCHDAEditor_ItemTypeNotImplemented, Document.FullNameDocument));
             }
         }
@@ -255,7 +255,7 @@ namespace OPCHDAClientEditor
             var matcher = new IndexMatcher();
             // Finds the indexedItems entry that points at the child's position, so the clone
             // replaces it and later pages return the clone.
-            matcher.TargetIndex = this.FSSO6upOJyQ.IndexOf(child);
+            matcher.TargetIndex = this.toSelect.IndexOf(child);
             if (matcher.TargetIndex >= 0)
             {
                 int pos = this.indexedItems.FindIndex(matcher.MatchesIndex);
@@ -290,9 +290,9 @@ namespace OPCHDAClientEditor
                         if (lbProp.Wrapper != null) {
                             child = lbProp.Wrapper;
                         }
-                    else if (lbProp.Index >= 0 && lbProp.Index < this.FSSO6upOJyQ.Count)
+                    else if (lbProp.Index >= 0 && lbProp.Index < this.toSelect.Count)
                         {
-                            child = this.FSSO6upOJyQ[lbProp.Index];
+                            child = this.toSelect[lbProp.Index];
                         }
                     }
                 }

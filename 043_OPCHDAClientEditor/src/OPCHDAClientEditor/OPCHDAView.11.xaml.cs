@@ -2,11 +2,8 @@ using Editors;
 using Editors.Controls;
 using Kernel.Tag;
 using Memento;
-using OPCHDAClientEditor.AdvancedDataGrid;
 using OPCHDAClientEditor.Controls;
-using OPCHDAClientEditor.DA;
 using OPCHDAClientEditor.OPCHDAKernel;
-using OPCHDAServerLib;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,13 +12,10 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Forms;
 using System.Windows.Input;
-using CommonButtons = OPCHDAClientEditor.Controls.CommonButtons;
 using MessageBox = System.Windows.MessageBox;
 using System.Linq;
 using System.Net.NetworkInformation;
 using WPFHelpers.DataVirtualization;
-using static Kernel.DataAndStructure.DataBlockFieldDefinitionHeader;
-using OPCHDAClientEditor.Controls.Progress;
 
 namespace OPCHDAClientEditor
 {

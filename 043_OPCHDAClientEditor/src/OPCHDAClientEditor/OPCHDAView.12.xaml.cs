@@ -81,10 +81,10 @@ namespace OPCHDAClientEditor
                     undoHistory = null;
                 }
 
-                if (trackedItems != null)
+                if (localItems != null)
                 {
-                    trackedItems.Clear();
-                    trackedItems = null;
+                    localItems.Clear();
+                    localItems = null;
                 }
 
                 if (m_OPCHDADocument != null)
@@ -125,10 +125,10 @@ namespace OPCHDAClientEditor
                     indexedItems = null;
                 }
 
-                if (itemCache != null)
+                if (toSelect != null)
                 {
-                    itemCache.Clear();
-                    itemCache = null;
+                    toSelect.Clear();
+                    toSelect = null;
                 }
 
                 if (boundItems != null)
@@ -159,7 +159,7 @@ namespace OPCHDAClientEditor
                 }
 
                 lastRemotePC = null;
-                currentItemReference = null;
+                savedValue = null;
                 lastAction = null;
                 LateHighlightReference = null;
                 hdaValidation = null;

@@ -6,19 +6,13 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using AvalonDock.Layout;
 using ConfigSuite;
 using Editors;
-using Editors.ObjectEditor;
 using Kernel;
-using Kernel.ObjectPropertyEditor;
 using Memento;
-using MessageBox = Kernel.MessageBox;
 using UserControl = System.Windows.Controls.UserControl;
-using OPCHDAClientEditor.Exceptions;
 using OPCHDAClientEditor.DockableWindows;
 using OPCHDAClientEditor.Controls;
-using OPCHDAClientEditor.KernelProperties;
 using OPCHDAClientEditor.OPCHDAKernel;
 
 namespace OPCHDAClientEditor

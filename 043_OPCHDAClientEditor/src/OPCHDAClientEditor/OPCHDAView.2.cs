@@ -5,13 +5,10 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using Helpers;
 
 using Editors;
-using Editors.Editing;
 
 using Kernel;
-using Kernel.Activation;
 using Kernel.Messages;
 
 using WPFHelpers.DataVirtualization;
@@ -20,7 +17,7 @@ using OPCHDAClientEditor.Controls;
 namespace OPCHDAClientEditor {
   public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommunicationView, INotifyPropertyChanged {
     public void PushOPCHDAListMemento(OPCHDAItemWrapper itemWrapper, String propertyName) {
-      int i = TRMO6NIj0Xr.IndexOf(OPCHDAList);
+      int i = localItems.IndexOf(OPCHDAList);
       int sIndex = 0;
       object provVal = "";
 

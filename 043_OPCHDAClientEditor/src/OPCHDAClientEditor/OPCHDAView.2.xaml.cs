@@ -70,7 +70,7 @@ namespace OPCHDAClientEditor
                 }
 
                 // Only items whose group is this document and whose server is HDA are serialized.
-                if ((Document.FullNameDocument.ToUpper() == tagGroup && (ServerType.HDA.ToString() == iTag.CommUri.Server)))
+                if ((Document.FullNameDocument.ToUpper() == tagGroup && (ServerType.OpcHDA.ToString() == iTag.CommUri.Server)))
                 {
                     // An element containing '.' may match the alias instead of the path; both
                     // comparisons ignore case.
@@ -107,7 +107,7 @@ namespace OPCHDAClientEditor
 
                     }
 
-                    if ((Document.FullNameDocument.ToUpper() == vectorGroup) && (ServerType.HDA.ToString() == iVector.CommUri.Server))
+                    if ((Document.FullNameDocument.ToUpper() == vectorGroup) && (ServerType.OpcHDA.ToString() == iVector.CommUri.Server))
                     {
                         // Vectors are named by AtomicName, whereas members below take the full
                         // vector name.
@@ -133,7 +133,7 @@ namespace OPCHDAClientEditor
 
                     }
 
-                    if ((Document.FullNameDocument.ToUpper() == memberGroup) && (ServerType.HDA.ToString() == iMember.CommUri.Server))
+                    if ((Document.FullNameDocument.ToUpper() == memberGroup) && (ServerType.OpcHDA.ToString() == iMember.CommUri.Server))
                     {
                         String name = TagManager.GetVectorFullName(iMember);
                         OPCHDAItemProperties tagWithIOTag = new OPCHDAItemProperties(iMember.Comm, name);

@@ -67,7 +67,7 @@ namespace OPCHDAClientEditor
             this.wrapper.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(OnDocumentPropertyChanged));
 
             this.m_oTextBoxRemotePC.LostFocus += new RoutedEventHandler(m_oTextBoxRemotePC_LostFocus);
-            this.FSSO6upOJyQ = new List<object>();
+            this.toSelect = new List<object>();
             this.boundItems = new List<object>();
             this.hostsByItem = new Dictionary<OPCHDAItemWrapper, WindowsFormsHost>();
             this.itemTextBoxes = new Dictionary<OPCHDAItemWrapper, PhiTextBox>();
@@ -77,15 +77,15 @@ namespace OPCHDAClientEditor
             this.RegisterRefreshEvent(new Refresh(RefreshTagItems));
             Kernel.Tag.TagManager.RegisterOnTagManagerReloaded(new OnTagManagerReloadedHandler(RefreshOnUiThread));
 
-            TRMO6NIj0Xr = new System.Collections.ArrayList();
-            undoHistory = new Memento.UndoRedoHistory<System.Collections.ArrayList>(TRMO6NIj0Xr);
+            localItems = new System.Collections.ArrayList();
+            undoHistory = new Memento.UndoRedoHistory<System.Collections.ArrayList>(localItems);
             // These controls hold the state that the undo/redo history covers.
-            TRMO6NIj0Xr.Add(this.m_oComboBoxServer);
-            TRMO6NIj0Xr.Add(this.m_oTextBoxRemotePC);
-            TRMO6NIj0Xr.Add(this.m_oTagPickerTrigger);
-            TRMO6NIj0Xr.Add(this.m_oComboBoxAction);
-            TRMO6NIj0Xr.Add(this.BControl);
-            TRMO6NIj0Xr.Add(this.OPCHDAList);
+            localItems.Add(this.m_oComboBoxServer);
+            localItems.Add(this.m_oTextBoxRemotePC);
+            localItems.Add(this.m_oTagPickerTrigger);
+            localItems.Add(this.m_oComboBoxAction);
+            localItems.Add(this.BControl);
+            localItems.Add(this.OPCHDAList);
 
             // Adding a key that already exists throws, so any existing entry is removed first.
             if (OPCHDAList.Resources.Contains(System.Windows.SystemColors.HighlightBrushKey))

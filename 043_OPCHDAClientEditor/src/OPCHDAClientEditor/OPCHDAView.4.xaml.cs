@@ -21,7 +21,6 @@ using Kernel.Tag;
 using Memento;
 using OPCHDAClientEditor.Controls;
 using OPCHDAClientEditor.OPCHDAKernel;
-using MemCmd = Memento.Command<System.Collections.ArrayList>;
 using WPFHelpers.DataVirtualization;
 using Kernel.Helpers;
 #endregion
@@ -88,7 +87,7 @@ namespace OPCHDAClientEditor
                         // If SaveAs returns false, the pending property actions and view updates
                         // are thrown away and nothing else runs. The reload handler has not been
                         // unregistered yet, so it stays active.
-                        if (!this.m_OPCHDADocument.SaveAs(this.wrapper.headerProperties, this.FSSO6upOJyQ, this.indexedItems, this.boundItems, cmd, ref actionByProperty))
+                        if (!this.m_OPCHDADocument.SaveAs(this.wrapper.headerProperties, this.toSelect, this.indexedItems, this.boundItems, cmd, ref actionByProperty))
                         {
                             this.actionByProperty.Clear();
                             this.tagsToUpdateView.Clear();

@@ -87,7 +87,7 @@ namespace OPCHDAClientEditor
 
                         if (tagList != null)
                         {
-                            DataWrapper<OPCHDAItemWrapper> itemWrapper = tagList.FirstOrDefault(x => x.Item.Tag == tagEntry.Key.Tag);
+                            DataWrapper<OPCHDAItemWrapper> itemWrapper = tagList.FirstOrDefault(x => x.Data.Tag == tagEntry.Key.Tag);
 
                             if (itemWrapper != null)
                             {

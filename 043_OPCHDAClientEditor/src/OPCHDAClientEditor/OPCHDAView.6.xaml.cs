@@ -1,11 +1,8 @@
-using AppearanceManager;
 using Editors;
 using Kernel;
 using Kernel.Helpers;
 using Kernel.Tag;
 using Memento;
-using  Microsoft.WindowsAPICodePack.Dialogs;
-using Nito.KitchenSink.OAuth;
 using OPCHDAClientEditor.OPCHDAKernel;
 using System;
 using System.ComponentModel;
@@ -13,7 +10,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using WPFHelpers.Commands;
 using ListViewItem = System.Windows.Controls.ListViewItem;
 
 namespace OPCHDAClientEditor
@@ -33,7 +29,7 @@ namespace OPCHDAClientEditor
         {
             if (!string.IsNullOrEmpty(oItem.Tag))
             {
-                GeneralTagEnumerator enumeratorTags = new GeneralTagEnumerator("@" + oItem.Tag);
+                GeneralTagEnumerator enumeratorTags = new GeneralTagEnumerator("@" + oItem.Tag, null);
                 if (enumeratorTags.MoveNext())
                 {
                     TagManager tagManagerVector = null;
@@ -89,7 +85,7 @@ namespace OPCHDAClientEditor
                                                         // An element counts as a source when its server is
                                                         // set and is not Logical. Unlike the vector's own
                                                         // check below, an Internal server counts here.
-                                                        if (elementTag.CommUri.Server != ServerType.Logical.ToString())
+                                                        if (elementTag.CommUri.Server != ServerType.None.ToString())
                                                         {
                                                             status = true;
                                                             return status;
@@ -108,11 +104,11 @@ namespace OPCHDAClientEditor
                                             // document name.
                                             vectorGroup = vectorGroup.Split('\\', '/')[vectorGroup.Split('\\', '/').Length - 1];
                                         }
-                                        if (dynamicVector.CommUri.Server != ServerType.Internal.ToString())
+                                        if (dynamicVector.CommUri.Server != ServerType.None.ToString())
                                         {
                                             if (dynamicVector.CommUri.Server != null)
                                             {
-                                                if (dynamicVector.CommUri.Server != ServerType.Logical.ToString())
+                                                if (dynamicVector.CommUri.Server != ServerType.None.ToString())
                                                 {
                                                     status = true;
                                                     return status;
@@ -142,7 +138,7 @@ namespace OPCHDAClientEditor
                                         // Strips the trailing index to reach the base tag, so
                                         // "Flow[3]" looks up "Flow".
                                         tagName = oItem.Tag.Substring(0, oItem.Tag.LastIndexOf("["));
-                                        GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + tagName);
+                                        GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + tagName, null);
                                         if (enumerator.MoveNext())
                                         {
                                             ITypeString mainTag = enumerator.FindTag(enumerator.Current);
@@ -154,7 +150,7 @@ namespace OPCHDAClientEditor
                                                 DynamicVector mainVector = mainTag as DynamicVector;
                                                 if (mainVector.CommUri.Server != null)
                                                 {
-                                                    if (mainVector.CommUri.Server != ServerType.Logical.ToString())
+                                                    if (mainVector.CommUri.Server != ServerType.None.ToString())
                                                     {
                                                         status = true;
                                                         return status;
@@ -174,11 +170,11 @@ namespace OPCHDAClientEditor
                                     }
                                     // Null, Internal and Logical servers are not sources. In those
                                     // cases only the group comparison below can still return true.
-                                    if (tagComm.CommUri.Server != ServerType.Internal.ToString())
+                                    if (tagComm.CommUri.Server != ServerType.None.ToString())
                                     {
                                         if (tagComm.CommUri.Server != null)
                                         {
-                                            if (tagComm.CommUri.Server != ServerType.Logical.ToString())
+                                            if (tagComm.CommUri.Server != ServerType.None.ToString())
                                             {
                                                 status = true;
                                                 return status;

@@ -131,7 +131,7 @@ namespace OPCHDAClientEditor
     private ICommURI BuildCommUri(OPCHDAItemProperties item)
     {
       ICommURI val = new HdaURI("");
-      val.Server = ServerType.HDA.ToString( );
+      val.Server = ServerType.OpcHDA.ToString( );
       string group = m_OPCHDADocument.FullName;
       string line = "";
       // The first path segment is dropped and the remaining slashes become backslashes, so "A/B/C"

@@ -12,7 +12,6 @@ using ComboBoxEditUndo;
 using ComboBoxTextUndo;
 using TagPickerUndo;
 using TextBoxValueUndo;
-using zDL3IMOcDuRp1kjkN2ij;
 
 namespace OPCHDAClientEditor
 {
@@ -211,33 +210,33 @@ namespace OPCHDAClientEditor
 
         public void PushOPCHDAActionMemento()
         {
-            // Each memento pairs the control's index in TRMO6NIj0Xr with the current value from
+            // Each memento pairs the control's index in localItems with the current value from
             // the "opcHDAWrapper" resource. Action is stored as its ToString text.
-            ComboBoxEditMemento memento = new ComboBoxEditMemento(TRMO6NIj0Xr.IndexOf(m_oComboBoxAction), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Action.ToString());
+            ComboBoxEditMemento memento = new ComboBoxEditMemento(localItems.IndexOf(m_oComboBoxAction), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Action.ToString());
             PushOPCHDAMemento(memento);
         }
         public void PushOPCHDAEnableMemento()
         {
-            EnableMementoData memento = new EnableMementoData(TRMO6NIj0Xr.IndexOf(BControl), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Enable);
+            EnableMementoData memento = new EnableMementoData(localItems.IndexOf(BControl), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Enable);
             PushOPCHDAMemento(memento);
         }
 
         public void PushOPCHDAServerMemento()
         {
 
-            ComboBoxTextMemento memento = new ComboBoxTextMemento(TRMO6NIj0Xr.IndexOf(m_oComboBoxServer), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Server);
+            ComboBoxTextMemento memento = new ComboBoxTextMemento(localItems.IndexOf(m_oComboBoxServer), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Server);
             PushOPCHDAMemento(memento);
         }
 
         public void PushOPCHDARemotePCMemento()
         {
-            TextBoxValueMemento memento = new TextBoxValueMemento(TRMO6NIj0Xr.IndexOf(m_oTextBoxRemotePC), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).RemotePC);
+            TextBoxValueMemento memento = new TextBoxValueMemento(localItems.IndexOf(m_oTextBoxRemotePC), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).RemotePC);
             PushOPCHDAMemento(memento);
         }
 
         public void PushOPCHDATriggerMemento()
         {
-            TagPickerMemento memento = new TagPickerMemento(TRMO6NIj0Xr.IndexOf(m_oTagPickerTrigger), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Trigger);
+            TagPickerMemento memento = new TagPickerMemento(localItems.IndexOf(m_oTagPickerTrigger), ((OPCHDAClientEditor.Controls.OPCHDAWrapper)FindResource("opcHDAWrapper")).Trigger);
             PushOPCHDAMemento(memento);
         }
 

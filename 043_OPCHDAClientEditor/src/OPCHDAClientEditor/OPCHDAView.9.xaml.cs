@@ -13,9 +13,7 @@ using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Tag;
 using Memento;
-using OPCHDAClientEditor.Commands;
 using OPCHDAClientEditor.Controls;
-using OPCHDAClientEditor.Properties;
 
 namespace OPCHDAClientEditor
 {
@@ -40,7 +38,7 @@ namespace OPCHDAClientEditor
                 }
                 else
                 {
-                    index = FSSO6upOJyQ!.IndexOf(item);
+                    index = toSelect!.IndexOf(item);
                 }
                 item.Index = index;
             }
@@ -195,7 +193,7 @@ namespace OPCHDAClientEditor
             }
             // Otherwise, the host goes to the first unregistered list item whose ItemHda matches
             // the host's own item.
-            IEnumerator enumera = OPCHDAList.Items.GetEnumerator();
+            IEnumerator enumera = ((IEnumerable)OPCHDAList.Items).GetEnumerator();
             WPFHelpers.DataVirtualization.DataWrapper<OPCHDAItemWrapper> HDAItemGroup;
             try
             {

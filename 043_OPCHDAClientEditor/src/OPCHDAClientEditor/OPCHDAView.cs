@@ -18,7 +18,7 @@ using WPFHelpers.Dialogs;
 
 namespace OPCHDAClientEditor;
 
-public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommunicationView, INotifyPropertyChanged, IComponentConnector, IStyleConnector
+public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommunicationView, INotifyPropertyChanged
 {
 		public void FillView(OPCHDADocument doc, bool saving = false)
 		{
@@ -61,18 +61,18 @@ public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommun
 			oPCHDAWrapper.Action = ((OPCHDADocument)Document).contract.OPCHDASerialization.Action;
 			oPCHDAWrapper.Enable = ((OPCHDADocument)Document).contract.OPCHDASerialization.Enable;
 			lastRemotePC = oPCHDAWrapper.RemotePC;
-			FSSO6upOJyQ.Clear();
+			toSelect.Clear();
 			foreach (OPCHDAItemProperties item2 in ((OPCHDADocument)Document).contract.OPCHDASerialization.ItemsList)
 			{
-				FSSO6upOJyQ.Add(item2);
+				toSelect.Add(item2);
 			}
 			// There is one index wrapper per document item, positioned 0 to Count-1.
-			indexedItems = new List<IndexOPCHDAItemWrapper>(FSSO6upOJyQ.Count);
-			for (int i = 0; i < FSSO6upOJyQ.Count; i++)
+			indexedItems = new List<IndexOPCHDAItemWrapper>(toSelect.Count);
+			for (int i = 0; i < toSelect.Count; i++)
 			{
 				indexedItems.Add(new IndexOPCHDAItemWrapper(i));
 			}
-			OPCHDAItemWrapperProvider provider = new OPCHDAItemWrapperProvider(FSSO6upOJyQ.Count, new FetchRangeDelegate(GetItemRange), new UnloadPageDelegate(ReplaceClonedItems), new AddChangedHDAItemDelegate(AddIndexedItem), new InsertChangedHDAItemDelegate(MoveItemToIndex), new RemoveChangedHDAItemDelegate(UnindexItem));
+			OPCHDAItemWrapperProvider provider = new OPCHDAItemWrapperProvider(toSelect.Count, new FetchRangeDelegate(GetItemRange), new UnloadPageDelegate(ReplaceClonedItems), new AddChangedHDAItemDelegate(AddIndexedItem), new InsertChangedHDAItemDelegate(MoveItemToIndex), new RemoveChangedHDAItemDelegate(UnindexItem));
 			OPCHDAList.ItemsSource = new VirtualizingCollection<OPCHDAItemWrapper>(provider, 100, 5000);
 			oPCHDAWrapper.RegisterOnPropertyChanging(new PropertyChangingEventHandler(OnDocumentPropertyChanging));
 			if (!saving && list.Count > 0)
@@ -100,7 +100,7 @@ public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommun
 				else
 				{
 					val = new OPCHDAItemWrapper(this, newItem, false);
-					val.OnCloneHDAItem += new CloneHDAItemDelegate(OnHDAItemCloning);
+					val.OnCloneHDAItem += new CloneHDAItemDelegate(OPCItemWrapper_OnCloneHDAItem);
 				}
 				VirtualizingCollection<OPCHDAItemWrapper> val2 = OPCHDAList.ItemsSource as VirtualizingCollection<OPCHDAItemWrapper>;
 				if (val2 != null)
@@ -110,7 +110,7 @@ public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommun
 				return;
 			}
 			val = new OPCHDAItemWrapper(this);
-			val.OnCloneHDAItem += new CloneHDAItemDelegate(OnHDAItemCloning);
+			val.OnCloneHDAItem += new CloneHDAItemDelegate(OPCItemWrapper_OnCloneHDAItem);
 			// The getter is read only for its effect. The value is discarded.
 			_ = val.ItemObject;
 			VirtualizingCollection<OPCHDAItemWrapper> val3 = OPCHDAList.ItemsSource as VirtualizingCollection<OPCHDAItemWrapper>;
@@ -169,8 +169,8 @@ public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommun
 		{
 			m_OPCHDADocument.IsDirty = true;
 			Insert(null);
-			// The memento stores the list's position in TRMO6NIj0Xr.
-			undoHistory.Do((IMemento<ArrayList>)new AddItemUndo.ListIndexMemento(TRMO6NIj0Xr.IndexOf(OPCHDAList)));
+			// The memento stores the list's position in localItems.
+			undoHistory.Do((IMemento<ArrayList>)new AddItemUndo.AddItemMemento(localItems.IndexOf(OPCHDAList)));
 		}
 
 		private void RemoveOPCItem()
@@ -192,7 +192,7 @@ public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommun
 				DataWrapper<OPCHDAItemWrapper> tag = selectedItems[0] as DataWrapper<OPCHDAItemWrapper>;
 				// The memento is pushed before removal, while the wrapper and its index are still
 				// valid.
-				InsertItemUndo.RemoveItemMemento memento = new InsertItemUndo.RemoveItemMemento(TRMO6NIj0Xr.IndexOf(OPCHDAList), tag.Index, tag);
+				InsertItemUndo.InsertItemMemento memento = new InsertItemUndo.InsertItemMemento(localItems.IndexOf(OPCHDAList), tag.Index, tag);
 				PushOPCHDAMemento(memento);
 				val.RemoveAt(tag.Index);
 				Document.IsDirty = true;

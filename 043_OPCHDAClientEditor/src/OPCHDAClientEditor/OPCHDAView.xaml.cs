@@ -29,7 +29,7 @@ namespace OPCHDAClientEditor
     {
         #region Fields
 
-        UndoRedoHistory<ArrayList> undoHistory = new UndoRedoHistory<ArrayList>();
+        UndoRedoHistory<ArrayList> undoHistory;
 
         ArrayList localItems = new ArrayList();
         private string lastRemotePC = "";

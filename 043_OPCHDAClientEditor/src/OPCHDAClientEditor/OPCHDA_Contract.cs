@@ -91,7 +91,7 @@ namespace OPCHDAClientEditor
             catch (Exception ex)
             {
                 // Document must be set before saving, since the error message reads it.
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(ex, contract.Document.FullNameDocument, contract.Document.GetEditorReference()));
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(ex, contract.Document.FullNameDocument, contract.Document.GetEditorReference()));
             }
             finally
             {

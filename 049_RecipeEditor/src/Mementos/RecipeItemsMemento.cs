@@ -17,7 +17,7 @@ namespace RecipeEditor.Mementos
         #region Construction
 
         //======================================================================
-        public RecipeItemsMemento(int index, PHIObservableCollectionWpf<RcpItem> items)
+        public RecipeItemsMemento(int index, RENRIVANObservableCollectionWpf<RcpItem> items)
         //======================================================================
         {
             m_RecipeItems   = items;
@@ -25,7 +25,7 @@ namespace RecipeEditor.Mementos
         }
         #endregion
 
-		private PHIObservableCollectionWpf<RcpItem>	m_RecipeItems;
+		private RENRIVANObservableCollectionWpf<RcpItem>	m_RecipeItems;
 		private int									m_iIndex;
 
         //======================================================================
@@ -33,11 +33,11 @@ namespace RecipeEditor.Mementos
         //======================================================================
         {
             RecipeDocument               recipeDoc = (RecipeDocument)target[m_iIndex];
-			PHIObservableCollectionWpf<RcpItem> oldCollection = recipeDoc.RecipeViewItems;
+			RENRIVANObservableCollectionWpf<RcpItem> oldCollection = recipeDoc.RecipeViewItems;
 
 			// Cloned because oldCollection is the very instance passed to SetCollection below, so
 			// the returned step must not share it.
-			IMemento<ArrayList> retVal = new RecipeItemsMemento(m_iIndex, oldCollection.Clone() as PHIObservableCollectionWpf<RcpItem>);
+			RecipeMemento retVal = new RecipeItemsMemento(m_iIndex, oldCollection.Clone() as RENRIVANObservableCollectionWpf<RcpItem>);
 
             retVal.RecipeDocumentIndex = m_iRecipeDocumentIndex;
 

@@ -36,7 +36,7 @@ namespace RecipeEditor.Mementos
             // hold true or false here.
             bool? oldValue = ((CheckBox)(target[m_iIndex])).IsChecked;
 
-            IMemento<ArrayList> retVal = new RecipeRelativePathMemento(m_iIndex, oldValue.Value);
+            RecipeMemento retVal = new RecipeRelativePathMemento(m_iIndex, oldValue.Value);
 
             // The returned step keeps the same document index so redo flags the same document.
             retVal.RecipeDocumentIndex = m_iRecipeDocumentIndex;

@@ -2,7 +2,7 @@ namespace RecipeEditor.Mementos
 {
     #region Using statements
 
-    using RecipeEditor.Objects.Properties;
+    using global::RecipeEditor.Objects.Properties;
 	using System.Collections;
 	using Memento;
 	using WPFHelpers.Collections;

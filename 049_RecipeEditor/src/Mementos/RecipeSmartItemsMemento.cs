@@ -4,7 +4,7 @@ namespace RecipeEditor.Mementos
 
     using System.Collections;
     using Memento;
-	using RecipeEditor.Objects.Properties;
+	using global::RecipeEditor.Objects.Properties;
 	using WPFHelpers.Collections;
 
 	#endregion

@@ -35,7 +35,7 @@ namespace RecipeEditor.Mementos
             string oldValue = tp.NameTag;
 
             // Built from the value read before the write, so restoring it reverses this step.
-            IMemento<ArrayList> retVal = new RecipeTriggerMemento(m_iIndex, oldValue);
+            RecipeMemento retVal = new RecipeTriggerMemento(m_iIndex, oldValue);
 
             retVal.RecipeDocumentIndex = m_iRecipeDocumentIndex;
 

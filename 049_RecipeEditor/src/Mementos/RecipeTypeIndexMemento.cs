@@ -35,7 +35,7 @@ namespace RecipeEditor.Mementos
             // Read before the new value is written, so the returned step can put it back.
             int oldValue = doc.TypeIndex;
             
-            IMemento<ArrayList> retVal = new RecipeTypeIndexMemento(m_iIndex, oldValue);
+            RecipeMemento retVal = new RecipeTypeIndexMemento(m_iIndex, oldValue);
 
             // m_iIndex picks the document changed; m_iRecipeDocumentIndex picks the one flagged
             // with InUndoRedo, and the two are read separately.

@@ -41,7 +41,7 @@ namespace RecipeEditor.Utils
             // document or file is only logged; nothing is thrown.
             if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RecipeEditor, StringTable.RecipeDocument_ErrorFileNotFound);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
                 return;
             }
 
@@ -49,7 +49,7 @@ namespace RecipeEditor.Utils
             // and the method returns without waiting or reporting a result.
             if (doc.TypeIndex == 0)
             {
-                doc.SaveRecipe();
+                doc.SaveRecipe(doc.RecipePath);
             }
             else
             {
@@ -74,7 +74,7 @@ namespace RecipeEditor.Utils
 
 			if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
 			{
-				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RecipeEditor, StringTable.RecipeDocument_ErrorFileNotFound);
+				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
 				return;
 			}
 
@@ -101,7 +101,7 @@ namespace RecipeEditor.Utils
 
             if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RecipeEditor, StringTable.RecipeDocument_ErrorFileNotFound);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
                 return;
             }
 
@@ -128,7 +128,7 @@ namespace RecipeEditor.Utils
 
 			if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
 			{
-				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RecipeEditor, StringTable.RecipeDocument_ErrorFileNotFound);
+				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
 				return;
 			}
 
@@ -166,13 +166,13 @@ namespace RecipeEditor.Utils
 
                 if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RecipeEditor, StringTable.RecipeDocument_ErrorFileNotFound);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
                     return false;
                 }
 
                 if (doc.TypeIndex == 0)
                 {
-                    doc.SaveRecipe();
+                    doc.SaveRecipe(doc.RecipePath);
                     ret = doc.SaveResult.Value;
                 }
                 else
@@ -188,7 +188,7 @@ namespace RecipeEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, ex);
                 result = false;
             }
 
@@ -208,7 +208,7 @@ namespace RecipeEditor.Utils
 
                 if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, StringTable.RecipeUtil_EmptyRpfPathError);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeUtil_EmptyRpfPathError);
                     return false;
                 }
 
@@ -228,7 +228,7 @@ namespace RecipeEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, ex);
                 result = false;
             }
 
@@ -247,7 +247,7 @@ namespace RecipeEditor.Utils
 
                 if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RecipeEditor, StringTable.RecipeDocument_ErrorFileNotFound);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
                     return false;
                 }
 
@@ -267,7 +267,7 @@ namespace RecipeEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, ex);
                 result = false;
             }
 
@@ -286,7 +286,7 @@ namespace RecipeEditor.Utils
 
 				if (doc == null || !File.Exists(doc.Folder + doc.Name + ".rcp"))
 				{
-					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.RecipeEditor, StringTable.RecipeDocument_ErrorFileNotFound);
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, StringTable.RecipeDocument_ErrorFileNotFound);
 					return false;
 				}
 
@@ -306,7 +306,7 @@ namespace RecipeEditor.Utils
 			}
 			catch (Exception ex)
 			{
-				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, ex);
+				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, ex);
 				result = false;
 			}
 
@@ -461,7 +461,7 @@ namespace RecipeEditor.Utils
             {
                 if (string.IsNullOrEmpty(recipeName))
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing,
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe,
                         StringTable.CreateRecipe_Error_EmptyDocName);
                     return false;
                 }
@@ -469,7 +469,7 @@ namespace RecipeEditor.Utils
                 if (!CheckPathName(recipeName))
                 {
                     string emsg = string.Format(StringTable.CreateRecipe_Error_InvalidDocName, recipeName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                     return false;
                 }
 
@@ -493,7 +493,7 @@ namespace RecipeEditor.Utils
 				// The data file extension follows the save mode: SaveBound gets ".rpf" and any
 				// other mode gets ".xml". The check ignores case, so "Mix.RPF" is left as is. A
 				// null rpfPath throws here, and the catch below turns that into false.
-				if (saveMode == RecipeSaveMode.SaveBound)
+				if (saveMode == RecipeSaveMode.RPF)
 				{
 					if (!rpfPath.EndsWith(".rpf", StringComparison.CurrentCultureIgnoreCase))
 					{
@@ -546,7 +546,7 @@ namespace RecipeEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, ex);
                 ret = false;
             }
 
@@ -561,7 +561,7 @@ namespace RecipeEditor.Utils
             {
                 if (string.IsNullOrEmpty(recipeName))
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing,
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe,
                         StringTable.RemoveRecipe_Error_EmptyDocName);
                     return false;
                 }
@@ -571,7 +571,7 @@ namespace RecipeEditor.Utils
                 if (doc == null)
                 {
                     string emsg = string.Format(StringTable.RemoveRecipe_Error_DocNotFound, recipeName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                     return false;
                 }
 
@@ -609,7 +609,7 @@ namespace RecipeEditor.Utils
             }
             catch (Exception ex)
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, ex);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, ex);
                 ret = false;
             }
 
@@ -627,7 +627,7 @@ namespace RecipeEditor.Utils
             if (string.IsNullOrEmpty(recipeName))
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_EmptyDocName, "SVRecipe.GetRecipeTags");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return tags;
             }
 
@@ -636,7 +636,7 @@ namespace RecipeEditor.Utils
             if (doc == null)
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_DocNotFound, "SVRecipe.GetRecipeTags", recipeName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return tags;
             }
 
@@ -689,7 +689,7 @@ namespace RecipeEditor.Utils
             if (string.IsNullOrEmpty(recipeName))
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_EmptyDocName, "SVRecipe.AppendTagsToRecipe");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return;
             }
 
@@ -698,7 +698,7 @@ namespace RecipeEditor.Utils
             if (doc == null)
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_DocNotFound, "SVRecipe.AppendTagsToRecipe", recipeName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return;
             }
 
@@ -729,7 +729,7 @@ namespace RecipeEditor.Utils
                         }
 
                         string dmsg = string.Format(StringTable.AppendTagsFromRecipe_DebugLog, tagName, recipeName);
-                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Parsing, dmsg);
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Recipe, dmsg);
                     }
                 }
             }
@@ -758,7 +758,7 @@ namespace RecipeEditor.Utils
             if (string.IsNullOrEmpty(recipeName))
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_EmptyDocName, "SVRecipe.RemoveTagsFromRecipe");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return;
             }
 
@@ -767,7 +767,7 @@ namespace RecipeEditor.Utils
             if (doc == null)
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_DocNotFound, "SVRecipe.RemoveTagsFromRecipe", recipeName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return;
             }
 
@@ -784,12 +784,12 @@ namespace RecipeEditor.Utils
                         doc.RecipeItems.Remove(tag);
 
                         var dmsg = string.Format(StringTable.RemoveTagsFromRecipe_DebugLog, tagName, recipeName);
-                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Parsing, dmsg);
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Recipe, dmsg);
                     }
                     else
                     {
                         var emsg = string.Format(StringTable.RemoveTagsFromRecipe_Error_TagNotFound, tagName, recipeName);
-                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Parsing, emsg);
+                        RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Recipe, emsg);
                     }
                 }
             }
@@ -808,7 +808,7 @@ namespace RecipeEditor.Utils
             if (string.IsNullOrEmpty(recipeName))
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_EmptyDocName, "SVRecipe.ReplaceTagsFromRecipe");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return;
             }
 
@@ -817,7 +817,7 @@ namespace RecipeEditor.Utils
             if (doc == null)
             {
                 string emsg = string.Format(StringTable.SVRecipe_Error_DocNotFound, "SVRecipe.ReplaceTagsFromRecipe", recipeName);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return;
             }
 
@@ -827,7 +827,7 @@ namespace RecipeEditor.Utils
             doc.RecipeItems.Clear();
 
             var dmsg = string.Format(StringTable.ReplaceTagsFromRecipe_DebugLog, recipeName);
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Parsing, dmsg);
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Recipe, dmsg);
 
             foreach (string tagName in tagNames)
             {
@@ -841,7 +841,7 @@ namespace RecipeEditor.Utils
                         doc.RecipeItems.Add(newTag);
 
                         dmsg = string.Format(StringTable.ReplaceTagsFromRecipe_DebugLog1, tagName, recipeName);
-                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Parsing, dmsg);
+                        RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Recipe, dmsg);
                     }
                 }
             }
@@ -915,7 +915,7 @@ namespace RecipeEditor.Utils
                 if (string.IsNullOrEmpty(recipeName))
                 {
                     string emsg = string.Format(StringTable.SVRecipe_Error_EmptyDocName, "SVRecipe.GetRecipeHeader");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                     return new List<string>();
                 }
 
@@ -924,7 +924,7 @@ namespace RecipeEditor.Utils
                 if (doc == null)
                 {
                     string emsg = string.Format(StringTable.SVRecipe_Error_DocNotFound, "SVRecipe.GetRecipeHeader", recipeName);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Parsing, emsg);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                     return new List<string>();
                 }
 
@@ -955,7 +955,7 @@ namespace RecipeEditor.Utils
             catch (Exception ex)
             {
                 string emsg = string.Format(StringTable.SVRecipe_Exception, "SVRecipe.GetRecipeHeader", ex.Message);
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.TransparentExecution, emsg);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Recipe, emsg);
                 return new List<string>();
             }
         }
@@ -967,7 +967,7 @@ namespace RecipeEditor.Utils
             // Carrega todas as receitas e armazena na lista
             var recipes = new RecipeEditor().LoadAllDocuments();
 
-            for (int i = 0; i < recipes.Length; i++)
+            for (int i = 0; i < recipes.Count; i++)
             {
                 RecipeDocument recipe = recipes[i] as RecipeDocument;
 

@@ -412,7 +412,7 @@ namespace EventsEditor
                                 if (list[c].m_Reference is EventsEditorReference)
                                 {
                                     ((EventsEditorReference)list[c].m_Reference).ItemIndex = i + 1;
-                                    ((EventsEditorReference)list[c].m_Reference).ActionType = EventActionTypes.QExpression.ToString();
+                                    ((EventsEditorReference)list[c].m_Reference).ActionType = EventActionTypes.Expressions.ToString();
                                 }
                             }
                         }
@@ -838,7 +838,7 @@ namespace EventsEditor
                 && !eventsList.EventsHeader.Enable.ToUpper().Equals("TRUE")
                 && !eventsList.EventsHeader.Enable.ToUpper().Equals("FALSE"))
             {
-                e = new Kernel.Tag.GeneralTagEnumerator(Enable);
+                e = new Kernel.Tag.GeneralTagEnumerator(Enable, null);
                 while (e.MoveNext())
                 {
                     if (e.Current != null && e.Current.ErrorCode.Key != default(EnumTagStringErrors))
@@ -889,7 +889,7 @@ namespace EventsEditor
                     if (detailedValition && !string.IsNullOrEmpty(((IEventTagTrigger)evt).TagTrigger))
                     {
                         // Validação das tags da TagTrigger
-                        e = new Kernel.Tag.GeneralTagEnumerator("@" + ((IEventTagTrigger)evt).TagTrigger.Replace("@", ""));
+                        e = new Kernel.Tag.GeneralTagEnumerator("@" + ((IEventTagTrigger)evt).TagTrigger.Replace("@", ""), null);
                         while (e.MoveNext())
                         {
                             if (e.Current != null && e.Current.ErrorCode.Key != default(EnumTagStringErrors))
@@ -914,7 +914,7 @@ namespace EventsEditor
                         && !((IEventConditionTrigger)evt).ConditionTrigger.ToUpper().Equals("FALSE"))
                     {
                         // Validação das tags do Condition Trigger
-                        e = new Kernel.Tag.GeneralTagEnumerator("@" + ((IEventConditionTrigger)evt).ConditionTrigger.Replace("@", ""));
+                        e = new Kernel.Tag.GeneralTagEnumerator("@" + ((IEventConditionTrigger)evt).ConditionTrigger.Replace("@", ""), null);
                         while (e.MoveNext())
                         {
                             if (e.Current != null && e.Current.ErrorCode.Key != default(EnumTagStringErrors))

@@ -57,7 +57,7 @@ namespace EventsEditor
 				}
 			}
 
-			provider = new EventsWrapperItemProvider(m_lsItems.Count, FetchRange, ReleaseWrappers, AddChangedWrapper, InsertChangedWrapper, RemoveChangedWrapper);
+			provider = new EventsWrapperItemProvider(m_lsItems.Count, FetchWrappers, ReleaseWrappers, AddChangedWrapper, InsertChangedWrapper, RemoveChangedWrapper);
 			DataContext = new VirtualizingCollection<EventsWrapper>(provider, 50, 5000);
 			triggerItems.Add(m_lsItems);
 
@@ -84,8 +84,8 @@ namespace EventsEditor
 				// A new event is also appended to the document's serialization list so that saving
 				// includes it.
 				wrapper = new EventsWrapper(this);
-				pLf9DdkQZOS = wrapper.Wrapper as EventTagWrapper;
-				((EventsDocument)Document).eventsList._eventsSerialization.Add(pLf9DdkQZOS.Event);
+				tagWrapper = wrapper.Wrapper as EventTagWrapper;
+				((EventsDocument)Document).eventsList._eventsSerialization.Add(tagWrapper.Event);
 			}
 
 			m_lsItems.Add(wrapper);

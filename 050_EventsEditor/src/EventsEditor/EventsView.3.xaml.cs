@@ -143,7 +143,7 @@ namespace EventsEditor
             {
                 // Any failure is logged against the document name and is not rethrown.
                 Logger.Log(
-                    LogLevel.MessageSeverity.ERROR,
+                    LogLevel.MessageSeverity.Error,
                     new MessageData(
                         string.Format(StringTable.Export_Message, e.Message),
                         this.Document.Name,

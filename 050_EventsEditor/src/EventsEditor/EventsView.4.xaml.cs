@@ -252,19 +252,19 @@ namespace EventsEditor
                     undoHistory.Do(new IndexMemento(triggerItems.IndexOf(TriggersList), index));
                     undoHistory.EndCompoundDo();
                     finish = new MessageData(StringTable.Import_FinishMessage, this.Document.Name);
-                    Logger.Log(LogLevel.MessageSeverity.INFO, finish);
+                    Logger.Log(LogLevel.MessageSeverity.Info, finish);
                     return;
                 }
                 // Only the file name, without its folder, goes into the failure message.
                 path = openDialog.FileName.Split('\\').Last();
                 fail = new MessageData(String.Format(StringTable.Triggers_ImportFail, path) + message,
                     this.Document.Name, null, this.Document.Path);
-                Logger.Log(LogLevel.MessageSeverity.ERRORR, fail);
+                Logger.Log(LogLevel.MessageSeverity.Error, fail);
             }
             catch (Exception ex)
             {
                 fail = new MessageData(String.Format(StringTable.Import_ErrorMessage, ex.Message), this.Document.Name, ex);
-                Logger.Log(LogLevel.MessageSeverity.ERRORR, fail);
+                Logger.Log(LogLevel.MessageSeverity.Error, fail);
                 // Ends the compound only if it is still open, so the undo history is not left
                 // inside a compound step.
                 if (undoHistory.IsCompoundindDo)

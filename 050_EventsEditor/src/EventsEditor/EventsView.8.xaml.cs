@@ -11,6 +11,7 @@ using Kernel.Messages;
 using Memento;
 using Mementos.MonthlyWeekday;
 using EventsEditor.Controls;
+using EventsEditor.EventKernel;
 using EventsEditor.Objects.Properties;
 using Kernel.Logic;
 

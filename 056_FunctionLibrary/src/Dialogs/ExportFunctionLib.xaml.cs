@@ -1,4 +1,5 @@
 using ConfigSuite;
+using ProjectSettings = ConfigSuite.ProjectSettings;
 using ConfigSuite.Internationalization;
 using Kernel;
 using Kernel.Helpers;
@@ -15,7 +16,6 @@ using System.Windows;
 using System.Windows.Controls;
 using WPFHelpers;
 using WPFHelpers.Dialogs;
-using WPFHelpers.Miscellaneous;
 using WPFHelpers.ViewModels;
 
 namespace FunctionLibrary.Dialogs
@@ -63,7 +63,7 @@ namespace FunctionLibrary.Dialogs
                 LogicalLibraryCompiler oCompiler = func.CreateLogicalLibraryCompiler() as LogicalLibraryCompiler;
                 ILogicalUnit oUnit = func.CreateUnit(oDocument,true);
                 List<string> lstNotExportedFunction = new List<string>();
-                oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, out lstNotExportedFunction);
+                oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, ref lstNotExportedFunction);
                 
                 oCompiler.Units.Add(oUnit);
                 List<string> lstMethodsText = oCompiler.ParseMethodsText();
@@ -120,7 +120,7 @@ namespace FunctionLibrary.Dialogs
 
             if (bEmpty)
             {
-                CustomMessageBox.Show(Owner, ConfigSuite.Internationalization.StringTable.UserFunction_Export_Error_NoFunctions_Msg, ConfigSuite.Internationalization.StringTable.ImportExport_ExportTitle, messageBoxButton: System.Windows.MessageBoxButton.OK, messageBoxImage: System.Windows.MessageBoxImage.Information);
+                CustomMessageBox.Show(Owner, ConfigSuite.Internationalization.StringTable.UserFunction_Export_Error_NoFunctions_Msg, ConfigSuite.Internationalization.StringTable.ImportExport_ExportTitle, button: System.Windows.MessageBoxButton.OK, icon: System.Windows.MessageBoxImage.Information);
                 bNothingToExport = true;
             }
 
@@ -159,7 +159,7 @@ namespace FunctionLibrary.Dialogs
                     ILogicalUnit oUnit = func.CreateUnit(oDocument, true);
                     List<string> lstNotExportedFunction = new List<string>();
 
-                    oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, out lstNotExportedFunction);
+                    oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, ref lstNotExportedFunction);
 
                     oCompiler.Units.Add(oUnit);
                     List<string> lstMethodsText = oCompiler.ParseMethodsText();
@@ -211,7 +211,7 @@ namespace FunctionLibrary.Dialogs
                 LogicalLibraryCompiler oCompiler = func.CreateLogicalLibraryCompiler() as LogicalLibraryCompiler;
                 ILogicalUnit oUnit = func.CreateUnit(documentName, true);
                 List<string> lstNotExportedFunction = new List<string>();
-                oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, out lstNotExportedFunction);
+                oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, ref lstNotExportedFunction);
 
                 oCompiler.Units.Add(oUnit);
                 List<string> lstMethodsText = oCompiler.ParseMethodsText();
@@ -267,7 +267,7 @@ namespace FunctionLibrary.Dialogs
 
             if (bEmpty)
             {
-                CustomMessageBox.Show(Owner, ConfigSuite.Internationalization.StringTable.UserFunction_Export_Error_NoFunctions_Msg, ConfigSuite.Internationalization.StringTable.ImportExport_ExportTitle, messageBoxButton: System.Windows.MessageBoxButton.OK, messageBoxImage: System.Windows.MessageBoxImage.Information);
+                CustomMessageBox.Show(Owner, ConfigSuite.Internationalization.StringTable.UserFunction_Export_Error_NoFunctions_Msg, ConfigSuite.Internationalization.StringTable.ImportExport_ExportTitle, button: System.Windows.MessageBoxButton.OK, icon: System.Windows.MessageBoxImage.Information);
                 bNothingToExport = true;
             }
         }
@@ -343,7 +343,7 @@ namespace FunctionLibrary.Dialogs
 
                 List<string> lstNotExportedFunction = new List<string>();
 
-                oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, out lstNotExportedFunction);
+                oUnit.SourceCode = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, ref lstNotExportedFunction);
                 oCompiler.Units.Add(oUnit);
 
                 List<string> lstCurrentImportFunctions = new List<string>();
@@ -351,7 +351,7 @@ namespace FunctionLibrary.Dialogs
                 // FixToPublicStatic runs a second time on the same source. Its list output is
                 // written right after the class header, and its returned text is what function
                 // bodies are cut from below.
-                string strText = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, out lstCurrentImportFunctions);
+                string strText = LogicalLibraryCompiler.FixToPublicStatic(oDocu.SourceCode, ref lstCurrentImportFunctions);
 
                 foreach (string strImport in lstCurrentImportFunctions)
                 {

@@ -21,7 +21,7 @@ namespace ViewFactories
 		{
 			get
 			{
-				return typeof(FunctionLibraryDocument);
+				return typeof(FunctionLibraryDock);
 			}
 		}
 	}

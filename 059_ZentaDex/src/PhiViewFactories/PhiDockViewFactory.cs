@@ -35,7 +35,7 @@ namespace PhiViewFactories
         /// Gets the type of the view.
         /// </summary>
         /// <value>The type of the view.</value>
-        public Type ViewType => typeof(ZentaDexView);
+        public Type ViewType => typeof(ZentaDexDock);
 
         #endregion region
     }

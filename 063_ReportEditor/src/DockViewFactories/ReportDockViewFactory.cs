@@ -11,6 +11,6 @@ namespace DockViewFactories
             return new ReportEditor.DockableWindows.ReportDock().CreateView(o as ReportDocument);
         }
 
-        public Type ViewType => typeof(ReportView);
+        public Type ViewType => typeof(ReportEditor.DockableWindows.ReportDock);
     }
 }

@@ -1,9 +1,6 @@
 using AvalonDock;
 using Editors;
 using Kernel.Messages;
-using NOVA.Elements;
-using NOVA.Enums;
-using NOVA.Reports;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -14,6 +11,8 @@ namespace ReportEditor.DockableWindows
     public partial class ReportDock : DockableContent, IView, ISelectable
     {
         private ReportView m_oReportView;
+
+        public delegate void GotFocusHandler(object sender);
 
         /// <summary>
         /// This event is static, so it is shared by every ReportDock.

@@ -1,17 +1,9 @@
 using ConfigSuite.AttributeHelper;
 using Editors;
 using Editors.PropertyObjects;
-using Graphics.Objects.Properties;
 using Kernel;
-using Kernel.Chart;
-using Kernel.Chart.Axes;
-using Kernel.Chart.Legends;
-using Kernel.Chart.Series.Bar;
-using Kernel.Chart.Series.Pie;
-using Kernel.Chart.Titles;
 using Kernel.Helpers;
 using Microsoft.Windows.Controls.PropertyGrid.Attributes;
-using ReportEditor.UI.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -110,7 +102,7 @@ namespace ReportEditor.Objects
         }
 
         [AttributeCategory("Category_Configuration")]
-        [OrderCategory(CategoryIndex.Configuration)]
+        [OrderCategory(CategoryIndex.Graphics_CategoryConfiguration)]
         [AttributeDisplayName("DisplayName_GChartConfig")]
         [AttributeDescription("Description_GChartConfig")]
         [AttributeTooltip("PropertyGrid_Config_ChartConfiguration")]
@@ -127,7 +119,7 @@ namespace ReportEditor.Objects
         }
 
         [AttributeCategory("Category_Info")]
-        [OrderCategory(CategoryIndex.Info)]
+        [OrderCategory(CategoryIndex.Graphics_CategoryInfo)]
         [AttributeDisplayName("DisplayName_Size")]
         [AttributeDescription("Description_Size")]
         [AttributeTooltip("PropertyGrid_Info_Size")]
@@ -146,7 +138,7 @@ namespace ReportEditor.Objects
             }
         }
         [AttributeCategory("Category_Info")]
-        [OrderCategory(CategoryIndex.Info)]
+        [OrderCategory(CategoryIndex.Graphics_CategoryInfo)]
         [AttributeDisplayName("DisplayName_Title")]
         [AttributeDescription("Description_Title")]
         [AttributeTooltip("PropertyGrid_Config_ChartTitle")]
@@ -290,7 +282,7 @@ namespace ReportEditor.Objects
             }
             if (this.Config.Series == null)
             {
-                this.Config.Series = new PHIObservableCollectionWpf<Serie>();
+                this.Config.Series = new RENRIVANObservableCollectionWpf<Serie>();
             }
             this.Size.DisplayWidthTag.IsEnabled = true;
             this.Size.DisplayHeightTag.IsEnabled = true;

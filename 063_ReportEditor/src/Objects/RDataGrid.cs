@@ -15,7 +15,6 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
 using WPFHelpers.Collections;
-using WPFHelpers.Converter;
 
 namespace ReportEditor.Objects
 {

@@ -12,8 +12,6 @@ using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Editors;
 using Editors.PropertyObjects;
-using Graphics;
-using Graphics.Objects.Properties;
 using Kernel;
 using Kernel.AppClient;
 using Kernel.Helpers;

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Windows.Documents;
 using ConfigSuite.AttributeHelper;
 using Editors;
-using Editors.Helpers;
 using Editors.PropertyObjects;
 using Kernel.Helpers;
 using Kernel.Messages;

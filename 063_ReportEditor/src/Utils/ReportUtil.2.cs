@@ -1,12 +1,6 @@
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
-using ProjectManager;
-using ReportEditor.UI.Windows;
-using ReportEditor.Utils.Pdf;
-using ReportEditor.Utils.Rtf2Html;
-using ReportEditor.Views;
-using ReportEditor.Views.ReportFormatTemplate;
 using System;
 using System.Collections.Generic;
 using System.IO;

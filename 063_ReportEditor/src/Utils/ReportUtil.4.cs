@@ -5,14 +5,12 @@ using System.IO;
 using IWshRuntimeLibrary;
 using System.Windows.Controls.DataVisualization.Charting;
 using System.Printing;
-using ReportEditor.WordEditor;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using System.Windows;
 using System.Windows.Documents;
 using System.Drawing.Printing;
 using System.Drawing;
-using Utils;
 using Kernel;
 using Editors;
 using System.Drawing.Text;
@@ -35,8 +33,6 @@ using FontStyle = System.Drawing.FontStyle;
 using OpenHtmlToPdf;
 using System.Windows.Media;
 using System.Windows.Threading;
-using ReportEditor.Wizards;
-using Filter = Kernel.Filter;
 
 namespace ReportEditor.Utils
 {

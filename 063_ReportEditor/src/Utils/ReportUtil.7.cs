@@ -1,7 +1,4 @@
 using Editors;
-using Editors.Helpers;
-using Editors.Managers;
-using Editors.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Controls.DataVisualization.Charting;
-using ReportEditor.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using System.Windows.Xps.Packaging;

@@ -14,6 +14,30 @@ namespace Kernel.Helpers
     public static class AssemblyHelper
     {
         /// <summary>
+        /// Loads the assembly assemblyName.dll of the install folder into the process, with withInfrastructure also
+        /// the assemblies it references. A missing or bad file throws only with throwError (null otherwise).
+        /// </summary>
+        public static Assembly Load(string assemblyName, bool throwError, bool withInfrastructure)
+        {
+            try
+            {
+                Assembly assembly = Assembly.LoadFrom(Paths.AppendInstallPath(assemblyName + ".dll"));
+                if (withInfrastructure)
+                {
+                    foreach (AssemblyName reference in assembly.GetReferencedAssemblies())
+                        Assembly.Load(reference);
+                }
+                return assembly;
+            }
+            catch (Exception)
+            {
+                if (throwError)
+                    throw;
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Returns all compiled public classes, interfaces, structs and enums from the assembly
         /// </summary>
         /// <param name="dllPath"></param>

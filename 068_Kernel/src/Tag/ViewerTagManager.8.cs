@@ -27,6 +27,18 @@ namespace Kernel.Tag
             }
         }
 
+        /// <summary>
+        /// Subscribes again every tag property of m_tdpDictionaryTags (the counterpart of UnsubscribeAll).
+        /// </summary>
+        public static void SubscribeAll()
+        {
+            if (m_tdpDictionaryTags == null)
+                return;
+
+            foreach (var dik in m_tdpDictionaryTags)
+                m_tstRTagActions.SubscribeProperty(dik.Value);
+        }
+
         private static string currentUserName;
         private static string currentUserProfileName;
         private static DateTime lastActivatedTime;

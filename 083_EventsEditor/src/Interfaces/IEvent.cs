@@ -28,6 +28,8 @@ namespace EventsEditor
         string ActionType { get; set; }
         double DeadBand { get; set; }
         string Expression { get; set; }
+        string ErrorMessageExpression { get; set; }
+        bool HasErrorExpression { get; set; }
         ILogicalUnit LogicalExpression { get; set; }
         string Service { get; set; }
         string TriggerValue { get; set; }

@@ -1,13 +1,9 @@
-using Base;
 using ConfigSuite.Internationalization;
-using ConfigSuite.ProjectConfig;
 using ConfigSuite.ProjectSettings;
 using Editors;
 using Kernel;
 using Kernel.DataBaseHelper;
 using Kernel.Helpers;
-using Kernel.HistoryHelper;
-using Kernel.IO;
 using Kernel.Logic;
 using Kernel.Messages;
 using Kernel.Tag;
@@ -16,8 +12,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Controls;
-using static ConfigSuite.ProjectSettings.LogLevel;
-using static Kernel.SecureStorage.Enum;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace HistoryEditor.Utils
 {
@@ -28,14 +23,6 @@ namespace HistoryEditor.Utils
     public class HistoryUtil
     {
         #region DEFINITIONS
-
-        public delegate void UpdateHistoryRuntime(string docName);
-        public delegate void UpdateTagsHistory(string docName, bool add, List<string> tags);
-        public delegate void UpdateHistTagsDeadband(Dictionary<string, double> tags);
-        public delegate void UpdateHistType(List<string> tags, bool isProperty, string connDatabase);
-        public delegate void UpdateHistSettings(List<string> tags, bool neverDelete, int daysToKeep);
-        public delegate void UpdateSaveMode(string docName, bool sum, int tipo, string param);
-        public delegate void UpdateTableType(string docName, int type, string tableName, bool storeQuality);
 
         public static UpdateHistoryRuntime UpdateHistoryRuntimeEvent;
         public static UpdateTagsHistory UpdateTagsHistoryEvent;

@@ -14,6 +14,14 @@ namespace HistoryEditor.Utils;
 
 public partial class HistoryUtil
 {
+	public delegate void UpdateHistoryRuntime(string docName);
+	public delegate void UpdateTagsHistory(string docName, bool add, List<string> tags);
+	public delegate void UpdateHistTagsDeadband(Dictionary<string, double> tags);
+	public delegate void UpdateHistType(List<string> tags, bool isProperty, string connDatabase);
+	public delegate void UpdateHistSettings(List<string> tags, bool neverDelete, int daysToKeep);
+	public delegate void UpdateSaveMode(string docName, bool sum, int tipo, string param);
+	public delegate void UpdateTableType(string docName, int type, string tableName, bool storeQuality);
+
 	public static UpdateHistoryRuntime UpdateHistoryRuntimeEvent;
 
 	public static UpdateTagsHistory UpdateTagsHistoryEvent;
@@ -328,28 +336,28 @@ public partial class HistoryUtil
 		{
 			if (!VerifyString(historyName))
 			{
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, string.Format(StringTable.SVHistory_Create_Error, "history name"));
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Create_Error, "history name"));
 				return false;
 			}
 			// connectionItem must be non-null. An empty string means proprietary storage, while a
 			// non-empty one selects database storage (HistoryType 1) on that connection.
 			if (connectionItem.Any((char c) => Constants.InvalidFolderChars.Contains(c)))
 			{
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, string.Format(StringTable.SVHistory_Create_Error, "connection item"));
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Create_Error, "connection item"));
 				return false;
 			}
 			// Brackets and dots are stripped before the character check, so "Tank[1].Level" is
 			// checked as "Tank1Level".
 			if (tags.Any((string c) => c.Replace("[", "").Replace("]", "").Replace(".", "").Any((char ch) => !TagManager.IsValidTagChar(ch))))
 			{
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, string.Format(StringTable.SVHistory_Create_Error, "tag name"));
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Create_Error, "tag name"));
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument != null)
 			{
 				string text = string.Format(StringTable.SVHIstory_Create_DocumentExits, historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			historyDocument = new HistoryDocument();
@@ -388,13 +396,13 @@ public partial class HistoryUtil
 			historyDocument.SaveAs(historyName);
 			HistoryUtil.UpdateHistoryRuntimeEvent?.Invoke(historyName);
 			string text2 = string.Format(StringTable.SVHistory_Create_Debug, historyName);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.DataUtil, text2);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text2);
 			return true;
 		}
 		catch (Exception ex)
 		{
 			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.Create", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 			return false;
 		}
 	}
@@ -430,14 +438,14 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.Delete");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.Delete", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			List<string> list = new List<string>();
@@ -453,13 +461,13 @@ public partial class HistoryUtil
 				File.Delete(historyDocument.Path);
 			}
 			string text3 = string.Format(StringTable.SVHistory_Delete_Debug, historyName);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.DataUtil, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text3);
 			return true;
 		}
 		catch (Exception ex)
 		{
 			string text4 = string.Format(StringTable.SVHistory_Exception, "SVHistory.Delete", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text4);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text4);
 			return false;
 		}
 	}
@@ -471,7 +479,7 @@ public partial class HistoryUtil
 			if (tags == null || tags.Count == 0 || string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AppendTags");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			// A list holding just one empty string counts as no tags. Empty entries in longer
@@ -479,14 +487,14 @@ public partial class HistoryUtil
 			if (tags.Count == 1 && tags.First() == "")
 			{
 				string text2 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AppendTags");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text3 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.AppendTags", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 				return false;
 			}
 			List<string> list = new List<string>();
@@ -504,7 +512,7 @@ public partial class HistoryUtil
 					if (!string.IsNullOrEmpty(item) && historyDocument2.Items.FirstOrDefault((HistoryItem h) => h.TagName.ToUpper() == item.ToUpper()) != null)
 					{
 						string text5 = string.Format(StringTable.SVHistory_AppendTags_AlreadyConfiguredAnotherDoc, item, historyName, historyDoc);
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text5);
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5);
 						list.Add(item);
 					}
 				}
@@ -523,7 +531,7 @@ public partial class HistoryUtil
 				if (historyItem != null)
 				{
 					string text6 = string.Format(StringTable.SVHistory_AppendTags_AlreadyConfigured, tag, historyName);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text6);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text6);
 					continue;
 				}
 				ITypeString runtimeTagFromTagName = TagManager.GetRuntimeTagFromTagName(tag);
@@ -531,7 +539,7 @@ public partial class HistoryUtil
 				if (runtimeTagFromTagName == null || TagManager.IsDummyTag(runtimeTagFromTagName))
 				{
 					string text7 = string.Format(StringTable.SVHistory_AppendTags_TagNotExist, tag, historyName);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text7);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text7);
 					continue;
 				}
 				historyItem = new HistoryItem(historyDocument);
@@ -540,7 +548,7 @@ public partial class HistoryUtil
 				historyDocument.Items.Insert(index, historyItem);
 				flag = true;
 				string text8 = string.Format(StringTable.SVHistory_AppendTags_Debug, tag, historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.DataUtil, text8);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text8);
 			}
 			if (flag)
 			{
@@ -553,7 +561,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text9 = string.Format(StringTable.SVHistory_Exception, "SVHistory.AppendTags", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text9);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text9);
 			return false;
 		}
 	}
@@ -565,14 +573,14 @@ public partial class HistoryUtil
 			if (tags == null || tags.Count == 0 || string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.RemoveTags");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.RemoveTags", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			List<string> list = new List<string>();
@@ -586,11 +594,11 @@ public partial class HistoryUtil
 						historyDocument.Items.Remove(historyItem);
 						list.Add(tag);
 						string text3 = string.Format(StringTable.SVHistory_RemoveTags_Debug, tag, historyName);
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.DataUtil, text3);
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text3);
 						continue;
 					}
 					string text4 = string.Format(StringTable.SVHistory_RemoveTags_NotConfigured, tag, historyName);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text4);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text4);
 				}
 			}
 			if (list.Count > 0)
@@ -606,7 +614,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text5 = string.Format(StringTable.SVHistory_Exception, "SVHistory.RemoveTags", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text5);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5);
 			return false;
 		}
 	}
@@ -643,7 +651,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text = string.Format(StringTable.SVHistory_Exception, "SVHistory.UpdateTagsDeadband", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 			return false;
 		}
 	}
@@ -656,14 +664,14 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.ChangeType");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.CjangeType", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -710,7 +718,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeType", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 			return false;
 		}
 	}
@@ -723,14 +731,14 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.ChangeSettings");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.ChangeSettings", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -775,7 +783,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeSettings", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 			return false;
 		}
 	}
@@ -788,14 +796,14 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.AddSaveMode", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -829,14 +837,14 @@ public partial class HistoryUtil
 						{
 							string text3 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
 							string text4 = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
-							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3 + ". " + text4);
+							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3 + ". " + text4);
 							return false;
 						}
 						if (!(runtimeTagFromTagName is ITag))
 						{
 							string text5 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
 							string text6 = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
-							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text5 + ". " + text6);
+							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5 + ". " + text6);
 							return false;
 						}
 					}
@@ -859,14 +867,14 @@ public partial class HistoryUtil
 				{
 					string text7 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
 					string text8 = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text7 + ". " + text8);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text7 + ". " + text8);
 					return false;
 				}
 				if (!(runtimeTagFromTagName is ITag))
 				{
 					string text9 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
 					string text10 = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text9 + ". " + text10);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text9 + ". " + text10);
 					return false;
 				}
 				if (!historyDocument.DefaultItem.IsTrigger || historyDocument.DefaultItem.SaveTrigger != param)
@@ -896,7 +904,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text11 = string.Format(StringTable.SVHistory_Exception, "SVHistory.AddSaveMode", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text11);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text11);
 			return false;
 		}
 	}
@@ -909,14 +917,14 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.RemoveSaveMode");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.RemoveSaveMode", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -970,7 +978,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.RemoveSaveMode", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 			return false;
 		}
 	}
@@ -1036,7 +1044,7 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.GetHistoryTagsList");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				// Every failure returns an empty list, the same as a document with no tags. The
 				// reason is only in the log.
 				return new List<string>();
@@ -1045,7 +1053,7 @@ public partial class HistoryUtil
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.GetHistoryTagsList", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return new List<string>();
 			}
 			List<string> list = new List<string>();
@@ -1058,7 +1066,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.GetHistoryTagsList", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 			return new List<string>();
 		}
 	}
@@ -1070,14 +1078,14 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(historyName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.GetHistoryHeader");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return new List<string>();
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.GetHistoryHeader", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return new List<string>();
 			}
 			// The header has a fixed layout of 15 entries. Index 0 is Enable, 1 to 5 are the save
@@ -1129,7 +1137,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.GetHistoryHeader", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 			return new List<string>();
 		}
 	}
@@ -1142,20 +1150,20 @@ public partial class HistoryUtil
 			if (string.IsNullOrEmpty(docName))
 			{
 				string text = string.Format(StringTable.SVHistory_InvalidParameter1, "docName", "SVHistory.ChangeTableType");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text);
 				return false;
 			}
 			historyDocument = GetHistoryDocument(docName);
 			if (historyDocument == null)
 			{
 				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.ChangeTableType", docName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
 				return false;
 			}
 			if (type != 0 && type != 1)
 			{
 				string text3 = string.Format(StringTable.SVHistory_InvalidParameter1, "tableType", "SVHistory.ChangeTableType");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text3);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
 				return false;
 			}
 			// Table layout applies only to database storage, so documents with HistoryType 0 or no
@@ -1163,7 +1171,7 @@ public partial class HistoryUtil
 			if (historyDocument.DefaultItem == null || historyDocument.DefaultItem.HistoryType == 0)
 			{
 				string text4 = string.Format(StringTable.ChangeTableType_Proprietary_Error, docName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text4);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text4);
 				return false;
 			}
 			bool flag = false;
@@ -1208,7 +1216,7 @@ public partial class HistoryUtil
 		catch (Exception ex)
 		{
 			string text5 = string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeTableType", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataUtil, text5);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5);
 			return false;
 		}
 	}

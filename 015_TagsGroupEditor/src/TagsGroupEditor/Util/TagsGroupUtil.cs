@@ -41,7 +41,7 @@ namespace TagsGroupEditor.Util
                 if (doc != null)
                 {
                     string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_CreateTagsGroup_DocumentExits, groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                     return false;
                 }
                 doc = new TagsGroupDocument();
@@ -59,13 +59,13 @@ namespace TagsGroupEditor.Util
                 groupName = Path.GetFileName(groupName);
                 doc.SaveAs(groupName);
                 string sucess = string.Format(ConfigSuite.Internationalization.StringTable.CreateTagsGroup_Debug, groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.TagsGroupUtils, sucess);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Tags, sucess);
                 result = true;
             }
             catch (Exception ex)
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_Exception, "SVTags.CreateTagsGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
             }
 
             return result;
@@ -86,7 +86,7 @@ namespace TagsGroupEditor.Util
                 if (string.IsNullOrEmpty(groupName))
                 {
                     error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidParam, "SVTags.DeleteTagsGroup");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                     return false;
                 }
 
@@ -94,7 +94,7 @@ namespace TagsGroupEditor.Util
                 if (doc == null)
                 {
                     warning = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DocumentNotFound, "SVTags.DeleteTagsGroup", groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, warning);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, warning);
                     return false;
                 }
 
@@ -105,14 +105,14 @@ namespace TagsGroupEditor.Util
                     File.Delete(doc.Path);
                 }
                 log = string.Format(ConfigSuite.Internationalization.StringTable.DeleteTagsGroup_Debug, groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.TagsGroupUtils, log);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Tags, log);
                 result = true;
                 return result;
             }
             catch (Exception ex)
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_Exception, "SVTags.DeleteTagsGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return false;
             }
         }
@@ -130,7 +130,7 @@ namespace TagsGroupEditor.Util
                 if (string.IsNullOrEmpty(groupName))
                 {
                     string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidParam, "SVTags.AddTagsToGroup");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                     return false;
                 }
 
@@ -138,7 +138,7 @@ namespace TagsGroupEditor.Util
                 if (doc == null)
                 {
                     string warning = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DocumentNotFound, "SVTags.AddTagsToGroup", groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, warning);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, warning);
                     return false;
                 }
 
@@ -157,7 +157,7 @@ namespace TagsGroupEditor.Util
                             // warning.
                             if (existItem.TagName.Equals(tagName))
                             {
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.TagsGroupUtils,
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Tags,
                                                   string.Format(ConfigSuite.Internationalization.StringTable.SVTags_Exception_AlreadyUsedTag, tagName, groupName));
                             }
                         }
@@ -192,7 +192,7 @@ namespace TagsGroupEditor.Util
                             {
                                 // Warning for tag not found.
                                 string info = string.Format(ConfigSuite.Internationalization.StringTable.AddTagsToGroup_InvalidTag, tagName, groupName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                             }
                         }
                     }
@@ -210,7 +210,7 @@ namespace TagsGroupEditor.Util
             catch (Exception ex)
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_Exception, "SVTags.AddTagsToGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return false;
             }
         }
@@ -228,7 +228,7 @@ namespace TagsGroupEditor.Util
                 if (string.IsNullOrEmpty(groupName))
                 {
                     string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidParam, "SVTags.RemoveTagsFromGroup");
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                     return false;
                 }
 
@@ -236,7 +236,7 @@ namespace TagsGroupEditor.Util
                 if (doc == null)
                 {
                     string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DocumentNotFound, "SVTags.RemoveTagsFromGroup", groupName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                     return false;
                 }
 
@@ -269,7 +269,7 @@ namespace TagsGroupEditor.Util
             catch (Exception ex)
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_Exception, "SVTags.RemoveTagsFromGroup", ex.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return false;
             }
         }
@@ -290,7 +290,7 @@ namespace TagsGroupEditor.Util
                 if (showError)
                 {
                     string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DocumentNotFound, "SVTags.GetTagsFromGroup", docName);
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 }
                 return tagsName;
             }
@@ -406,7 +406,7 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyTagsGroup, "SVTags.GetNotificationInfo");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return null;
             }
 
@@ -414,7 +414,7 @@ namespace TagsGroupEditor.Util
             if (doc == null)
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidTagsGroup, "SVTags.GetNotificationInfo", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return null;
             }
 
@@ -440,14 +440,14 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyTagsGroup, "SVTags.GetNotificationInfo");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return null;
             }
 
             if (string.IsNullOrEmpty(notificationAlias))
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyNotification, "SVTags.GetNotificationInfo");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return null;
             }
 
@@ -455,7 +455,7 @@ namespace TagsGroupEditor.Util
             if (doc == null)
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidTagsGroup, "SVTags.GetNotificationInfo", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return null;
             }
 
@@ -464,7 +464,7 @@ namespace TagsGroupEditor.Util
             if (notification is null)
             {
                 string error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidNotification, "SVTags.GetNotificationInfo", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return null;
             }
 
@@ -492,8 +492,8 @@ namespace TagsGroupEditor.Util
                 ["Freeze"] = item.IsFreeze.ToString(),
                 ["True"] = item.IsTrue.ToString(),
                 ["False"] = item.IsFalse.ToString(),
-                ["Email"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == NotificationItem.Type.Email).Select(notification => notification.Alias).ToList()),
-                ["WhatsApp"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == NotificationItem.Type.WhatsApp).Select(notification => notification.Alias).ToList()),
+                ["Email"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.EMAIL).Select(notification => notification.Alias).ToList()),
+                ["WhatsApp"] = string.Join(";", item.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.WHATSAPP).Select(notification => notification.Alias).ToList()),
                 ["Subject"] = item.Subject,
                 ["Body"] = item.Body,
                 ["IsEnabled"] = item.IsEnabled
@@ -550,14 +550,14 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyTagsGroup, "SVTags.CreateNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return 1;
             }
 
             if (string.IsNullOrEmpty(alias))
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyNotification, "SVTags.CreateNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return 2;
             }
 
@@ -565,7 +565,7 @@ namespace TagsGroupEditor.Util
             if (doc is null)
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidTagsGroup, "SVTags.CreateNotification", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return 3;
             }
 
@@ -602,7 +602,7 @@ namespace TagsGroupEditor.Util
                     if (string.IsNullOrEmpty(newAlias))
                     {
                         error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyNotification, "SVTags.CreateNotification");
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                         return 2;
                     }
 
@@ -611,7 +611,7 @@ namespace TagsGroupEditor.Util
                     if (duplicatedNotification != null && duplicatedNotification != notification)
                     {
                         error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DuplicatedNotification, "SVTags.CreateNotification", newAlias);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                         return 10;
                     }
                     // The key is removed so the reflection loop below does not treat "Alias" as a
@@ -623,7 +623,7 @@ namespace TagsGroupEditor.Util
                 // WhatsApp recipients.
                 if (properties.TryGetValue("WhatsApp", out string whatsapp))
                 {
-                    var items = notification.NotificationItems.Where(notification => notification.NotificationType == NotificationItem.Type.WhatsApp).ToList();
+                    var items = notification.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.WHATSAPP).ToList();
                     foreach (var item in items)
                     {
                         notification.NotificationItems.Remove(item);
@@ -644,7 +644,7 @@ namespace TagsGroupEditor.Util
                             if (contactSetting is null)
                             {
                                 string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidWhatsApp, "SVTags.CreateNotification", contactName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                                 return 7;
                             }
                             // This check runs against every remaining recipient. That includes
@@ -654,7 +654,7 @@ namespace TagsGroupEditor.Util
                             if (duplicatedContact != null)
                             {
                                 string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DuplicatedWhatsApp, "SVTags.CreateNotification", contactName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                                 return 9;
                             }
                             notification.AddItem(contactName, false);
@@ -668,7 +668,7 @@ namespace TagsGroupEditor.Util
                 {
                     // Same replace-not-append rule as WhatsApp: the old e-mail recipients are
                     // removed before the new list is parsed.
-                    var items = notification.NotificationItems.Where(notification => notification.NotificationType == NotificationItem.Type.Email).ToList();
+                    var items = notification.NotificationItems.Where(notification => notification.NotificationType == (int)NotificationType.EMAIL).ToList();
                     foreach (var item in items)
                     {
                         notification.NotificationItems.Remove(item);
@@ -685,7 +685,7 @@ namespace TagsGroupEditor.Util
                             if (contactSetting is null)
                             {
                                 string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidEmail, "SVTags.CreateNotification", contactName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                                 return 6;
                             }
                             // Checked against all recipients, including the WhatsApp ones just
@@ -694,7 +694,7 @@ namespace TagsGroupEditor.Util
                             if (duplicatedContact != null)
                             {
                                 string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DuplicatedEmail, "SVTags.CreateNotification", contactName);
-                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                                 return 8;
                             }
                             notification.AddItem(contactName, true);
@@ -737,7 +737,7 @@ namespace TagsGroupEditor.Util
                     if (p == null)
                     {
                         string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidProperty, "SVTags.CreateNotification", propertyName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                         return 4;
                     }
 
@@ -752,7 +752,7 @@ namespace TagsGroupEditor.Util
                         if (!bool.TryParse(item.Value, out bool boolValue))
                         {
                             string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidPropertyValue, "SVTags.CreateNotification", propertyName);
-                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                             return 5;
                         }
                         p.SetValue(notification, boolValue);
@@ -760,7 +760,7 @@ namespace TagsGroupEditor.Util
                     else
                     {
                         string info = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidProperty, "SVTags.CreateNotification", propertyName);
-                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, info);
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, info);
                         return 4;
                     }
                 }
@@ -793,14 +793,14 @@ namespace TagsGroupEditor.Util
             if (string.IsNullOrEmpty(groupName))
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyTagsGroup, "SVTags.DeleteNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return 1;
             }
 
             if (string.IsNullOrEmpty(alias))
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_EmptyNotification, "SVTags.DeleteNotification");
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return 2;
             }
 
@@ -808,7 +808,7 @@ namespace TagsGroupEditor.Util
             if (doc is null)
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidTagsGroup, "SVTags.DeleteNotification", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return 3;
             }
 
@@ -818,7 +818,7 @@ namespace TagsGroupEditor.Util
             if (notification is null)
             {
                 error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_InvalidNotification, "SVTags.DeleteNotification", groupName);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.TagsGroupUtils, error);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
                 return 4;
             }
 

@@ -293,8 +293,8 @@ namespace AlarmsEditor.Controls
 
                     // This line requires an owning view and its Document. With a null view it will
                     // throw instead of returning false.
-                    Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, string.Format(ConfigSuite.Internationalization.StringTable.Alarm_ErrorTag, tag != null ? tag.AtomicName : Tag, tag != null ? tag.Type : default(EnumTagType))
-                        , GetView().Document.FullNameDocument, GetView().Document.Path, Id);
+                    Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData(string.Format(ConfigSuite.Internationalization.StringTable.Alarm_ErrorTag, tag != null ? tag.AtomicName : Tag, tag != null ? tag.Type : default(EnumTagType))
+                        , GetView().Document.FullNameDocument, null, GetView().Document.Path, new Kernel.Messages.AlarmEditorReference(Id)));
                     return false;
                 }
 

@@ -1041,7 +1041,7 @@ namespace AlarmsEditor.Util
                     string table = "alr_" + localPath + doc.Name + "_" + db.GetSuffix(connectionString);
 
                     //retorna todos os items desta tabela.
-                    items = db.GetAlarmItems(table);
+                    items = db.GetAlarmItems(table, null, null);
                 }
             }
 
@@ -1401,7 +1401,7 @@ namespace AlarmsEditor.Util
 
                         // tg is dereferenced here without a try block, so a null tg throws to the
                         // caller after the document has already been saved.
-                        tags.Add(tg.Name, types);
+                        tags.Add(tg.Name.ValueString, types);
 
                         // The event uses the root manager's name as the document name and sets the
                         // runtime flag to true.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using OPCHDAClientEditor.OPCHDAKernel;
 using Editors;
-using OPCHDAClientEditor.DragNDrop;
 using Kernel.Tag;
 using ConfigSuite.Internationalization;
 using Editors.Controls;
@@ -322,7 +321,7 @@ namespace OPCHDAClientEditor.Controls
                             Kernel.Tag.ITag tag = tagManager.GetTag(Tag, false);
                             Kernel.Helpers.ICommURI commUri = new Kernel.Helpers.CommURI("");
                             commUri.Group = View.m_OPCHDADocument.Name;
-                            commUri.Server = Kernel.Helpers.ServerType.HDA.ToString();
+                            commUri.Server = Kernel.Helpers.ServerType.OpcHDA.ToString();
                             commUri.Item = this.Item;
                             tag.Comm.Value = commUri.Uri;
                             ((IDisposable)commUri).Dispose();
@@ -793,9 +792,9 @@ namespace OPCHDAClientEditor.Controls
             get
             {
                 List<string> itemslist = new List<string>();
-                foreach (int i in Enum.GetValues(typeof(ItemType)))
+                foreach (int i in Enum.GetValues(typeof(EnumItemType)))
                 {
-                    itemslist.Add(Enum.GetName(typeof(ItemType), i));
+                    itemslist.Add(Enum.GetName(typeof(EnumItemType), i));
                 }
                 // Names are sorted alphabetically, so a position in this list does not match the
                 // enum value.

@@ -404,7 +404,7 @@ namespace OPCHDAClientEditor.Controls
 			}
 			catch(Exception ex) 
 			{
-				Logger.Log(LogLevel.MessageSeverity.error, new MessageData("OPCHDAWrapper - GetServers -- ", ex, view.Document.FullNameDocument, ((OPCHDADocument)view.Document).GetEditorReference()));
+				Logger.Log(LogLevel.MessageSeverity.Error, new MessageData("OPCHDAWrapper - GetServers -- ", ex, view.Document.FullNameDocument, ((OPCHDADocument)view.Document).GetEditorReference()));
 			}
 		}
 

@@ -364,6 +364,8 @@ public partial class AnchorItem : IDisposable, ICloneable, IEquatable<AnchorItem
         disposed = true;
     }
 
+    public delegate string GetItemIndexHandler(AnchorItem item);
+
     public event GetItemIndexHandler GetItemIndex;
 
     public string ItemIndex

@@ -7,7 +7,7 @@ namespace RecipeEditor.Objects.Properties
     /// <summary>
     /// Beyond the base class, only this name and the RecipeDocument-typed constructor are added.
     /// </summary>
-    [AttributeHelper.AttributeDisplayName("DisplayName_RecipeDocument")]
+    [ConfigSuite.AttributeHelper.AttributeDisplayName("DisplayName_RecipeDocument")]
     public class RecipeDocProperty : GenericDocProperty
     {
         public RecipeDocProperty(RecipeDocument doc)

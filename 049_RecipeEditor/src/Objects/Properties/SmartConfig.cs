@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ConfigSuite;
 using System.Xml.Serialization;
-using RecipeEditor.Pages;
-using Editors.Globalization;
-using Messages;
 using WPFHelpers.Controls;
 using WPFHelpers.Collections;
 using System.Runtime.Serialization;
@@ -24,7 +21,7 @@ namespace RecipeEditor.Objects.Properties
         /// attaches them.
         /// </summary>
         [DataMember(Name = "SmartItems")]
-        private PHIObservableCollectionWpf<SmartItem> m_cSmartItems;
+        private RENRIVANObservableCollectionWpf<SmartItem> m_cSmartItems;
         [DataMember(Name = "SmartContent")]
         private String m_strSmartContent = "";
         [DataMember(Name = "ModifiedDate")]
@@ -40,7 +37,7 @@ namespace RecipeEditor.Objects.Properties
         public SmartConfig(bool addNewItem = true)
             : base()
         {
-            this.m_cSmartItems = new PHIObservableCollectionWpf<SmartItem>();
+            this.m_cSmartItems = new RENRIVANObservableCollectionWpf<SmartItem>();
             if (addNewItem)
                 this.SmartItems.Add(new SmartItem(true));
         }
@@ -49,12 +46,12 @@ namespace RecipeEditor.Objects.Properties
         #region properties
         [ConfigSuite.AttributeHelper.IsChildCategorized(false)]
         [ConfigSuite.AttributeHelper.AttributeCategory("Category_Configuration")]
-        [ConfigSuite.AttributeHelper.OrderCategory(ConfigSuite.AttributeHelper.CategoryIndex.Category_1)]
+        [ConfigSuite.AttributeHelper.OrderCategory((short)1)]
         [ConfigSuite.AttributeHelper.AttributeDisplayName("DisplayName_SmartConfig")]
         [ConfigSuite.AttributeHelper.AttributeDescription("Description_SmartConfig")]
         [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
         [Microsoft.Windows.Controls.PropertyGrid.Attributes.ExpandableObject]
-        public PHIObservableCollectionWpf<SmartItem> SmartItems
+        public RENRIVANObservableCollectionWpf<SmartItem> SmartItems
         {
             get
             {
@@ -171,7 +168,7 @@ namespace RecipeEditor.Objects.Properties
                 item.RegisterGetItemIndex(GetItemIndex);
             }
         }
-        public void SetItems(PHIObservableCollectionWpf<SmartItem> collection)
+        public void SetItems(RENRIVANObservableCollectionWpf<SmartItem> collection)
         {
             // While an undo or redo is being applied, no changing notification is raised, so the
             // replay is not recorded again; the changed notification is still raised.

@@ -1,4 +1,3 @@
-using RecipeEditor.Tools;
 using System;
 using System.Collections.Specialized;
 using System.Collections.Generic;
@@ -28,7 +27,7 @@ namespace RecipeEditor.Objects.Properties
     [DataMember(Name = "Line")]
     private int line;
     [DataMember(Name = "Anchors")]
-    private PHIObservableCollectionWpf<AnchorItem> anchors;
+    private RENRIVANObservableCollectionWpf<AnchorItem> anchors;
     [DataMember(Name = "Quant1")]
     private int quant1;
     [DataMember(Name = "UntilEnd1")]
@@ -71,7 +70,7 @@ namespace RecipeEditor.Objects.Properties
       tag = "";
       valueAnchored = "";
       line = -1;
-      anchors = new PHIObservableCollectionWpf<AnchorItem>();
+      anchors = new RENRIVANObservableCollectionWpf<AnchorItem>();
       quant1 = 1;
       quant2 = 1;
       isUnique = true;
@@ -207,7 +206,7 @@ namespace RecipeEditor.Objects.Properties
     {
       get
       {
-        return ((Kernel.Helpers.eSmartItemType)typeIndex).ToString();
+        return ((eSmartItemType)typeIndex).ToString();
       }
     }
     public int Token
@@ -230,7 +229,7 @@ namespace RecipeEditor.Objects.Properties
     /// <summary>
     /// There is no equality check, and the new list is not wired to this item's handlers.
     /// </summary>
-    public PHIObservableCollectionWpf<AnchorItem> Anchors
+    public RENRIVANObservableCollectionWpf<AnchorItem> Anchors
     {
       get
       {
@@ -249,7 +248,7 @@ namespace RecipeEditor.Objects.Properties
     /// <summary>
     /// The comparison follows order and uses AnchorItem.Equals; other must not be null.
     /// </summary>
-    private bool AreAnchorsEqual(PHIObservableCollectionWpf<AnchorItem> other)
+    private bool AreAnchorsEqual(RENRIVANObservableCollectionWpf<AnchorItem> other)
     {
       if(Anchors.Count != other.Count)
         return false;
@@ -637,7 +636,7 @@ namespace RecipeEditor.Objects.Properties
     {
       if(anchors == null)
       {
-        anchors = new PHIObservableCollectionWpf<AnchorItem>();
+        anchors = new RENRIVANObservableCollectionWpf<AnchorItem>();
         anchors.Add(new AnchorItem());
         anchors.Add(new AnchorItem());
         anchors.Add(new AnchorItem());
@@ -677,7 +676,7 @@ namespace RecipeEditor.Objects.Properties
             anchors[index] = (AnchorItem) null;
           }
           anchors.Clear();
-          anchors = (PHIObservableCollectionWpf<AnchorItem>) null;
+          anchors = (RENRIVANObservableCollectionWpf<AnchorItem>) null;
         }
         tag = (string) null;
         valueAnchored = (string) null;
@@ -782,10 +781,10 @@ namespace RecipeEditor.Objects.Properties
       }
     }
     /// <summary>
-    /// This class always passes null for the callback; the last argument is the anchor that is
+    /// This class always passes null for the brush; the last argument is the anchor that is
     /// changing, or null.
     /// </summary>
-    public delegate void BrushEditor(object sender, EventController.ResultCallback callback, AnchorItem test = null);
+    public delegate void BrushEditor(SmartItem sender, System.Windows.Media.Brush brush, AnchorItem test = null);
     public delegate int GetItemIndexHandler(SmartItem item);
   }
 }

@@ -1,5 +1,6 @@
 
 using System.ComponentModel;
+using EventsEditor.EventKernel;
 using System.Diagnostics.CodeAnalysis;
 
 

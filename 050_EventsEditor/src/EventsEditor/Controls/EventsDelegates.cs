@@ -42,3 +42,19 @@ namespace EventsEditor
         public delegate void SelectDocPropertiesHandler();
     }
 }
+
+namespace EventsEditor
+{
+    /// <summary>
+    /// Finds the change entry of a row (EventsView.OnWrapperCloned): an entry matches when its Index is TargetIndex.
+    /// </summary>
+    internal class IndexMatcher
+    {
+        public int TargetIndex;
+
+        public bool MatchesIndex(IndexEventsWrapper entry)
+        {
+            return entry != null && entry.Index == TargetIndex;
+        }
+    }
+}

@@ -190,8 +190,8 @@ namespace EventsEditor.Controls
 			OnPropertyChanged ("EventType");
 			mIsSynchronizing = false;
 		}
-		public IList<string> EventTypes { get { return EventsEditor.EventKernel.EventFactory.EventTypes; } }
-		public IList<string> ActionTypes { get { return EventsEditor.EventKernel.EventFactory.ActionTypes; } }
+		public IList<string> EventTypes { get { return EventsEditor.EventFactory.EventTypes; } }
+		public IList<string> ActionTypes { get { return EventsEditor.EventFactory.ActionTypes; } }
 
 		/// <summary>
 		/// Событие, которое содержит обертка

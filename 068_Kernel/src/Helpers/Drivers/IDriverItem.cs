@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Kernel.Tag;
 
 namespace Kernel.Helpers.Drivers
@@ -11,5 +12,12 @@ namespace Kernel.Helpers.Drivers
         string Tag { get; set; }
         string Item { get; set; }
         bool hasChangeConfig(ITag tag);
+        // The editors' tag grids: the tag name before the last edit, the undo/redo flag, and change notifications.
+        string OldTag { get; set; }
+        bool InUndoRedo { get; set; }
+        void RegisterOnPropertyChanged(PropertyChangedEventHandler handler);
+        void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler);
+        void RegisterOnPropertyChanging(PropertyChangingEventHandler handler);
+        void UnregisterOnPropertyChanging(PropertyChangingEventHandler handler);
     }
 }

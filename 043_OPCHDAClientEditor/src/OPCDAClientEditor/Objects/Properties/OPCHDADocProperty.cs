@@ -4,7 +4,7 @@ using Editors;
 
 namespace OPCDAClientEditor.Objects.Properties
 {
-    [AttributeHelper.AttributeDisplayName("DisplayName_OPCHDADocument")]
+    [ConfigSuite.AttributeHelper.AttributeDisplayName("DisplayName_OPCHDADocument")]
     public class OPCHDADocProperty : GenericDocProperty
     {
 		public OPCHDADocProperty(OPCHDAClientEditor.OPCHDADocument doc) : base(doc)
