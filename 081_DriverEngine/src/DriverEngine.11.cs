@@ -137,7 +137,7 @@ namespace DriverEngine
 
 					lock (ChangeTimes)
 					{
-						if (ChangeTimes.ContainsKey(item))
+						if (ChangeTimes.ContainsKey(item) || WriteRequestTimes.ContainsKey(item))
 						{
 							if (isConfigured)
 							{

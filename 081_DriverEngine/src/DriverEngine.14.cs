@@ -37,11 +37,12 @@ namespace DriverEngine
 			else
 				return;
 
-			// An entry in ChangeTimes marks a pending write for this item, so the read result is
-			// not applied and current tag values are copied back into the driver's Values instead.
+			// An entry in ChangeTimes or WriteRequestTimes marks a pending write for this item, so the
+			// read result is not applied and current tag values are copied back into the driver's Values
+			// instead.
 			lock (ChangeTimes)
 			{
-				if (ChangeTimes.ContainsKey(item))
+				if (ChangeTimes.ContainsKey(item) || WriteRequestTimes.ContainsKey(item))
 				{
 					lock (expiryTimes)
 					{
@@ -112,6 +113,9 @@ namespace DriverEngine
 				var value = statusProperty.GetValue(item);
 				if (value == null || value.ToString() != "0")
 				{
+					// The read has finished, if with an error: the next one is not held back as still running.
+					lock (expiryTimes)
+						expiryTimes.Remove(item);
 					ProcessDriverItemsResult(item, value, listToQualityAndValueChange, true);
 					return;
 				}

@@ -312,6 +312,7 @@ namespace DriverEngine
                 {
                     ChangeTimes.Remove(item);
                 }
+                WriteRequestTimes.Remove(item);
             }
         }
     }

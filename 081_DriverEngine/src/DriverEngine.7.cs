@@ -58,6 +58,7 @@ namespace DriverEngine
             lock (this.ChangeTimes)
             {
                 this.ChangeTimes.Clear();
+                this.WriteRequestTimes.Clear();
             }
             
             try

@@ -59,6 +59,7 @@ namespace DriverEngine
             if (!externDll.DriverItemsDic.TryGetValue(doc, out List<object> items))
                 return;
             List<object> all = new List<object>(items);
+            MarkWriteRequested(all);
             Task.Run(() => WriteThread(doc, all, null));
         }
 
@@ -68,7 +69,22 @@ namespace DriverEngine
         public void Write(DriverDocument doc, object driverItem, string singleTagName)
         {
             List<object> items = new List<object> { driverItem };
+            MarkWriteRequested(items);
             Task.Run(() => WriteThread(doc, items, singleTagName));
+        }
+
+        /// <summary>
+        /// Marks the items as being written before the write task starts (WriteFinishEvent or a new connect clears
+        /// the mark): until then reads skip them and a read that finishes does not put the device's older value
+        /// back into the tags, which WriteThread would then send instead of the new one.
+        /// </summary>
+        private void MarkWriteRequested(List<object> items)
+        {
+            lock (ChangeTimes)
+            {
+                foreach (object item in items)
+                    WriteRequestTimes[item] = DateTime.Now;
+            }
         }
 
         /// <summary>

@@ -63,6 +63,8 @@ public partial class DriverEngine : AbstractEngine
 
 	private Dictionary<object, System.DateTime> ChangeTimes;
 
+	private Dictionary<object, System.DateTime> WriteRequestTimes;
+
 	private Dictionary<object, System.DateTime> expiryTimes;
 
 	private Dictionary<ITag, double> tagValues;

@@ -181,6 +181,7 @@ namespace DriverEngine
         TagManagersByItem = new();
         SingleTagNames = new();
         ChangeTimes = new();
+        WriteRequestTimes = new();
         expiryTimes = new();
         tagValues = new();
         previousTagValues = new();

@@ -53,6 +53,9 @@ namespace Suite.Tests
         private static void Run(string type, (string, string)[] good, (string, string)[] dead, string item, string value, string error, (string, string)[] good2 = null)
         {
             bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
+            // As RunTimeManager runs the engines: in the runtime a good read gives a tag that went bad its quality back.
+            bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;
+            ConfigSuite.RuntimeConfiguration.Program.IsRuntime = true;
             ProjectSettingsHandler.RuntimeLoggerSourceAll = true;
             var log = new List<string>();
             MessageData.RuntimeMessage onLog = m => { lock (log) log.Add(m.m_sMessage); };
@@ -105,12 +108,13 @@ namespace Suite.Tests
                 Thread.Sleep(2000);
                 MessageData.UnregisterOnRuntimeMessage(onLog);
                 ProjectSettingsHandler.RuntimeLoggerSourceAll = logAll;
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = isRuntime;
                 TagManager.Reset();
                 Directory.Delete(dir, true);
             }
         }
 
-        [Fact(Skip = "Flaky: in a full run the written value does not always come back in Echo within 15 s; not found yet")]
+        [Fact]
         public void AllenBradleyWritesAndReadsBackAndReportsAnUnreachablePlc()
         {
             Run("AB", new[] { ("Ip", "127.0.0.1,1,0"), ("Model", "ControlLogix"), ("Timeout", "500") },
@@ -118,7 +122,7 @@ namespace Suite.Tests
                 "Counter¨DINT¨1", "1234", "because it wasn't initialized correctly");
         }
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void OmronWritesAndReadsBackAndReportsAnUnreachablePlc()
         {
             Run("Omron-njnx", new[] { ("Ip", "127.0.0.1"), ("Model", "NJ"), ("Timeout", "500") },
@@ -126,7 +130,7 @@ namespace Suite.Tests
                 "Counter¨DINT¨1", "1234", "because it wasn't initialized correctly");
         }
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void SiemensWritesAndReadsBackAndReportsAnUnreachablePlc()
         {
             Run("Siemens", new[] { ("IP", "127.0.0.1,0,1"), ("Model", "S7_300"), ("TypeConnection", "PG") },
@@ -134,10 +138,10 @@ namespace Suite.Tests
                 "DB1.DBW4¨Int", "1234", "Driver Siemens - Error on connect");
         }
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void SnmpSetsAndGetsBackAndReportsAnUnreachableAgent()
         {
-            // The agent starts with the OID set (the engine stops polling a document whose first read fails).
+            // The agent starts with the OID set (an OID never set answers noSuchName).
             using (var agent = new SnmpSharpNet.UdpTarget(System.Net.IPAddress.Loopback, 16161, 2000, 1))
             {
                 var pdu = new SnmpSharpNet.Pdu(SnmpSharpNet.PduType.Set);

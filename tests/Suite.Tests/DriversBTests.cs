@@ -54,6 +54,9 @@ namespace Suite.Tests
         private static void WriteReadAndUnreachable(string type, string item, (string, string)[] live, (string, string)[] dead, string error)
         {
             bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
+            // As RunTimeManager runs the engines: in the runtime a good read gives a tag that went bad its quality back.
+            bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;
+            ConfigSuite.RuntimeConfiguration.Program.IsRuntime = true;
             var logLevel = ProjectSettingsHandler.LogLevel;
             ProjectSettingsHandler.RuntimeLoggerSourceAll = true;
             var log = new List<string>();
@@ -108,42 +111,42 @@ namespace Suite.Tests
                 Thread.Sleep(2000);
                 MessageData.UnregisterOnRuntimeMessage(onLog);
                 ProjectSettingsHandler.RuntimeLoggerSourceAll = logAll;
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = isRuntime;
                 ProjectSettingsHandler.LogLevel = logLevel;
                 TagManager.Reset();
                 Directory.Delete(dir, true);
             }
         }
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void OmronFinsWritesReadsAndReportsUnreachable() =>
             WriteReadAndUnreachable("Omron-FINS", "DM(Data Memory)¨100¨Signed Word¨1",
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", "9600"), ("Timeout", "500") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "10.255.255.1"), ("Port", "9600"), ("Timeout", "500") },
                 null);
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void MitsubishiWritesReadsAndReportsUnreachable() =>
             WriteReadAndUnreachable("Mitsubishi", "D¨100¨Signed Word¨1",
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", "5002"), ("Timeout", "500") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "10.255.255.1"), ("Port", "5002"), ("Timeout", "500") },
                 null);
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void MitsubishiMelsecWritesReadsAndReportsUnreachable() =>
             WriteReadAndUnreachable("Mitsubishi-Melsec", "D¨100¨Signed Word¨1",
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", "5003"), ("Frame", "MC3E"), ("Timeout", "500") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "10.255.255.1"), ("Port", "5003"), ("Frame", "MC3E"), ("Timeout", "500") },
                 "Driver Mitsubish-Melsec CONNECT() - exception on connect");
 
-        // Seen: the written value comes back and the driver logs successful reads, yet the tag stays at quality 0.
-        [Fact(Skip = "BACnet: the tag keeps quality 0 after good reads; not found yet")]
+        [Fact]
         public void BacnetWritesReadsAndReportsUnreachable() =>
             WriteReadAndUnreachable("Bacnet", "Analog_Output¨1¨Present_Value",
                 new[] { ("Type", "IP"), ("Ip", "127.0.0.1"), ("Port", "47808"), ("DeviceInstance", "1"), ("Timeout", "500"), ("Retries", "1") },
                 new[] { ("Type", "IP"), ("Ip", "10.255.255.1"), ("Port", "47809"), ("DeviceInstance", "1"), ("Timeout", "500"), ("Retries", "1") },
                 "No server available");
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void TwinCatAdsWritesReadsAndReportsUnreachable() =>
             WriteReadAndUnreachable("TwinCat-ADS", "MAIN.level¨INT¨1",
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1.1.1"), ("Port", "851"), ("RemoteIp", "127.0.0.1"), ("LocalNetId", "127.0.0.2.1.1"), ("UseLocalRoute", "TwinCAT") },
@@ -216,7 +219,7 @@ namespace Suite.Tests
             return ((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void ModbusWritesReadsAndReportsUnreachable()
         {
             using var stop = new CancellationTokenSource();
@@ -232,7 +235,7 @@ namespace Suite.Tests
             stop.Cancel();
         }
 
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void ModbusSchneiderWritesReadsAndReportsUnreachable()
         {
             using var stop = new CancellationTokenSource();

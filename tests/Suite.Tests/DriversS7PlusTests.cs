@@ -53,7 +53,7 @@ namespace Suite.Tests
 
         // The PLC holds DB1.Counter (an INT); tags Val and Echo name it in two documents, tag Dead in a document whose PLC
         // never answers. The value written to Val comes back in Echo; Dead goes bad with the driver's own text in the log.
-        [Fact(Skip = "Flaky: in a full run the written value sometimes never comes back (a driver engine run interferes with the next); passes alone; not found yet")]
+        [Fact]
         public void WritesReadsBackAndReportsAnUnreachablePlc()
         {
             var plc = new S7CommPlusConnection();
@@ -62,6 +62,9 @@ namespace Suite.Tests
             plc.Disconnect();
 
             bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
+            // As RunTimeManager runs the engines: in the runtime a good read gives a tag that went bad its quality back.
+            bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;
+            ConfigSuite.RuntimeConfiguration.Program.IsRuntime = true;
             ProjectSettingsHandler.RuntimeLoggerSourceAll = true;
             var log = new List<string>();
             MessageData.RuntimeMessage onLog = m => { lock (log) log.Add(m.m_sMessage); };
@@ -114,6 +117,7 @@ namespace Suite.Tests
                 Thread.Sleep(2000);
                 MessageData.UnregisterOnRuntimeMessage(onLog);
                 ProjectSettingsHandler.RuntimeLoggerSourceAll = logAll;
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = isRuntime;
                 TagManager.Reset();
                 Directory.Delete(dir, true);
             }

@@ -57,6 +57,9 @@ namespace SvDrivers
         /// </summary>
         public int Connect(Configuration config)
         {
+            // PLCData.PLC is one slot for the whole process: the PLC is opened aside and takes the slot only once open,
+            // so a failed connect leaves the PLC another document opened in place.
+            var plc = PLCData.PLC;
             try
             {
                 if (SendLogEvent != null)
@@ -95,15 +98,15 @@ namespace SvDrivers
                             {
                                 if (configuration.Frame == "MC1E")
                                 {
-                                    PLCData.PLC = new McProtocolTcp(configuration.Ip, configuration.Port, McFrame.MC1E);
+                                    plc = new McProtocolTcp(configuration.Ip, configuration.Port, McFrame.MC1E);
                                 }
                                 else if (configuration.Frame == "MC3E")
                                 {
-                                    PLCData.PLC = new McProtocolTcp(configuration.Ip, configuration.Port, McFrame.MC3E);
+                                    plc = new McProtocolTcp(configuration.Ip, configuration.Port, McFrame.MC3E);
                                 }
                                 else if (configuration.Frame == "MC4E")
                                 {
-                                    PLCData.PLC = new McProtocolTcp(configuration.Ip, configuration.Port, McFrame.MC4E);
+                                    plc = new McProtocolTcp(configuration.Ip, configuration.Port, McFrame.MC4E);
                                 }
 
                                 if (SendLogEvent != null)
@@ -115,15 +118,15 @@ namespace SvDrivers
                             {
                                 if (configuration.Frame == "MC1E")
                                 {
-                                    PLCData.PLC = new McProtocolUdp(configuration.Ip, configuration.Port, McFrame.MC1E);
+                                    plc = new McProtocolUdp(configuration.Ip, configuration.Port, McFrame.MC1E);
                                 }
                                 else if (configuration.Frame == "MC3E")
                                 {
-                                    PLCData.PLC = new McProtocolUdp(configuration.Ip, configuration.Port, McFrame.MC3E);
+                                    plc = new McProtocolUdp(configuration.Ip, configuration.Port, McFrame.MC3E);
                                 }
                                 else if (configuration.Frame == "MC4E")
                                 {
-                                    PLCData.PLC = new McProtocolUdp(configuration.Ip, configuration.Port, McFrame.MC4E);
+                                    plc = new McProtocolUdp(configuration.Ip, configuration.Port, McFrame.MC4E);
                                 }
 
                                 if (SendLogEvent != null)
@@ -133,9 +136,9 @@ namespace SvDrivers
                             }
 
                             // The connected flag is set only after Open returns. If Open throws,
-                            // connected keeps its earlier value but the PLC slot is released, so
-                            // IsConnected still reports false.
-                            PLCData.PLC.Open();
+                            // connected keeps its earlier value and this attempt's PLC is released.
+                            plc.Open();
+                            PLCData.PLC = plc;
                             connected = true;
 
                             if (SendLogEvent != null)
@@ -181,7 +184,13 @@ namespace SvDrivers
                 
                 // On failure the PLC and the stored configuration are both dropped. A later Read
                 // or Write then answers 2 instead of retrying the connection.
-                ReleasePlc();
+                if (plc != PLCData.PLC)
+                {
+                    plc?.Close();
+                    configuration = null;
+                }
+                else
+                    ReleasePlc();
                 return 10; // Connection exception
             }
 
