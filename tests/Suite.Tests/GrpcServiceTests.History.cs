@@ -1,7 +1,7 @@
 using AlarmsEditor;
-using Google.Protobuf.WellKnownTypes;
-using GrpcProto.Protos;
 using HistoryEditor;
+using Kernel.AppClient;
+using Kernel.Clients;
 using Kernel.Alarm;
 using Kernel.Engine;
 using Kernel.Helpers;
@@ -55,57 +55,49 @@ namespace Suite.Tests
             }
         }
 
-        internal static async Task WaitFor(Func<Task<bool>> done)
+        internal static async Task WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 100 && !await done(); i++)
+            for (int i = 0; i < 100 && !done(); i++)
                 await Task.Delay(100);
         }
 
-        // Temp crosses its HiHi limit; the alarms engine writes the raise to its file, and AlarmsService hands it back (a
-        // protobuf-net AlarmHistItem array in chunks) for the tag and field asked.
+        // Temp crosses its HiHi limit; the alarms engine writes the raise to its file, and Kernel's alarms client reads
+        // it back from AlarmsService for the tag and field asked.
         [Fact]
-        public Task Alarms_HistoryOfARaisedAlarm_ComesBackThroughTheService() => WithServer(async channel =>
+        public Task Alarms_HistoryOfARaisedAlarm_ComesBackThroughTheService() => WithServer(async () =>
         {
             WritePlantDocuments();
             var engine = new AlarmsEngine.AEngine();
+            var client = new AlarmServiceClients();
             try
             {
                 RunEngines(engine);
                 TagManager.ChangeTagProperty("Plant/Temp.Value", 95.0);
 
-                var client = new Alarms.AlarmsClient(channel);
-                var request = new InitializeGetAlarmsItemsRequest
+                var items = new List<Tuple<string, AlarmFields>> { Tuple.Create("Temp", AlarmFields.HiHi) };
+                AlarmHistItem[] history = null;
+                await WaitFor(() =>
                 {
-                    AlarmItem = { new AlarmItemProto { TagName = "Temp", Field = (int)AlarmFields.HiHi } },
-                    Start = DateTime.UtcNow.AddHours(-1).ToTimestamp(),
-                    End = DateTime.UtcNow.AddHours(1).ToTimestamp(),
-                };
-                AlarmHistItem[] items = Array.Empty<AlarmHistItem>();
-                await WaitFor(async () =>
-                {
-                    long id = (await client.InitializeGetAlarmsItemsAsync(request)).Id;
-                    Assert.True(id >= 0);
-                    using (MemoryStream payload = await ReadChunks(async () => (await client.ReadGetAlarmsItemsAsync(new ReadGetAlarmsItemsRequest { Id = id })).FileBytes))
-                        items = ProtoBuf.Serializer.Deserialize<AlarmHistItem[]>(payload);
-                    await client.FinalizeGetAlarmsItemsAsync(new FinalizeGetAlarmsItemsRequest { Id = id });
-                    return items.Length > 0;
+                    history = client.getAlarmHistory(items, DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), 0, null);
+                    return history != null && history.Length > 0;
                 });
 
-                AlarmHistItem raised = Assert.Single(items);
+                AlarmHistItem raised = Assert.Single(history);
                 Assert.Equal("Temp", raised.TagName);
                 Assert.Equal("95", raised.TagValue);
                 Assert.Equal(EnumAlarmState.ActiveUnack, raised.AlarmStateEnum);
             }
             finally
             {
+                client.Close();
                 engine.Stop();
             }
         });
 
-        // Temp's values logged by the history engine come back from HistoryService (a protobuf-net HistoryItem array in
-        // chunks), oldest first, starting with the value the tag had when the engine subscribed it.
+        // Temp's values logged by the history engine come back through Kernel's history client, oldest first, starting
+        // with the value the tag had when the engine subscribed it.
         [Fact]
-        public Task History_TagHistory_ComesBackThroughTheService() => WithServer(async channel =>
+        public Task History_TagHistory_ComesBackThroughTheService() => WithServer(async () =>
         {
             WritePlantDocuments();
             var engine = new HistoryEngine.HistoryEngine();
@@ -118,18 +110,11 @@ namespace Suite.Tests
                     Thread.Sleep(200);
                 }
 
-                var client = new History.HistoryClient(channel);
-                var request = new InitializeGetTagHistoryRequest
-                {
-                    TagName = "Temp", Start = DateTime.UtcNow.AddMinutes(-1).ToTimestamp(), End = DateTime.UtcNow.AddMinutes(1).ToTimestamp(),
-                };
                 string[] values = Array.Empty<string>();
-                await WaitFor(async () =>
+                await WaitFor(() =>
                 {
-                    Assert.True((await client.InitializeGetTagHistoryAsync(request)).HasInitialized);
-                    using (MemoryStream payload = await ReadChunks(async () => (await client.ReadGetTagHistoryAsync(new ReadGetTagHistoryRequest())).FileBytes))
-                        values = ProtoBuf.Serializer.Deserialize<Kernel.History.HistoryItem[]>(payload).Select(i => i.Value).ToArray();
-                    await client.FinalizeGetTagHistoryAsync(new FinalizeGetTagHistoryRequest());
+                    var history = HistoryClientHelper.getTagHistory("Temp", DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1), 0);
+                    values = history == null ? Array.Empty<string>() : history.Select(i => i.Value).ToArray();
                     return values.Contains("6");
                 });
 

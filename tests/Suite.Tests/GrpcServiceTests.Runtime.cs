@@ -1,4 +1,5 @@
-using GrpcProto.Protos;
+using Kernel.AppClient;
+using Kernel.Clients;
 using Kernel.Helpers;
 using Xunit;
 
@@ -6,32 +7,42 @@ namespace Suite.Tests
 {
     public partial class GrpcServiceTests
     {
-        // The runtime's open project, as HelpersService reports it to the clients.
+        // The runtime's install folder and platform, as HelpersService reports them to Kernel's helper client.
         [Fact]
-        public Task Helpers_GetProjectPath_ReturnsTheOpenProject() => WithServer(async channel =>
+        public Task Helpers_GetInstallPathAndIsRuntimeLinux_DescribeTheRuntime() => WithServer(() =>
         {
-            var client = new Helpers.HelpersClient(channel);
-            var reply = await client.GetProjectPathAsync(new GetProjectPathRequest());
-            Assert.Equal(Paths.Project, reply.ProjectPath);
-            Assert.EndsWith("Demo.prj", reply.ProjectPath);
+            bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;
+            try
+            {
+                // The service answers for the process it runs in: the runtime.
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = true;
+                Assert.Equal(Paths.InstallPath, HelpersServiceClients.GetInstallPath());
+                Assert.True(HelpersServiceClients.IsRuntimeLinux());
+                // A failed call answers true as well: the Windows question tells that the answers came from the service.
+                Assert.False(HelpersServiceClients.IsRuntimeWindows());
+            }
+            finally
+            {
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = isRuntime;
+            }
+            return Task.CompletedTask;
         });
 
         // A message written through outputMessage goes to the runtime log, and getMessages hands it out of the service's
         // message buffer.
         [Fact]
-        public Task Logger_OutputMessage_IsReturnedByGetMessages() => WithServer(async channel =>
+        public Task Logger_OutputMessage_IsReturnedByGetMessages() => WithServer(() =>
         {
-            var client = new GrpcProto.Protos.Logger.LoggerClient(channel);
             // The project logs every source (a runtime log message of a filtered source is dropped).
             ConfigSuite.ProjectSettings.ProjectSettingsHandler.RuntimeLoggerSourceAll = true;
             string text = "Pump 3 started " + Guid.NewGuid().ToString("N");
-            await client.outputMessageAsync(new outputMessageRequest { Message = text });
+            LoggerServiceClientHelper.outputMessage(text);
 
-            Assert.True((await client.hasMessagesAsync(new hasMessagesRequest())).HasMessages);
-            var messages = new List<MessageDataProto>();
-            for (var reply = await client.getMessagesAsync(new getMessagesRequest()); reply.Messages.Count > 0; reply = await client.getMessagesAsync(new getMessagesRequest()))
-                messages.AddRange(reply.Messages);
-            Assert.Contains(messages, m => m.Message == text);
+            var messages = new List<Kernel.Messages.MessageData>();
+            for (var reply = LoggerServiceClientHelper.getMessages(); reply != null && reply.Length > 0; reply = LoggerServiceClientHelper.getMessages())
+                messages.AddRange(reply);
+            Assert.Contains(messages, m => m.m_sMessage == text);
+            return Task.CompletedTask;
         });
     }
 }

@@ -1,5 +1,6 @@
-using Google.Protobuf;
-using GrpcProto.Protos;
+using System.Reflection;
+using ConfigSuite.ProjectSettings;
+using Kernel.Security;
 using Kernel.Tag;
 using Xunit;
 
@@ -7,72 +8,54 @@ namespace Suite.Tests
 {
     public partial class GrpcServiceTests
     {
-        // The payload of a chunked read (Init/Read/Finalize rpcs): each chunk is led by its two-byte big-endian length,
-        // an empty reply ends it.
-        internal static async Task<MemoryStream> ReadChunks(Func<Task<ByteString>> read)
-        {
-            var payload = new MemoryStream();
-            for (byte[] chunk = (await read()).ToByteArray(); chunk.Length > 0; chunk = (await read()).ToByteArray())
-                payload.Write(chunk, 2, (chunk[0] << 8) | chunk[1]);
-            payload.Position = 0;
-            return payload;
-        }
-
-        // A viewer subscribes the tag's value and opens the changed-tags stream under its id; a change of the value then
-        // comes down the stream with the tag's key, property index, type and new value.
+        // A viewer (ViewerTagManager over Kernel's tags client) asks for the tag's value property: the client subscribes
+        // it and reads the changed-tags stream under the viewer's id. A change made in the runtime then reaches the
+        // viewer's property through that stream.
         [Fact]
-        public Task Tags_CheckTagsChangedStream_DeliversChangeOfSubscribedTag() => WithServer(async channel =>
+        public Task Tags_CheckTagsChangedStream_DeliversChangeOfSubscribedTag() => WithServer(async () =>
         {
-            var client = new Tags.TagsClient(channel);
             int valueIndex = TagManager.GetITag("Level").Value.Index;
-            var subscribed = Assert.Single((await client.SubscribeWithTypeAsync(new SubscribeWithTypeRequest
+            Assert.True(ViewerTagManager.Init());
+            try
             {
-                Tags = { "Level" }, Properties = ByteString.CopyFrom((byte)valueIndex),
-            })).Items);
-            Assert.Equal("LEVEL", subscribed.Key);
+                ITagProperty level = ViewerTagManager.GetTagProperty("Level", valueIndex, true);
+                Assert.NotNull(level);
 
-            using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(10));
-            using var call = client.CheckTagsChangedStream(new CheckTagsChangedStreamRequest { Id = "viewer1" }, cancellationToken: cts.Token);
-            Task<bool> next = call.ResponseStream.MoveNext(cts.Token);
-            // The server registers the viewer's queue on its first pass: changes made before that are not queued.
-            for (int i = 1; !next.IsCompleted; i++)
-            {
-                await client.ChangeTagPropertyAsync(new ChangeTagPropertyRequest { PropertyName = "Main/Level.Value", Value = i.ToString() });
-                await Task.WhenAny(next, Task.Delay(50));
+                // The server queues changes for a viewer from its stream's first pass on (changes made before are not
+                // queued): the runtime changes the value until the viewer has one, then once more.
+                for (int i = 1; i < 100 && Convert.ToDouble(level.Value) == 0; i++)
+                {
+                    TagManager.ChangeTagProperty("Main/Level.Value", (double)i);
+                    await Task.Delay(100);
+                }
+                TagManager.ChangeTagProperty("Main/Level.Value", 99.0);
+                await WaitFor(() => Convert.ToDouble(level.Value) == 99);
+                Assert.Equal(99.0, Convert.ToDouble(level.Value));
             }
-            Assert.True(await next);
-
-            // Now the queue stands: a further change comes down the stream (after any earlier ones still on the way).
-            await client.ChangeTagPropertyAsync(new ChangeTagPropertyRequest { PropertyName = "Main/Level.Value", Value = "99" });
-            ChangedItemWithTypeServerProto item = Assert.Single(call.ResponseStream.Current.Info.Last().TagsData);
-            while (item.Value != "99")
+            finally
             {
-                Assert.True(await call.ResponseStream.MoveNext(cts.Token));
-                item = Assert.Single(call.ResponseStream.Current.Info.Last().TagsData);
+                ViewerTagManager.StopRemote();
+                // The viewer's start registered the security handler on the settings (SecurityHandler.init): the viewer
+                // process ends here, so the handler goes with it.
+                ProjectSettingsHandler.UnregisterProjectSettingsStarted((ProjectSettingsStartedHandler)Delegate.CreateDelegate(
+                    typeof(ProjectSettingsStartedHandler), typeof(SecurityHandler).GetMethod("ProjectSettingsStarted", BindingFlags.NonPublic | BindingFlags.Static)));
             }
-            Assert.Equal("LEVEL", item.Key);
-            Assert.Equal(valueIndex, item.PropertyIndex);
-            Assert.Equal((int)EnumTagType.Float, item.Type);
-            cts.Cancel();
         });
 
-        // Managers by name, the tags of one manager (protobuf-net string array in chunks) and the tags of a group made
-        // through the service.
+        // Managers by name, the tags of one manager (the client reads the chunked name array) and the tags of a group
+        // made through the service.
         [Fact]
-        public Task Tags_BrowseManagersTagsAndGroups() => WithServer(async channel =>
+        public Task Tags_BrowseManagersTagsAndGroups() => WithServer(() => WithTagsClient(tags =>
         {
-            var client = new Tags.TagsClient(channel);
-            Assert.Contains("Main", (await client.RetrieveAllManagersNamesAsync(new RetrieveAllManagersNamesRequest())).Managers);
+            Assert.Contains("Main", tags.RetrieveAllManagersNames());
 
-            Assert.True((await client.InitRetrieveTagsNameByManagerAsync(new InitRetrieveTagsNameByManagerRequest { ManagerName = "Main" })).HasInitialized);
-            using (MemoryStream names = await ReadChunks(async () => (await client.ReadTagsNameByManagerAsync(new ReadTagsNameByManagerRequest())).FileBytes))
-                Assert.Equal(new[] { "Level" }, ProtoBuf.Serializer.Deserialize<string[]>(names));
-            await client.FinalizeRetrieveTagsNameByManagerAsync(new FinalizeRetrieveTagsNameByManagerRequest());
-            Assert.False((await client.InitRetrieveTagsNameByManagerAsync(new InitRetrieveTagsNameByManagerRequest { ManagerName = "NoSuch" })).HasInitialized);
+            Assert.Equal(new[] { "Level" }, tags.RetrieveTagsNameByManager("Main", false));
+            Assert.Empty(tags.RetrieveTagsNameByManager("NoSuch", false));
 
-            Assert.True((await client.CreateTagsGroupAsync(new CreateTagsGroupRequest { GroupName = "Pumps" })).Created);
-            Assert.True((await client.AddTagsToGroupAsync(new AddTagsToGroupRequest { GroupName = "Pumps", TagsName = { "Level" } })).Added);
-            Assert.Equal(new[] { "Level" }, (await client.GetTagsFromGroupAsync(new GetTagsFromGroupRequest { GroupName = "Pumps" })).Tags);
-        });
+            Assert.True(tags.CreateTagsGroup("Pumps"));
+            Assert.True(tags.AddTagsToGroup("Pumps", new List<string> { "Level" }));
+            Assert.Equal(new[] { "Level" }, tags.GetTagsFromGroup("Pumps", true));
+            return Task.CompletedTask;
+        }));
     }
 }

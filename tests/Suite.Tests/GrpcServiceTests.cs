@@ -1,20 +1,22 @@
 using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using ConfigSuite.Configuration;
 using ConfigSuite.ProjectSettings;
-using Grpc.Net.Client;
-using GrpcProto.Protos;
+using Kernel.AppClient;
+using Kernel.Clients;
 using Kernel.Helpers;
 using Kernel.Tag;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Server.Kestrel.Core;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Xunit;
 
 namespace Suite.Tests
 {
-    // The runtime's gRPC services (GrpcService.Startup) hosted in-process over a small project, called with the
-    // generated GrpcProto clients: Kernel's own clients open only https channels with the product's client
-    // certificate (GrpcCertificateHelper), so they cannot point at a plain test host.
+    // The runtime's gRPC services hosted in-process by the product's own host builder (GrpcService.Program: https on
+    // SmartViewPorts.GrpcServerPort, server certificate and required client certificate from <InstallPath>/certs), called
+    // with Kernel's own clients over GrpcCertificateHelper's channel.
     public partial class GrpcServiceTests
     {
         private const string Prj =
@@ -24,12 +26,46 @@ namespace Suite.Tests
             "<TimeFormat>HH:mm:ss</TimeFormat>" +
             "</ProjectSettings>";
 
-        private static async Task WithServer(Func<GrpcChannel, Task> body)
+        // GrpcCertificateHelper accepts a certificate the machine does not trust only when it is self-signed with this
+        // simple name and e-mail; both .pfx files are opened with the password the code passes.
+        private const string CertificateSubject = "CN=Quamelin, E=info@vendor.example";
+        private const string CertificatePassword = "<certificate-password>";
+
+        // Throwaway certificates, made at test time, as the host (server) and Kernel's channel (client) read them.
+        private static void WriteCertificates(string installPath)
+        {
+            string certs = Path.Combine(installPath, "certs");
+            Directory.CreateDirectory(certs);
+            WriteCertificate(Path.Combine(certs, "SmartViewGrpcServer.pfx"), "1.3.6.1.5.5.7.3.1"); // server authentication
+            WriteCertificate(Path.Combine(certs, "SmartViewGrpcClient.pfx"), "1.3.6.1.5.5.7.3.2"); // client authentication
+        }
+
+        private static void WriteCertificate(string path, string usage)
+        {
+            using RSA key = RSA.Create(2048);
+            var request = new CertificateRequest(CertificateSubject, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            request.CertificateExtensions.Add(new X509EnhancedKeyUsageExtension(new OidCollection { new Oid(usage) }, false));
+            using X509Certificate2 certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddMinutes(-5), DateTimeOffset.UtcNow.AddHours(1));
+            File.WriteAllBytes(path, certificate.Export(X509ContentType.Pfx, CertificatePassword));
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Any, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static async Task WithServer(Func<Task> body)
         {
             string dir = Path.Combine(Path.GetTempPath(), "GrpcServiceTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string prj = Path.Combine(dir, "Demo.prj");
             File.WriteAllText(prj, Prj);
+            string installPath = Paths.InstallPath;
+            int port = SmartViewPorts.GrpcServerPort;
             try
             {
                 Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
@@ -41,94 +77,94 @@ namespace Suite.Tests
                 TagManager.Reset();
                 Assert.True(TagManager.Init(false, true));
 
-                var startup = new GrpcService.Startup();
-                var builder = WebApplication.CreateBuilder();
-                builder.Logging.ClearProviders();
-                builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, 0, o => o.Protocols = HttpProtocols.Http2));
-                startup.ConfigureServices(builder.Services);
-                await using var app = builder.Build();
-                startup.Configure(app);
-                await app.StartAsync();
+                Paths.InstallPath = dir;
+                WriteCertificates(dir);
+                SmartViewPorts.GrpcServerPort = FreePort();
+                using IHost host = GrpcService.Program.CreateHostBuilder(Array.Empty<string>())
+                    .ConfigureLogging(logging => logging.ClearProviders()).Build();
+                await host.StartAsync();
                 try
                 {
-                    using var channel = GrpcChannel.ForAddress(app.Urls.First());
-                    await body(channel);
+                    await body();
                 }
                 finally
                 {
-                    await app.StopAsync();
+                    // Kernel's clients keep their channel (and client) in static fields: drop them with the host.
+                    HelpersServiceClients.Close();
+                    HistoryClientHelper.Close();
+                    GrpcCertificateHelper.CloseGrpcChannel();
+                    await host.StopAsync();
                 }
             }
             finally
             {
+                SmartViewPorts.GrpcServerPort = port;
+                Paths.InstallPath = installPath;
                 TagManager.Reset();
                 Directory.Delete(dir, true);
+            }
+        }
+
+        // Kernel's tags client of a viewer, connected to the hosted service (RunServers opens its channel).
+        private static async Task WithTagsClient(Func<TagsClientEngine, Task> body)
+        {
+            var tags = new TagsClientEngine();
+            tags.RunServers();
+            try
+            {
+                await body(tags);
+            }
+            finally
+            {
+                tags.StopServers();
             }
         }
 
         // A value written with ChangeTagProperty is read back with GetPropertyFromTag (key, value and type of the
         // tag's Value property).
         [Fact]
-        public Task Tags_ChangeTagProperty_ThenGetPropertyFromTag_ReadsValueBack() => WithServer(async channel =>
+        public Task Tags_ChangeTagProperty_ThenGetPropertyFromTag_ReadsValueBack() => WithServer(() => WithTagsClient(tags =>
         {
-            var client = new Tags.TagsClient(channel);
-            await client.ChangeTagPropertyAsync(new ChangeTagPropertyRequest { PropertyName = "Main/Level.Value", Value = "12.5" });
+            tags.ChangeTagProperty("Main/Level.Value", 12.5);
 
-            int valueIndex = TagManager.GetITag("Level").Value.Index;
-            var reply = await client.GetPropertyFromTagAsync(new GetPropertyFromTagRequest { TagName = "Level", Property = valueIndex });
+            byte valueIndex = (byte)TagManager.GetITag("Level").Value.Index;
+            var item = tags.GetPropertyFromTag("Level", valueIndex);
 
-            Assert.Equal("LEVEL", reply.Item.Key);
-            Assert.Equal(valueIndex, reply.Item.PropertyIndex);
-            Assert.Equal((int)EnumTagType.Float, reply.Item.Type);
-            Assert.Equal(12.5, double.Parse(reply.Item.Value, System.Globalization.CultureInfo.InvariantCulture));
-        });
+            Assert.Equal("LEVEL", item.Key);
+            Assert.Equal(valueIndex, item.PropertyIndex);
+            Assert.Equal((int)EnumTagType.Float, item.Type);
+            Assert.Equal(12.5, Convert.ToDouble(item.Value, System.Globalization.CultureInfo.InvariantCulture));
+            return Task.CompletedTask;
+        }));
 
         // A name no tag has: IsValidTag answers with the manager's invalid-tag text naming it, GetPropertyFromTag with
         // an empty key, while the existing tag is valid (empty error).
         [Fact]
-        public Task Tags_WrongTagName_GetsServiceErrorAnswer() => WithServer(async channel =>
+        public Task Tags_WrongTagName_GetsServiceErrorAnswer() => WithServer(() => WithTagsClient(tags =>
         {
-            var client = new Tags.TagsClient(channel);
+            Assert.Equal(ConfigSuite.Internationalization.StringTable.TagManager_InvalidTag + ": NoSuchTag",
+                tags.IsValidTag("NoSuchTag", null, true, false, false, false));
+            Assert.Equal("", tags.IsValidTag("Level", null, true, false, false, false));
 
-            var bad = await client.IsValidTagAsync(new IsValidTagRequest { TagName = "NoSuchTag", AdressesITag = true });
-            Assert.Equal(ConfigSuite.Internationalization.StringTable.TagManager_InvalidTag + ": NoSuchTag", bad.Error);
-            var good = await client.IsValidTagAsync(new IsValidTagRequest { TagName = "Level", AdressesITag = true });
-            Assert.Equal("", good.Error);
+            Assert.Equal("", tags.GetPropertyFromTag("NoSuchTag", 0).Key);
+            return Task.CompletedTask;
+        }));
 
-            var prop = await client.GetPropertyFromTagAsync(new GetPropertyFromTagRequest { TagName = "NoSuchTag", Property = 0 });
-            Assert.Equal("", prop.Item.Key);
-        });
-
-        // Bytes written with FileService.Write land in the file; OpenFile/Read hand them back as the runtime's
-        // clients take them: chunks of a gzip stream, each led by its two-byte big-endian length, until an empty reply.
+        // Text written with FileServiceClients.Write lands in the file; RStream reads it back through the same client
+        // (OpenFile, Read of the gzip chunks, CloseFile).
         [Fact]
-        public Task File_WriteThenOpenAndRead_ReturnsSameBytes() => WithServer(async channel =>
+        public Task File_WriteThenOpenAndRead_ReturnsSameBytes() => WithServer(() =>
         {
-            var client = new Files.FilesClient(channel);
+            var files = new FileServiceClients();
             string name = Path.Combine(Path.GetDirectoryName(Paths.Project), "note.txt");
-            byte[] contents = System.Text.Encoding.UTF8.GetBytes("Tank 1 level high");
 
-            var written = await client.WriteAsync(new WriteRequest { FileName = name, Contents = Google.Protobuf.ByteString.CopyFrom(contents) });
-            Assert.True(written.HasWritten);
-            Assert.Equal(contents, System.IO.File.ReadAllBytes(name));
+            Assert.True(files.Write(name, "Tank 1 level high"));
+            Assert.Equal("Tank 1 level high", File.ReadAllText(name));
 
-            Assert.True((await client.OpenFileAsync(new OpenFileRequest { FileName = name })).HasOpened);
-            using var gz = new MemoryStream();
-            while (true)
-            {
-                byte[] chunk = (await client.ReadAsync(new ReadRequest { FileName = name })).FileBytes.ToByteArray();
-                if (chunk.Length == 0)
-                    break;
-                int len = (chunk[0] << 8) | chunk[1];
-                gz.Write(chunk, 2, len);
-            }
-            await client.CloseFileAsync(new CloseFileRequest { FileName = name });
-
-            gz.Position = 0;
-            using var unzip = new System.IO.Compression.GZipStream(gz, System.IO.Compression.CompressionMode.Decompress);
-            using var plain = new MemoryStream();
-            unzip.CopyTo(plain);
-            Assert.Equal(contents, plain.ToArray());
+            using var stream = new RStream(name, files);
+            Assert.Equal(System.Text.Encoding.UTF8.GetBytes("Tank 1 level high"), stream.ToArray());
+            files.Close();
+            return Task.CompletedTask;
         });
     }
 }

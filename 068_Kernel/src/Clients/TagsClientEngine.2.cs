@@ -74,7 +74,7 @@ namespace Kernel.Clients
         /// <summary>
         /// Cancels the current propsReceiverCancellationTokenSource and stores a new source in its place. A stream reader
         /// holding the old source sees its ReadAllAsync end, while later readers pick up the new
-        /// one.
+        /// one. Then opens the changed-tags stream (commands).
         /// </summary>
         public async void CheckTagsChanged()
         {
@@ -85,6 +85,7 @@ namespace Kernel.Clients
 
                 propsReceiverCancellationTokenSource = cancellationTokenSource;
             });
+            commands();
         }
 
         public void CheckCommunicationTagsIsOnline()
