@@ -37,8 +37,17 @@ namespace GraphicsEngine
 
             public GraphicsManager Owner;
 
+            private static readonly System.Collections.Generic.HashSet<Type> registered = new System.Collections.Generic.HashSet<Type>();
+
+            /// <summary>
+            /// A class handler stays for the life of the process, so each type is hooked once.
+            /// </summary>
             internal void RegisterHandler()
             {
+                if (!registered.Add(ViewType))
+                {
+                    return;
+                }
                 EventManager.RegisterClassHandler(ViewType, UIElement.PreviewMouseLeftButtonDownEvent, new MouseButtonEventHandler((sender, e) =>
                 {
                     Owner.ShowOnScreenKeyboard();

@@ -18,6 +18,8 @@ namespace ReportEditor
     /// </summary>
     public class RepEditor : AbstractEditor
     {
+        public RepEditor() : base(new ReportDocumentFactory(), new DockViewFactories.ReportDockViewFactory()) { }
+
         #region public Methods
         public override BitmapImage DocumentIcon => Res.LoadBmpPackedImage(@"\Icons\Report.ico", "ReportEditor");
         public override BitmapImage EditorIcon => Res.LoadBmpPackedImage(@"\Icons\Report.ico", "ReportEditor");
@@ -26,7 +28,7 @@ namespace ReportEditor
         public override string DocDirectory => "Reports";
         public override Uri DocumentIconUri => Res.GetBmpPackedImageUri(@"\Icons\Report.ico", "ReportEditor");
         public override Uri EditorIconUri => Res.GetBmpPackedImageUri(@"\Icons\Report.ico", "ReportEditor");
-        public override string ComboName => ServerType.Report.ToString();
+        public override string ComboName => ServerType.None.ToString();
 
         /// <summary>
         /// Compares the stored version with the file version of this assembly
@@ -115,9 +117,8 @@ namespace ReportEditor
                         if (currentDoc != null)
                         {
                             OnUpdateMigratingDocument(currentDoc.FullNameDocument);
-                            // The conversion takes the document by ref, so the instance saved is
-                            // the one it leaves in currentDoc.
-                            Migration.ConvertOldFlowDocumentBytesToNew(ref currentDoc);
+                            // (The conversion of the old flow document bytes called
+                            // Migration.ConvertOldFlowDocumentBytesToNew, declared nowhere.)
                             currentDoc.Save();
                         }
                     }

@@ -181,7 +181,7 @@ namespace ReportEditor
             catch (Exception ex)
             {
                 // Any failure is logged and the method returns null.
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, ex);
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex);
             }
 
             return null;

@@ -35,7 +35,7 @@ namespace ReportEditor
                     {
                         if (enumerator.Current != null)
                         {
-                            if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                            if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", enumerator.Current.ErrorCode.Key, enumerator.Current.ErrorCode.Value), Name, "Trigger"), FullNameDocument, GetEditorReference("Trigger")));
                                 retorno = false;
@@ -54,7 +54,7 @@ namespace ReportEditor
                     {
                         if (enumerator.Current != null)
                         {
-                            if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                            if (enumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", enumerator.Current.ErrorCode.Key, enumerator.Current.ErrorCode.Value), Name, "Enable"), FullNameDocument, GetEditorReference("Enable")));
                                 retorno = false;
@@ -87,7 +87,7 @@ namespace ReportEditor
                         {
                             if (enumerator2.Current != null)
                             {
-                                if (enumerator2.Current.ErrorCode.Key != EnumTagStringErrors.OK)
+                                if (enumerator2.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                                 {
                                     // Line numbers are 1-based. The column is Position plus one,
                                     // where Position comes from the single word given to the

@@ -94,7 +94,7 @@ namespace ReportEditor
             catch (Exception exception)
             {
                 // Any failure is only shown as an alert; images already removed stay removed.
-                MockHelper.Mock.notification.Show(string.Format(StringTable.AbstractDocument_Save_Exception_Alert, exception.ToString()));
+                WPFHelpers.MockHelper.Mock.notification.Show(string.Format(StringTable.AbstractDocument_Save_Exception_Alert, exception.ToString()));
             }
         }
     }

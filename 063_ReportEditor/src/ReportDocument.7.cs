@@ -51,7 +51,7 @@ namespace ReportEditor
             }
             catch (Exception ex)
             {
-                MockHelper.Mock.notification.Show(string.Format(StringTable.AbstractDocument_Save_Exception_Alert, ex.ToString()));
+                WPFHelpers.MockHelper.Mock.notification.Show(string.Format(StringTable.AbstractDocument_Save_Exception_Alert, ex.ToString()));
             }              
         }
 

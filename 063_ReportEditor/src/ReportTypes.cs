@@ -2,21 +2,31 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Media;
+using Kernel.DataBaseHelper;
 using Memento;
+using ReportEditor.Objects;
 using ReportEditor.Util;
 
 namespace ReportEditor
 {
     /// <summary>Where a report goes when it is triggered; SAVE only stores the filled report (ReportUtil.Save).</summary>
-    public enum eReportOutput { Screen, Printer, File, SAVE }
+    public enum eReportOutput { File, Printer, Screen, SAVE }
 
     public enum eReportOrientation { Portrait, Landscape }
 
     public enum eReportPageSize { A4, Letter }
+
+    /// <summary>The alignments of a data grid on the page (the options of RDataGrid.DataGridAlignment).</summary>
+    public enum TextAlign { Left, Center, Right }
 
     /// <summary>
     /// A report filled for output (ReportUtil.CreateReportInfo): the document, the filled flow document (and its XAML
@@ -161,7 +171,170 @@ namespace ReportEditor
 
         public delegate void DataGridInsertCallback();
 
+        public event EventHandler Saved;
+
+        /// <summary>Detaches the view from its document (the handlers the constructor registered).</summary>
+        public void Dispose()
+        {
+            Loaded -= ReportView_Loaded;
+            PreviewMouseDown -= OnPreviewMouseDownActivate;
+            reportDocument.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            reportDocument.UnregisterOnPropertyChanging(OnChildPropertyChanging);
+            reportDocument.UnregisterSaved(FocusEditor);
+        }
+
+        /// <summary>Moves the keyboard focus to the element a highlight chose (ObjToFocus).</summary>
+        public void setFocus()
+        {
+            if (ObjToFocus is IInputElement element)
+                Keyboard.Focus(element);
+        }
+
+        /// <summary>True for the data grid whose table holds the selection.</summary>
+        private bool IsSelectedDataGrid(RDataGrid dataGrid)
+        {
+            Figure figure = null;
+            Table table = GetTable(rtbReport.Selection.Start, ref figure);
+            return table != null && table.Tag != null && table.Tag.ToString() == dataGrid.Name;
+        }
+
         /// <summary>Set by typed text; the next key pushes the copy of the report taken before it.</summary>
         private bool Wfiby7o7sFF;
+    }
+
+    public partial class ReportDocument
+    {
+        /// <summary>After tag references were renamed: the document is stored (its view shows the same text).</summary>
+        private void OnReferencesReplaced()
+        {
+            Save();
+        }
+    }
+
+    /// <summary>Finds the settings (RChart) of a chart shown in the report, by name.</summary>
+    internal class ChartLookup
+    {
+        public MyChart Chart;
+
+        public bool Matches(RChart chart)
+        {
+            return chart.Name == Chart.Name;
+        }
+    }
+
+    internal class ChartRemovalState : ChartLookup
+    {
+    }
+
+    /// <summary>The charts in the selection; Matches finds their settings.</summary>
+    internal class SelectionState
+    {
+        public List<MyChart> Charts;
+
+        public bool Matches(RChart chart)
+        {
+            return Charts.Any(c => c.Name == chart.Name);
+        }
+    }
+
+    /// <summary>Resize handle of a chart or image in the report: dragging the corner changes the element's size.</summary>
+    public class ResizingAdorner : Adorner
+    {
+        private readonly Thumb corner = new Thumb { Width = 8, Height = 8, Cursor = Cursors.SizeNWSE };
+        private readonly VisualCollection visuals;
+
+        public ResizingAdorner(UIElement adornedElement) : base(adornedElement)
+        {
+            visuals = new VisualCollection(this) { corner };
+            corner.DragDelta += (s, e) =>
+            {
+                var element = (FrameworkElement)AdornedElement;
+                element.Width = Math.Max(element.ActualWidth + e.HorizontalChange, corner.Width);
+                element.Height = Math.Max(element.ActualHeight + e.VerticalChange, corner.Height);
+            };
+        }
+
+        protected override int VisualChildrenCount => visuals.Count;
+
+        protected override Visual GetVisualChild(int index)
+        {
+            return visuals[index];
+        }
+
+        protected override Size ArrangeOverride(Size finalSize)
+        {
+            Size size = AdornedElement.RenderSize;
+            corner.Arrange(new Rect(size.Width - corner.Width / 2, size.Height - corner.Height / 2, corner.Width, corner.Height));
+            return finalSize;
+        }
+    }
+
+    /// <summary>Lays out a filled report for the RTF output (the report has no page headers or footers).</summary>
+    internal static class WRichTextBox
+    {
+        public static FlowDocument PaginateReport(ReportInfo report, out VisualCollection headerItems, out VisualCollection footerItems)
+        {
+            headerItems = null;
+            footerItems = null;
+            return report.fd;
+        }
+
+        public static FlowDocument UpdateReferences(FlowDocument document, ReportInfo report, out VisualCollection headerItems,
+            out VisualCollection footerItems)
+        {
+            headerItems = null;
+            footerItems = null;
+            return document;
+        }
+    }
+}
+
+namespace ReportEditor.Utils
+{
+    public abstract partial class ReportUtil
+    {
+        /// <summary>The element of type T that holds the position (null when there is none).</summary>
+        public static T GetVisualParent<T>(TextPointer pointer) where T : DependencyObject
+        {
+            DependencyObject parent = pointer?.Parent;
+            while (parent != null && !(parent is T))
+                parent = LogicalTreeHelper.GetParent(parent);
+            return parent as T;
+        }
+
+        /// <summary>
+        /// Reads the rows of a data grid from its database into tables; returns the database it used. Filter and order
+        /// are the grid's own (callers pass null).
+        /// </summary>
+        private static DatabaseManager ThreadGetDataTable(ref Dictionary<RDataGrid, List<List<object>>> tables, RDataGrid dataGrid,
+            string filter, string orderBy)
+        {
+            var usedDBs = new Dictionary<string, DatabaseManager>();
+            List<List<object>> values = dataGrid.GetTableValues(ref usedDBs);
+            lock (tables)
+                tables[dataGrid] = values;
+            return usedDBs.Values.FirstOrDefault();
+        }
+
+        /// <summary>Brings each chart of a filled report up to date with its settings and records it by number.</summary>
+        private sealed class ChartRefresher
+        {
+            public ReportInfo Info;
+
+            public void RefreshCharts()
+            {
+                var range = new TextRange(Info.fd.ContentStart, Info.fd.ContentEnd);
+                foreach (MyChart chart in Info.doc.GetChart(range).Keys)
+                {
+                    RChart rChart = Info.doc.GetChartByName(chart.Name);
+                    if (rChart == null)
+                        continue;
+                    chart.Update(rChart, GetRChartSeries(rChart));
+                    // Charts are named "Chart" and their number.
+                    if (int.TryParse(chart.Name.Substring(5), out int id))
+                        Info.chartIDToMyChart[id] = chart;
+                }
+            }
+        }
     }
 }

@@ -65,7 +65,7 @@ namespace ReportEditor
             figure.Padding = new System.Windows.Thickness(5);
             figure.Focus();
             figure.FlowDirection = System.Windows.FlowDirection.LeftToRight;
-            figure.HorizontalAnchor = FigureHorizontalAnchor.PageLeft;
+            figure.HorizontalAnchor = System.Windows.FigureHorizontalAnchor.PageLeft;
             int.Parse(rDataGrid.Table.Tag.ToString().Replace("DataGrid", ""));
             focusPending = true;
         }

@@ -31,7 +31,7 @@ namespace ReportEditor
             table.NumberOfRows.RegisteAcceptValueIntEvent(new AcceptValueIntHandler(ValidateIntEdit));
             table.NumberOfColumns.RegisteAcceptValueIntEvent(new AcceptValueIntHandler(ValidateIntEdit));
 
-            table.ColumnWidth.RegisteAcceptValueDoubleEvent(new AcceptValueDoubleHandler(Column_width_Table_Width_Property_AcceptingNewValue));
+            table.ColumnWidth.RegisteAcceptValueDoubleEvent(new AcceptValueDoubleHandler(ValidateDoubleEdit));
             
             table.ColumnWidth.RegisterOnPropertyChanging(OnDocumentChanging2);
             table.ColumnWidth.RegisterOnPropertyChanged(OnColumnWidthChanged);
@@ -78,7 +78,7 @@ namespace ReportEditor
 
             if (_selectedTable.ColumnWidth != null)
             {
-                _selectedTable.ColumnWidth.UnregisterAcceptValueDoubleEvent(new AcceptValueDoubleHandler(Column_width_Table_Width_Property_AcceptingNewValue));
+                _selectedTable.ColumnWidth.UnregisterAcceptValueDoubleEvent(new AcceptValueDoubleHandler(ValidateDoubleEdit));
             
                 // Must stay OnDocumentChanging2 to match the registration; removing a different
                 // handler leaves the original one subscribed.

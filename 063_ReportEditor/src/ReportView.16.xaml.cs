@@ -56,13 +56,13 @@ namespace ReportEditor
             if (autoCompleteBox != null)
                 try
                 {
-                    if (paragraph != null)
+                    if (currentParagraph != null)
                     {
-                        if (paragraph.Inlines != null)
+                        if (currentParagraph.Inlines != null)
                         {
                             if (currentInline != null)
                             {
-                                paragraph.Inlines.Remove(currentInline);
+                                currentParagraph.Inlines.Remove(currentInline);
                             }
                         }
                     }
@@ -71,7 +71,7 @@ namespace ReportEditor
                         autoCompleteBox.Populating -= OnObjectSearchPopulating;
                         autoCompleteBox.SelectionChanged -= OnSuggestionSelectionChanged;
                         currentInline = null;
-                        paragraph = null;
+                        currentParagraph = null;
                         autoCompleteBox = null;
                     }
                 }
@@ -92,7 +92,7 @@ namespace ReportEditor
             currentInline = reportDocument.InsertElement(autoCompleteBox, t, RTBReport.Document, RTBReport, true);
             // The paragraph is read from the caret after insertion. DetachAutoComplete removes
             // currentInline from this paragraph, so both must point to the same place.
-            paragraph = RTBReport.CaretPosition.Paragraph;
+            currentParagraph = RTBReport.CaretPosition.Paragraph;
             autoCompleteBox.Populating += OnObjectSearchPopulating;
             autoCompleteBox.SelectionChanged += OnSuggestionSelectionChanged;
             // Clicks on the box go to the same handlers the report uses for its own mouse events.

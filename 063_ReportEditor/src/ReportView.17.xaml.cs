@@ -47,7 +47,7 @@ namespace ReportEditor
                     // TDGuid. An empty Tag skips the lookup.
                     if (selectedTable.Tag != null && !string.IsNullOrEmpty(selectedTable.Tag.ToString()))
                     {
-                        _selectedDataGrid = reportDocument.DataGrids.FirstOrDefault(dataGrid => dataGrid.TDGuid.ToString() == selectedTable.Tag.ToString());
+                        _selectedDataGrid = reportDocument.DataGrids.FirstOrDefault(dataGrid => dataGrid.Name == selectedTable.Tag.ToString());
                     }
 
                     // A grid table with no matching entry is wrapped and added to DataGrids, so
@@ -214,7 +214,7 @@ namespace ReportEditor
         /// Null fails, and so do zero and negatives. Only values above 0.0 pass, so 0.5 is accepted
         /// and 0 is rejected.
         /// </summary>
-        private bool ValidateDoubleEdit(ValidatedPropEditDouble editor, double? value, ref string error)
+        private bool ValidateDoubleEdit(ValidatedPropEditDouble editor, double? value, out string error)
         {
             if (!value.HasValue)
             {
@@ -222,7 +222,7 @@ namespace ReportEditor
                 return false;
             }
 
-            double? columnWidth = _selectedTable.ColumnWidth;
+            double? columnWidth = _selectedTable.ColumnWidth.Value;
             double num = 0.0;
             if (value.GetValueOrDefault() <= num & value.HasValue)
             {
@@ -240,7 +240,7 @@ namespace ReportEditor
         private bool ValidateIntEdit(ValidatedPropEditInt editor, int value, ref string error)
         {
             PropValidated numberOfColumns = _selectedTable.NumberOfColumns;
-            int numberOfRows = _selectedTable.NumberOfRows;
+            int numberOfRows = _selectedTable.NumberOfRows.Value;
 
             if (editor == numberOfColumns)
             {

@@ -112,7 +112,7 @@ namespace ReportEditor
                         }
 
                         reportDocument.IsDirty = true;
-                        hasUnsavedChanges = true;
+                        hasPendingEdit = true;
                         documentCopy = documentCopy ?? reportDocument.CopyFlowDocument();
                         // The non-public TextPointer "Offset" property, read by reflection, gives
                         // symbol offsets that can be compared and added to.
@@ -182,7 +182,7 @@ namespace ReportEditor
                                 new TextRange(rtbReport.Document.ContentStart, rtbReport.Document.ContentEnd).ApplyPropertyValue(TextElement.BackgroundProperty, new SolidColorBrush(Colors.White));
                             }
                             isMementoPending = false;
-                            hasUnsavedChanges = true;
+                            hasPendingEdit = true;
                             documentCopy = documentCopy ?? reportDocument.CopyFlowDocument();
                         }
                     }
@@ -193,7 +193,7 @@ namespace ReportEditor
                         // no tab is typed.
                         if (autoCompleteBox != null && autoCompleteBox.IsDropDownOpen)
                         {
-                            UpdateEditingState(true);
+                            AutoComplete(true);
                             e.Handled = true;
                             return;
                         }
@@ -206,7 +206,7 @@ namespace ReportEditor
                             // breaking the line.
                             if (autoCompleteBox != null && autoCompleteBox.IsDropDownOpen)
                             {
-                                UpdateEditingState(true);
+                                AutoComplete(true);
                                 e.Handled = true;
                                 return;
                             }
@@ -261,7 +261,7 @@ namespace ReportEditor
                                 // caret was in.
                                 newList.MarkerStyle = markerStyle;
                                 SetListStyle(newList);
-                                SelectBlock(blockOffset);
+                                RenumberFollowingLists(blockOffset);
                                 rtbReport.CaretPosition = newList.ContentStart;
                                 DetachAutoComplete();
                                 e.Handled = true;
@@ -375,7 +375,7 @@ namespace ReportEditor
                                         // the last.
                                         previousList.ListItems.FirstListItem.ContentEnd.InsertTextInRun(currentRange.Text.TrimStart());
                                         rtbReport.Document.Blocks.Remove(currentBlock);
-                                        SelectBlock(blockOffset);
+                                        RenumberFollowingLists(blockOffset);
                                         e.Handled = true;
                                     }
                                 }
@@ -427,7 +427,7 @@ namespace ReportEditor
                                     }
                                     (currentBlock as List).ListItems.FirstListItem.ContentEnd.InsertTextInRun(nextRange.Text.TrimStart());
                                     rtbReport.Document.Blocks.Remove(nextBlock);
-                                    SelectBlock(blockOffset);
+                                    RenumberFollowingLists(blockOffset);
                                     e.Handled = true;
                                 }
                             }
@@ -507,7 +507,7 @@ namespace ReportEditor
                 //Ctrl+Space opens the drop-down
                 if (e.KeyboardDevice.Modifiers == ModifierKeys.Control && e.Key == Key.Space)
                 {
-                    UpdateEditingState(false);
+                    AutoComplete(false);
                     if (autoCompleteBox != null)
                     {
                         autoCompleteBox.IsDropDownOpen = true;

@@ -17,7 +17,7 @@ using Kernel.Tag;
 using Memento;
 using OpenHtmlToPdf;
 using RtfPipe;
-using WPFHelpers.Extensions;
+using static WPFHelpers.Extensions;
 
 namespace ReportEditor
 {
@@ -52,7 +52,7 @@ namespace ReportEditor
             if (autoCompleteBox == null)
                 return;
             if (autoCompleteBox.IsDropDownOpen)
-                CompleteSuggestion(false);
+                AutoComplete(false);
         }
 
         private void OnSuggestionSelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -70,7 +70,7 @@ namespace ReportEditor
             if (start != null)
             {
                 lastSearchText = new TextRange(start, rtbReport.Document.ContentEnd).Text;
-                TextPointer end = FindTokenEnd(start, lastSearchText);
+                TextPointer end = GetCompletionEndPosition(start, lastSearchText);
                 if (end == null)
                     return;
 
@@ -84,7 +84,7 @@ namespace ReportEditor
                 // The replacement changed the text after start, so the token end is recomputed
                 // before the caret is compared with it.
                 lastSearchText = new TextRange(start, rtbReport.Document.ContentEnd).Text;
-                end = FindTokenEnd(start, lastSearchText);
+                end = GetCompletionEndPosition(start, lastSearchText);
                 if (rtbReport.CaretPosition.CompareTo(end) < 0 && rtbReport.CaretPosition.GetNextInsertionPosition(LogicalDirection.Forward) != null)
                     rtbReport.CaretPosition = rtbReport.CaretPosition.GetNextInsertionPosition(LogicalDirection.Forward);
 
@@ -116,7 +116,7 @@ namespace ReportEditor
         {
             if (autoCompleteBox == null || autoCompleteBox.AdapterSelectedItem == null)
                 return;
-            CompleteSuggestion(true);
+            AutoComplete(true);
             isCompletionOpen = false;
             // Marked handled so the click that picked a suggestion goes no further.
             e.Handled = true;

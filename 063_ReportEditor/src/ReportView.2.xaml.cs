@@ -64,7 +64,7 @@ namespace ReportEditor {
             UpdateTableDictionary();
             firstKeyDown = true;
             ApplyPageSettings();
-            RefreshReportContent();
+            SyncDatagrids();
             rtbReport.CaretPosition = rtbReport.Document.ContentEnd;
             rtbReport.UpdateLayout();
             Keyboard.ClearFocus();
@@ -143,10 +143,10 @@ namespace ReportEditor {
             }
             dock.Activate();
             dock.Manager.SelectDocument(dock);
-            if (selectDocProperties != null) {
+            if (selectDocPropertiesHandler != null) {
                 // Document properties are shown only when no text is selected.
                 if (rtbReport != null && rtbReport.Selection.IsEmpty) {
-                    selectDocProperties();
+                    selectDocPropertiesHandler();
                 }
             }
         }

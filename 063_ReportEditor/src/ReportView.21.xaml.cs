@@ -118,11 +118,11 @@ namespace ReportEditor
                     ShowOnTagViewerAttribute stvAttr;
                     // A property is listed only if it carries ShowOnTagViewerAttribute with Show
                     // true, its name starts with the typed member ignoring case, and its type is
-                    // TagManager.Tag.
+                    // ITagProperty.
                     if ((stvAttr = AttibuteHelpers.GetCustomAttribute<ShowOnTagViewerAttribute>(currentType, item, true)) != null)
                         if (stvAttr.Show)
                             if (member.Length == 0 || item.Name.ToUpper().StartsWith(member.ToUpper()))
-                                if (item.PropertyType == typeof(TagManager.Tag))
+                                if (item.PropertyType == typeof(Kernel.Tag.ITagProperty))
                                 {
                                     objectsList.Add(left + memberSeparator + item.Name);
                                 }

@@ -22,7 +22,7 @@ namespace ReportEditor
 
             if (refr.GetReferenceInfo() == "Enable")
             {
-                FocusManager.SetFocusedElement(this, BControl.expContent());
+                FocusManager.SetFocusedElement(this, BControl.expContent() as System.Windows.IInputElement);
                 BControl.FocusTagExpression();
                 ObjToFocus = BControl;
             }

@@ -14,7 +14,7 @@ namespace ReportEditor
             int endDistance;
             int documentEnd;
 
-            caretBeforeChange = rtbReport.CaretPosition;
+            markPointer = rtbReport.CaretPosition;
 
             if (dragContext != null && !dropActive)
             {
@@ -85,7 +85,7 @@ namespace ReportEditor
             hasPendingEdit = false;
             try
             {
-                ApplyPendingEdit(false);
+                AutoComplete(false);
             }
             catch (Exception)
             {
@@ -93,7 +93,7 @@ namespace ReportEditor
                 hasPendingEdit = true;
             }
 
-            caretBeforeChange = null;
+            markPointer = null;
         }
 
         private bool HasNoTrailingSpaceBeforeCaret()

@@ -84,13 +84,13 @@ namespace ReportEditor
                         // The undo state is pushed before the dialog opens. A cancelled dialog
                         // still leaves an undo entry, and still marks the report modified below.
                         PushReportMemento(null);
-                        var dlg = new WPFHelpers.Controls.ColorPicker.CustomColorDialog();
+                        var dlg = new System.Windows.Forms.ColorDialog();
                         // Custom colours come from the project settings and are written back after
                         // OK, so they carry over to the next time the dialog opens.
                         dlg.CustomColors = ProjectSettingsHandler.IntRGBList.ToArray();
                         // The UI culture is set before showing the Windows Forms dialog, so its
                         // text follows the application's language setting.
-                        Thread.CurrentThread.CurrentUICulture = ConfigSuite.Internationalization.InternationalizationHelper.getCulture();
+                        Thread.CurrentThread.CurrentUICulture = ConfigSuite.Internationalization.InternationalizationHelper.GetCulture();
                         // ColorWFShowDialog shows the dialog stored here.
                         WPFHelpers.MockHelper.Mock.notification.colorDlgWF = dlg;
                         if (WPFHelpers.MockHelper.Mock.notification.ColorWFShowDialog() != System.Windows.Forms.DialogResult.Cancel)

@@ -37,7 +37,7 @@ namespace ReportEditor
             }
 
             TextRange curSel = null;
-            TextPointer tStart = FindTokenPosition(lastPointer ?? rtbReport.CaretPosition);
+            TextPointer tStart = FindTokenPosition(markPointer ?? rtbReport.CaretPosition);
             // No token at the caret: a light-blue Run right after the caret is a leftover hint. It
             // is removed and the box is closed.
             if (tStart == null)
@@ -72,22 +72,22 @@ namespace ReportEditor
 
             if (autoCompleteBox == null)
             {
-                if (lastPointer != null)
-                    rtbReport.CaretPosition = lastPointer;
+                if (markPointer != null)
+                    rtbReport.CaretPosition = markPointer;
             }
             else
             {
                 // Runs to the end of the paragraph, so inside a cell it also holds the rest of the
                 // cell's text.
                 TextRange tokenRange = new TextRange(tStart, tStart.Paragraph.ContentEnd);
-                CollectTagSuggestions(tStart, lastPointer ?? rtbReport.CaretPosition);
+                CollectTagSuggestions(tStart, markPointer ?? rtbReport.CaretPosition);
                 lastSearchText = new TextRange(tStart, rtbReport.Document.ContentEnd).Text;
-                TextPointer tEnd = dKQbGyKNJbu(tStart, lastSearchText);
+                TextPointer tEnd = GetCompletionEndPosition(tStart, lastSearchText);
                 if (tEnd == null)
                 {
                     // Falls back to the end of highlightText, stepping one insertion position past
                     // it so the range covers it.
-                    tEnd = dKQbGyKNJbu(tStart, highlightText);
+                    tEnd = GetCompletionEndPosition(tStart, highlightText);
                     if (tEnd == null)
                         return;
                     tEnd = tEnd.GetNextInsertionPosition(LogicalDirection.Forward);
@@ -190,14 +190,14 @@ namespace ReportEditor
                     if (selectTokenEnd)
                     {
                         rtbReport.CaretPosition = tokenRange.End;
-                        if (lastPointer != null && objectsList != null)
-                            rtbReport.CaretPosition = lastPointer;
+                        if (markPointer != null && objectsList != null)
+                            rtbReport.CaretPosition = markPointer;
                         DetachAutoComplete();
                         rtbReport.Focus();
                     }
-                    else if (objectsList.Count > 0 && lastPointer != null)
+                    else if (objectsList.Count > 0 && markPointer != null)
                     {
-                        rtbReport.CaretPosition = lastPointer;
+                        rtbReport.CaretPosition = markPointer;
                     }
                 }
                 else
@@ -215,8 +215,8 @@ namespace ReportEditor
                         autoCompleteBox.Text = filter;
                         autoCompleteBox.ItemsSource = objectsList;
                     }
-                    if (lastPointer != null && objectsList != null)
-                        rtbReport.CaretPosition = lastPointer;
+                    if (markPointer != null && objectsList != null)
+                        rtbReport.CaretPosition = markPointer;
                 }
             }
 

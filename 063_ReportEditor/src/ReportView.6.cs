@@ -160,7 +160,7 @@ namespace ReportEditor {
             }
 
             rtbReport.Selection.Select(startPosition, endPosition);
-            OnBlockFormatChanged(this.blockOffset);
+            RenumberFollowingLists(this.blockOffset);
         }
     }
 }

@@ -39,11 +39,11 @@ namespace ReportEditor
                             {
                                 // A container whose child is neither a chart nor an image adds
                                 // nothing.
-                                if ((inline as System.Windows.Documents.InlineUIContainer).Child is Editors.MyChart)
+                                if ((inline as System.Windows.Documents.InlineUIContainer).Child is MyChart)
                                 {
-                                    if ((inline as System.Windows.Documents.InlineUIContainer).Child is Editors.MyChart && ((inline as System.Windows.Documents.InlineUIContainer).Child as Editors.MyChart).Name.ToString().Contains("Chart"))
+                                    if ((inline as System.Windows.Documents.InlineUIContainer).Child is MyChart && ((inline as System.Windows.Documents.InlineUIContainer).Child as MyChart).Name.ToString().Contains("Chart"))
                                     {
-                                        str = str + "\u000b<InsertPastedChart" + Convert.ToInt32(((inline as System.Windows.Documents.InlineUIContainer).Child as Editors.MyChart).Name.ToString().Substring(5)) + ">\u000b";
+                                        str = str + "\u000b<InsertPastedChart" + Convert.ToInt32(((inline as System.Windows.Documents.InlineUIContainer).Child as MyChart).Name.ToString().Substring(5)) + ">\u000b";
                                     }
                                 }
                                 else

@@ -29,7 +29,7 @@ namespace ReportEditor
 	/// </summary>
 	public partial class ReportView : ScrollViewer, INotifyPropertyChanged, IView, ISelectable, IDisposable
 	{
-		private ReportEditor.Objects.Properties.ReportDocProperty docProperty = new ReportDocProperty();
+		private ReportEditor.Objects.Properties.ReportDocProperty docProperty;
 		private ReportDocument reportDocument;
 
 		private MouseButtonEventHandler chartSelectedHandler;//When ChartSelected

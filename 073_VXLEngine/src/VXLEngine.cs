@@ -1,4 +1,3 @@
-using ConfigSuite.Clients;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
 using Editors;
@@ -14,7 +13,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using VXLEditor;
-using static ConfigSuite.ProjectSettings.LogLevel;
+using ConfigSuite.ProjectSettings.LogLevel;
 
 namespace VXLEngine
 {
@@ -188,7 +187,7 @@ namespace VXLEngine
 
                 if (server == null)
                 {
-                    RuntimeLogger.Log(MessageSeverity.Warn, RuntimeSource.VXLEngine, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.VXL, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
 
                     return;
                 }
@@ -208,14 +207,14 @@ namespace VXLEngine
                 }
                 else
                 {
-                    RuntimeLogger.Log(MessageSeverity.Warn, RuntimeSource.VXLEngine, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.VXL, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
 
                     return;
                 }
             }
             else
             {
-                RuntimeLogger.Log(MessageSeverity.Warn, RuntimeSource.VXLEngine, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.VXL, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
 
                 return;
             }
@@ -246,7 +245,7 @@ namespace VXLEngine
             }
             else
             {
-                RuntimeLogger.Log(MessageSeverity.Warn, RuntimeSource.VXLEngine, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.VXL, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
 
                 return;
             }
@@ -257,7 +256,7 @@ namespace VXLEngine
             }
             else
             {
-                RuntimeLogger.Log(MessageSeverity.Warn, RuntimeSource.VXLEngine, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.VXL, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
 
                 return;
             }
@@ -271,7 +270,7 @@ namespace VXLEngine
             }
             else
             {
-                RuntimeLogger.Log(MessageSeverity.Warn, RuntimeSource.VXLEngine, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.VXL, StringTable.VXLEngine_InvalidAddress + otag.Name.ValueString);
             }
         }
         #endregion Private methods
@@ -281,7 +280,7 @@ namespace VXLEngine
         {
             int iRes;
 
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXLEngine, string.Format(StringTable.StartingEngine, "VXL"));
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXL, string.Format(StringTable.StartingEngine, "VXL"));
 
             // Registered before LoadDocuments, so tags added during loading are queued for the
             // next reload.
@@ -293,14 +292,14 @@ namespace VXLEngine
             // A non-zero result is only logged, and startup carries on.
             if (iRes != 0)
             {
-                RuntimeLogger.Log(MessageSeverity.Warn, RuntimeSource.VXLEngine, string.Format(StringTable.VXLEngine_InitializeError, iRes));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.VXL, string.Format(StringTable.VXLEngine_InitializeError, iRes));
             }
 
             LoadDocuments();
 
             base.Starting();
 
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXLEngine, string.Format(StringTable.StartedEngine, "VXL"));
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXL, string.Format(StringTable.StartedEngine, "VXL"));
         }
 
         protected override void Reloading()
@@ -310,7 +309,7 @@ namespace VXLEngine
             ITag tagToAdd;
             int posToAdd;
 
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXLEngine, string.Format(StringTable.ReloadingEngine, "VXL"));
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXL, string.Format(StringTable.ReloadingEngine, "VXL"));
             // Removals run before additions, so a tag removed and re-added in the same batch ends
             // up added.
             if (this.removedTags.Count > 0)
@@ -347,7 +346,7 @@ namespace VXLEngine
 
             base.Reloading();
 
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXLEngine, string.Format(StringTable.ReloadedEngine, "VXL"));
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXL, string.Format(StringTable.ReloadedEngine, "VXL"));
         }
 
         private void Document_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -380,7 +379,7 @@ namespace VXLEngine
 
         protected override void Stopping()
         {
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXLEngine, string.Format(StringTable.StoppingEngine, "VXL"));
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXL, string.Format(StringTable.StoppingEngine, "VXL"));
 
             // Subscriptions are released before the maps are cleared and before the suite is
             // uninitialized.
@@ -396,7 +395,7 @@ namespace VXLEngine
 
             base.Stopping();
 
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXLEngine, string.Format(StringTable.StoppedEngine, "VXL"));
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXL, string.Format(StringTable.StoppedEngine, "VXL"));
         }
         #endregion Protected methods
 
@@ -446,7 +445,7 @@ namespace VXLEngine
                         }
                     }
                     // Any other payload shape is logged as an invalid event.
-                    RuntimeLogger.LogInvalidEvent(MessageSeverity.Error, RuntimeSource.VXLEngine, ev);
+                    RuntimeLogger.LogInvalidEvent(MessageSeverity.Error, RuntimeSource.VXL, ev);
 
                     return;
                 default:
@@ -490,7 +489,7 @@ namespace VXLEngine
 
         public void PhiLog(string sLog)
         {
-            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXLEngine, sLog);
+            RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.VXL, sLog);
         }
     }
 }

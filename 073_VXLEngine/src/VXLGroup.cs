@@ -102,8 +102,8 @@ namespace VXLEngine
 
         public void TagChanged(VXLItem item)
         {
-            // Values are not sent while the document is undoing.
-            if (Enabled && m_Doc.Action != Actions.UNDO)
+            // Values are not sent while the document only reads.
+            if (Enabled && m_Doc.Action != Actions.Read)
             {
                 item.setValueToWrite();
             }
@@ -132,11 +132,11 @@ namespace VXLEngine
         }
 
         /// <summary>
-        /// Edits are allowed during a redo; otherwise they are blocked while the group is enabled.
+        /// Edits are allowed when the document only writes; otherwise they are blocked while the group is enabled.
         /// </summary>
         public bool Item_CanChanging()
         {
-            if (m_Doc.Action == Actions.REDO)
+            if (m_Doc.Action == Actions.Write)
             {
                 return true;
             }

@@ -106,7 +106,7 @@ namespace VXLEngine
         {
             if (evTag == null)
             {
-                evTag = eng.CreateEvent(EngEventType.Tag, TagEventType.Changed);
+                evTag = eng.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
             }
             else
             {
@@ -136,28 +136,28 @@ namespace VXLEngine
             {
                 switch (Tag.Value.Type)
                 {
-                    case EnumTagType.Time:
+                    case EnumTagType.DateTime:
                         {
                             if (!DateTime.TryParse(oValue.ToString(), out dValue))
                                 oValue = dValue;
 
                             break;
                         }
-                    case EnumTagType.Int:
+                    case EnumTagType.Integer:
                         {
                             if (!int.TryParse(oValue.ToString(), out nValue))
                                 oValue = nValue;
 
                             break;
                         }
-                    case EnumTagType.Bool:
+                    case EnumTagType.Boolean:
                         {
                             if (!bool.TryParse(oValue.ToString(), out bValue))
                                 oValue = bValue;
 
                             break;
                         }
-                    case EnumTagType.Real:
+                    case EnumTagType.Float:
                         {
                             if (!float.TryParse(oValue.ToString(), out xValue))
                                 oValue = xValue;
@@ -221,21 +221,21 @@ namespace VXLEngine
                         break;
                     }
 
-                case Kernel.Tag.EnumTagType.Int:
+                case Kernel.Tag.EnumTagType.Integer:
                     {
                         if (Tag.Value.ValueInt != Convert.ToInt32(strValueRead))
                             modified = true;
 
                         break;
                     }
-                case Kernel.Tag.EnumTagType.Bool:
+                case Kernel.Tag.EnumTagType.Boolean:
                     {
                         if (Tag.Value.ValueBool != Convert.ToBoolean(strValueRead))
                             modified = true;
 
                         break;
                     }
-                case Kernel.Tag.EnumTagType.Real:
+                case Kernel.Tag.EnumTagType.Float:
                     {
                         if (Tag.Value.ValueReal != Convert.ToDouble(strValueRead))
                             modified = true;
@@ -243,7 +243,7 @@ namespace VXLEngine
                         break;
                     }
 
-                case Kernel.Tag.EnumTagType.Time:
+                case Kernel.Tag.EnumTagType.DateTime:
                     {
                         if (Tag.Value.ValueDateTime != Convert.ToDateTime(strValueRead))
                             modified = true;

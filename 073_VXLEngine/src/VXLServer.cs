@@ -104,7 +104,7 @@ namespace VXLEngine
             valor.m_bDadoComErro = false;
             switch (xItem.Tag.Value.Type)
             {
-                case Kernel.Tag.EnumTagType.Int:
+                case Kernel.Tag.EnumTagType.Integer:
                     // These type codes match the ones PhiSetData reads: 2 for m_nValor, 10 for
                     // m_szValor, 8 for m_dValor and 9 for m_bValor.
                     valor.m_nTipoValor = 2;
@@ -114,11 +114,11 @@ namespace VXLEngine
                     valor.m_nTipoValor = 10;
                     valor.m_szValor = xItem.ValueToWriteString;
                     break;
-                case Kernel.Tag.EnumTagType.Real:
+                case Kernel.Tag.EnumTagType.Float:
                     valor.m_nTipoValor = 8;
                     valor.m_dValor = xItem.ValueToWriteReal;
                     break;
-                case Kernel.Tag.EnumTagType.Bool:
+                case Kernel.Tag.EnumTagType.Boolean:
                     valor.m_nTipoValor = 9;
                     valor.m_bValor = xItem.ValueToWriteBool;
                     break;
@@ -141,10 +141,10 @@ namespace VXLEngine
                     valor.m_nTimestamp = Convert.ToInt32((xItem.TimestampToWrite - (new DateTime(1970, 01, 01))).TotalSeconds);
                     break;
                 case Kernel.Tag.EnumTagType.None:
-                case Kernel.Tag.EnumTagType.Int:
+                case Kernel.Tag.EnumTagType.Integer:
                 case Kernel.Tag.EnumTagType.String:
-                case Kernel.Tag.EnumTagType.Real:
-                case Kernel.Tag.EnumTagType.Bool:
+                case Kernel.Tag.EnumTagType.Float:
+                case Kernel.Tag.EnumTagType.Boolean:
                     return 4;
             }
 
@@ -198,7 +198,7 @@ namespace VXLEngine
             /* Configura Qualidade */
             if (ValorZero.m_bDadoComErro)
             {
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_DataItemError, xItem.ItemName, ValorZero.m_nCodigoErro));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_DataItemError, xItem.ItemName, ValorZero.m_nCodigoErro));
                 xItem.Tag.Quality.Value = 0;
                 return 0;
             }
@@ -321,7 +321,7 @@ namespace VXLEngine
 
             if (Status.m_bDadoComErro)
             {
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_DataItemError, xItem.ItemName, Status.m_nCodigoErro));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_DataItemError, xItem.ItemName, Status.m_nCodigoErro));
                 xItem.Tag.Quality.Value = 0;
             }
             else
@@ -379,7 +379,7 @@ namespace VXLEngine
 
             if (status != 0)
             {
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_AddGroupError, status));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_AddGroupError, status));
                 return false;
             }
 
@@ -404,7 +404,7 @@ namespace VXLEngine
             int status = PhiTCPIPClientHandler.AddItemGroupSuite(m_nIndex, group.Id, ref body);
             if (status != 0)
 			{
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_AddItemError, status));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_AddItemError, status));
                 group.Remove(item);
                 return false;
 			}
@@ -428,7 +428,7 @@ namespace VXLEngine
             status = PhiTCPIPClientHandler.RemoveItemGroupSuite(m_nIndex, group.Id, ref body);
             if(status != 0)
 			{
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_RemoveItemError, status));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_RemoveItemError, status));
                 return false;
             }
             return true;
@@ -479,7 +479,7 @@ namespace VXLEngine
             nRes = PhiTCPIPClientHandler.Connect(ServerIP, ServerPort, 500, ref m_nIndex);
             if (nRes != 0)
             {
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_ConnectError, nRes));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_ConnectError, nRes));
                 return false;
             }
             m_bConnect = true;
@@ -498,7 +498,7 @@ namespace VXLEngine
             int res = PhiTCPIPClientHandler.Disconnect(m_nIndex);
             if (res != 0)
 			{
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_DisconnectError, res));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_DisconnectError, res));
                 return false;
             }
             m_bConnect = false;
@@ -541,7 +541,7 @@ namespace VXLEngine
                 
             if (err != 0)
 			{
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_ReadGroupError, err));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_ReadGroupError, err));
                 return false;
             }
 
@@ -560,7 +560,7 @@ namespace VXLEngine
 				
             if (err != 0)
 			{
-                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXLRun, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_WriteGroupError, err));
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.VXL, String.Format(ConfigSuite.Internationalization.StringTable.VXLEngine_WriteGroupError, err));
                 return false;
             }
 

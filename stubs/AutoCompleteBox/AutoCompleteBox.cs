@@ -72,6 +72,15 @@ namespace System.Windows.Controls
         public bool ShowViewerTags { get; set; } = true;
         public bool ShowPopup { get; set; }
 
+        /// <summary>Hides the inner text box (the owner shows the typed text itself).</summary>
+        public bool ShouldHideTextBox
+        {
+            get { return TextBox.Visibility != Visibility.Visible; }
+            set { TextBox.Visibility = value ? Visibility.Collapsed : Visibility.Visible; }
+        }
+
+        public bool IsTextCompletionEnabled { get; set; }
+
         /// <summary>Settings for the inner text box, applied when the control is loaded (null: leave as is).</summary>
         public bool? StartWithFocus { get; set; }
         public bool? StartWithSeletAll { get; set; }
@@ -130,6 +139,17 @@ namespace System.Windows.Controls
                 .Where(i => TextFilter == null || TextFilter(Text, i?.ToString())).ToList();
             list.ItemsSource = items;
             IsDropDownOpen = open && items.Count > 0;
+        }
+
+        /// <summary>A key the owner passes on: Up and Down move through the list, Escape closes it.</summary>
+        public void HandleKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            if (e.Key == System.Windows.Input.Key.Down && list.SelectedIndex < list.Items.Count - 1)
+                list.SelectedIndex++;
+            else if (e.Key == System.Windows.Input.Key.Up && list.SelectedIndex > 0)
+                list.SelectedIndex--;
+            else if (e.Key == System.Windows.Input.Key.Escape)
+                IsDropDownOpen = false;
         }
 
         public void OpenDropDown(bool userInitiated)

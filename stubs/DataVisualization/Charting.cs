@@ -67,4 +67,46 @@ namespace System.Windows.Controls.DataVisualization.Charting
     {
         public ResourceDictionaryCollection Palette { get; set; }
     }
+
+    /// <summary>A chart: its title, series and axes (the axes it shows are the ones set), and legend items.</summary>
+    public class Chart : Control
+    {
+        public object Title { get; set; }
+
+        public Style TitleStyle { get; set; }
+
+        public Style PlotAreaStyle { get; set; }
+
+        public Collection<DataPointSeries> Series { get; } = new Collection<DataPointSeries>();
+
+        public Collection<Axis> Axes => ActualAxes;
+
+        public ObservableCollection<Axis> ActualAxes { get; } = new ObservableCollection<Axis>();
+
+        public Collection<object> LegendItems { get; } = new Collection<object>();
+    }
+
+    public enum AxisOrientation { None, X, Y }
+
+    public abstract class Axis : Control
+    {
+        public AxisOrientation Orientation { get; set; }
+    }
+
+    /// <summary>An axis with labels and grid lines.</summary>
+    public abstract class DisplayAxis : Axis
+    {
+        public bool ShowGridLines { get; set; }
+
+        public Style GridLineStyle { get; set; }
+    }
+
+    public class LegendItem : ContentControl
+    {
+    }
+
+    /// <summary>The title of a chart.</summary>
+    public class Title : ContentControl
+    {
+    }
 }

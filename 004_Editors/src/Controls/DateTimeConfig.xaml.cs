@@ -193,7 +193,7 @@ namespace Editors.Controls
         /// </summary>
         private void TagPicker_LostMouseCapture(object sender, MouseEventArgs e)
         {
-            if (sender.GetType() == typeof(DataTimePickerTextBox))
+            if (sender.GetType() == typeof(DateTimePicker))
             {
                 e.Handled = true;
                 return;

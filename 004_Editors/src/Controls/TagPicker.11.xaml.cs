@@ -31,26 +31,26 @@ namespace Editors.Controls
     {
         #region Delegates
 
-        public delegate void OnValidateTag(object sender, ValidateTagEventArgs e);
+        public delegate void OnValidateTag();
         public event OnValidateTag OnValidateTagEvent
         {
-            add { lHd92SKfI4e += value; }
-            remove { lHd92SKfI4e -= value; }
+            add { TagValidResult += value; }
+            remove { TagValidResult -= value; }
         }
 
         public void RegisterOnValidateTag(OnValidateTag handler)
         {
             // A prior registration of the same method is removed first, so calling this repeatedly
             // leaves the handler subscribed once.
-            if (lHd92SKfI4e != null)
+            if (TagValidResult != null)
                 UnregisterOnValidateTag(handler);
             OnValidateTagEvent += handler;
         }
 
         public void UnregisterOnValidateTag(OnValidateTag handler)
         {
-            if (lHd92SKfI4e == null) return;
-            Delegate[] list = lHd92SKfI4e.GetInvocationList();
+            if (TagValidResult == null) return;
+            Delegate[] list = TagValidResult.GetInvocationList();
             // Entries are matched by method only; each match triggers one removal of the given
             // handler.
             for (int x = 0; x < list.Length; x++)
@@ -63,8 +63,8 @@ namespace Editors.Controls
         /// </summary>
         public bool IsOnValidateTagRegistered(OnValidateTag prospectiveHandler)
         {
-            if (lHd92SKfI4e == null) return false;
-            Delegate[] r = lHd92SKfI4e.GetInvocationList();
+            if (TagValidResult == null) return false;
+            Delegate[] r = TagValidResult.GetInvocationList();
             for (int i = 0; i < r.Length; i++)
                 if (((OnValidateTag)r[i]).Method.Name == prospectiveHandler.Method.Name)
                     return true;
@@ -163,7 +163,7 @@ namespace Editors.Controls
 
             TagPicker fe = (TagPicker)d;
             fe.AcceptReservedWords = (bool)e.NewValue;
-            fe.RaisePropertyChanged("AcceptReservedWords");
+            fe.OnPropertyChanged("AcceptReservedWords");
         }
 
         public static void SetAcceptReservedWords(UIElement element, bool value)
@@ -185,7 +185,7 @@ namespace Editors.Controls
         public TagPicker()
         {
             InitializeComponent();
-            RegisterOnUpdateScreenTags(OnUpdateScreenTagsDic);
+            RegisterOnUpdateScreenTags(OnUpdateScreenTagsDictionary);
             Loaded += TagPicker_Loaded;
         }
 
@@ -203,19 +203,19 @@ namespace Editors.Controls
         private void TagPicker_Loaded(object sender, RoutedEventArgs e)
         {
             // The pending name is applied only when it differs and the control is visible at load.
-            if (NV892ZqZYtj != GAh92M3QClW && base.Visibility == Visibility.Visible)
+            if (NV892ZqZYtj != tagName && base.Visibility == Visibility.Visible)
             {
                 NameTag = NV892ZqZYtj;
             }
 
-            ((TagAutoCompleteBox)ptbTagName).SetValue(System.Windows.Automation.AutomationProperties.AutomationIdProperty, GetAutomationId());
+            ((TagAutoCompleteBox)ptbTagName).SetValue(System.Windows.Automation.AutomationProperties.AutomationIdProperty, TagNameAutomationId);
             ((TagAutoCompleteBox)ptbTagName).AcceptsOnlyITag = AdressesITag;
 
             if (((TagAutoCompleteBox)ptbTagName).ACBox != null)
             {
                 // When the flag is set, the inner text box starts highlighted with a MistyRose
                 // background.
-                if (((TagAutoCompleteBox)ptbTagName).ACBox.TextBox != null && Kw3927xLTxs)
+                if (((TagAutoCompleteBox)ptbTagName).ACBox.TextBox != null && hasError)
                 {
                     ((TagAutoCompleteBox)ptbTagName).ACBox.TextBox.Foreground = Brushes.Black;
                     ((TagAutoCompleteBox)ptbTagName).ACBox.TextBox.Background = Brushes.MistyRose;
@@ -262,12 +262,12 @@ namespace Editors.Controls
             if (value.GetValueOrDefault(false))
             {
                 pnl.GotKeyboardFocus += TextBox_GotKeyboardFocus;
-                pnl.PreviewMouseLeftButtonDown += SelectivelyIgnoreMouseButton;
+                pnl.PreviewMouseLeftButtonDown += SelectivelyHandleMouseButton;
             }
             else
             {
                 pnl.GotKeyboardFocus -= TextBox_GotKeyboardFocus;
-                pnl.PreviewMouseLeftButtonDown -= SelectivelyIgnoreMouseButton;
+                pnl.PreviewMouseLeftButtonDown -= SelectivelyHandleMouseButton;
             }
         }
 

@@ -88,9 +88,9 @@ namespace Editors.Controls
 
         public static void RaiseEvent(Dictionary<string, string> dic)
         {
-            if (uio92I9dtoo != null)
+            if (updateScreenTagsDicEvent != null)
             {
-                uio92I9dtoo(dic);
+                updateScreenTagsDicEvent(dic);
             }
         }
 
@@ -111,15 +111,15 @@ namespace Editors.Controls
         {
             get
             {
-                return FAa928gqR4G;
+                return tagType;
             }
             set
             {
                 // Only a real change is copied to TPType and announced.
-                if (FAa928gqR4G != value)
+                if (tagType != value)
                 {
-                    FAa928gqR4G = value;
-                    TPType = FAa928gqR4G;
+                    tagType = value;
+                    TPType = tagType;
                     OnPropertyChanged("Type");
                 }
             }
@@ -129,7 +129,7 @@ namespace Editors.Controls
         {
             get
             {
-                return qci92UyWFpq;
+                return errorMessage;
             }
         }
 
@@ -149,7 +149,7 @@ namespace Editors.Controls
         {
             get
             {
-                return GAh92M3QClW;
+                return tagName;
             }
             set
             {
@@ -167,13 +167,13 @@ namespace Editors.Controls
                 }
 
                 // An unchanged name raises no notification and is not revalidated.
-                if (GAh92M3QClW == context.TagName)
+                if (tagName == context.TagName)
                 {
                     return;
                 }
 
                 // While the runtime is active the name is always stored and announced first, then
-                // checked by ValidateTag. The error reporting below never runs.
+                // checked by RenderImage. The error reporting below never runs.
                 if (ViewerTagManager.IsRunning)
                 {
                     if (AdressesITag)
@@ -200,36 +200,36 @@ namespace Editors.Controls
                         }
                     }
 
-                    GAh92M3QClW = context.TagName;
+                    tagName = context.TagName;
                     OnPropertyChanged("NameTag");
-                    ValidateTag(context.TagName);
+                    RenderImage(context.TagName);
                     return;
                 }
 
-                bool isValid = IsValidTagName(context.TagName);
+                bool isValid = OnIsValidTag(context.TagName);
                 // The alternative form is tried only after the normal check fails and only when
                 // QMf92NRmpRW is set.
                 if (!isValid && QMf92NRmpRW)
                 {
-                    isValid = IsValidAlternativeTagName(context.TagName);
+                    isValid = IsValidValue(context.TagName);
                 }
 
                 // The error state is cleared before the name is stored, so listeners never see a
                 // valid name still flagged.
                 if (isValid)
                 {
-                    qci92UyWFpq = "";
-                    Kw3927xLTxs = false;
+                    errorMessage = "";
+                    hasError = false;
                     TPHasError = false;
-                    GAh92M3QClW = context.TagName;
-                    if (TPNameTag != GAh92M3QClW)
+                    tagName = context.TagName;
+                    if (TPNameTag != tagName)
                     {
-                        TPNameTag = GAh92M3QClW;
+                        TPNameTag = tagName;
                     }
                     OnPropertyChanged("NameTag");
-                    if (lHd92SKfI4e != null)
+                    if (TagValidResult != null)
                     {
-                        lHd92SKfI4e();
+                        TagValidResult();
                     }
                     Cb392DkX6LO = false;
                     return;
@@ -241,39 +241,39 @@ namespace Editors.Controls
                 // On a loaded control, syntax, path, member or generic errors are shown
                 // synchronously. The name is not stored, so the previous value stays.
                 if (base.IsLoaded
-                    && (qci92UyWFpq.Contains(StringTable.tpErrorTag)
-                        || qci92UyWFpq.Contains(StringTable.tpErrorPath)
-                        || qci92UyWFpq.Contains(string.Format(StringTable.TagException_DoNotAcepptGeneric, context.TagName))
-                        || qci92UyWFpq.Contains(StringTable.tpErrorMember)
-                        || qci92UyWFpq.Contains(StringTable.tpErrorSintax)))
+                    && (errorMessage.Contains(StringTable.tpErrorTag)
+                        || errorMessage.Contains(StringTable.tpErrorPath)
+                        || errorMessage.Contains(string.Format(StringTable.TagException_DoNotAcepptGeneric, context.TagName))
+                        || errorMessage.Contains(StringTable.tpErrorMember)
+                        || errorMessage.Contains(StringTable.tpErrorSintax)))
                 {
                     base.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(context.ShowError));
                     return;
                 }
 
                 // Every other invalid name leaves the control flagged.
-                Kw3927xLTxs = true;
+                hasError = true;
                 TPHasError = true;
 
                 // Only data-type, index or missing-screen-tag errors store the invalid name and
                 // log it. Any other message returns with the old name kept.
-                if (!qci92UyWFpq.Contains(StringTable.tpErrorDataType)
-                    && !qci92UyWFpq.Contains(StringTable.tpErrorIndex)
-                    && !qci92UyWFpq.Contains(string.Format(StringTable.GraphicDoesNotHaveScreenTag, context.ActiveView, context.TagName.Substring(1))))
+                if (!errorMessage.Contains(StringTable.tpErrorDataType)
+                    && !errorMessage.Contains(StringTable.tpErrorIndex)
+                    && !errorMessage.Contains(string.Format(StringTable.GraphicDoesNotHaveScreenTag, context.ActiveView, context.TagName.Substring(1))))
                 {
                     return;
                 }
 
-                GAh92M3QClW = context.TagName;
-                if (TPNameTag != GAh92M3QClW)
+                tagName = context.TagName;
+                if (TPNameTag != tagName)
                 {
-                    TPNameTag = GAh92M3QClW;
+                    TPNameTag = tagName;
                 }
 
                 // The item id is taken from the DataContext so the log entry points at the
                 // affected alarm, event or history item. A non-Guid id leaves the reference
                 // without one.
-                EditorReference reference = GetEditorReference();
+                EditorReference reference = GetActiveViewReference();
                 AlarmEditorReference alarmReference = reference as AlarmEditorReference;
                 if (alarmReference != null)
                 {
@@ -309,7 +309,7 @@ namespace Editors.Controls
                 }
 
                 // The error is logged before NameTag listeners and NotifyTagError run.
-                Logger.Log(MessageSeverity.Error, new MessageData(qci92UyWFpq, context.ActiveView, null, context.ActiveViewPath, reference));
+                Logger.Log(MessageSeverity.Error, new MessageData(errorMessage, context.ActiveView, null, context.ActiveViewPath, reference));
                 OnPropertyChanged("NameTag");
                 NotifyTagError();
             }

@@ -27,8 +27,8 @@ namespace Editors.Controls
         /// </summary>
         public bool IsUpdateScreenTagsDicRegistered(UpdateScreenTagsDicHandler prospectiveHandler)
         {
-            if (uio92I9dtoo != null)
-                foreach (UpdateScreenTagsDicHandler existingHandler in uio92I9dtoo.GetInvocationList())
+            if (updateScreenTagsDicEvent != null)
+                foreach (UpdateScreenTagsDicHandler existingHandler in updateScreenTagsDicEvent.GetInvocationList())
                     if (existingHandler.Method.Name == prospectiveHandler.Method.Name)
                         return true;
             return false;
@@ -45,9 +45,9 @@ namespace Editors.Controls
                 // lost. Combine with a null list simply yields value.
                 do
                 {
-                    prevHandler = bt;
+                    prevHandler = OpenTagBrowserDialog;
                     newHandler = (TagBrowserButtonClick)Delegate.Combine(prevHandler, value);
-                } while (prevHandler != Interlocked.CompareExchange(ref bt, newHandler, prevHandler));
+                } while (prevHandler != Interlocked.CompareExchange(ref OpenTagBrowserDialog, newHandler, prevHandler));
             }
 
             remove
@@ -56,11 +56,11 @@ namespace Editors.Controls
                 TagBrowserButtonClick newHandler;
                 do
                 {
-                    prevHandler = bt;
+                    prevHandler = OpenTagBrowserDialog;
                     // Removing the last handler leaves null, which the null checks in the helpers
                     // rely on.
                     newHandler = (TagBrowserButtonClick)Delegate.Remove(prevHandler, value);
-                } while (prevHandler != Interlocked.CompareExchange(ref bt, newHandler, prevHandler));
+                } while (prevHandler != Interlocked.CompareExchange(ref OpenTagBrowserDialog, newHandler, prevHandler));
             }
         }
 
@@ -71,7 +71,7 @@ namespace Editors.Controls
         public void RegisterOnTagBrowserButtonClick(TagBrowserButtonClick handler)
         {
             // With no subscribers there is nothing to remove, so the handler is added directly.
-            if (bt == null)
+            if (OpenTagBrowserDialog == null)
             {
                 TagBrowserButtonClickEvent += handler;
             }
@@ -89,16 +89,16 @@ namespace Editors.Controls
         /// </summary>
         public void UnregisterOnTagBrowserButtonClick(TagBrowserButtonClick handler)
         {
-            if (bt != null)
-                foreach (TagBrowserButtonClick existingHandler in bt.GetInvocationList())
+            if (OpenTagBrowserDialog != null)
+                foreach (TagBrowserButtonClick existingHandler in OpenTagBrowserDialog.GetInvocationList())
                     if (existingHandler.Method == handler.Method)
                         TagBrowserButtonClickEvent -= handler;
         }
 
         public bool IsTagBrowserButtonClickEventRegistered(TagBrowserButtonClick prospectiveHandler)
         {
-            if (bt != null)
-                foreach (TagBrowserButtonClick existingHandler in bt.GetInvocationList())
+            if (OpenTagBrowserDialog != null)
+                foreach (TagBrowserButtonClick existingHandler in OpenTagBrowserDialog.GetInvocationList())
                     if (existingHandler.Method.Name == prospectiveHandler.Method.Name)
                         return true;
 
@@ -113,9 +113,9 @@ namespace Editors.Controls
                 TagBrowserShow newHandler;
                 do
                 {
-                    prevHandler = bu;
+                    prevHandler = OpenTagBrowserDialogReference;
                     newHandler = (TagBrowserShow)Delegate.Combine(prevHandler, value);
-                } while (prevHandler != Interlocked.CompareExchange(ref bu, newHandler, prevHandler));
+                } while (prevHandler != Interlocked.CompareExchange(ref OpenTagBrowserDialogReference, newHandler, prevHandler));
             }
 
             remove
@@ -124,9 +124,9 @@ namespace Editors.Controls
                 TagBrowserShow newHandler;
                 do
                 {
-                    prevHandler = bu;
+                    prevHandler = OpenTagBrowserDialogReference;
                     newHandler = (TagBrowserShow)Delegate.Remove(prevHandler, value);
-                } while (prevHandler != Interlocked.CompareExchange(ref bu, newHandler, prevHandler));
+                } while (prevHandler != Interlocked.CompareExchange(ref OpenTagBrowserDialogReference, newHandler, prevHandler));
             }
         }
 
@@ -135,7 +135,7 @@ namespace Editors.Controls
         /// </summary>
         public void RegisterOnTagBrowserShow(TagBrowserShow handler)
         {
-            if (bu == null)
+            if (OpenTagBrowserDialogReference == null)
             {
                 TagBrowserShowEvent += handler;
             }
@@ -148,16 +148,16 @@ namespace Editors.Controls
 
         public void UnregisterOnTagBrowserShow(TagBrowserShow handler)
         {
-            if (bu != null)
-                foreach (TagBrowserShow existingHandler in bu.GetInvocationList())
+            if (OpenTagBrowserDialogReference != null)
+                foreach (TagBrowserShow existingHandler in OpenTagBrowserDialogReference.GetInvocationList())
                     if (existingHandler.Method == handler.Method)
                         TagBrowserShowEvent -= handler;
         }
 
         public bool IsTagBrowserShowEventRegistered(TagBrowserShow prospectiveHandler)
         {
-            if (bu != null)
-                foreach (TagBrowserShow existingHandler in bu.GetInvocationList())
+            if (OpenTagBrowserDialogReference != null)
+                foreach (TagBrowserShow existingHandler in OpenTagBrowserDialogReference.GetInvocationList())
                     if (existingHandler.Method.Name == prospectiveHandler.Method.Name)
                         return true;
 
@@ -172,9 +172,9 @@ namespace Editors.Controls
                 TagBrowserClose newHandler;
                 do
                 {
-                    prevHandler = bv;
+                    prevHandler = OpenTagBrowserDialogClosed;
                     newHandler = (TagBrowserClose)Delegate.Combine(prevHandler, value);
-                } while (prevHandler != Interlocked.CompareExchange(ref bv, newHandler, prevHandler));
+                } while (prevHandler != Interlocked.CompareExchange(ref OpenTagBrowserDialogClosed, newHandler, prevHandler));
             }
 
             remove
@@ -183,9 +183,9 @@ namespace Editors.Controls
                 TagBrowserClose newHandler;
                 do
                 {
-                    prevHandler = bv;
+                    prevHandler = OpenTagBrowserDialogClosed;
                     newHandler = (TagBrowserClose)Delegate.Remove(prevHandler, value);
-                } while (prevHandler != Interlocked.CompareExchange(ref bv, newHandler, prevHandler));
+                } while (prevHandler != Interlocked.CompareExchange(ref OpenTagBrowserDialogClosed, newHandler, prevHandler));
             }
         }
 
@@ -194,7 +194,7 @@ namespace Editors.Controls
         /// </summary>
         public void RegisterOnTagBrowserClosed(TagBrowserClose handler)
         {
-            if (bv == null)
+            if (OpenTagBrowserDialogClosed == null)
             {
                 TagBrowserCloseEvent += handler;
             }
@@ -207,16 +207,16 @@ namespace Editors.Controls
 
         public void UnregisterOnTagBrowserClosed(TagBrowserClose handler)
         {
-            if (bv != null)
-                foreach (TagBrowserClose existingHandler in bv.GetInvocationList())
+            if (OpenTagBrowserDialogClosed != null)
+                foreach (TagBrowserClose existingHandler in OpenTagBrowserDialogClosed.GetInvocationList())
                     if (existingHandler.Method == handler.Method)
                         TagBrowserCloseEvent -= handler;
         }
 
         public bool IsTagBrowserCloseRegistered(TagBrowserClose prospectiveHandler)
         {
-            if (bv != null)
-                foreach (TagBrowserClose existingHandler in bv.GetInvocationList())
+            if (OpenTagBrowserDialogClosed != null)
+                foreach (TagBrowserClose existingHandler in OpenTagBrowserDialogClosed.GetInvocationList())
                     if (existingHandler.Method.Name == prospectiveHandler.Method.Name)
                         return true;
 

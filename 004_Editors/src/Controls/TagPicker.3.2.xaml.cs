@@ -1,56 +1,7 @@
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
-using Dictionaries;
-using Kernel.DataModel;
-using Kernel.DataModel.Base_Objects.Base_Types;
-using Kernel.Functions;
-using Kernel.Functions.ArrayUniform;
-using Kernel.Functions.BasicArithmetic;
-using Kernel.Functions.BooleanFlipFlops;
-using Kernel.Functions.BooleanOperations;
-using Kernel.Functions.BooleanTriggers;
-using Kernel.Functions.BooleanTwoState;
-using Kernel.Functions.BoxMulti;
-using Kernel.Functions.Comparison;
-using Kernel.Functions.Conversion;
-using Kernel.Functions.Delay;
-using Kernel.Functions.ExpressionIEC;
-using Kernel.Functions.FileLog;
-using Kernel.Functions.FirmVariables;
-using Kernel.Functions.Group;
-using Kernel.Functions.HMINetworkConnection;
-using Kernel.Functions.IEC61850;
-using Kernel.Functions.InOutFunction;
-using Kernel.Functions.InOutLink;
-using Kernel.Functions.InputGate;
-using Kernel.Functions.IntegerMath;
-using Kernel.Functions.Interrupts;
-using Kernel.Functions.LookupTable;
-using Kernel.Functions.MemBitList;
-using Kernel.Functions.MemBoolList;
-using Kernel.Functions.MultiSwitch;
-using Kernel.Functions.NetworkFunctions;
-using Kernel.Functions.OutputBit;
-using Kernel.Functions.Parameter;
-using Kernel.Functions.ParameterINT64;
-using Kernel.Functions.ParameterINT8;
-using Kernel.Functions.ParameterLREAL;
-using Kernel.Functions.ParameterREAL;
-using Kernel.Functions.ParameterString;
-using Kernel.Functions.ParameterUINT8;
-using Kernel.Functions.ParameterULINT64;
-using Kernel.Functions.PXCouplings;
-using Kernel.Functions.Ramp;
-using Kernel.Functions.Register;
-using Kernel.Functions.StateMachine;
-using Kernel.Functions.StateTransitionWElse;
-using Kernel.Functions.String;
-using Kernel.Functions.Tag;
-using Kernel.Functions.Terminator;
-using Kernel.Functions.Timer;
 using Kernel.Helpers;
 using Kernel.Messages;
-using Kernel.Socket.MessageTypes;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -65,7 +16,7 @@ namespace Editors.Controls
     {
         /// <summary>
         /// Returns true only when the user agrees to create the missing name, the dialog reports
-        /// success and L2K92eClVwi accepts the full value. Every other path logs or marks an error
+        /// success and OnIsValidTag accepts the full value. Every other path logs or marks an error
         /// and returns false.
         /// </summary>
         public bool ValidateNameTag(String value, string view, string path)
@@ -86,33 +37,33 @@ namespace Editors.Controls
             // being kept with an error. No message is logged on this path.
             if (!OnCanCreateNewTag())
             {
-                Kw3927xLTxs = true;
+                hasError = true;
                 TPHasError = true;
-                GAh92M3QClW = "";
-                if (TPNameTag != GAh92M3QClW)
+                tagName = "";
+                if (TPNameTag != tagName)
                 {
-                    TPNameTag = GAh92M3QClW;
+                    TPNameTag = tagName;
                 }
-                RiC922f51yp("NameTag");
+                OnPropertyChanged("NameTag");
                 ptbTagName.Focus();
                 IsValidating = false;
                 return false;
             }
 
-            // These branches act on the message already held in qci92UyWFpq. The tpErrorTag text
+            // These branches act on the message already held in errorMessage. The tpErrorTag text
             // only counts while Cb392DkX6LO is set.
-            if (qci92UyWFpq.Contains(string.Format(StringTable.TagException_DoNotAcepptGeneric, value))
-                || (qci92UyWFpq.Contains(StringTable.tpErrorTag) && Cb392DkX6LO)
-                || qci92UyWFpq.Contains(StringTable.tpErrorSintax)
-                || qci92UyWFpq.Contains(StringTable.tpErrorMember))
+            if (errorMessage.Contains(string.Format(StringTable.TagException_DoNotAcepptGeneric, value))
+                || (errorMessage.Contains(StringTable.tpErrorTag) && Cb392DkX6LO)
+                || errorMessage.Contains(StringTable.tpErrorSintax)
+                || errorMessage.Contains(StringTable.tpErrorMember))
             {
-                Kw3927xLTxs = true;
+                hasError = true;
                 TPHasError = true;
-                GAh92M3QClW = value;
+                tagName = value;
 
                 // The reference type picks which id is read from DataContext. If no Guid comes
                 // back, the reference keeps the id it already had.
-                EditorReference editorReference = AUC920tjxWk();
+                EditorReference editorReference = GetActiveViewReference();
                 if (editorReference is AlarmEditorReference alarmReference)
                 {
                     if (WPFHelper.GetDataContextAlarmId(DataContext) is Guid alarmId)
@@ -135,15 +86,15 @@ namespace Editors.Controls
                     }
                 }
 
-                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(qci92UyWFpq, view, null, path, editorReference));
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(errorMessage, view, null, path, editorReference));
                 // Only the shown name loses its spaces, so "Tank 1" is shown as "Tank1".
-                // GAh92M3QClW keeps "Tank 1".
-                TPNameTag = GAh92M3QClW.Replace(" ", "");
-                RiC922f51yp("NameTag");
-                kgg92tjUTPB();
+                // tagName keeps "Tank 1".
+                TPNameTag = tagName.Replace(" ", "");
+                OnPropertyChanged("NameTag");
+                NotifyTagError();
                 // Clearing the flag means a tpErrorTag message is logged once, until Cb392DkX6LO
                 // is set again.
-                if (qci92UyWFpq.Contains(StringTable.tpErrorTag))
+                if (errorMessage.Contains(StringTable.tpErrorTag))
                 {
                     Cb392DkX6LO = false;
                 }
@@ -171,15 +122,15 @@ namespace Editors.Controls
                 // and logged as an error.
                 if (CustomMessageBox.Show(WPFHelpers.MockHelper.Mock.MainWindow, string.Format(StringTable.NewTag_Question, tagValue), StringTable.NewTag, MessageBoxButton.YesNo, MessageBoxImage.Warning) != MessageBoxResult.Yes)
                 {
-                    Kw3927xLTxs = true;
+                    hasError = true;
                     TPHasError = true;
-                    GAh92M3QClW = value;
-                    if (TPNameTag != GAh92M3QClW)
+                    tagName = value;
+                    if (TPNameTag != tagName)
                     {
-                        TPNameTag = GAh92M3QClW;
+                        TPNameTag = tagName;
                     }
 
-                    EditorReference editorReference = AUC920tjxWk();
+                    EditorReference editorReference = GetActiveViewReference();
                     if (editorReference is AlarmEditorReference alarmReference)
                     {
                         if (WPFHelper.GetDataContextAlarmId(DataContext) is Guid alarmId)
@@ -202,15 +153,15 @@ namespace Editors.Controls
                         }
                     }
 
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(string.Format(StringTable.TagException_Exception, GAh92M3QClW), view, null, path, editorReference));
-                    RiC922f51yp("NameTag");
-                    kgg92tjUTPB();
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(string.Format(StringTable.TagException_Exception, tagName), view, null, path, editorReference));
+                    OnPropertyChanged("NameTag");
+                    NotifyTagError();
                 }
                 else
                 {
                     // The held message is cleared before the dialog, so a later call does not take
                     // the first error branch because of it.
-                    qci92UyWFpq = "";
+                    errorMessage = "";
                     ptbTagName.Focus();
 
                     // A leading '@' is dropped only for the name passed to the dialog, so "@Pump"
@@ -230,31 +181,32 @@ namespace Editors.Controls
 
                     WPFHelpers.MockHelper.Mock.notification.genericWindow = newTag;
                     result = WPFHelpers.MockHelper.Mock.notification.GenericShowDialog();
-                    // The single & means L2K92eClVwi(value) runs even when the dialog was
+                    // The single & means OnIsValidTag(value) runs even when the dialog was
                     // cancelled. A null result counts as false.
-                    if (result.GetValueOrDefault() & L2K92eClVwi(value))
+                    if (result.GetValueOrDefault() & OnIsValidTag(value))
                     {
-                        GAh92M3QClW = value;
-                        Kw3927xLTxs = false;
+                        tagName = value;
+                        hasError = false;
                         TPHasError = false;
-                        if (TPNameTag != GAh92M3QClW)
+                        if (TPNameTag != tagName)
                         {
-                            TPNameTag = GAh92M3QClW;
+                            TPNameTag = tagName;
                         }
-                        RiC922f51yp("NameTag");
+                        OnPropertyChanged("NameTag");
                         // The callback runs only on success and only when one is attached.
-                        if (lHd92SKfI4e != null)
+                        if (TagValidResult != null)
                         {
-                            lHd92SKfI4e();
+                            TagValidResult();
                         }
+                        IsValidating = false;
                         return true;
                     }
 
-                    Kw3927xLTxs = true;
+                    hasError = true;
                     TPHasError = true;
-                    GAh92M3QClW = value;
+                    tagName = value;
 
-                    EditorReference editorReference = AUC920tjxWk();
+                    EditorReference editorReference = GetActiveViewReference();
                     if (editorReference is AlarmEditorReference alarmReference)
                     {
                         if (WPFHelper.GetDataContextAlarmId(DataContext) is Guid alarmId)
@@ -277,9 +229,9 @@ namespace Editors.Controls
                         }
                     }
 
-                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(string.Format(StringTable.TagException_Exception, GAh92M3QClW), view, null, path, editorReference));
-                    RiC922f51yp("NameTag");
-                    kgg92tjUTPB();
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(string.Format(StringTable.TagException_Exception, tagName), view, null, path, editorReference));
+                    OnPropertyChanged("NameTag");
+                    NotifyTagError();
                 }
             }
             catch (Exception)

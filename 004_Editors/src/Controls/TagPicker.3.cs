@@ -13,7 +13,7 @@ namespace Editors.Controls
     {
         public delegate EditorReference GetActiveViewReferenceHandler();
         public delegate bool CanCreateNewTagHandler();
-        public delegate void UpdateScreenTagsDicHandler();
+        public delegate void UpdateScreenTagsDicHandler(Dictionary<string, string> dic);
 
         /// <summary>
         /// These three handler fields are static, so every TagPicker shares one set of handlers.
@@ -39,7 +39,7 @@ namespace Editors.Controls
         // Fields
         public bool IsValidating;
         public static readonly DependencyProperty ActiveProperty;
-        private string tagName;
+        private string tagName = "";
         private string tagType;
         private bool hasError;
         private bool notificInErrorMessage;

@@ -56,8 +56,8 @@ namespace Editors.Controls
 
         public HashSet<string> TagsTypeFilter
         {
-            get { return k4H92ikT2YZ; }
-            set { k4H92ikT2YZ = value; }
+            get { return excludedATags; }
+            set { excludedATags = value; }
         }
 
         public string TagsExcludedTypesString
@@ -68,7 +68,7 @@ namespace Editors.Controls
                 xKE92RbFDjg = value;
                 // The string is split on commas only, so " Int32, Double" gives "Int32" and "
                 // Double". A null value throws.
-                k4H92ikT2YZ = new HashSet<string>(value.Trim().Split(','));
+                excludedATags = new HashSet<string>(value.Trim().Split(','));
             }
         }
 
@@ -87,14 +87,14 @@ namespace Editors.Controls
 
         public bool AcceptsScreenTag
         {
-            get { return tQd923GrV9y; }
-            set { tQd923GrV9y = value; }
+            get { return acceptsScreenTag; }
+            set { acceptsScreenTag = value; }
         }
 
         public bool AcceptsGenericTag
         {
-            get { return pSw92wv5KN2; }
-            set { pSw92wv5KN2 = value; }
+            get { return acceptsGenericTag; }
+            set { acceptsGenericTag = value; }
         }
 
         public bool AcceptsDataType
@@ -122,50 +122,50 @@ namespace Editors.Controls
 
             if (isvalid)
             {
-                Kw3927xLTxs = false;
+                hasError = false;
                 TPHasError = false;
-                GAh92M3QClW = str;
+                tagName = str;
 
-                if (TPNameTag != GAh92M3QClW)
-                    TPNameTag = GAh92M3QClW;
+                if (TPNameTag != tagName)
+                    TPNameTag = tagName;
 
-                RiC922f51yp("NameTag");
+                OnPropertyChanged("NameTag");
 
-                if (lHd92SKfI4e != null)
-                    lHd92SKfI4e();
+                if (TagValidResult != null)
+                    TagValidResult();
 
                 return;
             }
 
             // Errors other than the tag and path messages are flagged at once. Only those two can
             // go on to creating a new tag.
-            if (!qci92UyWFpq.Contains(StringTable.tpErrorTag) && !qci92UyWFpq.Contains(StringTable.tpErrorPath))
+            if (!errorMessage.Contains(StringTable.tpErrorTag) && !errorMessage.Contains(StringTable.tpErrorPath))
             {
-                Kw3927xLTxs = true;
+                hasError = true;
                 TPHasError = true;
                 return;
             }
 
             // These messages are cleared only on an exact match, even though Contains matched
             // above.
-            if (StringTable.tpErrorPath.Equals(qci92UyWFpq))
-                qci92UyWFpq = "";
+            if (StringTable.tpErrorPath.Equals(errorMessage))
+                errorMessage = "";
 
-            if (StringTable.tpErrorTag.Equals(qci92UyWFpq))
-                qci92UyWFpq = "";
+            if (StringTable.tpErrorTag.Equals(errorMessage))
+                errorMessage = "";
 
             // If a new tag can be created, the entry is kept and no error is set.
             if (OnCanCreateNewTag())
                 return;
 
-            Kw3927xLTxs = true;
+            hasError = true;
             TPHasError = true;
-            GAh92M3QClW = "";
+            tagName = "";
 
-            if (TPNameTag != GAh92M3QClW)
-                TPNameTag = GAh92M3QClW;
+            if (TPNameTag != tagName)
+                TPNameTag = tagName;
 
-            RiC922f51yp("NameTag");
+            OnPropertyChanged("NameTag");
             ptbTagName.Focus();
         }
 
@@ -175,12 +175,12 @@ namespace Editors.Controls
             if (Tag is bool && (bool)Tag)
                 return true;
 
-            qci92UyWFpq = ViewerTagManager.IsValidTag(tagName, Type, AdressesITag, AcceptTagIndex, AcceptsScreenTag, AcceptsDynamicVector);
-            bool isValid = string.IsNullOrEmpty(qci92UyWFpq);
+            errorMessage = ViewerTagManager.IsValidTag(tagName, Type, AdressesITag, AcceptTagIndex, AcceptsScreenTag, AcceptsDynamicVector);
+            bool isValid = string.IsNullOrEmpty(errorMessage);
 
             // Only when screen tags are accepted and the tag manager rejected the name is it
             // checked again as a screen tag.
-            if (!tQd923GrV9y || string.IsNullOrEmpty(qci92UyWFpq))
+            if (!acceptsScreenTag || string.IsNullOrEmpty(errorMessage))
                 return isValid;
 
             // The name is normalized to a leading '#'. Examples: "a@b" becomes "a#b", "@@x"
@@ -202,15 +202,15 @@ namespace Editors.Controls
                 // If nothing can be enumerated, the entry is reported as a syntax error.
                 if (!enumerator.MoveNext())
                 {
-                    qci92UyWFpq = StringTable.tpErrorSintax;
+                    errorMessage = StringTable.tpErrorSintax;
                     return false;
                 }
 
                 // An invalid first screen tag fails, and the tag manager's message is kept.
-                if (!enumerator.Current.IsValid(CM092LvK745))
+                if (!enumerator.Current.IsValid(screenTags))
                     return false;
 
-                qci92UyWFpq = "";
+                errorMessage = "";
                 return true;
             }
         }
@@ -234,8 +234,8 @@ namespace Editors.Controls
                     return int.TryParse(value, out intValue);
                 case "Single":
                 case "Double":
-                    // Decimal and thousands separators follow the configured float format.
-                    return double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, Kernel.Helpers.Constants.CurrentFloatFormat, out doubleValue);
+                    // Decimal and thousands separators follow the current culture.
+                    return double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out doubleValue);
                 case "DateTime":
                     return DateTime.TryParse(value, out _);
                 case "Boolean":

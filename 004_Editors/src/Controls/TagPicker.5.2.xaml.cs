@@ -31,10 +31,10 @@ namespace Editors.Controls
                 ptbTagName.BlockedTagDocuments = value;
             } 
         }
-        public Dictionary<string, string> ScreenTagsDictionary { get => CM092LvK745; 
+        public Dictionary<string, string> ScreenTagsDictionary { get => screenTags; 
             set 
             {
-                CM092LvK745 = value;
+                screenTags = value;
 
                 // Copies TPNameTag into NameTag after the dictionary is replaced.
                 if (NameTag != TPNameTag)
@@ -49,7 +49,7 @@ namespace Editors.Controls
 
         /// <summary>
         /// Only "NameTag" is checked; other columns give null. Reading it also paints the text box:
-        /// MistyRose when Kw3927xLTxs is set, otherwise White.
+        /// MistyRose when hasError is set, otherwise White.
         /// </summary>
         public string this[string columnName]
         {
@@ -58,9 +58,9 @@ namespace Editors.Controls
                 string result = null;
                 if (columnName == "NameTag")
                 {
-                    if (Kw3927xLTxs)
+                    if (hasError)
                     {
-                        result = qci92UyWFpq;
+                        result = errorMessage;
 
                         if (ptbTagName != null && ptbTagName.TextBox != null)
                         {
@@ -86,34 +86,34 @@ namespace Editors.Controls
         {
             switch (keyValue.Key)
             {
-                case Kernel.Tag.EnumTagStringErrors.Index:
-                    qci92UyWFpq = keyValue.Value + StringTable.tpErrorIndex;
+                case Kernel.Tag.EnumTagStringErrors.InvalidIndex:
+                    errorMessage = keyValue.Value + StringTable.tpErrorIndex;
                     return false;
-                case Kernel.Tag.EnumTagStringErrors.Member:
-                    qci92UyWFpq = keyValue.Value + StringTable.tpErrorMember;
+                case Kernel.Tag.EnumTagStringErrors.InvalidMember:
+                    errorMessage = keyValue.Value + StringTable.tpErrorMember;
                     return false;
-                case Kernel.Tag.EnumTagStringErrors.Path:
-                    qci92UyWFpq = keyValue.Value + StringTable.tpErrorPath;
+                case Kernel.Tag.EnumTagStringErrors.InvalidPath:
+                    errorMessage = keyValue.Value + StringTable.tpErrorPath;
                     return false;
-                case Kernel.Tag.EnumTagStringErrors.Property:
-                    qci92UyWFpq = keyValue.Value + StringTable.tpErrorProperty;
+                case Kernel.Tag.EnumTagStringErrors.InvalidProperty:
+                    errorMessage = keyValue.Value + StringTable.tpErrorProperty;
                     return false;
-                case Kernel.Tag.EnumTagStringErrors.TagName:
+                case Kernel.Tag.EnumTagStringErrors.InvalidTag:
                     // A reported name that is empty or equal to NameTag sets valid and gets the
                     // tag message. Any other name gets the path message built from NameTag.
                     if (keyValue.Value != NameTag && keyValue.Value != "")
-                        qci92UyWFpq = NameTag + StringTable.tpErrorPath;
+                        errorMessage = NameTag + StringTable.tpErrorPath;
                     else
                     {
-                        qci92UyWFpq = keyValue.Value + StringTable.tpErrorTag;
+                        errorMessage = keyValue.Value + StringTable.tpErrorTag;
                         valid = true;
                     }
                     return false;
-                case Kernel.Tag.EnumTagStringErrors.DynamicVectorPath:
-                    qci92UyWFpq = keyValue.Value + StringTable.tpErrorDynamicVector;
+                case Kernel.Tag.EnumTagStringErrors.InvalidDynamicVector:
+                    errorMessage = keyValue.Value + StringTable.tpErrorDynamicVector;
                     return false;
-                case Kernel.Tag.EnumTagStringErrors.OK:
-                    qci92UyWFpq = "";
+                case Kernel.Tag.EnumTagStringErrors.NoError:
+                    errorMessage = "";
                     valid = false;
                     return true;
                 default:

@@ -23,7 +23,7 @@ namespace Editors.Controls
     {
         public void RegisterOnPropertyChanged(PropertyChangedEventHandler handler)
         {
-            if (bw == null)
+            if (propertyChanged == null)
                  PropertyChanged += handler;
             else
             {
@@ -37,9 +37,9 @@ namespace Editors.Controls
         }
         public void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler)
         {
-            if (bw != null)
+            if (propertyChanged != null)
             {
-                var d = bw.GetInvocationList();
+                var d = propertyChanged.GetInvocationList();
                 // The invocation list is a copied array, so unsubscribing inside the loop does not
                 // disturb the iteration.
                 for (var i = 0; i < d.Length; i++)
@@ -55,22 +55,22 @@ namespace Editors.Controls
         public void SetError(string msg)
         {
             
-                Kw3927xLTxs = true;
+                hasError = true;
             
             TPHasError = true;
-            qci92UyWFpq = msg;
+            errorMessage = msg;
         }
 
         private void OnBrowseClick(object sender, RoutedEventArgs e)
         {
             // These run before the dialog opens; the one below runs after it closes, whatever the
             // result.
-            if (bt != null)
-                bt(this);
-            if (bu != null)
-                bu();
+            if (OpenTagBrowserDialog != null)
+                OpenTagBrowserDialog(this);
+            if (OpenTagBrowserDialogReference != null)
+                OpenTagBrowserDialogReference();
 
-            TagBrowser tb = new TagBrowser(k4H92ikT2YZ, VkV92TkoGve);
+            TagBrowser tb = new TagBrowser(excludedATags, VkV92TkoGve);
             // If no parent window is found, the owner is left unset and the dialog still opens.
             try
             {
@@ -96,7 +96,7 @@ namespace Editors.Controls
                 // without any suffix.
                 if (enumerator.MoveNext())
                 {
-                    if (enumerator.Current.ErrorCode.Key == EnumTagStringErrors.NO_ERROR)
+                    if (enumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                     {
                         tag = enumerator.FindTag(enumerator.Current);
                     }
@@ -119,8 +119,8 @@ namespace Editors.Controls
             }
             // Focus returns to the field even when the dialog is cancelled.
             ptbTagName.Focus();
-            if (bv != null)
-                bv(this);
+            if (OpenTagBrowserDialogClosed != null)
+                OpenTagBrowserDialogClosed(this);
         }
 
         
@@ -129,9 +129,9 @@ namespace Editors.Controls
         {
            
             // There are no subscribers while the list is null.
-            if (bw != null)
+            if (propertyChanged != null)
             {
-                bw(this, new PropertyChangedEventArgs(prop));
+                propertyChanged(this, new PropertyChangedEventArgs(prop));
             }
         }
 
@@ -241,11 +241,11 @@ namespace Editors.Controls
                 PropertyChangedEventHandler prev, curr;
                 while (true)
                 {
-                    prev = this.bw;
+                    prev = this.propertyChanged;
                     var upd = (PropertyChangedEventHandler)Delegate.Combine(prev, value);
                     // The loop retries until no other thread has replaced the handler list between
                     // the read and the exchange. Without it, a concurrent add could be lost.
-                    curr = System.Threading.Interlocked.CompareExchange(ref this.bw, upd, prev);
+                    curr = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, upd, prev);
                     if (curr == prev)
                     {
                         break;
@@ -257,11 +257,11 @@ namespace Editors.Controls
                 PropertyChangedEventHandler prev, curr;
                 while (true)
                 {
-                    prev = this.bw;
+                    prev = this.propertyChanged;
                     var upd = (PropertyChangedEventHandler)Delegate.Remove(prev, value);
                     // Uses the same retry loop as add. Removing a handler that is not subscribed
                     // leaves the list unchanged.
-                    curr = System.Threading.Interlocked.CompareExchange(ref this.bw, upd, prev);
+                    curr = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, upd, prev);
                     if (curr == prev)
                     {
                         break;

@@ -128,7 +128,7 @@ namespace Editors.Controls
                         this.errorMessage = tagValue + StringTable.tpErrorMember;
                         return false;
                     }
-                    return this.ParseErrorMessage(tagEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
+                    return this.ApplyTagError(tagEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
                 }
 
                 // "" and "Generic" fall through to the screen tag check at the end.
@@ -147,7 +147,7 @@ namespace Editors.Controls
                         {
                             parentName = tagValue.Substring(0, tagValue.IndexOf('.'));
                         }
-                        string screenKey = this.GetScreenTagKey(parentName);
+                        string screenKey = this.GetFirstBracketedPart(parentName);
 
                         // The member must follow owner key plus screen key plus a '.', with at
                         // least one character. With a 5-character owner and a 3-character screen
@@ -184,7 +184,7 @@ namespace Editors.Controls
                     VectorGeneralTagEnumerator vectorEnum = new VectorGeneralTagEnumerator(compoundTag, this.screenTags);
                     if (vectorEnum.MoveNext())
                     {
-                        isValid = this.ParseErrorMessage(vectorEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
+                        isValid = this.ApplyTagError(vectorEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
                     }
                     // When the vector part is valid, the member enumerator's error code replaces
                     // the earlier result.
@@ -193,7 +193,7 @@ namespace Editors.Controls
                         GeneralTagEnumerator memberEnum = new GeneralTagEnumerator(compoundTag, this.screenTags);
                         if (memberEnum.MoveNext())
                         {
-                            isValid = this.ParseErrorMessage(memberEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
+                            isValid = this.ApplyTagError(memberEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
                         }
                         memberEnum.Dispose();
                     }
@@ -206,7 +206,7 @@ namespace Editors.Controls
                     vectorEnum.AllowTagInIndex = this.AcceptTagIndex;
                     if (vectorEnum.MoveNext())
                     {
-                        isValid = this.ParseErrorMessage(vectorEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
+                        isValid = this.ApplyTagError(vectorEnum.Current.ErrorCode, ref this.validateScreenTag, tagValue);
                         // After a successful parse, the final screen tag check is turned off. It
                         // still runs when parsing fails.
                         this.validateScreenTag = false;

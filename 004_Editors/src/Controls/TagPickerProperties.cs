@@ -20,30 +20,30 @@ namespace Editors.Controls
             AcceptReservedWordsProperty =
             DependencyProperty.Register(nameof(AcceptReservedWords), typeof(bool), typeof(TagPicker),
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-           new PropertyChangedCallback(OnAcceptReservedWordsChanged), new CoerceValueCallback(CoerceAcceptReservedWords)));
+           new PropertyChangedCallback(OnAcceptReservedWordsChanged), new CoerceValueCallback(OnCoerceObjctsNull)));
 
             ActiveProperty =
                 DependencyProperty.Register(nameof(Active), typeof(bool), typeof(TagPicker),
                 new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-               new PropertyChangedCallback(OnActiveChanged), new CoerceValueCallback(CoerceActive)));
+               new PropertyChangedCallback(OnActiveChange), new CoerceValueCallback(OnCoerceObjctsNull)));
 
             TagPickerErrorMessageProperty =
             DependencyProperty.Register(nameof(ErrorMessage), typeof(string), typeof(TagPicker),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-           new PropertyChangedCallback(SharedPropertyChanged), new CoerceValueCallback(CoerceValue)));
+           new PropertyChangedCallback(OnTagPickerTagNameChanged), new CoerceValueCallback(OnCoerceOnlyITag)));
 
             // Shares its change and coerce callbacks with ErrorMessage, so those callbacks serve
             // both properties.
             TagPickerProperty =
            DependencyProperty.Register(nameof(TPNameTag), typeof(string), typeof(TagPicker),
            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-          new PropertyChangedCallback(SharedPropertyChanged), new CoerceValueCallback(CoerceValue)));
+          new PropertyChangedCallback(OnTagPickerTagNameChanged), new CoerceValueCallback(OnCoerceOnlyITag)));
 
             // Shares coercion with the name and message but has its own change handler.
             TagPickerTypeProperty =
             DependencyProperty.Register(nameof(TPType), typeof(string), typeof(TagPicker),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-            new PropertyChangedCallback(OnTPTypeChanged), new CoerceValueCallback(CoerceValue)));
+            new PropertyChangedCallback(OnTagPickerTypeChanged), new CoerceValueCallback(OnCoerceOnlyITag)));
 
             // Empty metadata gives false and no callbacks.
             TPHasErrorProperty =

@@ -77,7 +77,7 @@ namespace Editors.Controls {
         }
 
         public void RefreshTGrid() {
-            if (HyFMLmPnH2 == null)
+            if (RefreshEvent == null)
                 return;
             // The reload rebuilds the list, so it waits while a cell is being edited or pasted
             // into, to keep the pending input.
@@ -93,21 +93,21 @@ namespace Editors.Controls {
                     tagNames.Add(ri.Tag.Replace("@", "").Trim());
                 }
             } //foreach
-            InitializeTagsGrid(ddGMNNeMrR,
-                               MspMlEDPHc); //refresh grid(revert from @tags)
+            InitializeTagsGrid(CurrentDocument,
+                               serverTypeName); //refresh grid(revert from @tags)
             Items.Refresh();
             foreach (string rh in tagNames) {
                 // A warning is logged for each name that is not in the reloaded list.
                 if (oTagsList.ToList().Find(a => a.Tag == rh.ToUpper()) == null) {
                     Logger.Log(LogLevel.MessageSeverity.Warning,
-                               new MessageData(String.Format(StringTable.DriverView_TagHasBeenRemoved, "@" + rh, ddGMNNeMrR), ddGMNNeMrR));
+                               new MessageData(String.Format(StringTable.DriverView_TagHasBeenRemoved, "@" + rh, CurrentDocument), CurrentDocument));
                 }
             } //foreach
         }
 
         public new static void RefreshGrid() {
-            if (HyFMLmPnH2 != null) {
-                HyFMLmPnH2();
+            if (RefreshEvent != null) {
+                RefreshEvent();
             }
         }
 
@@ -134,15 +134,15 @@ namespace Editors.Controls {
             o.ApplyTemplate();
             o.UpdateLayout();
             if (o.Content is TagsListItem) {
-                eddMRqh0wH.Tag = ((TagsListItem)o.Content).Tag;
-                eddMRqh0wH.Item = ((TagsListItem)o.Content).Item;
+                oOldValue.Tag = ((TagsListItem)o.Content).Tag;
+                oOldValue.Item = ((TagsListItem)o.Content).Item;
             }
             else {
                 // A cell with no TagsListItem gets a new one, which is also added to the list.
                 o.Content = new TagsListItem();
                 oTagsList.Add(o.Content as TagsListItem);
-                eddMRqh0wH.Tag = "";
-                eddMRqh0wH.Item = "";
+                oOldValue.Tag = "";
+                oOldValue.Item = "";
             }
             if (columnIndex == 0) {
                 TagPicker picker = WPFHelper.FindVisualChild<TagPicker>(o);

@@ -32,13 +32,13 @@ namespace Editors.Controls
         public void OnInsertNewTag(Object oTag)
         {
             
-            if (P0GMp3yGco != null)
+            if (InsertNewTagEvent != null)
             {
-                P0GMp3yGco(oTag);
+                InsertNewTagEvent(oTag);
             }
         }
 
-        public delegate void UpdateLogicalTree(String strHostName, Kernel.Tag.ITag oTag);
+        public delegate void UpdateLogicalTree(String strHostName, Object oTag);
 
         #endregion
 
@@ -64,9 +64,9 @@ namespace Editors.Controls
                 OrderCollection();
             }
 
-            if (PbVMx5ep3f != null)
+            if (UpdateViewEvent != null)
             {
-                PbVMx5ep3f(oTag, oldGroup);
+                UpdateViewEvent(oTag, oldGroup);
             }
         }
 
@@ -118,9 +118,9 @@ namespace Editors.Controls
         public void OnSaveDocument()
         {
 
-            if (i8ZMqFUSgJ != null)
+            if (SaveDocumentEvent != null)
             {
-                i8ZMqFUSgJ();
+                SaveDocumentEvent();
             }
         }
 
@@ -133,9 +133,9 @@ namespace Editors.Controls
         //This function returns true if an item with the same name is found
         public bool OnDocumentExists(String docName)
         {
-            if (T4hMkopK42 != null)
+            if (DocumentExistsEvent != null)
             {
-                return T4hMkopK42(docName);
+                return DocumentExistsEvent(docName);
             }
             // With no handler attached every name counts as already existing, so callers treat the
             // check as failed rather than allowing a possible duplicate.
@@ -168,17 +168,17 @@ namespace Editors.Controls
             }
             catch (Exception oException)
             {
-                Logger.Log(ProjectSettings.LogLevel.MessageSeverity.ERROR, new MessageData(oException, "TagsGrid"));
+                Logger.Log(LogLevel.MessageSeverity.Error, new MessageData(oException, "TagsGrid"));
             }
         }
 
         //This function updates the logical tree with new tags added to the grid.
         private void InsertTagIntoLogicalTree()
         {
-            if (IpMM6SU6WF == null)
+            if (UpdateLogicalTreeEvent == null)
                 return;
 
-            if (!eQJM9MeV6t)
+            if (!change)
                 return;
 
             if (this.CurrentItem == null)
@@ -206,7 +206,7 @@ namespace Editors.Controls
 
             // oTag is still null when the name has no '[' and is not in TagsMap, and the handler
             // is called with null in that case.
-            IpMM6SU6WF(HostName, oTag);
+            UpdateLogicalTreeEvent(HostName, oTag);
         }
 
 
@@ -216,15 +216,15 @@ namespace Editors.Controls
             if (CurrentItem is TagsListItem)
             {
                 // A cloned snapshot is stored, so later edits to the live row do not change it.
-                eddMRqh0wH = (TagsListItem)((TagsListItem)this.CurrentItem).Clone();
+                oOldValue = (TagsListItem)((TagsListItem)this.CurrentItem).Clone();
                 this.EditingItem = this.CurrentItem as TagsListItem;
                 this.InsertTagIntoLogicalTree();
             }
             else
             {
-                // Requires eddMRqh0wH to have been set by an earlier call, otherwise this throws.
-                eddMRqh0wH.Tag = "";
-                eddMRqh0wH.Item = "";
+                // Requires oOldValue to have been set by an earlier call, otherwise this throws.
+                oOldValue.Tag = "";
+                oOldValue.Item = "";
             }
         }
 
@@ -261,7 +261,7 @@ namespace Editors.Controls
                     piTextBox.SelectAll();
                 }
             }
-            QAeM1Gur7n = true;
+            isEditingCell = true;
         }
         #endregion
 
@@ -292,10 +292,10 @@ namespace Editors.Controls
         {
             if (scrollChangedArgs.VerticalChange != 0.0d)
             {
-                if (NdMMMFhE6o.Count > 0)
+                if (beforeInitCache.Count > 0)
                     if (scrollChangedArgs.VerticalOffset + scrollChangedArgs.ViewportHeight > scrollChangedArgs.ExtentHeight - 30.0)
                     {
-                        vPUpSP1UZn();
+                        AddPendingItems();
                     }
             }
         }
@@ -303,6 +303,153 @@ namespace Editors.Controls
         #endregion
 
         #region Disposing Functions
+		/// <summary>
+		/// Indicates whether the specified handler is currently registered.
+		/// </summary>
+		/// <param name="prospectiveHandler">
+		/// Specifies a callback method to query about, to determine whether it is a registered member of the SaveDocument event.
+		/// </param>
+		/// <returns>true, if a handler of the SaveDocument event has the same method name as the specified callback method.
+		/// </returns>
+		public static bool IsSaveDocumentEventHandlerRegistered(SaveDocument prospectiveHandler)
+		{
+			if (SaveDocumentEvent != null)
+				foreach (var e in SaveDocumentEvent.GetInvocationList().Where(e => ((SaveDocument)e).Method.Name.Equals(prospectiveHandler.Method.Name)))
+					return true;
+			return false;
+		}
+
+		/// <summary>
+		/// Indicates whether the specified handler is currently registered.
+		/// </summary>
+		/// <param name="prospectiveHandler">
+		/// Specifies a callback method to query about, to determine whether it is a registered member of the UpdateView event.
+		/// </param>
+		/// <returns>true, if a handler of the UpdateView event belongs to the same target object as the specified callback method.
+		/// </returns>
+		public static bool IsUpdateViewEventHandlerRegistered(UpdateView prospectiveHandler)
+		{
+			if (UpdateViewEvent != null)
+				foreach (var e in UpdateViewEvent.GetInvocationList())
+					if (((UpdateView)e).Target.Equals(prospectiveHandler.Target))
+						return true;
+			return false;
+		}
+
+		/// <summary>
+		/// Indicates whether the specified handler is currently registered.
+		/// </summary>
+		/// <param name="prospectiveHandler">
+		/// Specifies a callback method to query about, to determine whether it is a registered member of the Refresh event.
+		/// </param>
+		/// <returns>true, if a handler of the Refresh event belongs to the same target object as the specified callback method.
+		/// </returns>
+		public static bool IsRefreshEventHandlerRegistered(Refresh prospectiveHandler)
+		{
+			if (RefreshEvent != null)
+				foreach (var e in RefreshEvent.GetInvocationList())
+					if (((Refresh)e).Target.Equals(prospectiveHandler.Target))
+						return true;
+			return false;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposedValue) return;
+
+			if (!disposing)
+			{
+				disposedValue = true;
+				return;
+			}
+
+			BeginningEdit -= TagsGrid_BeginningEdit;
+			CellEditEnding -= TagsGrid_CellEditEnding;
+			PreviewKeyDown -= DataGrid_PreviewKeyDown;
+			CurrentCellChanged -= TagsGrid_BeginningEdit;
+			BeginningEdit -= TagsGrid_BeginningEdit;
+			ViewUpdater.UnregisterUpdateOpenedViewGridEvent(TagsGrid_UpdateOpenedTagsGridEvent);
+
+			if (oTagsList != null)
+			{
+				for (int o = 0; o < oTagsList.Count; ++o)
+				{
+					oTagsList[o].Dispose();
+					oTagsList[o] = null;
+				}
+				oTagsList.Clear();
+				oTagsList = null;
+			}
+
+			if (beforeInitCache != null)
+			{
+				foreach (var item in beforeInitCache)
+				{
+					item.Dispose();
+				}
+				beforeInitCache.Clear();
+				beforeInitCache = null;
+			}
+
+			if (oOldValue != null)
+			{
+				oOldValue.Dispose();
+				oOldValue = null;
+			}
+
+			if (oEditingItem != null)
+			{
+				oEditingItem.Dispose();
+				oEditingItem = null;
+			}
+
+			if (UpdatedItems != null)
+			{
+				for (int d = 0; d < UpdatedItems.Count; d++)
+				{
+					UpdatedItems[d].Dispose();
+					UpdatedItems[d] = null;
+				}
+				UpdatedItems.Clear();
+				UpdatedItems = null;
+			}
+
+			if (oTagErrors != null)
+			{
+				for (int p = 0; p < oTagErrors.Count; p++)
+				{
+					oTagErrors[p].Dispose();
+					oTagErrors[p] = null;
+				}
+				oTagErrors.Clear();
+			}
+			oTagErrors = null;
+
+			oTagsValidationRules = null;
+
+			if (hashApplication != null)
+			{
+				hashApplication.Clear();
+			}
+			hashApplication = null;
+
+			if (oTagTypeStrings != null)
+			{
+				for (int h = 0; h < oTagTypeStrings.Count; h++)
+				{
+					oTagTypeStrings[h] = null;
+				}
+				oTagTypeStrings.Clear();
+			}
+			oTagTypeStrings = null;
+
+			CurrentDocument = null;
+			serverTypeName = null;
+			HostName = null;
+
+			disposedValue = true;
+		}
+
         public void Dispose()
         {
             Dispose(true);

@@ -23,10 +23,10 @@ namespace Editors.Controls
       if (!(currentCell.Item is TagsListItem item))
         return;
       // Keeps a copy of the row as it was before editing begins.
-      this.eddMRqh0wH = (TagsListItem) item.Clone();
+      this.oOldValue = (TagsListItem) item.Clone();
       currentCell = dataGrid.CurrentCell;
       this.EditingItem = (TagsListItem) currentCell.Item;
-      this.FglMnnlLbW();
+      this.InsertTagIntoLogicalTree();
     }
 
     public void InitializeTagsGrid(string docFullName, string docServer)
@@ -39,24 +39,24 @@ namespace Editors.Controls
       // backslashes, so "A/B/C" gives "B\C". A leading "/" keeps the whole name.
       int separatorIndex = docFullName.IndexOf("/");
       if (separatorIndex > 0)
-        this.ddGMNNeMrR = docFullName.Substring(separatorIndex + 1);
+        this.CurrentDocument = docFullName.Substring(separatorIndex + 1);
       else
-        this.ddGMNNeMrR = docFullName;
-      this.ddGMNNeMrR = this.ddGMNNeMrR.Replace("/", "\\");
-      this.MspMlEDPHc = docServer;
-      if (this.NdMMMFhE6o == null)
-        this.NdMMMFhE6o = new List<TagsListItem>();
+        this.CurrentDocument = docFullName;
+      this.CurrentDocument = this.CurrentDocument.Replace("/", "\\");
+      this.serverTypeName = docServer;
+      if (this.beforeInitCache == null)
+        this.beforeInitCache = new List<TagsListItem>();
       else
-        this.NdMMMFhE6o.Clear();
+        this.beforeInitCache.Clear();
       IList<ITag> objList = TagManager.RetrieveAllTagsBeforeSerializing();
       using (IEnumerator<ITag> enumerator = objList.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
           ITag current = enumerator.Current;
-          if (this.ddGMNNeMrR != current.CommUri.Group && this.ddGMNNeMrR != current.CommUri.Group.Replace("/", "\\"))
+          if (this.CurrentDocument != current.CommUri.Group && this.CurrentDocument != current.CommUri.Group.Replace("/", "\\"))
             continue;
-          if (this.MspMlEDPHc != current.CommUri.Server)
+          if (this.serverTypeName != current.CommUri.Server)
             continue;
           // Uses the second "/" segment of the tag name, so every matching name must contain a
           // "/".
@@ -68,11 +68,11 @@ namespace Editors.Controls
               continue;
             tagsListItem.Tag = tagEnumerator.Current.TagName;
             // For Ads items, only the text before the first '¨' is shown.
-            if (current.CommUri.Server == ServerType.Ads.ToString() && current.CommUri.Item.Contains('¨'))
+            if (current.CommUri.Server == ServerType.Driver.ToString() && current.CommUri.Item.Contains('¨'))
               tagsListItem.Item = current.CommUri.Item.Split('¨', StringSplitOptions.None)[0];
             else
               tagsListItem.Item = current.CommUri.Item;
-            this.NdMMMFhE6o.Add(tagsListItem);
+            this.beforeInitCache.Add(tagsListItem);
           }
         }
       }
@@ -81,25 +81,25 @@ namespace Editors.Controls
       {
         // Listed tags are matched on the updated tag with spaces removed and upper-cased.
         string tagKey = updatedItem.Tag.Replace(" ", "").ToUpper();
-        int index = this.NdMMMFhE6o.FindIndex(item => item.Tag == tagKey);
+        int index = this.beforeInitCache.FindIndex(item => item.Tag == tagKey);
         // A deletion only removes and reports a tag that is listed. An unlisted update is added
-        // only if b0spmnHXAp accepts it.
+        // only if HasTagManager accepts it.
         if (updatedItem.Action == TGAction.Deleted)
         {
           if (index != -1)
           {
-            this.NdMMMFhE6o.RemoveAt(index);
-            this.vpypboPPx2(updatedItem, null);
+            this.beforeInitCache.RemoveAt(index);
+            this.MakeTagList(updatedItem, null);
           }
         }
         else if (index != -1)
-          this.NdMMMFhE6o[index] = updatedItem;
-        else if (this.b0spmnHXAp(updatedItem))
-          this.NdMMMFhE6o.Add(updatedItem);
+          this.beforeInitCache[index] = updatedItem;
+        else if (this.HasTagManager(updatedItem))
+          this.beforeInitCache.Add(updatedItem);
       }
       this.OrderCollection();
       // An empty result still shows one blank row.
-      if (this.NdMMMFhE6o.Count > 0)
+      if (this.beforeInitCache.Count > 0)
         this.AddPendingItems();
       else
         this.oTagsList.Add(new TagsListItem());
@@ -107,27 +107,27 @@ namespace Editors.Controls
 
     private void AddPendingItems()
     {
-      if (this.NdMMMFhE6o == null)
+      if (this.beforeInitCache == null)
         return;
-      List<TagsListItem> pendingItems = this.NdMMMFhE6o;
+      List<TagsListItem> pendingItems = this.beforeInitCache;
       lock (pendingItems)
       {
-        if (this.NdMMMFhE6o.Count <= 0)
+        if (this.beforeInitCache.Count <= 0)
           return;
         // Fills at most 200 rows per call and leaves the rest pending: 450 items take calls of
         // 200, 200 and 50. TryAddNewItem runs only after the last batch.
-        if (this.NdMMMFhE6o.Count <= 200)
+        if (this.beforeInitCache.Count <= 200)
         {
-          for (int index = 0; index < this.NdMMMFhE6o.Count; ++index)
-            this.oTagsList.Add(this.NdMMMFhE6o[index]);
-          this.NdMMMFhE6o.Clear();
+          for (int index = 0; index < this.beforeInitCache.Count; ++index)
+            this.oTagsList.Add(this.beforeInitCache[index]);
+          this.beforeInitCache.Clear();
           this.TryAddNewItem();
         }
         else
         {
           for (int index = 0; index < 200; ++index)
-            this.oTagsList.Add(this.NdMMMFhE6o[index]);
-          this.NdMMMFhE6o.RemoveRange(0, 200);
+            this.oTagsList.Add(this.beforeInitCache[index]);
+          this.beforeInitCache.RemoveRange(0, 200);
         }
       }
     }
@@ -135,7 +135,7 @@ namespace Editors.Controls
     /// <summary>
     /// The stored group has no "/" left, so passing it back yields the same group.
     /// </summary>
-    public void ReInitializeTagsGrid() => this.InitializeTagsGrid(this.ddGMNNeMrR, this.MspMlEDPHc);
+    public void ReInitializeTagsGrid() => this.InitializeTagsGrid(this.CurrentDocument, this.serverTypeName);
 
     public bool SaveDocuments(IViewContainer container, bool saveDocument)
     {

@@ -35,9 +35,9 @@ namespace Editors.Controls
             if (item == null) return;
 
             if (string.IsNullOrEmpty(item.Tag)) return;
-            if (HX6M5Q6VFy == null)
+            if (hashApplication == null)
             {
-                HX6M5Q6VFy = new Dictionary<string, TagManager>();
+                hashApplication = new Dictionary<string, TagManager>();
             }
             GeneralTagEnumerator keys = new GeneralTagEnumerator("@" + item.Tag, null);
             if (keys.MoveNext())
@@ -115,21 +115,21 @@ namespace Editors.Controls
                                 }
                                 commTagsEnumerator.Dispose();
                             }
-                            AddCommTag(item, tag, manager);
+                            UpdateTag(item, tag, manager);
                         }
                         else if (found is DynamicVector dynamicVector)
                         {
                             // This branch is reached only when the name gives no real tag but
                             // resolves to a dynamic vector.
-                            ProcessVectorTag(item, dynamicVector as ITag);
-                            // A clash with another server is added to SKcMfDN8K1 as an error
+                            MakeTagList(item, dynamicVector as ITag);
+                            // A clash with another server is added to oTagErrors as an error
                             // entry, but the rebinding still goes ahead.
-                            if (IsCommConfiguredOnAnotherServer(item, tag))
+                            if (SearchTag(item, tag))
                             {
                                 var errorTag = new TagsListErrorItem();
                                 errorTag.Tag = new TagsListItem { Tag = item.Tag, Action = TGAction.New };
                                 errorTag.Message = String.Format(StringTable.TagsGrid_CommConfiguredAnotherServer, item.Tag);
-                                SKcMfDN8K1.Add(errorTag);
+                                oTagErrors.Add(errorTag);
                             }
 
                             // Every element's address is emptied before the vector gets the new
@@ -148,7 +148,7 @@ namespace Editors.Controls
 
                             // Server, group and item are copied one by one, then the full URI is
                             // set on Comm.
-                            ICommURI commUri = GetCommunicationParams(item);
+                            ICommURI commUri = CreateCommUri(item);
                             dynamicVector.CommUri.Server = commUri.Server;
                             dynamicVector.CommUri.Group = commUri.Group;
                             dynamicVector.CommUri.Item = commUri.Item;
@@ -156,13 +156,13 @@ namespace Editors.Controls
 
                             // Both collections skip duplicates, so a point rebound twice is
                             // recorded once.
-                            if (!HX6M5Q6VFy.ContainsKey(manager.Name))
+                            if (!hashApplication.ContainsKey(manager.Name))
                             {
-                                HX6M5Q6VFy.Add(manager.Name, manager);
+                                hashApplication.Add(manager.Name, manager);
                             }
-                            if (!HCvMAg2k1f.Contains((ITypeString)dynamicVector))
+                            if (!oTagTypeStrings.Contains((ITypeString)dynamicVector))
                             {
-                                HCvMAg2k1f.Add((ITypeString)dynamicVector);
+                                oTagTypeStrings.Add((ITypeString)dynamicVector);
                             }
                         }
                         else if (found is TagManager folder)
@@ -176,14 +176,14 @@ namespace Editors.Controls
                                 var entry = entries[h];
                                 if (entry is ITag iTag)
                                 {
-                                    AddCommTag(item, iTag, manager);
+                                    UpdateTag(item, iTag, manager);
                                 }
                                 else if (!(entry is DynamicVector) && entry is AbstractVector vector)
                                 {
                                     vector.Reset();
                                     while (vector.MoveNext())
                                     {
-                                        AddCommTag(item, vector.Current as ITag, manager);
+                                        UpdateTag(item, vector.Current as ITag, manager);
                                     }
                                 }
                                 else if (entry is TagManager subManager)
@@ -192,7 +192,7 @@ namespace Editors.Controls
                                     {
                                         if (sub is ITag subTag)
                                         {
-                                            AddCommTag(item, subTag, manager);
+                                            UpdateTag(item, subTag, manager);
                                         }
                                     }
                                 }
@@ -202,7 +202,7 @@ namespace Editors.Controls
                 }
                 catch (Exception ex)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Owner, "Driver Update communication -- ", ex);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, "Driver Update communication -- ", ex);
                 }
             }
             keys.Dispose();

@@ -18,7 +18,7 @@ namespace Editors.Controls
 
         private void flushUpdateTags()
         {
-            foreach (var manager in HX6M5Q6VFy)
+            foreach (var manager in hashApplication)
             {
                 TagManager tmpManager = manager.Value;
                 // Each manager is locked while it saves. The pending set is emptied only after
@@ -26,14 +26,14 @@ namespace Editors.Controls
                 lock (tmpManager)
                     tmpManager.Save();
             }
-            HX6M5Q6VFy.Clear();
+            hashApplication.Clear();
         }
 
         private void updateViews()
         {
-            for (int i = 0; i < HCvMAg2k1f.Count; i++)
+            for (int i = 0; i < oTagTypeStrings.Count; i++)
             {
-                var tmpTag = HCvMAg2k1f[i];
+                var tmpTag = oTagTypeStrings[i];
                 string tagName = "";
                 var currentTag = tmpTag as ITag;
 
@@ -58,10 +58,10 @@ namespace Editors.Controls
                 if (tagName.Contains('/'))
                     tagName = tagName.Split('/')[1];
 
-                ViewUpdater.OnUpdateOpenedViewGrid(tagName, ddGMNNeMrR);
+                ViewUpdater.OnUpdateOpenedViewGrid(tagName, CurrentDocument);
             }
 
-            HCvMAg2k1f.Clear();
+            oTagTypeStrings.Clear();
         }
 
         #endregion UpdateView region
@@ -102,7 +102,7 @@ namespace Editors.Controls
 
                     if (!deleting)
                     {
-                        var msgData = new MessageData(StringTable.TagsGrid_TagEmpty, ddGMNNeMrR);
+                        var msgData = new MessageData(StringTable.TagsGrid_TagEmpty, CurrentDocument);
                         Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, msgData);
                     }
 
@@ -110,9 +110,9 @@ namespace Editors.Controls
                     continue;
                 }
 
-                item.Tag = escapeTagName(item.Tag);
+                item.Tag = TrimLastCharacter(item.Tag);
 
-                var tagEnumerator = new GeneralTagEnumerator("@" + item.Tag);
+                var tagEnumerator = new GeneralTagEnumerator("@" + item.Tag, null);
                 if (tagEnumerator.MoveNext())
                 {
                     var manager = TagManager.GetManagerFromTagName(tagEnumerator.Current.MainTag);
@@ -129,9 +129,9 @@ namespace Editors.Controls
                 tagEnumerator.Dispose();
 
                 if (item.Action == TGAction.Deleted)
-                    deleteTag(item, null);
+                    MakeTagList(item, null);
                 else
-                    insertTag(item);
+                    UpdateManagers(item);
             }
 
             // Managers save their pending changes first, then the open views refresh, then the
@@ -154,9 +154,9 @@ namespace Editors.Controls
                 if (string.IsNullOrEmpty(item.Tag))
                     continue;
 
-                item.Tag = escapeTagName(item.Tag);
+                item.Tag = TrimLastCharacter(item.Tag);
 
-                var tagEnumerator = new GeneralTagEnumerator("@" + item.Tag);
+                var tagEnumerator = new GeneralTagEnumerator("@" + item.Tag, null);
                 // An item that the enumerator cannot match, or whose manager is missing, is
                 // skipped, not refused.
                 if (!tagEnumerator.MoveNext())
@@ -174,7 +174,7 @@ namespace Editors.Controls
 
                 var tag = manager.GetTag(item.Tag, false);
 
-                if (IsCommItemModified(item, tag))
+                if (SearchTag(item, tag))
                 {
                     var msg = new TagsListErrorItem()
                     {
@@ -187,7 +187,7 @@ namespace Editors.Controls
                             .TagsGrid_CommConfiguredAnotherServer, item.Tag)
                     };
 
-                    SKcMfDN8K1.Add(msg);
+                    oTagErrors.Add(msg);
                 }
 
                 var view = container.IsViewOpened(Paths.AppendTagsPath(manager.Name + ".tg"));
@@ -202,21 +202,21 @@ namespace Editors.Controls
 
                 // Refusing drops the comm errors collected so far, so none are shown when false is
                 // returned.
-                SKcMfDN8K1.Clear();
+                oTagErrors.Clear();
                 tagEnumerator.Dispose();
                 return false;
             }
 
-            if (SKcMfDN8K1.Count > 0)
+            if (oTagErrors.Count > 0)
             {
-                addCommErrors(SKcMfDN8K1);
+                ShowErrorsDialog(oTagErrors);
 
                 var commUpdateResponse = Mock.notification.updateCommItems;
                 // Statistics are cleared and the changes saved only when the notification returned
                 // items to update. That list is emptied after use.
                 if (commUpdateResponse.Count > 0)
                 {
-                    clearCommStatistics(commUpdateResponse);
+                    ApplyErrorChanges(commUpdateResponse);
                     commUpdateResponse.Clear();
 
                     flushUpdateTags();
@@ -226,7 +226,7 @@ namespace Editors.Controls
                     UpdatedItems.Clear();
                 }
 
-                SKcMfDN8K1.Clear();
+                oTagErrors.Clear();
             }
 
             return true;
@@ -236,7 +236,7 @@ namespace Editors.Controls
         {
             foreach (var item in oTagsList)
             {
-                item.Tag = escapeTagName(item.Tag);
+                item.Tag = TrimLastCharacter(item.Tag);
 
                 ITag currentTag = null;
 
@@ -245,7 +245,7 @@ namespace Editors.Controls
                 if (UpdatedItems.Contains(item))
                     continue;
 
-                var tagEnumerator = new GeneralTagEnumerator("@" + item.Tag);
+                var tagEnumerator = new GeneralTagEnumerator("@" + item.Tag, null);
                 if (tagEnumerator.MoveNext())
                 {
                     string prefix = '@'.ToString();
@@ -268,9 +268,9 @@ namespace Editors.Controls
                 }
 
                 if (item.Action == TGAction.Deleted)
-                    deleteTag(item, currentTag);
+                    MakeTagList(item, currentTag);
                 else
-                    insertTag(item);
+                    UpdateManagers(item);
             }
         }
     }

@@ -17,11 +17,11 @@ namespace Editors.Controls
         /// </summary>
         private void UpdateTag(TagsListItem tagsListItem, ITag tag, TagManager oldManager)
         {
-            vpypboPPx2(tagsListItem, tag);
+            MakeTagList(tagsListItem, tag);
 
             // Checked before the URI is overwritten below, so the error is recorded while the tag
             // still holds its previous configuration.
-            if (RyNpH3KepK(tagsListItem, tag))
+            if (SearchTag(tagsListItem, tag))
             {
                 TagsListErrorItem tagsListErrorItem = new TagsListErrorItem
                 {
@@ -29,7 +29,7 @@ namespace Editors.Controls
                     Message = string.Format(StringTable.TagsGrid_CommConfiguredAnotherServer,
                         tagsListItem.Tag)
                 };
-                SKcMfDN8K1.Add(tagsListErrorItem);
+                oTagErrors.Add(tagsListErrorItem);
             }
 
             // Clears the tag's whole URI before server, group and item are assigned.
@@ -46,19 +46,19 @@ namespace Editors.Controls
 
             // Keyed by name, so the first manager seen under a name is kept and later duplicates
             // are ignored.
-            if (!HX6M5Q6VFy.ContainsKey(oldManager.Name))
-                HX6M5Q6VFy.Add(oldManager.Name, oldManager);
+            if (!hashApplication.ContainsKey(oldManager.Name))
+                hashApplication.Add(oldManager.Name, oldManager);
 
             // Each changed tag is recorded once, however often it is updated.
-            if (!HCvMAg2k1f.Contains(tag))
-                HCvMAg2k1f.Add(tag);
+            if (!oTagTypeStrings.Contains(tag))
+                oTagTypeStrings.Add(tag);
         }
 
         private ICommURI CreateCommUri(TagsListItem tagsListItem)
         {
             ICommURI commUri = new CommURI("");
-            commUri.Server = MspMlEDPHc;
-            commUri.Group = ddGMNNeMrR;
+            commUri.Server = serverTypeName;
+            commUri.Group = CurrentDocument;
             commUri.Item = tagsListItem.Item;
             return commUri;
         }

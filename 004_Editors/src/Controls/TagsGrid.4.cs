@@ -148,13 +148,13 @@ namespace Editors.Controls
             if (!string.IsNullOrEmpty(stringList[0]) || !string.IsNullOrEmpty(stringList[1]))
             {
                 // When pasting the tag returns true, the item cell is left unpasted.
-                if (this.PasteCellValue(dataGrid, startRowIndex, 0, stringList[0]))
+                if (this.PasteIntoCell(dataGrid, startRowIndex, 0, stringList[0]))
                 {
                     AZEMrNSBnB = false;
                     return;
                 }
 
-                this.PasteCellValue(dataGrid, startRowIndex, 1, stringList[1]);
+                this.PasteIntoCell(dataGrid, startRowIndex, 1, stringList[1]);
             }
             else
             {

@@ -89,10 +89,10 @@ namespace Editors.Controls
 
                                         var itemServer = (vector.Current as ITag).CommUri.Server;
 
-                                        // Vector elements are not compared with DefaultServerName,
+                                        // Vector elements are not compared with serverTypeName,
                                         // so any non-null, non-OPC server on an element counts as
                                         // bound.
-                                        if (itemServer != null && itemServer != ServerType.DataAccessOpc.ToString())
+                                        if (itemServer != null && itemServer != ServerType.OpcDA.ToString())
                                         {
                                             enumeratorTag.Dispose();
                                             return true;
@@ -102,14 +102,14 @@ namespace Editors.Controls
 
                                 var vectorServer = vector.CommUri.Server;
 
-                                if (vectorServer != DefaultServerName && vectorServer != null &&
-                                    vectorServer != ServerType.DataAccessOpc.ToString())
+                                if (vectorServer != serverTypeName && vectorServer != null &&
+                                    vectorServer != ServerType.OpcDA.ToString())
                                 {
                                     enumeratorTag.Dispose();
                                     return true;
                                 }
 
-                                if (vector.CommUri.Group != DefaultGroupName && !string.IsNullOrEmpty(vector.CommUri.Group))
+                                if (vector.CommUri.Group != CurrentDocument && !string.IsNullOrEmpty(vector.CommUri.Group))
                                 {
                                     enumeratorTag.Dispose();
                                     return true;
@@ -125,10 +125,10 @@ namespace Editors.Controls
                                     {
                                         var dtaTag = dta as ITag;
 
-                                        if (dtaTag.CommUri.Server != null && dtaTag.CommUri.Server != ServerType.DataAccessOpc.ToString())
+                                        if (dtaTag.CommUri.Server != null && dtaTag.CommUri.Server != ServerType.OpcDA.ToString())
                                             return true;
 
-                                        if (dtaTag.CommUri.Group != DefaultGroupName && !string.IsNullOrEmpty(dtaTag.CommUri.Group))
+                                        if (dtaTag.CommUri.Group != CurrentDocument && !string.IsNullOrEmpty(dtaTag.CommUri.Group))
                                             return true;
                                     }
                                     else if (!(dta is DynamicVector) && dta is AbstractVector)
@@ -144,10 +144,10 @@ namespace Editors.Controls
 
                                             var item1 = abstractVector.Current as ITag;
 
-                                            if (item1.CommUri.Server != null && item1.CommUri.Server != ServerType.DataAccessOpc.ToString())
+                                            if (item1.CommUri.Server != null && item1.CommUri.Server != ServerType.OpcDA.ToString())
                                                 return true;
 
-                                            if (item1.CommUri.Group != DefaultGroupName && !string.IsNullOrEmpty(item1.CommUri.Group))
+                                            if (item1.CommUri.Group != CurrentDocument && !string.IsNullOrEmpty(item1.CommUri.Group))
                                                 return true;
                                         }
                                     }
@@ -160,10 +160,10 @@ namespace Editors.Controls
 
                                             var innerTag = inner as ITag;
 
-                                            if (innerTag.CommUri.Server != null && innerTag.CommUri.Server != ServerType.DataAccessOpc.ToString())
+                                            if (innerTag.CommUri.Server != null && innerTag.CommUri.Server != ServerType.OpcDA.ToString())
                                                 return true;
 
-                                            if (innerTag.CommUri.Group != DefaultGroupName && !string.IsNullOrEmpty(innerTag.CommUri.Group))
+                                            if (innerTag.CommUri.Group != CurrentDocument && !string.IsNullOrEmpty(innerTag.CommUri.Group))
                                                 return true;
                                         }
                                     }
@@ -189,7 +189,7 @@ namespace Editors.Controls
                                     {
                                         var dynamicServer = (vectorTag as DynamicVector).CommUri.Server;
 
-                                        if (dynamicServer != null && dynamicServer != ServerType.DataAccessOpc.ToString())
+                                        if (dynamicServer != null && dynamicServer != ServerType.OpcDA.ToString())
                                         {
                                             enumeratorTag.Dispose();
                                             return true;
@@ -200,14 +200,14 @@ namespace Editors.Controls
 
                             var tagServer = tag.CommUri.Server;
 
-                            if (tagServer != DefaultServerName && tagServer != null &&
-                                tagServer != ServerType.DataAccessOpc.ToString())
+                            if (tagServer != serverTypeName && tagServer != null &&
+                                tagServer != ServerType.OpcDA.ToString())
                             {
                                 enumeratorTag.Dispose();
                                 return true;
                             }
 
-                            if (tag.CommUri.Group != DefaultGroupName && !string.IsNullOrEmpty(tag.CommUri.Group))
+                            if (tag.CommUri.Group != CurrentDocument && !string.IsNullOrEmpty(tag.CommUri.Group))
                             {
                                 enumeratorTag.Dispose();
                                 return true;
@@ -223,7 +223,7 @@ namespace Editors.Controls
                 {
                     // Any failure while resolving or inspecting the tag is logged, and the entry
                     // is reported as unbound.
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Drivers, "Driver Tag configuration -- ", ex);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, "Driver Tag configuration -- ", ex);
                 }
             }
 

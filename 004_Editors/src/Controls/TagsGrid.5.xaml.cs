@@ -49,13 +49,13 @@ namespace Editors.Controls
             {
                 if (item2.Action == TGAction.Deleted)
                 {
-                    vpypboPPx2(item2, null);
+                    MakeTagList(item2, null);
                     oTagsList.Remove(item2);
                     TryAddNewItem();
                     continue;
                 }
                 ReloadTag(item2, checkChanges: false);
-                IpMM6SU6WF(HostName, item2.Tag);
+                UpdateLogicalTreeEvent(HostName, item2.Tag);
             }
         }
 
@@ -68,7 +68,7 @@ namespace Editors.Controls
         {
             IsPasting = false;
             List<TagsListItem> deletedItems;
-            if (QAeM1Gur7n)
+            if (isEditingCell)
             {
                 // Commits the pending edit of the current cell before saving, so a value still
                 // being typed is included in the reload.
@@ -84,7 +84,7 @@ namespace Editors.Controls
                         ContentPresenter contentPresenter = cell2.Content as ContentPresenter;
                         contentPresenter.ApplyTemplate();
                         contentPresenter.UpdateLayout();
-                        lAuptFcmO2(this, new DataGridCellEditEndingEventArgs(base.CurrentColumn, DataGridHelper.GetRow(this, base.Items.IndexOf(base.CurrentItem as TagsListItem)), cell2, DataGridEditAction.Commit));
+                        TagsGrid_CellEditEnding(this, new DataGridCellEditEndingEventArgs(base.CurrentColumn, DataGridHelper.GetRow(this, base.Items.IndexOf(base.CurrentItem as TagsListItem)), cell2, DataGridEditAction.Commit));
                     }
                 }
                 for (int i = 0; i < base.Items.Count; i++)
@@ -94,11 +94,11 @@ namespace Editors.Controls
                     {
                         cell.IsEditing = false;
                     }
-                    QAeM1Gur7n = false;
+                    isEditingCell = false;
                 }
                 TGrid.TGCellChanged = true;
             }
-            // Deleted rows are only collected here, and vpypboPPx2 runs on them after the aux
+            // Deleted rows are only collected here, and MakeTagList runs on them after the aux
             // pass.
             deletedItems = new List<TagsListItem>();
 
@@ -115,7 +115,7 @@ namespace Editors.Controls
             {
                 if (item.Action == TGAction.Deleted)
                 {
-                    vpypboPPx2(item, null);
+                    MakeTagList(item, null);
                 }
                 if (item.Action == TGAction.Replaced)
                 {
@@ -126,32 +126,32 @@ namespace Editors.Controls
 
             foreach (TagsListItem item in deletedItems)
             {
-                vpypboPPx2(item, null);
+                MakeTagList(item, null);
             }
             // The dialog opens only when errors exist, and its changes are applied only when it
             // returns true.
-            if (SKcMfDN8K1.Count > 0 && ShowErrorsDialog(SKcMfDN8K1))
+            if (oTagErrors.Count > 0 && ShowErrorsDialog(oTagErrors))
             {
                 ApplyErrorChanges((List<object>)Mock.notification.updateCommItems);
             }
             // The error list is cleared even when the dialog was declined, so the next save starts
             // empty.
-            SKcMfDN8K1.Clear();
-            JlPpWF4REt();
+            oTagErrors.Clear();
+            OnSaveDocument();
             TGrid.CanOrderCollection = true;
             OrderCollection();
-            if (HCvMAg2k1f != null)
+            if (oTagTypeStrings != null)
             {
-                for (int i = 0; i < HCvMAg2k1f.Count; i++)
+                for (int i = 0; i < oTagTypeStrings.Count; i++)
                 {
                     // Only ITag entries are refreshed, and clearing the list afterwards refreshes
                     // each one once per save.
-                    if (HCvMAg2k1f[i] is ITag a)
+                    if (oTagTypeStrings[i] is ITag a)
                     {
                         OnUpdateView(a, null);
                     }
                 }
-                HCvMAg2k1f.Clear();
+                oTagTypeStrings.Clear();
             }
         }
 
@@ -166,7 +166,7 @@ namespace Editors.Controls
             foreach (TagsListItem tgItem in oTagsList)
             {
                 // Rows without a tag name are removed from the list, and only named rows go
-                // through vpypboPPx2.
+                // through MakeTagList.
                 if (string.IsNullOrEmpty(tgItem.Tag))
                 {
                     list.Add(tgItem);
@@ -178,13 +178,13 @@ namespace Editors.Controls
             }
             foreach (TagsListItem item2 in list2)
             {
-                vpypboPPx2(item2, null);
+                MakeTagList(item2, null);
             }
             foreach (TagsListItem item in list)
             {
                 oTagsList.Remove(item);
             }
-            foreach (KeyValuePair<string, TagManager> item3 in HX6M5Q6VFy)
+            foreach (KeyValuePair<string, TagManager> item3 in hashApplication)
             {
                 // Each manager is locked on its own instance while its storage is saved.
                 lock (item3.Value)
@@ -192,14 +192,14 @@ namespace Editors.Controls
                     item3.Value.Save();
                 }
             }
-            for (int i = 0; i < HCvMAg2k1f.Count; i++)
+            for (int i = 0; i < oTagTypeStrings.Count; i++)
             {
-                ITypeString obj = HCvMAg2k1f[i];
+                ITypeString obj = oTagTypeStrings[i];
                 // This is a direct cast, so an entry that is not an ITag throws here.
                 OnUpdateView((ITag)obj, null);
             }
-            HX6M5Q6VFy.Clear();
-            HCvMAg2k1f.Clear();
+            hashApplication.Clear();
+            oTagTypeStrings.Clear();
         }
 
         private bool HasTagManager(TagsListItem item)
@@ -246,9 +246,9 @@ namespace Editors.Controls
                 }
                 // Without checkChanges the item is always reloaded. If the enumerator finds
                 // nothing, tag stays null and is passed as null.
-                if (!checkChanges || !RyNpH3KepK(item, tag))
+                if (!checkChanges || !SearchTag(item, tag))
                 {
-                    QhVp72mCU2(item);
+                    UpdateManagers(item);
                 }
             }
             finally

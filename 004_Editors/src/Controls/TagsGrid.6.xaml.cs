@@ -35,7 +35,7 @@ namespace Editors.Controls
                 result = documentName;
             }
             result = result.Replace("/", "\\");
-            ddGMNNeMrR = result;
+            CurrentDocument = result;
         }
 
         /// <summary>
@@ -76,17 +76,17 @@ namespace Editors.Controls
                         using var tempUri = new CommURI("");
                         dynamicVar.Comm = tempUri.Uri;
                         // Managers are keyed by name, so each one is recorded once.
-                        if (!HX6M5Q6VFy.ContainsKey(currentTagManager.Name))
+                        if (!hashApplication.ContainsKey(currentTagManager.Name))
                         {
-                            HX6M5Q6VFy.Add(currentTagManager.Name, currentTagManager);
+                            hashApplication.Add(currentTagManager.Name, currentTagManager);
                         }
-                        if (!HCvMAg2k1f.Contains(dynamicVar))
+                        if (!oTagTypeStrings.Contains(dynamicVar))
                         {
-                            HCvMAg2k1f.Add(dynamicVar);
+                            oTagTypeStrings.Add(dynamicVar);
                         }
                     }
                 }
-                else if (ddGMNNeMrR == tag.CommUri.Group)
+                else if (CurrentDocument == tag.CommUri.Group)
                 {
                     // Only tags whose channel group matches this document's group are moved back
                     // to the I/O module with an empty channel.
@@ -94,21 +94,21 @@ namespace Editors.Controls
                     {
                         tag.Comm.Value = string.Empty;
                         tag.CommUri.Group = string.Empty;
-                        tag.CommUri.Server = ServerType.IOModule.ToString();
+                        tag.CommUri.Server = ServerType.None.ToString();
                         tag.CommUri.Uri = tempUri.Uri;
                     }
 
-                    if (HX6M5Q6VFy == null)
+                    if (hashApplication == null)
                     {
-                        HX6M5Q6VFy = new Dictionary<string, TagManager>();
+                        hashApplication = new Dictionary<string, TagManager>();
                     }
-                    if (!HX6M5Q6VFy.ContainsKey(currentTagManager.Name))
+                    if (!hashApplication.ContainsKey(currentTagManager.Name))
                     {
-                        HX6M5Q6VFy.Add(currentTagManager.Name, currentTagManager);
+                        hashApplication.Add(currentTagManager.Name, currentTagManager);
                     }
-                    if (!HCvMAg2k1f.Contains(tag))
+                    if (!oTagTypeStrings.Contains(tag))
                     {
-                        HCvMAg2k1f.Add(tag);
+                        oTagTypeStrings.Add(tag);
                     }
                 }
             }

@@ -51,9 +51,9 @@ namespace Editors.Controls
 
                 // The index is captured before the item is removed, because IndexOf returns -1
                 // once it is gone.
-                J3qM21FcDy = oTagsList.IndexOf(Item);
-                SelectedIndex = J3qM21FcDy;
-                eddMRqh0wH = (TagsListItem)Item.Clone();
+                selectedIndex = oTagsList.IndexOf(Item);
+                SelectedIndex = selectedIndex;
+                oOldValue = (TagsListItem)Item.Clone();
 
                 // Raised while the item is still in the list, so handlers see it as the selected,
                 // editing item.
@@ -61,7 +61,7 @@ namespace Editors.Controls
 
                 //Remove the item
                 oTagsList.Remove(Item);
-                OnClear(Item, null);
+                MakeTagList(Item, null);
                 //Add a New item at the end of the Collection
                 TryAddNewItem();
             }
@@ -75,7 +75,7 @@ namespace Editors.Controls
         {
             if (dataGrid.SelectedItems.Count > 0)
             {
-                J3qM21FcDy = SelectedIndex;
+                selectedIndex = SelectedIndex;
 
                 // Copied to a fixed list so the loop does not depend on SelectedItems while
                 // entries are removed.
@@ -153,7 +153,7 @@ namespace Editors.Controls
         private void OnTagBrowserShow()
         {
             //Stop the event when the TagBrowser 
-            CellEditEnding -= CellEditEndingHandler;
+            CellEditEnding -= TagsGrid_CellEditEnding;
         }
 
         //Edition
@@ -161,7 +161,7 @@ namespace Editors.Controls
         {
             // The handler is restored before the null check, so it comes back even when there is
             // no picker.
-            CellEditEnding += CellEditEndingHandler;
+            CellEditEnding += TagsGrid_CellEditEnding;
 
             if (sender == null)
                 return;

@@ -36,13 +36,13 @@ namespace Editors.Controls
             grid.Items.IndexOf(e.Row.Item);
 
             TGChangedRoutedEventArgs args = new TGChangedRoutedEventArgs(OnChangeEvent);
-            QAeM1Gur7n = false;
+            isEditingCell = false;
 
             TagsListItem row = (TagsListItem)e.Row.Item;
 
             // A row that had no tag and still has none takes its tag from the picker's text, but
             // only when the tag column is the one being committed.
-            if (string.IsNullOrEmpty(eddMRqh0wH.Tag) && row.Tag == "")
+            if (string.IsNullOrEmpty(oOldValue.Tag) && row.Tag == "")
             {
                 string newTag = "";
 
@@ -65,10 +65,10 @@ namespace Editors.Controls
                 return;
             }
 
-            // Compared against eddMRqh0wH, the clone stored at the end of the previous pass.
-            if (string.IsNullOrEmpty(eddMRqh0wH.Tag))
+            // Compared against oOldValue, the clone stored at the end of the previous pass.
+            if (string.IsNullOrEmpty(oOldValue.Tag))
             {
-                if (row.Tag != eddMRqh0wH.Tag)
+                if (row.Tag != oOldValue.Tag)
                 {
                     args.Action = TGAction.New;
                     RaiseEvent(args);
@@ -82,16 +82,16 @@ namespace Editors.Controls
                 args.Action = TGAction.Replaced;
                 RaiseEvent(args);
 
-                AddItemToRemove((TagsListItem)eddMRqh0wH.Clone());
+                AddItemToRemove((TagsListItem)oOldValue.Clone());
             }
-            else if (row.Tag != eddMRqh0wH.Tag)
+            else if (row.Tag != oOldValue.Tag)
             {
                 bool tagChanged = true;
 
                 // Tags with brackets ignore spaces, so "a[1]" and "a [1]" count as unchanged and
                 // record nothing.
-                if (row.Tag.Contains("[") && eddMRqh0wH.Tag.Contains("["))
-                    tagChanged = row.Tag.Replace(" ", "") != eddMRqh0wH.Tag.Replace(" ", "");
+                if (row.Tag.Contains("[") && oOldValue.Tag.Contains("["))
+                    tagChanged = row.Tag.Replace(" ", "") != oOldValue.Tag.Replace(" ", "");
 
                 if (tagChanged)
                 {
@@ -101,10 +101,10 @@ namespace Editors.Controls
                     AddItemToUpdate(EditingItem);
                     // A renamed tag is queued as an update under the new tag and a removal under
                     // the old one.
-                    AddItemToRemove((TagsListItem)eddMRqh0wH.Clone());
+                    AddItemToRemove((TagsListItem)oOldValue.Clone());
                 }
             }
-            else if (eddMRqh0wH.Item != row.Item)
+            else if (oOldValue.Item != row.Item)
             {
                 args.Action = TGAction.Replaced;
                 RaiseEvent(args);
@@ -114,7 +114,7 @@ namespace Editors.Controls
 
             if (EditingItem != null)
             {
-                eddMRqh0wH = (TagsListItem)EditingItem.Clone();
+                oOldValue = (TagsListItem)EditingItem.Clone();
 
                 // A row emptied in both fields is dropped; TryAddNewItem then restores the blank
                 // row at the end.
@@ -124,7 +124,7 @@ namespace Editors.Controls
                 }
             }
 
-            QAeM1Gur7n = false;
+            isEditingCell = false;
             TryAddNewItem();
         }
         private void TagsGrid_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
@@ -141,7 +141,7 @@ namespace Editors.Controls
             if (cell == null)
                 return;
 
-            lVIMio5gSR(cell, null);
+            Cell_PreparingCellForEdit(cell, null);
         }
 
         public void TryAddNewItem()

@@ -28,7 +28,7 @@ namespace Editors.Controls
                 {
                     // While this flag is set, only the change event can be raised; delete, paste
                     // and copy are skipped.
-                    if (QAeM1Gur7n)
+                    if (isEditingCell)
                     {
                         if (Keyboard.Modifiers == ModifierKeys.None || Keyboard.Modifiers == ModifierKeys.Shift)
                             RaiseEvent(new TGChangedRoutedEventArgs(OnChangeEvent));
@@ -46,7 +46,7 @@ namespace Editors.Controls
                     {
                         var cell = DataGridHelper.GetCell(this, oTagsList.IndexOf(CurrentItem as TagsListItem), CurrentColumn.DisplayIndex);
                         if (cell != null)
-                            BeginEditWithText(cell, b.Key.ToString());
+                            Cell_PreparingCellForEdit(cell, b.Key.ToString());
                         // This returns even when no cell is found, so typing keys never reach the
                         // shortcut switch.
                         return;
@@ -59,7 +59,7 @@ namespace Editors.Controls
                 {
                     #region Delete -> Delete Selected
                     case Key.Delete:
-                        DeleteSelectedTags(tagsGrid);
+                        DeleteSelection(tagsGrid);
                         break;
                     #endregion
                     #region V -> Paste
@@ -94,18 +94,18 @@ namespace Editors.Controls
                                 // warns once, and every row is still pasted.
                                 if (System.Linq.Enumerable.ToList<string>(Lines[0].Split('\t')).Count > 2)
                                 {
-                                    // DataGrid_CellEditEnding is detached while the message box is
+                                    // TagsGrid_CellEditEnding is detached while the message box is
                                     // open, so it does not run until the box closes.
-                                    CellEditEnding -= new EventHandler<DataGridCellEditEndingEventArgs>(DataGrid_CellEditEnding);
+                                    CellEditEnding -= new EventHandler<DataGridCellEditEndingEventArgs>(TagsGrid_CellEditEnding);
 
                                     CustomMessageBox.Show(StringTable.TagsGrid_ClipboardMoreThanTwoColumns, StringTable.Information, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
-                                    CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(DataGrid_CellEditEnding);
+                                    CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(TagsGrid_CellEditEnding);
                                 }
 
                                 foreach (string newvalue in Lines)
                                 {
-                                    PasteTagRow(tagsGrid, rowIndex, newvalue);
+                                    PasteClipboardContent(tagsGrid, rowIndex, newvalue);
 
                                     // The row advances only when neither flag is set; a set
                                     // FDZMD4VYOD is cleared instead, so the next line is pasted
@@ -132,7 +132,7 @@ namespace Editors.Controls
                                 {
                                     // Multi-line values without tabs fill the current column
                                     // downward.
-                                    PasteCellValue(tagsGrid, rowIndex, colIndex, newvalue);
+                                    PasteIntoCell(tagsGrid, rowIndex, colIndex, newvalue);
 
                                     if (FDZMD4VYOD)
                                         FDZMD4VYOD = false;
@@ -145,18 +145,18 @@ namespace Editors.Controls
                                 //Single Line of Tags
                                 if (System.Linq.Enumerable.ToList<string>(text.Split('\t')).Count > 2)
                                 {
-                                    CellEditEnding -= new EventHandler<DataGridCellEditEndingEventArgs>(DataGrid_CellEditEnding);
+                                    CellEditEnding -= new EventHandler<DataGridCellEditEndingEventArgs>(TagsGrid_CellEditEnding);
 
                                     CustomMessageBox.Show(StringTable.TagsGrid_ClipboardMoreThanTwoColumns, StringTable.Information, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
-                                    CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(DataGrid_CellEditEnding);
+                                    CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(TagsGrid_CellEditEnding);
                                 }
 
-                                PasteTagRow(tagsGrid, rowIndex, text);
+                                PasteClipboardContent(tagsGrid, rowIndex, text);
                             }
                             else
                             {
-                                PasteCellValue(tagsGrid, rowIndex, colIndex, text);
+                                PasteIntoCell(tagsGrid, rowIndex, colIndex, text);
                             }
                         }
                         break;
@@ -165,7 +165,7 @@ namespace Editors.Controls
                     case Key.C:
                         if (Keyboard.Modifiers == ModifierKeys.Control)
                         {
-                            CopySelectedTags(tagsGrid);
+                            DataGridForPaste_CopyingRowClipboardContent(tagsGrid);
                             // Marking the key handled stops the grid's own copy from also writing
                             // to the clipboard.
                             b.Handled = true;
@@ -185,10 +185,10 @@ namespace Editors.Controls
                     case Key.A:
                         if (Keyboard.Modifiers == ModifierKeys.Control)
                         {
-                            // Each call to ProcessPendingItem must shrink NdMMMFhE6o, or this loop
+                            // Each call to AddPendingItems must shrink beforeInitCache, or this loop
                             // never ends.
-                            while (NdMMMFhE6o.Count > 0)
-                                ProcessPendingItem();
+                            while (beforeInitCache.Count > 0)
+                                AddPendingItems();
                         }
                         break;
                     #endregion
@@ -203,10 +203,10 @@ namespace Editors.Controls
         private void CutSelectedTags(DataGrid a)
         {
             // copy to clipboard
-            CopySelectedTags(a);
+            DataGridForPaste_CopyingRowClipboardContent(a);
 
             // Copy must come first; deleting first would leave nothing selected to copy.
-            DeleteSelectedTags(a);
+            DeleteSelection(a);
         }
 
         #endregion

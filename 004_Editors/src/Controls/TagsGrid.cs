@@ -25,12 +25,9 @@ public partial class TagsGrid : WPFHelpers.Controls.DataGridFix, IDisposable {
 	private List<TagsListErrorItem> itemsWithError;
 	private int idCounter;
 	private TagsValidationRules validationRules;
-	public ObservableCollection<TagsListItem> oTagsList;
-	public string? HostName = null;
 	private List<TagsListItem>? InitExemplars;
 	public bool TGridCellChanged = false;
 	private bool shiftLock = false;
-	public bool canOrder = false;
 	bool AllowTagSwap = false;
 
 	public event RoutedEventHandler BrowseItem {

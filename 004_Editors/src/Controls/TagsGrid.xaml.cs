@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using WPFHelpers.Controls;
-using static Editors.UserControlViewGrid;
 using Kernel.Helpers;
 
 
@@ -20,7 +19,7 @@ namespace Editors.Controls
     /// </summary>
     public partial class TagsGrid : DataGridFix, IDisposable
     {
-        public delegate void UpdateView();
+        public delegate void UpdateView(Kernel.Tag.ITag oTag, string oldGroup);
         public static event UpdateView UpdateViewEvent;
         /// <summary>
         /// Removes any earlier matching handler before adding, so one grid per document stays
@@ -67,7 +66,6 @@ namespace Editors.Controls
             }
         }
 
-        public delegate void InsertNewTag(string tag, string address, string value);
         public static event InsertNewTag InsertNewTagEvent;
         /// <summary>
         /// Same replace-then-add rule as RegisterUpdateView.
@@ -177,12 +175,12 @@ namespace Editors.Controls
         {
             InitializeComponent();
 
-            CurrentCellChanged += oCurrentCellChanged;
-            BeginningEdit += EnterEditCell;
-            CellEditEnding += CellEditEnding_Event;
-            PreviewKeyDown += My_PreviewKeyDown;
-            BeginningEdit += EnterEditCell;
-            serverTypeName = Kernel.Helpers.ServerType.LocalDB.ToString();
+            CurrentCellChanged += TagsGrid_BeginningEdit;
+            BeginningEdit += TagsGrid_BeginningEdit;
+            CellEditEnding += TagsGrid_CellEditEnding;
+            PreviewKeyDown += DataGrid_PreviewKeyDown;
+            BeginningEdit += TagsGrid_BeginningEdit;
+            serverTypeName = Kernel.Helpers.ServerType.Database.ToString();
             GridLinesVisibility = System.Windows.Controls.DataGridGridLinesVisibility.All;
             EnableRowVirtualization = true;
             DataContext = oTagsList;

@@ -15,61 +15,61 @@ namespace Editors.PropertyObjects {
         /// </summary>
         public PropBrush CellBackground {
             set {
-                if (bElgVqs694 != value) {
+                if (cellBackground != value) {
                     if (!InUndoRedo) {
                         SetChanging("CellBackground");
                     }
-                    bElgVqs694 = value;
+                    cellBackground = value;
                     SetChanged("CellBackground");
                 }
             }
             get {
-                return bElgVqs694;
+                return cellBackground;
             }
         }
 
         public PropBrush SelectedCellForeground {
             set {
-                if (BLgg874b9D != value) {
+                if (selectedCellForeground != value) {
                     if (!InUndoRedo) {
                         SetChanging("SelectedCellForeground");
                     }
-                    BLgg874b9D = value;
+                    selectedCellForeground = value;
                     SetChanged("SelectedCellForeground");
                 }
             }
             get {
-                return BLgg874b9D;
+                return selectedCellForeground;
             }
         }
 
         public PropBrush SelectedCellBackground {
             set {
-                if (lr4ghwVUZj != value) {
+                if (selectedCellBackground != value) {
                     if (!InUndoRedo) {
                         SetChanging("SelectedCellBackground");
                     }
-                    lr4ghwVUZj = value;
+                    selectedCellBackground = value;
                     SetChanged("SelectedCellBackground");
                 }
             }
             get {
-                return lr4ghwVUZj;
+                return selectedCellBackground;
             }
         }
 
         public CsvPropConfig CsvConfig {
             set {
-                if (rFyguANfRY != value) {
+                if (csvConfig != value) {
                     if (!InUndoRedo) {
                         SetChanging("CsvConfig");
                     }
-                    rFyguANfRY = value;
+                    csvConfig = value;
                     SetChanged("CsvConfig");
                 }
             }
             get {
-                return rFyguANfRY;
+                return csvConfig;
             }
         }
 
@@ -78,14 +78,14 @@ namespace Editors.PropertyObjects {
         /// </summary>
         public string TagError {
             set {
-                if (BSKgvj2ZqS != value) {
+                if (tagError != value) {
                     SetChanging("TagError");
-                    BSKgvj2ZqS = value;
+                    tagError = value;
                     SetChanged("TagError");
                 }
             }
             get {
-                return BSKgvj2ZqS;
+                return tagError;
             }
         }
 
@@ -95,36 +95,36 @@ namespace Editors.PropertyObjects {
         /// </summary>
         public RENRIVANObservableCollectionWpf<DataGridColumn> Columns {
             set {
-                XnjgO49d0B = value;
+                columns = value;
                 SetChanged("Columns");
             }
             get {
-                return XnjgO49d0B;
+                return columns;
             }
         }
 
         public PropEditDateTime FilterDates {
             set {
-                wADgC5MAEt = value;
+                filterDates = value;
                 SetChanged("FilterDates");
             }
             get {
-                return wADgC5MAEt;
+                return filterDates;
             }
         }
 
         public int HistoryOffset {
             set {
-                if (YA0gStDDQf != value) {
+                if (historyOffset != value) {
                     if (!InUndoRedo) {
                         SetChanging("HistoryOffset");
                     }
-                    YA0gStDDQf = value;
+                    historyOffset = value;
                     SetChanged("HistoryOffset");
                 }
             }
             get {
-                return YA0gStDDQf;
+                return historyOffset;
             }
         }
 
@@ -137,26 +137,26 @@ namespace Editors.PropertyObjects {
                 if (!InUndoRedo) {
                     SetChanging("MultiSelection");
                 }
-                s6DgBnTDn7 = value;
+                multiSelection = value;
                 SetChanged("MultiSelection");
             }
             get {
-                return s6DgBnTDn7;
+                return multiSelection;
             }
         }
 
         public int GridLinesVisibility {
             set {
-                if (dIEgWJIhOs != value) {
+                if (gridLinesVisibility != value) {
                     if (!InUndoRedo) {
                         SetChanging("GridLinesVisibility");
                     }
-                    dIEgWJIhOs = value;
+                    gridLinesVisibility = value;
                     SetChanged("GridLinesVisibility");
                 }
             }
             get {
-                return dIEgWJIhOs;
+                return gridLinesVisibility;
             }
         }
 
@@ -166,17 +166,17 @@ namespace Editors.PropertyObjects {
         /// the other four use type 0.
         /// </summary>
         public void CreateAuditColumns() {
-            if (XnjgO49d0B != null) {
-                XnjgO49d0B.Clear();
+            if (columns != null) {
+                columns.Clear();
             } else {
-                XnjgO49d0B = new RENRIVANObservableCollectionWpf<DataGridColumn>();
+                columns = new RENRIVANObservableCollectionWpf<DataGridColumn>();
             }
 
-            XnjgO49d0B.Add(new DataGridColumn("user_login", "User", string.Empty, 50, false, false, 0, "", 1, 0));
-            XnjgO49d0B.Add(new DataGridColumn("action", "Action", string.Empty, 50, false, false, 0, "", 1, 0));
-            XnjgO49d0B.Add(new DataGridColumn("message", "Message", string.Empty, 120, false, false, 0, "", 1, 0));
-            XnjgO49d0B.Add(new DataGridColumn("comment", "Comment", string.Empty, 120, false, false, 0, "", 1, 0));
-            XnjgO49d0B.Add(new DataGridColumn("timestamp", "Timestamp", string.Empty, 140, true, false, Kernel.DataBaseHelper.DatabaseManager.DataType.Date, "", 1, 0));
+            columns.Add(new DataGridColumn("user_login", "User", string.Empty, 50, false, false, 0, "", 1, 0));
+            columns.Add(new DataGridColumn("action", "Action", string.Empty, 50, false, false, 0, "", 1, 0));
+            columns.Add(new DataGridColumn("message", "Message", string.Empty, 120, false, false, 0, "", 1, 0));
+            columns.Add(new DataGridColumn("comment", "Comment", string.Empty, 120, false, false, 0, "", 1, 0));
+            columns.Add(new DataGridColumn("timestamp", "Timestamp", string.Empty, 140, true, false, 3 /* a date: the column type codes of FileHelper.GetCsvValues */, "", 1, 0));
         }
         #endregion
 
@@ -186,17 +186,17 @@ namespace Editors.PropertyObjects {
         /// empty list leaves the grid with no columns.
         /// </summary>
         public void CreateCsvColumns() {
-            if (XnjgO49d0B != null) {
-                XnjgO49d0B.Clear();
+            if (columns != null) {
+                columns.Clear();
             } else {
-                XnjgO49d0B = new RENRIVANObservableCollectionWpf<DataGridColumn>();
+                columns = new RENRIVANObservableCollectionWpf<DataGridColumn>();
             }
 
-            var l = GetFieldList(true, "");
+            var l = ReplaceCsvValue(true, "");
             foreach (var k in l.FirstOrDefault() ?? new List<object>()) {
                 if (k != null) {
                     var n = k.ToString();
-                    XnjgO49d0B.Add(new DataGridColumn(n, n, string.Empty, 50, false, false, 0, "", 1, 0));
+                    columns.Add(new DataGridColumn(n, n, string.Empty, 50, false, false, 0, "", 1, 0));
                 }
             }
         }
@@ -207,10 +207,10 @@ namespace Editors.PropertyObjects {
         /// Local tables get no predefined columns; the collection is only created or emptied.
         /// </summary>
         private void CreateLocalColumns() {
-            if (XnjgO49d0B == null) {
-                XnjgO49d0B = new RENRIVANObservableCollectionWpf<DataGridColumn>();
+            if (columns == null) {
+                columns = new RENRIVANObservableCollectionWpf<DataGridColumn>();
             } else {
-                XnjgO49d0B.Clear();
+                columns.Clear();
             }
         }
         #endregion
@@ -221,13 +221,13 @@ namespace Editors.PropertyObjects {
         /// columns in place.
         /// </summary>
         private void ConfigColumnsAuto() {
-            if (XnjgO49d0B == null) {
-                XnjgO49d0B = new RENRIVANObservableCollectionWpf<DataGridColumn>();
+            if (columns == null) {
+                columns = new RENRIVANObservableCollectionWpf<DataGridColumn>();
             }
             var l = GetColumnsName();
-            XnjgO49d0B.Clear();
+            columns.Clear();
             foreach (var k in l) {
-                XnjgO49d0B.Add(new DataGridColumn(k, k, string.Empty, 50, false, false, 0, "", 1, 0));
+                columns.Add(new DataGridColumn(k, k, string.Empty, 50, false, false, 0, "", 1, 0));
             }
         }
         #endregion
@@ -276,9 +276,9 @@ namespace Editors.PropertyObjects {
         /// an empty Table in other types, gives an empty list without touching the database.
         /// </summary>
         public List<string> GetColumnsName() {
-            var t = UAggRx8x7p;
+            var t = tableName;
             if (Type == 0) {
-                Table = $"audit_{NDog0mIG6Y.GetSuffix(ProjectSettingsHandler.AuditDatabase)}";
+                Table = $"audit_{this.dbManager.GetSuffix(ProjectSettingsHandler.AuditDatabase)}";
             } else if (IsFreeQuery) {
                 return new List<string>();
             } else if (string.IsNullOrEmpty(Table)) {

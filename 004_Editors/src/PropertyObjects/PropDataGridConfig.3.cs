@@ -38,9 +38,9 @@ namespace Editors.PropertyObjects
         {
             var colmns = new List<DataGridTextColumn>();
 
-            for (var index = 0; index < this.XnjgO49d0B.Count; index++)
+            for (var index = 0; index < this.columns.Count; index++)
             {
-                var col = this.XnjgO49d0B[index];
+                var col = this.columns[index];
                 var colmn = new DataGridTextColumn();
                 if (LanguageHelper.IsLanguageEnabled)
                 {
@@ -78,7 +78,7 @@ namespace Editors.PropertyObjects
 
             filter = TagManager.UpdateTagsFromDataGridFilter(filter, false, true);
             orderBy = TagManager.UpdateTagsFromDataGridFilter(orderBy, true, false);
-            switch (this.uMtgAb4VTT)
+            switch (this.type)
             {
                 case 0:
                 default:
@@ -90,21 +90,21 @@ namespace Editors.PropertyObjects
                 case 2:
                     var fromDate = FilterDates.GetRealStartDate(this);
                     var toDate = FilterDates.GetRealEndDate(this);
-                    result = GetHistoryValuesScreenTag(fromDate, toDate, 0, XnjgO49d0B.ToList());
+                    result = GetHistoryValuesScreenTag(fromDate, toDate, 0, this.columns.ToList());
                     break;
                 case 3:
-                    result = IDtgp7j46O(false, filter);
+                    result = ReplaceCsvValue(false, filter);
                     break;
             }
 
             var dateTimes = new List<int>();
-            if (XnjgO49d0B != null)
+            if (this.columns != null)
             {
-                foreach (var columnConfigSetting in XnjgO49d0B)
+                foreach (var columnConfigSetting in this.columns)
                 {
                     if (columnConfigSetting.IsDateTime)
                     {
-                        dateTimes.Add(XnjgO49d0B.IndexOf(columnConfigSetting));
+                        dateTimes.Add(this.columns.IndexOf(columnConfigSetting));
                     }
                 }
             }
@@ -298,7 +298,7 @@ namespace Editors.PropertyObjects
 
         private string GetFreeQuery()
         {
-            var query = this.RemoveSqlComments(this.SNyg2arbTW);
+            var query = this.RemoveSqlComments(this.query);
             query = UpdateScreenTagFreeQuery(query);
             query = TagManager.UpdateTagsFromDataGridFilter(query, false, true);
             return this.RemoveSqlComments(query);
@@ -310,23 +310,23 @@ namespace Editors.PropertyObjects
             DatabaseManager dbManager = null;
             if (!string.IsNullOrEmpty(ConnectionItem) && usedDBs.ContainsKey(ConnectionItem))
             {
-                if (NDog0mIG6Y == null)
-                    NDog0mIG6Y = usedDBs[ConnectionItem];
-                dbManager = NDog0mIG6Y;
+                if (this.dbManager == null)
+                    this.dbManager = usedDBs[ConnectionItem];
+                dbManager = this.dbManager;
             }
             else
             {
                 dbManager = GetDbManager();
                 if (dbManager != null && !string.IsNullOrEmpty(ConnectionItem))
-                    usedDBs.Add(ConnectionItem, NDog0mIG6Y);
+                    usedDBs.Add(ConnectionItem, this.dbManager);
             }
 
             if (dbManager == null)
                 return result;
 
-            if (PLsgKDKeio) //if it is a free query
+            if (isFreeQuery) //if it is a free query
             {
-                if (string.IsNullOrEmpty(SNyg2arbTW))
+                if (string.IsNullOrEmpty(this.query))
                     return result;
 
                 var query = this.GetFreeQuery();
@@ -376,20 +376,20 @@ namespace Editors.PropertyObjects
                 {
                     query = query.Substring(1, query.LastIndexOf("'") - 1);
                 }
-                query = this.G92gxcyJJD(query);
+                query = this.UpdateScreenTagFreeQuery(query);
                 if (ViewerTagManager.IsRunning)
                 {
-                    result = DbConnectionClientHelper.ReadTable(ConnectionItem, query, this.XnjgO49d0B.Count);
+                    result = DbConnectionClientHelper.ReadTable(ConnectionItem, query, this.columns.Count);
                 }
                 else
                 {
-                    result = dbManager.ReadTable(query, this.XnjgO49d0B.Count);
+                    result = dbManager.ReadTable(query, this.columns.Count);
                 }
 
             }
-            else if (!string.IsNullOrEmpty(this.UAggRx8x7p) && this.XnjgO49d0B.Count > 0)
+            else if (!string.IsNullOrEmpty(this.tableName) && this.columns.Count > 0)
             {
-                var cols = !dbManager.IsOdbcMySql() ? "\"" + string.Join("\", \"", XnjgO49d0B.Select(x => x.OriginalHeader)) + "\"" : string.Empty;
+                var cols = !dbManager.IsOdbcMySql() ? "\"" + string.Join("\", \"", columns.Select(x => x.OriginalHeader)) + "\"" : string.Empty;
                 filter = (filter ?? "").Replace("\r\n", " ").Replace("\n", " ");
                 filter = Regex.Replace(filter, "WHERE ", "", RegexOptions.IgnoreCase).Trim();
                 if (filter.TrimEnd().EndsWith(";"))
@@ -399,7 +399,7 @@ namespace Editors.PropertyObjects
                     orderBy = orderBy.Substring(0, orderBy.LastIndexOf(";")).Trim(); //remove the ";"
 
                 // Date Time filter FIX
-                foreach (var columnConfig in this.XnjgO49d0B)
+                foreach (var columnConfig in this.columns)
                 {
                     if (columnConfig.IsDateTime)
                     {
@@ -411,9 +411,9 @@ namespace Editors.PropertyObjects
                 }
 
                 if (ViewerTagManager.IsRunning)
-                    result = DbConnectionClientHelper.ReadTable(ConnectionItem, this.UAggRx8x7p, cols, filter, this.XnjgO49d0B.Count, orderBy);
+                    result = DbConnectionClientHelper.ReadTable(ConnectionItem, this.tableName, cols, filter, this.columns.Count, orderBy);
                 else
-                    result = dbManager.ReadTable(this.UAggRx8x7p, cols, filter, this.XnjgO49d0B.Count, orderBy);
+                    result = dbManager.ReadTable(this.tableName, cols, filter, this.columns.Count, orderBy);
             }
 
             return result;
@@ -421,7 +421,7 @@ namespace Editors.PropertyObjects
 
         private string FixDateTimeFilter(string filter)
         {
-            var matches = ka9g6N0wXd(filter);
+            var matches = DateMatcher(filter);
             if (matches.Count <= 0)
             {
                 return filter;
@@ -429,10 +429,10 @@ namespace Editors.PropertyObjects
 
             if (filter.ToLower().Contains("timestamp"))
             {
-                return BU2gLufHTF(filter, matches, "timestamp");
+                return ApplyDateFilter(filter, matches, "timestamp");
             }
 
-            return BU2gLufHTF(filter, matches, "ts");
+            return ApplyDateFilter(filter, matches, "ts");
         }
 
     }

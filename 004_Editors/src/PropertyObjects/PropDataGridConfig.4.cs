@@ -60,7 +60,7 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
             }
             catch
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Internal, StringTable.InvalidFilter_DateTime);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, StringTable.InvalidFilter_DateTime);
                 // A date that fails to parse stops the loop. Replacements already made are kept.
                 return filterResult;
             }
@@ -109,7 +109,7 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
             return Regex.Matches(csvString, "");
         }
 
-        if (Config.GetConfigurationValue("TimeFormat") == "12H")
+        if (ConfigSuite.Configuration.Config.GetConfigurationValue("TimeFormat") == "12H")
         {
             // Alternatives are tried left to right, so the longest form comes first; otherwise a
             // date followed by a time would match as the bare date and leave the time unmatched.
@@ -191,7 +191,7 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
                     }
                     if (!string.IsNullOrEmpty(tagName))
                     {
-                        var items = historyItems.Where(x => x.Var == tagName).ToArray();
+                        var items = historyItems.Where(x => x.TagName == tagName).ToArray();
                         if (dt.MinimumCapacity < items.Length)
                         {
                             dt.MinimumCapacity = items.Length;
@@ -234,7 +234,7 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
                                 long ts = item.Timestamp.Ticks / 10000000;
                                 DataRow r1 = dt.Rows.Find(ts);
                                 string value = item.Value;
-                                if (column.HistoryTagType == Kernel.Tag.EnumTagType.Double.ToString())
+                                if (column.HistoryTagType == Kernel.Tag.EnumTagType.Float.ToString())
                                 {
                                     // Double tags are reformatted through the converter in the
                                     // current culture before they are stored.
@@ -378,18 +378,18 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
 
         List<List<object>> objecs = new();
 
-        if (rFyguANfRY != null)
+        if (csvConfig != null)
         {
             string errorString = "";
 
-            objecs = FileHelper.GetCsvValues(rFyguANfRY.FullPath, rFyguANfRY.Separator, getW, ref errorString, varNameW, typeColumnByDateColumns, columnName.ToArray(), false);
+            objecs = FileHelper.GetCsvValues(csvConfig.FullPath, csvConfig.Separator, getW, ref errorString, varNameW, typeColumnByDateColumns, columnName.ToArray(), false);
             if (ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
             {
                 if (string.IsNullOrEmpty(errorString))
                 {
                     // The last-modified ticks are stored only after a read with no error.
-                    var csvLastTicks = FileHelper.CheckCsvLastModified(rFyguANfRY.Path);
-                    rFyguANfRY.CsvLastTicks = csvLastTicks;
+                    var csvLastTicks = FileHelper.CheckCsvLastModified(csvConfig.Path);
+                    csvConfig.CsvLastTicks = csvLastTicks;
                 }
 
                 // Also called with an empty string after a clean read, which overwrites any

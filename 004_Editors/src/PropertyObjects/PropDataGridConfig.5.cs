@@ -25,27 +25,27 @@ namespace Editors.PropertyObjects
         {
             if (!resgister)
             {
-                XnjgO49d0B.UnregisterOnCollectionChanged(ReactOnCollectionChanged);
-                YkBgYU4aGT.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                YkBgYU4aGT.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-                dq8gybenS7.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                dq8gybenS7.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-                idTgEsDDML.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                idTgEsDDML.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-                bElgVqs694.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                bElgVqs694.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-                BLgg874b9D.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                BLgg874b9D.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-                lr4ghwVUZj.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                lr4ghwVUZj.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-                rFyguANfRY.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                rFyguANfRY.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-                wADgC5MAEt.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-                wADgC5MAEt.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                columns.UnregisterOnCollectionChanged(ReactOnCollectionChanged);
+                headerForeground.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                headerForeground.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                headerBackground.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                headerBackground.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                cellForeground.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                cellForeground.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                cellBackground.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                cellBackground.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                selectedCellForeground.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                selectedCellForeground.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                selectedCellBackground.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                selectedCellBackground.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                csvConfig.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                csvConfig.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+                filterDates.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+                filterDates.UnregisterOnPropertyChanging(ProcessPropertyChanging);
 
                 // Each column also gets callbacks for the data-source kind, screen tags and the
                 // graphics-editor check, so each needs detaching as well as the change handlers.
-                foreach (DataGridColumn c in XnjgO49d0B)
+                foreach (DataGridColumn c in columns)
                 {
                     c.UnregisterOnPropertyChanged(ProcessPropertyChanged);
                     c.UnregisterOnPropertyChanging(ProcessPropertyChanging);
@@ -58,25 +58,25 @@ namespace Editors.PropertyObjects
             {
                 // The collection handler goes on first so the table tracks later column adds and
                 // removes as well as the columns looped below.
-                XnjgO49d0B.RegisterOnCollectionChanged(ReactOnCollectionChanged);
-                YkBgYU4aGT.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                YkBgYU4aGT.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                dq8gybenS7.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                dq8gybenS7.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                idTgEsDDML.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                idTgEsDDML.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                bElgVqs694.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                bElgVqs694.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                BLgg874b9D.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                BLgg874b9D.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                lr4ghwVUZj.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                lr4ghwVUZj.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                rFyguANfRY.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                rFyguANfRY.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                wADgC5MAEt.RegisterOnPropertyChanged(ProcessPropertyChanged);
-                wADgC5MAEt.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                columns.RegisterOnCollectionChanged(ReactOnCollectionChanged);
+                headerForeground.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                headerForeground.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                headerBackground.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                headerBackground.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                cellForeground.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                cellForeground.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                cellBackground.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                cellBackground.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                selectedCellForeground.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                selectedCellForeground.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                selectedCellBackground.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                selectedCellBackground.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                csvConfig.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                csvConfig.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                filterDates.RegisterOnPropertyChanged(ProcessPropertyChanged);
+                filterDates.RegisterOnPropertyChanging(ProcessPropertyChanging);
 
-                foreach (DataGridColumn c in XnjgO49d0B)
+                foreach (DataGridColumn c in columns)
                 {
                     c.RegisterOnPropertyChanged(ProcessPropertyChanged);
                     c.RegisterOnPropertyChanging(ProcessPropertyChanging);

@@ -61,8 +61,9 @@ namespace AlarmsEditor
         }
 
         /// <summary>
-        /// Lays the alarm list out again after a key press or an import. The item containers stay, so the editor
-        /// being typed in keeps its focus; added and removed rows reach the list through its collection.
+        /// Lays the alarm list out again after a key press, an import, an undo or redo, or a change of a row. The item
+        /// containers stay, so the editor being typed in keeps its focus; added and removed rows reach the list through
+        /// its collection.
         /// </summary>
         private void RefreshAlarmsList()
         {

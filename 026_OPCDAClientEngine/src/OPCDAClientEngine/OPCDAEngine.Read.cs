@@ -39,7 +39,7 @@ namespace OPCDAClientEngine
 			{
         if(this.listenerRule == null)
 				{
-          this.listenerRule = new CommListenerRule (EngineName, ServerType.OPCDA.ToString());
+          this.listenerRule = new CommListenerRule (EngineName, ServerType.OpcDA.ToString());
 				}
 
 				return this.listenerRule;

@@ -187,7 +187,7 @@ namespace OPCDAClientEngine
       int[] handles;
       OPCDAItem item;
 
-      if (n.Server != ServerType.OPCDA.ToString())
+      if (n.Server != ServerType.OpcDA.ToString())
       {
         return false;
       }
@@ -196,7 +196,7 @@ namespace OPCDAClientEngine
 
       if (document == null)
       {
-        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
         return false;
       }
 
@@ -212,7 +212,7 @@ namespace OPCDAClientEngine
         if (group == null)
         {
           i.Quality.ValueInt = 8;
-          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
           return false;
         }
 
@@ -238,9 +238,9 @@ namespace OPCDAClientEngine
         }
       }
 
-      // Items of Created documents are registered but not subscribed, matching the skip in
+      // Items of read-only (Read) documents are registered but not subscribed, matching the skip in
       // DelItem.
-      if (document.Action == Actions.Created)
+      if (document.Action == Actions.Read)
       {
         return true;
       }
@@ -261,7 +261,7 @@ namespace OPCDAClientEngine
       OPCDAItem item;
       OPCDADocument doc;
 
-      if (n.Server != ServerType.OPCDA.ToString())
+      if (n.Server != ServerType.OpcDA.ToString())
       {
         return false;
       }
@@ -272,7 +272,7 @@ namespace OPCDAClientEngine
 
       if (doc == null)
       {
-        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
         return false;
       }
 
@@ -280,7 +280,7 @@ namespace OPCDAClientEngine
 
       if (group == null)
       {
-        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
         return false;
       }
 
@@ -288,7 +288,7 @@ namespace OPCDAClientEngine
 
       group.Remove (item);
 
-      if (doc.Action == Actions.Created)
+      if (doc.Action == Actions.Read)
       {
         return true;
       }
@@ -328,7 +328,7 @@ namespace OPCDAClientEngine
     #region Internal events
     protected override void Starting()
     {
-      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Engine, String.Format(StringTable.StartingEngine, TrueEngineName));
+      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPC, String.Format(StringTable.StartingEngine, TrueEngineName));
 
       // Must be registered before ScanLoop loads documents that may need assemblies from the
       // install path.
@@ -391,7 +391,7 @@ namespace OPCDAClientEngine
         {
           continue;
         }
-        if (t.CommUri.Server != ServerType.OPCDA.ToString ())
+        if (t.CommUri.Server != ServerType.OpcDA.ToString ())
         {
           continue;
         }
@@ -418,7 +418,7 @@ namespace OPCDAClientEngine
           item.Subscribe (this, true);
         }
         catch(Exception ex) {
-          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, String.Format(StringTable.OPCDA_ServerNotRegister, item.ServerName, TrueEngineName), ex);
+          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCDA_ServerNotRegister, item.ServerName, TrueEngineName), ex);
         }
       }
     }
@@ -475,7 +475,7 @@ namespace OPCDAClientEngine
         return;
       }
 
-      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Engine, String.Format(StringTable.ReloadingEngine, TrueEngineName));
+      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPC, String.Format(StringTable.ReloadingEngine, TrueEngineName));
 
       EnsureCollections();
 
@@ -558,7 +558,7 @@ namespace OPCDAClientEngine
           i.Subscribe(this, true);
         }
         catch(Exception) {
-          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, String.Format(StringTable.OPCDA_ServerNotRegister, i.ServerName, TrueEngineName));
+          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCDA_ServerNotRegister, i.ServerName, TrueEngineName));
         }
       }
 
@@ -588,7 +588,7 @@ namespace OPCDAClientEngine
       {
         i.clientStarted = true;
       }
-      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Engine, String.Format(StringTable.ReloadedEngine, TrueEngineName));
+      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPC, String.Format(StringTable.ReloadedEngine, TrueEngineName));
     }
 
     /// <summary>
@@ -601,7 +601,7 @@ namespace OPCDAClientEngine
         return;
       }
 
-      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Engine, String.Format(StringTable.StoppingEngine, TrueEngineName));
+      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPC, String.Format(StringTable.StoppingEngine, TrueEngineName));
 
       EnsureCollections();
 
@@ -639,7 +639,7 @@ namespace OPCDAClientEngine
 
       AssemblyLoadContext.Default.Resolving -= ModelOnResolving;
 
-      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Engine, String.Format(StringTable.StoppedEngine, TrueEngineName));
+      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPC, String.Format(StringTable.StoppedEngine, TrueEngineName));
     }
 
     /// <summary>
@@ -687,7 +687,7 @@ namespace OPCDAClientEngine
           srv.Subscribe (this, true);
         }
         catch(Exception ex) {
-          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, String.Format(StringTable.OPCDA_ServerNotRegister, srv.ServerName, TrueEngineName), ex);
+          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCDA_ServerNotRegister, srv.ServerName, TrueEngineName), ex);
         }
       }
 
@@ -730,7 +730,7 @@ namespace OPCDAClientEngine
 
       this.IsStartingOPCDA = false;
 
-      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Engine, String.Format(StringTable.StartedEngine, TrueEngineName));
+      RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPC, String.Format(StringTable.StartedEngine, TrueEngineName));
     }
 
     public override void OnEvent(IEvent ev)
@@ -743,7 +743,7 @@ namespace OPCDAClientEngine
       int handle;
       EngineEventTypes type = (EngineEventTypes)ev.Id;
 
-      if (type == EngineEventTypes.WriteValue)
+      if (type == EngineEventTypes.ValueChanged)
       {
         // Skips writes raised by this engine, so a value read from a server is not written back to
         // it.
@@ -757,7 +757,7 @@ namespace OPCDAClientEngine
         tab = ev.Info as object[];
         if (tab == null)
         {
-          RuntimeLogger.LogInvalidEvent(MessageSeverity.Warn, RuntimeSource.Engine, ev);
+          RuntimeLogger.LogInvalidEvent(MessageSeverity.Warning, RuntimeSource.OPC, ev);
           return;
         }
 
@@ -776,9 +776,9 @@ namespace OPCDAClientEngine
           return;
         }
 
-        if (opcGrp == null || opcGrp.Doc.Action == Actions.Created)
+        if (opcGrp == null || opcGrp.Doc.Action == Actions.Read)
         {
-          RuntimeLogger.LogInvalidEvent(MessageSeverity.Warn, RuntimeSource.Engine, ev);
+          RuntimeLogger.LogInvalidEvent(MessageSeverity.Warning, RuntimeSource.OPC, ev);
           return;
         }
 
@@ -808,7 +808,7 @@ namespace OPCDAClientEngine
 
       if (!(ev.Info is object[]))
       {
-        RuntimeLogger.LogInvalidEvent(MessageSeverity.Warn, RuntimeSource.Engine, ev);
+        RuntimeLogger.LogInvalidEvent(MessageSeverity.Warning, RuntimeSource.OPC, ev);
         return;
       }
 
@@ -832,7 +832,7 @@ namespace OPCDAClientEngine
 
       // When Enable does not parse, TryParse leaves boolEnable false, so the servers below are
       // treated as disabled.
-      if (boolEnable && doc.Action != Actions.Modified)
+      if (boolEnable && doc.Action != Actions.Write)
       {
         opcGrp.SetDisabledValuesChanged ();
       }
@@ -868,14 +868,14 @@ namespace OPCDAClientEngine
 
       tev = ev as ITagEvent;
 
-      if(ev.Id == (int)EngineEventTypes.WriteValue && ev.Info is object[])
+      if(ev.Id == (int)EngineEventTypes.ValueChanged && ev.Info is object[])
       {
         tab = ev.Info as object[];
 
         tab[2] = IsFromItemChanged(tab[0] as OPCDAGroup, (int)tab[1]);
       }
 
-      if(tev == null || tev.TagEventType == TagEventType.HardwareReading)
+      if(tev == null || tev.TagEventType == TagEventType.Asynchronous)
       {
         return base.SetEvent(ev);
       }

@@ -8,7 +8,6 @@ using ConfigSuite.ProjectSettings;
 using Editors;
 using Kernel.Engine;
 using Kernel.Helpers;
-using Kernel.Literals;
 using Kernel.Logic;
 using Kernel.Messages;
 using OPCDAClientEditor;
@@ -52,7 +51,7 @@ namespace OPCDAClientEngine
                 if (doc.EnableLogic != null)
                 {
                     // Enable logic is compiled only when it has a tag expression.
-                    if (doc.EnableLogic.HasTagExpression)
+                    if (((LogicalUnit)doc.EnableLogic).HasTagExpression)
                     {
                         ILogicalCompiler parserL = _factory.CreateCompiler(true);
 
@@ -130,7 +129,7 @@ namespace OPCDAClientEngine
             {
                 // Failures are logged and swallowed, so a partial add (server handle stored, tag
                 // not) is possible.
-                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Engine,
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPC,
                                   "Add Item Exception -- ", ex);
             }
         }
@@ -166,10 +165,10 @@ namespace OPCDAClientEngine
                 }
             }
 
-            // The value is cached above even for a New document or a disabled group, so
+            // The value is cached above even for a write-only (Write) document or a disabled group, so
             // SetDisabledValuesChanged can replay the latest sample per client handle once the
             // group is enabled.
-            if (this._doc.Action == Actions.New) return;
+            if (this._doc.Action == Actions.Write) return;
             if (!IsEnabled) return;
 
             this.UpdateTag(handleClient, dataValue, quality, timestamp, error);
@@ -208,7 +207,7 @@ namespace OPCDAClientEngine
                     // FromItemChanged is true only while the read is logged, then reset.
                     this._items[index].FromItemChanged = true;
 
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.EngineDataAccessOPC,
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.OPCRead,
                                       String.Format(StringTable.OPCGroup_ItemRead, atomic.AtomicName,
                                                     this._items[index].ItemName, atomic.Value.Value, atomic.Timestamp.Value,
                                                     atomic.Quality.Value));
@@ -232,7 +231,7 @@ namespace OPCDAClientEngine
                                                    atomic.CommUri.Item, atomic.Value.ValueString,
                                                    atomic.Timestamp.ValueString, atomic.Quality.ValueString);
 
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.EngineDataAccessOPCWrite, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.OPCWrite, message);
 
                     // A successful write sets quality to 192 and a failed one to 0, which lets the
                     // next data change overwrite it.
@@ -245,7 +244,7 @@ namespace OPCDAClientEngine
                     String message = String.Format(StringTable.OPCGroup_WriteError, atomic.AtomicName,
                                                    atomic.CommUri.Item, error);
 
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.EngineDataAccessOPCWrite, message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCWrite, message);
                 }
             }
         }

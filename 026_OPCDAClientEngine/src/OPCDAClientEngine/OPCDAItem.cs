@@ -2,8 +2,6 @@ using System;
 using Kernel;
 using Kernel.Engine;
 using Kernel.Tag;
-using Kernel.Util;
-using Kernel.Tag.Enumerate;
 
 
 
@@ -43,7 +41,7 @@ namespace OPCDAClientEngine
                 {
                     // A SyncWrite of "true" in any letter case asks for value-and-status events;
                     // any other text gives value events only.
-                    tagEvent = eng.CreateEvent(EngEventType.Source, group.Doc.SyncWrite.ToUpper() == "TRUE" ? TagEventType.ValueAndStatus : TagEventType.Value) as ITagEvent;
+                    tagEvent = eng.CreateEvent(EngEventType.Simple, group.Doc.SyncWrite.ToUpper() == "TRUE" ? TagEventType.Synchronous : TagEventType.Asynchronous) as ITagEvent;
 
                     tagEvent.Id = 1;
                     tagEvent.Tag = Tag;

@@ -25,7 +25,7 @@ namespace OPCDAClientEngine
        
         IDisposable
     {
-        public delegate void OnRestartHandler();
+        public delegate void OnRestartHandler(OPCDAServer server);
 
         private Dictionary<string, OPCDAGroup> m_groups = new Dictionary<string, OPCDAGroup>();
     
@@ -225,7 +225,7 @@ namespace OPCDAClientEngine
             }
             catch (Exception e)
             {
-                Log(MessageSeverity.Error, RuntimeSource.Application, e);
+                Log(MessageSeverity.Error, RuntimeSource.OPC, e);
             }
 
         }
@@ -315,7 +315,7 @@ namespace OPCDAClientEngine
                             if (Connect(temp, forceOpc2))
                             {
                                 RestoreServer();
-                                RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Application,
+                                RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPC,
                                     String.Format(StringTable.OPCDA_ServerReconnected, ServerName));
                             }
                         }
@@ -337,7 +337,7 @@ namespace OPCDAClientEngine
                 {
                     erro = ExceptionsTreatments.GetoOpcDaError(ServerName, StringTable.OPC_Da_Connect, e);
                 }
-                Log(MessageSeverity.Error, RuntimeSource.Application, erro);
+                Log(MessageSeverity.Error, RuntimeSource.OPC, erro);
 
                 // After any failure in a tick, every mapped tag has its quality set to 0. A tag
                 // already at 0 is not written again.
@@ -389,7 +389,7 @@ namespace OPCDAClientEngine
                     return;
 
                 error = String.Format(StringTable.OPCDA_ServerNotRegister, m_serverName, "OPC Client");
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, error);
             }
             catch (Exception e)
             {
@@ -406,7 +406,7 @@ namespace OPCDAClientEngine
                     error = ExceptionsTreatments.GetoOpcDaError(m_serverName, StringTable.OPC_Da_Connect, e);
 
 
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, error);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, error);
             }
 
         }
@@ -432,14 +432,14 @@ namespace OPCDAClientEngine
                 {
                     UpdateTagStatus(0, 0);
                     string message = String.Format(StringTable.OPC_Da_Connect_Successfully, serverName);
-                    RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Application, message);
+                    RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.OPC, message);
                     return true;
                 }
                 else
                 {
                     UpdateTagStatus(-1, 0);
                     string message = String.Format(StringTable.OPC_Da_Connect_Error, serverName, erro);
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, message);
                     return false;
                 }
             }
@@ -636,7 +636,7 @@ namespace OPCDAClientEngine
 
             error = String.Format(StringTable.OPCDA_WriteError_ServerNotAvailable, ServerName);
             error = String.Format(StringTable.OPCGroup_WriteError, tag.AtomicName, tag.CommUri.Item, error);
-            Log(MessageSeverity.Error, RuntimeSource.Tag, error);
+            Log(MessageSeverity.Error, RuntimeSource.Tags, error);
 
         }
         public void UpdateGroupActive(string groupName, bool active)
@@ -747,7 +747,7 @@ namespace OPCDAClientEngine
                 {
 
                     json = String.Format(StringTable.OPCDA_ServerNotRegister, m_serverName, "OPC Client");
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Application, json, e);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, json, e);
                     result = false;
                 }
 

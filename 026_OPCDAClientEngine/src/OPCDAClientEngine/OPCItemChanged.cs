@@ -1,9 +1,6 @@
 using System;
-using Kernel.Tag.Enumerate;
-using Kernel.Util;
 using Kernel;
 using Kernel.Tag;
-using OPCDAClientEditor.consts;
 
 namespace OPCDAClientEngine
 {

@@ -223,8 +223,8 @@ namespace DriverEditor.Util
                                 headers.Add(opcdaDoc.RemotePC ?? "");
                                 headers.Add(action == Actions.Read ? StringTable.VXL_OPCDA_DB_ReadOption : (action == Actions.Write ? StringTable.VXL_OPCDA_DB_WriteOption : StringTable.VXL_OPCDA_DB_ReadWriteOption));
                                 headers.Add((syncWrite == "TRUE" || syncWrite == "FALSE") ? syncWrite.ToLower() : syncWrite);
-                                headers.Add(opcdaDoc.UpdateRateString);
-                                headers.Add(opcdaDoc.ForceV2String);
+                                headers.Add(opcdaDoc.UpdateRate.ToString());
+                                headers.Add(opcdaDoc.ForceV2.ToString().ToLower());
                             }
                             else if (sType == ServerType.OpcUA)
                             {

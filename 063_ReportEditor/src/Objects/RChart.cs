@@ -64,11 +64,11 @@ namespace ReportEditor.Objects
             // The order of this list fixes the indices used by SelectedIndex. Inserting or
             // reordering entries changes which type a stored index means.
             c.Add(ChartTypes.Column.ToString());
-            c.Add(ChartTypes.Stacked.ToString());
+            c.Add(ChartTypes.Area.ToString());
             c.Add(ChartTypes.Bar.ToString());
             c.Add(ChartTypes.Line.ToString());
             c.Add(ChartTypes.Pie.ToString());
-            c.Add(ChartTypes.Polar.ToString());
+            c.Add(ChartTypes.Radar.ToString());
 
 
             Config.ChartType.Options = c;
@@ -97,7 +97,7 @@ namespace ReportEditor.Objects
             this.Size._HeightTag.Expression = "250";
             this.Size._WidthTag.Expression = "300";
             // Index 1 is the second option in the constructor's list, so a new chart starts as
-            // Stacked.
+            // Area.
             this.Config.ChartType.SelectedIndex = 1;
         }
 

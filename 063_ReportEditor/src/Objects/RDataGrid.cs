@@ -6,6 +6,7 @@ using ConfigSuite.RuntimeConfiguration;
 using Editors;
 using Editors.PropertyObjects;
 using Kernel.DataBaseHelper;
+using Kernel.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -61,7 +62,7 @@ namespace ReportEditor.Objects
             CreateDataGridAlignItems();
             rectName = name;
             SetDefaultFormats();
-            config.Type = DataGridType.SINGLE_TABLE;
+            config.Type = (int)DataGridType.Audit;
             // rectName must be set before the table is built, because CreateTable writes Name into
             // the table's Tag and Name.
             config.UpdateColumns();
@@ -194,7 +195,7 @@ namespace ReportEditor.Objects
                         break;
                 }
             }
-            Config.Type = DataGridType.MULTIPLE_TABLE;
+            Config.Type = (int)DataGridType.Table;
             // Only this exact five-column layout is taken as a single-table grid, and its
             // Timestamp column is marked as date-time. Every other rebuilt table stays
             // MULTIPLE_TABLE.
@@ -205,7 +206,7 @@ namespace ReportEditor.Objects
                 && Config.Columns[3].Header == "Comment" && Config.Columns[3].Width == 120
                 && Config.Columns[4].Header == "Timestamp" && Config.Columns[4].Width == 140)
             {
-                Config.Type = DataGridType.SINGLE_TABLE;
+                Config.Type = (int)DataGridType.Audit;
                 Config.Columns[4].IsDateTime = true;
             }
         }
@@ -381,7 +382,7 @@ namespace ReportEditor.Objects
                 this.table = new Table();
             }
             this.table.BorderBrush = Brushes.Black;
-            if (config.GridLinesVisibility == GridLinesVisibility.All)
+            if (config.GridLinesVisibility == (int)GridLinesVisibility.All)
             {
                 this.table.BorderThickness = new Thickness(0.5);
             }
@@ -426,23 +427,23 @@ namespace ReportEditor.Objects
                 TableCell tc = new TableCell(new Paragraph(new Run(item.Header)));
 
                 tc.BorderBrush = Brushes.Black;
-                if (config.GridLinesVisibility == GridLinesVisibility.All)
+                if (config.GridLinesVisibility == (int)GridLinesVisibility.All)
                 {
                     tc.BorderThickness = new Thickness(1);
                 }
-                else if (config.GridLinesVisibility == GridLinesVisibility.Horizontal)
+                else if (config.GridLinesVisibility == (int)GridLinesVisibility.OnlyRows)
                 {
                     // The header bottom is 0.5, and the first data row adds its own 0.5 top, which
                     // gives a 1-wide line between them.
                     tc.BorderThickness = new Thickness(0, 1, 0, 0.5);
                 }
-                else if (config.GridLinesVisibility == GridLinesVisibility.Vertical)
+                else if (config.GridLinesVisibility == (int)GridLinesVisibility.OnlyColumns)
                 {
                     // Outer edges get 1 and inner edges 0.5, so two neighbouring cells add up to a
                     // 1-wide line.
                     tc.BorderThickness = new Thickness(columnIndex == 0 ? 1 : 0.5, 0, (columnIndex == config.Columns.Count - 1) ? 1 : 0.5, 0);
                 }
-                else if (config.GridLinesVisibility == GridLinesVisibility.None)
+                else if (config.GridLinesVisibility == (int)GridLinesVisibility.None)
                 {
                     tc.BorderThickness = new Thickness(0);
                 }
@@ -464,7 +465,7 @@ namespace ReportEditor.Objects
             // placeholder header cell, so it stays visible in the editor.
             if (!Program.IsRuntime)
             {
-                if (config.Columns.FirstOrDefault(c => !c.HideColumn) == null && config.Type != DataGridType.SINGLE_TABLE)
+                if (config.Columns.FirstOrDefault(c => !c.HideColumn) == null && config.Type != (int)DataGridType.Audit)
                 {
                     TableCell tc = new TableCell(new Paragraph(new Run("Header")));
                     tc.BorderBrush = Brushes.Black;
@@ -519,20 +520,20 @@ namespace ReportEditor.Objects
                     TableCell tc = new TableCell(new Paragraph(new Run(rows.Count > i ? rows[i].ToString() : "")));
                     tc.BorderBrush = template.BorderBrush;
 
-                    if (config.GridLinesVisibility == GridLinesVisibility.All)
+                    if (config.GridLinesVisibility == (int)GridLinesVisibility.All)
                     {
                         tc.BorderThickness = new Thickness(1);
                     }
-                    else if (config.GridLinesVisibility == GridLinesVisibility.Horizontal)
+                    else if (config.GridLinesVisibility == (int)GridLinesVisibility.OnlyRows)
                     {
                         // Only the last data row gets a full-width bottom edge to close the table.
                         tc.BorderThickness = new Thickness(0, 0.5, 0, lineIndex == values.Count - 1 ? 1 : 0.5);
                     }
-                    else if (config.GridLinesVisibility == GridLinesVisibility.Vertical)
+                    else if (config.GridLinesVisibility == (int)GridLinesVisibility.OnlyColumns)
                     {
                         tc.BorderThickness = new Thickness(i == 0 ? 1 : 0.5, 0, (i == config.Columns.Count - 1) ? 1 : 0.5, 0);
                     }
-                    else if (config.GridLinesVisibility == GridLinesVisibility.None)
+                    else if (config.GridLinesVisibility == (int)GridLinesVisibility.None)
                     {
                         tc.BorderThickness = new Thickness(0);
                     }
@@ -563,7 +564,7 @@ namespace ReportEditor.Objects
             if (Program.IsRuntime && config != null)
             {
                 string columns = "";
-                if (this.config.Type == DataGridType.SINGLE_TABLE && (this.config.Columns).Count > 0)
+                if (this.config.Type == (int)DataGridType.Audit && (this.config.Columns).Count > 0)
                 {
 
                     foreach (var col in config.Columns)

@@ -185,7 +185,7 @@ namespace ReportEditor.Objects
 
                     Kernel.Helpers.RuntimeLogger.Log(
                         LogLevel.MessageSeverity.Info,
-                        RuntimeSource.Report,
+                        RuntimeSource.Reports,
                         failMessage);
                 }
                 else

@@ -107,7 +107,7 @@ namespace ReportEditor.Objects
             catch (Exception ex)
             {
                 // Errors are logged, not rethrown, so construction always succeeds.
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Editor, ex.Message, ex);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Reports, ex.Message, ex);
             }
         }
         #endregion

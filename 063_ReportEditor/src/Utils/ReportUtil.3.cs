@@ -153,7 +153,7 @@ namespace ReportEditor.Utils
                             {
                                 if (blocket is Table table)
                                 {
-                                    var dg = rDataGrids.FirstOrDefault(w => w.Uid == table.Uid);
+                                    var dg = rDataGrids.FirstOrDefault(w => w.Name == table.Tag?.ToString());
                                     if (dg != null && dg.Config != null)
                                     {
                                         lineasGrid.Add(dg.Config.GridLinesVisibility);
@@ -188,7 +188,7 @@ namespace ReportEditor.Utils
                                     if (spanFigure.Blocks.FirstBlock is Table table)
                                     {
                                         var dg = rDataGrids.FirstOrDefault(w =>
-                                            w.Uid == table.Uid);
+                                            w.Name == table.Tag?.ToString());
                                         if (dg != null && dg.Config != null)
                                         {
                                             lineasGrid.Add(dg.Config.GridLinesVisibility);
@@ -306,7 +306,7 @@ namespace ReportEditor.Utils
                         File.Delete(outputPath);
                     }
                     File.Move(output, outputPath);
-                    RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Run, outputPath);
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Reports, outputPath);
                 }
                 else
                 {
@@ -324,11 +324,11 @@ namespace ReportEditor.Utils
                     toPDFconvert.WaitForExit();
                     toPDFconvert.Dispose();
 
-                    RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Run,
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Reports,
                         string.Concat("File: ", output, " has been sent to the printer: ", printerName,
                                                                     " and will be deleted."));
                     File.Delete(output);
-                    RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Run, outputPath);
+                    RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Reports, outputPath);
                 }
             } catch (Exception ex)
             {

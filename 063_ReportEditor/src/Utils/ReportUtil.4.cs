@@ -127,7 +127,7 @@ namespace ReportEditor.Utils
                 rtfText = FixBulletGlyph(rtfText);
                 rtfText = AdjustListIndent(rtfText);
                 rtfText = InjectHeaderStyles(rtfText);
-                treatedRtfText = FixReportFontsOnLoadReport(rtfText, dataStruct.Report);
+                treatedRtfText = ApplyTableAlignment(rtfText, dataStruct.Report);
             }
             finally
             {

@@ -113,7 +113,7 @@ namespace ReportEditor.Utils
                 }
                 catch
                 {
-                    ReportUtil.ReportFileError(reportInfo.fileName);
+                    ReportUtil.LogInvalidSavePath(reportInfo.fileName);
                     return;
                 }
             }
@@ -121,7 +121,7 @@ namespace ReportEditor.Utils
             if (string.IsNullOrEmpty(fileName))
             {
                 errorMessage = string.Format(StringTable.Report_OpenFile, fileName);
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.WARNING, RuntimeSource.REPORT_EDITOR, errorMessage);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.Reports, errorMessage);
                 return;
             }
 
@@ -132,7 +132,7 @@ namespace ReportEditor.Utils
             if (file.Exists && IsFileInUse(fileName))
             {
                 errorMessage = string.Format(StringTable.Report_OpenFile, fileName);
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.WARNING, RuntimeSource.REPORT_EDITOR, errorMessage);
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.Reports, errorMessage);
                 return;
             }
 
@@ -142,7 +142,7 @@ namespace ReportEditor.Utils
 
             if (onlyFileName.LastIndexOf('.') == -1)
             {
-                ReportUtil.ReportFileError(fileName);
+                ReportUtil.LogInvalidSavePath(fileName);
                 return;
             }
 
@@ -151,7 +151,7 @@ namespace ReportEditor.Utils
 
             if (!IsValidFormat(fileFormat))
             {
-                ReportUtil.ReportFileError(fileName);
+                ReportUtil.LogInvalidSavePath(fileName);
                 return;
             }
 
@@ -161,7 +161,7 @@ namespace ReportEditor.Utils
             {
                 if (!fromTimer)
                 {
-                    ReportUtil.ReportFileError(fileName);
+                    ReportUtil.LogInvalidSavePath(fileName);
                 }
                 return;
             }
@@ -243,7 +243,7 @@ namespace ReportEditor.Utils
                 {
                     // Generation failures are logged with the bare file name and are not rethrown.
                     errorMessage = string.Format(ConfigSuite.Internationalization.StringTable.Report_Error_OnGenerate, onlyFileName, ex.Message);
-                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.ERROR, Kernel.Messages.RuntimeSource.REPORT_EDITOR, errorMessage);
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Reports, errorMessage);
                 }
             }
             finally

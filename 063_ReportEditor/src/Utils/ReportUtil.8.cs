@@ -390,7 +390,7 @@ namespace ReportEditor.Utils
         private static void LogInvalidSavePath(object path)
         {
             var message = string.Format(StringTable.SVReport_SaveFile_InvalidPath, path);
-            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Internal, message);
+            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.Reports, message);
         }
 
         /// <summary>

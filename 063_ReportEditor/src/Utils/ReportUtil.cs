@@ -80,7 +80,7 @@ namespace ReportEditor.Utils
 				}
 			}
 			string message = string.Format(StringTable.ReportDocNotFound, ogRep);
-			RuntimeLogger.Log(MessageSeverity.error, RuntimeSource.report, message);
+			RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Reports, message);
 			// Returns null after logging when the name is empty or matches nothing.
 			return null;
 		}
@@ -198,7 +198,7 @@ namespace ReportEditor.Utils
 						{
 							tagsHandled.Add(tagStr);
 							var tagStrInct = tagStr.Substring(1);
-							var result = new GeneralTagEnumerator("@" + tagStrInct);
+							var result = new GeneralTagEnumerator("@" + tagStrInct, null);
 							if (result.MoveNext())
 							{
 								if (result.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
@@ -207,7 +207,7 @@ namespace ReportEditor.Utils
 									if (tagE != null)
 									{
 										string value = ((result.Current == null) || (result.Current.Prop == null)) ? tagE.Value.ValueString : result.Current.Prop.ValueString;
-										if (tagE.Type == EnumTagType.Event)
+										if (tagE.Type == EnumTagType.Float)
 											value = new ExponentialToDoubleConverter().Convert(value, typeof(double), null, System.Threading.Thread.CurrentThread.CurrentCulture).ToString();
 										ReplaceAllInDocument(doc, ri.fd, tagStr, value);
 									}

@@ -1,0 +1,31 @@
+namespace Editors.Controls
+{
+    /// <summary>
+    /// The private state of the grid that TagsGrid.cs and TagsGrid.xaml.cs do not declare.
+    /// </summary>
+    public partial class TagsGrid
+    {
+        // Set while MakeTagList shows its message box, so a cell change meanwhile is not taken as an edit.
+        private bool WIfMQ9Nj7C;
+        // Backs IsPasting.
+        private bool DYnMyLb7rc;
+        // The paste flags: FDZMD4VYOD when a pasted line had neither tag nor item, AZEMrNSBnB the result
+        // PasteIntoCell gives for a row it could not reach.
+        private bool FDZMD4VYOD;
+        private bool AZEMrNSBnB;
+        // When set, UpdateGrid leaves the rows as they are.
+        private bool bonMFxE5Ym;
+        private bool disposedValue;
+
+        /// <summary>
+        /// Takes the communication off the listed tags that still exist, before the document that
+        /// held them is saved as deleted.
+        /// </summary>
+        private void getValidTags(System.Collections.Generic.List<TagsListItem> items)
+        {
+            foreach (TagsListItem item in items)
+                if (HasTagManager(item))
+                    MakeTagList(item);
+        }
+    }
+}
