@@ -1,7 +1,5 @@
-using Kernel.DataObjects.Color;
 using System.Windows;
 using WPFHelpers.Collections;
-using WPFHelpers.ColorPicker;
 
 namespace Editors.PropertyObjects
 {

@@ -1,4 +1,3 @@
-using ChartEditor.Objects.AnalyticWorker;
 using Kernel.Exceptions;
 using Kernel.Engine;
 using Kernel.Helpers;
@@ -76,12 +75,12 @@ namespace Editors.PropertyObjects
                 }
             }
 
-            if (m_lVectorIndex != null)
+            if (m_lVectorIndexItems != null)
             {
-                foreach (ChartVectorIndexItem item in m_lVectorIndex)
+                foreach (ChartVectorIndexItem item in m_lVectorIndexItems)
                 {
                     string key = ServiceCommonTypes.Tags.TagKey.FormatTagName(item.TagIndex);
-                    IEvent ev = eng.CreateEvent(EngEventType.Value, TagEventType.Tag);
+                    IEvent ev = eng.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                     ev.Info = new object[] { key, item.IndexType, item };
                     ev.Handler = evHandler;
                     // The first event stored for a key is kept; an event created for a repeated
@@ -117,15 +116,15 @@ namespace Editors.PropertyObjects
 
                 string tag = ServiceCommonTypes.Tags.TagKey.FormatTagName(pair.Key);
                 object info = null;
-                if (m_lEventTags.Contains(tag))
+                if (m_lVectorIndexTags.Contains(tag))
                     info = COLUMN_CATEGORY_DYNAMIC_TYPE;
-                else if (m_dVectors.ContainsKey(tag))
-                    info = m_dVectors[tag];
+                else if (m_dSubscribedChartValues.ContainsKey(tag))
+                    info = m_dSubscribedChartValues[tag];
                 // Tags that are neither event tags nor vectors are not subscribed.
                 if (info == null)
                     continue;
 
-                IEvent ev = eng.CreateEvent(EngEventType.Value, TagEventType.Tag);
+                IEvent ev = eng.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                 ev.Info = new object[] { tag, info, pair.Value };
                 ev.Handler = evHandler;
                 if (!m_dSubscribedEvents.ContainsKey(tag))
@@ -150,7 +149,7 @@ namespace Editors.PropertyObjects
                 if (pro == null)
                     return;
 
-                IEvent ev = eng.CreateEvent(EngEventType.Value, TagEventType.Tag);
+                IEvent ev = eng.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
                 ev.Handler = evHandler;
                 // Date-tag events carry Id 1 and no Info, unlike vector and event-tag events.
                 ev.Id = 1;

@@ -43,8 +43,8 @@ namespace Editors.PropertyObjects
                     m_dSubscribedTags = new Dictionary<string, ITagProperty>();
                 }
                 m_dTagsToSubscribe = new Dictionary<string, ITagProperty>();
-                ChartHistoricalValuesHelper = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
-                ChartSeriesNameHelper = new List<string>();
+                m_dSubscribedChartValues = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
+                m_lVectorIndexTags = new List<string>();
                 ResourceDictionaryCollection PieColors = new ResourceDictionaryCollection();
                 List<DataPointSeries> process = new List<DataPointSeries>();
                 DataPointSeries aux = null;
@@ -81,7 +81,7 @@ namespace Editors.PropertyObjects
                 {
                     object[] _CategoriesValues;
                     // i is the serie's position in Series. It is passed as the serie index to
-                    // GetAttributeNewValue and to ChartVectorIndexItem.
+                    // processChartTag and to ChartVectorIndexItem.
                     int i = Series.IndexOf(serie);
                     object[] _CategoriesDate;
                     object[][] dataSeries;
@@ -92,13 +92,13 @@ namespace Editors.PropertyObjects
                         // series never share points.
                         YValues.Clear();
                         int p = 0;
-                        if (ChartHistoricalValuesHelper == null)
+                        if (m_dSubscribedChartValues == null)
                         {
-                            ChartHistoricalValuesHelper = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
+                            m_dSubscribedChartValues = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
                         }
-                        if (ChartSeriesNameHelper == null)
+                        if (m_lVectorIndexTags == null)
                         {
-                            ChartSeriesNameHelper = new List<string>();
+                            m_lVectorIndexTags = new List<string>();
                         }
                         if (HistoricalData.Value)
                         {
@@ -205,7 +205,7 @@ namespace Editors.PropertyObjects
                                         // The upper-cased name is what TimeRangeVectorsValidation
                                         // receives. The call is skipped when no vector size is
                                         // found.
-                                        TimeRangeVectorsValidation(_category.ToUpper(), systemtags);
+                                        InsertTagIfNotAdded(_category.ToUpper(), systemtags);
                                     }
 
                                     Dictionary<TagKey, ITagProperty> helperTagPropertiesList_MemberValues = new Dictionary<TagKey, ITagProperty>();
@@ -263,11 +263,11 @@ namespace Editors.PropertyObjects
                                                     // Each alias is recorded with serie i and point
                                                     // position p under COLUMN_VECTOR_INDEX_VALUES.
                                                     ChartVectorIndexItem item = new ChartVectorIndexItem(tag.Key, _category, tag.Value, i, p, COLUMN_VECTOR_INDEX_VALUES);
-                                                    if (VectorIndexItems == null)
+                                                    if (m_lVectorIndexItems == null)
                                                     {
-                                                        VectorIndexItems = new List<ChartVectorIndexItem>();
+                                                        m_lVectorIndexItems = new List<ChartVectorIndexItem>();
                                                     }
-                                                    VectorIndexItems.Add(item);
+                                                    m_lVectorIndexItems.Add(item);
                                                 }
                                                 helperTagPropertiesList_MemberValues = (ViewerTagManager.IsRunning) ?
                                                     ViewerTagManager.GetTagsPropertiesFromTagName(qualifiedtag)
@@ -287,18 +287,18 @@ namespace Editors.PropertyObjects
                                     }
                                     // A tag array can yield several entries, so one category may
                                     // add several Y values. p counts points within the serie and
-                                    // gives each one its position for GetAttributeNewValue and
+                                    // gives each one its position for processChartTag and
                                     // ChartVectorIndexItem.
                                     foreach (var value in helperTagPropertiesList_MemberValues)
                                     {
                                         if (value.Value != null)
                                         {
-                                            // The cast unboxes, so GetAttributeNewValue must
+                                            // The cast unboxes, so processChartTag must
                                             // return a boxed double here. Anything else throws,
                                             // and the outer catch then discards the whole chart.
                                             // TempValue passes in the previous point's value of
                                             // this serie, and it is reset to null for each serie.
-                                            TempValue = (double)GetAttributeNewValue(i, p, TempValue, "@" + value.Key.Name, value.Value, COLUMN_VALUES_TYPE, numberOfDecimals);
+                                            TempValue = (double)processChartTag(i, p, TempValue, "@" + value.Key.Name, value.Value, COLUMN_VALUES_TYPE, numberOfDecimals);
                                             YValues.Add(TempValue);
                                             p++;
                                         }
@@ -309,7 +309,7 @@ namespace Editors.PropertyObjects
                                     // parsedValue is declared once for the whole call and is never
                                     // reset. Whatever the converter leaves in it is what gets
                                     // added.
-                                    ParserHelper.TryToConvertStringToDouble(_category, ref parsedValue);
+                                    ParserHelper.TryToConvertStringToDouble(_category, out parsedValue);
                                     TempValue = parsedValue;
                                     YValues.Add(TempValue);
                                     p++;
@@ -349,13 +349,13 @@ namespace Editors.PropertyObjects
 
                         if (chartValue.Header.StartsWith('@'))
                         {
-                            if (ChartHistoricalValuesHelper == null)
+                            if (m_dSubscribedChartValues == null)
                             {
-                                ChartHistoricalValuesHelper = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
+                                m_dSubscribedChartValues = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
                             }
-                            if (ChartSeriesNameHelper == null)
+                            if (m_lVectorIndexTags == null)
                             {
-                                ChartSeriesNameHelper = new List<string>();
+                                m_lVectorIndexTags = new List<string>();
                             }
                             if (chartValue.Header.Contains('[') && chartValue.Header.LastIndexOf('@') > 1)
                             {
@@ -389,11 +389,11 @@ namespace Editors.PropertyObjects
                                         {
                                             qualifiedtag = qualifiedtag.Replace("@" + tag.Key, tag.Value.ValueString);
                                             ChartVectorIndexItem item = new ChartVectorIndexItem(tag.Key, chartValue.Header, tag.Value, 0, i, COLUMN_VECTOR_INDEX_CATEGORY);
-                                            if (VectorIndexItems == null)
+                                            if (m_lVectorIndexItems == null)
                                             {
-                                                VectorIndexItems = new List<ChartVectorIndexItem>();
+                                                m_lVectorIndexItems = new List<ChartVectorIndexItem>();
                                             }
-                                            VectorIndexItems.Add(item);
+                                            m_lVectorIndexItems.Add(item);
                                         }
                                         foreach (var tag in (ViewerTagManager.IsRunning ?
                                             ViewerTagManager.GetTagsPropertiesFromTagName(qualifiedtag)
@@ -405,7 +405,7 @@ namespace Editors.PropertyObjects
                                                 // Only non-null results overwrite value; a text that
                                                 // does not parse sets it to 0. The last non-null tag
                                                 // wins.
-                                                var helperValue = GetAttributeNewValue(0, i, value, "@" + tag.Key.Name, tag.Value, COLUMN_CATEGORY_TYPE, numberOfDecimals);
+                                                var helperValue = processChartTag(0, i, value, "@" + tag.Key.Name, tag.Value, COLUMN_CATEGORY_TYPE, numberOfDecimals);
                                                 if (helperValue != null)
                                                 {
                                                     Double.TryParse(helperValue.ToString(), out helper);
@@ -425,7 +425,7 @@ namespace Editors.PropertyObjects
                                 // An array tag named without an index is retried as element 0 when
                                 // GetTagSize reports a size of zero or more, so "@ARR" becomes
                                 // "@ARR[0]".
-                                var tag = ValidateTag(chartValue.Header, out string tagName, out string tagIndex);
+                                var tag = GetPropertyFromString(chartValue.Header, out string tagName, out string tagIndex);
                                 if (tag == null)
                                 {
                                     int helper = (ViewerTagManager.IsRunning)
@@ -433,20 +433,20 @@ namespace Editors.PropertyObjects
                                         : TagManager.GetTagSize(chartValue.Header, 0);
                                     if (helper >= 0)
                                     {
-                                        tag = ValidateTag(chartValue.Header + "[0]", out tagName, out tagIndex);
+                                        tag = GetPropertyFromString(chartValue.Header + "[0]", out tagName, out tagIndex);
                                     }
                                 }
                                 if (tag != null)
                                 {
                                     double helperValue = 0d;
-                                    Double.TryParse(GetAttributeNewValue(0, i, value, tagName, tag, COLUMN_CATEGORY_TYPE, numberOfDecimals).ToString(), out helperValue);
+                                    Double.TryParse(processChartTag(0, i, value, tagName, tag, COLUMN_CATEGORY_TYPE, numberOfDecimals).ToString(), out helperValue);
                                     value = helperValue;
                                 }
                             }
                         }
                         else
                         {
-                            ParserHelper.TryToConvertStringToDouble(chartValue.Header, ref value);
+                            ParserHelper.TryToConvertStringToDouble(chartValue.Header, out value);
                         }
                         // In pie mode XValues and YValues are never cleared or replaced, so after
                         // serie i each holds i+1 entries and entry i belongs to this serie. The
@@ -457,7 +457,7 @@ namespace Editors.PropertyObjects
                     }
                     // With numeric categories, the conversion must give boxed doubles, because the
                     // points are later unboxed with a (double) cast.
-                    _CategoriesValues = usenumericCategory ? ToNumericCategories(XValues) : XValues.ToArray();
+                    _CategoriesValues = usenumericCategory ? AddRangeConversion(XValues) : XValues.ToArray();
 
                     // Historical series skip the emptiness checks. Other series need at least one
                     // category and one value.
@@ -593,11 +593,11 @@ namespace Editors.PropertyObjects
                                             {
                                                 qualifiedtag = qualifiedtag.Replace("@" + tag.Key, tag.Value.ValueString);
                                                 ChartVectorIndexItem item = new ChartVectorIndexItem(tag.Key, legend, tag.Value, 0, i, COLUMN_VECTOR_INDEX_LEGEND);
-                                                if (VectorIndexItems == null)
+                                                if (m_lVectorIndexItems == null)
                                                 {
-                                                    VectorIndexItems = new List<ChartVectorIndexItem>();
+                                                    m_lVectorIndexItems = new List<ChartVectorIndexItem>();
                                                 }
-                                                VectorIndexItems.Add(item);
+                                                m_lVectorIndexItems.Add(item);
                                             }
                                             foreach (var tag in (ViewerTagManager.IsRunning) ?
                                                 ViewerTagManager.GetTagsPropertiesFromTagName(qualifiedtag)
@@ -605,7 +605,7 @@ namespace Editors.PropertyObjects
                                             {
                                                 if (tag.Value != null)
                                                 {
-                                                    _sCaption = GetAttributeNewValue(0, i, tag.Value.Value, "@" + tag.Key.Name, tag.Value, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
+                                                    _sCaption = processChartTag(0, i, tag.Value.Value, "@" + tag.Key.Name, tag.Value, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
                                                 }
                                             }
                                         }
@@ -616,18 +616,18 @@ namespace Editors.PropertyObjects
                                         // The caption starts with '@', so this parse fails and
                                         // value is 0.
                                         double.TryParse(_sCaption, out value);
-                                        if (ChartHistoricalValuesHelper == null)
+                                        if (m_dSubscribedChartValues == null)
                                         {
-                                            ChartHistoricalValuesHelper = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
+                                            m_dSubscribedChartValues = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
                                         }
-                                        if (ChartSeriesNameHelper == null)
+                                        if (m_lVectorIndexTags == null)
                                         {
-                                            ChartSeriesNameHelper = new List<string>();
+                                            m_lVectorIndexTags = new List<string>();
                                         }
-                                        ITagProperty individualTag = ValidateTag(_sCaption, out string tagName, out string tagIndex);
+                                        ITagProperty individualTag = GetPropertyFromString(_sCaption, out string tagName, out string tagIndex);
                                         if (individualTag != null)
                                         {
-                                            _sCaption = GetAttributeNewValue(0, i, value, tagName, individualTag, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
+                                            _sCaption = processChartTag(0, i, value, tagName, individualTag, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
                                         }
                                     }
                                 }
@@ -658,16 +658,16 @@ namespace Editors.PropertyObjects
                                             {
                                                 category = "@" + screenTag;
                                                 //Subscribe Tag
-                                                if (ChartHistoricalValuesHelper == null)
+                                                if (m_dSubscribedChartValues == null)
                                                 {
-                                                    ChartHistoricalValuesHelper = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
+                                                    m_dSubscribedChartValues = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
                                                 }
-                                                if (ChartSeriesNameHelper == null) { ChartSeriesNameHelper = new List<string>(); }
-                                                ITagProperty individualTag = ValidateTag(category, out string tagName, out string tagIndex);
+                                                if (m_lVectorIndexTags == null) { m_lVectorIndexTags = new List<string>(); }
+                                                ITagProperty individualTag = GetPropertyFromString(category, out string tagName, out string tagIndex);
                                                 if (individualTag != null)
                                                 {
                                                     category = individualTag.ValueString;
-                                                    _CategoriesValues[i] = GetAttributeNewValue(0, i, individualTag.Value, tagName, individualTag, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
+                                                    _CategoriesValues[i] = processChartTag(0, i, individualTag.Value, tagName, individualTag, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
                                                 }
                                             }
                                             // This assignment runs after the tag branch. A
@@ -708,11 +708,11 @@ namespace Editors.PropertyObjects
                                                     {
                                                         qualifiedtag = qualifiedtag.Replace("@" + tag.Key, tag.Value.ValueString);
                                                         ChartVectorIndexItem item = new ChartVectorIndexItem(tag.Key, category, tag.Value, 0, i, COLUMN_VECTOR_INDEX_LEGEND);
-                                                        if (VectorIndexItems == null)
+                                                        if (m_lVectorIndexItems == null)
                                                         {
-                                                            VectorIndexItems = new List<ChartVectorIndexItem>();
+                                                            m_lVectorIndexItems = new List<ChartVectorIndexItem>();
                                                         }
-                                                        VectorIndexItems.Add(item);
+                                                        m_lVectorIndexItems.Add(item);
                                                     }
                                                     foreach (var tag in (ViewerTagManager.IsRunning) ?
                                                         ViewerTagManager.GetTagsPropertiesFromTagName(qualifiedtag)
@@ -720,7 +720,7 @@ namespace Editors.PropertyObjects
                                                     {
                                                         if (tag.Value != null)
                                                         {
-                                                            _CategoriesValues[i] = GetAttributeNewValue(0, i, tag.Value.Value, "@" + tag.Key.Name, tag.Value, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
+                                                            _CategoriesValues[i] = processChartTag(0, i, tag.Value.Value, "@" + tag.Key.Name, tag.Value, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
                                                         }
                                                     }
                                                 }
@@ -731,18 +731,18 @@ namespace Editors.PropertyObjects
                                                 // The category starts with '@', so this parse fails
                                                 // and value is 0.
                                                 double.TryParse(_CategoriesValues[i].ToString(), out value);
-                                                if (ChartHistoricalValuesHelper == null)
+                                                if (m_dSubscribedChartValues == null)
                                                 {
-                                                    ChartHistoricalValuesHelper = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
+                                                    m_dSubscribedChartValues = new Dictionary<string, Dictionary<int, Dictionary<int, List<string>>>>();
                                                 }
-                                                if (ChartSeriesNameHelper == null)
+                                                if (m_lVectorIndexTags == null)
                                                 {
-                                                    ChartSeriesNameHelper = new List<string>();
+                                                    m_lVectorIndexTags = new List<string>();
                                                 }
-                                                ITagProperty individualTag = ValidateTag(_CategoriesValues[i].ToString(), out string tagName, out string tagIndex);
+                                                ITagProperty individualTag = GetPropertyFromString(_CategoriesValues[i].ToString(), out string tagName, out string tagIndex);
                                                 if (individualTag != null)
                                                 {
-                                                    _CategoriesValues[i] = GetAttributeNewValue(0, i, value, tagName, individualTag, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
+                                                    _CategoriesValues[i] = processChartTag(0, i, value, tagName, individualTag, COLUMN_LEGEND_TYPE, numberOfDecimals).ToString();
                                                 }
                                             }
                                         }

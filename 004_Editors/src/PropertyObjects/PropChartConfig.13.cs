@@ -212,9 +212,9 @@ namespace Editors.PropertyObjects
             m_dTagsToSubscribe.Add(nomeTag, tprop);
          }
 
-         if (!BobnnsMoIb.Contains(nomeTag))
+         if (!m_lVectorIndexTags.Contains(nomeTag))
          {
-            BobnnsMoIb.Add(nomeTag);
+            m_lVectorIndexTags.Add(nomeTag);
          }
       }
         #endregion Methods

@@ -37,34 +37,34 @@ namespace Editors.PropertyObjects
             {
                 m_dTagsToSubscribe.Add(sTagName, tagProp);
             }
-            if (!BilnwcLSZA.ContainsKey(sTagName))
+            if (!m_dSubscribedChartValues.ContainsKey(sTagName))
             {
-                BilnwcLSZA.Add(sTagName, new Dictionary<int, Dictionary<int, List<string>>>());
+                m_dSubscribedChartValues.Add(sTagName, new Dictionary<int, Dictionary<int, List<string>>>());
             }
 
 
-            if (!BilnwcLSZA[sTagName].ContainsKey(index1))
+            if (!m_dSubscribedChartValues[sTagName].ContainsKey(index1))
             {
-                BilnwcLSZA[sTagName].Add(index1, new Dictionary<int, List<string>>());
+                m_dSubscribedChartValues[sTagName].Add(index1, new Dictionary<int, List<string>>());
             }
 
-            if (!BilnwcLSZA[sTagName][index1].ContainsKey(index2))
+            if (!m_dSubscribedChartValues[sTagName][index1].ContainsKey(index2))
             {
-                BilnwcLSZA[sTagName][index1].Add(index2, new List<string>());
+                m_dSubscribedChartValues[sTagName][index1].Add(index2, new List<string>());
             }
 
             // Each column kind is stored at most once per tag and index pair.
             if (columnName == COLUMN_CATEGORY_TYPE)
             {
-                if (!BilnwcLSZA[sTagName][index1][index2].Contains(COLUMN_CATEGORY_TYPE))
+                if (!m_dSubscribedChartValues[sTagName][index1][index2].Contains(COLUMN_CATEGORY_TYPE))
                 {
-                    BilnwcLSZA[sTagName][index1][index2].Add(COLUMN_CATEGORY_TYPE);
+                    m_dSubscribedChartValues[sTagName][index1][index2].Add(COLUMN_CATEGORY_TYPE);
 
                 }
 
                 // TIME tags are formatted from ValueReal with defaultFormatId and the current
                 // thread culture. If the converter yields null, the caller's returnValue is kept.
-                if (tagProp.Type == EnumTagType.TIME)
+                if (tagProp.Type == EnumTagType.Float)
                 {
                     object value = new ExponentialToDoubleConverter().Convert(tagProp.ValueReal, typeof(double), defaultFormatId, Thread.CurrentThread.CurrentCulture);
                     if (value != null)
@@ -79,9 +79,9 @@ namespace Editors.PropertyObjects
             }
             else if (columnName == COLUMN_VALUES_TYPE)
             {
-                if (!BilnwcLSZA[sTagName][index1][index2].Contains(COLUMN_VALUES_TYPE))
+                if (!m_dSubscribedChartValues[sTagName][index1][index2].Contains(COLUMN_VALUES_TYPE))
                 {
-                    BilnwcLSZA[sTagName][index1][index2].Add(COLUMN_VALUES_TYPE);
+                    m_dSubscribedChartValues[sTagName][index1][index2].Add(COLUMN_VALUES_TYPE);
                 }
 
                 returnValue = tagProp.ValueReal;
@@ -89,9 +89,9 @@ namespace Editors.PropertyObjects
             else if (columnName == COLUMN_CATEGORY_DYNAMIC_TYPE)
             {
 
-                if (!BilnwcLSZA[sTagName][index1][index2].Contains(COLUMN_CATEGORY_DYNAMIC_TYPE))
+                if (!m_dSubscribedChartValues[sTagName][index1][index2].Contains(COLUMN_CATEGORY_DYNAMIC_TYPE))
                 {
-                    BilnwcLSZA[sTagName][index1][index2].Add(COLUMN_CATEGORY_DYNAMIC_TYPE);
+                    m_dSubscribedChartValues[sTagName][index1][index2].Add(COLUMN_CATEGORY_DYNAMIC_TYPE);
 
                 }
 
@@ -99,12 +99,12 @@ namespace Editors.PropertyObjects
             }
             else
             {
-                if (!BilnwcLSZA[sTagName][index1][index2].Contains(COLUMN_LEGEND_TYPE))
+                if (!m_dSubscribedChartValues[sTagName][index1][index2].Contains(COLUMN_LEGEND_TYPE))
                 {
-                    BilnwcLSZA[sTagName][index1][index2].Add(COLUMN_LEGEND_TYPE);
+                    m_dSubscribedChartValues[sTagName][index1][index2].Add(COLUMN_LEGEND_TYPE);
                 }
 
-                if (tagProp.Type == EnumTagType.TIME)
+                if (tagProp.Type == EnumTagType.Float)
                 {
                     object value = new ExponentialToDoubleConverter().Convert(tagProp.ValueReal, typeof(double), defaultFormatId, Thread.CurrentThread.CurrentCulture);
                     if (value != null)
@@ -257,7 +257,7 @@ namespace Editors.PropertyObjects
 
             clone.Categories = Categories.Clone() as RENRIVANObservableCollectionWpf<ChartValue>;
             clone.ChartType = ChartType.Clone() as PropCombo;
-            clone.ShowMarkers = this.LKq3tLQtv5.Clone() as PropBool;
+            clone.ShowMarkers = this.m_bShowMarkers.Clone() as PropBool;
             clone.HistoricalData = HistoricalData.Clone() as PropBool;
             clone.InitialPointsCount = InitialPointsCount.Clone() as PropEditInt;
             clone.Series = Series.Clone() as RENRIVANObservableCollectionWpf<Serie>;
@@ -270,12 +270,12 @@ namespace Editors.PropertyObjects
             clone.ShowGridBorder = m_bShowGridBorder.Clone() as PropBool;
             clone.ShowVerticalLines = m_bShowVerticalLines.Clone() as PropBool;
             clone.ShowHorizontalLines = m_bShowHorizontalLines.Clone() as PropBool;
-            clone.AxisColor = this.uvf3o4VJ7j.Clone() as PropBrush;
-            clone.BackgroundColor = this.kOn34PBd2d.Clone() as PropBrush;
-            clone.PlotAreaColor = this.eN03blg0ZN.Clone() as PropBrush;
-            clone.TitleColor = this.dA13IGnKy0.Clone() as PropBrush;
-            clone.LegendColor = this.K2f3TGdrMZ.Clone() as PropBrush;
-            clone.HistoricalDataDates = this.Uba3aIQ4P1.Clone() as PropEditDateTime;
+            clone.AxisColor = this.m_axisColor.Clone() as PropBrush;
+            clone.BackgroundColor = this.m_backgroundColor.Clone() as PropBrush;
+            clone.PlotAreaColor = this.m_plotAreaColor.Clone() as PropBrush;
+            clone.TitleColor = this.m_titleColor.Clone() as PropBrush;
+            clone.LegendColor = this.m_legendColor.Clone() as PropBrush;
+            clone.HistoricalDataDates = this.m_historicalDataDates.Clone() as PropEditDateTime;
             return clone;
         }
 

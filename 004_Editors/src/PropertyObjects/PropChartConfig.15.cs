@@ -4,13 +4,10 @@ using System.Windows.Controls.DataVisualization.Charting;
 using Kernel;
 using Kernel.Helpers;
 using System.Windows;
-using ConfigSuite.HDAAggregate;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using WPFHelpers.Extension;
 using WPFHelpers.Collections;
 using WPFHelpers.Controls;
-using WPFHelpers.ModelsView;
 
 namespace Editors.PropertyObjects
 {
@@ -108,14 +105,14 @@ namespace Editors.PropertyObjects
                 if (m_bShowLine.CompareTo(defaultPC.ShowLine) == 0)
                     if (StrCategories.CompareTo(defaultPC.StrCategories) == 0)
                         if (m_bHistoricalData.CompareTo(defaultPC.HistoricalData) == 0)
-                            if (eN03blg0ZN.CompareTo(defaultPC.PlotAreaColor) == 0)
-                                if (dA13IGnKy0.CompareTo(defaultPC.TitleColor) == 0)
-                                    if (kOn34PBd2d.CompareTo(defaultPC.BackgroundColor) == 0)
-                                        if (LKq3tLQtv5.CompareTo(defaultPC.ShowMarkers) == 0)
+                            if (m_plotAreaColor.CompareTo(defaultPC.PlotAreaColor) == 0)
+                                if (m_titleColor.CompareTo(defaultPC.TitleColor) == 0)
+                                    if (m_backgroundColor.CompareTo(defaultPC.BackgroundColor) == 0)
+                                        if (m_bShowMarkers.CompareTo(defaultPC.ShowMarkers) == 0)
                                             if (m_bShowGridBorder.CompareTo(defaultPC.ShowGridBorder) == 0)
-                                                if (K2f3TGdrMZ.CompareTo(defaultPC.LegendColor) == 0)
+                                                if (m_legendColor.CompareTo(defaultPC.LegendColor) == 0)
                                                     if (m_bShowHorizontalLines.CompareTo(defaultPC.ShowHorizontalLines) == 0)
-                                                        if (uvf3o4VJ7j.CompareTo(defaultPC.AxisColor) == 0)
+                                                        if (m_axisColor.CompareTo(defaultPC.AxisColor) == 0)
                                                             if (IsCategoriesEquals(defaultPC.Categories))
                                                                 if (IsSeriesEquals(defaultPC.Series))
                                                                     if (IsCompatible(defaultPC))

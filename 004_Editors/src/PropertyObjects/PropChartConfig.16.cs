@@ -30,7 +30,7 @@ namespace Editors.PropertyObjects
                     // none of those changes call back into this object while it is being torn
                     // down.
                     _series.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Series_CollectionChanged));
-                    _series.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Series_PropertyChanging));
+                    _series.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(fields_OnPropertyChanging));
                     for (int i = 0; i < _series.Count; i++)
                     {
                         // Each item is released from this object's handlers before it is disposed,
@@ -38,9 +38,9 @@ namespace Editors.PropertyObjects
                         // delegate compares equal to the registered one when its target and method
                         // match, which is what lets a new instance stand in for the one that was
                         // added.
-                        _series[i].UnregisterOnPropertyChanged(new PropertyChangedEventHandler(Serie_PropertyChanged));
-                        _series[i].UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Serie_PropertyChanging));
-                        _series[i].UnregisterRegisterGetScreenTags(new Serie.GetScreenTagsHandler(Serie_GetScreenTags));
+                        _series[i].UnregisterOnPropertyChanged(new PropertyChangedEventHandler(fields_OnPropertyChanged));
+                        _series[i].UnregisterOnPropertyChanging(new PropertyChangingEventHandler(fields_OnColorsPropertyChanging));
+                        _series[i].UnregisterRegisterGetScreenTags(new Serie.GetScreenTagsHandler(OnGetScreenTagsHandler));
                         _series[i].Dispose();
                         _series[i] = null;
                     }
@@ -50,12 +50,12 @@ namespace Editors.PropertyObjects
 
                 if (_categories != null)
                 {
-                    _categories.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(Categories_CollectionChanged));
+                    _categories.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnCategoriesCollectionChanged));
                     _categories.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Categories_PropertyChanging));
                     for (int i = 0; i < _categories.Count; i++)
                     {
-                        _categories[i].UnregisterOnPropertyChanged(new PropertyChangedEventHandler(Category_PropertyChanged));
-                        _categories[i].UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Category_PropertyChanging));
+                        _categories[i].UnregisterOnPropertyChanged(new PropertyChangedEventHandler(tmpDelegateChangedHeader));
+                        _categories[i].UnregisterOnPropertyChanging(new PropertyChangingEventHandler(Categories_CollectionPropertyChanging));
                         _categories[i].Dispose();
                         _categories[i] = null;
                     }
@@ -134,10 +134,10 @@ namespace Editors.PropertyObjects
                     m_dSubscribedTags = null;
                 }
 
-                if (Uba3aIQ4P1 != null)
+                if (m_historicalDataDates != null)
                 {
-                    Uba3aIQ4P1.Dispose();
-                    Uba3aIQ4P1 = null;
+                    m_historicalDataDates.Dispose();
+                    m_historicalDataDates = null;
                 }
             }
 

@@ -17,7 +17,7 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
     /// </summary>
     public PropBrush AxisColor
     {
-        get => uvf3o4VJ7j;
+        get => m_axisColor;
         set
         {
             // During undo/redo, SetChanging is skipped while SetChanged still fires. Outside it,
@@ -25,11 +25,11 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
             // order as in the other setters.
             if (m_bInUndoRedo)
             {
-                uvf3o4VJ7j = value; SetChanged(nameof(AxisColor));
+                m_axisColor = value; SetChanged(nameof(AxisColor));
             }
             else
             {
-                SetChanging(nameof(AxisColor)); uvf3o4VJ7j = value; SetChanged(nameof(AxisColor));
+                SetChanging(nameof(AxisColor)); m_axisColor = value; SetChanged(nameof(AxisColor));
             }
         }
     }
@@ -39,11 +39,11 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
     /// </summary>
     public PropBrush BackgroundColor
     {
-        get => kOn34PBd2d;
+        get => m_backgroundColor;
         set
         {
             if (!m_bInUndoRedo) SetChanging(nameof(BackgroundColor));
-            kOn34PBd2d = value;
+            m_backgroundColor = value;
             SetChanged(nameof(BackgroundColor));
         }
     }
@@ -53,14 +53,14 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
     /// </summary>
     public PropBrush PlotAreaColor
     {
-        get => eN03blg0ZN;
+        get => m_plotAreaColor;
         set
         {
             if (!m_bInUndoRedo)
             {
                 SetChanging(nameof(PlotAreaColor));
             }
-            eN03blg0ZN = value;
+            m_plotAreaColor = value;
             SetChanged(nameof(PlotAreaColor));
         }
     }
@@ -70,16 +70,16 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
     /// </summary>
     public PropBrush TitleColor
     {
-        get => dA13IGnKy0;
+        get => m_titleColor;
         set
         {
             if (m_bInUndoRedo)
             {
-                dA13IGnKy0 = value; SetChanged(nameof(TitleColor));
+                m_titleColor = value; SetChanged(nameof(TitleColor));
             }
             else
             {
-                SetChanging(nameof(TitleColor)); dA13IGnKy0 = value; SetChanged(nameof(TitleColor));
+                SetChanging(nameof(TitleColor)); m_titleColor = value; SetChanged(nameof(TitleColor));
             }
         }
     }
@@ -89,14 +89,14 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
     /// </summary>
     public PropBrush LegendColor
     {
-        get => K2f3TGdrMZ;
+        get => m_legendColor;
         set
         {
             if (!m_bInUndoRedo)
             {
                 SetChanging(nameof(LegendColor));
             }
-            K2f3TGdrMZ = value;
+            m_legendColor = value;
             SetChanged(nameof(LegendColor));
         }
     }
@@ -106,14 +106,14 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
     /// </summary>
     public int SeriesIndex
     {
-        get => tC93sPcRAs;
+        get => m_iSelectedIndex;
         set
         {
-            if (tC93sPcRAs != value)
+            if (m_iSelectedIndex != value)
             {
-                tC93sPcRAs = value;
+                m_iSelectedIndex = value;
                 // -1 means no series is selected, so the selected series is cleared with it.
-                if (tC93sPcRAs == -1) SelectedSerie = null;
+                if (m_iSelectedIndex == -1) SelectedSerie = null;
                 SetChanged(nameof(SeriesIndex));
             }
             // This is raised even when the index is unchanged.
@@ -123,8 +123,8 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
 
     public List<object> ToLog
     {
-        get => R5r3J870ZJ;
-        internal set => R5r3J870ZJ = value;
+        get => m_lItems;
+        internal set => m_lItems = value;
     }
 
     /// <summary>
@@ -132,13 +132,13 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
     /// </summary>
     public Serie SelectedSerie
     {
-        get => t4H3d0gSxV;
+        get => m_currentSerie;
         set
         {
             // Assigning the same reference raises no notifications and does not refresh colour
             // visibility.
-            if (t4H3d0gSxV == value) return;
-            t4H3d0gSxV = value;
+            if (m_currentSerie == value) return;
+            m_currentSerie = value;
             SetChanged(nameof(SelectedSerie));
             SetChanged("SerieVisibility");
             UpdateColorVisibility();
@@ -233,7 +233,7 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
         {
             // The "@" prefix is added only when missing, so "Level" and "@Level" resolve to the
             // same tag.
-            var varEnum = new VectorGeneralTagEnumerator(name.StartsWith("@") ? name : "@" + name);
+            var varEnum = new VectorGeneralTagEnumerator(name.StartsWith("@") ? name : "@" + name, null);
             // Only the first match is used, and any error code other than the default leaves the
             // count at zero.
             if (varEnum.MoveNext() && varEnum.Current.ErrorCode.Key == default(EnumTagStringErrors))

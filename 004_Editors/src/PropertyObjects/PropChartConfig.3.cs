@@ -63,8 +63,8 @@ namespace Editors.PropertyObjects
                     Value = -1
                 };
 
-            if (LKq3tLQtv5 == null)
-                LKq3tLQtv5 = new PropBool()
+            if (m_bShowMarkers == null)
+                m_bShowMarkers = new PropBool()
                 {
                     Value = false
                 };
@@ -93,41 +93,41 @@ namespace Editors.PropertyObjects
                 };
             }
 
-            if (uvf3o4VJ7j == null)
+            if (m_axisColor == null)
             {
-                uvf3o4VJ7j = new PropBrush
+                m_axisColor = new PropBrush
                 {
                     SelectedBrush = Brushes.Black
                 };
             }
 
-            if (kOn34PBd2d == null)
+            if (m_backgroundColor == null)
             {
-                kOn34PBd2d = new PropBrush
+                m_backgroundColor = new PropBrush
                 {
                     SelectedBrush = Brushes.Transparent
                 };
             }
 
-            if (eN03blg0ZN == null)
+            if (m_plotAreaColor == null)
             {
-                eN03blg0ZN = new PropBrush
+                m_plotAreaColor = new PropBrush
                 {
                     SelectedBrush = Brushes.Transparent
                 };
             }
 
-            if (dA13IGnKy0 == null)
+            if (m_titleColor == null)
             {
-                dA13IGnKy0 = new PropBrush
+                m_titleColor = new PropBrush
                 {
                     SelectedBrush = Brushes.Black
                 };
             }
 
-            if (K2f3TGdrMZ == null)
+            if (m_legendColor == null)
             {
-                K2f3TGdrMZ = new PropBrush
+                m_legendColor = new PropBrush
                 {
                     SelectedBrush = Brushes.Black
                 };
@@ -135,8 +135,8 @@ namespace Editors.PropertyObjects
 
             // The default range is the hour before load time, taken from the local clock, so two
             // loads can produce different ranges.
-            if (Uba3aIQ4P1 == null)
-                Uba3aIQ4P1 = new PropEditDateTime()
+            if (m_historicalDataDates == null)
+                m_historicalDataDates = new PropEditDateTime()
                 {
                     StartDate = DateTime.Now.AddHours(-1),
                     EndDate = DateTime.Now,
@@ -153,16 +153,16 @@ namespace Editors.PropertyObjects
         /// </summary>
         public virtual void SetNotificationChanges()
         {
-            _series.RegisterOnCollectionChanged(Hvt3hX9N4j);
-            _series.RegisterOnPropertyChanging(UmV3uKiw8m);
+            _series.RegisterOnCollectionChanged(Series_CollectionChanged);
+            _series.RegisterOnPropertyChanging(fields_OnPropertyChanging);
 
             // Only the series present at this call get per-item handlers here.
             foreach (var item in _series)
             {
-                item.RegisterOnPropertyChanged(Www3vd27i5);
-                item.RegisterOnPropertyChanging(hoS3OGZPyG);
+                item.RegisterOnPropertyChanged(fields_OnPropertyChanged);
+                item.RegisterOnPropertyChanging(fields_OnColorsPropertyChanging);
 
-                item.RegisterGetScreenTags(HXM3CJxpeE);
+                item.RegisterGetScreenTags(OnGetScreenTagsHandler);
             }
 
             // Changing handlers are skipped at runtime and when IsSubscribed is already true.
@@ -171,7 +171,7 @@ namespace Editors.PropertyObjects
             {
                 m_bShowLine.RegisterOnPropertyChanging(ProcessPropertyChanging);
                 m_bHistoricalData.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                LKq3tLQtv5.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                m_bShowMarkers.RegisterOnPropertyChanging(ProcessPropertyChanging);
                 // _chartType has no default in the deserialization hook, so it must already be set
                 // when this runs.
                 _chartType.RegisterOnPropertyChanging(ProcessPropertyChanging);
@@ -179,28 +179,28 @@ namespace Editors.PropertyObjects
                 m_bShowGridBorder.RegisterOnPropertyChanging(ProcessPropertyChanging);
                 m_bShowVerticalLines.RegisterOnPropertyChanging(ProcessPropertyChanging);
                 m_bShowHorizontalLines.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                kOn34PBd2d.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                eN03blg0ZN.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                uvf3o4VJ7j.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                dA13IGnKy0.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                K2f3TGdrMZ.RegisterOnPropertyChanging(ProcessPropertyChanging);
-                Uba3aIQ4P1.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                m_backgroundColor.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                m_plotAreaColor.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                m_axisColor.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                m_titleColor.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                m_legendColor.RegisterOnPropertyChanging(ProcessPropertyChanging);
+                m_historicalDataDates.RegisterOnPropertyChanging(ProcessPropertyChanging);
             }
 
             m_bShowLine.RegisterOnPropertyChanged(ProcessPropertyChanged);
             m_bHistoricalData.RegisterOnPropertyChanged(ProcessPropertyChanged);
-            LKq3tLQtv5.RegisterOnPropertyChanged(ProcessPropertyChanged);
+            m_bShowMarkers.RegisterOnPropertyChanged(ProcessPropertyChanged);
             _chartType.RegisterOnPropertyChanged(ProcessPropertyChanged);
             m_iInitialPointsCount.RegisterOnPropertyChanged(ProcessPropertyChanged);
             m_bShowGridBorder.RegisterOnPropertyChanged(ProcessPropertyChanged);
             m_bShowVerticalLines.RegisterOnPropertyChanged(ProcessPropertyChanged);
             m_bShowHorizontalLines.RegisterOnPropertyChanged(ProcessPropertyChanged);
-            kOn34PBd2d.RegisterOnPropertyChanged(ProcessPropertyChanged);
-            eN03blg0ZN.RegisterOnPropertyChanged(ProcessPropertyChanged);
-            uvf3o4VJ7j.RegisterOnPropertyChanged(ProcessPropertyChanged);
-            dA13IGnKy0.RegisterOnPropertyChanged(ProcessPropertyChanged);
-            K2f3TGdrMZ.RegisterOnPropertyChanged(ProcessPropertyChanged);
-            Uba3aIQ4P1.RegisterOnPropertyChanged(ProcessPropertyChanged);
+            m_backgroundColor.RegisterOnPropertyChanged(ProcessPropertyChanged);
+            m_plotAreaColor.RegisterOnPropertyChanged(ProcessPropertyChanged);
+            m_axisColor.RegisterOnPropertyChanged(ProcessPropertyChanged);
+            m_titleColor.RegisterOnPropertyChanged(ProcessPropertyChanged);
+            m_legendColor.RegisterOnPropertyChanged(ProcessPropertyChanged);
+            m_historicalDataDates.RegisterOnPropertyChanged(ProcessPropertyChanged);
         }
     }
 }

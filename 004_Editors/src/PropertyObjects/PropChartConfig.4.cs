@@ -19,8 +19,8 @@ namespace Editors.PropertyObjects
             m_bShowLine.UnregisterOnPropertyChanging(ProcessPropertyChanging);
             m_bHistoricalData.UnregisterOnPropertyChanged(ProcessPropertyChanged);
             m_bHistoricalData.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-            Uba3aIQ4P1.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-            Uba3aIQ4P1.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+            m_historicalDataDates.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            m_historicalDataDates.UnregisterOnPropertyChanging(ProcessPropertyChanging);
             m_iInitialPointsCount.UnregisterOnPropertyChanged(ProcessPropertyChanged);
             m_iInitialPointsCount.UnregisterOnPropertyChanging(ProcessPropertyChanging);
             m_bShowGridBorder.UnregisterOnPropertyChanged(ProcessPropertyChanged);
@@ -29,8 +29,8 @@ namespace Editors.PropertyObjects
             m_bShowVerticalLines.UnregisterOnPropertyChanging(ProcessPropertyChanging);
             m_bShowHorizontalLines.UnregisterOnPropertyChanged(ProcessPropertyChanged);
             m_bShowHorizontalLines.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-            LKq3tLQtv5.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-            LKq3tLQtv5.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+            m_bShowMarkers.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            m_bShowMarkers.UnregisterOnPropertyChanging(ProcessPropertyChanging);
             _chartType.UnregisterOnPropertyChanged(ProcessPropertyChanged);
             _chartType.UnregisterOnPropertyChanging(ProcessPropertyChanging);
 
@@ -38,31 +38,31 @@ namespace Editors.PropertyObjects
             // before the collection's own handlers.
             foreach (Serie serie in _series)
             {
-                serie.UnregisterOnPropertyChanged(OnSeriePropertyChanged);
-                serie.UnregisterOnPropertyChanging(OnSeriePropertyChanging);
-                serie.UnregisterRegisterGetScreenTags(OnSerieGetScreenTags);
+                serie.UnregisterOnPropertyChanged(fields_OnPropertyChanged);
+                serie.UnregisterOnPropertyChanging(fields_OnColorsPropertyChanging);
+                serie.UnregisterRegisterGetScreenTags(OnGetScreenTagsHandler);
             }
-            _series.UnregisterOnCollectionChanged(OnSeriesCollectionChanged);
-            _series.UnregisterOnPropertyChanging(OnSeriesPropertyChanging);
+            _series.UnregisterOnCollectionChanged(Series_CollectionChanged);
+            _series.UnregisterOnPropertyChanging(fields_OnPropertyChanging);
 
             foreach (ChartValue cat in _categories)
             {
-                cat.UnregisterOnPropertyChanged(OnCategoryPropertyChanged);
-                cat.UnregisterOnPropertyChanging(OnCategoryPropertyChanging);
+                cat.UnregisterOnPropertyChanged(tmpDelegateChangedHeader);
+                cat.UnregisterOnPropertyChanging(Categories_CollectionPropertyChanging);
             }
             _categories.UnregisterOnCollectionChanged(OnCategoriesCollectionChanged);
-            _categories.UnregisterOnPropertyChanging(OnCategoriesPropertyChanging);
+            _categories.UnregisterOnPropertyChanging(Categories_PropertyChanging);
 
-            uvf3o4VJ7j.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-            uvf3o4VJ7j.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-            dA13IGnKy0.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-            dA13IGnKy0.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-            kOn34PBd2d.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-            kOn34PBd2d.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-            eN03blg0ZN.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-            eN03blg0ZN.UnregisterOnPropertyChanging(ProcessPropertyChanging);
-            K2f3TGdrMZ.UnregisterOnPropertyChanged(ProcessPropertyChanged);
-            K2f3TGdrMZ.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+            m_axisColor.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            m_axisColor.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+            m_titleColor.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            m_titleColor.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+            m_backgroundColor.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            m_backgroundColor.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+            m_plotAreaColor.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            m_plotAreaColor.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+            m_legendColor.UnregisterOnPropertyChanged(ProcessPropertyChanged);
+            m_legendColor.UnregisterOnPropertyChanging(ProcessPropertyChanging);
         }
 
         /// <summary>
@@ -91,31 +91,31 @@ namespace Editors.PropertyObjects
             {
                 SetChanged("ShowHorizontalLines");
             }
-            else if (sender == LKq3tLQtv5)
+            else if (sender == m_bShowMarkers)
             {
                 SetChanged("ShowMarkers");
             }
-            else if (sender == uvf3o4VJ7j)
+            else if (sender == m_axisColor)
             {
                 SetChanged("AxisColor");
             }
-            else if (sender == kOn34PBd2d)
+            else if (sender == m_backgroundColor)
             {
                 SetChanged("BackgroundColor");
             }
-            else if (sender == eN03blg0ZN)
+            else if (sender == m_plotAreaColor)
             {
                 SetChanged("PlotAreaColor");
             }
-            else if (sender == dA13IGnKy0)
+            else if (sender == m_titleColor)
             {
                 SetChanged("TitleColor");
             }
-            else if (sender == K2f3TGdrMZ)
+            else if (sender == m_legendColor)
             {
                 SetChanged("LegendColor");
             }
-            else if (sender == Uba3aIQ4P1)
+            else if (sender == m_historicalDataDates)
             {
                 SetChanged("HistoricalDataDates");
             }

@@ -21,17 +21,17 @@ namespace Editors.PropertyObjects
             // matches, and unmatched events record nothing.
             if ((sender == _chartType) && !InUndoRedo) { SetChanging("ChartType"); return; }
             else if ((sender == m_bShowLine) && !InUndoRedo) { SetChanging("ShowLine"); return; }
-            else if ((sender == uvf3o4VJ7j) && !InUndoRedo) { SetChanging("AxisColor"); return; }
-            else if ((sender == kOn34PBd2d) && !InUndoRedo) { SetChanging("BackgroundColor"); return; }
-            else if ((sender == eN03blg0ZN) && !InUndoRedo) { SetChanging("PlotAreaColor"); return; }
-            else if ((sender == dA13IGnKy0) && !InUndoRedo) { SetChanging("TitleColor"); return; }
-            else if ((sender == K2f3TGdrMZ) && !InUndoRedo) { SetChanging("LegendColor"); return; }
+            else if ((sender == m_axisColor) && !InUndoRedo) { SetChanging("AxisColor"); return; }
+            else if ((sender == m_backgroundColor) && !InUndoRedo) { SetChanging("BackgroundColor"); return; }
+            else if ((sender == m_plotAreaColor) && !InUndoRedo) { SetChanging("PlotAreaColor"); return; }
+            else if ((sender == m_titleColor) && !InUndoRedo) { SetChanging("TitleColor"); return; }
+            else if ((sender == m_legendColor) && !InUndoRedo) { SetChanging("LegendColor"); return; }
             else if ((sender == m_bHistoricalData) && !InUndoRedo) { SetChanging("HistoricalData"); return; }
-            else if ((sender == LKq3tLQtv5) && !InUndoRedo) { SetChanging("ShowMarkers"); return; }
+            else if ((sender == m_bShowMarkers) && !InUndoRedo) { SetChanging("ShowMarkers"); return; }
             else if ((sender == m_bShowGridBorder) && !InUndoRedo) { SetChanging("ShowGridBorder"); return; }
             else if ((sender == m_bShowHorizontalLines) && !InUndoRedo) { SetChanging("ShowHorizontalLines"); return; }
             else if ((sender == m_bShowVerticalLines) && !InUndoRedo) { SetChanging("ShowVerticalLines"); return; }
-            else if ((sender == Uba3aIQ4P1) && !InUndoRedo) { SetChanging("HistoricalDataDates"); return; }
+            else if ((sender == m_historicalDataDates) && !InUndoRedo) { SetChanging("HistoricalDataDates"); return; }
             else if ((e.PropertyName == "MinAxisX") && !InUndoRedo) { SetChanging("MinAxisX"); return; }
             else if ((e.PropertyName == "MaxAxisX") && !InUndoRedo) { SetChanging("MaxAxisX"); return; }
             else if ((e.PropertyName == "AutoValueAxis") && !InUndoRedo) { SetChanging("AutoValueAxis"); return; }

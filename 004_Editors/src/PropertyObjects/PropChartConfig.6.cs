@@ -57,7 +57,7 @@ namespace Editors.PropertyObjects
             void RemoveTagCategory(ITag tag)
             {
                 var quotedName = "\"" + CategoryName(tag) + "\"";
-                RemoveCategory(l => Equals(l.Value, quotedName));
+                RemoveCategory(l => Equals(l.Header, quotedName));
             }
 
             SetChanged("Categories");
@@ -72,13 +72,13 @@ namespace Editors.PropertyObjects
                 {
                     if (item != null)
                     {
-                        item.RegisterOnPropertyChanged(OnCategoryPropertyChanged);
-                        item.RegisterOnPropertyChanging(OnCategoryPropertyChanging);
+                        item.RegisterOnPropertyChanged(tmpDelegateChangedHeader);
+                        item.RegisterOnPropertyChanging(Categories_CollectionPropertyChanging);
                     }
                 }
 
                 RemovingChangingCategory = true;
-                CategoriesSynchronized = false;
+                categoryChangeCompleted = false;
 
                 // Handlers go on every new item, but only the first one is expanded into series
                 // entries.
@@ -87,8 +87,8 @@ namespace Editors.PropertyObjects
                 {
                     // Every '@' is stripped before one '@' is prefixed, so "@@x" and "x" both
                     // become "@x".
-                    GeneralTagEnumerator b1b10 = new GeneralTagEnumerator("@" + added.InitialHeader.Replace("@", ""));
-                    if (b1b10.MoveNext() && b1b10.Current.ErrorCode.Key == EnumTagStringErrors.OK)
+                    GeneralTagEnumerator b1b10 = new GeneralTagEnumerator("@" + added.InitialHeader.Replace("@", ""), null);
+                    if (b1b10.MoveNext() && b1b10.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                     {
                         var found = b1b10.FindTag(b1b10.Current);
                         if (found is ITag tag)
@@ -113,20 +113,20 @@ namespace Editors.PropertyObjects
                     b1b10.Dispose();
                 }
 
-                CategoriesSynchronized = true;
+                categoryChangeCompleted = true;
                 RemovingChangingCategory = false;
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove && e.OldItems.Count > 0)
             {
                 RemovingChangingCategory = true;
-                CategoriesSynchronized = false;
+                categoryChangeCompleted = false;
 
                 // Only the first removed item is matched against the series entries.
                 var toRemove = e.OldItems[0] as ChartValue;
                 if (toRemove != null)
                 {
-                    GeneralTagEnumerator b1b02 = new GeneralTagEnumerator("@" + toRemove.InitialHeader.Replace("@", ""));
-                    if (b1b02.MoveNext() && b1b02.Current.ErrorCode.Key == EnumTagStringErrors.OK)
+                    GeneralTagEnumerator b1b02 = new GeneralTagEnumerator("@" + toRemove.InitialHeader.Replace("@", ""), null);
+                    if (b1b02.MoveNext() && b1b02.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                     {
                         var found = b1b02.FindTag(b1b02.Current);
                         if (found is ITag tag)
@@ -152,14 +152,14 @@ namespace Editors.PropertyObjects
                     {
                         // When the header does not resolve to a valid tag string, the entry is
                         // matched by the removed item's own Value.
-                        RemoveCategory(l => Equals(l.Value, toRemove.Value));
+                        RemoveCategory(l => Equals(l.Header, toRemove.Header));
                     }
 
                     SetChanged("Series");
                     b1b02.Dispose();
                 }
 
-                CategoriesSynchronized = true;
+                categoryChangeCompleted = true;
                 RemovingChangingCategory = false;
             }
         }

@@ -1,10 +1,7 @@
 using ConfigSuite;
 using ConfigSuite.ProjectSettings;
 using Editors.PropertyObjects;
-using Editors.PropertyObjects.Attributes;
-using Editors.TagDataSources;
 using Kernel;
-using Kernel.Base;
 using Kernel.Helpers;
 using Kernel.Security;
 using Kernel.Tag;
@@ -31,7 +28,7 @@ namespace Editors.PropertyObjects
 			SetChanging("Categories");
 		}
 
-		public void SetCategories(PHIObservableCollectionWpf<ChartValue> collection)
+		public void SetCategories(RENRIVANObservableCollectionWpf<ChartValue> collection)
 		{
 			if (!IsCategoriesEquals(collection))
 			{
@@ -46,7 +43,7 @@ namespace Editors.PropertyObjects
 		/// <summary>
 		/// Check if Categories are equals to new Categories passed
 		/// </summary>
-		public bool IsCategoriesEquals(PHIObservableCollectionWpf<ChartValue> oFiels)
+		public bool IsCategoriesEquals(RENRIVANObservableCollectionWpf<ChartValue> oFiels)
 		{
 			// A null collection counts as different. Items are compared by position.
 			if (oFiels == null || oFiels.Count != Categories.Count)
@@ -66,7 +63,7 @@ namespace Editors.PropertyObjects
 			var allRead = new object[0];
 
 			// temporanea e contiene tutte le modifiche su base categorie
-			this.hOrniFLtCQ = new Dictionary<string, Dictionary<string, ITagProperty>>();
+			this.m_dChartValueTags = new Dictionary<string, Dictionary<string, ITagProperty>>();
             var replaceCategories = new Dictionary<string, string>();
 
             foreach (var category in Categories)
@@ -79,7 +76,7 @@ namespace Editors.PropertyObjects
 				// header becomes empty and is not treated as a tag.
 				if (categoryWithAt.StartsWith('#'))
                 {
-					categoryWithAt = GetScreenTag(categoryWithAt);
+					categoryWithAt = GetScreenTag(categoryWithAt, false);
 					if (!string.IsNullOrEmpty(categoryWithAt))
 						categoryWithAt = "@" + categoryWithAt;
 				}
@@ -141,7 +138,7 @@ namespace Editors.PropertyObjects
 					// aggiunge la chiave se è variabile
 					if (vector != null)
 					{
-						AddDynamicVectorIndex(categoryWithAt.ToUpper(), vector);
+						InsertTagIfNotAdded(categoryWithAt.ToUpper(), vector);
 					}
 				}
 
@@ -158,8 +155,8 @@ namespace Editors.PropertyObjects
                 {
 					// For each upper-case member name, the first category's index tags are kept
 					// and later duplicates are ignored.
-					if (!this.hOrniFLtCQ.ContainsKey(extractValue.ToUpper()))
-						this.hOrniFLtCQ.Add(extractValue.ToUpper(), toAdd);
+					if (!this.m_dChartValueTags.ContainsKey(extractValue.ToUpper()))
+						this.m_dChartValueTags.Add(extractValue.ToUpper(), toAdd);
 				}
 
 				allResults.AddRange(extract);
@@ -199,28 +196,28 @@ namespace Editors.PropertyObjects
                 // Unlike UpdateCategories, '@' is prepended even when GetScreenTag returns an
                 // empty name.
                 if (categoryToAnalyze.StartsWith('#'.ToString()))
-                    categoryToAnalyze = "@" + GetScreenTag(categoryToAnalyze);
+                    categoryToAnalyze = "@" + GetScreenTag(categoryToAnalyze, false);
 
 				if (categoryToAnalyze.StartsWith('@'.ToString()))
 				{
 					// Verifica se esistono dei tag aggiuntivi e nel caso li imposta
-					var tagAdministration = GetTagNameAndProperty(categoryToAnalyze, out string tagName, out string tagNameWithoutVariable);
+					var tagAdministration = GetPropertyFromString(categoryToAnalyze, out string tagName, out string tagNameWithoutVariable);
 
 					if (tagAdministration != null)
 					{
-						categoryToAnalyze = UpdateTagVector(serieIndex, i, categoryToAnalyze, tagName, tagAdministration, COLUMN_CATEGORY_TYPE, ProjectSettingsHandler.Decimals) as string;
+						categoryToAnalyze = processChartTag(serieIndex, i, categoryToAnalyze, tagName, tagAdministration, COLUMN_CATEGORY_TYPE, ProjectSettingsHandler.Decimals) as string;
 						
 						// se ci sono index legati alla chiave
-						if (this.hOrniFLtCQ.ContainsKey(tagName))
+						if (this.m_dChartValueTags.ContainsKey(tagName))
 						{
-							foreach (var _kIndexed in this.hOrniFLtCQ[tagName])
+							foreach (var _kIndexed in this.m_dChartValueTags[tagName])
 							{
 								var rowIndex = new ChartVectorIndexItem(_kIndexed.Key, current.HeaderWithAt, _kIndexed.Value, serieIndex, i, COLUMN_VECTOR_INDEX_CATEGORY);
 
-								if (Cran34vSn8 == null)
-									Cran34vSn8 = new List<ChartVectorIndexItem>();
+								if (m_lVectorIndexItems == null)
+									m_lVectorIndexItems = new List<ChartVectorIndexItem>();
 
-								Cran34vSn8.Add(rowIndex);
+								m_lVectorIndexItems.Add(rowIndex);
 							}
 						}
 					}
@@ -324,7 +321,7 @@ namespace Editors.PropertyObjects
 			}
 			else
 			{
-				var enumerator = new GeneralTagEnumerator(tagName);
+				var enumerator = new GeneralTagEnumerator(tagName, null);
 
 				if (enumerator.MoveNext())
 				{

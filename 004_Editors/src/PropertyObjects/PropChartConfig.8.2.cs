@@ -27,7 +27,7 @@ namespace Editors.PropertyObjects {
 				// Both flags hold for the whole removal and insertion and are restored together at
 				// the end.
 				RemovingChangingCategory = true;
-				categoriesUpdateEnabled = false;
+				categoryChangeCompleted = false;
 
 				ChartValue val = sender as ChartValue;
 
@@ -41,7 +41,7 @@ namespace Editors.PropertyObjects {
 					ITypeString oldTag = null;
 					category = "";
 
-					if (kaitag.MoveNext() && kaitag.Current.ErrorCode.Key == EnumTagStringErrors.TagOK) {
+					if (kaitag.MoveNext() && kaitag.Current.ErrorCode.Key == EnumTagStringErrors.NoError) {
 						oldTag = kaitag.FindTag(kaitag.Current);
 
 						if (oldTag is ITag) {
@@ -116,7 +116,7 @@ namespace Editors.PropertyObjects {
 					//--- insert categories of the new header ---//
 					GeneralTagEnumerator newkaitag = new GeneralTagEnumerator(val.Header, null);
 
-					if (newkaitag.MoveNext() && newkaitag.Current.ErrorCode.Key == EnumTagStringErrors.TagOK) {
+					if (newkaitag.MoveNext() && newkaitag.Current.ErrorCode.Key == EnumTagStringErrors.NoError) {
 						ITypeString tag = newkaitag.FindTag(newkaitag.Current);
 
 						if (tag is ITag) {
@@ -172,7 +172,7 @@ namespace Editors.PropertyObjects {
 					newkaitag.Dispose();
 				}
 
-				categoriesUpdateEnabled = true;
+				categoryChangeCompleted = true;
 				RemovingChangingCategory = false;
 			}
 
