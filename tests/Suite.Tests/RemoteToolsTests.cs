@@ -212,4 +212,25 @@ public class RemoteToolsTests
             Directory.Delete(targetPath, true);
         }
     }
+    // Stop ends a running RunTimeLnx (here a redundancy server, which stays up waiting for its master).
+    [Fact]
+    public async Task Project_Stop_EndsTheRunningRuntime()
+    {
+        using var runtime = System.Diagnostics.Process.Start(Path.Combine(AppContext.BaseDirectory, "RunTimeLnx"), "IsRedundancyServer=true");
+        try
+        {
+            await Task.Delay(3000);
+            Assert.False(runtime.HasExited);
+            await WithService(async channel =>
+            {
+                await new Project.ProjectClient(channel).StopRemoteAsync(new StopRemoteRequest());
+                Assert.True(runtime.WaitForExit(10000));
+            });
+        }
+        finally
+        {
+            if (!runtime.HasExited)
+                runtime.Kill();
+        }
+    }
 }
