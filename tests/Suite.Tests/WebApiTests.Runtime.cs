@@ -36,7 +36,12 @@ namespace Suite.Tests
                 WebAppServerApi.Program.StopServer();
                 client.Dispose();
                 TagManager.Reset();
-                Directory.Delete(dir, true);
+                // The engine's thread may still write its last history file just after Stop.
+                for (int i = 0; ; i++)
+                {
+                    try { Directory.Delete(dir, true); break; }
+                    catch (IOException) when (i < 50) { Thread.Sleep(100); }
+                }
             }
         }
 
