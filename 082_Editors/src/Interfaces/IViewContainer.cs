@@ -19,7 +19,5 @@ namespace Editors
         void RegisterOnPropertyChanged(PropertyChangedEventHandler handler);
 
         void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler);
-
-        void RegisterOnPropertyChanging(PropertyChangingEventHandler handler);
     }
 }

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using AvalonDock;
+using ConfigSuite.Internationalization;
+using Editors;
+using Kernel.Helpers;
+using Kernel.ProjectInfo;
+using Kernel.Tag;
+
+namespace ConfigSuite
+{
+    /// <summary>
+    /// The suite's main window: the project tree (an editor per document type with its documents) and the docking
+    /// host of the documents' views, with the output, build, find and log panels below. The editors reach it as their Container and through Application.Current.MainWindow.
+    /// </summary>
+    public partial class MainWindow : Window, IViewContainer
+    {
+        private readonly List<IEditor> editors = new List<IEditor>
+        {
+            new TagsGroupEditor.TGroupEditor(), new DriverEditor.DriverEditor(), new OPCUAClientEditor.OPCUAEditor(),
+            new OPCDAClientEditor.OPCDAEditor(), new OPCHDAClientEditor.OPCHDAEditor(), new VXLEditor.VXL_Editor(),
+            new DatabaseEditor.DBEditor(), new AlarmsEditor.AEditor(), new HistoryEditor.HistEditor(),
+            new EventsEditor.Events_Editor(), new RecipeEditor.RecipeEditor(), new ReportEditor.RepEditor(),
+            new TunnelingEditor.TunEditor(), new ScriptEditor.SEditor(), new FunctionLibrary.FunctionLibraryEditor(),
+            new ZentaDex.ZentaDexEditor(), new LanguageEditor.LanguageEditor(), new ImagesEditor.ImagesEditor(),
+        };
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            tabBuild.Header = StringTable.Main_Build_Label;
+            tabFind.Header = StringTable.Main_Find_Label;
+            TreeViewItem root = new TreeViewItem { Header = ProjectInfo.Info?.ProjectName ?? StringTable.Main_NavigationTree, IsExpanded = true };
+            foreach (IEditor editor in editors)
+            {
+                editor.Container = this;
+                TreeViewItem node = new TreeViewItem { Header = editor.Name, Tag = editor };
+                if (!string.IsNullOrEmpty(Paths.Project))
+                    foreach (string document in editor.GetAllDocuments())
+                        node.Items.Add(new TreeViewItem { Header = document, Tag = document });
+                root.Items.Add(node);
+            }
+            tvProject.Items.Add(root);
+            UpdateNumberOfTags();
+        }
+
+        private void tvProject_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            if (tvProject.SelectedItem is TreeViewItem item && item.Tag is string document && item.Parent is TreeViewItem node && node.Tag is IEditor editor)
+                Open(editor, document);
+        }
+
+        /// <summary>
+        /// Shows a document of an editor: its open view, else a new view the editor creates for it.
+        /// </summary>
+        public void Open(IEditor editor, string document)
+        {
+            string path = Paths.FormPath(editor.Path, document) + "." + editor.Extention;
+            IView view = IsViewOpened(path) ?? editor.CreateView(path);
+            if (view is DockableContent content)
+            {
+                if (!dockManager.DockableContents.Contains(content))
+                    dockManager.MainDocumentPane.Items.Add(content);
+                dockManager.DockableContents.BringToFront(content);
+                dockManager.ActiveContent = content;
+            }
+        }
+
+        public IView ActiveView
+        {
+            get { return dockManager.ActiveContent as IView; }
+        }
+
+        public IView IsViewOpened(string path)
+        {
+            return dockManager.isOpened(path);
+        }
+
+        /// <summary>
+        /// The open views of the documents of a channel (the documents in the folder of its .chnl file).
+        /// </summary>
+        public IList<IView> GetChannelDriversOpened(string channelName)
+        {
+            string folder = Path.GetDirectoryName(channelName) + Path.DirectorySeparatorChar;
+            return dockManager.DockableContents.OfType<IView>().Where(view => view.Document != null && view.Document.Path != channelName
+                && view.Document.Path.StartsWith(folder, StringComparison.OrdinalIgnoreCase)).ToList();
+        }
+
+        public void UpdateNumberOfTags()
+        {
+            lblNumberOfTags.Text = StringTable.Tag_Count + ": " + TagManager.TagsMap.Count;
+        }
+
+        public void RegisterOnPropertyChanged(PropertyChangedEventHandler handler)
+        {
+            dockManager.PropertyChanged += handler;
+        }
+
+        public void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler)
+        {
+            dockManager.PropertyChanged -= handler;
+        }
+    }
+}
