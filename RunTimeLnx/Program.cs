@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Threading;
 using SharedRunTimeLibrary;
 
@@ -8,8 +9,9 @@ namespace RunTimeLnx
     {
         /// <summary>
         /// Arguments come as Name=Value: ProjectPath=&lt;file.prj&gt;, IsRedundancyServer=true, IsDebugContext=True.
-        /// RunApplication starts the runtime and returns; the runtime ends the process itself (Environment.Exit) or is
-        /// killed, so the main thread only waits.
+        /// RunApplication starts the runtime and returns; the runtime ends the process itself (Environment.Exit), or a
+        /// termination signal (the redundancy window's killall, Ctrl+C in its terminal) runs the runtime's own exit, as the
+        /// desktop application's Exit event does, and ends the process.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -34,9 +36,16 @@ namespace RunTimeLnx
                     bool.TryParse(value, out isDebugContext);
             }
 
-            new RunTimeManager().RunApplication(projectPath, false, ConfigSuite.Configuration.SmartViewPorts.GrpcServerPort, isRedundancyServer, isDebugContext, false, args);
+            using ManualResetEventSlim terminated = new ManualResetEventSlim();
+            using PosixSignalRegistration sigterm = PosixSignalRegistration.Create(PosixSignal.SIGTERM, context => terminated.Set());
+            using PosixSignalRegistration sigint = PosixSignalRegistration.Create(PosixSignal.SIGINT, context => terminated.Set());
 
-            Thread.Sleep(Timeout.Infinite);
+            RunTimeManager manager = new RunTimeManager();
+            manager.RunApplication(projectPath, false, ConfigSuite.Configuration.SmartViewPorts.GrpcServerPort, isRedundancyServer, isDebugContext, false, args);
+
+            terminated.Wait();
+            manager.Application_Exit();
+            Environment.Exit(0);
         }
     }
 }

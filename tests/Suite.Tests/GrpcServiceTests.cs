@@ -32,7 +32,7 @@ namespace Suite.Tests
         private const string CertificatePassword = "<certificate-password>";
 
         // Throwaway certificates, made at test time, as the host (server) and Kernel's channel (client) read them.
-        private static void WriteCertificates(string installPath)
+        internal static void WriteCertificates(string installPath)
         {
             string certs = Path.Combine(installPath, "certs");
             Directory.CreateDirectory(certs);

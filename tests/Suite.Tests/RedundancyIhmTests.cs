@@ -5,7 +5,10 @@ using Avalonia.Controls.Shapes;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Interactivity;
+using Avalonia.LogicalTree;
 using Avalonia.Media;
+using Avalonia.Threading;
+using ConfigSuite.Configuration;
 using ConfigSuite.Internationalization;
 using Kernel.Helpers;
 using RedundancyIHM.Avalonia;
@@ -56,6 +59,82 @@ public class RedundancyIhmTests
         {
             Paths.InstallPath = installPath;
             Directory.Delete(dir, true);
+        }
+    }
+
+    // Start runs RunTimeLnx as a redundancy server in gnome-terminal (needs an X display, a session bus and a UTF-8
+    // locale); stop asks for confirmation and runs pkexec killall (needs the system bus and polkitd).
+    [AvaloniaFact]
+    public void RunStop_StartsTheRedundancyServerInATerminalAndStopsItAfterConfirmation()
+    {
+        var dir = AppContext.BaseDirectory;
+        var installPath = Paths.InstallPath;
+        var port = SmartViewPorts.GrpcServerPort;
+        try
+        {
+            // The runtime's gRPC host and the window's client read their certificates from the install folder.
+            Paths.InstallPath = dir;
+            GrpcServiceTests.WriteCertificates(dir);
+            var window = new RedundancyServerWindow();
+            window.Show();
+            Dispatcher.UIThread.RunJobs();
+            // Loaded takes a port from the test host's command line: use the one the runtime listens on.
+            window.RedundancyPort = port.ToString();
+            var button = window.FindControl<ToggleButton>("btnRunStop");
+            var status = window.FindControl<TextBlock>("lblStatus");
+
+            button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+            WaitFor(() => status.Text == StringTable.StatusOfRedundancy_StandBy);
+
+            // With no master to serve, the server is on standby: blue flag, Stop, server info and buttons available.
+            Assert.NotEmpty(System.Diagnostics.Process.GetProcessesByName("RunTimeLnx"));
+            Assert.Same(Brushes.Blue, window.FindControl<Ellipse>("eFlag").Fill);
+            Assert.Equal(StringTable.RedundancyServer_btnStop, button.Content);
+            Assert.True(button.IsChecked);
+            Assert.True(window.FindControl<Grid>("gridInfo").IsVisible);
+            Assert.True(window.FindControl<StackPanel>("spButtons").IsEnabled);
+
+            // Stop opens the confirmation box; its Yes button lets the stop go on.
+            button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+            var yes = Assert.Single(window.OwnedWindows).GetLogicalDescendants().OfType<Button>().Single(b => (string)b.Content == "Yes");
+            yes.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+            // killall's SIGTERM ends the runtime, and the status timer shows the stopped state.
+            WaitFor(() => status.Text == StringTable.StatusOfRedundancy_Stopped && System.Diagnostics.Process.GetProcessesByName("RunTimeLnx").Length == 0);
+
+            Assert.Empty(System.Diagnostics.Process.GetProcessesByName("RunTimeLnx"));
+            Assert.Same(Brushes.Red, window.FindControl<Ellipse>("eFlag").Fill);
+            Assert.Equal(StringTable.RedundancyServer_btnRun, button.Content);
+            Assert.False(button.IsChecked);
+            Assert.False(window.FindControl<Grid>("gridInfo").IsVisible);
+            Assert.False(window.FindControl<StackPanel>("spButtons").IsEnabled);
+            window.Close();
+        }
+        finally
+        {
+            // A runtime left by a failed step.
+            foreach (var process in System.Diagnostics.Process.GetProcessesByName("RunTimeLnx"))
+            {
+                process.Kill();
+                process.WaitForExit(10000);
+            }
+            Paths.InstallPath = installPath;
+            SmartViewPorts.GrpcServerPort = port;
+            foreach (var folder in new[] { "certs", "RedundancyProjects", "RedundancyLogger" }.Select(name => System.IO.Path.Combine(dir, name)))
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            // Written by the window's settings.
+            File.Delete(System.IO.Path.Combine(dir, "Kernel.dll.config"));
+        }
+    }
+
+    // The window's status timers post to the UI thread, which runs here only when asked.
+    private static void WaitFor(Func<bool> condition)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!condition() && watch.ElapsedMilliseconds < 30000)
+        {
+            Dispatcher.UIThread.RunJobs();
+            Thread.Sleep(100);
         }
     }
 }
