@@ -84,7 +84,12 @@ namespace Suite.Tests
             {
                 engine?.Stop();
                 TagManager.Reset();
-                Directory.Delete(dir, true);
+                // The engine's thread may still write its last file just after Stop.
+                for (int i = 0; ; i++)
+                {
+                    try { Directory.Delete(dir, true); break; }
+                    catch (IOException) when (i < 50) { Thread.Sleep(100); }
+                }
             }
         }
 

@@ -78,8 +78,9 @@ public class RedundancyIhmTests
             var window = new RedundancyServerWindow();
             window.Show();
             Dispatcher.UIThread.RunJobs();
-            // Loaded takes a port from the test host's command line: use the one the runtime listens on.
-            window.RedundancyPort = port.ToString();
+            // Loaded takes a port from the test host's command line, and earlier tests' projects set the gRPC port:
+            // use the one a runtime started with no project listens on, the port's start value.
+            window.RedundancyPort = "9002";
             var button = window.FindControl<ToggleButton>("btnRunStop");
             var status = window.FindControl<TextBlock>("lblStatus");
 
