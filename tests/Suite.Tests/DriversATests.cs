@@ -96,6 +96,8 @@ namespace Suite.Tests
 
                 // Echo reads the same address: it gets the value only through the device.
                 ITag echo = TagManager.GetITag("@Echo");
+                // Written once both documents have read the device: a write on the first connect may be lost.
+                WaitFor(() => TagManager.GetITag("@Val").Quality.ValueInt == 192 && echo.Quality.ValueInt == 192);
                 TagManager.ChangeTagProperty("Main/Val.Value", value);
                 WaitFor(() => echo.Value.ValueString == value && echo.Quality.ValueInt == 192, 30000);
                 Assert.True(value == echo.Value.ValueString, string.Join("\n", log));
