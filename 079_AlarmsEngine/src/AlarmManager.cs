@@ -586,15 +586,16 @@ namespace AlarmsEngine
             try
             {
                 string fileDirectory = Paths.AppendProjectPath("Alarms") + Path.DirectorySeparatorChar + fileName;
-                fs = new FileStream(fileDirectory, FileMode.Append, FileAccess.Write);
-                sw = new StreamWriter(fs);
 
                 bool created;
-                // The mutex is requested only after the file is opened for append. Another writer
-                // may already have the same file open, and only the WriteLine is ordered.
+                // The file is opened for append only once the mutex is held, so each writer
+                // starts at the end the previous one left.
                 mut = new Mutex(true, fileDirectory.Replace(Path.DirectorySeparatorChar.ToString(), "_"), out created); // definir se a escrita vai ser justa
                 if (!created)
                     mut.WaitOne();
+
+                fs = new FileStream(fileDirectory, FileMode.Append, FileAccess.Write);
+                sw = new StreamWriter(fs);
 
                 aden = new AlarmEngItem(alarm);
 

@@ -203,6 +203,7 @@ namespace LibUA
 				}
 
 				this.LastStatusCode = StatusCode.Good;
+				this.CurrentAction = Actions.None;
 				return true;
 			}
 			catch (Exception ex)

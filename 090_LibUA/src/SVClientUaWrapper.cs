@@ -326,8 +326,8 @@ namespace LibUA
             // passes its own CancellationTokenSource.
             if (e == null) return;
             CancellationTokenSource cTS = (CancellationTokenSource)e;
-            // The loop has no exit condition. It ticks every five seconds for the life of the
-            // process.
+            // The loop ticks every five seconds until DisposeTryReconnectTimer disposes the timer
+            // (the engine stops).
             while (true)
             {
                 if (ActiveClients == null)
@@ -352,17 +352,20 @@ namespace LibUA
                     KeepAliveTimer = new PeriodicTimer(TimeSpan.FromSeconds(5));
                 }
 
-                await KeepAliveTimer.WaitForNextTickAsync();
+                if (!await KeepAliveTimer.WaitForNextTickAsync())
+                    return;
                 if (ActiveClients == null)
                 {
                     continue;
                 }
 
-                var copy = ActiveClients;
+                // A copy: a wrapper that reconnects leaves ActiveClients during the pass.
+                var copy = ActiveClients.ToArray();
                 foreach (var wrapper in copy)
                 {
                     try
                     {
+                        MonitorConnection(wrapper);
                     }
                     catch (Exception exception)
                     {
@@ -375,19 +378,19 @@ namespace LibUA
         }
         #endregion Methods
         /// <summary>
-        /// Thread entry point: the argument must be an SVClientUaWrapper. Blocks until connected,
-        /// then leaves the pending list and subscribes.
+        /// One pass of the keep-alive loop for a wrapper: tries one reconnect; once connected,
+        /// leaves the pending list and subscribes.
         /// </summary>
         private static void MonitorConnection(object e)
         {
             bool status = ((SVClientUaWrapper)e).IsConnected();
-            // Polls with no delay or limit, so this thread never returns while the server stays
-            // unreachable.
-            while (!status)
+            if (!status)
             {
                 ((SVClientUaWrapper)e).CheckClient();
                 status = ((SVClientUaWrapper)e).IsConnected();
             }
+            // Still not connected: the next tick tries again.
+            if (!status) return;
             bool lockTaken = false;
             try
             {

@@ -41,8 +41,6 @@ namespace SharedRunTimeLibrary
 
             AbstractEngine.Pause("History");
 
-            AbstractEngine.Pause("OPC Client");
-
             // The PI subsystem is only paused when PI is installed.
             if (ConfigHelper.HasPIInstalled)
                 AbstractEngine.Pause("PI");
@@ -53,8 +51,6 @@ namespace SharedRunTimeLibrary
 
             AbstractEngine.Pause("Alarms");
 
-            AbstractEngine.Pause("Report");
-
             Editors.Controls.TagPickerFeeder.Instance.AddTagsToTagsPickerFeeder(Kernel.Tag.TagManager.Managers, null,null);
             SetSystemTags(false, false, false, false);
 
@@ -63,7 +59,8 @@ namespace SharedRunTimeLibrary
 
             CheckAllEnginesStartedAsync();
 
-            if (ProjectSettingsHandler.AutomaticOPCServerInit)
+            // SVOPCServer.exe and the msvcr100.dll its start copies exist only on Windows.
+            if (ProjectSettingsHandler.AutomaticOPCServerInit && RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                 StartPhiOPCServer();
 
             WebAppServerApi.WebApiServer.InitWebApiServer();

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    public class AlarmsEngineTests
+    public partial class AlarmsEngineTests
     {
         private const string Prj =
             "<ProjectSettings xmlns=\"http://schemas.datacontract.org/2004/07/ConfigSuite.ProjectSettings\">" +

@@ -59,6 +59,26 @@ namespace Suite.Tests
                 string.Format(StringTable.WebPort_PortAreadyInUse, 9003));
             Assert.Equal("Starting engines: Tunneling...",
                 string.Format(StringTable.RuntimeSplash_StartingEngines, "Tunneling"));
+            // A text whose designer comment is in Portuguese (as the database engine logs its start).
+            Assert.Equal("Starting Engine...", string.Format(StringTable.StartingEngine, "Database"));
+        }
+
+        [Fact]
+        public void InitProjectSettings_ReadsTheOpcServersAutomaticStart()
+        {
+            string dir = Directory.CreateTempSubdirectory("autoopc").FullName;
+            string prj = Path.Combine(dir, "Demo.prj");
+            File.WriteAllText(prj, Prj.Replace("<DateFormat>", "<AutomaticOPCServerInit>true</AutomaticOPCServerInit><DateFormat>"));
+            try
+            {
+                // RunTimeManager starts the OPC server when the project asks for it.
+                Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
+                Assert.True(ProjectSettingsHandler.AutomaticOPCServerInit);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    public class OpcUaTests
+    public partial class OpcUaTests
     {
         private const string Prj =
             "<ProjectSettings xmlns=\"http://schemas.datacontract.org/2004/07/ConfigSuite.ProjectSettings\">" +

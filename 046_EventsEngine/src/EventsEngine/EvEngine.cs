@@ -553,21 +553,13 @@ namespace EventsEngine
 
                 foreach (IEventEngine item in calendarEvents)
                 {
-                    _queuedEvents.Enqueue(item);
-                }
-
-                foreach (IEventEngine item in _queuedEvents)
-                {
                     CalendarEventEngine activity = (CalendarEventEngine)item;
-                    // E.g. nextEvent 14:30 at 09:00 gives 5.5 h; times already past today get no
-                    // timer.
+                    // E.g. nextEvent 14:30 at 09:00 gives 5.5 h; times already past today are
+                    // neither queued nor timed. Each queued event keeps its own timer.
                     TimeSpan t = activity.nextEvent - DateTime.Now.TimeOfDay;
                     if (t.TotalSeconds > 0)
                     {
-                        if (midnightTimer != null)
-                        {
-                            midnightTimer.Dispose();
-                        }
+                        _queuedEvents.Enqueue(item);
 
                         // A zero period makes the timer fire once.
                         midnightTimer = new Timer(QueueRunner, this, t, new TimeSpan(0, 0, 0));

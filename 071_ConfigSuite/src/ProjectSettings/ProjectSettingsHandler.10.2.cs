@@ -193,8 +193,7 @@ public abstract partial class ProjectSettingsHandler
 
     public static bool AutomaticOPCServerInit
     {
-        // Der Getter liefert stets false.
-        get => false;
+        get => CurrentProjectSetting?.AutomaticOPCServerInit ?? false;
         set
         {
             if (CurrentProjectSetting.AutomaticOPCServerInit != value)
