@@ -21,7 +21,7 @@ namespace Suite.Tests
                     TagManager.AddListener(engine.ListenerRule);
                 Assert.True(TagManager.Init(false, true));
 
-                // Shift.events: two daily events a few seconds apart, each setting its own tag.
+                // Shift.events: two daily events a few seconds apart, each setting its own tag, and one already past today.
                 var editor = new Events_Editor();
                 Directory.CreateDirectory(editor.Path);
                 var doc = new EventsDocument { Editor = editor, HasFile = true, Path = Path.Combine(editor.Path, "Shift.events"), Enable = "TRUE" };
@@ -35,6 +35,11 @@ namespace Suite.Tests
                 {
                     Alias = "Second", CalendarTrigger = first.AddSeconds(4), evWrapper = new EventDailyCalendar { RecurEvery_Days = 1 },
                     ActionTypeIndex = 0, Expression = "@Out = 22;"
+                });
+                doc.eventsList.EventsSerialization.Add(new EventCalendar
+                {
+                    Alias = "Past", CalendarTrigger = DateTime.Now.AddMinutes(-1), evWrapper = new EventDailyCalendar { RecurEvery_Days = 1 },
+                    ActionTypeIndex = 0, Expression = "@Out = 99;"
                 });
                 doc.Save();
 
