@@ -29,6 +29,7 @@ namespace ConfigSuite
             new EventsEditor.Events_Editor(), new RecipeEditor.RecipeEditor(), new ReportEditor.RepEditor(),
             new TunnelingEditor.TunEditor(), new ScriptEditor.SEditor(), new FunctionLibrary.FunctionLibraryEditor(),
             new ZentaDex.ZentaDexEditor(), new LanguageEditor.LanguageEditor(), new ImagesEditor.ImagesEditor(),
+            new SimulationEngine.SimulationEditor(),
         };
 
         public MainWindow()
@@ -36,18 +37,70 @@ namespace ConfigSuite
             InitializeComponent();
             tabBuild.Header = StringTable.Main_Build_Label;
             tabFind.Header = StringTable.Main_Find_Label;
+            TunnelingEditor.TunEditor.InitializeSupportedEditors();
             TreeViewItem root = new TreeViewItem { Header = ProjectInfo.Info?.ProjectName ?? StringTable.Main_NavigationTree, IsExpanded = true };
             foreach (IEditor editor in editors)
             {
                 editor.Container = this;
                 TreeViewItem node = new TreeViewItem { Header = editor.Name, Tag = editor };
                 if (!string.IsNullOrEmpty(Paths.Project))
-                    foreach (string document in editor.GetAllDocuments())
-                        node.Items.Add(new TreeViewItem { Header = document, Tag = document });
+                {
+                    editor.InitializeFolder(editor.Path);
+                    FillNode(node, editor);
+                    if (editor.CanCreateDocument)
+                    {
+                        MenuItem newItem = new MenuItem { Header = StringTable.Main_Menu_New_Title };
+                        newItem.Click += (sender, e) => New(node, editor);
+                        node.ContextMenu = new ContextMenu { Items = { newItem } };
+                    }
+                }
                 root.Items.Add(node);
             }
             tvProject.Items.Add(root);
             UpdateNumberOfTags();
+        }
+
+        /// <summary>
+        /// Lists the documents of an editor under its node.
+        /// </summary>
+        private void FillNode(TreeViewItem node, IEditor editor)
+        {
+            node.Items.Clear();
+            foreach (string document in editor.GetAllDocuments())
+                node.Items.Add(new TreeViewItem { Header = document, Tag = document });
+        }
+
+        /// <summary>
+        /// Shows the view of a new document the editor creates in its folder; the node lists it once it is saved.
+        /// </summary>
+        private void New(TreeViewItem node, IEditor editor)
+        {
+            IView view = editor.CreateView(Paths.FormPath(editor.Path, ""));
+            if (view == null)
+                return;
+            view.Saved += (sender, e) => FillNode(node, editor);
+            Show(view);
+        }
+
+        private void Save_Click(object sender, RoutedEventArgs e)
+        {
+            ActiveView?.MenuCommand("Save");
+        }
+
+        private void SaveAll_Click(object sender, RoutedEventArgs e)
+        {
+            foreach (IView view in dockManager.DockableContents.OfType<IView>().ToList())
+                view.MenuCommand("SaveAll");
+        }
+
+        private void Undo_Click(object sender, RoutedEventArgs e)
+        {
+            ActiveView?.Undo();
+        }
+
+        private void Redo_Click(object sender, RoutedEventArgs e)
+        {
+            ActiveView?.Redo();
         }
 
         private void tvProject_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -57,12 +110,17 @@ namespace ConfigSuite
         }
 
         /// <summary>
-        /// Shows a document of an editor: its open view, else a new view the editor creates for it.
+        /// Shows a document of an editor: its open view, else a new view the editor creates for it. The document is
+        /// a name under the editor's folder, or the full path with its extension where the editor lists those (ZentaDex).
         /// </summary>
         public void Open(IEditor editor, string document)
         {
-            string path = Paths.FormPath(editor.Path, document) + "." + editor.Extention;
-            IView view = IsViewOpened(path) ?? editor.CreateView(path);
+            string path = document.EndsWith("." + editor.Extention) ? document : Paths.FormPath(editor.Path, document) + "." + editor.Extention;
+            Show(IsViewOpened(path) ?? editor.CreateView(path));
+        }
+
+        private void Show(IView view)
+        {
             if (view is DockableContent content)
             {
                 if (!dockManager.DockableContents.Contains(content))

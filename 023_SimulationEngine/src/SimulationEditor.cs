@@ -14,8 +14,6 @@ using Editors;
 using ConfigSuite;
 using ConfigSuite.Internationalization;
 using ConfigSuite.Security;
-using ConfigSuite.Logger;
-using ConfigSuite.Security.ConfigurationSecurity.Password;
 
 namespace SimulationEngine
 {
@@ -182,8 +180,8 @@ namespace SimulationEngine
         }
         public string Server
         {
-            // Reports the script server type.
-            get { return ServerType.SCRIPT.ToString(); }
+            // Reports the simulation server type.
+            get { return ServerType.Simulation.ToString(); }
         }
 
         public string DocDirectory

@@ -364,6 +364,9 @@ namespace RunTime {
 			UpdateSplash(5, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeSplash_StartingEngines, "Database"));
 			this._engines.Add(new DatabaseEngine.DBEngine());
 
+			UpdateSplash(5, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeSplash_StartingEngines, "VXL"));
+			this._engines.Add(new VXLEngine.VXLEngine());
+
 			UpdateSplash(5, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeSplash_StartingEngines, "Trigger"));
 			this._engines.Add(new EventsEngine.EvEngine());
 

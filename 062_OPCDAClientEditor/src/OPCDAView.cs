@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using AvalonDock;
+using ConfigSuite.Internationalization;
 using Editors;
 using Kernel.Messages;
 using OPCDAClientEditor.DockableWindows;
@@ -10,8 +11,8 @@ using OPCDAClientEditor.DockableWindows;
 namespace OPCDAClientEditor
 {
     /// <summary>
-    /// The view of an OPC DA client document inside its OPCDock (the members the dock calls). It has no editing
-    /// controls of its own: the document is edited through its property container, so there is no undo history.
+    /// The view of an OPC DA client document inside its OPCDock (the members the dock calls): the document's server,
+    /// host PC and update rate, bound to the document; there is no undo history.
     /// </summary>
     public class OPCDAView : Grid, ICommunicationView, IDisposable
     {
@@ -25,6 +26,15 @@ namespace OPCDAClientEditor
         {
             m_oDocument = oDocument;
             PreviewMouseDown += OPCDAView_PreviewMouseDown;
+            StackPanel fields = new StackPanel { DataContext = oDocument };
+            foreach (string[] field in new[] { new[] { StringTable.OPCHDAView_Server, "Server" }, new[] { StringTable.OPCHDAView_RemotePC, "RemotePC" }, new[] { "UpdateRate", "UpdateRate" } })
+            {
+                fields.Children.Add(new Label { Content = field[0] });
+                TextBox box = new TextBox();
+                box.SetBinding(TextBox.TextProperty, field[1]);
+                fields.Children.Add(box);
+            }
+            Children.Add(fields);
         }
 
         private void OPCDAView_PreviewMouseDown(object sender, MouseButtonEventArgs e)

@@ -70,7 +70,23 @@ namespace ICSharpCode.AvalonEdit
 
         public bool ShowLineNumbers { get; set; }
 
-        public IHighlightingDefinition SyntaxHighlighting { get; set; }
+        public static readonly DependencyProperty SyntaxHighlightingProperty = DependencyProperty.Register("SyntaxHighlighting",
+            typeof(IHighlightingDefinition), typeof(TextEditor));
+
+        public IHighlightingDefinition SyntaxHighlighting
+        {
+            get { return (IHighlightingDefinition)GetValue(SyntaxHighlightingProperty); }
+            set { SetValue(SyntaxHighlightingProperty, value); }
+        }
+
+        public static readonly DependencyProperty WordWrapProperty = DependencyProperty.Register("WordWrap", typeof(bool), typeof(TextEditor));
+
+        /// <summary>Whether long lines wrap (kept; the stand-in draws no text).</summary>
+        public bool WordWrap
+        {
+            get { return (bool)GetValue(WordWrapProperty); }
+            set { SetValue(WordWrapProperty, value); }
+        }
 
         public bool IsReadOnly { get; set; }
 

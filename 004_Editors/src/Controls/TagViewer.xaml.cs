@@ -126,15 +126,15 @@ namespace Editors.Controls
                 if (_oClonedEffectiveConfigTag is ITagNumeric)
                 {
                     if (_validServerTypes.Count != Enum.GetValues(typeof(ServerType)).Length)
-                        _validServerTypes.Add(ServerType.OPCHDA.ToString());
+                        _validServerTypes.Add(ServerType.OpcHDA.ToString());
                 }
                 else if (_validServerTypes.Count != Enum.GetValues(typeof(ServerType)).Length - 1)
                 {
-                    if (_validServerTypes.Contains(ServerType.OPCHDA.ToString()))
-                        _validServerTypes.RemoveAt(_validServerTypes.IndexOf(ServerType.OPCHDA.ToString()));
+                    if (_validServerTypes.Contains(ServerType.OpcHDA.ToString()))
+                        _validServerTypes.RemoveAt(_validServerTypes.IndexOf(ServerType.OpcHDA.ToString()));
                     // A non-numeric tag that still points at OPCHDA has its Comm reset to an empty
                     // URI.
-                    if (oCommUri.Server == ServerType.OPCHDA.ToString())
+                    if (oCommUri.Server == ServerType.OpcHDA.ToString())
                     {
                         ICommURI oEmptyUri = new CommURI("");
                         _oClonedEffectiveConfigTag.Comm.Value = oEmptyUri.Uri;

@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Runtime.Loader;
 using WPFHelpers.Controls;
@@ -26,22 +27,34 @@ namespace OPCHDAClientEditor
 
         public void InitializeComponent()
         {
+            // The view's resources: the header the fields below show and edit, and the number-of-values validation.
+            Resources.Add("opcHDAWrapper", new Controls.OPCHDAWrapper());
+            Resources.Add("hdaValidation", new Kernel.Helpers.HDANumberOfValuesValidation());
+            DataContext = Resources["opcHDAWrapper"];
+
             BControl = new BoolControl();
+            BControl.SetBinding(BoolControl.BCExpressionProperty, new Binding("Enable") { Mode = BindingMode.TwoWay });
             Children.Add(BControl);
 
             m_oComboBoxServer = new ComboBox();
             m_oComboBoxServer.MouseMove += FinishInitializing;
+            m_oComboBoxServer.SetBinding(ItemsControl.ItemsSourceProperty, "Servers");
+            m_oComboBoxServer.SetBinding(ComboBox.TextProperty, "Server");
             Children.Add(m_oComboBoxServer);
 
             m_oTextBoxRemotePC = new PhiTextBox();
             m_oTextBoxRemotePC.GotMouseCapture += Remote_GotFocus;
+            m_oTextBoxRemotePC.SetBinding(PhiTextBox.ValorProperty, "RemotePC");
             Children.Add(m_oTextBoxRemotePC);
 
             m_oTagPickerTrigger = new TagPicker();
+            m_oTagPickerTrigger.SetBinding(TagPicker.TagPickerProperty, new Binding("Trigger") { Mode = BindingMode.TwoWay });
             Children.Add(m_oTagPickerTrigger);
 
             m_oComboBoxAction = new ComboBox();
             m_oComboBoxAction.PreviewMouseDown += OnPreviewMouseDown;
+            m_oComboBoxAction.ItemsSource = new[] { "Read", "InsertReplace" };
+            m_oComboBoxAction.SetBinding(ComboBox.TextProperty, "Action");
             Children.Add(m_oComboBoxAction);
 
             Grid oListGrid = new Grid();
@@ -51,6 +64,13 @@ namespace OPCHDAClientEditor
             OPCHDAList = new ListBox();
             OPCHDAList.SelectionChanged += OnSelectionChanged;
             oListGrid.Children.Add(OPCHDAList);
+
+            // One row per field; the item list takes the rest.
+            for (int i = 0; i < Children.Count; i++)
+            {
+                RowDefinitions.Add(new RowDefinition { Height = i < Children.Count - 1 ? GridLength.Auto : new GridLength(1, GridUnitType.Star) });
+                SetRow(Children[i], i);
+            }
         }
 
         /// <summary>

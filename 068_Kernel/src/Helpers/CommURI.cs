@@ -29,6 +29,14 @@ namespace Kernel.Helpers
         }
 
         /// <summary>
+        /// The names of the communication servers a tag can use: ServerType's names.
+        /// </summary>
+        public static string[] Servers
+        {
+            get { return Enum.GetNames(typeof(ServerType)); }
+        }
+
+        /// <summary>
         /// The whole address. Setting it splits it at tabs into Server, Group and Item; missing
         /// parts become empty.
         /// </summary>
