@@ -1,3 +1,4 @@
+extern alias EditorsLnx;
 using System;
 using Editors = EditorsLnx.Editors;
 
