@@ -699,6 +699,12 @@ namespace SvDrivers
                                 return "bit";
                             }
                             break;
+                        case 'U':
+                            if (type == "UINT")
+                            {
+                                return "Word Unsigned";
+                            }
+                            break;
                         case 'D':
                             if (type == "DINT")
                             {
@@ -735,6 +741,12 @@ namespace SvDrivers
                                 return "bit";
                             }
                             break;
+                        case 'U':
+                            if (type == "UDINT")
+                            {
+                                return "DWord Unsigned";
+                            }
+                            break;
                     }
                     break;
                 case 6:
@@ -764,7 +776,7 @@ namespace SvDrivers
             }
             // The checks for %MX and %MD must come before %MW and the fallback. Any other "%M..."
             // text is treated as a coil address with only "%M" stripped, e.g. "%M12" becomes
-            // CoilStatus "12".
+            // CoilStatus "13" (coil 12).
             if (text.StartsWith("%MX"))
             {
                 IoType = "HoldingRegister";
@@ -783,8 +795,6 @@ namespace SvDrivers
             if (text.StartsWith("%MW"))
             {
                 IoType = "HoldingRegister";
-                // The part after "%MW" is passed on as-is. Here only emptiness is checked, not
-                // whether it is numeric.
                 stringAddress = text.Substring(3);
             }
             else
@@ -792,11 +802,14 @@ namespace SvDrivers
                 IoType = "CoilStatus";
                 stringAddress = text.Substring(2);
             }
-            if (string.IsNullOrWhiteSpace(stringAddress))
+            // %MW and %M numbers are zero-based and the Modbus library counts from 1: %MW30 is
+            // passed on as "31", so it reads register 30.
+            if (!int.TryParse(stringAddress, out var number))
             {
                 error = 102;
                 return false;
             }
+            stringAddress = (number + 1).ToString();
             return true;
         }
 
@@ -829,17 +842,17 @@ namespace SvDrivers
                 error = 102;
                 return false;
             }
-            // Each %MD index covers two 16-bit registers, zero-based: %MD10 becomes register 20.
-            // The 2L multiplier keeps the product in long, so large indexes are caught by the
-            // 65535 check instead of wrapping.
+            // Each %MD index covers two 16-bit registers, zero-based: %MD10 is register 20, passed
+            // on one-based as "21". The 2L multiplier keeps the product in long, so large indexes
+            // are caught by the 65535 check instead of wrapping.
             long num2 = num * 2L;
             if (num2 > 65535)
             {
                 error = 102;
                 return false;
             }
-            // Without a bit part, only 32-bit types (DINT, DWORD, REAL) may use %MD. A mismatch
-            // reports error 103, not 102.
+            // Without a bit part, only 32-bit types (DINT, UDINT, DWORD, REAL) may use %MD. A
+            // mismatch reports error 103, not 102.
             if (array.Length != 2)
             {
                 if (!IsDoubleWordType(type))
@@ -847,7 +860,7 @@ namespace SvDrivers
                     error = 103;
                     return false;
                 }
-                stringAddress = num2.ToString();
+                stringAddress = (num2 + 1).ToString();
                 return true;
             }
             // With a bit part, the item must be BOOL or EBOOL.
@@ -862,20 +875,20 @@ namespace SvDrivers
                 return false;
             }
             // Bits 0..31 span the two registers of the double word. Example: %MD10.20 gives
-            // register 20 + 20/16 = 21 and bit 20%16 = 4, i.e. "21.4".
+            // register 20 + 20/16 = 21 and bit 20%16 = 4, i.e. "22.4" one-based.
             long num4 = num2 + num3 / 16;
             if (num4 > 65535)
             {
                 error = 102;
                 return false;
             }
-            stringAddress = $"{num4}.{num3 % 16}";
+            stringAddress = $"{num4 + 1}.{num3 % 16}";
             return true;
         }
 
         private bool IsDoubleWordType(string type)
         {
-            return type == "DINT" || type == "DWORD" || type == "REAL";
+            return type == "DINT" || type == "UDINT" || type == "DWORD" || type == "REAL";
         }
 
         private bool IsBooleanType(string type)

@@ -102,6 +102,11 @@ public class Runtime
         return target != null;
     }
 
+    public string GetErrorInfo(int error)
+    {
+        return Errors.TableOfErrors.TryGetValue(error, out string text) ? text : null;
+    }
+
     private void CloseConnection()
     {
         isRunning = false;

@@ -12,11 +12,12 @@ namespace SvDrivers
 
             System.Net.Sockets.TcpClient mTcpClient = new System.Net.Sockets.TcpClient();
             System.Net.Sockets.UdpClient mUdpClient = new System.Net.Sockets.UdpClient();
+            System.IO.Ports.SerialPort mSerialPort = null;
 
             int nSleep = 0;
 
-            // The check is an exact type match, so a subclass of TcpClient or UdpClient falls
-            // through to -10.
+            // The check is an exact type match, so a subclass of TcpClient, UdpClient or
+            // SerialPort falls through to -10.
             if (obj.GetType() == mTcpClient.GetType())
             {
                 mTcpClient = (System.Net.Sockets.TcpClient)obj;
@@ -26,6 +27,12 @@ namespace SvDrivers
             {
                 mUdpClient = (System.Net.Sockets.UdpClient)obj;
                 mTcpClient = null;
+            }
+            else if (obj.GetType() == typeof(System.IO.Ports.SerialPort))
+            {
+                mSerialPort = (System.IO.Ports.SerialPort)obj;
+                mTcpClient = null;
+                mUdpClient = null;
             }
             else
             {
@@ -100,6 +107,32 @@ namespace SvDrivers
                 {
                     return nRead;
                 }
+            }
+            else if (mSerialPort != null)
+            {
+                if (nSendSize > 0)
+                {
+                    mSerialPort.Write(msgSend, nSendOffset, nSendSize);
+                }
+
+                if (nReceiveSize <= 0)
+                {
+                    return nRead;
+                }
+
+                // Gives the device time to reply: 3 ms per expected byte above 15 bytes, else 30
+                // ms. For example, 20 bytes waits 60 ms.
+                if (nReceiveSize > 15)
+                    nSleep = nReceiveSize * 3;
+                else
+                    nSleep = 30;
+
+                System.Threading.Thread.Sleep(nSleep);
+
+                // Returns only the bytes buffered so far, which may be fewer than requested.
+                nRead = mSerialPort.Read(msgReceive, nReceiveOffset, nReceiveSize);
+
+                return nRead;
             }
             else
             {

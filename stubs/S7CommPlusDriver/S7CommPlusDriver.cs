@@ -1,8 +1,10 @@
 // Stand-in for the S7CommPlusDriver library (Siemens S7-1200/1500 symbolic access): only the members the
 // Siemens TIA driver (020) calls. No S7comm-plus/TLS traffic: each PLC is an in-memory device per host that keeps,
 // per access sequence (ItemAddress), the variable's name, soft data type and last written value, so a second
-// connection to the same host sees what the first one wrote. Variables come into being when they are first written
-// (PlcTags.WriteTags); Browse and getPlcTagBySymbol list and find them by name. Reading an address the device does
+// connection to the same host sees what the first one wrote. A PLC starts with the variables the symbols file beside
+// this assembly (S7CommPlusDriver.symbols) gives for its host, one per line "host;name;type;access sequence[;value]"
+// with the soft data type's short name (e.g. "127.0.0.1;DB1.Counter;INT;8A0E0001.A;7"); further variables come into
+// being when they are first written (PlcTags.WriteTags). Browse and getPlcTagBySymbol list and find them by name. Reading an address the device does
 // not hold fails the whole ReadTags call. The device holds no type descriptions, UDTs or block XML: getTypeInfoByRelId
 // returns null, HasTypeInfo false, GetBlockXml an error, and the type-info cache is only kept and given back.
 // PlcTag.ToString() gives a four-character quality field ("Good" or "Bad ") followed by the value as text.
@@ -12,6 +14,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using S7CommPlusDriver.ClientApi;
@@ -391,7 +394,7 @@ namespace S7CommPlusDriver
         }
 
         /// <summary>"localhost" and 127.0.0.1 name the same device.</summary>
-        private static string HostKey(string address)
+        internal static string HostKey(string address)
         {
             string key = address.Trim();
             return key.StartsWith("localhost", StringComparison.OrdinalIgnoreCase) ? "127.0.0.1" + key.Substring(9) : key;
@@ -435,7 +438,38 @@ namespace S7CommPlusDriver
             internal object Value;
         }
 
-        internal static Device For(string host) => devices.GetOrAdd(host, _ => new Device());
+        internal static Device For(string host) => devices.GetOrAdd(host, Load);
+
+        /// <summary>A PLC with the variables the symbols file gives for its host.</summary>
+        private static Device Load(string host)
+        {
+            var device = new Device();
+            string path = Path.Combine(Path.GetDirectoryName(typeof(Device).Assembly.Location) ?? string.Empty, "S7CommPlusDriver.symbols");
+            if (!File.Exists(path))
+            {
+                return device;
+            }
+            foreach (string line in File.ReadAllLines(path))
+            {
+                string[] fields = line.Split(';');
+                if (fields.Length < 4 || !string.Equals(S7CommPlusConnection.HostKey(fields[0]), host, StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+                object type = typeof(SoftDataType).GetField("S7COMMP_SOFTDATATYPE_" + fields[2].Trim().ToUpperInvariant())?.GetValue(null);
+                PlcTag tag = type == null ? null : PlcTags.TagFactory(fields[1].Trim(), new ItemAddress(fields[3]), (uint)type);
+                if (tag == null)
+                {
+                    continue;
+                }
+                if (fields.Length > 4)
+                {
+                    tag.Raw = fields[4].Trim();
+                }
+                device.Write(tag.Name, tag.Address.AccessSequence, tag.Datatype, tag.Raw);
+            }
+            return device;
+        }
 
         internal List<Variable> Variables()
         {
