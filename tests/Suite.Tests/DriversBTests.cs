@@ -153,14 +153,14 @@ namespace Suite.Tests
                 new[] { ("Type", "TCP/IP"), ("Ip", "10.255.255.1.1.1"), ("Port", "851"), ("RemoteIp", "10.255.255.1"), ("LocalNetId", "127.0.0.2.1.1"), ("UseLocalRoute", "TwinCAT") },
                 "Driver Twincat-ADS - Unexpected exception on connect");
 
-        // A tiny Modbus TCP responder on loopback: holding registers and coils in memory (function codes 1, 3, 5, 6,
-        // 15, 16); the port is returned.
-        private static int StartModbusResponder(CancellationToken stop)
+        // A tiny Modbus TCP responder on loopback: holding registers (the given ones, or 1000 new) and coils in memory
+        // (function codes 1, 3, 5, 6, 15, 16); the port is returned.
+        internal static int StartModbusResponder(CancellationToken stop, ushort[] registers = null)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             stop.Register(listener.Stop);
-            var registers = new ushort[1000];
+            registers ??= new ushort[1000];
             var coils = new bool[1000];
             _ = Task.Run(async () =>
             {
