@@ -174,5 +174,46 @@ namespace Suite.Tests
                 File.Delete(symbols);
             }
         }
+
+        // The Siemens-TIA driver over the AGLink stand-in: a PLC given its tags in the device file; the driver loads the
+        // PLC's symbols (into its symbol cache file), reads DB1.Speed and writes a new value that a second document reads
+        // back. A PLC that is not on this machine never answers: its tag goes bad and the log has the driver's text.
+        [Fact]
+        public void SiemensTiaMovesAValueBothWaysOverAGLink()
+        {
+            string device = Path.Combine(AppContext.BaseDirectory, "AGLink.device");
+            File.WriteAllText(device, "127.0.0.3;PLC_1.Blocks.DB1.Speed;S7_Int;12\n");
+            // The driver keeps the PLC's symbols in TiaPoints<IP>_<connection>.agl in the working folder.
+            string[] cache = { "TiaPoints127.0.0.3_1.agl", "TiaPoints127.0.0.3_2.agl", "TiaPointsplc.invalid_1.agl" };
+            try
+            {
+                foreach (string file in cache)
+                    File.Delete(file);
+                (string, string)[] Props(string ip, string connType) =>
+                    new[] { ("IP", ip), ("ConnType", connType), ("GetSymbols", "PLC"), ("TiaProjectPath", ""), ("ForceDonwloadPoints", "False"), ("Timeout", "1") };
+                Run(new[] { ("Val", "Siemens-TIA/Plc", "Blocks.DB1.Speed¨Integer", (string)null), ("Echo", "Siemens-TIA/Plc2", "Blocks.DB1.Speed¨Integer", null),
+                        ("Dead", "Siemens-TIA/Far", "Blocks.DB1.Speed¨Integer", null) },
+                    new[] { ("Siemens-TIA", "Plc", Props("127.0.0.3", "HMI")), ("Siemens-TIA", "Plc2", Props("127.0.0.3", "ES")), ("Siemens-TIA", "Far", Props("plc.invalid", "HMI")) },
+                    (hasLog, text) =>
+                    {
+                        DriverTests.WaitFor(() => Tag("Echo").Value.ValueString == "12" && Tag("Val").Quality.ValueInt == 192, 30000);
+                        Assert.True("12" == Tag("Echo").Value.ValueString, Tag("Echo").Value.ValueString + ": " + text());
+                        TagManager.ChangeTagProperty("Main/Val.Value", "345");
+                        DriverTests.WaitFor(() => Tag("Echo").Value.ValueString == "345", 30000);
+                        Assert.True("345" == Tag("Echo").Value.ValueString, Tag("Echo").Value.ValueString + ": " + text());
+                        Assert.Equal(192, Tag("Echo").Quality.ValueInt);
+
+                        DriverTests.WaitFor(() => Tag("Dead").Quality.ValueInt == 0 && hasLog("Error on connect..."));
+                        Assert.True(hasLog("Error on connect..."), text());
+                        Assert.Equal(0, Tag("Dead").Quality.ValueInt);
+                    });
+            }
+            finally
+            {
+                File.Delete(device);
+                foreach (string file in cache)
+                    File.Delete(file);
+            }
+        }
     }
 }

@@ -1106,7 +1106,7 @@ namespace SvDrivers
 
 		public delegate void ReadFinishHandler(DriverItem item);
 		public delegate void WriteFinishHandler(DriverItem item);
-		public delegate void SendLogHandler(short level, string message);
+		public delegate void SendLogHandler(int level, string message);
 		#endregion	
 
 		public List<DriverItem> GetPLCTags()
@@ -1511,6 +1511,9 @@ namespace SvDrivers
 			public int RetryCount;
 			public int LastErrorCode;
 			public int LastUpdateTicks;
+			public int DeviceNumber;
+			public int ConnectionNumber;
+			public int PlcConnectionNumber;
 		}
 	}
 }

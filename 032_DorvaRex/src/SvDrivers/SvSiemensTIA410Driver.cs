@@ -4,7 +4,6 @@ using System.Threading;
 using System.Timers;
 using System.Net.Security;
 using System.Security.Cryptography;
-using AGL4DotNET;
 using Microsoft.Win32;
 using Timer = System.Timers.Timer;
 
