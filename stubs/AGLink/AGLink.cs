@@ -154,7 +154,7 @@ namespace Accon.AGLink
             internal readonly List<Node> Children = new List<Node>();
         }
 
-        /// <summary>The library takes any key here; the in-memory PLCs need none.</summary>
+        /// <summary>The stand-in has no activation of its own: the key is not looked at and nothing is unlocked.</summary>
         public static int Activate(string key) => 0;
 
         public static int GetErrorMsg(int errNr, out string errorMsg)
