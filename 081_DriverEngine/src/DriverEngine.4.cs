@@ -25,7 +25,7 @@ namespace DriverEngine
                     foreach (ITypeString tagString in tagStrings)
                     {
                         ITag tag = tagString as ITag;
-                        if (tag == null || tag.CommUri.Server != ServerType.None.ToString())
+                        if (tag == null || tag.CommUri.Server != ServerType.Driver.ToString())
                             continue;
 
                         DriverEditor.DriverDocument driverDocument = FindDocumentByTypeString(tag);

@@ -405,7 +405,7 @@ namespace HistoryEngine
             bool hasTsFormat = document.DefaultItem != null && document.DefaultItem.TsFormatIndex != 0;
 
             // Expected columns are the start and end dates, plus one value column per
-            // non-timestamp item, doubled when qualities are stored, plus one for the timestamp
+            // item with a tag name, doubled when qualities are stored, plus one for the timestamp
             // format when set. For example, 3 items with quality and a format give 3*2+2+1 = 9
             // columns.
             int firstColumnsCount = document.Items.Count(x => !string.IsNullOrEmpty(x.TagName)) * (document.StoreQuality ? 2 : 1)

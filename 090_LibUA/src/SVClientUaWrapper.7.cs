@@ -152,13 +152,13 @@ namespace LibUA
                             // variable is not passed on, so each call gets the null documentName.
                             foreach (string uriSubsKey in DocumentNames)
                             {
-                                UpdateStatusTagByDocFullName(5, 1, documentName);
+                                UpdateCounters(TransactionResult.NotConnected, MessageNature.InSubscription, documentName);
                             }
                         }
                     }
                     else
                     {
-                        UpdateStatusTagByDocFullName(5, 1, documentName);
+                        UpdateCounters(TransactionResult.NotConnected, MessageNature.InSubscription, documentName);
                     }
 
                     return;
@@ -306,8 +306,8 @@ namespace LibUA
                                                              RuntimeSource.OPCUA_Client,
                                                              subscriptionError);
 
-                            iTag.Quality.Value = (Int32)EnumQuality.Bad;
-                            UpdateStatusTagByDocFullName(1, 1, documentName);
+                            iTag.Quality.Value = (Int32)EnumQuality.ConfigurationError;
+                            UpdateCounters(TransactionResult.Error, MessageNature.InSubscription, documentName);
                         }
 
                         // The handle advances for skipped items too, so each handle stays tied to
@@ -367,8 +367,8 @@ namespace LibUA
                                                                                      RuntimeSource.OPCUA_Client,
                                                                                      subscriptionError);
 
-                                                    UpdateStatusTagByDocFullName(3, 1, documentName);
-                                                    item.Key.Quality.Value = (Int32)EnumQuality.Bad;
+                                                    UpdateCounters(TransactionResult.SubscriptionError, MessageNature.InSubscription, documentName);
+                                                    item.Key.Quality.Value = (Int32)EnumQuality.ConfigurationError;
                                                 }
                                             }
                                         }
@@ -376,7 +376,7 @@ namespace LibUA
                                 }
                                 else
                                 {
-                                    UpdateStatusTagByDocFullName(0, 1, documentName);
+                                    UpdateCounters(TransactionResult.Good, MessageNature.InSubscription, documentName);
                                 }
                             }
                         }
@@ -386,10 +386,10 @@ namespace LibUA
                 {
                     foreach (ITag itemKey in items.Keys)
                     {
-                        itemKey.Quality.Value = (Int32)EnumQuality.Bad;
+                        itemKey.Quality.Value = (Int32)EnumQuality.ConfigurationError;
                     }
 
-                    UpdateStatusTagByDocFullName(4, 1, documentName);
+                    UpdateCounters(TransactionResult.SubscriptionFailed, MessageNature.InSubscription, documentName);
                     string errorSubscription = string.Format(ConfigSuite.Internationalization.StringTable.OpcUA_Subscription_Error, EndpointUrl, Port, status);
 
                     Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,

@@ -230,6 +230,35 @@ namespace LibUA
             driverStatus.UpdateStatusTagByDocFullNameDocument(status, code, docFullName);
         }
 
+        /// <summary>
+        /// The result of a transaction with the server, as the document's status tag shows it (0 is good).
+        /// </summary>
+        private enum TransactionResult
+        {
+            Good = 0,
+            Error = 1,
+            SubscriptionError = 3,
+            SubscriptionFailed = 4,
+            NotConnected = 5
+        }
+
+        /// <summary>
+        /// The side of a document a transaction belongs to, as DriverStatus numbers its status tags (1 is the read
+        /// side, where subscriptions report).
+        /// </summary>
+        private enum MessageNature
+        {
+            InSubscription = 1
+        }
+
+        /// <summary>
+        /// Writes the result of a transaction into the status tag of the document's side.
+        /// </summary>
+        private void UpdateCounters(TransactionResult result, MessageNature nature, string documentName)
+        {
+            UpdateStatusTagByDocFullName((int)result, (int)nature, documentName);
+        }
+
         private void UpdateStatusTag(int status, int code, IDriverAsDeviceDocument document = null)
         {
             DriverStatus driverStatus = Status;

@@ -23,7 +23,7 @@ namespace Suite.Tests
             "<DateFormat>yyyy-MM-dd</DateFormat><DateSeparator>-</DateSeparator><TimeFormat>HH:mm:ss</TimeFormat>" +
             "</ProjectSettings>";
 
-        private static ITag NewTag(TagManager main, TagFactory factory, string name, string group, string item)
+        internal static ITag NewTag(TagManager main, TagFactory factory, string name, string group, string item)
         {
             ITag tag = (ITag)factory.Create(EnumTagType.String);
             Assert.True(main.Add(name, tag));
@@ -32,7 +32,7 @@ namespace Suite.Tests
         }
 
         // Saved with the project's own document class, as the configuration suite saves it.
-        private static void SaveDocument(DriverEditor.DriverEditor editor, string type, string name, params (string Name, string Value)[] props)
+        internal static void SaveDocument(DriverEditor.DriverEditor editor, string type, string name, params (string Name, string Value)[] props)
         {
             Directory.CreateDirectory(Path.Combine(editor.Path, type));
             var doc = new DriverDocument { Editor = editor, HasFile = true };
@@ -47,7 +47,7 @@ namespace Suite.Tests
             Assert.True(File.Exists(doc.Path));
         }
 
-        private static void WaitFor(Func<bool> done, int ms = 10000)
+        internal static void WaitFor(Func<bool> done, int ms = 10000)
         {
             var watch = System.Diagnostics.Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < ms)

@@ -73,9 +73,7 @@ namespace WebAppServerApi.Controllers
         [HttpPost("OpenTagIntegration")] 
         public int OpenTagIntegration([FromBody] Models.SVDriverModel.DriverModel model) => ZentaDex.Libs.SVDrivers.OpenTagIntegration(model.DocName, model.Type);
         
-#if WINDOWS
         [HttpPost("BrowseItem")] 
         public int BrowseItem([FromBody] Models.SVDriverModel.DriverModel model) => ZentaDex.Libs.SVDrivers.BrowseItem(model.DocName, model.Type, "");
-#endif
     }
 }

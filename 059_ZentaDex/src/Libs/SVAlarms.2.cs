@@ -924,7 +924,7 @@ namespace ZentaDex.Libs
                     }
                 }
 
-                AlarmHistFilter filter = new AlarmHistFilter(-1);
+                AlarmHistFilter filter = new AlarmHistFilter(AlarmHistFilter.FilterLevel.TAGS);
                 // A priority filter is added only when priorities are given. An empty list leaves
                 // priority unfiltered. The values are boxed into objects because the filter holds
                 // object lists.

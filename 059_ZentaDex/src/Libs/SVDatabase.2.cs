@@ -706,7 +706,7 @@ namespace ZentaDex.Libs
                 // creation call are not caught here.
                 Monitor.Enter(lockObj, ref lockTaken);
                 if (!RuntimeConfiguration.Program.IsRemote)
-                    flag = DatabaseUtil.CreateDatabase(docName, connectionItem, action, retryInterval, timeout);
+                    flag = DatabaseUtil.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
                 else
                     flag = DbConnectionClientHelper.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
             }

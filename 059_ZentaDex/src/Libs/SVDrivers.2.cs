@@ -4,6 +4,7 @@ using ConfigSuite.ProjectSettings.LogLevel;
 using DriverEditor.Util;
 using Kernel.AppClient;
 using Kernel.Helpers;
+using Kernel.Helpers.Drivers;
 using Kernel.Messages;
 using RuntimeConfiguration = ConfigSuite.RuntimeConfiguration;
 using System.Collections.Generic;
@@ -220,6 +221,110 @@ namespace ZentaDex.Libs
             return DriverUtil.OpenTagIntegration(docName, type);
 #else
             // The tag integration dialog is a window of the Windows viewer; the Linux build has no viewer.
+            return 4;
+#endif
+        }
+
+        /// <summary>
+        /// Creates a new tag for an item selected from the OPC browser dialog.
+        /// <para>Only valid for OPC UA driver</para>  
+        /// </summary>
+        /// <param name="docName">Project path e.g.: "ImportStatic"</param>
+        /// <param name="type">Driver type; Possible values: "OPC UA", "OPC UA Client"</param>
+        /// <param name="tagName">Name of the new tag to create</param>
+        [DrasaLin(
+            "int BrowseItem(string docName, string type, string tagName)",
+            "ZentaDex_PHIDrivers_BrowseItem")]
+        public static int BrowseItem(string docName, string type, string tagName)
+        {
+            OpcUaTagIntegrationContext context = null;
+
+            // The viewer check runs first, so a non-viewer caller gets 4 even when the type is also
+            // wrong. Return codes: 0 appended, -1 dialog cancelled, 1 context or append failure, 2 not
+            // an OPC UA type, 3 driver document not found, 4 not in viewer.
+            if (!RuntimeConfiguration.Program.IsViewer)
+            {
+                var message = string.Format(StringTable.SVDriver_ViewerOnly, "SVDrivers.BrowseItem");
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, message);
+                return 4;
+            }
+
+            // Checked before any context lookup, so a non-OPC UA type never reaches the connection
+            // code. Unlike most members here, this method calls DriverUtil and DriversClientHelper
+            // without looking at Program.IsRemote.
+            if (DriverUtil.GetDriverServerType(type) != ServerType.OpcUA)
+            {
+                var typeMessage = string.Format(StringTable.SVDriver_InvalidType, type, "SVDrivers.BrowseItem", "\"OPC UA\", \"OPC UA Client\"");
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, typeMessage);
+                return 2;
+            }
+
+            context = DriversClientHelper.GetOpcUaTagIntegrationContext(docName, type);
+
+            if (context == null)
+            {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver,
+                    "SVDrivers.BrowseItem could not resolve the OPC UA connection context.");
+                return 1;
+            }
+
+            // Status 3 must be tested before the generic nonzero test below; otherwise a missing
+            // driver document would be reported as 1 instead of 3.
+            if (context.Status == 3)
+            {
+                var driverFilePath = DriverUtil.GetDriverFilePath(docName, type);
+                var notFoundMessage = string.Format(StringTable.SVDriver_DocumentNotFound, "SVDrivers.BrowseItem", driverFilePath);
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, notFoundMessage);
+                return 3;
+            }
+
+            // Any other nonzero status maps to 1, the same code as a null context; only the log
+            // message tells them apart.
+            if (context.Status != 0)
+            {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver,
+                    "SVDrivers.BrowseItem could not resolve the OPC UA connection context.");
+                return 1;
+            }
+
+#if WINDOWS
+            var browser = new Editors.Controls.OPCUABrowser(
+                context.BuildServerPath(),
+                "",
+                docName, 
+                context.IsAnonymous,
+                context.Username,
+                context.Password,
+                context.SecurityMode,
+                context.SecurityPolicy); 
+            // ShowDialog returns bool?, so both false and null count as cancel. The method then
+            // returns -1 and appends nothing.
+            if (browser.ShowDialog() != true)
+            {
+                return -1;
+            }
+
+            // The new tag gets a single configuration, "Item", holding the node picked in the browser.
+            var configs = new Dictionary<string, Dictionary<string, string>>
+            {
+                [tagName] = new Dictionary<string, string>
+                {
+                    {"Item", browser.SelectedNode}
+                }
+            };
+
+            // This is the only path that returns 0. It passes true as the last argument, where the
+            // script AppendTags overload passes false.
+            if (DriversClientHelper.AppendTagsQuiet(docName, type, configs, true))
+                return 0;
+
+            // An append failure also returns 1, so callers cannot tell it apart from a context failure
+            // by the code alone.
+            var appendMessage = string.Format(StringTable.SVDriver_ErrorAppendTag, tagName, "SVDrivers.BrowseItem");
+            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, appendMessage);
+            return 1;
+#else
+            // The OPC UA browser is a window of the Windows viewer; the Linux build has no viewer.
             return 4;
 #endif
         }

@@ -50,6 +50,17 @@ public class AlarmHistFilter
         set => _tagsGroup = value;
     }
 
+    /// <summary>
+    /// Limits a filter is created with (a Limit of zero or less returns every event).
+    /// </summary>
+    public static class FilterLevel
+    {
+        /// <summary>
+        /// A query by tags: every event of the tags, no row limit.
+        /// </summary>
+        public const int TAGS = -1;
+    }
+
     public AlarmHistFilter(int limit)
     {
         Limit = limit;

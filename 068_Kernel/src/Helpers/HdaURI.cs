@@ -231,12 +231,12 @@ namespace Kernel.Helpers
 
     // Server is checked before Group, so a URI with both changed reports "Server".
     if (oldConfig.Server != newConfig.Server || (oldConfig.Server == ServerType.None.ToString()
-        && newConfig.Server == ServerType.None.ToString()))
+        && newConfig.Server == ServerType.External.ToString()))
         return "Server";
     else
 
             if (oldConfig.Group != newConfig.Group || (oldConfig.Server == ServerType.None.ToString()
-            && newConfig.Server == ServerType.None.ToString()))
+            && newConfig.Server == ServerType.External.ToString()))
         return "Group";
     else
 

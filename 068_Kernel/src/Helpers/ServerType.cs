@@ -19,6 +19,11 @@ namespace Kernel.Helpers
         OpcUA,
         Database,
         Driver,
-        Simulation
+        Simulation,
+        /// <summary>
+        /// A server outside the project's own communication types; set last so the values above keep their numbers
+        /// (DriverUtil indexes its editor tables by them).
+        /// </summary>
+        External
     } 
 }

@@ -196,7 +196,7 @@ namespace Kernel.Security
             if (CheckForDelay())
                 {
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Security, string.Format(StringTable.SecurityHandler_LoginBlocked_Msg, ProjectSettingsHandler.SecuritySettings.LoginBlockedTime));
-                return LoginError.UserDisabled;
+                return LoginError.DelayedLogin;
                 }
 
             // Once the window has passed, the block timestamp is cleared. The failed-attempt

@@ -65,6 +65,11 @@ namespace Kernel.Tag
 
         #endregion
 
+        // The cached fake tags of GetFakeTag for the integer and string types (the other types use the viewer tag
+        // fields).
+        private static TagInteger lb6VC49a7Z;
+        private static TagString IVbVKdbM5M;
+
         /// <summary>
         /// Gets a fake Tag filled with hard coded value. Used for backups
         /// </summary>
@@ -77,10 +82,10 @@ namespace Kernel.Tag
             switch (tagType)
             {
                 case "Integer":
-                    if (m_tgSequenceNumber == null)
-                        m_tgSequenceNumber = new TagFactory().Create(EnumTagType.Integer) as TagInteger;
+                    if (lb6VC49a7Z == null)
+                        lb6VC49a7Z = new TagFactory().Create(EnumTagType.Integer) as TagInteger;
 
-                    return m_tgSequenceNumber;
+                    return lb6VC49a7Z;
                 case "Boolean":
                     if (m_tgBoolIsPartOfRecipe == null)
                         m_tgBoolIsPartOfRecipe = new TagFactory().Create(EnumTagType.Boolean) as TagBool;
@@ -92,10 +97,10 @@ namespace Kernel.Tag
 
                     return m_tgMilliSeconds;
                 case "String":
-                    if (m_tgBaseModelSequenceNumber == null)
-                        m_tgBaseModelSequenceNumber = new TagFactory().Create(EnumTagType.String) as TagString;
+                    if (IVbVKdbM5M == null)
+                        IVbVKdbM5M = new TagFactory().Create(EnumTagType.String) as TagString;
 
-                    return m_tgBaseModelSequenceNumber;
+                    return IVbVKdbM5M;
                 case "DateTime":
                     if (m_tgDateCurrentTime == null)
                         m_tgDateCurrentTime = new TagFactory().Create(EnumTagType.DateTime) as TagDateTime;

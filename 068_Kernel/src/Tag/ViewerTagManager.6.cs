@@ -177,6 +177,12 @@ namespace Kernel.Tag
 		#endregion
 
 		#region Extenssions
+		// The subscription-key registry: every registered key, the keys still pending for the server and the keys
+		// marked for a refresh (RegisterKey, ClearPendingKeys, MarkForRefresh). Created by the static constructor.
+		private static HashSet<string> SLaV7Wcqm0;
+		private static HashSet<string> xQ9VU7GLrx;
+		private static HashSet<string> XuCVyh2xl8;
+
 		private static void RegisterKey(TagKey key)
 		{
 			// A null key is ignored.
@@ -188,8 +194,8 @@ namespace Kernel.Tag
 				{
 					// Registering also adds the key to the pending set; ClearPendingKeys empties
 					// only that set and keeps registrations.
-					ViewerTagManager.m_viewerTagsSuperSet.Add(key.ToString());
-					ViewerTagManager.m_serverEventViewerTags.Add(key.ToString());
+					ViewerTagManager.SLaV7Wcqm0.Add(key.ToString());
+					ViewerTagManager.xQ9VU7GLrx.Add(key.ToString());
 				}
 				finally
 				{
@@ -227,7 +233,7 @@ namespace Kernel.Tag
 				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
-					result = ViewerTagManager.m_viewerTagsSuperSet.Contains(key);
+					result = ViewerTagManager.SLaV7Wcqm0.Contains(key);
 				}
 				finally
 				{
@@ -267,7 +273,7 @@ namespace Kernel.Tag
 				{
 					// Single | keeps every Remove running, so the key leaves all three sets; true
 					// if any of them held it.
-					bool flag2 = ViewerTagManager.m_viewerTagsSuperSet.Remove(key) | ViewerTagManager.m_serverEventViewerTags.Remove(key) | ViewerTagManager.m_unitStaticViewerTags.Remove(key);
+					bool flag2 = ViewerTagManager.SLaV7Wcqm0.Remove(key) | ViewerTagManager.xQ9VU7GLrx.Remove(key) | ViewerTagManager.XuCVyh2xl8.Remove(key);
 					result = flag2;
 				}
 				finally
@@ -283,7 +289,7 @@ namespace Kernel.Tag
 			Monitor.Enter(ViewerTagManager.m_oLock);
 			try
 			{
-				ViewerTagManager.m_serverEventViewerTags.Clear();
+				ViewerTagManager.xQ9VU7GLrx.Clear();
 			}
 			finally
 			{
@@ -296,13 +302,50 @@ namespace Kernel.Tag
 			Monitor.Enter(ViewerTagManager.m_oLock);
 			try
 			{
-				ViewerTagManager.m_viewerTagsSuperSet.Clear();
-				ViewerTagManager.m_serverEventViewerTags.Clear();
-				ViewerTagManager.m_unitStaticViewerTags.Clear();
+				ViewerTagManager.SLaV7Wcqm0.Clear();
+				ViewerTagManager.xQ9VU7GLrx.Clear();
+				ViewerTagManager.XuCVyh2xl8.Clear();
 			}
 			finally
 			{
 				Monitor.Exit(ViewerTagManager.m_oLock);
+			}
+		}
+
+		/// <summary>
+		/// Empties the viewer's caches: the subscription-key registry and the property-name cache.
+		/// </summary>
+		private static void ResetViewerCaches()
+		{
+			ViewerTagManager.ClearAllKeys();
+			ViewerTagManager.RefreshCache();
+		}
+
+		/// <summary>
+		/// Waits up to a second for a clear that still holds this process's clear-lock mutex, so a stop does not
+		/// return while a clear runs, then lets the mutex go.
+		/// </summary>
+		private static void ClearLockCleanupMutex()
+		{
+			Mutex mutex;
+			if (!Mutex.TryOpenExisting(ViewerTagManager.CLEAR_LOCK_MUTEX_NAME, out mutex))
+			{
+				return;
+			}
+			using (mutex)
+			{
+				try
+				{
+					if (mutex.WaitOne(1000))
+					{
+						mutex.ReleaseMutex();
+					}
+				}
+				catch (AbandonedMutexException)
+				{
+					// The wait took over a mutex whose owner ended without releasing it.
+					mutex.ReleaseMutex();
+				}
 			}
 		}
 
@@ -322,14 +365,14 @@ namespace Kernel.Tag
 				{
 					// Only registered keys can be marked; an unknown key returns false and is not
 					// queued.
-					bool flag2 = !ViewerTagManager.m_viewerTagsSuperSet.Contains(text);
+					bool flag2 = !ViewerTagManager.SLaV7Wcqm0.Contains(text);
 					if (flag2)
 					{
 						result = false;
 					}
 					else
 					{
-						ViewerTagManager.m_unitStaticViewerTags.Add(text);
+						ViewerTagManager.XuCVyh2xl8.Add(text);
 						result = true;
 					}
 				}
@@ -354,15 +397,15 @@ namespace Kernel.Tag
 			{
 				// A refresh runs only when the given key is itself marked; otherwise the other
 				// marked keys stay queued for a later call.
-				bool flag2 = !ViewerTagManager.m_unitStaticViewerTags.Contains(key.ToString()) || ViewerTagManager.m_unitStaticViewerTags.Count == 0;
+				bool flag2 = !ViewerTagManager.XuCVyh2xl8.Contains(key.ToString()) || ViewerTagManager.XuCVyh2xl8.Count == 0;
 				if (flag2)
 				{
 					return false;
 				}
 				// The marked keys are copied and the set is emptied under the lock, so the fetch
 				// below runs without holding it.
-				list = ViewerTagManager.m_unitStaticViewerTags.ToList<string>();
-				ViewerTagManager.m_unitStaticViewerTags.Clear();
+				list = ViewerTagManager.XuCVyh2xl8.ToList<string>();
+				ViewerTagManager.XuCVyh2xl8.Clear();
 			}
 			finally
 			{
@@ -385,9 +428,9 @@ namespace Kernel.Tag
 				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
-					ViewerTagManager.m_viewerTagsSuperSet.Clear();
-					ViewerTagManager.m_serverEventViewerTags.Clear();
-					ViewerTagManager.m_unitStaticViewerTags.Clear();
+					ViewerTagManager.SLaV7Wcqm0.Clear();
+					ViewerTagManager.xQ9VU7GLrx.Clear();
+					ViewerTagManager.XuCVyh2xl8.Clear();
 				}
 				finally
 				{

@@ -44,11 +44,33 @@ namespace Kernel.Tag
         /// This set is the union of the server-event set and the unit-static set, so keep all three
         /// in step.
         /// </summary>
-        private static readonly HashSet<string> m_viewerTagsSuperSet = new HashSet<string>();
+        private static readonly HashSet<string> m_viewerTagsSuperSet = new HashSet<string>
+        {
+            TagDefinition.IS_PART_OF_RECIPE,
+            TagDefinition.CURRENT_DATE_BASE_MODEL,
+            TagDefinition.CURRENT_MILLISECOND,
+            TagDefinition.UNIT_NAME,
+#pragma warning disable CS0618
+            TagDefinition.UNIT_NUMBER,
+#pragma warning restore CS0618
+            TagDefinition.UNIT_TITLE
+        };
 
-        private static readonly HashSet<string> m_serverEventViewerTags = new HashSet<string>();
+        private static readonly HashSet<string> m_serverEventViewerTags = new HashSet<string>
+        {
+            TagDefinition.IS_PART_OF_RECIPE,
+            TagDefinition.CURRENT_DATE_BASE_MODEL,
+            TagDefinition.CURRENT_MILLISECOND
+        };
 
-        private static readonly HashSet<string> m_unitStaticViewerTags = new HashSet<string>();
+        private static readonly HashSet<string> m_unitStaticViewerTags = new HashSet<string>
+        {
+            TagDefinition.UNIT_NAME,
+#pragma warning disable CS0618
+            TagDefinition.UNIT_NUMBER,
+#pragma warning restore CS0618
+            TagDefinition.UNIT_TITLE
+        };
 
         private static readonly object m_rValueLock = new object();
         private static Dictionary<string, string> m_unitStaticValuesCache = new Dictionary<string, string>();
@@ -82,8 +104,8 @@ namespace Kernel.Tag
         private static TagBool m_tgBoolIsPartOfRecipe;
         private static TagDateTime m_tgDateCurrentTime;
         private static TagFloat m_tgMilliSeconds;
-        private static TagInteger m_tgSequenceNumber;
-        private static TagString m_tgBaseModelSequenceNumber;
+        private static SequenceNumberTag.Counter m_tgSequenceNumber;
+        private static BaseModelSequenceNumberTag.Counter m_tgBaseModelSequenceNumber;
         public static bool IsRunning
         {
             get { return m_bIsRunning; }
@@ -111,7 +133,7 @@ namespace Kernel.Tag
                 {
                     // On re-initialisation the existing dictionary is kept and only the viewer
                     // caches are reset.
-                    ClearAllKeys();
+                    ResetViewerCaches();
                 }
 
                 Paths.Project = HelpersServiceClients.GetProjectPath();
@@ -153,7 +175,8 @@ namespace Kernel.Tag
                 m_tdpDictionaryTags = null;
             }
 
-            ClearAllKeys();
+            ClearLockCleanupMutex();
+            ResetViewerCaches();
 
             if (m_tabViewPathTags != null)
             {

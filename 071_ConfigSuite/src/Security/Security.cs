@@ -21,7 +21,11 @@ namespace ConfigSuite.Security
         TwoFactorAuthenticationWaitingTOTP = 6,
         TwoFactorAuthenticationWaitingEmail = 7,
         TwoFactorAuthenticationError = 8,
-        TwoFactorAuthenticationInvalidEmail = 9
+        TwoFactorAuthenticationInvalidEmail = 9,
+        /// <summary>
+        /// Too many failed attempts: logins wait until the blocked time has passed.
+        /// </summary>
+        DelayedLogin = 10
     }
 
     /// <summary>

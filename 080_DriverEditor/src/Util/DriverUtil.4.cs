@@ -74,6 +74,7 @@ namespace DriverEditor.Util
                         return lHeader;
 
                     case ServerType.OpcDA:
+                    case ServerType.OpcUA:
                     case ServerType.Database:
                         string docPath = GetDriverFilePath(docName, type);
 
@@ -94,9 +95,9 @@ namespace DriverEditor.Util
                             // passed through unchanged.
                             lHeader.Add((enable == "TRUE" || enable == "FALSE") ? enable.ToLower() : enable);
                             lHeader.Add(dbDoc.ConnectionItem ?? "");
-                            // ONLY_WRITE maps to the write option and NOTHING to the read option.
+                            // Write maps to the write option and Read to the read option.
                             // Every other action maps to read/write.
-                            lHeader.Add(action == Actions.Write ? StringTable.VXL_OPCDA_DB_WriteOption : action == Actions.None ? StringTable.VXL_OPCDA_DB_ReadOption : StringTable.VXL_OPCDA_DB_ReadWriteOption);
+                            lHeader.Add(action == Actions.Write ? StringTable.VXL_OPCDA_DB_WriteOption : action == Actions.Read ? StringTable.VXL_OPCDA_DB_ReadOption : StringTable.VXL_OPCDA_DB_ReadWriteOption);
                             lHeader.Add(dbDoc.RetryInterval.ToString());
                             lHeader.Add(dbDoc.TimeOut.ToString());
                         }
@@ -195,7 +196,7 @@ namespace DriverEditor.Util
                                 lHeader.Add(driverDoc.IsTagChanged.ToString().ToLower());
                             }
                         }
-                        else if (serverType == ServerType.OpcDA)
+                        else if (serverType == ServerType.OpcUA)
                         {
                             lHeader = (doc as OPCUADocument).GetHeaderDataList();
                         }
@@ -249,7 +250,7 @@ namespace DriverEditor.Util
                     case ServerType.Database:
                         driverEditor = new DBEditor();
                         break;
-                    case ServerType.OpcDA:
+                    case ServerType.OpcUA:
                         driverEditor = new OPCUAEditor();
                         break;
                     case ServerType.Driver:
@@ -341,7 +342,7 @@ namespace DriverEditor.Util
                         string folderChannelPath = null;
                         if (serverType == ServerType.Driver)
                             folderChannelPath = Path.Combine(Paths.DriverPath, type + Path.DirectorySeparatorChar);
-                        else if (serverType == ServerType.OpcDA)
+                        else if (serverType == ServerType.OpcUA)
                             folderChannelPath = Paths.OPCUAClientPath;
                         else if (serverType == ServerType.OpcDA)
                             folderChannelPath = Paths.OPCDAClientPath;

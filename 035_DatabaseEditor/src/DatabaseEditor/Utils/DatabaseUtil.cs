@@ -193,6 +193,24 @@ namespace DatabaseEditor.Utils
         }
 
         /// <summary>
+        /// Create a DBDocument in the folder of its channel and save it. An empty channel name leaves the
+        /// document where dbName puts it.
+        /// </summary>
+        public static bool CreateDatabase(
+            string channelName,
+            string dbName,
+            string connectionItem,
+            int action,
+            int retryInterval,
+            int timeout)
+        {
+            if (!string.IsNullOrEmpty(channelName) && !string.IsNullOrEmpty(dbName))
+                dbName = Path.Combine(channelName, dbName);
+
+            return CreateDatabase(dbName, connectionItem, action, retryInterval, timeout);
+        }
+
+        /// <summary>
         /// Create a query for a database
         /// </summary>
         /// <param name="dbName"></param>
