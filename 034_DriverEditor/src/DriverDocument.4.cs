@@ -486,9 +486,9 @@ namespace DriverEditor
                                 if (mainTag != null)
                                 {
                                     // Element count is qty for SoftDnp3Master, with 1 when qty is
-                                    // not positive. Otherwise it is the Modbus length field (5th
-                                    // item element, at least 1) of the first element's URI.
-                                    int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : Math.Max(StringLine.GetElementInt(mainTag.CommUri.Item, 4), 1);
+                                    // not positive. Otherwise it is the length of the grid item
+                                    // built from the first element's URI.
+                                    int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
 
                                     // The run is cut at the end of the dimension. For example,
                                     // startIndex 3, length 4 and a dimension of 5 subscribe
@@ -534,7 +534,7 @@ namespace DriverEditor
                                     var mainTag = dim2[startIndex, middleIndex] as ITagComm;
                                     if (mainTag != null)
                                     {
-                                        int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : Math.Max(StringLine.GetElementInt(mainTag.CommUri.Item, 4), 1);
+                                        int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
 
                                         // The run moves along the second dimension while the first
                                         // index stays fixed.
@@ -576,7 +576,7 @@ namespace DriverEditor
                                         var mainTag = dim3[startIndex, middleIndex, endIndex] as ITagComm;
                                         if (mainTag != null)
                                         {
-                                            int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : Math.Max(StringLine.GetElementInt(mainTag.CommUri.Item, 4), 1);
+                                            int length = this.Type == DriverTypes.Dnp35 ? (qty > 0 ? qty : 1) : new TagsGridModbusItem(mainTag.CommUri.Uri, tagName).Length;
 
                                             // The run moves along the third dimension while the
                                             // first two indices stay fixed.

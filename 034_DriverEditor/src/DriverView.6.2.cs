@@ -197,6 +197,8 @@ namespace DriverEditor
                                             tag.CommUri.Server = uri.Server;
                                             tag.CommUri.Group = uri.Group;
                                             tag.CommUri.Item = uri.Item;
+                                            tag.CommUri.Transformation = uri.Transformation;
+                                            tag.CommUri.TransformationParams = uri.TransformationParams;
                                             tag.CommUri.Uri = uri.Uri;
 
                                             tag.Comm.Value = uri.Uri; // to inform driver of changed comm
@@ -262,6 +264,8 @@ namespace DriverEditor
                                         tag.CommUri.Server = uri.Server;
                                         tag.CommUri.Group = uri.Group;
                                         tag.CommUri.Item = uri.Item;
+                                        tag.CommUri.Transformation = uri.Transformation;
+                                        tag.CommUri.TransformationParams = uri.TransformationParams;
 
                                     }
 
@@ -282,6 +286,8 @@ namespace DriverEditor
                                         tmp.CommUri.Server = uri.Server;
                                         tmp.CommUri.Group = uri.Group;
                                         tmp.CommUri.Item = uri.Item;
+                                        tmp.CommUri.Transformation = uri.Transformation;
+                                        tmp.CommUri.TransformationParams = uri.TransformationParams;
 
                                         tmp.Comm.Value = uri.Uri; // to inform driver of changed comm
 

@@ -117,8 +117,9 @@ namespace ReportEditor
                         if (currentDoc != null)
                         {
                             OnUpdateMigratingDocument(currentDoc.FullNameDocument);
-                            // (The conversion of the old flow document bytes called
-                            // Migration.ConvertOldFlowDocumentBytesToNew, declared nowhere.)
+                            // The conversion takes the document by ref, so the instance saved is
+                            // the one it leaves in currentDoc.
+                            Migration.ConvertOldFlowDocumentBytesToNew(ref currentDoc);
                             currentDoc.Save();
                         }
                     }

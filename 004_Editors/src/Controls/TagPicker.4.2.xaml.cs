@@ -234,8 +234,8 @@ namespace Editors.Controls
                     return int.TryParse(value, out intValue);
                 case "Single":
                 case "Double":
-                    // Decimal and thousands separators follow the current culture.
-                    return double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out doubleValue);
+                    // Decimal and thousands separators follow the configured float format.
+                    return double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, Kernel.Helpers.Constants.CurrentFloatFormat, out doubleValue);
                 case "DateTime":
                     return DateTime.TryParse(value, out _);
                 case "Boolean":

@@ -176,7 +176,7 @@ namespace Editors.PropertyObjects {
             columns.Add(new DataGridColumn("action", "Action", string.Empty, 50, false, false, 0, "", 1, 0));
             columns.Add(new DataGridColumn("message", "Message", string.Empty, 120, false, false, 0, "", 1, 0));
             columns.Add(new DataGridColumn("comment", "Comment", string.Empty, 120, false, false, 0, "", 1, 0));
-            columns.Add(new DataGridColumn("timestamp", "Timestamp", string.Empty, 140, true, false, 3 /* a date: the column type codes of FileHelper.GetCsvValues */, "", 1, 0));
+            columns.Add(new DataGridColumn("timestamp", "Timestamp", string.Empty, 140, true, false, Kernel.DataBaseHelper.DatabaseManager.DataType.Date, "", 1, 0));
         }
         #endregion
 

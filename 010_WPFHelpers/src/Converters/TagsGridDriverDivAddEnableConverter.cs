@@ -30,8 +30,12 @@ public class TagsGridDriverDivAddEnableConverter : IValueConverter
             tag = TagManager.GetITag(value.ToString());
             if (tag != null)
             {
-                // Only String tags enable the add button, and every other tag type returns false.
                 if (tag.Type == EnumTagType.String)
+                { return true; }
+
+                // Only String and NumberInList tags enable the add button, and every other tag
+                // type returns false.
+                if (tag.Type == EnumTagType.NumberInList)
                 { return true; }
             }
         }

@@ -61,15 +61,15 @@ namespace Viewer
                     AssemblyHelper.Load(assemblyName: VConstants.MODEL_ASSEMBLY, throwError: false, withInfrastructure: false);
 
                     //Step 04 Engines
-                    engines = this.engines;
-                    // These are hooked before the first Unpause, so any start or stop event
+                    engines = Kernel.Engine.EngineManager.GetEngines();
+                    // These are hooked before the first engine.Start(), so any start or stop event
                     // raised from there reaches the handlers. Disconnect unhooks them.
                     Kernel.Engine.AbstractEngine.StartEngine += RunMatchingEngine;
                     Kernel.Engine.AbstractEngine.StopEngine += StopMatchingEngine;
 
                     foreach (Kernel.Engine.IEngine engine in engines)
                     {
-                        Kernel.Engine.AbstractEngine.Unpause();
+                        engine.Start();
                         Thread.Sleep(time);
 
                         if (token.IsCancellationRequested)
@@ -114,7 +114,7 @@ namespace Viewer
                         // loop further down.
                         foreach (Kernel.Engine.IEngine engine in engines)
                         {
-                            Kernel.Engine.AbstractEngine.Pause(engine.EngineName);
+                            engine.Pause();
                             Thread.Sleep(time);
 
                             if (token.IsCancellationRequested)
@@ -142,7 +142,7 @@ namespace Viewer
 
                             foreach (Kernel.Engine.IEngine engine in engines)
                             {
-                                Kernel.Engine.AbstractEngine.Unpause();
+                                engine.Start();
                                 Thread.Sleep(time);
 
                                 if (token.IsCancellationRequested)

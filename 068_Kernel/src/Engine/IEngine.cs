@@ -90,5 +90,24 @@ namespace Kernel.Engine
         /// Gets a value indicating if the engine is in a mandatory synchronous update
         /// </summary>
         bool IsSyncUpdate { get; }
+
+        /// <summary>
+        /// Starts the engine on its own thread; an engine that already runs goes on after a pause.
+        /// </summary>
+        void Start()
+        {
+            if (IsRunning)
+                AbstractEngine.Unpause();
+            else
+                Run(EngType.Threaded);
+        }
+
+        /// <summary>
+        /// Pauses this engine (it keeps its queued events until the pause ends).
+        /// </summary>
+        void Pause()
+        {
+            AbstractEngine.Pause(EngineName);
+        }
     }
 }

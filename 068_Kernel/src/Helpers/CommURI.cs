@@ -16,6 +16,8 @@ namespace Kernel.Helpers
         string server = "";
         string group = "";
         string item = "";
+        string transformation = "";
+        string transformationParams = "";
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -61,6 +63,24 @@ namespace Kernel.Helpers
         {
             get { return item; }
             set { if (item != value) { item = value ?? ""; SetChanged("Item"); } }
+        }
+
+        /// <summary>
+        /// The transformation applied to the value at the address (empty for none); not part of Uri.
+        /// </summary>
+        public string Transformation
+        {
+            get { return transformation; }
+            set { if (transformation != value) { transformation = value ?? ""; SetChanged("Transformation"); } }
+        }
+
+        /// <summary>
+        /// The parameters of Transformation.
+        /// </summary>
+        public string TransformationParams
+        {
+            get { return transformationParams; }
+            set { if (transformationParams != value) { transformationParams = value ?? ""; SetChanged("TransformationParams"); } }
         }
 
         /// <summary>

@@ -5,5 +5,9 @@ namespace Kernel.Helpers
     public static partial class Constants
     {
         public static bool CanUseAutocomplete { get; set; } = true;
+
+        // The number format the editors parse and show floats with (decimal and thousands separators): the current
+        // culture's.
+        public static System.Globalization.NumberFormatInfo CurrentFloatFormat => System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
     }
 }

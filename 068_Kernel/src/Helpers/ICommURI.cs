@@ -20,6 +20,11 @@ namespace Kernel.Helpers
         void SetServerFromEditorName(string name);
         string Group { get; set; }
         string Item { get; set; }
+        /// <summary>
+        /// The transformation applied to the value at the address, and its parameters.
+        /// </summary>
+        string Transformation { get; set; }
+        string TransformationParams { get; set; }
         void RegisterOnPropertyChanged(PropertyChangedEventHandler handler);
         void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler);
     }

@@ -12,6 +12,10 @@ namespace Kernel.Tag
         String,
         Float,
         Boolean,
-        DateTime
+        DateTime,
+        /// <summary>
+        /// A number picked from a list of values (the driver tag grid lets it add a division, like String).
+        /// </summary>
+        NumberInList
     }
 }
