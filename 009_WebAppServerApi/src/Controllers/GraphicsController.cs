@@ -1,17 +1,13 @@
-using Graphics.GConverter;
-using Graphics.GOM;
+#if WINDOWS
 using Graphics.Helpers;
-using Graphics.Helpers.Serialization;
+#endif
 using GrpcService;
-using GrpcService.Helpers;
 using Kernel.Helpers;
-using Kernel.Model;
 using Kernel.Tag;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using ZentaDex.Libs;
-using ServiceCommonTypes.DataTypes;
 using ServiceCommonTypes.Tags;
 using System.Data;
 using WebAppServerApi.Helpers;
@@ -26,6 +22,7 @@ public class GraphicsController : ControllerBase
 	[HttpGet("getGraphicInfo/{graphicName}")]
 	public string[] GetInitialInformations(string graphicName)
 	{
+#if WINDOWS
 		if (graphicName.Contains("*SV_SV*"))
 			graphicName = graphicName.Replace("*SV_SV*", "/");
 
@@ -110,6 +107,10 @@ public class GraphicsController : ControllerBase
 		}
 
 		return null;
+#else
+		// Linux has no screen engine (the .gra documents and symbols are the Windows graphics engine's).
+		throw new NotImplementedException("This functionality has not been implemented on Linux yet. Please contact support for assistance.");
+#endif
 
 	}
 
@@ -211,6 +212,7 @@ public class GraphicsController : ControllerBase
 	[HttpPost("tryGenerateSymbol")]
 	public bool tryGenerateSymbol([FromBody] SymbolModel model)
 	{
+#if WINDOWS
 		bool success = false;
 
 		var t = new Thread(new ThreadStart(() =>
@@ -223,6 +225,10 @@ public class GraphicsController : ControllerBase
 
 
 		return success;
+#else
+		// Linux has no screen engine (the .gra documents and symbols are the Windows graphics engine's).
+		throw new NotImplementedException("This functionality has not been implemented on Linux yet. Please contact support for assistance.");
+#endif
 	}
 
 	[HttpPost("getMTVRowConfiguration")]

@@ -13,9 +13,10 @@ using Kernel.Helpers;
 using Kernel.Messages;
 using Kernel.Security;
 using Editors;
+#if WINDOWS
 using Graphics;
 using Graphics.Objects;
-using ConfigSuite.IO;
+#endif
 using ConfigSuite.ProjectSettings;
 using ConfigSuite.Security;
 using Kernel.ProjectInfo;
@@ -115,6 +116,7 @@ namespace WebAppServerApi.Controllers
         [HttpPost("canCloseGraphic")]
         public bool CanCloseGraphic([FromBody] GraphicsModel model)
         {
+#if WINDOWS
             try
             {
                 if (string.IsNullOrEmpty(model.graphicName))
@@ -144,11 +146,16 @@ namespace WebAppServerApi.Controllers
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.CheckSecurity, e.Message);
                 return false;
             }
+#else
+            // Linux has no screen model (the .gra documents are the Windows graphics engine's).
+            throw new NotImplementedException("This functionality has not been implemented on Linux yet. Please contact support for assistance.");
+#endif
         }
 
         [HttpPost("canOpenGraphic")]
         public int CanOpenGraphic([FromBody] GraphicPageGuidModel model)
         {
+#if WINDOWS
             try
             {
                 var graphicName = model.graphicName;
@@ -198,8 +205,13 @@ namespace WebAppServerApi.Controllers
             }
 
             return (int)CanOpenGraphicResponse.Invalid;
+#else
+            // Linux has no screen model (the .gra documents are the Windows graphics engine's).
+            throw new NotImplementedException("This functionality has not been implemented on Linux yet. Please contact support for assistance.");
+#endif
         }
 
+#if WINDOWS
         private GDocument OpenDoc(bool isTemplate, string path)
         {
             IDocument doc = null;
@@ -214,10 +226,12 @@ namespace WebAppServerApi.Controllers
 
             return doc as GDocument;
         }
+#endif
 
         [HttpPost("objectsIsEnabled")]
         public Dictionary<string, string[]> ObjectsIsEnabled([FromBody] GraphicPageGuidModel model)
         {
+#if WINDOWS
             var graphicName = model.graphicName;
             var sessionId = model.pageGuid;
 
@@ -280,6 +294,10 @@ namespace WebAppServerApi.Controllers
             result["EnabledObjects"] = enabledObjects.ToArray();
 
             return result;
+#else
+            // Linux has no screen model (the .gra documents are the Windows graphics engine's).
+            throw new NotImplementedException("This functionality has not been implemented on Linux yet. Please contact support for assistance.");
+#endif
         }
 
         [HttpPost("getActivatedTime")]

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using WPFHelpers.Converters;
 using Kernel.AppClient;
+using DatabaseManager = Kernel.DataBaseHelper.DatabaseManager;
 
 namespace WebAppServerApi.Helpers
 {
@@ -92,7 +93,7 @@ namespace WebAppServerApi.Helpers
                     if (!string.IsNullOrEmpty(orderBy))
                     {
                         if (orderBy.Contains("@") || orderBy.Contains("#"))
-                            orderBy = ((TagProperty)TagManager.GetRuntimeTagFromTagName(orderBy).Value).ValueString;
+                            orderBy = ((TagProperty)((ITag)TagManager.GetRuntimeTagFromTagName(orderBy)).Value).ValueString;
                         if (!string.IsNullOrEmpty(orderBy))
                         {
                             query = query.TrimEnd();
@@ -199,7 +200,7 @@ namespace WebAppServerApi.Helpers
                     if (isT)
                         cf = historyItem => { var time = historyItem.Timestamp; return time.ToString(k_TimeFormat);};
                     else
-                        cf = historyItem => tagTypeString == EnumTagType.Analog.ToString()
+                        cf = historyItem => tagTypeString == EnumTagType.Float.ToString()
                             ? converter.Convert(historyItem.Value, typeof(double), null, System.Threading.Thread.CurrentThread.CurrentCulture).ToString()
                             : historyItem.Value;
                     dt.Columns.Add(col, typeof(string));
