@@ -171,14 +171,14 @@ namespace WebAppServerApi.Controllers
                         case "UInt32[]":
                         case "UInt64[]":
                         case "UInt16[]":
-                            arData = model.parameters[i].Split(',');
+                            arData = str2.Split(',');
 
                             var dbls = Array.ConvertAll(arData, int.Parse);
 
                             parameters[i] = dbls;
                             break;
                         case "Double[]":
-                            arData = model.parameters[i].Split(',');
+                            arData = str2.Split(',');
                             var dbls2 = Array.ConvertAll(arData, double.Parse);
                             parameters[i] = dbls2;
                             break;
@@ -189,18 +189,18 @@ namespace WebAppServerApi.Controllers
                             parameters[i] = str2;
                             break;
                         case "Boolean[]":
-                            arData = model.parameters[i].Split(',');
+                            arData = str2.Split(',');
 
                             var bools = Array.ConvertAll(arData, bool.Parse);
                             parameters[i] = bools;
                             break;
                         case "DateTime[]":
-                            arData = model.parameters[i].Split(',');
+                            arData = str2.Split(',');
                             var dbls1Dt = Array.ConvertAll(arData, DateTime.Parse);
                             parameters[i] = dbls1Dt;
                             break;
                         case "Object[]":
-                            arData = model.parameters[i].Split(',');
+                            arData = str2.Split(',');
 
                             object[]? inputArray = new object[arData.Length];
 

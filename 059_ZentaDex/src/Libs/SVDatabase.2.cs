@@ -280,7 +280,7 @@ namespace ZentaDex.Libs
                     object obj;
                     if (ProjectSettingsHandler.DataBaseConnections.ContainsKey(connParameter))
                     {
-                        if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out var strs) || strs.Count != 7)
+                        if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out var strs) || strs.Count < 7)
                             return -1;
                         var connString = strs[0];
                         // bool.Parse throws FormatException for anything other than
@@ -368,7 +368,7 @@ namespace ZentaDex.Libs
                     if (ProjectSettingsHandler.DataBaseConnections.ContainsKey(connParameter))
                     {
                         List<string> strs;
-                        if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out strs) || strs.Count != 7)
+                        if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out strs) || strs.Count < 7)
                             return -1;
                         var connString = strs[0];
                         if (bool.Parse(strs[3]))
@@ -443,7 +443,7 @@ namespace ZentaDex.Libs
                     if (ProjectSettingsHandler.DataBaseConnections.ContainsKey(connParameter))
                     {
                         List<string> strs;
-                        if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out strs) || strs.Count != 7)
+                        if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out strs) || strs.Count < 7)
                             return -1;
                         var connString = strs[0];
                         if (bool.Parse(strs[3]))
@@ -519,12 +519,12 @@ namespace ZentaDex.Libs
                 if (ProjectSettingsHandler.DataBaseConnections.ContainsKey(connParameter))
                 {
                     List<string> strs;
-                    if (ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out strs) && strs.Count == 7)
+                    if (ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out strs) && strs.Count >= 7)
                     {
                         var connString = strs[0];
                         if (bool.Parse(strs[3]))
                             connString = AdaptPathMdb(connString);
-                        // A configured entry must have exactly 7 fields. Index 0 is the connection
+                        // A configured entry must have at least 7 fields. Index 0 is the connection
                         // string, index 2 the provider name, and index 3 a "true"/"false" flag
                         // that asks for Data Source path adaptation. If the name exists but its
                         // entry is malformed, lstslist stays null and the caller gets an empty

@@ -517,7 +517,7 @@ public abstract class SVSecurity
 
         PermissionConfig[] permissionConfigArray = PermissionHandler.getCanEsignPermissions(new ObjectSecurity()
         {
-            CanEditDoAction = localSecurityConfig
+            CanEsign = localSecurityConfig
         }).ToArray();
         if (permissionConfigArray == null)
             return false;
@@ -559,7 +559,7 @@ public abstract class SVSecurity
 
             PermissionConfig[] permissionConfigArray = PermissionHandler.getCanEsignPermissions(new ObjectSecurity()
             {
-                CanEditDoAction = localSecurityConfig
+                CanEsign = localSecurityConfig
             }).ToArray();
             if (permissionConfigArray != null)
             {

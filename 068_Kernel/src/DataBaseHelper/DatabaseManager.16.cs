@@ -10,133 +10,101 @@ namespace Kernel.DataBaseHelper
     public partial class DatabaseManager
     {
         /// <summary>
-        /// Gets a dictionary of column names and their data types
+        /// Maps each column name to its data type name. On Access and non-SQL-Server ODBC the type
+        /// is the .NET type name from the schema table; elsewhere it is the database's DATA_TYPE
+        /// text.
         /// </summary>
-        /// <param name="tableName">Table name</param>
-        /// <returns>Dictionary of column names and data types</returns>
         public Dictionary<string, string> GetColumnsName(string tableName)
         {
-            Dictionary<string, string> columnsName = new Dictionary<string, string>();
-            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
-            if (!IsOpen())
+            Dictionary<string, string> columns = new Dictionary<string, string>();
+            OpenIfIsPosibleYCreateCommand(AnnJOU2DI1, dhwJXrf4VZ);
+            //Create command and execute
+            if (!IsOpenConnection())
             {
                 Thread.Sleep(1000);
             }
-
-            if (!IsOpen())
+            if (IsOpenConnection())
             {
-                return columnsName;
-            }
-
-            IDbCommand command = null;
-            IDataReader reader = null;
-            try
-            {
-                if (jYqSqtw2XU != null)
+                IDbCommand myCommand = null;
+                IDataReader reader = null;
+                try
                 {
-                    lock (jYqSqtw2XU.ConnectionString)
+                    if (JL7J4KF9cK != null)
                     {
-                        command = jYqSqtw2XU.CreateCommand();
-                        bool msAccess = (dataSource == "MicrosoftAccess");
-                        bool oracle = (dataSource == "Oracle");
-                        bool odbc = (command is OdbcCommand);
-
-                        string selectString;
-                        if (odbc && !IsOdbcSqlServer())
+                        lock (JL7J4KF9cK.ConnectionString)
                         {
-                            // ODBC SELECT
-                            selectString = string.Format("SELECT * FROM {0} LIMIT 0", tableName);
-                        }
-                        else if (msAccess)
-                        {
-                            // MS ACCESS SELECT
-                            selectString = string.Format("SELECT TOP 1 * FROM {0}", tableName);
-                        }
-                        else if (oracle)
-                        {
-                            // ORACLE SELECT - Get column info from system table
-                            selectString = string.Format("SELECT COLUMN_NAME, DATA_TYPE FROM USER_TAB_COLUMNS WHERE LOWER(TABLE_NAME) = LOWER('{0}')", tableName?.Replace("'", "''"));
-                        }
-                        else if (IsSqlLite())
-                        {
-                            // SQLITE SELECT - Use PRAGMA table_info for better type information
-                            selectString = string.Format("PRAGMA table_info({0})", tableName);
-                        }
-                        else
-                        {
-                            // MYSQL AND SQL SERVER SELECT
-                            selectString = string.Format("SELECT COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE LOWER(TABLE_NAME) = LOWER('{0}')", tableName?.Replace("'", "''"));
-                        }
-
-                        command.CommandText = selectString;
-                        reader = command.ExecuteReader();
-
-                        if (msAccess || (odbc && !IsOdbcSqlServer()))
-                        {
-                            DataTable schema = reader.GetSchemaTable();
-
-                            if (schema != null)
+                            myCommand = JL7J4KF9cK.CreateCommand();
+                            bool MicrosoftAccess = dataSource == "MicrosoftAccess";
+                            bool Oracle = dataSource == "Oracle";
+                            bool isOdbc = myCommand is System.Data.Odbc.OdbcCommand;
+                            // ODBC pointed at SQL Server can use INFORMATION_SCHEMA. Other ODBC
+                            // drivers are read through an empty result and its schema table.
+                            if (isOdbc && !IsOdbcSqlServer())
                             {
-                                int rowsCount = schema.Rows.Count;
-
-                                for (int i = 0; i < rowsCount; i++)
-                                {
-                                    columnsName.Add(schema.Rows[i]["ColumnName"].ToString(), schema.Rows[i]["DataType"].ToString());
-                                }
+                                if (!ValidateTableName(tableName)) return columns;
+                                //ODBC copy local doens't work if not return 0 rows.
+                                myCommand.CommandText = string.Format("SELECT * FROM {0} LIMIT 0", tableName);
                             }
-                        }
-                        else
-                        {
-                            if (IsSqlLite())
+                            else if (MicrosoftAccess)
                             {
-                                // SQLITE - PRAGMA table_info returns: cid, name, type, notnull, dflt_value, pk
-                                while (reader.Read())
+                                if (!ValidateTableName(tableName)) return columns;
+                                // TOP 1 is used here because Access does not support LIMIT.
+                                myCommand.CommandText = string.Format("SELECT TOP 1 * FROM {0}", tableName);
+                            }
+                            else if (Oracle)
+                            {
+                                myCommand.CommandText = string.Format("SELECT COLUMN_NAME, DATA_TYPE FROM USER_TAB_COLUMNS WHERE LOWER(TABLE_NAME) = LOWER({0})", AddTableNameParameter(myCommand, tableName));
+                            }
+                            else myCommand.CommandText = string.Format("SELECT COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE LOWER(TABLE_NAME) = LOWER({0})", AddTableNameParameter(myCommand, tableName));
+                            reader = myCommand.ExecuteReader();
+                            //[f89002] 26/06/2018 ODBC copy local doesn't work with sql querys, only get blank table, convert to SchemaTable function
+                            if (MicrosoftAccess || (isOdbc && !IsOdbcSqlServer()))
+                            {
+                                DataTable schemaTable = reader.GetSchemaTable();
+                                if (schemaTable != null)
                                 {
-                                    columnsName.Add(((IDataRecord)reader)["name"].ToString(), ((IDataRecord)reader)["type"].ToString());
+                                    var len = schemaTable.Rows.Count;
+                                    for (int i = 0; i < len; i++)
+                                    {
+                                        // Dictionary.Add throws on a duplicate name, for example
+                                        // the same table in two schemas. That lands in the catch
+                                        // and returns a partial result.
+                                        columns.Add(schemaTable.Rows[i]["ColumnName"].ToString(), schemaTable.Rows[i]["DataType"].ToString());
+                                    }
                                 }
                             }
                             else
                             {
-                                // ORACLE: USER_TAB_COLUMNS also returns COLUMN_NAME, DATA_TYPE
                                 while (reader.Read())
                                 {
-                                    columnsName.Add(reader.GetString(0), reader.GetString(1));
+                                    columns.Add(reader.GetString(0), reader.GetString(1));
                                 }
                             }
+                            // The reader and command are disposed here and again in finally.
+                            // Disposing twice is harmless for these types.
+                            reader.Dispose();
+                            myCommand.Dispose();
                         }
-
-                        ResetDatabaseDownState();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    ShowException(ex);
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
                         reader.Dispose();
-                        command.Dispose();
+                    }
+                    if (myCommand != null)
+                    {
+                        myCommand.Dispose();
                     }
                 }
             }
-            catch (Exception ex)
-            {
-                if (HandleDatabaseDownException(ex, tableName))
-                {
-                    ResetDatabaseDownState();
-                    return columnsName;
-                }
-
-                LogException(ex);
-                MessageDisplayer(ex);
-            }
-            finally
-            {
-                if (reader != null)
-                {
-                    reader.Close();
-                    reader.Dispose();
-                }
-
-                if (command != null)
-                {
-                    command.Dispose();
-                }
-            }
-
-            return columnsName;
+            return columns;
         }
         /// <summary>
         /// Gets list of column named order by their position in table

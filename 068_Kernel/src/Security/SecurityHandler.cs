@@ -298,7 +298,7 @@ namespace Kernel.Security
                 m_blnChangingProjectSettingsFile = true;
                 ProjectSettingsHandler.InitialUser = oUser.Name;
                 m_blnChangingProjectSettingsFile = false;
-                logMsg = string.Format(StringTable.ChangeInitialUserProfile_User, userName);
+                logMsg = string.Format(StringTable.ChangeInitialUserProfile_User, userName, oUser.UserProfile?.Name);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Security, logMsg);
                 return 0;
                 }
@@ -492,9 +492,8 @@ namespace Kernel.Security
         }
 
         /// <summary>
-        /// Admin reset without the old password. The user is found by Login, but the current-user
-        /// copy is matched on Name. A non-empty message from setNewPassword means the password was
-        /// rejected.
+        /// Admin reset without the old password. The user and the current-user copy are found by
+        /// Name. A non-empty message from setNewPassword means the password was rejected.
         /// </summary>
         public static bool ChangeUserPassword(string userName, string newPassword)
         {
@@ -508,7 +507,7 @@ namespace Kernel.Security
                 }
             else
                 {
-                oUser = ConfigSuite.ProjectSettings.ProjectSettingsHandler.Users.FirstOrDefault(user => user.Login == userName);
+                oUser = ConfigSuite.ProjectSettings.ProjectSettingsHandler.Users.FirstOrDefault(user => user.Name == userName);
 
                 if (oUser == null)
                     {
@@ -554,7 +553,7 @@ namespace Kernel.Security
 
             if (!blnOk)
                 {
-                oUser = ConfigSuite.ProjectSettings.ProjectSettingsHandler.Users.FirstOrDefault(user => user.Login == userName);
+                oUser = ConfigSuite.ProjectSettings.ProjectSettingsHandler.Users.FirstOrDefault(user => user.Name == userName);
 
                 if (oUser != null)
                     {

@@ -173,7 +173,7 @@ namespace DriverEditor.Util
         {
             if ((jsonDoc = Kernel.Helpers.Drivers.JsonHelper.GetJsonDocByType((string)driverType)) != null)
             {
-                string name = (string)jsonDoc.Property("name", StringComparison.OrdinalIgnoreCase);
+                string name = (string)jsonDoc.Property("name", StringComparison.OrdinalIgnoreCase) ?? (string)driverType;
 
                 if (string.IsNullOrEmpty(name)) return String.Empty;
                 if (name == "AllenBradley") name = "Allen-Bradley";

@@ -433,7 +433,6 @@ namespace WebAppServerApi.Controllers
             {
                 ret = ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjectName, model.ProfileName);
             });
-            thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
 
@@ -448,7 +447,6 @@ namespace WebAppServerApi.Controllers
             {
                 dic = ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjectName);
             });
-            thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
 

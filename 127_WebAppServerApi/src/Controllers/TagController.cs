@@ -234,7 +234,7 @@ namespace WebAppServerApi.Controllers
                 string propertyName = "VALUE";
                 int propertyIndex = 0;
 
-                var typeVar = TagManager.GetRuntimeTagFromTagName(tempTagName);
+                var typeVar = TagManager.GetRuntimeTagFromTagName(tempTagName) ?? TagManager.GetRuntimeTagFromTagName(tagName.Substring(0, tagName.LastIndexOf('.')).ToUpper());
                 if (typeVar != null)
                 {
                     if (TagManager.IsDummyTag(typeVar))
