@@ -1,7 +1,8 @@
 namespace Kernel.Tag
 {
     /// <summary>
-    /// The property indexes every tag has (see AbstractTag.GetPropertyIndex), by name.
+    /// The property indexes every tag has (see AbstractTag.GetPropertyIndex), and a numeric tag's range and units
+    /// (TagNumeric.GetPropertyName), by name.
     /// </summary>
     public enum PropArrayNames : byte
     {
@@ -14,6 +15,9 @@ namespace Kernel.Tag
         comm = 6,
         initialvalue = 7,
         opcaccess = 8,
+        minvalue = 9,
+        maxvalue = 10,
+        engunits = 11,
         valueonbadquality = 116
     }
 }
