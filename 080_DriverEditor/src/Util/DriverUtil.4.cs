@@ -383,7 +383,7 @@ namespace DriverEditor.Util
                     return 2;
                 }
 
-                msg = string.Format(StringTable.SVDriver_SetHeader_Debug, docPath);
+                msg = string.Format(StringTable.SVDriver_SetHeader_Debug, docPath, type);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, msg);
                 return 0;
             }
