@@ -1,30 +1,109 @@
-// Stand-in for the wkhtmltox wrapper (HtmlToPdf.WkHtmlToPdf.WkHtmlToX and WkHtmlToPdfNative): the native renderer
-// is not here, so creating a context fails as a failed load of the native library does; the caller reports it.
+// Stand-in for the wkhtmltox wrapper (HtmlToPdf.WkHtmlToPdf.WkHtmlToX and WkHtmlToPdfNative): the renderer is not
+// rebuilt; a conversion hands on to the wkhtmltopdf program (Debian's wkhtmltopdf package), with the wkhtmltox settings
+// the caller set turned into its command-line options. The PDF goes to the file named by the global setting "out".
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
 
 namespace HtmlToPdf.WkHtmlToPdf.WkHtmlToX
 {
     public sealed class WkHtmlToPdfContext : IDisposable
     {
-        public IntPtr GlobalSettingsPointer { get; private set; }
+        private GCHandle globalSettings = GCHandle.Alloc(new Dictionary<string, string>());
+        private GCHandle objectSettings = GCHandle.Alloc(new Dictionary<string, string>());
 
-        public IntPtr ObjectSettingsPointer { get; private set; }
+        private WkHtmlToPdfContext()
+        {
+        }
+
+        public IntPtr GlobalSettingsPointer => GCHandle.ToIntPtr(globalSettings);
+
+        public IntPtr ObjectSettingsPointer => GCHandle.ToIntPtr(objectSettings);
+
+        internal Dictionary<string, string> GlobalSettings => (Dictionary<string, string>)globalSettings.Target;
+
+        internal Dictionary<string, string> ObjectSettings => (Dictionary<string, string>)objectSettings.Target;
 
         public static WkHtmlToPdfContext Create()
         {
-            throw new DllNotFoundException("Failed to load wkhtmltox: the native library is absent");
+            return new WkHtmlToPdfContext();
         }
 
         public void Dispose()
         {
+            if (globalSettings.IsAllocated)
+                globalSettings.Free();
+            if (objectSettings.IsAllocated)
+                objectSettings.Free();
         }
     }
 
     public static class WkHtmlToPdfHelper
     {
+        // wkhtmltox setting -> wkhtmltopdf option taking the setting's value.
+        private static readonly Dictionary<string, string> Options = new Dictionary<string, string>
+        {
+            { "size.paperSize", "--page-size" },
+            { "size.width", "--page-width" },
+            { "size.height", "--page-height" },
+            { "orientation", "--orientation" },
+            { "dpi", "--dpi" },
+            { "imageQuality", "--image-quality" },
+            { "documentTitle", "--title" },
+            { "margin.top", "--margin-top" },
+            { "margin.bottom", "--margin-bottom" },
+            { "margin.left", "--margin-left" },
+            { "margin.right", "--margin-right" },
+            { "web.defaultEncoding", "--encoding" },
+            { "load.zoomFactor", "--zoom" },
+        };
+
         public static void Convert(WkHtmlToPdfContext context, string html)
         {
-            throw new DllNotFoundException("Failed to load wkhtmltox: the native library is absent");
+            string input = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".html");
+            File.WriteAllText(input, html ?? string.Empty);
+            try
+            {
+                var start = new ProcessStartInfo("wkhtmltopdf") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+                start.Environment["QT_QPA_PLATFORM"] = "offscreen";
+                start.ArgumentList.Add("--quiet");
+                string output = null;
+                foreach (var settings in new[] { context.GlobalSettings, context.ObjectSettings })
+                {
+                    foreach (KeyValuePair<string, string> setting in settings)
+                    {
+                        string option;
+                        if (setting.Key == "out")
+                            output = setting.Value;
+                        else if (setting.Key == "colorMode" && setting.Value == "Grayscale")
+                            start.ArgumentList.Add("--grayscale");
+                        else if (setting.Key == "web.enableJavascript" && setting.Value == "false")
+                            start.ArgumentList.Add("--disable-javascript");
+                        else if (Options.TryGetValue(setting.Key, out option))
+                        {
+                            start.ArgumentList.Add(option);
+                            start.ArgumentList.Add(setting.Value);
+                        }
+                    }
+                }
+                start.ArgumentList.Add(input);
+                start.ArgumentList.Add(output ?? "-");
+
+                using (Process process = Process.Start(start))
+                {
+                    process.StandardOutput.ReadToEndAsync();
+                    string error = process.StandardError.ReadToEnd();
+                    process.WaitForExit();
+                    if (process.ExitCode != 0)
+                        throw new InvalidOperationException(string.Format("wkhtmltopdf failed ({0}): {1}", process.ExitCode, error.Trim()));
+                }
+            }
+            finally
+            {
+                File.Delete(input);
+            }
         }
     }
 }
@@ -35,12 +114,12 @@ namespace WkHtmlToPdfNative
     {
         public static void SetGlobalSetting(IntPtr settings, string name, string value)
         {
-            throw new DllNotFoundException("Failed to load wkhtmltox: the native library is absent");
+            ((Dictionary<string, string>)GCHandle.FromIntPtr(settings).Target)[name] = value;
         }
 
         public static void SetObjectSetting(IntPtr settings, string name, string value)
         {
-            throw new DllNotFoundException("Failed to load wkhtmltox: the native library is absent");
+            ((Dictionary<string, string>)GCHandle.FromIntPtr(settings).Target)[name] = value;
         }
     }
 }

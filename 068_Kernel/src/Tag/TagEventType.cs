@@ -7,6 +7,12 @@ namespace Kernel.Tag
     public enum TagEventType
     {
         Asynchronous = 0,
-        Synchronous = 1
+        Synchronous = 1,
+
+        /// <summary>
+        /// The id the OPC server plug-in (095 AppPlugin) gives the events of a dynamic vector's size, to tell them from
+        /// its value events.
+        /// </summary>
+        VectorsSize = 2
     }
 }

@@ -69,7 +69,7 @@ namespace NSPlugin
                 // failure.
                 try
                 {
-                    semaphore = Semaphore.OpenExisting("WaitRenrivanOpcServerStarted");
+                    semaphore = Semaphore.OpenExisting("WaitPhiOpcServerStarted");
                 }
                 catch
                 {
@@ -89,15 +89,15 @@ namespace NSPlugin
                 FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location);
                 isUaPlusHost = versionInfo.InternalName == "uaPLUS.Net4.exe";
 
-                ViewerTagManager.Init(TagEventType.TimeStamp);
+                ViewerTagManager.Init(TagEventType.Asynchronous);
 
                 if (isUaPlusHost)
                 {
-                    engine.Run(EngType.ENGINE_START_NORMAL);
+                    engine.Run(EngType.Threaded);
                 }
                 else
                 {
-                    engine.Run(EngType.ENGINE_START_FROM_OPC_CLIENT);
+                    engine.Run(EngType.Threaded);
                 }
 
                 bool autoOpcServerInit = true;
@@ -153,7 +153,7 @@ namespace NSPlugin
                 for (int i = 0; i < tProps.Count; ++i)
                 {
                     ITagProperty tProp = tProps[i];
-                    ITagEvent tEvent = engine.CreateEvent(EngEventType.UI_EVENT_ADD_TAG, TagEventType.TimeStamp) as ITagEvent;
+                    ITagEvent tEvent = engine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
                     tEvent.Id = (int)TagEventType.VectorsSize;
                     tEvent.Tag = tProp.Tag.ToString().ToUpper();
                     tEvent.Handler = this;
@@ -250,7 +250,7 @@ namespace NSPlugin
         {
             try
             {
-                byte tagAccessors = (byte)((AbstractTag)ViewerTagManager.GetFakeTag(EnumTagType.INTERNAL.ToString())).GetPropertyIndex("OPCACCESS");
+                byte tagAccessors = (byte)((AbstractTag)ViewerTagManager.GetFakeTag(EnumTagType.Integer.ToString())).GetPropertyIndex("OPCACCESS");
                 List<byte> propFilter = new List<byte>() { (byte)FakeInternalTagsProperties.VALUE, tagAccessors, (byte)FakeInternalTagsProperties.TIMESTAMP, (byte)FakeInternalTagsProperties.QUALITY };
                 Dictionary<TagKey, ITagProperty> props = ViewerTagManager.GetTagsProperties(tagNameMapping.Keys.ToList(), propFilter);
                 // itemId counts positions in the mapping's key order, so the error indices match
@@ -295,16 +295,16 @@ namespace NSPlugin
 
 
                         // variant access cannot be published
-                        if (accessProp.ValueInt != (int)EnumObjectAccess.Variant)
+                        if (accessProp.ValueInt != (int)EnumOpcAccess.None)
                         {
                             int itemCount = Config.Items.Count;
                             string itemName = tagNameMapping[tagName].Replace('/', '.');
                             OPCAccess access = OPCAccess.READABLE;
-                            if (accessProp.ValueInt == (int)EnumObjectAccess.Input)
+                            if (accessProp.ValueInt == (int)EnumOpcAccess.Write)
                             {
                                 access = OPCAccess.WRITEABLE;
                             }
-                            else if (accessProp.ValueInt == (int)EnumObjectAccess.Both)
+                            else if (accessProp.ValueInt == (int)EnumOpcAccess.ReadWrite)
                             {
                                 access = OPCAccess.READWRITEABLE;
                             }
@@ -361,7 +361,7 @@ namespace NSPlugin
                 List<byte> propFilter = new List<byte>() { (byte)FakeInternalTagsProperties.VALUE, (byte)FakeInternalTagsProperties.TIMESTAMP, (byte)FakeInternalTagsProperties.QUALITY };
 
                 // get manager
-                EnumTagType EnumTagManager = EnumTagType.INTERNAL;
+                EnumTagType EnumTagManager = EnumTagType.Integer;
                 byte tagAccess = (byte)((AbstractTag)ViewerTagManager.GetFakeTag(EnumTagManager.ToString())).GetPropertyIndex("OPCACCESS");
                 propFilter.Add(tagAccess);
 
@@ -386,7 +386,7 @@ namespace NSPlugin
                     return false;
                 }
 
-                if (accessProp.ValueInt == (int)EnumObjectAccess.Variant)
+                if (accessProp.ValueInt == (int)EnumOpcAccess.None)
                 {
                     return false;
                 }
@@ -395,11 +395,11 @@ namespace NSPlugin
                 tagNameToAdd = FullItemId.Replace('/', '.');
 
                 OPCAccess TheAccess = OPCAccess.READABLE; //read access by default
-                if (accessProp.ValueInt == (int)EnumObjectAccess.Input)
+                if (accessProp.ValueInt == (int)EnumOpcAccess.Write)
                 {
                     TheAccess = OPCAccess.WRITEABLE;
                 }
-                else if (accessProp.ValueInt == (int)EnumObjectAccess.Both)
+                else if (accessProp.ValueInt == (int)EnumOpcAccess.ReadWrite)
                 {
                     TheAccess = OPCAccess.READWRITEABLE;
                 }
@@ -452,8 +452,8 @@ namespace NSPlugin
                 // thread-pool thread, and tagHandles has no lock around it.
                 if (!tagHandles.ContainsKey(valueProp.Tag as TagKey))
                 {
-                    ITagEvent tEvent = engine.CreateEvent(EngEventType.UI_EVENT_ADD_TAG, TagEventType.TimeStamp) as ITagEvent;
-                    tEvent.Id = (int)TagEventType.TimeStamp;
+                    ITagEvent tEvent = engine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
+                    tEvent.Id = (int)TagEventType.Asynchronous;
                     tEvent.Tag = valueProp.Tag;
                     tEvent.Handler = this;
                     tEvent.Info = null;
@@ -794,7 +794,7 @@ namespace NSPlugin
 
                 if (valueProp == null || stampProp == null || qualityProp == null)
                 {
-                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.GENERAL, string.Format(ConfigSuite.Internationalization.StringTable.OPCServer_ProcesseEventError, tagKey.Name));
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.System, string.Format(ConfigSuite.Internationalization.StringTable.OPCServer_ProcesseEventError, tagKey.Name));
                     return;
                 }
 
@@ -930,7 +930,7 @@ namespace NSPlugin
 
                 ItemIDs = new string[items.Count];
 
-                byte accessIndex = (byte)((AbstractTag)ViewerTagManager.GetFakeTag(EnumTagType.INTERNAL.ToString())).GetPropertyIndex("OPCACCESS");
+                byte accessIndex = (byte)((AbstractTag)ViewerTagManager.GetFakeTag(EnumTagType.Integer.ToString())).GetPropertyIndex("OPCACCESS");
                 List<byte> accessFilters = new List<byte> { accessIndex };
 
                 List<string> stringCollection = new List<string>();
@@ -964,7 +964,7 @@ namespace NSPlugin
                     }
 
                     ITagProperty accessProp = props[AccessRightsKey];
-                    if (accessProp == null || accessProp.ValueInt == (int)EnumObjectAccess.Variant)
+                    if (accessProp == null || accessProp.ValueInt == (int)EnumOpcAccess.None)
                     {
                         continue;
                     }

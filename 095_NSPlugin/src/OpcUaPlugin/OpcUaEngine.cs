@@ -1,5 +1,6 @@
 using Kernel.Engine;
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 
 namespace OpcUaPlugin
 {
@@ -42,9 +43,12 @@ namespace OpcUaPlugin
 	
 	public bool IsRuntimeProcessRunning()
 	{
-		// Either process name counts as running; only when both "RunTime" and "RunTime.vshost" are
-		// absent does this return false, which makes ProcessTasks request shutdown.
-		if(Process.GetProcessesByName("RunTime").Length != 0)
+		// Either process name counts as running ("RunTimeLnx" on Linux); only when both the runtime and
+		// "RunTime.vshost" are absent does this return false, which makes ProcessTasks request shutdown.
+		string processName = "RunTime";
+		if(RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
+			processName = "RunTimeLnx";
+		if(Process.GetProcessesByName(processName).Length != 0)
 		{
 			return true;
 		}
