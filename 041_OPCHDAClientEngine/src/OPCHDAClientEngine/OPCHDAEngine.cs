@@ -119,20 +119,20 @@ namespace OPCHDAClientEngine
         }
 
         protected override void Starting() {
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.OPCHDAClientEngine, string.Format(StringTable.StartingEngine, "OPC HDA Client"));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCHDA, string.Format(StringTable.StartingEngine, "OPC HDA Client"));
             // Tag collection changes only mark the tag list as changed; documents are loaded and
             // triggers subscribed after this registration.
             TagManager.RegisterCollectionChanged(ListenerRule, BridgesCollectionChanged);
             ReloadDocuments();
             SubscribeTriggers(true);
             base.Starting();
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.OPCHDAClientEngine, 
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCHDA, 
                 string.Format(StringTable.StartedEngine, "OPC HDA Client"));
         }
 
         protected override void Reloading()
         {
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.OPCHDAClientEngine, string.Format(StringTable.ReloadingEngine, EngineName));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCHDA, string.Format(StringTable.ReloadingEngine, EngineName));
 
             lock (m_documents)
             {
@@ -203,12 +203,12 @@ namespace OPCHDAClientEngine
             }
 
             base.Reloading();
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.OPCHDAClientEngine, string.Format(StringTable.ReloadedEngine, EngineName));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCHDA, string.Format(StringTable.ReloadedEngine, EngineName));
         }
 
         protected override void Stopping()
         {
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.OPCHDAClientEngine, string.Format(StringTable.StoppingEngine, EngineName));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCHDA, string.Format(StringTable.StoppingEngine, EngineName));
 
             // Tag list notifications are stopped first so no change arrives while bridges and
             // documents are torn down.
@@ -243,7 +243,7 @@ namespace OPCHDAClientEngine
             }
 
             base.Stopping();
-            RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.OPCHDAClientEngine, string.Format(StringTable.StoppedEngine, EngineName));
+            RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCHDA, string.Format(StringTable.StoppedEngine, EngineName));
         }
 
 
@@ -260,7 +260,7 @@ namespace OPCHDAClientEngine
             m_receivingCallback = false;
 
             EngineEventTypes eventType = (EngineEventTypes)ev.Id;
-            if (eventType == EngineEventTypes.TriggerDataChanged)
+            if (eventType == EngineEventTypes.TriggerChanged)
             {
                 object[] args = ev.Info as object[];
                 OPCHDAEngine engine = args[0] as OPCHDAEngine;
@@ -313,7 +313,7 @@ namespace OPCHDAClientEngine
                                 group = parts[parts.Length - 1];
                             }
 
-                            if (tag.CommUri.Server != ServerType.opchda.ToString())
+                            if (tag.CommUri.Server != ServerType.OpcHDA.ToString())
                                 continue;
                             if (group != doc.FullNameDocument)
                                 continue;
@@ -331,7 +331,7 @@ namespace OPCHDAClientEngine
                                 group = parts[parts.Length - 1];
                             }
 
-                            if (vector.CommUri.Server != ServerType.opchda.ToString())
+                            if (vector.CommUri.Server != ServerType.OpcHDA.ToString())
                                 continue;
                             if (group != doc.FullNameDocument)
                                 continue;
@@ -370,7 +370,7 @@ namespace OPCHDAClientEngine
                 }
                 return;
             }
-            else if (eventType == EngineEventTypes.TagListChanged)
+            else if (eventType == EngineEventTypes.ItemAddedRemoved)
             {
                 // A document in the event info means its tag list changed; any other payload is
                 // logged as invalid.
@@ -380,7 +380,7 @@ namespace OPCHDAClientEngine
                     doc.EnableChanged();
                     return;
                 }
-                RuntimeLogger.LogInvalidEvent(MessageSeverity.Standard, RuntimeSource.OPCHDAClientEngine, ev);
+                RuntimeLogger.LogInvalidEvent(MessageSeverity.Warning, RuntimeSource.OPCHDA, ev);
             }
         }
 
@@ -412,8 +412,8 @@ namespace OPCHDAClientEngine
                 ITag trigger = mymgr.GetTag(properties.Trigger, false);
                 if (subscribe)
                 {
-                    ITagEvent ev = CreateEvent(default(EngEventType), TagEventType.ValueChange) as ITagEvent;
-                    ev.Id = (int)EngineEventTypes.TriggerDataChanged;
+                    ITagEvent ev = CreateEvent(default(EngEventType), TagEventType.Asynchronous) as ITagEvent;
+                    ev.Id = (int)EngineEventTypes.TriggerChanged;
                     ev.Tag = trigger;
                     ev.Info = new object[] { this, doc };
 
@@ -566,7 +566,7 @@ namespace OPCHDAClientEngine
                 TimeSpan interval = TimeSpan.FromTicks(span.Ticks / hdaURI.NumberOfValues);
                 double seconds = interval.TotalSeconds;
                 timeForValues = new TimeSpan(0, 0, 0, Convert.ToInt32(seconds));
-                RuntimeLogger.Log(MessageSeverity.Standard, RuntimeSource.OPCHDAClientEngine, string.Format(StringTable.HDA_ResampleMessage, seconds.ToString()));
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCHDA, string.Format(StringTable.HDA_ResampleMessage, seconds.ToString()));
             }
 
             bool bounds = hdaURI.Bounds;
@@ -609,7 +609,7 @@ namespace OPCHDAClientEngine
                     sErr = bridge.LookupItemHandles(items, clientHandles, out serverHandles, out errors);
                     if (sErr != 0)
                     {
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_GetItemHandles_Error + sErr.ToString());
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_GetItemHandles_Error + sErr.ToString());
                         return;
                     }
                 }
@@ -626,9 +626,9 @@ namespace OPCHDAClientEngine
                                 new int[] { bridge.GetAggregateIndex(dType) }, out values, out errors);
 
                         if (sErr != 0)
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
                         else if (errors != null && errors.Length != 0 && errors[0] != 0)
-                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
                     }
 
                     // When disconnected, values stay null and resample is false, so the tag or
@@ -647,13 +647,13 @@ namespace OPCHDAClientEngine
 
                     if (sErr != 0)
                     {
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
                         return;
                     }
 
                     if (errors != null && errors.Length != 0 && errors[0] != 0)
                     {
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_Read_Error + sErr.ToString());
                         // The asynchronous read was accepted but the item reported an error, so no
                         // callback can be expected; the handler is called with null values to
                         // release the pending handle and mark the tag's quality.
@@ -663,7 +663,7 @@ namespace OPCHDAClientEngine
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(MessageSeverity.Standard, RuntimeSource.OPCHDAClientEngine, StringTable.OpcHDA_Error_Read + e.Message);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCHDA, StringTable.OpcHDA_Error_Read + e.Message);
             }
             #endregion
         }
@@ -760,7 +760,7 @@ namespace OPCHDAClientEngine
                 if (resample)
                 {
                     tag.Quality.Value = 0;
-                    RuntimeLogger.Log(MessageSeverity.Standard, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_ReadValueNull);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_ReadValueNull);
                 }
                 else
                 {
@@ -811,7 +811,7 @@ namespace OPCHDAClientEngine
                         if (resample)
                         {
                             item.Quality.Value = 0;
-                            RuntimeLogger.Log(MessageSeverity.Standard, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_ReadValueNull);
+                            RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_ReadValueNull);
                         }
                         else
                         {
@@ -920,7 +920,7 @@ namespace OPCHDAClientEngine
 
                 if (!connected || srvErr != 0)
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_GetItemHandles_Error + srvErr.ToString());
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_GetItemHandles_Error + srvErr.ToString());
                     // A failed lookup disconnects the bridge, so the next write goes through the
                     // reconnect path above.
                     bridge.DisconnectClient();
@@ -931,21 +931,21 @@ namespace OPCHDAClientEngine
                 {
                     srvErr = bridge.InsertReplaceValues(serverHandles, timestamps, values, qualities, out errors);
                     if (srvErr != 0)
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_Read_Error + srvErr.ToString());
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_Read_Error + srvErr.ToString());
                 }
                 else
                 {
                     int cancelID;
                     srvErr = bridge.InsertReplaceValuesWithStatus(clientHandles[0], serverHandles, timestamps, values, qualities, out cancelID, out errors);
                     if (srvErr != 0)
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_Read_Error + srvErr.ToString());
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_Read_Error + srvErr.ToString());
                     else if (errors != null && errors.Length != 0 && errors[0] != 0)
-                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDAClientEngine, StringTable.OPCHDAEngine_Read_Error + errors[0].ToString());
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_Read_Error + errors[0].ToString());
                 }
             }
             catch (Exception)
             {
-                RuntimeLogger.Log(MessageSeverity.Standard, RuntimeSource.OPCHDAClientEngine, StringTable.OpcHDA_Error_InsertReplace);
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCHDA, StringTable.OpcHDA_Error_InsertReplace);
             }
         }
 
@@ -1012,7 +1012,7 @@ namespace OPCHDAClientEngine
                 // registration.
                 if (m_rule == null)
                 {
-                    m_rule = new CommListenerRule(EngineName, ServerType.opchda.ToString());
+                    m_rule = new CommListenerRule(EngineName, ServerType.OpcHDA.ToString());
                 }
                 return m_rule;
             }

@@ -66,7 +66,7 @@ namespace OpcHdaBridge
                     if (!string.IsNullOrEmpty(message))
                     {
                         string error = string.Format(ConfigSuite.Internationalization.StringTable.OPCHDAEditor_BrowseItemError, message);
-                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.Client, error);
+                        RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.OPCHDA, error);
                         return;
                     }
 
@@ -75,7 +75,7 @@ namespace OpcHdaBridge
             }
             catch (Exception e)
             {
-                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.Client, e);
+                RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.OPCHDA, e);
             }
         }
 
