@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Google.Protobuf;
 using Grpc.Net.Client;
+using Kernel.Helpers;
 using Kernel.License;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -171,25 +172,26 @@ public class RemoteToolsTests
             Assert.False((await client.HasLicenseAsync(new HasLicenseRequest())).HasLicense);
         });
     }
-    // Play starts RunTimeLnx from the install folder on the example project: the runtime loads it, stops at the
-    // licence check with its message in the project's runtime log and exits by itself.
+    // The example project, uploaded as the remote tools client sends it, is played from the program's own folder (its
+    // build output): Play starts the RunTimeLnx built there, which loads the project, stops at the licence check with
+    // its message in the project's runtime log and exits by itself.
     [Fact]
     public async Task Project_Play_RunsTheRuntimeUpToTheLicenceCheck()
     {
         var targetPath = Directory.CreateTempSubdirectory("rts-play").FullName;
         var demo = Path.Combine(targetPath, "Demo");
-        var example = Path.Combine(AppContext.BaseDirectory, "example", "Demo");
-        foreach (var file in Directory.GetFiles(example, "*", SearchOption.AllDirectories))
-        {
-            var target = Path.Combine(demo, Path.GetRelativePath(example, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target);
-        }
+        var example = Path.Combine(AppContext.BaseDirectory, "example");
+        var installPath = Paths.InstallPath;
         try
         {
+            Paths.InstallPath = (string)AppContext.GetData("Suite.Tests.RemoteToolsServiceFolder");
             await WithService(async channel =>
             {
                 var client = new Project.ProjectClient(channel);
+                var send = new SendFilesRequest { TargetPath = targetPath };
+                foreach (var file in Directory.GetFiles(Path.Combine(example, "Demo"), "*", SearchOption.AllDirectories))
+                    send.Files.Add(Path.GetRelativePath(example, file), ByteString.CopyFrom(File.ReadAllBytes(file)));
+                Assert.True((await client.SendFilesAsync(send)).Status);
                 Assert.Equal(0, (await client.PlayRemoteAsync(new PlayRemoteRequest { TargetPath = targetPath, ProjectName = "Demo" })).Status);
 
                 var logs = Path.Combine(demo, "Logs", "RuntimeLogs");
@@ -209,6 +211,7 @@ public class RemoteToolsTests
         }
         finally
         {
+            Paths.InstallPath = installPath;
             Directory.Delete(targetPath, true);
         }
     }

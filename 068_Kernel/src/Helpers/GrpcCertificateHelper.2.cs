@@ -164,7 +164,7 @@ namespace Kernel.Helpers
 
         public static HttpClient CreateHttpClientRemoteTools()
         {
-            var pathToCombineWithInstallPath = $@"certs\RemoteToolsClient.pfx";
+            var pathToCombineWithInstallPath = $"certs{Path.DirectorySeparatorChar}RemoteToolsClient.pfx";
             var path = Paths.AppendInstallPath(pathToCombineWithInstallPath);
             var httpClientHandler = new HttpClientHandler();
 
