@@ -40,6 +40,12 @@ namespace GrpcService
                 endpoints.MapGrpcService<RecipeService>();
                 endpoints.MapGrpcService<ReportsService>();
                 endpoints.MapGrpcService<ServicesService>();
+                endpoints.MapGrpcService<DataExchangeService>();
+                endpoints.MapGrpcService<DbConnectionService>();
+                endpoints.MapGrpcService<DriversService>();
+                endpoints.MapGrpcService<EngineService>();
+                endpoints.MapGrpcService<EventsService>();
+                endpoints.MapGrpcService<MachineLearningService>();
             });
         }
     }

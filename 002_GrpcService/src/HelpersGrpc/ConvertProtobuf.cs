@@ -698,38 +698,6 @@ namespace GrpcService.HelpersGrpc
             return lst;
         }
 
-        /// <summary>
-        /// A null sequence returns an empty list, not null. Null entries are skipped.
-        /// </summary>
-        public static List<Kernel.Helpers.Drivers.TagIntegrationOpcUaItem> ConvertTagIntegrationOpcUaItems(
-            IEnumerable<GrpcProto.Protos.TagIntegrationOpcUaItem> protos)
-        {
-            var lst = new List<Kernel.Helpers.Drivers.TagIntegrationOpcUaItem>();
-            if (protos == null)
-                return lst;
-
-            foreach (var item in protos)
-            {
-                if (item == null)
-                    continue;
-
-                // Name, types, item and path go through the constructor, and the communication
-                // settings are added afterwards.
-                var d = new Kernel.Helpers.Drivers.TagIntegrationOpcUaItem(
-                    item.TagName,
-                    item.TagType,
-                    item.Item,
-                    item.VariableType,
-                    item.Path)
-                {
-                    Comm = ConvertTagIntegrationCommItem(item.Comm.ToList())
-                };
-                lst.Add(d);
-            }
-
-            return lst;
-        }
-
         public static Dictionary<string, string> ConvertTagIntegrationCommItem(List<GrpcProto.Protos.TagIntegrationCommItem> protos)
         {
             var dic = new Dictionary<string, string>();
@@ -742,71 +710,6 @@ namespace GrpcService.HelpersGrpc
             return dic;
         }
 
-        public static List<Kernel.Helpers.Drivers.TagIntegrationDataTypeDefinition> ConvertTagIntegrationDataTypeDefinitions(
-            IEnumerable<GrpcProto.Protos.TagIntegrationDataTypeDefinition> protos)
-        {
-            var lst = new List<Kernel.Helpers.Drivers.TagIntegrationDataTypeDefinition>();
-            if (protos == null)
-                return lst;
-
-            foreach (var proto in protos)
-            {
-                var definition = ConvertTagIntegrationDataTypeDefinition(proto);
-                if (definition != null)
-                    lst.Add(definition);
-            }
-
-            return lst;
-        }
-
-        /// <summary>
-        /// This method calls itself for each member that carries a nested definition. The recursion
-        /// goes as deep as the nesting in the message, and a member without a definition keeps
-        /// Definition as null.
-        /// </summary>
-        private static Kernel.Helpers.Drivers.TagIntegrationDataTypeDefinition ConvertTagIntegrationDataTypeDefinition(
-            GrpcProto.Protos.TagIntegrationDataTypeDefinition proto)
-        {
-            if (proto == null)
-                return null;
-
-            var ret = new Kernel.Helpers.Drivers.TagIntegrationDataTypeDefinition()
-            {
-                Name = proto.Name,
-                SourceDataTypeName = proto.SourceDataTypeName,
-                ByteSize = proto.ByteSize,
-                ReplaceStructureLayout = proto.ReplaceStructureLayout,
-                ReplaceExisting = proto.ReplaceExisting
-            };
-
-            foreach (var member in proto.Members)
-            {
-                var dataMember = new Kernel.Helpers.Drivers.TagIntegrationDataTypeMember()
-                {
-                    Name = member.Name,
-                    Type = member.Type,
-                    PlcType = member.PlcType,
-                    ByteOffset = member.ByteOffset,
-                    ElementByteSize = member.ElementByteSize,
-                    StringEncoding = member.StringEncoding,
-                    Dimension = member.Dimension,
-                    Size1 = member.Size1,
-                    Size2 = member.Size2,
-                    Size3 = member.Size3,
-                    LowerBound1 = member.LowerBound1,
-                    LowerBound2 = member.LowerBound2,
-                    LowerBound3 = member.LowerBound3,
-                    Definition = member.Definition == null
-                        ? null
-                        : ConvertTagIntegrationDataTypeDefinition(member.Definition)
-                };
-                // Members are added in the order they arrive, so their byte offsets keep the order
-                // of the message.
-                ret.Members.Add(dataMember);
-            }
-
-            return ret;
-        }
         public static List<GrpcProto.Protos.AuditItem> ConvertAuditItem(List<List<object>> values)
         {
             var lstRet = new List<GrpcProto.Protos.AuditItem>();

@@ -5,6 +5,7 @@ using GrpcProto.Protos;
 using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Messages;
+using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
 namespace GrpcService.Services
 {
@@ -45,7 +46,7 @@ namespace GrpcService.Services
             }
             catch (Exception exception)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.engine, exception);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.GrpcService, exception);
             }
             // The work runs synchronously on the request thread, so the reply is wrapped in an
             // already completed task.
@@ -73,7 +74,7 @@ namespace GrpcService.Services
             }
             catch (Exception exception)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.engine, exception);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.GrpcService, exception);
             }
             return Task.FromResult(
                 new StopEngineReply
@@ -101,7 +102,7 @@ namespace GrpcService.Services
             }
             catch (Exception exception)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.engine, exception);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.GrpcService, exception);
             }
             return Task.FromResult(
                 new RestartEngineReply
@@ -130,7 +131,7 @@ namespace GrpcService.Services
                 }
                 catch (Exception e)
                 {
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.engine, e);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.GrpcService, e);
                 }
             })
             {
@@ -166,12 +167,12 @@ namespace GrpcService.Services
                 AbstractEngine.Pause();
                 // The debug entry is written only after Pause returns. Because the flag is set
                 // after the log call, an exception thrown while logging also reports false.
-                RuntimeLogger.Log(LogLevel.MessageSeverity.debug, RuntimeSource.engine, StringTable.EngineService_EnginesExecutionPaused);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.GrpcService, StringTable.EngineService_EnginesExecutionPaused);
                 hasPaused = true;
             }
             catch (Exception exception)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.engine, exception);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.GrpcService, exception);
             }
             return Task.FromResult(
                 new PauseEnginesReply
@@ -195,12 +196,12 @@ namespace GrpcService.Services
                 AbstractEngine.Unpause();
                 // As in PauseEngines, the flag is set after the log call, so an exception from
                 // either call reports false.
-                RuntimeLogger.Log(LogLevel.MessageSeverity.debug, RuntimeSource.engine, StringTable.EngineService_EnginesExecutionUnpaused);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.GrpcService, StringTable.EngineService_EnginesExecutionUnpaused);
                 hasUnpaused = true;
             }
             catch (Exception exception)
             {
-                RuntimeLogger.Log(LogLevel.MessageSeverity.error, RuntimeSource.engine, exception);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.GrpcService, exception);
             }
             return Task.FromResult(
                 new UnpauseEnginesReply

@@ -193,6 +193,15 @@ namespace DatabaseEditor.Utils
         }
 
         /// <summary>
+        /// Create a DBDocument in the channel's folder (DbConnectionClientHelper.CreateDatabase names the channel; an
+        /// empty channel leaves the document where dbName puts it).
+        /// </summary>
+        public static bool CreateDatabase(string channelName, string dbName, string connectionItem, int action, int retryInterval, int timeout)
+        {
+            return CreateDatabase(string.IsNullOrEmpty(channelName) ? dbName : Path.Combine(channelName, dbName), connectionItem, action, retryInterval, timeout);
+        }
+
+        /// <summary>
         /// Create a query for a database
         /// </summary>
         /// <param name="dbName"></param>
