@@ -326,77 +326,11 @@ namespace GrpcService.Services
             }
         }
 
-        public override Task<GetEmailListReply> GetEmailList(GetEmailListRequest request, ServerCallContext context)
-        {
-
-            var emails = ZentaDex.Libs.SVApplications.LocalHelper.GetEmailList();
-            // The collection initializer adds each item to the repeated field, which has no
-            // setter.
-            return Task.FromResult(new GetEmailListReply() { Emails = { emails } });
-        }
-
-
-        public override Task<GetEmailSettingsReply> GetEmailSettings(GetEmailSettingsRequest request, ServerCallContext context)
-        {
-
-            var email = ZentaDex.Libs.SVApplications.LocalHelper.GetEmailSettings(request.Alias);
-            // An unknown alias yields an empty settings message, not an error.
-            var convertedEmail = email != null ? Kernel.Helpers.ProtobufConverter.ConvertToEmailSettingProto(email) : new EmailSettingProto();
-            return Task.FromResult(new GetEmailSettingsReply() { Email = convertedEmail });
-
-        }
-        public override Task<CreateEmailReply> CreateEmail(CreateEmailRequest request, ServerCallContext context)
-        {
-            // Properties are converted to a dictionary before being passed to the creation helper;
-            // its error code is returned to the client unchanged.
-            var props = ConvertProtobuf.ConvertToDictionary(request.Properties);
-            var errorCode = ZentaDex.Libs.SVApplications.LocalHelper.CreateEmail(request.Alias, props);
-            return Task.FromResult(new CreateEmailReply() { Error = errorCode });
-        }
 
 
 
-        public override Task<DeleteEmailReply> DeleteEmail(DeleteEmailRequest request, ServerCallContext context)
-        {
-            var errorCode = ZentaDex.Libs.SVApplications.LocalHelper.DeleteEmail(request.Alias);
-            return Task.FromResult(new DeleteEmailReply() { Error = errorCode });
-        }
-
-        public override Task<GetWhatsAppListReply> GetWhatsAppList(GetWhatsAppListRequest request, ServerCallContext context)
-        {
-
-            var whatsApps = ZentaDex.Libs.SVApplications.LocalHelper.GetWhatsAppList();
-            // The collection initializer adds each item to the repeated field, which has no
-            // setter.
-            return Task.FromResult(new GetWhatsAppListReply() { WhatsApps = { whatsApps } });
-        }
 
 
-        public override Task<GetWhatsAppSettingsReply> GetWhatsAppSettings(GetWhatsAppSettingsRequest request, ServerCallContext context)
-        {
-
-            var wpp = ZentaDex.Libs.SVApplications.LocalHelper.GetWhatsAppSettings(request.Alias);
-            // An unknown alias yields an empty settings message, not an error.
-            var convertedWpp = wpp != null ? Kernel.Helpers.ProtobufConverter.ConvertToWhatsAppSettingProto(wpp) : new WhatsAppSettingProto();
-            return Task.FromResult(new GetWhatsAppSettingsReply() { WhatsApp = convertedWpp });
-
-        }
-        public override Task<CreateWhatsAppReply> CreateWhatsApp(CreateWhatsAppRequest request, ServerCallContext context)
-        {
-            // Properties are converted to a dictionary before being passed to the creation helper;
-            // its error code is returned to the client unchanged.
-            var props = ConvertProtobuf.ConvertToDictionary(request.Properties);
-            var errorCode = ZentaDex.Libs.SVApplications.LocalHelper.CreateWhatsApp(request.Alias, props);
-            return Task.FromResult(new CreateWhatsAppReply() { Error = errorCode });
-        }
-
-
-
-        public override Task<DeleteWhatsAppReply> DeleteWhatsApp(DeleteWhatsAppRequest request, ServerCallContext context)
-        {
-            var errorCode = ZentaDex.Libs.SVApplications.LocalHelper.DeleteWhatsApp(request.Alias);
-            return Task.FromResult(new DeleteWhatsAppReply() { Error = errorCode });
-        }
 
     }
 }

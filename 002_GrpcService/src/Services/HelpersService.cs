@@ -148,25 +148,6 @@ namespace GrpcService.Services
             });
         }
 
-        /// <summary>
-        /// A reload failure is only logged. The caller still gets an empty reply and cannot tell
-        /// success from failure.
-        /// </summary>
-        public override Task<Empty> ReloadProjectSettings(Empty request, ServerCallContext context)
-        {
-
-            try
-            {
-                ProjectSettingsHandler.initProjectSettings(ProjectSettingsHandler.ProjectSettingsPath);
-            }
-            catch (Exception ex)
-            {
-                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Critical, Kernel.Messages.RuntimeSource.System, "ReloadProjectSettings error: " + ex.Message);
-            }
-
-            return Task.FromResult(new Empty());
-        }
-
         public override Task<GetStartupScreenNameReply> GetStartupScreenName(GetStartupScreenNameRequest request, ServerCallContext context)
         {
             return Task.FromResult(new GetStartupScreenNameReply

@@ -16,28 +16,6 @@ public partial class TagsService : Tags.TagsBase
 {
     #region Alarms
 
-    public override Task<EnableEnumerationReply> EnableEnumeration(EnableEnumerationRequest request, ServerCallContext context)
-    {
-        bool b = SVAlarms.EnableEnumeration(request.Tag, request.Enumeration);
-        EnableEnumerationReply result = new EnableEnumerationReply
-        {
-            Success = b
-        };
-
-        return Task.FromResult(result);
-    }
-
-    public override Task<DisableEnumerationReply> DisableEnumeration(DisableEnumerationRequest request, ServerCallContext context)
-    {
-        SVAlarms.DisableEnumeration(request.Tag);
-        DisableEnumerationReply result = new DisableEnumerationReply
-        {
-           
-        };
-
-        return Task.FromResult(result);
-    }
-
     public override Task<EnableHiReply> EnableHi(EnableHiRequest request, ServerCallContext context)
     {
         bool b = SVAlarms.EnableHi(request.Tag, request.Limit);

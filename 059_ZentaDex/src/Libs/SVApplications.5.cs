@@ -213,6 +213,18 @@ namespace ZentaDex.Libs
         };
       }
 
+      // The e-mail counterparts of GetWhatsAppList/GetWhatsAppSettings, which the helpers service answers
+      // HelpersServiceClients.GetEmailList/GetEmailSettings with.
+      public static List<string> GetEmailList()
+      {
+        return ProjectSettingsHandler.Emails.Select<EmailSetting, string>((Func<EmailSetting, string>) (email => email.Alias)).ToList<string>();
+      }
+
+      public static EmailSetting GetEmailSettings(string alias)
+      {
+        return ProjectSettingsHandler.Emails.FirstOrDefault<EmailSetting>((Func<EmailSetting, bool>) (email => string.Equals(email.Alias, alias, StringComparison.OrdinalIgnoreCase)));
+      }
+
       public static List<string> GetWhatsAppList()
       {
         return ProjectSettingsHandler.WhatsApps.Select<WhatsAppSetting, string>((Func<WhatsAppSetting, string>) (email => email.Alias)).ToList<string>();

@@ -581,6 +581,78 @@ namespace GrpcService.Services
 
         #endregion
 
+        public override Task<GetAlarmHistoryTagsListAlarmReply> GetAlarmHistoryTagsListAlarm(GetAlarmHistoryTagsListAlarmRequest request, ServerCallContext context)
+        {
+            List<string> options = AlarmsEditor.Util.AlarmsUtil.GetAlarmHistoryTagsList(request.AlarmName);
+            return Task.FromResult(new GetAlarmHistoryTagsListAlarmReply
+            {
+                TagsAlarm = { options }
+            });
+        }
+
+        public override Task<GetAlarmHistoryHeaderAlarmReply> GetAlarmHistoryHeaderAlarm(GetAlarmHistoryHeaderAlarmRequest request, ServerCallContext context)
+        {
+            List<string> options = AlarmsEditor.Util.AlarmsUtil.GetAlarmHistoryHeader(request.AlarmName);
+            return Task.FromResult(new GetAlarmHistoryHeaderAlarmReply
+            {
+                HeadersAlarm = { options }
+            });
+        }
+
+        public override Task<GetAlarmHistoryTagPropertiesReply> GetAlarmHistoryTagProperties(GetAlarmHistoryTagPropertiesRequest request, ServerCallContext context)
+        {
+            List<string> options = AlarmsEditor.Util.AlarmsUtil.GetAlarmHistoryTagProperties(request.AlarmName, request.TagName);
+            return Task.FromResult(new GetAlarmHistoryTagPropertiesReply
+            {
+                TagsAlarmProperties = { options }
+            });
+        }
+
+        public override Task<SetAlarmHistoryHeaderReply> SetAlarmHistoryHeader(SetAlarmHistoryHeaderRequest request, ServerCallContext context)
+        {            
+            AlarmsEditor.Util.AlarmsUtil.SetAlarmHistoryHeader(request.AlarmName, request.ConnectionItem);
+            return Task.FromResult(new SetAlarmHistoryHeaderReply
+            {
+            });
+        }
+
+        public override Task<CreateAlarmReply> CreateAlarm(CreateAlarmRequest request, ServerCallContext context)
+        {
+            bool hasCreated = AlarmsEditor.Util.AlarmsUtil.Create(request.AlarmName, request.ConnectionItem);            
+            return Task.FromResult(new CreateAlarmReply
+            {
+                HasCreated = hasCreated,
+            });
+        }
+
+        public override Task<DeleteAlarmReply> DeleteAlarm(DeleteAlarmRequest request, ServerCallContext context)
+        {
+            bool hasDeleted = AlarmsEditor.Util.AlarmsUtil.Delete(request.AlarmName);
+            return Task.FromResult(new DeleteAlarmReply
+            {
+                HasDeleted = hasDeleted,
+            });
+        }
+
+        public override Task<UpdateTagsAlarmsReply> UpdateTagsAlarms(UpdateTagsAlarmsRequest request, ServerCallContext context)
+        {
+            Dictionary<string, List<int>> tags = ConvertProtobuf.ConvertUpdateTagProtoToDic(request.Tags.ToList());
+            bool hasUpdated = AlarmsEditor.Util.AlarmsUtil.UpdateTags(request.AlarmName, tags,request.NeverDelete,request.DaysToKeep);
+            return Task.FromResult(new UpdateTagsAlarmsReply
+            {
+                HasUpdated = hasUpdated,
+            });
+        }
+
+        public override Task<RemoveTagsAlarmsReply> RemoveTagsAlarms(RemoveTagsAlarmsRequest request, ServerCallContext context)
+        {
+            bool hasRemoved = AlarmsEditor.Util.AlarmsUtil.RemoveTags(request.AlarmName, request.TagNames.ToList());
+            return Task.FromResult(new RemoveTagsAlarmsReply
+            {
+                HasRemoved = hasRemoved,
+            });
+        }
+
         #region Tag's alarm configuration
         public override Task<GetAlarmConfigurationReply> GetAlarmConfiguration(GetAlarmConfigurationRequest request, ServerCallContext context)
         {

@@ -18,6 +18,16 @@ namespace GrpcService.Services {
             _logger = logger;
         }
 
+        // The client tries PrintV2/SaveFileV2 first. The report V2 editor is not in the Linux runtime, so no V2 document
+        // is found and the client sends Print/SaveFile, which answer as Linux does.
+        public override Task<PrintReply> PrintV2(PrintRequest request, ServerCallContext context) {
+            return Task.FromResult(new PrintReply { TryOldReport = true });
+        }
+
+        public override Task<SaveFileReply> SaveFileV2(SaveFileRequest request, ServerCallContext context) {
+            return Task.FromResult(new SaveFileReply { TryOldReport = true });
+        }
+
         public override Task<PrintReply> Print(PrintRequest request, ServerCallContext context) {
             try {
                 if (IsOSPlatform(OSPlatform.Linux)) {

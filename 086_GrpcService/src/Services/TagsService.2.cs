@@ -21,6 +21,28 @@ namespace GrpcService.Services
     public partial class TagsService : Tags.TagsBase
     {
         #region Tag methods
+        public override Task<EnableEnumerationReply> EnableEnumeration(EnableEnumerationRequest request, ServerCallContext context)
+        {
+            bool b = SVAlarms.EnableEnumeration(request.Tag, request.Enumeration);
+            EnableEnumerationReply result = new EnableEnumerationReply
+            {
+                Success = b
+            };
+
+            return Task.FromResult(result);
+        }
+
+        public override Task<DisableEnumerationReply> DisableEnumeration(DisableEnumerationRequest request, ServerCallContext context)
+        {
+            SVAlarms.DisableEnumeration(request.Tag);
+            DisableEnumerationReply result = new DisableEnumerationReply
+            {
+
+            };
+
+            return Task.FromResult(result);
+        }
+
         /// <summary>
         /// None of the alarm Enable and Disable handlers below catch exceptions. A throw from
         /// SVAlarms fails the gRPC call instead of returning an empty reply, unlike the list and

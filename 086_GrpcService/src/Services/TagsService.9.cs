@@ -25,6 +25,27 @@ namespace GrpcService.Services
             return Task.FromResult(new CreateDynamicTagReply { HasCreated = hasCreated });
         }
 
+        public override Task<CreateDataTypeDocReply> CreateDataTypeDoc(CreateDataTypeDocRequest request,
+            ServerCallContext context)
+        {
+            // A non-null result from CreateAndSaveDataType is taken as success.
+            var created = Kernel.Tag.TagManager.CreateAndSaveDataType(request.DocName) != null;
+            return Task.FromResult(new CreateDataTypeDocReply
+            {
+                HasCreated = created
+            });
+        }
+
+        public override Task<CreateDataTypeTagReply> CreateDataTypeTag(CreateDataTypeTagRequest request,
+            ServerCallContext context)
+        {
+            var created = Kernel.Tag.TagManager.CreateDataTypeTag(request.DocName, request.TagName, request.Type);
+            return Task.FromResult(new CreateDataTypeTagReply
+            {
+                HasCreated = created
+            });
+        }
+
         public override Task<DeleteTagReply> DeleteTag(DeleteTagRequest request, ServerCallContext context)
         {
             var tag = request.TagName;
