@@ -85,6 +85,8 @@ namespace Kernel.Clients
 										break;
 									}
 								}
+								else
+									break;
 							}
 
 						}
@@ -275,6 +277,8 @@ namespace Kernel.Clients
 									break;
 								}
 							}
+							else
+								break;
 						}
 					}
 

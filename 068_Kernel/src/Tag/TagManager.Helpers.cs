@@ -327,13 +327,13 @@ namespace Kernel.Tag
         #region Data watcher
         /// <summary>
         /// The rows of the data watcher: every tag (the system tags when loadSystemTags), or only the
-        /// names in tagsToImport; loadAll expands vectors and instances to their members.
+        /// names in tagsToImport when it names any; loadAll expands vectors and instances to their members.
         /// </summary>
         public static List<DataWatcherItem> LoadAllTagsDataWatcher(bool loadSystemTags, bool loadAll, List<string> tagsToImport = null)
         {
             List<DataWatcherItem> result = new List<DataWatcherItem>();
             List<object> roots = new List<object>();
-            if (tagsToImport != null)
+            if (tagsToImport != null && tagsToImport.Count > 0)
             {
                 foreach (string name in tagsToImport)
                 {

@@ -50,8 +50,7 @@ namespace GrpcService.Services
         /// </summary>
         public override Task<EnableLoLoReply> EnableLoLo(EnableLoLoRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLoLo(request.Tag, request.Limit);
-            EnableLoLoReply reply = new();
+            EnableLoLoReply reply = new() { Success = TagManager.EnableLoLo(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
         /// <summary>
@@ -60,8 +59,7 @@ namespace GrpcService.Services
         /// </summary>
         public override Task<EnableLoLoExReply> EnableLoLoEx(EnableLoLoExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLoLo(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableLoLoExReply reply = new();
+            EnableLoLoExReply reply = new() { Success = TagManager.EnableLoLo(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -74,14 +72,12 @@ namespace GrpcService.Services
 
         public override Task<EnableLoReply> EnableLo(EnableLoRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLo(request.Tag, request.Limit);
-            EnableLoReply reply = new();
+            EnableLoReply reply = new() { Success = TagManager.EnableLo(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
         public override Task<EnableLoExReply> EnableLoEx(EnableLoExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLo(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableLoExReply reply = new();
+            EnableLoExReply reply = new() { Success = TagManager.EnableLo(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -93,15 +89,13 @@ namespace GrpcService.Services
         }
         public override Task<EnableHiHiReply> EnableHiHi(EnableHiHiRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHiHi(request.Tag, request.Limit);
-            EnableHiHiReply reply = new();
+            EnableHiHiReply reply = new() { Success = TagManager.EnableHiHi(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
 
         public override Task<EnableHiHiExReply> EnableHiHiEx(EnableHiHiExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHiHi(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableHiHiExReply reply = new();
+            EnableHiHiExReply reply = new() { Success = TagManager.EnableHiHi(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -114,14 +108,12 @@ namespace GrpcService.Services
 
         public override Task<EnableHiReply> EnableHi(EnableHiRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHi(request.Tag, request.Limit);
-            EnableHiReply reply = new();
+            EnableHiReply reply = new() { Success = TagManager.EnableHi(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
         public override Task<EnableHiExReply> EnableHiEx(EnableHiExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHi(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableHiExReply reply = new();
+            EnableHiExReply reply = new() { Success = TagManager.EnableHi(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -195,14 +187,12 @@ namespace GrpcService.Services
 
         public override Task<EnableBooleanTrueReply> EnableBooleanTrue(EnableBooleanTrueRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanTrue(request.Tag);
-            EnableBooleanTrueReply reply = new();
+            EnableBooleanTrueReply reply = new() { Success = TagManager.EnableBooleanTrue(request.Tag) };
             return Task.FromResult(reply);
         }
         public override Task<EnableBooleanTrueExReply> EnableBooleanTrueEx(EnableBooleanTrueExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanTrue(request.Tag, request.Message, request.Priority);
-            EnableBooleanTrueExReply reply = new();
+            EnableBooleanTrueExReply reply = new() { Success = TagManager.EnableBooleanTrue(request.Tag, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
         public override Task<DisableBooleanTrueReply> DisableBooleanTrue(DisableBooleanTrueRequest request, ServerCallContext context)
@@ -214,15 +204,13 @@ namespace GrpcService.Services
 
         public override Task<EnableBooleanFalseReply> EnableBooleanFalse(EnableBooleanFalseRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanFalse(request.Tag);
-            EnableBooleanFalseReply reply = new();
+            EnableBooleanFalseReply reply = new() { Success = TagManager.EnableBooleanFalse(request.Tag) };
             return Task.FromResult(reply);
         }
 
         public override Task<EnableBooleanFalseExReply> EnableBooleanFalseEx(EnableBooleanFalseExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanFalse(request.Tag, request.Message, request.Priority);
-            EnableBooleanFalseExReply reply = new();
+            EnableBooleanFalseExReply reply = new() { Success = TagManager.EnableBooleanFalse(request.Tag, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 

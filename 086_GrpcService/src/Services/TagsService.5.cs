@@ -48,8 +48,7 @@ namespace GrpcService.Services
                         continue;
                     }
                     itms.Add(ConvertTagChangedTagDownload(t, 4, name));
-                    // The item for property 0 is the only one created with a null name.
-                    itms.Add(ConvertTagChangedTagDownload(t, 0, null));
+                    itms.Add(ConvertTagChangedTagDownload(t, 0, name));
                     itms.Add(ConvertTagChangedTagDownload(t, 9, name));
                     itms.Add(ConvertTagChangedTagDownload(t, 10, name));
                     if (t is ITagNumeric)

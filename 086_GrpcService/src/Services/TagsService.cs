@@ -318,7 +318,7 @@ namespace GrpcService.Services
 
         /// <summary>
         /// Returns the next page of the serialized picker catalogue as a length-prefixed buffer, or
-        /// null when no stream is open. The same buffer is reused on every call, so each page
+        /// null when no stream is open or it has been read to its end. The same buffer is reused on every call, so each page
         /// overwrites the previous one.
         /// </summary>
         private byte[] getNextFeederItems()
@@ -332,6 +332,8 @@ namespace GrpcService.Services
                 // most 16382 payload bytes are read, which always fits in the 16-bit prefix.
                 bytesRead = _feederItemsStream.Read(_intermediateBuffer, 2, _intermediateBuffer.Length - 2);                 
                 if (bytesRead > 0) break;
+                // Read to its end: the empty reply ends the client's reading.
+                return null;
             }
             // The prefix is big-endian, high byte first. For example, 300 bytes read gives 0x01
             // and 0x2C. The whole 16384-byte buffer is returned, so anything past the prefix plus

@@ -142,9 +142,10 @@ namespace ServiceCommonTypes.Tags
         }
 
         /// <summary>
-        /// Key of a changed value: its Key is the tag name, its PropertyIndex the property.
+        /// Key of a changed value: its Key is the tag name (or a TagKey's "NAME;INDEX", as a viewer sends it), its
+        /// PropertyIndex the property.
         /// </summary>
-        public TagKey(ChangedItem item) : this(item.Key, item.PropertyIndex)
+        public TagKey(ChangedItem item) : this(item.Key.Split(';')[0], item.PropertyIndex)
         {
         }
 
