@@ -46,6 +46,8 @@ namespace GrpcService
                 endpoints.MapGrpcService<EngineService>();
                 endpoints.MapGrpcService<EventsService>();
                 endpoints.MapGrpcService<MachineLearningService>();
+                endpoints.MapGrpcService<SecurityService>();
+                endpoints.MapGrpcService<RuleBasedSystemService>();
             });
         }
     }
