@@ -383,7 +383,7 @@ namespace DriverEditor.Util
                 // Raised only after a successful save, with the channel-qualified name and the
                 // resolved type.
                 InitDriverEvent?.Invoke(docName, type);
-                keyWord = string.Format(ConfigSuite.Internationalization.StringTable.SVDriver_Create_Debug, driverFilePath);
+                keyWord = string.Format(ConfigSuite.Internationalization.StringTable.SVDriver_Create_Debug, driverFilePath, docName);
                 Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Driver, keyWord);
                 return true;
             }

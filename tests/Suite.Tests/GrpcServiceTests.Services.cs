@@ -1,0 +1,281 @@
+using System.Reflection;
+using ConfigSuite.Configuration;
+using ConfigSuite.ProjectSettings;
+using ConfigSuite.Security;
+using Kernel.AppClient;
+using Kernel.Clients;
+using Kernel.DataExchange;
+using Kernel.Engine;
+using Kernel.Helpers;
+using Kernel.Security;
+using Kernel.Tag;
+using ServiceCommonTypes.DataExchange;
+using Xunit;
+
+namespace Suite.Tests
+{
+    // The services the runtime's gRPC host took over from 002 and the ones written for the Kernel clients that had
+    // none, each called through its Kernel client; and the tag calls that answered wrongly or never.
+    public partial class GrpcServiceTests
+    {
+        // A call that used to hang fails the test instead of blocking the run.
+        private static T Within<T>(Func<T> call) => Task.Run(call).WaitAsync(TimeSpan.FromSeconds(30)).GetAwaiter().GetResult();
+
+        #region Services brought in
+
+        // A tag published on the runtime's data exchange broker is seen by a browse over the host.
+        [Fact]
+        public Task DataExchange_BrowseNamespace_ShowsTagPublishedOnTheRuntime() => WithServer(() =>
+        {
+            ProjectSettingsHandler.CurrentProjectSetting.DataExchangeBrokerEnabled = true;
+            var broker = InMemoryDataExchangeBroker.Instance;
+            string session = broker.RegisterApplication("Line2Mes", "mes01");
+            try
+            {
+                broker.RegisterPublishedTag(session, new PublishedTagDescriptor { NamespacePath = "Plant/Line2/Speed", SourceTagName = "Speed", DataType = "Float" });
+                var connection = new BrokerConnectionInfo { Enabled = true, UseTls = true, Host = "localhost", Port = SmartViewPorts.GrpcServerPort, Protocol = "GrpcSmartView" };
+                var nodes = DataExchangeNamespaceClient.BrowseNamespace(connection, "Plant", out string error);
+                Assert.Equal("", error ?? "");
+                IEnumerable<NamespaceNodeMetadata> All(IEnumerable<NamespaceNodeMetadata> list) => list.SelectMany(n => All(n.Children).Prepend(n));
+                Assert.Contains(All(nodes), n => n.FullPath == "Plant/Line2/Speed");
+            }
+            finally
+            {
+                broker.DisconnectApplication(session);
+            }
+            return Task.CompletedTask;
+        });
+
+        // A database document made through the client lands in its channel's folder.
+        [Fact]
+        public Task DbConnection_CreateDatabase_WritesTheDocumentInItsChannel() => WithServer(() =>
+        {
+            Assert.True(DbConnectionClientHelper.CreateDatabase("Plant", "Batches", "", 2, 10, 10));
+            Assert.True(File.Exists(Path.Combine(Paths.DatabasePath, "Plant", "Batches.db")));
+            return Task.CompletedTask;
+        });
+
+        // An OPC UA client document made through the drivers client gives back its connection.
+        [Fact]
+        public Task Drivers_CreateOpcUaDocument_ThenItsIntegrationContext() => WithServer(() =>
+        {
+            var config = new Dictionary<string, string> { ["Target"] = "opc.tcp://localhost", ["Port"] = "4840" };
+            Assert.True(DriversClientHelper.Create("Plant", "Line1", "OPC UA Client", config));
+            var context = DriversClientHelper.GetOpcUaTagIntegrationContext("Plant/Line1", "OPC UA Client");
+            Assert.Equal(0, context.Status);
+            Assert.Equal(4840, context.Port);
+            Assert.Equal(3, DriversClientHelper.GetOpcUaTagIntegrationContext("Plant/NoSuch", "OPC UA Client").Status);
+            DriversClientHelper.Close();
+            return Task.CompletedTask;
+        });
+
+        // Start and stop requests reach the engine handlers the runtime registers.
+        [Fact]
+        public Task Engines_StartAndStop_ReachTheRuntimesHandlers() => WithServer(() =>
+        {
+            var asked = new List<string>();
+            StartEngineDelegate start = name => asked.Add("start " + name);
+            StopEngineDelegate stop = name => asked.Add("stop " + name);
+            AbstractEngine.StartEngine += start;
+            AbstractEngine.StopEngine += stop;
+            try
+            {
+                Assert.True(EngineClientHelper.StartEngine("Simulation"));
+                Assert.True(EngineClientHelper.StopEngine("Simulation"));
+                Assert.Equal(new[] { "start Simulation", "stop Simulation" }, asked);
+            }
+            finally
+            {
+                AbstractEngine.StartEngine -= start;
+                AbstractEngine.StopEngine -= stop;
+                EngineClientHelper.Close();
+            }
+            return Task.CompletedTask;
+        });
+
+        // A trigger made through the events client is an events document the runtime reads back.
+        [Fact]
+        public Task Events_CreateTrigger_ThenItsHeader() => WithServer(() =>
+        {
+            var events = new EventsServiceClient();
+            Assert.True(events.CreateTrigger("Shift"));
+            Assert.NotEmpty(events.GetTriggerHeader("Shift"));
+            return Task.CompletedTask;
+        });
+
+        // A prediction runs on the handler the runtime registers, with the inputs the client sends.
+        [Fact]
+        public Task MachineLearning_Run_AnswersFromTheRuntimesPrediction() => WithServer(() =>
+        {
+            MachineLearningHelper.Run run = (name, inputs) => new List<object> { inputs.Sum(i => double.Parse((string)i, System.Globalization.CultureInfo.InvariantCulture)) };
+            MachineLearningHelper.RegisterRunEvent(run);
+            try
+            {
+                Assert.Equal(new List<object> { 5f }, MachineLearningClient.Run("Yield", new List<object> { 2, 3 }));
+            }
+            finally
+            {
+                MachineLearningHelper.UnregisterRunEvent(run);
+            }
+            return Task.CompletedTask;
+        });
+
+        // A user added through the security client is one of the runtime's users; a user of the project logs in on the
+        // runtime and is its current user.
+        [Fact]
+        public Task Security_AddUserAndLogin_OnTheRuntime() => WithServer(() =>
+        {
+            var started = (ProjectSettingsStartedHandler)Delegate.CreateDelegate(typeof(ProjectSettingsStartedHandler),
+                typeof(SecurityHandler).GetMethod("ProjectSettingsStarted", BindingFlags.NonPublic | BindingFlags.Static));
+            try
+            {
+                var operators = new Profile("Operators");
+                ProjectSettingsHandler.CurrentProjectSetting.UserProfiles.Add(operators);
+                ProjectSettingsHandler.CurrentProjectSetting.AddNewUser(new User("Bob", "bob", "Pump#2024") { UserProfile = operators });
+                ProjectSettingsHandler.saveProjectSettings();
+                // As the runtime starts: the security handler follows the settings, which are loaded after it.
+                SecurityHandler.init();
+                Assert.True(ProjectSettingsHandler.initProjectSettings(Paths.Project));
+
+                Assert.True(ServiceClientHelper.AddUser("Ann", "ann", "Valve#2024", "Operators"));
+                Assert.Contains(ServiceClientHelper.GetAllUsers(), u => u.Login == "ann");
+                Assert.Equal((int)LoginError.PasswordIncorrect, ServiceClientHelper.Login("bob", "nope"));
+                Assert.Equal((int)LoginError.LoginOK, ServiceClientHelper.Login("bob", "Pump#2024"));
+                Assert.Equal("bob", ServiceClientHelper.CurrentUser());
+            }
+            finally
+            {
+                SecurityHandler.logoff("Logoff", false);
+                ProjectSettingsHandler.UnregisterProjectSettingsStarted(started);
+                ServiceClientHelper.Close();
+            }
+            return Task.CompletedTask;
+        });
+
+        // Assertions inserted through the rule-based client reach the handlers the rule-based engines register.
+        [Fact]
+        public Task RuleBasedSystem_InsertAssertions_ReachTheEnginesHandlers() => WithServer(() =>
+        {
+            var held = new List<string>();
+            RuleBasedSystemHelper.InsertAssertions insert = (ruleSet, assertions) => { held.AddRange(assertions); return held.Count; };
+            RuleBasedSystemHelper.RegisterInsertAssertionsEvent(insert);
+            try
+            {
+                Assert.Equal(2, RuleBasedSystemClient.InsertAssertions("Plant", new List<string> { "Pump on", "Valve open" }));
+                Assert.Equal(new[] { "Pump on", "Valve open" }, held);
+            }
+            finally
+            {
+                RuleBasedSystemHelper.UnregisterInsertAssertionsEvent(insert);
+            }
+            return Task.CompletedTask;
+        });
+
+        #endregion
+
+        #region Calls added to mapped services
+
+        // A data type document and one of its tags made through the tags client.
+        [Fact]
+        public Task Tags_CreateDataTypeDocAndTag() => WithServer(() => WithTagsClient(tags =>
+        {
+            Assert.True(tags.CreateDataTypeDoc("Motor"));
+            Assert.True(tags.CreateDataTypeTag("Motor", "Speed", "Float"));
+            return Task.CompletedTask;
+        }));
+
+        // An alarm document made through the alarms client, then its history header.
+        [Fact]
+        public Task Alarms_CreateAlarm_ThenItsHistoryHeader() => WithServer(() =>
+        {
+            var alarms = new AlarmServiceClients();
+            Assert.True(alarms.Create("Area1", ""));
+            Assert.True(File.Exists(Path.Combine(Paths.AlarmsPath, "Area1.alm")));
+            Assert.NotNull(alarms.GetAlarmHistoryHeader("Area1"));
+            return Task.CompletedTask;
+        });
+
+        // An e-mail entry made through the helpers client is listed by it.
+        [Fact]
+        public Task Helpers_CreateEmail_ThenListed() => WithServer(() =>
+        {
+            Assert.Equal(0, HelpersServiceClients.CreateEmail("Shift", new Dictionary<string, string> { ["Email"] = "shift@plant.example" }));
+            Assert.Contains("Shift", HelpersServiceClients.GetEmailList());
+            return Task.CompletedTask;
+        });
+
+        #endregion
+
+        #region Mends
+
+        // A viewer writes the value of a property it subscribed (its key "NAME;INDEX"): the runtime's tag takes it. (A tag
+        // of its own: the runtime's tags service keeps its subscriptions per tag key for the process.)
+        [Fact]
+        public Task Tags_ViewerWrite_ReachesTheRuntimeTag() => WithServer(async () =>
+        {
+            Assert.True(TagManager.CreateTag("Main", "Valve", "Float"));
+            int valueIndex = TagManager.GetITag("Valve").Value.Index;
+            Assert.True(ViewerTagManager.Init());
+            try
+            {
+                ITagProperty valve = ViewerTagManager.GetTagProperty("Valve", valueIndex, true);
+                valve.Value = 42.0;
+                await WaitFor(() => Convert.ToDouble(TagManager.GetITag("Valve").Value.Value) == 42);
+                Assert.Equal(42.0, Convert.ToDouble(TagManager.GetITag("Valve").Value.Value));
+            }
+            finally
+            {
+                ViewerTagManager.StopRemote();
+                ProjectSettingsHandler.UnregisterProjectSettingsStarted((ProjectSettingsStartedHandler)Delegate.CreateDelegate(
+                    typeof(ProjectSettingsStartedHandler), typeof(SecurityHandler).GetMethod("ProjectSettingsStarted", BindingFlags.NonPublic | BindingFlags.Static)));
+            }
+        });
+
+        // EnableHi answers that the alarm was set.
+        [Fact]
+        public Task Tags_EnableHi_AnswersSuccess() => WithServer(() => WithTagsClient(tags =>
+        {
+            Assert.True(tags.EnableHi("Level", 80));
+            Assert.False(tags.EnableHi("NoSuch", 80));
+            return Task.CompletedTask;
+        }));
+
+        // The whole tag database downloads (each tag's value property under its name).
+        [Fact]
+        public Task Tags_DownloadAllTags_Returns() => WithServer(() => WithTagsClient(tags =>
+        {
+            var items = Within(tags.DownloadAllTags);
+            Assert.Contains(items, i => i.Key == "LEVEL" && i.PropertyIndex == 0);
+            return Task.CompletedTask;
+        }));
+
+        // The tag picker's list reaches the client and the read ends.
+        [Fact]
+        public Task Tags_RetrieveFeederItems_Returns() => WithServer(() => WithTagsClient(tags =>
+        {
+            Editors.Controls.TagPickerFeeder.Instance.AddTagsToTagsPickerFeeder(TagManager.Managers, null, null);
+            var items = Within(tags.RetrieveFeederItems);
+            Assert.Contains(items, i => i.Name.EndsWith("Level"));
+            return Task.CompletedTask;
+        }));
+
+        // Properties of several tags are read in one call: the read ends with the server's last chunk.
+        [Fact]
+        public Task Tags_GetPropertyFromTags_Returns() => WithServer(() => WithTagsClient(tags =>
+        {
+            byte valueIndex = (byte)TagManager.GetITag("Level").Value.Index;
+            Assert.Single(Within(() => tags.GetPropertyFromTags(new[] { "Level" }, new[] { valueIndex })));
+            return Task.CompletedTask;
+        }));
+
+        // The data watcher with no import list loads every tag.
+        [Fact]
+        public Task Tags_LoadAllTagsDataWatcher_WithoutImportList_LoadsEveryTag() => WithServer(() => WithTagsClient(tags =>
+        {
+            Assert.Contains(tags.LoadAllTagsDataWatcher(false), row => row.TagName.EndsWith("Level"));
+            return Task.CompletedTask;
+        }));
+
+        #endregion
+    }
+}
