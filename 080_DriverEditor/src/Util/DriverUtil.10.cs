@@ -51,10 +51,12 @@ namespace DriverEditor.Util
                 new DriverEditor(), //Driver
                 null //General
             };
+        }
 
-            // Base folders, indexed by (int)ServerType in the same order as editors. A null entry
-            // makes path resolution return null for that type.
-            knownTypeNames = new[]
+        // Base folders, indexed by (int)ServerType in the same order as editors. A null entry
+        // makes path resolution return null for that type. Read at each use: the runtime may load its project after this
+        // class is first used (a redundancy server loads the project it is sent).
+        private static string[] knownTypePaths => new[]
             {
                 null, //None
                 Paths.PIPath, //Infinity
@@ -65,7 +67,6 @@ namespace DriverEditor.Util
                 Paths.DriverPath,   //Driver
                 null             //General
             };
-        }
 
         /// <summary>
         /// Abre um editor do tipo AbstractEditor para o driver correspondente caso o arquivo exista
@@ -170,7 +171,7 @@ namespace DriverEditor.Util
                 }
                 return docName;
             }
-            var path = knownTypeNames[(int)serverType];
+            var path = knownTypePaths[(int)serverType];
             if (path == null)
             {
                 return null;
@@ -207,7 +208,7 @@ namespace DriverEditor.Util
                 {
                     return null;
                 }
-                var path = knownTypeNames[(int)serverType];
+                var path = knownTypePaths[(int)serverType];
 
                 if (path == null)
                 {
@@ -254,7 +255,7 @@ namespace DriverEditor.Util
             {
                 return null;
             }
-            var path = knownTypeNames[(int)serverType];
+            var path = knownTypePaths[(int)serverType];
             if (path == null)
             {
                 return null;
