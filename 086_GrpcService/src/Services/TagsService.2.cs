@@ -21,6 +21,28 @@ namespace GrpcService.Services
     public partial class TagsService : Tags.TagsBase
     {
         #region Tag methods
+        public override Task<EnableEnumerationReply> EnableEnumeration(EnableEnumerationRequest request, ServerCallContext context)
+        {
+            bool b = SVAlarms.EnableEnumeration(request.Tag, request.Enumeration);
+            EnableEnumerationReply result = new EnableEnumerationReply
+            {
+                Success = b
+            };
+
+            return Task.FromResult(result);
+        }
+
+        public override Task<DisableEnumerationReply> DisableEnumeration(DisableEnumerationRequest request, ServerCallContext context)
+        {
+            SVAlarms.DisableEnumeration(request.Tag);
+            DisableEnumerationReply result = new DisableEnumerationReply
+            {
+
+            };
+
+            return Task.FromResult(result);
+        }
+
         /// <summary>
         /// None of the alarm Enable and Disable handlers below catch exceptions. A throw from
         /// SVAlarms fails the gRPC call instead of returning an empty reply, unlike the list and
@@ -28,8 +50,7 @@ namespace GrpcService.Services
         /// </summary>
         public override Task<EnableLoLoReply> EnableLoLo(EnableLoLoRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLoLo(request.Tag, request.Limit);
-            EnableLoLoReply reply = new();
+            EnableLoLoReply reply = new() { Success = TagManager.EnableLoLo(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
         /// <summary>
@@ -38,8 +59,7 @@ namespace GrpcService.Services
         /// </summary>
         public override Task<EnableLoLoExReply> EnableLoLoEx(EnableLoLoExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLoLo(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableLoLoExReply reply = new();
+            EnableLoLoExReply reply = new() { Success = TagManager.EnableLoLo(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -52,14 +72,12 @@ namespace GrpcService.Services
 
         public override Task<EnableLoReply> EnableLo(EnableLoRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLo(request.Tag, request.Limit);
-            EnableLoReply reply = new();
+            EnableLoReply reply = new() { Success = TagManager.EnableLo(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
         public override Task<EnableLoExReply> EnableLoEx(EnableLoExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableLo(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableLoExReply reply = new();
+            EnableLoExReply reply = new() { Success = TagManager.EnableLo(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -71,15 +89,13 @@ namespace GrpcService.Services
         }
         public override Task<EnableHiHiReply> EnableHiHi(EnableHiHiRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHiHi(request.Tag, request.Limit);
-            EnableHiHiReply reply = new();
+            EnableHiHiReply reply = new() { Success = TagManager.EnableHiHi(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
 
         public override Task<EnableHiHiExReply> EnableHiHiEx(EnableHiHiExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHiHi(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableHiHiExReply reply = new();
+            EnableHiHiExReply reply = new() { Success = TagManager.EnableHiHi(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -92,14 +108,12 @@ namespace GrpcService.Services
 
         public override Task<EnableHiReply> EnableHi(EnableHiRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHi(request.Tag, request.Limit);
-            EnableHiReply reply = new();
+            EnableHiReply reply = new() { Success = TagManager.EnableHi(request.Tag, request.Limit) };
             return Task.FromResult(reply);
         }
         public override Task<EnableHiExReply> EnableHiEx(EnableHiExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableHi(request.Tag, request.Limit, request.Message, request.Priority);
-            EnableHiExReply reply = new();
+            EnableHiExReply reply = new() { Success = TagManager.EnableHi(request.Tag, request.Limit, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
@@ -173,14 +187,12 @@ namespace GrpcService.Services
 
         public override Task<EnableBooleanTrueReply> EnableBooleanTrue(EnableBooleanTrueRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanTrue(request.Tag);
-            EnableBooleanTrueReply reply = new();
+            EnableBooleanTrueReply reply = new() { Success = TagManager.EnableBooleanTrue(request.Tag) };
             return Task.FromResult(reply);
         }
         public override Task<EnableBooleanTrueExReply> EnableBooleanTrueEx(EnableBooleanTrueExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanTrue(request.Tag, request.Message, request.Priority);
-            EnableBooleanTrueExReply reply = new();
+            EnableBooleanTrueExReply reply = new() { Success = TagManager.EnableBooleanTrue(request.Tag, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
         public override Task<DisableBooleanTrueReply> DisableBooleanTrue(DisableBooleanTrueRequest request, ServerCallContext context)
@@ -192,15 +204,13 @@ namespace GrpcService.Services
 
         public override Task<EnableBooleanFalseReply> EnableBooleanFalse(EnableBooleanFalseRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanFalse(request.Tag);
-            EnableBooleanFalseReply reply = new();
+            EnableBooleanFalseReply reply = new() { Success = TagManager.EnableBooleanFalse(request.Tag) };
             return Task.FromResult(reply);
         }
 
         public override Task<EnableBooleanFalseExReply> EnableBooleanFalseEx(EnableBooleanFalseExRequest request, ServerCallContext context)
         {
-            SVAlarms.EnableBooleanFalse(request.Tag, request.Message, request.Priority);
-            EnableBooleanFalseExReply reply = new();
+            EnableBooleanFalseExReply reply = new() { Success = TagManager.EnableBooleanFalse(request.Tag, request.Message, request.Priority) };
             return Task.FromResult(reply);
         }
 
