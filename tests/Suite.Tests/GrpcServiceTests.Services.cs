@@ -259,12 +259,16 @@ namespace Suite.Tests
             return Task.CompletedTask;
         }));
 
-        // Properties of several tags are read in one call: the read ends with the server's last chunk.
+        // Properties of several tags are read in one call: the read ends with the server's last chunk, and each item
+        // carries its tag, property and value.
         [Fact]
         public Task Tags_GetPropertyFromTags_Returns() => WithServer(() => WithTagsClient(tags =>
         {
-            byte valueIndex = (byte)TagManager.GetITag("Level").Value.Index;
-            Assert.Single(Within(() => tags.GetPropertyFromTags(new[] { "Level" }, new[] { valueIndex })));
+            ITag level = TagManager.GetITag("Level");
+            level.Value.Value = 12.5;
+            byte valueIndex = (byte)level.Value.Index;
+            var item = Assert.Single(Within(() => tags.GetPropertyFromTags(new[] { "Level" }, new[] { valueIndex })));
+            Assert.Equal(("Level", valueIndex, 12.5), (item.Key, item.PropertyIndex, Convert.ToDouble(item.Value)));
             return Task.CompletedTask;
         }));
 
