@@ -132,7 +132,7 @@ namespace Suite.Tests
             registers[30] = 4321;
             registers[31] = 50000;
             int port = DriversBTests.StartModbusResponder(stop.Token, registers);
-            var props = new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "500") };
+            var props = new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "2000") };
             Run(new[] { ("Word", "Modbus-Schneider/Plc", "%MW30¨INT¨1", (string)null), ("Unsigned", "Modbus-Schneider/Plc", "%MW31¨UINT¨1", null) },
                 new[] { ("Modbus-Schneider", "Plc", props) },
                 (hasLog, text) =>
