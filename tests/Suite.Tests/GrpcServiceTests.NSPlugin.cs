@@ -14,9 +14,10 @@ namespace Suite.Tests
         // The OPC server plug-in as its host (the toolkit stand-in) drives it, against the runtime's services hosted here
         // behind the licence check: the plug-in starts only while a runtime process runs (RunTimeLnx on Linux), so a
         // RunTimeLnx with no project (a standby server, which reaches no licence check) stands for the process. It
-        // browses the runtime's managers and a manager's tags, and moves down to a branch.
+        // browses the runtime's managers and a manager's tags, moves down to a branch, validates two items, writes one and
+        // is handed the other's change.
         [Fact]
-        public Task NSPlugin_StartsOnTheRuntimeAndBrowsesItsTags() => WithServer(async () =>
+        public Task NSPlugin_BrowsesValidatesWritesAndSeesChanges() => WithServer(async () =>
         {
             TagManager plant = new TagManager("Plant");
             foreach (string name in new[] { "Flow", "Speed" })
@@ -44,6 +45,23 @@ namespace Suite.Tests
                 string branch = "";
                 Assert.Equal(HRESULTS.S_OK, plugin.BrowseChangePosition(2, "Plant", ref branch));
                 Assert.Equal("Plant", branch);
+
+                // The host validates two items (handles 0 and 1), writes the first, and is handed the second's change.
+                Assert.Equal(2, plugin.ValidateItems(0, new[] { "Plant.Flow", "Plant.Speed" }, 0, out int[] errors));
+                Assert.Equal(new[] { 0, 0 }, errors);
+                plugin.WriteItems(new[] { new DeviceItemValue { Handle = 0, Value = 7 } }, out errors);
+                await WaitFor(() => Convert.ToInt32(TagManager.GetITag("Flow").Value.Value) == 7);
+                Assert.Equal(7, Convert.ToInt32(TagManager.GetITag("Flow").Value.Value));
+                // The plug-in subscribes in the background: the runtime changes the value until the host has one, then once more.
+                CacheItemInfo speed = null;
+                for (int i = 1; i < 100 && GenericServer.GetItemInfo("Plant.Speed", out speed) == HRESULTS.S_OK && Convert.ToInt32(speed.Value) == 0; i++)
+                {
+                    TagManager.GetITag("Speed").Value.Value = i;
+                    await Task.Delay(100);
+                }
+                TagManager.GetITag("Speed").Value.Value = 9;
+                await WaitFor(() => GenericServer.GetItemInfo("Plant.Speed", out speed) == HRESULTS.S_OK && Convert.ToInt32(speed.Value) == 9);
+                Assert.Equal(9, Convert.ToInt32(speed.Value));
             }
             finally
             {

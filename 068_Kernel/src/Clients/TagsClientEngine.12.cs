@@ -114,6 +114,13 @@ namespace Kernel.Clients
 				Kernel.Security.PermissionHandler.ServerUpdateLocker = new object();
 			}
 			ITagEvent tagEvent = ev as ITagEvent;
+			// Events raised by this engine itself are reported as handled without a server
+			// call, queued ones too: the sender is cleared once Set returns, so ProcessEvents
+			// could not drop them and a server change would go back to the server.
+			if (ev != null && ev.From != null && ev.From.Engine == this)
+			{
+				return true;
+			}
 			if (tagEvent == null || tagEvent.TagEventType == TagEventType.Asynchronous)
 			{
 				return base.SetEvent(ev);
@@ -128,12 +135,6 @@ namespace Kernel.Clients
 				if (IsTagsServerNull)
 				{
 					return false;
-				}
-				// Events raised by this engine itself are reported as handled without a server
-				// call.
-				if (ev.From != null && ev.From.Engine == this)
-				{
-					return true;
 				}
 				ev.Clear();
 				ServiceCommonTypes.Tags.ChangedItem[] array = new ServiceCommonTypes.Tags.ChangedItem[1];

@@ -27,8 +27,9 @@ namespace Kernel.Helpers
         {
             var thread = new Thread(start);
 
-            // Apartment state must be set before the thread starts.
-            thread.SetApartmentState(apartmentState);
+            // Apartment state must be set before the thread starts (Windows only: elsewhere it throws).
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                thread.SetApartmentState(apartmentState);
             thread.Priority = priority;
             thread.Name = string.Format("{0} {1}", this.threadName, threads.Count);
             threads.Add(new KeyValuePair<Thread, object>(thread, parameters));

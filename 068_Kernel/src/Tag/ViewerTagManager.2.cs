@@ -197,7 +197,8 @@ namespace Kernel.Tag
                     // without waiting. The fetched items are handed to that thread and are not
                     // disposed here.
                     var objThread = new Thread(DoAddPropertyToSubscribe);
-                    objThread.SetApartmentState(ApartmentState.MTA);
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        objThread.SetApartmentState(ApartmentState.MTA);
                     objThread.Priority = ThreadPriority.AboveNormal;
                     objThread.Name = "DoAddPropertyToSubscribe Thread";
                     objThread.Start(new object[] { changedProperties });
@@ -346,7 +347,8 @@ namespace Kernel.Tag
                     AddNewProperties(dicTags, changedProperties);
 
                     var objThread = new Thread(DoAddPropertyToSubscribe);
-                    objThread.SetApartmentState(ApartmentState.MTA);
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        objThread.SetApartmentState(ApartmentState.MTA);
                     objThread.Priority = ThreadPriority.AboveNormal;
                     objThread.Name = "DoAddPropertyToSubscribe Thread";
                     objThread.Start(new object[] { changedProperties });
