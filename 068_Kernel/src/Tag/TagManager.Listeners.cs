@@ -308,6 +308,42 @@ namespace Kernel.Tag
             }
         }
 
+        /// <summary>
+        /// A tag file saved at run time may carry changed communications (tags appended to a driver or database
+        /// document): each listener gets the file's tags its rule now accepts and loses those it no longer does.
+        /// </summary>
+        private static void NotifyListenersOfManager(TagManager manager)
+        {
+            if (!s_managers.ContainsKey(manager.Name) || !ReferenceEquals(s_managers[manager.Name], manager))
+                return;
+            List<Listener> listeners;
+            lock (s_listeners)
+            {
+                listeners = s_listeners.ToList();
+            }
+            foreach (Listener l in listeners)
+            {
+                List<ITypeString> now = new List<ITypeString>();
+                CollectForRule(l.Rule, manager, now);
+                List<ITypeString> added, gone;
+                NotifyCollectionChangedEventHandler handler;
+                lock (s_listeners)
+                {
+                    HashSet<ITypeString> held = new HashSet<ITypeString>(l.Tags);
+                    HashSet<ITypeString> taken = new HashSet<ITypeString>(now);
+                    added = now.Where(t => !held.Contains(t)).ToList();
+                    gone = l.Tags.Where(t => !taken.Contains(t) && t is AbstractTypeString a && IsInside(a, manager)).ToList();
+                    l.Tags.RemoveAll(t => gone.Contains(t));
+                    l.Tags.AddRange(added);
+                    handler = l.Changed;
+                }
+                if (gone.Count > 0)
+                    RaiseCollectionChanged(l, handler, false, gone);
+                if (added.Count > 0)
+                    RaiseCollectionChanged(l, handler, true, added);
+            }
+        }
+
         private static Dictionary<Listener, List<ITypeString>> ListenersHolding(object item)
         {
             Dictionary<Listener, List<ITypeString>> result = new Dictionary<Listener, List<ITypeString>>();

@@ -382,6 +382,7 @@ namespace Kernel.Tag
             if (dataType)
                 _isDataType = true;
             SaveToFile(this);
+            NotifyListenersOfManager(this);
         }
 
         public override void Dispose(bool disposing)

@@ -373,7 +373,7 @@ namespace DriverEditor.Util
                     foreach (var parentCenterManager in updatedTagManagers)
                         parentCenterManager.Save();
 
-                    message = string.Format(StringTable.SVDriver_AppendTags_Debug, filePath);
+                    message = string.Format(StringTable.SVDriver_AppendTags_Debug, savedDriverName, filePath);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, message);
                     return true;
                 }
