@@ -973,6 +973,26 @@ namespace TunnelingEditor
     #endregion
 
     /// <summary>
+    /// The group names a tunnel side can be filtered on: the groups of the editors the tunnel view offers
+    /// (TunEditor.SupportedEditors), each once.
+    /// </summary>
+    public static IList<string> GetGroupsNames()
+    {
+      List<string> names = new List<string>();
+      if (TunEditor.SupportedEditors == null)
+        return names;
+      foreach (IEditor editor in TunEditor.SupportedEditors)
+      {
+        foreach (string group in editor.Groups)
+        {
+          if (!names.Contains(group))
+            names.Add(group);
+        }
+      }
+      return names;
+    }
+
+    /// <summary>
     /// One factory is shared by every document.
     /// </summary>
     static Kernel.Logic.LogicalFactory mFactory;

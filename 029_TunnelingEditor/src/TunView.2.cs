@@ -102,11 +102,14 @@ namespace TunnelingEditor
                 // with no editor the list is empty.
                 return From == null ? new List<string>() : new List<string> { StringTable.AllEditor_Name }.Concat(From.Groups).ToList();
             }
+            // Assignments are ignored; the getter always rebuilds the list from the editor's groups.
+            set { }
         }
 
         public IList<string> ToGroups
         {
             get { return To == null ? new List<string>() : new List<string> { StringTable.AllEditor_Name }.Concat(To.Groups).ToList(); }
+            set { }
         }
 
         public string GroupFrom

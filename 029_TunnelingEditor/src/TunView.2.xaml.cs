@@ -92,11 +92,15 @@ namespace TunnelingEditor
             {
                 // The names are reloaded before the selection changes, so newName is already among
                 // the choices when it is selected.
+                FromGroups = TunDocument.GetGroupsNames();
+
                 RaisePropertyChanged("FromGroups");
                 GroupFrom = newName;
             }
             if (oldName == GroupTo)
             {
+                ToGroups = TunDocument.GetGroupsNames();
+
                 RaisePropertyChanged("ToGroups");
                 GroupTo = newName;
             }

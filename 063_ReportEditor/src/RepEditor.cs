@@ -28,7 +28,7 @@ namespace ReportEditor
         public override string DocDirectory => "Reports";
         public override Uri DocumentIconUri => Res.GetBmpPackedImageUri(@"\Icons\Report.ico", "ReportEditor");
         public override Uri EditorIconUri => Res.GetBmpPackedImageUri(@"\Icons\Report.ico", "ReportEditor");
-        public override string ComboName => ServerType.None.ToString();
+        public override string ComboName => ServerType.Report.ToString();
 
         /// <summary>
         /// Compares the stored version with the file version of this assembly

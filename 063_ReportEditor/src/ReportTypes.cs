@@ -42,6 +42,64 @@ namespace ReportEditor
         public Dictionary<int, MyChart> chartIDToMyChart;
         /// <summary>A window shown while the report is built; the engine closes it when set.</summary>
         public Window window;
+        /// <summary>The start of the names of this output's chart images: the report's name (Load sets it).</summary>
+        public string replaceString;
+
+        /// <summary>
+        /// Readies the filled report on the calling thread, which a flow document belongs to: fd is read again from
+        /// fdBytes and its charts are brought up to date and numbered (chartIDToMyChart). The report's folders (its
+        /// data folder with the images, charts, data and other folders) are created when missing. Unless keepXaml,
+        /// fdBytes is released.
+        /// </summary>
+        public void Load(string reportDataPath, string imagesPath, string chartsPath, string dataPath, string otherPath, bool keepXaml)
+        {
+            ReportEditor.Utils.ReportUtil.LoadReportInfo(ref this, new[] { reportDataPath, imagesPath, chartsPath, dataPath, otherPath }, keepXaml);
+        }
+
+        /// <summary>
+        /// Turns the report into what RTF, HTML and PDF carry: each chart is drawn into the PNG file replaceString +
+        /// "Chart" + its number in chartsPath (taken from baseFolder when relative) and an image of it takes the chart's
+        /// place; tables receives the report's tables in document order (named Table1, Table2, ...).
+        /// </summary>
+        public void Export(string baseFolder, string chartsPath, List<Table> tables)
+        {
+            ReportEditor.Utils.ReportUtil.ExportReportInfo(ref this, System.IO.Path.Combine(baseFolder, chartsPath), tables);
+        }
+    }
+
+    /// <summary>
+    /// The chart images report outputs wrote (ReportInfo.Export), by the start of their names. RefreshChart keeps in the
+    /// charts folder only the images a report's last output wrote, so charts taken out of the report leave no image.
+    /// </summary>
+    public static class ChartCollection
+    {
+        private static readonly Dictionary<string, List<string>> written = new Dictionary<string, List<string>>();
+
+        internal static void Add(string name, string file)
+        {
+            lock (written)
+            {
+                if (!written.TryGetValue(name, out List<string> files))
+                    written[name] = files = new List<string>();
+                files.Add(file);
+            }
+        }
+
+        public static void RefreshChart(string name)
+        {
+            List<string> files;
+            lock (written)
+            {
+                if (name == null || !written.TryGetValue(name, out files))
+                    return;
+                written.Remove(name);
+            }
+            foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(files[0]), name + "Chart*.png"))
+            {
+                if (!files.Contains(file))
+                    System.IO.File.Delete(file);
+            }
+        }
     }
 
     /// <summary>
@@ -314,6 +372,58 @@ namespace ReportEditor.Utils
             lock (tables)
                 tables[dataGrid] = values;
             return usedDBs.Values.FirstOrDefault();
+        }
+
+        /// <summary>ReportInfo.Load: fd again from its XAML on this thread, the charts refreshed, the folders made.</summary>
+        internal static void LoadReportInfo(ref ReportInfo info, string[] folders, bool keepXaml)
+        {
+            foreach (string folder in folders)
+            {
+                if (!string.IsNullOrEmpty(folder))
+                    System.IO.Directory.CreateDirectory(folder);
+            }
+            info.fd = LoadFlowDocument(info.fdBytes);
+            info.chartIDToMyChart = new Dictionary<int, MyChart>();
+            ChartRefresher chartRefresher = new ChartRefresher { Info = info };
+            chartRefresher.RefreshCharts();
+            info.replaceString = info.doc.FullNameDocument.Replace('\\', '_').Replace('/', '_');
+            if (!keepXaml)
+                info.fdBytes = null;
+        }
+
+        /// <summary>ReportInfo.Export: the tables collected, each chart drawn into a PNG file that an image shows.</summary>
+        internal static void ExportReportInfo(ref ReportInfo info, string chartsFolder, List<Table> tables)
+        {
+            int tableCount = 0;
+            foreach (Block block in info.fd.Blocks)
+            {
+                if (block is Paragraph paragraph)
+                {
+                    foreach (Inline inline in paragraph.Inlines.ToList())
+                        CollectTables(inline as Figure, ref tables, ref tableCount);
+                }
+            }
+
+            foreach (KeyValuePair<int, MyChart> pair in info.chartIDToMyChart)
+            {
+                MyChart chart = pair.Value;
+                InlineUIContainer container = chart.Parent as InlineUIContainer;
+                if (container == null)
+                    continue;
+                var size = new Size(chart.Width, chart.Height);
+                chart.Measure(size);
+                chart.Arrange(new Rect(size));
+                chart.UpdateLayout();
+                var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap((int)chart.Width, (int)chart.Height, 96d, 96d, PixelFormats.Pbgra32);
+                bitmap.Render(chart);
+                var encoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
+                encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmap));
+                string file = System.IO.Path.Combine(chartsFolder, info.replaceString + "Chart" + pair.Key + ".png");
+                using (var stream = System.IO.File.Create(file))
+                    encoder.Save(stream);
+                ChartCollection.Add(info.replaceString, file);
+                container.Child = new Image { Name = "Chart" + pair.Key, Source = encoder.Frames[0], Width = size.Width, Height = size.Height };
+            }
         }
 
         /// <summary>Brings each chart of a filled report up to date with its settings and records it by number.</summary>

@@ -1,4 +1,5 @@
 using Editors;
+using Kernel.Helpers;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -103,14 +104,18 @@ namespace ReportEditor.Utils
             // swallowed as well.
             try
             {
-                // Invoke runs the work on the UI thread and waits for it to finish. An exception
-                // inside is swallowed. (The load and export steps it held called members that are
-                // declared nowhere: ReportInfo.Load/Export/replaceString, ChartCollection and
-                // Paths.ReportDataPath/ChartsPath/DataPath/OtherPath; tables stays empty.)
+                // Invoke runs the work on the UI thread and waits for it to finish, so tables is
+                // complete before it is handed back. An exception inside is swallowed, leaving
+                // rInfo as far as Load and Export got.
                 Application.Current.Dispatcher.Invoke(() =>
                  {
+                     /////  重要  解析匯出方法
                      try
                      {
+                         rInfo.Load(Kernel.Helpers.Paths.ReportDataPath, Kernel.Helpers.Paths.ImagesPath, Kernel.Helpers.Paths.ChartsPath, Kernel.Helpers.Paths.DataPath, Kernel.Helpers.Paths.OtherPath, false);
+                         rInfo.Export(Paths.BaseFolder, Kernel.Helpers.Paths.ChartsPath, tables);
+
+                         ChartCollection.RefreshChart(rInfo.replaceString);
                      }
                      catch
                      {

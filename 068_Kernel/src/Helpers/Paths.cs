@@ -1667,6 +1667,46 @@ namespace Kernel.Helpers
         }
 
         /// <summary>
+        /// Pasta base dos arquivos gerados pelos Reports: a pasta do projeto.
+        /// </summary>
+        public static string BaseFolder
+        {
+            get { return ProjectPath; }
+        }
+
+        /// <summary>
+        /// Caminho dos arquivos gerados pelos Reports.
+        /// </summary>
+        public static string ReportDataPath
+        {
+            get { return CreateSubFolder(ReportPath, "ReportData"); }
+        }
+
+        /// <summary>
+        /// Caminho das imagens dos gráficos dos Reports.
+        /// </summary>
+        public static string ChartsPath
+        {
+            get { return CreateSubFolder(ReportDataPath, "Charts"); }
+        }
+
+        /// <summary>
+        /// Caminho dos dados dos Reports.
+        /// </summary>
+        public static string DataPath
+        {
+            get { return CreateSubFolder(ReportDataPath, "Data"); }
+        }
+
+        /// <summary>
+        /// Caminho dos outros arquivos dos Reports.
+        /// </summary>
+        public static string OtherPath
+        {
+            get { return CreateSubFolder(ReportDataPath, "Other"); }
+        }
+
+        /// <summary>
         /// Caminho dos Arquivos do FunctionLibrary.
         /// </summary>
         public static string FunctionLibraryPath

@@ -24,6 +24,10 @@ namespace Kernel.Helpers
         /// A server outside the project's own communication types; set last so the values above keep their numbers
         /// (DriverUtil indexes its editor tables by them).
         /// </summary>
-        External
+        External,
+        /// <summary>
+        /// The report editor's name in the editor lists (RepEditor.ComboName); set after External for the same reason.
+        /// </summary>
+        Report
     } 
 }
