@@ -14,6 +14,8 @@ using NRules.RuleModel;
 using NRules.RuleModel.Builders;
 using RuleBasedSystemEditor;
 using RuleBasedSystemEditor.Helper;
+using RuleBasedSystemEditor.Helpers;
+using RuleBasedSystemEditor.Objects;
 using RuleBasedSystemEditor.Properties;
 using EngineRuntimeHelper = RuleBasedSystemEngine.Helper.RuntimeHelper;
 
@@ -25,12 +27,27 @@ namespace RuleBasedSystemEngine
     /// turns every rules document into an NRules rule (condition from LambaExpressionHelper, action through the
     /// generated SvAction class), and fires them on the facts read from tags, CSV files or tables: cyclically every
     /// RuleSetsConfig.Frequency ms, or on a change of its Trigger tag when it has one. A fired rule runs the actions
-    /// of its document (tags to set, e-mail, event, script, assertions).
+    /// of its document (tags to set, e-mail, event, script, assertions). While it runs, the engine answers the
+    /// function library's rule-based calls (RuleBasedSystemHelper): the assertions of a rule set and its flowcharts.
     /// </summary>
     public class RuleBasedSystemEngine : AbstractEngine
     {
         private readonly RBSEditor _editor;
         private readonly List<RuleSetRuntime> _ruleSets = new List<RuleSetRuntime>();
+
+        /// <summary>
+        /// The rule sets of both engines, which the handlers of RuleBasedSystemHelper look up by name.
+        /// </summary>
+        private static readonly List<RuleSetRuntime> s_ruleSets = new List<RuleSetRuntime>();
+
+        // The answers of the rule-based calls (ZentaDex SVRuleBasedSystem): 0 on success, else one of these codes.
+        private const int FlowchartNotFound = unchecked((int)0x80000002);
+        private const int FlowchartNotEnabled = unchecked((int)0x80000003);
+        private const int FlowchartAlreadyRunning = unchecked((int)0x80000004);
+        private const int FlowchartNotRunning = unchecked((int)0x80000006);
+        private const int InitialDecisionNodeNotFound = unchecked((int)0x80000007);
+        private const int AssertionsError = unchecked((int)0x80000011);
+        private const int ResetAssertionsRuleSetError = unchecked((int)0x80000016);
 
         public RuleBasedSystemEngine()
         {
@@ -65,10 +82,20 @@ namespace RuleBasedSystemEngine
                     RuntimeHelper.Log(ruleSet.FullName, !RunsAdvancedRuleSets, LogLevel.MessageSeverity.Error, ruleSet.FullName + ": " + ex.Message);
                 }
             }
+
+            lock (s_ruleSets)
+                s_ruleSets.AddRange(_ruleSets);
+            RegisterHandlers(true);
         }
 
         protected override void Stopping()
         {
+            lock (s_ruleSets)
+            {
+                s_ruleSets.RemoveAll(_ruleSets.Contains);
+                if (s_ruleSets.Count == 0)
+                    RegisterHandlers(false);
+            }
             foreach (RuleSetRuntime ruleSet in _ruleSets)
                 ruleSet.Unload();
             _ruleSets.Clear();
@@ -87,6 +114,7 @@ namespace RuleBasedSystemEngine
                     ruleSet.NextRun = now.AddMilliseconds(Math.Max(100, ruleSet.Frequency));
                     ruleSet.Fire();
                 }
+                ruleSet.StepFlowcharts();
             }
         }
 
@@ -94,6 +122,98 @@ namespace RuleBasedSystemEngine
         {
             if (ev?.Info is RuleSetRuntime ruleSet)
                 ruleSet.Fire();
+        }
+
+        private static void RegisterHandlers(bool register)
+        {
+            if (register)
+            {
+                RuleBasedSystemHelper.RegisterInsertAssertionsEvent(InsertAssertions);
+                RuleBasedSystemHelper.RegisterDeleteAssertionsEvent(DeleteAssertions);
+                RuleBasedSystemHelper.RegisterGetAssertionsEvent(GetAssertions);
+                RuleBasedSystemHelper.RegisterResetAssertionsEvent(ResetAssertions);
+                RuleBasedSystemHelper.RegisterRunFlowchartEvent(RunFlowchart);
+                RuleBasedSystemHelper.RegisterRunAllFlowchartsEvent(RunAllFlowcharts);
+                RuleBasedSystemHelper.RegisterStopFlowchartEvent(StopFlowchart);
+                RuleBasedSystemHelper.RegisterStopAllFlowchartsEvent(StopAllFlowcharts);
+            }
+            else
+            {
+                RuleBasedSystemHelper.UnregisterInsertAssertionsEvent(InsertAssertions);
+                RuleBasedSystemHelper.UnregisterDeleteAssertionsEvent(DeleteAssertions);
+                RuleBasedSystemHelper.UnregisterGetAssertionEvent(GetAssertions);
+                RuleBasedSystemHelper.UnregisterResetAssertionsEvent(ResetAssertions);
+                RuleBasedSystemHelper.UnregisterRunFlowchartEvent(RunFlowchart);
+                RuleBasedSystemHelper.UnregisterRunAllFlowchartsEvent(RunAllFlowcharts);
+                RuleBasedSystemHelper.UnregisterStopFlowchartEvent(StopFlowchart);
+                RuleBasedSystemHelper.UnregisterStopAllFlowchartsEvent(StopAllFlowcharts);
+            }
+        }
+
+        private static RuleSetRuntime FindRuleSet(string ruleSetName)
+        {
+            lock (s_ruleSets)
+                return s_ruleSets.FirstOrDefault(r => r.Name == ruleSetName);
+        }
+
+        /// <summary>
+        /// The assertions of a rule set are the lines of its assertions file: inserted once each, deleted by text or
+        /// by a filter they contain.
+        /// </summary>
+        private static int InsertAssertions(string ruleSetName, List<string> assertions)
+        {
+            RuleSetRuntime ruleSet = FindRuleSet(ruleSetName);
+            if (ruleSet == null)
+                return AssertionsError;
+            RbsHelper.InsertInAssertionFile(ruleSet.AssertionFile, assertions);
+            return 0;
+        }
+
+        private static int DeleteAssertions(string ruleSetName, List<string> assertions, string filter)
+        {
+            RuleSetRuntime ruleSet = FindRuleSet(ruleSetName);
+            if (ruleSet == null)
+                return AssertionsError;
+            if (filter != null)
+                RbsHelper.DeleteAssertionWithFilter(ruleSet.AssertionFile, filter);
+            else
+                RbsHelper.DeleteAssertionInFile(ruleSet.AssertionFile, assertions);
+            return 0;
+        }
+
+        private static List<string> GetAssertions(string ruleSetName)
+        {
+            return RbsHelper.GetAssertions(FindRuleSet(ruleSetName)?.AssertionFile);
+        }
+
+        private static int ResetAssertions(string ruleSetName)
+        {
+            RuleSetRuntime ruleSet = FindRuleSet(ruleSetName);
+            if (ruleSet == null)
+                return ResetAssertionsRuleSetError;
+            ruleSet.ResetAssertions();
+            return 0;
+        }
+
+        private static int RunFlowchart(string docName) => ForFlowcharts((r, f) => f.Name == docName, (r, f) => r.RunFlowchart(f));
+
+        private static int RunAllFlowcharts(string ruleSetName) => ForFlowcharts((r, f) => r.Name == ruleSetName, (r, f) => r.RunFlowchart(f));
+
+        private static int StopFlowchart(string docName) => ForFlowcharts((r, f) => f.Name == docName, (r, f) => r.StopFlowchart(f));
+
+        private static int StopAllFlowcharts(string ruleSetName) => ForFlowcharts((r, f) => r.Name == ruleSetName, (r, f) => r.StopFlowchart(f));
+
+        /// <summary>
+        /// Calls each chosen flowchart of the rule sets: 0 when the call succeeds for one of them, else the first
+        /// error, or FlowchartNotFound when none is chosen.
+        /// </summary>
+        private static int ForFlowcharts(Func<RuleSetRuntime, RBSDocument, bool> chosen, Func<RuleSetRuntime, RBSDocument, int> call)
+        {
+            List<Tuple<RuleSetRuntime, RBSDocument>> flowcharts;
+            lock (s_ruleSets)
+                flowcharts = s_ruleSets.SelectMany(r => r.Flowcharts.Where(f => chosen(r, f)).Select(f => Tuple.Create(r, f))).ToList();
+            List<int> results = flowcharts.Select(f => call(f.Item1, f.Item2)).ToList();
+            return results.Count == 0 ? FlowchartNotFound : results.Contains(0) ? 0 : results[0];
         }
 
         /// <summary>
@@ -108,6 +228,10 @@ namespace RuleBasedSystemEngine
             private readonly bool _basic;
             private readonly List<Fact> _facts = new List<Fact>();
             private readonly List<string> _registeredRules = new List<string>();
+            private readonly Dictionary<string, ISessionFactory> _ruleFactories = new Dictionary<string, ISessionFactory>();
+            // The flowcharts running, with the cycle each runs next.
+            private readonly Dictionary<RBSDocument, int> _running = new Dictionary<RBSDocument, int>();
+            private List<IRuleDefinition> _rules;
             private List<Type> _types;
             private ISessionFactory _factory;
             private ITagEvent _trigger;
@@ -127,6 +251,16 @@ namespace RuleBasedSystemEngine
             public DateTime NextRun { get; set; } = DateTime.MinValue;
 
             private string DocName => Paths.ReturnCompiledGroupName(_ruleSet.FullName, _ruleSet.Editor.DocDirectory);
+
+            public string Name => _ruleSet.Name;
+
+            public string AssertionFile => Path.Combine(_ruleSet.Folder, "Assertions.ast");
+
+            /// <summary>
+            /// The rules documents of the rule set that hold flowchart rules.
+            /// </summary>
+            public List<RBSDocument> Flowcharts => _documents.Where(d => d.Type == 1 && d.RulesConfig != null && d.RulesConfig.FlowchartRules.Count > 0
+                && SamePath(d.Folder, _ruleSet.Folder)).ToList();
 
             public bool Load()
             {
@@ -161,7 +295,10 @@ namespace RuleBasedSystemEngine
                 }
 
                 _factory = new RuleCompiler().Compile(rules);
+                _rules = rules;
 
+                if (!File.Exists(AssertionFile))
+                    ResetAssertions();
                 SubscribeTrigger(true);
                 return true;
             }
@@ -175,16 +312,18 @@ namespace RuleBasedSystemEngine
             }
 
             /// <summary>
-            /// Inserts the current facts into a new session and fires the rules that match.
+            /// Inserts the current facts into a new session of the rule set (or of the factory given) and fires the rules
+            /// that match; the number of rules fired.
             /// </summary>
-            public void Fire()
+            public int Fire(ISessionFactory factory = null)
             {
-                if (_factory == null)
-                    return;
+                factory = factory ?? _factory;
+                if (factory == null)
+                    return 0;
 
                 RuleSetsConfig config = _ruleSet.RuleSetsConfig;
                 if (config != null && !config.IsEnable)
-                    return;
+                    return 0;
 
                 List<object> objects = new List<object>();
                 foreach (Fact fact in _facts)
@@ -204,9 +343,101 @@ namespace RuleBasedSystemEngine
                     }
                 }
 
-                ISession session = _factory.CreateSession();
+                ISession session = factory.CreateSession();
                 session.InsertAll(objects);
-                session.Fire();
+                return session.Fire();
+            }
+
+            /// <summary>
+            /// Fires the rule of that name alone on the current facts; true when it fired.
+            /// </summary>
+            private bool FireRule(string name)
+            {
+                name = name?.Replace(" ", "") ?? "";
+                if (!_ruleFactories.TryGetValue(name, out ISessionFactory factory))
+                {
+                    IRuleDefinition rule = _rules?.FirstOrDefault(r => r.Name == name);
+                    if (rule == null)
+                        return false;
+                    _ruleFactories[name] = factory = new RuleCompiler().Compile(new[] { rule });
+                }
+                return Fire(factory) > 0;
+            }
+
+            /// <summary>
+            /// Writes the assertions file anew with the statements of the rule set's assertions document (empty without
+            /// one).
+            /// </summary>
+            public void ResetAssertions()
+            {
+                RBSDocument assertions = _documents.FirstOrDefault(d => d.Type == 3 && SamePath(d.Folder, _ruleSet.Folder));
+                (assertions ?? _ruleSet).ResetAssertions(AssertionFile);
+            }
+
+            public int RunFlowchart(RBSDocument flowchart)
+            {
+                RuleSetsConfig config = _ruleSet.RuleSetsConfig;
+                if (config != null && !config.IsEnable)
+                    return FlowchartNotEnabled;
+
+                lock (_running)
+                {
+                    if (_running.ContainsKey(flowchart))
+                        return FlowchartAlreadyRunning;
+                    flowchart.InitFlowchartItems();
+                    if (!flowchart.GetFlowchartCycle(0).OfType<FlowchartRule>().Any())
+                        return InitialDecisionNodeNotFound;
+                    _running[flowchart] = 0;
+                }
+                return 0;
+            }
+
+            public int StopFlowchart(RBSDocument flowchart)
+            {
+                lock (_running)
+                    return _running.Remove(flowchart) ? 0 : FlowchartNotRunning;
+            }
+
+            /// <summary>
+            /// Runs the next cycle (RBSDocument.GetFlowchartCycle) of each running flowchart: first its flowchart rules
+            /// that nothing leads to, then each block that a block run before links to with a connector of that
+            /// block's result. A flowchart rule fires its rule and its result is whether the rule fired; an action
+            /// acts; a goal resets the assertions when it says so and ends the flowchart unless it continues when
+            /// reached. A flowchart with no block left to run ends.
+            /// </summary>
+            public void StepFlowcharts()
+            {
+                lock (_running)
+                {
+                    foreach (RBSDocument flowchart in _running.Keys.ToList())
+                    {
+                        int cycle = _running[flowchart]++;
+                        List<IDiagramItem> items = flowchart.GetFlowchartCycle(cycle).Where(i => !i.AlreadyExecuted && (cycle == 0 ? i is FlowchartRule
+                            : flowchart.GetConnectorsFrom(i).Any(from => from.AlreadyExecuted && from.ConnectorsTo.Any(c => c.Id == i.Id
+                                && string.Equals(c.ConnectorValue, from.LastResult.ToString(), StringComparison.OrdinalIgnoreCase))))).ToList();
+                        if (items.Count == 0)
+                            _running.Remove(flowchart);
+
+                        foreach (IDiagramItem item in items)
+                        {
+                            item.AlreadyExecuted = true;
+                            if (item is FlowchartRule rule)
+                                rule.LastResult = FireRule(rule.RuleName);
+                            else if (item is RuleBasedSystemEditor.Properties.Action action)
+                            {
+                                action.Execute(null, AssertionFile);
+                                action.LastResult = true;
+                            }
+                            else if (item is Goal goal)
+                            {
+                                if (goal.ResetAssertions)
+                                    ResetAssertions();
+                                if (!goal.ContinueWhenReached)
+                                    _running.Remove(flowchart);
+                            }
+                        }
+                    }
+                }
             }
 
             /// <summary>
@@ -277,7 +508,7 @@ namespace RuleBasedSystemEngine
                 builder.RightHandSide().Action(Expression.Lambda(call, new[] { context }.Concat(factParameters)));
 
                 RuleBasedSystemEditor.Properties.Action[] actions = rulesDoc.RulesConfig.Actions.ToArray();
-                string assertionFile = Path.Combine(_ruleSet.Folder, "Assertions.ast");
+                string assertionFile = AssertionFile;
                 EngineRuntimeHelper.RegisterRule(name, facts =>
                 {
                     foreach (RuleBasedSystemEditor.Properties.Action action in actions)

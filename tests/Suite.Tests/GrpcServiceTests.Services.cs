@@ -9,6 +9,7 @@ using Kernel.Engine;
 using Kernel.Helpers;
 using Kernel.Security;
 using Kernel.Tag;
+using RuleBasedSystemEditor;
 using ServiceCommonTypes.DataExchange;
 using Xunit;
 
@@ -152,21 +153,28 @@ namespace Suite.Tests
             return Task.CompletedTask;
         });
 
-        // Assertions inserted through the rule-based client reach the handlers the rule-based engines register.
+        // The assertions of a rule set of the advanced engine, inserted, read back and deleted through the rule-based client.
         [Fact]
-        public Task RuleBasedSystem_InsertAssertions_ReachTheEnginesHandlers() => WithServer(() =>
+        public Task RuleBasedSystem_Assertions_InsertedReadAndDeleted() => WithServer(() =>
         {
-            var held = new List<string>();
-            RuleBasedSystemHelper.InsertAssertions insert = (ruleSet, assertions) => { held.AddRange(assertions); return held.Count; };
-            RuleBasedSystemHelper.RegisterInsertAssertionsEvent(insert);
+            // The rule set's classes are compiled against these, in the install folder.
+            foreach (string dll in new[] { "Newtonsoft.Json.dll", "RuleBasedSystemAdvancedEngineLnx.dll" })
+                File.Copy(Path.Combine(AppContext.BaseDirectory, dll), Path.Combine(Paths.InstallPath, dll));
+            RBSDocument ruleSet = RuleBasedSystemTests.NewDocument(new RBSEditor(), "Plant.rbs", 0);
+            ruleSet.IsAdvancedRuleSet = true;
+            ruleSet.SaveForced();
+            var engine = new RuleBasedSystemAdvancedEngine.RuleBasedSystemAdvancedEngine();
+            engine.Run(EngType.Threaded);
             try
             {
-                Assert.Equal(2, RuleBasedSystemClient.InsertAssertions("Plant", new List<string> { "Pump on", "Valve open" }));
-                Assert.Equal(new[] { "Pump on", "Valve open" }, held);
+                Assert.Equal(0, RuleBasedSystemClient.InsertAssertions("Plant", new List<string> { "Pump on", "Valve open" }));
+                Assert.Equal(new[] { "Pump on", "Valve open" }, RuleBasedSystemClient.GetAssertions("Plant"));
+                Assert.Equal(0, RuleBasedSystemClient.DeleteAssertions("Plant", new List<string> { "Pump on" }));
+                Assert.Equal(new[] { "Valve open" }, RuleBasedSystemClient.GetAssertions("Plant"));
             }
             finally
             {
-                RuleBasedSystemHelper.UnregisterInsertAssertionsEvent(insert);
+                engine.Stop();
             }
             return Task.CompletedTask;
         });

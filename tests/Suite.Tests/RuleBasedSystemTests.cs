@@ -7,6 +7,7 @@ using Kernel.Tag;
 using RuleBasedSystemEditor;
 using RuleBasedSystemEditor.Helpers;
 using RuleBasedSystemEditor.Properties;
+using ZentaDex.Libs;
 using Xunit;
 
 namespace Suite.Tests
@@ -40,7 +41,7 @@ namespace Suite.Tests
             return dir;
         }
 
-        private static RBSDocument NewDocument(RBSEditor editor, string file, int type)
+        internal static RBSDocument NewDocument(RBSEditor editor, string file, int type)
         {
             string folder = Path.Combine(editor.Path, "Plant");
             Directory.CreateDirectory(folder);
@@ -53,11 +54,15 @@ namespace Suite.Tests
             return doc;
         }
 
-        // Rule set "Plant": the tag fact Speed (tag Source) and the rule High: Speed >= 10 sets Target to 1.
-        private static void WriteRuleSet(RBSEditor editor)
+        // Rule set "Plant": the tag fact Speed (tag Source) and the rule High: Speed >= 10 sets Target to 1. An advanced
+        // one fires on a change of Source only.
+        private static void WriteRuleSet(RBSEditor editor, bool advanced = false)
         {
             RBSDocument ruleSet = NewDocument(editor, "Plant.rbs", 0);
             ruleSet.RuleSetsConfig.Frequency = 200;
+            ruleSet.IsAdvancedRuleSet = advanced;
+            if (advanced)
+                ruleSet.RuleSetsConfig.Trigger = "Source";
             ruleSet.SaveForced();
 
             var columns = new List<ColumnInfo>();
@@ -133,6 +138,39 @@ namespace Suite.Tests
                 Assert.Equal(0, target.Value.ValueInt);
 
                 TagManager.ChangeTagProperty("Main/Source.Value", 12);
+                WaitFor(() => target.Value.ValueInt == 1);
+                Assert.Equal(1, target.Value.ValueInt);
+            }
+            finally
+            {
+                engine.Stop();
+                TagManager.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // The flowchart Flow of the advanced rule set runs its flowchart rule High, which sets Target.
+        [Fact]
+        public void AdvancedEngineRunsAFlowchartWhoseRuleSetsATag()
+        {
+            string dir = NewProject("rbsflowchart");
+            var engine = new RuleBasedSystemAdvancedEngine.RuleBasedSystemAdvancedEngine();
+            try
+            {
+                Assert.True(TagManager.Init(false, true));
+                var editor = new RBSEditor();
+                WriteRuleSet(editor, true);
+                RBSDocument flowchart = NewDocument(editor, "Flow.rbs", 1);
+                flowchart.RulesConfig.FlowchartRules.Add(new FlowchartRule { RuleName = "High" });
+                flowchart.SaveForced();
+                TagManager.ChangeTagProperty("Main/Source.Value", 12);
+
+                engine.Run(EngType.Threaded);
+                ITag target = TagManager.GetITag("@Target");
+                Thread.Sleep(600);
+                Assert.Equal(0, target.Value.ValueInt);
+
+                Assert.Equal(0, SVRuleBasedSystem.RunFlowchart("Flow"));
                 WaitFor(() => target.Value.ValueInt == 1);
                 Assert.Equal(1, target.Value.ValueInt);
             }
