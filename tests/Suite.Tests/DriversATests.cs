@@ -96,8 +96,9 @@ namespace Suite.Tests
 
                 // Echo reads the same address: it gets the value only through the device.
                 ITag echo = TagManager.GetITag("@Echo");
-                // Written once both documents have read the device: a write on the first connect may be lost.
-                WaitFor(() => TagManager.GetITag("@Val").Quality.ValueInt == 192 && echo.Quality.ValueInt == 192);
+                // Written once both documents have read the device (a tag's quality is good before any read, its value
+                // empty): a write that meets a read's update of the tag may be lost.
+                WaitFor(() => TagManager.GetITag("@Val").Value.ValueString != "" && echo.Value.ValueString != "");
                 TagManager.ChangeTagProperty("Main/Val.Value", value);
                 WaitFor(() => echo.Value.ValueString == value && echo.Quality.ValueInt == 192, 30000);
                 Assert.True(value == echo.Value.ValueString, string.Join("\n", log));
