@@ -50,8 +50,9 @@ namespace Suite.Tests
         }
 
         // Writes tag Out, reads it back through tag In (same device address, other tag) and checks that a document whose
-        // device cannot be reached leaves its tag bad with the driver's own error text in the runtime log.
-        private static void WriteReadAndUnreachable(string type, string item, (string, string)[] live, (string, string)[] dead, string error)
+        // device cannot be reached leaves its tag bad with the driver's own error text in the runtime log. first: the
+        // value the device holds at the address before the write, if the test gave it one.
+        private static void WriteReadAndUnreachable(string type, string item, (string, string)[] live, (string, string)[] dead, string error, string first = null)
         {
             bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
             // As RunTimeManager runs the engines: in the runtime a good read gives a tag that went bad its quality back.
@@ -91,7 +92,12 @@ namespace Suite.Tests
 
                 ITag input = TagManager.GetITag("@In");
                 WaitFor(() => engine.IsRunning && TagManager.GetITag("@Out") != null, 2000);
-                Thread.Sleep(1000);
+                // Written once Live has read the device (an Integer tag is 0 before any read): a write while its first
+                // connect is still running, or failed and waits for the engine's next try, is lost.
+                if (first != null)
+                    WaitFor(() => input.Value.ValueString == first);
+                else
+                    Thread.Sleep(1000);
                 TagManager.ChangeTagProperty("Main/Out.Value", "1234");
                 WaitFor(() => input.Value.ValueString == "1234" && input.Quality.ValueInt == 192);
                 lock (log) Assert.True("1234" == input.Value.ValueString && input.Quality.ValueInt == 192,
@@ -223,15 +229,17 @@ namespace Suite.Tests
         public void ModbusWritesReadsAndReportsUnreachable()
         {
             using var stop = new CancellationTokenSource();
-            int port = StartModbusResponder(stop.Token);
+            var registers = new ushort[1000];
+            registers[9] = 7;
+            int port = StartModbusResponder(stop.Token, registers);
             var closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
             int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
             closed.Stop();
             WriteReadAndUnreachable("Modbus", "HoldingRegister¨10¨Word Signed¨1",
-                new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "500") },
+                new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "2000") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", closedPort.ToString()), ("SlaveId", "1"), ("Timeout", "500") },
-                "Modbus Driver - Unexpected exception on connect");
+                "Modbus Driver - Unexpected exception on connect", "7");
             stop.Cancel();
         }
 
@@ -239,15 +247,17 @@ namespace Suite.Tests
         public void ModbusSchneiderWritesReadsAndReportsUnreachable()
         {
             using var stop = new CancellationTokenSource();
-            int port = StartModbusResponder(stop.Token);
+            var registers = new ushort[1000];
+            registers[20] = 7;
+            int port = StartModbusResponder(stop.Token, registers);
             var closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
             int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
             closed.Stop();
             WriteReadAndUnreachable("Modbus-Schneider", "%MW20¨INT¨1",
-                new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "500") },
+                new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "2000") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", closedPort.ToString()), ("SlaveId", "1"), ("Timeout", "500") },
-                "Modbus-Schneider Driver - Unexpected exception on connect");
+                "Modbus-Schneider Driver - Unexpected exception on connect", "7");
             stop.Cancel();
         }
     }
