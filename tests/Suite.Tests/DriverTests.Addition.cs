@@ -1,5 +1,4 @@
 using System.Net;
-using System.Net.Sockets;
 using ConfigSuite.ProjectSettings;
 using Kernel.Engine;
 using Kernel.Helpers;
@@ -15,33 +14,9 @@ namespace Suite.Tests
         [Fact]
         public void TagAppendedToADriverAtRunTimeIsRead()
         {
-            var echo = new TcpListener(IPAddress.Loopback, 0);
-            echo.Start();
-            int port = ((IPEndPoint)echo.LocalEndpoint).Port;
             int received = 0;
-            _ = Task.Run(async () =>
-            {
-                while (true)
-                {
-                    TcpClient c;
-                    try { c = await echo.AcceptTcpClientAsync(); } catch { return; }
-                    _ = Task.Run(async () =>
-                    {
-                        var buffer = new byte[256];
-                        try
-                        {
-                            using var s = c.GetStream();
-                            int n;
-                            while ((n = await s.ReadAsync(buffer)) > 0)
-                            {
-                                Interlocked.Add(ref received, n);
-                                await s.WriteAsync(buffer.AsMemory(0, n));
-                            }
-                        }
-                        catch { }
-                    });
-                }
-            });
+            var echo = DriverTests.StartEcho(n => Interlocked.Add(ref received, n));
+            int port = ((IPEndPoint)echo.LocalEndpoint).Port;
 
             // As RunTimeManager runs the engines: in the runtime a tag's communication follows its comm text.
             bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;

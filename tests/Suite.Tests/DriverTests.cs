@@ -54,18 +54,11 @@ namespace Suite.Tests
                 Thread.Sleep(50);
         }
 
-        private static bool HasLog(List<string> log, string text)
+        // Loopback TCP echo server (a TxRx device) until stopped; received is told the count of each read.
+        internal static TcpListener StartEcho(Action<int> received = null)
         {
-            lock (log) return log.Any(m => m != null && m.Contains(text));
-        }
-
-        [Fact]
-        public async Task EngineRunsTxRxAndMqttDriversAndReportsAConnectError()
-        {
-            // Loopback TCP echo server for TxRx.
             var echo = new TcpListener(IPAddress.Loopback, 0);
             echo.Start();
-            int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
             _ = Task.Run(async () =>
             {
                 while (true)
@@ -80,12 +73,29 @@ namespace Suite.Tests
                             using var s = c.GetStream();
                             int n;
                             while ((n = await s.ReadAsync(buffer)) > 0)
+                            {
+                                received?.Invoke(n);
                                 await s.WriteAsync(buffer.AsMemory(0, n));
+                            }
                         }
                         catch { }
                     });
                 }
             });
+            return echo;
+        }
+
+        private static bool HasLog(List<string> log, string text)
+        {
+            lock (log) return log.Any(m => m != null && m.Contains(text));
+        }
+
+        [Fact]
+        public async Task EngineRunsTxRxAndMqttDriversAndReportsAConnectError()
+        {
+            // Loopback TCP echo server for TxRx.
+            var echo = StartEcho();
+            int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
             // A port nobody listens on.
             var closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
