@@ -148,25 +148,22 @@ namespace Suite.Tests
             stop.Cancel();
         }
 
-        // A PLC given its symbols in the stand-in's symbols file: the driver's browse finds DB1.Level, reads its value
-        // and writes a new one that a second document reads back.
+        // A PLC given its symbols in the stand-in's symbols file: the driver's browse finds DB1.Level and reads its value
+        // (a write read back through a second document: DriversS7PlusTests).
         [Fact]
-        public void SiemensS7PlusMovesASymbolOfTheDevice()
+        public void SiemensS7PlusReadsASymbolOfTheDevice()
         {
             string symbols = Path.Combine(AppContext.BaseDirectory, "S7CommPlusDriver.symbols");
             File.WriteAllText(symbols, "127.0.0.2;DB1.Level;INT;8A0E0001.B;5\n");
             try
             {
                 var props = new[] { ("IP", "127.0.0.2"), ("User", ""), ("Password", ""), ("Timeout", "500") };
-                Run(new[] { ("Val", "Siemens-TIA-TLS/Plc", "Blocks.DB1.Level¨Integer", (string)null), ("Echo", "Siemens-TIA-TLS/Plc2", "Blocks.DB1.Level¨Integer", null) },
-                    new[] { ("Siemens-TIA-TLS", "Plc", props), ("Siemens-TIA-TLS", "Plc2", props) },
+                Run(new[] { ("Level", "Siemens-TIA-TLS/Plc", "Blocks.DB1.Level¨Integer", (string)null) },
+                    new[] { ("Siemens-TIA-TLS", "Plc", props) },
                     (hasLog, text) =>
                     {
-                        DriverTests.WaitFor(() => Tag("Echo").Value.ValueString == "5" && Tag("Echo").Quality.ValueInt == 192, 30000);
-                        Assert.True("5" == Tag("Echo").Value.ValueString, Tag("Echo").Value.ValueString + ": " + text());
-                        TagManager.ChangeTagProperty("Main/Val.Value", "77");
-                        DriverTests.WaitFor(() => Tag("Echo").Value.ValueString == "77", 30000);
-                        Assert.True("77" == Tag("Echo").Value.ValueString, Tag("Echo").Value.ValueString + ": " + text());
+                        DriverTests.WaitFor(() => Tag("Level").Value.ValueString == "5" && Tag("Level").Quality.ValueInt == 192, 30000);
+                        Assert.True("5" == Tag("Level").Value.ValueString, Tag("Level").Value.ValueString + ": " + text());
                     });
             }
             finally
