@@ -3,8 +3,9 @@
 // tags' symbols and values, so a second connection to the same address sees what the first one wrote. A PLC starts with
 // the tags the device file beside this assembly (AGLink.device) gives for its address, one per line
 // "address;symbol path;system type[;value]", e.g. "127.0.0.1;PLC_1.Blocks.DB1.Counter;S7_Int;7". A symbol tree is
-// reached through handles: every node of a path is a structure, each tag an item, and a node is its own type. Symbol
-// files (the driver's symbol cache, a TIA project) hold one "symbol path;system type" line per tag.
+// reached through handles: every node of a path is a structure (its own type), each tag an item whose type is named by
+// its system type. Symbol files (the driver's symbol cache, a TIA project) hold one "symbol path;system type" line per
+// tag.
 // Unreachable rule: a PLC whose address is not a loopback address (127.0.0.0/8, ::1 or "localhost") never answers
 // PLCConnect; calls on a device, connection or handle that is not open return an error code GetErrorMsg explains.
 using System;
@@ -48,6 +49,7 @@ namespace Accon.AGLink
         private static readonly ConcurrentDictionary<int, Device> devices = new ConcurrentDictionary<int, Device>();
         private static readonly ConcurrentDictionary<int, Plc> connections = new ConcurrentDictionary<int, Plc>();
         private static readonly ConcurrentDictionary<IntPtr, Node> handles = new ConcurrentDictionary<IntPtr, Node>();
+        private static readonly ConcurrentDictionary<SystemType, Node> types = new ConcurrentDictionary<SystemType, Node>();
         private static readonly ConcurrentDictionary<string, Plc> plcs = new ConcurrentDictionary<string, Plc>(StringComparer.OrdinalIgnoreCase);
         private static int lastConnection;
         private static long lastHandle;
@@ -353,11 +355,12 @@ namespace Accon.AGLink
             return 0;
         }
 
+        /// <summary>A tag's type is a node named by its system type (S7_Int); a structure is its own type.</summary>
         public static int Symbolic_GetType(IntPtr handle, ref IntPtr type)
         {
-            if (!handles.ContainsKey(handle))
+            if (!handles.TryGetValue(handle, out Node node))
                 return ErrorInvalidHandle;
-            type = handle;
+            type = node.IsTag ? types.GetOrAdd(node.Type, t => Register(new Node { Name = t.ToString(), Path = t.ToString(), Type = t })).Handle : handle;
             return 0;
         }
 

@@ -6,7 +6,6 @@
 // error code the callers check (non-zero).
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 
 /// <summary>Receives the library's log lines.</summary>

@@ -42,22 +42,11 @@ namespace HtmlToPdf.WkHtmlToPdf.WkHtmlToX
 
     public static class WkHtmlToPdfHelper
     {
-        // wkhtmltox setting -> wkhtmltopdf option taking the setting's value.
+        // wkhtmltox setting -> wkhtmltopdf option taking the setting's value (the settings the helper's callers give).
         private static readonly Dictionary<string, string> Options = new Dictionary<string, string>
         {
-            { "size.paperSize", "--page-size" },
             { "size.width", "--page-width" },
             { "size.height", "--page-height" },
-            { "orientation", "--orientation" },
-            { "dpi", "--dpi" },
-            { "imageQuality", "--image-quality" },
-            { "documentTitle", "--title" },
-            { "margin.top", "--margin-top" },
-            { "margin.bottom", "--margin-bottom" },
-            { "margin.left", "--margin-left" },
-            { "margin.right", "--margin-right" },
-            { "web.defaultEncoding", "--encoding" },
-            { "load.zoomFactor", "--zoom" },
         };
 
         public static void Convert(WkHtmlToPdfContext context, string html)
@@ -77,10 +66,6 @@ namespace HtmlToPdf.WkHtmlToPdf.WkHtmlToX
                         string option;
                         if (setting.Key == "out")
                             output = setting.Value;
-                        else if (setting.Key == "colorMode" && setting.Value == "Grayscale")
-                            start.ArgumentList.Add("--grayscale");
-                        else if (setting.Key == "web.enableJavascript" && setting.Value == "false")
-                            start.ArgumentList.Add("--disable-javascript");
                         else if (Options.TryGetValue(setting.Key, out option))
                         {
                             start.ArgumentList.Add(option);
