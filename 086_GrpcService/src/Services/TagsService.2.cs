@@ -45,7 +45,7 @@ namespace GrpcService.Services
 
         /// <summary>
         /// None of the alarm Enable and Disable handlers below catch exceptions. A throw from
-        /// SVAlarms fails the gRPC call instead of returning an empty reply, unlike the list and
+        /// TagManager or SVAlarms fails the gRPC call instead of returning an empty reply, unlike the list and
         /// count handlers further down.
         /// </summary>
         public override Task<EnableLoLoReply> EnableLoLo(EnableLoLoRequest request, ServerCallContext context)
@@ -54,7 +54,7 @@ namespace GrpcService.Services
             return Task.FromResult(reply);
         }
         /// <summary>
-        /// Each Ex variant calls the same SVAlarms method as its plain variant, adding the
+        /// Each Ex variant calls the same TagManager method as its plain variant, adding the
         /// request's message and priority.
         /// </summary>
         public override Task<EnableLoLoExReply> EnableLoLoEx(EnableLoLoExRequest request, ServerCallContext context)
