@@ -178,9 +178,10 @@ namespace Suite.Tests
                 Assert.True(HasLog(log, "TxRx Driver - Unexpected exception on connect"));
 
                 // TxRx: the Tx step sends its tag's value (given to the step on connect) to the echo server and the Rx
-                // step gets the reply into its tag; a written value goes the same way.
+                // step gets the reply into its tag (a reply later than the timeout leaves the tag bad until the next good read); a
+                // written value goes the same way.
                 ITag rx = TagManager.GetITag("@RxIn");
-                WaitFor(() => rx.Value.ValueString == "HELLO");
+                WaitFor(() => rx.Value.ValueString == "HELLO" && rx.Quality.ValueInt == 192);
                 Assert.Equal("HELLO", rx.Value.ValueString);
                 Assert.Equal(192, rx.Quality.ValueInt);
                 TagManager.ChangeTagProperty("Main/TxOut.Value", "WORLD");
