@@ -118,6 +118,9 @@ namespace Suite.Tests
             };
             await broker.StartAsync();
 
+            // As RunTimeManager runs the engines: in the runtime a good read gives a tag that went bad its quality back.
+            bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;
+            ConfigSuite.RuntimeConfiguration.Program.IsRuntime = true;
             bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
             ProjectSettingsHandler.RuntimeLoggerSourceAll = true;
             var log = new List<string>();
@@ -195,6 +198,7 @@ namespace Suite.Tests
                 Thread.Sleep(2000);
                 MessageData.UnregisterOnRuntimeMessage(onLog);
                 ProjectSettingsHandler.RuntimeLoggerSourceAll = logAll;
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = isRuntime;
                 TagManager.Reset();
                 await broker.StopAsync();
                 echo.Stop();
