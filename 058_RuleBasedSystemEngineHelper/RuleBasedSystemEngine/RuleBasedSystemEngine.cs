@@ -17,6 +17,7 @@ using RuleBasedSystemEditor.Helper;
 using RuleBasedSystemEditor.Helpers;
 using RuleBasedSystemEditor.Objects;
 using RuleBasedSystemEditor.Properties;
+using RuleBasedSystemEditor.Properties.ConditionExpression;
 using EngineRuntimeHelper = RuleBasedSystemEngine.Helper.RuntimeHelper;
 
 namespace RuleBasedSystemEngine
@@ -25,7 +26,8 @@ namespace RuleBasedSystemEngine
     /// The basic rule-based system engine ("Rule Based System"). It loads the rule documents (RBSEditor), and for
     /// each rule set that is not advanced it compiles the fact classes (ReflectionHelper.CreateRuleSetAssembly),
     /// turns every rules document into an NRules rule (condition from LambaExpressionHelper, action through the
-    /// generated SvAction class), and fires them on the facts read from tags, CSV files or tables: cyclically every
+    /// generated SvAction class), and fires them on the facts read from tags, CSV files or tables and on the assertions
+    /// its assertion conditions take (RuntimeHelper.PrepareAssertionsExpressions): cyclically every
     /// RuleSetsConfig.Frequency ms, or on a change of its Trigger tag when it has one. A fired rule runs the actions
     /// of its document (tags to set, e-mail, event, script, assertions). While it runs, the engine answers the
     /// function library's rule-based calls (RuleBasedSystemHelper): the assertions of a rule set and its flowcharts.
@@ -229,6 +231,8 @@ namespace RuleBasedSystemEngine
             private readonly List<Fact> _facts = new List<Fact>();
             private readonly List<string> _registeredRules = new List<string>();
             private readonly Dictionary<string, ISessionFactory> _ruleFactories = new Dictionary<string, ISessionFactory>();
+            // The conditions of the rules that are assertion conditions.
+            private readonly List<RuleExpression> _assertionConditions = new List<RuleExpression>();
             // The flowcharts running, with the cycle each runs next.
             private readonly Dictionary<RBSDocument, int> _running = new Dictionary<RBSDocument, int>();
             private List<IRuleDefinition> _rules;
@@ -341,6 +345,15 @@ namespace RuleBasedSystemEngine
                         if (obj != null)
                             objects.Add(obj);
                     }
+                }
+
+                // Each assertion condition takes the rule set's assertions that read as its parts: its values are facts.
+                List<string> assertions = RbsHelper.GetAssertions(AssertionFile);
+                foreach (RuleExpression item in _assertionConditions)
+                {
+                    AssertionConditionalExpression condition = (AssertionConditionalExpression)item.ConditionExpression;
+                    item.ExecuteAssertionsExpressions(RuntimeHelper.PrepareAssertionsExpressions(condition, assertions));
+                    objects.AddRange(condition.AssertionValues);
                 }
 
                 ISession session = factory.CreateSession();
@@ -515,6 +528,7 @@ namespace RuleBasedSystemEngine
                         action.Execute(facts, assertionFile);
                 });
                 _registeredRules.Add(name);
+                _assertionConditions.AddRange(rulesDoc.RulesConfig.Rules.SelectMany(r => r.Expressions).Where(e => e.ConditionExpression is AssertionConditionalExpression));
 
                 return builder.Build();
             }

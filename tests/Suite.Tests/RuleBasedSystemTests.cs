@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    public class RuleBasedSystemTests
+    public partial class RuleBasedSystemTests
     {
         private const string Prj =
             "<ProjectSettings xmlns=\"http://schemas.datacontract.org/2004/07/ConfigSuite.ProjectSettings\">" +

@@ -7,6 +7,7 @@ using Kernel.Messages;
 using Kernel.Tag;
 using RuleBasedSystemEditor.Objects;
 using RuleBasedSystemEditor.Properties;
+using RuleBasedSystemEditor.Properties.ConditionExpression;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -329,6 +330,17 @@ namespace RuleBasedSystemEditor.Helper
 
         private static Expression ConvertRuleToExpression(List<Fact> facts, Object expression, Dictionary<string, ParameterExpression> dicParamters, List<Type> typesUsed, List<AggregateFunction> aggregateFunctions, bool isBasicRule, object[] oParam)
         {
+            // An assertion condition holds for a fact AssertionValue that is one of its AssertionValues: the
+            // assertions of the rule set that read as its parts (RuntimeHelper.ExecuteAssertionsExpressions).
+            if (((RuleExpression)expression).ConditionExpression is AssertionConditionalExpression assertionCondition)
+            {
+                if (!dicParamters.TryGetValue(nameof(AssertionValue), out ParameterExpression assertionValue))
+                    dicParamters[nameof(AssertionValue)] = assertionValue = Expression.Parameter(typeof(AssertionValue), nameof(AssertionValue));
+                if (typesUsed != null && !typesUsed.Contains(typeof(AssertionValue)))
+                    typesUsed.Add(typeof(AssertionValue));
+                return Expression.Call(Expression.Constant(assertionCondition.AssertionValues), nameof(List<AssertionValue>.Contains), null, assertionValue);
+            }
+
             string type = null;
             Expression left = GetExpressionSelector(facts, expression, dicParamters, typesUsed, ref type);
             String expressionValueConverted = RuntimeHelper.ConvertExpressionValue(((RuleExpression)expression), aggregateFunctions, oParam, isBasicRule ? RuntimeSource.RuleBasedSystemBasic : RuntimeSource.RuleBasedSystemAdvanced);

@@ -4,6 +4,7 @@ using RuleBasedSystemEditor.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Kernel.Messages;
 using Kernel.Helpers;
 using Kernel.Alarm;
@@ -338,6 +339,31 @@ namespace RuleBasedSystemEditor.Helper
         }
 
         /// <summary>
+        /// The expressions ExecuteAssertionsExpressions runs for an assertion condition, one per assertion (a line of
+        /// the rule set's assertions file): whether it reads as the condition's parts in their order, a Text part as
+        /// written and a Variable part as one word, with the AssertionValue of the words its variables take.
+        /// </summary>
+        public static Dictionary<string, Tuple<System.Linq.Expressions.Expression, List<object>>> PrepareAssertionsExpressions(AssertionConditionalExpression condition, List<string> assertions)
+        {
+            var parts = condition.AssertionConditionals.Where(a => !string.IsNullOrWhiteSpace(a.Value)).ToList();
+            var regex = new Regex("^" + string.Join(@"\s*", parts.Select(a => a.Type == "Variable" ? @"(\S+)" : Regex.Escape(a.Value.Trim()))) + "$");
+            var variables = parts.Where(a => a.Type == "Variable").Select(a => a.Value.Trim()).ToList();
+
+            var expressions = new Dictionary<string, Tuple<System.Linq.Expressions.Expression, List<object>>>();
+            foreach (string assertion in assertions)
+            {
+                Match match = regex.Match(assertion);
+                var words = new Dictionary<string, string>();
+                for (int i = 0; match.Success && i < variables.Count; i++)
+                    words[variables[i]] = match.Groups[i + 1].Value;
+
+                var isMatch = System.Linq.Expressions.Expression.Call(System.Linq.Expressions.Expression.Constant(regex), nameof(Regex.IsMatch), null, System.Linq.Expressions.Expression.Constant(assertion));
+                expressions[assertion] = Tuple.Create<System.Linq.Expressions.Expression, List<object>>(isMatch, new List<object> { new AssertionValue(words, assertion) });
+            }
+            return expressions;
+        }
+
+        /// <summary>
         /// Rebuilds the item's assertion results, either by evaluating compiled expressions or by
         /// copying precomputed parameter groups, then adds the configured parameters that no
         /// evaluation covered.
@@ -349,6 +375,9 @@ namespace RuleBasedSystemEditor.Helper
                 return;
             // Results are cleared first, so they only ever reflect this call.
             item.AssertionsResult.Clear();
+            // An assertion condition takes as its AssertionValues the values of the expressions that hold.
+            var assertionCondition = (item as RuleExpression)?.ConditionExpression as AssertionConditionalExpression;
+            assertionCondition?.AssertionValues.Clear();
 
             var expresions = oParam as Dictionary<string, Tuple<System.Linq.Expressions.Expression, List<object>>>;
             if (expresions != null)
@@ -368,6 +397,8 @@ namespace RuleBasedSystemEditor.Helper
                         continue;
 
                     var asserResult = (bool)result;
+                    if (asserResult)
+                        assertionCondition?.AssertionValues.AddRange(values.OfType<AssertionValue>());
 
                     foreach (var value in values)
                     {
