@@ -26,13 +26,10 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
-                    if (_watchDogAlarm == null)
-                    {
-                        _watchDogAlarm = new WatchDogAlarm(this, true);
-                        // Only a newly created watchdog alarm raises the overall switch;
-                        // re-enabling an existing one just re-runs InitOptional.
-                        IsAlarmEnabled = value;
-                    }
+                    // Enabling replaces the field (a disabled alarm loaded with the tag too) with a
+                    // new enabled WatchDogAlarm and registers it through InitOptional.
+                    _watchDogAlarm = new WatchDogAlarm(this, true);
+                    IsAlarmEnabled = value;
                     InitOptional(_watchDogAlarm);
                 }
                 else
@@ -69,12 +66,9 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
-                    if (_enumerationAlarm == null)
-                    {
-                        _enumerationAlarm = new EnumerationAlarm(this, true);
-                        // Same rule as the watchdog: only creation raises the overall switch.
-                        IsAlarmEnabled = value;
-                    }
+                    // Same rule as the watchdog: a new enabled EnumerationAlarm replaces the field.
+                    _enumerationAlarm = new EnumerationAlarm(this, true);
+                    IsAlarmEnabled = value;
                     InitOptional(_enumerationAlarm);
                 }
                 else
