@@ -58,8 +58,6 @@ namespace AlarmsEngine
             AlarmsService.RegisterOnGetEvents(GetEvents);
             AlarmsService.RegisterOnSetEvent(OnSetEvent);
             TagController.RegisterOnGetAlarmHistoryEventItems(getAlarmHistoryItems);
-            TagController.RegisterOnGetOldestEvent(GetOldestEvent);
-            TagController.RegisterOnGetEvents(GetEvents);
 
             if (!m_previousRemoveProprietaryFile.HasValue)
                 m_previousRemoveProprietaryFile = DateTime.Now;
@@ -866,6 +864,8 @@ namespace AlarmsEngine
 
             base.Starting();
 
+            TagController.RegisterOnGetOldestEvent(GetOldestEvent);
+            TagController.RegisterOnGetEvents(GetEvents);
             AlarmsUtil.RegisterUpdateTagsAlarmEvent(UpdateDocumentTagsAlarm);
             AlarmsUtil.RegisterUpdateAlarmConfigEvent(AlarmConfigChanged);
             TagManager.RegisterUpdateTagsAlarmEvent(UpdateTagsAlarm);
