@@ -267,6 +267,8 @@ namespace EventsEngine
                 }
             }
 
+            // A save while running rewrites the library under the same path: drop the copy loaded before.
+            LogicalCompiler.RemoveAssemblyFromCache(_compiler.CompilerFile);
             if (!_compiler.Load())
             {
                 Logger.Log(LogLevel.MessageSeverity.Warning, StringTable.Events_ErrorLoad);
@@ -427,6 +429,8 @@ namespace EventsEngine
             }
 
             _midnightHandler.ClearTimers();
+            // The next ProcessTasks schedules today's calendar events again.
+            _previousDate = DateTime.MinValue;
             _compiler = null;
             // The list is static, so it is shared by every instance of this engine.
             _conditionTrue.Clear();
