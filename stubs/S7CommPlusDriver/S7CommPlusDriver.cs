@@ -5,8 +5,11 @@
 // this assembly (S7CommPlusDriver.symbols) gives for its host, one per line "host;name;type;access sequence[;value]"
 // with the soft data type's short name (e.g. "127.0.0.1;DB1.Counter;INT;8A0E0001.A;7"); further variables come into
 // being when they are first written (PlcTags.WriteTags). Browse and getPlcTagBySymbol list and find them by name. Reading an address the device does
-// not hold fails the whole ReadTags call. The device holds no type descriptions, UDTs or block XML: getTypeInfoByRelId
-// returns null, HasTypeInfo false, GetBlockXml an error, and the type-info cache is only kept and given back.
+// not hold fails the whole ReadTags call. The names make the PLC's structure: the first part names a data block, or an
+// area (IArea, QArea, MArea: inputs, outputs, markers), each further part a member, a member with members below it a
+// structure. Each data block and structure gets a type-info relation id when its first variable comes in (the areas
+// have fixed ones); getTypeInfoByRelId describes it from the device (its members, a structure member related to its
+// own id) and keeps it in the type-info cache, which HasTypeInfo asks. The device holds no UDTs or block XML.
 // PlcTag.ToString() gives a four-character quality field ("Good" or "Bad ") followed by the value as text.
 // Unreachable rule: an address whose host is not a loopback address (127.0.0.0/8, ::1 or "localhost"), or that
 // names port 0: Connect returns an error code and LastErrorDetail says why.
@@ -278,10 +281,11 @@ namespace S7CommPlusDriver
             {
                 return Fail(ErrorNotConnected, "Not connected.");
             }
-            foreach (string name in device.Variables().Select(v => v.Name.Split('.')[0].Trim('"')).Distinct())
+            foreach (string block in device.Variables().Select(v => v.Name.Split('.')[0]).Where(b => !Device.Areas.ContainsKey(b)).Distinct())
             {
+                string name = block.Trim('"');
                 uint number = name.StartsWith("DB", StringComparison.OrdinalIgnoreCase) && uint.TryParse(name.Substring(2), out uint n) ? n : 0;
-                datablockList.Add(new DatablockInfo { db_name = name, db_number = number });
+                datablockList.Add(new DatablockInfo { db_name = name, db_number = number, db_block_ti_relid = device.RelationId(block) });
             }
             return 0;
         }
@@ -335,15 +339,27 @@ namespace S7CommPlusDriver
             return true;
         }
 
+        /// <summary>The type description from the cache, else from the device (then kept in the cache).</summary>
         public PObject getTypeInfoByRelId(uint relationId)
         {
             lock (typeInfoCache)
             {
-                return typeInfoCache.FirstOrDefault(e => e.RelationId == relationId)?.TypeInfo;
+                PObject typeInfo = typeInfoCache.FirstOrDefault(e => e.RelationId == relationId && e.TypeInfo != null)?.TypeInfo;
+                if (typeInfo == null && (typeInfo = device?.TypeInfo(relationId)) != null)
+                {
+                    typeInfoCache.Add(new TypeInfoCacheEntry { RelationId = relationId, TypeInfo = typeInfo });
+                }
+                return typeInfo;
             }
         }
 
-        public bool HasTypeInfo(uint relationId) => getTypeInfoByRelId(relationId) != null;
+        public bool HasTypeInfo(uint relationId)
+        {
+            lock (typeInfoCache)
+            {
+                return typeInfoCache.Any(e => e.RelationId == relationId && e.TypeInfo != null);
+            }
+        }
 
         public List<TypeInfoCacheEntry> ExportTypeInfoCache()
         {
@@ -430,6 +446,15 @@ namespace S7CommPlusDriver
         private static readonly ConcurrentDictionary<string, Device> devices = new ConcurrentDictionary<string, Device>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Variable> variables = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The areas by the name their variables start with, and the type-info relation ids the driver asks for them.</summary>
+        internal static readonly Dictionary<string, uint> Areas = new Dictionary<string, uint>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "IArea", 0x90010000u }, { "QArea", 0x90020000u }, { "MArea", 0x90030000u }
+        };
+
+        /// <summary>The type-info relation ids of the areas, data blocks and structures, by path ("DB1", "DB1.Motor").</summary>
+        private readonly Dictionary<string, uint> structures = new Dictionary<string, uint>(Areas, StringComparer.OrdinalIgnoreCase);
+
         internal sealed class Variable
         {
             internal string Name;
@@ -506,6 +531,49 @@ namespace S7CommPlusDriver
             lock (variables)
             {
                 variables[address] = new Variable { Name = name, Address = address, Softdatatype = softdatatype, Value = value };
+                string[] parts = name.Split('.');
+                for (int i = 1; i < parts.Length; i++)
+                {
+                    structures.TryAdd(string.Join(".", parts, 0, i), 0x92000000u + (uint)structures.Count);
+                }
+            }
+        }
+
+        internal uint RelationId(string path)
+        {
+            lock (variables)
+            {
+                return structures.TryGetValue(path, out uint relationId) ? relationId : 0;
+            }
+        }
+
+        /// <summary>The members of the structure with this relation id, in the order they came in; null for an unknown id.</summary>
+        internal PObject TypeInfo(uint relationId)
+        {
+            lock (variables)
+            {
+                string path = structures.FirstOrDefault(s => s.Value == relationId).Key;
+                if (path == null)
+                {
+                    return null;
+                }
+                var typeInfo = new PObject { RelationId = relationId, VartypeList = new PVartypeList(), VarnameList = new PVarnameList() };
+                foreach (Variable variable in variables.Values.Where(v => v.Name.StartsWith(path + ".", StringComparison.OrdinalIgnoreCase)))
+                {
+                    string member = variable.Name.Substring(path.Length + 1).Split('.')[0];
+                    if (typeInfo.VarnameList.Names.Contains(member, StringComparer.OrdinalIgnoreCase))
+                    {
+                        continue;
+                    }
+                    bool isStructure = structures.TryGetValue(path + "." + member, out uint memberId);
+                    typeInfo.VarnameList.Names.Add(member);
+                    typeInfo.VartypeList.Elements.Add(new PVartypeListElement
+                    {
+                        Softdatatype = isStructure ? 0 : variable.Softdatatype,
+                        OffsetInfoType = isStructure ? new IOffsetInfoType_Relation { RelationId = memberId } : null
+                    });
+                }
+                return typeInfo;
             }
         }
     }
