@@ -1307,7 +1307,7 @@ namespace ScriptEditor
                 HasError = true;
                 // Logic that fails to compile is replaced by a single runtime warning log call.
                 // The combined library still compiles, and the service is marked with HasError.
-                unit.SourceCode = "Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Service, \"" + string.Format(StringTable.Log_CompilationError_Service, Name) + "\");";
+                unit.SourceCode = "Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Service, \"" + string.Format(StringTable.Log_CompilationError_Service, Name, Tag) + "\");";
             }
 
             #endregion
@@ -1363,7 +1363,7 @@ namespace ScriptEditor
                 else
                 {
                     document.HasError = true;
-                    foo.SourceCode = "Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Service, \"" + string.Format(StringTable.Log_CompilationError_Service, document.Name) + "\");";
+                    foo.SourceCode = "Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Service, \"" + string.Format(StringTable.Log_CompilationError_Service, document.Name, document.Tag) + "\");";
                 }
 
                 serviceCompiler.Units.Add(foo);

@@ -239,7 +239,7 @@ namespace ScriptEngine
 
                 // A faulty service only logs that it could not be compiled
                 if (oDoc.HasError)
-                    m_asInfo[i].Logic.SourceCode = "Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Service, \"" + string.Format(Internationalization.StringTable.Log_CompilationError_Service, m_asInfo[i].sName) + "\");";
+                    m_asInfo[i].Logic.SourceCode = "Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Service, \"" + string.Format(Internationalization.StringTable.Log_CompilationError_Service, m_asInfo[i].sName, m_asInfo[i].sTagTrigger) + "\");";
 
                 // For loading all scripts
                 m_oCompiler.Units.Add(m_asInfo[i].Logic);
@@ -256,7 +256,7 @@ namespace ScriptEngine
                 }
                 catch (Exception ex)
                 {
-                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Service, string.Format(Internationalization.StringTable.Log_CompilationError_Service, m_asInfo[i].sName) + ": " + ex.Message);
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Service, string.Format(Internationalization.StringTable.Log_CompilationError_Service, m_asInfo[i].sName, m_asInfo[i].sTagTrigger) + ": " + ex.Message);
 
                     // an invalid condition is never true
                     ((ILogicalUnit)m_asInfo[i].Expression).SourceCode = "false";

@@ -44,8 +44,8 @@ namespace LibUA
                 if (nodeId == null)
                 {
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Client,
-                        string.Format(StringTable.OPCUAClient_Read_Error, item,
-                            StringTable.OPCUaClient_InvalidNodeId));
+                        string.Format(StringTable.OPCUAClient_Read_Error, StringTable.OPCUaClient_InvalidNodeId,
+                            $"{client.Target}{((string.IsNullOrEmpty(client.Path)) ? "" : $"/{client.Path}")}", item));
                     tag.Quality.Value = 0;
                     if (DocumentNames != null)
                         foreach (var host in DocumentNames)

@@ -425,7 +425,7 @@ namespace OPCUAClientEngine
                 {
                     stringError = string.Format(StringTable.OPCDA_WriteError_ServerNotAvailable, this.Server.ServerName);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, new object[] { item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString }));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString));
                     return;
                 }
 
@@ -520,7 +520,7 @@ namespace OPCUAClientEngine
                 try
                 {
                     item = this._items[handleClient];
-                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, new object[] { item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString }));
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_ItemWritten, item.Tag.AtomicName, item.ItemName, item.Tag.Value.ValueString, item.Tag.Timestamp.ValueString, item.Tag.Quality.ValueString));
 
                     error = oOpcWriteResult.Error;
                     if (error != 0)

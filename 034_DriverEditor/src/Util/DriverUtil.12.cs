@@ -388,7 +388,7 @@ namespace DriverEditor.Util
                     tm.Save();
                 }
 
-                string infoMsg = string.Format(StringTable.SVDriver_Create_Debug, filePath);
+                string infoMsg = string.Format(StringTable.SVDriver_Create_Debug, filePath, driverName);
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, RuntimeSource.DriversServer, infoMsg);
 
                 return true;

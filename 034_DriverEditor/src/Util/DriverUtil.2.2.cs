@@ -135,7 +135,7 @@ namespace DriverEditor.Util
                     // its default and a warning is logged.
                     if (document.UpdateDocProperty(key, value)) continue;
                     // Log Creating Document with the default values
-                    message = value == null ? string.Format(StringTable.SVDriver_PropertyNullValue, "SVDrivers.Create") :
+                    message = value == null ? string.Format(StringTable.SVDriver_PropertyNullValue, "SVDrivers.Create", key) :
                         string.Format(StringTable.SVDriver_MissingProperty, "SVDrivers.Create", key, type);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.LogWarn, RuntimeSource.DRIVER, message);
                 }
@@ -159,7 +159,7 @@ namespace DriverEditor.Util
                 // Call Event, if necessary
                 InitDriverEvent?.Invoke(docName, type);
 
-                message = string.Format(StringTable.SVDriver_Create_Debug, fileName);
+                message = string.Format(StringTable.SVDriver_Create_Debug, fileName, docName);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.DRIVER, message);
                 return true;
             }

@@ -446,7 +446,7 @@ namespace DriverEditor.Util
                 // Raised only after a successful save, with the channel-prefixed name and the
                 // resolved driver type.
                 InitDriverEvent?.Invoke(docName, type);
-                msg = string.Format(StringTable.SVDriver_Create_Debug, docPath);
+                msg = string.Format(StringTable.SVDriver_Create_Debug, docPath, docName);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.System, msg);
                 return true;
             }

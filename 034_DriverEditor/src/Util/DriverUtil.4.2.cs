@@ -344,7 +344,7 @@ namespace DriverEditor.Util
                                 // missing, so on its own it never produces code 2.
                                 if (propertyValue == null)
                                 {
-                                    warning = string.Format(StringTable.SVDriver_PropertyNullValue, "SVDrivers.SetDriverHeaders");
+                                    warning = string.Format(StringTable.SVDriver_PropertyNullValue, "SVDrivers.SetDriverHeaders", propertyName);
                                 }
                                 else
                                 {
@@ -372,7 +372,7 @@ namespace DriverEditor.Util
                             RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Engineering, message);
                             return 2;
                         }
-                        message = string.Format(StringTable.SVDriver_SetHeader_Debug, filePath);
+                        message = string.Format(StringTable.SVDriver_SetHeader_Debug, filePath, type);
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Engineering, message);
                         return 0;
                 }

@@ -426,7 +426,7 @@ namespace DriverEditor.Util
                     return (int)SetDriverHeaderReturns.SetProperties;
                 }
 
-                string logMsg2 = string.Format(StringTable.SVDriver_SetHeader_Debug, driverFilePath);
+                string logMsg2 = string.Format(StringTable.SVDriver_SetHeader_Debug, driverFilePath, type);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, logMsg2);
                 return (int)SetDriverHeaderReturns.OK;
             }

@@ -524,7 +524,7 @@ namespace DriverEditor.Util
                                     editedTag.Save();
                                 }
 
-                                @string = string.Format(StringTable.SVDriver_AppendTags_Debug, filePath);
+                                @string = string.Format(StringTable.SVDriver_AppendTags_Debug, filePath, document);
 
                                 RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Driver, @string);
 

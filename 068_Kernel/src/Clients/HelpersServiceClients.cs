@@ -357,8 +357,8 @@ namespace Kernel.Clients
         }
 
         /// <summary>
-        /// The e-mail and WhatsApp calls below set no deadline. On failure they log only the
-        /// operation name, not the exception.
+        /// The e-mail and WhatsApp calls below set no deadline. On failure they log the operation
+        /// name and the exception.
         /// </summary>
         public static List<string> GetEmailList()
         {
@@ -366,9 +366,9 @@ namespace Kernel.Clients
             {
                 return Client.GetEmailList(new GrpcProto.Protos.GetEmailListRequest()).Emails.ToList();
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetEmailList");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetEmailList", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
@@ -380,9 +380,9 @@ namespace Kernel.Clients
             {
                 return EmailFromProto(Client.GetEmailSettings(new GrpcProto.Protos.GetEmailSettingsRequest { Alias = alias }).Email);
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetEmailSettings");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetEmailSettings", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
@@ -396,9 +396,9 @@ namespace Kernel.Clients
                 // map field. The int returned is the service's Error code.
                 return Client.CreateEmail(new GrpcProto.Protos.CreateEmailRequest { Alias = alias, Properties = { properties } }).Error;
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "CreateEmail");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "CreateEmail", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             // -1 means the call itself failed locally, as distinct from whatever code the service
@@ -412,9 +412,9 @@ namespace Kernel.Clients
             {
                 return Client.DeleteEmail(new GrpcProto.Protos.DeleteEmailRequest { Alias = alias }).Error;
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "DeleteEmail");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "DeleteEmail", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return -1;
@@ -439,9 +439,9 @@ namespace Kernel.Clients
             {
                 return Client.GetWhatsAppList(new GrpcProto.Protos.GetWhatsAppListRequest()).WhatsApps.ToList();
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetWhatsAppList");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetWhatsAppList", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
@@ -453,9 +453,9 @@ namespace Kernel.Clients
             {
                 return WhatsAppFromProto(Client.GetWhatsAppSettings(new GrpcProto.Protos.GetWhatsAppSettingsRequest { Alias = alias }).WhatsApp);
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetWhatsAppSettings");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "GetWhatsAppSettings", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return null;
@@ -467,9 +467,9 @@ namespace Kernel.Clients
             {
                 return Client.CreateWhatsApp(new GrpcProto.Protos.CreateWhatsAppRequest { Alias = alias, Properties = { properties } }).Error;
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "CreateWhatsApp");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "CreateWhatsApp", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return -1;
@@ -481,9 +481,9 @@ namespace Kernel.Clients
             {
                 return Client.DeleteWhatsApp(new GrpcProto.Protos.DeleteWhatsAppRequest { Alias = alias }).Error;
             }
-            catch
+            catch (Exception ex)
             {
-                string message = string.Format(StringTable.SVApplications_UnexpectedError, "DeleteWhatsApp");
+                string message = string.Format(StringTable.SVApplications_UnexpectedError, "DeleteWhatsApp", ex.GetType().Name, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
             }
             return -1;

@@ -215,7 +215,7 @@ namespace Kernel.Logic
                         return res;
                     }
                 }
-                errorStr = string.Format(StringTable.LogicalUnit_Error, _functionName, (ex.InnerException != null ? ex.InnerException.Message : ex.Message));
+                errorStr = string.Format(StringTable.LogicalUnit_Error, _code, _functionName, (ex.InnerException != null ? ex.InnerException.Message : ex.Message));
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, new MessageData(errorStr, CompiledObject != null ? CompiledObject.GetType().Name : "", ex, reference));
                 res = InvalidResult;
             }

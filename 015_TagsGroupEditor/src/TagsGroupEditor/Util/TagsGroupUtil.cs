@@ -58,7 +58,7 @@ namespace TagsGroupEditor.Util
                 // doc.Path keeps the subfolder.
                 groupName = Path.GetFileName(groupName);
                 doc.SaveAs(groupName);
-                string sucess = string.Format(ConfigSuite.Internationalization.StringTable.CreateTagsGroup_Debug, groupName);
+                string sucess = string.Format(ConfigSuite.Internationalization.StringTable.CreateTagsGroup_Debug, groupName, string.Empty);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Tags, sucess);
                 result = true;
             }

@@ -1,0 +1,36 @@
+using System.Net;
+using Kernel.Helpers;
+using Xunit;
+
+namespace Suite.Tests
+{
+    public partial class WebApiTests
+    {
+        // An alarm document made through the web API is deleted through it: Delete answers true and the file is gone
+        // (the debug line it logs fits its text).
+        [Fact]
+        public void SVAlarms_DeleteRemovesTheAlarmAndItsFile()
+        {
+            (string dir, HttpClient client) = StartHost();
+            try
+            {
+                Paths.Project = Path.Combine(dir, "Demo.prj");
+                HttpResponseMessage create = Post(client, "SVAlarms/Create", "{\"AlarmName\":\"Area1\",\"ConnectionItem\":\"\"}");
+                Assert.Equal("true", Body(create));
+                string file = Path.Combine(Paths.AlarmsPath, "Area1.alm");
+                Assert.True(File.Exists(file));
+
+                HttpResponseMessage delete = Post(client, "SVAlarms/Delete", "{\"AlarmName\":\"Area1\"}");
+                Assert.Equal(HttpStatusCode.OK, delete.StatusCode);
+                Assert.Equal("true", Body(delete));
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                WebAppServerApi.Program.StopServer();
+                client.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
