@@ -66,8 +66,8 @@ namespace Suite.Tests
             Assert.Equal("7.5", (string)level["Value"]);
         });
 
-        // 009's recipe controller adds the waiting save and load; the graphics controller answers its tag, CSV and
-        // dashboard routes (its screen routes answer "not implemented on Linux").
+        // 009's recipe controller adds the waiting save and load; the graphics controller answers its tag, CSV (row 0 is
+        // the first line after the header) and dashboard routes (its screen routes answer "not implemented on Linux").
         [Fact]
         public void RecipeWaitsAndGraphicsRoutes_Answer() => WithMainLevel((client, dir) =>
         {
@@ -85,8 +85,8 @@ namespace Suite.Tests
             string csv = Path.Combine(dir, "Grid.csv");
             File.WriteAllLines(csv, new[] { "Name;Value", "Pump;1" });
             Assert.Equal(HttpStatusCode.OK, Post(client, "Graphics/WriteCsv",
-                "{\"CsvPath\":" + Newtonsoft.Json.JsonConvert.ToString(csv) + ",\"CsvSeparator\":\";\",\"Value\":\"9\",\"Column\":1,\"Row\":1}").StatusCode);
-            Assert.Equal("Pump;9", File.ReadAllLines(csv)[1]);
+                "{\"CsvPath\":" + Newtonsoft.Json.JsonConvert.ToString(csv) + ",\"CsvSeparator\":\";\",\"Value\":\"9\",\"Column\":1,\"Row\":0}").StatusCode);
+            Assert.Equal(new[] { "Name;Value", "Pump;9" }, File.ReadAllLines(csv));
 
             string dashboards = Path.Combine(dir, "Graphics", "___Quamelin__Dashboards__Quamelin___");
             Directory.CreateDirectory(dashboards);

@@ -183,8 +183,8 @@ namespace Kernel.Helpers
         }
 
         /// <summary>
-        /// Sets one cell and rewrites the whole file. row is zero-based and counts the header line
-        /// as row 0.
+        /// Sets one cell and rewrites the whole file. row is zero-based and row 0 is the first line
+        /// after the header, as GetCsvValues counts.
         /// </summary>
         public static void WriteCsv(string path, string separator, string value, int column, int row, ref string errors)
         {
@@ -224,6 +224,8 @@ namespace Kernel.Helpers
                     }
 
                     lines = File.ReadAllLines(path);
+                    // Row 0 means the first line after the header.
+                    row++;
 
                     if (lines != null)
                     {
