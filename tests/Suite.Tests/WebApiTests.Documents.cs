@@ -32,5 +32,34 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // Headers set on a channel reach its device: the device's header, as GetDriverHeader reads it, has the new
+        // values.
+        [Fact]
+        public void SVDriver_SetDriverHeadersOnAChannelReachesItsDevice()
+        {
+            (string dir, HttpClient client) = StartHost();
+            try
+            {
+                Paths.Project = Path.Combine(dir, "Demo.prj");
+                HttpResponseMessage create = Post(client, "SVDriver/Create",
+                    "{\"ChannelName\":\"Device1\",\"DocName\":\"Plc1\",\"Type\":\"TxRx\",\"Configurations\":{\"Ip\":\"127.0.0.1\",\"Port\":\"4001\"}}");
+                Assert.Equal("true", Body(create));
+
+                HttpResponseMessage set = Post(client, "SVDriver/SetDriverHeaders",
+                    "{\"DocName\":\"Device1\",\"Type\":\"TxRx\",\"Configurations\":{\"Port\":\"5020\"}}");
+                Assert.Equal("0", Body(set));
+
+                string header = Body(Post(client, "SVDriver/GetDriverHeader", "{\"DocName\":\"Device1/Plc1\",\"Type\":\"TxRx\"}"));
+                Assert.Contains("5020", header.Split("||"));
+                Assert.DoesNotContain("4001", header.Split("||"));
+            }
+            finally
+            {
+                WebAppServerApi.Program.StopServer();
+                client.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -398,13 +398,11 @@ namespace DriverEditor.Util
                                 // would be processed again.
                                 if (driverBckPath != driverFilePath)
                                 {
-                                    // Replace removes every occurrence, not just the prefix. For
-                                    // example, folder "C:\D\X\" and file "C:\D\X\ch\a.ext" with
-                                    // extension "ext" give "ch\a".
-                                    string relativeName = driverBckPath.Replace(driverFolder, "").Replace("." + driverEditor.Extention, "");
-                                    // The same dictionary and the resolved driver name are applied
-                                    // to each copy, passing false as the last argument.
-                                    SetDriverHeaders(relativeName, type, dic, false);
+                                    // Each device is passed by its full path, which names the
+                                    // device file itself. The same dictionary and the resolved
+                                    // driver name are applied to each copy, passing false as the
+                                    // last argument.
+                                    SetDriverHeaders(driverBckPath, type, dic, false);
                                 }
                             }
                         }                        

@@ -358,13 +358,9 @@ namespace DriverEditor.Util
                             {
                                 if (file == docPath)
                                     continue;
-                                // The device name is the file path with the channel folder and the
-                                // extension removed. For example, folder ".../Modbus/" and file
-                                // ".../Modbus/Line1/Pump.ext" give "Line1/Pump".
-                                string deviceName = file.Replace(folderChannelPath, "").Replace("." + driverEditor.Extention, "");
-
-                                // The return codes of these calls are not checked.
-                                SetDriverHeaders(deviceName, type, dic, false);
+                                // Each device is passed by its full path, which names the device
+                                // file itself. The return codes of these calls are not checked.
+                                SetDriverHeaders(file, type, dic, false);
                             }
                         }
                     }
