@@ -215,7 +215,7 @@ public class RemoteToolsTests
             Directory.Delete(targetPath, true);
         }
     }
-    // Stop ends a running RunTimeLnx (here a redundancy server, which stays up waiting for its master).
+    // Stop ends a running RunTimeLnx (here a redundancy server, which stays up waiting for its master) and answers 0.
     [Fact]
     public async Task Project_Stop_EndsTheRunningRuntime()
     {
@@ -226,7 +226,7 @@ public class RemoteToolsTests
             Assert.False(runtime.HasExited);
             await WithService(async channel =>
             {
-                await new Project.ProjectClient(channel).StopRemoteAsync(new StopRemoteRequest());
+                Assert.Equal(0, (await new Project.ProjectClient(channel).StopRemoteAsync(new StopRemoteRequest())).Status);
                 Assert.True(runtime.WaitForExit(10000));
             });
         }

@@ -350,7 +350,7 @@ namespace RemoteToolsService.Helpers
                 return -1;
             }
 
-            if (IsRuntimeRunning)
+            if (!IsRuntimeRunning)
                 return 0;
             return -1;
         }
