@@ -234,20 +234,18 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
     internal static DriverDocument currentDocument;
 
     /// <summary>
-    /// On Linux a name like "Abc/Def" becomes "AbcLnx", while a name with a backslash yields only
-    /// the part before it, with no suffix; other platforms return the full name unchanged.
+    /// On Linux a name like "Abc/Def" becomes "AbcLnx", while a name with a backslash (the Windows
+    /// document names, "Abc\Def") yields only the part before it, with no suffix; a name with
+    /// neither is returned whole.
     /// </summary>
     public string DriverType
     {
         get
         {
-            if ( OperatingSystem.IsLinux() )
-            {
-                if ( FullNameDocument.Contains( '/' ) )
-                    return $"{FullNameDocument.Substring( 0, FullNameDocument.IndexOf( '/' ) )}Lnx";
-                else if ( FullNameDocument.Contains( '\\' ) )
-                    return FullNameDocument.Substring( 0, FullNameDocument.IndexOf( '\\' ) );
-            }
+            if ( OperatingSystem.IsLinux() && FullNameDocument.Contains( '/' ) )
+                return $"{FullNameDocument.Substring( 0, FullNameDocument.IndexOf( '/' ) )}Lnx";
+            if ( FullNameDocument.Contains( '\\' ) )
+                return FullNameDocument.Substring( 0, FullNameDocument.IndexOf( '\\' ) );
 
             return FullNameDocument;
         }
