@@ -38,6 +38,10 @@ namespace ConfigSuite
             tabBuild.Header = StringTable.Main_Build_Label;
             tabFind.Header = StringTable.Main_Find_Label;
             TunnelingEditor.TunEditor.InitializeSupportedEditors();
+            // The tunnel view offers, besides All and None, the editors whose tags it tunnels between: the communication
+            // editors and the simulation.
+            foreach (IEditor editor in editors.Where(editor => editor is ICommunicationEditor || editor is SimulationEngine.SimulationEditor))
+                TunnelingEditor.TunEditor.SupportedEditors.Add(editor);
             TreeViewItem root = new TreeViewItem { Header = ProjectInfo.Info?.ProjectName ?? StringTable.Main_NavigationTree, IsExpanded = true };
             foreach (IEditor editor in editors)
             {
