@@ -73,6 +73,9 @@ namespace LanguageEditor.DockableWindows
         public void MenuCommand(string cmd)
         {
             languageView.MenuCommand(cmd);
+            // Saved is raised once the view has written the document.
+            if (Saved != null && (cmd == "Save" || cmd == "SaveAs" || cmd == "SaveAll"))
+                Saved(this, new System.EventArgs());
         }
         
         public int UndoCount
@@ -107,17 +110,9 @@ namespace LanguageEditor.DockableWindows
         }
         
         /// <summary>
-        /// Add and remove store nothing, so handlers attached here are never called.
+        /// Raised by MenuCommand once the view has written the document.
         /// </summary>
-        public event System.EventHandler Saved
-        {
-            add
-            {
-            }
-            remove
-            {
-            }
-        }
+        public event System.EventHandler Saved;
         
         public Kernel.Messages.EditorReference LateHighlight
         {

@@ -124,6 +124,9 @@ namespace RecipeEditor.DockableWindows
         public void MenuCommand(string cmd)
         {
             recipeView.MenuCommand(cmd);
+            // Saved is raised once the view has written the document.
+            if (Saved != null && (cmd == "Save" || cmd == "SaveAs" || cmd == "SaveAll"))
+                Saved(this, new EventArgs());
         }
 
         /// <summary>
@@ -182,12 +185,7 @@ namespace RecipeEditor.DockableWindows
         /// <summary>
         /// Occurs when [saved].
         /// </summary>
-        public event EventHandler Saved
-        {
-            // Subscriptions are discarded, so handlers added here are never called.
-            add { }
-            remove { }
-        }
+        public event EventHandler Saved;
 
         /// <summary>
         /// Occurs when [loaded].

@@ -66,15 +66,14 @@ namespace OPCDAClientEditor.DockableWindows
         
         public void MenuCommand(string cmd)
         {
-            // For Save and SaveAs, Saved handlers run and focus returns to the view before the
-            // view handles the command.
-            if (cmd == "SaveAs" ||
-                cmd == "Save")
-            {
-                OnSaved();
+            // For Save and SaveAs, focus returns to the view before the view handles the command,
+            // and Saved handlers run once it has written the document.
+            bool save = cmd == "SaveAs" || cmd == "Save";
+            if (save)
                 UpdateData();
-            } 
             m_oOPCDAView.MenuCommand(cmd);
+            if (save)
+                OnSaved();
         }
 
         public int UndoCount

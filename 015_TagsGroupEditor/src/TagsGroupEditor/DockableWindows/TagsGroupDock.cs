@@ -64,6 +64,10 @@ namespace TagsGroupEditor.DockableWindows
             TagsGroupView oContent = _oContent;
             if (oContent != null)
                 oContent.MenuCommand(cmd);
+            // Saved is raised once the view has written the document.
+            EventHandler saved = Saved;
+            if (saved != null && (cmd == "Save" || cmd == "SaveAs" || cmd == "SaveAll"))
+                saved(this, new EventArgs());
         }
         #endregion
 
