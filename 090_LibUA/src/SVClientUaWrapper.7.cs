@@ -135,9 +135,12 @@ namespace LibUA
                 //Check if the connection is OK we make the request, if not we save for later
                 if (IsConnected() == false)
                 {
-                    // While disconnected, the items are kept for later, replacing anything stored
-                    // before, and their tags wait as BadWaitingValue.
-                    itemsToSubscribe = new Dictionary<ITag, string>(items);
+                    // While disconnected, the items are kept for later beside those of the other
+                    // documents, and their tags wait as BadWaitingValue.
+                    if (itemsToSubscribe == null)
+                        itemsToSubscribe = new Dictionary<ITag, string>();
+                    foreach (var item in items)
+                        itemsToSubscribe[item.Key] = item.Value;
 
                     foreach (ITag itemKey in items.Keys)
                     {
