@@ -269,7 +269,8 @@ namespace LibUA
 
 		/// <summary>
 		/// The connection watchdog of ConnectAndActivateSession: the heartbeat timer calls CheckConnection; a lost
-		/// connection marks the monitored tags not connected, a connection back restores them.
+		/// connection marks the monitored tags not connected and puts the client on the reconnect list, a connection
+		/// back restores them.
 		/// </summary>
 		private class ConnectionMonitor
 		{
@@ -284,6 +285,7 @@ namespace LibUA
 				{
 					ConnectionLost = true;
 					Owner.MarkMonitoredTagsLost(EndpointName);
+					Owner.StartKeepAlive(new CancellationTokenSource());
 				}
 				else if (connected && ConnectionLost)
 				{

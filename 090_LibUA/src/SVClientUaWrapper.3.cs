@@ -197,6 +197,8 @@ namespace LibUA
 				{
 					// Starts out flagged as lost, before the first check runs.
 					monitor.ConnectionLost = true;
+					// The watchdog of a connection made before is replaced by this one.
+					this.HeartbeatTimer?.Stop();
 					this.HeartbeatTimer = new System.Timers.Timer(5000);
 					this.HeartbeatTimer.Elapsed += new System.Timers.ElapsedEventHandler(monitor.CheckConnection);
 					this.HeartbeatTimer.Start();

@@ -379,7 +379,8 @@ namespace LibUA
         #endregion Methods
         /// <summary>
         /// One pass of the keep-alive loop for a wrapper: tries one reconnect; once connected,
-        /// leaves the pending list and subscribes.
+        /// leaves the pending list and subscribes the waiting items with those subscribed before
+        /// the connection was lost (a new session holds no subscriptions).
         /// </summary>
         private static void MonitorConnection(object e)
         {
@@ -403,8 +404,14 @@ namespace LibUA
                 // Releases only if Enter actually took the lock.
                 if (lockTaken) Monitor.Exit(ActiveClients);
             }
-            ((SVClientUaWrapper)e).client.lTagsMonitored = ((SVClientUaWrapper)e).lTagsMonitored;
-            ((SVClientUaWrapper)e).Subscribe(((SVClientUaWrapper)e).itemsToSubscribe, null);
+            SVClientUaWrapper wrapper = (SVClientUaWrapper)e;
+            wrapper.client.lTagsMonitored = wrapper.lTagsMonitored;
+            if (wrapper.itemsToSubscribe == null)
+                wrapper.itemsToSubscribe = new Dictionary<ITag, string>();
+            foreach (var item in wrapper.SubscribedItems ?? new Dictionary<ITag, string>())
+                wrapper.itemsToSubscribe[item.Key] = item.Value;
+            wrapper.SubscribedItems = null;
+            wrapper.Subscribe(wrapper.itemsToSubscribe, null);
         }
         public string GetServerUri()
         {
