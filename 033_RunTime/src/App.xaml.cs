@@ -355,6 +355,9 @@ namespace RunTime {
 			UpdateSplash(5, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeSplash_StartingEngines, "OPC Client"));
 			this._engines.Add(new OPCDAClientEngine.OPCDAEngine());
 
+			UpdateSplash(5, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeSplash_StartingEngines, "OPC HDA Client"));
+			this._engines.Add(new OPCHDAClientEngine.OPCHDAEngine());
+
 			UpdateSplash(5, String.Format(ConfigSuite.Internationalization.StringTable.RuntimeSplash_StartingEngines, "OPC UA Client"));
 			this._engines.Add(new OPCUAClientEngine.OPCUAClientEngine());
 
