@@ -179,9 +179,9 @@ namespace LibUA
             #endregion
 
 
-            // The shared reconnect loop only gets involved when this first connect fails and the
-            // caller asked for retries. Otherwise CancellationSource stays null and a failed
-            // connection is not retried from here.
+            // The shared reconnect loop gets involved here when this first connect fails and the
+            // caller asked for retries (later, the connection watchdog hands it a lost connection).
+            // Otherwise CancellationSource stays null and a failed connection is not retried from here.
             if (!ConnectAndActivateSession())
             {
                 if (tryReconnect)
@@ -322,8 +322,8 @@ namespace LibUA
         /// <param name="e">cancellation token</param>
         private async Task KeepAliveAsync(object? e)
         {
-            // A null argument ends the loop at once and nothing is retried. The constructor always
-            // passes its own CancellationTokenSource.
+            // A null argument ends the loop at once and nothing is retried. The constructor and the
+            // connection watchdog always pass a CancellationTokenSource.
             if (e == null) return;
             CancellationTokenSource cTS = (CancellationTokenSource)e;
             // The loop ticks every five seconds until DisposeTryReconnectTimer disposes the timer
