@@ -179,9 +179,9 @@ namespace LibUA
             #endregion
 
 
-            // The shared reconnect loop only gets involved when this first connect fails and the
-            // caller asked for retries. Otherwise CancellationSource stays null and a failed
-            // connection is not retried from here.
+            // The shared reconnect loop gets involved here when this first connect fails and the
+            // caller asked for retries (later, the connection watchdog hands it a lost connection).
+            // Otherwise CancellationSource stays null and a failed connection is not retried from here.
             if (!ConnectAndActivateSession())
             {
                 if (tryReconnect)
@@ -322,8 +322,8 @@ namespace LibUA
         /// <param name="e">cancellation token</param>
         private async Task KeepAliveAsync(object? e)
         {
-            // A null argument ends the loop at once and nothing is retried. The constructor always
-            // passes its own CancellationTokenSource.
+            // A null argument ends the loop at once and nothing is retried. The constructor and the
+            // connection watchdog always pass a CancellationTokenSource.
             if (e == null) return;
             CancellationTokenSource cTS = (CancellationTokenSource)e;
             // The loop ticks every five seconds until DisposeTryReconnectTimer disposes the timer
@@ -379,7 +379,8 @@ namespace LibUA
         #endregion Methods
         /// <summary>
         /// One pass of the keep-alive loop for a wrapper: tries one reconnect; once connected,
-        /// leaves the pending list and subscribes.
+        /// leaves the pending list and subscribes the waiting items with those subscribed before
+        /// the connection was lost (a new session holds no subscriptions).
         /// </summary>
         private static void MonitorConnection(object e)
         {
@@ -403,8 +404,14 @@ namespace LibUA
                 // Releases only if Enter actually took the lock.
                 if (lockTaken) Monitor.Exit(ActiveClients);
             }
-            ((SVClientUaWrapper)e).client.lTagsMonitored = ((SVClientUaWrapper)e).lTagsMonitored;
-            ((SVClientUaWrapper)e).Subscribe(((SVClientUaWrapper)e).itemsToSubscribe, null);
+            SVClientUaWrapper wrapper = (SVClientUaWrapper)e;
+            wrapper.client.lTagsMonitored = wrapper.lTagsMonitored;
+            if (wrapper.itemsToSubscribe == null)
+                wrapper.itemsToSubscribe = new Dictionary<ITag, string>();
+            foreach (var item in wrapper.SubscribedItems ?? new Dictionary<ITag, string>())
+                wrapper.itemsToSubscribe[item.Key] = item.Value;
+            wrapper.SubscribedItems = null;
+            wrapper.Subscribe(wrapper.itemsToSubscribe, null);
         }
         public string GetServerUri()
         {
