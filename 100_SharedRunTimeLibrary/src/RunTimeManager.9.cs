@@ -18,8 +18,10 @@ namespace SharedRunTimeLibrary
         static RunTimeManager()
         {
             // Runs once, before first use of the type, so the partner client exists before any
-            // instance member uses it.
+            // instance member uses it; each time the project's settings are read it points at the
+            // other server again, on the project's port.
             Client = new MasterListenerClientHelper(GetOtherServerIP());
+            ProjectSettingsHandler.RegisterProjectSettingsStarted(() => Client = new MasterListenerClientHelper(GetOtherServerIP(), ProjectSettingsHandler.Port ?? ConfigSuite.Configuration.SmartViewPorts.GrpcServerPort));
         }
 
         void UpdateRedundancyStatus()
