@@ -32,7 +32,7 @@ namespace Kernel.Helpers
                 string[] endData = [ ".HF", ".ALR", ".EV", ".zip"];
                 // Extensions are compared ignoring case, so ".hf" is excluded too.
                 string[] pathFiles = Directory.GetFiles(Paths.ProjectPath, "*", SearchOption.AllDirectories).Where(f => !endData.Contains(Path.GetExtension(f), StringComparer.OrdinalIgnoreCase)).ToArray();
-                string[] pathEntry = BackupHelper.GetEntryNames(pathFiles, Paths.ProjectPath, true);
+                string[] pathEntry = BackupHelper.GetEntryNames(pathFiles, Paths.ProjectPath, false);
                 bool otherServerIsLinux = masterListener.IsRedundancyServerLinux(), sentCorrect =  false;
                 int bytesRead = 0;
                 MemoryStream zipMemoryStream = new MemoryStream();
