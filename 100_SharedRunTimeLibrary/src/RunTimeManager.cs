@@ -567,7 +567,7 @@ namespace SharedRunTimeLibrary
 
                 var historyInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.History);
                 var alarmHistoryInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
-                var eventsHistoryInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
+                var eventsHistoryInfo = GrpcService.Services.MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Event);
 
                 SyncronizeHistoryFiles(projectInfo, historyInfo, false);
                 SyncronizeAlarmHistoryFiles(projectInfo, alarmHistoryInfo, false);
