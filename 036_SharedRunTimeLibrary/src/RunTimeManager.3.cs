@@ -97,6 +97,8 @@ namespace SharedRunTimeLibrary
         private void ForceRedundancyConfiguration(Kernel.ProjectInfo.ProjectInfo projectInfo)
         {
             SwitchOver(projectInfo, false);
+            Client.SetProjectName(Paths.ProjectFile);
+            ProjectHelper.SendRedundancyProject();
             EnableVerifyRedundancyTime();
             ITag redundancyActivatedTag = TagManager.GetSystemTag("RedundancyActivated");
             // If the system tag is missing, the switchover is still done but the flag is not set.
