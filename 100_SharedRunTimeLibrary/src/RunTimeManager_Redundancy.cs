@@ -21,8 +21,8 @@ namespace SharedRunTimeLibrary
         {
             GrpcService.Services.MasterListenerService.UnregisterOnActivateRuntime(ActivateRedundancyRuntime);
 
-            // The partner can request missed history, alarms and events only while this runtime is
-            // active; deactivation removes these handlers again.
+            // The partner can request missed history, alarms and events while this runtime is active,
+            // and after deactivation, when the master that took its role back asks for them.
             GrpcService.Services.MasterListenerService.RegisterOnDeactivateRuntime(DeactivateRedundancyRuntime);
             GrpcService.Services.MasterListenerService.RegisterOnGetDiscrepantHistory(GetDiscrepantHistory);
             GrpcService.Services.MasterListenerService.RegisterOnGetDiscrepantAlarm(GetDiscrepantAlarm);
@@ -57,9 +57,9 @@ namespace SharedRunTimeLibrary
             GrpcService.Services.MasterListenerService.UnregisterOnDeactivateRuntime(DeactivateRedundancyRuntime);
           
             GrpcService.Services.MasterListenerService.RegisterOnActivateRuntime(ActivateRedundancyRuntime);
-            GrpcService.Services.MasterListenerService.UnregisterOnGetDiscrepantHistory(GetDiscrepantHistory);
-            GrpcService.Services.MasterListenerService.UnregisterOnGetDiscrepantAlarm(GetDiscrepantAlarm);
-            GrpcService.Services.MasterListenerService.UnregisterOnGetDiscrepantEvent(GetDiscrepantEvent);
+            GrpcService.Services.MasterListenerService.RegisterOnGetDiscrepantHistory(GetDiscrepantHistory);
+            GrpcService.Services.MasterListenerService.RegisterOnGetDiscrepantAlarm(GetDiscrepantAlarm);
+            GrpcService.Services.MasterListenerService.RegisterOnGetDiscrepantEvent(GetDiscrepantEvent);
             ConfigSuite.ProjectSettings.ProjectSettingsHandler.UnregisterSendToRedundant(ProjectSetting_SendToRedundant);
             TagManager.UnregisterAddDynamicTagToRedundantEvent(AddDynamicTagRedundant);
             TagManager.UnregisterClearDynamicTagToRedundantEvent(ClearDynamicTagRedundant);
