@@ -285,8 +285,6 @@ namespace EventsEngine
             {
                 _eventEngines[i].Subscribe(this, null, i, true);
             }
-
-            base.Starting();
         }
 
         /// <summary>
@@ -318,6 +316,7 @@ namespace EventsEngine
           string.Format(StringTable.StoppingEngine, StringTable.EventsEditor_Name));
             StopTimer();
             UnSubscribeSources();
+            base.Stopping();
             RemoveWithNoException(OnUpdateEvents);
             RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
             string.Format(StringTable.StoppedEngine, StringTable.EventsEditor_Name));
@@ -435,7 +434,6 @@ namespace EventsEngine
             // The list is static, so it is shared by every instance of this engine.
             _conditionTrue.Clear();
             _groups.Clear();
-            base.Stopping();
         }
         #endregion
 
@@ -444,6 +442,7 @@ namespace EventsEngine
         {
             RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.Trigger,
             string.Format(StringTable.ReloadingEngine, StringTable.EventsEditor_Name));
+            // The folder stays watched through the reload: a document saved meanwhile asks for another one.
             UnSubscribeSources();
 
             // Makes the next ProcessTasks re-evaluate every condition after the reload.

@@ -451,10 +451,13 @@ namespace Kernel.Engine
 			// called only for an explicit pending reload.
 			if(_reloadPending == true || (_savedVersion != TagManager.SavedVersion && EnableReloadOnTagChange == true))
 			{
+				// Cleared before the reload, so a change seen while it runs asks for another one.
 				if(_reloadPending == true)
+				{
+					_reloadPending = false;
 					Reloading();
+				}
 
-				_reloadPending = false;
 				_savedVersion = TagManager.SavedVersion;
 			}
 
