@@ -153,6 +153,10 @@ namespace Suite.Tests
                         process.Kill(true);
                     process.WaitForExit(10000);
                 }
+                // The killed runtimes leave the process list once reaped: the next test's RunTimeLnx must not see them.
+                var reaped = Stopwatch.StartNew();
+                while (Process.GetProcessesByName("RunTimeLnx").Length > 0 && reaped.ElapsedMilliseconds < 10000)
+                    Thread.Sleep(100);
                 Process.Start("sh", new[] { "-c", $"ip netns del {nsA}; ip netns del {nsB}; ip link del rvA{id}" }).WaitForExit();
                 Directory.Delete(dir, true);
                 foreach (string folder in new[] { "certs", "RedundancyProjects", "RedundancyLogger" }.Select(name => Path.Combine(Output, name)))
