@@ -82,7 +82,8 @@ namespace ConfigSuite
             IView view = editor.CreateView(Paths.FormPath(editor.Path, ""));
             if (view == null)
                 return;
-            view.Saved += (sender, e) => FillNode(node, editor);
+            // A view may raise Saved from the thread that wrote the document (the function library's saves run as tasks).
+            view.Saved += (sender, e) => Dispatcher.BeginInvoke(new Action(() => FillNode(node, editor)));
             Show(view);
         }
 

@@ -145,12 +145,12 @@ namespace FunctionLibrary.DockableWindows
     }
 
     /// <summary>
-    /// Handlers are accepted and discarded, so subscribers are never called.
+    /// Handed on to the view, which raises it once the document is written (on the task that saves it).
     /// </summary>
     public event EventHandler Saved
     {
-      add { }
-      remove { }
+      add { uscFunctionLibrary.Saved += value; }
+      remove { uscFunctionLibrary.Saved -= value; }
     }
     public void OnSelected()
     {
