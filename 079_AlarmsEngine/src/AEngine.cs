@@ -920,6 +920,11 @@ namespace AlarmsEngine
         {
             base.ProcessTasks();
 
+            // The periodic check of the subscribed watchdog, freeze and deviation alarms.
+            foreach (KeyValuePair<ITagProperty, ITagEvent> TAG in m_tagPropEvents.ToArray())
+                if (TAG.Value.Info is ITimeCheckedAlarm oAlarm && TAG.Key.IsSubscribed(TAG.Value))
+                    oAlarm.TimeCheck();
+
             // verificar se existe algum arquivo ALR de outro nó
             if (RedundancyHelper.HasALRFileToProcess)
             {

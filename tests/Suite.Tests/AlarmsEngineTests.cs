@@ -93,6 +93,63 @@ namespace Suite.Tests
             }
         }
 
+        // A watchdog of 2 s raises once the value stays unchanged that long (the engine's periodic check), is listed
+        // active and logged; a value change clears it.
+        [Fact]
+        public void WatchDogRaisesWhenTheValueStaysUnchangedAndAChangeClearsIt()
+        {
+            string dir = Directory.CreateTempSubdirectory("alarmsengine").FullName;
+            File.WriteAllText(Path.Combine(dir, "Demo.prj"), Prj);
+            AEngine engine = null;
+            try
+            {
+                Assert.True(ProjectSettingsHandler.initProjectSettings(Path.Combine(dir, "Demo.prj")));
+                Paths.Project = Path.Combine(dir, "Demo.prj");
+                TagManager main = new TagManager("Main");
+                ITagNumeric temp = (ITagNumeric)new TagFactory().Create(EnumTagType.Float);
+                temp.IsWatchDogAlarmEnabled = true;
+                temp.WatchDogAlarm.Time.ValueInt = 2;
+                Assert.True(main.Add("Temp", (ITag)temp));
+                main.Save(false);
+                var doc = new ADocument { Editor = new AEditor(), Path = Path.Combine(Paths.AlarmsPath, "Main.alm") };
+                doc.Alarms.Add(new AlarmItem { Tag = "Temp", Fields = AlarmFields.WatchDog });
+                doc.CreateHistoryDocument();
+
+                TagManager.Reset();
+                engine = new AEngine();
+                if (engine.ListensTagManagerChanges)
+                    TagManager.AddListener(engine.ListenerRule);
+                Assert.True(TagManager.Init(false, true));
+                if (TagManager.GetManager("SystemTags", false) == null)
+                    TagManager.CreateSystemTags();
+                engine.Run(EngType.Threaded);
+                var started = System.Diagnostics.Stopwatch.StartNew();
+
+                string file = Path.Combine(Paths.AlarmsPath, string.Format("Main_{0:yyyyMMdd}.ALR", DateTime.Now));
+                string[] raised = WaitForLines(file, 1)[0].Split('|');
+                Assert.True(started.Elapsed.TotalSeconds > 1.5);
+                Assert.Equal(new[] { "Temp", ((int)EnumAlarmState.ActiveUnack).ToString(), "WatchDog" }, new[] { raised[0], raised[1], raised[3] });
+                Assert.Equal("ActiveUnack", TagManager.GetTagAlarmStatus("Main/Temp", "WatchDog"));
+                Assert.Equal(new[] { "Main/Temp" }, TagManager.GetAllAlarmedTags());
+                Assert.Contains(engine.getAlarmHistoryItems(new List<Tuple<string, AlarmFields>> { Tuple.Create("Temp", AlarmFields.WatchDog) },
+                    DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), null), h => h.TagName == "Temp");
+
+                TagManager.ChangeTagProperty("Main/Temp.Value", 5.0);
+                Assert.Equal(((int)EnumAlarmState.ReturnedUnack).ToString(), WaitForLines(file, 2)[1].Split('|')[1]);
+                Assert.Empty(TagManager.GetAllAlarmedTags());
+            }
+            finally
+            {
+                engine?.Stop();
+                TagManager.Reset();
+                for (int i = 0; ; i++)
+                {
+                    try { Directory.Delete(dir, true); break; }
+                    catch (IOException) when (i < 50) { Thread.Sleep(100); }
+                }
+            }
+        }
+
         private static string[] WaitForLines(string file, int count)
         {
             for (int i = 0; i < 100; i++)

@@ -99,7 +99,7 @@ namespace Kernel.Helpers
 
                 if (!File.Exists(path))
                 {
-                    errors = ConfigSuite.Internationalization.StringTable.DataGrid_CSV_Error_NotExist;
+                    errors = string.Format(ConfigSuite.Internationalization.StringTable.DataGrid_CSV_Error_NotExist, path);
                     return lines;
                 }
 
@@ -204,7 +204,7 @@ namespace Kernel.Helpers
 
                 if (!File.Exists(path))
                 {
-                    errors = ConfigSuite.Internationalization.StringTable.DataGrid_CSV_Error_NotExist;
+                    errors = string.Format(ConfigSuite.Internationalization.StringTable.DataGrid_CSV_Error_NotExist, path);
                     return;
                 }
 
