@@ -335,11 +335,11 @@ namespace LibUA
                     ActiveClients = new List<SVClientUaWrapper>();
                 }
 
-                // This repeats the registration done in StartKeepAlive. It is harmless because
-                // Contains prevents a wrapper from being listed twice.
+                // This repeats the registration done in StartKeepAlive, only while this wrapper is
+                // not connected: a connected one on the list would be subscribed again each tick.
                 lock (ActiveClients)
                 {
-                    if (!ActiveClients.Contains(this))
+                    if (!ActiveClients.Contains(this) && !IsConnected())
                     {
                         ActiveClients.Add(this);
                     }

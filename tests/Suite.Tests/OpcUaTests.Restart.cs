@@ -9,6 +9,20 @@ namespace Suite.Tests
 {
     public partial class OpcUaTests
     {
+        // The project's server, counting the reads of its tags' nodes (namespace 2): each monitored item a client
+        // creates reads its node's first value (a write reads it too; the session keep-alive reads the server status).
+        private class CountingServer : LibUA.SVServerUa
+        {
+            public int Reads;
+
+            protected override LibUA.Core.DataValue HandleReadRequestInternal(string clientId, LibUA.Core.NodeId id)
+            {
+                if (id.NamespaceIndex == 2)
+                    Interlocked.Increment(ref Reads);
+                return base.HandleReadRequestInternal(clientId, id);
+            }
+        }
+
         [Fact]
         public void ClientFollowsAndWritesToItsServerAfterTheServerStopsAndStartsAgain()
         {
@@ -43,7 +57,7 @@ namespace Suite.Tests
                 Assert.True(TagManager.Init(false, true));
 
                 // The server runs when the client connects first.
-                var app = new LibUA.SVServerUa();
+                var app = new CountingServer();
                 server = new LibUA.Server.Master(app, port, 10, 30, 100, new NSPlugin.UaServerLogger(), 1048576);
                 Assert.True(server.Start());
                 play = new System.Timers.Timer(200);
@@ -76,6 +90,12 @@ namespace Suite.Tests
                 TagManager.ChangeTagProperty("Main/Reader.Value", 9);
                 WaitFor(() => sourceTag.Value.ValueInt == 9);
                 Assert.Equal(9, sourceTag.Value.ValueInt);
+
+                // Connected, the client is not subscribed again: over several keep-alive ticks (every 5 s) the server
+                // creates no further monitored item.
+                int reads = app.Reads;
+                Thread.Sleep(30000);
+                Assert.Equal(reads, app.Reads);
             }
             finally
             {
