@@ -96,6 +96,10 @@ namespace ConfigSuite
         {
             foreach (IView view in dockManager.DockableContents.OfType<IView>().ToList())
                 view.MenuCommand("SaveAll");
+            // The editors list their documents again, so a new document saved here is listed under its editor.
+            if (!string.IsNullOrEmpty(Paths.Project))
+                foreach (TreeViewItem node in ((TreeViewItem)tvProject.Items[0]).Items)
+                    FillNode(node, (IEditor)node.Tag);
         }
 
         private void Undo_Click(object sender, RoutedEventArgs e)

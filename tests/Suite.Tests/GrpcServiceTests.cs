@@ -40,7 +40,7 @@ namespace Suite.Tests
             WriteCertificate(Path.Combine(certs, "SmartViewGrpcClient.pfx"), "1.3.6.1.5.5.7.3.2"); // client authentication
         }
 
-        private static void WriteCertificate(string path, string usage)
+        internal static void WriteCertificate(string path, string usage)
         {
             using RSA key = RSA.Create(2048);
             var request = new CertificateRequest(CertificateSubject, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
@@ -49,7 +49,7 @@ namespace Suite.Tests
             File.WriteAllBytes(path, certificate.Export(X509ContentType.Pfx, CertificatePassword));
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Any, 0);
             listener.Start();
