@@ -231,8 +231,8 @@ namespace RuleBasedSystemEngine
             private readonly List<Fact> _facts = new List<Fact>();
             private readonly List<string> _registeredRules = new List<string>();
             private readonly Dictionary<string, ISessionFactory> _ruleFactories = new Dictionary<string, ISessionFactory>();
-            // The conditions of the rules that are assertion conditions.
-            private readonly List<RuleExpression> _assertionConditions = new List<RuleExpression>();
+            // The assertion conditions of each rule.
+            private readonly List<List<RuleExpression>> _assertionConditions = new List<List<RuleExpression>>();
             // The flowcharts running, with the cycle each runs next.
             private readonly Dictionary<RBSDocument, int> _running = new Dictionary<RBSDocument, int>();
             private List<IRuleDefinition> _rules;
@@ -347,14 +347,24 @@ namespace RuleBasedSystemEngine
                     }
                 }
 
-                // Each assertion condition takes the rule set's assertions that read as its parts: its values are facts.
+                // Each assertion condition takes the rule set's assertions that read as its parts. The words a rule's
+                // conditions take together are facts, each once: no word, and each of those joined with each value of a
+                // condition that gives the same word to the variables both name.
                 List<string> assertions = RbsHelper.GetAssertions(AssertionFile);
-                foreach (RuleExpression item in _assertionConditions)
+                List<AssertionValue> words = new List<AssertionValue>();
+                foreach (List<RuleExpression> rule in _assertionConditions)
                 {
-                    AssertionConditionalExpression condition = (AssertionConditionalExpression)item.ConditionExpression;
-                    item.ExecuteAssertionsExpressions(RuntimeHelper.PrepareAssertionsExpressions(condition, assertions));
-                    objects.AddRange(condition.AssertionValues);
+                    List<AssertionValue> ruleWords = new List<AssertionValue> { new AssertionValue(new Dictionary<string, string>()) };
+                    foreach (RuleExpression item in rule)
+                    {
+                        AssertionConditionalExpression condition = (AssertionConditionalExpression)item.ConditionExpression;
+                        item.ExecuteAssertionsExpressions(RuntimeHelper.PrepareAssertionsExpressions(condition, assertions));
+                        ruleWords.AddRange(ruleWords.SelectMany(w => condition.AssertionValues.Where(v => v.Variables.All(p => !w.Variables.TryGetValue(p.Key, out string word) || word == p.Value))
+                            .Select(v => new AssertionValue(new Dictionary<string, string>(w.Variables.Concat(v.Variables).Distinct())))).ToList());
+                    }
+                    words.AddRange(ruleWords);
                 }
+                objects.AddRange(words.GroupBy(w => string.Join(" ", w.Variables.OrderBy(p => p.Key))).Select(g => g.First()));
 
                 ISession session = factory.CreateSession();
                 session.InsertAll(objects);
@@ -528,7 +538,7 @@ namespace RuleBasedSystemEngine
                         action.Execute(facts, assertionFile);
                 });
                 _registeredRules.Add(name);
-                _assertionConditions.AddRange(rulesDoc.RulesConfig.Rules.SelectMany(r => r.Expressions).Where(e => e.ConditionExpression is AssertionConditionalExpression));
+                _assertionConditions.Add(rulesDoc.RulesConfig.Rules.SelectMany(r => r.Expressions).Where(e => e.ConditionExpression is AssertionConditionalExpression).ToList());
 
                 return builder.Build();
             }

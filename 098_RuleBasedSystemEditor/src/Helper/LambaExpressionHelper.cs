@@ -330,15 +330,17 @@ namespace RuleBasedSystemEditor.Helper
 
         private static Expression ConvertRuleToExpression(List<Fact> facts, Object expression, Dictionary<string, ParameterExpression> dicParamters, List<Type> typesUsed, List<AggregateFunction> aggregateFunctions, bool isBasicRule, object[] oParam)
         {
-            // An assertion condition holds for a fact AssertionValue that is one of its AssertionValues: the
-            // assertions of the rule set that read as its parts (RuntimeHelper.ExecuteAssertionsExpressions).
+            // An assertion condition holds for a fact AssertionValue whose words one of its AssertionValues has (the
+            // assertions of the rule set that read as its parts, RuntimeHelper.ExecuteAssertionsExpressions); a negated
+            // one, for any fact, while none is held.
             if (((RuleExpression)expression).ConditionExpression is AssertionConditionalExpression assertionCondition)
             {
                 if (!dicParamters.TryGetValue(nameof(AssertionValue), out ParameterExpression assertionValue))
                     dicParamters[nameof(AssertionValue)] = assertionValue = Expression.Parameter(typeof(AssertionValue), nameof(AssertionValue));
                 if (typesUsed != null && !typesUsed.Contains(typeof(AssertionValue)))
                     typesUsed.Add(typeof(AssertionValue));
-                return Expression.Call(Expression.Constant(assertionCondition.AssertionValues), nameof(List<AssertionValue>.Contains), null, assertionValue);
+                return Expression.Call(typeof(RuntimeHelper), nameof(RuntimeHelper.IsAssertionHeld), null, Expression.Constant(assertionCondition.AssertionValues),
+                    ((RuleExpression)expression).Not ? Expression.Constant(null, typeof(AssertionValue)) : assertionValue);
             }
 
             string type = null;

@@ -364,6 +364,15 @@ namespace RuleBasedSystemEditor.Helper
         }
 
         /// <summary>
+        /// Whether an assertion condition holds for the fact AssertionValue: one of its AssertionValues has, for each of
+        /// its variables, the word the fact has for it. With no fact, whether one is held.
+        /// </summary>
+        public static bool IsAssertionHeld(List<AssertionValue> values, AssertionValue fact)
+        {
+            return values.Any(v => fact == null || v.Variables.All(w => fact.Variables.TryGetValue(w.Key, out string word) && word == w.Value));
+        }
+
+        /// <summary>
         /// Rebuilds the item's assertion results, either by evaluating compiled expressions or by
         /// copying precomputed parameter groups, then adds the configured parameters that no
         /// evaluation covered.

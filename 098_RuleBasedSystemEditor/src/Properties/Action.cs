@@ -779,11 +779,9 @@ namespace RuleBasedSystemEditor.Properties
                     break;
 
                 case "Assertion":
-                    // Assertion actions expect facts as a List<object>. Any other shape is
-                    // ignored, and so are elements that are not AssertionValue.
-                    l = facts as List<object>;
-                    if (l == null)
-                        break;
+                    // Facts come as a List<object>, or one fact as it is. Elements that are not
+                    // AssertionValue are ignored.
+                    l = facts as List<object> ?? new List<object> { facts };
 
                     foreach (object fact in l)
                     {
