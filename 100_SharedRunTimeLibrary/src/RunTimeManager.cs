@@ -238,9 +238,9 @@ namespace SharedRunTimeLibrary
                     TagManager.AddListener(engine.ListenerRule);
             }
 
-            // A dedicated redundancy server registers for activation and project events, reports
-            // Passive and returns. Project loading, tag initialisation and licence checks run only
-            // when it is activated.
+            // A dedicated redundancy server registers for activation and project events, answers
+            // Waiting (the master's check then sends it its project) and returns. Project loading, tag
+            // initialisation and licence checks run only when it is activated.
             if (RedundancyHelper.IsRedundancyServer)
             {
                 //update splash
@@ -284,7 +284,7 @@ namespace SharedRunTimeLibrary
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Started);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.System, ConfigSuite.Internationalization.StringTable.RedundancyServer_Started);
 
-                RedundancyHelper.ServerStatus = StatusOfServer.StandBy;
+                RedundancyHelper.ServerStatus = StatusOfServer.Waiting;
 
                 RedundancyHelper.SetRedundancyServerStatusAndLog(StatusOfRedundancy.StandBy);
 

@@ -85,15 +85,15 @@ public class RedundancyIhmTests
             var status = window.FindControl<TextBlock>("lblStatus");
 
             button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-            WaitFor(() => status.Text == StringTable.StatusOfRedundancy_StandBy);
+            WaitFor(() => status.Text == StringTable.StatusOfRedundancy_Waiting);
 
-            // With no master to serve, the server is on standby: blue flag, Stop, server info and buttons available.
+            // With no master to serve, the server waits for a project: yellow flag, Stop, no server info nor buttons.
             Assert.NotEmpty(System.Diagnostics.Process.GetProcessesByName("RunTimeLnx"));
-            Assert.Same(Brushes.Blue, window.FindControl<Ellipse>("eFlag").Fill);
+            Assert.Same(Brushes.Yellow, window.FindControl<Ellipse>("eFlag").Fill);
             Assert.Equal(StringTable.RedundancyServer_btnStop, button.Content);
             Assert.True(button.IsChecked);
-            Assert.True(window.FindControl<Grid>("gridInfo").IsVisible);
-            Assert.True(window.FindControl<StackPanel>("spButtons").IsEnabled);
+            Assert.False(window.FindControl<Grid>("gridInfo").IsVisible);
+            Assert.False(window.FindControl<StackPanel>("spButtons").IsEnabled);
 
             // Stop opens the confirmation box; its Yes button lets the stop go on.
             button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));

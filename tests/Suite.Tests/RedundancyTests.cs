@@ -101,13 +101,13 @@ namespace Suite.Tests
                 });
                 bool EventsHold(string folder, string message) => Directory.Exists(folder) && Directory.GetFiles(folder, "*.EV").Any(f => File.ReadAllText(f).Contains(message));
 
-                // The standby, started first, stands by with no project.
-                Start(nsB, "machB", "10.77.0.2", "standby.log", Path.Combine(Output, "RunTimeLnx"), "IsRedundancyServer=true");
-                Until(() => Status() == StatusOfServer.StandBy, "the standby stands by");
+                // The standby, started first, waits for a project.
+                Process standbyB = Start(nsB, "machB", "10.77.0.2", "standby.log", Path.Combine(Output, "RunTimeLnx"), "IsRedundancyServer=true");
+                Until(() => Status() == StatusOfServer.Waiting, "the standby waits");
 
                 // The master finds it, sends its project: the standby loads it with its tags and follows the master's values.
                 Process master = Master(prj, "master.log");
-                Until(() => Value(webB) != "", "the standby loads the master's project with its tags");
+                Until(() => Value(webB) != "" && Status() == StatusOfServer.StandBy, "the standby loads the master's project with its tags and stands by");
                 Assert.True(File.Exists(Path.Combine(Output, "RedundancyProjects", "Demo", "Demo.prj")));
                 var info = standby.GetRunningProjectInfo(new GetRunningProjectInfoRequest());
                 Assert.Equal(("Demo", "10.77.0.1", "10.77.0.2", 9002), (info.ProjectName, info.ServerIP1, info.ServerIP2, info.Port));
@@ -141,9 +141,18 @@ namespace Suite.Tests
                 File.WriteAllText(Path.Combine(project2, "ProjectInfo", "ProjectInfo.proj"), File.ReadAllText(Path.Combine(project, "ProjectInfo", "ProjectInfo.proj"))
                     .Replace(">Demo<", ">Demo2<").Replace("a5d4266e-c1b8-4a4e-ba12-2f661546a3a9", Guid.NewGuid().ToString()));
                 Until(() => Status() == StatusOfServer.Running, "the standby takes over again");
-                Master(Path.Combine(project2, "Demo2.prj"), "master3.log");
+                master = Master(Path.Combine(project2, "Demo2.prj"), "master3.log");
                 Until(() => new Helpers.HelpersClient(grpcB).GetProjectFile(new GetProjectFileRequest()).ProjectFile == "Demo2"
                     && File.Exists(Path.Combine(Output, "RedundancyProjects", "Demo2", "Demo2.prj")), "the standby loads the other project");
+
+                // A master started alone, then a standby: the master's check sends it the project, it stands by and follows.
+                foreach (Process process in new[] { master, standbyB }) { process.Kill(true); process.WaitForExit(); }
+                master = Master(prj, "master4.log");
+                Until(() => new MasterListener.MasterListenerClient(grpcA).ServerStatus(new ServerStatusRequest()).ServerStatus == (int)StatusOfServer.Running, "the master runs alone");
+                Start(nsB, "machB", "10.77.0.2", "standby2.log", Path.Combine(Output, "RunTimeLnx"), "IsRedundancyServer=true");
+                Until(() => Value(webB) != "" && Status() == StatusOfServer.StandBy, "the standby started later loads the project with its tags and stands by");
+                Write(grpcA, "5");
+                Until(() => Value(webB) == "5", "the standby started later follows the master's value");
             }
             finally
             {
@@ -254,15 +263,17 @@ namespace Suite.Tests
             if (TagManager.GetManager("SystemTags", false) == null)
                 TagManager.CreateSystemTags();
 
-            // After the licence check, with the peer answering: the first start sends the project, another project is
-            // forced on the peer, the same project takes its role back.
+            // After the licence check: a peer that does not answer is checked every 5 s, the first start sends the project,
+            // another project is forced on the peer, the same project takes its role back.
             TagsGroupEditor.Util.TagsGroupUtil.PopulateTagsGroupDic();
             var client = (MasterListenerClientHelper)typeof(RunTimeManager).GetField("Client", Members).GetValue(null);
             RedundancyHelper.OtherServerStatus = client.ServerStatus(10000d);
             ProjectSettingsHandler.RegisterSendToRedundant((ProjectSettingsHandler.SendToRedundantHandler)Delegate.CreateDelegate(typeof(ProjectSettingsHandler.SendToRedundantHandler), manager, "ProjectSetting_SendToRedundant"));
             KeyValuePair<Guid, int> masterServerInfo = client.HasMasterConfigured();
             bool switchedOver = false;
-            if (masterServerInfo.Key == Guid.Empty)
+            if (RedundancyHelper.OtherServerStatus == StatusOfServer.NotAvailable)
+                Call(manager, "EnableVerifyRedundancyTime");
+            else if (masterServerInfo.Key == Guid.Empty)
             {
                 client.SetMasterServer(projectInfo, NetworkHelper.GetRedundancyLocalIp(), int.Parse(RedundancyHelper.RedundancyPort));
                 client.SetProjectName(Paths.ProjectFile);

@@ -353,6 +353,9 @@ namespace GrpcService.Services
 					foreach (var dictKvp in tagValuesDict2.Value)
 					{
 						Kernel.Tag.ITagProperty prop = tag.GetProperty(tag.GetPropertyIndex(dictKvp.Key));
+						// A property this tag lacks (the state of an alarm it does not enable) is skipped.
+						if (prop == null)
+							continue;
 						var val = dictKvp.Value;
 						if (prop.Type == Kernel.Tag.EnumTagType.Float)
 						{
