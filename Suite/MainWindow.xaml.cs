@@ -75,11 +75,15 @@ namespace ConfigSuite
         }
 
         /// <summary>
-        /// Shows the view of a new document the editor creates in its folder; the node lists it once it is saved.
+        /// Shows the view of a new document the editor creates in its folder; the node lists it once it is saved. A driver
+        /// worksheet takes its driver type and channel from its folders (driver type \ channel \ channel.chnl), so a new
+        /// one is made in the first channel's folder, where the driver editor's check lets it be saved.
         /// </summary>
         private void New(TreeViewItem node, IEditor editor)
         {
-            IView view = editor.CreateView(Paths.FormPath(editor.Path, ""));
+            string folder = editor.Extention != "drv" ? editor.Path : Directory.EnumerateFiles(editor.Path, "*.chnl", SearchOption.AllDirectories)
+                .Select(Path.GetDirectoryName).OrderBy(f => f, StringComparer.OrdinalIgnoreCase).FirstOrDefault() ?? editor.Path;
+            IView view = editor.CreateView(Paths.FormPath(folder, ""));
             if (view == null)
                 return;
             // A view may raise Saved from the thread that wrote the document (the function library's saves run as tasks).

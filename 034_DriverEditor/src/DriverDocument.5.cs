@@ -183,7 +183,9 @@ namespace DriverEditor
                 BuildDll(false);
             }
 
-            if (IsDirty)
+            // A sheet with no file yet sends and builds once Save As has placed it in its channel
+            // folder, where Save runs again.
+            if (IsDirty && HasFile)
             {
                 // Device values are sent before the rebuild, and base.Save runs only after any
                 // build.
@@ -230,10 +232,11 @@ namespace DriverEditor
                 //Valida o local que esta sendo salvo caso esteja no diretorio raiz.
                 if (FullNameDocument != null)
                 {
-                    // FullNameDocument must contain a backslash, because without one IndexOf gives
-                    // -1 and Substring throws. The channel is the first segment.
-                    string channel = FullNameDocument.Substring(0, FullNameDocument.IndexOf("\\"));
-                    string path = base.Editor.Path + "\\" + channel;
+                    // The first segment of FullNameDocument is the driver type folder. A new sheet
+                    // made at the driver folder has no backslash in its name and no channel yet: it
+                    // may go into any driver type and channel folder below the driver folder.
+                    string channel = FullNameDocument.Contains('\\') ? "\\" + FullNameDocument.Substring(0, FullNameDocument.IndexOf("\\")) : "";
+                    string path = base.Editor.Path + channel;
                     // With Editor.Path "C:\D" and channel "Ch1", the file must lie under
                     // "C:\D\Ch1\". The trailing separator stops a sibling folder such as
                     // "C:\D\Ch10" from passing.
