@@ -176,7 +176,7 @@ namespace GrpcService.HelpersGrpc
 
             if (item != null)
             {
-                result.Key = item.Key;
+                result.Key = item.Key != null ? item.Key : "";
 
                 result.EventHashCode = item.EventHashCode;
 
@@ -237,7 +237,7 @@ namespace GrpcService.HelpersGrpc
                 toReturn.PropertyIndex = t_PropertyTag;
                 // The viewer id travels as text. It must be in a format the Guid constructor
                 // accepts, otherwise a FormatException is thrown.
-                if (item.ViewerId != null)
+                if (!string.IsNullOrEmpty(item.ViewerId))
                     toReturn.ViewerId = new Guid(item.ViewerId.ToString());
                 if (item.Value != null)
                     toReturn.Value = item.Value.ToString();
