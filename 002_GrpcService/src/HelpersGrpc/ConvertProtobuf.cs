@@ -145,7 +145,7 @@ namespace GrpcService.HelpersGrpc
                 }
                 else
                 {
-                    item.Key = "";
+                    ret.Key = "";
                 }
                 ret.PropertyIndex = item.PropertyIndex;
 
@@ -248,7 +248,7 @@ namespace GrpcService.HelpersGrpc
                 {
                     ret.Value = item.Value.ToString();
                 }
-                if (item.ViewerId != null)
+                if (!string.IsNullOrEmpty(item.ViewerId))
                 {
                     // The Guid constructor throws FormatException for text that is not a GUID. The
                     // sending side formats ViewerId with Guid.ToString(), which this parse
