@@ -23,8 +23,8 @@ namespace GrpcService.HelpersGrpc
         public static MultiTagViewerConfig GenerateMTVRows(string dataSource, string[] columnPaths, int lastIndex)
         {
             List<MultiTagViewerRowConfig> rowsConfig = null;
-            // The key is a sum of string hash codes, so the same paths in any order share one
-            // cache entry.
+            // The key combines the string hash codes in order, so different column orders use
+            // separate cache entries.
             int ds_hash_code = GenerateMultiTagViewerDataSourceHashCode(dataSource, columnPaths);
 
             List<MultiTagViewerItem> items = new List<MultiTagViewerItem>();
@@ -39,15 +39,14 @@ namespace GrpcService.HelpersGrpc
             {
                 try
                 {
-                    // A request from index 0 always rebuilds the rows. The cached list is replaced
-                    // only when the row count has changed.
+                    // A request from index 0 always rebuilds the rows and replaces the cached list.
                     if (lastIndex == 0)
                     {
                         rowsConfig = GenerateMTVRowsConfigByColumnsPaths(dataSource, items);
 
                         if (!rowsDictionary.ContainsKey(ds_hash_code))
                             rowsDictionary.Add(ds_hash_code, rowsConfig);
-                        else if (rowsConfig.Count != rowsDictionary[ds_hash_code].Count)
+                        else
                             rowsDictionary[ds_hash_code] = rowsConfig;
                     }
                     else if (rowsDictionary.ContainsKey(ds_hash_code))
@@ -126,7 +125,7 @@ namespace GrpcService.HelpersGrpc
             hash_code = dataSource.GetHashCode();
 
             foreach (string p in paths)
-                hash_code += p.GetHashCode();
+                hash_code = unchecked(hash_code * 31 + p.GetHashCode());
 
             return hash_code;
         }
@@ -158,15 +157,21 @@ namespace GrpcService.HelpersGrpc
             List<MultiTagViewerRowConfig> rowsConfigResult = new List<MultiTagViewerRowConfig>();
 
             List<List<Kernel.Tag.ITagProperty>> listAllTagProperties = new List<List<Kernel.Tag.ITagProperty>>();
+            List<int> columnSlots = new List<int>();
+            int columnSlot = 0;
 
             foreach (MultiTagViewerItem columnsPath in columnsPaths)
             {
                 List<Kernel.Tag.ITagProperty> tagProperties = GetFieldsFromDataSourceRecursively(dataSource, columnsPath.Path, dataSourceObj);
 
-                // Columns that resolve to no properties are dropped, so slot i of ColumnsTagPath
-                // holds the i-th non-empty column, not the i-th requested path.
+                // Columns that resolve to no properties are skipped, and each kept column keeps
+                // the slot of its requested path in ColumnsTagPath.
                 if (tagProperties.Count > 0)
+                {
                     listAllTagProperties.Add(new List<Kernel.Tag.ITagProperty>(tagProperties));
+                    columnSlots.Add(columnSlot);
+                }
+                columnSlot++;
             }
 
             if (listAllTagProperties.Count > 0)
@@ -188,7 +193,7 @@ namespace GrpcService.HelpersGrpc
                             path = path.Split('/')[path.Split('/').Length - 1];
 
                         // Each cell is "name;propertyIndex".
-                        rowsConfigResult[itemsCount].ColumnsTagPath[i] = path + ";" + tagProperties[itemsCount].Index.ToString();
+                        rowsConfigResult[itemsCount].ColumnsTagPath[columnSlots[i]] = path + ";" + tagProperties[itemsCount].Index.ToString();
                     }
                 }
             }
@@ -201,10 +206,10 @@ namespace GrpcService.HelpersGrpc
             List<Kernel.Tag.ITagProperty> tagProperties = new List<Kernel.Tag.ITagProperty>();
 
             if (dataSource == null)
-                return null;
+                return tagProperties;
 
             if (string.IsNullOrEmpty((string)currentSubPath))
-                return null;
+                return tagProperties;
 
             int indexOfPoint = ((string)currentSubPath).IndexOf('.');
 
