@@ -65,12 +65,9 @@ namespace GrpcService.HelpersGrpc
 
                         if (m_viewerConfigHashMap.ContainsKey(hashKey))
                         {
-                            // When the count is equal, the cache keeps the earlier list, but this
-                            // call still pages over the freshly built one.
-                            if (rowsConfig.Count != m_viewerConfigHashMap[hashKey].Count)
-                            {
-                                m_viewerConfigHashMap[hashKey] = rowsConfig;
-                            }
+                            // A new pass always replaces the cached list with the freshly built
+                            // one that this call pages over.
+                            m_viewerConfigHashMap[hashKey] = rowsConfig;
                         }
                         else
                         {
@@ -162,7 +159,7 @@ namespace GrpcService.HelpersGrpc
         }
 
         /// <summary>
-        /// This adds up the string hashes, so column order does not change the key. Overflow wraps
+        /// This combines the string hashes in order, so column order changes the key. Overflow wraps
         /// in the default unchecked context. String hashes are randomized per process in .NET, so
         /// keys are only meaningful inside this process.
         /// </summary>
@@ -172,7 +169,7 @@ namespace GrpcService.HelpersGrpc
 
             foreach (string element in columnsPaths)
             {
-                hashKey += element.GetHashCode();
+                hashKey = hashKey * 31 + element.GetHashCode();
             }
 
             return hashKey;
@@ -215,25 +212,42 @@ namespace GrpcService.HelpersGrpc
                 {
                     columnTagProperties.Add(new List<ITagProperty>(propertiesList));
                 }
+                else
+                {
+                    columnTagProperties.Add(new List<ITagProperty>());
+                }
             }
 
             if (columnTagProperties.Count > 0)
             {
-                // The row count comes from the first column that produced properties. Every later
-                // column is indexed with the same row numbers.
-                int rowCount = columnTagProperties[0].Count;
+                // The row count comes from the first column that produced properties. A shorter
+                // column leaves its cells empty for the remaining rows.
+                int rowCount = 0;
+
+                foreach (List<ITagProperty> columnProperties in columnTagProperties)
+                {
+                    if (columnProperties.Count > 0)
+                    {
+                        rowCount = columnProperties.Count;
+                        break;
+                    }
+                }
 
                 for (int rowIndex = 0; rowIndex < rowCount; ++rowIndex)
                 {
-                    // Slots are sized by items.Count, but colIndex counts only columns that
-                    // produced properties. A column with none therefore shifts the later ones
-                    // left.
+                    // Slots are sized by items.Count, and colIndex matches the item index, since
+                    // a column with no properties keeps an empty list.
                     retVal.Add(new MultiTagViewerRowConfig(rowIndex, items.Count));
 
                     for (int colIndex = 0; colIndex < columnTagProperties.Count; ++colIndex)
                     {
 
                         List<ITagProperty> pList = columnTagProperties[colIndex];
+
+                        if (rowIndex >= pList.Count)
+                        {
+                            continue;
+                        }
 
                         string tagRuntimePath = (string)((Kernel.Tag.ITag)pList[rowIndex].Tag).Name.Value;
 
@@ -319,7 +333,12 @@ namespace GrpcService.HelpersGrpc
 
                 ITypeString nextTag = tagManager.Get(functionName) as ITypeString;
 
-                columnPropertyIndices.AddRange(GetTagPropertiesFromPath(path, subsequentPath, nextTag));
+                List<ITagProperty> nextProperties = GetTagPropertiesFromPath(path, subsequentPath, nextTag);
+
+                if (nextProperties != null)
+                {
+                    columnPropertyIndices.AddRange(nextProperties);
+                }
             }
             else if (tag is Kernel.Tag.AbstractVector)
             {
