@@ -257,7 +257,7 @@ namespace GrpcService.Services
             {
                 Delegate target = delegates[i];
                 SetEventHandler targetHandler = ((SetEventHandler)(target));
-                if ((targetHandler.Method == handler.Method))
+                if ((targetHandler.Method == handler.Method) && (targetHandler.Target == handler.Target))
                 {
                     OnSetEvent -= targetHandler;
                     if ((targetHandler.Target == handler.Target))
@@ -321,6 +321,9 @@ namespace GrpcService.Services
                 }
             }
             catch (Exception)
+            {
+            }
+            finally
             {
                 lock (EventsClients)
                 {
@@ -504,7 +507,10 @@ namespace GrpcService.Services
                 }
                 Serializer.Serialize(memoryStream, configItems);
                 memoryStream.Seek(0, SeekOrigin.Begin);
-                MemoryGetAlarmConfigurationItemsProto.Add(id, memoryStream);
+                lock (MemoryGetAlarmConfigurationItemsProto)
+                {
+                    MemoryGetAlarmConfigurationItemsProto.Add(id, memoryStream);
+                }
             }
             catch
             {
@@ -523,14 +529,17 @@ namespace GrpcService.Services
         }
         public override Task<FinalizeGetAlarmConfigurationItemsReply> FinalizeGetAlarmConfigurationItems(FinalizeGetAlarmConfigurationItemsRequest request, ServerCallContext context)
         {
-            if (MemoryGetAlarmConfigurationItemsProto.ContainsKey(request.Id))
+            lock (MemoryGetAlarmConfigurationItemsProto)
             {
-                MemoryStream memoryStream = MemoryGetAlarmConfigurationItemsProto[request.Id];
-                memoryStream.Flush();
-                memoryStream.Close();
-                memoryStream.Dispose();
-                memoryStream = null;
-                MemoryGetAlarmConfigurationItemsProto.Remove(request.Id);
+                if (MemoryGetAlarmConfigurationItemsProto.ContainsKey(request.Id))
+                {
+                    MemoryStream memoryStream = MemoryGetAlarmConfigurationItemsProto[request.Id];
+                    memoryStream.Flush();
+                    memoryStream.Close();
+                    memoryStream.Dispose();
+                    memoryStream = null;
+                    MemoryGetAlarmConfigurationItemsProto.Remove(request.Id);
+                }
             }
             return Task.FromResult(new FinalizeGetAlarmConfigurationItemsReply());
         }
@@ -538,15 +547,18 @@ namespace GrpcService.Services
         {
             if (MemoryGetAlarmConfigurationItemsProto == null)
                 return null;
-            if (!MemoryGetAlarmConfigurationItemsProto.TryGetValue(id, out MemoryStream memoryStream))
-                return null;
-            byte[] buffer = new byte[16384];
-            int length = memoryStream.Read(buffer, 2, buffer.Length - 2);
-            if (length <= 0)
-                return null;
-            buffer[1] = (byte)(length & 0xff);
-            buffer[0] = (byte)((length & 0xff00) >> 8);
-            return buffer;
+            lock (MemoryGetAlarmConfigurationItemsProto)
+            {
+                if (!MemoryGetAlarmConfigurationItemsProto.TryGetValue(id, out MemoryStream memoryStream))
+                    return null;
+                byte[] buffer = new byte[16384];
+                int length = memoryStream.Read(buffer, 2, buffer.Length - 2);
+                if (length <= 0)
+                    return null;
+                buffer[1] = (byte)(length & 0xff);
+                buffer[0] = (byte)((length & 0xff00) >> 8);
+                return buffer;
+            }
         }
         #endregion AlarmConfigurationItems
         #region CommentarySVTag
