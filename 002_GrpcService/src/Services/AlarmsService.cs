@@ -483,6 +483,13 @@ namespace GrpcService.Services
             catch
             {
             }
+            finally
+            {
+                lock (_eventsParams)
+                {
+                    _eventsParams.Remove(request.ClientId);
+                }
+            }
         }
 
         #region GetAlarmHistoryTagsListAlarm
