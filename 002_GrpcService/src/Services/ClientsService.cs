@@ -18,6 +18,10 @@ namespace GrpcService.Services
         /// an open stream have an entry.
         /// </summary>
         private static Dictionary<string, Kernel.Helpers.RuntimeCommandsEnum> runtimeCommands = new();
+        /// <summary>
+        /// Maps a viewer id to the stream that currently owns its entry in runtimeCommands.
+        /// </summary>
+        private static Dictionary<string, object> runtimeCommandOwners = new();
         #endregion
 
         #region constructors
@@ -63,6 +67,7 @@ namespace GrpcService.Services
         public override async Task CheckCommandsFromRuntimeStream(CheckCommandsFromRuntimeStreamRequest request, IServerStreamWriter<CheckCommandsFromRuntimeStreamReply> responseStream, ServerCallContext context)
         {
             var id = request.Id;
+            var owner = new object();
 
             try
             {
@@ -77,6 +82,7 @@ namespace GrpcService.Services
                         runtimeCommands[id] = Kernel.Helpers.RuntimeCommandsEnum.None;
                     else
                         runtimeCommands.Add(id, Kernel.Helpers.RuntimeCommandsEnum.None);
+                    runtimeCommandOwners[id] = owner;
                 }
 
                 while (true)
@@ -108,7 +114,8 @@ namespace GrpcService.Services
                         // Reset to None before writing, so the same command is not sent again on
                         // the next poll.
                         lock (runtimeCommands)
-                            runtimeCommands[id] = Kernel.Helpers.RuntimeCommandsEnum.None;
+                            if (runtimeCommands.TryGetValue(id, out var current) && current == command)
+                                runtimeCommands[id] = Kernel.Helpers.RuntimeCommandsEnum.None;
 
                         var reply = new CheckCommandsFromRuntimeStreamReply { Command = (int)command };
 
@@ -128,8 +135,12 @@ namespace GrpcService.Services
                 // Once the entry is removed, the event handler ignores commands for this id.
                 lock (runtimeCommands)
                 {
-                    if (runtimeCommands.ContainsKey(id))
-                        runtimeCommands.Remove(id);
+                    if (runtimeCommandOwners.TryGetValue(id, out var currentOwner) && currentOwner == owner)
+                    {
+                        runtimeCommandOwners.Remove(id);
+                        if (runtimeCommands.ContainsKey(id))
+                            runtimeCommands.Remove(id);
+                    }
                 }
             }
         }
