@@ -84,7 +84,7 @@ namespace GrpcService.Services
                 var stream = new MemoryStream();
                 Serializer.Serialize(stream, horizontal);
                 stream.Seek(0, SeekOrigin.Begin);
-                drivers.Add(id, stream);
+                lock (drivers) drivers.Add(id, stream);
             }
             catch
             {
@@ -121,6 +121,7 @@ namespace GrpcService.Services
 
         public override Task<FinalizeDbSelectReply> FinalizeDbSelect(FinalizeDbSelectRequest request, ServerCallContext context)
         {
+            lock (drivers)
             if (drivers.ContainsKey(request.Id))
             {
                 var item = drivers[request.Id];
@@ -161,31 +162,33 @@ namespace GrpcService.Services
 
         private byte[] GetBufferInternal(long id)
         {
-            MemoryStream stream;
-            if (!drivers.ContainsKey(id))
-                return null;
-
-            stream = drivers[id];
-
-            if (stream == null)
-                return null;
-
-
-            if (buffer == null)
-                buffer = new byte[bufSize];
-
-
-            int count = stream.Read(buffer, 2, buffer.Length - 2);
-            if (count > 0)
+            lock (drivers)
             {
-                buffer[0] = (byte)((count & 0xFF00) >> 8);
-                buffer[1] = (byte)(count & 0x00FF);
+                MemoryStream stream;
+                if (!drivers.ContainsKey(id))
+                    return null;
+
+                stream = drivers[id];
+
+                if (stream == null)
+                    return null;
+
+
+                byte[] buffer = new byte[bufSize];
+
+
+                int count = stream.Read(buffer, 2, buffer.Length - 2);
+                if (count > 0)
+                {
+                    buffer[0] = (byte)((count & 0xFF00) >> 8);
+                    buffer[1] = (byte)(count & 0x00FF);
+                }
+                else
+                {
+                    return null;
+                }
+                return buffer;
             }
-            else
-            {
-                return null;
-            }
-            return buffer;
         }
 
         #region NonQuery
@@ -271,6 +274,7 @@ namespace GrpcService.Services
             var Id = GetNextSelectId();
 
             // Retira dos cache
+            lock (tablesQuerry)
             if (tablesQuerry.ContainsKey(Id))
                 tablesQuerry.Remove(Id);
 
@@ -281,7 +285,7 @@ namespace GrpcService.Services
             csvStream.Seek(0, SeekOrigin.Begin);
 
 
-            tablesQuerry.Add(Id, csvStream);
+            lock (tablesQuerry) tablesQuerry.Add(Id, csvStream);
             // Envia o retorno do método
             return Task.FromResult(new InitReadTableReply { Id = Id});
         }
@@ -291,6 +295,7 @@ namespace GrpcService.Services
             byte[] respBuffer = null;
 
             // Verifica se existe stream para o Id informado
+            lock (tablesQuerry)
             if (tablesQuerry.ContainsKey(request.Id))
             {
                 // Recupera o stream
@@ -342,6 +347,7 @@ namespace GrpcService.Services
         public override Task<FinalizeReadTableReply> FinalizeReadTable(FinalizeReadTableRequest request, ServerCallContext context)
         {
             // Verifica se existe stream para o Id informado
+            lock (tablesQuerry)
             if (tablesQuerry.ContainsKey(request.Id))
             {
                 // Recupera o stream
