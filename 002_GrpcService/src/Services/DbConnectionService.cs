@@ -79,7 +79,8 @@ namespace GrpcService.Services
                 var stream = new MemoryStream();
                 Serializer.Serialize<List<DbItem>>(stream, initReply);
                 stream.Seek(0, SeekOrigin.Begin);
-                lDictDataInitSelect.Add(id, stream);
+                lock (lDictDataInitSelect)
+                    lDictDataInitSelect.Add(id, stream);
             }
             catch {
                 id = -1;
@@ -104,6 +105,7 @@ namespace GrpcService.Services
 
         public override Task<FinalizeDbSelectReply> FinalizeDbSelect(FinalizeDbSelectRequest request, ServerCallContext context)
         {
+            lock (lDictDataInitSelect)
             if (lDictDataInitSelect.ContainsKey(request.Id))
             {
                 MemoryStream stream = lDictDataInitSelect[request.Id];
@@ -143,7 +145,8 @@ namespace GrpcService.Services
         {
             MemoryStream stream;
 
-
+            lock (lDictDataInitSelect)
+            {
             if (!lDictDataInitSelect.ContainsKey(id))
                 return null;
 
@@ -153,8 +156,7 @@ namespace GrpcService.Services
                 return null;
 
             //  Buffer init
-            if (sendSelectBuffer == null)
-                sendSelectBuffer = new byte[16384];
+            byte[] sendSelectBuffer = new byte[16384];
 
             //  Reading
             int bytesRead = stream.Read(sendSelectBuffer, 2, sendSelectBuffer.Length - 2);
@@ -167,6 +169,7 @@ namespace GrpcService.Services
                 return null;
 
             return sendSelectBuffer;
+            }
         }
 
         //write start
@@ -238,6 +241,7 @@ namespace GrpcService.Services
             var csvItems = FileHelper.ConvertToCsvItem(res);
             var id = getRTIdInitTable();
 
+            lock (lDictDataInitTable)
             if (lDictDataInitTable.ContainsKey(id))
             {
                 lDictDataInitTable.Remove(id);
@@ -246,7 +250,8 @@ namespace GrpcService.Services
             MemoryStream memoryStream = new MemoryStream();
             Serializer.Serialize<List<CsvItem>>(memoryStream, csvItems);
             memoryStream.Seek(0, SeekOrigin.Begin);
-            lDictDataInitTable.Add(id, memoryStream);
+            lock (lDictDataInitTable)
+                lDictDataInitTable.Add(id, memoryStream);
 
             return Task.FromResult(new InitReadTableReply
             {
@@ -257,6 +262,7 @@ namespace GrpcService.Services
         public override Task<ReadTableReply> ReadTable(ReadTableRequest request, ServerCallContext context)
         {
             byte[] sendbuffer = null;
+            lock (lDictDataInitTable)
             if (lDictDataInitTable.ContainsKey(request.Id))
             {
 
@@ -287,6 +293,7 @@ namespace GrpcService.Services
 
         public override Task<FinalizeReadTableReply> FinalizeReadTable(FinalizeReadTableRequest request, ServerCallContext context)
         {
+            lock (lDictDataInitTable)
             if (lDictDataInitTable.ContainsKey(request.Id))
             {
                 MemoryStream stream = lDictDataInitTable[request.Id];
