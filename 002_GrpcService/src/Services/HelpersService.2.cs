@@ -278,7 +278,12 @@ namespace GrpcService.Services
 
                     while (!context.CancellationToken.IsCancellationRequested)
                     {
-                        if (dictStreamingFile.TryGetValue(_id, out send) && send)
+                        bool found;
+                        lock (dictStreamingFile)
+                        {
+                            found = dictStreamingFile.TryGetValue(_id, out send);
+                        }
+                        if (found && send)
                         {
                             var dicto = dictStreamingFile;
                             lock (dicto)
@@ -306,15 +311,19 @@ namespace GrpcService.Services
                         Thread.Sleep(500);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    if (!context.CancellationToken.IsCancellationRequested)
+                    {
+                        Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.error, Kernel.Messages.RuntimeSource.GrpcService, ex.Message);
+                        throw;
+                    }
                 }
             }
             finally
             {
                 // Removing the id stops OnProjectSettingsStarted from flagging this stream after
-                // it ends, whether by cancellation or by an exception swallowed above.
+                // it ends, whether by cancellation or by an exception above.
                 var dr = dictStreamingFile;
                 lock (dr)
                 {
