@@ -333,7 +333,13 @@ namespace GrpcService.Services
                 while (!token.IsCancellationRequested)
                 {
 
-                    if (HasChanges.TryGetValue(id, out bool hasChanged) && hasChanged)
+                    bool hasChanged;
+                    lock (HasChanges)
+                    {
+                        HasChanges.TryGetValue(id, out hasChanged);
+                    }
+
+                    if (hasChanged)
                     {
                         lock (HasChanges)
                         {
@@ -363,8 +369,13 @@ namespace GrpcService.Services
                     System.Threading.Thread.Sleep(500);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (!context.CancellationToken.IsCancellationRequested)
+                {
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Critical, Kernel.Messages.RuntimeSource.RuntimeService, "CheckProjectSettingsChangedStream error: " + ex.Message);
+                    throw new RpcException(new Status(StatusCode.Internal, ex.Message));
+                }
             }
             finally
             {
