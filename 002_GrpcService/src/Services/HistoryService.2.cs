@@ -81,6 +81,7 @@ namespace GrpcService.Services
             }
             catch (Exception e)
             {
+                _logger.LogError(e, "InitializeGetTagHistory failed for tag {TagName}", request.TagName);
             }
 
             return Task.FromResult(new InitializeGetTagHistoryReply
@@ -143,6 +144,7 @@ namespace GrpcService.Services
             }
             catch (Exception e)
             {
+                _logger.LogError(e, "InitializeGetTagsHistory failed");
             }
 
             return Task.FromResult(new InitializeGetTagsHistoryReply
