@@ -70,8 +70,9 @@ public class HistoryService : History.HistoryBase
 
             hasInitialized = true;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            _logger.LogError(ex, "InitializeGetTagHistory failed for tag {TagName}", request.TagName);
         }
 
         InitializeGetTagHistoryReply reply = new InitializeGetTagHistoryReply
@@ -132,8 +133,12 @@ public class HistoryService : History.HistoryBase
 
             hasInitialized = true;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            _logger.LogError(ex, "InitializeGetTagsHistory failed");
+            _tagsHistoryData?.Dispose();
+            _tagsHistoryData = null;
+            _tagsHistoryBuffer = null;
         }
 
         InitializeGetTagsHistoryReply reply = new InitializeGetTagsHistoryReply
