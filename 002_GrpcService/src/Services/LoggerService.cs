@@ -172,7 +172,12 @@ public class LoggerService : GrpcProto.Protos.Logger.LoggerBase
                     break;
                 }
 
-                if (_hasRuntimeLoggerInformationChanged.TryGetValue(identifier, out bool value) && value)
+                bool changed;
+                lock (_hasRuntimeLoggerInformationChanged)
+                {
+                    changed = _hasRuntimeLoggerInformationChanged.TryGetValue(identifier, out bool value) && value;
+                }
+                if (changed)
                 {
                     lock (_hasRuntimeLoggerInformationChanged)
                     {
