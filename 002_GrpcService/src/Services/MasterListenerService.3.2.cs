@@ -124,7 +124,7 @@ namespace GrpcService.Services
                     // so repeated registrations of the same handler are all taken out.
                     if (x.Method == handler.Method)
                     {
-                        RemoveDiscrepantHistoryHandler(handler);
+                        RemoveDiscrepantHistoryHandler((GetDiscrepantHistoryHandler)x);
                     }
                 }
             }
@@ -134,8 +134,9 @@ namespace GrpcService.Services
         {
             // When several handlers are registered, only the dictionary from the last one comes
             // back.
-            if(discrepantHistory != null)
-                return discrepantHistory(items, startHistoryTime, endHistoryTime);
+            GetDiscrepantHistoryHandler historyHandler = discrepantHistory;
+            if(historyHandler != null)
+                return historyHandler(items, startHistoryTime, endHistoryTime);
             
             // With no handler registered, the caller gets an empty dictionary rather than null.
             return new Dictionary<string, List<HistoryItem>>();
@@ -188,7 +189,7 @@ namespace GrpcService.Services
                     Delegate x = delegates[i];
                     if (x.Method == handler.Method)
                     {
-                        RemoveDiscrepantAlarmHandler(handler);
+                        RemoveDiscrepantAlarmHandler((GetDiscrepantAlarmHandler)x);
                     }
                 }
             }
@@ -196,8 +197,9 @@ namespace GrpcService.Services
 
         private static Dictionary<string, List<AlarmEngItem>> QueryDiscrepantAlarms(List<string> items,DateTime startHistoryTime,DateTime endHistoryTime)
         {
-            if (BlikSvje3FG != null)
-                return BlikSvje3FG(items, startHistoryTime, endHistoryTime);
+            GetDiscrepantAlarmHandler alarmHandler = BlikSvje3FG;
+            if (alarmHandler != null)
+                return alarmHandler(items, startHistoryTime, endHistoryTime);
             
             return new Dictionary<string, List<AlarmEngItem>>();
         }
@@ -243,8 +245,9 @@ namespace GrpcService.Services
 
         private static List<EventEngItem> QueryDiscrepantEvents(List<string>items,DateTime startEventHistoryTime,DateTime endEventHistoryTime)
         {
-            if (discrepantEvent != null)
-                return discrepantEvent(startEventHistoryTime,endEventHistoryTime);
+            GetDiscrepantEventHandler eventHandler = discrepantEvent;
+            if (eventHandler != null)
+                return eventHandler(startEventHistoryTime,endEventHistoryTime);
 
             // With no handler registered, the caller gets an empty list rather than null.
             return new List<EventEngItem>();
