@@ -26,9 +26,10 @@ namespace GrpcService.Services
         /// </summary>
         private static Dictionary<string, List<HistoryItem>> InvokeGetDiscrepantHistory(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (sIrIUrFVgBu != null)
+            GetDiscrepantHistoryHandler handler = sIrIUrFVgBu;
+            if (handler != null)
             {
-                return sIrIUrFVgBu.Invoke(tags, startDate, endDate);
+                return handler.Invoke(tags, startDate, endDate);
             }
 
             return new Dictionary<string, List<HistoryItem>>();
@@ -62,7 +63,7 @@ namespace GrpcService.Services
             {
                 if (invocationList[i].Method == handler.Method)
                 {
-                    sIrIUrFVgBu -= handler;
+                    sIrIUrFVgBu -= (GetDiscrepantHistoryHandler)invocationList[i];
                 }
             }
         }
@@ -72,9 +73,10 @@ namespace GrpcService.Services
         /// </summary>
         private static Dictionary<string, List<AlarmEngItem>> InvokeGetDiscrepantAlarm(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (DfKIURqsy7a != null)
+            GetDiscrepantAlarmHandler handler = DfKIURqsy7a;
+            if (handler != null)
             {
-                return DfKIURqsy7a.Invoke(tags, startDate, endDate);
+                return handler.Invoke(tags, startDate, endDate);
             }
 
             return new Dictionary<string, List<AlarmEngItem>>();
@@ -108,7 +110,7 @@ namespace GrpcService.Services
             {
                 if (invocationList[i].Method == handler.Method)
                 {
-                    DfKIURqsy7a -= handler;
+                    DfKIURqsy7a -= (GetDiscrepantAlarmHandler)invocationList[i];
                 }
             }
         }
@@ -118,9 +120,10 @@ namespace GrpcService.Services
         /// </summary>
         private static List<EventEngItem> InvokeGetDiscrepantEvent(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (J4yIUVCKmIN != null)
+            GetDiscrepantEventHandler handler = J4yIUVCKmIN;
+            if (handler != null)
             {
-                return J4yIUVCKmIN.Invoke(startDate, endDate);
+                return handler.Invoke(startDate, endDate);
             }
 
             return new List<EventEngItem>();
@@ -154,7 +157,7 @@ namespace GrpcService.Services
             {
                 if (invocationList[i].Method == handler.Method)
                 {
-                    J4yIUVCKmIN -= handler;
+                    J4yIUVCKmIN -= (GetDiscrepantEventHandler)invocationList[i];
                 }
             }
         }
@@ -219,7 +222,10 @@ namespace GrpcService.Services
                 }
 
                 StopServer();
-                activatedTimeTag.Value.Value = new DateTime(0);
+                if (activatedTimeTag != null)
+                {
+                    activatedTimeTag.Value.Value = new DateTime(0);
+                }
             }
             catch { }
 
