@@ -29,7 +29,7 @@ public partial class MasterListenerService : MasterListener.MasterListenerBase
                 Delegate del = dels[i];
                 if (del.Method == handler.Method)
                 {
-                    RemoveDiscrepantEventHandler(handler);
+                    RemoveDiscrepantEventHandler((GetDiscrepantEventHandler)del);
                 }
             }
         }
@@ -80,7 +80,8 @@ public partial class MasterListenerService : MasterListener.MasterListenerBase
 
             StopMasterListener();
 
-            tagTimeActivated.Value.Value = new DateTime(0);
+            if (tagTimeActivated != null)
+                tagTimeActivated.Value.Value = new DateTime(0);
         }
         catch (Exception)
         {
@@ -415,6 +416,8 @@ public partial class MasterListenerService : MasterListener.MasterListenerBase
                 foreach (var prop in item.Value)
                 {
                     var tagProperty = runtimeTag.GetProperty(runtimeTag.GetPropertyIndex(prop.Key));
+                    if (tagProperty == null)
+                        continue;
                     string newValueProp = prop.Value;
                     if (tagProperty.Type == EnumTagType.Float)
                     {
