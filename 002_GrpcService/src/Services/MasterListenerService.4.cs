@@ -356,6 +356,10 @@ namespace GrpcService.Services
                     foreach (var propVal in pair.Value)
                     {
                         ITagProperty property = tag.GetProperty(tag.GetPropertyIndex(propVal.Key));
+                        if (property == null)
+                        {
+                            continue;
+                        }
                         string value = propVal.Value;
                         if (property.Type == EnumTagType.ANALOG)
                         {
@@ -443,7 +447,7 @@ namespace GrpcService.Services
                 }
 
                 string fileName = "";
-                if (Path.GetExtension(request.FileName).ToUpper().Equals(".HF"))
+                if (Path.GetExtension(request.FileName).ToUpper().Equals(".HF") && IsWithinFolder(pathHist, request.FileName))
                 {
                     fileName = Path.Combine(pathHist, request.FileName + "_redundancy");
 
@@ -454,9 +458,15 @@ namespace GrpcService.Services
 
                     byte[] bytes = request.FileContent.ToByteArray();
                     FileStream stream = new FileStream(fileName, FileMode.Append);
-                    stream.Write(bytes, 0, bytes.Length);
-                    stream.Close();
-                    stream.Dispose();
+                    try
+                    {
+                        stream.Write(bytes, 0, bytes.Length);
+                    }
+                    finally
+                    {
+                        stream.Close();
+                        stream.Dispose();
+                    }
                     stream = null;
                     res = true;
                 }
@@ -470,7 +480,10 @@ namespace GrpcService.Services
                 res = false;
             }
 
-            RedundancyHelper.HasHFFileToProcess = true;
+            if (res)
+            {
+                RedundancyHelper.HasHFFileToProcess = true;
+            }
 
             UploadHistoryFileReply reply = new UploadHistoryFileReply
             {
@@ -478,6 +491,12 @@ namespace GrpcService.Services
             };
 
             return Task.FromResult(reply);
+        }
+
+        private static bool IsWithinFolder(string folder, string name)
+        {
+            string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(Path.Combine(folder, name + "_redundancy")).StartsWith(root, StringComparison.Ordinal);
         }
 
         public override Task<GetHistoryFilesNamesReply> GetHistoryFilesNames(GetHistoryFilesNamesRequest request, ServerCallContext context)
@@ -751,7 +770,7 @@ namespace GrpcService.Services
                     Directory.CreateDirectory(path);
                 }
                 string fileName = "";
-                if (Path.GetExtension(request.FileName).ToUpper().Equals(".ALR"))
+                if (Path.GetExtension(request.FileName).ToUpper().Equals(".ALR") && IsWithinFolder(path, request.FileName))
                 {
                     fileName = Path.Combine(path, request.FileName + "_redundancy");
 
@@ -778,7 +797,10 @@ namespace GrpcService.Services
                 res = false;
             }
 
-            RedundancyHelper.HasALRFileToProcess = true;
+            if (res)
+            {
+                RedundancyHelper.HasALRFileToProcess = true;
+            }
 
             UploadAlarmHistoryFileReply reply = new UploadAlarmHistoryFileReply
             {
@@ -851,7 +873,7 @@ namespace GrpcService.Services
                 }
 
                 string fileName = "";
-                if (Path.GetExtension(request.FileName).ToUpper().Equals(".EV"))
+                if (Path.GetExtension(request.FileName).ToUpper().Equals(".EV") && IsWithinFolder(path, request.FileName))
                 {
                     fileName = Path.Combine(path, request.FileName + "_redundancy");
 
@@ -878,7 +900,10 @@ namespace GrpcService.Services
                 res = false;
             }
 
-            RedundancyHelper.HasEVFileToProcess = true;
+            if (res)
+            {
+                RedundancyHelper.HasEVFileToProcess = true;
+            }
 
             UploadEventHistoryFileReply reply = new UploadEventHistoryFileReply
             {
