@@ -43,7 +43,7 @@ namespace GrpcService.Services
                 string elementExt = Path.GetExtension(request.FileName);
 
                 //apenas aceitar HF
-                if (elementExt.ToUpper().Equals("." + "HF".ToUpper()))
+                if (elementExt.ToUpper().Equals("." + "HF".ToUpper()) && IsInsideFolder(historyFilePath, Path.Combine(historyFilePath, request.FileName + "_redundancy")))
                 {
                     //Path absoluto do arquivo temporario redundancia do HF
                     historyFileRedundancyPath = Path.Combine(historyFilePath, request.FileName + "_redundancy");
@@ -58,10 +58,17 @@ namespace GrpcService.Services
                     //Salvar as alteracoes em arquivo local
                     byte[] content = request.FileContent.ToByteArray();
                     FileStream fst = new FileStream(historyFileRedundancyPath, FileMode.Append);
-                    fst.Write(content, 0, content.Length);
-                    fst.Close();
-                    fst.Dispose();
-                    fst = null;
+                    try
+                    {
+                        fst.Write(content, 0, content.Length);
+                    }
+                    finally
+                    {
+                        fst.Close();
+                        fst.Dispose();
+                        fst = null;
+                    }
+                    result = true;
                 }
                 else
                 {
@@ -73,7 +80,10 @@ namespace GrpcService.Services
                 result = false;
             }
 
-            RedundancyHelper.HasHFFileToProcess = true;
+            if (result)
+            {
+                RedundancyHelper.HasHFFileToProcess = true;
+            }
 
             return Task.FromResult(new Protos.UploadHistoryFileReply
             {
@@ -403,7 +413,7 @@ namespace GrpcService.Services
                 string elementExt = Path.GetExtension(request.FileName);
 
                 //apenas aceitar ALR
-                if (elementExt.ToUpper().Equals(".ALR"))
+                if (elementExt.ToUpper().Equals(".ALR") && IsInsideFolder(pathFile, Path.Combine(pathFile, request.FileName + "_redundancy")))
                 {
                     //Path absoluto do arquivo temporario redundancia do ALR
                     pathFileRedundancy = Path.Combine(pathFile, request.FileName + "_redundancy");
@@ -422,6 +432,7 @@ namespace GrpcService.Services
                     fst.Close();
                     fst.Dispose();
                     fst = null;
+                    result = true;
                 }
                 else
                 {
@@ -433,7 +444,10 @@ namespace GrpcService.Services
                 result = false;
             }
 
-            RedundancyHelper.HasALRFileToProcess = true;
+            if (result)
+            {
+                RedundancyHelper.HasALRFileToProcess = true;
+            }
 
             return Task.FromResult(new Protos.UploadAlarmHistoryFileReply
             {
@@ -526,7 +540,7 @@ namespace GrpcService.Services
                 string elementExt = Path.GetExtension(request.FileName);
 
                 //apenas aceitar EV
-                if (elementExt.ToUpper().Equals(".EV"))
+                if (elementExt.ToUpper().Equals(".EV") && IsInsideFolder(pathFile, Path.Combine(pathFile, request.FileName + "_redundancy")))
                 {
                     //Path absoluto do arquivo temporario redundancia do EV
                     pathFileRedundancy = Path.Combine(pathFile, request.FileName + "_redundancy");
@@ -545,6 +559,7 @@ namespace GrpcService.Services
                     fst.Close();
                     fst.Dispose();
                     fst = null;
+                    result = true;
                 }
                 else
                 {
@@ -556,7 +571,10 @@ namespace GrpcService.Services
                 result = false;
             }
 
-            RedundancyHelper.HasEVFileToProcess = true;
+            if (result)
+            {
+                RedundancyHelper.HasEVFileToProcess = true;
+            }
 
             return Task.FromResult(new Protos.UploadEventHistoryFileReply
             {
@@ -675,10 +693,22 @@ namespace GrpcService.Services
 
         private void SetCurrentProject(string projectName)
         {
+            string projectFile = Path.Combine(RedundancyHelper.RedundancyProjectsPath, projectName, projectName + ".prj");
+            if (!IsInsideFolder(RedundancyHelper.RedundancyProjectsPath, projectFile))
+            {
+                return;
+            }
+
             RedundancyHelper.RedundancyLastProject = projectName;
 
             //Set project path to global path (redudPath), to be used in Load project
-            Paths.Project = Path.Combine(RedundancyHelper.RedundancyProjectsPath, projectName, projectName + ".prj");
+            Paths.Project = projectFile;
+        }
+
+        private static bool IsInsideFolder(string folder, string path)
+        {
+            string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 
         public override Task<Protos.GetLastProjectReply> GetLastProject(Protos.GetLastProjectRequest request, ServerCallContext context)
