@@ -116,7 +116,11 @@ namespace GrpcService.Services
 
         private void SetProjectName(string value)
         {
-            Paths.Project = Path.Combine(RedundancyHelper.RedundancyProjectsPath, value + Path.DirectorySeparatorChar + value + ".prj");
+            string project = Path.Combine(RedundancyHelper.RedundancyProjectsPath, value + Path.DirectorySeparatorChar + value + ".prj");
+            if (!Path.GetFullPath(project).StartsWith(Path.GetFullPath(RedundancyHelper.RedundancyProjectsPath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                return;
+
+            Paths.Project = project;
             RedundancyHelper.RedundancyLastProject = value;
         }
 
@@ -186,18 +190,19 @@ namespace GrpcService.Services
                             File.Delete(projectZipPath);
                         }
 
-                        FileStream fileZip = new FileStream(projectZipPath, FileMode.Create, FileAccess.ReadWrite);
+                        using (FileStream fileZip = new FileStream(projectZipPath, FileMode.Create, FileAccess.ReadWrite))
+                        {
+                            OKuIUYsUMC8.WriteTo(fileZip);
 
-                        OKuIUYsUMC8.WriteTo(fileZip);
-
-                        fileZip.Close();
+                            fileZip.Close();
+                        }
 
                         ZipFile.ExtractToDirectory(projectZipPath, path, true);
                     }
                     catch (Exception e)
                     {
                         RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData(string.Format(ConfigSuite.Internationalization.StringTable.RedundancyServer_ErrorExtractProject, Paths.ProjectPath, e.Message), e.Source));
-                        return;
+                        throw;
                     }
                     finally
                     {
@@ -227,6 +232,7 @@ namespace GrpcService.Services
             catch (Exception e)
             {
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData(string.Format(ConfigSuite.Internationalization.StringTable.RedundancyServer_ErrorSaveProject, Paths.ProjectPath, e.Message), e.Source));
+                throw new RpcException(new Status(StatusCode.Internal, e.Message));
             }
         }
 
