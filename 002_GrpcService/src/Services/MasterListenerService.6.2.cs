@@ -74,7 +74,7 @@ namespace GrpcService.Services
                         }
 
 
-                        FileStream fileStream = new FileStream(zipPath, FileMode.Create, FileAccess.ReadWrite);
+                        using FileStream fileStream = new FileStream(zipPath, FileMode.Create, FileAccess.ReadWrite);
                         archiveStream.WriteTo(fileStream);
                         fileStream.Close();
                         ZipFile.ExtractToDirectory(zipPath, parent, true);
@@ -84,7 +84,7 @@ namespace GrpcService.Services
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData
                             (string.Format(StringTable.RedundancyServer_ErrorExtractProject,
                                     Paths.ProjectPath, ex.Message), ex.Source));
-                        return;
+                        throw;
                     }
                     finally
                     {
@@ -122,6 +122,7 @@ namespace GrpcService.Services
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData(
                      string.Format(StringTable.RedundancyServer_ErrorSaveProject,
                                    Paths.ProjectPath, ex.Message), ex.Source));
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
         }
         public override Task<SetLoggerPathReply> SetLoggerPath(SetLoggerPathRequest request, ServerCallContext context)
@@ -208,6 +209,12 @@ namespace GrpcService.Services
                 {
                     lastWriteTime = fileWriteTime;
                 }
+            }
+
+            if (!lastWriteTime.HasValue)
+            {
+                await responseStream.WriteAsync(new DownloadAlarmFilesReply());
+                return;
             }
 
             Dictionary<string, List<AlarmEngItem>> items = QueryDiscrepantAlarms(xmlTosend, lastWriteTime.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
