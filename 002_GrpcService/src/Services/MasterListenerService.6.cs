@@ -29,7 +29,12 @@ namespace GrpcService.Services
                     dateTime = itemDate;
             }
 
-            // An empty map leaves dateTime null, so .Value throws InvalidOperationException.
+            // An empty map leaves dateTime null, so an empty reply is sent.
+            if (!dateTime.HasValue)
+            {
+                await responseStream.WriteAsync(new DownloadEventFilesReply());
+                return;
+            }
             // ToLocalTime treats the Unspecified kind as UTC and shifts it to local time.
             var eveents = GrpcHostService.GetEventsEngItem(guidList, dateTime.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
 
@@ -52,6 +57,12 @@ namespace GrpcService.Services
                 DateTime itemDate = new DateTime(item.Value);
                 if (!dateTime.HasValue || dateTime.Value > itemDate)
                     dateTime = itemDate;
+            }
+
+            if (!dateTime.HasValue)
+            {
+                await responseStream.WriteAsync(new DownloadAlarmFilesReply());
+                return;
             }
 
             var alarms = GrpcHostService.GetAlarmsEngItem(guidList, dateTime.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
