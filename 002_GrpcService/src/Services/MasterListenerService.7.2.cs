@@ -12,7 +12,7 @@ public partial class MasterListenerService : MasterListener.MasterListenerBase
     /// files, in a single reply.
     /// </summary>
     public override async Task DownloadEventFiles(DownloadEventFilesRequest request,
-        IServerStreamWriter<DownloadEventFilesReply> responseStream)
+        IServerStreamWriter<DownloadEventFilesReply> responseStream, ServerCallContext context)
     {
         List<string> str = new();
 
@@ -24,8 +24,7 @@ public partial class MasterListenerService : MasterListener.MasterListenerBase
         {
             str.Add(kvp.Key);
 
-            // The map value is a tick count; at least one entry is required, or lastDate.Value
-            // below throws.
+            // The map value is a tick count.
             var fileDate = new DateTime(kvp.Value);
 
             // Keeps the earliest date: for files dated 3 May and 1 May, the query starts at 1 May.
@@ -35,6 +34,13 @@ public partial class MasterListenerService : MasterListener.MasterListenerBase
             }
 
             lastDate=fileDate;
+        }
+
+        // With no files an empty reply is sent.
+        if (!lastDate.HasValue)
+        {
+            await responseStream.WriteAsync(new DownloadEventFilesReply());
+            return;
         }
 
         // Unspecified-kind ticks are read as UTC when converted to local time.
@@ -66,6 +72,11 @@ public partial class MasterListenerService : MasterListener.MasterListenerBase
             lastDate=filedate;
         }
 
+        if (!lastDate.HasValue)
+        {
+            await responseStream.WriteAsync(new DownloadHistoryFilesReply());
+            return;
+        }
 
         Dictionary<string, List<Kernel.History.HistoryItem>> json = QueryDiscrepantHistory(files, lastDate.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
         Dictionary<string, Kernel.History.HistoryItem[]> readJson = new();
