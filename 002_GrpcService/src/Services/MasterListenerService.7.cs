@@ -28,8 +28,14 @@ namespace GrpcService.Services
                 }
             }
 
-            // Needs at least one file: with none, oldest stays null and .Value throws. The range
+            // With no files there is nothing to read, so an empty reply is sent. The range
             // runs from the oldest file's time to now.
+            if (!oldest.HasValue)
+            {
+                await responseStream.WriteAsync(new DownloadHistoryFilesReply());
+                return;
+            }
+
             var items = HistoryManager.GetHistoryItemsForServer(names, oldest.Value.ToLocalTime(),
                 DateTime.Now.ToLocalTime());
             var decoded = new Dictionary<string, HistoryItem[]>();
