@@ -178,6 +178,7 @@ namespace GrpcService.Services
 			catch (Exception ex)
 			{
 				RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.Recipe, ex);
+				throw new RpcException(new Status(StatusCode.Internal, ex.Message));
 			}
 			GetRecipeTagsReply result = new GetRecipeTagsReply()
 			{
@@ -195,6 +196,7 @@ namespace GrpcService.Services
 			catch (Exception ex)
 			{
 				RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.Recipe, ex);
+				throw new RpcException(new Status(StatusCode.Internal, ex.Message));
 			}
 
 			return Task.FromResult(new AppendTagsToRecipeReply());
@@ -208,6 +210,7 @@ namespace GrpcService.Services
 			catch (Exception ex)
 			{
 				RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.Recipe, ex);
+				throw new RpcException(new Status(StatusCode.Internal, ex.Message));
 			}
 
 			return Task.FromResult(new RemoveTagsFromRecipeReply());
@@ -221,6 +224,7 @@ namespace GrpcService.Services
 			catch (Exception ex)
 			{
 				RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.Recipe, ex);
+				throw new RpcException(new Status(StatusCode.Internal, ex.Message));
 			}
 			return Task.FromResult(new ReplaceTagsFromRecipeReply());
 		}
