@@ -27,6 +27,12 @@ namespace GrpcService.Services
 
     //--------------------------------------------------------------------------------
     /// <summary>
+    /// Shared STA task scheduler.
+    /// </summary>
+    private static readonly Lazy<StaTaskScheduler> _staScheduler = new Lazy<StaTaskScheduler>(() => new StaTaskScheduler(MAX_THREAD_COUNT));
+
+    //--------------------------------------------------------------------------------
+    /// <summary>
     /// Logger instance.
     /// </summary>
     private readonly ILogger<ReportsService> _logger;
@@ -63,7 +69,7 @@ namespace GrpcService.Services
         }
         else
         {
-          var staScheduler = new StaTaskScheduler(MAX_THREAD_COUNT);
+          var staScheduler = _staScheduler.Value;
           Task.Factory.StartNew(() =>
           {
             var reportInfo = ReportUtil.GetReportInfo(request.ReportFileName, null, doc.Output);
@@ -81,7 +87,7 @@ namespace GrpcService.Services
           },
           CancellationToken.None,
           TaskCreationOptions.None,
-          staScheduler);
+          staScheduler).GetAwaiter().GetResult();
         }
       }
       catch (System.NotImplementedException)
@@ -141,7 +147,7 @@ namespace GrpcService.Services
             }
             var directory = System.IO.Path.GetDirectoryName(doc.FileName);
             var fileName = System.IO.Path.Combine(directory, System.IO.Path.GetFileNameWithoutExtension(reportFileName) + "." + newFormat);
-            var staScheduler = new StaTaskScheduler(MAX_THREAD_COUNT);
+            var staScheduler = _staScheduler.Value;
             Task.Factory.StartNew(() =>
             {
               var reportInfo = ReportUtil.GetReportInfo(request.ReportFileName, fileName, ReportEditor.eReportOutput.file);
@@ -152,7 +158,7 @@ namespace GrpcService.Services
             },
             CancellationToken.None,
             TaskCreationOptions.None,
-            staScheduler);
+            staScheduler).GetAwaiter().GetResult();
           }
         }
       }
@@ -189,8 +195,9 @@ namespace GrpcService.Services
       {
         LinuxHelper.HandleLinuxNotImplementedException("SVReport.SaveFile()");
       }
-      catch (Exception)
+      catch (Exception ex)
       {
+        RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.ReportEditor, ex.Message);
       }
       return Task.FromResult(new SaveFileReply());
     }
