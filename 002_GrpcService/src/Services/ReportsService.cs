@@ -86,7 +86,7 @@ namespace GrpcService.Services
                 }
                 else
                 {
-                    DoPrint(doc, request.ReportFileName);
+                    DoPrint(doc, request.ReportFileName).GetAwaiter().GetResult();
                 }
             }
             catch (System.NotImplementedException)
@@ -183,7 +183,7 @@ namespace GrpcService.Services
                 var fileDir = System.IO.Path.GetDirectoryName(doc.FileName);
                 var newFile = System.IO.Path.Combine(fileDir, System.IO.Path.GetFileNameWithoutExtension(reportFileName) + "." + newFormat);
 
-                DoChangeFormat(request.ReportFileName, newFile);
+                DoChangeFormat(request.ReportFileName, newFile).GetAwaiter().GetResult();
             }
             catch (System.NotImplementedException)
             {
@@ -234,8 +234,12 @@ namespace GrpcService.Services
             {
                 Kernel.Helpers.LinuxHelper.HandleLinuxNotImplementedException("SVReport.SaveFile()");
             }
-            catch (System.Exception)
+            catch (System.Exception e)
             {
+                Kernel.Helpers.RuntimeLogger.Log(
+                    ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
+                    Kernel.Messages.RuntimeSource.ReportGenerator,
+                    e.Message);
             }
             return Task.FromResult(new SaveFileReply());
         }
