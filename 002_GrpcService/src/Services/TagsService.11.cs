@@ -31,17 +31,23 @@ namespace GrpcService.Services
             clientCallbacks = new List<ITagChangedCallback>();
             // gRPC in ASP.NET Core creates a service instance per call by default, so shared state
             // is kept in static fields and the engine is built only once.
-            if (TagsEngine == null) TagsEngine = new TagsEngine();
+            lock (InitLock)
+            {
+                if (TagsEngine == null) TagsEngine = new TagsEngine();
+            }
 
             this.logger = logger;
             // The event handlers are bound to the first instance and registered once, so later
             // instances do not add duplicate handlers.
-            if (!InitFlag)
+            lock (InitLock)
             {
-                TagsEngine.RegisterOnReceiveSetEventEvent(AddStateInfoToSubscribers);
-                TagManager.RegisterCommunicationChangedEvent(AddChangedTagName);
-                TagManager.RegisterRemoveEventSubscribeEvent(RemoveEventReply);
-                InitFlag = true;
+                if (!InitFlag)
+                {
+                    TagsEngine.RegisterOnReceiveSetEventEvent(AddStateInfoToSubscribers);
+                    TagManager.RegisterCommunicationChangedEvent(AddChangedTagName);
+                    TagManager.RegisterRemoveEventSubscribeEvent(RemoveEventReply);
+                    InitFlag = true;
+                }
             }
         }
 
@@ -64,6 +70,7 @@ namespace GrpcService.Services
             IServerStreamWriter<CheckTagsChangedStreamReply> responseStream, ServerCallContext context)
         {
             var contextPeer = context.Peer;
+            var streams = new List<StateInfoWithTypeServer>();
             // Each peer has a single entry. A reconnect from the same peer disposes the old state
             // items and starts an empty list.
             lock (StateInfoByTag)
@@ -71,7 +78,7 @@ namespace GrpcService.Services
                 // Monitor locks are reentrant, so taking the lock again inside
                 // ClearStateInfoForTag does not deadlock.
                 ClearStateInfoForTag(contextPeer);
-                StateInfoByTag.Add(contextPeer, new List<StateInfoWithTypeServer>());
+                StateInfoByTag.Add(contextPeer, streams);
             }
 
 
@@ -79,8 +86,18 @@ namespace GrpcService.Services
             TagsToEventSubscriptions(request, contextPeer);
             // A delay on the call token throws OperationCanceledException when the client
             // disconnects, and that ends the call.
-            while (!context.CancellationToken.IsCancellationRequested)
-                await Task.Delay(Timeout.Infinite, context.CancellationToken); // job done until client is connected
+            try
+            {
+                while (!context.CancellationToken.IsCancellationRequested)
+                    await Task.Delay(Timeout.Infinite, context.CancellationToken); // job done until client is connected
+            }
+            finally
+            {
+                // A later call from the same peer has replaced the entry; that one stays.
+                lock (StateInfoByTag)
+                    if (StateInfoByTag.TryGetValue(contextPeer, out var current) && current == streams)
+                        ClearStateInfoForTag(contextPeer);
+            }
         }
 
         private void ClearStateInfoForTag(string peer)
@@ -130,7 +147,9 @@ namespace GrpcService.Services
         public override async Task CheckCommunicationChangedStream(CheckCommunicationChangedStreamRequest request,
             IServerStreamWriter<CheckCommunicationChangedStreamReply> responseStream, ServerCallContext context)
         {
-            var enumerator = PendingTags.GetEnumerator();
+            List<string> snapshot;
+            lock (PendingTags) snapshot = PendingTags.ToList();
+            var enumerator = snapshot.GetEnumerator();
             while (!context.CancellationToken.IsCancellationRequested && enumerator.MoveNext())
             {
                 // Each name is sent after a two second wait, and the stream ends when the list is
@@ -383,6 +402,7 @@ namespace GrpcService.Services
         #region Members
 
         private static bool InitFlag;
+        private static readonly object InitLock = new object();
         /// <summary>
         /// The key is the client peer string from ServerCallContext.Peer, and the value holds the
         /// state items queued for that peer. The dictionary also serves as the lock object.
