@@ -209,8 +209,7 @@ namespace GrpcService.Services
 		{
 			var result = new List<string>();
 
-			// Any exception from the query is swallowed. The client then gets an empty list, which
-			// looks the same as "no tags match".
+			// Any exception from the query is passed on to the client as an error.
 			try
 			{
 				List<String> alarmTypes = (request.AlarmTypes != null ? request.AlarmTypes.ToList() : null);
@@ -221,7 +220,9 @@ namespace GrpcService.Services
 				result = TagManager.GetAllAlarmedTags(startDate, alarmTypes, request.State);
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetAllAlarmedTagsReply
 			{
@@ -241,7 +242,9 @@ namespace GrpcService.Services
 				result = TagManager.GetAllAcknowledgedTags(startDate, alarmTypes, request.State);
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetAllAcknowledgedTagsReply
 			{
@@ -261,7 +264,9 @@ namespace GrpcService.Services
 				result = TagManager.GetAllNormalizedTags(startDate, alarmTypes, request.State);
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetAllNormalizedTagsReply
 			{
@@ -274,7 +279,7 @@ namespace GrpcService.Services
 			int result = 0;
 
 			// The count comes from the full alarmed-tag list, so it costs as much as
-			// GetAllAlarmedTags. A failure reports 0.
+			// GetAllAlarmedTags. A failure is reported to the client as an error.
 			try
 			{
 				List<String> alarmTypes = (request.AlarmTypes != null ? request.AlarmTypes.ToList() : null);
@@ -283,7 +288,9 @@ namespace GrpcService.Services
 				result = TagManager.GetAllAlarmedTags(startDate, alarmTypes, request.State).Count;
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetAlarmedTagsNumberReply
 			{
@@ -337,11 +344,13 @@ namespace GrpcService.Services
 
 			try
 			{
-				// A failed lookup returns an empty status string.
+				// A failed lookup is reported to the client as an error.
 				result = TagManager.GetTagAlarmStatus(request.TagName, request.AlarmType);
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetTagAlarmStatusReply
 			{
@@ -369,14 +378,16 @@ namespace GrpcService.Services
 
 		public override Task<AckReply> Ack(AckRequest request, ServerCallContext context)
 		{
-			// Acknowledge failures are swallowed and the reply is always empty, so the caller
-			// cannot tell whether the ack took effect.
+			// Acknowledge failures are passed on to the caller as an error; a successful ack
+			// returns an empty reply.
 			try
 			{
 				TagManager.Ack(request.TagName, request.AlarmTypes.ToList());
 			}
 			catch (Exception)
-			{}
+			{
+				throw;
+			}
 
 			return Task.FromResult(new AckReply());
 		}
