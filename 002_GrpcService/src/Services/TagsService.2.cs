@@ -225,9 +225,9 @@ public partial class TagsService : Tags.TagsBase
             DateTime? startDate = (request.StartDate != null) ? request.StartDate.ToDateTime().ToLocalTime() : null;
             tags = TagManager.GetAllAlarmedTags(startDate, alarmTypes, request.State);
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetAllAlarmedTagsReply result = new GetAllAlarmedTagsReply()
@@ -247,9 +247,9 @@ public partial class TagsService : Tags.TagsBase
             DateTime? startDate = (request.StartDate != null) ? request.StartDate.ToDateTime().ToLocalTime() : null;
             tags = TagManager.GetAllAcknowledgedTags(startDate, alarmTypes, request.State);
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetAllAcknowledgedTagsReply result = new GetAllAcknowledgedTagsReply()
@@ -269,9 +269,9 @@ public partial class TagsService : Tags.TagsBase
             DateTime? startDate = (request.StartDate != null)? request.StartDate.ToDateTime().ToLocalTime() : null;
             tags = TagManager.GetAllNormalizedTags(startDate, alarmTypes, request.State);
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetAllNormalizedTagsReply result = new GetAllNormalizedTagsReply()
@@ -291,9 +291,9 @@ public partial class TagsService : Tags.TagsBase
             DateTime? startDate = (request.StartDate != null) ? request.StartDate.ToDateTime().ToLocalTime() : null;
             count = TagManager.GetAllAlarmedTags(startDate, alarmTypes, request.State).Count;
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetAlarmedTagsNumberReply result = new GetAlarmedTagsNumberReply()
@@ -313,9 +313,9 @@ public partial class TagsService : Tags.TagsBase
             DateTime? startDate = (request.StartDate != null) ? request.StartDate.ToDateTime().ToLocalTime() : null;
             count = TagManager.GetAllAcknowledgedTags(startDate, alarmTypes, request.State).Count;
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetAcknowledgedTagsNumberReply result = new GetAcknowledgedTagsNumberReply()
@@ -355,9 +355,9 @@ public partial class TagsService : Tags.TagsBase
         {
             status = TagManager.GetTagAlarmStatus(request.TagName, request.AlarmType);
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetTagAlarmStatusReply result = new GetTagAlarmStatusReply()
@@ -375,9 +375,9 @@ public partial class TagsService : Tags.TagsBase
         {
             alarms = TagManager.GetTagAlarmsByState(request.TagName,  request.State);
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetTagAlarmsByStateReply result = new  GetTagAlarmsByStateReply()
@@ -394,9 +394,9 @@ public partial class TagsService : Tags.TagsBase
         {
             TagManager.Ack(request.TagName, request.AlarmTypes.ToList());
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         AckReply result = new AckReply();
@@ -549,13 +549,20 @@ public partial class TagsService : Tags.TagsBase
         return Task.FromResult(result);
     }
 
+    private static readonly object _clearDynamicVectorLock = new object();
+    private static int _clearDynamicVectorRunningCount;
+
     public override Task<ClearDynamicVectorReply> ClearDynamicVector(ClearDynamicVectorRequest request, ServerCallContext context)
     {      
         if (TagManager.m_dDynVectors.ContainsKey(request.VectorName.ToUpper()))
         {
             //Remove the current dynamic vector from the runTags view
 
-            _clearDynamicVectorIsRunning = true;       
+            lock (_clearDynamicVectorLock)
+            {
+                _clearDynamicVectorRunningCount++;
+                _clearDynamicVectorIsRunning = true;
+            }
             SendActionInfoToClients(new string[] { request.VectorName }, ActionType.RemoveTag);
 
             //Start the new thread
@@ -583,7 +590,10 @@ public partial class TagsService : Tags.TagsBase
         TagManager.AddPendingReloadChangedTags(tagName);
 
         //End the thread
-        _clearDynamicVectorIsRunning = false;
+        lock (_clearDynamicVectorLock)
+        {
+            if (--_clearDynamicVectorRunningCount == 0) _clearDynamicVectorIsRunning = false;
+        }
     }
 
     public override Task<IsClearDynamicVectorFinalizedReply> IsClearDynamicVectorFinalized(IsClearDynamicVectorFinalizedRequest request, ServerCallContext context)
