@@ -423,7 +423,10 @@ namespace GrpcService.Services
 
                 TagManager.ChangeTagProperty(dic);
             }
-            catch { }
+            catch (Exception)
+            {
+                throw new RpcException(new Status(StatusCode.Internal, "The tag properties could not be changed."));
+            }
 
             return Task.FromResult(new ChangeTagPropertyExReply());
         }
