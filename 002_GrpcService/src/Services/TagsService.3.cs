@@ -420,8 +420,9 @@ namespace GrpcService.Services
                 var properties = ConvertProtobuf.ConvertToDicStringObject(request.Properties);
                 TagManager.ChangeTagProperty(properties);
             }
-            catch
+            catch (Exception ex)
             {
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
             var result = new ChangeTagPropertyExReply();
             return Task.FromResult(result);
