@@ -211,7 +211,7 @@ namespace GrpcService.Services
             for (int j = 0, k = 0; j < tagNames.Length; j++)
             {
                 string tn = tagNames[j];
-                for (byte i = 0; i < properties.Length; i++, k++)
+                for (int i = 0; i < properties.Length; i++, k++)
                 {
                     elements[k] = new ChangedItemWithTypeServer();
                     // A null or empty name leaves an empty-Key placeholder, so k stays aligned.
