@@ -252,7 +252,7 @@ namespace GrpcService.Services
 
         private static long GetNewIDWriteStream()
         {
-            return QARIUQ4Dedf++;
+            return Interlocked.Increment(ref QARIUQ4Dedf) - 1;
         }
     }
 }
