@@ -326,7 +326,11 @@ public partial class TagsService : Tags.TagsBase
                 // The lookup is made in the parent of the tag the enumerator found. A name that
                 // does not resolve leaves full unchanged.
                 var tag = managerTag.GetTag(tagName, false);
-                if (tag == null) continue;
+                if (tag == null)
+                {
+                    runtimeTag.Dispose();
+                    continue;
+                }
 
                 var start = full.IndexOf(currentVectorVariable);
                 if (start >= 0)
