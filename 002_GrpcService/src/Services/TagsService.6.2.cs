@@ -52,6 +52,7 @@ namespace GrpcService.Services
 			if (o == null || parent == null)
 			{
 				string s = String.Format(StringTable.Graphics_Chart_InvalidTagInSerie, tagNames, serieNumber);
+				RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Minor, RuntimeSource.PC, s);
 				return null;
 			}
 			// Dynamic vectors are not supported in a series, so they are logged and rejected.
@@ -126,8 +127,8 @@ namespace GrpcService.Services
                     continue;
                 GeneralTagEnumerator gEnum = new GeneralTagEnumerator(indexString, null);
                 object o = gEnum.FindTag(vEnum.Current);
-                TagManager currentTManager = ((ITypeString)o).GetParent();
-                if (vEnum.Current.IsValid)
+                TagManager currentTManager = o != null ? ((ITypeString)o).GetParent() : null;
+                if (vEnum.Current.IsValid && currentTManager != null)
                 {
                     // Nested tag indexes are resolved first, so tagName holds only literal indexes
                     // before the lookup.
@@ -140,7 +141,10 @@ namespace GrpcService.Services
                         tagName = tagName.Substring(1);
                     ITag t = currentTManager.GetTag(tagName, false);
                     if (t == null)
+                    {
+                        gEnum.Dispose();
                         continue;
+                    }
                     // Only the first occurrence of the index text is replaced by the tag's current
                     // value.
                     int j = tagString.IndexOf(indexString);
