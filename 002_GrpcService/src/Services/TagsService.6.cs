@@ -276,6 +276,7 @@ public partial class TagsService : Tags.TagsBase
         ServerCallContext context)
     {
         lock (_tagChangedCallbacks)
+        lock (_clients)
         {
             if (System.ServiceModel.OperationContext.Current != null)
             {
@@ -294,6 +295,7 @@ public partial class TagsService : Tags.TagsBase
         ServerCallContext context)
     {
         lock (_tagChangedCallbacks)
+        lock (_clients)
         {
             if (System.ServiceModel.OperationContext.Current != null)
             { 
