@@ -75,7 +75,19 @@ namespace GrpcService.Services
                             TmName = tn
                         };
 
-                        await responseStream.WriteAsync(reply);
+                        try
+                        {
+                            await responseStream.WriteAsync(reply);
+                        }
+                        catch
+                        {
+                            // The name was not delivered, so it goes back to the front of the queue.
+                            lock (dicTmp)
+                            {
+                                PendingTags.Insert(0, tn);
+                            }
+                            throw;
+                        }
                     }
                     // At most one name is sent per pass, with a 10 ms pause on each pass.
                     Thread.Sleep(10);
