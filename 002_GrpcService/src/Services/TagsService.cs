@@ -160,18 +160,16 @@ namespace GrpcService.Services
                     await responseStream.WriteAsync(reply);
                 }
 
-                // After the write, pending changes of every element are disposed and cleared, not
-                // only those of the requesting element.
+                // After the write, the copies sent to the requesting element are disposed. Pending
+                // changes of other elements are left for them to fetch.
                 lock (ChangedTags)
                 {
-                    foreach (var t in ChangedTags)
+                    if (cloneTags != null)
                     {
-                        foreach (var tag in t.Value)
+                        foreach (var tag in cloneTags)
                         {
-                            tag.Dispose();
+                            tag?.Dispose();
                         }
-
-                        t.Value.Clear();
                     }
                 }
 
@@ -242,10 +240,14 @@ namespace GrpcService.Services
             {
                 // The reply lists every communication change recorded so far, and the list is not
                 // cleared after sending.
-                CheckCommunicationChangedStreamReply reply = new CheckCommunicationChangedStreamReply()
+                CheckCommunicationChangedStreamReply reply;
+                lock (TagsChangedCommunications)
                 {
-                    Items = { ListExtension.ToListProto(TagsChangedCommunications) }
-                };
+                    reply = new CheckCommunicationChangedStreamReply()
+                    {
+                        Items = { ListExtension.ToListProto(TagsChangedCommunications) }
+                    };
+                }
 
                 await responseStream.WriteAsync(reply);
                 break; //Exits on a returned(the method ends)
