@@ -60,18 +60,26 @@ namespace DriverEngine
 					Type listType = finalizeMethod.GetParameters()[1].ParameterType;
 
 					object readTags = Activator.CreateInstance(listType);
+					MethodInfo addMethod = null;
 
 					if (!(readTags is IList))
 					{
-						// If that type is not a list, a List whose element type is that parameter
-						// type is built instead, so the Add calls below always have an IList.
-						readTags = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(listType));
+						// If that type is not a list, its own Add method is used to carry the
+						// items, so the instance passed still has the parameter type.
+						addMethod = listType.GetMethod("Add");
 					}
 
 					// Only tags are held in this list, so any item can be added here.
 					foreach (var readTag in readDriverTags)
 					{
-						((IList)readTags).Add(readTag);
+						if (addMethod != null)
+						{
+							addMethod.Invoke(readTags, new object[] { readTag });
+						}
+						else
+						{
+							((IList)readTags).Add(readTag);
+						}
 					}
 
 					// Calling the FinalizeAutoRead with the driver configuration node key.
