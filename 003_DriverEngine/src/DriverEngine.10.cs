@@ -20,6 +20,8 @@ namespace DriverEngine
 {
     public partial class DriverEngine : AbstractEngine
     {
+        private readonly object _autoReadLock = new object();
+
         private bool IsAutoReadEnabled(DriverDocument d)
         {
             bool flag = false;
@@ -127,31 +129,34 @@ namespace DriverEngine
             if (!tagsByDocument.TryGetValue(d, out var items))
                 return;
 
-            if (AutoReadItemsByDocument == null)
-                AutoReadItemsByDocument = new Dictionary<DriverDocument, List<AutoReadOnlyOnScreenItem>>();
-
-            if (!AutoReadItemsByDocument.TryGetValue(d, out var autoReadableItems))
+            lock (_autoReadLock)
             {
-                autoReadableItems = new List<AutoReadOnlyOnScreenItem>();
-                AutoReadItemsByDocument.Add(d, autoReadableItems);
-            }
+                if (AutoReadItemsByDocument == null)
+                    AutoReadItemsByDocument = new Dictionary<DriverDocument, List<AutoReadOnlyOnScreenItem>>();
 
-            foreach(var item in items)
-            {
-                var tag = item as ITag;
-                if (tag == null)
-                    continue;
-
-                var autoItem = autoReadableItems.FirstOrDefault(m => m.Tag == tag);
-                if (autoItem == null)
+                if (!AutoReadItemsByDocument.TryGetValue(d, out var autoReadableItems))
                 {
-                    autoItem = new AutoReadOnlyOnScreenItem();
-                    autoItem.Tag = tag;
-                    autoReadableItems.Add(autoItem);
+                    autoReadableItems = new List<AutoReadOnlyOnScreenItem>();
+                    AutoReadItemsByDocument.Add(d, autoReadableItems);
                 }
 
-                // Existing entries are reset too, so a rebuild clears every earlier read state.
-                autoItem.CanRead = false;
+                foreach(var item in items)
+                {
+                    var tag = item as ITag;
+                    if (tag == null)
+                        continue;
+
+                    var autoItem = autoReadableItems.FirstOrDefault(m => m.Tag == tag);
+                    if (autoItem == null)
+                    {
+                        autoItem = new AutoReadOnlyOnScreenItem();
+                        autoItem.Tag = tag;
+                        autoReadableItems.Add(autoItem);
+                    }
+
+                    // Existing entries are reset too, so a rebuild clears every earlier read state.
+                    autoItem.CanRead = false;
+                }
             }
 
             // Not awaited, so the item states are pushed to the driver in the background.
@@ -166,10 +171,15 @@ namespace DriverEngine
             {
                 // For an unknown document, FirstOrDefault gives a default pair whose Value is
                 // null.
-                var aroi = AutoReadItemsByDocument.FirstOrDefault(m => m.Key == doc);
-                if (aroi.Value == null)
+                List<AutoReadOnlyOnScreenItem> snapshot;
+                lock (_autoReadLock)
                 {
-                    return;
+                    var aroi = AutoReadItemsByDocument.FirstOrDefault(m => m.Key == doc);
+                    if (aroi.Value == null)
+                    {
+                        return;
+                    }
+                    snapshot = aroi.Value.ToList();
                 }
 
                 var driverKey = doc.GetDriverKey();
@@ -186,9 +196,9 @@ namespace DriverEngine
                                 {
                                     foreach (var tag in items)
                                     {
-                                        if (aroi.Value.Any(m => m.Tag == tag))
+                                        if (snapshot.Any(m => m.Tag == tag))
                                         {
-                                            UpdateAutoRead(doc, aroi.Value.FirstOrDefault(m => m.Tag == tag));
+                                            UpdateAutoRead(doc, snapshot.FirstOrDefault(m => m.Tag == tag));
                                         }
                                     }
                                 }
