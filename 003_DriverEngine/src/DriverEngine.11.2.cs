@@ -46,8 +46,10 @@ namespace DriverEngine
                 // below.
                 if (result != null && result.ToString().ToUpper() == "FALSE")
                 {
-                    foreach (var item in d.DriverItemsDic[doc])
+                    foreach (var item in d.DriverItemsDic.ContainsKey(doc) ? d.DriverItemsDic[doc] : new List<object>())
                     {
+                        if (!tagsByItem.ContainsKey(item))
+                            continue;
                         foreach (var tag in tagsByItem[item])
                             SetTagQuality(tag, 0);
                     }
