@@ -215,7 +215,10 @@ namespace DriverEngine
 					parcialDocPath = parcialDocPath.Replace("\t", "/");
 
 				if (docItemName == null)
+				{
+					RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.DRIVER_DOCUMENT, $"{doc.Type} - {parcialDocPath} - { ex.Message }", ex);
 					return;
+				}
 
 				ITag tag = docItemName as ITag;
 				// For tag names containing '/', the segment after the first '/' is logged.
