@@ -112,9 +112,9 @@ namespace DriverEngine
                     }
 
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Engine, e);
                 }
             }
         }
@@ -194,14 +194,16 @@ namespace DriverEngine
             if (doc == null || doc.IsFinishing || isStopping)
                 return;
 
+            int threadId = Environment.CurrentManagedThreadId;
+            List<object> queuedItems = new List<object>();
             try
             {
-                int threadId = Environment.CurrentManagedThreadId;
                 // Items are queued under this thread's id before anything else. Each one leaves
-                // the queue after its blocking wait below.
+                // the queue after its blocking wait below, or in the finally block otherwise.
                 foreach (object item in items)
                 {
                     EnqueueForKey(threadId, item);
+                    queuedItems.Add(item);
                 }
 
                 var key = doc.GetDriverKey();
@@ -222,6 +224,8 @@ namespace DriverEngine
                     {
                         foreach (object item in items)
                         {
+                            if (!tagsByItem.ContainsKey(item))
+                                continue;
                             foreach (ITag point in tagsByItem[item])
                             {
                                 // A disconnected driver marks every tag of the written items with
@@ -237,7 +241,7 @@ namespace DriverEngine
                             {
                                 RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Engine, $"Document: '{doc.Name}' write error - Not Connected");
                             }
-                            else
+                            else if (tagsByItem.ContainsKey(items[0]))
                             {
                                 foreach (ITag point in tagsByItem[items[0]])
                                 {
@@ -326,6 +330,7 @@ namespace DriverEngine
                                 lastUpdateTimes.Add(driverItem, DateTime.Now);
 
                             DequeueForKey(threadId, driverItem);
+                            queuedItems.Remove(driverItem);
                         }
 
                         if (pi == null)
@@ -368,6 +373,13 @@ namespace DriverEngine
                 if (IsDriverConfigured(doc))
                 {
                     RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Engine, e);
+                }
+            }
+            finally
+            {
+                foreach (object item in queuedItems)
+                {
+                    DequeueForKey(threadId, item);
                 }
             }
         }
