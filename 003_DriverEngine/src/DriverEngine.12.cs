@@ -237,8 +237,29 @@ public partial class DriverEngine : AbstractEngine
                         readInfo.Invoke(driver.RuntimeInstance, parameters);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    if (supported)
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.WARN, RuntimeSource.DRIVERS, $"Document '{document.Name}' read error - {(ex.InnerException ?? ex).Message}");
+
+                    // Tags of the items that were sent for reading get quality 0.
+                    foreach (object i in addresses)
+                    {
+                        if (tagsByItem.TryGetValue(i, out var itemTags))
+                        {
+                            foreach (var tag in itemTags)
+                                SetTagQuality(tag, 0);
+                        }
+                        else if (ItemTagManagers.TryGetValue(i, out var managers))
+                        {
+                            foreach (var manager in managers)
+                            {
+                                foreach (var tag in manager.FlatTags)
+                                    SetTagQuality(tag, 0);
+                            }
+                        }
+                    }
+
                     // On any failure, read markers for all of this document's items are cleared so
                     // the next poll is not held back by the 10-second window.
                     foreach (object i in items)
