@@ -31,9 +31,12 @@ namespace DriverEngine
 
 			// Each request number is queued at most once per owner, so a repeated call keeps its
 			// first place.
-			if (!item.Contains(i))
+			lock (QueuesByOwner)
 			{
-				item.Enqueue(i);
+				if (!item.Contains(i))
+				{
+					item.Enqueue(i);
+				}
 			}
 		}
 
@@ -49,9 +52,12 @@ namespace DriverEngine
 				}
 			}
 
-			if (item.Contains(i))
+			lock (QueuesByOwner)
 			{
-				item.Dequeue();
+				if (item.Contains(i))
+				{
+					item.Dequeue();
+				}
 			}
 		}
 
