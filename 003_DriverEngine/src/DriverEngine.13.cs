@@ -105,8 +105,9 @@ namespace DriverEngine
                 // items at index 1 as read above.
                 method.Invoke(externDll.RuntimeInstance, arguments);
             }
-            catch
+            catch (System.Exception ex)
             {
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.ExperionCommDriver, ex.ToString());
             }
         }
         private System.Collections.Generic.List<Kernel.Tag.ITagComm> CollectCommTags(object item, DriverEditor.DriverDocument document)
