@@ -469,16 +469,21 @@ namespace DriverEngine
                             };
                             // The driver is called only with a non-empty batch and a configuration
                             // registered under the document name.
+                            try
+                            {
                             if (((IList)writeArgsArray).Count > 0 && externDll.ConfigurationInstance.ContainsKey(doc.Name))
                             {
                                 // Queda congelado escribiendo en un driver
                                 var dllWriteMethodArgs = new object[] { externDll.ConfigurationInstance[doc.Name], writeArgsArray };
                                 writeMethod.Invoke(externDll.RuntimeInstance, dllWriteMethodArgs);
-
+                            }
+                            }
+                            finally
+                            {
                                 // Restauracion de los valores de structure cuando fueron
                                 if (writeValueByStructuresPropRestore != null)
                                 {
-                                    // This runs after the write, so later writes that reuse these
+                                    // This runs after the write attempt, so later writes that reuse these
                                     // argument objects start from their configured addressing.
                                     foreach (var keyValpairByObj in writeValueByStructuresPropRestore)
                                     {
@@ -532,6 +537,17 @@ namespace DriverEngine
                 if (IsSupportedDocument(doc))
                 {
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.DriverDll, e);
+                }
+            }
+            finally
+            {
+                // Ids still queued by this call are released so later writers of these items do not wait on them.
+                if (items != null)
+                {
+                    foreach (var item in items)
+                    {
+                        DequeueThread(threadIdentifier, item);
+                    }
                 }
             }
 
@@ -715,11 +731,16 @@ namespace DriverEngine
                     MessageQueues.Add(statusKeyOutput, queue);
                 }
 
-                // Dequeue removes the id at the front of the queue. The Contains check only
-                // requires this thread's id to be somewhere in it.
+                // Only this thread's id is removed, wherever it stands in the queue. The order of
+                // the other ids is kept.
                 if (queue.Contains(threadIdentifier))
                 {
-                    queue.Dequeue();
+                    var remaining = queue.ToArray().Where(id => !threadIdentifier.Equals(id)).ToArray();
+                    queue.Clear();
+                    foreach (var id in remaining)
+                    {
+                        queue.Enqueue(id);
+                    }
                 }
             }
         }
