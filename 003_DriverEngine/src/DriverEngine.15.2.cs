@@ -130,7 +130,7 @@ namespace DriverEngine
 
                 foreach (var tag in tags)
                 {
-                    SetTagStatus(tag, (int)status, isRead);
+                    SetTagStatus(tag, Convert.ToInt32(status), isRead);
 
                     string format = StringTable.DriverExternDll_WriteFinish_Error;
                     RuntimeSource source = RuntimeSource.Driver;
@@ -165,12 +165,11 @@ namespace DriverEngine
             {
                 var fullName = document.FullNameDocument;
 
-                // The prefix is cut only when a separator is not the first character. On a '/'
-                // platform, "Modbus/Dev1" becomes "Dev1". If only the other separator is present,
-                // IndexOf gives -1 and the name stays whole.
+                // The prefix is cut only when a separator is not the first character. Either
+                // separator is accepted, so "Modbus/Dev1" and "Modbus\Dev1" both become "Dev1".
                 if (fullName.IndexOfAny(new char[] { '/', '\\' }) > 0)
                 {
-                    fullName = fullName.Substring(fullName.IndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
+                    fullName = fullName.Substring(fullName.IndexOfAny(new char[] { '/', '\\' }) + 1);
                 }
 
                 return IsDriverSupported(document.DriverType, fullName);
