@@ -107,7 +107,12 @@ namespace DriverEngine
 
                 if (document.IsEnable)
                 {
-                    item = new Timer(OnRefreshTimerTick, document, 0, document.RefreshTime);
+                    if (item != null)
+                    {
+                        item.Dispose();
+                    }
+
+                    Timers[document.FullName] = new Timer(OnRefreshTimerTick, document, 0, document.RefreshTime);
                     return;
                 }
 
