@@ -125,7 +125,10 @@ namespace DriverEngine
             {
                 timer = PollTimers[d.FullName];
                 if (d.IsEnable)
-                    timer = new Timer(OnRefreshTick, d, dueTime, d.RefreshTime);
+                {
+                    timer?.Dispose();
+                    PollTimers[d.FullName] = new Timer(OnRefreshTick, d, dueTime, d.RefreshTime);
+                }
                 else if (timer != null)
                     timer.Dispose();
                 return;
