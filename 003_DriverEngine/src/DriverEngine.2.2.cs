@@ -18,6 +18,7 @@ namespace DriverEngine
             EngineEventTypes engelemType = (EngineEventTypes)ev.Id;
             object[] objs = ev.Info as object[];
             DriverDocument driverDoc =(objs?.Length>0) ? objs[0] as DriverDocument : null;
+            if (driverDoc == null) return;
 
             //由于两个项目用的加载上下文不一样，传入的drive doc类型对象也不一样了
             //所以通过name来重新获取同一个driver doc对象
@@ -152,13 +153,13 @@ namespace DriverEngine
         private void  LoadDocument(string fn, string td)
         {
             DriverDocument driDoc;
-            // This retries until a document is returned, so driDoc is never null below.
+            // This returns early when no document is returned, so driDoc is never null below.
             while(true)
             {
                 driDoc= DriverUtil.GetDriverDocument(fn, td);
                 if (driDoc == null)
                 {
-                    continue;
+                    return;
                 }
                 break;
             }
