@@ -104,6 +104,7 @@ namespace DriverEngine
                     RuntimeLogger.Log(LogLevel.MessageSeverity.DEBUG, (Kernel.Messages.RuntimeSource)SourceJalratia.DriverEditor, string.Format(StringTable.StoppingEngine, StringTable.DriverEditor_Name));
 
                     DriverUtil.UnregisterInitDriverEvent(LoadDocument);
+                    DriverUtil.UnregisterFinishDriverEvent(CloseDocument);
                     DriverUtil.UnregisterUpdateReadWriteEvent(ApplyTagSubscription);
                     DriverUtil.UnregisterUpdateDocumentPropertyEvent(NotifyDocumentChanged);
                     TagManager.UnregisterCollectionChanged(this.ListenerRule, OnItemsChanged);
@@ -179,7 +180,12 @@ namespace DriverEngine
                     isStopping = false;
                     RuntimeLogger.Log(LogLevel.MessageSeverity.DEBUG, (Kernel.Messages.RuntimeSource)SourceJalratia.DriverEditor, string.Format(StringTable.StoppedEngine, StringTable.DriverEditor_Name));
                 }
-                catch { }
+                catch (Exception e)
+                {
+                    AssemblyLoadContext.Default.Resolving -= ResolveInstallAssembly;
+                    isStopping = false;
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.CRITICAL, (Kernel.Messages.RuntimeSource)SourceJalratia.DriverEditor, e.Message);
+                }
             }
         }
 
