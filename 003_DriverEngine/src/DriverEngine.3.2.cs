@@ -54,11 +54,14 @@ namespace DriverEngine
                 // and dropped from externDlls only when no document still holds items on it.
                 if (value.DriverItemsDic.Count == 0)
                 {
-                    DisconnectDriver(driverKey, value);
-                    externDlls.Remove(driverKey);
+                    try { DisconnectDriver(driverKey, value); }
+                    finally { externDlls.Remove(driverKey); }
                 }
             }
-            catch { }
+            catch (Exception e)
+            {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, e);
+            }
             finally
             {
                 if (driverDocument != null)
