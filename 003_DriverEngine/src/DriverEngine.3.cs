@@ -118,7 +118,8 @@ namespace DriverEngine
                 try
                 {
                     Thread.Sleep(1000);
-                    CloseDocument(d, n);
+                    try { CloseDocument(d, n); }
+                    catch (Exception e) { RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, e); }
                     var key = d.GetDriverKey();
                     if (ExternDlls.TryGetValue(key, out DriverExternDll part))
                     {
@@ -157,13 +158,17 @@ namespace DriverEngine
                         // items registered with it.
                         if (lastDoc == true)
                         {
-                            DisconnectDll(key, part);
-                            ExternDlls.Remove(key);
+                            try { DisconnectDll(key, part); }
+                            finally { ExternDlls.Remove(key); }
                         }
                     }
                 }
-                catch { }
-                finally { d.IsFinishing = false; }
+                catch (Exception e) { RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, e); }
+                finally
+                {
+                    d.IsFinishing = false;
+                    documentsByPath.Remove(n);
+                }
             }
         }
         #endregion
