@@ -34,9 +34,9 @@ public partial class DriverEngine : Kernel.Engine.AbstractEngine
                         continue;
                     }
 
-                    // The removal path only acts on tags whose server is None; all others are
+                    // The removal path only acts on tags whose server is Driver; all others are
                     // skipped.
-                    if (tag.CommUri.Server != ServerType.None.ToString())
+                    if (tag.CommUri.Server != ServerType.Driver.ToString())
                     {
                         continue;
                     }
