@@ -286,14 +286,22 @@ namespace DriverEngine
                     // new one is created already owned.
                     if (vector.Size1.ValueInt < 1)
                     {
-                        bool createdNew;
-                        vector.mutex = new Mutex(true, vector.AtomicName, out createdNew);
+                        bool createdNew = false;
+                        if (vector.mutex == null)
+                            vector.mutex = new Mutex(true, vector.AtomicName, out createdNew);
                         if (!createdNew)
                             createdNew = vector.mutex.WaitOne();
 
-                        vector.Add(false, true);
-
-                        vector.mutex.ReleaseMutex();
+                        try
+                        {
+                            // Checked again under the mutex, so concurrent binders grow it only once.
+                            if (vector.Size1.ValueInt < 1)
+                                vector.Add(false, true);
+                        }
+                        finally
+                        {
+                            vector.mutex.ReleaseMutex();
+                        }
                     }
 
                     ITag tag;
@@ -349,15 +357,21 @@ namespace DriverEngine
                             // 1. For example, numIndex 4 and numReg 3 need Size1 of at least 7.
                             if (vector.Size1.ValueInt < numIndex + numReg)
                             {
-                                bool createdNew;
-                                vector.mutex = new Mutex(true, vector.AtomicName, out createdNew);
+                                bool createdNew = false;
+                                if (vector.mutex == null)
+                                    vector.mutex = new Mutex(true, vector.AtomicName, out createdNew);
                                 if (!createdNew)
                                     createdNew = vector.mutex.WaitOne();
 
-                                for (int j = vector.Size1.ValueInt; j < numIndex + numReg; j++)
-                                    vector.Add(false, true);
-
-                                vector.mutex.ReleaseMutex();
+                                try
+                                {
+                                    for (int j = vector.Size1.ValueInt; j < numIndex + numReg; j++)
+                                        vector.Add(false, true);
+                                }
+                                finally
+                                {
+                                    vector.mutex.ReleaseMutex();
+                                }
                             }
                         }
                         else if (find is AbstractVector)
