@@ -187,12 +187,17 @@ namespace DriverEngine
 
             if (ActiveReadKeys != null)
             {
-                lock (ActiveReadKeys)
+                while (true)
                 {
-                    while (ActiveReadKeys.Contains(driverKey))
+                    lock (ActiveReadKeys)
                     {
-                        continue;
+                        if (!ActiveReadKeys.Contains(driverKey))
+                        {
+                            break;
+                        }
                     }
+
+                    System.Threading.Thread.Yield();
                 }
             }
 
