@@ -110,9 +110,8 @@ namespace DriverEngine
                 return;
 
             _referencedAssembly = Assembly.LoadFile(_dllPath);
-            _referencedAssembly.GetType("SVDrivers.Runtime");
 
-            if (_referencedAssembly == null)
+            if (_referencedAssembly == null || _referencedAssembly.GetType("SvDrivers.Runtime") == null)
                 return;
 
             _structures = JsonHelper.GetOrderOfItemsProperties(doc.FullName);
