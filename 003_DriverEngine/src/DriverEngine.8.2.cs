@@ -146,7 +146,7 @@ namespace DriverEngine
                 //
                 // Try to connect the driver
                 //
-                object connectLockKey = name + "connect";
+                object connectLockKey = string.Intern(name + "connect");
                 // TryEnter does not wait; when it fails the call returns without connecting.
                 if (!Monitor.TryEnter(connectLockKey))
                     return;
@@ -216,8 +216,9 @@ namespace DriverEngine
 
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Messages.RuntimeSource.DrvScd, string.Format(StringTable.DriverExternDll_Connect_Error, doc.Name, ex.Message));
             }
             finally
             {
