@@ -114,14 +114,23 @@ namespace DriverEngine
           // named system mutex keyed on AtomicName, so concurrent binders grow it only once.
           if (((Vector1Dim) dynamicVector).Size1.ValueInt < 1)
           {
-            bool createdNew;
-            dynamicVector.mutex = new Mutex(true, ((AbstractTypeString) dynamicVector).AtomicName, out createdNew);
-            // The mutex is owned on creation only when createdNew is true; otherwise ownership
-            // must be acquired before ReleaseMutex.
-            if (!createdNew)
-              createdNew = dynamicVector.mutex.WaitOne();
-            dynamicVector.Add(false, true);
-            dynamicVector.mutex.ReleaseMutex();
+            bool createdNew = false;
+            if (dynamicVector.mutex == null)
+              dynamicVector.mutex = new Mutex(true, ((AbstractTypeString) dynamicVector).AtomicName, out createdNew);
+            Mutex mutex = dynamicVector.mutex;
+            try
+            {
+              // The mutex is owned on creation only when createdNew is true; otherwise ownership
+              // must be acquired before ReleaseMutex.
+              if (!createdNew)
+                createdNew = mutex.WaitOne();
+              if (((Vector1Dim) dynamicVector).Size1.ValueInt < 1)
+                dynamicVector.Add(false, true);
+            }
+            finally
+            {
+              mutex.ReleaseMutex();
+            }
           }
           if (((Vector1Dim) dynamicVector)[0] is ITag iTag1)
           {
@@ -162,22 +171,29 @@ namespace DriverEngine
             // Grow the vector so that it holds at least startIndex + result elements.
             if (((Vector1Dim) dynamicVector1).Size1.ValueInt < startIndex + result)
             {
-              bool createdNew;
-              dynamicVector1.mutex = new Mutex(true, ((AbstractTypeString) dynamicVector1).AtomicName, out createdNew);
+              bool createdNew = false;
+              if (dynamicVector1.mutex == null)
+                dynamicVector1.mutex = new Mutex(true, ((AbstractTypeString) dynamicVector1).AtomicName, out createdNew);
               if (!createdNew)
                 createdNew = dynamicVector1.mutex.WaitOne();
-              for (int index = ((Vector1Dim) dynamicVector1).Size1.ValueInt; index < startIndex + result; ++index)
+              try
               {
-                dynamicVector1.Add(false, true);
+                for (int index = ((Vector1Dim) dynamicVector1).Size1.ValueInt; index < startIndex + result; ++index)
+                {
+                  dynamicVector1.Add(false, true);
+                }
               }
-              dynamicVector1.mutex.ReleaseMutex();
+              finally
+              {
+                dynamicVector1.mutex.ReleaseMutex();
+              }
             }
           }
           else if (controlTag is AbstractVector abstractVector)
           {
             List<AbstractTypeString> tags = abstractVector.GetTags();
-            // Binding stops at whichever is smaller, the vector length or the item count.
-            int num2 = Math.Min(tags.Count, result);
+            // Binding stops at whichever is smaller, the vector length or the start index plus the item count.
+            int num2 = Math.Min(tags.Count, Math.Max(startIndex, 0) + result);
             if (tags.Count > 0 && tags[0] is TagManager tagManager3)
             {
               string parcialPath = Paths.GetParcialPath(((AbstractDocument) d).FullName);
