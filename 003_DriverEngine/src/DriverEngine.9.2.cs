@@ -161,9 +161,9 @@ namespace DriverEngine
                     }
                 }
 
-                // Not awaited. The called method has no incomplete await, so its whole body runs
+                // Waited on synchronously. The called method has no incomplete await, so its whole body runs
                 // before this call returns.
-                CheckAutoReadOnlyOnScreenAsync(i);
+                CheckAutoReadOnlyOnScreenAsync(i).GetAwaiter().GetResult();
             }
 
         }
