@@ -196,7 +196,10 @@ namespace DriverEngine
                         ApplyTagValues(doc);
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Engine, string.Format(StringTable.DriverExternDll_Connect_Error, Path.GetFileNameWithoutExtension(driverKey), ex.Message));
+                }
             }
             finally
             {
