@@ -253,6 +253,7 @@ namespace DriverEngine
                 //Status = Good (0)
                 if (statusVal != null && statusVal.ToString() == "0")
                 {
+                    int flatBase = 0;
                     for (int i = 0; i < tagCommList.Count; i++)
                     {
                         ITag tag = tagCommList[i] as ITag;
@@ -267,15 +268,17 @@ namespace DriverEngine
                         if (tm == null)
                             continue;
 
-                        // Each flat tag reads at i + offset. Null flat tags still advance offset
+                        // Each flat tag reads at flatBase + offset, after all flat tags of earlier
+                        // managers. Null flat tags still advance offset
                         // so later tags keep their positions.
                         int offset = 0;
                         foreach (ITag flatTag in tm.FlatTags)
                         {
                             if (flatTag != null)
-                                WriteTagValues(flatTag, d, i + offset, false);
+                                WriteTagValues(flatTag, d, flatBase + offset, false);
                             offset++;
                         }
+                        flatBase += offset;
 
                         NotifyDriverTagChanged(tm, 0, false);
                     }
