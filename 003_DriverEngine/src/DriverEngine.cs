@@ -148,6 +148,7 @@ namespace DriverEngine
                 {
                     RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.DriverEditorEngine, String.Format(StringTable.StoppingEngine, StringTable.DriverEditor_Name));
                     DriverUtil.UnregisterInitDriverEvent(OpenDocument);
+                    DriverUtil.UnregisterFinishDriverEvent(ReleaseDocument);
                     DriverUtil.UnregisterUpdateDocumentPropertyEvent(DetachIfOpen);
                     DriverUtil.UnregisterUpdateReadWriteEvent(ConfigureTag);
                     TagManager.UnregisterCollectionChanged(ListenerRule, OnItemsCollectionChanged);
@@ -207,7 +208,12 @@ namespace DriverEngine
                     IsStopping = false;
                     RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.DriverEditorEngine, String.Format(StringTable.StoppedEngine, StringTable.DriverEditor_Name));
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.DriverEditorEngine, ex.Message);
+                    AssemblyLoadContext.Default.Resolving -= Default_Resolving;
+                    IsStopping = false;
+                }
             }
         }
 
