@@ -127,17 +127,18 @@ namespace Editors
                 try
                 {
                     serializer.WriteObject(writer, this);
-                    // Cleared only after WriteObject returns. A serialization failure is swallowed
-                    // but leaves this true, so the backup is restored.
-                    restoreBackup = false;
                     writer.Close();
                     writer = null;
                     stream.Close();
                     stream.Dispose();
                     stream = null;
+                    // Cleared only after the writer and stream are closed. A failure before this
+                    // leaves this true, so the backup is restored.
+                    restoreBackup = false;
                 }
                 catch
                 {
+                    throw;
                 }
 
                 IsDirty = false;
@@ -197,7 +198,8 @@ namespace Editors
                     {
                         var fileInfo = new FileInfo(fileArray[i]);
                         // Keeps the name up to the first dot: "Pid.v2.svc" gives "Pid".
-                        list.Add(fileInfo.Name.Substring(0, fileInfo.Name.IndexOf(".")));
+                        var dotIndex = fileInfo.Name.IndexOf(".");
+                        list.Add(dotIndex < 0 ? fileInfo.Name : fileInfo.Name.Substring(0, dotIndex));
                     }
 
                     var functionNames = GetUserFunctionName();
@@ -236,6 +238,7 @@ namespace Editors
 
                     if (_hasError)
                     {
+                        IsDirty = true;
                         // A new file has no backup to restore, so it is removed instead.
                         if (_newFile)
                             File.Delete(path);
