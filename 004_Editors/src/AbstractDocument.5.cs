@@ -124,6 +124,7 @@ namespace Editors {
 								z7J9Cxx3dfP = false;
 							}
 						} catch(Exception exx) {
+							z7J9Cxx3dfP = false;
 							var backupError = string.Format(StringTable.Backup_Error, exx.Message);
 							Message errorMessageBackup = new MessageData(backupError, Name);
 							Logger.Log(LogLevel.MessageSeverity.Warning, errorMessageBackup);
