@@ -1427,7 +1427,7 @@ namespace Editors
                 for (var i = 0; i < invocationList.Length; i++)
                 {
                     var d = invocationList[i];
-                    if (d.Method == handler.Method)
+                    if (d.Method == handler.Method && d.Target == handler.Target)
                     {
                         this.PropertyChanged -= (PropertyChangedEventHandler)d;
                     }
@@ -1523,7 +1523,7 @@ namespace Editors
                 for (var i = 0; i < invocationList.Length; i++)
                 {
                     var d = invocationList[i];
-                    if (d.Method == handler.Method)
+                    if (d.Method == handler.Method && d.Target == handler.Target)
                     {
                         this.PropertyChanging -= (PropertyChangingEventHandler)d;
                     }
