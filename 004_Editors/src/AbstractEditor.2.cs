@@ -126,6 +126,7 @@ namespace Editors
                 }
                 catch
                 {
+                    return null;
                 }
                 finally
                 {
@@ -215,6 +216,7 @@ namespace Editors
                         // Reached on every exit from the try, including the early null returns, so
                         // the folder lock is never left held.
                         _Mutex.ReleaseMutex();
+                        _Mutex.Dispose();
                     }
                 }
             }
@@ -434,13 +436,13 @@ namespace Editors
             if (!Directory.Exists(path))
                 return fileName;
 
-            // Searches every subfolder for "filename.gra"; First throws InvalidOperationException
+            // Searches every subfolder for "filename.gra"; an empty string is returned
             // when no file matches. A missing folder gives an empty string.
             fileName = Directory.EnumerateFiles(path, "*.*", SearchOption.AllDirectories)
                          .Where(s => s.EndsWith(".gra"))
                         .ToList()
                         .Where(t => System.IO.Path.GetFileName(t).Equals(filename + ".gra"))
-                        .First();
+                        .FirstOrDefault() ?? "";
 
             return fileName;
         }
