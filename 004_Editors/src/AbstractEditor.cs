@@ -120,7 +120,7 @@ namespace Editors
 
             // The remote branch takes no mutex and never creates a new document. It returns null
             // when neither the path nor the path with the extension exists. If a service call
-            // throws, the factory-created document that was never opened is returned.
+            // throws, null is returned.
             if (ConfigSuite.RuntimeConfiguration.Program.IsRemote)
             {
                 // A fresh client is made for this call and closed in the finally block.
@@ -144,6 +144,7 @@ namespace Editors
                 }
                 catch
                 {
+                    document = null;
                 }
                 finally
                 {
@@ -230,6 +231,7 @@ namespace Editors
                     // Ownership was taken either at creation or by WaitOne, so it is released here
                     // on both the success path and the error path.
                     mutex.ReleaseMutex();
+                    mutex.Dispose();
                 }
             }
             return result;
@@ -249,10 +251,10 @@ namespace Editors
         public virtual void DeleteDocument(string path)
         {
             string nameDelete = Paths.GetFullNameFromPath(path);
-            // This removes 7 characters starting at index 3, so it is only correct when " Client"
-            // starts there. For example, "OPC Client1" becomes "OPC1".
+            // This removes the first " Client" wherever it starts. For example, "OPC Client1"
+            // becomes "OPC1".
             if (nameDelete.Contains(" Client"))
-                nameDelete = nameDelete.Remove(3, " Client".Length);
+                nameDelete = nameDelete.Remove(nameDelete.IndexOf(" Client"), " Client".Length);
 
             string nameComparison;
 
