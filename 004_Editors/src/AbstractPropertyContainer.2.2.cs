@@ -21,7 +21,7 @@ namespace Editors {
                 if (current.ToString() == "\"") {
                     // A double quote right after a backslash is escaped and does not toggle
                     // quoting.
-                    if (index == 0 || code[index - 1].ToString() != "\\") {
+                    if ((index == 0 || code[index - 1].ToString() != "\\") && singleQuotes % 2 == 0) {
                         doubleQuotes++;
                     }
                 }
@@ -93,8 +93,10 @@ namespace Editors {
                 return result;
             }
             int quoteEnd = code.IndexOf('"', quoteStart + 1);
-            while (quoteEnd != -1 && result < quoteEnd) {
-                result = code.IndexOf(')', quoteEnd + 1);
+            while (quoteEnd != -1) {
+                if (result < quoteEnd) {
+                    result = code.IndexOf(')', quoteEnd + 1);
+                }
                 quoteStart = code.IndexOf('"', quoteEnd + 1, result - (quoteEnd + 1));
                 quoteEnd = quoteStart == -1 ? -1 : code.IndexOf('"', quoteStart + 1);
             }
