@@ -358,7 +358,7 @@ namespace Editors
                             newCode = beforeGroupScreenCall + match.Value + filePath + ", " + dicName + ")";
                             int newCodeLength = newCode.Length;
                             newCode = newCode + afterGroupScreenCall;
-                            a += (newCodeLength - oldCodeLength);
+                            a += (newCodeLength - oldCodeLength - 1);
                         }
                     }
                 }
@@ -376,6 +376,9 @@ namespace Editors
                     // second list. The third piece is the comparer text, cut at its first
                     // unmatched ')'.
                     string[] codeStr = newCode.Substring(index).Split(',');
+
+                    if (codeStr.Length <= 2)
+                        break;
 
                     if (codeStr.Length > 2)
                     {
@@ -440,6 +443,9 @@ namespace Editors
                 {
                     int index = newCode.IndexOf(method) + (method.Length);
                     string[] codeStr = newCode.Substring(index).Split(',');
+
+                    if (codeStr.Length <= 2)
+                        break;
 
                     if (codeStr.Length > 2)
                     {
