@@ -182,7 +182,7 @@ namespace Editors
                             fixedCode = stroffset + m.Value + gname + ", " + grname + ")";
                             newLen = fixedCode.Length;
                             fixedCode = fixedCode + strend;
-                            offset = offset + newLen - len;
+                            offset = offset + newLen - len - 1;
                         }
                     }
                 }
@@ -262,6 +262,10 @@ namespace Editors
                         }
                         fixedCode = fixedCode.Substring(0, offset - key.Length) + str + fixedCode.Substring(end);
                     }
+                    else
+                    {
+                        break;
+                    }
                 }
                 // This uses the same rewrite for the spelling without ".ctor". Each pass replaces
                 // the first occurrence, which removes the key, so the loop moves on to the next
@@ -331,6 +335,10 @@ namespace Editors
                             }
                         }
                         fixedCode = fixedCode.Substring(0, offset - key.Length) + str + fixedCode.Substring(end);
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
             }
@@ -505,9 +513,10 @@ namespace Editors
                     fixedCode = fixedCode.Substring(0, offset - key.Length) + "ConvertToList(" + fixedCode.Substring(offset);
                 }
             }
-            if (fixedCode.Contains("System.Linq.Enumerable.length(System.String,") || fixedCode.Contains("System.Linq.Enumerable.length(System.String,"))
+            if (fixedCode.Contains("System.Linq.Enumerable.length(System.String.ctor,") || fixedCode.Contains("System.Linq.Enumerable.length(System.String,"))
             {
                 string key = "System.Linq.Enumerable.length(System.String,";
+                fixedCode = fixedCode.Replace("System.Linq.Enumerable.length(System.String.ctor,", key);
                 while (fixedCode.Contains(key))
                 {
                     int offset = fixedCode.IndexOf(key) + key.Length;
