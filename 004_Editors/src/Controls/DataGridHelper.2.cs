@@ -42,7 +42,7 @@ namespace Editors.Controls
                 // scrolls to the column before looking again.
                 if (cell == null)
                 {
-                    dg.ScrollIntoView((object)rowContainer, dg.Columns[column]);
+                    dg.ScrollIntoView(rowContainer.Item, dg.Columns[column]);
                     cell = (DataGridCell)(object)presenter.ItemContainerGenerator.ContainerFromIndex(column);
                 }
             }
