@@ -41,7 +41,7 @@ public abstract class DataGridHelper
       cell = (DataGridCell) presenter.ItemContainerGenerator.ContainerFromIndex(column);
       if (cell != null)
         break;
-      dg.ScrollIntoView((object) row1, dg.Columns[column]);
+      dg.ScrollIntoView(row1.Item, dg.Columns[column]);
     }
     return cell;
   }
