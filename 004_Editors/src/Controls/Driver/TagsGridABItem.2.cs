@@ -169,7 +169,7 @@ namespace Editors.Controls.Driver
                     return;
 
                 if (!_inUndoRedo)
-                    SetChanging("Address");
+                    SetChanging("Item");
 
                 _item = value;
                 SetChanged("Item");
@@ -284,6 +284,7 @@ namespace Editors.Controls.Driver
                 SimulationTypeIndex = SimulationTypeIndex,
                 IsABLegacy = IsABLegacy,
                 Quantity = Quantity,
+                Item = Item,
                 OldTag = OldTag
             };
         }
