@@ -208,7 +208,7 @@ namespace Editors.Controls.Driver
                 if (_item != value)
                 {
                     if (!_inUndoRedo)
-                        SetChanging("Address");
+                        SetChanging("Item");
                     _item = value;
                     SetChanged("Item");
                 }
@@ -273,6 +273,7 @@ namespace Editors.Controls.Driver
                 Instance = Instance,
                 PropertyIndex = PropertyIndex,
                 PropertySource = PropertySource,
+                Item = Item,
                 OldTag = OldTag
             };
         }
