@@ -188,7 +188,7 @@ namespace Editors.Controls.Driver
         {
             // Order matters: ObjectIndex resets PropertyIndex and PropertySource, so both are
             // assigned after it to keep the source values.
-            return new TagsGridBacnetItem { Tag = this.Tag, ObjectIndex = this.ObjectIndex, Instance = this.Instance, PropertyIndex = this.PropertyIndex, PropertySource = this.PropertySource, OldTag = this.OldTag };
+            return new TagsGridBacnetItem { Tag = this.Tag, ObjectIndex = this.ObjectIndex, Instance = this.Instance, PropertyIndex = this.PropertyIndex, PropertySource = this.PropertySource, Item = this.Item, OldTag = this.OldTag };
         }
 
         public event PropertyChangingEventHandler PropertyChanging
