@@ -130,7 +130,7 @@ namespace Editors.Controls.Driver
                 if (_item == value)
                     return;
                 if (!_inUndoRedo)
-                    SetChanging("Address");
+                    SetChanging("Item");
                 _item = value;
                 SetChanged("Item");
             }
@@ -235,6 +235,8 @@ namespace Editors.Controls.Driver
             newItem.Tag = Tag;
             newItem.TagName = TagName;
             newItem.DataFormatIndex = DataFormatIndex;
+            newItem.SimulationTypeIndex = SimulationTypeIndex;
+            newItem.Item = Item;
             newItem.OldTag = OldTag;
             return newItem;
         }
