@@ -298,7 +298,7 @@ namespace Editors.Controls.Driver
                     }
                     else
                     {
-                        this.SetChanging("Address");
+                        this.SetChanging("Item");
                         this._item = value;
                         this.SetChanged("Item");
                     }
@@ -337,6 +337,8 @@ namespace Editors.Controls.Driver
             triggerItem.Tag = this.Tag;
             triggerItem.TagName = this.TagName;
             triggerItem.DataFormatIndex = this.DataFormatIndex;
+            triggerItem.SimulationTypeIndex = this.SimulationTypeIndex;
+            triggerItem.Item = this.Item;
             // OldTag is assigned after Tag so that the source's value replaces whatever the Tag
             // setter recorded on the new item.
             triggerItem.OldTag = this.OldTag;
