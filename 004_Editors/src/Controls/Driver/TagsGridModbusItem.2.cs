@@ -138,12 +138,14 @@ namespace Editors.Controls.Driver
                     this._IOIndex = value;
                     // The area is stored first, so any pending display text is checked against the
                     // new area's rules.
-                    this.DisplayAddress = this.Address;
+                    string pending = this._DisplayAddress;
+                    this._DisplayAddress = null;
+                    this.DisplayAddress = pending;
 					if (this.IOIndex == 0 || this.IOIndex == 1)
 					{
 						// Areas 0 and 1 take no bit suffix: "40.3" becomes "40", which goes
 						// through DisplayAddress validation and, if valid, into Address.
-						if (this.Address.Contains("."))
+						if (this.Address != null && this.Address.Contains("."))
 						{
 							this.DisplayAddress = Address.Split('.')[0];
 						}
@@ -153,7 +155,9 @@ namespace Editors.Controls.Driver
 							// type or length.
 							this._TypeIndex = 0;
 							this._Length = 1;
+							this._DisplayLength = 1;
 							this.SetChanged("TypeIndex");
+							this.SetChanged("Length");
 							this.SetChanged("DisplayLength");
 						}
 					}
