@@ -130,7 +130,10 @@ namespace Editors.Controls.Driver
                     {
                         typeIndex = 0;
                         length = 1;
+                        displayLength = 1;
+                        errorLength = "";
                         SetChanged("TypeIndex");
+                        SetChanged("Length");
                         SetChanged("DisplayLength");
                     }
                 }
@@ -245,6 +248,7 @@ namespace Editors.Controls.Driver
             return new TagsGridModbusItem
             {
                 Tag = this.Tag,
+                Item = this.Item,
                 Address = this.Address,
                 IOIndex = this.IOIndex,
                 TypeIndex = this.TypeIndex,
