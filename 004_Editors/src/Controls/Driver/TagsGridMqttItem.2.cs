@@ -333,6 +333,7 @@ namespace Editors.Controls.Driver
             return new TagsGridMqttItem
             {
                 Tag = Tag,
+                Item = Item,
                 Topic = Topic,
                 QoS = QoS,
                 Retain = Retain,
