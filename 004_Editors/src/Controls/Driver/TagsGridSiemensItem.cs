@@ -88,9 +88,9 @@ namespace Editors.Controls.Driver
                 if (_address != value)
                 {
                     if (!_inUndoRedo)
-                        SetChanging("TagName");
+                        SetChanging("Address");
                     _address = value;
-                    SetChanged("TagName");
+                    SetChanged("Address");
                 }
             }
         }
