@@ -239,7 +239,7 @@ namespace Editors.Controls.Driver
             {
                 //  Check if the value are equal to the previuos value
                 if (_item == value) return;
-                if (_inUndoRedo == false) SetChanging("Address");
+                if (_inUndoRedo == false) SetChanging("Item");
 
                 //  Assign the value            
                 _item = value;
@@ -338,10 +338,10 @@ namespace Editors.Controls.Driver
             //  Unregister the event
             var delegates = _propertyChanging.GetInvocationList();
             // The loop walks an invocation list taken before any removal, so unsubscribing inside
-            // the loop does not disturb it. Entries are matched by Method only, so handlers of the
-            // same method on other target objects are removed too.
+            // the loop does not disturb it. Entries are matched by Method and Target, so handlers of
+            // the same method on other target objects are kept.
             foreach (var t in delegates)
-                if (t.Method == handler.Method)
+                if (t.Method == handler.Method && t.Target == handler.Target)
                     PropertyChanging -= (PropertyChangingEventHandler) t;
         }
 
@@ -419,10 +419,10 @@ namespace Editors.Controls.Driver
 
             //  Unregister the event
             var delegates = _propertyChanged.GetInvocationList();
-            // Matching is by Method only, the same as the PropertyChanging version. A handler for
-            // the same method bound to a different target is also removed.
+            // Matching is by Method and Target, the same as the PropertyChanging version. A handler for
+            // the same method bound to a different target is kept.
             foreach (var t in delegates)
-                if (t.Method == handler.Method)
+                if (t.Method == handler.Method && t.Target == handler.Target)
                     PropertyChanged -= (PropertyChangedEventHandler) t;
         }
 
@@ -447,6 +447,7 @@ namespace Editors.Controls.Driver
                 Type = Type,
                 TypeTrap = TypeTrap,
                 Oid = Oid,
+                Item = Item,
                 OldTag = OldTag
             };
         }
