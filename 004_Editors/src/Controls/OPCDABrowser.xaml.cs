@@ -539,4 +539,22 @@ public partial class OPCDABrowser : Window
 
         base.Close();
     }
+
+    protected override void OnClosed(EventArgs e)
+    {
+        try
+        {
+            if(_service != null && _disconnect != null)
+                _disconnect.Invoke(_service, null);
+
+            _service = null;
+            _connect = null;
+            _disconnect = null;
+        }
+        catch
+        {
+        }
+
+        base.OnClosed(e);
+    }
 }
