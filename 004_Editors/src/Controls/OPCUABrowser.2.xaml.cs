@@ -78,6 +78,7 @@ namespace Editors.Controls
 
             btnOk.Click += new RoutedEventHandler(btnOk_Click);
             btnCancel.Click += new RoutedEventHandler(btnCancel_Click);
+            Closing += (s, e) => { if (ua != null && ua.IsConnected()) ua.Disconnect(); };
 			
 			Load_ImageList();
 			Load_Addresses(initialNode);
@@ -149,13 +150,15 @@ namespace Editors.Controls
 		/// </summary>
 		protected virtual void OpenWaitWindow()
 		{
+			CancellationToken token = ct;
 			Dispatcher.BeginInvoke(new Action(() =>
 			{
+				Window progressDialog = null;
 				try
 				{
-					XrmWaitProgress();
+					token.ThrowIfCancellationRequested();
 
-					Window progressDialog = new Window();
+					progressDialog = new Window();
 					progressDialog.Loaded += (s, e) =>
 					{
 						
@@ -173,8 +176,8 @@ namespace Editors.Controls
 					progressDialog.WindowStyle =WindowStyle.None;
 					progressDialog.Closing += (s, e) =>
 					{
-						// Closing is always cancelled, so the user cannot dismiss the wait window.
-						e.Cancel = true;
+						// Closing is cancelled until the wait ends, so the user cannot dismiss the wait window.
+						e.Cancel = !token.IsCancellationRequested;
 					};
 
 					progressDialog.Height = 100;
@@ -197,13 +200,13 @@ namespace Editors.Controls
 					g.Children.Add(pb);
 					progressDialog.Content = g;
 
-					XrmWaitProgress();
+					token.ThrowIfCancellationRequested();
 
 					progressDialog.Show();
 
 					while (true)
 					{
-						XrmWaitProgress();
+						token.ThrowIfCancellationRequested();
 
 						WPFHelper.DoEvents();
 
@@ -211,7 +214,10 @@ namespace Editors.Controls
 					}
 				}
 				catch (OperationCanceledException)
-				{}
+				{
+					if (progressDialog != null)
+						progressDialog.Close();
+				}
 				catch (Exception ex)
 				{
 					Logger.Log(MessageSeverity.Warning, ex);
@@ -240,7 +246,7 @@ namespace Editors.Controls
 			surrogate.Frames.Add(BitmapFrame.Create(imageSource));
 			surrogate.Save(stream);
 
-			return stream.GetBuffer();
+			return stream.ToArray();
 		}
 		/// <summary>
 		/// The order of the icons fixes the ImageIndex values used elsewhere: 0 folder_classic, 1
@@ -303,6 +309,7 @@ namespace Editors.Controls
 			{
 				try
 				{
+					curNode = null;
 					ConnectToServer(completeValue);
 
 					if (curNode == null)
@@ -467,6 +474,9 @@ namespace Editors.Controls
 				{
 					serverName = endpointData[0];
 				}
+
+				if (ua != null && ua.IsConnected())
+					ua.Disconnect();
 
 				ua = new SVClientUaWrapper(serverName, port, otherpart, 120,
 					anonymous, username, password,
