@@ -33,7 +33,7 @@ namespace Editors.Controls
 
             // Blank tags are placed last before direction is applied, so they stay last in both
             // directions, even when sorting by item.
-            int result = (this.isTagColumn) ? a.Tag.CompareTo(b.Tag) : a.Item.CompareTo(b.Item);
+            int result = (this.isTagColumn) ? string.Compare(a.Tag, b.Tag) : a.Item.CompareTo(b.Item);
 
             return (ascending == true) ? result : -result;
         }
