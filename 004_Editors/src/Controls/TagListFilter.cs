@@ -90,6 +90,24 @@ namespace Editors.Controls
         private void OnTextChanged(object sender, TextChangedEventArgs e)
         {
             filterText = textBox.Text;
+            trailingWildcard = false;
+            leadingWildcard = false;
+
+            if (filterText.Equals("*"))
+                filterText = "";
+
+            if (filterText.Contains("*"))
+            {
+                if (filterText.IndexOf("*") == 0)
+                    leadingWildcard = true;
+
+                if (filterText.LastIndexOf("*") == filterText.Length - 1)
+                    trailingWildcard = true;
+
+                if (trailingWildcard | leadingWildcard)
+                    filterText = filterText.Replace("*", "");
+            }
+
             view.Refresh();
         }
     }
