@@ -217,7 +217,7 @@ namespace Editors.Controls
                     var del = invocationList[i];
                     if (del.Method == handler.Method)
                     {
-                        CanCreateNewTag -= handler;
+                        CanCreateNewTag -= (CanCreateNewTagHandler)del;
                     }
                 }
             }
