@@ -227,11 +227,14 @@ namespace Editors.Controls
                     return true;
                 case "Int16":
                 case "Int32":
+                    return int.TryParse(value, out intValue);
                 case "Int64":
+                    return long.TryParse(value, out _);
                 case "UInt16":
                 case "UInt32":
+                    return uint.TryParse(value, out _);
                 case "UInt64":
-                    return int.TryParse(value, out intValue);
+                    return ulong.TryParse(value, out _);
                 case "Single":
                 case "Double":
                     // Decimal and thousands separators follow the configured float format.
