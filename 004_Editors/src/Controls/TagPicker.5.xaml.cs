@@ -153,11 +153,14 @@ namespace Editors.Controls
                     return double.TryParse(tag, NumberStyles.Float | NumberStyles.AllowThousands, Constants.CurrentFloatFormat, out _);
                 case "Int16":
                 case "Int32":
+                    return int.TryParse(tag, out _);
                 case "Int64":
+                    return long.TryParse(tag, out _);
                 case "UInt16":
                 case "UInt32":
+                    return uint.TryParse(tag, out _);
                 case "UInt64":
-                    return int.TryParse(tag, out _);
+                    return ulong.TryParse(tag, out _);
                 case "Boolean":
                 case "Nullable`1":
                     return bool.TryParse(tag, out _); //SIM. Se bool, tem de ser true ou false
