@@ -172,7 +172,7 @@ namespace Editors.Controls
 
             Clipboard.SetData(System.Windows.DataFormats.Text, text.ToString());
 
-            ptb.TextBox.Clear();
+            ptb.TextBox.SelectedText = string.Empty;
         }
 
         /// <summary>
