@@ -194,14 +194,14 @@ namespace Editors.Controls
         /// </summary>
         private string GetStringWithoutBrakets(string str)
         {
-            int begin = 0, count = 0;
+            int begin = -1, count = 0;
             string correctStr;
             foreach (System.Text.RegularExpressions.Group match in new System.Text.RegularExpressions.Regex("[\\[\\]]").Matches(str))
             {
                 if (match.Value == "[")
                 {
                     count++;
-                    if (begin == 0)
+                    if (begin == -1)
                     {
                         begin = match.Index;
                     }
