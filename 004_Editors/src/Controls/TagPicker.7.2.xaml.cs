@@ -98,11 +98,10 @@ namespace Editors.Controls
 
         public void searchTag(string tagComposition, EventArgs e)
         {
+            VectorGeneralTagEnumerator vT = null;
             try
             {
                 ITypeString tag = null;
-
-                VectorGeneralTagEnumerator vT;
 
                 // Names starting with '@' are used as typed. Other names go through FormatName
                 // first, and that formatted form is what is looked up below.
@@ -136,8 +135,8 @@ namespace Editors.Controls
                             // exception leaves the event unhandled.
                             if (e is MouseButtonEventArgs)
                                 ((MouseButtonEventArgs)e).Handled = true;
-                            else
-                                ((KeyEventArgs)e).Handled = true;
+                            else if (e is RoutedEventArgs)
+                                ((RoutedEventArgs)e).Handled = true;
                         }
                     }
                 }
@@ -150,6 +149,11 @@ namespace Editors.Controls
             catch (Exception)
             {
                 return;
+            }
+            finally
+            {
+                if (vT != null)
+                    vT.Dispose();
             }
         }
 
