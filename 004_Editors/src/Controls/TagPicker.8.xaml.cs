@@ -192,15 +192,15 @@ namespace Editors.Controls
             StringBuilder selctTxt = new StringBuilder();
 
             selctTxt.Append(ptbTagName.TextBox.SelectedText);
-            Clipboard.SetData(DataFormats.Text, selctTxt);
-            ptbTagName.TextBox.Clear();
+            Clipboard.SetData(DataFormats.Text, selctTxt.ToString());
+            ptbTagName.TextBox.SelectedText = "";
         }
 
         private void CopyCmdExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             StringBuilder selctTxt = new StringBuilder();
             selctTxt.Append(ptbTagName.TextBox.SelectedText);
-            Clipboard.SetData(DataFormats.Text, selctTxt);
+            Clipboard.SetData(DataFormats.Text, selctTxt.ToString());
         }
 
         private void PasteCmdExecuted(object sender, ExecutedRoutedEventArgs e)
