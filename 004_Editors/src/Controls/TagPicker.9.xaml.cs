@@ -117,6 +117,7 @@ namespace Editors.Controls
         /// <param name="e">Arguments</param>
         public void searchTag(string tagComposition, EventArgs e)
         {
+            VectorGeneralTagEnumerator tagsArray = null;
             try
             {
                 // Names with the "@" prefix are used as typed; others are formatted first.
@@ -125,7 +126,7 @@ namespace Editors.Controls
                     tagComposition = TagManager.FormatName(tagComposition);
                 }
 
-                var tagsArray = new VectorGeneralTagEnumerator(tagComposition);
+                tagsArray = new VectorGeneralTagEnumerator(tagComposition);
 
                 if (tagsArray.MoveNext())
                 {
@@ -166,12 +167,14 @@ namespace Editors.Controls
                         }
                     }
                 }
-
-                tagsArray.Dispose();
-                tagsArray = null;
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (tagsArray != null)
+                    tagsArray.Dispose();
             }
         }
     }
