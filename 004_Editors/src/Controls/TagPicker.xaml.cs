@@ -110,7 +110,7 @@ namespace Editors.Controls
             for(int i = 0; i < del.Length; i++)
             {
                 if (del[i].Method == handler.Method)
-                    CanCreateNewTag -= handler;
+                    CanCreateNewTag -= (CanCreateNewTagHandler)del[i];
             }
         }
 
@@ -187,7 +187,7 @@ namespace Editors.Controls
             new System.Windows.PropertyMetadata(Kernel.Screen.TagType.IndividualTag, new PropertyChangedCallback(OnTagPickerTypeChanged)));
 
         public static readonly DependencyProperty TagPickerTypeProperty = DependencyProperty.Register(
-            "TagPicker",
+            "TagPickerType",
             typeof(Kernel.Screen.TagType),
             typeof(TagPicker),
             new System.Windows.PropertyMetadata(Kernel.Screen.TagType.IndividualTag, new PropertyChangedCallback(OnTagPickerTypeChanged)));
