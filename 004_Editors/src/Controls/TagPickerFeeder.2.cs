@@ -39,7 +39,13 @@ namespace Editors.Controls
         /// <param name="document">Document of the Tag</param>
         private void UpdateTagsPickerFeeder(string name, string type, string document)
         {
-            // Callback from TagManager. The new item always goes at the end of the list.
+            // Callback from TagManager. The new item goes right after the document's block, or at the end of the list.
+            int last = picker.FindLastIndex(oItem => oItem.Document == document);
+            if (last >= 0)
+            {
+                picker.Insert(last + 1, new TagPickerFeederItem(name, type, document));
+                return;
+            }
             UpdateTagsPickerAddTag(name, type, document);
         }
 
