@@ -229,7 +229,7 @@ namespace Editors.Controls
                             index++;
 
                         // Add tag to the feeder if the item has not been found
-                        _Feeder.Insert(index, new TagPickerFeederItem(((ITypeString)manager).AtomicName, ((ITypeString)manager).StringType, manager.Name));
+                        _Feeder.Insert(index, new TagPickerFeederItem(s.AtomicName, s.StringType, manager.Name));
                     }
                 }
             }
