@@ -111,6 +111,7 @@ namespace Editors.Controls
             }
             catch (Exception)
             {
+                throw;
             }
             WPFHelpers.ConfigurationHelper.SetWindowImage(this, "Suite");
         }
@@ -192,16 +193,16 @@ namespace Editors.Controls
                 oCommURI.Item = MyTag.CommUri.Item;
                 if (MyTag is ITagNumeric)
                 {
-                    // The list length is compared with the ServerType count to decide whether
-                    // Kernel is already in it. Numeric tags expect the full set, others one fewer.
-                    if (m_oValidServerTypes.Count != Enum.GetValues(typeof(ServerType)).Length)
+                    // The list is checked for Kernel directly. Numeric tags need it, others must
+                    // not have it.
+                    if (!m_oValidServerTypes.Contains(ServerType.Kernel.ToString()))
                     {
                         m_oValidServerTypes.Add(ServerType.Kernel.ToString());
                     }
                 }
                 else
                 {
-                    if (m_oValidServerTypes.Count != Enum.GetValues(typeof(ServerType)).Length - 1)
+                    if (m_oValidServerTypes.Contains(ServerType.Kernel.ToString()))
                     {
                         m_oValidServerTypes.RemoveAt(m_oValidServerTypes.IndexOf(ServerType.Kernel.ToString()));
                         // A non-numeric tag left on the Kernel server gets an empty comm URI.
