@@ -289,9 +289,8 @@ namespace Editors.Controls
                         if (Kernel.Tag.TagManager.IsDummyTag(t) && tagsListItem.Tag.StartsWith("@"))
                             t = manager.GetTag(tagsListItem.Tag.Substring(1), false);
                     }
-                    else
-                        tagEnumerator.Dispose();
                 }
+                tagEnumerator.Dispose();
 
                 // t stays null when the name did not resolve to a manager, and VerifyComTags
                 // receives that null.
