@@ -31,9 +31,10 @@ namespace Editors.Controls {
                 if (ge.MoveNext()) {
                     TagManager tagsManager = TagManager.GetManagerFromTagName(ge.Current.MainTag);
                     if (tagsManager == null) {
-                        // Returns rather than continues, so tags after the first one with no
-                        // manager keep their old group.
-                        return;
+                        // A tag with no manager is skipped; the tags after it are still moved.
+                        ge.Dispose();
+                        ge = null;
+                        continue;
                     }
                     ITag tag = tagsManager.GetTag(oTagsList[i].Tag, false);
                     url.Server = tag.CommUri.Server;
