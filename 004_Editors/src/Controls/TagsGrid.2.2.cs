@@ -43,6 +43,7 @@ namespace Editors.Controls
       aTag.CommUri.Group = xCommURI.Group;
       aTag.CommUri.Item = xCommURI.Item;
       aTag.Comm.Value = xCommURI.Uri;
+      ((IDisposable)xCommURI).Dispose();
 
       // Each manager name and each tag is recorded once, even when the same tag is injected again.
       if (!Gka96RrmBwe.ContainsKey(aTagManager.Name))
