@@ -34,7 +34,6 @@ namespace Editors.Controls
             this.CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(sj5966aDTW1);
             this.PreviewKeyDown += new KeyEventHandler(ihM96je6c2B);
             this.CurrentCellChanged += new EventHandler<EventArgs>(osc96H6r2H9);
-            this.BeginningEdit += new EventHandler<DataGridBeginningEditEventArgs>(SeA96cvj3Qp);
 
             // Registered last, after the grid is set up, so an update can only arrive at a fully
             // built grid.
