@@ -57,6 +57,7 @@ namespace Editors.Controls
                 {
                     if (manager == null)
                     {
+                        keys.Dispose();
                         return;
                     }
 
