@@ -32,7 +32,7 @@ namespace Editors.Controls
 
                 try
                 {
-                    if (managerEnumeration == null) return;
+                    if (managerEnumeration == null) { ((Kernel.Tag.TagEnumerator)symbolFind).Dispose(); return; }
                     // The manager's monitor is held while its tags are read and changed.
                     lock (managerEnumeration)
                     {
