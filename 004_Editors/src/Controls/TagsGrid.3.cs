@@ -266,6 +266,7 @@ namespace Editors.Controls
                     if (TagManager.IsDummyTag(currentTag) && item.Tag.StartsWith(prefix))
                         currentTag = manager.GetTag(item.Tag.Substring(1), false);
                 }
+                tagEnumerator.Dispose();
 
                 if (item.Action == TGAction.Deleted)
                     MakeTagList(item, currentTag);
