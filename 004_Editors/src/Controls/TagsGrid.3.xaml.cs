@@ -43,6 +43,8 @@ namespace Editors.Controls
             tag.CommUri.Group = commUri.Group;
             tag.CommUri.Item = commUri.Item;
             tag.Comm.Value = commUri.Uri;
+            ((IDisposable)commUri).Dispose();
+            commUri = null;
 
             // Keyed by name, so the first manager seen under a name is kept and later duplicates
             // are ignored.
