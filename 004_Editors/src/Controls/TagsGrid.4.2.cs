@@ -20,7 +20,7 @@ namespace Editors.Controls
     {
         /// <summary>
         /// Runs on key release, so each shortcut acts once per press. Any exception ends the
-        /// handler without effect.
+        /// handler and is shown to the user.
         /// </summary>
         private void TagsGrid_KeyUp(object sender, KeyEventArgs e)
         {
@@ -170,7 +170,9 @@ namespace Editors.Controls
             }
             catch (Exception ee)
             {
-
+                CellEditEnding -= new EventHandler<DataGridCellEditEndingEventArgs>(sj5966aDTW1);
+                WPFHelpers.Dialogs.CustomMessageBox.Show(ee.Message, ConfigSuite.Internationalization.StringTable.Information, MessageBoxButton.OK, MessageBoxImage.Error);
+                CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(sj5966aDTW1);
             }
         }
 
