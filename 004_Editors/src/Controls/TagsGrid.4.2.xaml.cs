@@ -70,14 +70,16 @@ namespace Editors.Controls
                             if (a.Tag.EndsWith("]"))
                             {
                                 string baseName = a.Tag.Substring(0, a.Tag.LastIndexOf("["));
-                                GeneralTagEnumerator baseEnumerator = new GeneralTagEnumerator("@" + baseName, (Dictionary<string, string>)null);
-                                if (baseEnumerator.MoveNext())
+                                using (GeneralTagEnumerator baseEnumerator = new GeneralTagEnumerator("@" + baseName, (Dictionary<string, string>)null))
                                 {
-                                    ITypeString baseTag = baseEnumerator.FindTag(baseEnumerator.Current);
-                                    if (baseTag is DynamicVector baseVector
-                                        && baseVector.CommUri.Server != null
-                                        && baseVector.CommUri.Server != defaultServer)
-                                        return true;
+                                    if (baseEnumerator.MoveNext())
+                                    {
+                                        ITypeString baseTag = baseEnumerator.FindTag(baseEnumerator.Current);
+                                        if (baseTag is DynamicVector baseVector
+                                            && baseVector.CommUri.Server != null
+                                            && baseVector.CommUri.Server != defaultServer)
+                                            return true;
+                                    }
                                 }
                             }
 
