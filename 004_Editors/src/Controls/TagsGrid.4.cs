@@ -143,6 +143,8 @@ namespace Editors.Controls
         {
             IsPasting = true;
             List<string> stringList = clipboardContent.Split('\t').ToList<string>();
+            if (stringList.Count < 2)
+                stringList.Add(string.Empty);
             // Only the first two tab-separated fields are used: field 0 goes to column 0 and field
             // 1 to column 1. When both are empty, nothing is pasted.
             if (!string.IsNullOrEmpty(stringList[0]) || !string.IsNullOrEmpty(stringList[1]))
