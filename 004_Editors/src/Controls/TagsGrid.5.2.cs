@@ -56,10 +56,10 @@ namespace Editors.Controls
                 startIndex = tempCell.Column.DisplayIndex;
 
                 tempCell = parent.SelectedCells[parent.SelectedCells.Count - 1];
-                // When the last selected cell sits on a row whose Tag and Item are both null, that
-                // row is left out. For example, a selection ending on such a row at index 5 copies
-                // rows only up to 4.
-                if (((TagsListItem)tempCell.Item).Tag == null && ((TagsListItem)tempCell.Item).Item == null)
+                // When the last selected cell of a downward selection sits on a row whose Tag and
+                // Item are both null, that row is left out. For example, a selection ending on such
+                // a row at index 5 copies rows only up to 4.
+                if (lastRow >= firstRow && ((TagsListItem)tempCell.Item).Tag == null && ((TagsListItem)tempCell.Item).Item == null)
                     endRow = lastRow - 1;
                 else
                     endRow = lastRow;
