@@ -219,6 +219,7 @@ namespace Editors.Controls
             finally
             {
                 mutex.ReleaseMutex();
+                mutex.Dispose();
                 if (enumerator != null)
                     enumerator.Dispose();
             }
