@@ -209,6 +209,7 @@ namespace Editors.Controls
                 GeneralTagEnumerator generalTagEnumerator = new GeneralTagEnumerator("@" + item.Tag, null);
                 if (!generalTagEnumerator.MoveNext())
                 {
+                    generalTagEnumerator.Dispose();
                     return false;
                 }
                 TagManager managerFromTagName = TagManager.GetManagerFromTagName(generalTagEnumerator.Current.MainTag);
@@ -254,6 +255,7 @@ namespace Editors.Controls
             finally
             {
                 m.ReleaseMutex();
+                m.Dispose();
                 m = null;
                 if (generalTagEnumerator != null)
                 {
