@@ -36,7 +36,7 @@ namespace Editors.Controls
             Kernel.Tag.GeneralTagEnumerator enumerator = new Kernel.Tag.GeneralTagEnumerator("@" + updateTag.Tag);
             if (!enumerator.MoveNext())
             {
-                string message = string.Format(ConfigSuite.Internationalization.StringTable.TagsGrid_TagPropertyError, ((Kernel.Tag.ITypeString)newTag).AtomicName);
+                string message = string.Format(ConfigSuite.Internationalization.StringTable.TagsGrid_TagPropertyError, newTag != null ? (object)((Kernel.Tag.ITypeString)newTag).AtomicName : updateTag.Tag);
                 // This flag is true only while the message box is open.
                 AL296TwfGQC = true;
                 WPFHelpers.Dialogs.CustomMessageBox.Show(message, "Tag is UDT");
