@@ -49,7 +49,7 @@ namespace Editors.Controls
             {
                 if (!mainTagEnumerator.MoveNext())
                 {
-                    var message = string.Format(StringTable.TagsGrid_TagPropertyError, tag.AtomicName);
+                    var message = string.Format(StringTable.TagsGrid_TagPropertyError, tag?.AtomicName ?? item.Tag);
                     WIfMQ9Nj7C = true;
                     CustomMessageBox.Show(message, "Tag is UDT");
                     WIfMQ9Nj7C = false;
