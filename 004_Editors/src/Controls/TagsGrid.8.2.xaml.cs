@@ -143,7 +143,9 @@ namespace Editors.Controls
 
             if (driverManager == null)
             {
-              return;
+              gte.Dispose();
+              gte = null;
+              continue;
             }
 
             tagdb = driverManager.GetTag(oTagsList[i].Tag, false);
