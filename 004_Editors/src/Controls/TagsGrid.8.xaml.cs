@@ -160,7 +160,7 @@ namespace Editors.Controls
             int index;
 
             // Entries are keyed by tag. An existing entry keeps its Action, and a pending deletion
-            // of the same tag is cancelled instead.
+            // of the same tag is replaced by the new values instead.
             index = UpdatedItems.FindIndex(x => x.Tag == updatedItem.Tag);
             if (index != -1)
             {
@@ -171,7 +171,8 @@ namespace Editors.Controls
                 }
                 else
                 {
-                    UpdatedItems.RemoveAt(index);
+                    updatedItem.Action = TGAction.Replaced;
+                    UpdatedItems[index] = updatedItem.Clone() as TagsListItem;
                 }
             }
             else
