@@ -66,8 +66,8 @@ namespace Editors.Controls
                     case Key.V:
                         if (Keyboard.Modifiers == ModifierKeys.Control && Clipboard.ContainsText())
                         {
-                            // With no selected cell this index throws, and the outer catch ends
-                            // the handler without pasting.
+                            // With no selected cell this index throws, and the outer catch shows
+                            // the error without pasting.
                             int rowIndex = Items.IndexOf(tagsGrid.SelectedCells[0].Item);
                             int colIndex = tagsGrid.Columns.IndexOf(tagsGrid.CurrentCell.Column);
                             string text = Clipboard.GetData(DataFormats.UnicodeText).ToString();
@@ -195,8 +195,13 @@ namespace Editors.Controls
                 }
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CellEditEnding -= new EventHandler<DataGridCellEditEndingEventArgs>(TagsGrid_CellEditEnding);
+
+                CustomMessageBox.Show(ex.Message, StringTable.Information, MessageBoxButton.OK, MessageBoxImage.Error);
+
+                CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(TagsGrid_CellEditEnding);
             }
         }
 
