@@ -246,7 +246,6 @@ namespace Editors.Controls.Validation
                     // Each distinct match is checked once; later repeats skip all checks.
                     if (addedTags.Contains(m.Value))
                     {
-                        result = true;
                         continue;
                     }
 
@@ -450,7 +449,8 @@ namespace Editors.Controls.Validation
                     }
 
                     inComment = false;
-                    return ((string)line).Substring(i + 2);
+                    line = ((string)line).Substring(i + 2);
+                    continue;
                 }
                 else
                 {
@@ -459,7 +459,10 @@ namespace Editors.Controls.Validation
 
                     if (j >= 0 && (k < 0 || j < k))
                     {
-                        return RemoveBlockComment(line, j, ref inComment);
+                        line = RemoveBlockComment(line, j, ref inComment);
+                        if (inComment)
+                            return (string)line;
+                        continue;
                     }
 
                     if (k >= 0 && (j < 0 || k < j))
