@@ -220,7 +220,6 @@ namespace Editors.Controls.Validation
                     // Each distinct reference text is checked only once per call.
                     if (addedTags.Contains(m.Value))
                     {
-                        retVal = true;
                         continue;
                     }
 
@@ -233,7 +232,8 @@ namespace Editors.Controls.Validation
                     /*Check if tag name is reservedWord*/
                     if (!TagManager.IsValidTagName(tagName, true))
                     {
-                        CustomMessageBox.Show(string.Format(StringTable.TagName_InvalidTagName_ReservedWord, tagName.ToUpper()));
+                        if (!LogicalCompiler.ValidatingApplication && showMessageBox)
+                            CustomMessageBox.Show(string.Format(StringTable.TagName_InvalidTagName_ReservedWord, tagName.ToUpper()));
                         retVal = false;
                         continue;
                     }
@@ -302,7 +302,8 @@ namespace Editors.Controls.Validation
                             // retVal stays false when an index is out of range or when any
                             // exception is swallowed below, for example a Vector3Dim index with
                             // only two parts failing on Split(',')[2]. Only reaching the end of
-                            // the try sets it back to true.
+                            // the try restores the earlier result.
+                            bool prevVal = retVal;
                             retVal = false;
                             int x = -1;
                             int indexStart = m.Index + tagName.Length + 2;
@@ -395,7 +396,7 @@ namespace Editors.Controls.Validation
                                 }
                             }
 
-                            retVal = true;
+                            retVal = prevVal;
                         }
                         catch
                         {
@@ -602,7 +603,7 @@ namespace Editors.Controls.Validation
                 else
                 {
                     beggining = false;
-                    return ((string)line).Substring(blockEnd + 2);
+                    return EraseCommentsFromLine(((string)line).Substring(blockEnd + 2), ref beggining);
                 }
             }
 
@@ -652,7 +653,7 @@ namespace Editors.Controls.Validation
             }
 
             beggining = false;
-            return ((string)line).Remove(beggingIndex, index - beggingIndex + 2);
+            return EraseCommentsFromLine(((string)line).Remove(beggingIndex, index - beggingIndex + 2), ref beggining);
         }
 
         #endregion
