@@ -5,7 +5,7 @@ namespace Editors.Controls
     /// <summary>
     /// Implementation of an event for relaying of the view update 
     /// </summary>
-    public abstract class ViewUpdater
+    public abstract partial class ViewUpdater
     {
         /// <summary>
         /// Event handler with user-defined calling signature 
