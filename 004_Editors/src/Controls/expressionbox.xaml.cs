@@ -420,6 +420,7 @@ public partial class ExpressionBox : UserControl, IDataErrorInfo, INotifyPropert
                         ForceValidation = false;
                     }
                     Validate();
+                    alreadyValidated = true;
 
                     // Setting SourceError raises PropertyChanged for Source through
                     // SourceErrorChanged. alreadyValidated is still true here, so any query that
@@ -450,8 +451,10 @@ public partial class ExpressionBox : UserControl, IDataErrorInfo, INotifyPropert
         if (errors.Length == 0)
         {
             Text = Source;
+            alreadyValidated = false;
             return;
         }
+        alreadyValidated = false;
     }
 
     #endregion
