@@ -134,7 +134,7 @@ public partial class DataGridQueryDlg : System.Windows.Window, ITextEditor
 		// restored next.
 		txbScript.Select(0, 0);
 		textArea.Caret.Offset = caretOffset;
-		if (caretOffset == currentText.Length || currentText.Substring(caretOffset).IndexOfAny(separators) == caretOffset || currentText.Substring(caretOffset).IndexOf(']') == caretOffset)
+		if (caretOffset == currentText.Length || currentText.Substring(caretOffset).IndexOfAny(separators) == 0 || currentText.Substring(caretOffset).IndexOf(']') == 0)
 		{
 			oldText = currentText;
 		}
