@@ -122,8 +122,8 @@ namespace Editors.Dialogs
             Editor.Caret.Offset = caretOffset;
 
             if (caretOffset == myCurrentText.Length ||
-                (myCurrentText.Substring(caretOffset).IndexOfAny(KeyArray) == caretOffset) ||
-                (myCurrentText.Substring(caretOffset).IndexOf(']') == caretOffset))
+                (myCurrentText.Substring(caretOffset).IndexOfAny(KeyArray) == 0) ||
+                (myCurrentText.Substring(caretOffset).IndexOf(']') == 0))
             {
                 myOldText = myCurrentText;
             }
