@@ -532,6 +532,7 @@ namespace Editors.Dialogs
 					{
 						if (TagManager.GetManagerFromTagName(vectorGeneralTagEnumerator.Current.MainTag) == null)
 						{
+							vectorGeneralTagEnumerator.Dispose();
 							return;
 						}
 
@@ -540,6 +541,7 @@ namespace Editors.Dialogs
 						{
 							if (TagManager.IsUDT(tag) || TagManager.IsDummyTag(tag))
 							{
+								vectorGeneralTagEnumerator.Dispose();
 								return;
 							}
 
@@ -800,8 +802,8 @@ namespace Editors.Dialogs
 			textArea.Caret.Offset = caretOffset;
 
 			if (caretOffset == this.currentText.Length
-				|| this.currentText.Substring(caretOffset).IndexOfAny(this.separators) == caretOffset
-				|| this.currentText.Substring(caretOffset).IndexOf(']') == caretOffset)
+				|| this.currentText.Substring(caretOffset).IndexOfAny(this.separators) == 0
+				|| this.currentText.Substring(caretOffset).IndexOf(']') == 0)
 			{
 				this.oldText = this.currentText;
 			}
