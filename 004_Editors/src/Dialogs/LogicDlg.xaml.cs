@@ -496,7 +496,7 @@ namespace Editors.Dialogs
     /// <param name="e">event argument</param>
     public void searchTag(string tagComposition, System.EventArgs e)
     {
-      Kernel.Tag.VectorGeneralTagEnumerator vectorGeneralTagEnumerator;
+      Kernel.Tag.VectorGeneralTagEnumerator vectorGeneralTagEnumerator = null;
       Kernel.Tag.ITypeString tag;
 
       // Handled is set only for a resolved runtime tag that is neither a UDT nor a dummy tag. Any
@@ -534,10 +534,20 @@ namespace Editors.Dialogs
           }
         }
 
-        vectorGeneralTagEnumerator.Dispose();
       }
       catch (Exception)
       {
+      }
+      finally
+      {
+        try
+        {
+          if (vectorGeneralTagEnumerator != null)
+            vectorGeneralTagEnumerator.Dispose();
+        }
+        catch (Exception)
+        {
+        }
       }
     }
 
@@ -806,8 +816,8 @@ namespace Editors.Dialogs
       editor.Caret.Offset = iCaretOffset;
 
       if (iCaretOffset == m_strCurrentText.Length ||
-        m_strCurrentText.Substring(iCaretOffset).IndexOfAny(m_aSeparators) == iCaretOffset ||
-        m_strCurrentText.Substring(iCaretOffset).IndexOf(']') == iCaretOffset)
+        m_strCurrentText.Substring(iCaretOffset).IndexOfAny(m_aSeparators) == 0 ||
+        m_strCurrentText.Substring(iCaretOffset).IndexOf(']') == 0)
         m_strOldText = m_strCurrentText;
 
       // The tag text wins; otherwise FindCompleteString is tried with true and then with false.
