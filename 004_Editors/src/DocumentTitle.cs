@@ -82,6 +82,7 @@ namespace Editors
             if (disposing)
             {
                 // Title returns an empty string once the document is released.
+                _doc.PropertyChanged -= new PropertyChangedEventHandler(DocPropertyChanged);
                 _doc = null;
             }
 
