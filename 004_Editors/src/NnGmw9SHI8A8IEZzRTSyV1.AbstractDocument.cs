@@ -101,9 +101,9 @@ namespace Editors
                 Delegate[] invocationList = this.ax.GetInvocationList();
                 foreach (Delegate dele in invocationList)
                 {
-                    // Matching is by method only, not by target. A handler with the same method on
-                    // another instance is removed as well.
-                    if ((dele.Method == handler.Method))
+                    // Matching is by method and target. A handler with the same method on
+                    // another instance is left in place.
+                    if (((dele.Method == handler.Method) && (dele.Target == handler.Target)))
                     {
                         this.PropertyChanged -= ((PropertyChangedEventHandler)(dele));
                     }
