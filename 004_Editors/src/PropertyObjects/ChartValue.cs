@@ -204,9 +204,9 @@ namespace Editors.PropertyObjects {
 
             if (onPropertyChanged != null) {
                 foreach (PropertyChangedEventHandler del in onPropertyChanged.GetInvocationList()) {
-                    // Matching is by method only, not target, so a handler with the same method on
-                    // another object is dropped as well.
-                    if (del.Method == handler.Method) {
+                    // Matching is by method and target, so only an earlier handler of the same
+                    // client object is dropped.
+                    if (del.Method == handler.Method && del.Target == handler.Target) {
                         PropertyChanged -= del;
                     }
                 }
@@ -218,7 +218,7 @@ namespace Editors.PropertyObjects {
         public void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler) {
             if (onPropertyChanged != null) {
                 foreach (PropertyChangedEventHandler del in onPropertyChanged.GetInvocationList()) {
-                    if (del.Method == handler.Method) {
+                    if (del.Method == handler.Method && del.Target == handler.Target) {
                         PropertyChanged -= del;
                     }
                 }
@@ -259,7 +259,7 @@ namespace Editors.PropertyObjects {
 
             if (onPropertyChanging != null) {
                 foreach (PropertyChangingEventHandler del in onPropertyChanging.GetInvocationList()) {
-                    if (del.Method == handler.Method) {
+                    if (del.Method == handler.Method && del.Target == handler.Target) {
                         PropertyChanging -= del;
                     }
                 }
@@ -272,7 +272,7 @@ namespace Editors.PropertyObjects {
         public void UnregisterOnPropertyChanging(PropertyChangingEventHandler handler) {
             if (onPropertyChanging != null) {
                 foreach (PropertyChangingEventHandler del in onPropertyChanging.GetInvocationList()) {
-                    if (del.Method == handler.Method) {
+                    if (del.Method == handler.Method && del.Target == handler.Target) {
                         PropertyChanging -= del;
                     }
                 }
