@@ -104,6 +104,7 @@ namespace Editors.PropertyObjects
 				{
 					if (!InUndoRedo) { SetChanging("Tag"); }
 					_tag = value;
+					_historyTagType = null;
 					SetChanged("Tag");
 				}
 			}
@@ -151,6 +152,7 @@ namespace Editors.PropertyObjects
 			get { return _isDateTime; }
 			set
 			{
+				if (!InUndoRedo) { SetChanging("IsDateTime"); }
 				_isDateTime = value;
 				SetChanged("IsDateTime");
 			}
@@ -167,7 +169,7 @@ namespace Editors.PropertyObjects
 				// Date-time columns have no tag type.
 				if (_isDateTime) { return null; }
 
-				// The lookup runs once and its result is kept. An empty or null Tag gives null
+				// The lookup runs once per Tag value and its result is kept. An empty or null Tag gives null
 				// without a lookup.
 				if (_historyTagType == null && !string.IsNullOrEmpty(Tag))
 				{
@@ -512,7 +514,7 @@ namespace Editors.PropertyObjects
 		{
 			// Only the serialized settings are passed on. Registered handlers and OriginalHeader
 			// are not copied, so the clone reports Type 0 until handlers are registered on it.
-			return new DataGridColumn(Name, Header, Tag, Width, IsDateTime, HideColumn, TypeColumn, DateColumn, HeaderAlign, CellAlign);
+			return new DataGridColumn(Name, Header, Tag, Width, IsDateTime, HideColumn, _typeColumn, DateColumn, HeaderAlign, CellAlign);
 		}
 
 		/// <summary>
