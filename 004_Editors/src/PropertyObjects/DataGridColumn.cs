@@ -115,6 +115,7 @@ namespace Editors.PropertyObjects {
                     SetChanging("Tag");
                 }
                 _tag = value;
+                _tagType = null;
                 SetChanged("Tag");
             }
         }
@@ -155,8 +156,15 @@ namespace Editors.PropertyObjects {
             get => _isDateTime;
 
             set {
-                // Unlike the other setters, this one neither skips an equal value nor calls
-                // SetChanging, so SetChanged fires on every assignment.
+                // Like the other setters, this one skips an equal value and calls SetChanging
+                // outside undo/redo.
+                if (_isDateTime == value) {
+                    return;
+                }
+
+                if (!InUndoRedo) {
+                    SetChanging("IsDateTime");
+                }
                 _isDateTime = value;
                 SetChanged("IsDateTime");
             }
@@ -523,10 +531,9 @@ namespace Editors.PropertyObjects {
         /// </summary>
         /// <returns></returns>
         public object Clone() {
-            // Clone reads the TypeColumn property, so outside runtime a column whose grid Type is
-            // not 4 is cloned with -1 instead of the stored value. The clone also gets no handlers
-            // or OriginalHeader, so its Type is 0 until a grid type handler is registered.
-            return new DataGridColumn(Name, Header, Tag, Width, IsDateTime, HideColumn, TypeColumn, DateColumn, HeaderAlign, CellAlign);
+            // Clone copies the stored column type. The clone gets no handlers or OriginalHeader,
+            // so its Type is 0 until a grid type handler is registered.
+            return new DataGridColumn(Name, Header, Tag, Width, IsDateTime, HideColumn, _typeColumn, DateColumn, HeaderAlign, CellAlign);
         }
 
         /// <summary>
