@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Windows;
 using System.Windows.Data;
 
 namespace Editors.PropertyObjects
@@ -34,6 +35,7 @@ namespace Editors.PropertyObjects
                 }
                 catch (Exception)
                 {
+                    if (!string.IsNullOrWhiteSpace(s)) return DependencyProperty.UnsetValue;
                     d = null;
                 }
                 return d;
