@@ -99,7 +99,7 @@ namespace Editors.PropertyObjects
                 return value == null;
 
             if (value == null)
-                return true;
+                return false;
 
             // Brushes of different types are never equal, and the casts below rely on this check.
             var found = m_Brush.GetType().Equals(value.GetType());
@@ -148,8 +148,8 @@ namespace Editors.PropertyObjects
                     ((m_Brush as LinearGradientBrush).GradientStops[1]).Color.
                     Equals((((value as LinearGradientBrush)).GradientStops[1]).Color);
 
-                // Stops 2 and 3 are compared only when both brushes have more than three stops.
-                if (((m_Brush as LinearGradientBrush).GradientStops).Count > 3 && ((value as LinearGradientBrush).GradientStops).Count > 3)
+                // Stop 2 is compared when both brushes have more than two stops, stop 3 when both have more than three.
+                if (((m_Brush as LinearGradientBrush).GradientStops).Count > 2 && ((value as LinearGradientBrush).GradientStops).Count > 2)
                     found &=
                         ((m_Brush as LinearGradientBrush).GradientStops[2]).Color.
                         Equals((((value as LinearGradientBrush)).GradientStops[2]).Color);
@@ -172,7 +172,7 @@ namespace Editors.PropertyObjects
                     ((m_Brush as GradientBrush).GradientStops[1]).Color.
                     Equals((((value as GradientBrush)).GradientStops[1]).Color);
 
-                if (((m_Brush as GradientBrush).GradientStops).Count > 3 && ((value as GradientBrush).GradientStops).Count > 3)
+                if (((m_Brush as GradientBrush).GradientStops).Count > 2 && ((value as GradientBrush).GradientStops).Count > 2)
                     found &=
                         ((m_Brush as GradientBrush).GradientStops[2]).Color.
                         Equals((((value as GradientBrush)).GradientStops[2]).Color);
@@ -421,7 +421,7 @@ namespace Editors.PropertyObjects
             {
                 // An image column whose file is missing is repointed to PathPicture when that file
                 // exists, and gets Transparent otherwise. This sets brush without leaving the
-                // loop, so a later matching column replaces it.
+                // loop, and brush is cleared again when the column does not match.
                 if (col.Color is ImageBrush && ((ImageBrush)col.Color).ImageSource != null)
                 {
                     if (File.Exists((((ImageBrush)col.Color).ImageSource).ToString().Replace("file:///", "")))
@@ -477,6 +477,7 @@ namespace Editors.PropertyObjects
                     brush = col.Color;
                     break;
                 }
+                brush = null;
             }
 
             if (null == brush)
@@ -570,6 +571,7 @@ namespace Editors.PropertyObjects
                     {
                         // /!\ cloner ici afin de pouvoir changer la source de l'image après récupération des informations (Dump et deserialize par ex) - cf issue 286
                         imgBrush = imgBrush.Clone();
+                        m_Brush = imgBrush;
                     }
 
                     imgBrush.ImageSource = bitmap;
