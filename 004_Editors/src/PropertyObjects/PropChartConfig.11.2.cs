@@ -185,7 +185,7 @@ namespace Editors.PropertyObjects
                                     }
                                 }
                             }
-
+                            break;
                         }
                         else
                         {
@@ -234,10 +234,12 @@ namespace Editors.PropertyObjects
                                             {
                                                 if (expPart.Contains(AbstractInterpreter.TAG_OPERATOR.ToString()) && expPart.Contains("["))
                                                 {
-                                                    // Takes the text between '[' and the last character
-                                                    // of the part, which assumes the part ends with ']'.
+                                                    // Takes the text between '[' and the next ']'. A part
+                                                    // cut by a dot inside the brackets is read on from
+                                                    // the full header.
                                                     // For example, "@VEC[@IDX]" yields "@IDX".
-                                                    string internalParams = expPart.Substring(expPart.IndexOf('[') + 1, expPart.Length - expPart.IndexOf('[') - 2); //@Vector1.Size
+                                                    string bracketPart = expPart.Contains("]") ? expPart : cValue.Substring(cValue.IndexOf(expPart));
+                                                    string internalParams = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1); //@Vector1.Size
 
                                                     foreach (KeyValuePair<TagKey, ITagProperty> pair in ViewerTagManager.IsRunning ? ViewerTagManager.GetTagsPropertiesFromTagName(internalParams) : TagManager.GetTagsPropertiesFromTagName(internalParams))
                                                     {
@@ -408,16 +410,25 @@ namespace Editors.PropertyObjects
 
                                         if (expPart.Contains(AbstractInterpreter.TAG_OPERATOR.ToString()) && expPart.Contains("["))
                                         {
-                                            string internalParams = expPart.Substring(expPart.IndexOf('[') + 1, expPart.Length - expPart.IndexOf('[') - 2); //@Vector1.Size
+                                            string bracketPart = expPart.Contains("]") ? expPart : chartSerie.Header.Substring(chartSerie.Header.IndexOf(expPart));
+                                            string internalParams = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1); //@Vector1.Size
 
+                                            Dictionary<TagKey, ITagProperty> indexTags;
                                             if (!ViewerTagManager.IsRunning)
                                             {
-                                                TagManager.GetTagsPropertiesFromTagName(internalParams);
+                                                indexTags = TagManager.GetTagsPropertiesFromTagName(internalParams);
 
                                             }
                                             else
                                             {
-                                                ViewerTagManager.GetTagsPropertiesFromTagName(internalParams);
+                                                indexTags = ViewerTagManager.GetTagsPropertiesFromTagName(internalParams);
+                                            }
+                                            foreach (KeyValuePair<TagKey, ITagProperty> indexPair in indexTags)
+                                            {
+                                                if (!vars.ContainsKey(indexPair.Key.Name))
+                                                {
+                                                    vars.Add(indexPair.Key.Name, indexPair.Value);
+                                                }
                                             }
                                         }
 
@@ -623,18 +634,27 @@ namespace Editors.PropertyObjects
 
                                     if (expPart.Contains(AbstractInterpreter.TAG_OPERATOR.ToString()) && expPart.Contains("["))
                                     {
-                                        string internalParams = expPart.Substring(expPart.IndexOf('[') + 1, expPart.Length - expPart.IndexOf('[') - 2); //@Vector1.Size
+                                        string bracketPart = expPart.Contains("]") ? expPart : localLegend.Substring(localLegend.IndexOf(expPart));
+                                        string internalParams = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1); //@Vector1.Size
 
                                         List<string> tagValues = ViewerTagManager.GetTagValues(internalParams).ToList();
 
+                                        Dictionary<TagKey, ITagProperty> indexTags;
                                         if (!ViewerTagManager.IsRunning)
                                         {
-                                            TagManager.GetTagsPropertiesFromTagName(internalParams);
+                                            indexTags = TagManager.GetTagsPropertiesFromTagName(internalParams);
 
                                         }
                                         else
                                         {
-                                            ViewerTagManager.GetTagsPropertiesFromTagName(internalParams);
+                                            indexTags = ViewerTagManager.GetTagsPropertiesFromTagName(internalParams);
+                                        }
+                                        foreach (KeyValuePair<TagKey, ITagProperty> indexPair in indexTags)
+                                        {
+                                            if (!vars.ContainsKey(indexPair.Key.Name))
+                                            {
+                                                vars.Add(indexPair.Key.Name, indexPair.Value);
+                                            }
                                         }
                                     }
 
@@ -734,15 +754,24 @@ namespace Editors.PropertyObjects
 
                                             if (expPart.Contains(AbstractInterpreter.TAG_OPERATOR.ToString()) && expPart.Contains("["))
                                             {
-                                                string internalParams = expPart.Substring(expPart.IndexOf('[') + 1, expPart.Length - expPart.IndexOf('[') - 2);
+                                                string bracketPart = expPart.Contains("]") ? expPart : currentCategory.Substring(currentCategory.IndexOf(expPart));
+                                                string internalParams = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1);
+                                                Dictionary<TagKey, ITagProperty> indexTags;
                                                 if (!ViewerTagManager.IsRunning)
                                                 {
-                                                    TagManager.GetTagsPropertiesFromTagName(internalParams);
+                                                    indexTags = TagManager.GetTagsPropertiesFromTagName(internalParams);
 
                                                 }
                                                 else
                                                 {
-                                                    ViewerTagManager.GetTagsPropertiesFromTagName(internalParams);
+                                                    indexTags = ViewerTagManager.GetTagsPropertiesFromTagName(internalParams);
+                                                }
+                                                foreach (KeyValuePair<TagKey, ITagProperty> indexPair in indexTags)
+                                                {
+                                                    if (!vars.ContainsKey(indexPair.Key.Name))
+                                                    {
+                                                        vars.Add(indexPair.Key.Name, indexPair.Value);
+                                                    }
                                                 }
                                             }
 
