@@ -84,8 +84,6 @@ namespace Editors.PropertyObjects
             styleDataPoint.Setters.Add(new Setter(Control.BorderBrushProperty, new SolidColorBrush(System.Windows.Media.Color.FromRgb(128, 128, 128))));
             styleDataPoint.Setters.Add(new Setter(System.Windows.Shapes.Shape.StrokeThicknessProperty, 1.0));
 
-            content.SetBinding(ContentControl.ContentProperty, dataPointContent);
-
             floatConverter = new DataPointFloatConverter();
             dataPointContent.Converter = floatConverter;
 
@@ -95,6 +93,8 @@ namespace Editors.PropertyObjects
             {
                 dataPointContent.ConverterParameter = numberOfDecimals;
             }
+
+            content.SetBinding(ContentControl.ContentProperty, dataPointContent);
 
             content.ContentStringFormat = "{0}";
             stackPanel.Children.Add(content);
@@ -209,7 +209,7 @@ namespace Editors.PropertyObjects
         public static ResourceDictionary GenerateDataPointColor(Brush color)
         {
             var resource = new ResourceDictionary();
-            var styleDataPoint = new Style(typeof(System.Windows.Shapes.Rectangle));
+            var styleDataPoint = new Style(typeof(Control));
             var backgroundColor = new Setter();
             // A null brush yields an empty dictionary with no "DataPointStyle" entry.
             if (color == null)
