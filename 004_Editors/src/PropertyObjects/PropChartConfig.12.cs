@@ -24,7 +24,7 @@ namespace Editors.PropertyObjects
         /// <summary>
         /// Non-pie types produce one DataPointSeries per serie that has data. Pie (ChartType index
         /// 1) turns each serie into one slice and returns a single PieSeries. Any exception
-        /// escaping the body returns an empty list and is not logged.
+        /// escaping the body is logged and returns an empty list.
         /// </summary>
         public List<DataPointSeries> GetSeries(int subType, int numberOfDecimals)
         {
@@ -179,6 +179,7 @@ namespace Editors.PropertyObjects
                                         }
                                     }
                                 }
+                                break;
                             }
                             else
                             {
@@ -371,13 +372,21 @@ namespace Editors.PropertyObjects
                                             if (element.Contains("@") && element.Contains('['))
                                             {
                                                 string helperTag = element.Substring(element.IndexOf('[') + 1, element.Length - element.IndexOf('[') - 2);
+                                                Dictionary<TagKey, ITagProperty> aliasValues;
                                                 if (!ViewerTagManager.IsRunning)
                                                 {
-                                                    TagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                    aliasValues = TagManager.GetTagsPropertiesFromTagName(helperTag);
                                                 }
                                                 else
                                                 {
-                                                    ViewerTagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                    aliasValues = ViewerTagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                }
+                                                foreach (var aliasTag in aliasValues)
+                                                {
+                                                    if (!aliasTags.ContainsKey(aliasTag.Key.Name))
+                                                    {
+                                                        aliasTags.Add(aliasTag.Key.Name, aliasTag.Value);
+                                                    }
                                                 }
                                             }
                                             qualifiedtag = string.Concat(string.IsNullOrEmpty(qualifiedtag) ? qualifiedtag : string.Concat(qualifiedtag, "."), element);
@@ -575,13 +584,21 @@ namespace Editors.PropertyObjects
                                                 {
                                                     string helperTag = element.Substring(element.IndexOf('[') + 1, element.Length - element.IndexOf('[') - 2);
                                                     ViewerTagManager.GetTagValues(helperTag, "").ToList();
+                                                    Dictionary<TagKey, ITagProperty> aliasValues;
                                                     if (!ViewerTagManager.IsRunning)
                                                     {
-                                                        TagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                        aliasValues = TagManager.GetTagsPropertiesFromTagName(helperTag);
                                                     }
                                                     else
                                                     {
-                                                        ViewerTagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                        aliasValues = ViewerTagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                    }
+                                                    foreach (var aliasTag in aliasValues)
+                                                    {
+                                                        if (!aliasTags.ContainsKey(aliasTag.Key.Name))
+                                                        {
+                                                            aliasTags.Add(aliasTag.Key.Name, aliasTag.Value);
+                                                        }
                                                     }
                                                 }
                                                 qualifiedtag = string.Concat(string.IsNullOrEmpty(qualifiedtag) ? qualifiedtag : string.Concat(qualifiedtag, "."), element);
@@ -690,13 +707,21 @@ namespace Editors.PropertyObjects
                                                         if (element.Contains("@") && element.Contains('['))
                                                         {
                                                             string helperTag = element.Substring(element.IndexOf('[') + 1, element.Length - element.IndexOf('[') - 2);
+                                                            Dictionary<TagKey, ITagProperty> aliasValues;
                                                             if (!ViewerTagManager.IsRunning)
                                                             {
-                                                                TagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                                aliasValues = TagManager.GetTagsPropertiesFromTagName(helperTag);
                                                             }
                                                             else
                                                             {
-                                                                ViewerTagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                                aliasValues = ViewerTagManager.GetTagsPropertiesFromTagName(helperTag);
+                                                            }
+                                                            foreach (var aliasTag in aliasValues)
+                                                            {
+                                                                if (!aliasTags.ContainsKey(aliasTag.Key.Name))
+                                                                {
+                                                                    aliasTags.Add(aliasTag.Key.Name, aliasTag.Value);
+                                                                }
                                                             }
                                                         }
                                                         qualifiedtag = string.Concat(string.IsNullOrEmpty(qualifiedtag) ? qualifiedtag : string.Concat(qualifiedtag, "."), element);
@@ -756,7 +781,7 @@ namespace Editors.PropertyObjects
                                     dataSeries[i][1] = _CategoriesDate.Length > i ? _CategoriesDate[i] : 0;
                                     try
                                     {
-                                        if (usenumericCategory)
+                                        if (usenumericCategory && ChartType.SelectedIndex != 1)
                                         {
                                             InsertNumericValue(ordereditems, (double)dataSeries[i][0], Convert.ToDouble(dataSeries[i][1]));
                                         }
@@ -924,8 +949,9 @@ namespace Editors.PropertyObjects
                 }
                 return process;
             }
-            catch
+            catch (Exception ex)
             {
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Viewer, ex);
                 return new List<DataPointSeries>();
             }
         }
