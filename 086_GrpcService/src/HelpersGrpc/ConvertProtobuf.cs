@@ -140,7 +140,7 @@ namespace GrpcService.HelpersGrpc
                     if (item.Key != null)
                         itemProto.Key = item.Key.ToString();
                     else
-                        item.Key = "";
+                        itemProto.Key = "";
 
                     if (item.Value != null)
                         itemProto.Value = item.Value.ToString();
@@ -217,9 +217,9 @@ namespace GrpcService.HelpersGrpc
                 if (item.Value != null)
                     changedItem.Value = item.Value.ToString();
 
-                // Protobuf strings are never null, so this check always passes; an empty or
-                // malformed ViewerId makes the Guid constructor throw, and no catch surrounds it.
-                if (item.ViewerId != null)
+                // An empty ViewerId leaves the default; a malformed one makes the Guid constructor
+                // throw, and no catch surrounds it.
+                if (!string.IsNullOrEmpty(item.ViewerId))
                     changedItem.ViewerId = new Guid(item.ViewerId.ToString());
 
                 int propertyIndex = item.PropertyIndex;
