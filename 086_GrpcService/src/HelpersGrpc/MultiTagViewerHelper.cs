@@ -44,12 +44,9 @@ namespace GrpcService.HelpersGrpc
                         cursedMTVRows = ConfigsCurse(dataSource, columnItems);      //Generate the new configs 
                         if (MultiTagViewerConfigsDict.ContainsKey(hashCode))
                         {
-                            // The cached list is replaced only when the row count changes. With an
-                            // equal count the older list stays and the new one is dropped.
-                            if (cursedMTVRows.Count != MultiTagViewerConfigsDict[hashCode].Count)
-                            {
-                                MultiTagViewerConfigsDict[hashCode] = cursedMTVRows;        //Placed in cache
-                            }
+                            // The cached list is always replaced, so later pages slice the list
+                            // this page came from.
+                            MultiTagViewerConfigsDict[hashCode] = cursedMTVRows;        //Placed in cache
                         }
                         else
                         {
@@ -161,9 +158,9 @@ namespace GrpcService.HelpersGrpc
             return colms;
         }
         /// <summary>
-        /// The key adds string hash codes, so the same columns in another order give the same key.
-        /// Keys from different inputs can collide and share one cache entry. string.GetHashCode is
-        /// randomized per process on .NET 6, so keys hold only for the life of the process.
+        /// The key combines string hash codes in order, so the same columns in another order give
+        /// another key. string.GetHashCode is randomized per process on .NET 6, so keys hold only
+        /// for the life of the process.
         /// </summary>
         private static int GetDictKey(object dataSource, object columnsPaths)
         {
@@ -175,8 +172,8 @@ namespace GrpcService.HelpersGrpc
             {
                 string strTemp = tempColumnsPaths[i];
 
-                // The sum may overflow. This is unchecked int arithmetic and wraps around.
-                xorResult += strTemp.GetHashCode();
+                // This may overflow. This is unchecked int arithmetic and wraps around.
+                xorResult = unchecked(xorResult * 31 + strTemp.GetHashCode());
             }
 
             return xorResult;
@@ -208,23 +205,25 @@ namespace GrpcService.HelpersGrpc
         {
             List<MultiTagViewerRowConfig> MultiTagViewerConfigs = new List<MultiTagViewerRowConfig>();
             List<List<ITagProperty>> properties = new List<List<ITagProperty>>();
+            List<int> slots = new List<int>();
 
-            foreach (var column in columns)
+            for (int slot = 0; slot < columns.Count; slot++)
             {
-                List<ITagProperty> lst = GetColumnProperties(prefix, column.Path, instance);
-                // Columns that resolve to no properties are skipped, so index c in ColumnsTagPath
-                // can differ from the column's place in columnPaths.
+                List<ITagProperty> lst = GetColumnProperties(prefix, columns[slot].Path, instance);
+                // Columns that resolve to no properties are skipped; each kept column keeps the
+                // slot of its place in columnPaths.
                 if (lst.Count > 0)
                 {
                     properties.Add(new List<ITagProperty>(lst));
+                    slots.Add(slot);
                 }
             }
 
             if (properties.Count > 0)
             {
 
-                // The first column with properties sets the row count. Every other column is read
-                // at the same index and must have at least as many entries.
+                // The first column with properties sets the row count. A shorter column leaves its
+                // cells empty for the remaining rows.
                 for (int idx = 0; idx < properties[0].Count; idx++)
                 {
                     MultiTagViewerConfigs.Add(new MultiTagViewerRowConfig(idx, columns.Count));
@@ -232,6 +231,8 @@ namespace GrpcService.HelpersGrpc
                     for (int c = 0; c < properties.Count; c++)
                     {
                         List<ITagProperty> row = properties[c];
+                        if (idx >= row.Count)
+                            continue;
                         string propName = (string)((ITag)row[idx].Tag).Name.Value;
 
                         // Backslashes become '/', so only the text after the last separator is
@@ -243,7 +244,7 @@ namespace GrpcService.HelpersGrpc
                         }
 
                         // Each cell is stored as "name;index", for example "Speed;3".
-                        MultiTagViewerConfigs[idx].ColumnsTagPath[c] = propName + ";" + row[idx].Index.ToString();
+                        MultiTagViewerConfigs[idx].ColumnsTagPath[slots[c]] = propName + ";" + row[idx].Index.ToString();
                     }
                 }
             }
@@ -256,14 +257,13 @@ namespace GrpcService.HelpersGrpc
 
             if (instance == null)
             {
-                return null;
+                return linq;
             }
 
-            // Null is returned for an empty path or a null instance. The caller dereferences the
-            // result without a check.
+            // An empty list is returned for an empty path or a null instance.
             if (string.IsNullOrEmpty((string)requiredPath))
             {
-                return null;
+                return linq;
             }
 
             var idx = ((string)requiredPath).IndexOf('.');
