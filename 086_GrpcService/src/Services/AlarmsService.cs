@@ -690,7 +690,10 @@ namespace GrpcService.Services
                 Serializer.Serialize<List<AlarmConfigItem>>(ms, items);
 
                 ms.Seek(0, SeekOrigin.Begin);
-                _memoryStreamGetAlarmsConfigItems.Add(id, ms);
+                lock (_memoryStreamGetAlarmsConfigItems)
+                {
+                    _memoryStreamGetAlarmsConfigItems.Add(id, ms);
+                }
             }
             catch
             {
@@ -721,14 +724,17 @@ namespace GrpcService.Services
 
         public override Task<FinalizeGetAlarmConfigurationItemsReply> FinalizeGetAlarmConfigurationItems(FinalizeGetAlarmConfigurationItemsRequest request, ServerCallContext context)
         {
-            if (_memoryStreamGetAlarmsConfigItems.ContainsKey(request.Id))
+            lock (_memoryStreamGetAlarmsConfigItems)
             {
-                MemoryStream ms = _memoryStreamGetAlarmsConfigItems[request.Id];
-                ms.Flush();
-                ms.Close();
-                ms.Dispose();
-                ms = null;
-                _memoryStreamGetAlarmsConfigItems.Remove(request.Id);
+                if (_memoryStreamGetAlarmsConfigItems.ContainsKey(request.Id))
+                {
+                    MemoryStream ms = _memoryStreamGetAlarmsConfigItems[request.Id];
+                    ms.Flush();
+                    ms.Close();
+                    ms.Dispose();
+                    ms = null;
+                    _memoryStreamGetAlarmsConfigItems.Remove(request.Id);
+                }
             }
             return Task.FromResult(new FinalizeGetAlarmConfigurationItemsReply { });
         }
@@ -742,15 +748,18 @@ namespace GrpcService.Services
             if (_memoryStreamGetAlarmsConfigItems == null)
                 return null;
 
-            if (_memoryStreamGetAlarmsConfigItems.TryGetValue(id, out ms))
+            lock (_memoryStreamGetAlarmsConfigItems)
             {
-                buffer = new byte[1024 * 16];
-                numItems = ms.Read(buffer, 2, buffer.Length - 2);
-                if (numItems <= 0) return null;
+                if (_memoryStreamGetAlarmsConfigItems.TryGetValue(id, out ms))
+                {
+                    buffer = new byte[1024 * 16];
+                    numItems = ms.Read(buffer, 2, buffer.Length - 2);
+                    if (numItems <= 0) return null;
 
-                buffer[0] = (byte)((numItems & 0xff00) >> 8);
-                buffer[1] = (byte)(numItems & 0xff);
-                return buffer;
+                    buffer[0] = (byte)((numItems & 0xff00) >> 8);
+                    buffer[1] = (byte)(numItems & 0xff);
+                    return buffer;
+                }
             }
 
             return null;
