@@ -24,6 +24,10 @@ namespace GrpcService.Services
         /// locks on this dictionary.
         /// </summary>
         private static Dictionary<string, RuntimeCommandsEnum> connectedRuntimes = new Dictionary<string, RuntimeCommandsEnum>();
+        /// <summary>
+        /// The stream that currently owns each id's slot in connectedRuntimes.
+        /// </summary>
+        private static Dictionary<string, object> connectedRuntimeOwners = new Dictionary<string, object>();
 
         #endregion
         #region Public properties
@@ -98,6 +102,7 @@ namespace GrpcService.Services
         {
             RuntimeCommandsEnum command = RuntimeCommandsEnum.None;
             String id = null;
+            object owner = new object();
             try
             {
                 id = request.Id;
@@ -117,6 +122,7 @@ namespace GrpcService.Services
                     {
                         connectedRuntimes[id] = RuntimeCommandsEnum.None;
                     }
+                    connectedRuntimeOwners[id] = owner;
                 }
 
                 while (!context.CancellationToken.IsCancellationRequested)
@@ -140,13 +146,13 @@ namespace GrpcService.Services
                         }
                     }
 
-                    // A command queued between the read and this reset is overwritten with None
-                    // and never sent.
+                    // The reset keeps a command queued between the read and the reset.
                     if (command != RuntimeCommandsEnum.None)
                     {
                         lock (connectedRuntimes)
                         {
-                            connectedRuntimes[id] = RuntimeCommandsEnum.None;
+                            if (connectedRuntimes.TryGetValue(id, out RuntimeCommandsEnum current) && current == command)
+                                connectedRuntimes[id] = RuntimeCommandsEnum.None;
                         }
 
                         var response = new CheckCommandsFromRuntimeStreamReply()
@@ -172,9 +178,11 @@ namespace GrpcService.Services
                 lock (connectedRuntimes)
                 {
                     // On cancellation or any error, the id's slot is removed, so later commands
-                    // for it are dropped by ExecuteCommandEvent until the runtime reconnects.
-                    if (connectedRuntimes.ContainsKey(id))
+                    // for it are dropped by ExecuteCommandEvent until the runtime reconnects. A
+                    // newer stream for the same id keeps its slot.
+                    if (connectedRuntimeOwners.TryGetValue(id, out object currentOwner) && currentOwner == owner)
                     {
+                        connectedRuntimeOwners.Remove(id);
                         connectedRuntimes.Remove(id);
                     }
                 }
