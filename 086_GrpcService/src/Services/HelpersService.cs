@@ -263,10 +263,14 @@ namespace GrpcService.Services
                 var cancellationToken = context.CancellationToken;
                 while (!cancellationToken.IsCancellationRequested)
                 {
-                    // Reads without taking the lock; a reload that sets the flag between this read
-                    // and the reset below is still sent, because the reset happens before the file
-                    // is read.
-                    if (_projectSettingsCheck.TryGetValue(projectIdentifier, out bool hasOrder) && hasOrder)
+                    // A reload that sets the flag between this read and the reset below is still
+                    // sent, because the reset happens before the file is read.
+                    bool hasOrder;
+                    lock (_projectSettingsCheck)
+                    {
+                        _projectSettingsCheck.TryGetValue(projectIdentifier, out hasOrder);
+                    }
+                    if (hasOrder)
                     {
                         byte[] file;
                         CheckProjectSettingsChangedStreamReply result;
@@ -309,8 +313,13 @@ namespace GrpcService.Services
                     cancellationToken = context.CancellationToken;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (!context.CancellationToken.IsCancellationRequested)
+                {
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.GrpcService, ex.Message);
+                    throw;
+                }
             }
             finally
             {
