@@ -115,9 +115,9 @@ namespace GrpcService.Services
 
                 hasInitialized = true;
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                _logger.LogError(ex, "InitializeGetTagHistory failed for tag {TagName}", request.TagName);
             }
 
             return Task.FromResult(new InitializeGetTagHistoryReply
@@ -181,9 +181,12 @@ namespace GrpcService.Services
 
                 hasInitialized = true;
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                _logger.LogError(ex, "InitializeGetTagsHistory failed");
+                _receivedMemoryStreamGetTagsHistoryBase?.Dispose();
+                _receivedMemoryStreamGetTagsHistoryBase = null!;
+                _receivedBytesGetTagsHistoryBase = null!;
             }
 
             return Task.FromResult(new InitializeGetTagsHistoryReply
