@@ -163,9 +163,12 @@ public class LoggerService : GrpcProto.Protos.Logger.LoggerBase
 
             while (!context.CancellationToken.IsCancellationRequested)
             {
-                // Read without the lock, so a flag set between this check and the reset below is
-                // cleared and one update can be skipped.
-                if (loggerChangedToken.TryGetValue(id, out var tmp) && tmp)
+                bool tmp;
+                lock (loggerChangedToken)
+                {
+                    tmp = loggerChangedToken.TryGetValue(id, out var value) && value;
+                }
+                if (tmp)
                 {
                     lock (loggerChangedToken)
                     {
