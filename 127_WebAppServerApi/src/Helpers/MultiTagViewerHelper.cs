@@ -40,8 +40,8 @@ namespace WebAppServerApi.Helpers
                 columns.Add(item);
             }
 
-            // The key is the sum of the data source hash and each column path hash, so the same
-            // set of paths in a different order maps to the same cache entry.
+            // The key combines the data source hash and each column path hash in order, so the
+            // same paths in a different order map to another cache entry.
             int key = HashCodeFromArgs(dataSource, columnPaths);
             List<MultiTagViewerRowConfig>? rowsConfig = null;
             MultiTagViewerConfig? mtvConfig = null;
@@ -55,13 +55,13 @@ namespace WebAppServerApi.Helpers
                     // live tags and refreshes the cache.
                     if (lastIndex == 0) {
                         rowsConfig = ComputeRowConfig(dataSource, columns, configUseCount, configStartIndex, configCount);
-                        // An existing entry is replaced only when the new row count differs, so a
-                        // recomputation with the same count keeps the older cached list.
+                        // An existing entry is always replaced, so later pages are cut from the
+                        // rows this page came from.
                         if (mtvConfigCache.ContainsKey(key) == false)
                         {
                             mtvConfigCache.Add(key, rowsConfig);
                         } 
-                        else if (rowsConfig.Count != mtvConfigCache[key].Count)
+                        else
                         {
                             mtvConfigCache[key] = rowsConfig;
                         }
@@ -151,12 +151,15 @@ namespace WebAppServerApi.Helpers
             List<MultiTagViewerRowConfig> rowConfig = new List<MultiTagViewerRowConfig>();
 
             List<List<ITagProperty>> columnJoins = new List<List<ITagProperty>>();
-            foreach (var column in columns)
+            List<int> columnSlots = new List<int>();
+            for (int slot = 0; slot < columns.Count; slot++)
             {
-                List<ITagProperty> columnListTags = GetColumnTags(dataSource, column.Path, sourceTag);
+                List<ITagProperty> columnListTags = GetColumnTags(dataSource, columns[slot].Path, sourceTag);
+                // A column with no tags is skipped; each kept column keeps the slot of its path.
                 if (columnListTags.Count > 0)
                 {
                     columnJoins.Add(new List<ITagProperty>(columnListTags));
+                    columnSlots.Add(slot);
                 }
             }
 
@@ -164,9 +167,8 @@ namespace WebAppServerApi.Helpers
             {
                 // loop over the path in the first column list
                 int start = configStartIndex;
-                // Row count is taken from the first column that resolved to at least one tag. Any
-                // other column must have at least as many entries, or indexing it by topIndex
-                // fails.
+                // Row count is taken from the first column that resolved to at least one tag. A
+                // shorter column leaves its cells empty for the remaining rows.
                 int end = columnJoins[0].Count;
                 if (configUseCount) 
                 { 
@@ -183,6 +185,8 @@ namespace WebAppServerApi.Helpers
                     for (int columnIndex = 0; columnIndex < columnJoins.Count; columnIndex++)
                     {
                         List<ITagProperty> columnJoin = columnJoins[columnIndex];
+                        if (topIndex >= columnJoin.Count)
+                            continue;
                         // Only the last segment of the tag name is kept, after backslashes are
                         // turned into slashes and spaces are removed. Example: "A\B C" becomes
                         // "BC".
@@ -197,7 +201,7 @@ namespace WebAppServerApi.Helpers
                         // The entry has the form "name;index". The index is read at topIndex minus
                         // configStartIndex while the name is read at topIndex, so the two match
                         // only when the start is zero.
-                        rowConfig[topIndex - configStartIndex].ColumnsTagPath[columnIndex] = tgPath + ";" + columnJoin[topIndex - configStartIndex].Index.ToString();
+                        rowConfig[topIndex - configStartIndex].ColumnsTagPath[columnSlots[columnIndex]] = tgPath + ";" + columnJoin[topIndex - configStartIndex].Index.ToString();
                     }
                 }
             }
@@ -213,12 +217,11 @@ namespace WebAppServerApi.Helpers
         private static List<ITagProperty> GetColumnTags(object source, object path, object tag)
         {
             List<ITagProperty> resultList = new List<ITagProperty>();
-            // A null tag or an empty path returns null instead of an empty list. Callers that add
-            // the result to a list or read its count then fail on that null.
+            // A null tag or an empty path returns an empty list.
             if (tag == null)
-                return null;
+                return resultList;
             if (string.IsNullOrEmpty((string)path))
-                return null;
+                return resultList;
             int qua_ce_la_separazione = ((string)path).IndexOf('.');
             string mypath = "";
             string rest = "";
@@ -286,7 +289,7 @@ namespace WebAppServerApi.Helpers
         {
             int hash = dataSource.GetHashCode();
             foreach(string p in (string[])columnPaths) {
-                hash += p.GetHashCode();
+                hash = unchecked(hash * 31 + p.GetHashCode());
             }
             return hash;
         }
