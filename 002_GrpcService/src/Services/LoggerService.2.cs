@@ -176,7 +176,12 @@ namespace GrpcService.Services
                     // built from the settings as they are at that moment.
                     while (!context.CancellationToken.IsCancellationRequested)
                     {
-                        if (_OpenedStreams.TryGetValue(id, out bool changed) && changed)
+                        bool changed;
+                        lock (_OpenedStreams)
+                        {
+                            changed = _OpenedStreams.TryGetValue(id, out bool value) && value;
+                        }
+                        if (changed)
                         {
                             // The flag is cleared before the write, so a change that arrives
                             // during the write causes one more push.
