@@ -20,8 +20,8 @@ namespace WebAppServerApi.Helpers
 
         public static ServiceCommonTypes.Tags.MultiTagViewerConfig GenerateMTVRows(string dataSource, string[] columnPaths, int lastIndex, bool configUseCount, int configStartIndex, int configCount)
         {
-            // The key adds the hash codes of the data source and every path, so the same paths in
-            // a different order map to the same cache entry.
+            // The key combines the hash codes of the data source and every path in order, so the
+            // same paths in a different order map to another cache entry.
             var data_sourceHash = GetDataSourceHashCode(dataSource, columnPaths);
 
             List<MultiTagViewerItem> columnItems = new List<MultiTagViewerItem>();
@@ -35,7 +35,7 @@ namespace WebAppServerApi.Helpers
                 {
                     // A nonzero lastIndex means a follow-up batch, so it reads the cached list and
                     // every batch comes from the same row set. Zero starts over: the list is
-                    // rebuilt, and the cache is replaced only when the row count changed.
+                    // rebuilt, and the cache is replaced with it.
                     if (lastIndex != 0)
                     {
                         if (_rowsTable.ContainsKey(data_sourceHash))
@@ -56,7 +56,7 @@ namespace WebAppServerApi.Helpers
                         {
                             _rowsTable.Add(data_sourceHash, newList);
                         }
-                        else if (newList.Count != _rowsTable[data_sourceHash].Count)
+                        else
                         {
                             _rowsTable[data_sourceHash] = newList;
                         }
@@ -141,15 +141,17 @@ namespace WebAppServerApi.Helpers
         {
             var result = new List<ServiceCommonTypes.Tags.MultiTagViewerRowConfig>();
             List<List<ITagProperty>> tagPropertiesColumns = new List<List<ITagProperty>>();
-            foreach (MultiTagViewerItem item in columnItems)
+            List<int> columnSlots = new List<int>();
+            for (int slot = 0; slot < columnItems.Count; slot++)
             {
                 List<ITagProperty> tagPropertys;
-                tagPropertys = tryGetTagProperties(dataSource, item.Path, data);
-                // Columns that resolve to no properties are not added, so j counts only resolved
-                // columns.
+                tagPropertys = tryGetTagProperties(dataSource, columnItems[slot].Path, data);
+                // Columns that resolve to no properties are not added; each resolved column keeps
+                // the slot of its item.
                 if (tagPropertys.Count > 0)
                 {
                     tagPropertiesColumns.Add(new List<ITagProperty>(tagPropertys));
+                    columnSlots.Add(slot);
                 }
             }
 
@@ -173,6 +175,8 @@ namespace WebAppServerApi.Helpers
                     for (int j = 0; j < tagPropertiesColumns.Count; j++)
                     {
                         List<ITagProperty> tagPropertys = tagPropertiesColumns[j];
+                        if (i >= tagPropertys.Count)
+                            continue;
                         string path = (string)((ITag)tagPropertys[i].Tag).Name.Value;
                         // Each cell holds the last path segment with spaces removed, then ";" and
                         // the property index. For example, "Area\Pump 1" with index 3 becomes
@@ -186,7 +190,7 @@ namespace WebAppServerApi.Helpers
                         {
                             path = path.Replace(" ", "");
                         }
-                        result[i - index_start].ColumnsTagPath[j] = path + ";" + tagPropertys[i].Index.ToString();
+                        result[i - index_start].ColumnsTagPath[columnSlots[j]] = path + ";" + tagPropertys[i].Index.ToString();
                         path = null;
                     }
                 }
@@ -197,12 +201,12 @@ namespace WebAppServerApi.Helpers
         private static List<ITagProperty> tryGetTagProperties(object dataSource, object path, object data)
         {
             List<ITagProperty> tagProperty = new List<ITagProperty>();
-            // Null data or an empty path returns null, not an empty list.
+            // Null data or an empty path returns an empty list.
             if (data == null)
-                return null;
+                return tagProperty;
 
             if (string.IsNullOrEmpty((string)path))
-                return null;
+                return tagProperty;
 
 
             // The path is split at the first '.'. A vector does not use up a segment: the whole
@@ -275,7 +279,7 @@ namespace WebAppServerApi.Helpers
                 for (int i = 0; i < items.Length; i++)
                 {
                     var item = items[i];
-                    itemsCode += item.GetHashCode();
+                    itemsCode = itemsCode * 31 + item.GetHashCode();
                 }
 
                 return itemsCode;
