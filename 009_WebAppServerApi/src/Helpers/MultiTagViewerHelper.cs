@@ -34,7 +34,7 @@ namespace WebAppServerApi.Helpers
             }
 
             List<MultiTagViewerRowConfig> rows = null;
-            // Hash codes are summed, so the same paths in any order give the same key.
+            // Hash codes are combined in order, so the same paths in another order give another key.
             int progIndex = GetCacheKey(dataSource, columnPaths);
 
             long byteSize = 0;
@@ -52,10 +52,8 @@ namespace WebAppServerApi.Helpers
 
                     if (cachedRows.ContainsKey(progIndex))
                     {
-                        // With an unchanged row count the earlier list stays cached, while this
-                        // call still returns the freshly built rows.
-                        if (rows.Count != cachedRows[progIndex].Count)
-                            cachedRows[progIndex] = rows;
+                        // The cached list is always replaced with the freshly built rows.
+                        cachedRows[progIndex] = rows;
                     }
                     else
                     {
@@ -141,25 +139,26 @@ namespace WebAppServerApi.Helpers
         {
             List<MultiTagViewerRowConfig> rows = new List<MultiTagViewerRowConfig>();
             List<List<ITagProperty>> properties = new List<List<ITagProperty>>();
+            List<int> slots = new List<int>();
 
-            foreach (MultiTagViewerItem multiTagViewerItem in columnsPath)
+            for (int slot = 0; slot < columnsPath.Count; slot++)
             {
-                List<ITagProperty> iTagPropertyList = GetTagProperties(tagColumnPath, multiTagViewerItem.Path, value);
+                List<ITagProperty> iTagPropertyList = GetTagProperties(tagColumnPath, columnsPath[slot].Path, value);
 
-                // Columns without properties are dropped, so cell j belongs to the j-th column
-                // that produced properties, which need not be columnPaths[j].
+                // Columns without properties are dropped; each kept column keeps the slot of its
+                // place in columnPaths.
                 if (iTagPropertyList.Count > 0)
                 {
                     properties.Add(new List<ITagProperty>(iTagPropertyList));
+                    slots.Add(slot);
                 }
             }
 
             if (properties.Count > 0)
             {
                 int startProp = startIndex;
-                // The row range comes from the first column's property count, and every other
-                // column is read at the same index i, so each column needs at least that many
-                // properties.
+                // The row range comes from the first column's property count. A shorter column
+                // leaves its cells empty for the remaining rows.
                 int endProp = properties[0].Count;
                 if (useCount)
                     endProp = Math.Min(endProp, startProp + count);
@@ -174,6 +173,8 @@ namespace WebAppServerApi.Helpers
                     for (int j = 0; j < properties.Count; j++)
                     {
                         List<ITagProperty> prop = properties[j];
+                        if (i >= prop.Count)
+                            continue;
 
                         // Each cell holds the last path segment with spaces removed, then the
                         // property index. For example, "Area\Pump 1" with index 3 gives "Pump1;3".
@@ -190,7 +191,7 @@ namespace WebAppServerApi.Helpers
                             tagPath = tagPath.Replace(" ", "");
                         }
 
-                        rows[i - startProp].ColumnsTagPath[j] = tagPath + ";" + prop[i].Index;
+                        rows[i - startProp].ColumnsTagPath[slots[j]] = tagPath + ";" + prop[i].Index;
                         tagPath = null;
                     }
                 }
@@ -204,10 +205,10 @@ namespace WebAppServerApi.Helpers
             List<ITagProperty> tagProperties = new List<ITagProperty>();
 
             if (value == null)
-                return null;
+                return tagProperties;
 
             if (string.IsNullOrEmpty((string)propertyName))
-                return null;
+                return tagProperties;
 
             // The path splits at the first dot. The head selects the tag or property at this
             // level, and the rest goes down a level. Vector elements get the full path unchanged.
@@ -274,7 +275,7 @@ namespace WebAppServerApi.Helpers
             for (int i = 0; i < value.Length; i++)
             {
                 var prop = value[i];
-                hash += prop.GetHashCode();
+                hash = hash * 31 + prop.GetHashCode();
             }
 
             return hash;
