@@ -57,5 +57,14 @@ namespace Suite.Tests
             Assert.Equal(new[] { "Level" }, tags.GetTagsFromGroup("Pumps", true));
             return Task.CompletedTask;
         }));
+
+        // A client that writes tag values without a viewer id (the field left empty) gets the service's answer.
+        [Fact]
+        public Task Tags_SetTags_WithoutViewerId_IsAnswered() => WithServer(() =>
+        {
+            var client = new GrpcProto.Protos.Tags.TagsClient(Kernel.Helpers.GrpcCertificateHelper.CreateGrpcChannel());
+            Assert.NotNull(client.SetTags(new GrpcProto.Protos.SetTagsRequest { Items = { new GrpcProto.Protos.ChangedItemProto { Key = "LEVEL", Value = "5" } } }));
+            return Task.CompletedTask;
+        });
     }
 }
