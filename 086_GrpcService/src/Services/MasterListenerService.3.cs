@@ -19,11 +19,12 @@ namespace GrpcService.Services
 
         private static Dictionary<string, List<HistoryItem>> InvokeGetDiscrepantHistory(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (OnGetDiscrepantHistory != null)
+            GetDiscrepantHistoryHandler handler = OnGetDiscrepantHistory;
+            if (handler != null)
             {
                 // With several handlers in the list, only the last handler's dictionary is
                 // returned.
-                return OnGetDiscrepantHistory(tags, startDate, endDate);
+                return handler(tags, startDate, endDate);
             }
 
             // Without a registered handler, callers get an empty result rather than null.
@@ -57,7 +58,7 @@ namespace GrpcService.Services
             for (var i = 0; i < delegates.Length; i++)
                 if (delegates[i].Method == handler.Method)
                 {
-                    OnGetDiscrepantHistory -= handler;
+                    OnGetDiscrepantHistory -= (GetDiscrepantHistoryHandler)delegates[i];
                 }
         }
 
@@ -67,9 +68,10 @@ namespace GrpcService.Services
 
         private static Dictionary<string, List<AlarmEngItem>> InvokeGetDiscrepantAlarm(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (OnGetDiscrepantAlarm != null)
+            GetDiscrepantAlarmHandler handler = OnGetDiscrepantAlarm;
+            if (handler != null)
             {
-                return OnGetDiscrepantAlarm(tags, startDate, endDate);
+                return handler(tags, startDate, endDate);
             }
 
             return new Dictionary<string, List<AlarmEngItem>>();
@@ -96,7 +98,7 @@ namespace GrpcService.Services
             for (var i = 0; i < delegates.Length; i++)
                 if (delegates[i].Method == handler.Method)
                 {
-                    OnGetDiscrepantAlarm -= handler;
+                    OnGetDiscrepantAlarm -= (GetDiscrepantAlarmHandler)delegates[i];
                 }
         }
         
@@ -106,10 +108,11 @@ namespace GrpcService.Services
 
         private static List<EventEngItem> InvokeGetDiscrepantEvent(List<string> tags, DateTime startDate, DateTime endDate)
         {
-            if (OnGetDiscrepantEvent != null)
+            GetDiscrepantEventHandler handler = OnGetDiscrepantEvent;
+            if (handler != null)
             {
                 // The tag list is not passed on; events are looked up by time range alone.
-                return OnGetDiscrepantEvent(startDate, endDate);
+                return handler(startDate, endDate);
             }
 
             return new List<EventEngItem>();
@@ -136,7 +139,7 @@ namespace GrpcService.Services
             for (var i = 0; i < delegates.Length; i++)
                 if (delegates[i].Method == handler.Method)
                 {
-                    OnGetDiscrepantEvent -= handler;
+                    OnGetDiscrepantEvent -= (GetDiscrepantEventHandler)delegates[i];
                 }
         }
         
@@ -192,9 +195,8 @@ namespace GrpcService.Services
             // parse, so the reply then reports that zero instant, converted to UTC.
             var sDate = new DateTime(0);
 
-            // Any exception, including a missing ActivatedTime tag reaching the reset below, is
-            // swallowed so that the caller always gets a reply carrying the activated time read so
-            // far.
+            // Any exception is swallowed so that the caller always gets a reply carrying the
+            // activated time read so far.
             try
             {
                 // Get activated time
@@ -216,7 +218,8 @@ namespace GrpcService.Services
                 StopSessions();
 
                 // Clear activated time
-                aTag.Value.Value = new DateTime(0);
+                if (aTag != null)
+                    aTag.Value.Value = new DateTime(0);
             }
             catch
             {
