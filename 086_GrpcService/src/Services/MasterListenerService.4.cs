@@ -431,7 +431,7 @@ namespace GrpcService.Services
 				}
 
 				string fileName = "";
-				if (System.IO.Path.GetExtension(request.FileName).ToUpper().Equals("." + "HF".ToUpper()))
+				if (System.IO.Path.GetExtension(request.FileName).ToUpper().Equals("." + "HF".ToUpper()) && IsInsideFolder(historyPath, System.IO.Path.Combine(historyPath, request.FileName + "_redundancy")))
 				{
 					fileName = System.IO.Path.Combine(historyPath, request.FileName + "_redundancy");
 
@@ -442,9 +442,15 @@ namespace GrpcService.Services
 
 					byte[] bytes = request.FileContent.ToByteArray();
 					var filestream = new System.IO.FileStream(fileName, System.IO.FileMode.Append);
-					filestream.Write(bytes, 0, bytes.Length);
-					filestream.Close();
-					filestream.Dispose();
+					try
+					{
+						filestream.Write(bytes, 0, bytes.Length);
+					}
+					finally
+					{
+						filestream.Close();
+						filestream.Dispose();
+					}
 					filestream = null;
 				}
 				else
@@ -457,10 +463,18 @@ namespace GrpcService.Services
 				hasUploaded = false;
 			}
 
-			Kernel.Helpers.RedundancyHelper.HasHFFileToProcess = true;
+			if (hasUploaded)
+				Kernel.Helpers.RedundancyHelper.HasHFFileToProcess = true;
 
 
 			return System.Threading.Tasks.Task.FromResult(new UploadHistoryFileReply { HasUploaded = hasUploaded });
+		}
+
+		// A path made from a name the peer sends is used only when it stays inside the given folder.
+		private static bool IsInsideFolder(string folder, string path)
+		{
+			string root = System.IO.Path.GetFullPath(folder).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+			return System.IO.Path.GetFullPath(path).StartsWith(root, StringComparison.Ordinal);
 		}
 
 		/// <inheritdoc/>
