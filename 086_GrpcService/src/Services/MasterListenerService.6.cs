@@ -47,9 +47,13 @@ namespace GrpcService.Services
                 if (!earliestTimestamp.HasValue || (earliestTimestamp.Value > time))
                     earliestTimestamp = time;
             }
-            // An empty request leaves earliestTimestamp null, so .Value throws
-            // InvalidOperationException and no reply is written. The ticks carry no Kind, so
-            // ToLocalTime treats them as UTC and shifts them to local time.
+            // An empty request leaves earliestTimestamp null: an empty reply is written. The ticks
+            // carry no Kind, so ToLocalTime treats them as UTC and shifts them to local time.
+            if (!earliestTimestamp.HasValue)
+            {
+                await responseStream.WriteAsync(new DownloadAlarmFilesReply());
+                return;
+            }
             var dict = InvokeGetDiscrepantAlarm(nameList, earliestTimestamp.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
             var dict2 = new Dictionary<string, AlarmEngItem[]>();
             foreach (var item in dict)
@@ -76,6 +80,11 @@ namespace GrpcService.Services
 
             // The start time is converted the same way as for alarms. DateTime.Now is already
             // local, so ToLocalTime leaves it unchanged.
+            if (!earliestTimestamp.HasValue)
+            {
+                await responseStream.WriteAsync(new DownloadEventFilesReply());
+                return;
+            }
             var items = InvokeGetDiscrepantEvent(list, earliestTimestamp.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
 
             await responseStream.WriteAsync(new DownloadEventFilesReply()
