@@ -49,8 +49,13 @@ namespace GrpcService.Services {
                     startDate = fileDate;
             }
 
-            // startDate is only set inside the loop, so an empty map leaves it null and .Value
-            // throws here.
+            // startDate is only set inside the loop, so an empty map leaves it null: an empty reply
+            // is written.
+            if (!startDate.HasValue)
+            {
+                await responseStream.WriteAsync(new DownloadHistoryFilesReply());
+                return;
+            }
             Dictionary<string, List<HistoryItem>> donwloadHistorys = InvokeGetDiscrepantHistory(tagNames,
                 startDate.Value.ToLocalTime(), DateTime.Now.ToLocalTime());
 
