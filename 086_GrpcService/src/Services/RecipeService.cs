@@ -136,6 +136,7 @@ namespace GrpcService.Services {
             } catch (Exception ex) {
 
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
 
             return Task.FromResult(new GetRecipeTagsReply { Tags = { recipeTags } });
@@ -147,6 +148,7 @@ namespace GrpcService.Services {
             } catch (Exception ex) {
 
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
 
             return Task.FromResult(new AppendTagsToRecipeReply());
@@ -158,6 +160,7 @@ namespace GrpcService.Services {
             } catch (Exception ex) {
 
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
 
             return Task.FromResult(new RemoveTagsFromRecipeReply());
@@ -169,6 +172,7 @@ namespace GrpcService.Services {
             } catch (Exception ex) {
 
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Recipe, ex);
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
 
             return Task.FromResult(new ReplaceTagsFromRecipeReply());
