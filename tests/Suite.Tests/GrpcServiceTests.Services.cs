@@ -288,6 +288,18 @@ namespace Suite.Tests
             return Task.CompletedTask;
         }));
 
+        // The alarm and event file chunks a master uploads land in the standby's alarms folder, and the replies say so.
+        [Fact]
+        public Task MasterListener_UploadAlarmAndEventFiles_AnswerUploaded() => WithServer(() =>
+        {
+            var master = new MasterListenerClientHelper("localhost", SmartViewPorts.GrpcServerPort);
+            Assert.True(master.UploadAlarmHistoryFile("Demo", "Area1.ALR", new byte[] { 1, 2, 3 }));
+            Assert.True(master.UploadEventHistoryFile("Demo", "Area1.EV", new byte[] { 4, 5 }));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(Paths.AlarmsPath, "Area1.ALR_redundancy")));
+            Assert.Equal(new byte[] { 4, 5 }, File.ReadAllBytes(Path.Combine(Paths.AlarmsPath, "Area1.EV_redundancy")));
+            return Task.CompletedTask;
+        });
+
         #endregion
     }
 }
