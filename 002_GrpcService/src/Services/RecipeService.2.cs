@@ -297,6 +297,7 @@ namespace GrpcService.Services
       catch (Exception ex)
       {
         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.RecipeEditor, ex);
+        throw new RpcException(new Status(StatusCode.Internal, ex.Message));
       }
 
       return Task.FromResult(new GetRecipeTagsReply()
@@ -320,6 +321,7 @@ namespace GrpcService.Services
       catch (Exception ex)
       {
         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.RecipeEditor, ex);
+        throw new RpcException(new Status(StatusCode.Internal, ex.Message));
       }
 
       return Task.FromResult(new AppendTagsToRecipeReply()); ;
@@ -340,6 +342,7 @@ namespace GrpcService.Services
       catch (Exception ex)
       {
         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.RecipeEditor, ex);
+        throw new RpcException(new Status(StatusCode.Internal, ex.Message));
       }
 
       return Task.FromResult(new RemoveTagsFromRecipeReply()); ;
@@ -360,6 +363,7 @@ namespace GrpcService.Services
       catch (Exception ex)
       {
         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.RecipeEditor, ex);
+        throw new RpcException(new Status(StatusCode.Internal, ex.Message));
       }
 
       return Task.FromResult(new ReplaceTagsFromRecipeReply()); ;
