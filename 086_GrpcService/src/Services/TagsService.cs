@@ -25,6 +25,7 @@ namespace GrpcService.Services
     {
         private readonly ILogger<TagsService> _logger;
         private static bool _feederSavedHandlersAdded = false;
+        private static readonly object _handlersLock = new object();
         private static readonly Dictionary<string, List<StateInfoWithTypeServer>> _stateInfoWithTypeServers = new Dictionary<string, List<StateInfoWithTypeServer>>();
         private static readonly List<string> _tagManagerForCommunicationChangedEvents = new List<string>();
         private static MemoryStream _feederItemsStream;
@@ -72,12 +73,15 @@ namespace GrpcService.Services
 
                 // The static flag makes sure the engine and manager handlers are registered once
                 // per process, not once per service instance.
-                if (!_feederSavedHandlersAdded)
+                lock (_handlersLock)
                 {
-                    _tagsEngine.RegisterOnReceiveSetEventEvent(new TagsEngine.OnReceiveSetEventHandler(TagReceivedSetEvent));
-                    Kernel.Tag.TagManager.RegisterCommunicationChangedEvent(new TagManager.CommunicationChanged(TagManager_OnCommunicationChanged));
-                    Kernel.Tag.TagManager.RegisterRemoveEventSubscribeEvent(new TagManager.RemoveEventSubscribe(RemoveEventReply));
-                    _feederSavedHandlersAdded = true;
+                    if (!_feederSavedHandlersAdded)
+                    {
+                        _tagsEngine.RegisterOnReceiveSetEventEvent(new TagsEngine.OnReceiveSetEventHandler(TagReceivedSetEvent));
+                        Kernel.Tag.TagManager.RegisterCommunicationChangedEvent(new TagManager.CommunicationChanged(TagManager_OnCommunicationChanged));
+                        Kernel.Tag.TagManager.RegisterRemoveEventSubscribeEvent(new TagManager.RemoveEventSubscribe(RemoveEventReply));
+                        _feederSavedHandlersAdded = true;
+                    }
                 }
             }
         }
