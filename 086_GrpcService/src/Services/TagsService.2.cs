@@ -222,8 +222,7 @@ namespace GrpcService.Services
         }
 
         /// <summary>
-        /// A failure anywhere in the query is swallowed, so the client gets an empty list that
-        /// looks the same as "no tags match".
+        /// A failure anywhere in the query is passed on to the client as an error.
         /// </summary>
         public override Task<GetAllAlarmedTagsReply> GetAllAlarmedTags(GetAllAlarmedTagsRequest request, ServerCallContext context)
         {
@@ -239,7 +238,7 @@ namespace GrpcService.Services
                 var startDate = request.StartDate is not null ? request.StartDate.ToDateTime().ToLocalTime() : (DateTime?)null;
                 tagNames = TagManager.GetAllAlarmedTags(startDate, alarmTypes, request.State);
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
 
             // The collection initializer appends the list to the repeated field. It does not
             // replace the field.
@@ -256,7 +255,7 @@ namespace GrpcService.Services
                 var startDate = request.StartDate is not null ? request.StartDate.ToDateTime().ToLocalTime() : (DateTime?)null;
                 tagNames = TagManager.GetAllAcknowledgedTags(startDate, alarmTypes, request.State);
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
 
             GetAllAcknowledgedTagsReply reply = new() { TagNames = { tagNames } };
             return Task.FromResult(reply);
@@ -271,7 +270,7 @@ namespace GrpcService.Services
                 var startDate = request.StartDate is not null ? request.StartDate.ToDateTime().ToLocalTime() : (DateTime?)null;
                 tagNames = TagManager.GetAllNormalizedTags(startDate, alarmTypes, request.State);
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
 
             GetAllNormalizedTagsReply reply = new() { TagNames = { tagNames } };
             return Task.FromResult(reply);
@@ -279,7 +278,7 @@ namespace GrpcService.Services
 
         /// <summary>
         /// Counts come from the same query as the matching list handler, so list and count always
-        /// agree. Any failure reports 0.
+        /// agree. Any failure is passed on to the client as an error.
         /// </summary>
         public override Task<GetAlarmedTagsNumberReply> GetAlarmedTagsNumber(GetAlarmedTagsNumberRequest request, ServerCallContext context)
         {
@@ -290,7 +289,7 @@ namespace GrpcService.Services
                 var startDate = request.StartDate is not null ? request.StartDate.ToDateTime().ToLocalTime() : (DateTime?)null;
                 number = TagManager.GetAllAlarmedTags(startDate, alarmTypes, request.State).Count;
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
 
             GetAlarmedTagsNumberReply reply = new() { Number = number };
             return Task.FromResult(reply);
@@ -305,7 +304,7 @@ namespace GrpcService.Services
                 var startDate = request.StartDate is not null ? request.StartDate.ToDateTime().ToLocalTime() : (DateTime?)null;
                 number = TagManager.GetAllAcknowledgedTags(startDate, alarmTypes, request.State).Count;
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
 
             GetAcknowledgedTagsNumberReply reply = new() { Number = number };
             return Task.FromResult(reply);
@@ -319,13 +318,13 @@ namespace GrpcService.Services
                 var startDate = request.StartDate is not null ? request.StartDate.ToDateTime().ToLocalTime() : (DateTime?)null;
                 number = TagManager.GetAllNormalizedTags(startDate, alarmTypes, request.State).Count;
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
 
             GetNormalizedTagsNumberReply reply = new() { Number = number };
             return Task.FromResult(reply);
         }
         /// <summary>
-        /// On failure the status is the empty string, not an error.
+        /// A failure is passed on to the client as an error.
         /// </summary>
         public override Task<GetTagAlarmStatusReply> GetTagAlarmStatus(GetTagAlarmStatusRequest request, ServerCallContext context)
         {
@@ -334,7 +333,7 @@ namespace GrpcService.Services
             {
                 status = TagManager.GetTagAlarmStatus(request.TagName, request.AlarmType);
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
             GetTagAlarmStatusReply reply = new() { Status = status };
             return Task.FromResult(reply);
         }
@@ -346,14 +345,13 @@ namespace GrpcService.Services
             {
                 alarmTypes = TagManager.GetTagAlarmsByState(request.TagName, request.State);
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
             GetTagAlarmsByStateReply reply = new() { AlarmTypes = { alarmTypes } };
             return Task.FromResult(reply);
         }
 
         /// <summary>
-        /// Acknowledge errors are swallowed, so the reply is the same whether or not the ack took
-        /// effect.
+        /// Acknowledge errors are passed on to the client as an error.
         /// </summary>
         public override Task<AckReply> Ack(AckRequest request, ServerCallContext context)
         {
@@ -361,7 +359,7 @@ namespace GrpcService.Services
             {
                 TagManager.Ack(request.TagName, request.AlarmTypes.ToList());
             }
-            catch { }
+            catch (Exception ex) { throw new RpcException(new Status(StatusCode.Internal, ex.Message)); }
             AckReply reply = new();
             return Task.FromResult(reply);
         }
