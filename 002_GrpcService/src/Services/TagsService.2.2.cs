@@ -310,7 +310,9 @@ namespace GrpcService.Services
 				result = TagManager.GetAllAcknowledgedTags(startDate, alarmTypes, request.State).Count;
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetAcknowledgedTagsNumberReply
 			{
@@ -330,7 +332,9 @@ namespace GrpcService.Services
 				result = TagManager.GetAllNormalizedTags(startDate, alarmTypes, request.State).Count;
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetNormalizedTagsNumberReply
 			{
@@ -364,11 +368,13 @@ namespace GrpcService.Services
 
 			try
 			{
-				// A failed lookup returns an empty alarm-type list.
+				// A failed lookup is reported to the client as an error.
 				result = TagManager.GetTagAlarmsByState(request.TagName, request.State);
 			}
 			catch (Exception)
-			{ }
+			{
+				throw;
+			}
 
 			return Task.FromResult(new GetTagAlarmsByStateReply
 			{
