@@ -335,9 +335,9 @@ public partial class TagsService : Tags.TagsBase
             DateTime? startDate = (request.StartDate != null) ? request.StartDate.ToDateTime().ToLocalTime() : null;
             count = TagManager.GetAllNormalizedTags(startDate, alarmTypes, request.State).Count;
         }
-        catch
+        catch (Exception ex)
         {
-
+            throw new RpcException(new Grpc.Core.Status(StatusCode.Internal, ex.Message));
         }
 
         GetNormalizedTagsNumberReply result = new GetNormalizedTagsNumberReply()
