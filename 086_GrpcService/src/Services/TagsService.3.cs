@@ -545,9 +545,9 @@ namespace GrpcService.Services
                 Dictionary<string, object> properties = ConvertProtobuf.ConvertToDicStringObject(request.Properties);
                 TagManager.ChangeTagProperty(properties);
             }
-            catch
+            catch (Exception ex)
             {
-                // Ignored
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
 
             return Task.FromResult(new ChangeTagPropertyExReply());
