@@ -165,7 +165,7 @@ namespace GrpcService.Services
 
             for (int i = 0, p = 0; i < tagNames.Length; i++)
             {
-                for (byte j=0; j < properties.Length; j++,p++)
+                for (int j=0; j < properties.Length; j++,p++)
                 {
                     returnValue[p] = new ChangedItemWithTypeServer();
 
@@ -229,7 +229,7 @@ namespace GrpcService.Services
 
         private static long NextResponseId()
         {
-            return _downloadStreamId++;
+            return Interlocked.Increment(ref _downloadStreamId) - 1;
         }
 
         public override Task<FinalizeGetPropertiesFromTagsReply> FinalizeGetPropertiesFromTags(FinalizeGetPropertiesFromTagsRequest request, ServerCallContext context)
