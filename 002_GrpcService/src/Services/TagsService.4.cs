@@ -132,7 +132,7 @@ namespace GrpcService.Services
             for (int i = 0, k = 0; k < tagNames.Length; k++)
             {
                 ITagProperty? property = null;
-                for (byte s = 0; s < properties.Length; s++, i++)
+                for (int s = 0; s < properties.Length; s++, i++)
                 {
                     res[i] = new ChangedItemWithTypeServer();
                     if (!string.IsNullOrEmpty(tagNames[k]))
