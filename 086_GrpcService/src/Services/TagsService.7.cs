@@ -99,6 +99,7 @@ public partial class TagsService : Tags.TagsBase
         // A value without a parent manager is treated the same as one that was not found.
         if (foundTag is null || parentManager is null)
         {
+            RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Tags, string.Format(Graphics_Chart_InvalidTagInSerie, serieXAxisTagVector, serieName));
             return null;
         }
 
@@ -186,9 +187,9 @@ public partial class TagsService : Tags.TagsBase
 
             GeneralTagEnumerator globalTagEnumerator = new(member, null);
             var found = globalTagEnumerator.FindTag(enumerator.Current);
-            var parent = ((ITypeString)found).GetParent();
+            var parent = found is null ? null : ((ITypeString)found).GetParent();
 
-            if (enumerator.Current.IsValid)
+            if (enumerator.Current.IsValid && parent is not null)
             {
                 if (enumerator.Current.Indexes.Length > 0)
                 {
@@ -212,6 +213,7 @@ public partial class TagsService : Tags.TagsBase
                 var tag = parent.GetTag(tagValue, false);
                 if (tag is null)
                 {
+                    globalTagEnumerator.Dispose();
                     continue;
                 }
 
