@@ -115,6 +115,7 @@ namespace GrpcService.Services
             // The same channel is added to both lists under one lock, so after a register the two
             // lists hold it together; only _tagChangedCallbackCollection loses channels whose callback fails.
             lock (_tagChangedCallbacks)
+            lock (_tagChangedCallbackCollection)
             {
                 // Registration depends on a WCF operation context; when there is none the call
                 // does nothing and still returns an empty reply, so the caller cannot tell whether
@@ -132,6 +133,7 @@ namespace GrpcService.Services
         public override Task<UnregisterClientCallbackReply> UnregisterClientCallback(UnregisterClientCallbackRequest request, ServerCallContext context)
         {
             lock (_tagChangedCallbacks)
+            lock (_tagChangedCallbackCollection)
             {
                 // With no WCF operation context nothing is removed, yet the reply is the same as
                 // for a successful unregister.
@@ -151,9 +153,7 @@ namespace GrpcService.Services
         /// </summary>
         public static void SendActionInfoToClients(string[] tagNames, ActionType action)
         {
-            // Locks the notification list itself, while register and unregister lock _tagChangedCallbacks;
-            // both lists change inside that other lock, so the two locks do not exclude each
-            // other.
+            // Locks the notification list itself, as register and unregister do.
             lock (_tagChangedCallbackCollection)
             {
                 StateInfoWithTypeServer stateInfo = new StateInfoWithTypeServer();
