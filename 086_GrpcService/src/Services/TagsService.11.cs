@@ -88,7 +88,17 @@ namespace GrpcService.Services
                             TmName = id
                         };
 
-                        await responseStream.WriteAsync(reply);
+                        try
+                        {
+                            await responseStream.WriteAsync(reply);
+                        }
+                        catch
+                        {
+                            // The name was not delivered, so it goes back to the front of the queue.
+                            lock (_tagManagerForCommunicationChangedEvents)
+                                _tagManagerForCommunicationChangedEvents.Insert(0, id);
+                            throw;
+                        }
                     }
 
                     // Thread.Sleep blocks a thread-pool thread for each open stream while it waits
