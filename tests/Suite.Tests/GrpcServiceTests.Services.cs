@@ -277,6 +277,10 @@ namespace Suite.Tests
             byte valueIndex = (byte)level.Value.Index;
             var item = Assert.Single(Within(() => tags.GetPropertyFromTags(new[] { "Level" }, new[] { valueIndex })));
             Assert.Equal(("Level", valueIndex, 12.5), (item.Key, item.PropertyIndex, Convert.ToDouble(item.Value)));
+            // Every property index (256 of them) is read as well: one item per index, the value's with its value.
+            var all = Within(() => tags.GetPropertyFromTags(new[] { "Level" }, Enumerable.Range(0, 256).Select(i => (byte)i).ToArray()));
+            Assert.Equal(256, all.Length);
+            Assert.Equal(12.5, Convert.ToDouble(all[valueIndex].Value));
             return Task.CompletedTask;
         }));
 
