@@ -311,8 +311,8 @@ public partial class TagsService : Tags.TagsBase
 
             var runtimeTag = new GeneralTagEnumerator(currentVectorVariable, null);
             var obj = runtimeTag.FindTag(en.Current);
-            var managerTag = ((ITypeString)obj).GetParent();
-            if (en.Current.IsValid)
+            var managerTag = obj != null ? ((ITypeString)obj).GetParent() : null;
+            if (en.Current.IsValid && managerTag != null)
             {
                 // resolve the variables used inside the indexes first
                 if (en.Current.Indexes.Length > 0)
