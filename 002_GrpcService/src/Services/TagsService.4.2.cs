@@ -364,7 +364,7 @@ namespace GrpcService.Services
 
         private static long NextStreamId()
         {
-            return LastSequence++;
+            return Interlocked.Increment(ref LastSequence) - 1;
         }
     }
 }
