@@ -38,6 +38,7 @@ namespace GrpcService.Services
         private readonly ILogger<TagsService> _logger;
 
         private static bool _eventsAreRegistered;
+        private static readonly object _initLock = new object();
 
         private static readonly Dictionary<string, List<StateInfoWithTypeServer>> ChangedTags;
         private static readonly List<string> TagsChangedCommunications;
@@ -93,9 +94,12 @@ namespace GrpcService.Services
 
             // One engine is shared by every service instance. It is created by whichever instance
             // is constructed first.
-            if (_tagsEngine == null)
+            lock (_initLock)
             {
-                _tagsEngine = new TagsEngine();
+                if (_tagsEngine == null)
+                {
+                    _tagsEngine = new TagsEngine();
+                }
             }
 
             if (_logger == null)
@@ -105,12 +109,15 @@ namespace GrpcService.Services
                 // Static flag, so the engine and TagManager handlers are registered once per
                 // process and stay bound to the first instance constructed. Later instances never
                 // register again.
-                if (_eventsAreRegistered == false)
+                lock (_initLock)
                 {
-                    _tagsEngine.RegisterOnReceiveSetEventEvent(TagChangedReply);
-                    TagManager.RegisterCommunicationChangedEvent(CommunicationChangedReply);
-                    TagManager.RegisterRemoveEventSubscribeEvent(RemoveEventReply);
-                    _eventsAreRegistered = true;
+                    if (_eventsAreRegistered == false)
+                    {
+                        _tagsEngine.RegisterOnReceiveSetEventEvent(TagChangedReply);
+                        TagManager.RegisterCommunicationChangedEvent(CommunicationChangedReply);
+                        TagManager.RegisterRemoveEventSubscribeEvent(RemoveEventReply);
+                        _eventsAreRegistered = true;
+                    }
                 }
             }
         }
