@@ -163,7 +163,16 @@ namespace GrpcService.Services
                     PendingTags.Remove(enumerator.Current);
                 }
 
-                await responseStream.WriteAsync(item);
+                try
+                {
+                    await responseStream.WriteAsync(item);
+                }
+                catch
+                {
+                    // The name was not delivered, so it goes back to the front of the queue.
+                    lock (PendingTags) PendingTags.Insert(0, item.Item);
+                    throw;
+                }
             }
         }
 
