@@ -74,17 +74,17 @@ namespace DriverEngine
                     if (dll.DriverItemsDic.TryGetValue(doc, out var lstItems))
                     {
                         // The runner's second parameter type decides the list shape; if that type
-                        // is not itself an IList, a List of that type is built so the items can
-                        // still be added one by one.
+                        // is not itself an IList, its own Add method carries the items, so the
+                        // instance passed still has the parameter type.
                         var type = runner.GetParameters()[1].ParameterType;
                         object buffer = Activator.CreateInstance(type);
-                        if (!(buffer is IList))
-                        {
-                            buffer = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
-                        }
+                        MethodInfo add = buffer is IList ? null : type.GetMethod("Add");
                         foreach (var func in lstItems)
                         {
-                            ((IList)buffer).Add(func);
+                            if (add != null)
+                                add.Invoke(buffer, new object[] { func });
+                            else
+                                ((IList)buffer).Add(func);
                         }
                         // The configuration is looked up by document name; a missing name throws
                         // rather than passing null.
