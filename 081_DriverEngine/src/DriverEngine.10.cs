@@ -61,7 +61,11 @@ namespace DriverEngine
                 if (!string.IsNullOrEmpty(path))
                     path = path.Replace("\t", "/");
 
-                if (driver == null) return;
+                if (driver == null)
+                {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, $"{doc.Type} - {path} - {ex.Message}", ex);
+                    return;
+                }
 
                 ITag tag = driver as ITag;
                 string item;
