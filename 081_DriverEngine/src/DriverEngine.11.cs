@@ -61,7 +61,7 @@ namespace DriverEngine
 				if (connectObj != null && connectObj.ToString().ToUpper() == "FALSE")
 				{
 					// Update Tags
-					foreach (object item in dll.DriverItemsDic[doc])
+					foreach (object item in dll.DriverItemsDic.ContainsKey(doc) ? dll.DriverItemsDic[doc] : new List<object>())
 					{
 						if (tagsByObject.TryGetValue(item, out List<ITag> itemTags))
 						{
@@ -207,8 +207,29 @@ namespace DriverEngine
 					if (((IList)array).Count > 0)
 						readMethod.Invoke(dll.RuntimeInstance, new[] { dll.ConfigurationInstance[document.Name], array });
 				}
-				catch
+				catch (Exception ex)
 				{
+					if (isConfigured)
+						RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, $"Document '{document.Name}' read error - {(ex.InnerException ?? ex).Message}");
+
+					// Tags of the items that were sent for reading get quality 0.
+					foreach (object item in (IList)array)
+					{
+						if (tagsByObject.TryGetValue(item, out List<ITag> itemTags))
+						{
+							foreach (ITag itemTag in itemTags)
+								SetTagQuality(itemTag, 0);
+						}
+						else if (TagManagersByItem.TryGetValue(item, out List<TagManager> driverTags))
+						{
+							foreach (TagManager driverTag in driverTags)
+							{
+								foreach (ITag itemTag in driverTag.FlatTags)
+									SetTagQuality(itemTag, 0);
+							}
+						}
+					}
+
 					foreach (object item in linkRead)
 					{
 						lock (expiryTimes)
