@@ -39,10 +39,9 @@ namespace DriverEngine
             if (doc == null || doc.IsFinishing || IsStopped)
                 return;
 
+            int threadId = Environment.CurrentManagedThreadId;
             try
             {
-                int threadId = Environment.CurrentManagedThreadId;
-
                 foreach (var item in items)
                 {
                     // Every item is queued under this thread before any check, so that threads
@@ -132,8 +131,8 @@ namespace DriverEngine
                                 }
                             }
 
-                            // Return without removing this thread from the item queues filled
-                            // above, so those entries stay in place.
+                            // The finally block removes this thread from the item queues
+                            // filled above.
                             return;
                         }
                     }
@@ -462,8 +461,10 @@ namespace DriverEngine
                             }
 
                             // Nothing is sent when no item was collected or the driver has no
-                            // configuration for this document; in that case the rewritten
-                            // structure values are not restored.
+                            // configuration for this document; the rewritten structure values
+                            // are restored in any case.
+                            try
+                            {
                             if (((IList)tagsToWrite).Count > 0 && dynamicClass.ConfigurationInstance.ContainsKey(doc.Name))
                             {
                                 object?[] parameters = new object[2];
@@ -471,7 +472,10 @@ namespace DriverEngine
                                 parameters[1] = tagsToWrite;
 
                                 writeMethod.Invoke(dynamicClass.RuntimeInstance, parameters);
-
+                            }
+                            }
+                            finally
+                            {
                                 // Reset changed data by driver (DataCollection, Messages and ExecutableTable).
                                 if (updateGetStructureInfo != null)
                                 {
@@ -484,9 +488,8 @@ namespace DriverEngine
                                         if (dataCollectionValue != null)
                                         {
                                             var driverStructureDataPropertyInfo = driverStructureInstance.GetType().GetProperty(updateGetStructureInfoKeyValue.Value.GetStructureInfo.Item1);
-                                            // The restore only runs after a Write call that
-                                            // returns; if Write throws, the catch block is reached
-                                            // and the structure keeps the rewritten values.
+                                            // The restore runs after the Write attempt, also
+                                            // when Write throws.
                                             if (driverStructureDataPropertyInfo != null)
                                                 if (dataCollectionValue != null)
                                                     driverStructureDataPropertyInfo.SetValue(driverStructureInstance, dataCollectionValue);
@@ -526,6 +529,15 @@ namespace DriverEngine
                             ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info,
                             Kernel.Messages.RuntimeSource.Driver,
                             exc);
+            }
+            finally
+            {
+                // Ids still queued by this call are released so later writers of these items do not wait on them.
+                if (items != null)
+                {
+                    foreach (var item in items)
+                        DequeueThread(threadId, item);
+                }
             }
         }
 
@@ -709,8 +721,14 @@ namespace DriverEngine
                     myQueue = new Queue();
                     PendingThreadQueues.Add(item, myQueue);
                 }
+                // Only this thread's id is removed; the order of the other ids is kept.
                 if (myQueue.Contains(threadId))
-                        myQueue.Dequeue();
+                {
+                    var remaining = myQueue.ToArray().Where(id => !threadId.Equals(id)).ToArray();
+                    myQueue.Clear();
+                    foreach (var id in remaining)
+                        myQueue.Enqueue(id);
+                }
             }
             finally
             {
