@@ -154,13 +154,23 @@ namespace DriverEngine
                         // atomic name.
                         if (dynamicVector.Size1.ValueInt < 1)
                         {
-                            dynamicVector.mutex = new Mutex(true, dynamicVector.AtomicName, out bool createdNew);
+                            bool createdNew = false;
+                            if (dynamicVector.mutex == null)
+                                dynamicVector.mutex = new Mutex(true, dynamicVector.AtomicName, out createdNew);
                             // When the mutex already existed, initiallyOwned was not granted, so
                             // ownership must be taken with WaitOne before resizing and releasing.
                             if (!createdNew)
                                 createdNew = dynamicVector.mutex.WaitOne();
-                            dynamicVector.Add(false, true);
-                            dynamicVector.mutex.ReleaseMutex();
+                            try
+                            {
+                                // Checked again under the mutex, so concurrent binders grow it only once.
+                                if (dynamicVector.Size1.ValueInt < 1)
+                                    dynamicVector.Add(false, true);
+                            }
+                            finally
+                            {
+                                dynamicVector.mutex.ReleaseMutex();
+                            }
                         }
                         ITag itag = dynamicVector[0] as ITag;
                         if (itag != null)
@@ -211,12 +221,20 @@ namespace DriverEngine
                         // gets one new element to reach 5.
                         if (dynamicVector.Size1.ValueInt < multipleDevice + multiCount)
                         {
-                            dynamicVector.mutex = new Mutex(true, dynamicVector.AtomicName, out bool createdNew);
+                            bool createdNew = false;
+                            if (dynamicVector.mutex == null)
+                                dynamicVector.mutex = new Mutex(true, dynamicVector.AtomicName, out createdNew);
                             if (!createdNew)
                                 createdNew = dynamicVector.mutex.WaitOne();
-                            for (int index = dynamicVector.Size1.ValueInt; index < multipleDevice + multiCount; ++index)
-                                dynamicVector.Add(false, true);
-                            dynamicVector.mutex.ReleaseMutex();
+                            try
+                            {
+                                for (int index = dynamicVector.Size1.ValueInt; index < multipleDevice + multiCount; ++index)
+                                    dynamicVector.Add(false, true);
+                            }
+                            finally
+                            {
+                                dynamicVector.mutex.ReleaseMutex();
+                            }
                         }
                     }
                     else
@@ -225,10 +243,10 @@ namespace DriverEngine
                         if (abstractVector != null)
                         {
                             List<AbstractTypeString> tags = abstractVector.GetTags();
-                            // At most multiCount elements are taken, capped by the vector's actual
-                            // length; with 10 tags and multiCount 4, indices start at
-                            // multipleDevice and stop before 4.
-                            int count = Math.Min(tags.Count, multiCount);
+                            // multiCount elements are taken from multipleDevice on, capped by the
+                            // vector's actual length; with 10 tags, multipleDevice 2 and multiCount 4,
+                            // indices 2 to 5 are taken.
+                            int count = Math.Min(tags.Count, Math.Max(multipleDevice, 0) + multiCount);
                             // A vector of tag groups subscribes the whole group once, using the
                             // document's partial path with tabs turned into '/' as the group path.
                             if (tags.Count > 0 && tags[0] is TagManager)
@@ -552,8 +570,7 @@ namespace DriverEngine
 
                 foreach (var loopTag in o)
                 {
-                    // The cast requires i to be a boxed int; any other type throws here.
-                    UpdateTagCommStatus(loopTag, (int)i, (p));
+                    UpdateTagCommStatus(loopTag, Convert.ToInt32(i), (p));
 
                     string errorWhat = StringTable.DriverExternDll_WriteFinish_Error;
                     RuntimeSource everySource = RuntimeSource.Driver;
@@ -616,10 +633,9 @@ namespace DriverEngine
 
             key = d.FullNameDocument;
 
-            // The check looks for either separator, but the cut uses only the platform separator.
-            // If that separator is absent, IndexOf returns -1 and the full key is kept.
+            // Either separator is cut, so "Modbus/Dev1" and "Modbus\Dev1" both become "Dev1".
             if (key != null && key.IndexOfAny(new[] { '/', '\\' }) > 0)
-                key = key.Substring(key.IndexOf(System.IO.Path.DirectorySeparatorChar.ToString()) + 1);
+                key = key.Substring(key.IndexOfAny(new[] { '/', '\\' }) + 1);
 
             ret = HasConfiguredDriverItem(d.DriverType, key);
 
@@ -782,7 +798,9 @@ namespace DriverEngine
             // info[1] an optional TagManager and info[2] an optional read-only flag.
             EngineEventTypes eventType = (EngineEventTypes)ev.Id;
             object[] info = ev.Info as object[];
-            DriverDocument driverDocument = info.Length == 0 ? null : info[0] as DriverDocument;
+            DriverDocument driverDocument = info == null || info.Length == 0 ? null : info[0] as DriverDocument;
+            if (driverDocument == null)
+                return;
             // If a document with the same full name is already registered, the event's copy is
             // swapped for that instance, so timers, subscriptions and item lists act on the
             // tracked document.
