@@ -186,11 +186,10 @@ namespace DriverEngine
 
             driverAddFullPath = driverDocument.FullNameDocument;
 
-            // A separator at position 0 leaves the path unchanged. Only the platform separator is
-            // cut, so "Dir/a.xml" becomes "a.xml" where it is '/'. If only the other separator
-            // occurs, IndexOf gives -1 and the path is kept whole.
+            // A separator at position 0 leaves the path unchanged. Either separator is cut, so
+            // "Dir/a.xml" and "Dir\a.xml" both become "a.xml".
             if (driverAddFullPath.IndexOfAny(new[] {'/', '\\'}) > 0)
-                driverAddFullPath = driverAddFullPath.Substring(driverAddFullPath.IndexOf(Path.DirectorySeparatorChar.ToString()) + 1);
+                driverAddFullPath = driverAddFullPath.Substring(driverAddFullPath.IndexOfAny(new[] {'/', '\\'}) + 1);
 
             return IsDriverConfigured(driverDocument.DriverType, driverAddFullPath);
         }
