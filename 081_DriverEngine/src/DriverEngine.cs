@@ -142,6 +142,7 @@ public partial class DriverEngine : AbstractEngine
             {
                 RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.StoppingEngine, StringTable.DriverEditor_Name));
                 DriverUtil.UnregisterInitDriverEvent(OpenDocument);
+                DriverUtil.UnregisterFinishDriverEvent(CloseDocumentWithRetry);
                 DriverUtil.UnregisterUpdateReadWriteEvent(ConfigureTagSubscription);
                 DriverUtil.UnregisterUpdateDocumentPropertyEvent(NotifyDocumentChanged);
                 TagManager.UnregisterCollectionChanged(ListenerRule, OnCollectionChanged);
@@ -198,8 +199,11 @@ public partial class DriverEngine : AbstractEngine
                 IsStopped = false;
                 RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Driver, string.Format(StringTable.StoppedEngine, StringTable.DriverEditor_Name));
             }
-            catch
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, ex.Message);
+                AssemblyLoadContext.Default.Resolving -= ResolveFunctionAssembly;
+                IsStopped = false;
             }
         }
     }
