@@ -174,11 +174,14 @@ namespace DriverEngine
                 // driver items in it.
                 if (externDll.DriverItemsDic.Count == 0)
                 {
-                    DisconnectExternDll(driverKey, externDlls[driverKey]);
-                    externDlls.Remove(driverKey);
+                    try { DisconnectExternDll(driverKey, externDlls[driverKey]); }
+                    finally { externDlls.Remove(driverKey); }
                 }
             }
-            catch { }
+            catch (Exception e)
+            {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, e);
+            }
             finally
             {
                 d1.IsFinishing = false;
