@@ -111,8 +111,7 @@ namespace DriverEngine
             if (!File.Exists(dllPath)) return;
 
             Assembly driver = Assembly.LoadFile(dllPath);
-            Type driverRuntimeType = driver.GetType("SVDrivers.Runtime");
-            if (driver == null) return;
+            if (driver == null || driver.GetType("SvDrivers.Runtime") == null) return;
 
             var order = JsonHelper.GetOrderOfItemsProperties(doc.FullName);
 
