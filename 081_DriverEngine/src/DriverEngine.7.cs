@@ -118,9 +118,9 @@ namespace DriverEngine
                                 this.autoSaveTimers.Add(doc.GetDriverKey(), new Timer(new TimerCallback(this.CheckConnection), doc, 10000, 5000));
                             }
 
-                            // string.Concat returns a new string object on each call, so this lock
-                            // object is not shared between calls.
-                            object connectLock = string.Concat(driverKey, "connect");
+                            // The key is interned, so every call for the same driver locks the same
+                            // object.
+                            object connectLock = string.Intern(string.Concat(driverKey, "connect"));
                             if (!Monitor.TryEnter(connectLock))
                             {
                                 return;
@@ -195,8 +195,9 @@ namespace DriverEngine
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, string.Format(ConfigSuite.Internationalization.StringTable.DriverExternDll_Connect_Error, Path.GetFileNameWithoutExtension(driverKey), ex.Message));
             }
             finally
             {
