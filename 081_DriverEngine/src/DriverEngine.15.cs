@@ -268,6 +268,7 @@ namespace DriverEngine
                 // every other status goes to the result handler.
                 if (status != null && status.ToString() == "0")
                 {
+                    int flatBase = 0;
                     for (int i = 0; i < tags.Count; i++)
                     {
                         if (tags[i] is ITag singleTag)
@@ -283,14 +284,15 @@ namespace DriverEngine
                             {
                                 if (writeTag != null)
                                 {
-                                    // The value index is offset by the manager's position plus the
-                                    // flat tag position. Null flat tags still advance j so indices
+                                    // The value index is the flat tag position after all flat tags
+                                    // of earlier managers. Null flat tags still advance j so indices
                                     // stay aligned with the item's values.
-                                    WriteTagValues(writeTag, item, i + j, false);
+                                    WriteTagValues(writeTag, item, flatBase + j, false);
                                 }
 
                                 j++;
                             }
+                            flatBase += j;
 
                             // A manager raises one finish event after all its flat tags, while
                             // single tags request their own.
