@@ -41,16 +41,18 @@ namespace DriverEngine
 				if (dll.DriverItemsDic.TryGetValue(doc, out var items))
 				{
 					// The driver's FinalizeAutoRead takes the list as its second parameter; when
-					// that type cannot be used as an IList, a List<T> of that type is built
-					// instead.
+					// that type cannot be used as an IList, its own Add method carries the items,
+					// so the instance passed still has the parameter type.
 					Type tp = refLoadProc.GetParameters()[1].ParameterType;
 					object lst = Activator.CreateInstance(tp);
-					if (!(lst is IList))
-						lst = Activator.CreateInstance(typeof(List<>).MakeGenericType(tp));
+					MethodInfo add = lst is IList ? null : tp.GetMethod("Add");
 
 					foreach (var item in items)
 					{
-						((IList)lst).Add(item);
+						if (add != null)
+							add.Invoke(lst, new object[] { item });
+						else
+							((IList)lst).Add(item);
 					}
 
 					object[] param = new object[] { dll.ConfigurationInstance[doc.Name], lst };
