@@ -132,7 +132,7 @@ namespace DriverEngine
                     if (!ScheduledTimers.ContainsKey(doc.GetDriverKey()))
                         ScheduledTimers.Add(doc.GetDriverKey(), new Timer(EnsureConnected, doc, 10000, 5000));
 
-                    string connectLockKey = driverKey + "connect";
+                    string connectLockKey = string.Intern(driverKey + "connect");
                     if (!Monitor.TryEnter(connectLockKey))
                         return;
 
