@@ -54,9 +54,13 @@ namespace DriverEngine
 
 			lock (QueuesByOwner)
 			{
+				// Only this request's number is removed; the order of the others is kept.
 				if (item.Contains(i))
 				{
-					item.Dequeue();
+					var remaining = item.ToArray().Where(x => !i.Equals(x)).ToArray();
+					item.Clear();
+					foreach (var x in remaining)
+						item.Enqueue(x);
 				}
 			}
 		}
