@@ -1111,6 +1111,7 @@ namespace Editors
                     }
                     catch (Exception ex)
                     {
+                        this._usingTempFile = false;
                         var backupError = string.Format(StringTable.Backup_Error, ex.Message);
                         Logger.Log(LogLevel.MessageSeverity.CriticalError, new MessageData(backupError, this.Name));
                     }
