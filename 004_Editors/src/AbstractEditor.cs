@@ -624,10 +624,9 @@ namespace Editors
 
             if (Directory.Exists(path))
             {
-                // First() throws InvalidOperationException when no file named filename + ".gra"
-                // exists anywhere below the path. An empty string is returned only when the folder
-                // itself is missing.
-                ret = Directory.EnumerateFiles(path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".gra")).Where(t => System.IO.Path.GetFileName(t).Equals(filename + ".gra")).ToList().First();
+                // An empty string is returned when no file named filename + ".gra" exists anywhere
+                // below the path, as when the folder itself is missing.
+                ret = Directory.EnumerateFiles(path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".gra")).Where(t => System.IO.Path.GetFileName(t).Equals(filename + ".gra")).ToList().FirstOrDefault() ?? "";
             }
 
             return ret;
