@@ -244,7 +244,7 @@ namespace Editors
 
             if (file.Contains(" Client"))
             {
-                file = file.Remove(3, " Client".Length);
+                file = file.Remove(file.IndexOf(" Client"), " Client".Length);
             }
 
             IList<ITag> tags = TagManager.RetrieveAllTags(true);
