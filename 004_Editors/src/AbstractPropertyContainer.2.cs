@@ -41,7 +41,7 @@ namespace Editors
                 // string state.
                 if (currentChar == "\"")
                 {
-                    if (i == 0 || parameters[i - 1].ToString() != @"\")
+                    if ((i == 0 || parameters[i - 1].ToString() != @"\") && singleQuotationCount % 2 == 0)
                         doubleQuotationCount++;
                 }
                 else if (currentChar == "'")
@@ -122,7 +122,7 @@ namespace Editors
 
         private int ClosedParenthesisIndex(string code, int parenthesisStartIndex, int closedParenthesisIndex)
         {
-            // Only a quote that starts between the '(' and the candidate ')' is examined. If its
+            // Each quote that starts between the '(' and the candidate ')' is examined. If its
             // closing quote lies past the candidate, that ')' is inside the string, and the search
             // moves to the first ')' after the closing quote. For example, in f("a)b") the
             // candidate at 4 sits inside the quote spanning 2 to 6, so the result becomes 7.
@@ -133,9 +133,10 @@ namespace Editors
 
             int doubleQuotationIndexEnd = code.IndexOf('"', doubleQuotationIndexStart + 1);
 
-            while (doubleQuotationIndexEnd != -1 && closedParenthesisIndex < doubleQuotationIndexEnd)
+            while (doubleQuotationIndexEnd != -1)
             {
-                closedParenthesisIndex = code.IndexOf(')', doubleQuotationIndexEnd + 1);
+                if (closedParenthesisIndex < doubleQuotationIndexEnd)
+                    closedParenthesisIndex = code.IndexOf(')', doubleQuotationIndexEnd + 1);
                 doubleQuotationIndexStart = code.IndexOf('"', doubleQuotationIndexEnd + 1, closedParenthesisIndex - (doubleQuotationIndexEnd + 1));
 
                 if (doubleQuotationIndexStart == -1)
@@ -673,9 +674,10 @@ namespace Editors
 
             // Change variable `variable.length()` to `variable.length`
             // result = "System.Linq.Enumerable.length(System.String,
-            if (newCode.Contains("System.Linq.Enumerable.length(System.String,") || newCode.Contains("System.Linq.Enumerable.length(System.String,"))
+            if (newCode.Contains("System.Linq.Enumerable.length(System.String.ctor,") || newCode.Contains("System.Linq.Enumerable.length(System.String,"))
             {
                 string method = "System.Linq.Enumerable.length(System.String,";
+                newCode = newCode.Replace("System.Linq.Enumerable.length(System.String.ctor,", method);
 
                 while (newCode.Contains(method))
                 {
