@@ -524,5 +524,23 @@ namespace Editors.Controls
                 Close();
             }
         }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            try
+            {
+                if (browser != null && disconnectMethod != null)
+                    disconnectMethod.Invoke(browser, null);
+
+                browser = null;
+
+                connectMethod = null;
+
+                disconnectMethod = null;
+            }
+            catch { }
+
+            base.OnClosed(e);
+        }
     }
 }
