@@ -54,6 +54,7 @@ namespace Editors.Controls
             btnRefresh.Click += BtnRefresh_Click;
             btnCancel.Click += BtnCancel_Click;
             tvItems.BeforeExpand += tvItems_BeforeExpand;  
+            Closing += (s, e) => { if (_Client != null && _Client.IsConnected()) _Client.Disconnect(); };
             txtServer.Text = serverName;
             txtSelectedNode.Text = initialNode;
             // The connection runs later through the dispatcher, so the constructor returns before
@@ -121,10 +122,6 @@ namespace Editors.Controls
             // thread, which the WPF window objects require.
             Dispatcher.BeginInvoke((Action)WaitWindow);
         }
-        private void CancelIfNotifyCanceled()
-        {
-            _cancellationToken.ThrowIfCancellationRequested();
-        }
         public static byte[] ByteBufferFromImage(BitmapImage imageSource)
         {
             MemoryStream ms;
@@ -133,7 +130,7 @@ namespace Editors.Controls
             theBitmapEncoder = new PngBitmapEncoder();
             theBitmapEncoder.Frames.Add(BitmapFrame.Create(imageSource));
             theBitmapEncoder.Save(ms);
-            return ms.GetBuffer();
+            return ms.ToArray();
         }
         public static BitmapImage ImageFromBuffer(Byte[] bytes)
         {
@@ -179,11 +176,6 @@ namespace Editors.Controls
             larg = btn.Width;
             btn.Top =a / 2 - alt / 2;
             btn.Left = l / 2 - larg / 2;
-        }
-        private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // Every close request is vetoed, so the user cannot close the wait window.
-            e.Cancel = true;
         }
   
         public string SelectedNode => txtSelectedNode.Text;
@@ -241,6 +233,10 @@ namespace Editors.Controls
                 else
                 {
                     ServerAddress = hostUrlParts[0];
+                }
+                if (_Client != null && _Client.IsConnected())
+                {
+                    _Client.Disconnect();
                 }
                 _Client = new SVClientUaWrapper(ServerAddress, ServerPort, endpointPath, 120, _isAnonymous, _username, _password, _securityMode, _securityPolicy, false, "", null, null, 0);
                 if (_Client.IsConnected())
@@ -547,6 +543,7 @@ namespace Editors.Controls
                 TreeNode nodo;
                 try
                 {
+                    _initialNode = null;
                     ConnectToServer(nodeId);
                     if (_initialNode != null)
                     {
@@ -669,15 +666,19 @@ namespace Editors.Controls
         {
             Grid grid;
             TextBlock text;
+            // This wait's own token: a later AsyncTask replaces the field with a new one.
+            CancellationToken token = _cancellationToken;
+            Window? wnd = null;
             try
             {
-                CancelIfNotifyCanceled();
-                Window wnd = new Window();
+                token.ThrowIfCancellationRequested();
+                wnd = new Window();
                 wnd.Loaded += WaitWindow_Loaded;
                 wnd.Tag = null;
                 ConfigurationHelper.SetWindowImage(wnd, "Suite");
                 wnd.WindowStyle = WindowStyle.None;
-                wnd.Closing += Window_Closing;
+                // The user cannot close the wait window; it closes once the wait is cancelled.
+                wnd.Closing += (s, e) => e.Cancel = !token.IsCancellationRequested;
                 wnd.Height = 100;
                 wnd.Width = 500;
                 wnd.Topmost = false;
@@ -693,20 +694,21 @@ namespace Editors.Controls
                 grid.Children.Add(text);
                 grid.Children.Add(progress);
                 wnd.Content = grid;
-                CancelIfNotifyCanceled();
+                token.ThrowIfCancellationRequested();
                 wnd.Show();
                 // This runs on the UI thread, so DoEvents keeps pumping messages and queued work
                 // such as the connection can still run. The loop exits only through
                 // OperationCanceledException once the token is cancelled.
                 while (true)
                 {
-                    CancelIfNotifyCanceled();
+                    token.ThrowIfCancellationRequested();
                     WPFHelper.DoEvents();
                     Thread.Sleep(500);
                 }
             }
             catch (OperationCanceledException)
             {
+                wnd?.Close();
             }
             catch (Exception ex)
             {
