@@ -416,7 +416,7 @@ namespace Editors.Controls.Driver
         public object Clone()
         {
             // The new row has no subscribers, so the setter calls below raise events nobody
-            // receives. Item is not copied.
+            // receives.
             TagsGridABItem i = new TagsGridABItem();
             i.Tag = Tag;
             i.Address = Address;
@@ -424,6 +424,7 @@ namespace Editors.Controls.Driver
             i.SimulationTypeIndex = SimulationTypeIndex;
             i.IsABLegacy = IsABLegacy;
             i.Quantity = Quantity;
+            i.Item = Item;
             // OldTag is assigned last because the Tag setter above has already set the clone's
             // _oldTag from its empty previous name.
             i.OldTag = OldTag;
