@@ -142,6 +142,7 @@ namespace Editors.Controls.Driver
             return new TagsGridMqttItem()
             {
                 Tag = this.Tag,
+                Item = this.Item,
                 Topic = this.Topic,
                 QoS = this.QoS,
                 Retain = this.Retain,
@@ -246,7 +247,7 @@ namespace Editors.Controls.Driver
                 {
                     if (!_inUndoRedo)
                     {
-                        SetChanging("Address");
+                        SetChanging("Item");
                     }
 
                     _item = value;
