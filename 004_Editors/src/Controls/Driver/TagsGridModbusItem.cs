@@ -121,7 +121,7 @@ namespace Editors.Controls.Driver
                 {
                     // For IO index 0 or 1 only the part before the first dot is kept. If that text
                     // validates, it replaces Address too, with its own undo step.
-                    if (Address.Contains("."))
+                    if (Address != null && Address.Contains("."))
                         DisplayAddress = Address.Split(new string[] {"."}, StringSplitOptions.None)[0];
                     // Type and length are forced to 0 and 1 through their fields, so no
                     // PropertyChanging is raised for them and the length rule is not run. Undo
