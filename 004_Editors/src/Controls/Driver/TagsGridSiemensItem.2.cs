@@ -95,10 +95,10 @@ namespace Editors.Controls.Driver
                 if (_address != value)
                 {
                     if (!_inUndoRedo)
-                        SetChanging("TagName");
+                        SetChanging("Address");
 
                     _address = value;
-                    SetChanged("TagName");
+                    SetChanged("Address");
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace Editors.Controls.Driver
                 if (_item != value)
                 {
                     if (!_inUndoRedo)
-                        SetChanging("Address");
+                        SetChanging("Item");
 
                     _item = value;
                     SetChanged("Item");
