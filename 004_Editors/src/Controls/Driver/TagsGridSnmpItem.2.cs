@@ -159,7 +159,7 @@ namespace Editors.Controls.Driver
                 if (_item != value)
                 {
                     if (!this._inUndoRedo)
-                        this.SetChanging("Address");
+                        this.SetChanging("Item");
 
                     _item = value;
 
@@ -200,8 +200,8 @@ namespace Editors.Controls.Driver
                 PropertyChanging += handler;
             else
             {
-                // Any existing handler with the same method is removed first, whatever its target,
-                // so a method is never subscribed twice.
+                // Any existing handler with the same method and target is removed first, so a
+                // handler is never subscribed twice.
                 UnregisterOnPropertyChanging(handler);
                 PropertyChanging += handler;
             }
@@ -215,7 +215,7 @@ namespace Editors.Controls.Driver
                 for (int i = 0; i < delegates.Length; i++)
                 {
                     Delegate d;
-                    if ((d = delegates[i]).Method == handler.Method)
+                    if ((d = delegates[i]).Method == handler.Method && d.Target == handler.Target)
                     {
                         PropertyChanging -= (System.ComponentModel.PropertyChangingEventHandler)d;
                     }
@@ -252,7 +252,7 @@ namespace Editors.Controls.Driver
                 for (int i = 0; i < delegates.Length; i++)
                 {
                     Delegate d;
-                    if ((d = delegates[i]).Method == handler.Method)
+                    if ((d = delegates[i]).Method == handler.Method && d.Target == handler.Target)
                     {
                         PropertyChanged -= (System.ComponentModel.PropertyChangedEventHandler)d;
                     }
@@ -273,6 +273,7 @@ namespace Editors.Controls.Driver
                 Type = this.Type,
                 TypeTrap = this.TypeTrap,
                 Oid = this.Oid,
+                Item = this.Item,
                 OldTag = this.OldTag
             };
         }
