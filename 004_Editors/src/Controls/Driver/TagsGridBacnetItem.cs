@@ -158,7 +158,7 @@ namespace Editors.Controls.Driver
                 {
                     if (_inUndoRedo == false)
                     {
-                        SetChanging("Address");
+                        SetChanging("Item");
 
                     }
                     this._item = value;
