@@ -277,10 +277,11 @@ namespace Editors.Controls.Driver
         public object Clone()
         {
             // Setters run in order, so OldTag comes last and overwrites the value the Tag setter
-            // captures. Item and event handlers are not copied.
+            // captures. Event handlers are not copied.
             return new TagsGridModbusItem
             {
                 Tag = this.Tag,
+                Item = this.Item,
                 Address = this.Address,
                 IOIndex = this.IOIndex,
                 TypeIndex = this.TypeIndex,
