@@ -17,6 +17,14 @@ namespace Suite.Tests
     {
         [DataMember(Name = "Text")]
         public string Text;
+
+        [DataMember(Name = "Extra")]
+        public object Extra;
+    }
+
+    // Not a known type of the document's serializer, so writing it fails.
+    public class NoteAttachment
+    {
     }
 
     public class NoteDocumentFactory : IDocumentFactory
@@ -61,6 +69,15 @@ namespace Suite.Tests
                 Assert.Equal("Plant", loaded.Name);
                 // The backup made during the save is removed once the write succeeded.
                 Assert.False(File.Exists(doc.Path + ".bak"));
+
+                // A save whose write fails leaves the edit unsaved: the document stays dirty and
+                // the file keeps the last saved text.
+                doc.Text = "pump 2";
+                doc.Extra = new NoteAttachment();
+                doc.IsDirty = true;
+                doc.Save();
+                Assert.True(doc.IsDirty);
+                Assert.Equal("pump 1", Assert.IsType<NoteDocument>(Assert.Single(editor.LoadAllDocuments())).Text);
             }
             finally
             {
