@@ -143,7 +143,7 @@ namespace Editors.Controls.Driver
                 if (_item != value)
                 {
                     if (!_inUndoRedo)
-                        SetChanging("Address");
+                        SetChanging("Item");
 
                     _item = value;
 
