@@ -150,9 +150,7 @@ namespace Editors.Controls.Driver
                 {
                     if (!_inUndoRedo)
                     {
-                        // Changing and Changed are raised with the names that appear in these
-                        // calls, and handlers see those names as they stand.
-                        SetChanging("Address");
+                        SetChanging("Item");
                     }
                     _item = value;
                     SetChanged("Item");
