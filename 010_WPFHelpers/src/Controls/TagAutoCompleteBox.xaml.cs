@@ -988,8 +988,8 @@ namespace WPFHelpers.Controls
 				}
 
 				if (caretIndex == this.currentText.Length
-					|| this.currentText.Substring(caretIndex).IndexOfAny(this.separators) == caretIndex
-					|| this.currentText.Substring(caretIndex).IndexOf(']') == caretIndex)
+					|| this.currentText.Substring(caretIndex).IndexOfAny(this.separators) == 0
+					|| this.currentText.Substring(caretIndex).IndexOf(']') == 0)
 				{
 					this.previousText = this.currentText;
 				}
