@@ -74,7 +74,10 @@ namespace Editors
 
             // After disposal Title returns an empty string.
             if (disposing)
+            {
+                _doc.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(DocPropertyChanged);
                 _doc = null;
+            }
 
             disposed = true;
         }
