@@ -355,7 +355,7 @@ namespace Editors.Controls.Validation
                     return "";
                 }
                 lastIndexOfBlockQuote = false;
-                return ((string)line).Substring(indexOfBlockQuote + 2);
+                return verifyCommentsInTheLine(((string)line).Substring(indexOfBlockQuote + 2), ref lastIndexOfBlockQuote);
             }
             indexOfLineComment = ((string)line).IndexOf("//");
             indexOfCommentStart = ((string)line).IndexOf("/*");
@@ -390,7 +390,7 @@ namespace Editors.Controls.Validation
                 return ((string)line).Substring(0, indexOfCommentStart);
             }
             lastIndexOfBlockQuote = false;
-            return ((string)line).Remove(indexOfCommentStart, (((indexOfBlockQuote - indexOfCommentStart) + 2)));
+            return verifyCommentsInTheLine(((string)line).Remove(indexOfCommentStart, (((indexOfBlockQuote - indexOfCommentStart) + 2))), ref lastIndexOfBlockQuote);
         }
     }
 }
