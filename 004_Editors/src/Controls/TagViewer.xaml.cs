@@ -106,8 +106,8 @@ namespace Editors.Controls
             }
             catch (Exception)
             {
+                throw;
             }
-            // Runs even when setup above failed, since exceptions there are swallowed.
             ConfigurationHelper.SetWindowImage(this, "Suite");
         }
         #endregion
@@ -121,11 +121,10 @@ namespace Editors.Controls
                 oCommUri.Server = _oClonedEffectiveConfigTag.CommUri.Server;
                 oCommUri.Group = _oClonedEffectiveConfigTag.CommUri.Group;
                 oCommUri.Item = _oClonedEffectiveConfigTag.CommUri.Item;
-                // OPCHDA is offered only for numeric tags. If ServerType has 5 values, a numeric
-                // tag lists 5 and any other tag lists 4.
+                // OPCHDA is offered only for numeric tags.
                 if (_oClonedEffectiveConfigTag is ITagNumeric)
                 {
-                    if (_validServerTypes.Count != Enum.GetValues(typeof(ServerType)).Length)
+                    if (!_validServerTypes.Contains(ServerType.OpcHDA.ToString()))
                         _validServerTypes.Add(ServerType.OpcHDA.ToString());
                 }
                 else if (_validServerTypes.Count != Enum.GetValues(typeof(ServerType)).Length - 1)
