@@ -24,7 +24,7 @@ namespace Kernel.Logic
 					return "";
 
 				blockComment = false;
-				return code.Substring(indexOfEndBlockComment + 2);
+				return ProcessLineComments(code.Substring(indexOfEndBlockComment + 2), ref blockComment);
 			}
 
 			if (indexOfStartRegularComment >= 0)
@@ -54,7 +54,7 @@ namespace Kernel.Logic
 			if (str.IndexOf("*/", sind + 2) >= 0)
 			{
 				block = false;
-				return str.Remove(sind, str.IndexOf("*/", sind + 2) - sind + 2);
+				return ProcessLineComments(str.Remove(sind, str.IndexOf("*/", sind + 2) - sind + 2), ref block);
 			}
 			else
 			{
