@@ -179,7 +179,6 @@ namespace Editors.Controls
             BeginningEdit += TagsGrid_BeginningEdit;
             CellEditEnding += TagsGrid_CellEditEnding;
             PreviewKeyDown += DataGrid_PreviewKeyDown;
-            BeginningEdit += TagsGrid_BeginningEdit;
             serverTypeName = Kernel.Helpers.ServerType.Database.ToString();
             GridLinesVisibility = System.Windows.Controls.DataGridGridLinesVisibility.All;
             EnableRowVirtualization = true;
