@@ -191,11 +191,13 @@ namespace Editors.Controls
 
                                         if (dynamicServer != null && dynamicServer != ServerType.OpcDA.ToString())
                                         {
+                                            td.Dispose();
                                             enumeratorTag.Dispose();
                                             return true;
                                         }
                                     }
                                 }
+                                td.Dispose();
                             }
 
                             var tagServer = tag.CommUri.Server;
