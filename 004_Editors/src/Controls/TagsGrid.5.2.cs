@@ -138,8 +138,9 @@ namespace Editors.Controls
             // IsPasting stays true on every path through this method.
             IsPasting = true;
 
-            // The text must contain a tab so that obj has at least two fields for obj[1].
             List<string> obj = pastableText.Split('\t').ToList();
+            if (obj.Count < 2)
+                obj.Add(string.Empty);
 
             // If both fields are empty, nothing is written and only jvB967ioOc5 is set.
             if (string.IsNullOrEmpty(obj[0]) && string.IsNullOrEmpty(obj[1]))
