@@ -111,9 +111,10 @@ namespace Editors.Controls
                 colStart = cellInfo.Column.DisplayIndex;
 
                 cellInfo = dataGrid.SelectedCells[dataGrid.SelectedCells.Count - 1];
-                // If the last selected row has both Tag and Item null, the range stops one row
-                // before it. For example, a selection ending at row 5 gives rowEnd 4.
-                if (((TagsListItem)cellInfo.Item).Tag == null && ((TagsListItem)cellInfo.Item).Item == null)
+                // If the last selected row of a downward selection has both Tag and Item null, the
+                // range stops one row before it. For example, a selection ending at row 5 gives
+                // rowEnd 4.
+                if (row1 >= row0 && ((TagsListItem)cellInfo.Item).Tag == null && ((TagsListItem)cellInfo.Item).Item == null)
                     rowEnd = row1 - 1;
                 else
                     rowEnd = row1;
