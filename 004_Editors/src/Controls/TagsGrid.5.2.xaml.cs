@@ -181,7 +181,10 @@ namespace Editors.Controls
 
             TagEnumerator enumerator = new GeneralTagEnumerator("@" + item.Tag, (Dictionary<string, string>)null);
             if (!enumerator.MoveNext())
+            {
+                enumerator.Dispose();
                 return false;
+            }
 
             TagManager manager = TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
             enumerator.Dispose();
