@@ -252,9 +252,9 @@ namespace Editors.PropertyObjects
                 {
                     Delegate d = list[i];
 
-                    // Matching is by method only, not by target. Re-registering replaces the
-                    // earlier entry, and also removes the same method bound to another object.
-                    if (d.Method == handler.Method)
+                    // Matching is by method and target, so re-registering replaces only the
+                    // earlier entry of the same object.
+                    if (d.Method == handler.Method && d.Target == handler.Target)
                         PropertyChanged -= (PropertyChangedEventHandler)d;
                 }
             }
@@ -272,7 +272,7 @@ namespace Editors.PropertyObjects
 				{
 					Delegate d = list[i];
 
-					if (d.Method == handler.Method)
+					if (d.Method == handler.Method && d.Target == handler.Target)
 						PropertyChanged -= (PropertyChangedEventHandler)d;
 				}
 			}
@@ -325,7 +325,7 @@ namespace Editors.PropertyObjects
                 {
                     Delegate d = list[i];
 
-                    if (d.Method == handler.Method)
+                    if (d.Method == handler.Method && d.Target == handler.Target)
                         PropertyChanging -= (PropertyChangingEventHandler)d;
                 }
             }
@@ -343,7 +343,7 @@ namespace Editors.PropertyObjects
 					{
 						Delegate d = list[i];
 
-						if (d.Method == handler.Method)
+						if (d.Method == handler.Method && d.Target == handler.Target)
 							PropertyChanging -= (PropertyChangingEventHandler)d;
 					}
 			   }
