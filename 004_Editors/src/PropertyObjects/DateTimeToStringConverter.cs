@@ -31,12 +31,12 @@ namespace Editors.PropertyObjects
 			{
 				try
 				{
-					// Null or unparseable text is caught and gives null, as does any target other
-					// than DateTime?.
+					// Null or blank text gives null, as does any target other than DateTime?.
+					// Other unparseable text gives UnsetValue, a validation error.
 					result = (DateTime?)DateTime.Parse(date);
 				}
 				catch (Exception)
-				{ result = null; }
+				{ result = string.IsNullOrWhiteSpace(date) ? null : System.Windows.DependencyProperty.UnsetValue; }
 			}
 
 			return result;
