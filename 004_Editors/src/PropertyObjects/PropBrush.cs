@@ -145,8 +145,8 @@ namespace Editors.PropertyObjects
         public bool BrushesEquals(Brush value)
         {
             bool equals = true;
-            // A null argument matches none of the type branches below, so the result stays true.
-            if (this.m_Brush == null && value != null)
+            // A null brush equals only a null argument.
+            if ((this.m_Brush == null) != (value == null))
             {
                 return false;
             }
@@ -202,16 +202,18 @@ namespace Editors.PropertyObjects
                 }
                 if (equals)
                 {
-                    // Both gradients must have at least two stops. Stops 2 and 3 are compared only
-                    // when both brushes have four or more, so a third stop alone is never
-                    // compared.
+                    // Both gradients must have at least two stops. Stop 2 is compared when both
+                    // brushes have three or more, stop 3 when both have four or more.
                     var stops = ((GradientBrush)this.m_Brush).GradientStops;
                     var valueStops = ((GradientBrush)value).GradientStops;
                     equals = stops[0].Color.Equals(valueStops[0].Color);
                     equals &= stops[1].Color.Equals(valueStops[1].Color);
-                    if (stops.Count > 3 && valueStops.Count > 3)
+                    if (stops.Count > 2 && valueStops.Count > 2)
                     {
                         equals &= stops[2].Color.Equals(valueStops[2].Color);
+                    }
+                    if (stops.Count > 3 && valueStops.Count > 3)
+                    {
                         equals &= stops[3].Color.Equals(valueStops[3].Color);
                     }
                 }
@@ -462,8 +464,8 @@ namespace Editors.PropertyObjects
 
             foreach (var col2 in DynamicColors)
             {
-                // Image entries set the result before any value match. If the loop ends without a
-                // break, the last image entry seen is returned and "_default_" is never consulted.
+                // Image entries set the result before any value match. An entry that does not
+                // match clears it again, so "_default_" is consulted when nothing matches.
                 if (col2.Color is ImageBrush &&
                     ((ImageBrush)col2.Color).ImageSource != null)
                 {
@@ -522,6 +524,7 @@ namespace Editors.PropertyObjects
                         break;
                     }
                 }
+                value = null;
             }
 
             if (value != null)
@@ -641,6 +644,7 @@ namespace Editors.PropertyObjects
                     if (imageBrush.IsFrozen)
                     {
                         imageBrush = imageBrush.Clone();
+                        m_Brush = imageBrush;
                     }
                     imageBrush.ImageSource = image;
                 }
