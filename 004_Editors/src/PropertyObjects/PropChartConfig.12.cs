@@ -227,14 +227,15 @@ namespace Editors.PropertyObjects
                                                 {
                                                     if (element.Contains("@") && element.Contains('['))
                                                     {
-                                                        // Takes the text between '[' and the final
-                                                        // character, which is assumed to be ']'. For
-                                                        // "@ARR[@IDX]", IndexOf('[') is 4 and the length is
-                                                        // 10, so Substring(5, 4) gives "@IDX". If '[' is the
-                                                        // last character, the count is -1 and Substring
-                                                        // throws; the surrounding catch logs it and the
-                                                        // category adds no values.
-                                                        string helperTag = element.Substring(element.IndexOf('[') + 1, element.Length - element.IndexOf('[') - 2);
+                                                        // Takes the text between '[' and the next ']', so
+                                                        // "@ARR[@IDX]" gives "@IDX". An element cut by a dot
+                                                        // inside the brackets, as in "@ARR[@TAG.Size]", is
+                                                        // read on from the full header. With no ']' the
+                                                        // count is negative and Substring throws; the
+                                                        // surrounding catch logs it and the category adds
+                                                        // no values.
+                                                        string bracketPart = element.Contains(']') ? element : _category.Substring(_category.IndexOf(element));
+                                                        string helperTag = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1);
                                                         Dictionary<TagKey, ITagProperty> helperValue = (ViewerTagManager.IsRunning) ?
                                                             ViewerTagManager.GetTagsPropertiesFromTagName(helperTag)
                                                             : TagManager.GetTagsPropertiesFromTagName(helperTag);
@@ -371,7 +372,8 @@ namespace Editors.PropertyObjects
                                         {
                                             if (element.Contains("@") && element.Contains('['))
                                             {
-                                                string helperTag = element.Substring(element.IndexOf('[') + 1, element.Length - element.IndexOf('[') - 2);
+                                                string bracketPart = element.Contains(']') ? element : chartValue.Header.Substring(chartValue.Header.IndexOf(element));
+                                                string helperTag = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1);
                                                 Dictionary<TagKey, ITagProperty> aliasValues;
                                                 if (!ViewerTagManager.IsRunning)
                                                 {
@@ -582,7 +584,8 @@ namespace Editors.PropertyObjects
                                             {
                                                 if (element.Contains("@") && element.Contains('['))
                                                 {
-                                                    string helperTag = element.Substring(element.IndexOf('[') + 1, element.Length - element.IndexOf('[') - 2);
+                                                    string bracketPart = element.Contains(']') ? element : legend.Substring(legend.IndexOf(element));
+                                                    string helperTag = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1);
                                                     ViewerTagManager.GetTagValues(helperTag, "").ToList();
                                                     Dictionary<TagKey, ITagProperty> aliasValues;
                                                     if (!ViewerTagManager.IsRunning)
@@ -706,7 +709,8 @@ namespace Editors.PropertyObjects
                                                     {
                                                         if (element.Contains("@") && element.Contains('['))
                                                         {
-                                                            string helperTag = element.Substring(element.IndexOf('[') + 1, element.Length - element.IndexOf('[') - 2);
+                                                            string bracketPart = element.Contains(']') ? element : category.Substring(category.IndexOf(element));
+                                                            string helperTag = bracketPart.Substring(bracketPart.IndexOf('[') + 1, bracketPart.IndexOf(']') - bracketPart.IndexOf('[') - 1);
                                                             Dictionary<TagKey, ITagProperty> aliasValues;
                                                             if (!ViewerTagManager.IsRunning)
                                                             {
