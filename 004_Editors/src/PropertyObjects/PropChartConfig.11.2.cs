@@ -833,7 +833,7 @@ namespace Editors.PropertyObjects
                         arrayValues[i][1] = valueArray.Length > i ? valueArray[i] : 0;
                         try
                         {
-                            if (IsCategoryNumeric)
+                            if (IsCategoryNumeric && ChartType.SelectedIndex != (int)ChartCanal.PIE)
                             {
                                 InsertNumericValue(dataNumericSource, (double)arrayValues[i][0], Convert.ToDouble(arrayValues[i][1]));
 
