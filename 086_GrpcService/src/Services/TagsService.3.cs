@@ -35,7 +35,7 @@ namespace GrpcService.Services
         {
             var i = (string)((object[])f)[0];
             var k = (bool)((object[])f)[1];
-            var o = (bool)((object[])f)[1];
+            var o = (bool)((object[])f)[2];
 
             TagManager.ClearDynamicVector(i, k, o, true);
             TagManager.AddPendingReloadChangedTags(i);
