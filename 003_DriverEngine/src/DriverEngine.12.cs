@@ -59,22 +59,7 @@ public partial class DriverEngine : AbstractEngine
 
                     if (driver.DriverItemsDic.TryGetValue(doc, out var docItems))
                     {
-                        foreach (object i in docItems)
-                        {
-                            if (tagsByItem.TryGetValue(i, out var itemTags))
-                            {
-                                foreach (var tag in itemTags)
-                                    SetTagQuality(tag, 0);
-                            }
-                            else if (ItemTagManagers.TryGetValue(i, out var managers))
-                            {
-                                foreach (var manager in managers)
-                                {
-                                    foreach (var tag in manager.FlatTags)
-                                        SetTagQuality(tag, 0);
-                                }
-                            }
-                        }
+                        SetItemsQualityBad(docItems);
                     }
 
                     if (IsSupportedDocument(doc))
@@ -243,22 +228,7 @@ public partial class DriverEngine : AbstractEngine
                         RuntimeLogger.Log(LogLevel.MessageSeverity.WARN, RuntimeSource.DRIVERS, $"Document '{document.Name}' read error - {(ex.InnerException ?? ex).Message}");
 
                     // Tags of the items that were sent for reading get quality 0.
-                    foreach (object i in addresses)
-                    {
-                        if (tagsByItem.TryGetValue(i, out var itemTags))
-                        {
-                            foreach (var tag in itemTags)
-                                SetTagQuality(tag, 0);
-                        }
-                        else if (ItemTagManagers.TryGetValue(i, out var managers))
-                        {
-                            foreach (var manager in managers)
-                            {
-                                foreach (var tag in manager.FlatTags)
-                                    SetTagQuality(tag, 0);
-                            }
-                        }
-                    }
+                    SetItemsQualityBad(addresses);
 
                     // On any failure, read markers for all of this document's items are cleared so
                     // the next poll is not held back by the 10-second window.
@@ -270,6 +240,27 @@ public partial class DriverEngine : AbstractEngine
                                 LastReadByOwner.Remove(i);
                         }
                     }
+                }
+            }
+        }
+    }
+
+    // Every tag of each item gets quality 0: the item's own tags, or else the flat tags of its tag managers.
+    private void SetItemsQualityBad(IEnumerable items)
+    {
+        foreach (object i in items)
+        {
+            if (tagsByItem.TryGetValue(i, out var itemTags))
+            {
+                foreach (var tag in itemTags)
+                    SetTagQuality(tag, 0);
+            }
+            else if (ItemTagManagers.TryGetValue(i, out var managers))
+            {
+                foreach (var manager in managers)
+                {
+                    foreach (var tag in manager.FlatTags)
+                        SetTagQuality(tag, 0);
                 }
             }
         }

@@ -61,22 +61,7 @@ namespace DriverEngine
 				if (connectObj != null && connectObj.ToString().ToUpper() == "FALSE")
 				{
 					// Update Tags
-					foreach (object item in dll.DriverItemsDic.ContainsKey(doc) ? dll.DriverItemsDic[doc] : new List<object>())
-					{
-						if (tagsByObject.TryGetValue(item, out List<ITag> itemTags))
-						{
-							foreach (ITag itemTag in itemTags)
-								SetTagQuality(itemTag, 0);
-						}
-						else if (TagManagersByItem.TryGetValue(item, out List<TagManager> driverTags))
-						{
-							foreach (TagManager driverTag in driverTags)
-							{
-								foreach (ITag itemTag in driverTag.FlatTags)
-									SetTagQuality(itemTag, 0);
-							}
-						}
-					}
+					SetItemsQualityBad(dll.DriverItemsDic.ContainsKey(doc) ? dll.DriverItemsDic[doc] : new List<object>());
 
 					if (IsDriverConfiguredForDocument(doc))
 						RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, $"Document '{doc.Name}' read error - Not Connected");
@@ -213,22 +198,7 @@ namespace DriverEngine
 						RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Driver, $"Document '{document.Name}' read error - {(ex.InnerException ?? ex).Message}");
 
 					// Tags of the items that were sent for reading get quality 0.
-					foreach (object item in (IList)array)
-					{
-						if (tagsByObject.TryGetValue(item, out List<ITag> itemTags))
-						{
-							foreach (ITag itemTag in itemTags)
-								SetTagQuality(itemTag, 0);
-						}
-						else if (TagManagersByItem.TryGetValue(item, out List<TagManager> driverTags))
-						{
-							foreach (TagManager driverTag in driverTags)
-							{
-								foreach (ITag itemTag in driverTag.FlatTags)
-									SetTagQuality(itemTag, 0);
-							}
-						}
-					}
+					SetItemsQualityBad((IList)array);
 
 					foreach (object item in linkRead)
 					{
@@ -237,6 +207,27 @@ namespace DriverEngine
 							if (expiryTimes.ContainsKey(item))
 								expiryTimes.Remove(item);
 						}
+					}
+				}
+			}
+		}
+
+		// Every tag of each item gets quality 0: the item's own tags, or else the flat tags of its tag managers.
+		private void SetItemsQualityBad(IEnumerable items)
+		{
+			foreach (object item in items)
+			{
+				if (tagsByObject.TryGetValue(item, out List<ITag> itemTags))
+				{
+					foreach (ITag itemTag in itemTags)
+						SetTagQuality(itemTag, 0);
+				}
+				else if (TagManagersByItem.TryGetValue(item, out List<TagManager> driverTags))
+				{
+					foreach (TagManager driverTag in driverTags)
+					{
+						foreach (ITag itemTag in driverTag.FlatTags)
+							SetTagQuality(itemTag, 0);
 					}
 				}
 			}

@@ -525,18 +525,14 @@ namespace Editors.Controls
             }
         }
 
+        // A window closed from its title bar disconnects too; Close(bool, string) has already
+        // cleared browser.
         protected override void OnClosed(EventArgs e)
         {
             try
             {
                 if (browser != null && disconnectMethod != null)
                     disconnectMethod.Invoke(browser, null);
-
-                browser = null;
-
-                connectMethod = null;
-
-                disconnectMethod = null;
             }
             catch { }
 

@@ -26,6 +26,15 @@ namespace Editors.Controls
             this.textBox = textBox;
             this.view = view;
 
+            ReadFilterText();
+
+            view.Filter = new Predicate<object>(Filter);
+            textBox.TextChanged += new TextChangedEventHandler(OnTextChanged);
+        }
+
+        // Reads the text box into the filter text and its wildcard flags.
+        private void ReadFilterText()
+        {
             filterText = textBox.Text;
             trailingWildcard = false;
             leadingWildcard = false;
@@ -47,9 +56,6 @@ namespace Editors.Controls
                 if (trailingWildcard | leadingWildcard)
                     filterText = filterText.Replace("*", "");
             }
-
-            view.Filter = new Predicate<object>(Filter);
-            textBox.TextChanged += new TextChangedEventHandler(OnTextChanged);
         }
 
         private bool Filter(object item)
@@ -89,25 +95,7 @@ namespace Editors.Controls
 
         private void OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            filterText = textBox.Text;
-            trailingWildcard = false;
-            leadingWildcard = false;
-
-            if (filterText.Equals("*"))
-                filterText = "";
-
-            if (filterText.Contains("*"))
-            {
-                if (filterText.IndexOf("*") == 0)
-                    leadingWildcard = true;
-
-                if (filterText.LastIndexOf("*") == filterText.Length - 1)
-                    trailingWildcard = true;
-
-                if (trailingWildcard | leadingWildcard)
-                    filterText = filterText.Replace("*", "");
-            }
-
+            ReadFilterText();
             view.Refresh();
         }
     }
