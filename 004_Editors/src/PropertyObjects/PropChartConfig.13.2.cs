@@ -244,6 +244,8 @@ namespace Editors.PropertyObjects
 						ITag tag = tagManager.GetTag(tagName, false);
 						if (tag == null)
 						{
+							((TagEnumerator)generalEnumerator).Dispose();
+							((TagEnumerator)vectorEnumerator).Dispose();
 							continue;
 						}
 
