@@ -44,7 +44,7 @@ namespace Editors.PropertyObjects
             {
                 clone.SelectedSerie = SelectedSerie.Clone() as Serie;
             }
-            if ((object)InitialPointsCount == (object)other.InitialPointsCount)
+            if (InitialPointsCount.CompareTo(other.InitialPointsCount) == 0)
             {
                 clone.InitialPointsCount = InitialPointsCount.Clone() as PropEditInt;
             }
