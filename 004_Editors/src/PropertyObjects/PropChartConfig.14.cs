@@ -181,6 +181,8 @@ namespace Editors.PropertyObjects
 
                         if (tag == null)
                         {
+                            generalEnumerator.Dispose();
+                            vectorEnumerator.Dispose();
                             continue;
                         }
 
