@@ -43,7 +43,7 @@ namespace Editors.PropertyObjects
                 clone.LegendColor = LegendColor.Clone() as PropBrush;
             if (PlotAreaColor.CompareTo(((PropChartConfig)obj).PlotAreaColor) == 0)
                 clone.PlotAreaColor = PlotAreaColor.Clone() as PropBrush;
-            if (ReferenceEquals(InitialPointsCount, ((PropChartConfig)obj).InitialPointsCount))
+            if (InitialPointsCount.CompareTo(((PropChartConfig)obj).InitialPointsCount) == 0)
                 clone.InitialPointsCount = InitialPointsCount.Clone() as PropEditInt;
             if (ShowHorizontalLines.CompareTo(((PropChartConfig)obj).ShowHorizontalLines) == 0)
                 clone.ShowHorizontalLines = ShowHorizontalLines.Clone() as PropBool;
