@@ -18,12 +18,6 @@ namespace Editors.PropertyObjects
             // finalizer path only the base runs.
             if (disposing)
             {
-                if (_chartType != null)
-                {
-                    _chartType.Dispose();
-                    _chartType = null;
-                }
-
                 if (_series != null)
                 {
                     // Handlers are detached before any item is disposed or the list is cleared, so
