@@ -165,7 +165,7 @@ namespace Editors.PropertyObjects
                 // The early return compares the trimmed input with the last text built by the
                 // getter or stored below, so re-entering the same list records no undo step and
                 // raises no notifications.
-                if (value.Trim().CompareTo(m_sStrCategories) == 0)
+                if (value != null && value.Trim().CompareTo(m_sStrCategories) == 0)
                     return;
 
                 // Outside undo or redo, this records the old state first; during replay only
