@@ -190,7 +190,7 @@ namespace Editors.PropertyObjects
             set
             {
                 if (!m_bInUndoRedo)
-                    SetChanging("m_bHistoricalData");
+                    SetChanging("HistoricalData");
                 m_bHistoricalData = value;
                 SetChanged("HistoricalData");
             }
