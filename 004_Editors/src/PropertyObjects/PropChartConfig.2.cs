@@ -189,7 +189,7 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
             }
             else
             {
-                SetChanging(nameof(m_bHistoricalData));
+                SetChanging(nameof(HistoricalData));
                 m_bHistoricalData = value;
             }
             SetChanged(nameof(HistoricalData));
