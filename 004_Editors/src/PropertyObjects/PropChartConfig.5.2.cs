@@ -132,9 +132,9 @@ namespace Editors.PropertyObjects
 					{
 						foreach (var serie in Series)
 						{
-							// Takes the first category whose value contains the name as a
-							// substring, quotes included, so "b" also matches "\"abc\"".
-							int indexOfElement = serie.CategoryValues.IndexOf(serie.CategoryValues.FirstOrDefault(x => x.Value.Contains(singleTag.Name.ValueString.Split('/')[1])));
+							// Takes the first category whose value equals the quoted name, so
+							// "b" matches only "\"b\"".
+							int indexOfElement = serie.CategoryValues.IndexOf(serie.CategoryValues.FirstOrDefault(x => x.Value == "\"" + singleTag.Name.ValueString.Split('/')[1] + "\""));
 
 							if (indexOfElement > -1)
 							{
@@ -160,7 +160,7 @@ namespace Editors.PropertyObjects
 
 							foreach (var serie in Series)
 							{
-								int indexOfElement = serie.CategoryValues.IndexOf(serie.CategoryValues.FirstOrDefault(x => x.Value.Contains(itemTag.Name.ValueString.Split('/')[1])));
+								int indexOfElement = serie.CategoryValues.IndexOf(serie.CategoryValues.FirstOrDefault(x => x.Value == "\"" + itemTag.Name.ValueString.Split('/')[1] + "\""));
 
 								if (indexOfElement > -1)
 								{
@@ -182,7 +182,7 @@ namespace Editors.PropertyObjects
 
 							foreach (var serie in Series)
 							{
-								int indexOfElement = serie.CategoryValues.IndexOf(serie.CategoryValues.FirstOrDefault(x => x.Value.Contains(name)));
+								int indexOfElement = serie.CategoryValues.IndexOf(serie.CategoryValues.FirstOrDefault(x => x.Value == "\"" + name + "\""));
 
 								if (indexOfElement > -1)
 								{
