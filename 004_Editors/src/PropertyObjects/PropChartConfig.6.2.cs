@@ -240,7 +240,6 @@ namespace Editors.PropertyObjects
                 if (index < array.Length)
                 {
                     process = new ChartValue(array[index]);
-                    oSerie.DataValues.Add(process);
                 }
                 else if (array.Length != 0 && array[0].StartsWith('@'.ToString()))
                     process = new ChartValue('@'.ToString());
