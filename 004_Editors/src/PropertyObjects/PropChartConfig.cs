@@ -168,7 +168,7 @@ namespace Editors.PropertyObjects
 			{
 				// Skips the rebuild when the trimmed text matches the cached string. The cache
 				// holds either the last getter result or the raw assigned value.
-				if (value.Trim().CompareTo(m_sCategories) == 0)
+				if (value?.Trim().CompareTo(m_sCategories) == 0)
 				{
 					return;
 				}
