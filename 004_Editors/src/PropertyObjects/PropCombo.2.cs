@@ -103,7 +103,7 @@ namespace Editors.PropertyObjects
             {
                 PropCombo newP = new PropCombo();
                 if (SelectedIndex != ((PropCombo)obj).SelectedIndex)
-                    newP.SelectedIndex = -1;
+                    newP._selectedIndex = -1;
                 else
                     newP.SelectedIndex = SelectedIndex;
                 newP.Options = new List<string>();
