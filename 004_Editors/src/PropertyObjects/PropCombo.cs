@@ -115,12 +115,12 @@ namespace Editors.PropertyObjects
         /// </returns>
         public object Clone()
         {
-            // The clone shares this instance's Options list, so edits to one list show in the
-            // other. IsEnabled and IsCommonPropertyEqual keep constructor defaults instead of
+            // The clone gets its own copy of this instance's Options list.
+            // IsEnabled and IsCommonPropertyEqual keep constructor defaults instead of
             // copying this instance's values.
             PropCombo ret = new PropCombo();
             ret.SelectedIndex = this.SelectedIndex;
-            ret.Options = this.Options;
+            ret.Options = this.Options == null ? null : new List<string>(this.Options);
             return ret;
         }
         #endregion ICloneable Members
