@@ -89,8 +89,8 @@ namespace Editors.PropertyObjects
 				if (Tag is ITagNumeric)
 				{
 					// A numeric tag gets DA added whenever the list count differs from the number
-					// of ServerType values.
-					if (serverTypes.Count != Enum.GetValues(typeof(ServerType)).Length)
+					// of ServerType values and DA is not yet listed.
+					if (serverTypes.Count != Enum.GetValues(typeof(ServerType)).Length && !serverTypes.Contains(ServerType.DA.ToString()))
 						serverTypes.Add(ServerType.DA.ToString());
 				}
 				else
@@ -162,7 +162,7 @@ namespace Editors.PropertyObjects
 			PropComm clone = (PropComm)System.Activator.CreateInstance(this.GetType());
 			clone.IsVisible = IsVisible;
 			foreach (KeyValuePair<string, string> item in ValidServerTypes)
-				clone.ValidServerTypes.Add(item);
+				clone.validServerTypes.Add(item);
 
 			return clone;
 		}
