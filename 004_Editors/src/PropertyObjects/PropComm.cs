@@ -113,6 +113,9 @@ namespace Editors.PropertyObjects
 		{
 			get
 			{
+				if (tag == null)
+					return validServerTypes;
+
 				ICommURI uri = new CommURI("");
 				uri.Server = Tag.CommUri.Server;
 				uri.Group = Tag.CommUri.Group;
@@ -120,9 +123,9 @@ namespace Editors.PropertyObjects
 
                 if (tag is ITagNumeric)
 				{
-					// Numeric tags offer None. It is appended again whenever the list size differs
-					// from the number of ServerType members.
-					if (_tmpServerTypes.Count != Enum.GetValues(typeof (ServerType)).Length)
+					// Numeric tags offer None. It is appended when it is missing and the list size
+					// differs from the number of ServerType members.
+					if (_tmpServerTypes.Count != Enum.GetValues(typeof (ServerType)).Length && !_tmpServerTypes.Contains(ServerType.None.ToString()))
 					{
 						_tmpServerTypes.Add(ServerType.None.ToString());
 					}
