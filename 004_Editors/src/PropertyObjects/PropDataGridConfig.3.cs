@@ -357,11 +357,18 @@ namespace Editors.PropertyObjects
                     filter = filter.Trim();
                     if (filter.EndsWith(";"))
                         filter = filter.Substring(0, filter.LastIndexOf(";"));
-                    filter = Regex.Replace(filter, "WHERE ", "", RegexOptions.IgnoreCase).Trim();
+                    filter = Regex.Replace(filter, "^WHERE ", "", RegexOptions.IgnoreCase).Trim();
                     if (query.Contains(" WHERE ", StringComparison.InvariantCultureIgnoreCase))
                     {
                         var index = query.LastIndexOf(" WHERE ", StringComparison.InvariantCultureIgnoreCase) + " WHERE ".Length;
-                        query = query.Insert(index, filter + " AND ");
+                        var end = query.Length;
+                        foreach (var keyword in new[] { " GROUP BY ", " HAVING ", " ORDER BY ", " LIMIT " })
+                        {
+                            var keywordIndex = query.IndexOf(keyword, index, StringComparison.InvariantCultureIgnoreCase);
+                            if (keywordIndex >= 0 && keywordIndex < end)
+                                end = keywordIndex;
+                        }
+                        query = query.Insert(end, ")").Insert(index, "(" + filter + ") AND (");
                     }
                     else if (query.ToUpper().Contains(" ORDER BY "))
                     {
