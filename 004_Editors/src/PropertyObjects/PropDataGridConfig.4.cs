@@ -56,7 +56,7 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
                     continue;
                 }
 
-                filterResult = filter.Replace(match.ToString(), date.ToUniversalTime().Ticks.ToString());
+                filterResult = filterResult.Replace(match.Value.ToLower().Replace(" ", ""), date.ToUniversalTime().Ticks.ToString());
             }
             catch
             {
@@ -215,7 +215,7 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
                                 {
                                     DataRow r1 = dt.NewRow();
                                     r1[tsField] = ts;
-                                    r1[name] = " " + item.Timestamp.ToString(dateTimeFormat);
+                                    r1[name] = item.Timestamp.ToString(dateTimeFormat);
                                     dt.Rows.Add(r1);
                                 }
                                 else
