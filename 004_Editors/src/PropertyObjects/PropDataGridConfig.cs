@@ -113,7 +113,7 @@ namespace Editors.PropertyObjects
                         dbManager.Close();
                     // Rebuilt here, not left to GetDbManager, so the table list reflects the new
                     // connection at once.
-                    dbManager = new Kernel.DataBaseHelper.DatabaseManager(connectionItem);
+                    dbManager = string.IsNullOrEmpty(connectionItem) ? null : new Kernel.DataBaseHelper.DatabaseManager(connectionItem);
                     SetChanged("ConnectionItem");
                     SetChanged("Tables");
                     if (InUndoRedo == false)
