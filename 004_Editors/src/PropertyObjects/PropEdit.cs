@@ -214,7 +214,7 @@ namespace Editors.PropertyObjects
         public virtual void SetValue(object newValue, string propertyName)
         {
             var pe = newValue as PropEdit;
-            if (newValue == null)
+            if (pe == null)
                 return;
             // The value goes through the Text setter, so validation and change notification apply.
             this.Text = pe.Text;
