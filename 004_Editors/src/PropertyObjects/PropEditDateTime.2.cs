@@ -374,8 +374,8 @@ public class PropEditDateTime : AbstractPropertyContainer, ICloneable
     public bool HasScreenTagConfig()
     {
         // TagNames enthalten variablen
-        return (IndexCBStart == 1 && TagNameStartDate.StartsWith('#'))
-        || (IndexCBEnd == 1 && TagNameEndDate.StartsWith('#'));
+        return (IndexCBStart == 1 && TagNameStartDate?.StartsWith('#') == true)
+        || (IndexCBEnd == 1 && TagNameEndDate?.StartsWith('#') == true);
     }
 
     public object Clone()
