@@ -420,13 +420,13 @@ namespace Editors.PropertyObjects
         public bool HasScreenTagConfig()
         {
             // If the start check fails, the end tag still decides the result.
-            if (IndexCBStart == 1 && TagNameStartDate.StartsWith('#'))
+            if (IndexCBStart == 1 && TagNameStartDate?.StartsWith('#') == true)
             {
                 return true;
             }
             if (IndexCBEnd == 1)
             {
-                return TagNameEndDate.StartsWith('#');
+                return TagNameEndDate?.StartsWith('#') == true;
             }
             return false;
         }
@@ -443,11 +443,11 @@ namespace Editors.PropertyObjects
                 case 0:
                     if (isStart)
                     {
-                        ret = $"new Date({new DateTimeOffset(StartDate.Value).ToUnixTimeMilliseconds()})";
+                        ret = StartDate.HasValue ? $"new Date({new DateTimeOffset(StartDate.Value).ToUnixTimeMilliseconds()})" : "new Date()";
                     }
                     else
                     {
-                        ret = $"new Date({new DateTimeOffset(EndDate.Value).ToUnixTimeMilliseconds()})";
+                        ret = EndDate.HasValue ? $"new Date({new DateTimeOffset(EndDate.Value).ToUnixTimeMilliseconds()})" : "new Date()";
                     }
                     break;
                 case 1:
@@ -541,7 +541,8 @@ namespace Editors.PropertyObjects
 
         public object Clone()
         {
-            // Values are read through the getters. In relative mode, the copy's stored end date
+            // Values are read through the getters, except the start date, which is copied from
+            // its stored field. In relative mode, the copy's stored end date
             // therefore holds the derived end, not the source's stored end.
             PropEditDateTime container = new PropEditDateTime()
             {
@@ -549,7 +550,7 @@ namespace Editors.PropertyObjects
                 IsBackward = this.IsBackward,
                 IsForward = this.IsForward,
                 IsEnabled = this.IsEnabled,
-                StartDate = this.StartDate,
+                StartDate = this.startDate,
                 EndDate = this.EndDate,
                 DateRelative = this.DateRelative,
                 IndexCBStart = this.IndexCBStart,
