@@ -47,11 +47,11 @@ namespace Editors.PropertyObjects
             get { return m_nValue; }
             set
             {
-                // An equal value skips the validators. The result is only initialised on the first
-                // call and otherwise keeps its earlier outcome and message.
+                // An equal value skips the validators. It is the stored value, so the result is set
+                // to valid and any earlier rejection message is cleared.
                 if (m_nValue.Equals(value))
                 {
-                    if (!valid.HasValue)
+                    if (valid != true)
                     {
                         valid = true;
                         validationMsg = "";
@@ -194,11 +194,10 @@ namespace Editors.PropertyObjects
                 {
                     if (AcceptValueIntEvent != null)
                     {
-                        // valid is null until Value has been set once. Reading valid.Value then
-                        // throws, and the exception text becomes the message.
+                        // valid is null until Value has been set once, which reports no error.
                         try
                         {
-                            if (valid.Value == false)
+                            if (valid == false)
                             {
                                 if (!string.IsNullOrEmpty(validationMsg))
                                 {
@@ -219,7 +218,7 @@ namespace Editors.PropertyObjects
                     }
                     else if (Error == null)
                     {
-                        val = ConfigSuite.Internationalization.StringTable.InvalidTagRagerException_Number;
+                        val = Error;
                     }
                     else
                     {
@@ -335,12 +334,9 @@ namespace Editors.PropertyObjects
                 }
                 else
                 {
-                    // SetChanging comes before the assignment, while the old value is still
-                    // stored.
-                    SetChanging("Value");
-                    m_nValue = value;
+                    // The base setter runs the validators and, for an accepted value, calls
+                    // SetChanging before the assignment and SetChanged after it.
                     base.Value = value;
-                    SetChanged("Value");
                 }
 
             }
