@@ -125,6 +125,7 @@ namespace Editors.PropertyObjects
         if (m_bIsSampleProperty == value)
           return;
         m_bIsSampleProperty = value;
+        SetChanged(nameof(IsSampleProperty));
       }
     }
 
