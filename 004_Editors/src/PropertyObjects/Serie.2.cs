@@ -5,6 +5,7 @@ using Kernel.Helpers;
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Globalization;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Windows;
@@ -51,9 +52,9 @@ namespace Editors.PropertyObjects
             set
             {
                 char c = '@';
-                // The incoming text is trimmed before it is compared, so " 1;2 " against a stored
+                // Both texts are trimmed before they are compared, so " 1;2 " against a stored
                 // "1;2" is treated as no change.
-                if (value.Trim().CompareTo(_Values) == 0)
+                if (value.Trim().CompareTo(_Values?.Trim()) == 0)
                     return;
                 if (!InUndoRedo)
                     SetChanging("Values");
@@ -67,6 +68,7 @@ namespace Editors.PropertyObjects
                 string s = "";
                 foreach (string d in values)
                 {
+                    s = "";
                     // Validation runs only outside undo/redo. Replayed text is taken as it is and
                     // is not checked or logged again.
                     if (!InUndoRedo)
@@ -145,6 +147,8 @@ namespace Editors.PropertyObjects
                             break;
                         }
                 }
+                else if (!InUndoRedo)
+                    ErrorSerie = "";
 
                 _NameSerie = value;
                 SetChanged("NameSerie");
@@ -265,10 +269,9 @@ namespace Editors.PropertyObjects
             if (Color is LinearGradientBrush &&
                 g.GradientStops.Count > 1)
             {
-                // Point.ToString uses ';' between coordinates when the culture writes ',' as its
-                // decimal mark. Swapping ','→'.' first and then ';'→',' gives markup like "0.5,1"
+                // Points are written with the invariant culture, which gives markup like "0.5,1"
                 // in any culture. Only the first two gradient stops are exported.
-                return "<Rectangle><Rectangle.Fill><LinearGradientBrush StartPoint='" + g.StartPoint.ToString().Replace(",", ".").Replace(";", ",") + "' EndPoint='" + g.EndPoint.ToString().Replace(",", ".").Replace(";", ",") + "'>" +
+                return "<Rectangle><Rectangle.Fill><LinearGradientBrush StartPoint='" + g.StartPoint.ToString(CultureInfo.InvariantCulture) + "' EndPoint='" + g.EndPoint.ToString(CultureInfo.InvariantCulture) + "'>" +
                     "<GradientStop Color='" + g.GradientStops[0].Color + "' Offset='" + g.GradientStops[0].Offset.ToString().Replace(",", ".") + "'/>" +
                     "<GradientStop Color='" + g.GradientStops[1].Color + "' Offset='" + g.GradientStops[1].Offset.ToString().Replace(",", ".") + "'/>" +
                     "</LinearGradientBrush></Rectangle.Fill></Rectangle>";
