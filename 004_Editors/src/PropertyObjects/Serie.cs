@@ -182,9 +182,9 @@ namespace Editors.PropertyObjects
 
                         if (!InUndoRedo)
                         {
-                            // If '@' appears anywhere in the value, every ';' part is checked as a
-                            // tag picker name, including parts that start with '#'. Checking stops
-                            // at the first failing part.
+                            // A ';' part containing '@' is checked as a tag picker name; any other
+                            // part is looked up as a screen tag. Checking stops at the first
+                            // failing part.
                             if (value.Contains('@'.ToString()) || value.Contains('#'.ToString()))
                             {
                                 string[] tags = value.Split(';');
@@ -193,7 +193,7 @@ namespace Editors.PropertyObjects
 
                                 foreach (string tag in tags)
                                 {
-                                    if (value.Contains('@'.ToString()))
+                                    if (tag.Contains('@'.ToString()))
                                     {
                                         if (!Kernel.Tag.TagManager.IsValidTagPickerTagName(tag, true))
                                         {
@@ -205,12 +205,15 @@ namespace Editors.PropertyObjects
                                     {
                                         var screenTags = GetScreenTags();
 
-                                        // This looks up the whole trimmed value without its first
-                                        // character, not the current part, so "#A;#B" is looked up
-                                        // as "A;#B".
-                                        if (screenTags == null || !screenTags.ContainsKey(value.Trim().Substring(1)))
+                                        // The current trimmed part is looked up without its '#'
+                                        // prefix, so "#A;#B" is looked up as "A" and then "B".
+                                        string screenTag = tag.Trim();
+                                        if (screenTag.StartsWith('#'.ToString()))
+                                            screenTag = screenTag.Substring(1);
+
+                                        if (screenTags == null || !screenTags.ContainsKey(screenTag))
                                         {
-                                            ErrorSerie = "Screen tag '" + value.Trim() + "' does not exists";
+                                            ErrorSerie = "Screen tag '" + tag.Trim() + "' does not exists";
                                             break;
                                         }
                                     }
@@ -450,14 +453,12 @@ namespace Editors.PropertyObjects
 
                     result.NameSerie = NameSerie;
                     result.Color = Color.Clone();
-                    // CategoryValues and DataValues are shared by reference, not copied; only the
-                    // brush is cloned. Setting result.InUndoRedo back to false below therefore
-                    // also resets InUndoRedo on the ChartValue items the source holds.
-                    result.CategoryValues = CategoryValues;
-                    result.DataValues = DataValues;
-                    // DataValues is now the source's own collection, so whenever the trimmed
-                    // Values is non-empty this clears and refills that same collection with new
-                    // ChartValue items.
+                    // CategoryValues and DataValues get new collections with new ChartValue items,
+                    // so the copy shares no items with the source.
+                    result.CategoryValues = CategoryValues.Clone() as RENRIVANObservableCollectionWpf<ChartValue>;
+                    result.DataValues = DataValues.Clone() as RENRIVANObservableCollectionWpf<ChartValue>;
+                    // Whenever the trimmed Values is non-empty this clears and refills the copy's
+                    // DataValues with new ChartValue items.
                     result.Values = Values;
                     // Copied last because the Values setter above resets Error.
                     result.Error = Error;
