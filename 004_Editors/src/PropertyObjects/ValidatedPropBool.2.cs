@@ -21,8 +21,8 @@ namespace Editors.PropertyObjects
                 if (value == true)
                     this.m_bValidationResult = m_oAcceptValueBoolEvent(this, value);
 
-                // The stored result also gates assignments of false.
-                if ((m_bValue != value) && (m_bValidationResult))
+                // The stored result gates only assignments of true.
+                if ((m_bValue != value) && (!value || m_bValidationResult))
                 {
                     if (!InUndoRedo)
                     {
