@@ -20,9 +20,9 @@ namespace Editors.PropertyObjects
           m_bIsAccepted = m_acceptValueBoolHandler?.Invoke(this, value) ?? true;
         if (m_bValue == value)
           return;
-        // A refused switch-on is dropped without notice. Switching off asks no one and follows the
-        // last answer given.
-        if (m_bIsAccepted)
+        // A refused switch-on is dropped without notice. Switching off asks no one and is always
+        // carried out.
+        if (!value || m_bIsAccepted)
         {
           if (InUndoRedo)
           {
