@@ -75,7 +75,7 @@ namespace Editors.PropertyObjects
                 {
                     // This keeps the indexer from reading an empty nullable after a first
                     // assignment that matched the current value.
-                    if (!_isValueValid.HasValue)
+                    if (!_isValueValid.HasValue || !_isValueValid.Value)
                     {
                         _isValueValid = true;
                         _error = "";
@@ -188,9 +188,8 @@ namespace Editors.PropertyObjects
                     {
                         try
                         {
-                            // If no value was ever assigned, this throws, and the exception
-                            // message becomes the reported error.
-                            if (!_isValueValid.Value)
+                            // If no value was ever assigned, no error is reported.
+                            if (_isValueValid.HasValue && !_isValueValid.Value)
                             {
                                 if (!string.IsNullOrEmpty(_error))
                                 {
@@ -210,12 +209,12 @@ namespace Editors.PropertyObjects
                     else
                     {
                         // Error always returns null, so without a handler the generic message is
-                        // always reported for "Value".
+                        // reported for "Value" only when the value was rejected.
                         if (Error != null)
                         {
                             result = Error;
                         }
-                        else
+                        else if (_isValueValid == false)
                         {
                             result = StringTable.InvalidTagRagerException_Number;
                         }
