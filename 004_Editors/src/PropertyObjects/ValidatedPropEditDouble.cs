@@ -188,9 +188,9 @@ namespace Editors.PropertyObjects {
         public string this[string columnName] {
             get {
                 string msg;
-                // With no handler registered, the number-range message is returned for every
-                // column, not just Value.
-                if (null == this.AcceptValueDoubleHandler) {
+                // With no handler registered, the number-range message is returned only for the
+                // Value column, and only when its value was rejected.
+                if (columnName == "Value" && this.isValid == false && null == this.AcceptValueDoubleHandler) {
                     msg = ConfigSuite.Internationalization.StringTable.InvalidTagRagerException_Number;
                 }
                 else
@@ -199,10 +199,10 @@ namespace Editors.PropertyObjects {
                 // Error is always null, so the Value branch is always evaluated.
                 if (columnName == "Value")
                     if (this.Error == null) {
-                        // Before the first assignment isValid has no value, so reading .Value
-                        // throws. The exception message then becomes the error text.
+                        // Before the first assignment isValid has no value, and no error is
+                        // reported.
                         try {
-                            if (!this.isValid.Value) {
+                            if (this.isValid.HasValue && !this.isValid.Value) {
                                 if (!string.IsNullOrEmpty( this.Detail ))
                                     msg = this.Detail;
                                 else
