@@ -143,10 +143,16 @@ namespace Editors
                 // Suppresses the ContentValue notification while this row writes the value itself,
                 // so the panel does not get its own edit echoed back.
                 m_bSelfChanged = true;
-                // ChangeType lets the panel pass a value of another type, for example the string
-                // "5" for an int property.
-                m_Property.SetValue(m_Object, Convert.ChangeType(value, m_Property.PropertyType), null);
-                m_bSelfChanged = false;
+                try
+                {
+                    // ChangeType lets the panel pass a value of another type, for example the string
+                    // "5" for an int property.
+                    m_Property.SetValue(m_Object, Convert.ChangeType(value, m_Property.PropertyType), null);
+                }
+                finally
+                {
+                    m_bSelfChanged = false;
+                }
             }
         }
 
@@ -248,6 +254,10 @@ namespace Editors
 
             if (disposing)
             {
+                INotifyPropertyChanged oPropObj = this.m_Object as INotifyPropertyChanged;
+                if (oPropObj != null)
+                    oPropObj.PropertyChanged -= new PropertyChangedEventHandler(OnObjectPropertyChanged_Object);
+
                 this.m_Object = null;
                 this.m_Category = null;
                 this.m_Property = null;
