@@ -92,9 +92,9 @@ namespace Editors
                 pc.PropertyChanged += OnObjectPropertyChanged;
 
             // ... and boths' child
-            pc = _property.GetValue(_object, null) as INotifyPropertyChanged;
-            if (pc != null)
-                pc.PropertyChanged += OnChildPropertyChanged;
+            _child = _property.GetValue(_object, null) as INotifyPropertyChanged;
+            if (_child != null)
+                _child.PropertyChanged += OnChildPropertyChanged;
         }
 
         public PropertyWrapper(
@@ -111,9 +111,9 @@ namespace Editors
             INotifyPropertyChanged pc = _object as INotifyPropertyChanged;
             if (pc != null)
                 pc.PropertyChanged += OnObjectPropertyChanged;
-            pc = _property.GetValue(_object, null) as INotifyPropertyChanged;
-            if (pc != null)
-                pc.PropertyChanged += OnChildPropertyChanged;
+            _child = _property.GetValue(_object, null) as INotifyPropertyChanged;
+            if (_child != null)
+                _child.PropertyChanged += OnChildPropertyChanged;
         }
 
         #endregion Creation
@@ -153,7 +153,7 @@ namespace Editors
                 {
                     // A value that cannot be converted to the property's type throws here, and the
                     // property keeps its old value.
-                    _property.SetValue(_object, Convert.ChangeType(value, _property.PropertyType), null);
+                    _property.SetValue(_object, ConvertToPropertyType(value), null);
                 }
                 finally
                 {
@@ -201,7 +201,14 @@ namespace Editors
             // Only changes to this one property are passed on. An event with a null or empty name
             // does not match, so it is ignored.
             if (e.PropertyName == Name)
+            {
+                if (_child != null)
+                    _child.PropertyChanged -= OnChildPropertyChanged;
+                _child = _property.GetValue(_object, null) as INotifyPropertyChanged;
+                if (_child != null)
+                    _child.PropertyChanged += OnChildPropertyChanged;
                 NotifyContentValueChanged();
+            }
         }
 
         private void OnChildPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -219,6 +226,21 @@ namespace Editors
             }
         }
 
+        private object ConvertToPropertyType(object value)
+        {
+            Type type = _property.PropertyType;
+            Type underlying = Nullable.GetUnderlyingType(type);
+            if (underlying != null)
+            {
+                if (value == null)
+                    return null;
+                type = underlying;
+            }
+            if (type.IsEnum && value != null)
+                return value is string ? Enum.Parse(type, (string)value) : Enum.ToObject(type, value);
+            return Convert.ChangeType(value, type);
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         #endregion Events for Notifying the Object
@@ -234,6 +256,8 @@ namespace Editors
         private bool _isSettingValue = false;
 
         private int _order;
+
+        private INotifyPropertyChanged _child;
 
         #endregion Private Data
 
@@ -255,6 +279,12 @@ namespace Editors
             {
                 if (disposing)
                 {
+                    INotifyPropertyChanged pc = _object as INotifyPropertyChanged;
+                    if (pc != null)
+                        pc.PropertyChanged -= OnObjectPropertyChanged;
+                    if (_child != null)
+                        _child.PropertyChanged -= OnChildPropertyChanged;
+                    _child = null;
                     _object = null;
                     _category = null;
                     _property = null;
