@@ -105,6 +105,25 @@ namespace Editors
             textBox.TextChanged += delegate (object sender, TextChangedEventArgs e)
             {
                 filterText = textBox.Text;
+                endsWithWildcard = false;
+                startsWithWildcard = false;
+
+                if (filterText.Equals("*"))
+                {
+                    filterText = "";
+                }
+
+                if (filterText.Contains("*"))
+                {
+                    startsWithWildcard = filterText.IndexOf("*") == 0;
+                    endsWithWildcard = filterText.LastIndexOf("*") == filterText.Length - 1;
+
+                    if (endsWithWildcard | startsWithWildcard)
+                    {
+                        filterText = filterText.Replace("*", "");
+                    }
+                }
+
                 view.Refresh();
             };
         }
