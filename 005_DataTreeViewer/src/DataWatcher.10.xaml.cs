@@ -184,7 +184,7 @@ namespace DataTreeViewer
                         {
                             var scriptText = expressionText;
 
-                            foreach (Match item in ScriptTagSintax.Matches(expressionText))
+                            foreach (Match item in ScriptTagSintax.Matches(expressionText).Cast<Match>().Reverse())
                             {
                                 try
                                 {
@@ -192,9 +192,9 @@ namespace DataTreeViewer
                                     // before lookup. A failed lookup is logged and the token stays
                                     // in the text.
                                     var valor = Kernel.Tag.ViewerTagManager.GetTagProperty(item.Value.Substring(1).ToUpper(), false).ValueString;
-                                    // Replace rewrites every occurrence at once, so a token that
-                                    // appears again later finds nothing left to replace.
-                                    scriptText = scriptText.Replace(item.Value, valor);
+                                    // Only the matched span is rewritten. Tokens are handled from
+                                    // last to first so earlier positions stay valid.
+                                    scriptText = scriptText.Remove(item.Index, item.Length).Insert(item.Index, valor ?? "");
                                 }
                                 catch (Exception ex)
                                 {
@@ -217,8 +217,9 @@ namespace DataTreeViewer
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.DataWatcher, "Data Watcher (TextBox) Update Value Row-- ", ex);
             }
         }
 
