@@ -219,8 +219,9 @@ namespace DataTreeViewer
                     Mouse.OverrideCursor = Cursors.Wait;
                     RefreshRemoteAddress(null);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.DataWatcher, "Data Watcher Connect -- ", ex);
                 }
                 finally
                 {
