@@ -94,7 +94,7 @@ namespace DataTreeViewer
       internal bool MatchesName(TreeNode oNode)
       {
         // Nodes without a RowStruct never match.
-        if (oNode.Tag != null && oNode.Tag is RowStruct)
+        if (oNode.Tag != null && oNode.Tag is RowStruct && ((RowStruct)oNode.Tag).tagName != null)
         {
           return ((RowStruct)oNode.Tag).tagName.ToUpper().Equals(tagName.ToUpper());
         }
