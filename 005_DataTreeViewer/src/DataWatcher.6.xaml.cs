@@ -139,9 +139,9 @@ namespace DataTreeViewer
                     string tagName = "";
 
 
-                    // The type is read from the pendingMessage field, so it carries state from
-                    // earlier expansions; only the exact value "6:Matrix" takes this branch.
-                    string memoryType = pendingMessage;
+                    // The type is read from the row's type column; only the exact value
+                    // "6:Matrix" takes this branch.
+                    string memoryType = textBoxPath[1].Valor ?? "";
                     if (memoryType == "6:Matrix")
                         memoryDB = textBoxPath[0].Valor;
                     else
