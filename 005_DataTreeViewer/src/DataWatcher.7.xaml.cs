@@ -120,7 +120,7 @@ namespace DataTreeViewer
                 }
 
                 var list1 = new List<TreeNode>();
-                foreach (TreeNode current in ((ListBox)tree).SelectedItems)
+                foreach (TreeNode current in ((ListBox)tree).SelectedItems.Cast<TreeNode>().ToList())
                 {
                     // Only top-level nodes are removed; selected child rows are ignored.
                     if (!tree.Nodes.Contains(current))
