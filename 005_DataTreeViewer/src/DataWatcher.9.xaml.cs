@@ -98,7 +98,7 @@ namespace DataTreeViewer
             //Если нет объекта обработки значения и т.д. т.п.
             catch (Exception e)
             {
-
+                Kernel.Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.DataWatcher, "Data Watcher Rows Update -- ", e);
             }
         }
 
