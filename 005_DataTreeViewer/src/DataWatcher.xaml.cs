@@ -40,6 +40,7 @@ namespace DataTreeViewer
         private bool IsStarted;
         private bool WasInterrupted;
         private bool IsResolvingStandBy;
+        private readonly object resolveLock = new object();
 
         private static readonly byte[] keyMaterial;
         private static object syncLock;
@@ -126,6 +127,8 @@ namespace DataTreeViewer
                 PermissionHandler.IsInitializingTagManager = false;
                 // The status timer first fires after 10 s, then every 5 s. The address refresh
                 // first fires after 1 s, then every 750 ms.
+                statusTimer?.Dispose();
+                redundancyTimer?.Dispose();
                 statusTimer = new Timer(ForceMemoryCleanup, null, 10000, 5000);
                 redundancyTimer = new Timer(RefreshRemoteAddress, null, 1000, 750);
             }
@@ -157,8 +160,12 @@ namespace DataTreeViewer
         {
             // This runs on a thread-pool timer every 750 ms, so ticks can overlap. The flag makes
             // a tick return at once while an earlier one is still resolving.
-            if (IsResolvingStandBy)
-                return;
+            lock (resolveLock)
+            {
+                if (IsResolvingStandBy)
+                    return;
+                IsResolvingStandBy = true;
+            }
 
             try
             {
