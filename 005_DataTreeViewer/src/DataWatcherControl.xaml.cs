@@ -176,7 +176,7 @@ namespace DataTreeViewer
                         {
                             ITagProperty tagStructure = null;
 
-                            // Lookup or subscribe failures are ignored here so the event below is
+                            // Lookup or subscribe failures are logged here so the event below is
                             // still disposed.
                             try
                             {
@@ -193,8 +193,9 @@ namespace DataTreeViewer
                                 if (tagStructure is not null)
                                     tagStructure.Subscribe(_event, false, false);
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.DataWatcher, "Data Watcher Tag Rows Refresh -- ", ex);
                             }
                         }
 
