@@ -374,11 +374,13 @@ namespace hmauxdhMZ8939ENBT384
                                 {
                                     expressionTags = new List<string>();
                                     string expression = originalName;
+                                    int offset = 0;
                                     foreach (Match match in Kernel.Helpers.RegularExpressions.ScriptTagSintax.Matches(originalName))
                                     {
                                         string scriptTag = match.Value;
                                         string tagValue = Kernel.Tag.ViewerTagManager.GetTagProperty(scriptTag.Substring(1).ToUpper(), false).ValueString;
-                                        expression = expression.Replace(scriptTag, tagValue);
+                                        expression = expression.Substring(0, match.Index + offset) + tagValue + expression.Substring(match.Index + offset + scriptTag.Length);
+                                        offset += (tagValue ?? "").Length - scriptTag.Length;
                                         // The matched tokens are kept on the row in
                                         // expressionTags.
                                         expressionTags.Add(scriptTag);
