@@ -25,6 +25,7 @@ namespace SvDrivers
         private Dictionary<string, List<DriverItem>> topics = null; // List of subscribed topics and driver items
         private Dictionary<string, string> values = null; // List of topics and borrowed values
         private Dictionary<ushort, DriverItem> msgIndex = null; // Relation of message indexes with driver items
+        private readonly object topicsLock = new object(); // Guards topics and values across threads
 
         /// <summary>
         /// Event handler of "ReadFinish" events
@@ -144,6 +145,8 @@ namespace SvDrivers
                 // Create connection variables and structures
                 bool hasCredentials = !string.IsNullOrEmpty(config.User);
                 bool hasClientCert = !string.IsNullOrEmpty(config.ClientCert);
+                // Release any previous client before creating a new one
+                Clean();
                 // Each Connect starts with empty topic, value and pending-message tables. Items
                 // must be read again to resubscribe.
                 topics = new Dictionary<string, List<DriverItem>>();
@@ -219,7 +222,12 @@ namespace SvDrivers
                 bool isConnected = client.IsConnected;
 
                 // Determine if connection is success or not
-                error = 0;
+                error = isConnected ? 0 : 1;
+                if (!isConnected)
+                {
+                    sendLogHandler?.Invoke(1, "Mqtt - Connection not accepted by broker");
+                    Clean();
+                }
             }
             catch (Exception exc)
             {
@@ -462,23 +470,26 @@ namespace SvDrivers
             client.MqttMsgPublishReceived -= OnMqttMsgPublishReceived;
             client.MqttMsgPublished -= OnMqttMsgPublished;
 
-            // Unsubscribing before to disconnect
-            if (topics != null)
+            lock (topicsLock)
             {
-                foreach (string topic in topics.Keys)
+                // Unsubscribing before to disconnect
+                if (topics != null)
                 {
-                    // One unsubscribe request is sent per topic.
-                    client.Unsubscribe(new string[] { topic });
+                    foreach (string topic in topics.Keys)
+                    {
+                        // One unsubscribe request is sent per topic.
+                        client.Unsubscribe(new string[] { topic });
+                    }
+                    topics.Clear();
+                    topics = null;
                 }
-                topics.Clear();
-                topics = null;
-            }
 
-            // Clean dictionaries
-            if (values != null)
-            {
-                values.Clear();
-                values = null;
+                // Clean dictionaries
+                if (values != null)
+                {
+                    values.Clear();
+                    values = null;
+                }
             }
             localMsgIndex = msgIndex;
             try
@@ -529,8 +540,9 @@ namespace SvDrivers
                 {
                     // With no client, every item is failed with 14 through the read event, and 14
                     // is returned.
-                    foreach (DriverItem item in items)
-                        SetItemStatus(item, 14, true);
+                    if (items != null)
+                        foreach (DriverItem item in items)
+                            SetItemStatus(item, 14, true);
                     return 14;
                 }
 
@@ -590,8 +602,9 @@ namespace SvDrivers
                 if (client == null)
                 {
                     // This is the same as Read, but notified through the write event.
-                    foreach (DriverItem item in items)
-                        SetItemStatus(item, 14, false);
+                    if (items != null)
+                        foreach (DriverItem item in items)
+                            SetItemStatus(item, 14, false);
                     return 14;
                 }
 
@@ -624,27 +637,31 @@ namespace SvDrivers
                                 if (!values.ContainsKey(item.Topic) || !values[item.Topic].Equals(value.ToString()))
                                 {
                                     // Publish the value
-                                    ushort messageId = client.Publish(item.Topic, UTF8Encoding.UTF8.GetBytes(value.ToString()), item.QoS, item.Retain);
-
-                                    // QoS > 0 means guaranteed delivery, so add the message to wait for returnment
-                                    if (item.QoS > 0)
+                                    ushort messageId;
+                                    bool lockTaken = false;
+                                    Dictionary<ushort, DriverItem> localMsgIndex = null;
+                                    localMsgIndex = this.msgIndex;
+                                    try
                                     {
-                                        bool lockTaken = false;
-                                        Dictionary<ushort, DriverItem> localMsgIndex = null;
-                                        localMsgIndex = this.msgIndex;
-                                        try
+                                        // The lock is held across the publish so the confirmation
+                                        // handler cannot run before the id is registered.
+                                        Monitor.Enter(localMsgIndex, ref lockTaken);
+                                        messageId = client.Publish(item.Topic, UTF8Encoding.UTF8.GetBytes(value.ToString()), item.QoS, item.Retain);
+
+                                        // QoS > 0 means guaranteed delivery, so add the message to wait for returnment
+                                        if (item.QoS > 0)
                                         {
-                                            Monitor.Enter(localMsgIndex, ref lockTaken);
                                             // Dictionary.Add throws if the same message id is
                                             // already pending. The outer catch then returns 4 and
                                             // the remaining items are skipped.
                                             this.msgIndex.Add(messageId, item);
                                         }
-                                        finally { if (lockTaken) Monitor.Exit(localMsgIndex); }
-
-                                        // Timer to check if no data is received
-                                        CheckItemReturn(messageId);
                                     }
+                                    finally { if (lockTaken) Monitor.Exit(localMsgIndex); }
+
+                                    // Timer to check if no data is received
+                                    if (item.QoS > 0)
+                                        CheckItemReturn(messageId);
                                 }
                             }
 
@@ -738,29 +755,32 @@ namespace SvDrivers
         {
             List<DriverItem> subscribedTopic = null;
 
-            // If topics is null, setup one new
-            if (topics == null)
-                topics = new Dictionary<string, List<DriverItem>>();
+            lock (topicsLock)
+            {
+                // If topics is null, setup one new
+                if (topics == null)
+                    topics = new Dictionary<string, List<DriverItem>>();
 
-            // If the values is null, setup one new
-            if (values == null)
-                values = new Dictionary<string, string>();
+                // If the values is null, setup one new
+                if (values == null)
+                    values = new Dictionary<string, string>();
 
-            // Get the existing list of the topic or setup one new
-            if (topics.ContainsKey(item.Topic))
-                subscribedTopic = topics[item.Topic];
-            else
-                subscribedTopic = new List<DriverItem>();
+                // Get the existing list of the topic or setup one new
+                if (topics.ContainsKey(item.Topic))
+                    subscribedTopic = topics[item.Topic];
+                else
+                    subscribedTopic = new List<DriverItem>();
 
-            // Do not register the item twice
-            if (subscribedTopic.Contains(item))
-                return;
+                // Do not register the item twice
+                if (subscribedTopic.Contains(item))
+                    return;
 
-            // Register 
-            subscribedTopic.Add(item);
-            // Assigning by key stores the list for a new topic and is harmless for an existing
-            // one.
-            topics[item.Topic] = subscribedTopic;
+                // Register 
+                subscribedTopic.Add(item);
+                // Assigning by key stores the list for a new topic and is harmless for an existing
+                // one.
+                topics[item.Topic] = subscribedTopic;
+            }
         }
 
         /// <summary>
@@ -770,23 +790,30 @@ namespace SvDrivers
         /// <param name="e">Event data</param>
         private void OnMqttMsgPublishReceived(object sender, MqttMsgPublishEventArgs e)
         {
-            // Do not continue if the variable reference is null
-            if (topics == null) return;
-
-            // Do not continue if the variable not exists
-            if (!topics.ContainsKey(e.Topic)) return;
+            List<DriverItem> receivedItems;
 
             // Get value as UTF8
             var value = System.Text.Encoding.UTF8.GetString(e.Message);
 
-            // Save value for later use
-            if (values.ContainsKey(e.Topic))
-                values[e.Topic] = value;
-            else
-                values.Add(e.Topic, value);
+            lock (topicsLock)
+            {
+                // Do not continue if the variable reference is null
+                if (topics == null) return;
+
+                // Do not continue if the variable not exists
+                if (!topics.ContainsKey(e.Topic)) return;
+
+                // Save value for later use
+                if (values.ContainsKey(e.Topic))
+                    values[e.Topic] = value;
+                else
+                    values.Add(e.Topic, value);
+
+                receivedItems = new List<DriverItem>(topics[e.Topic]);
+            }
 
             // Get all items from same topic
-            foreach (var item in topics[e.Topic])
+            foreach (var item in receivedItems)
             {
                 try
                 {
