@@ -16,6 +16,7 @@ namespace SvDrivers
     private Dictionary<string, List<DriverItem>> subscriptions;
     private Dictionary<string, string> lastPublished;
     private Dictionary<ushort, DriverItem> messageNumbers;
+    private readonly object syncLock = new object();
 
     public event ReadFinishHandler ReadFinishEvent;
     public event WriteFinishHandler WriteFinishEvent;
@@ -353,6 +354,8 @@ namespace SvDrivers
       client.MqttMsgPublishReceived -= MqttMsgPublishReceived;
       client.MqttMsgPublished -= MqttMsgPublished;
 
+      lock (syncLock)
+      {
       if (subscriptions != null)
       {
         if (client.IsConnected && subscriptions.Count > 0)
@@ -367,6 +370,7 @@ namespace SvDrivers
       {
         lastPublished.Clear();
         lastPublished = null;
+      }
       }
 
       lock (messageNumbers)
@@ -467,6 +471,14 @@ namespace SvDrivers
 
     void AddSubscription(DriverItem tag)
     {
+      lock (syncLock)
+      {
+        AddSubscriptionLocked(tag);
+      }
+    }
+
+    private void AddSubscriptionLocked(DriverItem tag)
+    {
       if (subscriptions == null)
       {
         subscriptions = new Dictionary<string, List<DriverItem>>();
@@ -500,19 +512,26 @@ namespace SvDrivers
     //Message Receiving
     private void MqttMsgPublishReceived(object sender, MqttMsgPublishEventArgs e)
     {
-      // Messages for unknown topics are dropped. This includes messages arriving after CleanUp has
-      // set the map to null.
-      if (subscriptions == null || !subscriptions.ContainsKey(e.Topic))
-        return;
+      List<DriverItem> topicTags;
+      string value;
+      lock (syncLock)
+      {
+        // Messages for unknown topics are dropped. This includes messages arriving after CleanUp has
+        // set the map to null.
+        if (subscriptions == null || lastPublished == null || !subscriptions.TryGetValue(e.Topic, out topicTags))
+          return;
 
-      // Writes encode values with UTF-8 too, so a value written and read back on the same topic
-      // round-trips.
-      string value = Encoding.UTF8.GetString(e.Message);
+        // Writes encode values with UTF-8 too, so a value written and read back on the same topic
+        // round-trips.
+        value = Encoding.UTF8.GetString(e.Message);
 
-      // Keeps only the newest value per topic.
-      lastPublished[e.Topic] = value;
+        // Keeps only the newest value per topic.
+        lastPublished[e.Topic] = value;
 
-      foreach (DriverItem tag in subscriptions[e.Topic])
+        topicTags = new List<DriverItem>(topicTags);
+      }
+
+      foreach (DriverItem tag in topicTags)
       {
         try
         {
@@ -598,7 +617,7 @@ namespace SvDrivers
               {
                 // Each non-null value is published as its own message, and null entries are
                 // skipped.
-                foreach (object o in di.Values)
+                foreach (object o in di.Values ?? Enumerable.Empty<object>())
                 {
                   if (o != null)
                   {
