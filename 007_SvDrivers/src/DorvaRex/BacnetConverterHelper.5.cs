@@ -18,7 +18,7 @@ namespace DorvaRex
                 case "Acked_Transitions":
                     return BacnetPropertyIds.PROP_ACKED_TRANSITIONS;
                 case "Current_Command_Priority":
-                    return BacnetPropertyIds.PROP_CURRENT_NOTIFY_TIME;
+                    return BacnetPropertyIds.PROP_CURRENT_COMMAND_PRIORITY;
                 case "Description":
                     return BacnetPropertyIds.PROP_DESCRIPTION;
                 case "Device_Type":
