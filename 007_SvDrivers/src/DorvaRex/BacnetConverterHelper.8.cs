@@ -54,7 +54,7 @@ namespace DorvaRex
 					case "Elapsed_Active_Time":
 							return Convert.ToUInt32(value);
 					case "Present_Value":
-							return Convert.ToSingle(value);
+							return Convert.ToUInt32(value);
 					case "Polarity":
                             return Convert.ToInt32(value);
 					case "Event_Enable":
