@@ -4,7 +4,7 @@ using System.IO.BACnet;
 
 namespace SvDrivers
 {
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
 
         // Converts a value to the type expected by the named BACnet property; unknown properties are read as float
