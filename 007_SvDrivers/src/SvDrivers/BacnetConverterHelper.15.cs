@@ -3,7 +3,7 @@ using System.IO.BACnet;
 
 namespace SvDrivers
 {
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         //Convert object value to bacnet property
         // parms string propertyName - bacnet property name
