@@ -3,7 +3,7 @@ using System.IO.BACnet;
 
 namespace SvDrivers
 {
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         /// <summary>
         /// Returns null for a null value, a null name or an unlisted name.
