@@ -4,7 +4,7 @@ using Task = System.Threading.Tasks.Task;
 
 namespace SvDrivers
 {
-	public class BacnetConverterHelper
+	public partial class BacnetConverterHelper
 	{
 		private static object ConvertPropertyValue6(object objectProperty, object getValue)
 		{
