@@ -3,7 +3,7 @@ using System.IO.BACnet;
 namespace SvDrivers
 {
     //BACネット変換ヘルパークラス
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         //プロパティ変換
         private static BacnetPropertyIds ToPropertyId4(object str)
