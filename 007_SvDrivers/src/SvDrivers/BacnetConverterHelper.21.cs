@@ -98,6 +98,7 @@ namespace SvDrivers
                         case "Tracking_Value":
                             result = Convert.ToSingle(objectValue);
                             return result;
+                        case "Out_Of_Service":
                         case "Out_Of_Services":
                             // A string converts only if it reads "True" or "False", in any letter
                             // case, so "1" throws. A nonzero number gives true.
