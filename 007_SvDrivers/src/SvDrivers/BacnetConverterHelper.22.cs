@@ -4,7 +4,7 @@ using System.IO.BACnet;
 namespace SvDrivers
 {
     /// <summary> bacnet转换帮助类 </summary>
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         /// <summary> 解析bacnet原生对象成c#类型 </summary>
         private static object ConvertPropertyValue10(object propertyName, object value)
