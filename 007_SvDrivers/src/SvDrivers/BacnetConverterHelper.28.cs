@@ -2,7 +2,7 @@ using System;
 
 namespace SvDrivers;
 
-public class BacnetConverterHelper
+public partial class BacnetConverterHelper
 {
     private static BacnetConverterHelper instance;
 
