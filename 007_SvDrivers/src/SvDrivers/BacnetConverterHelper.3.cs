@@ -40,8 +40,9 @@ namespace SvDrivers
                     return BacnetPropertyIds.PROP_VARIANCE_VALUE;
                 case "Window_Interval":
                     return BacnetPropertyIds.PROP_WINDOW_INTERVAL;
-                // Only the singular text matches; "Window_Samples" falls through to the default.
+                // Both the standard plural text and the singular text match.
                 case "Window_Sample":
+                case "Window_Samples":
                     return BacnetPropertyIds.PROP_WINDOW_SAMPLES;
                 case "Profile_Name":
                     return BacnetPropertyIds.PROP_PROFILE_NAME;
