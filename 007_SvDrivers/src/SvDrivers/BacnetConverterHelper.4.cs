@@ -2,7 +2,7 @@ using System.IO.BACnet;
 
 namespace SvDrivers
 {
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         #region BACnetPropertyIdConverter
 
