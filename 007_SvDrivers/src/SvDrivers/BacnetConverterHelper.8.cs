@@ -2,7 +2,7 @@ namespace SvDrivers
 {
     using System.IO.BACnet;
 
-    public class BacnetConverterHelper
+    public partial class BacnetConverterHelper
     {
         /// <summary>
         /// Maps a standard device property name to its protocol property identifier. Each name is
@@ -147,7 +147,7 @@ namespace SvDrivers
             {
                 return BacnetPropertyIds.PROP_PROTOCOL_OBJECT_TYPES_SUPPORTED;
             }
-            else if (casedKey == "Restart_Notification_Supported")
+            else if (casedKey == "Restart_Notification_Supported" || casedKey == "Restart_Notification_Recipients")
             {
                 return BacnetPropertyIds.PROP_RESTART_NOTIFICATION_RECIPIENTS;
             }
