@@ -197,7 +197,7 @@ namespace SvDrivers
                 }
                 case BacnetPropertyIds.PROP_EXCEPTION_SCHEDULE:
                 {
-                    typedValue = GetEventListData(item.Values[0].ToString());
+                    typedValue = GetEventListData(item.Values.Count > 0 ? item.Values[0].ToString() : null);
                     break;
                 }
                 default:
@@ -593,7 +593,7 @@ namespace SvDrivers
 
                                                     foreach (byte item in innerArray)
                                                     {
-                                                        res += item.ToString();
+                                                        res += item.ToString("X2");
                                                     }
                                                     res += "</Octets>";
 
@@ -630,7 +630,7 @@ namespace SvDrivers
                                         else if (inner is string)
                                         {
                                             string innerString = inner as string;
-                                            res += ("<String>" + innerString + "</String>");
+                                            res += ("<String>" + System.Security.SecurityElement.Escape(innerString) + "</String>");
                                         }
                                         else if (inner is BacnetBitString)
                                         {
@@ -946,7 +946,7 @@ namespace SvDrivers
 
                 res += "<Value>";
 
-                res += "<" + bacnetGenericTag + ">" + element.Value.Value?.ToString() + "</" + bacnetGenericTag + ">";
+                res += "<" + bacnetGenericTag + ">" + System.Security.SecurityElement.Escape(element.Value.Value?.ToString()) + "</" + bacnetGenericTag + ">";
 
                 res += "</Value>";
 
