@@ -54,6 +54,11 @@ public class Runtime
         _config = config;
         try
         {
+            if (waitBacnetConnection != null)
+                waitBacnetConnection.Dispose();
+            waitBacnetConnection = null;
+            deviceId = null;
+
             // Unsubscribing before Dispose stops I-Am replies to the old client from reaching this
             // instance.
             if (_client != null)
@@ -71,6 +76,7 @@ public class Runtime
 
             if (string.IsNullOrEmpty(_config.Ip))
             {
+                deviceAddress = null;
                 _client.OnIam += OnIam;
                 _client.Start();
                 _client.WhoIs();
@@ -129,6 +135,7 @@ public class Runtime
         }
         catch (Exception ex)
         {
+            _client?.Dispose();
             _client = null;
             _isConnected = false;
             SendLogEvent?.Invoke(1, "Bacnet - Unexpected exception on connect: " + ex.Message);
@@ -145,18 +152,23 @@ public class Runtime
     private bool ConnectToDevice()
     {
         bool result = false;
-        if (_client != null && _config != null && deviceAddress != null)
+        BacnetClient client = _client;
+        Configuration config = _config;
+        BacnetAddress address = deviceAddress;
+        if (client != null && config != null && address != null)
         {
-            // The id is built once and reused by every timer probe. CleanStates clears it, so a
-            // new Connect rebuilds it from the new config.
-            if (!deviceId.HasValue && _config.DeviceInstance >= 0)
+            // The id is built once and reused by every timer probe. Connect and CleanStates clear
+            // it, so a new Connect rebuilds it from the new config.
+            BacnetObjectId? id = deviceId;
+            if (!id.HasValue && config.DeviceInstance >= 0)
             {
-                deviceId = new BacnetObjectId(BacnetObjectTypes.OBJECT_DEVICE, (uint)_config.DeviceInstance);
+                id = new BacnetObjectId(BacnetObjectTypes.OBJECT_DEVICE, (uint)config.DeviceInstance);
+                deviceId = id;
             }
 
             // Only success matters here, and the value read is discarded. The system status
             // property serves as a liveness check.
-            result = _client.ReadPropertyRequest(deviceAddress, deviceId.Value, BacnetPropertyIds.PROP_SYSTEM_STATUS, out var _);
+            result = client.ReadPropertyRequest(address, id.Value, BacnetPropertyIds.PROP_SYSTEM_STATUS, out var _);
             _isConnected = result;
         }
         return result;
@@ -168,7 +180,14 @@ public class Runtime
     /// <param name="i"></param>
     private void WaitBacnetConnection(object i)
     {
-        ConnectToDevice();
+        try
+        {
+            ConnectToDevice();
+        }
+        catch (Exception ex)
+        {
+            SendLogEvent?.Invoke(1, "Bacnet - Unexpected exception on connection check: " + ex.Message);
+        }
     }
 
     /// <summary>
@@ -517,7 +536,7 @@ public class Runtime
                         }
                         else if (ex.Message != null && ex.Message.Contains("Bacnet - Could not find any device"))
                         {
-                            SendReadToDriver(item, 15, true);
+                            SendReadToDriver(item, 15, false);
                         }
                         else if (ex.Message.Contains("RECOGNIZED_SERVICE"))
                         {
@@ -689,14 +708,17 @@ public class Runtime
 
         // Duplicates are detected by address string plus device instance, so a node is added only
         // once.
-        foreach (var node in nodes)
+        lock (nodes)
         {
-            if (node.getAdd(adr.ToString(), deviceInstance) != null)
-                return;
-        }
+            foreach (var node in nodes)
+            {
+                if (node.getAdd(adr.ToString(), deviceInstance) != null)
+                    return;
+            }
 
-        //add the device to the nodes
-        nodes.Add(new BacNode(adr, deviceInstance));
+            //add the device to the nodes
+            nodes.Add(new BacNode(adr, deviceInstance));
+        }
 
         SendLogEvent?.Invoke(4, "Bacnet - BacNode available: " + adr.ToString() + "." + deviceInstance.ToString());
     }
