@@ -89,6 +89,8 @@ namespace HistoryEditor
                 foreach (var item in doc.Items)
                 {
                     var found = false;
+                    var timeFrequency = item.TimeFrequency.StartsWith(@"@") ? item.TimeFrequency :
+                                    int.TryParse(item.TimeFrequency, out var frequency) && frequency > 0 ? item.TimeFrequency : "60";
                     for (var i = 0; i < itemsDic.Count; i++)
                     {
                         var itemDic = itemsDic.Keys.ToList()[i];
@@ -110,7 +112,7 @@ namespace HistoryEditor
                             continue;
                         // The frequency only separates groups when the item saves by time
                         // frequency; otherwise differing frequencies share a group.
-                        if (item.IsTimeFrequency && itemDic.TimeFrequency != item.TimeFrequency)
+                        if (item.IsTimeFrequency && itemDic.TimeFrequency != timeFrequency)
                             continue;
                         if (itemDic.HistoryType != item.HistoryType)
                             continue;
@@ -133,8 +135,7 @@ namespace HistoryEditor
                         IsTimeFrequency = item.SaveMode == HistorySaveMode.TimeFrequency,
                         IsTrigger = !string.IsNullOrEmpty(doc.Trigger),
                         SaveTrigger = item.SaveTrigger,
-                        TimeFrequency = (item.TimeFrequency.StartsWith(@"@") ? item.TimeFrequency :
-                                    int.TryParse(item.TimeFrequency, out var frequency) && frequency > 0 ? item.TimeFrequency : "60"),
+                        TimeFrequency = timeFrequency,
                         HistoryType = item.HistoryType,
                         DatabaseConnection = item.DatabaseConnection
                     };
@@ -150,7 +151,7 @@ namespace HistoryEditor
                     index++;
                     var newDoc = new HistoryDocument
                     {
-                        Path = doc.Path.Replace(".hist", @" " + index.ToString().PadLeft(3, '0') + ".hist"),
+                        Path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(doc.Path), System.IO.Path.GetFileName(doc.Path).Replace(".hist", @" " + index.ToString().PadLeft(3, '0') + ".hist")),
                         Enable = doc.Enable,
                         Trigger = doc.Trigger,
                         DefaultItem = itemDic
@@ -209,6 +210,13 @@ namespace HistoryEditor
             {
                 var doc = (HistoryDocument)document;
                 var needChange = false;
+                if (!string.IsNullOrEmpty(doc.DefaultItem?.DatabaseConnection) &&
+                    doc.DefaultItem.DatabaseConnection.Equals(oldItemName))
+                {
+                    doc.DefaultItem.DatabaseConnection = newItemName;
+                    needChange = true;
+                }
+
                 foreach (var item in doc.Items)
                 {
                     if (string.IsNullOrEmpty(item.DatabaseConnection))
