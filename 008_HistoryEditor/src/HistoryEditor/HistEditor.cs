@@ -227,7 +227,7 @@ namespace HistoryEditor
                             continue;
                         if (itemEx.SaveTrigger != item.SaveTrigger)
                             continue;
-                        if (item.IsTimeFrequency && itemEx.TimeFrequency != item.TimeFrequency)
+                        if (item.IsTimeFrequency && itemEx.TimeFrequency != newItem.TimeFrequency)
                             continue;
                         if (itemEx.HistoryType != item.HistoryType)
                             continue;
@@ -257,7 +257,7 @@ namespace HistoryEditor
                     // The split files are numbered from 001 in group order, padded to three
                     // digits, so "Plant.hist" becomes "Plant 001.hist", "Plant 002.hist". This
                     // ".hist" literal must match Extention.
-                    doc2.Path = hDoc.Path.Replace(".hist", " " + a.ToString().PadLeft(3, '0') + ".hist");
+                    doc2.Path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(hDoc.Path), System.IO.Path.GetFileName(hDoc.Path).Replace(".hist", " " + a.ToString().PadLeft(3, '0') + ".hist"));
                     doc2.Enable = hDoc.Enable;
                     doc2.Trigger = hDoc.Trigger;
                     doc2.DefaultItem = item;
@@ -317,6 +317,12 @@ namespace HistoryEditor
             foreach (HistoryDocument doc in LoadAllDocuments())
             {
                 bool dirty = false;
+                if (doc.DefaultItem != null && !string.IsNullOrEmpty(doc.DefaultItem.DatabaseConnection) &&
+                    doc.DefaultItem.DatabaseConnection.Equals(oldItemName))
+                {
+                    doc.DefaultItem.DatabaseConnection = newItemName;
+                    dirty = true;
+                }
                 foreach (HistoryItem item in doc.Items)
                 {
                     if (string.IsNullOrEmpty(item.DatabaseConnection))
