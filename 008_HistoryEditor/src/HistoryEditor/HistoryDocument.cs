@@ -8,6 +8,7 @@ using System.Windows;
 using System.Xml.Serialization;
 using System.ComponentModel.Design;
 using System.Threading;
+using System.Text.RegularExpressions;
 using WPFHelpers;
 using WPFHelpers.Dialogs;
 using Kernel;
@@ -281,7 +282,7 @@ namespace HistoryEditor
                 int yy = 0;
                 foreach (HistoryItem item in _items)
                 {
-                    migrateHistory(item, ++yy, _items.Count +1 );
+                    migrateHistory(item, ++yy, _items.Count );
                 }
                 ProgressBarPopup.Close();
             }
@@ -328,8 +329,15 @@ namespace HistoryEditor
                     {
                         // For type 0 the table rows are written out as daily .HF files first, and
                         // only then is the table dropped.
-                        CreateTableHistoryForAll(item);
-                        CreateTableHistoryForAverage(item);
+                        try
+                        {
+                            CreateTableHistoryForAll(item);
+                            CreateTableHistoryForAverage(item);
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(description, FullNameDocument, ex, GetEditorReference()));
+                        }
                     }
                 }
                 else if (item.HistoryType == 1)
@@ -361,9 +369,11 @@ namespace HistoryEditor
             {
                 string file = files[i];
                 string fileName = System.IO.Path.GetFileName(file);
-                // Every file ending in ".HF" (compared case-sensitively) whose name starts with
-                // the tag, ignoring case, is deleted.
-                if (fileName.EndsWith(".HF") && fileName.ToUpper().StartsWith(item.Tag.ToUpper()))
+                // Every file ending in ".HF" (compared case-sensitively) whose name up to the
+                // last '_' is the tag, or for a vector one of its elements ("TAG[0]"), ignoring
+                // case, is deleted.
+                string stem = fileName.Substring(0, Math.Max(fileName.LastIndexOf('_'), 0)).ToUpper();
+                if (fileName.EndsWith(".HF") && (stem == item.Tag.ToUpper() || stem.StartsWith(item.Tag.ToUpper() + "[")))
                 {
                     File.Delete(file);
                 }
@@ -473,6 +483,8 @@ namespace HistoryEditor
         private void CreateTableHistoryForAll(HistoryItem item)
         {
             DatabaseManager manager = new DatabaseManager(item.DatabaseConnection);
+            try
+            {
 
             IList<ITag> itensTAG = GetItemITags(item.TagName);
             foreach (ITag t in itensTAG)
@@ -543,21 +555,24 @@ namespace HistoryEditor
                             Serializer.SerializeWithLengthPrefix(fs, historyEngItem, PrefixStyle.Base128);
                         }
                     }
-                    catch (Exception) { }
                     finally
                     {
                         if (fs != null) { if (fs.CanRead) fs.Close(); fs.Dispose(); fs = null; }
                         // The mutex is released in finally so other writers of the same file are
                         // never left waiting.
-                        if (TagMutex != null) { TagMutex.ReleaseMutex(); TagMutex = null; }
+                        if (TagMutex != null) { TagMutex.ReleaseMutex(); TagMutex.Dispose(); TagMutex = null; }
                     }
 
                     scanDate = scanDate.AddDays(1);
                 }
             }
 
-            if (manager != null)
-                manager.Close();
+            }
+            finally
+            {
+                if (manager != null)
+                    manager.Close();
+            }
         }
        
         /// <summary>
@@ -711,9 +726,8 @@ namespace HistoryEditor
 
                     {
                         HistoryEditorReference reference = (HistoryEditorReference)(result[result.Count - 1].m_Reference);
-                        // Enable becomes just newName, with a leading '@' only if Enable started
-                        // with one.
-                        this.Enable = Enable.StartsWith('@'.ToString()) ? "@" + newName : newName;
+                        // Each occurrence of searchEntry in Enable is replaced by newName.
+                        this.Enable = Regex.Replace(Enable, isMatchWholeWord ? @"(?<!\w)" + Regex.Escape(searchEntry) + @"(?!\w)" : Regex.Escape(searchEntry), newName.Replace("$", "$$"), isCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
                         acertado = true;
                     }
                 }
@@ -993,8 +1007,9 @@ namespace HistoryEditor
                 {
                     errors.Add(new MessageData(string.Format(ConfigSuite.Internationalization.StringTable.GeneralValidation_Error, e.Error, "Compiler", "Code"), FullNameDocument, e.Line.ToString()));
                 }
-                return false;
+                result = false;
             }
+            ((IDisposable)compiler).Dispose();
             return result;
         }
 
