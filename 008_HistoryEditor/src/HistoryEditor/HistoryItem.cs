@@ -578,6 +578,8 @@ namespace HistoryEditor
                 if (!string.IsNullOrEmpty(DatabaseConnection))
                 {
                     DatabaseManager dm = new DatabaseManager(DatabaseConnection);
+                    try
+                    {
 
                     string tagName;
 
@@ -594,7 +596,11 @@ namespace HistoryEditor
                     // or more.
                     if (dm.CheckTableExists(tableName))
                         _return = dm.GetMaxId(tableName) >= 0;
-                    dm.Close();
+                    }
+                    finally
+                    {
+                        dm.Close();
+                    }
                 }
             }
 
