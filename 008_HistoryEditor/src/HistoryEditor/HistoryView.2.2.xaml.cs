@@ -171,6 +171,10 @@ namespace HistoryEditor
                         }
 
                         var SelectedIndex = dgHistoryItems.SelectedIndex;
+                        if (SelectedIndex < 0)
+                        {
+                            SelectedIndex = dgHistoryItems.Items.Count;
+                        }
 
                         for (int i = 0; i < pastHistoryItems.Count; i++)
                         {
