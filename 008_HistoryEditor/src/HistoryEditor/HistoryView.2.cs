@@ -203,6 +203,7 @@ namespace HistoryEditor
 			}
 			catch (Exception ex)
 			{
+				importing = false;
 				data = new MessageData(string.Format(StringTable.Import_ErrorMessage, ex.Message), Document.Name, ex);
 				Logger.Log(MessageSeverity.Error, data);
 				if (undoRedoHistory.IsCompoundindDo)
