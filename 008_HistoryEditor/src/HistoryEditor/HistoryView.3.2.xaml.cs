@@ -130,16 +130,19 @@ namespace HistoryEditor
                     }
                 }
 
-                dgHistoryItems.ItemsSource = historyItems;
-
                 if (dgHistoryItems != null)
                 {
+                    dgHistoryItems.ItemsSource = historyItems;
+                    dgHistoryItems.LostFocus -= OnDataGridLostFocus;
                     dgHistoryItems.LostFocus += OnDataGridLostFocus;
                 }
 
                 TryEnsureEditableItem(null);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData(ex.Message, doc.FullNameDocument, ex));
+            }
         }
 
         void OnDataGridLostFocus(object sender, RoutedEventArgs e)
