@@ -128,7 +128,10 @@ namespace HistoryEditor
           dgHistoryItems.ItemsSource = historyItems;
 
           if (dgHistoryItems != null)
+          {
+            dgHistoryItems.LostFocus -= new RoutedEventHandler(OnItemsLostFocus);
             dgHistoryItems.LostFocus += new RoutedEventHandler(OnItemsLostFocus);
+          }
 
           // Appends the trailing blank row after loading.
           TryCommitItem(null);
@@ -137,8 +140,9 @@ namespace HistoryEditor
             ValidateTags();
         }
       }
-      catch
+      catch (Exception ex)
       {
+        Kernel.Helpers.Logger.Log(LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData(ex.Message, doc.FullNameDocument, ex));
       }
     }
 
