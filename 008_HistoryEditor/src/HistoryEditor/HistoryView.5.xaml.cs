@@ -71,7 +71,7 @@ namespace HistoryEditor
 
 					if (cleanTag.Any(IsInvalidTagChar))
 					{
-						item.Error = "Duplicated Tag";
+						item.Error = "Invalid Tag";
 						hasChanges = true;
 						continue;
 					}
