@@ -218,7 +218,7 @@ namespace HistoryEditor
                             Document.DefaultItem.TimeFrequency = reference.TimeFrequency;
                             Document.DefaultItem.HistoryType = reference.HistoryType;
                             Document.DefaultItem.DatabaseConnection = reference.DatabaseConnection;
-                            Document.DefaultItem.TsFormatTypeIndex = reference.TsFormatIndex;
+                            Document.DefaultItem.TsFormatTypeIndex = reference.TsFormatTypeIndex;
                             Document.DefaultItem.TsFormatIndex = reference.TsFormatIndex;
                             Document.DefaultItem.DaysToKeep = reference.DaysToKeep;
                             Document.DefaultItem.IsOnTagChanged = reference.IsOnTagChanged;
@@ -236,6 +236,7 @@ namespace HistoryEditor
             catch (Exception e)
             {
                 Logger.Log(LogLevel.MessageSeverity.Error, new MessageData(string.Format(StringTable.Import_ErrorMessage, e.Message), Document.Name, e));
+                isFilling = false;
 
                 // The compound is ended only if it is still open, since the exception may come
                 // before BeginCompoundDo.
