@@ -65,7 +65,7 @@ namespace HistoryEditor.Utils
             {
                 return;
             }
-            Delegate[] list = UpdateHistoryRuntimeEvent.GetInvocationList();
+            Delegate[] list = UpdateHistoryRuntimeEvent?.GetInvocationList() ?? new Delegate[0];
             for (int i = 0; i < list.Length; i++)
             {
                 Delegate d = list[i];
@@ -100,7 +100,7 @@ namespace HistoryEditor.Utils
 
         public static void UnregisterUpdateTagsHistoryEvent(UpdateTagsHistory handler)
         {
-            Delegate[] list = UpdateTagsHistoryEvent.GetInvocationList();
+            Delegate[] list = UpdateTagsHistoryEvent?.GetInvocationList() ?? new Delegate[0];
             for (int i = 0; i < list.Length; i++)
             {
                 Delegate d = list[i];
@@ -134,7 +134,7 @@ namespace HistoryEditor.Utils
             {
                 return;
             }
-            Delegate[] list = UpdateTagsDeadbandEvent.GetInvocationList();
+            Delegate[] list = UpdateTagsDeadbandEvent?.GetInvocationList() ?? new Delegate[0];
 
             for (int i = 0; i < list.Length; i++)
             {
@@ -169,7 +169,7 @@ namespace HistoryEditor.Utils
             {
                 return;
             }
-            Delegate[] list = UpdateHistTypeEvent.GetInvocationList();
+            Delegate[] list = UpdateHistTypeEvent?.GetInvocationList() ?? new Delegate[0];
 
             for (int i = 0; i < list.Length; i++)
             {
@@ -202,7 +202,7 @@ namespace HistoryEditor.Utils
 
         public static void UnregisterUpdateHistSettingsEvent(UpdateHistSettings handler)
         {
-            Delegate[] list = UpdateHistSettingsEvent.GetInvocationList();
+            Delegate[] list = UpdateHistSettingsEvent?.GetInvocationList() ?? new Delegate[0];
             for (int i = 0; i < list.Length; i++)
             {
                 Delegate d = list[i];
@@ -234,7 +234,7 @@ namespace HistoryEditor.Utils
 
         public static void UnregisterUpdateSaveModeEvent(UpdateSaveMode handler)
         {
-            Delegate[] list = UpdateSaveModeEvent.GetInvocationList();
+            Delegate[] list = UpdateSaveModeEvent?.GetInvocationList() ?? new Delegate[0];
             for (int i = 0; i < list.Length; i++)
             {
                 Delegate d = list[i];
@@ -266,7 +266,7 @@ namespace HistoryEditor.Utils
 
         public static void UnregisterUpdateTableTypeEvent(UpdateTableType handler)
         {
-            Delegate[] list = UpdateTableTypeEvent.GetInvocationList();
+            Delegate[] list = UpdateTableTypeEvent?.GetInvocationList() ?? new Delegate[0];
             for (int i = 0; i < list.Length; i++)
             {
                 Delegate d = list[i];
@@ -588,7 +588,7 @@ namespace HistoryEditor.Utils
                 foreach (var str in HistoryDocs)
                 {
                     HistoryDocument doc = GetHistoryDocument(str);
-                    if (doc != null)
+                    if (doc != null && doc.Path != document.Path)
                     {
                         foreach (var tg in tags)
                         {
@@ -608,6 +608,7 @@ namespace HistoryEditor.Utils
 
 
                 bool hasChanged = false;
+                List<string> addedTags = new List<string>();
                 foreach (var tg in tags)
                 {
                     if (string.IsNullOrEmpty(tg))
@@ -640,18 +641,18 @@ namespace HistoryEditor.Utils
                     int index = document.Items.Count > 0 ? document.Items.Count - 1 : 0;
                     document.Items.Insert(index, item);
                     hasChanged = true;
+                    addedTags.Add(tg);
 
                     string msgDebug = string.Format(StringTable.SVHistory_AppendTags_Debug, tg, historyName);
                     RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.History, msgDebug);
                 }
 
                 // Nothing is saved or raised when no tag was inserted, and the method returns
-                // false. The event carries the filtered request list, which can still hold tags
-                // skipped above.
+                // false. The event carries only the tags that were inserted.
                 if (hasChanged)
                 {
                     document.Save();
-                    UpdateTagsHistoryEvent?.Invoke(historyName, true, tags);
+                    UpdateTagsHistoryEvent?.Invoke(historyName, true, addedTags);
                     return true;
                 }
                 else
@@ -839,6 +840,7 @@ namespace HistoryEditor.Utils
                     foreach (var item in document.Items)
                     {
                         item.HistoryType = document.DefaultItem.HistoryType;
+                        item.DatabaseConnection = document.DefaultItem.DatabaseConnection;
                         tags.Add(item.TagName);
                     }
 
@@ -932,8 +934,6 @@ namespace HistoryEditor.Utils
                     }
                 }
 
-                document.Save();
-
                 List<string> tags = new List<string>();
 
                 
@@ -947,6 +947,8 @@ namespace HistoryEditor.Utils
                     tags.Add(item.TagName);
                 }                               
                 
+                document.Save();
+
                 // Subscribers receive the arguments as passed, so daysToKeep reaches them even
                 // when it was not stored.
                 UpdateHistSettingsEvent?.Invoke(tags, neverDelete, daysToKeep);
@@ -1235,10 +1237,12 @@ namespace HistoryEditor.Utils
                 return null;
             }
             
-            // Everything from the first dot on is dropped, so "Area/Hist.ext" and
-            // "Area/Hist.old.ext" both become "Area/Hist". A history name that itself contains a
-            // dot is cut short here too.
-            historyFile = historyFile.Split('.')[0];
+            // The editor extension, when present, is dropped, so "Area/Hist.ext" becomes
+            // "Area/Hist". Other dots in the name are kept.
+            if (historyFile.EndsWith("." + HistEditor.Extention, StringComparison.CurrentCultureIgnoreCase))
+            {
+                historyFile = historyFile.Substring(0, historyFile.Length - HistEditor.Extention.Length - 1);
+            }
 
             foreach (var docName in HistoryDocs)
             {
@@ -1513,26 +1517,32 @@ namespace HistoryEditor.Utils
             }
             
             DatabaseManager db = new DatabaseManager(((HistoryDocument)c).DefaultItem.DatabaseConnection);
-            foreach (HistoryItem item in ((HistoryDocument)c).Items)
+            try
             {
-                string tableName = item.Tag;
-                
-                if (!String.IsNullOrEmpty(tableName))
+                foreach (HistoryItem item in ((HistoryDocument)c).Items)
                 {
-                    if (!DatabaseManager.ValidateTableName(tableName))
+                    string tableName = item.Tag;
+                
+                    if (!String.IsNullOrEmpty(tableName))
                     {
-                        // Tag names that are not valid table names are converted first.
-                        tableName = DatabaseManager.TagNameToTableName(tableName);
+                        if (!DatabaseManager.ValidateTableName(tableName))
+                        {
+                            // Tag names that are not valid table names are converted first.
+                            tableName = DatabaseManager.TagNameToTableName(tableName);
+                        }
+                        // The name is "hist_" + table name + "_" + the suffix for the item's own
+                        // connection. For example, tag "Pump1" gives "hist_Pump1_" followed by that
+                        // suffix.
+                        string saveTableName = "hist_" + tableName + "_" + db.GetSuffix(item.DatabaseConnection);
+                        db.DropTable(saveTableName);
                     }
-                    // The name is "hist_" + table name + "_" + the suffix for the item's own
-                    // connection. For example, tag "Pump1" gives "hist_Pump1_" followed by that
-                    // suffix.
-                    string saveTableName = "hist_" + tableName + "_" + db.GetSuffix(item.DatabaseConnection);
-                    db.DropTable(saveTableName);
                 }
             }
-            // The connection is closed after all drops.
-            db.Close();
+            finally
+            {
+                // The connection is closed after all drops.
+                db.Close();
+            }
         }
 
         private static void DeleteHistoryTable( object c)
