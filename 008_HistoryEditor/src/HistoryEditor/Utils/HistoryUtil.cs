@@ -498,12 +498,11 @@ public partial class HistoryUtil
 				return false;
 			}
 			List<string> list = new List<string>();
-			// HistoryDocs includes the target document itself, so a tag already in it is logged
-			// with the "another document" message and dropped here.
+			// The target document itself is skipped; a tag already in it is reported below.
 			foreach (string historyDoc in HistoryDocs)
 			{
 				HistoryDocument historyDocument2 = GetHistoryDocument(historyDoc);
-				if (historyDocument2 == null)
+				if (historyDocument2 == null || historyDocument2.Path == historyDocument.Path)
 				{
 					continue;
 				}
@@ -521,6 +520,7 @@ public partial class HistoryUtil
 			// ["A","A","B"] with "B" flagged becomes ["A"].
 			tags = tags.Except(list).ToList();
 			bool flag = false;
+			List<string> list2 = new List<string>();
 			foreach (string tag in tags)
 			{
 				if (string.IsNullOrEmpty(tag))
@@ -546,6 +546,7 @@ public partial class HistoryUtil
 				historyItem.TagName = tag;
 				int index = ((historyDocument.Items.Count > 0) ? (historyDocument.Items.Count - 1) : 0);
 				historyDocument.Items.Insert(index, historyItem);
+				list2.Add(tag);
 				flag = true;
 				string text8 = string.Format(StringTable.SVHistory_AppendTags_Debug, tag, historyName);
 				RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text8);
@@ -553,7 +554,7 @@ public partial class HistoryUtil
 			if (flag)
 			{
 				historyDocument.Save();
-				HistoryUtil.UpdateTagsHistoryEvent?.Invoke(historyName, true, tags);
+				HistoryUtil.UpdateTagsHistoryEvent?.Invoke(historyName, true, list2);
 				return true;
 			}
 			return false;
@@ -1016,12 +1017,15 @@ public partial class HistoryUtil
 		{
 			return null;
 		}
-		// Everything from the first dot is cut off before matching, so "Hist.v2.ext" is looked up
-		// as "Hist". The name matches either the last path segment or the whole path, with
-		// backslashes treated as '/', ignoring case under the current culture. The first match in
-		// HistoryDocs wins, so equal names in different folders resolve to the earliest listed
+		// The editor extension, when present, is cut off before matching, so "Hist.v2.ext" is
+		// looked up as "Hist.v2". The name matches either the last path segment or the whole path,
+		// with backslashes treated as '/', ignoring case under the current culture. The first match
+		// in HistoryDocs wins, so equal names in different folders resolve to the earliest listed
 		// one.
-		historyFile = historyFile.Split('.')[0];
+		if (historyFile.EndsWith("." + _histEditor.Extention, StringComparison.CurrentCultureIgnoreCase))
+		{
+			historyFile = historyFile.Substring(0, historyFile.Length - _histEditor.Extention.Length - 1);
+		}
 		foreach (string historyDoc in HistoryDocs)
 		{
 			string current = historyDoc.Replace("\\", "/");
@@ -1229,25 +1233,31 @@ public partial class HistoryUtil
 			return;
 		}
 		DatabaseManager databaseManager = new DatabaseManager(((HistoryDocument)c).DefaultItem.DatabaseConnection);
-		foreach (HistoryItem item in ((HistoryDocument)c).Items)
+		try
 		{
-			string text = item.Tag;
-			if (string.IsNullOrEmpty(text))
+			foreach (HistoryItem item in ((HistoryDocument)c).Items)
 			{
-				continue;
+				string text = item.Tag;
+				if (string.IsNullOrEmpty(text))
+				{
+					continue;
+				}
+				if (!DatabaseManager.ValidateTableName(text))
+				{
+					text = DatabaseManager.TagNameToTableName(text);
+				}
+				// A per-tag table name is "hist_" + tag + "_" + suffix. Tag "Pump1" gives
+				// "hist_Pump1_" followed by the suffix for that item's connection. Tags that fail
+				// ValidateTableName are converted first. The manager connects with the document's
+				// default connection, while the suffix comes from each item's own connection.
+				string tableName = "hist_" + text + "_" + databaseManager.GetSuffix(item.DatabaseConnection);
+				databaseManager.DropTable(tableName);
 			}
-			if (!DatabaseManager.ValidateTableName(text))
-			{
-				text = DatabaseManager.TagNameToTableName(text);
-			}
-			// A per-tag table name is "hist_" + tag + "_" + suffix. Tag "Pump1" gives
-			// "hist_Pump1_" followed by the suffix for that item's connection. Tags that fail
-			// ValidateTableName are converted first. The manager connects with the document's
-			// default connection, while the suffix comes from each item's own connection.
-			string tableName = "hist_" + text + "_" + databaseManager.GetSuffix(item.DatabaseConnection);
-			databaseManager.DropTable(tableName);
 		}
-		databaseManager.Close();
+		finally
+		{
+			databaseManager.Close();
+		}
 	}
 
 	private static void DropTableName(object c)
@@ -1256,8 +1266,14 @@ public partial class HistoryUtil
 		if (c != null && ((HistoryDocument)c).DefaultItem != null && !string.IsNullOrEmpty(((HistoryDocument)c).DefaultItem.DatabaseConnection) && !string.IsNullOrEmpty(((HistoryDocument)c).TableName))
 		{
 			DatabaseManager databaseManager = new DatabaseManager(((HistoryDocument)c).DefaultItem.DatabaseConnection);
-			databaseManager.DropTable(((HistoryDocument)c).TableName);
-			databaseManager.Close();
+			try
+			{
+				databaseManager.DropTable(((HistoryDocument)c).TableName);
+			}
+			finally
+			{
+				databaseManager.Close();
+			}
 		}
 	}
 }
