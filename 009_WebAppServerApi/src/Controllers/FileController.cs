@@ -17,6 +17,7 @@ namespace WebAppServerApi.Controllers
     {
         static FileStream _fileStream;
         static StreamWriter _strWriter;
+        static readonly object _streamLock = new object();
 
         /// <summary>
         /// Comprobar si existe un fichero
@@ -33,9 +34,12 @@ namespace WebAppServerApi.Controllers
         [HttpPost("fileStreamCreate")]
         public void FileStreamCreate([FromBody] FileModel model)
         {
-            _fileStream?.Dispose();
-            _fileStream?.Close();
-            _fileStream = System.IO.File.Create(model.path);
+            lock (_streamLock)
+            {
+                _fileStream?.Dispose();
+                _fileStream?.Close();
+                _fileStream = System.IO.File.Create(model.path);
+            }
         }
 
         /// <summary>
@@ -44,7 +48,10 @@ namespace WebAppServerApi.Controllers
         [HttpPost("closeFileStream")]
         public void CloseFileStream()
         {
-            _fileStream?.Close();
+            lock (_streamLock)
+            {
+                _fileStream?.Close();
+            }
         }
 
         /// <summary>
@@ -53,9 +60,12 @@ namespace WebAppServerApi.Controllers
         [HttpPost("fileAppendText")]
         public void FileAppendText([FromBody] FileModel model)
         {
-            _strWriter?.Dispose();
-            _strWriter?.Close();
-            _strWriter = System.IO.File.AppendText(model.path);
+            lock (_streamLock)
+            {
+                _strWriter?.Dispose();
+                _strWriter?.Close();
+                _strWriter = System.IO.File.AppendText(model.path);
+            }
         }
 
         /// <summary>
@@ -64,7 +74,10 @@ namespace WebAppServerApi.Controllers
         [HttpPost("writeLine")]
         public void WriteLine([FromBody] FileModel model)
         {
-            _strWriter?.WriteLine(model.text);
+            lock (_streamLock)
+            {
+                _strWriter?.WriteLine(model.text);
+            }
         }
 
         /// <summary>
@@ -73,7 +86,10 @@ namespace WebAppServerApi.Controllers
         [HttpPost("closeStreamWrite")]
         public void CloseStreamWrite()
         {
-            _strWriter?.Close();
+            lock (_streamLock)
+            {
+                _strWriter?.Close();
+            }
         }
 
         /// <summary>
