@@ -53,6 +53,9 @@ public class GraphicsController : ControllerBase
 						};
 					}
 				}
+				catch
+				{
+				}
 				finally
 				{
 					if (graphic != null)
@@ -92,6 +95,9 @@ public class GraphicsController : ControllerBase
 							graphic.WindowLocationSetting.ToString(),
 						};
 					}
+				}
+				catch
+				{
 				}
 				finally
 				{
@@ -264,7 +270,7 @@ public class GraphicsController : ControllerBase
 	{
 		foreach(var line in ret)
 		{
-			ret.Sort();
+			line.Sort();
 		}
 		return ret;
 	}
@@ -291,6 +297,13 @@ public class GraphicsController : ControllerBase
 		string dashboardFilePath = Paths.ProjectPath + "Graphics" +
 			Path.DirectorySeparatorChar + "___Quamelin__Dashboards__Quamelin___" +
 			Path.DirectorySeparatorChar + filename;
+
+		string dashboardFolderPath = Path.GetFullPath(Paths.ProjectPath + "Graphics" +
+			Path.DirectorySeparatorChar + "___Quamelin__Dashboards__Quamelin___" +
+			Path.DirectorySeparatorChar);
+
+		if (!Path.GetFullPath(dashboardFilePath).StartsWith(dashboardFolderPath, StringComparison.OrdinalIgnoreCase))
+			return "{\"error\": \"Dashboard file doesn't exist\"}";
 
 		if (!SVFile.FileExists(dashboardFilePath))
 			return "{\"error\": \"Dashboard file doesn't exist\"}";
