@@ -40,7 +40,7 @@ public class LogController : ControllerBase
             model.Params = model.Params.Append(languageName).ToArray();
         }
         PredefinedLogMessage entry = predefinedMessages[model.Code];
-        Kernel.Helpers.RuntimeLogger.Log(entry.Severity, entry.Source, string.Format(entry.Message, model.Params));
+        Kernel.Helpers.RuntimeLogger.Log(entry.Severity, entry.Source, string.Format(entry.Message, model.Params ?? new string[0]));
     }
 
     [HttpPost("LogPageError")]
