@@ -60,7 +60,7 @@ namespace WebAppServerApi.Controllers
                                                 int? con_par = Converters.ConvertToInt(model.parameters[i]);
                                                 if (con_par.HasValue)
                                                 {
-                                                    param[i] = con_par.Value;
+                                                    param[i] = Convert.ChangeType(con_par.Value, parametersInfo[i].ParameterType);
                                                 }
                                                 break;
                                             }
@@ -70,7 +70,7 @@ namespace WebAppServerApi.Controllers
                                                 double? con_par = Converters.ConvertToDouble(model.parameters[i]);
                                                 if (con_par.HasValue)
                                                 {
-                                                    param[i] = con_par.Value;
+                                                    param[i] = Convert.ChangeType(con_par.Value, parametersInfo[i].ParameterType);
                                                 }
                                                 break;
                                             }
@@ -108,7 +108,7 @@ namespace WebAppServerApi.Controllers
                                             {
                                                 arr_s_params = model.parameters[i].Split(',');
                                                 int[] values = Array.ConvertAll<string, int>(arr_s_params, int.Parse);
-                                                param[i] = values;
+                                                param[i] = ConvertArray(values, parametersInfo[i].ParameterType.GetElementType()!);
                                                 break;
                                             }
                                         case "Single[]":
@@ -116,7 +116,7 @@ namespace WebAppServerApi.Controllers
                                             {
                                                 arr_s_params = model.parameters[i].Split(',');
                                                 double[] values = Array.ConvertAll<string, double>(arr_s_params, double.Parse);
-                                                param[i] = values;
+                                                param[i] = ConvertArray(values, parametersInfo[i].ParameterType.GetElementType()!);
                                                 break;
                                             }
                                         case "Boolean[]":
@@ -208,6 +208,16 @@ namespace WebAppServerApi.Controllers
             }
 
             return JsonConvert.SerializeObject(result);
+        }
+
+        private static Array ConvertArray(Array source, Type elementType)
+        {
+            Array converted = Array.CreateInstance(elementType, source.Length);
+            for (int j = 0; j < source.Length; j++)
+            {
+                converted.SetValue(Convert.ChangeType(source.GetValue(j), elementType), j);
+            }
+            return converted;
         }
     }
 }
