@@ -14,6 +14,18 @@ namespace WebAppServerApi.Controllers
         {
             var ipAddresses = NetworkHelper.GetLocalIpAddresses();
 
+            if (ProjectSettingsHandler.CurrentProjectSetting == null)
+            {
+                return Newtonsoft.Json.JsonConvert.SerializeObject(new RedundancyItem
+                {
+                    Status = (int)RedundancyHelper.ServerStatus,
+                    OtherStatus = (int)RedundancyHelper.OtherServerStatus,
+                    CurrentServer = "",
+                    PeerServer = "",
+                    LocalIpAddresses = ipAddresses
+                });
+            }
+
             var currentServer = "";
             var peerServer = "";
             // Server1 is tested first, so if both configured servers match local addresses, this
