@@ -28,13 +28,12 @@ public class SVHistoryController : ControllerBase
     public string getTagHistoric1([FromBody] HistoryTagModel model)
     {
         var reference = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        var offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow);
 
         var start = reference.AddMilliseconds(model.startDate);
-        start = start.AddHours(offset.Hours);
+        start = start.Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.SpecifyKind(start, DateTimeKind.Utc)));
 
         var end = reference.AddMilliseconds(model.endDate);
-        end = end.AddHours(offset.Hours);
+        end = end.Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.SpecifyKind(end, DateTimeKind.Utc)));
 
         var jsonObj = ZentaDex.Libs.SVHistory.getTagHistoric(model.tagName, start, end);
         return JsonHelper.ConvertToJsonString(jsonObj);
