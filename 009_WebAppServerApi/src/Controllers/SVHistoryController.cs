@@ -40,12 +40,11 @@ namespace WebAppServerApi.Controllers
         {
             
             
-            TimeSpan currentTime = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow);
             DateTime dateInit = new DateTime(1970, 1, 1, 0, 0, 0, 0);
             DateTime auxInic = dateInit.AddMilliseconds(model.startDate);
-            DateTime dtInic = auxInic.AddHours(currentTime.Hours);
+            DateTime dtInic = auxInic.Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.SpecifyKind(auxInic, DateTimeKind.Utc)));
             DateTime auxFim = dateInit.AddMilliseconds(model.endDate);
-            DateTime dtEnd = auxFim.AddHours(currentTime.Hours);
+            DateTime dtEnd = auxFim.Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.SpecifyKind(auxFim, DateTimeKind.Utc)));
             var y = ZentaDex.Libs.SVHistory.getTagHistoric(model.tagName, dtInic, dtEnd);
             return JsonHelper.ConvertToJsonString(y);
         }
