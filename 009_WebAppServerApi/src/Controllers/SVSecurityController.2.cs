@@ -196,6 +196,8 @@ namespace WebAppServerApi.Controllers
         var webViewer = WebApiServer.getCurrentWebViewer(model.pageGuid);
         if (webViewer != null)
         {
+          if (webViewer.ActivatedTime == DateTime.MinValue)
+            return 0;
           var minuteInterval = DateTime.Now - webViewer.ActivatedTime;
           return (int)minuteInterval.TotalSeconds;
         }
@@ -359,7 +361,7 @@ namespace WebAppServerApi.Controllers
     public bool AuditLog([FromBody] AuditLogModel model)
     {
       var webViewer = WebApiServer.getCurrentWebViewer(model.PageGuid);
-      if (webViewer != null)
+      if (webViewer != null && webViewer.CurrentUser != null)
       {
         string userName = webViewer.CurrentUser.Login;
         return AuditHelper.AuditLog(userName, model.Message, model.Action, model.Comment);
