@@ -228,6 +228,10 @@ public class SVSecurityController: ControllerBase
         {
             return 0;
         }
+        else if (w.ActivatedTime == DateTime.MinValue)
+        {
+            return 0;
+        }
         else
         {
             var d = DateTime.Now - w.ActivatedTime;
@@ -392,7 +396,7 @@ public class SVSecurityController: ControllerBase
     public bool AuditLog([FromBody] AuditLogModel model)
     {
         WebViewer w = WebApiServer.getCurrentWebViewer(model.PageGuid);
-        if (w != null)
+        if (w != null && w.CurrentUser != null)
         {
             string userName = w.CurrentUser.Login;
 
