@@ -177,7 +177,7 @@ public class SVStringController : ControllerBase
         }
         else
         {
-            return SVString.Join(model.Separator, (object[])Value);
+            return SVString.Join(model.Separator, new object[] { Value });
         }
     }
 
