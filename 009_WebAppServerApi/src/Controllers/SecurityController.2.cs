@@ -217,13 +217,23 @@ namespace WebAppServerApi.Controllers
         private GDocument CreateDocument(bool isTemplate, string path)
         {
             IDocument doc = null;
+            Exception error = null;
             Thread thread = new Thread(() =>
             {
-                doc = (IDocument)new GDocument(isTemplate).Open(path);
+                try
+                {
+                    doc = (IDocument)new GDocument(isTemplate).Open(path);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
+            if (error != null)
+                throw error;
             return doc as GDocument;
         }
 
@@ -315,7 +325,10 @@ namespace WebAppServerApi.Controllers
                     currentWebViewer.ActivatedTime = activatedTime;
                 }
             }
-            catch { }
+            catch
+            {
+                Response.StatusCode = StatusCodes.Status400BadRequest;
+            }
         }
 
         [HttpPost("getCurrentUser")]
