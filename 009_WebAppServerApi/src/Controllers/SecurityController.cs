@@ -199,9 +199,9 @@ namespace WebAppServerApi.Controllers
 
                 return retValue ? (int)CanOpenGraphicResponse.True : (int)CanOpenGraphicResponse.False;
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.CheckSecurity, e.Message);
             }
 
             return (int)CanOpenGraphicResponse.Invalid;
@@ -349,9 +349,9 @@ namespace WebAppServerApi.Controllers
                     currentViewer.ActivatedTime = date;
                 }
             }
-            catch
+            catch (Exception e)
             {
-
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Web, e.Message);
             }
         }
 
@@ -438,7 +438,7 @@ namespace WebAppServerApi.Controllers
                 }
 
             result.IsDisconnected = false;
-            result.CanLogoff = result.CurrentUser != ProjectSettingsHandler.InitialUser;
+            result.CanLogoff = getCurrentUser(new PageGuidModel { pageGuid = model.pageGuid }) != ProjectSettingsHandler.InitialUser;
             result.ObjectsIsEnabled = ObjectsIsEnabled(new GraphicPageGuidModel()
             {
                 graphicName = model.graphicName,
