@@ -85,6 +85,11 @@ namespace WebAppServerApi.Controllers
             }
 
             string path = Path.Combine(Paths.GraphicsPath, docName);
+            string root = Path.TrimEndingDirectorySeparator(Path.GetFullPath(Paths.GraphicsPath)) + Path.DirectorySeparatorChar;
+            if (!Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase))
+            {
+                return null;
+            }
             Graphics.GEditor editor = new();
             if (editor.CreateDocument(path) is Graphics.GDocument doc)
             {
