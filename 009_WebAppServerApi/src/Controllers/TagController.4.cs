@@ -128,6 +128,7 @@ namespace WebAppServerApi.Controllers
                     }
                     finally
                     {
+                        Kernel.Security.PermissionHandler.IsServerUpdate = false;
                         if (lockTaken)
                             System.Threading.Monitor.Exit(lockObj);
                     }
