@@ -623,6 +623,7 @@ namespace WebAppServerApi.Controllers
                         }
                         else if (value.ToUpper().Equals("NAN"))
                         {
+                            PermissionHandler.IsServerUpdate = false;
                             return;
                         }
                         else
@@ -816,7 +817,14 @@ namespace WebAppServerApi.Controllers
             string hostName;
             System.Net.IPHostEntry ent;
 
-            ent = System.Net.Dns.GetHostEntry(ipAddress.ToString());
+            try
+            {
+                ent = System.Net.Dns.GetHostEntry(ipAddress.ToString());
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                ent = null;
+            }
 
             if (ent is null)
             {
@@ -1206,16 +1214,22 @@ namespace WebAppServerApi.Controllers
 
             if (!startTime.Equals("Now"))
             {
-                DateTime.TryParseExact(startTime, dateFormat,
-                        CultureInfo.InvariantCulture, DateTimeStyles.None, out startDateTime);
+                if (!DateTime.TryParseExact(startTime, dateFormat,
+                        CultureInfo.InvariantCulture, DateTimeStyles.None, out startDateTime))
+                {
+                    startDateTime = DateTime.Now;
+                }
             }
 
             if (isAbsolut)
             {
                 if (!endTime.Equals("Now"))
                 {
-                    DateTime.TryParseExact(endTime, dateFormat,
-                            CultureInfo.InvariantCulture, DateTimeStyles.None, out endDateTime);
+                    if (!DateTime.TryParseExact(endTime, dateFormat,
+                            CultureInfo.InvariantCulture, DateTimeStyles.None, out endDateTime))
+                    {
+                        endDateTime = DateTime.Now;
+                    }
                 }
 
                 if (startDateTime > endDateTime) // se as datas vierem invertidas
