@@ -15,6 +15,7 @@ namespace WebAppServerApi.Helpers
             MatrixGridConfig MatrixGrid = null;
             ITypeString tagData = null;
             string TagName;
+            GeneralTagEnumerator TagEnumerator = null;
 
             if (dataSource.StartsWith("@"))
                 TagName = dataSource.Remove(0, 1);
@@ -23,7 +24,7 @@ namespace WebAppServerApi.Helpers
 
             try
             {
-                var TagEnumerator = new GeneralTagEnumerator("@" + TagName, null);
+                TagEnumerator = new GeneralTagEnumerator("@" + TagName, null);
                 if (TagEnumerator.MoveNext())
                 {
                     var firstKeyVrsCurent = TagEnumerator.Current.ErrorCode;
@@ -34,12 +35,15 @@ namespace WebAppServerApi.Helpers
                         tagData = TagEnumerator.FindTag(TagEnumerator.Current);
                     }
                 }
-                TagEnumerator.Dispose();
             }
             catch
             {
                 // Any exception during the lookup gives a null result.
                 return MatrixGrid;
+            }
+            finally
+            {
+                TagEnumerator?.Dispose();
             }
 
             switch (tagData)
