@@ -130,7 +130,7 @@ namespace WebAppServerApi.Helpers
                 var tag = t as ITypeString;
                 if (tag == null)
                     continue;
-                else if (tag.AtomicName != (string)i && (string)i != "")
+                else if (hasName && tag.AtomicName != (string)i)
                     continue;
 
                 // Child tags are read with no member, so each yields its Value.
@@ -192,7 +192,7 @@ namespace WebAppServerApi.Helpers
                 var tag = t as ITypeString;
                 if (tag == null)
                     continue;
-                else if (tag.AtomicName != (string)i && (string)i != "")
+                else if (hasName && tag.AtomicName != (string)i)
                     continue;
 
                 str += GetNameFromTag(tag, null) + "</>";
