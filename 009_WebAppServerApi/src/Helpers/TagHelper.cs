@@ -358,7 +358,7 @@ namespace WebAppServerApi.Helpers
                         {
                             IEvent qualityEvent = engine.CreateEvent(EngEventType.Generic, TagEventType.ValueChanged);
                             qualityEvent.Info = tagProperty;
-                            tagProperty.Subscribe(valueEvent, true, false);
+                            tagProperty.Subscribe(qualityEvent, true, false);
                             WebApiServer.IndexToEvent.Add(qualityKey, qualityEvent);
                         }
                     }
@@ -442,6 +442,7 @@ namespace WebAppServerApi.Helpers
                     }
                 }
 
+                if (viewer != null)
                 lock (viewer.PropertyIndexes)
                 {
                     viewer.PropertyIndexes.Add(key);
