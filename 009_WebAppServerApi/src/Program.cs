@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography.X509Certificates;
 using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
 using Kernel.Messages;
@@ -27,7 +28,7 @@ namespace WebAppServerApi
             try
             {
                 host = CreateHostBuilder(args).Build();
-                host.RunAsync();
+                host.Start();
             }
             catch (Exception ex)
             {
@@ -86,12 +87,12 @@ namespace WebAppServerApi
                                         {
                                             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Web, wrongCertMsg);
                                             MessageBox.Show(wrongCertMsg);
-                                            // Returning skips UseHttps, so this endpoint gets no
-                                            // certificate.
-                                            return;
+                                            // Throwing skips UseHttps and keeps the server from
+                                            // starting without a certificate.
+                                            throw new InvalidOperationException(wrongCertMsg);
                                         }
 
-                                        listenOptions.UseHttps(ProjectSettingsHandler.PathCrt, ProjectSettingsHandler.PathKey);
+                                        listenOptions.UseHttps(new X509Certificate2(X509Certificate2.CreateFromPemFile(ProjectSettingsHandler.PathCrt, ProjectSettingsHandler.PathKey).Export(X509ContentType.Pkcs12)));
                                     }
                                     else if (ProjectSettingsHandler.CertType == 2)
                                     {
@@ -99,7 +100,7 @@ namespace WebAppServerApi
                                         {
                                             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Web, wrongCertMsg);
                                             MessageBox.Show(wrongCertMsg);
-                                            return;
+                                            throw new InvalidOperationException(wrongCertMsg);
                                         }
 
                                         listenOptions.UseHttps(ProjectSettingsHandler.PathPfx, ProjectSettingsHandler.PathPfxPassword);
@@ -109,6 +110,7 @@ namespace WebAppServerApi
                                         string configMsg = "Failed to start the WebApi Server. Please check the configuration.";
                                         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Web, configMsg);
                                         MessageBox.Show(configMsg);
+                                        throw new InvalidOperationException(configMsg);
                                     }
                                 });
                             });
