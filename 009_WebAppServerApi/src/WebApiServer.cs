@@ -297,7 +297,8 @@ namespace WebAppServerApi
         {
             foreach (string index in removedProperties)
             {
-                IEvent ev = mIndexToEvent[index];
+                if (mIndexToEvent.TryGetValue(index, out IEvent ev) == false)
+                    continue;
 
                 if (ev.Info is ITagProperty item)
                 {
@@ -307,9 +308,12 @@ namespace WebAppServerApi
                 }
             }
 
-            foreach (var item in mIdToViewer.Values)
+            lock (mIdToViewer)
             {
-                item.RemovedProperties.AddRange(removedProperties);
+                foreach (var item in mIdToViewer.Values)
+                {
+                    item.RemovedProperties.AddRange(removedProperties);
+                }
             }
 
         }
@@ -483,24 +487,24 @@ namespace WebAppServerApi
         public static void TryAddViewer(string pageGuid, string docName, string screenPath)
         {
             WebViewer item;
-            if (mIdToViewer.TryGetValue(pageGuid, out item))
+            lock (mIdToViewer)
             {
-                if (item.Screens.Contains(screenPath + docName))
-                    return;
-
-                item.Screens.Add(screenPath + docName);
-            }
-            else
-            {
-                item = new WebViewer();
-                item.IncrementCount();
-                item.IncrementCount(docName);
-                item.Id = pageGuid;
-                item.TagManagerVersion.Add(docName, Kernel.Tag.TagManager.SavedVersion);
-                item.Screens.Add(screenPath + docName);
-
-                lock (mIdToViewer)
+                if (mIdToViewer.TryGetValue(pageGuid, out item))
                 {
+                    if (item.Screens.Contains(screenPath + docName))
+                        return;
+
+                    item.Screens.Add(screenPath + docName);
+                }
+                else
+                {
+                    item = new WebViewer();
+                    item.IncrementCount();
+                    item.IncrementCount(docName);
+                    item.Id = pageGuid;
+                    item.TagManagerVersion.Add(docName, Kernel.Tag.TagManager.SavedVersion);
+                    item.Screens.Add(screenPath + docName);
+
                     mIdToViewer.Add(pageGuid, item);
                 }
             }
@@ -540,15 +544,18 @@ namespace WebAppServerApi
             {
                 WebViewer item = mIdToViewer[pageGuid];
 
-                try
+                while (item.PropertyIndexes.Count > 0)
                 {
-                    while (item.PropertyIndexes.Count > 0)
+                    string key = item.PropertyIndexes.ElementAt(0);
+
+                    item.PropertyIndexes.Remove(key);
+
+                    try
                     {
-                        string key = item.PropertyIndexes.ElementAt(0);
-
-                        item.PropertyIndexes.Remove(key);
-
-                        mIndexToId[key].Remove(pageGuid);
+                        lock (mIdToViewer)
+                        {
+                            mIndexToId[key].Remove(pageGuid);
+                        }
 
                         // When the last subscriber leaves, the event is unsubscribed and dropped
                         // from mIndexToEvent, but the mIndexToId entry stays with an empty list.
@@ -564,13 +571,13 @@ namespace WebAppServerApi
                             }
                         }
                     }
-                }
-                catch
-                {
+                    catch
+                    {
 
+                    }
                 }
 
-                // Runs even if the drain above threw, so the viewer is always removed.
+                // Runs after the drain, so the viewer is always removed.
                 lock (mIdToViewer)
                 {
                     mIdToViewer.Remove(pageGuid);
@@ -582,15 +589,15 @@ namespace WebAppServerApi
         {
             if (mIdToViewer.ContainsKey(pageGuid))
             {
-                try
+                string[] array = tags;
+                for (int i = 0; i < array.Length; i++)
                 {
-                    string[] array = tags;
-                    for (int i = 0; i < array.Length; i++)
+                    try
                     {
                         string tag = array[i];
                         // Substring(1) drops the first character of the formatted name; the rest,
                         // upper-cased, is the index key. An empty formatted name throws and the
-                        // catch ends the loop.
+                        // catch skips that tag.
                         string tagName = Kernel.Tag.TagManager.FormatName(tag).Substring(1).ToUpper();
 
                         if (mIndexToId.ContainsKey(tagName))
@@ -613,9 +620,9 @@ namespace WebAppServerApi
                             }
                         }
                     }
-                }
-                catch {
+                    catch {
 
+                    }
                 }
             }
         }
