@@ -104,9 +104,9 @@ namespace WPFHelpers
         {
             get
             {
-                // Without a reference the product name is shown; otherwise the reference is read
-                // as a RuntimeReference and its Source names the application.
-                return string.Format(StringTable.AppCrash_StoppedWorking, ((_msgAppFailed.m_Reference == null) ? "QUAMELIN SmartView" : ((RuntimeReference)_msgAppFailed.m_Reference).Source.ToString()));
+                // Unless the reference is a RuntimeReference the product name is shown; otherwise
+                // its Source names the application.
+                return string.Format(StringTable.AppCrash_StoppedWorking, ((!(_msgAppFailed.m_Reference is RuntimeReference)) ? "QUAMELIN SmartView" : ((RuntimeReference)_msgAppFailed.m_Reference).Source.ToString()));
             }
         }
         public string FailCause
@@ -333,7 +333,8 @@ namespace WPFHelpers
             // Return true if strIn is in valid e-mail format.
             return Regex.IsMatch(strIn,
                    @"^(?(\"")(\"".+?(?<!\\)\""@)|(([0-9a-z]((\.(?!\.))|[-!#\$%&'\*\+/=\?\^`\{\}\|~\w])*)(?<=[0-9a-z])@))" +
-                   @"(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$");
+                   @"(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$",
+                   RegexOptions.IgnoreCase);
         }
 
         private void OnSendButtonClick(object sender, RoutedEventArgs e)
@@ -352,7 +353,7 @@ namespace WPFHelpers
             }
 
             // The e-mail is optional: it is checked only when it holds more than whitespace.
-            if (!string.IsNullOrEmpty(SenderEmail.Trim()) && !IsValidEmail(SenderEmail))
+            if (!string.IsNullOrEmpty(SenderEmail.Trim()) && !IsValidEmail(SenderEmail.Trim()))
             {
                 CustomMessageBox.Show(StringTable.AppCrash_InvalidSendMailSenderMessage, StringTable.AppCrash_InvalidSendMailSenderTitle, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -463,9 +464,20 @@ namespace WPFHelpers
                     // Only processes whose executable lies under the install folder are stopped,
                     // compared case-insensitively. Same-named processes from other locations are
                     // left running.
-                    if (p.MainModule.FileName.StartsWith(Paths.InstallPath, StringComparison.InvariantCultureIgnoreCase))
+                    try
                     {
-                        p.Kill();
+                        if (p.MainModule.FileName.StartsWith(Paths.InstallPath, StringComparison.InvariantCultureIgnoreCase))
+                        {
+                            p.Kill();
+                        }
+                    }
+                    catch (Win32Exception)
+                    {
+                        // The module of this process cannot be read, so it is left running.
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The process has already exited.
                     }
                     i++;
                 }
