@@ -381,9 +381,9 @@ namespace WPFHelpers
                 return false;
 
             // Return true if strIn is in valid e-mail format. 
-            var v = new Regex(@"^(?("")("".+?(?<!\\)""@)|(([0-9a-z]((\.(?!\.))|[-!#\$%&'\*\+/=\?\^`\{\}\|~\w])*)(?<=[0-9a-z])@))(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$");
-            // Without IgnoreCase, the first character of the local part and the whole last domain
-            // label must be lowercase letters or digits. The last label must be 2 to 24 characters
+            var v = new Regex(@"^(?("")("".+?(?<!\\)""@)|(([0-9a-z]((\.(?!\.))|[-!#\$%&'\*\+/=\?\^`\{\}\|~\w])*)(?<=[0-9a-z])@))(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$", RegexOptions.IgnoreCase);
+            // Case is ignored, so the first character of the local part and the whole last domain
+            // label may be letters of either case or digits. The last label must be 2 to 24 characters
             // long. A quoted local part and a bracketed IPv4 literal domain are also accepted.
             return v.IsMatch(strIn);
         }
@@ -391,7 +391,7 @@ namespace WPFHelpers
         private void SendMail(object sender, RoutedEventArgs e)
         {
             MailMessage mail;
-            if (string.IsNullOrEmpty(SenderName) || string.IsNullOrEmpty(SenderEmail) || string.IsNullOrEmpty(SenderContactPhone))
+            if (string.IsNullOrEmpty(SenderName) || (string.IsNullOrEmpty(SenderEmail) && !MailSend) || string.IsNullOrEmpty(SenderContactPhone))
             {
                 WPFHelpers.Dialogs.CustomMessageBox.Show(StringTable.AppCrash_EmptyMandatoryFieldsMessage,
                                                              StringTable.AppCrash_EmptyMandatoryFieldsTitle,
@@ -417,7 +417,7 @@ namespace WPFHelpers
                 }
                 else
                 {
-                    if (IsValidEmail(SenderEmail))
+                    if (IsValidEmail(SenderEmail.Trim()))
                     {
                         mail = new MailMessage();
                     }
@@ -432,10 +432,10 @@ namespace WPFHelpers
                 }
             }
 
-            // Both fields are already non-empty because of the check above, so sender and
-            // recipient are always set here.
+            // Both fields are already non-empty because of the check above, except SenderEmail on
+            // the retry, so sender and recipient are always set here.
             if (!string.IsNullOrEmpty(SenderName))
-                if (!string.IsNullOrEmpty(SenderEmail))
+                if (!string.IsNullOrEmpty(SenderEmail) || MailSend)
                 {
                     mail.From = new MailAddress("crash-reports@vendor.example", "Crash Support");
                     mail.To.Add(new MailAddress("support@vendor.example", "Crash Support"));
@@ -556,9 +556,20 @@ namespace WPFHelpers
                 // Only processes whose executable is under InstallPath (case-insensitive prefix
                 // match) are killed. Processes of the same name installed elsewhere are left
                 // running.
-                if (processViewer.MainModule.FileName.StartsWith(Paths.InstallPath, StringComparison.InvariantCultureIgnoreCase))
+                try
                 {
-                    processViewer.Kill();
+                    if (processViewer.MainModule.FileName.StartsWith(Paths.InstallPath, StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        processViewer.Kill();
+                    }
+                }
+                catch (Win32Exception)
+                {
+                    // The module of this process cannot be read, so it is left running.
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process has already exited.
                 }
             }
         }
