@@ -39,7 +39,12 @@ namespace WPFHelpers.Collections
                         if (!((ListCollectionView)method.Target).IsEditingItem && !((ListCollectionView)method.Target).IsAddingNew) {
                             ((ListCollectionView)method.Target).Refresh();
                         } else {
-                            ((ListCollectionView)method.Target).CommitEdit();
+                            if (((ListCollectionView)method.Target).IsAddingNew) {
+                                ((ListCollectionView)method.Target).CommitNew();
+                            }
+                            if (((ListCollectionView)method.Target).IsEditingItem) {
+                                ((ListCollectionView)method.Target).CommitEdit();
+                            }
                             ((ListCollectionView)method.Target).Refresh();
                         }
                     }
@@ -52,12 +57,17 @@ namespace WPFHelpers.Collections
                 for (int n = 0; n < invocationList.Length; n++) {
                     var method = (NotifyCollectionChangedEventHandler)invocationList[n];
 
-                    method(this, e);
+                    if (!(method.Target is CollectionView)) {
+                        method(this, e);
+                    }
 
-                    // Each subscriber gets the args on its own, and a view subscriber is then
-                    // refreshed so it re-reads the whole list.
+                    // Each non-view subscriber gets the args on its own; a view subscriber is
+                    // instead refreshed so it re-reads the whole list.
                     if (method.Target is ListCollectionView) {
-                        if (((ListCollectionView)method.Target).IsEditingItem || ((ListCollectionView)method.Target).IsAddingNew) {
+                        if (((ListCollectionView)method.Target).IsAddingNew) {
+                            ((ListCollectionView)method.Target).CommitNew();
+                        }
+                        if (((ListCollectionView)method.Target).IsEditingItem) {
                             ((ListCollectionView)method.Target).CommitEdit();
                         }
                         ((ListCollectionView)method.Target).Refresh();
@@ -69,10 +79,17 @@ namespace WPFHelpers.Collections
         }
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e) {
             if (!boolSuppressCollectionChangedMessageDuringCloning) {
-                // An exception from any subscriber is swallowed here. Subscribers after it in the
-                // list miss the event, but the base notification still runs.
+                // An exception from any subscriber is swallowed here. Each subscriber is called on
+                // its own, so the others still get the event, and the base notification still runs.
                 try {
-                    onCollectionChanged?.Invoke(this, e);
+                    if (onCollectionChanged != null) {
+                        foreach (NotifyCollectionChangedEventHandler subscriber in onCollectionChanged.GetInvocationList()) {
+                            try {
+                                subscriber(this, e);
+                            } catch {
+                            }
+                        }
+                    }
                     base.OnCollectionChanged(e);
                 } catch {
                     // sometime this gets called in an area where awaits exist.  We research trying to get on a foreground thread, but they can't.  Try this and catch.
@@ -96,9 +113,11 @@ namespace WPFHelpers.Collections
         public new void Insert(int index, T item) {
             NotifyChanging("Insert", index);
 
-            // Writing to Items skips InsertItem, so no Count or indexer property change is raised
-            // and no view commit follows. Only the Add event below is sent.
+            // Writing to Items skips InsertItem, so the Count and indexer property changes are
+            // raised here; no view commit follows.
             this.Items.Insert(index, item);
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
 
             List<T> localList = new List<T>() {
                 item
@@ -117,7 +136,7 @@ namespace WPFHelpers.Collections
                 base.Add(item);
 
             this.boolSuppressCollectionChangedMessageDuringCloning = false;
-            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(collection)));
         }
 
         public void AddRemoveRange(IList<T> removeCollection, IList<T> addCollection) {
@@ -131,18 +150,19 @@ namespace WPFHelpers.Collections
         }
 
         /// <summary>
-        /// Returns true whenever no exception escapes, even when the item was not in the list. In
-        /// that case IndexOf yields -1, and the changing event receives -1.
+        /// Returns false when the item was not in the list or an exception occurs. When the item
+        /// is missing, IndexOf yields -1, and the changing event receives -1.
         /// </summary>
         public bool Remove(T item) {
+            bool removed;
             try {
                 NotifyChanging("Remove", IndexOf(item));
-                base.Remove(item);
+                removed = base.Remove(item);
                 CommitListCollctionViewEditing();
             } catch (Exception) {
                 return false;
             }
-            return true;
+            return removed;
         }
 
         public new void RemoveAt(int index) {
@@ -161,7 +181,7 @@ namespace WPFHelpers.Collections
                 // the whole input follows.
                 this.Items.Remove(item);
             }
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, collection));
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, new List<T>(collection)));
             CommitListCollctionViewEditing();
         }
 
@@ -219,15 +239,16 @@ namespace WPFHelpers.Collections
             this.boolSuppressCollectionChangedMessageDuringCloning = true;
             if (collection != null) {
                 foreach (var item in collection) {
-                    // Items that do not implement ICloneable are skipped, so the copy can be
-                    // shorter than the source.
+                    // Items that do not implement ICloneable are copied as they are.
                     if (item is ICloneable) {
                         base.Add((T)((ICloneable)item).Clone());
+                    } else {
+                        base.Add(item);
                     }
                 }
             }
             this.boolSuppressCollectionChangedMessageDuringCloning = false;
-            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(this.Items)));
         }
 
         public override int GetHashCode() {
@@ -283,9 +304,8 @@ namespace WPFHelpers.Collections
                 Delegate[] delegates = onCollectionChanged.GetInvocationList();
 
                 for (int i = 0; i < delegates.Length; i++) {
-                    // Matches by method name only, so a handler on a different object, or a
-                    // different method with the same name, counts as registered.
-                    if (((NotifyCollectionChangedEventHandler)delegates[i]).Method.Name == prospectiveHandler.Method.Name) {
+                    // Matches by method and target object.
+                    if (delegates[i].Method == prospectiveHandler.Method && delegates[i].Target == prospectiveHandler.Target) {
                         return (true);
                     }
                 }
@@ -330,7 +350,7 @@ namespace WPFHelpers.Collections
         }
 
         public void RegisterOnPropertyChanging(PropertyChangingEventHandler handler) {
-            // Uses the name-based check, so a same-named handler on a second object is not added.
+            // Uses the method-and-target check, so only the same handler on the same object is not added again.
             if (onPropertyChanging != null && IsPropertyChangingRegistered(handler)) {
                 return;
             }
@@ -346,8 +366,8 @@ namespace WPFHelpers.Collections
             Delegate[] delegates = onPropertyChanging.GetInvocationList();
 
             for (int i = 0; i < delegates.Length; i++) {
-                // Matches by MethodInfo regardless of target, and removes only the first match.
-                if (((Delegate)delegates[i]).Method == handler.Method) {
+                // Matches by MethodInfo and target, and removes only the first match.
+                if (((Delegate)delegates[i]).Method == handler.Method && ((Delegate)delegates[i]).Target == handler.Target) {
                     PropertyChanging -= (PropertyChangingEventHandler)delegates[i];
                     return;
                 }
@@ -359,7 +379,7 @@ namespace WPFHelpers.Collections
                 Delegate[] delegates = onPropertyChanging.GetInvocationList();
 
                 for (int i = 0; i < delegates.Length; i++) {
-                    if (((PropertyChangingEventHandler)delegates[i]).Method.Name == prospectiveHandler.Method.Name) {
+                    if (delegates[i].Method == prospectiveHandler.Method && delegates[i].Target == prospectiveHandler.Target) {
                         return (true);
                     }
                 }
