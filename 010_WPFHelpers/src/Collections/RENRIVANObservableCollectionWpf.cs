@@ -105,8 +105,10 @@ namespace WPFHelpers.Collections
         public new void Insert(int index, T item)
         {
             NotifyChanging("Insert", index);
-            // This writes to Items directly, so only the event raised below announces the change.
+            // This writes to Items directly, so only the notifications raised below announce the change.
             Items.Insert(index, item);
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
             var selectedItems = new List<T>();
             selectedItems.Add(item);
             OnCollectionChanged(new RENRIVANNotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, (object) item,
@@ -123,7 +125,7 @@ namespace WPFHelpers.Collections
                 base.Add(i);
             isOperationMultiItem = false;
             OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add,
-                (object) collection));
+                new List<T>(collection), iCountTemp));
         }
 
         public void AddRemoveRange(IList<T> removeCollection, IList<T> addCollection)
@@ -141,18 +143,16 @@ namespace WPFHelpers.Collections
         {
             try
             {
-                // IndexOf gives -1 for an absent item. This returns true whenever nothing throws,
-                // even when the item was absent.
+                // IndexOf gives -1 for an absent item, and false is returned then.
                 NotifyChanging("Remove", IndexOf(item));
-                base.Remove(item);
+                var removed = base.Remove(item);
                 CommitListCollctionViewEditing();
+                return removed;
             }
             catch (Exception)
             {
                 return false;
             }
-
-            return true;
         }
 
         public new void RemoveAt(int index)
@@ -170,11 +170,11 @@ namespace WPFHelpers.Collections
         public void RemoveRange(IList<T> collection)
         {
             NotifyChanging("RemoveRange");
-            // Absent items are skipped. One Remove event covers the whole list.
+            // Absent items are skipped. One Reset event covers the whole list.
             foreach (var i in collection)
                 Items.Remove(i);
-            OnCollectionChanged(
-                new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, (object) collection));
+            OnCollectionChangedMultiItem(
+                new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
             CommitListCollctionViewEditing();
         }
 
@@ -215,15 +215,14 @@ namespace WPFHelpers.Collections
             // This clear still notifies listeners, because the flag is set only afterwards.
             base.Clear();
             isOperationMultiItem = true;
-            // Only ICloneable elements are copied, and the others are dropped. A null source
+            // ICloneable elements are cloned, the others copied as they are. A null source
             // leaves the list empty but still raises the Add event.
             if (collection != null)
                 foreach (var t in collection)
-                    if (t is ICloneable cloneable)
-                        base.Add((T) cloneable.Clone());
+                    base.Add(t is ICloneable cloneable ? (T) cloneable.Clone() : t);
             isOperationMultiItem = false;
             OnCollectionChangedMultiItem(
-                new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+                new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(Items)));
         }
 
         public override int GetHashCode()
@@ -239,11 +238,11 @@ namespace WPFHelpers.Collections
 
         public bool IsOnCollectionChangedRegistered(NotifyCollectionChangedEventHandler prospectiveHandler)
         {
-            // Matching is by method name only, so a different handler whose method has the same
-            // name counts as registered.
+            // Matching is by method and target object.
             if (CollectionChanged != null)
                 for (var i = 0; i < CollectionChanged.GetInvocationList().Length; ++i)
-                    if (CollectionChanged.GetInvocationList()[i].Method.Name == prospectiveHandler.Method.Name)
+                    if (CollectionChanged.GetInvocationList()[i].Method == prospectiveHandler.Method &&
+                        CollectionChanged.GetInvocationList()[i].Target == prospectiveHandler.Target)
                         return true;
             return false;
         }
@@ -258,7 +257,14 @@ namespace WPFHelpers.Collections
                     return;
                 base.OnCollectionChanged(e);
                 if (CollectionChanged != null)
-                    CollectionChanged(this, e);
+                    foreach (NotifyCollectionChangedEventHandler handler in CollectionChanged.GetInvocationList())
+                        try
+                        {
+                            handler(this, e);
+                        }
+                        catch
+                        {
+                        }
             }
             catch
             {
@@ -275,7 +281,7 @@ namespace WPFHelpers.Collections
         {
             if (PropertyChanging != null)
             {
-                // Removing the handler first keeps at most one handler per method.
+                // Removing the handler first keeps at most one handler per method and object.
                 UnregisterOnPropertyChanging(handler);
                 PropertyChanging += handler;
             }
@@ -289,7 +295,7 @@ namespace WPFHelpers.Collections
             {
                 var eh = PropertyChanging.GetInvocationList();
                 for (var i = 0; i < eh.Length; ++i)
-                    if (eh[i].Method == handler.Method)
+                    if (eh[i].Method == handler.Method && eh[i].Target == handler.Target)
                         PropertyChanging -= (PropertyChangingEventHandler) eh[i];
             }
         }
@@ -300,7 +306,7 @@ namespace WPFHelpers.Collections
             {
                 var eh = PropertyChanging.GetInvocationList();
                 for (var i = 0; i < eh.Length; ++i)
-                    if (eh[i].Method.Name == prospectiveHandler.Method.Name)
+                    if (eh[i].Method == prospectiveHandler.Method && eh[i].Target == prospectiveHandler.Target)
                         return true;
             }
 
