@@ -20,10 +20,10 @@ namespace WPFHelpers.Compilers
             var currFunc = "";
             var final = value;
 
-            // The leading '.' matches any character, so a match starts with the character before
-            // "toString" and holds no caller. With a format argument, the greedy ".{0,}" can run
-            // past the call's closing parenthesis.
-            Regex regex = new Regex(".(toString){1}(\\(\\)|(\\({1}\"?\\w*.{0,}[^\\(\\)]\"?\\){1}))");
+            // A match starts with the '.' before "toString" and holds no caller. With a format
+            // argument, the greedy argument part can run past the call's closing parenthesis, but
+            // not into a later toString call.
+            Regex regex = new Regex("\\.(toString){1}(\\(\\)|(\\({1}\"?\\w*(?:(?!\\.toString\\().)*[^\\(\\)]\"?\\){1}))");
             if (regex.Matches(value).Count > 0)
             {
                 var wordRegex = new Regex("^\\w+$");
@@ -48,12 +48,12 @@ namespace WPFHelpers.Compilers
                         //walk back through the source to find the caller
                         var quotes = 0;
                         var depth = 0;
-                        for (var p = match.Index - 1; p > 0; p--)
+                        for (var p = match.Index - 1; p >= 0; p--)
                         {
                             currInit = currInit.Insert(0, value[p].ToString());
                             if (value[p] == '"')
                             {
-                                if (value[p - 1] != '\\')
+                                if (p == 0 || value[p - 1] != '\\')
                                 {
                                     quotes++;
                                 }
@@ -77,7 +77,7 @@ namespace WPFHelpers.Compilers
                             {
                                 continue;
                             }
-                            if (p - 1 <= 0)
+                            if (p - 1 < 0)
                             {
                                 break;
                             }
@@ -89,10 +89,9 @@ namespace WPFHelpers.Compilers
                                 break;
                             }
                             // The walk goes on through identifiers, member access, closing
-                            // parentheses, spaces and arithmetic, so "1 + a.b" is taken whole. Any
+                            // parentheses and spaces, so in "1 + a.b" only "a.b" is taken. Any
                             // other character ends the caller.
-                            if (wordRegex.IsMatch(previous.ToString()) || previous == '.' || previous == ')' || previous == ' '
-                                || previous == '+' || previous == '-' || previous == '*' || previous == '/')
+                            if (wordRegex.IsMatch(previous.ToString()) || previous == '.' || previous == ')' || previous == ' ')
                             {
                                 continue;
                             }
@@ -227,7 +226,7 @@ namespace WPFHelpers.Compilers
             {
                 foreach (Match match in regex.Matches(value))
                 {
-                    currInit = match.Value.Substring(0, match.Value.LastIndexOf("."));
+                    currInit = match.Value.Substring(0, match.Value.LastIndexOf(".toString"));
                     if (currInit.Substring(currInit.IndexOf("(") + 1).Contains("("))
                     {
                         currInit += ")";
@@ -235,12 +234,9 @@ namespace WPFHelpers.Compilers
                     currFunc = match.Value.Substring(match.Value.LastIndexOf('(')).Replace("(", "").Replace(")", "");
                     if (string.IsNullOrWhiteSpace(currFunc))
                     {
-                        // An empty argument list stops the rest of this pass.
-                        break;
+                        // An empty argument list skips this match.
+                        continue;
                     }
-                    // The form followed by ')' is replaced first, which also consumes that ')'.
-                    // Bare occurrences are replaced after it.
-                    final = final.Replace($"{match.Value})", $"PersonalizedToString({currInit}, {currFunc})");
                     final = final.Replace($"{match.Value}", $"PersonalizedToString({currInit}, {currFunc})");
                 }
                 value = final;
@@ -257,9 +253,8 @@ namespace WPFHelpers.Compilers
                 currFunc = match.Value.Substring(match.Value.LastIndexOf('(')).Replace("(", "").Replace(")", "");
                 if (string.IsNullOrWhiteSpace(currFunc))
                 {
-                    break;
+                    continue;
                 }
-                final = final.Replace($"{match.Value})", $"PersonalizedToString({currInit}, {currFunc})");
                 final = final.Replace($"{match.Value}", $"PersonalizedToString({currInit}, {currFunc})");
             }
 
