@@ -45,7 +45,7 @@ namespace WPFHelpers.Compilers
                 // Scanning starts at the "(" that opens the first matching call's argument list.
                 characterIndexOfParameterName = codeToTreatInWhile.IndexOf("(", characterIndexOfParameterName);
                 parametersMapped = "";
-                if (regexStringReplace.Contains("[P"))
+                if (regexStringReplace.Contains("[P") && characterIndexOfParameterName >= 0)
                 {
                     for (int i = 0; characterIndexOfParameterName + i < codeToTreatInWhile.Length; i++)
                     {
@@ -83,7 +83,7 @@ namespace WPFHelpers.Compilers
                                 parametersMappedToAdd.Add(parametersMapped.Remove(parametersMapped.Length - 1));
                             }
                             characterIndexOfParameterName = codeToTreatInWhile.IndexOf(regexKeyName, characterIndexOfParameterName);
-                            if (characterIndexOfParameterName > 0)
+                            if (characterIndexOfParameterName > 0 && codeToTreatInWhile.IndexOf("(", characterIndexOfParameterName) >= 0)
                             {
                                 parametersMapped = "";
                                 // Set one before the "(" because the loop's i++ makes i 1 before
@@ -137,6 +137,7 @@ namespace WPFHelpers.Compilers
                 while (codeToTreatInWhile.IndexOf("[R)]") >= 0)
                 {
                     removedLength = 0;
+                    regionReplacement = "";
                     currentParenthesisNumberForParameter = 0;
                     quoteCount = 0;
                     characterIndexOfParameterName = codeToTreatInWhile.IndexOf("[R)]");
@@ -151,7 +152,7 @@ namespace WPFHelpers.Compilers
                         }
                         if (regionReplacement.StartsWith("[") && characterToTreat.ToString() != "{")
                         {
-                            regionReplacement += characterToTreat;
+                            regionReplacement += characterToTreat.ToString() == "}" && currentParenthesisNumberForParameter == 0 && quoteCount % 2 == 0 ? "]" : characterToTreat.ToString();
                         }
                         removedLength++;
                         if (characterToTreat.ToString() == "\"" && codeToTreatInWhile[characterIndexOfParameterName + i - 1].ToString() != "\\")
