@@ -180,9 +180,7 @@ namespace WPFHelpers.Compilers
                 // it. The key is read backwards up to the previous quote, and the 6 is the length
                 // of ")]++;, so ScriptTagValues[GetKey("a")]++; becomes
                 // ScriptTagValues[GetKey("a")]++; UpdateTagsInServer(GetKey("a"));.
-                int varKeysInitiatinIndex = jsCodeOperatorsTreatment.IndexOf(@""")]++;");
-                if (varKeysInitiatinIndex < 0)
-                    varKeysInitiatinIndex = jsCodeOperatorsTreatment.IndexOf(@""")]--;");
+                int varKeysInitiatinIndex = IndexOfNextTagOperator(jsCodeOperatorsTreatment, 0);
                 while (varKeysInitiatinIndex >= 0)
                 {
                     string key = "";
@@ -194,9 +192,7 @@ namespace WPFHelpers.Compilers
                         key = key.Insert(0, character.ToString());
                     }
                     jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Insert(varKeysInitiatinIndex + 6, " UpdateTagsInServer(GetKey(\"" + key + "\"));");
-                    int tempIndex = jsCodeOperatorsTreatment.IndexOf(@""")]++;", varKeysInitiatinIndex + 1);
-                    if (tempIndex < 0)
-                        tempIndex = jsCodeOperatorsTreatment.IndexOf(@""")]--;", varKeysInitiatinIndex + 1);
+                    int tempIndex = IndexOfNextTagOperator(jsCodeOperatorsTreatment, varKeysInitiatinIndex + 1);
                     varKeysInitiatinIndex = tempIndex;
                 }
             }
@@ -271,12 +267,24 @@ namespace WPFHelpers.Compilers
                         // webName.set_Text("x"); and webName.get_Text() + 1. A bare key with no
                         // '.' is swapped for its web name only.
                         jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Remove(varKeysInitiatinIndex, sourceString.Length + (operatorString != "" ? 1 : 0));
-                        jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Insert(varKeysInitiatinIndex, TemplateChildrenWebNames[sourceString] + (operatorString == "" ? "" : "." + (addParentheses ? "get_" : "set_")));
-                        varKeysInitiatinIndex = jsCodeOperatorsTreatment.IndexOf(sourceString, varKeysInitiatinIndex + 1);
+                        string insertedString = TemplateChildrenWebNames[sourceString] + (operatorString == "" ? "" : "." + (addParentheses ? "get_" : "set_"));
+                        jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Insert(varKeysInitiatinIndex, insertedString);
+                        varKeysInitiatinIndex = jsCodeOperatorsTreatment.IndexOf(sourceString, varKeysInitiatinIndex + Math.Max(1, insertedString.Length));
                     }
                 }
             }
             return jsCodeOperatorsTreatment;
+        }
+
+        private static int IndexOfNextTagOperator(string code, int startIndex)
+        {
+            int incrementIndex = code.IndexOf(@""")]++;", startIndex);
+            int decrementIndex = code.IndexOf(@""")]--;", startIndex);
+            if (incrementIndex < 0)
+                return decrementIndex;
+            if (decrementIndex < 0)
+                return incrementIndex;
+            return Math.Min(incrementIndex, decrementIndex);
         }
         #endregion
 
