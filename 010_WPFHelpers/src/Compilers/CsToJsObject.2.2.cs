@@ -25,11 +25,12 @@ namespace WPFHelpers.Compilers
                 while (true)
                 {
                     offSet = offSet2 = 1;
+                    dtPartToReplace = "";
                     while (true)
                     {
                         // Walks back from the dot one word character at a time, prepending each
                         // one, so "dt.toString(" yields "dt".
-                        if (reg.IsMatch(fullStr[pos - offSet2].ToString()) == true)
+                        if (pos - offSet2 >= 0 && reg.IsMatch(fullStr[pos - offSet2].ToString()) == true)
                         {
                             dtPartToReplace = fullStr[pos - offSet2] + dtPartToReplace;
                             offSet2++;
@@ -129,7 +130,7 @@ namespace WPFHelpers.Compilers
                             if (delimPos > curPos)
                             {
                                 int bckPos = fullStr[..pos].LastIndexOf("var ");
-                                if (fullStr[bckPos..pos].Split("[M]").Length <= 2 && bckPos > curPos) break;
+                                if (bckPos > curPos && fullStr[bckPos..pos].Split("[M]").Length <= 2) break;
                                 while (true)
                                 {
                                     indbck++;
@@ -141,7 +142,7 @@ namespace WPFHelpers.Compilers
                         fullStr = fullStr.Replace(dtPartToReplace, ComputeDate(RetrieveVarAssignment(fullStr, pos, out _), pos));
                         pos = fullStr.IndexOf("[R)]");
                         int offset = 0;
-                        while (offset < fullStr.Length)
+                        while (offset <= pos)
                         {
                             if (fullStr[pos - offset] == '(')
                             {
@@ -151,13 +152,14 @@ namespace WPFHelpers.Compilers
                             }
                             offset++;
                         }
-                        fullStr = fullStr.Insert(pos - offset + 9, string.Concat("ReformatDate(new Date(", varName, "), \"\"); "));
-                        pos = fullStr.IndexOf(".ToString(");
+                        if (pos >= 0 && pos - offset + 1 >= 0 && fullStr[pos - offset + 1] == '(')
+                            fullStr = fullStr.Insert(pos - offset + 9, string.Concat("ReformatDate(new Date(", varName, "), \"\"); "));
+                        pos = fullStr.IndexOf(".toString(");
                     }
                     else if (fullStr.IndexOf(dtPartToReplace) >= 0)
                     {
                         fullStr = fullStr.Remove(pos - dtPartToReplace.Length, dtPartToReplace.Length);
-                        pos = fullStr.IndexOf(".ToString(");
+                        pos = fullStr.IndexOf(".toString(");
                     }
                     else if (pos - 1 >= 0)
                     { 
@@ -171,7 +173,7 @@ namespace WPFHelpers.Compilers
                     }
                     else break;
 
-                    if (pos >= fullStr.Length)
+                    if (pos < 0 || pos >= fullStr.Length)
                         break;
                     while (true)
                     {
@@ -232,6 +234,8 @@ namespace WPFHelpers.Compilers
                         break;
                     }
                 }
+                if (pos < 0 || pos >= fullStr.Length) break;
+                pos = fullStr.IndexOf(".toString(", pos + 1);
             }
 
             return fullStr;
