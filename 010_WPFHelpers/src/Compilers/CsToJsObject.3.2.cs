@@ -16,10 +16,11 @@ namespace WPFHelpers.Compilers
             int dateLenght = "new Date".Length;
             int toStringLenght = ".toString(".Length;
             int formatDateLenght = "FormatDate".Length;
+            string dateMarker = "new\u0001Date";
 
-            // Each pass either rewrites one "new Date" or renames it to the "newDate" marker, so
+            // Each pass either rewrites one "new Date" or renames it to a marker, so
             // the loop always ends.
-            while (finalResult.IndexOf("new Date") > 0)
+            while (finalResult.IndexOf("new Date") >= 0)
             {
                 int indexInit = finalResult.IndexOf("new Date");
                 int indexEnd = 0;
@@ -55,22 +56,27 @@ namespace WPFHelpers.Compilers
                     // The constructor arguments are taken without their ")", and the ".toString("
                     // after that ")" is dropped. For example, new Date(d).toString("dd") becomes
                     // FormatDate(d, "dd").
-                    temp = string.Concat(finalResult.Substring(0, indexInit), "FormatDate", finalResult.Substring(indexDateInit, lenght), ", ", finalResult.Substring(indexEnd + toStringLenght + 1));
+                    string dateArguments = finalResult.Substring(indexDateInit, lenght);
+                    if (dateArguments.Trim() == "(")
+                    {
+                        dateArguments += dateMarker + "()";
+                    }
+                    temp = string.Concat(finalResult.Substring(0, indexInit), "FormatDate", dateArguments, ", ", finalResult.Substring(indexEnd + toStringLenght + 1));
                 }
                 else
                 {
                     // The marker stops IndexOf from finding this occurrence again. The name is
                     // restored after the loop.
-                    temp = string.Concat(finalResult.Substring(0, indexInit), "newDate", finalResult.Substring(indexInit + dateLenght));
+                    temp = string.Concat(finalResult.Substring(0, indexInit), dateMarker, finalResult.Substring(indexInit + dateLenght));
                 }
                 finalResult = temp;
             }
 
-            finalResult = finalResult.Replace("newDate", "new Date");
+            finalResult = finalResult.Replace(dateMarker, "new Date");
 
             // A second pass folds a further .toString chained onto a FormatDate call into its
             // arguments. "FormaDate" marks each call already visited so the loop ends.
-            while (finalResult.IndexOf("FormatDate") > 0)
+            while (finalResult.IndexOf("FormatDate") >= 0)
             {
                 int indexInitDateToString = finalResult.IndexOf("FormatDate");
                 int indexInitDateToStringEnd = 0;
