@@ -33,8 +33,8 @@ namespace WPFHelpers.Compilers
                     continue;
                 }
 
-                // On a mismatch the match restarts at 1 if this character equals the first of b,
-                // otherwise at 0.
+                // On a mismatch the match restarts one character after where the failed attempt
+                // began.
                 if (c == b[j])
                 {
                     j++;
@@ -43,7 +43,7 @@ namespace WPFHelpers.Compilers
                     continue;
                 }
                 else
-                    j = c == b[0] ? 1 : 0;
+                    { i -= j; j = 0; }
 
             }
             return false;
