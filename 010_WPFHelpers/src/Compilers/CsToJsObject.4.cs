@@ -93,7 +93,7 @@ namespace WPFHelpers.Compilers
                 }
 
                 // Once brackets balance, the walk goes on only through names, dots, ')', spaces
-                // and + - * /, and stops at the first space it adds.
+                // and + - * /, and stops before the first space.
                 if (depth == 0 && outsideString)
                 {
                     if (position - p - 1 <= 0)
@@ -103,6 +103,7 @@ namespace WPFHelpers.Compilers
 
                     if (current == ' ')
                     {
+                        expression = expression.Remove(0, 1);
                         break;
                     }
 
