@@ -189,6 +189,7 @@ public partial class CsToJsObject : IDisposable
                     depth = 0;
                     quotes = 0;
                     index = code.LastIndexOf("[R");
+                    block = "";
 
                     var endChar = code[index + 2];
                     var isInclusive = code[index + 3] == '+';
@@ -346,7 +347,9 @@ public partial class CsToJsObject : IDisposable
 
             // Removes everything up to "while ($". What is left in cropLine is the indentation
             // used to find the loop body.
-            while (index < code.Length)
+            var whileIndex = code.IndexOf("while ($", index);
+
+            while (whileIndex >= 0 && index < code.Length)
             {
                 cropLine += code[index];
 
@@ -359,7 +362,7 @@ public partial class CsToJsObject : IDisposable
             cropLine = cropLine.Replace("while ($", "");
 
             var blockStartKey = $".MoveNext())\r\n{cropLine}{{\r\n{cropLine}    var ";
-            var indexOfItem = code.IndexOf(blockStartKey, index);
+            var indexOfItem = whileIndex >= 0 ? code.IndexOf(blockStartKey, index) : -1;
 
             if (indexOfItem >= 0)
             {
