@@ -59,13 +59,13 @@ namespace WPFHelpers.Compilers
                         int _depth = 0;
                         int _position = _match.Index - 1;
 
-                        while (_position > 0)
+                        while (_position >= 0)
                         {
                             _valueBeingInterpretted = _valueBeingInterpretted.Insert(0, _string[_position].ToString());
 
                             // A quote after a backslash is escaped. An even quote count means the
                             // scan is outside a string literal, where brackets count toward depth.
-                            if (_string[_position] == '"' && _string[_position - 1] != '\\')
+                            if (_string[_position] == '"' && (_position == 0 || _string[_position - 1] != '\\'))
                             {
                                 _quotes++;
                             }
@@ -80,7 +80,7 @@ namespace WPFHelpers.Compilers
 
                             if (_depth == 0 && _quotes % 2 == 0)
                             {
-                                if (_position - 1 <= 0)
+                                if (_position - 1 < 0)
                                 {
                                     break;
                                 }
@@ -250,9 +250,9 @@ namespace WPFHelpers.Compilers
             {
                 foreach (Match _match in _regex.Matches(_string))
                 {
-                    _valueBeingInterpretted = _match.Value.Substring(0, _match.Value.LastIndexOf("."));
+                    _valueBeingInterpretted = _match.Value.Substring(0, _match.Value.LastIndexOf(".toString"));
 
-                    while (_valueBeingInterpretted.Substring(_valueBeingInterpretted.IndexOf("(") + 1).Contains("("))
+                    while (_valueBeingInterpretted.Split('(').Length > _valueBeingInterpretted.Split(')').Length)
                     {
                         _valueBeingInterpretted += ")";
                     }
