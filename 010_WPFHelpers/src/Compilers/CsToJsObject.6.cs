@@ -110,9 +110,8 @@ namespace WPFHelpers.Compilers
                 int position = elseStart + 1;
                 bool bodyStarted = false;
 
-                // The else-branch ends at a blank line after at least one body line, at a line
-                // indented less than the first body line or no deeper than the if, or at a line
-                // starting with "else".
+                // The else-branch ends at a blank line after at least one body line, or at a line
+                // indented less than the first body line or no deeper than the if.
                 while (position < lines.Count)
                 {
                     if (string.IsNullOrWhiteSpace(lines[position]))
@@ -133,9 +132,6 @@ namespace WPFHelpers.Compilers
                         break;
 
                     if (leadingWhitespace.Length <= currentIndent.Length)
-                        break;
-
-                    if (lines[position].TrimStart().StartsWith("else", StringComparison.Ordinal))
                         break;
 
                     bodyStarted = true;
