@@ -38,7 +38,7 @@ namespace WPFHelpers.Compilers
 				List<string> csParamsSep = new List<string>();
 				char_ind = csCodeIOReplace.IndexOf("(", char_ind);
 				string parCreate0 = "";
-				if (jsFunc.Contains("[P"))
+				if (jsFunc.Contains("[P") && char_ind >= 0)
 				{
 					int x = 0;
 					while (char_ind + x < csCodeIOReplace.Length)
@@ -81,7 +81,7 @@ namespace WPFHelpers.Compilers
 							}
 
 							char_ind = csCodeIOReplace.IndexOf(jTreatable, char_ind);
-							if (char_ind <= 0)
+							if (char_ind <= 0 || csCodeIOReplace.IndexOf("(", char_ind) < 0)
 							{
 								break;
 							}
@@ -94,12 +94,14 @@ namespace WPFHelpers.Compilers
 					}
 				}
 
-				csCodeIOReplace = csCodeIOReplace.Replace(jTreatable, jsFunc);
+				// Inserted placeholders get a two-character mark of the same length as "[P".
+				string placeholderMark = "\u0001P";
+				csCodeIOReplace = csCodeIOReplace.Replace(jTreatable, jsFunc.Replace("[P", placeholderMark));
 
 				int paramIndex = 0;
-				while (csCodeIOReplace.IndexOf("[P") >= 0)
+				while (csCodeIOReplace.IndexOf(placeholderMark, StringComparison.Ordinal) >= 0)
 				{
-					char_ind = csCodeIOReplace.IndexOf("[P");
+					char_ind = csCodeIOReplace.IndexOf(placeholderMark, StringComparison.Ordinal);
 					string paramNumber = "";
 					removeFirstRecentlyE = true;
 					for (int bs = 2; char_ind + bs < csCodeIOReplace.Length; bs++)
@@ -135,6 +137,7 @@ namespace WPFHelpers.Compilers
 				while (csCodeIOReplace.IndexOf("[R)]") >= 0)
 				{
 					int removeLength = 0;
+					bracedBody = "";
 					par = 0;
 					quotes = 0;
 					char_ind = csCodeIOReplace.IndexOf("[R)]");
