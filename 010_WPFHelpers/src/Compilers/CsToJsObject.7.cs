@@ -108,8 +108,9 @@ public partial class CsToJsObject : IDisposable
                 continue;
 
             var OutTarget = Args[1].Trim();
-            if (OutTarget.StartsWith("out ", StringComparison.Ordinal))
-                OutTarget = OutTarget.Substring(4).Trim();
+            if (!OutTarget.StartsWith("out ", StringComparison.Ordinal))
+                continue;
+            OutTarget = OutTarget.Substring(4).Trim();
 
             // For example, d.TryGetValue(k, out v) becomes d.TryGetValue(k, function(value) { v =
             // value; }).
@@ -250,7 +251,8 @@ public partial class CsToJsObject : IDisposable
             // Indexers followed by "=" or by a compound operator such as "+=" are skipped. This
             // leaves them as they are when the earlier passes could not rewrite them.
             if (AfterIndexAccess >= 0 && AfterIndexAccess < code.Length &&
-                (code[AfterIndexAccess] == '=' ||
+                ((code[AfterIndexAccess] == '=' &&
+                  (AfterIndexAccess + 1 >= code.Length || code[AfterIndexAccess + 1] != '=')) ||
                  (AfterIndexAccess + 1 < code.Length &&
                   "+-*/%".IndexOf(code[AfterIndexAccess]) >= 0 &&
                   code[AfterIndexAccess + 1] == '=')))
