@@ -72,9 +72,10 @@ namespace WPFHelpers.Compilers
                 result = RemoveSpecificStringFromCode("int\\[\\]", result, "var");
 
                 indexOfChild = result.IndexOf("\")]++;");
-                if (indexOfChild < 0)
+                int firstDecrement = result.IndexOf("\")]--;");
+                if (indexOfChild < 0 || (firstDecrement >= 0 && firstDecrement < indexOfChild))
                 {
-                    indexOfChild = result.IndexOf("\")]--;");
+                    indexOfChild = firstDecrement;
                 }
                 while (indexOfChild >= 0)
                 {
@@ -99,9 +100,10 @@ namespace WPFHelpers.Compilers
                     // Searching from indexOfChild + 1 skips the match just handled. The inserted
                     // call contains neither pattern, so it is never matched again.
                     int add = result.IndexOf("\")]++;", indexOfChild + 1);
-                    if (add < 0)
+                    int sub = result.IndexOf("\")]--;", indexOfChild + 1);
+                    if (add < 0 || (sub >= 0 && sub < add))
                     {
-                        add = result.IndexOf("\")]--;", indexOfChild + 1);
+                        add = sub;
                     }
                     indexOfChild = add;
                 }
@@ -113,7 +115,7 @@ namespace WPFHelpers.Compilers
                 Regex RegularExp = new Regex("^\\w+$");
                 foreach (string OldNames in TemplateChildrenWebNames.Keys)
                 {
-                    indexOfChild = result.IndexOf(OldNames);
+                    indexOfChild = IndexOfWholeName(result, OldNames, 0);
                     while (indexOfChild >= 0)
                     {
                         bool ready = true;
@@ -139,19 +141,22 @@ namespace WPFHelpers.Compilers
                                 {
                                     if (RegularExp.IsMatch(result[i].ToString()) || endPoints.Contains(result[i].ToString()))
                                     {
-                                        // Only a lone "=" counts as an assignment, with whitespace
-                                        // ignored. So "==" and "+=" keep the getter form.
-                                        if (sucessive.Replace(" ", "").Replace("	", "").Replace("\r", "").Replace("\n", "") == "=")
+                                        // Only a lone "=", or "=" followed by a unary "-", counts
+                                        // as an assignment, with whitespace ignored. So "==" and
+                                        // "+=" keep the getter form.
+                                        string compact = sucessive.Replace(" ", "").Replace("	", "").Replace("\r", "").Replace("\n", "");
+                                        if (compact == "=" || compact == "=-")
                                         {
                                             ready = false;
                                             // The "(" takes the place of the "=" and the
-                                            // whitespace around it. Then end points one past the
-                                            // current character, shifted by the one character
-                                            // inserted and the sucessive.Length characters
-                                            // removed.
+                                            // whitespace around it; a unary "-" is kept. Then end
+                                            // points one past the current character, shifted by
+                                            // the one character inserted and the removed
+                                            // characters.
+                                            int removed = compact == "=" ? sucessive.Length : sucessive.LastIndexOf('-');
                                             result = result.Insert(start, "(");
-                                            result = result.Remove(start + 1, sucessive.Length);
-                                            end = i + 2 - sucessive.Length;
+                                            result = result.Remove(start + 1, removed);
+                                            end = i + 2 - removed;
                                         }
                                         else
                                         {
@@ -190,7 +195,7 @@ namespace WPFHelpers.Compilers
                         // the replacement supplies its own "." plus get_ or set_.
                         result = result.Remove(indexOfChild, OldNames.Length + (sucessive != "" ? 1 : 0));
                         result = result.Insert(indexOfChild, TemplateChildrenWebNames[OldNames] + (sucessive == "" ? "" : "." + (ready ? "get_" : "set_")));
-                        indexOfChild = result.IndexOf(OldNames, indexOfChild + 1);
+                        indexOfChild = IndexOfWholeName(result, OldNames, indexOfChild + TemplateChildrenWebNames[OldNames].Length);
                     }
                 }
             }
@@ -225,7 +230,7 @@ namespace WPFHelpers.Compilers
                     {
                         spaces--;
                     }
-                    else if (result.Substring(foreachIndex + additionalSpaces, 4) == "var ")
+                    else if (foreachIndex + additionalSpaces + 4 <= result.Length && result.Substring(foreachIndex + additionalSpaces, 4) == "var ")
                     {
                         result = result.Substring(0, foreachIndex + additionalSpaces) + result.Substring(foreachIndex + additionalSpaces + 4);
                     }
@@ -260,12 +265,13 @@ namespace WPFHelpers.Compilers
             string[] códigoViejo = oldCode.Split('\n');
             for (int z = 0; z < códigoViejo.Length; z++)
             {
-                //si cerca il primo ++ della riga, altrimenti il primo --
+                //si cerca il primo ++ o -- della riga
                 bool incremento = true;
                 int valueIndex = códigoViejo[z].IndexOf("++");
-                if (valueIndex < 0)
+                int firstDecrement = códigoViejo[z].IndexOf("--");
+                if (valueIndex < 0 || (firstDecrement >= 0 && firstDecrement < valueIndex))
                 {
-                    valueIndex = códigoViejo[z].IndexOf("--");
+                    valueIndex = firstDecrement;
                     incremento = false;
                 }
                 while (valueIndex >= 0)
@@ -287,7 +293,7 @@ namespace WPFHelpers.Compilers
                     //se la stringa contiene un punto è un oggetto e bisogna correggere il codice nuovo
                     if (variable.Contains(".") && !variable.EndsWith("\")]"))
                     {
-                        // Only the last member name is compared, and only the first segment
+                        // Only the last member name is compared, and everything before it
                         // replaces "this". For obj.Count++ the line
                         // this.set_Count(this.get_Count() + 1); becomes
                         // obj.set_Count(obj.get_Count() + 1);
@@ -296,23 +302,24 @@ namespace WPFHelpers.Compilers
                         //il codice nuovo viene scorso riga per riga
                         for (int t = 0; t < códigoNuevo.Length; t++)
                         {
-                            // Every matching line anywhere in the new code is rewritten, not only
-                            // the one at the same position. A line matches only when it equals the
+                            // The first still-matching line anywhere in the new code is rewritten,
+                            // not only one at the same position. A line matches only when it equals the
                             // expected text exactly after trimming.
                             if (códigoNuevo[t].Trim().Equals(confronto))
                             {
-                                códigoNuevo[t] = códigoNuevo[t].Replace("this", variable.Split('.')[0]);
+                                códigoNuevo[t] = códigoNuevo[t].Replace("this", variable.Substring(0, variable.LastIndexOf('.')));
+                                break;
                             }
                         }
                     }
                     //se la variabile è incrementata o decrementata più volte si ripetono i controlli
                     incremento = true;
-                    // Later matches on the same line are searched only in the "\")]++;" or
-                    // "\")]--;" form.
-                    int next = códigoViejo[z].IndexOf("\")]++;", valueIndex + 1);
-                    if (next < 0)
+                    // Later matches on the same line are searched as the next "++" or "--".
+                    int next = códigoViejo[z].IndexOf("++", valueIndex + 2);
+                    int nextDecrement = códigoViejo[z].IndexOf("--", valueIndex + 2);
+                    if (next < 0 || (nextDecrement >= 0 && nextDecrement < next))
                     {
-                        next = códigoViejo[z].IndexOf("\")]--;", valueIndex + 1);
+                        next = nextDecrement;
                         incremento = false;
                     }
                     valueIndex = next;
@@ -341,6 +348,17 @@ namespace WPFHelpers.Compilers
             stringToRemove = stringToRemove.Replace("(bool)", "");
             stringToRemove = stringToRemove.Replace("(string)", "");
             return stringToRemove;
+        }
+
+        private static int IndexOfWholeName(string text, string name, int startIndex)
+        {
+            int index = text.IndexOf(name, startIndex);
+            while (index >= 0 && ((index > 0 && (char.IsLetterOrDigit(text[index - 1]) || text[index - 1] == '_'))
+                || (index + name.Length < text.Length && (char.IsLetterOrDigit(text[index + name.Length]) || text[index + name.Length] == '_'))))
+            {
+                index = text.IndexOf(name, index + 1);
+            }
+            return index;
         }
     }
 }
