@@ -25,23 +25,25 @@ namespace WPFHelpers.Compilers {
             string tempCodeToReplace = codeToReplace;
 
             // Only occurrences outside quoted strings and followed by a space are matched
-            Regex regexToMatch = new( @"(?<=^([^""']|""[^""]*"")*\b)" + stringToRemove.ToLower() + @"(?= (\s*))" );
+            Regex regexToMatch = new( @"(?<=^([^""']|""[^""]*"")*\b)" + stringToRemove + @"(?= (\s*))", RegexOptions.IgnoreCase );
             // Matching a lowercased copy makes the search case-insensitive, and indices still fit
             // the original because lowercasing maps char for char.
             MatchCollection matchCollection = regexToMatch.Matches( tempCodeToReplace.ToLower() );
+            int searchStartIndex = 0;
 
             while( matchCollection.Count > 0 ) {
                 Match matchToReplaceAfter = matchCollection[ 0 ];
 
-                tempCodeToReplace = tempCodeToReplace.Remove( matchToReplaceAfter.Index, stringToRemove.Replace( "\\", "" ).Length );
+                tempCodeToReplace = tempCodeToReplace.Remove( matchToReplaceAfter.Index, matchToReplaceAfter.Length );
 
                 if( !string.IsNullOrEmpty( stringToReplace ) ) {
                     tempCodeToReplace = tempCodeToReplace.Insert( matchToReplaceAfter.Index, stringToReplace );
+                    searchStartIndex = matchToReplaceAfter.Index + stringToReplace.Length;
                 }
 
                 // Rescan after every edit, since removal and insertion shift the positions of
                 // later matches.
-                matchCollection = regexToMatch.Matches( tempCodeToReplace.ToLower() );
+                matchCollection = regexToMatch.Matches( tempCodeToReplace.ToLower(), searchStartIndex );
             }
 
             return tempCodeToReplace;
