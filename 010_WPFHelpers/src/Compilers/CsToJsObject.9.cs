@@ -33,9 +33,9 @@ namespace WPFHelpers.Compilers
                 pred_index = codeToTreatCopy.IndexOf(pred, pred_index);
                 while (pred_index >= 0)
                 {
-                    // Every "= [" needs a later "]". Otherwise IndexOf returns -1 and Substring
+                    // Every "= [" needs a matching "]". Otherwise the search returns -1 and Substring
                     // throws. "x = [1, 2];" becomes "x = new Array(1, 2);".
-                    int post_index = codeToTreatCopy.IndexOf(post, pred_index);
+                    int post_index = IndexOfClosingBracket(codeToTreatCopy, pred_index + pred.Length);
                     var newCodeToTreat = codeToTreatCopy.Substring(pred_index + pred.Length, post_index - pred_index - pred.Length);
                     // The closing bracket goes first, so the earlier offsets stay valid.
                     codeToTreatCopy = codeToTreatCopy.Remove(post_index, post.Length);
@@ -97,14 +97,14 @@ namespace WPFHelpers.Compilers
                             // both parentheses, so "(a + b).Length" gives "(a + b)". Parentheses
                             // inside quotes are not counted.
                             var expressionOffset = 1;
-                            while (index - expressionOffset - 1 >= 0)
+                            while (index - expressionOffset >= 0)
                             {
                                 var character = codeToTreatCopy[index - expressionOffset];
                                 variableName = variableName.Insert(0, character.ToString());
                                 if (character == '"')
                                 {
                                     // An escaped quote does not toggle the in-string state.
-                                    if (codeToTreatCopy[index - expressionOffset - 1] != '\\') quoteCount++;
+                                    if (index - expressionOffset == 0 || codeToTreatCopy[index - expressionOffset - 1] != '\\') quoteCount++;
                                 }
                                 else if (character == ')' && quoteCount % 2 == 0) depth++;
                                 else if (character == '(' && quoteCount % 2 == 0) depth--;
@@ -189,6 +189,7 @@ namespace WPFHelpers.Compilers
                     while ((index = IndexOfRemovalMarker(codeToTreatCopy)) >= 0)
                     {
                         var removedLength = 0;
+                        wrappedCode = "";
                         depth = 0;
                         quoteCount = 0;
                         // The end character sits at offset 2 and a '+' flag at offset 3, and the 4
@@ -300,6 +301,17 @@ namespace WPFHelpers.Compilers
             // Line-by-line translation runs last, on the fully rewritten text.
             codeToTreatCopy = JSCodeTreatment(codeToTreatCopy);
             return codeToTreatCopy;
+        }
+
+        private static int IndexOfClosingBracket(string text, int start)
+        {
+            var bracketDepth = 1;
+            for (var i = start; i < text.Length; i++)
+            {
+                if (text[i] == '[') bracketDepth++;
+                else if (text[i] == ']' && --bracketDepth == 0) return i;
+            }
+            return -1;
         }
 
     }
