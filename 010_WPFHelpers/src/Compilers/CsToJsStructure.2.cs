@@ -78,8 +78,9 @@ namespace WPFHelpers.Compilers
              if (!_CsToJsObjectsIndex.Contains(oObject.FunctionName))
                  return;
 
-             _CsToJsObjects.Remove(oObject);
-             _CsToJsObjectsIndex.Remove(oObject.FunctionName);
+             int iDex = _CsToJsObjectsIndex.IndexOf(oObject.FunctionName);
+             _CsToJsObjects.RemoveAt(iDex);
+             _CsToJsObjectsIndex.RemoveAt(iDex);
          } // ▹ void Remove(CsToJsObject)
         
          /// <summary>
