@@ -65,9 +65,12 @@ namespace WPFHelpers.Compilers
 
         public void Remove(CsToJsObject oObject)
         {
-            if (csToJsObjectsIndex.Contains(oObject.FunctionName))
-                csToJsObjectsIndex.Remove(oObject.FunctionName);
-            csToJsObjects.Remove(oObject);
+            int index = csToJsObjectsIndex.IndexOf(oObject.FunctionName);
+            if (index >= 0)
+            {
+                csToJsObjectsIndex.RemoveAt(index);
+                csToJsObjects.RemoveAt(index);
+            }
         }
         
 
