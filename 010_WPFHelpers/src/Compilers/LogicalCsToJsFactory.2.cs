@@ -45,7 +45,7 @@ namespace WPFHelpers.Compilers
                 // File and Type, not from a fixed install path.
                 var dirs                = typeof(System.IO.File).GetTypeInfo().Assembly.Location;
                 var                     targetPath = Path.GetDirectoryName(dirs);
-                var dirs2                    = typeof(Type).GetTypeInfo().Assembly.Location;
+                var dirs2                    = typeof(System.Windows.Window).GetTypeInfo().Assembly.Location;
                 var                     targetPath2 = Path.GetDirectoryName(dirs2);
 
                 // The list is rebuilt from scratch on each call, so repeated calls never carry
