@@ -50,7 +50,7 @@ namespace WPFHelpers.Controls
 			Type type2 = type;
 			while (type2 != null)
 			{
-				type2.GetCustomAttributes(attributeType, true).ForEach(new Action<object>(attributes.Add));
+				type2.GetCustomAttributes(attributeType, false).ForEach(new Action<object>(attributes.Add));
 				type2 = type2.BaseType;
 			}
 			// GetInterfaces also returns interfaces inherited from base types, so those are
