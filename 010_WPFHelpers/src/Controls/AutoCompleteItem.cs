@@ -226,8 +226,8 @@ namespace WPFHelpers.Controls
                 }
                 else
                 {
-                    // When either name is null, the result is always 1, whichever side is null.
-                    return 1;
+                    // When either name is null, a null name counts as lower than any other name.
+                    return string.Compare(cacheItem.Name, this.Name);
                 }
             }
             else
