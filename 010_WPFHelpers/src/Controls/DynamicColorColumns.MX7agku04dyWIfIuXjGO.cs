@@ -106,6 +106,7 @@ namespace WPFHelpers.Controls
                 bool sta = true;
                 sta = ((System.Windows.Media.RadialGradientBrush)aBrush1).ColorInterpolationMode == ((System.Windows.Media.RadialGradientBrush)aBrush2).ColorInterpolationMode && sta;
                 sta = ((System.Windows.Media.RadialGradientBrush)aBrush1).GradientOrigin == ((System.Windows.Media.RadialGradientBrush)aBrush2).GradientOrigin && sta;
+                sta = ((System.Windows.Media.RadialGradientBrush)aBrush1).Center == ((System.Windows.Media.RadialGradientBrush)aBrush2).Center && sta;
                 sta = ((System.Windows.Media.RadialGradientBrush)aBrush1).MappingMode == ((System.Windows.Media.RadialGradientBrush)aBrush2).MappingMode && sta;
                 sta = ((System.Windows.Media.RadialGradientBrush)aBrush1).Opacity == ((System.Windows.Media.RadialGradientBrush)aBrush2).Opacity && sta;
                 sta = ((System.Windows.Media.RadialGradientBrush)aBrush1).RadiusX == ((System.Windows.Media.RadialGradientBrush)aBrush2).RadiusX && sta;
