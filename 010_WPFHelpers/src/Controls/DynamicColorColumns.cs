@@ -89,8 +89,7 @@ namespace WPFHelpers.Controls
 
                 // The registered validator decides whether the text reaches Value. A rejected text
                 // stays in WriteValue and Value keeps its previous content.
-                if (CanAddValueEvent != null)
-                    _WriteValueRed = !CanAddValueEvent(this);
+                _WriteValueRed = CanAddValueEvent != null && !CanAddValueEvent(this);
 
                 if (!_WriteValueRed)
                     Value = _WriteValue;
@@ -293,6 +292,7 @@ namespace WPFHelpers.Controls
                 result = wrap1.RadiusX == wrap2.RadiusX && result;
                 result = wrap1.RadiusY == wrap2.RadiusY && result;
                 result = wrap1.GetGradientOrigin() == wrap2.GetGradientOrigin() && result;
+                result = wrap1.Center == wrap2.Center && result;
             }
             else if (typeof(ImageBrush).IsAssignableFrom(wrap1.GetBrushType()))
             {
@@ -387,6 +387,7 @@ namespace WPFHelpers.Controls
                 {
                     wrap.SetColorInterpolationMode(radialBrush.ColorInterpolationMode);
                     wrap.SetGradientOrigin(radialBrush.GradientOrigin);
+                    wrap.Center = radialBrush.Center;
                     wrap.SetMappingMode(radialBrush.MappingMode);
                     wrap.RadiusX = radialBrush.RadiusX;
                     wrap.RadiusY = radialBrush.RadiusY;
@@ -595,6 +596,8 @@ namespace WPFHelpers.Controls
                     m_RadiusY = value;
                 }
             }
+
+            public Point Center { get; set; }
 
             public List<GradientStopWrapper> GetGradientStops()
             {
