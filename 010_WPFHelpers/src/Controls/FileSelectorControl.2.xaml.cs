@@ -86,10 +86,11 @@ namespace WPFHelpers.Controls
 
             // Entries are given without a leading "*." and are not trimmed, so "pfx, cer" yields
             // "*. cer".
-            string[] exts = FileExtensions.Split(',');
+            string extensions = FileExtensions ?? "*";
+            string[] exts = extensions.Split(',');
 
-            if (exts == null || exts.Length == 0)
-                exts = FileExtensions.Split(';');
+            if (exts == null || exts.Length <= 1)
+                exts = extensions.Split(';');
 
             string exten = "";
 
