@@ -111,10 +111,10 @@ namespace WPFHelpers.Controls
             string Filters;
             System.Windows.Forms.OpenFileDialog OpenDialog;
 
-            Extensions = FileExtensions.Split(',');
-            if (Extensions == null || Extensions.Length == 0)
+            Extensions = (FileExtensions ?? "*").Split(',');
+            if (Extensions == null || Extensions.Length <= 1)
             {
-                Extensions = FileExtensions.Split(";");
+                Extensions = (FileExtensions ?? "*").Split(";");
             }
 
             Filters = "";
