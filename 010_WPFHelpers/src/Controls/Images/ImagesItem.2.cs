@@ -135,7 +135,8 @@ namespace WPFHelpers.Controls.Images
             set
             {
                 this.title = value;
-                this.SetChanged("Text");
+                this.SetChanged("Title");
+                this.SetChanged("Details");
             }
         }
 
@@ -192,7 +193,7 @@ namespace WPFHelpers.Controls.Images
                 if (path != null)
                 {
                     // Case-insensitive by upper-casing, so "a.gif" and "a.GIF" both count.
-                    return path.ToUpper().EndsWith(".GIF");
+                    return path.ToUpperInvariant().EndsWith(".GIF");
                 }
                 return false;
             }
@@ -274,18 +275,25 @@ namespace WPFHelpers.Controls.Images
         {
             BitmapImage image = new BitmapImage();
             image.BeginInit();
-            image.StreamSource = new FileStream(path, FileMode.Open, FileAccess.Read);
-            // OnLoad decodes the whole picture during EndInit, so the stream can be disposed right
-            // after and the file is not kept locked. IgnoreImageCache makes a changed file at the
-            // same path be read again instead of being served from the WPF image cache.
-            image.CacheOption = BitmapCacheOption.OnLoad;
-            image.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+            FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+            try
+            {
+                image.StreamSource = stream;
+                // OnLoad decodes the whole picture during EndInit, so the stream can be disposed right
+                // after and the file is not kept locked. IgnoreImageCache makes a changed file at the
+                // same path be read again instead of being served from the WPF image cache.
+                image.CacheOption = BitmapCacheOption.OnLoad;
+                image.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
 
-            // updateFile reads UriSource.LocalPath back to open the file for size and dimensions,
-            // so UriSource must be set here.
-            image.UriSource = new Uri(path);
-            image.EndInit();
-            image.StreamSource.Dispose();
+                // updateFile reads UriSource.LocalPath back to open the file for size and dimensions,
+                // so UriSource must be set here.
+                image.UriSource = new Uri(path);
+                image.EndInit();
+            }
+            finally
+            {
+                stream.Dispose();
+            }
             return image;
         }
         #endregion
