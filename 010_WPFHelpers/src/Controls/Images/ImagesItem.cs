@@ -34,9 +34,9 @@ namespace WPFHelpers.Controls.Images
         /// </summary>
         public ImagesItem(string path)
         {
-            setImage(path);
-
             this.path = path;
+
+            setImage(path);
         }
 
         public string Path
@@ -157,7 +157,7 @@ namespace WPFHelpers.Controls.Images
         public bool IsGif
         {
             // The match ignores case, so ".gif" and ".GIF" both count.
-            get { return path != null && path.ToUpper().EndsWith(".GIF"); }
+            get { return path != null && path.ToUpperInvariant().EndsWith(".GIF"); }
         }
 
         public Uri SourceImageGif
@@ -257,18 +257,25 @@ namespace WPFHelpers.Controls.Images
         {
             BitmapImage s = new BitmapImage();
             s.BeginInit();
-            s.StreamSource = new FileStream(path, FileMode.Open, FileAccess.Read);
+            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+            s.StreamSource = fs;
             // OnLoad decodes the whole stream inside EndInit, which is why the stream can be
             // disposed right after without losing the image.
             s.CacheOption = BitmapCacheOption.OnLoad;
             // IgnoreImageCache makes a reload of the same path read the file again rather than
             // reuse an earlier decode of that Uri.
             s.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
-            // UriSource is kept so that setImage can later reach the file through
-            // UriSource.LocalPath.
-            s.UriSource = new Uri(path);
-            s.EndInit();
-            s.StreamSource.Dispose();
+            try
+            {
+                // UriSource is kept so that setImage can later reach the file through
+                // UriSource.LocalPath.
+                s.UriSource = new Uri(path);
+                s.EndInit();
+            }
+            finally
+            {
+                fs.Dispose();
+            }
 
             return s;
         }
