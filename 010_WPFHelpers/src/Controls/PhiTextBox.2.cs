@@ -589,7 +589,7 @@ namespace WPFHelpers.Controls {
 						if (pos > 0)
 						{
 							TextBox.Text = TextBox.Text.Insert(pos, Environment.NewLine);
-							TextBox.CaretIndex = TextBox.Text.IndexOf(Environment.NewLine, pos) + 1;
+							TextBox.CaretIndex = pos + Environment.NewLine.Length;
 						}
 					}
 				}
@@ -803,7 +803,7 @@ namespace WPFHelpers.Controls {
 		#region tbIsHitTestVisible
 		public static readonly DependencyProperty tbIsHitTestVisibleProperty =
 		DependencyProperty.RegisterAttached("tbIsHitTestVisible", typeof(bool), typeof(PhiTextBox),
-		new PropertyMetadata(new PropertyChangedCallback(ElementChanged)));
+		new PropertyMetadata(true, ElementChanged));
 
 		public bool tbIsHitTestVisible
 		{
