@@ -3,7 +3,7 @@ using System.IO.BACnet;
 
 namespace DorvaRex;
 
-public class BacnetConverterHelper
+public partial class BacnetConverterHelper
 {
     private static object ConvertPropertyValue7(object propertyId, object value)
     {
