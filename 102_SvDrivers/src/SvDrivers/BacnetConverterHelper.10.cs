@@ -17,7 +17,7 @@ namespace SvDrivers
             switch ((string)value)
             {
                 case "Acked_Transitions": return BacnetPropertyIds.PROP_ACKED_TRANSITIONS;
-                case "Current_Command_Priority": return BacnetPropertyIds.PROP_CURRENT_NOTIFY_TIME;
+                case "Current_Command_Priority": return BacnetPropertyIds.PROP_CURRENT_COMMAND_PRIORITY;
                 case "Description": return BacnetPropertyIds.PROP_DESCRIPTION;
                 case "Device_Type": return BacnetPropertyIds.PROP_DEVICE_TYPE;
                 case "Event_Enable": return BacnetPropertyIds.PROP_EVENT_ENABLE;
