@@ -46,9 +46,8 @@ namespace SvDrivers
                             }
                         case "Present_Value":
                             {
-                                // Present_Value is always read as float, whatever the object type,
-                                // so text like "active" throws FormatException.
-                                return Convert.ToSingle(value);
+                                // Text like "active" throws FormatException.
+                                return Convert.ToUInt32(value);
                             }
                         case "Out_Of_Service":
                         case "Event_Detection_Enable":
