@@ -103,7 +103,7 @@ namespace SvDrivers
 
                         // Convert.ToBoolean accepts only "True" or "False" text, in any case, or a
                         // number, where zero means false.
-                        case "Out_Of_Services":
+                        case "Out_Of_Service":
                             {
                                 return Convert.ToBoolean(Value);
                             }
