@@ -97,9 +97,8 @@ namespace SvDrivers
                     return BacnetPropertyIds.PROP_MINIMUM_VALUE;
                 case "Valid_Samples":
                     return BacnetPropertyIds.PROP_VALID_SAMPLES;
-                // The configuration key is matched exactly as spelled here, so configuration must
-                // use this exact text to reach the window-samples property.
                 case "Window_Sample":
+                case "Window_Samples":
                     return BacnetPropertyIds.PROP_WINDOW_SAMPLES;
                 case "Variance_Value":
                     return BacnetPropertyIds.PROP_VARIANCE_VALUE;
