@@ -164,7 +164,7 @@ namespace SvDrivers
                         break;
                     case (int)BacnetPropertyIds.PROP_EXCEPTION_SCHEDULE:
                         // Only the first value is read; it holds the whole XML document.
-                        typedValue = ConvertDataToExceptionSchedule((item.Values[0]).ToString());
+                        typedValue = ConvertDataToExceptionSchedule(item.Values.Count > 0 ? item.Values[0].ToString() : null);
                         break;
                     #endregion
 
@@ -509,8 +509,8 @@ namespace SvDrivers
                                     {
                                         byte[] Octets = (byte[])m;
                                         // A one-byte array holding 47 is shown as Boolean True.
-                                        // Any other byte array is written as decimal bytes with no
-                                        // separator, e.g. {1, 20} gives "120".
+                                        // Any other byte array is written as two hex digits per
+                                        // byte, e.g. {1, 20} gives "0114".
                                         if (Octets.Length == 1 && Octets[0] == 47)
                                         {
                                             t += "<Boolean>True</Boolean>";
@@ -520,7 +520,7 @@ namespace SvDrivers
                                             t += "<Octets>";
                                             foreach (byte bt in Octets)
                                             {
-                                                t += bt.ToString();
+                                                t += bt.ToString("X2");
                                             }
                                             t += "</Octets>";
                                         }
@@ -553,7 +553,7 @@ namespace SvDrivers
                                     else if (m is string)
                                     {
                                         string Val = (string)m;
-                                        t += "<String>" + Val + "</String>";
+                                        t += "<String>" + System.Security.SecurityElement.Escape(Val) + "</String>";
                                     }
                                     else if (m is BacnetBitString)
                                     {
@@ -709,7 +709,7 @@ namespace SvDrivers
                 {
                     dataType = dataType.Replace("BACNET_APPLICATION_TAG_", "");
                 }
-                dData += "<" + dataType + ">" + k.Value.Value + "</" + dataType + ">";
+                dData += "<" + dataType + ">" + System.Security.SecurityElement.Escape(k.Value.Value?.ToString()) + "</" + dataType + ">";
                 dData += "</Value>";
                 dData += "</BACnetTimeValue>";
             }
