@@ -96,6 +96,12 @@ namespace SvDrivers
             _root = config;
             try
             {
+                if (TimerSearchDevices != null)
+                {
+                    TimerSearchDevices.Dispose();
+                    TimerSearchDevices = null;
+                }
+                AddObject = null;
                 if (_client != null)
                 {
                     _client.OnIam -= OnIam;
@@ -135,6 +141,7 @@ namespace SvDrivers
 
                 if (string.IsNullOrEmpty(_root.Ip))
                 {
+                    Adr = null;
                     if (config.Type == "MS/TP")
                     {
                         _client.OnWhoIs += OnWhoIs;
@@ -194,6 +201,7 @@ namespace SvDrivers
             }
             catch (Exception ex)
             {
+                _client?.Dispose();
                 _client = null;
                 isConnected = false;
                 SendLog?.Invoke(1, $"Bacnet - Unexpected exception on connect: {ex.Message}");
@@ -224,7 +232,14 @@ namespace SvDrivers
 
         private void SearchDevices(object state)
         {
-            CheckConnection();
+            try
+            {
+                CheckConnection();
+            }
+            catch (Exception ex)
+            {
+                SendLog?.Invoke(1, $"Bacnet - Unexpected exception on connection check: {ex.Message}");
+            }
         }
 
         public int Disconnect()
@@ -611,7 +626,7 @@ namespace SvDrivers
                     }
                     else if (ex.Message.Contains("Bacnet - Could not find any device"))
                     {
-                        ReadFinor(item, 15, true);
+                        ReadFinor(item, 15, false);
                     }
                     else if (ex.Message.Contains("RECOGNIZED_SERVICE"))
                     {
@@ -728,7 +743,10 @@ namespace SvDrivers
                 FoundServerDevices = new List<BacNode>();
             }
 
-            FoundServerDevices.Add(new BacNode(adr, device_id));
+            lock (FoundServerDevices)
+            {
+                FoundServerDevices.Add(new BacNode(adr, device_id));
+            }
 
             SendLog?.Invoke(4, $"Bacnet - BacNode available: {adr.ToString()}.{device_id.ToString()}");
         }
