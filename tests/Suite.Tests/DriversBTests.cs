@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using ConfigSuite.ProjectSettings;
 using DriverEditor;
 using DriverEditor.Objects.Properties;
@@ -146,11 +147,63 @@ namespace Suite.Tests
                 "Driver Mitsubish-Melsec CONNECT() - exception on connect");
 
         [Fact]
-        public void BacnetWritesReadsAndReportsUnreachable() =>
+        public void BacnetWritesReadsAndReportsUnreachable()
+        {
+            // The driver's assembly in the install folder: standard property names map to their own ids, a daily schedule
+            // whose text holds '&' reads back as written, and a write to a device never found ends as a write.
+            Assembly driver = Assembly.LoadFile(Path.Combine(Paths.InstallPath, "SvDriverBacnetLnx.dll"));
+            MethodInfo propertyId = driver.GetType("SvDrivers.BacnetConverterHelper").GetMethod("ConvertBacnetProperty");
+            foreach (var (type, name, id) in new[] { ("Multi_State_Output", "Current_Command_Priority", "PROP_CURRENT_COMMAND_PRIORITY"),
+                ("Averaging", "Window_Samples", "PROP_WINDOW_SAMPLES"), ("Device", "Restart_Notification_Recipients", "PROP_RESTART_NOTIFICATION_RECIPIENTS") })
+                Assert.Equal(id, propertyId.Invoke(null, new object[] { type, name }).ToString());
+
+            Type helper = driver.GetType("SvDrivers.BacnetHelper");
+            object Item(string type, string property, params object[] values)
+            {
+                object item = driver.CreateInstance("SvDrivers.DriverItem");
+                foreach (var (n, v) in new (string, object)[] { ("Object", type), ("Instance", 1u), ("Property", property), ("Values", values.ToList()) })
+                    item.GetType().GetProperty(n).SetValue(item, v);
+                return item;
+            }
+            MethodInfo bacnetValues = helper.GetMethod("GetBacnetValues");
+            object weekly = Enum.Parse(bacnetValues.GetParameters()[0].ParameterType, "PROP_WEEKLY_SCHEDULE");
+            object schedule = Enum.Parse(bacnetValues.GetParameters()[1].ParameterType, "OBJECT_SCHEDULE");
+            string day = "<Value><DaySchedule><BACnetTimeValue><Time>08:00:00</Time><Value><CHARACTER_STRING>Tom &amp; Jerry</CHARACTER_STRING></Value></BACnetTimeValue></DaySchedule></Value>";
+            object typed = helper.GetMethod("GetTypedValue").Invoke(null, new[] { Item("Schedule", "Weekly_Schedule", Enumerable.Repeat<object>(day, 7).ToArray()), weekly });
+            var sent = (Array)bacnetValues.Invoke(null, new[] { weekly, schedule, typed });
+            var shown = (List<object>)helper.GetMethod("GetSmartViewValues").Invoke(null, new[] { weekly, sent.GetValue(0) });
+            Assert.Equal("Tom & Jerry", System.Xml.Linq.XDocument.Parse((string)shown[0]).Descendants().Single(e => e.Name.LocalName == "CHARACTER_STRING").Value);
+
+            object runtime = driver.CreateInstance("SvDrivers.Runtime"), config = driver.CreateInstance("SvDrivers.Configuration");
+            try
+            {
+                foreach (var (n, v) in new (string, object)[] { ("Type", "IP"), ("Ip", ""), ("Port", 47811) })
+                    config.GetType().GetProperty(n).SetValue(config, v);
+                var ends = new System.Collections.Concurrent.BlockingCollection<string>();
+                foreach (string name in new[] { "ReadFinishEvent", "WriteFinishEvent" })
+                {
+                    EventInfo finish = runtime.GetType().GetEvent(name);
+                    Action<object> end = _ => ends.Add(name);
+                    finish.AddEventHandler(runtime, Delegate.CreateDelegate(finish.EventHandlerType, end.Target, end.Method));
+                }
+                // No device answers the Who-Is on this port.
+                runtime.GetType().GetMethod("Connect").Invoke(runtime, new[] { config });
+                var items = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(driver.GetType("SvDrivers.DriverItem")));
+                items.Add(Item("Analog_Output", "Present_Value", "5"));
+                runtime.GetType().GetMethod("Write").Invoke(runtime, new[] { config, items });
+                Assert.True(ends.TryTake(out string ended, 10000));
+                Assert.Equal("WriteFinishEvent", ended);
+            }
+            finally
+            {
+                runtime.GetType().GetMethod("Disconnect").Invoke(runtime, null);
+            }
+
             WriteReadAndUnreachable("Bacnet", "Analog_Output¨1¨Present_Value",
                 new[] { ("Type", "IP"), ("Ip", "127.0.0.1"), ("Port", "47808"), ("DeviceInstance", "1"), ("Timeout", "500"), ("Retries", "1") },
                 new[] { ("Type", "IP"), ("Ip", "10.255.255.1"), ("Port", "47809"), ("DeviceInstance", "1"), ("Timeout", "500"), ("Retries", "1") },
                 "No server available");
+        }
 
         [Fact]
         public void TwinCatAdsWritesReadsAndReportsUnreachable() =>
