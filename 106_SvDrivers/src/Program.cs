@@ -38,10 +38,12 @@ namespace SvDrivers
         /// still present when WaitForMsgPublished wakes marks the item with status 31.
         /// </summary>
         private Dictionary<ushort, DriverItem> mPublishedMessages;
+        private readonly object mTopicsLock = new object();
 
         /// <summary>
         /// Returns 0 on success, 11 for a null configuration, 12 for an empty address, 13 for a
-        /// port outside 1..65535 and 1 when an exception is thrown during setup or connect.
+        /// port outside 1..65535 and 1 when the broker refuses the connection or an exception is
+        /// thrown during setup or connect.
         /// </summary>
         public int Connect(Configuration config)
         {
@@ -87,6 +89,8 @@ namespace SvDrivers
 
                 bool useClientCert = 
                     !String.IsNullOrEmpty(config.ClientCert);
+
+                DisconnectMqtt();
 
                 // The lookup tables are recreated on every connect, so subscriptions and
                 // remembered values never carry over from an earlier session.
@@ -196,6 +200,7 @@ namespace SvDrivers
                 if (MqttClient != null && !MqttClient.IsConnected)
                 {
                     Disconnect();
+                    return 1;
                 }
             }
             catch (Exception e)
@@ -417,27 +422,30 @@ namespace SvDrivers
                 MqttMsgPublishReceived;
             MqttClient.MqttMsgPublished -= MqttMsgPublished;                
 
-            // Release subscribed topics
-            if (mSubscribedTopics != null)
+            lock (mTopicsLock)
             {
-                // Each pass unsubscribes the full key array, so the same topics are sent as many
-                // times as there are keys.
-                foreach (var topic in mSubscribedTopics.Keys)
+                // Release subscribed topics
+                if (mSubscribedTopics != null)
                 {
-                    MqttClient.Unsubscribe(
-                        mSubscribedTopics.Keys.ToArray());
+                    // Each pass unsubscribes the full key array, so the same topics are sent as many
+                    // times as there are keys.
+                    foreach (var topic in mSubscribedTopics.Keys)
+                    {
+                        MqttClient.Unsubscribe(
+                            mSubscribedTopics.Keys.ToArray());
+                    }
+
+                    mSubscribedTopics.Clear();
+                    mSubscribedTopics = null;
                 }
 
-                mSubscribedTopics.Clear();
-                mSubscribedTopics = null;
-            }
+                if (mReceivedValues != null)
+                {
+                    mReceivedValues.Clear();
+                }
 
-            if (mReceivedValues != null)
-            {
-                mReceivedValues.Clear();
+                mReceivedValues = null;
             }
-
-            mReceivedValues = null;
 
             // Locks through a local copy because the field is set to null right after, and a
             // timeout check may hold the same lock.
@@ -492,9 +500,7 @@ namespace SvDrivers
             {
                 if ((MqttClient == null))
                 {
-                    // When the client is null this loop runs before the null check on items, so a
-                    // null list throws here and the method returns 3.
-                    foreach (var item in items)
+                    foreach (var item in items ?? Enumerable.Empty<DriverItem>())
                     {
                         SetReadStatus(item, 
                             14, 
@@ -556,7 +562,7 @@ namespace SvDrivers
             {
                 if ((MqttClient == null))
                 {
-                    foreach (var item in items)
+                    foreach (var item in items ?? Enumerable.Empty<DriverItem>())
                     {
                         SetReadStatus(item, 
                             14,
@@ -592,7 +598,7 @@ namespace SvDrivers
                         }
                         else
                         {
-                            foreach (object value in item.Values)
+                            foreach (object value in item.Values ?? Enumerable.Empty<object>())
                             {
                                 if (value != null)
                                 {
@@ -604,25 +610,30 @@ namespace SvDrivers
                                             !mReceivedValues[item.Topic]
                                             .Equals(value.ToString()))
                                     {
-                                        ushort msgId = 
-                                            MqttClient.Publish(item.Topic,
-                                                Encoding.UTF8.GetBytes(value
-                                                .ToString()),
-                                                (byte)item.QoS,
-                                                item.Retain);
+                                        ushort msgId;
 
-                                        // QoS 0 publishes get no acknowledgement, so only higher
-                                        // levels are tracked.
-                                        if (item.QoS > 0)
+                                        lock (mPublishedMessages)
                                         {
-                                            lock (mPublishedMessages)
+                                            msgId = 
+                                                MqttClient.Publish(item.Topic,
+                                                    Encoding.UTF8.GetBytes(value
+                                                    .ToString()),
+                                                    (byte)item.QoS,
+                                                    item.Retain);
+
+                                            // QoS 0 publishes get no acknowledgement, so only
+                                            // higher levels are tracked. Add throws on a
+                                            // duplicate id if a tracked entry with the same
+                                            // 16-bit id is still pending.
+                                            if (item.QoS > 0)
                                             {
-                                                // Add throws on a duplicate id if a tracked entry
-                                                // with the same 16-bit id is still pending.
                                                 mPublishedMessages
                                                     .Add(msgId, item);    
                                             }
+                                        }
 
+                                        if (item.QoS > 0)
+                                        {
                                             // Not awaited: the timeout check runs in the
                                             // background, so Write returns without waiting for
                                             // acknowledgements.
@@ -720,7 +731,10 @@ namespace SvDrivers
                 (byte)item.QoS);
             // Recorded after Subscribe returns, so a subscribe that throws leaves no entry in the
             // table.
-            AddSortedTopic(item);
+            lock (mTopicsLock)
+            {
+                AddSortedTopic(item);
+            }
         }
 
         private void AddSortedTopic(DriverItem item)
@@ -789,31 +803,38 @@ namespace SvDrivers
         private void MqttMsgPublishReceived(object sender, 
             uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
         {
-            if (mSubscribedTopics == null)
-            {
-                return;
-            }
-
-            // Messages on topics not requested through Read are ignored.
-            if (!mSubscribedTopics.ContainsKey(e.Topic))
-            {
-                return;
-            }
+            List<DriverItem> topicItems;
 
             // The payload is remembered before items are notified, so a Write made inside a
             // ReadFinishEvent handler already sees it and skips republishing it.
             string value = Encoding.UTF8.GetString(e.Message);
 
-            if (mReceivedValues.ContainsKey(e.Topic))
+            lock (mTopicsLock)
             {
-                mReceivedValues[e.Topic] = value;
-            }
-            else
-            {
-                mReceivedValues.Add(e.Topic, value);
+                if (mSubscribedTopics == null)
+                {
+                    return;
+                }
+
+                // Messages on topics not requested through Read are ignored.
+                if (!mSubscribedTopics.ContainsKey(e.Topic))
+                {
+                    return;
+                }
+
+                if (mReceivedValues.ContainsKey(e.Topic))
+                {
+                    mReceivedValues[e.Topic] = value;
+                }
+                else
+                {
+                    mReceivedValues.Add(e.Topic, value);
+                }
+
+                topicItems = new List<DriverItem>(mSubscribedTopics[e.Topic]);
             }
 
-            foreach (var item in mSubscribedTopics[e.Topic])
+            foreach (var item in topicItems)
             {
                 // A failure in one item's handler marks only that item with status 5; the others
                 // on the topic are still delivered.
