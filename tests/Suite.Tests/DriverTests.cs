@@ -116,6 +116,12 @@ namespace Suite.Tests
                     lock (published) published.Add(e.ApplicationMessage.Topic + "=" + e.ApplicationMessage.ConvertPayloadToString());
                 return Task.CompletedTask;
             };
+            broker.ValidatingConnectionAsync += e =>
+            {
+                if (e.UserName == "intruder")
+                    e.ReasonCode = MQTTnet.Protocol.MqttConnectReasonCode.BadUserNameOrPassword;
+                return Task.CompletedTask;
+            };
             await broker.StartAsync();
 
             // As RunTimeManager runs the engines: in the runtime a good read gives a tag that went bad its quality back.
@@ -142,6 +148,7 @@ namespace Suite.Tests
                 NewTag(main, factory, "RxIn", "TxRx/Echo", "2¨Rx(Receive)¨String(ASCII)¨5");
                 NewTag(main, factory, "Dead", "TxRx/Dead", "1¨Rx(Receive)¨String(ASCII)¨5");
                 NewTag(main, factory, "Level", "Mqtt/Broker", "plant/level¨0¨False");
+                NewTag(main, factory, "Locked", "Mqtt/Locked", "plant/locked¨0¨False");
                 main.Save(false);
                 TagManager.Reset();
 
@@ -149,6 +156,7 @@ namespace Suite.Tests
                 SaveDocument(editor, "TxRx", "Echo", ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", echoPort.ToString()), ("Timeout", "300"));
                 SaveDocument(editor, "TxRx", "Dead", ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", closedPort.ToString()), ("Timeout", "1000"));
                 SaveDocument(editor, "Mqtt", "Broker", ("Ip", "127.0.0.1"), ("Port", mqttPort.ToString()));
+                SaveDocument(editor, "Mqtt", "Locked", ("Ip", "127.0.0.1"), ("Port", mqttPort.ToString()), ("User", "intruder"));
 
                 // Started as RunTimeManager starts it: listeners, tag database, then the engine thread.
                 if (engine.ListensTagManagerChanges)
@@ -173,6 +181,10 @@ namespace Suite.Tests
                 TagManager.ChangeTagProperty("Main/Level.Value", "77");
                 WaitFor(() => { lock (published) return published.Contains("plant/level=77"); });
                 lock (published) Assert.Contains("plant/level=77", published);
+
+                // A broker that refuses the connection (bad credentials): the driver reports a connect error.
+                WaitFor(() => HasLog(log, "Error connecting to device Locked"));
+                Assert.True(HasLog(log, "Error connecting to device Locked"));
 
                 // A driver that cannot connect: its tag goes bad and the runtime log carries the driver's error text.
                 ITag dead = TagManager.GetITag("@Dead");
