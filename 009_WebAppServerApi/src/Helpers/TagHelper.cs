@@ -143,7 +143,7 @@ namespace WebAppServerApi.Helpers
             {
                 if (tag is ITypeString tagTypeString &&
                     ((tagTypeString.AtomicName == (string)i) ||
-                    (string)i == ""))
+                    !hasMember))
                 {
                     // Each child is read with no member, so it yields its default value.
                     str += GetValuesFromTag(tagTypeString, null);
@@ -209,7 +209,7 @@ namespace WebAppServerApi.Helpers
             {
                 if (tag is ITypeString tagTypeString &&
                     ((tagTypeString.AtomicName == (string)i) ||
-                    (string)i == ""))
+                    !hasMember))
                 {
                     str += GetNameFromTag(tagTypeString, null);
                     str += "</>";
