@@ -18,7 +18,7 @@ public class MatrixGridHelper {
         // Strips one leading "@" and adds it back, so "T1" and "@T1" query the same tag.
         string tagName = dataSource.StartsWith("@") ? dataSource.Remove(0,1) : dataSource;
         try {
-            GeneralTagEnumerator tagEnumerator = new GeneralTagEnumerator("@" + tagName, null);
+            using GeneralTagEnumerator tagEnumerator = new GeneralTagEnumerator("@" + tagName, null);
             
             if (tagEnumerator.MoveNext() && tagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.Success) {
                 object typeString = TagManager.TagsMap[tagEnumerator.Current.MainTag.ToUpper()];
@@ -40,8 +40,6 @@ public class MatrixGridHelper {
                     config = new MatrixGridConfig(0, 1, 1, -1);
                 }
             }
-            
-            tagEnumerator.Dispose();
         
         }
         catch {
