@@ -20,7 +20,7 @@ namespace WebAppServerApi.Helpers
             var dscr = dataSource;
             try
             {
-                var tagEnumerator = new GeneralTagEnumerator("@" + dscr, null);
+                using var tagEnumerator = new GeneralTagEnumerator("@" + dscr, null);
                 if (tagEnumerator.MoveNext())
                 {
                     var errorStatus = tagEnumerator.Current.ErrorCode;
@@ -30,8 +30,6 @@ namespace WebAppServerApi.Helpers
                         tag = tagEnumerator.FindTag(tagEnumerator.Current);
                     }
                 }
-                tagEnumerator.Dispose();
-                tagEnumerator = null;
             }
             catch
             {
