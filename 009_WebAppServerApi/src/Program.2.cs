@@ -34,9 +34,8 @@ namespace WebAppServerApi
             {
                 HostingServer = CreateHostBuilder(args).Build();
 
-                // Not awaited, so Main returns while the host keeps serving until StopServer stops
-                // it.
-                HostingServer.RunAsync();
+                // Returns once the host is started; it keeps serving until StopServer stops it.
+                HostingServer.Start();
 
             }catch(Exception err)
             {
@@ -104,6 +103,7 @@ namespace WebAppServerApi
                                         log = "Failed to start the WebApi Server. Please make sure the certificate is selected.";
                                         RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.SYSTEM, log);
                                         MessageBox.Show(log);
+                                        throw new InvalidOperationException(log);
 
 
                                     }
@@ -131,6 +131,7 @@ namespace WebAppServerApi
                                         log = "Failed to start the WebApi Server. Please make sure the certificate is selected.";
                                         RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.SYSTEM, log);
                                         MessageBox.Show(log);
+                                        throw new InvalidOperationException(log);
                                     }
                                     else
                                     {
@@ -138,6 +139,7 @@ namespace WebAppServerApi
                                         log = "Failed to start the WebApi Server. Please check the configuration.";
                                         RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.SYSTEM, log);
                                         MessageBox.Show(log);
+                                        throw new InvalidOperationException(log);
                                     }
                                 });
                             });
