@@ -227,27 +227,24 @@ namespace WebAppServerApi
         {
             WebViewer viewer;
 
-            // The lookup runs outside the lock while only the insert below is locked, so two calls
-            // for the same new page could both reach Add, and the second would throw on the
-            // duplicate key.
-            if (idToViewer.TryGetValue(pageGuid, out viewer))
-            {
-                if (!viewer.Screens.Contains(screenPath + docName))
-                {
-                    viewer.Screens.Add(screenPath + docName);
-                }
-                return;
-            }
-
-            viewer = new WebViewer();
-            viewer.IncrementCount();
-            viewer.IncrementCount(docName);
-            viewer.Id = pageGuid;
-            viewer.TagManagerVersion.Add(docName, TagManager.SavedVersion);
-            viewer.Screens.Add(screenPath + docName);
-
             lock (idToViewer)
             {
+                if (idToViewer.TryGetValue(pageGuid, out viewer))
+                {
+                    if (!viewer.Screens.Contains(screenPath + docName))
+                    {
+                        viewer.Screens.Add(screenPath + docName);
+                    }
+                    return;
+                }
+
+                viewer = new WebViewer();
+                viewer.IncrementCount();
+                viewer.IncrementCount(docName);
+                viewer.Id = pageGuid;
+                viewer.TagManagerVersion.Add(docName, TagManager.SavedVersion);
+                viewer.Screens.Add(screenPath + docName);
+
                 idToViewer.Add(pageGuid, viewer);
             }
         }
@@ -503,7 +500,8 @@ namespace WebAppServerApi
                 // Re-subscribing with false, false detaches the stored event. The key is dropped
                 // from indexToEvent, but indexToId keeps it, so pages still list it until they
                 // handle RemovedProperties.
-                IEvent property = indexToEvent[removedTagName];
+                if (!indexToEvent.TryGetValue(removedTagName, out IEvent property))
+                    continue;
                 ITagProperty prop = property.Info as ITagProperty;
 
                 if (prop is not null)
@@ -513,6 +511,7 @@ namespace WebAppServerApi
                 }
             }
 
+            lock (idToViewer)
             foreach (WebViewer viewer in idToViewer.Values)
             {
                 // Every page is told the names of the removed keys so it can subscribe to them
@@ -531,16 +530,19 @@ namespace WebAppServerApi
             WebViewer viewer = idToViewer[pageGuid];
 
             string key = "";
-            try
+            // Keys are taken off one at a time, so the loop ends even when the set is changed
+            // while it runs. The shared subscription is detached only when this page was its
+            // last user.
+            while (viewer.PropertyIndexes.Count > 0)
             {
-                // Keys are taken off one at a time, so the loop ends even when the set is changed
-                // while it runs. The shared subscription is detached only when this page was its
-                // last user.
-                while (viewer.PropertyIndexes.Count > 0)
+                key = viewer.PropertyIndexes.ElementAt(0);
+                viewer.PropertyIndexes.Remove(key);
+                try
                 {
-                    key = viewer.PropertyIndexes.ElementAt(0);
-                    viewer.PropertyIndexes.Remove(key);
-                    indexToId[key].Remove(pageGuid);
+                    lock (idToViewer)
+                    {
+                        indexToId[key].Remove(pageGuid);
+                    }
                     if (indexToId[key].Count == 0)
                     {
                         IEvent ev = indexToEvent[key];
@@ -552,9 +554,9 @@ namespace WebAppServerApi
                         }
                     }
                 }
-            }
-            catch
-            {
+                catch
+                {
+                }
             }
 
             lock (idToViewer)
@@ -571,9 +573,9 @@ namespace WebAppServerApi
         {
             if (idToViewer.ContainsKey(pageGuid) == false) return;
 
-            try
+            foreach (string tag in tags)
             {
-                foreach (string tag in tags)
+                try
                 {
                     // FormatName's first character is dropped to get the same form as the
                     // indexToId keys.
@@ -600,9 +602,9 @@ namespace WebAppServerApi
                         indexToId.Remove(indexLocal);
                     }
                 }
-            }
-            catch
-            {
+                catch
+                {
+                }
             }
         }
 
