@@ -157,7 +157,7 @@ public class TagHelper
             if (objInner == null)
                 continue;
 
-            if (objInner.AtomicName == (string)member || (string)member == "")
+            if (objInner.AtomicName == (string)member || !bHasProperty)
             {
                 sRetVal += GetValuesFromTag(objInner, null) + "</>";
 
@@ -225,7 +225,7 @@ public class TagHelper
             if (objInner == null)
                 continue;
 
-            if (objInner.AtomicName == (string)member || (string)member == "")
+            if (objInner.AtomicName == (string)member || !bHasProperty)
             {
                 sVal += GetNameFromTag(objInner, null) + "</>";
 
@@ -465,9 +465,8 @@ public class TagHelper
                 }
             }
 
-            // Viewer is dereferenced here with no null check, even though the earlier lookup
-            // allowed a null viewer.
-            HashSet<string> addedPropertyIndexes = viewer.PropertyIndexes;
+            HashSet<string> addedPropertyIndexes = viewer?.PropertyIndexes;
+            if (addedPropertyIndexes != null)
             lock (addedPropertyIndexes)
             {
                 viewer.PropertyIndexes.Add(sIndex);
