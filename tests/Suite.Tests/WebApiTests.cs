@@ -114,6 +114,9 @@ namespace Suite.Tests
                 Paths.Project = Path.Combine(dir, "Demo.prj");
                 TagManager main = new TagManager("Main");
                 Assert.True(main.Add("Level", new TagFactory().Create(EnumTagType.Float)));
+                TagManager pump = new TagManager("Pump");
+                Assert.True(pump.Add("Speed", new TagFactory().Create(EnumTagType.Integer)));
+                Assert.True(main.Add("Pump", pump));
                 main.Save(false);
                 TagManager.Reset();
                 Assert.True(TagManager.Init(false, true));
@@ -131,6 +134,9 @@ namespace Suite.Tests
                 HttpResponseMessage read = Post(client, "Tag/ReadTag", "{\"property\":\"Level;0\"}");
                 Assert.Equal(HttpStatusCode.OK, read.StatusCode);
                 Assert.Equal(12.5, double.Parse(Body(read), System.Globalization.CultureInfo.InvariantCulture));
+
+                // getTagValues of Main: Level's value, then those of the nested manager Pump.
+                Assert.Equal("12.5</>0", Body(Post(client, "Tag/getTagValues", "{\"tagName\":\"Main\",\"member\":\"\"}")));
             }
             finally
             {
