@@ -64,6 +64,11 @@ namespace Suite.Tests
             JToken level = Assert.Single(changed);
             Assert.Equal("LEVEL;0", (string)level["Key"]);
             Assert.Equal("7.5", (string)level["Value"]);
+
+            // Lev and Level removed together, one name a prefix of the other: the page is told LEVEL;0 is gone.
+            WebAppServerApi.WebApiServer.UpdateTagSubscription(new[] { "Main/Lev", "Main/Level" }, ServiceCommonTypes.Tags.ActionType.Delete);
+            JToken removed = JObject.Parse(Body(Post(client, "Tag/CheckData", "{\"DocumentName\":\"Main\"," + screen + "}")))["RemovedTags"];
+            Assert.Contains("LEVEL;0", removed.Values<string>());
         });
 
         // 009's recipe controller adds the waiting save and load; the graphics controller answers its tag, CSV (row 0 is
