@@ -99,6 +99,17 @@ namespace Suite.Tests
             Assert.Equal("{\"cards\":[]}", Body(client.GetAsync("Graphics/getDashboardStructure/Plant.json").GetAwaiter().GetResult()));
 
             Assert.Equal(5, JArray.Parse(Body(client.GetAsync("WeatherForecast").GetAwaiter().GetResult())).Count);
+
+            // Two pages list a vector's columns in opposite orders; the next batch of the first keeps its own order.
+            Assert.True(TagManager.GetManager("Main", false).Add("Items", TagFactory.CreateDynamicVector("Integer")));
+            for (int i = 0; i < 2; i++)
+                TagManager.AddTagToDynamicVector("Main/Items", new Dictionary<string, object> { { "Value", i } }, false, false, false, false, false);
+            string Mtv(string columns, int lastIndex) => Body(Post(client, "Graphics/getMTVRowConfiguration",
+                "{\"dataSource\":\"Main/Items\",\"columnsPaths\":\"[" + columns + "]\",\"lastIndex\":" + lastIndex + "}"));
+            Mtv("\\\"Value\\\",\\\"Quality\\\"", 0);
+            Mtv("\\\"Quality\\\",\\\"Value\\\"", 0);
+            JToken next = JObject.Parse(Mtv("\\\"Value\\\",\\\"Quality\\\"", 1))["ColumnsTagPath"];
+            Assert.Equal("Items[1];0", (string)Assert.Single(next)["ColumnsTagPath"][0]);
         });
 
         // Security routes on a running project: a user found by login changes password by name, the initial user is
