@@ -11,33 +11,43 @@ public class FileController : ControllerBase
 {
     private static FileStream fileStream = null;
     private static StreamWriter streamWriter = null;
+    private static readonly object streamLock = new object();
 
     [HttpPost("closeFileStream")]
     public void CloseFileStream()
     {
-        if (fileStream == null)
-            return;
-        fileStream.Close();
+        lock (streamLock)
+        {
+            if (fileStream == null)
+                return;
+            fileStream.Close();
+        }
     }
 
     [HttpPost("closeStreamWrite")]
     public void CloseStreamWrite()
     {
-        if (streamWriter == null)
-            return;
-        streamWriter.Close();
+        lock (streamLock)
+        {
+            if (streamWriter == null)
+                return;
+            streamWriter.Close();
+        }
     }
 
     [HttpPost("fileAppendText")]
     public void FileAppendText([FromBody] FileModel model)
     {
-        if (streamWriter != null)
+        lock (streamLock)
         {
-            streamWriter.Dispose();
-            streamWriter.Close();
-            streamWriter = null;
+            if (streamWriter != null)
+            {
+                streamWriter.Dispose();
+                streamWriter.Close();
+                streamWriter = null;
+            }
+            streamWriter = System.IO.File.AppendText(model.path);
         }
-        streamWriter = System.IO.File.AppendText(model.path);
     }
 
     [HttpPost("fileExists")]
@@ -49,20 +59,26 @@ public class FileController : ControllerBase
     [HttpPost("fileStreamCreate")]
     public void FileStreamCreate([FromBody] FileModel model)
     {
-        if (fileStream != null)
+        lock (streamLock)
         {
-            fileStream.Dispose();
-            fileStream.Close();
-            fileStream = null;
+            if (fileStream != null)
+            {
+                fileStream.Dispose();
+                fileStream.Close();
+                fileStream = null;
+            }
+            fileStream = System.IO.File.Create(model.path);
         }
-        fileStream = System.IO.File.Create(model.path);
     }
 
     [HttpPost("writeLine")]
     public void WriteLine([FromBody] FileModel model)
     {
-        if (streamWriter == null)
-            return;
-        streamWriter.WriteLine(model.text);
+        lock (streamLock)
+        {
+            if (streamWriter == null)
+                return;
+            streamWriter.WriteLine(model.text);
+        }
     }
 }
