@@ -15,6 +15,7 @@ namespace WebAppServerApi.Controllers
     {
         private static FileStream fileStream;
         private static StreamWriter sw;
+        private static readonly object streamLock = new object();
 
         [HttpPost("fileExists")]
 
@@ -28,52 +29,67 @@ namespace WebAppServerApi.Controllers
 
         public void FileStreamCreate([FromBody] FileModel model)
         {
-            if (fileStream != null)
+            lock (streamLock)
             {
-                fileStream.Close();
-                fileStream = null;
-            }
+                if (fileStream != null)
+                {
+                    fileStream.Close();
+                    fileStream = null;
+                }
 
-            fileStream = System.IO.File.Create(model.path);
+                fileStream = System.IO.File.Create(model.path);
+            }
         }
 
         [HttpPost("closeFileStream")]
         public void CloseFileStream()
         {
-            if (fileStream == null)
-                return;
+            lock (streamLock)
+            {
+                if (fileStream == null)
+                    return;
 
-            fileStream.Close();
+                fileStream.Close();
+            }
         }
 
         [HttpPost("fileAppendText")]
         public void FileAppendText([FromBody] FileModel model)
         {
-            if (sw != null)
+            lock (streamLock)
             {
-                sw.Close();
-                sw = null;
-            }
+                if (sw != null)
+                {
+                    sw.Close();
+                    sw = null;
+                }
 
-            sw = System.IO.File.AppendText(model.path);
+                sw = System.IO.File.AppendText(model.path);
+            }
         }
 
         [HttpPost("writeLine")]
         public void WriteLine([FromBody] FileModel model)
         {
-            if (sw != null)
+            lock (streamLock)
             {
-                sw.WriteLine(model.text);
+                if (sw != null)
+                {
+                    sw.WriteLine(model.text);
 
+                }
             }
         }
 
         [HttpPost("closeStreamWrite")]
         public void CloseStreamWrite()
         {
-            if (sw != null)
+            lock (streamLock)
             {
-                sw.Close();
+                if (sw != null)
+                {
+                    sw.Close();
+                }
             }
         }
 
