@@ -50,7 +50,7 @@ public class LogController : ControllerBase
         }
 
         var message = predefinedMessages[model.Code];
-        RuntimeLogger.Log(message.Severity, message.Source, string.Format(message.Message, model.Params));
+        RuntimeLogger.Log(message.Severity, message.Source, string.Format(message.Message, model.Params ?? new string[0]));
     }
     [HttpPost("LogPageError")]
     public void LogPageError([FromBody] LogModel model)
