@@ -94,7 +94,7 @@ namespace WebAppServerApi.Controllers
                             if (uintParam == null)
                                 continue;
 
-                            parameters[i] = uintParam;
+                            parameters[i] = Convert.ChangeType(uintParam, par[i].ParameterType);
                             break;
                         case "Int64":
                             var longParam = Converters.ConvertToInt(model.parameters[i]);
@@ -102,7 +102,7 @@ namespace WebAppServerApi.Controllers
                             if (longParam == null)
                                 continue;
 
-                            parameters[i] = longParam;
+                            parameters[i] = Convert.ChangeType(longParam, par[i].ParameterType);
                             break;
                         case "UInt64":
                             var ulongParam = Converters.ConvertToInt(model.parameters[i]);
@@ -110,7 +110,7 @@ namespace WebAppServerApi.Controllers
                             if (ulongParam == null)
                                 continue;
 
-                            parameters[i] = ulongParam;
+                            parameters[i] = Convert.ChangeType(ulongParam, par[i].ParameterType);
                             break;
                         case "Int16":
                             var shortParam = Converters.ConvertToInt(model.parameters[i]);
@@ -118,7 +118,7 @@ namespace WebAppServerApi.Controllers
                             if (shortParam == null)
                                 continue;
 
-                            parameters[i] = shortParam;
+                            parameters[i] = Convert.ChangeType(shortParam, par[i].ParameterType);
                             break;
                         case "UInt16":
                             var ushortParam = Converters.ConvertToInt(model.parameters[i]);
@@ -126,7 +126,7 @@ namespace WebAppServerApi.Controllers
                             if (ushortParam == null)
                                 continue;
 
-                            parameters[i] = ushortParam;
+                            parameters[i] = Convert.ChangeType(ushortParam, par[i].ParameterType);
                             break;
                         case "DateTime":
                             DateTime parDateTime;
@@ -139,19 +139,13 @@ namespace WebAppServerApi.Controllers
                             parameters[i] = parDateTime;
                             break;
                         case "Double":
+                        case "Single":
                             var doubleParam = Converters.ConvertToDouble(model.parameters[i]);
 
                             if (doubleParam == null)
                                 continue;
 
-                            parameters[i] = doubleParam;
-                            break;
-                        case "Single":
-                            arData = model.parameters[i].Split(',');
-                            
-                            var dbls1 = Array.ConvertAll(arData, float.Parse);
-
-                            parameters[i] = dbls1;
+                            parameters[i] = Convert.ChangeType(doubleParam, par[i].ParameterType);
                             break;
                         case "Boolean":
 
@@ -175,12 +169,13 @@ namespace WebAppServerApi.Controllers
 
                             var dbls = Array.ConvertAll(arData, int.Parse);
 
-                            parameters[i] = dbls;
+                            parameters[i] = ConvertArray(dbls, par[i].ParameterType.GetElementType());
                             break;
                         case "Double[]":
+                        case "Single[]":
                             arData = str2.Split(',');
                             var dbls2 = Array.ConvertAll(arData, double.Parse);
-                            parameters[i] = dbls2;
+                            parameters[i] = ConvertArray(dbls2, par[i].ParameterType.GetElementType());
                             break;
                         case "String[]":
                             parameters[i] = str2.Split(',');
@@ -254,6 +249,16 @@ namespace WebAppServerApi.Controllers
 #pragma warning restore CS8604 // Possible null reference argument.
 #pragma warning restore CS8602 // Dereference of a possibly null reference.
             return retVal;
+        }
+
+        private static Array ConvertArray(Array source, Type elementType)
+        {
+            Array converted = Array.CreateInstance(elementType, source.Length);
+            for (int j = 0; j < source.Length; j++)
+            {
+                converted.SetValue(Convert.ChangeType(source.GetValue(j), elementType), j);
+            }
+            return converted;
         }
     }
 }
