@@ -189,7 +189,7 @@ namespace WebAppServerApi.Controllers
         public int GetActiveTime([FromBody] PageGuidModel model)
         {
             WebViewer oWebAppServer = WebApiServer.getCurrentWebViewer(model.pageGuid);
-            if (oWebAppServer != null)
+            if (oWebAppServer != null && oWebAppServer.ActivatedTime != DateTime.MinValue)
                 return (int)(DateTime.Now - oWebAppServer.ActivatedTime).TotalSeconds;
             else
                 return 0;
