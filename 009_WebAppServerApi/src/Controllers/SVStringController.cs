@@ -137,7 +137,7 @@ namespace WebAppServerApi.Controllers
             if (values is IEnumerable<object>)
                 return SVString.Join(model.Separator, (IEnumerable<object>)values);
 
-            return SVString.Join(model.Separator, (object[])values);
+            return SVString.Join(model.Separator, new object[] { values });
         }
 
         [HttpPost(nameof(Join2))]
