@@ -198,7 +198,7 @@ namespace WebAppServerApi.Controllers
             }
             else
             {
-                return SVString.Join(model.Separator,(object[])p1);
+                return SVString.Join(model.Separator,new object[] { p1 });
             }
         }
 
