@@ -207,6 +207,7 @@ namespace WebAppServerApi.Controllers
             }
             catch (Exception ex)
             {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ex.Message);
                 return canOpenGraphicResponse = (int)CanOpenGraphicResponse.Invalid;
             }
             return canOpenGraphicResponse;
