@@ -770,7 +770,13 @@ namespace WebAppServerApi.Controllers
                     }
                 }
 
-                hostEntry = System.Net.Dns.GetHostEntry(value.ToString());
+                try
+                {
+                    hostEntry = System.Net.Dns.GetHostEntry(value.ToString());
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                }
                 if (hostEntry != null)
                 {
                     value = hostEntry.HostName;
@@ -1120,13 +1126,13 @@ namespace WebAppServerApi.Controllers
                 dateFormat = ConfigSuite.ProjectSettings.ProjectSettingsHandler.DateTimeFormatWithSeparator;
             }
 
-            if (!start.Equals("Now"))
-                DateTime.TryParseExact(start, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out startDateTime);
+            if (!start.Equals("Now") && !DateTime.TryParseExact(start, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out startDateTime))
+                startDateTime = DateTime.Now;
 
             if (isAbsolut)
             {
-                if (!end.Equals("Now"))
-                    DateTime.TryParseExact(end, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out endDateTime);
+                if (!end.Equals("Now") && !DateTime.TryParseExact(end, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out endDateTime))
+                    endDateTime = DateTime.Now;
 
                 if (startDateTime > endDateTime)
                 {
