@@ -73,8 +73,14 @@ namespace WebAppServerApi.Controllers
                     ip = machineIP.Value.ValueString;
             }
 
-            // This DNS lookup throws if the address cannot be resolved.
-            IPHostEntry iPHostEntry = System.Net.Dns.GetHostEntry(ip);
+            IPHostEntry iPHostEntry = null;
+            try
+            {
+                iPHostEntry = System.Net.Dns.GetHostEntry(ip);
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+            }
 
             if (iPHostEntry != null)
             {
