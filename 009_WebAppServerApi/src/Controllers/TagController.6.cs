@@ -256,9 +256,8 @@ namespace WebAppServerApi.Controllers
         }
 
         /// <summary>
-        /// Turns the request into a [start, end] pair, always two elements. When TryParseExact
-        /// fails, its out value is DateTime.MinValue, so an unreadable start or end becomes
-        /// 0001-01-01 rather than now.
+        /// Turns the request into a [start, end] pair, always two elements. An unreadable start or
+        /// end becomes now.
         /// </summary>
         private DateTime[] CalculateSearchTime(string start, string end, bool isAbsolute, bool isForward, bool isBackward, string relative, string dateFormat)
         {
@@ -270,16 +269,16 @@ namespace WebAppServerApi.Controllers
             }
 
             // Only the exact, case-sensitive text "Now" keeps the current time.
-            if (!start.Equals("Now"))
+            if (!start.Equals("Now") && !DateTime.TryParseExact(start, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out startDate))
             {
-                DateTime.TryParseExact(start, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out startDate);
+                startDate = DateTime.Now;
             }
 
             if (isAbsolute)
             {
-                if (!end.Equals("Now"))
+                if (!end.Equals("Now") && !DateTime.TryParseExact(end, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out endDate))
                 {
-                    DateTime.TryParseExact(end, dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out endDate);
+                    endDate = DateTime.Now;
                 }
 
                 // Swaps the bounds so that start is never later than end, whatever order the
