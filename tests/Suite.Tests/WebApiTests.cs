@@ -95,6 +95,9 @@ namespace Suite.Tests
                 // An empty oldValue makes the string library throw: the request fails on the server.
                 HttpResponseMessage empty = Post(client, "SVString/Replace", "{\"Source\":\"a-b-c\",\"OldValue\":\"\",\"NewValue\":\"+\"}");
                 Assert.Equal(HttpStatusCode.InternalServerError, empty.StatusCode);
+
+                // A single value to join is joined alone.
+                Assert.Equal("a", Body(Post(client, "SVString/Join1", "{\"Separator\":\",\",\"Values\":\"a\"}")));
             }
             finally
             {
