@@ -97,6 +97,12 @@ namespace Suite.Tests
             Directory.CreateDirectory(dashboards);
             File.WriteAllText(Path.Combine(dashboards, "Plant.json"), "{\"cards\":[]}");
             Assert.Equal("{\"cards\":[]}", Body(client.GetAsync("Graphics/getDashboardStructure/Plant.json").GetAwaiter().GetResult()));
+            // A name with parent segments stays inside the dashboard folder; Reorder sorts each of several rows.
+            File.WriteAllText(Path.Combine(dir, "Graphics", "Other.json"), "{\"other\":1}");
+            var graphics = new WebAppServerApi.Controllers.GraphicsController();
+            Assert.Contains("error", graphics.GetDashboardStructure("../Other.json"));
+            var rows = graphics.Reorder(new List<List<object>> { new List<object> { 2, 1 }, new List<object> { 4, 3 } });
+            Assert.Equal(new object[] { 1, 2, 3, 4 }, rows.SelectMany(r => r));
 
             Assert.Equal(5, JArray.Parse(Body(client.GetAsync("WeatherForecast").GetAwaiter().GetResult())).Count);
 
