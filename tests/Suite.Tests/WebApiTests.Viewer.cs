@@ -174,6 +174,10 @@ namespace Suite.Tests
                     "{\"Message\":\"Valve opened\",\"Action\":\"open\",\"Comment\":\"\",\"PageGuid\":\"" + page + "\"}")));
                 using var read = new SQLiteCommand("SELECT message FROM " + table.ExecuteScalar(), audit);
                 Assert.Equal("Valve opened", read.ExecuteScalar());
+
+                // After logoff the page has no active time.
+                Assert.Equal(HttpStatusCode.OK, Post(client, "SVSecurity/logoff", "{\"pageGuid\":\"" + page + "\"}").StatusCode);
+                Assert.Equal("0", Body(Post(client, "SVSecurity/getActiveTime", "{\"pageGuid\":\"" + page + "\"}")));
             }
             finally
             {
