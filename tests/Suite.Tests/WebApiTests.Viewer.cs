@@ -186,7 +186,7 @@ namespace Suite.Tests
         });
 
         // Tag property info falls back to the parent tag; a named database connection (as stored, 8 values) runs its
-        // statements; SVDriver creates a Modbus device and binds a tag to it; a user function takes an array in brackets.
+        // statements; SVDriver creates a Modbus device and binds a tag to it; a user function takes an array in brackets and a short.
         [Fact]
         public void TagInfo_NamedDatabase_DriverAndUserFunction_AnswerRight() => WithMainLevel((client, dir) =>
         {
@@ -210,11 +210,13 @@ namespace Suite.Tests
             var editor = new FunctionLibraryEditor();
             Directory.CreateDirectory(editor.Path);
             var library = new FunctionLibraryDocument { Editor = editor, HasFile = true, Path = Path.Combine(editor.Path, "MathLib.flb") };
-            library.SourceCode = "public static int Sum(int[] values)\n{\n    return values.Sum();\n}";
+            library.SourceCode = "public static int Sum(int[] values)\n{\n    return values.Sum();\n}\npublic static int Twice(short value)\n{\n    return value * 2;\n}";
             library.Save();
             FunctionLibraryManager.CheckAndCompile();
             Assert.Equal("5", Body(Post(client, "UserFunction/executeUserFunction",
                 "{\"libName\":\"MathLib\",\"functionName\":\"Sum\",\"parameters\":[\"[2,3]\"]}")));
+            Assert.Equal("42", Body(Post(client, "UserFunction/executeUserFunction",
+                "{\"libName\":\"MathLib\",\"functionName\":\"Twice\",\"parameters\":[\"21\"]}")));
         });
     }
 }
