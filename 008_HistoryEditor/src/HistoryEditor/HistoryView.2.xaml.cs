@@ -156,6 +156,8 @@ namespace HistoryEditor
                         // Pasted items overwrite rows from the selected row onward and are
                         // appended once past the last row.
                         int itemIndex = dgHistoryItems.SelectedIndex;
+                        if (itemIndex < 0)
+                            itemIndex = dgHistoryItems.Items.Count;
 
                         for (int i = 0; i < items.Count; i++)
                         {
