@@ -23,6 +23,7 @@ using Kernel.DataBaseHelper;
 using Kernel.Definitions;
 using ProtoBuf;
 using System.Threading;
+using System.Text.RegularExpressions;
 using WPFHelpers.Dialogs;
 
 namespace HistoryEditor
@@ -286,7 +287,7 @@ namespace HistoryEditor
 			for (int i = 0; i < m_items.Count; i++)
 			{
 				var item = m_items[i];
-				migrateHistoryItem(item, i + 1, m_items.Count + 1);
+				migrateHistoryItem(item, i + 1, m_items.Count);
 			}
 			ProgressBarPopup.Close();
 		}
@@ -319,8 +320,15 @@ namespace HistoryEditor
 					}
 					else
 					{
-						saveNew(item);
-						dropOldTable(item);
+						try
+						{
+							saveNew(item);
+							dropOldTable(item);
+						}
+						catch (Exception ex)
+						{
+							Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, new MessageData(message, FullNameDocument, ex, GetEditorReference()));
+						}
 					}
 				}
 				else if (item.HistoryType == 1)
@@ -343,7 +351,8 @@ namespace HistoryEditor
 
 		/// <summary>
 		/// Deletes every file in the project History folder whose name ends in ".HF"
-		/// (case-sensitive) and starts with the tag (case-insensitive).
+		/// (case-sensitive) and whose name up to the last '_' is the tag, or for a vector one of
+		/// its elements ("TAG[0]") (case-insensitive).
 		/// </summary>
 		private void deleteHistoryFiles(HistoryItem item)
 		{
@@ -352,7 +361,8 @@ namespace HistoryEditor
 			{
 				var filename = filesList[i];
 				var info = Path.GetFileName(filename);
-				if (info.EndsWith(".HF") && info.ToUpper().StartsWith(item.Tag.ToUpper()))
+				string stem = info.Substring(0, Math.Max(info.LastIndexOf('_'), 0)).ToUpper();
+				if (info.EndsWith(".HF") && (stem == item.Tag.ToUpper() || stem.StartsWith(item.Tag.ToUpper() + "[")))
 					File.Delete(filename);
 			}
 		}
@@ -383,6 +393,8 @@ namespace HistoryEditor
 		private void saveNew(HistoryItem item)
 		{
 			DatabaseManager db = new DatabaseManager(item.DatabaseConnection);
+			try
+			{
 			string s = item.Tag;
 			if (!DatabaseManager.ValidateTableName(s))
 			{
@@ -425,10 +437,6 @@ namespace HistoryEditor
 							ProtoBuf.Serializer.SerializeWithLengthPrefix(fs, dataItem, ProtoBuf.PrefixStyle.Base128);
 						}
 					}
-					catch (Exception)
-					{
-						// do nothing.
-					}
 					finally
 					{
 						if (fs != null)
@@ -440,6 +448,7 @@ namespace HistoryEditor
 						if (mutex != null)
 						{
 							mutex.ReleaseMutex();
+							mutex.Dispose();
 							mutex = null;
 						}
 					}
@@ -447,7 +456,11 @@ namespace HistoryEditor
 					migrateStartDate = migrateStartDate.AddDays(1);
 				}
 			}
-			db.Close();
+			}
+			finally
+			{
+				db.Close();
+			}
 		}
 		#endregion // DataTable Historics
 
@@ -574,8 +587,9 @@ namespace HistoryEditor
 
 		/// <summary>
 		/// Enable is searched only when it contains '@'. A non-empty Trigger is always searched,
-		/// with '@' added when it has none. On replace, the whole text becomes the new name,
-		/// keeping a leading '@' only if the old text had one.
+		/// with '@' added when it has none. On replace, each occurrence of searchEntry in Enable
+		/// becomes the new name; the whole Trigger becomes the new name, keeping a leading '@' only
+		/// if the old text had one.
 		/// </summary>
 		public override List<MessageData> GetTagReferences(string searchEntry, bool isCaseSensitive, bool isMatchWholeWord, bool replace, string newName)
 		{
@@ -591,7 +605,7 @@ namespace HistoryEditor
 				if (replace && list.Count > index)
 				{
 					bDoSomething = true;
-					Enable = Enable.StartsWith('@'.ToString()) ? "@" + newName : newName;
+					Enable = Regex.Replace(Enable, isMatchWholeWord ? @"(?<!\w)" + Regex.Escape(searchEntry) + @"(?!\w)" : Regex.Escape(searchEntry), newName.Replace("$", "$$"), isCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
 				}
 			}
 
@@ -851,6 +865,7 @@ namespace HistoryEditor
 				}
 				res = false;
 			}
+			((IDisposable)compiler).Dispose();
 			return res;
 		}
 
