@@ -635,6 +635,8 @@ namespace HistoryEditor
 
             // Check if table exists
             var dbMan = new DatabaseManager(DatabaseConnection);
+            try
+            {
             string tname = Tag;
             // Names that are valid table names are used as they are; all others go through
             // TagNameToTableName first. Either way the result has the form "hist_<name>_<suffix>".
@@ -647,11 +649,12 @@ namespace HistoryEditor
             }
 
             // A negative maximum id is taken to mean that the table does not exist.
-            bool flag = dbMan.GetMaxId(tname) >= 0;
-
-            dbMan.Close();
-
-            return flag;
+            return dbMan.GetMaxId(tname) >= 0;
+            }
+            finally
+            {
+                dbMan.Close();
+            }
         }
 
         /// <summary>
