@@ -85,6 +85,12 @@ namespace HistoryEditor
                 foreach (HistoryItem item in doc.Items)
                 {
                     bool isMerged = false;
+                    int interval;
+                    int.TryParse(item.TimeFrequency, out interval);
+                    // A frequency that starts with "@" or parses to a positive number is kept.
+                    // Anything else, such as "0", "-5" or "abc", becomes "60". A null
+                    // TimeFrequency would throw here.
+                    string timeFrequency = item.TimeFrequency.StartsWith("@") || interval > 0 ? item.TimeFrequency : "60";
                     for (int index = 0; index < dictItems.Count; index++)
                     {
                         // Keys.ToList() rebuilds the key list on each pass, so matching is
@@ -98,7 +104,7 @@ namespace HistoryEditor
                             key.IsTimeFrequency != (item.SaveMode == HistorySaveMode.TimeFrequency) ||
                             key.IsTrigger != !string.IsNullOrEmpty(doc.Trigger) ||
                             key.SaveTrigger != item.SaveTrigger ||
-                            (item.IsTimeFrequency && key.TimeFrequency != item.TimeFrequency) ||
+                            (item.IsTimeFrequency && key.TimeFrequency != timeFrequency) ||
                             key.HistoryType != item.HistoryType ||
                             key.DatabaseConnection != item.DatabaseConnection)
                             continue;
@@ -125,13 +131,7 @@ namespace HistoryEditor
                         newItem.IsTimeFrequency = item.SaveMode == HistorySaveMode.TimeFrequency;
                         newItem.IsTrigger = !string.IsNullOrEmpty(doc.Trigger);
                         newItem.SaveTrigger = item.SaveTrigger;
-
-                        int interval;
-                        int.TryParse(item.TimeFrequency, out interval);
-                        // A frequency that starts with "@" or parses to a positive number is kept.
-                        // Anything else, such as "0", "-5" or "abc", becomes "60". A null
-                        // TimeFrequency would throw here.
-                        newItem.TimeFrequency = item.TimeFrequency.StartsWith("@") || interval > 0 ? item.TimeFrequency : "60";
+                        newItem.TimeFrequency = timeFrequency;
                         newItem.HistoryType = item.HistoryType;
                         newItem.DatabaseConnection = item.DatabaseConnection;
 
@@ -148,9 +148,9 @@ namespace HistoryEditor
                         counter++;
                         var docEdit = new HistoryDocument();
                         // Each group is written next to the source as "<name> 001.hist", "<name>
-                        // 002.hist" and so on, numbered from 1 in dictionary order. Replace swaps
-                        // every ".hist" in the path, not only the extension.
-                        docEdit.Path = doc.Path.Replace(".hist", " " + counter.ToString().PadLeft(3, '0') + ".hist");
+                        // 002.hist" and so on, numbered from 1 in dictionary order. Only the file
+                        // name is changed, not the folders above it.
+                        docEdit.Path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(doc.Path), System.IO.Path.GetFileName(doc.Path).Replace(".hist", " " + counter.ToString().PadLeft(3, '0') + ".hist"));
                         docEdit.Enable = doc.Enable;
                         docEdit.Trigger = doc.Trigger;
                         docEdit.DefaultItem = key;
@@ -206,7 +206,7 @@ namespace HistoryEditor
         }
 
         /// <summary>
-        /// rename a database connection in the items of all documents
+        /// rename a database connection in the default item and the items of all documents
         /// </summary>
         public void RenameConnectionItem(string oldItemName, string newItemName)
         {
@@ -223,7 +223,11 @@ namespace HistoryEditor
                 doc = (HistoryDocument)node;
                 hasUpdate = false;
 
-                // Only the items are renamed. DefaultItem.DatabaseConnection keeps the old name.
+                if (doc.DefaultItem != null && !string.IsNullOrEmpty(doc.DefaultItem.DatabaseConnection) && doc.DefaultItem.DatabaseConnection.Equals(oldItemName))
+                {
+                    doc.DefaultItem.DatabaseConnection = newItemName;
+                    hasUpdate = true;
+                }
                 foreach (var item in doc.Items)
                 {
                     if (!string.IsNullOrEmpty(item.DatabaseConnection) && item.DatabaseConnection.Equals(oldItemName))
