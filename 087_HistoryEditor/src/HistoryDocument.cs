@@ -6,6 +6,7 @@ using System.Threading;
 
 
 using System.Linq;
+using System.Text.RegularExpressions;
 
 using System.Xml.Serialization;
 
@@ -355,9 +356,10 @@ namespace HistoryEditor
             {
                 pt = Data[i];
                 tag = System.IO.Path.GetFileName(pt);
-                // Matching is case-insensitive and by prefix. A tag "T1" also deletes the files of
-                // "T10" and "T1X".
-                if (!(tag.EndsWith(".HF") && tag.ToUpper().StartsWith(item.Tag.ToUpper())))
+                // Matching is case-insensitive on the name before the last '_' (the date), which
+                // is the tag itself or, for a vector, one of its elements ("T1[0]").
+                string stem = tag.Substring(0, Math.Max(tag.LastIndexOf('_'), 0)).ToUpper();
+                if (!(tag.EndsWith(".HF") && (stem == item.Tag.ToUpper() || stem.StartsWith(item.Tag.ToUpper() + "["))))
                     continue;
                 File.Delete(pt);
             }
@@ -589,8 +591,7 @@ namespace HistoryEditor
             bool performedReplace = false;
             int count = 0;
             // The Enable expression is only searched when it holds a tag reference. On replace,
-            // the whole expression is swapped for the new tag name, keeping a leading "@" if one
-            // was there.
+            // each occurrence of searchEntry in it is replaced by the new tag name.
             if (Enable.Contains('@'))
             {
                 count = result.Count;
@@ -599,7 +600,7 @@ namespace HistoryEditor
                 {
                     performedReplace = true;
                     HistoryEditorReference editorRef = (HistoryEditorReference)result[result.Count - 1].m_Reference;
-                    Enable = ((Enable.StartsWith("@")) ? "@" : "") + newName;
+                    Enable = Regex.Replace(Enable, isMatchWholeWord ? @"(?<!\w)" + Regex.Escape(searchEntry) + @"(?!\w)" : Regex.Escape(searchEntry), newName.Replace("$", "$$"), isCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
                 }
             }
 
@@ -884,6 +885,7 @@ namespace HistoryEditor
                 retVal = false;
             }
 
+            doc.Dispose();
             return retVal;
         }
 
