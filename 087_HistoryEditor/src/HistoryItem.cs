@@ -602,6 +602,8 @@ namespace HistoryEditor
                 else if (!string.IsNullOrEmpty(this.DatabaseConnection))
                 {
                     DatabaseManager manager = new DatabaseManager(this.DatabaseConnection);
+                    try
+                    {
                     // Tag names that are not valid table names are converted first. The table is
                     // then "hist_<table>_<suffix>", with the suffix taken from the connection.
                     string tableName = DatabaseManager.ValidateTableName(this.Tag) ? this.Tag : DatabaseManager.TagNameToTableName(this.Tag);
@@ -613,8 +615,11 @@ namespace HistoryEditor
                         // expected to report below 0.
                         exists = manager.GetMaxId(historyTable) >= 0L;
                     }
-
-                    manager.Close();
+                    }
+                    finally
+                    {
+                        manager.Close();
+                    }
                 }
 
                 return exists;
