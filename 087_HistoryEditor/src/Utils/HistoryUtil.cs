@@ -327,9 +327,12 @@ namespace HistoryEditor.Utils
             {
                 return null;
             }
-            // Everything from the first dot is dropped, so "Line1.v2.hst" becomes "Line1", not
-            // "Line1.v2". Names that contain dots therefore cannot be found by their full name.
-            historyFile = historyFile.Split('.')[0];
+            // The editor extension, when present, is dropped, so "Line1.v2.hist" becomes
+            // "Line1.v2". Other dots in the name are kept.
+            if (historyFile.EndsWith("." + _histEditor.Extention, StringComparison.CurrentCultureIgnoreCase))
+            {
+                historyFile = historyFile.Substring(0, historyFile.Length - _histEditor.Extention.Length - 1);
+            }
             foreach (var file in HistoryDocs)
             {
                 // Backslashes are turned into forward slashes on both sides, so the same relative
@@ -652,13 +655,12 @@ namespace HistoryEditor.Utils
                     return false;
                 }
                 var repeated = new List<string>();
-                // The scan covers every document, including the target one, so a tag already
-                // configured in the target is also treated as repeated here and logged with the
-                // target as the other document.
+                // The scan covers every other document; a tag already configured in the target
+                // is reported below.
                 foreach (var file in HistoryDocs)
                 {
                     var d = GetHistoryDocument(file);
-                    if (d != null)
+                    if (d != null && d.Path != doc.Path)
                     {
                         foreach (var tagToAdd in tags)
                         {
@@ -683,6 +685,7 @@ namespace HistoryEditor.Utils
                 // so ["A","a","A"] with nothing repeated becomes ["A","a"].
                 tags = tags.Except(repeated).ToList();
                 var appendNewItem = false;
+                var added = new List<string>();
                 foreach (var tagToAdd in tags)
                 {
                     if (!string.IsNullOrEmpty(tagToAdd))
@@ -713,6 +716,7 @@ namespace HistoryEditor.Utils
                         // items it lands at index 2, and with an empty list at index 0.
                         var index = doc.Items.Count > 0 ? doc.Items.Count - 1 : 0;
                         doc.Items.Insert(index, item);
+                        added.Add(tagToAdd);
                         appendNewItem = true;
                         var tempDb = string.Format(StringTable.SVHistory_AppendTags_Debug,
                                                    tagToAdd,
@@ -726,9 +730,8 @@ namespace HistoryEditor.Utils
                 if (appendNewItem)
                 {
                     doc.Save();
-                    // The event receives the list left after Except, which can still hold names
-                    // skipped above because they did not exist.
-                    UpdateTagsHistoryEvent?.Invoke(historyName, true, tags);
+                    // The event receives only the tags that were added.
+                    UpdateTagsHistoryEvent?.Invoke(historyName, true, added);
                     return true;
                 }
                 return false;
@@ -1464,6 +1467,8 @@ namespace HistoryEditor.Utils
             }
             var dbM = new DatabaseManager(((HistoryDocument)c).DefaultItem.DatabaseConnection);
             string tableName;
+            try
+            {
             foreach (HistoryItem item in ((HistoryDocument)c).Items)
             {
                 var tagName = item.Tag;
@@ -1483,7 +1488,11 @@ namespace HistoryEditor.Utils
                 tableName = "hist_" + tagName + "_" + dbM.GetSuffix(item.DatabaseConnection);
                 dbM.DropTable(tableName);
             }
-            dbM.Close();
+            }
+            finally
+            {
+                dbM.Close();
+            }
         }
         /// <summary>
         ///   Si en la configuracion del documento
@@ -1508,8 +1517,14 @@ namespace HistoryEditor.Utils
                 return;
             }
             var dbM = new DatabaseManager(doc.DefaultItem.DatabaseConnection);
-            dbM.DropTable(doc.TableName);
-            dbM.Close();
+            try
+            {
+                dbM.DropTable(doc.TableName);
+            }
+            finally
+            {
+                dbM.Close();
+            }
         }
         #endregion
     }
