@@ -78,5 +78,31 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // HistoryUtil as the runtime calls it: a history named with a dot is found by that name, and AppendTags tells
+        // its listeners only of the tag it added (Level), not of the one it skipped (Missing).
+        [Fact]
+        public void AppendTagsFindsADottedHistoryAndReportsOnlyTheAddedTags()
+        {
+            string dir = NewProject();
+            List<string> told = null;
+            HistoryEditor.Utils.HistoryUtil.UpdateTagsHistory handler = (doc, appended, tags) => told = tags;
+            try
+            {
+                Assert.True(TagManager.Init(false, true));
+                Assert.True(HistoryEditor.Utils.HistoryUtil.Create("Line.A", null, new List<string>()));
+                HistoryEditor.Utils.HistoryUtil.UpdateTagsHistoryEvent += handler;
+                Assert.True(HistoryEditor.Utils.HistoryUtil.AppendTags("Line.A", new List<string> { "Level", "Missing" }));
+                Assert.Equal(new[] { "Level" }, told);
+                Assert.Equal("Level", Assert.Single(HistoryEditor.Utils.HistoryUtil.GetHistoryDocument("Line.A").Items).TagName);
+            }
+            finally
+            {
+                HistoryEditor.Utils.HistoryUtil.UpdateTagsHistoryEvent -= handler;
+                TagManager.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
+
     }
 }
