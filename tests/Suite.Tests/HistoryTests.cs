@@ -104,5 +104,13 @@ namespace Suite.Tests
             }
         }
 
+        // Renaming a tag used in the Enable expression replaces that tag and keeps the rest of the expression.
+        [Fact]
+        public void RenamingATagKeepsTheRestOfTheEnableExpression()
+        {
+            var doc = new HistoryDocument { Enable = "@Level > 5 && @Speed < 3" };
+            doc.GetTagReferences("Level", false, true, true, "Tank");
+            Assert.Equal("@Tank > 5 && @Speed < 3", doc.Enable);
+        }
     }
 }
