@@ -264,7 +264,6 @@ namespace Editors.PropertyObjects
 				if (p < splitted.Length)
 				{
 					cValue = new ChartValue(splitted[p]);
-					oSerie.DataValues.Add(cValue);
 				}
 				else if (splitted.Length > 0 && splitted[0].StartsWith('@'.ToString()))
 					cValue = new ChartValue('@'.ToString());
