@@ -18,6 +18,8 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
 		{
 			if ( _chartType != null )
 			{
+				_chartType.UnregisterOnPropertyChanging(ProcessPropertyChanging);
+				_chartType.UnregisterOnPropertyChanged(ProcessPropertyChanged);
 				_chartType.Dispose();
 				_chartType = null;
 			}
