@@ -84,15 +84,14 @@ namespace Editors.PropertyObjects
         #region ICloneable Members
 
         /// <summary>
-        /// Options here is the same list instance, so edits to it show in both copies;
-        /// Clone(object) copies the items instead.
+        /// Options here is a copy of the list, so edits to it do not show in the other copy.
         /// </summary>
         public object Clone()
         {
 
             PropCombo newP = new PropCombo();
             ((PropCombo)newP).SelectedIndex = SelectedIndex;
-            ((PropCombo)newP).Options = Options;
+            ((PropCombo)newP).Options = Options == null ? null : new List<string>(Options);
             return newP;
         }
 
