@@ -380,15 +380,15 @@ public class PropEditDateTime : AbstractPropertyContainer, ICloneable
 
     public object Clone()
     {
-        // The setters run here, so IndexCBStart also sets ForwardEnabled. StartDate and EndDate
-        // are copied through their getters. isRunning and IsVisible are not copied.
+        // The setters run here, so IndexCBStart also sets ForwardEnabled. StartDate is copied from
+        // its field and EndDate through its getter. isRunning and IsVisible are not copied.
         return new PropEditDateTime
         {
             IsAbsolut = IsAbsolut,
             IsBackward = IsBackward,
             IsForward = IsForward,
             IsEnabled = IsEnabled,
-            StartDate = StartDate,
+            StartDate = _startDate,
             EndDate = EndDate,
             DateRelative = DateRelative,
             IndexCBStart = IndexCBStart,
