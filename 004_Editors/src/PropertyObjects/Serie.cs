@@ -3,6 +3,7 @@ using Kernel.Logic;
 using Kernel.Tag;
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows;
@@ -76,9 +77,9 @@ namespace Editors.PropertyObjects
                 get { return values; }
                 set
                 {
-                    // The value must not be null, since Trim is called on it. The comparison uses
-                    // the trimmed value, but the untrimmed value is what gets stored.
-                    if (value.Trim().CompareTo(values) != 0)
+                    // The value must not be null, since Trim is called on it. Both texts are
+                    // trimmed before they are compared; the untrimmed value is what gets stored.
+                    if (value.Trim().CompareTo(values?.Trim()) != 0)
                     {
                         // PropertyChanging is raised before any state changes, so an undo record
                         // can capture the old Values and DataValues.
@@ -354,8 +355,8 @@ namespace Editors.PropertyObjects
                     LinearGradientBrush rb = Color as LinearGradientBrush;
 
                     return "<Rectangle><Rectangle.Fill><LinearGradientBrush StartPoint='"
-                            + rb.StartPoint.ToString().Replace(",", ".").Replace(";", ",") + "' EndPoint='"
-                            + rb.EndPoint.ToString().Replace(",", ".").Replace(";", ",")
+                            + rb.StartPoint.ToString(CultureInfo.InvariantCulture) + "' EndPoint='"
+                            + rb.EndPoint.ToString(CultureInfo.InvariantCulture)
                             + "'><GradientStop Color='" + rb.GradientStops[0].Color.ToString() + "' Offset='" + rb.GradientStops[0].Offset.ToString().Replace(",", ".") + "'/>" +
                               "<GradientStop Color='" + rb.GradientStops[1].Color.ToString() + "' Offset='" + rb.GradientStops[1].Offset.ToString().Replace(",", ".") + "'/>" +
                            "</LinearGradientBrush></Rectangle.Fill></Rectangle>";
