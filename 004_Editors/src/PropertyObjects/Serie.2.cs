@@ -414,8 +414,8 @@ namespace Editors.PropertyObjects
             s.InUndoRedo = true;
             s.NameSerie = NameSerie;
             s.Color = Color.Clone();
-            s.CategoryValues = CategoryValues;
-            s.DataValues = DataValues;
+            s.CategoryValues = CategoryValues.Clone() as PHIObservableCollectionWpf<ChartValue>;
+            s.DataValues = DataValues.Clone() as PHIObservableCollectionWpf<ChartValue>;
             s.Values = Values;
             // Error is copied after Values because the Values setter resets Error.
             s.Error = Error;
