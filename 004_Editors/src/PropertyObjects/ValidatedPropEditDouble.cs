@@ -59,7 +59,7 @@ namespace Editors.PropertyObjects {
                         Logger.Log( LogLevel.MessageSeverity.Warning, Detail );
                     }
                 }
-                else if (!this.isValid.HasValue) {
+                else if (this.isValid != true) {
                     this.isValid = true;
                     this.Detail = "";
                 }
