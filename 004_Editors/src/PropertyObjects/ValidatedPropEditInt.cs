@@ -22,9 +22,15 @@ namespace Editors.PropertyObjects
             }
             set
             {
-                // An unchanged value skips validation, so _ok and _tooltip keep the result of the
-                // last attempt.
-                if (m_nValue.Equals(value)) return;
+                // An unchanged value skips validation. It is the stored value, so an earlier
+                // rejection is cleared.
+                if (m_nValue.Equals(value))
+                {
+                    _ok = true;
+                    _tooltip = "";
+                    Foreground = System.Windows.Media.Brushes.Black;
+                    return;
+                }
 
                 if (AcceptValueIntEvent != null)
                 {
@@ -178,20 +184,14 @@ namespace Editors.PropertyObjects
 
                 try
                 {
-                    // With no handler, or before any value has been validated, a general number
-                    // message is reported. The state reflects the last attempted value, not the
-                    // stored one, so a rejected entry keeps showing its error.
+                    // With no handler, or before any value has been validated, no error is
+                    // reported. The state reflects the last attempted value, not the stored one,
+                    // so a rejected entry keeps showing its error.
                     if (columnName == "Value")
                     {
-                        if (AcceptValueIntEvent == null)
+                        if (AcceptValueIntEvent != null)
                         {
-                            result = ConfigSuite.Internationalization.StringTable.InvalidTagRagerException_Number;
-                        }
-                        else
-                        {
-                            if (_ok.HasValue == false)
-                            { result = ConfigSuite.Internationalization.StringTable.InvalidTagRagerException_Number; }
-                            else
+                            if (_ok.HasValue)
                             {
                                 if (_ok.Value == false)
                                 { result = _tooltip; }
