@@ -19,9 +19,13 @@ namespace Editors.PropertyObjects
             {
                 if (!m_nValue.Equals(value))
                 {
-                    // No changing notice is raised while an undo or redo is being applied.
+                    // Outside undo or redo the base setter validates the value and raises the
+                    // notices; a replayed value is stored as it is.
                     if (!InUndoRedo)
-                        SetChanging(nameof(Value));
+                    {
+                        base.Value = value;
+                        return;
+                    }
                     base.Value = m_nValue = value;
                     SetChanged(nameof(Value));
                 }
