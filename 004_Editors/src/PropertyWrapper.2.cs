@@ -78,6 +78,7 @@ namespace Editors
         /// </summary>
         int m_nOrder = 999999;
         PropertyChangedEventHandler m_PropertyChanged;
+        INotifyPropertyChanged m_Child;
         
         public PropertyWrapper(object obj, string category, PropertyInfo prop)
         {
@@ -90,9 +91,9 @@ namespace Editors
                 oPropObj.PropertyChanged += new PropertyChangedEventHandler(OnObjectPropertyChanged_Object);
 
             // Events weiterleiten wenn Property sich ändert, mit aktueller Property Liste
-            INotifyPropertyChanged oObj = m_Property.GetValue(m_Object, null) as INotifyPropertyChanged;
-            if (oObj != null)
-                oObj.PropertyChanged += new PropertyChangedEventHandler(OnObjectPropertyChanged_Property);
+            m_Child = m_Property.GetValue(m_Object, null) as INotifyPropertyChanged;
+            if (m_Child != null)
+                m_Child.PropertyChanged += new PropertyChangedEventHandler(OnObjectPropertyChanged_Property);
         }
 
         public PropertyWrapper(object obj, string category, PropertyInfo prop, int nOrder)
@@ -107,9 +108,9 @@ namespace Editors
                 oPropObj.PropertyChanged += new PropertyChangedEventHandler(OnObjectPropertyChanged_Object);
 
             // Events weiterleiten wenn Property sich ändert, mit aktueller Property Liste
-            INotifyPropertyChanged oObj = m_Property.GetValue(m_Object, null) as INotifyPropertyChanged;
-            if (oObj != null)
-                oObj.PropertyChanged += new PropertyChangedEventHandler(OnObjectPropertyChanged_Property);
+            m_Child = m_Property.GetValue(m_Object, null) as INotifyPropertyChanged;
+            if (m_Child != null)
+                m_Child.PropertyChanged += new PropertyChangedEventHandler(OnObjectPropertyChanged_Property);
         }
 
         public string Name
@@ -147,7 +148,7 @@ namespace Editors
                 {
                     // ChangeType lets the panel pass a value of another type, for example the string
                     // "5" for an int property.
-                    m_Property.SetValue(m_Object, Convert.ChangeType(value, m_Property.PropertyType), null);
+                    m_Property.SetValue(m_Object, ConvertToPropertyType(value), null);
                 }
                 finally
                 {
@@ -189,12 +190,34 @@ namespace Editors
             // Only changes to the property this row wraps are forwarded. Other properties of the
             // same object are ignored.
             if (e.PropertyName == Name)
+            {
+                if (m_Child != null)
+                    m_Child.PropertyChanged -= new PropertyChangedEventHandler(OnObjectPropertyChanged_Property);
+                m_Child = m_Property.GetValue(m_Object, null) as INotifyPropertyChanged;
+                if (m_Child != null)
+                    m_Child.PropertyChanged += new PropertyChangedEventHandler(OnObjectPropertyChanged_Property);
                 OnChanged();
+            }
         }
 
         private void OnObjectPropertyChanged_Property(object sender, PropertyChangedEventArgs e)
         {
             OnChanged();
+        }
+
+        private object ConvertToPropertyType(object value)
+        {
+            Type type = m_Property.PropertyType;
+            Type underlying = Nullable.GetUnderlyingType(type);
+            if (underlying != null)
+            {
+                if (value == null)
+                    return null;
+                type = underlying;
+            }
+            if (type.IsEnum && value != null)
+                return value is string ? Enum.Parse(type, (string)value) : Enum.ToObject(type, value);
+            return Convert.ChangeType(value, type);
         }
 
         private void OnChanged()
@@ -257,6 +280,9 @@ namespace Editors
                 INotifyPropertyChanged oPropObj = this.m_Object as INotifyPropertyChanged;
                 if (oPropObj != null)
                     oPropObj.PropertyChanged -= new PropertyChangedEventHandler(OnObjectPropertyChanged_Object);
+                if (m_Child != null)
+                    m_Child.PropertyChanged -= new PropertyChangedEventHandler(OnObjectPropertyChanged_Property);
+                this.m_Child = null;
 
                 this.m_Object = null;
                 this.m_Category = null;
