@@ -74,6 +74,7 @@ namespace Editors
 		PropertyInfo _property;
 		bool _bLetFire;
 		int _nOrder = 999999;
+		INotifyPropertyChanged _item;
 
 		public PropertyWrapper(object obj, string category, PropertyInfo prop)
 		{
@@ -88,12 +89,10 @@ namespace Editors
 			}
 
 			{
-				// The value is read once here, so a later replacement of the property's value is
-				// not subscribed to.
-				INotifyPropertyChanged item = _property.GetValue(_obj, null) as INotifyPropertyChanged;
-				if (item != null)
+				_item = _property.GetValue(_obj, null) as INotifyPropertyChanged;
+				if (_item != null)
 				{
-					item.PropertyChanged += new PropertyChangedEventHandler(item_PropertyChanged);
+					_item.PropertyChanged += new PropertyChangedEventHandler(item_PropertyChanged);
 				}
 			}
 		}
@@ -112,10 +111,10 @@ namespace Editors
 			}
 
 			{
-				INotifyPropertyChanged item = _property.GetValue(_obj, null) as INotifyPropertyChanged;
-				if (item != null)
+				_item = _property.GetValue(_obj, null) as INotifyPropertyChanged;
+				if (_item != null)
 				{
-					item.PropertyChanged += new PropertyChangedEventHandler(item_PropertyChanged);
+					_item.PropertyChanged += new PropertyChangedEventHandler(item_PropertyChanged);
 				}
 			}
 		}
@@ -126,6 +125,11 @@ namespace Editors
 			// forwarded.
 			if (e.PropertyName == Name)
 			{
+				if (_item != null)
+					_item.PropertyChanged -= new PropertyChangedEventHandler(item_PropertyChanged);
+				_item = _property.GetValue(_obj, null) as INotifyPropertyChanged;
+				if (_item != null)
+					_item.PropertyChanged += new PropertyChangedEventHandler(item_PropertyChanged);
 				Changed();
 			}
 		}
@@ -175,16 +179,34 @@ namespace Editors
 
 			set
 			{
+				_bLetFire = true;
+				try
 				{
-					_bLetFire = true;
 					// The view may hand back a value of another type, such as text, so it is
-					// converted to the property type first. If SetValue or the conversion throws,
-					// suppression stays on and later notices are lost.
-					_property.SetValue(_obj,System.Convert.ChangeType(value,_property.PropertyType), null);
+					// converted to the property type first.
+					_property.SetValue(_obj, ConvertToPropertyType(value), null);
+				}
+				finally
+				{
 					_bLetFire = false;
 				}
 
 			}
+		}
+
+		object ConvertToPropertyType(object value)
+		{
+			Type type = _property.PropertyType;
+			Type underlying = Nullable.GetUnderlyingType(type);
+			if (underlying != null)
+			{
+				if (value == null)
+					return null;
+				type = underlying;
+			}
+			if (type.IsEnum && value != null)
+				return value is string ? Enum.Parse(type, (string)value) : Enum.ToObject(type, value);
+			return System.Convert.ChangeType(value, type);
 		}
 
 		public int Order {
@@ -270,7 +292,12 @@ namespace Editors
 			{
 				if (disposing)
 				{
-					// Event subscriptions made in the constructors are not removed here.
+					INotifyPropertyChanged item = _obj as INotifyPropertyChanged;
+					if (item != null)
+						item.PropertyChanged -= new PropertyChangedEventHandler(_obj_PropertyChanged);
+					if (_item != null)
+						_item.PropertyChanged -= new PropertyChangedEventHandler(item_PropertyChanged);
+					_item = null;
 					_obj = null;
 
 					_category = null;
