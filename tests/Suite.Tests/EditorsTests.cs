@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Runtime.Serialization;
 using Editors;
 using Editors.Controls;
@@ -47,8 +48,63 @@ namespace Suite.Tests
         public override string DocDirectory => "Notes";
     }
 
+    public enum NoteLevel { Low, High }
+
+    // A settings object whose properties a property grid shows as PropertyWrapper rows.
+    public class NoteSettings : INotifyPropertyChanged
+    {
+        NoteSettings child;
+
+        public NoteLevel Level { get; set; }
+
+        public int? Limit { get; set; }
+
+        public int Count { get; set; }
+
+        public NoteSettings Child { get => child; set { child = value; Raise(nameof(Child)); } }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public void Raise(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+    }
+
     public class EditorsTests
     {
+        [Fact]
+        public void PropertyRowSetsItsValueAndReportsItsChanges()
+        {
+            var settings = new NoteSettings { Child = new NoteSettings() };
+            PropertyWrapper Row(string name) => new PropertyWrapper(settings, null, typeof(NoteSettings).GetProperty(name));
+
+            Row("Level").ContentValue = "High";
+            Row("Limit").ContentValue = 5;
+            Assert.Equal((NoteLevel.High, (int?)5), (settings.Level, settings.Limit));
+
+            // A value the property rejects leaves later changes of the row reported.
+            var count = Row("Count");
+            int counted = 0;
+            count.PropertyChanged += (s, e) => counted++;
+            Assert.ThrowsAny<FormatException>(() => count.ContentValue = "many");
+            settings.Raise("Count");
+            Assert.Equal(1, counted);
+
+            // Changes inside a child set later are reported, the replaced child's are not.
+            var child = Row("Child");
+            int changed = 0;
+            child.PropertyChanged += (s, e) => changed++;
+            var old = settings.Child;
+            settings.Child = new NoteSettings();
+            old.Raise("Count");
+            Assert.Equal(1, changed);
+            settings.Child.Raise("Count");
+            Assert.Equal(2, changed);
+
+            // A disposed row no longer listens.
+            child.Dispose();
+            settings.Child = new NoteSettings();
+            Assert.Equal(2, changed);
+        }
+
         [Fact]
         public void SavedDocumentLoadsBackThroughItsEditor()
         {
