@@ -198,8 +198,8 @@ namespace WPFHelpers.Controls
         /// <returns>The <see cref="int"/>.</returns>
         public int CompareTo(object? obj)
         {
-            // Anything that is not an AutoCompleteItem, or a pair where either Name is null,
-            // returns 1, so this item counts as greater.
+            // Anything that is not an AutoCompleteItem returns 1, so this item counts as greater.
+            // A null Name counts as lower than any other name.
             if (obj is AutoCompleteItem _entry)
             {
                 if (_entry != null)
@@ -210,7 +210,7 @@ namespace WPFHelpers.Controls
                             return _entry.Name.ToString().CompareTo(Name.ToString());
                         else return 1;
                     }
-                    else return 1;
+                    else return string.Compare(_entry.Name, Name);
                 }
                 else return 1;
             }
