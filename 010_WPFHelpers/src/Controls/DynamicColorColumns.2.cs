@@ -110,9 +110,8 @@ namespace WPFHelpers.Controls {
 
                 // The callback receives this instance and reads WriteValue from it. With several
                 // handlers, only the last handler's return value counts. With no handler,
-                // invalidText keeps the result of the previous check.
-                if (canAddValue != null)
-                    invalidText = !canAddValue(this);
+                // the text is accepted.
+                invalidText = canAddValue != null && !canAddValue(this);
 
                 // invalidText also drives the IDataErrorInfo indexer for "WriteValue".
                 if (!invalidText)
