@@ -122,9 +122,15 @@ namespace WPFHelpers.Controls.Videos
             bmp.CacheOption = BitmapCacheOption.OnLoad;
             // Skips the bitmap cache, so a file rewritten under the same path is read again.
             bmp.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
-            bmp.UriSource = new Uri(path);
-            bmp.EndInit();
-            bmp.StreamSource.Dispose();
+            try
+            {
+                bmp.UriSource = new Uri(path);
+                bmp.EndInit();
+            }
+            finally
+            {
+                bmp.StreamSource.Dispose();
+            }
 
             return bmp;
         }
