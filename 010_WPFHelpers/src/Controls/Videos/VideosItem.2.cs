@@ -180,9 +180,15 @@ namespace WPFHelpers.Controls.Videos
             // IgnoreImageCache makes the file be read again instead of reusing a cached bitmap for
             // the same URI.
             bitmapImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
-            bitmapImage.UriSource = new Uri(path);
-            bitmapImage.EndInit();
-            bitmapImage.StreamSource.Dispose();
+            try
+            {
+                bitmapImage.UriSource = new Uri(path);
+                bitmapImage.EndInit();
+            }
+            finally
+            {
+                bitmapImage.StreamSource.Dispose();
+            }
             return bitmapImage;
         }
 
