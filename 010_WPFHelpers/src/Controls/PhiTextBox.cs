@@ -220,7 +220,7 @@ namespace WPFHelpers.Controls
             "tbIsHitTestVisible",
             typeof(bool),
             typeof(PhiTextBox),
-            new PropertyMetadata(PhiTextBox.tbPropertyCallback));
+            new PropertyMetadata(true, PhiTextBox.tbPropertyCallback));
 
             tbBorderThicknessProperty = DependencyProperty.RegisterAttached(
             "tbBorderThickness",
@@ -924,9 +924,8 @@ namespace WPFHelpers.Controls
                         if (index > 0)
                         {
                             TextBox.Text = TextBox.Text.Insert(index, Environment.NewLine);
-                            // The inserted newline starts at index, so the caret moves to index +
-                            // 1. For example, with caret 3 it moves to 4.
-                            TextBox.CaretIndex = TextBox.Text.IndexOf(Environment.NewLine, index) + 1;
+                            // The caret moves past the inserted newline.
+                            TextBox.CaretIndex = index + Environment.NewLine.Length;
                         }
                     }
                 }
