@@ -62,7 +62,14 @@ namespace Kernel.Collections
                     // collectionChanged, not in the base event, so they have to be invoked here in
                     // addition to the base call.
                     if (collectionChanged != null)
-                        collectionChanged(this, e);
+                        foreach (NotifyCollectionChangedEventHandler handler in collectionChanged.GetInvocationList())
+                            try
+                            {
+                                handler(this, e);
+                            }
+                            catch
+                            {
+                            }
                 }
             }
             catch
@@ -89,14 +96,15 @@ namespace Kernel.Collections
         }
 
         /// <summary>
-        /// Writes straight to Items, which skips the base insert path: no Count or indexer
-        /// PropertyChanged fires, so the single CollectionChanged below is the only notice
-        /// listeners get.
+        /// Writes straight to Items, which skips the base insert path, so the Count and indexer
+        /// PropertyChanged and the single CollectionChanged are raised here.
         /// </summary>
         public new void Insert(int index, T item)
         {
             NotifyChanging("Insert", index);
             this.Items.Insert(index, item);
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
 
             System.Collections.Generic.List<T> newItems = new List<T>();
             newItems.Add(item);
@@ -129,7 +137,7 @@ namespace Kernel.Collections
             suppressChanged = false;
 
             // send collection changed event
-            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(collection)));
         }
 
         /// <summary>
@@ -158,19 +166,19 @@ namespace Kernel.Collections
             // send notifying event
             try
             {
-                // Sent before removal. IndexOf gives -1 for an absent item, and that call still
-                // returns true because the result only reflects whether an exception was thrown.
+                // Sent before removal. IndexOf gives -1 for an absent item, and that call
+                // returns false.
                 NotifyChanging("Remove", this.IndexOf(item));
 
-                base.Remove(item);
+                bool removed = base.Remove(item);
 
                 CommitListCollctionViewEditing();
+                return removed;
             }
             catch (Exception ex)
             {
                 return false;
             }
-            return true;
         }
 
         public new void RemoveAt(int index)
@@ -202,7 +210,7 @@ namespace Kernel.Collections
                 this.Items.Remove(item);
 
             // send collection changed event
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, collection));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, new List<T>(collection)));
 
             CommitListCollctionViewEditing();
         }
@@ -249,16 +257,14 @@ namespace Kernel.Collections
             foreach (var item in collection)
             {
                 ICloneable cloneMe = item as ICloneable;
-                // Items that are not ICloneable are skipped, so the result can hold fewer items
-                // than the source.
-                if (cloneMe != null)
-                    base.Add((T)cloneMe.Clone());
+                // Items that are not ICloneable are copied as they are.
+                base.Add(cloneMe != null ? (T)cloneMe.Clone() : item);
             }
 
             suppressChanged = false;
 
             // collection changed event fixes binding issue
-            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(Items)));
         }
 
         public override int GetHashCode()
@@ -312,9 +318,8 @@ namespace Kernel.Collections
             Delegate[] delegates = collectionChanged.GetInvocationList();
             for (int index = 0; index < delegates.Length; ++index)
             {
-                // Compares only method names, so a handler from another class or another target
-                // with the same name counts as registered.
-                if (((NotifyCollectionChangedEventHandler)delegates[index]).Method.Name == prospectiveHandler.Method.Name)
+                // Compares the method and the target object.
+                if (delegates[index].Method == prospectiveHandler.Method && delegates[index].Target == prospectiveHandler.Target)
                     return true;
             }
             return false;
@@ -410,9 +415,8 @@ namespace Kernel.Collections
         }
 
         /// <summary>
-        /// Any existing handler with the same method is dropped first, which keeps one subscription
-        /// per method. A second object of the same class registering this way unsubscribes the
-        /// first one.
+        /// Any existing handler with the same method and target is dropped first, which keeps one
+        /// subscription per method and object.
         /// </summary>
         public void RegisterOnPropertyChanging(PropertyChangingEventHandler handler)
         {
@@ -436,10 +440,9 @@ namespace Kernel.Collections
                 for (int index = 0; index < delegates.Length; ++index)
                 {
                     Delegate d = delegates[index];
-                    // Matches on MethodInfo alone, so the same method bound to another object is
-                    // removed too. The loop runs over a snapshot, so removing inside it is
-                    // allowed.
-                    if (d.Method == handler.Method)
+                    // Matches on MethodInfo and target. The loop runs over a snapshot, so removing
+                    // inside it is allowed.
+                    if (d.Method == handler.Method && d.Target == handler.Target)
                     {
                         PropertyChanging -= (PropertyChangingEventHandler)d;
                     }
@@ -455,7 +458,7 @@ namespace Kernel.Collections
                 Delegate[] delegates = propertyChanging.GetInvocationList();
                 for (int index = 0; index < delegates.Length; ++index)
                 {
-                    if (((PropertyChangingEventHandler)delegates[index]).Method.Name == prospectiveHandler.Method.Name)
+                    if (delegates[index].Method == prospectiveHandler.Method && delegates[index].Target == prospectiveHandler.Target)
                         return true;
                 }
             }
