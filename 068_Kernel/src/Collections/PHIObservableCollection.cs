@@ -36,14 +36,23 @@ namespace Kernel.Collections
 			if (_addInProgress)
 				return;
 
-			// Exceptions thrown by any listener are swallowed here, so one failing handler stops
-			// later ones but never reaches the caller.
+			// Exceptions thrown by any listener are swallowed here, so one failing handler neither
+			// stops later ones nor reaches the caller.
 			try
 			{
 				base.OnCollectionChanged(e);
 				if (collectionChanged != null)
 				{
-					collectionChanged(this, e);
+					foreach (NotifyCollectionChangedEventHandler handler in collectionChanged.GetInvocationList())
+					{
+						try
+						{
+							handler(this, e);
+						}
+						catch
+						{
+						}
+					}
 				}
 			}
 			catch
@@ -70,6 +79,8 @@ namespace Kernel.Collections
 		{
 			NotifyChanging("Insert", index);
 			Items.Insert(index, item);
+			OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+			OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
 			OnCollectionChanged(new PHINotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, "Insert", item, index));
 		}
 
@@ -84,7 +95,7 @@ namespace Kernel.Collections
 			_addInProgress = false;
 			// Only collectionChanged listeners get this multi-item event; base CollectionChanged
 			// subscribers never see these additions.
-			OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+			OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(collection)));
 		}
 
 		public void AddRemoveRange(IList<T> removeCollection, IList<T> addCollection)
@@ -101,16 +112,16 @@ namespace Kernel.Collections
 			try
 			{
 				// IndexOf gives -1 when the item is absent; listeners are still told, then
-				// base.Remove does nothing.
+				// base.Remove does nothing and false is returned.
 				NotifyChanging("Remove", IndexOf(item));
-				base.Remove(item);
+				bool removed = base.Remove(item);
 				CommitListCollctionViewEditing();
+				return removed;
 			}
 			catch (Exception)
 			{
 				return false;
 			}
-			return true;
 		}
 
 		public new void RemoveAt(int index)
@@ -131,7 +142,7 @@ namespace Kernel.Collections
 			// list follows even if some items were absent.
 			foreach (T item in collection)
 				Items.Remove(item);
-			OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, collection));
+			OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, new List<T>(collection)));
 			CommitListCollctionViewEditing();
 		}
 
@@ -167,13 +178,11 @@ namespace Kernel.Collections
 			_addInProgress = true;
 			foreach (T item in collection)
 			{
-				// Items that are not ICloneable are skipped, so the copy can be shorter than the
-				// source.
-				if (item is ICloneable cloneable)
-					base.Add((T)cloneable.Clone());
+				// Items that are not ICloneable are copied as they are.
+				base.Add(item is ICloneable cloneable ? (T)cloneable.Clone() : item);
 			}
 			_addInProgress = false;
-			OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, collection));
+			OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(Items)));
 		}
 
 		public override int GetHashCode()
@@ -224,9 +233,8 @@ namespace Kernel.Collections
 				Delegate[] delegates = collectionChanged.GetInvocationList();
 				for (int i = 0; i < delegates.Length; i++)
 				{
-					// Matches by method name only, so handlers of different targets or classes
-					// with the same method name count as registered.
-					if (((NotifyCollectionChangedEventHandler) delegates[i]).Method.Name == prospectiveHandler.Method.Name)
+					// Matches by method and target object.
+					if (delegates[i].Method == prospectiveHandler.Method && delegates[i].Target == prospectiveHandler.Target)
 					{
 						return true;
 					}
@@ -312,8 +320,8 @@ namespace Kernel.Collections
 				return;
 			}
 
-			// Removing first keeps one subscription per method, so calling this repeatedly does
-			// not stack duplicate handlers.
+			// Removing first keeps one subscription per method and object, so calling this
+			// repeatedly does not stack duplicate handlers.
 			UnregisterOnPropertyChanging(handler);
 			PropertyChanging += handler;
 		}
@@ -325,9 +333,8 @@ namespace Kernel.Collections
 			Delegate[] delegates = propertyChanging.GetInvocationList();
 			foreach (Delegate t in delegates)
 			{
-				// Compares the method, not the target, so every subscribed delegate on that method
-				// is removed, whatever instance it is bound to.
-				if (t.Method == handler.Method)
+				// Compares the method and the target, so only that instance's delegate is removed.
+				if (t.Method == handler.Method && t.Target == handler.Target)
 				{
 					this.PropertyChanging -= (PropertyChangingEventHandler) t;
 				}
@@ -341,7 +348,7 @@ namespace Kernel.Collections
 				Delegate[] delegates = propertyChanging.GetInvocationList();
 				for (int i = 0; i < delegates.Length; i++)
 				{
-					if (((PropertyChangingEventHandler) delegates[i]).Method.Name == prospectiveHandler.Method.Name)
+					if (delegates[i].Method == prospectiveHandler.Method && delegates[i].Target == prospectiveHandler.Target)
 					{
 						return true;
 					}
