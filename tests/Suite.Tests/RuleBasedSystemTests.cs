@@ -110,6 +110,14 @@ namespace Suite.Tests
                 Assert.Equal("#Speed.Value", Assert.Single(Assert.Single(rules.RulesConfig.Rules).Expressions).Property);
                 Assert.Equal("Target", Assert.Single(Assert.Single(rules.RulesConfig.Actions).TagsToSet).Tag);
                 Assert.Equal(200, Assert.Single(docs, d => d.Type == 0).RuleSetsConfig.Frequency);
+
+                // The rule collections copy their items on Clone and tell whether Remove removed one.
+                PHIObservableCollection<TagToSet> tagsToSet = Assert.Single(rules.RulesConfig.Actions).TagsToSet;
+                Assert.Equal("Target", Assert.Single((PHIObservableCollection<TagToSet>)tagsToSet.Clone()).Tag);
+                Assert.False(tagsToSet.Remove(new TagToSet { Tag = "Other" }));
+                var assertions = new AssertionsConfig().Assertions;
+                assertions.Add(new Assertion { Statement = "Pump1 running" });
+                Assert.Equal("Pump1 running", Assert.Single((RENRIVANObservableCollection<Assertion>)assertions.Clone()).Statement);
             }
             finally
             {
