@@ -99,13 +99,14 @@ namespace WPFHelpers.Compilers
                 }
                 // Every occurrence of the key becomes the template, so placeholders appear in the
                 // same order as the collected arguments.
-                codeToTreatInWhile = codeToTreatInWhile.Replace(regexKeyName, regexStringReplace);
+                string placeholderMark = "\u0001P";
+                codeToTreatInWhile = codeToTreatInWhile.Replace(regexKeyName, regexStringReplace.Replace("[P", placeholderMark));
                 numberOfCallsDone = 0;
                 // Placeholders are filled strictly in the order they appear. The text after "[P"
                 // is not used as an index.
-                while (codeToTreatInWhile.IndexOf("[P") >= 0)
+                while (codeToTreatInWhile.IndexOf(placeholderMark, StringComparison.Ordinal) >= 0)
                 {
-                    characterIndexOfParameterName = codeToTreatInWhile.IndexOf("[P");
+                    characterIndexOfParameterName = codeToTreatInWhile.IndexOf(placeholderMark, StringComparison.Ordinal);
                     parameterName = "";
                     placeholderWithoutParenthesis = true;
                     for (int i = 2; characterIndexOfParameterName + i < codeToTreatInWhile.Length; i++)
