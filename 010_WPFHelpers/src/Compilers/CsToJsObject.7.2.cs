@@ -153,7 +153,7 @@ namespace WPFHelpers.Compilers
 
 						if (bracedBody.StartsWith("[") && c.ToString() != "{")
 						{
-							bracedBody += c.ToString();
+							bracedBody += c.ToString() == "}" && par == 0 && quotes % 2 == 0 ? "]" : c.ToString();
 						}
 
 						removeLength++;
