@@ -22,7 +22,7 @@ namespace WPFHelpers.Compilers
             // rewrites never shift later match positions.
             string _parsedString = _string;
 
-            Regex _regex = new Regex(@".(toString){1}(\(\)|(\({1}""?\w*.{0,}[^\(\)]""?\){1}))");
+            Regex _regex = new Regex(@"\.(toString){1}(\(\)|(\({1}""?\w*(?:(?!\.toString\().)*[^\(\)]""?\){1}))");
             Regex _wordRegex = new Regex(@"^\w+$");
 
             if (_regex.Matches(_string).Count > 0)
@@ -94,12 +94,11 @@ namespace WPFHelpers.Compilers
                                     break;
                                 }
 
-                                // Word characters, dots, closing brackets, spaces and - * / extend
-                                // the value, so a * b.toString("0") formats all of a * b. Any
-                                // other character ends it, and a + also marks a concatenation.
+                                // Word characters, dots, closing brackets and spaces extend the
+                                // value, so in a * b.toString("0") only b is formatted. Any other
+                                // character ends it, and a + also marks a concatenation.
                                 if (!_wordRegex.IsMatch(_previous.ToString())
-                                    && _previous != '.' && _previous != ')' && _previous != ' '
-                                    && _previous != '-' && _previous != '*' && _previous != '/')
+                                    && _previous != '.' && _previous != ')' && _previous != ' ')
                                 {
                                     if (_previous == '+')
                                     {
@@ -267,7 +266,7 @@ namespace WPFHelpers.Compilers
                     }
                     else
                     {
-                        _parsedString = _parsedString.Replace(_match.Value + ")", $@"PersonalizedToString({_valueBeingInterpretted}, {_setVal})");
+                        _parsedString = _parsedString.Replace(_match.Value + ")", $@"PersonalizedToString({_valueBeingInterpretted}, {_setVal}))");
                     }
                 }
 
@@ -297,7 +296,7 @@ namespace WPFHelpers.Compilers
                     }
                     else
                     {
-                        _parsedString = _parsedString.Replace(_match.Value + ")", $@"PersonalizedToString({_valueBeingInterpretted}, {_setVal})");
+                        _parsedString = _parsedString.Replace(_match.Value + ")", $@"PersonalizedToString({_valueBeingInterpretted}, {_setVal}))");
                     }
                 }
             }
