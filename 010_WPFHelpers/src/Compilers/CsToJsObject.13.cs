@@ -203,17 +203,17 @@ namespace WPFHelpers.Compilers
                 Regex alfaNumerical = new Regex(@"^\w+$");
                 foreach (string sourceString in TemplateChildrenWebNames.Keys)
                 {
-                    // Keys are matched as plain substrings, so a key also matches inside a longer
-                    // identifier that contains it.
-                    int varKeysInitiatinIndex = jsCodeOperatorsTreatment.IndexOf(sourceString);
+                    // Keys are matched as whole words only.
+                    int varKeysInitiatinIndex = IndexOf(jsCodeOperatorsTreatment, sourceString, 0);
                     while (varKeysInitiatinIndex >= 0)
                     {
                         bool addParentheses = true;
                         string operatorString = "";
                         // For key.Prop, the property name ends at the first non-word character,
                         // and the operator text runs to the next word character or opening
-                        // delimiter. Stripped of whitespace, an operator of exactly "=" makes this
-                        // a setter. Anything else, "==" included, makes it a getter.
+                        // delimiter. Stripped of whitespace, an operator of exactly "=", or "="
+                        // followed by a unary "-", makes this a setter. Anything else, "=="
+                        // included, makes it a getter.
                         if (jsCodeOperatorsTreatment.Length > (varKeysInitiatinIndex + sourceString.Length) && jsCodeOperatorsTreatment[varKeysInitiatinIndex + sourceString.Length] == '.')
                         {
                             string[] delimiters = new string[] { "\"", "'", "(", "{", "[" };
@@ -229,16 +229,18 @@ namespace WPFHelpers.Compilers
                                 {
                                     if (alfaNumerical.IsMatch(jsCodeOperatorsTreatment[i].ToString()) || delimiters.Contains(jsCodeOperatorsTreatment[i].ToString()))
                                     {
-                                        if (operatorString.Replace(" ", "").Replace("\t", "").Replace("\r", "").Replace("\n", "") == "=")
+                                        string compactOperator = operatorString.Replace(" ", "").Replace("\t", "").Replace("\r", "").Replace("\n", "");
+                                        if (compactOperator == "=" || compactOperator == "=-")
                                         {
+                                            int removedLength = compactOperator == "=" ? operatorString.Length : operatorString.LastIndexOf('-');
                                             addParentheses = false;
                                             // Setter rewrite, for child.Text = "x";. "(" replaces
                                             // " = ", indexToStartTemplating lands just past the
                                             // opening quote, and ")" goes before the next ';',
                                             // giving child.Text("x");.
                                             jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Insert(operatorEndIndex, "(");
-                                            jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Remove(operatorEndIndex + 1, operatorString.Length);
-                                            indexToStartTemplating = i + 2 - operatorString.Length;
+                                            jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Remove(operatorEndIndex + 1, removedLength);
+                                            indexToStartTemplating = i + 2 - removedLength;
                                         }
                                         else
                                             jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Insert(operatorEndIndex, "()");
@@ -269,7 +271,7 @@ namespace WPFHelpers.Compilers
                         jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Remove(varKeysInitiatinIndex, sourceString.Length + (operatorString != "" ? 1 : 0));
                         string insertedString = TemplateChildrenWebNames[sourceString] + (operatorString == "" ? "" : "." + (addParentheses ? "get_" : "set_"));
                         jsCodeOperatorsTreatment = jsCodeOperatorsTreatment.Insert(varKeysInitiatinIndex, insertedString);
-                        varKeysInitiatinIndex = jsCodeOperatorsTreatment.IndexOf(sourceString, varKeysInitiatinIndex + Math.Max(1, insertedString.Length));
+                        varKeysInitiatinIndex = IndexOf(jsCodeOperatorsTreatment, sourceString, varKeysInitiatinIndex + Math.Max(1, insertedString.Length));
                     }
                 }
             }
