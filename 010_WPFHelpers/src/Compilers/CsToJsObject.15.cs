@@ -96,9 +96,10 @@ public partial class CsToJsObject : IDisposable
         {
             var flag = true;
             var num = array[i].IndexOf("++");
-            if (num < 0)
+            var decrement = array[i].IndexOf("--");
+            if (num < 0 || (decrement >= 0 && decrement < num))
             {
-                num = array[i].IndexOf("--");
+                num = decrement;
                 flag = false;
             }
             while (num >= 0)
@@ -113,8 +114,9 @@ public partial class CsToJsObject : IDisposable
                     }
                     name = name.Insert(0, c.ToString());
                 }
-                // Only dotted names are rewritten. The matching "this.set_X(this.get_X() + 1);"
-                // line gets every "this" replaced by the name's first segment.
+                // Only dotted names are rewritten. The first matching
+                // "this.set_X(this.get_X() + 1);" line gets every "this" replaced by the name up to
+                // its last dot.
                 if (name.Contains(".") && !name.EndsWith("\")]"))
                 {
                     var combined2 = "this.set_" + name.Split('.').Last() + "(this.get_" + name.Split('.').Last() + (flag ? "() + 1);" : "() - 1);");
@@ -122,16 +124,18 @@ public partial class CsToJsObject : IDisposable
                     {
                         if (expectedLines[k].Trim().Equals(combined2))
                         {
-                            expectedLines[k] = expectedLines[k].Replace("this", name.Split('.')[0]);
+                            expectedLines[k] = expectedLines[k].Replace("this", name.Substring(0, name.LastIndexOf('.')));
+                            break;
                         }
                     }
                 }
                 flag = true;
-                // Later hits on the same line are found only in the form "\")]++;" or "\")]--;".
-                var combined = array[i].IndexOf("\")]++;", num + 1);
-                if (combined < 0)
+                // Later hits on the same line are found as the next "++" or "--".
+                var combined = array[i].IndexOf("++", num + 2);
+                var nextDecrement = array[i].IndexOf("--", num + 2);
+                if (combined < 0 || (nextDecrement >= 0 && nextDecrement < combined))
                 {
-                    combined = array[i].IndexOf("\")]--;", num + 1);
+                    combined = nextDecrement;
                     flag = false;
                 }
                 num = combined;
@@ -181,21 +185,21 @@ public partial class CsToJsObject : IDisposable
         // stringToRemove goes into the pattern unescaped, so it is read as a regex. A match must
         // have an even number of double quotes before it and a space after it, which keeps
         // replacements outside double-quoted constants.
-        var regex = new Regex("(?<=^([^\"']|\"[^\"]*\")*\\b)" + stringToRemove.ToLower() + "(?= (\\s*))");
+        var regex = new Regex("(?<=^([^\"']|\"[^\"]*\")*\\b)" + stringToRemove + "(?= (\\s*))", RegexOptions.IgnoreCase);
         var matchCollection = regex.Matches(text.ToLower());
+        var searchStart = 0;
         while (matchCollection.Count > 0)
         {
             var match = matchCollection[0];
-            // The removed length drops backslashes because the pattern may escape characters; for
-            // example "\." removes one character.
-            text = text.Remove(match.Index, stringToRemove.Replace("\\", "").Length);
+            text = text.Remove(match.Index, match.Length);
             if (!string.IsNullOrEmpty(stringToReplace))
             {
                 text = text.Insert(match.Index, stringToReplace);
+                searchStart = match.Index + stringToReplace.Length;
             }
             // Matches are recomputed after every edit because each removal or insertion shifts
             // later indexes.
-            matchCollection = regex.Matches(text.ToLower());
+            matchCollection = regex.Matches(text.ToLower(), searchStart);
         }
         return text;
     }
