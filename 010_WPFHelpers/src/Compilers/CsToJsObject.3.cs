@@ -61,13 +61,13 @@ namespace WPFHelpers.Compilers
             int sizeWord = "new Date".Length;
             int sizeClassName = ".toString(".Length;
             int sizeClassNameWord = "FormatDate".Length;
+            string dateMarker = "new\u0001Date";
 
             char ch;
 
             // Each pass handles the first "new Date". Ones not followed by .toString are renamed
-            // to the "newDate" placeholder so IndexOf moves on, and are turned back after the
-            // loop.
-            while (retorno.IndexOf("new Date") > 0)
+            // to a placeholder so IndexOf moves on, and are turned back after the loop.
+            while (retorno.IndexOf("new Date") >= 0)
             {
                 int start = retorno.IndexOf("new Date");
                 int finaly = 0;
@@ -103,20 +103,25 @@ namespace WPFHelpers.Compilers
                     // new Date(2020, 1, 1).toString("dd") becomes FormatDate(2020, 1, 1, "dd").
                     // The offset finaly + 11 skips ").toString(", so the format and its closing
                     // parenthesis follow.
-                    retorno = retorno.Substring(0, start) + "FormatDate" + retorno.Substring(startMetodName, finaly - startMetodName) + ", " + retorno.Substring(finaly + sizeClassName + 1);
+                    string dateArguments = retorno.Substring(startMetodName, finaly - startMetodName);
+                    if (dateArguments.Trim() == "(")
+                    {
+                        dateArguments += dateMarker + "()";
+                    }
+                    retorno = retorno.Substring(0, start) + "FormatDate" + dateArguments + ", " + retorno.Substring(finaly + sizeClassName + 1);
                 }
                 else
                 {
-                    retorno = retorno.Substring(0, start) + "newDate" + retorno.Substring(start + sizeWord);
+                    retorno = retorno.Substring(0, start) + dateMarker + retorno.Substring(start + sizeWord);
                 }
             }
 
-            retorno = retorno.Replace("newDate", "new Date");
+            retorno = retorno.Replace(dateMarker, "new Date");
 
             // A further .toString(...) on a FormatDate call becomes one more argument the same
             // way. "FormaDate" is the placeholder that lets this loop advance, and it is restored
             // at the end.
-            while (retorno.IndexOf("FormatDate") > 0)
+            while (retorno.IndexOf("FormatDate") >= 0)
             {
                 int start = retorno.IndexOf("FormatDate");
                 int finaly = 0;
