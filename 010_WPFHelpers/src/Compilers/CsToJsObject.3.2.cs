@@ -210,6 +210,7 @@ namespace WPFHelpers.Compilers
                 {
                     if (position - startCompare - 1 <= 0 || jachar.ToString() == " ")
                     {
+                        isCorrectReponse = isCorrectReponse.TrimStart(' ');
                         break;
                     }
 
@@ -224,7 +225,7 @@ namespace WPFHelpers.Compilers
                         }
 
                         // A previous character from this list keeps the scan going. A space stops
-                        // it on the next step, and that space is kept in the result.
+                        // it on the next step, and that space is left out of the result.
                         bool isOperator = false;
                         switch (previousChar.ToString())
                         {
