@@ -18,13 +18,13 @@ public partial class CsToJsObject : IDisposable
         var code = codeToTreat;
 
         // Each pass rewrites the first literal and removes its "= [", so the loop ends. The
-        // content stops at the first "]", so "x = [1, 2]" becomes "x = new Array(1, 2)".
+        // content stops at the matching "]", so "x = [1, 2]" becomes "x = new Array(1, 2)".
         while (code.Contains("= ["))
         {
             var varStartListKey = "= [";
             var varEndListKey = "]";
             var iStartList = code.IndexOf(varStartListKey);
-            var iEndList = code.IndexOf(varEndListKey, iStartList);
+            var iEndList = IndexOfClosingBracket(code, iStartList + varStartListKey.Length);
             var listContent = code.Substring(iStartList + varStartListKey.Length, iEndList - iStartList - varStartListKey.Length);
 
             // Removals go from the back to the front so that iStartList stays valid for each later
@@ -77,13 +77,13 @@ public partial class CsToJsObject : IDisposable
                     {
                         // An owner ending in ")" takes the whole parenthesized group back to its
                         // matching "(", counting parentheses only outside quotes.
-                        for (var i = 1; index - i - 1 >= 0; i++)
+                        for (var i = 1; index - i >= 0; i++)
                         {
                             var currentChar = code[index - i];
 
                             ownerName = ownerName.Insert(0, currentChar.ToString());
 
-                            if (currentChar == '"' && code[index - i - 1] != '\\')
+                            if (currentChar == '"' && (index - i == 0 || code[index - i - 1] != '\\'))
                                 quotes++;
                             else if (currentChar == ')' && quotes % 2 == 0)
                                 depth++;
@@ -399,5 +399,20 @@ public partial class CsToJsObject : IDisposable
         }
 
         return code;
+    }
+
+    private static int IndexOfClosingBracket(string text, int start)
+    {
+        var depth = 1;
+
+        for (var i = start; i < text.Length; i++)
+        {
+            if (text[i] == '[')
+                depth++;
+            else if (text[i] == ']' && --depth == 0)
+                return i;
+        }
+
+        return -1;
     }
 }
