@@ -102,7 +102,7 @@ namespace WPFHelpers.Controls.Symbol_Library
 
                 // Dropping the last three digits roughly divides by 1000, e.g. "12345" gives
                 // "12KB". Shorter text shows bytes, e.g. "42" gives "42B".
-                if (sizeAsText.Length > 2)
+                if (sizeAsText.Length > 3)
                 {
                     return sizeAsText[..^3] + "KB";
                 }
@@ -111,7 +111,7 @@ namespace WPFHelpers.Controls.Symbol_Library
             set
             {
                 sizeAsText = value;
-                SetChanged("Text");
+                SetChanged("Length");
             }
         }
 
@@ -124,7 +124,7 @@ namespace WPFHelpers.Controls.Symbol_Library
             set
             {
                 title = value;
-                SetChanged("Text");
+                SetChanged("Title");
             }
         }
 
@@ -137,7 +137,7 @@ namespace WPFHelpers.Controls.Symbol_Library
                 Height = 90;
                 Width = 90;
                 {
-                    XmlReader reader = XmlReader.Create(p);
+                    using XmlReader reader = XmlReader.Create(p);
                     FrameworkElement page = (FrameworkElement)XamlReader.Load(reader);
 
                     Title = page.ToolTip.ToString();
@@ -147,9 +147,9 @@ namespace WPFHelpers.Controls.Symbol_Library
                     page.Arrange(new Rect(page.DesiredSize));
                     page.UpdateLayout();
                     // Pixel size comes from the element's own Width and Height. The DPI arguments
-                    // are Height - 5 and Width - 5, so 85 by 85 here.
+                    // are 96 by 96, matching device-independent units.
                     RenderTargetBitmap Bitmap = new RenderTargetBitmap((int)page!.Width, (int)page!.Height,
-                    Height - 5, Width - 5, PixelFormats.Pbgra32);
+                    96, 96, PixelFormats.Pbgra32);
                     Bitmap.Render(page);
                     sourceImage = Bitmap;
                     reader.Dispose();
