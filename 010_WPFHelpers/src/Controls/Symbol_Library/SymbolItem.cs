@@ -76,7 +76,7 @@ namespace WPFHelpers.Controls.Symbol_Library
             set
             {
                 _length = value;
-                SetChanged("Text");
+                SetChanged(nameof(Length));
             }
         }
 
@@ -86,7 +86,7 @@ namespace WPFHelpers.Controls.Symbol_Library
             set
             {
                 _title = value;
-                SetChanged("Text");
+                SetChanged(nameof(Title));
             }
         }
 
@@ -97,7 +97,7 @@ namespace WPFHelpers.Controls.Symbol_Library
                 Height = 90;
                 Width = 90;
 
-                XmlReader r = XmlReader.Create(fileName);
+                using XmlReader r = XmlReader.Create(fileName);
                 FrameworkElement fe = (FrameworkElement)XamlReader.Load(r);
                 Title = fe.ToolTip.ToString();
 
