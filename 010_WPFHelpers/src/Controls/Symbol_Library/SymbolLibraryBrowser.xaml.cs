@@ -106,6 +106,10 @@ public partial class SymbolLibraryBrowser : Window
     private void LoadSymbols(string directory)
     {
         string[] files = Directory.GetFiles(directory);
+        foreach (SymbolItem oldItem in this.symbols)
+        {
+            oldItem.Dispose();
+        }
         this.symbols.Clear();
         // Every category reuses the same collection, so GetDefaultView below returns the same view
         // each time, and an active search filter stays applied after switching categories.
