@@ -182,6 +182,10 @@ namespace WPFHelpers.Controls.Symbol_Library
             // Files are read before the list is cleared, so if reading throws, the previous
             // category's items stay visible.
             string[] files = Directory.GetFiles(catDir);
+            foreach (SymbolItem oldItem in this.colSymbols)
+            {
+                oldItem.Dispose();
+            }
             this.colSymbols.Clear();
             lbxSymbols.ItemsSource = colSymbols;
             var catDirName = Path.GetFileName(catDir);
@@ -205,7 +209,6 @@ namespace WPFHelpers.Controls.Symbol_Library
             foreach (SymbolItem item in itemsOrder)
             {
                 this.colSymbols.Add(item);
-                WPFHelper.DoEvents();
 
                 if (!string.IsNullOrEmpty(this.GotoSymbol))
                 {
@@ -213,10 +216,11 @@ namespace WPFHelpers.Controls.Symbol_Library
                     if (item.Path.Equals(this.GotoSymbol))
                     {
                         this.SelectFirstItem = item;   // we force selection of first document item
-                        break;
                     }
                 }
             }
+
+            WPFHelper.DoEvents();
         }
 
         /// <summary>
