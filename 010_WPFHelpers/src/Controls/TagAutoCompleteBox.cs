@@ -490,7 +490,7 @@ namespace WPFHelpers.Controls
                 {
                     if (UseTagInitiator)
                     {
-                        index = matches[0].Index;
+                        index = matches[i].Index;
                         // An initiator counts only at the start of the text, right after a
                         // delimiter, or right after '['. In "a@b" the '@' sits inside a word and
                         // null is returned.
@@ -783,7 +783,7 @@ namespace WPFHelpers.Controls
                             continue;
                         }
 
-                        tag = SimplifyIndexes(text.Substring(0, m.Index));
+                        tag = SimplifyIndexes(text.Substring(start, m.Index));
 
                         if (IsViewer)
                         {
@@ -971,7 +971,7 @@ namespace WPFHelpers.Controls
                 // Only the first occurrence of this exact index text is replaced, and searchStart
                 // then moves past the rewritten index.
                 result = new Regex(Regex.Escape(result.Substring(open, close - open + 1))).Replace(result, indexes, 1);
-                searchStart = open + indexes.Length + 1;
+                searchStart = open + indexes.Length;
             }
 
             return result;
