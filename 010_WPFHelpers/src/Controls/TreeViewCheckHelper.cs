@@ -90,6 +90,13 @@ namespace WPFHelpers.Controls {
             ((ExtendedTreeView)(tree)).SetPendingItemCount((pending - 1));
             foreach (object s in ((System.Collections.IEnumerable)(((System.Windows.Controls.ItemsControl)(parent)).Items))) {
                 t = (((System.Windows.Controls.ItemsControl)(parent)).ItemContainerGenerator.ContainerFromItem(s) as ExtendedTreeViewItem);
+                if ((t == null)) {
+                    ((ExtendedTreeView)(treeView)).SetPendingItemCount((((ExtendedTreeView)(treeView)).GetPendingItemCount() - 1));
+                    if ((((ExtendedTreeView)(treeView)).GetPendingItemCount() == 0)) {
+                        NotifyCheckedItemsChanged(treeView, checkedItems, uncheckedItems);
+                    }
+                    continue;
+                }
                 key = s;
                 if (useSelectedValuePath) {
                     // With a value path, the dictionary keys must be the evaluated values, not the
