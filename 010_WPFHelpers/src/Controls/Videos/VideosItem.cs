@@ -74,7 +74,8 @@ namespace WPFHelpers.Controls.Videos
             set
             {
                 title = value;
-                SetChanged("Text");
+                SetChanged("Title");
+                SetChanged("Details");
             }
         }
 
@@ -116,7 +117,8 @@ namespace WPFHelpers.Controls.Videos
         {
             BitmapImage bmp = new BitmapImage();
             bmp.BeginInit();
-            bmp.StreamSource = new FileStream(path, FileMode.Open, FileAccess.Read);
+            using FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+            bmp.StreamSource = stream;
             // OnLoad decodes the whole file during EndInit, which is what lets the stream be
             // disposed straight after.
             bmp.CacheOption = BitmapCacheOption.OnLoad;
