@@ -107,8 +107,8 @@ namespace WPFHelpers.Controls
                     if (!IsValidExtension(item))
                         continue;
 
-                    if (!IsActive)
-                        continue;
+                    if (videos == null)
+                        return;
 
                     VideosItem tmpItem = new VideosItem(item);
                     videos.Add(tmpItem);
@@ -360,7 +360,7 @@ namespace WPFHelpers.Controls
                     continue;
 
                 videos.Add(image);
-                lbxVideos.SelectedIndex = videos.IndexOf(image);
+                lbxVideos.SelectedItem = image;
 
                 // The sort is reapplied after each add so the new item takes its place in title
                 // order.
