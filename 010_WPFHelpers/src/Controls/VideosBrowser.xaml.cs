@@ -59,7 +59,7 @@ namespace WPFHelpers.Controls
                 {
                     if (!IsValidExtension(files[i])) continue;
 
-                    if (!IsActive)
+                    if (_items == null)
                     {
                         continue;
                     }
@@ -524,7 +524,7 @@ namespace WPFHelpers.Controls
 
                 // The new item is selected before sorting, so the selection follows the item into
                 // its sorted place.
-                lbxVideos.SelectedIndex = _items.IndexOf(newFile);
+                lbxVideos.SelectedItem = newFile;
 
                 lbxVideos.Items.SortDescriptions.Clear();
                 lbxVideos.Items.SortDescriptions.Add(new SortDescription("Title", ListSortDirection.Ascending));
