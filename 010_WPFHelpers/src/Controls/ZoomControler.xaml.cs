@@ -2,6 +2,7 @@ namespace WPFHelpers.Controls
 {
     using System;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
@@ -147,7 +148,7 @@ namespace WPFHelpers.Controls
             if (txt.Contains("%"))
                 txt = txt.Substring(0, txt.IndexOf('%'));
 
-            txt = txt.Replace('.', ',');
+            txt = txt.Replace('.', ',').Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             double value;
             if (double.TryParse(txt, out value))
@@ -167,7 +168,7 @@ namespace WPFHelpers.Controls
             if (txt.Contains("%"))
                 txt = txt.Substring(0, txt.IndexOf('%'));
 
-            txt = txt.Replace('.',',');
+            txt = txt.Replace('.',',').Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             double value;
             if(double.TryParse(txt, out value))
