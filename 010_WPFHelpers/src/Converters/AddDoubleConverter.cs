@@ -14,6 +14,6 @@ public class AddDoubleConverter : ValueConverter
             return System.Convert.ToDouble(value) + System.Convert.ToDouble(parameter);
         }
 
-        return 0;
+        return 0d;
     }
 }
