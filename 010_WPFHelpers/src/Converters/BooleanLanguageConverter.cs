@@ -25,7 +25,7 @@ public class BooleanLanguageConverter : IValueConverter
         if (value is not bool lValue)
         {
             // Non-bool input is shown as its own text.
-            return value!.ToString()!;
+            return value?.ToString() ?? string.Empty;
         }
 
         // ConvertBack matches against the same BooleanType_True text, so both directions depend on
