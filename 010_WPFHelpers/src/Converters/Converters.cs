@@ -209,7 +209,7 @@ namespace WPFHelpers.Converters
                 }
                 else
                 {
-                    strDecimals = long.Parse(strDecimals).ToString();
+                    strDecimals = long.Parse(strDecimals).ToString().PadLeft(strDecimals.Length, '0');
                 }
             }
 
