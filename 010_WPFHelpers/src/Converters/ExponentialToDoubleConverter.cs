@@ -77,7 +77,7 @@ namespace WPFHelpers.Converters
                 }
                 else
                 {
-                    decimals = long.Parse(decimals).ToString();
+                    decimals = long.Parse(decimals).ToString().PadLeft(decimals.Length, '0');
                 }
 
             }
