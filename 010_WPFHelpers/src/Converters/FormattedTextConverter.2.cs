@@ -34,6 +34,7 @@ namespace WPFHelpers.Converters
                 var line = lines[li];
                 var seq = new StringBuilder();
                 var current = new Span();
+                var root = current;
                 for (int i = 0; i < line.Length; i++)
                 {
                     char c = line[i];
@@ -109,7 +110,7 @@ namespace WPFHelpers.Converters
                 {
                     current.Inlines.Add(seq.ToString());
                 }
-                result.Add(current);
+                result.Add(root);
                 result.Add(new LineBreak());
             }
             return result.ToArray();
