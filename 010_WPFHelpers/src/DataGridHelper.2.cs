@@ -63,7 +63,7 @@ namespace WPFHelpers
                         dg.UpdateLayout();
                         // Scrolling to the column lets a virtualized cell be generated before the
                         // second attempt.
-                        dg.ScrollIntoView(rowContainer, dg.Columns[column]);
+                        dg.ScrollIntoView(rowContainer.Item, dg.Columns[column]);
                         cell = (DataGridCell)MockHelper.Mock.ContainerFromIndex(presenter.ItemContainerGenerator, column, true);
                     }
                     return cell;
