@@ -63,7 +63,7 @@ namespace WPFHelpers
                         dg.UpdateLayout();
                         // The container generator only produces cells that are realized, so
                         // scrolling to the cell comes before the second lookup.
-                        dg.ScrollIntoView(rowContainer, dg.Columns[column]);
+                        dg.ScrollIntoView(rowContainer.Item, dg.Columns[column]);
                         cell = (DataGridCell)Mock.ContainerFromIndex(presenter.ItemContainerGenerator, column, true);
                         return cell;
                     }
