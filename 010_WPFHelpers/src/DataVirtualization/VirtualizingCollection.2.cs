@@ -156,6 +156,12 @@ namespace WPFHelpers.DataVirtualization
       if (_collectionChanged == null)
         return;
 
+      if (e.Action == NotifyCollectionChangedAction.Reset)
+      {
+        _collectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        return;
+      }
+
       DataWrapper<T> newData = null;
       List<DataWrapper<T>> wrappedData = null;
 
@@ -500,7 +506,8 @@ namespace WPFHelpers.DataVirtualization
                     this._itemsProvider.UnloadPage(key * this.PageSize, pageItems);
 
                     int fetchedCount;
-                    this._itemsProvider.FetchRange(key * this.PageSize, pageItems.Count, out fetchedCount);
+                    IList<T> fetchedItems = this._itemsProvider.FetchRange(key * this.PageSize, pageItems.Count, out fetchedCount);
+                    PopulatePage(key, fetchedItems);
                 }
       }
     }
