@@ -113,9 +113,16 @@ namespace WPFHelpers.DataVirtualization
 
                     case NotifyCollectionChangedAction.Remove:
                         // The removed wrapper is read here, before UpdatePagesIndexes below takes
-                        // it out of its page. This read can load the page if it is not in the
-                        // table yet.
-                        wrapper = this[startIndex];
+                        // it out of its page. If the page is not in the table yet, the wrapper is
+                        // built from the removed item instead.
+                        if (_pageTable.ContainsKey(startIndex / PageSize))
+                        {
+                            wrapper = this[startIndex];
+                        }
+                        else
+                        {
+                            wrapper = new DataWrapper<T>(startIndex, (T)e.OldItems[0]);
+                        }
                         break;
                 }
             }
