@@ -207,13 +207,21 @@ namespace WPFHelpers.Dialogs
 
             // FileMode.Create overwrites an existing file; each enumeration is written as one
             // serialized line, the format Import reads back.
-            using (FileStream fileStream = new FileStream(op.FileName, FileMode.Create, FileAccess.Write))
+            try
             {
-                using (StreamWriter strWriter = new StreamWriter(fileStream))
+                using (FileStream fileStream = new FileStream(op.FileName, FileMode.Create, FileAccess.Write))
                 {
-                    foreach (var ae in listAlarmsEnumeration)
-                        strWriter.WriteLine(ae.Serialize());
+                    using (StreamWriter strWriter = new StreamWriter(fileStream))
+                    {
+                        foreach (var ae in listAlarmsEnumeration)
+                            strWriter.WriteLine(ae.Serialize());
+                    }
                 }
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                CustomMessageBox.Show(this, ex.Message,
+                            StringTable.Notification, MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
         }
