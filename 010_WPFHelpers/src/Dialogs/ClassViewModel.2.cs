@@ -148,7 +148,7 @@ namespace WPFHelpers.Dialogs
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Name == null ? 0 : Name.GetHashCode();
         }
 
         public override string ToString()
