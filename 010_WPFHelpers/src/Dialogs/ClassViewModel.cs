@@ -193,7 +193,7 @@ public class ClassViewModel : ViewModelBase
 
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return Name?.GetHashCode() ?? 0;
     }
 
     /// <summary>
