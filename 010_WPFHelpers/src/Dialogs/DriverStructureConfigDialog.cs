@@ -113,6 +113,10 @@ namespace WPFHelpers.Dialogs
             if (!checkName()) return;
 
             mDriverStructure.Name = tbName.Text;
+            foreach (DriverStructureItem item in mTmpDriverStructureItems)
+            {
+                item.UnregisterOnPropertyChanged(Item_OnPropertyChanged);
+            }
             mDriverStructure.Items = new List<DriverStructureItem>(mTmpDriverStructureItems);
             mDriverStructure.DataType = cbDataType.SelectedItem == null ? "" : cbDataType.SelectedItem.ToString();
 
@@ -145,10 +149,8 @@ namespace WPFHelpers.Dialogs
                     }
                     cbDataType.SelectionChanged += CbDataType_SelectionChanged;
 
-                    // Read again after the revert; items are rebuilt from whatever type is now
-                    // selected.
-                    selectedType = cbDataType.SelectedItem == null ? null : cbDataType.SelectedItem.ToString();
-                    if (string.IsNullOrEmpty(selectedType)) return;
+                    // The user declined, so the items are kept as they are.
+                    return;
                 }
             }
 
