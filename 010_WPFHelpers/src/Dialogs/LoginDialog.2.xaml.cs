@@ -132,7 +132,7 @@ public partial class LoginDialog : INotifyPropertyChanged
             {
                 Username = string.Concat(Username, "@", ProjectSettingsHandler.UsersDomain);
             }
-            else if (ProjectSettingsHandler.UsersDomain.ToLower().Trim().EndsWith(Username.Substring(Login.IndexOf('@') + 1).ToLower().Trim()))
+            else if (ProjectSettingsHandler.UsersDomain.ToLower().Trim().EndsWith(Username.Substring(Username.IndexOf('@') + 1).ToLower().Trim()))
             {
                 Username = string.Concat(Username.Substring(0, Username.IndexOf('@')).Trim(), "@", ProjectSettingsHandler.UsersDomain);
             }
@@ -296,7 +296,8 @@ public partial class LoginDialog : INotifyPropertyChanged
         {
             // Outside a domain this throws. The error is swallowed, and UsersDomain keeps its
             // earlier value.
-            string connectedDomain = new PrincipalContext(ContextType.Domain).ConnectedServer;
+            using PrincipalContext context = new PrincipalContext(ContextType.Domain);
+            string connectedDomain = context.ConnectedServer;
 
             // A null server name is stored as empty, so the string calls in the Accept handler get
             // a value.
