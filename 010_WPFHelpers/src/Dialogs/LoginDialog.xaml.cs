@@ -93,12 +93,14 @@ namespace WPFHelpers.Dialogs
         {
             try
             {
-                PrincipalContext context = new PrincipalContext(ContextType.Domain);
-                string domainName = context.ConnectedServer;
-                if (domainName == null)
-                    domainName = "";
+                using (PrincipalContext context = new PrincipalContext(ContextType.Domain))
+                {
+                    string domainName = context.ConnectedServer;
+                    if (domainName == null)
+                        domainName = "";
 
-                ProjectSettingsHandler.UsersDomain = domainName;
+                    ProjectSettingsHandler.UsersDomain = domainName;
+                }
             }
             catch
             {
