@@ -84,7 +84,7 @@ namespace WPFHelpers.Dialogs {
             string name = this.tbName.Text;
             string desc = "";
 
-            if (CheckforObjects(name)) {
+            if (!string.IsNullOrWhiteSpace(name) && CheckforObjects(name)) {
                 desc = string.Format(ConfigSuite.Internationalization.StringTable.Duplicate_Name, name);
             }
             else {
