@@ -45,8 +45,10 @@ public abstract class ProgressBarPopup
       _popup.Dispatcher.Invoke(() =>
       {
          if (_popup != null)
+         {
             _popup.Value++;
-         _popup.UpdateLayout();
+            _popup.UpdateLayout();
+         }
       });
       WPFHelper.DoEvents();
    }
@@ -58,9 +60,11 @@ public abstract class ProgressBarPopup
       _popup.Dispatcher.Invoke(() =>
       {
          if (_popup != null)
+         {
             _popup.Value += increment;
-         _popup.CurrentMessage = description ?? "";
-         _popup.UpdateLayout();
+            _popup.CurrentMessage = description ?? "";
+            _popup.UpdateLayout();
+         }
       });
       WPFHelper.DoEvents();
    }
@@ -72,9 +76,11 @@ public abstract class ProgressBarPopup
       _popup.Dispatcher.Invoke(() =>
       {
          if (_popup != null)
+         {
             _popup.Value = progress;
-         _popup.CurrentMessage = description ?? "";
-         _popup.UpdateLayout();
+            _popup.CurrentMessage = description ?? "";
+            _popup.UpdateLayout();
+         }
       });
       WPFHelper.DoEvents();
    }
@@ -85,8 +91,11 @@ public abstract class ProgressBarPopup
          return;
       _popup.Dispatcher.Invoke(() =>
       {
-         _popup.CurrentMessage = description ?? "";
-         _popup.UpdateLayout();
+         if (_popup != null)
+         {
+            _popup.CurrentMessage = description ?? "";
+            _popup.UpdateLayout();
+         }
       });
       WPFHelper.DoEvents();
    }
