@@ -100,7 +100,7 @@ namespace WPFHelpers.Dialogs
                 return;
             }
 
-            while (progressWindow == null)
+            while (progressWindow == null && progressThread?.IsAlive == true)
                 WPFHelper.DoEvents();
 
             // Takes a copy of the field so the Invoke target cannot become null between the check
@@ -109,10 +109,10 @@ namespace WPFHelpers.Dialogs
             if (dialog != null)
                 dialog.Dispatcher.Invoke(() =>
                 {
-                    progressWindow.Value = progress;
-                    progressWindow.UpdateLayout();
                     if (progressWindow == null)
                         return;
+                    progressWindow.Value = progress;
+                    progressWindow.UpdateLayout();
                     progressWindow.CurrentMessage = description ?? "";
                 });
         }
