@@ -66,11 +66,16 @@ namespace WPFHelpers.Dialogs
                 else if (value > pb.Maximum)
                 {
                     CurrentMessage = StringTable.RuntimeSplash_Finishing;
-                    // Blocks the calling thread for half a second before closing.
-                    System.Threading.Thread.Sleep(500);
-                    // Setting DialogResult requires the window to have been shown with ShowDialog.
-                    this.DialogResult = true;
-                    this.Close();
+                    // Waits half a second without blocking the calling thread before closing.
+                    var closeTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500) };
+                    closeTimer.Tick += (s, e) =>
+                    {
+                        closeTimer.Stop();
+                        // Setting DialogResult requires the window to have been shown with ShowDialog.
+                        this.DialogResult = true;
+                        this.Close();
+                    };
+                    closeTimer.Start();
                 }
             }
         }
