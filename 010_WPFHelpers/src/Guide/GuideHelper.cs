@@ -71,10 +71,12 @@ namespace WPFHelpers.Guide
 			processStartInfo.WindowStyle = ProcessWindowStyle.Minimized;
 			if (!string.IsNullOrWhiteSpace(html))
 				processStartInfo.Arguments = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}::/{1}", helpPath, html);
-			Process process = Process.Start(processStartInfo);
-			// Waits until the viewer is idle so its main window handle exists before moving it.
-			process.WaitForInputIdle();
-			HelpWindowUtils.MoveWindowEx(rect, process.MainWindowHandle);
+			using (Process process = Process.Start(processStartInfo))
+			{
+				// Waits until the viewer is idle so its main window handle exists before moving it.
+				process.WaitForInputIdle();
+				HelpWindowUtils.MoveWindowEx(rect, process.MainWindowHandle);
+			}
 		}
 
 		public static string GetWindowsFolder()
