@@ -27,6 +27,7 @@ namespace WPFHelpers.Handling {
 					if (usesCheckBoxes) {
 						extendedTreeViewItem.ShowCheckBoxSpace = true;
 					} else {
+						uncertainitems.Add(extendedTreeViewItem);
 						usesCheckBoxes = usesCheckBoxes || extendedTreeViewItem.ShowCheckBox;
 					}
 				}
@@ -92,6 +93,13 @@ namespace WPFHelpers.Handling {
 			extendedTreeView.SetPendingItemCount(extendedTreeView.GetPendingItemCount() - 1);
 			foreach (object childItem in container.Items) {
 				ExtendedTreeViewItem childExtendedTreeViewItem = container.ItemContainerGenerator.ContainerFromItem(childItem) as ExtendedTreeViewItem;
+				if (childExtendedTreeViewItem == null) {
+					extendedTreeView.SetPendingItemCount(extendedTreeView.GetPendingItemCount() - 1);
+					if (extendedTreeView.GetPendingItemCount() == 0) {
+						ApplyCheckedChanges(extendedTreeView, qualifiedItems, disqualifiedItems);
+					}
+					continue;
+				}
 				var value = childItem;
 				// With convertValue, items are matched by their SelectedValuePath value instead of
 				// the item itself.
