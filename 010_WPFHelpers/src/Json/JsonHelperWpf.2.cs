@@ -232,7 +232,7 @@ namespace WPFHelpers.Json
                     else if (component == "combobox")
                     {
                         string value = strValues.Length > i + 1 ? strValues[i + 1] : cItems[i].DefaultValue;
-                        List<string> itemsSource = cItems[i].Items  ;
+                        List<string> itemsSource = cItems[i].Items != null ? new List<string>(cItems[i].Items) : null;
                         if (itemsSource == null)
                         {
                             itemsSource = new List<string>();
@@ -251,6 +251,7 @@ namespace WPFHelpers.Json
                                     if (dependents.Contains(tagValue))
                                     {
                                         itemsSource.Add(key);
+                                        break;
                                     }
                                 }
                             }
@@ -290,6 +291,8 @@ namespace WPFHelpers.Json
                 }
                 catch
                 {
+                    grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(5) });
+                    row += 2;
                 }
             }
             return grid;
