@@ -23,7 +23,7 @@ namespace WPFHelpers.Json
 			{
 				watcher = new FileSystemWatcher
 				{
-					Path = Path.GetDirectoryName(jsonFilePath),
+					Path = Path.GetDirectoryName(Path.GetFullPath(jsonFilePath)),
 					Filter = Path.GetFileName(jsonFilePath),
 					NotifyFilter = NotifyFilters.LastWrite | NotifyFilters.Size,
 					EnableRaisingEvents = true
