@@ -66,7 +66,7 @@ namespace WPFHelpers.Json
                             if (outputParam == null) outputParam = header;
 
                             component = JsonHelper.getValueFromJValue(obj, "component");
-                            if (component != null) component = component != null ? component.ToLower() : "textbox";
+                            component = component != null ? component.ToLower() : "textbox";
 
                             bool bVariableItems = false;
                             variableItems = JsonHelper.getValueFromJValue(obj, "variableItems");
@@ -218,7 +218,7 @@ namespace WPFHelpers.Json
                             Grid.SetColumn(checkBox, 1); 
                             grid.Children.Add(checkBox);
 
-                            if (itemsDic.ContainsKey(configurationItems[idx].Label ?? configurationItems[idx].Name))
+                            if ((configurationItems[idx].Label ?? configurationItems[idx].Name) != null && itemsDic.ContainsKey(configurationItems[idx].Label ?? configurationItems[idx].Name))
                                 itemsDic[(configurationItems[idx].Label ?? configurationItems[idx].Name)] = isChecked.ToString();
 
                             break;
@@ -242,7 +242,10 @@ namespace WPFHelpers.Json
                                     foreach (var iValues in itemsDic.Values)
                                     {
                                         if (iKeys.Contains(iValues))
+                                        {
                                             comboItems.Add(key);
+                                            break;
+                                        }
                                     }
                                 }
                             }
@@ -267,7 +270,7 @@ namespace WPFHelpers.Json
 
                             // This records the shown value so that comboboxes built later can
                             // filter their dependent items against it.
-                            if (itemsDic.ContainsKey(configurationItems[idx].Label ?? configurationItems[idx].Name))
+                            if ((configurationItems[idx].Label ?? configurationItems[idx].Name) != null && itemsDic.ContainsKey(configurationItems[idx].Label ?? configurationItems[idx].Name))
                                 itemsDic[(configurationItems[idx].Label ?? configurationItems[idx].Name)] = sValue;
 
                             break;
@@ -287,7 +290,7 @@ namespace WPFHelpers.Json
                             Grid.SetColumn(textBox, 1);
                             grid.Children.Add(textBox);
 
-                            if (itemsDic.ContainsKey(configurationItems[idx].Label ?? configurationItems[idx].Name))
+                            if ((configurationItems[idx].Label ?? configurationItems[idx].Name) != null && itemsDic.ContainsKey(configurationItems[idx].Label ?? configurationItems[idx].Name))
                                 itemsDic[(configurationItems[idx].Label ?? configurationItems[idx].Name)] = properties.Length > (idx + 1) ? properties[idx + 1] : configurationItems[idx].DefaultValue;
 
                             break;
