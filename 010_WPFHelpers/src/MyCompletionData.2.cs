@@ -74,9 +74,9 @@ public void Complete(TextArea textArea, ISegment completionSegment, EventArgs in
             // Listeners get the whole document text, not just the inserted part.
             onCompleteMyCompletionDataEvent(textArea.Document.Text);
         }
-        catch
+        catch (Exception ex)
         {
-
+            System.Diagnostics.Trace.WriteLine(ex);
         }
     }
     public int CompareTo(object obj)
