@@ -159,14 +159,16 @@ namespace WPFHelpers
             msgHeight = textHeight + buttonHeight;
             // Right-aligns the buttons with the content. For example, msgWidth 300 and buttonWidth
             // 220 give X = 89.
-            msg.buttonPanel.Location = new System.Drawing.Point(msgWidth - buttonWidth + 9, msg.textPanel.Location.Y + msg.textPanel.Height);
+            msg.buttonPanel.Location = new System.Drawing.Point(Math.Max(0, msgWidth - buttonWidth + 9), msg.textPanel.Location.Y + msg.textPanel.Height);
             // The form's MinimumSize of 300x132 still applies, so small content never shrinks the
             // form below that.
             msg.Size = new System.Drawing.Size(msgWidth + 25, msgHeight + 47);
             // Blocks until Button_Click or the title bar closes the form, and only then is result
             // read.
             msg.ShowDialog();
-            return msg.result;
+            MessageResult dialogResult = msg.result;
+            msg.Dispose();
+            return dialogResult;
         }
 
 
