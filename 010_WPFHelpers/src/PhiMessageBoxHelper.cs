@@ -153,7 +153,7 @@ namespace WPFHelpers
             width = largBoutonHelpers + largHelpers;
             height = alturaHelpers + h2;
             // The strip's right edge lines up at width + 9, directly below the text panel.
-            PhiMessageDialogBox.buttonPanel.Location = new Point(width - w2 + 9, PhiMessageDialogBox.textPanel.Location.Y + PhiMessageDialogBox.textPanel.Height);
+            PhiMessageDialogBox.buttonPanel.Location = new Point(Math.Max(0, width - w2 + 9), PhiMessageDialogBox.textPanel.Location.Y + PhiMessageDialogBox.textPanel.Height);
 
             // The fixed additions give the frame room around the content. A 200x80 result asks for
             // 225x127, and MinimumSize then raises the height to 132.
@@ -161,7 +161,9 @@ namespace WPFHelpers
 
             // This blocks until a button handler or the title bar closes the form.
             PhiMessageDialogBox.ShowDialog();
-            return PhiMessageDialogBox.result;
+            var dialogResult = PhiMessageDialogBox.result;
+            PhiMessageDialogBox.Dispose();
+            return dialogResult;
         }
 
         private int GetTextTopMargin(List<Label> a)
@@ -178,7 +180,7 @@ namespace WPFHelpers
             var button = a as Button;
             // Any other button, or closing the window without a button, leaves result at its
             // default value, No.
-            if (button != null && button.Text.Equals("Sim"))
+            if (button != null && button.Text.Equals(Internationalization.StringTable.Yes))
                 result = MessageResult.Yes;
             Close();
         }
