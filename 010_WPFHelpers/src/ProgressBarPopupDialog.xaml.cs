@@ -4,6 +4,8 @@ using System.Threading;
 using System.Windows.Controls;
 using System.Windows;
 using System.Security.Policy;
+using System.Windows.Threading;
+using System;
 
 namespace WPFHelpers
 {
@@ -46,11 +48,16 @@ namespace WPFHelpers
                         {
                             //show finished
                             this.CurrentMessage = ConfigSuite.Internationalization.StringTable.RuntimeSplash_Finishing;
-                            Thread.Sleep(500);
-                            // WPF accepts DialogResult only on a window shown with ShowDialog;
-                            // otherwise this throws.
-                            this.DialogResult = true;
-                            this.Close();
+                            var closeTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500) };
+                            closeTimer.Tick += (s, e) =>
+                            {
+                                closeTimer.Stop();
+                                // WPF accepts DialogResult only on a window shown with ShowDialog;
+                                // otherwise this throws.
+                                this.DialogResult = true;
+                                this.Close();
+                            };
+                            closeTimer.Start();
                         }
                     }
                 }
