@@ -51,10 +51,12 @@ namespace WPFHelpers
             var gridView = new GridView();
             var column = new System.Windows.Controls.GridViewColumn();
             column.Header = "Property";
+            column.DisplayMemberBinding = new System.Windows.Data.Binding("[Property]");
             column.Width = 100;
             gridView.Columns.Add(column);
             column = new GridViewColumn();
             column.Header = "Value";
+            column.DisplayMemberBinding = new System.Windows.Data.Binding("[Type]");
             column.Width = 100;
             gridView.Columns.Add(column);
             var properties = type.GetProperties(BindingFlags.Instance | BindingFlags.Public);
