@@ -139,17 +139,25 @@ namespace SplashDialogs
                     _Value = value;
                     OnPropertyChanged("Value");
 
-                    // Reaching the top shows the finishing message, blocks the calling thread for
-                    // 500 ms, then closes with success. With a 0–100 range, Value = 100 closes the
+                    // Reaching the top shows the finishing message, waits 500 ms on a dispatcher
+                    // timer, then closes with success. With a 0–100 range, Value = 100 closes the
                     // dialog and 99.9 does not.
                     if (_Value >= this.pb.Maximum)
                     {
                         CurrentMessage = StringTable.RuntimeSplash_Finishing;
-                        System.Threading.Thread.Sleep(500);
-                        // Setting DialogResult throws unless the window was opened with
-                        // ShowDialog.
-                        this.DialogResult = true;
-                        Close();
+                        System.Windows.Threading.DispatcherTimer closeTimer = null;
+                        closeTimer = new System.Windows.Threading.DispatcherTimer(
+                            System.TimeSpan.FromMilliseconds(500),
+                            System.Windows.Threading.DispatcherPriority.Normal,
+                            (s, e) =>
+                            {
+                                closeTimer.Stop();
+                                // Setting DialogResult throws unless the window was opened with
+                                // ShowDialog.
+                                this.DialogResult = true;
+                                Close();
+                            },
+                            this.Dispatcher);
                     }
                 }
             }
