@@ -588,6 +588,11 @@ namespace WPFHelpers
                             else
                             {
                                 TagManager.GetUDTMembers((root as AbstractVector).Current.StringType);
+                                array = new List<ITypeString>();
+                                foreach (var item in ((root as AbstractVector).Current as TagManager).Tags)
+                                {
+                                    array.Add(item as ITypeString);
+                                }
 
                                 Paths.GetParcialPath((((root as AbstractVector).Current) as TagManager).Name);
 
@@ -666,7 +671,7 @@ namespace WPFHelpers
                     {
                         foreach (string item in ConfigSuite.Configuration.ConfigHelper.AutoCompleteScreenTags.Keys)
                         {
-                            if (item.StartsWith(tag2) || item.StartsWith(tag2.Substring(1)))
+                            if (item.StartsWith(tag2))
                             {
                                 CompletionData.Add(new MyCompletionData("#" + item));
                             }                            
