@@ -782,7 +782,7 @@ namespace WPFHelpers
                         #region Screen Tags - OBSOLETE TAG
                         foreach (var tag3 in ConfigHelper.AutoCompleteScreenTags.Keys)
                         {
-                            if (tag3.StartsWith(tagText) || tag3.StartsWith(tagText.Substring(1)))
+                            if (tag3.StartsWith(tagText))
                             {
                                 completionData.Add(new MyCompletionData("#" + tag3));
                             }
@@ -1102,6 +1102,9 @@ namespace WPFHelpers
         public static string GetExpressionBeingEdited(TextArea textArea, bool hasId = true)
         {
             // The position is the character just before the caret.
+            if (textArea.Caret.Offset == 0)
+                return null;
+
             return FindTag(textArea.Document.Text, hasId, textArea.Caret.Offset - 1);
         }
 
@@ -1145,7 +1148,7 @@ namespace WPFHelpers
             if (OPERATORS.Contains(current))
                 return null;
 
-            if (!IsOutsideString(line))
+            if (!IsOutsideString(line.Substring(0, position + 2)))
                 return null;
 
             bool afterDot = current == '.';
