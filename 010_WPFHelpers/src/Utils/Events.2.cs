@@ -122,9 +122,8 @@ public partial class Events
                 SetAnchorColorsEvent += handler;
                 return;
             }
-            // The current multicast event is passed as the handler, so matching uses the method of
-            // its last delegate.
-            UnregisterSetAnchorColorsEvent(SetAnchorColorsEvent, doc, false);
+            // The handler stored for this document is passed, so matching uses its own method.
+            UnregisterSetAnchorColorsEvent(SetAnchorColorsDic[doc], doc, false);
             SetAnchorColorsDic[doc] = handler;
         }
         SetAnchorColorsEvent += handler;
@@ -166,7 +165,7 @@ public partial class Events
                 SetAnchorValueEvent += handler;
                 return;
             }
-            UnregisterSetAnchorValueEvent(SetAnchorValueEvent, doc, false);
+            UnregisterSetAnchorValueEvent(SetAnchorValueDic[doc], doc, false);
             SetAnchorValueDic[doc] = handler;
         }
         SetAnchorValueEvent += handler;
@@ -212,7 +211,7 @@ public partial class Events
                 AnchorItemEvent += handler;
                 return;
             }
-            UnregisterAnchorItemEvent(AnchorItemEvent, doc, false);
+            UnregisterAnchorItemEvent(SetAnchorItemDic[doc], doc, false);
             SetAnchorItemDic[doc] = handler;
         }
         AnchorItemEvent += handler;
@@ -258,7 +257,7 @@ public partial class Events
                 RemoveItemEvent += handler;
                 return;
             }
-            UnregisterRemoveItemEvent(RemoveItemEvent, doc, false);
+            UnregisterRemoveItemEvent(SetAnchorRemoveDic[doc], doc, false);
             SetAnchorRemoveDic[doc] = handler;
         }
         RemoveItemEvent += handler;
@@ -332,8 +331,8 @@ public partial class Events
     public static Assembly currentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
     {
         Assembly assembly = null;
-        // path keeps this value when the assembly comes from the loaded-assembly branch, so the
-        // reload at the end uses this path in that case.
+        // path is cleared when the assembly comes from the loaded-assembly branch, so no reload
+        // happens at the end in that case.
         string path = Path.Combine(Kernel.Helpers.Paths.FunctionLibraryPath, "SmartView.CustomLogic.UserFunction.dll");
         if (args.Name.Contains("SmartView.CustomLogic.UserFunction"))
         {
@@ -344,10 +343,17 @@ public partial class Events
                     // The whole file is read into a buffer sized from the stream length, so the
                     // assembly is loaded from memory rather than from a file path.
                     Stream stream = new Kernel.AppClient.RStream(path, (Kernel.Clients.FileServiceClients)null, false);
-                    byte[] buffer = new byte[stream.Length];
-                    stream.Read(buffer, 0, (int)stream.Length);
-                    stream.Close();
-                    stream.Dispose();
+                    byte[] buffer;
+                    try
+                    {
+                        buffer = new byte[stream.Length];
+                        ReadFully(stream, buffer);
+                    }
+                    finally
+                    {
+                        stream.Close();
+                        stream.Dispose();
+                    }
                     assembly = Assembly.Load(buffer);
                 }
                 else
@@ -359,6 +365,7 @@ public partial class Events
         else if (LogicalHelper.IsAssemblyLoaded(args.Name))
         {
             assembly = LogicalHelper.GetLoadedAssembly(args.Name);
+            path = string.Empty;
         }
         else if (!args.Name.StartsWith("System.Net.Sockets.resources"))
         {
@@ -367,14 +374,14 @@ public partial class Events
             var array = args.Name.Split(',');
             if (array.Length != 0)
             {
-                path = Path.Combine(Kernel.Helpers.Paths.NetControlPath, array[0]);
+                path = Path.Combine(Kernel.Helpers.Paths.NetControlPath, array[0] + ".dll");
                 if (Kernel.Helpers.Paths.Exists(path))
                 {
                     if (ConfigSuite.RuntimeConfiguration.Program.IsRemote)
                     {
                         Stream stream = new Kernel.AppClient.RStream(path, (Kernel.Clients.FileServiceClients)null, false);
                         byte[] buffer = new byte[stream.Length];
-                        stream.Read(buffer, 0, (int)stream.Length);
+                        ReadFully(stream, buffer);
                         stream.Close();
                         stream.Dispose();
                         assembly = Assembly.Load(buffer);
@@ -403,8 +410,8 @@ public partial class Events
             }
         }
         // Assemblies with no public static method carrying UserFunctionAttribute are returned as
-        // loaded. Otherwise they are loaded again from the path, and null is returned when that
-        // path is not on the local disk, even though an assembly was already loaded.
+        // loaded. Otherwise they are loaded again from the path when it is on the local disk, and
+        // the assembly already loaded is returned when it is not.
         if (!hasAttributedMethod)
         {
             return assembly;
@@ -413,6 +420,19 @@ public partial class Events
         {
             return Assembly.LoadFrom(path);
         }
-        return null;
+        return assembly;
+    }
+    private static void ReadFully(Stream stream, byte[] buffer)
+    {
+        int offset = 0;
+        while (offset < buffer.Length)
+        {
+            int read = stream.Read(buffer, offset, buffer.Length - offset);
+            if (read <= 0)
+            {
+                throw new EndOfStreamException();
+            }
+            offset += read;
+        }
     }
 }
