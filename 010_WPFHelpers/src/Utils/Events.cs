@@ -258,7 +258,7 @@ namespace WPFHelpers.Utils
             {
                 if (SetAnchorColorsDic[doc] != null)
                 {
-                    UnregisterSetAnchorColorsEvent(_setAnchorColorsEvent, doc, false);
+                    UnregisterSetAnchorColorsEvent(handler, doc, false);
                 }
                 SetAnchorColorsDic[doc] = handler;
                 SetAnchorColorsEvent += handler;
@@ -343,7 +343,7 @@ namespace WPFHelpers.Utils
             {
                 if (SetAnchorValueDic[doc] != null)
                 {
-                    UnregisterSetAnchorValueEvent(_setAnchorValueEvent, doc, false);
+                    UnregisterSetAnchorValueEvent(handler, doc, false);
                 }
                 SetAnchorValueDic[doc] = handler;
                 SetAnchorValueEvent += handler;
@@ -427,7 +427,7 @@ namespace WPFHelpers.Utils
             {
                 if (SetAnchorItemDic[doc] != null)
                 {
-                    UnregisterAnchorItemEvent(_anchorItemEvent, doc, false);
+                    UnregisterAnchorItemEvent(handler, doc, false);
                 }
                 SetAnchorItemDic[doc] = handler;
                 AnchorItemEvent += handler;
@@ -511,7 +511,7 @@ namespace WPFHelpers.Utils
             {
                 if (SetAnchorRemoveDic[doc] != null)
                 {
-                    UnregisterRemoveItemEvent(_removedItemEvent, doc, false);
+                    UnregisterRemoveItemEvent(handler, doc, false);
                 }
                 SetAnchorRemoveDic[doc] = handler;
                 RemoveItemEvent += handler;
@@ -675,16 +675,17 @@ namespace WPFHelpers.Utils
                 // Reuses the instance already in memory so that a second copy of the same types is
                 // not loaded.
                 res = LogicalHelper.GetLoadedAssembly(args.Name);
+                currentPath = res != null ? res.Location : string.Empty;
             }
             else if (args.Name.StartsWith("System.Net.Sockets.resources") == false)
             {
                 // The first comma-separated part is the simple name. For example, "Foo,
                 // Culture=neutral, PublicKeyToken=null" gives "Foo", which is joined to the
-                // control folder as it stands.
+                // control folder with a .dll extension.
                 string[] dllName = args.Name.Split(',');
                 if (dllName.Length > 0)
                 {
-                    currentPath = System.IO.Path.Combine(Paths.NetControlPath, dllName[0]);
+                    currentPath = System.IO.Path.Combine(Paths.NetControlPath, dllName[0] + ".dll");
                     if (Paths.Exists(currentPath))
                     {
                         if (ConfigSuite.RuntimeConfiguration.Program.IsRemote)
