@@ -11,6 +11,9 @@ namespace WPFHelpers.Utils;
 
 public class FileHelper
 {
+    [DllImport("user32.dll")]
+    private static extern bool DestroyIcon(IntPtr hIcon);
+
     public static void CreateShortcut(string projectPath, string projectName)
     {
         IWshShortcut val = null;
@@ -63,8 +66,20 @@ public class FileHelper
                     }
 
                     using (var fileStream = File.OpenWrite(text5))
+                    using (var image = (Bitmap)Image.FromFile(text4))
                     {
-                        Icon.FromHandle(((Bitmap)Image.FromFile(text4)).GetHicon()).Save(fileStream);
+                        var hIcon = image.GetHicon();
+                        try
+                        {
+                            using (var icon = Icon.FromHandle(hIcon))
+                            {
+                                icon.Save(fileStream);
+                            }
+                        }
+                        finally
+                        {
+                            DestroyIcon(hIcon);
+                        }
                     }
 
                     if (File.Exists(text5))
