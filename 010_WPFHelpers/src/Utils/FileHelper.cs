@@ -4,11 +4,15 @@ using ConfigSuite.ProjectSettings;
 using Kernel.Helpers;
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Controls;
 namespace WPFHelpers.Utils
 {
 	public class FileHelper
 	{
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		public static void CreateShortcut(string projectPath, string projectName)
 		{
 			try
@@ -67,7 +71,21 @@ namespace WPFHelpers.Utils
 							}
 							using (FileStream stream = File.OpenWrite(IconPath2))
 							{
-								System.Drawing.Icon.FromHandle(((System.Drawing.Bitmap)System.Drawing.Image.FromFile(IconPath)).GetHicon()).Save(stream);
+								using (System.Drawing.Bitmap source = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(IconPath))
+								{
+									IntPtr hIcon = source.GetHicon();
+									try
+									{
+										using (System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(hIcon))
+										{
+											icon.Save(stream);
+										}
+									}
+									finally
+									{
+										DestroyIcon(hIcon);
+									}
+								}
 							}
 							if (File.Exists(IconPath2))
 							{
