@@ -104,7 +104,18 @@ public abstract class ObjectProducer {
         var hasWrapper = callback != null;
         // Suspended only while writing; the original gets its callbacks back right after.
         callback?.SuspendDeserializationCallback();
-        Serializer.Serialize(ms, obj);
+        try {
+            Serializer.Serialize(ms, obj);
+        }
+        catch {
+            callback?.ResumeDeserializationCallback();
+            foreach (var t in lst) {
+                t.Restore(obj, null);
+            }
+
+            throw;
+        }
+
         callback?.ResumeDeserializationCallback();
 
         ms.Position = 0;
@@ -339,7 +350,7 @@ public abstract class ObjectProducer {
         public static List<SpecialField> Collect(object source) {
             var result = new List<SpecialField>();
             var sourceType = source.GetType();
-            var store = new Dictionary<object, bool>();
+            var store = new Dictionary<object, bool>(ReferenceEqualityComparer.Instance);
             // The root is marked first, so a field pointing back to source is kept by reference.
             store.Add(source, true);
             foreach (var subField in getSubFields(sourceType)) {
@@ -363,8 +374,11 @@ public abstract class ObjectProducer {
             object originValue;
             object targetValue;
 
-            // A null in the copy means there is nothing under it to restore.
-            if (target == null) return;
+            // A null in the copy leaves only the original to restore.
+            if (target == null) {
+                RestoreSource(source);
+                return;
+            }
 
             if (IsSpecialType) {
                 targetValue = Value;
@@ -373,7 +387,7 @@ public abstract class ObjectProducer {
                 // Also writes the value back to source, undoing the null set during Collect.
                 FieldObject.SetValue(source, Value);
             }
-            else if (IsFixedType) {
+            else if (IsFixedType && Value != null) {
                 originValue = Value;
                 // A new collection of the same runtime type, so it needs a parameterless
                 // constructor; types that are neither IList nor IDictionary are shared as is.
@@ -419,7 +433,6 @@ public abstract class ObjectProducer {
             }
 
             if (!IsCloneCallback) return;
-            if (targetValue == null) return;
 
             var cbFrom = originValue as ICloneSerializeCallback;
             var cbTo = targetValue as ICloneSerializeCallback;
@@ -428,12 +441,34 @@ public abstract class ObjectProducer {
                 cbFrom.OnDeserialized();
             }
 
+            if (targetValue == null) return;
             if (cbTo == null) return;
             // When the copy holds the same instance as the original, its callbacks have already
             // been resumed above.
             if (cbFrom == cbTo) return;
             cbTo.ResumeDeserializationCallback();
             cbTo.OnDeserialized();
+        }
+
+        private void RestoreSource(object source) {
+            if (source == null) return;
+            object originValue;
+            if (Value != null && (IsSpecialType || IsFixedType)) {
+                FieldObject.SetValue(source, Value);
+                originValue = Value;
+            }
+            else if (Index >= 0) originValue = ((IList)source)[Index];
+            else if (Key != null) originValue = ((IDictionary)source)[Key];
+            else originValue = FieldObject.GetValue(source);
+
+            foreach (var child in Children) {
+                child.RestoreSource(originValue);
+            }
+
+            if (IsCloneCallback && originValue is ICloneSerializeCallback cb) {
+                cb.ResumeDeserializationCallback();
+                cb.OnDeserialized();
+            }
         }
     }
 }
