@@ -105,16 +105,39 @@ public abstract class ObjectProducer
         using MemoryStream stream = new();
         ICloneSerializeCallback callback = obj as ICloneSerializeCallback;
         bool suspend = callback != null;
+        T clone = null;
+        bool deserialized = false;
 
-        // The root's callback is paused only while it is written. It is resumed on the original
-        // straight after, and on the clone only after every fixup has been restored.
-        if (suspend) callback.SuspendDeserializationCallback();
-        ProtoBuf.Serializer.Serialize(stream, obj);
-        if (suspend) callback.ResumeDeserializationCallback();
+        try
+        {
+            // The root's callback is paused only while it is written. It is resumed on the original
+            // straight after, and on the clone only after every fixup has been restored.
+            if (suspend) callback.SuspendDeserializationCallback();
+            try
+            {
+                ProtoBuf.Serializer.Serialize(stream, obj);
+            }
+            finally
+            {
+                if (suspend) callback.ResumeDeserializationCallback();
+            }
 
-        // Rewinds the stream so the read starts at the first written byte.
-        stream.Position = 0L;
-        T clone = ProtoBuf.Serializer.Deserialize<T>(stream);
+            // Rewinds the stream so the read starts at the first written byte.
+            stream.Position = 0L;
+            clone = ProtoBuf.Serializer.Deserialize<T>(stream);
+            deserialized = true;
+        }
+        finally
+        {
+            if (!deserialized)
+            {
+                foreach (ReferenceFixup fixup in fixups)
+                {
+                    fixup.Restore(obj, null);
+                }
+            }
+        }
+
         foreach (ReferenceFixup fixup in fixups)
         {
             fixup.Restore(obj, clone);
@@ -413,20 +436,15 @@ public abstract class ObjectProducer
 
         public void Restore(object original, object clone)
         {
-            // A null clone means the parent value was absent in the clone, so nothing below it can
-            // be restored.
-            if (clone == null)
-            {
-                return;
-            }
-
+            // A null clone means the parent value was absent in the clone, so only the original is
+            // restored below it.
             object originalValue = null;
             object cloneValue = null;
             if (IsByRef)
             {
                 cloneValue = Value;
                 originalValue = Value;
-                Field.SetValue(clone, Value);
+                if (clone != null) Field.SetValue(clone, Value);
                 Field.SetValue(original, Value);
             }
             else if (IsItemsByRef)
@@ -434,7 +452,7 @@ public abstract class ObjectProducer
                 originalValue = Value;
                 // For a list of 3 items the clone gets a new list whose 3 entries are the same
                 // instances as the original's. Other enumerables share the container itself.
-                cloneValue = ObjectProducer.CreateInstance(originalValue.GetType());
+                cloneValue = clone == null ? null : ObjectProducer.CreateInstance(originalValue.GetType());
                 if (cloneValue is IList cloneList)
                 {
                     foreach (object item in (IList)originalValue)
@@ -454,24 +472,24 @@ public abstract class ObjectProducer
                     cloneValue = originalValue;
                 }
 
-                Field.SetValue(clone, cloneValue);
+                if (clone != null) Field.SetValue(clone, cloneValue);
                 Field.SetValue(original, originalValue);
             }
             else if (Index >= 0)
             {
                 IList originalList = original as IList, cloneList = clone as IList;
                 originalValue = originalList[Index];
-                cloneValue = cloneList[Index];
+                cloneValue = cloneList?[Index];
             }
             else if (Key != null)
             {
                 IDictionary originalDictionary = original as IDictionary, cloneDictionary = clone as IDictionary;
                 originalValue = originalDictionary[Key];
-                cloneValue = cloneDictionary[Key];
+                cloneValue = cloneDictionary?[Key];
             }
             else
             {
-                cloneValue = Field.GetValue(clone);
+                cloneValue = clone == null ? null : Field.GetValue(clone);
                 originalValue = Field.GetValue(original);
             }
 
@@ -483,7 +501,7 @@ public abstract class ObjectProducer
                 }
             }
 
-            if (!HasCallback || cloneValue == null)
+            if (!HasCallback)
             {
                 return;
             }
