@@ -53,7 +53,7 @@ namespace WPFHelpers.Utils
             if (action == NotifyCollectionChangedAction.Reset)
                 CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(action));
             else if (action != NotifyCollectionChangedAction.Remove)
-                CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(action, item, item == null ? -1 : this.Count));
+                CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(action, item, item == null ? -1 : this.Count - 1));
             else
                 CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(action, item, item == null ? -1 : 0));
             OnPropertyChanged(nameof(Count));
