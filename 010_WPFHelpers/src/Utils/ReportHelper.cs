@@ -15,9 +15,9 @@ namespace WPFHelpers.Utils
 
         public const int WM_USER = 0x0400;
         /// <summary>
-        /// WM_USER + 32, that is 0x0400 + 0x20 = 0x0420.
+        /// WM_USER + 72, that is 0x0400 + 0x48 = 0x0448.
         /// </summary>
-        public const int EM_SETTARGETDEVICE = WM_USER + 32;
+        public const int EM_SETTARGETDEVICE = WM_USER + 72;
         public const int WU_LOGPIXELSX = 88;
         public const int PHYSICALOFFSETX = 112;
 
