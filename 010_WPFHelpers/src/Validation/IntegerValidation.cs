@@ -31,7 +31,7 @@ namespace WPFHelpers.Validation
         {
             int result = 0;
             // "3.5" and "2147483648" both fail here.
-            if (Int32.TryParse(value.ToString(), out result))
+            if (value != null && Int32.TryParse(value.ToString(), out result))
                 return new ValidationResult(true, null);
             return new ValidationResult(false, String.Format(StringTable.IntegerValidationRules_InvalidInteger, fieldName));
         }
