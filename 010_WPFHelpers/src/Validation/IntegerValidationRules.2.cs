@@ -63,8 +63,8 @@ namespace WPFHelpers.Validation
         {
             int number;
 
-            // A null value is reported as an invalid integer only when IsMinMaxValue is set.
-            if (_isMinMaxValue)
+            // A null value is reported as an invalid integer.
+            if (_isMinMaxValue || value == null)
             {
                 if (value == null)
                     return new ValidationResult(false, string.Format(ConfigSuite.Internationalization.StringTable.IntegerValidationRules_InvalidInteger, _campName));
