@@ -69,7 +69,7 @@ namespace WPFHelpers.Validation
             }
             else
             {
-                if (!Int32.TryParse(value.ToString(), out result))
+                if (value == null || !Int32.TryParse(value.ToString(), out result))
                     return new ValidationResult(false, String.Format(StringTable.IntegerValidationRules_InvalidInteger, fieldName));
                 if (result > this.maxValue || result < this.minValue)
                     return new ValidationResult(false, String.Format(StringTable.ValidationRules_ValidInterval, fieldName, minValue, maxValue));
