@@ -46,6 +46,9 @@ namespace WPFHelpers
         [DllImport("user32.dll")]
         public static extern uint MapVirtualKey(uint uCode, MapType uMapType);
 
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Converts object to a byte array
         /// </summary>
@@ -57,7 +60,16 @@ namespace WPFHelpers
             // again by ConvertByteArrayToObject.
             string tmp = Path.GetTempFileName();
             FileStream fs = new FileStream(tmp, FileMode.Create);
-            System.Windows.Markup.XamlWriter.Save(obj, fs);
+            try
+            {
+                System.Windows.Markup.XamlWriter.Save(obj, fs);
+            }
+            catch
+            {
+                fs.Close();
+                File.Delete(tmp);
+                throw;
+            }
             fs.Close();
             fs.Dispose();
             fs = null;
@@ -348,9 +360,18 @@ namespace WPFHelpers
         public static BitmapSource GetScreen(System.Windows.Forms.Control wb)
         {
             System.Drawing.Bitmap bmp = new Bitmap(wb.ClientRectangle.Width, wb.ClientRectangle.Height);
-            wb.DrawToBitmap(bmp, wb.Bounds);
+            wb.DrawToBitmap(bmp, wb.ClientRectangle);
 
-            BitmapSource source = Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = bmp.GetHbitmap();
+            BitmapSource source;
+            try
+            {
+                source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
             // Frozen so the image can be used from threads other than the one that made it.
             source.Freeze();
             bmp.Dispose();
@@ -574,10 +595,11 @@ namespace WPFHelpers
         /// </summary>
         public static void OpenView(string path)
         {
-            if (openNewView == null)
+            OpenNewViewHandler handler = openNewView;
+            if (handler == null)
                 return;
 
-            openNewView(path);
+            handler(path);
         }
 
         /// <summary>
