@@ -76,6 +76,9 @@ namespace WPFHelpers
         [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
         public static extern uint MapVirtualKey(uint uCode, MapType uMapType);
 
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public static byte[] ConvertObjectToByteArray(object obj)
         {
             if (obj == null)
@@ -83,7 +86,16 @@ namespace WPFHelpers
 
             string filePath = Path.GetTempFileName();
             FileStream fs = new FileStream(filePath, FileMode.Create);
-            System.Windows.Markup.XamlWriter.Save(obj, fs);
+            try
+            {
+                System.Windows.Markup.XamlWriter.Save(obj, fs);
+            }
+            catch
+            {
+                fs.Dispose();
+                System.IO.File.Delete(filePath);
+                throw;
+            }
             fs.Close();
             fs.Dispose();
             fs = null;
@@ -209,7 +221,7 @@ namespace WPFHelpers
             if (cell != null)
                 return cell;
 
-            grid.ScrollIntoView(row, grid.Columns[columnIndex]);
+            grid.ScrollIntoView(row.Item, grid.Columns[columnIndex]);
 
             cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(columnIndex);
 
@@ -362,13 +374,22 @@ namespace WPFHelpers
         public static System.Windows.Media.Imaging.BitmapSource GetScreen(Control wb)
         {
             Bitmap screenshot = new Bitmap(wb.ClientRectangle.Width, wb.ClientRectangle.Height);
-            wb.DrawToBitmap(screenshot, wb.Bounds);
+            wb.DrawToBitmap(screenshot, wb.ClientRectangle);
 
-            var src = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                  screenshot.GetHbitmap(),
-                  IntPtr.Zero,
-                  Int32Rect.Empty,
-                  BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = screenshot.GetHbitmap();
+            BitmapSource src;
+            try
+            {
+                src = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+                      hBitmap,
+                      IntPtr.Zero,
+                      Int32Rect.Empty,
+                      BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
             src.Freeze();
             screenshot.Dispose();
             screenshot = null;
@@ -390,9 +411,13 @@ namespace WPFHelpers
                     string[] subkeyNames = key.GetSubKeyNames();
                     for (int i = 0; i < subkeyNames.Length; i++)
                     {
-                        if (subkeyNames[i].Equals(displayName, StringComparison.CurrentCultureIgnoreCase))
+                        using (RegistryKey subkey = key.OpenSubKey(subkeyNames[i]))
                         {
-                            return true;
+                            if (subkeyNames[i].Equals(displayName, StringComparison.CurrentCultureIgnoreCase)
+                                || string.Equals(subkey?.GetValue("DisplayName") as string, displayName, StringComparison.CurrentCultureIgnoreCase))
+                            {
+                                return true;
+                            }
                         }
                     }
                 }
