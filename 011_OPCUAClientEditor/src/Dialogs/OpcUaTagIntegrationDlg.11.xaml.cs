@@ -313,11 +313,11 @@ namespace OPCUAClientEditor.Dialogs
             {
                 // Nested types are saved first, so the member's Type below takes the nested type's
                 // final, possibly renamed name before this type is checked and saved.
-                if (member.GetOwner() != null && !SaveDataType(member.GetOwner(), savedTypes))
+                if (member?.GetOwner() != null && !SaveDataType(member.GetOwner(), savedTypes))
                 {
                     return false;
                 }
-                if (member.GetOwner() != null)
+                if (member?.GetOwner() != null)
                 {
                     member.Type = member.GetOwner().Name;
                 }
