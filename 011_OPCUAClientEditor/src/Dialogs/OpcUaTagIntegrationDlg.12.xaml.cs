@@ -21,7 +21,7 @@ namespace OPCUAClientEditor.Dialogs
             // If either side has no definition, one entry is recorded and the walk stops at this
             // level.
             if (k?.GetTags() == null || o?.GetTags() == null) {
-                t.Add(e + "missing-definition");
+                t.Add(e + " missing-definition");
                 return;
             }
             foreach (BrowseNode2 v in o.GetTags().Where(DelegateCache.Instance.HasItemName)) {
