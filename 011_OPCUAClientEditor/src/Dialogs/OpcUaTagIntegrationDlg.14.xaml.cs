@@ -41,7 +41,7 @@ namespace OPCUAClientEditor.Dialogs
 		private string DescribeItem(BrowseNode2 e)
 		{
 			var k = e.GetOwner() == null ? string.Empty : "{" + BuildChildSignature(e.GetOwner()) + "}";
-			var v = e.GetOwner() == null ? ResolveTagName(e.Type) : "STRUCT";
+			var v = e.GetOwner() == null ? ResolveTypeName(e.Type) : "STRUCT";
 			return SanitizeTagName2(e.Name) + ":" + v + ":" + e.GetPriority() + ":" + e.GetCycle() + ":" + e.GetScale() + ":" + e.GetOffset() + k;
 		}
 		private string BuildStructSignature(StructDefinition e)
