@@ -38,7 +38,7 @@ namespace OPCUAClientEditor.Dialogs
             {
                 WriteLog("duplicateEnsure " + row, true);
             }
-            foreach (var warning in state.GetWarnings().OrderByDescending(p => ParseIndex(p)).Take(20))
+            foreach (var warning in state.GetWarnings().OrderByDescending(p => ParseCount(p)).Take(20))
             {
                 WriteLog("largeBranch " + warning, true);
             }
