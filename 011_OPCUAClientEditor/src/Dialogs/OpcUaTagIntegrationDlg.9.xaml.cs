@@ -21,8 +21,8 @@ namespace OPCUAClientEditor.Dialogs
             CommitGridEdits(this.dgStructItems);
         }
 
-        // Put the given prefix in front of every tag name (and struct instance
-        // name) that does not already start with it, on the tabs in scope.
+        // Remove the given prefix from every tag name (and struct instance
+        // name) that starts with it, on the tabs in scope.
         private void ApplyPrefixRemoval(object sender, RoutedEventArgs e)
         {
             var prefix = this.tbRemoveFromName.Text;
@@ -35,13 +35,13 @@ namespace OPCUAClientEditor.Dialogs
                 {
                     if (string.IsNullOrEmpty(item.TagName))
                         continue;
-                    // The check is ordinal and case-sensitive, so running again does not stack the
-                    // prefix. With prefix "L1_", "Pump" becomes "L1_Pump" and "L1_Pump" stays.
-                    if (item.TagName.StartsWith(prefix, StringComparison.Ordinal))
+                    // The check is ordinal and case-sensitive. With prefix "L1_", "L1_Pump"
+                    // becomes "Pump" and "Pump" stays.
+                    if (!item.TagName.StartsWith(prefix, StringComparison.Ordinal))
                         continue;
                     // Go through RenameTagItem so array elements keep their parent link. Struct
                     // rows have none.
-                    RenameTagItem(item, prefix + item.TagName);
+                    RenameTagItem(item, item.TagName.Substring(prefix.Length));
                 }
             }
 
@@ -51,9 +51,9 @@ namespace OPCUAClientEditor.Dialogs
                 {
                     if (string.IsNullOrEmpty(row.InstanceTagName))
                         continue;
-                    if (row.InstanceTagName.StartsWith(prefix, StringComparison.Ordinal))
+                    if (!row.InstanceTagName.StartsWith(prefix, StringComparison.Ordinal))
                         continue;
-                    row.InstanceTagName = prefix + row.InstanceTagName;
+                    row.InstanceTagName = row.InstanceTagName.Substring(prefix.Length);
                 }
             }
 
