@@ -1064,7 +1064,10 @@ namespace OPCUAClientEditor
                 m_SecurityPolicy = json["SecurityPolicy"]?.ToString();
                 bool.TryParse(json["IsAnonymous"]?.ToString(), out m_IsAnonymous);
                 m_Username = json["Username"]?.ToString();
-                m_Password = json["Password"]?.ToString();
+                if (json.ContainsKey("Password"))
+                {
+                    m_Password = json["Password"]?.ToString();
+                }
                 m_ServerName = json["ServerName"]?.ToString();
                 int.TryParse(json["ReadType"]?.ToString(), out m_ReadType);
 
@@ -1076,7 +1079,7 @@ namespace OPCUAClientEditor
 
                 int arrayBrowseMode;
                 // Falls back to 1 when the entry is absent or is not an integer.
-                if (int.TryParse(json["_arrayBrowseMode"]?.ToString(), out arrayBrowseMode))
+                if (int.TryParse(json["ArrayBrowseMode"]?.ToString(), out arrayBrowseMode))
                 {
                     m_ArrayBrowseMode = arrayBrowseMode;
                 }
@@ -1845,6 +1848,13 @@ namespace OPCUAClientEditor
         {
             // A new compiler is created on each build, with only the Enable expression as its
             // unit.
+            if (m_DllCompiler != null)
+            {
+                // The Enable expression is reused by the new compiler, so it is taken out before
+                // the old compiler disposes its units.
+                m_DllCompiler.Units.Remove(m_EnableLogic);
+                ((IDisposable)m_DllCompiler).Dispose();
+            }
             m_DllCompiler = m_LogicalFactory.CreateCompiler(true);
             m_DllCompiler.GenerateDll = true;
 
