@@ -111,8 +111,7 @@ namespace OPCUAClientEditor
         private void SaveGridHandler()
         {
             MenuCommand("Save");
-            Document.Save();
-            if (this.Parent is Grid && ((this.Parent as Grid).Parent as OPCUADock) != null)
+            if (!m_OPCUADocument.SaveCancel && this.Parent is Grid && ((this.Parent as Grid).Parent as OPCUADock) != null)
                 ((this.Parent as Grid).Parent as OPCUADock).OnSaved();
         }
 
