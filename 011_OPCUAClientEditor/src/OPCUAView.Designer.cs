@@ -150,8 +150,9 @@ namespace OPCUAClientEditor
                     }
                 }
             }
-            catch
+            catch (System.Exception exception)
             {
+                System.Windows.MessageBox.Show(string.Concat("Could not create tag folders: ", exception.Message), "OPC UA Tag Integration", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
             }
         }
     }
