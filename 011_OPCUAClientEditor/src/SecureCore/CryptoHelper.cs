@@ -486,7 +486,7 @@ namespace SecureCore
 							iLGenerator.Emit(OpCodes.Ldarg_3);
 							break;
 						default:
-							iLGenerator.Emit(OpCodes.Ldarg_S, i);
+							iLGenerator.Emit(OpCodes.Ldarg_S, (byte)i);
 							break;
 						}
 					}
@@ -495,7 +495,7 @@ namespace SecureCore
 					iLGenerator.Emit(OpCodes.Tailcall);
 					iLGenerator.Emit(isVirtual ? OpCodes.Callvirt : OpCodes.Call, methodInfo);
 					iLGenerator.Emit(OpCodes.Ret);
-					fieldInfo.SetValue(null, dynamicMethod.CreateDelegate(type));
+					fieldInfo.SetValue(null, dynamicMethod.CreateDelegate(fieldInfo.FieldType));
 				}
 			}
 			catch (Exception ex)
