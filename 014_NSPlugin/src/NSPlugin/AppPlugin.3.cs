@@ -170,6 +170,7 @@ namespace NSPlugin
         {
             int i = 0;
             Dictionary<string, string> dic = new Dictionary<string, string>();
+            List<int> positions = new List<int>();
             foreach (string clientTagId in FullItemId)
             {
                 string tagName = clientTagId;
@@ -185,11 +186,16 @@ namespace NSPlugin
                 if (!dic.ContainsKey(tagName))
                 {
                     dic.Add(tagName, clientTagId);
+                    positions.Add(i);
                 }
                 tagName = null;
                 i++;
             }
-            return ProcessTags(dic, ref lErrors);
+            int start = lErrors.Count;
+            bool result = ProcessTags(dic, ref lErrors);
+            for (int e = start; e < lErrors.Count; e++)
+                lErrors[e] = positions[lErrors[e]];
+            return result;
         }
 
         private bool ProcessTags(Dictionary<string, string> dic, ref List<int> lErrors)
@@ -210,9 +216,8 @@ namespace NSPlugin
                         TagKey keyval = new TagKey(tagName, TagPropertyKey.VALUE);
                         TagKey keytype = new TagKey(tagName, scadaAccessType);
                         // i follows the enumeration order of dic.Keys, and that index is written
-                        // to lErrors. ProcessMultipleTags drops duplicate names, so after a
-                        // duplicate the indexes no longer line up with the caller's FullItemId
-                        // positions.
+                        // to lErrors. ProcessMultipleTags drops duplicate names and maps these
+                        // indexes back to the caller's FullItemId positions.
                         if (!dicKeys.ContainsKey(keyval) || !dicKeys.ContainsKey(keytype))
                         {
                             keyval = null;
@@ -333,20 +338,23 @@ namespace NSPlugin
                 ITagProperty valProp = (ITagProperty)p[1];
                 // Only the first item for a tag creates an engine subscription with event Id 1.
                 // Later items only add their handle to the list that ProcessEvent fans out to. The
-                // dictionary is shared by thread pool work items and has no lock.
-                if (!_subscribedHandle.ContainsKey(valProp.Tag as TagKey))
+                // dictionary is shared by thread pool work items and is used under a lock.
+                lock (_subscribedHandle)
                 {
-                    ITagEvent ev = _engine.CreateEvent(EngEventType.Tag, TagEventType.UA) as ITagEvent;
-                    ev.Id = 1;
-                    ev.Tag = valProp.Tag;
-                    ev.Handler = this;
-                    ev.Info = null;
-                    valProp.Subscribe(ev, (bool)p[2], false);
-                    _subscribedHandle.Add(valProp.Tag as TagKey, new List<int>() { (int)p[3] });
-                }
-                else
-                {
-                    _subscribedHandle[valProp.Tag as TagKey].Add((int)p[3]);
+                    if (!_subscribedHandle.ContainsKey(valProp.Tag as TagKey))
+                    {
+                        ITagEvent ev = _engine.CreateEvent(EngEventType.Tag, TagEventType.UA) as ITagEvent;
+                        ev.Id = 1;
+                        ev.Tag = valProp.Tag;
+                        ev.Handler = this;
+                        ev.Info = null;
+                        valProp.Subscribe(ev, (bool)p[2], false);
+                        _subscribedHandle.Add(valProp.Tag as TagKey, new List<int>() { (int)p[3] });
+                    }
+                    else
+                    {
+                        _subscribedHandle[valProp.Tag as TagKey].Add((int)p[3]);
+                    }
                 }
             }
             catch { }
@@ -434,30 +442,27 @@ namespace NSPlugin
                     string _Valueitem = tagName_ + ".Value";
                     string _Qualityitem = tagName_ + ".Quality";
                     string _Timestampitem = tagName_ + ".Timestamp";
-                    propValue.Add(_Valueitem, values[i].Value);
                     // Name sizes are counted as two bytes per character. For example,
                     // "TANK1.Value" is 11 characters, which gives 22 bytes, plus whatever
                     // GetObjectSize reports for the value.
                     byteSize = _Valueitem.Length * 2;
                     byteSize += ServiceHelpers.GetObjectSize(values[i].Value);
                     if (values[i].QualitySpecified)
-                    {
-                        propValue.Add(_Qualityitem, values[i].Quality);
                         byteSize += _Qualityitem.Length * 2 + 2;
-                    }
                     if (values[i].TimestampSpecified)
-                    {
-                        propValue.Add(_Timestampitem, values[i].Timestamp);
                         byteSize += _Timestampitem.Length * 2 + ServiceHelpers.GetObjectSize(values[i].Timestamp);
-                    }
-                    // The item's entries were already added to propValue before this check, so the
-                    // item that triggers the break goes out in the current batch and is added
-                    // again on the next pass. An item whose own estimate is 1,500,000 bytes or
-                    // more keeps i unchanged on every pass, so the outer loop never ends.
-                    if ((length + byteSize) >= 1500000)
+                    // The item is sized before its entries are added to propValue, so the item
+                    // that triggers the break goes out only in the next batch. An item that is
+                    // alone in its batch is always sent, whatever its estimate.
+                    if (length > 0 && (length + byteSize) >= 1500000)
                     {
                         break;
                     }
+                    propValue.Add(_Valueitem, values[i].Value);
+                    if (values[i].QualitySpecified)
+                        propValue.Add(_Qualityitem, values[i].Quality);
+                    if (values[i].TimestampSpecified)
+                        propValue.Add(_Timestampitem, values[i].Timestamp);
                     length += byteSize;
                     i++;
                 }
@@ -539,10 +544,9 @@ namespace NSPlugin
                                    if (dynVectorSize == null)
                                        return;
                                    // This selects configured items whose name part after the first
-                                   // '.' starts with the vector name and contains '['. An item
-                                   // name with no '.' makes Split(...)[1] throw, and the catch
-                                   // below then abandons the whole resize handling.
-                                   List<ItemData> lDynamyElements = Config.Items.Cast<ItemData>().Where((data) => data.name.Split('.')[1].ToUpper().StartsWith(dynamicVectorName) && data.name.Split('.')[1].ToUpper().Contains("[")).ToList();
+                                   // '.' starts with the vector name and contains '['. Item
+                                   // names with no '.' are left out.
+                                   List<ItemData> lDynamyElements = Config.Items.Cast<ItemData>().Where((data) => data.name.Contains('.') && data.name.Split('.')[1].ToUpper().StartsWith(dynamicVectorName) && data.name.Split('.')[1].ToUpper().Contains("[")).ToList();
                                    foreach (ItemData data in lDynamyElements)
                                    {
                                        int iIndex = -1;
@@ -562,6 +566,11 @@ namespace NSPlugin
                                    // Old member subscriptions are cleared before the members that
                                    // still exist are read and subscribed again below.
                                    ViewerTagManager.ClearTagMembersSubscription(dynamicVectorName);
+                                   lock (_subscribedHandle)
+                                   {
+                                       foreach (ItemData data in lDynamyElements)
+                                           _subscribedHandle.Remove(new TagKey(TagKey.FormatTagName(data.name.Substring(data.name.IndexOf('.') + 1)), TagPropertyKey.VALUE));
+                                   }
 
                                    string[] members = ViewerTagManager.GetTagValues(dynamicVectorName, "");
                                    if (members.Length != 0)
@@ -574,10 +583,10 @@ namespace NSPlugin
                                                tagName = TagKey.FormatTagName(tagName);
                                                List<byte> _tmpPropList = new List<byte> { TagPropertyKey.VALUE, TagPropertyKey.TIMESTAMP, TagPropertyKey.QUALITY };
                                                Dictionary<int, ITagProperty> dicKeys = ViewerTagManager.GetTagProperties(tagName, _tmpPropList);
-                                               // A member with no properties returns from the whole
-                                               // callback, so the remaining elements in the list
-                                               // are not refreshed.
-                                               if (dicKeys.Count == 0) { return; }
+                                               // A member with no properties is skipped, and the
+                                               // remaining elements in the list are still
+                                               // refreshed.
+                                               if (dicKeys.Count == 0) { continue; }
                                                ITagProperty tagVal = dicKeys[0];
                                                // Timestamp and quality are read at keys 3 and 4.
                                                // Here they are assumed to be the dictionary indexes
@@ -615,8 +624,14 @@ namespace NSPlugin
                     }
                     // One tag can back several client item handles, so each subscribed handle gets
                     // the same value, quality and time.
-                    if (_subscribedHandle.ContainsKey(tagName))
-                        foreach (int i in _subscribedHandle[tagName])
+                    List<int> handles = null;
+                    lock (_subscribedHandle)
+                    {
+                        if (_subscribedHandle.ContainsKey(tagName))
+                            handles = new List<int>(_subscribedHandle[tagName]);
+                    }
+                    if (handles != null)
+                        foreach (int i in handles)
                             SetItemValue(i, tagVal.Value, Convert.ToInt16(tagTQ.Value), tagTs.ValueDateTime);
                 }
             }
@@ -755,9 +770,9 @@ namespace NSPlugin
                 {
                     foreach (String s in ViewerTagManager.GetManagers()) //Search all directories to be shown
                     {
-                        // This is a substring match, not a prefix match, so a manager that
-                        // contains the branch text anywhere is treated as a child.
-                        if (s.Contains(branch) && s.Contains('/') && branch.Length < s.Length)
+                        // Only managers that start with the branch followed by '/' are treated
+                        // as children.
+                        if (s.StartsWith(branch + "/") && s.Contains('/') && branch.Length < s.Length)
                         {
                             int iIndex = s.Substring(branch.Length + 1).IndexOf('/');
                             String dir = "";
@@ -811,6 +826,9 @@ namespace NSPlugin
             // skipped until that id is matched, and then the filter is cleared.
             string filter = continuationPoint;
             continuationPoint = string.Empty;
+            // A maximum of zero means no limit.
+            if (maxElements == 0)
+                maxElements = int.MaxValue;
 
             if (string.IsNullOrEmpty(branch)) // We don't have a branch
             {
