@@ -145,6 +145,7 @@ namespace NSPlugin
         bool CheckValidityOfMultipleTagProperties(string[] FullItemIds, ref List<int> lstSucceded)
         {
             Dictionary<string, string> tagNames = new Dictionary<string, string>();
+            List<string> positionNames = new List<string>();
             for (int i = 0; i < FullItemIds.Length; i++)
             {
                 string FullItemId = FullItemIds[i];
@@ -154,12 +155,24 @@ namespace NSPlugin
                     itemName = FullItemId.Substring(FullItemId.IndexOf('.') + 1);
                 }
                 itemName = ServiceCommonTypes.Tags.TagKey.FormatTagName(itemName);
+                positionNames.Add(itemName);
                 if (!tagNames.ContainsKey(itemName))
                 {
                     tagNames.Add(itemName, FullItemId);
                 }
             }
-            return CheckValidityOfTagProperties(tagNames, ref lstSucceded);
+            List<string> keys = tagNames.Keys.ToList();
+            bool result = CheckValidityOfTagProperties(tagNames, ref lstSucceded);
+            List<string> rejected = lstSucceded.Select(n => keys[n]).ToList();
+            lstSucceded.Clear();
+            for (int i = 0; i < positionNames.Count; i++)
+            {
+                if (rejected.Contains(positionNames[i]))
+                {
+                    lstSucceded.Add(i);
+                }
+            }
+            return result;
         }
 
         /// <summary>
@@ -352,19 +365,22 @@ namespace NSPlugin
                 object[] args = state as object[];
                 ITagProperty tagProperty = (ITagProperty)args[1];
                 ServiceCommonTypes.Tags.TagKey key = tagProperty.Tag as ServiceCommonTypes.Tags.TagKey;
-                if (Tags2handleMap.ContainsKey(key))
+                lock (Tags2handleMap)
                 {
-                    Tags2handleMap[key].Add((int)args[3]);
-                }
-                else
-                {
-                    ITagEvent tagEvent = this.m_ScanPlugin.CreateEvent(EngEventType.ENG_TAG, TagEventType.SCAN_RATE) as ITagEvent;
-                    tagEvent.Id = 1;
-                    tagEvent.Tag = tagProperty.Tag;
-                    tagEvent.Handler = this;
-                    tagEvent.Info = null;
-                    tagProperty.Subscribe(tagEvent, (bool)args[2], false);
-                    Tags2handleMap.Add(key, new List<int> { (int)args[3] });
+                    if (Tags2handleMap.ContainsKey(key))
+                    {
+                        Tags2handleMap[key].Add((int)args[3]);
+                    }
+                    else
+                    {
+                        ITagEvent tagEvent = this.m_ScanPlugin.CreateEvent(EngEventType.ENG_TAG, TagEventType.SCAN_RATE) as ITagEvent;
+                        tagEvent.Id = 1;
+                        tagEvent.Tag = tagProperty.Tag;
+                        tagEvent.Handler = this;
+                        tagEvent.Info = null;
+                        tagProperty.Subscribe(tagEvent, (bool)args[2], false);
+                        Tags2handleMap.Add(key, new List<int> { (int)args[3] });
+                    }
                 }
             }
             catch
@@ -490,9 +506,13 @@ namespace NSPlugin
                         num2 += (str2.Length * 2) + ServiceHelpers.GetObjectSize(values[i].Timestamp);
                     }
                     // Once this item would bring the batch to MaxMessageSize, the current batch is
-                    // sent. The next batch resumes at this same i, because i is not advanced here.
-                    if (num + num2 >= MaxMessageSize)
+                    // sent without it, unless it is the only item. The next batch resumes at this
+                    // same i, because i is not advanced here.
+                    if (num + num2 >= MaxMessageSize && num > 0)
                     {
+                        _additionalProperties.Remove(strValue);
+                        _additionalProperties.Remove(str);
+                        _additionalProperties.Remove(str2);
                         break;
                     }
                     num += num2;
@@ -631,9 +651,16 @@ namespace NSPlugin
                     return;
                 }
 
-                if (Tags2handleMap.ContainsKey(myTag))
+                List<int> handles = null;
+                lock (Tags2handleMap)
                 {
-                    var handles = Tags2handleMap[myTag];
+                    if (Tags2handleMap.ContainsKey(myTag))
+                    {
+                        handles = Tags2handleMap[myTag].ToList();
+                    }
+                }
+                if (handles != null)
+                {
                     foreach (var handle in handles)
                     {
                         // Convert.ToInt16 throws for qualities outside Int16, which the catch
@@ -680,6 +707,13 @@ namespace NSPlugin
                 // Member subscriptions are cleared here; the loop below queues them again through
                 // AddTagsIfNotPresent.
                 ViewerTagManager.ClearTagMembersSubscription(namePrefix);
+                lock (Tags2handleMap)
+                {
+                    foreach (ServiceCommonTypes.Tags.TagKey memberKey in Tags2handleMap.Keys.Where(k => k.Name.ToUpper().StartsWith(namePrefix) && k.Name.Contains("[")).ToList())
+                    {
+                        Tags2handleMap.Remove(memberKey);
+                    }
+                }
                 string[] tagValues = ViewerTagManager.GetTagValues(namePrefix, "");
                 if (tagValues.Length == 0)
                 {
@@ -704,7 +738,7 @@ namespace NSPlugin
                     Dictionary<int, ITagProperty> tagProperties = ViewerTagManager.GetTagProperties(tagName, properties);
                     if (tagProperties.Count == 0)
                     {
-                        return;
+                        continue;
                     }
                     ITagProperty valueProp = tagProperties[0];
                     ITagProperty timestampProp = tagProperties[TimestampPropertyId];
@@ -754,7 +788,8 @@ namespace NSPlugin
                         }
                         if (currBranch != "" && !isRootClient)
                         {
-                            currBranch = currBranch + "." + Position;
+                            int dot = currBranch.LastIndexOf('.');
+                            currBranch = dot != -1 ? currBranch.Substring(0, dot) : "";
                         }
                         return VarEnumerations.S_OK;
                     }
@@ -896,7 +931,7 @@ namespace NSPlugin
             for (int i = 0; i < array2.Length; i++)
             {
                 string text = array2[i];
-                if (!text.Contains(currentBranch) || !text.Contains('/') || currentBranch.Length >= text.Length)
+                if (!text.StartsWith(currentBranch + "/") || !text.Contains('/') || currentBranch.Length >= text.Length)
                 {
                     continue;
                 }
@@ -963,6 +998,10 @@ namespace NSPlugin
             numNodes = 0;
             string previousPoint = continuationPoint;
             continuationPoint = string.Empty;
+            if (maxElements == 0)
+            {
+                maxElements = int.MaxValue;
+            }
 
             if (string.IsNullOrEmpty(branch))
             {
@@ -987,8 +1026,7 @@ namespace NSPlugin
                     }
                 }
                 // nodes holds at most maxElements entries; filtered names can leave trailing
-                // nulls, so numNodes is the count filled. With maxElements 0, the first matching
-                // name becomes the continuation point.
+                // nulls, so numNodes is the count filled. A maxElements of 0 means no limit.
                 nodes = new BrowseNodeInfo[Math.Min(maxElements, m_Directories.Count)];
                 foreach (string name in m_Directories)
                 {
