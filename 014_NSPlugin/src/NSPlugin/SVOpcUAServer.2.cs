@@ -92,7 +92,10 @@ namespace NSPlugin
                               ConfigSuite.Internationalization.StringTable.OpcUaServer_FailureStopped;
                 string sError = e.Message;
 
-                string.Format(sFailureStopped, sError);
+                RuntimeLogger.Log(
+                          LogLevel.MessageSeverity.Error,
+                          RuntimeSource.OPCUA_SERVER,
+                          string.Format(sFailureStopped, sError));
             }
         }
     }
