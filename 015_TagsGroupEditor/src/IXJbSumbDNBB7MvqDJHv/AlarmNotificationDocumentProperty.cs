@@ -64,6 +64,7 @@ namespace TagsGroupEditor
 
                     temp.UnregisterOnPropertyChanged(OnPropertyChanged);
                     temp.UnregisterOnPropertyChanging(OnPropertyChanging);
+                    temp.UnregisterCheckAliasEvent(checkAlias);
                 }
             }
 
@@ -76,6 +77,7 @@ namespace TagsGroupEditor
 
                     temp.RegisterOnPropertyChanged (OnPropertyChanged);
                     temp.RegisterOnPropertyChanging(OnPropertyChanging);
+                    temp.RegisterCheckAliasEvent(checkAlias);
                 }
             }
 
