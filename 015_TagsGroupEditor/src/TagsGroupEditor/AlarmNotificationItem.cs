@@ -490,8 +490,9 @@ namespace TagsGroupEditor
 
             // The alias returns to the choices only when its type matches the mode currently
             // shown.
-            if (IsEmail == true && item.NotificationType == 0 ||
-                IsEmail == false && item.NotificationType == 1)
+            if ((IsEmail == true && item.NotificationType == 0 ||
+                IsEmail == false && item.NotificationType == 1) &&
+                !ComboboxItems.Contains(itemToRemove.Alias))
                 ComboboxItems.Add(itemToRemove.Alias);
 
             if (ComboboxIndex == -1)
