@@ -89,6 +89,7 @@ namespace TagsGroupEditor.Dialogs
                 return;
             if (data.Count() <= 0)
                 return;
+            _completionWindow?.Close();
             _completionWindow = new CompletionWindow(textArea);
             _completionWindow.Width = 250;
             _completionWindow.MaxWidth = 500;
@@ -137,6 +138,8 @@ namespace TagsGroupEditor.Dialogs
         /// </summary>
         void _completionWindow_Closed(object sender, EventArgs e)
         {
+            if (sender != _completionWindow)
+                return;
             _completionWindow = null;
             lastCaretOffset = 0;
         }
