@@ -217,7 +217,8 @@ namespace TagsGroupEditor.DockableWindows
             {
                 if (disposing)
                     Dispose();
-                base.Dispose(disposing);
+                else
+                    base.Dispose(disposing);
                 _isDisposed = true;
             }
         }
