@@ -48,7 +48,8 @@ namespace TagsGroupEditor
                     return;
 
                 // FileMode.Create replaces an existing file of the same name.
-                StreamWriter file = new StreamWriter(new FileStream(dialog.FileName, FileMode.Create, FileAccess.Write));
+                using (StreamWriter file = new StreamWriter(new FileStream(dialog.FileName, FileMode.Create, FileAccess.Write)))
+                {
 
                 file.WriteLine("Quamelin Smartview version" + delimiter + ConfigSuite.Configuration.Version.PhiSuiteVersion);
                 file.WriteLine("Tag Name");
@@ -97,6 +98,7 @@ namespace TagsGroupEditor
                 }
 
                 file.Close();
+                }
             }
             catch (Exception ex)
             {
