@@ -41,13 +41,16 @@ namespace TagsGroupEditor
                     // Every change until EndCompoundDo becomes one undo step.
                     this.undoHistory.BeginCompoundDo();
 
-                    var reader = new StreamReader(new FileStream(dialog.FileName, FileMode.Open, FileAccess.Read));
-                    var line = reader.ReadLine();
+                    StreamReader reader = null;
                     var isImported = false;
                     var section = 0;
                     var versionMessage = string.Empty;
                     var isTagSection = false;
                     var isAlarmSection = false;
+                    try
+                    {
+                    reader = new StreamReader(new FileStream(dialog.FileName, FileMode.Open, FileAccess.Read));
+                    var line = reader.ReadLine();
 
                     while (line != null)
                     {
@@ -172,8 +175,12 @@ namespace TagsGroupEditor
                         line = reader.ReadLine();
                     }
 
-                    reader.Close();
-                    this.undoHistory.EndCompoundDo();
+                    }
+                    finally
+                    {
+                        reader?.Close();
+                        this.undoHistory.EndCompoundDo();
+                    }
 
                     if (isImported)
                     {
