@@ -607,8 +607,8 @@ namespace TagsGroupEditor.Util
                     }
 
                     // Check for duplicated notification alias.
-                    var duplicatedNotification = doc.AlarmNotification.AlarmNotificationItems.Find(alarmNotification => alarmNotification.Alias == alias);
-                    if (duplicatedNotification != null && duplicatedNotification != notification)
+                    var duplicatedNotification = doc.AlarmNotification.AlarmNotificationItems.Find(alarmNotification => alarmNotification.Alias == newAlias);
+                    if (duplicatedNotification != null && doc.AlarmNotification.AlarmNotificationItems.IndexOf(duplicatedNotification) != index)
                     {
                         error = string.Format(ConfigSuite.Internationalization.StringTable.SVTags_DuplicatedNotification, "SVTags.CreateNotification", newAlias);
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Info, Kernel.Messages.RuntimeSource.Tags, error);
@@ -616,6 +616,7 @@ namespace TagsGroupEditor.Util
                     }
                     // The key is removed so the reflection loop below does not treat "Alias" as a
                     // property to set.
+                    notification.Alias = newAlias;
                     properties.Remove("Alias");
                 }
                 // Existing WhatsApp recipients are dropped first, so the value replaces the list
