@@ -61,7 +61,7 @@ namespace LanguageEditor
 			}
 
 			//Languages don't exist
-			if (System.IO.Directory.GetFiles(path, this.Extention).GetLength(0) == 0)
+			if (System.IO.Directory.GetFiles(path, "*." + this.Extention).GetLength(0) == 0)
 			{
 				path = path + document_name + "." + this.Extention;
 
@@ -128,6 +128,8 @@ namespace LanguageEditor
 						mutex.ReleaseMutex();
 					}
 				}
+
+				mutex?.Dispose();
 			}
 
 			return m_Document;
