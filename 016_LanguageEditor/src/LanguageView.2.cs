@@ -78,6 +78,7 @@ namespace LanguageEditor
                         headerLabel.Content = ld.LanguageName;
                     }
 
+                    languageDocument.IsDirty = true;
                     isChanged = true;
                 }
 
