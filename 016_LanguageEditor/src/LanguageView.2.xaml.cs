@@ -151,7 +151,7 @@ namespace LanguageEditor
                         return;
                     }
                 }
-                LanguageItem item = new LanguageItem(key, key, "");
+                LanguageItem item = new LanguageItem(key, value, "");
                 language.Items.Add(item);
                 values.Add(value);
             }
