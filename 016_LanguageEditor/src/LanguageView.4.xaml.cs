@@ -69,6 +69,7 @@ namespace LanguageEditor
 
                 List<String> names = languageDocument.LanguagesNames;
                 List<Language> newLanguages = new List<Language>();
+                List<Language> columnLanguages = new List<Language>();
 
                 // All changes made by the import are grouped so they undo as a single step.
                 undoHistory.BeginCompoundDo();
@@ -85,6 +86,7 @@ namespace LanguageEditor
                         if (!v.CanImportFile(versionLine.GetElement(1)))
                         {
                             CustomMessageBox.Show(StringTable.ImportFailed_Version, StringTable.Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                            undoHistory.EndCompoundDo();
                             return;
                         }
                     }
@@ -102,16 +104,23 @@ namespace LanguageEditor
                             if (lineNumber == 1)
                             {
                                 if (element == null)
+                                {
+                                    columnLanguages.Add(null);
                                     continue;
+                                }
 
                                 if (names.Contains(element))
                                 {
                                     Language lg = languageDocument.GetLanguage(element);
                                     if (lg != null)
                                         newLanguages.Add(lg);
+                                    columnLanguages.Add(lg);
                                 }
                                 else
+                                {
                                     newLanguages.Add(CreateLanguage(element, "", false));
+                                    columnLanguages.Add(newLanguages[newLanguages.Count - 1]);
+                                }
                             }
                             else
                             {
@@ -121,9 +130,12 @@ namespace LanguageEditor
                                 // Column 0 holds the key, and that same text is also stored as the
                                 // value for the first header language. Existing items are replaced
                                 // only when the user agreed to overwrite.
-                                LanguageItem li = newLanguages[i].Items.Find(x => x.Key == key);
+                                if (i >= columnLanguages.Count || columnLanguages[i] == null)
+                                    continue;
+
+                                LanguageItem li = columnLanguages[i].Items.Find(x => x.Key == key);
                                 if (li == null)
-                                    newLanguages[i].Items.Add(new LanguageItem(key, element));
+                                    columnLanguages[i].Items.Add(new LanguageItem(key, element));
                                 else if (ok)
                                     li.Value = element;
                             }
@@ -168,8 +180,9 @@ namespace LanguageEditor
                 undoHistory.EndCompoundDo();
                 languageDocument.IsDirty = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CustomMessageBox.Show(ex.Message, StringTable.Error, MessageBoxButton.OK, MessageBoxImage.Error);
             }
             finally
             {
