@@ -50,8 +50,9 @@ namespace LanguageEditor
 
         void OnPropertyChanged(string name)
         {
-            if (propertyChanged != null)
-                propertyChanged(this, new PropertyChangedEventArgs(name));
+            PropertyChangedEventHandler handler = propertyChanged;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(name));
         }
 
         public void Dispose()
