@@ -665,6 +665,11 @@ namespace LanguageEditor
                 return 1;
             }
 
+            if (string.IsNullOrEmpty(item2.Key))
+            {
+                return -1;
+            }
+
             // string.CompareTo uses the current culture, so the order can change with culture
             // settings.
             return item1.Key.CompareTo(item2.Key);
