@@ -15,6 +15,8 @@ namespace SvDrivers
         Configuration config;
         bool running = true;
         List<DriverItem> TrapItem;
+        Socket trapSocket;
+        private readonly object trapLock = new object();
         public event ReadFinishHandler ReadFinishEvent;
         public event WriteFinishHandler WriteFinishEvent;
         public event SendLogHandler SendLogEvent;
@@ -34,7 +36,9 @@ namespace SvDrivers
                 if (config.PortTrapSender > 65535) return 13;
                 IpAddress Ip = new IpAddress(config.Ip);
                 TrapItem = new List<DriverItem>();
+                if (transporte != null) transporte.Close();
                 transporte = new UdpTarget((IPAddress)Ip, config.Port, 2000, 1);
+                running = true;
                 this.config = config;
                 Task.Run(() => WaitForPackets());
                 return 0;
@@ -71,10 +75,18 @@ namespace SvDrivers
         private void CloseConnection()
         {
             running = false;
-            if (TrapItem != null)
+            if (trapSocket != null)
             {
-                TrapItem.Clear();
-                TrapItem = null;
+                trapSocket.Close();
+                trapSocket = null;
+            }
+            lock (trapLock)
+            {
+                if (TrapItem != null)
+                {
+                    TrapItem.Clear();
+                    TrapItem = null;
+                }
             }
             if (transporte != null)
             {
@@ -192,7 +204,8 @@ namespace SvDrivers
                     }
                     if (d.Trap)
                     {
-                        return GenerateTrap(d);
+                        GenerateTrap(d);
+                        continue;
                     }
                     Pdu pdu = new Pdu(PduType.Set);
                     foreach (object var in d.Values)
@@ -300,8 +313,11 @@ namespace SvDrivers
         //Add a DriverITem Trap to list
         private void AddTrapitem(DriverItem item)
         {
-            if (TrapItem == null) TrapItem = new List<DriverItem>();
-            if (!TrapItem.Contains(item)) TrapItem.Add(item);
+            lock (trapLock)
+            {
+                if (TrapItem == null) TrapItem = new List<DriverItem>();
+                if (!TrapItem.Contains(item)) TrapItem.Add(item);
+            }
         }
 
         //Generate Trap/Notification Packet
@@ -322,27 +338,27 @@ namespace SvDrivers
                         agentVariable = CreateAsnType(item, obj);
                         if (agentVariable != null) vbc.Add(new Oid(item.Oid), agentVariable);
                     }
+                }
 
-                    int enterprise = GetTrapEnterprise(item.TrapType);
-                    string trapOid = GetTrapOid(item.TrapType);
-                    IpAddress agent = new IpAddress(config.Ip);
-                    uint tick = 0;
+                int enterprise = GetTrapEnterprise(item.TrapType);
+                string trapOid = GetTrapOid(item.TrapType);
+                IpAddress agent = new IpAddress(config.Ip);
+                uint tick = 0;
 
-                    var version = item.Version;
-                    switch (version)
-                    {
-                        case "v1":
-                        default:
-                            IpAddress peerAddress = new IpAddress(GetLocalIPAddress());
-                            trap.SendV1Trap(agent, config.PortTrapSender, config.WriteCommunity, new Oid(item.Oid), peerAddress, enterprise, 0, tick, vbc);
-                            break;
-                        case "v2":
-                            trap.SendV2Trap(agent, config.PortTrapSender, config.WriteCommunity, tick, new Oid(trapOid), vbc);
-                            break;
-                        case "v3":
-                            trap.SendV3Trap(agent, config.PortTrapSender, new byte[] { 0, 8, 2, 1, 32, 18, 20, 160, 177, 194 }, 1, 500, "QuamelinSmartView", tick, new Oid(trapOid), vbc);
-                            break;
-                    }
+                var version = item.Version;
+                switch (version)
+                {
+                    case "v1":
+                    default:
+                        IpAddress peerAddress = new IpAddress(GetLocalIPAddress());
+                        trap.SendV1Trap(agent, config.PortTrapSender, config.WriteCommunity, new Oid(item.Oid), peerAddress, enterprise, 0, tick, vbc);
+                        break;
+                    case "v2":
+                        trap.SendV2Trap(agent, config.PortTrapSender, config.WriteCommunity, tick, new Oid(trapOid), vbc);
+                        break;
+                    case "v3":
+                        trap.SendV3Trap(agent, config.PortTrapSender, new byte[] { 0, 8, 2, 1, 32, 18, 20, 160, 177, 194 }, 1, 500, "QuamelinSmartView", tick, new Oid(trapOid), vbc);
+                        break;
                 }
                 item.Status = 0;
                 WriteFinishEvent?.Invoke(item);
@@ -424,9 +440,19 @@ namespace SvDrivers
                 case "OCTETSTRING":
                     return new OctetString(data.ToString());
                 case "OCTETSTRINGHEX":
-                    return new OctetString(data.ToString());
+                    return new OctetString(HexToBytes(data.ToString()));
             }
             return new OctetString(data.ToString());
+        }
+
+        // Convert hex text to bytes
+        private byte[] HexToBytes(string hex)
+        {
+            string h = hex.Replace(" ", "");
+            byte[] bytes = new byte[h.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = Convert.ToByte(h.Substring(i * 2, 2), 16);
+            return bytes;
         }
 
         // Get local IpAddress
@@ -456,10 +482,12 @@ namespace SvDrivers
                 {
                     string rx = $"Snmp - Trap Receiver port '{config.PortTrapReceiver}' is already in use. Please change it or free that port.";
                     SendLogEvent?.Invoke(1, rx);
+                    s.Close();
                     return;
                 }
                 EndPoint endpoint = new IPEndPoint(IPAddress.Any, config.PortTrapReceiver);
                 s.Bind(endpoint);
+                trapSocket = s;
                 s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 0);
 
                 while (true)
@@ -472,15 +500,24 @@ namespace SvDrivers
                     {
                         packetLength = s.ReceiveFrom(buffer, ref ep);
                     }
+                    catch (ObjectDisposedException)
+                    {
+                        break;
+                    }
                     catch (Exception ec)
                     {
                         Console.WriteLine("Exception {0}", ec.Message);
                         packetLength = -1;
                     }
                     if (packetLength <= 0) continue;
-                    if (TrapItem == null) continue;
+                    List<DriverItem> trapItems;
+                    lock (trapLock)
+                    {
+                        if (TrapItem == null) continue;
+                        trapItems = TrapItem.ToList();
+                    }
                     int ver = SnmpPacket.GetProtocolVersion(buffer, packetLength);
-                    foreach (DriverItem item in TrapItem)
+                    foreach (DriverItem item in trapItems)
                     {
                         try
                         {
@@ -494,7 +531,7 @@ namespace SvDrivers
                                 if (!result.Community.Equals(config.ReadCommunity)) continue;
                                 // parse SNMPv1 information
                                 int enterprise = GetTrapEnterprise(item.TrapType);
-                                if (!enterprise.Equals(result.Pdu.Specific)) continue;
+                                if (!enterprise.Equals(result.Pdu.Generic)) continue;
                                 string msg = $"Snmp - A '{item.TrapType}' trap received from '{ep.ToString()}'";
                                 SendLogEvent?.Invoke(4, msg);
                                 foreach (Vb v in result.Pdu.VbList)
@@ -540,9 +577,11 @@ namespace SvDrivers
                         }
                     }
                 }
+                s.Close();
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                SendLogEvent?.Invoke(1, "Snmp - Unexpected exception on trap receiver: " + exc.Message);
             }
         }
 
