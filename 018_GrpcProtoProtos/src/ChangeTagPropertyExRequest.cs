@@ -161,7 +161,10 @@ namespace GrpcProto.Protos
             }
             // Entries from other are added; for a key present in both maps, other's value replaces
             // this one's.
-            properties_.Add(other.properties_);
+            foreach (var entry in other.properties_)
+            {
+                properties_[entry.Key] = entry.Value;
+            }
             _unknownFields = global::Google.Protobuf.UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
         }
 
