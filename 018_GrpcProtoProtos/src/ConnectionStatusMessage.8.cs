@@ -256,10 +256,10 @@ public sealed partial class ConnectionStatusMessage : pb::IMessage<ConnectionSta
           break;
         }
         case 442: {
-          // 442 = (55 << 3) | 2. Each occurrence of this tag carries one encoded key/value entry,
-          // and the codec decodes that entry and adds it to properties_. A message with several
-          // properties therefore repeats this tag.
-          properties_.AddEntriesFrom(ref input, _map_properties_codec);
+          // 442 = (55 << 3) | 2. Each occurrence of this tag carries one encoded entry,
+          // and the codec decodes that entry and adds it to recentWrites_. A message with several
+          // recent writes therefore repeats this tag.
+          recentWrites_.AddEntriesFrom(ref input, _repeated_recentWrites_codec);
           break;
         }
         case 450: {
