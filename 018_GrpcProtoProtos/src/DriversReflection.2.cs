@@ -8,7 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace GrpcProto.Protos {
 
   /// <summary>Holder for reflection information generated from Protos/drivers.proto</summary>
-  public abstract class DriversReflection {
+  public static partial class DriversReflection {
 
     #region Descriptor
     /// <summary>File descriptor for Protos/drivers.proto</summary>
