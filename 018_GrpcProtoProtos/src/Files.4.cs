@@ -13,7 +13,7 @@ using srcs = global::System.Runtime.CompilerServices;
 
 namespace GrpcProto.Protos {
 
-    public abstract partial class Files {
+    public static partial class Files {
         #region Marshaller and accessor
         private sealed partial class gy {
             /// <summary>
