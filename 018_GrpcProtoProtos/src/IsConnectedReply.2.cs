@@ -11,7 +11,7 @@ namespace GrpcProto.Protos {
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-public sealed class IsConnectedReply : pb::IMessage<IsConnectedReply>, pb::IBufferMessage {
+public sealed partial class IsConnectedReply : pb::IMessage<IsConnectedReply>, pb::IBufferMessage {
   private static readonly pb::MessageParser<IsConnectedReply> _parser = new pb::MessageParser<IsConnectedReply>(() => new IsConnectedReply());
   private pb::UnknownFieldSet _unknownFields;
 
