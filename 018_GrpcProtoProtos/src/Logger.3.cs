@@ -35,8 +35,8 @@ namespace GrpcProto.Protos {
             "Z2VyEgQKAkFyEg4KA0FyZxIHLmdycGNsb2dnZWI+XAqgEVppZy5wcm9qZWN0cy5wcm90b2J1Zi5MYW5ndWFnZS5UeXBlcy5BbHRlckNvbW1hbmRMaXN0C1B1dEJ5c3RlcaJtAQqRTmV0d29yay5BZGFwdGVyLnByb3RvYnVmLkFsdGVyQ29tbWFuZC5BbHRlckZyb3pTeXN0ZW0SBAoCU3MSA2JhchIFCgNBcjIKKQoicHJvdG9idWZfdW5pdHRlc3QuVmVjdG9yVGVzdC5Bckdlbm467iMKkxFJhZGlhbmNlcy5Db21wb25lbnRzLnByb3RvYnVmLk5ld0dhbWVCbG9ja05vdGlmaWNhdGlvbgusEkdldFByb3BlcnR5SGFzaAtzV3JpdGUK1TpHZXRSZXNvdXJjZUFzc2V0QnlQYXRoWk1UaHJlYS5Db3JlLlByb3RvYnVmLkRlcGVuZGVuY3lJbmplY3Rpb24uUHJvdG9idWZGYWN0b3J5UmVnaXN0cmF0aW9uBlJlc3BvbjYqCwpIR3JwY1Byb3BlcnR5Q2hhbmdlZEV2ZW50AhjqCAcL3MwKA1JcyBuYWxscyBhURcCTwoUTmltYmxlU2VydmVyRGVrdG9wLmh7EAcDBcwtB4tSRZMdmhT8DUFUQS5wcm90b2J1Zi5HcnBjUqUOCr0BUHJvdG9CdWYgZ2VuZXJhdGVkIGF1dGhvbWF0aWNhbGx5IGJ5IHRoZSBzZXJpYWxpemVyLg0KU291cmNlIGZpbGU6ICAuL0RhcmtSaXZhbC5Ta3lkb21lLnJldnR5cGVzLnByb3RvLg0KQ2hhbmdlcyB0byB0aGlzIGZpbGUgbWF5IGNhdXNlIGluY29ycmVjdCBiZWhhdmlvciBhbmQgd2lsbCBiZSBsb3N0IGlmDQp0aGUgY29kZSBpcyByZWdlbmVyYXRlZC7iAf0KUHJvdG9idWYuU2VyaWFsaXphdGlvbi5Qcm90b2J1Zi5Ta3lkb21lLlJlZmxlY3Rpb24uUHJvdG9idWZNZXNzYWdlLnByb3RvYnVmLnByb3RvYnVmX3JlZmxlY3Rpb25Qcm90b2J1Zk1lc3NhZ2UsIFNrWWZvdHoYcHJvdG9idWZfcmVmbGVjdGlvblNtb2tlIAQKGVNreWRvbWUuUmVmbGVjdGlvbi5Qcm90b2J1Zgr7AVNreWRvbWUuRW50ZXJwcmlzZS5Qcm90b2J1Zi5TZXJpYWxpemF0aW9uLlByb3RvYnVmTWVzc2FnZS5SZWNvcmQuRmllbGRzLm1ldGU",
             "rdGltZS5Qcm90b2J1Zi5UaW1lc3RhbXAQRGF0ZS5SZWNvcmQuRmllbGRzLktleS5wYXRobz8oDS5TdHJlYW1pZW5zsgJIPxAIIiNyUuASGwoZQXR0ZW1wdGluZyB0byBnZXQgbG9ja+ACg+IGPOIGDhAAEg4KBXN0YXJ0EgU3MTU2MOIG1AEQAeIGjgEKjAEhIn8GKlVCEk0gIVJEsAEB+gEEeAjyAToAek8IABJYCi1TeXN0ZW0uQ29tcG9uZW50TW9kZWwuKkF0dHJpYnV0ZVN1cHBvcnQXU2NhbNoBAjoA+g0STHBrF1N0YXRpYw4qZlcNP3tdl0XQI/sr2PwLWstb"));
       // Type-info entries pair by position with the message types in the descriptor: msgRequest 0,
-      // msgIndexes 1, msgResponse 2, hasMessagesRequest 3, hasError 4, respLock 5,
-      // hasMessagesReply 6. Each class's Descriptor property reads the same index, so moving an
+      // msgIndexes 1, msgResponse 2, hasMessagesRequest 3, hasMessagesReply 4, hasError 5,
+      // respLock 6. Each class's Descriptor property reads the same index, so moving an
       // entry without changing that index attaches the wrong descriptor. The string arrays name
       // the C# property of each field.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
@@ -46,9 +46,9 @@ namespace GrpcProto.Protos {
             new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.msgIndexes), global::GrpcProto.Protos.msgIndexes.Parser, new[]{ "MessageBySender" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.msgResponse), global::GrpcProto.Protos.msgResponse.Parser, null, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.hasMessagesRequest), global::GrpcProto.Protos.hasMessagesRequest.Parser, null, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.hasMessagesReply), global::GrpcProto.Protos.hasMessagesReply.Parser, new[]{ "HasMessages" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.hasError), global::GrpcProto.Protos.hasError.Parser, null, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.respLock), global::GrpcProto.Protos.respLock.Parser, null, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.hasMessagesReply), global::GrpcProto.Protos.hasMessagesReply.Parser, new[]{ "HasMessages" }, null, null, null, null)
+            new pbr::GeneratedClrTypeInfo(typeof(global::GrpcProto.Protos.respLock), global::GrpcProto.Protos.respLock.Parser, null, null, null, null, null)
           }));
     }
     #endregion
@@ -711,9 +711,9 @@ namespace GrpcProto.Protos {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      // Index 6, not 4: this type is last in the type-info list of LoggerReflection, after
-      // hasError and respLock.
-      get { return global::GrpcProto.Protos.LoggerReflection.Descriptor.MessageTypes[6]; }
+      // Index 4 must match hasMessagesReply's position in the type-info list of LoggerReflection,
+      // before hasError and respLock.
+      get { return global::GrpcProto.Protos.LoggerReflection.Descriptor.MessageTypes[4]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -880,9 +880,9 @@ namespace GrpcProto.Protos {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      // Index 4 must match hasError's position in the type-info list, even though the class is
-      // declared after hasMessagesReply.
-      get { return global::GrpcProto.Protos.LoggerReflection.Descriptor.MessageTypes[4]; }
+      // Index 5 must match hasError's position in the type-info list, which follows
+      // hasMessagesReply.
+      get { return global::GrpcProto.Protos.LoggerReflection.Descriptor.MessageTypes[5]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1015,8 +1015,8 @@ namespace GrpcProto.Protos {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      // Index 5 must match respLock's position in the type-info list.
-      get { return global::GrpcProto.Protos.LoggerReflection.Descriptor.MessageTypes[5]; }
+      // Index 6 must match respLock's position in the type-info list.
+      get { return global::GrpcProto.Protos.LoggerReflection.Descriptor.MessageTypes[6]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
