@@ -104,9 +104,10 @@ namespace GrpcProto.Protos {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public GetRunningProjectInfoRequest(GetRunningProjectInfoRequest other) : this() {
       // Strings are immutable, so sharing the references gives an independent copy. Unknown fields
-      // are not assigned here, so a copy made this way starts with none.
+      // are cloned, so a copy made this way owns its own set.
       programID_ = other.programID_;
       i_ = other.i_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -317,7 +318,7 @@ namespace GrpcProto.Protos {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::GrpcProto.Protos.MasterListenerReflection.Descriptor.MessageTypes[56]; }
+      get { return global::GrpcProto.Protos.MasterListenerReflection.Descriptor.MessageTypes[1]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -668,6 +669,7 @@ namespace GrpcProto.Protos {
     public ResetTypeResponseDegreeRequest(ResetTypeResponseDegreeRequest other) : this() {
       programID_ = other.programID_;
       vId_ = other.vId_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -864,6 +866,7 @@ namespace GrpcProto.Protos {
       // change the other.
       resetID2_ = other.resetID2_.Clone();
       resetID3_ = other.resetID3_.Clone();
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1060,6 +1063,7 @@ namespace GrpcProto.Protos {
     public SignalIntervalSecondRequest(SignalIntervalSecondRequest other) : this() {
       programID_ = other.programID_;
       isUndo_ = other.isUndo_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1256,6 +1260,7 @@ namespace GrpcProto.Protos {
     public SignalIntervalSecondResponse(SignalIntervalSecondResponse other) : this() {
       isVolumneD_ = other.isVolumneD_;
       logID_ = other.logID_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1451,6 +1456,7 @@ namespace GrpcProto.Protos {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public SignalHighFrequencyRequest(SignalHighFrequencyRequest other) : this() {
       programID_ = other.programID_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1616,6 +1622,7 @@ namespace GrpcProto.Protos {
       vId_ = other.vId_.Clone();
       patternID_ = other.patternID_.Clone();
       logID_ = other.logID_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
