@@ -136,7 +136,7 @@ namespace GrpcProto.Protos
           }
           // Entries from the other message overwrite existing ones with the same key instead of
           // merging their lists; a duplicate key replaces the whole value.
-          tagValues_.Add(other.tagValues_);
+          tagValues_.MergeFrom(other.tagValues_);
           _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
       }
 
