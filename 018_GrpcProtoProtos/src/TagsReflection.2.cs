@@ -8,7 +8,7 @@ using prr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 namespace GrpcProto.Protos {
 
-  public abstract partial class TagsReflection {
+  public static partial class TagsReflection {
     private static pbr::FileDescriptor descriptor;
     internal static TagsReflection defaultInstance;
 
