@@ -117,7 +117,7 @@ namespace AlarmsEditor
 					{
 						// The prefix before the first '_' is compared with the upper-cased .alm
 						// names. Only .alr files whose prefix is not in that list are merged.
-						string filename = files[i].Replace("\\", "/").Split('/').Last().Split('_')[0];
+						string filename = files[i].Replace("\\", "/").Split('/').Last().Split('_')[0].ToUpper();
 						if (!docNames.Contains(filename))
 							sources.Add(files[i]);
 					}
@@ -251,7 +251,7 @@ namespace AlarmsEditor
 					throw;
 				}
 			}
-			// Any exception here is swallowed, so a partial migration leaves no trace beyond what
+			// Any exception here is logged and not rethrown, so a partial migration keeps what
 			// was already saved.
 			if(Version.CompareVersion("4.0.4.0") < 0)
 			{
@@ -521,8 +521,9 @@ namespace AlarmsEditor
 					}
 					#endregion 4.0.0.100 Migration of the tag alarms into the alarm documents
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Alarm, "UpgradeVersion -- ", e);
 				}
 			}
 		}
