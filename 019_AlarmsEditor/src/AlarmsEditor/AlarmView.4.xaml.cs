@@ -26,6 +26,7 @@ namespace AlarmsEditor
 
         private void ImportAlarm()
         {
+            StreamReader file = null;
             try
             {
                 string element = ProjectSettingsHandler.ExportSeparator;
@@ -51,7 +52,7 @@ namespace AlarmsEditor
                 // ends the group.
                 undoHistory.BeginCompoundDo();
 
-                StreamReader file = new StreamReader(
+                file = new StreamReader(
                     new FileStream(Browser.FileName, FileMode.Open, FileAccess.Read));
 
                 string line = file.ReadLine();
@@ -146,6 +147,8 @@ namespace AlarmsEditor
 
                             if (closure.TargetItem.Tag == null)
                             {
+                                line = file.ReadLine();
+                                lineNumber++;
                                 continue;
                             }
 
@@ -295,6 +298,13 @@ namespace AlarmsEditor
                 if (undoHistory.IsCompoundindDo)
                 {
                     undoHistory.EndCompoundDo();
+                }
+            }
+            finally
+            {
+                if (file != null)
+                {
+                    file.Close();
                 }
             }
 
