@@ -124,6 +124,8 @@ namespace AlarmsEditor
 			AlarmsListBox.SelectedItem = null;
 			foreach (DataWrapper<AlarmItemWrapper> alarmItem in Items)
 			{
+				if (alarmItem.Data == null)
+					continue;
 				Guid id = alarmItem.Data.Id;
 				// The reference must be an AlarmEditorReference; any other type throws here.
 				if (id.Equals(((AlarmEditorReference)reference).m_sAlarmId))
