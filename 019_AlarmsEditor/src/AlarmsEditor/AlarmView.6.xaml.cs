@@ -61,7 +61,7 @@ namespace AlarmsEditor
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(Wrapper);
         }
 
         #endregion
