@@ -78,10 +78,9 @@ namespace AlarmsEditor.Util
                 for (int i = 0; i < dels.Length; i++)
                 {
                     Delegate del = dels[i];
-                    // Handlers are matched by method only, not by target instance. A handler from
-                    // another object of the same class counts as the same one, and only the first
+                    // Handlers are matched by method and target instance, and only the first
                     // match is removed.
-                    if (del.Method == handler.Method)
+                    if (del.Method == handler.Method && Equals(del.Target, handler.Target))
                     {
                         UpdateTagsAlarmEvent -= (UpdateTagsAlarm)del;
                         break;
@@ -116,7 +115,7 @@ namespace AlarmsEditor.Util
                 for (int i = 0; i < dels.Length; i++)
                 {
                     Delegate del = dels[i];
-                    if (del.Method == handler.Method)
+                    if (del.Method == handler.Method && Equals(del.Target, handler.Target))
                     {
                         UpdateAlarmConfigEvent -= (UpdateAlarmConfig)del;
                         break;
@@ -688,12 +687,13 @@ namespace AlarmsEditor.Util
                 return null;
             }
 
-            // The name is cut at its first dot before matching, so "Alarm.alm" and "Alarm" find
-            // the same document. A name such as "Area.1/Alarm.alm" is cut to "Area".
+            // The editor's extension is removed before matching, so "Alarm.alm" and "Alarm" find
+            // the same document.
             ADocument response;
 
             //removing the extension.
-            alarmFile = alarmFile.Split('.')[0];
+            if (alarmFile.EndsWith("." + Editor.Extention, StringComparison.OrdinalIgnoreCase))
+                alarmFile = alarmFile.Substring(0, alarmFile.Length - Editor.Extention.Length - 1);
 
             IEnumerator<string> allDocs = AlarmsDocs.GetEnumerator();
             string name;
@@ -870,11 +870,11 @@ namespace AlarmsEditor.Util
                 List<string> tagProperties = new List<string>();
                 foreach (var item in alarmDocument.Alarms)
                 {
-                    // Here the tag name is compared case-sensitively, and there is no break, so
+                    // Here the tag name is compared case-insensitively, and there is no break, so
                     // each matching entry appends another nine flags. The flag order also differs
                     // from GetAlarmHistoryInfo: Hi, HiHi, Freeze, WatchDog, Lo, LoLo, Deviation,
                     // True, False.
-                    if (item.Tag == tagName)
+                    if (string.Equals(item.Tag, tagName, StringComparison.OrdinalIgnoreCase))
                     {
                         tagProperties.Add(item.NeverDeleteHistory.ToString());
                         tagProperties.Add(item.Days.ToString());
@@ -1020,6 +1020,7 @@ namespace AlarmsEditor.Util
                                     // The mutex is released on every path, including read errors,
                                     // so other readers and writers of this file are not blocked.
                                     mut.ReleaseMutex();
+                                    mut.Dispose();
                                     mut = null;
                                 }
                             }
@@ -1122,10 +1123,13 @@ namespace AlarmsEditor.Util
             if (!string.IsNullOrEmpty(tagDocumentPath))
             {
                 // Only paths under the tags folder are converted, for example
-                // TagsPath\Area\Plant.tg becomes AlarmsPath\Area\Plant.alm. Every ".tg" in the
-                // path is replaced. Any other path gives "".
+                // TagsPath\Area\Plant.tg becomes AlarmsPath\Area\Plant.alm. Only a trailing ".tg"
+                // is replaced. Any other path gives "".
                 if (tagDocumentPath.Contains(Kernel.Helpers.Paths.TagsPath))
-                    return tagDocumentPath.Replace(Kernel.Helpers.Paths.TagsPath, Kernel.Helpers.Paths.AlarmsPath).Replace(".tg", ".alm");
+                {
+                    string alarmPath = tagDocumentPath.Replace(Kernel.Helpers.Paths.TagsPath, Kernel.Helpers.Paths.AlarmsPath);
+                    return alarmPath.EndsWith(".tg") ? alarmPath.Substring(0, alarmPath.Length - 3) + ".alm" : alarmPath;
+                }
             }
 
             return "";
