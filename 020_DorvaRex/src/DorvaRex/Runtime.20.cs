@@ -142,8 +142,7 @@ namespace SvDrivers
             int returnvalue = 6;
             try
             {
-                // Connect locks _lockReadWrite while Disconnect locks _lockConnect, so the two do
-                // not exclude each other.
+                // Connect and Disconnect both lock _lockReadWrite, so the two exclude each other.
                 lock (_lockReadWrite)
                 {
                     this.f_config = config;
@@ -160,7 +159,7 @@ namespace SvDrivers
 
                     //Não permitir saída de dados, por que alguns funçoes embedded do S7CommPlusDriver imprimem dados em telas, 
                     //isso causava um erro no OPC por que o Stream do console estava fechado.
-                    Console.SetOut(new StringWriter());
+                    Console.SetOut(TextWriter.Null);
 
                     // Any earlier connection is closed before it is replaced, so a repeated
                     // Connect does not leave a session open.
@@ -198,10 +197,9 @@ namespace SvDrivers
                                 {
                                     foreach (VarInfo var in m_varDir)
                                     {
-                                        // Contains is used rather than StartsWith, so a block
-                                        // member whose name includes "MArea." anywhere would also
-                                        // be rewritten here.
-                                        if ((var.Name.Contains("IArea.")) || (var.Name.Contains("QArea.")) || (var.Name.Contains("MArea.")))
+                                        // Only names that start with an area marker are rewritten
+                                        // here.
+                                        if ((var.Name.StartsWith("IArea.")) || (var.Name.StartsWith("QArea.")) || (var.Name.StartsWith("MArea.")))
                                         {
                                             // Change Tag to PlcTags.
                                             var.Name = "Tags.Table." + var.Name.Substring(6);
@@ -253,6 +251,7 @@ namespace SvDrivers
                                 else
                                 {
                                     m_sendLogHandler?.Invoke(1, "Driver Siemens-TIA-TLS - Error getting Tags list");
+                                    m_plc.Disconnect();
                                     m_plc = null;
                                     returnvalue = 6;
                                 }
@@ -260,6 +259,7 @@ namespace SvDrivers
                             else
                             {
                                 m_sendLogHandler?.Invoke(1, "Driver Siemens-TIA-TLS - Error getting DB list");
+                                m_plc.Disconnect();
                                 m_plc = null;
                                 returnvalue = 6;
                             }
@@ -276,6 +276,7 @@ namespace SvDrivers
             catch (Exception ex)
             {
                 m_sendLogHandler?.Invoke(1, "Driver Siemens-TIA-TLS - Error - Unexpected exception on connect: " + ex.Message);
+                try { m_plc?.Disconnect(); } catch (Exception) { }
                 m_plc = null;
                 returnvalue = 5;
             }
@@ -322,7 +323,7 @@ namespace SvDrivers
 
             try
             {
-                lock (_lockConnect)
+                lock (_lockReadWrite)
                 {
                     try
                     {
@@ -645,10 +646,8 @@ namespace SvDrivers
                                         break;
 
                                     default:
-                                        // Items with an unsupported type are marked 9 here. The
-                                        // status loop after WriteTags overwrites that with the
-                                        // overall result, so such an item can still be reported as
-                                        // 0.
+                                        // Items with an unsupported type are marked 9 here, and the
+                                        // status loop after WriteTags keeps that mark.
                                         item.Status = 9;
                                         m_sendLogHandler?.Invoke(1, "Driver Siemens-TIA-TLS - Write - Tag Type not found: " + item.Address + " - Type: " + var.Softdatatype.ToString());
                                         break;
@@ -671,15 +670,15 @@ namespace SvDrivers
                     int res = 0;
                     res = PlcTags.WriteTags(m_plc, _plcTags);
 
-                    // The status is set for every input item from the single batch result, not
-                    // only for the tags that were sent.
+                    // A failed batch marks every input item as failed, not only the tags that were
+                    // sent. Items already marked 9 keep that status.
                     foreach (DriverItem item in items)
                     {
                         if (res != 0)
                         {
                             item.Status = 9;
                         }
-                        else
+                        else if (item.Status != 9)
                         {
                             item.Status = 0;
                         }
