@@ -167,7 +167,7 @@ namespace SvDrivers
                 case "0X0200003F":
                     return "POINTER";
                 case "0X02000035":
-                    return "DINT";
+                    return "UINT";
                 default: return "UNKNOWN";
             }
         }
