@@ -70,19 +70,19 @@ namespace SvDrivers
 
                 // Substring(6) drops the six-character area prefix, e.g. "MArea.Speed" becomes
                 // "Tags.Table.Speed".
-                if (item.Contains("IArea."))
+                if (item.StartsWith("IArea.", StringComparison.Ordinal))
                 {
                     plcVariables[i].Name = "Tags.Table." + item.Substring(6);
                     continue;
                 }
 
-                if (item.Contains("MArea."))
+                if (item.StartsWith("MArea.", StringComparison.Ordinal))
                 {
                     plcVariables[i].Name = "Tags.Table." + item.Substring(6);
                     continue;
                 }
 
-                if (item.Contains("QArea."))
+                if (item.StartsWith("QArea.", StringComparison.Ordinal))
                 {
                     plcVariables[i].Name = "Tags.Table." + item.Substring(6);
                     continue;
