@@ -186,7 +186,7 @@ namespace DorvaRex
                             var binaryNumber = DecimalToBinary(array[i]);
 
                             var upper = binaryNumber.Length > 8 ? binaryNumber.Substring(binaryNumber.Length - 8, 8) : "0";
-                            var lower = binaryNumber.Length > 7 ? binaryNumber.Substring(0, binaryNumber.Length - 8) : binaryNumber;
+                            var lower = binaryNumber.Length > 8 ? binaryNumber.Substring(0, binaryNumber.Length - 8) : binaryNumber;
 
                             int lValue = BinaryToDecimal(upper);
                             int hValue = BinaryToDecimal(lower);
