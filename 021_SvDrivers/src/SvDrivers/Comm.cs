@@ -12,19 +12,19 @@ public class Comm
      ref byte[] msgReceive, int nSendSize ,int nReceiveSize,
      int nSendOffset, int nReceiveOffset)
      {
-         System.Net.Sockets.TcpClient tcp = new System.Net.Sockets.TcpClient();
-         System.Net.Sockets.UdpClient udp = new System.Net.Sockets.UdpClient();
+         System.Net.Sockets.TcpClient tcp = null;
+         System.Net.Sockets.UdpClient udp = null;
          System.IO.Ports.SerialPort serial = new System.IO.Ports.SerialPort();
          int nResult;
          int nSent;
 
          // Exact type match, so subclasses of these link types return -10.
-         if (obj.GetType() != tcp.GetType() && obj.GetType() != udp.GetType() && obj.GetType() != serial.GetType())
+         if (obj.GetType() != typeof(System.Net.Sockets.TcpClient) && obj.GetType() != typeof(System.Net.Sockets.UdpClient) && obj.GetType() != serial.GetType())
          {
              return -10;
          }
 
-         if (obj.GetType() == tcp.GetType())
+         if (obj.GetType() == typeof(System.Net.Sockets.TcpClient))
          {
              tcp = (System.Net.Sockets.TcpClient)obj;
              nResult = 0;
@@ -32,7 +32,7 @@ public class Comm
              serial = null;
          }
 
-         else if(obj.GetType() == udp.GetType())
+         else if(obj.GetType() == typeof(System.Net.Sockets.UdpClient))
          {
              udp = (System.Net.Sockets.UdpClient)obj;
              nResult = 0;
@@ -47,9 +47,9 @@ public class Comm
              udp = null;
          }
 
-         // A negative receive size means the full length of the receive buffer.
+         // A negative receive size means the rest of the receive buffer after the receive offset.
          if (nReceiveSize < 0)
-             nReceiveSize = msgReceive.Length;
+             nReceiveSize = msgReceive.Length - nReceiveOffset;
 
            if (tcp != null)
           {
