@@ -80,6 +80,11 @@ namespace SvDrivers
 				}
 				else if (_config.Type == "UDP")
                 {
+					if(this._udpClient != null)
+					{
+						this._udpClient.Close();
+						this._udpClient.Dispose();
+					}
 					this._udpClient = new UdpClient();
 
 					// IPAddress.Parse accepts only a literal address, not a host name.
@@ -148,6 +153,8 @@ namespace SvDrivers
 						return true;
 					else
                     {
+						this._tcpClient.Close();
+						this._tcpClient.Dispose();
 						this._tcpClient = null;
 						return false;
 					}
