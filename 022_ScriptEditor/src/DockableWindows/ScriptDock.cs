@@ -239,8 +239,10 @@ namespace ScriptEditor.DockableWindows
                 {
                     this.Dispose();
                 }
-
-                base.Dispose(disposing);
+                else
+                {
+                    base.Dispose(disposing);
+                }
                 // Note disposing has been done.
                 disposed = true;
             }
