@@ -558,7 +558,8 @@ namespace ScriptEditor
                 }
                 #endregion
 
-                HasFile = true;
+                if (!e.Cancel)
+                    HasFile = true;
             }
             catch (PathTooLongException)
             {
@@ -634,7 +635,7 @@ namespace ScriptEditor
                 if (replace && result.Count() > lastCount)
                 {
                     wasReplaced = true;
-                    var reference = (ReportEditorReference)result[result.Count() - 1].m_Reference;
+                    var reference = (ScriptEditorReference)result[result.Count() - 1].m_Reference;
                     // Column is taken to point at the '@', and Length to include it. The +1 and -1
                     // keep the '@' and replace only the name. Example: "@Tank1" at column 4 with
                     // length 6 becomes Remove(5, 5), then Insert(5, newName).
@@ -655,9 +656,12 @@ namespace ScriptEditor
                     if (replace && result.Count() > lastCount)
                     {
                         wasReplaced = true;
-                        var reference = (ScriptEditorReference)result[result.Count() - 1].m_Reference;
-                        Expression = Expression.Remove(reference.Column + 1, reference.Length - 1);
-                        Expression = Expression.Insert(reference.Column + 1, newName);
+                        for (int i = result.Count() - 1; i >= lastCount; i--)
+                        {
+                            var reference = (ScriptEditorReference)result[i].m_Reference;
+                            Expression = Expression.Remove(reference.Column + 1, reference.Length - 1);
+                            Expression = Expression.Insert(reference.Column + 1, newName);
+                        }
                     }
                 }
             }
@@ -705,7 +709,7 @@ namespace ScriptEditor
                 {
                     wasReplaced = true;
                     var logicList = Logic.Split('\n').ToList();
-                    for (int i = lastCount; i < result.Count(); i++)
+                    for (int i = result.Count() - 1; i >= lastCount; i--)
                     {
                         var reference = (ScriptEditorReference)result[i].m_Reference;
                         logicList[reference.Line - 1] = logicList[reference.Line - 1].Remove(reference.Column + 1, reference.Length - 1);
@@ -747,8 +751,10 @@ namespace ScriptEditor
                 return;
 
             var lines = property.Split('\n').ToList();
+            int lineNumber = 0;
             foreach (var compiledCode in lines)
             {
+                lineNumber++;
                 #region Validators
                 var enumerator = new TagEnumerator(compiledCode);
                 while (enumerator.MoveNext())
@@ -780,14 +786,14 @@ namespace ScriptEditor
                     if (isMatchWholeWord)
                     {
                         if (position.Equals(position1) || searchEntry == "*")
-                            list.Add(CreateTagReference(enumerator.Current.TagFull, new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, enumerator.Current.Position, enumerator.Current.TagFull.Length, ed.GetReferenceInfo())));
+                            list.Add(CreateTagReference(enumerator.Current.TagFull, new ScriptEditorReference(Name, lineNumber, enumerator.Current.Position, enumerator.Current.TagFull.Length, ed.GetReferenceInfo())));
                     }
                     else if (position1.StartsWith('@'.ToString()))
                     {
                         position1 = position1.Substring(1);
                         if (position.StartsWith(position1) || searchEntry == "@*")
                             list.Add(CreateTagReference(enumerator.Current.TagFull,
-                                                        new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, 
+                                                        new ScriptEditorReference(Name, lineNumber, 
                                                                                   enumerator.Current.Position, 
                                                                                   position.Length + 1, 
                                                                                   ed.GetReferenceInfo())));
@@ -797,7 +803,7 @@ namespace ScriptEditor
                         position1 = position1.Replace("*", "");
                         if (position.Contains(position1))
                             list.Add(CreateTagReference(enumerator.Current.TagFull,
-                                                        new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, 
+                                                        new ScriptEditorReference(Name, lineNumber, 
                                                                                   enumerator.Current.Position, 
                                                                                   position.Length + 1, 
                                                                                   ed.GetReferenceInfo())));
@@ -807,7 +813,7 @@ namespace ScriptEditor
                         position1 = position1.Substring(1);
                         if (position.EndsWith(position1))
                             list.Add(CreateTagReference(enumerator.Current.TagFull,
-                                                        new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, 
+                                                        new ScriptEditorReference(Name, lineNumber, 
                                                                                   enumerator.Current.Position, 
                                                                                   position.Length + 1, 
                                                                                   ed.GetReferenceInfo())));
@@ -818,7 +824,7 @@ namespace ScriptEditor
                         position1 = position1.Replace("*", "");
                         if (position.StartsWith(position1))
                             list.Add(CreateTagReference(enumerator.Current.TagFull,
-                                                        new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1,
+                                                        new ScriptEditorReference(Name, lineNumber,
                                                                                   enumerator.Current.Position,
                                                                                   position.Length + 1,
                                                                                   ed.GetReferenceInfo())));
@@ -826,7 +832,7 @@ namespace ScriptEditor
                     }
                     else if (position.Contains(position1) || searchEntry == "*")
                         list.Add(CreateTagReference(enumerator.Current.TagFull,
-                                                        new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1,
+                                                        new ScriptEditorReference(Name, lineNumber,
                                                                                   enumerator.Current.Position,
                                                                                   position.Length + 1,
                                                                                   ed.GetReferenceInfo())));
@@ -852,12 +858,12 @@ namespace ScriptEditor
                     var userFunc = searchUpdated;
                     if (isUpdatedWord)
                     {
-                        for (int i = position2; i < compiledCode.Length; i++)
+                        for (int i = position2 + searchUpdated.Length; i < compiledCode.Length; i++)
                         {
                             if (!Regex.IsMatch(compiledCode[i].ToString(), "^[a-zA-Z]+$"))
                                 break;
 
-                            userFunc.Insert(userFunc.Length, compiledCode[i].ToString());
+                            userFunc = userFunc.Insert(userFunc.Length, compiledCode[i].ToString());
                         }
                     }
 
@@ -866,9 +872,9 @@ namespace ScriptEditor
                     {
                         foreach (var phiEntry in ZentaDexHelper.ZentaDexDictionary.Keys)
                         {
-                            if ((isCaseSensitive ? phiEntry.ToLower() : phiEntry) == (isCaseSensitive ? (isMatchWholeWord ? searchUpdated : userFunc).ToLower() : isMatchWholeWord ? searchUpdated : userFunc))
+                            if ((isCaseSensitive ? phiEntry : phiEntry.ToLower()) == (isCaseSensitive ? (isMatchWholeWord ? searchUpdated : userFunc) : (isMatchWholeWord ? searchUpdated : userFunc).ToLower()))
                             {
-                                list.Add(CreateTagReference(phiEntry, new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, position2, searchUpdated.Length, ed.GetReferenceInfo())));
+                                list.Add(CreateTagReference(phiEntry, new ScriptEditorReference(Name, lineNumber, position2, searchUpdated.Length, ed.GetReferenceInfo())));
                                 isFound = true;
                                 break;
                             }
@@ -877,9 +883,9 @@ namespace ScriptEditor
                         {
                             foreach (var phiEntry in global::ConfigSuite.ProjectSettings.ProjectSettingsHandler.SearchHelper.Keys)
                             {
-                                if ((isCaseSensitive ? phiEntry.ToLower() : phiEntry) == (isCaseSensitive ? (isMatchWholeWord ? searchUpdated : userFunc).ToLower() : isMatchWholeWord ? searchUpdated : userFunc))
+                                if ((isCaseSensitive ? phiEntry : phiEntry.ToLower()) == (isCaseSensitive ? (isMatchWholeWord ? searchUpdated : userFunc) : (isMatchWholeWord ? searchUpdated : userFunc).ToLower()))
                                 {
-                                    list.Add(CreateTagReference(phiEntry, new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, position2, searchUpdated.Length, ed.GetReferenceInfo())));
+                                    list.Add(CreateTagReference(phiEntry, new ScriptEditorReference(Name, lineNumber, position2, searchUpdated.Length, ed.GetReferenceInfo())));
                                     break;
                                 }
                             }
@@ -897,7 +903,7 @@ namespace ScriptEditor
                                 {
                                     if ((phiEntry + "." + function).Equals(isMatchWholeWord ? searchUpdated : userFunc))
                                     {
-                                        list.Add(CreateTagReference(phiEntry + "." + function, new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, position2, searchUpdated.Length, ed.GetReferenceInfo())));
+                                        list.Add(CreateTagReference(phiEntry + "." + function, new ScriptEditorReference(Name, lineNumber, position2, searchUpdated.Length, ed.GetReferenceInfo())));
                                         isFound = true;
                                         break;
                                     }
@@ -917,7 +923,7 @@ namespace ScriptEditor
                                     {
                                         if ((phiEntry + "." + function).Equals(isMatchWholeWord ? searchUpdated : userFunc))
                                         {
-                                            list.Add(CreateTagReference(phiEntry + "." + function, new ScriptEditorReference(Name, lines.IndexOf(compiledCode) + 1, position2, searchUpdated.Length, ed.GetReferenceInfo())));
+                                            list.Add(CreateTagReference(phiEntry + "." + function, new ScriptEditorReference(Name, lineNumber, position2, searchUpdated.Length, ed.GetReferenceInfo())));
                                             break;
                                         }
                                     }
@@ -1021,6 +1027,8 @@ namespace ScriptEditor
                         _documents_Visited.Add(doc.ToString().Replace("()", ""), document);
                         _validation_CrossServiceReferences_Visited.Add(doc.ToString().Replace("()", ""), null);
                     }
+                    else if (_validation_CrossServiceReferences_Visited[doc.ToString().Replace("()", "")] != false)
+                        continue;
 
                     _validation_CrossServiceReferences_Visited[startDoc.Name] = ValidateService(_documents_Visited[doc.ToString().Replace("()", "")], thisDoc);
 
@@ -1179,7 +1187,10 @@ namespace ScriptEditor
                     // Only a repeat of the previous error, with the same text and line, is
                     // skipped. Repeats that are not adjacent are kept.
                     if (count > 0 && compileError.Error == compiler.AllErrors[count - 1].Error && compileError.Line == compiler.AllErrors[count - 1].Line)
+                    {
+                        count++;
                         continue;
+                    }
 
                     message = string.Format(StringTable.GeneralValidation_Error, compileError.Error, this.Name, "Code");
 
