@@ -90,7 +90,7 @@ namespace ScriptEditor
             if (!path.Replace(Paths.ServicePath, "").Equals(""))
                 return;
 
-            if (Directory.GetFiles(path, this.Extention).GetLength(0) != 0)
+            if (Directory.GetFiles(path, "*." + this.Extention).GetLength(0) != 0)
                 return;
 
             string startupString = "Startup";
