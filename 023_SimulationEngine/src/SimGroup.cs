@@ -35,6 +35,9 @@ namespace SimulationEngine
 
         private CancellationTokenSource _cancellationTokenSource;
 
+        [System.ThreadStatic]
+        private static CancellationToken _workerCancellationToken;
+
         public SimGroup(ISimURI uri)
         {
             _items = new List<SimItem>();
@@ -76,7 +79,12 @@ namespace SimulationEngine
             {
                 _cancellationTokenSource = new CancellationTokenSource();
                 _cancellationToken = _cancellationTokenSource.Token;
-                _workerThread = new Thread(WorkerThreadStart);
+                var cancellationToken = _cancellationToken;
+                _workerThread = new Thread(() =>
+                {
+                    _workerCancellationToken = cancellationToken;
+                    WorkerThreadStart();
+                });
                 _workerThread.Start();
             }
 
@@ -112,14 +120,14 @@ namespace SimulationEngine
                     nextSimTime = nextSimTime.AddMilliseconds(_sampleTime);
                     var timespan = nextSimTime - System.DateTime.Now;
                     milliseconds = (int) timespan.TotalMilliseconds;
-                    if (_cancellationToken.IsCancellationRequested)
+                    if (_workerCancellationToken.IsCancellationRequested)
                         break;
 
                     if (milliseconds > 0)
                     {
                         // WaitOne returns true once cancellation is signalled, so stopping wakes
                         // the wait at once instead of after a full interval.
-                        if (_cancellationToken.WaitHandle.WaitOne(milliseconds))
+                        if (_workerCancellationToken.WaitHandle.WaitOne(milliseconds))
                             break;
                     }
                     else
