@@ -43,15 +43,16 @@ namespace SimulationEngine
 
             if (!_applyLinearReturn || tick <= halfMaxTick)
             {
-                valY = tick * x0 + y0;
+                valY = tick * x0 + y0 - min;
             }
             else
             {
-                valY = -1.0 * ((tick - (halfMaxTick * 2)) * x0 + y0);
+                valY = -1.0 * ((tick - (halfMaxTick * 2)) * x0 + y0 - min);
             }
 
             if (_applyLinearReturn)
                 valY *= 2;
+            valY += min;
 
             // The clamp keeps ticks outside the cycle inside the tag's range.
             if (valY > max)
