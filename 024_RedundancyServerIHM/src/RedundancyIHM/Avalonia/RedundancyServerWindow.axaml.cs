@@ -273,7 +273,7 @@ namespace RedundancyIHM.Avalonia
                         // Creating the named mutex tells whether the runtime already holds it.
                         // createdNew means no process owns the name, so the runtime is not running
                         // and the mutex is released again at once.
-                        var mutex = new Mutex(true, "2B8997F1-23D0-4852-A968-340E2A9304DE", out bool createdNew);
+                        using var mutex = new Mutex(true, "2B8997F1-23D0-4852-A968-340E2A9304DE", out bool createdNew);
                         if (createdNew)
                         {
                             // If mutex is created new, it means it's not running
@@ -328,6 +328,8 @@ namespace RedundancyIHM.Avalonia
                                         sProcessName = null!;
                                     }
                                 }
+                                if (!bSuccess && sProcessName != null)
+                                    sProcessName = sProcessName == "RunTime" ? "RunTime.vshost" : null!;
                             }
                         }
                     }
@@ -343,20 +345,24 @@ namespace RedundancyIHM.Avalonia
                     try
                     {
                         var lProcess = Process.GetProcessesByName(sProcessName);
+                        var ownUid = File.ReadAllText("/proc/self/status")
+                                     .Split('\n')
+                                     ?.FirstOrDefault(line => line.StartsWith("Uid:"))
+                                     ?.Split('\t')[1];
 
                         foreach (Process p in lProcess)
                         {
                             if (!p.HasExited)
                             {
                                 // The real UID is the first tab-separated field after "Uid:" in
-                                // /proc/<pid>/status. Only a copy running as root (UID 0) counts,
-                                // which matches the elevated killall used to stop it.
+                                // /proc/<pid>/status. A copy running as root (UID 0) or as the
+                                // current user counts; the elevated killall used to stop it ends both.
                                 var uid = File.ReadAllText($"/proc/{p.Id}/status")
                                           .Split('\n')
                                           ?.FirstOrDefault(line => line.StartsWith("Uid:"))
                                           ?.Split('\t')[1];
 
-                                if (uid == "0")
+                                if (uid == "0" || (uid != null && uid == ownUid))
                                 {
                                     _runTime = p;
                                     isRunning = true;
@@ -709,9 +715,9 @@ namespace RedundancyIHM.Avalonia
             }
             catch (Exception)
             {
+                // A start failure is passed on to the caller.
+                throw;
             }
-            // On any start failure an unstarted Process is returned instead of null.
-            return new Process();
         }
         private void WaitForMutexToBeAcquired()
         {
@@ -821,8 +827,8 @@ namespace RedundancyIHM.Avalonia
         }
         private static void StopLinuxProcess()
         {
-            // IsRunning only recognises root-owned runtimes, so killall runs elevated through
-            // pkexec, which can prompt the user. Every RunTimeLnx process is ended.
+            // IsRunning recognises runtimes owned by root or by the current user, so killall runs
+            // elevated through pkexec, which can prompt the user. Every RunTimeLnx process is ended.
             var startInfo = new ProcessStartInfo
             {
                 FileName = @"pkexec",
