@@ -201,7 +201,10 @@ namespace VXLEditor.DockableWindows
                 {
                     Dispose();
                 }
-                base.Dispose(disposing);
+                else
+                {
+                    base.Dispose(disposing);
+                }
                 this.disposedValue = true;
             }
         }
