@@ -340,10 +340,11 @@ namespace VXLEditor
         public override string BrowseItem(Window parent, string item)
         {
             string result;
+            System.Windows.Forms.Integration.WindowsFormsHost windowsFormsHost = null;
             try
             {
                 BrowserControl browserControl = new BrowserControl();
-                System.Windows.Forms.Integration.WindowsFormsHost windowsFormsHost = new System.Windows.Forms.Integration.WindowsFormsHost();
+                windowsFormsHost = new System.Windows.Forms.Integration.WindowsFormsHost();
                 windowsFormsHost.Child = browserControl;
                 ((Panel)((ContentControl)parent).Content).Children.Add(windowsFormsHost);
                 windowsFormsHost.Visibility = Visibility.Hidden;
@@ -353,6 +354,7 @@ namespace VXLEditor
                 BrowseData browseData = browserControl.BrowseTCP(ServerIP, ServerPort.ToString(), item, maxItemsToAdd, maxLoadTime, timeOut);
                 ((Panel)((ContentControl)parent).Content).Children.Remove(windowsFormsHost);
                 windowsFormsHost.Dispose();
+                windowsFormsHost = null;
                 // An empty selection keeps the item passed in.
                 if (browseData.SelectedItem.Length > 0)
                 {
@@ -362,6 +364,13 @@ namespace VXLEditor
             }
             catch (Exception)
             {
+                if (windowsFormsHost != null)
+                {
+                    Panel hostPanel = windowsFormsHost.Parent as Panel;
+                    if (hostPanel != null)
+                        hostPanel.Children.Remove(windowsFormsHost);
+                    windowsFormsHost.Dispose();
+                }
             }
             result = item;
             return result;
@@ -385,11 +394,12 @@ namespace VXLEditor
                     VXLEditorReference lastItemIndex = (VXLEditorReference)(list[list.Count - 1].m_Reference);
                     // Only the last reference that SearchTags just added is rewritten, so one call
                     // renames at most one occurrence in Enable. Removing Length - 1 characters
-                    // from Column + 1 keeps the character at Column and replaces the rest. For
+                    // from Column + 1 of the tag's line keeps the character at Column and replaces the rest. For
                     // Enable "@A.B OR x" with Column 0 and Length 4 it yields "@" + newName + " OR
                     // x".
-                    Enable = Enable.Remove(lastItemIndex.Column + 1, lastItemIndex.Length - 1);
-                    Enable = Enable.Insert(lastItemIndex.Column + 1, newName);
+                    int lineStart = LastReferenceLineStart(searchEntry, isCaseSensitive, isMatchWholeWord);
+                    Enable = Enable.Remove(lineStart + lastItemIndex.Column + 1, lastItemIndex.Length - 1);
+                    Enable = Enable.Insert(lineStart + lastItemIndex.Column + 1, newName);
                 }
             }
 
@@ -404,6 +414,21 @@ namespace VXLEditor
             }
 
             return list;
+        }
+
+        private int LastReferenceLineStart(string searchEntry, bool isCaseSensitive, bool isMatchWholeWord)
+        {
+            int lineStart = 0;
+            int result = 0;
+            foreach (string line in Enable.Split('\n'))
+            {
+                List<MessageData> lineList = new List<MessageData>();
+                SearchTags(searchEntry, line, lineList, GetEditorReference("Enabled"), isCaseSensitive, isMatchWholeWord, -1, -1, -1, -1, -1, -1, -1);
+                if (lineList.Count > 0)
+                    result = lineStart;
+                lineStart += line.Length + 1;
+            }
+            return result;
         }
 
         private void SearchLogicalExpressions(List<MessageData> list, string searchEntry, bool isCaseSensitive, bool isMatchWholeWord)
@@ -572,6 +597,13 @@ namespace VXLEditor
 
         public override bool BuildDll(bool isRuntime = false)
         {
+            // The units are taken out first: disposing a compiler disposes its units, and
+            // enableLogic is reused by the next compiler.
+            if (compiler != null)
+            {
+                compiler.Units.Clear();
+                compiler.Dispose();
+            }
             compiler = logicFactory.CreateCompiler(true);
             compiler.GenerateDll = true;
 
