@@ -229,7 +229,7 @@ namespace VXLEditor
                 }
                 else
                 {
-                    Document.IsDirty = false;
+                    return;
                 }
 
                 // After a save, undo cannot step back past the saved state.
