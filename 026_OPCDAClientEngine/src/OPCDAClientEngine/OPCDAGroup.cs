@@ -300,8 +300,8 @@ namespace OPCDAClientEngine
 
         public bool IsEnabled
         {
-            // Evaluated on every call and needs Doc.EnableLogic to be set.
-            get { return this.Doc.EnableLogic.Execute<bool>(null); }
+            // Evaluated on every call; a group without enable logic counts as enabled.
+            get { return this.Doc.EnableLogic == null || this.Doc.EnableLogic.Execute<bool>(null); }
         }
 
         public void Dispose()
