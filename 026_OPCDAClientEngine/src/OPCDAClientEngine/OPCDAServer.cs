@@ -834,7 +834,11 @@ namespace OPCDAClientEngine
 
             if (m_oTimer != null)
             {
-                m_oTimer.Dispose();
+                using (ManualResetEvent timerDone = new ManualResetEvent(false))
+                {
+                    if (m_oTimer.Dispose(timerDone))
+                        timerDone.WaitOne();
+                }
                 m_oTimer = null;
             }
             if (m_groups != null)
