@@ -144,9 +144,9 @@ namespace LibUA
                     if (lTagsMonitored == null)
                         continue;
 
-                    // A notification is processed only when both its position j and its handle
-                    // fall inside the list.
-                    if (lTagsMonitored.Count <= j)
+                    // A notification is processed only when its position j has a value and its
+                    // handle falls inside the list.
+                    if (notifications == null || notifications.Length <= j)
                         continue;
 
                     // The client handle is used as a position in lTagsMonitored, so each item must
@@ -218,7 +218,7 @@ namespace LibUA
 
             // A repeated value is skipped only when quality is already 192. Otherwise it is
             // written again so the quality can be restored.
-            if (tag.Value.Value.Equals(NewValue) && tag.Quality.ValueInt == 192)
+            if (object.Equals(tag.Value.Value, NewValue) && tag.Quality.ValueInt == 192)
                 return;
 
             // One EngineInfo instance is shared, so Info is overwritten for every tag update.
