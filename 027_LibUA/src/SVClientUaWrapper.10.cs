@@ -148,6 +148,8 @@ namespace LibUA
                         }, out targetArgument);
                 }
 
+                if (targetArgument == null) return result;
+
                 foreach (DataValue dataValue in targetArgument)
                 {
                     var targetArgumentTyped = dataValue.Value as ExtensionObject[];
@@ -192,9 +194,9 @@ namespace LibUA
         /// </summary>
         public StatusCode Call(string methodName, object[] args, List<ITag> itagsResult)
         {
-            if (client == null) return StatusCode.Good;
+            if (client == null) return StatusCode.BadNotConnected;
 
-            if (!client.IsConnected) return StatusCode.Good;
+            if (!client.IsConnected) return StatusCode.BadNotConnected;
 
 
             NodeId methodId = NodeId.TryParse(methodName);
