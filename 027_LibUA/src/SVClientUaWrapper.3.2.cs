@@ -126,6 +126,7 @@ namespace LibUA
                     message = string.Format(ConfigSuite.Internationalization.StringTable.OpcUaClient_Error_SecureChannel, context.EndpointUrl, channelStatus);
                     this.LogMessage(LogLevel.MessageSeverity.Error, message);
                     this.LastStatus = channelStatus;
+                    this.mClient.Disconnect();
                     this.UpdateStatus(-1, 0);
                     isPositive = false;
                     return isPositive;
@@ -195,8 +196,8 @@ namespace LibUA
                     message = string.Format(ConfigSuite.Internationalization.StringTable.OpcUaClient_Error_ActiveSession, context.EndpointUrl, activateStatus);
                     this.LogMessage(LogLevel.MessageSeverity.Error, message);
                     this.LastStatus = activateStatus;
-                    // Only an activation failure disconnects here; the earlier failures return
-                    // without it.
+                    // The activation and secure-channel failures disconnect; the other failures
+                    // return without it.
                     this.Disconnect();
                     this.UpdateStatus(-1, 0);
                     isPositive = false;
