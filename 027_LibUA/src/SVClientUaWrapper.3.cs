@@ -86,6 +86,7 @@ namespace LibUA
                     message = String.Format(StringTable.OpcUaClient_Error_BadSecurityPolicy, context.connectionName);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.info1a, RuntimeSource.alert, message);
                     clientStatus = StatusCode.BadSecurityPolicyRejected;
+                    UpdateDriverStatus(-1, 0, null);
                     return success = false;
                 }
 
@@ -113,6 +114,7 @@ namespace LibUA
                     message = String.Format(StringTable.OpcUaClient_Error_SecureChannel, context.connectionName, statusCodeSecureChannel);
                     LogMessage(LogLevel.MessageSeverity.info1a, message);
                     clientStatus = statusCodeSecureChannel;
+                    client.Disconnect();
                     UpdateDriverStatus(-1, 0, null);
                     return success = false;
                 }
@@ -126,6 +128,7 @@ namespace LibUA
                     message = String.Format(StringTable.OpcUaClient_Error_CreateSession, context.connectionName, statusCodeCreateSession);
                     LogMessage(LogLevel.MessageSeverity.info1a, message);
                     clientStatus = statusCodeCreateSession;
+                    client.Disconnect();
                     UpdateDriverStatus(-1, 0, null);
                     return success = false;
                 }
