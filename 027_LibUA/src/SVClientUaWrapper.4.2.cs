@@ -86,6 +86,7 @@ namespace LibUA
 			{
 				this.CancelSource.Cancel();
 				this.CancelSource.Dispose();
+				this.CancelSource = null;
 			}
 
 			if (this.PollTimer != null)
@@ -174,7 +175,7 @@ namespace LibUA
 		{
             BrowseResult[] resultInfos = null;
 
-			if (!this.CheckClient() || this.client == null) return resultInfos;
+			if (!this.CheckClient() || !this.IsConnected()) return resultInfos;
 
             client.Browse(
                 new BrowseDescription[] { 
@@ -189,7 +190,7 @@ namespace LibUA
             BrowseResult[] resultInfos = null;
 
 			if (!this.CheckClient()) return resultInfos;
-            if (client != null) {
+            if (this.IsConnected()) {
 				client.BrowseNext(contPoints, releaseContinuationPoints, out resultInfos);
 			}
 			return resultInfos;
