@@ -107,8 +107,15 @@ public partial class SVClientUaWrapper
 					// Subscriptions are deleted while the session is still open, because they
 					// belong to that session.
 					DeleteSubscriptions();
-					client.CloseSession();
-					client.Disconnect();
+					try
+					{
+						client.CloseSession();
+						client.Disconnect();
+					}
+					catch (Exception ex)
+					{
+						RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.DataConnector, ex.Message);
+					}
 				}
 			}
 
@@ -116,6 +123,7 @@ public partial class SVClientUaWrapper
 			{
 				cancellationSource.Cancel();
 				cancellationSource.Dispose();
+				cancellationSource = null;
 			}
 
 			if (pollTimer != null)
@@ -134,9 +142,9 @@ public partial class SVClientUaWrapper
 
 			UpdateDriverStatus(-1, 0, null);
 		}
-		catch
+		catch (Exception ex)
 		{
-			// do nothing
+			RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.DataConnector, ex.Message);
 		}
 	}
 
