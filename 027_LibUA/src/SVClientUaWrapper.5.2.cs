@@ -44,6 +44,7 @@ namespace LibUA
                     String error = String.Format(ConfigSuite.Internationalization.StringTable.OPCUAClient_Read_Error, "Server is not connected", target, tag.CommUri.Item);
 
                     RuntimeLogger.Log(LogLevel.MessageSeverity.DEBUG, RuntimeSource.OPCUACLIENT, error);
+                    return;
                 }
 
                 DataValue[] retVal = null;
@@ -54,7 +55,7 @@ namespace LibUA
                 {
                     String server;
 
-                    server = String.Format(ConfigSuite.Internationalization.StringTable.OPCUAClient_Read_Error, item, ConfigSuite.Internationalization.StringTable.OPCUaClient_InvalidNodeId);
+                    server = String.Format(ConfigSuite.Internationalization.StringTable.OPCUAClient_Read_Error, ConfigSuite.Internationalization.StringTable.OPCUaClient_InvalidNodeId, LEQpwLJctix.Target + (string.IsNullOrEmpty(LEQpwLJctix.Path) ? "" : "/" + LEQpwLJctix.Path), item);
 
                     RuntimeLogger.Log(LogLevel.MessageSeverity.ERROR, RuntimeSource.OPCUACLIENT, server);
 
