@@ -125,7 +125,7 @@ namespace LibUA
                     if (nodeId == null)
                     {
                         // can not create Node - bad node text
-                        ErrorDescription = string.Format(StringTable.OPCUAClient_Read_Error, item, StringTable.OPCUaClient_InvalidNodeId);
+                        ErrorDescription = string.Format(StringTable.OPCUAClient_Read_Error, StringTable.OPCUaClient_InvalidNodeId, $"{client.Target}{(string.IsNullOrEmpty(client.Path) ? "" : $"/{client.Path}")}", item);
                         RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.IO_TAG, ErrorDescription);
 
                         tag.Quality.Value = 0;
@@ -148,6 +148,15 @@ namespace LibUA
                     // the tag keeps whatever quality it already had.
                     if ((DataValueResult == null)||(DataValueResult.Length==0))
                     {
+                        return;
+                    }
+
+                    // A value whose status code has the severity bit set is not stored.
+                    if (DataValueResult[0].StatusCode.HasValue && (((uint)DataValueResult[0].StatusCode.Value) & 0x80000000u) != 0)
+                    {
+                        tag.Quality.Value = 0;
+                        ErrorDescription = string.Format(StringTable.OPCUAClient_Read_Error, $"0x{(uint)DataValueResult[0].StatusCode.Value:X8}", $"{client.Target}{(string.IsNullOrEmpty(client.Path) ? "" : $"/{client.Path}")}", tag.CommUri.Item);
+                        RuntimeLogger.Log(MessageSeverity.WARN, RuntimeSource.IO_TAG, ErrorDescription);
                         return;
                     }
 
