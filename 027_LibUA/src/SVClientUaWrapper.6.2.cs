@@ -129,9 +129,8 @@ namespace LibUA
                     // Read the count before merging, so the new handles start after those already
                     // in use.
                     initialElement = (uint)TagToDocument.Count();
-                    // A tag that is already in TagToDocument makes ToDictionary throw. The empty
-                    // catch then ends the call before any batch is subscribed.
-                    TagToDocument = TagToDocument.Concat(items).ToDictionary(d => d.Key, d => d.Value);
+                    // A tag that is already in TagToDocument keeps one entry, with the new address.
+                    TagToDocument = TagToDocument.Concat(items).GroupBy(d => d.Key).ToDictionary(g => g.Key, g => g.Last().Value);
                     var listSize = items.Count;
                     uint actualElement = 0;
 
@@ -156,8 +155,9 @@ namespace LibUA
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(MessageSeverity.ERROR, RuntimeSource.SVClient, ex.Message);
             }
         }
 
