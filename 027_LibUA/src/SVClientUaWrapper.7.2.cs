@@ -69,8 +69,9 @@ namespace LibUA
 				}
 				ReadAll(dTagsToRead);
 			}
-			catch
+			catch (Exception ex)
 			{
+				RuntimeLogger.Log(LogLevel.MessageSeverity.MessageWarning, RuntimeSource.Driver, ex.Message);
 			}
 			finally
 			{
@@ -113,7 +114,7 @@ namespace LibUA
 				{
 					lTagsMonitored.Remove(tag);
 				}
-				while (LEQpwLJctix.lTagsMonitored.Contains(tag))
+				while (LEQpwLJctix != null && LEQpwLJctix.lTagsMonitored.Contains(tag))
 				{
 					LEQpwLJctix.lTagsMonitored.Remove(tag);
 				}
