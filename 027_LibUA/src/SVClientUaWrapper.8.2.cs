@@ -86,7 +86,7 @@ namespace LibUA
                         out inputArgumentsAsExtensionObjects);
                 }
 
-                foreach (var arg in inputArgumentsAsExtensionObjects)
+                foreach (var arg in inputArgumentsAsExtensionObjects ?? Array.Empty<DataValue>())
                 {
                     // Only values holding an ExtensionObject array are read as argument lists.
                     if (arg.Value is not ExtensionObject[] value) continue;
