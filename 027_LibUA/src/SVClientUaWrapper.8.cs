@@ -130,10 +130,8 @@ namespace LibUA
                 }
                 // Handles for new items start after those already subscribed.
                 uint counter = (uint)subscribedItems.Count();
-                // A tag that is already in subscribedItems makes ToDictionary throw on the
-                // duplicate key. The empty catch below then ends the call before any batch is
-                // sent, so none of these items get subscribed.
-                subscribedItems = subscribedItems.Concat(items).ToDictionary(x => x.Key, x => x.Value);
+                // A tag that is already in subscribedItems keeps one entry, with the new address.
+                subscribedItems = subscribedItems.Concat(items).GroupBy(x => x.Key).ToDictionary(g => g.Key, g => g.Last().Value);
                 var total = items.Count;
                 uint index = 0;
                 while (index < total)
@@ -176,6 +174,7 @@ namespace LibUA
                     subscriptionIds ??= new List<uint>();
                     subscriptionIds.Add(subscriptionId);
                     var itemsToMon = new List<MonitoredItemCreateRequest>();
+                    var tagsToMon = new List<KeyValuePair<ITag, string>>();
                     var counter2 = counter;
                     monitoredItems ??= new List<TagMonitoredItem>();
                     foreach (var t in items)
@@ -205,6 +204,7 @@ namespace LibUA
                                     queueSize, discardOldest));
                             iMonitoredItem.SubscriptionId = subscriptionId;
                             itemsToMon.Add(itemToMonitr);
+                            tagsToMon.Add(t);
                             var info =
                                 $"Subscription created at '{client.Target}' for '{value}'";
                             RuntimeLogger.Log(MessageSeverity.Informative, RuntimeSource.OPC_UA_CONNECTOR, info);
@@ -249,11 +249,10 @@ namespace LibUA
                                             var nodeId = itemsToMon[i].ItemToMonitor.NodeId;
                                             if (nodeId != null)
                                             {
-                                                // The failed node is mapped back to its tag when the
-                                                // node id text contains the configured address text.
-                                                // Only the first such tag is marked.
-                                                var kv = items.FirstOrDefault(x =>
-                                                    nodeId.ToString().Contains(x.Value.ToString()));
+                                                // The failed node is mapped back to the tag whose
+                                                // request was sent at the same position.
+                                                var kv = tagsToMon.Count > i
+                                                    ? tagsToMon[i] : default(KeyValuePair<ITag, string>);
                                                 if (kv.Key != null)
                                                 {
                                                     var error = String.Format(
