@@ -95,9 +95,10 @@ namespace LibUA
 
                     this.ReadAll(tags);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    logMsg = string.Format("Force read failed: {0}", ex.Message);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Opc, logMsg);
                 }
                 finally
                 {
@@ -162,7 +163,7 @@ namespace LibUA
                     this.lTagsMonitored.Remove(tag);
                 }
 
-                while (this.client.lTagsMonitored.Contains(tag))
+                while (this.client != null && this.client.lTagsMonitored.Contains(tag))
                 {
                     this.client.lTagsMonitored.Remove(tag);
                 }
