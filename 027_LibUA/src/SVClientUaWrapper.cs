@@ -100,6 +100,7 @@ namespace LibUA
         /// </summary>
         private static List<SVClientUaWrapper> activeClients;
         private static PeriodicTimer keepAliveTimer;
+        private static readonly object keepAliveInitLock = new object();
 
         private int arrayIndexMode;
 
@@ -234,18 +235,20 @@ namespace LibUA
         /// loop.
         /// </summary>
         private void RegisterKeepAlive(object e) {
-            activeClients ??= new List<SVClientUaWrapper>();
-            // Access to the shared list is serialized by locking it. The Contains check keeps a
-            // client listed once even if it registers again.
-            lock (activeClients) {
-                if (!activeClients.Contains(this)) {
-                    activeClients.Add(this);
+            lock (keepAliveInitLock) {
+                activeClients ??= new List<SVClientUaWrapper>();
+                // Access to the shared list is serialized by locking it. The Contains check keeps a
+                // client listed once even if it registers again.
+                lock (activeClients) {
+                    if (!activeClients.Contains(this)) {
+                        activeClients.Add(this);
+                    }
                 }
-            }
-            if (keepAliveTimer == null) {
-                // One tick every five seconds, shared by all clients waiting to reconnect.
-                keepAliveTimer = new PeriodicTimer(System.TimeSpan.FromSeconds(5));
-                RunAsync(e);
+                if (keepAliveTimer == null) {
+                    // One tick every five seconds, shared by all clients waiting to reconnect.
+                    keepAliveTimer = new PeriodicTimer(System.TimeSpan.FromSeconds(5));
+                    RunAsync(e);
+                }
             }
         }
     }
