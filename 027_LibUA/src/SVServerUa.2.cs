@@ -459,6 +459,7 @@ namespace LibUA
                 {
                     msg = string.Format(StringTable.OpcUaServer_Write_Error_NotFound, item.NodeId, clientId);
                     Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, RuntimeSource.OpcUaServer, msg);
+                    results[i] = 2151350272;
                     continue;
                 }
                 if (tag.OPCAccess.ValueInt != 1 && tag.OPCAccess.ValueInt != 2)
