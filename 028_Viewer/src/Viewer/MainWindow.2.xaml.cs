@@ -224,8 +224,14 @@ namespace Viewer
 			}
 			List<string> fileNames = new List<string> { "Graphics", "Templates", "Language", "FunctionLibrary", "Images" };
 			FileServiceClients fileServiceClients = new FileServiceClients();
-			fileServiceClients.DownloadProjects(text3, fileNames, lastWriteTime, this.splash);
-			fileServiceClients.Close();
+			try
+			{
+				fileServiceClients.DownloadProjects(text3, fileNames, lastWriteTime, this.splash);
+			}
+			finally
+			{
+				fileServiceClients.Close();
+			}
 			SaveProjectConfig(text2, now);
 		}
 	}
