@@ -370,6 +370,8 @@ namespace TunnelingEditor
 
         InternalItems[intItem] = newItem;
         Items[index] = newItem;
+        newItem.RegisterOnPropertyChanged(OnItemPropertyChanged);
+        newItem.RegisterOnPropertyChanging(OnItemPropertyChanging);
         return true;
       }
 
@@ -394,7 +396,8 @@ namespace TunnelingEditor
     /// </summary>
     public void RemoveItemAt(int index)
     {
-      InternalItems.RemoveAt(index);
+      TunItem item = Items[index];
+      InternalItems.Remove(item);
       Items.RemoveAt(index);
     }
 
@@ -407,6 +410,7 @@ namespace TunnelingEditor
         SetChanging("RemoveAll");
       InternalItems.Clear();
       Items.Clear();
+      m_list_items_to_add?.Clear();
     }
 
     /// <summary>
@@ -663,7 +667,8 @@ namespace TunnelingEditor
           // Whole-word mode needs equality. Otherwise "*x*" means contains, "*x" ends with, "x*"
           // starts with, and plain text means contains. A search of "*" matches every tag in both
           // modes. Whole-word references span the full tag, while the others record
-          // searchEntry.Length + 1. References from the Enable field pass false as their last
+          // searchEntry.Length + 1, except plain text, which records its length without a leading
+          // '@' plus one. References from the Enable field pass false as their last
           // argument. Example: "*ab" without case sensitivity matches the tag "XAB".
           if (isMatchWholeWord)
           {
@@ -695,7 +700,7 @@ namespace TunnelingEditor
               list.Add(CreateTagReference(tags.Current.TagFull, new TunnelingEditorReference(((TunnelingEditorReference)ed).GetReferenceInfo(), tags.Current.Position, searchEntry.Length + 1, ed.GetReferenceInfo() == "Enable" ? false : true)));
           }
           else if (l_tag.Contains(l_searchentry) || searchEntry == "*")
-            list.Add(CreateTagReference(tags.Current.TagFull, new TunnelingEditorReference(((TunnelingEditorReference)ed).GetReferenceInfo(), tags.Current.Position, searchEntry.Length + 1, ed.GetReferenceInfo() == "Enable" ? false : true)));
+            list.Add(CreateTagReference(tags.Current.TagFull, new TunnelingEditorReference(((TunnelingEditorReference)ed).GetReferenceInfo(), tags.Current.Position, l_searchentry.Length + 1, ed.GetReferenceInfo() == "Enable" ? false : true)));
         }
         tags.Dispose();
         tags = null;
