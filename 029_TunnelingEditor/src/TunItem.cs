@@ -747,8 +747,10 @@ namespace TunnelingEditor
       }
       catch (Exception)
       {
-        // An exception ends validation without touching Warning or WarningVisibility; HasError has
-        // already been reset to false above.
+        // An exception ends validation and marks the item as invalid with the generic tag error.
+        this.HasError = true;
+        this.Warning = string.Format(StringTable.ErrorTag);
+        this.WarningVisibility = Visibility.Visible;
         return;
       }
       finally
@@ -767,6 +769,7 @@ namespace TunnelingEditor
       if (string.IsNullOrEmpty(error))
       {
         this.WarningVisibility = Visibility.Collapsed;
+        this.IsWarning = false;
       }
 
       this.Warning = error;
