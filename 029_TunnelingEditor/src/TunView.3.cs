@@ -16,6 +16,7 @@ namespace TunnelingEditor
 	{
 		private void HandleKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
 		{
+			bool compoundOpen = false;
 			try
 			{
 				// Plain text keys on an existing cell return early so the keystroke reaches the
@@ -93,6 +94,7 @@ namespace TunnelingEditor
 					// Every edit until EndCompoundDo forms one undo step. The pair also runs when
 					// the clipboard holds no text.
 					undoHistory.BeginCompoundDo();
+					compoundOpen = true;
 					if (Clipboard.ContainsText())
 					{
 						int index = dataGrid.Items.IndexOf(dataGrid.SelectedCells[0].Item);
@@ -152,6 +154,7 @@ namespace TunnelingEditor
 							PasteClipboardIntoCell(dataGrid, index, columnIndex);
 						}
 					}
+					compoundOpen = false;
 					undoHistory.EndCompoundDo();
 					e.Handled = true;
 					return;
@@ -163,8 +166,11 @@ namespace TunnelingEditor
 					e.Handled = true;
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				if (compoundOpen)
+					undoHistory.EndCompoundDo();
+				System.Diagnostics.Trace.TraceError(ex.ToString());
 			}
 		}
 	}
