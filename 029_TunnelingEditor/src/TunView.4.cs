@@ -41,7 +41,7 @@ namespace TunnelingEditor
       }
 
       // A row whose left and right tags are both empty is not pasted.
-      if (tok [0] == "" && tok [2] == "")
+      if (tok [0] == "" && (tok.Count < 3 || tok [2] == ""))
         return false;
 
       int k = 0;
