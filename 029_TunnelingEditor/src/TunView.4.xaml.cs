@@ -10,10 +10,16 @@ namespace TunnelingEditor
 {
     public partial class TunView : ScrollViewer, INotifyPropertyChanged
     {
+        private bool clipboardSetFailed;
+
         private void CutSelection(DataGrid datagrid)
         {
             // The copy must run before the delete, since the rows are gone afterwards.
             CopySelection(datagrid);
+            if (clipboardSetFailed)
+            {
+                return;
+            }
             DeleteSelectedRows(datagrid);
         }
 
@@ -58,6 +64,7 @@ namespace TunnelingEditor
 
         private void CopySelection(DataGrid datagrid)
         {
+            clipboardSetFailed = false;
             List<string> keys = new List<string>()
             {
                 DataFormats.Html,
@@ -101,6 +108,7 @@ namespace TunnelingEditor
             }
             catch (Exception)
             {
+                clipboardSetFailed = true;
             }
         }
 
