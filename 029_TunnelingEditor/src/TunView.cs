@@ -214,10 +214,11 @@ namespace TunnelingEditor
             if (!(cell.DataContext is TunItem)) return;
             TunItem tunItem = (TunItem)cell.DataContext;
 
-            // This check compares tags and direction only, not the row, unlike
+            // This check compares tags and direction of the other items only, not the row, unlike
             // CanConfigureItemDirection.
             var listAlreadyConfigured = Settings.Items.ToList().Exists(x =>
-                (x.TagLeft == tunItem.TagLeft &&
+                (!ReferenceEquals(x, tunItem) &&
+                x.TagLeft == tunItem.TagLeft &&
                 x.TagRight == tunItem.TagRight &&
                 x.Direction == tunItem.Direction));
 
