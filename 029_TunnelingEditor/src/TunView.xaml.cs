@@ -202,13 +202,13 @@ namespace TunnelingEditor
                 // This runs before the change, so Count is where the new item will land. With 3
                 // items, the undo step removes index 3.
                 case "Add":
-                    undoHistory.Do(new ItemRemovalMemento(1,
+                    PushTunnelingMemento(new ItemRemovalMemento(1,
                         document.Items.Count));
                     break;
                 // Undo of an insert removes at the insertion index, which is passed as both
                 // indexes.
                 case "Insert":
-                    undoHistory.Do(new IndexedRemovalMemento(1,
+                    PushTunnelingMemento(new IndexedRemovalMemento(1,
                         ((PHINotifyCollectionChangingEventArgs)e).ItemIndex,
                         ((PHINotifyCollectionChangingEventArgs)e).ItemIndex));
                     break;
