@@ -68,7 +68,7 @@ internal sealed partial class WkHtmlToPdfLauncher
                 outputStream.Write(exeBytes, 0, exeBytes.Length);
             }
         }
-        catch (IOException) {}
+        catch (IOException) when (File.Exists(ExecutablePath()) && ExistingFileMatches(exeBytes)) {}
     }
 
     private static Stream GetExeStream() => 
