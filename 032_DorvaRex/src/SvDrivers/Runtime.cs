@@ -121,7 +121,7 @@ namespace SvDrivers
 			int deviceId = 0;
 			int result = Accon.AGLink.AGL4.SetDevType(deviceId, DeviceTypeTia);
 
-			while (result == RetryResult || deviceId > MaxDeviceId)
+			while (result == RetryResult && deviceId < MaxDeviceId)
 			{
 				deviceId++;
 				result = Accon.AGLink.AGL4.SetDevType(deviceId, DeviceTypeTia);
