@@ -54,7 +54,7 @@ namespace DriverEditor.Dialogs
                 // "FC8_Req", while "TDIAG_Status" and "MB_DataArea" are looked up unchanged.
                 var shortName = StripTcpMbPrefix(a);
 
-                if (dnets.Any(x => x == shortName))
+                if (dnets.Contains(shortName))
                 {
                     existeds.Add(a);
                 }
