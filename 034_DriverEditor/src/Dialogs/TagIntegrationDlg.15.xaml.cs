@@ -289,7 +289,10 @@ namespace DriverEditor.Dialogs
                     Name = member.Name,
                     DataType = GetStructureItemDataType(member),
                     Items = ConvertTreeMembersToStructureItems(member.Definition?.Members),
-                    Length = member.Dimension
+                    Length = member.Dimension == 1 ? Math.Max(member.Size1, 1)
+                        : member.Dimension == 2 ? Math.Max(member.Size1, 1) * Math.Max(member.Size2, 1)
+                        : member.Dimension == 3 ? Math.Max(member.Size1, 1) * Math.Max(member.Size2, 1) * Math.Max(member.Size3, 1)
+                        : member.Dimension
                 }).ToList()
             }.Serialize();
 
