@@ -55,11 +55,13 @@ namespace WPFHelpers.Guide
             if (string.IsNullOrWhiteSpace(spage)) { }
             else { helpProcess.Arguments = string.Format(CultureInfo.InvariantCulture, @"{0}::/{1}", helpFilepath, spage); }
 
-            Process hhProc = Process.Start(helpProcess);
-            // Waits for the help window to exist before its handle is read.
-            hhProc.WaitForInputIdle();
+            using (Process hhProc = Process.Start(helpProcess))
+            {
+                // Waits for the help window to exist before its handle is read.
+                hhProc.WaitForInputIdle();
 
-            HelpWindowUtils.MoveWindowEx(mainWindow, hhProc.MainWindowHandle);
+                HelpWindowUtils.MoveWindowEx(mainWindow, hhProc.MainWindowHandle);
+            }
         }
 
         public static string GetWindowsFolder()
