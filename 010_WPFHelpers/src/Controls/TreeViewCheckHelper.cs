@@ -8,11 +8,12 @@ namespace WPFHelpers.Controls {
     internal abstract class TreeViewCheckHelper {
         
         /// <summary>
-        /// Once showSpace is true it stays true, so only containers after the first one with
-        /// ShowCheckBox get the space. The return value tells whether any realized container showed
+        /// Once showSpace is true it stays true; the containers visited before it became true get
+        /// the final value at the end. The return value tells whether any realized container showed
         /// a checkbox.
         /// </summary>
         internal static bool UpdateCheckBoxSpace(object itemsControl, bool showSpace) {
+            List<ExtendedTreeViewItem> uncertain = new List<ExtendedTreeViewItem>();
             foreach (object item in ((System.Collections.IEnumerable)(((System.Windows.Controls.ItemsControl)(itemsControl)).Items))) {
                 ExtendedTreeViewItem container = (((System.Windows.Controls.ItemsControl)(itemsControl)).ItemContainerGenerator.ContainerFromItem(item) as ExtendedTreeViewItem);
                 if ((container == null)) {
@@ -22,9 +23,11 @@ namespace WPFHelpers.Controls {
                     container.ShowCheckBoxSpace = true;
                 }
                 else {
+                    uncertain.Add(container);
                     showSpace = container.ShowCheckBox;
                 }
             }
+            uncertain.ForEach(c => c.ShowCheckBoxSpace = showSpace);
             return showSpace;
         }
         
