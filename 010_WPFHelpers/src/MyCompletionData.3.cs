@@ -93,15 +93,15 @@ namespace WPFHelpers {
             try {
                 // Skips as many leading characters of Text as CurrentString has non-whitespace
                 // characters, e.g. "des" with "description" leaves "cription". A count longer than
-                // Text throws, which the empty catch absorbs, so nothing is inserted.
+                // Text throws, which the catch traces, so nothing is inserted.
                 var completeTextPortion = Text.Substring(CurrentString.Count(ch => !char.IsWhiteSpace(ch)));
                 // Inserts at the segment start instead of replacing it, so the typed prefix stays
                 // in the document.
                 textArea.Document.Insert(completionSegment.Offset, completeTextPortion);
                 // Listeners receive the whole document text after the insertion.
                 onCompleteMyCompletionDataEvent?.Invoke(textArea.Document.Text);
-            } catch {
-
+            } catch (Exception ex) {
+                System.Diagnostics.Trace.WriteLine(ex);
             }
         }
 
