@@ -408,7 +408,7 @@ public abstract class ObjectProducer
         {
             List<ReferenceFixup> list = new List<ReferenceFixup>();
             Type type = root.GetType();
-            Dictionary<object, bool> dictionary = new Dictionary<object, bool> { { root, true } };
+            Dictionary<object, bool> dictionary = new Dictionary<object, bool>(ReferenceEqualityComparer.Instance) { { root, true } };
             foreach (FieldInfo fieldInfo in
                      GetTrackedFields(type))
             {
@@ -447,7 +447,7 @@ public abstract class ObjectProducer
                 if (clone != null) Field.SetValue(clone, Value);
                 Field.SetValue(original, Value);
             }
-            else if (IsItemsByRef)
+            else if (IsItemsByRef && Value != null)
             {
                 originalValue = Value;
                 // For a list of 3 items the clone gets a new list whose 3 entries are the same
