@@ -119,7 +119,18 @@ public abstract class ObjectProducer {
         callback?.ResumeDeserializationCallback();
 
         ms.Position = 0;
-        var newObj = Serializer.Deserialize<T>(ms);
+        T newObj;
+        try {
+            newObj = Serializer.Deserialize<T>(ms);
+        }
+        catch {
+            foreach (var t in lst) {
+                t.Restore(obj, null);
+            }
+
+            throw;
+        }
+
         // Restores fields on obj and copies or shares them into newObj; each node also resumes
         // callbacks on nested values.
         foreach (var t in lst) {
