@@ -207,7 +207,7 @@ namespace WPFHelpers
                 if (cell == null)
                 {
                     // Throws if columnIndex is outside grid.Columns.
-                    grid.ScrollIntoView(row, grid.Columns[columnIndex]);
+                    grid.ScrollIntoView(row.Item, grid.Columns[columnIndex]);
                     cell = (DataGridCell) presenter.ItemContainerGenerator.ContainerFromIndex(columnIndex);
                 }
 
@@ -393,18 +393,23 @@ namespace WPFHelpers
                     default: registryKey = "SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall"; break;
                 }
 
-                // Matches subkey names under the Uninstall key, ignoring case. A missing key makes
-                // key null, and the resulting exception yields false.
+                // Matches subkey names, or their DisplayName values, under the Uninstall key,
+                // ignoring case. A missing key makes key null, and the resulting exception yields
+                // false.
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(registryKey))
                 {
                     string[] keys = key.GetSubKeyNames();
 
                     for (int i = 0; i < keys.Length; i++)
                     {
-                        if (keys[i].Equals(displayName, StringComparison.CurrentCultureIgnoreCase))
+                        using (RegistryKey subkey = key.OpenSubKey(keys[i]))
                         {
-                            found = true;
-                            break;
+                            if (keys[i].Equals(displayName, StringComparison.CurrentCultureIgnoreCase)
+                                || string.Equals(subkey?.GetValue("DisplayName") as string, displayName, StringComparison.CurrentCultureIgnoreCase))
+                            {
+                                found = true;
+                                break;
+                            }
                         }
                     }
                 }
