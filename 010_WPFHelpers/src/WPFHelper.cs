@@ -556,9 +556,7 @@ namespace WPFHelpers
         public static event OpenNewViewHandler OpenNewView;
         public static void OpenView(string path)
         {
-            if (OpenNewView == null)
-                return;
-            OpenNewView(path);
+            OpenNewView?.Invoke(path);
         }
         #endregion
 
