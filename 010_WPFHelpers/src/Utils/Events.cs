@@ -729,15 +729,10 @@ namespace WPFHelpers.Utils
                 if (hasDllImport)
                 {
                     // Loading from the file needs the file on local disk. In remote mode, when the
-                    // file is not present locally, the result becomes null even though the
-                    // assembly was read from memory.
+                    // file is not present locally, the assembly read from memory is kept.
                     if (System.IO.File.Exists(currentPath))
                     {
                         res = Assembly.LoadFrom(currentPath);
-                    }
-                    else
-                    {
-                        res = null;
                     }
                 }
             }
