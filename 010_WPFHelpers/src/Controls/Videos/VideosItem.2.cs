@@ -85,9 +85,9 @@ namespace WPFHelpers.Controls.Videos
             get
             {
                 // Length shows the stored size text with its last three characters dropped and
-                // "KB" added, so "12345" reads "12KB". Text of two characters or fewer gets "B"
-                // added, so "99" reads "99B".
-                return (text.Length > 2) ?
+                // "KB" added, so "12345" reads "12KB". Text of three characters or fewer gets "B"
+                // added, so "999" reads "999B".
+                return (text.Length > 3) ?
                     text.Substring(0, text.Length - 3) + "KB" : text + "B";
 
             }
@@ -111,7 +111,8 @@ namespace WPFHelpers.Controls.Videos
             set
             {
                 title = value;
-                SetChanged("Text");
+                SetChanged("Title");
+                SetChanged("Details");
             }
         }
     /// <summary>
@@ -182,7 +183,7 @@ namespace WPFHelpers.Controls.Videos
             bitmapImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
             try
             {
-                bitmapImage.UriSource = new Uri(path);
+                bitmapImage.UriSource = new Uri(System.IO.Path.GetFullPath(path));
                 bitmapImage.EndInit();
             }
             finally
