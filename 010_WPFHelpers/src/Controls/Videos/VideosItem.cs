@@ -126,7 +126,7 @@ namespace WPFHelpers.Controls.Videos
             bmp.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
             try
             {
-                bmp.UriSource = new Uri(path);
+                bmp.UriSource = new Uri(System.IO.Path.GetFullPath(path));
                 bmp.EndInit();
             }
             finally
