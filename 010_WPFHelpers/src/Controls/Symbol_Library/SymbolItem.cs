@@ -105,7 +105,7 @@ namespace WPFHelpers.Controls.Symbol_Library
                 fe.Arrange(new Rect(fe.DesiredSize));
                 fe.UpdateLayout();
 
-                RenderTargetBitmap bd = new RenderTargetBitmap((int)fe.Width, (int)fe.Height, Height - 5, Width - 5, PixelFormats.Pbgra32);
+                RenderTargetBitmap bd = new RenderTargetBitmap((int)fe.Width, (int)fe.Height, 96, 96, PixelFormats.Pbgra32);
                 bd.Render(fe);
                 _sourceImage = bd;
                 r.Dispose();
