@@ -85,6 +85,12 @@ namespace WPFHelpers.DataVirtualization
                 return;
             }
 
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                _collectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+                return;
+            }
+
             DataWrapper<T> wrapper = null;
             IList<DataWrapper<T>> newData = null;
             IList newItems;
@@ -716,15 +722,16 @@ namespace WPFHelpers.DataVirtualization
                     continue;
                 }
 
-                // Each loaded page is unloaded and fetched again from the provider. The fetched
-                // list and count are not stored, so the table keeps its current wrappers.
+                // Each loaded page is unloaded and fetched again from the provider, and the
+                // fetched items fill its wrappers.
                 var items = page.Items.Cast<DataWrapper<T>>().Select(wrapper => wrapper.Data).ToList();
 
                 //Forces Unload
                 _itemsProvider.UnloadPage(key * PageSize, items);
 
                 //Forces Load
-                _itemsProvider.FetchRange(key * PageSize, items.Count, out int count);
+                var fetchedItems = _itemsProvider.FetchRange(key * PageSize, items.Count, out int count);
+                PopulatePage(key, fetchedItems);
             }
         }
 
