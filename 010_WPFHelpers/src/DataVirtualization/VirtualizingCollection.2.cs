@@ -175,8 +175,16 @@ namespace WPFHelpers.DataVirtualization
         if (e.Action == NotifyCollectionChangedAction.Remove)
         {
           // The wrapper is read before RemoveMoveChangeCollection shifts the page below, so the
-          // event carries the item that was removed. This read may also fetch the page.
-          newData = this[newStartingIndex];
+          // event carries the item that was removed. If the page is not loaded, the wrapper is
+          // built from the removed item instead.
+          if (_pages.ContainsKey(newStartingIndex / PageSize))
+          {
+            newData = this[newStartingIndex];
+          }
+          else
+          {
+            newData = new DataWrapper<T>(newStartingIndex, (T)e.OldItems[0]);
+          }
         }
         else if (e.Action == NotifyCollectionChangedAction.Add)
         {
