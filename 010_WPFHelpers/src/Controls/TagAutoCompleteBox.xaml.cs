@@ -519,7 +519,7 @@ namespace WPFHelpers.Controls
 							continue;
 						}
 
-						string prefix = this.NormalizeVectorIndexes(text.Substring(0, group.Index));
+						string prefix = this.NormalizeVectorIndexes(text.Substring(start, group.Index));
 						bool exists = this.IsViewer
 							? ViewerTagManager.GetTagProperty(prefix, false) != null
 							: TagManager.GetITag(prefix) != null;
@@ -712,7 +712,7 @@ namespace WPFHelpers.Controls
 				result = replacement.Replace(result, normalized, 1);
 				// Scanning resumes past the group just rewritten, so later groups are matched
 				// against the updated string.
-				position = open + normalized.Length + 1;
+				position = open + normalized.Length;
 			}
 
 			return result;
