@@ -78,8 +78,8 @@ namespace ReportEditor
 	            }
 	            flattened += "]";
 	            text = new Regex(Regex.Escape(group)).Replace(text, flattened, 1);
-	            // With open at 3 and a flattened "[1,2]", scanning resumes at 9.
-	            start = open + flattened.Length + 1;
+	            // With open at 3 and a flattened "[1,2]", scanning resumes at 8.
+	            start = open + flattened.Length;
 			}
             return text;
         }
