@@ -41,7 +41,7 @@ namespace WPFHelpers.Controls
         static void OnEventHandledOnEnterPropertyChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
             PhiTextBox ptb = (PhiTextBox)obj;
-            if (ptb.EventHandledOnEnter != (bool)args.NewValue)
+            if ((bool)args.OldValue != (bool)args.NewValue)
             {
                 ptb.EventHandledOnEnter = (bool)args.NewValue;
                 ptb.OnPropertyChanged("EventHandledOnEnter");
@@ -727,11 +727,11 @@ namespace WPFHelpers.Controls
 
             bool onlyNotify;
 
-            // With no previous value, AcceptNullValue decides the path: true only re-notifies,
-            // false goes through SetValue.
+            // With no previous value, an empty value with AcceptNullValue true only re-notifies;
+            // anything else goes through SetValue.
             if (oldValue == null)
             {
-                onlyNotify = (bool)element.GetValue(AcceptNullValueProperty);
+                onlyNotify = (bool)element.GetValue(AcceptNullValueProperty) && string.IsNullOrEmpty(value);
             }
             else
             {
@@ -1016,7 +1016,8 @@ namespace WPFHelpers.Controls
 
         /// <summary>
         /// Runs at most once per subscription because it unsubscribes itself. It focuses the box
-        /// and selects all of its text only when StartWithFocus is still true.
+        /// and selects all of its text when StartWithFocus is still true, and only selects all
+        /// when StartWithSeletAll is true.
         /// </summary>
         void OnTextBoxIsVisibleChanged(object a, DependencyPropertyChangedEventArgs b)
         {
@@ -1029,6 +1030,10 @@ namespace WPFHelpers.Controls
                         ((UIElement)ACBox.TextBox).Focus();
                         ((TextBoxBase)ACBox.TextBox).SelectAll();
                     }
+                }
+                else if (ACBox.StartWithSeletAll == true && ACBox.TextBox != null)
+                {
+                    ((TextBoxBase)ACBox.TextBox).SelectAll();
                 }
 
                 ((UIElement)ACBox.TextBox).IsVisibleChanged -= new DependencyPropertyChangedEventHandler(this.OnTextBoxIsVisibleChanged);
@@ -1172,7 +1177,7 @@ namespace WPFHelpers.Controls
 
         public void ForceFirstChar(int pos, string theString)
         {
-            ACBox.TextBox.Text.Insert(pos, theString);
+            ACBox.TextBox.Text = ACBox.TextBox.Text.Insert(pos, theString);
 
             // The next Loaded of a control named ptbTagName replaces Text with theString.
             ToLoad = theString;
