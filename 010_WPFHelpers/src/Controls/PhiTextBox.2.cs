@@ -36,13 +36,13 @@ namespace WPFHelpers.Controls {
 		}
 
 		/// <summary>
-		/// The equality guard stops the write-back below from setting the property again. The path
-		/// that gets past it raises PropertyChanged.
+		/// A real change of value raises PropertyChanged. The write-back below stores the value
+		/// already held, so it does not call back again.
 		/// </summary>
 		private static void OnEventHandledChanged(object d, DependencyPropertyChangedEventArgs e)
 		{
 			if (!(d is PhiTextBox box)) return;
-			if (box.EventHandledOnEnter == (bool)e.NewValue) return;
+			if ((bool)e.OldValue == (bool)e.NewValue) return;
 			box.EventHandledOnEnter = (bool)e.NewValue;
 			box.NotifyPropertyChanged("EventHandledOnEnter");
 		}
@@ -410,9 +410,9 @@ namespace WPFHelpers.Controls {
 					return;
 				}
 			}
-			// When the old value is null and AcceptNullValue is true, the new value is not stored.
-			// Only the callback runs, so bindings and the tooltip refresh and Valor stays null.
-			if (old != null || !(bool)element.GetValue(AcceptNullValueProperty))
+			// When the old value is null, AcceptNullValue is true and the new value is empty, the
+			// value is not stored. Only the callback runs, so bindings and the tooltip refresh.
+			if (old != null || !(bool)element.GetValue(AcceptNullValueProperty) || !string.IsNullOrEmpty(value))
 			{
 				element.SetValue(ValorProperty, value);
 			}
@@ -669,7 +669,7 @@ namespace WPFHelpers.Controls {
 		/// </summary>
 		public void ForceFirstChar(int pos, string theString)
 		{
-			ACBox.TextBox.Text.Insert(pos, theString);
+			ACBox.TextBox.Text = ACBox.TextBox.Text.Insert(pos, theString);
 			ToLoad = theString;
 			CanSet = true;
 		}
@@ -719,7 +719,7 @@ namespace WPFHelpers.Controls {
 		/// </summary>
 		private void WaitForVisibility(object sender, DependencyPropertyChangedEventArgs e)
 		{
-			if (ACBox != null && ACBox.StartWithFocus.HasValue)
+			if (ACBox != null && ACBox.StartWithFocus == true)
 			{
 				if (ACBox.StartWithFocus.Value)
 				{
@@ -729,6 +729,10 @@ namespace WPFHelpers.Controls {
 						ACBox.TextBox.SelectAll();
 					}
 				}
+			}
+			else if (ACBox != null && ACBox.StartWithSeletAll == true && ACBox.TextBox != null)
+			{
+				ACBox.TextBox.SelectAll();
 			}
 			ACBox.TextBox.IsVisibleChanged -= WaitForVisibility;
 		}
