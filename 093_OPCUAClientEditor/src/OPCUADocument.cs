@@ -1226,7 +1226,10 @@ namespace OPCUAClientEditor
 					this.securityPolicy = json["SecurityPolicy"]?.ToString();
 					bool.TryParse((json["IsAnonymous"]?.ToString()),out  this.isAnonymous);
 					this.username = json["Username"]?.ToString();
-					this.password = json["Password"]?.ToString();
+					if (json.ContainsKey("Password"))
+					{
+						this.password = json["Password"]?.ToString();
+					}
 					this.serverName = json["ServerName"]?.ToString();
 					int.TryParse((json["ReadType"]?.ToString()),out  this.readType);
 					// ReadInterval is only overwritten when the value parses, so a missing key
@@ -1236,10 +1239,9 @@ namespace OPCUAClientEditor
 					{
 						this.readInterval = new int?(num);
 					}
-					// This reads the key "_arrayBrowseMode". GetDeviceInfo writes
-					// "ArrayBrowseMode", so JSON produced there does not round-trip this value.
+					// Reads the key "ArrayBrowseMode" that GetDeviceInfo writes.
 					// Any value that does not parse sets the mode to 1.
-					var v = json["_arrayBrowseMode"]; 
+					var v = json["ArrayBrowseMode"]; 
 					int k;
 					if (int.TryParse(v?.ToString(), out k))
 					{
@@ -1766,6 +1768,10 @@ namespace OPCUAClientEditor
         /// </summary>
         public override bool BuildDll(bool isRuntime = false)
         {
+            // The enable expression is reused by the new compiler, so it is taken out before the
+            // old compiler disposes its units.
+            this.compiler?.Units.Remove(this.enableLogic);
+            this.compiler?.Dispose();
             this.compiler = logicalFactory.CreateCompiler(true);
             this.compiler.GenerateDll = true;
             this.UpdateEnableLogic();
