@@ -870,6 +870,9 @@ namespace OPCUAClientEditor
         public override bool BuildDll(bool isRuntime = false)
         {
             // A new compiler is created on every call, and the enable expression is its only unit.
+            // The old one is disposed after the reused enable expression is taken out of it.
+            _compiler?.Units.Remove(_enableLogic);
+            _compiler?.Dispose();
             _compiler = _logicalFactory.CreateCompiler(true);
             _compiler.GenerateDll = true;
             UpdateEnableLogic();
