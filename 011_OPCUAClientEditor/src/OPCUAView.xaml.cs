@@ -161,10 +161,10 @@ namespace OPCUAClientEditor
         private void OnSaveDocument()
         {
             MenuCommand("Save");
-            Document.Save();
 
-            // OnSaved is called only when the view sits in a Grid inside the dock.
-            if (this.Parent is Grid && (this.Parent as Grid).Parent is OPCUADock)
+            // OnSaved is called only when the save was not cancelled and the view sits in a Grid
+            // inside the dock.
+            if (!m_OPCUADocument.SaveCancel && this.Parent is Grid && (this.Parent as Grid).Parent is OPCUADock)
             {
                 ((this.Parent as Grid).Parent as OPCUADock).OnSaved();
             }
