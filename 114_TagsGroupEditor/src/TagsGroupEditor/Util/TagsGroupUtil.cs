@@ -536,8 +536,8 @@ namespace TagsGroupEditor.Util
                         return 2;
                     }
 
-                    var otherNotification = document.AlarmNotification.AlarmNotificationItems.Find(alarmNotification => alarmNotification.Alias == alias);
-                    if (otherNotification != null && otherNotification != currentNotification)
+                    var otherNotification = document.AlarmNotification.AlarmNotificationItems.Find(alarmNotification => alarmNotification.Alias == newAlias);
+                    if (otherNotification != null && document.AlarmNotification.AlarmNotificationItems.IndexOf(otherNotification) != index)
                     {
                         string message = String.Format(StringTable.SVTags_DuplicatedNotification, "SVTags.CreateNotification", newAlias);
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Tags, message);
@@ -545,6 +545,7 @@ namespace TagsGroupEditor.Util
                     }
 
                     // Removed so the reflection loop below does not try to set it as a property.
+                    currentNotification.Alias = newAlias;
                     properties.Remove("Alias");
                 }
                 if (properties.TryGetValue("WhatsApp", out string whatsAppList))
