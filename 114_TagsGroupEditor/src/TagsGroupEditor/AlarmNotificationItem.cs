@@ -124,20 +124,17 @@ namespace TagsGroupEditor
         public string Alias
         {
             get { return m_alias; }
-            // A new alias is applied only when a CheckAliasEvent handler is registered and accepts
-            // it; with no handler every change is ignored.
+            // A new alias is applied when no CheckAliasEvent handler is registered, or when the
+            // handler accepts it.
             set
             {
                 if (m_alias != value)
                 {
-                    if (CheckAliasEvent != null)
+                    if (CheckAliasEvent == null || CheckAliasEvent(value))
                     {
-                        if (CheckAliasEvent(value))
-                        {
-                            NotifyPropertyChanging("Alias");
-                            m_alias = value;
-                            NotifyPropertyChanged("Alias");
-                        }
+                        NotifyPropertyChanging("Alias");
+                        m_alias = value;
+                        NotifyPropertyChanged("Alias");
                     }
                 }
             }
@@ -496,8 +493,9 @@ namespace TagsGroupEditor
 
             NotifyPropertyChanged("NotificationItems");
 
-            if (IsEmail && item.NotificationType == (int)NotificationType.EMAIL ||
-               !IsEmail && item.NotificationType == (int)NotificationType.WHATSAPP)
+            if ((IsEmail && item.NotificationType == (int)NotificationType.EMAIL ||
+               !IsEmail && item.NotificationType == (int)NotificationType.WHATSAPP) &&
+                !ComboboxItems.Contains(notificationItem.Alias))
             {
                 ComboboxItems.Add(notificationItem.Alias);
             }
