@@ -331,7 +331,8 @@ namespace TagsGroupEditor
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Only fields that Equals always compares are used, so equal items hash alike.
+            return Index.GetHashCode() ^ CanPop.GetHashCode();
         }
 
         [JsonIgnore]
