@@ -224,6 +224,7 @@ namespace NSPlugin
         private bool RegisterItemNames(string[] FullItemId, ref List<int> errIndex)
         {
             Dictionary<string, string> tagNameMapping = new Dictionary<string, string>();
+            List<string> positionNames = new List<string>();
 
             for (int itemIndex = 0; itemIndex < FullItemId.Length; itemIndex++)
             {
@@ -236,6 +237,7 @@ namespace NSPlugin
                     tagName = itemName.Substring(itemName.IndexOf('.') + 1);
 
                 tagName = TagKey.FormatTagName(tagName);
+                positionNames.Add(tagName);
 
                 if (!tagNameMapping.ContainsKey(tagName))
                 {
@@ -243,7 +245,20 @@ namespace NSPlugin
                 }
             }
 
-            return RegisterItems(tagNameMapping, ref errIndex);
+            // RegisterItems reports positions in the mapping's key order. They are mapped back to
+            // every caller position whose id resolves to a rejected tag.
+            List<string> tagNames = tagNameMapping.Keys.ToList();
+            List<int> rejected = new List<int>();
+            bool result = RegisterItems(tagNameMapping, ref rejected);
+            for (int itemIndex = 0; itemIndex < positionNames.Count; itemIndex++)
+            {
+                if (rejected.Any(n => tagNames[n] == positionNames[itemIndex]))
+                {
+                    errIndex.Add(itemIndex);
+                }
+            }
+
+            return result;
         }
 
         private bool RegisterItems(Dictionary<string, string> tagNameMapping, ref List<int> errIndex)
@@ -253,8 +268,8 @@ namespace NSPlugin
                 byte tagAccessors = (byte)((AbstractTag)ViewerTagManager.GetFakeTag(EnumTagType.Integer.ToString())).GetPropertyIndex("OPCACCESS");
                 List<byte> propFilter = new List<byte>() { (byte)FakeInternalTagsProperties.VALUE, tagAccessors, (byte)FakeInternalTagsProperties.TIMESTAMP, (byte)FakeInternalTagsProperties.QUALITY };
                 Dictionary<TagKey, ITagProperty> props = ViewerTagManager.GetTagsProperties(tagNameMapping.Keys.ToList(), propFilter);
-                // itemId counts positions in the mapping's key order, so the error indices match
-                // the caller's array only when no names were merged as duplicates.
+                // itemId counts positions in the mapping's key order; RegisterItemNames maps the
+                // error indices back to the caller's array.
                 int itemId = -1;
 
                 foreach (string tagName in tagNameMapping.Keys)
@@ -449,24 +464,27 @@ namespace NSPlugin
 
                 // The first item for a tag creates the runtime subscription. Later items for the
                 // same tag only add their handle, so each tag raises one event. This runs on a
-                // thread-pool thread, and tagHandles has no lock around it.
-                if (!tagHandles.ContainsKey(valueProp.Tag as TagKey))
+                // thread-pool thread, so tagHandles is used under a lock.
+                lock (tagHandles)
                 {
-                    ITagEvent tEvent = engine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
-                    tEvent.Id = (int)TagEventType.Asynchronous;
-                    tEvent.Tag = valueProp.Tag;
-                    tEvent.Handler = this;
-                    tEvent.Info = null;
+                    if (!tagHandles.ContainsKey(valueProp.Tag as TagKey))
+                    {
+                        ITagEvent tEvent = engine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
+                        tEvent.Id = (int)TagEventType.Asynchronous;
+                        tEvent.Tag = valueProp.Tag;
+                        tEvent.Handler = this;
+                        tEvent.Info = null;
 
-                    valueProp.Subscribe(tEvent, (bool)userData[2], false);
+                        valueProp.Subscribe(tEvent, (bool)userData[2], false);
 
-                    tagHandles.Add(
-                        valueProp.Tag as TagKey, new List<int>() { (int)userData[3] });
-                }
-                else
-                {
-                    tagHandles[valueProp.Tag as TagKey].Add(
-                        (int)userData[3]);
+                        tagHandles.Add(
+                            valueProp.Tag as TagKey, new List<int>() { (int)userData[3] });
+                    }
+                    else
+                    {
+                        tagHandles[valueProp.Tag as TagKey].Add(
+                            (int)userData[3]);
+                    }
                 }
             }
             catch
@@ -566,31 +584,39 @@ namespace NSPlugin
                     string TITLEQ = tagName + ".Quality";
                     string TITLETIME = tagName + ".Timestamp";
 
-                    tags.Add(TITLE, values[i].Value);
-
                     bSize = TITLE.Length * 2;
                     bSize += ServiceHelpers.GetObjectSize(values[i].Value);
 
                     if (values[i].QualitySpecified)
                     {
-                        tags.Add(TITLEQ, values[i].Quality);
                         bSize += TITLEQ.Length * 2 + 2;
                     }
 
                     if (values[i].TimestampSpecified)
                     {
-                        tags.Add(TITLETIME, values[i].Timestamp);
                         bSize += TITLETIME.Length * 2 + ServiceHelpers.GetObjectSize(values[i].Timestamp);
                     }
 
                     // The item that would push a non-empty batch over the limit is left for the
-                    // next batch. Because i is not advanced, it is retried there. Its entries are
-                    // still added to this batch's dictionary first, though. The check against
-                    // totalWritesSize > 0 makes sure a first item larger than the limit is still
-                    // sent alone, so the outer loop always makes progress.
+                    // next batch. Because i is not advanced, it is retried there, and its entries
+                    // are added only once it fits. The check against totalWritesSize > 0 makes
+                    // sure a first item larger than the limit is still sent alone, so the outer
+                    // loop always makes progress.
                     if (totalWritesSize > 0 && totalWritesSize + bSize >= MAX_REQUEST_BUFFER)
                     {
                         break;
+                    }
+
+                    tags.Add(TITLE, values[i].Value);
+
+                    if (values[i].QualitySpecified)
+                    {
+                        tags.Add(TITLEQ, values[i].Quality);
+                    }
+
+                    if (values[i].TimestampSpecified)
+                    {
+                        tags.Add(TITLETIME, values[i].Timestamp);
                     }
 
                     totalWritesSize += bSize;
@@ -698,10 +724,9 @@ namespace NSPlugin
                         }
 
                         // This picks items whose tag part, taken after the first '.', starts with
-                        // the vector's tag name and holds an index in brackets. It expects every
-                        // item name to contain a '.'. A name without one makes Split('.')[1]
-                        // throw, and the warning catch below then ends the vector-size handling.
-                        List<ItemData> items = Config.Items.Cast<ItemData>().Where(data => data.name.Split('.')[1].ToUpper().StartsWith(tagPrefix) && data.name.Split('.')[1].ToUpper().Contains("[")).ToList();
+                        // the vector's tag name and holds an index in brackets. Item names with no
+                        // '.' are left out.
+                        List<ItemData> items = Config.Items.Cast<ItemData>().Where(data => data.name.Contains('.') && data.name.Split('.')[1].ToUpper().StartsWith(tagPrefix) && data.name.Split('.')[1].ToUpper().Contains("[")).ToList();
 
                         // items beyond the new vector size lose their quality
                         foreach (ItemData item in items)
@@ -722,6 +747,15 @@ namespace NSPlugin
                         }
 
                         ViewerTagManager.ClearTagMembersSubscription(tagPrefix);
+                        // The cleared members are taken out of tagHandles too, so resubscribing
+                        // below creates their runtime subscriptions again.
+                        lock (tagHandles)
+                        {
+                            foreach (TagKey memberKey in tagHandles.Keys.Where(k => k.Name.ToUpper().StartsWith(tagPrefix) && k.Name.Contains("[")).ToList())
+                            {
+                                tagHandles.Remove(memberKey);
+                            }
+                        }
 
                         string[] tagValues = ViewerTagManager.GetTagValues(tagPrefix, "");
                         if (tagValues.Length == 0)
@@ -746,7 +780,7 @@ namespace NSPlugin
                             Dictionary<int, ITagProperty> props = ViewerTagManager.GetTagProperties(tagName, filter);
                             if (props.Count == 0)
                             {
-                                return;
+                                continue;
                             }
 
                             ITagProperty quality, stamp, value;
@@ -798,14 +832,20 @@ namespace NSPlugin
                     return;
                 }
 
-                if (!tagHandles.ContainsKey(tagKey))
+                List<int> handles;
+                lock (tagHandles)
                 {
-                    return;
+                    if (!tagHandles.ContainsKey(tagKey))
+                    {
+                        return;
+                    }
+
+                    handles = tagHandles[tagKey].ToList();
                 }
 
                 // One tag can back several items, for example the same tag validated under
                 // different prefixes, so every handle is updated.
-                foreach (int handle in tagHandles[tagKey])
+                foreach (int handle in handles)
                 {
                     SetItemValue(handle, valueProp.Value, Convert.ToInt16(qualityProp.Value), stampProp.ValueDateTime);
                 }
@@ -1005,9 +1045,8 @@ namespace NSPlugin
             {
                 string manager = managers[i];
 
-                // The subfolders are the next path segment of each manager under this branch. The
-                // test is by Contains, not by prefix.
-                if (!manager.Contains(branchPath) || !manager.Contains('/') || branchPath.Length >= manager.Length)
+                // The subfolders are the next path segment of each manager under this branch.
+                if (!manager.StartsWith(branchPath + "/") || !manager.Contains('/') || branchPath.Length >= manager.Length)
                 {
                     continue;
                 }
@@ -1074,6 +1113,11 @@ namespace NSPlugin
             // matching node's id is stored as the new point.
             string startPoint = continuationPoint;
             continuationPoint = string.Empty;
+            // A maximum of zero means no limit.
+            if (maxElements == 0)
+            {
+                maxElements = int.MaxValue;
+            }
 
             if (string.IsNullOrEmpty(branch))
             {
