@@ -60,7 +60,7 @@ namespace NSPlugin
             catch (Exception e)
             {
                 string message = string.Format(ConfigSuite.Internationalization.StringTable.OpcUaServer_FailureStopped, e.Message);
-                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.OPCUA_Server, e.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.CriticalError, RuntimeSource.OPCUA_Server, message);
             }
         }
     }
