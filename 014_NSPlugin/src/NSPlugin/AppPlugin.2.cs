@@ -243,6 +243,7 @@ namespace NSPlugin
         private bool GetUnknownExceptionItemIndexes(string[] FullItemId, ref List<int> unknowItemIndexes)
         {
             Dictionary<string, string> dicTags = new Dictionary<string, string>();
+            List<string> positionKeys = new List<string>();
             string tagDictKey;
 
             foreach (string observedTagName in FullItemId)
@@ -255,6 +256,7 @@ namespace NSPlugin
                     tagDictKey = observedTagName.Substring(observedTagName.IndexOf('.') + 1);
 
                 tagDictKey = TagKey.FormatTagName(tagDictKey);
+                positionKeys.Add(tagDictKey);
 
                 // Ids that share a key are added once, keeping the first id as the OPC name.
                 if (!dicTags.ContainsKey(tagDictKey))
@@ -263,8 +265,18 @@ namespace NSPlugin
                 tagDictKey = null;
             }
 
-            // Items that are not transmitted variables are included on the invalid variables list
-            return AddItemsFromTags(dicTags, ref unknowItemIndexes);
+            // Items that are not transmitted variables are included on the invalid variables list.
+            // AddItemsFromTags reports key positions; they are mapped back to every id position
+            // whose key was rejected.
+            List<string> keys = dicTags.Keys.ToList();
+            List<int> rejected = new List<int>();
+            bool result = AddItemsFromTags(dicTags, ref rejected);
+            for (int position = 0; position < positionKeys.Count; position++)
+            {
+                if (rejected.Any(n => keys[n] == positionKeys[position]))
+                    unknowItemIndexes.Add(position);
+            }
+            return result;
         }
 
         private bool AddItemsFromTags(Dictionary<string, string> dicItems, ref List<int> unknowItemIndexes)
@@ -278,8 +290,8 @@ namespace NSPlugin
 
                 Dictionary<TagKey, ITagProperty> dicTagsProperties = ViewerTagManager.GetTagsProperties(dicItems.Keys.ToList(), propIds);
 
-                // index counts dictionary keys in enumeration order, so reported positions line up
-                // with FullItemId only when no two ids were merged above.
+                // index counts dictionary keys in enumeration order; GetUnknownExceptionItemIndexes
+                // maps the reported positions back to FullItemId.
                 int index = -1;
                 foreach (string key in dicItems.Keys)
                 {
@@ -487,30 +499,33 @@ namespace NSPlugin
                 prop = (ITagProperty)values[1];
 
                 // There is one engine subscription per TagKey; further items for the same tag only
-                // add their handle to its list.
-                if (subscriber.ContainsKey(prop.Tag as TagKey))
+                // add their handle to its list. Pool threads share the dictionary under a lock.
+                lock (subscriber)
                 {
-                    // New OPC transmition index for an already subscribed tag
-                    subscriber[prop.Tag as TagKey].Add((int)values[3]);
-                    return;
+                    if (subscriber.ContainsKey(prop.Tag as TagKey))
+                    {
+                        // New OPC transmition index for an already subscribed tag
+                        subscriber[prop.Tag as TagKey].Add((int)values[3]);
+                        return;
+                    }
+
+                    tagevent = engine.CreateEvent(EngEventType.RequestTags, TagEventType.ProcessVarValue) as ITagEvent;
+
+                    // Id 1 marks value events; ProcessEvent treats Id 4 as a vector size change.
+                    tagevent.Id = 1;
+
+                    tagevent.Tag = prop.Tag;
+
+                    tagevent.Handler = this;
+
+                    tagevent.Info = null;
+
+                    // Subscribe to tag events
+                    prop.Subscribe(tagevent, (bool)values[2], false);
+
+                    // New Item to transmit
+                    subscriber.Add(prop.Tag as TagKey, new List<int>() { (int)values[3] });
                 }
-
-                tagevent = engine.CreateEvent(EngEventType.RequestTags, TagEventType.ProcessVarValue) as ITagEvent;
-
-                // Id 1 marks value events; ProcessEvent treats Id 4 as a vector size change.
-                tagevent.Id = 1;
-
-                tagevent.Tag = prop.Tag;
-
-                tagevent.Handler = this;
-
-                tagevent.Info = null;
-
-                // Subscribe to tag events
-                prop.Subscribe(tagevent, (bool)values[2], false);
-
-                // New Item to transmit
-                subscriber.Add(prop.Tag as TagKey, new List<int>() { (int)values[3] });
             }
             catch { }
         }
@@ -630,8 +645,6 @@ namespace NSPlugin
                     qualityPropsString = itemTag + ".Quality";
                     timestampPropsString = itemTag + ".Timestamp";
 
-                    propsReg.Add(valuePropsString, values[i].Value);
-
                     // The size estimate is two bytes per key character plus the value's object
                     // size. For example, "PUMP1.Value" adds 22 plus the size of the value.
                     size = valuePropsString.Length * 2;
@@ -640,24 +653,28 @@ namespace NSPlugin
 
                     if (values[i].QualitySpecified)
                     {
-                        propsReg.Add(qualityPropsString, values[i].Quality);
-
                         // Quality counts as two bytes on top of its key name.
                         size += qualityPropsString.Length * 2 + 2;
                     }
 
                     if (values[i].TimestampSpecified)
                     {
-                        propsReg.Add(timestampPropsString, values[i].Timestamp);
-
                         size += timestampPropsString.Length * 2 + ServiceHelpers.GetObjectSize(values[i].Timestamp);
                     }
 
-                    // When this entry would bring the batch to the limit, the batch is closed
-                    // without advancing i, so the next pass starts again at this entry with a
-                    // fresh dictionary.
-                    if (fullSize + size >= 1500000)
+                    // When this entry would bring a non-empty batch to the limit, the batch is
+                    // closed without advancing i, so the next pass starts again at this entry with
+                    // a fresh dictionary. An entry alone in its batch is always sent.
+                    if (fullSize > 0 && fullSize + size >= 1500000)
                         break;
+
+                    propsReg.Add(valuePropsString, values[i].Value);
+
+                    if (values[i].QualitySpecified)
+                        propsReg.Add(qualityPropsString, values[i].Quality);
+
+                    if (values[i].TimestampSpecified)
+                        propsReg.Add(timestampPropsString, values[i].Timestamp);
 
                     fullSize += size;
 
@@ -797,12 +814,18 @@ namespace NSPlugin
 
                 // Handles are registered on pool threads after AddItem, so an event that arrives
                 // before registration updates no item.
-                if (!subscriber.ContainsKey(varKey))
-                    return;
+                List<int> handles;
+                lock (subscriber)
+                {
+                    if (!subscriber.ContainsKey(varKey))
+                        return;
+
+                    handles = subscriber[varKey].ToList();
+                }
 
                 // One engine subscription can feed several server items, and each handle gets the
                 // same value, quality and timestamp.
-                foreach (int index in subscriber[varKey])
+                foreach (int index in handles)
                 {
                     // The route of the item in this index is reserved for configuration
                     GenericServer.SetItemValue(index, prop.Value, Convert.ToInt16(qualityProp.Value), timestampProp.ValueDateTime);
@@ -836,7 +859,7 @@ namespace NSPlugin
 
                 // Items that are members of the vector/list
                 vectorItems = ItemConfig.Items.Cast<ItemData>()
-                    .Where(data => data.name.Split('.')[1].ToUpper().StartsWith(tagName) && data.name.Split('.')[1].ToUpper().Contains("["))
+                    .Where(data => data.name.Contains('.') && data.name.Split('.')[1].ToUpper().StartsWith(tagName) && data.name.Split('.')[1].ToUpper().Contains("["))
                     .ToList();
 
                 // Items beyond the new size get bad quality
@@ -859,6 +882,11 @@ namespace NSPlugin
                 // Member subscriptions are cleared before the values are re-read, and listed
                 // members are subscribed again below.
                 ViewerTagManager.ClearTagMembersSubscription(tagName);
+                lock (subscriber)
+                {
+                    foreach (TagKey memberKey in subscriber.Keys.Where(k => k.Name.ToUpper().StartsWith(tagName) && k.Name.Contains("[")).ToList())
+                        subscriber.Remove(memberKey);
+                }
 
                 tagValues = ViewerTagManager.GetTagValues(tagName, "");
 
@@ -879,9 +907,9 @@ namespace NSPlugin
 
                     props = ViewerTagManager.GetTagProperties(itemTag, propIds);
 
-                    // An item with no properties ends the whole update, not just that item.
+                    // An item with no properties is skipped.
                     if (props.Count == 0)
-                        return;
+                        continue;
 
                     ITagProperty valueProp = props[0];
                     ITagProperty timestampProp = props[3];
@@ -1098,10 +1126,10 @@ namespace NSPlugin
             {
                 managerName = managers[m];
 
-                // Candidates are managers that contain the branch text and are longer than it. The
-                // node is the segment after the first branch.Length+1 characters, e.g. "LINE2" for
-                // branch "AREA1" and manager "AREA1/LINE2/CELL3".
-                if (!managerName.Contains(branch) || !managerName.Contains('/') || branch.Length >= managerName.Length)
+                // Candidates are managers that start with the branch and a '/'. The node is the
+                // segment after the first branch.Length+1 characters, e.g. "LINE2" for branch
+                // "AREA1" and manager "AREA1/LINE2/CELL3".
+                if (!managerName.StartsWith(branch + "/") || !managerName.Contains('/') || branch.Length >= managerName.Length)
                     continue;
 
                 slashPos = managerName.Substring(branch.Length + 1).IndexOf('/');
@@ -1172,6 +1200,9 @@ namespace NSPlugin
 
             lastContinuationPoint = continuationPoint;
             continuationPoint = string.Empty;
+            // A maximum of zero means no limit.
+            if (maxElements == 0)
+                maxElements = int.MaxValue;
 
             if (string.IsNullOrEmpty(branch))
             {
