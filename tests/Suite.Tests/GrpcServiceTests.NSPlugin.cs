@@ -41,6 +41,10 @@ namespace Suite.Tests
                 Assert.Equal(HRESULTS.S_OK, plugin.Browse("Plant", 10, 1, "", "", ref continuation, out count, out nodes));
                 Assert.Equal(new[] { "Plant.Flow", "Plant.Speed" }, nodes.Take(count).Select(node => node.ItemID).OrderBy(id => id));
                 Assert.All(nodes.Take(count), node => Assert.Equal(2, node.Flags));
+                // A maximum of zero means no limit.
+                Assert.Equal(HRESULTS.S_OK, plugin.Browse("Plant", 0, 1, "", "", ref continuation, out count, out nodes));
+                Assert.Equal(new[] { "Plant.Flow", "Plant.Speed" }, nodes.Take(count).Select(node => node.ItemID).OrderBy(id => id));
+                Assert.Equal("", continuation);
 
                 string branch = "";
                 Assert.Equal(HRESULTS.S_OK, plugin.BrowseChangePosition(2, "Plant", ref branch));
@@ -62,6 +66,10 @@ namespace Suite.Tests
                 TagManager.GetITag("Speed").Value.Value = 9;
                 await WaitFor(() => GenericServer.GetItemInfo("Plant.Speed", out speed) == HRESULTS.S_OK && Convert.ToInt32(speed.Value) == 9);
                 Assert.Equal(9, Convert.ToInt32(speed.Value));
+
+                // With a repeated id, the unknown item after it is the one flagged.
+                Assert.Equal(3, plugin.ValidateItems(0, new[] { "Plant.Flow", "Plant.Flow", "Plant.Missing" }, 0, out errors));
+                Assert.Equal(new[] { 0, 0, 1 }, errors);
             }
             finally
             {
