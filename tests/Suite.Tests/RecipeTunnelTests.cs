@@ -98,13 +98,15 @@ namespace Suite.Tests
                     new Dictionary<string, string> { { "Hi", "True" }, { "Subject", "Pump high" } }));
                 // A recipient must be one of the project's e-mail settings (none here).
                 Assert.Equal(6, TagsGroupUtil.CreateNotification("Pumps", "OnHigh", new Dictionary<string, string> { { "Email", "ops" } }));
+                // An Alias entry renames the notification.
+                Assert.Equal(0, TagsGroupUtil.CreateNotification("Pumps", "OnHigh", new Dictionary<string, string> { { "Alias", "OnHi" } }));
 
                 var loaded = Assert.IsType<TagsGroupDocument>(Assert.Single(new TGroupEditor().LoadAllDocuments()));
                 Assert.Equal("Pumps", loaded.Name);
                 Assert.Equal(new[] { "Source", "Target" }, loaded.Tags.Select(t => t.TagName));
                 Assert.False(string.IsNullOrEmpty(loaded.Id));
                 AlarmNotificationItem notification = Assert.Single(loaded.AlarmNotification.AlarmNotificationItems);
-                Assert.Equal("OnHigh", notification.Alias);
+                Assert.Equal("OnHi", notification.Alias);
                 Assert.True(notification.IsHi);
                 Assert.False(notification.IsLo);
                 Assert.Equal("Pump high", notification.Subject);
