@@ -71,7 +71,7 @@ namespace DorvaRex
             int maxDevNr = 1024;
             int ret = AGL4.SetDevType(devNr, 21);
 
-            while (ret == -1048570 || devNr > maxDevNr)
+            while (ret == -1048570 && devNr < maxDevNr)
             {
                 devNr++;
                 ret = AGL4.SetDevType(devNr, 21);
