@@ -41,6 +41,7 @@ namespace SvDrivers
             try
             {
                 lock ("a")
+                lock (lockSermutex)
                 {
                     string plcMLFB, symbolsFile, symbolName, ret_tmp;
                     int errorAGLink, timeout;
