@@ -10,20 +10,20 @@ namespace SvDrivers
         {
             int nRead;
 
-            System.Net.Sockets.TcpClient mTcpClient = new System.Net.Sockets.TcpClient();
-            System.Net.Sockets.UdpClient mUdpClient = new System.Net.Sockets.UdpClient();
+            System.Net.Sockets.TcpClient mTcpClient = null;
+            System.Net.Sockets.UdpClient mUdpClient = null;
             System.IO.Ports.SerialPort mSerialPort = null;
 
             int nSleep = 0;
 
             // The check is an exact type match, so a subclass of TcpClient, UdpClient or
             // SerialPort falls through to -10.
-            if (obj.GetType() == mTcpClient.GetType())
+            if (obj.GetType() == typeof(System.Net.Sockets.TcpClient))
             {
                 mTcpClient = (System.Net.Sockets.TcpClient)obj;
                 mUdpClient = null;
             }
-            else if (obj.GetType() == mUdpClient.GetType())
+            else if (obj.GetType() == typeof(System.Net.Sockets.UdpClient))
             {
                 mUdpClient = (System.Net.Sockets.UdpClient)obj;
                 mTcpClient = null;
@@ -41,11 +41,11 @@ namespace SvDrivers
 
             nRead = 0;
 
-            // A negative receive size means the whole buffer; for a 512-byte msgReceive it becomes
-            // 512.
+            // A negative receive size means the rest of the buffer after the receive offset; for a
+            // 512-byte msgReceive and offset 0 it becomes 512.
             if (nReceiveSize < 0)
             {
-                nReceiveSize = msgReceive.Length;
+                nReceiveSize = msgReceive.Length - nReceiveOffset;
             }
 
             if (mTcpClient != null)
