@@ -69,6 +69,11 @@ namespace SvDrivers
                     {
                         // UDP "Connect" only fixes the default remote endpoint. No packet is
                         // exchanged, so an unreachable device is not detected here.
+                        if (UDPclient != null)
+                        {
+                            UDPclient.Close();
+                            UDPclient.Dispose();
+                        }
                         UDPclient = new UdpClient();
 
                         var ip = new IPEndPoint(IPAddress.Parse(this.config.Ip), this.config.Port);
@@ -135,6 +140,8 @@ namespace SvDrivers
                     }
                     else
                     {
+                        tcpClient.Close();
+                        tcpClient.Dispose();
                         tcpClient = null;
 
                         retval = false;
