@@ -170,7 +170,7 @@ namespace DorvaRex
                         // register below 256 yields its single byte as one character.
                         var bin = DecimalToBinary(array[i]);
                         var num1 = bin.Length > 8 ? bin.Substring(bin.Length - 8, 8) : "0";
-                        var num2 = bin.Length > 7 ? bin.Substring(0, bin.Length - 8) : bin;
+                        var num2 = bin.Length > 8 ? bin.Substring(0, bin.Length - 8) : bin;
                         var val1 = BinaryToDecimal(num1);
                         var val2 = BinaryToDecimal(num2);
                         // All string registers are joined into one text, added after the loop as a
