@@ -124,7 +124,7 @@ namespace SvDrivers
                         // identifier les octets du ushort et les ajouter à s
                         string str = DecimalToBinary((long)array[i]);
                         string byte1 = str.Length > 8 ? str.Substring(str.Length - 8, 8) : "0";
-                        string byte2 = str.Length > 7 ? str.Substring(0, str.Length - 8) : str;
+                        string byte2 = str.Length > 8 ? str.Substring(0, str.Length - 8) : str;
                         int low = BinaryToDecimal(byte1);
                         int high = BinaryToDecimal(byte2);
 
