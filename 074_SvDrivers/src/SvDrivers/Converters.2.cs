@@ -209,7 +209,7 @@ namespace SvDrivers
                             // one string, added at the end.
                             string binaryTwo = DecimalToBinary(array[i]);
                             string binary = binaryTwo.Length > 8 ? binaryTwo.Substring(binaryTwo.Length - 8, 8) : "0";
-                            string binaryOne = binaryTwo.Length > 7 ? binaryTwo.Substring(0, binaryTwo.Length - 8) : binaryTwo;
+                            string binaryOne = binaryTwo.Length > 8 ? binaryTwo.Substring(0, binaryTwo.Length - 8) : binaryTwo;
 
                             int valueOne = BinaryToDecimal(binary);
                             int valueTwo = BinaryToDecimal(binaryOne);
