@@ -194,7 +194,7 @@ namespace SvDrivers
                     case "string":
                         string msb = DecimalToBinary(array[i]);
                         string auxLower = msb.Length > 8 ? msb.Substring(msb.Length - 8, 8) : "0";
-                        string auxHigh = msb.Length > 7 ? msb.Substring(0, msb.Length - 8) : msb;
+                        string auxHigh = msb.Length > 8 ? msb.Substring(0, msb.Length - 8) : msb;
 
                         int valueLower = BinaryToDecimal(auxLower);
                         int valueHigh = BinaryToDecimal(auxHigh);
