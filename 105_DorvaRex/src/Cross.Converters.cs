@@ -205,10 +205,7 @@ namespace DorvaRex
                             // example, 0x0041 gives first = 0 and second = 65, which still yields
                             // 'A'.
                             string bin = bi.Length > 8 ? bi.Substring(bi.Length - 8, 8) : "0";
-                            // When the binary text is exactly 8 digits, the high part is the empty
-                            // string. Converting an empty string from base 2 throws, so a word
-                            // from 128 to 255 is not decoded.
-                            string bin2 = bi.Length > 7 ? bi.Substring(0, bi.Length - 8) : bi;
+                            string bin2 = bi.Length > 8 ? bi.Substring(0, bi.Length - 8) : bi;
 
                             int first = BinaryToDecimal(bin);
                             int second = BinaryToDecimal(bin2);
