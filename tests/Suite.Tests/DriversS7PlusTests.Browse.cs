@@ -21,6 +21,7 @@ namespace Suite.Tests
                 Host + ";DB1.Counter;INT;8A0E0001.A;7",
                 Host + ";DB1.Speed;REAL;8A0E0001.B;1.5",
                 Host + ";DB1.Motor.Current;REAL;8A0E0001.C.1",
+                Host + ";DB1.MArea.Speed;REAL;8A0E0001.D.1",
                 Host + ";IArea.Start;BOOL;50.A",
                 Host + ";QArea.Pump;BOOL;51.A",
                 Host + ";MArea.Level;INT;52.A") + "\n");
@@ -41,10 +42,12 @@ namespace Suite.Tests
                 object db1 = Assert.Single(Children(Root("Blocks")));
                 Assert.Equal("DB1", Text(db1, "Name"));
                 List<object> members = Children(db1);
-                Assert.Equal(new[] { "Counter", "Speed", "Motor" }, members.Select(n => Text(n, "Name")));
+                Assert.Equal(new[] { "Counter", "Speed", "Motor", "MArea" }, members.Select(n => Text(n, "Name")));
                 Assert.Equal("Blocks.DB1.Counter", Text(members[0], "Address"));
                 object current = Assert.Single(Children(members[2]));
                 Assert.Equal("Blocks.DB1.Motor.Current", Text(current, "Address"));
+                // A member named like an area marker stays a block member.
+                Assert.Equal("Blocks.DB1.MArea.Speed", Text(Assert.Single(Children(members[3])), "Address"));
 
                 Assert.Equal("Tags.Table.Start", Text(Assert.Single(Children(Root("Inputs"))), "Address"));
                 Assert.Equal("Tags.Table.Pump", Text(Assert.Single(Children(Root("Outputs"))), "Address"));
