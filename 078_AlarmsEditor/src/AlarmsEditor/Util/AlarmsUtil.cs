@@ -51,10 +51,9 @@ namespace AlarmsEditor.Util
 
             for (int i = 0; i < delegates.Length; i++)
             {
-                // Handlers are matched by method only, not by target. Two instances that register
-                // the same method therefore count as one handler, and the later registration
-                // replaces the earlier one.
-                if (delegates[i].Method == handler.Method)
+                // Handlers are matched by method and target, so each instance that registers the
+                // same method keeps its own handler.
+                if (delegates[i].Method == handler.Method && Equals(delegates[i].Target, handler.Target))
                 {
                     UpdateTagsAlarmEvent -= (UpdateTagsAlarm)delegates[i];
                     return;
@@ -82,7 +81,7 @@ namespace AlarmsEditor.Util
 
             for (int i = 0; i < delegates.Length; i++)
             {
-                if (delegates[i].Method == handler.Method)
+                if (delegates[i].Method == handler.Method && Equals(delegates[i].Target, handler.Target))
                 {
                     UpdateAlarmConfigEvent -= (UpdateAlarmConfig)delegates[i];
                     return;
@@ -614,9 +613,10 @@ namespace AlarmsEditor.Util
 
         public static ADocument GetAlarmDocument(string alarmFile)
         {
-            // Everything from the first dot on is dropped, so "Area1.alm" and "Area1.bak.alm" both
-            // look up "Area1". A null name throws here, before the loop.
-            alarmFile = alarmFile.Split('.')[0];
+            // Only the editor's extension is dropped, so "Area1.alm" and "Area1" both look up
+            // "Area1". A null name throws here, before the loop.
+            if (alarmFile.EndsWith("." + EditorAlarm.Extention, StringComparison.OrdinalIgnoreCase))
+                alarmFile = alarmFile.Substring(0, alarmFile.Length - EditorAlarm.Extention.Length - 1);
             foreach (string docName in AlarmsDocs)
             {
                 // An empty name, such as one passed in as ".alm", never matches any document, so
@@ -774,10 +774,10 @@ namespace AlarmsEditor.Util
                 List<string> history = new List<string>();
                 foreach (AlarmItem alarmItem in document.Alarms)
                 {
-                    // This comparison is exact and case-sensitive. The flags come in a different
+                    // This comparison ignores case. The flags come in a different
                     // order than in GetAlarmHistoryInfo, so the two lists cannot be read by the
                     // same index.
-                    if (alarmItem.Tag == tagName)
+                    if (String.Equals(alarmItem.Tag, tagName, StringComparison.OrdinalIgnoreCase))
                     {
 
                         history.Add(alarmItem.NeverDeleteHistory.ToString());
@@ -918,6 +918,7 @@ namespace AlarmsEditor.Util
                                     // blocked when reading fails. It runs after the streams close,
                                     // so the file is free once the mutex is.
                                     mutex.ReleaseMutex();
+                                    mutex.Dispose();
                                     mutex = null;
                                 }
                             }
@@ -1018,9 +1019,9 @@ namespace AlarmsEditor.Util
             if (tagDocumentPath.Contains(Paths.TagsPath))
             {
                 // Both the folder and the extension are swapped. For example, "<TagsPath>\Area.tg"
-                // becomes "<AlarmsPath>\Area.alm". Replace acts on every ".tg" in the string, not
-                // only the final one.
-                return tagDocumentPath.Replace(Paths.TagsPath, Paths.AlarmsPath).Replace(".tg", ".alm");
+                // becomes "<AlarmsPath>\Area.alm". Only a trailing ".tg" is replaced.
+                string alarmPath = tagDocumentPath.Replace(Paths.TagsPath, Paths.AlarmsPath);
+                return alarmPath.EndsWith(".tg") ? alarmPath.Substring(0, alarmPath.Length - 3) + ".alm" : alarmPath;
             }
             return "";
         }
