@@ -101,9 +101,8 @@ namespace AlarmsEditor
                     for (int i = 0; i < itemFiles.Length; i++)
                     {
                         // Takes the part of the file name before the first '_' as the owning
-                        // document name; it is compared with upper-cased names, so a lower-case
-                        // prefix also counts as orphaned.
-                        string documentName = itemFiles[i].Replace("\\", "/").Split('/').Last().Split('_')[0];
+                        // document name, upper-cased like the names it is compared with.
+                        string documentName = itemFiles[i].Replace("\\", "/").Split('/').Last().Split('_')[0].ToUpper();
                         if (!documentNames.Contains(documentName))
                             orphanFiles.Add(itemFiles[i]);
                     }
@@ -462,8 +461,9 @@ namespace AlarmsEditor
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, "UpgradeVersion -- ", ex);
             }
         }
 
