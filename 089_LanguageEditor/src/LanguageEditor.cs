@@ -93,7 +93,7 @@ namespace LanguageEditor
                 return;
             }
 
-            if (Directory.GetFiles(path, Extention).GetLength(0) != 0)
+            if (Directory.GetFiles(path, "*." + Extention).GetLength(0) != 0)
             {
                 return;
             }
@@ -183,6 +183,8 @@ namespace LanguageEditor
                         mtx.ReleaseMutex();
                     }
                 }
+
+                mtx?.Dispose();
             }
             // Null when the file is missing or loading failed.
             return edited;
