@@ -121,7 +121,7 @@ namespace SnmpSharpNet
 
         public OctetString(string value) : this(Encoding.UTF8.GetBytes(value ?? "")) { }
 
-        internal OctetString(byte[] data)
+        public OctetString(byte[] data)
         {
             Type = Ber.OctetString;
             this.data = data;
@@ -307,7 +307,7 @@ namespace SnmpSharpNet
         public IpAddress AgentAddress { get; internal set; }
         public int Specific { get; internal set; }
         internal Oid Enterprise { get; set; }
-        internal int Generic { get; set; }
+        public int Generic { get; internal set; }
         internal uint TimeStamp { get; set; }
     }
 
