@@ -11,6 +11,8 @@ public class Runtime
     private Configuration? configuration;
     private bool isRunning;
     private List<DriverItem>? trapItems;
+    private System.Net.Sockets.Socket? trapSocket;
+    private readonly object trapLock = new object();
     private DateTime startTime;
     private ReadFinishHandler? readFinishHandler;
     private WriteFinishHandler? writeFinishHandler;
@@ -63,7 +65,12 @@ public class Runtime
             configuration = config;
             startTime = DateTime.Now;
             var address = new SnmpSharpNet.IpAddress(config.Ip);
+            if (target != null)
+            {
+                target.Close();
+            }
             target = new SnmpSharpNet.UdpTarget((System.Net.IPAddress)address, config.Port, 2000, 1);
+            isRunning = true;
             Task.Run(RunTrapReceiver);
         }
         catch (Exception ex)
@@ -110,10 +117,18 @@ public class Runtime
     private void CloseConnection()
     {
         isRunning = false;
-        if (trapItems != null)
+        if (trapSocket != null)
         {
-            trapItems.Clear();
-            trapItems = null;
+            trapSocket.Close();
+            trapSocket = null;
+        }
+        lock (trapLock)
+        {
+            if (trapItems != null)
+            {
+                trapItems.Clear();
+                trapItems = null;
+            }
         }
         if (target != null)
         {
@@ -266,8 +281,8 @@ public class Runtime
                 {
                     if (item.Trap)
                     {
-                        var trapResult = SendTrap(item);
-                        return trapResult;
+                        SendTrap(item);
+                        continue;
                     }
                     var pdu = new SnmpSharpNet.Pdu(SnmpSharpNet.PduType.Set);
                     foreach (var value in item.Values)
@@ -390,13 +405,16 @@ public class Runtime
 
     private void AddTrapItem(DriverItem item)
     {
-        if (trapItems == null)
+        lock (trapLock)
         {
-            trapItems = new List<DriverItem>();
-        }
-        if (!trapItems.Contains(item))
-        {
-            trapItems.Add(item);
+            if (trapItems == null)
+            {
+                trapItems = new List<DriverItem>();
+            }
+            if (!trapItems.Contains(item))
+            {
+                trapItems.Add(item);
+            }
         }
     }
 
@@ -422,46 +440,46 @@ public class Runtime
                         variables.Add(new SnmpSharpNet.Oid(item.Oid), asnValue);
                     }
                 }
-                var genericTrap = GetGenericTrap(item.TrapType);
-                var trapOid = GetTrapOid(item.TrapType, item.TrapOid);
-                var receiver = new SnmpSharpNet.IpAddress(configuration.Ip);
-                var upTime = GetUpTime();
-                string community;
-                if (!string.IsNullOrEmpty(configuration.TrapCommunity))
-                {
-                    community = configuration.TrapCommunity;
-                }
-                else
-                {
-                    community = "public";
-                }
-                var version = item.Version;
-                if (version == "v2")
-                {
-                    agent.SendV2Trap(receiver, configuration.PortTrapSender, community,
-                        upTime, new SnmpSharpNet.Oid(trapOid), variables);
-                }
-                else if (version == "v3")
-                {
-                    byte[] engineID = new byte[] { 0x00, 0x08, 0x02, 0x01, 0x20, 0x12, 0x14, 0xa0, 0xb1, 0xc2 };
-                    agent.SendV3Trap(
-                        receiver,
-                        configuration.PortTrapSender,
-                        engineID,
-                        1,
-                        500,
-                        "QuamelinSmartView",
-                        upTime,
-                        new SnmpSharpNet.Oid(trapOid),
-                        variables
-                    );
-                }
-                else
-                {
-                    var sender = new SnmpSharpNet.IpAddress(GetLocalIPAddress());
-                    agent.SendV1Trap(receiver, configuration.PortTrapSender, community,
-                        new SnmpSharpNet.Oid(item.Oid), sender, genericTrap, 0, upTime, variables);
-                }
+            }
+            var genericTrap = GetGenericTrap(item.TrapType);
+            var trapOid = GetTrapOid(item.TrapType, item.TrapOid);
+            var receiver = new SnmpSharpNet.IpAddress(configuration.Ip);
+            var upTime = GetUpTime();
+            string community;
+            if (!string.IsNullOrEmpty(configuration.TrapCommunity))
+            {
+                community = configuration.TrapCommunity;
+            }
+            else
+            {
+                community = "public";
+            }
+            var version = item.Version;
+            if (version == "v2")
+            {
+                agent.SendV2Trap(receiver, configuration.PortTrapSender, community,
+                    upTime, new SnmpSharpNet.Oid(trapOid), variables);
+            }
+            else if (version == "v3")
+            {
+                byte[] engineID = new byte[] { 0x00, 0x08, 0x02, 0x01, 0x20, 0x12, 0x14, 0xa0, 0xb1, 0xc2 };
+                agent.SendV3Trap(
+                    receiver,
+                    configuration.PortTrapSender,
+                    engineID,
+                    1,
+                    500,
+                    "QuamelinSmartView",
+                    upTime,
+                    new SnmpSharpNet.Oid(trapOid),
+                    variables
+                );
+            }
+            else
+            {
+                var sender = new SnmpSharpNet.IpAddress(GetLocalIPAddress());
+                agent.SendV1Trap(receiver, configuration.PortTrapSender, community,
+                    new SnmpSharpNet.Oid(item.Oid), sender, genericTrap, 0, upTime, variables);
             }
             item.Status = 0;
             if (writeFinishHandler != null)
@@ -554,10 +572,21 @@ public class Runtime
             case "OCTETSTRING":
                 return new SnmpSharpNet.OctetString(value.ToString());
             case "OCTETSTRINGHEX":
-                return new SnmpSharpNet.OctetString(value.ToString());
+                return new SnmpSharpNet.OctetString(HexToBytes(value.ToString()));
             default:
                 return new SnmpSharpNet.OctetString(value.ToString());
         }
+    }
+
+    private byte[] HexToBytes(string hex)
+    {
+        var digits = hex.Replace(" ", "");
+        var bytes = new byte[digits.Length / 2];
+        for (var index = 0; index < bytes.Length; index++)
+        {
+            bytes[index] = Convert.ToByte(digits.Substring(index * 2, 2), 16);
+        }
+        return bytes;
     }
 
     public string GetLocalIPAddress()
@@ -587,10 +616,12 @@ public class Runtime
                     sendLogHandler(1, string.Format("Snmp - Trap Receiver port \'{0}\' is already in use." +
                         " Please change it or free that port.", configuration.PortTrapReceiver));
                 }
+                socket.Close();
                 return;
             }
             System.Net.EndPoint localEndPoint = new System.Net.IPEndPoint(System.Net.IPAddress.Any, configuration.PortTrapReceiver);
             socket.Bind(localEndPoint);
+            trapSocket = socket;
             socket.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReceiveTimeout, 0);
             var length = -1;
             while (isRunning)
@@ -601,17 +632,30 @@ public class Runtime
                 {
                     length = socket.ReceiveFrom(buffer, ref remoteEndPoint);
                 }
+                catch (ObjectDisposedException)
+                {
+                    break;
+                }
                 catch (Exception ex)
                 {
                     Console.WriteLine("Exception {0}", ex.Message);
                     length = -1;
                 }
-                if (length <= 0 || trapItems == null)
+                if (length <= 0)
                 {
                     continue;
                 }
+                List<DriverItem> items;
+                lock (trapLock)
+                {
+                    if (trapItems == null)
+                    {
+                        continue;
+                    }
+                    items = trapItems.ToList();
+                }
                 var protocolVersion = SnmpSharpNet.SnmpPacket.GetProtocolVersion(buffer, length);
-                foreach (var item in trapItems)
+                foreach (var item in items)
                 {
                     try
                     {
@@ -632,7 +676,7 @@ public class Runtime
                                 continue;
                             }
                             var genericTrap = GetGenericTrap(item.TrapType);
-                            if (!genericTrap.Equals(v1Packet.Pdu.Specific))
+                            if (!genericTrap.Equals(v1Packet.Pdu.Generic))
                             {
                                 continue;
                             }
@@ -711,9 +755,14 @@ public class Runtime
                     }
                 }
             }
+            socket.Close();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            if (sendLogHandler != null)
+            {
+                sendLogHandler(1, "Snmp - Unexpected exception on trap receiver: " + ex.Message);
+            }
         }
     }
 
