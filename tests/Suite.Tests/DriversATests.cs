@@ -50,8 +50,10 @@ namespace Suite.Tests
         // One device on loopback (tags Val and Echo on one address, in two documents) and one on a non-loopback host (tag
         // Dead): the value written to Val goes to the device and comes back in Echo; Dead goes bad and the log carries
         // the driver's own text.
-        private static void Run(string type, (string, string)[] good, (string, string)[] dead, string item, string value, string error, (string, string)[] good2 = null)
+        private static void Run(string type, (string, string)[] good, (string, string)[] dead, string item, string value, string error, (string, string)[] good2 = null, string echoed = null)
         {
+            // What the device gives back for the written text (the same text unless the item's type encodes it).
+            echoed ??= value;
             bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
             // As RunTimeManager runs the engines: in the runtime a good read gives a tag that went bad its quality back.
             bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;
@@ -100,8 +102,8 @@ namespace Suite.Tests
                 // empty): a write that meets a read's update of the tag may be lost.
                 WaitFor(() => TagManager.GetITag("@Val").Value.ValueString != "" && echo.Value.ValueString != "");
                 TagManager.ChangeTagProperty("Main/Val.Value", value);
-                WaitFor(() => echo.Value.ValueString == value && echo.Quality.ValueInt == 192, 30000);
-                Assert.True(value == echo.Value.ValueString, string.Join("\n", log));
+                WaitFor(() => echo.Value.ValueString == echoed && echo.Quality.ValueInt == 192, 30000);
+                Assert.True(echoed == echo.Value.ValueString, string.Join("\n", log));
                 Assert.True(192 == echo.Quality.ValueInt, string.Join("\n", log));
             }
             finally
@@ -155,6 +157,11 @@ namespace Suite.Tests
                 new[] { ("Ip", "192.0.2.1"), ("Port", "16161"), ("ReadCommunity", "public"), ("WriteCommunity", "private"), ("PortTrapReceiver", "16164"), ("PortTrapSender", "16165") },
                 "v2¨1.3.6.1.4.1.99.1.0¨OCTETSTRING", "hello", "Snmp - Unexpected exception on read",
                 new[] { ("Ip", "127.0.0.1"), ("Port", "16161"), ("ReadCommunity", "public"), ("WriteCommunity", "private"), ("PortTrapReceiver", "16166"), ("PortTrapSender", "16167") });
+            // A hex octet string is written as the bytes its digits spell: "776f726c64" reads back as "world".
+            Run("Snmp", new[] { ("Ip", "127.0.0.1"), ("Port", "16161"), ("ReadCommunity", "public"), ("WriteCommunity", "private"), ("PortTrapReceiver", "16162"), ("PortTrapSender", "16163") },
+                new[] { ("Ip", "192.0.2.1"), ("Port", "16161"), ("ReadCommunity", "public"), ("WriteCommunity", "private"), ("PortTrapReceiver", "16164"), ("PortTrapSender", "16165") },
+                "v2¨1.3.6.1.4.1.99.1.0¨OCTETSTRINGHEX", "776f726c64", "Snmp - Unexpected exception on read",
+                new[] { ("Ip", "127.0.0.1"), ("Port", "16161"), ("ReadCommunity", "public"), ("WriteCommunity", "private"), ("PortTrapReceiver", "16166"), ("PortTrapSender", "16167") }, "world");
         }
     }
 }
