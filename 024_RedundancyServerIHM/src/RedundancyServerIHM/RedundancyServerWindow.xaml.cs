@@ -91,7 +91,7 @@ namespace RedundancyServerIHM
           // The mutex is only new when no process holds a handle to it, which means the runtime is
           // not up. In that case it is released at once so it does not block the runtime's own use
           // of the name.
-          Mutex mutex = new Mutex(true, "2B8997F1-23D0-4852-A968-340E2A9304DE", out createdNew);
+          using Mutex mutex = new Mutex(true, "2B8997F1-23D0-4852-A968-340E2A9304DE", out createdNew);
 
           if (createdNew)
           {
