@@ -82,5 +82,19 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The uses of a tag in a service: each logic line is reported with its own number, also when two lines are the
+        // same, and a rename in Enable replaces that tag.
+        [Fact]
+        public void ServiceTagReferencesGiveEachLineAndRenameInEnable()
+        {
+            var doc = new SDocument { Logic = "@Out = @Start;\n@Out = @Start;", Enable = "@Run && @Ok" };
+            var lines = doc.GetTagReferences("@Start", false, true, false, null).Select(m => ((Kernel.Messages.ScriptEditorReference)m.m_Reference).Line);
+            Assert.Equal(new[] { 1, 2 }, lines);
+
+            doc.Logic = "";
+            doc.GetTagReferences("@Run", false, true, true, "Go");
+            Assert.Equal("@Go && @Ok", doc.Enable);
+        }
     }
 }

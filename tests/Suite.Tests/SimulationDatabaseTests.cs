@@ -76,6 +76,17 @@ namespace Suite.Tests
                 TagManager.Reset();
                 Directory.Delete(dir, true);
             }
+
+            // A linear ramp with return on a range that does not start at 0 (50 to 150, 10 steps each way) starts at
+            // the minimum and turns back at the maximum.
+            var tag = (ITagNumeric)new TagFactory().Create(EnumTagType.Float);
+            tag.MinValue.Value = 50.0;
+            tag.MaxValue.Value = 150.0;
+            var item = new SimItem(tag, new SimURI("Simulation\tLinear:2\t1000:1"), 0);
+            item.SimulateLinear(1, 10);
+            Assert.Equal(50.0, tag.Value.ValueReal);
+            item.SimulateLinear(11, 10);
+            Assert.Equal(150.0, tag.Value.ValueReal);
         }
 
         // Plant.db: query Levels reads table Levels (Id, Value) of a SQLite file.
