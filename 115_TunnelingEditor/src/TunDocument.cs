@@ -395,6 +395,8 @@ namespace TunnelingEditor
 
             InternalItems[index] = newItem;
             Items[index2] = newItem;
+            newItem.RegisterOnPropertyChanged(OnInternalItemsChanged);
+            newItem.RegisterOnPropertyChanging(OnCollectionItemsChanging);
 
             return true;
         }
@@ -418,9 +420,9 @@ namespace TunnelingEditor
         /// <param name="index">Position of the item to be removed.</param>
         public void RemoveItemAt(int index)
         {
-            // The same index is used for both lists, so this is only correct while Items shows
-            // every row in the same order as InternalItems.
-            InternalItems.RemoveAt(index);
+            // The index is a position in the visible Items; the same item leaves InternalItems.
+            TunItem item = Items[index];
+            InternalItems.Remove(item);
             Items.RemoveAt(index);
         }
 
@@ -434,6 +436,7 @@ namespace TunnelingEditor
 
             InternalItems.Clear();
             Items.Clear();
+            m_ItemsToAdd?.Clear();
         }
 
         /// <summary>
@@ -681,7 +684,7 @@ namespace TunnelingEditor
                     if (isMatchWholeWord)
                     {
                         // A whole-word match uses the full tag length; the other branches record
-                        // the length of the search text plus one.
+                        // the length of the search text plus one (plain text without its '@').
                         if (a.Equals(b) || searchEntry == "*")
                         {
                             addReference(tEnum.Current.TagFull.Length);
@@ -729,7 +732,7 @@ namespace TunnelingEditor
                     }
                     else if (a.Contains(b) || searchEntry == "*")
                     {
-                        addReference(searchEntry.Length + 1);
+                        addReference(b.Length + 1);
                     }
                 }
                 tEnum.Dispose();
