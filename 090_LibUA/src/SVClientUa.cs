@@ -125,15 +125,15 @@ namespace LibUA
           LibUA.Core.DataValue[] notifications)
         {
             // Each handle is used as an index into lTagsMonitored, so tags must be added in the
-            // order their handles were assigned. An entry is skipped when either the position or
-            // the handle is at or past the list's count.
+            // order their handles were assigned. An entry is skipped when its position has no
+            // notification or its handle is at or past the list's count.
             for (int index1 = 0; index1 < clientHandles.Length; index1++)
             {
                 // A failure on one notification is logged as a warning and the loop moves on to
                 // the next handle.
                 try
                 {
-                    if (lTagsMonitored != null && lTagsMonitored.Count > index1)
+                    if (lTagsMonitored != null && notifications.Length > index1)
                     {
                         int handle = (int)clientHandles[index1];
                         if (lTagsMonitored.Count > handle)
@@ -197,9 +197,8 @@ namespace LibUA
         {
             if ((object)that_tag == null)
                 return;
-            // A write is skipped only when the value is equal and quality is already 192. If the
-            // current Value.Value is null, Equals throws and the caller's catch logs it.
-            if (that_tag.Value.Value.Equals(val) && that_tag.Quality.ValueInt == 192)
+            // A write is skipped only when the value is equal and quality is already 192.
+            if (object.Equals(that_tag.Value.Value, val) && that_tag.Quality.ValueInt == 192)
                 return;
 
             EngineInfo.Info = that_tag.CommUri.Server + "_" + that_tag.CommUri.Group;
