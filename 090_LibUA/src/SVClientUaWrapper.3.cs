@@ -80,12 +80,13 @@ namespace LibUA
 
 				monitor.EndpointName = this.client.Target + (string.IsNullOrEmpty(this.ServerName) ? "" : "/" + this.ServerName);
 
-				// No connection state is set on this path, unlike the other failures.
+				// The connection state is set to failed here as on the other failures.
 				if (selectedEndpt == null)
 				{
 					error = string.Format(StringTable.OpcUaClient_Error_BadSecurityPolicy, monitor.EndpointName);
 					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, error);
 					this.LastStatusCode = StatusCode.BadSecurityPolicyRejected;
+					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
 
@@ -117,6 +118,7 @@ namespace LibUA
 					error = string.Format(StringTable.OpcUaClient_Error_SecureChannel, monitor.EndpointName, ret);
 					LogMessage(LogLevel.MessageSeverity.Error, error);
 					this.LastStatusCode = ret;
+					client.Disconnect();
 					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
@@ -129,6 +131,7 @@ namespace LibUA
 					error = string.Format(StringTable.OpcUaClient_Error_CreateSession, monitor.EndpointName, ret);
 					LogMessage(LogLevel.MessageSeverity.Error, error);
 					this.LastStatusCode = ret;
+					client.Disconnect();
 					UpdateStatusTag(-1, 0, null);
 					return false;
 				}
