@@ -52,7 +52,7 @@ namespace LibUA
         private Dictionary<ITag, string> SubscribedItems;
         public List<ITag> lTagsMonitored = new();
         private DriverStatus Status;
-        private readonly CancellationTokenSource CancellationSource;
+        private CancellationTokenSource CancellationSource;
         private System.Timers.Timer HeartbeatTimer;
         private Timer? keepAliveTimer;
         private List<Timer> ReadTimers;
@@ -72,6 +72,7 @@ namespace LibUA
         /// </summary>
         private static List<SVClientUaWrapper> ActiveClients;
         private static PeriodicTimer KeepAliveTimer;
+        private static readonly object KeepAliveInitLock = new object();
         private bool IgnoreArrayIndex=false;
         private IEngine Engine;
         private static SVClientUaWrapper Instance;
@@ -289,29 +290,33 @@ namespace LibUA
         /// <param name="e">cancellation token</param>
         private void StartKeepAlive(object e)
         {
-            if (ActiveClients == null)
+            // Wrappers failing at the same time create the shared list and timer once.
+            lock (KeepAliveInitLock)
             {
-                ActiveClients = new List<SVClientUaWrapper>();
-            }
-
-            var clients = ActiveClients;
-            lock (clients)
-            {
-                if (!ActiveClients.Contains(this))
+                if (ActiveClients == null)
                 {
-                    ActiveClients.Add(this);
+                    ActiveClients = new List<SVClientUaWrapper>();
                 }
-            }
 
-            if (KeepAliveTimer == null)
-            {
-                // This is one static timer for every instance. The first wrapper that needs it
-                // creates it and starts the loop. Later wrappers only add themselves to
-                // ActiveClients and are picked up on the next five-second tick.
-                KeepAliveTimer = new PeriodicTimer(TimeSpan.FromSeconds(5));
-                // The task is not awaited, so the constructor returns while the loop keeps running
-                // in the background.
-                KeepAliveAsync(e);
+                var clients = ActiveClients;
+                lock (clients)
+                {
+                    if (!ActiveClients.Contains(this))
+                    {
+                        ActiveClients.Add(this);
+                    }
+                }
+
+                if (KeepAliveTimer == null)
+                {
+                    // This is one static timer for every instance. The first wrapper that needs it
+                    // creates it and starts the loop. Later wrappers only add themselves to
+                    // ActiveClients and are picked up on the next five-second tick.
+                    KeepAliveTimer = new PeriodicTimer(TimeSpan.FromSeconds(5));
+                    // The task is not awaited, so the constructor returns while the loop keeps running
+                    // in the background.
+                    KeepAliveAsync(e);
+                }
             }
         }
         
