@@ -99,8 +99,9 @@ public partial class SVClientUaWrapper
     {
         try
         {
-            // Connection state is set before teardown and again to -1 at the end; any exception in
-            // between skips the final state because the catch swallows everything.
+            // Connection state is set before teardown and again to -1 at the end; a failing session
+            // close or disconnect is logged and the cleanup goes on; any other exception in between
+            // skips the final state and is logged by the catch.
             UpdateStatusTag(2, 0, null);
             if (client != null)
             {
@@ -109,17 +110,24 @@ public partial class SVClientUaWrapper
                     // Subscriptions are deleted while the session is still open; after
                     // CloseSession the server would no longer accept the request.
                     DeleteSubscriptions();
-                    client.CloseSession();
-                    client.Disconnect();
+                    try
+                    {
+                        client.CloseSession();
+                        client.Disconnect();
+                    }
+                    catch (System.Exception ex)
+                    {
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Client, ex.Message);
+                    }
                 }
             }
 
             if (CancellationSource != null)
             {
                 CancellationSource.Cancel();
-                // The source is disposed but the field keeps the reference, so a later Disconnect
-                // cancels a disposed source and throws into the empty catch.
+                // The field is cleared, so a later Disconnect does not cancel a disposed source.
                 CancellationSource.Dispose();
+                CancellationSource = null;
             }
 
             if (HeartbeatTimer != null)
@@ -137,8 +145,9 @@ public partial class SVClientUaWrapper
 
             UpdateStatusTag(-1, 0, null);
         }
-        catch
+        catch (System.Exception ex)
         {
+            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPCUA_Client, ex.Message);
         }
     }
 
@@ -215,7 +224,7 @@ public partial class SVClientUaWrapper
         {
             return array;
         }
-        if (client == null)
+        if (client == null || !client.IsConnected)
         {
             return array;
         }
@@ -236,7 +245,7 @@ public partial class SVClientUaWrapper
             return results;
         }
 
-        if (client != null)
+        if (client != null && client.IsConnected)
         {
             client.BrowseNext(contPoints, releaseContinuationPoints, out results);
         }
