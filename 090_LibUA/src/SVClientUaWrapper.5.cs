@@ -36,6 +36,7 @@ namespace LibUA
                     endpoint = $"{client.Target}{((string.IsNullOrEmpty(client.Path)) ? "" : $"/{client.Path}")}";
                     description = string.Format(StringTable.OPCUAClient_Read_Error, "Server is not connected", endpoint, tag.CommUri.Item);
                     RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.OPCUA_Client, description);
+                    return;
                 }
                 res = null;
                 // An item that does not parse as a node id marks the tag bad and gives every host
@@ -59,6 +60,16 @@ namespace LibUA
                 // An empty or missing result returns without changing the tag's quality or any
                 // host status.
                 if (res == null || res.Length == 0) return;
+
+                // A value whose status code has the severity bit set is not stored.
+                if (res[0].StatusCode.HasValue && (res[0].StatusCode.Value & 0x80000000u) != 0)
+                {
+                    tag.Quality.Value = 0;
+                    endpoint = $"{client.Target}{((string.IsNullOrEmpty(client.Path)) ? "" : $"/{client.Path}")}";
+                    description = string.Format(StringTable.OPCUAClient_Read_Error, $"0x{res[0].StatusCode.Value:X8}", endpoint, tag.CommUri.Item);
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCUA_Client, description);
+                    return;
+                }
 
                 if (DocumentNames != null)
                     foreach (var host in DocumentNames)
