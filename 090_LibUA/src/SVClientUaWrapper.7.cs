@@ -171,12 +171,12 @@ namespace LibUA
 
                 uint offset = (uint)SubscribedItems.Count();
 
-                // SubscribedItems is rebuilt with the new items appended; ToDictionary throws on a
-                // tag that is already subscribed, and the empty catch below then swallows it, so a
-                // duplicate tag aborts the whole call before any batch is created.
+                // SubscribedItems is rebuilt with the new items appended; a tag that is already
+                // subscribed keeps one entry, with the new address.
                 SubscribedItems = SubscribedItems.
                                         Concat(items).
-                                        ToDictionary(x => x.Key, x => x.Value);
+                                        GroupBy(x => x.Key).
+                                        ToDictionary(g => g.Key, g => g.Last().Value);
 
                 int itemsSubscriptionCount = items.Count;
                 UInt32 index = 0;
@@ -207,8 +207,9 @@ namespace LibUA
                     offset += BatchSize;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             { 
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, ex.Message);
             }
         }
 
@@ -244,6 +245,7 @@ namespace LibUA
                     MonitoredItemIds.Add(subscriptionId);
 
                     List<MonitoredItemCreateRequest> monitorItems = new List<MonitoredItemCreateRequest>();
+                    List<KeyValuePair<ITag, string>> monitorTags = new List<KeyValuePair<ITag, string>>();
 
                     uint clientHandle = offset;
 
@@ -292,6 +294,7 @@ namespace LibUA
                             // that fail to parse keep any earlier id.
                             streamInOutStruct.SubscriptionId = subscriptionId;
                             monitorItems.Add(monitorItem);
+                            monitorTags.Add(currentItem);
 
                             string messageSubscription = string.Format("Subscription created at '{0}' for '{1}'", client.Target, value);
 
@@ -354,11 +357,9 @@ namespace LibUA
 
                                             if (monitorNodeId != null)
                                             {
-                                                // The failed item is found by comparing the tag's
-                                                // FullSymbolicTAG with the NodeId text. When no tag
-                                                // matches, the default pair has a null key and
-                                                // nothing is logged or marked.
-                                                KeyValuePair<ITag, string> item = items.FirstOrDefault(x => x.Key.CommUri.Item == monitorNodeId.ToString());
+                                                // The failed item is the tag whose request was sent
+                                                // at the same position.
+                                                KeyValuePair<ITag, string> item = monitorTags[i];
 
                                                 if (item.Key != null)
                                                 {
