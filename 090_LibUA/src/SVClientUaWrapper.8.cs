@@ -75,8 +75,10 @@ namespace LibUA
 
                 ReadAll(items);
             }
-            catch
+            catch (Exception ex)
             {
+                string failed = string.Format("Force read failed: {0}", ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, failed);
             }
             finally
             {
@@ -124,7 +126,7 @@ namespace LibUA
                 }
 
                 //Remove the tag from the client's list
-                while (client.lTagsMonitored.Contains(tag))
+                while (client != null && client.lTagsMonitored.Contains(tag))
                 {
                     client.lTagsMonitored.Remove(tag);
                 }
