@@ -107,7 +107,7 @@ namespace LibUA
                 }
 
 
-                DataValue[] array = values;
+                DataValue[] array = values ?? Array.Empty<DataValue>();
                 foreach (DataValue dataValue in array)
                 {
                     // Only a non-empty array of extension objects is used; any other value adds
@@ -143,7 +143,7 @@ namespace LibUA
 
         /// <summary>
         /// Calls the method on the object that owns it; with no open connection nothing is sent and
-        /// Good is returned.
+        /// BadNotConnected is returned.
         /// </summary>
         public StatusCode Call(string methodName, object[] args, List<ITag> itagsResult)
         {
@@ -179,7 +179,7 @@ namespace LibUA
                 return val;
             }
 
-            return StatusCode.Good;
+            return StatusCode.BadNotConnected;
         }
     }
 }
