@@ -28,7 +28,7 @@ namespace Suite.Tests
 
         // Line1/Line1.chnl: the channel (an anonymous, unsecured connection to an OPC UA server on the loopback);
         // Line1/Plant.opcuacl: a device document of that channel, which takes the connection from the channel when saved.
-        private static OPCUADocument NewDocument(OPCUAEditor editor, int port)
+        private static OPCUADocument NewDocument(OPCUAEditor editor, int port, int publishingInterval = 100, uint queueSize = 1)
         {
             Directory.CreateDirectory(Path.Combine(editor.Path, "Line1"));
             var channel = (OPCUADocument)editor.DocFactory.Create();
@@ -42,7 +42,8 @@ namespace Suite.Tests
             channel.SecurityMode = "None";
             channel.SecurityPolicy = "None";
             channel.SamplingInterval = 100;
-            channel.PublishingInterval = 100;
+            channel.PublishingInterval = publishingInterval;
+            channel.QueueSize = queueSize;
             channel.Save();
 
             var doc = (OPCUADocument)editor.DocFactory.Create();
@@ -104,7 +105,8 @@ namespace Suite.Tests
             ProjectSettingsHandler.OpcUaServerPort = port;
 
             var editor = new OPCUAEditor();
-            var doc = NewDocument(editor, port);
+            // A queue of four values per item, published once a second.
+            var doc = NewDocument(editor, port, 1000, 4);
             doc.Save();
 
             // Source: a plain tag the server publishes; Reader: the client tag bound to Source's node.
@@ -150,6 +152,13 @@ namespace Suite.Tests
                 sourceTag.Value.Value = 7;
                 WaitFor(() => readerTag.Value.ValueInt == 7);
                 Assert.Equal(7, readerTag.Value.ValueInt);
+
+                // Two changes within one publishing interval reach the client in one batch; the later one is kept.
+                sourceTag.Value.Value = 8;
+                Thread.Sleep(400);
+                sourceTag.Value.Value = 9;
+                WaitFor(() => readerTag.Value.ValueInt == 9);
+                Assert.Equal(9, readerTag.Value.ValueInt);
             }
             finally
             {
