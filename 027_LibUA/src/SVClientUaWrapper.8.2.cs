@@ -148,8 +148,8 @@ namespace LibUA
             }
             
             
-            // When not connected, no call is made and Good is returned.
-            return StatusCode.Good;
+            // When not connected, no call is made and BadNotConnected is returned.
+            return StatusCode.BadNotConnected;
         }
     }
 }
