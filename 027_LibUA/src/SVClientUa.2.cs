@@ -147,7 +147,7 @@ namespace LibUA
       {
         try
         {
-          if (this.lTagsMonitored != null && this.lTagsMonitored.Count > index)
+          if (this.lTagsMonitored != null && notifications.Length > index)
           {
             int clientHandle = (int) clientHandles[index];
             if (this.lTagsMonitored.Count > clientHandle)
@@ -213,7 +213,7 @@ namespace LibUA
         return;
       // An unchanged value only restores quality 192; if quality is already 192, it returns
       // without logging or a status update.
-      if (tag.Value.Value.Equals(value))
+      if (object.Equals(tag.Value.Value, value))
       {
         if (tag.Quality.ValueInt == 192)
           return;
