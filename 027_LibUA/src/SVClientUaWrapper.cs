@@ -74,7 +74,7 @@ namespace LibUA
         private DriverStatus driverStatus;
 
         // Used to abort background threads
-        private readonly CancellationTokenSource cancellationSource;
+        private CancellationTokenSource cancellationSource;
         private System.Timers.Timer pollTimer;
 
         private Timer reconnectTimer;
