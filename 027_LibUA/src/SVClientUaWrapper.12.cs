@@ -45,7 +45,7 @@ namespace LibUA
 		private Dictionary<ITag, string> TagToDocument;
 		public List<ITag> lTagsMonitored = new List<ITag>();
 		private DriverStatus Status;
-		private readonly CancellationTokenSource CancelSource;
+		private CancellationTokenSource CancelSource;
 		private System.Timers.Timer PollTimer;
 		private System.Threading.Timer ReconnectTimer;
 
@@ -58,6 +58,7 @@ namespace LibUA
 "http://opcfoundation.org/UA/security/rsa-pss-sha2-256"};
 		private static List<SVClientUaWrapper> Instances;
 		private static PeriodicTimer KeepAliveTimer;
+		private static readonly object RegisterLock = new object();
 		private bool _loop;
 		private IEngine Engine;
 		private static SVClientUaWrapper Instance;
@@ -264,27 +265,31 @@ namespace LibUA
 		/// <param name="stateInfo"></param>
 		private void RegisterInstance(Object stateInfo)
 		{
-			if (Instances == null)
-				Instances = new List<SVClientUaWrapper>();
-
-			List<SVClientUaWrapper> instances2 = Instances;
-
-			lock (instances2)
+			// Instances failing at the same time create the shared list and timer once.
+			lock (RegisterLock)
 			{
-				// The Contains check keeps an instance from being listed twice when it registers
-				// again.
-				if (!Instances.Contains(this)) { Instances.Add(this); }
+				if (Instances == null)
+					Instances = new List<SVClientUaWrapper>();
+
+				List<SVClientUaWrapper> instances2 = Instances;
+
+				lock (instances2)
+				{
+					// The Contains check keeps an instance from being listed twice when it registers
+					// again.
+					if (!Instances.Contains(this)) { Instances.Add(this); }
+				}
+
+				if (KeepAliveTimer != null)
+					return;
+
+				// KeepAliveTimer is static and created only once, so only the first registered
+				// instance starts RunAsync. Later instances just join Instances and are served by that
+				// same loop.
+				KeepAliveTimer = new PeriodicTimer(TimeSpan.FromSeconds(5));
+
+				RunAsync(stateInfo);
 			}
-
-			if (KeepAliveTimer != null)
-				return;
-
-			// KeepAliveTimer is static and created only once, so only the first registered
-			// instance starts RunAsync. Later instances just join Instances and are served by that
-			// same loop.
-			KeepAliveTimer = new PeriodicTimer(TimeSpan.FromSeconds(5));
-
-			RunAsync(stateInfo);
 		}
 	}
 }
