@@ -99,6 +99,7 @@ namespace LibUA
                     message = string.Format(ConfigSuite.Internationalization.StringTable.OpcUaClient_Error_BadSecurityPolicy, context.EndpointUrl);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OpcUaSecurity, message);
                     this.LastStatus = Core.StatusCode.BadSecurityPolicyRejected;
+                    this.UpdateStatus(-1, 0);
                     isPositive = false;
                     return isPositive;
                 }
@@ -139,6 +140,7 @@ namespace LibUA
                     message = string.Format(ConfigSuite.Internationalization.StringTable.OpcUaClient_Error_CreateSession, context.EndpointUrl, sessionStatus);
                     this.LogMessage(LogLevel.MessageSeverity.Error, message);
                     this.LastStatus = sessionStatus;
+                    this.mClient.Disconnect();
                     this.UpdateStatus(-1, 0);
                     isPositive = false;
                     return isPositive;
@@ -196,8 +198,8 @@ namespace LibUA
                     message = string.Format(ConfigSuite.Internationalization.StringTable.OpcUaClient_Error_ActiveSession, context.EndpointUrl, activateStatus);
                     this.LogMessage(LogLevel.MessageSeverity.Error, message);
                     this.LastStatus = activateStatus;
-                    // The activation and secure-channel failures disconnect; the other failures
-                    // return without it.
+                    // The activation, session and secure-channel failures disconnect; the other
+                    // failures return without it.
                     this.Disconnect();
                     this.UpdateStatus(-1, 0);
                     isPositive = false;
