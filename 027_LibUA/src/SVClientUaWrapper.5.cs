@@ -96,8 +96,7 @@ namespace LibUA
                     (currentAction == Actions.READWRITE)
                 )
                 {
-                    // This branch does not return. The read below is still tried, and a successful
-                    // result overwrites quality 0 with GOOD.
+                    // This branch returns, so no read is tried over the disconnected client.
                     if (!client.IsConnected)
                     {
                         if (docNames != null)
@@ -116,6 +115,7 @@ namespace LibUA
                         ErrorDescription = string.Format(StringTable.OPCUAClient_Read_Error, "Server is not connected", DeviceId, tag.CommUri.Item);
 
                         RuntimeLogger.Log(MessageSeverity.WARN, RuntimeSource.IO_TAG, ErrorDescription);
+                        return;
                     }
 
                     // TryParse yields null for unparsable text, which is handled below without
