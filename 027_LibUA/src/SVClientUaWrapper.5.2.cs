@@ -73,6 +73,16 @@ namespace LibUA
                 if (retVal == null || retVal.Length is 0)
                     return;
 
+                // A value whose status code has the severity bit set is not stored.
+                if (retVal[0].StatusCode.HasValue && (((uint)retVal[0].StatusCode.Value) & 0x80000000u) != 0)
+                {
+                    tag.Quality.Value = 0;
+                    String failed = String.Format(ConfigSuite.Internationalization.StringTable.OPCUAClient_Read_Error, $"0x{(uint)retVal[0].StatusCode.Value:X8}",
+                        LEQpwLJctix.Target + (string.IsNullOrEmpty(LEQpwLJctix.Path) ? "" : "/" + LEQpwLJctix.Path), tag.CommUri.Item);
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.DEBUG, RuntimeSource.OPCUACLIENT, failed);
+                    return;
+                }
+
                 UpdateStatus(0, 1);
                 tag.Quality.Value = 192;
 
