@@ -180,6 +180,7 @@ namespace LibUA
                     // Only subscriptions the server created are recorded.
                     subscriptionIds.Add(subscriptionId);
                     List<LibUA.Core.MonitoredItemCreateRequest> itemCreateRequests = new List<LibUA.Core.MonitoredItemCreateRequest>();
+                    List<KeyValuePair<ITag, string>> itemCreateTags = new List<KeyValuePair<ITag, string>>();
                     uint clientHandle = initialElement;
                     if (monitoredItems == null)
                     {
@@ -214,6 +215,7 @@ namespace LibUA
                            
                             tagItem.SubscriptionId = subscriptionId;
                             itemCreateRequests.Add(request);
+                            itemCreateTags.Add(item);
 
                             var message = String.Format("Subscription created at '{0}' for '{1}'", LEQpwLJctix.Target, value);
                             RuntimeLogger.Log(MessageSeverity.DEBUG, RuntimeSource.SVClient, message);
@@ -255,11 +257,9 @@ namespace LibUA
                                     var nodeId = itemCreateRequests[i].ItemToMonitor.NodeId;
                                     if (nodeId != null)
                                     {
-                                        var identifierStr = nodeId.ToString();
-                                        // Finds the failing tag by comparing its text with the
-                                        // node id's string form. A default pair with a null Key
-                                        // means no text matched, and the quality is left as it is.
-                                        var item = items.FirstOrDefault(key => key.Value.Equals(identifierStr));
+                                        // The failing tag is the one whose request was sent at
+                                        // the same position.
+                                        var item = itemCreateTags[i];
                                         if (item.Key != null)
                                         {
                                             var error = String.Format(StringTable.OPCUaClient_Subscribe_Error, item.Value, ussr.StatusCode);
