@@ -127,6 +127,7 @@ namespace DriverEditor.Dialogs
                 RaisePropertyChanged("NewDataTypeName");
                 RaisePropertyChanged("IsCreateNewSelected");
                 RaisePropertyChanged("SourceDataTypeName");
+                RaisePropertyChanged("Members");
             }
 
             public TagDefinition()
