@@ -167,12 +167,16 @@ namespace DriverEditor.Dialogs
                         }
                     }
 
-                    // With no rows, the grid keeps its previous source, but the count still shows
+                    // With no rows, the grid's previous source is cleared and the count shows
                     // 0.
                     if (items.Count > 0)
                     {
                         DataTable dataTable = ToDataTable(items);
                         dgItems.ItemsSource = dataTable.DefaultView;
+                    }
+                    else
+                    {
+                        dgItems.ItemsSource = null;
                     }
 
                     tbNumberOfTags.Text = items.Count + " tags";
