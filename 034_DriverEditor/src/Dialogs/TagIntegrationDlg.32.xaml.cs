@@ -17,9 +17,9 @@ namespace DriverEditor.Dialogs
 				{
 					yield return node;
 				}
-				// Children are visited only when none of them is checked; one checked child skips
-				// that whole subtree.
-				if (node.Children.Count > 0 && !node.Children.Any(x => x.IsChecked))
+				// Children are always visited, so checked nodes anywhere in
+				// the subtree are returned.
+				if (node.Children.Count > 0)
 				{
 					foreach (TagNode item in EnumerateNodes(node.Children))
 					{
