@@ -123,16 +123,22 @@ namespace DriverEditor.Dialogs
       if (ConfigSuite.RuntimeConfiguration.Program.IsViewer)
       {
         client = new Kernel.Clients.FileServiceClients();
-        names = client.GetFiles(Paths.TagsPath, "*.tg", System.IO.SearchOption.AllDirectories);
-        for (int i = 0; i < names.Length; i++)
+        try
         {
-          // The name is the file path relative to the tags folder without ".tg", for example
-          // "Plant\Line1.tg" gives "Plant\Line1". SystemTags is hidden whatever its case.
-          name = names[i].Replace(Paths.TagsPath, "").Replace(".tg", "");
-          if (name.ToUpper() != "SystemTags".ToUpper())
-            items.Add(name);
+          names = client.GetFiles(Paths.TagsPath, "*.tg", System.IO.SearchOption.AllDirectories);
+          for (int i = 0; i < names.Length; i++)
+          {
+            // The name is the file path relative to the tags folder without ".tg", for example
+            // "Plant\Line1.tg" gives "Plant\Line1". SystemTags is hidden whatever its case.
+            name = names[i].Replace(Paths.TagsPath, "").Replace(".tg", "");
+            if (name.ToUpper() != "SystemTags".ToUpper())
+              items.Add(name);
+          }
         }
-        client.Close();
+        finally
+        {
+          client.Close();
+        }
       }
       else
       {
@@ -190,10 +196,10 @@ namespace DriverEditor.Dialogs
         // the full list of downloaded tags.
         if (!unlink && !selected)
           continue;
-        // The viewer has no TagManager, so it takes every row. Otherwise, tags that already exist
-        // in the chosen document are left out.
+        // The viewer has no TagManager, so it takes every row. Otherwise, unless unlinking, tags
+        // that already exist in the chosen document are left out.
         bool addTag;
-        if (ConfigSuite.RuntimeConfiguration.Program.IsViewer)
+        if (ConfigSuite.RuntimeConfiguration.Program.IsViewer || unlink)
           addTag = true;
         else
           addTag = cbDocuments.SelectedItem != null && !Kernel.Tag.TagManager.GetManager(cbDocuments.SelectedItem.ToString(), false).CheckExists(tagName);
