@@ -176,19 +176,25 @@ namespace DriverEditor.Dialogs {
             if (Program.IsViewer)
             {
                 var connection = new FileServiceClients();
-                var filesToLoad = connection.GetFiles(Paths.TagsPath, "*.tg", SearchOption.AllDirectories);
-                foreach (string file in filesToLoad)
+                try
                 {
-                    // Strips the tags path and ".tg", so a file under the tags path named
-                    // Line1/Motors.tg becomes "Line1/Motors".
-                    var tgName = file.Replace(Paths.TagsPath, "").Replace(".tg", "");
-                    // SystemTags and any "Tags Group…" entries are never offered as import
-                    // targets.
-                    if (tgName.ToUpper() == "SystemTags".ToUpper()) continue;
-                    if (tgName.StartsWith("Tags Group", StringComparison.OrdinalIgnoreCase)) continue;
-                    lDocs.Add(tgName);
+                    var filesToLoad = connection.GetFiles(Paths.TagsPath, "*.tg", SearchOption.AllDirectories);
+                    foreach (string file in filesToLoad)
+                    {
+                        // Strips the tags path and ".tg", so a file under the tags path named
+                        // Line1/Motors.tg becomes "Line1/Motors".
+                        var tgName = file.Replace(Paths.TagsPath, "").Replace(".tg", "");
+                        // SystemTags and any "Tags Group…" entries are never offered as import
+                        // targets.
+                        if (tgName.ToUpper() == "SystemTags".ToUpper()) continue;
+                        if (tgName.StartsWith("Tags Group", StringComparison.OrdinalIgnoreCase)) continue;
+                        lDocs.Add(tgName);
+                    }
                 }
-                connection.Close();
+                finally
+                {
+                    connection.Close();
+                }
             }
 
             foreach (var manager in TagManager.Managers)
