@@ -133,7 +133,7 @@ namespace DriverEditor.DockableWindows
 		
 		public void OnSelected(BoolEventArgs e)
 		{
-            Selected(getPropertyForDoc(), null);
+            if (Selected != null) Selected(getPropertyForDoc(), null);
             driverView.OnSelected(e);
 		}
 		
