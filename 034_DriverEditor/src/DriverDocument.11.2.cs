@@ -246,7 +246,7 @@ namespace DriverEditor
                 p1.Type = ("string");
                 p1.Value = (siemensTypeConnection);
                 propsDocument.Add(p1);
-                modelIndex = -1;
+                siemensTypeConnection = null;
             }
         }
 
