@@ -191,7 +191,7 @@ namespace DriverEditor
                 typeConnection.Type = "string";
                 typeConnection.Value = siemensTypeConnection;
                 propertyList.Add(typeConnection);
-                modelIndex = -1;
+                siemensTypeConnection = null;
             }
         }
 
