@@ -263,6 +263,7 @@ namespace DriverEditor
 			else
 			{
 				this.enableLogic = compilerFactory.CreateExpr();
+				this.UpdateEnableLogic();
 			}
 		}
 
@@ -272,11 +273,11 @@ namespace DriverEditor
 			{
 				// The comparison ignores case. Any text that is neither TRUE nor FALSE is treated
 				// as an expression and yields enableFallback.
-				if (this.enable.ToUpper().Equals("TRUE"))
+				if (this.Enable.ToUpper().Equals("TRUE"))
 				{
 					return true;
 				}
-				if (this.enable.ToUpper().Equals("FALSE"))
+				if (this.Enable.ToUpper().Equals("FALSE"))
 				{
 					return false;
 				}
