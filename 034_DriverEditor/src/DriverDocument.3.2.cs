@@ -289,7 +289,7 @@ namespace DriverEditor
         public void Subscribe(IEngine eng, bool activate,
             Dictionary<string, Dictionary<string, ITagEvent>> _valueEvent)
         {
-            ((ILogicalUnit) enableLogic).Subscribe(eng, new object[3]
+            ((ILogicalUnit) enableLogic)?.Subscribe(eng, new object[3]
             {
                 this,
                 null,
