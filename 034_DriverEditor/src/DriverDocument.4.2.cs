@@ -314,6 +314,7 @@ namespace DriverEditor
                         // compared against its own additions.
                         if (replace && list.Count > count)
                         {
+                            listChanged = true;
                             Messages.DriverEditorReference r = (Messages.DriverEditorReference)list[list.Count - 1].m_Reference;
                             prop.Value = prop.Value.Remove(r.Column + 1, r.Length - 1);
                             prop.Value = prop.Value.Insert(r.Column + 1, newName);
