@@ -187,6 +187,7 @@ namespace DriverEditor
 
                     if (replace && ret.Count > old)
                     {
+                        docChanged = true;
                         DriverEditorReference propEdtRef = (DriverEditorReference)ret[ret.Count - 1].m_Reference;
 
                         // Same splice as for Enable, applied to the property value. Only the last
@@ -405,10 +406,12 @@ namespace DriverEditor
         /// </param>
         public void Subscribe(IEngine eng, bool activate, Dictionary<string, Dictionary<string, ITagEvent>> _valueEvent)
         {
-            // enableLogic is used without a null check, so it must exist before Subscribe is
-            // called. The enable logic gets false in its info array, and the property logics get
-            // true.
-            this.enableLogic.Subscribe(eng, new object[] { this, null, false }, 2, activate);
+            // enableLogic is subscribed only when it exists. The enable logic gets false in its
+            // info array, and the property logics get true.
+            if (this.enableLogic != null)
+            {
+                this.enableLogic.Subscribe(eng, new object[] { this, null, false }, 2, activate);
+            }
 
             foreach (KeyValuePair<int, ILogicalExpr> kvp in this.propsDocumentLogics)
             {
