@@ -17,7 +17,7 @@ namespace DriverEditor
         /// </summary>
         public override bool Validate(ref List<MessageData> errors, bool detailedValition)
         {
-            var valid = false;
+            var valid = true;
             TagEnumerator enumerator = null;
 
             // Detailed mode compiles the raw expressions as typed and also scans them for tag
