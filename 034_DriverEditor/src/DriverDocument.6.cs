@@ -18,7 +18,7 @@ namespace DriverEditor
         /// </summary>
         public override bool Validate(ref List<MessageData> errors, bool detailedValition)
         {
-            bool result = false;
+            bool result = true;
 
             if (detailedValition)
             {
