@@ -81,8 +81,8 @@ namespace DriverEditor
             }
          }
 
-         // Missing properties are added only when this document holds more than the target.
-         if (PropsDocument.Count > driverToLoad.PropsDocument.Count)
+         // Missing properties are added whenever the target lacks any property name of this document.
+         if (PropsDocument.Any(p => !driverToLoad.PropsDocument.Any(existing => existing.Name == p.Name)))
          {
             List<DriverDocumentProperty> toFill = PropsDocument.Where(p => !driverToLoad.PropsDocument.Any(existing => existing.Name == p.Name)).ToList();
 
