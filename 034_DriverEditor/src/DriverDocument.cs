@@ -287,8 +287,8 @@ namespace DriverEditor
             {
                 // A literal TRUE or FALSE, in any case, decides directly. Any other expression
                 // falls back to the cached _isEnable.
-                if (EnableSetting.ToUpper().Equals("FALSE")) return false;
-                if (EnableSetting.ToUpper().Equals("TRUE")) return true;
+                if (Enable.ToUpper().Equals("FALSE")) return false;
+                if (Enable.ToUpper().Equals("TRUE")) return true;
                 return _isEnable;
             }
         }
@@ -302,6 +302,7 @@ namespace DriverEditor
             if (propsDocumentLogics.ContainsKey(index))
             {
                 lstateLogic = propsDocumentLogics[index] != null ? propsDocumentLogics[index] : logicalFactory.CreateExpr();
+                propsDocumentLogics[index] = lstateLogic;
                 // Same literal lowercasing as the enable expression. An existing expression object
                 // for this index is reused.
                 lstateLogic.SourceCode = bool.TryParse(strState, out parseResult) ? strState.ToLower() : strState;
