@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -17,6 +19,31 @@ namespace DriverEditor
 {
     public partial class DriverView : ScrollViewer, IView, ISelectable, IDisposable, ICommunicationView, INotifyPropertyChanged
     {
+        [DllImport("user32.dll", EntryPoint = "GetKeyboardState")]
+        private static extern bool GetKeyboardStateNative(byte[] lpKeyState);
+
+        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
+        private static extern uint MapVirtualKeyNative(uint uCode, uint uMapType);
+
+        [DllImport("user32.dll", EntryPoint = "ToUnicode")]
+        private static extern int ToUnicodeNative(uint wVirtKey, uint wScanCode, byte[] lpKeyState, [Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pwszBuff, int cchBuff, uint wFlags);
+
+        /// <summary>
+        /// Returns the character the key produces with the current keyboard layout and state.
+        /// </summary>
+        private static string GetTypedText(Key key)
+        {
+            uint virtualKey = (uint)KeyInterop.VirtualKeyFromKey(key);
+            byte[] keyState = new byte[256];
+            if (!GetKeyboardStateNative(keyState))
+            {
+                return key.ToString();
+            }
+
+            StringBuilder buffer = new StringBuilder(8);
+            int count = ToUnicodeNative(virtualKey, MapVirtualKeyNative(virtualKey, 0), keyState, buffer, buffer.Capacity, 0);
+            return count > 0 ? buffer.ToString(0, Math.Min(count, buffer.Length)) : key.ToString();
+        }
         /// <summary>
         /// Handles keys in the tag grid. It returns early when there is no grid, no current item,
         /// or no cell can be resolved for the current column.
@@ -199,13 +226,13 @@ namespace DriverEditor
                 string text;
                 if (Keyboard.Modifiers == ModifierKeys.Shift || capsLockStatus)
                 {
-                    // The enum name is used as the text. For example, Key.A gives "A", which is
-                    // lowered to "a" unless Shift or Caps Lock applies.
-                    text = e.Key.ToString();
+                    // The character the key types is used as the text. For example, Key.A gives
+                    // "A", which is lowered to "a" unless Shift or Caps Lock applies.
+                    text = GetTypedText(e.Key);
                 }
                 else
                 {
-                    text = e.Key.ToString().ToLower();
+                    text = GetTypedText(e.Key).ToLower();
                 }
 
                 BeginCellEdit(cell, true, text);
@@ -309,7 +336,7 @@ namespace DriverEditor
                     tags = Clipboard.GetText().Split(new char[] { '\r', '\n' }).ToList<string>();
                     tags.RemoveAll(x => x == "");
                 }
-                else if (str.Contains('\t'))
+                else if (str.Contains('\t') || str.Contains(separator))
                 {
                     PasteValuesIntoGrid(datagrid, rowIndex, columnIndex, str, separator);
                 }
