@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -166,9 +168,9 @@ namespace DriverEditor
                 || (e.Key >= Key.NumPad0 && e.Key <= Key.Divide)
                 || (e.Key >= Key.Oem1 && e.Key <= Key.OemBackslash);
 
-            // Ctrl and Alt combinations are excluded so that shortcuts reach the handling below.
+            // Ctrl, Ctrl+Shift and Alt are excluded so that shortcuts reach the handling below; Ctrl+Alt is AltGr typing.
             // Shift is allowed so it can give upper case.
-            if(Keyboard.Modifiers != ModifierKeys.Control && Keyboard.Modifiers != ModifierKeys.Alt && e.Key != Key.Delete && isPrintable) {
+            if((Keyboard.Modifiers & ~ModifierKeys.Shift) != ModifierKeys.Control && Keyboard.Modifiers != ModifierKeys.Alt && e.Key != Key.Delete && isPrintable) {
                 // start editing the cell with the typed key
                 if(dataGridCell.IsEditing) return;
 
@@ -185,8 +187,12 @@ namespace DriverEditor
                 Key key = e.Key;
                 string value;
 
-                // Key.A gives "A", or "a" when neither Shift nor Caps Lock is active.
-                if(Keyboard.Modifiers == ModifierKeys.Shift || capsLock) {
+                // Key.A gives "A", or "a" when neither Shift nor Caps Lock is active. Other keys give
+                // the character of the current keyboard layout.
+                if(key < Key.A || key > Key.Z) {
+                    value = KeyToText(key);
+                }
+                else if(Keyboard.Modifiers == ModifierKeys.Shift || capsLock) {
                     value = key.ToString();
                 }
                 else {
@@ -287,7 +293,7 @@ namespace DriverEditor
 
                     list2.RemoveAll(x => x == "");
                 }
-                else if(text.Contains('\t')) {
+                else if(text.Contains('\t') || text.Contains(separator)) {
                     PasteTextIntoGrid(dataGridFix, row, column, text, separator);
                 }
                 else {
@@ -351,6 +357,20 @@ namespace DriverEditor
             }
 
             #endregion
+        }
+
+        [DllImport("user32.dll")]
+        private static extern bool GetKeyboardState(byte[] lpKeyState);
+
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+        private static extern int ToUnicode(uint wVirtKey, uint wScanCode, byte[] lpKeyState, StringBuilder pwszBuff, int cchBuff, uint wFlags);
+
+        private static string KeyToText(Key key) {
+            byte[] keyState = new byte[256];
+            GetKeyboardState(keyState);
+            StringBuilder buffer = new StringBuilder(8);
+            int count = ToUnicode((uint)KeyInterop.VirtualKeyFromKey(key), 0, keyState, buffer, buffer.Capacity, 0);
+            return count > 0 ? buffer.ToString(0, count) : string.Empty;
         }
     }
 }
