@@ -31,10 +31,14 @@ namespace DriverEditor
             return -1;
         }
 
+        private bool clipboardCopyFailed;
+
         private void CutSelectedRows(DataGrid sender)
         {
             // Copy must run before the delete, which removes the selected rows.
             CopySelectionToClipboard(sender);
+            if (clipboardCopyFailed)
+                return;
             DeleteSelectedRows(sender);
             RemoveEmptyItems();
             AddDriverItem(true);
@@ -77,6 +81,7 @@ namespace DriverEditor
 
         private void CopySelectionToClipboard(DataGrid dataGrid)
         {
+            clipboardCopyFailed = false;
             var formats = new Collection<string>(new[] { DataFormats.Html, DataFormats.Text, DataFormats.UnicodeText, DataFormats.CommaSeparatedValue });
             var stringBuilders = new Dictionary<string, StringBuilder>(formats.Count);
             foreach (var format in formats)
@@ -108,6 +113,7 @@ namespace DriverEditor
                 }
                 catch (Exception)
                 {
+                    clipboardCopyFailed = true;
                     return;
                 }
             }
@@ -154,14 +160,13 @@ namespace DriverEditor
                         {
                             int columnDisplayIndex = dataGridCellInfo.Column.DisplayIndex;
 
-                            // The start column is kept from the first selected cell found in this
-                            // row, and the end is overwritten by each later one. For cells at
-                            // display indexes 1 and 3 in that order, the range is (1, 3), so
-                            // column 2 is copied too.
+                            // The range spans from the lowest to the highest selected display
+                            // index in this row. For cells at display indexes 1 and 3, the
+                            // range is (1, 3), so column 2 is copied too.
                             if (selectedCells.ContainsKey(row))
                             {
                                 var indexes = selectedCells[row];
-                                indexes = new KeyValuePair<int, int>(indexes.Key, columnDisplayIndex);
+                                indexes = new KeyValuePair<int, int>(Math.Min(indexes.Key, columnDisplayIndex), Math.Max(indexes.Value, columnDisplayIndex));
                                 selectedCells[row] = indexes;
                             }
                             else
