@@ -35,10 +35,14 @@ namespace DriverEditor
             return -1;
         }
 
+        private bool clipboardCopyFailed;
+
         private void CutSelectedRows(DataGrid dataGrid)
         {
             // Copying must come before removal, since it reads the current selection and rows.
             this.CopySelectedRows(dataGrid);
+            if (this.clipboardCopyFailed)
+                return;
 
             this.RemoveSelectedItems(dataGrid);
 
@@ -115,6 +119,7 @@ namespace DriverEditor
 
         private void CopySelectedRows(DataGrid sendingGrid)
         {
+            this.clipboardCopyFailed = false;
             var formats = new Collection<string>
             {
                 DataFormats.Html,
@@ -145,8 +150,8 @@ namespace DriverEditor
                 }
             }
             ClipboardHelper.GetClipboardContentForHtml(dictionary[DataFormats.Html]);
-            // If the clipboard can't be set, the exception is dropped, and a cut still goes on to
-            // remove the rows.
+            // If the clipboard can't be set, the exception is dropped and the failure is recorded,
+            // so a cut leaves the rows in place.
             try
             {
                 DataObject dataObject = new DataObject();
@@ -158,6 +163,7 @@ namespace DriverEditor
             }
             catch (Exception)
             {
+                this.clipboardCopyFailed = true;
             }
         }
     }
