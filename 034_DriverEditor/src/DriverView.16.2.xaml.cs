@@ -120,8 +120,9 @@ namespace DriverEditor
 					return false;
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				Logger.Log(LogLevel.MessageSeverity.Error, ex);
 				return false;
 			}
 			return true;
