@@ -44,7 +44,7 @@ namespace DriverEditor
             {
                 return;
             }
-            // Any handler with the same method is removed before adding, so repeated registration
+            // Any handler with the same method and target is removed before adding, so repeated registration
             // leaves one subscription, not several.
             if (refreshDelegate != null)
             {
@@ -65,9 +65,9 @@ namespace DriverEditor
                 for (int i = 0; i < dels.Length; i++)
                 {
                     System.Delegate del = dels[i];
-                    // Handlers are matched by Method only, so a handler from another instance with
-                    // the same method is removed too.
-                    if (del.Method == handler.Method)
+                    // Handlers are matched by Method and Target, so a handler from another instance
+                    // with the same method is kept.
+                    if (del.Method == handler.Method && Equals(del.Target, handler.Target))
                     {
                         RefreshEvent -= (Refresh)del;
                     }
@@ -159,7 +159,7 @@ namespace DriverEditor
                             int add = 0;
                             while (add <= offset)
                             {
-                                InitializeRowComboBoxes(add + RDGhTMAknel);
+                                InitializeRowComboBoxes(add + (int)e.VerticalOffset);
                                 add++;
                             }
                             RDGhTMAknel = (int)e.VerticalOffset;
