@@ -59,7 +59,7 @@ namespace DriverEditor
 
           if (m_oDocument != null)
           {
-            m_oDocument.RegisterOnPropertyChanging(OnDocumentPropertyChanging);
+            m_oDocument.UnregisterOnPropertyChanging(OnDocumentPropertyChanging);
             m_oDocument.UnregisterFillViewEvent(this.LoadDocumentGrid);
             m_oDocument.Dispose();
             m_oDocument = null;
