@@ -144,7 +144,7 @@ namespace DriverEditor
                                 intNewCol <= rowCount;
                                 intNewCol++)
                             {
-                                RefreshRowComboBoxes(intNewCol + lastRowCount);
+                                RefreshRowComboBoxes(intNewCol + (int)e.VerticalOffset);
                             }
                             lastRowCount = (int)e.VerticalOffset;
                         }
