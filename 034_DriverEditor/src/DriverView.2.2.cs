@@ -39,7 +39,7 @@ namespace DriverEditor
             }
 
             int iRow = r;
-            int.TryParse(i.Row, out iRow);
+            if (!int.TryParse(i.Row, out iRow)) iRow = r;
 
             if (panelsByIndex.ContainsKey(iRow))
             {
