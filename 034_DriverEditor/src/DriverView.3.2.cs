@@ -120,7 +120,7 @@ namespace DriverEditor
                     }
                     else if ((object)ti is DynamicVector vector)
                     {
-                        TagManager.GetVectorFullName(vector);
+                        tagName = TagManager.GetVectorFullName(vector);
                     }
 
                     // Keeps only the second segment, e.g. "a/b" gives "b" and "a/b/c" also gives
