@@ -91,11 +91,11 @@ namespace DriverEditor
         wc = new ComboBox();
         BindProperty(wc, System.Windows.Controls.Primitives.Selector.SelectedItemProperty, cp, false);
         ((System.Windows.Controls.ComboBox)wc).ItemsSource = colum.Items;
-        // An empty value selects the first item, a numeric value is taken as an index ("2" selects
-        // the third item), and anything else is matched as the item itself.
+        // An empty value selects the first item, a numeric value that is not itself an item is taken
+        // as an index ("2" selects the third item), and anything else is matched as the item itself.
         if (string.IsNullOrEmpty(prop.Value))
           ((ComboBox)wc).SelectedIndex = 0;
-        else if (System.Int32.TryParse(prop.Value, out int n))
+        else if (!((ComboBox)wc).Items.Contains(prop.Value) && System.Int32.TryParse(prop.Value, out int n))
           ((ComboBox)wc).SelectedIndex = n;
         else
           ((ComboBox)wc).SelectedItem = prop.Value;
