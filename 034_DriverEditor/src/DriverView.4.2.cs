@@ -70,7 +70,10 @@ namespace DriverEditor
                 TagEnumerator enumerator = new GeneralTagEnumerator("@" + item.Tag, null);
                 // An item whose tag has no match is left unchanged.
                 if (!enumerator.MoveNext())
+                {
+                    enumerator.Dispose();
                     continue;
+                }
 
                 string prefix = "@";
                 TagManager manager = TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
@@ -85,6 +88,7 @@ namespace DriverEditor
                     continue;
                 }
 
+                enumerator.Dispose();
                 ITag tag = manager.GetTag(item.Tag, false);
                 // A dummy tag means the name was not found, so try again without the "@" prefix.
                 if (TagManager.IsDummyTag(tag) && item.Tag.StartsWith(prefix))
