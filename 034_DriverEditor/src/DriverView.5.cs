@@ -88,8 +88,11 @@ namespace DriverEditor
                 {
                     // Each selected item's tag is kept in OldTag before it is blanked, so the
                     // second pass can put it back.
+                    var seen = new HashSet<DriverItem>();
                     foreach (var item in grid.SelectedCells)
                     {
+                        if (!seen.Add((DriverItem)item.Item))
+                            continue;
                         ((DriverItem)item.Item).OldTag = ((DriverItem)item.Item).Tag;
                         (item.Item as DriverItem).Tag = "";
                     }
