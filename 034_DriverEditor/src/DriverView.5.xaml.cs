@@ -84,8 +84,8 @@ namespace DriverEditor
                                     {
                                         // The first two tab-separated fields are kept and the
                                         // third is rebuilt by UpdateOldCommunication. Fewer than
-                                        // two fields throws, and the empty catch then ends the
-                                        // whole rebuild silently.
+                                        // two fields throws, and the catch then ends the
+                                        // whole rebuild.
                                         string[] tt = tag.Comm.ValueString.Split('\t');
                                         string s = m_oDocument.UpdateOldCommunication(tag);
                                         item = new TagsGridDriverItem(tt[0] + "\t" + tt[1] + "\t" + s, name);
@@ -226,7 +226,13 @@ namespace DriverEditor
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                // The handler may not have been attached again before the throw; it is detached
+                // first so it is never attached twice.
+                Items.UnregisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnItemsCollectionChanged));
+                Items.RegisterOnCollectionChanged(new NotifyCollectionChangedEventHandler(OnItemsCollectionChanged));
+            }
         }
     }
 }
