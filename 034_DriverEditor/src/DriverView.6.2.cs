@@ -173,17 +173,26 @@ namespace DriverEditor
 
                                         // Every element gets the same address. Each element's
                                         // Comm.Value is cleared before its CommUri is replaced.
+                                        try
+                                        {
                                         while (i < aux_tag.Count)
                                         {
                                             tagOut = aux_tag[i] as Tag.ITag;
 
                                             aux_tag.Comm = uri.Uri;
 
-                                            tagOut.Comm.Value = "";
-                                            tagOut.CommUri.Uri = uri.Uri;
+                                            if (tagOut != null)
+                                            {
+                                                tagOut.Comm.Value = "";
+                                                tagOut.CommUri.Uri = uri.Uri;
+                                            }
                                             i++;
                                         }
-                                        uri.Dispose();
+                                        }
+                                        finally
+                                        {
+                                            uri.Dispose();
+                                        }
 
                                     }
                                     else
@@ -258,6 +267,9 @@ namespace DriverEditor
                                         var tag = aux_tag[i] as Tag.ITag;
 
                                         aux_tag.Comm = uri.Uri;
+
+                                        if (tag == null)
+                                            continue;
 
                                         tag.Comm.Value = "";
                                         tag.CommUri.Uri = uri.Uri;
