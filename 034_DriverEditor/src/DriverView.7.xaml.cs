@@ -119,7 +119,7 @@ namespace DriverEditor
                 var dataGridRow = (DataGridRow)Mock.ContainerFromItem(tagsGrid, cellInfo.Item);
                 if (dataGridRow != null && dataGridRow.Item is IDriverItem driverItem)
                 {
-                    if (!rows.Contains(driverItem) || EnsureTrailingEmptyItem(driverItem))
+                    if (!rows.Contains(driverItem))
                         rows.Add(driverItem);
                 }
             }
