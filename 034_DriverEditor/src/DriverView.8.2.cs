@@ -78,7 +78,7 @@ public partial class DriverView : global::System.Windows.Controls.ScrollViewer, 
 
                     if (m_oDocument != null)
                     {
-                        m_oDocument.RegisterOnPropertyChanging(new global::System.ComponentModel.PropertyChangingEventHandler(OnDocumentPropertyChanging));
+                        m_oDocument.UnregisterOnPropertyChanging(new global::System.ComponentModel.PropertyChangingEventHandler(OnDocumentPropertyChanging));
                         // The document is unhooked while it is still live, before its own Dispose
                         // runs.
                         m_oDocument.UnregisterFillViewEvent(new global::DriverEditor.DriverDocument.FillView(LoadDocument));
