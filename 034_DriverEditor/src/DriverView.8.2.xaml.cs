@@ -226,8 +226,11 @@ namespace DriverEditor
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Items.UnregisterOnCollectionChanged(OnDriverItemsChanged);
+                Items.RegisterOnCollectionChanged(OnDriverItemsChanged);
+                Logger.Log(MessageSeverity.Warning, new MessageData(ex.Message, Document?.Name));
             }
         }
         #endregion
