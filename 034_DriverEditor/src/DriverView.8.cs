@@ -50,7 +50,10 @@ namespace DriverEditor
                 try
                 {
                     if (oManager == null)
+                    {
+                        oEnumerator.Dispose();
                         return;
+                    }
 
                     // Changes to this manager's tags are serialized with any other code that locks
                     // the same manager instance.
