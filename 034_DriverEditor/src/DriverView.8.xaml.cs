@@ -67,7 +67,10 @@ namespace DriverEditor
 
                 TagEnumerator enumComment = new GeneralTagEnumerator("@" + item.Tag, null);
                 if (!enumComment.MoveNext())
+                {
+                    enumComment.Dispose();
                     continue;
+                }
 
                 string prefix = '@'.ToString();
                 var managerComment = TagManager.GetManagerFromTagName(enumComment.Current.MainTag);
@@ -81,6 +84,8 @@ namespace DriverEditor
                     enumComment.Dispose();
                     continue;
                 }
+
+                enumComment.Dispose();
 
                 ITag tag = managerComment.GetTag(item.Tag, false);
                 // A missing tag comes back as a dummy tag, so the lookup is retried without the
