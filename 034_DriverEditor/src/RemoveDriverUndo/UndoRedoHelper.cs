@@ -35,7 +35,7 @@ namespace RemoveDriverUndo
             var undo = new AddDriverUndo.AddDriverMemento(_dataGirdIndex, _driver);
             // Matches on Tag ignoring case, so a cloned driver still finds the added item. If none
             // matches, nothing is removed but the add step is still returned.
-            var delete = items.FirstOrDefault(t => t.Tag != null && t.Tag.ToUpper() == _driver.Tag.ToUpper());
+            var delete = items.FirstOrDefault(t => t.Tag != null && _driver.Tag != null && t.Tag.ToUpper() == _driver.Tag.ToUpper());
             if (delete != null)
                 items.Remove(delete);
             return undo;
