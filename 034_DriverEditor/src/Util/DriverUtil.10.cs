@@ -41,8 +41,8 @@ namespace DriverEditor.Util
                             // Backslashes become '/', so names from either separator style compare
                             // and sort alike.
                             r.Add(tag.Name.ValueString.Trim().Replace('\\', '/'));
-                            enu.Dispose();
                         }
+                        enu.Dispose();
                     }
                 }
                 else if (aliases)
@@ -305,6 +305,7 @@ namespace DriverEditor.Util
 
                         uri.Item = item;
                         tag.Comm.Value = uri.Uri;
+                        save = true;
                     }
 
                     if (save)
