@@ -253,7 +253,17 @@ namespace DriverEditor.Util
                 // This step can create the channel folder and a new .chnl file on disk before the
                 // checks below run. Changes made in memory to an existing channel are only written
                 // at channelDoc.Save().
-                IDocument channelDoc = CreateChannelDocument(channelName, serverType, type, configsDics, ref newChannel);
+                string channelType = type;
+                if (serverType == ServerType.Driver)
+                {
+                    string resolvedType = GetDriverNameFromJson(type, out JObject _);
+                    if (!string.IsNullOrEmpty(resolvedType))
+                    {
+                        channelType = resolvedType;
+                    }
+                }
+
+                IDocument channelDoc = CreateChannelDocument(channelName, serverType, channelType, configsDics, ref newChannel);
 
                 // win sim 根据驱动类型创建对应的document
                 bool isCorrectChannel = true;
