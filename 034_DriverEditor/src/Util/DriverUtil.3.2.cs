@@ -188,7 +188,7 @@ namespace DriverEditor.Util
                     {
                         var currTagUri = currTag.CommUri;
 
-                        if (currTagUri.Server == ServerType.Driver.ToString() || currTagUri.Group != docName)
+                        if (currTagUri.Server == serverType.ToString() && currTagUri.Group == docName)
                         {
                             // The binding is replaced by the URI built from an empty string.
                             CommURI newCommURI = new CommURI("");
