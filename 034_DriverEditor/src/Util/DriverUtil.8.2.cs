@@ -106,7 +106,7 @@ namespace DriverEditor.Util
             foreach (ITag tag in allTags)
             {
                 // The match ignores case and accepts tag groups stored with either separator.
-                if (group.ToUpper() == tag.CommUri.Group.ToUpper() || group.ToUpper() == tag.CommUri.Group.ToUpper().Replace('\\', '/'))
+                if (group.ToUpper() == tag.CommUri.Group.ToUpper() || group.ToUpper().Replace('\\', '/') == tag.CommUri.Group.ToUpper().Replace('\\', '/'))
                 {
                     if (server.ToUpper() == tag.CommUri.Server.ToUpper())
                     {
@@ -118,8 +118,8 @@ namespace DriverEditor.Util
                         if (enumerator.MoveNext())
                         {
                             tagNames.Add(tag.Name.ValueString.Trim().Replace(Path.DirectorySeparatorChar, '/'));
-                            enumerator.Dispose();
                         }
+                        enumerator.Dispose();
                     }
                 }
             }
@@ -289,6 +289,7 @@ namespace DriverEditor.Util
 							}
 							newCommURI.Item = item;
 							tag.Comm.Value = newCommURI.Uri;
+							needSave = true;
 						}
 					}
 					if (needSave)
