@@ -50,13 +50,13 @@ namespace DriverEditor.Util
                         // shown as ToString gives it.
                         switch (driverType)
                         {
-                            case "OpcDA":
+                            case "OPCDA":
                                 driverType = "OPC DA Client";
                                 break;
-                            case "OpcHDA":
+                            case "OPCHDA":
                                 driverType = "OPC HDA Client";
                                 break;
-                            case "OpcUA":
+                            case "OPCUA":
                                 driverType = "OPC UA Client";
                                 break;
                         }
