@@ -110,7 +110,7 @@ namespace DatabaseEditor
                                         // matches "Motor1".
                                         entr = entr.Replace("*", "");
                                         if (cur.StartsWith(entr))
-                                            list.Add(CreateTagReference(enumerator.Current.TagFull, ed));
+                                            list.Add(CreateTagReference(enumerator.Current.TagFull, new DataBaseEditorReference(((DataBaseEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, cur)));
                                     }
                                     else
                                     {   //just search if contains substring
@@ -326,12 +326,12 @@ namespace DatabaseEditor
             // The enable expression is refreshed from the current text before it is added as a
             // unit.
             UpdateEnableExpression();
-            compiler.Units.Add(logicalExpression);
+            validationCompiler.Units.Add(logicalExpression);
 
             //validate querries
             foreach (DBQuery Q in queries.Values)
             {
-                compiler.Units.Add(Q.CompileEnableQuery(false));
+                validationCompiler.Units.Add(Q.CompileEnableQuery(false));
             }
 
             validationCompiler.Name = Name;
