@@ -21,6 +21,13 @@ namespace DatabaseEditor
 
         public override bool BuildDll(bool isRuntime = false)
         {
+            if (compiler != null)
+            {
+                // The units are the document's and its queries' expressions, added again below,
+                // so they are taken out before the old compiler is disposed.
+                compiler.Clear();
+                compiler.Dispose();
+            }
             compiler = logicalFactory.CreateCompiler(true);
             compiler.GenerateDll = true;
             // The enable expression is refreshed before it is added, so the build uses the current
