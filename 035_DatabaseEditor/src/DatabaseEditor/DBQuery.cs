@@ -969,6 +969,10 @@ namespace DatabaseEditor
 				}
 				this._currentDocument.UpdateStatusTag(11, 2);
 				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, ex);
+				if (dbCommand != null)
+				{
+					dbCommand.Dispose();
+				}
 			}
 		}
 
