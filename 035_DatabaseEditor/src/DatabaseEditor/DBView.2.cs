@@ -45,6 +45,7 @@ namespace DatabaseEditor
                         CustomMessageBox.Show(Window.GetWindow(this), String.Format(StringTable.AddTag_InvalidQuery_Error, newQuery.Name, document.Name), StringTable.Notification);
                         // On a duplicate name the prompt reopens by recursion and this call stops
                         // without adding anything.
+                        nDialog.Dispose();
                         AddQueryClick(sender, e);
                         return;
                     }
@@ -101,7 +102,8 @@ namespace DatabaseEditor
                 foreach (string name in document.Queries.Keys)
                     if (name == Mock.notification.nameDlgReturnedName)
                     {
-                        CustomMessageBox.Show(Window.GetWindow(this), StringTable.AddTag_InvalidQuery_Error, StringTable.Notification);
+                        CustomMessageBox.Show(Window.GetWindow(this), String.Format(StringTable.AddTag_InvalidQuery_Error, Mock.notification.nameDlgReturnedName, document.Name), StringTable.Notification);
+                        nDialog.Dispose();
                         // Unit tests skip the re-prompt, so the duplicate case returns after the
                         // message.
                         if (!ProjectSettingsHandler.IsUnitTest)
