@@ -35,7 +35,7 @@ namespace DatabaseEditor
             }
             else if(Settings.SelectedSource == DBSource.SqlServerFile){
                 ofd = new Microsoft.Win32.OpenFileDialog();
-                ofd.DefaultExt = "mfd";
+                ofd.DefaultExt = "mdf";
                 ofd.Filter = "Microsoft SQL Server Databases|*.mdf|All files(*.*)|*.*";
             }
             else{
