@@ -169,13 +169,13 @@ namespace DatabaseEditor
 
         private bool HasDuplicateDocumentName(string documentName)
         {
-            if (documentName.CompareTo(Document.Name) != 0)
+            if (documentName.CompareTo(Document.Name) == 0)
                 return true;
 
             IList<string> pathes = new List<string>();
             Paths.GetDocumentsWithSubFolders(Paths.DatabasePath, pathes, "*." + Document.Editor.Extention, "");
 
-            if (!pathes.Contains(Document.Name))
+            if (!pathes.Contains(documentName))
                 return false;
             return true;
         }
