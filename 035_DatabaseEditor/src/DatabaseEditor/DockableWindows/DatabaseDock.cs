@@ -280,8 +280,10 @@ namespace DatabaseEditor.DockableWindows
             {
                 this.Dispose();
             }
-
-            base.Dispose(disposing);
+            else
+            {
+                base.Dispose(disposing);
+            }
             disposed = true;
         }
 
