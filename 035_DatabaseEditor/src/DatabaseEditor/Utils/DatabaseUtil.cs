@@ -309,8 +309,10 @@ namespace DatabaseEditor.Utils
 
                 return true;
             }
-            catch
+            catch (Exception e)
             {
+                var err = string.Format(StringTable.SVFunction_Exception, "SVDatabase.CreateTableQuery", e.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Database, err);
             }
             return false;
         }
