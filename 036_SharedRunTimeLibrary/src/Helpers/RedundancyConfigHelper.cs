@@ -16,6 +16,8 @@ namespace SharedRunTimeLibrary.Helpers
     {
         private static int port = 9002;
 
+        private static bool portFromFile = false;
+
         private static string loggerPath = "";
 
         private static string projectsPath = "";
@@ -24,9 +26,12 @@ namespace SharedRunTimeLibrary.Helpers
         {
             get
             {
-                // Parses RedundancyHelper.RedundancyPort on every read and stores it in port;
+                // Unless the file gave a port, parses RedundancyHelper.RedundancyPort and stores it in port;
                 // Int32.Parse throws on a null or non-numeric string.
-                port = Int32.Parse(RedundancyHelper.RedundancyPort);
+                if (!portFromFile)
+                {
+                    port = Int32.Parse(RedundancyHelper.RedundancyPort);
+                }
                 return port;
             }
         }
@@ -66,6 +71,7 @@ namespace SharedRunTimeLibrary.Helpers
                                     // A value that is present but not an integer, such as "abc",
                                     // resets port to 9002.
                                     port = int.TryParse(value.ToString(), out result) ? result : 9002;
+                                    portFromFile = true;
                                 }
                                 JToken value2 = jObject.GetValue("RedundancyProjectsPath", StringComparison.CurrentCultureIgnoreCase);
                                 if (value2 != null)
