@@ -126,9 +126,8 @@ namespace SharedRunTimeLibrary
 
                     if (boolTag != null)
                     {
-                        // Boolean types are compared as given, so only upper-case "TRUE" and
-                        // "FALSE" match.
-                        switch (type)
+                        // Boolean types "TRUE" and "FALSE" match in any letter case.
+                        switch (type.ToUpper())
                         {
                             case "TRUE":
                                 state = boolTag.BooleanAlarm.AlarmState;
@@ -278,7 +277,7 @@ namespace SharedRunTimeLibrary
                             string newfilepath = fileInfo.FullName
                                   + "_red";
 
-                            // Any failure while reading or uploading one file is swallowed, and
+                            // Any failure while reading or uploading one file is logged, and
                             // the loop moves on to the next file.
                             try
                             {
@@ -328,8 +327,9 @@ namespace SharedRunTimeLibrary
                                 fs.Read(buf, 0, (int)cola);
                                 Client.UploadHistoryFile(_proj.ProjectName, ProjectName, buf);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Redundancy, ex.Message);
                             }
                             finally
                             {
@@ -363,8 +363,16 @@ namespace SharedRunTimeLibrary
                 {
                     // The handler is registered before the download is requested, so the items the
                     // partner sends back reach ProcessDownloadHistoryRedundancy.
-                    Client.RegisterOnProcessHistItemRedundancyEvent(ProcessDownloadHistoryRedundancy);
-                    Client.DownloadHistoryFiles(dic);
+                    try
+                    {
+                        Client.RegisterOnProcessHistItemRedundancyEvent(ProcessDownloadHistoryRedundancy);
+                        Client.DownloadHistoryFiles(dic);
+                    }
+                    finally
+                    {
+                        m.ReleaseMutex();
+                        m = null;
+                    }
                 }
             }
             if (m != null)
@@ -426,8 +434,8 @@ namespace SharedRunTimeLibrary
                     try
                     {
                         DirectoryInfo dir = new DirectoryInfo(Paths.AlarmsPath);
-                        // The catch sits outside this loop, so an exception on one alarm file ends
-                        // the loop for all remaining files.
+                        // An exception on one alarm file is logged and the loop goes on with the
+                        // remaining files.
                         foreach (FileInfo fileInfo in dir.GetFiles("*.ALR", SearchOption.AllDirectories).ToList())
                         {
                             FileStream fs = fileInfo.Open(FileMode.Open, FileAccess.Read);
@@ -438,6 +446,8 @@ namespace SharedRunTimeLibrary
                             string newfilepath = fileInfo.FullName
                                   + "_red";
 
+                            try
+                            {
                             if (dic != null && dic.TryGetValue(filename, out long datetime))
                             {
                                 List<AlarmEngItem> syncItems = new List<AlarmEngItem>();
@@ -486,6 +496,13 @@ namespace SharedRunTimeLibrary
                             var buf = new byte[cola];
                             fs.Read(buf, 0, (int)cola);
                             Client.UploadAlarmHistoryFile(_proj.ProjectName, ProjectName, buf);
+                            }
+                            catch (Exception ex)
+                            {
+                                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, ex.Message);
+                            }
+                            finally
+                            {
                             fs.Close();
                             fs.Dispose();
                             fs = null;
@@ -493,10 +510,12 @@ namespace SharedRunTimeLibrary
                             {
                                 File.Delete(newfilepath);
                             }
+                            }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarms, ex.Message);
                     }
                     finally
                     {
@@ -581,6 +600,8 @@ namespace SharedRunTimeLibrary
                             string newfilepath = fileInfo.FullName
                                   + "_red";
 
+                            try
+                            {
                             if (dic != null && dic.TryGetValue(filename, out long datetime))
                             {
                                 List<EventEngItem> syncItems = new List<EventEngItem>();
@@ -624,12 +645,16 @@ namespace SharedRunTimeLibrary
                             var buf = new byte[cola];
                             fs.Read(buf, 0, (int)cola);
                             Client.UploadEventHistoryFile(_proj.ProjectName, ProjectName, buf);
+                            }
+                            finally
+                            {
                             fs.Close();
                             fs.Dispose();
                             fs = null;
                             if (File.Exists(newfilepath))
                             {
                                 File.Delete(newfilepath);
+                            }
                             }
                         }
 
@@ -726,7 +751,15 @@ namespace SharedRunTimeLibrary
                 RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Recipe, StringTable.Redundancy_RecipeSynchro_R_M);
                 // When receiving, the same path list is handed to the partner to fetch those
                 // files.
-                Client.DownloadRecipeFiles(paths);
+                try
+                {
+                    Client.DownloadRecipeFiles(paths);
+                }
+                finally
+                {
+                    m.ReleaseMutex();
+                    m = null;
+                }
             }
 
             RuntimeLogger.Log(MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchronized);
