@@ -34,10 +34,10 @@ namespace SharedRunTimeLibrary
             //salvando patrimonio mais q tambem eh pq nao salva nada armazenado no patrimonio
             try
             {
-                // Retentive data is saved first. Any exception below skips the rest of the try
-                // block, and the data has already been written by then.
-                TagManager.SaveRetentive(forceSave: true, startCycleBackup: true);
-                Paths.FinalizeCacheThread();
+                // Retentive data is saved first. Steps that may fail run on their own, so a failure
+                // is logged and the remaining steps still run.
+                RunExitStep(() => TagManager.SaveRetentive(forceSave: true, startCycleBackup: true));
+                RunExitStep(() => Paths.FinalizeCacheThread());
 
                 if (m_timerStop != null)
                 {
@@ -90,27 +90,33 @@ namespace SharedRunTimeLibrary
                 while (i > 0)
                 {
                     i = i - 1;
-                    _engines[i].Stop();
+                    RunExitStep(() => _engines[i].Stop());
                 }
 
                 if (_runningSignal != null)
                 {
                     // Released only if the mutex is acquired within 1 ms. ReleaseMutex throws when
                     // the calling thread does not own it.
-                    if (_runningSignal.WaitOne(1))
+                    RunExitStep(() =>
                     {
-                        _runningSignal.ReleaseMutex();
-                    }
+                        if (_runningSignal.WaitOne(1))
+                        {
+                            _runningSignal.ReleaseMutex();
+                        }
+                    });
 
                 }
 
                 if (_singleInstance != null)
                 {
                     //wait untill dispatchInvoke finished
-                    if (_singleInstance.WaitOne(10000))
+                    RunExitStep(() =>
                     {
-                        _singleInstance.ReleaseMutex();
-                    }
+                        if (_singleInstance.WaitOne(10000))
+                        {
+                            _singleInstance.ReleaseMutex();
+                        }
+                    });
                 }
 
                 // Held while every process with this name is killed. Failures are ignored.
@@ -128,21 +134,36 @@ namespace SharedRunTimeLibrary
                     catch (Exception) { }
                 }
 
-                SecurityHandler.EnableTaskManager(true);
-                SecurityHandler.EnableTaskSwitch(true);
+                RunExitStep(() => SecurityHandler.EnableTaskManager(true));
+                RunExitStep(() => SecurityHandler.EnableTaskSwitch(true));
 
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, RuntimeSource.System, StringTable.Runtime_Exited);
 
                 Thread.Sleep(1000);
 
-                GrpcService.Program.StopServer();
-                WebAppServerApi.Program.StopServer();
+                RunExitStep(() => GrpcService.Program.StopServer());
+                RunExitStep(() => WebAppServerApi.Program.StopServer());
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.System, ex.ToString());
+            }
 
-            // Set even when a step above throws. A second call then returns at once, so steps
-            // skipped after the exception are never retried.
+            // Set even when a step above throws. A second call then returns at once; failed
+            // steps have been logged and the others have still run.
             alreadyExit = true;
+        }
+
+        private void RunExitStep(Action step)
+        {
+            try
+            {
+                step();
+            }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.System, ex.ToString());
+            }
         }
 
 #if WINDOWS
