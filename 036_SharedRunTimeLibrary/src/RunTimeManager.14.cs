@@ -42,14 +42,14 @@ namespace SharedRunTimeLibrary
                     if (ProjectSettingsHandler.CurrentProjectSetting == null)
                     {
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tags, StringTable.Viewer_OpenWithoutProject);
-                        openViewers.Add(Process.Start(viewerPath, GetLocalIP()).Id);
+                        using (Process viewer = Process.Start(viewerPath, GetLocalIP())) openViewers.Add(viewer.Id);
                     }
                     else
                     {
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Tags, StringTable.Viewer_OpenWithProject);
                         // With a project loaded, the viewer connects over loopback to the project
                         // port.
-                        openViewers.Add(Process.Start(viewerPath, $"127.0.0.1 {ProjectSettingsHandler.Port} true").Id);
+                        using (Process viewer = Process.Start(viewerPath, $"127.0.0.1 {ProjectSettingsHandler.Port} true")) openViewers.Add(viewer.Id);
                     }
                 }
                 catch (Exception ex)
