@@ -196,6 +196,7 @@ namespace SharedRunTimeLibrary
                             break;
 
                         Thread.Sleep(1000);
+                        otherServerStatus = Client.ServerStatus(10000d);
                     }
                 }
             }
