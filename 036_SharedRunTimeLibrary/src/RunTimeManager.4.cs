@@ -71,6 +71,7 @@ namespace SharedRunTimeLibrary
 
             TagPickerFeeder.Instance.AddTagsToTagsPickerFeeder(TagManager.Managers);
 
+            Editors.Controls.TagPicker.CanCreateNewTag -= TagPicker_CanCreateNewTag;
             Editors.Controls.TagPicker.CanCreateNewTag += TagPicker_CanCreateNewTag;
 
             SetSystemTags(false, false, false, false);
