@@ -35,7 +35,7 @@ namespace SharedRunTimeLibrary
             svOpcServerPath = Paths.FormPath(Paths.InstallPath, "SVOPCServer.exe");
             // Without the executable this returns before creating the process or waiting, so
             // startup is not delayed.
-            if (!File.Exists(svOpcServerPath)) return;
+            if (!File.Exists(svOpcServerPath)) { mutex.Close(); return; }
             string programLock = ConfigSuite.RuntimeConfiguration.Program._processLock;
             // The shared process lock serialises killing and starting processes with the failover
             // startup path.
