@@ -211,8 +211,14 @@ namespace SharedRunTimeLibrary
             // Each event opens its own client to the partner server, and that client is closed
             // right after the send.
             AlarmServiceClients alarmService = new AlarmServiceClients(GetOtherServerIP());
-            alarmService.setEvent(eventItem);
-            alarmService.Close();
+            try
+            {
+                alarmService.setEvent(eventItem);
+            }
+            finally
+            {
+                alarmService.Close();
+            }
         }
 
         #endregion
