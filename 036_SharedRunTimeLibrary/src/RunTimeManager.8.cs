@@ -31,7 +31,7 @@ namespace SharedRunTimeLibrary
                     if (Kernel.Helpers.RedundancyHelper.RequestRedundancyProject)
                     {
                         // The flag is cleared before the call, so the request is made once even if
-                        // the call throws. The exception is swallowed below and is not retried.
+                        // the call throws. The exception is logged below and is not retried.
                         Kernel.Helpers.RedundancyHelper.RequestRedundancyProject = false;
                         Client.RequestRedundancyProject();
                     }
@@ -322,11 +322,12 @@ namespace SharedRunTimeLibrary
                 }
 
                 // Runs after every branch, but is skipped if anything above throws. Exceptions are
-                // swallowed so the timer keeps ticking.
+                // logged and not rethrown so the timer keeps ticking.
                 UpdateRedundancyStatus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Redundancy, ex.ToString());
             }
             finally
             {
