@@ -104,7 +104,7 @@ namespace GraphicsEngine
 					}
 				}
 
-				if(d != null && d.Cache.IsEnable.Value)
+				if(d != null && d.Cache.IsEnable.Value && (d.Window == null || d.Window.IsCached))
 				{
 					return true;
 				}
@@ -248,7 +248,7 @@ namespace GraphicsEngine
                     return;
 
 				// Storing the content lets the next open of this name take the cached path.
-				if (c.Cache.IsEnable.Value && c.ContentControl != null)
+				if (c.Cache.IsEnable.Value && c.ContentControl != null && (v.Name == e || v.FullName.EndsWith(e.Replace("\\","/"))))
 					ae.AddCachedWindow(e, c.ContentControl.Content);
 				
                 // Backslashes are normalised before the suffix test, so "Area\\Pump" matches a
