@@ -64,7 +64,7 @@ namespace GraphicsEngine
       if (this.pages != null)
       {
         r = this.pages.FirstOrDefault(elem => elem.Path == path);
-        return r.GetResource() != null;
+        return r != null && r.GetResource() != null;
       }
       else
         return false;
