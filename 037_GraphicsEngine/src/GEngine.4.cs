@@ -140,7 +140,7 @@ namespace GraphicsEngine
 			if (groupscreen == null)
 				return;
 
-			if (openGraphicInScreenHandler == null)
+			if (openGraphicInScreenTagHandler == null)
 				return;
 
 			openGraphicInScreenTagHandler(groupscreen, sGraphic, sScreenTag, sTag);
