@@ -51,11 +51,11 @@ namespace GraphicsEngine
                 OnIdleTimeout();
             }
 
-            // Each pass handles the head of the queue and removes it, while i also rises, so one
-            // call handles only the first ceil(n/2) tasks. With 5 queued, 3 run and 2 wait for the
-            // next cycle.
+            // Each pass handles the head of the queue and removes it, so one call handles every
+            // task queued when it starts; tasks queued meanwhile wait for the next cycle.
             int i = 0;
-            while (i < pages.Count)
+            int count = pages.Count;
+            while (i < count)
             {
                 Nodes.GraphicTask item = pages[0];
 
