@@ -229,7 +229,7 @@ namespace GraphicsEngine
             isWatcherActive = true;
 
             dataThread = null;
-            _started = true;
+            _started = false;
             Dispose();
             this.Stopping();
         }
