@@ -81,6 +81,7 @@ namespace GraphicsEngine
                     {
                         Graphics.GRuntimeView view = new Graphics.GRuntimeView(document);
                         view.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                        _views.Add(view);
                         // Opening order: document subscription, OnOpenGraphic, MultiTagViewer
                         // hooks, then object subscriptions; Reload repeats this sequence.
                         document.Subscribe(_engine, true);
