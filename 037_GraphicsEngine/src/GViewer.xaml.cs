@@ -87,6 +87,7 @@ public partial class GViewer : Window
                 ((GEngine)engine).HookUpdateMTVDynamic(o as Objects.MultiTagViewer);
 
             doc.SubscribeObjects(engine, true);
+            gRuntimeViews.Add(view);
 
             // ShowDialog blocks here until the view closes.
             if (doc.Dialog)
