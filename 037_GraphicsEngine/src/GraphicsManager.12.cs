@@ -34,7 +34,7 @@ namespace GraphicsEngine
 
                         // Every other loaded view carries Tag = true while this one is torn down;
                         // the loop near the end clears the flag again.
-                        foreach (GRuntimeView loadedView in Owner.LoadedViews)
+                        foreach (GRuntimeView loadedView in Owner.LoadedViews.ToList())
                         {
                             if (loadedView != view)
                                 loadedView.Tag = true;
@@ -49,7 +49,7 @@ namespace GraphicsEngine
                             {
                                 kernelGEngine.CleanOpenedScreens(document);
 
-                                foreach (GTab observableGTab in document.Items.Where(gObject => gObject is GTab))
+                                foreach (GTab observableGTab in document.Items.Where(gObject => gObject is GTab).ToList())
                                 {
                                     UpdateGTabItems(observableGTab, GEngine, false, "", false);
                                     Owner.DisposeGTab(observableGTab);
@@ -57,9 +57,9 @@ namespace GraphicsEngine
 
                                 // Tabs nested in user objects are not top-level items, so they are
                                 // released here on their own.
-                                foreach (GUserObject userObject in document.Items.Where(gObject => gObject is GUserObject))
+                                foreach (GUserObject userObject in document.Items.Where(gObject => gObject is GUserObject).ToList())
                                 {
-                                    foreach (GTab childGTab in userObject.Children.Where(child => child is GTab))
+                                    foreach (GTab childGTab in userObject.Children.Where(child => child is GTab).ToList())
                                     {
                                         UpdateGTabItems(childGTab, GEngine, false, "", false);
                                         Owner.DisposeGTab(childGTab);
@@ -103,7 +103,7 @@ namespace GraphicsEngine
                                 Owner.activeView = null;
                         }
 
-                        foreach (GRuntimeView loadedView in Owner.LoadedViews)
+                        foreach (GRuntimeView loadedView in Owner.LoadedViews.ToList())
                         {
                             loadedView.Tag = null;
                         }
