@@ -100,7 +100,7 @@ namespace GraphicsEngine
         {
             // Returning early here keeps a second keyboard from starting when one is already
             // running.
-            if (Process.GetProcessesByName("osk").Count() != 0)
+            if (CountOskProcesses() != 0)
                 return;
 
             // If the kiosk language matches none of the four names below, a null culture is passed
@@ -130,20 +130,31 @@ namespace GraphicsEngine
 
             KeyboardLayout.Load(cultureInfo);
 
-            new Process
+            using (Process oskProcess = new Process
             {
                 StartInfo = new ProcessStartInfo("osk.exe")
                 {
                     UseShellExecute = true,
                     CreateNoWindow = true
                 }
-            }.Start();
+            })
+            {
+                oskProcess.Start();
+            }
 
             // This waits for the new osk process to appear, but only for up to 100000 checks. The
             // method returns either way, even if the keyboard never started.
             double count = 0;
-            while (Process.GetProcessesByName("osk").Count() == 0 && count < 100000)
+            while (CountOskProcesses() == 0 && count < 100000)
                 count++;
+        }
+
+        private static int CountOskProcesses()
+        {
+            Process[] processes = Process.GetProcessesByName("osk");
+            foreach (Process process in processes)
+                process.Dispose();
+            return processes.Length;
         }
         #endregion
 
