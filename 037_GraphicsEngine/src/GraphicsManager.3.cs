@@ -201,7 +201,10 @@ namespace GraphicsEngine
                     trackedViews.Remove(active);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Graphics, ex);
+            }
         }
 
         private void OnViewActivated(object c, RoutedEventArgs e)
