@@ -43,7 +43,7 @@ namespace GraphicsEngine
             foreach (IGraphicObject cur in state.Document.Items)
             {
                 l_oTab = cur as GTab;
-                if (l_oTab != null && p_oTab.Cache.IsEnable.Value && l_oTab.m_oTab != null)
+                if (l_oTab != null && l_oTab.Cache.IsEnable.Value && l_oTab.m_oTab != null)
                 {
                     // The cast throws if m_oTab is not a TabControl.
                     scrollViewer = ((TabControl)l_oTab.m_oTab).SelectedContent as ScrollViewer;
