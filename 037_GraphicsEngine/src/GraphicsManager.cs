@@ -146,7 +146,7 @@ namespace GraphicsEngine
         {
             // If an on-screen keyboard process already runs, nothing is started, so only one
             // keyboard instance is launched.
-            if (Enumerable.Count<Process>(Process.GetProcessesByName("osk")) != 0)
+            if (AnyProcessNamed("osk"))
             {
                 return;
             }
@@ -173,25 +173,38 @@ namespace GraphicsEngine
             }
             // The layout is loaded before the keyboard process starts.
             KeyboardLayout.Load(culture);
-            new Process
+            using (Process oskProcess = new Process
             {
                 StartInfo = new ProcessStartInfo("osk.exe")
                 {
                     UseShellExecute = true,
                     CreateNoWindow = true
                 }
-            }.Start();
+            })
+            {
+                oskProcess.Start();
+            }
             // Polls the process list with no delay until the keyboard appears, giving up after
             // 100000 checks either way.
             int attempts = 0;
             while (attempts < 100000)
             {
                 attempts++;
-                if (Enumerable.Count<Process>(Process.GetProcessesByName("osk")) != 0)
+                if (AnyProcessNamed("osk"))
                 {
                     break;
                 }
             }
+        }
+
+        private static bool AnyProcessNamed(string name)
+        {
+            Process[] processes = Process.GetProcessesByName(name);
+            foreach (Process process in processes)
+            {
+                process.Dispose();
+            }
+            return processes.Length != 0;
         }
 
         private void ScheduleTypeHook(Type c)
