@@ -56,7 +56,7 @@ namespace RenderState
         {
             get
             {
-                if (options != null && options.Count < 0 && !options.Keys.Contains("_default_"))
+                if (options != null && options.Count == 0 && !options.Keys.Contains("_default_"))
                 {
                     options.Add("_default_", null);
                 }
