@@ -122,8 +122,13 @@ namespace Memento.Controls
 			// A row left with empty tag and value is dropped from both lists.
 			if (String.IsNullOrEmpty(ItemTag) && String.IsNullOrEmpty(Item))
 			{
-				updateList.Remove(tagList[itemIndex]);
+				TagsListItem row = tagList[itemIndex];
+				bool wasPending = updateList.Remove(row);
 				tagList.RemoveAt(itemIndex);
+				// The removed row gets its previous tag and value back so its redo reinserts them.
+				row.Tag = tag;
+				row.Item = item;
+				return new TagsGridRemoveMemento(index, updateIndex, itemIndex, row, wasPending);
 			}
 			return member;
 		}
