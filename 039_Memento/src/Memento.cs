@@ -336,6 +336,7 @@ namespace Memento
 				firstMemento = m;
 			}
 			undoStack.Push(m);
+			redoStack.Clear();
 		}
 
 		/// <summary>
