@@ -144,7 +144,7 @@ namespace AvalonDock
 		/// <param name="handler">The handler.</param>
 		public void UnregisterOnDocumentSelected(EventHandler handler)
 		{
-			if (propertyChanged != null && documentSelected != null)
+			if (documentSelected != null)
 			{
 				Delegate[] dels = documentSelected.GetInvocationList();
 
