@@ -114,9 +114,8 @@ namespace AvalonDock
                         var doc = ((Editors.IView)item).Document;
                         if (doc == null || doc.Path != path) continue;
                         // A view matches only if its document has a file or its editor extension
-                        // is "plb", "img" or "flb"; other views on the same path are skipped. The
-                        // cast assumes every document is an AbstractDocument and throws otherwise.
-                        if (((Editors.AbstractDocument)doc).HasFile || doc.Editor.Extention == "plb" || doc.Editor.Extention == "img" || doc.Editor.Extention == "flb")
+                        // is "plb", "img" or "flb"; other views on the same path are skipped.
+                        if (doc.HasFile || doc.Editor.Extention == "plb" || doc.Editor.Extention == "img" || doc.Editor.Extention == "flb")
                             return item as Editors.IView;
                     }
 
@@ -125,7 +124,7 @@ namespace AvalonDock
                 {
                     var doc = ((Editors.IView)item).Document;
                     if (doc == null || doc.Path != path) continue;
-                    if (((Editors.AbstractDocument)doc).HasFile || doc.Editor.Extention == "plb" || doc.Editor.Extention == "img" || doc.Editor.Extention == "flb")
+                    if (doc.HasFile || doc.Editor.Extention == "plb" || doc.Editor.Extention == "img" || doc.Editor.Extention == "flb")
                         return item as Editors.IView;
                 }
             return null;
