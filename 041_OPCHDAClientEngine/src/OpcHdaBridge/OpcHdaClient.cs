@@ -46,6 +46,11 @@ namespace OpcHdaBridge
                 // below.
                 lock (helper as OpcHdaDllHelper)
                 {
+                    if (helper == null)
+                    {
+                        return;
+                    }
+
                     if (reconnectTimer == null)
                     {
                         object[] o = new object[]
@@ -259,10 +264,14 @@ namespace OpcHdaBridge
             machineName = null;
             serverName = null;
 
-            if (helper != null)
+            object released = helper;
+            if (released != null)
             {
-                ((OpcHdaDllHelper)helper).Dispose();
-                helper = null;
+                lock (released)
+                {
+                    ((OpcHdaDllHelper)released).Dispose();
+                    helper = null;
+                }
             }
         }
 
