@@ -183,6 +183,8 @@ namespace ScriptEngine
             m_dEvents = new Dictionary<ScriptInfo, IEvent>();
 
             threadSafetyLock = new List<int>();
+
+            m_dInfo = new Dictionary<string, ScriptInfo>();
         }
 
         /// <summary>
@@ -469,7 +471,7 @@ namespace ScriptEngine
                     foreach (var item in m_dEvents)
                     {
                         // Get the tag
-                        ITag oTag = TagManager.GetRuntimeTagFromTagName(item.Key.sTagTrigger) as ITag;
+                        ITag oTag = TagManager.GetRuntimeTagFromTagName(item.Key.sTagTrigger.Replace("@", "").ToUpper()) as ITag;
                         // Confirm the tag exists
                         if (oTag != null)
                         {
@@ -555,6 +557,7 @@ namespace ScriptEngine
 
                     oDoc.EnableChanged();
                     m_asInfo[i].sEnable = oDoc.Enable;
+                    m_dInfo[m_asInfo[i].sName] = m_asInfo[i];
 
                     // After an enable change, condition services are evaluated again. Other kinds
                     // only update the stored enable text.
