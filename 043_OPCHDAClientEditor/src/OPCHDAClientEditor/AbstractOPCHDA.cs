@@ -136,9 +136,9 @@ namespace OPCHDAClientEditor
                 return true;
             }
 
-            if (this.EngineeringPassword == null && this.EPHC != "" && string.IsNullOrEmpty(compare))
+            if (this.EngineeringPassword == null && string.IsNullOrEmpty(compare))
             {
-                return false;
+                return this.EPHC == "";
             }
 
             MD5 md5 = MD5.Create();
