@@ -415,7 +415,7 @@ namespace OPCHDAClientEditor.Controls
 		{
 			try
 			{
-				Ping ping = new Ping();
+				using Ping ping = new Ping();
 				PingOptions options = new PingOptions();
 				int timeout = 250;
 				if (ping.Send(nameOrAddress, timeout).Status == IPStatus.Success)
