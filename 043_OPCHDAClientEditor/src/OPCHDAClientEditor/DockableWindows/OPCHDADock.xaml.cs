@@ -27,13 +27,15 @@ namespace OPCHDAClientEditor.DockableWindows {
       add {
         GotFocusHandler old_handler = gotFocusHandler;
         GotFocusHandler new_handler;
+        GotFocusHandler comparand;
         do {
-          new_handler = (GotFocusHandler)System.Delegate.Combine(old_handler, value);
+          comparand = old_handler;
+          new_handler = (GotFocusHandler)System.Delegate.Combine(comparand, value);
           // Lock-free add: the swap succeeds only if no other thread changed the field since it
-          // was read, otherwise it retries. The other event accessors use the same pattern.
-          old_handler = System.Threading.Interlocked.CompareExchange(ref gotFocusHandler, new_handler, old_handler);
+          // was read, otherwise it retries. The Loaded accessors use the same pattern.
+          old_handler = System.Threading.Interlocked.CompareExchange(ref gotFocusHandler, new_handler, comparand);
         }
-        while (old_handler != new_handler);
+        while ((object)old_handler != (object)comparand);
       }
       remove {
         GotFocusHandler old_handler = gotFocusHandler;
