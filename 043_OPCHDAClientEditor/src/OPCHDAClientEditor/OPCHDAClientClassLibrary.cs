@@ -293,6 +293,7 @@ namespace OPCHDAClientEditor
 			clone.EndTime = EndTime;
 			clone.ItemType = ItemType;
 			clone.NumValues = NumValues;
+			((AbstractOPCHDAItem)clone).ResampleInterval = ResampleInterval;
 			clone.Bounds = Bounds;
 			clone.Sync = Sync;
 
