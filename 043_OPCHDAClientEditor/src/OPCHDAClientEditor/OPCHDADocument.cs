@@ -661,12 +661,19 @@ namespace OPCHDAClientEditor
                     {
                         isDirty = true;
                         OPCHDAEditorReference editorRef = list[list.Count - 1].m_Reference as OPCHDAEditorReference;
-                        // Column and Length come from the reference that SearchTags created.
+                        // Column comes from the reference that SearchTags created, and Length is
+                        // the full length of the tag found at that column.
                         // Column+1 skips the leading '@', and Length-1 is the name without it.
                         // Example: a whole-word hit on "@Tank1" has Length 6, so the five
                         // characters after the '@' are replaced by newName. Only the last match in
                         // Enable is rewritten.
-                        contract.OPCHDASerialization.Enable = contract.OPCHDASerialization.Enable.Remove(editorRef.Column + 1, editorRef.Length - 1);
+                        int tagLength = editorRef.Length;
+                        TagEnumerator enableEnum = new TagEnumerator(contract.OPCHDASerialization.Enable);
+                        while (enableEnum.MoveNext())
+                            if (enableEnum.Current != null && enableEnum.Current.Position == editorRef.Column)
+                                tagLength = enableEnum.Current.TagFull.Length;
+                        enableEnum.Dispose();
+                        contract.OPCHDASerialization.Enable = contract.OPCHDASerialization.Enable.Remove(editorRef.Column + 1, tagLength - 1);
                         contract.OPCHDASerialization.Enable = contract.OPCHDASerialization.Enable.Insert(editorRef.Column + 1, newName);
                     }
                 }
