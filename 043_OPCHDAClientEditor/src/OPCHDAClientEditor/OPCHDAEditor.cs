@@ -112,7 +112,10 @@ namespace OPCHDAClientEditor
                 {
                     var tagManager = TagManager.GetManagerFromTagName(tagEnumerator.Current.MainTag);
                     if (tagManager == null)
-                        return;
+                    {
+                        tagEnumerator.Dispose();
+                        continue;
+                    }
 
                     // The lookup uses the full name as stored, without the @.
                     var varWatched = tagManager.GetTagByFullName(opcHDAItem.Tag);
