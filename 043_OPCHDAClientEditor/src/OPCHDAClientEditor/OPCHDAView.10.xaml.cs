@@ -157,6 +157,12 @@ namespace OPCHDAClientEditor
             }
             enumerator.Dispose(); enumerator = null;
 
+            if (mananger == null)
+            {
+                errorMessage = StringTable.Communication_NumberOfValuesError;
+                return false;
+            }
+
             var tag_ = mananger.GetTagByFullName(tagName);
 
             Kernel.Tag.Vector1Dim vector = null;
@@ -309,6 +315,7 @@ namespace OPCHDAClientEditor
                         // indexedItems.
                         opcItem.OnCloneHDAItem += OPCItemWrapper_OnCloneHDAItem;
                     }
+                    opcItem.PropertyChanged -= OnDocumentPropertyChanged;
                     opcItem.PropertyChanged += OnDocumentPropertyChanged;
                     items.Add(opcItem);
                 }
