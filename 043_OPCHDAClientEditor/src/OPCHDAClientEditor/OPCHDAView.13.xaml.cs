@@ -69,7 +69,7 @@ namespace OPCHDAClientEditor
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Wrapper == null ? 0 : Wrapper.GetHashCode();
         }
 
 
