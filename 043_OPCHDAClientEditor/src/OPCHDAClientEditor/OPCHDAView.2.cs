@@ -134,7 +134,9 @@ namespace OPCHDAClientEditor {
             curIndex = curIndex + 1;
           }
 
-          index = tagIndex;
+          if(tagIndex > -1) {
+            index = tagIndex;
+          }
         }
       }
 
