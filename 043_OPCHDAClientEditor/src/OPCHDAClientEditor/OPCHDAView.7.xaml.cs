@@ -120,8 +120,10 @@ namespace OPCHDAClientEditor
               }
             }
           }
-          catch ( Exception )
+          catch ( Exception ex )
           {
+            // Logged and not rethrown, so one failing item does not stop the save of the others.
+            Logger.Log( LogLevel.MessageSeverity.Error, new Kernel.Messages.MessageData( "OPCHDAView - UpdateComm -- ", ex, Document.FullNameDocument, ( (OPCHDADocument) Document ).GetEditorReference( ) ) );
           }
         }
       }
