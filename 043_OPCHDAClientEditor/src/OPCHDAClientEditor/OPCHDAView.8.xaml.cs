@@ -44,6 +44,7 @@ namespace OPCHDAClientEditor
             TagManager tagManager = TagManager.GetManagerFromTagName(tagEnumerator.Current.MainTag);
             if (tagManager == null)
             {
+                tagEnumerator.Dispose();
                 return;
             }
             ITag tag = tagManager.GetTag(text, false);
