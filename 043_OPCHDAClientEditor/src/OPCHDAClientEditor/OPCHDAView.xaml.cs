@@ -122,7 +122,7 @@ namespace OPCHDAClientEditor
             if (LogicalCompiler.ValidatingApplication)
                 return;
 
-            // Any handler with the same method is removed first, so repeated calls leave a single
+            // Any handler with the same method and target is removed first, so repeated calls leave a single
             // entry instead of stacking duplicates.
             if (refreshHandler != null)
                 UnregisterRefreshEvent(handler);
@@ -139,9 +139,9 @@ namespace OPCHDAClientEditor
                 for (int i = 0; i < _invocationList.Length; i++)
                 {
                     Delegate _del = _invocationList[i];
-                    // Matching is by Method alone, not Target, so the same method bound to another
-                    // instance is removed as well.
-                    if (_del.Method == handler.Method)
+                    // Matching is by Method and Target, so the same method bound to another
+                    // instance is kept.
+                    if (_del.Method == handler.Method && _del.Target == handler.Target)
                     {
                         RefreshEvent -= (Refresh)_del;
                     }
