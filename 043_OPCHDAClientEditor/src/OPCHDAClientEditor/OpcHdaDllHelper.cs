@@ -49,13 +49,15 @@ namespace OPCHDAClientEditor
                 if (System.IO.File.Exists(spath))
                 {
                     rt = Assembly.LoadFile(spath);
-                    // A new plug-in instance is created on every reload, so any connection or
-                    // data-change handler held by the previous instance is not carried over to
-                    // this one.
-                    _runtime = rt.CreateInstance("SvOpcHDA.Runtime");
+                    // The plug-in instance is created once and kept across reloads, so any
+                    // connection or data-change handler it holds is carried over.
+                    if (_runtime == null)
+                    {
+                        _runtime = rt.CreateInstance("SvOpcHDA.Runtime");
+                    }
 
                     // Lookups already found are kept across reloads. Only missing ones are looked
-                    // up again against the new instance's type.
+                    // up again against the instance's type.
                     if (_clientconnect == null)
                     {
                         // GetMethod by name alone throws AmbiguousMatchException if the plug-in
@@ -152,6 +154,11 @@ namespace OPCHDAClientEditor
 
                 if (_em != null)
                 {
+                    if (_em_del != null)
+                    {
+                        _em.RemoveEventHandler(_runtime, _em_del);
+                    }
+
                     Type tDelegate = _em.EventHandlerType;
 
                     // The handler is bound to firstArgument as its target, so methodInfo must
@@ -159,8 +166,8 @@ namespace OPCHDAClientEditor
                     // caught.
                     _em_del = Delegate.CreateDelegate(tDelegate, firstArgument, methodInfo);
 
-                    // Only the latest delegate is kept in _em_del, so UnregisterDataChanged
-                    // removes only the handler from the most recent registration.
+                    // Only the latest delegate is kept in _em_del; a new registration replaces
+                    // the previous handler.
                     _em.AddEventHandler(_runtime, _em_del);
                 }
             }
@@ -741,12 +748,14 @@ namespace OPCHDAClientEditor
         #endregion client methods
 
         /// <summary>
-        /// This only drops references. It neither disconnects nor removes the data-change handler,
+        /// This removes the data-change handler and drops references. It does not disconnect,
         /// and the loaded assembly stays in the process. Any call made afterwards reloads the
         /// plug-in through TryLoadAssembly.
         /// </summary>
         public void Dispose()
         {
+            UnregisterDataChanged();
+
             _clientconnect = null;
             _clientdisconnect = null;
             _isclientconnected = null;
