@@ -163,7 +163,7 @@ public class TunEngItem : IEventHandler
     private void SetValue(ITag tag, object value, string info)
     {
         // A disabled item writes nothing, including during DoLoadAction. Any exception from the
-        // write is caught here, so callers never see it.
+        // write is passed on to the caller.
         if (!IsEnabled)
             return;
 
@@ -178,7 +178,8 @@ public class TunEngItem : IEventHandler
         }
         catch
         {
-            // ignored
+            // passed on to the caller, which logs it
+            throw;
         }
     }
 
