@@ -77,8 +77,11 @@ namespace DorvaRex
             // GetItemStartAddress returns 0 for it.
             if (buffer < 1)
             {
-                item.Status = 3;
-                errorReadItems.Add(item);
+                if (!errorReadItems.Contains(item))
+                {
+                    item.Status = 3;
+                    errorReadItems.Add(item);
+                }
                 return -1;
             }
 
@@ -125,7 +128,7 @@ namespace DorvaRex
                         i++)
                         numberOfEmptyItems++;
 
-                    writeBufferEnd = address;
+                    writeBufferEnd = GetEndAddress(address, item.Length, item.Type);
                 }
 
                 writeItems.Add(item);
@@ -334,8 +337,8 @@ namespace DorvaRex
             string t = item.Type.ToLower();
             int length = item.Length;
 
-            // Doubles only for exactly "float", while any type containing "dword" doubles.
-            if (t.Equals("float"))
+            // Doubles for any type containing "float" or "dword".
+            if (t.Contains("float"))
             {
                 length = (length * 2);
             }
