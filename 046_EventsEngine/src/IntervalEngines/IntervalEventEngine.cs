@@ -57,7 +57,10 @@ namespace IntervalEngines
                 }
 
                 // The first tick comes 100 ms after the aligned time.
-                intervalTimer = new System.Threading.Timer(new TimerCallback(IntervalEngineTimerTask), this, new TimeSpan(0, 0, 0, 0, 100), ((EventInterval)Ev).IntervalTrigger);
+                System.Threading.Timer alignedTimer = new System.Threading.Timer(new TimerCallback(IntervalEngineTimerTask), this, new TimeSpan(0, 0, 0, 0, 100), ((EventInterval)Ev).IntervalTrigger);
+                intervalTimer = alignedTimer;
+                // A stop arriving at any point, even before this line, disposes the timer.
+                cancellationToken.Register(() => alignedTimer.Dispose());
             }
             catch (OperationCanceledException)
             {
