@@ -169,7 +169,7 @@ internal class TimerScheduler
             numWeeks++;
 
         // Dates before dt are never due.
-        if (numWeeks >= 0)
+        if (diffDates.TotalDays >= 0 && numWeeks >= 0)
             return (numWeeks % everyXWeeks == 0);
 
         return false;
