@@ -57,7 +57,7 @@ internal class TagTriggerEngine : AbstractEventEngine
     {
         get
         {
-            string expr = TriggerExpression.SourceCode;
+            string expr = TriggerExpression?.SourceCode ?? string.Empty;
             // A leading '@' is dropped so only the expression text follows the reason prefix.
             if (expr.StartsWith('@'.ToString()))
                 expr = expr.Substring(1);
