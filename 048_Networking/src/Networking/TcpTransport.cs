@@ -75,6 +75,7 @@ namespace Networking
                 try
                 {
                     // Connect here is blocking and does not apply connectTimeout.
+                    Disconnect();
                     CreateSocket();
                     ((Socket)tcpSocket).Connect(host, port);
                 }
