@@ -73,6 +73,7 @@ namespace SocketTransport
             {
                 try
                 {
+                    Close();
                     CreateSocket();
                     socket.Connect(host, port);
                 }
