@@ -14,6 +14,8 @@ namespace RecipeEditor.Mementos
     {
         protected int m_iRecipeDocumentIndex;
 
+        private int m_iCompoundDepth;
+
         public RecipeUndoRedoHistory(T subject, int recipeDocumentIndex) : base(subject)
         {
             this.m_iRecipeDocumentIndex = recipeDocumentIndex;
@@ -28,13 +30,19 @@ namespace RecipeEditor.Mementos
             if (this.tempMemento == null)
             {
                 this.tempMemento = new RecipeCompoundMemento<T>();
+                this.m_iCompoundDepth = 0;
             }
+            this.m_iCompoundDepth++;
         }
 
         public override void EndCompoundDo()
         {
             if (this.tempMemento != null)
             {
+                if (--this.m_iCompoundDepth > 0)
+                {
+                    return;
+                }
                 // An empty compound is dropped rather than recorded as a no-op undo step.
                 if(this.tempMemento.Size > 0)
                 {
