@@ -210,6 +210,9 @@ namespace RecipeEditor.Objects.Properties
                         {
                             base.SetChildChanged(new WPFHelpers.Controls.PHIPropertyChangedEventArgs("SmartItems", "SmartItems", item, "Add"));
                             item.SetNotificationChanges();
+                            item.RegisterOnPropertyChanged(new System.ComponentModel.PropertyChangedEventHandler(this.SmartItems_PropertyChanged));
+                            item.RegisterOnPropertyChanging(new System.ComponentModel.PropertyChangingEventHandler(this.SmartItems_PropertyChanging));
+                            item.RegisterGetItemIndex(GetItemIndex);
                         }
                     }
                     this.SetChanged("SmartItems");
@@ -257,6 +260,8 @@ namespace RecipeEditor.Objects.Properties
             // The clone gets copies of the items but no handlers until SetNotficationChanges is
             // called on it.
             SmartConfig clone = new SmartConfig(false);
+            clone.SmartContent = this.SmartContent;
+            clone.ModifiedDate = this.ModifiedDate;
             foreach (SmartItem item in this.SmartItems)
             {
                 clone.SmartItems.Add(item.Clone() as SmartItem);
