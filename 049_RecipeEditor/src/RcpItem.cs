@@ -71,10 +71,11 @@ namespace RecipeEditor
         #region ICloneable Members
         public object Clone()
         {
-            // Only the name is copied; CanPop is true from the constructor.
+            // The name and CanPop are copied.
             return new RcpItem()
             {
-                internalTagName = internalTagName
+                internalTagName = internalTagName,
+                CanPop = CanPop
             };
         }
 
