@@ -144,9 +144,10 @@ namespace RecipeEditor
                 TagManager.SaveLateManagersList();                    
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), ex);
+                loadResult = false;
             }
             
         }        
