@@ -101,6 +101,10 @@ namespace RecipeEditor
                 {
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe,
                         string.Format(StringTable.RecipeView_SaveDocException, recipePath));
+                    loadResult = false;
+                    saveSucceeded = false;
+                    editorBox = null;
+                    return;
                 }
 
                 foreach (SmartItem xSmart in SmartConfig.SmartItems)
@@ -121,7 +125,10 @@ namespace RecipeEditor
                 editorBox = null;
             }
             catch (Exception)
-            { }
+            {
+                loadResult = false;
+                saveSucceeded = false;
+            }
         }
 
         private void SaveTextWithMutex(string path, string sText, RichTextBox editor)
@@ -154,6 +161,7 @@ namespace RecipeEditor
                 if (mtx != null)
                 {
                     mtx.ReleaseMutex();
+                    mtx.Dispose();
                     mtx = null;
                 }
             }
