@@ -173,23 +173,24 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
                 else if (item.TypeIndex is 1)
                 {
                     if (item.UntilEnd1)
-                        iQuant1 = GetNumberOfColumnsTokens(item.Line, item.Token, a);
+                        iQuant1 = GetNumberOfColumnsTokens(currLine, item.Token, a);
                     CollectTags(tag, iQuant1, lstTags);
                 }
                 else if (item.TypeIndex is 2)
                 {
                     if (item.UntilEnd1)
-                        iQuant1 = GetNumberOfColumnsTokens(item.Line, item.Token, a);
+                        iQuant1 = GetNumberOfLineTokens(currLine, item.Token, a);
                     CollectTags(tag, iQuant1, lstTags);
                 }
                 else if (item.TypeIndex is 3)
                 {
                     if (item.UntilEnd1)
-                        iQuant1 = GetNumberOfColumnsTokens(item.Line, item.Token, a);
+                        iQuant1 = GetNumberOfColumnsTokens(currLine, item.Token, a);
                     if (item.UntilEnd2)
-                        iQuant2 = GetNumberOfLineTokens(item.Line, item.Token, a);
+                        iQuant2 = GetNumberOfLineTokens(currLine, item.Token, a);
                     if (tag is Kernel.Tag.Vector2Dim vector2Dim)
                     {
+                        iQuant1 = System.Math.Min(iQuant1, vector2Dim.GetLength(1));
                         for (int l = 0; l < iQuant2; l++)
                         {
                             for (int j = 0; j < iQuant1; j++)
@@ -252,7 +253,7 @@ public partial class RecipeDocument : Editors.AbstractDocument, Kernel.Tag.IRefe
                             int to = currLine + iLineOffset;
                             firstAnchorLine = to >= 0 && to < iNumOfLines ? blocks[to] : null;
                             if (firstAnchorLine is null)
-                                continue;
+                                break;
                         }
                         value = GetElementAt(firstAnchorLine, item.Token + i_Read, bWriteMemory);
                         i_Read++;
