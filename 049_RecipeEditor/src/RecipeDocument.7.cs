@@ -40,10 +40,10 @@ namespace RecipeEditor
             TextRange textRange = new TextRange(((TextElement)x2).ContentStart, ((TextElement)x2).ContentEnd);
             string text2 = "";
             Inline previous = x2.PreviousInline;
-            // Every earlier inline is cast to Run, so any other inline type here throws.
+            // The text of every earlier inline is read through its content range.
             while (previous != null)
             {
-                text2 = ((Run)(object)previous).Text + text2;
+                text2 = new TextRange(previous.ContentStart, previous.ContentEnd).Text + text2;
                 previous = previous.PreviousInline;
             }
             // Tokens before this inline give the running count. With 3 of them and valueToken 5,
@@ -111,7 +111,7 @@ namespace RecipeEditor
             {
                 try
                 {
-                    if (count > 1 && e - 1 < count)
+                    if (count > 1)
                     {
                         int i2 = 0;
                         // Stops at the first inline where the running token total reaches e, then
