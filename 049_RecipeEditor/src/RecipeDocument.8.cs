@@ -108,10 +108,12 @@ public partial class RecipeDocument : AbstractDocument, Kernel.Tag.IReferencedOb
     {
       if ( oTagString is Kernel.Tag.DynamicVector )
       {
-        bool createdNew;
+        bool createdNew = false;
         bool bChanged=false;
         
-        ((Kernel.Tag.DynamicVector)oTagString).mutex = new Mutex(true , oTagString.AtomicName, out createdNew);
+        // The vector keeps its one mutex, as the driver engines use it, so no handle is made per call.
+        if (((Kernel.Tag.DynamicVector)oTagString).mutex == null)
+          ((Kernel.Tag.DynamicVector)oTagString).mutex = new Mutex(true , oTagString.AtomicName, out createdNew);
         if (!createdNew)
         {
           ((Kernel.Tag.DynamicVector)oTagString).mutex.WaitOne();
