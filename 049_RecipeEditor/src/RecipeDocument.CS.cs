@@ -19,8 +19,9 @@ namespace RecipeEditor
         public void OnUpdateMTVDynamic(string tagName)
         {
             // With no handlers registered, nothing is called.
-            if (updateHandler != null)
-                updateHandler(tagName);
+            UpdateMTVDynamicHandler current = updateHandler;
+            if (current != null)
+                current(tagName);
         }
         /// <summary>
         /// gebruik voor het registreren van een handler voor het updaten van een MTVDynamic structure
@@ -43,10 +44,10 @@ namespace RecipeEditor
             if (updateHandler != null)
                 foreach (Delegate d in updateHandler.GetInvocationList())
                 {
-                    // Matching is by method only, whatever the target instance. Each match removes
-                    // the passed handler.
+                    // Matching is by method only, whatever the target instance. Each match is
+                    // removed.
                     if (d.Method == handler.Method)
-                        UpdateMTVDynamicEvent -= handler;
+                        UpdateMTVDynamicEvent -= (UpdateMTVDynamicHandler)d;
                 }
         }
         public bool IsOnUpdateMTVDynamicEventHandlerRegistered(UpdateMTVDynamicHandler prospectiveHandler)
