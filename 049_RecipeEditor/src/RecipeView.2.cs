@@ -110,7 +110,7 @@ namespace RecipeEditor
             recipeDocument.ColorAnchors(true, rtbSmartEditor, o as SmartItem, "");
             insertAnchorViaPatchString(anchorNo, ref o);
             recipeDocument.ColorAnchors(false, rtbSmartEditor, o as SmartItem, "");
-            OnUpdateRecipeDatagrid(anchorNo);
+            OnUpdateRecipeDatagrid(Settings.SmartConfig.SmartItems.IndexOf(o as SmartItem));
         }
 
         #region Anchor methods
@@ -202,7 +202,7 @@ namespace RecipeEditor
             // A negative caret block skips the token lookup, so the old token stays.
             if (i.Line >= 0)
             {
-                int[] lineOffsetByte = FindTermPositionsInBlock(i.Line, i.ValueAnchored);
+                int[] lineOffsetByte = FindTermPositionsInBlock(i.Line, GetSelectedText());
                 if (lineOffsetByte.Length == 2)
                     i.Token = lineOffsetByte[0];
             }
