@@ -294,7 +294,7 @@ namespace RecipeEditor
                 }
 
                 // create the streamwriter
-                StreamWriter sw = new StreamWriter(new FileStream(sfd.FileName, FileMode.Create, FileAccess.Write));
+                using StreamWriter sw = new StreamWriter(new FileStream(sfd.FileName, FileMode.Create, FileAccess.Write));
                 // write header for the information
                 sw.WriteLine("Quamelin Smartview version" + seperator + ConfigSuite.Configuration.Version.PhiSuiteVersion);
                 // write header for the information
