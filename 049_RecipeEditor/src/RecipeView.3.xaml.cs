@@ -87,7 +87,14 @@ namespace  RecipeEditor
             }
             else if (e.Key == Key.Enter)
             {
+                if (dgTags.CurrentItem == null || dgTags.CurrentColumn == null ||
+                    dgTags.Items.IndexOf(dgTags.CurrentItem) <= -1)
+                    return;
+
                 DataGridCell dataGridCell = Mock.GetCell(dgTags, dgTags.Items.IndexOf(dgTags.CurrentItem), dgTags.CurrentColumn.DisplayIndex);
+
+                if (dataGridCell == null)
+                    return;
 
                 PhiTextBox ptbTagName = Mock.FindVisualChild<Controls.TagPicker>(dataGridCell.Content as ContentPresenter)?.FindName("ptbTagName") as PhiTextBox;
 
@@ -215,6 +222,7 @@ namespace  RecipeEditor
 
                 RcpItem item = RecipeItems[num];
                 item.TagName = text;
+                item.PropertyChanged -= OnItemPropertyChanged;
                 item.PropertyChanged += OnItemPropertyChanged;
                 PushEditingTagMemento(num);
             }
