@@ -22,6 +22,7 @@ namespace RecipeEditor
         void ImportCsvRecipes()
         {
             // Any failure opening or parsing the file is logged as a warning, not rethrown.
+            StreamReader reader = null;
             try
             {
                 var separator = ProjectSettingsHandler.ExportSeparator;
@@ -32,7 +33,7 @@ namespace RecipeEditor
                 // ShowDialog returns false on cancel, so nothing is read.
                 if (openFileDialog.ShowDialog().Value)
                 {
-                    var reader = new StreamReader(new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read));
+                    reader = new StreamReader(new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read));
                     string line = reader.ReadLine();
                     bool successfulImport = false;
                     string message = "";
@@ -70,7 +71,9 @@ namespace RecipeEditor
                             // trigger tag, load trigger tag.
                             recipeDocument.RecipePath = settings.GetElement(0).ToString();
                             cbType.SelectedItem = settings.GetElement(1).ToString();
-                            ((ContentControl)cBoxSaveMode.SelectedItem).Content = settings.GetElement(2).ToString();
+                            var saveModeItem = cBoxSaveMode.Items.OfType<ContentControl>().FirstOrDefault(i => Convert.ToString(i.Content) == settings.GetElement(2).ToString());
+                            if (saveModeItem != null)
+                                cBoxSaveMode.SelectedItem = saveModeItem;
                             tpTriggerSave.NameTag = settings.GetElement(3).ToString();
                             tpTriggerLoad.NameTag = settings.GetElement(4).ToString();
                             // After this lineIndex stays at 3, so every later line is handled as a
@@ -141,6 +144,11 @@ namespace RecipeEditor
                 //Log error
                 MessageData msg = new MessageData(string.Format(StringTable.Import_ErrorMessage, e.Message), Document.Name, e);
                 Logger.Log(LogLevel.MessageSeverity.Warning, msg);
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
         }
 
