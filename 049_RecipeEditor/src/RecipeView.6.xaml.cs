@@ -65,7 +65,7 @@ namespace RecipeEditor
 
       if (anchor != null)
       {
-        recipeDocument.SetAnchorBackgroundColor(anchor.Line + item.Line, null, anchor.Token, rtbSmartEditor, false);
+        recipeDocument.SetAnchorBackgroundColor(anchor.Line + item.Line, brush, anchor.Token, rtbSmartEditor, false);
         return;
       }
 
