@@ -236,9 +236,14 @@ namespace RecipeEditor
                 {
                     StreamReader sr = new StreamReader(path, Encoding.Default);
 
-                    tr.Text = sr.ReadToEnd();
-
-                    sr.Close();
+                    try
+                    {
+                        tr.Text = sr.ReadToEnd();
+                    }
+                    finally
+                    {
+                        sr.Close();
+                    }
                     sr.Dispose();
                     sr = null;
                 }
