@@ -158,10 +158,11 @@ namespace RecipeEditor
                 string realPath;
                 if (Settings.IsRelativePath)
                 {
-                    // With a base that has no trailing slash, Uri replaces the last segment, so
-                    // "C:/a/b" plus "r.xml" gives "C:/a/r.xml". An absolute Valor ignores the
+                    // With a base that has no trailing slash, Uri replaces the last segment, so a
+                    // separator is appended to the folder first. An absolute Valor ignores the
                     // base.
-                    realPath = new Uri(new Uri(Settings.Folder), ptbPath.Valor).LocalPath;
+                    string folder = Path.EndsInDirectorySeparator(Settings.Folder) ? Settings.Folder : Settings.Folder + Path.DirectorySeparatorChar;
+                    realPath = new Uri(new Uri(folder), ptbPath.Valor).LocalPath;
                 }
                 else
                 {
