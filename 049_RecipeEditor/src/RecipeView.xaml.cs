@@ -65,9 +65,9 @@ namespace RecipeEditor
         {
             var rtPointer = rtbSmartEditor.CaretPosition;
 
-            // The comparisons are strict, so a caret on a block's content start or end matches no
-            // block and gives -1.
-            var rtBlock = rtbSmartEditor.Document.Blocks.Where(x => x.ContentStart.CompareTo(rtPointer) < 0 && rtPointer.CompareTo(x.ContentEnd) < 0).FirstOrDefault();
+            // The comparisons are inclusive, so a caret on a block's content start or end matches
+            // that block.
+            var rtBlock = rtbSmartEditor.Document.Blocks.Where(x => x.ContentStart.CompareTo(rtPointer) <= 0 && rtPointer.CompareTo(x.ContentEnd) <= 0).FirstOrDefault();
             if (rtBlock == null)
             {
                 return -1;
