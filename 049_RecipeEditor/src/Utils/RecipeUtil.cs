@@ -869,9 +869,12 @@ namespace RecipeEditor.Utils
 		{
 			if (string.IsNullOrEmpty(RecipeFile)) return null;
 
-			// Everything from the first dot on is dropped before matching. "Mix.rcp" and
-			// "Mix.v2.rcp" both search for "Mix", and "Line1.A/Mix" searches for "Line1".
-			RecipeFile = RecipeFile.Split('.')[0];
+			// A trailing ".rcp" is dropped before matching. "Mix.rcp" searches for "Mix",
+			// "Mix.v2.rcp" for "Mix.v2", and "Line1.A/Mix" is searched as given.
+			if (RecipeFile.EndsWith(".rcp", StringComparison.CurrentCultureIgnoreCase))
+			{
+				RecipeFile = RecipeFile.Substring(0, RecipeFile.Length - 4);
+			}
 
 			string normalizeSeparator;
 			var documents = RecipeDocs.GetEnumerator();
@@ -976,10 +979,10 @@ namespace RecipeEditor.Utils
                     continue;
                 }
 
-                // Relative links are resolved by combining them with Paths.RecipePath. Only files
+                // Relative links are resolved against the recipe's own folder. Only files
                 // that exist are listed, and documents that are not RecipeDocument are skipped.
                 string recipePath = recipe.IsRelativePath
-                    ? Path.Combine(Paths.RecipePath, recipe.RecipePath)
+                    ? Paths.GetPathAbsolutFromProjectPath(recipe.RecipePath, recipe.Folder)
                     : recipe.RecipePath;
 
                 if (File.Exists(recipePath))
