@@ -78,11 +78,11 @@ namespace EventStates
 
             string workSpaceData1 = list.EventType;
             string workSpaceData2 = list.EventActionType;
-            // Only an expression or service action has trigger text read here; any other action
-            // wrapper is recorded as an empty string.
+            // An expression or service action has its trigger text read here; any other action
+            // wrapper has the event's action text block recorded.
             string workSpaceData3 = (list.ActionWrapper is EventExpressionWrapper)
                 ? ((EventExpressionWrapper)(list.ActionWrapper)).EventExpressionTrigger
-                : (list.ActionWrapper is EventServiceWrapper) ? ((EventServiceWrapper)(list.ActionWrapper)).EventServiceTrigger : "";
+                : (list.ActionWrapper is EventServiceWrapper) ? ((EventServiceWrapper)(list.ActionWrapper)).EventServiceTrigger : list.EventActionTxtBlck;
             string workSpaceData4 = // tag trigger TS
                 (list.Wrapper is EventTagWrapper) ? ((EventTagWrapper)(list.Wrapper)).TagTrigger : "";
             string workSpaceData5 = // condition trigger TS
@@ -271,7 +271,7 @@ namespace EventActions
             }
             else
             {
-                memento = new EventActionMemento(TabGridIdx, Row, list.EventActionTypeIndex, "");
+                memento = new EventActionMemento(TabGridIdx, Row, list.EventActionTypeIndex, list.EventActionTxtBlck);
             }
 
             // The index is written first. The wrapper checks after it read ActionWrapper at that
