@@ -77,7 +77,10 @@ namespace EventsEditor.Controls
             }
 
             // Parse selected months string
-            ParseSelectedMonthsStr(SelectedMonths);
+            if (((EventCalendar)eInstance).evWrapper != null)
+            {
+                ParseSelectedMonthsStr(SelectedMonths);
+            }
         }
 
         #endregion Constructors
