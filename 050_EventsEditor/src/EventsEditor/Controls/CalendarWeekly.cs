@@ -265,7 +265,7 @@ public class CalendarWeekly : WrapperAutomationModel, INotifyPropertyChanged, IN
             {
                 OnPropertyChanging("RecurEvery_Week");
                 ((IEventCalWeeklyTrigger)((EventKernel.EventCalendar)referEvent).evWrapper).RecurEvery_Weeks = value;
-                OnPropertyChanged("RecurEvery_Days");
+                OnPropertyChanged("recurEvery_Weeks");
             }
         }
     }
