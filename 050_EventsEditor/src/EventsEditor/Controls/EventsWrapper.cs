@@ -235,12 +235,9 @@ namespace EventsEditor.Controls
 					mItemAllocator.EventType = value;
 					((AbstractEvent)mItemAllocator.Selected).Id = id;
 
-					// _oldWrapper is static, so it holds the wrapper built most recently by any
-					// EventsWrapper, not necessarily by this one.
-					if (_oldWrapper != null)
-					{
-						((WrapperAutomationModel)_oldWrapper).UnregisterGetItemIndex(GetIndex);
-					}
+					// The editors built earlier by this wrapper are detached before new ones are built.
+					DetachWrapper(mWrapper);
+					DetachWrapper(mActionWrapper);
 				}
 
 				OnPropertyChanged ("EventType");
@@ -463,8 +460,8 @@ namespace EventsEditor.Controls
 		{
 			get
 			{			       
-                // The dead band is shown only when the allocator's type is exactly "Trigger".
-                if (mItemAllocator.EventType.Equals("Trigger"))
+                // The dead band is shown only when the allocator's type is the trigger type.
+                if (mItemAllocator.EventType.Equals(StringTable.ListEvent_ComboTrigger))
                 {
                 	return Visibility.Visible;
                 }
@@ -741,6 +738,17 @@ namespace EventsEditor.Controls
 		private void OnWrapperPropertyChanged (object e, PropertyChangedEventArgs o)
 		{
 			OnPropertyChanged (o.PropertyName);
+		}
+
+		private void DetachWrapper (object wrapper)
+		{
+			if (wrapper == null)
+				return;
+			if (wrapper is INotifyPropertyChanged)
+				(wrapper as INotifyPropertyChanged).PropertyChanged -= new PropertyChangedEventHandler(OnWrapperPropertyChanged);
+			if (wrapper is INotifyPropertyChanging)
+				(wrapper as INotifyPropertyChanging).PropertyChanging -= new PropertyChangingEventHandler(OnWrapperPropertyChanging);
+			((WrapperAutomationModel)wrapper).UnregisterGetItemIndex(GetIndex);
 		}
 
 		private void OnWrapperPropertyChanging (object e, PropertyChangingEventArgs o)
