@@ -117,7 +117,7 @@ namespace EventsEditor.Controls
             if (dt.HasValue)
             {
                 // Rewrites an existing value with the same format.
-                dateTimePicker.Text = dt.Value.ToString(ConfigSuite.ProjectSettings.ProjectSettingsHandler.DateTimeFormatWithSeparator);
+                dateTimePicker.Text = dt.Value.ToString(ConfigSuite.ProjectSettings.ProjectSettingsHandler.DateTimeFormatWithSeparator, dateTimePicker.CultureInfo);
             }
         }
     }
