@@ -204,7 +204,10 @@ namespace EventsEditor.DockableWindows
       public void OnSelected( BoolEventArgs e )
       {
          // Reports the selection, then passes the flag on to the view.
-         Selected( getPropertyForDoc(), null );
+         if( Selected != null )
+         {
+            Selected( getPropertyForDoc(), null );
+         }
 
          theView.OnSelected( e );
       }
