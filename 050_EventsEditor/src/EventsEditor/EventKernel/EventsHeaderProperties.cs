@@ -38,7 +38,11 @@ namespace EventsEditor.EventKernel
             // The expression is only recreated when missing or when the document name changed, so
             // repeated updates for one document reuse the same object.
             if (this._ePropEnableLogic == null || this._ePropEnableLogic.FunctionName != enableFuncName)
+            {
+                if (this._ePropEnableLogic != null)
+                    this._ePropEnableLogic.Dispose();
                 this._ePropEnableLogic = logicFactory.CreateExpr(enableFuncName, false);
+            }
 
             bool b;
             // Boolean literals in any case, such as "TRUE" or "False", are lowered to
