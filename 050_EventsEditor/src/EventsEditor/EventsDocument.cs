@@ -141,6 +141,7 @@ namespace EventsEditor
 
             for(int i = 0; i < changedItems.Count; i++)
             {
+                item = null;
                 if(changedItems[i] != null)
                 {
                     if(changedItems[i].Wrapper != null)
@@ -175,6 +176,7 @@ namespace EventsEditor
 
             for (int i = 0; i < changedItems.Count; i++)
             {
+                item = null;
                 if (changedItems[i] != null)
                 {
                     if (changedItems[i].Wrapper != null)
@@ -381,7 +383,7 @@ namespace EventsEditor
                             {
                                 anyUpdated = true;
                                 List<string> expLines = evt.Expression.Split('\n').ToList();
-                                for (int c = count; c < list.Count; c++)
+                                for (int c = list.Count - 1; c >= count; c--)
                                 {
                                     EventsEditorReference er = (EventsEditorReference)list[c].m_Reference;
                                     // Line is 1-based because SearchTags stores IndexOf + 1.
@@ -517,8 +519,10 @@ namespace EventsEditor
 
             List<string> lines = property.Split('\n').ToList();
 
+            int lineNumber = 0;
             foreach (var l in lines)
             {
+                lineNumber++;
                 TagEnumerator tagE = new TagEnumerator(l);
                 while (tagE.MoveNext())
                 {
@@ -550,7 +554,7 @@ namespace EventsEditor
                         if (tag.Equals(search) || searchEntry == "*")
                         {
                             // Whole-word references store the full tag length.
-                            list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, tagE.Current.Position, tagE.Current.TagFull.Length)));
+                            list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagE.Current.Position, tagE.Current.TagFull.Length)));
                         }
                     }
                     else
@@ -560,7 +564,7 @@ namespace EventsEditor
                             search = search.Substring(1);
                             if (tag.StartsWith(search) || searchEntry == "@*")
                             {
-                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, tagE.Current.Position, searchEntry.Length + 1)));
+                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagE.Current.Position, searchEntry.Length + 1)));
                             }
                         }
                         else if (search.StartsWith("*") && search.EndsWith("*"))
@@ -568,7 +572,7 @@ namespace EventsEditor
                             search = search.Replace("*", "");
                             if (tag.Contains(search))
                             {
-                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, tagE.Current.Position, searchEntry.Length + 1)));
+                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagE.Current.Position, searchEntry.Length + 1)));
                             }
                         }
                         else if (search.StartsWith("*"))
@@ -576,7 +580,7 @@ namespace EventsEditor
                             search = search.Substring(1);
                             if (tag.EndsWith(search))
                             {
-                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, tagE.Current.Position, searchEntry.Length + 1)));
+                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagE.Current.Position, searchEntry.Length + 1)));
                             }
                         }
                         else if (search.EndsWith("*"))
@@ -584,14 +588,14 @@ namespace EventsEditor
                             search = search.Replace("*", "");
                             if (tag.StartsWith(search))
                             {
-                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, tagE.Current.Position, searchEntry.Length + 1)));
+                                list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagE.Current.Position, searchEntry.Length + 1)));
                             }
                         }
                         else if (tag.Contains(search) || searchEntry == "*")
                         {
                             // Partial matches store searchEntry.Length + 1 as the length, not the
                             // tag length. An entry "Tan" gives 4.
-                            list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, tagE.Current.Position, searchEntry.Length + 1)));
+                            list.Add(CreateTagReference(tagE.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagE.Current.Position, searchEntry.Length + 1)));
                         }
                     }
 
@@ -626,7 +630,7 @@ namespace EventsEditor
                     string matchWord = matchIndex;
                     if (functionTreatment)
                     {
-                        for (int i = wordIndex; i < l.Length; i++)
+                        for (int i = wordIndex + matchIndex.Length; i < l.Length; i++)
                         {
                             if (!Regex.IsMatch(l[i].ToString(), "^[a-zA-Z]+$"))
                             {
@@ -634,7 +638,7 @@ namespace EventsEditor
                             }
                             else
                             {
-                                matchWord.Insert(matchWord.Length, l[i].ToString());
+                                matchWord = matchWord.Insert(matchWord.Length, l[i].ToString());
                             }
                         }
                     }
@@ -648,7 +652,7 @@ namespace EventsEditor
                         {
                             if ((isCaseSensitive == false ? key.ToLower() : key) == (isCaseSensitive == false ? (isMatchWholeWord == false ? matchIndex : matchWord).ToLower() : isMatchWholeWord == false ? matchIndex : matchWord))
                             {
-                                list.Add(CreateTagReference(key, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
+                                list.Add(CreateTagReference(key, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
                                 combFound = true;
                                 break;
                             }
@@ -659,7 +663,7 @@ namespace EventsEditor
                             {
                                 if ((isCaseSensitive == false ? key.ToLower() : key) == (isCaseSensitive == false ? (isMatchWholeWord == false ? matchIndex : matchWord).ToLower() : isMatchWholeWord == false ? matchIndex : matchWord))
                                 {
-                                    list.Add(CreateTagReference(key, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
+                                    list.Add(CreateTagReference(key, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
                                     break;
                                 }
                             }
@@ -679,7 +683,7 @@ namespace EventsEditor
                                 {
                                     if ((key + '.' + f).Equals(isMatchWholeWord == false ? matchIndex : matchWord))
                                     {
-                                        list.Add(CreateTagReference(key + '.' + f, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
+                                        list.Add(CreateTagReference(key + '.' + f, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
                                         combFound = true;
                                         break;
                                     }
@@ -700,7 +704,7 @@ namespace EventsEditor
                                     {
                                         if ((key + '.' + f).Equals(isMatchWholeWord == false ? matchIndex : matchWord))
                                         {
-                                            list.Add(CreateTagReference(key + '.' + f, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(l) + 1, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
+                                            list.Add(CreateTagReference(key + '.' + f, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, wordIndex, (isMatchWholeWord == false ? matchIndex : matchWord).Length)));
                                             combFound = true;
                                             break;
                                         }
