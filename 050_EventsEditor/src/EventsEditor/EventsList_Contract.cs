@@ -75,16 +75,22 @@ namespace EventsEditor
                     string temp_filename = System.IO.Path.GetTempFileName();
 
                     System.IO.FileStream fstream_temp = new System.IO.FileStream(temp_filename, FileMode.Create);
-                    System.Xml.XmlDictionaryWriter writerTemp =
-                        (System.Xml.XmlDictionaryWriter)XmlDictionaryWriter.CreateTextWriter(fstream_temp);
-                    DataContractSerializer serializer_temp = new DataContractSerializer(ev.GetType());
+                    try
+                    {
+                        System.Xml.XmlDictionaryWriter writerTemp =
+                            (System.Xml.XmlDictionaryWriter)XmlDictionaryWriter.CreateTextWriter(fstream_temp);
+                        DataContractSerializer serializer_temp = new DataContractSerializer(ev.GetType());
 
-                    serializer_temp.WriteObject(writerTemp, ev);
+                        serializer_temp.WriteObject(writerTemp, ev);
 
-                    writerTemp.Close();
-                    writerTemp = null;
-                    fstream_temp.Close();
-                    fstream_temp.Dispose();
+                        writerTemp.Close();
+                        writerTemp = null;
+                    }
+                    finally
+                    {
+                        fstream_temp.Close();
+                        fstream_temp.Dispose();
+                    }
 
                     File.Delete(path);
                     File.Move(temp_filename, path);
