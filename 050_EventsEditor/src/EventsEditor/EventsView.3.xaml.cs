@@ -39,8 +39,9 @@ namespace EventsEditor
                     string fileName = fDialog.FileName;
                     // FileMode.Create replaces an existing file of the same name rather than
                     // appending to it.
-                    FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-                    StreamWriter sw = new StreamWriter(fs);
+                    using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+                    using (StreamWriter sw = new StreamWriter(fs))
+                    {
 
                     // The project-wide separator joins every column, so the header and data rows
                     // use the same delimiter.
@@ -137,6 +138,7 @@ namespace EventsEditor
                     // Closing flushes the writer's buffer to the file. Without it, trailing rows
                     // may never reach disk.
                     sw.Close();
+                    }
                 }
             }
             catch (Exception e)
