@@ -25,7 +25,7 @@ namespace EventsEditor
         {
             OpenFileDialog openDialog;
             bool? isOk;
-            StreamReader reader;
+            StreamReader reader = null;
             string line;
             bool importStart;
             int countLines;
@@ -255,6 +255,8 @@ namespace EventsEditor
                     Logger.Log(LogLevel.MessageSeverity.Info, finish);
                     return;
                 }
+                if (undoHistory.IsCompoundindDo)
+                    undoHistory.EndCompoundDo();
                 // Only the file name, without its folder, goes into the failure message.
                 path = openDialog.FileName.Split('\\').Last();
                 fail = new MessageData(String.Format(StringTable.Triggers_ImportFail, path) + message,
@@ -270,6 +272,11 @@ namespace EventsEditor
                 if (undoHistory.IsCompoundindDo)
                     undoHistory.EndCompoundDo();
                 return;
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
 
             return;
