@@ -114,7 +114,7 @@ namespace EventsEditor
                 if (item.IsCloned)
                     idx = m_listChangedEvents.IndexOf(new IndexEventsWrapper(item));
                 else
-                    idx = m_lsItems.IndexOf((EventsWrapper)item.ActionWrapper);
+                    idx = m_lsItems.IndexOf(item);
 
                 item.Index = idx;
             }
