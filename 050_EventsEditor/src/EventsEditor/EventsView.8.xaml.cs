@@ -109,7 +109,7 @@ namespace EventsEditor
                 {
                     foreach (DataWrapper<EventsWrapper> oMethod in Items)
                     {
-                        if (oMethod.Data == null || oMethod.Data.ItemAllocator == null)
+                        if (oMethod.Data == null || oMethod.Data.ItemAllocator == null || !(oMethod.Data.ItemAllocator.Selected is AbstractEvent))
                         {
                             continue;
                         }
@@ -134,14 +134,14 @@ namespace EventsEditor
                                 }
                             }
                         }
-                        if (!bFound && oMethod.Data.ItemAllocator.Selected is IEventTagTrigger)
+                        if (!bFound && oMethod.Data.ItemAllocator.Selected is IEventTagTrigger && ((IEventTagTrigger)oMethod.Data.ItemAllocator.Selected).TagTriggerExpression is ILogicalUnit)
                         {
                             if (((ILogicalUnit)((IEventTagTrigger)oMethod.Data.ItemAllocator.Selected).TagTriggerExpression).Id.Equals(((EventsEditorReference)reference).LogicalUnitId))
                             {
                                 bFound = true;
                             }
                         }
-                        if (!bFound && oMethod.Data.ItemAllocator.Selected is IEventConditionTrigger)
+                        if (!bFound && oMethod.Data.ItemAllocator.Selected is IEventConditionTrigger && ((IEventConditionTrigger)oMethod.Data.ItemAllocator.Selected).ConditionTriggerExpression is ILogicalUnit)
                         {
                             if (((ILogicalUnit)((IEventConditionTrigger)oMethod.Data.ItemAllocator.Selected).ConditionTriggerExpression).Id.Equals(((EventsEditorReference)reference).LogicalUnitId))
                             {
@@ -242,7 +242,7 @@ namespace EventsEditor
             {
                 // Only service actions refer to services by name. Other action types are left
                 // untouched.
-                if (oEvent.Data.ActionWrapper is EventServiceWrapper)
+                if (oEvent.Data != null && oEvent.Data.ActionWrapper is EventServiceWrapper)
                 {
                     ((EventServiceWrapper)oEvent.Data.ActionWrapper).UpdateServices(newName, oldName);
                 }
@@ -328,9 +328,9 @@ namespace EventsEditor
                     // A cloned wrapper is kept in the change list, so a later fetch returns the
                     // edited copy rather than rebuilding it from m_lsItems. The bound check covers
                     // entries removed since the page was loaded.
-                    if (items[oEvent].IsCloned && index + oEvent < m_listChangedEvents.Count)
+                    if (items[oEvent].IsCloned && items[oEvent].Index >= 0 && items[oEvent].Index < m_listChangedEvents.Count)
                     {
-                        m_listChangedEvents[index + oEvent].Wrapper = items[oEvent];
+                        m_listChangedEvents[items[oEvent].Index].Wrapper = items[oEvent];
                     }
                 }
             }
