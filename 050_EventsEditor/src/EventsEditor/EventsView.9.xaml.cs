@@ -44,7 +44,7 @@ namespace EventsEditor
 						// This is detached before the document is disposed and dropped, so its
 						// property-changing callbacks stop reaching this view.
 						document.UnregisterOnPropertyChanging(new PropertyChangingEventHandler(this.IgnorePropertyChanging));
-						document.RegisterFillViewEvent(new EventsDocument.FillView(this.OnFillView));
+						document.UnregisterFillViewEvent(new EventsDocument.FillView(this.OnFillView));
 						document.Dispose();
 						document = null;
 					}
@@ -151,7 +151,7 @@ namespace EventsEditor
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this.Wrapper);
         }
     }
 }
