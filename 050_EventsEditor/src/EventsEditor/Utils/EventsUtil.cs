@@ -448,15 +448,15 @@ namespace EventsEditor.Utils
 
                                             // Twelve month flags follow in month order, then the
                                             // optional monthly detail.
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('1') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('2') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('3') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('4') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('5') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('6') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('7') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('8') == true ? "True" : "False");
-                                            l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains('9') == true ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 1) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 2) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 3) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 4) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 5) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 6) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 7) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 8) ? "True" : "False");
+                                            l.Add(HasSelectedNumber(eventMonthly._selectedMonths, 9) ? "True" : "False");
                                             l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains("10") == true ? "True" : "False");
                                             l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains("11") == true ? "True" : "False");
                                             l.Add(eventMonthly._selectedMonths is not null && eventMonthly._selectedMonths.Contains("12") == true ? "True" : "False");
@@ -472,15 +472,15 @@ namespace EventsEditor.Utils
                                                     // The days variant adds its label, then 31 flags for
                                                     // days 1 to 31.
                                                     l.Add(StringTable.Event_DaysColon);
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('1') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('2') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('3') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('4') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('5') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('6') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('7') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('8') == true ? "True" : "False");
-                                                    l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains('9') == true ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 1) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 2) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 3) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 4) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 5) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 6) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 7) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 8) ? "True" : "False");
+                                                    l.Add(HasSelectedNumber(eventMonthlyDays.SelectedDays, 9) ? "True" : "False");
                                                     l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains("10") == true ? "True" : "False");
                                                     l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains("11") == true ? "True" : "False");
                                                     l.Add(eventMonthlyDays.SelectedDays is not null && eventMonthlyDays.SelectedDays.Contains("12") == true ? "True" : "False");
@@ -760,6 +760,37 @@ namespace EventsEditor.Utils
             }
 
             return Paths.verifyDocName((String)fileName);
+        }
+
+        /// <summary>
+        /// True when a whole run of digits in the text equals the given number.
+        /// </summary>
+        private static bool HasSelectedNumber(string text, int number)
+        {
+            if (text is null)
+            {
+                return false;
+            }
+
+            int start = -1;
+            for (int i = 0; i <= text.Length; i++)
+            {
+                bool digit = i < text.Length && char.IsDigit(text[i]);
+                if (digit && start < 0)
+                {
+                    start = i;
+                }
+                else if (!digit && start >= 0)
+                {
+                    if (int.TryParse(text.Substring(start, i - start), out int value) && value == number)
+                    {
+                        return true;
+                    }
+                    start = -1;
+                }
+            }
+
+            return false;
         }
         #endregion
         #endregion
