@@ -143,6 +143,7 @@ namespace DorvaRex
 
                             EnsureTagInitialized(obj, isRead);
                             obj.retryCount = 0;
+                            return;
                         }
                     }
 
