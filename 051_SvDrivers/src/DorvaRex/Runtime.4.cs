@@ -66,6 +66,8 @@ namespace DorvaRex
 
             UntrackItem(item);
 
+            lock(readTags)
+            {
             // An item that never got a read tag stops here, after leaving the list.
             if(!readTags.TryGetValue(item, out tag))
                 return(0);
@@ -90,6 +92,7 @@ namespace DorvaRex
                 itemsByTagName.Remove(item.Address);
 
             readTags.Remove(item);
+            }
             return(0);
         }
         
