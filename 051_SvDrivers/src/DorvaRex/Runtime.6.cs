@@ -120,7 +120,7 @@ namespace DorvaRex
 				{
 					if (lastReadTimes.TryGetValue(item.Address, out var value))
 					{
-						if (value.AddMilliseconds(config.Timeout) < DateTime.Now)
+						if (value.AddMilliseconds(config.Timeout) > DateTime.Now)
 						{
 							continue;
 						}
