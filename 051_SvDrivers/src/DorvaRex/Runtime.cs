@@ -219,11 +219,12 @@ namespace DorvaRex
                                     // does not stop it.
                                     InitializeItem(driverItem, isReadInit);
                                     driverItem.retryCount = 0;
+                                    return;
                                 }
                             }
 
                             LogError(isReadInit ? "Read" : "Write", "ItemInitFailed - Tag: " + driverItem.Address + " - Error: " + ex.Message);
-                            CompleteItem(driverItem, 3, true);
+                            CompleteItem(driverItem, isReadInit ? 3 : 4, isReadInit);
 
                             if (tagsDict.ContainsKey(driverItem))
                             {
