@@ -229,7 +229,17 @@ namespace DriverEditor.Util
                 // file are created even when the switch below rejects the type. param comes back
                 // true only when the channel file was just made, which turns off the checks
                 // against the existing channel.
-                Editors.IDocument channelDoc = CreateChannelDocument(channelName, driverType, type, parameters, ref param);
+                string channelType = type;
+                if (driverType == Kernel.Helpers.ServerType.Driver)
+                {
+                    string resolvedType = GetDriverTypeDisplayName(type, out JObject _);
+                    if (!string.IsNullOrEmpty(resolvedType))
+                    {
+                        channelType = resolvedType;
+                    }
+                }
+
+                Editors.IDocument channelDoc = CreateChannelDocument(channelName, driverType, channelType, parameters, ref param);
                 bool isSameConfig = true;
                 bool hasDatabase = false;
                 Editors.AbstractDocument doc;
@@ -416,8 +426,8 @@ namespace DriverEditor.Util
                 case Kernel.Helpers.ServerType.Driver:
                 default:
                     editor = new DriverEditor();
-                    // The folder uses driverType as passed in. For a plugin, Create calls this
-                    // before it swaps the type for its display name.
+                    // The folder uses driverType as passed in; Create passes the resolved
+                    // display name, the same one its document is saved under.
                     string driverDir = Path.Combine(driverType, channelName);
                     channelDirPath = Path.Combine(Kernel.Helpers.Paths.DriverPath, driverDir);
                     break;
