@@ -247,7 +247,7 @@ namespace DriverEditor
 				connectionProperty.Type = "string";
 				connectionProperty.Value = SiemensTypeConnection2;
 				PropsDocument2.Add(connectionProperty);
-				modelIndex = -1;
+				SiemensTypeConnection2 = null;
 			}
 		}
     }
