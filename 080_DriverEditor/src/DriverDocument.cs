@@ -299,16 +299,15 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
 
     /// <summary>
     /// Only a literal true or false, in any case, decides the result; a formula falls back to
-    /// enableDefault. Enable2 must not be null here, because the Enable getter's null guard is not
-    /// applied.
+    /// enableDefault. A missing setting reads as empty through the Enable getter.
     /// </summary>
     public bool IsEnable
     {
         get
         {
-            if ( Enable2.ToUpper().Equals( "TRUE" ) )
+            if ( Enable.ToUpper().Equals( "TRUE" ) )
                 return true;
-            else if ( Enable2.ToUpper().Equals( "FALSE" ) )
+            else if ( Enable.ToUpper().Equals( "FALSE" ) )
                 return false;
 
             return enableDefault;
@@ -328,10 +327,12 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
 
         ILogicalExpr? expr = _propsLogics[index];
 
-        // A stored null entry is replaced only in the local variable, so the dictionary still
-        // holds null afterward.
+        // A stored null entry is replaced by a new expression, kept in the dictionary.
         if ( expr == null )
+        {
             expr = logicalFactory.CreateExpr();
+            _propsLogics[index] = expr;
+        }
 
         source = GetPropsDocumentValue( index );
 
