@@ -113,7 +113,7 @@ namespace DriverEditor
         public void Subscribe(IEngine eng, bool activate,
             Dictionary<string, Dictionary<string, ITagEvent>> _valueEvent)
         {
-            EnableLogic2.Subscribe(eng, new object[]
+            EnableLogic2?.Subscribe(eng, new object[]
             {
                 this, null,false
             }, 2, activate); //the tag init
