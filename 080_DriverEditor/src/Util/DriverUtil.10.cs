@@ -376,6 +376,7 @@ namespace DriverEditor.Util
                             commUri.Item = item1;
 
                             tag.Comm.Value = commUri.Uri;
+                            saveTagManager = true;
                         }
                     }
 
