@@ -300,13 +300,12 @@ namespace DriverEditor.Util
                         // group used to probe the enumerator.
                         string tagGroup = ((ITag)tag).Name.ValueString.Split('/')[1];
                         var tagIter = new GeneralTagEnumerator("@" + tagGroup, null);
-                        // The tag is kept only when its group enumerates at least one item. The
-                        // enumerator is disposed only on that path.
+                        // The tag is kept only when its group enumerates at least one item.
                         if (((TagEnumerator)tagIter).MoveNext())
                         {
                             list.Add(((ITag)tag).Name.ValueString.Trim().Replace('\\', '/'));
-                            ((TagEnumerator)tagIter).Dispose();
                         }
+                        ((TagEnumerator)tagIter).Dispose();
                     }
                 }
                 else if (forceOnlyTags)
