@@ -64,5 +64,29 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // A driver document created (SVDrivers.Create) with its type written in another case than its definition's
+        // name gets its channel in the folder the document is saved in, that of the definition's name.
+        [Fact]
+        public void DriverCreatedWithItsTypeInAnotherCaseGetsItsChannelBesideIt()
+        {
+            string dir = Directory.CreateTempSubdirectory("drivercreate").FullName;
+            try
+            {
+                string prj = Path.Combine(dir, "Demo.prj");
+                File.WriteAllText(prj, DriverTests.Prj);
+                Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
+                Paths.Project = prj;
+
+                Assert.True(DriverEditor.Util.DriverUtil.Create("Line1", "Echo", "txrx",
+                    new Dictionary<string, string> { ["Ip"] = "127.0.0.1" }));
+                Assert.True(File.Exists(Path.Combine(Paths.DriverPath, "TxRx", "Line1", "Echo.drv")));
+                Assert.True(File.Exists(Path.Combine(Paths.DriverPath, "TxRx", "Line1", "Line1.chnl")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
