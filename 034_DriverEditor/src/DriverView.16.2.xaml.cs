@@ -25,8 +25,8 @@ namespace DriverEditor
 	public partial class  DriverView : ScrollViewer, IView, ISelectable, IDisposable, ICommunicationView, INotifyPropertyChanged
 	{
 		/// <summary>
-		/// Maps each row's position to the display indexes of its first and last selected cells, in
-		/// SelectedCells order. An empty selection gives an empty dictionary.
+		/// Maps each row's position to the lowest and highest display indexes of its selected cells.
+		/// An empty selection gives an empty dictionary.
 		/// </summary>
 		private Dictionary<int, KeyValuePair<int, int>>GetSelectedColumnRanges(DataGrid a)
 		{
@@ -44,7 +44,7 @@ namespace DriverEditor
 							if (e.ContainsKey(i))
 							{
 								KeyValuePair<int, int> al = e[i];
-								al = new KeyValuePair<int, int>(al.Key, t);
+								al = new KeyValuePair<int, int>(Math.Min(al.Key, t), Math.Max(al.Value, t));
 								e[i] = al;
 							}
 							else
