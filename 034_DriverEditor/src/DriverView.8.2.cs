@@ -34,6 +34,7 @@ public partial class DriverView : global::System.Windows.Controls.ScrollViewer, 
                     // delegates compare equal when their target and method match.
                     global::Editors.Controls.ViewUpdater.UnregisterUpdateOpenedViewGridEvent(new global::Editors.Controls.ViewUpdater.UpdateOpenedViewGrid(RemoveStaleItems));
                     global::Kernel.Tag.TagManager.UnregisterOnTagManagerReloaded(new global::Kernel.Tag.TagManager.OnTagManagerReloadedHandler(QueueGridRefresh));
+                    UnregisterRefreshEvent(new Refresh(InitializeGridWhenClean));
                     this.PreviewMouseDown -= new global::System.Windows.Input.MouseButtonEventHandler(ActivateDockedWindow);
                     // Default.Resolving is a static event, so while ResolveAssembly is subscribed
                     // it keeps this view reachable.
