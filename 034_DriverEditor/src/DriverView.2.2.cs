@@ -160,14 +160,14 @@ namespace DriverEditor
                     ctrl.Margin = new Thickness(dLeft > 0 ? dLeft : 0, 0, dRigt > 0 ? dRigt : 0, 0);
                     ((ComboBox) ctrl).ItemsSource = i.Items;
                     int nSelected = 0;
-                    // An empty value selects the first item, a numeric value is taken as an index
-                    // (e.g. "2" selects the third item), and any other text is matched as the item
-                    // itself. ItemsSource is set first so these resolve.
+                    // An empty value selects the first item, a numeric value that is not itself an
+                    // item is taken as an index (e.g. "2" selects the third item), and any other text
+                    // is matched as the item itself. ItemsSource is set first so these resolve.
                     if (string.IsNullOrEmpty(p.Value))
                     {
                         ((ComboBox) ctrl).SelectedIndex = 0;
                     }
-                    else if (int.TryParse(p.Value, out nSelected))
+                    else if (!((ComboBox) ctrl).Items.Contains(p.Value) && int.TryParse(p.Value, out nSelected))
                     {
                         ((ComboBox) ctrl).SelectedIndex = nSelected;
                     }
