@@ -321,6 +321,7 @@ namespace DriverEditor
                     }
                 }
 
+                enumerator.Dispose();
 
                 return;
             }
