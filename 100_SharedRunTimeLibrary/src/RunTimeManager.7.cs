@@ -313,8 +313,9 @@ namespace SharedRunTimeLibrary
                                 fs.Read(lastBlock, 0, (int)remainingbytes);
                                 Client.UploadHistoryFile(_proj.ProjectName, Filename, lastBlock);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Redundancy, ex.Message);
                             }
                             finally
                             {
@@ -346,8 +347,16 @@ namespace SharedRunTimeLibrary
                 {
                     // The handler is registered before the download is requested so that items
                     // arriving from the peer are written as they come.
-                    Client.RegisterOnProcessHistItemRedundancyEvent(ProcessDownloadHistoryRedundancy);
-                    Client.DownloadHistoryFiles(dic);
+                    try
+                    {
+                        Client.RegisterOnProcessHistItemRedundancyEvent(ProcessDownloadHistoryRedundancy);
+                        Client.DownloadHistoryFiles(dic);
+                    }
+                    finally
+                    {
+                        mutex.ReleaseMutex();
+                        mutex = null;
+                    }
                 }
             }
 
@@ -420,6 +429,8 @@ namespace SharedRunTimeLibrary
                             // The tag name and the "_red" temporary file follow the same rules as
                             // the history sync.
                             var tempFile = file.FullName + "_red";
+                            try
+                            {
                             //si el archivo esta en el diccionario, significa que es un archivo parcial que debe filtrarse y completar de su contraparte
                             if (dic != null && dic.TryGetValue(tagName, out long time))
                             {
@@ -478,18 +489,26 @@ namespace SharedRunTimeLibrary
                             var lastBlock = new byte[remainingbytes];
                             fs.Read(lastBlock, 0, (int)remainingbytes);
                             Client.UploadAlarmHistoryFile(_proj.ProjectName, Filename, lastBlock);
-
+                            }
+                            catch (Exception ex)
+                            {
+                                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, ex.Message);
+                            }
+                            finally
+                            {
                             fs.Close();
                             fs.Dispose();
                             fs = null;
 
                             if (File.Exists(tempFile))
                                 File.Delete(tempFile);
+                            }
                         }
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, ex.Message);
                     }
                     finally
                     {
@@ -575,6 +594,8 @@ namespace SharedRunTimeLibrary
                                 tagName = tagName.Split('_')[0];
                             var tempFile = file.FullName + "_red";
 
+                            try
+                            {
                             //si el archivo esta en el diccionario, significa que es un archivo parcial que debe filtrarse y completar de su contraparte
                             if (dic != null && dic.TryGetValue(tagName, out long time))
                             {
@@ -630,13 +651,16 @@ namespace SharedRunTimeLibrary
                             var lastBlock = new byte[remainingbytes];
                             fs.Read(lastBlock, 0, (int)remainingbytes);
                             Client.UploadEventHistoryFile(_proj.ProjectName, Filename, lastBlock);
-
+                            }
+                            finally
+                            {
                             fs.Close();
                             fs.Dispose();
                             fs = null;
 
                             if (File.Exists(tempFile))
                                 File.Delete(tempFile);
+                            }
                         }
 
                     }
@@ -734,7 +758,15 @@ namespace SharedRunTimeLibrary
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Recipe, StringTable.Redundancy_RecipeSynchro_R_M);
                 // On the receiving side the whole path list is requested from the peer, with no
                 // timestamp filtering.
-                Client.DownloadRecipeFiles(paths);
+                try
+                {
+                    Client.DownloadRecipeFiles(paths);
+                }
+                finally
+                {
+                    mutex.ReleaseMutex();
+                    mutex = null;
+                }
             }
             RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Redundancy, StringTable.Redundancy_HistorySynchronized);
 
