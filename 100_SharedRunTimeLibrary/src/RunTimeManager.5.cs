@@ -27,8 +27,8 @@ namespace SharedRunTimeLibrary
             if (!Monitor.TryEnter(lockVerifyRedundant))
                 return;
 
-            // Any exception ends the tick quietly, and the lock is still released in finally. A
-            // failed exchange is simply retried on the next elapsed event.
+            // Any exception ends the tick and is logged, and the lock is still released in finally.
+            // A failed exchange is simply retried on the next elapsed event.
             try
             {
                 // One timestamp is taken so every activation time tag written in this tick carries
@@ -93,7 +93,7 @@ namespace SharedRunTimeLibrary
                             if (masterInfo.Key.CompareTo(projectInfo.ProjectID) == 0)
                             {
                                 // Int32.Parse throws on a non-numeric RedundancyPort. That
-                                // exception is swallowed by the catch, so nothing is synced for
+                                // exception is logged by the catch, and nothing is synced for
                                 // the whole tick.
                                 Client.SetMasterServer(projectInfo, NetworkHelper.GetRedundancyLocalIp(), Int32.Parse(RedundancyHelper.RedundancyPort));
 
@@ -342,8 +342,10 @@ namespace SharedRunTimeLibrary
                 // always reflects the latest query.
                 UpdateRedundancyStatus();
             }
-            catch (System.Exception)
-            { }
+            catch (System.Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Redundancy, ex.ToString());
+            }
             finally
             {
                 Monitor.Exit(lockVerifyRedundant);
