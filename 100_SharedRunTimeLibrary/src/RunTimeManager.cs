@@ -156,6 +156,7 @@ namespace SharedRunTimeLibrary
                         System.Threading.Thread.Sleep(1000);
 
                         iTry += 1;
+                        otherStatus = Client.ServerStatus(10000d);
                     }
                 }
             }
