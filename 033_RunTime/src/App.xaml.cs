@@ -1000,6 +1000,7 @@ namespace RunTime {
 			AbstractEngine.Pause("Report");
 
 			TagPickerFeeder.Instance.AddTagsToTagsPickerFeeder(TagManager.Managers);
+			TagPicker.CanCreateNewTag -= TagPicker_CanCreateNewTag;
 			TagPicker.CanCreateNewTag += TagPicker_CanCreateNewTag;
 
 			SetSystemTags(false, false, false, false);
@@ -1552,7 +1553,9 @@ namespace RunTime {
 							}
 						}
 					}
-				} catch (Exception) { } finally {
+				} catch (Exception ex) {
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Redundancy, ex.ToString());
+				} finally {
 					Monitor.Exit(lockVerifyRedundant);
 				}
 			}
@@ -2028,8 +2031,8 @@ namespace RunTime {
 								fs.Read(b, 0, (Int32)restante);
 								Client.UploadHistoryFile(_proj.ProjectName, fileNameToReceive, b);
 
-							} catch (Exception) {
-
+							} catch (Exception ex) {
+								RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, ex.Message);
 							} finally {
 								if (fs != null) {
 									fs.Close();
@@ -2051,8 +2054,13 @@ namespace RunTime {
 				// The pull direction only acts when the other side reported files. The download
 				// results arrive through ProcessDownloadHistoryRedundancy.
 				if (dic.Count > 0) {
-					Client.RegisterOnProcessHistItemRedundancyEvent(ProcessDownloadHistoryRedundancy);
-					Client.DownloadHistoryFiles(dic);
+					try {
+						Client.RegisterOnProcessHistItemRedundancyEvent(ProcessDownloadHistoryRedundancy);
+						Client.DownloadHistoryFiles(dic);
+					} finally {
+						mutex.ReleaseMutex();
+						mutex = null;
+					}
 				}
 			}
 
@@ -2103,6 +2111,7 @@ namespace RunTime {
 								fileName = fileName.Split("_")[0];
 
 							string newFile = file.FullName + "_red";
+							try {
 							Int64 oldValue;
 							// Each line holds one serialized item. Lines that fail to parse, or
 							// that have no tag name, are not sent. Items compare by OrderTime
@@ -2149,16 +2158,19 @@ namespace RunTime {
 							var b = new Byte[restante];
 							fs.Read(b, 0, (Int32)restante);
 							Client.UploadAlarmHistoryFile(_proj.ProjectName, fileNameToReceive, b);
-
+							} catch (Exception ex) {
+								RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, ex.Message);
+							} finally {
 							fs.Close();
 							fs.Dispose();
 							fs = null;
 
 							if (File.Exists(newFile))
 								File.Delete(newFile);
+							}
 						}
-					} catch (Exception) {
-
+					} catch (Exception ex) {
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Alarm, ex.Message);
 					} finally {
 						mutex.ReleaseMutex();
 						mutex = null;
@@ -2212,6 +2224,7 @@ namespace RunTime {
 								fileName = fileName.Split("_")[0];
 
 							string newFile = file.FullName + "_red";
+							try {
 							Int64 oldValue;
 							if (dic != null && dic.TryGetValue(fileName, out oldValue)) {
 								List<Kernel.Alarm.EventEngItem> newHistory = new List<Kernel.Alarm.EventEngItem>();
@@ -2256,13 +2269,14 @@ namespace RunTime {
 							var b = new Byte[restante];
 							fs.Read(b, 0, (Int32)restante);
 							Client.UploadEventHistoryFile(_proj.ProjectName, fileNameToReceive, b);
-
+							} finally {
 							fs.Close();
 							fs.Dispose();
 							fs = null;
 
 							if (File.Exists(newFile))
 								File.Delete(newFile);
+							}
 						}
 					} catch (Exception) { }
 				}
@@ -2329,7 +2343,12 @@ namespace RunTime {
 				}
 			} else {
 				RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Recipe, ConfigSuite.Internationalization.StringTable.Redundancy_RecipeSynchro_R_M);
-				Client.DownloadRecipeFiles(paths);
+				try {
+					Client.DownloadRecipeFiles(paths);
+				} finally {
+					mutex.ReleaseMutex();
+					mutex = null;
+				}
 			}
 
 			RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ConfigSuite.Internationalization.StringTable.Redundancy_HistorySynchronized);
@@ -2609,9 +2628,10 @@ namespace RunTime {
 				return;
 			}
 			try {
-				// Retentive tag values are saved first, before any engine or server is stopped.
-				TagManager.SaveRetentive(true, true);
-				Paths.FinalizeCacheThread();
+				// Retentive tag values are saved first, before any engine or server is stopped. Steps
+				// that may fail run on their own, so a failure is logged and the others still run.
+				RunExitStep(() => TagManager.SaveRetentive(true, true));
+				RunExitStep(() => Paths.FinalizeCacheThread());
 
 				if (m_timerStop != null) {
 					m_timerStop.Dispose();
@@ -2650,17 +2670,21 @@ namespace RunTime {
 				int i = this._engines.Count;
 				while (i > 0) {
 					i--;
-					this._engines[i].Stop();
+					RunExitStep(() => this._engines[i].Stop());
 				}
 
 				// ReleaseMutex throws when the calling thread does not own the mutex, so it is
 				// acquired first. The same rule holds for the 10 s wait on the single-instance
 				// mutex below.
-				if (_runningSignal != null && _runningSignal.WaitOne(1))
-					_runningSignal.ReleaseMutex();
+				RunExitStep(() => {
+					if (_runningSignal != null && _runningSignal.WaitOne(1))
+						_runningSignal.ReleaseMutex();
+				});
 
-				if (_singleInstance != null && _singleInstance.WaitOne(10000))
-					_singleInstance.ReleaseMutex();
+				RunExitStep(() => {
+					if (_singleInstance != null && _singleInstance.WaitOne(10000))
+						_singleInstance.ReleaseMutex();
+				});
 
 				lock (Program._processLock) {
 					try {
@@ -2671,18 +2695,27 @@ namespace RunTime {
 						}
 					} catch { }
 				}
-				SecurityHandler.EnableTaskManager(true);
-				SecurityHandler.EnableTaskSwitch(true);
+				RunExitStep(() => SecurityHandler.EnableTaskManager(true));
+				RunExitStep(() => SecurityHandler.EnableTaskSwitch(true));
 				RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.System, ConfigSuite.Internationalization.StringTable.Runtime_Exited);
 				Thread.Sleep(1000);
-				GrpcService.Program.StopServer();
-				WebAppServerApi.Program.StopServer();
+				RunExitStep(() => GrpcService.Program.StopServer());
+				RunExitStep(() => WebAppServerApi.Program.StopServer());
 			}
-			catch {
+			catch (Exception ex) {
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ex.ToString());
 			}
 			// Set only after the whole shutdown sequence has run. Exceptions inside it are
-			// swallowed so this flag is always reached.
+			// logged so this flag is always reached.
 			alreadyExit = true;
+		}
+
+		private void RunExitStep(Action step) {
+			try {
+				step();
+			} catch (Exception ex) {
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ex.ToString());
+			}
 		}
 
 		/// <summary>
