@@ -169,6 +169,28 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void DBDocumentValidationCompilesItsEnableLogic()
+        {
+            string dir = NewProject("dbvalidate", "Level", EnumTagType.Integer, "Database\tPlant\tLevels/L1");
+            try
+            {
+                Assert.True(TagManager.Init(false, true));
+                var doc = NewDbDocument(Path.Combine(dir, "plant.sqlite"), Actions.Read);
+
+                // The non-detailed validation compiles the enable logic and reports what does not compile.
+                doc.Enable = "1 +";
+                var errors = new List<Kernel.Messages.MessageData>();
+                Assert.False(doc.Validate(ref errors, false));
+                Assert.NotEmpty(errors);
+            }
+            finally
+            {
+                TagManager.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void DBEngineWritesATagChangeToItsRow()
         {
             string dir = NewProject("dbwrite", "Level", EnumTagType.Integer, "Database\tPlant\tLevels/L1");
