@@ -407,7 +407,7 @@ namespace GraphicsEngine
                 {
                     if (groupScreen.Cache.IsEnable.Value)
                     {
-                        if (groupScreen.ContentControl != null)
+                        if (groupScreen.ContentControl != null && (document.Name == graphicName || document.FullName.EndsWith(graphicName.Replace("\\", "/"))))
                         {
                             screen.AddCachedWindow(graphicName, groupScreen.ContentControl.Content);
                         }
@@ -725,7 +725,7 @@ namespace GraphicsEngine
         /// </summary>
         public static void openGraphicInScreen(Graphics.Objects.GGroupScreen groupscreen, String sGraphic, String sScreenTag, string sTag)
         {
-            if (!string.IsNullOrEmpty(sGraphic) && groupscreen != null && openInScreenHandler != null)
+            if (!string.IsNullOrEmpty(sGraphic) && groupscreen != null && openInScreenWithTagHandler != null)
             {
                 openInScreenWithTagHandler.Invoke(groupscreen, sGraphic, sScreenTag, sTag);
             }
@@ -804,7 +804,7 @@ namespace GraphicsEngine
                 needLogoffIdleTime = false;
                 this.LogoffIdleUser();
             }
-            for (int index = 0; index < tasks.Count; index++)
+            for (int index = 0, count = tasks.Count; index < count; index++)
             {
                 var task = tasks[0];
                 switch (task.Owner)
@@ -1180,7 +1180,7 @@ namespace GraphicsEngine
 
             stopRequested = true;
             dataThread = null;
-            _started = true;
+            _started = false;
             Dispose();
             Stopping();
         }
