@@ -45,7 +45,7 @@ namespace GraphicsEngine
 						return;
 					}
 					closingView = view;
-					foreach (GRuntimeView v in Manager.LoadedViews)
+					foreach (GRuntimeView v in Manager.LoadedViews.ToList())
 					{
 						if (v != view)
 						{
@@ -74,16 +74,16 @@ namespace GraphicsEngine
 							if (geng != null)
 							{
 								geng.CleanOpenedScreens(doc);
-								foreach (GTab gtab in doc.Items.Where((IGraphicObject i) => i is GTab))
+								foreach (GTab gtab in doc.Items.Where((IGraphicObject i) => i is GTab).ToList())
 								{
 									GraphicsManager.UpdateGTabItems(gtab, engine, false, "", false);
 									Manager.DisposeGTab(gtab);
 								}
 								// Tabs nested inside user objects are released as well, not only
 								// top-level tabs.
-								foreach (GUserObject userObject in doc.Items.Where((IGraphicObject i) => i is GUserObject))
+								foreach (GUserObject userObject in doc.Items.Where((IGraphicObject i) => i is GUserObject).ToList())
 								{
-									foreach (GTab gtab in userObject.Children.Where((IGraphicObject i) => i is GTab))
+									foreach (GTab gtab in userObject.Children.Where((IGraphicObject i) => i is GTab).ToList())
 									{
 										GraphicsManager.UpdateGTabItems(gtab, engine, false, "", false);
 										Manager.DisposeGTab(gtab);
@@ -119,7 +119,7 @@ namespace GraphicsEngine
 								Manager.activeView = Manager.LoadedViews.ElementAt(0);
 							}
 						}
-						foreach (GRuntimeView v in Manager.LoadedViews)
+						foreach (GRuntimeView v in Manager.LoadedViews.ToList())
 						{
 							v.Tag = null;
 						}
