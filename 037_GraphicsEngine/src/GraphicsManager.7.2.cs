@@ -45,7 +45,7 @@ namespace GraphicsEngine
             {
                 var contenctControlLocker = graphicObject as GTab;
 
-                if (contenctControlLocker != null && ((GTab)c).Cache.IsEnable.Value && contenctControlLocker.m_oTab != null)
+                if (contenctControlLocker != null && contenctControlLocker.Cache.IsEnable.Value && contenctControlLocker.m_oTab != null)
                 {
                     var splittedTab = ((TabControl)contenctControlLocker.m_oTab).SelectedContent as ScrollViewer;
 
