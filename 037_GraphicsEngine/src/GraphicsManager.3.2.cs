@@ -80,7 +80,7 @@ namespace GraphicsEngine
 		{
 			if (sender is GRuntimeView gView)
 			{
-				// Any exception is swallowed; if one occurs before the cancel below, the window
+				// Any exception is logged; if one occurs before the cancel below, the window
 				// closes normally.
 				try
 				{
@@ -127,8 +127,10 @@ namespace GraphicsEngine
 						}
 					}
 				}
-				catch
-				{ }
+				catch (System.Exception ex)
+				{
+					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.GraphicsEngine, ex);
+				}
 			}
 		}
 
