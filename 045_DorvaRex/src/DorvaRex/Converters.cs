@@ -420,8 +420,8 @@ namespace DorvaRex
                     if (long.TryParse(value.ToString(), out val))
                     {
 
-                        // Negatives are rejected because the value is written as unsigned.
-                        if (val < 0)
+                        // Negatives and values past 32 bits are rejected because the value is written as unsigned.
+                        if (val < 0 || val > uint.MaxValue)
                             return null;
 
                         bin = Convert.ToString(val, 2);
