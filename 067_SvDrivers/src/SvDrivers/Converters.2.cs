@@ -471,7 +471,7 @@ namespace SvDrivers
                 if (dataInput == null)
                     return null;
 
-                if (!long.TryParse(dataInput.ToString(), out long data) || data < 0)
+                if (!long.TryParse(dataInput.ToString(), out long data) || data < 0 || data > uint.MaxValue)
                     return null;
 
                 // Décimal en binaire
