@@ -51,8 +51,11 @@ namespace SvDrivers
             //Check address is valid
             if (numAddress < 1)
             {
-                item.Status = 3;
-                errorList_.Add(item);
+                if (!errorList_.Contains(item))
+                {
+                    item.Status = 3;
+                    errorList_.Add(item);
+                }
                 return -1;
             }
 
