@@ -71,6 +71,7 @@ namespace App.Network
                 {
                     try
                     {
+                        this.Disconnect();
                         this.CreateSocket();
                         this.socket.Connect(Host, Port);
                     }
