@@ -199,11 +199,10 @@ namespace SvDrivers
                             // reentrant, so the nested call can enter it again.
                             ProcessItem(driver, read);
                             driver.retryCount = 0;
+                            return;
                         }
                     }
 
-                    // This is logged and the item reported finished even when a retry has already
-                    // run, so one failure can be reported more than once.
                     if (sendLog != null)
                         sendLog(1, $"Error: '{ex.Message}'. It wasn't possible to {(read ? "read" : "write")} item '{driver.Address}' from document '{configuration?.Ip}' because it wasn't initialized correctly.");
                     NotifyItemFinished(driver, 3, true);
