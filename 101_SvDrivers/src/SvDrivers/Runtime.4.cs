@@ -115,6 +115,8 @@ namespace SvDrivers
                 // Removal mirrors FinalizeAutoRead for one item, but does not take syncLock.
                 item.triedAddRead = false;
 
+                lock (readTags)
+                {
                 if (readTags.TryGetValue(item, out Tag tag))
                 {
                     tag.ReadCompleted -= OnReadCompleted;
@@ -131,6 +133,7 @@ namespace SvDrivers
                     }
 
                     readTags.Remove(item);
+                }
                 }
             }
 
