@@ -159,6 +159,25 @@ namespace Suite.Tests
             history.Redo();
             Assert.Equal(("Pump2", "2"), (row.Tag, row.Item));
             Assert.Equal(1, history.UndoCount);
+
+            // A new edit after an undo ends the redo history: the undone step no longer fits the grid.
+            history.Undo();
+            history.Do(new TagsGridReplaceMemento(0, 1, 0, row.Tag, row.Item));
+            Assert.False(history.CanRedo);
+            Assert.Equal(0, history.RedoCount);
+
+            // Undo of a row typed into the empty first row removes it, and redo puts it back above the untouched row below.
+            var typed = new TagsListItem { Tag = "Pump1", Item = "1" };
+            var below = new TagsListItem { Tag = "Pump2", Item = "2" };
+            var rows = new Collection<TagsListItem> { typed, below };
+            history = new UndoRedoHistory<ArrayList>(new ArrayList { rows, new List<TagsListItem>() });
+            history.Do(new TagsGridReplaceMemento(0, 1, 0, "", ""));
+
+            history.Undo();
+            Assert.Equal(new[] { "Pump2" }, rows.Select(r => r.Tag));
+
+            history.Redo();
+            Assert.Equal(new[] { ("Pump1", "1"), ("Pump2", "2") }, rows.Select(r => (r.Tag, r.Item)));
         }
     }
 }
