@@ -38,7 +38,55 @@ namespace Suite.Tests
             Assert.Equal(0, result);
             Assert.Equal(new object[] { 12.5 }, (object[])((object[])values[0])[0]);
 
+            // 041's OpcHdaClient registers its data-change handler again on every reconnect: the helper keeps one
+            // subscription, which the asynchronous reads answer once and which is gone after UnregisterDataChanged.
+            var counter = new DataChangeCounter();
+            MethodInfo handler = typeof(DataChangeCounter).GetMethod(nameof(DataChangeCounter.OnDataChanged));
+            helper.RegisterDataChanged(handler, counter);
+            helper.RegisterDataChanged(handler, counter);
+
+            result = helper.ReadRaw(7, now.AddMinutes(-3), now, 0, false, server, out int cancelId, out errors);
+            Assert.Equal(0, result);
+            Assert.True(counter.Called.Wait(5000));
+            Thread.Sleep(300);
+            Assert.Equal(1, counter.Calls);
+
+            helper.UnregisterDataChanged();
+            result = helper.ReadRaw(8, now.AddMinutes(-3), now, 0, false, server, out cancelId, out errors);
+            Assert.Equal(0, result);
+            Thread.Sleep(300);
+            Assert.Equal(1, counter.Calls);
+
             Assert.True((bool)helper.Disconnect());
+        }
+
+        // A copy of an entry (the editor's copy/paste) asks for the data the same way as the entry.
+        [Fact]
+        public void OpcHdaItemCloneKeepsTheResampleInterval()
+        {
+            string editor = (string)AppContext.GetData("Suite.Tests.OpcHdaEditorAssembly");
+            dynamic item = Activator.CreateInstance(Assembly.LoadFrom(editor).GetType("OPCHDAClientEditor.OPCHDAKernel.OPCHDAItemProperties", true));
+            item.Tag = "Line1.Level";
+            item.ItemType = "Average";
+            item.ResampleInterval = 500;
+
+            dynamic clone = ((ICloneable)item).Clone();
+
+            Assert.Equal("Line1.Level", (string)clone.Tag);
+            Assert.Equal(500, (int)clone.ResampleInterval);
+        }
+
+        private sealed class DataChangeCounter
+        {
+            private int calls;
+            public readonly SemaphoreSlim Called = new SemaphoreSlim(0);
+            public int Calls => Volatile.Read(ref calls);
+
+            public void OnDataChanged(int transactionID, object[] hdaValues)
+            {
+                Interlocked.Increment(ref calls);
+                Called.Release();
+            }
         }
     }
 }
