@@ -133,10 +133,10 @@ namespace RecipeEditor
     /// <returns></returns>
     public object Clone()
     {
-      // Only the tag name is copied; the clone starts with no error, CanPop true and no
-      // subscribers.
+      // The tag name and CanPop are copied; the clone starts with no error and no subscribers.
       RcpItem newRcpItem = new RcpItem();
       newRcpItem.m_tagName = this.m_tagName;
+      newRcpItem.m_canPop = this.m_canPop;
       return newRcpItem;
     }
     #endregion
