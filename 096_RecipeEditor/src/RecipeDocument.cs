@@ -743,7 +743,7 @@ namespace RecipeEditor
             int maxCount,
             List<ITag> result)
         {
-            bool isCreated;
+            bool isCreated = false;
 
             bool isUsed = false;
 
@@ -772,7 +772,12 @@ namespace RecipeEditor
                     // The mutex is named after the vector's atomic name, so every instance growing
                     // the same vector is serialized. When the mutex already exists, this waits for
                     // its owner to release it.
-                    dynamicVector.mutex = new Mutex(true, typeString.AtomicName, out isCreated);
+                    // The vector keeps its one mutex, as the driver engines use it, so no handle
+                    // is made per call.
+                    if (dynamicVector.mutex == null)
+                    {
+                        dynamicVector.mutex = new Mutex(true, typeString.AtomicName, out isCreated);
+                    }
 
                     if (!isCreated)
                     {
@@ -969,9 +974,11 @@ namespace RecipeEditor
                 // to false but does not stop the others from loading.
                 TagManager.SaveLateManagersList();
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                return;
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Recipe, string.Format(StringTable.RecipeDocument_ErrorProcessingDocument, this.Name), e);
+
+                this.m_LoadRecipeResult = false;
             }
         }
 
@@ -1207,9 +1214,11 @@ namespace RecipeEditor
         /// </summary>
         public void OnUpdateMTVDynamic(string tagName)
         {
-            if (UpdateMTVDynamicEventStatic != null)
+            var current = UpdateMTVDynamicEventStatic;
+
+            if (current != null)
             {
-                UpdateMTVDynamicEventStatic(tagName);
+                current(tagName);
             }
         }
 
@@ -1237,7 +1246,7 @@ namespace RecipeEditor
 
                 if (@delegate.Method == handler.Method)
                 {
-                    UpdateMTVDynamicEvent -= handler;
+                    UpdateMTVDynamicEvent -= (UpdateMTVDynamicHandler)@delegate;
                 }
             }
         }
