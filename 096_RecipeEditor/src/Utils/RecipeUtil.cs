@@ -820,10 +820,12 @@ namespace RecipeEditor.Utils
                 return null;
 
             RecipeDocument recipeDocument = null;
-            // Only the text before the first '.' is kept, so "Pasta/Receita1.rcp" becomes
-            // "Pasta/Receita1" and any name with an inner dot is cut short at that dot before
-            // matching.
-            RecipeFile = RecipeFile.Split('.')[0];
+            // A trailing ".rcp" is dropped, so "Pasta/Receita1.rcp" becomes "Pasta/Receita1";
+            // inner dots, as in "Mix.v2" or "Line1.A/Mix", are kept.
+            if (RecipeFile.EndsWith(".rcp", StringComparison.CurrentCultureIgnoreCase))
+            {
+                RecipeFile = RecipeFile.Substring(0, RecipeFile.Length - 4);
+            }
 
             using (var enumerator = RecipeDocs.GetEnumerator())
             {
@@ -920,7 +922,7 @@ namespace RecipeEditor.Utils
                 if (doc is RecipeDocument recipe)
                 {
                     var recipePath = recipe.IsRelativePath ?
-                    Path.Combine(Paths.RecipePath, recipe.RecipePath) : recipe.RecipePath;
+                    Paths.GetPathAbsolutFromProjectPath(recipe.RecipePath, recipe.Folder) : recipe.RecipePath;
                     if (File.Exists(recipePath))
                         recipeFilesList.Add(recipePath);
                 }
