@@ -80,6 +80,17 @@ namespace Suite.Tests
                 Assert.True(RecipeUtil.LoadSync("Batch"));
                 Assert.Equal(12, TagManager.GetITag("@Source").Value.ValueInt);
                 Assert.Equal(34, TagManager.GetITag("@Target").Value.ValueInt);
+
+                // A recipe named with a dot is found by its whole name, not the part before its dot.
+                Assert.True(RecipeUtil.CreateRecipe("Batch.v2", "Values/Batch2", RecipeSaveMode.RPF, new[] { "Source" }));
+                Assert.Equal(new List<string> { "Source" }, RecipeUtil.GetRecipeTags("Batch.v2"));
+                Assert.Equal("Batch.v2", RecipeUtil.GetRecipeDocument("Batch.v2.rcp").Name);
+
+                // A recipe of a subfolder whose file is stored relative to its own folder Recipe/Line1 is synced.
+                Assert.True(RecipeUtil.CreateRecipe("Line1/Batch", "Line1/Batch", RecipeSaveMode.RPF, new[] { "Source" }, true));
+                Assert.True(RecipeUtil.SaveAndWait("Line1/Batch"));
+                string rpf = Assert.Single(Directory.GetFiles(dir, "Batch.rpf", SearchOption.AllDirectories), f => !f.StartsWith(Path.Combine(dir, "Values")));
+                Assert.Contains(rpf, RecipeUtil.GetRecipesFilesToSync());
             }
             finally
             {
