@@ -987,12 +987,13 @@ namespace OPCHDAClientEngine
             {
                 // Handlers are matched by method only, not by target instance.
                 if (handlers[i].Method == handler.Method)
-                    UpdateMTVDynamicEvent -= handler;
+                    UpdateMTVDynamicEvent -= (UpdateMTVDynamicHandler)handlers[i];
             }
         }
         public void OnUpdateMTVDynamic(string tagName) {
-            if (UpdateMTVDynamicEvent != null) { 
-                UpdateMTVDynamicEvent ( tagName );
+            UpdateMTVDynamicHandler current = UpdateMTVDynamicEvent;
+            if (current != null) { 
+                current ( tagName );
             }                
         }
         protected override bool EnableReloadOnTagChange
