@@ -48,7 +48,7 @@ namespace EventsEditor
             string strType = oEventWrapper.EventType;
             string strActionType = oEventWrapper.EventActionType;
             string strActionTrigger = oEventWrapper.ActionWrapper is EventExpressionWrapper ? ((EventExpressionWrapper)oEventWrapper.ActionWrapper).EventExpressionTrigger
-                                    : oEventWrapper.ActionWrapper is EventServiceWrapper ? ((EventServiceWrapper)oEventWrapper.ActionWrapper).EventServiceTrigger : "";
+                                    : oEventWrapper.ActionWrapper is EventServiceWrapper ? ((EventServiceWrapper)oEventWrapper.ActionWrapper).EventServiceTrigger : oEventWrapper.EventActionTxtBlck;
             string strTagTrigger = oEventWrapper.Wrapper is EventTagWrapper ? ((EventTagWrapper)oEventWrapper.Wrapper).TagTrigger : "";
             string strConditionTrigger = oEventWrapper.Wrapper is EventConditionWrapper ? ((EventConditionWrapper)oEventWrapper.Wrapper).ConditionTrigger : "";
             // Fields that don't apply to the current type still get a fixed default: a zero
@@ -82,8 +82,8 @@ namespace EventsEditor
         }
 
         /// <summary>
-        /// Records the action type by its index, not its name. The trigger text is "" when the
-        /// action is neither an expression nor a service.
+        /// Records the action type by its index, not its name. The trigger text is the event's
+        /// action text block when the action is neither an expression nor a service.
         /// </summary>
         public void PushEventActionTypeMemento(EventsWrapper oEventWrapper)
         {
@@ -108,7 +108,7 @@ namespace EventsEditor
                 int iRow = this.triggerItems.IndexOf(this.TriggersList);
                 int iCol = oEventWrapper.Index;
 
-                EventActionMemento oMemento = new EventActionMemento(iRow, iCol, oEventWrapper.EventActionTypeIndex, "");
+                EventActionMemento oMemento = new EventActionMemento(iRow, iCol, oEventWrapper.EventActionTypeIndex, oEventWrapper.EventActionTxtBlck);
                 this.PushEventMemento(oMemento);
             }
 
