@@ -39,7 +39,10 @@ namespace EventsEditor.EventKernel
             if (m_EnableLogic == null)
                 m_EnableLogic = LF.CreateExpr(exprName , false);
             if (m_EnableLogic.FunctionName != exprName)
+            {
+                ((IDisposable)m_EnableLogic).Dispose();
                 m_EnableLogic = LF.CreateExpr(exprName , false);
+            }
 
             bool value;
             // bool.TryParse accepts any casing, so "TRUE" or "True" is stored as "true"; any other
