@@ -433,8 +433,10 @@ namespace EventsEditor
             // Each line is searched on its own, so a reported line number is its index in the
             // split plus one.
             List<string> lines = property.Split('\n').ToList();
+            int lineNumber = 0;
             foreach (string tempproperty in lines)
             {
+                lineNumber++;
                 TagEnumerator tagEnum = new TagEnumerator(tempproperty, null);
                 while (tagEnum.MoveNext()) //Loops through tags
                 {
@@ -470,7 +472,7 @@ namespace EventsEditor
                         // reported length is then the full tag text, including the '@'.
                         if (tagName.Equals(searchName) || searchEntry == "*")
                         {
-                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, tagEnum.Current.Position, tagEnum.Current.TagFull.Length)));
+                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagEnum.Current.Position, tagEnum.Current.TagFull.Length)));
                         }
                     }
                     else if (searchName.StartsWith("@"))
@@ -480,7 +482,7 @@ namespace EventsEditor
                         {
                             // Outside whole-word mode, the reported length is the search text plus
                             // one for the '@' of the tag.
-                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, tagEnum.Current.Position, searchEntry.Length + 1)));
+                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagEnum.Current.Position, searchEntry.Length + 1)));
                         }
                     }
                     else if (searchName.StartsWith("*") && searchName.EndsWith("*"))
@@ -488,7 +490,7 @@ namespace EventsEditor
                         searchName = searchName.Replace("*", "");
                         if (tagName.Contains(searchName))
                         {
-                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, tagEnum.Current.Position, searchEntry.Length + 1)));
+                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagEnum.Current.Position, searchEntry.Length + 1)));
                         }
                     }
                     else if (searchName.StartsWith("*"))
@@ -496,7 +498,7 @@ namespace EventsEditor
                         searchName = searchName.Substring(1);
                         if (tagName.EndsWith(searchName))
                         {
-                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, tagEnum.Current.Position, searchEntry.Length + 1)));
+                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagEnum.Current.Position, searchEntry.Length + 1)));
                         }
                     }
                     else if (searchName.EndsWith("*"))
@@ -504,12 +506,12 @@ namespace EventsEditor
                         searchName = searchName.Replace("*", "");
                         if (tagName.StartsWith(searchName))
                         {
-                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, tagEnum.Current.Position, searchEntry.Length + 1)));
+                            list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagEnum.Current.Position, searchEntry.Length + 1)));
                         }
                     }
                     else if (tagName.Contains(searchName) || searchEntry == "*")
                     {
-                        list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, tagEnum.Current.Position, searchEntry.Length + 1)));
+                        list.Add(this.CreateTagReference(tagEnum.Current.TagFull, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, tagEnum.Current.Position, searchEntry.Length + 1)));
                     }
                 }
                 tagEnum.Dispose();
@@ -553,7 +555,7 @@ namespace EventsEditor
                             // recorded for each occurrence.
                             if ((isCaseSensitive ? function : function.ToLower()) == (isCaseSensitive ? (isMatchWholeWord ? toSearchForValue : searchExpr) : (isMatchWholeWord ? toSearchForValue : searchExpr).ToLower()))
                             {
-                                list.Add(this.CreateTagReference(function, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
+                                list.Add(this.CreateTagReference(function, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
                                 foundMatch = true;
                                 break;
                             }
@@ -565,7 +567,7 @@ namespace EventsEditor
                             {
                                 if ((isCaseSensitive ? category : category.ToLower()) == (isCaseSensitive ? (isMatchWholeWord ? toSearchForValue : searchExpr) : (isMatchWholeWord ? toSearchForValue : searchExpr).ToLower()))
                                 {
-                                    list.Add(this.CreateTagReference(category, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
+                                    list.Add(this.CreateTagReference(category, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
                                     break;
                                 }
                             }
@@ -585,7 +587,7 @@ namespace EventsEditor
                                 {
                                     if (function + "." + value == (isMatchWholeWord ? toSearchForValue : searchExpr)) // "MATH." + "EquipmentDatapointFiveMinRunAvg"
                                     {
-                                        list.Add(this.CreateTagReference(function + "." + value, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
+                                        list.Add(this.CreateTagReference(function + "." + value, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
                                         foundMatch = true;
                                         break;
                                     }
@@ -607,7 +609,7 @@ namespace EventsEditor
                                     {
                                         if (category + "." + value == (isMatchWholeWord ? toSearchForValue : searchExpr))
                                         {
-                                            list.Add(this.CreateTagReference(category + "." + value, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lines.IndexOf(tempproperty) + 1, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
+                                            list.Add(this.CreateTagReference(category + "." + value, new EventsEditorReference(((EventsEditorReference)ed).Id, ((EventsEditorReference)ed).Type, lineNumber, startIndex, (isMatchWholeWord ? toSearchForValue : searchExpr).Length)));
                                             break;
                                         }
                                     }
