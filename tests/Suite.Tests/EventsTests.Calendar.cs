@@ -1,5 +1,6 @@
 using EventsEditor;
 using EventsEditor.EventKernel;
+using EventsEditor.Utils;
 using EventsEngine;
 using Kernel.Engine;
 using Kernel.Helpers;
@@ -61,6 +62,41 @@ namespace Suite.Tests
             finally
             {
                 engine.Stop();
+                TagManager.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void TriggerInfoFlagsOnlyTheSelectedMonthsAndDays()
+        {
+            string dir = NewProject();
+            try
+            {
+                Assert.True(TagManager.Init(false, true));
+
+                // Late.events: a monthly event in October and December, on the 15th.
+                var editor = new Events_Editor();
+                Directory.CreateDirectory(editor.Path);
+                var doc = new EventsDocument { Editor = editor, HasFile = true, Path = Path.Combine(editor.Path, "Late.events"), Enable = "TRUE" };
+                doc.eventsList.EventsSerialization.Add(new EventCalendar
+                {
+                    Alias = "Closing", CalendarTrigger = DateTime.Now.AddDays(1),
+                    evWrapper = new EventMonthlyCalendar { _selectedMonths = "10;12", evMthWrapper = new EventMonthlyDaysCalendar { SelectedDays = "15" } },
+                    ActionTypeIndex = 0, Expression = "@Out = 1;"
+                });
+                doc.Save();
+
+                List<string> info = EventsUtil.GetTriggerInfo("Late", "Closing");
+                // Kind, action kind, date and the monthly label come first, then twelve month flags, the days label and 31 day flags.
+                Assert.Equal(50, info.Count);
+                List<string> months = info.GetRange(4, 12);
+                Assert.Equal(new[] { 10, 12 }, Enumerable.Range(1, 12).Where(m => months[m - 1] == "True"));
+                List<string> days = info.GetRange(17, 31);
+                Assert.Equal(new[] { 15 }, Enumerable.Range(1, 31).Where(d => days[d - 1] == "True"));
+            }
+            finally
+            {
                 TagManager.Reset();
                 Directory.Delete(dir, true);
             }
