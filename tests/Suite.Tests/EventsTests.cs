@@ -89,5 +89,22 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The uses of a tag in an event's expression: each line is reported with its own number, also when two lines are
+        // the same, and a rename rewrites both lines.
+        [Fact]
+        public void EventTagReferencesGiveEachLineAndRenameBoth()
+        {
+            var doc = new EventsDocument();
+            doc.eventsList.EventsSerialization.Add(new EventTagTrigger
+            {
+                Alias = "Twice", TagTrigger = "Trigger", ActionTypeIndex = 0, Expression = "@Out = 1;\n@Out = 1;"
+            });
+            var lines = doc.GetTagReferences("@Out", false, true, false, null).Select(m => ((Kernel.Messages.EventsEditorReference)m.m_Reference).Line);
+            Assert.Equal(new[] { 1, 2 }, lines);
+
+            doc.GetTagReferences("@Out", false, true, true, "Done");
+            Assert.Equal("@Done = 1;" + Environment.NewLine + "@Done = 1;", doc.eventsList.EventsSerialization[0].Expression);
+        }
     }
 }
