@@ -545,9 +545,8 @@ namespace SvDrivers
                 if (long.TryParse(value.ToString(), out val))
                 {
                     string binary;
-                    // Negative values are refused; values above uint.MaxValue give more than 32
-                    // digits and the 16-digit split drops the top bits.
-                    if (val >= 0)
+                    // Negative values and values above uint.MaxValue are refused.
+                    if (val >= 0 && val <= uint.MaxValue)
                         binary = Convert.ToString(val, 2);
                     else
                         return null;
