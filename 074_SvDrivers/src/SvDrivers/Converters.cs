@@ -517,9 +517,9 @@ namespace SvDrivers
                 {
                     return null;
                 }
-                // Negatives are rejected here, because unsigned values go through "dword signed"
-                // only when declared so.
-                if (i < 0)
+                // Negatives and values past 32 bits are rejected here, because unsigned values go
+                // through "dword signed" only when declared so.
+                if (i < 0 || i > uint.MaxValue)
                 {
                     return null;
                 }
