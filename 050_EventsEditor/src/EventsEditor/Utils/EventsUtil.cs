@@ -763,34 +763,11 @@ namespace EventsEditor.Utils
         }
 
         /// <summary>
-        /// True when a whole run of digits in the text equals the given number.
+        /// True when one of the ';'-separated numbers in the text equals the given number.
         /// </summary>
         private static bool HasSelectedNumber(string text, int number)
         {
-            if (text is null)
-            {
-                return false;
-            }
-
-            int start = -1;
-            for (int i = 0; i <= text.Length; i++)
-            {
-                bool digit = i < text.Length && char.IsDigit(text[i]);
-                if (digit && start < 0)
-                {
-                    start = i;
-                }
-                else if (!digit && start >= 0)
-                {
-                    if (int.TryParse(text.Substring(start, i - start), out int value) && value == number)
-                    {
-                        return true;
-                    }
-                    start = -1;
-                }
-            }
-
-            return false;
+            return text is not null && Array.Exists(text.Split(';'), part => int.TryParse(part, out int value) && value == number);
         }
         #endregion
         #endregion
