@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -359,17 +358,11 @@ namespace DriverEditor
             #endregion
         }
 
-        [DllImport("user32.dll")]
-        private static extern bool GetKeyboardState(byte[] lpKeyState);
-
-        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
-        private static extern int ToUnicode(uint wVirtKey, uint wScanCode, byte[] lpKeyState, StringBuilder pwszBuff, int cchBuff, uint wFlags);
-
         private static string KeyToText(Key key) {
             byte[] keyState = new byte[256];
-            GetKeyboardState(keyState);
+            WPFHelpers.WPFHelper.GetKeyboardState(keyState);
             StringBuilder buffer = new StringBuilder(8);
-            int count = ToUnicode((uint)KeyInterop.VirtualKeyFromKey(key), 0, keyState, buffer, buffer.Capacity, 0);
+            int count = WPFHelpers.WPFHelper.ToUnicode((uint)KeyInterop.VirtualKeyFromKey(key), 0, keyState, buffer, buffer.Capacity, 0);
             return count > 0 ? buffer.ToString(0, count) : string.Empty;
         }
     }
