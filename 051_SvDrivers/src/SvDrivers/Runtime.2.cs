@@ -102,7 +102,7 @@ namespace SvDrivers
                     DateTime lastTime;
                     if (AddressTimestamps.TryGetValue(item.Address, out lastTime))
                     {
-                        if (lastTime.AddMilliseconds(configuration.Timeout) < DateTime.Now)
+                        if (lastTime.AddMilliseconds(configuration.Timeout) > DateTime.Now)
                             continue;
 
                         AddressTimestamps.Remove(item.Address);
