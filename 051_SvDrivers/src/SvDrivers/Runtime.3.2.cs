@@ -44,13 +44,14 @@ namespace SvDrivers
         public List<DriverItem> GetPLCTags()
         {
             List<DriverItem> list = new List<DriverItem>();
+            Tag<TagInfoPlcMapper, TagInfo[]> tag = null;
             try
             {
                 // For "host, 1, 0" the gateway is "host" and the path is "1,0". With one or two
                 // parts the path stays null and any second part is ignored.
                 string[] array = this.config.Ip.Split(new char[] { ',' });
                 PlcType plcType = this.GetPlcType();
-                Tag<TagInfoPlcMapper, TagInfo[]> tag = new Tag<TagInfoPlcMapper, TagInfo[]>
+                tag = new Tag<TagInfoPlcMapper, TagInfo[]>
                 {
                     Gateway = array[0].Trim(),
                     Path = ((array.Length > 2) ? (array[1].Trim() + "," + array[2].Trim()) : null),
@@ -76,8 +77,17 @@ namespace SvDrivers
                         // Only program listings get a 10 second timeout; the top-level listing and
                         // UDT reads use the library default.
                         programTag.Timeout = TimeSpan.FromSeconds(10.0);
-                        programTag.Read();
-                        foreach (TagInfo programTagInfo in programTag.Value)
+                        TagInfo[] programTags;
+                        try
+                        {
+                            programTag.Read();
+                            programTags = programTag.Value;
+                        }
+                        finally
+                        {
+                            programTag.Dispose();
+                        }
+                        foreach (TagInfo programTagInfo in programTags)
                         {
                             if (this.IsExpandableTag(programTagInfo))
                             {
@@ -103,6 +113,11 @@ namespace SvDrivers
             }
             catch (Exception ex)
             {
+                if (tag != null)
+                {
+                    tag.Dispose();
+                    tag = null;
+                }
                 // On failure the items collected so far are still returned, sorted, after this log
                 // entry.
                 Runtime.SendLogHandler sendLogHandler = this.logHandler;
@@ -151,8 +166,17 @@ namespace SvDrivers
             // The low 12 bits of the type select the definition. For type 33000 this reads
             // "@udt/232".
             udtTag.Name = string.Format("@udt/{0}", type);
-            udtTag.Read();
-            foreach (UdtFieldInfo field in udtTag.Value.Fields)
+            UdtInfo udtInfo;
+            try
+            {
+                udtTag.Read();
+                udtInfo = udtTag.Value;
+            }
+            finally
+            {
+                udtTag.Dispose();
+            }
+            foreach (UdtFieldInfo field in udtInfo.Fields)
             {
                 DriverItem driverItem = new DriverItem();
                 uint quantity = 1U;
