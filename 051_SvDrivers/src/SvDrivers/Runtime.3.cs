@@ -134,8 +134,8 @@ namespace SvDrivers
 						int timeout = configuration.Timeout + cycletime;
 						while (AddressTimestamps.ContainsKey(driverItem.Address))
 						{
-							Thread.Sleep(cycletime * 1);
-							Thread.Sleep(cycletime);
+							Monitor.Wait(AddressTimestamps, cycletime * 1);
+							Monitor.Wait(AddressTimestamps, cycletime);
 							timeout -= cycletime;
 
 							if (timeout <= 0)
@@ -429,6 +429,10 @@ namespace SvDrivers
 									if (!RetryOnFailure && writeTags[driverItem] != null)
 										writeTags[driverItem].WriteAsync();
 								}
+							}
+							else
+							{
+								CompleteItem(driverItem, (int)DriverStatus.Fail, false);
 							}
 						}
 					}
