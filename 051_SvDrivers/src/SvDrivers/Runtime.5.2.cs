@@ -48,7 +48,7 @@ namespace SvDrivers
                     // For example, a base of 3 means the third element (index 2) reads bit 5.
                     int lgBitIndex = ClassifyTagKind(item.Address) + lgBit;
 
-                    if (lgBit < 0)
+                    if (lgBitIndex < 0)
                     {
                         if (item.Address == null)
                         {
@@ -161,7 +161,7 @@ namespace SvDrivers
                             }
                             else
                             {
-                                value = tag.GetString(lgByte);
+                                value = tag.GetString(lgCounter * tag.ElementSize.Value);
                             }
                             break;
 
@@ -219,7 +219,7 @@ namespace SvDrivers
                             foreach (DriverItem item in items)
                             {
                                 // for this tick check if the item should be auto read
-                                if (itemsByTagName.TryGetValue(item.Address, out var scheduledItems) == false)
+                                if (item.Address == null || itemsByTagName.TryGetValue(item.Address, out var scheduledItems) == false)
                                 {
                                     continue;
                                 }
@@ -238,11 +238,14 @@ namespace SvDrivers
                     // check for next autoread items
                     if (itemsByTagName.Count != 0)
                     {
-                        // proceed 'following cycle' schedule, plan for next cycle
-                        pendingItems = itemsByTagName.Values.SelectMany(list => list).ToList();
-                        // The schedule is emptied after taking the snapshot, so an item is read
-                        // again in a later cycle only if it is scheduled again.
-                        itemsByTagName.Clear();
+                        lock (syncLock)
+                        {
+                            // proceed 'following cycle' schedule, plan for next cycle
+                            pendingItems = itemsByTagName.Values.SelectMany(list => list).ToList();
+                            // The schedule is emptied after taking the snapshot, so an item is read
+                            // again in a later cycle only if it is scheduled again.
+                            itemsByTagName.Clear();
+                        }
 
                         // proceed 'current cycle' schedule
                         foreach (DriverItem item in pendingItems)
@@ -353,23 +356,26 @@ namespace SvDrivers
             // path.
             item.triedAddRead = false;
 
-            if (itemTags.TryGetValue(item, out var dataTag) == true)
+            lock (syncLock)
             {
-                dataTag.ReadCompleted -= new EventHandler<TagEventArgs>(OnReadCompleted);
-
-                dataTag.WriteCompleted -= new EventHandler<TagEventArgs>(OnWriteCompleted);
-
-                if (dataTag.IsInitialized == true)
+                if (itemTags.TryGetValue(item, out var dataTag) == true)
                 {
-                    dataTag.Dispose();
-                }
+                    dataTag.ReadCompleted -= new EventHandler<TagEventArgs>(OnReadCompleted);
 
-                if (itemsByTagName != null && itemsByTagName.ContainsKey(item.Address))
-                {
-                    itemsByTagName.Remove(item.Address);
-                }
+                    dataTag.WriteCompleted -= new EventHandler<TagEventArgs>(OnWriteCompleted);
 
-                itemTags.Remove(item);
+                    if (dataTag.IsInitialized == true)
+                    {
+                        dataTag.Dispose();
+                    }
+
+                    if (itemsByTagName != null && itemsByTagName.ContainsKey(item.Address))
+                    {
+                        itemsByTagName.Remove(item.Address);
+                    }
+
+                    itemTags.Remove(item);
+                }
             }
 
             return 0;
