@@ -34,6 +34,7 @@ namespace SvDrivers
         public List<DriverItem> GetPLCTags()
         {
             var tags = new List<DriverItem>();
+            Tag<TagInfoPlcMapper, TagInfo[]> tag = null;
             try
             {
                 // configuration.Ip holds a comma-separated gateway. Part 0 is the gateway, and
@@ -41,7 +42,7 @@ namespace SvDrivers
                 // stays null.
                 string[] gateway = configuration.Ip.Split(',');
                 PlcType plc = GetPlcType();
-                var tag = new Tag<TagInfoPlcMapper, TagInfo[]>()
+                tag = new Tag<TagInfoPlcMapper, TagInfo[]>()
                 {
                     Gateway = gateway[0].Trim(),
                     Path = gateway.Length > 2 ? gateway[1].Trim() + "," + gateway[2].Trim() : null,
@@ -67,14 +68,21 @@ namespace SvDrivers
                             Name = programName + ".@tags",
                             Timeout = TimeSpan.FromSeconds(10)
                         };
-                        programTag.Read();
-
-                        foreach (TagInfo t2 in programTag.Value)
+                        try
                         {
-                            if (IsUdtTag(t2))
-                                tags.AddRange(CollectUdtItems(t2, gateway, plc, t.Name));
-                            else
-                                tags.AddRange(BuildTagItems(t2, t.Name + "."));
+                            programTag.Read();
+
+                            foreach (TagInfo t2 in programTag.Value)
+                            {
+                                if (IsUdtTag(t2))
+                                    tags.AddRange(CollectUdtItems(t2, gateway, plc, t.Name));
+                                else
+                                    tags.AddRange(BuildTagItems(t2, t.Name + "."));
+                            }
+                        }
+                        finally
+                        {
+                            programTag.Dispose();
                         }
                     }
                     else
@@ -93,6 +101,11 @@ namespace SvDrivers
             {
                 // On failure, the tags gathered so far are still returned, sorted by name.
                 LogError("Browse", "Failed - Error: " + e.Message);
+            }
+            finally
+            {
+                if (tag != null)
+                    tag.Dispose();
             }
 
             return tags.OrderBy(p => p.Name).ToList();
