@@ -102,6 +102,7 @@ namespace SvDrivers
                             else
                             {
                                 val = tag.GetString(offset);
+                                offset += tag.GetStringTotalLength(offset);
                             }
                             break;
                         default:
@@ -270,7 +271,7 @@ namespace SvDrivers
                     // Update all items
                     if (items != null && readTags != null)
                     {
-                        foreach (DriverItem item in items)
+                        foreach (DriverItem item in items.ToList())
                         {
                             // Remove from list loaded
                             if ((AutoReadItems != null) && AutoReadItems.Contains(item))
