@@ -122,14 +122,16 @@ namespace SvDrivers
         {
             // No read happens before configuration, after Shutdown has nulled readTags, or while
             // RetryOnFailure is set.
-            if (configuration == null || readTags == null || items == null || RetryOnFailure)
+            var tags = readTags;
+
+            if (configuration == null || tags == null || items == null || RetryOnFailure)
             {
                 return 0;
             }
 
             Stopwatch sw = Stopwatch.StartNew();
 
-            SendLog(nameof(Read), $"init - Tags: {items.Count} - Cached: {readTags.Count} - ConnNr: {YSlig7me3JI}");
+            SendLog(nameof(Read), $"init - Tags: {items.Count} - Cached: {tags.Count} - ConnNr: {YSlig7me3JI}");
 
             try
             {
