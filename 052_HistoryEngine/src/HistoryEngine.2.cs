@@ -148,7 +148,10 @@ namespace HistoryEngine
                     ProcessHistoryItem(c, item, true);
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.History, ex);
+            }
         }
 
         /// <summary>
