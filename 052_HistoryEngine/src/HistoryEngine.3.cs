@@ -45,7 +45,7 @@ public partial class HistoryEngine : AbstractEngine
 
   private void SyncTimeFrequency(HistoryDocument doc, HistoryItem hItem, bool subScribe)
   {
-    if (doc == null)
+    if (doc == null || doc.DefaultItem == null)
       return;
     if (subScribe && doc.DefaultItem != null && !doc.DefaultItem.IsTimeFrequency)
       return;
@@ -113,7 +113,7 @@ public partial class HistoryEngine : AbstractEngine
     bool flag = matcher.Document.DefaultItem != null && !matcher.Document.DefaultItem.IsTimeFrequency;
     if (flag & subScribe)
       return;
-    if (string.IsNullOrEmpty(matcher.Document.DefaultItem.TimeFrequency))
+    if (matcher.Document.DefaultItem == null || string.IsNullOrEmpty(matcher.Document.DefaultItem.TimeFrequency))
       return;
     ITagEvent itagEvent = (ITagEvent) null;
     string str1 = "";
