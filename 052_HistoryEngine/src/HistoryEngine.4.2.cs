@@ -94,7 +94,10 @@ namespace HistoryEngine
                     ix++;
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, string.Format("History collection for tag {0} stopped: {1}", tagName, ex));
+            }
 
         }
 
