@@ -97,8 +97,9 @@ namespace HistoryEngine
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, ex.Message);
             }
         }
         #endregion CollectHistory
@@ -188,7 +189,14 @@ namespace HistoryEngine
                 {
                     foreach (HistoryDocument doc in documentList)
                     {
-                        historyManager.timerCreateByTagFrequency(doc, this);
+                        try
+                        {
+                            historyManager.timerCreateByTagFrequency(doc, this);
+                        }
+                        catch (Exception ex)
+                        {
+                            RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, ex.Message);
+                        }
                     }
                 }
             }
