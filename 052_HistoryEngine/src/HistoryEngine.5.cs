@@ -174,7 +174,7 @@ namespace HistoryEngine
 
             // The timer depends only on a frequency having been read, not on Flag, so a non-1 Flag
             // with an '@' reference still creates one.
-            if (null != _h1)
+            if (null != _h1 && null != this.historyManager)
             {
                 this.historyManager.timerCreateByTagFrequency(_hDocument, this);
             }
@@ -228,7 +228,7 @@ namespace HistoryEngine
         private void UnregisterDocumentItems(HistoryDocument Document)
         {
             // Without document events nothing is unregistered, not even the single table.
-            if (null == this.documentEvents)
+            if (null == this.documentEvents || null == this.historyManager)
             {
                 return;
             }
@@ -280,7 +280,10 @@ namespace HistoryEngine
             {
                 this.historyManager.LoadSingleTable(Document);
             }
-            this.historyManager.LoadSaveIsEnabled(Document, this);
+            if (null != this.historyManager)
+            {
+                this.historyManager.LoadSaveIsEnabled(Document, this);
+            }
             this.BindTriggerEvents(Document, true);
 
             foreach (HistoryItem _historyItem in Document.Items)
