@@ -252,8 +252,8 @@ namespace HistoryEngine
 			if (RedundancyHelper.HasHFFileToProcess)
 			{
 				// At most one merge runs at a time: a new one starts only if none has run yet or
-				// the last one ran to completion.
-				if (backgroundTask == null || backgroundTask.Status == TaskStatus.RanToCompletion)
+				// the last one has finished.
+				if (backgroundTask == null || backgroundTask.IsCompleted)
 				{
 					backgroundTask = Task.Run(RunRedundancyMerge);
 				}
