@@ -55,8 +55,9 @@ namespace HistoryEngine
       // Unregister getfirsthistoricdate event.
       GrpcService.Services.HistoryService.GetFirstHistoricDateEvent -= new GrpcService.Services.GetFirstHistoricDateHandler(GetFirstHistoricDate);
 
-      // Any exception in the steps below is swallowed by the empty catch, and the remaining steps
-      // are skipped, including base.Stopping and the stopped message.
+      // Any exception in the steps below is logged, and the timer stop and base.Stopping still run
+      // from the catch.
+      bool baseStopped = false;
       try
       {
         // Check if the history manager is not null
@@ -153,13 +154,22 @@ namespace HistoryEngine
         }
 
         // The base shutdown runs only after this engine's own resources are released.
+        baseStopped = true;
         base.Stopping();
 
         // Function to log a message with certain values.
         RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.History, string.Format(StringTable.StoppedEngine, "History"));
       }
-      catch // Catch any unhandled exception
+      catch (Exception ex) // Catch any unhandled exception
       {
+        RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.History, ex.ToString());
+        if (tagRemover != null)
+        {
+          tagRemover.Stop();
+          tagRemover = null;
+        }
+        if (!baseStopped)
+          base.Stopping();
       }
     }
 
