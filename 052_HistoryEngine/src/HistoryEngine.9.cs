@@ -256,10 +256,10 @@ namespace HistoryEngine
 
         private IEnumerable<DateTime> EnumerateDates(DateTime start, DateTime end)
         {
-            // Yields 1 + whole days dates, each at start's time of day, and any partial day is
-            // dropped. From day 1 00:00 to day 3 00:00 that is day 1, day 2 and day 3. When start
+            // Yields one date for each calendar day from start's day to end's day, each at start's
+            // time of day. From day 1 00:00 to day 3 00:00 that is day 1, day 2 and day 3. When start
             // equals end it yields start alone.
-            return Enumerable.Select<int, DateTime>(Enumerable.Range(0, 1 + end.Subtract(start).Days), (int offset) => start.AddDays((double)offset));
+            return Enumerable.Select<int, DateTime>(Enumerable.Range(0, 1 + end.Date.Subtract(start.Date).Days), (int offset) => start.AddDays((double)offset));
         }
 
         public Dictionary<string, IEnumerable<HistoryEngItem>> getHistoryData(List<string> tagNames, DateTime start, DateTime end)
@@ -281,6 +281,8 @@ namespace HistoryEngine
             {
                 this.readWriteMutex.WaitOne();
             }
+            try
+            {
             using (IEnumerator<string> enumerator = tagNames.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -320,7 +322,12 @@ namespace HistoryEngine
                     }
                 }
             }
-            this.readWriteMutex.ReleaseMutex();
+            }
+            finally
+            {
+                this.readWriteMutex.ReleaseMutex();
+                this.readWriteMutex.Dispose();
+            }
             return dictionary;
         }
 
