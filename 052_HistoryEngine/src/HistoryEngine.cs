@@ -181,10 +181,10 @@ namespace HistoryEngine
                                 //itero per ogni tag
                                 if (conversion is ITag conv)
                                 {
-                                    // Only the second '/'-separated segment is kept, e.g.
+                                    // Only the last '/'-separated segment is kept, e.g.
                                     // "Area/Temp" gives "Temp". It is compared with the requested
                                     // names without regard to case.
-                                    string tagN = conv.Name.ValueString.Contains('/') ? conv.Name.ValueString.Split('/')[1] : conv.Name.ValueString;
+                                    string tagN = conv.Name.ValueString.Contains('/') ? conv.Name.ValueString.Split('/').Last() : conv.Name.ValueString;
                                     //i primi quattro controlli verificano se il tag che considero è nella chiamata
                                     //una vol fatto, controllo se non si tratta di un vettore di tag o un singolo tag
                                     //nel caso di vettore li itero, nel caso di un tag singolo lo storicizzo e aggiungo
@@ -202,7 +202,7 @@ namespace HistoryEngine
                                     {
                                         if (tag is ITag vectorTag)
                                         {
-                                            string tagN = vectorTag.Name.ValueString.Contains('/') ? vectorTag.Name.ValueString.Split('/')[1] : vectorTag.Name.ValueString;
+                                            string tagN = vectorTag.Name.ValueString.Contains('/') ? vectorTag.Name.ValueString.Split('/').Last() : vectorTag.Name.ValueString;
                                             if (tagNames.Contains(tagN, StringComparer.OrdinalIgnoreCase))
                                             {
                                                 List<HistoryItem> histTagList = resultHistList.Where(h => String.Equals(tagN, h.Tag, StringComparison.InvariantCultureIgnoreCase)).ToList();
@@ -316,9 +316,9 @@ namespace HistoryEngine
         /// <returns></returns>
         private IEnumerable<DateTime> GetDateRange(DateTime from, DateTime thru)
         {
-            // Days counts whole days only. 1st 00:00 to 3rd 12:00 gives Days 2, so three dates:
+            // Days counts calendar days between the two dates. 1st 00:00 to 3rd 12:00 gives Days 2, so three dates:
             // the 1st, 2nd and 3rd at 00:00.
-            return Enumerable.Range(0, thru.Subtract(from).Days + 1).Select(offset => from.AddDays(offset));
+            return Enumerable.Range(0, thru.Date.Subtract(from.Date).Days + 1).Select(offset => from.AddDays(offset));
         }
         /// <summary>
         /// restituisce i valori storici di un range specifico di date
@@ -338,6 +338,8 @@ namespace HistoryEngine
             // it must wait for it.
             readWriteMutex = new Mutex(true, MUTEX_KEY_READWRITE_FILE, out newMutex);
             if (!newMutex) readWriteMutex.WaitOne();
+            try
+            {
             foreach (string tagName in tagNames)
             {
                 List<HistoryEngItem> li = new List<HistoryEngItem>();
@@ -361,9 +363,14 @@ namespace HistoryEngine
                     ret.Add(tagName, engItems);
                 }
             }
+            }
+            finally
+            {
             // Must match the acquisition above, since a named mutex can only be released by the
             // thread that owns it.
             readWriteMutex.ReleaseMutex();
+            readWriteMutex.Dispose();
+            }
             return ret;
         }
         /// <summary>
