@@ -32,7 +32,8 @@ public partial class HistoryManager
 
         cancelSource = new CancellationTokenSource();
 
-        cancelToken = cancelSource.Token;
+        CancellationToken token = cancelSource.Token;
+        cancelToken = token;
 
         // Each pass drains the tag queue first, then the document queue, so queued tag items are
         // saved before the document writes queued alongside them.
@@ -42,7 +43,7 @@ public partial class HistoryManager
             {
                 // Cancellation is checked only at the top of a pass, so a stop takes effect after
                 // the current drain and sleep, about 50 ms or more.
-                if (cancelToken.IsCancellationRequested)
+                if (token.IsCancellationRequested)
                 {
                     break;
                 }
