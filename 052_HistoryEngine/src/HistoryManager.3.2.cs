@@ -96,6 +96,7 @@ namespace HistoryEngine
                     ITypeString runtimeTag = Kernel.Tag.TagManager.GetRuntimeTagFromTagName(tagName);
                     if (runtimeTag == null)
                     {
+                        tagEnumerator.Dispose();
                         continue;
                     }
 
@@ -271,6 +272,11 @@ namespace HistoryEngine
         {
             foreach (AbstractTypeString str in tag.GetTags())
             {
+                if (!(str is ITag))
+                {
+                    continue;
+                }
+
                 System.Collections.Generic.KeyValuePair<HistoryEditor.HistoryItem,
                 System.Collections.Generic.Dictionary<string,
                 System.Collections.Generic.List<Kernel.History.HistoryEngItem>>>
