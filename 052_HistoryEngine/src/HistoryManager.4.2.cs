@@ -44,9 +44,16 @@ namespace HistoryEngine
                     try
                     {
                         var httpFile = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                        var readItems = ProtoBuf.Serializer.DeserializeItems<HistoryEngItem>(httpFile, PrefixStyle.Base128, 0).ToList();
-                        httpFile.Close();
-                        httpFile.Dispose();
+                        List<HistoryEngItem> readItems;
+                        try
+                        {
+                            readItems = ProtoBuf.Serializer.DeserializeItems<HistoryEngItem>(httpFile, PrefixStyle.Base128, 0).ToList();
+                        }
+                        finally
+                        {
+                            httpFile.Close();
+                            httpFile.Dispose();
+                        }
 
                         // Cutting at the last "_" removes the "_redundancy" suffix, so
                         // "tag.HF_redundancy" merges into "tag.HF".
@@ -102,11 +109,14 @@ namespace HistoryEngine
                     }
                     finally
                     {
+                        if (fsWrite != null)
+                            fsWrite.Dispose();
                         if (m != null)
                         {
                             // Reached only after the mutex was created, and by then this thread
                             // holds it, either as creator or after WaitOne.
                             m.ReleaseMutex();
+                            m.Dispose();
                         }
                     }
                 }
@@ -183,8 +193,12 @@ namespace HistoryEngine
                         fileStream = null;
                     }
 
-                    m.ReleaseMutex();
-                    m = null;
+                    if (m != null)
+                    {
+                        m.ReleaseMutex();
+                        m.Dispose();
+                        m = null;
+                    }
                 }
             }
 
@@ -280,6 +294,7 @@ namespace HistoryEngine
             }
             var ds = DatabaseManagers;
 
+            DatabaseManager manager;
             bool locked = false;
             try
             {
@@ -287,12 +302,13 @@ namespace HistoryEngine
                 Monitor.Enter(ds, ref locked);
 
                 // One DatabaseManager is cached per connection string.
-                if (!DatabaseManagers.TryGetValue(filePath, out CurrentDatabaseManager))
+                if (!DatabaseManagers.TryGetValue(filePath, out manager))
                 {
-                    CurrentDatabaseManager = new Kernel.DataBaseHelper.DatabaseManager(filePath);
+                    manager = new Kernel.DataBaseHelper.DatabaseManager(filePath);
 
-                    DatabaseManagers.Add(filePath, CurrentDatabaseManager);
+                    DatabaseManagers.Add(filePath, manager);
                 }
+                CurrentDatabaseManager = manager;
             }
             finally
             {
@@ -302,7 +318,7 @@ namespace HistoryEngine
                 }
             }
 
-            return CurrentDatabaseManager;
+            return manager;
         }
 
         /// <summary>
@@ -317,15 +333,16 @@ namespace HistoryEngine
                 return DateTime.Now;
             if (hi.HistoryType == 0)
                 return ZentaDex.Libs.SVHistory.getFirstHistoricDate(tagName);
-            if (!ReferenceEquals(CurrentDatabaseManager, null))
+            var dbManager = CurrentDatabaseManager;
+            if (!ReferenceEquals(dbManager, null))
             {
                 // The current manager is reused only while it serves this tag's connection.
-                if (CurrentDatabaseManager.DatabaseConnection != hi.DatabaseConnection)
-                    CurrentDatabaseManager = GetDatabaseManager(hi.DatabaseConnection);
+                if (dbManager.DatabaseConnection != hi.DatabaseConnection)
+                    dbManager = GetDatabaseManager(hi.DatabaseConnection);
             }
             else
             {
-                CurrentDatabaseManager = GetDatabaseManager(hi.DatabaseConnection);
+                dbManager = GetDatabaseManager(hi.DatabaseConnection);
             }
 
             var tableName = hi.Tag;
@@ -336,9 +353,9 @@ namespace HistoryEngine
             }
 
             // For example, table "t1" with suffix "s" gives "hist_t1_s".
-            string tableNameHist = "hist_" + tableName + "_" + CurrentDatabaseManager.GetSuffix(hi.DatabaseConnection);
+            string tableNameHist = "hist_" + tableName + "_" + dbManager.GetSuffix(hi.DatabaseConnection);
 
-            return CurrentDatabaseManager.GetFirstHistoricDate(tableNameHist);
+            return dbManager.GetFirstHistoricDate(tableNameHist);
         }
 
     }
