@@ -43,10 +43,13 @@ namespace HistoryEngine
                 Mutex mutex = null;
                 try
                 {
-                    FileStream receivedStream = new FileStream(processingFile, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    List<Kernel.History.HistoryEngItem> receivedHistoryData = Serializer.DeserializeItems<Kernel.History.HistoryEngItem>(receivedStream, PrefixStyle.Base128, 0).ToList();
-                    receivedStream.Close();
-                    receivedStream.Dispose();
+                    List<Kernel.History.HistoryEngItem> receivedHistoryData;
+                    using (FileStream receivedStream = new FileStream(processingFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        receivedHistoryData = Serializer.DeserializeItems<Kernel.History.HistoryEngItem>(receivedStream, PrefixStyle.Base128, 0).ToList();
+                        receivedStream.Close();
+                        receivedStream.Dispose();
+                    }
 
                     // The main file name is everything before the last underscore, e.g.
                     // "Tank1.HF_redundancy" gives "Tank1.HF".
@@ -54,7 +57,7 @@ namespace HistoryEngine
 
                     // Directory separators are replaced because a backslash in a mutex name is
                     // read as a namespace prefix.
-                    mutex = new Mutex(true, actualFile.Replace(Path.DirectorySeparatorChar.ToString(), "_"), out bool createdNew);
+                    mutex = new Mutex(true, actualFile.Replace(Path.DirectorySeparatorChar.ToString(), "_").ToUpper(), out bool createdNew);
                     // Initial ownership is granted only to the creator, so every other caller must
                     // wait before touching the file.
                     if (createdNew == false)
@@ -94,6 +97,8 @@ namespace HistoryEngine
                 }
                 finally
                 {
+                    if (fs != null)
+                        fs.Dispose();
                     if (mutex != null)
                         mutex.ReleaseMutex();
                 }
@@ -306,7 +311,7 @@ namespace HistoryEngine
                 if (allTags == null)
                     columns = new List<string>() { ToTableName(tagName) + "_Value" };
                 else
-                    columns = allTags.Select(n => n.ToLower() + "_Value").ToList();
+                    columns = allTags.Select(n => ToTableName(n).ToLower() + "_Value").ToList();
 
                 dbItems = databaseConnector.GetHistSingleTableItems(historyDocument.TableName, start, end, columns, bucketsNumber);
             }
@@ -326,7 +331,7 @@ namespace HistoryEngine
                 if (end.AddMinutes(2) > DateTime.Now)
                 {
                     List<Kernel.History.HistoryEngItem> unsavedHistData = GetUnsavedHistories(tableName);
-                    allItems.AddRange(ConvertItems(tableName, unsavedHistData, 0));
+                    allItems.AddRange(ConvertItems(tagName, unsavedHistData, 0));
                 }
 
                 columns = new List<string>() { "tagValue", "quality" };
