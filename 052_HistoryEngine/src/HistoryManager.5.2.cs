@@ -316,11 +316,12 @@ namespace HistoryEngine
 
             WPFHelper.DoEvents();
 
-            bool createNewDictionary;
+            bool createNewDictionary = false;
             // The named mutex is system-wide, so writers in other processes are serialized too.
             // When this call creates it, it already owns it; otherwise it waits. It is taken
             // before the try, so the finally always releases an owned mutex.
-            FileMutex = new Mutex(true, "MUTEX_KEYFILE", out createNewDictionary);
+            if (FileMutex == null)
+                FileMutex = new Mutex(true, "MUTEX_KEYFILE", out createNewDictionary);
             if (!createNewDictionary)
             {
                 FileMutex.WaitOne();
