@@ -100,7 +100,7 @@ namespace HistoryEngine
             var createdNew = false;
             // The named mutex is machine-wide. When it already exists, initial ownership is not
             // granted, so WaitOne must acquire it before the buffer is touched.
-            fileMutex = new Mutex(true, "MUTEX_KEYFILE", out createdNew);
+            var fileMutex = new Mutex(true, "MUTEX_KEYFILE", out createdNew);
             if (!createdNew) fileMutex.WaitOne();
 
             var fileDate = BuildHistoryFileName(TagName, new DateTime(item.Timestamp));
@@ -148,6 +148,7 @@ namespace HistoryEngine
             {
                 // The mutex must be released on the thread that acquired it.
                 fileMutex.ReleaseMutex();
+                fileMutex.Dispose();
             }
         }
 
@@ -245,8 +246,9 @@ namespace HistoryEngine
                     if (lockCookie) Monitor.Exit(tableBufferTemp);
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History, e);
             }
         }
 
