@@ -25,6 +25,8 @@ namespace HistoryEngine
 {
     public partial class HistoryManager
     {
+        private static readonly object _retryCountLock = new object();
+
         #region WriteFiles
         /// <summary>
         /// Write Files for Bufferization
@@ -73,6 +75,7 @@ namespace HistoryEngine
                             // The worker gets a copy because batch is cleared and reused next. The
                             // copy is shallow, so the inner dictionaries and lists are still
                             // shared.
+                            lock (_retryCountLock) RetryCount++;
                             Worker.RunWorkerAsync(new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>(batch));
                             batch.Clear();
                         }
@@ -81,6 +84,7 @@ namespace HistoryEngine
                             Worker = new BackgroundWorker();
                             Worker.DoWork += new DoWorkEventHandler(ProcessHistoryWork);
                             Worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnWorkerCompleted);
+                            lock (_retryCountLock) RetryCount++;
                             Worker.RunWorkerAsync(new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>(batch));
                             batch.Clear();
                         }
@@ -95,8 +99,11 @@ namespace HistoryEngine
                 }
 
             }
-            catch (Exception)
-            { /* do nothing*/ }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History,
+                    "WriteFiles -- ", ex);
+            }
         }
 
         /// <summary>
@@ -106,9 +113,9 @@ namespace HistoryEngine
         /// <param name="e"></param>
         private void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // This undoes the increment made when ProcessHistoryWork starts. WriteFiles skips its
+            // This undoes the increment made when the worker is dispatched. WriteFiles skips its
             // round while the count is above zero.
-            RetryCount--;
+            lock (_retryCountLock) RetryCount--;
         }
 
         /// <summary>
@@ -118,7 +125,6 @@ namespace HistoryEngine
         /// <param name="e"></param>
         private void ProcessHistoryWork(object sender, DoWorkEventArgs e)
         {
-            RetryCount++;
             Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>> historyParams = e.Argument as Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>;
 
             foreach (KeyValuePair<HistoryItem, Dictionary<string, List<HistoryEngItem>>> history in historyParams)
@@ -219,11 +225,11 @@ namespace HistoryEngine
                     }
                     // Append mode creates the file if it is missing.
                     _faGravar = new FileStream(_fileName, FileMode.Append, FileAccess.Write);
-                    // The tag is the text after the last '/' up to its last '_', e.g. "LINE_A_7"
-                    // gives "LINE_A". A name with no '_' makes Substring throw, and the catch
-                    // below logs that file.
-                    string _customerTag = _fileName.Split('/').Last();
-                    _customerTag = _customerTag.Substring(0, _customerTag.LastIndexOf('_'));
+                    // The tag is the file name up to its last '_', e.g. "LINE_A_7"
+                    // gives "LINE_A". A name with no '_' keeps the whole file name as its tag.
+                    string _customerTag = Path.GetFileName(_fileName);
+                    if (_customerTag.LastIndexOf('_') >= 0)
+                        _customerTag = _customerTag.Substring(0, _customerTag.LastIndexOf('_'));
                     foreach (HistoryEngItem _lineElement in _line.Value)
                     {
                         //Shouldn't duplicate..
@@ -263,8 +269,12 @@ namespace HistoryEngine
                     }
                     // A Mutex must be released on the thread that acquired it, so it is released
                     // here, once per file, inside the same loop pass.
-                    _mutex.ReleaseMutex();
-                    _mutex = null;
+                    if (_mutex != null)
+                    {
+                        _mutex.ReleaseMutex();
+                        _mutex.Dispose();
+                        _mutex = null;
+                    }
                 }
             }
         }
@@ -297,18 +307,19 @@ namespace HistoryEngine
                     DatabasePopulation pupulationObject = new DatabasePopulation(databaseConnection);
                     // This retries every 10 ms until the global lock is held. The inner finally
                     // releases it even when a later step fails.
+                    HistorySQLServerReaderWriter dataBaseManagement = null;
                     while (!ResourceManager.TryGlobalLock("checkAvailableSearch", 3000))
                         Thread.Sleep(10);
+                    try
+                    {
                     // Trying a connection
                     HistoryManager.IsDBPopulated = false;
-                    var dataBaseManagement = new HistorySQLServerReaderWriter(databaseConnection,
+                    dataBaseManagement = new HistorySQLServerReaderWriter(databaseConnection,
                         tries == 3 ? EditorResource.TryingConectionSqlServer.Replace("{0}", "{1}/{2}") : EditorResource.Connecting2SqlSQlServer.Replace("{0}", ""),
                         true);
 
                     string sourcesDescription = EditorUtilProject.GetListOfSourcesDescription();
 
-                    try
-                    {
                         // Create Tables if necessary
                         dataBaseManagement.CreateTables();
                         VersioningControll.AjustVersion(databaseConnection, false);
@@ -342,9 +353,9 @@ namespace HistoryEngine
                         dataBaseManagement.WriteErrorMessageHistorian(sourcesDescription);
                         dataBaseManagement.MarkStopAllPointsHistorySourceEntry();
 
-                        // EMULATING is matched as text, as a boolean and as 1.
+                        // EMULATING is matched as text and as 1.
                         DataTable result = dataBaseManagement.GetRecord(new string[] { "TAG", "EMULATING" },
-                            "SCHEMATAGS_EX", "EMULATING = 'True' OR EMULATING = True OR EMULATING = 1");
+                            "SCHEMATAGS_EX", "EMULATING = 'True' OR EMULATING = 1");
                         List<string> emulatedHistoricalContexts = new List<string>();
                         if (result != null && result.Rows.Count > 0)
                         {
@@ -396,7 +407,7 @@ namespace HistoryEngine
                     }
                     finally
                     {
-                        dataBaseManagement.Dispose();
+                        dataBaseManagement?.Dispose();
                         ResourceManager.ReleaseGlobalLock("checkAvailableSearch");
                     }
                 }
