@@ -80,8 +80,9 @@ namespace HistoryEngine
                         WriteHistoryItemOnDisk(historyItem, singleHistoryItem, tagName);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, item.Key + ": " + ex.Message);
                     continue;
                 }
              
