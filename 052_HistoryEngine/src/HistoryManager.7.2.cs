@@ -22,6 +22,8 @@ namespace HistoryEngine
     /// </summary>
     public partial class HistoryManager
     {
+        private readonly object versionLock = new object();
+
         private void WriteHistoryItemOnDatabase(KeyValuePair<HistoryEditor.HistoryItem, Dictionary<string, List<HistoryEngItem>>> historyItem, bool isFileHistory)
         {
             // On a redundant server only the primary writes history, so nothing is saved in
@@ -128,6 +130,7 @@ namespace HistoryEngine
             finally
             {
                 mutex.ReleaseMutex();
+                mutex.Dispose();
                 mutex = null;
             }
         }
@@ -199,6 +202,9 @@ namespace HistoryEngine
                         // batches carry 1001 tags. Each worker gets a copy because the batch is
                         // cleared right after.
                         if (itemsToWork.Count <= 1000) continue;
+                        // Version is raised before each worker starts; OnWriteCompleted decrements it
+                        // when the worker finishes.
+                        lock (versionLock) Version++;
                         Worker = new BackgroundWorker();
                         Worker.DoWork += WriteDiscrepantItemsWorker;
                         Worker.RunWorkerCompleted += OnWriteCompleted;
@@ -208,6 +214,7 @@ namespace HistoryEngine
 
                     if (itemsToWork.Count > 0)
                     {
+                        lock (versionLock) Version++;
                         Worker = new BackgroundWorker();
                         Worker.DoWork += WriteDiscrepantItemsWorker;
                         Worker.RunWorkerCompleted += OnWriteCompleted;
@@ -218,14 +225,15 @@ namespace HistoryEngine
                     unsavedHistoryDictionary.Clear();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, "WriteDiscrepantItems -- ", ex);
             }
         }
 
         private void OnWriteCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Version--;
+            lock (versionLock) Version--;
         }
 
         private string BuildDiscrepantFileName(string tagName, DateTime ts)
@@ -237,9 +245,6 @@ namespace HistoryEngine
 
         private void WriteDiscrepantItemsWorker(object sender, DoWorkEventArgs e)
         {
-            // OnWriteCompleted decrements this when the worker finishes.
-            Version++;
-
             var newHistoryDictionary = new Dictionary<string, List<HistoryItem>>();
             foreach (var unsavedHistory in e.Argument as Dictionary<string, List<HistoryItem>>)
             {
@@ -282,8 +287,9 @@ namespace HistoryEngine
                         WriteHistoryItemOnDisk(historyItem, historyEngItem, tagName);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, "WriteDiscrepantItemsWorker -- ", ex);
                 }
             }
         }
