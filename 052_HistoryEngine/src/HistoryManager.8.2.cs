@@ -106,9 +106,9 @@ namespace HistoryEngine
                         if (DocumentsByName != null)
                         {
                             HistoryDocument d;
-                            // Name entries are matched by reference to doc, and the list is copied
-                            // before any are removed.
-                            var keyValue = DocumentsByName.Where(x => x.Value == doc).ToList();
+                            // Name entries are matched by reference to the cached instance, and the
+                            // list is copied before any are removed.
+                            var keyValue = DocumentsByName.Where(x => x.Value == key).ToList();
 
                             foreach (var keyValuePair in keyValue)
                                 if (DocumentsByName.ContainsKey(keyValuePair.Key))
