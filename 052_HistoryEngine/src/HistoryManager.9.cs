@@ -127,7 +127,7 @@ namespace HistoryEngine
                 now += TimeSpan.FromSeconds(frequency);
 
                 bool skipped = false;
-                while (now < startTime)
+                while (frequency > 0 && now < startTime)
                 {
                     now += TimeSpan.FromSeconds(frequency);
                     skipped = true;
