@@ -96,7 +96,7 @@ namespace HistoryEngine
                 if(!historyItems.ContainsKey(sTagName.ToUpper()))
                     historyItems.Add(sTagName.ToUpper(), item);
             }
-            if (!item.IsTimeFrequency)
+            if (!item.IsTimeFrequency || string.IsNullOrEmpty(sTagName))
                 return;
 
             lock (m_timedHistoryItems)
@@ -177,11 +177,11 @@ namespace HistoryEngine
             if (activeDocuments == null)
                 return;
 
-            // find old doc related to passed in doc
-            HistoryDocument olddoc = activeDocuments.FirstOrDefault(x => (x.HistoryTag == doc.HistoryTag));
-
             lock (activeDocuments)
             {
+                // find old doc related to passed in doc
+                HistoryDocument olddoc = activeDocuments.FirstOrDefault(x => (x.HistoryTag == doc.HistoryTag));
+
                 // Replaces the first entry with the same HistoryTag. If there is none, the
                 // document is simply appended.
                 if (olddoc != null)
