@@ -174,9 +174,18 @@ namespace ImagesEditor
 				{
 					foreach (var imagePath in clContent)
 					{
-						if (File.Exists(imagePath))
+						if (File.Exists(imagePath) && IsValidExtension(imagePath))
 						{
-							InsertImage(imagePath);
+							try
+							{
+								InsertImage(imagePath);
+							}
+							catch (Exception ex)
+							{
+								MockHelper.Mock.notification.Show(
+									MockHelper.Mock.MainWindow,
+									ex.Message);
+							}
 						}
 					}
 
@@ -557,9 +566,12 @@ namespace ImagesEditor
 					SortItems();
 					bolExist = true;
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
 					// Files copied before the failure stay in the folder and in the lists.
+					MockHelper.Mock.notification.Show(
+						MockHelper.Mock.MainWindow,
+						ex.Message);
 					return false;
 				}
 				return bolExist;
@@ -599,6 +611,7 @@ namespace ImagesEditor
 					return;
 				}
 
+				byte[] imageData = File.ReadAllBytes(fileName);
 				index = -1;
 				// This is a placeholder for when no list item has this title. Removing it from the
 				// lists then does nothing.
@@ -607,7 +620,7 @@ namespace ImagesEditor
 
 				foreach (ImagesItem itemWin in lbxWindows.Items)
 				{
-					if (itemWin.Title == item.Title)
+					if (string.Equals(itemWin.Title, item.Title, StringComparison.OrdinalIgnoreCase))
 					{
 						oldItemWin = itemWin;
 						index = lbxWindows.Items.IndexOf(itemWin);
@@ -622,17 +635,17 @@ namespace ImagesEditor
 				lbxWindows.Items.Remove(oldItemWin);
 				lbxThumbnail.Items.Remove(oldItemWin);
 
-				FileAttributes ATT = File.GetAttributes(FolderPath + oldItemWin.Title);
+				FileAttributes ATT = File.GetAttributes(FolderPath + item.Title);
 				// The read-only flag is cleared first because File.Delete throws
 				// UnauthorizedAccessException on a read-only file.
 				if (ATT.ToString().Contains(FileAttributes.ReadOnly.ToString()))
 				{
-					System.IO.File.SetAttributes(FolderPath + oldItemWin.Title, FileAttributes.Normal);
+					System.IO.File.SetAttributes(FolderPath + item.Title, FileAttributes.Normal);
 				}
 
-				System.IO.File.Delete(FolderPath + oldItemWin.Title);
+				System.IO.File.Delete(FolderPath + item.Title);
 				
-				System.IO.File.Copy(fileName, FolderPath + item.Title);
+				System.IO.File.WriteAllBytes(FolderPath + item.Title, imageData);
 				// The item is rebuilt from the copy, so its Path points into the document folder
 				// rather than at the source file.
 				item = new ImagesItem(FolderPath + item.Title);
@@ -662,8 +675,8 @@ namespace ImagesEditor
 				imgWindows.Height = item.Height;
 				imgWindows.Width = item.Width;
 
-				lbxWindows.SelectedIndex = lbxWindows.Items.Count - 1;
-				lbxThumbnail.SelectedIndex = lbxThumbnail.Items.Count - 1;
+				lbxWindows.SelectedItem = item;
+				lbxThumbnail.SelectedItem = item;
 			}
 			else
 			{
