@@ -204,10 +204,14 @@ namespace SvDrivers
                     case "DINT":
 
                         return 4;
+
+                    case "DWORD":
+
+                        return 4;
                 }
             }
 
-            // Any type not listed above, including DWORD, null and unknown names, falls back to 2.
+            // Any type not listed above, including null and unknown names, falls back to 2.
             return 2;
         }
     }
