@@ -425,7 +425,7 @@ namespace FunctionLibrary.Dialogs
                     this.codeToImport.AppendLine("");
                 }
 
-                foreach (string reference in this.importedReferences.Intersect(this.projectReferences)) {
+                foreach (string reference in this.importedReferences.Except(this.projectReferences)) {
                     this.codeToImport.AppendLine(reference);
                 }
 
@@ -463,7 +463,7 @@ namespace FunctionLibrary.Dialogs
                 this.codeToImport.AppendLine("");
             }
 
-            foreach (string reference in this.importedReferences.Intersect(this.projectReferences)) {
+            foreach (string reference in this.importedReferences) {
                 this.codeToImport.AppendLine(reference);
             }
 
@@ -510,8 +510,17 @@ namespace FunctionLibrary.Dialogs
             if (function.IsImported) {
                 int declStart = code.IndexOf(function.Name);
                 int declEnd = declStart;
-                while (!code.ToUpper().Substring(declStart).StartsWith("[DLLIMPORT")) {
+                string declName = function.Name.EndsWith(";") ? function.Name : function.Name + ";";
+                if (declStart < 0) {
+                    return string.Concat(code, "\r\n", function.ImportDiretive, "\r\n", declName);
+                }
+
+                while (declStart > 0 && !code.ToUpper().Substring(declStart).StartsWith("[DLLIMPORT")) {
                     declStart--;
+                }
+
+                if (!code.ToUpper().Substring(declStart).StartsWith("[DLLIMPORT")) {
+                    declStart = declEnd;
                 }
 
                 declEnd = code.IndexOf(";", declEnd);
@@ -520,7 +529,7 @@ namespace FunctionLibrary.Dialogs
                     declaration += ";";
                 }
 
-                return code.Replace(declaration, function.ImportDiretive + "\r\n" + function.Name);
+                return code.Replace(declaration, function.ImportDiretive + "\r\n" + declName);
             }
 
             LogicalLibraryFactory factory = new LogicalLibraryFactory();
