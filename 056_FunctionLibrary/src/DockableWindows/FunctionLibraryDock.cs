@@ -208,7 +208,7 @@ namespace FunctionLibrary.DockableWindows
     {
       if (uscFunctionLibrary != null)
       {
-        uscFunctionLibrary.Selected -= Selected;
+        uscFunctionLibrary.Selected -= new MouseButtonEventHandler(uscFunctionLibrary_Selected);
         uscFunctionLibrary.SelectDocPropertiesEvent -= new FunctionLibraryView.SelectDocPropertiesHandler(OnSelectDocProperties);
 
         uscFunctionLibrary.Dispose();
