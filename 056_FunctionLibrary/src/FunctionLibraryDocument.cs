@@ -205,6 +205,7 @@ namespace FunctionLibrary
         {
             List<string> result = null;
             List<string> OriginalStringSecundario = null;
+            LogicalLibraryCompiler loCompiler = null;
             try
             {
                 // The list is cleared or created so that repeated loads do not pile up entries.
@@ -216,7 +217,7 @@ namespace FunctionLibrary
                 {
                     functionLibraryElements.Clear();
                 }
-                LogicalLibraryCompiler loCompiler = new LogicalLibraryCompiler();
+                loCompiler = new LogicalLibraryCompiler();
                 ILogicalUnit unit = librarieFactory.CreateUnit(Name, true);
                 OriginalStringSecundario = new List<string>();
                 // Comments are removed before parsing, and a null SourceCode is parsed as an empty
@@ -275,6 +276,10 @@ namespace FunctionLibrary
                     OriginalStringSecundario.Clear();
                     OriginalStringSecundario = null;
                 }
+                if (loCompiler != null)
+                {
+                    ((IDisposable)loCompiler).Dispose();
+                }
                 if (result != null)
                 {
                     result.Clear();
@@ -314,6 +319,10 @@ namespace FunctionLibrary
                 if (functionLibraryElements == null)
                 {
                     functionLibraryElements = new List<FunctionLibraryElement>();
+                }
+                if (compiler != null)
+                {
+                    ((IDisposable)compiler).Dispose();
                 }
                 compiler = librarieFactory.CreateLogicalLibraryCompiler();
                 logicalUnit = librarieFactory.CreateUnit(Name, true);
@@ -455,10 +464,11 @@ namespace FunctionLibrary
                             saveCancel = true;
                         }
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
                         //Can occurs this representation when you try to save the document chanching his extention
                         // ".flb" for other in the dlg.FileName string
+                        WPFHelpers.MockHelper.Mock.notification.Show(ProjectSettingsHandler.IsUnitTest ? null : System.Windows.Application.Current.MainWindow, ex.Message, StringTable.Warning, MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                 }
                 catch (System.IO.PathTooLongException)
@@ -632,8 +642,8 @@ namespace FunctionLibrary
         {
             Dictionary<ReservedWordsErrors, System.Collections.Generic.List<string>> words = new Dictionary<ReservedWordsErrors, List<string>>();
             words.Add(ReservedWordsErrors.ObjectsName, new System.Collections.Generic.List<string>());
-            // Reads the field directly, so the list is not created here.
-            foreach (FunctionLibraryElement val2 in functionLibraryElements)
+            // Reads through the property, so the list is created here when missing.
+            foreach (FunctionLibraryElement val2 in FunctionLibraryElements)
             {
                 if (!words[ReservedWordsErrors.ObjectsName].Contains(val2.FunctionName))
                 {
@@ -643,8 +653,8 @@ namespace FunctionLibrary
             return words;
         }
         /// <summary>
-        /// Rebuilds the outline entries. Parsed elements are added to the existing list, which is
-        /// not cleared here, and the whole list is returned.
+        /// Rebuilds the outline entries. The existing list is cleared, parsed elements are added to
+        /// it, and the whole list is returned.
         /// </summary>
         public override IList<object> getLogicalObjects()
         {
@@ -657,6 +667,14 @@ namespace FunctionLibrary
                 if (functionLibraryElements == null)
                 {
                     functionLibraryElements = new List<FunctionLibraryElement>(); //To avoid repetitions
+                }
+                else
+                {
+                    functionLibraryElements.Clear();
+                }
+                if (compiler != null)
+                {
+                    ((IDisposable)compiler).Dispose();
                 }
                 compiler = librarieFactory.CreateLogicalLibraryCompiler();
                 ILogicalUnit unit = librarieFactory.CreateUnit(Name, true);
@@ -681,9 +699,9 @@ namespace FunctionLibrary
                         element.Signature = str;
                         if (!str.Contains("DllImport"))
                         {
-                            // With a space, the name is the text between the first space and '('.
-                            // Without one, it is everything before '('.
-                            if (str.Contains(" "))
+                            // When '(' comes after the first space, the name is the text between
+                            // them. Otherwise it is everything before '('.
+                            if (str.Contains(" ") && str.IndexOf("(") > str.IndexOf(" "))
                             {
                                 element.FunctionName = str.Substring(str.IndexOf(" "), (str.IndexOf("(") - str.IndexOf(" "))).Trim();
                             }
@@ -793,6 +811,7 @@ namespace FunctionLibrary
             }
             // Messages are added even when no group was built, in which case result stays true.
             errors.AddRange(FunctionLibraryManager.LogMessages);
+            ((IDisposable)cloneCompiler).Dispose();
 
             return result;
         }
@@ -859,7 +878,7 @@ namespace FunctionLibrary
                     // Token [1] of the signature is the name after the return type. "INTEGER
                     // D.A2WORD(REAL)" gives "d.a2word(real)". The first hit adds one reference for
                     // the whole document and ends the search.
-                    if (searchEntry.Trim().ToLower() == this.Name.ToLower() || libraryElement.Signature.ToLower().Split(' ')[1].StartsWith(searchEntry.ToLower()))
+                    if (searchEntry.Trim().ToLower() == this.Name.ToLower() || SignatureNameToken(libraryElement.Signature).StartsWith(searchEntry.ToLower()))
                     {
                         list.Add(CreateTagReference(this.Name, new FunctionLibraryEditorReference(libraryElement.Signature)));
                         return;
@@ -878,7 +897,7 @@ namespace FunctionLibrary
                     {
                         searchEntryCopy = searchEntryCopy.Substring(searchEntryCopy.IndexOf('.')+1);
                     }
-                    if (libraryElement.Signature.ToLower().Split(' ')[1].StartsWith(searchEntryCopy.ToLower()))
+                    if (SignatureNameToken(libraryElement.Signature).StartsWith(searchEntryCopy.ToLower()))
                     {
                         // Every matching element is added. There is no early return on this path.
                         list.Add(CreateTagReference(libraryElement.Signature, libraryElement.GetEditorReference()));
@@ -887,6 +906,16 @@ namespace FunctionLibrary
                 }
             }
 
+        }
+
+        /// <summary>
+        /// Returns the lower-case name token of a signature: the second word, or the first when
+        /// there is no space.
+        /// </summary>
+        private static string SignatureNameToken(string signature)
+        {
+            string[] parts = signature.ToLower().Split(' ');
+            return parts.Length > 1 ? parts[1] : parts[0];
         }
 
         private bool disposed = false;
