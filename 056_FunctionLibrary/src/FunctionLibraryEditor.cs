@@ -179,8 +179,8 @@ namespace FunctionLibrary
 
             // Recompiles only documents whose own source is non-empty but whose logical unit is
             // missing or has empty source.
-            if (functionLibraryDocument.LogicalUnit != null
-              && (!string.IsNullOrEmpty(functionLibraryDocument.LogicalUnit.SourceCode) || string.IsNullOrEmpty(functionLibraryDocument.SourceCode)))
+            if (string.IsNullOrEmpty(functionLibraryDocument.SourceCode)
+              || (functionLibraryDocument.LogicalUnit != null && !string.IsNullOrEmpty(functionLibraryDocument.LogicalUnit.SourceCode)))
               continue;
 
             // Error state and source are captured before compiling, so saving happens only when
