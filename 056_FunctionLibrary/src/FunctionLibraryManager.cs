@@ -241,7 +241,7 @@ namespace FunctionLibrary
                 // Arguments are evaluated left to right, so Compile runs, and may set
                 // currentDocument.HasError, before Validate starts. pendingDocs now holds only the
                 // groups after this one, and Validate compiles those into lp as well.
-                Validate(ref currentDocument, oGroupDoc.Key, lp, Compile(ref currentDocument, oGroupDoc, true, lp), true, oGroupDoc.ElementAt(0).Name, pendingDocs);
+                Validate(ref currentDocument, oGroupDoc.Key, lp, Compile(ref currentDocument, oGroupDoc, true, lp), true, oGroupDoc.ElementAt(0).Name, new[] { oGroupDoc }.Concat(pendingDocs).ToList());
             }
 
             // During application-wide validation the collected messages are kept for the caller
@@ -344,6 +344,8 @@ namespace FunctionLibrary
             }
             #endregion
 
+            try
+            {
             #region LoadLibraryUnits
             foreach (FunctionLibraryDocument currentDoc in editor.LoadAllDocuments())
             {
@@ -382,7 +384,12 @@ namespace FunctionLibrary
             }
             #endregion
 
-            mutex.ReleaseMutex();
+            }
+            finally
+            {
+                mutex.ReleaseMutex();
+                mutex.Dispose();
+            }
 
             #region callMethodOnString
 
@@ -402,6 +409,7 @@ namespace FunctionLibrary
 
                     while (callRegex.IsMatch(linhaBody))
                     {
+                        if (linhaBody.IndexOf(functionName + ".") < 0) break;
                         #region GET_METHOD_NAME
                         // The matched call must have the form Name.Method(...). methodBegin is the
                         // first character after the dot, and mBegin is the first character after
@@ -566,9 +574,9 @@ namespace FunctionLibrary
                         // "Add", new object[2] {a, b}).
                         string newMethodAssignment = string.Format("Kernel.Logic.LogicalHelper.ProcessUserMethod(\"{0}\", \"{1}\", \"{2}\", {3}", llc.DllFilename, functionName, methodName, parameters);
 
-                        // The line is updated so the while loop tests it again. Replace rewrites
-                        // every identical copy of this call on the line.
-                        linhaBody = linhaBody.Replace(linhaBody.Substring(linhaBody.IndexOf(functionName + "."), mEnd - linhaBody.IndexOf(functionName + ".")), newMethodAssignment);
+                        // The line is updated so the while loop tests it again. Only this
+                        // occurrence of the call is rewritten on the line.
+                        linhaBody = linhaBody.Substring(0, linhaBody.IndexOf(functionName + ".")) + newMethodAssignment + linhaBody.Substring(mEnd);
 
                         // The returned text is built from code, not from lines. linhaBody only
                         // drives the loop and the parameter count. Each pass rewrites the first
@@ -834,7 +842,7 @@ namespace FunctionLibrary
                                             int num3 = 1;
                                             methodFinalIndex = code2.IndexOf("{", methodStartIndex);
                                             methodFinalIndex++;
-                                            while (num3 > 0)
+                                            while (num3 > 0 && methodFinalIndex < code2.Length)
                                             {
                                                 if (code2[methodFinalIndex] == '{')
                                                 {
