@@ -88,9 +88,15 @@ namespace FunctionLibrary
             // characters, plus the code from the first "{" to the end. For "MathLib.cs" and
             // "namespace X {…}" this writes "public class MathLib{…}". CodeToExport must contain
             // "{" and the file name must have at least three characters, or Substring throws.
-            sw.Write("public class " + Path.GetFileName(fnLibDialog.CompleteFileName).Substring(0, Path.GetFileName(fnLibDialog.CompleteFileName).Count() - 3) + fnLibDialog.CodeToExport.Substring(fnLibDialog.CodeToExport.IndexOf("{"), fnLibDialog.CodeToExport.Count() - fnLibDialog.CodeToExport.IndexOf("{")));
-            sw.Close();
-            sw.Dispose();
+            try
+            {
+                sw.Write("public class " + Path.GetFileName(fnLibDialog.CompleteFileName).Substring(0, Path.GetFileName(fnLibDialog.CompleteFileName).Count() - 3) + fnLibDialog.CodeToExport.Substring(fnLibDialog.CodeToExport.IndexOf("{"), fnLibDialog.CodeToExport.Count() - fnLibDialog.CodeToExport.IndexOf("{")));
+            }
+            finally
+            {
+                sw.Close();
+                sw.Dispose();
+            }
             CustomMessageBox.Show(StringTable.ExportFunctionLibrary_Success_Message, StringTable.ExportFunctionLibrary_Success_Title, MessageBoxButton.OK, MessageBoxImage.Information);
 
             Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Info, StringTable.ExportFunctionLibrary_Success_Message);
