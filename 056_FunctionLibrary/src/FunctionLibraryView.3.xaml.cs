@@ -101,6 +101,8 @@ namespace FunctionLibrary
 		public void Redo()
 		{
 			textEditor.Redo();
+			if (document.SourceCode != textEditor.Text)
+				Document.IsDirty = true;
 			document.SourceCode = textEditor.Text;
 			if (!textEditor.CanRedo)
 			{
@@ -189,6 +191,7 @@ namespace FunctionLibrary
 	                    return;
 	                }
 	            }
+	            isCodeSyncing = false;
 	        }
         }
 
