@@ -140,7 +140,7 @@ namespace FunctionLibrary
 
                         // Drops the final "|" left by the loop.
                         keywords = keywords.Substring(0, keywords.Length - 1);
-                        keywords = keywords + "$";
+                        keywords = "(?:" + keywords + ")";
 
                         highlightingRule.Regex = new Regex(keywords);
                         // The rule goes into the same definition object that was registered above
