@@ -89,10 +89,12 @@ namespace FunctionLibrary
                     }
                     catch (Exception)
                     {
+                        IsSavingUserFunction = false;
+                        throw;
                     }
 
-                    // Reached even when the block above fails, because every exception there is
-                    // caught, cancellation included.
+                    // Reached when the block above succeeds; on failure the flag is reset before
+                    // the exception is passed on.
                     IsSavingUserFunction = false;
                 }
                 else if (command == "SaveAs")
@@ -109,6 +111,7 @@ namespace FunctionLibrary
                         // not notified and ValidateScript does not run.
                         if (((FunctionLibraryDocument)Document).SaveCancel)
                         {
+                            IsSavingUserFunction = false;
                             return;
                         }
 
@@ -139,6 +142,9 @@ namespace FunctionLibrary
                     }
                     catch (Exception)
                     {
+                        FunctionLibraryManager.docHashCode = 0;
+                        IsSavingUserFunction = false;
+                        throw;
                     }
 
                     IsSavingUserFunction = false;
