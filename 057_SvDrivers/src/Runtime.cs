@@ -492,7 +492,7 @@ namespace SvDrivers
             string[] array = typeName.Substring(num2 + 1, num3 - num2 - 1).Split("..");
             // "ARRAY[0..9] OF INT" gives length 9-0+1 = 10 and element type "INT". If the bounds
             // do not parse, the length stays 1.
-            if (array.Length != 0 && ushort.TryParse(array[0], out var result) && ushort.TryParse(array[1], out var result2))
+            if (array.Length > 1 && ushort.TryParse(array[0], out var result) && ushort.TryParse(array[1], out var result2))
             {
                 arrayLength = (ushort)(result2 - result + 1);
             }
