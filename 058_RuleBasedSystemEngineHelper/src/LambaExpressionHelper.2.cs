@@ -58,7 +58,7 @@ namespace RuleBasedSystemEngine.Helper
             Expression mainExpression = null;
             Expression expression = null;
 
-            Queue<Expression> queue = new Queue<Expression>();
+            Stack<Expression> queue = new Stack<Expression>();
             bool insideBracket = false;
 
             string nextOperator = "";
@@ -75,7 +75,7 @@ namespace RuleBasedSystemEngine.Helper
                         nextOperator = "And";
                         if (insideBracket)
                         {
-                            queue.Enqueue(expression);
+                            queue.Push(expression);
                             expression = null;
                         }
 
@@ -86,7 +86,7 @@ namespace RuleBasedSystemEngine.Helper
                         nextOperator = "Or";
                         if (insideBracket)
                         {
-                            queue.Enqueue(expression);
+                            queue.Push(expression);
                             expression = null;
                         }
 
@@ -98,10 +98,10 @@ namespace RuleBasedSystemEngine.Helper
                         // queued. Otherwise the result is merged into mainExpression.
                         insideBracket = queue.Count > 0 && queue.Count > 0;
 
-                        // The closing bracket takes the oldest queued bracket first, because the
-                        // queue is FIFO. It joins with the operator of the most recently opened
+                        // The closing bracket takes the most recently opened bracket first,
+                        // because the stack is LIFO. It joins with the operator of the most recently opened
                         // bracket, since nextOperator holds only one value.
-                        var exp = insideBracket ? queue.Dequeue() : mainExpression;
+                        var exp = insideBracket ? queue.Pop() : mainExpression;
 
                         if (exp != null)
                         {
@@ -141,6 +141,7 @@ namespace RuleBasedSystemEngine.Helper
                             // A bracket that comes before any outside term becomes the main
                             // expression as it stands.
                             mainExpression = expression;
+                            expression = null;
                         }
                         // A ")" item carries no comparison of its own.
                         continue;
