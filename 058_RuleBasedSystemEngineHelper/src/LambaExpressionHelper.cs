@@ -49,8 +49,8 @@ namespace RuleBasedSystemEngine.Helper
             Expression orExpression = null ;
 
             // Partial results of enclosing groups wait here while a nested group is built. They
-            // are dequeued in the order the groups were opened.
-            Queue<Expression>And_Or_PreviousOrExpression = new Queue<Expression>();
+            // are taken back with the most recently opened group first.
+            Stack<Expression>And_Or_PreviousOrExpression = new Stack<Expression>();
             // True while rows are collected into orExpression instead of expression.
             bool UseAndOrPreviousOrExpression = false;
             // Holds the operator of the most recently opened group and decides how a closing group
@@ -69,7 +69,7 @@ namespace RuleBasedSystemEngine.Helper
                         currentAndOr = "And";
                         if (UseAndOrPreviousOrExpression)
                         {
-                            And_Or_PreviousOrExpression.Enqueue(orExpression);
+                            And_Or_PreviousOrExpression.Push(orExpression);
                             orExpression = null;
                         }
                         UseAndOrPreviousOrExpression = true;
@@ -79,7 +79,7 @@ namespace RuleBasedSystemEngine.Helper
                         currentAndOr = "Or";
                         if (UseAndOrPreviousOrExpression)
                         {
-                            And_Or_PreviousOrExpression.Enqueue(orExpression);
+                            And_Or_PreviousOrExpression.Push(orExpression);
                             orExpression = null;
                         }
                         UseAndOrPreviousOrExpression = true;
@@ -89,7 +89,7 @@ namespace RuleBasedSystemEngine.Helper
                         UseAndOrPreviousOrExpression = And_Or_PreviousOrExpression.Count > 0 && And_Or_PreviousOrExpression.Count > 0;
                         // The group is joined to the pending enclosing group if there is one,
                         // otherwise to the top-level expression.
-                        var mainExpression =  UseAndOrPreviousOrExpression ? And_Or_PreviousOrExpression.Dequeue() : expression;
+                        var mainExpression =  UseAndOrPreviousOrExpression ? And_Or_PreviousOrExpression.Pop() : expression;
 
                         // With nothing before it, the group becomes the whole expression.
                         if (mainExpression == null)
