@@ -74,7 +74,7 @@ namespace RuleBasedSystemEngine.Helper
             sbFactsClass.AppendLine("			var facts = new List<object>() { fact, fact1, fact2, fact3, fact4, fact5, fact6 };");
             sbFactsClass.AppendLine("			RuleBasedSystemEngine.Helper.RuntimeHelper.ExecuteAction(Name, facts);");
             sbFactsClass.AppendLine("		}");
-            sbFactsClass.AppendLine("		public void ExecuteAction7(object fact, object fact1, object fact2, object fact3, object fact4, object fact5, object fact6, object fact7) {");
+            sbFactsClass.AppendLine("		public void ExecuteAction8(object fact, object fact1, object fact2, object fact3, object fact4, object fact5, object fact6, object fact7) {");
             sbFactsClass.AppendLine("			var facts = new List<object>() { fact, fact1, fact2, fact3, fact4, fact5, fact6, fact7 };");
             sbFactsClass.AppendLine("			RuleBasedSystemEngine.Helper.RuntimeHelper.ExecuteAction(Name, facts);");
             sbFactsClass.AppendLine("		}");
