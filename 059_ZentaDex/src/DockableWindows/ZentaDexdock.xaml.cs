@@ -188,6 +188,7 @@ namespace ZentaDex.DockableWindows
                 if (disposing)
                 {
                     this.Dispose();
+                    return;
                 }
 
                 base.Dispose(disposing);
@@ -211,7 +212,11 @@ namespace ZentaDex.DockableWindows
                 this.view = null;
             }
 
-            base.Dispose(true);
+            if (!this.disposed)
+            {
+                base.Dispose(true);
+                this.disposed = true;
+            }
         }
 
         #endregion
