@@ -832,12 +832,13 @@ namespace ZentaDex.Libs
         /// <param name="connectionItem">The database field's connection item.</param>
         public static void SetAlarmHistoryHeader(string alarmName, string connectionItem)
         {
-            // The runtime branch here does not call Close on the client, unlike the other history
+            // The runtime branch here calls Close on the client, like the other history
             // functions.
             if (Tag.ViewerTagManager.IsRunning)
             {
                 var gc = new AlarmServiceClients();
                 gc.SetAlarmHistoryHeader(alarmName, connectionItem);
+                gc.Close();
                 return;
             }
             AlarmsEditor.Util.AlarmsUtil.SetAlarmHistoryHeader(alarmName, connectionItem);
@@ -1012,9 +1013,8 @@ namespace ZentaDex.Libs
             Kernel.Alarm.AlarmHistItem[] alarmHist = null;
 
             // Any exception thrown while expanding groups, building the request or calling the
-            // alarm service is caught here and discarded. alarmHist then stays null, and
-            // ExportAlarmsToCsv turns that null into a false result without logging anything of
-            // its own.
+            // alarm service is caught here and logged as a warning. alarmHist then stays null, and
+            // ExportAlarmsToCsv turns that null into a false result.
             try
             {
                 // Filling up the tags from groups
@@ -1073,13 +1073,23 @@ namespace ZentaDex.Libs
                         filter.Add(p);
                     filters.Filters.Add("Priority", filter);
                 }
-                // The service client is created and closed inside the try, so a failure in
-                // getAlarmHistory skips Close and falls into the empty catch.
+                // The service client is created inside the try and closed in a finally, so a
+                // failure in getAlarmHistory still closes it before reaching the catch.
                 AlarmServiceClients alarmServiceClient = new AlarmServiceClients();
-                alarmHist = alarmServiceClient.getAlarmHistory(alarmsToGetFields, start, end, 97847, filters);
-                alarmServiceClient.Close();
+                try
+                {
+                    alarmHist = alarmServiceClient.getAlarmHistory(alarmsToGetFields, start, end, 97847, filters);
+                }
+                finally
+                {
+                    alarmServiceClient.Close();
+                }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                string err = string.Format(Internationalization.StringTable.SVAlarm_ExportAlarmsToCsv_Exception, ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, Messages.RuntimeSource.FunctionLibrary, err);
+            }
             // Returns null when anything above threw, otherwise the array returned by the service,
             // which may be empty.
             return alarmHist;
