@@ -65,7 +65,8 @@ namespace ZentaDex.Libs
             if (PermissionHandler.IsReadOnly())
                 return;
             // Blocks the calling thread until the process exits, with no timeout and no prompt.
-            Process.Start(path).WaitForExit();
+            using (var process = Process.Start(path))
+                process.WaitForExit();
         }
 
         /// <summary>
@@ -115,11 +116,18 @@ namespace ZentaDex.Libs
                             MessageBoxImage.Question,
                             MessageBoxResult.Yes) == MessageBoxResult.Yes)
                     {
-                        proc.Kill();
+                        try
+                        {
+                            proc.Kill();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                        }
                         waiting = false;
                     }
                 }
             }
+            proc.Dispose();
         }
 
         /// <summary>
@@ -133,7 +141,8 @@ namespace ZentaDex.Libs
         {
             if (PermissionHandler.IsReadOnly())
                 return;
-            Process.Start(path, parameters).WaitForExit();
+            using (var process = Process.Start(path, parameters))
+                process.WaitForExit();
         }
 
         /// <summary>
@@ -178,11 +187,18 @@ namespace ZentaDex.Libs
                             MessageBoxImage.Question,
                             MessageBoxResult.Yes) == MessageBoxResult.Yes)
                     {
-                        proc.Kill();
+                        try
+                        {
+                            proc.Kill();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                        }
                         waiting = false;
                     }
                 }
             }
+            proc.Dispose();
         }
         /// <summary>
         /// Retorna o diretório do projeto.
@@ -226,6 +242,8 @@ namespace ZentaDex.Libs
             "ZentaDex_ShutdownWindows")] //$NON-NLS$
         public static void ShutdownWindows(bool shutdown, int timeToWait, bool force)
         {
+            if (PermissionHandler.IsReadOnly())
+                return;
             string strCommand;
 
             if (shutdown)
@@ -249,7 +267,7 @@ namespace ZentaDex.Libs
                     CreateNoWindow = true,
                     UseShellExecute = false
                 }
-            ); //Exec
+            ).Dispose(); //Exec
         }
 
         /// <summary>
