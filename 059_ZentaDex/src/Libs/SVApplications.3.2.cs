@@ -24,7 +24,8 @@ namespace ZentaDex.Libs
                 string errorString;
                 try
                 {
-                    MailMessage mailMessage = new MailMessage();
+                    using (MailMessage mailMessage = new MailMessage())
+                    {
                     recipientEmails = recipientEmails.Replace(" ", "");
                     string[] mailRecipients = recipientEmails.Split(',');
                     for (int i = 0; i < mailRecipients.Length; i++)
@@ -48,7 +49,9 @@ namespace ZentaDex.Libs
                         double fileSize = 0; //MB
                         for (var i = 0; i < mailRecipients.Length; i++)
                         {
-                            string filepath = mailRecipients[i].Replace("/", @"\").Replace(@"\\", @"\").Trim();
+                            string filepath = mailRecipients[i].Trim().Replace("/", @"\");
+                            bool isUncPath = filepath.StartsWith(@"\\");
+                            filepath = (isUncPath ? @"\" : "") + filepath.Replace(@"\\", @"\");
                             if (string.IsNullOrEmpty(filepath))
                             {
                                 continue;
@@ -96,6 +99,7 @@ namespace ZentaDex.Libs
                     }
 
                     return true;
+                    }
                 }
                 catch (Exception e)
                 {
