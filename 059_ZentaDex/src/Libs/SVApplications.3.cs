@@ -32,7 +32,8 @@ namespace ZentaDex.Libs
 
             try
             {
-                var message = new MailMessage();
+                using (var message = new MailMessage())
+                {
                 message.From = new MailAddress(senderEmail, senderName);
                 recipientEmails = recipientEmails.Replace(" ", "");
                 string[] Recipient = recipientEmails.Split(',');
@@ -124,6 +125,7 @@ namespace ZentaDex.Libs
                 }
                 // True means a Send call returned without throwing, on either attempt.
                 return true;
+                }
             }
             catch (Exception e)
             {
