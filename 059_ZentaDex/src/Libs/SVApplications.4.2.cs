@@ -190,6 +190,11 @@ namespace ZentaDex.Libs
                 : new NetworkCredential(senderUsername, senderPassword);
             smtp.EnableSsl = true;
             smtp.SendCompleted += OnSendEmailCompleted;
+            smtp.SendCompleted += (s, e) =>
+            {
+                mailMessage.Dispose();
+                smtp.Dispose();
+            };
 
             try
             {
@@ -205,12 +210,14 @@ namespace ZentaDex.Libs
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SV_Email_Manager, message);
 
                     if (statusTagProp != null) statusTagProp.Value = EmailStatus.ConnectionFailed;
+                    mailMessage.Dispose();
+                    smtp.Dispose();
                     return;
                 }
 
                 try
                 {
-                    smtp.EnableSsl = false;
+                    smtp.EnableSsl = true;
                     smtp.SendAsync(mailMessage, statusTagProp);
                 }
                 catch (Exception innerEx)
@@ -219,6 +226,8 @@ namespace ZentaDex.Libs
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SV_Email_Manager, message1);
 
                     if (statusTagProp != null) statusTagProp.Value = EmailStatus.ConnectionFailed;
+                    mailMessage.Dispose();
+                    smtp.Dispose();
                 }
             }
         }
