@@ -165,7 +165,8 @@ namespace ZentaDex.Libs
 
                 while (i < emails.Length)
                 {
-                    String attach = emails[i].Replace("/", "\\").Replace("\\\\", "\\").Trim();
+                    String attach = emails[i].Replace("/", "\\").Trim();
+                    attach = (attach.StartsWith("\\\\") ? "\\" : "") + attach.Replace("\\\\", "\\");
 
                     if (!String.IsNullOrEmpty(attach))
                     {
@@ -190,6 +191,7 @@ namespace ZentaDex.Libs
 
                             if (statusTag != null)
                                 statusTag.Value = SendStatus.AttachmentsSizeLimit;
+                            message.Dispose();
                             return;
                         }
 
