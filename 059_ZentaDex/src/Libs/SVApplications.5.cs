@@ -91,7 +91,7 @@ namespace ZentaDex.Libs
           // A change of letter case only is not a rename, so the entry is not reported as a
           // duplicate of itself. The Alias key stays in the dictionary and is applied by the
           // reflection loop.
-          if (properties.TryGetValue("Alias", out string newAlias) && !newAlias.Equals(alias, StringComparison.OrdinalIgnoreCase))
+          if (properties.TryGetValue("Alias", out string newAlias) && !string.Equals(newAlias, alias, StringComparison.OrdinalIgnoreCase))
           {
             if (string.IsNullOrEmpty(newAlias))
             {
@@ -312,8 +312,8 @@ namespace ZentaDex.Libs
             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_UndefinedNumber);
             return 3;
           }
-          // Returns 6 when the Alias value matches any stored alias, ignoring case.
-          if (properties.TryGetValue("Alias", out string newAlias) && ProjectSettingsHandler.WhatsApps.FirstOrDefault<WhatsAppSetting>((Func<WhatsAppSetting, bool>) (whatsApp => string.Equals(whatsApp.Alias, newAlias, StringComparison.OrdinalIgnoreCase))) != null)
+          // Returns 6 when the Alias value matches another stored alias, ignoring case.
+          if (properties.TryGetValue("Alias", out string newAlias) && !string.Equals(newAlias, alias, StringComparison.OrdinalIgnoreCase) && ProjectSettingsHandler.WhatsApps.FirstOrDefault<WhatsAppSetting>((Func<WhatsAppSetting, bool>) (whatsApp => string.Equals(whatsApp.Alias, newAlias, StringComparison.OrdinalIgnoreCase))) != null)
           {
             string message = string.Format(StringTable.Notification_WhatsApp_DuplicatedAlias, (object) newAlias);
             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
