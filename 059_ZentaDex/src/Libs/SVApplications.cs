@@ -68,6 +68,7 @@ namespace ZentaDex.Libs
                     CreateNoWindow = true
                 };
                 processes.Start();
+                processes.Dispose();
             }
 		}
 
