@@ -190,6 +190,27 @@ namespace ZentaDex.Libs
         }
 
         /// <summary>
+        /// ODBC-only write path. Returns null if the connection cannot be opened, otherwise the
+        /// ExecuteNonQuery count. Exceptions from the command reach the caller.
+        /// </summary>
+        private static object ExecuteOdbcNonQuery(object mConnectionString, object sqlString)
+        {
+            OdbcConnection conn = null;
+            try
+            {
+                if (!Connect(mConnectionString, ref conn))
+                    return null;
+                using (var odbcCommand = new OdbcCommand((string)sqlString, conn))
+                    return odbcCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (conn != null)
+                    Disconnect(ref conn);
+            }
+        }
+
+        /// <summary>
         /// Opens a fresh connection for each call and always closes it in finally. When
         /// isQueryNeedReturn is false it returns the ExecuteNonQuery count as a boxed int. When it
         /// is true it returns a List&lt;List&lt;string&gt;&gt;, with one inner list per row and
@@ -292,11 +313,9 @@ namespace ZentaDex.Libs
                     }
                     else
                     {
-                        // GetData returns null when the statement yields no rows or throws, so the
-                        // same statement is then run again through the OLEDB path. A list result
-                        // never parses as an int, so whenever GetData returns a list this method
-                        // returns -1.
-                        obj = GetData(connParameter, insString);
+                        // ExecuteOdbcNonQuery returns null only when the ODBC connection cannot be
+                        // opened, and the statement is then run through the OLEDB path instead.
+                        obj = ExecuteOdbcNonQuery(connParameter, insString);
                         if (obj == null)
                             obj = GenericQuery("OLEDB", connParameter, insString, false);
                     }
@@ -377,7 +396,7 @@ namespace ZentaDex.Libs
                     }
                     else
                     {
-                        obj = GetData(connParameter, updString);
+                        obj = ExecuteOdbcNonQuery(connParameter, updString);
                         if (obj == null)
                             obj = GenericQuery("OLEDB", connParameter, updString, false);
                     }
@@ -452,7 +471,7 @@ namespace ZentaDex.Libs
                     }
                     else
                     {
-                        obj = GetData(connParameter, delString);
+                        obj = ExecuteOdbcNonQuery(connParameter, delString);
                         if (obj == null)
                             obj = GenericQuery("OLEDB", connParameter, delString, false);
                     }
@@ -641,15 +660,15 @@ namespace ZentaDex.Libs
             var strArray = ((string)connString).Split(';');
             foreach (var str in strArray)
             {
-                if (str.Trim().StartsWith("Data Source ="))
-                    path = str.Replace("Data Source =", "").Replace("\"", "").Trim();
+                if (str.Trim().StartsWith("Data Source =") || str.Trim().StartsWith("Data Source="))
+                    path = str.Replace("Data Source =", "").Replace("Data Source=", "").Replace("\"", "").Trim();
             }
             path = Paths.GetPathAbsolutFromProjectPath(path, "");
             if (string.IsNullOrEmpty(path))
                 return (string)connString;
             for (var index = 0; index < strArray.Length; ++index)
             {
-                if (strArray[index].Trim().StartsWith("Data Source="))
+                if (strArray[index].Trim().StartsWith("Data Source=") || strArray[index].Trim().StartsWith("Data Source ="))
                     strArray[index] = "Data Source=" + path;
             }
             return string.Join(";", strArray);
