@@ -254,6 +254,28 @@ namespace ZentaDex.Libs
         }
 
         /// <summary>
+        /// Same contract as ActionOdbcDbConnection for open failure (empty list) and command
+        /// errors (null), but a successful command returns the boxed ExecuteNonQuery count.
+        /// </summary>
+        private static object ActionOdbcNonQuery(string pOdbcString, string pCommand)
+        {
+            OdbcConnection odbcConnection = null;
+            try
+            {
+                if (!OpenOdbcConnection(pOdbcString, ref odbcConnection)) { return new List<List<string>>(); }
+                using (OdbcCommand odbcCommand = new OdbcCommand(pCommand, odbcConnection))
+                {
+                    return odbcCommand.ExecuteNonQuery();
+                }
+            }
+            catch (Exception) { return null; }
+            finally
+            {
+                Disconnect(ref odbcConnection);
+            }
+        }
+
+        /// <summary>
         /// Returns null when Connect fails. For a select it returns a list, possibly empty.
         /// Otherwise it returns the boxed ExecuteNonQuery count. Errors from the command are
         /// rethrown after the reader, command and connection are released, in that order.
@@ -385,7 +407,7 @@ namespace ZentaDex.Libs
                     }
                     else
                     {
-                        ret = ActionOdbcDbConnection(connParameter, insString);
+                        ret = ActionOdbcNonQuery(connParameter, insString);
                         if (ret == null) // Try through oledb
                         {
                             ret = ActionDbConnection("OLEDB", connParameter, insString, false);
@@ -473,7 +495,7 @@ namespace ZentaDex.Libs
                     }
                     else
                     {
-                        ret = ActionOdbcDbConnection(connParameter, updString);
+                        ret = ActionOdbcNonQuery(connParameter, updString);
                         if (ret == null) // Try through oledb
                         {
                             ret = ActionDbConnection("OLEDB", connParameter, updString, false);
@@ -555,7 +577,7 @@ namespace ZentaDex.Libs
                     }
                     else
                     {
-                        ret = ActionOdbcDbConnection(connParameter, delString);
+                        ret = ActionOdbcNonQuery(connParameter, delString);
                         if (ret == null) // Try through oledb
                         {
                             ret = ActionDbConnection("OLEDB", connParameter, delString, false);
