@@ -48,11 +48,17 @@ namespace ZentaDex.Libs
             };
             // The event is sent before the client is closed, and only then is the item disposed.
             // Disposing it earlier would hand a released item to setEvent. If setEvent throws,
-            // Close and Dispose are skipped.
-            alarmServiceClient.setEvent(encabezadoDeEvento);
-            alarmServiceClient.Close();
+            // Close and Dispose still run.
+            try
+            {
+                alarmServiceClient.setEvent(encabezadoDeEvento);
+            }
+            finally
+            {
+                alarmServiceClient.Close();
 
-            encabezadoDeEvento.Dispose();
+                encabezadoDeEvento.Dispose();
+            }
         }
 
         /// <summary>
@@ -125,7 +131,14 @@ namespace ZentaDex.Libs
             if (Kernel.Tag.ViewerTagManager.IsRunning)
             {
                 Kernel.Clients.AlarmServiceClients al = new Kernel.Clients.AlarmServiceClients();
-                return al.GetEventProperties();
+                try
+                {
+                    return al.GetEventProperties();
+                }
+                finally
+                {
+                    al.Close();
+                }
             }
             else
             {
@@ -160,8 +173,15 @@ namespace ZentaDex.Libs
                 if (Kernel.Tag.ViewerTagManager.IsRunning && daysToKeepEvents >= 0)
                 {
                     Kernel.Clients.AlarmServiceClients al = new Kernel.Clients.AlarmServiceClients();
-                    // This client is not closed here, unlike the one used by Send.
-                    return al.SetEventProperties(saveEventsToDisk, neverDeleteEventsHistory, daysToKeepEvents, databaseConnection);
+                    // This client is closed once the call returns, like the one used by Send.
+                    try
+                    {
+                        return al.SetEventProperties(saveEventsToDisk, neverDeleteEventsHistory, daysToKeepEvents, databaseConnection);
+                    }
+                    finally
+                    {
+                        al.Close();
+                    }
                 }
                 else
                 {
