@@ -23,12 +23,18 @@ namespace ZentaDex.Libs
 				// The timestamp is taken from the local clock when Send is called, not when the
 				// service stores the event.
 				newEvent.EventTime = DateTime.Now;
-				// The event is disposed only after setEvent returns, and each Send opens its own
+				// The event is disposed only after setEvent completes, and each Send opens its own
 				// client and closes it after this one call.
-				lSvc.setEvent(newEvent);
-				lSvc.Close();
-				newEvent.Dispose();
-				newEvent = null;
+				try
+				{
+					lSvc.setEvent(newEvent);
+				}
+				finally
+				{
+					lSvc.Close();
+					newEvent.Dispose();
+					newEvent = null;
+				}
 			}
 		}
 
@@ -72,7 +78,14 @@ namespace ZentaDex.Libs
 			{
 				Kernel.Clients.AlarmServiceClients lSvc = new Kernel.Clients.AlarmServiceClients();
 
-				return lSvc.GetEventProperties();
+				try
+				{
+					return lSvc.GetEventProperties();
+				}
+				finally
+				{
+					lSvc.Close();
+				}
 			}
 			else
 			{
@@ -94,7 +107,14 @@ namespace ZentaDex.Libs
 				{
 					Kernel.Clients.AlarmServiceClients lSvc = new Kernel.Clients.AlarmServiceClients();
 
-					result = lSvc.SetEventProperties(saveEventsToDisk, neverDeleteEventsHistory, daysToKeepEvents, databaseConnection);
+					try
+					{
+						result = lSvc.SetEventProperties(saveEventsToDisk, neverDeleteEventsHistory, daysToKeepEvents, databaseConnection);
+					}
+					finally
+					{
+						lSvc.Close();
+					}
 				}
 				else
 				{
