@@ -103,6 +103,7 @@ namespace ZentaDex.Libs {
 
 			// The wait cursor covers the load. This overload is the only one that sets it.
 			System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+			try {
 
 			Logger.DebugLog(SourceModule.Libraries, "SVGraphics OpenScreen");
 
@@ -128,7 +129,9 @@ namespace ZentaDex.Libs {
 				}
 			}
 
-			System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
+			} finally {
+				System.Windows.Input.Mouse.OverrideCursor = null;
+			}
 		}
 		public static void SetScreen(this IGroupScreen instance, string graphicName, string tag) {
 
@@ -563,12 +566,20 @@ namespace ZentaDex.Libs {
 		private static void ProcessSaveQueue() {
 			// Reads the static field on each pass, so a queue replaced by a SaveAll call is picked
 			// up on the next dequeue.
-			while (saveQueue.TryDequeue(out var result)) {
-				var (text, tagName, isTemplate) = result;
-				if (text != null) {
-					SaveDocument(text, tagName, isTemplate);
-				} else {
-					SaveAllDocuments(tagName, isTemplate);
+			while (true) {
+				while (saveQueue.TryDequeue(out var result)) {
+					var (text, tagName, isTemplate) = result;
+					if (text != null) {
+						SaveDocument(text, tagName, isTemplate);
+					} else {
+						SaveAllDocuments(tagName, isTemplate);
+					}
+				}
+				lock (saveLock) {
+					if (saveQueue.IsEmpty) {
+						saveThread = null;
+						return;
+					}
 				}
 			}
 		}
