@@ -468,7 +468,7 @@ namespace ZentaDex.Libs
         #region Methods SaveHTML
 
         /// <summary>
-        /// Taken by every caller that queues work; the worker thread never takes it.
+        /// Taken by every caller that queues work; the worker thread takes it only when its queue is empty.
         /// </summary>
         private static object _savingLock = new object();
         private static volatile Thread _savingHTMLThread;
@@ -710,11 +710,15 @@ namespace ZentaDex.Libs
                             {
                                 newQueue.Enqueue(element);
                             }
+                            else
+                            {
+                                Offtag(element.tag, false);
+                            }
                         }
 
                         // The worker reads this volatile field on every TryDequeue, so after the
                         // swap it continues with the filtered queue. The swap happens under
-                        // _savingLock, which the worker never takes.
+                        // _savingLock, which the worker takes only when its queue is empty.
                         _queue = newQueue;
                     }
 
@@ -780,6 +784,10 @@ namespace ZentaDex.Libs
                             {
                                 newQueue.Enqueue(element);
                             }
+                            else
+                            {
+                                Offtag(element.tag, false);
+                            }
                         }
 
                         _queue = newQueue;
@@ -808,8 +816,8 @@ namespace ZentaDex.Libs
         }
         private static void StartSavingThread()
         {
-            // Only called under _savingLock when no saving thread is alive, so a new thread is
-            // created only after the previous one has ended.
+            // Only called under _savingLock when no saving thread is alive, or by the ending
+            // worker itself, so only one thread processes the queue at a time.
             _savingHTMLThread = new Thread(() => SaveNextItems()) { Name = "SaveHTMLThread" };
             // Documents loaded here hold WPF controls (GGroupScreen exposes a ContentControl), and
             // WPF objects must be created on an STA thread.
@@ -832,6 +840,17 @@ namespace ZentaDex.Libs
                 else
                 {
                     SaveAllDocuments(element.tag, element.isTemplate);
+                }
+            }
+            lock (_savingLock)
+            {
+                if (!_queue.IsEmpty)
+                {
+                    StartSavingThread();
+                }
+                else
+                {
+                    _savingHTMLThread = null;
                 }
             }
         }
