@@ -186,7 +186,7 @@ namespace ZentaDex.Libs
             runtimeTag = TagManager.GetRuntimeTagFromTagName("@" + sourceTagName.Replace("@", ""));
 
             // The target tag is looked up and checked only when the source resolves to an ITag.
-            // Otherwise runtimeTag stays the source lookup result and is what gets passed on.
+            // Otherwise an error is logged and nothing is loaded.
             if (runtimeTag is ITag)
             {
                 runtimeTag = TagManager.GetRuntimeTagFromTagName("@" + targetTagName.Replace("@", ""));
@@ -204,6 +204,11 @@ namespace ZentaDex.Libs
 
                     return;
                 }
+            }
+            else
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, runtimeTag == null ? StringTable.ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagError : StringTable.ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagTypeError);
+                return;
             }
 
             parsedDate = tryParseDate(startDate);
@@ -394,7 +399,7 @@ namespace ZentaDex.Libs
                     dt.CaseSensitive = false;
                     // Single quotes in the value are doubled so they stay inside the filter's
                     // string literal.
-                    dt.DefaultView.RowFilter = filterTag + " = '" + filterValue.Replace("'", "''") + "'";
+                    dt.DefaultView.RowFilter = "[" + filterTag.Replace("\\", "\\\\").Replace("]", "\\]") + "] = '" + filterValue.Replace("'", "''") + "'";
                 }
 
                 #endregion
@@ -732,8 +737,8 @@ namespace ZentaDex.Libs
             if (ViewerTagManager.IsRunning)
                 return HistoryClientHelper.getTagsHistory(tagsName, startDate, endDate, interval);
 
-            // Calls the registered multi-tag provider; ToArray throws if it returned null.
-            HistoryItem[] items = getTagsHistory(tagsName, startDate, endDate, interval).ToArray();
+            // Calls the registered multi-tag provider; returns null if it returned null.
+            HistoryItem[] items = getTagsHistory(tagsName, startDate, endDate, interval)?.ToArray();
             return items;
         }
 
