@@ -574,7 +574,7 @@ namespace ZentaDex.Libs
                 return key;
 
             XmlAttributeCollection attributes = ((XmlNode)node).Attributes;
-            if (attributes.Count > 0)
+            if (attributes != null && attributes.Count > 0)
             {
                 foreach (XmlAttribute attr in attributes)
                 {
@@ -1047,7 +1047,7 @@ namespace ZentaDex.Libs
         /// <param name="json">Files JSON da salvare</param>
         /// 
         /// <returns></returns>
-        [DrasaLin("bool JsonWriteDictionary(string path, Dictionary<string, string> json)", "SVFunctionLibrary_SVIntegration_XmlWriteDictionary")]
+        [DrasaLin("bool JsonWriteDictionary(string path, Dictionary<string, string> json)", "SVFunctionLibrary_SVIntegration_JsonWriteDictionary")]
         public static bool JsonWriteDictionary(
             string path,
             Dictionary<string, string> json
