@@ -181,7 +181,7 @@ namespace ZentaDex.Libs
                                 string innerText = item.InnerText;
 
                                 // Node com nodes filhos: devolve o conteúdo XML interno, um node por linha
-                                if (innerXml != "" && innerXml != innerText)
+                                if (innerXml != "" && item.ChildNodes.Cast<XmlNode>().Any(c => c.NodeType != XmlNodeType.Text))
                                 {
                                     // Example: <A><B>1</B><C>2</C></A> gives
                                     // "<B>1</B>\r\n<C>2</C>". Text-only and empty elements go to
@@ -256,7 +256,7 @@ namespace ZentaDex.Libs
             List<string> attribList = new List<string>();
             if (n.Name != "#text")
             {
-                if (n.Attributes.Count > 0)
+                if (n.Attributes != null && n.Attributes.Count > 0)
                 {
                     foreach (XmlAttribute item in n.Attributes)
                     {
@@ -925,7 +925,7 @@ namespace ZentaDex.Libs
             return b;
         }
 
-        [DrasaLin("bool JsonWriteDictionary(string path, Dictionary<string, string> json)", "SVFunctionLibrary_SVIntegration_XmlWriteDictionary")]
+        [DrasaLin("bool JsonWriteDictionary(string path, Dictionary<string, string> json)", "SVFunctionLibrary_SVIntegration_JsonWriteDictionary")]
         public static bool JsonWriteDictionary(string path, Dictionary<string, string> json)
         {
             Boolean b = true;
@@ -1012,7 +1012,7 @@ namespace ZentaDex.Libs
                 {
                     // A failure partway through leaves the properties added so far in the result,
                     // unlike the file readers, which clear theirs.
-                    returnDictionary.Add(property.Key, property.Value!.ToString());
+                    returnDictionary.Add(property.Key, property.Value?.ToString() ?? "undefined");
                 }
             }
             catch(Exception ex)
