@@ -1,6 +1,6 @@
 // Stand-in for DotNumerics.LinearAlgebra (the DotNumerics library is not served): the matrix and vector types that
 // ZentaDex SVMath (ConvertTagToMatrix/BandMatrix/SymmetricBandMatrix/SymmetricMatrix/TridiagonalMatrix/Vector,
-// ConvertMatrixToTag, ConvertVectorToTag) creates, fills and reads: constructors, RowCount, ColumnCount, indexers.
+// ConvertMatrixToTag, ConvertVectorToTag) creates, fills and reads: constructors, RowCount, ColumnCount, Length, indexers.
 // Values are kept in a dense array; the symmetric kinds write [i,j] and [j,i] together.
 using System;
 
@@ -71,6 +71,8 @@ namespace DotNumerics.LinearAlgebra
                 throw new ArgumentException("The vector length must be positive.");
             data = new double[length];
         }
+
+        public int Length => data.Length;
 
         public double this[int index]
         {

@@ -377,8 +377,8 @@ namespace ZentaDex.Libs
         [DrasaLin("void ConvertVectorToTag(string tagName, Vector vector)", nameof(ZentaDex_PHIMath_ConvertVectorToTag), true)]
         public static void ConvertVectorToTag(string tagName, Vector vector)
         {
-            // The number of elements written comes from the tag's first dimension, not from the
-            // vector. The vector is indexed from 0 up to that size minus one.
+            // The number of elements written is the smaller of the tag's first dimension and the
+            // vector's length. The vector is indexed from 0 up to that count minus one.
             int rowCount = ViewerTagManager.GetTagSize(tagName, 0);
             // A tag whose dimension 1 size is not -1, or whose first size is not positive, is left
             // unchanged and nothing is written.
@@ -392,7 +392,7 @@ namespace ZentaDex.Libs
                 }
                 else
                 {
-                    for (int rowIndex = 0; rowIndex < rowCount; rowIndex++)
+                    for (int rowIndex = 0; rowIndex < rowCount && rowIndex < vector.Length; rowIndex++)
                     {
                         // Elements are named tag[index]. An element with no tag property is
                         // skipped, and the rest are still written.
