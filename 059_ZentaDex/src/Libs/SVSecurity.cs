@@ -731,6 +731,7 @@ namespace ZentaDex.Libs
 
                 if (obj.CanEditDoAction.PermissionSource != null && obj.CanEditDoAction.PermissionSource.Count >= permissions.Length)
                 {
+                    permissions = new PermissionConfig[obj.CanEditDoAction.PermissionSource.Count];
                     obj.CanEditDoAction.PermissionSource.CopyTo(permissions);
                 }
             }
@@ -740,6 +741,7 @@ namespace ZentaDex.Libs
 
                 if (obj.CanEsign.PermissionSource != null && obj.CanEsign.PermissionSource.Count >= permissions.Length)
                 {
+                    permissions = new PermissionConfig[obj.CanEsign.PermissionSource.Count];
                     obj.CanEsign.PermissionSource.CopyTo(permissions);
                 }
             }
