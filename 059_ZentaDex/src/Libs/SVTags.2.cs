@@ -42,8 +42,10 @@ namespace ZentaDex.Libs
         {
             Dictionary<string, object> newProperties = new Dictionary<string, object>();
 
-            // Stays -1 only if AddDynamicTag itself throws. Otherwise it holds that call's result.
+            // Stays -1 if the conversion fails or AddDynamicTag itself throws. Otherwise it holds
+            // that call's result.
             int result = -1;
+            bool converted = false;
 
             // Each value is turned into a ScriptVar through its string form. A null value throws,
             // the error is logged, and the rest of the entries are not converted.
@@ -52,6 +54,7 @@ namespace ZentaDex.Libs
                 if (properties != null)
                     foreach (var property in properties)
                         newProperties.Add(property.Key, (ScriptVar)property.Value.ToString());
+                converted = true;
             }
             catch (Exception ex)
             {
@@ -59,10 +62,11 @@ namespace ZentaDex.Libs
             }
             finally
             {
-                // Runs even when the conversion failed, so the tag is added with whatever entries
-                // were converted before the error. A null properties gives a tag with no
+                // Runs even when the conversion failed, but the tag is added only when every entry
+                // was converted. A null properties gives a tag with no
                 // properties.
-                result = AddDynamicTag(tagName, newProperties) ;
+                if (converted)
+                    result = AddDynamicTag(tagName, newProperties) ;
                 newProperties.Clear();
                 newProperties = null;
             }
@@ -377,7 +381,7 @@ namespace ZentaDex.Libs
                     }
 
                     //REGEX para retornar valores de acordo com o filtro.
-                    if (Regex.IsMatch(((string)value).ToUpper(), filter.ToUpper().Replace("*","(\\S*)")))
+                    if (Regex.IsMatch(((string)value).ToUpper(), Regex.Escape(filter.ToUpper()).Replace("\\*","(\\S*)").Replace("\\|","|")))
                     {
                         //Apenas verifica se o texto é igual ao regex, porém verifica também se começa e/ou termina com o que está anterior/posterior ao *
                         if (filter.StartsWith("*") || ((string)value).ToUpper().StartsWith(filter.Split("*").First().ToUpper()))
