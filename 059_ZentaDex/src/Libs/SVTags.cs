@@ -336,9 +336,9 @@ namespace ZentaDex.Libs
             if (ViewerTagManager.IsRunning)
             {
                 // A leading '@' is removed before the runtime lookup, so "@Tank1" is read as
-                // "Tank1". Only the first character is dropped, so the '@' has to be at position
-                // 0.
-                if (!tagName.Contains('@'))
+                // "Tank1". Only an '@' at position 0 is dropped; an '@' elsewhere stays in the
+                // name.
+                if (!tagName.StartsWith("@"))
                 {
                     strTagName = tagName;
                 }
@@ -550,17 +550,16 @@ namespace ZentaDex.Libs
                     Regex regex = new Regex(item.ToUpper().Replace(@"*", @"(\S*)"));
                     if (regex.IsMatch(name.ToUpper()))
                     {
+                        // Each alternative separated by "|" is checked on its own.
                         // Without a leading "*", the name must start with the text before the
                         // first "*". Without a trailing "*", it must end with the text after the
                         // last one. For example "TEST*" accepts "Test01" but not "MyTest01", and
                         // "*TEST" accepts "MyTest" but not "Test01".
-                        if (item.StartsWith(@"*") || name.ToUpper().StartsWith(item.Split(@"*").First().ToUpper()))
+                        if (item.Split('|').Any(alt => (alt.StartsWith(@"*") || name.ToUpper().StartsWith(alt.Split(@"*").First().ToUpper()))
+                            && (alt.EndsWith(@"*") || name.ToUpper().EndsWith(alt.Split(@"*").Last().ToUpper()))))
                         {
-                            if (item.EndsWith(@"*") || name.ToUpper().EndsWith(item.Split(@"*").Last().ToUpper()))
-                            {
-                                result = true;
-                                break;
-                            }
+                            result = true;
+                            break;
                         }
                     }
                 }
