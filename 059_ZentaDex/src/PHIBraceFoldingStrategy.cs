@@ -76,7 +76,8 @@ namespace ZentaDex
 
                 lastNewLineOffset = document.Text.IndexOf(openingBrace, i);
                 document.GetCharAt(i);
-				if (lastNewLineOffset >= 0)
+                int closingOffset = document.Text.IndexOf(closingBrace, i);
+				if (lastNewLineOffset >= 0 && (closingOffset < 0 || lastNewLineOffset < closingOffset))
 				{
 
                         i = lastNewLineOffset;
@@ -84,10 +85,9 @@ namespace ZentaDex
 					
 				}
                   
-                  lastNewLineOffset = document.Text.IndexOf(closingBrace, i);
-                if(lastNewLineOffset > 0 && startOffsets.Count > 0)
+                else if(closingOffset >= 0 && startOffsets.Count > 0)
 				{
-                        i = lastNewLineOffset;
+                        i = closingOffset;
                     {
                         var n = new NewFolding(startOffsets.Pop(), i + this.ClosingBrace.Length);
                         n.DefaultClosed = true;
