@@ -49,24 +49,28 @@ namespace ZentaDex
             for (int i = 0; i < document.TextLength; i++)
             {
                 index = document.Text.IndexOf(OpeningBrace, i);
-                if (index >= 0)
+                // Searches both markers from the same position and handles whichever comes first.
+                // When both match at the same offset, the closing marker is taken.
+                int closeIndex = document.Text.IndexOf(ClosingBrace, i);
+                if (closeIndex >= 0 && (index < 0 || closeIndex <= index))
                 {
-                    i = index;
-                    startOffsets.Push(i);
+                    i = closeIndex + ClosingBrace.Length - 1;
+                    if (startOffsets.Count > 0)
+                    {
+                        var folding = new NewFolding(startOffsets.Pop(), closeIndex + ClosingBrace.Length);
+                        folding.DefaultClosed = true;
+                        folding.Name = StringTable.RenrivanFunction_FolderingsName;
+                        newFoldings.Add(folding);
+                    }
                 }
-                // Searches from the opening marker just found. The closing marker is longer and
-                // also starts with the opening text, so a later step can match a closing marker as
-                // a new opening one.
-                index = document.Text.IndexOf(ClosingBrace, i);
-                // A closing marker at offset 0 is never paired, because the test is greater than
-                // zero.
-                if (index > 0 && startOffsets.Count > 0)
+                else if (index >= 0)
                 {
-                    i = index;
-                    var folding = new NewFolding(startOffsets.Pop(), i + ClosingBrace.Length);
-                    folding.DefaultClosed = true;
-                    folding.Name = StringTable.RenrivanFunction_FolderingsName;
-                    newFoldings.Add(folding);
+                    startOffsets.Push(index);
+                    i = index + OpeningBrace.Length - 1;
+                }
+                else
+                {
+                    break;
                 }
             }
             // Foldings are produced in closing order, so inner regions come first. They are
