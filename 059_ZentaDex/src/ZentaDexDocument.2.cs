@@ -152,9 +152,10 @@ namespace ZentaDex
         [OnSerializing()]
         void OnSerializingMethod(StreamingContext context)
         {
-            // Runs before serialization, so a document with no element list gets the test entries.
-            // Their text is then written into the serialized SourceCode.
-            LoadObjects();
+            // Runs before serialization, so a document with no element list and no source text gets
+            // the test entries. Their text is then written into the serialized SourceCode.
+            if(string.IsNullOrEmpty(sourceCode))
+                LoadObjects();
         }
 
         #region IScriptManager Members
@@ -192,7 +193,7 @@ namespace ZentaDex
                 }
                 if(disableRegex) {
                     if(searchEntry.Trim().ToLower() != this.Name.ToLower() &&
-                        !function.Signature.ToLower().Split(' ')[1].StartsWith(searchEntry.ToLower())) {
+                        !(function.Signature.ToLower().Split(' ').ElementAtOrDefault(1) ?? "").StartsWith(searchEntry.ToLower())) {
                         continue;
                     }
                     list.Add(CreateTagReference(this.Name, new FunctionLibraryEditorReference(function.Signature)));
@@ -207,7 +208,7 @@ namespace ZentaDex
                 if(textToSearch.Contains(".")) {
                     textToSearch = textToSearch.Substring(textToSearch.IndexOf(".") + 1);
                 }
-                if(function.Signature.ToLower().Split(' ')[1].StartsWith(textToSearch.ToLower())) {
+                if((function.Signature.ToLower().Split(' ').ElementAtOrDefault(1) ?? "").StartsWith(textToSearch.ToLower())) {
                     list.Add(CreateTagReference(function.Signature, function.GetEditorReference()));
                     return;
                 }
