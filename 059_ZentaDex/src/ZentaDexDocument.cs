@@ -96,7 +96,7 @@ namespace ZentaDex
 				sourceCode = sourceCode + f.Signature + "\r\n";
 				sourceCode = sourceCode + f.Code + "\r\n\r\n";
 				f = new ZentaDexElement();
-				f.Signature = "sum(float a, float b)";
+				f.Signature = "float sum(float a, float b)";
 				f.Code = "{//JallaTra};";
 				elements.Add(f);
 				sourceCode = sourceCode + f.Signature + "\r\n";
