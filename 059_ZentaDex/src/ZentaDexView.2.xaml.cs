@@ -136,6 +136,7 @@ namespace ZentaDex
                 else
                 {
                   // Wire up
+                  this.textEditor.Loaded -= new RoutedEventHandler(this.WaitForEditorLoad);
                   this.textEditor.Loaded += new RoutedEventHandler(this.WaitForEditorLoad);
                   // Only one pending line is held; a second call before load replaces it.
                   _ToHighlight = nIndex;
@@ -255,10 +256,10 @@ namespace ZentaDex
               namespaces.Add(temp.Namespace);
 
             // Each type name becomes a whole-word alternative; for types A and B the pattern ends
-            // up as "\bA\b|\bB\b$".
+            // up as "\bA\b|\bB\b".
             reg += "\\b" + temp.Name + "\\b|";
           }
-          reg = reg.Substring(0, reg.Length - 1) + "$";
+          reg = reg.Substring(0, reg.Length - 1);
 
           rule.Regex = new Regex(reg);
 
