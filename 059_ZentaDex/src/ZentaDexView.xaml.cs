@@ -110,10 +110,10 @@ public partial class ZentaDexView : Grid, IView, ISelectable, IDisposable, INoti
                     // numerics types share a single highlighting rule.
                     text = text + "\\b" + type.Name + "\\b|";
                 }
-                // Drops the trailing "|" and appends "$". Types A and B give "\bA\b|\bB\b|", which
-                // becomes "\bA\b|\bB\b$". The assembly must expose at least one type, or Substring
+                // Drops the trailing "|". Types A and B give "\bA\b|\bB\b|", which
+                // becomes "\bA\b|\bB\b". The assembly must expose at least one type, or Substring
                 // gets a length of -1 and throws.
-                text = text.Substring(0, text.Length - 1) + "$";
+                text = text.Substring(0, text.Length - 1);
                 highlightingRule.Regex = new Regex(text);
                 iHighlightingDefinition.MainRuleSet.Rules.Add(highlightingRule);
             }
@@ -255,6 +255,7 @@ public partial class ZentaDexView : Grid, IView, ISelectable, IDisposable, INoti
                 }
                 else
                 {
+                    ((FrameworkElement)textEditor).Loaded -= OnTextEditorLoaded;
                     ((FrameworkElement)textEditor).Loaded += OnTextEditorLoaded;
                     highlightonloaded = num;
                 }
