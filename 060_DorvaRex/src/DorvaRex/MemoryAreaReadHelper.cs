@@ -63,7 +63,7 @@ namespace DorvaRex
         public int Add(DriverItem item)
         {
             ushort parsedStart = GetItemStartAddress(item);
-            if (parsedStart < 0)
+            if (!ushort.TryParse(item.Address.Split('.')[0], out parsedStart))
             {
                 errorItems.Add(item);
 
@@ -170,14 +170,15 @@ namespace DorvaRex
                     }
                 }
 
-                // Only the end of the new helper is recomputed; its readStart stays the lowest
-                // start added to it.
-                areaHelpersList[indexList].AjustFinalIndex();
+                // Only the end of the previous helper is recomputed; its readStart stays the lowest
+                // start it holds.
+                areaHelpersList[indexList - 1].AjustFinalIndex();
             }
 
             // Each pass appends one more helper and moves into it the items past the span of the
             // helper before it.
             CheckCount();
+            AjustFinalIndex();
         }
 
         // After checking the validity of groups, actualize the values to the group items,
@@ -479,7 +480,7 @@ namespace DorvaRex
                         for (int j = 0; j < length; j++)
                         {
                             // In FINS, bit values per bytes are: 0x00 and 0x01.
-                            arrTemp[j] = bool.Parse(buffer[itemStart + j] == 1 ? "TRUE" : "FALSE");
+                            arrTemp[j] = bool.Parse(buffer[itemStart - GetReadStart() + j] == 1 ? "TRUE" : "FALSE");
                         }
                         item.Values  = Helper.ConvertArrayToListObject(arrTemp);
                     }
