@@ -36,6 +36,10 @@ namespace DorvaRex
                 }
 
                 //FINS
+                if (fins != null)
+                {
+                    fins.Close();
+                }
                 fins = new OmronPLC(TransportType.Tcp, _configuration.Ip, _configuration.Port, _configuration.Timeout);
                 if (fins.Connect() == false)
                 {
@@ -52,6 +56,7 @@ namespace DorvaRex
                 return 10;
             }
 
+            _readException = false;
             return 0;
             
         }
@@ -375,6 +380,7 @@ namespace DorvaRex
                         if (!ushort.TryParse(items[i].Address.Split('.')[0], out startOffset))
                         {
                             SetErrorCode(items[i], 9, false);
+                            break;
                         }
                         int endOffset = startOffset + items[i].Length;
                         // AR writes are accepted only when start plus length is 448..959. Start
@@ -494,9 +500,9 @@ namespace DorvaRex
                     }
 
                     // A bit number past the first word moves the address forward by whole words.
-                    // Bits 16..31 add 1, 32..48 add 2, and above 48 add 3. For example, "100.20"
-                    // writes at word 101.
-                    if (bit > 48)
+                    // Bits 16..31 add 1, 32..47 add 2, and 48 or above add 3. For example, "100.20"
+                    // writes bit 4 at word 101.
+                    if (bit > 47)
                     {
                         address += 3;
                     }
@@ -508,6 +514,7 @@ namespace DorvaRex
                     {
                         address += 1;
                     }
+                    bit = (byte)(bit % 16);
 
                     // A bit write sends a single bool, which is one byte.
                     bytes = BitConverter.GetBytes(Helper.ConvertListToThisType<bool>(m.Values));
@@ -641,7 +648,7 @@ namespace DorvaRex
 
                 lock (lockObject)
                 {
-                    // Word writes pass bit 0, and bit writes pass the parsed bit with num2 words.
+                    // Word writes pass bit 0, and bit writes pass the bit within the addressed word with num2 words.
                     if (!fins.Write(memory, address, bit, ref bytes, num2))
                     {
                         SetErrorCode(m, 6, false);
