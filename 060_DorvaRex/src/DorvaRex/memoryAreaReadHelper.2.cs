@@ -72,7 +72,7 @@ namespace SvDrivers
             ushort start, newEnd;
 
             start = GetItemStartAddress(item);
-            if (start < 0)
+            if (!ushort.TryParse(item.Address.Split('.')[0], out _))
             {
                 item.Status = 3;
                 errorItems.Add(item);
@@ -148,7 +148,7 @@ namespace SvDrivers
 
                     // Only the word part before '.' is compared. int.Parse throws on a non-numeric
                     // word part.
-                    if (partStartIndex + MAX_READ_LENGTH < int.Parse(itemsAddress)) //구간을 벗어나는 항목은 새로운 읽어들이기로 이동
+                    if (partStartIndex + MAX_READ_LENGTH < int.Parse(itemsAddress) + GetLengthToByteArray(allItems[i]) / 2) //구간을 벗어나는 항목은 새로운 읽어들이기로 이동
                     {
                         allItemsRange[allItemsIndex].Add(allItems[i]);
                         // Removing shifts the later items down one slot, so the index steps back
@@ -158,6 +158,7 @@ namespace SvDrivers
                     }
                 }
                 CheckCount();
+                AjustFinalIndex();
                 return;
             }
 
@@ -187,6 +188,7 @@ namespace SvDrivers
             // 시작점과 끝점의 길이를 체크하여 읽어들이도록 설정
 
             allItemsRange[allItemsIndex].AjustFinalIndex();
+            allItemsRange[allItemsIndex - 1].AjustFinalIndex();
             CheckCount();
         }
 
@@ -701,7 +703,7 @@ namespace SvDrivers
                                     // level 2. The array stays uint.
                                     if (addrValue[tempCount] > Int32.MaxValue)
                                     {
-                                        SendLogEvent.Invoke(2, "Read value is bigger than tag max value, so tag's value will be max of Int32");
+                                        SendLogEvent?.Invoke(2, "Read value is bigger than tag max value, so tag's value will be max of Int32");
                                         addrValue[tempCount] = Int32.MaxValue;
                                     }
                                 }
@@ -722,12 +724,12 @@ namespace SvDrivers
                                     // kept as long.
                                     if (addrValue[tempCount] > Int32.MaxValue)
                                     {
-                                        SendLogEvent.Invoke(2, "Read value is bigger than tag max value, so tag's value will be max of Int32");
+                                        SendLogEvent?.Invoke(2, "Read value is bigger than tag max value, so tag's value will be max of Int32");
                                         addrValue[tempCount] = Int32.MaxValue;
                                     }
                                     else if (addrValue[tempCount] < Int32.MinValue)
                                     {
-                                        SendLogEvent.Invoke(2, "Read value is smaller than tag min value, so tag's value will be min of Int32");
+                                        SendLogEvent?.Invoke(2, "Read value is smaller than tag min value, so tag's value will be min of Int32");
                                         addrValue[tempCount] = Int32.MinValue;
                                     }
                                 }
@@ -746,7 +748,7 @@ namespace SvDrivers
                                     // cannot be below zero.
                                     if (addrValue[tempCount] > Int32.MaxValue)
                                     {
-                                        SendLogEvent.Invoke(2, "Read value is bigger than tag max value, so tag's value will be max of Int32");
+                                        SendLogEvent?.Invoke(2, "Read value is bigger than tag max value, so tag's value will be max of Int32");
                                         addrValue[tempCount] = Int32.MaxValue;
                                     }
                                 }
