@@ -57,6 +57,7 @@ namespace SvDrivers
                 {
                     case "TCP/IP":
                         {
+                            _Plc?.Close();
                             _Plc = new OmronPLC(TransportType.TCP_IP, _Configuration.Ip, _Configuration.Port, _Configuration.Timeout);
                             if (_Plc.Connect())
                             {
@@ -474,13 +475,16 @@ namespace SvDrivers
                                 ushort start;
                                 // check if start can parse
                                 if (!ushort.TryParse(items[i].Address.Split('.')[0], out start))
+                                {
                                     _Fail(items[i], 9, false);
+                                    continue;
+                                }
 
                                 // calculate end of writting
                                 int end = start + items[i].Length;
 
-                                // end must lie in the writable range (448 - 959)
-                                if (end > 447 && end < 960)
+                                // start and end must lie in the writable range (448 - 959)
+                                if (start > 447 && end < 960)
                                 {
                                     items[i].Values = writeValues[i];
                                     // write
@@ -589,7 +593,10 @@ namespace SvDrivers
 
                     // Bit areas map from the register name separately from word areas.
                     if (memoryArea == default)
+                    {
                         _Fail(item, 8, false);
+                        return;
+                    }
 
                     // bits of type
                     int bits;
@@ -610,12 +617,13 @@ namespace SvDrivers
                     }
 
                     // move start to word of bit
-                    if (offset > 48)
+                    if (offset > 47)
                         start += 3;
                     else if (offset > 31)
                         start += 2;
                     else if (offset > 15)
                         start++;
+                    offset = (byte)(offset % 16);
 
                     // Convert object values to BIT
                     InputData = BitConverter.GetBytes(Helper.ConvertListToThisType<bool>(item.Values));
@@ -763,7 +771,7 @@ namespace SvDrivers
                         //
                         var buff = Encoding.UTF8.GetBytes(res);
                         // Unused tail bytes stay zero, which pads the last word.
-                        Array.Copy(buff, InputData, buff.Length);
+                        Array.Copy(buff, InputData, Math.Min(buff.Length, InputData.Length));
                         //
                         words = (ushort)(length16 / 2);
                     }
@@ -830,13 +838,13 @@ namespace SvDrivers
             }
             catch (Exception ex)
             {
-                // While ForceClose is set, both the log line and the failure report are skipped
-                // for this item.
+                // While ForceClose is set, the log line is skipped, but the item still fails
+                // with 12.
                 if (!ForceClose)
                 {
                     SendLogEvent?.Invoke(LoggerLevel.Exception, "Omron-FINS - Unexpected exception on write: " + ex.Message);
-                    _Fail(item, 12, false);
                 }
+                _Fail(item, 12, false);
             }
         }
         #endregion
