@@ -65,7 +65,7 @@ namespace OPCUAClientEngine
                     if (add)
                         document.AddStatusTag(t2, 2);
                     else
-                        document.RemoveStatusTag(t2, 1);
+                        document.RemoveStatusTag(t2, 2);
                 }
             }
         }
