@@ -141,8 +141,48 @@ namespace OPCUAClientEngine
 
                         bEliminado = true;
                     }
+                    else
+                        break;
 
                     item = ltMonitoredItems.FirstOrDefault((x) => x.Tag == i);
+                }
+            }
+
+            lock (nestedItems)
+            {
+                foreach (var kvp in nestedItems)
+                {
+                    string key = kvp.Key.ToUpper();
+
+                    OPCUADocument dev;
+
+                    if (!documents.TryGetValue(key, out dev))
+                        continue;
+
+                    foreach (List<OPCUAItem> ltMonitoredItems in kvp.Value.Values)
+                    {
+                        OPCUAItem item = ltMonitoredItems.FirstOrDefault((x) => x.Tag == i);
+
+                        while (item != null)
+                        {
+                            item.Subscribe(this, dev, false);
+
+                            item.UnsubscribeChild();
+
+                            ltMonitoredItems.Remove(item);
+
+                            string svname = dev.Target + ":" + dev.Port;
+
+                            SVClientUaWrapper client;
+
+                            if (GBcOuasQ96t.TryGetValue(svname, out client))
+                                client.RemoveTagMonitored(item.Tag);
+
+                            bEliminado = true;
+
+                            item = ltMonitoredItems.FirstOrDefault((x) => x.Tag == i);
+                        }
+                    }
                 }
             }
 
