@@ -89,10 +89,16 @@ namespace OPCUAClientEngine
                 tagEvents = null;
             }
 
-            removedTags.Clear();
-            removedTags = null;
-            addedTags.Clear();
-            addedTags = null;
+            if (removedTags != null)
+            {
+                removedTags.Clear();
+                removedTags = null;
+            }
+            if (addedTags != null)
+            {
+                addedTags.Clear();
+                addedTags = null;
+            }
 
             listenerRule = null;
         }
