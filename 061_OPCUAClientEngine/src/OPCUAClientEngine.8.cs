@@ -18,7 +18,7 @@ namespace OPCUAClientEngine
             /// <summary>
             /// Merges the status tags of the group's documents into one driver status under the
             /// group key, then connects, registers and subscribes one client. Any exception,
-            /// including First on an empty group, is swallowed and leaves the group unconnected.
+            /// including First on an empty group, is logged and leaves the group unconnected.
             /// </summary>
             internal void ConnectGroup()
             {
@@ -101,8 +101,9 @@ namespace OPCUAClientEngine
                         this.Engine.SubscribeDocumentItems(client, doc);
                     }
                 }
-                catch
+                catch (System.Exception ex)
                 {
+                    Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.OPCUA_Client, ex);
                 }
             }
         }
