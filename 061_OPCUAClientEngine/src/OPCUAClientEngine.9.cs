@@ -32,7 +32,7 @@ namespace OPCUAClientEngine
                 // The key is target and port, so documents that share both, such as "plc1" and
                 // "4840" giving "plc1:4840", share one connection.
                 string conn_string = document.Target + ":" + document.Port;
-                lock (conn_string)
+                lock (string.Intern(conn_string))
                 {
                     if (document.EvaluateEnable())
                     {
@@ -114,7 +114,10 @@ namespace OPCUAClientEngine
                                 // Status is 0 while connected and -1 otherwise, set whether or not
                                 // the steps above threw.
                                 engine.SetDriverTagValues(document.Name, myconnection.IsConnected() ? 0 : -1, 0);
-                                engine.groupNames.Remove(conn_string);
+                                lock (engine.groupNames)
+                                {
+                                    engine.groupNames.Remove(conn_string);
+                                }
                             }
                         }
                         else
@@ -151,6 +154,7 @@ namespace OPCUAClientEngine
                             }
                             catch
                             {
+                                engine.SetDriverTagValues(document.Name, -1, 0);
                             }
                             finally
                             {
