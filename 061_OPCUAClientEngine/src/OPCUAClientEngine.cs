@@ -96,8 +96,8 @@ namespace OPCUAClientEngine
                         var oldItems = (IList<ITypeString>)e.OldItems[0];
                         for (var i = 0; i < oldItems.Count; i++)
                         {
-                            var item = oldItems[i];
-                            removedTags.Add((ITag)item);
+                            var item = oldItems[i] as ITag;
+                            if (item != null) removedTags.Add(item);
                         }
                     }
                 } 
