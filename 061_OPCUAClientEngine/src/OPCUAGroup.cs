@@ -226,12 +226,8 @@ namespace OPCUAClientEngine
                         // being applied to the tag.
                         itemOPCUA.FromItemChanged = true;
                         tag.Value.ValueComm = ist.DataValue;
-                        // Quality is copied from the server only while the tag holds 192. A tag
-                        // set to 0 by a failed read or a partial add keeps 0.
-                        if (tag.Quality.ValueInt == 192)
-                        {
-                            tag.Quality.Value = ist.Quality;
-                        }
+                        // Quality is copied from the server on every successful read.
+                        tag.Quality.Value = ist.Quality;
                         itemOPCUA.FromItemChanged = false;
                         RuntimeLogger.Log(MessageSeverity.Information, Kernel.Messages.RuntimeSource.OPCUAGroup, String.Format(StringTable.OPCGroup_ItemRead, tag.AtomicName, itemOPCUA.ItemName, tag.Value.Value, tag.Timestamp.Value, tag.Quality.Value));
                     }
@@ -286,6 +282,7 @@ namespace OPCUAClientEngine
                         _group.AdviseIOPCDataCallback();
 
                         _group.WriteCompleted += _group_WriteCompleted;
+                        Interlocked.Increment(ref count);
 
                         int result = _group.Write(ids, dataO, 1, out lOnError, out states);
 
@@ -302,6 +299,8 @@ namespace OPCUAClientEngine
                         {
 
                             RuntimeLogger.Log(MessageSeverity.Error, Kernel.Messages.RuntimeSource.OPCUADriver, String.Format(StringTable.OPCGroup_InitialWriteError, Doc.FullName, strError));
+                            Interlocked.Decrement(ref count);
+                            _group.WriteCompleted -= _group_WriteCompleted;
 
                             return;
                         }
@@ -345,8 +344,8 @@ namespace OPCUAClientEngine
                     {
                         // This throttles writes to at most 10 in flight, polling every 100 ms. The
                         // counter rises per write and falls in _group_WriteCompleted, or at once
-                        // when Write returns 1.
-                        while (count >= 10)
+                        // when Write returns 1 or fails.
+                        while (Volatile.Read(ref count) >= 10)
                             Thread.Sleep(100);
 
                         _group.AdviseIOPCDataCallback();
@@ -355,7 +354,7 @@ namespace OPCUAClientEngine
                         // one.
                         _group.WriteCompleted += _group_WriteCompleted;
 
-                        count++;
+                        Interlocked.Increment(ref count);
 
                         // SyncWrite is compared case-insensitively with "TRUE". If the named
                         // semaphore does not exist, the wait is skipped silently.
@@ -364,7 +363,8 @@ namespace OPCUAClientEngine
                         {
                             try
                             {
-                                Semaphore.OpenExisting("WaitSuiteRuntimeStarted".ToString()).WaitOne();
+                                using (Semaphore started = Semaphore.OpenExisting("WaitSuiteRuntimeStarted".ToString()))
+                                    started.WaitOne();
                             }
                             catch { }
 
@@ -381,12 +381,14 @@ namespace OPCUAClientEngine
                         {
                             strError = _server.GetErrorString(result, 0);
                             RuntimeLogger.Log(MessageSeverity.Error, Kernel.Messages.RuntimeSource.OPCDAGroup, String.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, strError));
+                            Interlocked.Decrement(ref count);
+                            _group.WriteCompleted -= _group_WriteCompleted;
                         }
 
-                        // A result of 1 decrements the counter here. Any other result leaves the
+                        // A result of 1 or a failure decrements the counter here. Any other result leaves the
                         // decrement to _group_WriteCompleted.
                         if (result == 1)
-                            count--;
+                            Interlocked.Decrement(ref count);
 
                         return;
                     }
@@ -414,7 +416,8 @@ namespace OPCUAClientEngine
             {
                 try
                 {
-                    Semaphore.OpenExisting("WaitSuiteRuntimeStarted".ToString()).Release();
+                    using (Semaphore started = Semaphore.OpenExisting("WaitSuiteRuntimeStarted".ToString()))
+                        started.Release();
                 }
                 catch { }
             }
@@ -428,7 +431,7 @@ namespace OPCUAClientEngine
 
                 // Client handles are indexes into _items, as assigned in Add.
                 if (_items.Count <= iItem)
-                    return;
+                    continue;
 
                 if (iItem < 0)
                     return;
@@ -451,7 +454,7 @@ namespace OPCUAClientEngine
                 catch (ArgumentOutOfRangeException) { }
             }
 
-            count--;
+            Interlocked.Decrement(ref count);
         }
 
         public void EnableChanged()
