@@ -118,6 +118,8 @@ namespace OPCUAClientEngine
                     evt.Tag = Tag;
                     evt.Aux = index.ToString();
                }
+               else if (_childs != null)
+                    _childs.TryGetValue(tag, out evt);
                tag.Value.Subscribe(evt, activate, false);
           }
           public void Subscribe(IEngine eng, OPCUADocument doc, bool activate)
