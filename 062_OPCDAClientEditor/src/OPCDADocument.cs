@@ -475,6 +475,13 @@ namespace OPCDAClientEditor
         /// </summary>
         public override bool BuildDll(bool isRuntime = false)
         {
+            // The old compiler would dispose its units, so the reused enable expression is taken
+            // out of it first.
+            if (compiler != null)
+            {
+                compiler.Units.Remove((ILogicalUnit)EnableLogic);
+                ((IDisposable)compiler).Dispose();
+            }
             compiler = logicFactory.CreateCompiler(true);
             compiler.GenerateDll = true;
             // Refreshing the enable logic first makes the compiled unit carry the current Enable
