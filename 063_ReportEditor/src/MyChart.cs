@@ -58,7 +58,7 @@ namespace ReportEditor {
          BorderThickness = rChart.Config.ShowGridBorder.Value ? new Thickness(1) : new Thickness(0);
          Background = rChart.Config.BackgroundColor.SelectedBrush;
          Foreground = rChart.Config.AxisColor.SelectedBrush;
-         var style = new Style { TargetType = typeof(System.Windows.Controls.DataVisualization.Charting.Chart) };
+         var style = new Style { TargetType = typeof(Grid) };
          style.Setters.Add(new Setter(Panel.BackgroundProperty, rChart.Config.PlotAreaColor.SelectedBrush));
          PlotAreaStyle = style;
 
@@ -81,6 +81,7 @@ namespace ReportEditor {
          // Axes and legend items may not exist yet, so the colours are applied again once the
          // chart is loaded.
          if (!ConfigSuite.RuntimeConfiguration.Program.IsRuntime && !axisColor.Equals(Brushes.Black)) {
+            Loaded -= MyChart_Loaded;
             Loaded += MyChart_Loaded;
          }
 
