@@ -258,9 +258,11 @@ namespace ReportEditor.Objects
             // subclass needs a public parameterless constructor. That constructor runs fully,
             // defaults included, before the fields below are replaced.
             var copy = Activator.CreateInstance(this.GetType()) as RChart;
+            copy.UnsetNotificationChanges();
             copy.Config = this.config.Clone() as PropChartConfig;
             copy.Title = this.title.Clone() as PropEdit;
             copy.Size = this.size.Clone() as GSize;
+            copy.SetNotificationChanges();
             // Clone on a string returns the same instance. Strings are immutable, so sharing it
             // cannot affect the copy.
             copy.Name = this.name.Clone() as string;
