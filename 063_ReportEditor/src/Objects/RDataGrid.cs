@@ -86,7 +86,7 @@ namespace ReportEditor.Objects
             // and alignment stay at their defaults.
             config = (PropDataGridConfig)datagrid.config.Clone();
             config.UpdateColumns();
-            table = datagrid.GetTable(true);
+            table = GetTable(true);
         }
 
         private void CreateDataGridAlignItems()
