@@ -407,11 +407,13 @@ namespace ReportEditor.Objects
 
         public void ProcessPropertyChanged(Object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "SourceFile")
+            if (e.PropertyName == "SourceFile" && mcontrol != null)
             {
                 // The current source path is read before the new bitmap replaces it. It is used
                 // below if the new path cannot form a Uri.
-                String file = mcontrol.Source.ToString().Replace("file:///", "");
+                String file = mcontrol.Source != null
+                    ? mcontrol.Source.ToString().Replace("file:///", "")
+                    : Paths.AppendInstallPath("Quamelin.ico");
 
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
