@@ -58,12 +58,21 @@ namespace ReportEditor
                     }
                     else if (adjacent is TableRow)
                     {
-                        paragraph = FindParagraph(adjacent as TableRow);
+                        TableRow row = adjacent as TableRow;
+                        paragraph = FindFirstParagraph(row);
 
-                        if (paragraph != null)
+                        if (paragraph == null && row.Cells.Count > 0)
                         {
-                            paragraph.Inlines.Add(newInline);
+                            paragraph = new Paragraph();
+                            row.Cells[0].Blocks.Add(paragraph);
                         }
+
+                        if (paragraph == null)
+                        {
+                            return null;
+                        }
+
+                        paragraph.Inlines.Add(newInline);
                     }
                     else
                     {
@@ -205,6 +214,23 @@ namespace ReportEditor
             }
 
             return FindParagraph(element.Parent as TextElement);
+        }
+
+        private Paragraph FindFirstParagraph(TableRow row)
+        {
+            foreach (TableCell cell in row.Cells)
+            {
+                foreach (Block block in cell.Blocks)
+                {
+                    Paragraph p = block as Paragraph;
+                    if (p != null)
+                    {
+                        return p;
+                    }
+                }
+            }
+
+            return null;
         }
 
         public void EnableChanged()
