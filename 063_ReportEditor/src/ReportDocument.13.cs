@@ -73,15 +73,18 @@ namespace ReportEditor
             if (!string.IsNullOrEmpty(textRange.Text))
             {
                 var arrLines = textRange.Text.Split('\n').ToList();
+                var lineNumber = 0;
 
                 foreach (var line in arrLines)
                 {
+                    lineNumber++;
                     // Carriage returns and tabs become spaces, so every word, including one at the
                     // end of a CRLF line, is parsed as its own tag expression.
                     var content = line.Replace("\r", " ").Replace("\t", " ").Split(' ');
                     TagEnumerator enumerator2 = null;
                     for (var i = 0; i < content.Length; i++)
                     {
+                        if (enumerator2 != null) enumerator2.Dispose();
                         enumerator2 = new TagEnumerator(content[i].Trim(), null);
                         while (enumerator2.MoveNext())
                         {
@@ -92,7 +95,7 @@ namespace ReportEditor
                                     // Line numbers are 1-based. The column is Position plus one,
                                     // where Position comes from the single word given to the
                                     // enumerator. The tag is recorded without its '@'.
-                                    var textEGini = new ReportEditorReference(arrLines.IndexOf(line) + 1, enumerator2.Current.Position + 1,
+                                    var textEGini = new ReportEditorReference(lineNumber, enumerator2.Current.Position + 1,
                                         enumerator2.Current.TagFull.Length, enumerator2.Current.TagFull.Replace("@", ""), 1);
                                     errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", enumerator2.Current.ErrorCode.Key, enumerator2.Current.ErrorCode.Value), Name, "Editor"), FullNameDocument, textEGini));
                                     retorno = false;
