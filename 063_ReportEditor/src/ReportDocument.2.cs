@@ -37,26 +37,29 @@ namespace ReportEditor
                 if (replace && messages.Count > start)
                 {
                     dispatch = true;
-                    ReportEditorReference r = (ReportEditorReference)(object)messages[messages.Count - 1].m_Reference;
-                    // Only the last reference found in Enable is rewritten. The offset of one
-                    // keeps the character at Column, and Length - 1 characters after it are
-                    // swapped for newName.
-                    Enable = Enable.Remove((int)r.Column + 1, r.Length - 1);
-                    Enable = Enable.Insert((int)r.Column + 1, newName);
+                    // Every reference found in Enable is rewritten, last first, so earlier
+                    // columns stay valid. The offset of one keeps the character at Column,
+                    // and Length - 1 characters after it are swapped for newName.
+                    for (int m = messages.Count - 1; m >= start; m--)
+                    {
+                        ReportEditorReference r = (ReportEditorReference)(object)messages[m].m_Reference;
+                        Enable = Enable.Remove((int)r.Column + 1, r.Length - 1);
+                        Enable = Enable.Insert((int)r.Column + 1, newName);
+                    }
                 }
             }
 
             start = messages.Count;
-            if (Trigger.Contains('@'))
+            if (!string.IsNullOrEmpty(Trigger))
             {
                 SearchTags(searchEntry, (Trigger.Contains('@')) ? Trigger : "@" + Trigger, messages, GetEditorReference("Trigger"), IsCaseSensitive, isMatchWholeWord, replace);
                 if(replace && messages.Count > start)
                 {
                     dispatch = true;
                     ReportEditorReference r = (ReportEditorReference)(object)messages[messages.Count - 1].m_Reference;
-                    // pos is 1 when Trigger starts with '@' and 0 otherwise, so the same Column
-                    // lands on the tag text either way.
-                    int pos = (Trigger.StartsWith('@'.ToString())) ? 1 : 0;
+                    // pos is 1 when Trigger was searched as is and 0 when it was searched with an
+                    // added '@' prefix, so the same Column lands on the tag text either way.
+                    int pos = (Trigger.Contains('@')) ? 1 : 0;
                     Trigger = Trigger.Remove((int)r.Column + pos, r.Length - 1);
                     Trigger = Trigger.Insert((int)r.Column + pos, newName);
                 }
