@@ -18,14 +18,16 @@ namespace ReportEditor {
                     Inline oInline = oPara.Inlines.ElementAt(i);
                     if (oInline is Run)
                     {
-                        Run oRun = oPara.Inlines.FirstInline as Run;
-                        // Joins the text of consecutive Runs from the paragraph's first inline,
+                        Run oRun = oInline as Run;
+                        // Joins the text of consecutive Runs starting at this inline,
                         // stopping at the first sibling that is not a Run. Runs "Rep" and "ort"
                         // give "Report", so a search for "Report" matches across the boundary.
                         string sText = string.Empty;
+                        int iJoined = 0;
                         while (oRun != null)
                         {
                             sText += oRun.Text;
+                            iJoined++;
                             if(oRun.NextInline != null)
                             {
                                 oRun = oRun.NextInline as Run;
@@ -38,7 +40,8 @@ namespace ReportEditor {
 
                         // The joined text goes with the first Run it was built from, so a match
                         // can cover several runs.
-                        replaceRunMultiline(sText, input, replacement, oPara.Inlines.FirstInline as Run);
+                        replaceRunMultiline(sText, input, replacement, oInline as Run);
+                        i += iJoined - 1;
 
                         continue;
                     }
