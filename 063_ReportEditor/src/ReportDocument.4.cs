@@ -125,6 +125,7 @@ namespace ReportEditor
                                                                     if (listRun != null)
                                                                     {
                                                                         text = listRun.Text;
+                                                                        SearchTags(searchEntry, text, list, GetEditorReference("Table"), IsCaseSensitive, isMatchWholeWord, replace, rtb.Document.Blocks.ToList().IndexOf(b), -1, rgi, ri, ci, i, bi);
                                                                     }
                                                                 }
                                                             }
@@ -143,17 +144,25 @@ namespace ReportEditor
                 {
                     if (list2.ListItems.Count > 0)
                     {
-                        ListItem li = list2.ListItems.ElementAt(0);
-                        if (li != null && li.Blocks.Count > 0)
+                        foreach (ListItem li in list2.ListItems)
                         {
-                            par = li.Blocks.FirstBlock as Paragraph;
-                            if (par != null)
+                            if (li != null && li.Blocks.Count > 0)
                             {
-                                Run run = par.Inlines.FirstInline as Run;
-                                if (run != null)
+                                foreach (Block lb in li.Blocks)
                                 {
-                                    text = run.Text;
-                                    SearchTags(searchEntry, text, list, GetEditorReference("FDocument"), IsCaseSensitive, isMatchWholeWord, replace, rtb.Document.Blocks.ToList().IndexOf(b));
+                                    par = lb as Paragraph;
+                                    if (par != null)
+                                    {
+                                        foreach (Inline lin in par.Inlines)
+                                        {
+                                            Run run = lin as Run;
+                                            if (run != null)
+                                            {
+                                                text = run.Text;
+                                                SearchTags(searchEntry, text, list, GetEditorReference("FDocument"), IsCaseSensitive, isMatchWholeWord, replace, rtb.Document.Blocks.ToList().IndexOf(b));
+                                            }
+                                        }
+                                    }
                                 }
                             }
                         }
@@ -197,7 +206,7 @@ namespace ReportEditor
                         checker = search.ToUpper();
                     }
 
-                    // Brackets are escaped so the regex below reads them literally. For example,
+                    // Brackets are escaped in checker. For example,
                     // "A[1]" becomes "A\[1\]".
                     if (checker.Contains('['))
                     {
@@ -212,7 +221,7 @@ namespace ReportEditor
                     {
                         // The \b anchors require the whole name to follow '@'. For example, a
                         // search for "AB" matches "@AB" but not "@ABC".
-                        MatchCollection mc = System.Text.RegularExpressions.Regex.Matches(curr, "@" + "\\b" + checker + "\\b");
+                        MatchCollection mc = System.Text.RegularExpressions.Regex.Matches(curr, "@" + "\\b" + System.Text.RegularExpressions.Regex.Escape(search) + "\\b");
                         foreach (Match m in mc)
                         {
                             // This test uses the unescaped search, upper-cased when the search
@@ -238,11 +247,11 @@ namespace ReportEditor
                         }
                         else
                         {
-                            // After the '@' strip above, this holds only for a search that began
-                            // with "@@".
-                            if (search.StartsWith('@' + ""))
+                            // A search that began with '@' is treated as a prefix search on the
+                            // tag name.
+                            if (searchEntry.StartsWith('@' + ""))
                             {
-                                search = search.Substring(1);
+                                search = search.TrimStart('@');
                                 if (curr.StartsWith(search) || searchEntry == "@*")
                                     AddTagReference(ed, list, tagEnumerator, lines,
                                     curr, searchEntry, line_, line, rowGroup, ref tagCol, tableLine, tableColumn, Inline, TableCellInline);
@@ -280,12 +289,12 @@ namespace ReportEditor
                     // check if nearly equal word followed by some characters
                     if (isStrictToTag)
                     {
-                        for (int i = l; i < line_.Length; i++)
+                        for (int i = l + word.Length; i < line_.Length; i++)
                         {
                             if (!System.Text.RegularExpressions.Regex.IsMatch(line_[i] + "", "^[a-zA-Z]+$"))
                                 break;
                             else
-                                search.Insert(search.Length, line_[i] + "");
+                                search = search.Insert(search.Length, line_[i] + "");
                         }
                     }
 
@@ -296,7 +305,7 @@ namespace ReportEditor
                         // for this occurrence.
                         foreach (string key in ZentaDexHelper.ZentaDexDictionary.Keys)
                         {
-                            if ((isCaseSensitive ? key.ToLower() : key) == (isCaseSensitive ? (isMatchWholeWord ? word : search).ToLower() : (isMatchWholeWord ? word : search)))
+                            if ((isCaseSensitive ? key : key.ToLower()) == (isCaseSensitive ? (isMatchWholeWord ? word : search) : (isMatchWholeWord ? word : search).ToLower()))
                             {
                                 // remove dots from tag reference, use only @IsInDB, dont use @Functions.IsInDB
                                 list.Add(CreateTagReference(key,
@@ -312,7 +321,7 @@ namespace ReportEditor
                         {
                             foreach (string key in ProjectSettingsHandler.SearchHelper.Keys)
                             {
-                                if ((isCaseSensitive ? key.ToLower() : key) == (isCaseSensitive ? (isMatchWholeWord ? word : search).ToLower() : (isMatchWholeWord ? word : search)))
+                                if ((isCaseSensitive ? key : key.ToLower()) == (isCaseSensitive ? (isMatchWholeWord ? word : search) : (isMatchWholeWord ? word : search).ToLower()))
                                 {
                                     list.Add(CreateTagReference(key,
                                         new ReportEditorReference(lines.IndexOf(line_) + 1, l + 1, searchEntry.Length, key, tagCol, ed.GetReferenceInfo())));
