@@ -41,6 +41,7 @@ namespace ReportEditor
         {
             int index = 0;
             TextPointer end=null;
+            TextPointer start = position;
 
             while (position != null)
             {
@@ -53,8 +54,8 @@ namespace ReportEditor
                     {
                         end = position.GetPositionAtOffset(index).GetPositionAtOffset(word.Length);
                         // By now position has moved to the start of the run that holds the word,
-                        // so the range begins there rather than at the caller's position.
-                        return new TextRange(position, end);
+                        // so the range begins at the caller's saved position instead.
+                        return new TextRange(start, end);
                     }
 
                 }
