@@ -56,9 +56,16 @@ namespace ReportEditor
 							{
 								// Substring(5) keeps what follows the five letters of "Image", so
 								// "Image007" is recorded as "Image7". A name without a numeric
-								// suffix throws here.
-								int imageNumber = System.Convert.ToInt32(((FrameworkElement)(child as System.Windows.Controls.Image)).Name.ToString().Substring(5));
-								keptImageNames.Add("Image" + imageNumber.ToString());
+								// suffix there is recorded as it is.
+								int imageNumber;
+								if (int.TryParse(((FrameworkElement)(child as System.Windows.Controls.Image)).Name.ToString().Substring(5), out imageNumber))
+								{
+									keptImageNames.Add("Image" + imageNumber.ToString());
+								}
+								else
+								{
+									keptImageNames.Add(((FrameworkElement)(child as System.Windows.Controls.Image)).Name);
+								}
 							}
 							else if (child is AutoCompleteBox)
 							{
