@@ -114,8 +114,8 @@ namespace ReportEditor
             {
                 if (childE is BlockUIContainer)
                 {
-                    var element = (Image) ((BlockUIContainer) childE).Child;
-                    if (begin.CompareTo(((childE as BlockUIContainer).ContentStart)) <= 0 && end.CompareTo(((childE as BlockUIContainer).ContentEnd)) >= 0)
+                    var element = ((BlockUIContainer) childE).Child as Image;
+                    if (element != null && begin.CompareTo(((childE as BlockUIContainer).ContentStart)) <= 0 && end.CompareTo(((childE as BlockUIContainer).ContentEnd)) >= 0)
                     {
                         retVal.Add(element);
                     }
