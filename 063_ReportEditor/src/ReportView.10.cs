@@ -95,8 +95,10 @@ namespace ReportEditor
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception x)
             {
+                Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, x);
+                return;
             }
 
             this.reportDocument.IsDirty = true;
@@ -140,8 +142,10 @@ namespace ReportEditor
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception x)
             {
+                Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, x);
+                return;
             }
 
             this.reportDocument.IsDirty = true;
