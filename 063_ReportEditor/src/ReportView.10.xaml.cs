@@ -31,7 +31,8 @@ namespace ReportEditor
 				string sourceImage = Paths.ImagesPath + imageBrowser.FilePath;
 				// FromFile throws for a missing or non-image file, which jumps to the catch before
 				// the document is changed.
-				if (System.Drawing.Image.FromFile(sourceImage) != null)
+				using (System.Drawing.Image probeImage = System.Drawing.Image.FromFile(sourceImage))
+				if (probeImage != null)
 				{
 					// Cleanup and the undo snapshot come before any change, so undo returns to the
 					// state before the insert.
