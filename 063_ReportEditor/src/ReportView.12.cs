@@ -101,16 +101,16 @@ namespace ReportEditor
                     {
                         filename = filename + ".png";
                         WriteToPng(visual, filename);
+                        // The image is reloaded from the local file so the visual no longer points at
+                        // the pasted source.
+                        BitmapImage image1 = new BitmapImage();
+                        image1.BeginInit();
+                        image1.UriSource = new Uri(filename);
+                        image1.EndInit();
+                        visual.Source = image1;
                     }
-                    // The image is reloaded from the local file so the visual no longer points at
-                    // the pasted source.
-                    BitmapImage image1 = new BitmapImage();
-                    image1.BeginInit();
-                    image1.UriSource = new Uri(filename);
-                    image1.EndInit();
-                    visual.Source = image1;
                     var rImage = new RImage(visual);
-                    reportDocument.Images.Add(new RImage(visual));
+                    reportDocument.Images.Add(rImage);
                     SubscribeEvents(rImage);
                     _selectedImage = rImage;
                 }
