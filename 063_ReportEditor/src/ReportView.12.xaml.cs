@@ -26,18 +26,20 @@ namespace ReportEditor
 					if (_selectedTable != null)
 					{
 						// Count is read once, so removals inside the loop do not shorten the scan.
-						// Ids 0 to count-1 are probed, and every id holding the selected table is
-						// removed, not just the first.
+						// Ids are probed upward until count existing keys have been seen, and every
+						// id holding the selected table is removed, not just the first.
 						int count = reportDocument.TableDictionary.Count;
+						int seen = 0;
 						while (true)
 						{
-							if (id >= count)
+							if (seen >= count)
 							{
 								break;
 							}
 							// Check it is the selected table
 							if (reportDocument.TableDictionary.ContainsKey(id))
 							{
+								seen++;
 								if (reportDocument.TableDictionary[id] != null)
 								{
 									if (_selectedTable._table == reportDocument.TableDictionary[id])
@@ -98,7 +100,7 @@ namespace ReportEditor
 															Inline line = span.Inlines.FirstInline;
 															while (line != null)
 															{
-																if (line is Figure)
+																if (line is Figure && _selectedTable._figure == line as Figure)
 																{
 																	if (RemoveTable(paragraph, line as Figure))
 																	{
@@ -138,7 +140,7 @@ namespace ReportEditor
 																{
 																	foreach (Inline inline in paragraph.Inlines)
 																	{
-																		if (inline is Figure)
+																		if (inline is Figure && _selectedTable._figure == inline as Figure)
 																		{
 																			if (RemoveTable(paragraph, inline as Figure))
 																			{
@@ -155,7 +157,7 @@ namespace ReportEditor
 																					Inline line = span.Inlines.FirstInline;
 																					while (line != null)
 																					{
-																						if (line is Figure)
+																						if (line is Figure && _selectedTable._figure == line as Figure)
 																						{
 																							if (RemoveTable(paragraph, line as Figure))
 																							{
