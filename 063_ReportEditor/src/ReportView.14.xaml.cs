@@ -126,7 +126,7 @@ namespace ReportEditor
 
       PngBitmapEncoder pngBitConverter = new PngBitmapEncoder();
       pngBitConverter.Frames.Add(BitmapFrame.Create(target));
-      using (FileStream outStream = File.OpenWrite(filename))
+      using (FileStream outStream = File.Create(filename))
       {
         pngBitConverter.Save(outStream);
       }
