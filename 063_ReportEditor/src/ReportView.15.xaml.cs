@@ -48,7 +48,7 @@ namespace ReportEditor
 				var chartAdorners = adornerLayer.GetAdorners(activeChart);
 				ResizingAdorner chartAdorner = null;
 				if (chartAdorners != null)
-					chartAdorner = chartAdorners.First(p => p is ResizingAdorner) as ResizingAdorner;
+					chartAdorner = chartAdorners.FirstOrDefault(p => p is ResizingAdorner) as ResizingAdorner;
 				if (chartAdorner != null)
 					adornerLayer.Remove(chartAdorner);
 			}
@@ -57,7 +57,7 @@ namespace ReportEditor
 			var imageAdorners = adornerLayer.GetAdorners(chartImage);
 			if (imageAdorners == null)
 				return;
-			ResizingAdorner imageAdorner = imageAdorners.First(p => p is ResizingAdorner) as ResizingAdorner;
+			ResizingAdorner imageAdorner = imageAdorners.FirstOrDefault(p => p is ResizingAdorner) as ResizingAdorner;
 			if (imageAdorner != null)
 				adornerLayer.Remove(imageAdorner);
 		}
@@ -116,6 +116,8 @@ namespace ReportEditor
 				return null;
 			foreach (var block in blocks)
 			{
+				if (!(block is Paragraph))
+					continue;
 				foreach (var span in (block as Paragraph).Inlines)
 				{
 					if (span is Figure && span == figure)
