@@ -244,9 +244,9 @@ namespace ReportEditor
                                         {
                                             //Text after the caret moves to the new list
                                             list.MarkerStyle = TextMarkerStyle.None;
-                                            // Replace removes every occurrence of the tail text
-                                            // from the paragraph text, not only the trailing one.
-                                            string headText = paragraphRange.Text.Replace(tailRange.Text, "").TrimStart();
+                                            // The head text is the paragraph text before the
+                                            // caret.
+                                            string headText = new TextRange(paragraphRange.Start, tailRange.Start).Text.TrimStart();
                                             string tailText = tailRange.Text;
                                             // Only the first list item is overwritten with the
                                             // head text.
@@ -401,8 +401,10 @@ namespace ReportEditor
                                         return;
                                     }
                                     Block nextBlock = rtbReport.Document.Blocks.ElementAt(blockOffset + 1);
+                                    TextMarkerStyle nextMarkerStyle = TextMarkerStyle.None;
                                     if (nextBlock is List)
                                     {
+                                        nextMarkerStyle = (nextBlock as List).MarkerStyle;
                                         (nextBlock as List).MarkerStyle = TextMarkerStyle.None;
                                     }
                                     TextRange nextRange;
@@ -423,6 +425,10 @@ namespace ReportEditor
                                     // but nothing is joined and Delete stays unhandled.
                                     if (!(currentBlock is List))
                                     {
+                                        if (nextBlock is List)
+                                        {
+                                            (nextBlock as List).MarkerStyle = nextMarkerStyle;
+                                        }
                                         return;
                                     }
                                     (currentBlock as List).ListItems.FirstListItem.ContentEnd.InsertTextInRun(nextRange.Text.TrimStart());
