@@ -85,7 +85,7 @@ namespace ReportEditor
                 // before the caret is compared with it.
                 lastSearchText = new TextRange(start, rtbReport.Document.ContentEnd).Text;
                 end = GetCompletionEndPosition(start, lastSearchText);
-                if (rtbReport.CaretPosition.CompareTo(end) < 0 && rtbReport.CaretPosition.GetNextInsertionPosition(LogicalDirection.Forward) != null)
+                if (end != null && rtbReport.CaretPosition.CompareTo(end) < 0 && rtbReport.CaretPosition.GetNextInsertionPosition(LogicalDirection.Forward) != null)
                     rtbReport.CaretPosition = rtbReport.CaretPosition.GetNextInsertionPosition(LogicalDirection.Forward);
 
                 start = FindTokenPosition(rtbReport.CaretPosition);
@@ -93,6 +93,8 @@ namespace ReportEditor
 
             if (start == null)
             {
+                if (rtbReport.CaretPosition.GetNextInsertionPosition(LogicalDirection.Forward) == null)
+                    return;
                 rtbReport.CaretPosition = rtbReport.CaretPosition.GetNextInsertionPosition(LogicalDirection.Forward);
                 start = FindTokenPosition(rtbReport.CaretPosition);
                 if (start == null)
@@ -142,7 +144,7 @@ namespace ReportEditor
                 ITypeString previous = current;
                 // Stop when the lookup returns the same object or the vector's sample, since no
                 // further descent happened and looping again would not change the result.
-                current = TagManager.FindMember(current, path[path.Length - 2], depth + 1);
+                current = TagManager.FindMember(current, path[depth + 1], depth + 1);
                 if ((object)current == (object)previous)
                     return current;
 
