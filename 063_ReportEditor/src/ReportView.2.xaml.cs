@@ -161,9 +161,9 @@ namespace ReportEditor {
                 list = RTBReport.Document.Blocks.ElementAt(previousPos);
                 if (list is List && ((List)list).MarkerStyle == TextMarkerStyle.Decimal) {
                     // Numbering continues from the StartIndex of the preceding decimal list plus
-                    // one. Each following list then gets one more than the list before it,
-                    // whatever its item count.
-                    index = (((List)RTBReport.Document.Blocks.ElementAt(previousPos)).StartIndex) + 1;
+                    // its item count. Each following list then starts after the last item of the
+                    // list before it.
+                    index = (((List)RTBReport.Document.Blocks.ElementAt(previousPos)).StartIndex) + ((List)list).ListItems.Count;
                 }
             }
             for (int i = listCurrentPos; i < RTBReport.Document.Blocks.Count; i++) {
@@ -177,7 +177,7 @@ namespace ReportEditor {
                     return;
                 }
                 ((List)block).StartIndex = index;
-                index++;
+                index += ((List)block).ListItems.Count;
             }
         }
 
