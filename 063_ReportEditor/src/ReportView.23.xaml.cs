@@ -19,6 +19,7 @@ namespace ReportEditor
         public void Highlight(EditorReference reference)
         {
             var refr = (ReportEditorReference)reference;
+            bool wasDirty = Document.IsDirty;
 
             if (refr.GetReferenceInfo() == "Enable")
             {
@@ -65,7 +66,14 @@ namespace ReportEditor
                                 }
 
                                 // The same row group, row and cell indices are applied to every
-                                // table found in a figure, so they must exist in each.
+                                // table found in a figure; tables without them are skipped.
+                                if (refr.RowGroup >= t.RowGroups.Count
+                                    || refr.Row >= t.RowGroups[refr.RowGroup].Rows.Count
+                                    || refr.Cell >= t.RowGroups[refr.RowGroup].Rows[refr.Row].Cells.Count)
+                                {
+                                    continue;
+                                }
+
                                 foreach (Block cellBlock in t.RowGroups[refr.RowGroup].Rows[refr.Row].Cells[refr.Cell].Blocks)
                                 {
                                     TextRange textRange = new TextRange(cellBlock.ContentStart, cellBlock.ContentEnd);
@@ -128,6 +136,12 @@ namespace ReportEditor
                     }
                     else
                     {
+                        if (currLine == line)
+                        {
+                            blockIndex++;
+                            break;
+                        }
+
                         currLine = currLine + 1;
                     }
 
@@ -193,9 +207,9 @@ namespace ReportEditor
 
             setFocus();
 
-            // Highlighting only moves focus and selection, so the document is marked as unchanged
-            // afterwards.
-            Document.IsDirty = false;
+            // Highlighting only moves focus and selection, so the document keeps its earlier
+            // dirty state afterwards.
+            Document.IsDirty = wasDirty;
         }
 
         #endregion
