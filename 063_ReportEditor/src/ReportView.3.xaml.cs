@@ -35,7 +35,7 @@ namespace ReportEditor
                 string token = matches[i].Value;
                 if (token == "@")
                 {
-                    int index = matches[0].Index;
+                    int index = matches[i].Index;
                     // An '@' counts only at the paragraph start, right after a path delimiter or
                     // '[', or as the last typed character; otherwise there is no token.
                     if (index != 0
