@@ -30,6 +30,27 @@ namespace ReportEditor {
             this.blockOffset = rtbReport.Document.Blocks.ToList().IndexOf(block);
         }
 
+        private static Block[] DetachListContent(List list) {
+            Block[] content = list.ListItems.SelectMany(item => item.Blocks).ToArray();
+            foreach (ListItem item in list.ListItems) {
+                item.Blocks.Clear();
+            }
+            return content;
+        }
+
+        private static void RestoreListContent(BlockCollection blocks, Block anchor, Block[] content) {
+            int anchorIndex = Array.IndexOf(content, anchor);
+            Block previous = anchor;
+            for (int i = 0; i < content.Length; i++) {
+                if (i < anchorIndex) {
+                    blocks.InsertBefore(anchor, content[i]);
+                } else if (i > anchorIndex) {
+                    blocks.InsertAfter(previous, content[i]);
+                    previous = content[i];
+                }
+            }
+        }
+
         private void ApplyListMarkerStyle(System.Windows.TextMarkerStyle style) {
             TextPointer startPosition = rtbReport.Selection.Start;
             TextPointer endPosition = rtbReport.Selection.End;
@@ -48,10 +69,10 @@ namespace ReportEditor {
                     return;
                 }
 
-                // Each selected line is taken as one consecutive block from blockOffset onward.
-                // For example, "a\nb" gives two blocks.
+                // Each block from blockOffset onward that begins before the selection end is
+                // taken in turn. For example, "a\nb" over two paragraphs gives two blocks.
                 int lineCount = rtbReport.Selection.Text.Split('\n').Length;
-                for (int i = 0; i < lineCount; i++) {
+                for (int i = 0; i + this.blockOffset < blocks.Count && rtbReport.Document.ContentStart.GetOffsetToPosition(blocks.ElementAt(i + this.blockOffset).ElementStart) < endOffset; i++) {
                     int index = i + this.blockOffset;
                     if (index >= blocks.Count) {
                         continue;
@@ -76,7 +97,7 @@ namespace ReportEditor {
 
                         // Wrapping adds a List and a ListItem opening tag before the text, so the
                         // start moves by 2. The end lies past every wrapped paragraph, so it moves
-                        // by 4, covering both opening and closing tags, for each line.
+                        // by 4, covering both opening and closing tags, for each block.
                         if (i == 0) {
                             startOffset += 2;
                         }
@@ -85,13 +106,17 @@ namespace ReportEditor {
                     }
 
                     List bulletedList = blocks.ElementAt(index) as List;
+                    if (bulletedList == null) {
+                        continue;
+                    }
                     // Choosing the list type that is already active turns the list back into a
                     // plain paragraph. Any other choice only changes the marker.
                     if ((style == TextMarkerStyle.Decimal && isNumbered) || (style == TextMarkerStyle.Disc && isBulleted)) {
                         Paragraph innerParagraph = FindParagraphInChildren(bulletedList);
-                        // A WPF block can have only one parent, so the paragraph must leave its
-                        // list item before it is inserted into Blocks.
-                        FindListItem(innerParagraph).Blocks.Clear();
+                        // A WPF block can have only one parent, so the blocks must leave their
+                        // list items before they are inserted into Blocks.
+                        int itemCount = bulletedList.ListItems.Count;
+                        Block[] listContent = DetachListContent(bulletedList);
                         blocks.Remove(bulletedList);
                         bulletedList.ListItems.Clear();
                         if (blocks.Count == 0) {
@@ -101,11 +126,13 @@ namespace ReportEditor {
                         } else {
                             blocks.InsertAfter(blocks.ElementAt(blocks.Count - 1), innerParagraph);
                         }
+                        RestoreListContent(blocks, innerParagraph, listContent);
 
                         if (i == 0) {
                             startOffset -= 2;
                         }
-                        endOffset -= 4;
+                        endOffset -= 2 + 2 * itemCount;
+                        i += Math.Max(0, listContent.Length - 1);
                     } else {
                         bulletedList.MarkerStyle = style;
                     }
@@ -140,7 +167,7 @@ namespace ReportEditor {
                     List bulletedList = blocks.ElementAt(this.blockOffset) as List;
                     if ((style == TextMarkerStyle.Decimal && isNumbered) || (style == TextMarkerStyle.Disc && isBulleted)) {
                         Paragraph innerParagraph = FindParagraphInChildren(bulletedList);
-                        FindListItem(innerParagraph).Blocks.Clear();
+                        Block[] listContent = DetachListContent(bulletedList);
                         blocks.Remove(bulletedList);
                         bulletedList.ListItems.Clear();
                         if (blocks.Count == 0) {
@@ -150,6 +177,7 @@ namespace ReportEditor {
                         } else {
                             blocks.InsertBefore(blocks.ElementAt(this.blockOffset), innerParagraph);
                         }
+                        RestoreListContent(blocks, innerParagraph, listContent);
 
                         startPosition = rtbReport.Document.ContentStart.GetPositionAtOffset(startOffset - 2);
                         endPosition = rtbReport.Document.ContentStart.GetPositionAtOffset(endOffset - 2);
