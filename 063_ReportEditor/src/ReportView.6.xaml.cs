@@ -70,6 +70,7 @@ namespace ReportEditor
                                         {
                                             if (grBlock is System.Windows.Documents.Table)
                                             {
+                                                if (grBlock.PreviousBlock == null) str += SearchInBlocks(grBlock);
                                                 foreach (System.Windows.Documents.TableRowGroup rowGroup in (grBlock as System.Windows.Documents.Table).RowGroups)
                                                 {
                                                     foreach (System.Windows.Documents.TableRow row in rowGroup.Rows)
@@ -78,7 +79,7 @@ namespace ReportEditor
                                                         {
                                                             foreach (System.Windows.Documents.Block bl in cell.Blocks)
                                                             {
-                                                                SearchInBlocks(bl);
+                                                                if (bl.PreviousBlock == null) str += SearchInBlocks(bl);
                                                             }
                                                         }
                                                     }
@@ -86,7 +87,7 @@ namespace ReportEditor
                                             }
                                             else
                                             {
-                                                SearchInBlocks(grBlock);
+                                                if (grBlock.PreviousBlock == null) str += SearchInBlocks(grBlock);
                                             }
                                         }
                                     }
@@ -110,6 +111,7 @@ namespace ReportEditor
                                                     {
                                                         if (grBlock is System.Windows.Documents.Table)
                                                         {
+                                                            if (grBlock.PreviousBlock == null) str += SearchInBlocks(grBlock);
                                                             foreach (System.Windows.Documents.TableRowGroup rowGroup in (grBlock as System.Windows.Documents.Table).RowGroups)
                                                             {
                                                                 foreach (System.Windows.Documents.TableRow row in rowGroup.Rows)
@@ -118,7 +120,7 @@ namespace ReportEditor
                                                                     {
                                                                         foreach (System.Windows.Documents.Block bl in cell.Blocks)
                                                                         {
-                                                                            SearchInBlocks(bl);
+                                                                            if (bl.PreviousBlock == null) str += SearchInBlocks(bl);
                                                                         }
                                                                     }
                                                                 }
@@ -126,7 +128,7 @@ namespace ReportEditor
                                                         }
                                                         else
                                                         {
-                                                            SearchInBlocks(grBlock);
+                                                            if (grBlock.PreviousBlock == null) str += SearchInBlocks(grBlock);
                                                         }
                                                     }
                                                 }
@@ -159,7 +161,7 @@ namespace ReportEditor
                             {
                                 foreach(System.Windows.Documents.Block b in li.Blocks)
                                 {
-                                    SearchInBlocks(b);
+                                    if (b.PreviousBlock == null) str += SearchInBlocks(b);
                                 }
                             }
                             catch { }
