@@ -130,8 +130,8 @@ namespace ReportEditor
 					rtbReport.CaretPosition = caretIndex;
 				}
 			}
-			catch (Exception) {
-				;//ignore
+			catch (Exception x) {
+				Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, x);
 			}
 			return caretIndex;
 		}
