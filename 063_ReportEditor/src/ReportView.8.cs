@@ -177,7 +177,7 @@ namespace ReportEditor
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception x) { Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, x); }
             return retval;
         }
 
