@@ -118,7 +118,7 @@ namespace ReportEditor
                     // Reading Rows[i] below assumes the row group held exactly startCount rows, so
                     // the new row sits at index i.
                     _selectedTable._table.RowGroups[0].Rows.Add(newRow);
-                    for (int j = 0; j < ((PropEditInt)_selectedTable.NumberOfColumns).Value; j++)
+                    for (int j = 0; j < ((columnOffset != 0) ? columnOffset : ((PropEditInt)_selectedTable.NumberOfColumns).Value); j++)
                     {
                         TableCell cell = new TableCell();
                         cell.BorderThickness = _selectedTable.GridLines.Value ? new Thickness(0.5) : new Thickness(0);
