@@ -157,9 +157,9 @@ namespace ReportEditor
 
                         foreach (var il in removeInlines)
                         {
-                            // Removal goes through this paragraph's own collection, so only its
-                            // direct children can be dropped here.
-                            if (!paragraph.Inlines.Contains(il))
+                            // Removal goes through the collection that directly holds each entry,
+                            // so images nested inside a span are dropped as well.
+                            if (il.SiblingInlines == null)
                                 continue;
 
                             // The cast holds because entries were collected only when their child
@@ -187,7 +187,7 @@ namespace ReportEditor
                                 }
                             }
 
-                            paragraph.Inlines.Remove(il);
+                            il.SiblingInlines.Remove(il);
                         }
                     
                 }
