@@ -174,6 +174,10 @@ public partial class ReportView : ScrollViewer, INotifyPropertyChanged, IView, I
 		string prefix = TakeBeforeAtSign(rest);
 		rest = rest.Substring(prefix.Length);
 		int offset = FindPathEnd(rest);
+		if (offset < 0)
+		{
+			return null;
+		}
 		// offset points at the last character, so step one position forward to land after it.
 		return GetInsertionPositionAt(offset, start).GetNextInsertionPosition(LogicalDirection.Forward);
 	}
