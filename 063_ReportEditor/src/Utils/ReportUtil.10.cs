@@ -53,6 +53,8 @@ namespace ReportEditor.Utils
                 list.Add(((string)(txt)).Substring(0, i+2));
                 txt=((string)(txt)).Substring(i+2);
             }         
+            if (((string)(txt)).Length > 0)
+                list.Add((string)(txt));
          
             return list;
         }
@@ -95,10 +97,16 @@ namespace ReportEditor.Utils
             FileStream fileStream = null;
             try
             {
-                fileStream = File.OpenWrite(file);
+                if (!File.Exists(file))
+                    return false;
+                fileStream = File.Open(file, FileMode.Open, FileAccess.Write);
                 return false;
             }
             catch (IOException)
+            {
+                flag = true;
+            }
+            catch (UnauthorizedAccessException)
             {
                 flag = true;
             }
