@@ -31,7 +31,8 @@ namespace ReportEditor.Utils
 				{
 					if (tc.Blocks.First() is Paragraph para)
 					{
-						var run = para.Inlines.FirstInline;
+						if (!(para.Inlines.FirstInline is Run run))
+							continue;
 						((Run)run).Text = ((Run)run).Text.Replace(" ", "$R3BLAC0SPACEHERE$");
 
 						((Run)run).Text = "$R3BLAC0HERE$f$R3BLAC0HEREFF$" + tc.FontFamily.Source.Replace(" ", "_") +
@@ -69,7 +70,7 @@ namespace ReportEditor.Utils
 								if (underline != null)
 								{
 									((Run)run).Text = "$R3BLAC0HERE$ul" + ((Run)run).Text.PadLeft(1, ' ').PadRight(1, ' ') + "$R3BLAC0HEREEND$ul0";
-									run.TextDecorations.Remove(underline);
+									run.TextDecorations = new TextDecorationCollection(run.TextDecorations.Where(td => td != underline));
 								}
 							}
 						}
