@@ -99,11 +99,15 @@ namespace ReportEditor.Utils
                         expr.SourceCode = mExtractedExpr.Groups[1].Value;
                         // The matched text is the key, so identical expressions are stored and
                         // added to the compiler only once.
-                        if (!expressions.ContainsKey(match.Value))
+                        if (!expressions.ContainsKey(mExtractedExpr.Value))
                         {
-                            expressions.Add(match.Value, expr);
+                            expressions.Add(mExtractedExpr.Value, expr);
                             compiler.Units.Add(expr);
                         }
+                        plainText = plainText.Replace(mExtractedExpr.Value, "");
+                    }
+                    else if (mExtractedExpr.Success)
+                    {
                         plainText = plainText.Replace(mExtractedExpr.Value, "");
                     }
                 }                
@@ -286,9 +290,9 @@ namespace ReportEditor.Utils
                     printerName = printerPath.Substring(i + 1);
                 }
 
-                PrintServer printServer = new PrintServer(serverPath);
+                using PrintServer printServer = new PrintServer(serverPath);
                 string outputPath = Path.Combine(Paths.ReportPath, doc.FullNameDocument) + ".pdf";
-                PrintQueue queue = new PrintQueue(printServer, printerName);
+                using PrintQueue queue = new PrintQueue(printServer, printerName);
                 printDialog.PageRangeSelection = PageRangeSelection.AllPages;
                 printDialog.UserPageRangeEnabled = true;
                 Mock.notification.MergeAndValidatePrintTicket(queue, pt);
