@@ -251,6 +251,7 @@ namespace ReportEditor.Utils
                 if (mutex != null)
                 {
                     mutex.ReleaseMutex();
+                    mutex.Dispose();
                 }
             }
         }
