@@ -74,6 +74,8 @@ namespace ReportEditor.Utils
                                 // Inlines collection just changed.
                                 return;
                             }
+                            if (child is Figure)
+                                tableIndex++;
                             child = child.NextInline;
                         }
                     }
@@ -107,6 +109,7 @@ namespace ReportEditor.Utils
             tables.Add(table);
             // While this table's cells are walked, the tables found in them get Tag true, marking
             // them as nested.
+            var wasDisabled = IsDisabled;
             IsDisabled = true;
             foreach (TableRowGroup rowGroup in table.RowGroups)
             {
@@ -127,7 +130,7 @@ namespace ReportEditor.Utils
                     }
                 }
             }
-            IsDisabled = false;
+            IsDisabled = wasDisabled;
         }
     }
 }
