@@ -173,7 +173,7 @@ namespace ReportEditor.Utils
                 {
                     RImage rImage = rImages.FirstOrDefault(m => m.Name == image.Name);
 
-                    if (rImage != null)
+                    if (rImage != null && File.Exists(Kernel.Helpers.Paths.ImagesPath + System.IO.Path.GetFileName(rImage.Source.Path)))
                     {
                         BitmapImage bitmapimage = new BitmapImage();
                         bitmapimage.BeginInit();
@@ -220,10 +220,10 @@ namespace ReportEditor.Utils
                                         image.Source = bitmapimage;
                                     }
                                 }
-                                // Add throws ArgumentException when an earlier image in this
-                                // paragraph had the same name, including one found inside a
-                                // figure. Merged figure results overwrite instead.
-                                Dictionary.Add(image.Name, uIContainer.ContentStart);
+                                // A later image with the same name in this paragraph, including
+                                // one found inside a figure, overwrites the earlier entry, as
+                                // merged figure results do.
+                                Dictionary[image.Name] = uIContainer.ContentStart;
                             }
                         }
                         else
