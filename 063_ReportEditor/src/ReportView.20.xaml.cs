@@ -73,7 +73,7 @@ namespace ReportEditor
 	                // TryParse accepts surrounding whitespace, so " 2" still counts.
 	                if (int.TryParse(parts[index], out value))
 	                {
-	                    flattened += (index == 0 ? "" : ",") + value;
+	                    flattened += (flattened == "[" ? "" : ",") + value;
 	                }
 	            }
 	            flattened += "]";
