@@ -898,7 +898,7 @@ namespace WPFHelpers.Controls
                     return tempManager;
 
                 previous = tempManager;
-                tempManager = TagManager.FindMember(tempManager, tag[tag.Length - 2], lastSearchIndex + 1);
+                tempManager = TagManager.FindMember(tempManager, tag[lastSearchIndex + 1], lastSearchIndex + 1);
 
                 if (tempManager == previous)
                     return tempManager;
@@ -963,7 +963,7 @@ namespace WPFHelpers.Controls
                     // int.TryParse accepts surrounding white space, so " 2" counts, while
                     // non-numeric arguments are dropped.
                     if (int.TryParse(parts[i], out value))
-                        indexes += (i == 0 ? "" : ",") + value.ToString();
+                        indexes += (indexes == "[" ? "" : ",") + value.ToString();
                 }
 
                 indexes += "]";
