@@ -98,7 +98,7 @@ namespace WPFHelpers
                     // entry is dropped, so "[x]" becomes "[]".
                     if (int.TryParse(splitStr[k], out int result))
                     {
-                        tagReplacedRegex += (k == 0 ? "" : ",") + result;
+                        tagReplacedRegex += (tagReplacedRegex == "[" ? "" : ",") + result;
                     }
                 } //for *
 
@@ -111,7 +111,7 @@ namespace WPFHelpers
 
                 // Resumes past the rewritten group using its new length, since "[ 01 ]" (6
                 // characters) shrinks to "[1]" (3).
-                pos = stringStart + tagReplacedRegex.Length + 1;
+                pos = stringStart + tagReplacedRegex.Length;
             }
 
             return tagIn;
@@ -1155,7 +1155,7 @@ namespace WPFHelpers
 
                 //Procura o membro da tag atual
                 prevMember = lastMember;
-                lastMember = TagManager.FindMember(lastMember, members[members.Length - 2], count + 1);
+                lastMember = TagManager.FindMember(lastMember, members[count + 1], count + 1);
 
                 if ((object)lastMember == (object)prevMember)
                 {
