@@ -703,7 +703,7 @@ namespace WPFHelpers.Controls
 					int value;
 					if (int.TryParse(indexes[index], out value))
 					{
-						normalized = normalized + (index == 0 ? "" : ",") + value.ToString();
+						normalized = normalized + (normalized == "[" ? "" : ",") + value.ToString();
 					}
 				}
 
