@@ -179,7 +179,7 @@ namespace WPFHelpers
 
                     if (int.TryParse(elements[j], out int value))
                     {
-                        temp = temp + (j == 0 ? "" : ",") + value.ToString();
+                        temp = temp + (temp == "[" ? "" : ",") + value.ToString();
                     }
                     j++;
                 }
@@ -193,7 +193,7 @@ namespace WPFHelpers
 
                 // The rewritten group can be shorter than the original, so the next start is
                 // measured from temp rather than from closePosition.
-                index = startPosition + temp.Length + 1;
+                index = startPosition + temp.Length;
             }
 
 
