@@ -155,7 +155,7 @@ namespace ReportEditor.Utils
 										if (underline != null)
 										{
 											run.Text = "$R3BLAC0HERE$ul" + run.Text.PadLeft(1, ' ').PadRight(1, ' ') + "$R3BLAC0HEREEND$ul0";
-											run.TextDecorations.Remove(underline);
+											run.TextDecorations = new TextDecorationCollection(run.TextDecorations.Where(t => t != underline));
 										}
 									}
 								}
