@@ -877,7 +877,8 @@ namespace ZentaDex.Libs
         /// <summary>
         /// Collects the alarm history rows for the export. It always queries through a service
         /// client, whatever the viewer state. Any exception in building the query or fetching the
-        /// rows is caught, and the method then returns null, which the caller treats as failure.
+        /// rows is caught and logged, and the method then returns null, which the caller treats as
+        /// failure.
         /// </summary>
         public static AlarmHistItem[] GetAlarmsToCsv(string filePath, List<string> tags, List<string> groups, List<string> alarmTypes, List<int> priorities, DateTime start, DateTime end)
         {
@@ -939,16 +940,26 @@ namespace ZentaDex.Libs
                 }
 
                 AlarmServiceClients asc = new AlarmServiceClients();
-                // The query's period is bounded by start and end as given by the caller.
-                alarmHist = asc.getAlarmHistory(
-                    tagFieldsCouples,
-                    start,
-                    end,
-                    97847,
-                    filter);
-                asc.Close();
+                try
+                {
+                    // The query's period is bounded by start and end as given by the caller.
+                    alarmHist = asc.getAlarmHistory(
+                        tagFieldsCouples,
+                        start,
+                        end,
+                        97847,
+                        filter);
+                }
+                finally
+                {
+                    asc.Close();
+                }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                string errStr = String.Format(StringTable.SVAlarm_ExportAlarmsToCsv_Exception, ex.Message);
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.FunctionLibrary, errStr);
+            }
 
             return alarmHist;
         }
