@@ -331,7 +331,7 @@ namespace ZentaDex.DockableWindows
         private bool disposed = false;
 
         /// <summary>
-        /// The flag makes repeat calls no-ops. It is set only after both base calls return.
+        /// The flag makes repeat calls no-ops. Disposing goes through the Dispose override below.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -339,7 +339,8 @@ namespace ZentaDex.DockableWindows
             {
                 if (disposing)
                 {
-                    base.Dispose();
+                    this.Dispose();
+                    return;
                 }
                 base.Dispose(disposing);
                 disposed = true;
@@ -360,9 +361,11 @@ namespace ZentaDex.DockableWindows
                 libraryView.Dispose();
                 libraryView = null;
             }
-            // Routes through the Dispose(bool) override above, which also calls the base
-            // parameterless Dispose.
-            base.Dispose(true);
+            if (!disposed)
+            {
+                base.Dispose(true);
+                disposed = true;
+            }
         }
     }
 }
