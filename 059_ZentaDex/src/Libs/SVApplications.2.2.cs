@@ -234,6 +234,9 @@ namespace ZentaDex.Libs
         [DrasaLin("void ShutdownWindows(bool shutdown, int timeToWait, bool force)", "ZentaDex_ShutdownWindows")]
         public static void ShutdownWindows(bool shutdown, int timeToWait, bool force)
         {
+            if (PermissionHandler.IsReadOnly())
+                return;
+
             // For example, shutdown true, timeToWait 30 and force true build "/s /t 30 /f";
             // shutdown false gives a restart with "/r".
             string args = shutdown ? "/s" : "/r";
@@ -251,7 +254,7 @@ namespace ZentaDex.Libs
             psi.UseShellExecute = false;
             // The process is started and not awaited, so this method returns before the shutdown
             // or restart happens and reports nothing about its outcome.
-            Process.Start(psi);
+            Process.Start(psi).Dispose();
         }
 
         /// <summary>
