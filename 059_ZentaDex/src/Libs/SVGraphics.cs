@@ -151,9 +151,11 @@ namespace ZentaDex.Libs
         /// <param name="graphicName">Full name of graphic to open</param>
         public static void SetScreen(this IGroupScreen instance, string graphicName)
         {
-            // Only this overload shows a wait cursor. It is set back to Arrow, not to the previous
-            // cursor.
+            // Only this overload shows a wait cursor. The override is cleared afterwards, also when
+            // loading throws.
             Mouse.OverrideCursor = Cursors.Wait;
+            try
+            {
             Logger.DebugLog(4, "SVGraphics OpenScreen");
 
             // A null or empty name clears the screen instead of opening a graphic.
@@ -185,7 +187,11 @@ namespace ZentaDex.Libs
                     instance.Screen.SetCrossReferenceGrid(graphicName, crossReference);
                 }
             }
-            Mouse.OverrideCursor = Cursors.Arrow;
+            }
+            finally
+            {
+                Mouse.OverrideCursor = null;
+            }
         }
 
         /// <summary>
