@@ -467,11 +467,13 @@ namespace ZentaDex.Libs {
 						while (saveQueue.TryDequeue(out var item)) {
 							if (item.Item3) {
 								concurrentQueue.Enqueue(item);
+							} else {
+								SetResultTag(item.Item2, false);
 							}
 						}
 						// Rebuilds the queue with only template items. A full graphics export
-						// covers every pending single-graphic request. The dropped requests never
-						// get their result tags written.
+						// covers every pending single-graphic request. The dropped requests get
+						// false in their result tags.
 						saveQueue = concurrentQueue;
 					}
 					RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Machine, SVGraphics_SaveAllGraphicsAsHTML_Queueing);
@@ -517,11 +519,13 @@ namespace ZentaDex.Libs {
 						while (saveQueue.TryDequeue(out var item)) {
 							if (!item.Item3) {
 								concurrentQueue.Enqueue(item);
+							} else {
+								SetResultTag(item.Item2, false);
 							}
 						}
 						// Keeps only graphic items, because the full template export covers every
-						// pending single-template request. The dropped requests never get their
-						// result tags written.
+						// pending single-template request. The dropped requests get false in their
+						// result tags.
 						saveQueue = concurrentQueue;
 					}
 					RuntimeLogger.Log(MessageSeverity.Information, RuntimeSource.Machine, SVGraphics_SaveAllTemplatesAsHTML_Queueing);
