@@ -47,7 +47,8 @@ namespace ZentaDex.Libs
             // With UseShellExecute the path may be a document or URL opened by its associated
             // program, and CreateNoWindow is not applied. An empty or unresolvable path throws
             // from Start.
-            new Process() { StartInfo = new ProcessStartInfo(path) { UseShellExecute = true, CreateNoWindow = true } }.Start();
+            using (var process = new Process() { StartInfo = new ProcessStartInfo(path) { UseShellExecute = true, CreateNoWindow = true } })
+                process.Start();
         }
 
         /// <summary>
