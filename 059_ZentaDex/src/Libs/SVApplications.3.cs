@@ -59,9 +59,10 @@ namespace ZentaDex.Libs
                     for (int i = 0; i < Attachments.Length; i++)
                     {
                         // Slashes are normalised to backslashes and one level of doubled
-                        // backslashes is collapsed. For example, "C:/logs//a.csv" becomes
-                        // "C:\logs\a.csv".
-                        string attachment = Attachments[i].Replace("/", @"\").Replace(@"\\", @"\").Trim();
+                        // backslashes is collapsed, except the leading pair of a network share
+                        // path. For example, "C:/logs//a.csv" becomes "C:\logs\a.csv".
+                        string attachment = Attachments[i].Replace("/", @"\").Trim();
+                        attachment = (attachment.StartsWith(@"\\") ? @"\" : "") + attachment.Replace(@"\\", @"\");
 
                         if (!string.IsNullOrEmpty(attachment))
                         {
