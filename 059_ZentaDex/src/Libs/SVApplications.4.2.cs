@@ -154,7 +154,8 @@ namespace ZentaDex.Libs
 
                 for (int i = 0; i < stringAttachments.Length; i++)
                 {
-                    string attachment = stringAttachments[i].Replace("/", "\\").Replace("\\\\", "\\").Trim();
+                    string attachment = stringAttachments[i].Replace("/", "\\").Trim();
+                    attachment = (attachment.StartsWith("\\\\") ? "\\" : "") + attachment.Replace("\\\\", "\\");
 
                     if (string.IsNullOrEmpty(attachment)) continue;
 
@@ -168,6 +169,7 @@ namespace ZentaDex.Libs
                             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.SV_Runtime_Manager, message2);
 
                             if (statusTagProp != null) statusTagProp.Value = EmailStatus.AttachmentTooBig;
+                            mailMessage.Dispose();
                             return;
                         }
 
