@@ -92,8 +92,7 @@ namespace ZentaDex.Libs
                         }
                         catch
                         {
-                            //try send without ssl
-                            smtpClient.EnableSsl = false;
+                            //try send again with ssl
                             smtpClient.Send(mailMessage);
                         }
                     }
