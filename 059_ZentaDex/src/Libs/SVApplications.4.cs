@@ -214,6 +214,11 @@ namespace ZentaDex.Libs
             {
                 smtp.EnableSsl = true;
                 smtp.SendCompleted += new SendCompletedEventHandler(OnSendEmailCompleted);
+                smtp.SendCompleted += (s, e) =>
+                {
+                    message.Dispose();
+                    smtp.Dispose();
+                };
                 smtp.SendAsync(message, statusTag);
             }
             catch (SmtpException smtpException)
@@ -227,12 +232,13 @@ namespace ZentaDex.Libs
 
                     if (statusTag != null)
                         statusTag.Value = SendStatus.Error;
+                    message.Dispose();
+                    smtp.Dispose();
                 }
                 else
                 {
                     try
                     {
-                        smtp.EnableSsl = false;
                         smtp.SendAsync(message, statusTag);
                     }
                     catch (System.Exception exception)
@@ -242,6 +248,8 @@ namespace ZentaDex.Libs
 
                         if (statusTag != null)
                             statusTag.Value = SendStatus.Error;
+                        message.Dispose();
+                        smtp.Dispose();
                     }
                 }
             }
