@@ -209,6 +209,10 @@ namespace Suite.Tests
         {
             Assert.Equal(0, HelpersServiceClients.CreateEmail("Shift", new Dictionary<string, string> { ["Email"] = "shift@plant.example" }));
             Assert.Contains("Shift", HelpersServiceClients.GetEmailList());
+            // An Alias key without a value is an empty alias (1); a WhatsApp entry updated with its own alias is no duplicate.
+            Assert.Equal(1, ZentaDex.Libs.SVApplications.LocalHelper.CreateEmail("Shift", new Dictionary<string, string> { ["Alias"] = null }));
+            Assert.Equal(0, HelpersServiceClients.CreateWhatsApp("Night", new Dictionary<string, string> { ["PhoneNumber"] = "+15550100" }));
+            Assert.Equal(0, HelpersServiceClients.CreateWhatsApp("Night", new Dictionary<string, string> { ["Alias"] = "night" }));
             return Task.CompletedTask;
         });
 
