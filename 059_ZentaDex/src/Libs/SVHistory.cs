@@ -162,6 +162,11 @@ namespace ZentaDex.Libs
                     return;
                 }
             }
+            else
+            {
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Driver, targetTag == null ? StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_TagError : StringTable.ZentaDex_PHIHistory_LoadHistoryToTag1_TagTypeError);
+                return;
+            }
 
             // The date is tried first with DateFormat, then with DateTimeFormatWithSeparator.
             DateTime? start = tryParseDate(startDate);
@@ -308,7 +313,7 @@ namespace ZentaDex.Libs
                     dt.CaseSensitive = false;
                     // Single quotes in filterValue are doubled so the value stays one string
                     // literal inside the DataView filter expression.
-                    dt.DefaultView.RowFilter = filterTag + " = '" + filterValue.Replace("'", "''") + "'";
+                    dt.DefaultView.RowFilter = "[" + filterTag.Replace("\\", "\\\\").Replace("]", "\\]") + "] = '" + filterValue.Replace("'", "''") + "'";
                 }                
                 DataTable dtv = dt.DefaultView.ToTable();
 
@@ -611,7 +616,7 @@ namespace ZentaDex.Libs
         public static HistoryItem[] getTagsHistoric(List<string> tagsName, DateTime startDate, DateTime endDate, int interval = 0)
         {
             if (!Kernel.Tag.ViewerTagManager.IsRunning)
-                return getTagsHistory(tagsName, startDate, endDate, interval).ToArray();
+                return getTagsHistory(tagsName, startDate, endDate, interval)?.ToArray();
             else
                 return Kernel.AppClient.HistoryClientHelper.getTagsHistory(tagsName, startDate, endDate, interval, 0);
         }
