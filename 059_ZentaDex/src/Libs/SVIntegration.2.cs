@@ -214,7 +214,7 @@ namespace ZentaDex.Libs
                                     // text, attributes included, return their InnerText. The node
                                     // is reparsed with XElement because the XmlNode serialization
                                     // is not used here.
-                                    if (innerXml != "" && (innerXml != innerText))
+                                    if (innerXml != "" && n.ChildNodes.Cast<XmlNode>().Any(c => c.NodeType != XmlNodeType.Text))
                                     {
                                         var content = XElement.Parse(n.OuterXml).Nodes();
                                         var str = string.Join("\r\n", content);
@@ -1144,9 +1144,8 @@ namespace ZentaDex.Libs
                 // JSON text.
                 foreach (var kvp in System.Text.Json.Nodes.JsonNode.Parse(json).AsObject())
                 {
-                    // A JSON null property has a null node, so this call throws. Entries added
-                    // before the failure remain in the returned dictionary.
-                    res.Add(kvp.Key, kvp.Value.ToString());
+                    // A JSON null property has a null node and is reported as "undefined".
+                    res.Add(kvp.Key, kvp.Value?.ToString() ?? "undefined");
                 }
             }
             catch (Exception ex)
