@@ -276,9 +276,9 @@ namespace ZentaDex.Libs
             // unchanged without a message.
             if (ViewerTagManager.GetTagSize(tagName, 1) != -1) return;
             if (size <= 0) return;
-            // The loop length comes from the tag, not from the vector. A vector shorter than the
-            // tag is indexed past its end, and a longer one has its extra values ignored.
-            for (var index = 0; index < size; index++)
+            // The loop length is the smaller of the tag's size and the vector's length; a longer
+            // vector has its extra values ignored.
+            for (var index = 0; index < size && index < vector.Length; index++)
             {
                 var tag = ViewerTagManager.GetTagProperty($"{tagName}[{index.ToString()}]", 0);
                 if (tag == null) continue;
