@@ -264,9 +264,8 @@ namespace ZentaDex.Libs
             }
             else // Se for ViewerRuntime
             {
-                // Any '@' in the name makes the viewer drop only the first character, so the '@'
-                // is expected at the start, e.g. "@Level" is read as "Level".
-                if (tagName.Contains('@')) // Se for uma variavel dentro de log, remove o simbolo @
+                // Only an '@' at the start is dropped, e.g. "@Level" is read as "Level".
+                if (tagName.StartsWith("@")) // Se for uma variavel dentro de log, remove o simbolo @
                     tagObj = ViewerTagManager.GetTagProperty(tagName.Substring(1));
                 else
                     tagObj = ViewerTagManager.GetTagProperty(tagName);
@@ -384,17 +383,16 @@ namespace ZentaDex.Libs
                     if (Regex.IsMatch(((string)value).ToUpper(), Regex.Escape(filter.ToUpper()).Replace("\\*","(\\S*)").Replace("\\|","|")))
                     {
                         //Apenas verifica se o texto é igual ao regex, porém verifica também se começa e/ou termina com o que está anterior/posterior ao *
-                        if (filter.StartsWith("*") || ((string)value).ToUpper().StartsWith(filter.Split("*").First().ToUpper()))
+                        // Each alternative separated by "|" is checked on its own.
+                        // For "A*B" against "AXB", the split gives "A" first and "B" last, so
+                        // the value must start with "A" and end with "B". A filter with no '*'
+                        // splits into itself alone, so both checks ask for the whole filter as
+                        // prefix and suffix.
+                        if (filter.Split('|').Any(alt => (alt.StartsWith("*") || ((string)value).ToUpper().StartsWith(alt.Split("*").First().ToUpper()))
+                            && (alt.EndsWith("*") || ((string)value).ToUpper().EndsWith(alt.Split("*").Last().ToUpper()))))
                         {
-                            // For "A*B" against "AXB", the split gives "A" first and "B" last, so
-                            // the value must start with "A" and end with "B". A filter with no '*'
-                            // splits into itself alone, so both checks ask for the whole filter as
-                            // prefix and suffix.
-                            if (filter.EndsWith("*") || ((string)value).ToUpper().EndsWith(filter.Split("*").Last().ToUpper()))
-                            {
-                                selected = true;
-                                break;
-                            }
+                            selected = true;
+                            break;
                         }
 
                     }
