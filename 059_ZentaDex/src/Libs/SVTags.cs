@@ -69,6 +69,7 @@ namespace ZentaDex.Libs
             // ToString produces for it.
             Dictionary<string, object> dict = new Dictionary<string, object>();
             int result = -1;
+            bool converted = false;
 
             try
             {
@@ -81,19 +82,19 @@ namespace ZentaDex.Libs
                         dict.Add(kvp.Key, (ScriptVar)kvp.Value.ToString());
                     }
                 }
+                converted = true;
             }
             catch (Exception ex)
             {
-                // A null value throws inside the loop. The error is logged, and the entries copied
-                // before it are kept.
+                // A null value throws inside the loop. The error is logged and no tag is added.
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.UserFunctions, ex);
             }
             finally
             {
-                // Placed in finally, so the tag is still added after a conversion failure, with
-                // only the entries copied so far. An exception from AddTag itself is not caught
-                // and leaves the method.
-                result = AddTag(tagName, dict);
+                // The tag is added only when every entry was converted. An exception from AddTag
+                // itself is not caught and leaves the method.
+                if (converted)
+                    result = AddTag(tagName, dict);
                 dict.Clear();
                 dict = null;
             }
@@ -543,11 +544,8 @@ namespace ZentaDex.Libs
 
                     // Each "*" becomes (\S*), and the expression is not anchored, so IsMatch alone
                     // only proves the pieces appear somewhere in the name. The two checks below do
-                    // the anchoring. Other regex characters in the pattern keep their regex
-                    // meaning. A pattern that is not a valid expression after the replacement,
-                    // such as one with an unmatched "(", makes the Regex constructor throw
-                    // ArgumentException.
-                    Regex regex = new Regex(item.ToUpper().Replace(@"*", @"(\S*)"));
+                    // the anchoring. Other regex characters in the pattern are matched as text.
+                    Regex regex = new Regex(Regex.Escape(item.ToUpper()).Replace(@"\*", @"(\S*)").Replace(@"\|", @"|"));
                     if (regex.IsMatch(name.ToUpper()))
                     {
                         // Each alternative separated by "|" is checked on its own.
