@@ -31,9 +31,7 @@ namespace ZentaDex
                 sourceCode += element_1.Signature + "\r\n";
                 sourceCode += element_1.Code + "\r\n\r\n";
                 ZentaDexElement element_2 = new ZentaDexElement();
-                // This signature has no return type. Its second space-separated word is "float",
-                // not the function name.
-                element_2.Signature = "sum(float a, float b)";
+                element_2.Signature = "float sum(float a, float b)";
                 element_2.Code = "{//JallaTra};";
                 functionLibraryElements.Add(element_2);
                 sourceCode += element_2.Signature + "\r\n";
