@@ -78,7 +78,8 @@ namespace ZentaDex
 		[OnSerializing]
 		void OnSerializing(StreamingContext context)
 		{
-			LoadObjects();
+			if (string.IsNullOrEmpty(sourceCode))
+				LoadObjects();
 		}
 
 		public void LoadObjects()
@@ -189,7 +190,7 @@ namespace ZentaDex
 
 				if (condition)
 				{
-					if ((searchEntry.Trim().ToLower() == Name.ToLower() || f.Signature.ToLower().Split(' ')[1].StartsWith(searchEntry.ToLower())))
+					if ((searchEntry.Trim().ToLower() == Name.ToLower() || (f.Signature.ToLower().Split(' ').ElementAtOrDefault(1) ?? "").StartsWith(searchEntry.ToLower())))
 					{
 						list.Add(CreateTagReference(Name, new FunctionLibraryEditorReference(f.Signature)));
 
@@ -205,7 +206,7 @@ namespace ZentaDex
 				if (tagname.Contains("."))
 					tagname = tagname.Substring(tagname.IndexOf(".") + 1);
 
-				if (f.Signature.ToLower().Split(' ')[1].StartsWith(tagname.ToLower()))
+				if ((f.Signature.ToLower().Split(' ').ElementAtOrDefault(1) ?? "").StartsWith(tagname.ToLower()))
 				{
 					list.Add(CreateTagReference(f.Signature, f.GetEditorReference()));
 
