@@ -37,5 +37,41 @@ namespace Suite.Tests
                 Directory.Delete(project, true);
             }
         }
+
+        [Fact]
+        public void SVIntegrationReadsAJsonNullPropertyAndEscapedXmlTextAsPlainValues()
+        {
+            var json = ZentaDex.Libs.SVIntegration.JsonParseToDictionary("{\"a\":null,\"b\":\"x\"}");
+            Assert.Equal("undefined", json["a"]);
+            Assert.Equal("x", json["b"]);
+
+            string file = Path.Combine(Directory.CreateTempSubdirectory("xml").FullName, "data.xml");
+            File.WriteAllText(file, "<Root><A>R&amp;D &lt; 5</A></Root>");
+            Assert.Equal(new[] { "R&D < 5" }, ZentaDex.Libs.SVIntegration.XmlReadNodes(file, "/Root/A"));
+            Directory.Delete(Path.GetDirectoryName(file), true);
+        }
+
+        [Fact]
+        public void SVHistoryExportFiltersOnATagNameWithAHyphenAndADot()
+        {
+            var when = new DateTime(2024, 1, 2, 3, 4, 5);
+            ZentaDex.Libs.GetHistorisHandler handler = (tags, start, end, interval) => new[]
+            {
+                new Kernel.History.HistoryItem { TagName = "Line-1.Level", Timestamp = when, Value = "5" },
+                new Kernel.History.HistoryItem { TagName = "Line-1.Level", Timestamp = when.AddSeconds(1), Value = "6" },
+            };
+            ZentaDex.Libs.SVHistory.RegisterGetHistories(handler);
+            try
+            {
+                var rows = ZentaDex.Libs.SVHistory.GetTagsByTimestamp(null, new List<string> { "Line-1.Level" },
+                    when.AddDays(-1), when.AddDays(1), "Line-1.Level", "5", 0);
+                Assert.Single(rows);
+                Assert.EndsWith("5", rows[0]);
+            }
+            finally
+            {
+                ZentaDex.Libs.SVHistory.UnregisterGetHistories(handler);
+            }
+        }
     }
 }
