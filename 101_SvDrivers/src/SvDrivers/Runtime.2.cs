@@ -12,6 +12,7 @@ namespace SvDrivers
         public List<DriverItem> GetPLCTags()
         {
             List<DriverItem> records = new List<DriverItem>();
+            Tag<TagInfoPlcMapper, TagInfo[]> tags = null;
 
             try
             {
@@ -22,7 +23,7 @@ namespace SvDrivers
 
                 var type = GetPlcType();
 
-                var tags = new Tag<TagInfoPlcMapper, TagInfo[]>()
+                tags = new Tag<TagInfoPlcMapper, TagInfo[]>()
                 {
                     Gateway = configuration[0].Trim(),
                     Path = configuration.Length > 2 ? configuration[1].Trim() + "," + configuration[2].Trim() : null,
@@ -49,18 +50,25 @@ namespace SvDrivers
                             Timeout = TimeSpan.FromSeconds(10),
                         };
 
-                        programTags.Read();
-
-                        foreach (var programTag in programTags.Value)
+                        try
                         {
-                            if (IsUdtTag(programTag))
+                            programTags.Read();
+
+                            foreach (var programTag in programTags.Value)
                             {
-                                records.AddRange(ExpandUdtItems(programTag, configuration, type, tag.Name));
+                                if (IsUdtTag(programTag))
+                                {
+                                    records.AddRange(ExpandUdtItems(programTag, configuration, type, tag.Name));
+                                }
+                                else
+                                {
+                                    records.AddRange(CreateTagItems(programTag, $"{tag.Name}."));
+                                }
                             }
-                            else
-                            {
-                                records.AddRange(CreateTagItems(programTag, $"{tag.Name}."));
-                            }
+                        }
+                        finally
+                        {
+                            programTags.Dispose();
                         }
                     }
                     else if (IsUdtTag(tag))
@@ -82,6 +90,11 @@ namespace SvDrivers
                 // before the failure are still returned.
                 sendLog?.Invoke(MessageType.ERROR, String.Format("It wasn't possible to get PLC tags from document '{0}' because '{1}'",
                     configuration.Ip, ex.Message));
+            }
+            finally
+            {
+                if (tags != null)
+                    tags.Dispose();
             }
 
             // The default string comparer is culture-sensitive, so the order is not strictly
@@ -124,9 +137,18 @@ namespace SvDrivers
                 Name = $"@udt/{uid}"
             };
 
-            userDefinedType.Read();
+            UdtInfo udtInfo;
+            try
+            {
+                userDefinedType.Read();
+                udtInfo = userDefinedType.Value;
+            }
+            finally
+            {
+                userDefinedType.Dispose();
+            }
 
-            foreach (var field in userDefinedType.Value.Fields)
+            foreach (var field in udtInfo.Fields)
             {
                 DriverItem driverItem = new DriverItem();
                 // Structure fields always report a quantity of 1; field dimensions are not read.
