@@ -72,8 +72,8 @@ namespace SvDrivers
                         NotifyItemFinished(item, 4, false);
                         continue;
                     }
-                    // The wait runs inside the lock, so every other thread using lastErrorTimes is
-                    // held up too. Each pass sleeps twice but takes only timeWait off the budget:
+                    // The wait releases the lock, so the write-completed handler can clear the entry.
+                    // Each pass waits twice but takes only timeWait off the budget:
                     // with Timeout 1000 the budget is 1010, allowing up to 101 passes.
                     lock (lastErrorTimes)
                     {
@@ -81,8 +81,8 @@ namespace SvDrivers
                         int timeoutInternal = configuration.Timeout + timeWait;
                         while (lastErrorTimes.ContainsKey(item.Address))
                         {
-                            Thread.Sleep(10);
-                            Thread.Sleep(timeWait);
+                            Monitor.Wait(lastErrorTimes, 10);
+                            Monitor.Wait(lastErrorTimes, timeWait);
                             timeoutInternal = timeoutInternal - timeWait;
                             if (timeoutInternal <= 0)
                             {
@@ -377,6 +377,10 @@ namespace SvDrivers
                                 item.ValuesWrited.Enqueue(values[0]);
                                 writeTags[item].WriteAsync();
                             }
+                        }
+                        else
+                        {
+                            NotifyItemFinished(item, 4, false);
                         }
                     }
                 }
