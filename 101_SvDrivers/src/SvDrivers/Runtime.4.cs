@@ -186,7 +186,7 @@ namespace SvDrivers
                             }
                             else
                             {
-                                value = tag.GetString(offset);
+                                value = tag.GetString(i * tag.ElementSize.Value);
                             }
                             break;
 
