@@ -89,11 +89,12 @@ namespace SvDrivers
         {
             // Returns 0 when not ready or shutting down, so the caller sees the same code as for a
             // successful request.
-            if (configuration == null || readTags == null || items == null || useLock) return 0;
+            var tags = readTags;
+            if (configuration == null || tags == null || items == null || useLock) return 0;
 
             sendLog?.Invoke((int)Logger.LogLevel.Error, $"Start reading Allen Bradley items from document '{configuration.Ip}'");
             sendLog?.Invoke((int)Logger.LogLevel.Error, "Start reading Allen Bradley connNr: " + connectionNumber.ToString());
-            sendLog?.Invoke((int)Logger.LogLevel.Error, "Start reading Allen Bradley tagCount: " + readTags.Count.ToString());
+            sendLog?.Invoke((int)Logger.LogLevel.Error, "Start reading Allen Bradley tagCount: " + tags.Count.ToString());
             try
             {
                 RequestTags(items);
