@@ -656,10 +656,9 @@ namespace SvDrivers
 
                                 for (tempCount = 0; tempCount < Length; tempCount++)
                                 {
-                                    // Here startBit is used as an index into buffer as it stands,
-                                    // not as an offset from the read start. A byte of 1 gives true
-                                    // and any other value false.
-                                    addrValue[tempCount] = bool.Parse(buffer[startBit + tempCount] == 1 ? "TRUE" : "FALSE");
+                                    // One byte per bit, at the offset from the read start. A byte
+                                    // of 1 gives true and any other value false.
+                                    addrValue[tempCount] = bool.Parse(buffer[startBit - GetReadStart() + tempCount] == 1 ? "TRUE" : "FALSE");
                                 }
 
                                 driverClientItem.Values = Helper.ConvertArrayToListObject(addrValue);
