@@ -61,6 +61,7 @@ namespace SvDrivers
                             _Plc = new OmronPLC(TransportType.TCP_IP, _Configuration.Ip, _Configuration.Port, _Configuration.Timeout);
                             if (_Plc.Connect())
                             {
+                                ForceClose = false;
                                 SendLogEvent?.Invoke(LoggerLevel.Info, "Omron-FINS - Connected");
                                 return 0;
                             }
@@ -97,8 +98,8 @@ namespace SvDrivers
         public int Disconnect()
         {
             SendLogEvent?.Invoke(LoggerLevel.Info, "Omron-FINS - Disconnecting");
-            // ForceClose stays true after a successful close; only an exception in Close resets
-            // it. While it is set, generic read and write exceptions are not logged.
+            // ForceClose stays true after a successful close, until Close throws or a Connect
+            // succeeds. While it is set, generic read and write exceptions are not logged.
             ForceClose = true;
             try
             {
