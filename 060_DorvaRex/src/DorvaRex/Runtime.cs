@@ -383,10 +383,10 @@ namespace DorvaRex
                             break;
                         }
                         int endOffset = startOffset + items[i].Length;
-                        // AR writes are accepted only when start plus length is 448..959. Start
-                        // 450 with Length 4 gives 454 and is written; start 100 is rejected with
-                        // code 9.
-                        if (endOffset > 447 && endOffset < 960)
+                        // AR writes are accepted only when start is 448 or more and start plus
+                        // length is below 960. Start 450 with Length 4 gives 454 and is written;
+                        // start 100 is rejected with code 9.
+                        if (startOffset > 447 && endOffset < 960)
                         {
                             items[i].Values = Values[i];
                             WriteDriverItem(items[i]);
