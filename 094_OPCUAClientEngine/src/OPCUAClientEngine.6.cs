@@ -154,7 +154,7 @@ namespace OPCUAClientEngine
                     }
                     else
                     {
-                        opc.RemoveStatusTag(writeTxsTag, 1, opcDoc);
+                        opc.RemoveStatusTag(writeTxsTag, 2, opcDoc);
                     }
                 }
             }
