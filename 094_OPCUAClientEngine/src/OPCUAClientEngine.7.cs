@@ -139,6 +139,34 @@ namespace OPCUAClientEngine
                 }
             }
 
+            // Documents with a non-zero read type keep their items per read interval.
+            lock (ItemsByNodeAndId)
+            {
+                foreach (var pair in ItemsByNodeAndId)
+                {
+                    if (!documents.TryGetValue(pair.Key.ToUpper(), out var opcUaDocument))
+                        continue;
+
+                    foreach (var itemDictionary in pair.Value.Values)
+                    {
+                        var tagJob = itemDictionary.FirstOrDefault(x => x.Tag == tag);
+
+                        while (tagJob != null)
+                        {
+                            tagJob.Subscribe(this, opcUaDocument, false);
+                            tagJob.UnsubscribeChild();
+                            itemDictionary.Remove(tagJob);
+
+                            if (clientWrappers.TryGetValue(opcUaDocument.GetChannelName(false), out var value))
+                                value.RemoveTagMonitored(tagJob.Tag);
+
+                            removed = true;
+                            tagJob = itemDictionary.FirstOrDefault(x => x.Tag == tag);
+                        }
+                    }
+                }
+            }
+
             return removed;
         }
         #endregion
