@@ -24,7 +24,7 @@ namespace OPCUAClientEngine
                 {
                     string groupName = DocumentGroup.Key;
                     List<OPCUADocument> groupDocuments = DocumentGroup.Value;
-                    // An empty group makes First() throw; the catch below swallows it, so that
+                    // An empty group makes First() throw; the catch below logs it, and that
                     // group gets no connection.
                     OPCUADocument OPCUADocFirst = DocumentGroup.Value.First();
 
@@ -98,8 +98,10 @@ namespace OPCUAClientEngine
                         this.Engine.SubscribeDocumentItems(OpcC, DocItem);
                     }
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.OPCUA_Client, ex);
+                }
             }
         }
 
