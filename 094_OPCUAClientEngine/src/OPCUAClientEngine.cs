@@ -137,13 +137,14 @@ namespace OPCUAClientEngine
                     lock (removedTags)
                     {
                         // Each remove notification carries the whole batch of removed entries as
-                        // one list in OldItems[0], so only that first element is walked and every
-                        // entry in it is cast to ITag.
+                        // one list in OldItems[0], so only that first element is walked; entries
+                        // that are not ITag are skipped.
                         for (int j = 0; j < ((IList<ITypeString>)e.OldItems[0]).Count; j++)
                         {
-                            ITypeString item = ((IList<ITypeString>)e.OldItems[0])[j];
+                            ITag item = ((IList<ITypeString>)e.OldItems[0])[j] as ITag;
 
-                            removedTags.Add((ITag)item);
+                            if (item != null)
+                                removedTags.Add(item);
                         }
                     }
                 }
