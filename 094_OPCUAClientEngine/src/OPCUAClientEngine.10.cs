@@ -28,10 +28,9 @@ namespace OPCUAClientEngine
                 Document.EnableChanged();
                 string channel = Document.GetChannelName(false);
 
-                // Every path for one channel runs inside this lock on the channel name string, so
-                // enabling and disabling on a channel take turns whenever callers hold the same
-                // string instance.
-                lock (channel)
+                // Every path for one channel runs inside this lock on the interned channel name, so
+                // enabling and disabling on a channel take turns.
+                lock (string.Intern(channel))
                 {
                     // When the document is disabled, only its items are released, unless it is the
                     // last document on the connection, which closes the whole connection.
@@ -160,7 +159,10 @@ namespace OPCUAClientEngine
                             // Runs even after a failure: status is 0 when connected and -1
                             // otherwise, and the channel is then freed for waiting callers.
                             Engine.UpdateDriverStatus(channel, null, driver.IsConnected() ? 0 : -1, 0);
-                            Engine.pendingKeys.Remove(channel);
+                            lock (Engine.pendingKeys)
+                            {
+                                Engine.pendingKeys.Remove(channel);
+                            }
                         }
                         return;
                     }
@@ -200,6 +202,7 @@ namespace OPCUAClientEngine
                     }
                     catch
                     {
+                        Engine.UpdateDriverStatus(channel, null, -1, 0);
                     }
                     finally
                     {
