@@ -115,6 +115,8 @@ namespace OPCUAClientEngine
                 // Index travels as text in Aux.
                 tagevent.Aux = index.ToString();
             }
+            else if (_associatedTags != null)
+                _associatedTags.TryGetValue(tag, out tagevent);
 
             tag.Value.Subscribe(tagevent, activate, false);
         }
