@@ -299,12 +299,8 @@ namespace OPCUAClientEngine
                 // logging.
                 oOpcUaItem.FromItemChanged = true;
                 tag.Value.ValueComm = oOpcItemState.DataValue;
-                // The server's quality is copied only while the tag's current quality is 192; once
-                // a tag has been set to 0, later updates change its value but not its quality.
-                if (tag.Quality.ValueInt == 192)
-                {
-                    tag.Quality.Value = oOpcItemState.Quality;
-                }
+                // The server's quality is copied on every successful read.
+                tag.Quality.Value = oOpcItemState.Quality;
                 oOpcUaItem.FromItemChanged = false;
 
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.OPCRead, string.Format(StringTable.OPCGroup_ItemRead, new object[]
@@ -374,6 +370,7 @@ namespace OPCUAClientEngine
 
                 this.Group.AdviseIOPCDataCallback();
                 this.Group.WriteCompleted += opcDa_client_WriteComplete;
+                Interlocked.Increment(ref this.asyncExceptCounter);
 
                 // All items go out in one asynchronous write. The result is logged per item by
                 // opcDa_client_WriteComplete.
@@ -384,6 +381,8 @@ namespace OPCUAClientEngine
                 {
                     stringError = this.Server.GetErrorString(error, 0);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCUA_Client, string.Format(StringTable.OPCGroup_InitialWriteError, this._doc.FullName, stringError));
+                    Interlocked.Decrement(ref this.asyncExceptCounter);
+                    this.Group.WriteCompleted -= opcDa_client_WriteComplete;
                 }
             }
             catch (Exception e)
@@ -430,9 +429,9 @@ namespace OPCUAClientEngine
                 }
 
                 // This limits the number of writes still waiting for completion to 10. The counter
-                // goes down in opcDa_client_WriteComplete or on an immediate return code of 1, so
-                // if neither happens this loop keeps blocking the caller.
-                while (this.asyncExceptCounter >= 10)
+                // goes down in opcDa_client_WriteComplete or on an immediate return code of 1 or a
+                // failure, so if none happens this loop keeps blocking the caller.
+                while (Volatile.Read(ref this.asyncExceptCounter) >= 10)
                 {
                     Thread.Sleep(100);
                 }
@@ -443,7 +442,7 @@ namespace OPCUAClientEngine
                 // completions arrive.
                 this.Group.WriteCompleted += opcDa_client_WriteComplete;
 
-                this.asyncExceptCounter++;
+                Interlocked.Increment(ref this.asyncExceptCounter);
 
                 // For synchronous writes, the wait blocks until the named runtime-start semaphore
                 // is available. If it does not exist yet, the exception is swallowed and the write
@@ -454,7 +453,8 @@ namespace OPCUAClientEngine
                     {
                         // The same semaphore is released in opcDa_client_WriteComplete, so each
                         // wait here is matched by one release when the server reports completion.
-                        Semaphore.OpenExisting("WaitSuiteRuntimeStarted").WaitOne();
+                        using (Semaphore started = Semaphore.OpenExisting("WaitSuiteRuntimeStarted"))
+                            started.WaitOne();
                     }
                     catch
                     {
@@ -472,11 +472,13 @@ namespace OPCUAClientEngine
                 {
                     stringError = this.Server.GetErrorString(error, 0);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.OPCWrite, string.Format(StringTable.OPCGroup_WriteError, item.Tag.AtomicName, item.ItemName, stringError));
+                    Interlocked.Decrement(ref this.asyncExceptCounter);
+                    this.Group.WriteCompleted -= opcDa_client_WriteComplete;
                 }
 
                 if (error == 1)
                 {
-                    this.asyncExceptCounter--;
+                    Interlocked.Decrement(ref this.asyncExceptCounter);
                 }
             }
             catch (Exception ex)
@@ -497,7 +499,8 @@ namespace OPCUAClientEngine
             {
                 try
                 {
-                    Semaphore.OpenExisting("WaitSuiteRuntimeStarted").Release();
+                    using (Semaphore started = Semaphore.OpenExisting("WaitSuiteRuntimeStarted"))
+                        started.Release();
                 }
                 catch
                 {
@@ -511,9 +514,8 @@ namespace OPCUAClientEngine
             {
                 handleClient = oOpcWriteResult.HandleClient;
                 // Write results are matched to items by treating the client handle as a list
-                // index. The first out-of-range handle ends the whole loop, and the counter
-                // decrement at the end is then skipped.
-                if (this._items.Count <= handleClient) return;
+                // index. A handle beyond the item list is skipped.
+                if (this._items.Count <= handleClient) continue;
 
                 if (handleClient < 0) return;
 
@@ -536,7 +538,7 @@ namespace OPCUAClientEngine
 
             }
 
-            this.asyncExceptCounter--;
+            Interlocked.Decrement(ref this.asyncExceptCounter);
         }
 
         public void EnableChanged()
