@@ -143,7 +143,10 @@ namespace HistoryEngine
                 foreach (HistoryEditor.HistoryItem item in document.Items)
                     ProcessHistoryItem(document, item, true);
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.History, ex);
+            }
         }
 
         private void CleanupOldHistory(HistoryEditor.HistoryDocument document)
