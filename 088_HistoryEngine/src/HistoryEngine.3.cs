@@ -48,7 +48,7 @@ namespace HistoryEngine
 
         private void InheritTimeFrequency(HistoryDocument doc, HistoryItem item, bool bStart)
         {
-            if ((doc == null))
+            if ((doc == null) || (doc.DefaultItem == null))
                 return;
 
             if ((bStart) && (doc.DefaultItem != null) && (!doc.DefaultItem.IsTimeFrequency))
@@ -131,9 +131,7 @@ namespace HistoryEngine
             if ((bStart) && (matcher.Document.DefaultItem != null) && (!matcher.Document.DefaultItem.IsTimeFrequency))
                 return;
 
-            // This dereferences DefaultItem without a null check. Callers reach it only when
-            // DefaultItem is present.
-            if (string.IsNullOrEmpty(matcher.Document.DefaultItem.TimeFrequency))
+            if ((matcher.Document.DefaultItem == null) || string.IsNullOrEmpty(matcher.Document.DefaultItem.TimeFrequency))
                 return;
 
             ITagEvent tagEvent = null;
