@@ -74,9 +74,9 @@ namespace HistoryEngine
                     }
                 }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, ex.Message);
             }
         }
         private void ApplyItemToTag(ITag tag, HistoryEngItem item) 
@@ -134,9 +134,16 @@ namespace HistoryEngine
                 {
                     foreach (var document in documents)
                     {
-                        // One frequency timer per loaded document; a failure stops creating timers
-                        // for the remaining documents.
-                        historyManager.timerCreateByTagFrequency(document, this);
+                        // One frequency timer per loaded document; a failure is logged and the
+                        // remaining documents still get theirs.
+                        try
+                        {
+                            historyManager.timerCreateByTagFrequency(document, this);
+                        }
+                        catch (Exception ex)
+                        {
+                            RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, ex.Message);
+                        }
                     }
                 }
             }
