@@ -68,7 +68,7 @@ namespace HistoryEngine
 			if (mode == 1)
 			{
 				BindTimeFrequencyEvents(document, enabled);
-				if (timeFrequency != null)
+				if (timeFrequency != null && historyManager != null)
 				{
 					// The timer is created only when a frequency was read, even if enabling is
 					// false.
@@ -127,7 +127,7 @@ namespace HistoryEngine
 
 		private void DetachHistoryDocument(HistoryEditor.HistoryDocument document)
 		{
-			if (documentEventMap == null)
+			if (documentEventMap == null || historyManager == null)
 			{
 				return;
 			}
@@ -181,7 +181,10 @@ namespace HistoryEngine
 				historyManager.LoadSingleTable(document);
 			}
 
-			historyManager.LoadSaveIsEnabled(document, this);
+			if (historyManager != null)
+			{
+				historyManager.LoadSaveIsEnabled(document, this);
+			}
 			BindTriggerEvents(document, true);
 			foreach (HistoryEditor.HistoryItem item in document.Items)
 			{
