@@ -61,6 +61,7 @@ namespace HistoryEngine
             HistoryService.GetHistory -= HandleGetHistory;
             HistoryService.GetFirstHistoricDateEvent -= HandleGetFirstHistoricDate;
 
+            bool baseStopped = false;
             try
             {
                 // Unregister the specific event, use the Engine instance that
@@ -127,11 +128,20 @@ namespace HistoryEngine
                     tagRemover = null;
                 }
 
+                baseStopped = true;
                 base.Stopping();
                 RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History, String.Format(StringTable.StoppedEngine, "History"));
             }
-            catch
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History, ex.ToString());
+                if (tagRemover != null)
+                {
+                    tagRemover.Stop();
+                    tagRemover = null;
+                }
+                if (!baseStopped)
+                    base.Stopping();
             }
         }
 
@@ -255,7 +265,7 @@ namespace HistoryEngine
                 {
                     backgroundTask = Task.Run(this.MergeRedundantFiles);
                 }
-                else if (backgroundTask.Status == TaskStatus.RanToCompletion)
+                else if (backgroundTask.IsCompleted)
                 {
 
                     backgroundTask = Task.Run(this.MergeRedundantFiles);
