@@ -151,9 +151,9 @@ namespace HistoryEngine
                         var rtag = TagManager.GetRuntimeTagFromTagName(_item.TagName);
                         if (rtag is ITag)
                         {
-                            // Only the segment after the first '/' is kept, as the request lists
+                            // Only the segment after the last '/' is kept, as the request lists
                             // short names; "a/b" becomes "b".
-                            var name = (rtag as ITag).Name.ValueString.Contains('/') ? (rtag as ITag).Name.ValueString.Split('/')[1] : (rtag as ITag).Name.ValueString;
+                            var name = (rtag as ITag).Name.ValueString.Contains('/') ? (rtag as ITag).Name.ValueString.Split('/').Last() : (rtag as ITag).Name.ValueString;
                             if (tagNames.Contains((name), StringComparer.OrdinalIgnoreCase))
                             {
                                 // Rows are matched by exact, case-sensitive id, unlike the
@@ -172,7 +172,7 @@ namespace HistoryEngine
                             {
                                 if (_tag is ITag)
                                 {
-                                    var name = (_tag as ITag).Name.ValueString.Contains('/') ? (_tag as ITag).Name.ValueString.Split('/')[1] : (_tag as ITag).Name.ValueString;
+                                    var name = (_tag as ITag).Name.ValueString.Contains('/') ? (_tag as ITag).Name.ValueString.Split('/').Last() : (_tag as ITag).Name.ValueString;
                                     if (tagNames.Contains((name), StringComparer.OrdinalIgnoreCase))
                                     {
                                         var tagHistoryItems = allHistorys.Where(x => x.TagName == name);
@@ -265,9 +265,9 @@ namespace HistoryEngine
         /// <returns></returns>
         private IEnumerable<DateTime> EnumerateDays(DateTime start, DateTime end)
         {
-            // Counts whole days only, so a range under 24 hours yields just the start date; days
-            // are start plus 0..n, keeping start's time of day.
-            return Enumerable.Range(0, (end.Subtract(start).Days + 1))
+            // Counts calendar days from start's day to end's day; days are start plus 0..n,
+            // keeping start's time of day.
+            return Enumerable.Range(0, (end.Date.Subtract(start.Date).Days + 1))
                 .Select(d => start.AddDays(d));
         }
         /// <summary>
@@ -296,6 +296,8 @@ namespace HistoryEngine
                 readWriteMutex.WaitOne();
             }
 
+            try
+            {
             foreach (var tagName in tagNames)
             {
                 //获取tag所有历史数据，集齐在同一个list里面
@@ -320,9 +322,13 @@ namespace HistoryEngine
                 }
 
             }
-            // Release must match the acquisition above; an exception thrown while reading files
-            // skips this line.
+            }
+            finally
+            {
+            // Release must match the acquisition above, also when reading files throws.
             readWriteMutex.ReleaseMutex();
+            readWriteMutex.Dispose();
+            }
             return items;
         }
 
