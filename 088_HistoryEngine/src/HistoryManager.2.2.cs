@@ -38,6 +38,7 @@ namespace HistoryEngine
         {
             public HistoryManager Owner;
             public IEngine Engine;
+            public CancellationToken Token;
 
             internal void RunPeriodicSave()
             {
@@ -69,14 +70,14 @@ namespace HistoryEngine
                     DateTime now = DateTime.Now;
                     int delay = (int)(nextTick - now).TotalMilliseconds;
 
-                    if (CancelToken.IsCancellationRequested)
+                    if (Token.IsCancellationRequested)
                     {
                         return;
                     }
 
                     if (delay > 0)
                     {
-                        if (CancelToken.WaitHandle.WaitOne(delay))
+                        if (Token.WaitHandle.WaitOne(delay))
                         {
                             return;
                         }
@@ -133,7 +134,7 @@ namespace HistoryEngine
                 nextSave += TimeSpan.FromSeconds(frequency);
 
                 bool skipped = false;
-                while (nextSave < StartTime)
+                while (frequency > 0 && nextSave < StartTime)
                 {
                     nextSave += TimeSpan.FromSeconds(frequency);
                     skipped = true;

@@ -109,7 +109,7 @@ namespace HistoryEngine
             if (WorkerThread != null)
                 return;
             CancelSource = new CancellationTokenSource();
-            WorkerThread = new Thread(new SaveWorker { Owner = this, Engine = engine }.RunPeriodicSave);
+            WorkerThread = new Thread(new SaveWorker { Owner = this, Engine = engine, Token = CancelSource.Token }.RunPeriodicSave);
             WorkerThread.Priority = ThreadPriority.Highest;
             WorkerThread.Name = "History Manager Timer";
             // The token is taken before Start so the thread never sees a token from an earlier,
