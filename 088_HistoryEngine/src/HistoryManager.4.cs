@@ -34,14 +34,16 @@ namespace HistoryEngine
                 if (item.EndsWith(".HF_redundancy"))
                 {
                     Mutex m = null;
+                    FileStream fs = null;
 
                     try
                     {
                         //remote
-                        var fs2 = new FileStream(item, FileMode.Open, FileAccess.Read, FileShare.Read);
-                        var tempItems = Enumerable.ToList(Serializer.DeserializeItems<HistoryEngItem>(fs2, PrefixStyle.Base128, 0));
-                        fs2.Close();
-                        fs2.Dispose();
+                        List<HistoryEngItem> tempItems;
+                        using (var fs2 = new FileStream(item, FileMode.Open, FileAccess.Read, FileShare.Read))
+                        {
+                            tempItems = Enumerable.ToList(Serializer.DeserializeItems<HistoryEngItem>(fs2, PrefixStyle.Base128, 0));
+                        }
 
                         //local queries
                         var localFileName = item.Substring(0, item.LastIndexOf("_"));
@@ -50,7 +52,7 @@ namespace HistoryEngine
                         // underscores, because a named mutex cannot contain the separator. Any
                         // reader or writer of the same file that builds the name this way is
                         // serialized with this merge.
-                        m = new Mutex(true, localFileName.Replace(Path.DirectorySeparatorChar.ToString(), "_"),
+                        m = new Mutex(true, localFileName.Replace(Path.DirectorySeparatorChar.ToString(), "_").ToUpper(),
                             out var createdNew);
                         if (!createdNew)
                         {
@@ -65,7 +67,7 @@ namespace HistoryEngine
                             File.Create(localFileName).Dispose();
                         }
 
-                        var fs = new FileStream(localFileName, FileMode.Open, FileAccess.ReadWrite, FileShare.Write);
+                        fs = new FileStream(localFileName, FileMode.Open, FileAccess.ReadWrite, FileShare.Write);
                         var localItems = Enumerable.ToList(Serializer.DeserializeItems<HistoryEngItem>(fs, PrefixStyle.Base128, 0));
                         // Union drops items that compare equal, so a sample present in both the
                         // local and the received file is written once, as far as HistoryEngItem
@@ -102,7 +104,9 @@ namespace HistoryEngine
                         // The mutex is released only when it was created. It is then owned, either
                         // because the constructor requested ownership or because WaitOne was
                         // called.
+                        fs?.Dispose();
                         m?.ReleaseMutex();
+                        m?.Dispose();
                     }
                 }
             }
@@ -157,8 +161,7 @@ namespace HistoryEngine
                 FileStream sw = null;
                 try
                 {
-                    // The name here is upper-cased, while the merge mutex name is not, so the two
-                    // only coincide when the paths already match in case.
+                    // The name is upper-cased, as the merge builds it.
                     m = new Mutex(true, fullpath.Replace(Path.DirectorySeparatorChar.ToString(), "_").ToUpper(), out var createdNew);
                     if (!createdNew)
                     {
@@ -188,8 +191,12 @@ namespace HistoryEngine
                         sw.Dispose();
                         sw = null;
                     }
-                    m.ReleaseMutex();
-                    m = null;
+                    if (m != null)
+                    {
+                        m.ReleaseMutex();
+                        m.Dispose();
+                        m = null;
+                    }
                 }
                 
             }
@@ -379,12 +386,12 @@ namespace HistoryEngine
                 string table_name = "hist_" + tagName + "_" + db.GetSuffix(databaseConnection);
 
                 // When the requested range ends within two minutes of now, samples not yet written
-                // to the database are added as well. These come from the converted table name, not
-                // the original tag name.
+                // to the database are added as well. These come from the converted table name and
+                // carry the original tag name, as the stored items do.
                 if (end.AddMinutes(2) > System.DateTime.Now)
                 {
                     List<HistoryEngItem> temp = GetUnsavedHistories(tagName);
-                    hItems.AddRange(ConvertItems(tagName, temp, 0));
+                    hItems.AddRange(ConvertItems(originalTagName, temp, 0));
                 }
 
                 hItems.AddRange(db.GetHistItems(table_name, originalTagName, start, end));
