@@ -63,7 +63,7 @@ namespace HistoryEngine
                         // mutex name, shared by every process writing that file. With
                         // initiallyOwned true, a newly created mutex is already held; an existing
                         // one must be waited for.
-                        m = new Mutex(initiallyOwned: true, fPath.Replace(Path.DirectorySeparatorChar.ToString(), "_"), out createdNew);
+                        m = new Mutex(initiallyOwned: true, fPath.Replace(Path.DirectorySeparatorChar.ToString(), "_").ToUpper(), out createdNew);
 
                         if (!createdNew)
                             m.WaitOne();
