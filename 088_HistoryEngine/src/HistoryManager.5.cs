@@ -136,7 +136,9 @@ namespace HistoryEngine
 
             // A named mutex is shared by every process on the machine that opens the same name, so
             // writers in other processes are serialized too.
-            this.WriteMutex = new Mutex(true, "MUTEX_KEYFILE", out bool createdNew);
+            bool createdNew = false;
+            if (this.WriteMutex == null)
+                this.WriteMutex = new Mutex(true, "MUTEX_KEYFILE", out createdNew);
 
             if (!createdNew)
             {
@@ -299,6 +301,7 @@ namespace HistoryEngine
                                 // The worker receives a copy of the batch dictionary, so clearing
                                 // the local one does not empty it; the inner per-file dictionaries
                                 // are still the same objects.
+                                Interlocked.Increment(ref this.RetryCount);
                                 this.HistoryWorker.RunWorkerAsync(new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>(local));
 
                                 local.Clear();
@@ -311,6 +314,7 @@ namespace HistoryEngine
                             this.HistoryWorker.DoWork += this.ProcessSaveBatch;
                             this.HistoryWorker.RunWorkerCompleted += this.OnWriteCompleted;
 
+                            Interlocked.Increment(ref this.RetryCount);
                             this.HistoryWorker.RunWorkerAsync(new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>(local));
 
                             local.Clear();
@@ -322,9 +326,9 @@ namespace HistoryEngine
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // no action
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, ex);
             }
         }
 
@@ -336,7 +340,7 @@ namespace HistoryEngine
         private void OnWriteCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Called on the worker's completion, one per batch started in WriteFiles.
-            this.RetryCount--;
+            Interlocked.Decrement(ref this.RetryCount);
         }
         #endregion Methods
     }
