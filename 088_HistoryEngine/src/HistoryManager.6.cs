@@ -30,9 +30,6 @@ namespace HistoryEngine
         /// </summary>
         void ProcessSaveBatch(object sender, DoWorkEventArgs e)
         {
-            // RetryCount grows once per batch pass, whether or not anything gets written.
-            RetryCount++;
-
             foreach (var item in e.Argument as Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>)
             {
                 KeyValuePair<HistoryItem, Dictionary<string, List<HistoryEngItem>>> queueInfo = new KeyValuePair<HistoryItem, Dictionary<string, List<HistoryEngItem>>>();
@@ -187,8 +184,12 @@ namespace HistoryEngine
                         fs.Dispose();
                         fs = null;
                     }
-                    mut.ReleaseMutex();
-                    mut = null;
+                    if (mut != null)
+                    {
+                        mut.ReleaseMutex();
+                        mut.Dispose();
+                        mut = null;
+                    }
                 }
             }
         }
@@ -336,6 +337,7 @@ namespace HistoryEngine
             finally
             {
                 mut.ReleaseMutex();
+                mut.Dispose();
                 mut = null;
             }
         }
@@ -427,6 +429,7 @@ namespace HistoryEngine
                             HistoryWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnWriteCompleted2);
                             // A copy is passed because sample is cleared on the next line while
                             // the worker may still be reading its argument.
+                            Interlocked.Increment(ref UpdateInterval);
                             HistoryWorker.RunWorkerAsync(new Dictionary<string, List<Kernel.History.HistoryItem>>(sample));
                             sample.Clear();
                         }
@@ -438,6 +441,7 @@ namespace HistoryEngine
 
                         HistoryWorker.DoWork += new DoWorkEventHandler(WriteHistoryItems);
                         HistoryWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnWriteCompleted2);
+                        Interlocked.Increment(ref UpdateInterval);
                         HistoryWorker.RunWorkerAsync(new Dictionary<string, List<Kernel.History.HistoryItem>>(sample));
                         sample.Clear();
                     }
@@ -445,11 +449,14 @@ namespace HistoryEngine
                     que.Clear();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, "WriteDiscrepantItems -- ", ex);
+            }
         }
         private void OnWriteCompleted2(object sender, RunWorkerCompletedEventArgs e)
         {
-            UpdateInterval--;
+            Interlocked.Decrement(ref UpdateInterval);
         }
 
         #region GENERIC
