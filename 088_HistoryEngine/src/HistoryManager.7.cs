@@ -28,8 +28,6 @@ namespace HistoryEngine
 		/// </summary>
 		private void WriteHistoryItems(object sender, DoWorkEventArgs e)
 		{
-			UpdateInterval++;
-
 			var pendingItems = e.Argument as Dictionary<string, List<Kernel.History.HistoryItem>>;
 
 			// Group the history items by the file they belong to
@@ -74,8 +72,10 @@ namespace HistoryEngine
 						WriteHistoryItemOnDisk(item1, history, device);
 					}
 				}
-				catch
-				{ }
+				catch (Exception ex)
+				{
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, hist1.Key + ": " + ex.Message);
+				}
 			}
 		}
 		#endregion
