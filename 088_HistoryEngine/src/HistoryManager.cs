@@ -217,12 +217,9 @@ namespace HistoryEngine
             if (ActiveDocuments == null)
                 return;
            
-            // The lookup runs before the lock is taken, so another thread may change the list
-            // between this search and the replace below.
-            var d = ActiveDocuments.FirstOrDefault(a => a.Name == doc.Name);
-
             lock (ActiveDocuments)
             {
+                var d = ActiveDocuments.FirstOrDefault(a => a.Name == doc.Name);
                 if (d != null)
                     ActiveDocuments.Remove(d);
 
