@@ -147,7 +147,7 @@ namespace HistoryEngine
                 nextSave += TimeSpan.FromSeconds(frequency);
 
                 bool skipped = false;
-                while (nextSave < StartTime)
+                while (frequency > 0 && nextSave < StartTime)
                 {
                     nextSave += TimeSpan.FromSeconds(frequency);
                     skipped = true;
