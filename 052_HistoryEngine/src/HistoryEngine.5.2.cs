@@ -73,7 +73,7 @@ namespace HistoryEngine
             if (step == 1)
             {
                 AttachTimeFrequencyEvents(doc, fromDocument);
-                if (value != null)
+                if (value != null && historyManager != null)
                 {
                     historyManager.timerCreateByTagFrequency(doc);
                 }
@@ -129,7 +129,7 @@ namespace HistoryEngine
         
         private void DetachDocumentItems(HistoryDocument doc)
         {
-            if (documentEvents == null)
+            if (documentEvents == null || historyManager == null)
                 return;
 
             // Get the current document for which was changed
@@ -176,7 +176,8 @@ namespace HistoryEngine
                 historyManager.LoadSingleTable(doc);
             }
 
-            historyManager.LoadSaveIsEnabled(doc, this);
+            if (historyManager != null)
+                historyManager.LoadSaveIsEnabled(doc, this);
             AttachTriggerEvents(doc, true);
 
             ITypeString currentTag;
