@@ -50,6 +50,16 @@ namespace Suite.Tests
                 Assert.True(File.Exists(file));
                 // The first record is the value the tag had when the engine subscribed it.
                 Assert.Equal(new[] { "0", "5", "6", "7" }, values);
+
+                // A range starting late yesterday and ending today (under 24 hours) still reads
+                // today's file.
+                var overMidnight = engine.getHistoryData(new List<string> { "Level" }, DateTime.Today.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+                Assert.Equal(values, overMidnight["Level"].Select(i => i.Value));
+
+                // A failed query (the same name twice) releases the file mutex, so a query from
+                // another thread still completes.
+                Assert.ThrowsAny<ArgumentException>(() => engine.getHistoryData(new List<string> { "Level", "Level" }, start, DateTime.Now.AddMinutes(1)));
+                Assert.True(Task.Run(() => engine.getHistoryData(new List<string> { "Level" }, start, DateTime.Now.AddMinutes(1))).Wait(5000));
             }
             finally
             {
