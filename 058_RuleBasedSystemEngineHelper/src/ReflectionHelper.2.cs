@@ -75,9 +75,7 @@ namespace RuleBasedSystemEngine.Helper
             sb.AppendLine("\t\t\tvar facts = new List<object>() { fact, fact1, fact2, fact3, fact4, fact5, fact6 };");
             sb.AppendLine("\t\t\tRuleBasedSystemEngine.Helper.RuntimeHelper.ExecuteAction(Name, facts);");
             sb.AppendLine("\t\t}");
-            // This eight-argument overload shares the name ExecuteAction7, so it is chosen by
-            // argument count.
-            sb.AppendLine("\t\tpublic void ExecuteAction7(object fact, object fact1, object fact2, object fact3, object fact4, object fact5, object fact6, object fact7) {");
+            sb.AppendLine("\t\tpublic void ExecuteAction8(object fact, object fact1, object fact2, object fact3, object fact4, object fact5, object fact6, object fact7) {");
             sb.AppendLine("\t\t\tvar facts = new List<object>() { fact, fact1, fact2, fact3, fact4, fact5, fact6, fact7 };");
             sb.AppendLine("\t\t\tRuleBasedSystemEngine.Helper.RuntimeHelper.ExecuteAction(Name, facts);");
             sb.AppendLine("\t\t}");
