@@ -93,7 +93,10 @@ namespace RuleBasedSystemEngine.Helper
 
                         // With nothing before it, the group becomes the whole expression.
                         if (mainExpression == null)
+                        {
                             expression = orExpression;
+                            orExpression = null;
+                        }
                         else
                         {
                             if (currentAndOr == "Or")
