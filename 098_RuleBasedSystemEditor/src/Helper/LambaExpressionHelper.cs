@@ -192,10 +192,9 @@ namespace RuleBasedSystemEditor.Helper
         /// <returns>Devuelve una expresión lamba.</returns>
         public static Expression CreateExpression(Dictionary<string, ParameterExpression> dicParamters, List<Fact> facts, List<RuleExpression> expressions, List<Type> typesUsed, List<AggregateFunction> aggregateFunctions, bool isBasicRule, object[] oParam)
         {
-            // The queue holds the partial expressions of enclosing groups. Dequeue returns the
-            // oldest entry, so with three or more nested levels the groups do not close in reverse
-            // order of opening.
-            Queue<Expression> parentExpressionQueue = new Queue<Expression>();//cola con las expresiones anteriores
+            // The stack holds the partial expressions of enclosing groups. Pop returns the most
+            // recently opened one, so the groups close in reverse order of opening.
+            Stack<Expression> parentExpressionQueue = new Stack<Expression>();//cola con las expresiones anteriores
             Expression resultExpression = null;
             Expression parentExpression = null;
             // Every item between "And (" or "Or (" and the matching ")" accumulates into
@@ -217,7 +216,7 @@ namespace RuleBasedSystemEditor.Helper
                         
                         if (isInBracket)
                         {
-                            parentExpressionQueue.Enqueue(parentExpression);
+                            parentExpressionQueue.Push(parentExpression);
                             parentExpression = null;
                         }
 
@@ -229,7 +228,7 @@ namespace RuleBasedSystemEditor.Helper
 
                         if (isInBracket)
                         {
-                            parentExpressionQueue.Enqueue(parentExpression);
+                            parentExpressionQueue.Push(parentExpression);
                             parentExpression = null;
                         }
 
@@ -241,7 +240,7 @@ namespace RuleBasedSystemEditor.Helper
                         // queued, the group is merged into the top-level result and bracket mode
                         // ends.
                         isInBracket = parentExpressionQueue.Count > 0;
-                        Expression bracketExpression = isInBracket ? parentExpressionQueue.Dequeue() : resultExpression;
+                        Expression bracketExpression = isInBracket ? parentExpressionQueue.Pop() : resultExpression;
 
                         if (bracketExpression != null)
                         {
@@ -272,6 +271,7 @@ namespace RuleBasedSystemEditor.Helper
                             // No outer group and no top-level result yet, so the bracket's content
                             // becomes the result as it stands, with no operator applied.
                             resultExpression = parentExpression;
+                            parentExpression = null;
                             continue;
                         }
                     }
