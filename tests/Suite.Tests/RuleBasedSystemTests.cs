@@ -189,5 +189,36 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        public class Row
+        {
+            public int A { get; set; }
+            public int B { get; set; }
+            public int C { get; set; }
+            public int D { get; set; }
+            public int E { get; set; }
+        }
+
+        // Conditions "R.<letter> = 1": "And (" opens a bracket holding its row's own term, ")" closes the last one opened.
+        private static bool Holds(Row row, params string[] rows)
+        {
+            var r = System.Linq.Expressions.Expression.Parameter(typeof(Row), "R");
+            List<RuleExpression> expressions = rows.Select(t => t == ")" ? new RuleExpression { NextOperator = ")" }
+                : new RuleExpression { Property = "R." + t[0], Operator = "=", Value = "1", NextOperator = t.Length > 1 ? t.Substring(2) : null }).ToList();
+            var body = RuleBasedSystemEditor.Helper.LambaExpressionHelper.CreateExpression(new Dictionary<string, System.Linq.Expressions.ParameterExpression> { ["R"] = r },
+                new List<Fact>(), expressions, new List<Type>(), null, true, null);
+            return System.Linq.Expressions.Expression.Lambda<Func<Row, bool>>(body, r).Compile()(row);
+        }
+
+        [Fact]
+        public void BracketedConditionsGroupAsWritten()
+        {
+            // (A Or B) And (C Or D), with no term before the first bracket.
+            Assert.False(Holds(new Row { A = 1 }, "A And (", "B Or", ")", "C And (", "D Or", ")"));
+            Assert.True(Holds(new Row { A = 1, D = 1 }, "A And (", "B Or", ")", "C And (", "D Or", ")"));
+            // A And ((B And (C Or D)) Or E): the innermost bracket closes onto B, the next onto A.
+            Assert.False(Holds(new Row { B = 1, E = 1 }, "A And (", "B And (", "C And (", "D Or", ")", "E Or", ")", ")"));
+            Assert.True(Holds(new Row { A = 1, E = 1 }, "A And (", "B And (", "C And (", "D Or", ")", "E Or", ")", ")"));
+        }
     }
 }
