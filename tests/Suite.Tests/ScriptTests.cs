@@ -30,6 +30,16 @@ namespace Suite.Tests
                 Assembly library = Assembly.Load(File.ReadAllBytes(dll));
                 Type mathLib = library.GetExportedTypes().Single(t => t.Name == "MathLib");
                 Assert.Equal(42, mathLib.GetMethod("Twice").Invoke(null, new object[] { 21 }));
+
+                // Every call on a line is rewritten with its own arguments, a repeated one too.
+                string parsed = FunctionLibraryManager.ParseUserFunctionCall("x = MathLib.Twice(1) + MathLib.Twice(1) + MathLib.Twice(2);");
+                Assert.DoesNotContain("MathLib.Twice", parsed);
+                Assert.Equal(2, parsed.Split("new object[1] {1})").Length - 1);
+                Assert.Contains("new object[1] {2})", parsed);
+
+                // The outline lists the one function however often it is rebuilt.
+                doc.getLogicalObjects();
+                Assert.Single(doc.getLogicalObjects());
             }
             finally
             {
