@@ -124,8 +124,10 @@ namespace ReportEditor.Utils
                                         }
                                         isValid = true;
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex);
+                                        isValid = true;
                                     }
                                 }
                             }
@@ -166,8 +168,10 @@ namespace ReportEditor.Utils
                                 }
                                 isValid = true;
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex);
+                                isValid = true;
                             }
                         }
                     }
