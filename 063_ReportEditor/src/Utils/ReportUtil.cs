@@ -125,9 +125,9 @@ namespace ReportEditor.Utils
 								{
 									// The "$$" escape must run before spaces and tabs become
 									// "$$sp" and "$$tb". Otherwise those new sequences could not
-									// be told apart from literal "$$" text. TrimEnd drops trailing
-									// whitespace before it is encoded.
-									run.Text = run.Text.TrimEnd().Replace("$$", "$$*").Replace(" ", "$$sp").Replace("\t", "$$tb");
+									// be told apart from literal "$$" text. Trailing whitespace is
+									// kept and encoded as well.
+									run.Text = run.Text.Replace("$$", "$$*").Replace(" ", "$$sp").Replace("\t", "$$tb");
 									run.Text = "$R3BLAC0HERE$f$R3BLAC0HEREFF$" + run.FontFamily.Source.Replace(" ", "_") + "$R3BLAC0HEREFFEND$" + run.Text.PadLeft(1, ' ');
 									// The foreground must be a SolidColorBrush, or this cast
 									// throws. The colour is written in RTF \red\green\blue form.
@@ -235,7 +235,17 @@ namespace ReportEditor.Utils
 						dtRepeated.Add(dg.Name);
 						// Rows are fetched once per distinct grid name, each on its own STA
 						// thread.
-						threadLst.Add(new System.Threading.Thread(() => { dbHandler[dg.Name] = ThreadGetDataTable(ref tablesToInsert, dg, null, null); }));
+						threadLst.Add(new System.Threading.Thread(() =>
+						{
+							var localTables = new Dictionary<RDataGrid, List<List<object>>>();
+							var dbm = ThreadGetDataTable(ref localTables, dg, null, null);
+							lock (dbHandler)
+							{
+								dbHandler[dg.Name] = dbm;
+								foreach (var kv in localTables)
+									tablesToInsert[kv.Key] = kv.Value;
+							}
+						}));
 						threadLst.Last().SetApartmentState(System.Threading.ApartmentState.STA);
 						threadLst.Last().Start();
 					}
