@@ -122,10 +122,13 @@ namespace MigratorVersionHelper
                                                                  MessageBoxResult.Yes) == MessageBoxResult.Yes)
                     {
                         // The backup runs on its own STA thread because ConfirmBackup may show a
-                        // dialog from it. The migration goes on without waiting for the backup.
+                        // dialog from it. The migration waits for the backup to finish, pumping this
+                        // thread's dispatcher meanwhile, as that dialog is shown through it.
                         Thread oThreadBackup = new Thread(new ThreadStart(BackupProject));
                         oThreadBackup.SetApartmentState(ApartmentState.STA);
                         oThreadBackup.Start();
+                        while (!oThreadBackup.Join(100))
+                            WPFHelpers.WPFHelper.DoEvents();
                     }
 
                     // Migration
@@ -177,6 +180,7 @@ namespace MigratorVersionHelper
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                     finally
                     {
