@@ -41,9 +41,9 @@ namespace RemoteToolsService.Helpers
                 }
             }
 
-            // Location is empty in single-file apps. This fallback makes the later paths relative
-            // to the current directory.
-            return "RemoteInstaller";
+            // Location is empty in single-file apps. This fallback uses the application's base
+            // directory instead.
+            return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace RemoteToolsService.Helpers
                 CreateNoWindow = true
             };
 
-            Process pProcess = new System.Diagnostics.Process();
+            using Process pProcess = new System.Diagnostics.Process();
             pProcess.StartInfo = pStartInfo;
 
             pProcess.Start();
@@ -149,7 +149,7 @@ namespace RemoteToolsService.Helpers
             foreach (KeyValuePair<string, string> oKVP in commands)
             {
                 // The key names the log, so "redist" writes InstallLogs/redist.log.
-                string sLogPath = "InstallLogs" + Path.DirectorySeparatorChar + oKVP.Key + ".log";
+                string sLogPath = "\"" + Path.Combine(sLogsDirectoryPath, oKVP.Key + ".log") + "\"";
 
                 string sLogCommand = " /quiet /norestart /log " + sLogPath;
 
@@ -162,6 +162,8 @@ namespace RemoteToolsService.Helpers
                 //need to wait for the program to finish installing
                 Thread.Sleep(5000);
             }
+
+            pProcess.StandardInput.Close();
         }
 
         public static void ExecuteQuamelinSmartViewInstaller()
@@ -178,7 +180,7 @@ namespace RemoteToolsService.Helpers
 
             string sLogName = "QuamelinSmartView.log";
 
-            Process pProcess = new System.Diagnostics.Process();
+            using Process pProcess = new System.Diagnostics.Process();
             pProcess.StartInfo = pStartInfo;
 
             pProcess.Start();
@@ -195,12 +197,13 @@ namespace RemoteToolsService.Helpers
             // run.
             if (File.Exists(sLogPath)) { File.Delete(sLogPath); };
 
-            string sRelativeLogPath = "InstallLogs" + Path.DirectorySeparatorChar + sLogName;
+            string sRelativeLogPath = "\"" + sLogPath + "\"";
 
             //silent installation no need to hide console window
             string sQuamelinPackagePath = '"' + sAssemblyDirectoryPath + Path.DirectorySeparatorChar + "RemoteInstaller" + Path.DirectorySeparatorChar + "package.msi" + '"' + " /quiet /norestart /l " + sRelativeLogPath;
 
             pProcess.StandardInput.WriteLine(sQuamelinPackagePath);
+            pProcess.StandardInput.Close();
 
             bool bRetry = true;
 
@@ -229,9 +232,13 @@ namespace RemoteToolsService.Helpers
 
                     string sContent = streamReader.ReadToEnd();
 
-                    // The whole log is read again on each pass, and the loop ends only when this
-                    // exact success line appears.
+                    // The whole log is read again on each pass, and the loop ends when this
+                    // exact success line or the end-of-log marker appears.
                     if (sContent.Contains("Product: QUAMELIN SmartView -- Installation completed successfully."))
+                    {
+                        bRetry = false;
+                    }
+                    else if (sContent.Contains("=== Logging stopped"))
                     {
                         bRetry = false;
                     }
@@ -270,9 +277,9 @@ namespace RemoteToolsService.Helpers
                     FileInfo oInfo = new FileInfo(sPath);
 
                     // Name already includes the extension, so "a.log" is stored under the key
-                    // "a.log..log". File names within one folder are unique, so Add meets no
+                    // "a.log". File names within one folder are unique, so Add meets no
                     // duplicate key here.
-                    dicLogs.Add(oInfo.Name + "." + oInfo.Extension, ByteString.CopyFrom(bytes));
+                    dicLogs.Add(oInfo.Name, ByteString.CopyFrom(bytes));
                 }
             }
             catch
