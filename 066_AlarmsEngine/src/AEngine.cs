@@ -898,17 +898,17 @@ namespace AlarmsEngine
             base.ProcessTasks();
 
             // Both merges share one task slot, so at most one runs at a time. A merge starts only
-            // when no task exists yet or the last one ran to completion; any other status keeps
-            // both from starting. The alarm merge is checked first. If it has just started, the
+            // when no task exists yet or the last one has finished, in any final state; a task
+            // still running keeps both from starting. The alarm merge is checked first. If it has just started, the
             // events check sees that task and waits until it has completed.
             if (RedundancyHelper.HasALRFileToProcess &&
-                (m_checkHistFileTask == null || m_checkHistFileTask.Status == TaskStatus.RanToCompletion))
+                (m_checkHistFileTask == null || m_checkHistFileTask.IsCompleted))
             {
                 m_checkHistFileTask = Task.Run(this.processEventHistRedundancy);
             }
 
             if (RedundancyHelper.HasEVFileToProcess &&
-                (m_checkHistFileTask == null || m_checkHistFileTask.Status == TaskStatus.RanToCompletion))
+                (m_checkHistFileTask == null || m_checkHistFileTask.IsCompleted))
             {
                 m_checkHistFileTask = Task.Run(this.processEventsRedundancy);
             }
@@ -1021,6 +1021,10 @@ namespace AlarmsEngine
                                 {
                                     nSaveOption = doc.AlarmType;
                                     sDocName = doc.Name;
+                                    if (nSaveOption == 0)
+                                        goto case 0;
+                                    if (nSaveOption == 1)
+                                        goto case 1;
                                 }
                             }
                             break;
@@ -1098,14 +1102,14 @@ namespace AlarmsEngine
             // the database query.
             if (alarmHistFilter != null && alarmHistFilter.Filters != null && alarmHistFilter.Filters.TryGetValue("Group", out List<object> groupFilter))
             {
+                if (alarmHistFilter.TagsGroup == null)
+                    alarmHistFilter.TagsGroup = new Dictionary<String, List<String>>();
+                else
+                    alarmHistFilter.TagsGroup.Clear();
+
                 foreach (object filter in groupFilter)
                 {
                     if (filter == null) continue;
-
-                    if (alarmHistFilter.TagsGroup == null)
-                        alarmHistFilter.TagsGroup = new Dictionary<String, List<String>>();
-                    else
-                        alarmHistFilter.TagsGroup.Clear();
 
                     if (!alarmHistFilter.TagsGroup.ContainsKey(filter.ToString()))
                     {
