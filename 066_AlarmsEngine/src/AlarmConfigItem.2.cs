@@ -53,9 +53,7 @@ namespace AlarmsEngine
                 Group = item.Group;
             if (string.IsNullOrEmpty(DatabaseConnection))
                 DatabaseConnection = item.DatabaseConnection;
-            else if (DatabaseConnection.Contains(item.DatabaseConnection))
-                return;
-            else
+            else if (!DatabaseConnection.Contains(item.DatabaseConnection))
                 DatabaseConnection = DatabaseConnection + ", " + item.DatabaseConnection;
 
             // The longest retention wins; merging 30 into 90 keeps 90.
