@@ -105,7 +105,7 @@ namespace AlarmsEngine
             // _dbManager must already be set (CheckTable does this). The suffix is appended only
             // when a connection string exists.
             string dbSufix = !string.IsNullOrEmpty(_dbManager.DatabaseConnection) ? ("_" + DatabaseManager.GetSuffixDatabaseConnection(_dbManager.DatabaseConnection)) : "";
-            string tagName = item.Group.Substring(item.Group.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+            string tagName = group.Substring(group.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
             return dbName + plant + tagName + dbSufix;
         }
@@ -335,7 +335,7 @@ namespace AlarmsEngine
                     // When the last field is disabled, an entry with Fields 0 is re-added. The tag
                     // stays in the table, and dict is never left empty for First() above.
                     newItem.Fields = (AlarmFields)0;
-                    AddItemInTable(newItem, tagName, newField);
+                    AddItemInTable(newItem, tagName, newItem.Fields);
                 }
             }
         }
@@ -412,6 +412,8 @@ namespace AlarmsEngine
                 FileStream logFile = null;
                 StreamWriter writerLog = null;
                 string oldDay = null;
+                try
+                {
                 foreach (var tagDicAlarm in items)
                 {
                     foreach (var st in tagDicAlarm.Value)
@@ -462,10 +464,14 @@ namespace AlarmsEngine
                         finally
                         {
                             mutex?.ReleaseMutex();
+                            mutex?.Dispose();
                             mutex = null;
                         }
                     }
                 }
+                }
+                finally
+                {
                 if (writerLog != null)
                 {
                     writerLog.Close();
@@ -476,6 +482,7 @@ namespace AlarmsEngine
                     logFile.Dispose();
                     logFile.Close();
                     logFile = null;
+                }
                 }
             }
         }
@@ -621,7 +628,7 @@ namespace AlarmsEngine
                 // The table prefix and the last group segment are passed to SaveItem separately.
                 // For example, group "Area\Doc" gives "alr_Area_" and "Doc" on Windows.
                 string dbName = "alr_" + (local.Contains(Path.DirectorySeparatorChar) ? (local.Substring(0, local.LastIndexOf(Path.DirectorySeparatorChar)).Replace("\\", "_") + "_") : "");
-                var table = o.Group.Substring(o.Group.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                var table = local.Substring(local.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                 if (_dbManager.SaveItem(table, props, dbName, o.DatabaseConnection, false, true))
                 {
@@ -740,6 +747,7 @@ namespace AlarmsEngine
                 Mutex mutex = null;
 
                 StreamReader reader = null;
+                StreamWriter outputFile = null;
                 string line;
                 string alarm_file;
                 List<AlarmEngItem> redundancy_alarm_items = null;
@@ -790,7 +798,7 @@ namespace AlarmsEngine
                     var result_set = primary_alarm_items.Union(redundancy_alarm_items).ToList().OrderBy(st => st.StartTimeDate.Ticks);
                     // This StreamWriter overwrites the primary file instead of appending. The
                     // merged list replaces the whole file while the mutex is held.
-                    var outputFile = new StreamWriter(alarm_file);
+                    outputFile = new StreamWriter(alarm_file);
                     foreach (AlarmEngItem s in result_set)
                     {
                         outputFile.WriteLine(s.Serialize());
@@ -808,6 +816,8 @@ namespace AlarmsEngine
                 }
                 finally
                 {
+                    reader?.Close();
+                    outputFile?.Close();
                     mutex?.ReleaseMutex();
                 }
             }
