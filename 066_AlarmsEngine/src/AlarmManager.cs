@@ -120,7 +120,7 @@ namespace AlarmsEngine
 			// Windows "/" is first turned into "\", so group "Area/Pumps" with no connection gives
 			// "alr_Area_Pumps", and with a connection gives "alr_Area_Pumps_" plus that
 			// connection's suffix.
-			var teste = $"alr_{(tagName.Contains(Path.DirectorySeparatorChar) ? tagName.Substring(0, tagName.LastIndexOf(Path.DirectorySeparatorChar)).Replace("\\", "_") + "_" : "" )}{tagName.Substring(tagName.LastIndexOf(Path.DirectorySeparatorChar) + 1)}{(!string.IsNullOrEmpty(databaseConnection) ? "_" + DatabaseManager.GetSuffixDatabaseConnection(databaseConnection) : "" )}";
+			var teste = $"alr_{(tagName.Contains(Path.DirectorySeparatorChar) ? tagName.Substring(0, tagName.LastIndexOf(Path.DirectorySeparatorChar)).Replace(Path.DirectorySeparatorChar.ToString(), "_") + "_" : "" )}{tagName.Substring(tagName.LastIndexOf(Path.DirectorySeparatorChar) + 1)}{(!string.IsNullOrEmpty(databaseConnection) ? "_" + DatabaseManager.GetSuffixDatabaseConnection(databaseConnection) : "" )}";
 
 			return teste;
 		}
@@ -211,7 +211,7 @@ namespace AlarmsEngine
 			var tagName = item.Tag;
 			if (!string.IsNullOrEmpty(tagName))
 			{
-				RemoveMonitoredTag(tagName);
+				RemoveMonitoredTag(tagName.Replace(", ", ","));
 			}
 		}
 
@@ -367,35 +367,38 @@ namespace AlarmsEngine
 			if (tagName.Contains("/"))
 				tagName = tagName.Split('/')[1];
 
-			if (!_items.TryGetValue(tagName.ToUpper(), out var items))
-				return;
-
-			var field = (AlarmFields) type;
-			// The template is cloned before any removal, so it is still available when the last
-			// field goes.
-			var first = items.First();
-			var item = first.Value.Clone() as AlarmItem;
-			if (item == null)
-				return;
-
-			if (enable)
+			lock (_lock)
 			{
-				item.Fields = field;
-				AddItemAlarm(item, tagName, field);
-				return;
-			}
+				if (!_items.TryGetValue(tagName.ToUpper(), out var items))
+					return;
 
-			if (!items.ContainsKey(field))
-				return;
+				var field = (AlarmFields) type;
+				// The template is cloned before any removal, so it is still available when the last
+				// field goes.
+				var first = items.First();
+				var item = first.Value.Clone() as AlarmItem;
+				if (item == null)
+					return;
 
-			items.Remove(field);
+				if (enable)
+				{
+					item.Fields = field;
+					AddItemAlarm(item, tagName, field);
+					return;
+				}
 
-			// After the last field is removed the tag key remains in _items. A clone with Fields
-			// set to None is added back under the removed field.
-			if (items.Count == 0)
-			{
-				item.Fields = AlarmFields.None;
-				AddItemAlarm(item, tagName, field);
+				if (!items.ContainsKey(field))
+					return;
+
+				items.Remove(field);
+
+				// After the last field is removed the tag key remains in _items. A clone with Fields
+				// set to None is added back under the removed field.
+				if (items.Count == 0)
+				{
+					item.Fields = AlarmFields.None;
+					AddItemAlarm(item, tagName, field);
+				}
 			}
 		}
 
@@ -458,9 +461,9 @@ namespace AlarmsEngine
 					tagName = tagName.Replace(", ", ",");
 				}
 
-				// Locking on the alarm object serialises concurrent events for the same alarm. The
-				// notification is sent outside the lock.
-				lock (item)
+				// Locking on the shared lock serialises concurrent events and changes to the
+				// monitored items. The notification is sent outside the lock.
+				lock (_lock)
 				{
 					if (_items.TryGetValue(tagName.ToUpper(), out var items))
 					{
@@ -498,77 +501,83 @@ namespace AlarmsEngine
 
 				string tmp = null;
 
-				// Iterate Over Active Tags
-				foreach (var item in items)
+				try
 				{
-					//Iterate Over Active Tags List Of Events
-					foreach (var alarmHistItem in item.Value)
+					// Iterate Over Active Tags
+					foreach (var item in items)
 					{
-						var alarmDate = alarmHistItem.OrderTime;
-
-						var filename = AssembleFilename(item.Key, alarmDate);
-
-						var path = Path.Combine(Paths.AlarmsPath, filename);
-
-						if (tmp == null || tmp != filename)
+						//Iterate Over Active Tags List Of Events
+						foreach (var alarmHistItem in item.Value)
 						{
+							var alarmDate = alarmHistItem.OrderTime;
+
+							var filename = AssembleFilename(item.Key, alarmDate);
+
+							var path = Path.Combine(Paths.AlarmsPath, filename);
+
+							if (tmp == null || tmp != filename)
+							{
+								if (bufferThree != null)
+								{
+									bufferThree.Close();
+								}
+
+								if (bufferTwo != null)
+								{
+									bufferTwo.Close();
+									bufferTwo.Dispose();
+								}
+
+								bufferTwo = new FileStream(path, FileMode.Append, FileAccess.Write);
+								bufferThree = new StreamWriter(bufferTwo);
+							}
+
 							if (bufferThree != null)
 							{
-								bufferThree.Close();
-							}
+								// The name is the file path with separators replaced. Every writer,
+								// reader and merger of this file derives its mutex the same way, so
+								// they exclude each other across processes as well.
+								var locker = new Mutex(true, path.Replace(Path.DirectorySeparatorChar.ToString(), "_"),
+									out var mutexCreatedNew);
 
-							if (bufferTwo != null)
-							{
-								bufferTwo.Close();
-								bufferTwo.Dispose();
-							}
-
-							bufferTwo = new FileStream(path, FileMode.Append, FileAccess.Write);
-							bufferThree = new StreamWriter(bufferTwo);
-						}
-
-						if (bufferThree != null)
-						{
-							// The name is the file path with separators replaced. Every writer,
-							// reader and merger of this file derives its mutex the same way, so
-							// they exclude each other across processes as well.
-							var locker = new Mutex(true, path.Replace(Path.DirectorySeparatorChar.ToString(), "_"),
-								out var mutexCreatedNew);
-
-							// When the mutex is created here it is already owned. Only an existing
-							// one has to be waited for.
-							if (!mutexCreatedNew)
-							{
-								locker.WaitOne();
-							}
-
-							try
-							{
-								bufferThree.WriteLine(alarmHistItem.Serialize());
-							}
-							finally
-							{
-								if (locker != null)
+								// When the mutex is created here it is already owned. Only an existing
+								// one has to be waited for.
+								if (!mutexCreatedNew)
 								{
-									locker.ReleaseMutex();
-									locker = null;
+									locker.WaitOne();
+								}
+
+								try
+								{
+									bufferThree.WriteLine(alarmHistItem.Serialize());
+								}
+								finally
+								{
+									if (locker != null)
+									{
+										locker.ReleaseMutex();
+										locker.Dispose();
+										locker = null;
+									}
 								}
 							}
 						}
 					}
 				}
-
-				if (bufferThree != null)
+				finally
 				{
-					bufferThree.Close();
-					bufferThree = null;
-				}
+					if (bufferThree != null)
+					{
+						bufferThree.Close();
+						bufferThree = null;
+					}
 
-				if (bufferTwo != null)
-				{
-					bufferTwo.Dispose();
-					bufferTwo.Close();
-					bufferTwo = null;
+					if (bufferTwo != null)
+					{
+						bufferTwo.Dispose();
+						bufferTwo.Close();
+						bufferTwo = null;
+					}
 				}
 			}
 		}
@@ -637,7 +646,10 @@ namespace AlarmsEngine
 				// Both branches above leave the mutex owned by this thread, so it is released
 				// exactly once here.
 				if (locker != null)
+				{
 					locker.ReleaseMutex();
+					locker.Dispose();
+				}
 			}
 		}
 
@@ -788,6 +800,7 @@ namespace AlarmsEngine
 			}
 
 			locker.ReleaseMutex();
+			locker.Dispose();
 		}
 
 		/// <summary>
@@ -991,6 +1004,7 @@ namespace AlarmsEngine
 						if (alarmFileMutex != null)
 						{
 							alarmFileMutex.ReleaseMutex();
+							alarmFileMutex.Dispose();
 							alarmFileMutex = null;
 						}
 					}
@@ -1092,7 +1106,7 @@ namespace AlarmsEngine
 					}
 
 					//combine two lists in to one
-					var combinedItems = items.Union(redundancyItems).ToList();
+					var combinedItems = items.Union(redundancyItems).Where(st => st != null).ToList();
 
 					combinedItems = combinedItems.OrderBy(st => st.StartTimeDate.Ticks).ToList();
 
@@ -1118,6 +1132,7 @@ namespace AlarmsEngine
 					if (alarmFileMutex != null)
 					{
 						alarmFileMutex.ReleaseMutex();
+						alarmFileMutex.Dispose();
 					}
 				}
 			}
