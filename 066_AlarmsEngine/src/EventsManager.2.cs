@@ -188,6 +188,8 @@ namespace AlarmsEngine
                 FileStream fs = null;
                 StreamWriter sw = null;
                 string lastFilename = null;
+                try
+                {
                 foreach (EventEngItem item in items)
                 {
                     // Each item goes to the day file of its OrderTime, not its EventTime.
@@ -241,23 +243,28 @@ namespace AlarmsEngine
                             if (m != null)
                             {
                                 m.ReleaseMutex();
+                                m.Dispose();
                                 m = null;
                             }
                         }
                     }
                 }
 
-                if (sw != null)
-                {
-                    sw.Close();
-                    sw = null;
                 }
-
-                if (fs != null)
+                finally
                 {
-                    fs.Dispose();
-                    fs.Close();
-                    fs = null;
+                    if (sw != null)
+                    {
+                        sw.Close();
+                        sw = null;
+                    }
+
+                    if (fs != null)
+                    {
+                        fs.Dispose();
+                        fs.Close();
+                        fs = null;
+                    }
                 }
             }
         }
@@ -338,6 +345,7 @@ namespace AlarmsEngine
                 if (m != null)
                 {
                     m.ReleaseMutex();
+                    m.Dispose();
                     m = null;
                 }
             }
@@ -508,6 +516,7 @@ namespace AlarmsEngine
                 if (m != null)
                 {
                     m.ReleaseMutex();
+                    m.Dispose();
                     m = null;
                 }
             }
@@ -690,7 +699,7 @@ namespace AlarmsEngine
                         // Union keeps one copy of items that compare equal under EventEngItem's
                         // Equals and GetHashCode. An event present in both files is collapsed only
                         // as far as that equality allows.
-                        List<EventEngItem> tempCombination = evFile.Union(evRedundancyFile).ToList();
+                        List<EventEngItem> tempCombination = evFile.Union(evRedundancyFile).Where(st => st != null).ToList();
 
                         // OrderBy is stable, so items with equal OrderTime keep their Union order.
                         // The rewritten day file ends up in chronological order.
