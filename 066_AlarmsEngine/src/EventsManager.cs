@@ -12,6 +12,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -73,7 +74,8 @@ namespace AlarmsEngine
             dateStr = dateStr.Substring(0, de);
 
 
-            // Fewer than 8 characters, or non-digits, throw here instead of returning null.
+            // Text that is not a yyyyMMdd date gives null.
+            if (!DateTime.TryParseExact(dateStr, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out _)) return null;
             string year = dateStr.Substring(0, 4);
             string month = dateStr.Substring(4, 2);
             string day = dateStr.Substring(6, 2);
@@ -152,8 +154,8 @@ namespace AlarmsEngine
                     string file = assembleFilename(date);
                     string path = Path.Combine(Paths.AlarmsPath, file);
 
-                    // A new file is opened only when the day changes. Items from different days
-                    // that are not in order reopen the same file in append mode.
+                    // Each item opens the day file in append mode while holding the day lock, and
+                    // closes it before the lock is released.
                     if (prevFile == null || prevFile != file)
                     {
 
@@ -167,16 +169,9 @@ namespace AlarmsEngine
                             fileStream.Dispose();
                         }
 
-                        //Open a new file
-
-                        fileStream = new FileStream(path,
-                           FileMode.Append, FileAccess.Write);
-
-                        streamWriter = new StreamWriter(fileStream);
                     }
 
 
-                    if (streamWriter != null)
                     {
                         // Mutex names cannot hold directory separators, so they are replaced by
                         // '_'. The lock is shared with the other readers and writers only if this
@@ -190,10 +185,22 @@ namespace AlarmsEngine
 
                         try
                         {
+                            //Open a new file
+                            fileStream = new FileStream(path,
+                               FileMode.Append, FileAccess.Write);
+
+                            streamWriter = new StreamWriter(fileStream);
+
                             streamWriter.WriteLine(i.Serialize());
                         }
                         finally
                         {
+                            if (streamWriter != null)
+                            { streamWriter.Close(); streamWriter = null; }
+
+                            if (fileStream != null)
+                            { fileStream.Dispose(); fileStream = null; }
+
                             if (m != null)
                             {
                                 m.ReleaseMutex();
@@ -775,7 +782,7 @@ namespace AlarmsEngine
 
                         // Union drops only items that EventEngItem's equality treats as equal. The
                         // merged list is sorted by OrderTime and replaces the whole archive file.
-                        var listComplete = listFromArchive.Union(listFromRedundancy).ToList().
+                        var listComplete = listFromArchive.Union(listFromRedundancy).Where(st => st != null).ToList().
                             OrderBy(st => st.OrderTime.Ticks).ToList();
 
                         StreamWriter sw = new StreamWriter(mergeFileName);
@@ -806,6 +813,8 @@ namespace AlarmsEngine
                 }
                 finally
                 {
+                    sr1?.Dispose();
+                    sr2?.Dispose();
                     if (mMain != null && !mMain.SafeWaitHandle.IsClosed)
                     {
                         mMain.ReleaseMutex();
