@@ -457,7 +457,7 @@ namespace SvDrivers
                     long result;
                     // Parsing as long lets the full uint range through while negatives are
                     // rejected, which returns null.
-                    if (long.TryParse(o.ToString(), out result) && result >= 0L)
+                    if (long.TryParse(o.ToString(), out result) && result >= 0L && result <= (long)uint.MaxValue)
                     {
                         string str = Convert.ToString(result, 2);
                         if (str.Length < 32)
