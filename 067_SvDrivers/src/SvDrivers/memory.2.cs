@@ -48,8 +48,11 @@ namespace SvDrivers
             // addresses, for which GetItemStartAddress returns 0.
             if (startAddres < 1)
             {
-                item.Status = 3;
-                errorItems.Add(item);
+                if (!errorItems.Contains(item))
+                {
+                    item.Status = 3;
+                    errorItems.Add(item);
+                }
                 return -1;
             }
             destiny = getDestinataionIndex(type, startAddres, length);
@@ -68,15 +71,15 @@ namespace SvDrivers
             {
                 // Dword and float take two registers per element. For example, with offset 0,
                 // start 100 and length 3 give 106.
-                newDestinationIndex = (ushort)(readStartIndex + addressOffset + (length * 2));
+                newDestinationIndex = (ushort)(readStartIndex + (length * 2));
             }
             else if (type.ToLower().Contains("float"))
             {
-                newDestinationIndex = (ushort)(readStartIndex + addressOffset + (length * 2));
+                newDestinationIndex = (ushort)(readStartIndex + (length * 2));
             }
             else
             {
-                newDestinationIndex = (ushort)(readStartIndex + addressOffset + length);
+                newDestinationIndex = (ushort)(readStartIndex + length);
             }
             // bufferEnd only ever grows, so the buffer spans the furthest end seen.
             if (newDestinationIndex > bufferEnd)
@@ -341,7 +344,7 @@ namespace SvDrivers
                 {
                     return true;
                 }
-                readLength = GetItemStartAddress(items[readIndex]) - readStart + GetItemLenght(items[readIndex]);
+                readLength = Math.Max(readLength, GetItemStartAddress(items[readIndex]) - readStart + GetItemLenght(items[readIndex]));
             }
         }
         public int GetPacketSize(DriverItem item)
