@@ -622,9 +622,9 @@ namespace Kernel
 
 
                 // The old property is disposed before it is replaced. If the caller passes the
-                // same instance that is already stored, that instance gets disposed and then
-                // stored again.
-                if (_propList[_propKeyList.IndexOf(propertyKey)] != null)
+                // same instance that is already stored, it is left in place and not disposed.
+                if (_propList[_propKeyList.IndexOf(propertyKey)] != null &&
+                    _propList[_propKeyList.IndexOf(propertyKey)] != prop)
                 {
                     _propList[_propKeyList.IndexOf(propertyKey)].Dispose();
                     _propList[_propKeyList.IndexOf(propertyKey)] = null;
@@ -1295,20 +1295,25 @@ namespace Kernel
                 // which engine caused the change.
                 Value.EngineInfo = engineInfo;
 
-                // Writes from a communication engine go through ValueComm; all other writes go
-                // through Value.
-                if (IsWithCommAttribute(engineInfo))
+                try
                 {
-                    Value.ValueComm = newValue;
+                    // Writes from a communication engine go through ValueComm; all other writes go
+                    // through Value.
+                    if (IsWithCommAttribute(engineInfo))
+                    {
+                        Value.ValueComm = newValue;
+                    }
+                    else
+                    {
+                        Value.Value = newValue;
+                    }
                 }
-                else
+                finally
                 {
-                    Value.Value = newValue;
+                    // The engine info is cleared after the write so that later writes are not credited
+                    // to this engine. It is cleared even if the write throws.
+                    Value.EngineInfo = null;
                 }
-
-                // The engine info is cleared after the write so that later writes are not credited
-                // to this engine. If the write throws, it is not cleared.
-                Value.EngineInfo = null;
             }
 
             private bool IsWithCommAttribute(Kernel.Engine.EngineInfo engineInfo)
