@@ -460,6 +460,9 @@ namespace Kernel.Alarm
 			
 			if(_msg != null && _msg.Tag == null)
 				_msg.Tag = tag;
+
+			if(_group != null && _group.Tag == null)
+				_group.Tag = tag;
 		}
 		#endregion
 
@@ -803,7 +806,11 @@ namespace Kernel.Alarm
                     newSuperAlarm._group = _group.Clone(tag) as TagProperty;
 
                 if (_ack != null)
+                {
                     newSuperAlarm._ack = _ack.Clone(tag) as TagProperty;
+                    if (newSuperAlarm._ack != null)
+                        newSuperAlarm._ack.RegisterOnChanging(new PropertyChangingHandler(newSuperAlarm.AckChanged));
+                }
 
                 if (_alarmState != null)
                     newSuperAlarm._alarmState = _alarmState.Clone(tag) as TagProperty;
