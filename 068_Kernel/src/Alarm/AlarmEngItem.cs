@@ -85,7 +85,7 @@ namespace Kernel.Alarm
             if (sSplit.Length > 8)
             {
                 item.AckTimeDate = new DateTime(long.Parse(sSplit[8])).ToLocalTime();
-                if ((item.AckTimeDate != null) && (item.AckTimeDate.Value == DateTime.MinValue))
+                if ((item.AckTimeDate != null) && (long.Parse(sSplit[8]) == 0 || item.AckTimeDate.Value == DateTime.MinValue))
                     item.AckTimeDate = null;
             }
             else
@@ -94,7 +94,7 @@ namespace Kernel.Alarm
             if (sSplit.Length > 9)
             {
                 item.ReturnTimeDate = new DateTime(long.Parse(sSplit[9])).ToLocalTime();
-                if ((item.ReturnTimeDate != null) && (item.ReturnTimeDate.Value == DateTime.MinValue))
+                if ((item.ReturnTimeDate != null) && (long.Parse(sSplit[9]) == 0 || item.ReturnTimeDate.Value == DateTime.MinValue))
                     item.ReturnTimeDate = null;
             }
             else
