@@ -178,8 +178,15 @@ namespace Kernel.Alarm
                 }
                 else
                 {
+                    if (prev == '\\' && i + 1 < json.Length)
+                    {
+                        // 转义字符连同下一个字符原样保留
+                        sb.Append(prev);
+                        sb.Append(json[i + 1]);
+                        i++;
+                    }
                     // A string only ends on the same quote kind that opened it.
-                    if ((startQuote == '\'' && prev == '\'') || (startQuote == '"' && prev == '"'))
+                    else if ((startQuote == '\'' && prev == '\'') || (startQuote == '"' && prev == '"'))
                     {
                         // 结束字符串
                         sb.Append('"');
