@@ -302,8 +302,8 @@ public class DeviationAlarm : AbstractAlarm, IDeviationAlarm, ITimeCheckedAlarm,
     {
         base.GetParams(sl);
         sl.Add(_isEnabled.ValueString);
-        sl.Add(_timeToLevelUp.ValueString);
-        sl.Add(_variance.ValueString);
+        sl.Add(_timeToLevelUp?.ValueString ?? string.Empty);
+        sl.Add(_variance?.ValueString ?? string.Empty);
     }
 
     internal override void SetParams(StringLine sl, int offSet)
@@ -311,8 +311,14 @@ public class DeviationAlarm : AbstractAlarm, IDeviationAlarm, ITimeCheckedAlarm,
         base.SetParams(sl, offSet);
         // The fields of this class start right after the base columns, offset by offSet.
         _isEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
-        _timeToLevelUp.ValueString = sl.GetElement(offSet + base.NumParams + 1);
-        _variance.ValueString = sl.GetElement(offSet + base.NumParams + 2);
+        if (_timeToLevelUp != null)
+        {
+            _timeToLevelUp.ValueString = sl.GetElement(offSet + base.NumParams + 1);
+        }
+        if (_variance != null)
+        {
+            _variance.ValueString = sl.GetElement(offSet + base.NumParams + 2);
+        }
     }
 
     internal override void GetHeader(StringLine sl)
