@@ -81,7 +81,7 @@ public class EnumerationAlarm : AbstractAlarm, IEnumerationAlarm
         get
         {
             return string.IsNullOrEmpty(alarmEnumerationType)
-                ? $"{Type}({Name}"
+                ? $"{Type}({Name})"
                 : alarmEnumerationType;
         }
     }
@@ -229,6 +229,7 @@ public class EnumerationAlarm : AbstractAlarm, IEnumerationAlarm
                     {
                         RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error,
                             RuntimeSource.Alarm, ex);
+                        continue;
                     }
                 }
 
