@@ -60,10 +60,16 @@ namespace Kernel.Alarm
                 return null;
             }
 
+            long ticks;
+            if (!Int64.TryParse(values[0], out ticks) || ticks < DateTime.MinValue.Ticks || ticks > DateTime.MaxValue.Ticks)
+            {
+                return null;
+            }
+
             // Extract values
             EventEngItem retEventItem = new EventEngItem()
             {
-                EventTime = new DateTime(Int64.Parse(values[0])).ToLocalTime(),
+                EventTime = new DateTime(ticks).ToLocalTime(),
                 MessageString = values[1]
             };
 
