@@ -239,10 +239,10 @@ namespace Kernel.Alarm
                             if (Math.Abs(value - lastReal) > deadBand.ValueReal)
                             {
                                 setAlarm(false, value.ToString());
+                                // Stored only on a move beyond the band, which also restarts the
+                                // freeze timer through lastReal.
+                                lastReal = parentTag.Value.ValueReal;
                             }
-                            // Stored on every pass, even within the band, which also restarts the
-                            // freeze timer through lastReal.
-                            lastReal = parentTag.Value.ValueReal;
                         }
                     }
                     else if (parentTag is not null)
@@ -350,8 +350,8 @@ namespace Kernel.Alarm
         {
             base.GetParams(sl);
             sl.Add(isEnabled.ValueString);
-            sl.Add(deadBand.ValueString);
-            sl.Add(time.ValueString);
+            sl.Add(deadBand != null ? deadBand.ValueString : string.Empty);
+            sl.Add(time != null ? time.ValueString : string.Empty);
         }
 
         internal override void SetParams(StringLine sl, int offSet)
@@ -360,8 +360,8 @@ namespace Kernel.Alarm
             // This reads positions relative to base.NumParams, which is right after the base
             // columns.
             isEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
-            deadBand.ValueString = sl.GetElement(offSet + base.NumParams + 1);
-            time.ValueString = sl.GetElement(offSet + base.NumParams + 2);
+            if (deadBand != null) deadBand.ValueString = sl.GetElement(offSet + base.NumParams + 1);
+            if (time != null) time.ValueString = sl.GetElement(offSet + base.NumParams + 2);
         }
 
         internal override void GetHeader(StringLine sl)
