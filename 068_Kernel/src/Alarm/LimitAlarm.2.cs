@@ -292,7 +292,7 @@ namespace Kernel.Alarm
             sl.Add(IsEnabled.ValueString);
 
             //Limit
-            sl.Add(Limit.ValueString);
+            sl.Add(Limit != null ? Limit.ValueString : string.Empty);
         }
 
         /// <remarks/>
@@ -304,7 +304,13 @@ namespace Kernel.Alarm
             IsEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
 
             //Limit
-            Limit.ValueString = sl.GetElement(offSet + base.NumParams + 1);
+            if (m_limit == null && m_isEnabled.ValueBool)
+            {
+                m_limit = new TagProperty(m_tag);
+                m_limit.Init(EnumTagType.String, base.NumParams);
+            }
+            if (m_limit != null)
+                Limit.ValueString = sl.GetElement(offSet + base.NumParams + 1);
 
         }
 
