@@ -432,7 +432,7 @@ namespace Kernel.Alarm
 
             sl.Add(IsEnabled.ValueString);
 
-            sl.Add(Limit.ValueString);
+            sl.Add(Limit != null ? Limit.ValueString : "");
 
         }
 
@@ -449,7 +449,15 @@ namespace Kernel.Alarm
             // limit.
             IsEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
 
-            Limit.ValueString = sl.GetElement(offSet + base.NumParams + 1);
+            if (_limit == null && _isEnabled.ValueBool)
+            {
+                _limit = new TagProperty((ITag)_tag);
+
+                _limit.Init(EnumTagType.String, base.NumParams);
+            }
+
+            if (_limit != null)
+                _limit.ValueString = sl.GetElement(offSet + base.NumParams + 1);
         }
 
         /// <summary>
@@ -461,7 +469,6 @@ namespace Kernel.Alarm
             base.GetHeader(sl);
             sl.Add(StringTable.LimitAlarm_Header_Enable);
             sl.Add(StringTable.LimitAlarm_Header_Limit);
-            sl.Add("Hysteresis");
         }
 
         /// <summary>
