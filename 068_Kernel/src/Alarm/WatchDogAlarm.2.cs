@@ -109,6 +109,11 @@ namespace Kernel.Alarm
                 }
                 if (c is TagNumeric)
                     isEnabled.ValueBool = ((TagNumeric)c).IsWatchDogAlarmEnabled;
+                if (time == null && isEnabled.ValueBool)
+                {
+                    time = new TagProperty(c);
+                    time.Init(EnumTagType.Integer, base.NumParams);
+                }
             }
             AlarmType = AlarmFields.WatchDog;
         }
@@ -129,7 +134,7 @@ namespace Kernel.Alarm
                 if (propLastValidValue == null)
                 {
                     propLastValidValue = new TagProperty((ITag)parentTag);
-                    propLastValidValue.Init(EnumTagType.Float, (byte)(base.NumParams + 2));
+                    propLastValidValue.Init(EnumTagType.Float, (byte)(base.NumParams + 1));
                 }
                 updateAlarm(parentTag, true);
             }
@@ -178,8 +183,10 @@ namespace Kernel.Alarm
                         // Any change in the value counts as activity, so the alarm is cleared
                         // before the new value is stored and the timestamp refreshed.
                         if (currentValue != lastValidValue)
+                        {
                             setAlarm(false, currentValue.ToString());
-                        lastValidValue = currentValue;
+                            lastValidValue = currentValue;
+                        }
                     }
                 }
             }
@@ -312,7 +319,8 @@ namespace Kernel.Alarm
         {
             base.SetParams(sl, offSet);
             isEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
-            time.ValueString = sl.GetElement(offSet + base.NumParams + 1);
+            if (time != null)
+                time.ValueString = sl.GetElement(offSet + base.NumParams + 1);
         }
 
         internal override void GetHeader(StringLine sl)
