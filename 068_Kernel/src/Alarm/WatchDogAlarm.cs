@@ -129,7 +129,12 @@ namespace Kernel.Alarm
 
                 // For numeric tags the tag's own flag overrides the stored enabled state.
                 if (c is TagNumeric)
+                {
                     _isEnabled.ValueBool = ((TagNumeric)c).IsWatchDogAlarmEnabled;
+
+                    if (_isEnabled.ValueBool)
+                        ensureTime();
+                }
             }
 
             this.AlarmType = AlarmFields.WatchDog;
@@ -148,7 +153,7 @@ namespace Kernel.Alarm
                 if (_prop_LastValidValue == null)
                 {
                     _prop_LastValidValue = new TagProperty(ParentTag);
-                    _prop_LastValidValue.Init(EnumTagType.Float, (byte)(base.NumParams + 2));
+                    _prop_LastValidValue.Init(EnumTagType.Float, (byte)(base.NumParams + 1));
                 }
 
                 updateAlarm(ParentTag, true);
@@ -300,9 +305,20 @@ namespace Kernel.Alarm
             }
         }
 
+        private void ensureTime()
+        {
+            if (_time == null)
+            {
+                _time = new TagProperty(ParentTag);
+                _time.Init(EnumTagType.Integer, base.NumParams);
+            }
+        }
+
         internal override void GetParams(StringLine sl)
         {
             base.GetParams(sl);
+
+            ensureTime();
 
             // The row order (enable, then time) must match SetParams and GetHeader.
             sl.Add(_isEnabled.ValueString);
@@ -312,6 +328,8 @@ namespace Kernel.Alarm
         internal override void SetParams(StringLine sl, int offSet)
         {
             base.SetParams(sl, offSet);
+
+            ensureTime();
 
             // Reads the two rows after the base rows, in the order GetParams writes them.
             _isEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
