@@ -503,7 +503,7 @@ namespace Kernel.AppClient
                         // loop ends on the first null or empty reply.
                         while (bytes != null && bytes.Length > 0)
                         {
-                            int lenght = bytes[0];
+                            int lenght = bytes[0] << 24;
                             lenght |= bytes[1] << 16;
                             lenght |= bytes[2] << 8;
                             lenght |= bytes[3];
