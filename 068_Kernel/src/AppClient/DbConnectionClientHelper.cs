@@ -501,7 +501,7 @@ namespace Kernel.AppClient
                         while (result != null && result.Length != 0)
                         {
                             // Write length and data into the stream
-                            int length = result[0];
+                            int length = result[0] << 24;
                             length |= result[1] << 16;
                             length |= result[2] << 8;
                             length |= result[3];
