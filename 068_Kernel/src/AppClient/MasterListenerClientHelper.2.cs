@@ -42,6 +42,7 @@ namespace Kernel.AppClient
             }
             catch (Exception ex)
             { 
+                this.FNTqKNiqCy = null;
              }
         }
 
