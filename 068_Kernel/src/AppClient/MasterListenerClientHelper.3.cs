@@ -46,7 +46,7 @@ public partial class MasterListenerClientHelper
     request.StartDate = startDate.ToBinary();
     request.EndDate = endDate.ToBinary();
     AsyncServerStreamingCall<DownloadHistoryFileResponse> call =
-      FNTqKNiqCy.DownloadParcialHistoryFiles(request);
+      Client.DownloadParcialHistoryFiles(request);
     while (true)
     {
       try
@@ -59,7 +59,7 @@ public partial class MasterListenerClientHelper
           int length = buffer.Length;
           string directory = Path.GetDirectoryName(fileName);
           FileUtils.CreateDir(directory);
-          using FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate);
+          using FileStream fs = new FileStream(fileName, FileMode.Create);
           fs.Write(buffer, 0, length);
         }
         else
@@ -69,7 +69,8 @@ public partial class MasterListenerClientHelper
       }
       catch
       {
-        // ignored
+        // stop reading on stream error
+        break;
       }
     }
   }
@@ -79,7 +80,7 @@ public partial class MasterListenerClientHelper
     DownloadHistoryFilesRequest request = new DownloadHistoryFilesRequest();
     request.Files.Add(dic);
     AsyncServerStreamingCall<DownloadHistoryFileResponse> call =
-      FNTqKNiqCy.DownloadHistoryFiles(request);
+      Client.DownloadHistoryFiles(request);
     while (true)
     {
       try
@@ -92,7 +93,7 @@ public partial class MasterListenerClientHelper
           int length = buffer.Length;
           string directory = Path.GetDirectoryName(fileName);
           FileUtils.CreateDir(directory);
-          using FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate);
+          using FileStream fs = new FileStream(fileName, FileMode.Create);
           fs.Write(buffer, 0, length);
         }
         else
@@ -102,7 +103,8 @@ public partial class MasterListenerClientHelper
       }
       catch
       {
-        // ignored
+        // stop reading on stream error
+        break;
       }
     }
   }
@@ -205,7 +207,7 @@ public partial class MasterListenerClientHelper
     DownloadAlarmFilesRequest request = new DownloadAlarmFilesRequest();
     request.Files.Add(dic);
     AsyncServerStreamingCall<DownloadAlarmFileResponse> call =
-      FNTqKNiqCy.DownloadAlarmFiles(request);
+      Client.DownloadAlarmFiles(request);
     while (true && call != null)
     {
       try
@@ -218,7 +220,7 @@ public partial class MasterListenerClientHelper
           int length = buffer.Length;
           string directory = Path.GetDirectoryName(fileName);
           FileUtils.CreateDir(directory);
-          using FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate);
+          using FileStream fs = new FileStream(fileName, FileMode.Create);
           fs.Write(buffer, 0, length);
         }
         else
@@ -228,7 +230,8 @@ public partial class MasterListenerClientHelper
       }
       catch
       {
-        // ignored
+        // stop reading on stream error
+        break;
       }
     }
   }
@@ -291,7 +294,7 @@ public partial class MasterListenerClientHelper
     DownloadEventFilesRequest request = new DownloadEventFilesRequest();
     request.Files.Add(dic);
     AsyncServerStreamingCall<DownloadEventFileResponse> call =
-      FNTqKNiqCy.DownloadEventFiles(request);
+      Client.DownloadEventFiles(request);
     while (true && call != null)
     {
       try
@@ -304,7 +307,7 @@ public partial class MasterListenerClientHelper
           int length = buffer.Length;
           string directory = Path.GetDirectoryName(fileName);
           FileUtils.CreateDir(directory);
-          using FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate);
+          using FileStream fs = new FileStream(fileName, FileMode.Create);
           fs.Write(buffer, 0, length);
         }
         else
@@ -314,7 +317,8 @@ public partial class MasterListenerClientHelper
       }
       catch
       {
-        // ignored
+        // stop reading on stream error
+        break;
       }
     }
   }
