@@ -62,7 +62,7 @@ public partial class MasterListenerClientHelper
         try
         {
             var client = this.Client;
-            var reply = client.DownloadRecipeFilesStream(new DownloadRecipeFilesRequest()
+            using var reply = client.DownloadRecipeFilesStream(new DownloadRecipeFilesRequest()
             {
                 FilesPath = { paths.ToArray() },
             });
