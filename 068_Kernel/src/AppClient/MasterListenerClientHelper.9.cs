@@ -49,6 +49,7 @@ namespace Kernel.AppClient
                     catch (Exception e)
                     {
                         FNTqKNiqCy = null;
+                        Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, e, "MasterListenerClientHelper.DownloadRecipeFilesStream_Handler");
                     }
                 }
             }
