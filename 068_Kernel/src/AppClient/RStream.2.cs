@@ -101,7 +101,7 @@ public class RStream : MemoryStream
 				{
 					// Each chunk starts with a 2-byte big-endian length; e.g. bytes 0x01,0x2C give
 					// 300 payload bytes written from offset 2. A chunk shorter than 2 + that
-					// length throws and is swallowed below.
+					// length throws and is passed on to the caller.
 					int num = (b[0] << 8) | b[1];
 					memoryStream.Write(b, 2, num);
 					b = client.Read(file);
@@ -132,6 +132,10 @@ public class RStream : MemoryStream
 				{
 					// Only the first decompressed copy per file name is kept; names differing only
 					// in case share one entry.
+					if (_globalImageCache == null)
+					{
+						_globalImageCache = new Dictionary<string, byte[]>(StringComparer.InvariantCultureIgnoreCase);
+					}
 					if (!_globalImageCache.ContainsKey(file))
 					{
 						_globalImageCache.Add(file, ToArray());
@@ -145,6 +149,7 @@ public class RStream : MemoryStream
 		}
 		catch (Exception)
 		{
+			throw;
 		}
 		finally
 		{
