@@ -88,6 +88,7 @@ namespace Kernel.AppClient
         public RStream(string file, FileServiceClients client = null, bool isImageStream = false) : base()
         {
             bool disposeClient = false;
+            bool fileOpen = false;
             if (client is null)
             {
                 client = new Clients.FileServiceClients();
@@ -100,6 +101,7 @@ namespace Kernel.AppClient
                 {
                     throw new IOException("Fail to open file");
                 }
+                fileOpen = true;
 
                 System.IO.MemoryStream compressedFS = new System.IO.MemoryStream();
 
@@ -121,6 +123,7 @@ namespace Kernel.AppClient
                     bytes = client.Read(file);
                 }
 
+                fileOpen = false;
                 client.CloseFile(file);
 
                 compressedFS.Position = 0;
@@ -149,15 +152,18 @@ namespace Kernel.AppClient
 
                 // Only the first load of a name is cached. Later loads of the same name do not
                 // replace the entry.
-                if (isImageStream && !_imagesCache.ContainsKey(file))
+                if (isImageStream && !(_imagesCache is null) && !_imagesCache.ContainsKey(file))
                     _imagesCache.Add(file, this.ToArray());
             }
             catch (System.Exception)
             {
-
+                throw;
             }
             finally
             {
+                if (fileOpen)
+                    client.CloseFile(file);
+
                 if (disposeClient)
                 {
                     client.Close();
