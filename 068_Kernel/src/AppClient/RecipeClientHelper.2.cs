@@ -363,9 +363,9 @@ namespace Kernel.AppClient
         {
             try
             {
-                // This call is made with no deadline, and it leaves _client in place when it
-                // succeeds.
-                return Client.GetRecipeHeader(new GrpcProto.Protos.GetRecipeHeaderRequest{RecipeName = recipeName}).HeaderRecipe.ToList();
+                // This call uses the same 60 s deadline as the others, and it leaves _client in
+                // place when it succeeds.
+                return Client.GetRecipeHeader(new GrpcProto.Protos.GetRecipeHeaderRequest{RecipeName = recipeName}, deadline: System.DateTime.UtcNow.AddMilliseconds(60000)).HeaderRecipe.ToList();
             }
             catch (System.Exception ex)
             {
