@@ -444,9 +444,9 @@ namespace Kernel.AppClient
             try
             {
                 GetRecipeHeaderRequest req = new GetRecipeHeaderRequest() { RecipeName = recipeName };
-                // This is the only call without a deadline. The cached client is kept on success
+                // Uses the same 60 s deadline as the other calls. The cached client is kept on success
                 // and reset only on failure.
-                GetRecipeHeaderReply reply = Client.GetRecipeHeader(req);
+                GetRecipeHeaderReply reply = Client.GetRecipeHeader(req, deadline: DateTime.UtcNow.AddMilliseconds(60000));
 
                 return reply.HeaderRecipe.ToList();
             }
