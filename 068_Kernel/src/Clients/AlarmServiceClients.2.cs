@@ -167,6 +167,7 @@ namespace Kernel.Clients
 				if (m != null)
 				{
 					m.ReleaseMutex();
+					m.Dispose();
 					m = null;
 				}
 			}
@@ -302,6 +303,7 @@ namespace Kernel.Clients
 				if (m != null)
 				{
 					m.ReleaseMutex();
+					m.Dispose();
 					m = null;
 				}
 			}
@@ -376,8 +378,8 @@ namespace Kernel.Clients
 		public delegate void OnReceiveEventItemHandler(EventItem eventItem);
 
 		/// <summary>
-		/// async void: exceptions, including the end or cancellation of the stream, are swallowed
-		/// by the empty catch, and the caller cannot await completion. Each reply is raised to
+		/// async void: exceptions, including the end or cancellation of the stream, are logged
+		/// by the catch, and the caller cannot await completion. Each reply is raised to
 		/// subscribers on the thread reading the stream.
 		/// </summary>
 		public async void CheckEventsStream(string alarmName)
@@ -398,8 +400,9 @@ namespace Kernel.Clients
 						OnReceiveEventItemEvent(eventItem);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				Logger.Log(MessageSeverity.Error, ex, "AlarmsServiceClient.CheckEventsStream");
 			}
 		}
 
