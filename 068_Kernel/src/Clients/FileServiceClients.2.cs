@@ -321,7 +321,7 @@ namespace Kernel.Clients
                     }
                     while (bytes != null && bytes.Length > 0)
                     {
-                        int length = bytes[0];
+                        int length = bytes[0] << 24;
                         length |= bytes[1] << 16;
                         length |= bytes[2] << 8;
                         length |= bytes[3];
@@ -347,9 +347,11 @@ namespace Kernel.Clients
                             // extracted there with overwrite enabled. Existing files with the same
                             // names are replaced.
                             file = Path.Combine(path, "tmp.zip");
-                            var fileStream = new FileStream(file, FileMode.Create, FileAccess.ReadWrite);
-                            stream.WriteTo(fileStream);
-                            fileStream.Close();
+                            using (var fileStream = new FileStream(file, FileMode.Create, FileAccess.ReadWrite))
+                            {
+                                stream.WriteTo(fileStream);
+                                fileStream.Close();
+                            }
 
                             if (splash != null)
                             {
@@ -361,13 +363,13 @@ namespace Kernel.Clients
                         }
                         catch
                         {
-                            return;
+                            throw;
                         }
                     }
                 }
                 finally
                 {
-                    // The finally block runs after both returns above. It removes tmp.zip whatever
+                    // The finally block runs after the return or throw above. It removes tmp.zip whatever
                     // the outcome, and a failing delete is ignored so that the session still gets
                     // finalized.
                     try
@@ -449,11 +451,13 @@ namespace Kernel.Clients
                             Directory.CreateDirectory(path2);
                         }
                         var file = Path.Combine(path2, "tmp.zip");
-                        var outputStream = new FileStream(file, FileMode.Create, FileAccess.ReadWrite);
-                        stream.WriteTo(outputStream);
-                        // The file stream must be closed before extraction so that every byte is
-                        // flushed and the zip is readable.
-                        outputStream.Close();
+                        using (var outputStream = new FileStream(file, FileMode.Create, FileAccess.ReadWrite))
+                        {
+                            stream.WriteTo(outputStream);
+                            // The file stream must be closed before extraction so that every byte is
+                            // flushed and the zip is readable.
+                            outputStream.Close();
+                        }
                         System.IO.Compression.ZipFile.ExtractToDirectory(file, path2, true);
                         // The temporary archive is deleted only after extraction succeeds. If
                         // extraction throws, tmp.zip stays in the videos folder.
