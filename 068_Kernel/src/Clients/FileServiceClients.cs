@@ -405,7 +405,7 @@ namespace Kernel.Clients
                     // until an empty reply arrives.
                     while (bytes != null && bytes.Length > 0)
                     {
-                        int mod = bytes[0];
+                        int mod = bytes[0] << 24;
                         mod = mod | (bytes[1] << 16);
                         mod = mod | (bytes[2] << 8);
                         mod = mod | bytes[3];
@@ -432,9 +432,11 @@ namespace Kernel.Clients
                             // FileMode.Create overwrites an existing file of that name, and the
                             // finally removes it.
                             tmpFile = Path.Combine(path, "tmp.zip");
-                            FileStream fileStream = new FileStream(tmpFile, FileMode.Create, FileAccess.ReadWrite);
-                            stream.WriteTo(fileStream);
-                            fileStream.Close();
+                            using (FileStream fileStream = new FileStream(tmpFile, FileMode.Create, FileAccess.ReadWrite))
+                            {
+                                stream.WriteTo(fileStream);
+                                fileStream.Close();
+                            }
 
                             if (splash != null) 
                             {
@@ -550,9 +552,11 @@ namespace Kernel.Clients
                                 System.IO.Directory.CreateDirectory(Paths.RemoteVideosPath);
                             }
                             tmpDir = System.IO.Path.Combine(Paths.RemoteVideosPath, "tmp.zip");
-                            FileStream fileStream = new FileStream(tmpDir, FileMode.Create, FileAccess.ReadWrite);
-                            stream.WriteTo(fileStream);
-                            fileStream.Close();
+                            using (FileStream fileStream = new FileStream(tmpDir, FileMode.Create, FileAccess.ReadWrite))
+                            {
+                                stream.WriteTo(fileStream);
+                                fileStream.Close();
+                            }
                             // Existing files in the videos folder are overwritten by the archive's
                             // copies.
                             System.IO.Compression.ZipFile.ExtractToDirectory(tmpDir, Paths.RemoteVideosPath, true);
