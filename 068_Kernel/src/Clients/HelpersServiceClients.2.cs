@@ -225,11 +225,17 @@ namespace Kernel.Clients
 							}
 							// The flag is raised only after the write completes and stays raised
 							// while the settings are reloaded. If initProjectSettings throws, the
-							// catch below swallows it and the flag stays true.
+							// flag is still lowered and the catch below swallows the error.
 							SecurityHandler.ChangingProjectSettingsFile = true;
 							
-							ConfigSuite.ProjectSettings.ProjectSettingsHandler.initProjectSettings(ConfigSuite.ProjectSettings.ProjectSettingsHandler.ProjectSettingsPath);
-							SecurityHandler.ChangingProjectSettingsFile = false;
+							try
+							{
+								ConfigSuite.ProjectSettings.ProjectSettingsHandler.initProjectSettings(ConfigSuite.ProjectSettings.ProjectSettingsHandler.ProjectSettingsPath);
+							}
+							finally
+							{
+								SecurityHandler.ChangingProjectSettingsFile = false;
+							}
 						}
 						catch
 						{
