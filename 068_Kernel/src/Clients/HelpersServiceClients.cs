@@ -263,8 +263,14 @@ namespace Kernel.Clients
                             //security reload settings
                             Security.SecurityHandler.ChangingProjectSettingsFile = true;
                             // The flag is raised only around the re-read of the settings file.
-                            ProjectSettingsHandler.initProjectSettings(ProjectSettingsHandler.ProjectSettingsPath);
-                            Security.SecurityHandler.ChangingProjectSettingsFile = false;
+                            try
+                            {
+                                ProjectSettingsHandler.initProjectSettings(ProjectSettingsHandler.ProjectSettingsPath);
+                            }
+                            finally
+                            {
+                                Security.SecurityHandler.ChangingProjectSettingsFile = false;
+                            }
                         }
                         catch
                         { }
