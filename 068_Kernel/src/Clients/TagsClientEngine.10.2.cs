@@ -172,6 +172,7 @@ namespace Kernel.Clients
                 if (mut != null)
                 {
                     mut.ReleaseMutex();
+                    mut.Dispose();
                     mut = null;
                 }
             }
