@@ -114,6 +114,7 @@ namespace Kernel.Clients
                 if (mutex != null)
                 {
                     mutex.ReleaseMutex();
+                    mutex.Dispose();
                 }
             }
 
@@ -204,6 +205,7 @@ namespace Kernel.Clients
                 if (mutex != null)
                 {
                     mutex.ReleaseMutex();
+                    mutex.Dispose();
                 }
             }
 
