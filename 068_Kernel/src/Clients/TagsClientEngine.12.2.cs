@@ -127,6 +127,7 @@ namespace Kernel.Clients
                     // The lock is released even after a failure, so later callers are not left
                     // waiting.
                     mutex.ReleaseMutex();
+                    mutex.Dispose();
                     mutex = null;
                 }
             }
@@ -237,6 +238,7 @@ namespace Kernel.Clients
                 if (mutex != null)
                 {
                     mutex.ReleaseMutex();
+                    mutex.Dispose();
                     mutex = null;
                 }
             }
