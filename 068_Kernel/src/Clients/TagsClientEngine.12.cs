@@ -74,6 +74,7 @@ namespace Kernel.Clients
 					// Releases the mutex on every path once it exists, including the early
 					// returns. If the constructor threw, m is still null and nothing is released.
 					m.ReleaseMutex();
+					m.Dispose();
 					m = null;
 				}
 			}
