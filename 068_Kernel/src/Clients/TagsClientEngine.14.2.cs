@@ -304,18 +304,18 @@ namespace Kernel.Clients
       {
         var tagProperty = new TagKey(name, index);
 
+        Monitor.Enter(AxjqX3PbU1, ref lockTaken);
+
         // The loop runs at most once; it returns early when the property is already in the set.
         while (true)
         {
-          // This check is done before the lock is taken, so two callers can both pass it; Add runs
-          // under the lock.
+          // This check and Add both run under the lock.
           if (!AxjqX3PbU1.Contains(tagProperty))
             break;
 
           return;
         }
 
-        Monitor.Enter(AxjqX3PbU1, ref lockTaken);
         AxjqX3PbU1.Add(tagProperty);
 
         // Pending properties are sent while the lock on the set is still held.
@@ -344,7 +344,8 @@ namespace Kernel.Clients
       {
         var tagProperty = new TagKey(name, index);
         // A property counts as subscribed if it is in the pending set or in the second map.
-        result = AxjqX3PbU1.Contains(tagProperty);
+        lock (AxjqX3PbU1)
+          result = AxjqX3PbU1.Contains(tagProperty);
 
         if (result)
           break;
