@@ -504,6 +504,7 @@ namespace Kernel.Clients
                 if (instanceMutex != null)
                 {
                     instanceMutex.ReleaseMutex();
+                    instanceMutex.Dispose();
                     instanceMutex = null;
                 }
             }
@@ -560,7 +561,7 @@ namespace Kernel.Clients
                 {
                     // This check comes before the local-instance check, so an empty name is logged
                     // even on a local instance. A null name throws at the Equals call and is
-                    // swallowed by the empty catch, with nothing logged.
+                    // logged by the catch.
                     message = string.Format(StringTable.SVTags_Exception_InvalidCharacteres, "tag name", "SVTags.RemoveTagCommunication");
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.FunctionLibrary, message);
                     return;
@@ -573,14 +574,15 @@ namespace Kernel.Clients
                     }
                 }
                 
-                // Any RPC failure is swallowed without logging.
+                // Any RPC failure is logged and not rethrown.
                 tagsServer.RemoveTagCommunication(new RemoveTagCommunicationRequest()
                 {
                     TagName = tagName
                 });
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(LogLevel.MessageSeverity.Error, ex, "TagsClientEngine.RemoveTagCommunication");
             }
         }
         #endregion
