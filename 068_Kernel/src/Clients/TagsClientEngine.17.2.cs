@@ -470,6 +470,7 @@ namespace Kernel.Clients
                 if (mutex != null)
                 {
                     mutex.ReleaseMutex();
+                    mutex.Dispose();
                     mutex = null;
                 }
             }
@@ -501,8 +502,7 @@ namespace Kernel.Clients
             try
             {
                 // An empty name is reported to the runtime log and nothing is sent. Any exception
-                // in this method, including one from a null name, is caught and discarded without
-                // logging.
+                // in this method, including one from a null name, is caught and logged.
                 if (tagName.Equals(""))
                 {
                     message = string.Format(
@@ -522,8 +522,9 @@ namespace Kernel.Clients
                 serviceTagsClient.RemoveTagCommunication(new GrpcProto.Protos.RemoveTagCommunicationRequest { TagName = tagName });
 
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Logger.Log(LogLevel.MessageSeverity.Error, e, nameof(TagsClientEngine) + $".{nameof(RemoveTagCommunication)}");
             }
         }
     }
