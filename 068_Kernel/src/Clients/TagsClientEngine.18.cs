@@ -57,11 +57,17 @@ namespace Kernel.Clients
                     catch
                     {
                         serverMessages?.Dispose();
+                        throw;
                     }
                 }
             }
             catch (Exception e)
             {
+                // A requested cancellation is an expected end of the stream.
+                if (!(e is RpcException { StatusCode: StatusCode.Cancelled }))
+                {
+                    Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, e, "TagsClientEngine.commands");
+                }
             }
             finally
             {
