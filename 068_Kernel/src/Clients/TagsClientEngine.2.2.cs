@@ -46,7 +46,10 @@ namespace Kernel.Clients
                 }
                 V6tqqqBjpt = null;
             }
-            catch { }
+            catch
+            {
+                V6tqqqBjpt = null;
+            }
         }
 
         public void RunServers()
