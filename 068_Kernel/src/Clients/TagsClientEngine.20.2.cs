@@ -74,14 +74,18 @@ namespace Kernel.Clients
         {
             while (this.StopEngineRequired != true)
             {
-                using (var call = this.V6tqqqBjpt.CheckCommunicationChangedStream(new CheckCommunicationChangedStreamRequest { Id = ViewerTagManager.Id.ToString() }))
+                try
                 {
-                    await foreach (var bit in call.ResponseStream.ReadAllAsync())
+                    using (var call = this.V6tqqqBjpt.CheckCommunicationChangedStream(new CheckCommunicationChangedStreamRequest { Id = ViewerTagManager.Id.ToString() }))
                     {
-                        bool communicationIsOnline = bit.Value;
-                        ProcessCommunicationTagChangedCallback(communicationIsOnline);
+                        await foreach (var bit in call.ResponseStream.ReadAllAsync())
+                        {
+                            bool communicationIsOnline = bit.Value;
+                            ProcessCommunicationTagChangedCallback(communicationIsOnline);
+                        }
                     }
                 }
+                catch { }
                 Thread.Sleep(1000);
             }
         }
