@@ -2,7 +2,7 @@ using Grpc.Core;
 
 namespace Kernel.Clients
 {
-    public class TagsClientEngine : Kernel.Engine.AbstractEngine
+    public partial class TagsClientEngine : Kernel.Engine.AbstractEngine
     {
         private GrpcProto.Protos.Tags.TagsClient _tagsClient = default;
         private System.Threading.CancellationTokenSource _cancellationTokenSource = default;
