@@ -133,15 +133,20 @@ namespace Kernel.Clients
                                         ViewerTagManager.ClearTagMembersSubscription(tagState.Key);
                                     }
 
-                                    if (q5XqVw0Pwk != null && q5XqVw0Pwk.Count > 0 && q5XqVw0Pwk.ContainsKey(key))
+                                    bool subscribed = false;
+                                    if (q5XqVw0Pwk != null)
+                                        lock (q5XqVw0Pwk)
+                                            subscribed = q5XqVw0Pwk.Count > 0 && q5XqVw0Pwk.ContainsKey(key);
+
+                                    if (subscribed)
                                     {
                                         Tag.ITagProperty tagProperty = Kernel.Tag.ViewerTagManager.GetTagProperty(tagState.Key, (int)tagState.PropertyIndex, false);
 
                                         if (tagProperty != null && tagState.Value != null)
                                         {
                                             // IsServerUpdate is set only around
-                                            // SetValueFromClient. If that call throws, the flag
-                                            // stays true.
+                                            // SetValueFromClient. It is cleared again even if
+                                            // that call throws.
                                             PermissionHandler.IsServerUpdate = true;
 
                                             if (PermissionHandler.ServerUpdateLocker == null) // Carrega uma única vez
@@ -157,13 +162,18 @@ namespace Kernel.Clients
 
                                             // EngineInfo points at this engine only for the length
                                             // of the set, then is cleared.
-                                            tagProperty.EngineInfo = new EngineInfo(this);
+                                            try
+                                            {
+                                                tagProperty.EngineInfo = new EngineInfo(this);
 
-                                            tagProperty.SetValueFromClient(value, tagState.ViewerId.ToString());
+                                                tagProperty.SetValueFromClient(value, tagState.ViewerId.ToString());
+                                            }
+                                            finally
+                                            {
+                                                tagProperty.EngineInfo = null;
 
-                                            tagProperty.EngineInfo = null;
-
-                                            PermissionHandler.IsServerUpdate = false;
+                                                PermissionHandler.IsServerUpdate = false;
+                                            }
                                         }
                                     }
                                     else
