@@ -96,8 +96,15 @@ namespace Kernel.Clients
                                 // EngineInfo points at this engine only for the duration of this
                                 // one write.
                                 tagProperty.EngineInfo = new EngineInfo(this);
-                                tagProperty.SetValueFromClient(value, changedItem.ViewerId.ToString());
-                                tagProperty.EngineInfo = null;
+                                try
+                                {
+                                    tagProperty.SetValueFromClient(value, changedItem.ViewerId.ToString());
+                                }
+                                finally
+                                {
+                                    tagProperty.EngineInfo = null;
+                                    PermissionHandler.IsServerUpdate = false;
+                                }
                             }
                             PermissionHandler.IsServerUpdate = false;
                         }
