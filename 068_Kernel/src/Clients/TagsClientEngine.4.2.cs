@@ -67,9 +67,9 @@ namespace Kernel.Clients
                             if (property.Tag is ITag)
                             {
                                 // Keeps only the second '/'-separated segment, upper-cased; a name
-                                // with no '/' throws, and the catch below logs it and sends
-                                // nothing from this call.
-                                key = ((ITag)property.Tag).Name.ValueString.Split('/', StringSplitOptions.None)[1].ToUpper();
+                                // with no '/' is used whole.
+                                string[] segments = ((ITag)property.Tag).Name.ValueString.Split('/', StringSplitOptions.None);
+                                key = (segments.Length > 1 ? segments[1] : segments[0]).ToUpper();
                             }
                             else if (property.Tag is DynamicVector)
                             {
