@@ -159,7 +159,7 @@ public partial class TagsClientEngine : AbstractEngine
             {
                 ChangedItem item = chunksProps[chunk];
                 valueSize = ServiceHelpers.GetObjectSize(item);
-                if (chunkSpace + valueSize >= CHUNK_LIMIT) break;
+                if (group.Count > 0 && chunkSpace + valueSize >= CHUNK_LIMIT) break;
                 chunkSpace += valueSize;
                 group.Add(item);
             }
