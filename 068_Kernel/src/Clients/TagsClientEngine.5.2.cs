@@ -63,10 +63,12 @@ namespace Kernel.Clients
 				localList.Clear();
 				localList = null;
 
+				int changedCount = localListChanged.Count;
+
 				PerformChangedItems(localListChanged);
 
 				// A full collection is forced only after large results, above 1000 changed items.
-				if (localListChanged.Count > 1000)
+				if (changedCount > 1000)
 				{
 					GC.Collect(2);
 				}
