@@ -398,8 +398,13 @@ namespace Kernel.Clients
             }
             catch (Exception exception)
             {
-                // A failed batch is only logged; it adds no items and triggers no restart.
+                // A failed batch adds no items; a retryable error restarts the servers.
                 Logger.Log(MessageSeverity.Warning, exception, "TagsClientEngine.DoSendSubscribeProperties");
+
+                if (IsRetryableException(exception))
+                {
+                    RestartServers();
+                }
             }
         }
         #endregion
