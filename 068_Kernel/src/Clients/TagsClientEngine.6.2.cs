@@ -19,15 +19,15 @@ namespace Kernel.Clients
             // The mutex is requested as initially owned, but ownership is only granted when this
             // call creates it. If it already exists, the thread must wait on it before entering,
             // or ReleaseMutex in finally would run without ownership.
-            var mutex = new Mutex(true, APP_CLIENT_ENGINE_RELOAD, out createdNew);
+            using var mutex = new Mutex(true, APP_CLIENT_ENGINE_RELOAD, out createdNew);
             if (!createdNew)
             {
                 mutex.WaitOne();
             }
 
             // While this flag is set, ProcessTasks skips RunServers and SendPendingProperties, so
-            // the periodic task cannot restart servers mid-reload. It is cleared only after
-            // RunServers succeeds.
+            // the periodic task cannot restart servers mid-reload. It is cleared once
+            // RunServers succeeds or the reload fails.
             xfQqYxZnON = true;
             try
             {
@@ -58,8 +58,10 @@ namespace Kernel.Clients
 
                 xfQqYxZnON = false;
             }
-            catch
+            catch (System.Exception exc)
             {
+                Logger.Log(LogLevel.MessageSeverity.Error, exc, "TagsClientEngine.Reload");
+                xfQqYxZnON = false;
             }
             finally
             {
@@ -73,7 +75,7 @@ namespace Kernel.Clients
             var createdNew = false;
             // This uses the same named mutex as Reload, so a property write never interleaves with
             // a reload.
-            var mutex = new Mutex(true, APP_CLIENT_ENGINE_RELOAD, out createdNew);
+            using var mutex = new Mutex(true, APP_CLIENT_ENGINE_RELOAD, out createdNew);
             if (!createdNew)
             {
                 mutex.WaitOne();
@@ -195,8 +197,9 @@ namespace Kernel.Clients
             {
                 Logger.Log(LogLevel.MessageSeverity.Error, exc, "TagsClientEngine.ChangeTagPropertie");
             }
-            catch
+            catch (System.Exception exc)
             {
+                Logger.Log(LogLevel.MessageSeverity.Error, exc, "TagsClientEngine.ChangeTagPropertie");
             }
         }
 
