@@ -106,7 +106,7 @@ namespace Kernel.Clients
             }
 
             // While set, ProcessTasks skips RunServers and SendPendingProperties. It is cleared
-            // only after every reload step completes.
+            // when the reload ends, whether or not every step completes.
             isRestarting = true;
 
             try
@@ -141,13 +141,15 @@ namespace Kernel.Clients
 
                 isRestarting = false;
             }
-            catch
+            catch (Exception ex)
             {
-
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.Reload");
+                isRestarting = false;
             }
             finally
             {
                 mutex.ReleaseMutex();
+                mutex.Dispose();
             }
 
             Logger.DebugLog(4, "Reload Out");
@@ -191,6 +193,7 @@ namespace Kernel.Clients
             finally
             {
                 mutex.ReleaseMutex();
+                mutex.Dispose();
             }
         }
         /// <summary>
@@ -287,8 +290,9 @@ namespace Kernel.Clients
                 Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.ChangeTagPropertie");
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(MessageSeverity.Error, ex, "TagsClientEngine.ChangeTagPropertie");
             }
         }
         /// <summary>
@@ -374,7 +378,11 @@ namespace Kernel.Clients
                                 LastIndex = multiTagViewerConfig.LastIndex,
                             }, deadline: DateTime.UtcNow.AddMilliseconds(60000))).Config);
 
-                            // A null page adds nothing and leaves LastIndex unchanged.
+                            // A null or empty page ends the paging.
+                            if (nextConfig == null || nextConfig.RowsConfig == null || nextConfig.RowsConfig.Length == 0)
+                            {
+                                break;
+                            }
                             if (nextConfig != null)
                             {
                                 multiTagViewerConfig.RowsConfig = multiTagViewerConfig.RowsConfig.Add(nextConfig.RowsConfig);
