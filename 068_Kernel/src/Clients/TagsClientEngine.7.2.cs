@@ -89,7 +89,7 @@ public partial class TagsClientEngine : AbstractEngine
                             {
                                 break;
                             }
-                            int headerSize = readBytes[0];
+                            int headerSize = readBytes[0] << 24;
                             headerSize |= readBytes[1] << 16;
                             headerSize |= readBytes[2] << 8;
                             headerSize |= readBytes[3];
