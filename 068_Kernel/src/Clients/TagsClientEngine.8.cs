@@ -53,7 +53,7 @@ namespace Kernel.Clients
                 {
                     // The first four bytes of each chunk form a length prefix. The payload starts
                     // at offset 4 and is appended to ms.
-                    int length = ba[0];
+                    int length = ba[0] << 24;
                     length |= ba[1] << 16;
                     length |= ba[2] << 8;
                     length |= ba[3];
@@ -336,6 +336,7 @@ namespace Kernel.Clients
                     // Runs only if the Mutex constructor succeeded. If the constructor threw, m is
                     // still null and nothing is released.
                     m.ReleaseMutex();
+                    m.Dispose();
                     m = null;
                 }
             }
