@@ -220,7 +220,10 @@ namespace Kernel.Clients
                 // The mutex is released by the thread that took it; ownership is always acquired
                 // before this point once the Mutex object exists.
                 if (filterMutex != null)
+                {
                     filterMutex.ReleaseMutex();
+                    filterMutex.Dispose();
+                }
                 filterMutex = null;
             }
             // Null means the session did not open or the download failed; an empty list means the
