@@ -250,6 +250,7 @@ public partial class TagsClientEngine : AbstractEngine
             if (mutex != null)
             {
                 mutex.ReleaseMutex();
+                mutex.Dispose();
                 mutex = null;
             }
         }
