@@ -72,7 +72,7 @@ namespace Kernel.DataBaseHelper
                             // LIMIT 0 returns no rows but still yields the result schema, so
                             // column names can be read without fetching data.
                             command.CommandText = string.Format("SELECT * FROM {0} LIMIT 0", tableName);
-                            var res = command.ExecuteReader();
+                            using var res = command.ExecuteReader();
                             var val = res.GetSchemaTable();
                             if (val != null)
                             {
@@ -127,7 +127,7 @@ namespace Kernel.DataBaseHelper
         /// </summary>
         public long GetMaxId(string tableName)
         {
-            if (string.IsNullOrEmpty(AnnJOU2DI1) && string.IsNullOrEmpty(dhwJXrf4VZ)) return -1;
+            if (AnnJOU2DI1 == null || (string.IsNullOrEmpty(AnnJOU2DI1) && string.IsNullOrEmpty(dhwJXrf4VZ))) return -1;
             //create thread save environment
             lock (AnnJOU2DI1)
             {
@@ -203,31 +203,36 @@ namespace Kernel.DataBaseHelper
         public List<HistoryItem> GetHistItems(string tableName, string tagName, DateTime start, DateTime end)
         {
             List<HistoryItem> retVal = new List<HistoryItem>();
-            GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
-            // The pause is skipped when a connection error is already known, since waiting would
-            // not help.
-            if (!Available() && string.IsNullOrEmpty(ConnectionError)) 
+            if (AnnJOU2DI1 == null) return retVal;
+            //create thread save environment
+            lock (AnnJOU2DI1)
             {
-                Thread.Sleep(1000);
-            }
-            if (Available())
-            {
-                foreach (object[] tmpRow in this.ReadHistory(tableName, start, end, true, false))
+                GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
+                // The pause is skipped when a connection error is already known, since waiting would
+                // not help.
+                if (!Available() && string.IsNullOrEmpty(ConnectionError)) 
                 {
-                    HistoryItem tmpItem = new HistoryItem();
-                    tmpItem.TagName = tagName;
-                    tmpItem.Value = tmpRow[1].ToString();
-                    // Row layout from ReadHistory is index 1 value, 2 quality, 3 timestamp; the
-                    // casts throw if the provider returns another numeric type, and nothing here
-                    // catches that.
-                    tmpItem.Quality = (int)tmpRow[2];
-                    tmpItem.Timestamp = (DateTime)tmpRow[3];
-
-                    retVal.Add(tmpItem);
+                    Thread.Sleep(1000);
                 }
-                this.JL7J4KF9cK.Close();
-                this.JL7J4KF9cK.Dispose();
+                if (Available())
+                {
+                    foreach (object[] tmpRow in this.ReadHistory(tableName, start, end, true, false))
+                    {
+                        HistoryItem tmpItem = new HistoryItem();
+                        tmpItem.TagName = tagName;
+                        tmpItem.Value = tmpRow[1].ToString();
+                        // Row layout from ReadHistory is index 1 value, 2 quality, 3 timestamp; the
+                        // casts throw if the provider returns another numeric type, and nothing here
+                        // catches that.
+                        tmpItem.Quality = (int)tmpRow[2];
+                        tmpItem.Timestamp = (DateTime)tmpRow[3];
 
+                        retVal.Add(tmpItem);
+                    }
+                    this.JL7J4KF9cK.Close();
+                    this.JL7J4KF9cK.Dispose();
+
+                }
             }
             return retVal;
         }
