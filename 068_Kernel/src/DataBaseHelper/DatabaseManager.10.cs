@@ -48,8 +48,8 @@ namespace Kernel.DataBaseHelper {
             string connectionString = uElSOl65OZ;
             lock (connectionString) {
                 while (true) {
-                    // Retries once per second for as long as no connection can be made. The method
-                    // returns only after a connection is made or an early check fails.
+                    // Makes a single attempt with at most one one-second wait. Without a connection
+                    // the method returns -1.
                     this.CreateConnection(uElSOl65OZ, LffS7Kjein);
                     if (!this.IsConnected())
                         Thread.Sleep(1000);
@@ -90,6 +90,7 @@ namespace Kernel.DataBaseHelper {
                         // still ends.
                         break;
                     }
+                    break;
                 }
             }
             return ret;
@@ -124,7 +125,7 @@ namespace Kernel.DataBaseHelper {
                                 Value = item[1].ToString(),
                                 Quality = (int)item[2],
                             };
-                            DateTime dttemp = new DateTime((long)item[3]);
+                            DateTime dttemp = new DateTime((long)item[3], DateTimeKind.Local);
                             if (setToLocalTime) {
                                 dttemp = dttemp.ToLocalTime();
                             }
