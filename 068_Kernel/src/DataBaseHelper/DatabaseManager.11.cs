@@ -47,7 +47,7 @@ namespace Kernel.DataBaseHelper
                 // aliases must stay col_min and col_max, because the reader looks them up by those
                 // names.
                 if (minMaxColsBuilder.Length > 0)
-                    minMaxColsBuilder.Length -= 3;
+                    minMaxColsBuilder.Length -= 1 + Environment.NewLine.Length;
 
                 // --- compute bucket expression (inline, provider-aware) ---
                 string? bucketExpr = GetBucketExpression(p0, p1, p2);
@@ -62,7 +62,7 @@ namespace Kernel.DataBaseHelper
                 {
                     outerSelCols.AppendLine($"{GetEscapeValue(col)},");
                 }
-                if (outerSelCols.Length > 0) outerSelCols.Length -= 3;
+                if (outerSelCols.Length > 0) outerSelCols.Length -= 1 + Environment.NewLine.Length;
 
                 string source =
 $@"
@@ -91,7 +91,7 @@ ORDER BY bucket";
                 long startTicks = start.ToUniversalTime().Ticks;
                 long endTicks = end.ToUniversalTime().Ticks;
 
-                if (IsOdbcDriver("maodbc"))
+                if (IsOdbcMySql() || IsOdbcDriver("maodbc"))
                 {
                     // Parameters must appear in order of '?' placeholders.
                     // Bucket expression: p0, p1, p0, p2; then the WHERE range: p0, p1.
