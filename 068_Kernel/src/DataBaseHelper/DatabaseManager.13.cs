@@ -48,13 +48,13 @@ namespace Kernel.DataBaseHelper
 
                     item.StartTimeDate = new DateTime(long.Parse(alarm[8].ToString()));
                     item.AckTimeDate = new DateTime(long.Parse(alarm[9].ToString()));
-                    // Only a value exactly equal to DateTime.MinValue counts as never acknowledged
-                    // and is stored as null.
-                    if (item.AckTimeDate is not null && item.AckTimeDate == DateTime.MinValue)
+                    // Only a value exactly equal to DateTime.MinValue, as converted to local time by
+                    // ReadAlarm, counts as never acknowledged and is stored as null.
+                    if (item.AckTimeDate is not null && item.AckTimeDate == DateTime.MinValue.ToLocalTime())
                         item.AckTimeDate = null;
 
                     item.ReturnTimeDate = new DateTime(long.Parse(alarm[10].ToString()));
-                    if (item.ReturnTimeDate is not null && item.ReturnTimeDate == DateTime.MinValue)
+                    if (item.ReturnTimeDate is not null && item.ReturnTimeDate == DateTime.MinValue.ToLocalTime())
                         item.ReturnTimeDate = null;
 
                     item.TagDescription = alarm[11].ToString();
@@ -343,7 +343,7 @@ namespace Kernel.DataBaseHelper
                                 cmd.Parameters.Add(par);
 
                                 if (!end.HasValue)
-                                    sql += " and ";
+                                    sql += " AND (";
                             }
 
 
@@ -439,6 +439,8 @@ namespace Kernel.DataBaseHelper
 
                             if (i > 0)
                                 sql += ")";
+                            else
+                                sql += "1=0)";
 
                         }
 
@@ -455,21 +457,20 @@ namespace Kernel.DataBaseHelper
                                     // one key are ORed, and different keys are ANDed.
                                     if (value.Value.Count > 0 && !string.IsNullOrEmpty(value.Key) && value.Key.ToLower() != "tag" && value.Key.ToLower() != "type" && value.Key.ToLower() != "group")
                                     {
-                                        filter += " AND (";
+                                        string terms = "";
 
                                         for (int i = 0; i < value.Value.Count; i++)
                                         {
                                             if (value.Value[i] == null) continue;
 
-                                            if (i != 0)
-                                                filter += " OR ";
+                                            string term = "";
 
                                             switch (value.Key)
                                             {
                                                 case "Priority":
                                                     // A value that is not a number becomes "= NULL",
                                                     // which under SQL comparison rules matches no row.
-                                                    filter += " priorityInt = " + (long.TryParse(value.Value[i].ToString(), out var priorityValue) ? priorityValue.ToString() : "NULL");
+                                                    term = " priorityInt = " + (long.TryParse(value.Value[i].ToString(), out var priorityValue) ? priorityValue.ToString() : "NULL");
                                                     break;
 
                                                 case "Status":
@@ -480,15 +481,15 @@ namespace Kernel.DataBaseHelper
                                                             // the tick value of DateTime.MinValue, so "active"
                                                             // means not yet returned and "acked" means
                                                             // acknowledged.
-                                                            filter += " ReturnTimeDate = " + DateTime.MinValue.ToUniversalTime().Ticks;
+                                                            term = " ReturnTimeDate = " + DateTime.MinValue.ToUniversalTime().Ticks;
                                                             break;
 
                                                         case "acked":
-                                                            filter += " AckTimeDate <> " + DateTime.MinValue.ToUniversalTime().Ticks;
+                                                            term = " AckTimeDate <> " + DateTime.MinValue.ToUniversalTime().Ticks;
                                                             break;
 
                                                         case "normalized":
-                                                            filter += " ReturnTimeDate <> " + DateTime.MinValue.ToUniversalTime().Ticks;
+                                                            term = " ReturnTimeDate <> " + DateTime.MinValue.ToUniversalTime().Ticks;
                                                             break;
 
                                                     }
@@ -499,8 +500,16 @@ namespace Kernel.DataBaseHelper
                                                 default:
                                                     continue;
                                             }
+
+                                            if (term == "") continue;
+
+                                            if (terms != "")
+                                                terms += " OR ";
+
+                                            terms += term;
                                         }
-                                        filter += ") ";
+                                        if (terms != "")
+                                            filter += " AND (" + terms + ") ";
                                     }
                                 }
 
@@ -617,8 +626,9 @@ namespace Kernel.DataBaseHelper
                         cmd.Dispose();
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Exception2File(ex, null, null);
                     }
                     finally
                     {
