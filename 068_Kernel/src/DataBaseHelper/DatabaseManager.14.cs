@@ -255,6 +255,7 @@ namespace Kernel.DataBaseHelper
                         }
                         catch
                         {
+                            num1 = -1;
                             try
                             {
                                 transaction.Rollback();
