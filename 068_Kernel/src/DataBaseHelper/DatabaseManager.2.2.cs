@@ -49,11 +49,13 @@ namespace Kernel.DataBaseHelper
                     // or non-matching name skips the statement silently.
                     if (DbIsConnected() && Regex.IsMatch(tableName ?? string.Empty, @"^[\w\.\[\]""`]+$"))
                     {
-                        IDbCommand command = JL7J4KF9cK.CreateCommand();
-                        string sql = string.Format("TRUNCATE TABLE {0}", tableName);
-                        command.CommandText = sql;
-                        command.ExecuteNonQuery();
-                        command.Dispose();
+                        using (IDbCommand command = JL7J4KF9cK.CreateCommand())
+                        {
+                            string sql = string.Format("TRUNCATE TABLE {0}", tableName);
+                            command.CommandText = sql;
+                            command.ExecuteNonQuery();
+                            command.Dispose();
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -65,8 +67,8 @@ namespace Kernel.DataBaseHelper
 
                 // The connection is closed and disposed after every call, whether or not the
                 // truncate succeeded, so later calls must reconnect.
-                JL7J4KF9cK.Close();
-                JL7J4KF9cK.Dispose();
+                JL7J4KF9cK?.Close();
+                JL7J4KF9cK?.Dispose();
             }
         }
 
