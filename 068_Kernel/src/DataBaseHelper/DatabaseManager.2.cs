@@ -326,7 +326,7 @@ public partial class DatabaseManager
 
                     if (IsSafeTableName(tableName) && IsSafeTableName(newTableName))
                     {
-                        var command = jYqSqtw2XU.CreateCommand();
+                        using var command = jYqSqtw2XU.CreateCommand();
                         string cmdText;
 
                         // PostgreSQL and SQLite share the same ALTER TABLE syntax. All other
@@ -379,33 +379,36 @@ public partial class DatabaseManager
     /// <param name="databaseConnection"></param>
     public void CreateTable(List<DataBaseItems> item, string prefix, string databaseConnection)
     {
-        if (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein))
+        if (uElSOl65OZ == null || (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein)))
         {
             return;
         }
 
-        Connect(uElSOl65OZ, LffS7Kjein);
-
-        if (!IsItConnected())
+        lock (uElSOl65OZ)
         {
-            Thread.Sleep(1000);
-        }
+            Connect(uElSOl65OZ, LffS7Kjein);
 
-        if (!IsItConnected())
-        {
-            return;
-        }
+            if (!IsItConnected())
+            {
+                Thread.Sleep(1000);
+            }
 
-        var splittedTagName = prefix + "_" + GetSuffix(databaseConnection);
+            if (!IsItConnected())
+            {
+                return;
+            }
 
-        // Creates the table only when it is absent, so repeated calls leave an existing table
-        // untouched.
-        if (!CheckTableExists(splittedTagName))
-        {
-            CreateTable(splittedTagName, item);
+            var splittedTagName = prefix + "_" + GetSuffix(databaseConnection);
+
+            // Creates the table only when it is absent, so repeated calls leave an existing table
+            // untouched.
+            if (!CheckTableExists(splittedTagName))
+            {
+                CreateTable(splittedTagName, item);
+            }
+            jYqSqtw2XU.Close();
+            jYqSqtw2XU.Dispose();
         }
-        jYqSqtw2XU.Close();
-        jYqSqtw2XU.Dispose();
     }
 
     /// <summary>
@@ -432,7 +435,7 @@ public partial class DatabaseManager
 
                 if (IsItConnected() && IsSafeTableName(tableName))
                 {
-                    var command = jYqSqtw2XU.CreateCommand();
+                    using var command = jYqSqtw2XU.CreateCommand();
                     var cmdText = $"TRUNCATE TABLE {tableName}";
                     command.CommandText = cmdText;
                     command.ExecuteNonQuery();
