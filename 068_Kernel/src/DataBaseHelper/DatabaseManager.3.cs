@@ -176,7 +176,7 @@ namespace Kernel.DataBaseHelper
                 {
                     try
                     {
-                        if (jYqSqtw2XU.State > ConnectionState.Connecting)
+                        if (jYqSqtw2XU.State == ConnectionState.Open || jYqSqtw2XU.State > ConnectionState.Connecting)
                         {
                             jYqSqtw2XU.Close();
                         }
@@ -230,7 +230,7 @@ namespace Kernel.DataBaseHelper
                 {
                     try
                     {
-                        if (jYqSqtw2XU.State > ConnectionState.Connecting)
+                        if (jYqSqtw2XU.State == ConnectionState.Open || jYqSqtw2XU.State > ConnectionState.Connecting)
                         {
                             jYqSqtw2XU.Close();
                         }
