@@ -263,6 +263,9 @@ namespace Kernel.DataBaseHelper
             return false;
         }
 
+        private readonly object connectionErrorSync = new object();
+        private int connectionErrorVersion;
+
         public String ConnectionError
         {
             get
@@ -272,15 +275,25 @@ namespace Kernel.DataBaseHelper
 
             set
             {
-                xtFSUpHaMh = value;
+                int version;
+                lock (connectionErrorSync)
+                {
+                    xtFSUpHaMh = value;
+                    version = ++connectionErrorVersion;
+                }
 
-                if (!string.IsNullOrEmpty(xtFSUpHaMh))
+                if (!string.IsNullOrEmpty(value))
                 {
                     // Only a non-empty value schedules the reset, 10000 ms later. Assigning null
-                    // or empty schedules nothing and keeps no timer.
+                    // or empty schedules nothing and keeps no timer. A later assignment cancels
+                    // the reset of an earlier one.
                     Task.Delay(10000).ContinueWith(x =>
                     {
-                        xtFSUpHaMh = null;
+                        lock (connectionErrorSync)
+                        {
+                            if (connectionErrorVersion == version)
+                                xtFSUpHaMh = null;
+                        }
                     });
                 }
             }
