@@ -205,7 +205,7 @@ namespace Kernel.DataBaseHelper
                                 // Other tables are read as id, name, block, ts; names are trimmed
                                 // and a row is added only when its ts parses.
                                 int ID = reader.GetInt32(0);
-                                string NAME = reader.GetString(1);
+                                string NAME = reader.IsDBNull(1) ? null : reader.GetString(1);
                                 int BLOCK = reader.GetInt32(2);
                                 decimal ts = reader.GetDecimal(3);
                                 object[] val = new object[4];
@@ -280,8 +280,11 @@ namespace Kernel.DataBaseHelper
                 }
                 // The connection is closed and disposed after reading, so a later call must reopen
                 // it through OpenDataBaseConnection.
-                dbConnection.Close();
-                dbConnection.Dispose();
+                lock (dbConnection.ConnectionString)
+                {
+                    dbConnection.Close();
+                    dbConnection.Dispose();
+                }
             }
             return alarmEvents;
         }
