@@ -120,6 +120,8 @@ namespace Kernel.DataBaseHelper
                     }
                   }
                 }
+                if (!(start.HasValue || end.HasValue) && value.Length > 0)
+                  value = " WHERE" + value.Substring(4);
                 commandText += value;
               }
               if (eventHistFilter.Limit > 0)
