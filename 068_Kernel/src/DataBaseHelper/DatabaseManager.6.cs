@@ -107,6 +107,10 @@ namespace Kernel.DataBaseHelper
             {
                 return;
             }
+            if (!IsSafeTableName(tableName))
+            {
+                return;
+            }
             DUc9fxknyH(uElSOl65OZ, LffS7Kjein);
             if (!lcESmRBUgZ())
             {
@@ -150,6 +154,10 @@ namespace Kernel.DataBaseHelper
 
         public bool CheckTableExists(string tableName)
         {
+            if (!IsSafeTableName(tableName))
+            {
+                return false;
+            }
             if (fZcSycxQTQ.Contains(tableName) && lcESmRBUgZ() && string.IsNullOrWhiteSpace(ConnectionError) && LastConnectionFailureKind == ConnectionFailureKind.NoFailure)
             {
                 return true;
@@ -170,10 +178,11 @@ namespace Kernel.DataBaseHelper
                 try
                 {
                     Monitor.Enter(connectionString, ref acquired);
-                    IDbCommand dbCommand = jYqSqtw2XU.CreateCommand();
-                    dbCommand.CommandText = string.Format("SELECT COUNT(*) FROM {0}", tableName);
-                    dbCommand.ExecuteNonQuery();
-                    dbCommand.Dispose();
+                    using (IDbCommand dbCommand = jYqSqtw2XU.CreateCommand())
+                    {
+                        dbCommand.CommandText = string.Format("SELECT COUNT(*) FROM {0}", tableName);
+                        dbCommand.ExecuteNonQuery();
+                    }
                     fZcSycxQTQ.Add(tableName);
                 }
                 finally
