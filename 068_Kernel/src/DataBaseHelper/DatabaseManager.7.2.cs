@@ -319,7 +319,7 @@ namespace Kernel.DataBaseHelper
 
                             // The parenthesis is closed only when some tag was added. If every
                             // item was filtered out, the text ends with an open " AND (" and the
-                            // query fails; the empty catch then returns an empty list.
+                            // query fails; the catch then logs the error and returns an empty list.
                             if (i > 0) {
                                 q_command += ")";
                             }
@@ -340,20 +340,17 @@ namespace Kernel.DataBaseHelper
                                         continue;
                                     }
 
-                                    // Custom filters start with " AND", so they need a WHERE from
-                                    // the date range. Without start or end the query text is
-                                    // invalid.
+                                    // Custom filters start with " AND", so they need a WHERE; without
+                                    // start or end, a neutral one is added before them.
                                     customQuery +=" AND (";
 
                                     for (int filterIndex = 0; filterIndex < kv.Value.Count; filterIndex++)
                                     {
                                         if (kv.Value[filterIndex] != null)
                                         {
-                                            // A null value skips its term. But if the first value
-                                            // is null, the next term still gets no " OR ", because
-                                            // the check uses the index, not the terms already
-                                            // written.
-                                            if (filterIndex != 0)
+                                            // A null value skips its term; " OR " is put only after
+                                            // a term already written.
+                                            if (!customQuery.EndsWith("("))
                                             {
                                                 customQuery += " OR ";
                                             }
@@ -399,6 +396,11 @@ namespace Kernel.DataBaseHelper
                                     }
 
                                     customQuery += ") ";
+                                }
+
+                                if (customQuery.Length > 0 && start == null && end == null)
+                                {
+                                    q_command += " WHERE 1=1";
                                 }
 
                                 q_command += customQuery;
@@ -499,8 +501,9 @@ namespace Kernel.DataBaseHelper
                         command.Dispose();
                     }
 
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        KiwrPfCBlM(ex);
                     }
                     finally
                     {
@@ -543,25 +546,26 @@ namespace Kernel.DataBaseHelper
                             return rowCount;
                     }
 
-                    IDbCommand command = JL7J4KF9cK.CreateCommand();
-
-                    if (string.IsNullOrEmpty(tag))
-                        command.CommandText = $"DELETE FROM {tableName} WHERE ts < {timestamp}";
-                    else
+                    using (IDbCommand command = JL7J4KF9cK.CreateCommand())
                     {
-                        string tagPar = fgXrS6I71i("tagname");
-                        command.CommandText = $"DELETE FROM {tableName} WHERE ts < {timestamp} AND tagname = {tagPar}";
+                        if (string.IsNullOrEmpty(tag))
+                            command.CommandText = $"DELETE FROM {tableName} WHERE ts < {timestamp}";
+                        else
+                        {
+                            string tagPar = fgXrS6I71i("tagname");
+                            command.CommandText = $"DELETE FROM {tableName} WHERE ts < {timestamp} AND tagname = {tagPar}";
 
-                        IDbDataParameter tp = command.CreateParameter();
-                        tp.DbType = DbType.String;
-                        tp.ParameterName = tagPar;
-                        tp.Value = tag;
+                            IDbDataParameter tp = command.CreateParameter();
+                            tp.DbType = DbType.String;
+                            tp.ParameterName = tagPar;
+                            tp.Value = tag;
 
-                        command.Parameters.Add(tp);
+                            command.Parameters.Add(tp);
+                        }
+                        // Returns the affected row count; -1 means the delete was not run or failed.
+                        rowCount = command.ExecuteNonQuery();
+                        command.Dispose();
                     }
-                    // Returns the affected row count; -1 means the delete was not run or failed.
-                    rowCount = command.ExecuteNonQuery();
-                    command.Dispose();
                 }
              
             }
