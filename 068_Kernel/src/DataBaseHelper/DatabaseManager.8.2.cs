@@ -43,7 +43,7 @@ namespace Kernel.DataBaseHelper
                     // Create parameter placeholders for each column
 
                     var paramPlaceholders = 
-                        IsOracle ? item.Select(i => "'@" + i.ColumnName + "'") : item.Select(i => FormatParameterName(i.ColumnName));
+                        IsOracle ? item.Select(i => FormatParameterName(i.ColumnName.ToUpper() == "COMMENT" ? "commentary" : i.ColumnName)) : item.Select(i => FormatParameterName(i.ColumnName));
 
                     string id = FormatParameterName("id");
 
