@@ -10,6 +10,7 @@ namespace Kernel.DataBaseHelper
         public int InsertGoalHistories(string table, string goalId, string timestamp, long ticks, bool isSuccessful)
         {
             int result = -1;
+            IDbCommand command = null;
             try
             {
                 // Reconnect, wait one second if still down, then give up with -1.
@@ -21,7 +22,7 @@ namespace Kernel.DataBaseHelper
 
                 lock (jYqSqtw2XU.ConnectionString)
                 {
-                    IDbCommand command = jYqSqtw2XU.CreateCommand();
+                    command = jYqSqtw2XU.CreateCommand();
                     string returningClause = "RETURNING id";
                     string outputClause = "";
                     DbType isSuccessfulType = DbType.Boolean;
@@ -177,6 +178,7 @@ namespace Kernel.DataBaseHelper
                 // The exception is logged and swallowed. Result keeps its last value, which is -1
                 // unless a step already set it.
                 WriteExceptionToFile(ex, null, null);
+                command?.Dispose();
             }
             return result;
         }
