@@ -153,6 +153,8 @@ namespace Kernel.DataBaseHelper
                             // LIMIT 0 and schema-table route.
                             bool flag = dhwJXrf4VZ == "System.Data.Odbc";
                             IDbCommand dbCommand = JL7J4KF9cK.CreateCommand();
+                            try
+                            {
                             //Different way to get the columns of the table for each database.
                             if (dhwJXrf4VZ == "Oracle.ManagedDataAccess.Client")
                             {
@@ -197,7 +199,11 @@ namespace Kernel.DataBaseHelper
                                     }
                                 }
                             }
-                            dbCommand.Dispose();
+                            }
+                            finally
+                            {
+                                dbCommand.Dispose();
+                            }
                         }
                     }
                 }
