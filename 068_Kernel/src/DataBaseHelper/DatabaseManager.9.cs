@@ -311,6 +311,7 @@ namespace Kernel.DataBaseHelper
                                     itr++;
                                 }
                             }
+                            reader.Close();
                         }
                         else
                         {
