@@ -54,6 +54,7 @@ public partial class DatabaseManager
             {
                 string lockKey = JL7J4KF9cK.ConnectionString;
                 bool lockTaken = false;
+                IDbCommand command = null;
 
                 // Lock the database connection for thread safety
                 try
@@ -62,7 +63,7 @@ public partial class DatabaseManager
                     // runs one at a time, including the follow-up row id query.
                     System.Threading.Monitor.Enter(lockKey, ref lockTaken);
 
-                    IDbCommand command = JL7J4KF9cK.CreateCommand();
+                    command = JL7J4KF9cK.CreateCommand();
 
                     string returningClause = "RETURNING id";
                     string outputClause = "";
@@ -169,6 +170,7 @@ public partial class DatabaseManager
                 }
                 finally
                 {
+                    command?.Dispose();
                     if (lockTaken)
                     {
                         System.Threading.Monitor.Exit(lockKey);
