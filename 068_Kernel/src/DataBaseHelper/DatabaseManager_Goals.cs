@@ -71,9 +71,9 @@ namespace Kernel.DataBaseHelper
                             else if (this.dhwJXrf4VZ == "Oracle.ManagedDataAccess.Client")
                             {
                                 pkIdentitiy = "";
-                                // The sequence is created before the table, so if the table
-                                // creation then fails, the sequence stays behind and a retry with
-                                // the same table name fails on the existing sequence.
+                                // The sequence is created before the table. If the table
+                                // creation then fails, the sequence is dropped again below, so a
+                                // retry with the same table name can create it anew.
                                 string sequenceQuery = string.Format($@"CREATE SEQUENCE {tableName}_seq START WITH 1 INCREMENT BY 1 NOCACHE");
                                 comand = this.JL7J4KF9cK.CreateCommand();
                                 comand.CommandText = sequenceQuery;
@@ -204,7 +204,30 @@ namespace Kernel.DataBaseHelper
                         createTableQuery += fk +")";
 
                         comand.CommandText = createTableQuery;
-                        rta = comand.ExecuteNonQuery();
+                        try
+                        {
+                            rta = comand.ExecuteNonQuery();
+                        }
+                        catch
+                        {
+                            // The sequence was made for this table, so it is dropped again when
+                            // the table cannot be created.
+                            if (!string.IsNullOrEmpty(trigger))
+                            {
+                                try
+                                {
+                                    IDbCommand dropSequence = this.JL7J4KF9cK.CreateCommand();
+                                    dropSequence.CommandText = $"DROP SEQUENCE {tableName}_seq";
+                                    dropSequence.ExecuteNonQuery();
+                                    dropSequence.Dispose();
+                                }
+                                catch (Exception dropEx)
+                                {
+                                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Database, dropEx);
+                                }
+                            }
+                            throw;
+                        }
                         comand.Dispose();
                         if(!string.IsNullOrEmpty(trigger))
                         {
