@@ -34,6 +34,11 @@ namespace Kernel.DataBaseHelper
         private static readonly ConcurrentDictionary<string, ConnectionHealthState> HealthStates = new ConcurrentDictionary<string, ConnectionHealthState>(StringComparer.InvariantCultureIgnoreCase);
         private static readonly ConcurrentDictionary<string, byte> ActiveProbes = new ConcurrentDictionary<string, byte>(StringComparer.InvariantCultureIgnoreCase);
         /// <summary>
+        /// Number of live saves per primary connection that currently own a queued entry. Replay skips
+        /// entries of such connections so one entry is never handled by both paths at once.
+        /// </summary>
+        private static readonly ConcurrentDictionary<string, int> LiveSaveCounts = new ConcurrentDictionary<string, int>(StringComparer.InvariantCultureIgnoreCase);
+        /// <summary>
         /// The timer starts when the class is first used, first fires after 15 s and then every 15
         /// s. The static field keeps it referenced.
         /// </summary>
@@ -256,47 +261,55 @@ namespace Kernel.DataBaseHelper
 
             if (string.IsNullOrWhiteSpace(secondaryTableName))
                 secondaryTableName = primaryTableName;
-            // The entry is queued before the primary is tried. A failed primary save therefore
-            // already has a replayable entry, and a successful one deletes it again.
-            StoreForwardQueueEntry queueEntry = QueueStore.Enqueue(primaryConnection, secondaryConnection, primaryTableName, secondaryTableName, displayName, rows, matchColumns);
-            result.QueuedLocally = true;
-
-            // Only FailoverToSecondary skips the primary. PrimaryUnhealthy and RecoveringPrimary
-            // still attempt the primary write first.
-            if (GetState(primaryConnection) == DatabaseFailoverState.FailoverToSecondary)
+            LiveSaveCounts.AddOrUpdate(primaryConnection, 1, (key, count) => count + 1);
+            try
             {
-                // Do not touch the primary while it is known to be unavailable. The entry is already queued.
-                MirrorQueueEntryToSecondary(queueEntry, rows, tryConnect, result);
+                // The entry is queued before the primary is tried. A failed primary save therefore
+                // already has a replayable entry, and a successful one deletes it again.
+                StoreForwardQueueEntry queueEntry = QueueStore.Enqueue(primaryConnection, secondaryConnection, primaryTableName, secondaryTableName, displayName, rows, matchColumns);
+                result.QueuedLocally = true;
+
+                // Only FailoverToSecondary skips the primary. PrimaryUnhealthy and RecoveringPrimary
+                // still attempt the primary write first.
+                if (GetState(primaryConnection) == DatabaseFailoverState.FailoverToSecondary)
+                {
+                    // Do not touch the primary while it is known to be unavailable. The entry is already queued.
+                    MirrorQueueEntryToSecondary(queueEntry, rows, tryConnect, result);
+                    result.State = GetState(primaryConnection);
+                    return result;
+                }
+
+                string primarySaveError;
+                DatabaseConnectionFailureKind primarySaveKind;
+                // The live path does not filter duplicates (ensureSchema false). Only replay skips
+                // rows that already exist.
+                result.PrimarySaved = SavePart(primaryConnection, primaryTableName, rows, null, false, tryConnect, out primarySaveError, out primarySaveKind);
+                result.PrimaryError = primarySaveError;
+
+                if (result.PrimarySaved)
+                {
+                    ReportConnectionSuccess(primaryConnection);
+                    QueueStore.Delete(queueEntry);
+                }
+                else
+                {
+                    QueueStore.MarkError(queueEntry, primarySaveError);
+                    UpdateHealthState(primaryConnection, primarySaveError, primarySaveKind);
+                    // The state may have changed in UpdateHealthState just above. The rows are
+                    // mirrored only if failover is now active. After a first disconnect failure
+                    // (PrimaryUnhealthy) the rows stay only in the local queue until a later replay or
+                    // save reaches failover.
+                    if (GetState(primaryConnection) == DatabaseFailoverState.FailoverToSecondary)
+                        MirrorQueueEntryToSecondary(queueEntry, rows, tryConnect, result);
+                }
+
                 result.State = GetState(primaryConnection);
                 return result;
             }
-
-            string primarySaveError;
-            DatabaseConnectionFailureKind primarySaveKind;
-            // The live path does not filter duplicates (ensureSchema false). Only replay skips
-            // rows that already exist.
-            result.PrimarySaved = SavePart(primaryConnection, primaryTableName, rows, null, false, tryConnect, out primarySaveError, out primarySaveKind);
-            result.PrimaryError = primarySaveError;
-
-            if (result.PrimarySaved)
+            finally
             {
-                ReportConnectionSuccess(primaryConnection);
-                QueueStore.Delete(queueEntry);
+                LiveSaveCounts.AddOrUpdate(primaryConnection, 0, (key, count) => count - 1);
             }
-            else
-            {
-                QueueStore.MarkError(queueEntry, primarySaveError);
-                UpdateHealthState(primaryConnection, primarySaveError, primarySaveKind);
-                // The state may have changed in UpdateHealthState just above. The rows are
-                // mirrored only if failover is now active. After a first disconnect failure
-                // (PrimaryUnhealthy) the rows stay only in the local queue until a later replay or
-                // save reaches failover.
-                if (GetState(primaryConnection) == DatabaseFailoverState.FailoverToSecondary)
-                    MirrorQueueEntryToSecondary(queueEntry, rows, tryConnect, result);
-            }
-
-            result.State = GetState(primaryConnection);
-            return result;
         }
 
         /// <summary>
@@ -316,9 +329,11 @@ namespace Kernel.DataBaseHelper
                 // failure reports for one connection are serialized while other connections
                 // proceed.
                 Monitor.Enter(healthState, ref lockTaken);
-                DatabaseFailoverState oldState = healthState.State;
-                // The state is reset unconditionally. The caller decides that no entries remain
+                // The state is reset only from RecoveringPrimary. The caller decides that no entries remain
                 // before calling this.
+                if (healthState.State != DatabaseFailoverState.RecoveringPrimary)
+                    return;
+                DatabaseFailoverState oldState = healthState.State;
                 healthState.State = DatabaseFailoverState.Primary;
                 healthState.SuccessiveFailureCount = 0;
                 healthState.FailureWindowStartedAt = DateTime.MinValue;
@@ -344,6 +359,10 @@ namespace Kernel.DataBaseHelper
                 List<StoreForwardQueueEntry> entries = QueueStore.GetEntries().ToList();
                 foreach (StoreForwardQueueEntry queueEntry in entries)
                 {
+                    int liveSaves;
+                    if (LiveSaveCounts.TryGetValue(queueEntry.PrimaryConnection, out liveSaves) && liveSaves > 0)
+                        continue;
+
                     List<List<DataBaseItems>> rows = QueueStore.ReadDataRows(queueEntry);
                     string error;
                     DatabaseConnectionFailureKind failureKind;
