@@ -106,10 +106,15 @@ namespace Kernel.DataBaseHelper
                 int index = split[i].IndexOf('=');
                 if (index > 0 && split[i].Substring(0, index).Trim().Equals("Data Source", StringComparison.OrdinalIgnoreCase))
                 {
+                    // a quoted path may span several segments; find the segment holding the closing quote
+                    int end = i;
+                    while (end < split.Length - 1 && string.Join(";", split, i, end - i + 1).Split('"').Length % 2 == 0)
+                        end++;
                     // replace current path with new path
                     split[i] = split[i].Substring(0, index + 1) + QuoteIfNeeded(path);
                     // set new connection string
-                    return string.Join(";", split);
+                    return string.Join(";", split, 0, i + 1)
+                        + (end + 1 < split.Length ? ";" + string.Join(";", split, end + 1, split.Length - end - 1) : "");
                 }
             }
             // add the Datasource
