@@ -181,6 +181,10 @@ namespace Kernel.DataExchange
                     catch
                     {
                     }
+                    finally
+                    {
+                        client.Dispose();
+                    }
                 }
             }
         }
@@ -215,11 +219,15 @@ namespace Kernel.DataExchange
         private static string CreateMqttTestClientId(string value)
         {
             string prefix = string.IsNullOrWhiteSpace(value) ? "SVTEST" : value.Trim();
+            if (prefix.Length > 14)
+            {
+                prefix = prefix.Substring(0, 14);
+            }
             // A fresh GUID suffix keeps the test from reusing a live client's ID, because a broker
             // drops an existing session that has the same ID. The result is cut to 23 characters,
             // the length every MQTT 3.1.1 broker must accept. For example, "SVTEST" becomes
-            // "SVTEST_" plus 16 hex digits. A prefix of 22 characters or more leaves no GUID
-            // characters at all.
+            // "SVTEST_" plus 16 hex digits. A prefix longer than 14 characters is shortened so at
+            // least 8 GUID characters always remain.
             return (prefix + "_" + Guid.NewGuid().ToString("N")).Substring(0, Math.Min(23, prefix.Length + 1 + 32));
         }
 
@@ -395,7 +403,8 @@ namespace Kernel.DataExchange
                 return new MqttConnectionFailure("DXTEST_MQTT_CERT_CONFIG_ERROR", "the local certificate configuration could not be loaded.", "open Security..., verify the Custom CA/PFX path, certificate password, and that the client certificate contains a private key.");
             }
 
-            if (ContainsAny(text, "certificate", "ssl", "tls", "handshake", "remote party", "authenticationexception", "x509"))
+            if (FindException<OperationCanceledException>(ex) == null &&
+                ContainsAny(text, "certificate", "ssl", "tls", "handshake", "remote party", "authenticationexception", "x509"))
             {
                 return new MqttConnectionFailure("DXTEST_MQTT_TLS_ERROR", "the TLS handshake or server certificate validation failed.", "verify TLS is enabled only on a TLS broker port, confirm the broker certificate hostname matches Host, check OS trust store or Custom CA, and verify the client certificate if mTLS is selected.");
             }
