@@ -118,13 +118,16 @@ public abstract class DataExchangeConsumeMappingAnalyzer
         foreach (var localGroup in localGroups)
         {
             // Counts distinct remote leaves, so two rows that map the same leaf count once. The
-            // write-ready count below counts rows. With leaves A, B, C and write-ready rows A, A,
-            // B, the reason reads "2/3 mapped, 3/3 write-ready".
+            // write-ready count below also counts distinct leaves, each ready only when all its
+            // rows are. With leaves A, B, C and write-ready rows A, A, B, the reason reads
+            // "2/3 mapped, 2/2 write-ready".
             var mappedCount = localGroup.Value
                 .Select(item => NormalizeRemotePath(item.RemotePath))
                 .Distinct(StringComparer.OrdinalIgnoreCase)
                 .Count();
-            var writeReadyCount = localGroup.Value.Count(item => !string.IsNullOrWhiteSpace(item.RemoteSourceAddress) || !item.WriteEnabled);
+            var writeReadyCount = localGroup.Value
+                .GroupBy(item => NormalizeRemotePath(item.RemotePath), StringComparer.OrdinalIgnoreCase)
+                .Count(group => group.All(item => !string.IsNullOrWhiteSpace(item.RemoteSourceAddress) || !item.WriteEnabled));
             var state = ResolveStructureRowState(localGroup.Value);
             var representative = localGroup.Value.FirstOrDefault();
 
@@ -144,7 +147,7 @@ public abstract class DataExchangeConsumeMappingAnalyzer
                 LocalDataType = representative?.LocalDataType ?? "",
                 DocumentName = representative?.DocumentName ?? "",
                 WriteEnabled = localGroup.Value.Any(item => item.WriteEnabled),
-                RemoteSourceAddress = writeReadyCount == localGroup.Value.Count ? "complete" : "",
+                RemoteSourceAddress = writeReadyCount == mappedCount ? "complete" : "",
                 MappedLeafCount = mappedCount,
                 LeafCount = normalizedLeafPaths.Count,
                 WriteReadyLeafCount = writeReadyCount,
@@ -152,7 +155,7 @@ public abstract class DataExchangeConsumeMappingAnalyzer
                     mappedCount,
                     normalizedLeafPaths.Count,
                     writeReadyCount,
-                    localGroup.Value.Count)
+                    mappedCount)
             });
         }
 
