@@ -690,7 +690,7 @@ public static class DataExchangeNamespaceBulkPlanner
             SourceTagName = node.SourceTagName ?? "",
             AccessMode = node.AccessMode.ToString(),
             IsOnline = node.IsOnline,
-            IsWritable = canChangeAccess,
+            IsWritable = canChangeAccess && tag.RemoteWriteEnabled,
             IsTypeMismatch = isTypeMismatch,
             IsAmbiguous = isAmbiguous,
             IsBreakingRename = !string.Equals(existingNamespacePath, remotePath, StringComparison.OrdinalIgnoreCase),
