@@ -135,8 +135,8 @@ namespace Kernel.DataExchange
                 // key added at registration.
                 sessionKeyById.Remove(session.SessionKey);
                 AddDiagnostic($"broker disconnected: {session.ApplicationName}@{session.MachineName}");
-                // Drops the session's paths, their latest values and registry nodes, and the
-                // writes queued to this session.
+                // Drops the session's paths, their latest values and registry nodes, and rejects the
+                // writes queued to this session to their requesters.
                 removeSessionTags(normalizedSessionId);
                 pendingWritesBySessionId.Remove(normalizedSessionId);
                 writeResultsBySessionId.Remove(normalizedSessionId);
@@ -917,6 +917,7 @@ namespace Kernel.DataExchange
                 namespaceRegistry.Unregister(namespacePath);
             }
 
+            rejectPendingWritesForRemovedPaths(sessionId, new HashSet<string>(ownedPaths, StringComparer.OrdinalIgnoreCase));
             pendingWritesBySessionId.Remove(sessionId);
         }
 
