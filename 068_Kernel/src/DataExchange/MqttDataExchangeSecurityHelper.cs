@@ -69,6 +69,7 @@ namespace Kernel.DataExchange
                 // configuration stops here.
                 if (!clientCert.HasPrivateKey)
                 {
+                    clientCert.Dispose();
                     throw new InvalidOperationException(Text("DataExchangeBroker_MqttTlsClientCertificateNoPrivateKey", "Client certificate does not contain a private key."));
                 }
 
