@@ -95,6 +95,7 @@ namespace Kernel.DataExchange
                     catch
                     {
                     }
+                    client.Dispose();
                 }
             }
         }
