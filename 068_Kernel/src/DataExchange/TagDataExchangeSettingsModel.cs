@@ -207,7 +207,11 @@ namespace Kernel.DataExchange
         public bool RemoteWriteEnabled
         {
             get => _remoteWriteEnabled;
-            set => SetProperty(ref _remoteWriteEnabled, value, nameof(RemoteWriteEnabled));
+            set
+            {
+                if (SetProperty(ref _remoteWriteEnabled, value, nameof(RemoteWriteEnabled)))
+                    OnPropertyChanged(nameof(RemoteReadOnly));
+            }
         }
 
         [Browsable(false)]
@@ -239,7 +243,8 @@ namespace Kernel.DataExchange
         }
 
         [Browsable(false)]
-        public bool UsesRemoteFallbackValue => RemoteQualityBehavior == RemoteQualityBehavior.UseFallbackValueWithUncertainQuality;
+        public bool UsesRemoteFallbackValue => RemoteQualityBehavior == RemoteQualityBehavior.UseFallbackValue ||
+            RemoteQualityBehavior == RemoteQualityBehavior.UseFallbackValueWithUncertainQuality;
 
         [Browsable(false)]
         public string Summary
