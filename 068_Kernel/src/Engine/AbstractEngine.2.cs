@@ -416,6 +416,7 @@ namespace Kernel.Engine
 				// thread changes s_ePause.
 				EnginePauseState state = s_ePause;
 
+				lock (s_pausedEngines)
 				if(state == EnginePauseState.Paused)
 				{
 					if(s_pausedEngines.Contains(EngineName))
@@ -600,6 +601,7 @@ namespace Kernel.Engine
 			{
 				case EngType.Timed:
 					_timer.Elapsed -= new ElapsedEventHandler(TimerFunc);
+					_timer.Dispose();
 					_timer =  null;
 					Stopping();
 					break;
