@@ -24,6 +24,8 @@ public abstract class AbstractEngine : IEngine
 
     private System.Timers.Timer _timer;
 
+    private readonly object _tickLock = new object();
+
     protected bool _started;
 
     private FileSystemWatcher _watcher;
@@ -200,7 +202,7 @@ public abstract class AbstractEngine : IEngine
         this._started = true;
 
         // Elapsed is raised on thread-pool threads, so ticks do not run on this engine thread or
-        // under its culture, and a tick slower than 100 ms can overlap the next one.
+        // under its culture; a tick that fires while the previous one still runs is skipped.
         _timer = new System.Timers.Timer();
         _timer.Interval = 100;
         _timer.Elapsed += OnTimerElapsed;
@@ -221,8 +223,20 @@ public abstract class AbstractEngine : IEngine
 
     private void OnTimerElapsed(object sender, ElapsedEventArgs e)
     {
-        ProcessEvents();
-        ProcessTasks();
+        if (!Monitor.TryEnter(_tickLock))
+        {
+            return;
+        }
+
+        try
+        {
+            ProcessEvents();
+            ProcessTasks();
+        }
+        finally
+        {
+            Monitor.Exit(_tickLock);
+        }
     }
 
     protected virtual void Starting()
@@ -443,9 +457,11 @@ public abstract class AbstractEngine : IEngine
         catch (Exception ex)
         {
             Helpers.RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, ex);
+            m_bIsRunning = false;
+            return false;
         }
 
-        // Returns true even when the start failed; failures are only logged.
+        // Reached only when the start did not throw.
         return true;
     }
 
@@ -469,7 +485,9 @@ public abstract class AbstractEngine : IEngine
                 }
                 break;
             case EngType.Timed:
+                this._timer.Enabled = false;
                 this._timer.Elapsed -= OnTimerElapsed;
+                this._timer.Dispose();
                 this._timer = null;
                 this.Stopping();
                 break;
