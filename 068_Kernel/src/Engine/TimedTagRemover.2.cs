@@ -64,7 +64,15 @@ namespace Kernel.Engine
 
                 long ticks = removeBefore.Ticks;
 
-                databaseManager.RemoveItemByTimestamp(item.Key, ticks, tag);
+                try
+                {
+                    databaseManager.RemoveItemByTimestamp(item.Key, ticks, tag);
+                }
+                catch (Exception)
+                {
+                    _running = false;
+                    throw;
+                }
             }
 
             // _lastRun starts at today's date, so the first file sweep happens only after midnight
@@ -165,6 +173,7 @@ namespace Kernel.Engine
                             // parsing or deletion throws.
                             if (mutex != null && ownsMutex)
                                 mutex.ReleaseMutex();
+                            mutex?.Dispose();
                         }
 
                         break;
