@@ -45,6 +45,8 @@ public class TimedTagRemover
             return;
         }
         running = true;
+        try
+        {
 
         foreach (var (tablename, (days, manager,tag)) in tagsToRemove)
         {
@@ -148,6 +150,7 @@ public class TimedTagRemover
                     {
                         mutex.ReleaseMutex();
                     }
+                    mutex?.Dispose();
                 }
             }
             catch
@@ -158,6 +161,11 @@ public class TimedTagRemover
 
 
         running = false;
+        }
+        finally
+        {
+            running = false;
+        }
 
     }
 
