@@ -21,8 +21,7 @@ namespace Kernel.Helpers
             var novoBuffer = new T[length];
             try
             {
-                // On a bad range the exception is logged, not rethrown, and the caller gets a
-                // zero-filled array of the requested length.
+                // On a bad range the exception is logged and then rethrown to the caller.
                 System.Array.Copy(buffer, indexStart, novoBuffer, 0, length);
             }
             catch (Exception exception)
@@ -35,6 +34,7 @@ namespace Kernel.Helpers
 
                 Console.WriteLine(exception.Message);
                 Console.WriteLine(exception.StackTrace);
+                throw;
             }
 
             return novoBuffer;
