@@ -20,8 +20,8 @@ namespace Kernel.Helpers
         public static T[] Split<T>(this T[] buffer, int indexStart, int length)
         {
             var finalBuffer = new T[length];
-            // If the range is out of bounds, the details are printed and the array of default
-            // values is still returned.
+            // If the range is out of bounds, the details are printed and the exception is
+            // passed on to the caller.
             try
             {
                 Array.Copy(buffer, indexStart, finalBuffer, 0, length);
@@ -35,6 +35,7 @@ namespace Kernel.Helpers
                 Console.WriteLine(">> Length = {0}", length);
                 Console.WriteLine(e.Message);
                 Console.WriteLine(e.StackTrace);
+                throw;
             }
             return finalBuffer;
         }
