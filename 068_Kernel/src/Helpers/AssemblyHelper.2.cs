@@ -91,24 +91,29 @@ public static class AssemblyHelper
         {
             var alc = new CollectibleAssemblyLoadContext();
             alcWeakRef = new WeakReference(alc);
-            // Unlike the type listing, a load or GetTypes failure here propagates to the caller
-            // without unloading the context.
-            var assembly = alc.LoadFromAssemblyPath(dllPath);
-            var assemblyTypes = assembly.GetTypes();
-            foreach (var assemblyType in assemblyTypes)
-                if (assemblyType is TypeInfo tInfo)
-                    if (tInfo.DeclaredMembers != null)
-                    {
-                        var memberList = tInfo.DeclaredMembers.ToList();
-                        foreach (var memberInfo in memberList)
-                            if (!dllMembers.Contains(memberInfo.Name))
-                                dllMembers.Add(memberInfo.Name);
+            // Unlike the type listing, a load or GetTypes failure here propagates to the caller;
+            // the context is still unloaded.
+            try
+            {
+                var assembly = alc.LoadFromAssemblyPath(dllPath);
+                var assemblyTypes = assembly.GetTypes();
+                foreach (var assemblyType in assemblyTypes)
+                    if (assemblyType is TypeInfo tInfo)
+                        if (tInfo.DeclaredMembers != null)
+                        {
+                            var memberList = tInfo.DeclaredMembers.ToList();
+                            foreach (var memberInfo in memberList)
+                                if (!dllMembers.Contains(memberInfo.Name))
+                                    dllMembers.Add(memberInfo.Name);
 
-                        memberList.Clear();
-                        memberList = null;
-                    }
-
-            alc.Unload();
+                            memberList.Clear();
+                            memberList = null;
+                        }
+            }
+            finally
+            {
+                alc.Unload();
+            }
         }
         else
         {
