@@ -156,7 +156,9 @@ namespace Kernel.Helpers
                 contextReference = new WeakReference(loadContext);
                 Assembly? assembly;
                 // This method has no catch: load or reflection failures propagate to the caller,
-                // and Unload is skipped.
+                // and Unload still runs in the finally block.
+                try
+                {
                 assembly = loadContext.LoadFromAssemblyPath(dllPath);
 
                 //Load the assembly
@@ -186,8 +188,11 @@ namespace Kernel.Helpers
                         members = null;
                     }
                 }
-
-                loadContext.Unload();
+                }
+                finally
+                {
+                    loadContext.Unload();
+                }
             }
             else
             {
