@@ -343,6 +343,15 @@ namespace Kernel.Helpers
         /// <returns></returns>
         public static List<List<object>> Read(string columns, string filter)
         {
+            return Read(columns, filter, false);
+        }
+
+        /// <summary>
+        /// With throwOnError a failed read is passed on after logging, so an export does not
+        /// write an empty file as if there were no records.
+        /// </summary>
+        private static List<List<object>> Read(string columns, string filter, bool throwOnError)
+        {
             List<List<object>> lLQueryResult = new List<List<object>>();
 
             try
@@ -392,8 +401,11 @@ namespace Kernel.Helpers
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(LogLevel.Error, RuntimeSource.Audit, ex.Message);
+                if (throwOnError)
+                    throw;
             }
             return lLQueryResult;
         }
@@ -474,7 +486,7 @@ namespace Kernel.Helpers
                 }
 
                 queryColumns = string.Join(",", columnRenameEnum);
-                queryResult = Read(queryColumns, filter);
+                queryResult = Read(queryColumns, filter, true);
                 resultString = "";
 
                 if (format == "txt")
@@ -513,8 +525,7 @@ namespace Kernel.Helpers
                         // The timestamp column holds UTC DateTime ticks of 100 ns each, so
                         // 36,000,000,000 ticks is one hour. They are turned back into a local
                         // DateTime to match the DateTime column type set above.
-                        decimal timestamp = (decimal)row[columnIndex];
-                        DateTime utcDate = new DateTime((long)timestamp, DateTimeKind.Utc);
+                        DateTime utcDate = new DateTime(Convert.ToInt64(row[columnIndex]), DateTimeKind.Utc);
                         row[columnIndex] = utcDate.ToLocalTime();
                     }
 
@@ -528,6 +539,15 @@ namespace Kernel.Helpers
                 }
                 else if (format == "xml")
                 {
+                    foreach (List<object> row in queryResult)
+                    {
+                        // SQLite gives the ticks back as a long, other providers as a decimal.
+                        if (columnIndex != -1)
+                            row[columnIndex] = new DateTime(Convert.ToInt64(row[columnIndex]), DateTimeKind.Utc).ToLocalTime();
+
+                        auditDataTable.Rows.Add(row.ToArray());
+                    }
+
                     using (MemoryStream auditFileContentXML = new MemoryStream())
                     {
                         // WriteSchema writes the column schema inline ahead of the data.
@@ -623,7 +643,7 @@ namespace Kernel.Helpers
         {
             try
             {
-                X509Store certificateLocalStore = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+                using X509Store certificateLocalStore = new X509Store(StoreName.My, StoreLocation.CurrentUser);
                 certificateLocalStore.Open(OpenFlags.ReadOnly);
                 var certificateCollection = certificateLocalStore.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=QUAMELIN, O=QUAMELIN", false);
 
