@@ -49,7 +49,7 @@ namespace Kernel.Helpers
                         // already reports leaves Item untouched and raises no notification.
                         if (ObjectIndex != value)
                         {
-                              Item = StringLine.SetElementInt(Item, 1, value, '¨');
+                              Item = StringLine.SetElement(Item, 1, Enum.GetNames(typeof(eDriverBacnetTypes))[value], '¨');
                               SetChanged("ObjectIndex");
                         }
                   }
