@@ -48,7 +48,7 @@ namespace Kernel.Helpers
             set
             {
                 bool b = IOIndex != value;
-                Item = Item.SetElementInt(1, value);
+                Item = Item.SetElement(1, Enum.GetNames(typeof(eDriverIO))[value]);
                 if (b)
                     SetChanged("IOIndex");
             }
@@ -71,7 +71,7 @@ namespace Kernel.Helpers
             set
             {
                 bool b = TypeIndex != value;
-                Item = Item.SetElementInt(3, value);
+                Item = Item.SetElement(3, Enum.GetNames(typeof(eDriverType))[value]);
                 if (b)
                     SetChanged("TypeIndex");
             }
