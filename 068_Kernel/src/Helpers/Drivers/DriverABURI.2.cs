@@ -53,9 +53,9 @@ namespace Kernel.Helpers.Drivers
                 if (TagTypeIndex != value)
                 {
                     Item = Item.SetElementInt(1, value, Separator);
-                    // The notification name here differs from the property name TagTypeIndex, so
-                    // listeners bound to "TagTypeIndex" are not told of this change.
-                    SetChanged("DataTypeIndex");
+                    // The notification name here matches the property name TagTypeIndex, so
+                    // listeners bound to "TagTypeIndex" are told of this change.
+                    SetChanged("TagTypeIndex");
                 }
             }
         }
