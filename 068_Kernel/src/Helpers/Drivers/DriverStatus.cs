@@ -263,7 +263,10 @@ namespace Kernel.Helpers.Drivers
                         // The lock is taken on the instance read into the local before this point,
                         // and Exit runs only if Enter actually succeeded.
                         System.Threading.Monitor.Enter(status, ref lockTaken);
-                        this.Status.Add(tag);
+                        if (!this.Status.Contains(tag))
+                        {
+                            this.Status.Add(tag);
+                        }
                     }
                     finally
                     {
