@@ -29,8 +29,8 @@ namespace Kernel.Helpers.Drivers
                     plcType = value;
                     int result;
                     // Length changes only when the type is a known key; an unknown type keeps the
-                    // previous length. TryGetValue throws on a null type.
-                    if (DriverHelper.PlcTypes.TryGetValue(value, out result))
+                    // previous length. A null type also keeps the previous length.
+                    if (value != null && DriverHelper.PlcTypes.TryGetValue(value, out result))
                         Length = result;
                     SetChanged("PlcType");
                 }
