@@ -193,8 +193,8 @@ public class DriverStructureItem : INotifyPropertyChanged
     }
 
     /// <summary>
-    /// Any handler with the same method is removed first, so each method is registered at most
-    /// once.
+    /// Any handler with the same method and target is removed first, so each method is registered
+    /// at most once per target.
     /// </summary>
     public void RegisterOnPropertyChanged(PropertyChangedEventHandler handler)
     {
@@ -217,9 +217,9 @@ public class DriverStructureItem : INotifyPropertyChanged
 
         foreach (var registered in PropertyChanged.GetInvocationList())
         {
-            // Matching is by method only, so handlers from other instances that use the same
-            // method are removed as well.
-            if (registered.Method == handler.Method)
+            // Matching is by method and target, so handlers from other instances that use the
+            // same method are kept.
+            if (registered.Method == handler.Method && ReferenceEquals(registered.Target, handler.Target))
             {
                 PropertyChanged -= (PropertyChangedEventHandler)registered;
             }
