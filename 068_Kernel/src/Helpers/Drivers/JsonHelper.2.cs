@@ -729,7 +729,7 @@ namespace Kernel.Helpers.Drivers
         {
             // This reads the map built by UpdateDicItemsDependents and returns the item names that
             // depend on the given value for that driver, or null when either key is absent.
-            if (dicItemsDependents.ContainsKey(driverName) && dicItemsDependents[driverName].ContainsKey(value))
+            if (dicItemsDependents != null && dicItemsDependents.ContainsKey(driverName) && dicItemsDependents[driverName].ContainsKey(value))
             {
                 return dicItemsDependents[driverName][value];
             }
