@@ -86,8 +86,14 @@ namespace Kernel.Helpers
             if (Tag.ViewerTagManager.IsRunning)
             {
                 FileServiceClients ch = new FileServiceClients();
-                lines = ch.ReadCsv(path, separator, ref errors, filter, headers, typeAndDate);
-                ch.Close();
+                try
+                {
+                    lines = ch.ReadCsv(path, separator, ref errors, filter, headers, typeAndDate);
+                }
+                finally
+                {
+                    ch.Close();
+                }
             }
             else
             {
@@ -191,8 +197,14 @@ namespace Kernel.Helpers
             if (Tag.ViewerTagManager.IsRunning)
             {
                 FileServiceClients ch = new FileServiceClients();
-                ch.WriteCsv(path, separator, value, column, row, ref errors);
-                ch.Close();
+                try
+                {
+                    ch.WriteCsv(path, separator, value, column, row, ref errors);
+                }
+                finally
+                {
+                    ch.Close();
+                }
             }
             else
             {
@@ -261,7 +273,7 @@ namespace Kernel.Helpers
         /// </summary>
         public static bool FilterCSV(string[] csvConfig, string filter, string[] csvEntries, List<string[]> typeColumns)
         {
-            string[] ops = new string[] { "||", "&&", " BETWEEN ", "IN", "NOT IN", " OR ", " AND " };
+            string[] ops = new string[] { "||", "&&", " BETWEEN ", " NOT IN ", " IN ", " OR ", " AND " };
 
             // Uppercasing makes operator matching case-insensitive, but it also uppercases the
             // literal values in the filter.
@@ -293,13 +305,28 @@ namespace Kernel.Helpers
                     }
                 }
 
-                if (filter.Replace(sub[0].Trim(), "").StartsWith("IN ", StringComparison.Ordinal))
+                if (filter.Replace(sub[0].Trim(), "").StartsWith(" NOT IN ", StringComparison.Ordinal))
                 {
-                    // 3 is the length of "IN ". Parentheses are dropped, and each comma-separated
-                    // value is tried as "column==value". Any single match is enough.
-                    filter = filter.Replace(sub[0].Trim(), "").Remove(0, 3).Replace("(", "").Replace(")", "");
+                    // 8 is the length of " NOT IN ". Every value must differ from the column.
+                    filter = filter.Replace(sub[0].Trim(), "").Remove(0, 8).Replace("(", "").Replace(")", "");
 
-                    foreach (var inParam in filter.Split(new string[] { ",", "IN" }, StringSplitOptions.RemoveEmptyEntries))
+                    foreach (var notInParam in filter.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        if (!FilterPartCSV(csvConfig, sub[0].Trim() + "!=" + notInParam, csvEntries, typeColumns))
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+
+                if (filter.Replace(sub[0].Trim(), "").StartsWith(" IN ", StringComparison.Ordinal))
+                {
+                    // 4 is the length of " IN ". Parentheses are dropped, and each comma-separated
+                    // value is tried as "column==value". Any single match is enough.
+                    filter = filter.Replace(sub[0].Trim(), "").Remove(0, 4).Replace("(", "").Replace(")", "");
+
+                    foreach (var inParam in filter.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         string inFilter = sub[0].Trim() + "==" + inParam;
 
@@ -543,8 +570,14 @@ namespace Kernel.Helpers
             if (Tag.ViewerTagManager.IsRunning)
             {
                 FileServiceClients ch = new FileServiceClients();
-                currModifiedDate = ch.CheckCsvLastModified(path);
-                ch.Close();
+                try
+                {
+                    currModifiedDate = ch.CheckCsvLastModified(path);
+                }
+                finally
+                {
+                    ch.Close();
+                }
             }
 
             return currModifiedDate;
