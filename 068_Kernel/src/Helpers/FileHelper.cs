@@ -86,8 +86,14 @@ namespace Kernel.Helpers
                 // The file service receives path, separator, filter, headers and typeAndDate;
                 // onlyHeaders and ignoreEmptyHeaders take effect only on the local read.
                 FileServiceClients fsc = new FileServiceClients();
-                csvFile = fsc.ReadCsv(path, separator, ref errors, filter, headers, typeAndDate);
-                fsc.Close();
+                try
+                {
+                    csvFile = fsc.ReadCsv(path, separator, ref errors, filter, headers, typeAndDate);
+                }
+                finally
+                {
+                    fsc.Close();
+                }
             }
             else
             {
@@ -188,8 +194,14 @@ namespace Kernel.Helpers
             if (ViewerTagManager.IsRunning)
             {
                 FileServiceClients fsc = new FileServiceClients();
-                fsc.WriteCsv(path, separator, value, column, row, ref errors);
-                fsc.Close();
+                try
+                {
+                    fsc.WriteCsv(path, separator, value, column, row, ref errors);
+                }
+                finally
+                {
+                    fsc.Close();
+                }
             }
             else
             {
@@ -248,7 +260,7 @@ namespace Kernel.Helpers
         /// <returns></returns>
         public static bool FilterCSV(string[] csvConfig, string filter, string[] csvEntries, List<string[]> typeColumns)
         {
-            String[] delimitadores = { "||", "&&", " BETWEEN ", "IN", "NOT IN", " OR ", " AND " };
+            String[] delimitadores = { "||", "&&", " BETWEEN ", " IN ", "NOT IN", " OR ", " AND " };
 
             // Uppercasing makes keyword matching case-insensitive but also uppercases column names
             // and literal values; string columns are compared lowercased later, so their result is
@@ -280,12 +292,25 @@ namespace Kernel.Helpers
                             return true;
                     }
                 }
-                if (filter.Replace(clausulas[0].Trim(), "").StartsWith("IN ", StringComparison.Ordinal))
+                if (filter.Replace(clausulas[0].Trim(), "").StartsWith("NOT IN ", StringComparison.Ordinal))
+                {
+                    // "X NOT IN (1,2)" reduces to "1,2"; any item equal to X returns false.
+                    filter = filter.Replace(clausulas[0].Trim(), "").Remove(0, 7).Replace("(", "").Replace(")", "");
+                    String[] excluidos = filter.Split([","], StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string excluido in excluidos)
+                    {
+                        String comparator = clausulas[0].Trim() + "==" + excluido;
+                        if (FilterPartCSV(csvConfig, comparator, csvEntries, typeColumns))
+                            return false;
+                    }
+                    return true;
+                }
+                if (filter.Replace(clausulas[0].Trim(), "").StartsWith(" IN ", StringComparison.Ordinal))
                 {
                     // "X IN (1,2)" reduces to "1,2" and each item is tested as X==item; the first
                     // match returns true.
-                    filter = filter.Replace(clausulas[0].Trim(), "").Remove(0, 3).Replace("(", "").Replace(")", "");
-                    String[] limites = filter.Split([",", "IN"], StringSplitOptions.RemoveEmptyEntries);
+                    filter = filter.Replace(clausulas[0].Trim(), "").Remove(0, 4).Replace("(", "").Replace(")", "");
+                    String[] limites = filter.Split([",", " IN "], StringSplitOptions.RemoveEmptyEntries);
                     foreach (string limite in limites)
                     {
                         String comparator = clausulas[0].Trim() + "==" + limite;
@@ -469,8 +494,14 @@ namespace Kernel.Helpers
             long date = 0;
             // Always goes through the file service, whether or not a viewer is running.
             FileServiceClients fsc = new FileServiceClients();
-            date = fsc.CheckCsvLastModified(path);
-            fsc.Close();
+            try
+            {
+                date = fsc.CheckCsvLastModified(path);
+            }
+            finally
+            {
+                fsc.Close();
+            }
             return date;
         }
 
