@@ -31,6 +31,11 @@ namespace Kernel.Helpers
             string url = "https://" + address + "/";
             lock (_grpcSyncLock)
             { // lock since close channel may be called by something else like scobot spindle with kernel
+                if (_channel != null && _channel.Target == address)
+                {
+                    return _channel;
+                }
+
                 if (_channel != null)
                 {
                     // close any existing connection and recreate if connect to a new system requested
