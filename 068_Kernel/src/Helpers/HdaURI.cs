@@ -184,7 +184,7 @@ namespace Kernel.Helpers
             {
                 Item = StringLine.SetElementBool(Item, 11, value, '-');
 
-                            SetChanged("IsEnable");
+                            SetChanged("IsEnabled");
                         }
             }
     }
