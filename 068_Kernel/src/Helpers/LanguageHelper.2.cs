@@ -121,13 +121,13 @@ namespace Kernel.Helpers
                 return "''";
             }
             // These replacements run in sequence, so each one also acts on what the earlier ones
-            // produced. The backslash replacement runs last and doubles the backslashes inserted
-            // for line breaks as well. Reordering these steps changes the output.
+            // produced. The backslash replacement runs first so the backslashes inserted for line
+            // breaks are not doubled. Reordering these steps changes the output.
             var msg = text
+                .Replace("\\", "\\\\")
                 .Replace("'", "*SV_SQ*")
                 .Replace("\r\n", "\\n")
-                .Replace("\n", "\\n")
-                .Replace("\\", "\\\\");
+                .Replace("\n", "\\n");
             // When endLine is false the call is returned without a semicolon, so it can be
             // embedded in a larger expression.
             return "GetLanguageValue('" + msg + "')" + (endLine ? ";\n" : "");
