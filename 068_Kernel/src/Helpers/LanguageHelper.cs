@@ -88,7 +88,7 @@ namespace Kernel.Helpers
             if (string.IsNullOrEmpty(text))
                 return endLine ? "'';\n" : "''";
             else
-                return "GetLanguageValue('" + text.Replace("'", "*SV_SQ*").Replace("\r\n", "\\n").Replace("\n", "\\n").Replace("\\", "\\\\") + "')" + (endLine ? ";\n" : "");
+                return "GetLanguageValue('" + text.Replace("\\", "\\\\").Replace("'", "*SV_SQ*").Replace("\r\n", "\\n").Replace("\n", "\\n") + "')" + (endLine ? ";\n" : "");
         }
 
         public static event GetSelectedLanguageHandler? GetSelectedLanguageEvent;
