@@ -50,7 +50,7 @@ namespace Kernel.Helpers
                 CreateNoWindow = true
             };
 
-            var process = new Process { StartInfo = processStartInfo };
+            using var process = new Process { StartInfo = processStartInfo };
             // The exit code is never read, so a failed chmod (missing file, no rights) goes
             // unnoticed by the caller.
             process.Start();
@@ -99,9 +99,10 @@ namespace Kernel.Helpers
             // Verifica se existe um arquivo com o mesmo nome, independentemente do case
             var fileName = Path.GetFileName(filePath);
             // GetDirectoryName returns null for a root path and empty for a bare file name;
-            // Directory.Exists is false for both, so a bare name is never looked up in the current
-            // directory.
+            // a bare name is looked up in the current directory, and Directory.Exists is false
+            // for null.
             var directoryPath = Path.GetDirectoryName(filePath);
+            if (directoryPath == string.Empty) directoryPath = ".";
 
             if (!Directory.Exists(directoryPath)) return false;
 
@@ -173,9 +174,12 @@ namespace Kernel.Helpers
             // Length test below decides the result.
             if (runtimeProcesses == null) return false;
 
+            var runtimeCount = runtimeProcesses.Length;
+            foreach (var runtimeProcess in runtimeProcesses) runtimeProcess.Dispose();
+
             // The current process is counted too, so more than one means another instance is
             // running. Any process with that name counts, including ones from other users.
-            return runtimeProcesses.Length > 1;
+            return runtimeCount > 1;
         }
 
         #region DLL Imports
