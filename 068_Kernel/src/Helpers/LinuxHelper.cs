@@ -35,7 +35,7 @@ namespace Kernel.Helpers
 
                 Console.WriteLine("Error checking for sudo privileges: " + exception.Message);
                 Console.ResetColor();
-                isSudo = true;
+                isSudo = false;
             }
             return isSudo.Value;
         }
@@ -58,7 +58,7 @@ namespace Kernel.Helpers
             psi.ArgumentList.Add(permissions ?? string.Empty);
             psi.ArgumentList.Add(filePath ?? string.Empty);
 
-            var process = new Process { StartInfo = psi };
+            using var process = new Process { StartInfo = psi };
             process.Start();
             process.WaitForExit();
         }
