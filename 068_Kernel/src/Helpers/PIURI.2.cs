@@ -147,7 +147,7 @@ namespace Kernel.Helpers
                 if (IsSync != value)
                 {
                     item = StringLine.SetElementBool(item, 9, value, CommURI.DelimiterInItem);
-                    SetChanged("Interval");
+                    SetChanged("IsSync");
                 }
             }
         }
