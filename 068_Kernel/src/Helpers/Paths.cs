@@ -2043,7 +2043,7 @@ namespace Kernel.Helpers
                     return fsinfo.FullName;
                 }
 
-                if (fsinfo.Attributes == FileAttributes.Directory)
+                if ((fsinfo.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                 {
                     pathFile = FindFileInSubFolder(fsinfo.FullName, fileName);
 
@@ -2578,8 +2578,15 @@ namespace Kernel.Helpers
             exists = false;
             try
             {
-                if (_directoryFileCache != null && _directoryFileCache.ContainsKey(path.ToUpper()))
-                    exists = _directoryFileCache[path.ToUpper()].Item1;
+                var tmpCache = _directoryFileCache;
+                if (tmpCache != null)
+                {
+                    lock (tmpCache)
+                    {
+                        if (tmpCache.ContainsKey(path.ToUpper()))
+                            exists = tmpCache[path.ToUpper()].Item1;
+                    }
+                }
             }
             catch (Exception)
             {
