@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
+using System.Text.RegularExpressions;
 using System.Xml;
 using ConfigSuite.RuntimeConfiguration;
 using Kernel.Management;
@@ -198,6 +199,12 @@ namespace Kernel.Helpers
             // DISPLAY and XAUTHORITY are passed back through env.
             string commandString = $"pkexec env {QuoteForShell($"DISPLAY={display}")} {QuoteForShell($"XAUTHORITY={xauthority}")} {QuoteForShell(runtimePath)}";
 
+            string[] originalArgs = Environment.GetCommandLineArgs();
+            for (int i = 1; i < originalArgs.Length; i++)
+            {
+                commandString += " " + QuoteForShell(originalArgs[i]);
+            }
+
             // The command is wrapped in double quotes for bash -c, so a double quote in any value
             // would break that wrapping even though the single-quoting stays intact. exec bash
             // keeps the terminal open after pkexec returns.
@@ -254,7 +261,10 @@ namespace Kernel.Helpers
                 {
                     // An argument holding a space or a quote is wrapped in quotes with inner
                     // quotes escaped, e.g. a"b c becomes "a\"b c".
-                    args[i] = $"\"{args[i].Replace("\"", "\\\"")}\"";
+                    // Backslashes before a quote or at the end are doubled so they stay literal.
+                    string escaped = Regex.Replace(args[i], @"(\\*)""", @"$1$1\""");
+                    escaped = Regex.Replace(escaped, @"(\\+)$", "$1$1");
+                    args[i] = $"\"{escaped}\"";
                 }
             }
 
