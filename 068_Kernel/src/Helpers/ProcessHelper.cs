@@ -5,6 +5,7 @@ using Kernel.Security;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 namespace Kernel.Helpers;
@@ -52,9 +53,15 @@ public class ProcessHelper
 
                         // Only a RunTime process started from the install folder counts; if
                         // several match, the last one wins.
-                        if (process.MainModule.FileName.Equals(Paths.AppendInstallPath("RunTime.exe")))
+                        try
                         {
-                            runtime = process;
+                            if (process.MainModule.FileName.Equals(Paths.AppendInstallPath("RunTime.exe")))
+                            {
+                                runtime = process;
+                            }
+                        }
+                        catch
+                        {
                         }
                     }
 
@@ -222,7 +229,9 @@ public class ProcessHelper
                 // Rewrites the caller's array in place: a"b becomes "a\"b". A null array gives "".
                 if (c[i].Contains(" ") || c[i].Contains("\""))
                 {
-                    c[i] = "\"" + c[i].Replace("\"", "\\\"") + "\"";
+                    var escaped = Regex.Replace(c[i], @"(\\*)""", @"$1$1\""");
+                    escaped = Regex.Replace(escaped, @"(\\+)$", "$1$1");
+                    c[i] = "\"" + escaped + "\"";
                 }
             }
 
