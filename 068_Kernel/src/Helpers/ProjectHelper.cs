@@ -50,11 +50,11 @@ namespace Kernel.Helpers
                                 continue;
                             else if (pathEntry[n].StartsWith("web" + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase))
                                 continue;
-                            else if (pathEntry[n].ToUpper().EndsWith("HF".ToUpper()))
+                            else if (pathEntry[n].ToUpper().EndsWith(".HF".ToUpper()))
                                 continue;
-                            else if (pathEntry[n].ToUpper().EndsWith("ALR".ToUpper()))
+                            else if (pathEntry[n].ToUpper().EndsWith(".ALR".ToUpper()))
                                 continue;
-                            else if (pathEntry[n].ToUpper().EndsWith("EV".ToUpper()))
+                            else if (pathEntry[n].ToUpper().EndsWith(".EV".ToUpper()))
                                 continue;
                             // Entry names are converted to forward slashes for a Linux peer.
                             if (otherServerIsLinux)
@@ -108,8 +108,9 @@ namespace Kernel.Helpers
             {
                 string errorTxt = string.Format(ConfigSuite.Internationalization.StringTable.Redundancy_ErrorSendProject, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RedundancyIHM, errorTxt);
+                return;
             }
-            // This is also logged after an exception caught above.
+            // This is logged only when the project was sent.
             RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RedundancyIHM, ConfigSuite.Internationalization.StringTable.Redundancy_FinishSendProject);
         }
         #endregion
