@@ -146,8 +146,10 @@ namespace ReportEditor
                     }
                     flag = true;
                   }
-                  catch
+                  catch (Exception ex)
                   {
+                    Logger.Log(LogLevel.MessageSeverity.Error, ex);
+                    flag = true;
                   }
                 }
               }
@@ -184,8 +186,10 @@ namespace ReportEditor
                 }
                 flag = true;
               }
-              catch
+              catch (Exception ex)
               {
+                Logger.Log(LogLevel.MessageSeverity.Error, ex);
+                flag = true;
               }
             }
           }
