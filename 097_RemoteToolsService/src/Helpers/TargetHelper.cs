@@ -35,10 +35,10 @@ namespace RemoteToolsService.Helpers
                 cwd = Path.GetDirectoryName(assembly.Location);
             }
             // The entry assembly can be null and its Location can be empty, as in single-file
-            // apps; the fallback is then a path relative to the current directory.
+            // apps; the fallback is then the application's base directory.
             if (string.IsNullOrEmpty(cwd))
             {
-                return "RemoteInstaller";
+                return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
             }
             return cwd;
         }
@@ -112,7 +112,7 @@ namespace RemoteToolsService.Helpers
                 UseShellExecute = false,
                 CreateNoWindow = true
             };
-            Process p = new Process();
+            using Process p = new Process();
             p.StartInfo = pro;
             p.Start();
 
@@ -122,10 +122,8 @@ namespace RemoteToolsService.Helpers
 
             foreach (var command in commands) 
             {
-                // The log path is relative, so the installer resolves it against cmd.exe's working
-                // directory, which is inherited from this process rather than set to the installer
-                // directory.
-                string logPath = "InstallLogs" + Path.DirectorySeparatorChar + command.Key + ".log";
+                // The key names the log, so "redist" writes InstallLogs/redist.log.
+                string logPath = "\"" + Path.Combine(logDirectoryPath, command.Key + ".log") + "\"";
                 var arg = " /quiet /norestart /log " + logPath;
                 var toRun = command.Value + arg;
 
@@ -134,6 +132,8 @@ namespace RemoteToolsService.Helpers
                 p.StandardInput.WriteLine(toRun);
                 Thread.Sleep(5000);
             }
+
+            p.StandardInput.Close();
         }
 
         public static void ExecuteQuamelinSmartViewInstaller()
@@ -151,7 +151,7 @@ namespace RemoteToolsService.Helpers
                 UseShellExecute = false,
                 CreateNoWindow = true
             };
-            Process p = new Process();
+            using Process p = new Process();
             p.StartInfo = pro;
             p.Start();
 
@@ -168,11 +168,11 @@ namespace RemoteToolsService.Helpers
             Console.WriteLine("Installing QUAMELIN SmartView");
             try
             {
-                // The poll below reads the absolute logPath, so it finds this log only when the
-                // current directory is the installer directory.
-                var relPath = $@"InstallLogs{Path.DirectorySeparatorChar}{logFile}";
+                // The installer writes to the same absolute logPath that the poll below reads.
+                var relPath = $"\"{logPath}\"";
                 var smartViewDir = $"\"{remoteInstallerBasePath}{Path.DirectorySeparatorChar}RemoteInstaller{Path.DirectorySeparatorChar}package.msi\" /quiet /norestart /l {relPath}";
                 p.StandardInput.WriteLine(smartViewDir);
+                p.StandardInput.Close();
 
                 int counter = 0;
                 while (!File.Exists(logPath))
@@ -185,8 +185,8 @@ namespace RemoteToolsService.Helpers
                 }
 
                 bool found = true;
-                // This loop has no timeout. It ends only when the success line appears or reading
-                // the log throws.
+                // This loop has no timeout. It ends when the success line or the end-of-log marker
+                // appears, or reading the log throws.
                 while (found != false)
                 {
                     // ReadWrite sharing lets this read the log while the installer still has it
@@ -196,6 +196,7 @@ namespace RemoteToolsService.Helpers
                     {
                         string content = sr.ReadToEnd();
                         if (content.Contains("Product: QUAMELIN SmartView -- Installation completed successfully.")) break;
+                        if (content.Contains("=== Logging stopped")) break;
                     }
                     Thread.Sleep(1000);
                 }
@@ -236,10 +237,9 @@ namespace RemoteToolsService.Helpers
                         {
                             byte[] bytes = File.ReadAllBytes(file);
                             var info = new FileInfo(file);
-                            // Name already includes the extension, and Extension starts with a
-                            // dot, so "QuamelinSmartView.log" becomes the key
-                            // "QuamelinSmartView.log..log".
-                            dicLogs.Add(info.Name + "." + info.Extension, Google.Protobuf.ByteString.CopyFrom(bytes));
+                            // Name already includes the extension, so "QuamelinSmartView.log" is
+                            // the key.
+                            dicLogs.Add(info.Name, Google.Protobuf.ByteString.CopyFrom(bytes));
                         }
                         errorCode = 0;
 
