@@ -83,11 +83,11 @@ namespace SvDrivers
             {
                
                 /* Double word and float items take two registers */
-                newMaxAddress = (ushort)(numAddress + addressOffset_ + itemLength * 2);
+                newMaxAddress = (ushort)(numAddress + itemLength * 2);
             }
             else
             {
-                newMaxAddress = (ushort)(numAddress + addressOffset_ + itemLength);
+                newMaxAddress = (ushort)(numAddress + itemLength);
             }
 
             if(newMaxAddress > maxAddress_)
@@ -251,7 +251,7 @@ namespace SvDrivers
 
             itemType = item.Type.ToLower();
             itemLenght = item.Length;
-             if (itemType.Contains("dword") || itemType.Equals("float"))
+             if (itemType.Contains("dword") || itemType.Contains("float"))
             {
                 itemLenght = itemLenght * 2;
             }
@@ -377,8 +377,8 @@ namespace SvDrivers
                 }
 
                 /* Join the next item to the buffer */
-                readBufferLenght_ = GetItemStartAddress(itemList_[readItemIndex_]) - readBufferStart_
-                                    + GetItemLenght(itemList_[readItemIndex_]);
+                readBufferLenght_ = Math.Max(readBufferLenght_, GetItemStartAddress(itemList_[readItemIndex_]) - readBufferStart_
+                                    + GetItemLenght(itemList_[readItemIndex_]));
             }
         }
 
