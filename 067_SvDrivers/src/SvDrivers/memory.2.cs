@@ -233,9 +233,8 @@ namespace SvDrivers
                 length = length * 2;
                 return length;
             }
-            // Only a type exactly equal to "float" doubles the length here. Dword matches by
-            // substring.
-            if (type.Equals("float"))
+            // Any type containing "float" doubles the length, as dword does.
+            if (type.Contains("float"))
             {
                 length = length * 2;
                 return length;
