@@ -293,6 +293,17 @@ namespace Suite.Tests
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "2000") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", closedPort.ToString()), ("SlaveId", "1"), ("Timeout", "500") },
                 "Modbus Driver - Unexpected exception on connect", "7");
+
+            // A word that lies inside a longer item (registers 40 to 43) is read with it: all of the longer item is read.
+            registers[39] = 0x4142; registers[40] = 0x4344; registers[41] = 0x4546; registers[42] = 0x4748;
+            DriversCTests.Run(new[] { ("Text", "Modbus/Plc", "HoldingRegister¨40¨String¨4", (string)null), ("Inner", "Modbus/Plc", "HoldingRegister¨41¨Word Unsigned¨1", null) },
+                new[] { ("Modbus", "Plc", new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", port.ToString()), ("SlaveId", "1"), ("Timeout", "2000") }) },
+                (hasLog, text) =>
+                {
+                    ITag tag = TagManager.GetITag("@Text");
+                    WaitFor(() => tag.Value.ValueString == "ABCDEFGH" && TagManager.GetITag("@Inner").Value.ValueString == "17220", 10000);
+                    Assert.True("ABCDEFGH" == tag.Value.ValueString, tag.Value.ValueString + " / " + TagManager.GetITag("@Inner").Value.ValueString + ": " + text());
+                });
             stop.Cancel();
         }
 

@@ -17,7 +17,7 @@ namespace Suite.Tests
     {
         // Runs the engine on the tags (name, driver group, item, value given before the start) and the documents (type,
         // name, connection properties), calls check with a search of the runtime log and the log's text, then stops.
-        private static void Run((string Name, string Group, string Item, string Value)[] tags,
+        internal static void Run((string Name, string Group, string Item, string Value)[] tags,
             (string Type, string Name, (string, string)[] Props)[] docs, Action<Func<string, bool>, Func<string>> check)
         {
             bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
