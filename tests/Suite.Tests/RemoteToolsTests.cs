@@ -150,6 +150,21 @@ public class RemoteToolsTests
 
             var redundancy = new Redundancy.RedundancyClient(channel);
             Assert.True(int.TryParse((await redundancy.GetRedundancyPortAsync(new GetRedundancyPortRequest())).Port, out _));
+
+            // An installer log beside the program comes back under its own file name.
+            string logs = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly()!.Location)!, "InstallLogs");
+            Directory.CreateDirectory(logs);
+            File.WriteAllText(Path.Combine(logs, "QuamelinSmartView.log"), "done");
+            try
+            {
+                var reply = await target.GetLogsAsync(new GetLogsRequest());
+                Assert.Equal(0, reply.Status);
+                Assert.Equal("done", reply.Logs["QuamelinSmartView.log"].ToStringUtf8());
+            }
+            finally
+            {
+                Directory.Delete(logs, true);
+            }
         });
     }
 
