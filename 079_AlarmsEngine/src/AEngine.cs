@@ -928,13 +928,13 @@ namespace AlarmsEngine
             // verificar se existe algum arquivo ALR de outro nó
             if (RedundancyHelper.HasALRFileToProcess)
             {
-                if (m_redundancyTask == null || m_redundancyTask.Status == TaskStatus.RanToCompletion)
+                if (m_redundancyTask == null || m_redundancyTask.IsCompleted)
                     m_redundancyTask = Task.Run(ProcessAlarmHistoryRedundancy);
             }
 
             if (RedundancyHelper.HasEVFileToProcess)
             {
-                if (m_redundancyTask == null || m_redundancyTask.Status == TaskStatus.RanToCompletion)
+                if (m_redundancyTask == null || m_redundancyTask.IsCompleted)
                     m_redundancyTask = Task.Run(ProcessEventHistoryRedundancy);
             }
         }
@@ -988,14 +988,15 @@ namespace AlarmsEngine
 
                     ADocument doc = null;
 
+                resolved:
                     if (tagSaveType != 0)
                     {
                         string docFullName;
 
                         if (tagSaveType == 1)
                         {
-                            // doc is always null at this point, so the document name from the
-                            // alarm manager is used.
+                            // doc is set only when the save type came from the tag's document
+                            // below; otherwise the document name from the alarm manager is used.
                             docFullName = (doc != null) ? doc.Name : alarmDocumentName;
 
                             if (dbDocuments.ContainsKey(docFullName) == false)
@@ -1005,9 +1006,8 @@ namespace AlarmsEngine
                         }
                         else
                         {
-                            // For other non-zero save types the document is looked up only to
-                            // refresh tagSaveType and alarmDocumentName. Neither value is read
-                            // after this branch, so these pairs join no query.
+                            // For other non-zero save types the tag's document gives the save
+                            // type and name; a file or database document queues the pair there.
                             string docName = AlarmsUtil.GetAlarmDocumentNameByTagName(oPair.Item1);
                             if (docName != null)
                             {
@@ -1022,6 +1022,8 @@ namespace AlarmsEngine
                                 {
                                     tagSaveType = doc.AlarmType;
                                     alarmDocumentName = doc.Name;
+                                    if (tagSaveType == 0 || tagSaveType == 1)
+                                        goto resolved;
                                 }
                             }
                         }
@@ -1120,16 +1122,16 @@ namespace AlarmsEngine
             List<object> groups;
             if (filter != null && filter.Filters != null && filter.Filters.TryGetValue("Group", out groups))
             {
+                // Update the selected groups
+                if (filter.TagsGroup == null)
+                    filter.TagsGroup = new Dictionary<string, List<string>>();
+                else
+                    filter.TagsGroup.Clear();
+
                 foreach (object oGroup in groups)
                 {
                     if (oGroup != null)
                     {
-                        // Update the selected groups
-                        if (filter.TagsGroup == null)
-                            filter.TagsGroup = new Dictionary<string, List<string>>();
-                        else
-                            filter.TagsGroup.Clear();
-
                         if (!filter.TagsGroup.ContainsKey(oGroup.ToString()))
                         {
                             List<string> filterTags = TagsGroupUtil.GetTagsFromGroup(oGroup.ToString(), false);
