@@ -27,14 +27,15 @@ namespace AlarmsEngine
 {
     /// <summary>
     /// This class holds the alarm configuration per tag and per alarm type, in a case-insensitive
-    /// map, along with the notification settings. The shared dictionaries are not locked while they
-    /// are updated.
+    /// map, along with the notification settings. Alarm events and enable changes use the map
+    /// under one lock.
     /// </summary>
     public class AlarmManager
     {
         private readonly Dictionary<string, Dictionary<AlarmFields, AlarmConfigItem>> _tags;
         private DatabaseManager _dbManagerForCreateTables;
         private readonly Dictionary<string, List<AlarmNotificationItem>> _alarmsNotification;
+        private readonly object _lock = new object();
 
         public AlarmManager()
         {
@@ -114,15 +115,14 @@ namespace AlarmsEngine
 
             var tableName = "alr_";
             tableName += (itemGroup.Contains(Path.DirectorySeparatorChar))
-                ? itemGroup.Substring(0, itemGroup.LastIndexOf(Path.DirectorySeparatorChar)).Replace("\\", "_") + "_"
+                ? itemGroup.Substring(0, itemGroup.LastIndexOf(Path.DirectorySeparatorChar)).Replace(Path.DirectorySeparatorChar.ToString(), "_") + "_"
                 : "";
             // This reads _dbManagerForCreateTables, so CheckTable must have set it for this item
             // first, or the suffix comes from a different connection or the call fails on null.
             var suffixDatabase = !string.IsNullOrEmpty(_dbManagerForCreateTables.DatabaseConnection)
                 ? "_" + DatabaseManager.GetSuffixDatabaseConnection(_dbManagerForCreateTables.DatabaseConnection) : "";
-            // The last segment is cut at the platform separator from the unconverted Group. On
-            // Windows a "/" group is not split here, while on Unix it is.
-            var tableItemName = item.Group.Substring(item.Group.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+            // The last segment is cut at the platform separator from the converted group.
+            var tableItemName = itemGroup.Substring(itemGroup.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             tableName = tableName + tableItemName + suffixDatabase;
 
             return tableName;
@@ -188,7 +188,7 @@ namespace AlarmsEngine
             {
                 var sTag = item.Tag;
                 if (!string.IsNullOrEmpty(sTag))
-                    RemoveMonitoredTag(sTag);
+                    RemoveMonitoredTag(sTag.Replace(", ", ","));
             }
         }
 
@@ -352,40 +352,43 @@ namespace AlarmsEngine
                 if (tagName.Contains("/"))
                     tagName = tagName.Split('/')[1];
 
-                if (_tags.TryGetValue(tagName.ToUpper(), out tagsDictionary))
+                lock (_lock)
                 {
-                    alarmType = (AlarmFields)type;
-                }
-                else
-                    return;
-
-                // The clone is taken from an arbitrary existing config and is used as the template
-                // for the new or remaining entry.
-                item = tagsDictionary.First().Value.Clone() as AlarmItem;
-                if (item == null)
-                    return;
-
-                if (enable)
-                {
-                    item.Fields = (AlarmFields)type;
-                }
-                else
-                {
-                    if (tagsDictionary.ContainsKey(alarmType))
-                        tagsDictionary.Remove(alarmType);
+                    if (_tags.TryGetValue(tagName.ToUpper(), out tagsDictionary))
+                    {
+                        alarmType = (AlarmFields)type;
+                    }
                     else
                         return;
 
-                    // Disabling leaves other types untouched. Only when the last type is removed
-                    // is an entry with Fields 0 added back under the removed type.
-                    if (tagsDictionary.Count != 0)
+                    // The clone is taken from an arbitrary existing config and is used as the template
+                    // for the new or remaining entry.
+                    item = tagsDictionary.First().Value.Clone() as AlarmItem;
+                    if (item == null)
                         return;
 
-                    item.Fields = 0;
-                }
+                    if (enable)
+                    {
+                        item.Fields = (AlarmFields)type;
+                    }
+                    else
+                    {
+                        if (tagsDictionary.ContainsKey(alarmType))
+                            tagsDictionary.Remove(alarmType);
+                        else
+                            return;
 
-                // updates main table
-                AddOrUpdateTagsDictionary(item, tagName, alarmType);
+                        // Disabling leaves other types untouched. Only when the last type is removed
+                        // is an entry with Fields 0 added back, under key 0, so no type of it is stored.
+                        if (tagsDictionary.Count != 0)
+                            return;
+
+                        item.Fields = 0;
+                    }
+
+                    // updates main table
+                    AddOrUpdateTagsDictionary(item, tagName, item.Fields);
+                }
             }
         }
 
@@ -445,11 +448,10 @@ namespace AlarmsEngine
                 if (tagName.Contains(", "))
                     tagName = tagName.Replace(", ", ",");
 
-                // The lock is taken on the alarm object, so it only serializes events for the same
-                // IAlarm instance. Two different alarms for the same tag can still reach the
-                // writers at once, and the named mutexes inside the writers are what order the
-                // file and table writes.
-                lock (item)
+                // The shared lock serializes all alarm events with each other and with enable
+                // changes, so the tag map and the cached database manager are not changed while
+                // an event uses them.
+                lock (_lock)
                 {
                     if (_tags.TryGetValue(tagName.ToUpper(), out var alarmConfigItem))
                     {
@@ -497,6 +499,8 @@ namespace AlarmsEngine
                 StreamWriter sw = null;
                 string lastkey = null;
 
+                try
+                {
                 foreach (var itemAndKey in items)
                 {
                     foreach (var timeOutItem in itemAndKey.Value)
@@ -540,12 +544,16 @@ namespace AlarmsEngine
                                 if (mut != null)
                                 {
                                     mut.ReleaseMutex();
+                                    mut.Dispose();
                                     mut = null;
                                 }
                             }
                         }
                     }
                 }
+                }
+                finally
+                {
                 if (sw != null)
                 {
                     sw.Close();
@@ -556,6 +564,7 @@ namespace AlarmsEngine
                     fs.Dispose();
                     fs.Close();
                     fs = null;
+                }
                 }
             }
         }
@@ -636,6 +645,7 @@ namespace AlarmsEngine
                 if (mut != null)
                 {
                     mut.ReleaseMutex();
+                    mut.Dispose();
                     mut = null;
                 }
             }
@@ -728,13 +738,13 @@ namespace AlarmsEngine
                 // must match GetItemTableName so that CheckTable creates the same table that is
                 // written here.
                 tableName += (itemGroup.Contains(Path.DirectorySeparatorChar))
-                    ? itemGroup.Substring(0, itemGroup.LastIndexOf(Path.DirectorySeparatorChar)).Replace("\\", "_") + "_"
+                    ? itemGroup.Substring(0, itemGroup.LastIndexOf(Path.DirectorySeparatorChar)).Replace(Path.DirectorySeparatorChar.ToString(), "_") + "_"
                     : "";
 
                 var suffixDatabase = !string.IsNullOrEmpty(confItem.DatabaseConnection)
                     ? "_" + DatabaseManager.GetSuffixDatabaseConnection(confItem.DatabaseConnection) : "";
 
-                var tableItemName = confItem.Group.Substring(confItem.Group.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                var tableItemName = itemGroup.Substring(itemGroup.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 tableName = tableName + tableItemName + suffixDatabase;
 
                 // The connection is checked only after the table name is built. The return still
@@ -776,6 +786,7 @@ namespace AlarmsEngine
                 if (mut != null)
                 {
                     mut.ReleaseMutex();
+                    mut.Dispose();
                     mut = null;
                 }
             }
@@ -874,6 +885,7 @@ namespace AlarmsEngine
                     if (mut != null)
                     {
                         mut.ReleaseMutex();
+                        mut.Dispose();
                         mut = null;
                     }
                 }
@@ -964,7 +976,7 @@ namespace AlarmsEngine
                     }
 
                     //merge both list using union - do not add the same object
-                    var union = alarmsFromMainFileToMerge.Union(alarmsFromRedundantFile).ToList().OrderBy(st => st.StartTimeDate.Ticks);
+                    var union = alarmsFromMainFileToMerge.Union(alarmsFromRedundantFile).Where(st => st != null).ToList().OrderBy(st => st.StartTimeDate.Ticks);
                     using (var sw = new StreamWriter(filename))
                     {
                         foreach (var item in union)
@@ -986,6 +998,7 @@ namespace AlarmsEngine
                     if (mut != null)
                     {
                         mut.ReleaseMutex();
+                        mut.Dispose();
                         mut = null;
                     }
                 }
