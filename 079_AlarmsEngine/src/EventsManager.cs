@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using System.Threading;
@@ -83,8 +84,8 @@ namespace AlarmsEngine
 		private DateTime? GetDateFromFilename(string filename)
 		{
 			// Expects names like ev_yyyyMMdd.EV: the date is the text between the last underscore
-			// and the last dot. Returns null when either separator is missing; a shorter or
-			// non-numeric date part throws.
+			// and the last dot. Returns null when either separator is missing or that text is not
+			// a yyyyMMdd date.
 			int pos = filename.LastIndexOf('_');
 			if (pos < 0)
 				return null;
@@ -95,6 +96,8 @@ namespace AlarmsEngine
 				return null;
 
 			date = date.Substring(0, pos);
+			if (!DateTime.TryParseExact(date, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out _))
+				return null;
 			string yearStr = date.Substring(0, 4);
 			string monthStr = date.Substring(4, 2);
 			string dayStr = date.Substring(6, 2);
@@ -164,7 +167,6 @@ namespace AlarmsEngine
 				Mutex mut = null;
 				FileStream fileStream = null;
 				StreamWriter sWriter = null;
-				string lastFile = null;
 
 				foreach (var item in items)
 				{
@@ -172,64 +174,45 @@ namespace AlarmsEngine
 					string filename = GenerateEventFileName(tstamp);
 					string fullPath = Path.Combine(Paths.AlarmsPath, filename);
 
-					// A writer is reopened only when the day changes, so items sorted by OrderTime
-					// share one open file per day.
-					if (lastFile == null || lastFile != filename)
+					bool createNew;
+					// Other processes touching the same daily file derive the mutex name from
+					// the full path with directory separators replaced by underscores, since a
+					// named mutex cannot contain a backslash. Every reader and writer of event
+					// files must build the name the same way, or they will not exclude each
+					// other.
+					mut = new Mutex(true, fullPath.Replace(Path.DirectorySeparatorChar.ToString(), "_"), out createNew);
+					if (!createNew)
 					{
-						if (sWriter != null)
-							sWriter.Close();
-						if (fileStream != null)
-						{
-							fileStream.Close();
-							fileStream.Dispose();
-						}
+						mut.WaitOne();
+					}
 
+					try
+					{
+						// The day file is opened while the mutex is held and closed before it
+						// is released, so no other writer finds it open or unflushed.
 						fileStream = new FileStream(fullPath, FileMode.Append, FileAccess.Write);
 						sWriter = new StreamWriter(fileStream);
+						sWriter.WriteLine(item.Serialize());
 					}
-
-					if (sWriter != null)
+					finally
 					{
-						bool createNew;
-						// Other processes touching the same daily file derive the mutex name from
-						// the full path with directory separators replaced by underscores, since a
-						// named mutex cannot contain a backslash. Every reader and writer of event
-						// files must build the name the same way, or they will not exclude each
-						// other.
-						mut = new Mutex(true, fullPath.Replace(Path.DirectorySeparatorChar.ToString(), "_"), out createNew);
-						if (!createNew)
+						if (sWriter != null)
 						{
-							mut.WaitOne();
+							sWriter.Close();
+							sWriter = null;
 						}
-
-						try
+						if (fileStream != null)
 						{
-							sWriter.WriteLine(item.Serialize());
+							fileStream.Dispose();
+							fileStream = null;
 						}
-						finally
+						if (mut != null)
 						{
-							if (mut != null)
-							{
-								mut.ReleaseMutex();
-								mut = null;
-							}
+							mut.ReleaseMutex();
+							mut.Dispose();
+							mut = null;
 						}
 					}
-
-					lastFile = filename;
-				}
-
-				if (sWriter != null)
-				{
-					sWriter.Close();
-					sWriter = null;
-				}
-
-				if (fileStream != null)
-				{
-					fileStream.Dispose();
-					fileStream.Close();
-					fileStream = null;
 				}
 			}
 		}
@@ -267,11 +250,6 @@ namespace AlarmsEngine
 				}
 				finally
 				{
-					if (mut != null)
-					{
-						mut.ReleaseMutex();
-						mut = null;
-					}
 					if (sWriter != null && sWriter.BaseStream.CanWrite)
 					{
 						sWriter.Close();
@@ -283,6 +261,14 @@ namespace AlarmsEngine
 						fileStream.Close();
 						fileStream.Dispose();
 						fileStream = null;
+					}
+					// Released after the file is closed, so the line is on disk before another
+					// writer takes the day file.
+					if (mut != null)
+					{
+						mut.ReleaseMutex();
+						mut.Dispose();
+						mut = null;
 					}
 				}
 			}
@@ -418,6 +404,7 @@ namespace AlarmsEngine
 				if (releaseByMutex)
 				{
 					mut.ReleaseMutex();
+					mut.Dispose();
 					mut = null;
 				}
 			}
@@ -542,12 +529,14 @@ namespace AlarmsEngine
 
 				// Check if its the file format we need and that its REDUNDANCY
 				Mutex mutRedundancy = null;
+				System.IO.StreamReader reader1 = null;
+				System.IO.StreamReader reader2 = null;
 
 				try
 				{
 					if (fileName.EndsWith(".EV_redundancy"))
 					{
-						System.IO.StreamReader reader1 = new System.IO.StreamReader(fileName);
+						reader1 = new System.IO.StreamReader(fileName);
 						List<EventEngItem> outList = new List<EventEngItem>();
 						List<EventEngItem> SQList = new List<EventEngItem>();
 
@@ -577,7 +566,7 @@ namespace AlarmsEngine
 						}
 
 						// Get the SQ records from the normal .EV file
-						System.IO.StreamReader reader2 = new System.IO.StreamReader(currFileName);
+						reader2 = new System.IO.StreamReader(currFileName);
 						while ((line = reader2.ReadLine()) != null)
 						{
 							SQList.Add(EventEngItem.Deserialize(line));
@@ -618,6 +607,8 @@ namespace AlarmsEngine
 				}
 				finally
 				{
+					reader1?.Dispose();
+					reader2?.Dispose();
 					// Close the mutex if we have a lock on it
 					if (mutRedundancy != null)
 					{
