@@ -111,9 +111,12 @@ namespace Kernel.Collections
 		{
 			try
 			{
-				// IndexOf gives -1 when the item is absent; listeners are still told, then
-				// base.Remove does nothing and false is returned.
-				NotifyChanging("Remove", IndexOf(item));
+				// IndexOf gives -1 when the item is absent; nothing is removed, listeners are not
+				// told and false is returned.
+				int index = IndexOf(item);
+				if (index < 0)
+					return false;
+				NotifyChanging("Remove", index);
 				bool removed = base.Remove(item);
 				CommitListCollctionViewEditing();
 				return removed;
@@ -138,11 +141,10 @@ namespace Kernel.Collections
 		public void RemoveRange(IList<T> collection)
 		{
 			NotifyChanging("RemoveRange");
-			// Removes through Items, bypassing per-item events; one Remove event with the whole
-			// list follows even if some items were absent.
+			// Removes through Items, bypassing per-item events; one Reset event follows.
 			foreach (T item in collection)
 				Items.Remove(item);
-			OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, new List<T>(collection)));
+			OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 			CommitListCollctionViewEditing();
 		}
 
