@@ -137,7 +137,7 @@ namespace Kernel.Collections
             suppressChanged = false;
 
             // send collection changed event
-            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(collection)));
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(collection), index));
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace Kernel.Collections
 
         /// <summary>
         /// Batch collection removal. Prevents additional NotifyCollectionChanged events each time Remove() is called in loop.
-        /// Only one OnCollectionChanged event is sent.
+        /// One Remove event, with its index, is sent for each item actually removed.
         /// </summary>
         /// <param name="collection"></param>
         public void RemoveRange(IList<T> collection)
@@ -205,12 +205,25 @@ namespace Kernel.Collections
             // notify of change
             NotifyChanging("RemoveRange");
 
+            int countBefore = Count;
+
             // remove items from collection
             foreach (T item in collection)
-                this.Items.Remove(item);
+            {
+                int itemIndex = this.Items.IndexOf(item);
+                if (itemIndex < 0)
+                    continue;
+                this.Items.RemoveAt(itemIndex);
 
-            // send collection changed event
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, new List<T>(collection)));
+                // send collection changed event
+                OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item, itemIndex));
+            }
+
+            if (Count != countBefore)
+            {
+                OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+            }
 
             CommitListCollctionViewEditing();
         }
@@ -264,7 +277,7 @@ namespace Kernel.Collections
             suppressChanged = false;
 
             // collection changed event fixes binding issue
-            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(Items)));
+            OnCollectionChangedMultiItem(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<T>(Items), 0));
         }
 
         public override int GetHashCode()
