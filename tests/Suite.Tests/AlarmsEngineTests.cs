@@ -150,6 +150,30 @@ namespace Suite.Tests
             }
         }
 
+        // The other server's file ends in a blank line: its alarm still merges into the day file, in time order, and the
+        // redundancy file goes away.
+        [Fact]
+        public void RedundancyFileEndingInABlankLineMergesIntoTheDayFile()
+        {
+            string dir = Directory.CreateTempSubdirectory("alarmsengine").FullName;
+            try
+            {
+                Paths.Project = Path.Combine(dir, "Demo.prj");
+                string day = Path.Combine(Paths.AlarmsPath, "Main_20240105.ALR");
+                File.WriteAllText(day, "Level|1|0|HiHi|0|High|Main|" + new DateTime(2024, 1, 5, 10, 0, 0).Ticks + "\n");
+                File.WriteAllText(day + "_redundancy", "Level|4|1|HiHi|0|High|Main|" + new DateTime(2024, 1, 5, 9, 0, 0).Ticks + "\n\n");
+
+                new AlarmManager().ProcessAlarmHistoryRedundancyFileMerge();
+
+                Assert.False(File.Exists(day + "_redundancy"));
+                Assert.Equal(new[] { "4", "1" }, File.ReadAllLines(day).Select(l => l.Split('|')[1]));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         private static string[] WaitForLines(string file, int count)
         {
             for (int i = 0; i < 100; i++)
