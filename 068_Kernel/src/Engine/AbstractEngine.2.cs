@@ -32,6 +32,7 @@ namespace Kernel.Engine
 		protected Thread _thread;
 		protected EngType _type;
 		private System.Timers.Timer _timer;
+		private readonly object _tickLock = new object();
 		protected bool _started;
 		private FileSystemWatcher watcher;
 		protected bool _reloadPending;
@@ -301,8 +302,19 @@ namespace Kernel.Engine
 
         void TimerFunc(object c, ElapsedEventArgs d)
         {
-            ProcessTasks();
-            ProcessEvents();
+            // A tick that fires while the previous one still runs is skipped.
+            if (!Monitor.TryEnter(_tickLock))
+                return;
+
+            try
+            {
+                ProcessTasks();
+                ProcessEvents();
+            }
+            finally
+            {
+                Monitor.Exit(_tickLock);
+            }
         }
 
 		/// <summary>
@@ -558,7 +570,7 @@ namespace Kernel.Engine
 
 						// This waits at most 120000 ms, polling every 100 ms, for ThreadFunc to
 						// finish Starting. If the limit passes, the exception below is logged and
-						// Run still returns true.
+						// Run returns false.
 						while(!_started && watch.ElapsedMilliseconds < 120000)
 						{
 							Thread.Sleep(100);
@@ -580,9 +592,11 @@ namespace Kernel.Engine
 			catch (Exception ex)
 			{
 				RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, ex);
+				m_bIsRunning = false;
+				return false;
 			}
 
-			// Run always returns true, even when starting failed and the error was only logged.
+			// Reached only when the start did not throw.
 			return true;
 		}
 
