@@ -451,7 +451,8 @@ public abstract class AbstractTag : AbstractTypeString, ITag, ICloneable
 
     /// <summary>
     /// Unlike AddProperty, a key that is not yet present is never added and gives -1. An existing
-    /// property at the key is disposed and replaced, and Index on prop is not set here.
+    /// property at the key is disposed and replaced, unless it is prop itself, and Index on prop
+    /// is not set here.
     /// </summary>
     protected int UpdateProperty(ITagProperty? prop, byte propertyKey)
     {
@@ -477,7 +478,7 @@ public abstract class AbstractTag : AbstractTypeString, ITag, ICloneable
             return -1;
         }
 
-        if (_properties[_propertyKeys.IndexOf(propertyKey)] != null)
+        if (_properties[_propertyKeys.IndexOf(propertyKey)] != null && _properties[_propertyKeys.IndexOf(propertyKey)] != prop)
         {
             _properties[_propertyKeys.IndexOf(propertyKey)].Dispose();
             _properties[_propertyKeys.IndexOf(propertyKey)] = null!;
@@ -940,11 +941,17 @@ public abstract class AbstractTag : AbstractTypeString, ITag, ICloneable
     public void SetValueWithEngineInfo(object newValue, EngineInfo engineInfo)
     {
         Value.EngineInfo = engineInfo;
-        if (IsFromCommEngine(engineInfo))
-            Value.ValueComm = newValue;
-        else
-            Value.Value = newValue;
-        Value.EngineInfo = null;
+        try
+        {
+            if (IsFromCommEngine(engineInfo))
+                Value.ValueComm = newValue;
+            else
+                Value.Value = newValue;
+        }
+        finally
+        {
+            Value.EngineInfo = null;
+        }
     }
 
     /// <summary>
