@@ -371,7 +371,7 @@ namespace Kernel.Alarm
         }
 
         /// <summary>
-        /// Only fills a missing Tag reference, and only on Priority and Message.
+        /// Only fills a missing Tag reference, on Priority, Message and Group.
         /// </summary>
         public virtual void SetTag(ITag tag)
         {
@@ -388,6 +388,9 @@ namespace Kernel.Alarm
                 if (_msg.Tag == null)
                     _msg.Tag = tag;
             }
+
+            if (_group != null && _group.Tag == null)
+                _group.Tag = tag;
         }
 
         /// <summary>
@@ -629,7 +632,8 @@ namespace Kernel.Alarm
 
         /// <summary>
         /// Properties are cloned against the given tag. Tag name, value, description, commentary,
-        /// alarm type and Changed handlers are not carried over and stay at their defaults.
+        /// alarm type and Changed handlers are not carried over and stay at their defaults; the clone's
+        /// Ack gets its own AckChanged handler.
         /// </summary>
         public virtual object Clone(object tag)
         {
@@ -649,7 +653,10 @@ namespace Kernel.Alarm
                 temp._group = _group.Clone(tag) as TagProperty;
 
             if (_ack != null)
+            {
                 temp._ack = _ack.Clone(tag) as TagProperty;
+                temp._ack?.RegisterOnChanging(temp.AckChanged);
+            }
 
             if (_alarmState != null)
                 temp._alarmState = _alarmState.Clone(tag) as TagProperty;
