@@ -49,9 +49,15 @@ public class EventEngItem : EventItem
             return null;
         }
 
+        long ticks;
+        if (!long.TryParse(parts[0], out ticks) || ticks < DateTime.MinValue.Ticks || ticks > DateTime.MaxValue.Ticks)
+        {
+            return null;
+        }
+
         EventEngItem retVal = new EventEngItem()
         {
-            EventTime = new DateTime(long.Parse(parts[0])).ToLocalTime(), MessageString = parts[1]
+            EventTime = new DateTime(ticks).ToLocalTime(), MessageString = parts[1]
         };
         int pp;
         // A priority that does not parse becomes 0.
