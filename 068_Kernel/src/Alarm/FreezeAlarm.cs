@@ -234,8 +234,8 @@ public class FreezeAlarm : AbstractAlarm, IFreezeAlarm
 			if (Math.Abs(currentValue - LastValue) > DeadBand.ValueReal)
 			{
 				setAlarm(active: false, currentValue.ToString());
+				LastValue = parentTag.Value.ValueReal;
 			}
-			LastValue = parentTag.Value.ValueReal;
 		}
 		catch (Exception ex)
 		{
@@ -295,16 +295,16 @@ public class FreezeAlarm : AbstractAlarm, IFreezeAlarm
 	{
 		base.GetParams(sl);
 		sl.Add(isEnabled.ValueString);
-		sl.Add(deadBand.ValueString);
-		sl.Add(time.ValueString);
+		sl.Add(deadBand != null ? deadBand.ValueString : string.Empty);
+		sl.Add(time != null ? time.ValueString : string.Empty);
 	}
 
 	internal override void SetParams(StringLine sl, int offSet)
 	{
 		base.SetParams(sl, offSet);
 		isEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
-		deadBand.ValueString = sl.GetElement(offSet + base.NumParams + 1);
-		time.ValueString = sl.GetElement(offSet + base.NumParams + 2);
+		if (deadBand != null) deadBand.ValueString = sl.GetElement(offSet + base.NumParams + 1);
+		if (time != null) time.ValueString = sl.GetElement(offSet + base.NumParams + 2);
 	}
 
 	internal override void GetHeader(StringLine sl)
