@@ -302,13 +302,13 @@ namespace Kernel.Alarm
         }
 
         /// <summary>
-        /// Time must exist here; it is null while the alarm is disabled.
+        /// Time is null while the alarm is disabled; its column is then left empty.
         /// </summary>
         internal override void GetParams(StringLine sl)
         {
             base.GetParams(sl);
             sl.Add(isEnabled.ValueString);
-            sl.Add(time.ValueString);
+            sl.Add(time != null ? time.ValueString : string.Empty);
         }
 
         /// <summary>
