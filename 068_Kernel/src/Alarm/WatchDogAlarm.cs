@@ -201,9 +201,11 @@ namespace Kernel.Alarm
 
                         // A changed value clears the alarm and reports the new value as text.
                         if (last_value != last_value_valid)
+                        {
                             setAlarm(false, last_value.ToString());
 
-                        last_value_valid = last_value;
+                            last_value_valid = last_value;
+                        }
                     }
                 }
                 else
