@@ -360,18 +360,19 @@ namespace Kernel.Alarm
 			// The export order is enable, time, variance. GetHeader and SetParams must keep this
 			// same order.
 			sl.Add(m_IsEnabled.ValueString);
-			sl.Add(m_TimeToLevelUp.ValueString);
-			sl.Add(m_Variance.ValueString);
+			sl.Add(m_TimeToLevelUp?.ValueString ?? string.Empty);
+			sl.Add(m_Variance?.ValueString ?? string.Empty);
 		}
 		internal override void SetParams(StringLine sl, int offSet)
 		{
 			base.SetParams(sl, offSet);
 			// Columns are read from offSet + base.NumParams in the order GetParams writes them.
-			// These calls assume the alarm is enabled, because the properties are null when it is
-			// disabled.
+			// Time and variance are null while the alarm is disabled; they are then skipped.
 			m_IsEnabled.ValueString = sl.GetElement(offSet + base.NumParams);
-			m_TimeToLevelUp.ValueString = sl.GetElement(offSet + base.NumParams + 1);
-			m_Variance.ValueString = sl.GetElement(offSet + base.NumParams + 2);
+			if (m_TimeToLevelUp != null)
+				m_TimeToLevelUp.ValueString = sl.GetElement(offSet + base.NumParams + 1);
+			if (m_Variance != null)
+				m_Variance.ValueString = sl.GetElement(offSet + base.NumParams + 2);
 		}
 
 		internal override void GetHeader(StringLine sl)
