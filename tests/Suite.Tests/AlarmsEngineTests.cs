@@ -174,6 +174,23 @@ namespace Suite.Tests
             }
         }
 
+        // A freeze alarm (dead band 1, 1 s) raises once the value has only moved within the dead band for longer than that.
+        [Fact]
+        public void FreezeRaisesWhenTheValueOnlyMovesWithinTheDeadBand()
+        {
+            ITagNumeric temp = (ITagNumeric)new TagFactory().Create(EnumTagType.Float);
+            temp.IsFreezeAlarmEnabled = true;
+            temp.FreezeAlarm.DeadBand.ValueReal = 1;
+            temp.FreezeAlarm.Time.ValueInt = 1;
+            for (int i = 0; i < 8; i++)
+            {
+                ((ITag)temp).Value.Value = i % 2 == 0 ? 10.0 : 10.5;
+                Thread.Sleep(200);
+            }
+            temp.FreezeAlarm.TimeCheck();
+            Assert.Equal(EnumAlarmState.ActiveUnack, temp.FreezeAlarm.AlarmStateEnum);
+        }
+
         private static string[] WaitForLines(string file, int count)
         {
             for (int i = 0; i < 100; i++)
