@@ -328,6 +328,7 @@ namespace Kernel.AppClient
             }
             catch (Exception ex)
             {
+                _client = null;
             }
 
         }
@@ -922,6 +923,7 @@ namespace Kernel.AppClient
             catch (Exception ex)
             {
                 _client = null;
+                Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, ex, "MasterListenerClientHelper.DownloadRecipeFiles");
             }
         }
 
