@@ -81,6 +81,7 @@ public class RStream : MemoryStream
 	public RStream(string file, FileServiceClients client = null, bool isImageStream = false)
 	{
 		bool dispose;
+		bool fileOpen = false;
 		if (client == null)
 		{
 			client = CreateClient();
@@ -95,6 +96,7 @@ public class RStream : MemoryStream
 		{
 			if (client.OpenFile(file))
 			{
+				fileOpen = true;
 				MemoryStream memoryStream = new MemoryStream();
 				byte[] b = client.Read(file);
 				while (b != null && b.Length != 0)
@@ -107,6 +109,7 @@ public class RStream : MemoryStream
 					b = client.Read(file);
 				}
 
+				fileOpen = false;
 				client.CloseFile(file);
 				memoryStream.Position = 0L;
 
@@ -153,6 +156,10 @@ public class RStream : MemoryStream
 		}
 		finally
 		{
+			if (fileOpen)
+			{
+				client.CloseFile(file);
+			}
 			if (dispose)
 			{
 				DisposeClient(client);
