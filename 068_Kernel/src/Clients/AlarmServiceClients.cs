@@ -199,6 +199,7 @@ public class AlarmServiceClients
             if (mutex != null)
             {
                 mutex.ReleaseMutex();
+                mutex.Dispose();
                 mutex = null;
             }
         }
@@ -332,6 +333,7 @@ public class AlarmServiceClients
             if (mutex != null)
             {
                 mutex.ReleaseMutex();
+                mutex.Dispose();
                 mutex = null;
             }
         }
@@ -385,7 +387,7 @@ public class AlarmServiceClients
     }
 
     /// <summary>
-    /// Runs until the server ends the stream or an error occurs. Every exception is swallowed, so
+    /// Runs until the server ends the stream or an error occurs. Every exception is logged, but
     /// the caller is never told that the stream stopped.
     /// </summary>
     public async void CheckEventsStream(string alarmName)
@@ -410,8 +412,9 @@ public class AlarmServiceClients
                 }
             }
         }
-        catch
+        catch (Exception exception)
         {
+            Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, exception, "AlarmsServiceClient.CheckEventsStream");
         }
     }
 
