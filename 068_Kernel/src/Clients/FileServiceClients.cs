@@ -450,9 +450,9 @@ namespace Kernel.Clients
                         }
                         catch
                         {
-                            // Failures while writing or extracting the archive are swallowed. The
-                            // outer finally still deletes tmp.zip and finalizes the download.
-                            return;
+                            // Failures while writing or extracting the archive reach the caller.
+                            // The outer finally still deletes tmp.zip and finalizes the download.
+                            throw;
                         }
                     }                    
                 }
