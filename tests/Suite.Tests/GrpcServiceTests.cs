@@ -163,6 +163,8 @@ namespace Suite.Tests
 
             using var stream = new RStream(name, files);
             Assert.Equal(System.Text.Encoding.UTF8.GetBytes("Tank 1 level high"), stream.ToArray());
+            // A file the service cannot open is an error, not an empty stream.
+            Assert.Throws<IOException>(() => new RStream(Path.Combine(Path.GetDirectoryName(name), "missing.txt"), files));
             files.Close();
             return Task.CompletedTask;
         });
