@@ -116,6 +116,7 @@ namespace Kernel.Clients
                 if (theLock != null)
                 {
                     theLock.ReleaseMutex();
+                    theLock.Dispose();
                     theLock = null;
                 }
             }
@@ -203,6 +204,7 @@ namespace Kernel.Clients
                 if (theLock != null)
                 {
                     theLock.ReleaseMutex();
+                    theLock.Dispose();
                     theLock = null;
                 }
             }
@@ -287,6 +289,7 @@ namespace Kernel.Clients
                 if (theLock != null)
                 {
                     theLock.ReleaseMutex();
+                    theLock.Dispose();
                     theLock = null;
                 }
             }
