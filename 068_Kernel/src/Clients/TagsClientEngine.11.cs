@@ -155,6 +155,7 @@ public partial class TagsClientEngine : Engine.AbstractEngine
                 // This runs on every path after the constructor, including early returns. It
                 // releases ownership taken either by the constructor or by WaitOne.
                 mutex.ReleaseMutex();
+                mutex.Dispose();
 
                 mutex = null;
             }
