@@ -283,7 +283,7 @@ namespace Kernel.Clients
                     tagsServer = null;
                 }
             }
-            catch { /* server's not running. do nothing */ }
+            catch { /* server's not running. drop the client all the same */ tagsServer = null; }
         }
 
         /// <summary>
