@@ -147,9 +147,9 @@ namespace Kernel.Clients
 				{
 					tagProperty = tagProperty2;
 					// For an ITag the key is the second '/' segment of the name in upper case, so
-					// "A/b" gives "B". A name with no '/' throws, and the catch below turns that
-					// into false.
-					key = tagProperty.Tag is ITag ? ((ITag)tagProperty.Tag).Name.ValueString.Split('/')[1].ToUpper() : (tagProperty.Tag is DynamicVector ? TagManager.GetVectorFullName((DynamicVector)tagProperty.Tag).ToUpper() : "");
+					// "A/b" gives "B". A name with no '/' is used whole.
+					string[] segments = tagProperty.Tag is ITag ? ((ITag)tagProperty.Tag).Name.ValueString.Split('/') : null;
+					key = segments != null ? (segments.Length > 1 ? segments[1] : segments[0]).ToUpper() : (tagProperty.Tag is DynamicVector ? TagManager.GetVectorFullName((DynamicVector)tagProperty.Tag).ToUpper() : "");
 					array[0].PropertyIndex = tagProperty.Index;
 				}
 				else if (ev.Info is ServiceCommonTypes.Tags.TagKey tagKey)
