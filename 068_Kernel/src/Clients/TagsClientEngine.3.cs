@@ -67,7 +67,12 @@ namespace Kernel.Clients
 
                             // Only keys present in subscribedTags get a value written. Null properties
                             // and null values are skipped.
-                            if (subscribedTags != null && subscribedTags.Count > 0 && subscribedTags.ContainsKey(tagKey))
+                            bool subscribed = false;
+                            if (subscribedTags != null)
+                                lock (subscribedTags)
+                                    subscribed = subscribedTags.Count > 0 && subscribedTags.ContainsKey(tagKey);
+
+                            if (subscribed)
                             {
                                 Tag.ITagProperty tagProperty = ViewerTagManager.GetTagProperty(changedItem.Key, (int)changedItem.PropertyIndex, false);
                                 if (tagProperty == null)
