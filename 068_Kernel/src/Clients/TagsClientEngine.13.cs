@@ -166,7 +166,9 @@ namespace Kernel.Clients
         {
             ServiceCommonTypes.Tags.TagKey key = new ServiceCommonTypes.Tags.TagKey(name, index);
 
-            var r = receivedProps.Contains(key);
+            bool r;
+            lock (receivedProps)
+                r = receivedProps.Contains(key);
             if (r)
             {
                 key = null;
