@@ -67,11 +67,12 @@ namespace Kernel.Clients
                 publishContentList.Clear();
                 publishContentList = null;
 
+                int changedCount = changedItems.Count;
                 if (changedItems.Count > 0)
                 {
                     ApplyChangedItems(changedItems);
                 }
-                if (changedItems.Count > 1000)
+                if (changedCount > 1000)
                 {
                     GC.Collect(2);
                 }
