@@ -70,7 +70,7 @@ namespace Kernel.Clients
 											// Each chunk starts with a 4-byte length header. For
 											// example, header bytes 0, 0, 1, 4 give 260 payload
 											// bytes.
-											length = chunk[0];
+											length = chunk[0] << 24;
 											length = length | (chunk[1]) << 16;
 											length = length | (chunk[2]) << 8;
 											length = length | chunk[3];
@@ -263,7 +263,7 @@ namespace Kernel.Clients
 									{
 										// Same header layout as in GetPropertiesFromTagsBuffer.
 										// Bytes 0, 0, 1, 4 give 260.
-										length = chunk[0];
+										length = chunk[0] << 24;
 										length = length | chunk[1] << 16;
 										length = length | chunk[2] << 8;
 										length = length | chunk[3];
