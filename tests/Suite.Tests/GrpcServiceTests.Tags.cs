@@ -58,6 +58,17 @@ namespace Suite.Tests
             return Task.CompletedTask;
         }));
 
+        // A multi-tag viewer over a data source with no rows (no tag of that name): the client's paging ends
+        // and answers with no rows.
+        [Fact]
+        public Task Tags_GetMTVRowConfiguration_OfSourceWithoutRows_ReturnsNoRows() => WithServer(() => WithTagsClient(tags =>
+        {
+            var rows = Task.Run(() => tags.GetMTVRowConfiguration("NoSuchSource", new[] { "Value" }));
+            Assert.True(rows.Wait(TimeSpan.FromSeconds(30)), "the paging does not end");
+            Assert.Empty(rows.Result);
+            return Task.CompletedTask;
+        }));
+
         // A client that writes tag values without a viewer id (the field left empty) gets the service's answer.
         [Fact]
         public Task Tags_SetTags_WithoutViewerId_IsAnswered() => WithServer(() =>
