@@ -295,9 +295,9 @@ namespace Kernel.DataBaseHelper
                             tmpItem.Value = tmpRow[1].ToString();
                             tmpItem.Quality = (int)tmpRow[2];
                             // The stored timestamp column is read as raw ticks here, unlike
-                            // GetHistItems which casts it to DateTime; a new DateTime from ticks
-                            // has Kind Unspecified, so ToLocalTime treats it as UTC.
-                            DateTime time = new DateTime((long)tmpRow[3]);
+                            // GetHistItems which casts it to DateTime; ReadHistory already gives
+                            // local-time ticks, so they are marked Local and ToLocalTime keeps them.
+                            DateTime time = new DateTime((long)tmpRow[3], DateTimeKind.Local);
                             if (setToLocalTime)
                                 time = time.ToLocalTime();
                             tmpItem.Timestamp = time.Ticks;
