@@ -95,8 +95,11 @@ namespace Kernel.DataBaseHelper
                     item.EventTime = (DateTime)drow[4];
                     ret.Add(item);
                 }
-                jYqSqtw2XU.Close();
-                jYqSqtw2XU.Dispose();
+                lock (jYqSqtw2XU.ConnectionString)
+                {
+                    jYqSqtw2XU.Close();
+                    jYqSqtw2XU.Dispose();
+                }
             }
             return ret;
         }
@@ -494,18 +497,18 @@ namespace Kernel.DataBaseHelper
                     item.PriorityInt = (int)drow[5];
                     item.MessageString = drow[6].ToString();
                     item.GroupString = drow[7].ToString();
-                    // Tick values are used as stored, with no time-zone conversion, unlike event
-                    // times.
+                    // Tick values come from ReadAlarm already converted to local time.
                     item.StartTimeDate = new DateTime(long.Parse(drow[8].ToString()));
                     item.AckTimeDate = new DateTime(long.Parse(drow[9].ToString()));
-                    // A stored tick count of 0 gives DateTime.MinValue, which is turned into null.
+                    // A stored tick count of 0 gives DateTime.MinValue in local time, which is
+                    // turned into null.
                     if (item.AckTimeDate != null)
-                        if (item.AckTimeDate.Value == DateTime.MinValue)
+                        if (item.AckTimeDate.Value == DateTime.MinValue.ToLocalTime())
                             item.AckTimeDate = null;
 
                     item.ReturnTimeDate = new DateTime(long.Parse(drow[10].ToString()));
                     if (item.ReturnTimeDate != null)
-                        if (item.ReturnTimeDate.Value == DateTime.MinValue)
+                        if (item.ReturnTimeDate.Value == DateTime.MinValue.ToLocalTime())
                             item.ReturnTimeDate = null;
                     item.TagDescription = drow[11].ToString();
                     // Column 12 is not read in this overload. The list-based overload fills
@@ -523,6 +526,7 @@ namespace Kernel.DataBaseHelper
         public List<AlarmHistItem> GetAlarmItems(string tableName, List<Tuple<string, AlarmFields>> itemsName, DateTime start, DateTime end, AlarmHistFilter alarmHistFilter)
         {
             var res = new List<AlarmHistItem>();
+            if (uElSOl65OZ == null) return res;
             // Holds the lock for the whole open, read and close sequence.
             lock (uElSOl65OZ)
             {
@@ -551,12 +555,12 @@ namespace Kernel.DataBaseHelper
                             item.StartTimeDate = new DateTime(long.Parse(drow[8].ToString()));
                             item.AckTimeDate = new DateTime(long.Parse(drow[9].ToString()));
                             if (item.AckTimeDate != null)
-                                if (item.AckTimeDate.Value == DateTime.MinValue)
+                                if (item.AckTimeDate.Value == DateTime.MinValue.ToLocalTime())
                                     item.AckTimeDate = null;
 
                             item.ReturnTimeDate = new DateTime(long.Parse(drow[10].ToString()));
                             if (item.ReturnTimeDate != null)
-                                if (item.ReturnTimeDate.Value == DateTime.MinValue)
+                                if (item.ReturnTimeDate.Value == DateTime.MinValue.ToLocalTime())
                                     item.ReturnTimeDate = null;
                             item.TagDescription = drow[11].ToString();
                             item.TagValue = drow[12].ToString();
