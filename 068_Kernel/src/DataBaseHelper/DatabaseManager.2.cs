@@ -94,7 +94,7 @@ public partial class DatabaseManager
     /// <returns></returns>
     public bool SaveItem(string tagName, List<DataBaseItems> item, string prefix, string databaseName)
     {
-        if (string.IsNullOrEmpty(LffS7Kjein))
+        if (string.IsNullOrEmpty(LffS7Kjein) || uElSOl65OZ == null)
         {
             return false;
         }
@@ -241,7 +241,7 @@ public partial class DatabaseManager
     {
         var hasTable = false;
 
-        if (!string.IsNullOrEmpty(uElSOl65OZ) || !string.IsNullOrEmpty(LffS7Kjein))
+        if (uElSOl65OZ != null && (!string.IsNullOrEmpty(uElSOl65OZ) || !string.IsNullOrEmpty(LffS7Kjein)))
             lock (uElSOl65OZ)
             {
                 // Any exception leaves hasTable false.
@@ -301,7 +301,7 @@ public partial class DatabaseManager
     /// <param name="newSufix"></param>
     public void RenameTable(string prefix, string name, string newSufix)
     {
-        if (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein))
+        if (uElSOl65OZ == null || (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein)))
         {
             return;
         }
@@ -417,7 +417,7 @@ public partial class DatabaseManager
     /// <param name="tableName"></param>
     public void TruncateTable(string tableName)
     {
-        if (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein))
+        if (uElSOl65OZ == null || (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein)))
         {
             return;
         }
@@ -447,8 +447,8 @@ public partial class DatabaseManager
                 Logger.Log(LogLevel.MessageSeverity.Error, ex);
             }
 
-            jYqSqtw2XU.Close();
-            jYqSqtw2XU.Dispose();
+            jYqSqtw2XU?.Close();
+            jYqSqtw2XU?.Dispose();
         }
     }
 
