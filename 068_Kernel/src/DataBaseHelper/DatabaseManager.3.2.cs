@@ -85,6 +85,10 @@ namespace Kernel.DataBaseHelper
 
         public void DropTable(string tableName)
         {
+            if (!IsSafeTableName(tableName))
+            {
+                return;
+            }
             // Reconnects whenever either connection setting is present; the one-second sleep gives
             // a slow connect one more chance before the check below.
             if (!string.IsNullOrEmpty(AnnJOU2DI1) || !string.IsNullOrEmpty(dhwJXrf4VZ))
@@ -107,8 +111,8 @@ namespace Kernel.DataBaseHelper
                 try
                 {
                     var cmd = JL7J4KF9cK.CreateCommand();
-                    // The table name is inserted into the SQL verbatim, so any quoting must
-                    // already be applied by the caller.
+                    // The table name is inserted into the SQL verbatim; names that
+                    // IsSafeTableName refuses were turned away above.
                     string sql = string.Format("DROP TABLE {0}", tableName);
                     cmd.CommandText = sql;
                     cmd.ExecuteNonQuery();
@@ -140,6 +144,10 @@ namespace Kernel.DataBaseHelper
 
         public bool CheckTableExists(string tableName)
         {
+            if (!IsSafeTableName(tableName))
+            {
+                return false;
+            }
             // A name found in the known-table set returns true without touching the database.
             if (tLyJVlJ3F6.Contains(tableName))
             {
@@ -163,12 +171,13 @@ namespace Kernel.DataBaseHelper
                         try
                         {
                             Monitor.Enter(cs, ref lockTaken);
-                            var cmd = JL7J4KF9cK.CreateCommand();
-                            cmd.CommandText = string.Format("SELECT COUNT(*) FROM {0}", tableName);
-                            // Success of this query is what counts as existence; a missing table
-                            // throws and ends in the catch, returning false.
-                            cmd.ExecuteNonQuery();
-                            cmd.Dispose();
+                            using (var cmd = JL7J4KF9cK.CreateCommand())
+                            {
+                                cmd.CommandText = string.Format("SELECT COUNT(*) FROM {0}", tableName);
+                                // Success of this query is what counts as existence; a missing table
+                                // throws and ends in the catch, returning false.
+                                cmd.ExecuteNonQuery();
+                            }
                             tLyJVlJ3F6.Add(tableName);
                         }
                         finally
