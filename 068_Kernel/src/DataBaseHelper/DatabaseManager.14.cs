@@ -156,7 +156,7 @@ namespace Kernel.DataBaseHelper
         {
             IEnumerable<string> source = row.Select(column => this.MapColumnName(column.ColumnName));
             string str1 = string.Join(", ", source);
-            IEnumerable<string> values = row.Select(column => "@" + this.MapColumnName(column.ColumnName) + suffix);
+            IEnumerable<string> values = row.Select(column => (this.IsOracle ? ":" : "@") + this.MapColumnName(column.ColumnName) + suffix);
             // Placeholder names here must match those AddInsertParameters creates with the same
             // suffix.
             string str2 = this.alUSFX1AFD("id" + suffix);
