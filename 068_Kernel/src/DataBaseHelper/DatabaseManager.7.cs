@@ -329,7 +329,30 @@ namespace Kernel.DataBaseHelper
                         // empty.
                         command_text += fkForSql + ")";
                         dbCommand.CommandText = command_text;
-                        ret = dbCommand.ExecuteNonQuery();
+                        try
+                        {
+                            ret = dbCommand.ExecuteNonQuery();
+                        }
+                        catch
+                        {
+                            // The sequence was made for this table, so it is dropped again when
+                            // the table cannot be created.
+                            if (!string.IsNullOrEmpty(sequenceCreationSql))
+                            {
+                                try
+                                {
+                                    IDbCommand dropSequence = dbConnection.CreateCommand();
+                                    dropSequence.CommandText = string.Format("DROP SEQUENCE {0}_seq", tableName);
+                                    dropSequence.ExecuteNonQuery();
+                                    dropSequence.Dispose();
+                                }
+                                catch (Exception dropEx)
+                                {
+                                    LogException(dropEx);
+                                }
+                            }
+                            throw;
+                        }
                         dbCommand.Dispose();
                         if (!string.IsNullOrEmpty(sequenceCreationSql))
                         {
