@@ -36,7 +36,7 @@ namespace Kernel.Helpers
                 // Compare before writing; after the write the getter would already see the new
                 // value and never signal a change.
                 bool b = ObjectIndex != value;
-                Item = Item.SetElementInt(1, value);
+                Item = Item.SetElement(1, Enum.GetNames(typeof(eDriverBacnetTypes))[value]);
                 if (b)
                     SetChanged("ObjectIndex");
             }
