@@ -64,7 +64,7 @@ namespace Kernel.Helpers
                         // notify.
                         if (IOIndex != value)
                         {
-                              Item = StringLine.SetElementInt(Item, 1, value, '¨');
+                              Item = StringLine.SetElement(Item, 1, Enum.GetNames(typeof(eDriverIO))[value], '¨');
                               SetChanged("IOIndex");
                         }
                   }
@@ -91,7 +91,7 @@ namespace Kernel.Helpers
                   {
                         if (TypeIndex != value)
                         {
-                              Item = StringLine.SetElementInt(Item, 3, value, '¨');
+                              Item = StringLine.SetElement(Item, 3, Enum.GetNames(typeof(eDriverType))[value], '¨');
                               SetChanged("TypeIndex");
                         }
                   }
