@@ -46,7 +46,7 @@ namespace Kernel.Helpers.Drivers
             set
             {
                 // Marked changed on every assignment, even when the index stays the same.
-                SetChanged("DataTypeIndex");
+                SetChanged("TagTypeIndex");
                 if (TagTypeIndex != value)
                 {
                     Item = StringLine.SetElementInt(Item, 1, value);
