@@ -184,13 +184,14 @@ namespace Kernel.Helpers.Drivers
         {
             if (type == 0)
             {
-                // The Contains check runs outside the lock, so two concurrent adds of the same tag
-                // can both pass it.
+                // The Contains check is repeated inside the lock, so two concurrent adds of the
+                // same tag add it once.
                 if (!Status.Contains(tag))
                 {
                     lock (Status)
                     {
-                        Status.Add(tag);
+                        if (!Status.Contains(tag))
+                            Status.Add(tag);
                     }
                 }
             }
