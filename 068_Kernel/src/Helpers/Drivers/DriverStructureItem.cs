@@ -84,7 +84,7 @@ public class DriverStructureItem : INotifyPropertyChanged
             _plcType = value;
             // Length is only taken from the table when the PLC type is listed there. Otherwise the
             // previous Length is kept.
-            if (DriverHelper.PlcTypes.TryGetValue(value, out int length))
+            if (value != null && DriverHelper.PlcTypes.TryGetValue(value, out int length))
             {
                 Length = length;
             }
