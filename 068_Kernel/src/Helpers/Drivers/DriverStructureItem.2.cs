@@ -100,8 +100,8 @@ namespace Kernel.Helpers.Drivers
         }
 
         /// <summary>
-        /// Removes any earlier subscription with the same method first, so repeated registration
-        /// leaves one copy instead of raising the event twice.
+        /// Removes any earlier subscription with the same method and target first, so repeated
+        /// registration leaves one copy instead of raising the event twice.
         /// </summary>
         public void RegisterOnPropertyChanged(System.ComponentModel.PropertyChangedEventHandler handler)
         {
@@ -117,11 +117,11 @@ namespace Kernel.Helpers.Drivers
         public void UnregisterOnPropertyChanged(System.ComponentModel.PropertyChangedEventHandler handler)
         {
             if (nonVolatileChangeHandler == null) return;
-            // Matches on Method only, so every subscription with the same method is removed, even
-            // from another target instance.
+            // Matches on Method and Target, so a subscription with the same method from another
+            // target instance is kept.
             foreach (var del in nonVolatileChangeHandler.GetInvocationList())
             {
-                if (del.Method == handler.Method)
+                if (del.Method == handler.Method && ReferenceEquals(del.Target, handler.Target))
                 {
                     PropertyChanged -= (System.ComponentModel.PropertyChangedEventHandler)del;
                 }
