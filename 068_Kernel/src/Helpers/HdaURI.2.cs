@@ -225,8 +225,7 @@ namespace Kernel.Helpers
                 if (IsEnabled != value)
                 {
                     Item = StringLine.SetElementBool(Item, 11, value, '-');
-                    // The notice name here is "IsEnable", not the property name.
-                    SetChanged("IsEnable");
+                    SetChanged("IsEnabled");
                 }
             }
         }
