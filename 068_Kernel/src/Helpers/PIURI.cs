@@ -80,7 +80,7 @@ namespace Kernel.Helpers
         public bool IsSync
         {
             get { return (StringLine.GetElementBool(Item, 9, '¨')); }
-            set { if (IsSync != value) { Item = StringLine.SetElementBool(Item, 9, value, '¨'); SetChanged("Interval"); } }
+            set { if (IsSync != value) { Item = StringLine.SetElementBool(Item, 9, value, '¨'); SetChanged("IsSync"); } }
         }
 
         public string Interval
