@@ -39,6 +39,14 @@ namespace Suite.Tests
                 Assert.Equal("", error ?? "");
                 IEnumerable<NamespaceNodeMetadata> All(IEnumerable<NamespaceNodeMetadata> list) => list.SelectMany(n => All(n.Children).Prepend(n));
                 Assert.Contains(All(nodes), n => n.FullPath == "Plant/Line2/Speed");
+
+                // A write still queued to the publisher when it disconnects goes back to its requester as rejected.
+                string requester = broker.RegisterApplication("Line2Hmi", "hmi01");
+                broker.RegisterPublishedTag(session, new PublishedTagDescriptor { NamespacePath = "Plant/Line2/SetPoint", SourceTagName = "SetPoint", DataType = "Float", AccessMode = PublishAccess.ReadWrite });
+                Assert.True(broker.RequestWrite(new DataExchangeWriteRequest { NamespacePath = "Plant/Line2/SetPoint", RequestedValue = "42", RequesterSessionId = requester }).Accepted);
+                broker.DisconnectApplication(session);
+                Assert.Equal("Rejected", Assert.Single(broker.DequeueWriteResults(requester)).State);
+                broker.DisconnectApplication(requester);
             }
             finally
             {
