@@ -32,6 +32,8 @@ namespace Kernel.Helpers
                 try
                 {
                     Monitor.Enter(lockObj, ref isTaken);
+                    if (_instance != null && _instance.Target == address)
+                        return _instance;
                     if (_instance != null)
                         _instance.Dispose();
                     _instance = CreateGrpcChannel(u, retry);
