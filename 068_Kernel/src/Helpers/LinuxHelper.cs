@@ -99,17 +99,17 @@ namespace Kernel.Helpers
         /// <summary>
         /// É conhecido como case-sensitive, os arquivos serão considerados unicos mesmo que seu nome seja igual, exemplo:
         /// no Linux Saida.txt é diferente SAIDA.txt mas em sistemas Windows são considerados iguais sendo case-insensitive
-        /// esse método vai priorizar a pesquisa ignorando letras maiusculo e minuscula, so funciona com caminho de arquivo
-        /// que inclua o diretorio, nao é aceito caminho de diretorio
+        /// esse método vai priorizar a pesquisa ignorando letras maiusculo e minuscula, um nome de arquivo sem diretorio
+        /// é procurado no diretorio atual, nao é aceito caminho de diretorio
         /// </summary>
         /// <param name="filePath">caminho do arquivo pois utiliza o metodado GetDirectoryName para ser resolvido</param>
         /// <returns>saoidas nao é case-sensitive </returns>
         public static bool FileExistsIgnoreCase(string filePath)
         {
-            // A bare file name gives an empty directory here, so the method returns false for it
-            // rather than searching the working directory.
+            // A bare file name gives an empty directory here, so the working directory is searched.
             string directory = Path.GetDirectoryName(filePath);
             string fileName = Path.GetFileName(filePath);
+            if (directory == string.Empty) directory = ".";
 
             if (!Directory.Exists(directory))
             {
@@ -209,7 +209,9 @@ namespace Kernel.Helpers
             {
                 // One match is taken to be this process itself, so only a count above one means
                 // another instance.
-                return processes.Length > 1;
+                var count = processes.Length;
+                foreach (var process in processes) process.Dispose();
+                return count > 1;
             }
             else { return false; }
         }
