@@ -13,7 +13,7 @@ namespace Kernel.Helpers
         /// <summary>
         /// Verifica se o processo atual tem privilégios de superusuário no Linux
         /// </summary>
-        /// <returns>True se o processo atual está sendo executado como root ou se a verificação falhar</returns>
+        /// <returns>True se o processo atual está sendo executado como root; false se a verificação falhar</returns>
         public static bool IsCurrentProcessAdmin()
         {
             try
@@ -27,9 +27,8 @@ namespace Kernel.Helpers
                 System.Console.ForegroundColor = ConsoleColor.Red;
                 System.Console.WriteLine($"Error checking for sudo privileges: {ex.Message}");
                 System.Console.ResetColor();
-                // Any failure, such as libc not loading, is treated as admin, so callers proceed
-                // as if elevated rather than stopping.
-                return true;
+                // Any failure, such as libc not loading, is treated as not admin.
+                return false;
             }
         }
 
