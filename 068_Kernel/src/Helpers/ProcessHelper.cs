@@ -148,8 +148,8 @@ public class ProcessHelper
         }
         else
         {
-            // Every non-Windows platform takes this path, and args are not passed on.
-            RelaunchProcessAsAdministratorOnLinux();
+            // Every non-Windows platform takes this path; args are passed on single-quoted.
+            RelaunchProcessAsAdministratorOnLinux(args);
         }
     }
 
@@ -175,7 +175,7 @@ public class ProcessHelper
         }
     }
 
-    private static void RelaunchProcessAsAdministratorOnLinux()
+    private static void RelaunchProcessAsAdministratorOnLinux(string[] args)
     {
         var exePath = Environment.ProcessPath;
 
@@ -186,6 +186,8 @@ public class ProcessHelper
                          Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".Xauthority");
 
         var cmd = $"pkexec env DISPLAY={QuoteForShell(display)} XAUTHORITY={QuoteForShell(xauthority)} {QuoteForShell(exePath)}";
+        foreach (var arg in args ?? [])
+            cmd += " " + QuoteForShell(arg);
 
         var terminal = LinuxHelper.GetTerminalCommand();
         // "exec bash" keeps the terminal open after the command ends; WaitForExit blocks until it
