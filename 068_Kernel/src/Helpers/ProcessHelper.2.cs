@@ -48,13 +48,18 @@ namespace Kernel.Helpers
                                 Process candidate = processes[j];
 
                                 // Only a process started from the install path counts, so an
-                                // unrelated RunTime elsewhere is left alone. MainModule can throw
-                                // for inaccessible processes, which ends the whole method through
-                                // the catch below.
-                                if (!candidate.HasExited && candidate.MainModule.FileName.Equals(Paths.AppendInstallPath("RunTime.exe")))
+                                // unrelated RunTime elsewhere is left alone. A process whose
+                                // MainModule cannot be read is skipped.
+                                try
                                 {
-                                    process = candidate;
-                                    break;
+                                    if (!candidate.HasExited && candidate.MainModule.FileName.Equals(Paths.AppendInstallPath("RunTime.exe")))
+                                    {
+                                        process = candidate;
+                                        break;
+                                    }
+                                }
+                                catch
+                                {
                                 }
                             }
                         }
