@@ -40,9 +40,8 @@ namespace Kernel.Helpers
                             {
                                 continue;
                             }
-                            // Case-insensitive suffix match, so any entry name ending in "hf" is
-                            // skipped, not only an extension.
-                            if (array5[j].ToUpper().EndsWith("HF".ToUpper()))
+                            // Case-insensitive match of the ".hf" extension.
+                            if (array5[j].ToUpper().EndsWith(".HF".ToUpper()))
                             {
                                 continue;
                             }
@@ -82,8 +81,7 @@ namespace Kernel.Helpers
                     {
                         string a = string.Format(StringTable.Redundancy_ErrorSendProject, StringTable.RedudancyServer_Lost_Communication);
                         RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RedundancyIHM, a);
-                        // Returning here skips the finish message, so it is logged only on success
-                        // or after an exception.
+                        // Returning here skips the finish message, so it is logged only on success.
                         return;
                     }
                 }
@@ -92,6 +90,7 @@ namespace Kernel.Helpers
             {
                 string message = string.Format(StringTable.Redundancy_ErrorSendProject, ex.Message);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.RedundancyIHM, message);
+                return;
             }
             RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.RedundancyIHM, StringTable.Redundancy_FinishSendProject);
         }
