@@ -92,6 +92,12 @@ namespace Suite.Tests
             Assert.Equal(HttpStatusCode.OK, Post(client, "Graphics/WriteCsv",
                 "{\"CsvPath\":" + Newtonsoft.Json.JsonConvert.ToString(csv) + ",\"CsvSeparator\":\";\",\"Value\":\"9\",\"Column\":1,\"Row\":0}").StatusCode);
             Assert.Equal(new[] { "Name;Value", "Pump;9" }, File.ReadAllLines(csv));
+            // A NOT IN filter keeps the rows whose value is not listed.
+            File.AppendAllLines(csv, new[] { "Fan;4" });
+            string csvError = "";
+            var kept = FileHelper.GetCsvValues(csv, ";", false, ref csvError, "Name NOT IN (Pump)",
+                new List<string[]> { new[] { "0", "" }, new[] { "2", "" } }, new[] { "Name", "Value" });
+            Assert.Equal("Fan", Assert.Single(kept)[0]);
 
             string dashboards = Path.Combine(dir, "Graphics", "___Quamelin__Dashboards__Quamelin___");
             Directory.CreateDirectory(dashboards);
