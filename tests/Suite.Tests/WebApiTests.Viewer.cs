@@ -180,6 +180,8 @@ namespace Suite.Tests
                     "{\"Message\":\"Valve opened\",\"Action\":\"open\",\"Comment\":\"\",\"PageGuid\":\"" + page + "\"}")));
                 using var read = new SQLiteCommand("SELECT message FROM " + table.ExecuteScalar(), audit);
                 Assert.Equal("Valve opened", read.ExecuteScalar());
+                // The XML export carries the records, not only the schema.
+                Assert.Contains("Valve opened", System.Text.Encoding.UTF8.GetString(AuditHelper.GetAuditData("xml")));
 
                 // After logoff the page has no active time.
                 Assert.Equal(HttpStatusCode.OK, Post(client, "SVSecurity/logoff", "{\"pageGuid\":\"" + page + "\"}").StatusCode);
