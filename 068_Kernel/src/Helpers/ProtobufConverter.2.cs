@@ -264,7 +264,7 @@ namespace Kernel.Helpers
 
             // Proto strings are not null. new Guid throws FormatException on malformed or empty
             // text.
-            if (item.ViewerId != null)
+            if (!string.IsNullOrEmpty(item.ViewerId))
             {
                 tag.ViewerId = new Guid(item.ViewerId.ToString());
             }
@@ -572,7 +572,7 @@ namespace Kernel.Helpers
             {
                 CanCloseThisGraphic = ConvertLocalSecurityConfig(((GraphicSecurityProto)c).CanCloseThisGraphic),
                 CanEditDoAction  = ConvertLocalSecurityConfig(((GraphicSecurityProto)c).CanEditDoAction),
-                CanOpenThisGraphic = ConvertLocalSecurityConfig(((GraphicSecurityProto)c).CanEditDoAction),
+                CanOpenThisGraphic = ConvertLocalSecurityConfig(((GraphicSecurityProto)c).CanOpenThisGraphic),
             };
 
             return graphic;
