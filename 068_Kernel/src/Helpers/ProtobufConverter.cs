@@ -256,9 +256,9 @@ namespace Kernel.Helpers
 
                 protoItem.EventHashCode = item.EventHashCode;
 
-                // Only null is guarded here. An empty or malformed string makes the Guid
-                // constructor throw.
-                if (item.ViewerId != null) protoItem.ViewerId = new Guid(item.ViewerId.ToString());
+                // A null or empty id is skipped and leaves ViewerId at its default. A malformed
+                // string makes the Guid constructor throw.
+                if (!string.IsNullOrEmpty(item.ViewerId)) protoItem.ViewerId = new Guid(item.ViewerId.ToString());
 
                 if (item.Value != null) protoItem.Value = item.Value.ToString();
             }
@@ -574,7 +574,7 @@ namespace Kernel.Helpers
                 {
                     CanCloseThisGraphic = ConvertLocalSecurityConfig(proto.CanCloseThisGraphic),
                     CanEditDoAction = ConvertLocalSecurityConfig(proto.CanEditDoAction),
-                    CanOpenThisGraphic = ConvertLocalSecurityConfig(proto.CanEditDoAction),
+                    CanOpenThisGraphic = ConvertLocalSecurityConfig(proto.CanOpenThisGraphic),
                 };
             }
 
