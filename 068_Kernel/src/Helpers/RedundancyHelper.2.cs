@@ -368,11 +368,14 @@ namespace Kernel.Helpers
                     ConfigurationManager.RefreshSection("appSettings");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Debug,
+                                                 RuntimeSource.RedundancyIHM,
+                                                 ex);
             }
-            // Exceptions are swallowed, so a setter that fails to save leaves no trace and later
-            // reads return the old value.
+            // Exceptions are logged but not rethrown, so a setter that fails to save returns
+            // normally and later reads return the old value.
             return;
         }
 
@@ -526,8 +529,8 @@ namespace Kernel.Helpers
         private static bool HasValidInformations(object informations)
         {
             bool isValid = false;
-            // Each element from index 1 onwards overwrites the result, so only the last element
-            // decides. An array of one element returns false.
+            // Every element from index 1 onwards must be non-empty. An array of one element
+            // returns false.
             for (int i = 1; i < ((string[])informations).Length; i++)
             {
                 if (!string.IsNullOrEmpty(((string[])informations)[i]))
@@ -536,7 +539,7 @@ namespace Kernel.Helpers
                 }
                 else
                 {
-                    isValid = false;
+                    return false;
                 }
             }
             return isValid;
