@@ -542,7 +542,7 @@ namespace Kernel.Helpers
 			if (!string.IsNullOrEmpty(redundancyInfo))
 			{
 				string[] lines = redundancyInfo.Split(',');
-				if (IsRedundancyActive(lines) && AreMastersIPsValid(lines))
+				if (lines.Length >= 5 && IsRedundancyActive(lines) && AreMastersIPsValid(lines))
 				{
 					string text = lines[1];
 					string text2 = lines[2];
