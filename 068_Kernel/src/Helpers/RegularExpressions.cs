@@ -66,8 +66,8 @@ namespace Kernel.Helpers
         private static Regex multilineStringConstantSintax = new Regex("^\"(.|(\\r\\n))*\"$"); // the "." don't matches with "\r\n" in &&"
         private static Regex whiteSpacesConstantSintax = new Regex("^[\\s]+$");
         private static Regex charConstantSintax = new Regex(@"\'(.*)\'");
-        private static Regex booleanStringSintax = new Regex("\\\"true|false\\\"", RegexOptions.IgnoreCase);
-        private static Regex numericConstantSintax = new Regex(@"([\s+-=(]+)(\d+)([\s+-=;))]+)");
+        private static Regex booleanStringSintax = new Regex("\\\"(?:true|false)\\\"", RegexOptions.IgnoreCase);
+        private static Regex numericConstantSintax = new Regex(@"([\s+\-=(]+)(\d+)([\s+-=;))]+)");
         private static Regex numericSintax = new Regex(@"^[-]?\d+$");
         /// <summary>
         /// '*' lets the empty string match, unlike NumericSintax, which needs a digit and allows
