@@ -427,10 +427,10 @@ namespace Kernel.Helpers
                     // target also matches.
                     if (delegates[i].Method != handler.Method) continue;
                     DeleteAssertionsEvent -= (DeleteAssertions) delegates[i];
-                    // This loop stops after the first match, so only one entry with that method is
-                    // removed per call. Registration through RegisterDeleteAssertionsEvent never
+                    // The loop goes on after a match, so every entry with that method is removed
+                    // on its own pass. Registration through RegisterDeleteAssertionsEvent never
                     // leaves more than one entry per method.
-                    break;
+                    continue;
                 }
             }
         }
