@@ -449,18 +449,18 @@ public abstract class RuntimeLogger
                 string item = tuple2.Item1;
                 string message = tuple2.Item2;
 
-                // Writes to the same target key are serialized only when the key strings are the
-                // same object.
-                lock (item)
+                // Writes to the same target key are serialized through the interned key string.
+                lock (string.Intern(item))
                 {
                     string uri = GetLogFilePath(DateTime.Now, item);
 
-                    StreamWriter streamWriter;
+                    StreamWriter? streamWriter = null;
 
-                    // The version header and separator are written only the first time a target
-                    // key is seen in this process. The bag is keyed by target, not by file, so a
-                    // new dated file opened after the date changes gets no header.
-                    if (!s_preparedLogTargets.Contains(item))
+                    try
+                    {
+                    // The version header and separator are written the first time a log file is
+                    // opened in this process, or when the file no longer exists.
+                    if (!s_preparedLogTargets.Contains(uri) || !File.Exists(uri))
                     {
                         EnsureLogDirectories(item);
 
@@ -472,7 +472,7 @@ public abstract class RuntimeLogger
 
                         streamWriter.WriteLine("---------------------------------------------------------------------------");
 
-                        s_preparedLogTargets.Add(item);
+                        s_preparedLogTargets.Add(uri);
                     }
                     else
                     {
@@ -483,7 +483,11 @@ public abstract class RuntimeLogger
 
                     streamWriter.WriteLine("---------------------------------------------------------------------------");
 
-                    streamWriter.Close();
+                    }
+                    finally
+                    {
+                        streamWriter?.Close();
+                    }
                 }
             }
             catch
