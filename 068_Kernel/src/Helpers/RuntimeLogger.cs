@@ -33,6 +33,7 @@ namespace Kernel.Helpers
         private static ConcurrentQueue<(string remoteIp, string serialized)> s_LogQueue;
         private static ConcurrentBag<string> s_InitializedLogFiles;
         private static int s_ActiveWriters;
+        private static readonly object s_ConsoleLock = new object();
 
         static RuntimeLogger()
         {
@@ -157,12 +158,15 @@ namespace Kernel.Helpers
 
             // Only the level tag is coloured. ResetColor runs before the source, time and indented
             // message are printed.
-            Console.BackgroundColor = background;
-            Console.ForegroundColor = foreground;
-            Console.Write(level);
-            Console.ResetColor();
-            Console.WriteLine($": {runtimeSource} [{msg.m_dtMessageDate}]");
-            Console.WriteLine("      " + msg.m_sMessage);
+            lock (s_ConsoleLock)
+            {
+                Console.BackgroundColor = background;
+                Console.ForegroundColor = foreground;
+                Console.Write(level);
+                Console.ResetColor();
+                Console.WriteLine($": {runtimeSource} [{msg.m_dtMessageDate}]");
+                Console.WriteLine("      " + msg.m_sMessage);
+            }
 
             await Task.CompletedTask;
         }
@@ -394,7 +398,7 @@ namespace Kernel.Helpers
                         sw.Close();
                     }
                 }
-                catch {}
+                catch { sw?.Dispose(); }
                 // This is always reached because the catch swallows everything, so a failed write
                 // cannot leave the counter raised.
                 Interlocked.Decrement(ref s_ActiveWriters);
