@@ -68,6 +68,8 @@ namespace Kernel.Helpers
                 {
                     Frequency = 10000;
                     Samples = 10;
+                    Item = StringLine.SetElementInt(Item, 0, 10000, ':');
+                    Group = StringLine.SetElementInt(Group, 1, 10, ':');
                 }
 
                 SetChanged("SimType");
