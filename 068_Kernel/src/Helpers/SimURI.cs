@@ -84,13 +84,15 @@ public class SimURI : CommURI, ISimURI
             string previous = Group;
             Group = StringLine.SetElement(Group, 0, value.ToString(), ':');
 
-            // Leaving RandomNumbers resets the cached counts to 10000 and 10, a ratio of 1000 that
+            // Leaving RandomNumbers resets the stored counts to 10000 and 10, a ratio of 1000 that
             // meets the 500 minimum. RandomNumbers only checks frequency, so its old values may
             // break the ratio rule.
             if (previous.Split(':')[0] == SimulationType.RandomNumbers.ToString())
             {
                 Frequency = 10000;
                 Samples = 10;
+                Item = StringLine.SetElementInt(Item, 0, 10000, ':');
+                Group = StringLine.SetElementInt(Group, 1, 10, ':');
             }
 
             SetChanged("SimType");
