@@ -57,7 +57,7 @@ namespace Kernel.Helpers
             bool isString = false;
             int i = 0;
 
-            if (value.IndexOf('[') <= 0)
+            if (value.IndexOf('[') < 0)
                 return value.Replace(" ", "").Split(',');
 
             values = new List<string>();
@@ -114,7 +114,7 @@ namespace Kernel.Helpers
                 return new string[0];
 
             if (value.IndexOfAny(openingChars) <= 0)
-                return value.Split(',');
+                return value.Split(separator);
 
             values = new List<string>();
             start = 0;
