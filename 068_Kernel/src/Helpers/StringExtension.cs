@@ -40,7 +40,7 @@ namespace Kernel.Helpers
 
         public static int GetOpeningCharIndex(this string code, int indexClosechar, char openingChar, char closingChar)
         {
-            int i = indexClosechar;
+            int i = indexClosechar - 1;
             int countClosing = 0;
 
             if (indexClosechar < 0 || indexClosechar >= code.Length)
@@ -48,7 +48,7 @@ namespace Kernel.Helpers
 
             while (i > -1)
             {
-                if (code.ElementAt(i) == closingChar)
+                if (code.ElementAt(i) == openingChar)
                 {
                     if (countClosing == 0)
                         return i;
@@ -57,7 +57,7 @@ namespace Kernel.Helpers
                 }
                 else
                 {
-                    if (code.ElementAt(i) == openingChar)
+                    if (code.ElementAt(i) == closingChar)
                         countClosing++;
                 }
 
@@ -139,7 +139,7 @@ namespace Kernel.Helpers
 
             if (value.IndexOfAny(openingChars) <= 0)
             {
-                words = value.Split(',');
+                words = value.Split(separator);
             }
             else
             {
