@@ -22,12 +22,13 @@ namespace Kernel.Helpers
             double nVal = 0.0;
             aVal = StringLine.GetElement(source, index, sep);
             // Empty or unparsable text reads as 0.0, so a stored zero cannot be told apart from a
-            // missing or bad field; parsing uses the current culture.
+            // missing or bad field; parsing uses the current culture, or the invariant culture
+            // when the separator is a comma.
             if (aVal.Length != 0)
             {
                 try
                 {
-                    nVal = Convert.ToDouble(aVal);
+                    nVal = sep == ',' ? Convert.ToDouble(aVal, System.Globalization.CultureInfo.InvariantCulture) : Convert.ToDouble(aVal);
                 }
                 catch (Exception)
                 {
@@ -239,9 +240,9 @@ namespace Kernel.Helpers
         // Set method for a double stored in a string (see Get method above)
         public static string SetElementDouble(string source, int index, double val)
         {
-            // A double formatted with a comma decimal separator would be split into two fields
-            // when the separator is a comma.
-            string aVal = val.ToString();
+            // The double is written in the invariant culture, so a comma decimal separator cannot
+            // split it into two fields when the separator is a comma.
+            string aVal = val.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return StringLine.SetElement(source, index, aVal);
         }
 
@@ -378,13 +379,15 @@ namespace Kernel.Helpers
                     }
 
                     // A field is stored only once it is closed; if the line ends while a quote is
-                    // still open, the collected text is never added.
+                    // still open, the collected text is added after the loop.
                     if (!hasMore)
                     {
                         mList.Add(aVal);
                         aVal = string.Empty;
                     }
                 }
+                if (hasMore)
+                    mList.Add(aVal);
             }
         }
 
