@@ -92,7 +92,7 @@ namespace Kernel.Helpers
         /// <param name="index">indice na string fonte .</param>
         public static int GetElementByte(string source, int index)
         {
-            return GetElementInt(source, index, ',');
+            return GetElementByte(source, index, ',');
         }
         /// <summary>
         /// Recupera um indice de uma string com campo byte.
@@ -479,6 +479,8 @@ namespace Kernel.Helpers
                     else
                         _elements.Add(item);
                 }
+                if (isSpan)
+                    _elements.Add(splitStr);
             }
         }
 
