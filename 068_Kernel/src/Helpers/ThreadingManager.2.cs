@@ -73,13 +73,13 @@ namespace Kernel.Helpers
             {
                 while (enumerator.MoveNext())
                 {
-                    // Finished threads still count here, so a second Join also decrements for
-                    // them.
+                    // Finished threads are joined again too, which returns at once; the counter
+                    // is reset once every started thread has ended.
                     if (enumerator.Current.Key.ThreadState == ThreadState.Unstarted) continue;
                     enumerator.Current.Key.Join();
-                    _threadCounter--;
                 }
             }
+            _threadCounter = 0;
         }
 
         /// <summary>
