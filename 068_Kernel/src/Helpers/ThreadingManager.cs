@@ -62,8 +62,10 @@ namespace Kernel.Helpers
                     continue;
 
                 pair.Key.Join();
-                currentThreadInUse--;
             }
+
+            // Every started thread has now finished, so none are in use.
+            currentThreadInUse = 0;
         }
         
         public void Dispose()
