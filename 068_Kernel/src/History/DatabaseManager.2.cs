@@ -87,9 +87,9 @@ namespace Kernel.History
             if (IsConnect() && !disposed)
                 return true;
 
-            // The counter starts on the first attempt that finds no open connection. Once it
-            // reports a timeout, every later attempt returns false without trying to connect
-            // again.
+            // The counter starts on the first attempt that finds no open connection and is
+            // cleared when a connection opens. Once it reports a timeout, every later attempt
+            // returns false without trying to connect again.
             if (timeoutCounter == null)
                 timeoutCounter = new TimeoutCounter(TimeOut, false);
             else if (timeoutCounter.IsTimedOut)
@@ -107,6 +107,7 @@ namespace Kernel.History
                     // create the connection and open it
                     dbConnection.Open();
                     disposed = false;
+                    timeoutCounter = null;
                     result = true;
                 }
                 else
