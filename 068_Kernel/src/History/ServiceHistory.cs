@@ -83,12 +83,11 @@ namespace Kernel.History
         {
             double dd;
 
-            // If the source value is not a number, only Value is set, to "0", and Timestamp and
-            // Quality keep their defaults.
+            // If the source value is not a number, it is kept as text ("0" when null), and
+            // Timestamp and Quality are still copied.
             if (!double.TryParse(item.Value, out dd))
             {
-                Value = "0";
-                return;
+                Value = item.Value ?? "0";
             }
             else
                 Value = dd.ToString();
@@ -163,6 +162,8 @@ namespace Kernel.History
 
             try
             {
+                var lastQuality = confItem.LastQuality;
+
                 //Caso a qualidade e o valor sejam os mesmos, não grava
                 if (confItem.LastValue == Value && confItem.LastQuality == Quality)
                 {
@@ -184,7 +185,7 @@ namespace Kernel.History
                     if (Kernel.Tag.TagManager.GetITag(confItem.Tag) is ITagNumeric)
                     {
                         //Atualiza informações
-                        if (Quality != confItem.LastQuality)
+                        if (Quality != lastQuality)
                         {
                             confItem.LastQuality = Quality;
                             writeItem = true;
