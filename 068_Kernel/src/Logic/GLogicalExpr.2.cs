@@ -316,10 +316,10 @@ namespace Kernel.Logic
                 return;
 
             Type handlerType = screenTagChanged.EventHandlerType;
-            // Resolved by name on LogicalExpr; the remove only takes effect when the delegate
+            // Resolved by name on GLogicalExpr; the remove only takes effect when the delegate
             // built here compares equal to the one added by hookOnScreenTagsEvent, with the same
             // target and method.
-            MethodInfo handlerMethod = typeof(LogicalExpr).GetMethod("ScreenTagsChangedHandler");
+            MethodInfo handlerMethod = typeof(GLogicalExpr).GetMethod("ScreenTagsChangedHandler");
 
             try
             {
@@ -402,8 +402,11 @@ namespace Kernel.Logic
             if (this is GLogicalExprItem && (content.Contains("val") || content.Contains("index")))
                 return base.Parse($"return {content};");
 
-            // Quotes are escaped so the content can be embedded as a string literal key in the
+            // Backslashes and quotes are escaped so the content can be embedded as a string literal key in the
             // generated LanguageRuntime.GetValue call.
+            if (content.Contains("\\"))
+                content = content.Replace("\\", "\\\\");
+
             if (content.Contains("\""))
                 content = content.Replace("\"", "\\\"");
 
@@ -711,10 +714,18 @@ namespace Kernel.Logic
                 // with the converter for the new result's type. Example: a last result of "5"
                 // (string) against a new result of 5 (int) parses to 5 and compares equal, so no
                 // change is reported. A null or invalid previous result always counts as a change.
-                if (result.ToString() == InvalidResult
-                    || _lastResult == null
-                    || (_lastResult.ToString() != InvalidResult && comp.CompareTo(converter.ConvertFromString(_lastResult.ToString())) != 0))
+                try
+                {
+                    if (result.ToString() == InvalidResult
+                        || _lastResult == null
+                        || (_lastResult.ToString() != InvalidResult && comp.CompareTo(converter.ConvertFromString(_lastResult.ToString())) != 0))
+                        changed = true;
+                }
+                catch (Exception)
+                {
+                    // An old value that cannot take the new type counts as a change
                     changed = true;
+                }
             }
 
             // Indexed expressions always notify, because the same value can come from a different
@@ -858,11 +869,11 @@ namespace Kernel.Logic
                 {
                     if (Methods.ContainsKey(RetrieveTagsName))
                         if (Methods[RetrieveTagsName] != null)
-                            props = (ITagProperty[])Methods[RetrieveTagsName].Invoke(CompiledObject, lst);
+                            props = (ITagProperty[])Methods[RetrieveTagsName].Invoke(CompiledObject, null);
 
                     if (Methods.ContainsKey(RetrieveScreenTagsName))
                         if (Methods[RetrieveScreenTagsName] != null)
-                            screenProps = (ITagProperty[])Methods[RetrieveScreenTagsName].Invoke(CompiledObject, lst);
+                            screenProps = (ITagProperty[])Methods[RetrieveScreenTagsName].Invoke(CompiledObject, null);
                 }
 
                 if (props != null)
