@@ -444,11 +444,11 @@ namespace Kernel.Logic
                             {
                                 continue;
                             }
-                            if (!m_lParametersNames.Contains(index))
+                            if (!m_lParametersNames.Contains(index.Trim()))
                             {
-                                // The name is trimmed before it is stored, but the check above it
-                                // uses the untrimmed index, so a padded name is checked against
-                                // the list in its padded form.
+                                // The name is trimmed both in the check above and when it is
+                                // stored, so a padded name is checked against the list in its
+                                // trimmed form.
                                 m_lParametersNames.Add(index.Trim());
                                 m_lParametersTypes.Add("");
                                 m_lParametersLines.Add(line);
