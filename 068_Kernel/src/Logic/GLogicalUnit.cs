@@ -444,7 +444,7 @@ namespace Kernel.Logic
                             if (item2.StartsWith('#'))
                                 continue;
 
-                            if (!m_lParametersNames.Contains(item2))
+                            if (!m_lParametersNames.Contains(item2.Trim()))
                             {
                                 m_lParametersNames.Add(item2.Trim());
                                 m_lParametersTypes.Add("");
