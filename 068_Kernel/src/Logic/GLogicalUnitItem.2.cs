@@ -187,6 +187,8 @@ namespace Kernel.Logic
 
             if (disposing) { m_sFunctionSignature = null; }
 
+			m_bDisposed = true;
+
 			base.Dispose(disposing);
         }
 
