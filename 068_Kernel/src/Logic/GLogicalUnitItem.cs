@@ -161,6 +161,7 @@ namespace Kernel.Logic
                 }
 
                 base.Dispose(disposing);
+                m_bDisposed = true;
             }
         }
         #endregion
