@@ -582,21 +582,29 @@ namespace Kernel.Logic
 				int i = res.IndexOf( serviceCall );
 				while( i > -1 )
 				{
+					// a match that is only the tail of a longer name is not a service call
+					if( i > 0 && ( char.IsLetterOrDigit( res[ i - 1 ] ) || res[ i - 1 ] == '_' ) )
+					{
+						i = res.IndexOf( serviceCall, i + 1 );
+						continue;
+					}
+
 					// get the beginning of the line
 					int startLine = i - 1;
-					// Walks back from the character before the call to the previous newline, so
-					// the whole line up to and including the call is replaced. A call on the very
-					// first line with no preceding newline walks below index zero and throws.
+					// Walks back from the character before the call to the previous newline, to
+					// read the line prefix. A call on the very first line with no preceding
+					// newline walks below index zero and throws.
 					while( res[ startLine ] != '\n' )
 					{
 						startLine--;
 					}
 
-					// Takes everything from the line start up to the end of the call text. Any
-					// assignment or prefix before the call is dropped, and only the rewritten call
-					// is inserted.
+					// Takes everything from the line start up to the end of the call text, so the
+					// line prefix can be checked below. Only the call text itself is replaced.
 					string temp = res.Substring( startLine + 1, 
 						i + serviceCall.Length - 1 - startLine );
+
+					int callPos = i;
 
 					// next occurance
 					i = res.IndexOf( serviceCall, i + serviceCall.Length - 1 );
@@ -606,15 +614,14 @@ namespace Kernel.Logic
 						continue;
 
 					// setup the service signature
-					res = res.Remove( startLine + 1, temp.Length );
-					// Leading indentation is removed together with the line, so the inserted call
-					// starts at column zero. Line numbers are not changed, because the newline
-					// before it is kept.
-					res = res.Insert( startLine + 1, senderCall );
+					res = res.Remove( callPos, serviceCall.Length );
+					// Only the call text is replaced, so the rest of the line is kept. Line
+					// numbers are not changed.
+					res = res.Insert( callPos, senderCall );
 
 					// Resumes the search after the inserted text, so the call that was just
 					// rewritten is not matched again.
-					i = res.IndexOf( serviceCall, startLine + 1 + senderCall.Length - 1 );
+					i = res.IndexOf( serviceCall, callPos + senderCall.Length - 1 );
 				}
 			}
 
@@ -833,9 +840,9 @@ namespace Kernel.Logic
 						// target directory exists. Emitting still happens in memory either way.
 						if( GenerateDll == true && Directory.Exists( Path ) == true )
 						{
-							// OpenWrite does not truncate the file, so a shorter new assembly
-							// would leave stale bytes from the old one at the end.
-							FileStream stream = File.OpenWrite( CompilerFile );
+							// Create truncates an existing file, so no bytes from the old
+							// assembly remain at the end.
+							FileStream stream = File.Create( CompilerFile );
 							ms.WriteTo( stream );
 							stream.Flush();
 							stream.Close();
@@ -1690,9 +1697,9 @@ namespace Kernel.Logic
 								}
 						
 								
-								string parsedCode = Units[ i ].ParsedCode;
 								// cache line number
 								Units[ i ].Line = lineCount;
+								string parsedCode = Units[ i ].ParsedCode;
 								// Each unit's line span advances the running count. Line numbers
 								// are 1-based, matching GetLine, so they can be compared with
 								// diagnostics.
