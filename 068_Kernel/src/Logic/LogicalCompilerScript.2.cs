@@ -108,11 +108,11 @@ namespace Kernel.Logic
                     methodName = ((GLogicalUnit)compilationError.Unit).ParentObjectName ?? "";
                 }
 
-                // A unit whose parent name starts with "UOChild_" ends logging for the whole list,
-                // not just for this error.
+                // A unit whose parent name starts with "UOChild_" is skipped, and logging goes on
+                // with the next error.
                 if(methodName.StartsWith("UOChild_"))
                 {
-                    return;
+                    continue;
                 }
 
                 if(ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
@@ -257,10 +257,10 @@ namespace Kernel.Logic
 
                         if( GenerateDll )
                         {
-                            // File.OpenWrite does not truncate the file, so a shorter assembly
-                            // leaves the old bytes at the end. The stream is only closed when no
+                            // File.Create truncates any existing file before the assembly is
+                            // written. The stream is only closed when no
                             // exception is thrown.
-                            dllook.WriteTo(fs = File.OpenWrite(CompilerFile));
+                            dllook.WriteTo(fs = File.Create(CompilerFile));
                             fs.Flush();
                             fs.Close();
                         }
@@ -395,9 +395,8 @@ namespace Kernel.Logic
             //Build function calls
             for(int i = 0;i < Enumerable.Count(functions);i++)
             {
-                // Unlike Compile, this does not check for an empty Units list, so it throws when
-                // there are no units and at least one service exists.
-                if(((LogicalUnit)Units[0]).FunctionName.ToUpper().CompareTo(functions[i].ToUpper()) == 0)
+                // Like Compile, no stub is made when the Units list is empty.
+                if(Units.Count <= 0 || ((LogicalUnit)Units[0]).FunctionName.ToUpper().CompareTo(functions[i].ToUpper()) == 0)
                 {
                     continue;
                 }
