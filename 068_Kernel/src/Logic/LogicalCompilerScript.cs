@@ -79,11 +79,11 @@ namespace Kernel.Logic
                     }
                 }
 
-                // This returns rather than continuing, so no later error in the list is logged
-                // either.
+                // Errors from child objects are skipped; later errors in the list are still
+                // logged.
                 if (parentName.StartsWith("UOChild_"))
                 {
-                    return;
+                    continue;
                 }
 
                 if (ConfigSuite.RuntimeConfiguration.Program.IsRuntime)
@@ -240,7 +240,7 @@ namespace Kernel.Logic
 
                         if (GenerateDll)
                         {
-                            Stream outStream = File.OpenWrite(CompilerFile);
+                            Stream outStream = File.Create(CompilerFile);
                             peStream.WriteTo(outStream);
                             outStream.Flush();
                             outStream.Close();
@@ -368,7 +368,7 @@ namespace Kernel.Logic
 
             for (int i = 0; i < serviceNames.Count; i++)
             {
-                if (Units[0].FunctionName.ToUpper().CompareTo(serviceNames[i].ToUpper()) != 0)
+                if (Units.Count > 0 && Units[0].FunctionName.ToUpper().CompareTo(serviceNames[i].ToUpper()) != 0)
                 {
                     funcServices = funcServices + "public void " + serviceNames[i] + "(ILogicalUnit sender) {Kernel.AppClient.RunServiceClientHelper.RunServiceClient(\"" + serviceNames[i] + "\");}\n\n";
                 }
