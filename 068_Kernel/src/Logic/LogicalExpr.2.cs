@@ -494,8 +494,18 @@ namespace Kernel.Logic
                     print = true;
                 else if (_lastResultLg == null)
                     print = true;
-                else if (toCompare.CompareTo(converter.ConvertFromString(_lastResultLg.ToString())) != 0)
-                    print = true;
+                else
+                {
+                    try
+                    {
+                        print = toCompare.CompareTo(converter.ConvertFromString(_lastResultLg.ToString())) != 0;
+                    }
+                    catch (Exception)
+                    {
+                        // An old value that cannot take the new type counts as a change
+                        print = true;
+                    }
+                }
             }
 
             // Now keep the value and notify it
