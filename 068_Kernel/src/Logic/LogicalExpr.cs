@@ -362,9 +362,16 @@ namespace Kernel.Logic
                 // example, a previous "5" against a new int 5 converts to 5, compares equal and
                 // raises no change.
                 TypeConverter converter = TypeDescriptor.GetConverter(comparableRet.GetType());
-                if (ret.ToString() == InvalidResult || _lastResultLg == null
-                    || comparableRet.CompareTo(converter.ConvertFromString(_lastResultLg.ToString())) != 0)
+                try
+                {
+                    if (ret.ToString() == InvalidResult || _lastResultLg == null
+                        || comparableRet.CompareTo(converter.ConvertFromString(_lastResultLg.ToString())) != 0)
+                        changed = true;
+                }
+                catch (Exception)
+                {
                     changed = true;
+                }
             }
 
             if (changed)
