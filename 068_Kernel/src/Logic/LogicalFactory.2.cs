@@ -269,10 +269,13 @@ namespace Kernel.Logic
             // "string" and "b" in order.
             foreach (string parameter in parameters.Split(','))
             {
-                // ParametersTypes therefore holds two entries per parameter, type then name. A
-                // part with no space, such as an empty parameter string, makes the [1] index below
-                // throw IndexOutOfRangeException. Extra spaces between the type and the name also
+                // ParametersTypes therefore holds two entries per parameter, type then name. An
+                // empty part, as from empty brackets or an empty parameter string, is skipped; any
+                // other part with no space makes the [1] index below throw
+                // IndexOutOfRangeException. Extra spaces between the type and the name also
                 // shift the split.
+                if (parameter.Trim(' ', '(', ')').Length == 0)
+                    continue;
                 gLogicalUnitItem.ParametersTypes.Add(parameter.Trim(' ', '(', ')').Split(' ')[0]);
                 gLogicalUnitItem.ParametersTypes.Add(parameter.Trim(' ', '(', ')').Split(' ')[1]);
             }
@@ -289,10 +292,12 @@ namespace Kernel.Logic
         {
 #pragma warning disable CS0618 // Тип или член устарел
             GLogicalUnitItem gLogicalUnitItem = new GLogicalUnitItem(parentObjectName);
-            // Same "type name" parsing as CreateUnitWithParameters; a parameter part without a
-            // space throws.
+            // Same "type name" parsing as CreateUnitWithParameters; an empty part is skipped, any
+            // other parameter part without a space throws.
             foreach (string parameter in parameters.Split(','))
             {
+                if (parameter.Trim(' ', '(', ')').Length == 0)
+                    continue;
                 gLogicalUnitItem.ParametersTypes.Add(parameter.Trim(' ', '(', ')').Split(' ')[0]);
                 gLogicalUnitItem.ParametersTypes.Add(parameter.Trim(' ', '(', ')').Split(' ')[1]);
             }
@@ -308,10 +313,12 @@ namespace Kernel.Logic
         {
 #pragma warning disable CS0618 // Тип или член устарел
             GLogicalUnitItem gLogicalUnitItem = new GLogicalUnitItem(parentObjectName, serviceName);
-            // Same "type name" parsing as CreateUnitWithParameters; a parameter part without a
-            // space throws.
+            // Same "type name" parsing as CreateUnitWithParameters; an empty part is skipped, any
+            // other parameter part without a space throws.
             foreach (string parameter in parameters.Split(','))
             {
+                if (parameter.Trim(' ', '(', ')').Length == 0)
+                    continue;
                 gLogicalUnitItem.ParametersTypes.Add(parameter.Trim(' ', '(', ')').Split(' ')[0]);
                 gLogicalUnitItem.ParametersTypes.Add(parameter.Trim(' ', '(', ')').Split(' ')[1]);
             }
