@@ -391,8 +391,13 @@ namespace Kernel.Logic
             GLogicalUnitItem unit = new(serviceName);
             foreach(var param in parameters.Split(','))
             {
-                unit.ParametersTypes.Add(param.Trim(' ', '(', ')').Split(' ')[0]);
-                unit.ParametersTypes.Add(param.Trim(' ', '(', ')').Split(' ')[1]);
+                string[] parts = param.Trim(' ', '(', ')').Split(' ');
+                if (parts.Length < 2)
+                {
+                    continue;
+                }
+                unit.ParametersTypes.Add(parts[0]);
+                unit.ParametersTypes.Add(parts[1]);
             }
 
             unit.SetParams();
@@ -410,6 +415,8 @@ namespace Kernel.Logic
             GLogicalUnitItem unit = new(parentObjectName);
             foreach (var param in parameters.Split(','))
             {
+                if (param.Trim(' ', '(', ')').Split(' ').Length < 2)
+                    continue;
                 unit.ParametersTypes.Add(param.Trim(' ', '(', ')').Split(' ')[0]);
                 unit.ParametersTypes.Add(param.Trim(' ', '(', ')').Split(' ')[1]);
             }
@@ -430,6 +437,8 @@ namespace Kernel.Logic
             GLogicalUnitItem unit = new(parentObjectName, serviceName);
             foreach (var param in parameters.Split(','))
             {
+                if (param.Trim(' ', '(', ')').Split(' ').Length < 2)
+                    continue;
                 unit.ParametersTypes.Add(param.Trim(' ', '(', ')').Split(' ')[0]);
                 unit.ParametersTypes.Add(param.Trim(' ', '(', ')').Split(' ')[1]);
             }
