@@ -23,7 +23,7 @@ namespace Kernel.Logic
         static LogicalHelper()
         {
             extendedChars = new char[128];
-            for (byte c = 128; c < 255; c++)
+            for (int c = 128; c < 256; c++)
                 extendedChars[c - 128] = (char)c;
         }
 
@@ -43,6 +43,24 @@ namespace Kernel.Logic
         }
        
         #region UserFunctions
+
+        private static MethodInfo FindMethod(Type tipo, string methodName, Type[] p)
+        {
+            foreach (MethodInfo m in tipo.GetMethods())
+            {
+                ParameterInfo[] pars = m.GetParameters();
+                if (m.Name != methodName || pars.Length != p.Length)
+                    continue;
+                bool match = true;
+                for (int i = 0; i < p.Length && match; i++)
+                    match = p[i] == null
+                        ? (!pars[i].ParameterType.IsValueType || Nullable.GetUnderlyingType(pars[i].ParameterType) != null)
+                        : pars[i].ParameterType.IsAssignableFrom(p[i]);
+                if (match)
+                    return m;
+            }
+            return null;
+        }
 
         public static Kernel.Tag.ScriptVar ProcessUserMethod(string AssemblyName, string className, string methodName, object[] parameterForTheMethod)
         {
@@ -69,12 +87,19 @@ namespace Kernel.Logic
                     // write temporary file
 
                     byte[] bvalue = new byte[stream.Length];
-                    stream.Read(bvalue, 0, (int)stream.Length);
+                    int read = 0;
+                    while (read < bvalue.Length)
+                    {
+                        int n = stream.Read(bvalue, read, bvalue.Length - read);
+                        if (n <= 0)
+                            break;
+                        read += n;
+                    }
                     stream.Close();
                     stream.Dispose();
                     stream = null;
 
-                    fs.Write(bvalue, 0, bvalue.Length);
+                    fs.Write(bvalue, 0, read);
 
 
                     fs.Close();
@@ -136,7 +161,7 @@ namespace Kernel.Logic
                                 }
                             }
 
-                            method = tipo.GetMethod(methodName, p);
+                            method = Array.IndexOf(p, null) >= 0 ? FindMethod(tipo, methodName, p) : tipo.GetMethod(methodName, p);
 
                             if (method != null)
                             {
@@ -336,7 +361,10 @@ namespace Kernel.Logic
 
                 for (int i = 0; i < line.Length - 1; i++)
                 {
-                    if (line[i] == '"')
+                    int slashes = 0;
+                    while (i - slashes > 0 && line[i - slashes - 1] == '\\')
+                        slashes++;
+                    if (line[i] == '"' && slashes % 2 == 0)
                     {
                         count++;
                         continue;
