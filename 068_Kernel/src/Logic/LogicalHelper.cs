@@ -36,8 +36,8 @@ namespace Kernel.Logic
         static LogicalHelper()
         {
             // Slot indx-128 holds character indx, so character 200 goes to slot 72. The bound is
-            // exclusive, so the last character stored is 254.
-            for (var indx = (byte)128; indx < byte.MaxValue; indx++)
+            // inclusive, so the last character stored is 255.
+            for (var indx = 128; indx <= byte.MaxValue; indx++)
             {
                 _extendedASCIIChars[indx - 128] = (char)indx;
             }
@@ -100,12 +100,19 @@ namespace Kernel.Logic
                 // Write the stream to the file using a buffer
                 var buffer = new byte[ST.Length];
 
-                ST.Read(buffer, 0, (int)ST.Length);
+                var read = 0;
+                while (read < buffer.Length)
+                {
+                    var n = ST.Read(buffer, read, buffer.Length - read);
+                    if (n <= 0)
+                        break;
+                    read += n;
+                }
                 ST.Close();
                 ST.Dispose();
                 ST = null;
 
-                outFile.Write(buffer, 0, buffer.Length);
+                outFile.Write(buffer, 0, read);
 
                 outFile.Close();
                 outFile.Dispose();
@@ -157,7 +164,7 @@ namespace Kernel.Logic
                     i++;
                 }
 
-                mInfo = cType.GetMethod(methodName, typesList);
+                mInfo = typesList.Any(t => t == null) ? FindMethodWithNullArguments(cType, methodName, typesList) : cType.GetMethod(methodName, typesList);
                 if (mInfo == null)
                 {
                     // Analiza parámetros formales para ver si coincide un float
@@ -166,13 +173,13 @@ namespace Kernel.Logic
                         // Retries the lookup with every double parameter turned into float, type
                         // and value alike. Example: 2.5 becomes 2.5f. The converted values stay in
                         // the caller's array.
-                        if (typesList[j].Name == Enum.GetName(typeof(TypeCode), TypeCode.Double))
+                        if (typesList[j] != null && typesList[j].Name == Enum.GetName(typeof(TypeCode), TypeCode.Double))
                         {
                             typesList[j] = typeof(float);
                             parameterForTheMethod[j] = Convert.ToSingle(parameterForTheMethod[j]);
                         }
                     }
-                    mInfo = cType.GetMethod(methodName, typesList);
+                    mInfo = typesList.Any(t => t == null) ? FindMethodWithNullArguments(cType, methodName, typesList) : cType.GetMethod(methodName, typesList);
                 }
 
                 // An instance is made only when a parameterless constructor exists; otherwise the
@@ -211,6 +218,19 @@ namespace Kernel.Logic
             }
 
             return resultScript;
+        }
+
+        /// <summary>
+        /// Finds a public method whose parameters accept the given types, where a null type accepts
+        /// any reference or nullable parameter.
+        /// </summary>
+        private static MethodInfo FindMethodWithNullArguments(Type type, string methodName, Type[] types)
+        {
+            return type.GetMethods().FirstOrDefault(m => m.Name == methodName
+                && m.GetParameters().Length == types.Length
+                && m.GetParameters().Select((p, k) => types[k] == null
+                    ? !p.ParameterType.IsValueType || Nullable.GetUnderlyingType(p.ParameterType) != null
+                    : p.ParameterType.IsAssignableFrom(types[k])).All(ok => ok));
         }
 
         #endregion
@@ -377,7 +397,10 @@ namespace Kernel.Logic
                     var indx = 0;
                     while (indx < line.Length - 1)
                     {
-                        if (line[indx] == '"')
+                        var slashes = 0;
+                        while (indx - slashes > 0 && line[indx - slashes - 1] == '\\')
+                            slashes++;
+                        if (line[indx] == '"' && slashes % 2 == 0)
                             nmbr++;
                         else
                         {
