@@ -205,7 +205,7 @@ namespace Kernel.Logic
                         {
                             continue;
                         }
-                        asmNamespace = asmNamespace + "public void " + _functions[i] + "() {return;}\n\n";
+                        asmNamespace = asmNamespace + "public static void " + _functions[i] + "() {return;}\n\n";
                     }
                     // Both closing braces are added back after the stubs.
                     code = code.Substring(0, lastBrace) + asmNamespace + "}\r\n}\n";
@@ -214,6 +214,7 @@ namespace Kernel.Logic
                     {
                         return true;
                     }
+                    break;
                 }
             }
             List<ILogicalUnit> errorList = new List<ILogicalUnit>();
@@ -230,8 +231,11 @@ namespace Kernel.Logic
             }
             // Rebuilds with the failing units replaced by default code and compiles that. The
             // method still returns false because the user code failed.
-            code = BuildCode(_name, errorList);
-            results = codeProvider.CompileAssemblyFromSource(parameters, code);
+            if (_name != null)
+            {
+                code = BuildCode(_name, errorList);
+                results = codeProvider.CompileAssemblyFromSource(parameters, code);
+            }
             return false;
         }
     }
