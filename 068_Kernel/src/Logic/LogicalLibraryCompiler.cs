@@ -162,7 +162,7 @@ namespace Kernel.Logic
                             // No stub is made for the first unit's own function name, so it is not
                             // declared twice.
                             if (((LogicalUnit)Units[0]).FunctionName.ToUpper().CompareTo(symbols[i].ToUpper()) != 0)
-                                toAppend = toAppend + "public void " + symbols[i] + "() {return;}\n\n";
+                                toAppend = toAppend + "public static void " + symbols[i] + "() {return;}\n\n";
                         }
                         // The class and namespace braces cut off above are written back after the
                         // stubs.
@@ -174,6 +174,7 @@ namespace Kernel.Logic
                             RefreshManifestAfterCompilerOutput(CompilerFile);
                             return true;
                         }
+                        break;
                     }
                 }
             }
@@ -187,10 +188,13 @@ namespace Kernel.Logic
                 if (!errorUnits.Contains(unit))
                     errorUnits.Add(unit);
             }
-            // The code is rebuilt with each failing unit swapped for its DefaultCode and written
-            // to the file, but the method still returns false.
-            sourceCode = this.BuildCode(_name, errorUnits);
-            oResult = oProvider.CompileAssemblyFromSource(oParameters, [sourceCode]);
+            // With a name, the code is rebuilt with each failing unit swapped for its DefaultCode
+            // and written to the file, but the method still returns false.
+            if (_name != null)
+            {
+                sourceCode = this.BuildCode(_name, errorUnits);
+                oResult = oProvider.CompileAssemblyFromSource(oParameters, [sourceCode]);
+            }
             return false;
         }
 
