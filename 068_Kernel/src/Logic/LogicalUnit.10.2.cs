@@ -99,6 +99,7 @@ public partial class LogicalUnit : ILogicalUnit, IDisposable
         }
         catch
         {
+            _isSubscribed = !activate;
         }
     }
 
