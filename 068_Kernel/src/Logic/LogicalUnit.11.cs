@@ -195,12 +195,14 @@ namespace Kernel.Logic
                 // '@'.
                 Regex rgx = new Regex("\"(?<InQuote>[^\"]*)\"");
                 Match m = rgx.Match(val);
+                int removed = 0;
                 while (m.Success)
                 {
                     if (string.IsNullOrEmpty(m.Groups["InQuote"].Value))
                         break;
 
-                    val = val.Replace(m.Groups["InQuote"].Value, "");
+                    val = val.Remove(m.Groups["InQuote"].Index - removed, m.Groups["InQuote"].Length);
+                    removed += m.Groups["InQuote"].Length;
                     m = m.NextMatch();
                 }
 
@@ -220,12 +222,14 @@ namespace Kernel.Logic
                 string val = SourceCode;
                 Regex rgx = new Regex("\"(?<InQuote>[^\"]*)\"");
                 Match m = rgx.Match(val);
+                int removed = 0;
                 while (m.Success)
                 {
                     if (string.IsNullOrEmpty(m.Groups["InQuote"].Value))
                         break;
 
-                    val = val.Replace(m.Groups["InQuote"].Value, "");
+                    val = val.Remove(m.Groups["InQuote"].Index - removed, m.Groups["InQuote"].Length);
+                    removed += m.Groups["InQuote"].Length;
                     m = m.NextMatch();
                 }
                 return val.Contains('#'.ToString());
