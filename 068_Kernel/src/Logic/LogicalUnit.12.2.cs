@@ -61,7 +61,7 @@ namespace Kernel.Logic
 
                 ITagProperty[] properties = (ITagProperty[])Methods[RetrieveScreenTagsName].Invoke(CompiledObject, lst);
 
-                if (properties.Length == 0)
+                if (properties == null || properties.Length == 0)
                     return;
 
                 bool hasChanges = false;
@@ -232,17 +232,22 @@ namespace Kernel.Logic
                 // Matches are taken from the unchanged source, so NextMatch keeps walking the
                 // original quoted spans while the replacements edit the copy.
                 Match mQuotes = regexRemoveTextInQuotes.Match(source); // get Match object
+                int removed = 0;
 
                 while (mQuotes.Success)   // while there are instances of the regex 
                 {
-                    // An empty pair of quotes ends the scan, so quoted text after it stays in the
-                    // source.
+                    // An empty pair of quotes has nothing to remove, so the scan moves on to the
+                    // next match.
                     if (string.IsNullOrEmpty(mQuotes.Groups["InQuote"].Value))
-                        break;
+                    {
+                        mQuotes = mQuotes.NextMatch();
+                        continue;
+                    }
 
-                    // Replace removes every occurrence of the quoted content anywhere in the
-                    // source, including occurrences outside quotes.
-                    source = source.Replace(mQuotes.Groups["InQuote"].Value, ""); // remove the quoted text
+                    // Only the matched quoted span is removed; text outside quotes stays.
+                    Group inQuote = mQuotes.Groups["InQuote"];
+                    source = source.Remove(inQuote.Index - removed, inQuote.Length); // remove the quoted text
+                    removed += inQuote.Length;
 
                     mQuotes = mQuotes.NextMatch();            // get the next Match 
 
