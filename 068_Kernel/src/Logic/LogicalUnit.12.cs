@@ -122,6 +122,7 @@ namespace Kernel.Logic
                 val = InvalidResult;
             } finally
             {
+                I1HmrD0UlR = null;
                 TagProperty.GetEngineNameEvent -= GetEngineInfo;
             }
 
