@@ -29,19 +29,21 @@ namespace Kernel.Logic
                 var evaluable = SourceCode;
                 Regex item = new Regex(@"""(?<InQuote>[^""]*)""");
                 var matchEx = item.Match(evaluable);
+                int removed = 0;
                 while (matchEx.Success)
                 {
-                    // An empty literal ("") would make Replace throw, so scanning stops at the
-                    // first one; quoted texts after it keep any '#' they hold.
+                    // An empty literal ("") has nothing to strip, so it is skipped and
+                    // scanning goes on with the next quoted text.
                     if (string.IsNullOrEmpty(matchEx.Groups["InQuote"].Value))
                     {
-                        break;
+                        matchEx = matchEx.NextMatch();
+                        continue;
                     }
 
-                    // Strips each quoted text from the whole source, so a '#' inside a string
-                    // literal is not taken for a tag reference. Replace removes every occurrence
-                    // of that text, also outside quotes.
-                    evaluable = evaluable.Replace(matchEx.Groups["InQuote"].Value, "");
+                    // Strips each quoted text where it stands, so a '#' inside a string
+                    // literal is not taken for a tag reference; text outside quotes stays.
+                    evaluable = evaluable.Remove(matchEx.Groups["InQuote"].Index - removed, matchEx.Groups["InQuote"].Length);
+                    removed += matchEx.Groups["InQuote"].Length;
 
                     matchEx = matchEx.NextMatch();
                 }
@@ -176,8 +178,8 @@ namespace Kernel.Logic
                     // Set Execution Unit
                     LogicalUnit.Me = this;
                     res = Methods[_functionName].Invoke(CompiledObject, lst);
-                    // Not reset when Invoke throws, so after a failure CurrentExecutingUnit keeps
-                    // pointing at this unit.
+                    // Also reset in finally, so a failure in Invoke does not leave
+                    // CurrentExecutingUnit pointing at this unit.
                     LogicalUnit.Me = null;
                 }
                 else
@@ -223,6 +225,7 @@ namespace Kernel.Logic
             {
                 // Remove engine info
                 TagProperty.GetEngineNameEvent -= GetEngineInfo;
+                LogicalUnit.Me = null;
             }
             return res;
         }
