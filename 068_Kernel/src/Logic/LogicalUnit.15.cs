@@ -51,7 +51,7 @@ namespace Kernel.Logic
             }
             else
             {
-                // Removing before adding keeps at most one subscription per handler method, so
+                // Removing before adding keeps at most one subscription per handler, so
                 // registering the same callback twice does not make it fire twice.
                 UnregisterScreenTagExprCall(handler);
                 ScreenTagExprCallEvent += handler;
@@ -79,11 +79,10 @@ namespace Kernel.Logic
             {
                 d = list[n];
                 
-                // Handlers are matched by target method only, not by target object, so every
-                // handler bound to the same method is removed even when it belongs to another
-                // instance. The loop runs over a snapshot, so removing entries while iterating is
-                // fine.
-                if(d.Method == handler.Method)
+                // Handlers are matched by target method and target object, so a handler bound to
+                // the same method on another instance stays subscribed. The loop runs over a
+                // snapshot, so removing entries while iterating is fine.
+                if(d.Method == handler.Method && d.Target == handler.Target)
                 {
                     ScreenTagExprCallEvent -= (ScreenTagExprCallHandler)d;
                 }
@@ -124,7 +123,7 @@ namespace Kernel.Logic
             {
                 d = list[n];
 
-                // Matching is by method alone, as in UnregisterScreenTagExprCall: handlers with
+                // Matching is by method alone: handlers with
                 // the same method on different instances are all removed.
                 if (d.Method == handler.Method)
                 {
