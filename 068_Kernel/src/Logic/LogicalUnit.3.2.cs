@@ -269,10 +269,9 @@ namespace Kernel.Logic
                             if (_fixedIndexRegEx.IsMatch(sIndex) || sIndex.StartsWith("@") || sIndex.StartsWith("#"))
                                 continue;
 
-                            // The membership check uses the untrimmed index while the stored name
-                            // is trimmed, so an index with surrounding spaces can be added more
-                            // than once.
-                            if (!m_lParametersNames.Contains(sIndex))
+                            // The membership check and the stored name both use the trimmed
+                            // index, so an index with surrounding spaces is added only once.
+                            if (!m_lParametersNames.Contains(sIndex.Trim()))
                             {
                                 m_lParametersNames.Add(sIndex.Trim());
                                 m_lParametersTypes.Add("");
