@@ -95,7 +95,7 @@ namespace Kernel.Logic
                 if (!string.IsNullOrEmpty(variableToFind))
                 {
                     //Se reemplaza el texto de la función
-                    line = line.Replace(functionName, variableToFind);
+                    line = line.Remove(pointIndex + 1, functionName.Length).Insert(pointIndex + 1, variableToFind);
                 }
 
                 // The next search starts at this call's opening bracket, so each call is visited
@@ -280,7 +280,7 @@ namespace Kernel.Logic
                         tag = GetTag(tag);
                     }
 
-                    var isValid = IsTagValid(tag, validTypes);
+                    var isValid = tag == null || IsTagValid(tag, validTypes);
 
                     if (!isValid)
                     {
@@ -307,7 +307,7 @@ namespace Kernel.Logic
             // the unit's code.
             var regexDeclaration = new Regex($"({type})[^;]+;");
 
-            var regexVarName = new Regex($@"[\s,]+{name}[\s,=;]?");
+            var regexVarName = new Regex($@"[\s,]+{name}(?!\w)");
 
             var regexValidTypes = new Regex($"({type})");
 
