@@ -72,8 +72,7 @@ namespace Kernel.Logic
         /// </summary>
         public virtual void RegisterScreenTagExprCall(ScreenTagExprCallHandler handler)
         {
-            // Any handler with the same method is removed first, so registering one method twice
-            // leaves a single entry.
+            // The same handler is removed first, so registering it twice leaves a single entry.
             if(null != _screenTagExprCallEvent)
                 UnregisterScreenTagExprCall(handler);
 
@@ -85,19 +84,20 @@ namespace Kernel.Logic
         /// </summary>
         public virtual void UnregisterScreenTagExprCall(ScreenTagExprCallHandler handler)
         {
-            if (null == _screenTagExprCallEvent)
+            ScreenTagExprCallHandler current = _screenTagExprCallEvent;
+            if (null == current)
                 return;
 
             // The invocation list is a snapshot, so removing entries inside the loop does not
             // disturb the iteration.
-            Delegate[] handlers = _screenTagExprCallEvent.GetInvocationList();
+            Delegate[] handlers = current.GetInvocationList();
             for (int i = 0; i < handlers.Length; i++)
             {
                 Delegate d = handlers[i];
-                // Matching is by Method only, so handlers for the same method bound to other
-                // targets are removed too. Handler must not be null while any handler is
+                // Matching is by Method and Target, so handlers for the same method bound to
+                // other targets stay subscribed. Handler must not be null while any handler is
                 // registered.
-                if (d.Method == handler.Method)
+                if (d.Method == handler.Method && d.Target == handler.Target)
                     this.ScreenTagExprCallEvent -= (ScreenTagExprCallHandler)d;
             }
         }
@@ -166,10 +166,11 @@ namespace Kernel.Logic
         /// </summary>
         public void UnregisterIsScreenTagExprCall(IsScreenTagExprCallHandler handler)
         {
-            if (null == _isScreenTagExprCallEvent)
+            IsScreenTagExprCallHandler current = _isScreenTagExprCallEvent;
+            if (null == current)
                 return;
 
-            Delegate[] handlers = _isScreenTagExprCallEvent.GetInvocationList();
+            Delegate[] handlers = current.GetInvocationList();
             for (int i = 0; i < handlers.Length; i++)
             {
                 Delegate d = handlers[i];
@@ -181,10 +182,11 @@ namespace Kernel.Logic
         public bool OnIsScreenTagExprCall(string expr)
         {
             bool retVal = false;
+            IsScreenTagExprCallHandler isHandler = _isScreenTagExprCallEvent;
 
             // Handlers decide only for non-empty input. Null, empty or handler-less input falls
             // through to the built-in enumerator below.
-            if (!string.IsNullOrEmpty(expr) && _isScreenTagExprCallEvent != null)
+            if (!string.IsNullOrEmpty(expr) && isHandler != null)
             {
                 string toParse = expr;
                 string[] exprsToCheck = new string[]{};
@@ -204,12 +206,12 @@ namespace Kernel.Logic
                         // The non-short-circuit |= calls the handler for every token even after a
                         // match. With several handlers attached, only the last handler's return
                         // value reaches the result.
-                        retVal |= _isScreenTagExprCallEvent(exprToCheck);
+                        retVal |= isHandler(exprToCheck);
                     }
                 }
                 else
                 {
-                    retVal |= _isScreenTagExprCallEvent(expr);
+                    retVal |= isHandler(expr);
                 }
             }
             else
