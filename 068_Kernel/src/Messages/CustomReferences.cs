@@ -53,7 +53,7 @@ namespace Kernel.Messages
         public override bool Equals(object obj) {
             // The loop runs at most once and acts as a breakable block. Each break means a field
             // differs. A null argument skips it and returns false.
-            while (obj != null)
+            while (obj is RecipeEditorReference)
             {
                 // Documents are matched by ordinal CompareTo, then info, then line. All three must
                 // agree for true.
@@ -64,7 +64,11 @@ namespace Kernel.Messages
             }
             return false;
         }
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() {
+            int hash = this.doc_name == null ? 0 : StringComparer.CurrentCulture.GetHashCode(this.doc_name);
+            hash = hash * 31 + (this.info == null ? 0 : this.info.GetHashCode());
+            return hash * 31 + this.line;
+        }
     }
 
     [System.Runtime.Serialization.DataContract(Name = "ReportEditorReference", Namespace = "Kernel.Messages")]
