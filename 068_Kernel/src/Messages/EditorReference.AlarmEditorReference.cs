@@ -48,12 +48,11 @@ namespace Kernel.Messages
 
 
 		/// <summary>
-		/// Equal alarm ids may still give different hash codes, so hashed collections may not find
-		/// a matching reference.
+		/// The hash code is derived from the alarm id, so references that compare equal share it.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return m_sAlarmId.GetHashCode();
 		}
 
 		public override string GetReferenceInfo()
