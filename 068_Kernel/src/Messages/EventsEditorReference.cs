@@ -141,7 +141,7 @@ namespace Kernel.Messages
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj != null)
+            if (obj is EventsEditorReference)
             {
                 if (m_oEventId.CompareTo(((EventsEditorReference)obj).m_oEventId) != 0)
                 {
@@ -177,7 +177,7 @@ namespace Kernel.Messages
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_oEventId.GetHashCode();
         }
     }
 }
