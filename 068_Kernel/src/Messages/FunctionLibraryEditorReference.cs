@@ -45,7 +45,7 @@ namespace Kernel.Messages
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj != null && m_sSignature.CompareTo(((FunctionLibraryEditorReference)obj).m_sSignature) == 0)
+            if (obj is FunctionLibraryEditorReference && m_sSignature.CompareTo(((FunctionLibraryEditorReference)obj).m_sSignature) == 0)
             {
                 if (m_sRealFile.CompareTo(((FunctionLibraryEditorReference)obj).m_sRealFile) == 0)
                 {
@@ -66,7 +66,14 @@ namespace Kernel.Messages
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = m_iLine.GetHashCode();
+                hash = hash * 31 + m_bIsLast.GetHashCode();
+                hash = hash * 31 + (m_sSignature == null ? 0 : StringComparer.CurrentCulture.GetHashCode(m_sSignature));
+                hash = hash * 31 + (m_sRealFile == null ? 0 : StringComparer.CurrentCulture.GetHashCode(m_sRealFile));
+                return hash;
+            }
         }
     }
 }
