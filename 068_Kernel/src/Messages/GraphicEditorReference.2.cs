@@ -144,9 +144,9 @@ namespace Kernel.Messages
             {
                 if (this.iItemIndex > 0)
                 {
-                    // Reached with a function name and a positive item index, so Property must be
-                    // set here or this throws.
-                    if (oProperty.ComponentType.Name == "MultiTagViewer")
+                    // Reached with a function name and a positive item index; Property may be
+                    // null here, for example after deserialization.
+                    if (oProperty != null && oProperty.ComponentType.Name == "MultiTagViewer")
                     {
                         str += string.Format(" - {0} {1} - {2}", StringTable.MTV_Description_Column, this.iItemIndex, m_sFunctionName);
                     }
@@ -170,9 +170,8 @@ namespace Kernel.Messages
                     }
                     else
                     {
-                        // Only arguments {0} and {1} are used, so this prints the column label
-                        // where the index belongs and leaves out the display name.
-                        str += string.Format(" - Item {0} - {1}", StringTable.MTV_Description_Column, this.iItemIndex, oProperty.DisplayName);
+                        // Prints the item index followed by the property display name.
+                        str += string.Format(" - Item {0} - {1}", this.iItemIndex, oProperty.DisplayName);
                     }
                 }
                 else
