@@ -161,9 +161,9 @@ namespace Kernel.Messages
         /// </summary>
         public override bool Equals(object obj)
 		{
-			if(obj == null)
+			if(!(obj is GraphicEditorReference))
 				return false;
-			if(GraphicObjectName.CompareTo(((GraphicEditorReference)obj).GraphicObjectName) == 0)
+			if(string.Compare(GraphicObjectName, ((GraphicEditorReference)obj).GraphicObjectName) == 0)
 				return true;
 			return false;
 		}
@@ -214,7 +214,7 @@ namespace Kernel.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return m_sGraphicObjectName == null ? 0 : StringComparer.CurrentCulture.GetHashCode(m_sGraphicObjectName);
 		}
     }
 }
