@@ -67,7 +67,7 @@ namespace Kernel.Messages
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_sHistoryId.GetHashCode();
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace Kernel.Messages
             {
                 return false;
             }
-            else if (this.m_sHistoryId.CompareTo(((HistoryEditorReference)obj).m_sHistoryId) == 0)
+            else if (obj is HistoryEditorReference && this.m_sHistoryId.CompareTo(((HistoryEditorReference)obj).m_sHistoryId) == 0)
             {
                 return true;
             }
