@@ -97,7 +97,7 @@ namespace Kernel.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return m_sHistoryId.GetHashCode();
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace Kernel.Messages
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if(obj == null)
+			if(!(obj is HistoryEditorReference))
 				return false;
 			if(m_sHistoryId.CompareTo(((HistoryEditorReference)obj).m_sHistoryId) == 0)
 				return true;
