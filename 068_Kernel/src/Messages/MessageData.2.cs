@@ -853,11 +853,12 @@ namespace Kernel.Messages
             // than queued; they are not replayed after the pause ends.
             if (!ConfigSuite.Log.LogHelper.PauseOutPut)
             {
-                if (mOutputMessage != null)
+                OutputMessage outputHandler = mOutputMessage;
+                if (outputHandler != null)
                 {
                     // The message handlers run first and the pane is shown after them, so the view
                     // already holds the new entry when it is brought forward.
-                    mOutputMessage.Invoke(msg);
+                    outputHandler.Invoke(msg);
                 }
 
                 if (mOutputShow != null)
@@ -949,7 +950,7 @@ namespace Kernel.Messages
         /// </summary> 
         public static void onBuildOutputValidationMessages(List<MessageData> msgs)
         {
-            // Build message lists are held back while the output is paused, and the general output
+            // Build message lists are held back while the output is paused, and the build output
             // show callback is the one raised afterwards.
             if (!ConfigSuite.Log.LogHelper.PauseOutPut)
             {
@@ -958,9 +959,9 @@ namespace Kernel.Messages
                     mBuOutputMessageList(msgs);
                 }
 
-                if (mOutputShow != null)
+                if (mBuOutputShow != null)
                 {
-                    mOutputShow();
+                    mBuOutputShow();
                 }
             }
         }
