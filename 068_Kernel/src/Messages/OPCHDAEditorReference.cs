@@ -112,17 +112,17 @@ namespace Kernel.Messages {
             m_sInfo = info;
         }
         /// <summary>
-        /// obj must be an OPCHDAEditorReference. Any other type throws InvalidCastException at the
-        /// cast.
+        /// Returns false when obj is not an OPCHDAEditorReference.
         /// </summary>
         public override bool Equals(object obj) {
-            if (obj == null) {
+            OPCHDAEditorReference other = obj as OPCHDAEditorReference;
+            if (other == null) {
                 return false;
             }
-            return m_oOPCHDAId.CompareTo(((OPCHDAEditorReference)obj).m_oOPCHDAId) == 0;
+            return m_oOPCHDAId.CompareTo(other.m_oOPCHDAId) == 0;
         }
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return m_oOPCHDAId.GetHashCode();
         }
         public override string GetReferenceInfo() {
             return m_sInfo;
