@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 using ConfigSuite.Internationalization;
 using Kernel.Engine;
@@ -302,7 +303,14 @@ namespace Kernel.Messages
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = m_sName == null ? 0 : StringComparer.CurrentCulture.GetHashCode(m_sName);
+                hash = (hash * 397) ^ m_iLenght;
+                hash = (hash * 397) ^ m_iLine;
+                hash = (hash * 397) ^ m_iColumn;
+                return hash;
+            }
         }
     }
 
