@@ -31,11 +31,11 @@ namespace Kernel.Messages
 
         /// <summary>
         /// Matches on name and tag manager only; the UDT flag is ignored. A non-null object of
-        /// another type throws an invalid cast, and a null name or manager on this instance throws.
+        /// another type does not match, and a null name or manager on this instance throws.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if ((obj != null) && (m_sName.CompareTo(((TagEditorReference)obj).m_sName) == 0))
+            if ((obj is TagEditorReference) && (m_sName.CompareTo(((TagEditorReference)obj).m_sName) == 0))
             {
                 if (m_sTagManager.CompareTo(((TagEditorReference)obj).m_sTagManager) == 0)
                 {
