@@ -253,7 +253,7 @@ namespace Kernel.ProjectInfo
                 }
             }
 
-            if (MapIdsConnected != null) return MapIdsConnected.DisconnectWebByIp(ip);
+            if (MapIdsConnected != null) lock (MapIdsConnected) return MapIdsConnected.DisconnectWebByIp(ip);
             return 0;
         }
 
