@@ -331,7 +331,10 @@ namespace Kernel.ProjectInfo
                 return 0;
             }
 
-            return MapIdsConnected.DisconnectWebByIp(ip);
+            lock (MapIdsConnected)
+            {
+                return MapIdsConnected.DisconnectWebByIp(ip);
+            }
         }
 
         public static int DisconnectWebById(string id)
@@ -355,7 +358,10 @@ namespace Kernel.ProjectInfo
                 return 0;
             }
 
-            return MapIdsConnected.DisconnectWebById(id);
+            lock (MapIdsConnected)
+            {
+                return MapIdsConnected.DisconnectWebById(id);
+            }
         }
 
         public static bool CheckDisconnectedIpAtWeb(string ip)
