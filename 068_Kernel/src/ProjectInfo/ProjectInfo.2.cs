@@ -93,15 +93,22 @@ namespace Kernel.ProjectInfo
                     version++;
                 // FileMode.Create truncates any existing ProjectInfo.proj.
                 FileStream fStream = new FileStream(path + Path.DirectorySeparatorChar + "ProjectInfo.proj", FileMode.Create);
-                XmlDictionaryWriter writer = XmlDictionaryWriter.CreateTextWriter(fStream);
+                try
+                {
+                    XmlDictionaryWriter writer = XmlDictionaryWriter.CreateTextWriter(fStream);
 
-                var cSerialize = new DataContractSerializer(this.GetType());
-                cSerialize.WriteObject(writer, this); 
+                    var cSerialize = new DataContractSerializer(this.GetType());
+                    cSerialize.WriteObject(writer, this); 
 
-                writer.Close();
-                writer = null;
-                fStream.Close();
-                fStream.Dispose();
+                    writer.Close();
+                    writer = null;
+                    fStream.Close();
+                    fStream.Dispose();
+                }
+                finally
+                {
+                    fStream.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -111,8 +118,7 @@ namespace Kernel.ProjectInfo
         }
 
         /// <summary>
-        /// OpenOrCreate creates the file if it is missing. An empty file then fails to deserialize,
-        /// the error is logged, and the current fields are left unchanged.
+        /// A missing or unreadable file is logged and the current fields are left unchanged.
         /// </summary>
         public void Open(string path)
         {
@@ -120,7 +126,7 @@ namespace Kernel.ProjectInfo
             Stream stream = null;
             try
             {
-                stream = Paths.GetStream(path, FileMode.OpenOrCreate);
+                stream = Paths.GetStream(path, FileMode.Open);
                 var quotas = new XmlDictionaryReaderQuotas();
                 // Limits strings to 1 MiB (1024 × 1024 bytes), arrays to 4 MiB, and nesting depth
                 // to 1024.
