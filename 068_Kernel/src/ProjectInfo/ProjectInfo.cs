@@ -86,13 +86,15 @@ namespace Kernel.ProjectInfo
                 if (incrementVersion)
                     m_iProjectVersion++;
                 // FileMode.Create overwrites any earlier file.
-                FileStream fs = new FileStream(folderPath + Path.DirectorySeparatorChar + "ProjectInfo.proj", FileMode.Create);
-                XmlDictionaryWriter writer = XmlDictionaryWriter.CreateTextWriter(fs);
-                DataContractSerializer ser = new DataContractSerializer(this.GetType());
-                ser.WriteObject(writer, this);
-                writer.Close();
-                fs.Close();
-                fs.Dispose();
+                using (FileStream fs = new FileStream(folderPath + Path.DirectorySeparatorChar + "ProjectInfo.proj", FileMode.Create))
+                using (XmlDictionaryWriter writer = XmlDictionaryWriter.CreateTextWriter(fs))
+                {
+                    DataContractSerializer ser = new DataContractSerializer(this.GetType());
+                    ser.WriteObject(writer, this);
+                    writer.Close();
+                    fs.Close();
+                    fs.Dispose();
+                }
             }
             catch (Exception e)
             {
@@ -110,7 +112,7 @@ namespace Kernel.ProjectInfo
             Stream fs = null;
             try
             {
-                fs = Paths.GetStream(path, FileMode.OpenOrCreate);
+                fs = Paths.GetStream(path, FileMode.Open);
                 // Caps: strings up to 1048576 chars (1 MiB), arrays 1024*4096 = 4194304 items,
                 // nesting depth 1024.
                 XmlDictionaryReaderQuotas quotas = new XmlDictionaryReaderQuotas();
