@@ -150,10 +150,8 @@ namespace Kernel.RuleBasedSystem
                 var delegats = PropertyChanged.GetInvocationList();
                 for (int i = 0; i < delegats.Length; i++)
                 {
-                    // Handlers are matched by method only, not by target, so a handler from
-                    // another instance with the same method may be the one removed; only the first
-                    // match goes.
-                    if (delegats[i].Method == handler.Method)
+                    // Handlers are matched by method and target; only the first match goes.
+                    if (delegats[i].Method == handler.Method && ReferenceEquals(delegats[i].Target, handler.Target))
                     {
                         PropertyChanged -= (PropertyChangedEventHandler)delegats[i];
                         break;
