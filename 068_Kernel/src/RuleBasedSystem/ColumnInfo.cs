@@ -52,8 +52,8 @@ namespace Kernel.RuleBasedSystem
             set
             {
                 typeIndex = value;
-                if (value >= 0 && value < types.Count)
-                    Type = types[value];
+                if (value >= 0 && value < Types.Count)
+                    Type = Types[value];
                 SetChanged("TypeIndex");
             }
         }
@@ -75,7 +75,7 @@ namespace Kernel.RuleBasedSystem
             if (types == null)
                 types = new List<string>() { "int", "string", "float", "bool", "DateTime" };
             if (!string.IsNullOrEmpty(type))
-                return types.Contains(type.ToLower());
+                return types.Exists(t => string.Equals(t, type, StringComparison.OrdinalIgnoreCase));
             return false;
         }
 
