@@ -29,10 +29,18 @@ namespace Kernel.Security.FR3
         {
             Directory.CreateDirectory(GetKeyDirectory());
 
-            // Keys are regenerated when either file is missing, overwriting both, so public keys
-            // already exported to projects stop matching.
-            if (File.Exists(GetPrivateKeyFile()) && File.Exists(GetPublicKeyFile()))
+            // Keys are regenerated when the private key file is missing, overwriting the public key,
+            // so public keys already exported to projects stop matching.
+            if (File.Exists(GetPrivateKeyFile()))
+            {
+                if (!File.Exists(GetPublicKeyFile()))
+                {
+                    using var existing = RSA.Create();
+                    existing.ImportRSAPrivateKey(Convert.FromBase64String(LoadPrivateKey()), out _);
+                    File.WriteAllText(GetPublicKeyFile(), Convert.ToBase64String(existing.ExportRSAPublicKey()));
+                }
                 return;
+            }
 
             using var rsa = RSA.Create(2048);
 
