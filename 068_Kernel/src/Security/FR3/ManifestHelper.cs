@@ -329,7 +329,7 @@ public static class ManifestHelper
             return false;
         // Ricava la chiave relativa
         string relative = GetRelativePath(baseDirectory, filePath);
-        var entry = manifest.Files.FirstOrDefault(f => f.Name == relative);
+        var entry = manifest.Files.FirstOrDefault(f => string.Equals(f?.Name, relative, StringComparison.OrdinalIgnoreCase));
         if (entry == null || !File.Exists(filePath))
             return false;
         var currentHash = ComputeFileHash(filePath);
@@ -345,7 +345,15 @@ public static class ManifestHelper
     public static ManifestValidationDetails ValidateAllWithDetails(string baseDirectory, string manifestPath)
     {
         var result = new ManifestValidationDetails { IsValid = false };
-        var manifest = LoadManifest(manifestPath);
+        Manifest manifest;
+        try
+        {
+            manifest = LoadManifest(manifestPath);
+        }
+        catch (JsonException)
+        {
+            return result;
+        }
         // An empty or unreadable manifest is reported as invalid, not as trivially valid.
         if (manifest == null || manifest.Files == null || manifest.Files.Count == 0)
             return result;
