@@ -493,7 +493,7 @@ namespace Kernel.Security
                         Profile p = enumerator.Current;
 
                         if (!value.HasValue || value == false)
-                            value = oGraphicDocument.CanCloseThisGraphic.getLocalPermission(p.Id);
+                            value = oGraphicDocument.CanCloseThisGraphic?.getLocalPermission(p.Id);
 
                         //it is permitted for one of the dependent profiles
                         if (value.HasValue && (bool)value)
@@ -507,7 +507,7 @@ namespace Kernel.Security
             }
             else
             {
-                value = oGraphicDocument.CanCloseThisGraphic.getLocalPermission(currentProfile.Id);
+                value = oGraphicDocument.CanCloseThisGraphic?.getLocalPermission(currentProfile.Id);
             }
 
             if (value.HasValue)
@@ -781,9 +781,9 @@ namespace Kernel.Security
                 var entries = document.Descendants().Where(e => e.Name.LocalName == "anyType" && (e.Attribute(xsi + "type") == null || e.Attribute(xsi + "type").Value != "GViewElement")).Select(element =>
                     new {
                         Name = element.Descendants().Where(e => e.Name.LocalName == "Name").Select(e => new { Text = (string)e.Element(gop + "Text") }).FirstOrDefault(),
-                        Permissions = element.Descendants().Where(e => e.Name.LocalName == type).Elements().Where(e => e.Name.LocalName == "Permissions").Elements(ms + "KeyValueOflongboolean").Select(e => new { Key = Convert.ToInt64(e.Element(ms + "Key") == null ? null : e.Element(ms + "Key").Value), Value = Convert.ToBoolean(e.Element(ms + "Value") == null ? null : e.Element(ms + "Value").Value) }).ToDictionary(item => (long?)item.Key, item => (bool?)item.Value),
+                        Permissions = element.Descendants().Where(e => e.Name.LocalName == type).Elements().Where(e => e.Name.LocalName == "Permissions").Elements(ms + "KeyValueOflongboolean").Select(e => new { Key = Convert.ToInt64(e.Element(ms + "Key") == null ? null : e.Element(ms + "Key").Value), Value = Convert.ToBoolean(e.Element(ms + "Value") == null ? null : e.Element(ms + "Value").Value) }).GroupBy(item => item.Key).ToDictionary(g => (long?)g.Key, g => (bool?)g.First().Value),
 
-                    }).ToDictionary(item => item.Name.Text, item => item.Permissions);
+                    }).GroupBy(item => item.Name.Text).ToDictionary(g => g.Key, g => g.First().Permissions);
 
                 if(entries != null && entries.Count > 0)
                     return entries;
