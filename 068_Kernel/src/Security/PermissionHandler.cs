@@ -245,13 +245,13 @@ namespace Kernel.Security
             bool? permission = null;
             if (!currentProfile.IsDomainProfile || currentProfile.DependentProfiles.Count <= 0)
             {
-                permission = oPermissionsObjects.getLocalPermission(currentProfile.Id);
+                permission = oPermissionsObjects?.getLocalPermission(currentProfile.Id);
                 return permission.HasValue ? permission.Value : currentProfile.CanOpenGraphics;
             }
 
             foreach (Profile pfile in currentProfile.DependentProfiles)
             {
-                permission = oPermissionsObjects.getLocalPermission(pfile.Id);
+                permission = oPermissionsObjects?.getLocalPermission(pfile.Id);
                 if (permission == true)
                     return true;
             }
@@ -281,7 +281,7 @@ namespace Kernel.Security
             bool? permission = null;
             if (!currentProfile.IsDomainProfile || currentProfile.DependentProfiles.Count <= 0)
             {
-                permission = oGraphicDocument.CanCloseThisGraphic.getLocalPermission(currentProfile.Id);
+                permission = oGraphicDocument.CanCloseThisGraphic?.getLocalPermission(currentProfile.Id);
                 if (permission.HasValue)
                 {
                     return permission.Value;
@@ -292,7 +292,7 @@ namespace Kernel.Security
 
             foreach (Profile pfile in currentProfile.DependentProfiles)
             {
-                permission = oGraphicDocument.CanCloseThisGraphic.getLocalPermission(pfile.Id);
+                permission = oGraphicDocument.CanCloseThisGraphic?.getLocalPermission(pfile.Id);
                 if (permission == true)
                     return true;
             }
@@ -312,13 +312,13 @@ namespace Kernel.Security
             bool? permission = null;
             if (!currentProfile.IsDomainProfile || currentProfile.DependentProfiles.Count <= 0)
             {
-                permission = oPermissionsObjects.getLocalPermission(currentProfile.Id);
+                permission = oPermissionsObjects?.getLocalPermission(currentProfile.Id);
                 return permission.HasValue ? permission.Value : currentProfile.CanCloseGraphics;
             }
 
             foreach (Profile pfile in currentProfile.DependentProfiles)
             {
-                permission = oPermissionsObjects.getLocalPermission(pfile.Id);
+                permission = oPermissionsObjects?.getLocalPermission(pfile.Id);
                 if (permission == true)
                     return true;
             }
@@ -496,8 +496,8 @@ namespace Kernel.Security
                     {
                         Key = Convert.ToInt64(childElement.Element(nsArrays + "Key")?.Value),
                         Value = Convert.ToBoolean(childElement.Element(nsArrays + "Value")?.Value)
-                    }).ToDictionary(item => item?.Key, item => item?.Value)
-                }).ToDictionary(item => item.Name.Text, item => item?.Permissions);
+                    }).GroupBy(item => item.Key).ToDictionary(g => (long?)g.Key, g => (bool?)g.First().Value)
+                }).Where(item => item.Name?.Text != null).GroupBy(item => item.Name.Text).ToDictionary(g => g.Key, g => g.First().Permissions);
                 return dictionary != null && dictionary.Count > 0 ? dictionary : null;
             }
             catch (Exception ex)
