@@ -47,7 +47,7 @@ public abstract class AbstractTag : AbstractTypeString, ITag, ICloneable
     /// </summary>
     [DataMember(Name = "IsAlarmEnabled", Order = 31)] private bool _isAlarmEnabled;
 
-    [DataMember(Name = "IsAlarmEnabled", Order = 32)] private bool _isViewerTag;
+    [DataMember(Name = "IsViewerTag", Order = 32)] private bool _isViewerTag;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)] private TagNameProperty _nameProperty;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
