@@ -150,6 +150,7 @@ namespace Kernel.Tag
       {
          if (tag == null)
             return;
+         bool wasCleaning = isCleaning;
          isCleaning = true;
          // Blocks the caller, polling every 10 ms, until no viewer is connected; the entry is
          // removed only after that.
@@ -161,6 +162,7 @@ namespace Kernel.Tag
          m_oTagVector.Remove(tag);
          SetElementsName();
          Size1.ValueInt = m_oTagVector.Count;
+         isCleaning = wasCleaning;
       }
 
       public void Remove(ITypeString tag, bool isRemovingTun, bool canPauseUnpause = true, bool canSaveManager = true)
@@ -244,6 +246,8 @@ namespace Kernel.Tag
                   // between the old and new strings leaves _comm and the address unchanged.
                   if (changedTypeName.Equals("IsEnabled") || changedTypeName.Equals("IsRead"))
                   {
+                     if (value != null)
+                        System.Enum.Parse(typeof(Kernel.Helpers.ServerType), value.Split('\t')[0], true);
                      _comm = value;
                      if (_comm == null)
                         return;
@@ -257,7 +261,7 @@ namespace Kernel.Tag
                      if (array.Length != 0)
                      {
                         // Parsing ignores case and stores the enum's own spelling; an unknown
-                        // server name throws here, after _comm has already been set.
+                        // server name has already thrown above, before _comm was set.
                         _commUri.Server = ((Kernel.Helpers.ServerType)System.Enum.Parse(typeof(Kernel.Helpers.ServerType), array[0], true)).ToString();
                         if (array.Length > 1)
                         {
