@@ -110,9 +110,9 @@ namespace Kernel.Tag
             DynamicVector dyn = ret as DynamicVector;
             // Writing to the index equal to the current size appends a new element instead of
             // reading one. For example, with Size1 = 3, "A[3]" adds the fourth element when
-            // creation is requested, while "A[2]" reads an existing element. int.Parse throws if
-            // that index is not a plain number.
-            if (createIfDynamic && dyn != null && int.Parse(tagItem.Indexes[0]) == dyn.Size1.ValueInt) {
+            // creation is requested, while "A[2]" reads an existing element. The index is resolved
+            // the same way as when reading.
+            if (createIfDynamic && dyn != null && GetIdxValue(tagItem, 0) == dyn.Size1.ValueInt) {
               ret = dyn.AddFromRecipe();
               added = true;
             }
@@ -203,7 +203,7 @@ namespace Kernel.Tag
             DynamicVector dyn = o as DynamicVector;
             // The same append rule as for root tags applies: an index equal to Size1 adds a new
             // element when e is set.
-            if (e && dyn != null && int.Parse(c.Indexes[0]) == dyn.Size1.ValueInt) {
+            if (e && dyn != null && GetIdxValue(c, 0) == dyn.Size1.ValueInt) {
               o = dyn.AddFromRecipe();
               added = true;
             }
