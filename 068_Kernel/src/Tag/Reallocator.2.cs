@@ -14,7 +14,8 @@ namespace Kernel.Tag
 
         /// <summary>
         /// Rebuilds oOldTag under the type sType, keeping its shape, then copies data from the old
-        /// tag into the new one. Only the six shapes tested below are handled. membersToReplace,
+        /// tag into the new one. Structures and arrays keep their shape; any other tag is created
+        /// from sType alone. membersToReplace,
         /// when given, maps an old member's atomic name to the atomic name it should fill in the
         /// new structure.
         /// </summary>
@@ -54,6 +55,11 @@ namespace Kernel.Tag
                     (oOldTag as Vector3Dim).Size1.ValueInt,
                     (oOldTag as Vector3Dim).Size2.ValueInt,
                     (oOldTag as Vector3Dim).Size3.ValueInt);
+            }
+
+            else
+            {
+                newtag = factory.Create(sType);
             }
 
 			if (membersToReplace != null)
@@ -100,9 +106,9 @@ namespace Kernel.Tag
                     setName(ref compiledTag, parsedTag, (parsedTag as ITypeString).AtomicName);
                 }
 
-                // Only positions present in both member lists are visited. Extra new members keep
+                // Every new member is visited. New members with no matching old member keep
                 // the values the factory gave them.
-                for (int x = 0; x < (compiledTag as TagManager).Tags.Count && x < (parsedTag as TagManager).Tags.Count; x++)
+                for (int x = 0; x < (compiledTag as TagManager).Tags.Count; x++)
                 {
                     object item = (compiledTag as TagManager).Tags[x];
 
