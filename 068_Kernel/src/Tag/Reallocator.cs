@@ -12,8 +12,8 @@ namespace Kernel.Tag
         private static TagFactory tagFactory = new TagFactory();
         /// <summary>
         /// Builds a fresh tag of type sType with the same vector shape and sizes as oOldTag, then
-        /// fills it from oOldTag. Only the TagManager, DynamicVector and fixed 1-, 2- and
-        /// 3-dimension vector shapes get a new tag here.
+        /// fills it from oOldTag. Structures and vectors keep their shape; any other tag is
+        /// created from sType alone.
         /// </summary>
         public static object reallocDataTypeObject(object oOldTag, String sType, Dictionary<String, String> membersToReplace = null)
         {
@@ -37,6 +37,10 @@ namespace Kernel.Tag
             else if (oOldTag is Vector3Dim)
             {
                 oNewTag = tagFactory.Create(sType, ((Vector3Dim)oOldTag).Size1.ValueInt, ((Vector3Dim)oOldTag).Size2.ValueInt, ((Vector3Dim)oOldTag).Size3.ValueInt);
+            }
+            else
+            {
+                oNewTag = tagFactory.Create(sType);
             }
 
             if (membersToReplace != null)
@@ -79,10 +83,9 @@ namespace Kernel.Tag
                     customPropertyCopy(ref oClone, oOldInstance, ((ITypeString)oOldInstance).AtomicName);
                 }
 
-                    // Only the first min(clone count, old count) clone members are visited. With 5
-                    // new members and 3 old ones, the last two keep their defaults even if an old
-                    // member has their name.
-                    for (int iTag = 0; iTag < ((TagManager)oClone).Tags.Count && iTag < ((TagManager)oOldInstance).Tags.Count; iTag++)
+                    // Every clone member is visited and matched to old members by name, whatever
+                    // the member counts of the two types.
+                    for (int iTag = 0; iTag < ((TagManager)oClone).Tags.Count; iTag++)
                 {
                     object oTagToInsert = null;
                     object c_setInstance_param1 = ((TagManager)oClone).Tags[iTag];
