@@ -133,12 +133,11 @@ namespace Kernel.Tag
         index++;
       }
 
-      // No name character followed the '#'. Enumeration stops here with false rather than
-      // searching for a later tag, so any tag after a lone '#' is never reported.
+      // No name character followed the '#'. The search continues after it for a later tag.
       if (_atTokenStart)
       {
         _position = index;
-        return false;
+        return MoveNext();
       }
 
       /// create the name part of the tag.
@@ -281,7 +280,7 @@ namespace Kernel.Tag
           {
             _bracketCount++;
             _current.AppendIndex(c);
-            _state = MemberState.Name;
+            _state = MemberState.Index;
             return true;
           }
           if (c == ']')
