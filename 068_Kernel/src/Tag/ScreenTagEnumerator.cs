@@ -293,6 +293,7 @@ namespace Kernel.Tag
             #region Lettura del Tag
 
             // Cerca il prossimo '#', portandosi sull'ultimo di una sequenza di '#'
+            nextTag:
             do
             {
                 // For a run like "###Tag", pos ends on the last '#'. The next pass finds that same
@@ -329,7 +330,7 @@ namespace Kernel.Tag
             {
                 // A '#' followed by a digit, a space or the end of the text yields no item.
                 pos = iCha;
-                return false;
+                goto nextTag;
             }
 
             // The name keeps its '#': for "x = #Motor1.Speed" this gives "#Motor1".
@@ -338,9 +339,10 @@ namespace Kernel.Tag
 
             #endregion
 
-            // _bracketDepth is not set back to zero here, only the state is.
+            // _bracketDepth and the state are both set back to their start values here.
             curNode = new ScreenTagItem(tagName, _type, _isRbsFact);
             _state = ParseState.Start;
+            _bracketDepth = 0;
 
             // Leggi indici, membri e parametri che seguono il nome
             while (iCha < typeDescriptor.Length && InFieldName(typeDescriptor[iCha]))
@@ -440,6 +442,9 @@ namespace Kernel.Tag
 
                     if (c == ']')
                     {
+                        if (_bracketDepth == 0)
+                            return false;
+
                         _bracketDepth--;
                         if (_bracketDepth > 0)
                             curNode.AppendIndex(c);
@@ -500,7 +505,9 @@ namespace Kernel.Tag
                     if (c == '[')
                     {
                         _bracketDepth++;
-                        return false;
+                        curNode.AppendIndex(c);
+                        _state = ParseState.Index;
+                        return true;
                     }
 
                     // The closing bracket of the outermost index is not stored. Inner ones are.
