@@ -466,6 +466,8 @@ namespace Kernel.Tag
                     {
                         addValue = false;
                         specialMember = sMemberName;
+                        if (_isRbsFact)
+                            call.Append("\")");
                     }
                     else if (_isRbsFact)
                     {
