@@ -120,6 +120,9 @@ namespace Kernel.Tag
             }
             // Resetting to NoError keeps an error from an earlier Split from being carried over.
             this._error = new KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.NoError, "");
+            this._indexes = new string[0];
+            this._indexPositions = new int[0];
+            this._prop = null;
 
             // Only the first '.' separates the main tag from the rest, and a dot at position 0
             // counts as no dot.
@@ -443,7 +446,7 @@ namespace Kernel.Tag
                     // any case, gives Tank.Value instead.
                     if (_prop != null && _propIndex > -1)
                     {
-                        if (memberOpen)
+                        if (memberOpen || isRbsFact)
                         {
                             sb.Append("\")");
                             memberOpen = false;
@@ -466,6 +469,8 @@ namespace Kernel.Tag
                     {
                         appendValue = false;
                         virtualProp = member.MemberName.ToUpper();
+                        if (isRbsFact)
+                            sb.Append("\")");
                     }
                     else if (isRbsFact)
                     {
