@@ -311,8 +311,13 @@ namespace Kernel.Tag
                 return (string)null;
             }
 
-            // Unlike Value, this does not guard against a null property.
-            return GetSubscribedProperty((int)tagArrayProperty).ValueScript;
+            // Like Value, a null property gives the fallback text.
+            ITagProperty proplist = GetSubscribedProperty((int)tagArrayProperty);
+
+            if (proplist == null)
+                return "?????";
+
+            return proplist.ValueScript;
         }
 
         public ScriptVar Value
@@ -364,7 +369,10 @@ namespace Kernel.Tag
                     return;
 
                 // Writes to the property picked by tagArrayProperty.
-                GetSubscribedProperty((int)tagArrayProperty).ValueScript = value;
+                ITagProperty proplist = GetSubscribedProperty((int)tagArrayProperty);
+
+                if (proplist != null)
+                    proplist.ValueScript = value;
             }
         }
 
