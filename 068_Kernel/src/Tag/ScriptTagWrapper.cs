@@ -95,7 +95,7 @@ namespace Kernel.Tag
                 infT = ViewerTagManager.GetFullTagName(tag);
             }
 
-            if (!tag.Contains("."))
+            if (tag == null || !tag.Contains("."))
             {
                 return;
             }
@@ -269,7 +269,7 @@ namespace Kernel.Tag
 
             ww = new ScriptTagWrapper(tag);
 
-            if (!tagName.Contains("."))
+            if (tagName == null || !tagName.Contains("."))
                 return ww;
 
             string prefNameTag;
@@ -386,7 +386,12 @@ namespace Kernel.Tag
                 {
                     // propertyName is used as the numeric property index. It is zero-valued unless
                     // a suffix was parsed.
-                    return this.GetSubscribedProperty((int)this.propertyName).ValueScript;
+                    ITagProperty sp = this.GetSubscribedProperty((int)this.propertyName);
+                    if (sp == null)
+                    {
+                        return "?????";
+                    }
+                    return sp.ValueScript;
                 }
                 else
                 {
@@ -474,7 +479,10 @@ namespace Kernel.Tag
                     else
                     {
                         ITagProperty pr = this.GetSubscribedProperty((int)this.propertyName);
-                        pr.ValueScript = value;
+                        if (pr != null)
+                        {
+                            pr.ValueScript = value;
+                        }
                     }
                 }
                 return;
