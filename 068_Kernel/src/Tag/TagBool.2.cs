@@ -149,7 +149,7 @@ public class TagBool : AbstractTag, ITagBool
 	/// </summary>
 	public void UpdatePropertiesAlarm(IAlarm alarm)
 	{
-		if (alarm == null || alarm == booleanAlarmTrue)
+		if (booleanAlarmTrue != null && (alarm == null || alarm == booleanAlarmTrue))
 		{
 			UpdateProperty(booleanAlarmTrue.Message, 95);
 			UpdateProperty(booleanAlarmTrue.Priority, 96);
@@ -161,7 +161,7 @@ public class TagBool : AbstractTag, ITagBool
 			UpdateProperty(booleanAlarmTrue.AckTime, 102);
 			UpdateProperty(booleanAlarmTrue.Group, 103);
 		}
-		if (alarm == null || alarm == booleanAlarmFalse)
+		if (booleanAlarmFalse != null && (alarm == null || alarm == booleanAlarmFalse))
 		{
 			UpdateProperty(booleanAlarmFalse.Message, 105);
 			UpdateProperty(booleanAlarmFalse.Priority, 106);
@@ -284,8 +284,13 @@ public class TagBool : AbstractTag, ITagBool
 		{
 			if (value)
 			{
-				// Setting true always builds a fresh enabled alarm, replacing any existing one and
-				// its settings.
+				// Setting true always builds a fresh enabled alarm; an existing one is released
+				// first, so its settings are replaced.
+				if (booleanAlarmFalse != null)
+				{
+					RemoveOptional(booleanAlarmFalse);
+					booleanAlarmFalse.Dispose();
+				}
 				booleanAlarmFalse = new BooleanAlarm(this, AlarmFields.False, isEnabled: true);
 				InitOptional(booleanAlarmFalse);
 			}
@@ -295,7 +300,7 @@ public class TagBool : AbstractTag, ITagBool
 				booleanAlarmFalse.Dispose();
 				booleanAlarmFalse = null;
 			}
-			IsAlarmEnabled = value;
+			IsAlarmEnabled = IsBooleanAlarmFalseEnabled | IsBooleanAlarmTrueEnabled;
 		}
 	}
 
@@ -313,8 +318,13 @@ public class TagBool : AbstractTag, ITagBool
 		{
 			if (value)
 			{
-				// Setting true always builds a fresh enabled alarm, replacing any existing one and
-				// its settings.
+				// Setting true always builds a fresh enabled alarm; an existing one is released
+				// first, so its settings are replaced.
+				if (booleanAlarmTrue != null)
+				{
+					RemoveOptional(booleanAlarmTrue);
+					booleanAlarmTrue.Dispose();
+				}
 				booleanAlarmTrue = new BooleanAlarm(this, AlarmFields.True, isEnabled: true);
 				InitOptional(booleanAlarmTrue);
 			}
@@ -324,14 +334,14 @@ public class TagBool : AbstractTag, ITagBool
 				booleanAlarmTrue.Dispose();
 				booleanAlarmTrue = null;
 			}
-			IsAlarmEnabled = value;
+			IsAlarmEnabled = IsBooleanAlarmFalseEnabled | IsBooleanAlarmTrueEnabled;
 		}
 	}
 
 	/// <summary>
-	/// Alarm parameters are counted whenever the alarm object exists, even if it is not enabled.
+	/// Alarm parameters are counted only for enabled alarms, as GetParams and GetHeader write them.
 	/// </summary>
-	protected override byte NumParams => (byte)(base.NumParams + ((booleanAlarmTrue == null) ? 0 : booleanAlarmTrue.NumParams) + ((booleanAlarmFalse == null) ? 0 : booleanAlarmFalse.NumParams));
+	protected override byte NumParams => (byte)(base.NumParams + ((!IsBooleanAlarmTrueEnabled) ? 0 : booleanAlarmTrue.NumParams) + ((!IsBooleanAlarmFalseEnabled) ? 0 : booleanAlarmFalse.NumParams));
 
 	protected override void GetParams(StringLine sl)
 	{
@@ -393,6 +403,8 @@ public class TagBool : AbstractTag, ITagBool
 		case "ALARMFALSE":
 			return -1;
 		case "ALARMACTIVE":
+			return 114;
+		case "ALARMACTIVATE":
 			return 114;
 		}
 		// The name is split at the first dot. "TRUE.MESSAGE" gives prefix "TRUE" and field
