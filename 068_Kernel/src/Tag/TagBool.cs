@@ -175,8 +175,8 @@ namespace Kernel.Tag
         /// <param name="alarm">Alarme a atualizar; nulo para todos</param>
         public void UpdatePropertiesAlarm(IAlarm alarm)
         {
-            // A null argument refreshes both alarms. IsEnabled is not refreshed here.
-            if (alarm == null || alarm == _boolAlarm)
+            // A null argument refreshes both alarms, when they exist. IsEnabled is not refreshed here.
+            if (_boolAlarm != null && (alarm == null || alarm == _boolAlarm))
             {
                 UpdateProperty(_boolAlarm.Message, (int)TagPropertyEnum.BooleanAlarmMessage);
                 UpdateProperty(_boolAlarm.Priority, (int)TagPropertyEnum.BooleanAlarmPriority);
@@ -188,7 +188,7 @@ namespace Kernel.Tag
                 UpdateProperty(_boolAlarm.AckTime, (int)TagPropertyEnum.BooleanAlarmAckTime);
                 UpdateProperty(_boolAlarm.Group, (int)TagPropertyEnum.BooleanAlarmGroup);
             }
-            if (alarm == null || alarm == _boolAlarmFalse)
+            if (_boolAlarmFalse != null && (alarm == null || alarm == _boolAlarmFalse))
             {
                 UpdateProperty(_boolAlarmFalse.Message, (int)TagPropertyEnum.BooleanAlarmMessageFalse);
                 UpdateProperty(_boolAlarmFalse.Priority, (int)TagPropertyEnum.BooleanAlarmPriorityFalse);
@@ -348,6 +348,11 @@ namespace Kernel.Tag
                 else//se for true, inicializa o alarme
                 {
                     // Each true assignment builds a new alarm and registers only its properties.
+                    if (_boolAlarmFalse != null)
+                    {
+                        RemoveOptional(_boolAlarmFalse);
+                        _boolAlarmFalse.Dispose();
+                    }
                     _boolAlarmFalse = new BooleanAlarm(this, AlarmFields.False,true);
                     InitOptional(_boolAlarmFalse);
                 }
@@ -382,6 +387,11 @@ namespace Kernel.Tag
                 else//se for true, inicializa o alarme
                 {
                     // Each true assignment builds a new alarm and registers only its properties.
+                    if (_boolAlarm != null)
+                    {
+                        RemoveOptional(_boolAlarm);
+                        _boolAlarm.Dispose();
+                    }
                     _boolAlarm = new BooleanAlarm(this, AlarmFields.True,true);
                     InitOptional(_boolAlarm);
                 }
@@ -399,10 +409,10 @@ namespace Kernel.Tag
         /// </summary>
         protected override byte NumParams
         {
-            // This counts an alarm that exists even if it is disabled, while GetParams and
-            // GetHeader write only enabled ones. The sum is cast to byte without a check, so 250 +
+            // This counts only enabled alarms, as GetParams and GetHeader write only enabled
+            // ones. The sum is cast to byte without a check, so 250 +
             // 10 would wrap to 4.
-            get { return (byte)(base.NumParams + (_boolAlarm == null ? 0 : _boolAlarm.NumParams) + (_boolAlarmFalse == null ? 0 : _boolAlarmFalse.NumParams)); }
+            get { return (byte)(base.NumParams + (IsBooleanAlarmTrueEnabled == false ? 0 : _boolAlarm.NumParams) + (IsBooleanAlarmFalseEnabled == false ? 0 : _boolAlarmFalse.NumParams)); }
         }
 
         protected override void GetParams(StringLine sl)
@@ -465,6 +475,7 @@ namespace Kernel.Tag
                 case "ALARMFALSE":
                     return -1;
                 case "ALARMACTIVE":
+                case "ALARMACTIVATE":
                     return (int)TagPropertyEnum.AlarmActive;
             }
             // The prefix before the first dot selects the alarm and the rest selects the field.
