@@ -131,7 +131,7 @@ namespace Kernel.Tag
             }
             else
             {
-                result = new Vector1Dim(oldTag as DynamicVector);
+                result = (oldTag is DynamicVector) ? new Vector1Dim((DynamicVector)oldTag) : oldTag;
             }
             return result;
         }
@@ -447,7 +447,7 @@ namespace Kernel.Tag
                 }
                 else
                 {
-                    return new Vector1Dim(oldTag as DynamicVector);
+                    return (oldTag is DynamicVector) ? new Vector1Dim((DynamicVector)oldTag) : oldTag;
                 }
             }
             else
