@@ -18,7 +18,7 @@ namespace Kernel.Tag;
 [ProtoInclude(1008, typeof(TagFloat))]
 
 #endregion
-public abstract class TagNumeric : AbstractTag, ITagNumeric
+public abstract partial class TagNumeric : AbstractTag, ITagNumeric
 {
     #region Variaveis
 
