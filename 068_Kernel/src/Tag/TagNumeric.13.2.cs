@@ -11,13 +11,9 @@ namespace Kernel.Tag
     /// The ProtoInclude numbers identify the subclass in stored configuration; changing or reusing
     /// them would make saved data load as the wrong type or fail.
     /// </summary>
-    [DataContract(
-     Name = "TagNumeric",
-     Namespace = "Kernel.Tag"
- )]
     [ProtoInclude(1007, typeof(TagDiscrete))]
     [ProtoInclude(1008, typeof(TagFloat))]
-    public abstract class TagNumeric : AbstractTag, Tag.ITagNumeric
+    public abstract partial class TagNumeric : AbstractTag, Tag.ITagNumeric
     {
         /// <summary>
         /// The four limit alarms have no public property here; they are reached only through
