@@ -57,9 +57,9 @@ namespace Kernel.Tag
             // untouched.
             if (sender.UpdateQuality != true)
                 return true;
-            // Quality returns to Good only when the written value equals the current one. A
-            // different in-range value is accepted but keeps the existing quality.
-            if (hack != Value.ValueReal)
+            // Any accepted in-range value returns quality to Good. A different value with quality
+            // already Good is accepted without touching the timestamp.
+            if (hack != Value.ValueReal && Quality.ValueInt == (int)Quality.QualityType.Good)
                 return true;
             if (Quality.ValueInt != (int)Quality.QualityType.Good)
             {
@@ -139,7 +139,7 @@ namespace Kernel.Tag
         /// </summary>
         protected override byte NumParams => (byte)(
             base.NumParams +
-            3 +
+            4 +
             (IsLimitAlarmLoLoEnabled ? YamluSUcVI.NumParams : 0) +
             (IsLimitAlarmLoEnabled ? gkGlldI0nj.NumParams : 0) +
             (IsLimitAlarmHiEnabled ? aHVlB8lLoi.NumParams : 0) +
