@@ -176,11 +176,16 @@ namespace Kernel.Tag
             get { return _limitAlarmHi?.IsEnabled.ValueBool ?? false; }
             set {
                 // Enabling builds a new LimitAlarm and registers it with InitOptional each time
-                // the setter gets true, even if the field is already set.
+                // the setter gets true; an alarm already in the field is released first.
                 if (value)
                 {
                     // The second argument is true for the Hi and HiHi alarms and false for the Lo
                     // and LoLo alarms.
+                    if (_limitAlarmHi != null)
+                    {
+                        DisposeProperty(_limitAlarmHi);
+                        _limitAlarmHi.Dispose();
+                    }
                     _limitAlarmHi = new LimitAlarm((ITag)this, true, AlarmFields.Hi, true);
                     this.InitOptional(_limitAlarmHi);
                     // A true value is stored directly by the IsAlarmEnabled override.
@@ -214,6 +219,11 @@ namespace Kernel.Tag
                 if (value)
                 {
                     // The upper-limit flag is true here, as for Hi.
+                    if (_limitAlarmHiHi != null)
+                    {
+                        DisposeProperty(_limitAlarmHiHi);
+                        _limitAlarmHiHi.Dispose();
+                    }
                     _limitAlarmHiHi = new LimitAlarm((ITag)this, true, AlarmFields.HiHi, true);
                     this.InitOptional(_limitAlarmHiHi);
                     IsAlarmEnabled = true;
@@ -239,6 +249,11 @@ namespace Kernel.Tag
                 if (value)
                 {
                     // The upper-limit flag is false for the lower limits, Lo and LoLo.
+                    if (_limitAlarmLo != null)
+                    {
+                        DisposeProperty(_limitAlarmLo);
+                        _limitAlarmLo.Dispose();
+                    }
                     _limitAlarmLo = new LimitAlarm((ITag)this, false, AlarmFields.Lo, true);
                     this.InitOptional(_limitAlarmLo);
                     IsAlarmEnabled = true;
@@ -264,6 +279,11 @@ namespace Kernel.Tag
 
                 if (value)
                 {
+                    if (_limitAlarmLoLo != null)
+                    {
+                        DisposeProperty(_limitAlarmLoLo);
+                        _limitAlarmLoLo.Dispose();
+                    }
                     _limitAlarmLoLo = new LimitAlarm((ITag)this, false, AlarmFields.LoLo, true);
                     this.InitOptional(_limitAlarmLoLo);
                     IsAlarmEnabled = true;
@@ -295,6 +315,11 @@ namespace Kernel.Tag
                 {
                     // Enabling replaces the field with a new DeviationAlarm and registers it
                     // through InitOptional.
+                    if (_devationAlarm != null)
+                    {
+                        DisposeProperty(_devationAlarm);
+                        _devationAlarm.Dispose();
+                    }
                     _devationAlarm = new DeviationAlarm((ITag)this, true);
                     this.InitOptional(_devationAlarm);
                     IsAlarmEnabled = true;
@@ -326,6 +351,11 @@ namespace Kernel.Tag
                 {
                     // Enabling replaces the field with a new FreezeAlarm and registers it through
                     // InitOptional.
+                    if (_freezeAlarm != null)
+                    {
+                        DisposeProperty(_freezeAlarm);
+                        _freezeAlarm.Dispose();
+                    }
                     _freezeAlarm = new FreezeAlarm((ITag)this, true);
                     this.InitOptional(_freezeAlarm);
                     IsAlarmEnabled = true;
@@ -358,6 +388,11 @@ namespace Kernel.Tag
                 {
                     // Enabling replaces the field with a new WatchDogAlarm and registers it
                     // through InitOptional.
+                    if (_watchDogAlarm != null)
+                    {
+                        DisposeProperty(_watchDogAlarm);
+                        _watchDogAlarm.Dispose();
+                    }
                     _watchDogAlarm = new WatchDogAlarm((ITag)this, true);
                     this.InitOptional(_watchDogAlarm);
                     IsAlarmEnabled = true;
@@ -390,6 +425,11 @@ namespace Kernel.Tag
                 {
                     // Enabling replaces the field with a new EnumerationAlarm and registers it
                     // through InitOptional.
+                    if (_enumerationAlarm != null)
+                    {
+                        DisposeProperty(_enumerationAlarm);
+                        _enumerationAlarm.Dispose();
+                    }
                     _enumerationAlarm = new EnumerationAlarm((ITag)this, true);
                     this.InitOptional(_enumerationAlarm);
                     IsAlarmEnabled = true;
