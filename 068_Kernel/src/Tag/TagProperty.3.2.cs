@@ -108,9 +108,20 @@ namespace Kernel.Tag
 						{
 							// The source is set only for the duration of each Set call and cleared
 							// right after it.
-							cvKlDppHKa[i].From = PPc4MefAp3;
-							cvKlDppHKa[i].Set();
-							cvKlDppHKa[i].From = null;
+							try
+							{
+								cvKlDppHKa[i].From = PPc4MefAp3;
+								cvKlDppHKa[i].Set();
+							}
+							catch (Exception ex)
+							{
+								// A failing listener is logged and the remaining listeners are still notified.
+								Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, "TagProperty.SendEvents: " + ex.Message);
+							}
+							finally
+							{
+								cvKlDppHKa[i].From = null;
+							}
 						}
 					}
 				}
