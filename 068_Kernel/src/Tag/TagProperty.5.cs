@@ -25,9 +25,9 @@ namespace Kernel.Tag
 			// disturb the iteration.
 			foreach (var onChanging in this.PropertyChanging.GetInvocationList())
 			{
-				// Matching is by method alone, so a handler with the same method bound to a
-				// different target is removed as well.
-				if (onChanging.Method == handler.Method)
+				// Matching is by method and target, so a handler with the same method bound to a
+				// different target is kept.
+				if (onChanging.Method == handler.Method && ReferenceEquals(onChanging.Target, handler.Target))
 				{
 					Changing -= (PropertyChangingHandler)onChanging;
 				}
@@ -54,7 +54,7 @@ namespace Kernel.Tag
 
 			foreach (var onChanging in this.canChanging.GetInvocationList())
 			{
-				if (onChanging.Method == handler.Method)
+				if (onChanging.Method == handler.Method && ReferenceEquals(onChanging.Target, handler.Target))
 				{
 					CanChanging -= (CanChangingHandler)onChanging;
 				}
