@@ -16,9 +16,8 @@ public partial class TagProperty
 			switch (t)
 			{
 				case EnumTagType.Boolean:
-					// Unequal booleans always give -1 in both directions, so this shows equality
-					// only, not an order.
-					return other.ValueBool == ValueBool ? 0 : -1;
+					// Booleans are ordered with false before true.
+					return ValueBool.CompareTo(other.ValueBool);
 				case EnumTagType.Float:
 				case EnumTagType.Integer:
 					// If either value is NaN, both tests fail and the result is 1.
