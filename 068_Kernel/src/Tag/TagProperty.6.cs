@@ -126,12 +126,12 @@ namespace Kernel.Tag
                                     j++;
                                 }
 
-                                // A PM hour below 13 is shifted to the 24-hour form. 24 is not a
-                                // valid hour, so it wraps to 0.
-                                if (text.Contains("PM") && values[3] < 13)
+                                // A PM hour below 12 is shifted to the 24-hour form. 12 AM and 24
+                                // are not valid hours here, so they become 0.
+                                if (text.Contains("PM") && values[3] < 12)
                                     values[3] += 12;
 
-                                if (values[3] == 24)
+                                if (values[3] == 24 || (text.Contains("AM") && values[3] == 12))
                                     values[3] = 0;
 
 
@@ -154,8 +154,8 @@ namespace Kernel.Tag
                             }
                             else if (txt.Contains(ProjectSettingsHandler.DateSeparator))
                             {
-                                // Any configured separator other than "/" makes the split use '-'.
-                                char separator = (ProjectSettingsHandler.DateSeparator == "/" ? '/' : '-');
+                                // The split uses the configured separator.
+                                string separator = ProjectSettingsHandler.DateSeparator;
                                 string[] parts = txt.Split(separator, StringSplitOptions.None);
 
                                 txt = "";
