@@ -106,12 +106,11 @@ namespace Kernel.Tag
                                         // Converts a 12-hour time to 24-hour: "03:15:00 PM" gives
                                         // hour 15, while a value already above 12 is left as it
                                         // is.
-                                        if (fullValue.Contains("PM") && fields[3] < 13)
+                                        if (fullValue.Contains("PM") && fields[3] < 12)
                                             fields[3] += 12;
 
-                                        // "12 PM" becomes 24 above and is wrapped to 0 so the
-                                        // constructor accepts it.
-                                        if (fields[3] == 24)
+                                        // "12 AM" is midnight, so it becomes hour 0.
+                                        if (fullValue.Contains("AM") && fields[3] == 12)
                                             fields[3] = 0;
 
                                         DateTime composed = new DateTime(fields[0], fields[1], fields[2], fields[3], fields[4], fields[5]);
@@ -128,9 +127,8 @@ namespace Kernel.Tag
                                 }
                                 else if (dateTimeValue.Contains(ProjectSettingsHandler.DateSeparator))
                                 {
-                                    // Only "/" and "-" are handled as separators; any other
-                                    // setting splits on '-'.
-                                    char splitChar = ProjectSettingsHandler.DateSeparator == "/" ? '/' : '-';
+                                    // The split uses the configured separator.
+                                    string splitChar = ProjectSettingsHandler.DateSeparator;
 
                                     string[] dateParts = dateTimeValue.Split(splitChar, StringSplitOptions.None);
                                     dateTimeValue = "";
