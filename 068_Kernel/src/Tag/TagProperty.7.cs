@@ -25,7 +25,7 @@ namespace Kernel.Tag
             {
                 // Upper limit: integer tags are checked against Int32.MaxValue. Other numeric tags
                 // check int and double values against Single.MaxValue, and check a string, parsed
-                // as double, against Int32.MaxValue.
+                // as double, against Single.MaxValue.
                 if (Tag is TagNumeric && ((TagNumeric)Tag).MaxValue != null && ((TagNumeric)Tag).MaxValue.Equals(this))
                 {
                     if (Tag is TagInteger)
@@ -80,7 +80,7 @@ namespace Kernel.Tag
                             // range comparison.
                             if (Double.TryParse(value.ToString(), out ReturnValue))
                             {
-                                if (!(ReturnValue > Int32.MaxValue))
+                                if (!(ReturnValue > Single.MaxValue))
                                 {
                                     isValidvalue = true;
                                 }
@@ -147,7 +147,7 @@ namespace Kernel.Tag
                             double ReturnValue;
                             if (Double.TryParse(value.ToString(), out ReturnValue))
                             {
-                                if (!(ReturnValue < Int32.MinValue))
+                                if (!(ReturnValue < Single.MinValue))
                                 {
                                     isValidvalue = true;
                                 }
