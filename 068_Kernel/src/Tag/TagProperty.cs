@@ -136,9 +136,11 @@ namespace Kernel.Tag
         {
             try
             {
-                if (subscribers != null)
+                var sub = subscribers;
+                if (sub != null)
                 {
-                    foreach (var s in subscribers)
+                    lock (sub)
+                    foreach (var s in sub)
                     {
                         // Only subscriptions addressed to these two engines count as client
                         // subscriptions. Any exception while enumerating is swallowed and reported
@@ -188,6 +190,7 @@ namespace Kernel.Tag
         public void Subscribe(IEvent ev, bool subscribe, bool forceforceSendProperties = false)
         {
             // The list is created lazily; both null and empty mean no subscribers.
+            lock (_lock)
             if (subscribers == null)
                 subscribers = new List<IEvent>();
             lock (subscribers)
