@@ -113,6 +113,11 @@ namespace Kernel.Tag
             // not applied again.
             if (Size1value > 0)
             {
+                if (Size1novo == null)
+                {
+                    Size1novo = new TagProperty();
+                    Size1novo.Init(EnumTagType.Integer, 0);
+                }
                 Size1novo.ValueInt = this.Size1value;
                 Size1value = -1;
             }
@@ -212,9 +217,9 @@ namespace Kernel.Tag
 
             for (int i = 0; i < oClonedTag.Size1.ValueInt; i++)
             {
-                // Each element is cloned through ICloneable, so every slot must hold a cloneable
-                // element.
-                oClonedTag[i] = (AbstractTypeString)((ICloneable)(this[i])).Clone();
+                // Each element is cloned through ICloneable; a null slot stays null in the clone.
+                AbstractTypeString oItem = this[i];
+                oClonedTag[i] = oItem == null ? null : (AbstractTypeString)((ICloneable)oItem).Clone();
             }
             oClonedTag.SetName(_parent,                 this.AtomicName);
             return oClonedTag;
