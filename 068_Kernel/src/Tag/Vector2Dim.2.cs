@@ -107,11 +107,21 @@ namespace Kernel.Tag
             // absent, and resetting to -1 afterwards keeps a later pass from reapplying it.
             if( mDeserializedSize1 > 0 )
             {
+                if( mSize1 == null )
+                {
+                    mSize1 = new TagProperty();
+                    mSize1.Init( EnumTagType.Integer, 0 );
+                }
                 mSize1.ValueInt = mDeserializedSize1;
                 mDeserializedSize1 = -1;
             }
             if( mDeserializedSize2 > 0 )
             {
+                if( mSize2 == null )
+                {
+                    mSize2 = new TagProperty();
+                    mSize2.Init( EnumTagType.Integer, 1 );
+                }
                 mSize2.ValueInt = mDeserializedSize2;
                 mDeserializedSize2 = -1;
             }
@@ -220,7 +230,7 @@ namespace Kernel.Tag
                 for( int j = 0; j < v.Size2.ValueInt; j++ )
                 {
                     // Each cell is cloned on its own, so the copy shares no cell with the source.
-                    v[i,j] = (AbstractTypeString)((ICloneable)this[i,j]).Clone();
+                    v[i,j] = this[i,j] == null ? null : (AbstractTypeString)((ICloneable)this[i,j]).Clone();
                 }
             }
             v.SetName( _parent, AtomicName );
