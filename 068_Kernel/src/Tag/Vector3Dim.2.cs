@@ -29,16 +29,19 @@ namespace Kernel.Tag
 			// then marks them as consumed so a later save does not apply them again.
 			if (Size1ForSerializer > 0)
 			{
+				if (m_tpSize1 == null) { m_tpSize1 = new TagProperty(); m_tpSize1.Init(EnumTagType.Integer, 0); }
 				m_tpSize1.ValueInt = Size1ForSerializer;
 				Size1ForSerializer = -1;
 			}
 			if (Size2ForSerializer > 0)
 			{
+				if (m_tpSize2 == null) { m_tpSize2 = new TagProperty(); m_tpSize2.Init(EnumTagType.Integer, 1); }
 				m_tpSize2.ValueInt = Size2ForSerializer;
 				Size2ForSerializer = -1;
 			}
 			if (Size3ForSerializer > 0)
 			{
+				if (m_tpSize3 == null) { m_tpSize3 = new TagProperty(); m_tpSize3.Init(EnumTagType.Integer, 2); }
 				m_tpSize3.ValueInt = Size3ForSerializer;
 				Size3ForSerializer = -1;
 			}
@@ -213,9 +216,10 @@ namespace Kernel.Tag
 				{
 					for (int k = 0; k < oClone.Size3.ValueInt; k++)
 					{
-						// Each source element is cast to ICloneable and cloned, so a null slot
-						// here throws.
-						oClone[i, j, k] = (AbstractTypeString)((ICloneable)this[i, j, k]).Clone();
+						// Each source element is cast to ICloneable and cloned; a null slot
+						// stays null in the clone.
+						if (this[i, j, k] != null)
+							oClone[i, j, k] = (AbstractTypeString)((ICloneable)this[i, j, k]).Clone();
 					}
 				}
 			}
