@@ -109,15 +109,16 @@ public class VectorGeneralTagItem : GeneralTagItem
 				bool wrong;
 				if (_indexes.Length == 1)
 				{
-					// With a single index, a DynamicVector is always reported wrong; only a
-					// Vector1Dim gets a range check, and other types pass.
-					wrong = ((tag is DynamicVector) || ((tag is Vector1Dim) && (!TestRange(0, ((Vector1Dim)tag).Size1.ValueInt))));
+					// With a single index, a DynamicVector gets its index checked without an upper
+					// bound (it grows at run time), a Vector1Dim gets a range check, and other types
+					// pass.
+					wrong = ((tag is DynamicVector) ? !TestRange(0, ((DynamicVector)tag).Size1.ValueInt, true) : ((tag is Vector1Dim) && (!TestRange(0, ((Vector1Dim)tag).Size1.ValueInt))));
 				}
 				else if ((tag is Vector3Dim))
 				{
 					// Vector3Dim is tested before Vector2Dim and Vector1Dim so the most specific
 					// size check runs first.
-					wrong = !TestRange(0, ((Vector3Dim)tag).Size1.ValueInt) || !TestRange(1, ((Vector3Dim)tag).Size2.ValueInt) || !TestRange(2, ((Vector3Dim)tag).Size3.ValueInt);
+					wrong = _indexes.Length < 3 || !TestRange(0, ((Vector3Dim)tag).Size1.ValueInt) || !TestRange(1, ((Vector3Dim)tag).Size2.ValueInt) || !TestRange(2, ((Vector3Dim)tag).Size3.ValueInt);
 				}
 				else if ((tag is Vector2Dim))
 				{
@@ -206,9 +207,9 @@ public class VectorGeneralTagItem : GeneralTagItem
 					var x = _indexes[c];
 					if (IsInteger(x))
 					{
-						// Only the upper bound is checked: with size 5, index 5 fails and 4
-						// passes, and a negative number is not rejected.
-						error = (Convert.ToInt32(_indexes[c]) >= d);
+						// With size 5, index 5 fails, 4 passes and a negative number fails; a
+						// dynamic vector (acceptWildcard) takes any index.
+						error = !acceptWildcard && (Convert.ToInt32(_indexes[c]) < 0 || Convert.ToInt32(_indexes[c]) >= d);
 					}
 					else if ((_allowTagInIndex))
 					{
