@@ -226,7 +226,7 @@ namespace Kernel.Tag
                             else if (((_indexes[index].Trim().StartsWith("\"")) & (_indexes[index].Trim().EndsWith("\""))) == true)
                                 return false;
                         }
-                        else if (!isDynamic && Convert.ToInt32(_indexes[index]) >= size)
+                        else if (!isDynamic && (Convert.ToInt32(_indexes[index]) < 0 || Convert.ToInt32(_indexes[index]) >= size))
                         {
                             _error = new System.Collections.Generic.KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.InvalidIndex, _mainTag);
                             return false;
