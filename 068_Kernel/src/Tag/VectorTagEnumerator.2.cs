@@ -111,8 +111,8 @@ namespace Kernel.Tag
                             vectorEnumerator.Dispose();
                             return false;
                         }
-                        vectorEnumerator.Dispose();
                     }
+                    vectorEnumerator.Dispose();
                     return true;
                 }
 
@@ -173,9 +173,8 @@ namespace Kernel.Tag
 
                 if (checkRange)
                 {
-                    // Only the upper bound is tested: with size 5, "4" passes, "5" fails, and "-1"
-                    // also passes.
-                    if (Convert.ToInt32(_indexes[index]) < size)
+                    // With size 5, "4" passes, while "5" and "-1" fail.
+                    if (Convert.ToInt32(_indexes[index]) >= 0 && Convert.ToInt32(_indexes[index]) < size)
                     {
                         return true;
                     }
@@ -193,6 +192,11 @@ namespace Kernel.Tag
             catch (FormatException)
             {
                 return true;
+            }
+            catch (OverflowException)
+            {
+                _error = new KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.InvalidIndex, _mainTag);
+                return false;
             }
         }
 
