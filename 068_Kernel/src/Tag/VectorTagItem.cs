@@ -149,7 +149,7 @@ namespace Kernel.Tag
                 var validate = !validateDynamicTagIndex || _validateDynamicTagIndex;
 
                 // With size 10, index "9" passes and "10" fails.
-                if (validate && Convert.ToInt32(_indexes[c]) >= d)
+                if (validate && (Convert.ToInt32(_indexes[c]) >= d || Convert.ToInt32(_indexes[c]) < 0))
                 {
                     _error = new KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.InvalidIndex, _mainTag);
                     return false;
@@ -158,6 +158,11 @@ namespace Kernel.Tag
             catch (FormatException)
             {
                 return true;
+            }
+            catch (OverflowException)
+            {
+                _error = new KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.InvalidIndex, _mainTag);
+                return false;
             }
 
             return true;
