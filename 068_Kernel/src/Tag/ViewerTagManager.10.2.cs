@@ -38,8 +38,11 @@ namespace Kernel.Tag
             m_viewerTagRetentive = new Dictionary<string, object>();
 
           // Keys are stored upper-case; a null value means there is no change to write.
-          foreach (var viewerProperty in arrProperty)
-            m_viewerTagRetentive.TryAdd(viewerProperty.ToUpper(), null);
+          lock (m_viewerTagRetentive)
+          {
+            foreach (var viewerProperty in arrProperty)
+              m_viewerTagRetentive.TryAdd(viewerProperty.ToUpper(), null);
+          }
 
           // Disposes any earlier timer so repeated refreshes leave only one one-second save timer
           // running.
@@ -59,7 +62,7 @@ namespace Kernel.Tag
     private static void TimerTagRetentive_Ellapsed(object sender, ElapsedEventArgs e)
     {
       // The lock serializes timer ticks and covers the flush; writers in CheckViewerTagRetentive
-      // do not take it.
+      // take it too.
       lock (m_viewerTagRetentive)
       {
         try
@@ -71,7 +74,7 @@ namespace Kernel.Tag
             return;
 
           bool notNull = false;
-          foreach (var item in m_viewerTagRetentive)
+          foreach (var item in m_viewerTagRetentive.ToList())
           {
             if (item.Value == null)
               continue;
@@ -106,8 +109,8 @@ namespace Kernel.Tag
           }
           if (m_retFile != null)
           {
-            // The file is indexed by the name as passed, while membership is checked upper-case.
-            return m_retFile[tagName];
+            // The file is indexed upper-case, matching the membership check.
+            return m_retFile[tagName.ToUpper()];
           }
         }
       }
@@ -123,11 +126,14 @@ namespace Kernel.Tag
     {
       if (m_viewerTagRetentive != null && !String.IsNullOrEmpty(tagName))
       {
-        if (m_viewerTagRetentive.ContainsKey(tagName.ToUpper()))
+        lock (m_viewerTagRetentive)
         {
-          // Only tags already registered as retentive get a pending value; other names are
-          // ignored.
-          m_viewerTagRetentive[tagName.ToUpper()] = newValue;
+          if (m_viewerTagRetentive.ContainsKey(tagName.ToUpper()))
+          {
+            // Only tags already registered as retentive get a pending value; other names are
+            // ignored.
+            m_viewerTagRetentive[tagName.ToUpper()] = newValue;
+          }
         }
       }
     }
