@@ -175,8 +175,8 @@ namespace Kernel.Tag
                 try
                 {
                     // The dictionary is created before the other setup steps. If one of them
-                    // throws, the dictionary stays non-null, so the next Init call skips the setup
-                    // and goes straight to starting the engine.
+                    // throws, the dictionary is set back to null, so the next Init call runs the
+                    // setup again.
                     m_DictSubscribedProperties = new Dictionary<TagKey, ITagProperty>();
 
                     // Obtener la TimeZone del RT
@@ -193,10 +193,13 @@ namespace Kernel.Tag
                 catch (Exception ex)
                 {
                     Log(MessageSeverity.Error, ex);
+                    m_DictSubscribedProperties = null;
                     return false;
                 }
             }
             //hay que llenar todo esto cuando se hace el init
+            if (m_TagsClientEngine != null)
+                m_TagsClientEngine.Stop();
             m_TagsClientEngine = new TagsClientEngine(eventType);
             IsRunning = true;
             // IsRunning is true while Run executes and afterwards holds whether the connection
@@ -221,13 +224,17 @@ namespace Kernel.Tag
 
             // Each subscribed property is disposed before the dictionary is set to null. Setting
             // it to null makes the next Init run its first-time setup again.
-            if (m_DictSubscribedProperties != null)
+            var dict = m_DictSubscribedProperties;
+            if (dict != null)
             {
-                // Cuando se cierra el viewer ya no se necesitan las subscripciones
-                foreach (KeyValuePair<TagKey, ITagProperty> item in m_DictSubscribedProperties)
-                    item.Value.Dispose();
-                m_DictSubscribedProperties.Clear();
-                m_DictSubscribedProperties = null;
+                lock (dict)
+                {
+                    // Cuando se cierra el viewer ya no se necesitan las subscripciones
+                    foreach (KeyValuePair<TagKey, ITagProperty> item in dict)
+                        item.Value.Dispose();
+                    dict.Clear();
+                    m_DictSubscribedProperties = null;
+                }
             }
 
             if (m_Timer != null)
@@ -299,17 +306,19 @@ namespace Kernel.Tag
             bool lockTaken = false;
             ITagProperty myProperty = null;
             object value = null;
+            Dictionary<TagKey, ITagProperty> dict = null;
             try
             {
                 ChangedItemWithTypeServer propServ = m_TagsClientEngine.GetPropertyFromTag(((TagKey)TagKey).Name, ((TagKey)TagKey).PropertyIndex);
                 if (propServ != null && !string.IsNullOrEmpty(propServ.Key))
                 {
                     myProperty = CreateTagFromServer(propServ, TagKey);
-                    Monitor.Enter(m_DictSubscribedProperties, ref lockTaken);
+                    dict = m_DictSubscribedProperties;
+                    Monitor.Enter(dict, ref lockTaken);
                     lockTaken = true;
                     try
                     {
-                        m_DictSubscribedProperties.Add((TagKey)TagKey, myProperty);
+                        dict.Add((TagKey)TagKey, myProperty);
 
                         // The VALUE of a screen-local tag is left out of the server subscription
                         // because its value comes from the retained store or from ALARM_PRIORITY
@@ -323,7 +332,13 @@ namespace Kernel.Tag
                     catch (ArgumentException ae)
                     {
                         // Podría entrar acá si el mensaje de agregar un tag fuera de cadena, es decir el server lo esta mandando antes de lo que llega el mensaje del acknowleage del mensaje anterior.
-                        if (m_DictSubscribedProperties.ContainsKey((TagKey)TagKey) && !m_TagsClientEngine.IsPropertySubscribed(((TagKey)TagKey).Name, ((TagKey)TagKey).PropertyIndex))
+                        ITagProperty existing;
+                        if (dict.TryGetValue((TagKey)TagKey, out existing) && existing != myProperty)
+                        {
+                            myProperty.Dispose();
+                            myProperty = existing;
+                        }
+                        if (dict.ContainsKey((TagKey)TagKey) && !m_TagsClientEngine.IsPropertySubscribed(((TagKey)TagKey).Name, ((TagKey)TagKey).PropertyIndex))
                         {
                             m_TagsClientEngine.AddPropertyToSubscribe(((TagKey)TagKey).Name, ((TagKey)TagKey).PropertyIndex, viewerTag);
                         }
@@ -338,7 +353,7 @@ namespace Kernel.Tag
             {
                 if (lockTaken)
                 {
-                    Monitor.Exit(m_DictSubscribedProperties);
+                    Monitor.Exit(dict);
                 }
 
                 //obtener las variables viewer seteadas para el tag
