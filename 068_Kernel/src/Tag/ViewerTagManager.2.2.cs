@@ -206,6 +206,7 @@ namespace Kernel.Tag
         {
             int i = 0;
             //aprofitam que ja tenim la llista de tots els tags subscrits
+            lock (FpIFMw0oQ6)
             if (FpIFMw0oQ6.Count > 0)
             {
                 List<int> indexOfRemovePending = new List<int>();
@@ -242,6 +243,7 @@ namespace Kernel.Tag
         {
             int i = 0;
             //aprofitam que ja tenim la llista de tots els tags subscrits
+            lock (FpIFMw0oQ6)
             if (FpIFMw0oQ6.Count > 0)
             {
                 List<int> indexOfRemovePending = new List<int>();
