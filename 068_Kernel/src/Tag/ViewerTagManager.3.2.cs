@@ -103,9 +103,9 @@ namespace Kernel.Tag
                     }
                     if (tag.Name.Contains(";"))
                     {
-                        // A name whose first ';' part equals the name as passed and whose second
+                        // A name whose first ';' part equals the formatted name and whose second
                         // part is "0" is kept.
-                        if (tag.Name.Split(';')[0].Equals(name))
+                        if (tag.Name.Split(';')[0].Equals(n.ToUpper()))
                         {
                             if (tag.Name.Split(';')[1].Equals("0"))
                             {
@@ -128,6 +128,10 @@ namespace Kernel.Tag
                 {
                     mutex.ReleaseMutex();
                     Monitor.Exit(FpIFMw0oQ6);
+                }
+                if (mutex != null)
+                {
+                    mutex.Dispose();
                 }
             }
         }
