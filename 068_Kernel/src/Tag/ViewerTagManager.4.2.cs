@@ -84,6 +84,9 @@ namespace Kernel.Tag
                 // ownership was gained.
                 if (mt != null && lockAcquired)
                     mt.ReleaseMutex();
+
+                if (mt != null)
+                    mt.Dispose();
             }
         }
 
@@ -129,7 +132,7 @@ namespace Kernel.Tag
                                 if (k.Name.StartsWith(n.ToUpper()) && k.Name.Contains("["))
                                 {
                                     //is an array member
-                                    if (k.Name.Contains(";") && k.Name.Split(';')[0].Equals(names[i]) && k.Name.Split(';')[1].Equals("0"))
+                                    if (k.Name.Contains(";") && k.Name.Split(';')[0].Equals(n.ToUpper()) && k.Name.Split(';')[1].Equals("0"))
                                         continue;
 
                                     removeTagKeyList.Add(k);
@@ -157,6 +160,9 @@ namespace Kernel.Tag
                 {
                     mt.ReleaseMutex();
                 }
+
+                if (mt != null)
+                    mt.Dispose();
             }
         }
 
