@@ -419,6 +419,7 @@ namespace Kernel.Tag
                 if (mut != null)
                 {
                     mut.ReleaseMutex();
+                    mut.Dispose();
                     mut = null;
                 }
             }
