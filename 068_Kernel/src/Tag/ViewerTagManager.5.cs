@@ -48,11 +48,15 @@ namespace Kernel.Tag
             catch (Exception ex)
             {
                 res = null;
-                // Only the inner exception's stack trace is logged. An exception without one
-                // yields null with no log entry.
+                // The inner exception's stack trace is logged when there is one; otherwise the
+                // exception itself is logged.
                 if (ex.InnerException != null)
                 {
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Tags, "ViewerTagManager.GetTagProperty: " + ex.InnerException.StackTrace);
+                }
+                else
+                {
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Tags, "ViewerTagManager.GetTagProperty: " + ex.ToString());
                 }
             }
             finally
@@ -115,6 +119,10 @@ namespace Kernel.Tag
                 if (ex.InnerException != null)
                 {
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Tags, "ViewerTagManager.GetTagProperty: " + ex.InnerException.StackTrace);
+                }
+                else
+                {
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Tags, "ViewerTagManager.GetTagProperty: " + ex.ToString());
                 }
             }
             return res;
