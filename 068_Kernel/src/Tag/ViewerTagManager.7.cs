@@ -306,6 +306,7 @@ namespace Kernel.Tag
                     // This is reached only when the mutex was obtained, either created owned or
                     // acquired by WaitOne.
                     clonemutex.ReleaseMutex();
+                    clonemutex.Dispose();
                     clonemutex = null;
                 }
             }
