@@ -149,6 +149,10 @@ namespace Kernel.Tag
                 // wrappers below keep returning their defaults.
                 return bResult;
             }
+            if (m_tstRTagActions != null)
+            {
+                m_tstRTagActions.Stop();
+            }
             m_tstRTagActions = new TagsClientEngine(eventType);
             // IsRunning is true while Run executes and afterwards mirrors its result.
             // FillViewerTags runs even when Run fails.
@@ -164,15 +168,19 @@ namespace Kernel.Tag
             Thread.Sleep(1000);
             IsRunning = false;
 
-            if (m_tdpDictionaryTags != null)
+            var tags = m_tdpDictionaryTags;
+            if (tags != null)
             {
-                // The tag properties are disposed before the engine stops.
-                foreach (KeyValuePair<TagKey, ITagProperty> item in m_tdpDictionaryTags)
+                lock (tags)
                 {
-                    item.Value.Dispose();
+                    // The tag properties are disposed before the engine stops.
+                    foreach (KeyValuePair<TagKey, ITagProperty> item in tags)
+                    {
+                        item.Value.Dispose();
+                    }
+                    tags.Clear();
+                    m_tdpDictionaryTags = null;
                 }
-                m_tdpDictionaryTags.Clear();
-                m_tdpDictionaryTags = null;
             }
 
             ClearLockCleanupMutex();
@@ -236,6 +244,7 @@ namespace Kernel.Tag
         {
             bool bResult = false;
             ITagProperty connection = null;
+            Dictionary<TagKey, ITagProperty> tags = null;
             try
             {
                 var tag = m_tstRTagActions.GetPropertyFromTag(key.Name, key.PropertyIndex);
@@ -246,14 +255,15 @@ namespace Kernel.Tag
                         connection = CreatePropertyFromServerItem(tag, key);
                         // The tag property is created before the lock is taken, so only the
                         // dictionary update and the subscription request run under the lock.
-                        System.Threading.Monitor.Enter(m_tdpDictionaryTags);
+                        tags = m_tdpDictionaryTags;
+                        System.Threading.Monitor.Enter(tags);
                         // Set right after Monitor.Enter so the finally block exits the lock only
                         // when it was actually taken. It also makes the method return true when
                         // the key was already present.
                         bResult = true;
                         try
                         {
-                            m_tdpDictionaryTags.Add(key, connection);
+                            tags.Add(key, connection);
 
                             // The standard value of a viewer tag is held locally and never
                             // subscribed at the server. Its other properties are subscribed as
@@ -268,7 +278,13 @@ namespace Kernel.Tag
                             // Dictionary.Add throws ArgumentException on a duplicate key, and the
                             // existing entry is kept. The subscription is requested again only if
                             // the server no longer has this property subscribed.
-                            if (m_tdpDictionaryTags.ContainsKey(key) &&
+                            ITagProperty existing;
+                            if (tags.TryGetValue(key, out existing) && existing != connection)
+                            {
+                                connection.Dispose();
+                                connection = existing;
+                            }
+                            if (tags.ContainsKey(key) &&
                                 !m_tstRTagActions.IsPropertySubscribed(key.Name, key.PropertyIndex))
                             {
                                 AddPropertyToSubscribe(key, realSubscription);
@@ -281,7 +297,7 @@ namespace Kernel.Tag
             {
                 if (bResult)
                 {
-                    System.Threading.Monitor.Exit(m_tdpDictionaryTags);
+                    System.Threading.Monitor.Exit(tags);
                 }
 
                 // This runs after the lock is released, and also after a duplicate add. A viewer
