@@ -78,6 +78,10 @@ public sealed class NamespaceMetadataRegistry : INamespaceRegistry
             // Unknown paths are ignored.
             if (!nodes.ContainsKey(normalized)) return;
 
+            // A tag that still has children stays as a folder, so its descendants keep their
+            // place in both the lookup and the tree.
+            if (nodes[normalized].Children.Count > 0) { nodes[normalized].NodeType = NamespaceNodeType.Folder; return; }
+
             var segments = normalized.Split('/');
             // Walks from the leaf upward. For "a/b/c", it removes c, then b if b is now empty,
             // then a if a is empty.
@@ -85,9 +89,9 @@ public sealed class NamespaceMetadataRegistry : INamespaceRegistry
             {
                 var prefix = string.Join("/", segments.Take(index + 1));
                 if (!nodes.TryGetValue(prefix, out var current)) return;
-                // The leaf is always removed. Removal stops at the first ancestor that still has
-                // children, so shared folders survive.
-                if (index < segments.Length - 1 && current.Children.Count > 0) return;
+                // The childless leaf is removed. Removal stops at the first ancestor that still has
+                // children or is itself a tag, so shared folders and registered tags survive.
+                if (index < segments.Length - 1 && (current.Children.Count > 0 || current.NodeType == NamespaceNodeType.Tag)) return;
 
                 RemoveFromParent(segments, index, current);
                 nodes.Remove(prefix);
