@@ -251,7 +251,7 @@ public partial class Runtime
 			{
 				logHandler.Invoke(4, string.Format("Disconnect() - Disconnecting", Array.Empty<object>()));
 			}
-			// Set before teardown because the ReadItem/WriteItem catch blocks report non-timeout
+			// Set before teardown because the ReadItem/WriteItem catch blocks log non-timeout
 			// exceptions only while this flag is true.
 			this.isDisconnected = true;
 			// destroi o cliente
@@ -449,8 +449,8 @@ public partial class Runtime
 		}
 		catch (Exception ex)
 		{
-			// A timeout gives status 23. Other exceptions give status 13 only while isDisconnected
-			// is set; otherwise the item's status is not changed and no event is raised.
+			// A timeout gives status 23. Other exceptions give status 13; they are logged only
+			// while isDisconnected is set.
 			if (ex is TimeoutException)
 			{
 				if (this.sendLogHandler != null)
@@ -466,8 +466,8 @@ public partial class Runtime
 				{
 					this.sendLogHandler.Invoke(1, "READITEM() - MCProtocol - Exception on read: " + ex.Message);
 				}
-				this.SetItemError(item, 13, true);
 			}
+			this.SetItemError(item, 13, true);
 		}
 	}
 
@@ -539,6 +539,8 @@ public partial class Runtime
 			{
 				// o endereco indica um bit dentro da palavra
 				int bitIndex = int.Parse(addressParts[1]);
+				lock (this.lockObject)
+				{
 				object? currentValue = null;
 				// trava os threads para ler o valor atual
 				object lockObj = this.lockObject;
@@ -589,6 +591,7 @@ public partial class Runtime
 					{
 						System.Threading.Monitor.Exit(lockObj);
 					}
+				}
 				}
 			}
 			else if (length > 1 && varType == MCProtocol.Protocol.VarType.String)
@@ -706,8 +709,8 @@ public partial class Runtime
 		}
 		catch (Exception ex)
 		{
-			// A timeout gives status 24. Other exceptions give status 14 only while isDisconnected
-			// is set; otherwise no status or event is produced.
+			// A timeout gives status 24. Other exceptions give status 14; they are logged only
+			// while isDisconnected is set.
 			if (ex is TimeoutException)
 			{
 				if (this.sendLogHandler != null)
@@ -723,8 +726,8 @@ public partial class Runtime
 				{
 					this.sendLogHandler.Invoke(1, "MCProtocol - Exception on write: " + ex.Message);
 				}
-				this.SetItemError(item, 14, false);
 			}
+			this.SetItemError(item, 14, false);
 		}
 	}
 
