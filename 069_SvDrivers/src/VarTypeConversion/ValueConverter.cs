@@ -398,7 +398,7 @@ namespace VarTypeConversion
                                 Mask = (1 << ShiftBit);
                                 byteArray[i] = (byte)((byteArray[i] & ~Mask) | ((Value << ShiftBit) & Mask));
                             }
-                            retValue = CharArray[0].ToString() + CharArray[1].ToString();
+                            retValue = Encoding.UTF8.GetString(byteArray);
                         }
                         break;
                     // A Boolean is returned unchanged, whatever Bit and Value are.
@@ -499,6 +499,9 @@ namespace VarTypeConversion
                             break;
                         case VarType.Float:
                             RetObj = ListToArray<float>(oList);
+                            break;
+                        case VarType.Str:
+                            RetObj = string.Concat(oList);
                             break;
                     }
                 }
