@@ -34,6 +34,7 @@ namespace Launcher
 		{
 			if (!ProcessHelper.HasPermissionToRun(e.Args))
 			{
+				Shutdown();
 				return;
 			}
 
