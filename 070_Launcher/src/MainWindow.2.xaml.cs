@@ -216,6 +216,9 @@ namespace Launcher
 		{
 			Process process = null;
 
+			if (!Path.IsPathRooted(path))
+				path = Paths.AppendInstallPath(path);
+
 			if (File.Exists(path))
 				process = new Process();
 			else
