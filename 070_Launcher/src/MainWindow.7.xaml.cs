@@ -97,12 +97,31 @@ namespace Launcher
                 try
                 {
                     // Overwrites files already in ExtractDirectory. The archive path is
-                    // ArchiveBasePath plus ".zip". Any extraction error is caught and the launch
-                    // step still runs, which then depends only on whether TargetFilePath exists.
+                    // ArchiveBasePath plus ".zip". On an extraction error the partly extracted
+                    // project is removed, the error is shown and the launch step does not run.
                     ZipFile.ExtractToDirectory(ArchiveBasePath + ".zip", ExtractDirectory, true);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    try
+                    {
+                        string projectFolder = Path.GetDirectoryName(TargetFilePath);
+                        string extractRoot = Path.GetFullPath(ExtractDirectory).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                        if (!string.IsNullOrEmpty(projectFolder) && Path.GetFullPath(projectFolder).StartsWith(extractRoot, StringComparison.OrdinalIgnoreCase) && Directory.Exists(projectFolder))
+                            Directory.Delete(projectFolder, true);
+                        else if (File.Exists(TargetFilePath))
+                            File.Delete(TargetFilePath);
+                    }
+                    catch
+                    {
+                    }
+                    Owner.Dispatcher.Invoke(new Action(() =>
+                    {
+                        if ((object)DialogWindow != null)
+                            DialogWindow.Close();
+                        System.Windows.MessageBox.Show(ex.Message, StringTable.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    }));
+                    return;
                 }
                 Owner.Dispatcher.Invoke(new Action(LoadProjectAndLaunch));
             }
