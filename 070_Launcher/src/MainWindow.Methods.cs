@@ -43,7 +43,7 @@ namespace Launcher
             }
 
             // With neither a fresh extraction nor an unpacked folder, there is no demo to open.
-            if (!Directory.Exists(demoDialog.ExtractDirectory))
+            if (!File.Exists(demoDialog.TargetFilePath))
                 return;
 
             // The demo becomes both the design and the runtime target, so the startup script will
