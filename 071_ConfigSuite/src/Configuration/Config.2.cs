@@ -210,7 +210,7 @@ namespace ConfigSuite.Configuration
                 {
                     configFile.WriteLine("{");
                     foreach (var item in items)
-                        configFile.WriteLine("\t\"" + item.Key + "\": \"" + (item.Value ?? "").Replace("\\", "\\\\") + "\",");
+                        configFile.WriteLine("\t\"" + item.Key + "\": \"" + (item.Value ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\",");
                     configFile.WriteLine("}");
                 }
                 return;
@@ -290,8 +290,8 @@ namespace ConfigSuite.Configuration
                         mutex.WaitOne();
                     ownsMutex = true;
 
-                    // There is one dump file per day. The writer is opened without append.
-                    streamWriter = new StreamWriter(Path.Combine(appDataDir, string.Format("SuiteDump_{0:yyyyMMdd}.dump", time)));
+                    // There is one dump file per day. The writer is opened in append mode.
+                    streamWriter = new StreamWriter(Path.Combine(appDataDir, string.Format("SuiteDump_{0:yyyyMMdd}.dump", time)), true);
                     streamWriter.WriteLine(stringBuilder.ToString());
                     streamWriter.Close();
                     streamWriter.Dispose();
@@ -313,6 +313,7 @@ namespace ConfigSuite.Configuration
                         if (ownsMutex)
                             mutex.ReleaseMutex();
 
+                        mutex.Dispose();
                         mutex = null;
 
                     }
