@@ -198,22 +198,23 @@ namespace ConfigSuite.Configuration
         {
             if (isWriting) return;
             isWriting = true;
-            // Keeps a copy of the current file so that a failed write can be rolled back. The copy
-            // is always deleted in the finally block.
-            if (File.Exists(Path.Combine(baseDirectory, "appsettings.json")))
-                File.Copy(Path.Combine(baseDirectory, "appsettings.json"), Path.Combine(baseDirectory, "appsettings_cloned.json"), true);     
 
             try
             {
+                // Keeps a copy of the current file so that a failed write can be rolled back. The copy
+                // is always deleted in the finally block.
+                if (File.Exists(Path.Combine(baseDirectory, "appsettings.json")))
+                    File.Copy(Path.Combine(baseDirectory, "appsettings.json"), Path.Combine(baseDirectory, "appsettings_cloned.json"), true);     
+
                 using (StreamWriter writer = new StreamWriter(Path.Combine(baseDirectory, "appsettings.json")))
                 {
                     writer.WriteLine("{");
                     foreach (var elem in dict)
                     {
-                        // Only backslashes are escaped, so C:\Data is written as "C:\\Data". Every
+                        // Backslashes, quotes, tabs and line breaks are escaped, so C:\Data is written as "C:\\Data". Every
                         // entry ends with a comma, the last one included, which the JSON
                         // configuration provider accepts.
-                        writer.WriteLine("\t\"" + elem.Key + "\": \"" + (elem.Value ?? "").Replace("\\", "\\\\") + "\",");
+                        writer.WriteLine("\t\"" + elem.Key + "\": \"" + (elem.Value ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t") + "\",");
                     }
                     writer.WriteLine("}");
                 }
@@ -312,6 +313,7 @@ namespace ConfigSuite.Configuration
                 if (mutex != null)
                 {
                     if (ownsMutex) mutex.ReleaseMutex();
+                    mutex.Dispose();
                     mutex = null;
                 }
             }
