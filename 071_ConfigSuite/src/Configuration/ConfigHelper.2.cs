@@ -94,7 +94,7 @@ namespace ConfigSuite.Configuration
         public static char[] GetSmartRecipeSepTokens()
         {
             char[] result;
-            if (Thread.CurrentThread.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ".")
+            if (Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator == ".")
             {
                 result = new char[]
                 {
@@ -121,7 +121,7 @@ namespace ConfigSuite.Configuration
                     '\t'
                 };
             }
-            else if (Thread.CurrentThread.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ",")
+            else if (Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",")
             {
                 result = new char[]
                 {
@@ -168,7 +168,7 @@ namespace ConfigSuite.Configuration
             bool result;
             foreach (string text in ConfigHelper.UserFunctionsNames)
             {
-                if (new Regex("(^|\\b)" + text + "[^\"]\\b").IsMatch(code))
+                if (new Regex("(^|\\b)" + text + "\\b[^\"]").IsMatch(code))
                 {
                     result = true;
                     return result;
@@ -229,14 +229,13 @@ namespace ConfigSuite.Configuration
         {
             if (ConfigHelper.updateTimeFormatHandlers != null)
             {
-                // Matches on method only, not target, so for an instance handler the first
-                // registration of that method is removed even if it belongs to another object. At
-                // most one entry is removed per call.
+                // Matches on method and target, so for an instance handler only a registration
+                // belonging to the same object is removed. At most one entry is removed per call.
                 Delegate[] invocationList = ConfigHelper.updateTimeFormatHandlers.GetInvocationList();
                 for (int i = 0; i < invocationList.Length; i++)
                 {
                     Delegate @delegate = invocationList[i];
-                    if (@delegate.Method == handler.Method)
+                    if (@delegate.Method == handler.Method && @delegate.Target == handler.Target)
                     {
                         ConfigHelper.UpdateTimeFormatEvent -= (ConfigHelper.UpdateTimeFormatHandler)@delegate;
                         break;
@@ -247,11 +246,12 @@ namespace ConfigSuite.Configuration
 
         public static void RaiseUpdateTimeFormatEvent()
         {
-            // The field is read twice, so a remove on another thread between the check and the
-            // call can leave it null when it is invoked.
-            if (ConfigHelper.updateTimeFormatHandlers != null)
+            // The field is read once into a local, so a remove on another thread cannot leave it
+            // null when it is invoked.
+            ConfigHelper.UpdateTimeFormatHandler handlers = ConfigHelper.updateTimeFormatHandlers;
+            if (handlers != null)
             {
-                ConfigHelper.updateTimeFormatHandlers();
+                handlers();
             }
         }
 
