@@ -122,9 +122,9 @@ namespace ConfigSuite.Configuration
             for (int i = 0; i < listeners.Length; i++)
             {
                 Delegate listener = listeners[i];
-                // Matches on the method only, so every subscription of that method is removed,
-                // whatever instance registered it.
-                if (listener.Method == handler.Method)
+                // Matches on the method and on the instance that registered it, so other
+                // instances keep their subscriptions.
+                if (listener.Method == handler.Method && ReferenceEquals(listener.Target, handler.Target))
                 {
                     UpdateTimeFormatEvent -= (UpdateTimeFormatHandler)listener;
                 }
