@@ -85,7 +85,7 @@ public class Version
             else if (versionPhiSuiteOldVersion.Minor > 0)
             {
                 return (BuildVersion(versionPhiSuiteOldVersion.Major, versionPhiSuiteOldVersion.Minor - 1,
-                    versionPhiSuiteOldVersion.Minor + 100, versionPhiSuiteOldVersion.Revision < 0 ? 0 : versionPhiSuiteOldVersion.Revision));
+                    versionPhiSuiteOldVersion.Build + 100, versionPhiSuiteOldVersion.Revision < 0 ? 0 : versionPhiSuiteOldVersion.Revision));
             }
             else if (versionPhiSuiteOldVersion.Build > 0)
             {
