@@ -96,7 +96,7 @@ namespace ConfigSuite.Configuration
                 }
                 else if (v.Minor > 0)
                 {
-                    return String.Format("{0}.{1}.{2}.{3}", v.Major, v.Minor - 1, v.Minor + 100, v.Revision < 0 ? 0 : v.Revision);
+                    return String.Format("{0}.{1}.{2}.{3}", v.Major, v.Minor - 1, v.Build + 100, v.Revision < 0 ? 0 : v.Revision);
                 }
                 else if (v.Build > 0)
                 {
