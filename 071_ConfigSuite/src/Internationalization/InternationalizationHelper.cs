@@ -38,12 +38,16 @@ namespace ConfigSuite.Internationalization
                     culture = "en-US";
                     break;
             }
-            // Each call builds a new writable culture that keeps the machine's list and decimal
+            // Each call builds a new writable culture that keeps the machine's list, decimal and group
             // separators. With "Deutsch" on an en-US machine, 1.5 still uses "." rather than ",".
             return new CultureInfo(culture)
             {
                 TextInfo = { ListSeparator = CultureInfo.CurrentCulture.TextInfo.ListSeparator },
-                NumberFormat = { NumberDecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator }
+                NumberFormat =
+                {
+                    NumberDecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator,
+                    NumberGroupSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator
+                }
             };
         }
     }
