@@ -121,7 +121,7 @@ public abstract partial class ProjectSettingsHandler
             bool? current = CurrentProjectSetting?.OpcUaAnonymous;
             // A stored null always counts as a change, so setting true over an unset value writes
             // it and saves, even though the getter already reported true.
-            if (current == null || value != current.Value)
+            if (CurrentProjectSetting != null && (current == null || value != current.Value))
             {
                 CurrentProjectSetting.OpcUaAnonymous = value;
                 saveProjectSettings();
