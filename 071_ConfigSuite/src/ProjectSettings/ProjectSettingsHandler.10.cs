@@ -41,6 +41,7 @@ namespace ConfigSuite.ProjectSettings
             }
             catch
             {
+                throw;
             }
             finally
             {
