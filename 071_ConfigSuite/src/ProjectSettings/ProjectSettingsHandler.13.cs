@@ -168,6 +168,8 @@ namespace ConfigSuite.ProjectSettings
         public static bool initProjectSettings(string sProjectFile)
         {
             string sDecryptedXml;
+            XmlDictionaryReader reader = null;
+            FileStream fs = null;
 
             try
             {
@@ -214,8 +216,8 @@ namespace ConfigSuite.ProjectSettings
                 }
                 // The file is always reopened here and read by the serializer, whichever branch
                 // above ran.
-                XmlDictionaryReader reader = null;
-                FileStream fs = new FileStream(sProjectFile, FileMode.Open, FileAccess.Read);
+                reader = null;
+                fs = new FileStream(sProjectFile, FileMode.Open, FileAccess.Read);
                 // Quotas are raised above the reader defaults so large settings files can be read:
                 // up to 10485760 characters per string, 1024 nesting levels and 4194304 array
                 // items.
@@ -271,6 +273,13 @@ namespace ConfigSuite.ProjectSettings
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
+                if (fs != null)
+                    fs.Dispose();
             }
 
             return true;
