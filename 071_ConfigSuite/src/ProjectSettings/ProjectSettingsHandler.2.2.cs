@@ -77,7 +77,7 @@ namespace ConfigSuite.ProjectSettings
         }
         public static void initProjectSettings(string sProjectFile, Stream file)
         {
-            XmlDictionaryReader reader;
+            XmlDictionaryReader reader = null;
             try
             {
                 // If deserialization throws, CurrentProjectSetting keeps its previous value, the
@@ -98,6 +98,17 @@ namespace ConfigSuite.ProjectSettings
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
+                if (file != null)
+                {
+                    file.Dispose();
+                }
             }
 
         }
@@ -124,14 +135,14 @@ namespace ConfigSuite.ProjectSettings
 
         public static void saveProjectSettings(bool reload)
         {
-            FileStream stream;
+            FileStream stream = null;
             XmlDictionaryWriter writer = default(XmlDictionaryWriter);
             try
             {
                 // Nothing is written when Checklargerversion returns true.
                 if (!Version.Checklargerversion(PHISuiteVersion))
                 {
-                    // Set before any write and cleared after the catch, so it is reset even when
+                    // Set before any write and cleared in the finally block, so it is reset even when
                     // the save fails.
                     SameProcessSaving = true;
                     if (!Version.VersionError)
@@ -186,8 +197,18 @@ namespace ConfigSuite.ProjectSettings
             catch (Exception)
             {
             }
-
-            SameProcessSaving = false;
+            finally
+            {
+                if (writer != null)
+                {
+                    writer.Close();
+                }
+                if (stream != null)
+                {
+                    stream.Dispose();
+                }
+                SameProcessSaving = false;
+            }
 
         }
 
