@@ -326,9 +326,14 @@ namespace ConfigSuite.ProjectSettings
                     return;
                 }
 
-                // Unlike the other specific sources, turning Driver on does not clear
-                // RuntimeLoggerSourceAll, so both can be on at once. Driver Read, Driver Write and
-                // Driver Protocol Analyzer still clear it.
+                // Like the other specific sources, turning Driver on clears
+                // RuntimeLoggerSourceAll. Driver Read, Driver Write and
+                // Driver Protocol Analyzer clear it as well.
+                if (value)
+                {
+                    RuntimeLoggerSourceAll = false;
+                }
+
                 CurrentProjectSetting.RuntimeLoggerSourceDriver = value;
                 saveProjectSettings();
             }
