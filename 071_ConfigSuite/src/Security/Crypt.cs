@@ -147,15 +147,19 @@ namespace ConfigSuite.Security
             byte[] cryptoKey = GetKey();
             crypt.Key = cryptoKey;
 
-            ICryptoTransform dc = crypt.CreateDecryptor();
-
+            using (ICryptoTransform dc = crypt.CreateDecryptor())
+            {
             try
             {
-                dt = new StreamReader(new CryptoStream(new MemoryStream(input, 0, input.Length), dc, CryptoStreamMode.Read), System.Text.Encoding.UTF8).ReadToEnd();                
+                using (StreamReader sr = new StreamReader(new CryptoStream(new MemoryStream(input, 0, input.Length), dc, CryptoStreamMode.Read), System.Text.Encoding.UTF8))
+                {
+                    dt = sr.ReadToEnd();
+                }
             }
             catch
             {                
                 dt = null;
+            }
             }
             
             
