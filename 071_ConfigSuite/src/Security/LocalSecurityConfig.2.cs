@@ -67,7 +67,7 @@ namespace ConfigSuite.Security
         }
 
         /// <summary>
-        /// Re-registering drops earlier subscriptions of the same method first, so a handler is
+        /// Re-registering drops earlier subscriptions of the same handler first, so a handler is
         /// never invoked twice for one event.
         /// </summary>
         public void RegisterOnConfigurePermissions(ConfigurePermissionsHandler handler)
@@ -88,11 +88,10 @@ namespace ConfigSuite.Security
                 Delegate[] delList = _configurePermissions.GetInvocationList();
                 for (int i = 0; i < delList.Length; i++)
                 {
-                    // Matching is by Method only, not Target, so registering one instance's
-                    // handler removes the same method subscribed from every other instance.
-                    // Example: two view models subscribing the same method leave only the newest.
+                    // Matching is by Method and Target, so only this instance's subscription of
+                    // the method is removed; other instances keep theirs.
                     Delegate del = delList[i];
-                    if (del.Method == handler.Method)
+                    if (del.Method == handler.Method && del.Target == handler.Target)
                     {
                         ConfigurePermissionsEvent -= (ConfigurePermissionsHandler)del;
                     }
@@ -327,10 +326,9 @@ namespace ConfigSuite.Security
                 for (int i = 0; i < delList.Length; i++)
                 {
                     Delegate del = delList[i];
-                    // Same rule as the configure event: any delegate with the same method is
-                    // dropped regardless of its target, so only one subscriber per method survives
-                    // re-registration.
-                    if (del.Method == handler.Method)
+                    // Same rule as the configure event: a delegate is dropped only when both its
+                    // method and its target match, so other subscribers survive re-registration.
+                    if (del.Method == handler.Method && del.Target == handler.Target)
                     {
                         PropertyChanged -= (PropertyChangedEventHandler)del;
                     }
