@@ -202,6 +202,7 @@ namespace ConfigSuite.Security {
 		/// </summary>
 		public void ConfirmChanges() {
 			m_IsPermissionTrue = m_IsPermission;
+			OnPropertyChanged("Permission");
 			OnPropertyChanged("PermissionSource");
 		}
 
@@ -320,21 +321,21 @@ namespace ConfigSuite.Security {
 		{
 			// Requires a public parameterless constructor on the runtime type. The order of the
 			// assignments below matters. With tracking on, the IsPermissionFalse and
-			// IsPermissionTrue writes switch UseDefault off and confirm. The final UseDefault
-			// write then restores the source flag and confirms again. If that flag is true, it
-			// also replaces the pending value with DefaultPermission.
+			// IsPermissionTrue writes switch UseDefault off and confirm. The UseDefault write
+			// then restores the source flag and confirms again; Permission and NewPermission,
+			// assigned after it, keep the source's stored and pending values.
 			var configBase = Activator.CreateInstance(this.GetType());
 
 			((PermissionConfig)configBase).ProfileId = m_ProfileId;
 			((PermissionConfig)configBase).ProfileName = m_ProfileName;
 			((PermissionConfig)configBase).GroupName = m_GroupName;
 			((PermissionConfig)configBase).Location = m_Location;
-			((PermissionConfig)configBase).NewPermission = m_IsPermission;
 			((PermissionConfig)configBase).DefaultPermission = m_DefaultPermission;
 			((PermissionConfig)configBase).IsPermissionFalse = !m_IsPermission;
 			((PermissionConfig)configBase).IsPermissionTrue = m_IsPermission;
-			((PermissionConfig)configBase).Permission = m_IsPermissionTrue;
 			((PermissionConfig)configBase).UseDefault = m_UseDefaultSettings;
+			((PermissionConfig)configBase).Permission = m_IsPermissionTrue;
+			((PermissionConfig)configBase).NewPermission = m_IsPermission;
 
 			return (((PermissionConfig)configBase));
 		}
@@ -350,16 +351,16 @@ namespace ConfigSuite.Security {
 				return 1;
 			}
 
-			if (oPerm.ProfileId != this.ProfileId) return 1;
-			if (oPerm.ProfileName != this.ProfileName) return 1;
-			if (oPerm.GroupName != this.GroupName) return 1;
-			if (oPerm.Location != this.Location) return 1;
-			if (oPerm.Permission != this.Permission) return 1;
-			if (oPerm.UseDefault != this.UseDefault) return 1;
-			if (oPerm.IsPermissionTrue != this.IsPermissionTrue) return 1;
-			if (oPerm.IsPermissionFalse != this.IsPermissionFalse) return 1;
-			if (oPerm.NewPermission != this.NewPermission) return 1;
-			if (oPerm.DefaultPermission != this.DefaultPermission) return 1;
+			if (oPerm.ProfileId != this.ProfileId) return this.ProfileId.CompareTo(oPerm.ProfileId);
+			if (oPerm.ProfileName != this.ProfileName) return string.CompareOrdinal(this.ProfileName, oPerm.ProfileName);
+			if (oPerm.GroupName != this.GroupName) return string.CompareOrdinal(this.GroupName, oPerm.GroupName);
+			if (oPerm.Location != this.Location) return this.Location.CompareTo(oPerm.Location);
+			if (oPerm.Permission != this.Permission) return this.Permission.CompareTo(oPerm.Permission);
+			if (oPerm.UseDefault != this.UseDefault) return this.UseDefault.CompareTo(oPerm.UseDefault);
+			if (oPerm.IsPermissionTrue != this.IsPermissionTrue) return this.IsPermissionTrue.CompareTo(oPerm.IsPermissionTrue);
+			if (oPerm.IsPermissionFalse != this.IsPermissionFalse) return this.IsPermissionFalse.CompareTo(oPerm.IsPermissionFalse);
+			if (oPerm.NewPermission != this.NewPermission) return this.NewPermission.CompareTo(oPerm.NewPermission);
+			if (oPerm.DefaultPermission != this.DefaultPermission) return this.DefaultPermission.CompareTo(oPerm.DefaultPermission);
 
 			return 0;
 
