@@ -217,9 +217,9 @@ namespace ConfigSuite.Security
 
         public void ConfirmChanges()
         {
-            // Only PermissionSource is announced, because bound views already show the pending
-            // value.
+            // Permission and PermissionSource are announced once the pending value is stored.
             _permission = _newPermission;
+            OnPropertyChanged("Permission");
             OnPropertyChanged("PermissionSource");
         }
 
@@ -291,21 +291,20 @@ namespace ConfigSuite.Security
         public object Clone()
         {
             // Derived types need a public parameterless constructor. Assignment order decides the
-            // result. Permission overwrites the pending value, and UseDefault, assigned last,
-            // copies the default in when true and confirms, so the clone's stored and pending
-            // values end up equal.
+            // result. UseDefault, which copies the default in when true and confirms, is assigned
+            // before Permission and NewPermission, so the clone keeps the stored and pending values.
             var clone = Activator.CreateInstance(GetType());
 
             ((PermissionConfig)clone).ProfileId = ProfileId;
             ((PermissionConfig)clone).ProfileName = ProfileName;
             ((PermissionConfig)clone).GroupName = GroupName;
             ((PermissionConfig)clone).Location = Location;
-            ((PermissionConfig)clone).NewPermission = NewPermission;
             ((PermissionConfig)clone).DefaultPermission = DefaultPermission;
             ((PermissionConfig)clone).IsPermissionFalse = IsPermissionFalse;
             ((PermissionConfig)clone).IsPermissionTrue = IsPermissionTrue;
-            ((PermissionConfig)clone).Permission = Permission;
             ((PermissionConfig)clone).UseDefault = UseDefault;
+            ((PermissionConfig)clone).Permission = Permission;
+            ((PermissionConfig)clone).NewPermission = NewPermission;
             return clone;
         }
 
