@@ -90,7 +90,7 @@ public class Profile : INotifyPropertyChanged, IGlobalSecurity, IDisposable
 
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return Id.GetHashCode();
     }
     #region Field
     [DataMember(Name = "Name")]
