@@ -329,7 +329,7 @@ namespace ConfigSuite.Security
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return Id.GetHashCode();
 		}
 
 		#endregion
