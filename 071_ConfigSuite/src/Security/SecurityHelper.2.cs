@@ -245,25 +245,32 @@ public class SecurityHelper
 
                     if (authorizationGroups is not null)
                     {
-                        using (var enumerator = authorizationGroups.GetEnumerator())
+                        try
                         {
-                            while (enumerator.MoveNext())
+                            using (var enumerator = authorizationGroups.GetEnumerator())
                             {
-                                // Enumerating authorization groups can throw for a single group
-                                // that cannot be resolved; that group is skipped and enumeration
-                                // continues.
-                                try
+                                while (enumerator.MoveNext())
                                 {
-                                    var group = enumerator.Current;
+                                    // Enumerating authorization groups can throw for a single group
+                                    // that cannot be resolved; that group is skipped and enumeration
+                                    // continues.
+                                    try
+                                    {
+                                        var group = enumerator.Current;
 
-                                    if (!listGroups.Contains(group))
-                                        listGroups.Add(group);
-                                }
-                                catch (NoMatchingPrincipalException)
-                                {
-                                    // ignored
+                                        if (!listGroups.Contains(group))
+                                            listGroups.Add(group);
+                                    }
+                                    catch (NoMatchingPrincipalException)
+                                    {
+                                        // ignored
+                                    }
                                 }
                             }
+                        }
+                        catch (Exception)
+                        {
+                            // ignored
                         }
                     }
 
@@ -334,6 +341,9 @@ public class SecurityHelper
         }
         finally
         {
+            groups?.Dispose();
+            authorizationGroups?.Dispose();
+
             if(up is not null)
                 up.Dispose();
 
@@ -542,7 +552,7 @@ public class SecurityHelper
                     // can be found.
                     if (!result)
                     {
-                        var user = UserPrincipal.FindByIdentity(pc, userName);
+                        using var user = UserPrincipal.FindByIdentity(pc, userName);
 
                         if (user is not null)
                         {
@@ -568,6 +578,11 @@ public class SecurityHelper
         catch (Exception e)
         {
             result = false;
+            error = e.InnerException is not null ? e.InnerException.Message : e.Message;
+        }
+        finally
+        {
+            pc?.Dispose();
         }
         
         return result;
