@@ -335,10 +335,12 @@ namespace ConfigSuite.Security
                         // that entry and the rest of the groups are still read.
                         using (var enumerator = authorizationGroups.GetEnumerator())
                         {
-                            while (enumerator.MoveNext())
+                            while (true)
                             {
                                 try
                                 {
+                                    if (!enumerator.MoveNext())
+                                        break;
                                     Principal authorizationGroup = enumerator.Current;
                                     // Groups found by both GetGroups and GetAuthorizationGroups
                                     // are added once.
@@ -420,8 +422,9 @@ namespace ConfigSuite.Security
 
                 return user;
             }
-            catch
+            catch (Exception ex)
             {
+                error = (ex.InnerException == null) ? ex.Message : ex.InnerException.Message;
                 // Returns null if the failure happened before the User was created.
                 return user;
             }
@@ -434,9 +437,9 @@ namespace ConfigSuite.Security
         public static bool IsValidePassword(ref string error, string userName, string userPassword)
         {
             var cred = false;
+            PrincipalContext pc = null;
             try
             {
-                PrincipalContext pc;
 
                 if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                 {
@@ -453,7 +456,7 @@ namespace ConfigSuite.Security
 
                         if (!cred)
                         {
-                            UserPrincipal u = UserPrincipal.FindByIdentity(pc, userName);
+                            using UserPrincipal u = UserPrincipal.FindByIdentity(pc, userName);
                             if (u != null)
                             {
                                 if (!u.Enabled.Value)
@@ -482,6 +485,10 @@ namespace ConfigSuite.Security
             catch
             {
                 cred = false;
+            }
+            finally
+            {
+                pc?.Dispose();
             }
 
             return cred;
