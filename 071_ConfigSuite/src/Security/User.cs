@@ -360,8 +360,9 @@ namespace ConfigSuite.Security
                 {
                     return SecurityHelper.IsValidePassword(ref error, this.Login, sPassword);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    error = ex.Message;
                     return false;
                 }
             }
