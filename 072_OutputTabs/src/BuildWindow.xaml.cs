@@ -221,6 +221,10 @@ namespace OutputTabs
                 }
                 catch (Exception)
                 {
+                    if (j == SelectedItems.Count - 1)
+                    {
+                        MessageBox.Show(ConfigSuite.Internationalization.StringTable.Clipboard_Error);
+                    }
                     continue;
                 }
             }
