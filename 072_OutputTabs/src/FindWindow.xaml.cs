@@ -122,7 +122,10 @@ namespace OutputTabs
             d.Type = messageData.m_Type;
             // Only a TagEditorReference with m_isUDT set marks the row as UDT.
             d.IsUDT = messageData.m_Reference is TagEditorReference && (messageData.m_Reference as TagEditorReference).m_isUDT;
-            m_TagList.Add(d);
+            lock (m_TagList)
+            {
+                m_TagList.Add(d);
+            }
         }
 
         private void ClearLog(object sender, EventArgs e)
