@@ -199,6 +199,9 @@ namespace OutputTabs
                 if (ProjectSettingsHandler.RuntimeLoggerSourceDriver)
                     SetChanged("SourceAll");
                 SetChanged("SourceDriverAll");
+                SetChanged("SourceDriver");
+                SetChanged("SourceDriverRead");
+                SetChanged("SourceDriverWrite");
                 UpdateRuntimeLoggerDelegate del = runtimeLoggerUpdate;
                 if (del != null) del();
             }
