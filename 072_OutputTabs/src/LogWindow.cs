@@ -139,16 +139,23 @@ namespace OutputTabs
             {
                 // OpenFile creates the chosen file or empties an existing one.
                 StreamWriter sw = new(saveFileDlg.OpenFile());
-                foreach (LogDataSet item in logEntries)
+                try
                 {
-                    // One line per entry; the LogSave placeholders {0} to {3} take Description,
-                    // Severity, Source and TimeStamp in this order.
-                    string line = string.Format(StringTable.LogSave, new object[] { item.Description, item.Severity, item.Source, item.TimeStamp });
-                    sw.WriteLine(line);
+                    foreach (LogDataSet item in logEntries)
+                    {
+                        // One line per entry; the LogSave placeholders {0} to {3} take Description,
+                        // Severity, Source and TimeStamp in this order.
+                        string line = string.Format(StringTable.LogSave, new object[] { item.Description, item.Severity, item.Source, item.TimeStamp });
+                        sw.WriteLine(line);
+                    }
+                    sw.Close();
+                    sw.Dispose();
+                    sw = null;
                 }
-                sw.Close();
-                sw.Dispose();
-                sw = null;
+                finally
+                {
+                    sw?.Dispose();
+                }
 
                 Mock.notification.Show(Mock.MainWindow, StringTable.FileSaveSuccessfully);
             }
