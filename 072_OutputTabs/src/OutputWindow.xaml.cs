@@ -287,25 +287,27 @@ namespace OutputTabs
                 // A null result, meaning the dialog was closed, counts as cancel.
                 if (!result.GetValueOrDefault(false))
                     return;
-                StreamWriter saveFile = new StreamWriter(dlg.OpenFile());
-                // Only displayed rows are saved. Entries still in the queue are not.
-                foreach (ErrorDataSet errorDataSet in this._errors)
+                using (StreamWriter saveFile = new StreamWriter(dlg.OpenFile()))
                 {
-                    string error;
+                    // Only displayed rows are saved. Entries still in the queue are not.
+                    foreach (ErrorDataSet errorDataSet in this._errors)
+                    {
+                        string error;
 
-                    error = string.Format(
-                        StringTable.OutputSave,
-                        errorDataSet.Description,
-                        errorDataSet.File,
-                        errorDataSet.Line,
-                        errorDataSet.Object,
-                        errorDataSet.TimeStamp);
+                        error = string.Format(
+                            StringTable.OutputSave,
+                            errorDataSet.Description,
+                            errorDataSet.File,
+                            errorDataSet.Line,
+                            errorDataSet.Object,
+                            errorDataSet.TimeStamp);
 
 
-                    saveFile.WriteLine(error);
+                        saveFile.WriteLine(error);
+                    }
+
+                    saveFile.Close();
                 }
-
-                saveFile.Close();
                 Mock.notification.Show(Mock.MainWindow, StringTable.FileSaveSuccessfully);
 
             }
@@ -711,6 +713,7 @@ namespace OutputTabs
                 if (mutex != null)
                 {
                     mutex.ReleaseMutex();
+                    mutex.Close();
                     mutex = null;
                 }
             }
