@@ -138,10 +138,11 @@ namespace VXLEngine
                         }
                     }
 
-                    // The continue also skips the PropertyChanged hookup, so Action changes on a
-                    // document without group items never reach its group.
+                    // A document without group items is hooked up for Action changes before the
+                    // continue, so those changes still reach its group.
                     if (doc.GroupItems == null)
                     {
+                        doc.PropertyChanged += new PropertyChangedEventHandler(Document_PropertyChanged);
                         continue;
                     }
 
@@ -183,7 +184,7 @@ namespace VXLEngine
 
             if (doc != null)
             {
-                server = servers[doc.ServerFullAddress];
+                servers.TryGetValue(doc.ServerFullAddress, out server);
 
                 if (server == null)
                 {
@@ -241,7 +242,7 @@ namespace VXLEngine
 
             if (doc != null)
             {
-                server = servers[doc.ServerFullAddress];
+                servers.TryGetValue(doc.ServerFullAddress, out server);
             }
             else
             {
