@@ -53,7 +53,7 @@ namespace VXLEngine
 
         // Public prop
 
-        public bool Enabled => ((ILogicalUnit)m_Doc.EnableLogic).Execute<bool>(null);
+        public bool Enabled => m_Doc.EnableLogic == null || ((ILogicalUnit)m_Doc.EnableLogic).Execute<bool>(null);
 
         public string Name
         {
