@@ -138,28 +138,28 @@ namespace VXLEngine
                 {
                     case EnumTagType.DateTime:
                         {
-                            if (!DateTime.TryParse(oValue.ToString(), out dValue))
+                            if (DateTime.TryParse(oValue.ToString(), out dValue))
                                 oValue = dValue;
 
                             break;
                         }
                     case EnumTagType.Integer:
                         {
-                            if (!int.TryParse(oValue.ToString(), out nValue))
+                            if (int.TryParse(oValue.ToString(), out nValue))
                                 oValue = nValue;
 
                             break;
                         }
                     case EnumTagType.Boolean:
                         {
-                            if (!bool.TryParse(oValue.ToString(), out bValue))
+                            if (bool.TryParse(oValue.ToString(), out bValue))
                                 oValue = bValue;
 
                             break;
                         }
                     case EnumTagType.Float:
                         {
-                            if (!float.TryParse(oValue.ToString(), out xValue))
+                            if (float.TryParse(oValue.ToString(), out xValue))
                                 oValue = xValue;
 
                             break;
