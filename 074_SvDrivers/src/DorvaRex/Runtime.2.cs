@@ -345,6 +345,7 @@ namespace SvDrivers
           return "String";
 
         case "DATE_AND_TIME":
+        case "DATE_TIME":
         case "DATE":
           return "DateTime";
 
