@@ -79,20 +79,20 @@ public int GetVarSize(string item)
     {
         return 8;
     }
-    if (item == "BOOL" || item == "USINT" || item == "SINT" || item == "TIME_OF_DAY"
-        || item == "BYTE" || item == "WORD" || item == "DWORD" || item == "LWORD")
+    if (item == "BOOL" || item == "USINT" || item == "SINT"
+        || item == "BYTE")
     {
         return 1;
     }
-    if (item == "UINT" || item == "INT")
+    if (item == "UINT" || item == "INT" || item == "WORD")
     {
         return 2;
     }
-    if (item == "DINT" || item == "UDINT" || item == "DATE" || item == "TIME" || item == "DATE_TIME")
+    if (item == "DINT" || item == "UDINT" || item == "DATE" || item == "TIME" || item == "DATE_TIME" || item == "DWORD" || item == "TIME_OF_DAY")
     {
         return 4;
     }
-    if (item == "LINT" || item == "ULINT")
+    if (item == "LINT" || item == "ULINT" || item == "LWORD")
     {
         return 8;
     }
