@@ -311,12 +311,10 @@ namespace Kernel.Helpers
             multilineStringConstantSintax = new Regex(@"^\""(.|(\r\n))*\""$", RegexOptions.None);
             whiteSpacesConstantSintax = new Regex(@"^[\s]+$", RegexOptions.None);
             charConstantSintax = new Regex(@"\'(.*)\'", RegexOptions.None);
-            // Because the alternation is not grouped, this matches either a quote followed by
-            // "true" or "false" followed by a quote, in any case.
-            booleanStringSintax = new Regex(@"\""true|false\""", RegexOptions.IgnoreCase);
-            // The bracket ranges here likewise take in digits and punctuation between plus and
+            booleanStringSintax = new Regex(@"\""(?:true|false)\""", RegexOptions.IgnoreCase);
+            // The closing bracket range still takes in digits and punctuation between plus and
             // equals, not only the listed signs.
-            numericConstantSintax = new Regex(@"([\s+-=(]+)(\d+)([\s+-=;))]+)", RegexOptions.None);
+            numericConstantSintax = new Regex(@"([\s+\-=(]+)(\d+)([\s+-=;))]+)", RegexOptions.None);
             numericSintax = new Regex(@"^[-]?\d+$", RegexOptions.None);
             // An empty string matches, since the star allows zero digits.
             isNumericOnly = new Regex(@"^[0-9]*$", RegexOptions.None);
