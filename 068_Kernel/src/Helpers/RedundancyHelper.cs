@@ -339,7 +339,7 @@ namespace Kernel.Helpers
 
 		/// <summary>
 		/// The cache is updated before the file is written, so if saving fails the new value still
-		/// holds until the process ends. Errors are swallowed.
+		/// holds until the process ends. Errors are logged.
 		/// </summary>
 		private static void SetConfigValueSafe(string key, string value)
 		{
@@ -370,8 +370,9 @@ namespace Kernel.Helpers
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception exception)
 			{
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.RedundancyIHM, exception);
 			}
 		}
 
