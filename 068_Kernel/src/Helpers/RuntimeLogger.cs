@@ -368,9 +368,9 @@ namespace Kernel.Helpers
                 // the next one.
                 try {
                     (string remoteIp, string serialized) = item;
-                    // Writers holding the same string instance are serialized. The key is never
-                    // null because the enqueue side maps null to empty.
-                    lock (remoteIp) {
+                    // Writers of the same remote IP are serialized through the interned key. The
+                    // key is never null because the enqueue side maps null to empty.
+                    lock (string.Intern(remoteIp)) {
                         // The file is chosen by the write time, not the message time, so a line
                         // queued just before midnight can land in the next day's file.
                         var fileName = LogFileName(DateTime.Now, remoteIp);
