@@ -70,9 +70,8 @@ namespace Kernel.Helpers
         public static string[] SplitIndexes(this string value)
         {
             string[] words = null;
-            // When no '[' follows index 0, all spaces are removed and the text is split on every
-            // comma.
-            if (value.IndexOf('[') <= 0)
+            // When there is no '[', all spaces are removed and the text is split on every comma.
+            if (value.IndexOf('[') < 0)
             {
                 words = value.Replace(" ", "").Split(',');
             }
