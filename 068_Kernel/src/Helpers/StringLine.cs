@@ -33,10 +33,10 @@ namespace Kernel.Helpers
             {
                 try
                 {
-                    // Parsing uses the current culture. Any failure, including overflow, gives 0,
-                    // as does an empty or missing field, so 0 cannot be told apart from a bad
-                    // value.
-                    ret = Convert.ToDouble(val);
+                    // Parsing uses the current culture, or the invariant culture when the
+                    // separator is a comma. Any failure, including overflow, gives 0, as does an
+                    // empty or missing field, so 0 cannot be told apart from a bad value.
+                    ret = sep == ',' ? Convert.ToDouble(val, System.Globalization.CultureInfo.InvariantCulture) : Convert.ToDouble(val);
                 }
                 catch (Exception)
                 {
@@ -311,9 +311,9 @@ namespace Kernel.Helpers
         /// <param name="val">valor a gravar se houver um campo double.</param>
         public static string SetElementDouble(string source, int index, double val)
         {
-            // Under a culture whose decimal mark is a comma, 1.5 is written as "1,5". With ',' as
-            // the separator this becomes two fields when read back.
-            return SetElement(source, index, val.ToString());
+            // The double is written in the invariant culture, so a comma decimal mark cannot split
+            // it into two fields.
+            return SetElement(source, index, val.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         /// <summary>
         /// Seta um indice na string.
