@@ -83,8 +83,9 @@ public class DatabaseManager
             return true;
         }
 
-        // The counter starts on the first attempt that finds no open connection. Once it reports
-        // timed out, such attempts return false without trying the provider again.
+        // The counter starts on the first attempt that finds no open connection and is cleared
+        // when a connection opens. Once it reports timed out, such attempts return false without
+        // trying the provider again.
         if (timeOut == null)
             timeOut = new TimeoutCounter(DESCONEXION_TIMEOUT, false);
         else if (timeOut.IsTimedOut)
@@ -99,6 +100,7 @@ public class DatabaseManager
             }
             conn.Open();
             isDisconected = false;
+            timeOut = null;
             return true;
         }
         catch (Exception)
