@@ -164,14 +164,14 @@ namespace Kernel.History
             Timestamp = item.Timestamp.Ticks;
 
             // Parsing and ToString both use the current culture, so "2.50" under a '.' culture
-            // becomes "2.5". Any unparseable text becomes "0".
+            // becomes "2.5". Unparseable text is kept as it is ("0" when null).
             if (double.TryParse(item.Value, out parsedValue))
             {
                 Value = parsedValue.ToString();
             }
             else
             {
-                Value = "0";
+                Value = item.Value ?? "0";
             }
         }
 
