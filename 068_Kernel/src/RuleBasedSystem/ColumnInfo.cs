@@ -116,8 +116,8 @@ namespace Kernel.RuleBasedSystem
 
         public void RegisterOnPropertyChanged(PropertyChangedEventHandler handler)
         {
-            // Handlers with the same method are dropped first so that registering twice does not
-            // fire twice.
+            // The same handler (method and target) is dropped first so that registering twice
+            // does not fire twice.
             if (PropertyChanged_ != null)
                 UnregisterOnPropertyChanged(handler);
             PropertyChanged += handler;
@@ -131,14 +131,14 @@ namespace Kernel.RuleBasedSystem
                 return;
             Delegate[] calls = PropertyChanged_.GetInvocationList();
 
-            // Matching is on the method only, so handlers using that method on other targets are
-            // removed too.
+            // Matching is on the method and the target, so handlers using that method on other
+            // targets stay.
             for (i = 0; i < calls.Length; i++)
             {
                 Delegate call = calls[i];
 
                 // Use this logic since the hashcode changes when the variable goes out of scope
-                if (call.Method == handler.Method)
+                if (call.Method == handler.Method && ReferenceEquals(call.Target, handler.Target))
                 {
                     PropertyChanged -= (PropertyChangedEventHandler)call;
                 }
