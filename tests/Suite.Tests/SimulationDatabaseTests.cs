@@ -87,6 +87,12 @@ namespace Suite.Tests
             Assert.Equal(50.0, tag.Value.ValueReal);
             item.SimulateLinear(11, 10);
             Assert.Equal(150.0, tag.Value.ValueReal);
+
+            // Leaving RandomNumbers (600 ms, 20 samples) for Linear stores the defaults 10000 ms and 10 samples.
+            var uri = new SimURI("Simulation\tRandomNumbers:20\t600");
+            uri.SimType = SimulationType.Linear;
+            Assert.Equal(10000, uri.Frequency);
+            Assert.Equal(10, uri.Samples);
         }
 
         // Plant.db: query Levels reads table Levels (Id, Value) of a SQLite file.
