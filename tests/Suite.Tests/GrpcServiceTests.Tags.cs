@@ -75,6 +75,10 @@ namespace Suite.Tests
         {
             var client = new GrpcProto.Protos.Tags.TagsClient(Kernel.Helpers.GrpcCertificateHelper.CreateGrpcChannel());
             Assert.NotNull(client.SetTags(new GrpcProto.Protos.SetTagsRequest { Items = { new GrpcProto.Protos.ChangedItemProto { Key = "LEVEL", Value = "5" } } }));
+
+            // Kernel's client reads such an item (as the service sends for a null one) and keeps it.
+            var items = Kernel.Helpers.ProtobufConverter.CovertToChangedItems(new[] { new GrpcProto.Protos.ChangedItemProto { Key = "LEVEL", Value = "5" } });
+            Assert.Equal("LEVEL", items[0].Key);
             return Task.CompletedTask;
         });
     }
