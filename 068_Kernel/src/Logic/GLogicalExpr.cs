@@ -454,7 +454,7 @@ namespace Kernel.Logic
                 return;
 
             Type eventHandlerType = eventInfo.EventHandlerType;
-            System.Reflection.MethodInfo miHandler = typeof(LogicalExpr).GetMethod("ScreenTagsChangedHandler");
+            System.Reflection.MethodInfo miHandler = typeof(GLogicalExpr).GetMethod("ScreenTagsChangedHandler");
 
             try
             {
@@ -679,6 +679,9 @@ namespace Kernel.Logic
 
             // Otherwise the whole text becomes a string literal looked up at run time. For
             // example, Say "hi" becomes return LanguageRuntime.GetValue("Say \"hi\"");.
+            if (updatedCode.Contains("\\"))
+                updatedCode = updatedCode.Replace("\\", "\\\\");
+
             if (updatedCode.Contains("\""))
                 updatedCode = updatedCode.Replace("\"", "\\\"");
 
@@ -960,8 +963,15 @@ namespace Kernel.Logic
             catch (Exception)
             {
                 TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(a.GetType());
-                if (a.CompareTo(converter.ConvertFromString(_lastResult.ToString())) != 0)
+                try
+                {
+                    if (a.CompareTo(converter.ConvertFromString(_lastResult.ToString())) != 0)
+                        bInvalid = true;
+                }
+                catch (Exception)
+                {
                     bInvalid = true;
+                }
             }
 
             // Sources using [index] or [@ are treated as changed on every execution, so listeners
@@ -1399,13 +1409,13 @@ namespace Kernel.Logic
                 // yields an empty array.
                 if (Methods != null && Methods.ContainsKey(RetrieveTagsName) && Methods[RetrieveTagsName] != null)
                 {
-                    itp = (ITagProperty[])Methods[RetrieveTagsName].Invoke(CompiledObject, lst);
+                    itp = (ITagProperty[])Methods[RetrieveTagsName].Invoke(CompiledObject, null);
                 }
 
                 ITagProperty[] itps = null;
                 if (Methods != null && Methods.ContainsKey(RetrieveScreenTagsName) && Methods[RetrieveScreenTagsName] != null)
                 {
-                    itps = (ITagProperty[])Methods[RetrieveScreenTagsName].Invoke(CompiledObject, lst);
+                    itps = (ITagProperty[])Methods[RetrieveScreenTagsName].Invoke(CompiledObject, null);
                 }
 
 
