@@ -586,9 +586,9 @@ namespace Kernel.Logic
                   }
                 }
 
-                string strCode = _units[i].ParsedCode;
-
                 _units[i].Line = lineCounter;
+
+                string strCode = _units[i].ParsedCode;
                 // ParsedCode followed by the newline from AppendLine takes as many lines as it has
                 // '\n'-separated pieces, so "a\nb" moves the next unit's start two lines down.
                 lineCounter += GetLineCount(strCode);
@@ -901,9 +901,9 @@ namespace Kernel.Logic
           }
     }
     /// <summary>
-    /// For every service script name, each line that contains the call "Name();" is rewritten to
-    /// "Name(sender);". Everything on that line before and including the call is replaced, so "
-    /// Pump();" becomes "Pump(sender);". Lines whose trimmed text starts with "PHI" are skipped.
+    /// For every service script name, each call "Name();" is rewritten to "Name(sender);"; the
+    /// rest of the line is kept. A match that is only the tail of a longer name is not a call.
+    /// Lines whose trimmed text starts with "PHI" are skipped.
     /// Nothing is rewritten when there are no units.
     /// </summary>
     protected string ParseServiceLine(string sourceCode)
@@ -921,6 +921,12 @@ namespace Kernel.Logic
           int Start = parsedCode.IndexOf(serviceCall);
           while (Start > -1)
           {
+            if (Start > 0 && (char.IsLetterOrDigit(parsedCode[Start - 1]) || parsedCode[Start - 1] == '_'))
+            {
+              Start = parsedCode.IndexOf(serviceCall, Start + 1);
+              continue;
+            }
+            int callStart = Start;
             int lineStart = Start - 1;
             while (parsedCode[lineStart] != '\n')
             {
@@ -932,10 +938,10 @@ namespace Kernel.Logic
             {
               continue;
             }
-            parsedCode = parsedCode.Remove(lineStart + 1, whiteSpaces.Length);
-            parsedCode = parsedCode.Insert(lineStart + 1, senderCall);
+            parsedCode = parsedCode.Remove(callStart, serviceCall.Length);
+            parsedCode = parsedCode.Insert(callStart, senderCall);
             // The search resumes after the inserted call, because the text after it has shifted.
-            Start = parsedCode.IndexOf(serviceCall, lineStart + 1 + senderCall.Length - 1);
+            Start = parsedCode.IndexOf(serviceCall, callStart + senderCall.Length - 1);
           }
         }
       }
@@ -1111,7 +1117,7 @@ namespace Kernel.Logic
             // the manifest is then refreshed for the written file.
             if (GenerateDll && Directory.Exists(Path))
             {
-              FileStream oFile = File.OpenWrite(CompilerFile);
+              FileStream oFile = File.Create(CompilerFile);
               oStream.WriteTo(oFile);
               oFile.Flush();
               oFile.Close();
