@@ -21,6 +21,10 @@ namespace Suite.Tests
                 doc.Path = Path.Combine(editor.Path, "MathLib.flb");
                 doc.SourceCode = "public static int Twice(int value)\n{\n    return value * 2;\n}";
                 doc.Save();
+                var text = new FunctionLibraryDocument { Editor = editor, HasFile = true };
+                text.Path = Path.Combine(editor.Path, "TextLib.flb");
+                text.SourceCode = "public static int Size(string value)\n{\n    return value == null ? -1 : value.Length;\n}";
+                text.Save();
 
                 FunctionLibraryManager.CheckAndCompile();
 
@@ -30,6 +34,9 @@ namespace Suite.Tests
                 Assembly library = Assembly.Load(File.ReadAllBytes(dll));
                 Type mathLib = library.GetExportedTypes().Single(t => t.Name == "MathLib");
                 Assert.Equal(42, mathLib.GetMethod("Twice").Invoke(null, new object[] { 21 }));
+
+                // A script's call of a library function with a null argument.
+                Assert.Equal(-1, Kernel.Logic.LogicalHelper.ProcessUserMethod("SmartView.CustomLogic.UserFunction.dll", "TextLib", "Size", new object[] { null }).ScriptVarValue);
 
                 // Every call on a line is rewritten with its own arguments, a repeated one too.
                 string parsed = FunctionLibraryManager.ParseUserFunctionCall("x = MathLib.Twice(1) + MathLib.Twice(1) + MathLib.Twice(2);");
