@@ -58,11 +58,10 @@ namespace Kernel.Logic
                                 }
                             }
 
-                            // A null result fails at temp.Length and ends up in the catch below,
-                            // as does an exception thrown by the compiled code.
+                            // An exception thrown by the compiled code ends up in the catch below.
                             temp = (ITagProperty[])Methods[RetrieveTagsName].Invoke(CompiledObject, lst);
-                            // An empty result leaves the current subscriptions untouched.
-                            if (temp.Length > 0)
+                            // A null or empty result leaves the current subscriptions untouched.
+                            if (temp != null && temp.Length > 0)
                             {
                                 modifiedProperties = new List<int>();
                                 // This returns before anything is compared or replaced, so an
