@@ -40,12 +40,22 @@ namespace Suite.Tests
                 IEnumerable<NamespaceNodeMetadata> All(IEnumerable<NamespaceNodeMetadata> list) => list.SelectMany(n => All(n.Children).Prepend(n));
                 Assert.Contains(All(nodes), n => n.FullPath == "Plant/Line2/Speed");
 
+                // A tag published above another session's tags: its going leaves them, and theirs leaves it.
+                string scada = broker.RegisterApplication("Line2Scada", "scada01");
+                broker.RegisterPublishedTag(scada, new PublishedTagDescriptor { NamespacePath = "Plant/Line2", SourceTagName = "Line2", DataType = "Int32" });
+                broker.DisconnectApplication(scada);
+                Assert.Contains(All(DataExchangeNamespaceClient.BrowseNamespace(connection, "Plant", out error)), n => n.FullPath == "Plant/Line2/Speed");
+                scada = broker.RegisterApplication("Line2Scada", "scada01");
+                broker.RegisterPublishedTag(scada, new PublishedTagDescriptor { NamespacePath = "Plant/Line2", SourceTagName = "Line2", DataType = "Int32" });
+
                 // A write still queued to the publisher when it disconnects goes back to its requester as rejected.
                 string requester = broker.RegisterApplication("Line2Hmi", "hmi01");
                 broker.RegisterPublishedTag(session, new PublishedTagDescriptor { NamespacePath = "Plant/Line2/SetPoint", SourceTagName = "SetPoint", DataType = "Float", AccessMode = PublishAccess.ReadWrite });
                 Assert.True(broker.RequestWrite(new DataExchangeWriteRequest { NamespacePath = "Plant/Line2/SetPoint", RequestedValue = "42", RequesterSessionId = requester }).Accepted);
                 broker.DisconnectApplication(session);
                 Assert.Equal("Rejected", Assert.Single(broker.DequeueWriteResults(requester)).State);
+                Assert.Contains(All(DataExchangeNamespaceClient.BrowseNamespace(connection, "Plant", out error)), n => n.FullPath == "Plant/Line2" && n.NodeType == NamespaceNodeType.Tag);
+                broker.DisconnectApplication(scada);
                 broker.DisconnectApplication(requester);
             }
             finally
