@@ -169,6 +169,15 @@ namespace Suite.Tests
                 string esign = "{\"DocName\":\"Overview\",\"ObjectName\":\"Valve1\",\"ProfileName\":\"Operators\"}";
                 Assert.Equal("true", Body(Post(client, "SVSecurity/GetObjectCanESign1", esign)));
                 Assert.Contains("operators,true", Body(Post(client, "SVSecurity/GetObjectCanESign2", esign)));
+                // A group that lets Operators e-sign holding Valve2 that does too: both objects keep their permissions.
+                string grant = "<CanESign><Permissions><a:KeyValueOflongboolean><a:Key>" + operators.Id + "</a:Key><a:Value>true</a:Value>" +
+                    "</a:KeyValueOflongboolean></Permissions></CanESign>";
+                File.WriteAllText(Path.Combine(Paths.GraphicsPath, "Panel.gra"),
+                    "<GDocument xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"" +
+                    " xmlns:p=\"Graphics.Objects.Properties\"><Items><a:anyType i:type=\"GGroup\"><Name><p:Text>Group1</p:Text></Name>" + grant +
+                    "<Items><a:anyType i:type=\"GButton\"><Name><p:Text>Valve2</p:Text></Name>" + grant + "</a:anyType></Items></a:anyType></Items></GDocument>");
+                Assert.Equal("true", Body(Post(client, "SVSecurity/GetObjectCanESign1", "{\"DocName\":\"Panel\",\"ObjectName\":\"Valve2\",\"ProfileName\":\"Operators\"}")));
+                Assert.Equal("true", Body(Post(client, "SVSecurity/GetObjectCanESign1", "{\"DocName\":\"Panel\",\"ObjectName\":\"Group1\",\"ProfileName\":\"Operators\"}")));
 
                 // As the runtime starts: the audit table is made in the background, then pages write to it.
                 AuditHelper.TryAddAuditDatabase();
