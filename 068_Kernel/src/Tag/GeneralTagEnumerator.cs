@@ -77,7 +77,7 @@ namespace Kernel.Tag
 					// A dynamic vector grows only when the index equals its current Size1, one
 					// past the last element. With Size1 = 4, index 4 appends a new element built
 					// from the recipe and returns it, while index 3 reads the existing element.
-					if(createIfDynamic && result is DynamicVector && int.Parse(tagItem.Indexes[0]) == ((DynamicVector)result).Size1.ValueInt)		//idynamicVector has array
+					if(createIfDynamic && result is DynamicVector && Process(tagItem, 0) == ((DynamicVector)result).Size1.ValueInt)		//idynamicVector has array
 					{
 						result = ((DynamicVector)result).AddFromRecipe();
 						added = true;
@@ -136,7 +136,7 @@ namespace Kernel.Tag
 			{
 				case 1:
 					bool added = false;
-					if(createIfDynamic && result is DynamicVector && int.Parse(member.Indexes[0]) == ((DynamicVector)result).Size1.ValueInt)
+					if(createIfDynamic && result is DynamicVector && Process(member, 0) == ((DynamicVector)result).Size1.ValueInt)
 					{
 						result = ((DynamicVector)result).AddFromRecipe();
 						added = true;
