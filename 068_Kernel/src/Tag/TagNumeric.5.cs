@@ -127,7 +127,7 @@ namespace Kernel.Tag
             get
             {
                 // The cast to byte keeps only the low 8 bits of the sum.
-                return (byte)(base.NumParams + 3 + (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) + (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0) +
+                return (byte)(base.NumParams + 4 + (IsLimitAlarmLoLoEnabled ? _limitAlarmLoLo.NumParams : 0) + (IsLimitAlarmLoEnabled ? _limitAlarmLo.NumParams : 0) +
                                 (IsLimitAlarmHiEnabled ? _limitAlarmHi.NumParams : 0) + (IsLimitAlarmHiHiEnabled ? _limitAlarmHiHi.NumParams : 0) +
                                 (IsDeviationAlarmEnabled ? _deviationAlarm.NumParams : 0) + (IsFreezeAlarmEnabled ? _freezeAlarm.NumParams : 0) +
                                 (IsWatchDogAlarmEnabled ? _watchDogAlarm.NumParams : 0));
