@@ -487,12 +487,17 @@ namespace Kernel.Tag
             }
             set
             {
-                // Setting true builds a new alarm object and does not check for an existing one.
-                // Enabling twice replaces the instance held in the field.
+                // Setting true builds a new alarm object. An existing one is released and
+                // disposed first, so enabling twice leaves only the new instance registered.
                 if (value)
                 {
                     // The Hi and HiHi alarms pass true as the second argument, while Lo and LoLo
                     // pass false. Keep this pairing when adding a limit alarm.
+                    if (_limitAlarmHi != null)
+                    {
+                        RemoveAlarmProperties(_limitAlarmHi);
+                        _limitAlarmHi.Dispose();
+                    }
                     _limitAlarmHi = new LimitAlarm(this, true, AlarmFields.Hi, true);
                     // InitOptional runs right after construction, before the field is read
                     // anywhere else, so the new alarm is prepared before use.
@@ -528,8 +533,13 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
-                    // Like the other enable branches, this replaces any existing instance without
-                    // removing or disposing it.
+                    // Like the other enable branches, this releases any existing instance before
+                    // replacing it.
+                    if (_limitAlarmHiHi != null)
+                    {
+                        RemoveAlarmProperties(_limitAlarmHiHi);
+                        _limitAlarmHiHi.Dispose();
+                    }
                     _limitAlarmHiHi = new LimitAlarm(this, true, AlarmFields.HiHi, true);
                     InitOptional(_limitAlarmHiHi);
                 }
@@ -560,6 +570,11 @@ namespace Kernel.Tag
                 if (value)
                 {
                     // Lo limit alarm. The second argument is false, as for LoLo.
+                    if (_limitAlarmLo != null)
+                    {
+                        RemoveAlarmProperties(_limitAlarmLo);
+                        _limitAlarmLo.Dispose();
+                    }
                     _limitAlarmLo = new LimitAlarm(this, false, AlarmFields.Lo, true);
                     InitOptional(_limitAlarmLo);
                 }
@@ -587,6 +602,11 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
+                    if (_limitAlarmLoLo != null)
+                    {
+                        RemoveAlarmProperties(_limitAlarmLoLo);
+                        _limitAlarmLoLo.Dispose();
+                    }
                     _limitAlarmLoLo = new LimitAlarm(this, false, AlarmFields.LoLo, true);
                     InitOptional(_limitAlarmLoLo);
                 }
@@ -617,6 +637,11 @@ namespace Kernel.Tag
                 {
                     // Deviation alarm. It is built with only the owning tag and a flag, with no
                     // AlarmFields level.
+                    if (_deviationAlarm != null)
+                    {
+                        RemoveAlarmProperties(_deviationAlarm);
+                        _deviationAlarm.Dispose();
+                    }
                     _deviationAlarm = new DeviationAlarm(this, true);
                     InitOptional(_deviationAlarm);
                 }
@@ -646,6 +671,11 @@ namespace Kernel.Tag
                 {
                     // Freeze alarm. It follows the same create, init and teardown pattern as the
                     // deviation alarm.
+                    if (_freezeAlarm != null)
+                    {
+                        RemoveAlarmProperties(_freezeAlarm);
+                        _freezeAlarm.Dispose();
+                    }
                     _freezeAlarm = new FreezeAlarm(this, true);
                     InitOptional(_freezeAlarm);
                 }
