@@ -26,8 +26,14 @@ namespace Kernel.Tag
             {
                 if (value)
                 {
-                    // Enabling replaces the field (a disabled alarm loaded with the tag too) with a
-                    // new enabled WatchDogAlarm and registers it through InitOptional.
+                    // Enabling releases the alarm in the field (a disabled alarm loaded with the tag
+                    // too) and replaces it with a new enabled WatchDogAlarm registered through
+                    // InitOptional.
+                    if (_watchDogAlarm != null)
+                    {
+                        RemoveAlarmProperties(_watchDogAlarm);
+                        _watchDogAlarm.Dispose();
+                    }
                     _watchDogAlarm = new WatchDogAlarm(this, true);
                     IsAlarmEnabled = value;
                     InitOptional(_watchDogAlarm);
@@ -67,6 +73,11 @@ namespace Kernel.Tag
                 if (value)
                 {
                     // Same rule as the watchdog: a new enabled EnumerationAlarm replaces the field.
+                    if (_enumerationAlarm != null)
+                    {
+                        RemoveAlarmProperties(_enumerationAlarm);
+                        _enumerationAlarm.Dispose();
+                    }
                     _enumerationAlarm = new EnumerationAlarm(this, true);
                     IsAlarmEnabled = value;
                     InitOptional(_enumerationAlarm);
