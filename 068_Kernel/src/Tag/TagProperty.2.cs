@@ -347,10 +347,21 @@ namespace Kernel.Tag
                             if (this.subscribers[i] != null)
                             {
                                 // From is set only for the duration of Set and cleared afterwards,
-                                // so a handler can read the sender only during the call.
-                                this.subscribers[i].From = this.engineInfo;
-                                this.subscribers[i].Set();
-                                this.subscribers[i].From = null;
+                                // so a handler can read the sender only during the call. A failing
+                                // handler is logged and the later ones are still notified.
+                                try
+                                {
+                                    this.subscribers[i].From = this.engineInfo;
+                                    this.subscribers[i].Set();
+                                }
+                                catch (Exception ex)
+                                {
+                                    Kernel.Helpers.Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, "TagProperty.SendEvents: " + ex.Message);
+                                }
+                                finally
+                                {
+                                    this.subscribers[i].From = null;
+                                }
                             }
 
                             i++;
