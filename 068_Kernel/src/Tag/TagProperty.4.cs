@@ -261,9 +261,8 @@ namespace Kernel.Tag
 			switch (other.Type)
 			{
 				case EnumTagType.Boolean:
-					// Booleans never return 1: any mismatch gives -1, so only a result of 0 is
-					// meaningful.
-					return (other.ValueBool == ValueBool) ? 0 : -1;
+					// Booleans are ordered with false before true.
+					return ValueBool.CompareTo(other.ValueBool);
 				case EnumTagType.DateTime:
 					return ValueDateTime.CompareTo(other.ValueDateTime);
 				case EnumTagType.Integer:
