@@ -24,6 +24,7 @@ namespace Suite.Tests
             Directory.CreateDirectory(dir);
             string prj = Path.Combine(dir, "Demo.prj");
             File.WriteAllText(prj, Prj);
+            bool isRuntime = ConfigSuite.RuntimeConfiguration.Program.IsRuntime;
             try
             {
                 Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
@@ -33,7 +34,12 @@ namespace Suite.Tests
                 TagFactory factory = new TagFactory();
                 TagManager main = new TagManager("Main");
                 Assert.True(main.Add("Level", factory.Create(EnumTagType.Float)));
-                Assert.True(main.Add("Run", factory.Create(EnumTagType.Boolean)));
+                // Run's alarm on true stays on after its alarm on false is switched off again.
+                ITagBool run = (ITagBool)factory.Create(EnumTagType.Boolean);
+                run.IsBooleanAlarmTrueEnabled = true;
+                run.IsBooleanAlarmFalseEnabled = true;
+                run.IsBooleanAlarmFalseEnabled = false;
+                Assert.True(main.Add("Run", (ITag)run));
                 Assert.True(main.Add("Items", TagFactory.CreateDynamicVector("Integer")));
                 main.Save(false);
                 Assert.True(File.Exists(Path.Combine(Paths.TagsPath, "Main.tg")));
@@ -74,9 +80,17 @@ namespace Suite.Tests
                 TagManager.ClearDynamicVector("Main/Items", false, false, false);
                 Assert.Equal(0, TagManager.DynamicLength("Main/Items"));
                 Assert.Equal(NotifyCollectionChangedAction.Remove, changes[changes.Count - 1].Action);
+
+                // In the runtime, Run going true raises its alarm on true.
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = true;
+                TagManager.Reset();
+                Assert.True(TagManager.Init(false, true));
+                TagManager.ChangeTagProperty("Main/Run.Value", true);
+                Assert.True(((ITagBool)TagManager.GetITag("Run")).AlarmActive.ValueBool);
             }
             finally
             {
+                ConfigSuite.RuntimeConfiguration.Program.IsRuntime = isRuntime;
                 TagManager.Reset();
                 Directory.Delete(dir, true);
             }
