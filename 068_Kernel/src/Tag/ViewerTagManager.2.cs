@@ -413,6 +413,7 @@ namespace Kernel.Tag
             int i = 0;
             // Lookups run only when the cache has entries. With an empty cache the list is left
             // whole.
+            lock (m_tdpDictionaryTags)
             if (m_tdpDictionaryTags.Count > 0)
             {
                 var alreadyRegisteredIndexes = new List<int>();
@@ -462,6 +463,7 @@ namespace Kernel.Tag
         {
 
             int i = 0;
+            lock (m_tdpDictionaryTags)
             if (m_tdpDictionaryTags.Count > 0)
             {
                 var alreadyRegisteredIndexes = new List<int>();
