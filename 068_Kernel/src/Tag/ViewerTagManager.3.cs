@@ -280,6 +280,8 @@ namespace Kernel.Tag
                      safeClearMutex.ReleaseMutex(); 
                      Monitor.Exit(m_tdpDictionaryTags); 
                  } 
+                 if (safeClearMutex != null) 
+                     safeClearMutex.Dispose(); 
              } 
         }
     }
