@@ -41,9 +41,9 @@ namespace Kernel.Tag
                         {
                             if (k.Name.Contains(";"))
                             {
-                                // A key whose part before ';' equals the raw name and whose part
-                                // after it is "0" is kept.
-                                if (k.Name.Split(';')[0].Equals(name) && k.Name.Split(';')[1].Equals("0"))
+                                // A key whose part before ';' equals the formatted name and whose
+                                // part after it is "0" is kept.
+                                if (k.Name.Split(';')[0].Equals(test) && k.Name.Split(';')[1].Equals("0"))
                                     continue;
                             }
                             delList.Add(k);
@@ -76,6 +76,7 @@ namespace Kernel.Tag
                         mutex.ReleaseMutex();
                         Monitor.Exit(m_tdpDictionaryTags);
                     }
+                    mutex.Dispose();
                 }
             }
         }
@@ -136,6 +137,7 @@ namespace Kernel.Tag
                         mutex.ReleaseMutex();
                         Monitor.Exit(m_tdpDictionaryTags);
                     }
+                    mutex.Dispose();
                 }
             }
         }
@@ -173,7 +175,7 @@ namespace Kernel.Tag
                             {
                                 if (k.Name.Contains(";"))
                                 {
-                                    if (k.Name.Split(';')[0].Equals(name) && k.Name.Split(';')[1].Equals("0"))
+                                    if (k.Name.Split(';')[0].Equals(test) && k.Name.Split(';')[1].Equals("0"))
                                         continue;
                                 }
                                 delList.Add(k);
@@ -204,6 +206,7 @@ namespace Kernel.Tag
                         mutex.ReleaseMutex();
                         Monitor.Exit(m_tdpDictionaryTags);
                     }
+                    mutex.Dispose();
                 }
             }
         }
