@@ -369,9 +369,12 @@ namespace Kernel.Tag
 
             // TryAdd keeps any pending value already stored under the same upper-case key. Calling
             // this again only adds entries; it never removes ones registered earlier.
-            foreach (string t in tags)
+            lock (m_dLastValues)
             {
-                m_dLastValues.TryAdd(t.ToUpper(), null);
+                foreach (string t in tags)
+                {
+                    m_dLastValues.TryAdd(t.ToUpper(), null);
+                }
             }
 
             // The old timer is disposed before a new one is created, so repeated calls never leave
@@ -491,17 +494,21 @@ namespace Kernel.Tag
             if (m_dLastValues == null)
                 return;
 
-            // Names that were not registered by FillViewerTags are ignored, so only retentive
-            // viewer tags are queued for saving.
-            if (string.IsNullOrEmpty(tagName) ||
-                !m_dLastValues.ContainsKey(tagName.ToUpper()))
+            // The lock keeps a timer tick from clearing a newer value unsaved.
+            lock (m_dLastValues)
             {
-                return;
-            }
+                // Names that were not registered by FillViewerTags are ignored, so only retentive
+                // viewer tags are queued for saving.
+                if (string.IsNullOrEmpty(tagName) ||
+                    !m_dLastValues.ContainsKey(tagName.ToUpper()))
+                {
+                    return;
+                }
 
-            // Only the latest value per tag is kept. Several updates within the same second result
-            // in one write of the last value.
-            m_dLastValues[tagName.ToUpper()] = newValue;
+                // Only the latest value per tag is kept. Several updates within the same second
+                // result in one write of the last value.
+                m_dLastValues[tagName.ToUpper()] = newValue;
+            }
         }
 
 
