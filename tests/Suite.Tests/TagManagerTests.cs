@@ -41,6 +41,7 @@ namespace Suite.Tests
                 run.IsBooleanAlarmFalseEnabled = false;
                 Assert.True(main.Add("Run", (ITag)run));
                 Assert.True(main.Add("Items", TagFactory.CreateDynamicVector("Integer")));
+                Assert.True(main.Add("Levels", factory.Create(EnumTagType.Integer, 3)));
                 main.Save(false);
                 Assert.True(File.Exists(Path.Combine(Paths.TagsPath, "Main.tg")));
 
@@ -66,6 +67,20 @@ namespace Suite.Tests
                 TagManager.ChangeTagProperty("Main/Level.Value", 12.5);
                 Assert.Equal(12.5, TagManager.GetITag("@Level").Value.ValueReal);
                 Assert.Same(TagManager.GetITag("Level"), TagManager.GetRuntimeTagFromTagName("Main/Level"));
+
+                // A fixed vector's index runs from 0 to size-1: a negative index, or one past int's range, is
+                // reported as an invalid index.
+                foreach (string reference in new[] { "@Levels[2]", "@Levels[-1]", "@Levels[99999999999]" })
+                {
+                    VectorTagEnumerator vectors = new VectorTagEnumerator(reference, null);
+                    Assert.True(vectors.MoveNext());
+                    Assert.Equal(reference == "@Levels[2]" ? EnumTagStringErrors.NoError : EnumTagStringErrors.InvalidIndex, vectors.Current.ErrorCode.Key);
+                    vectors.Dispose();
+                }
+                VectorGeneralTagEnumerator general = new VectorGeneralTagEnumerator("@Levels[-1]", null);
+                Assert.True(general.MoveNext());
+                Assert.Equal(EnumTagStringErrors.InvalidIndex, general.Current.ErrorCode.Key);
+                general.Dispose();
 
                 // The dynamic vector grows: the listener receives the new element.
                 int index = TagManager.AddTagToDynamicVector("Main/Items", new Dictionary<string, object> { { "Value", 7 } }, false, false, false, false, false);
