@@ -530,7 +530,7 @@ namespace SvDrivers
 
                 long num;
 
-                if (!long.TryParse(value.ToString(), out num) || num < 0)
+                if (!long.TryParse(value.ToString(), out num) || num < 0 || num > uint.MaxValue)
                 {
                     return null;
                 }
