@@ -48,6 +48,7 @@ namespace SvDrivers
                 case "TIME":
                 case "TIME_OF_DAY":
                 case "DATE_AND_TIME":
+                case "DATE_TIME":
                 case "DATE":
                 case "STRING":
 
