@@ -133,11 +133,48 @@ namespace Suite.Tests
                 null);
 
         [Fact]
-        public void MitsubishiWritesReadsAndReportsUnreachable() =>
+        public void MitsubishiWritesReadsAndReportsUnreachable()
+        {
+            // The driver's assembly in the install folder, connected: a read and a write that fail on the device address
+            // (X inputs are numbered in octal, so there is no X8) each end with their error status and finish event.
+            Assembly driver = Assembly.LoadFile(Path.Combine(Paths.InstallPath, "SvDriverMitsubishiLnx.dll"));
+            object runtime = driver.CreateInstance("SvDrivers.Runtime"), config = driver.CreateInstance("SvDrivers.Configuration");
+            try
+            {
+                foreach (var (n, v) in new (string, object)[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", 5002), ("Timeout", 500) })
+                    config.GetType().GetProperty(n).SetValue(config, v);
+                var ends = new System.Collections.Concurrent.BlockingCollection<(string, int)>();
+                foreach (string name in new[] { "ReadFinishEvent", "WriteFinishEvent" })
+                {
+                    EventInfo finish = runtime.GetType().GetEvent(name);
+                    Action<object> end = item => ends.Add((name, (int)item.GetType().GetProperty("Status").GetValue(item)));
+                    finish.AddEventHandler(runtime, Delegate.CreateDelegate(finish.EventHandlerType, end.Target, end.Method));
+                }
+                Assert.Equal(0, runtime.GetType().GetMethod("Connect").Invoke(runtime, new[] { config }));
+                foreach (string call in new[] { "Read", "Write" })
+                {
+                    object item = driver.CreateInstance("SvDrivers.DriverItem");
+                    foreach (var (n, v) in new (string, object)[] { ("IoName", "X"), ("Address", "8"), ("Type", "Bit"), ("Length", (ushort)1), ("Values", new List<object> { true }) })
+                        item.GetType().GetProperty(n).SetValue(item, v);
+                    var items = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(driver.GetType("SvDrivers.DriverItem")));
+                    items.Add(item);
+                    runtime.GetType().GetMethod(call).Invoke(runtime, new[] { config, items });
+                }
+                Assert.True(ends.TryTake(out var read, 5000));
+                Assert.Equal(("ReadFinishEvent", 13), read);
+                Assert.True(ends.TryTake(out var write, 5000));
+                Assert.Equal(("WriteFinishEvent", 14), write);
+            }
+            finally
+            {
+                runtime.GetType().GetMethod("Disconnect").Invoke(runtime, null);
+            }
+
             WriteReadAndUnreachable("Mitsubishi", "D¨100¨Signed Word¨1",
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", "5002"), ("Timeout", "500") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "10.255.255.1"), ("Port", "5002"), ("Timeout", "500") },
                 null);
+        }
 
         [Fact]
         public void MitsubishiMelsecWritesReadsAndReportsUnreachable() =>
