@@ -56,9 +56,9 @@ namespace ConfigSuite.Security
         }
 
         /// <summary>
-        /// Drops any earlier subscription of the same method before adding, so repeated
-        /// registration never stacks. Matching is by Method only, so the same method bound to
-        /// another instance is dropped too.
+        /// Drops any earlier subscription of the same handler before adding, so repeated
+        /// registration never stacks. Matching is by Method and Target, so the same method bound
+        /// to another instance is kept.
         /// </summary>
         public void RegisterOnConfigurePermissions(ConfigurePermissionsHandler handler)
         {
@@ -81,7 +81,7 @@ namespace ConfigSuite.Security
             for (var index = 0; index < list.Length; index++)
             {
                 var ev = (System.Delegate)list[index];
-                if (ev.Method != handler.Method)
+                if (ev.Method != handler.Method || ev.Target != handler.Target)
                 {
                     continue;
                 }
@@ -319,7 +319,7 @@ namespace ConfigSuite.Security
         }
 
         /// <summary>
-        /// Same de-duplication by Method as RegisterOnConfigurePermissions.
+        /// Same de-duplication by Method and Target as RegisterOnConfigurePermissions.
         /// </summary>
         public void RegisterOnPropertyChanged(System.ComponentModel.PropertyChangedEventHandler handler)
         {
@@ -340,7 +340,7 @@ namespace ConfigSuite.Security
             for (var i = 0; i < deleguate.Length; i++)
             {
                 var ev = (System.Delegate)deleguate[i];
-                if (ev.Method != handler.Method)
+                if (ev.Method != handler.Method || ev.Target != handler.Target)
                 {
                     continue;
                 }
