@@ -1,6 +1,8 @@
 using ConfigSuite.Configuration;
 using ConfigSuite.Internationalization;
 using ConfigSuite.ProjectSettings;
+using Kernel.Helpers;
+using Kernel.Messages;
 using Xunit;
 
 namespace Suite.Tests
@@ -26,6 +28,7 @@ namespace Suite.Tests
             Directory.CreateDirectory(dir);
             string prj = Path.Combine(dir, "Demo.prj");
             File.WriteAllText(prj, Prj);
+            bool logAll = ProjectSettingsHandler.RuntimeLoggerSourceAll;
             try
             {
                 Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
@@ -44,9 +47,28 @@ namespace Suite.Tests
                 Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
                 Assert.Equal(9010, ProjectSettingsHandler.WebPort);
                 Assert.Equal("Main", ProjectSettingsHandler.StartupScreen);
+
+                // Logging everything, then only the driver: a security message is no longer logged.
+                var log = new List<string>();
+                MessageData.RuntimeMessage onLog = m => { lock (log) log.Add(m.m_sMessage); };
+                MessageData.RegisterOnRuntimeMessage(onLog);
+                try
+                {
+                    ProjectSettingsHandler.RuntimeLoggerSourceAll = true;
+                    ProjectSettingsHandler.RuntimeLoggerSourceDriver = true;
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, "driver");
+                    RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Security, "security");
+                    lock (log) Assert.Equal(new[] { "driver" }, log);
+                }
+                finally
+                {
+                    MessageData.UnregisterOnRuntimeMessage(onLog);
+                    ProjectSettingsHandler.RuntimeLoggerSourceDriver = false;
+                }
             }
             finally
             {
+                ProjectSettingsHandler.RuntimeLoggerSourceAll = logAll;
                 Directory.Delete(dir, true);
             }
         }
