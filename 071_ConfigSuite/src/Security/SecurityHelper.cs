@@ -482,9 +482,10 @@ namespace ConfigSuite.Security
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
                 cred = false;
+                error = e.InnerException is not null ? e.InnerException.Message : e.Message;
             }
             finally
             {
