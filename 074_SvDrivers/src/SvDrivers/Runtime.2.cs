@@ -31,16 +31,23 @@ namespace SvDrivers
                 if (log != null)
                     log(MessagesTypes.Error, "Driver Twincat-ADS - Unexpected exception on disconnect: " + ex.Message);
 
-                // After a failure the client is torn down only if it still reports a connection.
+                // After a failure the client is always torn down; it is disconnected only if it
+                // still reports a connection.
                 if (null != adsClient)
                 {
                     if (adsClient.IsConnected)
-                    {
                         adsClient.Disconnect();
-                        adsClient.Close();
-                        adsClient.Dispose();
-                        adsClient = null;
-                    }
+                    adsClient.Close();
+                    adsClient.Dispose();
+                    adsClient = null;
+                }
+
+                pendingRequests.Clear();
+
+                if (null != tcpRouter)
+                {
+                    tcpRouter.Stop();
+                    tcpRouter = null;
                 }
             }
             // This is reached only after an exception, because a normal disconnect returns 0
