@@ -52,6 +52,7 @@ namespace SvDrivers
                     return new string(reader.ReadChars(81)).Split('\0').First();
                 case "DATE":
                 case "DATE_TIME":
+                case "DATE_AND_TIME":
                     // Dates and times are returned as text, not as numbers.
                     return ReadDate(reader).ToString();
                 case "TIME":
