@@ -29,11 +29,11 @@ namespace SvDrivers
                     break;
 
                 case "INT":
-                case "WORD":
                     writer.Write(Convert.ToInt16(value));
                     break;
 
                 case "UINT":
+                case "WORD":
                     writer.Write(Convert.ToUInt16(value));
                     break;
 
@@ -175,7 +175,7 @@ namespace SvDrivers
             map.Address = 61445u;
 
             size = 0;
-            sizeStructure = 0;
+            sizeStructure = -1;
             i = 0;
             // Only the item with the largest offset sets the size, as offset plus Length ×
             // ArraySize. For example, items at offsets 4 and 8, the latter 2 bytes × 3, give 8 + 6
