@@ -177,6 +177,7 @@ namespace SvDrivers
                 // fresh client instead of reusing the dead one.
                 if (adsClient.IsConnected == false)
                 {
+                    adsClient.Dispose();
                     adsClient = null;
                     connIstance = false;
                     return false;
