@@ -31,14 +31,14 @@ public class AlarmConfigItem : AlarmItem
         // inside an existing one is not appended; an empty incoming group still adds ", ".
         if (string.IsNullOrEmpty(Group))
             Group = item.Group;
-        else if (!Group.Contains(item.Group))
+        else if (item.Group != null && !Group.Contains(item.Group))
             Group += ", " + item.Group;
 
         AlarmType = item.AlarmType;
 
         if (string.IsNullOrEmpty(DatabaseConnection))
             DatabaseConnection = item.DatabaseConnection;
-        else if (!DatabaseConnection.Contains(item.DatabaseConnection))
+        else if (item.DatabaseConnection != null && !DatabaseConnection.Contains(item.DatabaseConnection))
             DatabaseConnection += ", " + item.DatabaseConnection;
     }
 
