@@ -504,6 +504,7 @@ namespace DriverEditor
                     // The property's Name becomes the reference info. SearchTags gives a position
                     // and length only when that info contains "Enable".
                     var dClass = PropsDocument2[exprKvp.Key];
+                    lastCount = messageDatas.Count;
 
                     SearchTags(searchEntry, ((valueProperty.StartsWith(atCharacter.ToString())) ? valueProperty : (atCharacter.ToString() + valueProperty)),
                      messageDatas, GetEditorReference(dClass.Name), isCaseSensitive, isMatchWholeWord);
