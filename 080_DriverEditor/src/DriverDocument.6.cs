@@ -61,9 +61,9 @@ namespace DriverEditor
 
                 // Plain boolean literals are skipped case-insensitively, and null or empty text is
                 // skipped as well. Only real expressions are scanned for tag references.
-                if (!String.IsNullOrEmpty(this.Enable2)
-                    && !this.Enable2.ToUpper().Equals("TRUE")
-                    && !this.Enable2.ToUpper().Equals("FALSE"))
+                if (!String.IsNullOrEmpty(this.Enable)
+                    && !this.Enable.ToUpper().Equals("TRUE")
+                    && !this.Enable.ToUpper().Equals("FALSE"))
                 {
                     tagEnum = new TagEnumerator(this.Enable, null);
 
