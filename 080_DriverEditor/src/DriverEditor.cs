@@ -226,10 +226,10 @@ namespace DriverEditor
                             DocsConverted = new List<string>()
                         };
 
-                        // Drivers whose non-device properties match element by element, in the
+                        // Drivers of the same type whose non-device properties match element by element, in the
                         // same order, share one device folder; SequenceEqual uses the property
                         // type's equality, so order matters.
-                        var docMigration = migrator.FirstOrDefault(item => item.PropsDocument != null && item.PropsDocument.SequenceEqual(keyMigration.PropsDocument));
+                        var docMigration = migrator.FirstOrDefault(item => item.Type == keyMigration.Type && item.PropsDocument != null && item.PropsDocument.SequenceEqual(keyMigration.PropsDocument));
 
                         if (docMigration == null)
                         {
