@@ -131,8 +131,8 @@ namespace DriverEditor.Objects.Properties
             {
                 return;
             }
-            // Any handler with the same method is removed first, so each method ends up attached
-            // at most once.
+            // Any handler with the same method and target is removed first, so each method ends up
+            // attached at most once per target.
             if (PropertyChanged != null)
             {
                 UnregisterOnPropertyChanged(handler);
@@ -152,9 +152,9 @@ namespace DriverEditor.Objects.Properties
             for (int i = 0; i < invocationList.Length; i++)
             {
                 Delegate @delegate = invocationList[i];
-                // Matching compares only the method, not the target object. Handlers of that
-                // method bound to other instances are removed as well.
-                if (@delegate.Method == handler.Method)
+                // Matching compares the method and the target object. Handlers of that method
+                // bound to other instances are kept.
+                if (@delegate.Method == handler.Method && Equals(@delegate.Target, handler.Target))
                 {
                     this.PropertyChanged -= (PropertyChangedEventHandler)(object)@delegate;
                 }
@@ -179,15 +179,15 @@ namespace DriverEditor.Objects.Properties
             {
                 return;
             }
-            // Same rule as RegisterOnPropertyChanged: an earlier handler with the same method is
-            // replaced, never doubled.
+            // Same rule as RegisterOnPropertyChanged: an earlier handler with the same method and
+            // target is replaced, never doubled.
             if (PropertyChanging != null)
             {
                 Delegate[] invocationList = PropertyChanging.GetInvocationList();
                 for (int i = 0; i < invocationList.Length; i++)
                 {
                     Delegate @delegate = invocationList[i];
-                    if (@delegate.Method == handler.Method)
+                    if (@delegate.Method == handler.Method && Equals(@delegate.Target, handler.Target))
                     {
                         PropertyChanging -= (PropertyChangingEventHandler)(object)@delegate;
                     }
@@ -207,7 +207,7 @@ namespace DriverEditor.Objects.Properties
             for (int i = 0; i < invocationList.Length; i++)
             {
                 Delegate @delegate = invocationList[i];
-                if (@delegate.Method == handler.Method)
+                if (@delegate.Method == handler.Method && Equals(@delegate.Target, handler.Target))
                 {
                     PropertyChanging -= (PropertyChangingEventHandler)(object)@delegate;
                 }
@@ -231,12 +231,12 @@ namespace DriverEditor.Objects.Properties
                 return false;
             }
 
-            if (!driverDocumentProperty.Name.Equals(Name))
+            if (!string.Equals(driverDocumentProperty.Name, Name))
             {
                 return false;
             }
 
-            if (!driverDocumentProperty.Type.Equals(Type))
+            if (!string.Equals(driverDocumentProperty.Type, Type))
             {
                 return false;
             }
