@@ -89,7 +89,7 @@ namespace DriverEditor.Util
                                 // case-insensitively with the enum name, and must be in the same
                                 // group as the document. Otherwise the log tells "not configured"
                                 // apart from "configured elsewhere".
-                                if (tagCommServer.ToUpper() != driverType.ToString().ToUpper() || !tagCommType)
+                                if (string.IsNullOrEmpty(tagCommServer) || tagCommServer.ToUpper() != driverType.ToString().ToUpper() || !tagCommType)
                                 {
                                     if (string.IsNullOrEmpty(tagCommServer) || tagCommServer.ToUpper() == Kernel.Helpers.ServerType.None.ToString().ToUpper())
                                     {
