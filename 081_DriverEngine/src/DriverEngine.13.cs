@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Reflection;
 using ConfigSuite.Internationalization;
@@ -24,6 +25,15 @@ namespace DriverEngine
             // an empty queue, or a different id at the head.
             Queue queue;
 
+            // A pending change time blocks every caller, even the one whose id is at the head.
+            lock (ChangeTimes)
+            {
+                if (ChangeTimes.ContainsKey(o))
+                {
+                    return true;
+                }
+            }
+
             // The lookup and the insert happen under one lock, so two callers racing on a new key
             // end up sharing the same queue.
             lock (PendingThreadQueues)
@@ -33,19 +43,13 @@ namespace DriverEngine
                     queue = new Queue();
                     PendingThreadQueues.Add(o, queue);
                 }
-            }
 
-            // A pending change time blocks every caller, even the one whose id is at the head.
-            if (ChangeTimes.ContainsKey(o))
-            {
-                return true;
-            }
-
-            // The head is only peeked, never dequeued here, so removing it is left to the caller
-            // when its turn ends.
-            if (queue.Count > 0 && queue.Peek() is int head && head == id)
-            {
-                return false;
+                // The head is only peeked, never dequeued here, so removing it is left to the caller
+                // when its turn ends.
+                if (queue.Count > 0 && queue.Peek() is int head && head == id)
+                {
+                    return false;
+                }
             }
 
             return true;
@@ -181,8 +185,10 @@ namespace DriverEngine
                             GetDriverErrorInfo(driverExternDll, retVal)));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver,
+                    string.Format(StringTable.DriverExternDll_Disconnect_Error, dllName, ex.Message));
             }
         }
     }
