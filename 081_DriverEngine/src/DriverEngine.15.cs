@@ -150,7 +150,7 @@ namespace DriverEngine
                                         {
                                             // Capturing tag and tempValue is per iteration, so
                                             // each queued write keeps its own value.
-                                            tasks.Add(Task.Run(() => WriteTagAsync(tag, tempValue, EngineInfo, true, logWriteOperation)));
+                                            tasks.Add(Task.Run(() => WriteTagAsync(tag, tempValue, EngineInfo, logWriteOperation, true)));
                                         }
 
                                         break;
@@ -191,7 +191,7 @@ namespace DriverEngine
                                                 }
                                                 else
                                                 {
-                                                    tasks.Add(Task.Run(() => WriteTagAsync(invalidArgTag, temp, EngineInfo, true, logWriteOperation)));
+                                                    tasks.Add(Task.Run(() => WriteTagAsync(invalidArgTag, temp, EngineInfo, logWriteOperation, true)));
                                                 }
                                             }
 
