@@ -112,12 +112,13 @@ namespace DriverEngine
 
                     // Replacing an existing entry keeps only the last document loaded under the
                     // same full name.
-                    if (documentsByPath.ContainsKey(file.FullName))
+                    string documentKey = file.FullName.Replace("\\", "/");
+                    if (documentsByPath.ContainsKey(documentKey))
                     {
-                        documentsByPath.Remove(file.FullName);
+                        documentsByPath.Remove(documentKey);
                     }
 
-                    documentsByPath.Add(file.FullName, file);
+                    documentsByPath.Add(documentKey, file);
                     file.EnableChanged();
 
                     string status = null;
