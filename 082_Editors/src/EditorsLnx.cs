@@ -159,8 +159,9 @@ namespace Editors
 
             if (disposing)
             {
-                // Clearing the document makes Title return an empty string; the handler stays
-                // attached to the document.
+                // Clearing the document makes Title return an empty string; the handler is
+                // detached from the document first.
+                _doc.PropertyChanged -= new PropertyChangedEventHandler(DocPropertyChanged);
                 _doc = null;
             }
 
