@@ -80,6 +80,7 @@ namespace EventsEditor
 			XmlDictionaryWriter writer = null;
 			FileStream file = null;
 			var failed = false;
+			Exception error = null;
 			string tempPath = null;
 			try
 			{
@@ -105,9 +106,10 @@ namespace EventsEditor
 				{
 					failed = true;
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
 					failed = true;
+					error = ex;
 				}
 				finally
 				{
@@ -144,6 +146,9 @@ namespace EventsEditor
 					new MessageData(ex, ((EventsList_Contract)objectToSerialize).Document.FullNameDocument,
 						((EventsList_Contract)objectToSerialize).Document.GetEditorReference()));
 			}
+			// The old file is back in place; the caller learns that the write failed.
+			if (error != null)
+				throw error;
 		}
 
 		#endregion
@@ -173,8 +178,11 @@ namespace EventsEditor
 				return true;
 			}
 
-			MD5 md5Hash = MD5.Create();
-			string hash = GetMd5Hash(md5Hash, compare is null ? EngineeringPassword : compare);
+			string hash;
+			using (MD5 md5Hash = MD5.Create())
+			{
+				hash = GetMd5Hash(md5Hash, compare is null ? EngineeringPassword : compare);
+			}
 			if (hash.Equals(EPHC))
 			{
 				return true;
@@ -188,8 +196,10 @@ namespace EventsEditor
 		public void UpdateEPHC()
 		{
 			string hash;
-			MD5 md5Hash = MD5.Create();
-			hash = GetMd5Hash(md5Hash, EngineeringPassword);
+			using (MD5 md5Hash = MD5.Create())
+			{
+				hash = GetMd5Hash(md5Hash, EngineeringPassword);
+			}
 			EPHC = hash;
 		}
 
