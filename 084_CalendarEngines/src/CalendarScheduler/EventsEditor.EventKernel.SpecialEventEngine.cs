@@ -206,7 +206,7 @@ namespace CalendarScheduler
                 diffWeeks += 1;
             }
             // Today before the trigger date is never due.
-            if (diffWeeks < 0)
+            if (diffWeeks < 0 || sp.TotalDays < 0)
                 return false;
 
             // Example: every 2 weeks, 4 weeks since the trigger: 4 % 2 == 0, due.
