@@ -217,7 +217,7 @@ internal class EventTimerScheduler
         // 10 days later give floor(10 / 7) = 1, and the later trigger weekday raises that to 2.
         int triggerDay = (int)trigger.Date.DayOfWeek % 7;
         int todayDay = (int)(DateTime.Today).Date.DayOfWeek % 7;
-        if (triggerDay > todayDay)
+        if (triggerDay > todayDay && elapsed.TotalDays >= 0)
         {
             weeks++;
         }
