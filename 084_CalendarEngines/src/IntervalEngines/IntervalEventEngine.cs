@@ -20,7 +20,7 @@ namespace IntervalEngines
         /// first tick comes after 100 ms and then once every IntervalTrigger.
         /// </summary>
         public IntervalEventEngine(EventInterval intervalEvent, EventsDocument document, int index, bool useTask)
-          : base((object)intervalEvent, document, index)
+          : base(intervalEvent, document, index)
         {
             if (useTask)
             {
@@ -61,6 +61,7 @@ namespace IntervalEngines
                     Thread.Sleep(1000);
                     now = DateTime.Now;
                 }
+                cancellationToken.ThrowIfCancellationRequested();
                 intervalTimer = (object)new Timer(new TimerCallback(OnTimerTick), (object)this, new TimeSpan(0, 0, 0, 0, 100), ((EventInterval)this._ev).IntervalTrigger);
             }
             catch (OperationCanceledException)
