@@ -56,9 +56,12 @@ namespace IntervalEvents
                     Thread.Sleep(1000);
                     now = DateTime.Now;
                 }
+                _cancellationToken.ThrowIfCancellationRequested();
                 //inicia o Engine que ocorre a cada X segundos adiantando o tempo para bater
-                _timer = new System.Threading.Timer(TimerCallback_, this,
+                var timer = new System.Threading.Timer(TimerCallback_, this,
                     new TimeSpan(0, 0, 0, 0, 100), ((EventInterval)_ev).IntervalTrigger);
+                _timer = timer;
+                _cancellationToken.Register(() => timer.Dispose());
             }
             catch (OperationCanceledException)
             {
