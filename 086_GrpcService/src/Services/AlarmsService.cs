@@ -282,6 +282,7 @@ namespace GrpcService.Services
                 return;
             }
 
+            UnregisterOnSetEvent(handler);
             _RegisterOnSetEvent(handler);
         }
 
@@ -385,7 +386,7 @@ namespace GrpcService.Services
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             finally
             {
