@@ -21,9 +21,10 @@ public class FileService : Files.FilesBase
 
     private static Dictionary<string, MemoryStream> openFiles = new();
     private static Dictionary<string, byte[]> ofTempBuffer = null;
-    private static MemoryStream stream = null;
     private readonly ILogger<FileService> _logger;
     private int errCount = 0;
+    private bool hasWritten;
+    private static readonly object openFilesLock = new();
     private static long downloadProjectId = 0;
     private static Dictionary<long, MemoryStream> downloadProjectStreams = new();
     private static long downloadVideoId = 0;
@@ -49,7 +50,7 @@ public class FileService : Files.FilesBase
     public override Task<WriteReply> Write(WriteRequest request, ServerCallContext context)
     {
         Write(request.FileName, request.Contents.ToByteArray());
-        WriteReply reply = new() { HasWritten = true };
+        WriteReply reply = new() { HasWritten = hasWritten };
         return Task.FromResult(reply);
     }
 
@@ -61,7 +62,7 @@ public class FileService : Files.FilesBase
 
     private void CloseFile(string fileName)
     {
-        lock (fileName)
+        lock (openFilesLock)
         {
             if (openFiles != null && openFiles.ContainsKey(fileName))
             {
@@ -84,7 +85,7 @@ public class FileService : Files.FilesBase
     {
         if (string.IsNullOrEmpty(fileName))
             return false;
-        lock (fileName)
+        lock (openFilesLock)
         {
             FileStream file = default;
             GZipStream gZipped = default;
@@ -168,7 +169,7 @@ public class FileService : Files.FilesBase
 
     private byte[] Read(string fileName)
     {
-        lock (fileName)
+        lock (openFilesLock)
         {
             byte[] data = default;
             if (openFiles == null)
@@ -186,7 +187,7 @@ public class FileService : Files.FilesBase
                 {
                     buffer[0] = (byte)((read & 0xFF00) >> 8);
                     buffer[1] = (byte)(read & 0xFF);
-                    data = buffer;
+                    data = (byte[])buffer.Clone();
                 }
             }
 
@@ -198,8 +199,8 @@ public class FileService : Files.FilesBase
     {
         try
         {
-            if (stream == null)
-                stream = new MemoryStream();
+            hasWritten = false;
+            var stream = new MemoryStream();
             stream.Write(buffer, 0, buffer.Length);
             stream.Position = 0;
             try
@@ -212,6 +213,7 @@ public class FileService : Files.FilesBase
                     stream.WriteTo(file);
                     file.Flush();
                     file.Close();
+                    hasWritten = true;
                 }
                 catch (Exception ex)
                 {
@@ -322,7 +324,8 @@ public class FileService : Files.FilesBase
                 }
             }
             stream.Seek(0, SeekOrigin.Begin);
-            downloadProjectStreams.Add(id, stream);
+            lock (downloadProjectStreams)
+                downloadProjectStreams.Add(id, stream);
             return id;
         }
         catch (Exception)
@@ -334,9 +337,11 @@ public class FileService : Files.FilesBase
     public override Task<DownloadProjectReply> DownloadProject(DownloadProjectRequest request, ServerCallContext context)
     {
         byte[] result = null;
-        if (downloadProjectStreams.ContainsKey(request.Id))
+        MemoryStream stream;
+        lock (downloadProjectStreams)
+            downloadProjectStreams.TryGetValue(request.Id, out stream);
+        if (stream != null)
         {
-            var stream = downloadProjectStreams[request.Id];
             var size = Math.Min(1500000, stream.Length + 4);
             byte[] buffer = new byte[size];
             int read = stream.Read(buffer, 4, buffer.Length - 4);
@@ -355,14 +360,17 @@ public class FileService : Files.FilesBase
 
     public override Task<FinalizeDownloadProjectReply> FinalizeDownloadProject(FinalizeDownloadProjectRequest request, ServerCallContext context)
     {
-        if (downloadProjectStreams.ContainsKey(request.Id))
+        MemoryStream stream;
+        lock (downloadProjectStreams)
+            downloadProjectStreams.TryGetValue(request.Id, out stream);
+        if (stream != null)
         {
-            var stream = downloadProjectStreams[request.Id];
             stream.Flush();
             stream.Close();
             stream.Dispose();
             stream = null;
-            downloadProjectStreams.Remove(request.Id);
+            lock (downloadProjectStreams)
+                downloadProjectStreams.Remove(request.Id);
         }
         return Task.FromResult(new FinalizeDownloadProjectReply());
     }
@@ -394,7 +402,8 @@ public class FileService : Files.FilesBase
                 {
                     zip.CreateEntryFromFile(path, name, CompressionLevel.Fastest);
                 }
-                downloadVideoStreams.Add(id, stream);
+                lock (downloadVideoStreams)
+                    downloadVideoStreams.Add(id, stream);
                 stream.Seek(0, SeekOrigin.Begin);
             }
             catch
@@ -409,9 +418,11 @@ public class FileService : Files.FilesBase
     public override Task<DownloadVideoReply> DownloadVideo(DownloadVideoRequest request, ServerCallContext context)
     {
         byte[] result = null;
-        if (downloadVideoStreams.ContainsKey(request.Id))
+        MemoryStream stream;
+        lock (downloadVideoStreams)
+            downloadVideoStreams.TryGetValue(request.Id, out stream);
+        if (stream != null)
         {
-            var stream = downloadVideoStreams[request.Id];
             var size = Math.Min(1500000, stream.Length + 4);
             byte[] buffer = new byte[size];
             int read = stream.Read(buffer, 4, buffer.Length - 4);
@@ -430,14 +441,17 @@ public class FileService : Files.FilesBase
 
     public override Task<FinalizeDownloadVideoReply> FinalizeDownloadVideo(FinalizeDownloadVideoRequest request, ServerCallContext context)
     {
-        if (downloadVideoStreams.ContainsKey(request.Id))
+        MemoryStream stream;
+        lock (downloadVideoStreams)
+            downloadVideoStreams.TryGetValue(request.Id, out stream);
+        if (stream != null)
         {
-            var stream = downloadVideoStreams[request.Id];
             stream.Flush();
             stream.Close();
             stream.Dispose();
             stream = null;
-            downloadVideoStreams.Remove(request.Id);
+            lock (downloadVideoStreams)
+                downloadVideoStreams.Remove(request.Id);
         }
         return Task.FromResult(new FinalizeDownloadVideoReply());
     }
