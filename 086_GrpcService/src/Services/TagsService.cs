@@ -30,6 +30,7 @@ namespace GrpcService.Services
         private static readonly List<string> _tagManagerForCommunicationChangedEvents = new List<string>();
         private static MemoryStream _feederItemsStream;
         private static byte[] _intermediateBuffer;
+        private static readonly object _feederItemsLock = new object();
         private bool _isRunning;
         private Thread _workerThread;
         private static MemoryStream _tagsStream;
@@ -276,15 +277,19 @@ namespace GrpcService.Services
             bool hasOpened = true;
             try
             {
-                _feederItemsStream = new MemoryStream();
-                Serializer.Serialize<List<TagPickerFeederItem>>(_feederItemsStream, Editors.Controls.TagPickerFeeder.Instance.Feeder);
-                // Rewinds so the first ReadFeededItems page starts at the beginning of the
-                // serialized list. The stream is static, so one session is shared by all clients,
-                // and calling this again replaces it.
-                _feederItemsStream.Seek(0, SeekOrigin.Begin);
+                lock (_feederItemsLock)
+                {
+                    _feederItemsStream = new MemoryStream();
+                    Serializer.Serialize<List<TagPickerFeederItem>>(_feederItemsStream, Editors.Controls.TagPickerFeeder.Instance.Feeder);
+                    // Rewinds so the first ReadFeededItems page starts at the beginning of the
+                    // serialized list. The stream is static, so one session is shared by all clients,
+                    // and calling this again replaces it.
+                    _feederItemsStream.Seek(0, SeekOrigin.Begin);
+                }
             }
-            catch
+            catch (Exception ex)
             {
+                _logger?.LogError(ex, "Serializing the feeder items failed.");
                 // Any serialization failure is reported as HasOpened false instead of a call
                 // error.
                 hasOpened = false;
@@ -294,22 +299,29 @@ namespace GrpcService.Services
 
         public override Task<ReadFeededItemsReply> ReadFeededItems(ReadFeededItemsRequest request, ServerCallContext context)
         {  
-            var buffer = getNextFeederItems();
-            // With no open stream, the reply has no bytes. Copying into a ByteString keeps the
-            // reply from sharing the reused buffer.
-            var reply = (buffer == null) ? new ReadFeededItemsReply() : new ReadFeededItemsReply { FileBytes = Google.Protobuf.ByteString.CopyFrom(buffer) };
+            ReadFeededItemsReply reply;
+            lock (_feederItemsLock)
+            {
+                var buffer = getNextFeederItems();
+                // With no open stream, the reply has no bytes. Copying into a ByteString keeps the
+                // reply from sharing the reused buffer.
+                reply = (buffer == null) ? new ReadFeededItemsReply() : new ReadFeededItemsReply { FileBytes = Google.Protobuf.ByteString.CopyFrom(buffer) };
+            }
             return Task.FromResult(reply);
         }
         public override Task<FinalizeRetrieveFeederItemsReply> FinalizeRetrieveFeederItems(FinalizeRetrieveFeederItemsRequest request, ServerCallContext context)
         {
-            if (_feederItemsStream != null)
+            lock (_feederItemsLock)
             {
-                _feederItemsStream.Flush();
-                _feederItemsStream.Close();
-                _feederItemsStream.Dispose();
-                _feederItemsStream = null;
-                // Dropping the buffer means the next session allocates a fresh one.
-                _intermediateBuffer = null;
+                if (_feederItemsStream != null)
+                {
+                    _feederItemsStream.Flush();
+                    _feederItemsStream.Close();
+                    _feederItemsStream.Dispose();
+                    _feederItemsStream = null;
+                    // Dropping the buffer means the next session allocates a fresh one.
+                    _intermediateBuffer = null;
+                }
             }
             return Task.FromResult(new FinalizeRetrieveFeederItemsReply { });
         }
