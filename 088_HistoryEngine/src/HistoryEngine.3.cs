@@ -9,6 +9,8 @@ namespace HistoryEngine
 {
     public partial class HistoryEngine : AbstractEngine
     {
+        private readonly Dictionary<HistoryDocument, ITagEvent> timeFrequencyEventMap = new Dictionary<HistoryDocument, ITagEvent>();
+
         /// <summary>
         /// Registering and unregistering build a new handler from the same target and method, and
         /// delegate equality matches on those two, so the unregister call removes the one added at
@@ -85,40 +87,46 @@ namespace HistoryEngine
                 variableName = variableName.Substring(1);
 
             GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + variableName, null);
-            if ((enumerator.MoveNext()))
+            try
             {
-                TagManager mgr = TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
-                if ((mgr != null))
+                if ((enumerator.MoveNext()))
                 {
-                    ITag tag = mgr.GetTag(variableName, false);
-                    if ((bStart))
+                    TagManager mgr = TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
+                    if ((mgr != null))
                     {
-                        tagEvent = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
-                        ((IEvent)tagEvent).Id = 3;
-                        tagEvent.Tag = tag;
-                        ((IEvent)tagEvent).Info = matcher.Document;
-                        // Dictionary.Add throws if this document already has an event, so each
-                        // document must be started only once before it is stopped.
-                        documentEventMap.Add(matcher.Document, tagEvent);
-                    }
-                    else
-                    {
-                        // The lookup is by full name and not by reference, so a different instance
-                        // describing the same document can still release the event.
-                        HistoryDocument targetDoc = documentEventMap.Keys.FirstOrDefault(matcher.HasSameFullName);
-                        if ((targetDoc != null))
+                        ITag tag = mgr.GetTag(variableName, false);
+                        if ((bStart))
                         {
-                            tagEvent = documentEventMap[targetDoc];
-                            documentEventMap.Remove(targetDoc);
+                            tagEvent = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
+                            ((IEvent)tagEvent).Id = 3;
+                            tagEvent.Tag = tag;
+                            ((IEvent)tagEvent).Info = matcher.Document;
+                            // Dictionary.Add throws if this document already has an event, so each
+                            // document must be started only once before it is stopped.
+                            documentEventMap.Add(matcher.Document, tagEvent);
                         }
-                    }
+                        else
+                        {
+                            // The lookup is by full name and not by reference, so a different instance
+                            // describing the same document can still release the event.
+                            HistoryDocument targetDoc = documentEventMap.Keys.FirstOrDefault(matcher.HasSameFullName);
+                            if ((targetDoc != null))
+                            {
+                                tagEvent = documentEventMap[targetDoc];
+                                documentEventMap.Remove(targetDoc);
+                            }
+                        }
 
-                    // On stop, tagEvent stays null when no mapped document matches. Subscribe is
-                    // still called with it.
-                    tag.Value.Subscribe((IEvent)tagEvent, bStart, false);
+                        // On stop, tagEvent stays null when no mapped document matches. Subscribe is
+                        // still called with it.
+                        tag.Value.Subscribe((IEvent)tagEvent, bStart, false);
+                    }
                 }
             }
-            enumerator.Dispose();
+            finally
+            {
+                enumerator.Dispose();
+            }
         }
 
         private void BindTimeFrequencyEvents(HistoryDocument doc, bool bStart)
@@ -140,35 +148,41 @@ namespace HistoryEngine
                 variableName = variableName.Substring(1);
 
             GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + variableName, null);
-            if ((enumerator.MoveNext()))
+            try
             {
-                TagManager mgr = TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
-                if ((mgr != null))
+                if ((enumerator.MoveNext()))
                 {
-                    ITag tag = mgr.GetTag(variableName, false);
-                    if ((bStart))
+                    TagManager mgr = TagManager.GetManagerFromTagName(enumerator.Current.MainTag);
+                    if ((mgr != null))
                     {
-                        tagEvent = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
-                        ((IEvent)tagEvent).Id = 5;
-                        tagEvent.Tag = tag;
-                        ((IEvent)tagEvent).Info = matcher.Document;
-                        documentEventMap.Add(matcher.Document, tagEvent);
-                        matcher.Document.DefaultItem.TimeFrequency = ((TagProperty)((AbstractTag)tagEvent.Tag).Value).Value.ToString();
-                    }
-                    else
-                    {
-                        HistoryDocument targetDoc = documentEventMap.Keys.FirstOrDefault(matcher.HasSameFullName);
-                        if ((targetDoc != null))
+                        ITag tag = mgr.GetTag(variableName, false);
+                        if ((bStart))
                         {
-                            tagEvent = documentEventMap[targetDoc];
-                            documentEventMap.Remove(targetDoc);
+                            tagEvent = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
+                            ((IEvent)tagEvent).Id = 5;
+                            tagEvent.Tag = tag;
+                            ((IEvent)tagEvent).Info = matcher.Document;
+                            timeFrequencyEventMap.Add(matcher.Document, tagEvent);
+                            matcher.Document.DefaultItem.TimeFrequency = ((TagProperty)((AbstractTag)tagEvent.Tag).Value).Value.ToString();
                         }
-                    }
+                        else
+                        {
+                            HistoryDocument targetDoc = timeFrequencyEventMap.Keys.FirstOrDefault(matcher.HasSameFullName);
+                            if ((targetDoc != null))
+                            {
+                                tagEvent = timeFrequencyEventMap[targetDoc];
+                                timeFrequencyEventMap.Remove(targetDoc);
+                            }
+                        }
 
-                    tag.Value.Subscribe((IEvent)tagEvent, bStart, false);
+                        tag.Value.Subscribe((IEvent)tagEvent, bStart, false);
+                    }
                 }
             }
-            enumerator.Dispose();
+            finally
+            {
+                enumerator.Dispose();
+            }
         }
 
         private string[] FormatHistoryValues(string labelcaption, DateTime startTime, DateTime endTime, long info)

@@ -103,6 +103,7 @@ namespace HistoryEngine
                     documentEventMap.Clear();
                     documentEventMap = null;
                 }
+                timeFrequencyEventMap.Clear();
 
                 if (dateHistoryByTag != null)
                 {
