@@ -150,18 +150,18 @@ namespace HistoryEngine
 				historyManager.UnloadSingleTable(currentDocument);
 			}
 
-			foreach (HistoryEditor.HistoryItem item in document.Items)
+			foreach (HistoryEditor.HistoryItem item in currentDocument.Items)
 			{
 				if (string.IsNullOrEmpty(item.TagName))
 				{
 					continue;
 				}
 
-				item.UnregisterOnCheckDocumentStatus(new HistoryEditor.HistoryItem.CheckDocumentStatusHandler(document.EvaluateSaveTrigger));
+				item.UnregisterOnCheckDocumentStatus(new HistoryEditor.HistoryItem.CheckDocumentStatusHandler(currentDocument.EvaluateSaveTrigger));
 				Kernel.Tag.ITypeString itemTag = Kernel.Tag.TagManager.GetRuntimeTagFromTagName(item.TagName);
 				if (itemTag != null)
 				{
-					ApplyDefaultTag(document, item, itemTag, false);
+					ApplyDefaultTag(currentDocument, item, itemTag, false);
 				}
 			}
 
