@@ -108,8 +108,8 @@ namespace HistoryEngine
                     return;
                 }
 
-                int frequency;
-                if (!int.TryParse(document.DefaultItem.TimeFrequency, out frequency))
+                double frequency;
+                if (!double.TryParse(document.DefaultItem.TimeFrequency, out frequency))
                 {
                     return;
                 }
