@@ -125,9 +125,11 @@ namespace HistoryEngine
         {
             if (WorkerThread != null && CancelSource != null)
             {
-                // The thread is only signalled, not joined, and the reference is cleared so
-                // StartTimerThread can create a new thread afterwards.
+                // The thread is signalled and joined before the source is disposed, and the
+                // reference is cleared so StartTimerThread can create a new thread afterwards.
                 CancelSource.Cancel();
+                if (WorkerThread != Thread.CurrentThread)
+                    WorkerThread.Join();
                 CancelSource.Dispose();
                 CancelSource = null;
                 WorkerThread = null;
