@@ -148,7 +148,8 @@ namespace HistoryEngine
             while (PendingEngItemQueue.TryDequeue(out KeyValuePair<HistoryItem, Dictionary<string, List<HistoryEngItem>>> tmpResult))
                 SaveHistoryItem(tmpResult, true);
             // Called once per worker run, so the counter drops by one per flush and not per item.
-            ActiveWorkers--;
+            lock (_workerCountLock)
+                ActiveWorkers--;
         }
 
         /// <summary>
@@ -162,7 +163,8 @@ namespace HistoryEngine
 
                 WriteSingleTable(item.Item1, item.Item2);
             }
-            ProcessedCount--;
+            lock (_workerCountLock)
+                ProcessedCount--;
         }
 
         #endregion

@@ -24,6 +24,8 @@ namespace HistoryEngine
 {
     public partial class HistoryManager
     {
+        private static readonly object _workerCountLock = new object();
+
         /// <summary>
         /// Queues one snapshot of a history document's items. Single-table documents go to the
         /// database queue; all others become per-tag file entries. Writing happens on background
@@ -54,8 +56,11 @@ namespace HistoryEngine
 
                 // At most 16 cleanup passes are started from here. Once the count reaches 16, new
                 // snapshots are still queued but no further pass is launched.
-                if (ProcessedCount >= 16) return;
-                ProcessedCount++;
+                lock (_workerCountLock)
+                {
+                    if (ProcessedCount >= 16) return;
+                    ProcessedCount++;
+                }
                 Task.Run(RunCleanupPass);
                 return;
             }
@@ -115,10 +120,13 @@ namespace HistoryEngine
 
             // Caps concurrent flush workers at 16. Entries queued while all workers are busy stay
             // in the queue for a running worker.
-            if (ActiveWorkers < 16)
+            lock (_workerCountLock)
             {
-                ActiveWorkers++;
-                Task.Run(RunFlushPass);
+                if (ActiveWorkers < 16)
+                {
+                    ActiveWorkers++;
+                    Task.Run(RunFlushPass);
+                }
             }
 
             if (!RedundancyHelper.HasHFFileToProcess) return;
