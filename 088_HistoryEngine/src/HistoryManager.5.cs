@@ -145,12 +145,12 @@ namespace HistoryEngine
                 this.WriteMutex.WaitOne();
             }
 
-            // The target file is chosen from the item's own timestamp, so items queued together
-            // may go to different daily files.
-            string filePath = Paths.AppendProjectPath(HistoryFilesFolder) + Path.DirectorySeparatorChar + this.BuildFileName(TagName, new DateTime(item.Timestamp));
-
             try
             {
+                // The target file is chosen from the item's own timestamp, so items queued together
+                // may go to different daily files.
+                string filePath = Paths.AppendProjectPath(HistoryFilesFolder) + Path.DirectorySeparatorChar + this.BuildFileName(TagName, new DateTime(item.Timestamp));
+
                 // Create a local reference to use depending on the IsRunning value
                 Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>> localReference;
 
