@@ -218,22 +218,28 @@ namespace HistoryEngine
                 Monitor.Exit(c);
                 return;
             }
-            // Each call inserts exactly one row.
-            List<List<DataBaseItems>> itemsToInsert = new List<List<DataBaseItems>>() { d };
-            if (manager.SaveItem(c.TableName, itemsToInsert, "", "", true, false))
+            try
             {
-                RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History,
-                    string.Format(StringTable.HistoryManager_DebugHistorySave_Database, c.Name));
+                // Each call inserts exactly one row.
+                List<List<DataBaseItems>> itemsToInsert = new List<List<DataBaseItems>>() { d };
+                if (manager.SaveItem(c.TableName, itemsToInsert, "", "", true, false))
+                {
+                    RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History,
+                        string.Format(StringTable.HistoryManager_DebugHistorySave_Database, c.Name));
+                }
+                else
+                {
+                    RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History,
+                       string.Format(StringTable.HistoryManager_DebugHistorySave_Database_Error,
+                       c.Name, string.IsNullOrEmpty(manager.ConnectionError) ? StringTable.Database_Connection_Error : manager.ConnectionError));
+                }
             }
-            else
+            finally
             {
-                RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History,
-                   string.Format(StringTable.HistoryManager_DebugHistorySave_Database_Error,
-                   c.Name, string.IsNullOrEmpty(manager.ConnectionError) ? StringTable.Database_Connection_Error : manager.ConnectionError));
+                // The lock is released before the duration is logged. The duration also includes the
+                // time spent looking up the manager.
+                Monitor.Exit(c);
             }
-            // The lock is released before the duration is logged. The duration also includes the
-            // time spent looking up the manager.
-            Monitor.Exit(c);
             string time = string.Format("The single table write of the document '{0}' was concluded in {1}ms", c.Name, sw.ElapsedMilliseconds);
             RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Database, (time));
 
