@@ -80,10 +80,14 @@ namespace LanguageEditor
                         LanguageDocument.CanEnableLanguageHandler canEnableLanguageEvent = this.CanEnableLanguageEvent;
                         if (canEnableLanguageEvent != null)
                         {
-                            // With several handlers subscribed, a multicast delegate returns only
-                            // the last handler's result, so earlier handlers cannot veto on their
-                            // own.
-                            result = canEnableLanguageEvent();
+                            // Every subscribed handler is asked, and any one returning false
+                            // vetoes the change.
+                            result = true;
+                            foreach (Delegate @delegate in canEnableLanguageEvent.GetInvocationList())
+                            {
+                                if (!((LanguageDocument.CanEnableLanguageHandler)@delegate)())
+                                    result = false;
+                            }
                         }
                         else
                         {
@@ -91,7 +95,7 @@ namespace LanguageEditor
                         }
                     }
 
-                    // The change is kept only if the handler returned true. If no handler is
+                    // The change is kept only if every handler returned true. If no handler is
                     // registered, enabling goes through.
                     if (result.HasValue)
                     {
