@@ -746,7 +746,7 @@ namespace LibUA
             fieldList[0] = new EventNotification.Field()
             {
                 Operand = new SimpleAttributeOperand(new QualifiedName[] { new QualifiedName("EventId") }),
-                Value = nextEventId
+                Value = nextEventId++
             };
 
             fieldList[1] = new EventNotification.Field()
@@ -900,7 +900,7 @@ namespace LibUA
                             timestamp = DateTime.Now;
                             TagLastOpcDateSave.Add(tag.Name.ValueString, timestamp);
                         }
-                        status = LibUA.Core.StatusCode.BadWriteNotSupported;
+                        status = LibUA.Core.StatusCode.BadNotReadable;
 
                         if (tag.Type == EnumTagType.Boolean)
                             obj = false;
