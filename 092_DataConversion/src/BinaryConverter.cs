@@ -108,7 +108,7 @@ namespace DataConversion
         public static ushort[] ToUInt16Array(object data)
         {
             int length = ((Array)data).Length;
-            if (length % 2 != 0 & length < 2)
+            if (length % 2 != 0)
             {
                 throw new MCProtocol.Protocol.PrException(MCProtocol.Protocol.ExceptionCode.DataConversionFault);
             }
@@ -135,7 +135,7 @@ namespace DataConversion
         public static short[] ToInt16Array(object data)
         {
             int length = ((Array)data).Length;
-            if (length % 2 != 0 & length < 2)
+            if (length % 2 != 0)
             {
                 throw new MCProtocol.Protocol.PrException(MCProtocol.Protocol.ExceptionCode.DataConversionFault);
             }
@@ -169,7 +169,7 @@ namespace DataConversion
         public static uint[] ToUInt32Array(object data)
         {
             int length = ((Array)data).Length;
-            if (length % 4 != 0 & length < 4)
+            if (length % 4 != 0)
             {
                 throw new MCProtocol.Protocol.PrException(MCProtocol.Protocol.ExceptionCode.DataConversionFault);
             }
@@ -196,7 +196,7 @@ namespace DataConversion
         public static int[] ToInt32Array(object data)
         {
             int length = ((Array)data).Length;
-            if (length % 4 != 0 & length < 4)
+            if (length % 4 != 0)
             {
                 throw new MCProtocol.Protocol.PrException(MCProtocol.Protocol.ExceptionCode.DataConversionFault);
             }
@@ -226,7 +226,7 @@ namespace DataConversion
         public static float[] ToSingleArray(object data)
         {
             int length = ((Array)data).Length;
-            if (length % 4 != 0 & length < 4)
+            if (length % 4 != 0)
             {
                 throw new MCProtocol.Protocol.PrException(MCProtocol.Protocol.ExceptionCode.DataConversionFault);
             }
@@ -277,7 +277,7 @@ namespace DataConversion
         public static double[] ToDoubleArray(object data)
         {
             int length = ((Array)data).Length;
-            if (length % 8 != 0 & length < 8)
+            if (length % 8 != 0)
             {
                 throw new MCProtocol.Protocol.PrException(MCProtocol.Protocol.ExceptionCode.DataConversionFault);
             }
@@ -379,7 +379,7 @@ namespace DataConversion
             }
             if (length == 1)
             {
-                return new byte[] { SetBit(0, ((byte[])data)[0] != 0, 4) };
+                return new byte[] { SetBit(0, ((bool[])data)[0], 4) };
             }
             if (length > 1)
             {
@@ -425,7 +425,7 @@ namespace DataConversion
             }
             if (length == 1)
             {
-                return System.BitConverter.GetBytes((ushort)((char[])data)[0]);
+                return System.BitConverter.GetBytes(((ushort[])data)[0]);
             }
             if (length > 1)
             {
