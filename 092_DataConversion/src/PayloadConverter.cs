@@ -60,7 +60,7 @@ internal abstract class PayloadConverter
 
   public static ushort[] ToUInt16Array(object value)
   {
-    if (((Array)value).Length % 2 != 0 && ((Array)value).Length < 2)
+    if (((Array)value).Length % 2 != 0)
       throw new PrException(ExceptionCode.DataConversionFault);
     ushort[] result = new ushort[((Array)value).Length / 2];
     int item = 0;
@@ -83,7 +83,7 @@ internal abstract class PayloadConverter
 
   public static short[] ToInt16Array(object value)
   {
-    if (((Array)value).Length % 2 != 0 && ((Array)value).Length < 2)
+    if (((Array)value).Length % 2 != 0)
       throw new PrException(ExceptionCode.DataConversionFault);
     short[] result = new short[((Array)value).Length / 2];
     int item = 0;
@@ -104,7 +104,7 @@ internal abstract class PayloadConverter
 
   public static uint[] ToUInt32Array(object value)
   {
-    if (((Array)value).Length % 4 != 0 && ((Array)value).Length < 4)
+    if (((Array)value).Length % 4 != 0)
       throw new PrException(ExceptionCode.DataConversionFault);
     uint[] result = new uint[((Array)value).Length / 4];
     int item = 0;
@@ -125,7 +125,7 @@ internal abstract class PayloadConverter
 
   public static int[] ToInt32Array(object value)
   {
-    if (((Array)value).Length % 4 != 0 && ((Array)value).Length < 4)
+    if (((Array)value).Length % 4 != 0)
       throw new PrException(ExceptionCode.DataConversionFault);
     int[] result = new int[((Array)value).Length / 4];
     int item = 0;
@@ -146,7 +146,7 @@ internal abstract class PayloadConverter
 
   public static float[] ToSingleArray(object value)
   {
-    if (((Array)value).Length % 4 != 0 && ((Array)value).Length < 4)
+    if (((Array)value).Length % 4 != 0)
       throw new PrException(ExceptionCode.DataConversionFault);
     float[] result = new float[((Array)value).Length / 4];
     int item = 0;
@@ -182,7 +182,7 @@ internal abstract class PayloadConverter
 
   public static double[] ToDoubleArray(object value)
   {
-    if (((Array)value).Length % 8 != 0 && ((Array)value).Length < 8)
+    if (((Array)value).Length % 8 != 0)
       throw new PrException(ExceptionCode.DataConversionFault);
     double[] result = new double[((Array)value).Length / 8];
     int item = 0;
@@ -263,7 +263,7 @@ internal abstract class PayloadConverter
     {
       return new byte[1]
       {
-        SetBit((byte) 0, ((byte[]) value)[0] != (byte) 0, (byte) 4)
+        SetBit((byte) 0, ((bool[]) value)[0], (byte) 4)
       };
     }
     ByteArray buffer = new ByteArray();
@@ -295,7 +295,7 @@ internal abstract class PayloadConverter
     if (((Array) value).Length == 0)
       throw new PrException(ExceptionCode.DataConversionFault);
     if (((Array) value).Length == 1)
-      return BitConverter.GetBytes((ushort) ((char[]) value)[0]);
+      return BitConverter.GetBytes(((ushort[]) value)[0]);
     ByteArray buffer = new ByteArray();
     ushort[] items = (ushort[]) value;
     for (int index = 0; index < items.Length; index++)
