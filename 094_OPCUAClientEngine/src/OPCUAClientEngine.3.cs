@@ -97,13 +97,14 @@ namespace OPCUAClientEngine
 					Monitor.Exit(clients);
 				}
 			}
-			// Reached only when no cancellation occurred, so IsStartingOPCUA stays true after a
-			// cancelled start.
+			// Reached only when no cancellation occurred; a cancelled start clears IsStartingOPCUA
+			// in the handler below.
 			IsStartingOPCUA = false;
 			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.OPCUA_Client, string.Format(StringTable.StartedEngine, "OPC UA Client"));
 		}
 		catch (OperationCanceledException)
 		{
+			IsStartingOPCUA = false;
 		}
 		cancellationSource = null;
         }
