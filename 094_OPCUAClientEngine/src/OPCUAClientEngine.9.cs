@@ -75,8 +75,12 @@ namespace OPCUAClientEngine
                         // under this group name is replaced.
                         lock (this.Engine.clientWrappers)
                         {
-                            if (this.Engine.clientWrappers.ContainsKey(groupName))
+                            LibUA.SVClientUaWrapper oldClient;
+                            if (this.Engine.clientWrappers.TryGetValue(groupName, out oldClient))
+                            {
                                 this.Engine.clientWrappers.Remove(groupName);
+                                oldClient.Disconnect();
+                            }
                             this.Engine.clientWrappers.Add(groupName, OpcC);
                         }
                     }
