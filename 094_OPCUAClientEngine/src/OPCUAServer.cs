@@ -163,9 +163,9 @@ namespace OPCUAClientEngine
 				_server.ErrorsAsExecptions = true;
 				int i = 200;
 
-				// The index is taken after the group is added, so the first group gets 0 and the
-				// third gets 2.
-				int serverNumber = groups.Count - 1;
+				// The index is the group's position in the dictionary, taken after the group is
+				// added, so the first group gets 0 and the third gets 2.
+				int serverNumber = groups.Keys.ToList().IndexOf(name);
 				OpcGroup internalGroup = _server.AddGroup(name, true, i, serverNumber);
 				// The internal group starts inactive whether the entry is new or reused.
 				internalGroup.Active = false;
