@@ -85,7 +85,7 @@ namespace RuleBasedSystemEditor.Helper
                 sb.AppendLine("\t\t\tvar facts = new List<object>() { fact, fact1, fact2, fact3, fact4, fact5, fact6 };");
                 sb.AppendLine("\t\t\t" + assemblyName + ".Helper.RuntimeHelper.ExecuteAction(Name, facts);");
                 sb.AppendLine("\t\t}");
-                sb.AppendLine("\t\tpublic void ExecuteAction7(object fact, object fact1, object fact2, object fact3, object fact4, object fact5, object fact6, object fact7) {");
+                sb.AppendLine("\t\tpublic void ExecuteAction8(object fact, object fact1, object fact2, object fact3, object fact4, object fact5, object fact6, object fact7) {");
                 sb.AppendLine("\t\t\tvar facts = new List<object>() { fact, fact1, fact2, fact3, fact4, fact5, fact6, fact7 };");
                 sb.AppendLine("\t\t\t" + assemblyName + ".Helper.RuntimeHelper.ExecuteAction(Name, facts);");
                 sb.AppendLine("\t\t}");
@@ -547,7 +547,7 @@ namespace RuleBasedSystemEditor.Helper
                 {
                     // The key comparison ignores case, so both column types like "varchar" and CLR
                     // names like "Int32" select a branch.
-                    switch (((string)type).ToLower())
+                    switch (((string)type).ToLowerInvariant())
                     {
                         case "text":
                         case "char":
