@@ -486,10 +486,10 @@ namespace RuleBasedSystemEditor.Helper
                     // other result's group, which joins it to each evaluated combination.
                     if (expression != null && expression.ConditionExpression is AssertionConditionalExpression)
                     {
-                        foreach (var otherResult in item.AssertionsResult.Where(assertion => assertion.Name != param.Name).ToList())
+                        foreach (var otherGuid in item.AssertionsResult.Where(assertion => assertion.Name != param.Name).Select(assertion => assertion.Guid).Distinct().ToList())
                         {
                             var newParam = param.Clone();
-                            newParam.Guid = otherResult.Guid;
+                            newParam.Guid = otherGuid;
                             item.AssertionsResult.Add(newParam);
                         }
                     }
