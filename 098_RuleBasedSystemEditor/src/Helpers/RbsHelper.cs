@@ -247,8 +247,8 @@ namespace RuleBasedSystemEditor.Helpers
                         // being queued twice.
                         for (int index = 0; index < composites.Count; index++)
                         {
-                            string classname = composites[index];
-							TagManager tgm = TagManager.GetManager(classname as string, true);
+                            string classname = composites[index].Replace(@"\", "_");
+							TagManager tgm = TagManager.GetManager(composites[index], true);
 							if (tgm != null && !dicDataType.ContainsKey(classname))
                             {
                                 StringBuilder clasess = new StringBuilder();
@@ -339,10 +339,9 @@ namespace RuleBasedSystemEditor.Helpers
                     if (nxtunid >= 0)
                     {
                         name = name.Substring(0, unil) + name.Substring(nxtunid + 1);
-                        // The search resumes from nxtunid in the already shortened string. Text
-                        // removed before that index shifts later characters left, so a bracket
-                        // sitting right after a removed index can be skipped.
-                        unil = (nxtunid <= name.Length) ? name.IndexOf('[', nxtunid) : -1;
+                        // The search resumes from unil in the already shortened string, where the
+                        // text that followed the removed index now begins.
+                        unil = (unil <= name.Length) ? name.IndexOf('[', unil) : -1;
                     }
                     else
                         break;
@@ -831,6 +830,7 @@ namespace RuleBasedSystemEditor.Helpers
              int maxRetries = 5;
              int retryCount = 0;
              bool success = false;
+             string tempFile = null;
              
              lock (lockFileHelper)
              {
@@ -839,9 +839,9 @@ namespace RuleBasedSystemEditor.Helpers
                      try
                      {
                          
-                         // A new temp file is made on every attempt. One left over from a failed
-                         // attempt is not deleted.
-                         string tempFile = Path.GetTempFileName();
+                         // A new temp file is made on every attempt and removed when the attempt
+                         // ends.
+                         tempFile = Path.GetTempFileName();
                  
                          // Opening for read with FileShare.ReadWrite lets the read succeed while
                          // another process holds the file open for writing.
@@ -876,6 +876,13 @@ namespace RuleBasedSystemEditor.Helpers
                      catch (Exception)
                      {
                          break;
+                     }
+                     finally
+                     {
+                         if (tempFile != null)
+                         {
+                             try { File.Delete(tempFile); } catch (Exception) { }
+                         }
                      }
                  }
              }
@@ -950,6 +957,7 @@ namespace RuleBasedSystemEditor.Helpers
              }
              finally
              {
+                 try { File.Delete(tempFile); } catch (Exception) { }
                  if (lockTaken)
                  {
                      Monitor.Exit(syncLock);
