@@ -666,9 +666,8 @@ namespace RuleBasedSystemEditor.Properties
                     break;
 
                 case "Email":
-                    // _emails is not null-checked here. An Email action whose list was never set
-                    // throws before the count test.
-                    if (this._emails.Count <= 0)
+                    // An Email action whose list was never set, or is empty, does nothing.
+                    if (this._emails == null || this._emails.Count <= 0)
                         break;
 
                     List<EmailSetting> emailSettings = ProjectSettingsHandler.Emails;
@@ -1105,7 +1104,7 @@ namespace RuleBasedSystemEditor.Properties
             }
 
             // Removing before adding makes registration idempotent, so a handler for the same
-            // method is never attached twice.
+            // method and target is never attached twice.
             UnregisterOnPropertyChanged(handler);
             this.PropertyChanged += handler;
         }
@@ -1124,9 +1123,9 @@ namespace RuleBasedSystemEditor.Properties
                 {
                     var del = dels[i];
 
-                    // Handlers are matched by method only, not by target. A registration from
-                    // another instance whose handler uses the same method is also removed.
-                    if (del.Method == handler.Method)
+                    // Handlers are matched by both method and target, so a registration from
+                    // another instance whose handler uses the same method is kept.
+                    if (del.Method == handler.Method && del.Target == handler.Target)
                         this.PropertyChanged -= (PropertyChangedEventHandler)del;
                 }
             }
