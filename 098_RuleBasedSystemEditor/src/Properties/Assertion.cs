@@ -114,8 +114,8 @@ namespace RuleBasedSystemEditor.Properties
                 return;
             }
 
-            // Registering removes any subscriber with the same method first, so one method is
-            // never subscribed twice.
+            // Registering removes any subscriber with the same method and target first, so one
+            // method is never subscribed twice for the same object.
             if (PropertyChanged != null)
             {
                 UnregisterOnPropertyChanged(handler);
@@ -133,9 +133,9 @@ namespace RuleBasedSystemEditor.Properties
                 {
                     Delegate subscriber = subscribers[i];
 #pragma warning disable 0642
-                    // Matching is by method only, not by target, so one instance's call removes
-                    // that method for every object subscribed with it.
-                    if (subscriber.Method == handler.Method)
+                    // Matching is by method and target, so one instance's call removes only its
+                    // own subscription.
+                    if (subscriber.Method == handler.Method && ReferenceEquals(subscriber.Target, handler.Target))
                         PropertyChanged -= subscriber as PropertyChangedEventHandler;
 #pragma warning restore 0642
                 }
