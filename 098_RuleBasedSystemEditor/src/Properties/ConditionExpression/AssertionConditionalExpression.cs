@@ -151,6 +151,11 @@ namespace RuleBasedSystemEditor.Properties.ConditionExpression
             {
                 // A null or empty value adds nothing, and the separator is skipped while the label
                 // is still empty, so no leading space appears.
+                if (string.IsNullOrEmpty(assertionConditional.Value))
+                {
+                    continue;
+                }
+
                 blockLabel += (string.IsNullOrEmpty(blockLabel) ? "" : " ") + assertionConditional.Value;
             }
 
