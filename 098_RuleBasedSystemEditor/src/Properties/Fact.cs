@@ -346,7 +346,7 @@ namespace RuleBasedSystemEditor.Properties
                     if (!string.IsNullOrEmpty(this.dbTable))
                     {
                         // A new DatabaseManager is opened on every call and closed right after the
-                        // read. If ReadTable throws, Close is never reached.
+                        // read, even if ReadTable throws.
                         var dbm = new DatabaseManager(this.dbConnectionItem);
 
                         string clo = "";
@@ -359,8 +359,14 @@ namespace RuleBasedSystemEditor.Properties
                         // The column list is built from columnInfos in order, and its count is
                         // passed as the expected width. An empty columnInfos gives an empty column
                         // string and a width of zero.
-                        Values = dbm.ReadTable(this.dbTable, clo, "", this.columnInfos.Count);
-                        dbm.Close();
+                        try
+                        {
+                            Values = dbm.ReadTable(this.dbTable, clo, "", this.columnInfos.Count);
+                        }
+                        finally
+                        {
+                            dbm.Close();
+                        }
                     }
                     break;
                 case "CSV":
@@ -382,9 +388,8 @@ namespace RuleBasedSystemEditor.Properties
 
                     // Strips only the first column whose header cell is an empty string, from
                     // every row. The loop breaks right after the removal, so a second empty header
-                    // stays. Values[0] is read in the loop bound before the null check below, so
-                    // an empty result or a null first row fails on the bound, not the check.
-                    for (int i = 0; i < Values[0].Count; i++)
+                    // stays. An empty result or a null first row skips the loop.
+                    for (int i = 0; Values.Count > 0 && Values[0] != null && i < Values[0].Count; i++)
                     {
                         if (Values[0] != null)
                         {
