@@ -120,11 +120,12 @@ namespace RuleBasedSystemEditor.Properties
         
         protected void SetChanged(string prop)
         {
-        	// The check and the call read the field separately, so the call must tolerate handlers
-        	// changing between them.
-        	if (__PropertyChangedEventHandler != null)
+        	// The field is read once into a local, so handlers changing between the check and the
+        	// call do no harm.
+        	global::System.ComponentModel.PropertyChangedEventHandler changed = __PropertyChangedEventHandler;
+        	if (changed != null)
         	{
-        		__PropertyChangedEventHandler(this, new PropertyChangedEventArgs(prop));
+        		changed(this, new PropertyChangedEventArgs(prop));
         	}
         }
         
@@ -211,10 +212,11 @@ namespace RuleBasedSystemEditor.Properties
 
         protected void SetChanging(string name)
         {
-        	if (__PropertyChangingEventHandler != null)
+        	global::System.ComponentModel.PropertyChangingEventHandler changing = __PropertyChangingEventHandler;
+        	if (changing != null)
         	{
         		PropertyChangingEventArgs args = new PropertyChangingEventArgs(name);
-        		__PropertyChangingEventHandler(this, args);
+        		changing(this, args);
         	}
         }
         
