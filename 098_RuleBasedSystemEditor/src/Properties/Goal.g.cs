@@ -315,7 +315,7 @@ namespace RuleBasedSystemEditor.Properties {
 				for(int i = 0; i < lstHandlers.Length; i++)
 				{
 					var invoc = lstHandlers[i];
-					if(invoc.Method == handler.Method)
+					if(invoc.Method == handler.Method && object.ReferenceEquals(invoc.Target, handler.Target))
 					{							
 						PropertyChanged -= (PropertyChangedEventHandler)invoc;
 					}
