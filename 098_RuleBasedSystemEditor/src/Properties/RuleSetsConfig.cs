@@ -53,9 +53,8 @@ namespace RuleBasedSystemEditor.Properties
                     return;
                 }
 
-                // The changing notification uses the name "RuleSetsDescription" while the changed
-                // notification uses "Description".
-                SetChanging("RuleSetsDescription");
+                // Both the changing and the changed notification use the name "Description".
+                SetChanging("Description");
                 description = value;
                 SetChanged("Description");
             }
