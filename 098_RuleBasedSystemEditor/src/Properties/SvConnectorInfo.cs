@@ -83,7 +83,7 @@ namespace RuleBasedSystemEditor.Properties
 					{
 						// Changing is raised before the field is written and Changed after, so
 						// listeners see the old value first.
-						SetChanging("SvConnectorInfo");
+						SetChanging("ConnectorValue");
 						connectorValue =value;
 						SetChanged("ConnectorValue");
 					}
@@ -160,7 +160,7 @@ namespace RuleBasedSystemEditor.Properties
 				}
 			else if(delPropertyChanged!=null)
 			{
-				// Drops earlier handlers with the same method first, so registering twice leaves
+				// Drops earlier handlers with the same method and target first, so registering twice leaves
 				// one subscription.
 				UnregisterOnPropertyChanged(handler);
 			}
@@ -175,9 +175,9 @@ namespace RuleBasedSystemEditor.Properties
 			Delegate[] copy = delPropertyChanged.GetInvocationList();
 			for(int i=0;i<copy.Length;i++){
 				Delegate d=copy[i];
-				// Matches on method only, not target, so handlers of other instances sharing that
-				// method are removed too.
-				if(d.Method==handler.Method)
+				// Matches on method and target, so handlers of other instances sharing that
+				// method are kept.
+				if(d.Method==handler.Method && object.ReferenceEquals(d.Target, handler.Target))
 				{
 					PropertyChanged -=(PropertyChangedEventHandler)d;
 				}
@@ -252,7 +252,7 @@ namespace RuleBasedSystemEditor.Properties
 			Delegate[] copy = delPropertyChanging.GetInvocationList();
 			for(int i=0;i<copy.Length;i++){
 				Delegate d=copy[i];
-				if(d.Method==handler.Method)
+				if(d.Method==handler.Method && object.ReferenceEquals(d.Target, handler.Target))
 				{
 					PropertyChanging-=(PropertyChangingEventHandler)d;
 				}
