@@ -58,10 +58,8 @@ namespace RuleBasedSystemEditor.Properties
 			}
 			set
 			{
-				// A value equal to the current Tag is dropped silently, so a Value can never be
-				// set to match the Tag at the moment of assignment; changing Tag afterwards is not
-				// checked.
-				if (value != Tag && tagValue != value)
+				// Only a value that differs from the current one is stored and announced.
+				if (tagValue != value)
 				{
 					SetChanging("Value");
 					tagValue = value;
@@ -72,8 +70,7 @@ namespace RuleBasedSystemEditor.Properties
 
 		public TagToSet Clone()
 		{
-			// Assignment goes through the setters, so Value is skipped when it equals Tag, and the
-			// copy then keeps an empty Value.
+			// Assignment goes through the setters, so the copy takes Tag and Value from this item.
 			return new TagToSet
 			{
 				Tag = Tag,
