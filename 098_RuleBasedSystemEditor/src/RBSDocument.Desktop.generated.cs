@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 
 using Editors;
 using ConfigSuite.Internationalization;
@@ -173,19 +174,21 @@ namespace RuleBasedSystemEditor
                             foreach (var k in dic)
                             {
                                 // Keys are compared to screen tags without case and with a leading
-                                // "#", so key "Temp" matches tag "#TEMP". Replace itself is
-                                // case-sensitive, so a match differing only in case leaves the
-                                // text unchanged while still setting changed.
+                                // "#", so key "Temp" matches tag "#TEMP". The replacement also
+                                // ignores case, and changed is set only when the text differs.
                                 var sti = new ScreenTagEnumerator(e.Property);
                                 while (sti.MoveNext())
                                 {
                                     if (sti.Current?.ScreenTag?.ToUpper() == "#" + k.Key.ToUpper())
                                     {
-                                        // Replace rewrites every occurrence of the key in the
-                                        // text, and this also happens inside longer names that
-                                        // merely contain it.
-                                        e.Property = e.Property.Replace(k.Key, k.Value);
-                                        changed = true;
+                                        // Every whole "#" tag of the key in the text is
+                                        // rewritten, and longer names that contain it are kept.
+                                        var replaced = ReplaceFactTag(e.Property, k.Key, k.Value);
+                                        if (replaced != e.Property)
+                                        {
+                                            e.Property = replaced;
+                                            changed = true;
+                                        }
                                     }
                                 }
 
@@ -196,8 +199,12 @@ namespace RuleBasedSystemEditor
                                 {
                                     if (sti.Current?.ScreenTag?.ToUpper() == "#" + k.Key.ToUpper())
                                     {
-                                        e.Value = e.Value.Replace(k.Key, k.Value);
-                                        changed = true;
+                                        var replaced = ReplaceFactTag(e.Value, k.Key, k.Value);
+                                        if (replaced != e.Value)
+                                        {
+                                            e.Value = replaced;
+                                            changed = true;
+                                        }
                                     }
                                 }
                                 if (e.ConditionExpression is IConditionBetween between)
@@ -207,8 +214,12 @@ namespace RuleBasedSystemEditor
                                     {
                                         if (sti.Current?.ScreenTag?.ToUpper() == "#" + k.Key.ToUpper())
                                         {
-                                            between.ValueBefore = between.ValueBefore.Replace(k.Key, k.Value);
-                                            changed = true;
+                                            var replaced = ReplaceFactTag(between.ValueBefore, k.Key, k.Value);
+                                            if (replaced != between.ValueBefore)
+                                            {
+                                                between.ValueBefore = replaced;
+                                                changed = true;
+                                            }
                                         }
                                     }
                                 }
@@ -226,6 +237,11 @@ namespace RuleBasedSystemEditor
                     }
                 }
             }
+        }
+
+        private static string ReplaceFactTag(string text, string key, string value)
+        {
+            return Regex.Replace(text, "#" + Regex.Escape(key) + @"(?!\w)", m => "#" + value, RegexOptions.IgnoreCase);
         }
 
         public void SaveForced()
