@@ -50,11 +50,11 @@ namespace ServiceCommonTypes.Tags
         public override bool Equals (object obj)
         {
             bool result;
-            // A null Key or Value on this instance throws inside the try. The catch turns that
-            // into false, the same result as a null or non-matching argument.
+            // A null Key or Value is compared as a value, so two nulls match. A null or
+            // non-matching argument gives false.
             try {
                 var c = obj as ChangedItemWithType;
-                result = c == null ? false : Key.Equals(c.Key) && Type.Equals(c.Type) && Value.Equals(c.Value);
+                result = c == null ? false : string.Equals(Key, c.Key) && Type.Equals(c.Type) && string.Equals(Value, c.Value);
             } catch {
                 result = false;
             }
@@ -62,7 +62,13 @@ namespace ServiceCommonTypes.Tags
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = Key == null ? 0 : Key.GetHashCode();
+                hash = hash * 31 + Type;
+                hash = hash * 31 + (Value == null ? 0 : Value.GetHashCode());
+                return hash;
+            }
         }
     }
 }
