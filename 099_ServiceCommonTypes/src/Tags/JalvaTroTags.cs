@@ -47,8 +47,9 @@ namespace ServiceCommonTypes.Tags
 
         private void fireTagChanged(StateInfoWithTypeServer e)
         {
-            if (TagHandler != null)
-                TagHandler(e);
+            TagChangedCallbackHandler handler = TagHandler;
+            if (handler != null)
+                handler(e);
         }
 
         public void UpdateChangedTags(StateInfoWithTypeServer stateInfo)
@@ -67,8 +68,9 @@ namespace ServiceCommonTypes.Tags
 
         private void fire(string managerPath, string tagName)
         {
-            if (ReloadTagsHandler != null)
-                ReloadTagsHandler(managerPath, tagName);
+            ReloadChangedTagsCallbackHandler handler = ReloadTagsHandler;
+            if (handler != null)
+                handler(managerPath, tagName);
         }
 
 
