@@ -140,8 +140,12 @@ namespace SharedRunTimeLibrary
             String destMsvcr = Paths.FormPath(System.Environment.SystemDirectory, "msvcr100.dll");
             // Copies the runtime library only when the system directory lacks it, leaving an
             // existing copy untouched.
-            if (!File.Exists(destMsvcr))
-                File.Copy(Paths.FormPath(Paths.InstallPath, "msvcr100.dll"), destMsvcr);
+            try
+            {
+                if (!File.Exists(destMsvcr))
+                    File.Copy(Paths.FormPath(Paths.InstallPath, "msvcr100.dll"), destMsvcr);
+            }
+            catch { }
             #endregion
 
             String destSvOpc = Paths.FormPath(Paths.InstallPath, "SVOPCServer.exe");
