@@ -58,8 +58,14 @@ namespace SharedRunTimeLibrary
 
             // A new client is opened and closed for each event, so nothing is held between calls.
             var alarm = new AlarmServiceClients(GetOtherServerIP());
-            alarm.setEvent(eventItem);
-            alarm.Close();
+            try
+            {
+                alarm.setEvent(eventItem);
+            }
+            finally
+            {
+                alarm.Close();
+            }
         }
 
         public void StartRedundancyAlone()
