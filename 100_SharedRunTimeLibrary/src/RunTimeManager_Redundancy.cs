@@ -139,16 +139,19 @@ namespace SharedRunTimeLibrary
                 Dictionary<string, List<Kernel.Alarm.AlarmFields>> currentTags = new Dictionary<string, List<Kernel.Alarm.AlarmFields>>();
                 if (doc != null)
                 {
-                    // This single list is created once per document and shared by every tag key in
-                    // that document.
-                    List<Kernel.Alarm.AlarmFields> selectedFields = new List<Kernel.Alarm.AlarmFields>();
+                    // Each tag key in that document has its own list of fields.
                     foreach (var item in doc.Alarms)
                     {
                         if (item.Tag != null)
                         {
-                            // Tags are keyed in upper case, so two alarms whose tags differ only
-                            // in case make Add throw.
-                            currentTags.Add(item.Tag.ToUpper(), selectedFields);
+                            // Tags are keyed in upper case, so alarms whose tags differ only
+                            // in case share one list of fields.
+                            List<Kernel.Alarm.AlarmFields> selectedFields;
+                            if (!currentTags.TryGetValue(item.Tag.ToUpper(), out selectedFields))
+                            {
+                                selectedFields = new List<Kernel.Alarm.AlarmFields>();
+                                currentTags.Add(item.Tag.ToUpper(), selectedFields);
+                            }
                             if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.LoLo))
                                 selectedFields.Add(Kernel.Alarm.AlarmFields.LoLo);
                             if (Kernel.Alarm.AlarmUtils.IsChecked(item.Fields, Kernel.Alarm.AlarmFields.Lo))
