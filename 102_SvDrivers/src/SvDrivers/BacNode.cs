@@ -48,9 +48,9 @@ namespace SvDrivers
             }
             else
             {
-                // Substring match on the key, so the ip may also match the id part or a longer
-                // address that contains it.
-                if (_addDevKey.Contains(ip))
+                // The ip must equal the address part of the key, with or without its port.
+                string addText = _addDevKey.Substring(0, _addDevKey.LastIndexOf('-'));
+                if (addText == ip || addText.StartsWith(ip + ":", System.StringComparison.Ordinal))
                 {
                     return _address;
                 }
