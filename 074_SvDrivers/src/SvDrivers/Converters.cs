@@ -38,7 +38,7 @@ namespace SvDrivers
 
 
         /// <summary>
-        /// Null or empty text gives One, while unrecognised text gives None.
+        /// Null, empty, unrecognised or "none" text gives One.
         /// </summary>
         public static StopBits ConvertStringToStopBits(string sStopBits)
         {
@@ -51,7 +51,7 @@ namespace SvDrivers
             switch (sStopBits)
             {
                 case "none":
-                    return StopBits.None;
+                    return StopBits.One;
                 case "1":
                     return StopBits.One;
                 case "1.5":
@@ -59,7 +59,7 @@ namespace SvDrivers
                 case "2":
                     return StopBits.Two;
                 default:
-                    return StopBits.None;
+                    return StopBits.One;
             }
         }
 
