@@ -36,7 +36,7 @@ namespace SvDrivers
                 return StopBits.One;
             string stopBits = sStopBits.ToLower();
             if (stopBits == "none")
-                return StopBits.None;
+                return StopBits.One;
             if (stopBits == "1")
                 return StopBits.One;
             if (stopBits == "2")
