@@ -85,6 +85,7 @@ namespace SvDrivers
 
                 case "DATE":
                 case "DATE_TIME":
+                case "DATE_AND_TIME":
                     WriteDate(writer, DateTime.Parse(value.ToString()));
                     break;
 
