@@ -226,6 +226,7 @@ namespace SvDrivers
                 case "TIME":
                 case "DATE":
                 case "DATE_TIME":
+                case "DATE_AND_TIME":
                 case "TIME_OF_DAY":
                     return 4;
                 default:
