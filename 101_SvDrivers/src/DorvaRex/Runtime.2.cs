@@ -92,9 +92,9 @@ namespace SvDrivers
             var tags = readTags;
             if (configuration == null || tags == null || items == null || useLock) return 0;
 
-            sendLog?.Invoke((int)Logger.LogLevel.Error, $"Start reading Allen Bradley items from document '{configuration.Ip}'");
-            sendLog?.Invoke((int)Logger.LogLevel.Error, "Start reading Allen Bradley connNr: " + connectionNumber.ToString());
-            sendLog?.Invoke((int)Logger.LogLevel.Error, "Start reading Allen Bradley tagCount: " + tags.Count.ToString());
+            sendLog?.Invoke((int)Logger.LogLevel.Debug, $"Start reading Allen Bradley items from document '{configuration.Ip}'");
+            sendLog?.Invoke((int)Logger.LogLevel.Debug, "Start reading Allen Bradley connNr: " + connectionNumber.ToString());
+            sendLog?.Invoke((int)Logger.LogLevel.Debug, "Start reading Allen Bradley tagCount: " + tags.Count.ToString());
             try
             {
                 RequestTags(items);
@@ -106,7 +106,7 @@ namespace SvDrivers
             }
 
             int ret = 0;
-            sendLog?.Invoke((int)Logger.LogLevel.Error, "Finish reading Allen Bradley connNr: " + connectionNumber.ToString());
+            sendLog?.Invoke((int)Logger.LogLevel.Debug, "Finish reading Allen Bradley connNr: " + connectionNumber.ToString());
             return ret;
         }
 
