@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -16,12 +17,16 @@ namespace SvDrivers
             items2 = new List<DriverItem>();
         }
 
+        // Counts the auto-read loops started and stopped per configuration.
+        private readonly ConcurrentDictionary<Configuration, int> autoReadGenerations = new ConcurrentDictionary<Configuration, int>();
+
         #region Public Functions
 
         public async Task InitializeAutoReadAsync(Configuration config, List<DriverItem> items, int autoReadInterval, bool readOnScreen)
         {
-            // Runs until the hosting task is abandoned; there is no exit condition.
-            while (true)
+            // Runs until FinalizeAutoRead is called or a newer loop is started for the same configuration.
+            int generation = autoReadGenerations.AddOrUpdate(config, 1, (c, g) => g + 1);
+            while (autoReadGenerations[config] == generation)
             {
                 try
                 {
@@ -52,6 +57,7 @@ namespace SvDrivers
             // Tags are only released when auto-reading was enabled in the configuration.
             if (config != null && config.AutoRead == true)
             {
+                autoReadGenerations.AddOrUpdate(config, 1, (c, g) => g + 1);
                 lock (syncLock)
                 {
                     if (items != null && readTags != null)
