@@ -29,12 +29,12 @@ namespace SvDrivers
                         case "Description":
                         case "Profile_Name":
                         case "List_Of_Group_Members":
+                        case "Object_Identifier":
                             {
                                 return Value.ToString();
                             }
 
                         case "Object_Type":
-                        case "Object_Identifier":
                             {
                                 // Throws for text that is not a whole number, or for a negative or
                                 // too-large value, since the result must fit a 32-bit unsigned
