@@ -93,7 +93,7 @@ namespace SvDrivers
                         List<BacnetValue> priorities = new List<BacnetValue>();
                         foreach (object priority in item.Values)
                         {
-                            string priorityText = priority.ToString();
+                            string priorityText = (priority != null) ? priority.ToString() : "NULL";
                             int priorityInt;
                             object priorityValue;
                             // Integer text keeps its number, "null" in any casing gives a NULL
@@ -151,7 +151,7 @@ namespace SvDrivers
                             {
                                 periodDate = (DateTime)dateValue;
                             }
-                            else if (DateTime.TryParse(item.Values[d].ToString(), out parsedDate))
+                            else if (dateValue != null && DateTime.TryParse(item.Values[d].ToString(), out parsedDate))
                             {
                                 periodDate = parsedDate;
                             }
@@ -164,7 +164,7 @@ namespace SvDrivers
                         break;
                     case (int)BacnetPropertyIds.PROP_EXCEPTION_SCHEDULE:
                         // Only the first value is read; it holds the whole XML document.
-                        typedValue = ConvertDataToExceptionSchedule(item.Values.Count > 0 ? item.Values[0].ToString() : null);
+                        typedValue = ConvertDataToExceptionSchedule(item.Values.Count > 0 ? item.Values[0]?.ToString() : null);
                         break;
                     #endregion
 
@@ -237,6 +237,7 @@ namespace SvDrivers
                 case (int)BacnetPropertyIds.PROP_UNITS:
                 case 160:
                     return new BacnetValue[] { new BacnetValue(BacnetApplicationTags.BACNET_APPLICATION_TAG_ENUMERATED, typedValue) };
+                case (int)BacnetPropertyIds.PROP_OBJECT_PROPERTY_REFERENCE:
                 case (int)BacnetPropertyIds.PROP_ALARM_VALUES:
                 case (int)BacnetPropertyIds.PROP_DEVICE_ADDRESS_BINDING:
                 case (int)BacnetPropertyIds.PROP_FAULT_VALUES:
@@ -569,26 +570,22 @@ namespace SvDrivers
 
                         }
                         // The priority did not come inside the time-value entry, so the next list
-                        // entry is consumed. It is written only if it is a uint.
+                        // entry is consumed only if it is a uint, and then written.
                         if (!eventPriorityAlreadyAdded)
                         {
-                            i++;
-                            if (values.Count > i)
-                            {
-                                if (!noEventPeriod)
-                                    t += "</ListOfTimeValues>";
+                            if (!noEventPeriod)
+                                t += "</ListOfTimeValues>";
 
-                                object m = values[i].Value;
-                                if (m is uint)
-                                {
-                                    uint Val = (uint)m;
-                                    t += "<EventPriority>" + Val.ToString() + "</EventPriority>";
-                                    eventPriorityAlreadyAdded = true;
-                                }
+                            if (values.Count > i + 1 && values[i + 1].Value is uint)
+                            {
+                                i++;
+                                uint Val = (uint)values[i].Value;
+                                t += "<EventPriority>" + Val.ToString() + "</EventPriority>";
+                                eventPriorityAlreadyAdded = true;
                             }
                         }
-                        t += "</BACnetSpecialEvent>";
                     }
+                    t += "</BACnetSpecialEvent>";
                 }
             }
             else
