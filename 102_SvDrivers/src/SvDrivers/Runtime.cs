@@ -341,6 +341,7 @@ namespace SvDrivers
                     }
 
                     int a = 0;
+                    bool readFailed = false;
                     List<List<DriverItem>> itemLists = new List<List<DriverItem>>();
 
                     // divide os endereços em varios grupos de tamanho especificado
@@ -364,7 +365,15 @@ namespace SvDrivers
                         }
 
                         IList<BacnetReadAccessResult> Values;
-                        _client.ReadPropertyMultipleRequest(Adr, _readspec, out Values);
+                        if (!_client.ReadPropertyMultipleRequest(Adr, _readspec, out Values) || Values == null || Values.Count == 0)
+                        {
+                            foreach (DriverItem item in itemList)
+                            {
+                                ReadFinor(item, 3, true);
+                            }
+                            readFailed = true;
+                            continue;
+                        }
                         SendLog?.Invoke(4, $"Bacnet - Multiprop Values.Count : {Values.Count.ToString()}");
                         if (Values.Count > 0)
                         {
@@ -399,7 +408,7 @@ namespace SvDrivers
                         }
                     }
                     SendLog?.Invoke(4, $"Bacnet - Read Multiprop finish");
-                    return 0;
+                    return readFailed ? 3 : 0;
                 }
                 else // Leitura normal
                 {
@@ -472,6 +481,10 @@ namespace SvDrivers
                     item.Status = 0;
                     ReadFinish?.Invoke(item);
                 }
+                else
+                {
+                    ReadFinor(item, 3, true);
+                }
             }
             catch (Exception ex)
             {
@@ -519,6 +532,11 @@ namespace SvDrivers
 
                 foreach (DriverItem item in items.OrderByDescending(x => x.IsSystemParameters))
                 {
+                    if (item.IsSystemParameters)
+                    {
+                        WriteAsync(item);
+                        continue;
+                    }
                     Task.Run(() => { WriteAsync(item); });
                 }
 
@@ -545,6 +563,8 @@ namespace SvDrivers
                     if (uint.TryParse(item.Values[0].ToString(), out inputPriority) && inputPriority <= 16)
                     {
                         _client.WritePriority = inputPriority;
+                        item.Status = 0;
+                        WriteFinish?.Invoke(item);
                     }
                     else
                     {
@@ -580,7 +600,19 @@ namespace SvDrivers
 
                     if (dateTime.HasValue)
                     {
-                        WriteTimeSync(dateTime.Value);
+                        if (WriteTimeSync(dateTime.Value))
+                        {
+                            item.Status = 0;
+                            WriteFinish?.Invoke(item);
+                        }
+                        else
+                        {
+                            ReadFinor(item, 4, false);
+                        }
+                    }
+                    else
+                    {
+                        ReadFinor(item, 11, false);
                     }
                 }
                 return;
@@ -601,6 +633,7 @@ namespace SvDrivers
                 object typedValue = BacnetHelper.GetTypedValue(item, prop);
                 if (typedValue == null)
                 {
+                    ReadFinor(item, 11, false);
                     return;
                 }
 
@@ -643,6 +676,11 @@ namespace SvDrivers
             catch (System.Xml.XmlException)
             {
                 ReadFinor(item, 16, false);
+            }
+            catch (Exception ex)
+            {
+                SendLog?.Invoke(1, $"Bacnet - Unexpected exception on write: {ex.Message}");
+                ReadFinor(item, 4, false);
             }
         }
 
