@@ -187,7 +187,8 @@ namespace Suite.Tests
         public void BacnetWritesReadsAndReportsUnreachable()
         {
             // The driver's assembly in the install folder: standard property names map to their own ids, a daily schedule
-            // whose text holds '&' reads back as written, and a write to a device never found ends as a write.
+            // whose text holds '&' reads back as written, and a write to a device never found ends as a write, as does a write of the
+            // write priority.
             Assembly driver = Assembly.LoadFile(Path.Combine(Paths.InstallPath, "SvDriverBacnetLnx.dll"));
             MethodInfo propertyId = driver.GetType("SvDrivers.BacnetConverterHelper").GetMethod("ConvertBacnetProperty");
             foreach (var (type, name, id) in new[] { ("Multi_State_Output", "Current_Command_Priority", "PROP_CURRENT_COMMAND_PRIORITY"),
@@ -227,8 +228,11 @@ namespace Suite.Tests
                 runtime.GetType().GetMethod("Connect").Invoke(runtime, new[] { config });
                 var items = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(driver.GetType("SvDrivers.DriverItem")));
                 items.Add(Item("Analog_Output", "Present_Value", "5"));
+                items.Add(Item("System_Parameters", "Write_Priority", "8"));
                 runtime.GetType().GetMethod("Write").Invoke(runtime, new[] { config, items });
                 Assert.True(ends.TryTake(out string ended, 10000));
+                Assert.Equal("WriteFinishEvent", ended);
+                Assert.True(ends.TryTake(out ended, 10000));
                 Assert.Equal("WriteFinishEvent", ended);
             }
             finally
