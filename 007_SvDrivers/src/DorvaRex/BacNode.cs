@@ -29,8 +29,9 @@ public class BacNode
             return _node;
         }
 
-        // Substring test on the joined key, so a partial address also matches.
-        if (_set.Contains(ip))
+        // The ip must equal the address part of the key, with or without its port.
+        string addText = _set.Substring(0, _set.LastIndexOf('-'));
+        if (addText == ip || addText.StartsWith(ip + ":", System.StringComparison.Ordinal))
         {
             return _node;
         }
