@@ -241,10 +241,10 @@ namespace DriverEditor
                             // properties decide the grouping.
                             var docProperties = driverDoc.PropsDocument.Where(item => !propsDriver.Contains(item.Name)).ToList();
 
-                            // Worksheets whose device-level properties match in the same order
+                            // Worksheets of the same type whose device-level properties match in the same order
                             // share one device. A new device is made only when no earlier one
                             // matches.
-                            var driver = drivers.FirstOrDefault(item => item.PropsDocument != null && item.PropsDocument.SequenceEqual(docProperties));
+                            var driver = drivers.FirstOrDefault(item => item.Type == driverDoc.DriverType && item.PropsDocument != null && item.PropsDocument.SequenceEqual(docProperties));
 
                             if (driver == null)
                             {
