@@ -118,8 +118,8 @@ namespace DriverEditor.Objects.Properties
             }
         }
         /// <summary>
-        /// Registering again with the same method replaces the earlier handler instead of adding a
-        /// second one.
+        /// Registering again with the same method and target replaces the earlier handler instead
+        /// of adding a second one.
         /// </summary>
         public virtual void RegisterOnPropertyChanged(PropertyChangedEventHandler handler)
         {
@@ -138,8 +138,8 @@ namespace DriverEditor.Objects.Properties
         }
         public virtual void UnregisterOnPropertyChanged(PropertyChangedEventHandler handler)
         {
-            // Handlers match by method only, so one for the same method on another target is
-            // removed too.
+            // Handlers match by method and target, so one for the same method on another target is
+            // kept.
             if (this.PropertyChanged != null)
             {
                 // The loop works on a snapshot of the invocation list, so removing items inside it
@@ -148,7 +148,7 @@ namespace DriverEditor.Objects.Properties
                 for (int i = 0; i < items.Length; i++)
                 {
                     Delegate item = items[i];
-                    if (item.Method == handler.Method)
+                    if (item.Method == handler.Method && Equals(item.Target, handler.Target))
                     {
                         this.PropertyChanged -= (PropertyChangedEventHandler)item;
                     }
@@ -177,7 +177,7 @@ namespace DriverEditor.Objects.Properties
                 for (int i = 0; i < items.Length; i++)
                 {
                     Delegate item = items[i];
-                    if (item.Method == handler.Method)
+                    if (item.Method == handler.Method && Equals(item.Target, handler.Target))
                     {
                         this.PropertyChanging -= (PropertyChangingEventHandler)item;
                     }
@@ -193,7 +193,7 @@ namespace DriverEditor.Objects.Properties
                 for (int i = 0; i < items.Length; i++)
                 {
                     Delegate item = items[i];
-                    if (item.Method == handler.Method)
+                    if (item.Method == handler.Method && Equals(item.Target, handler.Target))
                     {
                         this.PropertyChanging -= (PropertyChangingEventHandler)item;
                     }
