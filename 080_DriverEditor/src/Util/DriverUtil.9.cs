@@ -98,8 +98,8 @@ namespace DriverEditor.Util
                         && !int.TryParse(token.AsSpan(0, 1), out _);
                 }
 
-                // only a drive letter ("C:") is accepted as first token when the name is not valid
-                if (!valid && !(position == 1 && checkedName.EndsWith(":") && checkedName.Length == 2))
+                // only a drive letter ("C:") or an empty root token is accepted as first token when the name is not valid
+                if (!valid && !(position == 1 && ((checkedName.EndsWith(":") && checkedName.Length == 2) || checkedName.Length == 0)))
                 {
                     return false;
                 }
@@ -207,7 +207,7 @@ namespace DriverEditor.Util
                 else if (items != null && !items.Contains(value)) {
                     int index;
                     if (int.TryParse(value, out index)) {
-                        value = items.Count > index ? items[index] : value;
+                        value = index >= 0 && items.Count > index ? items[index] : value;
                     }
                 }
             }
