@@ -214,7 +214,7 @@ namespace DriverEditor.Util
                 if (string.IsNullOrEmpty(s))
                     s = list != null && list.Count > 0 ? list[0] : s;
                 else if (list != null && !list.Contains(s) && int.TryParse(s, out var result))
-                    s = list.Count > result ? list[result] : s;
+                    s = result >= 0 && list.Count > result ? list[result] : s;
             }
             else if (component == "passwordbox")
             {
