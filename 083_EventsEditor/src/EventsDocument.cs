@@ -169,12 +169,6 @@ namespace EventsEditor
                     // the write and is logged against this document.
                     BuildDll();
 
-                    if (Saved != null)
-                    {
-                        Saved(this, null);
-                    }
-                    IsDirty = false;
-
                     if (HasFile)
                     {
                         eventsList.Save(Path);
@@ -184,6 +178,12 @@ namespace EventsEditor
                         // A document that has never been saved goes through SaveAs to get a path.
                         SaveAs();
                     }
+
+                    if (Saved != null)
+                    {
+                        Saved(this, null);
+                    }
+                    IsDirty = false;
                 }
                 catch (Exception e)
                 {
@@ -262,13 +262,16 @@ namespace EventsEditor
                 if (replace && matchList.Count > index)
                 {
                     foundMatches = true;
-                    var eventsRef = (EventsEditorReference)matchList[matchList.Count - 1].m_Reference;
-                    // Column points at the '@', so Column + 1 skips it and Length - 1 leaves it
-                    // out. For "@Tank1" at column 4 with length 6, five characters are removed
-                    // from index 5 and newName goes in their place. Only the last match in the
-                    // header is rewritten.
-                    this.eventsList.EventsHeader.Enable = this.eventsList.EventsHeader.Enable.Remove(eventsRef.Column + 1, eventsRef.Length - 1);
-                    this.eventsList.EventsHeader.Enable = this.eventsList.EventsHeader.Enable.Insert(eventsRef.Column + 1, newName); // +1 because '@'
+                    for (int j = matchList.Count - 1; j >= index; j--)
+                    {
+                        var eventsRef = (EventsEditorReference)matchList[j].m_Reference;
+                        // Column points at the '@', so Column + 1 skips it and Length - 1 leaves it
+                        // out. For "@Tank1" at column 4 with length 6, five characters are removed
+                        // from index 5 and newName goes in their place. Matches are rewritten from
+                        // last to first, so earlier columns stay valid.
+                        this.eventsList.EventsHeader.Enable = this.eventsList.EventsHeader.Enable.Remove(eventsRef.Column + 1, eventsRef.Length - 1);
+                        this.eventsList.EventsHeader.Enable = this.eventsList.EventsHeader.Enable.Insert(eventsRef.Column + 1, newName); // +1 because '@'
+                    }
                 }
             }
 
@@ -333,9 +336,9 @@ namespace EventsEditor
                                     {
                                         lines[lineNr] = lines[lineNr].Remove(start, length);
                                         lines[lineNr] = lines[lineNr].Insert(start, newName);
-                                        // The offset uses the length of the search text, so it is
-                                        // exact only when the match length equals searchEntry.
-                                        newExpressionSize[eventsRef.Line] += (newName.Length - searchEntry.Length);
+                                        // The offset uses the removed length, so it matches the
+                                        // actual size change of the line.
+                                        newExpressionSize[eventsRef.Line] += (newName.Length - length);
                                     }
                                 }
 
@@ -390,9 +393,12 @@ namespace EventsEditor
                         if (replace)
                         {
                             foundMatches = true;
-                            var eventsRef = (EventsEditorReference)matchList[matchList.Count - 1].m_Reference;
-                            ((IEventConditionTrigger)tagTrigger).ConditionTrigger = ((IEventConditionTrigger)tagTrigger).ConditionTrigger.Remove(eventsRef.Column + 1, eventsRef.Length - 1);
-                            ((IEventConditionTrigger)tagTrigger).ConditionTrigger = ((IEventConditionTrigger)tagTrigger).ConditionTrigger.Insert(eventsRef.Column + 1, newName); // +1 because '@'
+                            for (int j = matchList.Count - 1; j >= index; j--)
+                            {
+                                var eventsRef = (EventsEditorReference)matchList[j].m_Reference;
+                                ((IEventConditionTrigger)tagTrigger).ConditionTrigger = ((IEventConditionTrigger)tagTrigger).ConditionTrigger.Remove(eventsRef.Column + 1, eventsRef.Length - 1);
+                                ((IEventConditionTrigger)tagTrigger).ConditionTrigger = ((IEventConditionTrigger)tagTrigger).ConditionTrigger.Insert(eventsRef.Column + 1, newName); // +1 because '@'
+                            }
                         }
                         for (int j = index; j < matchList.Count; j++)
                         {
@@ -538,10 +544,10 @@ namespace EventsEditor
                     var searchExpr = toSearchForValue;
                     if (isDataPointOrSV)
                     {
-                        for (int i = startIndex; i < tempproperty.Length; i++)
+                        for (int i = startIndex + toSearchForValue.Length; i < tempproperty.Length; i++)
                         {
                             if (!Regex.IsMatch(tempproperty[i].ToString(), "^[a-zA-Z]+$")) break;
-                            searchExpr.Insert(searchExpr.Length, tempproperty[i].ToString());
+                            searchExpr = searchExpr.Insert(searchExpr.Length, tempproperty[i].ToString());
                         }
                     }
 
