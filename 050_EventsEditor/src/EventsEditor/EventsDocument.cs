@@ -332,13 +332,16 @@ namespace EventsEditor
                 if(replace && list.Count > count)
                 {
                     anyUpdated = true;
-                    EventsEditorReference er = (EventsEditorReference)list[list.Count - 1].m_Reference;
-                    // Only the last match in Enable is rewritten. The character at Column is kept,
-                    // and the Length - 1 characters after it are replaced. For example, with
-                    // "@Tank1 > 5", Column 0 and Length 6, the five characters "Tank1" are removed
-                    // and newName is inserted after the '@'.
-                    eventsList.EventsHeader.Enable = eventsList.EventsHeader.Enable.Remove(er.Column + 1, er.Length - 1);
-                    eventsList.EventsHeader.Enable = eventsList.EventsHeader.Enable.Insert(er.Column + 1, newName);
+                    for (int c = list.Count - 1; c >= count; c--)
+                    {
+                        EventsEditorReference er = (EventsEditorReference)list[c].m_Reference;
+                        // Matches are rewritten from last to first, so earlier columns stay valid.
+                        // The character at Column is kept, and the Length - 1 characters after it
+                        // are replaced. For example, with "@Tank1 > 5", Column 0 and Length 6, the
+                        // five characters "Tank1" are removed and newName is inserted after the '@'.
+                        eventsList.EventsHeader.Enable = eventsList.EventsHeader.Enable.Remove(er.Column + 1, er.Length - 1);
+                        eventsList.EventsHeader.Enable = eventsList.EventsHeader.Enable.Insert(er.Column + 1, newName);
+                    }
                 }
             }
 
@@ -452,11 +455,13 @@ namespace EventsEditor
                         if (replace)
                         {
                             anyUpdated = true;
-                            // As with Enable, only the last match found in the condition is
-                            // rewritten.
-                            EventsEditorReference er = (EventsEditorReference)list[list.Count - 1].m_Reference;
-                            ((IEventConditionTrigger)evt).ConditionTrigger = ((IEventConditionTrigger)evt).ConditionTrigger.Remove(er.Column + 1, er.Length - 1);
-                            ((IEventConditionTrigger)evt).ConditionTrigger = ((IEventConditionTrigger)evt).ConditionTrigger.Insert(er.Column + 1, newName);
+                            // As with Enable, every match in the condition is rewritten, last first.
+                            for (int c = list.Count - 1; c >= count; c--)
+                            {
+                                EventsEditorReference er = (EventsEditorReference)list[c].m_Reference;
+                                ((IEventConditionTrigger)evt).ConditionTrigger = ((IEventConditionTrigger)evt).ConditionTrigger.Remove(er.Column + 1, er.Length - 1);
+                                ((IEventConditionTrigger)evt).ConditionTrigger = ((IEventConditionTrigger)evt).ConditionTrigger.Insert(er.Column + 1, newName);
+                            }
                         }
 
                         for (int c = count; c < list.Count; c++)
