@@ -137,7 +137,7 @@ namespace EventsEditor
             }
 
             // Create a new instance of the MD5 object.
-            MD5 md5Hash = MD5.Create();
+            using MD5 md5Hash = MD5.Create();
 
             // Convert the input string to a byte array and compute the hash.
             string hashedPassword = GetHash(md5Hash, compare ?? EngineeringPassword);
@@ -154,7 +154,7 @@ namespace EventsEditor
         {
 
             // Create a new instance of the MD5 object.
-            MD5 md5Hash = MD5.Create();
+            using MD5 md5Hash = MD5.Create();
 
             // Convert the input string to a byte array and compute the hash.
             string hashedPassword = GetHash(md5Hash, EngineeringPassword);
