@@ -115,12 +115,13 @@ namespace LanguageEditor
                     if (value)
                     {
                         // Only switching on can be vetoed; switching off never asks the handlers.
-                        // With no handler the change is allowed. If several handlers are combined,
-                        // invoking the multicast delegate returns only the last handler's result.
+                        // With no handler the change is allowed. Every combined handler is asked,
+                        // and any one returning false vetoes the change.
                         bool? handlerResult = null;
                         CanEnableLanguageHandler handler = _canEnableLanguage;
                         if (handler != null)
-                            handlerResult = handler();
+                            foreach (CanEnableLanguageHandler h in handler.GetInvocationList())
+                                handlerResult = h() && (handlerResult ?? true);
 
                         if (handlerResult.HasValue && !handlerResult.Value)
                             return;
