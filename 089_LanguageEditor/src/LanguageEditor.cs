@@ -21,6 +21,11 @@ namespace LanguageEditor
         /// </summary>
         private static LanguageDocument edited = null;
 
+        /// <summary>
+        /// Lock shared by all reloads of the language document.
+        /// </summary>
+        private static readonly object reloadLock = new object();
+
         public LanguageEditor() : base(new LanguageDocumentFactory(), new LanguageViewFactory())
         {
         }
@@ -200,7 +205,7 @@ namespace LanguageEditor
                 string path = Kernel.Helpers.Paths.FormPath(Kernel.Helpers.Paths.LanaguagePath, "Languages.lang");
                 if (Paths.Exists(path))
                 {
-                    object lk = path;
+                    object lk = reloadLock;
                     bool lockWasTaken = false;
                     try
                     {
