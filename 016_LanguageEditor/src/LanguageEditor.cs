@@ -17,6 +17,7 @@ namespace LanguageEditor
 	public class LanguageEditor : AbstractEditor
 	{
 		private static LanguageDocument m_Document = null;
+		private static readonly object m_ReloadLock = new object();
 
 		public LanguageEditor() : base(new LanguageDocumentFactory(), new LanguageViewFactory())
 		{
@@ -138,7 +139,6 @@ namespace LanguageEditor
 		public static void ReloadLanguageDocument()
 		{
 			string path = Paths.FormPath(Paths.LanaguagePath, "Languages.lang");
-			string name = path;
 
 			// A missing file turns translation off and keeps any document cached earlier.
 			if (!Paths.Exists(path))
@@ -147,7 +147,7 @@ namespace LanguageEditor
 				return;
 			}
 
-			lock (name)
+			lock (m_ReloadLock)
 			{
 				m_Document = new LanguageEditor().CreateDocument(path) as LanguageDocument;
 			}
