@@ -105,6 +105,13 @@ namespace Suite.Tests
 
             doc.GetTagReferences("@Out", false, true, true, "Done");
             Assert.Equal("@Done = 1;" + Environment.NewLine + "@Done = 1;", doc.eventsList.EventsSerialization[0].Expression);
+
+            // Two uses on one line and in a condition: each is renamed.
+            doc.eventsList.EventsSerialization[0].Expression = "@Out = @Out + 1;";
+            doc.eventsList.EventsSerialization.Add(new EventCondition { ConditionTrigger = "@Out > 1 && @Out < 5", ActionTypeIndex = 1 });
+            doc.GetTagReferences("@Out", false, true, true, "Done");
+            Assert.Equal("@Done = @Done + 1;", doc.eventsList.EventsSerialization[0].Expression);
+            Assert.Equal("@Done > 1 && @Done < 5", ((EventCondition)doc.eventsList.EventsSerialization[1]).ConditionTrigger);
         }
     }
 }
