@@ -82,6 +82,11 @@ namespace Suite.Tests
                     new Dictionary<string, string> { ["Ip"] = "127.0.0.1" }));
                 Assert.True(File.Exists(Path.Combine(Paths.DriverPath, "TxRx", "Line1", "Echo.drv")));
                 Assert.True(File.Exists(Path.Combine(Paths.DriverPath, "TxRx", "Line1", "Line1.chnl")));
+
+                // A full path under the driver folder is accepted and names the channel.
+                Assert.True(DriverEditor.Util.DriverUtil.Create(null, Path.Combine(Paths.DriverPath, "TxRx", "Line2", "Echo.drv"), "TxRx",
+                    new Dictionary<string, string> { ["Ip"] = "127.0.0.2" }));
+                Assert.True(File.Exists(Path.Combine(Paths.DriverPath, "TxRx", "Line2", "Echo.drv")));
             }
             finally
             {
