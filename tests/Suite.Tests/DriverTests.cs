@@ -217,5 +217,31 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // Drivers of two types with the same (empty) device properties each move into a device of their own type.
+        [Fact]
+        public void MigratedDriversOfTwoTypesKeepTheirOwnTypeFolder()
+        {
+            string dir = Directory.CreateTempSubdirectory("drivermigrate").FullName;
+            try
+            {
+                string prj = Path.Combine(dir, "Demo.prj");
+                File.WriteAllText(prj, Prj);
+                Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
+                Paths.Project = prj;
+                var editor = new DriverEditor.DriverEditor();
+                SaveDocument(editor, "TxRx", "Echo");
+                SaveDocument(editor, "Mqtt", "Broker");
+
+                editor.MigrateToDriverAsDevice();
+                foreach (var (name, other) in new[] { ("Echo.drv", "Mqtt"), ("Broker.drv", "TxRx") })
+                    Assert.DoesNotContain(other, Assert.Single(Directory.GetFiles(Paths.DriverPath, name, SearchOption.AllDirectories)));
+            }
+            finally
+            {
+                TagManager.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
