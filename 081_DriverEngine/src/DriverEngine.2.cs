@@ -118,10 +118,10 @@ namespace DriverEngine
 
             // A document already open under the same full name is closed first, so the Add below
             // does not throw on a duplicate key.
-            if (documentsByPath.ContainsKey(newDriver.FullName))
+            if (documentsByPath.ContainsKey(newDriver.FullName.Replace('\\', '/')))
                 CloseDocumentWithRetry(name, tree);
 
-            documentsByPath.Add(newDriver.FullName, newDriver);
+            documentsByPath.Add(newDriver.FullName.Replace('\\', '/'), newDriver);
 
             InitializeDriver(newDriver, false);
 
