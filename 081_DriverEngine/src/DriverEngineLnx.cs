@@ -804,8 +804,9 @@ namespace DriverEngine
             // If a document with the same full name is already registered, the event's copy is
             // swapped for that instance, so timers, subscriptions and item lists act on the
             // tracked document.
-            if (documentsByPath.ContainsKey(driverDocument.FullName))
-                driverDocument = documentsByPath[driverDocument.FullName];
+            string documentKey = driverDocument.FullName.Replace('\\', '/');
+            if (documentsByPath.ContainsKey(documentKey))
+                driverDocument = documentsByPath[documentKey];
             bool readOnly = false;
             // readOnly stays false when the flag is absent or does not parse as a boolean.
             if (info.Length > 2)
