@@ -179,7 +179,7 @@ namespace Editors.Controls.Validation
                         continue;
                     }
                     //check if the next thing is a array []
-                    if (!acceptsOnlyITag && script.Length <= m.Index + actualTagName.Length + 1)
+                    if (script.Length <= m.Index + actualTagName.Length + 1)
                     {
                         continue;
                     }
@@ -208,6 +208,7 @@ namespace Editors.Controls.Validation
             }
             catch (Exception)
             {
+                isValidating = false;
                 return false;
             }
         }
