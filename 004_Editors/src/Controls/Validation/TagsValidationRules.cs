@@ -172,8 +172,8 @@ namespace Editors.Controls.Validation
                     throw new InvalidTagSyntaxException(StringTable.TagScriptSyntaxError);
                 }
 
-                // This static flag is true while the loop runs and is reset just before a normal
-                // return.
+                // This static flag is true while the loop runs and is reset before the method
+                // returns.
                 isValidating = true;
                 string tagName = "";
                 object tag;
@@ -286,10 +286,8 @@ namespace Editors.Controls.Validation
                     if (!(tag is AbstractVector) || tag is DynamicVector)
                         continue;
 
-                    // When acceptsOnlyITag is false, a tag name that ends the script is skipped.
-                    // When it is true, the read below goes past the end and throws, and the outer
-                    // catch makes the whole call return false.
-                    if (!acceptsOnlyITag && script.Length <= m.Index + tagName.Length + 1)
+                    // A tag name that ends the script has no index to check and is skipped.
+                    if (script.Length <= m.Index + tagName.Length + 1)
                         continue;
 
                     // The match starts at the @, so the character after the name is at m.Index +
@@ -410,6 +408,7 @@ namespace Editors.Controls.Validation
             }
             catch (Exception)
             {
+                isValidating = false;
                 return false;
             }
         }
