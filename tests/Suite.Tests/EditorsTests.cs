@@ -106,6 +106,19 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void DocumentTitleFollowsItsDocumentUntilDisposed()
+        {
+            var doc = new NoteDocument();
+            var title = new DocumentTitle(doc);
+            int changed = 0;
+            title.PropertyChanged += (s, e) => changed++;
+            doc.IsDirty = true;
+            title.Dispose();
+            doc.IsDirty = false;
+            Assert.Equal(1, changed);
+        }
+
+        [Fact]
         public void SavedDocumentLoadsBackThroughItsEditor()
         {
             string previous = Paths.ProjectPath;
