@@ -169,8 +169,9 @@ namespace GrpcService.Services
                     System.Threading.Thread.Sleep(500);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                _logger?.LogError(ex, "Runtime command stream failed.");
             }
             finally
             {
