@@ -115,7 +115,7 @@ namespace GrpcService.Services
         }
         public override Task<GetRTTimeZoneInfoReply> GetRTTimeZoneInfo(GetRTTimeZoneInfoRequest request, ServerCallContext context)
         {
-            return Task.FromResult(new GetRTTimeZoneInfoReply() { RTTimeZoneInfo = ProjectSettingsHandler.CurrentProjectSetting.LocalTimeZone.Id });
+            return Task.FromResult(new GetRTTimeZoneInfoReply() { RTTimeZoneInfo = ProjectSettingsHandler.CurrentProjectSetting?.LocalTimeZone?.Id ?? "" });
         }
         public override Task<GetRedundancyInfoReply> GetRedundancyInfo(GetRedundancyInfoRequest request, ServerCallContext context)
         {
