@@ -522,9 +522,9 @@ namespace GrpcService.Services
             {
                 TagManager.ChangeTagProperty(request.PropertyName, request.Value);
             }
-            catch
+            catch (Exception ex)
             {
-                // Ignored
+                throw new RpcException(new Status(StatusCode.Internal, ex.Message));
             }
 
             return Task.FromResult(new ChangeTagPropertyReply());
