@@ -63,8 +63,8 @@ public partial class TagsService : Tags.TagsBase
         {
             if (enumerator.Current.Indexes.Length > 0)
             {
-                // Index references are replaced in serieXAxisTag, while the lookup below keeps
-                // using the unchanged serieXAxisTagVector copy.
+                // Index references are replaced in serieXAxisTag, and the lookup below uses the
+                // resolved expression.
                 ManageVectorIndex(ref serieXAxisTag, enumerator.Current.Indexes);
             }
 
@@ -72,6 +72,8 @@ public partial class TagsService : Tags.TagsBase
             {
                 ManageVectorIndex(ref serieXAxisTag, enumerator.Current.Member.Indexes);
             }
+
+            serieXAxisTagVector = serieXAxisTag;
 
             enumerator = new VectorTagEnumerator(serieXAxisTagVector, null)
             {
@@ -263,12 +265,18 @@ public partial class TagsService : Tags.TagsBase
         });
     }
 
+    private static readonly object ReadAllTagsNameLock = new();
+
     public override Task<ReadAllTagsNameReply> ReadAllTagsName(ReadAllTagsNameRequest request, ServerCallContext context)
     {
-        var buffer = ReadAllTagsName();
-        // The whole 16384-byte buffer is copied, header included; an empty reply means no stream
-        // was prepared or it is exhausted.
-        var reply = buffer is not null? new ReadAllTagsNameReply {FileBytes = Google.Protobuf.ByteString.CopyFrom(buffer)}: new ReadAllTagsNameReply();
+        ReadAllTagsNameReply reply;
+        lock (ReadAllTagsNameLock)
+        {
+            var buffer = ReadAllTagsName();
+            // The whole 16384-byte buffer is copied, header included; an empty reply means no stream
+            // was prepared or it is exhausted.
+            reply = buffer is not null? new ReadAllTagsNameReply {FileBytes = Google.Protobuf.ByteString.CopyFrom(buffer)}: new ReadAllTagsNameReply();
+        }
         return Task.FromResult(reply);
     }
 
