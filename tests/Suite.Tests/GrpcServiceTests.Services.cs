@@ -326,6 +326,29 @@ namespace Suite.Tests
             return Task.CompletedTask;
         });
 
+        // A set-event handler registered twice (as on each start of the runtime) handles an event once.
+        [Fact]
+        public Task Alarms_SetEvent_ReachesAHandlerRegisteredTwiceOnce() => WithServer(() =>
+        {
+            int handled = 0;
+            GrpcService.Services.SetEventHandler handler = item => handled++;
+            GrpcService.Services.AlarmsService.RegisterOnSetEvent(handler);
+            GrpcService.Services.AlarmsService.RegisterOnSetEvent(handler);
+            try
+            {
+                new GrpcProto.Protos.Alarms.AlarmsClient(GrpcCertificateHelper.CreateGrpcChannel()).setEvent(new GrpcProto.Protos.setEventRequest
+                {
+                    EventItem = new GrpcProto.Protos.EventItemProto { EventTime = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(DateTime.UtcNow), Message = "Pump started", Group = "Line1" }
+                });
+                Assert.Equal(1, handled);
+            }
+            finally
+            {
+                GrpcService.Services.AlarmsService.UnregisterOnSetEvent(handler);
+            }
+            return Task.CompletedTask;
+        });
+
         #endregion
     }
 }
