@@ -349,6 +349,19 @@ namespace Suite.Tests
             return Task.CompletedTask;
         });
 
+        // A chart series whose index names another tag is the element that tag's value points at.
+        [Fact]
+        public Task Tags_GetChartValuesName_OfIndexReference_NamesTheElement() => WithServer(() =>
+        {
+            Assert.True(TagManager.CreateArray("Main", "Vec", "Float", 3, 0, 0));
+            Assert.True(TagManager.CreateTag("Main", "Idx", "Integer"));
+            TagManager.ChangeTagProperty("Main/Idx.Value", 2);
+            var reply = new GrpcProto.Protos.Tags.TagsClient(GrpcCertificateHelper.CreateGrpcChannel())
+                .GetChartValuesName(new GrpcProto.Protos.GetChartValuesNameRequest { TagName = "@Vec[@Idx]", SerieName = "Flow" });
+            Assert.EndsWith("Vec[2]", Assert.Single(reply.Values));
+            return Task.CompletedTask;
+        });
+
         #endregion
     }
 }
