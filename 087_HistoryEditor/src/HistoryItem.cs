@@ -232,6 +232,7 @@ namespace HistoryEditor
             this.DatabaseConnection = doc.DefaultItem.DatabaseConnection;
 
             this.SaveTsFormatted = doc.DefaultItem.SaveTsFormatted;
+            this.TsFormatTypeIndex = doc.DefaultItem.TsFormatTypeIndex;
             this.TsFormatIndex = doc.DefaultItem.TsFormatIndex;
         }
 
@@ -1061,6 +1062,8 @@ namespace HistoryEditor
                 TimeFrequency = this.TimeFrequency,
                 HistoryID = this.HistoryID,
                 DefaultConfig = this.DefaultConfig,
+                HistoryType = this.HistoryType,
+                DatabaseConnection = this.DatabaseConnection,
 
                 SaveTsFormatted = this.saveTsFormatted
             };
