@@ -132,7 +132,7 @@ namespace HistoryEditor
         /// <summary>
         /// When the document has no default item, the new item keeps its field initializers and
         /// IsNew stays false. Otherwise settings come from the default item, except that SaveToDisk
-        /// is always true and TagChangeDeadBand, SaveMode and TsFormatTypeIndex are not copied.
+        /// is always true and TagChangeDeadBand and SaveMode are not copied.
         /// HistoryID stays the fresh Guid from the initializer.
         /// </summary>
         public HistoryItem(HistoryDocument doc)
@@ -151,6 +151,7 @@ namespace HistoryEditor
             HistoryType = doc.DefaultItem.HistoryType;
             DatabaseConnection = doc.DefaultItem.DatabaseConnection;
             SaveTsFormatted = doc.DefaultItem.SaveTsFormatted;
+            TsFormatTypeIndex = doc.DefaultItem.TsFormatTypeIndex;
             TsFormatIndex = doc.DefaultItem.TsFormatIndex;
         }
 
@@ -1027,7 +1028,7 @@ namespace HistoryEditor
         /// <summary>
         /// Copies through the property setters, so TimeFrequency is normalized again and
         /// notifications fire on the new object. HistoryID is copied, so the clone refers to the
-        /// same history. DatabaseConnection, CheckTablesOnStart, the last-value fields, IsNew,
+        /// same history. CheckTablesOnStart, the last-value fields, IsNew,
         /// IsValid and event subscribers are not copied and keep constructor defaults.
         /// </summary>
         public object Clone()
@@ -1045,6 +1046,7 @@ namespace HistoryEditor
                 TagChangeDeadBand = this.TagChangeDeadBand,
                 TagName = this.TagName,
                 HistoryType = this.HistoryType,
+                DatabaseConnection = this.DatabaseConnection,
                 TimeFrequency = this.TimeFrequency,
                 HistoryID = this.HistoryID,
                 DefaultConfig = this.DefaultConfig,
