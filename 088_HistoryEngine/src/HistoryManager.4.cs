@@ -386,11 +386,11 @@ namespace HistoryEngine
                 string table_name = "hist_" + tagName + "_" + db.GetSuffix(databaseConnection);
 
                 // When the requested range ends within two minutes of now, samples not yet written
-                // to the database are added as well. These come from the converted table name and
-                // carry the original tag name, as the stored items do.
+                // to the database are added as well. These are looked up by the original tag name
+                // and carry it, as the stored items do.
                 if (end.AddMinutes(2) > System.DateTime.Now)
                 {
-                    List<HistoryEngItem> temp = GetUnsavedHistories(tagName);
+                    List<HistoryEngItem> temp = GetUnsavedHistories(originalTagName);
                     hItems.AddRange(ConvertItems(originalTagName, temp, 0));
                 }
 
