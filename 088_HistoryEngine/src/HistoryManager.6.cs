@@ -43,7 +43,7 @@ namespace HistoryEngine
                 if (item.Value.Count <= 0)
                     continue;
 
-                if (string.IsNullOrEmpty(item.Key.Tag.ToString().Trim()))
+                if (item.Key.Tag == null || string.IsNullOrEmpty(item.Key.Tag.ToString().Trim()))
                     continue;
 
                 foreach (KeyValuePair<string, List<HistoryEngItem>> subItem in item.Value)
@@ -139,11 +139,11 @@ namespace HistoryEngine
 
                     fs = new FileStream(fileName, FileMode.Append, FileAccess.Write);
 
-                    // The tag name is the last path segment split on '/' (the Linux separator),
+                    // The tag name is the last path segment split on '/' or the platform separator,
                     // with everything from the last '_' onward dropped. For example,
                     // "dir/TANK1_20240101.HF" becomes "TANK1", matching the name_yyyyMMdd layout
                     // built by BuildFileName.
-                    string tagName = fileName.Split('/').Last();
+                    string tagName = fileName.Split('/', Path.DirectorySeparatorChar).Last();
                     tagName = tagName.Substring(0, tagName.LastIndexOf('_'));
 
                     foreach (HistoryEngItem subItem in item.Value)
@@ -307,10 +307,10 @@ namespace HistoryEngine
 
                     var tag = TagManager.GetRuntimeTagFromTagName(name);
 
-                    // For vector tags, the table name is taken from the first sub-queue key's
+                    // For vector tags, the table name is taken from the current sub-queue key's
                     // file-name prefix instead of the tag name.
                     if (tag is AbstractVector)
-                        name = GetFileNamePrefix(itemHistory.Value.First().Key);
+                        name = GetFileNamePrefix(item.Key);
 
                     // Names that fail table-name validation are converted into a valid table name
                     // before saving.
