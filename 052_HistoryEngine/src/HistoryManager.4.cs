@@ -330,7 +330,7 @@ namespace HistoryEngine
                 // are added first, without thinning.
                 if (end.AddMinutes(2) > DateTime.Now)
                 {
-                    List<Kernel.History.HistoryEngItem> unsavedHistData = GetUnsavedHistories(tableName);
+                    List<Kernel.History.HistoryEngItem> unsavedHistData = GetUnsavedHistories(tagName);
                     allItems.AddRange(ConvertItems(tagName, unsavedHistData, 0));
                 }
 
