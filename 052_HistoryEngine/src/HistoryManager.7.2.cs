@@ -104,10 +104,10 @@ namespace HistoryEngine
                     }
 
                     var tagTableName = historyItem.Key.TagName;
-                    // A vector tag takes its table name from the path of the first entry rather
+                    // A vector tag takes its table name from the path of the current entry rather
                     // than from its own tag name.
                     if (TagManager.GetRuntimeTagFromTagName(tagTableName) is AbstractVector)
-                        tagTableName = ExtractTagFromPath(historyItem.Value.First().Key);
+                        tagTableName = ExtractTagFromPath(tagHistoryDictionary.Key);
 
                     // Names that are not valid table names are mapped to a valid one before
                     // saving. The table is prefixed with "hist_".
