@@ -134,7 +134,7 @@ namespace HistoryEngine
                 if (history.Value.Count <= 0)
                     continue;
                 // it's not supposed to happen
-                if (string.IsNullOrEmpty(history.Key.Tag.ToString().Trim()))
+                if (history.Key.Tag == null || string.IsNullOrEmpty(history.Key.Tag.ToString().Trim()))
                     continue;
                 List<HistoryEngItem> _tmpHistoricalPAA = new List<HistoryEngItem>();
                 foreach (KeyValuePair<string, List<HistoryEngItem>> Pair in history.Value)
