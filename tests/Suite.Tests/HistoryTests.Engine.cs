@@ -24,10 +24,22 @@ namespace Suite.Tests
                     TagManager.AddListener(engine.ListenerRule);
                 Assert.True(TagManager.Init(false, true));
                 NewDocument(new HistEditor());
+                // Timed.hist logs Speed; it has both a trigger and an @-tag time frequency.
+                var timed = new HistoryDocument { Editor = new HistEditor(), HasFile = true, Trigger = "@Level" };
+                timed.Path = Path.Combine(timed.Editor.Path, "Timed.hist");
+                timed.DefaultItem = new HistoryEditor.HistoryItem { HistoryType = 0, DaysToKeep = 30, IsOnTagChanged = true, IsTrigger = true, IsTimeFrequency = true, TimeFrequency = "@Level" };
+                timed.Save(new List<HistoryEditor.HistoryItem> { new HistoryEditor.HistoryItem(timed) { TagName = "Speed" } });
                 DateTime start = DateTime.Now.AddMinutes(-1);
 
                 engine.Run(EngType.Threaded);
                 Assert.True(engine.IsRunning);
+                // Such a document starts too, so its tag is subscribed and its value logged.
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    Thread.Sleep(100);
+                    return engine.getHistoryData(new List<string> { "Speed" }, start, DateTime.Now.AddMinutes(1))
+                        .TryGetValue("Speed", out var speed) && speed.Any(i => i.Value == "0");
+                }, 10000));
                 foreach (int value in new[] { 5, 6, 7 })
                 {
                     TagManager.ChangeTagProperty("Main/Level.Value", value);

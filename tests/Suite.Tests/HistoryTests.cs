@@ -15,7 +15,7 @@ namespace Suite.Tests
             "<TimeFormat>HH:mm:ss</TimeFormat>" +
             "</ProjectSettings>";
 
-        // A project in a temp folder with the tag Main/Level (integer), loaded as the runtime does.
+        // A project in a temp folder with the tags Main/Level and Main/Speed (integers), loaded as the runtime does.
         private static string NewProject()
         {
             string dir = Directory.CreateTempSubdirectory("history").FullName;
@@ -27,6 +27,7 @@ namespace Suite.Tests
             TagFactory factory = new TagFactory();
             TagManager main = new TagManager("Main");
             Assert.True(main.Add("Level", factory.Create(EnumTagType.Integer)));
+            Assert.True(main.Add("Speed", factory.Create(EnumTagType.Integer)));
             main.Save(false);
             TagManager.Reset();
             return dir;
