@@ -47,12 +47,12 @@ namespace LibUA
                         break;
                     case "double":
                         // A comma decimal separator is turned into a point first. The parse itself
-                        // still uses the current culture, so "1,5" becomes "1.5" before parsing.
-                        ret = double.Parse(value.Replace(',', '.'));
+                        // uses the invariant culture, so "1,5" becomes "1.5" before parsing.
+                        ret = double.Parse(value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case "float":
                     case "single":
-                        ret = float.Parse(value.Replace(',', '.'));
+                        ret = float.Parse(value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case "datetime":
                         var dtFormat = ConfigSuite.ProjectSettings.ProjectSettingsHandler.DateTimeFormatWithSeparator;
@@ -151,11 +151,11 @@ namespace LibUA
                     {
                         if (DocumentNames != null)
                         {
-                            // One NotConnected count is recorded per known document name. The loop
-                            // variable is not passed on, so each call gets the null documentName.
+                            // One NotConnected count is recorded per known document name. Each
+                            // call is given that document name.
                             foreach (string uriSubsKey in DocumentNames)
                             {
-                                UpdateCounters(TransactionResult.NotConnected, MessageNature.InSubscription, documentName);
+                                UpdateCounters(TransactionResult.NotConnected, MessageNature.InSubscription, uriSubsKey);
                             }
                         }
                     }
