@@ -26,6 +26,11 @@ namespace LibUA
                 if (client != null && client.IsConnected)
                 {
                     NodeId nodeId = NodeId.TryParse(nodeMethod);
+                    if (nodeId == null)
+                    {
+                        return list;
+                    }
+
                     // The default NodeId is passed as the reference type for each path element.
                     NodeId dataType = default(NodeId);
                     // Both paths go in one request, so result index 0 is always InputArguments and
