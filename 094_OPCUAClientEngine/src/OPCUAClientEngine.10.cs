@@ -113,6 +113,7 @@ namespace OPCUAClientEngine
                     {
                         // Obter conexão
                         SVClientUaWrapper driver = Engine.clientWrappers[channel];
+                        bool failed = false;
                         try
                         {
                             Engine.UpdateStatusTags(driver, Document, true);
@@ -153,12 +154,13 @@ namespace OPCUAClientEngine
                         }
                         catch
                         {
+                            failed = true;
                         }
                         finally
                         {
-                            // Runs even after a failure: status is 0 when connected and -1
-                            // otherwise, and the channel is then freed for waiting callers.
-                            Engine.UpdateDriverStatus(channel, null, driver.IsConnected() ? 0 : -1, 0);
+                            // Runs even after a failure: status is 0 when connected without a
+                            // failure and -1 otherwise, and the channel is then freed for waiting callers.
+                            Engine.UpdateDriverStatus(channel, null, driver.IsConnected() && !failed ? 0 : -1, 0);
                             lock (Engine.pendingKeys)
                             {
                                 Engine.pendingKeys.Remove(channel);
