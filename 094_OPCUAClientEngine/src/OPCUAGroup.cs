@@ -465,7 +465,7 @@ namespace OPCUAClientEngine
 
                 // A return code of 1 means the server finished the write without a completion
                 // callback, so the pending counter is decremented here instead.
-                error = this.Group.Write(itemHandleLst, oObjectArr, out int[] pErrors);
+                error = this.Group.Write(itemHandleLst, oObjectArr, 1, out int cancelId, out int[] pErrors);
 
                 stringError = "OK";
                 if (OPC.HRESULTS.Failed(error))
@@ -517,7 +517,7 @@ namespace OPCUAClientEngine
                 // index. A handle beyond the item list is skipped.
                 if (this._items.Count <= handleClient) continue;
 
-                if (handleClient < 0) return;
+                if (handleClient < 0) continue;
 
                 try
                 {
@@ -654,10 +654,10 @@ namespace OPCUAClientEngine
                 this._items.Clear();
                 this._items = null;
             }
-            // With no server set, the group is left unchanged and its DataChanged handler stays
-            // attached.
+            // With no server set, the group's DataChanged handler is still detached.
             if (this._server == null)
             {
+                this.Group = null;
                 return;
             }
             this._server = null;
