@@ -781,7 +781,7 @@ namespace LibUA
                 new LibUA.Core.EventNotification.Field
                 {
                     Operand = new LibUA.Core.SimpleAttributeOperand(new QualifiedName[] { new QualifiedName("EventId") }),
-                    Value = nextEventId
+                    Value = nextEventId++
                 },
                 new LibUA.Core.EventNotification.Field
                 {
@@ -896,7 +896,7 @@ namespace LibUA
                             VariableLastTimeStamp.Add(tag.Name.ValueString, timeStamp);
                         }
 
-                        newStatus = StatusCode.BadWriteNotSupported;
+                        newStatus = StatusCode.BadNotReadable;
 
                         var type = tag.Type;
 
