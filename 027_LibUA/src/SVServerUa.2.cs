@@ -537,7 +537,7 @@ namespace LibUA
         {
             return new LibUA.Core.EventNotification(new LibUA.Core.EventNotification.Field[] { new LibUA.Core.EventNotification.Field { 
                                 Operand = new LibUA.Core.SimpleAttributeOperand(new LibUA.Core.QualifiedName[] { new LibUA.Core.QualifiedName("EventId") }),
-                                Value = nextEventId
+                                Value = nextEventId++
                             }, new LibUA.Core.EventNotification.Field { 
                 Operand = new LibUA.Core.SimpleAttributeOperand(new LibUA.Core.QualifiedName[] { new LibUA.Core.QualifiedName("EventType") }),
                 Value = new LibUA.Core.NodeId(LibUA.Core.UAConst.ExclusiveLevelAlarmType)
@@ -607,7 +607,7 @@ namespace LibUA
                         timestamp = DateTime.Now;
                         this.tagTimestamps.Add(tag.Name.ValueString, timestamp);
                     }
-                    status = LibUA.Core.StatusCode.BadWriteNotSupported;
+                    status = LibUA.Core.StatusCode.BadNotReadable;
                     switch (tag.Type)
                     {
                         case Kernel.Tag.EnumTagType.String:
