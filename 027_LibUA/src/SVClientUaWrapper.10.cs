@@ -70,6 +70,8 @@ namespace LibUA
 
             NodeId methodId = NodeId.TryParse(nodeMethod);
 
+            if (methodId == null) return result;
+
             // The index of each path is its meaning. Results come back in request order, so the
             // switch below treats 0 as inputs and 1 as outputs. Input items therefore come before
             // output items in the returned list.
