@@ -23,6 +23,11 @@ namespace LibUA
             if (!string.IsNullOrEmpty(nodeMethod) && this.Client != null && this.Client.IsConnected)
             {
                 var nodeid = NodeId.TryParse(nodeMethod);
+                if (nodeid == null)
+                {
+                    return methodsNodes;
+                }
+
                 // Index 0 asks for the input arguments and index 1 for the output arguments; the
                 // switch below relies on the translated results coming back in this same order.
                 var paths = new BrowsePath[]
