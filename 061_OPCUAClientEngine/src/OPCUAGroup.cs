@@ -373,7 +373,7 @@ namespace OPCUAClientEngine
                             new Semaphore(0, 1, String.Format(_nameSemaphore, Doc.Path.Replace(@"\", "/")));
                         }
 
-                        result = _group.Write(ids, dataO, out lOnError);
+                        result = _group.Write(ids, dataO, 1, out int cancelId, out lOnError);
 
                         strError = "OK";
 
@@ -434,7 +434,7 @@ namespace OPCUAClientEngine
                     continue;
 
                 if (iItem < 0)
-                    return;
+                    continue;
 
                 try
                 {
@@ -562,7 +562,10 @@ namespace OPCUAClientEngine
             }
 
             if (_server == null)
+            {
+                Group = null;
                 return;
+            }
 
             _server = null;
 
