@@ -159,7 +159,7 @@ namespace OPCUAClientEngine
                 OPCDA.NET.OpcGroup opcGroup;
                 opcServer.ErrorsAsExecptions = true;
                 int deadBand = 200;
-                int i = groups.Count - 1;
+                int i = groups.Keys.ToList().IndexOf(pathName);
                 opcGroup = opcServer.AddGroup(pathName, true, deadBand, i);
                 opcGroup.Active = false;
                 ogroup.Group = opcGroup;
