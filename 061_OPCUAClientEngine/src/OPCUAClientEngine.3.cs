@@ -73,6 +73,7 @@ namespace OPCUAClientEngine
             }
             catch (OperationCanceledException)
             {
+                IsStartingOPCUA = false;
             }
 
             // Runs after both normal completion and cancellation.
