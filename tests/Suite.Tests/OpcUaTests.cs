@@ -169,5 +169,22 @@ namespace Suite.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void ClientParsesADecimalArgumentWithTheSameMagnitudeUnderACommaCulture()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var client = new LibUA.SVClientUaWrapper("127.0.0.1", FreePort(), "", 1, true, "", "", "None", "None", false, "Plant", null, null, 1);
+                Assert.Equal(1.5, client.ParseValue("double", "1,5"));
+                Assert.Equal(2.5f, client.ParseValue("float", "2.5"));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
     }
 }
