@@ -497,6 +497,13 @@ namespace RecipeEditor
 
             this.m_SaveRecipeResult = true;
 
+            if (string.IsNullOrEmpty(sPath))
+            {
+                this.m_SaveRecipeResult = false;
+
+                return;
+            }
+
             // Relative mode resolves the path against the document folder; otherwise it is
             // resolved against the project path. A rooted path overrides either base.
             if (this.IsRelativePath)
@@ -1009,7 +1016,7 @@ namespace RecipeEditor
         {
             ITag tag;
 
-            TagEnumerator tagEnumerator;
+            TagEnumerator tagEnumerator = null;
 
             if (recipe == null)
             {
@@ -1030,9 +1037,14 @@ namespace RecipeEditor
                         {
                             var tagEnumerator2 = new GeneralTagEnumerator(string.Format("{0}{1}", '@', rcp.TagName), null);
 
-                            tag = tagEnumerator2.FindTag(tagEnumerator.Current, true, false) as ITag;
-
-                            tagEnumerator2.Dispose();
+                            try
+                            {
+                                tag = tagEnumerator2.FindTag(tagEnumerator.Current, true, false) as ITag;
+                            }
+                            finally
+                            {
+                                tagEnumerator2.Dispose();
+                            }
                         }
 
                         tagEnumerator.Dispose();
@@ -1043,6 +1055,15 @@ namespace RecipeEditor
                 catch
                 {
                     // do nothing
+                }
+                finally
+                {
+                    if (null != tagEnumerator)
+                    {
+                        tagEnumerator.Dispose();
+
+                        tagEnumerator = null;
+                    }
                 }
             }
         }
