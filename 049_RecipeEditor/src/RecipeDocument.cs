@@ -31,6 +31,12 @@ namespace RecipeEditor
 			// one resolves against the document or project folder.
 			saveSucceeded = true;
 
+			if (string.IsNullOrEmpty(sPath))
+			{
+				saveSucceeded = false;
+				return;
+			}
+
 			// build the path if we are saving relative
 			if (IsRelativePath)
 				sPath = new Uri(new Uri(Folder), sPath).LocalPath;
