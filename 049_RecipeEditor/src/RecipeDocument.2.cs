@@ -183,6 +183,7 @@ namespace RecipeEditor
 
             foreach (RecipeItem e in recipe.Items)
             {
+                TagEnumerator tagsEnumerator = null;
                 try
                 {
                     ITag tag = TagManager.GetRuntimeTagFromTagName(e.TagName) as ITag;
@@ -190,20 +191,28 @@ namespace RecipeEditor
                     if (tag != null && !TagManager.IsDummyTag(tag))
                         continue;
 
-                    TagEnumerator tagsEnumerator = new TagEnumerator(string.Format("{0}{1}", '@', e.TagName), null);
+                    tagsEnumerator = new TagEnumerator(string.Format("{0}{1}", '@', e.TagName), null);
 
                     if (tagsEnumerator.MoveNext())
                     {
                         GeneralTagEnumerator generalEnumerator = new GeneralTagEnumerator(string.Format("{0}{1}", '@', e.TagName), null);
-                        tag = generalEnumerator.FindTag(tagsEnumerator.Current, true, false) as ITag;
-                        generalEnumerator.Dispose();
+                        try
+                        {
+                            tag = generalEnumerator.FindTag(tagsEnumerator.Current, true, false) as ITag;
+                        }
+                        finally
+                        {
+                            generalEnumerator.Dispose();
+                        }
                     }
-
-                    tagsEnumerator.Dispose();
-                    tagsEnumerator = null;
                 }
                 catch
                 {
+                }
+                finally
+                {
+                    if (tagsEnumerator != null)
+                        tagsEnumerator.Dispose();
                 }
             }
         }
