@@ -911,8 +911,8 @@ namespace RecipeEditor.Utils
         }
 
         /// <summary>
-        /// Relative data paths are joined to the recipe folder here, and only data files that exist
-        /// on disk are listed.
+        /// Relative data paths are resolved against the document folder here, and only data files
+        /// that exist on disk are listed.
         /// </summary>
         public static List<string> GetRecipesFilesToSync()
         {
