@@ -125,15 +125,16 @@ namespace RemoteToolsService.Helpers
                 // The key names the log, so "redist" writes InstallLogs/redist.log.
                 string logPath = "\"" + Path.Combine(logDirectoryPath, command.Key + ".log") + "\"";
                 var arg = " /quiet /norestart /log " + logPath;
-                var toRun = command.Value + arg;
+                var toRun = "start \"\" /wait " + command.Value + arg;
 
-                // All commands go to one cmd.exe instance. The 5 second pause only spaces out the
-                // writes, and this method returns without waiting for any installer to finish.
+                // All commands go to one cmd.exe instance. Each command waits for its installer,
+                // and this method returns after cmd.exe has run them all.
                 p.StandardInput.WriteLine(toRun);
                 Thread.Sleep(5000);
             }
 
             p.StandardInput.Close();
+            p.WaitForExit();
         }
 
         public static void ExecuteQuamelinSmartViewInstaller()
