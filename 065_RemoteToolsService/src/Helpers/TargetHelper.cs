@@ -153,10 +153,10 @@ namespace RemoteToolsService.Helpers
 
                 string sLogCommand = " /quiet /norestart /log " + sLogPath;
 
-                string sCommand = oKVP.Value + sLogCommand;
+                string sCommand = "start \"\" /wait " + oKVP.Value + sLogCommand;
 
                 // All commands go to one cmd session and run in the dictionary's enumeration
-                // order, with a fixed 5-second gap between them.
+                // order, each waiting for its installer to finish.
                 pProcess.StandardInput.WriteLine(sCommand);
 
                 //need to wait for the program to finish installing
@@ -164,6 +164,7 @@ namespace RemoteToolsService.Helpers
             }
 
             pProcess.StandardInput.Close();
+            pProcess.WaitForExit();
         }
 
         public static void ExecuteQuamelinSmartViewInstaller()
