@@ -201,6 +201,7 @@ namespace RuleBasedSystemEditor.Helper
             // parentExpression. Items outside any bracket accumulate into resultExpression.
             bool isInBracket = false;
             String lastOperation = "";
+            Stack<String> lastOperationStack = new Stack<String>();
 
 
             foreach (RuleExpression expression in expressions)
@@ -213,6 +214,7 @@ namespace RuleBasedSystemEditor.Helper
                     if (expression.NextOperator.ToUpper() == "And (".ToUpper())
                     {
                         lastOperation = "And";
+                        lastOperationStack.Push(lastOperation);
                         
                         if (isInBracket)
                         {
@@ -225,6 +227,7 @@ namespace RuleBasedSystemEditor.Helper
                     else if (expression.NextOperator.ToUpper() == "Or (".ToUpper()) //Si es una conexion or
                     {
                         lastOperation = "Or";
+                        lastOperationStack.Push(lastOperation);
 
                         if (isInBracket)
                         {
@@ -241,12 +244,13 @@ namespace RuleBasedSystemEditor.Helper
                         // ends.
                         isInBracket = parentExpressionQueue.Count > 0;
                         Expression bracketExpression = isInBracket ? parentExpressionQueue.Pop() : resultExpression;
+                        if (lastOperationStack.Count > 0)
+                            lastOperation = lastOperationStack.Pop();
 
                         if (bracketExpression != null)
                         {
-                            // lastOperation holds only the operator of the most recent "And (" or
-                            // "Or (", so after nested brackets an inner opener decides how the
-                            // outer group is joined.
+                            // lastOperation holds the operator of the "And (" or "Or (" that
+                            // opened the group being closed.
                             if (lastOperation == "Or")
                                 bracketExpression = Expression.Or(bracketExpression, parentExpression);
                             else if (bracketExpression.NodeType == ExpressionType.And || bracketExpression.NodeType == ExpressionType.AndAlso)
@@ -357,7 +361,7 @@ namespace RuleBasedSystemEditor.Helper
                 // into the left side's type, the value is tried as the name of another fact
                 // parameter, so "Fact_0 = Fact_1" compares the two parameters directly.
                 if (dicParamters?.TryGetValue(expressionValueConverted, out ParameterExpression param) == true)  
-                    exp = Expression.Equal(left, param);
+                    exp = Convert(((RuleExpression)expression).Operator, left, param, isBasicRule) ?? Expression.Equal(left, param);
                 else
                     return null;
             }
@@ -849,7 +853,7 @@ namespace RuleBasedSystemEditor.Helper
             MethodInfo mInfo = typeof(T1).GetMethod(methodName);
 
             // create arguments
-            Expression[] arguments = new Expression[] { trgExpression };
+            Expression[] arguments = new Expression[0];
 
             // create Lamda
             return Expression.Lambda<Action<T, T1>>(Expression.Call(trgExpression, mInfo, arguments), ctxExpression, trgExpression);
