@@ -219,6 +219,9 @@ namespace Suite.Tests
             // A And ((B And (C Or D)) Or E): the innermost bracket closes onto B, the next onto A.
             Assert.False(Holds(new Row { B = 1, E = 1 }, "A And (", "B And (", "C And (", "D Or", ")", "E Or", ")", ")"));
             Assert.True(Holds(new Row { A = 1, E = 1 }, "A And (", "B And (", "C And (", "D Or", ")", "E Or", ")", ")"));
+            // E And (A Or (B And C)): the outer bracket joins E by its own And, not by the inner Or.
+            Assert.False(Holds(new Row { A = 1 }, "E", "A And (", "B Or (", "C And", ")", ")"));
+            Assert.True(Holds(new Row { A = 1, E = 1 }, "E", "A And (", "B Or (", "C And", ")", ")"));
         }
     }
 }
