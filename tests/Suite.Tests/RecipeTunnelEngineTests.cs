@@ -74,6 +74,9 @@ namespace Suite.Tests
                 TagManager.ChangeTagProperty("Main/Target.Value", 34);
                 Assert.True(RecipeUtil.SaveAndWait("Batch"));
                 Assert.True(File.Exists(Path.Combine(dir, "Values", "Batch.rpf")));
+                // An empty path saves nothing and reports the failure.
+                doc.SaveRecipe("");
+                Assert.False(doc.SaveResult);
 
                 TagManager.ChangeTagProperty("Main/Source.Value", 0);
                 TagManager.ChangeTagProperty("Main/Target.Value", 0);
