@@ -106,6 +106,8 @@ namespace Suite.Tests
                 Fact fact = Assert.Single(facts.FactsConfig.Facts);
                 Assert.Equal("Source", fact.Tag);
                 Assert.Equal(new[] { "Name", "Value", "Quality", "Timestamp" }, fact.ColumnInfos.Select(c => c.Name));
+                // A CSV fact whose file is missing reads no rows.
+                Assert.Empty(new Fact { Type = "CSV", CsvPath = Path.Combine(dir, "none.csv"), CsvSeparator = ";" }.GetValues());
                 RBSDocument rules = Assert.Single(docs, d => d.Type == 1);
                 Assert.Equal("#Speed.Value", Assert.Single(Assert.Single(rules.RulesConfig.Rules).Expressions).Property);
                 Assert.Equal("Target", Assert.Single(Assert.Single(rules.RulesConfig.Actions).TagsToSet).Tag);
