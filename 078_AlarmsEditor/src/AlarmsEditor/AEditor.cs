@@ -100,10 +100,11 @@ namespace AlarmsEditor
                     List<string> orphanFiles = new List<string>();
                     for (int i = 0; i < itemFiles.Length; i++)
                     {
-                        // Takes the part of the file name before the first '_' as the owning
-                        // document name, upper-cased like the names it is compared with.
-                        string documentName = itemFiles[i].Replace("\\", "/").Split('/').Last().Split('_')[0].ToUpper();
-                        if (!documentNames.Contains(documentName))
+                        // An item file belongs to a document when its upper-cased name starts with
+                        // that upper-cased document name followed by '_'; any other file counts as
+                        // orphaned.
+                        string documentName = itemFiles[i].Replace("\\", "/").Split('/').Last().ToUpper();
+                        if (!documentNames.Any(d => documentName.StartsWith(d + "_")))
                             orphanFiles.Add(itemFiles[i]);
                     }
 
@@ -128,7 +129,7 @@ namespace AlarmsEditor
                             // The new name keeps the text after the first '_' of the old file name
                             // and puts the tag in front, e.g. "X_3.alr" with tag "T1" becomes
                             // "T1_3.alr"; FileMode.Append adds to a file that already exists.
-                            string newFileName = string.Format("{0}_{1}", tag, fileName.Split('_')[1]);
+                            string newFileName = string.Format("{0}_{1}", tag, fileName.Substring(fileName.IndexOf('_') + 1));
                             using (FileStream output = new FileStream(path + "\\" + newFileName, FileMode.Append))
                             {
                                 StreamWriter writer = new StreamWriter(output);
@@ -237,9 +238,9 @@ namespace AlarmsEditor
                                     conversion.DatabaseConnection = oldDoc.DatabaseConnection;
                                     conversions.Add(item.Tag.ToUpper(), conversion);
                                 }
-                                else if (item.Days > conversion.AlarmItem.Days)
+                                else if (conversion.AlarmItem.Days > item.Days)
                                 {
-                                    conversion.AlarmItem.Days = item.Days;
+                                    item.Days = conversion.AlarmItem.Days;
                                 }
 
                                 if (oldDoc.AlarmType == 1)
