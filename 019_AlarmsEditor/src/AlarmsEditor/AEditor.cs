@@ -115,10 +115,10 @@ namespace AlarmsEditor
 					List<string> sources = new List<string>();
 					for (int i = 0; i < files.Length; i++)
 					{
-						// The prefix before the first '_' is compared with the upper-cased .alm
-						// names. Only .alr files whose prefix is not in that list are merged.
-						string filename = files[i].Replace("\\", "/").Split('/').Last().Split('_')[0].ToUpper();
-						if (!docNames.Contains(filename))
+						// A file whose upper-cased name starts with an upper-cased .alm name
+						// followed by '_' belongs to that document; only the others are merged.
+						string filename = files[i].Replace("\\", "/").Split('/').Last().ToUpper();
+						if (!docNames.Any(d => filename.StartsWith(d + "_")))
 							sources.Add(files[i]);
 					}
 
@@ -161,8 +161,8 @@ namespace AlarmsEditor
 						{
 							string key = destination.Keys.ToArray()[i];
 							// The output name is the key plus the part of the current source name
-							// after its first '_'. A source name with no '_' throws here.
-							string filename = string.Format("{0}_{1}", key, fileName.Split('_')[1]);
+							// after its first '_'.
+							string filename = string.Format("{0}_{1}", key, fileName.Substring(fileName.IndexOf('_') + 1));
 							FileStream destinationStream = null;
 							try
 							{
@@ -291,10 +291,10 @@ namespace AlarmsEditor
 									alarmItemHold.DatabaseConnection = oldDocAlarm.DatabaseConnection;
 									hashTable.Add(alarmItem.Tag.ToUpper(), alarmItemHold);
 								}
-								else if (alarmItem.Days > alarmItemHold.AlarmItem.Days)
+								else if (alarmItemHold.AlarmItem.Days > alarmItem.Days)
 								{
 									//Check for reactivation time
-									alarmItemHold.AlarmItem.Days = alarmItem.Days;
+									alarmItem.Days = alarmItemHold.AlarmItem.Days;
 								}
 
 								if (oldDocAlarm.AlarmType == 1)
