@@ -34,7 +34,7 @@ namespace AlarmsEngine
                 {
                     // Appends after ", " only when the text is not already contained, so a
                     // repeated group adds nothing.
-                    if (Group.Contains(item.Group) == false)
+                    if (item.Group != null && Group.Contains(item.Group) == false)
                         Group = Group + ", " + item.Group;
                 }
                 else
@@ -44,7 +44,7 @@ namespace AlarmsEngine
                 AlarmType = item.AlarmType;
                 if (!string.IsNullOrEmpty(DatabaseConnection))
                 {
-                    if (DatabaseConnection.Contains(item.DatabaseConnection) == false)
+                    if (item.DatabaseConnection != null && DatabaseConnection.Contains(item.DatabaseConnection) == false)
                         DatabaseConnection = DatabaseConnection + ", " + item.DatabaseConnection;
                 }
                 else
