@@ -45,7 +45,7 @@ namespace AlarmsEngine
                 return;
             if (!string.IsNullOrEmpty(Group))
             {
-                if (!Group.Contains(item.Group))
+                if (item.Group != null && !Group.Contains(item.Group))
                     Group = Group + ", " + item.Group;
 
             }
@@ -53,7 +53,7 @@ namespace AlarmsEngine
                 Group = item.Group;
             if (string.IsNullOrEmpty(DatabaseConnection))
                 DatabaseConnection = item.DatabaseConnection;
-            else if (!DatabaseConnection.Contains(item.DatabaseConnection))
+            else if (item.DatabaseConnection != null && !DatabaseConnection.Contains(item.DatabaseConnection))
                 DatabaseConnection = DatabaseConnection + ", " + item.DatabaseConnection;
 
             // The longest retention wins; merging 30 into 90 keeps 90.
