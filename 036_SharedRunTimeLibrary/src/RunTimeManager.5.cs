@@ -30,8 +30,12 @@ namespace SharedRunTimeLibrary
             var systemDirectoryMsvcr100 = Paths.FormPath(Environment.SystemDirectory, "msvcr100.dll");
             // Copies the DLL only when it is absent, so an existing system copy is never
             // overwritten.
-            if (!File.Exists(systemDirectoryMsvcr100))
-                File.Copy(Paths.FormPath(Paths.InstallPath, "msvcr100.dll"), systemDirectoryMsvcr100);
+            try
+            {
+                if (!File.Exists(systemDirectoryMsvcr100))
+                    File.Copy(Paths.FormPath(Paths.InstallPath, "msvcr100.dll"), systemDirectoryMsvcr100);
+            }
+            catch { }
             svOpcServerPath = Paths.FormPath(Paths.InstallPath, "SVOPCServer.exe");
             // Without the executable this returns before creating the process or waiting, so
             // startup is not delayed.
