@@ -179,11 +179,14 @@ namespace SharedRunTimeLibrary
                     {
                         if (alarmItem.Tag != null)
                         {
-                            List<Kernel.Alarm.AlarmFields> EnumAfFields = new List<Kernel.Alarm.AlarmFields>();
-                            // Keys are upper-cased, so each tag, whatever its casing, may appear
-                            // only once per document; a second alarm on the same tag makes Add
-                            // throw.
-                            _tagFields.Add(alarmItem.Tag.ToUpper(), EnumAfFields);//here we add pair of a tag name(key), EnumAlFields(value) to the dictionary
+                            // Keys are upper-cased, so alarms on the same tag, whatever its
+                            // casing, share one list of fields.
+                            List<Kernel.Alarm.AlarmFields> EnumAfFields;
+                            if (!_tagFields.TryGetValue(alarmItem.Tag.ToUpper(), out EnumAfFields))
+                            {
+                                EnumAfFields = new List<Kernel.Alarm.AlarmFields>();
+                                _tagFields.Add(alarmItem.Tag.ToUpper(), EnumAfFields);//here we add pair of a tag name(key), EnumAlFields(value) to the dictionary
+                            }
 
 
                             // Only the fields checked on the alarm are listed, always in this
