@@ -79,6 +79,11 @@ namespace Suite.Tests
                     new List<Tuple<string, AlarmFields>> { Tuple.Create("Level", AlarmFields.HiHi) },
                     DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), null);
                 Assert.Contains(history, h => h.TagName == "Level" && h.TagValue == "95");
+
+                // A second alarm on the tag with no group or connection merges into the first and keeps both.
+                var merged = new AlarmsEngine.AlarmConfigItem(new AlarmItem { Tag = "Level", Group = "Plant", DatabaseConnection = "Db" }, AlarmFields.HiHi);
+                merged.addItemConfig(new AlarmItem { Tag = "Level" });
+                Assert.Equal(("Plant", "Db"), (merged.Group, merged.DatabaseConnection));
             }
             finally
             {
