@@ -82,6 +82,13 @@ namespace Suite.Tests
                 Assert.Equal(TimeSpan.FromMinutes(5), interval.IntervalTrigger);
                 Assert.Equal(1, interval.ActionTypeIndex);
                 Assert.Equal("Report", interval.Service);
+
+                // A write that fails leaves the document unsaved.
+                EventsDocument failing = NewDocument(editor);
+                failing.Path = Directory.CreateDirectory(Path.Combine(editor.Path, "Folder.events")).FullName;
+                failing.IsDirty = true;
+                failing.Save();
+                Assert.True(failing.IsDirty);
             }
             finally
             {
