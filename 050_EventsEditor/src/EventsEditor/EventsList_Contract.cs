@@ -98,9 +98,10 @@ namespace EventsEditor
                 } while (false);
 
             }
-            catch (Exception exc)
+            catch (Exception)
             {
-                Logger.Log(LogLevel.MessageSeverity.Error, new MessageData(exc, ev.Document.FullNameDocument, ev.Document.GetEditorReference()));
+                // EventsDocument.Save logs the failure and leaves the document unsaved.
+                throw;
             }
 
         }
