@@ -139,7 +139,7 @@ namespace DeviceValueConversion
             {
                 // One element or many give the same list. A null array gives a list with one null
                 // entry.
-                if (temp.Length > 1)
+                if (temp.Length != 1)
                 {
                     for (int j = 0; j < temp.Length; j++)
                     {
@@ -288,10 +288,12 @@ namespace DeviceValueConversion
                         if (o < 16)
                         {
                             // The value is printed and parsed back to pick the bytes. Array names
-                            // are also listed here, so an array input reaches the parse through
-                            // its type name text.
-                            temp_value = BitConverter.GetBytes(ushort.Parse(i.ToString()));
-                            lis.Add(IsBitSet(temp_value, o));
+                            // are also listed here, and each element of an array gives one entry.
+                            foreach (object e in (i as Array) ?? new object[] { i })
+                            {
+                                temp_value = BitConverter.GetBytes(ushort.Parse(e.ToString()));
+                                lis.Add(IsBitSet(temp_value, o));
+                            }
                         }
                         else
                         {
@@ -302,8 +304,11 @@ namespace DeviceValueConversion
                     case "Int16[]":
                         if (o < 16)
                         {
-                            temp_value = BitConverter.GetBytes(short.Parse(i.ToString()));
-                            lis.Add(IsBitSet(temp_value, o));
+                            foreach (object e in (i as Array) ?? new object[] { i })
+                            {
+                                temp_value = BitConverter.GetBytes(short.Parse(e.ToString()));
+                                lis.Add(IsBitSet(temp_value, o));
+                            }
                         }
                         else
                         {
@@ -314,8 +319,11 @@ namespace DeviceValueConversion
                     case "UInt32[]":
                         if (o < 32)
                         {
-                            temp_value = BitConverter.GetBytes(uint.Parse(i.ToString()));
-                            lis.Add(IsBitSet(temp_value, o));
+                            foreach (object e in (i as Array) ?? new object[] { i })
+                            {
+                                temp_value = BitConverter.GetBytes(uint.Parse(e.ToString()));
+                                lis.Add(IsBitSet(temp_value, o));
+                            }
                         }
                         else
                         {
@@ -326,8 +334,11 @@ namespace DeviceValueConversion
                     case "Int32[]":
                         if (o < 32)
                         {
-                            temp_value = BitConverter.GetBytes(Int32.Parse(i.ToString()));
-                            lis.Add(IsBitSet(temp_value, o));
+                            foreach (object e in (i as Array) ?? new object[] { i })
+                            {
+                                temp_value = BitConverter.GetBytes(Int32.Parse(e.ToString()));
+                                lis.Add(IsBitSet(temp_value, o));
+                            }
                         }
                         else
                         {
@@ -340,8 +351,11 @@ namespace DeviceValueConversion
                         {
                             // Bits of a float are read from its IEEE 754 byte pattern, not from
                             // its numeric value.
-                            temp_value = BitConverter.GetBytes(float.Parse(i.ToString()));
-                            lis.Add(IsBitSet(temp_value, o));
+                            foreach (object e in (i as Array) ?? new object[] { i })
+                            {
+                                temp_value = BitConverter.GetBytes(float.Parse(e.ToString()));
+                                lis.Add(IsBitSet(temp_value, o));
+                            }
                         }
                         else
                         {
@@ -351,7 +365,7 @@ namespace DeviceValueConversion
                     case "String":
                         if (o < 16)
                         {
-                            char[] temp_char = i.ToString().ToCharArray();
+                            char[] temp_char = i.ToString().PadRight(2, '\0').ToCharArray();
                             // As in writing, only the first two characters are looked at, so bits
                             // 0 to 15 cover them.
                             temp_value = Encoding.UTF8.GetBytes(temp_char, 0, 2);
@@ -411,7 +425,7 @@ namespace DeviceValueConversion
                     err_len = 32;
                     break;
                 case "String":
-                    char[] temp_c = i.ToString().ToCharArray();
+                    char[] temp_c = i.ToString().PadRight(2, '\0').ToCharArray();
                     // Only the first two characters are encoded, which gives one word's worth of
                     // bits for a single-byte text.
                     temp_v = Encoding.UTF8.GetBytes(temp_c, 0, 2);
@@ -443,10 +457,14 @@ namespace DeviceValueConversion
             // any nonzero s keeps only its lowest bit. Example: byte 0x0F, o = 2, s = 0 gives
             // 0x0B; s = 1 leaves 0x0F.
             temp_v[byte_index] = (byte)((int)temp_v[byte_index] & ~temp_len | ((s << o) & temp_len));
-            // String values fall through this switch, so for them the original object is returned
-            // and the changed bytes are thrown away.
+            // String values are rebuilt from the changed bytes, keeping any characters past the
+            // first two; only the padding of a shorter text is trimmed.
             switch (p)
             {
+                case "String":
+                    string text = (string)i;
+                    t = text.Length < 2 ? Encoding.UTF8.GetString(temp_v).TrimEnd('\0') : Encoding.UTF8.GetString(temp_v) + text.Substring(2);
+                    break;
                 case "UInt16":
                     t = BitConverter.ToUInt16(temp_v, 0);
                     break;
@@ -492,7 +510,7 @@ namespace DeviceValueConversion
             if (i != null)
             {
                 // A null or empty list gives null. One entry gives a single value, and several
-                // entries give an array of the element type.
+                // entries give an array of the element type, or one joined text for String.
                 if (i.Count > 0)
                 {
                     if (i.Count == 1)
@@ -526,8 +544,6 @@ namespace DeviceValueConversion
                             case VarType.Float:
                                 t = float.Parse(i[0].ToString());
                                 break;
-                            // String has no case in the many-entry branch, so several string
-                            // pieces give null.
                             case VarType.String:
                                 t = i[0].ToString();
                                 break;
@@ -566,6 +582,10 @@ namespace DeviceValueConversion
                                 break;
                             case VarType.Float:
                                 t = ToTypedArray<float>(i);
+                                break;
+                            // Several string pieces are joined back into one text.
+                            case VarType.String:
+                                t = string.Concat(i.ToArray());
                                 break;
                         }
                     }
