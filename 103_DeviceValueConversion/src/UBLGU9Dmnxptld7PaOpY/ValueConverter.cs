@@ -117,7 +117,7 @@ namespace UBLGU9Dmnxptld7PaOpY
     }
 
     /// <summary>
-    /// A zero-length array throws at numArray[0], because only lengths of 2 or more take the loop.
+    /// A zero-length array gives an empty list, because every length other than 1 takes the loop.
     /// A null array yields a single null entry.
     /// </summary>
     private static List<object> ToObjectList<T>(object i)
@@ -126,7 +126,7 @@ namespace UBLGU9Dmnxptld7PaOpY
       T[] numArray = (T[]) i;
       if (numArray != null)
       {
-        if (numArray.Length > 1)
+        if (numArray.Length != 1)
         {
           for (int index = 0; index < numArray.Length; ++index)
             nowValList.Add((object) numArray[index]);
