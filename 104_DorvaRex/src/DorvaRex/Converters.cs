@@ -533,7 +533,7 @@ namespace DorvaRex
                 if (!long.TryParse(val.ToString(), out var number)) return null;
                 // Negative numbers are rejected because the value is written as an unsigned double
                 // word.
-                if (number < 0) return null;
+                if (number < 0 || number > uint.MaxValue) return null;
 
                 var binary = Convert.ToString(number, 2);
                 while (binary.Length < 32) binary = "0" + binary;
