@@ -85,6 +85,8 @@ namespace DorvaRex
             // Addresses are 1-based; 0 cannot be mapped to a register offset.
             if (index < 1)
             {
+                if (errorItems.Contains(item))
+                    return -1;
                 item.Status = 3;
                 errorItems.Add(item);
                 return -1;
@@ -198,6 +200,19 @@ namespace DorvaRex
         public void Clear()
         {
             items.Clear();
+            errorItems.Clear();
+            writeitems.Clear();
+            writeerrorItems.Clear();
+            BufferIndexStart = 0xFFFF;
+            BufferIndexEnd = 0;
+            StartWriteAddress = 0;
+            EndWriteAddress = 0;
+            ReadLenght = 0;
+            currentItem = 0;
+            substractLenght = false;
+            startPacketReadAddress = 0;
+            endPacketReadAddress = 0;
+            remainingLength = 0;
         }
 
         public string GetMemoryType()
