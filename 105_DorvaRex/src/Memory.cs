@@ -90,11 +90,15 @@ namespace DorvaRex
             ushort intItemAddress = (ushort)GetItemStartAddress(item);
             int intItemLength = item.Length;
             // A parse failure gives a start address of 0. That also happens when the address plus
-            // offset wraps to 0 in the ushort cast. Such items go to errorItems with status 3.
+            // offset wraps to 0 in the ushort cast. Parse failures are already in errorItems with
+            // status 4; other such items go to errorItems with status 3.
             if (intItemAddress < 1)
             {
-                item.Status = 3;
-                this.errorItems.Add(item);
+                if (!this.errorItems.Contains(item))
+                {
+                    item.Status = 3;
+                    this.errorItems.Add(item);
+                }
                 return -1;
             }
             // startAddress begins at 65535, so the first valid item always lowers it.
@@ -120,15 +124,15 @@ namespace DorvaRex
             {
                 // Float and dword items take two registers per value. Example: address 10, offset
                 // 0, length 3 gives end 16.
-                endAddress = (ushort)(address + this.offset + lenght * 2);
+                endAddress = (ushort)(address + lenght * 2);
             }
             else if (type.ToLower().Contains("dword"))
             {
-                endAddress = (ushort)(address + this.offset + lenght * 2);
+                endAddress = (ushort)(address + lenght * 2);
             }
             else
             {
-                endAddress = (ushort)(address + this.offset + lenght);
+                endAddress = (ushort)(address + lenght);
             }
             // The end only ever grows, so the block always covers the item that reaches furthest.
             if (endAddress > this.endAddress)
@@ -145,9 +149,17 @@ namespace DorvaRex
         /// </summary>
         public void Clear()
         {
-            // Only the main items are removed; errorItems and the read loop state stay as they
-            // were.
+            // The main items are removed and the address range and read loop state are reset;
+            // errorItems stay as they were.
             items.Clear();
+            this.startAddress = 65535;
+            this.endAddress = 0;
+            this.readStartBufferAddress = 0;
+            this.readBufferLength = 0;
+            this.readLoopIndex = 0;
+            this.readLastItemAddressLength = 0;
+            this.readFirstLoop = false;
+            this.libreReader = 0;
         }
         /// <summary>
         /// GetMemoryType is for check the memory type.
@@ -303,10 +315,8 @@ namespace DorvaRex
         {
             int length = item.Length;
             String str = item.Type.ToLower();
-            // Here only a type that is exactly "float" is doubled, while SetItemEndAddress doubles
-            // any type containing "float". A type such as "float32" therefore gets a single length
-            // here.
-            if (str.Equals("float")) { length *= 2; }
+            // As in SetItemEndAddress, any type containing "float" is doubled.
+            if (str.Contains("float")) { length *= 2; }
             else if (str.Contains("dword")) { length *= 2; }
             return length;
         }
@@ -369,7 +379,7 @@ namespace DorvaRex
         public bool ReadNext()
         {
             // Once every item has been consumed, the state stays as it is and each further call
-            // returns false; nothing shown resets readLoopIndex, so a second pass needs a new
+            // returns false; only Clear resets readLoopIndex, so a second pass needs Clear or a new
             // Memory.
             if (this.readLoopIndex >= this.ItemsCount())
             {
