@@ -141,8 +141,8 @@ namespace App.Network
         public int Read(byte[] Data, int DataOff, int Lng)
         {
             int received = 0;
-            // The timeout passed here is the connect timeout, not the receive timeout.
-            this.ErrorCode = this.WaitForData(Lng, this.connectTimeout);
+            // The timeout passed here is the receive timeout.
+            this.ErrorCode = this.WaitForData(Lng, this.receiveTimeout);
             if (this.ErrorCode != 0)
             {
                 return this.ErrorCode;
