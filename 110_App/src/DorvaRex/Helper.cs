@@ -462,15 +462,15 @@ namespace SvDrivers
                     break;
 
                 case "UDINT":
-                    // UDINT input is limited to 0..65535 by UInt16 parsing and written with
-                    // SetUIntAt, which writes 16 bits.
-                    if (!UInt16.TryParse(value, out ushortInt))
+                    // UDINT input is parsed as UInt32 and written with SetDWordAt, which writes
+                    // 32 bits.
+                    if (!UInt32.TryParse(value, out word))
                     {
                         error = 27;
                         return false;
                     }
 
-                    S7.SetUIntAt(buffer, pos, ushortInt);
+                    S7.SetDWordAt(buffer, pos, word);
                     break;
 
                 case "LREAL":
