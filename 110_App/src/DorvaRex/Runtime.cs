@@ -83,8 +83,11 @@ namespace SvDrivers { public class Runtime {
         // any other code that locks the same text also contends here.
         lock ("Connect") {
             try {
-                // A new client is created on every attempt, and the old instance is dropped
-                // without being disconnected.
+                // A new client is created on every attempt, after the old instance is
+                // disconnected.
+                if (s7Client != null && s7Client.Connected) {
+                    s7Client.Disconnect();
+                }
                 s7Client = new Sharp7.S7Client();
 
                 int error = -1;
@@ -344,10 +347,10 @@ namespace SvDrivers { public class Runtime {
                             start = startValue - minAddress;
 
                             object value = null;
-                            if (dataType == DataTypes.Counters) {
-                                // Every counter item is decoded from index 0 of buffC, regardless
-                                // of its own start.
-                                value = Helper.GetCounterFromBuffer(buffC, 0);
+                            if (dataType == DataTypes.Counters || dataType == DataTypes.Timers) {
+                                // Counter and timer items are decoded from buffC at their own
+                                // start.
+                                value = Helper.GetCounterFromBuffer(buffC, start);
                             }
                             else {
                                 value = Helper.GetValueFromBuffer(driverItem.DataType, buffer, start, offsetValue);
@@ -379,6 +382,11 @@ namespace SvDrivers { public class Runtime {
                             Disconnect();
                         }
                     }
+                }
+            }
+            else {
+                foreach (var driverItem in siemensItems.Keys) {
+                    SetItemInvalidQuality(driverItem, 14, true);
                 }
             }
         }
@@ -534,11 +542,16 @@ namespace SvDrivers { public class Runtime {
 
                     int bitError = -1;
 
-                    if (dataType != DataTypes.Counters) {
+                    if (dataType != DataTypes.Counters && dataType != DataTypes.Timers) {
                         // Set Buffer Char/Bool/Int/Short/
                         if (driverItem.DataType.ToUpper() == "BOOL") {
-                            DBRead(dbNumber, minAddress, size, buffer, buffC, dataType);
-                            dataWritten = Helper.SetValueToBuffer(driverItem.DataType, buffer, start, offsetValue, driverItem.Values[0].ToString(), ref bitError);
+                            if (DBRead(dbNumber, minAddress, size, buffer, buffC, dataType) == 0) {
+                                dataWritten = Helper.SetValueToBuffer(driverItem.DataType, buffer, start, offsetValue, driverItem.Values[0].ToString(), ref bitError);
+                            }
+                            else {
+                                dataWritten = false;
+                                bitError = 15;
+                            }
                         }
                         else {
                             dataWritten = Helper.SetValueToBuffer(driverItem.DataType, buffer, start, offsetValue, driverItem.Values[0].ToString(), ref bitError);
