@@ -145,7 +145,7 @@ namespace SvDriverStructuresHelper
         // Implements IDisposable
         public void Dispose()
         {
-            Member = null;
+            _Member = null;
             Type = null;
             PlcType = null;
             GC.SuppressFinalize(this);
