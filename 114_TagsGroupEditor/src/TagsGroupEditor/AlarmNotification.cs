@@ -34,7 +34,13 @@ namespace TagsGroupEditor
         {
             _alarmNotificationItems = new Kernel.Collections.PHIObservableCollection<AlarmNotificationItem>();
             // The data contract serializer skips constructors, and this field is not a data
-            // member.
+            // member, so OnDeserializing sets it too.
+            RemovingItemIndex = -1;
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
             RemovingItemIndex = -1;
         }
 
