@@ -738,6 +738,10 @@ namespace TunnelingEditor
 				// and unmanaged resources.
 				if (disposing) {
 					// Dispose managed resources.
+					if (_TagExpressionLeft != null)
+						_TagExpressionLeft.Dispose();
+					if (_TagExpressionRight != null)
+						_TagExpressionRight.Dispose();
 					_ErrorLeft = null;
 					// Disposing nulls the strings, so after this the tag getters return null and
 					// IsTransitable and ToString's fallbacks behave differently.
