@@ -14,10 +14,10 @@ namespace SmartView.CustomLogic
 	public class ScrGeometricObjects : Graphics.IDocumentLogic, IDisposable
 	{
 		/// <summary>
-		/// The window is static, so every instance of this screen logic shares it. Dispose clears
-		/// it for all of them.
+		/// The window belongs to this instance of the screen logic. Dispose clears it for this
+		/// instance only.
 		/// </summary>
-		private static IGWindow m_oWindow;
+		private IGWindow m_oWindow;
 		private static Boolean IsRunningWeb = false;
 		private IGroupbox m_GroupBox4;
 		private IGroupbox m_GroupBox2;
@@ -90,7 +90,7 @@ namespace SmartView.CustomLogic
 		///<value>
 		/// An instance of 'IGWindow' class representing the window of this document.
 		///</value>
-		private static IGWindow Window
+		private IGWindow Window
 		{ 
 			get 
 			{ 
@@ -103,7 +103,7 @@ namespace SmartView.CustomLogic
 		///<value>
 		/// A double value representig the window width.
 		///</value>
-		private static double Width
+		private double Width
 		{ 
 			get 
 			{ 
@@ -120,7 +120,7 @@ namespace SmartView.CustomLogic
 		///<value>
 		/// A double value representig the window height.
 		///</value>
-		private static double Height
+		private double Height
 		{ 
 			get 
 			{ 
@@ -137,7 +137,7 @@ namespace SmartView.CustomLogic
 		///<value>
 		/// A double value representig the window left position.
 		///</value>
-		private static double Left
+		private double Left
 		{ 
 			get 
 			{ 
@@ -154,7 +154,7 @@ namespace SmartView.CustomLogic
 		///<value>
 		/// A double value representing the position of the top edge of the window.
 		///</value>
-		private static double Top
+		private double Top
 		{ 
 			get 
 			{ 
@@ -171,7 +171,7 @@ namespace SmartView.CustomLogic
 		///<value>
 		/// A string representig the window title.
 		///</value>
-		private static string Title
+		private string Title
 		{ 
 			get 
 			{ 
@@ -185,28 +185,28 @@ namespace SmartView.CustomLogic
 		///<summary>
 		/// This method can be called to maximize the window.
 		///</summary>
-		private static void Maximize()
+		private void Maximize()
 		{
 			m_oWindow.Maximize();
 		}
 		///<summary>
 		/// This method can be called to  minimize the window.
 		///</summary>
-		private static void Minimize()
+		private void Minimize()
 		{
 			m_oWindow.Minimize();
 		}
 		///<summary>
 		/// This method can be called to restore the window to his original size
 		///</summary>
-		private static void Restore()
+		private void Restore()
 		{
 			m_oWindow.Restore();
 		}
 		///<summary>
 		/// This method can be called to close the window.
 		///</summary>
-		private static void Close()
+		private void Close()
 		{
 			m_oWindow.Close();
 		}
@@ -216,7 +216,7 @@ namespace SmartView.CustomLogic
 		///<param name="title">
 		/// title refers to a string representing the print project title
 		///</param>
-		private static void Print( string title)
+		private void Print( string title)
 		{			
 			m_oWindow.Print(title);
 		}
