@@ -291,7 +291,10 @@ namespace WebAppServerApi.Controllers
             var pTemp = new char[model.TrimChars.Length];
             for(int i=0;i<model.TrimChars.Length;i++)
             {
-                pTemp[i] = model.TrimChars[i][0];
+                if(!string.IsNullOrEmpty(model.TrimChars[i]))
+                {
+                    pTemp[i] = model.TrimChars[i][0];
+                }
             }
 
             return SVString.Trim(model.Source,pTemp);
@@ -303,7 +306,10 @@ namespace WebAppServerApi.Controllers
             var pTemp = new char[model.TrimChars.Length];
             for(int i=0;i<model.TrimChars.Length;i++)
             {
-                pTemp[i] = model.TrimChars[i][0];
+                if(!string.IsNullOrEmpty(model.TrimChars[i]))
+                {
+                    pTemp[i] = model.TrimChars[i][0];
+                }
             }
 
             return SVString.TrimEnd(model.Source,pTemp);
@@ -315,7 +321,10 @@ namespace WebAppServerApi.Controllers
             var pTemp = new char[model.TrimChars.Length];
             for(int i=0;i<model.TrimChars.Length;i++)
             {
-                pTemp[i] = model.TrimChars[i][0];
+                if(!string.IsNullOrEmpty(model.TrimChars[i]))
+                {
+                    pTemp[i] = model.TrimChars[i][0];
+                }
             }
 
             return SVString.TrimStart(model.Source,pTemp);
