@@ -116,6 +116,7 @@ namespace WebAppServerApi.Helpers
                 return new List<List<object>>();
         }
         static Dictionary<string, string> tagsTypes = new Dictionary<string, string>();
+        private static readonly object tagsTypesLock = new object();
         static List<List<object>> GetEsvTrend(DateTime startTime, DateTime endTime, int interval, object tagList)
         {
             try
@@ -162,7 +163,7 @@ namespace WebAppServerApi.Helpers
                         tagName = tagName.Substring(1);
 
                     bool isT;
-                    bool.TryParse(tagValues[1], out isT);
+                    bool.TryParse(tagValues.Length > 1 ? tagValues[1] : null, out isT);
 
                     formatTimes[k] = isT;
 
@@ -182,17 +183,20 @@ namespace WebAppServerApi.Helpers
                     if (dt.MinimumCapacity < th.Length)
                         dt.MinimumCapacity = th.Length;
 
-                    if (tagsTypes == null)
-                        tagsTypes = new Dictionary<string, string>();
-                    
                     string tagTypeString = null;
 
-                    if (!isT && !tagsTypes.TryGetValue(tagName, out tagTypeString))
+                    lock (tagsTypesLock)
                     {
-                        tagTypeString = TagManager.GetTagType(tagName, false);
-                        if (!string.IsNullOrEmpty(tagTypeString))
+                        if (tagsTypes == null)
+                            tagsTypes = new Dictionary<string, string>();
+
+                        if (!isT && !tagsTypes.TryGetValue(tagName, out tagTypeString))
                         {
-                            tagsTypes.Add(tagName, tagTypeString);
+                            tagTypeString = TagManager.GetTagType(tagName, false);
+                            if (!string.IsNullOrEmpty(tagTypeString))
+                            {
+                                tagsTypes[tagName] = tagTypeString;
+                            }
                         }
                     }
                     var col = k.ToString();
