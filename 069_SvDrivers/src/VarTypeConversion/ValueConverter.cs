@@ -42,8 +42,7 @@ namespace VarTypeConversion
         }
 
         /// <summary>
-        /// Copies a T[] into boxed items one by one. A one-element array takes the else branch,
-        /// which reads index 0, so the array must not be empty.
+        /// Copies a T[] into boxed items one by one. An empty array gives an empty list.
         /// </summary>
         private static List<object> ArrayToList<T>(object value)
         {
@@ -52,7 +51,7 @@ namespace VarTypeConversion
             var typeArray = (T[])value;
             if (typeArray != null)
             {
-                if (typeArray.Length > 1)
+                if (typeArray.Length != 1)
                 {
                     for (var i = 0; i < typeArray.Length; i++)
                         list.Add(typeArray[i]);
@@ -261,10 +260,11 @@ namespace VarTypeConversion
                                 Lst.Add(null);
                             else
                             {
-                                var CharArray = value.ToString().ToCharArray();
-                                // Only the first two characters are encoded, so the string needs
-                                // at least two. A character outside ASCII takes more than one
-                                // UTF-8 byte, which moves which character bits 8 and up fall in.
+                                var CharArray = value.ToString().PadRight(2, '\0').ToCharArray();
+                                // Only the first two characters are encoded; a shorter string is
+                                // padded with zero characters. A character outside ASCII takes
+                                // more than one UTF-8 byte, which moves which character bits 8 and
+                                // up fall in.
                                 byte[] bytes = Encoding.UTF8.GetBytes(CharArray, 0, 2);
                                 Lst.Add(IsBitSet(bytes, Bit));
                             }
@@ -391,7 +391,7 @@ namespace VarTypeConversion
                         if (Bit >= 16) return null;
                         else
                         {
-                            var CharArray = retValue.ToString().ToCharArray();
+                            var CharArray = retValue.ToString().PadRight(2, '\0').ToCharArray();
                             byteArray = Encoding.UTF8.GetBytes(CharArray, 0, 2);
                             for (i = ByteIndex; i < ByteIndex + 1; i++)
                             {
