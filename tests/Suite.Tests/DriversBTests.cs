@@ -138,6 +138,8 @@ namespace Suite.Tests
             // The driver's assembly in the install folder, connected: a read and a write that fail on the device address
             // (X inputs are numbered in octal, so there is no X8) each end with their error status and finish event.
             Assembly driver = Assembly.LoadFile(Path.Combine(Paths.InstallPath, "SvDriverMitsubishiLnx.dll"));
+            // An empty array read gives an empty list of values.
+            Assert.Empty((List<object>)driver.GetType("VarTypeConversion.ValueConverter").GetMethod("ToObjectList").Invoke(null, new object[] { new short[0] }));
             object runtime = driver.CreateInstance("SvDrivers.Runtime"), config = driver.CreateInstance("SvDrivers.Configuration");
             try
             {
@@ -177,11 +179,18 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void MitsubishiMelsecWritesReadsAndReportsUnreachable() =>
+        public void MitsubishiMelsecWritesReadsAndReportsUnreachable()
+        {
+            // The driver's converter: an empty array read gives no words, and a text split into words joins back whole.
+            Type converter = Assembly.LoadFile(Path.Combine(Paths.InstallPath, "SvDriverMitsubishiMelsecLnx.dll")).GetType("DeviceValueConversion.PlcValueConverter");
+            MethodInfo toWords = converter.GetMethod("ToWordValues"), toValue = converter.GetMethod("ConvertListToValue");
+            Assert.Empty((List<object>)toWords.Invoke(null, new object[] { new short[0] }));
+            Assert.Equal("ABCDE", toValue.Invoke(null, new[] { toWords.Invoke(null, new object[] { "ABCDE" }), Enum.Parse(toValue.GetParameters()[1].ParameterType, "String") }));
             WriteReadAndUnreachable("Mitsubishi-Melsec", "D¨100¨Signed Word¨1",
                 new[] { ("Type", "TCP/IP"), ("Ip", "127.0.0.1"), ("Port", "5003"), ("Frame", "MC3E"), ("Timeout", "500") },
                 new[] { ("Type", "TCP/IP"), ("Ip", "10.255.255.1"), ("Port", "5003"), ("Frame", "MC3E"), ("Timeout", "500") },
                 "Driver Mitsubish-Melsec CONNECT() - exception on connect");
+        }
 
         [Fact]
         public void BacnetWritesReadsAndReportsUnreachable()
