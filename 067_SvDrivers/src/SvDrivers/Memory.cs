@@ -104,6 +104,14 @@ namespace SvDrivers
         public void Clear()
         {
             itemList_.Clear();
+            minAddress_ = 0xFFFF;
+            maxAddress_ = 0;
+            readItemIndex_ = 0;
+            readBufferStart_ = 0;
+            readBufferEnd_ = 0;
+            readBufferLenght_ = 0;
+            readFull_ = false;
+            restBufferLenght_ = 0;
         }
         public string GetMemoryType()
         {
