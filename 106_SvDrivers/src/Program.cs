@@ -311,14 +311,21 @@ namespace SvDrivers
                         }
 
                         // Update the status of the items of the topic
-                        if (mSubscribedTopics != null &&
-                            mSubscribedTopics.TryGetValue(topic, 
-                                out List<DriverItem> items))
+                        List<DriverItem> items = null;
+
+                        lock (mTopicsLock)
                         {
-                            foreach (var item in items)
+                            if (mSubscribedTopics != null &&
+                                mSubscribedTopics.TryGetValue(topic, 
+                                    out List<DriverItem> topicItems))
                             {
-                                SetReadStatus(item, 4, false);
+                                items = new List<DriverItem>(topicItems);
                             }
+                        }
+
+                        foreach (var item in items ?? Enumerable.Empty<DriverItem>())
+                        {
+                            SetReadStatus(item, 4, false);
                         }
                     }
                 }
@@ -363,9 +370,16 @@ namespace SvDrivers
         private void MqttMsgPublished(object sender, 
             uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishedEventArgs e)
         {
-            // Locks the dictionary object itself; it is null after a disconnect, and lock on null
-            // throws.
-            lock (mPublishedMessages)
+            // Locks through a local copy because the field is null after a disconnect, and lock
+            // on null throws.
+            var tempPublishedMessages = mPublishedMessages;
+
+            if (tempPublishedMessages == null)
+            {
+                return;
+            }
+
+            lock (tempPublishedMessages)
             {
                 if (mPublishedMessages != null)
                 {
@@ -605,10 +619,17 @@ namespace SvDrivers
                                     // mReceivedValues is created only by Connect or
                                     // AddSortedTopic, so without them this lookup throws and the
                                     // whole write returns 4.
-                                    if (!mReceivedValues
-                                        .ContainsKey(item.Topic) ||
-                                            !mReceivedValues[item.Topic]
-                                            .Equals(value.ToString()))
+                                    bool changed;
+
+                                    lock (mTopicsLock)
+                                    {
+                                        changed = !mReceivedValues
+                                            .ContainsKey(item.Topic) ||
+                                                !mReceivedValues[item.Topic]
+                                                .Equals(value.ToString());
+                                    }
+
+                                    if (changed)
                                     {
                                         ushort msgId;
 
