@@ -141,6 +141,10 @@ namespace Suite.Tests
             Run("Siemens", new[] { ("IP", "127.0.0.1,0,1"), ("Model", "S7_300"), ("TypeConnection", "PG") },
                 new[] { ("IP", "192.0.2.1,0,1"), ("Model", "S7_300"), ("TypeConnection", "PG") },
                 "DB1.DBW4¨Int", "1234", "Driver Siemens - Error on connect");
+            // A timer is written from and read back into the timer words.
+            Run("Siemens", new[] { ("IP", "127.0.0.1,0,1"), ("Model", "S7_300"), ("TypeConnection", "PG") },
+                new[] { ("IP", "192.0.2.1,0,1"), ("Model", "S7_300"), ("TypeConnection", "PG") },
+                "T3¨Int", "123", "Driver Siemens - Error on connect");
         }
 
         [Fact]
