@@ -408,15 +408,15 @@ namespace SvDrivers
                         {
                             item.Status = 5;
                             ReadFinishEvent?.Invoke(item);
-                            // execution was already incremented before the step ran, so the number
-                            // logged here is one past the one logged at its start.
-                            SendLogEvent?.Invoke(1, "TxRx Driver - Timeout at execution: " + execution.ToString() + " - " + item.Tx_Rx);
+                            // execution was already incremented before the step ran, so one is
+                            // subtracted to log the number logged at its start.
+                            SendLogEvent?.Invoke(1, "TxRx Driver - Timeout at execution: " + (execution - 1).ToString() + " - " + item.Tx_Rx);
                         }
                         catch (Exception e)
                         {
                             item.Status = 2;
                             ReadFinishEvent?.Invoke(item);
-                            SendLogEvent?.Invoke(1, "TxRx Driver - Unexpected exception on executing " + execution.ToString() + " - " + item.Tx_Rx + ": " + e.Message);
+                            SendLogEvent?.Invoke(1, "TxRx Driver - Unexpected exception on executing " + (execution - 1).ToString() + " - " + item.Tx_Rx + ": " + e.Message);
                         }
                     }
                 }
