@@ -87,13 +87,17 @@ namespace Suite.Tests
                 Assert.True(File.Exists(port));
                 var serial = new[] { ("Type", "Serial"), ("SerialPort", port), ("BaudRate", "9600"), ("DataBits", "8"), ("Parity", "None"),
                     ("StopBits", "1"), ("RtsControl", "Disable"), ("Timeout", "1000") };
-                Run(new[] { ("TxOut", "TxRx/Line", "1¨Tx(Send)¨String(ASCII)¨5", "HELLO"), ("RxIn", "TxRx/Line", "2¨Rx(Receive)¨String(ASCII)¨5", (string)null) },
+                Run(new[] { ("TxOut", "TxRx/Line", "1¨Tx(Send)¨String(ASCII)¨5", "HELLO"), ("RxIn", "TxRx/Line", "2¨Rx(Receive)¨String(ASCII)¨5", (string)null),
+                        ("RxNone", "TxRx/Line", "3¨Rx(Receive)¨String(ASCII)¨5", (string)null) },
                     new[] { ("TxRx", "Line", serial) },
                     (hasLog, text) =>
                     {
                         DriverTests.WaitFor(() => Tag("RxIn").Value.ValueString == "HELLO", 30000);
                         Assert.True("HELLO" == Tag("RxIn").Value.ValueString, Tag("RxIn").Value.ValueString + ": " + text());
                         Assert.Equal(192, Tag("RxIn").Quality.ValueInt);
+                        // Nothing is left to read at step 3: its timeout is logged as step 3, the step that ran.
+                        DriverTests.WaitFor(() => hasLog("Timeout at execution: "), 30000);
+                        Assert.True(hasLog("Timeout at execution: 3 - Rx(Receive)"), text());
                     });
             }
             finally
