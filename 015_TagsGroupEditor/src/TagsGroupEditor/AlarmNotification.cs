@@ -28,6 +28,12 @@ namespace TagsGroupEditor
             RemovingItemIndex = -1;
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            RemovingItemIndex = -1;
+        }
+
         #endregion
 
         #region properties
