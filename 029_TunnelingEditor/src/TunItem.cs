@@ -1332,6 +1332,8 @@ namespace TunnelingEditor
 
       if (disposing)
       {
+        this.tagExpressionLeft?.Dispose();
+        this.tagExpressionRight?.Dispose();
         // The text fields are cleared, so their getters return null afterwards.
         this.errorLeft = null;
         this.errorRight = null;
