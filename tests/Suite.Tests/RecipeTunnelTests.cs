@@ -111,6 +111,8 @@ namespace Suite.Tests
                 Assert.False(notification.IsLo);
                 Assert.Equal("Pump high", notification.Subject);
                 Assert.Empty(notification.NotificationItems);
+                // Nothing is marked for removal in a document read back from its file.
+                Assert.Equal(-1, loaded.AlarmNotification.RemovingItemIndex);
 
                 // The group is found again by name and by the id its first save gave it.
                 Assert.Equal(new List<string> { "Source", "Target" }, TagsGroupUtil.GetTagsFromGroup("Pumps"));
