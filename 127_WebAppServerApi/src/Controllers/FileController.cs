@@ -89,6 +89,7 @@ namespace WebAppServerApi.Controllers
                 if (sw != null)
                 {
                     sw.Close();
+                    sw = null;
                 }
             }
         }
