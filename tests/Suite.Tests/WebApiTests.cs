@@ -98,6 +98,30 @@ namespace Suite.Tests
 
                 // A single value to join is joined alone.
                 Assert.Equal("a", Body(Post(client, "SVString/Join1", "{\"Separator\":\",\",\"Values\":\"a\"}")));
+
+                // An empty entry among the trim characters is passed over.
+                Assert.Equal("abc", Body(Post(client, "SVString/Trim2", "{\"Source\":\"xabcx\",\"TrimChars\":[\"x\",\"\"]}")));
+            }
+            finally
+            {
+                WebAppServerApi.Program.StopServer();
+                client.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void File_WriteLineAfterCloseStreamWrite_IsSkipped()
+        {
+            (string dir, HttpClient client) = StartHost();
+            try
+            {
+                string file = Path.Combine(dir, "log.txt");
+                Post(client, "File/fileAppendText", "{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(file) + "}");
+                Post(client, "File/writeLine", "{\"text\":\"one\"}");
+                Post(client, "File/closeStreamWrite", "{}");
+                Assert.Equal(HttpStatusCode.OK, Post(client, "File/writeLine", "{\"text\":\"two\"}").StatusCode);
+                Assert.Equal(new[] { "one" }, File.ReadAllLines(file));
             }
             finally
             {
