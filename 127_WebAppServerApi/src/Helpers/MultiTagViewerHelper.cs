@@ -40,9 +40,10 @@ namespace WebAppServerApi.Helpers
                 columns.Add(item);
             }
 
-            // The key combines the data source hash and each column path hash in order, so the
-            // same paths in a different order map to another cache entry.
+            // The key combines the data source hash, each column path hash in order and the
+            // requested window, so a different order or window maps to another cache entry.
             int key = HashCodeFromArgs(dataSource, columnPaths);
+            unchecked { key = ((key * 31 + configStartIndex) * 31 + configCount) * 31 + (configUseCount ? 1 : 0); }
             List<MultiTagViewerRowConfig>? rowsConfig = null;
             MultiTagViewerConfig? mtvConfig = null;
 
@@ -198,10 +199,9 @@ namespace WebAppServerApi.Helpers
                         if (tgPath.IndexOf(' ') >= 0) {
                             tgPath = tgPath.Replace(" ",""); 
                         }
-                        // The entry has the form "name;index". The index is read at topIndex minus
-                        // configStartIndex while the name is read at topIndex, so the two match
-                        // only when the start is zero.
-                        rowConfig[topIndex - configStartIndex].ColumnsTagPath[columnSlots[columnIndex]] = tgPath + ";" + columnJoin[topIndex - configStartIndex].Index.ToString();
+                        // The entry has the form "name;index". The name and the index are both
+                        // read at topIndex.
+                        rowConfig[topIndex - configStartIndex].ColumnsTagPath[columnSlots[columnIndex]] = tgPath + ";" + columnJoin[topIndex].Index.ToString();
                     }
                 }
             }
