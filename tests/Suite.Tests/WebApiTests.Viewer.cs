@@ -116,11 +116,15 @@ namespace Suite.Tests
             Assert.True(TagManager.GetManager("Main", false).Add("Items", TagFactory.CreateDynamicVector("Integer")));
             for (int i = 0; i < 2; i++)
                 TagManager.AddTagToDynamicVector("Main/Items", new Dictionary<string, object> { { "Value", i } }, false, false, false, false, false);
-            string Mtv(string columns, int lastIndex) => Body(Post(client, "Graphics/getMTVRowConfiguration",
-                "{\"dataSource\":\"Main/Items\",\"columnsPaths\":\"[" + columns + "]\",\"lastIndex\":" + lastIndex + "}"));
+            string Mtv(string columns, int lastIndex, string window = "") => Body(Post(client, "Graphics/getMTVRowConfiguration",
+                "{\"dataSource\":\"Main/Items\",\"columnsPaths\":\"[" + columns + "]\",\"lastIndex\":" + lastIndex + window + "}"));
             Mtv("\\\"Value\\\",\\\"Quality\\\"", 0);
             Mtv("\\\"Quality\\\",\\\"Value\\\"", 0);
             JToken next = JObject.Parse(Mtv("\\\"Value\\\",\\\"Quality\\\"", 1))["ColumnsTagPath"];
+            Assert.Equal("Items[1];0", (string)Assert.Single(next)["ColumnsTagPath"][0]);
+            // Another page asks the same columns from row 1 only; the next batch of the first still comes from its own rows.
+            Mtv("\\\"Value\\\",\\\"Quality\\\"", 0, ",\"ConfigUseCount\":true,\"ConfigStartIndex\":1,\"ConfigCount\":1");
+            next = JObject.Parse(Mtv("\\\"Value\\\",\\\"Quality\\\"", 1))["ColumnsTagPath"];
             Assert.Equal("Items[1];0", (string)Assert.Single(next)["ColumnsTagPath"][0]);
         });
 
