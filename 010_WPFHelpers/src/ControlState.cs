@@ -1,4 +1,4 @@
-namespace j5EXlLGedquusoS3c83 {
+namespace WPFHelpers {
     /// <summary>
     /// Per-field state flags identified by Key, copied on assignment as a struct.
     /// </summary>
