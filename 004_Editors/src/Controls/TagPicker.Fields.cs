@@ -4,7 +4,7 @@ using System.Windows;
 namespace Editors.Controls
 {
     /// <summary>
-    /// The private state of the picker that TagPicker.3.cs does not declare.
+    /// The private state of the picker that TagPicker.StaticEvents.cs does not declare.
     /// </summary>
     public partial class TagPicker
     {
