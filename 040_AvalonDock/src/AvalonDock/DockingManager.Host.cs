@@ -7,7 +7,7 @@ using System.Windows;
 namespace AvalonDock
 {
     /// <summary>
-    /// The members of the docking host that its two pieces (DockingManager.cs, DockingManager.2.cs) use and that no file
+    /// The members of the docking host that its two pieces (DockingManager.cs, DockingManager.Documents.cs) use and that no file
     /// declares: the active content and active document, the lists of dockable contents and documents, the main
     /// document pane, the fields behind the events, Hide and Dispose.
     /// </summary>
