@@ -70,7 +70,7 @@ namespace Editors.Controls
             if (OpenTagBrowserDialogReference != null)
                 OpenTagBrowserDialogReference();
 
-            TagBrowser tb = new TagBrowser(excludedATags, VkV92TkoGve);
+            TagBrowser tb = new TagBrowser(excludedATags, blockedTagDocuments);
             // If no parent window is found, the owner is left unset and the dialog still opens.
             try
             {

@@ -15,18 +15,18 @@ namespace Editors.Controls
 {
     public partial class TagPicker : UserControl, IDataErrorInfo, INotifyPropertyChanged
     {
-        public bool AcceptsDynamicVector { get => gje92f694ie; set => gje92f694ie = value; }
-        public bool AcceptsConstants { get => QMf92NRmpRW; set => QMf92NRmpRW = value; }
-        public bool ValidateBeforeLoaded { get => GR992ltABNh; set => GR992ltABNh = value; }
-        public bool IsMTV { get => EhR92dLdQDN; set => EhR92dLdQDN = value; }
-        public List<string> BlockedTagDocuments { get => VkV92TkoGve; 
+        public bool AcceptsDynamicVector { get => acceptsDynamicVector; set => acceptsDynamicVector = value; }
+        public bool AcceptsConstants { get => acceptsConstants; set => acceptsConstants = value; }
+        public bool ValidateBeforeLoaded { get => validateBeforeLoaded; set => validateBeforeLoaded = value; }
+        public bool IsMTV { get => isMTV; set => isMTV = value; }
+        public List<string> BlockedTagDocuments { get => blockedTagDocuments; 
             set 
             {
                 // A null value is ignored, so the previous list stays in place.
                 if (value == null)
                     return;
 
-                VkV92TkoGve = value;
+                blockedTagDocuments = value;
                 // The picker gets the same list instance, not a copy.
                 ptbTagName.BlockedTagDocuments = value;
             } 

@@ -203,9 +203,9 @@ namespace Editors.Controls
         private void TagPicker_Loaded(object sender, RoutedEventArgs e)
         {
             // The pending name is applied only when it differs and the control is visible at load.
-            if (NV892ZqZYtj != tagName && base.Visibility == Visibility.Visible)
+            if (pendingNameTag != tagName && base.Visibility == Visibility.Visible)
             {
-                NameTag = NV892ZqZYtj;
+                NameTag = pendingNameTag;
             }
 
             ((TagAutoCompleteBox)ptbTagName).SetValue(System.Windows.Automation.AutomationProperties.AutomationIdProperty, TagNameAutomationId);

@@ -57,12 +57,12 @@ namespace Editors.Controls
         }
 
         /// <summary>
-        /// Replays the name that NameTag parked in NV892ZqZYtj before load, so it now goes through
+        /// Replays the name that NameTag parked in pendingNameTag before load, so it now goes through
         /// full validation.
         /// </summary>
         public void LoadValueToSet()
         {
-            NameTag = NV892ZqZYtj;
+            NameTag = pendingNameTag;
         }
 
         private string TagNameAutomationId
@@ -98,11 +98,11 @@ namespace Editors.Controls
         {
             get
             {
-                return Iat92VR0bXr;
+                return buttonVisibility;
             }
             set
             {
-                Iat92VR0bXr = value;
+                buttonVisibility = value;
                 OnPropertyChanged("ButtonVisibility");
             }
         }
@@ -137,11 +137,11 @@ namespace Editors.Controls
         {
             get
             {
-                return e9D92AQ2mUa;
+                return isPasting;
             }
             set
             {
-                e9D92AQ2mUa = value;
+                isPasting = value;
             }
         }
 
@@ -160,9 +160,9 @@ namespace Editors.Controls
                 // Before load, the first non-empty name is only parked, with no validation or
                 // notification. Pasting bypasses this.
                 if (!MockHelper.Mock.GetElementIsLoaded(this) && context.TagName != "" && context.TagName != null
-                    && NV892ZqZYtj == "" && NV892ZqZYtj != context.TagName && !IsPasting)
+                    && pendingNameTag == "" && pendingNameTag != context.TagName && !IsPasting)
                 {
-                    NV892ZqZYtj = context.TagName;
+                    pendingNameTag = context.TagName;
                     return;
                 }
 
@@ -208,8 +208,8 @@ namespace Editors.Controls
 
                 bool isValid = OnIsValidTag(context.TagName);
                 // The alternative form is tried only after the normal check fails and only when
-                // QMf92NRmpRW is set.
-                if (!isValid && QMf92NRmpRW)
+                // acceptsConstants is set.
+                if (!isValid && acceptsConstants)
                 {
                     isValid = IsValidValue(context.TagName);
                 }
@@ -231,7 +231,7 @@ namespace Editors.Controls
                     {
                         TagValidResult();
                     }
-                    Cb392DkX6LO = false;
+                    wasValidated = false;
                     return;
                 }
 

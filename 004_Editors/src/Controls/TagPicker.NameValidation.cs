@@ -51,9 +51,9 @@ namespace Editors.Controls
             }
 
             // These branches act on the message already held in errorMessage. The tpErrorTag text
-            // only counts while Cb392DkX6LO is set.
+            // only counts while wasValidated is set.
             if (errorMessage.Contains(string.Format(StringTable.TagException_DoNotAcepptGeneric, value))
-                || (errorMessage.Contains(StringTable.tpErrorTag) && Cb392DkX6LO)
+                || (errorMessage.Contains(StringTable.tpErrorTag) && wasValidated)
                 || errorMessage.Contains(StringTable.tpErrorSintax)
                 || errorMessage.Contains(StringTable.tpErrorMember))
             {
@@ -92,11 +92,11 @@ namespace Editors.Controls
                 TPNameTag = tagName.Replace(" ", "");
                 OnPropertyChanged("NameTag");
                 NotifyTagError();
-                // Clearing the flag means a tpErrorTag message is logged once, until Cb392DkX6LO
+                // Clearing the flag means a tpErrorTag message is logged once, until wasValidated
                 // is set again.
                 if (errorMessage.Contains(StringTable.tpErrorTag))
                 {
-                    Cb392DkX6LO = false;
+                    wasValidated = false;
                 }
                 IsValidating = false;
                 return false;

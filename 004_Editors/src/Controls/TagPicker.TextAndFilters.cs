@@ -62,10 +62,10 @@ namespace Editors.Controls
 
         public string TagsExcludedTypesString
         {
-            get { return xKE92RbFDjg; }
+            get { return tagsExcludedTypesString; }
             set
             {
-                xKE92RbFDjg = value;
+                tagsExcludedTypesString = value;
                 // The string is split on commas only, so " Int32, Double" gives "Int32" and "
                 // Double". A null value throws.
                 excludedATags = new HashSet<string>(value.Trim().Split(','));
@@ -74,14 +74,14 @@ namespace Editors.Controls
 
         public bool WasValidated
         {
-            get { return Cb392DkX6LO; }
+            get { return wasValidated; }
             set
             {
                 // An empty NameTag can never count as validated.
                 if (NameTag == "")
-                    Cb392DkX6LO = false;
+                    wasValidated = false;
                 else
-                    Cb392DkX6LO = value;
+                    wasValidated = value;
             }
         }
 
@@ -115,9 +115,9 @@ namespace Editors.Controls
         private void RenderImage(String str)
         {
             bool isvalid = OnIsValidTag(str);
-            // A literal value is tried only after the tag check fails and only when QMf92NRmpRW is
+            // A literal value is tried only after the tag check fails and only when acceptsConstants is
             // set.
-            if (!isvalid && QMf92NRmpRW)
+            if (!isvalid && acceptsConstants)
                 isvalid = IsValidValue(str);
 
             if (isvalid)
