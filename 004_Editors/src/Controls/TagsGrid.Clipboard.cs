@@ -153,7 +153,7 @@ namespace Editors.Controls
                 // When pasting the tag returns true, the item cell is left unpasted.
                 if (this.PasteIntoCell(dataGrid, startRowIndex, 0, stringList[0]))
                 {
-                    AZEMrNSBnB = false;
+                    unreachedRowPasteResult = false;
                     return;
                 }
 
@@ -161,14 +161,14 @@ namespace Editors.Controls
             }
             else
             {
-                FDZMD4VYOD = true;
+                pastedLineEmpty = true;
             }
         }
 
         public bool IsPasting
         {
-            get => DYnMyLb7rc;
-            set => DYnMyLb7rc = value;
+            get => isPasting;
+            set => isPasting = value;
         }
     }
 }

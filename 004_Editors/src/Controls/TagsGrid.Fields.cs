@@ -6,15 +6,15 @@ namespace Editors.Controls
     public partial class TagsGrid
     {
         // Set while MakeTagList shows its message box, so a cell change meanwhile is not taken as an edit.
-        private bool WIfMQ9Nj7C;
+        private bool isShowingTagListError;
         // Backs IsPasting.
-        private bool DYnMyLb7rc;
-        // The paste flags: FDZMD4VYOD when a pasted line had neither tag nor item, AZEMrNSBnB the result
+        private bool isPasting;
+        // The paste flags: pastedLineEmpty when a pasted line had neither tag nor item, unreachedRowPasteResult the result
         // PasteIntoCell gives for a row it could not reach.
-        private bool FDZMD4VYOD;
-        private bool AZEMrNSBnB;
+        private bool pastedLineEmpty;
+        private bool unreachedRowPasteResult;
         // When set, UpdateGrid leaves the rows as they are.
-        private bool bonMFxE5Ym;
+        private bool suspendGridUpdate;
         private bool disposedValue;
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace Editors.Controls
   {
     private void TagsGrid_BeginningEdit(object sender, EventArgs e)
     {
-      if (this.WIfMQ9Nj7C)
+      if (this.isShowingTagListError)
         return;
       DataGrid dataGrid = sender as DataGrid;
       DataGridCellInfo currentCell = dataGrid.CurrentCell;

@@ -108,10 +108,10 @@ namespace Editors.Controls
                                     PasteClipboardContent(tagsGrid, rowIndex, newvalue);
 
                                     // The row advances only when neither flag is set; a set
-                                    // FDZMD4VYOD is cleared instead, so the next line is pasted
+                                    // pastedLineEmpty is cleared instead, so the next line is pasted
                                     // into the same row.
-                                    if (FDZMD4VYOD || AZEMrNSBnB)
-                                        FDZMD4VYOD = false;
+                                    if (pastedLineEmpty || unreachedRowPasteResult)
+                                        pastedLineEmpty = false;
                                     else
                                         rowIndex++;
                                 }
@@ -134,8 +134,8 @@ namespace Editors.Controls
                                     // downward.
                                     PasteIntoCell(tagsGrid, rowIndex, colIndex, newvalue);
 
-                                    if (FDZMD4VYOD)
-                                        FDZMD4VYOD = false;
+                                    if (pastedLineEmpty)
+                                        pastedLineEmpty = false;
                                     else
                                         rowIndex++;
                                 }

@@ -57,7 +57,7 @@ namespace Editors.Controls {
         } //UpdateGroupName
 
         public void UpdateGrid(ITag tag, string oldGroup) {
-            if (bonMFxE5Ym) {
+            if (suspendGridUpdate) {
                 return;
             }
             if (tag != null) {
@@ -124,9 +124,9 @@ namespace Editors.Controls {
             DataGridCell cell = DataGridHelper.GetCell(grid, rowIndex, columnIndex);
             if (cell == null) {
                 TryAddNewItem();
-                if (FDZMD4VYOD)
+                if (pastedLineEmpty)
                     return true;
-                return AZEMrNSBnB;
+                return unreachedRowPasteResult;
             }
             // Enters edit mode so that the cell's editing controls exist when the TagPicker or
             // PhiTextBox is looked up.

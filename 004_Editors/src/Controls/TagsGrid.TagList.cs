@@ -50,9 +50,9 @@ namespace Editors.Controls
                 if (!mainTagEnumerator.MoveNext())
                 {
                     var message = string.Format(StringTable.TagsGrid_TagPropertyError, tag?.AtomicName ?? item.Tag);
-                    WIfMQ9Nj7C = true;
+                    isShowingTagListError = true;
                     CustomMessageBox.Show(message, "Tag is UDT");
-                    WIfMQ9Nj7C = false;
+                    isShowingTagListError = false;
                     return;
                 }
 
