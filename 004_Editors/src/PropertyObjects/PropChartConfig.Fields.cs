@@ -6,9 +6,9 @@ namespace Editors.PropertyObjects
     public partial class PropChartConfig
     {
         // Backs CanChanging: false while the selected series is cleared.
-        private bool PRO3z7iceQ = true;
+        private bool canChanging = true;
         // Backs RemovingChangingCategory.
-        private bool XkungMCBeo;
+        private bool removingChangingCategory;
         // False while a change of the categories is being carried into the series.
         private bool categoryChangeCompleted = true;
     }

@@ -198,8 +198,8 @@ public partial class PropChartConfig : AbstractPropertyContainer, IScreenTagProp
 
     public bool CanChanging
     {
-        get => PRO3z7iceQ;
-        set => PRO3z7iceQ = value;
+        get => canChanging;
+        set => canChanging = value;
     }
 
     /// <summary>

@@ -123,11 +123,11 @@ namespace Editors.PropertyObjects
             {
                 UpdateColorVisibility();
                 UpdateShowLineVisibility();
-                // PRO3z7iceQ is false only while SelectedSerie is cleared and is set back to true
+                // canChanging is false only while SelectedSerie is cleared and is set back to true
                 // right after. Keep these three lines together.
-                PRO3z7iceQ = false;
+                canChanging = false;
                 SelectedSerie = null;
-                PRO3z7iceQ = true;
+                canChanging = true;
                 SetChanged("ChartType");
                 SetChanged("AxisName");
             }

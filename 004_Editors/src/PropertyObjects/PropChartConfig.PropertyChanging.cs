@@ -48,16 +48,16 @@ namespace Editors.PropertyObjects
         #region Others
         public bool RemovingChangingCategory
         {
-            get { return XkungMCBeo; }
+            get { return removingChangingCategory; }
             set
             {
                 // An unchanged value returns early, so the series are left alone and no change is
                 // raised.
-                if (XkungMCBeo == value) { return; }
-                XkungMCBeo = value;
+                if (removingChangingCategory == value) { return; }
+                removingChangingCategory = value;
                 // The field is set before the loop so every series in Series gets the new value,
                 // and SetChanged fires only after all of them have it.
-                foreach (Serie s in Series) { s.RemovingChangingCategory = XkungMCBeo; }
+                foreach (Serie s in Series) { s.RemovingChangingCategory = removingChangingCategory; }
                 SetChanged("RemovingChangingCategory");
             }
         }

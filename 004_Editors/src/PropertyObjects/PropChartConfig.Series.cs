@@ -60,7 +60,7 @@ namespace Editors.PropertyObjects
 
         private void fields_OnPropertyChanging(object sender, System.ComponentModel.PropertyChangingEventArgs e)
         {
-            if ((InUndoRedo) || (!PRO3z7iceQ))
+            if ((InUndoRedo) || (!canChanging))
             {
                 return;
             }
