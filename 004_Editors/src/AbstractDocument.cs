@@ -513,9 +513,7 @@ namespace Editors
         /// <returns>Retorna lista de funçoes do documento.</returns>
         public virtual List<string> GetUserFunctionName()
         {
-            List<string> names = new List<string>();
-
-            return names;
+            return new List<string>();
         }
 
         /// <summary>
@@ -1712,8 +1710,7 @@ namespace Editors
         /// <returns></returns>
         public virtual List<MessageData> GetTagReferences(string searchEntry, bool IsCaseSensitive, bool isMatchWholeWord, bool replace, string newName)
         {
-            List<MessageData> msgDataList = new List<MessageData>();
-            return msgDataList;
+            return new List<MessageData>();
         }
 
         public virtual void SearchTags(string searchEntry, string property, List<MessageData> list, EditorReference ed, bool isCaseSensitive, bool isMatchWholeWord, int line = -1, int column = -1, int rowGroup = -1, int tableLine = -1, int tableColumn = -1, int Inline = -1, int TableCellInline = -1)

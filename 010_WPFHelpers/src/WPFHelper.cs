@@ -317,8 +317,7 @@ namespace WPFHelpers
 
         public static object GetDataContextAlarmId(object dataContext)
         {
-            object alarmID = dataContext.GetType().GetProperty("Id").GetValue(dataContext, null);
-            return alarmID;
+            return dataContext.GetType().GetProperty("Id").GetValue(dataContext, null);
         }
 
         public static object GetDataContextEventId(object dataContext)
@@ -336,8 +335,7 @@ namespace WPFHelpers
             var prop = dataContext.GetType().GetProperty("HistoryID");
             if (prop != null)
             {
-                var historianID = prop.GetValue(dataContext, null);
-                return historianID;
+                return prop.GetValue(dataContext, null);
             }
             return null;
         }

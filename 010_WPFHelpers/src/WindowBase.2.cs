@@ -11,8 +11,7 @@ namespace WPFHelpers
     {
         public bool ShowDialogBool() {
             // The cast expects a non-null dialog result.
-            bool retVal = (bool)ShowDialog();
-            return retVal;
+            return (bool)ShowDialog();
         }
 
         PropertyChangedEventHandler cj;

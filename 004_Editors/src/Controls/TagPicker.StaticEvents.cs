@@ -103,8 +103,7 @@ namespace Editors.Controls
         {
             if (TagPicker.getActiveViewReferenceEvent != null)
             {
-                EditorReference createdEditorsCount = TagPicker.getActiveViewReferenceEvent();
-                return createdEditorsCount;
+                return TagPicker.getActiveViewReferenceEvent();
             }
             return null;
         }

@@ -120,8 +120,7 @@ namespace WPFHelpers.Converters
             drawingGrid.Children.Add(topLeftDrawingRect);
             drawingGrid.Children.Add(bottomDrawingRect);
             drawingGrid.Children.Add(topRightDrawingRect);
-            VisualBrush drawingBrush = new VisualBrush(drawingGrid);
-            return drawingBrush;
+            return new VisualBrush(drawingGrid);
         }
 
 
