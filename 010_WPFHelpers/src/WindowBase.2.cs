@@ -14,28 +14,28 @@ namespace WPFHelpers
             return (bool)ShowDialog();
         }
 
-        PropertyChangedEventHandler cj;
+        PropertyChangedEventHandler propertyChanged;
 
         public event PropertyChangedEventHandler PropertyChanged {
             add {
-                var cmp = cj;
-                PropertyChangedEventHandler newparamz, paramzFinal;
+                var cmp = propertyChanged;
+                PropertyChangedEventHandler comparand, newHandler;
                 // Compare-and-swap loop: retries when another thread changed the handler list in
                 // between, so concurrent add and remove calls never drop a handler.
                 do {
-                    newparamz = cmp;
-                    paramzFinal = (PropertyChangedEventHandler)Delegate.Combine(newparamz, value);
-                    cmp = Interlocked.CompareExchange(ref cj, paramzFinal, newparamz);
-                } while (cmp != newparamz);
+                    comparand = cmp;
+                    newHandler = (PropertyChangedEventHandler)Delegate.Combine(comparand, value);
+                    cmp = Interlocked.CompareExchange(ref propertyChanged, newHandler, comparand);
+                } while (cmp != comparand);
             }
             remove {
-                var cmp = cj;
-                PropertyChangedEventHandler newparamz, paramzFinal;
+                var cmp = propertyChanged;
+                PropertyChangedEventHandler comparand, newHandler;
                 do {
-                    newparamz = cmp;
-                    paramzFinal = (PropertyChangedEventHandler)Delegate.Remove(newparamz, value);
-                    cmp = Interlocked.CompareExchange(ref cj, paramzFinal, newparamz);
-                } while (cmp != newparamz);
+                    comparand = cmp;
+                    newHandler = (PropertyChangedEventHandler)Delegate.Remove(comparand, value);
+                    cmp = Interlocked.CompareExchange(ref propertyChanged, newHandler, comparand);
+                } while (cmp != comparand);
             }
         }
 
@@ -43,8 +43,8 @@ namespace WPFHelpers
         /// Does nothing when no handler is attached.
         /// </summary>
         protected void SetChanged(string prop) {
-            if (cj != null) {
-                cj(this, new PropertyChangedEventArgs(prop));
+            if (propertyChanged != null) {
+                propertyChanged(this, new PropertyChangedEventArgs(prop));
             }
         }
 
