@@ -161,35 +161,35 @@ namespace Editors.Controls
             {
                 return;
             }
-            List<TagsListItem> list = new List<TagsListItem>();
-            List<TagsListItem> list2 = new List<TagsListItem>();
+            List<TagsListItem> unnamedItems = new List<TagsListItem>();
+            List<TagsListItem> namedItems = new List<TagsListItem>();
             foreach (TagsListItem tgItem in oTagsList)
             {
                 // Rows without a tag name are removed from the list, and only named rows go
                 // through MakeTagList.
                 if (string.IsNullOrEmpty(tgItem.Tag))
                 {
-                    list.Add(tgItem);
+                    unnamedItems.Add(tgItem);
                 }
                 else
                 {
-                    list2.Add(tgItem);
+                    namedItems.Add(tgItem);
                 }
             }
-            foreach (TagsListItem item2 in list2)
+            foreach (TagsListItem namedItem in namedItems)
             {
-                MakeTagList(item2, null);
+                MakeTagList(namedItem, null);
             }
-            foreach (TagsListItem item in list)
+            foreach (TagsListItem item in unnamedItems)
             {
                 oTagsList.Remove(item);
             }
-            foreach (KeyValuePair<string, TagManager> item3 in hashApplication)
+            foreach (KeyValuePair<string, TagManager> managerEntry in hashApplication)
             {
                 // Each manager is locked on its own instance while its storage is saved.
-                lock (item3.Value)
+                lock (managerEntry.Value)
                 {
-                    item3.Value.Save();
+                    managerEntry.Value.Save();
                 }
             }
             for (int i = 0; i < oTagTypeStrings.Count; i++)
