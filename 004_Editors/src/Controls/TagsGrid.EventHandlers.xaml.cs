@@ -211,7 +211,7 @@ namespace Editors.Controls
 
 
         //This function keeps track of the edited item on Current Cell Changed Event
-        private void Cell_CurrentCell_Changed(Object a, SelectionChangedEventArgs b)
+        private void Cell_CurrentCell_Changed(Object sender, SelectionChangedEventArgs e)
         {
             if (CurrentItem is TagsListItem)
             {
@@ -288,7 +288,7 @@ namespace Editors.Controls
         }     
         #endregion
 
-        private void AutoScroolDown(Object a, ScrollChangedEventArgs scrollChangedArgs)
+        private void AutoScroolDown(Object sender, ScrollChangedEventArgs scrollChangedArgs)
         {
             if (scrollChangedArgs.VerticalChange != 0.0d)
             {

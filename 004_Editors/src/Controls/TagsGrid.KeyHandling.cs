@@ -18,11 +18,11 @@ namespace Editors.Controls
     {
         #region EventHandling
 
-        private void DataGrid_PreviewKeyDown(object a, KeyEventArgs b)
+        private void DataGrid_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             try
             {
-                var tagsGrid = (TagsGrid)a;
+                var tagsGrid = (TagsGrid)sender;
 
                 if (oTagsList.IndexOf(CurrentItem as TagsListItem) > -1)
                 {
@@ -36,17 +36,17 @@ namespace Editors.Controls
                     }
 
                     #region typing -> start editing the current cell
-                    bool isTypingKey = (b.Key >= Key.D0 && b.Key <= Key.Z)
-                        || (b.Key >= Key.NumPad0 && b.Key <= Key.Divide)
-                        || (b.Key >= Key.Oem1 && b.Key <= Key.Oem102);
+                    bool isTypingKey = (e.Key >= Key.D0 && e.Key <= Key.Z)
+                        || (e.Key >= Key.NumPad0 && e.Key <= Key.Divide)
+                        || (e.Key >= Key.Oem1 && e.Key <= Key.Oem102);
 
                     // Ctrl or Alt alone is excluded so shortcuts reach the switch below. Shift, or
                     // Ctrl combined with Shift, still starts editing.
-                    if (Keyboard.Modifiers != ModifierKeys.Control && Keyboard.Modifiers != ModifierKeys.Alt && b.Key != Key.Delete && isTypingKey)
+                    if (Keyboard.Modifiers != ModifierKeys.Control && Keyboard.Modifiers != ModifierKeys.Alt && e.Key != Key.Delete && isTypingKey)
                     {
                         var cell = DataGridHelper.GetCell(this, oTagsList.IndexOf(CurrentItem as TagsListItem), CurrentColumn.DisplayIndex);
                         if (cell != null)
-                            Cell_PreparingCellForEdit(cell, b.Key.ToString());
+                            Cell_PreparingCellForEdit(cell, e.Key.ToString());
                         // This returns even when no cell is found, so typing keys never reach the
                         // shortcut switch.
                         return;
@@ -55,7 +55,7 @@ namespace Editors.Controls
                 }
 
                 #region KeyDown-Events
-                switch (b.Key)
+                switch (e.Key)
                 {
                     #region Delete -> Delete Selected
                     case Key.Delete:
@@ -168,7 +168,7 @@ namespace Editors.Controls
                             DataGridForPaste_CopyingRowClipboardContent(tagsGrid);
                             // Marking the key handled stops the grid's own copy from also writing
                             // to the clipboard.
-                            b.Handled = true;
+                            e.Handled = true;
                         }
                         break;
                     #endregion
@@ -177,7 +177,7 @@ namespace Editors.Controls
                         if (Keyboard.Modifiers == ModifierKeys.Control)
                         {
                             CutSelectedTags(tagsGrid);
-                            b.Handled = true;
+                            e.Handled = true;
                         }
                         break;
                     #endregion
