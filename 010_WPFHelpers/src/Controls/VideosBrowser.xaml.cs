@@ -102,7 +102,7 @@ namespace WPFHelpers.Controls
 
         public static event AddNewVideoDelegate AddNewVideo;
 
-        private void OnClosed(object a, EventArgs b)
+        private void OnClosed(object sender, EventArgs e)
         {
             // Each item is disposed before removal. The loop stops early at a null entry.
             while (_items != null && _items.Count > 0 && _items[0] != null)
@@ -230,11 +230,11 @@ namespace WPFHelpers.Controls
             PropertyChanged(this, new PropertyChangedEventArgs(sProp));
         }
 
-        private void OnKeyDown(object a, KeyEventArgs b)
+        private void OnKeyDown(object sender, KeyEventArgs e)
         {
-            if (b.Key == Key.Enter && lbxVideos.SelectedItem != null)
+            if (e.Key == Key.Enter && lbxVideos.SelectedItem != null)
             {
-                b.Handled = true;
+                e.Handled = true;
                 AcceptSelection();
             }
 
@@ -243,16 +243,16 @@ namespace WPFHelpers.Controls
 
             // Key names for A–Z are single upper-case letters. They are compared with the
             // upper-cased title, so the jump ignores case.
-            if (b.Key >= Key.A && b.Key <= Key.Z)
+            if (e.Key >= Key.A && e.Key <= Key.Z)
             {
                 search = true;
-                keyF = b.Key.ToString();
+                keyF = e.Key.ToString();
             }
-            else if ((b.Key >= Key.D0 && b.Key <= Key.D9) || (b.Key >= Key.NumPad0 && b.Key <= Key.NumPad9))
+            else if ((e.Key >= Key.D0 && e.Key <= Key.D9) || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9))
             {
                 search = true;
                 // Digit keys are named like "D5" or "NumPad5", so they are mapped to "5" first.
-                keyF = KeyToString(b.Key.ToString());
+                keyF = KeyToString(e.Key.ToString());
             }
 
             if (!search)
@@ -306,13 +306,13 @@ namespace WPFHelpers.Controls
             Close();
         }
 
-        private void OnAccept_Click(object a, System.Windows.RoutedEventArgs b)
+        private void OnAccept_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             AcceptSelection();
         }
 
        
-        private void OnItem_DoubleClick(object a, System.Windows.Input.MouseButtonEventArgs b)
+        private void OnItem_DoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             AcceptSelection();
         }
@@ -367,7 +367,7 @@ namespace WPFHelpers.Controls
         }
 
         private VideosItem _currentItem = null;
-        private void OnShowDeleteButton(object a, System.Windows.Input.MouseEventArgs b)
+        private void OnShowDeleteButton(object sender, System.Windows.Input.MouseEventArgs e)
         {
             if (_currentItem != null)
             {
@@ -375,15 +375,15 @@ namespace WPFHelpers.Controls
             }
 
             // The first item hovered is kept until the mouse leaves the list.
-            _currentItem = (VideosItem) ((Grid) a).DataContext;
+            _currentItem = (VideosItem) ((Grid) sender).DataContext;
         }
 
-        private void OnHideDeleteButton(object a, System.Windows.Input.MouseEventArgs b)
+        private void OnHideDeleteButton(object sender, System.Windows.Input.MouseEventArgs e)
         {
             _currentItem = null;
         }
 
-        private void btnNewVideo_Click(object a, System.Windows.RoutedEventArgs b)
+        private void btnNewVideo_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             var ofd = new OpenFileDialog();
             ofd.Multiselect = true;
@@ -539,7 +539,7 @@ namespace WPFHelpers.Controls
             {
                 // The dialog reopens when any file was rejected. Files accepted in this round are
                 // already copied.
-                btnNewVideo_Click(a, b);
+                btnNewVideo_Click(sender, e);
             }
         }
     }

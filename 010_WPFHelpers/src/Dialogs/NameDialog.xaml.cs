@@ -55,7 +55,7 @@ namespace WPFHelpers.Dialogs
         /// <summary>
         /// Accepta el dialeg si el nom no és buit
         /// </summary>
-        private void btnOk_Click(object a, RoutedEventArgs b)
+        private void btnOk_Click(object sender, RoutedEventArgs e)
         {
             // This reads _name, not the text box, so it sees only what the binding has already
             // written.
@@ -77,7 +77,7 @@ namespace WPFHelpers.Dialogs
         /// </summary>
         /// <param name="a">Object</param>
         /// <param name="b">RoutedEventArgs</param>
-        private void btnCancel_Click(object a, RoutedEventArgs b)
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             DialogResult = false;
             Close();
@@ -99,9 +99,9 @@ namespace WPFHelpers.Dialogs
         /// </summary>
         /// <param name="a"></param>
         /// <param name="b"></param>
-        private void NameDialog_PreviewKeyDown(object a, KeyEventArgs b)
+        private void NameDialog_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            if (b.Key == Key.Enter)
+            if (e.Key == Key.Enter)
             {
                 //Si s'ha premut Enter i el botó està habilitat
                 if (btnOk.IsEnabled)
@@ -109,14 +109,14 @@ namespace WPFHelpers.Dialogs
                     // Moving focus off the text box first lets its binding write the typed text
                     // into ReturnedName before btnOk_Click checks _name.
                     btnOk.Focus();
-                    btnOk_Click(a, b);
-                    b.Handled = true;
+                    btnOk_Click(sender, e);
+                    e.Handled = true;
                 }
             }
-            else if (b.Key == Key.Escape)
+            else if (e.Key == Key.Escape)
             {
-                btnCancel_Click(a, b);
-                b.Handled = true;
+                btnCancel_Click(sender, e);
+                e.Handled = true;
             }
         }
 
