@@ -230,12 +230,12 @@ namespace Editors.Controls
 
         #region Other Events
         //This function is used when a cell click start to edit (Double Click)
-        private void Cell_PreparingCellForEdit(System.Windows.Controls.DataGridCell a, string b)
+        private void Cell_PreparingCellForEdit(System.Windows.Controls.DataGridCell dataGridCell, string key)
         {
             TagPicker piTagPicker;
             WPFHelpers.Controls.PhiTextBox piTextBox;
-            a.IsEditing = true;
-            ContentPresenter poContentPresenter = a.Content as ContentPresenter;
+            dataGridCell.IsEditing = true;
+            ContentPresenter poContentPresenter = dataGridCell.Content as ContentPresenter;
             // The template is applied and laid out first so that its editor controls exist before
             // the visual-tree search. The cell content must be a ContentPresenter.
             poContentPresenter.ApplyTemplate();

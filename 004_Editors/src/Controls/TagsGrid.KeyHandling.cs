@@ -205,13 +205,13 @@ namespace Editors.Controls
             }
         }
 
-        private void CutSelectedTags(DataGrid a)
+        private void CutSelectedTags(DataGrid dataGrid)
         {
             // copy to clipboard
-            DataGridForPaste_CopyingRowClipboardContent(a);
+            DataGridForPaste_CopyingRowClipboardContent(dataGrid);
 
             // Copy must come first; deleting first would leave nothing selected to copy.
-            DeleteSelection(a);
+            DeleteSelection(dataGrid);
         }
 
         #endregion
