@@ -46,7 +46,7 @@ namespace WPFHelpers.Controls
             threadLoad.Start(VideoPath);
         }
 
-        private void OnInitVideos(object a)
+        private void OnInitVideos(object videoPath)
         {
             // Only Paths.VideosPath is listed. The constructor argument is used just to preselect
             // a file whose name matches exactly, case-sensitively and including the extension.
@@ -80,12 +80,12 @@ namespace WPFHelpers.Controls
                         continue;
                     }
 
-                    if (a == null)
+                    if (videoPath == null)
                     {
                         continue;
                     }
 
-                    if (Path.GetFileName(files[i]) != a.ToString())
+                    if (Path.GetFileName(files[i]) != videoPath.ToString())
                     {
                         continue;
                     }

@@ -187,21 +187,20 @@ namespace WPFHelpers.Controls.Images
         }
 
 
-        private void setImage(string a)
+        private void setImage(string imagePath)
         {
-            BitmapImage s;
-            System.Drawing.Image b;
+            BitmapImage bitmapImage;
+            System.Drawing.Image sizeBitmap;
 
             try
             {
-                System.IO.FileInfo fia = new System.IO.FileInfo(a);
+                System.IO.FileInfo fileInfo = new System.IO.FileInfo(imagePath);
 
-                Title = fia.Name;
+                Title = fileInfo.Name;
 
-                long l = fia.Length;
-                Length = l.ToString();
+                Length = fileInfo.Length.ToString();
 
-                if (a.EndsWith(".svg", StringComparison.OrdinalIgnoreCase))
+                if (imagePath.EndsWith(".svg", StringComparison.OrdinalIgnoreCase))
                 {
                     var readerSettings = new SharpVectors.Renderers.Wpf.WpfDrawingSettings
                     {
@@ -209,7 +208,7 @@ namespace WPFHelpers.Controls.Images
                     };
 
                     var reader = new SharpVectors.Converters.FileSvgReader(readerSettings);
-                    var drawing = reader.Read(new Uri(a, UriKind.Absolute));
+                    var drawing = reader.Read(new Uri(imagePath, UriKind.Absolute));
 
                     // The cast and the Bounds read both throw on an unexpected result, so any bad
                     // SVG ends in the catch below.
@@ -228,28 +227,28 @@ namespace WPFHelpers.Controls.Images
                 }
                 else
                 {
-                    s = updateImage(a);
-                    SourceImage = s;
+                    bitmapImage = updateImage(imagePath);
+                    SourceImage = bitmapImage;
 
                     if (IsGif)
                     {
-                        SourceImageGif = new Uri(a);
+                        SourceImageGif = new Uri(imagePath);
                     }
 
                     // The pixel size is read with a separate System.Drawing bitmap, which is
                     // disposed as soon as its dimensions are copied.
-                    b = new System.Drawing.Bitmap(s.UriSource.LocalPath);
-                    Height = b.Height;
-                    Width = b.Width;
+                    sizeBitmap = new System.Drawing.Bitmap(bitmapImage.UriSource.LocalPath);
+                    Height = sizeBitmap.Height;
+                    Width = sizeBitmap.Width;
 
-                    b.Dispose();
+                    sizeBitmap.Dispose();
                 }
             }
             catch
             {
                 // Any failure lands here, but Title, Length or other values set before the failure
                 // stay set, and Error is never cleared.
-                error = String.Format(ConfigSuite.Internationalization.StringTable.Image_Browser_Error_Int, a);
+                error = String.Format(ConfigSuite.Internationalization.StringTable.Image_Browser_Error_Int, imagePath);
             }
         }
 
