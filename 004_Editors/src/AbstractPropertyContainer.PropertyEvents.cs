@@ -49,18 +49,18 @@ namespace Editors
 			}
 		}
 
-		string GetImplicitArgumentName(string a)
+		string GetImplicitArgumentName(string argumentName)
 		{
-			if (a.StartsWith("Kernel.Tag.ScriptVar.op_Implicit"))
+			if (argumentName.StartsWith("Kernel.Tag.ScriptVar.op_Implicit"))
 			{
-				int b = a.IndexOf("(", 0);
-				int e = Kernel.Helpers.StringExtension.GetClosingCharIndex(a, b, '(', ')');
+				int openIndex = argumentName.IndexOf("(", 0);
+				int closeIndex = Kernel.Helpers.StringExtension.GetClosingCharIndex(argumentName, openIndex, '(', ')');
 				// Takes the text between the first "(" and its matching ")", e.g.
 				// "Kernel.Tag.ScriptVar.op_Implicit(x)" passes "x" on and keeps element 0 of the
 				// result. Any other name is returned unchanged.
-				a = SplitParameters(a.Substring(b + 1, e - b - 1))[0];
+				argumentName = SplitParameters(argumentName.Substring(openIndex + 1, closeIndex - openIndex - 1))[0];
 			}
-			return a;
+			return argumentName;
 		}
 
 		public void SetChanged(string name)

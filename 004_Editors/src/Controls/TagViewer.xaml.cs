@@ -466,17 +466,17 @@ namespace Editors.Controls
             }
         }
         #endregion Methods
-        private bool AcceptValueEngExpression(TagViewerItem a, object b)
+        private bool AcceptValueEngExpression(TagViewerItem viewerItem, object value)
         {
             bool result = true;
-            TagProperty tagProperty = (TagProperty)a.Value;
+            TagProperty tagProperty = (TagProperty)viewerItem.Value;
             ITagNumeric tagNumeric = (ITagNumeric)_oClonedEffectiveConfigTag;
-            ScriptVar newValue = (ScriptVar)b;
+            ScriptVar newValue = (ScriptVar)value;
             ScriptVar maxValue;
             ScriptVar minValue;
 
             // Picks the bounds by object identity against the clone's own property instances, so
-            // a.Value must be the instance read from the clone.
+            // viewerItem.Value must be the instance read from the clone.
             if (ReferenceEquals(tagProperty, _oClonedEffectiveConfigTag.InitialValue))
             {
                 maxValue = (ScriptVar)tagNumeric.MaxValue.ValueReal;
@@ -504,9 +504,9 @@ namespace Editors.Controls
             }
             if (!result)
             {
-                a.ErrorMessage = string.Format(ConfigSuite.Internationalization.StringTable.ValidationRules_ValidInterval, new object[]
+                viewerItem.ErrorMessage = string.Format(ConfigSuite.Internationalization.StringTable.ValidationRules_ValidInterval, new object[]
                 {
-                    a.Property,
+                    viewerItem.Property,
                     minValue,
                     maxValue
                 });
