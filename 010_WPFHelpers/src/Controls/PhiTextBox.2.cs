@@ -456,14 +456,14 @@ namespace WPFHelpers.Controls {
 				DefaultUpdateSourceTrigger = UpdateSourceTrigger.Explicit,
 				BindsTwoWayByDefault = true,
 			});
-		private static void OnCanUpdateChanged(object c, DependencyPropertyChangedEventArgs d)
+		private static void OnCanUpdateChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
-			var ptb = c as PhiTextBox;
+			var ptb = sender as PhiTextBox;
 			if (ptb == null)
 				return;
-			if (ptb.CanUpdateTarget == (bool)d.NewValue)
+			if (ptb.CanUpdateTarget == (bool)e.NewValue)
 				return;
-			ptb.CanUpdateTarget = (bool)d.NewValue;
+			ptb.CanUpdateTarget = (bool)e.NewValue;
 			ptb.NotifyPropertyChanged("CanUpdateTarget");
 		}
 		public static void SetCanUpdateTarget(UIElement element, bool value)

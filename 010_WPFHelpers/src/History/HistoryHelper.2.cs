@@ -98,20 +98,20 @@ namespace WPFHelpers.History
             return tmpDic;
         }
 
-        static bool IsViewerTagFloat(object c)
+        static bool IsViewerTagFloat(object tagName)
         {
             bool result = false;
-            ITag t = null;
+            ITag runtimeTag = null;
 
             // In viewer mode the type comes from the viewer tag list. Otherwise it comes from the
             // runtime tag, and an unknown tag counts as not float.
             if (ConfigSuite.RuntimeConfiguration.Program.IsViewer)
-                return "Float" == ViewerTagManager.GetTagType((string)c);
+                return "Float" == ViewerTagManager.GetTagType((string)tagName);
 
-            t = (ITag)TagManager.GetRuntimeTagFromTagName((string)c);
+            runtimeTag = (ITag)TagManager.GetRuntimeTagFromTagName((string)tagName);
 
-            if (t != null)
-                if (t.Type == EnumTagType.Float)
+            if (runtimeTag != null)
+                if (runtimeTag.Type == EnumTagType.Float)
                     result = true;
 
 
