@@ -614,8 +614,7 @@ namespace Editors
             set
             {
                 var old = this.gridSize;
-                var str = value;
-                if (old == str)
+                if (old == value)
                 {
                     return;
                 }

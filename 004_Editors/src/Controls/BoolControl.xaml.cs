@@ -240,10 +240,10 @@ namespace Editors.Controls
         {
             Visual visual = null;
             Visual[] visualChildren = VisualHelper.GetVisualChildren(parent);
-            int num = 0;
-            while (num < visualChildren.Length)
+            int childIndex = 0;
+            while (childIndex < visualChildren.Length)
             {
-                Visual current = visualChildren[num];
+                Visual current = visualChildren[childIndex];
                 if (current is T)
                 {
                     visual = current;
@@ -254,7 +254,7 @@ namespace Editors.Controls
                 {
                     return visual;
                 }
-                num++;
+                childIndex++;
             }
             return visual;
         }

@@ -19,16 +19,16 @@ namespace Editors.Controls
 			// Backslash is searched only when no forward slash exists, so "Plant/Area\Doc" splits
 			// at the slash and becomes "Area\Doc".
 			string result = "";
-			int num = documentName.IndexOf("/");
-            if (num < 0)
+			int separatorIndex = documentName.IndexOf("/");
+            if (separatorIndex < 0)
             {
-                num = documentName.IndexOf("\\");
+                separatorIndex = documentName.IndexOf("\\");
             }
             // A separator at index 0 does not split, so "/Doc" keeps its whole name and becomes
             // "\Doc".
-            if (num > 0)
+            if (separatorIndex > 0)
             {
-                result = documentName.Substring(num + 1);
+                result = documentName.Substring(separatorIndex + 1);
             }
             else
             {

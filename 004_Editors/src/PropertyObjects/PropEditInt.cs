@@ -84,10 +84,10 @@ namespace Editors.PropertyObjects
     {
       if (obj is PropEditInt propEditInt)
       {
-        var num = propEditInt.Value;
+        var otherValue = propEditInt.Value;
         // Compares the other value against this one, so the sign is reversed: this 5 and other 3
         // gives -1. Any other type returns 1.
-        return num.CompareTo(Value);
+        return otherValue.CompareTo(Value);
       }
       return 1;
     }
