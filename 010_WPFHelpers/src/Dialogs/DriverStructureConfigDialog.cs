@@ -192,14 +192,13 @@ namespace WPFHelpers.Dialogs
             foreach (AbstractTypeString ati in tagManager.Tags.OfType<AbstractTypeString>())
             {
                 // A vector gives one item with Count elements; any other tag gives 1.
-                int num = 1;
+                int elementCount = 1;
                 if (ati is AbstractVector)
                 {
                     AbstractVector element = ati as AbstractVector;
-                    num = element.Count;
+                    elementCount = element.Count;
                 }
-                int numel = num;
-                DriverStructureItem dsi = new DriverStructureItem(ati.AtomicName, ati.StringType, numel);
+                DriverStructureItem dsi = new DriverStructureItem(ati.AtomicName, ati.StringType, elementCount);
                 dsi.RegisterOnPropertyChanged(Item_OnPropertyChanged);
                 dsi.Offset = offset;
                 offset += dsi.GetItemLength();
