@@ -272,10 +272,10 @@ namespace Editors
                 {
                     vTag.Comm.Value = "";
                     vTag.CommUri.Uri = myComm.Uri;
-                    ((ITypeString)vTag).GetParent().Save();
+                    vTag.GetParent().Save();
                 }
             }
-            ((IDisposable)myComm).Dispose();
+            myComm.Dispose();
             myComm = null;
         }
         public delegate void UpdatedTagsDocument();

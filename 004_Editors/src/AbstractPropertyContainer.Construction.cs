@@ -60,7 +60,7 @@ namespace Editors
                     // Each slot is nulled before the list is cleared.
                     for (int i = 0; i < m_units.Count; i++)
                     {
-                        ((IDisposable)m_units[i]).Dispose();
+                        m_units[i].Dispose();
                         m_units[i] = null;
                     }
                     m_units.Clear();
@@ -72,7 +72,7 @@ namespace Editors
                     // The same rule holds here: each expression must implement IDisposable.
                     for (int i = 0; i < m_exprs.Count; i++)
                     {
-                        ((IDisposable)m_exprs[i]).Dispose();
+                        m_exprs[i].Dispose();
                         m_exprs[i] = null;
                     }
                     m_exprs.Clear();

@@ -142,7 +142,7 @@ namespace Editors
                     m_exprs = new List<ILogicalExpr>();
 
                 if (!m_exprs.Contains(expr))
-                    m_exprs.Add((ILogicalExpr)expr);
+                    m_exprs.Add(expr);
 
                 // Every expression is also kept in the unit list, so unit indexes and expression
                 // indexes can differ for the same expression.
@@ -152,12 +152,12 @@ namespace Editors
 
         public void RemoveExpr(ILogicalExpr expr)
         {
-            if (m_exprs != null && m_exprs.Contains((ILogicalExpr)expr))
-                m_exprs.Remove((ILogicalExpr)expr);
+            if (m_exprs != null && m_exprs.Contains(expr))
+                m_exprs.Remove(expr);
 
             // This also drops the copy that AddExpr put in the unit list.
-            if (m_units != null && m_units.Contains((ILogicalUnit)expr))
-                m_units.Remove((ILogicalUnit)expr);
+            if (m_units != null && m_units.Contains(expr))
+                m_units.Remove(expr);
         }
 
         public virtual void GetLogics(IList<ILogicalUnit> units)
@@ -187,7 +187,7 @@ namespace Editors
             // Subscribe. Negative or out-of-range ids are ignored.
             if (m_exprs != null && id <= m_exprs.Count - 1)
             {
-                ((ILogicalUnit)m_exprs[id]).Execute(null);
+                m_exprs[id].Execute(null);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Editors
           // A rejected value leaves the wrapped setting unchanged, so raising Content here makes
           // bound views re-read it and drop what was typed.
           if (this.PropertyChanged != null)
-            PropertyChanged((object) this, new PropertyChangedEventArgs("Content"));
+            PropertyChanged(this, new PropertyChangedEventArgs("Content"));
         }
       }
     }
@@ -42,7 +42,7 @@ namespace Editors
         return;
       // Any change on the wrapped setting, whatever property it names, is reported as Content, the
       // only value this adapter exposes.
-      this.PropertyChanged((object) this, new PropertyChangedEventArgs("Content"));
+      this.PropertyChanged(this, new PropertyChangedEventArgs("Content"));
     }
 
     public event PropertyChangedEventHandler PropertyChanged;

@@ -32,7 +32,7 @@ namespace Editors.Controls
             DependencyProperty.Register("BCExpression",
                 typeof(string),
                 typeof(BoolControl),
-                new FrameworkPropertyMetadata((string)null,
+                new FrameworkPropertyMetadata(null,
                     FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                     new PropertyChangedCallback(OnBCExprChanged),
                     new CoerceValueCallback(OnCoerceBCExpression)));
@@ -163,7 +163,7 @@ namespace Editors.Controls
 
         void BoolControl_GotFocus(object sender, EventArgs e)
         {
-            if (!((TagAutoCompleteBox)expressionBox.TxtExpr).ACBox.IsAdapterSelectionChange)
+            if (!expressionBox.TxtExpr.ACBox.IsAdapterSelectionChange)
                 return;
             // The worker thread only marshals back to the dispatcher, which defers opening the
             // drop-down. Invoke blocks that thread until it has run.

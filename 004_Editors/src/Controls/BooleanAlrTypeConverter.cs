@@ -25,6 +25,6 @@ internal class BooleanAlrTypeConverter : IValueConverter
     CultureInfo culture)
   {
     // Known names yield their number; anything else yields the default member's name.
-    return Enum.IsDefined(typeof (BooleanAlarmType), value) ? (object) (int) Enum.Parse(typeof (BooleanAlarmType), (string) value, true) : (object) default (BooleanAlarmType).ToString();
+    return Enum.IsDefined(typeof (BooleanAlarmType), value) ? (int) Enum.Parse(typeof (BooleanAlarmType), (string) value, true) : default (BooleanAlarmType).ToString();
   }
 }

@@ -20,7 +20,7 @@ public abstract class DataGridHelper
       Visual child = (Visual) VisualTreeHelper.GetChild((DependencyObject) parent, index);
       obj = child as T;
       if ((object) obj == null)
-        obj = DataGridHelper.FindVisualChild<T>((object) child);
+        obj = DataGridHelper.FindVisualChild<T>(child);
       if ((object) obj != null)
         break;
     }
@@ -31,13 +31,13 @@ public abstract class DataGridHelper
   {
     DataGridRow row1 = DataGridHelper.GetRow(dg, row);
     if (row1 == null)
-      return (DataGridCell) null;
+      return null;
     DataGridCell cell;
     while (true)
     {
       // Virtualized cells have no container until their column is scrolled into view, so each pass
       // retries after scrolling.
-      DataGridCellsPresenter presenter = DataGridHelper.FindVisualChild<DataGridCellsPresenter>((object) row1);
+      DataGridCellsPresenter presenter = DataGridHelper.FindVisualChild<DataGridCellsPresenter>(row1);
       cell = (DataGridCell) presenter.ItemContainerGenerator.ContainerFromIndex(column);
       if (cell != null)
         break;
@@ -48,7 +48,7 @@ public abstract class DataGridHelper
 
   public static DataGridRow GetRow(DataGrid dg, int index)
   {
-    DataGridRow row = (DataGridRow) null;
+    DataGridRow row = null;
     // Negative indices return null.
     if (index >= 0)
     {

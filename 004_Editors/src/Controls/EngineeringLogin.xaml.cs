@@ -20,7 +20,7 @@ namespace Editors.Controls
     {
       if (Keyboard.Modifiers == ModifierKeys.Alt || e.Key != Key.Return)
         return;
-      this.BtnLogIn_Click((object) null!, (RoutedEventArgs) null!);
+      this.BtnLogIn_Click(null!, null!);
     }
 
     private void BtnLogIn_Click(object sender, RoutedEventArgs e)

@@ -120,7 +120,7 @@ namespace Editors.Controls
         {
             // Task.Run calls this on a pool thread; BeginInvoke moves WaitWindow onto the UI
             // thread, which the WPF window objects require.
-            Dispatcher.BeginInvoke((Action)WaitWindow);
+            Dispatcher.BeginInvoke(WaitWindow);
         }
         public static byte[] ByteBufferFromImage(BitmapImage imageSource)
         {

@@ -208,17 +208,17 @@ namespace Editors.Controls
                 NameTag = pendingNameTag;
             }
 
-            ((TagAutoCompleteBox)ptbTagName).SetValue(System.Windows.Automation.AutomationProperties.AutomationIdProperty, TagNameAutomationId);
-            ((TagAutoCompleteBox)ptbTagName).AcceptsOnlyITag = AdressesITag;
+            ptbTagName.SetValue(System.Windows.Automation.AutomationProperties.AutomationIdProperty, TagNameAutomationId);
+            ptbTagName.AcceptsOnlyITag = AdressesITag;
 
-            if (((TagAutoCompleteBox)ptbTagName).ACBox != null)
+            if (ptbTagName.ACBox != null)
             {
                 // When the flag is set, the inner text box starts highlighted with a MistyRose
                 // background.
-                if (((TagAutoCompleteBox)ptbTagName).ACBox.TextBox != null && hasError)
+                if (ptbTagName.ACBox.TextBox != null && hasError)
                 {
-                    ((TagAutoCompleteBox)ptbTagName).ACBox.TextBox.Foreground = Brushes.Black;
-                    ((TagAutoCompleteBox)ptbTagName).ACBox.TextBox.Background = Brushes.MistyRose;
+                    ptbTagName.ACBox.TextBox.Foreground = Brushes.Black;
+                    ptbTagName.ACBox.TextBox.Background = Brushes.MistyRose;
                 }
             }
 

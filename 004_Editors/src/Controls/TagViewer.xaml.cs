@@ -85,9 +85,9 @@ namespace Editors.Controls
                 _shownProperties = new List<string>();
                 // Only public instance properties whose ShowOnTagViewer attribute has Show set end
                 // up as grid rows.
-                foreach (var oProperty in ((object)oTag).GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+                foreach (var oProperty in oTag.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
                 {
-                    var oShowOnTagViewerAttribute = AttibuteHelpers.GetCustomAttribute<ShowOnTagViewerAttribute>(((object)oTag).GetType(), oProperty, true);
+                    var oShowOnTagViewerAttribute = AttibuteHelpers.GetCustomAttribute<ShowOnTagViewerAttribute>(oTag.GetType(), oProperty, true);
                     if (oShowOnTagViewerAttribute != null && oShowOnTagViewerAttribute.Show)
                         _shownProperties.Add(oProperty.Name);
                 }
@@ -95,7 +95,7 @@ namespace Editors.Controls
                 _SearchTag = _oEffectiveConfigTag.Name.ValueString;
                 // Edits go to this clone and the grid shows its values; the original tag is only
                 // written on Save, so Cancel leaves it untouched.
-                _oClonedEffectiveConfigTag = (ITag)((ICloneable)_oEffectiveConfigTag).Clone();
+                _oClonedEffectiveConfigTag = (ITag)_oEffectiveConfigTag.Clone();
                 InitializeTagViewer();
                 DataContext = _lProperties;
 
@@ -137,7 +137,7 @@ namespace Editors.Controls
                     {
                         ICommURI oEmptyUri = new CommURI("");
                         _oClonedEffectiveConfigTag.Comm.Value = oEmptyUri.Uri;
-                        ((IDisposable)oEmptyUri).Dispose();
+                        oEmptyUri.Dispose();
                         oEmptyUri = null;
                     }
                 }
@@ -146,7 +146,7 @@ namespace Editors.Controls
                 {
                     _validServerTypes.RemoveAt(_validServerTypes.IndexOf(ServerType.PI.ToString()));
                 }
-                ((IDisposable)oCommUri).Dispose();
+                oCommUri.Dispose();
                 oCommUri = null;
                 return _validServerTypes;
             }

@@ -62,7 +62,7 @@ namespace Editors.Controls
           // "/".
           string server = current.Name.ValueString.Split('/', StringSplitOptions.None)[1];
           TagsListItem tagsListItem = new TagsListItem();
-          using (TagEnumerator tagEnumerator = new GeneralTagEnumerator("@" + server, (Dictionary<string, string>) null))
+          using (TagEnumerator tagEnumerator = new GeneralTagEnumerator("@" + server, null))
           {
             if (!tagEnumerator.MoveNext())
               continue;

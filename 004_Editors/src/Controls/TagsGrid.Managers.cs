@@ -91,12 +91,12 @@ namespace Editors.Controls
                         ITag tag = manager.GetTag(item.Tag, false);
                         // This is the same fallback as above: a dummy tag found under the '@' name
                         // leads to a second lookup without the prefix.
-                        if (TagManager.IsDummyTag((ITypeString)tag) && item.Tag.StartsWith(st))
+                        if (TagManager.IsDummyTag(tag) && item.Tag.StartsWith(st))
                         {
                             tag = manager.GetTag(item.Tag.Substring(1), false);
                         }
 
-                        if (!TagManager.IsDummyTag((ITypeString)tag))
+                        if (!TagManager.IsDummyTag(tag))
                         {
                             // When an indexed element is bound, the address on its enclosing
                             // dynamic vector is cleared, so the list and the element do not both
@@ -144,7 +144,7 @@ namespace Editors.Controls
                                     element.Comm.Value = "";
                                     element.CommUri.Uri = emptyUri.Uri;
                                 }
-                                ((IDisposable)emptyUri).Dispose();
+                                emptyUri.Dispose();
                             }
 
                             // Server, group and item are copied one by one, then the full URI is
@@ -161,9 +161,9 @@ namespace Editors.Controls
                             {
                                 hashApplication.Add(manager.Name, manager);
                             }
-                            if (!oTagTypeStrings.Contains((ITypeString)dynamicVector))
+                            if (!oTagTypeStrings.Contains(dynamicVector))
                             {
-                                oTagTypeStrings.Add((ITypeString)dynamicVector);
+                                oTagTypeStrings.Add(dynamicVector);
                             }
                         }
                         else if (found is TagManager folder)

@@ -132,7 +132,7 @@ namespace Editors.Controls
             // returns true.
             if (oTagErrors.Count > 0 && ShowErrorsDialog(oTagErrors))
             {
-                ApplyErrorChanges((List<object>)Mock.notification.updateCommItems);
+                ApplyErrorChanges(Mock.notification.updateCommItems);
             }
             // The error list is cleared even when the dialog was declined, so the next save starts
             // empty.

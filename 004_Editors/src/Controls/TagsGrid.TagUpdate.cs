@@ -35,7 +35,7 @@ namespace Editors.Controls
             // Clears the tag's whole URI before server, group and item are assigned.
             ICommURI emptyUri = new CommURI("");
             tag.CommUri.Uri = emptyUri.Uri;
-            ((IDisposable)emptyUri).Dispose();
+            emptyUri.Dispose();
             emptyUri = null;
 
             ICommURI commUri = CreateCommUri(tagsListItem);
@@ -43,7 +43,7 @@ namespace Editors.Controls
             tag.CommUri.Group = commUri.Group;
             tag.CommUri.Item = commUri.Item;
             tag.Comm.Value = commUri.Uri;
-            ((IDisposable)commUri).Dispose();
+            commUri.Dispose();
             commUri = null;
 
             // Keyed by name, so the first manager seen under a name is kept and later duplicates

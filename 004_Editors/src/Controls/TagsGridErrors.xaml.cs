@@ -68,7 +68,7 @@ namespace Editors.Controls
                 {
                     ti.Tag.Action = TGAction.Deleted;
                 }
-                ((List<object>)MockHelper.Mock.notification.updateCommItems).Add(ti.Tag);
+                MockHelper.Mock.notification.updateCommItems.Add(ti.Tag);
             }
             Close();
         }

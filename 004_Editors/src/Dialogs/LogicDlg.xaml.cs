@@ -135,7 +135,7 @@ namespace Editors.Dialogs
       m_strTagSeparator += ".";
       m_bIsHost = true;
 
-      ConfigurationHelper.SetWindowImage((Window)this, "Suite");
+      ConfigurationHelper.SetWindowImage(this, "Suite");
 
       this.Loaded += Dlg_Loaded;
 
@@ -326,7 +326,7 @@ namespace Editors.Dialogs
     private void txtEditor_PreviewMouseUp(object sender, MouseButtonEventArgs e)
     {
       // Inserts only when the click lands directly on a TextBlock inside the list.
-      if (m_oCompletionWindow != null && ((MouseEventArgs)e).MouseDevice.DirectlyOver is TextBlock)
+      if (m_oCompletionWindow != null && e.MouseDevice.DirectlyOver is TextBlock)
         m_oCompletionWindow.CompletionList.RequestInsertion(e);
     }
 
@@ -462,7 +462,7 @@ namespace Editors.Dialogs
                   searchTag(editor.Text.Substring(iTagStart, iTagLength), e);
                   bEnd = true;
                 }
-                ((UIElement)editor).Focus();
+                editor.Focus();
               }
             }
 
@@ -507,7 +507,7 @@ namespace Editors.Dialogs
         if (!tagComposition.StartsWith('@'.ToString()))
           tagComposition = Kernel.Tag.TagManager.FormatName(tagComposition);
 
-        vectorGeneralTagEnumerator = new Kernel.Tag.VectorGeneralTagEnumerator(tagComposition, (Dictionary<string, string>)null);
+        vectorGeneralTagEnumerator = new Kernel.Tag.VectorGeneralTagEnumerator(tagComposition, null);
         if (vectorGeneralTagEnumerator.MoveNext())
         {
           var error = vectorGeneralTagEnumerator.Current.ErrorCode;

@@ -151,7 +151,7 @@ namespace Editors.PropertyObjects
                                             var list = new List<string>();
                                             foreach (ITag T in allTags)
                                             {
-                                                if (!TagManager.IsDummyTag((ITypeString)T))
+                                                if (!TagManager.IsDummyTag(T))
                                                 {
                                                     string TagName = T.Name.ValueString;
                                                     if (TagName.Contains('/'))
@@ -830,7 +830,7 @@ namespace Editors.PropertyObjects
                             switch (ChartType.SelectedIndex)
                             {
                                 case 2:
-                                    if ((bool)ShowMarkers.Value)
+                                    if (ShowMarkers.Value)
                                     {
                                         aux = new AreaSeries();
                                     }
@@ -875,7 +875,7 @@ namespace Editors.PropertyObjects
                                     break;
 
                                 case 5:
-                                    if ((bool)ShowMarkers.Value)
+                                    if (ShowMarkers.Value)
                                     {
                                         aux = new LineSeries();
                                     }
@@ -913,7 +913,7 @@ namespace Editors.PropertyObjects
                                 // drives the category axis and Value the measure.
                                 aux.DependentValuePath = "Value";
                                 aux.IndependentValuePath = "Key";
-                                if ((bool)ShowMarkers.Value)
+                                if (ShowMarkers.Value)
                                 {
                                     // The marker style receives true only for plain string
                                     // categories, not for historical or numeric ones.

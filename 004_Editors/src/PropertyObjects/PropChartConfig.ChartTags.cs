@@ -147,12 +147,12 @@ namespace Editors.PropertyObjects
                     continue;
                 }
 
-                VectorTagEnumerator vectorEnumerator = new VectorTagEnumerator(currentMemberTag, (Dictionary<string, string>)null);
+                VectorTagEnumerator vectorEnumerator = new VectorTagEnumerator(currentMemberTag, null);
                 vectorEnumerator.AllowTagInIndex = true;
 
                 if (vectorEnumerator.MoveNext())
                 {
-                    GeneralTagEnumerator generalEnumerator = new GeneralTagEnumerator(currentMemberTag, (Dictionary<string, string>)null);
+                    GeneralTagEnumerator generalEnumerator = new GeneralTagEnumerator(currentMemberTag, null);
                     TagManager manager = ((ITypeString)(object)generalEnumerator.FindTag(vectorEnumerator.Current)).GetParent();
 
                     if (vectorEnumerator.Current.IsValid)
@@ -200,7 +200,7 @@ namespace Editors.PropertyObjects
                         if (position >= 0)
                         {
                             strInstruction = strInstruction.Remove(position, currentMemberTag.Length);
-                            strInstruction = strInstruction.Insert(position, ((object)tag.Value.Value).ToString());
+                            strInstruction = strInstruction.Insert(position, tag.Value.Value.ToString());
                         }
                     }
 

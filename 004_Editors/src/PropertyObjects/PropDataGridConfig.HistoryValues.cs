@@ -425,7 +425,7 @@ public partial class PropDataGridConfig : AbstractPropertyContainer, IComparable
             // otherwise it goes to the runtime tag.
             if (Kernel.Tag.ViewerTagManager.IsRunning)
             {
-                var tagProp = (Kernel.Tag.ITagProperty)Kernel.Tag.ViewerTagManager.GetTagProperty(new ServiceCommonTypes.Tags.TagKey(tagName, 0), true);
+                var tagProp = Kernel.Tag.ViewerTagManager.GetTagProperty(new ServiceCommonTypes.Tags.TagKey(tagName, 0), true);
                 if (tagProp != null)
                 {
                     tagProp.Value = error;

@@ -294,9 +294,9 @@ namespace Editors.PropertyObjects {
             b = null;
             if (this.Name == "MaxValue" || this.Name == "MinValue") {
                 double m;
-                double? maxF = double.TryParse( float.MaxValue.ToString(), out m ) ? m : (double?)null;
+                double? maxF = double.TryParse( float.MaxValue.ToString(), out m ) ? m : null;
                 double o;
-                double? minF = double.TryParse( float.MinValue.ToString(), out o ) ? o : (double?)null;
+                double? minF = double.TryParse( float.MinValue.ToString(), out o ) ? o : null;
                 if (maxF != null && a != maxF && ((float?)a) == float.MaxValue) {
                     b = maxF;
                     return true;

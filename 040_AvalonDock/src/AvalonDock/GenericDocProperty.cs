@@ -32,7 +32,7 @@ namespace AvalonDock
         [AttributeDisplayName("DisplayName_Name"),
         AttributeDescription("Description_DocName"),
         AttributeCategory("Category_Doc"),
-        OrderCategory((short)1),
+        OrderCategory(1),
         ReadOnly(true),
         AttributeTooltip("PropertyGrid_Info_Name")]
         public virtual string Name
@@ -62,7 +62,7 @@ namespace AvalonDock
 
         [AttributeDescription("Description_Type"),
         AttributeTooltip("PropertyGrid_Info_Type"),
-        OrderCategory((short)2),
+        OrderCategory(2),
         AttributeDisplayName("DisplayName_Type"),
         ReadOnly(true),
         AttributeCategory("Category_Doc")]

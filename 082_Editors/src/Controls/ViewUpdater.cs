@@ -48,7 +48,7 @@ namespace Editors.Controls {
                 Delegate[] delegateList = UpdateViewhandler.GetInvocationList();
                 for (int i = 0; i < delegateList.Length; i++)
                 {
-                    Delegate d = (Delegate)delegateList[i];
+                    Delegate d = delegateList[i];
                     // Matches on target and method rather than delegate equality, so a fresh
                     // delegate built from the same method still removes the earlier one.
                     if (d.Target == handler.Target && d.Method == handler.Method)
@@ -88,7 +88,7 @@ namespace Editors.Controls {
                 Delegate[] delegateList = UpdateOpenedViewGridHandler.GetInvocationList();
                 for (int i = 0; i < delegateList.Length; i++)
                 {
-                    Delegate d = (Delegate)delegateList[i];
+                    Delegate d = delegateList[i];
                     if (d.Target == handler.Target && d.Method == handler.Method)
                     {
                         UpdateOpenedViewGridHandler -= handler;

@@ -55,7 +55,7 @@ namespace Editors.Controls.Driver
             _tag = tagName;
 
             _item = uri.Item;
-            _address = ((DriverABURI)uri).Address;
+            _address = uri.Address;
             _tagTypeIndex = uri.TagTypeIndex;
             _simulationTypeIndex = uri.SimulationTypeIndex;
 

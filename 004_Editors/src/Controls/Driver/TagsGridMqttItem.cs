@@ -33,7 +33,7 @@ namespace Editors.Controls.Driver
 
             IDriverMqttURI driverURI = new DriverMqttURI(commURI);
 
-            _item = ((ICommURI)driverURI).Item;
+            _item = driverURI.Item;
             _topic = driverURI.Topic;
             _qos = driverURI.QoS;
             _retain = driverURI.Retain;
