@@ -613,7 +613,7 @@ namespace WPFHelpers
                     // its members are offered: "@V[1]." lists them, "@V." does not. An index on a
                     // non-vector gives nothing.
                     var vecIsTmg = obj is AbstractVector ||
-                                   (obj is TagManager && ((AbstractTypeString)(obj as TagManager)).AtomicName.Contains('['));
+                                   (obj is TagManager && (obj as TagManager).AtomicName.Contains('['));
 
                     var lastPropertyHasTmg = lastProperty.Contains('[');
                     var lastPropertyHasTmgClosing = lastProperty.Contains(']');

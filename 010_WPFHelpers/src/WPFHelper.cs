@@ -125,7 +125,7 @@ namespace WPFHelpers
 
         public static T GetVisualParent<T>(Visual childObject) where T : Visual
         {
-            DependencyObject parent = (DependencyObject)childObject;
+            DependencyObject parent = childObject;
             while ((parent != null) && !(parent is T))
             {
                 parent = VisualTreeHelper.GetParent(parent);

@@ -367,7 +367,7 @@ namespace WPFHelpers.Collections
 
             for (int i = 0; i < delegates.Length; i++) {
                 // Matches by MethodInfo and target, and removes only the first match.
-                if (((Delegate)delegates[i]).Method == handler.Method && ((Delegate)delegates[i]).Target == handler.Target) {
+                if (delegates[i].Method == handler.Method && delegates[i].Target == handler.Target) {
                     PropertyChanging -= (PropertyChangingEventHandler)delegates[i];
                     return;
                 }

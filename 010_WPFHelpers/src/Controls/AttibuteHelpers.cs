@@ -20,7 +20,7 @@ namespace WPFHelpers.Controls
 		public static T[] GetCustomAttributes<T>(this Type type) where T : Attribute
 		{
 			return (from x in AttibuteHelpers.GetCustomAttributes(type, typeof(T), false)
-					select (T)((object)x)).ToArray<T>();
+					select (T)x).ToArray<T>();
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace WPFHelpers.Controls
 		public static T[] GetCustomAttributes<T>(this Type type, bool inherit) where T : Attribute
 		{
 			return (from x in AttibuteHelpers.GetCustomAttributes(type, typeof(T), inherit)
-					select (T)((object)x)).ToArray<T>();
+					select (T)x).ToArray<T>();
 		}
 
 		/// <summary>

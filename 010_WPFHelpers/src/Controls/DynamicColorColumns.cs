@@ -764,9 +764,9 @@ namespace WPFHelpers.Controls
             {
                 ImageBrush ImgBrush = b as ImageBrush;
                 if (ImgBrush == null)
-                    return (string)null;
+                    return null;
                 if (ImgBrush.ImageSource == null)
-                    return (string)null;
+                    return null;
 
                 return ImgBrush.ImageSource.ToString().Replace("file:///", "");
             });

@@ -904,7 +904,7 @@ namespace WPFHelpers.Controls
 							}
 							else
 							{
-								GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + search, (Dictionary<string, string>)null);
+								GeneralTagEnumerator enumerator = new GeneralTagEnumerator("@" + search, null);
 
 								if (enumerator.MoveNext())
 								{

@@ -52,7 +52,7 @@ namespace WPFHelpers.Controls
             // a file whose name matches exactly, case-sensitively and including the extension.
             var files = Directory.GetFiles(Paths.VideosPath);
                 
-            Dispatcher.BeginInvoke((Action) (() =>
+            Dispatcher.BeginInvoke(() =>
             {
                 var select = false;
                 for (var i = 0; i < files.Length; i++)
@@ -95,7 +95,7 @@ namespace WPFHelpers.Controls
 
                     select = true;
                 }
-            }));
+            });
         }
         
         public delegate void AddNewVideoDelegate();

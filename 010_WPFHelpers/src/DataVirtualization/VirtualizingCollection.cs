@@ -389,7 +389,7 @@ namespace WPFHelpers.DataVirtualization
                 throw new ArgumentException("item");
             }
 
-            _itemsProvider.AddElement((T)item.Data);
+            _itemsProvider.AddElement(item.Data);
         }
 
         int IList.Add(object value)
@@ -470,7 +470,7 @@ namespace WPFHelpers.DataVirtualization
                 throw new ArgumentException("item");
             }
 
-            _itemsProvider.InsertElement(index, (T)item.Data);
+            _itemsProvider.InsertElement(index, item.Data);
         }
 
         void IList.Insert(int index, object value)
@@ -510,7 +510,7 @@ namespace WPFHelpers.DataVirtualization
 
             // The provider is given the wrapper's own Index. A null wrapper from an empty slot
             // removes nothing.
-            _itemsProvider.RemoveElement(wrapper.Index, (T)wrapper.Data);
+            _itemsProvider.RemoveElement(wrapper.Index, wrapper.Data);
         }
 
         void IList.Remove(object value)
@@ -528,7 +528,7 @@ namespace WPFHelpers.DataVirtualization
                 throw new ArgumentException("item");
             }
 
-            _itemsProvider.RemoveElement(item.Index, (T)item.Data);
+            _itemsProvider.RemoveElement(item.Index, item.Data);
 
             // Always true; the provider's outcome is not checked here.
             return true;

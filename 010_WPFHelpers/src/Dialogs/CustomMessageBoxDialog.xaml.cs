@@ -68,7 +68,7 @@ namespace WPFHelpers.Dialogs
         {
             InitializeComponent();
             Message = message;
-            ((UIElement)imgMessageBox).Visibility = Visibility.Collapsed;
+            imgMessageBox.Visibility = Visibility.Collapsed;
             SetButtons(MessageBoxButton.OK);
         }
 
@@ -77,7 +77,7 @@ namespace WPFHelpers.Dialogs
             InitializeComponent();
             Message = message;
             Caption = caption;
-            ((UIElement)imgMessageBox).Visibility = Visibility.Collapsed;
+            imgMessageBox.Visibility = Visibility.Collapsed;
             SetButtons(MessageBoxButton.OK);
         }
 
@@ -86,7 +86,7 @@ namespace WPFHelpers.Dialogs
             InitializeComponent();
             Message = message;
             Caption = caption;
-            ((UIElement)imgMessageBox).Visibility = Visibility.Collapsed;
+            imgMessageBox.Visibility = Visibility.Collapsed;
             SetButtons(button);
         }
 
@@ -108,32 +108,32 @@ namespace WPFHelpers.Dialogs
             switch (button)
             {
                 default:
-                    ((UIElement)btYes).Visibility = Visibility.Collapsed;
-                    ((UIElement)btNo).Visibility = Visibility.Collapsed;
-                    ((UIElement)btCancel).Visibility = Visibility.Collapsed;
-                    ((UIElement)btOK).Visibility = Visibility.Visible;
-                    ((UIElement)btOK).Focus();
+                    btYes.Visibility = Visibility.Collapsed;
+                    btNo.Visibility = Visibility.Collapsed;
+                    btCancel.Visibility = Visibility.Collapsed;
+                    btOK.Visibility = Visibility.Visible;
+                    btOK.Focus();
                     break; 
                 case MessageBoxButton.OKCancel:
-                    ((UIElement)btYes).Visibility = Visibility.Collapsed;
-                    ((UIElement)btNo).Visibility = Visibility.Collapsed;
-                    ((UIElement)btOK).Visibility = Visibility.Visible;
-                    ((UIElement)btCancel).Visibility = Visibility.Visible;
-                    ((UIElement)btOK).Focus();
+                    btYes.Visibility = Visibility.Collapsed;
+                    btNo.Visibility = Visibility.Collapsed;
+                    btOK.Visibility = Visibility.Visible;
+                    btCancel.Visibility = Visibility.Visible;
+                    btOK.Focus();
                     break; 
                 case MessageBoxButton.YesNo:
-                    ((UIElement)btCancel).Visibility = Visibility.Collapsed;
-                    ((UIElement)btOK).Visibility = Visibility.Collapsed;
-                    ((UIElement)btYes).Visibility = Visibility.Visible;
-                    ((UIElement)btNo).Visibility = Visibility.Visible;
-                    ((UIElement)btYes).Focus();
+                    btCancel.Visibility = Visibility.Collapsed;
+                    btOK.Visibility = Visibility.Collapsed;
+                    btYes.Visibility = Visibility.Visible;
+                    btNo.Visibility = Visibility.Visible;
+                    btYes.Focus();
                     break; 
                 case MessageBoxButton.YesNoCancel:
-                    ((UIElement)btOK).Visibility = Visibility.Collapsed;
-                    ((UIElement)btYes).Visibility = Visibility.Visible;
-                    ((UIElement)btNo).Visibility = Visibility.Visible;
-                    ((UIElement)btCancel).Visibility = Visibility.Visible;
-                    ((UIElement)btYes).Focus();
+                    btOK.Visibility = Visibility.Collapsed;
+                    btYes.Visibility = Visibility.Visible;
+                    btNo.Visibility = Visibility.Visible;
+                    btCancel.Visibility = Visibility.Visible;
+                    btYes.Focus();
                     break; 
             }
         }
@@ -168,7 +168,7 @@ namespace WPFHelpers.Dialogs
             {
                 imgMessageBox.Source = ToImageSource(icon);
             }
-            ((UIElement)imgMessageBox).Visibility = Visibility.Visible;
+            imgMessageBox.Visibility = Visibility.Visible;
         }
 
         private void btOK_Click(object sender, RoutedEventArgs e)

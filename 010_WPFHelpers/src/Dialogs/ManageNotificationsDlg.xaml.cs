@@ -165,7 +165,7 @@ namespace WPFHelpers.Dialogs
             // only the list display is refreshed. The collection reports only adds and removes, so
             // a changed Alias would not show without Refresh.
             if (this.emailSetting.Contains(emailSetting))
-                ((CollectionView)lbItens.Items).Refresh();
+                lbItens.Items.Refresh();
             else
                 this.emailSetting.Add(emailSetting);
             // Refreshes the detail pane directly. When an edited item is already selected, setting
@@ -194,7 +194,7 @@ namespace WPFHelpers.Dialogs
             if (!flag.GetValueOrDefault())
                 return;
             if (this.whatsAppSetting.Contains(whatsAppSetting))
-                ((CollectionView)lbItens.Items).Refresh();
+                lbItens.Items.Refresh();
             else
                 this.whatsAppSetting.Add(whatsAppSetting);
             OnListItensSelectionChanged(null, null);

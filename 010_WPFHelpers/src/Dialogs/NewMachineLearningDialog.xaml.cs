@@ -79,7 +79,7 @@ namespace WPFHelpers.Dialogs
       else
       {
         string format = ConfigSuite.Internationalization.StringTable.ResourceManager.GetString("MachineLearning_NewDocument_DataTypeWillBeCreated") ?? "DataType '{0}' will be created.";
-        this.tbDataTypeCreationNotice.Text = String.Format(format, (object) dataTypeFolderPath);
+        this.tbDataTypeCreationNotice.Text = String.Format(format, dataTypeFolderPath);
         this.tbDataTypeCreationNotice.Visibility = Visibility.Visible;
       }
     }
@@ -88,7 +88,7 @@ namespace WPFHelpers.Dialogs
     {
       if (File.Exists(Path.Combine(this.SolutionPath, this.tbName.Text + ".ml")))
       {
-        CustomMessageBox.Show(String.Format(ConfigSuite.Internationalization.StringTable.MachineLearning_NewDocument_Error_AlreadyExists, (object) this.tbName.Text), ConfigSuite.Internationalization.StringTable.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+        CustomMessageBox.Show(String.Format(ConfigSuite.Internationalization.StringTable.MachineLearning_NewDocument_Error_AlreadyExists, this.tbName.Text), ConfigSuite.Internationalization.StringTable.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
       }
       else
       {

@@ -210,9 +210,9 @@ namespace WPFHelpers.Controls.Images
                     var reader = new SharpVectors.Converters.FileSvgReader(readerSettings);
                     var drawing = reader.Read(new Uri(imagePath, UriKind.Absolute));
 
-                    // The cast and the Bounds read both throw on an unexpected result, so any bad
+                    // The Bounds read throws on an unexpected result, so any bad
                     // SVG ends in the catch below.
-                    var group      = (DrawingGroup)drawing;
+                    var group      = drawing;
                     var drawingImg = new DrawingImage(group);
                     // Freezing makes the drawing immutable, so WPF can share it across threads.
                     drawingImg.Freeze();
