@@ -30,7 +30,7 @@ namespace Suite.Dialogs;
 public partial class DataBaseConnectionsDlg : Window, IDisposable
 {
     private bool _saveChangesWarning;
-    private ObservableCollection<string> _lb1SourceContent;
+    private ObservableCollection<string> _connectionNames;
     /// <summary>
     /// Each entry holds, in order: connection string, data source name, provider name,
     /// IsRelativePath ("true"/"false"), table suffix, IsDefaultSuffix ("true"/"false"), relative
@@ -64,8 +64,8 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         // replace _dbcItems, so this order matters.
         CheckRelativePath();
         _dbcItems = Sort();
-        _lb1SourceContent = new ObservableCollection<string>(_dbcItems.Keys);
-        lbItens.ItemsSource = _lb1SourceContent;
+        _connectionNames = new ObservableCollection<string>(_dbcItems.Keys);
+        lbItens.ItemsSource = _connectionNames;
         Loaded += OnFormLoad;
     }
 
@@ -227,8 +227,8 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         if (Insert(this, _dbcItems))
         {
             _dbcItems = Sort();
-            _lb1SourceContent = new ObservableCollection<string>(_dbcItems.Keys);
-            lbItens.ItemsSource = _lb1SourceContent;
+            _connectionNames = new ObservableCollection<string>(_dbcItems.Keys);
+            lbItens.ItemsSource = _connectionNames;
             lbItens.Items.Refresh();
             _saveChangesWarning = true;
         }
@@ -359,8 +359,8 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
             // Secondary links to the removed connection, compared without case, are blanked so no
             // entry names a missing key.
             ClearDbcSecondaryConnection(dbcName);
-            _lb1SourceContent = new ObservableCollection<string>(_dbcItems.Keys);
-            lbItens.ItemsSource = _lb1SourceContent;
+            _connectionNames = new ObservableCollection<string>(_dbcItems.Keys);
+            lbItens.ItemsSource = _connectionNames;
             lbItens.Items.Refresh();
             _saveChangesWarning = true;
         }
@@ -554,8 +554,8 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         _dbcItems.Remove(connName);
         _dbcItems.Add(labelText, DbConnectionSettingsHelper.Normalize(objNewArray));
         _dbcItems = Sort();
-        _lb1SourceContent = new ObservableCollection<string>(_dbcItems.Keys);
-        lbItens.ItemsSource = _lb1SourceContent;
+        _connectionNames = new ObservableCollection<string>(_dbcItems.Keys);
+        lbItens.ItemsSource = _connectionNames;
         lbItens.Items.Refresh();
         _saveChangesWarning = true;
         Lb1_SelectionChanged(sender, null);
@@ -637,8 +637,8 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
             // pointed at the new name.
             RefreshDbcSecondaryConnection(connName, newName);
             _dbcItems = Sort();
-            _lb1SourceContent = new ObservableCollection<string>(_dbcItems.Keys);
-            lbItens.ItemsSource = _lb1SourceContent;
+            _connectionNames = new ObservableCollection<string>(_dbcItems.Keys);
+            lbItens.ItemsSource = _connectionNames;
             lbItens.Items.Refresh();
             _saveChangesWarning = true;
         }
@@ -897,8 +897,8 @@ public partial class DataBaseConnectionsDlg : Window, IDisposable
         }
 
         _dbcItems = Sort();
-        _lb1SourceContent = new ObservableCollection<string>(_dbcItems.Keys);
-        lbItens.ItemsSource = _lb1SourceContent;
+        _connectionNames = new ObservableCollection<string>(_dbcItems.Keys);
+        lbItens.ItemsSource = _connectionNames;
         lbItens.Items.Refresh();
         Lb1_SelectionChanged(sender, null);
     }
