@@ -167,7 +167,7 @@ namespace WPFHelpers.Controls.Symbol_Library
             add
             {
 
-                PropertyChangedEventHandler handler = ek;
+                PropertyChangedEventHandler handler = propertyChanged;
                 PropertyChangedEventHandler cur;
                 // Retries until the exchange finds the handler it read, so a concurrent add or
                 // remove is never lost.
@@ -175,7 +175,7 @@ namespace WPFHelpers.Controls.Symbol_Library
                 {
                     cur = handler;
                     PropertyChangedEventHandler next = (PropertyChangedEventHandler)Delegate.Combine(cur, value);
-                    handler = Interlocked.CompareExchange(ref ek, next, cur);
+                    handler = Interlocked.CompareExchange(ref propertyChanged, next, cur);
                 }
                 while (handler != cur);
             }
@@ -183,13 +183,13 @@ namespace WPFHelpers.Controls.Symbol_Library
             remove
             {
 
-                PropertyChangedEventHandler handler = ek;
+                PropertyChangedEventHandler handler = propertyChanged;
                 PropertyChangedEventHandler cur;
                 do
                 {
                     cur = handler;
                     PropertyChangedEventHandler next = (PropertyChangedEventHandler)Delegate.Remove(cur, value);
-                    handler = Interlocked.CompareExchange(ref ek, next, cur);
+                    handler = Interlocked.CompareExchange(ref propertyChanged, next, cur);
                 }
                 while (handler != cur);
             }
@@ -197,9 +197,9 @@ namespace WPFHelpers.Controls.Symbol_Library
 
         protected void SetChanged(string p)
         {
-            if (ek != null)
+            if (propertyChanged != null)
             {
-                ek(this, new PropertyChangedEventArgs(p));
+                propertyChanged(this, new PropertyChangedEventArgs(p));
             }
         }
 
@@ -239,7 +239,7 @@ namespace WPFHelpers.Controls.Symbol_Library
 
         private string title;
 
-        private PropertyChangedEventHandler? ek;
+        private PropertyChangedEventHandler? propertyChanged;
         private bool disposedValue;
     }
 }
