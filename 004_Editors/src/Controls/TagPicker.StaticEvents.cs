@@ -69,29 +69,29 @@ namespace Editors.Controls
             // between, the loop retries from the value that thread stored.
             add
             {
-                GetActiveViewReferenceHandler CompareTo;
-                GetActiveViewReferenceHandler a;
-                CompareTo = getActiveViewReferenceEvent;
+                GetActiveViewReferenceHandler current;
+                GetActiveViewReferenceHandler comparand;
+                current = getActiveViewReferenceEvent;
                 do
                 {
-                    a = CompareTo;
-                    CompareTo = Interlocked.CompareExchange<GetActiveViewReferenceHandler>(ref TagPicker.getActiveViewReferenceEvent, (GetActiveViewReferenceHandler)Delegate.Combine(a, value), a);
+                    comparand = current;
+                    current = Interlocked.CompareExchange<GetActiveViewReferenceHandler>(ref TagPicker.getActiveViewReferenceEvent, (GetActiveViewReferenceHandler)Delegate.Combine(comparand, value), comparand);
                 }
-                while ((object)CompareTo != (object)a);
+                while ((object)current != (object)comparand);
             }
             // Same retry loop as add, but with Delegate.Remove. Removing a handler that is not in
             // the list leaves the field unchanged.
             remove
             {
-                GetActiveViewReferenceHandler CompareTo;
-                GetActiveViewReferenceHandler a;
-                CompareTo = getActiveViewReferenceEvent;
+                GetActiveViewReferenceHandler current;
+                GetActiveViewReferenceHandler comparand;
+                current = getActiveViewReferenceEvent;
                 do
                 {
-                    a = CompareTo;
-                    CompareTo = Interlocked.CompareExchange<GetActiveViewReferenceHandler>(ref TagPicker.getActiveViewReferenceEvent, (GetActiveViewReferenceHandler)Delegate.Remove(a, value), a);
+                    comparand = current;
+                    current = Interlocked.CompareExchange<GetActiveViewReferenceHandler>(ref TagPicker.getActiveViewReferenceEvent, (GetActiveViewReferenceHandler)Delegate.Remove(comparand, value), comparand);
                 }
-                while ((object)CompareTo != (object)a);
+                while ((object)current != (object)comparand);
             }
         }
 
@@ -170,27 +170,27 @@ namespace Editors.Controls
         {
             add
             {
-                CanCreateNewTagHandler CompareTo;
-                CanCreateNewTagHandler a;
-                CompareTo = canCreateNewTagEvent;
+                CanCreateNewTagHandler current;
+                CanCreateNewTagHandler comparand;
+                current = canCreateNewTagEvent;
                 do
                 {
-                    a = CompareTo;
-                    CompareTo = Interlocked.CompareExchange<CanCreateNewTagHandler>(ref TagPicker.canCreateNewTagEvent, (CanCreateNewTagHandler)Delegate.Combine(a, value), a);
+                    comparand = current;
+                    current = Interlocked.CompareExchange<CanCreateNewTagHandler>(ref TagPicker.canCreateNewTagEvent, (CanCreateNewTagHandler)Delegate.Combine(comparand, value), comparand);
                 }
-                while ((object)CompareTo != (object)a);
+                while ((object)current != (object)comparand);
             }
             remove
             {
-                CanCreateNewTagHandler CompareTo;
-                CanCreateNewTagHandler a;
-                CompareTo = canCreateNewTagEvent;
+                CanCreateNewTagHandler current;
+                CanCreateNewTagHandler comparand;
+                current = canCreateNewTagEvent;
                 do
                 {
-                    a = CompareTo;
-                    CompareTo = Interlocked.CompareExchange<CanCreateNewTagHandler>(ref TagPicker.canCreateNewTagEvent, (CanCreateNewTagHandler)Delegate.Remove(a, value), a);
+                    comparand = current;
+                    current = Interlocked.CompareExchange<CanCreateNewTagHandler>(ref TagPicker.canCreateNewTagEvent, (CanCreateNewTagHandler)Delegate.Remove(comparand, value), comparand);
                 }
-                while ((object)CompareTo != (object)a);
+                while ((object)current != (object)comparand);
             }
         }
 
@@ -239,27 +239,27 @@ namespace Editors.Controls
         {
             add
             {
-                UpdateScreenTagsDicHandler CompareTo;
-                UpdateScreenTagsDicHandler a;
-                CompareTo = updateScreenTagsDicEvent;
+                UpdateScreenTagsDicHandler current;
+                UpdateScreenTagsDicHandler comparand;
+                current = updateScreenTagsDicEvent;
                 do
                 {
-                    a = CompareTo;
-                    CompareTo = Interlocked.CompareExchange<UpdateScreenTagsDicHandler>(ref TagPicker.updateScreenTagsDicEvent, (UpdateScreenTagsDicHandler)Delegate.Combine(a, value), a);
+                    comparand = current;
+                    current = Interlocked.CompareExchange<UpdateScreenTagsDicHandler>(ref TagPicker.updateScreenTagsDicEvent, (UpdateScreenTagsDicHandler)Delegate.Combine(comparand, value), comparand);
                 }
-                while ((object)CompareTo != (object)a);
+                while ((object)current != (object)comparand);
             }
             remove
             {
-                UpdateScreenTagsDicHandler CompareTo;
-                UpdateScreenTagsDicHandler a;
-                CompareTo = updateScreenTagsDicEvent;
+                UpdateScreenTagsDicHandler current;
+                UpdateScreenTagsDicHandler comparand;
+                current = updateScreenTagsDicEvent;
                 do
                 {
-                    a = CompareTo;
-                    CompareTo = Interlocked.CompareExchange<UpdateScreenTagsDicHandler>(ref TagPicker.updateScreenTagsDicEvent, (UpdateScreenTagsDicHandler)Delegate.Remove(a, value), a);
+                    comparand = current;
+                    current = Interlocked.CompareExchange<UpdateScreenTagsDicHandler>(ref TagPicker.updateScreenTagsDicEvent, (UpdateScreenTagsDicHandler)Delegate.Remove(comparand, value), comparand);
                 }
-                while ((object)CompareTo != (object)a);
+                while ((object)current != (object)comparand);
             }
         }
 
