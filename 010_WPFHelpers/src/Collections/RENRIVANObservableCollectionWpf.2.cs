@@ -260,23 +260,23 @@ namespace WPFHelpers.Collections
         // Implemented backing field for CollectionChanged event so we can handle in a thread safe manner
         public override event NotifyCollectionChangedEventHandler CollectionChanged {
             add {
-                NotifyCollectionChangedEventHandler handler2;
+                NotifyCollectionChangedEventHandler snapshot;
                 NotifyCollectionChangedEventHandler handler = this.onCollectionChanged;
                 do {
-                    handler2 = handler;
+                    snapshot = handler;
                     // Lock-free subscribe. If another thread swapped the delegate between the read
                     // and the exchange, CompareExchange returns the newer value and the loop
                     // retries with it.
-                    handler = Interlocked.CompareExchange(ref this.onCollectionChanged, (NotifyCollectionChangedEventHandler)Delegate.Combine(handler2, value), handler);
-                } while (handler != handler2);
+                    handler = Interlocked.CompareExchange(ref this.onCollectionChanged, (NotifyCollectionChangedEventHandler)Delegate.Combine(snapshot, value), handler);
+                } while (handler != snapshot);
             }
             remove {
-                NotifyCollectionChangedEventHandler handler2;
+                NotifyCollectionChangedEventHandler snapshot;
                 NotifyCollectionChangedEventHandler handler = this.onCollectionChanged;
                 do {
-                    handler2 = handler;
-                    handler = Interlocked.CompareExchange(ref this.onCollectionChanged, (NotifyCollectionChangedEventHandler)Delegate.Remove(handler2, value), handler);
-                } while (handler != handler2);
+                    snapshot = handler;
+                    handler = Interlocked.CompareExchange(ref this.onCollectionChanged, (NotifyCollectionChangedEventHandler)Delegate.Remove(snapshot, value), handler);
+                } while (handler != snapshot);
             }
         }
 
@@ -318,20 +318,20 @@ namespace WPFHelpers.Collections
 
         public event PropertyChangingEventHandler PropertyChanging {
             add {
-                PropertyChangingEventHandler handler2;
+                PropertyChangingEventHandler snapshot;
                 PropertyChangingEventHandler handler = this.onPropertyChanging;
                 do {
-                    handler2 = handler;
-                    handler = Interlocked.CompareExchange(ref this.onPropertyChanging, (PropertyChangingEventHandler)Delegate.Combine(handler2, value), handler);
-                } while (handler != handler2);
+                    snapshot = handler;
+                    handler = Interlocked.CompareExchange(ref this.onPropertyChanging, (PropertyChangingEventHandler)Delegate.Combine(snapshot, value), handler);
+                } while (handler != snapshot);
             }
             remove {
-                PropertyChangingEventHandler handler2;
+                PropertyChangingEventHandler snapshot;
                 PropertyChangingEventHandler handler = this.onPropertyChanging;
                 do {
-                    handler2 = handler;
-                    handler = Interlocked.CompareExchange(ref this.onPropertyChanging, (PropertyChangingEventHandler)Delegate.Remove(handler2, value), handler);
-                } while (handler != handler2);
+                    snapshot = handler;
+                    handler = Interlocked.CompareExchange(ref this.onPropertyChanging, (PropertyChangingEventHandler)Delegate.Remove(snapshot, value), handler);
+                } while (handler != snapshot);
             }
         }
 
