@@ -174,12 +174,12 @@ namespace Editors
                 if (matches.Count > 0)
                 {
                     // Matches were found in the text before any rewrite, and each rewrite changes
-                    // the length of the text ahead of later matches. a holds the total growth so
-                    // far, so match.Index + a points at the same call in the rewritten text.
-                    int a = 0;
+                    // the length of the text ahead of later matches. growth holds the total growth so
+                    // far, so match.Index + growth points at the same call in the rewritten text.
+                    int growth = 0;
                     foreach (System.Text.RegularExpressions.Match match in matches)
                     {
-                        int groupScreenCallPosition = match.Index + a;
+                        int groupScreenCallPosition = match.Index + growth;
                         int groupScreenParameterOpeningPosition = newCode.IndexOf("(", groupScreenCallPosition);
                         int groupScreenParameterClosingPosition = StringExtension.GetClosingCharIndex(newCode, groupScreenParameterOpeningPosition, '(', ')');
 
@@ -193,7 +193,7 @@ namespace Editors
 
                         int oldCodeLength = (beforeGroupScreenCall + groupScreenCall).Length;
 
-                        // Calls with any other argument count are left unchanged, and a is not
+                        // Calls with any other argument count are left unchanged, and growth is not
                         // updated for them because their length does not change.
                         if (parameters.Length == 2)
                         {
@@ -211,7 +211,7 @@ namespace Editors
                                 newCode = beforeGroupScreenCall + match.Value + parameters[0].Trim() + ", " + dicName + ".dicKeys, " + dicName + htmlDictionaryValuesSufix;
                                 int newCodeLength = newCode.Length;
                                 newCode = newCode + afterGroupScreenCall;
-                                a += (newCodeLength - oldCodeLength);
+                                growth += (newCodeLength - oldCodeLength);
                             }
                         }
                     }
@@ -228,11 +228,11 @@ namespace Editors
 
                 if (matches.Count > 0)
                 {
-                    int a = 0;
+                    int growth = 0;
 
                     foreach (System.Text.RegularExpressions.Match match in matches)
                     {
-                        int groupScreenCallPosition = match.Index + a;
+                        int groupScreenCallPosition = match.Index + growth;
                         int groupScreenParameterOpeningPosition = newCode.IndexOf("(", groupScreenCallPosition);
                         int groupScreenParameterClosingPosition = StringExtension.GetClosingCharIndex(newCode, groupScreenParameterOpeningPosition, '(', ')');
 
@@ -255,7 +255,7 @@ namespace Editors
                                 newCode = beforeGroupScreenCall + match.Value + parameter + ".dicKeys, " + parameter + htmlDictionaryValuesSufix;
                                 newCodeLength = newCode.Length;
                                 newCode = newCode + afterGroupScreenCall;
-                                a += (newCodeLength - oldCodeLength);
+                                growth += (newCodeLength - oldCodeLength);
                                 break;
                             case 2:
                                 string values = parameters[1].Trim();
@@ -266,7 +266,7 @@ namespace Editors
                                 newCode = beforeGroupScreenCall + match.Value + parameters[0] + "," + values;
                                 newCodeLength = newCode.Length;
                                 newCode = newCode + afterGroupScreenCall;
-                                a += (newCodeLength - oldCodeLength);
+                                growth += (newCodeLength - oldCodeLength);
                                 break;
                         }
                     }
@@ -280,10 +280,10 @@ namespace Editors
 
                 if (matches.Count > 0)
                 {
-                    int a = 0;
+                    int growth = 0;
                     foreach (System.Text.RegularExpressions.Match match in matches)
                     {
-                        int groupingCallPosition = match.Index + a;
+                        int groupingCallPosition = match.Index + growth;
                         // ".get_Item" is 9 characters, so adding 9 to the start of ".get_Item("
                         // lands on its '('.
                         int groupingParameterOpeningPosition = newCode.IndexOf(".get_Item(", groupingCallPosition) + 9;
@@ -310,9 +310,9 @@ namespace Editors
                             // counted in oldCodeLength, hence the extra -1. For example,
                             // "G.get_Children().get_Item(T)" (28 chars) becomes
                             // "G.get_Children()[T]" (19 chars): oldCodeLength is 27 and the new
-                            // length is 19, so a changes by 19 - 27 - 1 = -9, which is the true
+                            // length is 19, so growth changes by 19 - 27 - 1 = -9, which is the true
                             // shift.
-                            a += (newCodeLength - oldCodeLength - 1);
+                            growth += (newCodeLength - oldCodeLength - 1);
                         }
                     }
                 }
@@ -327,10 +327,10 @@ namespace Editors
 
                 if (matches.Count > 0)
                 {
-                    int a = 0;
+                    int growth = 0;
                     foreach (System.Text.RegularExpressions.Match match in matches)
                     {
-                        int groupScreenCallPosition = match.Index + a;
+                        int groupScreenCallPosition = match.Index + growth;
                         int groupScreenParameterOpeningPosition = newCode.IndexOf("(", groupScreenCallPosition);
                         int groupScreenParameterClosingPosition = StringExtension.GetClosingCharIndex(newCode, groupScreenParameterOpeningPosition, '(', ')');
 
@@ -359,7 +359,7 @@ namespace Editors
                             newCode = beforeGroupScreenCall + match.Value + filePath + ", " + dicName + ")";
                             int newCodeLength = newCode.Length;
                             newCode = newCode + afterGroupScreenCall;
-                            a += (newCodeLength - oldCodeLength - 1);
+                            growth += (newCodeLength - oldCodeLength - 1);
                         }
                     }
                 }
