@@ -181,11 +181,9 @@ namespace Editors.Controls.Driver
             get { return (_tag != null)?_tag:""; }
             set
             {
-                string s = value;
-
                 // A leading "@" is stripped before comparing and storing, so "@Pump1" and "Pump1"
                 // count as the same value and raise no events.
-                if (s.StartsWith(@"@"))
+                if (value.StartsWith(@"@"))
                 {
                     value = value.Substring(1);
                 }

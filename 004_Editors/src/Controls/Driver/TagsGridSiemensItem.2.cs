@@ -365,8 +365,7 @@ namespace Editors.Controls.Driver
             if (!DataTypeIndex.Equals(item.DataTypeIndex))
                 return false;
 
-            object a = SimulationTypeIndex;
-            if (!a.Equals(item.SimulationTypeIndex))
+            if (!SimulationTypeIndex.Equals(item.SimulationTypeIndex))
                 return false;
 
             return true;
