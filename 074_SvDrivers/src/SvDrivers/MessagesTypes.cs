@@ -1,7 +1,7 @@
 namespace SvDrivers
 {
     // The severities the runtime passes to its log handler (the engine maps 1 error, 4 debug) and the good item status
-    // (declared nowhere; named as Runtime.2.cs uses them).
+    // (declared nowhere; named as Runtime.DisconnectAndTimeValues.cs uses them).
     public static class MessagesTypes
     {
         public const int Error = 1;
