@@ -1,8 +1,0 @@
-using SvDriverStructuresHelper;
-
-namespace SvDrivers
-{
-    public partial class Runtime
-    {
-    }
-}
