@@ -4,7 +4,7 @@ namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {
-        private static BacnetPropertyIds ToPropertyId2(object i)
+        private static BacnetPropertyIds AnalogOutputPropertyId(object i)
         {
             switch ((string)i)
             {

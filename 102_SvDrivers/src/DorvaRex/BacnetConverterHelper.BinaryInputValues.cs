@@ -10,7 +10,7 @@ namespace SvDrivers
         /// Maps a property name to the converted value; a null value, a null key or an unlisted
         /// name all give null rather than an error.
         /// </summary>
-        private static object ConvertPropertyValue16(object key, object value)
+        private static object ConvertBinaryInputValue(object key, object value)
         {
             if (value == null)
             {

@@ -8,7 +8,7 @@ namespace SvDrivers
         /// returned as strings, counts and enumerations as UInt32, two properties as Int32, and two
         /// flags as bool. A null value or an unrecognised name returns null, never an exception.
         /// </summary>
-        static object ConvertPropertyValue6(object i, object o)
+        static object ConvertDeviceValue(object i, object o)
         {
             object t = null;
             try

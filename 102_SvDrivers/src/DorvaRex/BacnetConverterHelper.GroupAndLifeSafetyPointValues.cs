@@ -64,7 +64,7 @@ namespace SvDrivers
         /// <summary>
         /// Present_Value here is a float, while ConvertSimpleProperty returns it as text.
         /// </summary>
-        static object ConvertPropertyValue9(object Key, object Value)
+        static object ConvertLifeSafetyPointValue(object Key, object Value)
         {
             try
             {

@@ -24,24 +24,24 @@ namespace SvDrivers
                 case "Accumulator":
                     return ToBacnetPropertyId(property);
                 case "Analog_Output":
-                    return ToPropertyId2(property);
+                    return AnalogOutputPropertyId(property);
                 case "Analog_Value":
-                    return ParseBacnetPropertyId2(property);
+                    return AnalogValuePropertyId(property);
                 case "Averaging":
                     return ParseAveragingPropertyId(property);
                 case "Binary_Input":
                     return ToBacnetPropertyId(property);
                 case "Binary_Output":
-                    return ParsePropertyId2(property);
+                    return BinaryOutputPropertyId(property);
                 case "Binary_Value":
-                    return ParsePropertyId4(property);
+                    return BinaryValuePropertyId(property);
                 // Calendar uses the common lookup rather than one of its own.
                 case "Calendar":
                     return ParseCommonPropertyId(property);
                 case "Command":
                     return ToPropertyId(property);
                 case "Device":
-                    return ParsePropertyId5(property);
+                    return DevicePropertyId(property);
                 case "Event_Enrollment":
                     return ToBacnetPropertyId(property);
                 case "File":
@@ -61,9 +61,9 @@ namespace SvDrivers
                 case "Multi_State_Value":
                     return LookupPropertyId(property);
                 case "Notification_Class":
-                    return ParsePropertyId3(property);
+                    return NotificationClassPropertyId(property);
                 case "Program":
-                    return ParsePropertyId7(property);
+                    return ProgramPropertyId(property);
                 case "Pulse_Converter":
                     return GetPropertyId(property);
                 case "Schedule":

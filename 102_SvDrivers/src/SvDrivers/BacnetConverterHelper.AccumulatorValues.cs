@@ -10,7 +10,7 @@ namespace SvDrivers
 		/// </summary>
 		/// <param name="property">BNC Property</param>
 		/// <param name="value">Object value</param>
-		private static object ConvertBacnetValue2(object property, object value)
+		private static object ConvertAccumulatorValue(object property, object value)
         {
             // A missing value gives null for every property, before the name is checked.
             if (value == null)

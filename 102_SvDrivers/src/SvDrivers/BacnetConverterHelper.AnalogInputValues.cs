@@ -10,7 +10,7 @@ namespace SvDrivers
         /// values, UInt32 for enumerations and counts, bool for Out_Of_Service, bit string for flag
         /// sets, text otherwise. Returns null for null input or an unrecognised name.
         /// </summary>
-        private static object ConvertPropertyValue14(object Propert, object Value)
+        private static object ConvertAnalogInputValue(object Propert, object Value)
         {
             object val = null;
             if (Value == null) return null;

@@ -8,7 +8,7 @@ namespace SvDrivers
         /// objects. Matching is exact and case-sensitive, so "present_value" does not match
         /// "Present_Value".
         /// </summary>
-        private static BacnetPropertyIds ParseBacnetPropertyId2(object propertyName)
+        private static BacnetPropertyIds AnalogValuePropertyId(object propertyName)
         {
             // A null name casts to null and falls through to the default, but a non-string
             // argument throws InvalidCastException here rather than falling back.

@@ -9,7 +9,7 @@ namespace SvDrivers
         /// property name gives null, and so does a null value. A null or non-string type throws
         /// here.
         /// </summary>
-        private static object ConvertPropertyValue4(object type, object value)
+        private static object ConvertAnalogValueOrOutputValue(object type, object value)
         {
             if (value == null)
             {

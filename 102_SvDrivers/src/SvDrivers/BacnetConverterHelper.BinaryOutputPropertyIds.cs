@@ -11,7 +11,7 @@ namespace SvDrivers
         /// case-sensitive ordinal comparison. For example, "Present_Value" gives
         /// PROP_PRESENT_VALUE, while "present_value" gives PROP_OBJECT_IDENTIFIER.
         /// </summary>
-        private static BacnetPropertyIds ParsePropertyId2(object propName)
+        private static BacnetPropertyIds BinaryOutputPropertyId(object propName)
         {
             // A non-string argument throws InvalidCastException here rather than falling back. A
             // null reference casts to a null string, matches no case and ends in the default

@@ -5,7 +5,7 @@ namespace SvDrivers
 {
     public partial class BacnetConverterHelper
     {
-        private static object ? ConvertPropertyValue8(object i, object o)
+        private static object ? ConvertBinaryOutputValue(object i, object o)
         {
             // A missing value gives null even when the name is valid.
             if (o is null)

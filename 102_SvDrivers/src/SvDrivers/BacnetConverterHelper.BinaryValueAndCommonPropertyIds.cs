@@ -9,7 +9,7 @@ namespace SvDrivers
         /// </summary>
         /// <param name="i">Имя свойства (строка).</param>
         /// <returns>Идентификатор свойства.</returns>
-        static System.IO.BACnet.BacnetPropertyIds ParsePropertyId4(object i)
+        static System.IO.BACnet.BacnetPropertyIds BinaryValuePropertyId(object i)
         {
             // The cast throws InvalidCastException when the argument is not a string; a null
             // argument passes the cast and is handled below.
@@ -189,7 +189,7 @@ namespace SvDrivers
         /// <returns>Идентификатор свойства.</returns>
         static System.IO.BACnet.BacnetPropertyIds ParseCommonPropertyId(object i)
         {
-            // Same cast rule as in ParsePropertyId4: a non-string argument throws, and null is
+            // Same cast rule as in BinaryValuePropertyId: a non-string argument throws, and null is
             // mapped to the default below.
             string strPropertyId = (string)i;
             if (strPropertyId == null)
@@ -261,7 +261,7 @@ namespace SvDrivers
                     break;
             }
             // Unknown, empty or unmatched names give the object-identifier property, just as in
-            // ParsePropertyId4.
+            // BinaryValuePropertyId.
             return System.IO.BACnet.BacnetPropertyIds.PROP_OBJECT_IDENTIFIER;
         }
         #endregion

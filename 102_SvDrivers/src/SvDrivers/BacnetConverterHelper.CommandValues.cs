@@ -7,7 +7,7 @@ namespace SvDrivers
         /// <summary>
         /// Returns object that has been converted to a native .NET type.
         /// </summary>
-        private static object ConvertPropertyValue2(object itemId, object outputObject)
+        private static object ConvertCommandValue(object itemId, object outputObject)
         {
             // Conversion failures propagate to the caller unchanged; only a null value or an
             // unlisted property name yields null.

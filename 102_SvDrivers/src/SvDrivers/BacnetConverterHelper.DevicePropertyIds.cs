@@ -10,7 +10,7 @@ namespace SvDrivers
         /// takes the default result. Because any input yields some identifier, callers cannot tell
         /// an unknown name from a real "Object_Identifier" request by the return value alone.
         /// </summary>
-        private static BacnetPropertyIds ParsePropertyId5(object name)
+        private static BacnetPropertyIds DevicePropertyId(object name)
         {
             // The cast is a hard cast, not "as string", so a non-null argument of any other type
             // throws InvalidCastException rather than falling back. A null argument casts to a

@@ -10,7 +10,7 @@ namespace SvDrivers
         /// name with no case also gives null, so callers can't tell an unknown property from an
         /// absent value.
         /// </summary>
-        static object ConvertPropertyValue12(object i, object o)
+        static object ConvertLifeSafetyZoneValue(object i, object o)
         {
             object u = null;
 

@@ -11,7 +11,7 @@ namespace SvDrivers
         /// flags bool, status sets a BacnetBitString, and everything else its ToString() text. A
         /// null value, a null name or a name with no case gives null.
         /// </summary>
-        static private object ConvertPropertyValue5(object name, object value)
+        static private object ConvertLoopValue(object name, object value)
         {
             // Checked first, so a null value gives null even for a known name, before any
             // conversion can throw.

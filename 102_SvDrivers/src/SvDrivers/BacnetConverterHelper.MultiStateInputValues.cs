@@ -9,7 +9,7 @@ namespace SvDrivers
     public partial class BacnetConverterHelper
     {
         // Convert to right value type.
-        private static object ConvertPropertyValue13(object PropertyId, object PropertyValue)
+        private static object ConvertMultiStateInputValue(object PropertyId, object PropertyValue)
         {
             // A null value returns null before any lookup, so even known properties give no
             // result.

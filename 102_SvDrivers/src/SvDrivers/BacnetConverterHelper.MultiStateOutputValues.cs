@@ -12,7 +12,7 @@ namespace SvDrivers
         /// value is null, the property is null, or the name matches no case; names are matched
         /// exactly, case included.
         /// </summary>
-        private static object ConvertPropertyValue7(object property, object value)
+        private static object ConvertMultiStateOutputValue(object property, object value)
         {
 
             if (value == null)

@@ -13,7 +13,7 @@ namespace SvDrivers
         /// unlisted name both yield PROP_OBJECT_IDENTIFIER, so callers cannot tell a typo from a
         /// real request for that property.
         /// </summary>
-        private static BacnetPropertyIds ParsePropertyId3(object i)
+        private static BacnetPropertyIds NotificationClassPropertyId(object i)
         {
             if (i == null)
             {
@@ -50,7 +50,7 @@ namespace SvDrivers
         }
 
         /// <summary>
-        /// Same contract as ParsePropertyId3 over a larger set of names. Both methods list
+        /// Same contract as NotificationClassPropertyId over a larger set of names. Both methods list
         /// Description, Object_Name, Object_Type, Profile_Name and Notification_Class, so a change
         /// to one of those mappings must be made in both or the two lookups will disagree.
         /// </summary>

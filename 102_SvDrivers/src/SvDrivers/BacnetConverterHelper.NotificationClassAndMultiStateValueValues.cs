@@ -73,7 +73,7 @@ namespace SvDrivers
 		/// <summary>
 		/// Same scheme as the event-settings converter, covering the standard object properties.
 		/// </summary>
-		private static object ConvertPropertyValue11(object i, object o)
+		private static object ConvertMultiStateValueValue(object i, object o)
 		{
 			if (o == null)
 			{

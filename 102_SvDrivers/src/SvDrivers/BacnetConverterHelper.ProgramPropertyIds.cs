@@ -8,7 +8,7 @@ namespace SvDrivers
         /// Maps a property name of a program object to its BACnet property identifier. Matching is
         /// exact and case-sensitive, so "description" falls to the default.
         /// </summary>
-        private static BacnetPropertyIds ParsePropertyId7(object i)
+        private static BacnetPropertyIds ProgramPropertyId(object i)
         {
             // A null argument casts to a null string and reaches the default. A non-string
             // argument makes the cast throw InvalidCastException.

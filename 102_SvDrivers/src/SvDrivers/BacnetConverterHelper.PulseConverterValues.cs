@@ -9,7 +9,7 @@ namespace SvDrivers
         /// Maps a property name to the .NET type its value is converted to. A null value, a null or
         /// empty name, or a name not listed here gives null.
         /// </summary>
-        private static object ConvertPropertyValue10(object in_id, object o)
+        private static object ConvertPulseConverterValue(object in_id, object o)
         {
             try
             {

@@ -9,7 +9,7 @@ namespace SvDrivers
         /// Maps a BACnet property name to the typed value written for it. Null input, null property
         /// name or an unlisted name give null; a conversion failure throws.
         /// </summary>
-        private static object ConvertPropertyValue3(object strPropertyIdentifier, object strInput)
+        private static object ConvertScheduleValue(object strPropertyIdentifier, object strInput)
         {
             object converted;
             if (strInput == null) return null;

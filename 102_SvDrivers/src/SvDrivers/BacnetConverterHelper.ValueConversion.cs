@@ -13,51 +13,51 @@ public partial class BacnetConverterHelper
         // "analog_input" or "Analog Input" fall through to null.
         switch (type) {
             case "Analog_Input":
-                return ConvertPropertyValue14(property, value);
+                return ConvertAnalogInputValue(property, value);
             case "Analog_Value":
-                return ConvertPropertyValue4(property, value);
+                return ConvertAnalogValueOrOutputValue(property, value);
             case "Analog_Output":
-                return ConvertPropertyValue4(property, value);
+                return ConvertAnalogValueOrOutputValue(property, value);
 
             case "Binary_Input":
-                return ConvertPropertyValue16(property, value);
+                return ConvertBinaryInputValue(property, value);
             case "Binary_Value":
                 return ConvertToBacnetValue(property, value);
             case "Binary_Output":
-                return ConvertPropertyValue8(property, value);
+                return ConvertBinaryOutputValue(property, value);
 
             case "Multi_State_Input":
-                return ConvertPropertyValue13(property, value);
+                return ConvertMultiStateInputValue(property, value);
             case "Multi_State_Value":
-                return ConvertPropertyValue11(property, value);
+                return ConvertMultiStateValueValue(property, value);
             case "Multi_State_Output":
-                return ConvertPropertyValue7(property, value);
+                return ConvertMultiStateOutputValue(property, value);
 
             // Device and Program take their own converters rather than sharing one with the point
             // kinds above.
             case "Device":
-                return ConvertPropertyValue6(property, value);
+                return ConvertDeviceValue(property, value);
             case "Program":
                 return ConvertBacnetValue(property, value);
 
             case "Event_Enrollment":
                 return ParseEventProperty(property, value);
             case "Schedule":
-                return ConvertPropertyValue3(property, value);
+                return ConvertScheduleValue(property, value);
             case "Notification_Class":
                 return ConvertEventPropertyValue(property, value);
             case "Loop":
-                return ConvertPropertyValue5(property, value);
+                return ConvertLoopValue(property, value);
             case "Life_Safety_Point":
-                return ConvertPropertyValue9(property, value);
+                return ConvertLifeSafetyPointValue(property, value);
             case "Life_Safety_Zone":
-                return ConvertPropertyValue12(property, value);
+                return ConvertLifeSafetyZoneValue(property, value);
             case "Command":
-                return ConvertPropertyValue2(property, value);
+                return ConvertCommandValue(property, value);
             case "Accumulator":
-                return ConvertBacnetValue2(property, value);
+                return ConvertAccumulatorValue(property, value);
             case "Pulse_Converter":
-                return ConvertPropertyValue10(property, value);
+                return ConvertPulseConverterValue(property, value);
             case "File":
                 return ParseFileProperty(property, value);
             case "Calendar":
