@@ -41,12 +41,12 @@ namespace SvDrivers
             // is null. The RID and Member fallbacks below are then never tried.
             var x = GetAttributeOrChildValue(o, new[] { "DataType", "dataType", "Datatype", "datatype", "DataTypeName", "dataTypeName", "DatatypeName", "datatypeName", "Type", "type", "TypeName", "typeName", "BaseType", "baseType", "Softdatatype", "softdatatype" });
             if (!string.IsNullOrWhiteSpace(x))
-                return NormalizeTypeName4(x);
+                return GetElementaryTypeName(x);
             var resolved = ResolveMemberTypeRid(o);
             if (!string.IsNullOrWhiteSpace(resolved))
                 return resolved;
             var typeElement = o.Descendants().FirstOrDefault(e => string.Equals(e.Name.LocalName, "Member", StringComparison.OrdinalIgnoreCase));
-            return NormalizeTypeName4(typeElement?.Value);
+            return GetElementaryTypeName(typeElement?.Value);
         }
         private string TrimToLastSegment(string o)
         {
@@ -68,7 +68,7 @@ namespace SvDrivers
             if (!HasIdentifierText(x)) return null;
             return x;
         }
-        private string NormalizeTypeName4(string o)
+        private string GetElementaryTypeName(string o)
         {
             var x = o;
             if (x == null) x = string.Empty;

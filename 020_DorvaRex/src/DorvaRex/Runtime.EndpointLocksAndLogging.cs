@@ -25,7 +25,7 @@ public partial class Runtime
         if (string.IsNullOrWhiteSpace(value))
             return 0;
 
-        string wanted = NormalizeTypeName3(value);
+        string wanted = CompactS7TypeName(value);
         FieldInfo[] fields = typeof(S7CommPlusDriver.S7CommPlusTagDescription.SoftDataType).GetFields(BindingFlags.Public | BindingFlags.Static);
 
         for (int i = 0; i < fields.Length; i++)
@@ -39,7 +39,7 @@ public partial class Runtime
             // the same way and compared case-insensitively.
             string normalized = field.Name.Replace("S7COMMP_SOFTDATATYPE_", string.Empty);
 
-            if (string.Equals(NormalizeTypeName3(normalized), wanted, StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(CompactS7TypeName(normalized), wanted, StringComparison.OrdinalIgnoreCase))
                 return (uint)field.GetValue(null);
         }
 
@@ -47,12 +47,12 @@ public partial class Runtime
     }
 
     /// <summary>
-    /// After NormalizeTypeName2, a leading "S7_" and all underscores are dropped, e.g.
+    /// After CompactUpperTypeName, a leading "S7_" and all underscores are dropped, e.g.
     /// "S7_Date_And_Time" becomes "DateAndTime".
     /// </summary>
-    private string NormalizeTypeName3(string value)
+    private string CompactS7TypeName(string value)
     {
-        string clean = NormalizeTypeName2(value);
+        string clean = CompactUpperTypeName(value);
 
         if (clean.StartsWith("S7_", StringComparison.OrdinalIgnoreCase))
             clean = clean.Substring(3);
@@ -176,13 +176,13 @@ public partial class Runtime
     private void LogConnectionFailure(string stage, int err)
     {
         {
-            // After Connect2 fails, connection is null, so detail is empty here.
+            // After OpenConnection fails, connection is null, so detail is empty here.
             string detail = connection?.LastErrorDetail ?? string.Empty;
             LogError("Driver Siemens-TIA-TLS - Connection operation failed stage=" + stage + " ChannelRuntimeId=" + channelRuntimeId + " EndpointKey=" + GetEndpointKey(config) + " result=" + FormatResultCode(err) + " classification=" + DescribeErrorCode(err) + (string.IsNullOrWhiteSpace(detail) ? string.Empty : " detail=" + detail));
         }
     }
 
-    private int Connect2(int connectTimeout)
+    private int OpenConnection(int connectTimeout)
     {
         // A missing config returns 6 without logging.
         if (config == null)

@@ -24,7 +24,7 @@ namespace SvDrivers
             }
         }
 
-        private sealed class NameMatcher2
+        private sealed class LocalNameMatcher
         {
             public string ExpectedName;
 

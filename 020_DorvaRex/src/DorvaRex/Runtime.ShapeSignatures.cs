@@ -2,7 +2,7 @@ namespace SvDrivers
 {
     public partial class Runtime
     {
-        private string NormalizeTypeName2(string value)
+        private string CompactUpperTypeName(string value)
         {
             // Removing every space lets "Date And Time" match "DATEANDTIME" below. Null becomes an
             // empty string.
@@ -10,7 +10,7 @@ namespace SvDrivers
         }
         private string MapToNetType(string typeName)
         {
-            string normalized = NormalizeTypeName2(typeName);
+            string normalized = CompactUpperTypeName(typeName);
 
             if (normalized == "BOOL" || normalized == "BOOLEAN")
             {
@@ -254,7 +254,7 @@ namespace SvDrivers
 
             foreach (System.Xml.Linq.XElement element in document.Descendants())
             {
-                if (IsMemberElement2(element))
+                if (IsMemberLikeElement(element))
                 {
                     // Member-like elements may take their name or type from nested children when
                     // they carry none themselves.
@@ -277,7 +277,7 @@ namespace SvDrivers
             return entries;
         }
 
-        private bool IsMemberElement2(System.Xml.Linq.XElement element)
+        private bool IsMemberLikeElement(System.Xml.Linq.XElement element)
         {
             if (element == null)
             {

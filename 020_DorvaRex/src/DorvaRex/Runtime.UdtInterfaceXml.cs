@@ -73,7 +73,7 @@ namespace SvDrivers
             // the same name. Blank values are skipped so that later names still get a chance.
             foreach (string name in names)
             {
-                var matcher = new NameMatcher2();
+                var matcher = new LocalNameMatcher();
                 matcher.ExpectedName = name;
 
                 XAttribute attribute = element.Attributes().FirstOrDefault(matcher.MatchesAttribute);

@@ -19,7 +19,7 @@ namespace SvDrivers
             string relationId = GetAttributeValue(element, "RID");
             uint relId = ParseUIntLiteral(relationId);
             uint localId = ParseUInt(GetAttributeValue(element, "LID"));
-            string normalizedType = NormalizeTypeName2(typeName);
+            string normalizedType = CompactUpperTypeName(typeName);
             string plcType = ResolveTypeName(relationId, typeName);
             uint softDataType = ResolveSoftDataType(plcType);
             // A missing or unparsable StdO leaves StandardOffset at int.MaxValue rather than 0.
@@ -113,7 +113,7 @@ namespace SvDrivers
             // is not treated as an array.
             if (ofIndex <= closeIndex) return false;
             string ranges = trimmed.Substring("Array[".Length, closeIndex - "Array[".Length);
-            elementType = NormalizeTypeName2(trimmed.Substring(ofIndex + 4));
+            elementType = CompactUpperTypeName(trimmed.Substring(ofIndex + 4));
             string[] parts = ranges.Split(',');
             int[] sizes = new int[3];
             int[] lowerBounds = new int[3];
@@ -150,7 +150,7 @@ namespace SvDrivers
             // the RID literal.
             if (!string.IsNullOrWhiteSpace(typeName) && !typeName.Trim().StartsWith("Array[", StringComparison.OrdinalIgnoreCase))
             {
-                return NormalizeTypeName2(typeName);
+                return CompactUpperTypeName(typeName);
             }
 
             // RID keys are upper-cased, so "0x" and "0X" spellings match alike. Unlisted keys give

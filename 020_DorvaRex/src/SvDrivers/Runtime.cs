@@ -40,7 +40,7 @@ namespace SvDrivers
                     try
                     {
                         Shutdown(!isReconnect);
-                        result = Connect2(timeout);
+                        result = OpenConnection(timeout);
                         if (result != 0)
                         {
                             LogError("Driver Siemens-TIA-TLS - Error on Connect result=" + FormatResultCode(result));
