@@ -184,7 +184,7 @@ namespace SvDrivers
                 if (sendLogEvent != null)
                     sendLogEvent(4, "TxRx Driver - Disconnecting...");
 
-                Disconnect2();
+                CloseConnections();
 
                 retval = 0;
             }
@@ -202,7 +202,7 @@ namespace SvDrivers
             return retval;
         }
 
-        private void Disconnect2()
+        private void CloseConnections()
         {
             if (tcpClient != null)
             {
