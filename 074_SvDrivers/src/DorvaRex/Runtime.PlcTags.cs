@@ -295,7 +295,7 @@ namespace SvDrivers
           if (IsElementaryTypeName(_typeName))
           {
             TagItem.SVType = MapToSvType(_typeName);
-            logHandler?.Invoke(4, string.Format(_typeName));
+            logHandler?.Invoke(MessagesTypes.Debug, string.Format(_typeName));
             _DriverTags.Add(TagItem);
           }
         }
@@ -303,7 +303,7 @@ namespace SvDrivers
       catch (Exception ex)
       {
         // On failure the tags collected so far are still returned.
-        logHandler?.Invoke(4, string.Format("Driver TwinCat-ADS - It wasn't possible to get PLC tags from document '{0}' because '{1}'", configuration.Ip, ex.Message));
+        logHandler?.Invoke(MessagesTypes.Debug, string.Format("Driver TwinCat-ADS - It wasn't possible to get PLC tags from document '{0}' because '{1}'", configuration.Ip, ex.Message));
       }
 
       return _DriverTags.ToList();

@@ -23,12 +23,12 @@ namespace SvDrivers
                     // a log entry is written.
                     if (routerOnline)
                     {
-                        logHandler?.Invoke(4, "Driver TwinCat-ADS - Router already running.");
+                        logHandler?.Invoke(MessagesTypes.Debug, "Driver TwinCat-ADS - Router already running.");
                         return;
                     }
 
                     // Log the start of the router setup
-                    logHandler?.Invoke(4, "Driver TwinCat-ADS - Starting TwinCAT Router...");
+                    logHandler?.Invoke(MessagesTypes.Debug, "Driver TwinCat-ADS - Starting TwinCAT Router...");
 
                     // Initialize the TCP/IP router with the local Net-Id
                     tcpRouter = new AmsTcpIpRouter(localNetId);
@@ -49,7 +49,7 @@ namespace SvDrivers
                     // Set only after StartAsync returns without throwing.
                     routerOnline = true;
                     // If there is no error, this message will be displayed in the trace console
-                    logHandler?.Invoke(4, "Driver TwinCat-ADS - Router started successfully.");
+                    logHandler?.Invoke(MessagesTypes.Debug, "Driver TwinCat-ADS - Router started successfully.");
                 }
                 catch (Exception e)
                 {
@@ -57,7 +57,7 @@ namespace SvDrivers
                     // later Runtime attempts the whole setup again.
                     routerOnline = false;
                     // If there is an error, it will be displayed in the trace console
-                    logHandler?.Invoke(1, "Driver TwinCat-ADS - Error starting router: " + e.Message);
+                    logHandler?.Invoke(MessagesTypes.Error, "Driver TwinCat-ADS - Error starting router: " + e.Message);
                 }
             });
         }

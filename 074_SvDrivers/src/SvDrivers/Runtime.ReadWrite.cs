@@ -125,7 +125,7 @@ namespace SvDrivers
 				int size = (count * 4);
 				// Each request entry is Address, Mask and Metric, so it takes 12 bytes.
 				int BufferSize = count * 12;//3 UINT values per variable
-				logHandler?.Invoke(4, "Driver TwinCAT-ADS - Read Init - Number = of tags: " + items.Count.ToString() + " - ConnNr: " + connectionToken.GetHashCode());
+				logHandler?.Invoke(MessagesTypes.Debug, "Driver TwinCAT-ADS - Read Init - Number = of tags: " + items.Count.ToString() + " - ConnNr: " + connectionToken.GetHashCode());
 
 				//gets the handle by variable
 				for (i = 0; i < count; i++)
@@ -152,7 +152,7 @@ namespace SvDrivers
 					}
 					catch (Exception ex)
 					{
-						logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on read: " + item.Address + " - Error: " + ex.Message);
+						logHandler?.Invoke(MessagesTypes.Error, "Driver TwinCAT-ADS - Unexpected exception on read: " + item.Address + " - Error: " + ex.Message);
 						SetItemStatus(item, 31, true);
 
 						// An item that cannot be resolved leaves the batch. i is stepped back so
@@ -198,7 +198,7 @@ namespace SvDrivers
 						int ret = br.ReadInt32();
 						if (ret != 0)
 						{
-							logHandler?.Invoke(1, $"Driver TwinCAT-ADS - Variable: {item.Address} - Error: {ret}");
+							logHandler?.Invoke(MessagesTypes.Error, $"Driver TwinCAT-ADS - Variable: {item.Address} - Error: {ret}");
 							SetItemStatus(item, 32, true);
 							items.Remove(item);
 
@@ -244,13 +244,13 @@ namespace SvDrivers
 					}
 
 
-					logHandler?.Invoke(4, "Driver TwinCAT-ADS - Read Finish - Number = of tags: " + items.Count.ToString() + " - ConnNr: " + connectionToken.GetHashCode());
+					logHandler?.Invoke(MessagesTypes.Debug, "Driver TwinCAT-ADS - Read Finish - Number = of tags: " + items.Count.ToString() + " - ConnNr: " + connectionToken.GetHashCode());
 					return 0;
 				}
 			}
 			catch (Exception ex)
 			{
-				logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on read - Error: " + ex.Message);
+				logHandler?.Invoke(MessagesTypes.Error, "Driver TwinCAT-ADS - Unexpected exception on read - Error: " + ex.Message);
 				SetItemsStatus(items, 2, true);
 				// pendingRequests is emptied, so indices returned earlier during this call no
 				// longer point at entries.
@@ -284,7 +284,7 @@ namespace SvDrivers
 					//set the size of MemoryStream and BinaryWriter for returning
 					int size = (count * 4);
 					int BufferSize = count * 12;//3 UINT values per variable
-					logHandler?.Invoke(4, "Driver TwinCAT-ADS - Write Init: " + connectionToken.GetHashCode());
+					logHandler?.Invoke(MessagesTypes.Debug, "Driver TwinCAT-ADS - Write Init: " + connectionToken.GetHashCode());
 
 					//gets the handle by variable
 					for (i = 0; i < count; i++)
@@ -321,7 +321,7 @@ namespace SvDrivers
 						}
 						catch (Exception ex)
 						{
-							logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on write: " + item.Address + " - Error: " + ex.Message);
+							logHandler?.Invoke(MessagesTypes.Error, "Driver TwinCAT-ADS - Unexpected exception on write: " + item.Address + " - Error: " + ex.Message);
 							SetItemsStatus(items, 31, true);
 
 							count = count - 1;
@@ -395,7 +395,7 @@ namespace SvDrivers
 							int error = br.ReadInt32();
 							if (error != 0)
 							{
-								logHandler?.Invoke(1, $"Driver TwinCAT-ADS - Variable: {item.Address} - Error: {error}");
+								logHandler?.Invoke(MessagesTypes.Error, $"Driver TwinCAT-ADS - Variable: {item.Address} - Error: {error}");
 								SetItemStatus(item, 42, false);
 							}
 							else
@@ -405,7 +405,7 @@ namespace SvDrivers
 							}
 						}
 
-						logHandler?.Invoke(4, "Driver TwinCAT-ADS - Write Finish: " + connectionToken.GetHashCode());
+						logHandler?.Invoke(MessagesTypes.Debug, "Driver TwinCAT-ADS - Write Finish: " + connectionToken.GetHashCode());
 
 						return 0;
 					}
@@ -413,7 +413,7 @@ namespace SvDrivers
 			}
 			catch (Exception ex)
 			{
-				logHandler?.Invoke(1, "Driver TwinCAT-ADS - Unexpected exception on write - Error: " + ex.Message);
+				logHandler?.Invoke(MessagesTypes.Error, "Driver TwinCAT-ADS - Unexpected exception on write - Error: " + ex.Message);
 				SetItemsStatus(items, 3, false);
 				return 3;
 			}

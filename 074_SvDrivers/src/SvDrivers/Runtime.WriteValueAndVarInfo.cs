@@ -138,7 +138,7 @@ namespace SvDrivers
 
             if (logHandler != null)
             {
-                logHandler(4, "Driver TwinCat-ADS - Adding handler for add: " + address);
+                logHandler(MessagesTypes.Debug, "Driver TwinCat-ADS - Adding handler for add: " + address);
             }
 
             // The loop leaves size equal to the old count, so the returned value is the index of
@@ -195,7 +195,7 @@ namespace SvDrivers
 
             if (logHandler != null)
             {
-                logHandler(4, "Driver TwinCat-ADS - Adding handler for structure add: " + address);
+                logHandler(MessagesTypes.Debug, "Driver TwinCat-ADS - Adding handler for structure add: " + address);
             }
 
             pendingRequests.Add(map);

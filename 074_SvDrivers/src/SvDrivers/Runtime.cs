@@ -234,7 +234,7 @@ namespace SvDrivers
 
                 SendLogHandler connectingLogHandler = logHandler;
                 if (connectingLogHandler != null)
-                    connectingLogHandler(4, "Driver TwinCat-ADS - Connecting: " + connectionToken.GetHashCode());
+                    connectingLogHandler(MessagesTypes.Debug, "Driver TwinCat-ADS - Connecting: " + connectionToken.GetHashCode());
 
                 // Parsed before the type check, so a malformed address makes Connect return 1
                 // whatever the type.
@@ -263,13 +263,13 @@ namespace SvDrivers
 
                     SendLogHandler connLogHandler = logHandler;
                     if (connLogHandler != null)
-                        connLogHandler(4, "Driver TwinCat-ADS - Connected: " + connectionToken.GetHashCode());
+                        connLogHandler(MessagesTypes.Debug, "Driver TwinCat-ADS - Connected: " + connectionToken.GetHashCode());
                 }
                 else
                 {
                     SendLogHandler connLogHandler = logHandler;
                     if (connLogHandler != null)
-                        connLogHandler(4, "Driver TwinCat-ADS - Not Connected:" + connectionToken.GetHashCode());
+                        connLogHandler(MessagesTypes.Debug, "Driver TwinCat-ADS - Not Connected:" + connectionToken.GetHashCode());
                     return 1;
                 }
 
