@@ -285,7 +285,7 @@ namespace SvDrivers
                 bufferTmp = new ushort[itemLenght];
                     
                 Array.Copy(buffer, offset, bufferTmp, 0, itemLenght);
-                item.Values = Converters.ConvertArrayToListObject(bufferTmp, (int)item.Length,GetBit(index) , item.Type, byteSwap);
+                item.Values = Converters.ConvertArrayToListObject(bufferTmp, item.Length,GetBit(index) , item.Type, byteSwap);
 
                 //Reset item status
                 item.Status = 0;

@@ -37,7 +37,7 @@ namespace SvDrivers
                                 // The value goes through ToString before parsing, so anything
                                 // whose text form the bit string parser accepts can be passed, not
                                 // only a string.
-                                ret = BacnetBitString.Parse((string)o.ToString());
+                                ret = BacnetBitString.Parse(o.ToString());
                                 break;
                             }
                             if (((string)in_id) == "Adjust_Value")
@@ -103,7 +103,7 @@ namespace SvDrivers
                             }
                             if (((string)in_id) == "Event_Enable")
                             {
-                                ret = BacnetBitString.Parse((string)o.ToString());
+                                ret = BacnetBitString.Parse(o.ToString());
                                 break;
                             }
                             if (((string)in_id) == "Event_Detection_Enable")
@@ -201,7 +201,7 @@ namespace SvDrivers
                         case 'S': // Status_Flags; Scale_Factor
                             if (((string)in_id) == "Status_Flags")
                             {
-                                ret = BacnetBitString.Parse((string)o.ToString());
+                                ret = BacnetBitString.Parse(o.ToString());
                                 break;
                             }
                             if (((string)in_id) == "Scale_Factor")
