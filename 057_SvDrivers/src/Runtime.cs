@@ -426,41 +426,41 @@ namespace SvDrivers
                             {
                                 if (childNode.Name == "variables")
                                 {
-                                    string text = null;
-                                    string text2 = null;
-                                    string text3 = null;
+                                    string typeName = null;
+                                    string address = null;
+                                    string tagName = null;
                                     foreach (XmlAttribute attribute in childNode.Attributes)
                                     {
                                         switch (attribute.Name)
                                         {
                                             case "name":
-                                                text3 = attribute.Value;
+                                                tagName = attribute.Value;
                                                 break;
                                             case "topologicalAddress":
-                                                text2 = attribute.Value;
+                                                address = attribute.Value;
                                                 break;
                                             case "typeName":
-                                                text = attribute.Value;
+                                                typeName = attribute.Value;
                                                 break;
                                         }
                                     }
                                     // Entries need a type and an address starting with "%M"
                                     // (case-sensitive here). All others are skipped.
-                                    if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(text2) && text2.StartsWith("%M"))
+                                    if (!string.IsNullOrEmpty(typeName) && !string.IsNullOrEmpty(address) && address.StartsWith("%M"))
                                     {
                                         // Without a name, the address serves as the tag name.
-                                        if (text3 == null)
+                                        if (tagName == null)
                                         {
-                                            text3 = text2;
+                                            tagName = address;
                                         }
                                         ushort length = 1;
-                                        text = ConvertTypeNameToTypeArray(text, ref length);
+                                        typeName = ConvertTypeNameToTypeArray(typeName, ref length);
                                         DriverItem item = new DriverItem
                                         {
-                                            TagName = text3,
-                                            Type = text,
-                                            Address = text2,
-                                            SVType = ConvertTypeToSvType(text),
+                                            TagName = tagName,
+                                            Type = typeName,
+                                            Address = address,
+                                            SVType = ConvertTypeToSvType(typeName),
                                             Length = length
                                         };
                                         list.Add(item);
@@ -483,25 +483,25 @@ namespace SvDrivers
             {
                 return typeName;
             }
-            int num2 = typeName.IndexOf("[");
-            int num3 = typeName.IndexOf("]");
-            if (num2 < 0 || num3 < 0)
+            int openBracket = typeName.IndexOf("[");
+            int closeBracket = typeName.IndexOf("]");
+            if (openBracket < 0 || closeBracket < 0)
             {
                 return typeName;
             }
-            string[] array = typeName.Substring(num2 + 1, num3 - num2 - 1).Split("..");
+            string[] bounds = typeName.Substring(openBracket + 1, closeBracket - openBracket - 1).Split("..");
             // "ARRAY[0..9] OF INT" gives length 9-0+1 = 10 and element type "INT". If the bounds
             // do not parse, the length stays 1.
-            if (array.Length > 1 && ushort.TryParse(array[0], out var result) && ushort.TryParse(array[1], out var result2))
+            if (bounds.Length > 1 && ushort.TryParse(bounds[0], out var lowerBound) && ushort.TryParse(bounds[1], out var upperBound))
             {
-                arrayLength = (ushort)(result2 - result + 1);
+                arrayLength = (ushort)(upperBound - lowerBound + 1);
             }
-            int num4 = typeName.IndexOf(" OF ");
+            int ofIndex = typeName.IndexOf(" OF ");
             // The element type follows " OF ". Without that marker the full ARRAY text is
             // returned.
-            if (num4 >= 0)
+            if (ofIndex >= 0)
             {
-                typeName = typeName.Substring(num4 + 4);
+                typeName = typeName.Substring(ofIndex + 4);
             }
             return typeName;
         }
@@ -837,7 +837,7 @@ namespace SvDrivers
                 error = 102;
                 return false;
             }
-            if (!int.TryParse(array[0], out var num) || num < 0)
+            if (!int.TryParse(array[0], out var index) || index < 0)
             {
                 error = 102;
                 return false;
@@ -845,8 +845,8 @@ namespace SvDrivers
             // Each %MD index covers two 16-bit registers, zero-based: %MD10 is register 20, passed
             // on one-based as "21". The 2L multiplier keeps the product in long, so large indexes
             // are caught by the 65535 check instead of wrapping.
-            long num2 = num * 2L;
-            if (num2 > 65535)
+            long register = index * 2L;
+            if (register > 65535)
             {
                 error = 102;
                 return false;
@@ -860,7 +860,7 @@ namespace SvDrivers
                     error = 103;
                     return false;
                 }
-                stringAddress = (num2 + 1).ToString();
+                stringAddress = (register + 1).ToString();
                 return true;
             }
             // With a bit part, the item must be BOOL or EBOOL.
@@ -869,20 +869,20 @@ namespace SvDrivers
                 error = 103;
                 return false;
             }
-            if (!int.TryParse(array[1], out var num3) || num3 < 0 || num3 > 31)
+            if (!int.TryParse(array[1], out var bit) || bit < 0 || bit > 31)
             {
                 error = 102;
                 return false;
             }
             // Bits 0..31 span the two registers of the double word. Example: %MD10.20 gives
             // register 20 + 20/16 = 21 and bit 20%16 = 4, i.e. "22.4" one-based.
-            long num4 = num2 + num3 / 16;
-            if (num4 > 65535)
+            long bitRegister = register + bit / 16;
+            if (bitRegister > 65535)
             {
                 error = 102;
                 return false;
             }
-            stringAddress = $"{num4 + 1}.{num3 % 16}";
+            stringAddress = $"{bitRegister + 1}.{bit % 16}";
             return true;
         }
 
@@ -908,31 +908,31 @@ namespace SvDrivers
             {
                 return false;
             }
-            string text2 = text.Substring(3);
-            if (string.IsNullOrWhiteSpace(text2))
+            string indexText = text.Substring(3);
+            if (string.IsNullOrWhiteSpace(indexText))
             {
                 return false;
             }
-            string[] array = text2.Split('.');
+            string[] array = indexText.Split('.');
             if (array.Length == 0 || array.Length > 2)
             {
                 return false;
             }
-            if (!int.TryParse(array[0], out var num) || num < 0)
+            if (!int.TryParse(array[0], out var index) || index < 0)
             {
                 return false;
             }
-            int num2 = 0;
+            int bit = 0;
             // The bit part is optional and defaults to 0. Only 0..15 is accepted.
-            if (array.Length == 2 && (!int.TryParse(array[1], out num2) || num2 < 0 || num2 > 15))
+            if (array.Length == 2 && (!int.TryParse(array[1], out bit) || bit < 0 || bit > 15))
             {
                 return false;
             }
             // Bit addresses count 8 bits per %MX index and pack them into 16-bit registers,
             // one-based. Example: %MX5.3 gives 5*8+3 = 43, so register 43/16+1 = 3 and bit 43%16 =
             // 11, i.e. "3.11".
-            int num3 = num * 8 + num2;
-            stringAddress = $"{num3 / 16 + 1}.{num3 % 16}";
+            int bitNumber = index * 8 + bit;
+            stringAddress = $"{bitNumber / 16 + 1}.{bitNumber % 16}";
             return true;
         }
 
