@@ -10,7 +10,7 @@ namespace SvDrivers
     {
         private bool IsDbNode(ArrayInfo node)
         {
-            return node != null && (string.Equals((string)node.NodeType, "DB", StringComparison.OrdinalIgnoreCase) || string.Equals((string)node.NodeType, "Db", StringComparison.OrdinalIgnoreCase));
+            return node != null && (string.Equals(node.NodeType, "DB", StringComparison.OrdinalIgnoreCase) || string.Equals(node.NodeType, "Db", StringComparison.OrdinalIgnoreCase));
         }
 
         private bool IsStructArray(ArrayInfo node)
@@ -26,14 +26,14 @@ namespace SvDrivers
                 return true;
             }
 
-            return string.Equals((string)node.NodeType, "Struct", StringComparison.OrdinalIgnoreCase) || string.Equals((string)node.NodeType, "StructArray", StringComparison.OrdinalIgnoreCase);
+            return string.Equals(node.NodeType, "Struct", StringComparison.OrdinalIgnoreCase) || string.Equals(node.NodeType, "StructArray", StringComparison.OrdinalIgnoreCase);
         }
 
         private bool IsAreaNode(ArrayInfo node)
         {
             // An area is recognised either by one of three fixed relation ids or by its node type
             // name.
-            return node != null && (node.RelationId == 2415984640u || node.RelationId == 2416050176u || node.RelationId == 2416115712u || string.Equals((string)node.NodeType, "Area", StringComparison.OrdinalIgnoreCase));
+            return node != null && (node.RelationId == 2415984640u || node.RelationId == 2416050176u || node.RelationId == 2416115712u || string.Equals(node.NodeType, "Area", StringComparison.OrdinalIgnoreCase));
         }
 
         private ArrayInfo CreateArrayNode(string name, string address, PVartypeListElement element)
@@ -56,7 +56,7 @@ namespace SvDrivers
                 node.RelationId = ((IOffsetInfoType_Relation)element.OffsetInfoType).GetRelationId();
                 // The name resolved from the relation id replaces the one mapped from the soft
                 // data type, which is passed in as the second argument.
-                node.UdtName = ResolveDataTypeName(node.RelationId, (string)node.UdtName);
+                node.UdtName = ResolveDataTypeName(node.RelationId, node.UdtName);
             }
 
             if (element.OffsetInfoType.Is1Dim())
@@ -84,7 +84,7 @@ namespace SvDrivers
                 SetArrayDimensions(node);
             }
 
-            LogTreeEvent("CreateArrayNode name=" + (string)node.ParentName + " address=" + (string)node.ItemAddress + " nodeType=" + (string)node.NodeType + " relationId=" + node.RelationId.ToString() + " lowerBound=" + node.FirstBound.ToString() + " count=" + node.ByteSize.ToString() + " dimension=" + node.Dimension.ToString() + " sizes=" + node.Size1.ToString() + "/" + node.Size2.ToString() + "/" + node.Size3.ToString() + " lowerBounds=" + node.FirstLowerBound.ToString() + "/" + node.LowerBound2.ToString() + "/" + node.LowerBound3.ToString());
+            LogTreeEvent("CreateArrayNode name=" + node.ParentName + " address=" + node.ItemAddress + " nodeType=" + node.NodeType + " relationId=" + node.RelationId.ToString() + " lowerBound=" + node.FirstBound.ToString() + " count=" + node.ByteSize.ToString() + " dimension=" + node.Dimension.ToString() + " sizes=" + node.Size1.ToString() + "/" + node.Size2.ToString() + "/" + node.Size3.ToString() + " lowerBounds=" + node.FirstLowerBound.ToString() + "/" + node.LowerBound2.ToString() + "/" + node.LowerBound3.ToString());
 
             return node;
         }
@@ -219,12 +219,12 @@ namespace SvDrivers
 
         private void AddChildNode(List<ArrayInfo> list, ArrayInfo array, string suffix)
         {
-            string newAddress = JoinPath((string)array.Address, suffix);
+            string newAddress = JoinPath(array.Address, suffix);
 
             // Elements of a struct array become expandable Struct nodes that keep the relation id
             // and the array's dimension data. All other elements go through AddTagNode as leaf
             // tags.
-            if ((string)array.NodeType == "StructArray")
+            if (array.NodeType == "StructArray")
             {
                 list.Add(RegisterNode(new ArrayInfo
                 {

@@ -22,11 +22,11 @@ if (o == null)
 {
 return null;
 }
-if (string.IsNullOrWhiteSpace((string)o.DataTypeName))
+if (string.IsNullOrWhiteSpace(o.DataTypeName))
 {
 return null;
 }
-List<DbMember> x = GetUdtMembers((string)o.DataTypeName);
+List<DbMember> x = GetUdtMembers(o.DataTypeName);
 // A type with no members produces no definition at all, rather than an empty one.
 if (x.Count == 0)
 {
@@ -34,14 +34,14 @@ return null;
 }
 // The address falls back through the item address, then the parent address, then the parent name,
 // whichever is non-null first.
-string @as = (string)((o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName);
+string @as = (o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName;
 DriverTagDataTypeDefinition driverTagDataTypeDefinition = new DriverTagDataTypeDefinition
 {
-Name = (string)o.DataTypeName,
+Name = o.DataTypeName,
 InstanceName = @as,
-Address = ((string)o.ItemAddress) ?? @as,
-RelationId = (string)o.DataTypeName,
-SourceDataTypeName = (string)o.DataTypeName,
+Address = o.ItemAddress ?? @as,
+RelationId = o.DataTypeName,
+SourceDataTypeName = o.DataTypeName,
 Dimension = o.Dimension,
 Size1 = o.Size1,
 Size2 = o.Size2,
@@ -54,28 +54,28 @@ foreach (DbMember item in x)
 {
 DriverTagDataTypeMember driverTagDataTypeMember = new DriverTagDataTypeMember
 {
-Name = (string)item.MemberName,
-Type = (string)item.ElementUdtName,
-PlcType = (string)item.PlcType,
+Name = item.MemberName,
+Type = item.ElementUdtName,
+PlcType = item.PlcType,
 Dimension = item.ArrayDimension,
 Size1 = item.Size1,
 Size2 = item.Size2,
 Size3 = item.Size3
 };
 driverTagDataTypeDefinition.Members.Add(driverTagDataTypeMember);
-string text = JoinPath(@as, (string)item.MemberName);
+string text = JoinPath(@as, item.MemberName);
 if (item.ArrayDimension > 0)
 {
 foreach (string item2 in EnumerateCoordinates(item))
 {
 // The member path stays relative (name plus coordinate), while the address is rooted at the
 // instance.
-AddLeaf(driverTagDataTypeDefinition.Leaves, (string)item.MemberName + item2, text + item2, (string)item.ElementUdtName, (string)item.PlcType);
+AddLeaf(driverTagDataTypeDefinition.Leaves, item.MemberName + item2, text + item2, item.ElementUdtName, item.PlcType);
 }
 }
 else
 {
-AddLeaf(driverTagDataTypeDefinition.Leaves, (string)item.MemberName, text, (string)item.ElementUdtName, (string)item.PlcType);
+AddLeaf(driverTagDataTypeDefinition.Leaves, item.MemberName, text, item.ElementUdtName, item.PlcType);
 }
 }
 LogTreeEvent("CreateXmlDataTypeDefinition done name=" + driverTagDataTypeDefinition.Name + " address=" + driverTagDataTypeDefinition.Address + " members=" + driverTagDataTypeDefinition.Members.Count + " leaves=" + driverTagDataTypeDefinition.Leaves.Count);
@@ -85,23 +85,23 @@ return driverTagDataTypeDefinition;
         private List<ArrayInfo> ExpandChildTags(ArrayInfo o)
         {
 List<ArrayInfo> collection = new List<ArrayInfo>();
-if (o == null || string.IsNullOrWhiteSpace((string)o.DataTypeName))
+if (o == null || string.IsNullOrWhiteSpace(o.DataTypeName))
 {
 return collection;
 }
-string text = (string)((o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName);
-foreach (DbMember x in GetUdtMembers((string)o.DataTypeName))
+string text = (o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName;
+foreach (DbMember x in GetUdtMembers(o.DataTypeName))
 {
-string text2 = JoinPath(text, (string)x.MemberName);
+string text2 = JoinPath(text, x.MemberName);
 bool isStruct = TryGetUdtName(x, out string type);
 ArrayInfo item = new ArrayInfo
 {
 ParentName = x.MemberName,
 ItemAddress = text2,
 Address = text2,
-ParentAddress = JoinPath((string)o.ParentAddress, (string)x.MemberName),
-DataType = isStruct ? "STRUCT" : (string)x.PlcType,
-UdtName = isStruct ? type : (string)x.ElementUdtName,
+ParentAddress = JoinPath(o.ParentAddress, x.MemberName),
+DataType = isStruct ? "STRUCT" : x.PlcType,
+UdtName = isStruct ? type : x.ElementUdtName,
 SoftDataType = x.SoftDataType,
 Dimension = x.ArrayDimension,
 Size1 = x.Size1,
@@ -131,7 +131,7 @@ return;
 foreach (ChannelState item in GetOrderedMembers(x, $"{"DataTypeMembers"}:{@as}"))
 {
 PVartypeListElement item2 = (PVartypeListElement)item.Element;
-string text = (string)item.Name2;
+string text = item.Name2;
 string text2 = JoinPath(@as, text);
 string text3 = JoinPath(bf, text);
 string text4 = GetSoftDataTypeName(item2.Softdatatype);

@@ -64,7 +64,7 @@ namespace SvDrivers
                     {
                         continue;
                     }
-                    string part = (string)member.Name2 + ":" + GetSoftDataTypeName(element.Softdatatype);
+                    string part = member.Name2 + ":" + GetSoftDataTypeName(element.Softdatatype);
                     if (element.OffsetInfoType != null)
                     {
                         // A one-dimensional array with lower bound 0 and 10 elements appends
@@ -167,13 +167,13 @@ namespace SvDrivers
             {
                 foreach (ChannelState member in GetOrderedMembers(typeInfo, "LooseShape:" + relationId.ToString()))
                 {
-                    if (member.Element == null || string.IsNullOrWhiteSpace((string)member.Name2))
+                    if (member.Element == null || string.IsNullOrWhiteSpace(member.Name2))
                     {
                         continue;
                     }
 
                     // Nested members are flattened to dotted paths, for example "Motor.Speed".
-                    string path = string.IsNullOrEmpty(prefix) ? (string)member.Name2 : (prefix + "." + (string)member.Name2);
+                    string path = string.IsNullOrEmpty(prefix) ? member.Name2 : (prefix + "." + member.Name2);
                     uint childRelationId = 0;
                     if (((S7CommPlusDriver.PVartypeListElement)member.Element).OffsetInfoType != null && ((S7CommPlusDriver.PVartypeListElement)member.Element).OffsetInfoType.HasRelation())
                     {

@@ -26,7 +26,7 @@ namespace SvDrivers
                         // Root lists every data block, sorted by name with
                         // ComparerSource.Instance. Each block becomes a DB node that is marked as
                         // having children.
-                        if ((string)node.NodeType == "Root")
+                        if (node.NodeType == "Root")
                         {
                             if (datablocks == null)
                                 return children;
@@ -66,8 +66,8 @@ namespace SvDrivers
 
                         // Arrays are expanded from the node's own data and need no type-info
                         // lookup.
-                        if ((string)node.NodeType == "Array" ||
-                            (string)node.NodeType == "StructArray")
+                        if (node.NodeType == "Array" ||
+                            node.NodeType == "StructArray")
                         {
                             return ExpandElements(node)
                                 .Select(ToTreeNode)
@@ -76,9 +76,9 @@ namespace SvDrivers
 
                         // This runs before the DataTypeName test and before any type-info lookup
                         // below.
-                        RepairTreeMetadata((string)node.ParentName);
+                        RepairTreeMetadata(node.ParentName);
 
-                        if (!string.IsNullOrEmpty((string)node.DataTypeName))
+                        if (!string.IsNullOrEmpty(node.DataTypeName))
                         {
                             return ExpandChildTags(node)
                                 .Select(ToTreeNode)
@@ -99,7 +99,7 @@ namespace SvDrivers
                         {
                             LogInfo(
                                 "Driver Siemens-TIA-TLS - Tree node has no type-info Node=" +
-                                (string)node.ParentName +
+                                node.ParentName +
                                 " RelationId=0x" +
                                 node.RelationId.ToString("X8") +
                                 " SymbolSource=" +
@@ -122,7 +122,7 @@ namespace SvDrivers
 
                             LogInfo(
                                 "Driver Siemens-TIA-TLS - Tree type-info hydrated Node=" +
-                                (string)node.ParentName +
+                                node.ParentName +
                                 " RelationId=0x" +
                                 node.RelationId.ToString("X8") +
                                 " TreeMetadataComplete=" +
@@ -144,7 +144,7 @@ namespace SvDrivers
                         {
                             LogInfo(
                                 "Driver Siemens-TIA-TLS - Tree node has no children Node=" +
-                                (string)node.ParentName +
+                                node.ParentName +
                                 " RelationId=0x" +
                                 node.RelationId.ToString("X8") +
                                 " BlockRelationId=0x" +
@@ -164,7 +164,7 @@ namespace SvDrivers
                             "Driver Siemens-TIA-TLS - Tree browse error: " +
                             ex.Message +
                             " - Node: " +
-                            (string)node.ParentName
+                            node.ParentName
                         );
 
                         return children;
@@ -190,11 +190,11 @@ namespace SvDrivers
                     if ((!string.IsNullOrEmpty(nodeId)) &&
                         TypeInfoByName.TryGetValue(nodeId, out ArrayInfo node))
                     {
-                        RepairTreeMetadata((string)node.ParentName);
+                        RepairTreeMetadata(node.ParentName);
 
                         // Named structure types are built by BuildDataTypeDefinition. Other
                         // structure nodes are built from the connection's type info.
-                        if (!string.IsNullOrEmpty((string)node.DataTypeName) &&
+                        if (!string.IsNullOrEmpty(node.DataTypeName) &&
                             IsStructNode(node))
                         {
                             return BuildDataTypeDefinition(node);
@@ -219,7 +219,7 @@ namespace SvDrivers
                                         "Driver Siemens-TIA-TLS - DataType browse error: " +
                                         ex.Message +
                                         " - Node: " +
-                                        (string)node.ParentName
+                                        node.ParentName
                                     );
                                 }
                             }
@@ -249,7 +249,7 @@ namespace SvDrivers
         private ArrayInfo RegisterNode(ArrayInfo o)
         {
             o.Id = (++nodeCounter).ToString();
-            TypeInfoByName[(string)o.Id] = o;
+            TypeInfoByName[o.Id] = o;
 
             return o;
         }
@@ -262,18 +262,18 @@ namespace SvDrivers
         {
             DriverTagTreeNode treeNode = new DriverTagTreeNode
             {
-                Id = (string)o.Id,
-                Name = (string)o.ParentName,
-                Address = (string)o.ItemAddress,
-                PlcType = (string)o.DataType,
-                SVType = (string)o.UdtName,
-                NodeType = (string)o.NodeType,
+                Id = o.Id,
+                Name = o.ParentName,
+                Address = o.ItemAddress,
+                PlcType = o.DataType,
+                SVType = o.UdtName,
+                NodeType = o.NodeType,
                 DataTypeName = IsStructNode(o)
-                    ? (string.IsNullOrEmpty((string)o.DataTypeName)
-                        ? (string)o.UdtName
-                        : (string)o.DataTypeName)
+                    ? (string.IsNullOrEmpty(o.DataTypeName)
+                        ? o.UdtName
+                        : o.DataTypeName)
                     : null,
-                TagType = (string)o.DataType,
+                TagType = o.DataType,
                 Quantity = o.ByteSize > 1 ? o.ByteSize.ToString() : null
             };
             treeNode.Dimension = o.Dimension;
@@ -296,16 +296,16 @@ namespace SvDrivers
             if (o == null)
                 return false;
 
-            if (string.Equals((string)o.NodeType, "Struct", System.StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(o.NodeType, "Struct", System.StringComparison.OrdinalIgnoreCase))
                 return true;
 
-            if (string.Equals((string)o.NodeType, "StructArray", System.StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(o.NodeType, "StructArray", System.StringComparison.OrdinalIgnoreCase))
                 return true;
 
-            if (string.Equals((string)o.NodeType, "DB", System.StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(o.NodeType, "DB", System.StringComparison.OrdinalIgnoreCase))
                 return true;
 
-            if (string.Equals((string)o.NodeType, "Db", System.StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(o.NodeType, "Db", System.StringComparison.OrdinalIgnoreCase))
                 return true;
 
             return false;
@@ -337,12 +337,12 @@ namespace SvDrivers
                 string typeName = ResolveTypeInfoName(
                     typeInfo,
                     state.RelationId,
-                    (string)state.ParentName);
+                    state.ParentName);
 
                 // The ?? chain skips only nulls, so an empty Address is still used as the instance
                 // name.
                 string instanceName =
-                    (string)(state.Address ??
+                    (state.Address ??
                              state.ItemAddress ??
                              state.ParentAddress ??
                              state.ParentName);
@@ -352,9 +352,9 @@ namespace SvDrivers
                 string structName =
                     Identifiers.IdentifierHelper.ToSafeName(
                         typeName,
-                        string.IsNullOrWhiteSpace((string)state.ParentName)
+                        string.IsNullOrWhiteSpace(state.ParentName)
                             ? instanceName
-                            : (string)state.ParentName);
+                            : state.ParentName);
 
                 LogTypeInfo(
                     "CreateDataTypeDefinition",
@@ -367,7 +367,7 @@ namespace SvDrivers
                     {
                         Name = structName,
                         InstanceName = instanceName,
-                        Address = (string)(state.Address ?? state.ItemAddress),
+                        Address = state.Address ?? state.ItemAddress,
                         RelationId = state.RelationId.ToString(),
                         SourceDataTypeName = typeName,
                         Dimension = state.Dimension,
@@ -381,9 +381,9 @@ namespace SvDrivers
 
                 LogTreeEvent(
                     "CreateDataTypeDefinition start node=" +
-                    (string)state.ParentName +
+                    state.ParentName +
                     " address=" + definition.Address +
-                    " nodeType=" + (string)state.NodeType +
+                    " nodeType=" + state.NodeType +
                     " relationId=" + state.RelationId.ToString() +
                     " dimension=" + definition.Dimension.ToString() +
                     " sizes=" + definition.Size1.ToString() +
@@ -398,12 +398,12 @@ namespace SvDrivers
                 AddDataTypeMembers(
                     definition,
                     typeInfo,
-                    (string)state.Address,
+                    state.Address,
                     "",
                     stack);
 
                 if (string.Equals(
-                        (string)state.NodeType,
+                        state.NodeType,
                         "StructArray",
                         System.StringComparison.OrdinalIgnoreCase))
                 {
@@ -422,7 +422,7 @@ namespace SvDrivers
                         AddDataTypeMembers(
                             indexedMember,
                             typeInfo,
-                            (string)(state.Address ?? state.ItemAddress) + index.First,
+                            (state.Address ?? state.ItemAddress) + index.First,
                             index.Second,
                             stack);
 

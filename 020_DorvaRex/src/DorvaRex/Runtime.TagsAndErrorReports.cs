@@ -239,7 +239,7 @@ namespace SvDrivers
             => GetBitOffset((PVartypeListElement)p.Element);
         private string BuildCompositeKey(ChannelState p)
         {
-            return (string)p.Name2 + "@" + GetElementAddress((PVartypeListElement)p.Element).ToString()
+            return p.Name2 + "@" + GetElementAddress((PVartypeListElement)p.Element).ToString()
                 + "." + GetBitOffset((PVartypeListElement)p.Element).ToString();
         }
 

@@ -109,8 +109,8 @@ namespace SvDrivers {
 				: GetOrderedMembers(obj, "TreeNodes:" + parent.Address);
 			foreach (ChannelState entry in entries) {
 				PVartypeListElement element = (PVartypeListElement)entry.Element;
-				string name = (string)entry.Name2;
-				string address = JoinPath((string)parent.Address, name);
+				string name = entry.Name2;
+				string address = JoinPath(parent.Address, name);
 				// Arrays are checked before relations, so an array of structs becomes an array
 				// node, not a struct node.
 				if ((object)element.OffsetInfoType != null && (element.OffsetInfoType.Is1Dim() || element.OffsetInfoType.IsMDim())) {
@@ -123,7 +123,7 @@ namespace SvDrivers {
 						ParentName = name,
 						ItemAddress = address,
 						Address = address,
-						ParentAddress = JoinPath((string)parent.ParentAddress, name),
+						ParentAddress = JoinPath(parent.ParentAddress, name),
 						RelationId = relationId,
 						DataType = GetSoftDataTypeName(element.Softdatatype),
 						UdtName = ResolveDataTypeName(relationId, MapDataTypeName(element.Softdatatype)),
@@ -140,7 +140,7 @@ namespace SvDrivers {
 						ParentName = name,
 						ItemAddress = address,
 						Address = address,
-						ParentAddress = JoinPath((string)parent.ParentAddress, name),
+						ParentAddress = JoinPath(parent.ParentAddress, name),
 						DataType = "STRUCT",
 						UdtName = udtName,
 						NodeType = "Struct",
@@ -169,7 +169,7 @@ namespace SvDrivers {
 			if (parent == null || nodes == null || parent.BlockRelId == 0) {
 				return;
 			}
-			List<DbMember> members = GetDbMembers(parent.BlockRelId, (string)parent.ParentName);
+			List<DbMember> members = GetDbMembers(parent.BlockRelId, parent.ParentName);
 			if (members.Count == 0) {
 				LogTreeEvent("DB XML overlay no members parent=" + parent.ParentName + " blockRelId=0x" + parent.BlockRelId.ToString("X8"));
 				return;
@@ -188,8 +188,8 @@ namespace SvDrivers {
 				if (member == null || string.IsNullOrWhiteSpace(member.MemberName) || knownNames.Contains(member.MemberName)) {
 					continue;
 				}
-				string memberAddress = JoinPath((string)parent.Address, member.MemberName);
-				string memberParentAddress = JoinPath((string)parent.ParentAddress, member.MemberName);
+				string memberAddress = JoinPath(parent.Address, member.MemberName);
+				string memberParentAddress = JoinPath(parent.ParentAddress, member.MemberName);
 				if (TryGetUdtName(member, out string udtName)) {
 					if (!IsRuntimeResolvable(memberAddress, udtName)) {
 						skipped++;

@@ -217,16 +217,16 @@ namespace SvDrivers
         private ColumnRecord ToUdtMemberEntry(DbMember x)
         {
             // Field-to-setter pairing must match ToUdtMemberSource exactly.
-            var entry = new ColumnRecord { Name = (string)x.MemberName };
-            entry.SetValue((string)x.PlcType);
-            entry.SetSourceName((string)x.ElementUdtName);
+            var entry = new ColumnRecord { Name = x.MemberName };
+            entry.SetValue(x.PlcType);
+            entry.SetSourceName(x.ElementUdtName);
             entry.Softdatatype = x.SoftDataType;
-            entry.SetTitle((string)x.Title);
-            entry.TypeName = (string)x.UdtTypeName;
+            entry.SetTitle(x.Title);
+            entry.TypeName = x.UdtTypeName;
             entry.Rid = x.UdtRelId;
             entry.SetPosition(x.Offset);
             entry.SetDepth(x.BitOffset);
-            entry.SetLabel((string)x.StructName);
+            entry.SetLabel(x.StructName);
             entry.SetPriority(x.ArrayDimension);
             entry.SetIndex(x.Size1);
             entry.SetWidth(x.Size2);
