@@ -21,7 +21,7 @@ namespace SvDrivers
                 {
                     // The element path appends the label to the reference with no separator. The
                     // element type comes from Metadata, not DataType.
-                    TreeNode element = BuildTagDescriptor(label, string.Concat((string)node.Reference, label), null, (IDataType)node.Metadata);
+                    TreeNode element = BuildTagDescriptor(label, string.Concat(node.Reference, label), null, (IDataType)node.Metadata);
                     if (element != null)
                         yield return element;
                 }
@@ -38,7 +38,7 @@ namespace SvDrivers
                     Member member = (Member)structMember;
                     string memberName = member.InstanceName;
                     IDataType memberType = ResolveDataType(member.DataType);
-                    TreeNode memberNode = BuildTagDescriptor(memberName, string.Concat((string)node.Reference, ".", memberName), null, memberType);
+                    TreeNode memberNode = BuildTagDescriptor(memberName, string.Concat(node.Reference, ".", memberName), null, memberType);
                     if (memberNode != null)
                         yield return memberNode;
                 }
@@ -55,7 +55,7 @@ namespace SvDrivers
 
             foreach (PlcSymbol symbol in subSymbols)
             {
-                TreeNode symbolNode = CreateTagNode(symbol, JoinSymbolPath((string)node.Reference, symbol));
+                TreeNode symbolNode = CreateTagNode(symbol, JoinSymbolPath(node.Reference, symbol));
                 if (symbolNode != null)
                     yield return symbolNode;
             }

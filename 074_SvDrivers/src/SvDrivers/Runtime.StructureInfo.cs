@@ -165,7 +165,7 @@ namespace SvDrivers
                 };
 
                 // Falls back to the Name property when InstanceName is missing or empty.
-                if (string.IsNullOrEmpty((string)info.Name))
+                if (string.IsNullOrEmpty(info.Name))
                     info.Name = GetMemberString(o, "Name");
 
                 var subSymbols = GetMemberValue(o, "SubSymbols");
