@@ -20,7 +20,7 @@ namespace SvDrivers {
 		private List<ChannelState> BuildVarEntries(PObject obj)
 		{
 			List<ChannelState> entries = new List<ChannelState>();
-			if ((object)obj == null || (object)obj.VartypeList == null || (object)obj.VarnameList == null) {
+			if (obj == null || obj.VartypeList == null || obj.VarnameList == null) {
 				return entries;
 			}
 			// If the type and name lists differ in length, the extra tail of the longer list is
@@ -38,7 +38,7 @@ namespace SvDrivers {
 
 		private int GetSectionIndex(PVartypeListElement element)
 		{
-			if ((object)element == null) {
+			if (element == null) {
 				// A null element yields the maximum value instead of throwing.
 				return int.MaxValue;
 			}
@@ -47,10 +47,10 @@ namespace SvDrivers {
 
 		private uint GetElementAddress(PVartypeListElement element)
 		{
-			if ((object)element == null) {
+			if (element == null) {
 				return uint.MaxValue;
 			}
-			if ((object)element.OffsetInfoType == null) {
+			if (element.OffsetInfoType == null) {
 				// Without offset info, the flag picks the relative or the absolute address. With
 				// offset info, the optimized address is always returned, whatever the flag says.
 				return element.GetAttributeFlagOptimizedAccess() ? element.GetAttributeRelativeAddress() : element.GetAttributeAddress();
@@ -60,10 +60,10 @@ namespace SvDrivers {
 
 		private uint GetAccessAddress(PVartypeListElement element)
 		{
-			if ((object)element == null) {
+			if (element == null) {
 				return uint.MaxValue;
 			}
-			if ((object)element.OffsetInfoType == null) {
+			if (element.OffsetInfoType == null) {
 				if (!element.GetAttributeFlagOptimizedAccess()) {
 					return element.GetAttributeAddress();
 				}
@@ -79,7 +79,7 @@ namespace SvDrivers {
 
 		private int GetBitOffset(PVartypeListElement element)
 		{
-			if ((object)element == null) {
+			if (element == null) {
 				return int.MaxValue;
 			}
 			uint softDataType = element.Softdatatype;
@@ -100,7 +100,7 @@ namespace SvDrivers {
 		private List<ArrayInfo> BuildTreeNodes(ArrayInfo parent, PObject obj)
 		{
 			List<ArrayInfo> nodes = new List<ArrayInfo>();
-			if ((object)obj == null || (object)obj.VartypeList == null || (object)obj.VarnameList == null) {
+			if (obj == null || obj.VartypeList == null || obj.VarnameList == null) {
 				return nodes;
 			}
 			bool isArea = IsAreaNode(parent);
@@ -113,11 +113,11 @@ namespace SvDrivers {
 				string address = JoinPath(parent.Address, name);
 				// Arrays are checked before relations, so an array of structs becomes an array
 				// node, not a struct node.
-				if ((object)element.OffsetInfoType != null && (element.OffsetInfoType.Is1Dim() || element.OffsetInfoType.IsMDim())) {
+				if (element.OffsetInfoType != null && (element.OffsetInfoType.Is1Dim() || element.OffsetInfoType.IsMDim())) {
 					nodes.Add(RegisterNode(CreateArrayNode(name, address, element)));
 					continue;
 				}
-				if ((object)element.OffsetInfoType != null && element.OffsetInfoType.HasRelation()) {
+				if (element.OffsetInfoType != null && element.OffsetInfoType.HasRelation()) {
 					uint relationId = ((IOffsetInfoType_Relation)element.OffsetInfoType).GetRelationId();
 					nodes.Add(RegisterNode(new ArrayInfo {
 						ParentName = name,

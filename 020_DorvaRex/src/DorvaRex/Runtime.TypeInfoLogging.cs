@@ -82,9 +82,9 @@ namespace SvDrivers
         {
             ValueWString text;
             string rendered;
-            if ((object)value == null) return "<null>";
+            if (value == null) return "<null>";
             text = value as ValueWString;
-            if ((object)text != null)
+            if (text != null)
             {
                 rendered = text.GetValue();
             }
@@ -128,9 +128,9 @@ namespace SvDrivers
         private string DescribeVartypeElement(PVartypeListElement element)
         {
             List<string> parts;
-            if ((object)element == null) return "<null>";
+            if (element == null) return "<null>";
             parts = new List<string> { GetSoftDataTypeName(element.Softdatatype) };
-            if ((object)element.OffsetInfoType != null)
+            if (element.OffsetInfoType != null)
             {
                 parts.Add("array1=" + element.OffsetInfoType.Is1Dim().ToString());
                 parts.Add("arrayM=" + element.OffsetInfoType.IsMDim().ToString());
@@ -138,7 +138,7 @@ namespace SvDrivers
                 // The relation cast is made only when HasRelation reports true.
                 if (element.OffsetInfoType.HasRelation())
                 {
-                    parts.Add("relationId=" + ((IOffsetInfoType_Relation)(object)element.OffsetInfoType).GetRelationId().ToString());
+                    parts.Add("relationId=" + ((IOffsetInfoType_Relation)element.OffsetInfoType).GetRelationId().ToString());
                 }
             }
             return string.Join("/", parts);
@@ -154,21 +154,21 @@ namespace SvDrivers
         }
         private string ReadTypeNameAttribute(PObject typeObject)
         {
-            if ((object)typeObject == null || typeObject.Attributes == null) return null;
+            if (typeObject == null || typeObject.Attributes == null) return null;
             PValue value;
             // A missing attribute gives null. A value that is not a ValueWString falls back to
             // ToString.
             if (!typeObject.Attributes.TryGetValue(233u, out value)) return null;
-            if ((object)value == null) return null;
-            var text = (object)value as ValueWString;
-            if ((object)text != null) return text.GetValue();
-            return ((object)value).ToString();
+            if (value == null) return null;
+            var text = value as ValueWString;
+            if (text != null) return text.GetValue();
+            return value.ToString();
         }
         private void LogTypeInfo(string prefix, PObject typeObject, uint relationId, string finalName)
         {
             string typeName;
             // With no type object, only the relation id can be logged.
-            if ((object)typeObject == null)
+            if (typeObject == null)
             {
                 LogTreeEvent(prefix + " typeInfo=null relationId=" + relationId.ToString());
                 return;

@@ -120,7 +120,7 @@ namespace SvDrivers
                 return;
             }
 
-            if ((object)udt == null)
+            if (udt == null)
             {
                 return;
             }

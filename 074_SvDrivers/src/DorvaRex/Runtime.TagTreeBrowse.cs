@@ -102,7 +102,7 @@ public DriverTagDataTypeDefinition GetPLCTagDataTypeDefinition(string nodeId)
 
     // A source that is not a StructType yields null rather than a partial definition.
     StructType structType = typeSource as StructType;
-    if ((object)structType == null)
+    if (structType == null)
     {
         return null;
     }

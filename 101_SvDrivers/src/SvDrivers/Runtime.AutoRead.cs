@@ -199,49 +199,49 @@ namespace SvDrivers
                         case "SINT":
                             // Numeric elements sit at i times the element size in bytes, so for
                             // DINT (4 bytes) the third element (i = 2) starts at byte 8.
-                            value = (object)tag.GetInt8(i * tag.ElementSize.Value);
+                            value = tag.GetInt8(i * tag.ElementSize.Value);
                             break;
 
                         case "USINT":
-                            value = (object)tag.GetUInt8(i * tag.ElementSize.Value);
+                            value = tag.GetUInt8(i * tag.ElementSize.Value);
                             break;
 
                         case "UINT":
-                            value = (object)tag.GetUInt16(i * tag.ElementSize.Value);
+                            value = tag.GetUInt16(i * tag.ElementSize.Value);
                             break;
 
                         case "DINT":
-                            value = (object)tag.GetInt32(i * tag.ElementSize.Value);
+                            value = tag.GetInt32(i * tag.ElementSize.Value);
                             break;
 
                         case "DWORD":
-                            value = (object)tag.GetInt32(i * tag.ElementSize.Value);
+                            value = tag.GetInt32(i * tag.ElementSize.Value);
                             break;
 
                         case "UDINT":
-                            value = (object)tag.GetUInt32(i * tag.ElementSize.Value);
+                            value = tag.GetUInt32(i * tag.ElementSize.Value);
                             break;
 
                         case "REAL":
-                            value = (object)tag.GetFloat32(i * tag.ElementSize.Value);
+                            value = tag.GetFloat32(i * tag.ElementSize.Value);
                             break;
 
                         case "LINT":
-                            value = (object)tag.GetInt64(i * tag.ElementSize.Value);
+                            value = tag.GetInt64(i * tag.ElementSize.Value);
                             break;
 
                         case "ULINT":
-                            value = (object)tag.GetUInt64(i * tag.ElementSize.Value);
+                            value = tag.GetUInt64(i * tag.ElementSize.Value);
                             break;
 
                         case "LREAL":
-                            value = (object)tag.GetFloat64(i * tag.ElementSize.Value);
+                            value = tag.GetFloat64(i * tag.ElementSize.Value);
                             break;
 
                         case "INT":
                         // Any unrecognised TagType is read as a 16-bit signed INT.
                         default:
-                            value = (object)tag.GetInt16(i * tag.ElementSize.Value);
+                            value = tag.GetInt16(i * tag.ElementSize.Value);
                             break;
                     }
                     item.Values.Add(value);
@@ -255,7 +255,7 @@ namespace SvDrivers
                     // offset, not a bit.
                     if (GetPlcModelCode(configuration.Model) == 1)
                     {
-                        value = (object)tag.GetInt8(i * tag.ElementSize.Value);
+                        value = tag.GetInt8(i * tag.ElementSize.Value);
                         item.Values.Add(value);
                     }
                     else
@@ -266,7 +266,7 @@ namespace SvDrivers
                         bitIndex = ParseTimerAddress(item.Address) + i;
                         if (bitIndex >= 0)
                         {
-                            value = (object)tag.GetBit(bitIndex);
+                            value = tag.GetBit(bitIndex);
                             item.Values.Add(value);
                         }
                         else if (item.Address != null)

@@ -25,13 +25,13 @@ namespace SvDrivers
 	    		case "Time_Delay_Normal":
 	    			// Convert throws on text that is not a number or is out of range, so bad
 	    			// stored values fail here instead of yielding null.
-	    			return (object)Convert.ToInt32(o);
+	    			return Convert.ToInt32(o);
 	    		case "Event_State":
 	    		case "Notify_Type":
 	    		case "Reliability":
 	    		case "Object_Type":
 	    		case "Notification_Class":
-	    			return (object)Convert.ToUInt32(o);
+	    			return Convert.ToUInt32(o);
 	    		case "Object_Name":
 	    		case "Description":
 	    		case "Profile_Name":
@@ -46,9 +46,9 @@ namespace SvDrivers
 	    		case "Event_Enable":
 	    		case "Status_Flags":
 	    		case "Acked_Transitions":
-	    			return (object)BacnetBitString.Parse(o.ToString());
+	    			return BacnetBitString.Parse(o.ToString());
 	    		case "Event_Detection_Enable":
-	    			return (object)Convert.ToBoolean(o);
+	    			return Convert.ToBoolean(o);
 	    		case "Object_Property_Reference":
 	    			return BacnetDeviceObjectPropertyReference.Parse(o.ToString());
 	    		default:
@@ -68,13 +68,13 @@ namespace SvDrivers
 	    	{
 	    		case "Archive":
 	    		case "Read_Only":
-	    			return (object)Convert.ToBoolean(o);
+	    			return Convert.ToBoolean(o);
 	    		case "File_Size":
 	    		case "Record_Count":
 	    		case "File_Access_Method":
-	    			return (object)Convert.ToInt32(o);
+	    			return Convert.ToInt32(o);
 	    		case "Object_Type":
-	    			return (object)Convert.ToUInt32(o);
+	    			return Convert.ToUInt32(o);
 	    		case "File_Type":
 	    		case "Object_Name":
 	    		case "Description":
