@@ -26,20 +26,20 @@ if (string.IsNullOrWhiteSpace(o.DataTypeName))
 {
 return null;
 }
-List<DbMember> x = GetUdtMembers(o.DataTypeName);
+List<DbMember> members = GetUdtMembers(o.DataTypeName);
 // A type with no members produces no definition at all, rather than an empty one.
-if (x.Count == 0)
+if (members.Count == 0)
 {
 return null;
 }
 // The address falls back through the item address, then the parent address, then the parent name,
 // whichever is non-null first.
-string @as = (o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName;
+string instanceAddress = (o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName;
 DriverTagDataTypeDefinition driverTagDataTypeDefinition = new DriverTagDataTypeDefinition
 {
 Name = o.DataTypeName,
-InstanceName = @as,
-Address = o.ItemAddress ?? @as,
+InstanceName = instanceAddress,
+Address = o.ItemAddress ?? instanceAddress,
 RelationId = o.DataTypeName,
 SourceDataTypeName = o.DataTypeName,
 Dimension = o.Dimension,
@@ -50,7 +50,7 @@ LowerBound1 = o.FirstLowerBound,
 LowerBound2 = o.LowerBound2,
 LowerBound3 = o.LowerBound3
 };
-foreach (DbMember item in x)
+foreach (DbMember item in members)
 {
 DriverTagDataTypeMember driverTagDataTypeMember = new DriverTagDataTypeMember
 {
@@ -63,19 +63,19 @@ Size2 = item.Size2,
 Size3 = item.Size3
 };
 driverTagDataTypeDefinition.Members.Add(driverTagDataTypeMember);
-string text = JoinPath(@as, item.MemberName);
+string memberAddress = JoinPath(instanceAddress, item.MemberName);
 if (item.ArrayDimension > 0)
 {
-foreach (string item2 in EnumerateCoordinates(item))
+foreach (string coordinate in EnumerateCoordinates(item))
 {
 // The member path stays relative (name plus coordinate), while the address is rooted at the
 // instance.
-AddLeaf(driverTagDataTypeDefinition.Leaves, item.MemberName + item2, text + item2, item.ElementUdtName, item.PlcType);
+AddLeaf(driverTagDataTypeDefinition.Leaves, item.MemberName + coordinate, memberAddress + coordinate, item.ElementUdtName, item.PlcType);
 }
 }
 else
 {
-AddLeaf(driverTagDataTypeDefinition.Leaves, item.MemberName, text, item.ElementUdtName, item.PlcType);
+AddLeaf(driverTagDataTypeDefinition.Leaves, item.MemberName, memberAddress, item.ElementUdtName, item.PlcType);
 }
 }
 LogTreeEvent("CreateXmlDataTypeDefinition done name=" + driverTagDataTypeDefinition.Name + " address=" + driverTagDataTypeDefinition.Address + " members=" + driverTagDataTypeDefinition.Members.Count + " leaves=" + driverTagDataTypeDefinition.Leaves.Count);
@@ -89,16 +89,16 @@ if (o == null || string.IsNullOrWhiteSpace(o.DataTypeName))
 {
 return collection;
 }
-string text = (o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName;
+string baseAddress = (o.Address ?? o.ItemAddress) ?? o.ParentAddress ?? o.ParentName;
 foreach (DbMember x in GetUdtMembers(o.DataTypeName))
 {
-string text2 = JoinPath(text, x.MemberName);
+string memberAddress = JoinPath(baseAddress, x.MemberName);
 bool isStruct = TryGetUdtName(x, out string type);
 ArrayInfo item = new ArrayInfo
 {
 ParentName = x.MemberName,
-ItemAddress = text2,
-Address = text2,
+ItemAddress = memberAddress,
+Address = memberAddress,
 ParentAddress = JoinPath(o.ParentAddress, x.MemberName),
 DataType = isStruct ? "STRUCT" : x.PlcType,
 UdtName = isStruct ? type : x.ElementUdtName,
@@ -121,90 +121,90 @@ collection.Add(RegisterNode(item));
 }
 return collection;
         }
-        private void AddDataTypeMembers(DriverTagDataTypeDefinition o, S7CommPlusDriver.PObject x, string @as, string bf, HashSet<uint> bg)
+        private void AddDataTypeMembers(DriverTagDataTypeDefinition o, S7CommPlusDriver.PObject typeObject, string address, string pathPrefix, HashSet<uint> visited)
         {
-if (o == null || x == null || x.VartypeList == null || x.VarnameList == null)
+if (o == null || typeObject == null || typeObject.VartypeList == null || typeObject.VarnameList == null)
 {
 return;
 }
-// The same bg set is handed to every nested definition built below.
-foreach (ChannelState item in GetOrderedMembers(x, $"{"DataTypeMembers"}:{@as}"))
+// The same visited set is handed to every nested definition built below.
+foreach (ChannelState item in GetOrderedMembers(typeObject, $"{"DataTypeMembers"}:{address}"))
 {
-PVartypeListElement item2 = (PVartypeListElement)item.Element;
-string text = item.Name2;
-string text2 = JoinPath(@as, text);
-string text3 = JoinPath(bf, text);
-string text4 = GetSoftDataTypeName(item2.Softdatatype);
-string type2 = MapDataTypeName(item2.Softdatatype);
+PVartypeListElement element = (PVartypeListElement)item.Element;
+string memberName = item.Name2;
+string memberAddress = JoinPath(address, memberName);
+string memberPath = JoinPath(pathPrefix, memberName);
+string plcType = GetSoftDataTypeName(element.Softdatatype);
+string dataType = MapDataTypeName(element.Softdatatype);
 DriverTagDataTypeMember driverTagDataTypeMember = new DriverTagDataTypeMember
 {
-Name = text,
-Type = type2,
-PlcType = text4
+Name = memberName,
+Type = dataType,
+PlcType = plcType
 };
 // For arrays, the member is added only after all of its element leaves.
-if (item2.OffsetInfoType != null && (item2.OffsetInfoType.Is1Dim() || item2.OffsetInfoType.IsMDim()))
+if (element.OffsetInfoType != null && (element.OffsetInfoType.Is1Dim() || element.OffsetInfoType.IsMDim()))
 {
-SetArrayDimensions(driverTagDataTypeMember, item2);
+SetArrayDimensions(driverTagDataTypeMember, element);
 // Each element gets its own nested expansion with its index suffix, so leaf addresses carry the
 // element index. The definition on the member is built once, from the unindexed address.
-if (item2.OffsetInfoType.HasRelation())
+if (element.OffsetInfoType.HasRelation())
 {
-uint relationId = ((S7CommPlusDriver.IOffsetInfoType_Relation)item2.OffsetInfoType).GetRelationId();
+uint relationId = ((S7CommPlusDriver.IOffsetInfoType_Relation)element.OffsetInfoType).GetRelationId();
 DriverTagDataTypeDefinition driverTagDataTypeDefinition = CreateDataTypeDefinition(new ArrayInfo
 {
-ParentName = text,
-Address = text2,
+ParentName = memberName,
+Address = memberAddress,
 RelationId = relationId,
-DataType = text4,
+DataType = plcType,
 NodeType = "Struct"
-}, bg);
+}, visited);
 // When no definition could be built, the type falls back to the relation id as eight hex digits,
 // for example 0x12 gives "S7DT_00000012".
 driverTagDataTypeMember.Type = ((driverTagDataTypeDefinition != null) ? driverTagDataTypeDefinition.Name : ("S7DT_" + relationId.ToString("X8")));
 driverTagDataTypeMember.Definition = driverTagDataTypeDefinition;
-foreach (string suffix in EnumerateIndexPaths(item2))
+foreach (string suffix in EnumerateIndexPaths(element))
 {
-AddStructLeaves(relationId, text2 + suffix, text3 + suffix, o.Leaves, bg);
+AddStructLeaves(relationId, memberAddress + suffix, memberPath + suffix, o.Leaves, visited);
 }
 }
 else
 {
-foreach (string relativePath in EnumerateIndexPaths(item2))
+foreach (string relativePath in EnumerateIndexPaths(element))
 {
-AddLeaf(o.Leaves, $"{text3}{relativePath}", $"{text2}{relativePath}", type2, text4);
+AddLeaf(o.Leaves, $"{memberPath}{relativePath}", $"{memberAddress}{relativePath}", dataType, plcType);
 }
 }
 o.Members.Add(driverTagDataTypeMember);
 continue;
 }
-if (item2.OffsetInfoType != null && item2.OffsetInfoType.HasRelation())
+if (element.OffsetInfoType != null && element.OffsetInfoType.HasRelation())
 {
-uint relationId = ((S7CommPlusDriver.IOffsetInfoType_Relation)item2.OffsetInfoType).GetRelationId();
+uint relationId = ((S7CommPlusDriver.IOffsetInfoType_Relation)element.OffsetInfoType).GetRelationId();
 DriverTagDataTypeDefinition driverTagDataTypeDefinition = CreateDataTypeDefinition(new ArrayInfo
 {
-ParentName = text,
-Address = text2,
+ParentName = memberName,
+Address = memberAddress,
 RelationId = relationId,
-DataType = text4,
+DataType = plcType,
 NodeType = "Struct"
-}, bg);
+}, visited);
 driverTagDataTypeMember.Type = ((driverTagDataTypeDefinition != null) ? driverTagDataTypeDefinition.Name : ("S7DT_" + relationId.ToString("X8")));
 driverTagDataTypeMember.Definition = driverTagDataTypeDefinition;
 o.Members.Add(driverTagDataTypeMember);
 if (driverTagDataTypeDefinition != null)
 {
-// Nested leaf addresses are already absolute because the nested definition was built from text2.
+// Nested leaf addresses are already absolute because the nested definition was built from memberAddress.
 // Only the member path is prefixed here.
 foreach (DriverTagDataTypeLeaf leaf in driverTagDataTypeDefinition.Leaves)
 {
-AddLeaf(o.Leaves, JoinPath(text3, leaf.MemberPath), leaf.Address, leaf.Type, leaf.PlcType);
+AddLeaf(o.Leaves, JoinPath(memberPath, leaf.MemberPath), leaf.Address, leaf.Type, leaf.PlcType);
 }
 }
 continue;
 }
 o.Members.Add(driverTagDataTypeMember);
-AddLeaf(o.Leaves, text3, text2, type2, text4);
+AddLeaf(o.Leaves, memberPath, memberAddress, dataType, plcType);
 }
         }
         private void AddStructLeaves(uint relationId, string address, string memberPath, List<DriverTagDataTypeLeaf> leaves, HashSet<uint> visited)
@@ -268,15 +268,15 @@ return;
 }
 // Dimension counts only the non-zero element counts, but the sizes below are copied by position,
 // zeros included. For example, [4,3,0] gives Dimension 2, Size1 4, Size2 3 and Size3 0.
-int num = 0;
-foreach (uint num2 in arrayElementRange)
+int dimension = 0;
+foreach (uint elementCount in arrayElementRange)
 {
-if (num2 > 0)
+if (elementCount > 0)
 {
-num++;
+dimension++;
 }
 }
-member.Dimension = num;
+member.Dimension = dimension;
 if (arrayElementRange.Length > 0)
 {
 member.Size1 = (int)arrayElementRange[0];
@@ -304,12 +304,12 @@ if (depth == rank)
 results.Add("[" + string.Join(",", indices) + "]");
 return;
 }
-int num = rank - depth - 1;
-int num2 = lowerBounds[num];
-uint num3 = counts[num];
-for (uint num4 = 0u; num4 < num3; num4++)
+int dimension = rank - depth - 1;
+int lowerBound = lowerBounds[dimension];
+uint count = counts[dimension];
+for (uint offset = 0u; offset < count; offset++)
 {
-indices[depth] = num2 + (int)num4;
+indices[depth] = lowerBound + (int)offset;
 CollectArrayIndices(results, indices, lowerBounds, counts, depth + 1, rank);
 }
         }
