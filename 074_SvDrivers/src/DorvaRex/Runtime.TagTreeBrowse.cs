@@ -25,17 +25,17 @@ public List<DriverTagTreeNode> GetPLCTagTreeRoots()
     // longer resolve, so children and definition lookups with old ids return empty or null.
     nodesById.Clear();
     idCounter = 0;
-    string e = "TwinCAT roots start connected=";
-    bool h = IsConnected();
-    LogTreeTag(e + h.ToString());
+    string startMessage = "TwinCAT roots start connected=";
+    bool connected = IsConnected();
+    LogTreeTag(startMessage + connected.ToString());
     List<DriverTagTreeNode> list = new List<DriverTagTreeNode>();
-    foreach (PlcSymbol item in EnumerateSymbols(SymbolsLoadMode.VirtualTree))
+    foreach (PlcSymbol symbol in EnumerateSymbols(SymbolsLoadMode.VirtualTree))
     {
-        TreeNode item2 = CreateTagNode(item, item.InstancePath);
-        if (item2 != null)
+        TreeNode node = CreateTagNode(symbol, symbol.InstancePath);
+        if (node != null)
         {
-            RegisterNode(item2);
-            list.Add(ToTreeNode(item2));
+            RegisterNode(node);
+            list.Add(ToTreeNode(node));
         }
     }
 
@@ -44,13 +44,13 @@ public List<DriverTagTreeNode> GetPLCTagTreeRoots()
     if (list.Count == 0)
     {
         LogTreeTag("TwinCAT roots virtual tree returned zero; trying flat loader");
-        foreach (PlcSymbol item3 in EnumerateSymbols(SymbolsLoadMode.Flat))
+        foreach (PlcSymbol flatSymbol in EnumerateSymbols(SymbolsLoadMode.Flat))
         {
-            TreeNode item4 = CreateTagNode(item3, item3.InstancePath);
-            if (item4 != null)
+            TreeNode flatNode = CreateTagNode(flatSymbol, flatSymbol.InstancePath);
+            if (flatNode != null)
             {
-                RegisterNode(item4);
-                list.Add(ToTreeNode(item4));
+                RegisterNode(flatNode);
+                list.Add(ToTreeNode(flatNode));
             }
         }
     }
@@ -148,15 +148,15 @@ private TreeNode CreateTagNode(PlcSymbol symbol, string fallbackPath)
     {
         return null;
     }
-    string text = null;
+    string path = null;
     // The path is taken from InstancePath, then fallbackPath, then Name, in that order.
-    text = string.IsNullOrEmpty(symbol.InstancePath) ? fallbackPath : symbol.InstancePath;
-    if (string.IsNullOrEmpty(text))
+    path = string.IsNullOrEmpty(symbol.InstancePath) ? fallbackPath : symbol.InstancePath;
+    if (string.IsNullOrEmpty(path))
     {
-        text = symbol.Name;
+        path = symbol.Name;
     }
 
-    return BuildTagDescriptor(symbol.Name, text, symbol, (IDataType)symbol.DataType);
+    return BuildTagDescriptor(symbol.Name, path, symbol, (IDataType)symbol.DataType);
 }
 }
 }

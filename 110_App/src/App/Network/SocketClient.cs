@@ -167,27 +167,27 @@ namespace App.Network
 
         private int WaitForData(int L, int to)
         {
-            bool flag = false;
+            bool timedOut = false;
             int tickCount = Environment.TickCount;
             this.ErrorCode = 0;
             try
             {
-                int num4 = this.socket.Available;
+                int available = this.socket.Available;
                 // Polls every 2 ms until the requested byte count is buffered or the timeout
                 // elapses; nothing is read while waiting.
-                while ((num4 < L) && !flag)
+                while ((available < L) && !timedOut)
                 {
                     Thread.Sleep(2);
-                    num4 = this.socket.Available;
-                    flag = (Environment.TickCount - tickCount) > to;
+                    available = this.socket.Available;
+                    timedOut = (Environment.TickCount - tickCount) > to;
                     // On timeout any partial data is drained and thrown away so a late reply
                     // cannot be mistaken for the next one.
-                    if (flag && (num4 > 0))
+                    if (timedOut && (available > 0))
                     {
-                        byte[] buffer = new byte[num4];
+                        byte[] buffer = new byte[available];
                         try
                         {
-                            this.socket.Receive(buffer, 0, num4, SocketFlags.None);
+                            this.socket.Receive(buffer, 0, available, SocketFlags.None);
                         }
                         catch
                         {
@@ -199,7 +199,7 @@ namespace App.Network
             {
                 this.ErrorCode = 5;
             }
-            if (flag)
+            if (timedOut)
             {
                 this.ErrorCode = 5;
             }
