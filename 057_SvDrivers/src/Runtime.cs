@@ -218,13 +218,13 @@ namespace SvDrivers
                 {
                     // The whole cache is sent, not just the items passed in. Every item ever
                     // converted by Read or Write is included in each read.
-                    foreach (object value2 in _driverItemToItem.Values)
+                    foreach (object libraryItem in _driverItemToItem.Values)
                     {
-                        list.Add(value2);
+                        list.Add(libraryItem);
                     }
                     object[] parameters = new object[2] { _configObj, obj };
-                    object obj2 = _readMethod.Invoke(_runtimeObj, parameters);
-                    if (obj2 != null && int.TryParse(obj2.ToString(), out var result))
+                    object readResult = _readMethod.Invoke(_runtimeObj, parameters);
+                    if (readResult != null && int.TryParse(readResult.ToString(), out var result))
                     {
                         return result;
                     }
@@ -283,11 +283,11 @@ namespace SvDrivers
                     }
                 }
                 object obj = Activator.CreateInstance(_writeMethod.GetParameters()[1].ParameterType);
-                if (obj is System.Collections.IList list2)
+                if (obj is System.Collections.IList libraryItems)
                 {
-                    foreach (object item2 in list)
+                    foreach (object libraryItem in list)
                     {
-                        list2.Add(item2);
+                        libraryItems.Add(libraryItem);
                     }
                     object[] parameters = new object[2] { _configObj, obj };
                     // The library's return value is ignored. Write always returns 0, and results
@@ -310,31 +310,31 @@ namespace SvDrivers
             if (keyValuePair.Key != null)
             {
                 DriverItem key = keyValuePair.Key;
-                Type type2 = itemObj.GetType();
-                PropertyInfo property = type2.GetProperty("Values");
-                if (property == null)
+                Type itemType = itemObj.GetType();
+                PropertyInfo valuesProperty = itemType.GetProperty("Values");
+                if (valuesProperty == null)
                 {
                     return null;
                 }
-                object value2 = property.GetValue(itemObj);
-                if (value2 == null)
+                object values = valuesProperty.GetValue(itemObj);
+                if (values == null)
                 {
                     return null;
                 }
                 // Values are copied back only if the library returns a List<object>. Any other
                 // type leaves Values null.
-                key.Values = value2 as List<object>;
-                PropertyInfo property2 = type2.GetProperty("Status");
-                if (property2 == null)
+                key.Values = values as List<object>;
+                PropertyInfo statusProperty = itemType.GetProperty("Status");
+                if (statusProperty == null)
                 {
                     return null;
                 }
-                object value3 = property2.GetValue(itemObj);
+                object statusValue = statusProperty.GetValue(itemObj);
                 // If Status is missing or not an int, null is returned and no finish event is
                 // raised for the item.
-                if (value3 != null && int.TryParse(value3.ToString(), out var result))
+                if (statusValue != null && int.TryParse(statusValue.ToString(), out var statusCode))
                 {
-                    key.Status = result;
+                    key.Status = statusCode;
                     return key;
                 }
             }
