@@ -199,10 +199,10 @@ namespace SvDrivers
                 return "Unknown";
             }
             StringBuilder stringBuilder = new StringBuilder(value.Length);
-            string text = value.Trim();
-            for (int i = 0; i < text.Length; i++)
+            string trimmed = value.Trim();
+            for (int i = 0; i < trimmed.Length; i++)
             {
-                char c = text[i];
+                char c = trimmed[i];
                 if (char.IsLetterOrDigit(c))
                 {
                     stringBuilder.Append(c);
@@ -212,10 +212,10 @@ namespace SvDrivers
                     stringBuilder.Append('_');
                 }
             }
-            string text2 = stringBuilder.ToString().Trim('_');
-            if (!string.IsNullOrWhiteSpace(text2))
+            string segment = stringBuilder.ToString().Trim('_');
+            if (!string.IsNullOrWhiteSpace(segment))
             {
-                return text2;
+                return segment;
             }
             return "Unknown";
         }

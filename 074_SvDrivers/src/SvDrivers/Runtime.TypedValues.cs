@@ -69,18 +69,18 @@ namespace SvDrivers
                     }
                     return s.ToString();
                 case "DATE_TIME":
-                    DateTime dt = ReadDate(reader);
+                    DateTime dateTime = ReadDate(reader);
                     // Dates and times come back as strings in the current culture's format.
-                    return dt.ToString();
+                    return dateTime.ToString();
                 case "DATE":
-                    DateTime dt2 = ReadDate(reader);
-                    return dt2.ToString();
+                    DateTime date = ReadDate(reader);
+                    return date.ToString();
                 case "TIME_OF_DAY":
-                    TimeSpan ts = ReadTime(reader);
-                    return ts.ToString();
+                    TimeSpan timeOfDay = ReadTime(reader);
+                    return timeOfDay.ToString();
                 case "TIME":
-                    TimeSpan ts2 = ReadTime(reader);
-                    return ts2.ToString();
+                    TimeSpan time = ReadTime(reader);
+                    return time.ToString();
 
             }
             // An unknown type reads no bytes and returns null.
