@@ -119,7 +119,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'SINT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'SINT'");
                                     }
                                     // The switch is the last statement in the loop, so continue
                                     // and break both just move on to the next value.
@@ -134,7 +134,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'INT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'INT'");
                                     }
                                     continue;
                                 case "DINT":
@@ -145,7 +145,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DINT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DINT'");
                                     }
                                     continue;
                                 case "REAL":
@@ -156,7 +156,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'REAL'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'REAL'");
                                     }
                                     continue;
                                 case "STRING":
@@ -210,7 +210,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LINT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LINT'");
                                     }
                                     break;
                                 case "USINT":
@@ -221,7 +221,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'USINT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'USINT'");
                                     }
                                     continue;
                                 case "UINT":
@@ -232,7 +232,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UINT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UINT'");
                                     }
                                     continue;
                                 case "UDINT":
@@ -243,7 +243,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UDINT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'UDINT'");
                                     }
                                     continue;
                                 case "ULINT":
@@ -254,7 +254,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'ULINT'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'ULINT'");
                                     }
                                     continue;
                                 case "LREAL":
@@ -265,7 +265,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LREAL'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'LREAL'");
                                     }
                                     continue;
                                 case "DWORD":
@@ -276,7 +276,7 @@ namespace SvDrivers
                                     }
                                     else
                                     {
-                                        sendLog?.Invoke(1, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DWORD'");
+                                        sendLog?.Invoke(MessageType.ERROR, $"Error on write Allen Bradley: The value '{val}' is invalid for type 'DWORD'");
                                     }
                                     break;
                             }
@@ -345,7 +345,7 @@ namespace SvDrivers
                                 {
                                     string tag = item.Address.Trim().ToUpper().Substring(0, 1);
                                     tag = tag == "T" ? "Timer" : (tag == "C" ? "Counter" : "Control");
-                                    sendLog?.Invoke(1, $"Driver Allen Bradley - Invalid address to write a {tag}: '{item.Address}'");
+                                    sendLog?.Invoke(MessageType.ERROR, $"Driver Allen Bradley - Invalid address to write a {tag}: '{item.Address}'");
                                 }
                             }
                             else
@@ -389,7 +389,7 @@ namespace SvDrivers
                     // Any exception gives status 4 and sets the overall result to 5, and the loop
                     // goes on with the next item.
                     NotifyItemFinished(item, 4, false);
-                    sendLog?.Invoke(1, $"Error: '{ex.Message}'. It wasn't possible to write item {"'" + item.Address + "'"} from document '{configuration.Ip}'");
+                    sendLog?.Invoke(MessageType.ERROR, $"Error: '{ex.Message}'. It wasn't possible to write item {"'" + item.Address + "'"} from document '{configuration.Ip}'");
                     result = 5;
                 }
             }

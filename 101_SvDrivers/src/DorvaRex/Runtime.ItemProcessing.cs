@@ -204,7 +204,7 @@ namespace SvDrivers
                     }
 
                     if (sendLog != null)
-                        sendLog(1, $"Error: '{ex.Message}'. It wasn't possible to {(read ? "read" : "write")} item '{driver.Address}' from document '{configuration?.Ip}' because it wasn't initialized correctly.");
+                        sendLog(MessageType.ERROR, $"Error: '{ex.Message}'. It wasn't possible to {(read ? "read" : "write")} item '{driver.Address}' from document '{configuration?.Ip}' because it wasn't initialized correctly.");
                     NotifyItemFinished(driver, 3, true);
                 }
             }

@@ -193,7 +193,7 @@ public partial class Runtime
             SendLogHandler? sendLogHandler = sendLog;
             if (sendLogHandler != null)
             {
-                sendLogHandler(1, "Allen Bradley - Unexpected exception on disconnect: " + ex.Message);
+                sendLogHandler(MessageType.ERROR, "Allen Bradley - Unexpected exception on disconnect: " + ex.Message);
             }
             return 2;
         }

@@ -289,7 +289,7 @@ namespace SvDrivers
 
                             if (sendLog != null)
                             {
-                                sendLog(1, string.Format("Driver Allen Bradley - Invalid address to read a {0}: '{1}'", addressType, item.Address));
+                                sendLog(MessageType.ERROR, string.Format("Driver Allen Bradley - Invalid address to read a {0}: '{1}'", addressType, item.Address));
                             }
                         }
                     }

@@ -13,13 +13,13 @@ namespace SvDrivers
         private void LogUnsupportedType(string typeName)
         {
             if (sendLog != null)
-                sendLog(1, string.Format("GetPLCTag - The type \u0027{0}\u0027 is not treated by QUAMELIN SmartView, so choose another type for it", typeName));
+                sendLog(MessageType.ERROR, string.Format("GetPLCTag - The type \u0027{0}\u0027 is not treated by QUAMELIN SmartView, so choose another type for it", typeName));
         }
 
         private void LogTypeSubstitution(string typeName, string replacement)
         {
             if (sendLog != null)
-                sendLog(1, string.Format("GetPLCTag - The type \u0027{0}\u0027 is not treated by QUAMELIN SmartView, so it was changed by \u0027{1}\u0027", typeName, replacement));
+                sendLog(MessageType.ERROR, string.Format("GetPLCTag - The type \u0027{0}\u0027 is not treated by QUAMELIN SmartView, so it was changed by \u0027{1}\u0027", typeName, replacement));
         }
 
         private string MapDataTypeCode(uint code)
