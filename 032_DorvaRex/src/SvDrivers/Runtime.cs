@@ -146,16 +146,16 @@ namespace SvDrivers
 				{
 					System.Threading.Thread.Sleep(5000);
 
-					SendLogHandler sendLogHandlerEC = this.SendLogEvent;
-					sendLogHandlerEC?.Invoke(4, "Driver Siemens-TIA - Is Connecting... ");
+					SendLogHandler sendLogHandler = this.SendLogEvent;
+					sendLogHandler?.Invoke(4, "Driver Siemens-TIA - Is Connecting... ");
 				}
 
 				while(runDisconect)
 				{
 					System.Threading.Thread.Sleep(5000);
 
-					SendLogHandler sendLogHandlerCD = this.SendLogEvent;
-					sendLogHandlerCD?.Invoke(4, "Driver Siemens-TIA - Is Disconnecting...");
+					SendLogHandler sendLogHandler = this.SendLogEvent;
+					sendLogHandler?.Invoke(4, "Driver Siemens-TIA - Is Disconnecting...");
 				}
 			}
 
@@ -186,17 +186,17 @@ namespace SvDrivers
 
 			if(read)
 			{
-				SendLogHandler sendLogHandlerHp = this.SendLogEvent;
+				SendLogHandler readLogHandler = this.SendLogEvent;
 				// The error code is logged in hex. For example, 255 is written as ff.
-				sendLogHandlerHp?.Invoke(1, "Error on read - Driver Siemens-TIA: " + errorText + " : " + errorCode.ToString("x") + " : " + driverItem.Address);
+				readLogHandler?.Invoke(LogLevels.Error, "Error on read - Driver Siemens-TIA: " + errorText + " : " + errorCode.ToString("x") + " : " + driverItem.Address);
 
-				ReadFinishHandler readFinishHandlerAl = this.ReadFinishEvent;
-				readFinishHandlerAl?.Invoke(driverItem);
+				ReadFinishHandler readFinishHandler = this.ReadFinishEvent;
+				readFinishHandler?.Invoke(driverItem);
 				return;
 			}
 
-			SendLogHandler sendLogHandlerHJ = this.SendLogEvent;
-			sendLogHandlerHJ?.Invoke(1, "Error on write - Driver Siemens-TIA: " + errorText + " : " + errorCode.ToString("x") + " : " + driverItem.Address);
+			SendLogHandler writeLogHandler = this.SendLogEvent;
+			writeLogHandler?.Invoke(LogLevels.Error, "Error on write - Driver Siemens-TIA: " + errorText + " : " + errorCode.ToString("x") + " : " + driverItem.Address);
 
 			// Write errors raise WriteFinishEvent, and read errors raise ReadFinishEvent instead.
 			WriteFinishEvent?.Invoke(driverItem);
@@ -1212,8 +1212,8 @@ namespace SvDrivers
 			}
 			catch(System.Exception exception)
 			{
-				SendLogHandler sendLogHandlerII = this.SendLogEvent;
-				sendLogHandlerII?.Invoke(4, string.Format("It wasn't possible to get PLC tags from document '{0}' because '{1}'", this.externalData.IP, exception.Message));
+				SendLogHandler sendLogHandler = this.SendLogEvent;
+				sendLogHandler?.Invoke(4, string.Format("It wasn't possible to get PLC tags from document '{0}' because '{1}'", this.externalData.IP, exception.Message));
 			}
 
 			// The caller receives a new list.
