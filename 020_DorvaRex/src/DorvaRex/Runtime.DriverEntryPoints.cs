@@ -221,7 +221,7 @@ namespace SvDrivers
                                 // Read the protocol detail now, because the failure cleanup below
                                 // disposes the connection.
                                 var lastProtocolError = connection != null ? connection.LastErrorDetail : string.Empty;
-                                sendLogHandler?.Invoke(1,
+                                sendLogHandler?.Invoke(LogLevels.Error,
                                     "Driver Siemens-TIA-TLS - Read batch error: " + err.ToString("X8") + " - m_last_Error: " + (connection != null ? connection.m_LastError.ToString() : "conn null") + " - batch start: " + batchStart.ToString() + " - batch tag count: " + batch.Count.ToString() + " - classification: " + DescribeErrorCode(err) + " - count #" + RetryCount.ToString() + " - ChannelRuntimeId: " + channelRuntimeId + " - EndpointKey: " + GetEndpointKey(config ?? this.config) + " - elapsedMs: " + stopwatch.ElapsedMilliseconds.ToString()
                                     + (string.IsNullOrWhiteSpace(lastProtocolError) ? string.Empty : " - detail: " + lastProtocolError));
 
