@@ -187,9 +187,9 @@ namespace SvDrivers
                                         // Convert.ToByte throws when the length is over 255. The
                                         // catch below then marks the item failed.
                                         writeTags[item].SetUInt8(pos, Convert.ToByte(stringLength));
-                                        for (int i2 = 0; i2 < stringLength; i2++)
+                                        for (int charIndex = 0; charIndex < stringLength; charIndex++)
                                         {
-                                            writeTags[item].SetUInt8(pos + i2 + 1, stringValue[i2]);
+                                            writeTags[item].SetUInt8(pos + charIndex + 1, stringValue[charIndex]);
                                         }
 
                                         if (val != null)

@@ -834,10 +834,10 @@ namespace SvDrivers
 
                 foreach (XElement option in explicitOptions)
                 {
-                    List<XNode> days2 = option.Nodes().ToList();
-                    for (int i2 = 0; i2 < days2.Count; i2++)
+                    List<XNode> dateNodes = option.Nodes().ToList();
+                    for (int nodeIndex = 0; nodeIndex < dateNodes.Count; nodeIndex++)
                     {
-                        XElement ele = days2[i2] as XElement;
+                        XElement ele = dateNodes[nodeIndex] as XElement;
                         if (ele == null)
                             continue;
                         string[] exception = ele.Value.Split(new string[] { "-" },
@@ -884,12 +884,12 @@ namespace SvDrivers
             // string so the value still deserialises as text.
             i = "BACNET_APPLICATION_TAG_" + (string)i;
 
-            BacnetApplicationTags out2;
-            if (!Enum.TryParse((string)i, out out2))
+            BacnetApplicationTags applicationTag;
+            if (!Enum.TryParse((string)i, out applicationTag))
             {
                 return BacnetApplicationTags.BACNET_APPLICATION_TAG_CHARACTER_STRING;
             }
-            return out2;
+            return applicationTag;
         }
 
         /// <summary>
