@@ -579,25 +579,25 @@ namespace SvDrivers
         /// <summary>
         /// Renvoi du datatype
         /// </summary>
-        /// <param name="v1"></param>
-        /// <param name="v2"></param>
-        /// <param name="v3"></param>
+        /// <param name="firstWord"></param>
+        /// <param name="secondWord"></param>
+        /// <param name="type"></param>
         /// <returns></returns>
-        private static string DataTypeFormatting(object v1, object v2, object v3)
+        private static string DataTypeFormatting(object firstWord, object secondWord, object type)
         {
             string result;
 
             // octets des deux mots binaires
-            byte[] bytes = HexaToByteArray(BinaryToHex((string)v1) + BinaryToHex((string)v2));
+            byte[] bytes = HexaToByteArray(BinaryToHex((string)firstWord) + BinaryToHex((string)secondWord));
 
             // datatype uint
-            if ((string)v3 == "uint")
+            if ((string)type == "uint")
                 result = System.Convert.ToString((long)BitConverter.ToUInt32(bytes, 0), 2);
             // datatype int
-            else if ((string)v3 == "int")
+            else if ((string)type == "int")
                 result = System.Convert.ToString(BitConverter.ToInt32(bytes, 0), 2);
             // datatype float
-            else if ((string)v3 == "float")
+            else if ((string)type == "float")
                 result = ConvertToBinaryString(BitConverter.ToSingle(bytes, 0));
             else
                 result = System.Convert.ToString((long)BitConverter.ToUInt32(bytes, 0), 2);
@@ -710,26 +710,26 @@ namespace SvDrivers
         /// Inversion des deux octets de chaque mot
         /// lors des conversions pour les datatypes (FLOAT, DWORD, INT, ...)
         /// </summary>
-        /// <param name="v1"></param>
-        /// <param name="v2"></param>
-        private static void SwapStrings(ref string v1, ref string v2)
+        /// <param name="firstWord"></param>
+        /// <param name="secondWord"></param>
+        private static void SwapStrings(ref string firstWord, ref string secondWord)
         {
-            // Normalement v1 et v2 = 16 bits chacun
+            // Normalement firstWord et secondWord = 16 bits chacun
 
             // découper chaque variable en tableau de deux, le premier avec 8 bits à gauche
             // le deuxième avec les 8 bits de droite
-            string[] byteStr1 = new string[2];
-            byteStr1[0] = v1.Substring(0, 8);
-            byteStr1[1] = v1.Substring(8, 8);
+            string[] firstWordBytes = new string[2];
+            firstWordBytes[0] = firstWord.Substring(0, 8);
+            firstWordBytes[1] = firstWord.Substring(8, 8);
 
-            // Opération similaire pour la v2
-            string[] byteStr2 = new string[2];
-            byteStr2[0] = v2.Substring(0, 8);
-            byteStr2[1] = v2.Substring(8, 8);
+            // Opération similaire pour la secondWord
+            string[] secondWordBytes = new string[2];
+            secondWordBytes[0] = secondWord.Substring(0, 8);
+            secondWordBytes[1] = secondWord.Substring(8, 8);
 
             // inverser les deux octets de chaque variable
-            v1 = byteStr1[1] + byteStr1[0];
-            v2 = byteStr2[1] + byteStr2[0];
+            firstWord = firstWordBytes[1] + firstWordBytes[0];
+            secondWord = secondWordBytes[1] + secondWordBytes[0];
         }
 
         #endregion
