@@ -224,29 +224,29 @@ namespace SvDrivers
         /// </summary>
         public static string GetHexaFromUshorts(ushort valUshort1, ushort valUshort2, string byteSwap)
         {
-            string sbin1 = Convert.ToString(valUshort1, 2);
-            string sbin2 = Convert.ToString(valUshort2, 2);
+            string firstBinary = Convert.ToString(valUshort1, 2);
+            string secondBinary = Convert.ToString(valUshort2, 2);
             // Padding to 16 bits keeps each register at exactly four hex digits and lets
             // ReverseBinaryString split it at bit 8.
-            while (sbin1.Length < 16)
+            while (firstBinary.Length < 16)
             {
-                sbin1 = "0" + sbin1;
+                firstBinary = "0" + firstBinary;
             }
-            while (sbin2.Length < 16)
+            while (secondBinary.Length < 16)
             {
-                sbin2 = "0" + sbin2;
+                secondBinary = "0" + secondBinary;
             }
             if (byteSwap != null && byteSwap.Contains("swap"))
             {
-                ReverseBinaryString(ref sbin1, ref sbin2);
+                ReverseBinaryString(ref firstBinary, ref secondBinary);
             }
 
 
-            string hex1 = BinaryToHex(sbin1);
-            string hex2 = BinaryToHex(sbin2);
+            string firstHex = BinaryToHex(firstBinary);
+            string secondHex = BinaryToHex(secondBinary);
 
 
-            return hex1 + hex2;
+            return firstHex + secondHex;
         }
 
 
@@ -381,18 +381,18 @@ namespace SvDrivers
                         case "word unsigned":
                         // Unrecognised type names are treated as unsigned words.
                         default:
-                            ushort val1;
-                            if (ushort.TryParse(values[i].ToString(), out val1))
+                            ushort unsignedWord;
+                            if (ushort.TryParse(values[i].ToString(), out unsignedWord))
                             {
-                                usArray.Add(val1);
+                                usArray.Add(unsignedWord);
                             }
                             break;
 
                         case "word signed":
-                            ushort? val2 = SingleSingled(values[i]);
-                            if (val2 != null)
+                            ushort? signedWord = SingleSingled(values[i]);
+                            if (signedWord != null)
                             {
-                                usArray.Add((ushort)val2);
+                                usArray.Add((ushort)signedWord);
                             }
                             break;
 
@@ -408,11 +408,11 @@ namespace SvDrivers
 
                         case "dword signed":
 
-                            ushort[] valueD2 = DoubleWordSinged(values[i], byteSwap);
-                            if (valueD2 != null)
+                            ushort[] valueDoubleSigned = DoubleWordSinged(values[i], byteSwap);
+                            if (valueDoubleSigned != null)
                             {
-                                usArray.Add(valueD2[0]);
-                                usArray.Add(valueD2[1]);
+                                usArray.Add(valueDoubleSigned[0]);
+                                usArray.Add(valueDoubleSigned[1]);
                             }
 
                             break;
@@ -635,17 +635,17 @@ namespace SvDrivers
         /// </summary>
         private static void ReverseBinaryString(ref string lsb, ref string msb)
         {
-            string[] temp1 = new string[2];
-            temp1[0] = msb.Substring(0, 8);
-            temp1[1] = msb.Substring(8, 8);
+            string[] msbBytes = new string[2];
+            msbBytes[0] = msb.Substring(0, 8);
+            msbBytes[1] = msb.Substring(8, 8);
 
 
-            string[] temp2 = new string[2];
-            temp2[0] = lsb.Substring(0, 8);
-            temp2[1] = lsb.Substring(8, 8);
+            string[] lsbBytes = new string[2];
+            lsbBytes[0] = lsb.Substring(0, 8);
+            lsbBytes[1] = lsb.Substring(8, 8);
 
-            lsb = temp2[1] + temp2[0];
-            msb = temp1[1] + temp1[0];
+            lsb = lsbBytes[1] + lsbBytes[0];
+            msb = msbBytes[1] + msbBytes[0];
         }
 
         /// <summary>
