@@ -4,7 +4,6 @@ using Editors;
 using EventsEditor.Controls;
 using Mementos.MonthlyOrdinal;
 using MonthlyCalendarMementos;
-using MonthlyCalendarMementos2;
 using MonthlyRecurrenceMementos;
 using WeeklyCalendarMementos;
 

@@ -3,7 +3,7 @@ using Memento;
 using EventsEditor.Controls;
 using WPFHelpers.DataVirtualization;
 
-namespace MonthlyCalendarMementos2
+namespace MonthlyCalendarMementos
 {
     class MonthlyDaysMemento : EventsEditor.Mementos.EventsMemento
     {
