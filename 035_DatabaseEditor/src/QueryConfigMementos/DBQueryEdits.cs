@@ -5,7 +5,7 @@ using WPFHelpers.Controls;
 using DatabaseEditor;
 
 // The undo steps of the database view that no file of this part declares, written from their callers (DBView.xaml.cs,
-// DBView.2.cs, DBView.3.cs, DBView.3.xaml.cs). The query steps (added, deleted, renamed) only carry the query and
+// DBView.QueryButtons.xaml.cs, DBView.Commands.cs, DBView.TagsGrid.xaml.cs). The query steps (added, deleted, renamed) only carry the query and
 // names: DBView.Undo/Redo apply them to the document after the history has restored them (ApplyQueryChange).
 
 namespace DatabaseEditor
