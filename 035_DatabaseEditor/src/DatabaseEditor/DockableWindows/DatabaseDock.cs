@@ -41,7 +41,7 @@ namespace DatabaseEditor.DockableWindows
             m_oDBView.SelectDocPropertiesEvent += new DBView.SelectDocPropertiesHandler(m_oDBView_SelectDocPropertiesEvent);
 
             gridDatabase.Children.Add(m_oDBView);
-            m_oDBView.Loaded += T8Wh6MgQFR3;
+            m_oDBView.Loaded += OnViewLoaded;
 
             return this;
         }
@@ -57,7 +57,7 @@ namespace DatabaseEditor.DockableWindows
         /// <summary>
         /// Re-raises the view's Loaded with this dock as sender.
         /// </summary>
-        void T8Wh6MgQFR3(object c, RoutedEventArgs e)
+        void OnViewLoaded(object c, RoutedEventArgs e)
         {
             OnLoaded(this, e);
         }
@@ -296,7 +296,7 @@ namespace DatabaseEditor.DockableWindows
         {
             if (m_oDBView != null)
             {
-                this.m_oDBView.Loaded -= T8Wh6MgQFR3;
+                this.m_oDBView.Loaded -= OnViewLoaded;
                 this.m_oDBView.SelectDocPropertiesEvent -= m_oDBView_SelectDocPropertiesEvent;
 
                 m_oDBView.Dispose();
