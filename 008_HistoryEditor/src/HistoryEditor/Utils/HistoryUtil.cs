@@ -395,14 +395,12 @@ public partial class HistoryUtil
 			historyName = Path.GetFileName(historyName);
 			historyDocument.SaveAs(historyName);
 			HistoryUtil.UpdateHistoryRuntimeEvent?.Invoke(historyName);
-			string text2 = string.Format(StringTable.SVHistory_Create_Debug, historyName);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text2);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, string.Format(StringTable.SVHistory_Create_Debug, historyName));
 			return true;
 		}
 		catch (Exception ex)
 		{
-			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.Create", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.Create", ex.Message));
 			return false;
 		}
 	}
@@ -444,8 +442,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.Delete", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.Delete", historyName));
 				return false;
 			}
 			List<string> list = new List<string>();
@@ -460,14 +457,12 @@ public partial class HistoryUtil
 			{
 				File.Delete(historyDocument.Path);
 			}
-			string text3 = string.Format(StringTable.SVHistory_Delete_Debug, historyName);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, string.Format(StringTable.SVHistory_Delete_Debug, historyName));
 			return true;
 		}
 		catch (Exception ex)
 		{
-			string text4 = string.Format(StringTable.SVHistory_Exception, "SVHistory.Delete", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text4);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.Delete", ex.Message));
 			return false;
 		}
 	}
@@ -486,15 +481,13 @@ public partial class HistoryUtil
 			// lists are skipped individually below.
 			if (tags.Count == 1 && tags.First() == "")
 			{
-				string text2 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AppendTags");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AppendTags"));
 				return false;
 			}
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text3 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.AppendTags", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.AppendTags", historyName));
 				return false;
 			}
 			List<string> list = new List<string>();
@@ -510,8 +503,7 @@ public partial class HistoryUtil
 				{
 					if (!string.IsNullOrEmpty(item) && historyDocument2.Items.FirstOrDefault((HistoryItem h) => h.TagName.ToUpper() == item.ToUpper()) != null)
 					{
-						string text5 = string.Format(StringTable.SVHistory_AppendTags_AlreadyConfiguredAnotherDoc, item, historyName, historyDoc);
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5);
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_AppendTags_AlreadyConfiguredAnotherDoc, item, historyName, historyDoc));
 						list.Add(item);
 					}
 				}
@@ -530,16 +522,14 @@ public partial class HistoryUtil
 				HistoryItem historyItem = historyDocument.Items.FirstOrDefault((HistoryItem h) => h.TagName.ToUpper() == tag.ToUpper());
 				if (historyItem != null)
 				{
-					string text6 = string.Format(StringTable.SVHistory_AppendTags_AlreadyConfigured, tag, historyName);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text6);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_AppendTags_AlreadyConfigured, tag, historyName));
 					continue;
 				}
 				ITypeString runtimeTagFromTagName = TagManager.GetRuntimeTagFromTagName(tag);
 				// Only tags that exist at runtime and are not dummy tags are added.
 				if (runtimeTagFromTagName == null || TagManager.IsDummyTag(runtimeTagFromTagName))
 				{
-					string text7 = string.Format(StringTable.SVHistory_AppendTags_TagNotExist, tag, historyName);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text7);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_AppendTags_TagNotExist, tag, historyName));
 					continue;
 				}
 				historyItem = new HistoryItem(historyDocument);
@@ -548,8 +538,7 @@ public partial class HistoryUtil
 				historyDocument.Items.Insert(index, historyItem);
 				list2.Add(tag);
 				flag = true;
-				string text8 = string.Format(StringTable.SVHistory_AppendTags_Debug, tag, historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text8);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, string.Format(StringTable.SVHistory_AppendTags_Debug, tag, historyName));
 			}
 			if (flag)
 			{
@@ -561,8 +550,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text9 = string.Format(StringTable.SVHistory_Exception, "SVHistory.AppendTags", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text9);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.AppendTags", ex.Message));
 			return false;
 		}
 	}
@@ -580,8 +568,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.RemoveTags", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.RemoveTags", historyName));
 				return false;
 			}
 			List<string> list = new List<string>();
@@ -594,12 +581,10 @@ public partial class HistoryUtil
 					{
 						historyDocument.Items.Remove(historyItem);
 						list.Add(tag);
-						string text3 = string.Format(StringTable.SVHistory_RemoveTags_Debug, tag, historyName);
-						RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, text3);
+						RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, string.Format(StringTable.SVHistory_RemoveTags_Debug, tag, historyName));
 						continue;
 					}
-					string text4 = string.Format(StringTable.SVHistory_RemoveTags_NotConfigured, tag, historyName);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text4);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_RemoveTags_NotConfigured, tag, historyName));
 				}
 			}
 			if (list.Count > 0)
@@ -614,8 +599,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text5 = string.Format(StringTable.SVHistory_Exception, "SVHistory.RemoveTags", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.RemoveTags", ex.Message));
 			return false;
 		}
 	}
@@ -671,8 +655,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.CjangeType", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.CjangeType", historyName));
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -718,8 +701,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeType", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeType", ex.Message));
 			return false;
 		}
 	}
@@ -738,8 +720,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.ChangeSettings", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.ChangeSettings", historyName));
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -783,8 +764,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeSettings", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeSettings", ex.Message));
 			return false;
 		}
 	}
@@ -803,8 +783,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.AddSaveMode", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.AddSaveMode", historyName));
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -904,8 +883,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text11 = string.Format(StringTable.SVHistory_Exception, "SVHistory.AddSaveMode", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text11);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.AddSaveMode", ex.Message));
 			return false;
 		}
 	}
@@ -924,8 +902,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.RemoveSaveMode", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.RemoveSaveMode", historyName));
 				return false;
 			}
 			if (historyDocument.DefaultItem == null)
@@ -978,8 +955,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.RemoveSaveMode", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.RemoveSaveMode", ex.Message));
 			return false;
 		}
 	}
@@ -1056,8 +1032,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.GetHistoryTagsList", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.GetHistoryTagsList", historyName));
 				return new List<string>();
 			}
 			List<string> list = new List<string>();
@@ -1069,8 +1044,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.GetHistoryTagsList", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.GetHistoryTagsList", ex.Message));
 			return new List<string>();
 		}
 	}
@@ -1088,8 +1062,7 @@ public partial class HistoryUtil
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.GetHistoryHeader", historyName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.GetHistoryHeader", historyName));
 				return new List<string>();
 			}
 			// The header has a fixed layout of 15 entries. Index 0 is Enable, 1 to 5 are the save
@@ -1140,8 +1113,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text3 = string.Format(StringTable.SVHistory_Exception, "SVHistory.GetHistoryHeader", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.GetHistoryHeader", ex.Message));
 			return new List<string>();
 		}
 	}
@@ -1160,22 +1132,19 @@ public partial class HistoryUtil
 			historyDocument = GetHistoryDocument(docName);
 			if (historyDocument == null)
 			{
-				string text2 = string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.ChangeTableType", docName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text2);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_DocumentNotFound, "SVHistory.ChangeTableType", docName));
 				return false;
 			}
 			if (type != 0 && type != 1)
 			{
-				string text3 = string.Format(StringTable.SVHistory_InvalidParameter1, "tableType", "SVHistory.ChangeTableType");
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_InvalidParameter1, "tableType", "SVHistory.ChangeTableType"));
 				return false;
 			}
 			// Table layout applies only to database storage, so documents with HistoryType 0 or no
 			// default item are rejected.
 			if (historyDocument.DefaultItem == null || historyDocument.DefaultItem.HistoryType == 0)
 			{
-				string text4 = string.Format(StringTable.ChangeTableType_Proprietary_Error, docName);
-				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text4);
+				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.ChangeTableType_Proprietary_Error, docName));
 				return false;
 			}
 			bool flag = false;
@@ -1219,8 +1188,7 @@ public partial class HistoryUtil
 		}
 		catch (Exception ex)
 		{
-			string text5 = string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeTableType", ex.Message);
-			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5);
+			RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.SVHistory_Exception, "SVHistory.ChangeTableType", ex.Message));
 			return false;
 		}
 	}
