@@ -161,13 +161,13 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 						{
 							continue;
 						}
-						var str1 = System.IO.Path.Combine(folder, doc + ".opcuacl");
-						var directoryName2 = System.IO.Path.GetDirectoryName(str1);
+						var movedFileName = System.IO.Path.Combine(folder, doc + ".opcuacl");
+						var directoryName2 = System.IO.Path.GetDirectoryName(movedFileName);
 						if (!Directory.Exists(directoryName2))
 						{
 							Directory.CreateDirectory(directoryName2);
 						}
-						File.Move(fileName, str1);
+						File.Move(fileName, movedFileName);
 						var directoryName3 = System.IO.Path.GetDirectoryName(fileName);
 						// When the document sits directly under the client path, the moved files
 						// in the device subfolders still match, so that root folder is not
@@ -193,22 +193,22 @@ public class OPCUAEditor : AbstractEditor, ICommunicationEditor
 					{
 						continue;
 					}
-					var array2 = tag.CommUri.Group.Split(System.IO.Path.DirectorySeparatorChar);
+					var groupSegments = tag.CommUri.Group.Split(System.IO.Path.DirectorySeparatorChar);
 					// A group with no separator cannot name a document and is left unchanged.
-					if (array2.Length <= 1)
+					if (groupSegments.Length <= 1)
 					{
 						continue;
 					}
 					// All segments but the first are joined back together, giving the document
 					// name for matching against the converted list. For example, "OPC UA
 					// Client\Line1" becomes "OPC UA Client\Device1\Line1".
-					var str2 = string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), array2.Skip(1).ToArray());
-					var targetItem = migratorItems.FirstOrDefault(d => d.DocsConverted.Contains(str2));
+					var documentName = string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), groupSegments.Skip(1).ToArray());
+					var targetItem = migratorItems.FirstOrDefault(d => d.DocsConverted.Contains(documentName));
 					if (targetItem == null)
 					{
 						continue;
 					}
-					tag.CommUri.Group = $"{array2[0]}" + System.IO.Path.DirectorySeparatorChar + $"{targetItem.Key}" + System.IO.Path.DirectorySeparatorChar + $"{str2}";
+					tag.CommUri.Group = $"{groupSegments[0]}" + System.IO.Path.DirectorySeparatorChar + $"{targetItem.Key}" + System.IO.Path.DirectorySeparatorChar + $"{documentName}";
 					tag.Comm.Value = tag.CommUri.Uri;
 					var tagParent = ((ITypeString)tag).GetParent();
 					// Walks up to the root tag manager so that each tag set is saved once, however

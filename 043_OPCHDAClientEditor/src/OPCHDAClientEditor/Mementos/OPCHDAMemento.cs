@@ -30,9 +30,9 @@ namespace AddItemUndo
             WPFHelpers.DataVirtualization.VirtualizingCollection<OPCHDAClientEditor.Controls.OPCHDAItemWrapper> virtualList=((openedTabs[this.tabIndex] as System.Windows.Controls.ListBox).ItemsSource as WPFHelpers.DataVirtualization.VirtualizingCollection<OPCHDAClientEditor.Controls.OPCHDAItemWrapper>);
             // Undoing an add drops the last item. With 5 items, index 4 is removed and the redo
             // step reinserts it there.
-            int num2 = virtualList.Count - 1;
-            InsertItemUndo.InsertItemMemento creation1 = new InsertItemUndo.InsertItemMemento(this.tabIndex, num2, virtualList[num2]);
-            virtualList.RemoveAt(num2);
+            int lastIndex = virtualList.Count - 1;
+            InsertItemUndo.InsertItemMemento creation1 = new InsertItemUndo.InsertItemMemento(this.tabIndex, lastIndex, virtualList[lastIndex]);
+            virtualList.RemoveAt(lastIndex);
             return creation1;
         }
     }
