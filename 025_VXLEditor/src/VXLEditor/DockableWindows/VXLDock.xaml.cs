@@ -42,15 +42,15 @@ namespace VXLEditor.DockableWindows
         /// FrameworkElement.Loaded. Code holding a FrameworkElement reference gets the dock's
         /// routed event instead.
         /// </summary>
-        private void OnMainPageLoaded(object e, RoutedEventArgs m)
+        private void OnMainPageLoaded(object sender, RoutedEventArgs e)
         {
-            OnLoaded(this, m);
+            OnLoaded(this, e);
         }
         public event MouseButtonEventHandler Selected;
-        private void OnViewPortChanged(object e, MouseButtonEventArgs m)
+        private void OnViewPortChanged(object sender, MouseButtonEventArgs e)
         {
             if (Selected != null)
-                Selected(e, m);
+                Selected(sender, e);
         }
 
         /// <summary>

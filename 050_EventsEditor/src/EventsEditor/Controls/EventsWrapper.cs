@@ -735,9 +735,9 @@ namespace EventsEditor.Controls
 			UpdateFromSelected ();
 		}
 
-		private void OnWrapperPropertyChanged (object e, PropertyChangedEventArgs o)
+		private void OnWrapperPropertyChanged (object sender, PropertyChangedEventArgs e)
 		{
-			OnPropertyChanged (o.PropertyName);
+			OnPropertyChanged (e.PropertyName);
 		}
 
 		private void DetachWrapper (object wrapper)
@@ -751,14 +751,14 @@ namespace EventsEditor.Controls
 			((WrapperAutomationModel)wrapper).UnregisterGetItemIndex(GetIndex);
 		}
 
-		private void OnWrapperPropertyChanging (object e, PropertyChangingEventArgs o)
+		private void OnWrapperPropertyChanging (object sender, PropertyChangingEventArgs e)
 		{
 			// Changes made during synchronization are not recorded for undo.
 			if (mIsSynchronizing)
 				return;
 
 			// Each property name maps to one memento kind. Names not listed here are not recorded.
-			switch (o.PropertyName)
+			switch (e.PropertyName)
 			{
 				case "Days":
 					mEventsView.PushCalendarMlDaysMemento (this);
