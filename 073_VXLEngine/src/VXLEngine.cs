@@ -167,7 +167,7 @@ namespace VXLEngine
         /// is true only for tags added while running, which must subscribe themselves because the
         /// server-wide subscription has already happened.
         /// </summary>
-        private void AddTag(ITag otag, ICommURI o, bool bChanged = false)
+        private void AddTag(ITag otag, ICommURI commUri, bool bChanged = false)
         {
             string sGroupName;
             VXLEditor.VXLDocument doc = null;
@@ -175,7 +175,7 @@ namespace VXLEngine
             VXLGroup group = null;
             VXLItem item = null;
 
-            sGroupName = Paths.ReturnCompiledGroupName(o.Group, WatchedDirectory);
+            sGroupName = Paths.ReturnCompiledGroupName(commUri.Group, WatchedDirectory);
 
             if (documents.ContainsKey(sGroupName.ToUpper()))
             {
@@ -197,7 +197,7 @@ namespace VXLEngine
 
                 if (group != null)
                 {
-                    item = new VXLItem(otag, o.Item);
+                    item = new VXLItem(otag, commUri.Item);
                     item.Action = doc.Action;
 
                     server.AddItemGroup(group, item);
@@ -225,7 +225,7 @@ namespace VXLEngine
         /// Mirrors AddTag: finds the document, server and group, then takes the item out and
         /// unsubscribes it.
         /// </summary>
-        private void RemoveTag(ITag otag, ICommURI o)
+        private void RemoveTag(ITag otag, ICommURI commUri)
         {
             string sGroupName;
             VXLEditor.VXLDocument doc = null;
@@ -233,7 +233,7 @@ namespace VXLEngine
             VXLGroup group = null;
             VXLItem item = null;
 
-            sGroupName = Paths.ReturnCompiledGroupName(o.Group, WatchedDirectory);
+            sGroupName = Paths.ReturnCompiledGroupName(commUri.Group, WatchedDirectory);
 
             if (documents.ContainsKey(sGroupName.ToUpper()))
             {
@@ -264,7 +264,7 @@ namespace VXLEngine
 
             if (group != null)
             {
-                item = group.getItem(o.Item);
+                item = group.getItem(commUri.Item);
 
                 server.RemoveItemGroup(group, item);
                 item.Subscribe(this, group, false);

@@ -96,17 +96,17 @@ namespace OPCHDAClientEngine
             }
         }
 
-        private void RegisterDataChangedHandler(OpcHdaClient d)
+        private void RegisterDataChangedHandler(OpcHdaClient client)
         {
-            if (d == null)
+            if (client == null)
                 return;
 
-            System.Reflection.MethodInfo e;
+            System.Reflection.MethodInfo dataChangedHandler;
             // Looked up by name through reflection, so DataChangedHandler must stay public with
             // this name and signature or no results will ever be delivered.
-            e = GetType().GetMethod("DataChangedHandler");
+            dataChangedHandler = GetType().GetMethod("DataChangedHandler");
 
-            d.SubscribeDataChanges(e, this);
+            client.SubscribeDataChanges(dataChangedHandler, this);
 
         }
         
@@ -827,21 +827,21 @@ namespace OPCHDAClientEngine
                 OnUpdateMTVDynamic(hda);
         }
 
-        private bool SetTagValue(ITag d, object[] n, int index)
+        private bool SetTagValue(ITag tag, object[] results, int index)
         {
             object[] _tmparray, _tmpvaluearray;
-            if ((n != null) && (n.Length != 0))
+            if ((results != null) && (results.Length != 0))
             {
                 // Results arrive nested: the first element is an array whose first element is the
                 // value array, and index selects the value within it. Missing or null entries
                 // return false so the caller can set quality instead.
-                _tmparray = n[0] as object[];
+                _tmparray = results[0] as object[];
                 if ((_tmparray != null) && (_tmparray.Length != 0))
                 {
                     _tmpvaluearray = _tmparray[0] as object[];
                     if ((_tmpvaluearray != null) && (_tmpvaluearray.Length > index) && (_tmpvaluearray[index] != null))
                     {
-                        d.Value.ValueComm = _tmpvaluearray[index];
+                        tag.Value.ValueComm = _tmpvaluearray[index];
                         return true;
                     }
                 }
