@@ -160,13 +160,13 @@ namespace OPCDAClientEngine
     /// Resolves assemblies the default load context cannot find from the install path. It is
     /// attached in Starting and detached in Stopping.
     /// </summary>
-    private Assembly ModelOnResolving(AssemblyLoadContext i, AssemblyName n)
+    private Assembly ModelOnResolving(AssemblyLoadContext context, AssemblyName assemblyName)
     {
-      string p_path = Path.Combine(Paths.InstallPath, $"{n.Name}.dll");
+      string p_path = Path.Combine(Paths.InstallPath, $"{assemblyName.Name}.dll");
 
       if (p_path != null)
       {
-        return i.LoadFromAssemblyPath(p_path);
+        return context.LoadFromAssemblyPath(p_path);
       }
 
       return null;
@@ -178,7 +178,7 @@ namespace OPCDAClientEngine
     /// Returns false for tags that are not OPC DA or whose group has no loaded document. Callers
     /// add a tag to pollableTags only when this returns true.
     /// </summary>
-    private Boolean AddItem(ITag i, ICommURI n)
+    private Boolean AddItem(ITag tag, ICommURI commUri)
     {
       OPCDADocument document;
       OPCDAServer server;
@@ -187,21 +187,21 @@ namespace OPCDAClientEngine
       int[] handles;
       OPCDAItem item;
 
-      if (n.Server != ServerType.OpcDA.ToString())
+      if (commUri.Server != ServerType.OpcDA.ToString())
       {
         return false;
       }
 
-      document = GetDocument(n);
+      document = GetDocument(commUri);
 
       if (document == null)
       {
-        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, tag.Name.ValueString));
         return false;
       }
 
       server = servers[document.ServerUri];
-      group = server.GetGroup(Paths.ReturnCompiledGroupName (n.Group, WatchedDirectory));
+      group = server.GetGroup(Paths.ReturnCompiledGroupName (commUri.Group, WatchedDirectory));
 
       // The enable state is re-evaluated here, before Enable is parsed below.
       document.Subscribe(group, this, true);
@@ -211,19 +211,19 @@ namespace OPCDAClientEngine
       {
         if (group == null)
         {
-          i.Quality.ValueInt = 8;
-          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+          tag.Quality.ValueInt = 8;
+          RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, tag.Name.ValueString));
           return false;
         }
 
         // A disconnected server still receives the item. Only the tag quality is marked.
         if (server == null || !server.IsConnected())
         {
-          i.Quality.ValueInt = 8;
+          tag.Quality.ValueInt = 8;
         }
       }
 
-      item = new OPCDAItem(i, n.Item);
+      item = new OPCDAItem(tag, commUri.Item);
 
       handles = server.AddItem(document.Name, item.ItemName, true);
       // The first two handles go to the group. If a third handle is present, it sets the quality
@@ -234,7 +234,7 @@ namespace OPCDAClientEngine
 
         if (handles.Length > 2)
         {
-          i.Quality.Value = (handles[2] == 0) ? 192 : 0;
+          tag.Quality.Value = (handles[2] == 0) ? 192 : 0;
         }
       }
 
@@ -254,25 +254,25 @@ namespace OPCDAClientEngine
     /// Mirrors AddItem. It returns false when the tag is not OPC DA, or when its document or group
     /// is missing.
     /// </summary>
-    private Boolean DelItem(ITag i, ICommURI n)
+    private Boolean DelItem(ITag tag, ICommURI commUri)
     {
       string name;
       OPCDAGroup group;
       OPCDAItem item;
       OPCDADocument doc;
 
-      if (n.Server != ServerType.OpcDA.ToString())
+      if (commUri.Server != ServerType.OpcDA.ToString())
       {
         return false;
       }
 
-      name = Paths.ReturnCompiledGroupName (n.Group, WatchedDirectory);
+      name = Paths.ReturnCompiledGroupName (commUri.Group, WatchedDirectory);
 
-      doc = GetDocument(n);
+      doc = GetDocument(commUri);
 
       if (doc == null)
       {
-        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, tag.Name.ValueString));
         return false;
       }
 
@@ -280,11 +280,11 @@ namespace OPCDAClientEngine
 
       if (group == null)
       {
-        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, i.Name.ValueString));
+        RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, tag.Name.ValueString));
         return false;
       }
 
-      item = group.GetItem (n.Item);
+      item = group.GetItem (commUri.Item);
 
       group.Remove (item);
 
@@ -301,11 +301,11 @@ namespace OPCDAClientEngine
     /// <summary>
     /// Returns null for an empty compiled name or an unknown group.
     /// </summary>
-    private OPCDADocument GetDocument (ICommURI c)
+    private OPCDADocument GetDocument (ICommURI commUri)
     {
       string name;
 
-      name = Paths.ReturnCompiledGroupName (c.Group, WatchedDirectory);
+      name = Paths.ReturnCompiledGroupName (commUri.Group, WatchedDirectory);
 
       if(String.IsNullOrEmpty(name))
       {
