@@ -39,16 +39,16 @@ namespace DatabaseEditor
 		/// <summary>
 		/// Only closes the window. Nothing is read from or written to the document here.
 		/// </summary>
-		private void OnOK(object c,RoutedEventArgs e)
+		private void OnOK(object sender,RoutedEventArgs e)
 		{
 			Close();
 		}
 
-		private void OnKeyUp(object c,KeyEventArgs e)
+		private void OnKeyUp(object sender,KeyEventArgs e)
 		{
 			if (e.Key == Key.Enter)
 			{
-				OnOK(c,e);
+				OnOK(sender,e);
 				e.Handled=true;
 			}
 		}

@@ -25,7 +25,7 @@ namespace DatabaseEditor
 
 		public DBQuery Settings{get{return q;}}
 
-		void OkClick(object c,RoutedEventArgs e)
+		void OkClick(object sender,RoutedEventArgs e)
 		{
 			this.Close();
 		}
@@ -33,20 +33,20 @@ namespace DatabaseEditor
 		/// <summary>
 		/// Handle key input
 		/// </summary>
-		void OnWindowKeyDown(object c,KeyEventArgs e)
+		void OnWindowKeyDown(object sender,KeyEventArgs e)
 		{
 			// Escape closes the window exactly like OK; Settings still returns the same DBQuery.
 			if(e.Key==Key.Escape)
 			{
 				//cancel
-				OkClick(c,e);
+				OkClick(sender,e);
 				e.Handled=true;
 			}
 			else if(e.Key==Key.Enter)
 			{
 				if(btnOk.IsEnabled)
 				{
-					OkClick(c,e);
+					OkClick(sender,e);
 					e.Handled=true;
 				}
 			}

@@ -7,11 +7,11 @@ namespace ViewFactories;
 
 internal class DatabaseViewFactory : IViewFactory
 {
-	public IView Create(ref IDocument c)
+	public IView Create(ref IDocument doc)
 	{
 		DatabaseDock databaseDock = new DatabaseDock();
 		// Any document that is not a DBDocument is passed on as null.
-		return databaseDock.CreateView(c as DBDocument);
+		return databaseDock.CreateView(doc as DBDocument);
 	}
 
 	public Type ViewType

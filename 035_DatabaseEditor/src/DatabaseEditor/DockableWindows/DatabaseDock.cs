@@ -57,7 +57,7 @@ namespace DatabaseEditor.DockableWindows
         /// <summary>
         /// Re-raises the view's Loaded with this dock as sender.
         /// </summary>
-        void OnViewLoaded(object c, RoutedEventArgs e)
+        void OnViewLoaded(object sender, RoutedEventArgs e)
         {
             OnLoaded(this, e);
         }
