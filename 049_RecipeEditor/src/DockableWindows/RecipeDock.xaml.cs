@@ -45,9 +45,9 @@ namespace RecipeEditor.DockableWindows
         /// Handles SelectSmartPropertiesEvent and passes the selected object on as the sender of
         /// Selected.
         /// </summary>
-        private void OnRecipeSelected(object a)
+        private void OnRecipeSelected(object selected)
         {
-            this.OnSelected(a);
+            this.OnSelected(selected);
         }
 
         private void OnDocPropertiesSelected()

@@ -275,7 +275,7 @@ namespace FunctionLibrary.Dialogs
         /// <summary>
         /// Closing waits until the window has loaded when the constructor found nothing to export.
         /// </summary>
-        private void Window_Loaded(object b, RoutedEventArgs e)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             if (bNothingToExport)
             {
@@ -284,11 +284,11 @@ namespace FunctionLibrary.Dialogs
             }
         }
 
-        private void ExportFunctionLib_PropertyChanged(object b, PropertyChangedEventArgs e)
+        private void ExportFunctionLib_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
 
-        private void btnBrowse_Click(object b, RoutedEventArgs e)
+        private void btnBrowse_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Forms.SaveFileDialog oSaveFileDialog = new System.Windows.Forms.SaveFileDialog();
             string strDefaultExtension = ConfigSuite.Internationalization.StringTable.ExportFunctionLibrary_DocumentExtension;
@@ -308,7 +308,7 @@ namespace FunctionLibrary.Dialogs
             CompleteFileName = oSaveFileDialog.FileName;
         }
 
-        private void btnExport_Click(object b, RoutedEventArgs e)
+        private void btnExport_Click(object sender, RoutedEventArgs e)
         {
             // Only view models whose IsClass is true are exported. With none, the dialog closes
             // with a false result and CodeToExport stays "".
@@ -459,7 +459,7 @@ namespace FunctionLibrary.Dialogs
             }
         }
 
-        private void btnCancel_Click(object b, RoutedEventArgs e)
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             bResult = false;
             Close();

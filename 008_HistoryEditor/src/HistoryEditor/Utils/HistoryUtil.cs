@@ -1193,17 +1193,17 @@ public partial class HistoryUtil
 		}
 	}
 
-	private static void DropTableNames(object c)
+	private static void DropTableNames(object document)
 	{
 		// Nothing is dropped without a database connection on the default item.
-		if (c == null || ((HistoryDocument)c).DefaultItem == null || string.IsNullOrEmpty(((HistoryDocument)c).DefaultItem.DatabaseConnection))
+		if (document == null || ((HistoryDocument)document).DefaultItem == null || string.IsNullOrEmpty(((HistoryDocument)document).DefaultItem.DatabaseConnection))
 		{
 			return;
 		}
-		DatabaseManager databaseManager = new DatabaseManager(((HistoryDocument)c).DefaultItem.DatabaseConnection);
+		DatabaseManager databaseManager = new DatabaseManager(((HistoryDocument)document).DefaultItem.DatabaseConnection);
 		try
 		{
-			foreach (HistoryItem item in ((HistoryDocument)c).Items)
+			foreach (HistoryItem item in ((HistoryDocument)document).Items)
 			{
 				string text = item.Tag;
 				if (string.IsNullOrEmpty(text))
@@ -1228,15 +1228,15 @@ public partial class HistoryUtil
 		}
 	}
 
-	private static void DropTableName(object c)
+	private static void DropTableName(object document)
 	{
 		// The single table is dropped only when both a connection and a table name are set.
-		if (c != null && ((HistoryDocument)c).DefaultItem != null && !string.IsNullOrEmpty(((HistoryDocument)c).DefaultItem.DatabaseConnection) && !string.IsNullOrEmpty(((HistoryDocument)c).TableName))
+		if (document != null && ((HistoryDocument)document).DefaultItem != null && !string.IsNullOrEmpty(((HistoryDocument)document).DefaultItem.DatabaseConnection) && !string.IsNullOrEmpty(((HistoryDocument)document).TableName))
 		{
-			DatabaseManager databaseManager = new DatabaseManager(((HistoryDocument)c).DefaultItem.DatabaseConnection);
+			DatabaseManager databaseManager = new DatabaseManager(((HistoryDocument)document).DefaultItem.DatabaseConnection);
 			try
 			{
-				databaseManager.DropTable(((HistoryDocument)c).TableName);
+				databaseManager.DropTable(((HistoryDocument)document).TableName);
 			}
 			finally
 			{
