@@ -40,10 +40,10 @@ namespace DatabaseEditor
 		{
 			private object m_obj;
 			private DBParamType m_type;
-			public CommandPart(string c,DBParamType e)
+			public CommandPart(string cmdFraction,DBParamType type)
 			{
-				m_obj=c;
-				m_type=e;
+				m_obj=cmdFraction;
+				m_type=type;
 			}
 
 			public string CmdFraction

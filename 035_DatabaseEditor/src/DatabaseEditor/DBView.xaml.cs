@@ -201,11 +201,11 @@ namespace DatabaseEditor
         /// Skipped while the history is applying an undo or redo, so values set by that undo or
         /// redo are not pushed as new entries.
         /// </summary>
-        private void RecordMemento(IMemento<ArrayList> c)
+        private void RecordMemento(IMemento<ArrayList> memento)
         {
             if (!undoHistory.InUndoRedo)
             {
-                undoHistory.Do(c);
+                undoHistory.Do(memento);
                 undoHistory.ClearIsDirty(document);
             }
         }

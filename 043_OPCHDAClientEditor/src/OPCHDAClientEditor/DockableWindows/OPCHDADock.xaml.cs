@@ -64,13 +64,13 @@ namespace OPCHDAClientEditor.DockableWindows {
 	  void OnSelectDocProperties() {
       OnSelected();
     }
- 		void OnViewLoaded(object a, System.EventArgs e) {
+ 		void OnViewLoaded(object sender, System.EventArgs e) {
       // Re-raised with the dock, not the view, as sender.
       OnLoaded(this, e);
     }
 
-    void OnMouseSelected(object a, MouseButtonEventArgs e) {
-      if (selectedHandler != null) selectedHandler(a, e);
+    void OnMouseSelected(object sender, MouseButtonEventArgs e) {
+      if (selectedHandler != null) selectedHandler(sender, e);
     }
 
     public FrameworkElement Container {
