@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 // The delegates of the events view and its row wrappers that no file of this part declares, written from the
-// methods their callers pass (EventsView.8: FetchWrappers, ReleaseWrappers, OnWrapperCloned, AddChangedWrapper,
+// methods their callers pass (EventsView.Wrappers.xaml.cs: FetchWrappers, ReleaseWrappers, OnWrapperCloned, AddChangedWrapper,
 // InsertChangedWrapper, RemoveChangedWrapper; EventsWrapper.GetIndex; EventExpressionWrapper's code check).
 
 namespace EventsEditor.Controls

@@ -6,7 +6,7 @@ using EventsEditor.Controls;
 using EventsEditor.Mementos;
 using WPFHelpers.DataVirtualization;
 
-// The undo steps of the events view that no file of this part declares, written from their callers (EventsView.4-.7):
+// The undo steps of the events view that no file of this part declares, written from their callers (EventsView.Import, .UndoRedo, .EventMementos, .CalendarMementos):
 // each finds the events list (a ListBox over a VirtualizingCollection of EventsWrapper) or the Enable control by its
 // position in the view's tracked items, and Restore returns the step that does it again.
 
