@@ -38,27 +38,27 @@ namespace LanguageEditor
         {
             add
             {
-                CanEnableLanguageHandler value2;
+                CanEnableLanguageHandler expected;
                 CanEnableLanguageHandler canEnableLanguage = _canEnableLanguage;
                 do
                 {
-                    value2 = canEnableLanguage;
+                    expected = canEnableLanguage;
                     canEnableLanguage = System.Threading.Interlocked.CompareExchange<CanEnableLanguageHandler>(
-                    ref _canEnableLanguage, (CanEnableLanguageHandler)System.Delegate.Combine(value2, value), value2);
+                    ref _canEnableLanguage, (CanEnableLanguageHandler)System.Delegate.Combine(expected, value), expected);
                 }
-                while (value2 != canEnableLanguage);
+                while (expected != canEnableLanguage);
             }
             remove
             {
-                CanEnableLanguageHandler value2;
+                CanEnableLanguageHandler expected;
                 CanEnableLanguageHandler canEnableLanguage = _canEnableLanguage;
                 do
                 {
-                    value2 = canEnableLanguage;
+                    expected = canEnableLanguage;
                     canEnableLanguage = System.Threading.Interlocked.CompareExchange<CanEnableLanguageHandler>(
-                        ref _canEnableLanguage, (CanEnableLanguageHandler)System.Delegate.Remove(value2, value), value2);
+                        ref _canEnableLanguage, (CanEnableLanguageHandler)System.Delegate.Remove(expected, value), expected);
                 }
-                while (value2 != canEnableLanguage);
+                while (expected != canEnableLanguage);
             }
         }
 

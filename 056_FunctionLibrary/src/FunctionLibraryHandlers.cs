@@ -57,28 +57,28 @@ namespace FunctionLibrary
             add
             {
                 ParseLineHandler asmParseHandler;
-                ParseLineHandler value2 = AdditionalParse;
+                ParseLineHandler current = AdditionalParse;
                 do
                 {
-                    asmParseHandler = value2;
+                    asmParseHandler = current;
                     // Retries until no other thread replaced the handler list between the read and
                     // the swap, so concurrent subscriptions are never lost.
-                    ParseLineHandler value3 = (ParseLineHandler)Delegate.Combine(asmParseHandler, value);
-                    value2 = Interlocked.CompareExchange(ref AdditionalParse, value3, asmParseHandler);
+                    ParseLineHandler updated = (ParseLineHandler)Delegate.Combine(asmParseHandler, value);
+                    current = Interlocked.CompareExchange(ref AdditionalParse, updated, asmParseHandler);
                 }
-                while (asmParseHandler != value2);
+                while (asmParseHandler != current);
             }
             remove
             {
                 ParseLineHandler asmParseHandler;
-                ParseLineHandler value2 = AdditionalParse;
+                ParseLineHandler current = AdditionalParse;
                 do
                 {
-                    asmParseHandler = value2;
-                    ParseLineHandler value3 = (ParseLineHandler)Delegate.Remove(asmParseHandler, value);
-                    value2 = Interlocked.CompareExchange(ref AdditionalParse, value3, asmParseHandler);
+                    asmParseHandler = current;
+                    ParseLineHandler updated = (ParseLineHandler)Delegate.Remove(asmParseHandler, value);
+                    current = Interlocked.CompareExchange(ref AdditionalParse, updated, asmParseHandler);
                 }
-                while (asmParseHandler != value2);
+                while (asmParseHandler != current);
             }
         }
 

@@ -255,24 +255,24 @@ namespace FunctionLibrary
         {
             add
             {
-                PropertyChangedEventHandler original, value2, prevHandler = propertyChanged;
+                PropertyChangedEventHandler original, updated, prevHandler = propertyChanged;
                 // Lock-free subscribe. It retries until no other thread replaced the delegate
                 // between the read and the swap.
                 do
                 {
                     original = prevHandler;
-                    value2 = (PropertyChangedEventHandler)System.Delegate.Combine(original, value);
-                    prevHandler = Interlocked.CompareExchange(ref propertyChanged, value2, original);
+                    updated = (PropertyChangedEventHandler)System.Delegate.Combine(original, value);
+                    prevHandler = Interlocked.CompareExchange(ref propertyChanged, updated, original);
                 } while (prevHandler != original);
             }
             remove
             {
-                PropertyChangedEventHandler original, value2, prevHandler = propertyChanged;
+                PropertyChangedEventHandler original, updated, prevHandler = propertyChanged;
                 do
                 {
                     original = prevHandler;
-                    value2 = (PropertyChangedEventHandler)System.Delegate.Remove(original, value);
-                    prevHandler = Interlocked.CompareExchange(ref propertyChanged, value2, original);
+                    updated = (PropertyChangedEventHandler)System.Delegate.Remove(original, value);
+                    prevHandler = Interlocked.CompareExchange(ref propertyChanged, updated, original);
                 } while (prevHandler != original);
             }
         }

@@ -24,30 +24,30 @@ namespace FunctionLibrary
         {
             add
             {
-                GetActiveViewReferenceHandler value2;
-                GetActiveViewReferenceHandler value3 = _getActiveViewReference;
+                GetActiveViewReferenceHandler expected;
+                GetActiveViewReferenceHandler current = _getActiveViewReference;
                 // Lock-free add: the combined delegate is swapped in only if the field still holds
                 // the snapshot, and the loop retries when another thread changed it in between.
                 do
                 {
-                    value2 = value3;
-                    GetActiveViewReferenceHandler getActiveViewReferenceHandler = (GetActiveViewReferenceHandler)Delegate.Combine(value2, value);
-                    value3 = System.Threading.Interlocked.CompareExchange(ref _getActiveViewReference, getActiveViewReferenceHandler, value2);
+                    expected = current;
+                    GetActiveViewReferenceHandler getActiveViewReferenceHandler = (GetActiveViewReferenceHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref _getActiveViewReference, getActiveViewReferenceHandler, expected);
                 }
-                while (value3 != value2);
+                while (current != expected);
             }
             remove
             {
-                GetActiveViewReferenceHandler value2;
-                GetActiveViewReferenceHandler value3 = _getActiveViewReference;
+                GetActiveViewReferenceHandler expected;
+                GetActiveViewReferenceHandler current = _getActiveViewReference;
                 // Same compare-and-swap retry as add, using Delegate.Remove.
                 do
                 {
-                    value2 = value3;
-                    GetActiveViewReferenceHandler getActiveViewReferenceHandler = (GetActiveViewReferenceHandler)Delegate.Remove(value2, value);
-                    value3 = System.Threading.Interlocked.CompareExchange(ref _getActiveViewReference, getActiveViewReferenceHandler, value2);
+                    expected = current;
+                    GetActiveViewReferenceHandler getActiveViewReferenceHandler = (GetActiveViewReferenceHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref _getActiveViewReference, getActiveViewReferenceHandler, expected);
                 }
-                while (value3 != value2);
+                while (current != expected);
             }
         }
 

@@ -189,13 +189,13 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = propertyChanged;
-                    var value2 = (PropertyChangedEventHandler)Delegate.Combine(comparand, value);
+                    var updated = (PropertyChangedEventHandler)Delegate.Combine(comparand, value);
                     // This add takes no lock. If another thread changed the field between the read
                     // and the exchange, CompareExchange returns the newer value, which becomes the
                     // next comparand, and the combine is retried. The same pattern is used for
                     // every event below.
                     compareExchange = Interlocked.CompareExchange(
-                        ref _propertyChanged, value2, comparand);
+                        ref _propertyChanged, updated, comparand);
                     propertyChanged = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;
@@ -208,9 +208,9 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = propertyChanged;
-                    var value2 = (PropertyChangedEventHandler)Delegate.Remove(comparand, value);
+                    var updated = (PropertyChangedEventHandler)Delegate.Remove(comparand, value);
                     compareExchange = Interlocked.CompareExchange(
-                        ref _propertyChanged, value2, comparand);
+                        ref _propertyChanged, updated, comparand);
                     propertyChanged = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;
@@ -262,9 +262,9 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = propertyChanging;
-                    var value2 = (PropertyChangingEventHandler)Delegate.Combine(comparand, value);
+                    var updated = (PropertyChangingEventHandler)Delegate.Combine(comparand, value);
                     compareExchange = Interlocked.CompareExchange(
-                        ref _PropertyChanging, value2, comparand);
+                        ref _PropertyChanging, updated, comparand);
                     propertyChanging = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;
@@ -277,9 +277,9 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = propertyChanging;
-                    var value2 = (PropertyChangingEventHandler)Delegate.Remove(comparand, value);
+                    var updated = (PropertyChangingEventHandler)Delegate.Remove(comparand, value);
                     compareExchange = Interlocked.CompareExchange(
-                        ref _PropertyChanging, value2, comparand);
+                        ref _PropertyChanging, updated, comparand);
                     propertyChanging = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;
@@ -331,9 +331,9 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = removeItemEvent;
-                    var value2 = (RemoveItemHandler)Delegate.Combine(comparand, value);
+                    var updated = (RemoveItemHandler)Delegate.Combine(comparand, value);
                     compareExchange = Interlocked.CompareExchange(
-                        ref _removeItemEvent, value2, comparand);
+                        ref _removeItemEvent, updated, comparand);
                     removeItemEvent = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;
@@ -346,9 +346,9 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = removeItemEvent;
-                    var value2 = (RemoveItemHandler)Delegate.Remove(comparand, value);
+                    var updated = (RemoveItemHandler)Delegate.Remove(comparand, value);
                     compareExchange = Interlocked.CompareExchange(
-                        ref _removeItemEvent, value2, comparand);
+                        ref _removeItemEvent, updated, comparand);
                     removeItemEvent = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;
@@ -387,9 +387,9 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = validateTagNameEvent;
-                    var value2 = (ValidateTagNameHandler)Delegate.Combine(comparand, value);
+                    var updated = (ValidateTagNameHandler)Delegate.Combine(comparand, value);
                     compareExchange = Interlocked.CompareExchange(
-                        ref _validateTagNameEvent, value2, comparand);
+                        ref _validateTagNameEvent, updated, comparand);
                     validateTagNameEvent = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;
@@ -402,9 +402,9 @@ namespace TagsGroupEditor
                 do
                 {
                     var comparand = validateTagNameEvent;
-                    var value2 = (ValidateTagNameHandler)Delegate.Remove(comparand, value);
+                    var updated = (ValidateTagNameHandler)Delegate.Remove(comparand, value);
                     compareExchange = Interlocked.CompareExchange(
-                        ref _validateTagNameEvent, value2, comparand);
+                        ref _validateTagNameEvent, updated, comparand);
                     validateTagNameEvent = compareExchange;
                     if (compareExchange != comparand) continue;
                     break;

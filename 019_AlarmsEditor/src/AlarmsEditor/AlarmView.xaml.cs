@@ -50,10 +50,10 @@ public partial class AlarmView : ScrollViewer, IView, ISelectable, IDisposable
             do
             {
                 comparand = propertiesHandler;
-                AlarmView.SelectDocPropertiesHandler value2 = (AlarmView.SelectDocPropertiesHandler) Delegate.Combine((Delegate) comparand, (Delegate) value);
+                AlarmView.SelectDocPropertiesHandler updated = (AlarmView.SelectDocPropertiesHandler) Delegate.Combine((Delegate) comparand, (Delegate) value);
                 // Lock-free subscribe: if another thread changed the delegate between the read and
                 // the swap, CompareExchange returns that newer value and the loop retries with it.
-                propertiesHandler = Interlocked.CompareExchange<AlarmView.SelectDocPropertiesHandler>(ref this.selectDocProperties, value2, comparand);
+                propertiesHandler = Interlocked.CompareExchange<AlarmView.SelectDocPropertiesHandler>(ref this.selectDocProperties, updated, comparand);
             }
             while (propertiesHandler != comparand);
         }
@@ -65,8 +65,8 @@ public partial class AlarmView : ScrollViewer, IView, ISelectable, IDisposable
             {
                 comparand = propertiesHandler;
                 // Same retry loop as add, so a concurrent add or remove is never lost.
-                AlarmView.SelectDocPropertiesHandler value2 = (AlarmView.SelectDocPropertiesHandler) Delegate.Remove((Delegate) comparand, (Delegate) value);
-                propertiesHandler = Interlocked.CompareExchange<AlarmView.SelectDocPropertiesHandler>(ref this.selectDocProperties, value2, comparand);
+                AlarmView.SelectDocPropertiesHandler updated = (AlarmView.SelectDocPropertiesHandler) Delegate.Remove((Delegate) comparand, (Delegate) value);
+                propertiesHandler = Interlocked.CompareExchange<AlarmView.SelectDocPropertiesHandler>(ref this.selectDocProperties, updated, comparand);
             }
             while (propertiesHandler != comparand);
         }

@@ -58,8 +58,8 @@ namespace EventsEditor
                     comparand = initialHandler;
                     // Combine returns a new delegate, so a list already read by another thread
                     // never changes under it.
-                    EventHandler value2 = (EventHandler)Delegate.Combine(comparand, value);
-                    initialHandler = Interlocked.CompareExchange<EventHandler>(ref this.m_Saved, value2, comparand);
+                    EventHandler updated = (EventHandler)Delegate.Combine(comparand, value);
+                    initialHandler = Interlocked.CompareExchange<EventHandler>(ref this.m_Saved, updated, comparand);
                 }
                 while (initialHandler != comparand);
             }
@@ -72,8 +72,8 @@ namespace EventsEditor
                     comparand = initialHandler;
                     // Removing a handler that is not subscribed returns the same list, and the
                     // loop ends after one pass.
-                    EventHandler value2 = (EventHandler)Delegate.Remove(comparand, value);
-                    initialHandler = Interlocked.CompareExchange<EventHandler>(ref this.m_Saved, value2, comparand);
+                    EventHandler updated = (EventHandler)Delegate.Remove(comparand, value);
+                    initialHandler = Interlocked.CompareExchange<EventHandler>(ref this.m_Saved, updated, comparand);
                 }
                 while (initialHandler != comparand);
             }

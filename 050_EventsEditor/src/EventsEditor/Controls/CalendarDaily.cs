@@ -48,8 +48,8 @@ public class CalendarDaily : WrapperAutomationModel, INotifyPropertyChanged, INo
 			do
 			{
 				propertyChangedEventHandler2 = propertyChangedEventHandler;
-				PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
-				propertyChangedEventHandler = Interlocked.CompareExchange(ref propertyChanged, value2, propertyChangedEventHandler2);
+				PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
+				propertyChangedEventHandler = Interlocked.CompareExchange(ref propertyChanged, updated, propertyChangedEventHandler2);
 			}
 			while (propertyChangedEventHandler != propertyChangedEventHandler2);
 		}
@@ -60,8 +60,8 @@ public class CalendarDaily : WrapperAutomationModel, INotifyPropertyChanged, INo
 			do
 			{
 				propertyChangedEventHandler2 = propertyChangedEventHandler;
-				PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
-				propertyChangedEventHandler = Interlocked.CompareExchange(ref propertyChanged, value2, propertyChangedEventHandler2);
+				PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
+				propertyChangedEventHandler = Interlocked.CompareExchange(ref propertyChanged, updated, propertyChangedEventHandler2);
 			}
 			while (propertyChangedEventHandler != propertyChangedEventHandler2);
 		}
@@ -82,8 +82,8 @@ public class CalendarDaily : WrapperAutomationModel, INotifyPropertyChanged, INo
 			do
 			{
 				propertyChangingEventHandler2 = propertyChangingEventHandler;
-				PropertyChangingEventHandler value2 = (PropertyChangingEventHandler)Delegate.Combine(propertyChangingEventHandler2, value);
-				propertyChangingEventHandler = Interlocked.CompareExchange(ref propertyChanging, value2, propertyChangingEventHandler2);
+				PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Combine(propertyChangingEventHandler2, value);
+				propertyChangingEventHandler = Interlocked.CompareExchange(ref propertyChanging, updated, propertyChangingEventHandler2);
 			}
 			while (propertyChangingEventHandler != propertyChangingEventHandler2);
 		}
@@ -94,8 +94,8 @@ public class CalendarDaily : WrapperAutomationModel, INotifyPropertyChanged, INo
 			do
 			{
 				propertyChangingEventHandler2 = propertyChangingEventHandler;
-				PropertyChangingEventHandler value2 = (PropertyChangingEventHandler)Delegate.Remove(propertyChangingEventHandler2, value);
-				propertyChangingEventHandler = Interlocked.CompareExchange(ref propertyChanging, value2, propertyChangingEventHandler2);
+				PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Remove(propertyChangingEventHandler2, value);
+				propertyChangingEventHandler = Interlocked.CompareExchange(ref propertyChanging, updated, propertyChangingEventHandler2);
 			}
 			while (propertyChangingEventHandler != propertyChangingEventHandler2);
 		}

@@ -135,8 +135,8 @@ namespace EventsEditor.Controls
 				do
 				{
 					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.m_PropertyChanged, value2, propertyChangedEventHandler2);
+					PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
+					propertyChangedEventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.m_PropertyChanged, updated, propertyChangedEventHandler2);
 				}
 				while (propertyChangedEventHandler != propertyChangedEventHandler2);
 			}
@@ -147,8 +147,8 @@ namespace EventsEditor.Controls
 				do
 				{
 					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.m_PropertyChanged, value2, propertyChangedEventHandler2);
+					PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
+					propertyChangedEventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.m_PropertyChanged, updated, propertyChangedEventHandler2);
 				}      
 				while (propertyChangedEventHandler != propertyChangedEventHandler2);
 			}
@@ -172,8 +172,8 @@ namespace EventsEditor.Controls
 				do
 				{
 					propertyChangingEventHandler2 = propertyChangingEventHandler;
-					PropertyChangingEventHandler value2 = (PropertyChangingEventHandler)Delegate.Combine(propertyChangingEventHandler2, value);
-					propertyChangingEventHandler = Interlocked.CompareExchange<PropertyChangingEventHandler>(ref this.m_PropertyChanging, value2, propertyChangingEventHandler2);
+					PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Combine(propertyChangingEventHandler2, value);
+					propertyChangingEventHandler = Interlocked.CompareExchange<PropertyChangingEventHandler>(ref this.m_PropertyChanging, updated, propertyChangingEventHandler2);
 				}
 				while (propertyChangingEventHandler != propertyChangingEventHandler2);
 			}
@@ -184,8 +184,8 @@ namespace EventsEditor.Controls
 				do
 				{
 					propertyChangingEventHandler2 = propertyChangingEventHandler;
-					PropertyChangingEventHandler value2 = (PropertyChangingEventHandler)Delegate.Remove(propertyChangingEventHandler2, value);
-					propertyChangingEventHandler = Interlocked.CompareExchange<PropertyChangingEventHandler>(ref this.m_PropertyChanging, value2, propertyChangingEventHandler2);
+					PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Remove(propertyChangingEventHandler2, value);
+					propertyChangingEventHandler = Interlocked.CompareExchange<PropertyChangingEventHandler>(ref this.m_PropertyChanging, updated, propertyChangingEventHandler2);
 				}
 				while (propertyChangingEventHandler != propertyChangingEventHandler2);
 			}
@@ -219,8 +219,8 @@ namespace EventsEditor.Controls
 				do
 				{
 					validateCodeHandler2 = validateCodeHandler;
-					ValidateCodeHandler value2 = (ValidateCodeHandler)Delegate.Combine(validateCodeHandler2, value);
-					validateCodeHandler = Interlocked.CompareExchange<ValidateCodeHandler>(ref EventExpressionWrapper.s_ValidateCode, value2, validateCodeHandler2);
+					ValidateCodeHandler updated = (ValidateCodeHandler)Delegate.Combine(validateCodeHandler2, value);
+					validateCodeHandler = Interlocked.CompareExchange<ValidateCodeHandler>(ref EventExpressionWrapper.s_ValidateCode, updated, validateCodeHandler2);
 				}
 				while (validateCodeHandler != validateCodeHandler2);
 			}
@@ -231,8 +231,8 @@ namespace EventsEditor.Controls
 				do
 				{
 					validateCodeHandler2 = validateCodeHandler;
-					ValidateCodeHandler value2 = (ValidateCodeHandler)Delegate.Remove(validateCodeHandler2, value);
-					validateCodeHandler = Interlocked.CompareExchange<ValidateCodeHandler>(ref EventExpressionWrapper.s_ValidateCode, value2, validateCodeHandler2);
+					ValidateCodeHandler updated = (ValidateCodeHandler)Delegate.Remove(validateCodeHandler2, value);
+					validateCodeHandler = Interlocked.CompareExchange<ValidateCodeHandler>(ref EventExpressionWrapper.s_ValidateCode, updated, validateCodeHandler2);
 				}
 				while (validateCodeHandler != validateCodeHandler2);
 			}
