@@ -614,9 +614,9 @@ namespace FunctionLibrary
                 return -1;
             }
 
-            bool flag = false;
+            bool inQuotes = false;
             int result = -1;
-            int num = 0;
+            int depth = 0;
 
             // startIndex should be just after the '(' being closed. Text between double quotes is
             // skipped. Example: for f(a, g(b), ")") started after the first '(', the last ')' is
@@ -625,26 +625,26 @@ namespace FunctionLibrary
             {
                 if (text[i] == '"')
                 {
-                    flag = !flag;
+                    inQuotes = !inQuotes;
                 }
 
-                if (flag)
+                if (inQuotes)
                 {
                     continue;
                 }
 
                 if (text[i] == '(')
                 {
-                    num++;
+                    depth++;
                 }
                 else if (text[i] == ')')
                 {
-                    if (num == 0)
+                    if (depth == 0)
                     {
                         result = i;
                         break;
                     }
-                    num--;
+                    depth--;
                 }
             }
 

@@ -166,10 +166,10 @@ public partial class AlarmView : ScrollViewer, IView, ISelectable, IDisposable
         // item has focus.
         if (e.Key == Key.Delete)
         {
-          bool flag = false;
+          bool checkBoxFocused = false;
           for (int index = 0; index < alarmListItemUI.Count; ++index)
-            flag |= alarmListItemUI[index].IsFocused;
-          if (!flag)
+            checkBoxFocused |= alarmListItemUI[index].IsFocused;
+          if (!checkBoxFocused)
             this.RemoveAlarm();
         }
       }

@@ -511,8 +511,8 @@ public partial class HistoryUtil
 			// Except removes the flagged tags by exact string and also collapses duplicates, so
 			// ["A","A","B"] with "B" flagged becomes ["A"].
 			tags = tags.Except(list).ToList();
-			bool flag = false;
-			List<string> list2 = new List<string>();
+			bool changed = false;
+			List<string> addedTags = new List<string>();
 			foreach (string tag in tags)
 			{
 				if (string.IsNullOrEmpty(tag))
@@ -536,14 +536,14 @@ public partial class HistoryUtil
 				historyItem.TagName = tag;
 				int index = ((historyDocument.Items.Count > 0) ? (historyDocument.Items.Count - 1) : 0);
 				historyDocument.Items.Insert(index, historyItem);
-				list2.Add(tag);
-				flag = true;
+				addedTags.Add(tag);
+				changed = true;
 				RuntimeLogger.Log(LogLevel.MessageSeverity.Debug, RuntimeSource.History, string.Format(StringTable.SVHistory_AppendTags_Debug, tag, historyName));
 			}
-			if (flag)
+			if (changed)
 			{
 				historyDocument.Save();
-				HistoryUtil.UpdateTagsHistoryEvent?.Invoke(historyName, true, list2);
+				HistoryUtil.UpdateTagsHistoryEvent?.Invoke(historyName, true, addedTags);
 				return true;
 			}
 			return false;
@@ -609,7 +609,7 @@ public partial class HistoryUtil
 		try
 		{
 			HistoryDocument historyDocument = GetHistoryDocument(historyName);
-			bool flag = false;
+			bool changed = false;
 			if (historyDocument != null && historyDocument.Items != null)
 			{
 				List<string> list = tags.Keys.ToList();
@@ -620,10 +620,10 @@ public partial class HistoryUtil
 					if (list.Contains(item.TagName))
 					{
 						item.TagChangeDeadBand = tags[item.TagName];
-						flag = true;
+						changed = true;
 					}
 				}
-				if (flag)
+				if (changed)
 				{
 					historyDocument.Save();
 				}
@@ -631,7 +631,7 @@ public partial class HistoryUtil
 				// saved.
 				HistoryUtil.UpdateTagsDeadbandEvent?.Invoke(tags);
 			}
-			return flag;
+			return changed;
 		}
 		catch (Exception ex)
 		{
@@ -1147,11 +1147,11 @@ public partial class HistoryUtil
 				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, string.Format(StringTable.ChangeTableType_Proprietary_Error, docName));
 				return false;
 			}
-			bool flag = false;
+			bool changed = false;
 			if (historyDocument.TableType != type)
 			{
 				historyDocument.TableType = type;
-				flag = true;
+				changed = true;
 			}
 			// Table name and quality are applied only for the single-table layout (1). For layout
 			// 0 they are ignored.
@@ -1160,18 +1160,18 @@ public partial class HistoryUtil
 				if (tableName != null && historyDocument.TableName != tableName)
 				{
 					historyDocument.TableName = tableName;
-					flag = true;
+					changed = true;
 				}
 				if (storeQuality.HasValue && historyDocument.StoreQuality != storeQuality)
 				{
 					historyDocument.StoreQuality = storeQuality.Value;
-					flag = true;
+					changed = true;
 				}
 			}
 			// A change drops the tables of the layout not in use. A single-table layout drops
 			// every per-tag table, and a per-tag layout drops the single named table. The drops
 			// run before Save, so an exception from a drop leaves the document file unchanged.
-			if (flag)
+			if (changed)
 			{
 				if (historyDocument.TableType == 1)
 				{
