@@ -211,7 +211,7 @@ namespace OPCDAClientEngine
       {
         if (group == null)
         {
-          tag.Quality.ValueInt = 8;
+          tag.Quality.ValueInt = (int)EnumQuality.NotConnected;
           RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.OPC, String.Format(StringTable.OPCEngine_InvalidDevice_Log, tag.Name.ValueString));
           return false;
         }
@@ -219,7 +219,7 @@ namespace OPCDAClientEngine
         // A disconnected server still receives the item. Only the tag quality is marked.
         if (server == null || !server.IsConnected())
         {
-          tag.Quality.ValueInt = 8;
+          tag.Quality.ValueInt = (int)EnumQuality.NotConnected;
         }
       }
 
@@ -234,7 +234,7 @@ namespace OPCDAClientEngine
 
         if (handles.Length > 2)
         {
-          tag.Quality.Value = (handles[2] == 0) ? 192 : 0;
+          tag.Quality.Value = (handles[2] == 0) ? (int)EnumQuality.Good : (int)EnumQuality.Bad;
         }
       }
 

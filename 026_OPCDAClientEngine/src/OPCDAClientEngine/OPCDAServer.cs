@@ -345,8 +345,8 @@ namespace OPCDAClientEngine
                 {
                    foreach (var tag in esOPCDAItem.ItemToTag.Values)
                     {
-                        if (tag.Quality.ValueInt != 0)
-                            tag.Quality.ValueInt = 0;
+                        if (tag.Quality.ValueInt != (int)EnumQuality.Bad)
+                            tag.Quality.ValueInt = (int)EnumQuality.Bad;
                     }
                 }
 

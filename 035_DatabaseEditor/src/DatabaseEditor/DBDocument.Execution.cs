@@ -159,7 +159,7 @@ namespace DatabaseEditor
                 {
                     foreach (DBItem i in query.Items)
                     {
-                        i.Tag.Quality.Value = 8;
+                        i.Tag.Quality.Value = (int)EnumQuality.NotConnected;
                     }
                 }
                 UpdateStatusTag(1, 1);

@@ -710,7 +710,7 @@ namespace DatabaseEditor
 					{
 						while (enumerator.MoveNext())
 						{
-							enumerator.Current.Tag.Quality.ValueInt = 0;
+							enumerator.Current.Tag.Quality.ValueInt = (int)EnumQuality.Bad;
 							this._currentDocument.UpdateStatusTag(4, 1);
 						}
 					}
@@ -734,7 +734,7 @@ namespace DatabaseEditor
 					DBItem current  = enumerator2.Current;
 					// In ReadWrite mode only tags still at quality 192 are refreshed from the
 					// database. A tag already marked bad keeps its state until a write succeeds.
-					if (this._currentDocument.Action == Actions.ReadWrite && current.Tag.Quality.ValueInt != 192)
+					if (this._currentDocument.Action == Actions.ReadWrite && current.Tag.Quality.ValueInt != (int)EnumQuality.Good)
 					{
 						continue;
 					}
@@ -765,7 +765,7 @@ namespace DatabaseEditor
 						}
 						// Quality from the database is applied only while the tag is still at 192,
 						// because the check runs after the value has been set.
-						if (this.HasQualityCol() && tag.Quality.ValueInt == 192)
+						if (this.HasQualityCol() && tag.Quality.ValueInt == (int)EnumQuality.Good)
 						{
 							tag.Quality.Value = register.quality;
 							message = message + string.Format(StringTable.DBQuery_Read_Quality, register.quality.ToString());
@@ -774,7 +774,7 @@ namespace DatabaseEditor
 					}
 					else
 					{
-						current.Tag.Quality.ValueInt = 0;
+						current.Tag.Quality.ValueInt = (int)EnumQuality.Bad;
 						this._currentDocument.UpdateStatusTag(3, 1);
 						RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, string.Format(StringTable.KeyNotFound_Error, ((ITypeString)current.Tag).AtomicName, current.Key));
 					}
@@ -957,7 +957,7 @@ namespace DatabaseEditor
 				{
 					return;
 				}
-				item.Tag.Quality.Value = 192;
+				item.Tag.Quality.Value = (int)EnumQuality.Good;
 			}
 			catch (Exception ex)
 			{
@@ -965,7 +965,7 @@ namespace DatabaseEditor
 				// the tag bad with quality 0.
 				if (item.Tag != null)
 				{
-					item.Tag.Quality.Value = 0;
+					item.Tag.Quality.Value = (int)EnumQuality.Bad;
 				}
 				this._currentDocument.UpdateStatusTag(11, 2);
 				RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, ex);

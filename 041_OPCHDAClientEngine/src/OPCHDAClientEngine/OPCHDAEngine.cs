@@ -759,12 +759,12 @@ namespace OPCHDAClientEngine
 
                 if (resample)
                 {
-                    tag.Quality.Value = 0;
+                    tag.Quality.Value = (int)EnumQuality.Bad;
                     RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_ReadValueNull);
                 }
                 else
                 {
-                    tag.Quality.Value = 8;
+                    tag.Quality.Value = (int)EnumQuality.NotConnected;
                 }
                 return;
             }
@@ -810,12 +810,12 @@ namespace OPCHDAClientEngine
                     {
                         if (resample)
                         {
-                            item.Quality.Value = 0;
+                            item.Quality.Value = (int)EnumQuality.Bad;
                             RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.OPCHDA, StringTable.OPCHDAEngine_ReadValueNull);
                         }
                         else
                         {
-                            item.Quality.Value = 8;
+                            item.Quality.Value = (int)EnumQuality.NotConnected;
                         }
                     }
                 }
