@@ -186,15 +186,15 @@ namespace TunnelingEditor
             // We have two identical Tunnel Items with 
             // 1) (from - to) and 2) (to - from),
             // therefore we need to filter out items, where the Direction is not equal.
-            TunItem item2 = new TunItem();
-            item2.ItemRow = item.ItemRow;
-            item2.TagLeft = item.TagLeft;
-            item2.TagRight = item.TagRight;
-            item2.Direction = direction;
+            TunItem requested = new TunItem();
+            requested.ItemRow = item.ItemRow;
+            requested.TagLeft = item.TagLeft;
+            requested.TagRight = item.TagRight;
+            requested.Direction = direction;
 
             // Only an item at the same row with the same tags blocks the direction, so identical
             // tag pairs on other rows never prevent it.
-            var listAlreadyConfigured = Settings.Items.ToList().Exists(x => (x.ItemRow == item2.ItemRow && x.TagLeft == item2.TagLeft && x.TagRight == item2.TagRight && x.Direction == item2.Direction));
+            var listAlreadyConfigured = Settings.Items.ToList().Exists(x => (x.ItemRow == requested.ItemRow && x.TagLeft == requested.TagLeft && x.TagRight == requested.TagRight && x.Direction == requested.Direction));
 
             // Returns true unless that row already has the requested direction.
             return listAlreadyConfigured == false;

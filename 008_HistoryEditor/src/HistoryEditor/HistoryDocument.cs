@@ -405,7 +405,7 @@ namespace HistoryEditor
 
                 for (int j = 0; j < items.Count; j++)
                 {
-                    List<Kernel.DataBaseHelper.DataBaseItems> item2 = new List<DataBaseItems>();
+                    List<Kernel.DataBaseHelper.DataBaseItems> row = new List<DataBaseItems>();
                     DataBaseItems value = new DataBaseItems("tagValue", items[j].Value, "VARCHAR", System.Data.DbType.String);
                     DataBaseItems tq = new DataBaseItems("quality", items[j].Quality, "INTEGER", System.Data.DbType.Int32);
 
@@ -414,10 +414,10 @@ namespace HistoryEditor
                     DateTime dt = new DateTime(items[j].Timestamp);
                     dt = dt.ToUniversalTime();
                     DataBaseItems tds = new DataBaseItems("ts", dt.Ticks, "DECIMAL", System.Data.DbType.Decimal);
-                    item2.Add(value);
-                    item2.Add(tq);
-                    item2.Add(tds);
-                    hItems.Add(item2);
+                    row.Add(value);
+                    row.Add(tq);
+                    row.Add(tds);
+                    hItems.Add(row);
                 }
 
                 string s = item.Tag;

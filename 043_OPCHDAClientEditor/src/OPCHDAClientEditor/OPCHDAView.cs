@@ -62,9 +62,9 @@ public partial class OPCHDAView : Grid, IView, ISelectable, IDisposable, ICommun
 			oPCHDAWrapper.Enable = ((OPCHDADocument)Document).contract.OPCHDASerialization.Enable;
 			lastRemotePC = oPCHDAWrapper.RemotePC;
 			toSelect.Clear();
-			foreach (OPCHDAItemProperties item2 in ((OPCHDADocument)Document).contract.OPCHDASerialization.ItemsList)
+			foreach (OPCHDAItemProperties itemProperties in ((OPCHDADocument)Document).contract.OPCHDASerialization.ItemsList)
 			{
-				toSelect.Add(item2);
+				toSelect.Add(itemProperties);
 			}
 			// There is one index wrapper per document item, positioned 0 to Count-1.
 			indexedItems = new List<IndexOPCHDAItemWrapper>(toSelect.Count);

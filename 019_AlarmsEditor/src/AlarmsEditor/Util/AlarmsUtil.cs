@@ -359,8 +359,8 @@ namespace AlarmsEditor.Util
                                 ADocument doc = GetAlarmDocument(docName);
                                 if (doc != null)
                                 {
-                                    AlarmItem item2 = doc.Alarms.FirstOrDefault(h => h.Tag.ToUpper() == tagName.ToUpper());
-                                    if (item2 != null)
+                                    AlarmItem otherDocAlarm = doc.Alarms.FirstOrDefault(h => h.Tag.ToUpper() == tagName.ToUpper());
+                                    if (otherDocAlarm != null)
                                     {
                                         string error2 = string.Format(StringTable.SVAlarm_AppendTags_AlreadyConfiguredAnotherDoc, tagName, alarmName, docName);
                                         RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Alarm, error2);
