@@ -682,11 +682,11 @@ public partial class HistoryUtil
 			{
 				historyDocument.DefaultItem.HistoryType = 1;
 				historyDocument.DefaultItem.DatabaseConnection = connectionItem;
-				foreach (HistoryItem item2 in historyDocument.Items)
+				foreach (HistoryItem item in historyDocument.Items)
 				{
-					item2.HistoryType = historyDocument.DefaultItem.HistoryType;
-					item2.DatabaseConnection = historyDocument.DefaultItem.DatabaseConnection;
-					list.Add(item2.TagName);
+					item.HistoryType = historyDocument.DefaultItem.HistoryType;
+					item.DatabaseConnection = historyDocument.DefaultItem.DatabaseConnection;
+					list.Add(item.TagName);
 				}
 				result = true;
 			}
@@ -747,11 +747,11 @@ public partial class HistoryUtil
 			{
 				historyDocument.DefaultItem.NeverDeleteHistory = neverDelete;
 				historyDocument.DefaultItem.DaysToKeep = daysToKeep;
-				foreach (HistoryItem item3 in historyDocument.Items)
+				foreach (HistoryItem item in historyDocument.Items)
 				{
-					item3.NeverDeleteHistory = historyDocument.DefaultItem.NeverDeleteHistory;
-					item3.DaysToKeep = historyDocument.DefaultItem.DaysToKeep;
-					list.Add(item3.TagName);
+					item.NeverDeleteHistory = historyDocument.DefaultItem.NeverDeleteHistory;
+					item.DaysToKeep = historyDocument.DefaultItem.DaysToKeep;
+					list.Add(item.TagName);
 				}
 				result = true;
 			}
@@ -830,10 +830,10 @@ public partial class HistoryUtil
 					}
 					historyDocument.DefaultItem.IsTimeFrequency = true;
 					historyDocument.DefaultItem.TimeFrequency = param;
-					foreach (HistoryItem item2 in historyDocument.Items)
+					foreach (HistoryItem item in historyDocument.Items)
 					{
-						item2.IsTimeFrequency = true;
-						item2.TimeFrequency = param;
+						item.IsTimeFrequency = true;
+						item.TimeFrequency = param;
 					}
 					result = true;
 				}
@@ -864,10 +864,10 @@ public partial class HistoryUtil
 					// GetHistoryHeader reads the document's copy.
 					historyDocument.Trigger = param;
 					historyDocument.DefaultItem.SaveTrigger = param;
-					foreach (HistoryItem item3 in historyDocument.Items)
+					foreach (HistoryItem item in historyDocument.Items)
 					{
-						item3.IsTrigger = true;
-						item3.SaveTrigger = param;
+						item.IsTrigger = true;
+						item.SaveTrigger = param;
 					}
 					result = true;
 				}
@@ -928,9 +928,9 @@ public partial class HistoryUtil
 				if (historyDocument.DefaultItem.IsTimeFrequency)
 				{
 					historyDocument.DefaultItem.IsTimeFrequency = false;
-					foreach (HistoryItem item2 in historyDocument.Items)
+					foreach (HistoryItem item in historyDocument.Items)
 					{
-						item2.IsTimeFrequency = false;
+						item.IsTimeFrequency = false;
 					}
 					result = true;
 				}
@@ -938,9 +938,9 @@ public partial class HistoryUtil
 			else if (historyDocument.DefaultItem.IsTrigger)
 			{
 				historyDocument.DefaultItem.IsTrigger = false;
-				foreach (HistoryItem item3 in historyDocument.Items)
+				foreach (HistoryItem item in historyDocument.Items)
 				{
-					item3.IsTrigger = false;
+					item.IsTrigger = false;
 				}
 				result = true;
 			}
