@@ -815,16 +815,16 @@ public partial class HistoryUtil
 						ITypeString runtimeTagFromTagName = TagManager.GetRuntimeTagFromTagName(param);
 						if (runtimeTagFromTagName == null || TagManager.IsDummyTag(runtimeTagFromTagName))
 						{
-							string text3 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
-							string text4 = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
-							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text3 + ". " + text4);
+							string parameterError = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
+							string tagError = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
+							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, parameterError + ". " + tagError);
 							return false;
 						}
 						if (!(runtimeTagFromTagName is ITag))
 						{
-							string text5 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
-							string text6 = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
-							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text5 + ". " + text6);
+							string parameterError = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
+							string tagError = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
+							RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, parameterError + ". " + tagError);
 							return false;
 						}
 					}
@@ -845,16 +845,16 @@ public partial class HistoryUtil
 				ITypeString runtimeTagFromTagName = TagManager.GetRuntimeTagFromTagName(param);
 				if (runtimeTagFromTagName == null || TagManager.IsDummyTag(runtimeTagFromTagName))
 				{
-					string text7 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
-					string text8 = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text7 + ". " + text8);
+					string parameterError = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
+					string tagError = string.Format(StringTable.SVHistory_Error_TagNotFound, param);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, parameterError + ". " + tagError);
 					return false;
 				}
 				if (!(runtimeTagFromTagName is ITag))
 				{
-					string text9 = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
-					string text10 = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
-					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, text9 + ". " + text10);
+					string parameterError = string.Format(StringTable.SVHistory_InvalidParameter, "SVHistory.AddSaveMode");
+					string tagError = string.Format(StringTable.SVHistory_Error_ITagNotFound, param);
+					RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, parameterError + ". " + tagError);
 					return false;
 				}
 				if (!historyDocument.DefaultItem.IsTrigger || historyDocument.DefaultItem.SaveTrigger != param)
