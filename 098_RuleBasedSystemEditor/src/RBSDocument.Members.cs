@@ -8,7 +8,7 @@ using RuleBasedSystemEditor.Properties;
 namespace RuleBasedSystemEditor
 {
     // Members of RBSDocument that its pieces use and that no piece declares, written from those callers
-    // (RBSDocument.6.cs, RBSDocument.Desktop.generated.cs).
+    // (RBSDocument.Flowchart.cs, RBSDocument.Desktop.generated.cs).
     public partial class RBSDocument
     {
         /// <summary>

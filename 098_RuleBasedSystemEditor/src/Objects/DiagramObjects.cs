@@ -5,7 +5,7 @@ using Kernel.Helpers;
 using RuleBasedSystemEditor.Properties;
 
 // Types the rule documents and their helpers use and that no part declares, written from their callers:
-// the diagram blocks (RuleExpression, LogicalOperator, FlowchartRule, Goal, Action), RBSDocument.6.cs,
+// the diagram blocks (RuleExpression, LogicalOperator, FlowchartRule, Goal, Action), RBSDocument.Flowchart.cs,
 // Rule.GetRuleOperator and Helper/RuntimeHelper.ExecuteAssertionsExpressions.
 namespace RuleBasedSystemEditor.Objects
 {
