@@ -182,19 +182,19 @@ namespace HistoryEngine
         /// Each guard returns without changes: null document or item, blank tag name, a tag not
         /// found at runtime, or a dummy tag.
         /// </summary>
-        private void ProcessHistoryItem(HistoryEditor.HistoryDocument c, HistoryEditor.HistoryItem d, bool b)
+        private void ProcessHistoryItem(HistoryEditor.HistoryDocument document, HistoryEditor.HistoryItem item, bool bStart)
         {
             Kernel.Tag.ITypeString staTag;
-            if (c == null) return;
-            if (d == null) return;
-            if (string.IsNullOrWhiteSpace(d.TagName)) return;
-            staTag = Kernel.Tag.TagManager.GetRuntimeTagFromTagName(d.TagName);
+            if (document == null) return;
+            if (item == null) return;
+            if (string.IsNullOrWhiteSpace(item.TagName)) return;
+            staTag = Kernel.Tag.TagManager.GetRuntimeTagFromTagName(item.TagName);
             if (staTag == null) return;
             if (Kernel.Tag.TagManager.IsDummyTag(staTag)) return;
             // All three steps receive the same flag that AddOnManager uses for add or remove.
-            UpdateSaveTrigger(c, d, staTag, b);
-            InheritTimeFrequency(c, d, b);
-            ApplyDefaultTag(c, d, staTag, b);
+            UpdateSaveTrigger(document, item, staTag, bStart);
+            InheritTimeFrequency(document, item, bStart);
+            ApplyDefaultTag(document, item, staTag, bStart);
         }
     }
 }

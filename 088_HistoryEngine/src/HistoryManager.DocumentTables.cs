@@ -18,69 +18,69 @@ namespace HistoryEngine;
 
 public partial class HistoryManager
 {
-	private void WriteDocumentItems (HistoryDocument c){
-		if (c == null || c.DefaultItem == null)
+	private void WriteDocumentItems (HistoryDocument document){
+		if (document == null || document.DefaultItem == null)
 		{
 			return;
 		}
-		this.WriteSingleTable(c, this.BuildDatabaseItems(c));
+		this.WriteSingleTable(document, this.BuildDatabaseItems(document));
 	}
-	private List<DataBaseItems> BuildDatabaseItems (HistoryDocument c){
-		HistoryItem d = c.DefaultItem;
-		if (d == null)
+	private List<DataBaseItems> BuildDatabaseItems (HistoryDocument document){
+		HistoryItem defaultItem = document.DefaultItem;
+		if (defaultItem == null)
 		{
 			return null;
 		}
-		List<DataBaseItems> i = new List<DataBaseItems>();
-		DateTime o = DateTime.Now;
+		List<DataBaseItems> items = new List<DataBaseItems>();
+		DateTime now = DateTime.Now;
 		// The ts column stores UTC ticks (100 ns units since 0001-01-01), so rows sort and compare
 		// without time-zone or daylight-saving shifts.
-		DataBaseItems v = new DataBaseItems("ts", o.ToUniversalTime().Ticks, "DECIMAL", DbType.Decimal, false, false);
-		i.Add(v);
-		if (d.TsFormatTypeIndex != 0)
+		DataBaseItems tsItem = new DataBaseItems("ts", now.ToUniversalTime().Ticks, "DECIMAL", DbType.Decimal, false, false);
+		items.Add(tsItem);
+		if (defaultItem.TsFormatTypeIndex != 0)
 		{
-			// TsFormatIndex picks a pattern from FolderNames, which holds two entries, so only 0
+			// TsFormatIndex picks a pattern from TimestampFormats, which holds two entries, so only 0
 			// and 1 are valid here; any other value throws IndexOutOfRangeException.
-			string format = this.FolderNames[d.TsFormatIndex];
+			string format = this.TimestampFormats[defaultItem.TsFormatIndex];
 			// TsFormatTypeIndex 1 formats the UTC time and any other non-zero value formats local
 			// time; both use the same instant, so the two columns always describe one moment.
-			DateTime value = (d.TsFormatTypeIndex == 1) ? new DateTime(o.ToUniversalTime().Ticks) : new DateTime(o.Ticks);
-			string text = value.ToString(format, CultureInfo.InvariantCulture);
-			DataBaseItems item = new DataBaseItems("tsFormatted", text, "VARCHAR", DbType.String, false, false);
-			i.Add(item);
+			DateTime value = (defaultItem.TsFormatTypeIndex == 1) ? new DateTime(now.ToUniversalTime().Ticks) : new DateTime(now.Ticks);
+			string formattedTime = value.ToString(format, CultureInfo.InvariantCulture);
+			DataBaseItems formattedItem = new DataBaseItems("tsFormatted", formattedTime, "VARCHAR", DbType.String, false, false);
+			items.Add(formattedItem);
 		}
 		List<ITag> source;
 		// A document with no registered tags still yields the timestamp columns, so a row holding
 		// only ts (and tsFormatted) is written.
-		if (!this.DocumentTags.TryGetValue(c, out source))
+		if (!this.DocumentTags.TryGetValue(document, out source))
 		{
-			return i;
+			return items;
 		}
 		foreach (ITag itag in source)
 		{
-			string text2 = itag.Name.ValueString;
+			string columnPrefix = itag.Name.ValueString;
 			// For a name such as "Folder/Tag" only the part after the first slash is kept, so
 			// "A/B/C" becomes "B"; names without a slash pass through unchanged.
-			if (text2.Split('/', StringSplitOptions.None).Length > 1)
+			if (columnPrefix.Split('/', StringSplitOptions.None).Length > 1)
 			{
-				text2 = (text2.Split('/', StringSplitOptions.None))[1];
+				columnPrefix = (columnPrefix.Split('/', StringSplitOptions.None))[1];
 			}
-			text2 = DatabaseManager.TagNameToTableName(text2);
+			columnPrefix = DatabaseManager.TagNameToTableName(columnPrefix);
 			// Boolean tags are stored as "1" or "0" instead of their string form, so the VARCHAR
 			// column holds the same text whatever the culture or casing of the bool's own string.
-			string text3 = (itag as ITagBool != null) ? (itag.Value.ValueBool ? 1 : 0).ToString() : itag.Value.ValueString;
-			DataBaseItems item2 = new DataBaseItems(text2 + "_Value", text3, "VARCHAR", DbType.String, false, false);
-			i.Add(item2);
+			string valueText = (itag as ITagBool != null) ? (itag.Value.ValueBool ? 1 : 0).ToString() : itag.Value.ValueString;
+			DataBaseItems valueItem = new DataBaseItems(columnPrefix + "_Value", valueText, "VARCHAR", DbType.String, false, false);
+			items.Add(valueItem);
 			// The quality column is added only when the document stores quality, so the column set
 			// must agree with the table created for that document.
-			if (c.StoreQuality)
+			if (document.StoreQuality)
 			{
 				int valueInt = itag.Quality.ValueInt;
-				DataBaseItems item3 = new DataBaseItems(text2 + "_Quality", valueInt, "INTEGER", DbType.Int32, false, false);
-				i.Add(item3);
+				DataBaseItems qualityItem = new DataBaseItems(columnPrefix + "_Quality", valueInt, "INTEGER", DbType.Int32, false, false);
+				items.Add(qualityItem);
 			}
 		}
-		return i;
+		return items;
 	}
 
 	public HistoryDocument GetSingleTableDocument (string tagName){
@@ -241,7 +241,7 @@ public partial class HistoryManager
 		this.PendingEngItems = new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>();
 		this.ReadyEngItems = new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>();
 		this.EngItemsByDocument = new Dictionary<string, Dictionary<string, List<HistoryEngItem>>>();
-		this.FolderNames = new string[]
+		this.TimestampFormats = new string[]
 		{
 			"yyyy-MM-dd HH:mm:ss.fff",
 			"yyyy-MM-dd hh:mm:ss.fff tt"

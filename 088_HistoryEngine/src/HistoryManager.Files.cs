@@ -151,12 +151,12 @@ namespace HistoryEngine
                 // may go to different daily files.
                 string filePath = Paths.AppendProjectPath(HistoryFilesFolder) + Path.DirectorySeparatorChar + this.BuildFileName(TagName, new DateTime(item.Timestamp));
 
-                // Create a local reference to use depending on the IsRunning value
+                // Create a local reference to use depending on the WritersUseReadyBuffer value
                 Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>> localReference;
 
                 // Writers use the buffer that the flush is not draining; WriteFiles flips
-                // IsRunning, so the two buffers alternate between being filled and being written.
-                if (this.IsRunning)
+                // WritersUseReadyBuffer, so the two buffers alternate between being filled and being written.
+                if (this.WritersUseReadyBuffer)
                 {
                     localReference = this.ReadyEngItems;
                 }
@@ -228,7 +228,7 @@ namespace HistoryEngine
             if (this.FlushTimer != null)
             {
                 Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>> current;
-                if (this.IsRunning)
+                if (this.WritersUseReadyBuffer)
                 {
                     current = this.ReadyEngItems;
                 }
@@ -257,9 +257,9 @@ namespace HistoryEngine
         /// <param name="sender">Sender.</param>
         public void WriteFiles(object sender)
         {
-            // A flush is skipped entirely while the retry counter is positive; it only falls back
+            // A flush is skipped entirely while RunningFileWriters is positive; it only falls back
             // as background workers complete.
-            if (this.RetryCount > 0)
+            if (this.RunningFileWriters > 0)
             {
                 return;
             }
@@ -268,9 +268,9 @@ namespace HistoryEngine
             {
                 // Flipping the flag redirects new writes to the other buffer before this one is
                 // drained.
-                this.IsRunning = !this.IsRunning;
+                this.WritersUseReadyBuffer = !this.WritersUseReadyBuffer;
                 Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>> res;
-                if (!this.IsRunning)
+                if (!this.WritersUseReadyBuffer)
                 {
                     res = this.ReadyEngItems;
                 }
@@ -301,7 +301,7 @@ namespace HistoryEngine
                                 // The worker receives a copy of the batch dictionary, so clearing
                                 // the local one does not empty it; the inner per-file dictionaries
                                 // are still the same objects.
-                                Interlocked.Increment(ref this.RetryCount);
+                                Interlocked.Increment(ref this.RunningFileWriters);
                                 this.HistoryWorker.RunWorkerAsync(new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>(local));
 
                                 local.Clear();
@@ -314,7 +314,7 @@ namespace HistoryEngine
                             this.HistoryWorker.DoWork += this.ProcessSaveBatch;
                             this.HistoryWorker.RunWorkerCompleted += this.OnWriteCompleted;
 
-                            Interlocked.Increment(ref this.RetryCount);
+                            Interlocked.Increment(ref this.RunningFileWriters);
                             this.HistoryWorker.RunWorkerAsync(new Dictionary<HistoryItem, Dictionary<string, List<HistoryEngItem>>>(local));
 
                             local.Clear();
@@ -340,7 +340,7 @@ namespace HistoryEngine
         private void OnWriteCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Called on the worker's completion, one per batch started in WriteFiles.
-            Interlocked.Decrement(ref this.RetryCount);
+            Interlocked.Decrement(ref this.RunningFileWriters);
         }
         #endregion Methods
     }

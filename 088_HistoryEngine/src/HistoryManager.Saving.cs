@@ -236,7 +236,7 @@ namespace HistoryEngine
                 if (!isNewMutex)
                     mut.WaitOne();//ocorre muitas vezes de o banco estar dando reset ou conectando, ai usamos o banco que estava sem conexão, para não dar erro ao tentar salvar histórico temos que colocar exclusão mútua na thread.
 
-                string tsFormat = FolderNames[itemHistory.Key.TsFormatIndex];
+                string tsFormat = TimestampFormats[itemHistory.Key.TsFormatIndex];
 
                 #region GRAVA EM BANCO DE DADOS
 
@@ -391,23 +391,23 @@ namespace HistoryEngine
         /// <param name="items"></param>
         public void WriteDiscrepantItems(Dictionary<string, Kernel.History.HistoryItem[]> items)
         {
-            // A positive UpdateInterval makes this call return without writing anything. Each
-            // completed worker decrements it in OnWriteCompleted2.
-            if (UpdateInterval > 0)
+            // A positive RunningDiscrepantWriters makes this call return without writing anything. Each
+            // completed worker decrements it in OnDiscrepantWriteCompleted.
+            if (RunningDiscrepantWriters > 0)
                 return;
 
             try
             {
-                // IsRunning is toggled on every call, so consecutive calls alternate between the
+                // WritersUseReadyBuffer is toggled on every call, so consecutive calls alternate between the
                 // PendingEngItems and ReadyEngItems queues. Whichever queue is chosen is cleared
                 // once its batches are dispatched.
-                IsRunning = !IsRunning;
+                WritersUseReadyBuffer = !WritersUseReadyBuffer;
 
                 //cria os diretórios
                 if (!System.IO.Directory.Exists(HistoryFolderPath))
                     System.IO.Directory.CreateDirectory(HistoryFolderPath);
 
-                var que = IsRunning ?  PendingEngItems : ReadyEngItems;
+                var que = WritersUseReadyBuffer ?  PendingEngItems : ReadyEngItems;
 
                 lock (que)
                 {
@@ -426,10 +426,10 @@ namespace HistoryEngine
                             HistoryWorker = new BackgroundWorker();
 
                             HistoryWorker.DoWork += new DoWorkEventHandler(WriteHistoryItems);
-                            HistoryWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnWriteCompleted2);
+                            HistoryWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnDiscrepantWriteCompleted);
                             // A copy is passed because sample is cleared on the next line while
                             // the worker may still be reading its argument.
-                            Interlocked.Increment(ref UpdateInterval);
+                            Interlocked.Increment(ref RunningDiscrepantWriters);
                             HistoryWorker.RunWorkerAsync(new Dictionary<string, List<Kernel.History.HistoryItem>>(sample));
                             sample.Clear();
                         }
@@ -440,8 +440,8 @@ namespace HistoryEngine
                         HistoryWorker = new BackgroundWorker();
 
                         HistoryWorker.DoWork += new DoWorkEventHandler(WriteHistoryItems);
-                        HistoryWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnWriteCompleted2);
-                        Interlocked.Increment(ref UpdateInterval);
+                        HistoryWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnDiscrepantWriteCompleted);
+                        Interlocked.Increment(ref RunningDiscrepantWriters);
                         HistoryWorker.RunWorkerAsync(new Dictionary<string, List<Kernel.History.HistoryItem>>(sample));
                         sample.Clear();
                     }
@@ -454,9 +454,9 @@ namespace HistoryEngine
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.History, "WriteDiscrepantItems -- ", ex);
             }
         }
-        private void OnWriteCompleted2(object sender, RunWorkerCompletedEventArgs e)
+        private void OnDiscrepantWriteCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Interlocked.Decrement(ref UpdateInterval);
+            Interlocked.Decrement(ref RunningDiscrepantWriters);
         }
 
         #region GENERIC

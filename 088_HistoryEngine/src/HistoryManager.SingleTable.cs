@@ -189,58 +189,58 @@ namespace HistoryEngine
         /// <summary>
         /// Save the query into database.
         /// </summary>
-        /// <param name="c">The History Document that contains the database write infos.</param>
-        /// <param name="d">The data base items for the query by column.</param>
-        private void WriteSingleTable(HistoryDocument c, List<DataBaseItems> d)
+        /// <param name="document">The History Document that contains the database write infos.</param>
+        /// <param name="databaseItems">The data base items for the query by column.</param>
+        private void WriteSingleTable(HistoryDocument document, List<DataBaseItems> databaseItems)
         {
-            if (d == null)
+            if (databaseItems == null)
                 return;
-            if (c.DefaultItem == null)
+            if (document.DefaultItem == null)
                 return;
 
-            HistoryItem i = c.DefaultItem;
+            HistoryItem defaultItem = document.DefaultItem;
 
             Stopwatch sw = new Stopwatch();
             sw.Start();
             // The lock on the document keeps writes for it from overlapping. A write that arrives
             // while a previous one is still running is skipped and logged, not queued.
-            if (!Monitor.TryEnter(c))
+            if (!Monitor.TryEnter(document))
             {
-                string err = string.Format("The single table write of the document '{0}' was skipped because its last write did not finished yet", c.Name);
+                string err = string.Format("The single table write of the document '{0}' was skipped because its last write did not finished yet", document.Name);
                 RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Database, err);
                 return;
             }
-            var manager = GetDatabaseManager(i.DatabaseConnection);
+            var manager = GetDatabaseManager(defaultItem.DatabaseConnection);
             if (manager == null)
             {
                 // Every return after a successful TryEnter must release the lock, otherwise all
                 // later writes for this document would be skipped.
-                Monitor.Exit(c);
+                Monitor.Exit(document);
                 return;
             }
             try
             {
                 // Each call inserts exactly one row.
-                List<List<DataBaseItems>> itemsToInsert = new List<List<DataBaseItems>>() { d };
-                if (manager.SaveItem(c.TableName, itemsToInsert, "", "", true, false))
+                List<List<DataBaseItems>> itemsToInsert = new List<List<DataBaseItems>>() { databaseItems };
+                if (manager.SaveItem(document.TableName, itemsToInsert, "", "", true, false))
                 {
                     RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.History,
-                        string.Format(StringTable.HistoryManager_DebugHistorySave_Database, c.Name));
+                        string.Format(StringTable.HistoryManager_DebugHistorySave_Database, document.Name));
                 }
                 else
                 {
                     RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.History,
                        string.Format(StringTable.HistoryManager_DebugHistorySave_Database_Error,
-                       c.Name, string.IsNullOrEmpty(manager.ConnectionError) ? StringTable.Database_Connection_Error : manager.ConnectionError));
+                       document.Name, string.IsNullOrEmpty(manager.ConnectionError) ? StringTable.Database_Connection_Error : manager.ConnectionError));
                 }
             }
             finally
             {
                 // The lock is released before the duration is logged. The duration also includes the
                 // time spent looking up the manager.
-                Monitor.Exit(c);
+                Monitor.Exit(document);
             }
-            string time = string.Format("The single table write of the document '{0}' was concluded in {1}ms", c.Name, sw.ElapsedMilliseconds);
+            string time = string.Format("The single table write of the document '{0}' was concluded in {1}ms", document.Name, sw.ElapsedMilliseconds);
             RuntimeLogger.Log(MessageSeverity.Warning, RuntimeSource.Database, (time));
 
         }

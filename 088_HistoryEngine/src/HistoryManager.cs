@@ -53,15 +53,15 @@ namespace HistoryEngine
 
         private Timer FlushTimer;
 
-        int RetryCount = 0;
+        int RunningFileWriters = 0;
 
-        int UpdateInterval = 0;
+        int RunningDiscrepantWriters = 0;
 
-        bool IsRunning = false;
+        bool WritersUseReadyBuffer = false;
 
         private BackgroundWorker HistoryWorker;
 
-        readonly string[] FolderNames = new string[] { "/", @"\" };
+        readonly string[] TimestampFormats = new string[] { "/", @"\" };
 
         public bool _isUndoRedo;
 
