@@ -23,11 +23,11 @@ namespace OPCUAClientEngine
         {
 		int i = default;
 		ITag tag = default;
-		bool flag = default;
-		List<ITag> list = default;
-		SVClientUaWrapper item = default;
+		bool lockTaken = default;
+		List<ITag> engineTags = default;
+		SVClientUaWrapper client = default;
 		IList<ITypeString> typeStrings = default;
-		Dictionary<string, SVClientUaWrapper>.ValueCollection.Enumerator enumerator2 = default;
+		Dictionary<string, SVClientUaWrapper>.ValueCollection.Enumerator clientEnumerator = default;
 		Dictionary<string, SVClientUaWrapper> clients = default;
 		try
 		{
@@ -54,45 +54,45 @@ namespace OPCUAClientEngine
 				{
 					continue;
 				}
-				flag = false;
+				lockTaken = false;
 				try
 				{
 					// EngineTags is locked because other threads may read it while the engine is
 					// starting.
-					Monitor.Enter(list = EngineTags, ref flag);
+					Monitor.Enter(engineTags = EngineTags, ref lockTaken);
 					EngineTags.Add(tag);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
-						Monitor.Exit(list);
+						Monitor.Exit(engineTags);
 					}
 				}
 			}
-			flag = false;
+			lockTaken = false;
 			try
 			{
 				// clientWrappers stays locked for the whole pass, so clients cannot be added or
 				// removed while their items are subscribed.
-				Monitor.Enter(clients = clientWrappers, ref flag);
-				enumerator2 = clientWrappers.Values.GetEnumerator();
+				Monitor.Enter(clients = clientWrappers, ref lockTaken);
+				clientEnumerator = clientWrappers.Values.GetEnumerator();
 				try
 				{
-					while (enumerator2.MoveNext())
+					while (clientEnumerator.MoveNext())
 					{
-						item = enumerator2.Current;
-						SubscribeClientItems(item);
+						client = clientEnumerator.Current;
+						SubscribeClientItems(client);
 					}
 				}
 				finally
 				{
-					enumerator2.Dispose();
+					clientEnumerator.Dispose();
 				}
 			}
 			finally
 			{
-				if (flag)
+				if (lockTaken)
 				{
 					Monitor.Exit(clients);
 				}
@@ -131,67 +131,67 @@ namespace OPCUAClientEngine
 		/// </summary>
 		private void SubscribeClientItems(SVClientUaWrapper cui)
 		{
-			List<OPCUAItem> list5 = default;
-			Dictionary<string, Dictionary<int, List<OPCUAItem>>> obj = default;
+			List<OPCUAItem> documentItems = default;
+			Dictionary<string, Dictionary<int, List<OPCUAItem>>> itemsByNodeLock = default;
             bool lockTaken = false;
             bool subscribed = false;
 			Dictionary<ITag, string> tagsToSubscribe = default;
-            foreach (string item2 in cui.GetDocName())
+            foreach (string documentName in cui.GetDocName())
             {
-                if (cui.DocsReadOnly.Contains(item2))
+                if (cui.DocsReadOnly.Contains(documentName))
                 {
                     continue;
                 }
-                if (itemsByDocument.ContainsKey(item2))
+                if (itemsByDocument.ContainsKey(documentName))
                 {
-                    list5 = itemsByDocument[item2];
+                    documentItems = itemsByDocument[documentName];
                     // Items sharing a tag collapse to one entry, and the last item's name wins.
                     // For example, items (T, "a") then (T, "b") give {T: "b"}.
                     tagsToSubscribe = new Dictionary<ITag, string>();
-                    foreach (OPCUAItem item3 in list5)
+                    foreach (OPCUAItem documentItem in documentItems)
                     {
-                        if (!tagsToSubscribe.ContainsKey(item3.Tag))
+                        if (!tagsToSubscribe.ContainsKey(documentItem.Tag))
                         {
-                            tagsToSubscribe.Add(item3.Tag, item3.ItemName);
+                            tagsToSubscribe.Add(documentItem.Tag, documentItem.ItemName);
                             continue;
                         }
-                        tagsToSubscribe[item3.Tag] = item3.ItemName;
+                        tagsToSubscribe[documentItem.Tag] = documentItem.ItemName;
                     }
                     cui.AddTagsMonitored(tagsToSubscribe.Keys.ToList());
-                    cui.Subscribe(tagsToSubscribe, item2);
+                    cui.Subscribe(tagsToSubscribe, documentName);
                     subscribed = true;
                 }
                 lockTaken = false;
                 try
                 {
-                    Monitor.Enter(obj = ItemsByNodeAndId, ref lockTaken);
-                    if (ItemsByNodeAndId.ContainsKey(item2))
+                    Monitor.Enter(itemsByNodeLock = ItemsByNodeAndId, ref lockTaken);
+                    if (ItemsByNodeAndId.ContainsKey(documentName))
                     {
-                        Dictionary<int, List<OPCUAItem>> dictionary2 = ItemsByNodeAndId[item2];
-                        List<ITag> list8;
+                        Dictionary<int, List<OPCUAItem>> itemsById = ItemsByNodeAndId[documentName];
+                        List<ITag> tagsOfId;
                         // Tags are regrouped by the same integer key, and a tag that appears more
                         // than once under a key is listed only once.
-                        Dictionary<int, List<ITag>> dictionary3 = new Dictionary<int, List<ITag>>();
-                        foreach (KeyValuePair<int, List<OPCUAItem>> item in dictionary2)
+                        Dictionary<int, List<ITag>> tagsById = new Dictionary<int, List<ITag>>();
+                        foreach (KeyValuePair<int, List<OPCUAItem>> item in itemsById)
                         {
-                            if (!dictionary3.ContainsKey(item.Key))
+                            if (!tagsById.ContainsKey(item.Key))
                             {
-                                list8 = new List<ITag>();
-                                dictionary3.Add(item.Key, list8);
+                                tagsOfId = new List<ITag>();
+                                tagsById.Add(item.Key, tagsOfId);
                             }
                             else
                             {
-                                list8 = dictionary3[item.Key];
+                                tagsOfId = tagsById[item.Key];
                             }
-                            foreach (OPCUAItem item4 in item.Value)
+                            foreach (OPCUAItem opcItem in item.Value)
                             {
-                                if (!list8.Contains(item4.Tag))
+                                if (!tagsOfId.Contains(opcItem.Tag))
                                 {
-                                    list8.Add(item4.Tag);
+                                    tagsOfId.Add(opcItem.Tag);
                                 }
                             }
                         }
-                        cui.ForceRead(dictionary3);
+                        cui.ForceRead(tagsById);
                         subscribed = true;
                     }
                 }
@@ -199,7 +199,7 @@ namespace OPCUAClientEngine
                 {
                     if (lockTaken)
                     {
-                        Monitor.Exit(obj);
+                        Monitor.Exit(itemsByNodeLock);
                     }
                 }
             }
