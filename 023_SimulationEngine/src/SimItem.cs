@@ -120,8 +120,8 @@ namespace SimulationEngine
         public void SimulateRandomNumbers()
         {
             int min, max;
-            double num2;
-            int num;
+            double fraction;
+            int randomInt;
 
             if (_tag.Type == EnumTagType.Float)
             {
@@ -145,19 +145,19 @@ namespace SimulationEngine
                     max = Convert.ToInt32(_tag.MaxValue.ValueReal);
                 }
                 // Next excludes max and throws if min is greater than max.
-                int num1 = rand_cycle.Next(min, max);
-                num2 = rand_cycle.NextDouble();
+                int wholePart = rand_cycle.Next(min, max);
+                fraction = rand_cycle.NextDouble();
                 // The fraction is rounded to four decimals by going through text, and that
                 // rounding can reach 1.0000.
-                num2 = Convert.ToDouble(num2.ToString("#0.0000"));
-                _tag.Value.Value = num1 + num2;
+                fraction = Convert.ToDouble(fraction.ToString("#0.0000"));
+                _tag.Value.Value = wholePart + fraction;
             }
             else if (_tag.Type == EnumTagType.Integer)
             {
                 // The upper bound is exclusive, so MaxValue itself is never produced. Tag types
                 // other than REAL and INT are left unchanged.
-                num = rand_cycle.Next(_tag.MinValue.ValueInt, _tag.MaxValue.ValueInt);
-                _tag.Value.Value = num;
+                randomInt = rand_cycle.Next(_tag.MinValue.ValueInt, _tag.MaxValue.ValueInt);
+                _tag.Value.Value = randomInt;
             }
 
             return;
