@@ -614,11 +614,11 @@ namespace OPCUAClientEditor
             }
             set
             {
-                int? num = this.readInterval;
-                int? num1 = value;
+                int? current = this.readInterval;
+                int? newValue = value;
                 // This is a lifted nullable comparison. Setting 1000 when the field is null counts
                 // as a change and records an undo step.
-                if (!(num.GetValueOrDefault() == num1.GetValueOrDefault() & num.HasValue == num1.HasValue))
+                if (!(current.GetValueOrDefault() == newValue.GetValueOrDefault() & current.HasValue == newValue.HasValue))
                 {
                     if (this.inUndoRedo)
                     {
@@ -1472,7 +1472,6 @@ namespace OPCUAClientEditor
             string enable = this.Enable;
             string str = this.SecurityMode;
             string readTypeString = this.ReadTypeString;
-            List<string> strs1 = strs;
             string lowerInvariant;
             // The literals are shown in lower case to match the form that UpdateEnableLogic
             // stores. The comparison is case-sensitive, so "True" passes through unchanged.
@@ -1484,7 +1483,7 @@ namespace OPCUAClientEditor
             {
                 lowerInvariant = enable;
             }
-            strs1.Add(lowerInvariant);
+            strs.Add(lowerInvariant);
             strs.Add(this.Target);
             strs.Add(this.PortString);
             strs.Add(this.ServerName);
@@ -1524,65 +1523,65 @@ namespace OPCUAClientEditor
         /// </summary>
         public override void SearchTags(string searchEntry, string property, List<MessageData> list, EditorReference ed, bool isCaseSensitive, bool isMatchWholeWord, int line = -1, int column = -1, int rowGroup = -1, int tableLine = -1, int tableColumn = -1, int Inline = -1, int TableCellInline = -1)
         {
-            string str;
-            string str1;
+            string tagText;
+            string pattern;
             if (String.IsNullOrEmpty(property) && (property.Contains('@')))
             {
                 return;
             }
-            foreach (string str2 in property.Split('\n').ToList())
+            foreach (string propertyLine in property.Split('\n').ToList())
             {
-                TagEnumerator tagEnumerator = new TagEnumerator(str2, null);
+                TagEnumerator tagEnumerator = new TagEnumerator(propertyLine, null);
                 while (tagEnumerator.MoveNext())
                 {
                     if (isCaseSensitive)
                     {
-                        str = tagEnumerator.Current.TagFull;
-                        str1 = searchEntry;
+                        tagText = tagEnumerator.Current.TagFull;
+                        pattern = searchEntry;
                     }
                     else
                     {
-                        str = tagEnumerator.Current.TagFull.ToUpper();
-                        str1 = searchEntry.ToUpper();
+                        tagText = tagEnumerator.Current.TagFull.ToUpper();
+                        pattern = searchEntry.ToUpper();
                     }
-                    if (str.StartsWith("@"))
+                    if (tagText.StartsWith("@"))
                     {
-                        str = str.Substring(1);
+                        tagText = tagText.Substring(1);
                     }
-                    if (str1.StartsWith("@"))
+                    if (pattern.StartsWith("@"))
                     {
-                        str1 = str1.Substring(1);
+                        pattern = pattern.Substring(1);
                     }
                     bool matched;
                     int length = searchEntry.Length + 1;
                     if (isMatchWholeWord)
                     {
-                        matched = str.Equals(str1) || searchEntry == "*";
+                        matched = tagText.Equals(pattern) || searchEntry == "*";
                         length = tagEnumerator.Current.TagFull.Length;
                     }
-                    else if (str1.StartsWith("@"))
+                    else if (pattern.StartsWith("@"))
                     {
-                        str1 = str1.Substring(1);
-                        matched = str.StartsWith(str1) || searchEntry == "@*";
+                        pattern = pattern.Substring(1);
+                        matched = tagText.StartsWith(pattern) || searchEntry == "@*";
                     }
-                    else if (str1.StartsWith("*") && str1.EndsWith("*"))
+                    else if (pattern.StartsWith("*") && pattern.EndsWith("*"))
                     {
-                        str1 = str1.Replace("*", "");
-                        matched = str.Contains(str1);
+                        pattern = pattern.Replace("*", "");
+                        matched = tagText.Contains(pattern);
                     }
-                    else if (str1.StartsWith("*"))
+                    else if (pattern.StartsWith("*"))
                     {
-                        str1 = str1.Substring(1);
-                        matched = str.EndsWith(str1);
+                        pattern = pattern.Substring(1);
+                        matched = tagText.EndsWith(pattern);
                     }
-                    else if (str1.EndsWith("*"))
+                    else if (pattern.EndsWith("*"))
                     {
-                        str1 = str1.Replace("*", "");
-                        matched = str.StartsWith(str1);
+                        pattern = pattern.Replace("*", "");
+                        matched = tagText.StartsWith(pattern);
                     }
                     else
                     {
-                        matched = str.Contains(str1) || searchEntry == "*";
+                        matched = tagText.Contains(pattern) || searchEntry == "*";
                     }
                     if (matched)
                     {
@@ -1590,7 +1589,7 @@ namespace OPCUAClientEditor
                         // References from Enable and Sync Write are built with false for this
                         // flag, and all others with true.
                         bool flag = ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write";
-                        list.Add(CreateTagReference(tagEnumerator.Current.TagFull, new OPCUAEditorReference(referenceInfo, tagEnumerator.Current.Position, length, str, flag)));
+                        list.Add(CreateTagReference(tagEnumerator.Current.TagFull, new OPCUAEditorReference(referenceInfo, tagEnumerator.Current.Position, length, tagText, flag)));
                     }
                 }
                 tagEnumerator.Dispose();
@@ -1638,7 +1637,7 @@ namespace OPCUAClientEditor
         public override IList<object> getLogicalObjects()
         {
             Dictionary<string, TagManager>.ValueCollection values;
-            List<object> objs1 = new List<object>();
+            List<object> logicalObjects = new List<object>();
             Dictionary<string, TagManager> managers = TagManager.Managers;
             try
             {
@@ -1653,14 +1652,14 @@ namespace OPCUAClientEditor
                         {
                             continue;
                         }
-                        objs1.Add(item);
+                        logicalObjects.Add(item);
                     }
                 }
             }
             catch (Exception)
             {
             }
-            return objs1;
+            return logicalObjects;
         }
 
         public override string getLogicalObjectDescription(object logicalObject)
