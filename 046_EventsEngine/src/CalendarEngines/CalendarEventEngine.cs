@@ -11,7 +11,7 @@ namespace CalendarEngines
     /// </summary>
     internal class CalendarEventEngine : AbstractEventEngine
     {
-        public CalendarEventEngine(EventCalendar e, EventsDocument o, int s) : base(e, o, s) 
+        public CalendarEventEngine(EventCalendar calendarEvent, EventsDocument document, int index) : base(calendarEvent, document, index) 
         {
         }
 

@@ -12,7 +12,7 @@ namespace ConditionEngines
         /// the first check counts as a change.
         /// </summary>
         public bool IsConditionMet;
-        public ConditionEventEngine(EventCondition e, EventsEditor.EventsDocument o, int s) : base(e, o, s) 
+        public ConditionEventEngine(EventCondition condition, EventsEditor.EventsDocument document, int index) : base(condition, document, index) 
         {
             SetConditionResult(false);
         }

@@ -11,26 +11,26 @@ namespace EventEngines
     internal abstract class EventEngineFactory
     {
         /// <summary>
-        /// Picks the engine by the runtime type of e. o must be an EventsDocument or the cast
-        /// throws, and t is used only by interval engines.
+        /// Picks the engine by the runtime type of eventDefinition. document must be an EventsDocument or the cast
+        /// throws, and useTask is used only by interval engines.
         /// </summary>
-        static public IEventEngine CreateEngine(object e, object o, int s, bool t = false)
+        static public IEventEngine CreateEngine(object eventDefinition, object document, int index, bool useTask = false)
         {
-            if (e is EventTagTrigger)
+            if (eventDefinition is EventTagTrigger)
             {
-                return new TagTriggerEngine(e as EventTagTrigger, (EventsDocument)o, s);
+                return new TagTriggerEngine(eventDefinition as EventTagTrigger, (EventsDocument)document, index);
             }
-            else if (e is EventInterval)
+            else if (eventDefinition is EventInterval)
             {
-                return new IntervalEventEngine(e as EventInterval, (EventsDocument)o, s, t);
+                return new IntervalEventEngine(eventDefinition as EventInterval, (EventsDocument)document, index, useTask);
             } 
-            else if (e is EventCondition)
+            else if (eventDefinition is EventCondition)
             {
-                return new ConditionEventEngine(e as EventCondition, (EventsDocument)o, s);
+                return new ConditionEventEngine(eventDefinition as EventCondition, (EventsDocument)document, index);
             }
-            else if (e is EventCalendar)
+            else if (eventDefinition is EventCalendar)
             {
-                return new CalendarEventEngine(e as EventCalendar, (EventsDocument)o, s);
+                return new CalendarEventEngine(eventDefinition as EventCalendar, (EventsDocument)document, index);
             }
 
             // Any other event type gives null, so callers must check the result.

@@ -17,9 +17,9 @@ namespace IntervalEngines
         /// When t is true, the first firing is aligned to the runtime start on a background task.
         /// Otherwise the timer fires 100 ms from now and then every IntervalTrigger.
         /// </summary>
-        public IntervalEventEngine(EventInterval e, EventsEditor.EventsDocument o, int s, bool t) : base(e, o, s) 
+        public IntervalEventEngine(EventInterval intervalEvent, EventsEditor.EventsDocument document, int index, bool useTask) : base(intervalEvent, document, index) 
         {
-            if (t)
+            if (useTask)
             {
                 cancellationSource = new CancellationTokenSource();
 

@@ -11,7 +11,7 @@ internal class TagTriggerEngine : AbstractEventEngine
     /// <summary>
     /// Firing is decided by the tag expression, so the engine's own condition check always passes.
     /// </summary>
-    public TagTriggerEngine(EventTagTrigger e, EventsDocument o, int s) : base(e, o, s) { }
+    public TagTriggerEngine(EventTagTrigger tagTrigger, EventsDocument document, int index) : base(tagTrigger, document, index) { }
 
     public ILogicalExpr TriggerExpression
     { get { return ((EventTagTrigger)_ev).TagTriggerExpression; } }
