@@ -783,13 +783,13 @@ namespace AlarmsEngine
         /// Raises an alarm event only when the alarm state is above 0, so inactive alarms only get
         /// their group refreshed.
         /// </summary>
-        private void SendActiveAlarm(IAlarm e, AlarmFields o, Dictionary<string, List<string>> p)
+        private void SendActiveAlarm(IAlarm alarm, AlarmFields fields, Dictionary<string, List<string>> tagGroups)
         {
-            e.GroupString = m_wAManager.GetTagGroup(e.TagName, p);
+            alarm.GroupString = m_wAManager.GetTagGroup(alarm.TagName, tagGroups);
 
             // Check Active state!!
-            if (e.AlarmState.ValueInt > 0)
-                m_wAManager.onAlarmEvent(e, o);
+            if (alarm.AlarmState.ValueInt > 0)
+                m_wAManager.onAlarmEvent(alarm, fields);
         }
         #endregion
 
@@ -1148,22 +1148,22 @@ namespace AlarmsEngine
         }
 
         /// <summary>
-        /// Returns one entry per calendar day touched by [e, o], the first keeping e's time of day.
-        /// Example: e = 10 Jan 22:00, o = 12 Jan 01:00 gives 10 Jan 22:00, 11 Jan 22:00, 12 Jan
-        /// 22:00. Returns null when e &gt;= o, so every caller must check that range itself before
+        /// Returns one entry per calendar day touched by [start, end], the first keeping start's time of day.
+        /// Example: start = 10 Jan 22:00, end = 12 Jan 01:00 gives 10 Jan 22:00, 11 Jan 22:00, 12 Jan
+        /// 22:00. Returns null when start &gt;= end, so every caller must check that range itself before
         /// enumerating the result.
         /// </summary>
-        private List<DateTime> GetDays(DateTime e, DateTime o)
+        private List<DateTime> GetDays(DateTime start, DateTime end)
         {
             // Not valid!!!
-            if (e >= o)
+            if (start >= end)
                 return null;
 
             List<DateTime> alarmsDates = new List<DateTime>();
 
-            // The loop compares dates only, so the last day is included even when o falls earlier
-            // in that day than e's time of day.
-            for (DateTime oDate = e; oDate.Date <= o.Date; oDate = oDate.AddDays(1))
+            // The loop compares dates only, so the last day is included even when end falls earlier
+            // in that day than start's time of day.
+            for (DateTime oDate = start; oDate.Date <= end.Date; oDate = oDate.AddDays(1))
             {
                 alarmsDates.Add(new DateTime(oDate.Ticks)); // add the date, we have the alarms
             }
@@ -1180,25 +1180,25 @@ namespace AlarmsEngine
         /// The range check here also guards the foreach below, because GetDays returns null for an
         /// empty or reversed range.
         /// </summary>
-        private void Engine_LoadEventHistory(DateTime e, DateTime o, List<EventItem> p)
+        private void Engine_LoadEventHistory(DateTime start, DateTime end, List<EventItem> events)
         {
             // Not valid!!!
-            if (e >= o)
+            if (start >= end)
                 return;
 
-            foreach (DateTime oDate in GetDays(e, o))
+            foreach (DateTime oDate in GetDays(start, end))
             {
-                p.AddRange(m_wAEvents.getEventDataFromFile(oDate));
+                events.AddRange(m_wAEvents.getEventDataFromFile(oDate));
             }
         }
 
-        private void Engine_LoadEventHistoryDB(DateTime e, DateTime o, List<EventItem> p, AlarmHistFilter s)
+        private void Engine_LoadEventHistoryDB(DateTime start, DateTime end, List<EventItem> events, AlarmHistFilter filter)
         {
             // Not valid!!!
-            if (e >= o)
+            if (start >= end)
                 return;
 
-            p.AddRange(m_wAEvents.getEventDataFromDB(e, o, s));
+            events.AddRange(m_wAEvents.getEventDataFromDB(start, end, filter));
         }
 
         public override string EngineName { get { return "Alarms"; } }
