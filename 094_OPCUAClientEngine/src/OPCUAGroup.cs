@@ -241,20 +241,20 @@ namespace OPCUAClientEngine
             ItemToTag.Clear();
         }
 
-        private void opcDa_client_OnDataChange(object i, DataChangeEventArgs o)
+        private void opcDa_client_OnDataChange(object sender, DataChangeEventArgs e)
         {
             // While editing, or while the enabling logic is false, updates are not applied. Only
             // the disabled case keeps the latest batch, and EnableChanged replays it once the
             // group is enabled.
             if (this._doc.Action != Actions.Write && IsEnabled)
             {
-                ProcessItemStates(o.sts);
+                ProcessItemStates(e.sts);
                 return;
             }
 
             if (!IsEnabled)
             {
-                this._itemState = o.sts;
+                this._itemState = e.sts;
             }
         }
 
@@ -488,7 +488,7 @@ namespace OPCUAClientEngine
 
         }
 
-        private void opcDa_client_WriteComplete(object i, WriteCompleteEventArgs o)
+        private void opcDa_client_WriteComplete(object sender, WriteCompleteEventArgs e)
         {
             string stringError;
             int error;
@@ -510,7 +510,7 @@ namespace OPCUAClientEngine
 
             this._group.WriteCompleted -= opcDa_client_WriteComplete;
 
-            foreach (OPCWriteResult oOpcWriteResult in o.res)
+            foreach (OPCWriteResult oOpcWriteResult in e.res)
             {
                 handleClient = oOpcWriteResult.HandleClient;
                 // Write results are matched to items by treating the client handle as a list

@@ -137,17 +137,17 @@ namespace TunnelingEditor
                 base.SetChanged("Items");
         }
 
-        private void OnItemsChanging(object m, PropertyChangingEventArgs n)
+        private void OnItemsChanging(object sender, PropertyChangingEventArgs e)
         {
             // Outside undo/redo a plain property-changing event is recorded by name; the
             // collection's own changing arguments, and any event during undo/redo, go to the
             // overload that takes the full argument object.
-            if (!InUndoRedo && !(n is PHINotifyCollectionChangingEventArgs))
+            if (!InUndoRedo && !(e is PHINotifyCollectionChangingEventArgs))
             {
-                SetChanging(n.PropertyName);
+                SetChanging(e.PropertyName);
                 return;
             }
-            SetChanging((PHINotifyCollectionChangingEventArgs)n);
+            SetChanging((PHINotifyCollectionChangingEventArgs)e);
         }
 
         public void SetNotificationChange()
@@ -238,9 +238,9 @@ namespace TunnelingEditor
             return result;
         }
 
-        private void OnInternalItemsChanged(object m, PropertyChangedEventArgs n)
+        private void OnInternalItemsChanged(object sender, PropertyChangedEventArgs e)
         {
-            switch (n.PropertyName)
+            switch (e.PropertyName)
             {
                 // Validation flags on an item change its display only, so they do not mark the
                 // document as modified.
@@ -250,16 +250,16 @@ namespace TunnelingEditor
                 case "WarningVisibility":
                     return;
                 default:
-                    base.SetChanged(n.PropertyName);
+                    base.SetChanged(e.PropertyName);
                     break;
             }
         }
 
-        private void OnCollectionItemsChanging(object m, PropertyChangingEventArgs n)
+        private void OnCollectionItemsChanging(object sender, PropertyChangingEventArgs e)
         {
             // Only items currently shown in Items record a change; changes raised by filtered-out
             // rows are ignored.
-            if (m is TunItem && this.Items.Contains((TunItem)m))
+            if (sender is TunItem && this.Items.Contains((TunItem)sender))
                 base.SetChanging("ChangeItem");
         }
 
