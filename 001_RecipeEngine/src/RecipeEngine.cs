@@ -142,17 +142,17 @@ public class RecipeEngine : AbstractEngine
             SetTriggers(doc, true);
         }
     }
-    private void SetTriggers(RecipeDocument d, bool subscribe)
+    private void SetTriggers(RecipeDocument document, bool subscribe)
     {
-        WriteSetTriggers(d, d.TriggerSave, TriggerKind.Save, subscribe);
-        WriteSetTriggers(d, d.TriggerLoad, TriggerKind.Load, subscribe);
+        WriteSetTriggers(document, document.TriggerSave, TriggerKind.Save, subscribe);
+        WriteSetTriggers(document, document.TriggerLoad, TriggerKind.Load, subscribe);
     }
     
     /// <summary>
-    /// Subscribes or unsubscribes document d to one trigger tag. A null or empty name adds nothing,
+    /// Subscribes or unsubscribes the document to one trigger tag. A null or empty name adds nothing,
     /// and a name whose manager cannot be found is skipped.
     /// </summary>
-    private void WriteSetTriggers(RecipeDocument d, string names, TriggerKind eventID, bool subscribe)
+    private void WriteSetTriggers(RecipeDocument document, string names, TriggerKind eventID, bool subscribe)
     {
         if (string.IsNullOrEmpty(names))
         {
@@ -185,32 +185,32 @@ public class RecipeEngine : AbstractEngine
                 var ev  = CreateEvent(EngEventType.Simple, TagEventType.Asynchronous) as ITagEvent;
                 ev.Id   = (int)eventID;
                 ev.Tag  = tag;
-                ev.Info = d;
-                // Subscriptions are listed under d.Path, not the compiled name that keys
+                ev.Info = document;
+                // Subscriptions are listed under document.Path, not the compiled name that keys
                 // _openDocuments.
-                if (!_triggers.ContainsKey(d.Path))
+                if (!_triggers.ContainsKey(document.Path))
                 {
-                    _triggers.Add(d.Path, new List<ITagEvent>());
+                    _triggers.Add(document.Path, new List<ITagEvent>());
                 }
-                _triggers[d.Path].Add(ev);
+                _triggers[document.Path].Add(ev);
                 tag.Value.Subscribe(ev, subscribe, false);
             }
             else if (_triggers != null)
             {
                 ITagEvent tage = null;
-                if (_triggers.ContainsKey(d.Path) && _triggers[d.Path].Count > 0)
+                if (_triggers.ContainsKey(document.Path) && _triggers[document.Path].Count > 0)
                 {
                     // Matches on both tag and event id, so a document whose load and save triggers
                     // share a tag removes only the entry for this kind.
-                    tage = _triggers[d.Path].Find(e => e.Tag == tag && e.Id == (int)eventID);
+                    tage = _triggers[document.Path].Find(e => e.Tag == tag && e.Id == (int)eventID);
                     if (tage != null)
                     {
-                        _triggers[d.Path].Remove(tage);
+                        _triggers[document.Path].Remove(tage);
                         // Drops the key once its list is empty, so _triggers never holds empty
                         // lists.
-                        if (_triggers[d.Path].Count == 0)
+                        if (_triggers[document.Path].Count == 0)
                         {
-                            _triggers.Remove(d.Path);
+                            _triggers.Remove(document.Path);
                         }
                     }
                 }
