@@ -127,47 +127,47 @@ namespace LibUA
             // Each handle is used as an index into lTagsMonitored, so tags must be added in the
             // order their handles were assigned. An entry is skipped when its position has no
             // notification or its handle is at or past the list's count.
-            for (int index1 = 0; index1 < clientHandles.Length; index1++)
+            for (int notificationIndex = 0; notificationIndex < clientHandles.Length; notificationIndex++)
             {
                 // A failure on one notification is logged as a warning and the loop moves on to
                 // the next handle.
                 try
                 {
-                    if (lTagsMonitored != null && notifications.Length > index1)
+                    if (lTagsMonitored != null && notifications.Length > notificationIndex)
                     {
-                        int handle = (int)clientHandles[index1];
+                        int handle = (int)clientHandles[notificationIndex];
                         if (lTagsMonitored.Count > handle)
                         {
-                            Kernel.Tag.ITag tag1 = lTagsMonitored[handle];
-                            object obj1 = (object)null;
-                            Array array = notifications[index1].Value as Array;
+                            Kernel.Tag.ITag tag = lTagsMonitored[handle];
+                            object newValue = null;
+                            Array array = notifications[notificationIndex].Value as Array;
                             if (array != null)
                             {
                                 // A one-element array is unwrapped to its single item, and an
-                                // empty array leaves obj1 null. Only arrays with two or more
+                                // empty array leaves newValue null. Only arrays with two or more
                                 // elements are spread over vector tags.
                                 if (array.Length <= 1)
                                 {
                                     foreach (object item in array)
-                                        obj1 = item;
+                                        newValue = item;
                                 }
                                 else
-                                    obj1 = array;
+                                    newValue = array;
                             }
                             else
-                                obj1 = notifications[index1].Value;
+                                newValue = notifications[notificationIndex].Value;
 
                             // Only tags whose OPCAccess is 0 or 2 take values from the server. The
                             // != here compares references, so a boxed value equal to the current
                             // one still passes, and UpdateTagValue makes the value comparison.
-                            if ((object)tag1 != null
-                                && (tag1.OPCAccess.ValueInt == 0 || tag1.OPCAccess.ValueInt == 2)
-                                && (object)tag1.Value.Value != obj1)
+                            if ((object)tag != null
+                                && (tag.OPCAccess.ValueInt == 0 || tag.OPCAccess.ValueInt == 2)
+                                && (object)tag.Value.Value != newValue)
                             {
-                                Array values = obj1 as Array;
+                                Array values = newValue as Array;
                                 if (values == null)
                                 {
-                                    UpdateTagValue(tag1, obj1);
+                                    UpdateTagValue(tag, newValue);
                                 }
                                 else
                                 {
@@ -175,11 +175,11 @@ namespace LibUA
                                     // over vectorTags.Count, so if GetVectorTags returns more tags
                                     // than values.Length, GetValue throws and the catch logs the
                                     // rest of this entry.
-                                    System.Collections.Generic.List<Kernel.Tag.ITag> vectorTags = Kernel.Tag.TagManager.GetVectorTags(tag1, values.Length);
+                                    System.Collections.Generic.List<Kernel.Tag.ITag> vectorTags = Kernel.Tag.TagManager.GetVectorTags(tag, values.Length);
                                     if (vectorTags != null)
                                     {
-                                        for (int index2 = 0; index2 < vectorTags.Count; index2++)
-                                            UpdateTagValue(vectorTags[index2], values.GetValue(index2));
+                                        for (int i = 0; i < vectorTags.Count; i++)
+                                            UpdateTagValue(vectorTags[i], values.GetValue(i));
                                     }
                                 }
                             }

@@ -45,17 +45,17 @@ namespace LibUA
                     tag = vector[currentIndex];
 
                     //将tag value 赋值给原始数据
-                    var value1 = array.GetValue(0).GetType();
+                    var elementType = array.GetValue(0).GetType();
                     // Parsing uses the invariant culture, so "1.5" parses regardless of the
                     // machine locale.
-                    object value2 = System.ComponentModel.TypeDescriptor.GetConverter(value1).ConvertFromInvariantString(GetTagValueText(tag));
+                    object parsedValue = System.ComponentModel.TypeDescriptor.GetConverter(elementType).ConvertFromInvariantString(GetTagValueText(tag));
                     // A fresh array is filled and edited, so the array in value keeps the value as
                     // read.
-                    Array value3 = Array.CreateInstance(value1, array.Length);
-                    System.Array.Copy(array, value3, array.Length);
-                    value3.SetValue(value2, currentIndex);
+                    Array updatedArray = Array.CreateInstance(elementType, array.Length);
+                    System.Array.Copy(array, updatedArray, array.Length);
+                    updatedArray.SetValue(parsedValue, currentIndex);
 
-                    return value3;
+                    return updatedArray;
                 }
 
                 String typeStr = type.Name;
