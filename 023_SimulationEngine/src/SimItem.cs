@@ -33,8 +33,8 @@ namespace SimulationEngine
         {
             double min, max, x0, y0, valY;
 
-            min = (double)_tag.MinValue.ValueReal;
-            max = (double)_tag.MaxValue.ValueReal;
+            min = _tag.MinValue.ValueReal;
+            max = _tag.MaxValue.ValueReal;
             // Example with min 0, max 100 and halfMaxTick 10: slope 5 and offset -5, so tick 1
             // gives 0. With return on, tick 10 gives 90, tick 11 gives 100 and tick 21 gives 0
             // again.

@@ -709,7 +709,7 @@ namespace HistoryEditor
                 if (value.StartsWith("@"))
                 {
                     tagPath = value;
-                    value = (string)value.Substring(1);
+                    value = value.Substring(1);
                 }
                 else
                 {
