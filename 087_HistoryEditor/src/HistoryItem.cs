@@ -184,7 +184,7 @@ namespace HistoryEditor
             this.lastTimeFrequency = "";
             this.documentError = string.Empty;
 
-            this.lastQuality = 192;
+            this.lastQuality = (int)EnumQuality.Good;
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace HistoryEditor
             this.tsFormatTypeIndex = 0;
             this.lastTimeFrequency = "";
             this.documentError = string.Empty;
-            this.lastQuality = 192;
+            this.lastQuality = (int)EnumQuality.Good;
 
             // With no default item, the plain defaults above stand and IsNew stays false.
             if (doc.DefaultItem == null)

@@ -198,7 +198,7 @@ namespace LibUA
             if ((object)that_tag == null)
                 return;
             // A write is skipped only when the value is equal and quality is already 192.
-            if (object.Equals(that_tag.Value.Value, val) && that_tag.Quality.ValueInt == 192)
+            if (object.Equals(that_tag.Value.Value, val) && that_tag.Quality.ValueInt == (int)Kernel.Tag.EnumQuality.Good)
                 return;
 
             EngineInfo.Info = that_tag.CommUri.Server + "_" + that_tag.CommUri.Group;
@@ -206,11 +206,11 @@ namespace LibUA
             int quality = that_tag.Quality.ValueInt;
             // Qualities 65, 66 and 192 are kept as the setter left them. Any other quality is
             // forced to 192 after a value arrives.
-            if (quality != 66 && quality != 65 && quality != 192)
-                that_tag.Quality.Value = (object)192;
+            if (quality != (int)Kernel.Tag.EnumQuality.HighLimited && quality != (int)Kernel.Tag.EnumQuality.LowLimited && quality != (int)Kernel.Tag.EnumQuality.Good)
+                that_tag.Quality.Value = (int)Kernel.Tag.EnumQuality.Good;
 
             string str_name = Target + (string.IsNullOrEmpty(Path) ? "" : "/" + Path);
-            string log_message = string.Format(ConfigSuite.Internationalization.StringTable.OPCUAClient_Read, (object)str_name, (object)that_tag.CommUri.Item, val);
+            string log_message = string.Format(ConfigSuite.Internationalization.StringTable.OPCUAClient_Read, str_name, that_tag.CommUri.Item, val);
             Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.OPCUA_Client, log_message);
 
             // Group is split on the platform directory separator. With three or more segments, the
@@ -232,7 +232,7 @@ namespace LibUA
           object[][] notifications) {
             for (int index = 0; index < clientHandles.Length; index++)
             {
-                Console.WriteLine("subscrId {0} handle {1}: {2}", (object)subscrId, (object)clientHandles[index], (object)string.Join(",", notifications[index]));
+                Console.WriteLine("subscrId {0} handle {1}: {2}", subscrId, clientHandles[index], string.Join(",", notifications[index]));
             }
         }
     }

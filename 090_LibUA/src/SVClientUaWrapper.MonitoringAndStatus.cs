@@ -35,7 +35,7 @@ namespace LibUA
                 {
                     // Every pending tag gets quality 8 and a warning, one per tag. Nothing is
                     // read.
-                    tag.Quality.Value = 8;
+                    tag.Quality.Value = (int)EnumQuality.NotConnected;
                     string error = string.Format(StringTable.OPCUAClient_Read_Error, "Server is not connected", server,
                         tag.CommUri.Item);
                     RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.OPCUA_Client, error);

@@ -74,7 +74,7 @@ namespace LibUA
                 if (DocumentNames != null)
                     foreach (var host in DocumentNames)
                         UpdateStatusTagByDocFullName(0, 1, host);
-                tag.Quality.Value = 192;
+                tag.Quality.Value = (int)EnumQuality.Good;
                 client.EngineInfo.Info = tag.CommUri.Server + "_" + tag.CommUri.Group;
                 // EngineInfo lives on the shared client and is overwritten just before the value
                 // is stored, so the tag receives its own server and group, e.g. "S1_G2".

@@ -80,7 +80,7 @@ namespace OPCUAClientEngine
             // so it reads as bad until the connection returns; channels with no client wrapper yet
             // are left untouched.
             if (clientWrappers.ContainsKey(channelName) && !clientWrappers[channelName].IsConnected())
-                tag.Quality.Value = 8;
+                tag.Quality.Value = (int)EnumQuality.NotConnected;
 
             item = new OPCUAItem(tag, uri.Item);
 
