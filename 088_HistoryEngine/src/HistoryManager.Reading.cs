@@ -485,7 +485,7 @@ namespace HistoryEngine
                         {
                             TagName = subitemtagName,
                             Timestamp = values[tsColumnIndex] is DateTime ? (DateTime)values[tsColumnIndex] : new DateTime(),
-                            Quality = document.StoreQuality && values.Length > tagQualityIndex && values[tagQualityIndex] != null && int.TryParse(values[tagQualityIndex].ToString(), out var quality) ? quality : 192,
+                            Quality = document.StoreQuality && values.Length > tagQualityIndex && values[tagQualityIndex] != null && int.TryParse(values[tagQualityIndex].ToString(), out var quality) ? quality : (int)Kernel.Tag.EnumQuality.Good,
                             Value = values.Length > tagIndex && values[tagIndex] != null ? values[tagIndex].ToString() : ""
                         });
                     }
