@@ -40,7 +40,7 @@ namespace HistoryEngine
             {
                 // Database items are registered under the same Revision as the file entries in
                 // Storage.
-                Storage.Engine.tagRemover.AddDatabaseItem(table, Storage.Revision, Database, (string)null);
+                Storage.Engine.tagRemover.AddDatabaseItem(table, Storage.Revision, Database, null);
             }
         }
 
@@ -48,10 +48,10 @@ namespace HistoryEngine
         {
             public HistoryDocument Document;
 
-            internal bool HasSameFullName(HistoryDocument d)
+            internal bool HasSameFullName(HistoryDocument document)
             {
                 // Documents are matched by full name only.
-                return ((AbstractDocument)d).FullName == ((AbstractDocument)Document).FullName;
+                return document.FullName == Document.FullName;
             }
         }
 
@@ -59,9 +59,9 @@ namespace HistoryEngine
         {
             public HistoryDocument Document;
 
-            internal bool HasSameFullName(HistoryDocument d)
+            internal bool HasSameFullName(HistoryDocument document)
             {
-                return ((AbstractDocument)d).FullName == ((AbstractDocument)Document).FullName;
+                return document.FullName == Document.FullName;
             }
         }
     }

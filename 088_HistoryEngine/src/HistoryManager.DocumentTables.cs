@@ -107,8 +107,8 @@ public partial class HistoryManager
 		}
 		return this.DocumentsByName.ContainsKey(tagName);
 	}
-	private static string GetTableNameFromTag (object c){
-		string text = (string)c;
+	private static string GetTableNameFromTag (object tagName){
+		string text = (string)tagName;
 		if (text.Contains('/'))
 		{
 			text = text.Split('/', StringSplitOptions.None)[1];
@@ -276,8 +276,8 @@ public partial class HistoryManager
 		public static Func<string, bool> IsValueOrQualityColumn2;
 		public static Func<string, string> ToHistoryFilePath;
 
-		internal long GetTimestamp (HistoryEngItem d){
-			return d.Timestamp;
+		internal long GetTimestamp (HistoryEngItem item){
+			return item.Timestamp;
 		}
 		internal bool IsRedundancyFile2 (string s){
 			return s.EndsWith(".HF_redundancy");
@@ -295,12 +295,12 @@ public partial class HistoryManager
 		internal ITag AsTag2 (AbstractTypeString tag){
 			return tag as ITag;
 		}
-		internal bool IsValueOrQualityColumn (string c){
-			if (c.ToLower().EndsWith("_value"))
+		internal bool IsValueOrQualityColumn (string column){
+			if (column.ToLower().EndsWith("_value"))
 			{
 				return true;
 			}
-			return c.ToLower().EndsWith("_quality");
+			return column.ToLower().EndsWith("_quality");
 		}
 		internal string GetHistoryFilePath (string tagName){
 			string text = Kernel.Helpers.Paths.AppendProjectPath(HistoryManager.HistoryFilesFolder);
@@ -315,8 +315,8 @@ public partial class HistoryManager
 	{
 		public string DocumentFullName;
 
-		internal bool MatchesFullName (HistoryDocument d){
-			return ((AbstractDocument)d).FullName == this.DocumentFullName;
+		internal bool MatchesFullName (HistoryDocument document){
+			return document.FullName == this.DocumentFullName;
 		}
 	}
 
