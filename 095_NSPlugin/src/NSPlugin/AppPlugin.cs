@@ -1326,13 +1326,13 @@ namespace NSPlugin
         /// </summary>
         private static string WildcardToRegex(object obj)
         {
-            string obj2 = (string)obj;
+            string pattern = (string)obj;
 
             // The escaping function will escape all characters expect '*'
-            string regexFromObj2 = Regex.Escape(obj2).Replace(@"\*", ".*");
+            string regexBody = Regex.Escape(pattern).Replace(@"\*", ".*");
 
             // surround the expression with ^ and $ to match the tag name exactly
-            return "^" + regexFromObj2 + "$";
+            return "^" + regexBody + "$";
         }
 
         #endregion Browsing

@@ -31,8 +31,8 @@ namespace NSPlugin
             try
             {
                 iPort = ProjectSettingsHandler.OpcUaServerPort;
-                SVServerUa app0 = new SVServerUa();
-                server = new Master(app0,
+                SVServerUa application = new SVServerUa();
+                server = new Master(application,
                     iPort,
                     10, 30, 100,
                     new UaServerLogger(),
@@ -45,7 +45,7 @@ namespace NSPlugin
                 timer = new System.Timers.Timer(1000);
                 // Elapsed fires on a thread-pool thread, so PlayRow can overlap a slow earlier
                 // call or run alongside server threads.
-                timer.Elapsed += (sender, e) => app0.PlayRow();
+                timer.Elapsed += (sender, e) => application.PlayRow();
                 timer.Start();
                 bFinished = false;
                 // Polling keeps this thread, and with it the server and timer, alive while rows
