@@ -96,26 +96,26 @@ namespace RuleBasedSystemEditor.Properties
 				// Lock-free add: retry the combine until no other thread has swapped the delegate
 				// between the read and the compare-exchange.
 				PropertyChangedEventHandler propertyChangedEventHandler = propertyChanged;
-				PropertyChangedEventHandler propertyChangedEventHandler2;
+				PropertyChangedEventHandler expected;
 				do
 				{
-					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, value2, propertyChangedEventHandler2);
+					expected = propertyChangedEventHandler;
+					PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(expected, value);
+					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, updated, expected);
 				}
-				while ((object)propertyChangedEventHandler != propertyChangedEventHandler2);
+				while ((object)propertyChangedEventHandler != expected);
 			}
 			remove
 			{
 				PropertyChangedEventHandler propertyChangedEventHandler = propertyChanged;
-				PropertyChangedEventHandler propertyChangedEventHandler2;
+				PropertyChangedEventHandler expected;
 				do
 				{
-					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, value2, propertyChangedEventHandler2);
+					expected = propertyChangedEventHandler;
+					PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(expected, value);
+					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, updated, expected);
 				}
-				while ((object)propertyChangedEventHandler != propertyChangedEventHandler2);
+				while ((object)propertyChangedEventHandler != expected);
 			}
 		}
 
@@ -179,26 +179,26 @@ namespace RuleBasedSystemEditor.Properties
 			add
 			{
 				PropertyChangingEventHandler propertyChangingEventHandler = propertyChanging;
-				PropertyChangingEventHandler propertyChangingEventHandler2;
+				PropertyChangingEventHandler expected;
 				do
 				{
-					propertyChangingEventHandler2 = propertyChangingEventHandler;
-					PropertyChangingEventHandler value2 = (PropertyChangingEventHandler)Delegate.Combine(propertyChangingEventHandler2, value);
-					propertyChangingEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanging, value2, propertyChangingEventHandler2);
+					expected = propertyChangingEventHandler;
+					PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Combine(expected, value);
+					propertyChangingEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanging, updated, expected);
 				}
-				while ((object)propertyChangingEventHandler != propertyChangingEventHandler2);
+				while ((object)propertyChangingEventHandler != expected);
 			}
 			remove
 			{
 				PropertyChangingEventHandler propertyChangingEventHandler = propertyChanging;
-				PropertyChangingEventHandler propertyChangingEventHandler2;
+				PropertyChangingEventHandler expected;
 				do
 				{
-					propertyChangingEventHandler2 = propertyChangingEventHandler;
-					PropertyChangingEventHandler value2 = (PropertyChangingEventHandler)Delegate.Remove(propertyChangingEventHandler2, value);
-					propertyChangingEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanging, value2, propertyChangingEventHandler2);
+					expected = propertyChangingEventHandler;
+					PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Remove(expected, value);
+					propertyChangingEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanging, updated, expected);
 				}
-				while ((object)propertyChangingEventHandler != propertyChangingEventHandler2);
+				while ((object)propertyChangingEventHandler != expected);
 			}
 		}
 

@@ -45,24 +45,24 @@ namespace TagsGroupEditor
             add
             {
                 var propertyChanged = _onPropertyChanged;
-                PropertyChangedEventHandler propertyChanged2;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    propertyChanged2 = propertyChanged;
-                    var value2 = (PropertyChangedEventHandler) Delegate.Combine(propertyChanged2, value);
-                    propertyChanged = Interlocked.CompareExchange(ref _onPropertyChanged, value2, propertyChanged2);
-                } while (propertyChanged != propertyChanged2);
+                    expected = propertyChanged;
+                    var updated = (PropertyChangedEventHandler) Delegate.Combine(expected, value);
+                    propertyChanged = Interlocked.CompareExchange(ref _onPropertyChanged, updated, expected);
+                } while (propertyChanged != expected);
             }
             remove
             {
                 var propertyChanged = _onPropertyChanged;
-                PropertyChangedEventHandler propertyChanged2;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    propertyChanged2 = propertyChanged;
-                    var value2 = (PropertyChangedEventHandler) Delegate.Remove(propertyChanged2, value);
-                    propertyChanged = Interlocked.CompareExchange(ref _onPropertyChanged, value2, propertyChanged2);
-                } while (propertyChanged != propertyChanged2);
+                    expected = propertyChanged;
+                    var updated = (PropertyChangedEventHandler) Delegate.Remove(expected, value);
+                    propertyChanged = Interlocked.CompareExchange(ref _onPropertyChanged, updated, expected);
+                } while (propertyChanged != expected);
             }
         }
         void OnPropertyChanged(string info)
@@ -114,24 +114,24 @@ namespace TagsGroupEditor
             add
             {
                 var propertyChanging = _onPropertyChanging;
-                PropertyChangingEventHandler propertyChanging2;
+                PropertyChangingEventHandler expected;
                 do
                 {
-                    propertyChanging2 = propertyChanging;
-                    var value2 = (PropertyChangingEventHandler) Delegate.Combine(propertyChanging2, value);
-                    propertyChanging = Interlocked.CompareExchange(ref _onPropertyChanging, value2, propertyChanging2);
-                } while (propertyChanging != propertyChanging2);
+                    expected = propertyChanging;
+                    var updated = (PropertyChangingEventHandler) Delegate.Combine(expected, value);
+                    propertyChanging = Interlocked.CompareExchange(ref _onPropertyChanging, updated, expected);
+                } while (propertyChanging != expected);
             }
             remove
             {
                 var propertyChanging = _onPropertyChanging;
-                PropertyChangingEventHandler propertyChanging2;
+                PropertyChangingEventHandler expected;
                 do
                 {
-                    propertyChanging2 = propertyChanging;
-                    var value2 = (PropertyChangingEventHandler) Delegate.Remove(propertyChanging2, value);
-                    propertyChanging = Interlocked.CompareExchange(ref _onPropertyChanging, value2, propertyChanging2);
-                } while (propertyChanging != propertyChanging2);
+                    expected = propertyChanging;
+                    var updated = (PropertyChangingEventHandler) Delegate.Remove(expected, value);
+                    propertyChanging = Interlocked.CompareExchange(ref _onPropertyChanging, updated, expected);
+                } while (propertyChanging != expected);
             }
         }
         void OnPropertyChanging(string info)
@@ -182,24 +182,24 @@ namespace TagsGroupEditor
             add
             {
                 var removeItemHandler = _onRemoveItemHandler;
-                RemoveItemHandler removeItemHandler2;
+                RemoveItemHandler expected;
                 do
                 {
-                    removeItemHandler2 = removeItemHandler;
-                    var value2 = (RemoveItemHandler) Delegate.Combine(removeItemHandler2, value);
-                    removeItemHandler = Interlocked.CompareExchange(ref _onRemoveItemHandler, value2, removeItemHandler2);
-                } while (removeItemHandler != removeItemHandler2);
+                    expected = removeItemHandler;
+                    var updated = (RemoveItemHandler) Delegate.Combine(expected, value);
+                    removeItemHandler = Interlocked.CompareExchange(ref _onRemoveItemHandler, updated, expected);
+                } while (removeItemHandler != expected);
             }
             remove
             {
                 var removeItemHandler = _onRemoveItemHandler;
-                RemoveItemHandler removeItemHandler2;
+                RemoveItemHandler expected;
                 do
                 {
-                    removeItemHandler2 = removeItemHandler;
-                    var value2 = (RemoveItemHandler) Delegate.Remove(removeItemHandler2, value);
-                    removeItemHandler = Interlocked.CompareExchange(ref _onRemoveItemHandler, value2, removeItemHandler2);
-                } while (removeItemHandler != removeItemHandler2);
+                    expected = removeItemHandler;
+                    var updated = (RemoveItemHandler) Delegate.Remove(expected, value);
+                    removeItemHandler = Interlocked.CompareExchange(ref _onRemoveItemHandler, updated, expected);
+                } while (removeItemHandler != expected);
             }
         }
 
@@ -235,24 +235,24 @@ namespace TagsGroupEditor
             add
             {
                 var validateTagNameHandler = _onValidateTagNameHandler;
-                ValidateTagNameHandler validateTagNameHandler2;
+                ValidateTagNameHandler expected;
                 do
                 {
-                    validateTagNameHandler2 = validateTagNameHandler;
-                    var value2 = (ValidateTagNameHandler) Delegate.Combine(validateTagNameHandler2, value);
-                    validateTagNameHandler = Interlocked.CompareExchange(ref _onValidateTagNameHandler, value2, validateTagNameHandler2);
-                } while (validateTagNameHandler != validateTagNameHandler2);
+                    expected = validateTagNameHandler;
+                    var updated = (ValidateTagNameHandler) Delegate.Combine(expected, value);
+                    validateTagNameHandler = Interlocked.CompareExchange(ref _onValidateTagNameHandler, updated, expected);
+                } while (validateTagNameHandler != expected);
             }
             remove
             {
                 var validateTagNameHandler = _onValidateTagNameHandler;
-                ValidateTagNameHandler validateTagNameHandler2;
+                ValidateTagNameHandler expected;
                 do
                 {
-                    validateTagNameHandler2 = validateTagNameHandler;
-                    var value2 = (ValidateTagNameHandler) Delegate.Remove(validateTagNameHandler2, value);
-                    validateTagNameHandler = Interlocked.CompareExchange(ref _onValidateTagNameHandler, value2, validateTagNameHandler2);
-                } while (validateTagNameHandler != validateTagNameHandler2);
+                    expected = validateTagNameHandler;
+                    var updated = (ValidateTagNameHandler) Delegate.Remove(expected, value);
+                    validateTagNameHandler = Interlocked.CompareExchange(ref _onValidateTagNameHandler, updated, expected);
+                } while (validateTagNameHandler != expected);
             }
         }
 
