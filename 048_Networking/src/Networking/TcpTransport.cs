@@ -62,7 +62,7 @@ namespace Networking
         /// <summary>
         /// connexion au serveur TCP
         /// </summary>
-        public int Connect2(string host, int port)
+        public int Connect(string host, int port)
         {
             ResultCode = 0;
             // An existing live connection is kept and reported as success without reconnecting.
@@ -140,7 +140,7 @@ namespace Networking
         /// <summary>
         /// lire des données reçues du serveur
         /// </summary>
-        public int Receive2(byte[] buffer, int start, int size)
+        public int Receive(byte[] buffer, int start, int size)
         {
             int received = 0;
             ResultCode = WaitForData(size, receiveTimeout);
@@ -171,9 +171,9 @@ namespace Networking
         /// <summary>
         /// envoyer des données au serveur
         /// </summary>
-        public int Send2(byte[] buffer, int size)
+        public int Send(byte[] buffer, int size)
         {
-            // Send ignores sendTimeout; any failure disconnects so the next Connect2 builds a
+            // Send ignores sendTimeout; any failure disconnects so the next Connect builds a
             // fresh socket.
             ResultCode = 0;
             try
