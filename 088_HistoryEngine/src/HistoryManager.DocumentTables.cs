@@ -303,11 +303,11 @@ public partial class HistoryManager
 			return column.ToLower().EndsWith("_quality");
 		}
 		internal string GetHistoryFilePath (string tagName){
-			string text = Kernel.Helpers.Paths.AppendProjectPath(HistoryManager.HistoryFilesFolder);
+			string folder = Kernel.Helpers.Paths.AppendProjectPath(HistoryManager.HistoryFilesFolder);
 			// The tag name is upper-cased, so history file names do not depend on the casing used
 			// in the tag name.
-			string text2 = tagName.ToUpper() + ".HF";
-			return Path.Combine(text, text2);
+			string fileName = tagName.ToUpper() + ".HF";
+			return Path.Combine(folder, fileName);
 		}
 	}
 

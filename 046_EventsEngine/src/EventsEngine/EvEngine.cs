@@ -369,7 +369,7 @@ namespace EventsEngine
         #region Execute Actions
         private void ExecuteActionCollection(IEventEngine current)
         {
-            string text1;
+            string quotedAlias;
 
             if (current == null)
             {
@@ -397,15 +397,15 @@ namespace EventsEngine
             // The alias is quoted in the log, e.g. 'Pump1'; without one the placeholder is empty.
             if (current.Ev != null && !string.IsNullOrEmpty(current.Ev.Alias))
             {
-                text1 = string.Concat("'", current.Ev.Alias, "'");
+                quotedAlias = string.Concat("'", current.Ev.Alias, "'");
             }
             else
             {
-                text1 = string.Empty;
+                quotedAlias = string.Empty;
             }
 
-            string text = string.Format(StringTable.Trigger_Conditional_Skipped, text1);
-            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Trigger, text);
+            string message = string.Format(StringTable.Trigger_Conditional_Skipped, quotedAlias);
+            RuntimeLogger.Log(LogLevel.MessageSeverity.Info, RuntimeSource.Trigger, message);
         }
         #endregion
 
