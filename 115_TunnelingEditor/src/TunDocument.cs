@@ -289,12 +289,10 @@ namespace TunnelingEditor
             {
                 // Assigning the same text again does nothing, so no undo entry is recorded and the
                 // expression is not rebuilt.
-                bool flag = m_sEnable != value;
-                if (flag)
+                if (m_sEnable != value)
                 {
                     // During undo/redo the change is applied without recording a new undo step.
-                    bool flag2 = !InUndoRedo;
-                    if (flag2)
+                    if (!InUndoRedo)
                         SetChanging("Enable");
                     m_sEnable = value;
                     SetEnableLogic();
