@@ -139,8 +139,8 @@ public partial class HistoryManager
 		{
 			// Short-circuit: CreateTable runs only when the table is missing, and a table that can
 			// be neither found nor created makes the whole check fail.
-			bool flag = db.CheckTableExists(t) || db.CreateTable(t, items);
-			if (flag && doc.DefaultItem.TsFormatTypeIndex != 0)
+			bool tableReady = db.CheckTableExists(t) || db.CreateTable(t, items);
+			if (tableReady && doc.DefaultItem.TsFormatTypeIndex != 0)
 			{
 				// Column lookup ignores case because some databases return column names in upper
 				// or lower case; "tsformatted" and "tsFormatted" therefore match.
@@ -163,7 +163,7 @@ public partial class HistoryManager
 					result &= db.CreateColumn(t, "tsformatted", columnType) == -1;
 				}
 			}
-			result &= flag;
+			result &= tableReady;
 		}
 		return result;
 	}

@@ -1679,7 +1679,7 @@ namespace OPCUAClientEditor
         /// </summary>
         public override bool Validate(ref List<MessageData> errors, bool detailedValition)
         {
-            bool flag = base.Validate(ref errors, detailedValition);
+            bool isValid = base.Validate(ref errors, detailedValition);
             if (!string.IsNullOrEmpty(this.enable) && !this.enable.ToUpper().Equals("TRUE") && !this.enable.ToUpper().Equals("FALSE"))
             {
                 TagEnumerator enableEnumerator = new TagEnumerator(this.enable, null);
@@ -1695,7 +1695,7 @@ namespace OPCUAClientEditor
                         continue;
                     }
                     errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", errorCode.Key, errorCode.Value), this.Name, "Enable"), this.FullNameDocument, this.GetEditorReference("Enable")));
-                    flag = false;
+                    isValid = false;
                 }
                 enableEnumerator.Dispose();
             }
@@ -1714,7 +1714,7 @@ namespace OPCUAClientEditor
                         continue;
                     }
                     errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", errorCode.Key, errorCode.Value), this.Name, "Status"), this.FullNameDocument, this.GetEditorReference("Status")));
-                    flag = false;
+                    isValid = false;
                 }
                 statusEnumerator.Dispose();
             }
@@ -1733,7 +1733,7 @@ namespace OPCUAClientEditor
                         continue;
                     }
                     errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", errorCode.Key, errorCode.Value), this.Name, "StatusRead"), this.FullNameDocument, this.GetEditorReference("StatusRead")));
-                    flag = false;
+                    isValid = false;
                 }
                 statusReadEnumerator.Dispose();
             }
@@ -1752,11 +1752,11 @@ namespace OPCUAClientEditor
                         continue;
                     }
                     errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", errorCode.Key, errorCode.Value), this.Name, "StatusWrite"), this.FullNameDocument, this.GetEditorReference("StatusWrite")));
-                    flag = false;
+                    isValid = false;
                 }
                 statusWriteEnumerator.Dispose();
             }
-            return flag;
+            return isValid;
         }
 
         /// <summary>
