@@ -9,7 +9,7 @@ namespace Viewers
     /// </summary>
     internal class ViewFactory : Editors.IViewFactory
     {
-        public Editors.IView Create(ref Editors.IDocument b)
+        public Editors.IView Create(ref Editors.IDocument document)
         {
             throw new NotImplementedException("Not implemented on Linux.");
         }
