@@ -18,7 +18,7 @@ namespace CalendarEngines
         /// <summary>
         /// Timer callback; the state argument is ignored and the event runs directly.
         /// </summary>
-        private void CalendarTimerTask(object e)
+        private void CalendarTimerTask(object state)
         {
             Execute();
         }

@@ -89,15 +89,15 @@ namespace ConditionEngines
         /// <summary>
         /// Subscribe logic changed event from engine
         /// </summary>
-        public override void Subscribe(Kernel.Engine.IEngine e, object o, int s, bool t)
+        public override void Subscribe(Kernel.Engine.IEngine eng, object data, int id, bool activate)
         {
-            base.Subscribe(e, o, s, t);
+            base.Subscribe(eng, data, id, activate);
 
             // The expression subscribes with the same engine arguments, so it sees the same logic
             // changes as the event.
             if (GetConditionExpression() != null)
             {
-                ((Kernel.Logic.ILogicalUnit)GetConditionExpression()).Subscribe(e, o, s, t);
+                ((Kernel.Logic.ILogicalUnit)GetConditionExpression()).Subscribe(eng, data, id, activate);
             }
         }
 

@@ -343,7 +343,7 @@ namespace EventsEngine
             }
         }
 
-        private void TimerCWorks(object o)
+        private void TimerCWorks(object state)
         {
             if (ConditionTrue == null)
             {
@@ -600,7 +600,7 @@ namespace EventsEngine
         /// <summary>
         /// Reads the Queue and runs the next queued action
         /// </summary>
-        private void QueueRunner(object e)
+        private void QueueRunner(object state)
         {
             // Timer callbacks run on pool threads, so queue access is serialised.
             lock (_queuedEvents)

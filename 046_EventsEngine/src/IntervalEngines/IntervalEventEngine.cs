@@ -70,7 +70,7 @@ namespace IntervalEngines
             }
         }
 
-        private void IntervalEngineTimerTask(object e)
+        private void IntervalEngineTimerTask(object state)
         {
             // While permissions are read-only, ticks are skipped but the timer keeps running.
             if (!Kernel.Security.PermissionHandler.IsReadOnly())

@@ -33,56 +33,56 @@ internal class TimerScheduler
     /// <summary>
     /// Throws if the argument is not an EventCalendar.
     /// </summary>
-    public static string GetWrapperTypeName(object e)              {return (e as EventCalendar).evWrapper.GetType().Name;}
+    public static string GetWrapperTypeName(object calendarEvent)              {return (calendarEvent as EventCalendar).evWrapper.GetType().Name;}
 
 
     /// <summary>
     /// Returns the trigger's time of day when today is due, otherwise a negative span of -1h -1m
     /// -1s that callers must not use as a time.
     /// </summary>
-    public static TimeSpan GetTriggerTimeOfDay(object e)
+    public static TimeSpan GetTriggerTimeOfDay(object calendarEvent)
     {
-        if ((e as EventCalendar).evWrapper is EventWeeklyCalendar)
+        if ((calendarEvent as EventCalendar).evWrapper is EventWeeklyCalendar)
         {
             // A weekly event counts when its week interval matches or its trigger date is today,
             // and then only on a selected weekday.
-            if (IsDueEveryWeeks(((e as EventCalendar).evWrapper as EventWeeklyCalendar).RecurEvery_Weeks, (e as EventCalendar).CalendarTrigger)
-                || (e as EventCalendar).CalendarTrigger.Date == System.DateTime.Today)
+            if (IsDueEveryWeeks(((calendarEvent as EventCalendar).evWrapper as EventWeeklyCalendar).RecurEvery_Weeks, (calendarEvent as EventCalendar).CalendarTrigger)
+                || (calendarEvent as EventCalendar).CalendarTrigger.Date == System.DateTime.Today)
             {
-                List<int> weekdays = ParseIntList(((e as EventCalendar).evWrapper as EventWeeklyCalendar).SelectedDays);
+                List<int> weekdays = ParseIntList(((calendarEvent as EventCalendar).evWrapper as EventWeeklyCalendar).SelectedDays);
                 if (weekdays.Contains(GetDayNumber(System.DateTime.Today.DayOfWeek)))
-                    return new TimeSpan((e as EventCalendar).CalendarTrigger.Hour, (e as EventCalendar).CalendarTrigger.Minute, (e as EventCalendar).CalendarTrigger.Second);
+                    return new TimeSpan((calendarEvent as EventCalendar).CalendarTrigger.Hour, (calendarEvent as EventCalendar).CalendarTrigger.Minute, (calendarEvent as EventCalendar).CalendarTrigger.Second);
             }
         }
-        else if ((e as EventCalendar).evWrapper is EventMonthlyCalendar)
+        else if ((calendarEvent as EventCalendar).evWrapper is EventMonthlyCalendar)
         {
-            List<int> months = ParseIntList(((e as EventCalendar).evWrapper as EventMonthlyCalendar)._selectedMonths);
+            List<int> months = ParseIntList(((calendarEvent as EventCalendar).evWrapper as EventMonthlyCalendar)._selectedMonths);
 
             if (months.Contains(System.DateTime.Today.Month))
             { 
                 // month selected
-                if (((e as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper is EventMonthlyDaysCalendar)
+                if (((calendarEvent as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper is EventMonthlyDaysCalendar)
                 {
-                    List<int> days = ParseIntList((((e as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper as EventMonthlyDaysCalendar).SelectedDays);
+                    List<int> days = ParseIntList((((calendarEvent as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper as EventMonthlyDaysCalendar).SelectedDays);
 
                     if (days.Contains(System.DateTime.Today.Day))
-                        return new TimeSpan((e as EventCalendar).CalendarTrigger.Hour, (e as EventCalendar).CalendarTrigger.Minute, (e as EventCalendar).CalendarTrigger.Second);
+                        return new TimeSpan((calendarEvent as EventCalendar).CalendarTrigger.Hour, (calendarEvent as EventCalendar).CalendarTrigger.Minute, (calendarEvent as EventCalendar).CalendarTrigger.Second);
 
-                } else if (((e as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper is EventMonthlyOnCalendar)
+                } else if (((calendarEvent as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper is EventMonthlyOnCalendar)
                 {
-                    List<int> weeks = ParseIntList((((e as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper as EventMonthlyOnCalendar).SelectedOn);
-                    List<int> daysWeek = ParseIntList((((e as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper as EventMonthlyOnCalendar).SelectedWeekDays);
+                    List<int> weeks = ParseIntList((((calendarEvent as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper as EventMonthlyOnCalendar).SelectedOn);
+                    List<int> daysWeek = ParseIntList((((calendarEvent as EventCalendar).evWrapper as EventMonthlyCalendar).evMthWrapper as EventMonthlyOnCalendar).SelectedWeekDays);
             
                     if (IsNthWeekdayOfMonth(weeks, daysWeek))
-                        return new TimeSpan((e as EventCalendar).CalendarTrigger.Hour, (e as EventCalendar).CalendarTrigger.Minute, (e as EventCalendar).CalendarTrigger.Second);
+                        return new TimeSpan((calendarEvent as EventCalendar).CalendarTrigger.Hour, (calendarEvent as EventCalendar).CalendarTrigger.Minute, (calendarEvent as EventCalendar).CalendarTrigger.Second);
                 }
             }
         }
-        else if ((e as EventCalendar).evWrapper is EventDailyCalendar)
+        else if ((calendarEvent as EventCalendar).evWrapper is EventDailyCalendar)
         {
-            if (IsDueEveryDays((int)((e as EventCalendar).evWrapper as EventDailyCalendar).RecurEvery_Days, (e as EventCalendar).CalendarTrigger)
-                || (e as EventCalendar).CalendarTrigger.Date == System.DateTime.Today)
-                return new TimeSpan((e as EventCalendar).CalendarTrigger.Hour, (e as EventCalendar).CalendarTrigger.Minute, (e as EventCalendar).CalendarTrigger.Second);
+            if (IsDueEveryDays((int)((calendarEvent as EventCalendar).evWrapper as EventDailyCalendar).RecurEvery_Days, (calendarEvent as EventCalendar).CalendarTrigger)
+                || (calendarEvent as EventCalendar).CalendarTrigger.Date == System.DateTime.Today)
+                return new TimeSpan((calendarEvent as EventCalendar).CalendarTrigger.Hour, (calendarEvent as EventCalendar).CalendarTrigger.Minute, (calendarEvent as EventCalendar).CalendarTrigger.Second);
         }
         // Reached for unknown wrapper types and for any calendar that is not due today.
         return new TimeSpan(-1, -1, -1);
@@ -91,34 +91,34 @@ internal class TimerScheduler
     /// <summary>
     /// Maps Sunday to 1 through Saturday to 7, the numbering stored in the selected-day lists.
     /// </summary>
-    public static int GetDayNumber(DayOfWeek d)
+    public static int GetDayNumber(DayOfWeek day)
     {
-        return (int)(d) + 1;
+        return (int)(day) + 1;
     }
 
     /// <summary>
     /// Parses a semicolon-separated string such as "1;3;5" into [1, 3, 5]. Null or empty input
     /// gives an empty list. A non-numeric entry makes Convert.ToInt32 throw.
     /// </summary>
-    public static List<int> ParseIntList(object e)
+    public static List<int> ParseIntList(object text)
     {
         List<int> ret = new List<int>();
         string separator = ";";
-        if (string.IsNullOrEmpty((string)e))
+        if (string.IsNullOrEmpty((string)text))
             return ret;
         string valuetemp = "";
         int idx;
 
         do
         {
-            idx = ((string)e).IndexOf(separator);
+            idx = ((string)text).IndexOf(separator);
             if (idx > 0)
             {
-                valuetemp = ((string)e).Substring(0, idx);
-                e = ((string)e).Substring(idx + 1, ((string)e).Length - (idx + 1));
+                valuetemp = ((string)text).Substring(0, idx);
+                text = ((string)text).Substring(idx + 1, ((string)text).Length - (idx + 1));
             }
             else
-                valuetemp = Convert.ToString(e);
+                valuetemp = Convert.ToString(text);
             ret.Add(Convert.ToInt32(valuetemp));
         } while (idx > 0);
         return ret;
