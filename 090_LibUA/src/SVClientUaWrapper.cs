@@ -287,8 +287,8 @@ namespace LibUA
         /// <summary>
         /// Register this client for reconnection and start the shared reconnect loop if it is not running yet
         /// </summary>
-        /// <param name="e">cancellation token</param>
-        private void StartKeepAlive(object e)
+        /// <param name="cancellation">cancellation token</param>
+        private void StartKeepAlive(object cancellation)
         {
             // Wrappers failing at the same time create the shared list and timer once.
             lock (KeepAliveInitLock)
@@ -315,7 +315,7 @@ namespace LibUA
                     KeepAliveTimer = new PeriodicTimer(TimeSpan.FromSeconds(5));
                     // The task is not awaited, so the constructor returns while the loop keeps running
                     // in the background.
-                    KeepAliveAsync(e);
+                    KeepAliveAsync(cancellation);
                 }
             }
         }
@@ -324,13 +324,13 @@ namespace LibUA
         /// <summary>
         /// Try to Reconnect to the server until it's done
         /// </summary>
-        /// <param name="e">cancellation token</param>
-        private async Task KeepAliveAsync(object? e)
+        /// <param name="cancellation">cancellation token</param>
+        private async Task KeepAliveAsync(object? cancellation)
         {
             // A null argument ends the loop at once and nothing is retried. The constructor and the
             // connection watchdog always pass a CancellationTokenSource.
-            if (e == null) return;
-            CancellationTokenSource cTS = (CancellationTokenSource)e;
+            if (cancellation == null) return;
+            CancellationTokenSource cTS = (CancellationTokenSource)cancellation;
             // The loop ticks every five seconds until DisposeTryReconnectTimer disposes the timer
             // (the engine stops).
             while (true)
@@ -387,13 +387,13 @@ namespace LibUA
         /// leaves the pending list and subscribes the waiting items with those subscribed before
         /// the connection was lost (a new session holds no subscriptions).
         /// </summary>
-        private static void MonitorConnection(object e)
+        private static void MonitorConnection(object client)
         {
-            bool status = ((SVClientUaWrapper)e).IsConnected();
+            bool status = ((SVClientUaWrapper)client).IsConnected();
             if (!status)
             {
-                ((SVClientUaWrapper)e).CheckClient();
-                status = ((SVClientUaWrapper)e).IsConnected();
+                ((SVClientUaWrapper)client).CheckClient();
+                status = ((SVClientUaWrapper)client).IsConnected();
             }
             // Still not connected: the next tick tries again.
             if (!status) return;
@@ -402,14 +402,14 @@ namespace LibUA
             {
                 // Other threads share ActiveClients, so removal happens under its lock.
                 Monitor.Enter(ActiveClients, ref lockTaken);
-                ActiveClients.Remove((SVClientUaWrapper)e);
+                ActiveClients.Remove((SVClientUaWrapper)client);
             }
             finally
             {
                 // Releases only if Enter actually took the lock.
                 if (lockTaken) Monitor.Exit(ActiveClients);
             }
-            SVClientUaWrapper wrapper = (SVClientUaWrapper)e;
+            SVClientUaWrapper wrapper = (SVClientUaWrapper)client;
             wrapper.client.lTagsMonitored = wrapper.lTagsMonitored;
             if (wrapper.itemsToSubscribe == null)
                 wrapper.itemsToSubscribe = new Dictionary<ITag, string>();
