@@ -355,10 +355,10 @@ namespace HistoryEditor.Utils
         /// <summary>
         ///   Verifica que el nombre de la carpeta no contenga caracteres invalidos.
         /// </summary>
-        private static bool ValidateName(object c)
+        private static bool ValidateName(object input)
         {
             // Expects a string. A null name throws here, and Create reports that as an exception.
-            var name = c as string;
+            var name = input as string;
             string[] histParts;
             // A trailing separator would leave an empty last segment, which is not a document
             // name.
@@ -370,7 +370,7 @@ namespace HistoryEditor.Utils
             // two.
             if (name.Contains(System.IO.Path.DirectorySeparatorChar))
             {
-                histParts = ((string)c).Split(System.IO.Path.DirectorySeparatorChar);
+                histParts = ((string)input).Split(System.IO.Path.DirectorySeparatorChar);
             }
             else if (name.Contains('/'))
             {
@@ -378,11 +378,11 @@ namespace HistoryEditor.Utils
                 {
                     return false;
                 }
-                histParts = ((string)c).Split('/');
+                histParts = ((string)input).Split('/');
             }
             else
             {
-                return IsValidNamePart(c);
+                return IsValidNamePart(input);
             }
             // Every segment must pass on its own. An empty segment, as in "a//b", fails because
             // IsValidNamePart rejects empty text.
@@ -402,13 +402,13 @@ namespace HistoryEditor.Utils
         ///   True: El archivo puede crearse;
         ///   false: El nombre contiene caracteres inválidos, no corresponde a un nombre de archivo valido.
         /// </returns>
-        private static bool IsValidNamePart(object c)
+        private static bool IsValidNamePart(object part)
         {
             // Null or empty is invalid. Otherwise the part is valid only when none of its
             // characters is in InvalidFolderChars.
-            if (!string.IsNullOrEmpty((string)c))
+            if (!string.IsNullOrEmpty((string)part))
             {
-                if (((string)c).Any(_ => Kernel.Helpers.Constants.InvalidFolderChars.Contains(_)))
+                if (((string)part).Any(_ => Kernel.Helpers.Constants.InvalidFolderChars.Contains(_)))
                 {
                     return false;
                 }
@@ -1454,22 +1454,22 @@ namespace HistoryEditor.Utils
         ///   Si el documento esta conectado directamente a una base de datos,
         ///   elimina de la DB la tabla de cada tag configurado (si es que existe la tabla).
         /// </summary>
-        private static void DropAllTagTables(object c)
+        private static void DropAllTagTables(object document)
         {
-            if (c == null)
+            if (document == null)
             {
                 return;
             }
-            if (((HistoryDocument)c).DefaultItem == null
-                || string.IsNullOrEmpty(((HistoryDocument)c).DefaultItem.DatabaseConnection))
+            if (((HistoryDocument)document).DefaultItem == null
+                || string.IsNullOrEmpty(((HistoryDocument)document).DefaultItem.DatabaseConnection))
             {
                 return;
             }
-            var dbM = new DatabaseManager(((HistoryDocument)c).DefaultItem.DatabaseConnection);
+            var dbM = new DatabaseManager(((HistoryDocument)document).DefaultItem.DatabaseConnection);
             string tableName;
             try
             {
-            foreach (HistoryItem item in ((HistoryDocument)c).Items)
+            foreach (HistoryItem item in ((HistoryDocument)document).Items)
             {
                 var tagName = item.Tag;
                 if (string.IsNullOrEmpty(tagName))
@@ -1499,15 +1499,15 @@ namespace HistoryEditor.Utils
         ///   el tag especial historico single table esta conectado directamente a base de datos,
         ///   elimina la tabla (si es que existe).
         /// </summary>
-        private static void DropSingleTable(object c)
+        private static void DropSingleTable(object document)
         {
-            if (c == null)
+            if (document == null)
             {
                 return;
             }
             // Input is expected to be a HistoryDocument. Any other non-null object gives null here
             // and throws on the next line.
-            var doc = c as HistoryDocument;
+            var doc = document as HistoryDocument;
             if (doc.DefaultItem == null || string.IsNullOrEmpty(doc.DefaultItem.DatabaseConnection))
             {
                 return;
