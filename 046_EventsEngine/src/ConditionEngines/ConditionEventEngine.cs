@@ -36,9 +36,9 @@ namespace ConditionEngines
         /// <summary>
         /// Mark condition trigger state
         /// </summary>
-        public void SetConditionResult(bool e)
+        public void SetConditionResult(bool met)
         {
-            IsConditionMet = e;
+            IsConditionMet = met;
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace EventsEngine
             }
         }
 
-        private void OnUpdateEvents(UpdateEventsEnum e, string group, string num, int id) // function for when adding or updating events
+        private void OnUpdateEvents(UpdateEventsEnum e, string group, string alias, int id) // function for when adding or updating events
         {
             string fullpath = Path.Combine(Paths.EventsPath, group);
             Events_Editor editor = new Events_Editor();
@@ -109,10 +109,10 @@ namespace EventsEngine
                 return;
             }
 
-            // Any update other than Add is handled as a removal keyed by num.
+            // Any update other than Add is handled as a removal keyed by alias.
             if (e != UpdateEventsEnum.Save)
             {
-                OnRemovedEvents(num);
+                OnRemovedEvents(alias);
                 return;
             }
 
@@ -159,9 +159,9 @@ namespace EventsEngine
             }
         }
 
-        private void OnRemovedEvents(string e)
+        private void OnRemovedEvents(string alias)
         {
-            IEventEngine engine = _eventEngines.FirstOrDefault(evEngine => evEngine.Ev != null && evEngine.Ev.Alias == e);
+            IEventEngine engine = _eventEngines.FirstOrDefault(evEngine => evEngine.Ev != null && evEngine.Ev.Alias == alias);
 
             if (engine == null)
             {
