@@ -339,23 +339,23 @@ namespace EventsEditor
         /// Compares ignoring case against the current UI language strings, so a name saved under
         /// another language will not parse and yields None.
         /// </summary>
-        private EnumEventType ParseEventType(string c)
+        private EnumEventType ParseEventType(string typeText)
         {
 
-            if (string.Compare(c, StringTable.ListEvent_ComboTrigger, true) == 0)
+            if (string.Compare(typeText, StringTable.ListEvent_ComboTrigger, true) == 0)
             {
                 return EnumEventType.Trigger;
             }
-            if (string.Compare(c, StringTable.ListEvent_ComboCondition, true) == 0)
+            if (string.Compare(typeText, StringTable.ListEvent_ComboCondition, true) == 0)
             {
                 return EnumEventType.Condition;
             }
-            if (string.Compare(c, StringTable.ListEvent_ComboCalendar, true) == 0)
+            if (string.Compare(typeText, StringTable.ListEvent_ComboCalendar, true) == 0)
             {
                 return EnumEventType.Calendar;
             }
             
-            if (string.Compare(c, StringTable.ListEvent_ComboInterval, true) == 0)
+            if (string.Compare(typeText, StringTable.ListEvent_ComboInterval, true) == 0)
             {
                 return EnumEventType.Interval;
             }

@@ -219,10 +219,10 @@ namespace TunnelingEditor
 			return tag;
 		}
 
-		private List<string> GetTagWithPrefix(string s)
+		private List<string> GetTagWithPrefix(string text)
 		{
 			var resultList = new List<string>();
-			var result = RegularExpressions.TagListExternSintax.Matches(s);
+			var result = RegularExpressions.TagListExternSintax.Matches(text);
 			foreach (var item in result)
 			{
 				// Only the text after the first '@' is kept, e.g. a match "@ABC" yields "ABC"; a
