@@ -635,27 +635,27 @@ namespace RuleBasedSystemEditor.Helpers
 			{
 				match = item;
 
-				string aux2 = code.Substring(match.Index);
+				string factReference = code.Substring(match.Index);
 
 				// The reference ends at the first space, ')', ';', '=', '!', '<' or '>'. When none
 				// of these follows, the rest of the string is taken.
-				if (aux2.IndexOfAny(new char[] { ' ', ')', ';', '=', '!', '<', '>' }) > -1)
+				if (factReference.IndexOfAny(new char[] { ' ', ')', ';', '=', '!', '<', '>' }) > -1)
 				{
-					aux2 = aux2.Substring(0, aux2.IndexOfAny(new char[] { ' ', ')', ';', '=', '!', '<', '>' }));
+					factReference = factReference.Substring(0, factReference.IndexOfAny(new char[] { ' ', ')', ';', '=', '!', '<', '>' }));
 				}
 
 
-				if (!aux2.StartsWith("#"))
+				if (!factReference.StartsWith("#"))
 				{
-					aux2 = "#" + aux2;
+					factReference = "#" + factReference;
 				}
 
-				if (aux2.EndsWith(";"))
+				if (factReference.EndsWith(";"))
 				{
-					aux2 = aux2.Remove(aux2.Length - 1, 1);
+					factReference = factReference.Remove(factReference.Length - 1, 1);
 				}
 
-				string validationResult = Validate(Kernel.Helpers.AutoCompleteHelper.AutoCompleteFacts, aux2);
+				string validationResult = Validate(Kernel.Helpers.AutoCompleteHelper.AutoCompleteFacts, factReference);
 				if (!string.IsNullOrEmpty(validationResult))
 					return validationResult;
 			}

@@ -734,28 +734,28 @@ namespace RuleBasedSystemEditor.Properties
         {
             add
             {
-                System.ComponentModel.PropertyChangedEventHandler tmp =
+                System.ComponentModel.PropertyChangedEventHandler expected =
                     this.propertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler tmp2 =
-                    ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(tmp, value)));
-                while ((tmp != System.Threading.Interlocked.CompareExchange(
-                            ref this.propertyChangedEvent, tmp2, tmp)))
+                System.ComponentModel.PropertyChangedEventHandler updated =
+                    ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(expected, value)));
+                while ((expected != System.Threading.Interlocked.CompareExchange(
+                            ref this.propertyChangedEvent, updated, expected)))
                 {
-                    tmp = this.propertyChangedEvent;
-                    tmp2 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(tmp, value)));
+                    expected = this.propertyChangedEvent;
+                    updated = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(expected, value)));
                 }
             }
             remove
             {
-                System.ComponentModel.PropertyChangedEventHandler tmp =
+                System.ComponentModel.PropertyChangedEventHandler expected =
                     this.propertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler tmp2 =
-                    ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(tmp, value)));
-                while ((tmp != System.Threading.Interlocked.CompareExchange(
-                            ref this.propertyChangedEvent, tmp2, tmp)))
+                System.ComponentModel.PropertyChangedEventHandler updated =
+                    ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(expected, value)));
+                while ((expected != System.Threading.Interlocked.CompareExchange(
+                            ref this.propertyChangedEvent, updated, expected)))
                 {
-                    tmp = this.propertyChangedEvent;
-                    tmp2 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(tmp, value)));
+                    expected = this.propertyChangedEvent;
+                    updated = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(expected, value)));
                 }
             }
         }
@@ -809,25 +809,25 @@ namespace RuleBasedSystemEditor.Properties
         {
             add
             {
-                System.ComponentModel.PropertyChangingEventHandler tmp = this.propertyChangingEvent;
-                System.ComponentModel.PropertyChangingEventHandler tmp2 = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Combine(tmp, value)));
+                System.ComponentModel.PropertyChangingEventHandler expected = this.propertyChangingEvent;
+                System.ComponentModel.PropertyChangingEventHandler updated = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Combine(expected, value)));
 
-                while ((tmp != System.Threading.Interlocked.CompareExchange(
-                            ref this.propertyChangingEvent, tmp2, tmp)))
+                while ((expected != System.Threading.Interlocked.CompareExchange(
+                            ref this.propertyChangingEvent, updated, expected)))
                 {
-                    tmp = this.propertyChangingEvent;
-                    tmp2 = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Combine(tmp, value)));
+                    expected = this.propertyChangingEvent;
+                    updated = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Combine(expected, value)));
                 }
             }
             remove
             {
-                System.ComponentModel.PropertyChangingEventHandler tmp = this.propertyChangingEvent;
-                System.ComponentModel.PropertyChangingEventHandler tmp2 = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Remove(tmp, value)));
-                while ((tmp != System.Threading.Interlocked.CompareExchange(
-                            ref this.propertyChangingEvent, tmp2, tmp)))
+                System.ComponentModel.PropertyChangingEventHandler expected = this.propertyChangingEvent;
+                System.ComponentModel.PropertyChangingEventHandler updated = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Remove(expected, value)));
+                while ((expected != System.Threading.Interlocked.CompareExchange(
+                            ref this.propertyChangingEvent, updated, expected)))
                 {
-                    tmp = this.propertyChangingEvent;
-                    tmp2 = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Remove(tmp, value)));
+                    expected = this.propertyChangingEvent;
+                    updated = ((System.ComponentModel.PropertyChangingEventHandler)(System.Delegate.Remove(expected, value)));
                 }
             }
         }
