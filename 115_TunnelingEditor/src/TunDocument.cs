@@ -779,7 +779,7 @@ namespace TunnelingEditor
 
         public override bool BuildDll(bool isRuntime = false)
         {
-            string aux = Paths.ReturnCompiledGroupName(Name, Editor.DocDirectory);
+            string compiledGroupName = Paths.ReturnCompiledGroupName(Name, Editor.DocDirectory);
             int i = 0;
 
             // The first compile builds only the Enable expression, without producing a library;
@@ -791,7 +791,7 @@ namespace TunnelingEditor
             SetEnableLogic();
             m_Compiler.Units.Add(m_EnableLogic);
 
-            m_Compiler.Name = aux;
+            m_Compiler.Name = compiledGroupName;
             m_Compiler.Path = Folder;
 
             m_Compiler.Compile(false);
@@ -812,7 +812,7 @@ namespace TunnelingEditor
                 if (item.HasError)
                     continue;
 
-                item.GenerateExpression(m_Factory, aux);
+                item.GenerateExpression(m_Factory, compiledGroupName);
 
                 bool bAddLeft;
                 bool bAddRight;
