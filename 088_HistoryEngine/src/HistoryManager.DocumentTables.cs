@@ -190,7 +190,7 @@ public partial class HistoryManager
 					ITag itag = abstractTypeString as ITag;
 					if (itag != null)
 					{
-						string item = HistoryManager.GetTableNameFromTag(((ITypeString)itag).AtomicName);
+						string item = HistoryManager.GetTableNameFromTag(itag.AtomicName);
 						list.Add(item);
 					}
 				}

@@ -205,7 +205,7 @@ namespace OPCUAClientEngine
 
                                 // An unknown name or a dummy tag leaves the text unchanged, and it
                                 // is then parsed as if it were a literal.
-                                if ((valueTag != null) && !TagManager.IsDummyTag((ITypeString)valueTag))
+                                if ((valueTag != null) && !TagManager.IsDummyTag(valueTag))
                                     value = valueTag.Value.ValueString;
                             }
 
@@ -237,7 +237,7 @@ namespace OPCUAClientEngine
                                 {
                                     ITag found = TagManager.GetRuntimeTagFromTagName(tagName) as ITag;
 
-                                    if ((found != null) && !TagManager.IsDummyTag((ITypeString)found))
+                                    if ((found != null) && !TagManager.IsDummyTag(found))
                                         outputTag = found;
                                 }
 

@@ -28,7 +28,7 @@ namespace RuleBasedSystemEditor.Helper
             {
                 var iTag = tag as ITag;
                 if (iTag != null)
-                    return ((ITypeString)iTag).StringType;
+                    return iTag.StringType;
 
                 // A name that resolves to a vector and not to a single tag takes its type from the
                 // vector's sample element.
@@ -39,7 +39,7 @@ namespace RuleBasedSystemEditor.Helper
                 var sample = vector.getSample() as ITag;
                 if (sample == null)
                     return null;
-                return ((ITypeString)sample).StringType;
+                return sample.StringType;
             }
 
             // When the name does not resolve directly, a second pass rebuilds the dotted path. It
