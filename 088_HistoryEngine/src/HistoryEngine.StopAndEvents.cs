@@ -178,8 +178,8 @@ namespace HistoryEngine
                 case TimeFrequencyEvent:
 
                     string valorFrequency = ((((ev as SimpleTagEvent).Tag as AbstractTag).Value) as TagProperty).ValueString;
-                    HistoryDocument h = ev.Info as HistoryDocument;
-                    if (h == null)
+                    HistoryDocument frequencyDocument = ev.Info as HistoryDocument;
+                    if (frequencyDocument == null)
                     {
                         return;
                     }
@@ -188,13 +188,13 @@ namespace HistoryEngine
                     if (int.TryParse(valorFrequency, out val))
                     {
 
-                        foreach (HistoryItem hisTables in h.Items)
+                        foreach (HistoryItem hisTables in frequencyDocument.Items)
                         {
                             hisTables.TimeFrequency = valorFrequency;
 
                         }
 
-                        historyManager?.timerCreateByTagFrequency(h, this);
+                        historyManager?.timerCreateByTagFrequency(frequencyDocument, this);
 
                         return;
                     }
@@ -207,7 +207,7 @@ namespace HistoryEngine
                         (
                             StringTable.HistoryFrequencyInvalidTagValue,
                             ((ev as SimpleTagEvent).Tag as AbstractTag).NameInternal,
-                            h.FullNameDocument
+                            frequencyDocument.FullNameDocument
                         )
                     );
                     return;
@@ -221,19 +221,19 @@ namespace HistoryEngine
                         return;
                     }
 
-                    HistoryDocument t = ev.Info as HistoryDocument;
-                    if (t != null)
+                    HistoryDocument eventDocument = ev.Info as HistoryDocument;
+                    if (eventDocument != null)
                     {
-                        t.EnableChanged();
+                        eventDocument.EnableChanged();
 
-                        if (!t.IsSingleTable)
+                        if (!eventDocument.IsSingleTable)
                         {
                             return;
                         }
 
-                        if (t.EvaluateSaveTrigger())
+                        if (eventDocument.EvaluateSaveTrigger())
                         {
-                            historyManager?.LoadSingleTable(t);
+                            historyManager?.LoadSingleTable(eventDocument);
                         }
                         return;
                     }
