@@ -945,15 +945,15 @@ namespace AlarmsEngine
         /// </summary>
         public override void OnEvent(IEvent ev)
         {
-            var e = ev.Info as IAlarm;
+            var alarm = ev.Info as IAlarm;
 
-            if (e is IAlarmEnabled && ((IAlarmEnabled)e).IsEnabled.ValueBool)
+            if (alarm is IAlarmEnabled && ((IAlarmEnabled)alarm).IsEnabled.ValueBool)
             {
-                if (string.IsNullOrEmpty(e.TagName.Trim()))
+                if (string.IsNullOrEmpty(alarm.TagName.Trim()))
                     return;
 
                 // atualiza o alarme
-                m_wAManager.onAlarmEvent(e, (AlarmFields)Enum.ToObject(typeof(AlarmFields), ev.Id));
+                m_wAManager.onAlarmEvent(alarm, (AlarmFields)Enum.ToObject(typeof(AlarmFields), ev.Id));
             }
         }
 
