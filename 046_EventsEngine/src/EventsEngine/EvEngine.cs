@@ -231,15 +231,15 @@ namespace EventsEngine
                         evDoc.LogicalExpression.Engine = this;
                     }
 
-                    IEventEngine e = EventEngineFactory.CreateEngine(evDoc, item, index, reloading);
-                    if (e == null)
+                    IEventEngine eventEngine = EventEngineFactory.CreateEngine(evDoc, item, index, reloading);
+                    if (eventEngine == null)
                     {
                         continue;
                     }
 
                     lock (_eventEngines)
                     {
-                        _eventEngines.Add(e);
+                        _eventEngines.Add(eventEngine);
                         _eventEngines.Last().AddLogics();
                     }
                     index++;
