@@ -58,8 +58,7 @@ namespace LanguageEditor
             {
                 if ((@delegate as CanEnableLanguageHandler).Method == handler.Method)
                 {
-                    Delegate d = @delegate;
-                    this.CanEnableLanguageEvent -= (LanguageDocument.CanEnableLanguageHandler)d;
+                    this.CanEnableLanguageEvent -= (LanguageDocument.CanEnableLanguageHandler)@delegate;
                 }
             }
         }
