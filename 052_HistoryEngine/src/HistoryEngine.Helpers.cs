@@ -5,8 +5,8 @@ using Kernel.Engine;
 
 namespace HistoryEngine
 {
-    // The cleanup and document-matching helpers of the engine (moved here from HistoryEngine.7.cs, unchanged): the Linux
-    // engine (088) builds them by link with the same pieces of code.
+    // The cleanup and document-matching helpers of the engine: the Linux engine (088) builds them by link with the same
+    // pieces of code.
     public partial class HistoryEngine : AbstractEngine
     {
         private sealed class CleanupFileState

@@ -1,5 +1,4 @@
-// Write, GetTagValueText and NormalizeDecimalSeparator: the members this copy calls (094 WriteItemValue, GetValueParsed)
-// and declares nowhere; taken from the Windows copy 027 SVClientUaWrapper.7.cs with the names of this copy.
+// Write, GetTagValueText and NormalizeDecimalSeparator: the members this copy calls (094 WriteItemValue, GetValueParsed).
 using System;
 using System.ComponentModel;
 using System.Globalization;
