@@ -166,7 +166,7 @@ namespace HistoryEngine
 			}
 
 			BindTriggerEvents(currentDocument, false);
-			historyManager.RemoveDocumentLis(currentDocument);
+			historyManager.RemoveOpenDocument(currentDocument);
 		}
 
 		private void AttachHistoryDocument(HistoryEditor.HistoryDocument document)

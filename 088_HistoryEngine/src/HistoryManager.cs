@@ -168,7 +168,7 @@ namespace HistoryEngine
         /// Unsubscribe to database load expressions
         /// </summary>
         /// <param name="doc">History document</param>
-        public void RemoveDocumentLis(HistoryDocument doc)
+        public void RemoveOpenDocument(HistoryDocument doc)
         {
             if (doc != null)
             {
@@ -200,7 +200,7 @@ namespace HistoryEngine
         public void UnloadSaveTriggers(IEngine eng)
         {
             // Documents stay in the list after unloading; removal happens only through
-            // RemoveDocumentLis.
+            // RemoveOpenDocument.
             foreach (HistoryDocument doc in OpenDocuments)
                 doc.UnloadSaveExpression(eng);
         }
