@@ -637,7 +637,7 @@ namespace HistoryEditor
         }
 
         [OnDeserialized]
-        private void OnOpened(StreamingContext c)
+        private void OnOpened(StreamingContext context)
         {
             // Older or hand-edited files without an Enable value fall back to "TRUE". The table
             // type is recorded so UpdateItems can detect later layout changes.

@@ -124,7 +124,7 @@ namespace HistoryEditor
         /// here keeps its default: lastTimeFrequency is null and lastQuality is 0.
         /// </summary>
         [OnDeserialized()]
-        void Creation(StreamingContext c)
+        void Creation(StreamingContext context)
         {
             this.ChangeVState();
             // Older or hand-made data may carry no ID. A fresh one keeps GetEditorReference and

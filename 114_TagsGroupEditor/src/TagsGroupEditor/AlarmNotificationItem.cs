@@ -528,7 +528,7 @@ namespace TagsGroupEditor
         /// not a DataMember, so without this it would load as false.
         /// </summary>
         [OnDeserialized]
-        void OnDeserialized(StreamingContext c)
+        void OnDeserialized(StreamingContext context)
         {
             _isEmail = true;
         }

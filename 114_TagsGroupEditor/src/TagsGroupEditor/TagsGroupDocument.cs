@@ -74,7 +74,7 @@ namespace TagsGroupEditor
         /// would leave this field null.
         /// </summary>
         [OnDeserialized]
-        void SerializableCreate(StreamingContext i)
+        void SerializableCreate(StreamingContext context)
         {
             if (alarmNotification == null)
             {
