@@ -359,11 +359,11 @@ namespace DatabaseEngine
 
                         if (m_tagDataBaseItemDictionary == null) continue;
 
-                        if (m_tagDataBaseItemDictionary.TryGetValue(theTag, out DBItem item2))
+                        if (m_tagDataBaseItemDictionary.TryGetValue(theTag, out DBItem dbItem))
                         {
-                            item2.Query.Items.Remove(item2);
+                            dbItem.Query.Items.Remove(dbItem);
 
-                            LoadDataBaseTag(theTag, item2, false);
+                            LoadDataBaseTag(theTag, dbItem, false);
                         }
                     }
                 }
@@ -535,14 +535,14 @@ namespace DatabaseEngine
             {
                 for (int i = 0; i < m_addTags.Count; i++)
                 {
-                    ITag tObj = m_addTags[i] as ITag;
+                    ITag addedTag = m_addTags[i] as ITag;
 
-                    if (tObj == null)
+                    if (addedTag == null)
                     {
                         continue;
                     }
 
-                    Tag_AddTag(tObj, tObj.CommUri);
+                    Tag_AddTag(addedTag, addedTag.CommUri);
                 }
 
                 m_addTags = new List<ITypeString>();
@@ -552,14 +552,14 @@ namespace DatabaseEngine
             {
                 for (int j = 0; j < m_removeTags.Count; j++)
                 {
-                    ITag tObj2 = m_removeTags[j] as ITag;
+                    ITag removedTag = m_removeTags[j] as ITag;
 
-                    if (tObj2 == null)
+                    if (removedTag == null)
                     {
                         continue;
                     }
 
-                    Tag_RemoveTag(tObj2, tObj2.CommUri);
+                    Tag_RemoveTag(removedTag, removedTag.CommUri);
                 }
 
                 m_removeTags = new List<ITypeString>();
