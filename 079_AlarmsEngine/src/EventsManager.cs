@@ -529,23 +529,23 @@ namespace AlarmsEngine
 
 				// Check if its the file format we need and that its REDUNDANCY
 				Mutex mutRedundancy = null;
-				System.IO.StreamReader reader1 = null;
-				System.IO.StreamReader reader2 = null;
+				System.IO.StreamReader redundancyReader = null;
+				System.IO.StreamReader mainReader = null;
 
 				try
 				{
 					if (fileName.EndsWith(".EV_redundancy"))
 					{
-						reader1 = new System.IO.StreamReader(fileName);
+						redundancyReader = new System.IO.StreamReader(fileName);
 						List<EventEngItem> outList = new List<EventEngItem>();
 						List<EventEngItem> SQList = new List<EventEngItem>();
 
 						string line;
-						while ((line = reader1.ReadLine()) != null)
+						while ((line = redundancyReader.ReadLine()) != null)
 						{
 							outList.Add(EventEngItem.Deserialize(line));
 						}
-						reader1.Close();
+						redundancyReader.Close();
 
 						// Merge the records into the native .EV file
 						string currFileName = fileName.Substring(0, fileName.LastIndexOf("_"));
@@ -566,12 +566,12 @@ namespace AlarmsEngine
 						}
 
 						// Get the SQ records from the normal .EV file
-						reader2 = new System.IO.StreamReader(currFileName);
-						while ((line = reader2.ReadLine()) != null)
+						mainReader = new System.IO.StreamReader(currFileName);
+						while ((line = mainReader.ReadLine()) != null)
 						{
 							SQList.Add(EventEngItem.Deserialize(line));
 						}
-						reader2.Close();
+						mainReader.Close();
 
 						// Append the records to the SQ Data
 						List<EventEngItem> list = SQList.Union(outList).ToList(); // Unions the 2 together via Linq
@@ -607,8 +607,8 @@ namespace AlarmsEngine
 				}
 				finally
 				{
-					reader1?.Dispose();
-					reader2?.Dispose();
+					redundancyReader?.Dispose();
+					mainReader?.Dispose();
 					// Close the mutex if we have a lock on it
 					if (mutRedundancy != null)
 					{
