@@ -179,7 +179,7 @@ namespace DriverEditor
 
         private static DriverView instance;
 
-        // Used by the pieces and declared nowhere else: the Saved event's handlers (DriverView.10.2.xaml.cs), the
+        // Used by the pieces and declared nowhere else: the Saved event's handlers (DriverView.SelectionAndHighlight.cs), the
         // grid's last vertical offset (OnScrollChanged), the driver's structure-changed flag (IsTagConfigured), the
         // tag integration trace switch (LogTagIntegration) and the filtered view of the grid's items.
         private EventHandler itehTn6L82t;
