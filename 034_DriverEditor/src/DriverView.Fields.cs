@@ -182,9 +182,9 @@ namespace DriverEditor
         // Used by the pieces and declared nowhere else: the Saved event's handlers (DriverView.SelectionAndHighlight.cs), the
         // grid's last vertical offset (OnScrollChanged), the driver's structure-changed flag (IsTagConfigured), the
         // tag integration trace switch (LogTagIntegration) and the filtered view of the grid's items.
-        private EventHandler itehTn6L82t;
+        private EventHandler savedHandler;
 
-        private int RDGhTMAknel;
+        private int lastVerticalOffset;
 
         private bool hasStructureChanged;
 

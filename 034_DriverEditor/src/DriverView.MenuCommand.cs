@@ -141,7 +141,7 @@ namespace DriverEditor
                 this.tagsToUpdateView.Clear();
                 LoadDocument(this.Document as DriverDocument);
                 this.undoHistory.Clear();
-                this.itehTn6L82t?.Invoke(this, null);
+                this.savedHandler?.Invoke(this, null);
                 #endregion
             }
             else if (cmd is "InsertDriverItem")

@@ -136,33 +136,33 @@ namespace DriverEditor
                     if (e.VerticalChange > 0)
                     {
                         //if we are moving down
-                        if (e.VerticalOffset > RDGhTMAknel)
+                        if (e.VerticalOffset > lastVerticalOffset)
                         {
                             // Moving down fills each row that entered at the bottom. Each row
                             // index is the scrolled offset plus the viewport height. Example:
-                            // RDGhTMAknel 10, new offset 13, viewport 20 fills rows 31, 32 and 33.
-                            int offset = RDGhTMAknel + 1;
+                            // lastVerticalOffset 10, new offset 13, viewport 20 fills rows 31, 32 and 33.
+                            int offset = lastVerticalOffset + 1;
                             while (offset <= e.VerticalOffset)
                             {
                                 InitializeRowComboBoxes((int)(offset + e.ViewportHeight));
                                 offset++;
                             }
-                            RDGhTMAknel = (int)e.VerticalOffset;
+                            lastVerticalOffset = (int)e.VerticalOffset;
                         }
                     }
                     else if (e.VerticalChange < 0)
                     {
                         //if we are moving up
-                        if (e.VerticalOffset < RDGhTMAknel)
+                        if (e.VerticalOffset < lastVerticalOffset)
                         {
-                            int offset = RDGhTMAknel - (int)e.VerticalOffset;
+                            int offset = lastVerticalOffset - (int)e.VerticalOffset;
                             int add = 0;
                             while (add <= offset)
                             {
                                 InitializeRowComboBoxes(add + (int)e.VerticalOffset);
                                 add++;
                             }
-                            RDGhTMAknel = (int)e.VerticalOffset;
+                            lastVerticalOffset = (int)e.VerticalOffset;
                         }
                     }
                 }

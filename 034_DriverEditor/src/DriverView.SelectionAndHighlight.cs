@@ -36,12 +36,12 @@ namespace DriverEditor
                 // Lock-free add: if another thread replaced the handler list between the read and
                 // the exchange, CompareExchange returns that newer list and the loop retries, so
                 // no subscription is lost.
-                EventHandler obj = itehTn6L82t;
+                EventHandler obj = savedHandler;
                 EventHandler comparand;
                 do
                 {
                     comparand = obj;
-                    obj = System.Threading.Interlocked.CompareExchange(ref itehTn6L82t, (EventHandler)System.Delegate.Combine(comparand, value), comparand);
+                    obj = System.Threading.Interlocked.CompareExchange(ref savedHandler, (EventHandler)System.Delegate.Combine(comparand, value), comparand);
                 }
                 while (obj != comparand);
             }
@@ -49,12 +49,12 @@ namespace DriverEditor
             {
                 // Same retry loop as add; removing a handler that was never added leaves the list
                 // unchanged.
-                EventHandler obj = itehTn6L82t;
+                EventHandler obj = savedHandler;
                 EventHandler comparand;
                 do
                 {
                     comparand = obj;
-                    obj = System.Threading.Interlocked.CompareExchange(ref itehTn6L82t, (EventHandler)System.Delegate.Remove(comparand, value), comparand);
+                    obj = System.Threading.Interlocked.CompareExchange(ref savedHandler, (EventHandler)System.Delegate.Remove(comparand, value), comparand);
                 }
                 while (obj != comparand);
             }
