@@ -35,35 +35,35 @@ namespace DriverEditor
                 {
                     while (enumerator.MoveNext())
                     {
-                        string str1 = "";
-                        string str2 = "";
+                        string tagName = "";
+                        string pattern = "";
                         if (isCaseSensitive)
                         {
-                            str1 = enumerator.Current.TagFull;
-                            str2 = searchEntry;
+                            tagName = enumerator.Current.TagFull;
+                            pattern = searchEntry;
                         }
                         else
                         {
                             // Both sides are upper-cased so the compare ignores case.
-                            str1 = enumerator.Current.TagFull.ToUpper();
-                            str2 = searchEntry.ToUpper();
+                            tagName = enumerator.Current.TagFull.ToUpper();
+                            pattern = searchEntry.ToUpper();
                         }
 
 
                         // The leading '@' is removed from both sides so "@Tag1" and "Tag1" compare
                         // equal.
-                        if (str1.StartsWith('@'.ToString()))
-                            str1 = str1.Substring(1);
+                        if (tagName.StartsWith('@'.ToString()))
+                            tagName = tagName.Substring(1);
 
-                        if (str2.StartsWith('@'.ToString()))
-                            str2 = str2.Substring(1);
+                        if (pattern.StartsWith('@'.ToString()))
+                            pattern = pattern.Substring(1);
 
                         if (isMatchWholeWord)
                         {
                             // A whole-word match needs the full tag text to equal the search text,
                             // though "*" still matches every tag. Enable references here carry the
                             // tag position and the full tag length.
-                            if (str1.Equals(str2) || searchEntry == "*")
+                            if (tagName.Equals(pattern) || searchEntry == "*")
                             {
                                 if (ed.GetReferenceInfo().Contains("Enable"))
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, enumerator.Current.TagFull.Length)));
@@ -78,10 +78,10 @@ namespace DriverEditor
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo())));
                             }
                         }
-                        else if (str2.StartsWith('@'.ToString()))
+                        else if (pattern.StartsWith('@'.ToString()))
                         {
-                            str2 = str2.Substring(1);
-                            if (str1.StartsWith(str2) || searchEntry == "@*")
+                            pattern = pattern.Substring(1);
+                            if (tagName.StartsWith(pattern) || searchEntry == "@*")
                             {
                                 // Outside whole-word mode, the highlight length is the search text
                                 // length plus one. For example, "ABC" marks 4 characters from the
@@ -96,12 +96,12 @@ namespace DriverEditor
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo())));
                             }
                         }
-                        else if (str2.StartsWith("*") && str2.EndsWith("*"))
+                        else if (pattern.StartsWith("*") && pattern.EndsWith("*"))
                         {
                             // Replace drops every asterisk, so "*AB*" searches for "AB" anywhere.
                             // A bare "*" becomes empty and matches every tag.
-                            str2 = str2.Replace("*", "");
-                            if (str1.Contains(str2))
+                            pattern = pattern.Replace("*", "");
+                            if (tagName.Contains(pattern))
                             {
                                 if (ed.GetReferenceInfo().Contains("Enable"))
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1)));
@@ -113,10 +113,10 @@ namespace DriverEditor
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo())));
                             }
                         }
-                        else if (str2.StartsWith("*"))
+                        else if (pattern.StartsWith("*"))
                         {
-                            str2 = str2.Substring(1);
-                            if (str1.EndsWith(str2))
+                            pattern = pattern.Substring(1);
+                            if (tagName.EndsWith(pattern))
                             {
                                 if (ed.GetReferenceInfo().Contains("Enable"))
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1)));
@@ -128,12 +128,12 @@ namespace DriverEditor
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo())));
                             }
                         }
-                        else if (str2.EndsWith("*"))
+                        else if (pattern.EndsWith("*"))
                         {
                             // Every asterisk is removed here too, so "A*B*" is searched as the
                             // prefix "AB".
-                            str2 = str2.Replace("*", "");
-                            if (str1.StartsWith(str2))
+                            pattern = pattern.Replace("*", "");
+                            if (tagName.StartsWith(pattern))
                             {
                                 if (ed.GetReferenceInfo().Contains("Enable"))
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1)));
@@ -145,7 +145,7 @@ namespace DriverEditor
                                     list.Add(CreateTagReference(enumerator.Current.TagFull, new DriverEditorReference(((DriverEditorReference)ed).GetReferenceInfo())));
                             }
                         }
-                        else if (str1.Contains(str2) || searchEntry == "*")
+                        else if (tagName.Contains(pattern) || searchEntry == "*")
                         {
                             // Unlike the wildcard branches, only "Tags List" references are passed
                             // through unchanged here. Others are rebuilt from their reference
