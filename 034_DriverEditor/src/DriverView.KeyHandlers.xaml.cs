@@ -29,7 +29,7 @@ namespace DriverEditor
         /// </summary>
         /// <param name="a"></param>
         /// <param name="e"></param>
-        private void GridTags_KeyDown(object a, KeyEventArgs e) {
+        private void GridTags_KeyDown(object sender, KeyEventArgs e) {
             DataGridFix dataGridFix = GetGridTags();
             if(dataGridFix == null) return;
 
@@ -94,32 +94,32 @@ namespace DriverEditor
                     text = text.Remove(text.LastIndexOf("\r\n"), "\r\n".Length);
                 }
 
-                List<string> list = null;
+                List<string> lines = null;
 
                 if(text.Contains("\r\n") && (text.Contains('\t') || text.Contains(separator))) {
                     // Splitting on '\r' and '\n' separately leaves an empty entry between each
                     // pair. For example, "a\r\nb" gives "a", "", "b", so the filter below must
                     // remove those entries.
-                    list = text.Split(new char[2] {
+                    lines = text.Split(new char[2] {
                         '\r',
                         '\n'
                     }).ToList();
 
-                    list.RemoveAll(x => x == "");
+                    lines.RemoveAll(x => x == "");
 
                     // Counts only tab-separated fields of the first line. More than six shows a
                     // notice, but the paste still goes on.
-                    if(list[0].Split('\t').ToList().Count > 6) {
+                    if(lines[0].Split('\t').ToList().Count > 6) {
                         Mock.notification.Show(StringTable.DataGrid_ClipboardMoreThanFiveColumns, StringTable.Information, MessageBoxButton.OK, MessageBoxImage.Information);
                     }
                 }
                 else if(text.Contains("\r\n")) {
-                    list = Clipboard.GetText().Split(new char[2] {
+                    lines = Clipboard.GetText().Split(new char[2] {
                         '\r',
                         '\n'
                     }).ToList();
 
-                    list.RemoveAll(x => x == "");
+                    lines.RemoveAll(x => x == "");
                 }
                 else if(text.Contains('\t') || text.Contains(separator)) {
                     if(text.Split('\t').ToList().Count > 6) {
@@ -132,23 +132,23 @@ namespace DriverEditor
                     SetCellValue(dataGridFix, row, column, text);
                 }
 
-                if(list != null) {
+                if(lines != null) {
                     // The progress popup is used only for pastes of 100 lines or more.
-                    if(list.Count >= 100) {
-                        ProgressBarPopup.Start(StringTable.DriverEditor_PastingItems_Progress_Caption, 0, list.Count, false);
-                        ProgressBarPopup.UpdateDescription(string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, 0, list.Count));
+                    if(lines.Count >= 100) {
+                        ProgressBarPopup.Start(StringTable.DriverEditor_PastingItems_Progress_Caption, 0, lines.Count, false);
+                        ProgressBarPopup.UpdateDescription(string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, 0, lines.Count));
                     }
 
                     // Each clipboard line fills the next row down, always starting at the same
                     // column.
-                    for(int index2 = 0; index2 < list.Count; index2++) {
-                        if(list.Count >= 100) {
+                    for(int lineIndex = 0; lineIndex < lines.Count; lineIndex++) {
+                        if(lines.Count >= 100) {
                             // Shows how many lines are done before the current one, so the count
                             // runs from 0 to Count - 1.
-                            ProgressBarPopup.IncrementProgress(1, string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, index2, list.Count));
+                            ProgressBarPopup.IncrementProgress(1, string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, lineIndex, lines.Count));
                         }
 
-                        PasteTextIntoGrid(dataGridFix, row, column, list[index2], separator);
+                        PasteTextIntoGrid(dataGridFix, row, column, lines[lineIndex], separator);
                         row++;
                     }
 
@@ -224,7 +224,7 @@ namespace DriverEditor
 
                 case Key.Delete:
                     if(!dataGridCell.IsEditing) {
-                        DataGrid dataGrid = a as DataGrid;
+                        DataGrid dataGrid = sender as DataGrid;
                         if(dataGrid != null) {
                             // Indexes of the rows of the selected cells
                             List<int> alreadyCopiedId = new List<int>();
@@ -270,27 +270,27 @@ namespace DriverEditor
                     text = text.Remove(text.LastIndexOf("\r\n"), "\r\n".Length);
                 }
 
-                List<string> list2 = null;
+                List<string> lines = null;
 
                 if(text.Contains("\r\n") && (text.Contains('\t') || text.Contains(separator))) {
-                    list2 = text.Split(new char[2] {
+                    lines = text.Split(new char[2] {
                         '\r',
                         '\n'
                     }).ToList();
 
-                    list2.RemoveAll(x => x == "");
+                    lines.RemoveAll(x => x == "");
 
-                    if(list2[0].Split('\t').ToList().Count > 6) {
+                    if(lines[0].Split('\t').ToList().Count > 6) {
                         Mock.notification.Show(StringTable.DataGrid_ClipboardMoreThanFiveColumns, StringTable.Information, MessageBoxButton.OK, MessageBoxImage.Information);
                     }
                 }
                 else if(text.Contains("\r\n")) {
-                    list2 = Clipboard.GetText().Split(new char[2] {
+                    lines = Clipboard.GetText().Split(new char[2] {
                         '\r',
                         '\n'
                     }).ToList();
 
-                    list2.RemoveAll(x => x == "");
+                    lines.RemoveAll(x => x == "");
                 }
                 else if(text.Contains('\t') || text.Contains(separator)) {
                     PasteTextIntoGrid(dataGridFix, row, column, text, separator);
@@ -299,18 +299,18 @@ namespace DriverEditor
                     SetCellValue(dataGridFix, row, column, text);
                 }
 
-                if(list2 != null) {
-                    if(list2.Count >= 100) {
-                        ProgressBarPopup.Start(StringTable.DriverEditor_PastingItems_Progress_Caption, 0, list2.Count, false);
-                        ProgressBarPopup.UpdateDescription(string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, 0, list2.Count));
+                if(lines != null) {
+                    if(lines.Count >= 100) {
+                        ProgressBarPopup.Start(StringTable.DriverEditor_PastingItems_Progress_Caption, 0, lines.Count, false);
+                        ProgressBarPopup.UpdateDescription(string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, 0, lines.Count));
                     }
 
-                    for(int index2 = 0; index2 < list2.Count; index2++) {
-                        if(list2.Count >= 100) {
-                            ProgressBarPopup.IncrementProgress(1, string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, index2, list2.Count));
+                    for(int lineIndex = 0; lineIndex < lines.Count; lineIndex++) {
+                        if(lines.Count >= 100) {
+                            ProgressBarPopup.IncrementProgress(1, string.Format(StringTable.DriverEditor_PastingItems_Progress_Message, lineIndex, lines.Count));
                         }
 
-                        PasteTextIntoGrid(dataGridFix, row, column, list2[index2], separator);
+                        PasteTextIntoGrid(dataGridFix, row, column, lines[lineIndex], separator);
                         row++;
                     }
 

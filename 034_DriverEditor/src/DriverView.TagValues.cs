@@ -13,23 +13,23 @@ namespace DriverEditor
 {
     public partial class DriverView : ScrollViewer, IView, ISelectable, IDisposable, ICommunicationView, INotifyPropertyChanged
     {
-        private object ResolveTagValue(object a, string b)
+        private object ResolveTagValue(object value, string memberPath)
         {
-            if (a == null)
+            if (value == null)
             {
                 return null;
             }
-            if (string.IsNullOrEmpty(b))
+            if (string.IsNullOrEmpty(memberPath))
             {
-                return a;
+                return value;
             }
-            foreach (string str3 in this.SplitMemberPath(b))
+            foreach (string segment in this.SplitMemberPath(memberPath))
             {
-                if (string.IsNullOrEmpty(str3))
+                if (string.IsNullOrEmpty(segment))
                 {
                     continue;
                 }
-                string path = str3;
+                string path = segment;
                 int[] subscripts = null;
                 int index = path.IndexOf('[');
                 // A segment counts as indexed only when it has a '[' and ends with ']'. Otherwise
@@ -37,7 +37,7 @@ namespace DriverEditor
                 if (index >= 0 && path.EndsWith("]", StringComparison.Ordinal))
                 {
                     path = path.Substring(0, index);
-                    subscripts = this.ParseIndices(str3.Substring(index));
+                    subscripts = this.ParseIndices(segment.Substring(index));
                 }
                 // A segment made only of subscripts, such as "[3]", indexes the current value with
                 // no name lookup.
@@ -45,109 +45,109 @@ namespace DriverEditor
                 {
                     // Every named segment is looked up on the current value, so each value before
                     // a named segment must itself be a TagManager, or the path yields null.
-                    TagManager manager = a as TagManager;
+                    TagManager manager = value as TagManager;
                     if (manager == null)
                     {
                         return null;
                     }
-                    a = manager.GetTagByFullName(path);
-                    if (a == null)
+                    value = manager.GetTagByFullName(path);
+                    if (value == null)
                     {
                         return null;
                     }
                     // Dummy tags count as missing, both after lookup and after indexing.
-                    if (TagManager.IsDummyTag((a as ITag)))
+                    if (TagManager.IsDummyTag((value as ITag)))
                     {
                         return null;
                     }
                 }
                 if (subscripts != null)
                 {
-                    a = this.ReadArrayElement(a, subscripts);
-                    if (a == null)
+                    value = this.ReadArrayElement(value, subscripts);
+                    if (value == null)
                     {
                         return null;
                     }
-                    if (TagManager.IsDummyTag((a as ITag)))
+                    if (TagManager.IsDummyTag((value as ITag)))
                     {
                         return null;
                     }
                 }
             }
-            return a;
+            return value;
         }
 
-        private int[] ParseIndices(string a)
+        private int[] ParseIndices(string text)
         {
-            string[] strArray;
-            int[] numArray;
-            if (string.IsNullOrEmpty(a))
+            string[] parts;
+            int[] indices;
+            if (string.IsNullOrEmpty(text))
             {
                 return null;
             }
-            if (!a.StartsWith("[", StringComparison.Ordinal))
+            if (!text.StartsWith("[", StringComparison.Ordinal))
             {
                 return null;
             }
-            if (!a.EndsWith("]", StringComparison.Ordinal))
+            if (!text.EndsWith("]", StringComparison.Ordinal))
             {
                 return null;
             }
             // The brackets are stripped and the inside is split on commas, so "[1, 2]" gives {1,
             // 2}. "[]" leaves one empty entry, which fails to parse and yields null.
-            strArray = a.Substring(1, (a.Length - 2)).Split(',');
-            numArray = new int[ strArray.Length ];
+            parts = text.Substring(1, (text.Length - 2)).Split(',');
+            indices = new int[ parts.Length ];
             int index = 0;
-            while (index < strArray.Length)
+            while (index < parts.Length)
             {
-                if (!int.TryParse(strArray[index].Trim(), out numArray[ index ]))
+                if (!int.TryParse(parts[index].Trim(), out indices[ index ]))
                 {
                     return null;
                 }
                 index += 1;
             }
-            return numArray;
+            return indices;
         }
 
-        private object ReadArrayElement(object a, int[] b)
+        private object ReadArrayElement(object value, int[] subscripts)
         {
-            if (b == null)
+            if (subscripts == null)
             {
-                return a;
+                return value;
             }
             // Any exception from an indexer, such as an index out of range, yields null.
             try
             {
-                Vector1Dim dim;
-                Vector2Dim dim2;
-                Vector3Dim dim3;
+                Vector1Dim vector1;
+                Vector2Dim vector2;
+                Vector3Dim vector3;
                 // The subscript count must match the vector type exactly. Only one to three
                 // subscripts are supported, and any other count yields null.
-                switch (b.Length)
+                switch (subscripts.Length)
                 {
                     case 1:
-                        dim = a as Vector1Dim;
-                        if (dim == null)
+                        vector1 = value as Vector1Dim;
+                        if (vector1 == null)
                         {
                             return null;
                         }
-                        return dim[ b[0] ];
+                        return vector1[ subscripts[0] ];
 
                     case 2:
-                        dim2 = a as Vector2Dim;
-                        if (dim2 == null)
+                        vector2 = value as Vector2Dim;
+                        if (vector2 == null)
                         {
                             return null;
                         }
-                        return dim2[ b[0], b[1] ];
+                        return vector2[ subscripts[0], subscripts[1] ];
 
                     case 3:
-                        dim3 = a as Vector3Dim;
-                        if (dim3 == null)
+                        vector3 = value as Vector3Dim;
+                        if (vector3 == null)
                         {
                             return null;
                         }
-                        return dim3[ b[0], b[1], b[2] ];
+                        return vector3[ subscripts[0], subscripts[1], subscripts[2] ];
                 }
                 return null;
             }
@@ -157,74 +157,74 @@ namespace DriverEditor
             return null;
         }
 
-        private ITagComm ResolveIndexedTag(string a)
+        private ITagComm ResolveIndexedTag(string indexedName)
         {
-            string str2;
-            if (string.IsNullOrEmpty(a))
+            string tagName;
+            if (string.IsNullOrEmpty(indexedName))
             {
                 return null;
             }
-            if (!a.EndsWith("]", StringComparison.Ordinal))
+            if (!indexedName.EndsWith("]", StringComparison.Ordinal))
             {
                 return null;
             }
             // Only the last bracket group is parsed. A position of 0 means no name comes before
             // the '['.
-            int index = a.LastIndexOf('[');
+            int index = indexedName.LastIndexOf('[');
             if (index <= 0)
             {
                 return null;
             }
             // This rejects empty brackets, as in "A[]".
-            if (index >= (a.Length - 2))
+            if (index >= (indexedName.Length - 2))
             {
                 return null;
             }
-            str2 = a.Substring(0, index);
+            tagName = indexedName.Substring(0, index);
             // For "Tag[1,2]" (length 8, '[' at 3), this takes Substring(4, 3) = "1,2".
-            string[] args = a.Substring((index + 1), ((a.Length - index) - 2)).Split(',');
+            string[] args = indexedName.Substring((index + 1), ((indexedName.Length - index) - 2)).Split(',');
             int[] subscripts = new int [ args.Length ];
-            int num2 = 0;
-            while (num2 < args.Length)
+            int i = 0;
+            while (i < args.Length)
             {
-                if (!int.TryParse(args[num2].Trim(), out subscripts[ num2 ]))
+                if (!int.TryParse(args[i].Trim(), out subscripts[ i ]))
                 {
                     return null;
                 }
-                num2++;
+                i++;
             }
-            object obj2 = TagManager.GetRuntimeTagFromTagName(str2);
+            object runtimeTag = TagManager.GetRuntimeTagFromTagName(tagName);
             try
             {
-                Vector1Dim dim;
-                Vector2Dim dim2;
-                Vector3Dim dim3;
+                Vector1Dim vector1;
+                Vector2Dim vector2;
+                Vector3Dim vector3;
                 switch (subscripts.Length)
                 {
                     case 1:
-                        dim = obj2 as Vector1Dim;
-                        if (dim == null)
+                        vector1 = runtimeTag as Vector1Dim;
+                        if (vector1 == null)
                         {
                             return null;
                         }
                         // An element that is not an ITagComm yields null.
-                        return (dim[ subscripts[0] ] as ITagComm);
+                        return (vector1[ subscripts[0] ] as ITagComm);
 
                     case 2:
-                        dim2 = obj2 as Vector2Dim;
-                        if (dim2 == null)
+                        vector2 = runtimeTag as Vector2Dim;
+                        if (vector2 == null)
                         {
                             return null;
                         }
-                        return (dim2[ subscripts[0], subscripts[1] ] as ITagComm);
+                        return (vector2[ subscripts[0], subscripts[1] ] as ITagComm);
 
                     case 3:
-                        dim3 = obj2 as Vector3Dim;
-                        if (dim3 == null)
+                        vector3 = runtimeTag as Vector3Dim;
+                        if (vector3 == null)
                         {
                             return null;
                         }
-                        return (dim3[ subscripts[0], subscripts[1], subscripts[2] ] as ITagComm);
+                        return (vector3[ subscripts[0], subscripts[1], subscripts[2] ] as ITagComm);
                 }
                 return null;
             }
