@@ -23,23 +23,23 @@ namespace DriverEditor
         /// Builds the label and input for one configuration item and appends them to its row's
         /// panel, creating the stored property when the document has none.
         /// </summary>
-        void AddItemRow(ConfigurationItem i, int r)
+        void AddItemRow(ConfigurationItem item, int defaultRow)
         {
             // The first property whose Inmutable matches the item name is used; a missing one is
             // created below.
-            DriverDocumentProperty p = m_oDocument.PropsDocument.FirstOrDefault(s0 => s0.Name == i.Name);
+            DriverDocumentProperty p = m_oDocument.PropsDocument.FirstOrDefault(property => property.Name == item.Name);
             System.Windows.Controls.Control ctrl = null;
             StackPanel sp= null;
-            StackPanel sp2 = null;
-            string sType = i.Component;
+            StackPanel fieldPanel = null;
+            string sType = item.Component;
           
             if (panelsByIndex == null)
             {
                 panelsByIndex = new Dictionary<int, StackPanel>();
             }
 
-            int iRow = r;
-            if (!int.TryParse(i.Row, out iRow)) iRow = r;
+            int iRow = defaultRow;
+            if (!int.TryParse(item.Row, out iRow)) iRow = defaultRow;
 
             if (panelsByIndex.ContainsKey(iRow))
             {
@@ -53,22 +53,22 @@ namespace DriverEditor
 
             if (p == null)
             {
-                p = CreateProperty(i);
+                p = CreateProperty(item);
             }
 
             Label lb = new Label();
-            lb.Content = i.Label;
+            lb.Content = item.Label;
             lb.VerticalAlignment = VerticalAlignment.Center;
             // WPF names must be valid identifiers, so an item name with spaces or symbols throws
             // here.
-            lb.Name = "labe" + i.Name;
+            lb.Name = "labe" + item.Name;
           
             double dWidth = -1;
-            double.TryParse(i.Width, out dWidth);
+            double.TryParse(item.Width, out dWidth);
             double dLeft = -1;
-            double.TryParse(i.MarginLeft,out dLeft);
+            double.TryParse(item.MarginLeft,out dLeft);
             double dRigt = -1;
-            double.TryParse(i.MarginRight, out dRigt);
+            double.TryParse(item.MarginRight, out dRigt);
 
             switch (sType)
             {
@@ -77,7 +77,7 @@ namespace DriverEditor
                     ((PhiTextBox) ctrl).AcceptReservedWords = true;
                     ctrl.VerticalContentAlignment = VerticalAlignment.Center;
                     ctrl.VerticalAlignment = VerticalAlignment.Center;
-                    ctrl.Name = "ctrl" + i.Name; 
+                    ctrl.Name = "ctrl" + item.Name; 
                     ctrl.Tag = p;
 
                     // Only positive widths and margins apply; e.g. MarginLeft "12" and MarginRight
@@ -98,7 +98,7 @@ namespace DriverEditor
                     ctrl = new PasswordBox();
                     ctrl.VerticalContentAlignment = VerticalAlignment.Center;
                     ctrl.VerticalAlignment = VerticalAlignment.Center;
-                    ctrl.Name = "ctrl" + i.Name; 
+                    ctrl.Name = "ctrl" + item.Name; 
                     ctrl.Tag = p;
 
                     if (dWidth > 0)
@@ -113,12 +113,12 @@ namespace DriverEditor
                     ctrl = new CheckBox();
                     ctrl.VerticalContentAlignment = VerticalAlignment.Center;
                     ctrl.VerticalAlignment = VerticalAlignment.Center;
-                    ctrl.Name = "ctrl" + i.Name;
+                    ctrl.Name = "ctrl" + item.Name;
                     
 
                     // Tag holds the property for text and password rows, but the item's default
                     // value for checkbox, button and combobox rows.
-                    ctrl.Tag = i.DefaultValue;
+                    ctrl.Tag = item.DefaultValue;
 
                     if (dWidth > 0)
                        ctrl.Width = dWidth;
@@ -135,9 +135,9 @@ namespace DriverEditor
                     ctrl = new Button();
                     ctrl.VerticalContentAlignment = VerticalAlignment.Center;
                     ctrl.VerticalAlignment = VerticalAlignment.Center;
-                    ctrl.Name = "ctrl" + i.Name;
-                    ((Button) ctrl).Content = i.Label;
-                    ctrl.Tag = i.DefaultValue;
+                    ctrl.Name = "ctrl" + item.Name;
+                    ((Button) ctrl).Content = item.Label;
+                    ctrl.Tag = item.DefaultValue;
 
                     if (dWidth > 0)
                         ctrl.Width = dWidth;
@@ -151,14 +151,14 @@ namespace DriverEditor
                     ctrl = new ComboBox();
                     ctrl.VerticalContentAlignment = VerticalAlignment.Center;
                     ctrl.VerticalAlignment = VerticalAlignment.Center;
-                    ctrl.Name = "ctrl" + i.Name;
-                    ctrl.Tag = i.DefaultValue;
+                    ctrl.Name = "ctrl" + item.Name;
+                    ctrl.Tag = item.DefaultValue;
 
                     if (dWidth > 0)
                         ctrl.Width = dWidth;
 
                     ctrl.Margin = new Thickness(dLeft > 0 ? dLeft : 0, 0, dRigt > 0 ? dRigt : 0, 0);
-                    ((ComboBox) ctrl).ItemsSource = i.Items;
+                    ((ComboBox) ctrl).ItemsSource = item.Items;
                     int nSelected = 0;
                     // An empty value selects the first item, a numeric value that is not itself an
                     // item is taken as an index (e.g. "2" selects the third item), and any other text
@@ -186,15 +186,15 @@ namespace DriverEditor
                 return;
             }
 
-            sp2 = new StackPanel();
-            sp2.Orientation = Orientation.Horizontal;
-            sp2.VerticalAlignment = VerticalAlignment.Center;
-            sp2.Children.Add(lb);
-            sp2.Children.Add(ctrl);
+            fieldPanel = new StackPanel();
+            fieldPanel.Orientation = Orientation.Horizontal;
+            fieldPanel.VerticalAlignment = VerticalAlignment.Center;
+            fieldPanel.Children.Add(lb);
+            fieldPanel.Children.Add(ctrl);
 
             sp.Orientation = Orientation.Horizontal;
             sp.Margin = new Thickness(0, 5, 0, 0);
-            sp.Children.Add(sp2);
+            sp.Children.Add(fieldPanel);
 
             // Items sharing a row number share one panel, which must join gInfo only once.
             if (!gInfo.Children.Contains(sp))

@@ -31,7 +31,7 @@ namespace DriverEditor
             get { return this; }
         }
 
-        private void OnCellEditEnding(object a, DataGridCellEditEndingEventArgs e)
+        private void OnCellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
             DataGridFix m_GridCells = GetGridTags();
             if (m_GridCells == null) return;
@@ -59,7 +59,7 @@ namespace DriverEditor
             }
         }
 
-        private void ActivateDockedWindow(object a, MouseButtonEventArgs e)
+        private void ActivateDockedWindow(object sender, MouseButtonEventArgs e)
         {
             DriverDock l_oDock = default;
 
@@ -77,7 +77,7 @@ namespace DriverEditor
             }
         }
 
-        private void OnSelectedCellsChanged(object va, SelectedCellsChangedEventArgs e)
+        private void OnSelectedCellsChanged(object sender, SelectedCellsChangedEventArgs e)
         {
             DataGridCellInfo l_SelectedCell;
             DataGridCell l_oSelectedDataGridCell;
@@ -119,9 +119,9 @@ namespace DriverEditor
             Keyboard.Focus(this);
         }
 
-        private void LoadDocument(DriverDocument a)
+        private void LoadDocument(DriverDocument document)
         {
-            InitializeGrid(a.FullNameDocument);
+            InitializeGrid(document.FullNameDocument);
         }
     }
 }

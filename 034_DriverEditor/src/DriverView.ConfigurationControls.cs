@@ -20,16 +20,16 @@ namespace DriverEditor
         /// <summary>
         /// Method to bind the visibility of a control to the property it depends on.
         /// </summary>
-        private void ApplyConfigurationVisibility(ConfigurationItem a)
+        private void ApplyConfigurationVisibility(ConfigurationItem item)
         {
             // Items without a visibility dependency are left as they are.
-            if (a.VisibleDepedency.Key == null)
+            if (item.VisibleDepedency.Key == null)
                 return;
 
             string v_sContenido = null;
             for (int i = 0; i < m_oDocument.PropsDocument.Count; i++)
             {
-                if (m_oDocument.PropsDocument[i].Name == a.VisibleDepedency.Key)
+                if (m_oDocument.PropsDocument[i].Name == item.VisibleDepedency.Key)
                 {
                     // The path resolves against the control's DataContext and points at a fixed
                     // index, so it only stays correct while the order of PropsDocument does not
@@ -47,8 +47,8 @@ namespace DriverEditor
             foreach (StackPanel v_SpCont in gInfo.Children)
                 foreach (StackPanel v_SpStack in v_SpCont.Children)
                     foreach (Control v_ctrl in v_SpStack.Children)
-                        if (v_ctrl.Name.Substring("ctrl".Length) == a.Name)
-                            BindVisibilityConverter(v_ctrl, Control.VisibilityProperty, v_sContenido, a.VisibleDepedency.Value);
+                        if (v_ctrl.Name.Substring("ctrl".Length) == item.Name)
+                            BindVisibilityConverter(v_ctrl, Control.VisibilityProperty, v_sContenido, item.VisibleDepedency.Value);
         }
 
         /// <summary>
@@ -72,14 +72,14 @@ namespace DriverEditor
         /// <summary>
         /// Method to add a property to the document.
         /// </summary>
-        private DriverDocumentProperty CreateProperty(ConfigurationItem a)
+        private DriverDocumentProperty CreateProperty(ConfigurationItem item)
         {
             var v_oDriver = new DriverDocumentProperty();
-            v_oDriver.Name = a.Name;
+            v_oDriver.Name = item.Name;
             // Checkbox items are stored as "boolean" and every other component as "string"; the
             // value starts as the item's default.
-            v_oDriver.Type = a.Component == "checkbox" ? "boolean" : "string";
-            v_oDriver.Value = a.DefaultValue;
+            v_oDriver.Type = item.Component == "checkbox" ? "boolean" : "string";
+            v_oDriver.Value = item.DefaultValue;
             m_oDocument.PropsDocument.Add(v_oDriver);
             return v_oDriver;
         }
@@ -112,59 +112,59 @@ namespace DriverEditor
         /// <summary>
         /// Method to read module XML.
         /// </summary>
-        private void LoadConfiguration(XmlDocument a)
+        private void LoadConfiguration(XmlDocument moduleXml)
         {
             // Only Modbus drivers read the module XML.
             if (m_oDocument.Type != DriverTypes.Modbus)
                 return;
-            if (a != null)
+            if (moduleXml != null)
             {
-                ReadModulePropThings(a, "read", gbRead);
-                ReadModulePropThings(a, "write", gbWrite);
-                BuildConfigurationLayout(a);
-                LoadGridColumns(a);
-                LoadTagData(a);
+                ReadModulePropThings(moduleXml, "read", gbRead);
+                ReadModulePropThings(moduleXml, "write", gbWrite);
+                BuildConfigurationLayout(moduleXml);
+                LoadGridColumns(moduleXml);
+                LoadTagData(moduleXml);
                 AttachComboBoxHandlers();
             }
         }
         /// <summary>
         /// Method to read section.
         /// </summary>
-        private void ReadModulePropThings(XmlDocument a, string e, GroupBox i)
+        private void ReadModulePropThings(XmlDocument moduleXml, string sectionTag, GroupBox groupBox)
         {
-            XmlNodeList o = a.GetElementsByTagName(e);
-            if (o == null || o.Count == 0)
+            XmlNodeList nodes = moduleXml.GetElementsByTagName(sectionTag);
+            if (nodes == null || nodes.Count == 0)
                 return;
             // Only the first element with this tag is used.
-            XmlNode p = o[0];
-            if (p == null)
+            XmlNode node = nodes[0];
+            if (node == null)
                 return;
-            string al = XmlHelper.GetAttributeValue(p, "Header");
-            string am = XmlHelper.GetAttributeValue(p, "Show");
+            string header = XmlHelper.GetAttributeValue(node, "Header");
+            string show = XmlHelper.GetAttributeValue(node, "Show");
             // The check ignores case, and only "false" hides the group; a missing attribute or any
             // other value leaves it visible. A hidden group keeps its original header.
-            if (am != null)
-                if (am.ToUpper() == "FALSE")
+            if (show != null)
+                if (show.ToUpper() == "FALSE")
                 {
-                    i.Visibility = Visibility.Collapsed;
+                    groupBox.Visibility = Visibility.Collapsed;
                     return;
                 }
-            if (al != null)
+            if (header != null)
             {
-                i.Header = al;
+                groupBox.Header = header;
             }
         }
 
         /// <summary>
         /// Method to read section property column config.
         /// </summary>
-        private void CollectDefaultValues(XmlDocument a)
+        private void CollectDefaultValues(XmlDocument moduleXml)
         {
-            if (m_oDocument.Type != DriverTypes.Modbus || a == null)
+            if (m_oDocument.Type != DriverTypes.Modbus || moduleXml == null)
                 return;
 
             //Section Column Config
-            IEnumerator v_EnNodesCols = a.GetElementsByTagName("column").GetEnumerator();
+            IEnumerator v_EnNodesCols = moduleXml.GetElementsByTagName("column").GetEnumerator();
             string v_sColName;
             try
             {

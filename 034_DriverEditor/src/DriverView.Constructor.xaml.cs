@@ -125,12 +125,12 @@ namespace DriverEditor
 			}
 		}
 
-		private Assembly ResolveAssembly(AssemblyLoadContext a, AssemblyName e)
+		private Assembly ResolveAssembly(AssemblyLoadContext context, AssemblyName assemblyName)
 		{
-			string text = Path.Combine(Paths.InstallPath, e.Name + ".dll");
+			string text = Path.Combine(Paths.InstallPath, assemblyName.Name + ".dll");
 			if (File.Exists(text))
 			{
-				return a.LoadFromAssemblyPath(text);
+				return context.LoadFromAssemblyPath(text);
 			}
 			// Returning null lets resolution continue or fail as if no handler were hooked.
 			return null;

@@ -28,65 +28,65 @@ namespace DriverEditor
 		/// Maps each row's position to the lowest and highest display indexes of its selected cells.
 		/// An empty selection gives an empty dictionary.
 		/// </summary>
-		private Dictionary<int, KeyValuePair<int, int>>GetSelectedColumnRanges(DataGrid a)
+		private Dictionary<int, KeyValuePair<int, int>>GetSelectedColumnRanges(DataGrid dataGrid)
 		{
-			Dictionary<int, KeyValuePair<int, int>> e = new Dictionary<int, KeyValuePair<int, int>>();
-			if (a.SelectedCells.Count > 0)
+			Dictionary<int, KeyValuePair<int, int>> ranges = new Dictionary<int, KeyValuePair<int, int>>();
+			if (dataGrid.SelectedCells.Count > 0)
 			{
-				int i = 0;
-				foreach (IDriverItem o in a.Items)
+				int rowIndex = 0;
+				foreach (IDriverItem item in dataGrid.Items)
 				{
-					foreach (DataGridCellInfo p in a.SelectedCells)
+					foreach (DataGridCellInfo cell in dataGrid.SelectedCells)
 					{
-						if(p.Item == o)
+						if(cell.Item == item)
 						{
-							int t = p.Column.DisplayIndex;
-							if (e.ContainsKey(i))
+							int displayIndex = cell.Column.DisplayIndex;
+							if (ranges.ContainsKey(rowIndex))
 							{
-								KeyValuePair<int, int> al = e[i];
-								al = new KeyValuePair<int, int>(Math.Min(al.Key, t), Math.Max(al.Value, t));
-								e[i] = al;
+								KeyValuePair<int, int> range = ranges[rowIndex];
+								range = new KeyValuePair<int, int>(Math.Min(range.Key, displayIndex), Math.Max(range.Value, displayIndex));
+								ranges[rowIndex] = range;
 							}
 							else
 							{
-								KeyValuePair<int, int> al = new KeyValuePair<int, int>(t, t);
-								e.Add(i, al);
+								KeyValuePair<int, int> range = new KeyValuePair<int, int>(displayIndex, displayIndex);
+								ranges.Add(rowIndex, range);
 							}
 						}
 					}
-					i++;
+					rowIndex++;
 				}
 			}
-			return e;
+			return ranges;
 		}
 
-		private void PasteTextIntoGrid(DataGrid a, int e, int i, string o, char p)
+		private void PasteTextIntoGrid(DataGrid dataGrid, int row, int column, string text, char separator)
 		{
 			// Pasting at the row just past the end adds a new item first, so the row index exists
 			// before cells are set.
-			if (a.Items.Count == e)
+			if (dataGrid.Items.Count == row)
 			{
 				AddNewItem(false);
 			}
-			// Each tab- or separator-delimited piece goes into the next column, starting at column
-			// i.
-			foreach (string t in o.Split(new char[] { '\t', p }).ToList())
+			// Each tab- or separator-delimited piece goes into the next column, starting at the given
+			// column.
+			foreach (string value in text.Split(new char[] { '\t', separator }).ToList())
 			{
-				SetCellValue(a, e, i, t);
-				i++;
+				SetCellValue(dataGrid, row, column, value);
+				column++;
 			}
 		}
 
-		private bool SetCellValue(DataGrid a, int e, int i, string o)
+		private bool SetCellValue(DataGrid dataGrid, int row, int column, string text)
 		{
 			try
 			{
-				IDriverItem p = null;
-				if(e >= 0)
+				IDriverItem item = null;
+				if(row >= 0)
 				{
-					if(driverItems.Count > e)
+					if(driverItems.Count > row)
 					{
-						p = driverItems[e];
+						item = driverItems[row];
 					}
 					else
 					{
@@ -97,11 +97,11 @@ namespace DriverEditor
 				else {
 					return true;
 				}
-				if(p != null)
+				if(item != null)
 				{
-					if(i != 0)
+					if(column != 0)
 					{
-						p.Item = StringLine.SetElement(p.Item, i, o, '¨');
+						item.Item = StringLine.SetElement(item.Item, column, text, '¨');
 					}
 					else
 					{
@@ -111,8 +111,8 @@ namespace DriverEditor
 						}
 						// Column 0 holds the tag. It is validated with a leading '@', but the tag
 						// is stored as typed.
-						tagsValidationRules.ValidateScript(o.StartsWith('@') ? o : "@" + o, false, true, true);
-						p.Tag = o;
+						tagsValidationRules.ValidateScript(text.StartsWith('@') ? text : "@" + text, false, true, true);
+						item.Tag = text;
 					}
 				}
 				else
@@ -128,39 +128,39 @@ namespace DriverEditor
 			return true;
 		}
 
-		private bool ValidateTagUniqueness(IDriverItem a)
+		private bool ValidateTagUniqueness(IDriverItem item)
 		{
-			if (a == null)
+			if (item == null)
 			{
 				return false;
 			}
-			DataGridFix e = GetGridTags();
-			if (e == null)
+			DataGridFix grid = GetGridTags();
+			if (grid == null)
 			{
 				return false;
 			}
-			if(string.IsNullOrEmpty(a.Tag))
+			if(string.IsNullOrEmpty(item.Tag))
 			{
 				return true;
 			}
-			if (e.CurrentItem == null)
+			if (grid.CurrentItem == null)
 			{
 				return false;
 			}
-			int index = SelectedRow(e, a);
+			int index = SelectedRow(grid, item);
 			if (index < 0)
 			{
 				return false;
 			}
-			bool o = false;
+			bool isDuplicate = false;
 			try
 			{
 				for (int i = 0; i < Items.Count; i++)
 				{
 					// Tag matching ignores case and skips the row being checked.
-					if(Items[i].Tag.ToUpper() == a.Tag.ToUpper() && i != index)
+					if(Items[i].Tag.ToUpper() == item.Tag.ToUpper() && i != index)
 					{
-						o = true;
+						isDuplicate = true;
 						break;
 					}
 				}
@@ -171,10 +171,10 @@ namespace DriverEditor
 			}
 			if (Items.Count > index && Items[index].OldTag != null)
 			{
-				for (int am = 0; am < Items.Count; am++)
+				for (int other = 0; other < Items.Count; other++)
 				{
 					// OldTag is cleared once some item again carries that old tag.
-					if (Items[am].Tag.ToUpper() == Items[index].OldTag.ToUpper())
+					if (Items[other].Tag.ToUpper() == Items[index].OldTag.ToUpper())
 					{
 						Items[index].OldTag = null;
 						break;
@@ -183,75 +183,75 @@ namespace DriverEditor
 			}
 			// A duplicate makes this return true as well; false means only missing input, no grid
 			// or an exception.
-			if (o && !isUpdatingView)
+			if (isDuplicate && !isUpdatingView)
 			{
-				CustomMessageBox.Show(string.Format(StringTable.TagsGrid_TagAlreadyInUse, a.Tag));
+				CustomMessageBox.Show(string.Format(StringTable.TagsGrid_TagAlreadyInUse, item.Tag));
 			}
-			DataGridCell p = Mock.GetCell(e, index, 0);
-			if (p == null)
-			{
-				return true;
-			}
-			TagPicker t = Mock.FindVisualChild<TagPicker>(p.Content as Visual);
-			if (t == null)
+			DataGridCell cell = Mock.GetCell(grid, index, 0);
+			if (cell == null)
 			{
 				return true;
 			}
-			p.BorderThickness = new Thickness(1);
-			if (o)
+			TagPicker picker = Mock.FindVisualChild<TagPicker>(cell.Content as Visual);
+			if (picker == null)
+			{
+				return true;
+			}
+			cell.BorderThickness = new Thickness(1);
+			if (isDuplicate)
             {
-                p.BorderBrush = Brushes.Red;
+                cell.BorderBrush = Brushes.Red;
             }
             else
             {
-                p.BorderBrush = Brushes.Black;
-                p.BorderThickness = new Thickness(0);
+                cell.BorderBrush = Brushes.Black;
+                cell.BorderThickness = new Thickness(0);
             }
 			// Editing ends only when there is no duplicate and the picker reports no error.
-			if (p.BorderBrush == Brushes.Black && t.ErrorMessage == "" && !t.TPHasError)
+			if (cell.BorderBrush == Brushes.Black && picker.ErrorMessage == "" && !picker.TPHasError)
 			{
-				p.IsEditing = false;
+				cell.IsEditing = false;
 			}
 			return true;
 		}
 
-		private void OnGridKeyDown(object a, KeyEventArgs e)
+		private void OnGridKeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.Key != Key.Enter)
 			{
 				return;
 			}
-			DataGridFix t = GetGridTags();
-			if (t == null || t.CurrentItem == null)
+			DataGridFix grid = GetGridTags();
+			if (grid == null || grid.CurrentItem == null)
 			{
 				return;
 			}
-			DataGridCell i = Mock.GetCell(t, t.Items.IndexOf(t.CurrentItem), t.CurrentColumn.DisplayIndex);
-			if (i != null)
+			DataGridCell cell = Mock.GetCell(grid, grid.Items.IndexOf(grid.CurrentItem), grid.CurrentColumn.DisplayIndex);
+			if (cell != null)
 			{
-				ContentPresenter al = i.Content as ContentPresenter;
-				if (al != null)
+				ContentPresenter presenter = cell.Content as ContentPresenter;
+				if (presenter != null)
 				{
-					TagPicker o = Mock.FindVisualChild<TagPicker>(al);
-					if (o != null)
+					TagPicker picker = Mock.FindVisualChild<TagPicker>(presenter);
+					if (picker != null)
 					{
 						// Enter commits the edit only while the picker shows no error.
-						if (!o.TPHasError)
+						if (!picker.TPHasError)
 						{
-							i.IsEditing = false;
+							cell.IsEditing = false;
 						}
 					}
  				}
 			}
 		}
 
-		private void OnGridFocusChanged(object a, KeyboardFocusChangedEventArgs e)
+		private void OnGridFocusChanged(object sender, KeyboardFocusChangedEventArgs e)
 		{
-			DataGridFix i = GetGridTags();
-			if (i != null)
+			DataGridFix grid = GetGridTags();
+			if (grid != null)
 			{
-				currentItem = i.CurrentItem as IDriverItem;
-				_lastSelectedIndex = SelectedRow(i, i.CurrentItem as IDriverItem);
+				currentItem = grid.CurrentItem as IDriverItem;
+				_lastSelectedIndex = SelectedRow(grid, grid.CurrentItem as IDriverItem);
 			}
 		}
 	}

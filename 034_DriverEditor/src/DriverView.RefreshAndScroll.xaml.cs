@@ -81,7 +81,7 @@ namespace DriverEditor
                 refreshDelegate();
         }
 
-        private void OpenConfigDialog(object a, RoutedEventArgs e)
+        private void OpenConfigDialog(object sender, RoutedEventArgs e)
         {
             Window w = new Window();
             w.Icon = WPFHelpers.MockHelper.Mock.MainWindow.Icon;
@@ -93,13 +93,13 @@ namespace DriverEditor
             {
                 w.Width = 450;
             }
-            else if (a is Button && (a as Button).Tag != null && !string.IsNullOrEmpty((a as Button).Tag.ToString()))
+            else if (sender is Button && (sender as Button).Tag != null && !string.IsNullOrEmpty((sender as Button).Tag.ToString()))
             {
                 // The Tag holds five fields joined by "|&|": min width, width, min height, height,
                 // then the help text, e.g. "300|&|400|&|200|&|250|&|Text". Any other field count
                 // keeps the default size and empty text, and a non-numeric size makes int.Parse
                 // throw.
-                string[] options = (a as Button).Tag.ToString().Split("|&|");
+                string[] options = (sender as Button).Tag.ToString().Split("|&|");
                 if (options.Length == 5)
                 {
                     w.MinWidth = int.Parse(options[0]);
