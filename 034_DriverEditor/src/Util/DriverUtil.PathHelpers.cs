@@ -19,71 +19,71 @@ namespace DriverEditor.Util
     {
         #region Private Methods
 
-        private static bool IsValidPathSyntax(object a)
+        private static bool IsValidPathSyntax(object path)
         {
             var reservedWords = new ReservedWords();
-            var c = Path.DirectorySeparatorChar;
-            if (!((string)a).Contains(c))
+            var separator = Path.DirectorySeparatorChar;
+            if (!((string)path).Contains(separator))
             {
                 // path's can only contain characters not in [<>:"/\\|?*\x00-\x1F]
-                if (!RegularExpressions.ValidPathSintax.IsMatch((string)a))
+                if (!RegularExpressions.ValidPathSintax.IsMatch((string)path))
                     return false;
 
                 // only the name is passed, no extensions
-                if (!reservedWords.IsValid((string)a, false))
+                if (!reservedWords.IsValid((string)path, false))
                     return false;
 
                 // file name can't start with a number
-                if (int.TryParse(((string)a).AsSpan(0, 1), out _))
+                if (int.TryParse(((string)path).AsSpan(0, 1), out _))
                     return false;
 
                 return true;
             }
 
             // path's can only end with a file name
-            if (((string)a).EndsWith(c))
+            if (((string)path).EndsWith(separator))
                 return false;
 
-            var n = ((string)a).Split(c);
-            var l = n.Length;
-            var k = 0;
-            foreach (var s in n)
+            var parts = ((string)path).Split(separator);
+            var partCount = parts.Length;
+            var position = 0;
+            foreach (var part in parts)
             {
                 // Empty parts from a leading or doubled separator fail the pattern, so the
                 // first-character check never sees an empty string.
-                k++;
+                position++;
                 // path's can only contain characters not in [<>:"/\\|?*\x00-\x1F]
-                if (!RegularExpressions.ValidPathSintax.IsMatch(s))
+                if (!RegularExpressions.ValidPathSintax.IsMatch(part))
                     return false;
 
-                if (k == l)
+                if (position == partCount)
                 {
                     // the file name can't be a reserved word
-                    if (!reservedWords.IsValid(s, false))
+                    if (!reservedWords.IsValid(part, false))
                         return false;
                     // file name can't start with a number
-                    if (int.TryParse(s.AsSpan(0, 1), out _))
+                    if (int.TryParse(part.AsSpan(0, 1), out _))
                         return false;
 
                     return true;
                 }
 
                 // directory names can't start with a number
-                if (int.TryParse(s.AsSpan(0, 1), out _))
+                if (int.TryParse(part.AsSpan(0, 1), out _))
                     return false;
             }
 
             return true;
         }
 
-        private static bool IsPathWithinDriverDirectory(object a, object b)
+        private static bool IsPathWithinDriverDirectory(object path, object driverName)
         {
             var reservedWords = new ReservedWords();
-            var c = Path.DirectorySeparatorChar;
-            var arg = (string)b;
-            var file = (string)a;
+            var separator = Path.DirectorySeparatorChar;
+            var arg = (string)driverName;
+            var file = (string)path;
 
-            if (!file.Contains(c))
+            if (!file.Contains(separator))
             {
                 // path's can only contain characters not in [<>:"/\\|?*\x00-\x1F]
                 if (!RegularExpressions.ValidPathSintax.IsMatch(file))
@@ -99,15 +99,15 @@ namespace DriverEditor.Util
                 return true;
             }
 
-            if (file.EndsWith(c)) return false;
+            if (file.EndsWith(separator)) return false;
 
             // The full path must contain the project's Driver folder followed by the driver name,
             // compared case-sensitively here but case-insensitively below.
-            if (!file.Contains(string.Concat(Paths.ProjectPath, "Driver", c.ToString(), arg)))
+            if (!file.Contains(string.Concat(Paths.ProjectPath, "Driver", separator.ToString(), arg)))
                 return false;
 
-            var f = new Regex("^[^<>:\"/\\\\|?*\\x00-\\x1F]+$");
-            var parts = file.Split(c);
+            var namePattern = new Regex("^[^<>:\"/\\\\|?*\\x00-\\x1F]+$");
+            var parts = file.Split(separator);
             var len = parts.Length;
             var index = Array.FindIndex(parts, p => p.Equals(arg, StringComparison.OrdinalIgnoreCase));
 
@@ -116,35 +116,35 @@ namespace DriverEditor.Util
             if (index == len - 2) return false;
             if (index == len - 1) return false;
 
-            var k = 0;
+            var position = 0;
             foreach (var p in parts)
             {
-                k++;
+                position++;
                 // The driver folder name is exempt from the name rules, so it may start with a
                 // digit.
                 if (p.Equals(arg, StringComparison.OrdinalIgnoreCase))
                     continue;
 
-                string i;
+                string name;
                 bool valid;
-                if (k == len)
+                if (position == len)
                 {
-                    i = Path.GetFileNameWithoutExtension(p);
-                    valid = RegularExpressions.ValidPathSintax.IsMatch(i);
+                    name = Path.GetFileNameWithoutExtension(p);
+                    valid = RegularExpressions.ValidPathSintax.IsMatch(name);
                 }
                 else
                 {
-                    i = p;
+                    name = p;
                     // path's can only contain characters not in [<>:"/\\|?*\x00-\x1F]
-                    valid = f.IsMatch(i);
+                    valid = namePattern.IsMatch(name);
                 }
 
                 // names can't be reserved words nor start with a number
-                if (valid && reservedWords.IsValid(i, false) && !int.TryParse(i.AsSpan(0, 1), out _))
+                if (valid && reservedWords.IsValid(name, false) && !int.TryParse(name.AsSpan(0, 1), out _))
                     continue;
 
                 // the first part may be a drive
-                if (k == 1 && i.EndsWith(":") && i.Length == 2)
+                if (position == 1 && name.EndsWith(":") && name.Length == 2)
                     continue;
 
                 return false;
@@ -153,11 +153,11 @@ namespace DriverEditor.Util
             return true;
         }
 
-        private static string GetPathSegmentAfter(object a, object b)
+        private static string GetPathSegmentAfter(object path, object folderName)
         {
-            var name = (string)b;
+            var name = (string)folderName;
             var sep = new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar };
-            var parts = ((string)a).Split(sep);
+            var parts = ((string)path).Split(sep);
             // Matches the first part ending with the name, so a longer folder name ending the same
             // way also counts; returns null when none matches or it is the last part.
             var index = Array.FindIndex(parts, p => p.EndsWith(name));
@@ -166,12 +166,12 @@ namespace DriverEditor.Util
             return null;
         }
 
-        private static string GetDocumentFileName(object a)
+        private static string GetDocumentFileName(object document)
         {
-            string s;
-            if (a != null)
+            string fileName;
+            if (document != null)
             {
-                s = ((AbstractDocument)a).FullName;
+                fileName = ((AbstractDocument)document).FullName;
             }
             else
             {
@@ -180,19 +180,19 @@ namespace DriverEditor.Util
 
             // Everything up to the first '/' is dropped, so "P/Driver/a.json" becomes
             // "Driver\a.json" on Windows.
-            var index = s.IndexOf('/');
+            var index = fileName.IndexOf('/');
             if (index >= 0)
-                s = s.Substring(index + 1);
+                fileName = fileName.Substring(index + 1);
 
-            return s.Replace('/', Path.DirectorySeparatorChar);
+            return fileName.Replace('/', Path.DirectorySeparatorChar);
         }
 
-        private static string GetDriverNameFromJson(object a, out JObject b)
+        private static string GetDriverNameFromJson(object type, out JObject jsonDoc)
         {
-            b = JsonHelper.GetJsonDocByType((string)a);
-            if (b == null) return string.Empty;
+            jsonDoc = JsonHelper.GetJsonDocByType((string)type);
+            if (jsonDoc == null) return string.Empty;
 
-            var driver = (string)b.Property("name", StringComparison.OrdinalIgnoreCase);
+            var driver = (string)jsonDoc.Property("name", StringComparison.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(driver)) return string.Empty;
 
             if (driver == "AllenBradley")
@@ -201,47 +201,47 @@ namespace DriverEditor.Util
             return driver;
         }
 
-        private static string GetConfigurationValue(Dictionary<string, string> a, object b)
+        private static string GetConfigurationValue(Dictionary<string, string> values, object item)
         {
             // Keys in the dictionary are expected upper-case and trimmed; a missing key falls back
             // to the default value.
-            var configurationItem = ((ConfigurationItem)b).Name.ToUpper().Trim();
-            var component = ((ConfigurationItem)b).Component;
-            var s = a.ContainsKey(configurationItem) ? a[configurationItem] : ((ConfigurationItem)b).DefaultValue;
+            var configurationItem = ((ConfigurationItem)item).Name.ToUpper().Trim();
+            var component = ((ConfigurationItem)item).Component;
+            var value = values.ContainsKey(configurationItem) ? values[configurationItem] : ((ConfigurationItem)item).DefaultValue;
             if (component == "combobox")
             {
-                var list = ((ConfigurationItem)b).Items;
-                if (string.IsNullOrEmpty(s))
-                    s = list != null && list.Count > 0 ? list[0] : s;
-                else if (list != null && !list.Contains(s) && int.TryParse(s, out var result))
-                    s = result >= 0 && list.Count > result ? list[result] : s;
+                var list = ((ConfigurationItem)item).Items;
+                if (string.IsNullOrEmpty(value))
+                    value = list != null && list.Count > 0 ? list[0] : value;
+                else if (list != null && !list.Contains(value) && int.TryParse(value, out var result))
+                    value = result >= 0 && list.Count > result ? list[result] : value;
             }
             else if (component == "passwordbox")
             {
                 // The mask keeps the password's length, so "abc" shows as "***".
-                var length = s.Length;
-                s = "";
+                var length = value.Length;
+                value = "";
                 for (var i = 0; i < length; i++)
-                    s += "*";
+                    value += "*";
             }
 
             // Only "true" or "false" in any case is trimmed and lowered; other text is kept as is.
-            var upperS = s.ToUpper().Trim();
+            var upperS = value.ToUpper().Trim();
             var booleanValue = upperS == "TRUE" || upperS == "FALSE";
-            s = booleanValue ? s.ToLower().Trim() : s;
+            value = booleanValue ? value.ToLower().Trim() : value;
 
-            return s;
+            return value;
         }
 
-        private static string GetDocumentationPath(object a)
+        private static string GetDocumentationPath(object document)
         {
-            var docPath = GetDocumentFileName(a);
+            var docPath = GetDocumentFileName(document);
             if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                 return docPath;
 
             var path = string.Empty;
             IList<string> documents = new List<string>();
-            var editor = ((AbstractDocument)a).Editor;
+            var editor = ((AbstractDocument)document).Editor;
 
             if (editor is DatabaseEditor.DBEditor)
             {
@@ -275,9 +275,9 @@ namespace DriverEditor.Util
             return doc != null ? string.Concat(path, doc) : docPath;
         }
 
-        private static string GetRelativeDocumentPath(object a)
+        private static string GetRelativeDocumentPath(object document)
         {
-            var path = GetDocumentationPath(a);
+            var path = GetDocumentationPath(document);
             // Drops the leading folder, so "Database\x.pdf" becomes "x.pdf".
             var index = path.IndexOf(Path.DirectorySeparatorChar);
             return index >= 0 ? path.Substring(index + 1) : path;
