@@ -19,7 +19,7 @@ namespace DriverEngine
         ///     returns false only if the given id is at the head of the queue of the given object
         ///     and no change time is pending for that object
         /// </summary>
-        private bool IsQueueHeadMismatch(int id, object o)
+        private bool IsQueueHeadMismatch(int id, object key)
         {
             // Returns true when the caller must keep waiting: a pending change time for the key,
             // an empty queue, or a different id at the head.
@@ -28,7 +28,7 @@ namespace DriverEngine
             // A pending change time blocks every caller, even the one whose id is at the head.
             lock (ChangeTimes)
             {
-                if (ChangeTimes.ContainsKey(o))
+                if (ChangeTimes.ContainsKey(key))
                 {
                     return true;
                 }
@@ -38,10 +38,10 @@ namespace DriverEngine
             // end up sharing the same queue.
             lock (PendingThreadQueues)
             {
-                if (!PendingThreadQueues.TryGetValue(o, out queue))
+                if (!PendingThreadQueues.TryGetValue(key, out queue))
                 {
                     queue = new Queue();
-                    PendingThreadQueues.Add(o, queue);
+                    PendingThreadQueues.Add(key, queue);
                 }
 
                 // The head is only peeked, never dequeued here, so removing it is left to the caller
@@ -56,16 +56,15 @@ namespace DriverEngine
         }
 
         /// <summary>
-        /// The result is inverted: true means the key has no queue or an empty one, and false means
-        /// work is still waiting.
+        /// True when the key has no queue or an empty one, and false when work is still waiting.
         /// </summary>
-        private bool HasQueuedItems(object o)
+        private bool IsQueueEmpty(object key)
         {
             var retVal = true;
 
             lock (PendingThreadQueues)
             {
-                if (PendingThreadQueues != null && PendingThreadQueues.TryGetValue(o, out var queue) && queue.Count > 0)
+                if (PendingThreadQueues != null && PendingThreadQueues.TryGetValue(key, out var queue) && queue.Count > 0)
                 {
                     retVal = false;
                 }

@@ -165,7 +165,7 @@ namespace DriverEngine
 								skip = true;
 							}
 						}
-						else if (HasQueuedItems(item))
+						else if (IsQueueEmpty(item))
 						{
 							expiryTimes.Add(item, DateTime.Now);
 						}
