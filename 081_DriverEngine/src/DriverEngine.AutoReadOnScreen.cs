@@ -18,49 +18,49 @@ namespace DriverEngine
 {
     public partial class DriverEngine : AbstractEngine
     {
-        bool IsAutoReadEnabled(DriverDocument d)
+        bool IsAutoReadEnabled(DriverDocument document)
         {
             bool ret = false;
 
-            if (d == null)
+            if (document == null)
             {
                 return ret;
             }
 
             // A driver key already recorded by InvokeAutoRead counts as enabled without checking
             // the document properties.
-            if (checkedDriverKeys.Contains(d.GetDriverKey()))
+            if (checkedDriverKeys.Contains(document.GetDriverKey()))
             {
                 return true;
             }
 
-            JObject doc = JsonHelper.GetJsonDoc(d.FullName);
-            var autoReadDictionary_1 = JsonHelper.GetAutoReadDictionary(doc);
-            if (autoReadDictionary_1 == null)
+            JObject doc = JsonHelper.GetJsonDoc(document.FullName);
+            var autoReadSetting = JsonHelper.GetAutoReadDictionary(doc);
+            if (autoReadSetting == null)
             {
                 return ret;
             }
 
-            var dp2 = d.PropsDocument.FirstOrDefault(p => p.Name == autoReadDictionary_1.Item1);
-            if (dp2 == null)
+            var autoReadProperty = document.PropsDocument.FirstOrDefault(p => p.Name == autoReadSetting.Item1);
+            if (autoReadProperty == null)
             {
                 return ret;
             }
 
             // The property value has to be one of the allowed values from the JSON, ignoring case;
             // a missing property or a value outside that list gives false.
-            if (!autoReadDictionary_1.Item2.Contains(dp2.Value, StringComparer.OrdinalIgnoreCase))
+            if (!autoReadSetting.Item2.Contains(autoReadProperty.Value, StringComparer.OrdinalIgnoreCase))
             {
                 return ret;
             }
 
             // Both checks are required: the JSON auto-read property must match, and "Enable
             // AutoReadOnlyOnScreen" must be "true" in any case.
-            var dp = d.PropsDocument.FirstOrDefault(p => p.Name.ToUpper() == "ENABLE AUTOREADONLYONSCREEN");
+            var enableProperty = document.PropsDocument.FirstOrDefault(p => p.Name.ToUpper() == "ENABLE AUTOREADONLYONSCREEN");
 
-            if (dp != null && dp.Value != null)
+            if (enableProperty != null && enableProperty.Value != null)
             {
-                if (dp.Value.ToUpper() == "TRUE")
+                if (enableProperty.Value.ToUpper() == "TRUE")
                 {
                     ret = true;
                 }
@@ -69,33 +69,33 @@ namespace DriverEngine
             return ret;
         }
 
-        object InvokeAutoRead(DriverDocument d, DriverExternDll i)
+        object InvokeAutoRead(DriverDocument document, DriverExternDll externDll)
         {
             object ret = null;
 
-            if (i == null)
+            if (externDll == null)
             {
                 return ret;
             }
 
-            var _AutoReadDicMethod = i.InitializeAutoRead;
+            var initializeAutoRead = externDll.InitializeAutoRead;
 
-            if (_AutoReadDicMethod == null)
+            if (initializeAutoRead == null)
             {
                 // The method is looked up by name only once per driver and cached on the
                 // DriverExternDll, so later calls skip the reflection lookup.
-                _AutoReadDicMethod = i.RuntimeInstance.GetType().GetMethod("InitializeAutoRead");
-                i.InitializeAutoRead = _AutoReadDicMethod;
+                initializeAutoRead = externDll.RuntimeInstance.GetType().GetMethod("InitializeAutoRead");
+                externDll.InitializeAutoRead = initializeAutoRead;
             }
 
-            if (_AutoReadDicMethod != null)
+            if (initializeAutoRead != null)
             {
-                if (i.DriverItemsDic.TryGetValue(d, out var onScreenItems))
+                if (externDll.DriverItemsDic.TryGetValue(document, out var onScreenItems))
                 {
                     // The element type comes from the second parameter of InitializeAutoRead; if
                     // that type cannot be built as an IList, a List of that type is created
                     // instead so the on-screen items can still be added.
-                    Type itemType = _AutoReadDicMethod.GetParameters()[1].ParameterType;
+                    Type itemType = initializeAutoRead.GetParameters()[1].ParameterType;
                     object items = Activator.CreateInstance(itemType);
                     if (!(items is IList))
                     {
@@ -108,19 +108,19 @@ namespace DriverEngine
                     }
 
                     // Only on-screen-only documents get a per-tag read state list.
-                    if (d.ReadOnlyOnScreen)
+                    if (document.ReadOnlyOnScreen)
                     {
-                        LoadAutoReadItems(d);
+                        LoadAutoReadItems(document);
                     }
 
                     // Argument order must match the InitializeAutoRead signature: configuration,
                     // items, refresh time, read-only-on-screen flag.
-                    object[] args = new object[] { i.ConfigurationInstance[d.Name], items, d.RefreshTime, d.ReadOnlyOnScreen };
-                    ret = _AutoReadDicMethod.Invoke(i.RuntimeInstance, args);
+                    object[] args = new object[] { externDll.ConfigurationInstance[document.Name], items, document.RefreshTime, document.ReadOnlyOnScreen };
+                    ret = initializeAutoRead.Invoke(externDll.RuntimeInstance, args);
 
                     // Once a driver key has been started here, IsAutoReadEnabled returns true for
                     // it at once without reading the JSON again.
-                    string keyName = d.GetDriverKey();
+                    string keyName = document.GetDriverKey();
                     if (!checkedDriverKeys.Contains(keyName))
                     {
                         checkedDriverKeys.Add(keyName);
@@ -131,14 +131,14 @@ namespace DriverEngine
             return ret;
         }
 
-        void LoadAutoReadItems(DriverDocument d)
+        void LoadAutoReadItems(DriverDocument document)
         {
             List<ITypeString> onScreenItems;
             List<AutoReadOnlyOnScreenItem> autoReadOnlyOnScreenItems;
             AutoReadOnlyOnScreenItem autoReadOnlyOnScreenItem;
             ITag tag;
 
-            if (!typeStringsByDocument.TryGetValue(d, out onScreenItems))
+            if (!typeStringsByDocument.TryGetValue(document, out onScreenItems))
             {
                 return;
             }
@@ -150,10 +150,10 @@ namespace DriverEngine
                 readOnlyItemsByDocument = new Dictionary<DriverDocument, List<AutoReadOnlyOnScreenItem>>();
             }
 
-            if (!readOnlyItemsByDocument.TryGetValue(d, out autoReadOnlyOnScreenItems))
+            if (!readOnlyItemsByDocument.TryGetValue(document, out autoReadOnlyOnScreenItems))
             {
                 autoReadOnlyOnScreenItems = new List<AutoReadOnlyOnScreenItem>();
-                readOnlyItemsByDocument.Add(d, autoReadOnlyOnScreenItems);
+                readOnlyItemsByDocument.Add(document, autoReadOnlyOnScreenItems);
             }
 
             foreach (var item in onScreenItems)
@@ -179,7 +179,7 @@ namespace DriverEngine
             }
 
             // We check the AutoReadOnlyOnScreen of the document
-            CheckAutoReadOnlyOnScreenAsync(d);
+            CheckAutoReadOnlyOnScreenAsync(document);
         }
 
         public async Task CheckAutoReadOnlyOnScreenAsync(DriverDocument doc)

@@ -14,7 +14,7 @@ namespace DriverEngine
 {
     public partial class DriverEngine : AbstractEngine
     {
-        private void OnCollectionChanged(object o, NotifyCollectionChangedEventArgs e)
+        private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             if (e.Action == NotifyCollectionChangedAction.Remove && e.OldItems != null)
             {

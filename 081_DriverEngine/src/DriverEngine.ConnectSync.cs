@@ -214,14 +214,14 @@ namespace DriverEngine
         /// Returns true only when the driver's JSON has the updateDriverItemsValuesWhenConnect
         /// property. A null document gives false.
         /// </summary>
-        private bool ShouldUpdateValuesOnConnect(DriverDocument d)
+        private bool ShouldUpdateValuesOnConnect(DriverDocument document)
         {
             
             bool retVal = false;
             
-            if (null != d)
+            if (null != document)
             {
-                JObject jsonDoc = Kernel.Helpers.Drivers.JsonHelper.GetJsonDoc(d.FullName);
+                JObject jsonDoc = Kernel.Helpers.Drivers.JsonHelper.GetJsonDoc(document.FullName);
                 retVal = Kernel.Helpers.Drivers.JsonHelper.CheckProperty(jsonDoc, "updateDriverItemsValuesWhenConnect");
             }
             

@@ -24,25 +24,25 @@ namespace DriverEngine
         /// Follows a dotted member path through nested structures and returns the PLC type of the
         /// last member reached, or "" when a segment has no matching member.
         /// </summary>
-        private string ResolveValuePath(DriverStructure d, string[] s)
+        private string ResolveValuePath(DriverStructure structure, string[] memberPath)
         {
-            if ((d == null) || (s == null) || (s.Length == 0))
+            if ((structure == null) || (memberPath == null) || (memberPath.Length == 0))
                 return "";
 
-            foreach (var v in d.Items)
+            foreach (var member in structure.Items)
             {
-                string p = s[0];
+                string memberName = memberPath[0];
                 // An index suffix such as "Arr[3]" is cut to "Arr" before matching; a '[' at
                 // position 0 is not cut.
-                if (p.IndexOf('[') > 0)
-                    p = p.Substring(0, p.IndexOf("["));
-                if (v.Member == p)
+                if (memberName.IndexOf('[') > 0)
+                    memberName = memberName.Substring(0, memberName.IndexOf("["));
+                if (member.Member == memberName)
                 {
                     // A type that is itself a known structure is resolved further with the
                     // remaining segments; when none remain, the recursion returns "".
-                    if (driverStructures.TryGetValue(v.PlcType, out var q))
-                        return ResolveValuePath(q, s.Skip(1).ToArray());
-                    return v.PlcType;
+                    if (driverStructures.TryGetValue(member.PlcType, out var nested))
+                        return ResolveValuePath(nested, memberPath.Skip(1).ToArray());
+                    return member.PlcType;
                 }
             }
             return "";
@@ -51,10 +51,10 @@ namespace DriverEngine
         /// <summary>
         /// Передаёт значения тегов в элементы драйвера, относящиеся к документу
         /// </summary>
-        /// <param name="d">Driver</param>
-        private void BindDocumentValues(DriverDocument d)
+        /// <param name="document">Driver</param>
+        private void BindDocumentValues(DriverDocument document)
         {
-            string driverKey = d?.GetDriverKey();
+            string driverKey = document?.GetDriverKey();
 
             if (driverKey == null)
                 return;
@@ -63,28 +63,28 @@ namespace DriverEngine
                 if (dll.RuntimeInstance == null) return;
                 if (dll.DriverItemsDic == null) return;
                 List<object> driverItems;
-                if (!dll.DriverItemsDic.TryGetValue(d, out driverItems))
+                if (!dll.DriverItemsDic.TryGetValue(document, out driverItems))
                     return;
                 if (driverItems == null) return;
 
                 foreach (var item in driverItems)
                 {
-                    if (!tagsByObject.TryGetValue(item, out List<ITag> il) || il == null)
+                    if (!tagsByObject.TryGetValue(item, out List<ITag> tags) || tags == null)
                         continue;
 
                     var items = new List<object>();
-                    var il2 = il.GetEnumerator();
+                    var enumerator = tags.GetEnumerator();
                     try
                     {
-                        while (il2.MoveNext())
+                        while (enumerator.MoveNext())
                         {
-                            var v = il2.Current;
+                            var v = enumerator.Current;
                             items.Add(v.Value.Value);
                         }
                     }
                     finally
                     {
-                        il2.Dispose();
+                        enumerator.Dispose();
                     }
 
                     PropertyInfo valuesProperty;
@@ -188,23 +188,23 @@ namespace DriverEngine
             }
         }
 
-        private void UnregisterDocument(DriverDocument d, string name)
+        private void UnregisterDocument(DriverDocument document, string name)
         {
-            if (d == null)
+            if (document == null)
                 return;
 
             documentsByPath.Remove(name);
 
-            if (typeStringsByDocument.ContainsKey(d))
-                typeStringsByDocument.Remove(d);
+            if (typeStringsByDocument.ContainsKey(document))
+                typeStringsByDocument.Remove(document);
 
-            StopRefreshTimer(d);
+            StopRefreshTimer(document);
 
             // Passing false removes this engine's tag event subscriptions for the document before
             // it is closed.
-            d.Subscribe(this, false, tagEventsByName);
+            document.Subscribe(this, false, tagEventsByName);
 
-            ((AbstractDocument)d).Close();
+            ((AbstractDocument)document).Close();
         }
     }
 }

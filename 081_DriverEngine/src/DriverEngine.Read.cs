@@ -98,10 +98,10 @@ namespace DriverEngine
         /// <summary>
         /// 更新设备连接状态
         /// </summary>
-        /// <param name="d"></param>
-        private void CheckConnection(object d)
+        /// <param name="state"></param>
+        private void CheckConnection(object state)
         {
-            DriverEditor.DriverDocument doc = d as DriverEditor.DriverDocument;
+            DriverEditor.DriverDocument doc = state as DriverEditor.DriverDocument;
             if (doc != null)
             {
                 if (externDlls == null)

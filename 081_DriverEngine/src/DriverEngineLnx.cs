@@ -441,58 +441,58 @@ namespace DriverEngine
         /// then logs the written value at Debug level. Returns early if the tag or the result
         /// object is null.
         /// </summary>
-        private void WriteTagValues(ITag d, object i, int o, bool p)
+        private void WriteTagValues(ITag tag, object result, int index, bool resetStatus)
         {
-            if (d == null || i == null)
+            if (tag == null || result == null)
                 return;
 
             // Quality is set before the group filter below, so a tag whose group has no log output
             // still gets this quality.
-            d.Quality.Value = 192;
+            tag.Quality.Value = 192;
 
-            if (p)
-                UpdateTagCommStatus(d, 0, false);
+            if (resetStatus)
+                UpdateTagCommStatus(tag, 0, false);
 
             // Only the debug log is filtered by group; the quality and status updates above always
             // run.
-            if (!IsDriverGroupConfigured(d.CommUri.Group))
+            if (!IsDriverGroupConfigured(tag.CommUri.Group))
                 return;
 
             // Pega o nome do device porque pode haver mais de um na mesma dll
-            string deviceName = (d.Name.ValueString.Contains("/")) ? d.Name.ValueString.Split('/')[1] : ((ITypeString)d).AtomicName;
+            string deviceName = (tag.Name.ValueString.Contains("/")) ? tag.Name.ValueString.Split('/')[1] : ((ITypeString)tag).AtomicName;
 
             object value = null;
             // The result object is read through reflection. A "ValuesWrited" queue takes
             // precedence over a "Values" list, and "Values" is only checked when "ValuesWrited"
             // does not exist.
-            var drLog = i.GetType().GetProperty("ValuesWrited");
+            var drLog = result.GetType().GetProperty("ValuesWrited");
 
             if (drLog != null)
             {
-                var vpd = drLog.GetValue(i) as Queue<object>;
+                var vpd = drLog.GetValue(result) as Queue<object>;
 
-                // Dequeue removes the head of the queue, not the item at index o. o only sets the
-                // minimum count, so with o = 2 a queue of three items still yields the first one.
-                if (vpd != null && vpd.Count > o)
+                // Dequeue removes the head of the queue, not the item at that index. index only sets the
+                // minimum count, so with index = 2 a queue of three items still yields the first one.
+                if (vpd != null && vpd.Count > index)
                 {
                     value = vpd.Dequeue();
                 }
             }
             else
             {
-                var proj = i.GetType().GetProperty("Values");
+                var proj = result.GetType().GetProperty("Values");
                 if (proj != null)
                 {
-                    var vp = proj.GetValue(i) as List<object>;
+                    var vp = proj.GetValue(result) as List<object>;
                     if (vp != null)
                     {
-                        // Nested lists are flattened so that o indexes the leaf values. For
-                        // example, [[1,2],[3]] becomes [1,2,3], and o = 2 selects 3.
+                        // Nested lists are flattened so that index counts the leaf values. For
+                        // example, [[1,2],[3]] becomes [1,2,3], and index = 2 selects 3.
                         List<object> s = FlattenList(vp);
 
-                        if (s.Count > o)
+                        if (s.Count > index)
                         {
-                            value = s[o];
+                            value = s[index];
                         }
                     }
                 }
@@ -500,7 +500,7 @@ namespace DriverEngine
 
             // If no written value was found, the tag's current value is logged instead.
             if (value == null)
-                value = d.Value.Value;
+                value = tag.Value.Value;
 
             RuntimeLogger.Log(MessageSeverity.Debug, RuntimeSource.Driver, string.Format(StringTable.DriverExternDll_WriteFinished, deviceName, value));
         }
@@ -528,11 +528,11 @@ namespace DriverEngine
         /// <summary>
         /// Trata o erro que vem da dll externa (quando acontece)
         /// </summary>
-        /// <param name="d">O objeto que retornou com erro</param>
-        /// <param name="i">As flags de erro</param>
-        /// <param name="o">Lista de tags comunicantes</param>
-        /// <param name="p">Se falso, o retorno foi de write, caso contrário, foi de read</param>
-        private void ProcessDriverItemsResult(object d, object i, List<ITagComm> o, bool p)
+        /// <param name="driverItem">O objeto que retornou com erro</param>
+        /// <param name="errorCode">As flags de erro</param>
+        /// <param name="tags">Lista de tags comunicantes</param>
+        /// <param name="isRead">Se falso, o retorno foi de write, caso contrário, foi de read</param>
+        private void ProcessDriverItemsResult(object driverItem, object errorCode, List<ITagComm> tags, bool isRead)
         {
             if (externDlls == null)
                 return;
@@ -541,7 +541,7 @@ namespace DriverEngine
             bool stopSearch = false;
             if (externDlls != null)
             {
-                // Finds the extern dll whose item lists contain d. The inner break only leaves the
+                // Finds the extern dll whose item lists contain driverItem. The inner break only leaves the
                 // inner loop and stopSearch is never set, so the scan goes on and the last
                 // matching dll wins.
                 foreach (var dexd in externDlls.Values)
@@ -553,7 +553,7 @@ namespace DriverEngine
                     {
                         foreach (var dicList in dexd.DriverItemsDic.Values)
                         {
-                            if (dicList.Contains(d))
+                            if (dicList.Contains(driverItem))
                             {
                                 owner = dexd;
                                 break;
@@ -565,17 +565,17 @@ namespace DriverEngine
 
             if(owner != null)
             {
-                // The error text is looked up once and then reused for every tag in o.
-                var ems = GetDriverErrorInfo(owner, i);
+                // The error text is looked up once and then reused for every tag in tags.
+                var ems = GetDriverErrorInfo(owner, errorCode);
 
-                foreach (var loopTag in o)
+                foreach (var loopTag in tags)
                 {
-                    UpdateTagCommStatus(loopTag, Convert.ToInt32(i), (p));
+                    UpdateTagCommStatus(loopTag, Convert.ToInt32(errorCode), (isRead));
 
                     string errorWhat = StringTable.DriverExternDll_WriteFinish_Error;
                     RuntimeSource everySource = RuntimeSource.Driver;
 
-                    if (p)
+                    if (isRead)
                     {
                         errorWhat = StringTable.DriverExternDll_ReadFinish_Error;
                         everySource = RuntimeSource.DriverRead;
@@ -618,7 +618,7 @@ namespace DriverEngine
             }            
         }
 
-        private bool IsDriverConfiguredForDocument(DriverDocument d)
+        private bool IsDriverConfiguredForDocument(DriverDocument document)
         {
             string key = null;
             var ret = false;
@@ -628,37 +628,37 @@ namespace DriverEngine
             if (ProjectSettingsHandler.RuntimeLoggerSourceDriversConfigured is null)
                 return true;// Caso só tenha Enginees logando.
 
-            if (d == null)
+            if (document == null)
                 return ret;
 
-            key = d.FullNameDocument;
+            key = document.FullNameDocument;
 
             // Either separator is cut, so "Modbus/Dev1" and "Modbus\Dev1" both become "Dev1".
             if (key != null && key.IndexOfAny(new[] { '/', '\\' }) > 0)
                 key = key.Substring(key.IndexOfAny(new[] { '/', '\\' }) + 1);
 
-            ret = HasConfiguredDriverItem(d.DriverType, key);
+            ret = HasConfiguredDriverItem(document.DriverType, key);
 
             return ret;
         }
 
-        private bool IsDriverGroupConfigured(string d)
+        private bool IsDriverGroupConfigured(string group)
         {
             if (ProjectSettingsHandler.RuntimeLoggerSourceDriversConfigured is null)
                 return true; // Caso só tenha Enginees logando.
 
-            if (!string.IsNullOrEmpty(d))
+            if (!string.IsNullOrEmpty(group))
             {
-                var v = 0;
-                v = d.IndexOfAny(new[] { '/', '\\' });
+                var separatorIndex = 0;
+                separatorIndex = group.IndexOfAny(new[] { '/', '\\' });
 
                 // The group is split at its first separator into a driver type and an item name.
                 // For example, "Modbus/Dev1" becomes "Modbus" and "Dev1". A group with no
                 // separator returns false.
-                if (v >= 0)
+                if (separatorIndex >= 0)
                 {
-                    var header = d.Substring(0, v);
-                    string ext = d.Substring(v + 1);
+                    var header = group.Substring(0, separatorIndex);
+                    string ext = group.Substring(separatorIndex + 1);
 
                     return HasConfiguredDriverItem(header, ext);
                 }
@@ -723,26 +723,26 @@ namespace DriverEngine
         /// <summary>
         /// Processar e retorna o erro que veio na Mensagem
         /// </summary>
-        /// <param name="d"></param>
-        /// <param name="i"></param>
+        /// <param name="externDll"></param>
+        /// <param name="errorCode"></param>
         /// <returns>A descrição do erro</returns>
-        private string GetDriverErrorInfo(DriverExternDll d, object i)
+        private string GetDriverErrorInfo(DriverExternDll externDll, object errorCode)
         {
             string erro = null;
 
             // The code goes through ToString and TryParse, so any value whose text parses as an
             // int is accepted.
-            if (d != null && i != null && int.TryParse(i.ToString(), out int m))
+            if (externDll != null && errorCode != null && int.TryParse(errorCode.ToString(), out int code))
             {
                 // The reflected GetErrorInfo method is looked up once and cached on the dll. If it
                 // is not found, the lookup is repeated on every call.
-                if (d.GetErrorInfoMethod == null)
-                    d.GetErrorInfoMethod = d.RuntimeInstance.GetType().GetMethod("GetErrorInfo");
+                if (externDll.GetErrorInfoMethod == null)
+                    externDll.GetErrorInfoMethod = externDll.RuntimeInstance.GetType().GetMethod("GetErrorInfo");
 
-                if (d.GetErrorInfoMethod != null)
+                if (externDll.GetErrorInfoMethod != null)
                 {
-                    object[] paramErr = { m };
-                    object retErr = d.GetErrorInfoMethod.Invoke(d.RuntimeInstance, paramErr);
+                    object[] paramErr = { code };
+                    object retErr = externDll.GetErrorInfoMethod.Invoke(externDll.RuntimeInstance, paramErr);
                     if (retErr != null)
                     {
                         erro = retErr.ToString();

@@ -16,19 +16,19 @@ namespace DriverEngine
     /// <summary>
     /// Find the driver document that holds the given tag
     /// </summary>
-    /// <param name="d">The tag to search for</param>
+    /// <param name="typeString">The tag to search for</param>
     /// <returns>The driver document instance or null if the document is not found</returns>
-    private DriverDocument FindDocumentByTypeString(ITypeString d)
+    private DriverDocument FindDocumentByTypeString(ITypeString typeString)
     {
       DriverDocument key = null;
 
-      if (!(d is null) && !(typeStringsByDocument is null))
+      if (!(typeString is null) && !(typeStringsByDocument is null))
       {
         // Dictionary order decides the winner if a tag appears under more than one document; the
         // first match is returned.
         foreach (KeyValuePair<DriverDocument, List<ITypeString>> pair in typeStringsByDocument)
         {
-          if (pair.Value.Contains(d))
+          if (pair.Value.Contains(typeString))
           {
             key = pair.Key;
             break;
@@ -42,11 +42,11 @@ namespace DriverEngine
     /// <summary>
     /// Return the owner (object) of the serie of tagscomm tied to it 
     /// </summary>
-    /// <param name="d">The tagcomm keeping the comm information</param>
+    /// <param name="tagComm">The tagcomm keeping the comm information</param>
     /// <returns>The object owns the serie of tagscomm</returns>
-    private object FindTagOwner(ITagComm d, DriverDocument i)
+    private object FindTagOwner(ITagComm tagComm, DriverDocument document)
     {
-      if (d is null)
+      if (tagComm is null)
       {
         return null;
       }
@@ -55,7 +55,7 @@ namespace DriverEngine
       {
         // The tag lists are searched first; the tag managers are only checked when no tag list
         // holds this tagcomm.
-        if (((IEnumerable<ITagComm>)pair.Value).Contains(d))
+        if (((IEnumerable<ITagComm>)pair.Value).Contains(tagComm))
         {
           return pair.Key;
         }
@@ -65,7 +65,7 @@ namespace DriverEngine
       {
         foreach (TagManager manager in pair.Value)
         {
-          if (d.Equals(manager))
+          if (tagComm.Equals(manager))
           {
             return pair.Key;
           }
@@ -78,12 +78,12 @@ namespace DriverEngine
     /// <summary>
     /// Start the refresh timer cycle for the driver document, or dispose it when the document is disabled
     /// </summary>
-    /// <param name="d">The driver document</param>
-    private void StartRefreshTimer(DriverDocument d)
+    /// <param name="document">The driver document</param>
+    private void StartRefreshTimer(DriverDocument document)
     {
       Timer item;
 
-      ConfigurationItem configuration = JsonHelper.GetReadProperties(d.FullName);
+      ConfigurationItem configuration = JsonHelper.GetReadProperties(document.FullName);
 
       if (configuration is null)
       {
@@ -97,12 +97,12 @@ namespace DriverEngine
 
       // Documents that read automatically get no refresh timer; only the timed-read path
       // continues.
-      if (IsAutoReadEnabled(d))
+      if (IsAutoReadEnabled(document))
       {
         return;
       }
 
-      if (!d.IsRefreshTimeRead || d.RefreshTime <= 0)
+      if (!document.IsRefreshTimeRead || document.RefreshTime <= 0)
       {
         return;
       }
@@ -111,25 +111,25 @@ namespace DriverEngine
 
       // The first read waits only when all three delay settings agree; otherwise the timer fires
       // at once (due time 0).
-      if (d.IsFirstReadDelayEnabled && d.IsFirstReadDelayed && d.FirstReadDelay != 0)
+      if (document.IsFirstReadDelayEnabled && document.IsFirstReadDelayed && document.FirstReadDelay != 0)
       {
-        firstReadDelay = d.FirstReadDelay;
+        firstReadDelay = document.FirstReadDelay;
       }
 
       /// If the document already exists in the dictionary, deactivate and dispose it
 
-      if (refreshTimers.ContainsKey(d.FullName))
+      if (refreshTimers.ContainsKey(document.FullName))
       {
-        item = refreshTimers[d.FullName];
+        item = refreshTimers[document.FullName];
 
-        if (d.IsEnable)
+        if (document.IsEnable)
         {
           item?.Dispose();
 
           // An existing entry is always disposed before being replaced, so a document never keeps
           // two live timers; Timer arguments are callback state, due time and period in
           // milliseconds.
-          refreshTimers[d.FullName] = new Timer(OnRefreshTimer, d, firstReadDelay, d.RefreshTime);
+          refreshTimers[document.FullName] = new Timer(OnRefreshTimer, document, firstReadDelay, document.RefreshTime);
 
           return;
         }
@@ -143,25 +143,25 @@ namespace DriverEngine
 
       ///Add the timer cycle for the driver document
 
-      if (d.IsEnable)
+      if (document.IsEnable)
       {
-        Timer value = new Timer(OnRefreshTimer, d, firstReadDelay, d.RefreshTime);
+        Timer value = new Timer(OnRefreshTimer, document, firstReadDelay, document.RefreshTime);
 
-        refreshTimers.Add(d.FullName, value);
+        refreshTimers.Add(document.FullName, value);
       }
     }
 
     /// <summary>
     /// Stop and remove the refresh timer cycle of the driver document
     /// </summary>
-    /// <param name="d">The driver document</param>
-    private void StopRefreshTimer(DriverDocument d)
+    /// <param name="document">The driver document</param>
+    private void StopRefreshTimer(DriverDocument document)
     {
-      if (refreshTimers.ContainsKey(d.FullName))
+      if (refreshTimers.ContainsKey(document.FullName))
       {
-        refreshTimers[d.FullName].Dispose();
+        refreshTimers[document.FullName].Dispose();
 
-        refreshTimers.Remove(d.FullName);
+        refreshTimers.Remove(document.FullName);
       }
     }
 
@@ -201,8 +201,8 @@ namespace DriverEngine
     /// <summary>
     /// Perform a read cycle when a timer triggers
     /// </summary>
-    /// <param name="d">Driver document</param>
-    private void OnRefreshTimer(object d)
+    /// <param name="state">Driver document</param>
+    private void OnRefreshTimer(object state)
     {
       // Timer callbacks can fire before the engine finishes initializing; those ticks are dropped
       // rather than read.
@@ -211,41 +211,41 @@ namespace DriverEngine
         return;
       }
 
-      DriverDocument i = d as DriverDocument;
+      DriverDocument document = state as DriverDocument;
 
-      if (i is null)
+      if (document is null)
       {
         return;
       }
 
       // Runs on a thread-pool thread, so a slow read can overlap the next tick of the same timer.
-      Read(i, true, false);
+      Read(document, true, false);
     }
 
     /// <summary>
     /// Return the driver document as a key object
     /// </summary>
-    /// <param name="d">The driver document</param>
+    /// <param name="document">The driver document</param>
     /// <returns>The driver document</returns>
-    private object GetDocumentKey(DriverDocument d)
+    private object GetDocumentKey(DriverDocument document)
     {
-      return d;
+      return document;
     }
 
     /// <summary>
     /// Register the driver document under the given channel name
     /// </summary>
-    /// <param name="d">The channel name</param>
-    /// <param name="i">The driver document</param>
+    /// <param name="channelName">The channel name</param>
+    /// <param name="document">The driver document</param>
     /// <returns>True if any document registered under the channel is enabled</returns>
-    private bool RegisterDocument(string d, DriverDocument i)
+    private bool RegisterDocument(string channelName, DriverDocument document)
     {
-      if (String.IsNullOrEmpty(d))
+      if (String.IsNullOrEmpty(channelName))
       {
         return false;
       }
 
-      if (i is null)
+      if (document is null)
       {
         return false;
       }
@@ -255,22 +255,22 @@ namespace DriverEngine
         documentsByChannel = new();
       }
 
-      if (!documentsByChannel.TryGetValue(d, out List<DriverDocument> l))
+      if (!documentsByChannel.TryGetValue(channelName, out List<DriverDocument> documents))
       {
-        l = new();
+        documents = new();
 
-        documentsByChannel.Add(d, l);
+        documentsByChannel.Add(channelName, documents);
       }
 
       // Registering the same document twice leaves the list unchanged.
-      if (!l.Contains(i))
+      if (!documents.Contains(document))
       {
-        l.Add(i);
+        documents.Add(document);
       }
 
       // The result covers every document on the channel, not just the one added: registering a
       // disabled document still returns true if another one on that channel is enabled.
-      return l.FirstOrDefault(x => x.IsEnable) is not null;
+      return documents.FirstOrDefault(x => x.IsEnable) is not null;
     }
   }
 }
