@@ -104,25 +104,25 @@ namespace DriverEditor
                 return null;
             }
 
-            string[] d = fields[2].Split('¨');
+            string[] itemFields = fields[2].Split('¨');
 
             switch (DriverType)
             {
                 case "Modbus":
-                    return FormatModbusItem(d);
+                    return FormatModbusItem(itemFields);
                 // "Allen-Bradley" and "AB" share one converter.
                 case "Allen-Bradley":
-                    return BuildTagDescriptor(d);
+                    return BuildTagDescriptor(itemFields);
                 case "AB":
-                    return BuildTagDescriptor(d);
+                    return BuildTagDescriptor(itemFields);
                 case "Mqtt":
-                    return FormatMqttItem(d);
+                    return FormatMqttItem(itemFields);
                 case "Snmp":
-                    return FormatSnmpItem(d);
+                    return FormatSnmpItem(itemFields);
                 case "Bacnet":
-                    return ResolveObjectKey(d);
+                    return ResolveObjectKey(itemFields);
                 case "Siemens":
-                    return updateOldSiemensItems(d, tag.StringType);
+                    return updateOldSiemensItems(itemFields, tag.StringType);
                 default:
                     return null;
             }
@@ -133,28 +133,28 @@ namespace DriverEditor
         /// the address swap places, so {"40001","3","1","x"} becomes
         /// "¨HoldingRegister¨40001¨Word¨x". Codes that are not mapped pass through unchanged.
         /// </summary>
-        string FormatModbusItem(string[] d)
+        string FormatModbusItem(string[] fields)
         {
             string ret = string.Empty;
-            if (d != null && d.Length == 4)
+            if (fields != null && fields.Length == 4)
             {
                 // Every converted result starts with '¨', so its first field is empty.
                 ret += "¨";
-                ret = ret + (d[1] == "0" ? "CoilStatus" : d[1] == "1" ? "InputStatus" : d[1] == "2" ? "InputRegister" : d[1] == "3" ? "HoldingRegister" : d[1]) + "¨";
-                ret = ret + d[0] + "¨";
-                ret = ret + (d[2] == "0" ? "bit" : d[2] == "1" ? "Word" : d[2] == "2" ? "DWord" : d[2] == "3" ? "String" : d[2] == "4" ? "Float" : d[2]) + "¨";
-                ret += d[3];
+                ret = ret + (fields[1] == "0" ? "CoilStatus" : fields[1] == "1" ? "InputStatus" : fields[1] == "2" ? "InputRegister" : fields[1] == "3" ? "HoldingRegister" : fields[1]) + "¨";
+                ret = ret + fields[0] + "¨";
+                ret = ret + (fields[2] == "0" ? "bit" : fields[2] == "1" ? "Word" : fields[2] == "2" ? "DWord" : fields[2] == "3" ? "String" : fields[2] == "4" ? "Float" : fields[2]) + "¨";
+                ret += fields[3];
             }
 
             return ret;
         }
 
-        string FormatMqttItem(string[] d)
+        string FormatMqttItem(string[] fields)
         {
             string ret = string.Empty;
-            if (d != null && d.Length == 3)
+            if (fields != null && fields.Length == 3)
             {
-                ret = "¨" + d[0] + "¨" + d[1] + "¨" + d[2];
+                ret = "¨" + fields[0] + "¨" + fields[1] + "¨" + fields[2];
             }
 
             return ret;
@@ -165,18 +165,18 @@ namespace DriverEditor
         /// that is copied as is. Unlike the other converters, unknown codes fall back to the first
         /// entry (v1, INT, COLDSTART) instead of passing through.
         /// </summary>
-        string FormatSnmpItem(string[] d)
+        string FormatSnmpItem(string[] fields)
         {
             string ret = string.Empty;
 
-            if (d == null || d.Length != 5)
+            if (fields == null || fields.Length != 5)
             {
                 return ret;
             }
 
             ret += "¨";
 
-            switch (d[0])
+            switch (fields[0])
             {
                 case "0": ret += "v1"; break;
                 case "1": ret += "v2"; break;
@@ -185,9 +185,9 @@ namespace DriverEditor
                     ret += "v1"; break;
             }
 
-            ret += "¨" + d[1] + "¨";
+            ret += "¨" + fields[1] + "¨";
 
-            switch (d[2])
+            switch (fields[2])
             {
                 case "0": ret += "INT"; break;
                 case "1": ret += "OCTETSTRING"; break;
@@ -206,7 +206,7 @@ namespace DriverEditor
 
             ret += "¨";
 
-            switch (d[3])
+            switch (fields[3])
             {
                 case "0": ret += "COLDSTART"; break;
                 case "1": ret += "WARMSTART"; break;
@@ -217,7 +217,7 @@ namespace DriverEditor
                     ret += "COLDSTART"; break;
             }
 
-            ret += "¨" + d[4];
+            ret += "¨" + fields[4];
             return ret;
         }
     }

@@ -333,12 +333,12 @@ namespace DriverEditor.Util
 
         #region Tags interface methods
 
-        private static bool IsSameGroupName(object dv, object svrName)
+        private static bool IsSameGroupName(object dynamicVector, object svrName)
         {
             bool retVal;
             string group;
 
-            DynamicVector vector = (DynamicVector)dv;
+            DynamicVector vector = (DynamicVector)dynamicVector;
             group = vector.CommUri.Group;
             // Group names are compared ignoring case only on Windows, to match that file system.
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))

@@ -184,19 +184,19 @@ namespace DriverEditor.Util
         /// "a/b"; with '\' as separator, "a/b" becomes "a\b". Any other separator leaves the string
         /// unchanged.
         /// </summary>
-        private static void NormalizePathSeparators(ref string d)
+        private static void NormalizePathSeparators(ref string path)
         {
             char directorySeparatorChar = Path.DirectorySeparatorChar;
             if (directorySeparatorChar == '/')
             {
-                d = d.Replace('\\', directorySeparatorChar);
+                path = path.Replace('\\', directorySeparatorChar);
                 return;
             }
             if (directorySeparatorChar != '\\')
             {
                 return;
             }
-            d = d.Replace('/', directorySeparatorChar);
+            path = path.Replace('/', directorySeparatorChar);
         }
 
         /// <summary>
@@ -204,11 +204,11 @@ namespace DriverEditor.Util
         /// starting with a digit. Only the last segment, or the whole path when it has no
         /// separator, is checked against reserved words.
         /// </summary>
-        private static bool IsValidPath(object d)
+        private static bool IsValidPath(object value)
         {
             ReservedWords reservedWords = new ReservedWords();
             char directorySeparatorChar = Path.DirectorySeparatorChar;
-            string path = (string)d;
+            string path = (string)value;
             if (path.Contains(directorySeparatorChar))
             {
                 if (path.EndsWith(directorySeparatorChar))
