@@ -149,8 +149,8 @@ namespace DriverEditor.Util
         public static string GetDriverFilePath(string docName, string type)
         {
             var ty = GetDriverServerType(type);
-            // 0 means the type could not be resolved.
-            if ((int)ty == 0)
+            // None means the type could not be resolved.
+            if (ty == ServerType.None)
                 return null;
             var editorDoc = editors[(int)ty];
             if (editorDoc == null)
@@ -190,7 +190,7 @@ namespace DriverEditor.Util
                 return docName;
 
             var ty = GetDriverServerType(type);
-            if ((int)ty == 0)
+            if (ty == ServerType.None)
                 return null;
             var editorDoc = editors[(int)ty];
             if (editorDoc == null) 
@@ -212,7 +212,7 @@ namespace DriverEditor.Util
             if (Path.IsPathRooted(docName))
                 return docName;
             var ty = GetDriverServerType(type);
-            if ((int)ty == 0)
+            if (ty == ServerType.None)
                 return null;
             if (editors[(int)ty] == null) 
                 return null;
