@@ -31,7 +31,7 @@ namespace DriverEditor
             UpdateEnableLogic();
             // The enable logic is refreshed and always compiled; property logics are only added
             // for driver-as-device documents.
-            logicalCompiler.Units.Add((ILogicalUnit)enableLogic);
+            logicalCompiler.Units.Add(enableLogic);
             if (Type == Kernel.Helpers.DriverTypes.Snmp)
             {
                 foreach (KeyValuePair<int, ILogicalExpr> item in propsDocumentLogics)
@@ -39,7 +39,7 @@ namespace DriverEditor
                     // Each property logic is refreshed before it is added, so the compiled unit
                     // matches the current properties.
                     UpdatePropsLogic(item.Key);
-                    logicalCompiler.Units.Add((ILogicalUnit)item.Value);
+                    logicalCompiler.Units.Add(item.Value);
                 }
             }
             //config dll var
@@ -106,13 +106,13 @@ namespace DriverEditor
                     {
                         #region CHEK IF THIS DRIVER DOCUMENT CAN HAVE IT
                         //add only root tags and those who haven't parent
-                        if (Type == Kernel.Helpers.DriverTypes.Siemens && !string.IsNullOrEmpty(((Kernel.Tag.AbstractTypeString)itag.GetParent()).StringType))
+                        if (Type == Kernel.Helpers.DriverTypes.Siemens && !string.IsNullOrEmpty(itag.GetParent().StringType))
                         {
                             // For generic drivers, a child tag whose parent has a StringType is
                             // replaced by that parent, and the parent is added only once. Tags
                             // that take the else branch are added without a duplicate check.
-                            if (!lTagsDoc.Contains((ITypeString)itag.GetParent()))
-                                lTagsDoc.Add((ITypeString)itag.GetParent());
+                            if (!lTagsDoc.Contains(itag.GetParent()))
+                                lTagsDoc.Add(itag.GetParent());
                         }
                         else
                             lTagsDoc.Add(itag);

@@ -39,13 +39,13 @@ namespace DriverEditor
                 // "true" or "false" before compiling.
                 if (bool.TryParse(Enable, out _))
                 {
-                    ((ILogicalUnit)logicalExpr).SourceCode = Enable.ToLower();
+                    logicalExpr.SourceCode = Enable.ToLower();
                 }
                 else
                 {
-                    ((ILogicalUnit)logicalExpr).SourceCode = Enable;
+                    logicalExpr.SourceCode = Enable;
                 }
-                compiler.Units.Add((ILogicalUnit)logicalExpr);
+                compiler.Units.Add(logicalExpr);
 
                 // Null, empty or a plain TRUE/FALSE in any case holds no tags, so the scan is
                 // skipped.
@@ -82,8 +82,8 @@ namespace DriverEditor
                     // tag scan below.
                     if (by != null)
                     {
-                        ((ILogicalUnit)@as).SourceCode = by;
-                        compiler.Units.Add((ILogicalUnit)@as);
+                        @as.SourceCode = by;
+                        compiler.Units.Add(@as);
                     }
                     if (!string.IsNullOrEmpty(by) && !by.ToUpper().Equals("TRUE") && !by.ToUpper().Equals("FALSE"))
                     {
@@ -197,11 +197,11 @@ namespace DriverEditor
                     {
                         // Refresh each entry before its expression is added to the compiler.
                         UpdatePropsLogic(map.Key);
-                        compiler.Units.Add((ILogicalUnit)map.Value);
+                        compiler.Units.Add(map.Value);
                     }
                 }
 
-                compiler.Units.Add((ILogicalUnit)enableLogic);
+                compiler.Units.Add(enableLogic);
                 // Name and Path are set only in this branch. The detailed branch leaves them
                 // unset.
                 compiler.Name = Name;

@@ -369,7 +369,7 @@ namespace DriverEditor
                     // Keeps the stored comm value in step with the rewritten URI.
                     tag.Comm.Value = tag.CommUri.Uri;
 
-                    var parent = ((ITypeString)tag).GetParent();
+                    var parent = tag.GetParent();
 
                     if (parent == null)
                     {
@@ -378,9 +378,9 @@ namespace DriverEditor
 
                     // Climbs to the root tag. Each root is saved once, however many of its tags
                     // changed.
-                    while (((AbstractTypeString)parent).GetParent() != null)
+                    while (parent.GetParent() != null)
                     {
-                        parent = ((AbstractTypeString)parent).GetParent();
+                        parent = parent.GetParent();
                     }
 
                     if (!listTags.Contains(parent))

@@ -207,13 +207,13 @@ public partial class DriverView : INotifyPropertyChanged, ICommunicationView
         {
             phiTextBox = editor as WPFHelpers.Controls.PhiTextBox;
             if (presenter.DataContext is IDriverItem)
-                ((FrameworkElement)phiTextBox).Tag = ((IDriverItem)presenter.DataContext).Tag;
+                phiTextBox.Tag = ((IDriverItem)presenter.DataContext).Tag;
             if (text != null)
-                ((TagAutoCompleteBox)phiTextBox).Text = text;
+                phiTextBox.Text = text;
             if (selectAll)
                 phiTextBox.SelectAll();
             else
-                phiTextBox.CaretIndex = ((TagAutoCompleteBox)phiTextBox).Text?.Length ?? 0;
+                phiTextBox.CaretIndex = phiTextBox.Text?.Length ?? 0;
             phiTextBox.Focus();
             return;
         }
@@ -221,7 +221,7 @@ public partial class DriverView : INotifyPropertyChanged, ICommunicationView
         {
             textBox = editor as System.Windows.Controls.TextBox;
             if (presenter.DataContext is IDriverItem)
-                ((FrameworkElement)textBox).Tag = ((IDriverItem)presenter.DataContext).Tag;
+                textBox.Tag = ((IDriverItem)presenter.DataContext).Tag;
             if (text != null)
                 textBox.Text = text;
             if (selectAll)

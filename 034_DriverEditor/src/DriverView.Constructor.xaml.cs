@@ -150,7 +150,7 @@ namespace DriverEditor
 		{
 			if (factory != null && factory.Type == typeof(System.Windows.Controls.ComboBox) && selectionChangedHandler != null)
 			{
-				factory.RemoveHandler(Selector.SelectionChangedEvent, (Delegate)selectionChangedHandler);
+				factory.RemoveHandler(Selector.SelectionChangedEvent, selectionChangedHandler);
 			}
 		}
 	}

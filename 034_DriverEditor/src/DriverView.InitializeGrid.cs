@@ -132,7 +132,7 @@ namespace DriverEditor
 
                             if (m_oDocument.Type == DriverTypes.Other)
                             {
-                                newTag = new TagsGridDriverItem(vector.Comm, ((AbstractTypeString)vector).AtomicName);
+                                newTag = new TagsGridDriverItem(vector.Comm, vector.AtomicName);
                             }
 
                             if (newTag != null)

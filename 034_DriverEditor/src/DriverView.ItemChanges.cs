@@ -38,7 +38,7 @@ namespace DriverEditor
             PropertyChangedEventHandler handler = this.propertyChanged;
             if (handler == null)
                 return;
-            handler((object)this, new PropertyChangedEventArgs(strPropertyName));
+            handler(this, new PropertyChangedEventArgs(strPropertyName));
         }
 
         private void OnTagSelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -160,7 +160,7 @@ namespace DriverEditor
             if (dataGridFix == null)
                 return;
             int rowNum = this.SelectedRow(dataGridFix, null);
-            DataGridCell cell = Mock.GetCell((DataGrid)dataGridFix, rowNum, e.Column.DisplayIndex);
+            DataGridCell cell = Mock.GetCell(dataGridFix, rowNum, e.Column.DisplayIndex);
             if (cell != null)
                 this.BeginCellEdit(cell, true, null);
         }

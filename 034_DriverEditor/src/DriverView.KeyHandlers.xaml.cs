@@ -52,7 +52,7 @@ namespace DriverEditor
                     dataGridCell.IsEditing = false;
 
                     //Cancel editing tag name textbox
-                    ((DataGrid)gridTags).CancelEdit();
+                    gridTags.CancelEdit();
                     return;
                 }
 

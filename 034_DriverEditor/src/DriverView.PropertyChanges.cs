@@ -86,7 +86,7 @@ namespace DriverEditor
                 // tag file.
                 if (String.IsNullOrEmpty(tag))
                     continue;
-                var enumerator = new Kernel.Tag.TagEnumerator("@" + tag, (Dictionary<string, string>)null);
+                var enumerator = new Kernel.Tag.TagEnumerator("@" + tag, null);
                 if (enumerator.MoveNext())
                 {
                     TagManager man = TagManager.GetManagerFromTagName(enumerator.Current.MainTag);

@@ -57,10 +57,10 @@ namespace DriverEditor
 
                 // A dummy result with an '@'-prefixed item Tag is looked up again without the
                 // prefix.
-                if (TagManager.IsDummyTag((ITypeString)i) && oItem.Tag.StartsWith(prefix))
+                if (TagManager.IsDummyTag(i) && oItem.Tag.StartsWith(prefix))
                     i = tagManager.GetTag(oItem.Tag.Substring(1), false);
 
-                if (TagManager.IsDummyTag((ITypeString)i))
+                if (TagManager.IsDummyTag(i))
                 {
                     // Dummy tags are cleared on the DynamicVector the enumerator resolves, not on
                     // the tag itself.
@@ -78,8 +78,8 @@ namespace DriverEditor
                         if (managersToSave.ContainsKey(tagManager.Name) == false)
                             managersToSave.Add(tagManager.Name, tagManager);
 
-                        if (tagsToUpdateView.Contains((ITypeString)udt) == false)
-                            tagsToUpdateView.Add((ITypeString)udt);
+                        if (tagsToUpdateView.Contains(udt) == false)
+                            tagsToUpdateView.Add(udt);
                     }
                 }
                 else if (i.CommUri.Group == Document.FullNameDocument)
@@ -95,8 +95,8 @@ namespace DriverEditor
                     if (managersToSave.ContainsKey(tagManager.Name) == false)
                         managersToSave.Add(tagManager.Name, tagManager);
 
-                    if (tagsToUpdateView.Contains((ITypeString)i) == false)
-                        tagsToUpdateView.Add((ITypeString)i);
+                    if (tagsToUpdateView.Contains(i) == false)
+                        tagsToUpdateView.Add(i);
                 }
             }
             finally

@@ -252,7 +252,7 @@ namespace DriverEditor
                             continue;
                         }
                         int current_index = GetRowIndex(row);
-                        DataGridCell cell = (DataGridCell)(Mock.GetCell(dtg, current_index, i.Column.DisplayIndex));
+                        DataGridCell cell = Mock.GetCell(dtg, current_index, i.Column.DisplayIndex);
 
                         if (cell != null)
                         {

@@ -98,10 +98,10 @@ public partial class DriverView : ScrollViewer, IView, ICommunicationView, INoti
         {
             this.managersToSave.Add(oManager.Name, oManager);
         }
-        if (this.tagsToUpdateView.Contains((ITypeString)oTag))
+        if (this.tagsToUpdateView.Contains(oTag))
         {
             return;
         }
-        this.tagsToUpdateView.Add((ITypeString)oTag);
+        this.tagsToUpdateView.Add(oTag);
     }
 }

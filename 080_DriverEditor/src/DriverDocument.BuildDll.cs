@@ -28,7 +28,7 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
         UpdateEnableLogic();
         // UpdateEnableLogic must run before the unit is added, so that the compiled library holds
         // the current enabling logic.
-        logicalCompiler.Units.Add((ILogicalUnit)EnableLogic2);
+        logicalCompiler.Units.Add(EnableLogic2);
 
         // Only the SNMP kind carries per-property logic. Each entry in _propsLogics is refreshed by
         // its key before its unit joins the compile.
@@ -37,7 +37,7 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
             foreach (var item in this._propsLogics)
             {
                 UpdatePropsLogic(item.Key);
-                this.logicalCompiler.Units.Add((ILogicalUnit)item.Value);
+                this.logicalCompiler.Units.Add(item.Value);
             }
         }
 
@@ -111,11 +111,11 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
                     // For SiemensS7, a tag whose parent has a non-empty StringType is reported
                     // through that parent. The parent is added once, even when several of its
                     // children match.
-                    if (this.Type == DriverTypes.Siemens && !string.IsNullOrEmpty(((AbstractTypeString)typeString.GetParent()).StringType))
+                    if (this.Type == DriverTypes.Siemens && !string.IsNullOrEmpty(typeString.GetParent().StringType))
                     {
-                        if (!al.Contains((ITypeString)typeString.GetParent()))
+                        if (!al.Contains(typeString.GetParent()))
                         {
-                            al.Add((ITypeString)typeString.GetParent());
+                            al.Add(typeString.GetParent());
                         }
                     }
                     else
@@ -160,13 +160,13 @@ public partial class DriverDocument : AbstractDocument, IDriverDocument, IDriver
 
             if (this.logicalCompiler != null)
             {
-                ((IDisposable)this.logicalCompiler).Dispose();
+                this.logicalCompiler.Dispose();
                 this.logicalCompiler = null;
             }
 
             if (this.EnableLogic2 != null)
             {
-                ((IDisposable)this.EnableLogic2).Dispose();
+                this.EnableLogic2.Dispose();
                 this.EnableLogic2 = null;
             }
 

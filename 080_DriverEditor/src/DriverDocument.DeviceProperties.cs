@@ -318,7 +318,7 @@ namespace DriverEditor
                 logicalExpr = _propsLogics[index];
             }
             if (logicalExpr != null)
-                return ((ILogicalUnit)logicalExpr).Execute<bool>(null);
+                return logicalExpr.Execute<bool>(null);
             return true;
         }
 

@@ -249,7 +249,7 @@ namespace DriverEditor
                 factory = null;
 
                 compiler.Clear();
-                ((IDisposable)compiler).Dispose();
+                compiler.Dispose();
                 compiler = null;
                 #endregion
             }
@@ -301,7 +301,7 @@ namespace DriverEditor
 
                 // Clear runs before Dispose, and the error messages have already been read above.
                 compiler.Clear();
-                ((IDisposable)compiler).Dispose();
+                compiler.Dispose();
                 compiler = null;
                 #endregion
             }

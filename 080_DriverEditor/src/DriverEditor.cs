@@ -349,13 +349,13 @@ namespace DriverEditor
                         // persisted when the root is saved.
                         tag.Comm.Value = tag.CommUri.Uri;
 
-                        var parent = ((ITypeString)tag).GetParent();
+                        var parent = tag.GetParent();
 
                         // Walks up to the topmost parent so each tag tree is saved once as a whole
                         // rather than per nested group.
-                        while (parent != null && ((AbstractTypeString)parent).GetParent() != null)
+                        while (parent != null && parent.GetParent() != null)
                         {
-                            parent = ((AbstractTypeString)parent).GetParent();
+                            parent = parent.GetParent();
                         }
 
                         if (parent != null && !parents.Contains(parent))

@@ -204,7 +204,7 @@ namespace DriverEngine
             // it is closed.
             document.Subscribe(this, false, tagEventsByName);
 
-            ((AbstractDocument)document).Close();
+            document.Close();
         }
     }
 }

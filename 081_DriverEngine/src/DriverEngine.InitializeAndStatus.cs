@@ -54,7 +54,7 @@ namespace DriverEngine
             {
                 // The document path is rebuilt for the log message with tabs replaced by slashes,
                 // so the failing driver can be found by its path.
-                string partialPath = Paths.GetParcialPath(((AbstractDocument)document).FullName);
+                string partialPath = Paths.GetParcialPath(document.FullName);
 
                 if (!string.IsNullOrEmpty(partialPath))
                     partialPath = partialPath.Replace("\t", "/");
@@ -189,7 +189,7 @@ namespace DriverEngine
 
             // The new document is created by the editor of the given document from the channel
             // file, and null is returned if the result is not a DriverDocument.
-            DriverDocument createdDocument = ((AbstractDocument)document).Editor.CreateDocument(channelPath) as DriverDocument;
+            DriverDocument createdDocument = document.Editor.CreateDocument(channelPath) as DriverDocument;
 
             if(createdDocument != null)
                 return createdDocument;

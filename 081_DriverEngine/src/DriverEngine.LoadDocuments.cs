@@ -107,7 +107,7 @@ namespace DriverEngine
                         fileInfo = fileInfo.Replace("\t", "/");
                     }
 
-                    ((AbstractDocument) file).BuildDll(true);
+                    file.BuildDll(true);
                     file.Subscribe(this, true, tagEventsByName);
 
                     // Replacing an existing entry keeps only the last document loaded under the

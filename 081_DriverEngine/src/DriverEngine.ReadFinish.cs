@@ -77,7 +77,7 @@ namespace DriverEngine
 							ITag tag = tagComm as ITag;
 							if (tag != null)
 							{
-								name = tag.Name.ValueString.Contains("/") ? tag.Name.ValueString.Split('/', StringSplitOptions.None)[1] : ((ITypeString)tag).AtomicName;
+								name = tag.Name.ValueString.Contains("/") ? tag.Name.ValueString.Split('/', StringSplitOptions.None)[1] : tag.AtomicName;
 							}
 							else
 							{
@@ -208,7 +208,7 @@ namespace DriverEngine
 
 					if (driverHelper.Option)
 					{
-						string name = driverHelper.Tag.Name.ValueString.Contains("/") ? driverHelper.Tag.Name.ValueString.Split('/', StringSplitOptions.None)[1] : ((ITypeString)driverHelper.Tag).AtomicName;
+						string name = driverHelper.Tag.Name.ValueString.Contains("/") ? driverHelper.Tag.Name.ValueString.Split('/', StringSplitOptions.None)[1] : driverHelper.Tag.AtomicName;
 						RuntimeLogger.Log(LogLevel.MessageSeverity.Warning, RuntimeSource.Driver, string.Format(StringTable.DriverExternDll_ReadFinished, name, values[i]));
 					}
 				}

@@ -86,7 +86,7 @@ namespace DriverEngine
 
             foreach (string value in values)
             {
-                string propertyName = (string)null;
+                string propertyName = null;
                 // Fields past the end of configurationValues are not driver properties: the first
                 // extra one is the divide factor and the second the add factor, handled by
                 // StoreTagValue.
@@ -97,7 +97,7 @@ namespace DriverEngine
                 if (!string.IsNullOrEmpty(propertyName))
                 {
                     PropertyInfo property = driverItem.GetType().GetProperty(propertyName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
-                    if (property != (PropertyInfo)null)
+                    if (property != null)
                     {
                         // Conversion uses the property's TypeDescriptor converter, so a field that
                         // cannot be converted to the property type throws here and the item is not
@@ -177,13 +177,13 @@ namespace DriverEngine
                         {
                             tagList.Add(itag);
                             if (doc.IsTagChanged)
-                                doc.SubscribeTag(itag, (ITagComm)null, (IEngine)this, true, this.tagEventsByName, itag.Name.ValueString, "TagChanged");
+                                doc.SubscribeTag(itag, null, this, true, this.tagEventsByName, itag.Name.ValueString, "TagChanged");
                         }
                     }
                     else
                     {
                         TagManager tagManager = item as TagManager;
-                        if (tagManager != (TagManager)null)
+                        if (tagManager != null)
                             tagManagerList.Add(tagManager);
                     }
                 }
@@ -209,10 +209,10 @@ namespace DriverEngine
                 // enumerator always receives exactly one.
                 if (logicalName.StartsWith("@"))
                     logicalName = logicalName.Substring(1);
-                GeneralTagEnumerator generalTagEnumerator = new GeneralTagEnumerator("@" + logicalName, (Dictionary<string, string>)null);
+                GeneralTagEnumerator generalTagEnumerator = new GeneralTagEnumerator("@" + logicalName, null);
                 if (generalTagEnumerator.MoveNext() && generalTagEnumerator.Current.ErrorCode.Key == EnumTagStringErrors.NoError)
                 {
-                    ITypeString typeString = generalTagEnumerator.FindTag((ITagItem)generalTagEnumerator.Current);
+                    ITypeString typeString = generalTagEnumerator.FindTag(generalTagEnumerator.Current);
                     if (typeString is DynamicVector)
                     {
                         DynamicVector dynamicVector = (DynamicVector)typeString;
@@ -273,12 +273,12 @@ namespace DriverEngine
                                     if (tagDivValue != 0.0 && !this.tagValues.ContainsKey(tag))
                                         this.tagValues.Add(tag, tagDivValue);
                                     if (doc.IsTagChanged)
-                                        doc.SubscribeTag(tag, (ITagComm)null, (IEngine)this, true, this.tagEventsByName, tag.Name.ValueString, "TagChanged");
+                                        doc.SubscribeTag(tag, null, this, true, this.tagEventsByName, tag.Name.ValueString, "TagChanged");
                                 }
                                 else
                                 {
                                     TagManager tagManager = tags[index] as TagManager;
-                                    if (tagManager != (TagManager)null)
+                                    if (tagManager != null)
                                     {
                                         List<TagManager> documentList;
                                         // Tag groups are also remembered per document, without
@@ -431,7 +431,7 @@ namespace DriverEngine
 
             // The device, channel and group indices from GetTagName stay -1 when the name carries
             // none, and are passed through unchanged.
-            doc.SubscribeTag((IEngine)this, add, this.tagEventsByName, tagName, "TagChanged", multipleDevice, multiChannel, multiGroup, multiCount);
+            doc.SubscribeTag(this, add, this.tagEventsByName, tagName, "TagChanged", multipleDevice, multiChannel, multiGroup, multiCount);
         }
 
         #region Private Methods
@@ -459,7 +459,7 @@ namespace DriverEngine
                 return;
 
             // Pega o nome do device porque pode haver mais de um na mesma dll
-            string deviceName = (tag.Name.ValueString.Contains("/")) ? tag.Name.ValueString.Split('/')[1] : ((ITypeString)tag).AtomicName;
+            string deviceName = (tag.Name.ValueString.Contains("/")) ? tag.Name.ValueString.Split('/')[1] : tag.AtomicName;
 
             object value = null;
             // The result object is read through reflection. A "ValuesWrited" queue takes
@@ -588,7 +588,7 @@ namespace DriverEngine
                         string deviceName = null;
 
                         if(loopTag is ITag t)
-                            deviceName = t.Name.ValueString.Contains("/") ? t.Name.ValueString.Split('/')[1] : ((ITypeString)t).AtomicName;
+                            deviceName = t.Name.ValueString.Contains("/") ? t.Name.ValueString.Split('/')[1] : t.AtomicName;
                         else if(loopTag is TagManager tm)
                         {
                             deviceName = Paths.GetParcialPath(tm.Name);

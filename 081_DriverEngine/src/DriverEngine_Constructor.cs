@@ -55,7 +55,7 @@ namespace DriverEngine
       {
         // The tag lists are searched first; the tag managers are only checked when no tag list
         // holds this tagcomm.
-        if (((IEnumerable<ITagComm>)pair.Value).Contains(tagComm))
+        if (pair.Value.Contains(tagComm))
         {
           return pair.Key;
         }

@@ -571,7 +571,7 @@ namespace DriverEditor.Dialogs
     {
       // The expando is read as a dictionary so that keys keep their insertion order, which
       // ToDataTable relies on.
-      IDictionary<string, object> expandoDict = expando as IDictionary<string, object>;
+      IDictionary<string, object> expandoDict = expando;
       if (expandoDict.ContainsKey(propertyName))
         /// change value
         expandoDict[propertyName] = propertyValue;

@@ -121,12 +121,12 @@ namespace DriverEditor.Util
                             tag.Comm.Value = commURI.Uri;
 
                             // 标签实体类
-                            TagManager? entityClass = ((ITypeString)tag).GetParent();
+                            TagManager? entityClass = tag.GetParent();
                             // Walks up to the root TagManager, so that only whole top-level groups
                             // are saved.
-                            while (entityClass != null && ((AbstractTypeString)entityClass).GetParent() != null)
+                            while (entityClass != null && entityClass.GetParent() != null)
                             {
-                                entityClass = ((AbstractTypeString)entityClass).GetParent();
+                                entityClass = entityClass.GetParent();
                             }
 
                             // Keeps each root once, so a group holding many of the tags is still

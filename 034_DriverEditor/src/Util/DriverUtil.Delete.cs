@@ -162,7 +162,7 @@ namespace DriverEditor.Util
                             if (serverType.ToString().ToUpper() == theTag.CommUri.Server.ToUpper() & bMatch)
                             {
                                 theTag.Comm.Value = new CommURI(string.Empty).Uri;
-                                theParent = ((ITypeString)theTag).GetParent();
+                                theParent = theTag.GetParent();
                                 bRemove = true;
                             }
                         }
@@ -177,16 +177,16 @@ namespace DriverEditor.Util
                                 if (serverType.ToString().ToUpper() == theVector.CommUri.Server.ToUpper() & bMatch)
                                 {
                                     theVector.Comm = string.Empty;
-                                    theParent = ((AbstractTypeString)theVector).GetParent();
+                                    theParent = theVector.GetParent();
                                     bRemove = true;
                                 }
                             }
                         }
 
                         //adiciona os tagmanager da lista
-                        while (theParent != null && ((AbstractTypeString)theParent).GetParent() != null)
+                        while (theParent != null && theParent.GetParent() != null)
                         {
-                            theParent = ((AbstractTypeString)theParent).GetParent();
+                            theParent = theParent.GetParent();
                         }
 
                         if (theParent != null && !lstParents.Contains(theParent))

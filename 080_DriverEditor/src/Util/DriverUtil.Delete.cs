@@ -159,7 +159,7 @@ public abstract partial class DriverUtil
                             // The tag's Comm is set to the URI of an empty CommURI before the tag
                             // leaves the list, unbinding it from the driver.
                             tagRoot.Comm.Value = commUri.Uri;
-                            parent = ((ITypeString)tagRoot).GetParent();
+                            parent = tagRoot.GetParent();
                             hasChild = true;
                         }
                     }

@@ -301,11 +301,11 @@ namespace DriverEditor.Util
                         string tagGroup = ((ITag)tag).Name.ValueString.Split('/')[1];
                         var tagIter = new GeneralTagEnumerator("@" + tagGroup, null);
                         // The tag is kept only when its group enumerates at least one item.
-                        if (((TagEnumerator)tagIter).MoveNext())
+                        if (tagIter.MoveNext())
                         {
                             list.Add(((ITag)tag).Name.ValueString.Trim().Replace('\\', '/'));
                         }
-                        ((TagEnumerator)tagIter).Dispose();
+                        tagIter.Dispose();
                     }
                 }
                 else if (forceOnlyTags)
@@ -317,10 +317,10 @@ namespace DriverEditor.Util
 
                         if (((string)serverName).ToUpper() == dv.CommUri.Server.ToUpper() && flag)
                         {
-                            var atomic = ((AbstractVector)dv).Current;
+                            var atomic = dv.Current;
                             // An array element name is cut at '['. When there is no current tag,
                             // the vector's AtomicName is used instead.
-                            list.Add((atomic != null && atomic is ITag currentTag && currentTag.Name != null) ? currentTag.Name.ValueString.Split('[')[0].Trim().Replace('\\', '/') : ((AbstractTypeString)dv).AtomicName.Trim());
+                            list.Add((atomic != null && atomic is ITag currentTag && currentTag.Name != null) ? currentTag.Name.ValueString.Split('[')[0].Trim().Replace('\\', '/') : dv.AtomicName.Trim());
                         }
                     }
                 }
