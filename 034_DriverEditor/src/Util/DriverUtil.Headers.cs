@@ -44,15 +44,15 @@ namespace DriverEditor.Util
                 switch (sType)
                 {
                     case ServerType.Driver:
-                        var unused2 = GetDriverNameFromJson(type, out JObject oo);
-                        if (string.IsNullOrEmpty(unused2))
+                        var driverName = GetDriverNameFromJson(type, out JObject driverJson);
+                        if (string.IsNullOrEmpty(driverName))
                         {
                             string logMsg3 = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.GetDriverHeader", type);
                             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg3);
                             return headers;
                         }
 
-                        type = unused2;
+                        type = driverName;
                         // Jumps into the shared block with type now holding the driver name from
                         // the JSON. sType stays TeleControl, so the TeleControl branch below is
                         // the one taken.
@@ -290,8 +290,8 @@ namespace DriverEditor.Util
                         // The editor is needed later to open the channel document and to supply
                         // the file extension for finding copies.
                         driverEditor = new DriverEditor();
-                        var type2 = GetDriverNameFromJson(type, out JObject oo);
-                        if (string.IsNullOrEmpty(type2))
+                        var driverName = GetDriverNameFromJson(type, out JObject driverJson);
+                        if (string.IsNullOrEmpty(driverName))
                         {
                             string logMsg3 = string.Format(StringTable.SVDriver_No_Type, "SVDrivers.SetDriverHeaders", type);
                             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.Driver, logMsg3);
@@ -300,7 +300,7 @@ namespace DriverEditor.Util
 
                         // From here on, type holds the driver name resolved from the JSON. Paths,
                         // log messages, the driver folder and the event all use that name.
-                        type = type2;
+                        type = driverName;
                         break;
                     case ServerType.OpcHDA:
                         string logMsg6 = string.Format(StringTable.SVDriver_SetHeader_InvalidFunctionality, "OPC HDA Client");
