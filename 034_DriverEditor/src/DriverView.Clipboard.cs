@@ -144,9 +144,9 @@ namespace DriverEditor
                 // last selected display column.
                 DataGridRowClipboardEventArgs args = new DataGridRowClipboardEventArgs(Items[item.Key], startColumn, endColumn, false);
                 OnCopyingRowClipboardContent(args);
-                foreach (string item3 in formats)
+                foreach (string format in formats)
                 {
-                    dictionary[item3].Append(args.FormatClipboardCellValues(item3));
+                    dictionary[format].Append(args.FormatClipboardCellValues(format));
                 }
             }
             ClipboardHelper.GetClipboardContentForHtml(dictionary[DataFormats.Html]);
@@ -155,9 +155,9 @@ namespace DriverEditor
             try
             {
                 DataObject dataObject = new DataObject();
-                foreach (string item4 in formats)
+                foreach (string format in formats)
                 {
-                    dataObject.SetData(item4, dictionary[item4].ToString(), true);
+                    dataObject.SetData(format, dictionary[format].ToString(), true);
                 }
                 Clipboard.SetDataObject(dataObject);
             }

@@ -104,17 +104,17 @@ namespace DriverEditor
 			// Runs after the read group visibility is set, so a subscription driver overrides that
 			// header and always shows the group.
 			BuildReadSubscriptionPanel();
-			foreach (ConfigurationItem item2 in docProperties)
+			foreach (ConfigurationItem configItem in docProperties)
 			{
 				foreach (DriverDocumentProperty property in m_oDocument.PropsDocument)
 				{
-					if (property.Name == item2.Name)
+					if (property.Name == configItem.Name)
 					{
-						property.IsConnection = item2.Comm;
+						property.IsConnection = configItem.Comm;
 						break;
 					}
 				}
-				ApplyConfigurationVisibility(item2);
+				ApplyConfigurationVisibility(configItem);
 			}
 		}
 

@@ -119,11 +119,11 @@ namespace DriverEditor
                     // Choices are matched to conflicts by exact, case-sensitive tag text, taking
                     // the first match.
                     TagsListErrorItem errorValue = errors.Values.FirstOrDefault(value => value.Tag.Tag.Equals(item.Tag));
-                    KeyValuePair<IDriverItem, TagsListErrorItem> item2 = errors.FirstOrDefault(kvp => kvp.Value == errorValue);
+                    KeyValuePair<IDriverItem, TagsListErrorItem> errorEntry = errors.FirstOrDefault(kvp => kvp.Value == errorValue);
 
                     if (item.Action == TGAction.Replaced || item.Action == TGAction.New)
                     {
-                        UpdateComm(item2.Key);
+                        UpdateComm(errorEntry.Key);
                         continue;
                     }
 
