@@ -135,40 +135,40 @@ namespace DriverEngine
             if (!documentsByPath.ContainsKey(name))
                 return;
 
-            DriverDocument d1 = documentsByPath[name];
-            if (d1 == null)
+            DriverDocument document = documentsByPath[name];
+            if (document == null)
                 return;
 
             // IsFinishing marks the document as being replaced while the one-second pause lets
             // running work see the flag before the document is torn down.
-            d1.IsFinishing = true;
+            document.IsFinishing = true;
             try
             {
                 Thread.Sleep(1000);
 
-                UnregisterDocument(d1, name);
+                UnregisterDocument(document, name);
 
                 DriverExternDll externDll;
 
-                string driverKey = d1.GetDriverKey();
+                string driverKey = document.GetDriverKey();
                 if (!externDlls.TryGetValue(driverKey, out externDll))
                     return;
                 if (externDll.DriverItemsDic == null)
                     return;
 
-                if (externDll.DriverItemsDic.TryGetValue(d1, out List<object> driverItems))
+                if (externDll.DriverItemsDic.TryGetValue(document, out List<object> driverItems))
                 {
-                    foreach (var item1 in driverItems)
+                    foreach (var driverItem in driverItems)
                     {
-                        if (tagsByObject.ContainsKey(item1))
-                            tagsByObject.Remove(item1);
+                        if (tagsByObject.ContainsKey(driverItem))
+                            tagsByObject.Remove(driverItem);
                     }
 
-                    externDll.DriverItemsDic.Remove(d1);
+                    externDll.DriverItemsDic.Remove(document);
                 }
 
-                if (externDll.ConfigurationInstance.ContainsKey(d1.Name))
-                    externDll.ConfigurationInstance.Remove(d1.Name);
+                if (externDll.ConfigurationInstance.ContainsKey(document.Name))
+                    externDll.ConfigurationInstance.Remove(document.Name);
 
                 // The driver library is disconnected and dropped only when no document still has
                 // driver items in it.
@@ -184,7 +184,7 @@ namespace DriverEngine
             }
             finally
             {
-                d1.IsFinishing = false;
+                document.IsFinishing = false;
             }
         }
 
