@@ -91,9 +91,9 @@ namespace DriverEditor.Util
                 {
                     return null;
                 }
-                var type1 = GetDriverServerType(type);
+                var serverType = GetDriverServerType(type);
 
-                var editor = editors[(int)type1];
+                var editor = editors[(int)serverType];
                 if (editor != null)
                 {
                     return editor.CreateDocument(docFilePath) as AbstractDocument;
@@ -120,9 +120,9 @@ namespace DriverEditor.Util
             {
                 return null;
             }
-            var type1 = GetDriverServerType(type);
+            var serverType = GetDriverServerType(type);
 
-            var editor = editors[(int)type1];
+            var editor = editors[(int)serverType];
             // Types without an editor give null.
             return editor?.CreateDocument(docFilePath) as AbstractDocument;
         }
@@ -364,16 +364,16 @@ namespace DriverEditor.Util
                             // The item text starts with '¨', and every property is followed by
                             // '¨'. A property with no value leaves an empty field, so the
                             // positions stay aligned: values A and B give "¨A¨B¨".
-                            var item1 = '¨'.ToString();
+                            var itemText = '¨'.ToString();
                             foreach (var s in commProp)
                             {
                                 if (item.Comm.ContainsKey(s))
                                 {
-                                    item1 += item.Comm[s];
+                                    itemText += item.Comm[s];
                                 }
-                                item1 += '¨';
+                                itemText += '¨';
                             }
-                            commUri.Item = item1;
+                            commUri.Item = itemText;
 
                             tag.Comm.Value = commUri.Uri;
                             saveTagManager = true;
