@@ -22,43 +22,43 @@ namespace DriverEditor.Util
     {
         private static List<string> CollectMatchingTagNames(object driver, object server, object path, bool aliases = false)
         {
-            var r = new List<string>();
+            var names = new List<string>();
             foreach (var item in TagManager.RetrieveEngineTags((string)path))
             {
                 if (item is ITag tag)
                 {
-                    var b = IsTagGroupMatch(tag, driver);
+                    var groupMatches = IsTagGroupMatch(tag, driver);
                     // The server name is matched case-insensitively on every platform, while the
                     // group rule depends on the OS.
-                    if (((string)server).ToUpper() == tag.CommUri.Server.ToUpper() && b)
+                    if (((string)server).ToUpper() == tag.CommUri.Server.ToUpper() && groupMatches)
                     {
                         // Tag names must contain at least one '/': the segment after the first '/'
                         // is used, so "A/B/C" yields "B", and a name without '/' throws.
-                        var aux = tag.Name.ValueString.Split('/')[1];
-                        var enu = new GeneralTagEnumerator("@" + aux, null);
-                        if (enu.MoveNext())
+                        var tagPath = tag.Name.ValueString.Split('/')[1];
+                        var enumerator = new GeneralTagEnumerator("@" + tagPath, null);
+                        if (enumerator.MoveNext())
                         {
                             // Backslashes become '/', so names from either separator style compare
                             // and sort alike.
-                            r.Add(tag.Name.ValueString.Trim().Replace('\\', '/'));
+                            names.Add(tag.Name.ValueString.Trim().Replace('\\', '/'));
                         }
-                        enu.Dispose();
+                        enumerator.Dispose();
                     }
                 }
                 else if (aliases)
                 {
                     if (item is not DynamicVector vector)
                         continue;
-                    var b = IsGroupMatch(vector, driver);
+                    var groupMatches = IsGroupMatch(vector, driver);
                     // For vectors, the index suffix is cut off, so "Motor[3]" yields "Motor". If
                     // the current element is not a named tag, the vector's AtomicName is used
                     // instead.
-                    if (((string)server).ToUpper() == vector.CommUri.Server.ToUpper() && b)
-                        r.Add(vector.Current is ITag ta && ta.Name != null ? ta.Name.ValueString.Split('[')[0].Trim().Replace('\\', '/') : vector.AtomicName.Trim());
+                    if (((string)server).ToUpper() == vector.CommUri.Server.ToUpper() && groupMatches)
+                        names.Add(vector.Current is ITag ta && ta.Name != null ? ta.Name.ValueString.Split('[')[0].Trim().Replace('\\', '/') : vector.AtomicName.Trim());
                 }
             }
-            r.Sort();
-            return r;
+            names.Sort();
+            return names;
         }
 
         private static bool IsGroupMatch(object vTag, object driver)
@@ -86,13 +86,13 @@ namespace DriverEditor.Util
         /// <returns>A list of the files found</returns>
         private static List<string> FindDriverFiles(object folder, object types)
         {
-            var c = (string)types;
+            var typeName = (string)types;
             // Type names must match these display strings exactly, spaces and case included. This
             // differs from GetDriverServerType, which normalises them. Any other name searches for
             // "*.drv".
-            var r = c == "OPC DA Client" ? "*.opcdacl" : (c == "Database" ? "*.db" : (c == "OPC UA Client" ? "*.opcuacl" : "*.drv"));
+            var pattern = typeName == "OPC DA Client" ? "*.opcdacl" : (typeName == "Database" ? "*.db" : (typeName == "OPC UA Client" ? "*.opcuacl" : "*.drv"));
             // The type name is removed from every path, and only non-empty results are kept.
-            return Directory.EnumerateFiles((string)folder, r, SearchOption.AllDirectories).Select(f => f.Replace(c, "")).Where(f => f != null && f.Length != 0).ToList();
+            return Directory.EnumerateFiles((string)folder, pattern, SearchOption.AllDirectories).Select(f => f.Replace(typeName, "")).Where(f => f != null && f.Length != 0).ToList();
         }
 
         /// <summary>
