@@ -78,8 +78,8 @@ namespace DriverEngine
                     {
                         while (enumerator.MoveNext())
                         {
-                            var v = enumerator.Current;
-                            items.Add(v.Value.Value);
+                            var tag = enumerator.Current;
+                            items.Add(tag.Value.Value);
                         }
                     }
                     finally

@@ -120,20 +120,20 @@ namespace DriverEngine
                 {
                     // Each timer is disposed before the dictionary is cleared. Clearing alone
                     // would drop the references but leave the timers able to fire.
-                    var e = autoSaveTimers.GetEnumerator();
+                    var enumerator = autoSaveTimers.GetEnumerator();
 
                     try
                     {
-                        while (e.MoveNext())
+                        while (enumerator.MoveNext())
                         {
-                            var item = e.Current;
+                            var item = enumerator.Current;
 
                             item.Value.Dispose();
                         }
                     }
                     finally
                     {
-                        e.Dispose();
+                        enumerator.Dispose();
                     }
 
                     autoSaveTimers.Clear();
