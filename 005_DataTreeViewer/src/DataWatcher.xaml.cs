@@ -1,5 +1,4 @@
 using Aga.Controls.Tree;
-using hmauxdhMZ8939ENBT384;
 using DataWatcherEngines;
 using Kernel.Clients;
 using Kernel.Engine;

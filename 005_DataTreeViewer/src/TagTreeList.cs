@@ -55,7 +55,7 @@ namespace DataTreeViewer
         {
             Nodes.Clear();
             Rows.Clear();
-            TreeNode entry = new TreeNode(this, (Model as hmauxdhMZ8939ENBT384.TagTreeModel)?.NewNode() ?? new RowStruct());
+            TreeNode entry = new TreeNode(this, (Model as TagTreeModel)?.NewNode() ?? new RowStruct());
             Nodes.Add(entry);
             Rows.Add(entry);
         }

@@ -1,6 +1,5 @@
 using Aga.Controls.Tree;
 using ConfigSuite.AttributeHelper;
-using DataTreeViewer;
 using Kernel.Tag;
 using ServiceCommonTypes.Tags;
 using System;
@@ -15,7 +14,7 @@ using System.Windows;
 using WPFHelpers.Controls;
 using WPFHelpers.Converters;
 
-namespace hmauxdhMZ8939ENBT384
+namespace DataTreeViewer
 {
     /// <summary>
     /// Supplies tree rows for watched tags. Non-TAG rows expand into members, and TAG rows expand
