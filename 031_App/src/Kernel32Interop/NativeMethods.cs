@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace ewi0txppbcL2h7tfaOye
+namespace Kernel32Interop
 {
     /// <summary>
     /// The Windows loader calls LazyNativeLibrary uses to load and free the extracted native file.

@@ -1,7 +1,7 @@
 using global::System;
 using global::System.Reflection;
 
-namespace bUl0TZpprEbarTfwXTHh
+namespace NativeLoading
 {
     /// <summary>
     /// The native file is extracted on first use and then loaded, and the handle is kept so it can
@@ -35,7 +35,7 @@ namespace bUl0TZpprEbarTfwXTHh
 
         void Free()
         {
-            global::ewi0txppbcL2h7tfaOye.NativeMethods.FreeLibrary(handle);
+            global::Kernel32Interop.NativeMethods.FreeLibrary(handle);
 
             // Zero marks the library as not loaded, which is the same value Load treats as
             // failure.
@@ -44,7 +44,7 @@ namespace bUl0TZpprEbarTfwXTHh
 
         void Load()
         {
-            handle = global::ewi0txppbcL2h7tfaOye.NativeMethods.LoadLibrary(GetExtractedFile().FullPath());
+            handle = global::Kernel32Interop.NativeMethods.LoadLibrary(GetExtractedFile().FullPath());
             // A zero handle means the load failed, and the message names the extracted path.
             if (handle == IntPtr.Zero)
             {
