@@ -132,7 +132,7 @@ namespace ReportEditor
             get { return inUndoRedo; }
             set { inUndoRedo = value; }
         }
-        // FontColor (with change notifications) is declared in ReportDocument.4.cs.
+        // FontColor (with change notifications) is declared in ReportDocument.TagSearch.cs.
 
         public string Trigger
         {
