@@ -6,7 +6,7 @@ namespace OutputTabs
 {
     /// <summary>
     /// The fields of the log window that its pieces use and no piece declares: the controls InitializeComponent
-    /// (LogWindow.8.xaml.cs) builds in code, the grid itself, and the handlers of PropertyChanged.
+    /// (LogWindow.Components.cs) builds in code, the grid itself, and the handlers of PropertyChanged.
     /// </summary>
     public partial class LogWindow : DataGridFix, INotifyPropertyChanged
     {
