@@ -68,7 +68,7 @@ namespace Viewer
         /// <summary>
         /// The checked entry of the resolution menu.
         /// </summary>
-        private ToolStripMenuItem hmeruaJmDB7;
+        private ToolStripMenuItem checkedResolutionItem;
 
         /// <summary>
         /// The window sizes offered in the resolution menu besides the project's own and its scaling size.
@@ -272,7 +272,7 @@ namespace Viewer
         /// <summary>
         /// Adds to the graphics menu the entry that opens the screen document.
         /// </summary>
-        private void OviruCkK9x9(ToolStripMenuItem graphicsItem, string document)
+        private void AddGraphicsMenuItem(ToolStripMenuItem graphicsItem, string document)
         {
             ToolStripMenuItem item = new ToolStripMenuItem(document);
             item.Click += (sender, e) => OpenGraphic(document);
@@ -283,7 +283,7 @@ namespace Viewer
         /// Puts the graphics menu and the resolution menu at the top of the tray menu while connected, and takes
         /// them away otherwise.
         /// </summary>
-        private void fYUrupS5Ieu(ToolStripMenuItem graphicsItem, bool showGraphics)
+        private void UpdateTrayMenus(ToolStripMenuItem graphicsItem, bool showGraphics)
         {
             ToolStripItemCollection items = trayIcon.ContextMenuStrip.Items;
             if (graphicsMenuItem != null)

@@ -21,12 +21,12 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 			{
 				if (showScreens)
 				{
-					OviruCkK9x9(graphicsItem, document);
+					AddGraphicsMenuItem(graphicsItem, document);
 				}
 			}
 		}
 		// This call runs even when graphicsItem is null.
-		fYUrupS5Ieu(graphicsItem, showGraphics);
+		UpdateTrayMenus(graphicsItem, showGraphics);
 	}
 
 	private ToolStripMenuItem BuildResolutionMenu()
@@ -82,7 +82,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 		{
 			if (item is ToolStripMenuItem menuItem && menuItem.Checked)
 			{
-				hmeruaJmDB7 = menuItem;
+				checkedResolutionItem = menuItem;
 			}
 			resolutionMenu.DropDownItems.Add(item);
 		}
@@ -103,7 +103,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 			ConfigSuite.ProjectSettings.ProjectSettingsHandler.AuxScalingModifierHeight = 0.0;
 			ConfigSuite.ProjectSettings.ProjectSettingsHandler.AuxScalingModifierWidth = 0.0;
 			item.Checked = false;
-			hmeruaJmDB7 = null;
+			checkedResolutionItem = null;
 			return;
 		}
 		Size size = (Size)item.Tag;
@@ -111,10 +111,10 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 		ConfigSuite.ProjectSettings.ProjectSettingsHandler.AuxScalingModifierWidth = size.Width;
 		item.Checked = true;
 		// Unchecks the previous choice, so at most one entry is checked at a time.
-		if (hmeruaJmDB7 != null)
+		if (checkedResolutionItem != null)
 		{
-			hmeruaJmDB7.Checked = false;
+			checkedResolutionItem.Checked = false;
 		}
-		hmeruaJmDB7 = item;
+		checkedResolutionItem = item;
 	}
 }
