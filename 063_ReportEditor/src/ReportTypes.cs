@@ -257,7 +257,7 @@ namespace ReportEditor
         }
 
         /// <summary>Set by typed text; the next key pushes the copy of the report taken before it.</summary>
-        private bool Wfiby7o7sFF;
+        private bool hasTypedText;
     }
 
     public partial class ReportDocument

@@ -71,7 +71,7 @@ namespace ReportEditor
 
             if (!isEditing)
             {
-                Wfiby7o7sFF = true;
+                hasTypedText = true;
                 // This runs even for ESC input, and ?? keeps the first copy taken.
                 documentCopy = documentCopy ?? reportDocument.CopyFlowDocument();
             }

@@ -35,9 +35,9 @@ namespace ReportEditor
                 PushReportMemento(documentCopy);
                 documentCopy = null;
             }
-            else if (Wfiby7o7sFF)
+            else if (hasTypedText)
             {
-                Wfiby7o7sFF = false;
+                hasTypedText = false;
                 PushDocumentMemento(documentCopy);
                 documentCopy = null;
             }
