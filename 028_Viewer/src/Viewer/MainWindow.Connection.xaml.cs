@@ -27,27 +27,27 @@ namespace Viewer
 			add
 			{
 				PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
-				PropertyChangedEventHandler value2;
+				PropertyChangedEventHandler previousHandler;
 				do
 				{
-					value2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value3 = (PropertyChangedEventHandler)Delegate.Combine(value2, value);
-					propertyChangedEventHandler = Interlocked.CompareExchange(ref this.propertyChangedHandler, value3, value2);
+					previousHandler = propertyChangedEventHandler;
+					PropertyChangedEventHandler updatedHandler = (PropertyChangedEventHandler)Delegate.Combine(previousHandler, value);
+					propertyChangedEventHandler = Interlocked.CompareExchange(ref this.propertyChangedHandler, updatedHandler, previousHandler);
 				}
-				while (propertyChangedEventHandler != value2);
+				while (propertyChangedEventHandler != previousHandler);
 			}
 			// Same compare-and-swap retry as add, so concurrent removals are not lost.
 			remove
 			{
 				PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
-				PropertyChangedEventHandler value2;
+				PropertyChangedEventHandler previousHandler;
 				do
 				{
-					value2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value3 = (PropertyChangedEventHandler)Delegate.Remove(value2, value);
-					propertyChangedEventHandler = Interlocked.CompareExchange(ref this.propertyChangedHandler, value3, value2);
+					previousHandler = propertyChangedEventHandler;
+					PropertyChangedEventHandler updatedHandler = (PropertyChangedEventHandler)Delegate.Remove(previousHandler, value);
+					propertyChangedEventHandler = Interlocked.CompareExchange(ref this.propertyChangedHandler, updatedHandler, previousHandler);
 				}
-				while (propertyChangedEventHandler != value2);
+				while (propertyChangedEventHandler != previousHandler);
 			}
 		}
 
@@ -197,20 +197,20 @@ namespace Viewer
 			{
 				return;
 			}
-			string text = Paths.RemoteProjectsPath;
-			if (!Directory.Exists(text))
+			string remoteProjectsPath = Paths.RemoteProjectsPath;
+			if (!Directory.Exists(remoteProjectsPath))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(remoteProjectsPath);
 			}
-			string text2 = HelpersServiceClients.GetProjectFile();
-			if (string.IsNullOrEmpty(text2))
+			string projectFile = HelpersServiceClients.GetProjectFile();
+			if (string.IsNullOrEmpty(projectFile))
 			{
 				return;
 			}
 			UpdateSplashDescription(StringTable.Viewer_Splash_Download);
 			// Taken before the download starts, so the saved time is the start of the download.
 			DateTime now = DateTime.Now;
-			string text3 = Path.Combine(text, text2);
+			string projectPath = Path.Combine(remoteProjectsPath, projectFile);
 			DateTime lastWriteTime = default(DateTime);
 			// A forced download clears the flag and passes the default time instead of the last
 			// download time.
@@ -218,21 +218,21 @@ namespace Viewer
 			{
 				ForceDownload = false;
 			}
-			else if (Directory.Exists(text3))
+			else if (Directory.Exists(projectPath))
 			{
-				lastWriteTime = ReadLastDownload(text2);
+				lastWriteTime = ReadLastDownload(projectFile);
 			}
 			List<string> fileNames = new List<string> { "Graphics", "Templates", "Language", "FunctionLibrary", "Images" };
 			FileServiceClients fileServiceClients = new FileServiceClients();
 			try
 			{
-				fileServiceClients.DownloadProjects(text3, fileNames, lastWriteTime, this.splash);
+				fileServiceClients.DownloadProjects(projectPath, fileNames, lastWriteTime, this.splash);
 			}
 			finally
 			{
 				fileServiceClients.Close();
 			}
-			SaveProjectConfig(text2, now);
+			SaveProjectConfig(projectFile, now);
 		}
 	}
 }
