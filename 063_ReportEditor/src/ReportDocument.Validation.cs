@@ -81,29 +81,29 @@ namespace ReportEditor
                     // Carriage returns and tabs become spaces, so every word, including one at the
                     // end of a CRLF line, is parsed as its own tag expression.
                     var content = line.Replace("\r", " ").Replace("\t", " ").Split(' ');
-                    TagEnumerator enumerator2 = null;
+                    TagEnumerator wordEnumerator = null;
                     for (var i = 0; i < content.Length; i++)
                     {
-                        if (enumerator2 != null) enumerator2.Dispose();
-                        enumerator2 = new TagEnumerator(content[i].Trim(), null);
-                        while (enumerator2.MoveNext())
+                        if (wordEnumerator != null) wordEnumerator.Dispose();
+                        wordEnumerator = new TagEnumerator(content[i].Trim(), null);
+                        while (wordEnumerator.MoveNext())
                         {
-                            if (enumerator2.Current != null)
+                            if (wordEnumerator.Current != null)
                             {
-                                if (enumerator2.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
+                                if (wordEnumerator.Current.ErrorCode.Key != EnumTagStringErrors.NoError)
                                 {
                                     // Line numbers are 1-based. The column is Position plus one,
                                     // where Position comes from the single word given to the
                                     // enumerator. The tag is recorded without its '@'.
-                                    var textEGini = new ReportEditorReference(lineNumber, enumerator2.Current.Position + 1,
-                                        enumerator2.Current.TagFull.Length, enumerator2.Current.TagFull.Replace("@", ""), 1);
-                                    errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", enumerator2.Current.ErrorCode.Key, enumerator2.Current.ErrorCode.Value), Name, "Editor"), FullNameDocument, textEGini));
+                                    var tagReference = new ReportEditorReference(lineNumber, wordEnumerator.Current.Position + 1,
+                                        wordEnumerator.Current.TagFull.Length, wordEnumerator.Current.TagFull.Replace("@", ""), 1);
+                                    errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, string.Format("{0} - {1}", wordEnumerator.Current.ErrorCode.Key, wordEnumerator.Current.ErrorCode.Value), Name, "Editor"), FullNameDocument, tagReference));
                                     retorno = false;
                                 }
                             }
                         }
                     }
-                    enumerator2.Dispose();
+                    wordEnumerator.Dispose();
                 }
             }
 

@@ -61,12 +61,12 @@ namespace ReportEditor
 					{
 						if (t.Tag == null)
 						{
-							string text = "DataGrid" + FindFreeDataGridIndex();
-							t.Name = text;
-							t.Tag = text;
+							string dataGridName = "DataGrid" + FindFreeDataGridIndex();
+							t.Name = dataGridName;
+							t.Tag = dataGridName;
 							RDataGrid rdataGrid = new RDataGrid(t);
-							rdataGrid.Table.Tag = text;
-							rdataGrid.Table.Name = text;
+							rdataGrid.Table.Tag = dataGridName;
+							rdataGrid.Table.Name = dataGridName;
 							reportDocument.DataGrids.Add(rdataGrid);
 							reportDocument.DicDataGrids.Add(rdataGrid.Table.Tag.ToString(), rdataGrid.Table);
 						}
@@ -86,9 +86,9 @@ namespace ReportEditor
 					else
 					{
 						int num = FindFreeTableIndex();
-						string text2 = "Table" + num;
-						t.Name = text2;
-						t.Tag = text2;
+						string tableName = "Table" + num;
+						t.Name = tableName;
+						t.Tag = tableName;
 						reportDocument.TableDictionary.Add(num, t);
 						reportDocument.TableIDToTableVisual.Add(num, figure);
 						if (t.Tag != null && t.Tag.ToString().ToLower().StartsWith("table"))

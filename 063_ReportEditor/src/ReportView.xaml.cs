@@ -226,14 +226,14 @@ namespace ReportEditor
 				// Same compare-and-retry loop as ChartSelected, with the combined delegate built
 				// first and cast back to the handler type.
 				ReportView.SelectDocPropertiesHandler handler = selectDocPropertiesHandler;
-				ReportView.SelectDocPropertiesHandler handler2;
+				ReportView.SelectDocPropertiesHandler previousHandler;
 				do
 				{
-					handler2 = handler;
-					ReportView.SelectDocPropertiesHandler value2 = (ReportView.SelectDocPropertiesHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange<ReportView.SelectDocPropertiesHandler>(ref selectDocPropertiesHandler, value2, handler2);
+					previousHandler = handler;
+					ReportView.SelectDocPropertiesHandler updatedHandler = (ReportView.SelectDocPropertiesHandler)Delegate.Combine(previousHandler, value);
+					handler = Interlocked.CompareExchange<ReportView.SelectDocPropertiesHandler>(ref selectDocPropertiesHandler, updatedHandler, previousHandler);
 				}
-				while (handler != handler2);
+				while (handler != previousHandler);
 			}
 			remove
 			{
@@ -242,14 +242,14 @@ namespace ReportEditor
 				if (selectDocPropertiesHandler != null)
 				{
 					ReportView.SelectDocPropertiesHandler handler = selectDocPropertiesHandler;
-					ReportView.SelectDocPropertiesHandler handler2;
+					ReportView.SelectDocPropertiesHandler previousHandler;
 					do
 					{
-						handler2 = handler;
-						ReportView.SelectDocPropertiesHandler value2 = (ReportView.SelectDocPropertiesHandler)Delegate.Remove(handler2, value);
-						handler = Interlocked.CompareExchange<ReportView.SelectDocPropertiesHandler>(ref selectDocPropertiesHandler, value2, handler2);
+						previousHandler = handler;
+						ReportView.SelectDocPropertiesHandler updatedHandler = (ReportView.SelectDocPropertiesHandler)Delegate.Remove(previousHandler, value);
+						handler = Interlocked.CompareExchange<ReportView.SelectDocPropertiesHandler>(ref selectDocPropertiesHandler, updatedHandler, previousHandler);
 					}
-					while (handler != handler2);
+					while (handler != previousHandler);
 				}
 			}
 		}
