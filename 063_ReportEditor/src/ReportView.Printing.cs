@@ -24,7 +24,7 @@ namespace ReportEditor
         private const int LogPixelsX = 88;
 
         #region private members
-        private void OnObjectSearchPopulating(Object a, PopulatingEventArgs b)
+        private void OnObjectSearchPopulating(Object sender, PopulatingEventArgs e)
         {
             autoCompleteBox.ItemsSource = objectsList;
             suppressEvents = true;
@@ -41,7 +41,7 @@ namespace ReportEditor
                 DetachAutoComplete();
         }
 
-        private void ClearSelection(Object a, RoutedEventArgs b)
+        private void ClearSelection(Object sender, RoutedEventArgs e)
         {
             // Adorners are updated before the image and chart selection fields are cleared.
             UpdateAdorners();

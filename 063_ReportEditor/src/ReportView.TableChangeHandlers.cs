@@ -20,19 +20,19 @@ namespace ReportEditor
     public partial class ReportView : ScrollViewer, IView
     {
         #region DataGrid Property sheet
-        private void OnDataGridPropertyChanging(object a, PropertyChangingEventArgs b) {
+        private void OnDataGridPropertyChanging(object sender, PropertyChangingEventArgs e) {
             // With no grid selected, no undo snapshot is taken.
             if (_selectedDataGrid == null)
                 return;
-            if (a is PropEditFont) {
+            if (sender is PropEditFont) {
                 // The flag says whether the edited property belongs to the header or to the body.
-                PushDatagridFormatMemento(a == _selectedDataGrid.HeaderFormat);
+                PushDatagridFormatMemento(sender == _selectedDataGrid.HeaderFormat);
             }
-            else if (a is PropCombo) {
-                PushDatagridTextAlignmentMemento(a == _selectedDataGrid.HeaderTextAlignment);
+            else if (sender is PropCombo) {
+                PushDatagridTextAlignmentMemento(sender == _selectedDataGrid.HeaderTextAlignment);
             }
-            else if (a is PropEditDouble) {
-                PushDatagridHeightMemento(a == _selectedDataGrid.HeaderHeight);
+            else if (sender is PropEditDouble) {
+                PushDatagridHeightMemento(sender == _selectedDataGrid.HeaderHeight);
             }
             else {
                 PushDatagridMemento();
@@ -41,22 +41,22 @@ namespace ReportEditor
         #endregion
 
         #region Table Property sheet
-        private void OnReportChanging(object a, PropertyChangingEventArgs b) {
+        private void OnReportChanging(object sender, PropertyChangingEventArgs e) {
             PushReportMemento(null);
         }
 
-        private void IgnoreChanging(object a, PropertyChangingEventArgs b) {
+        private void IgnoreChanging(object sender, PropertyChangingEventArgs e) {
         }
 
-        private void OnTablePropertyChanged(object a, PropertyChangedEventArgs b) {
-            if (b.PropertyName == "GridLines") {
-                bool p0 = (a as RTable).GridLines.Value;
+        private void OnTablePropertyChanged(object sender, PropertyChangedEventArgs e) {
+            if (e.PropertyName == "GridLines") {
+                bool showGridLines = (sender as RTable).GridLines.Value;
                 // Only cells of the first row group are updated here, and the table's own border
                 // is left unchanged.
-                foreach (var r in (a as RTable)._table.RowGroups[0].Rows) {
+                foreach (var r in (sender as RTable)._table.RowGroups[0].Rows) {
                     foreach (var c in r.Cells) {
                         c.BorderBrush = Brushes.Black;
-                        c.BorderThickness = new Thickness(p0 ? 1 : 0);
+                        c.BorderThickness = new Thickness(showGridLines ? 1 : 0);
                     }
                 }
             }
@@ -64,18 +64,18 @@ namespace ReportEditor
             reportDocument.IsDirty = true;
         }
 
-        private void OnDocumentChanging2(object a, PropertyChangingEventArgs b) {
+        private void OnDocumentChanging2(object sender, PropertyChangingEventArgs e) {
             PushReportMemento(null);
             if (!((ReportDocument)Document).InUndoRedo)
                 Document.IsDirty = true;
         }
 
-        private void OnColumnWidthChanged(object a, PropertyChangedEventArgs b)
+        private void OnColumnWidthChanged(object sender, PropertyChangedEventArgs e)
         {
             // The new width goes to whichever column the ColumnName combo currently selects.
             var column = _selectedTable.ColumnName.SelectedIndex;
             TypeConverter gc = new GridLengthConverter();
-            _selectedTable._table.Columns[column].Width = (GridLength)gc.ConvertFrom(((ValidatedPropEditDouble)a).Value);
+            _selectedTable._table.Columns[column].Width = (GridLength)gc.ConvertFrom(((ValidatedPropEditDouble)sender).Value);
 
             // The figure width is the sum of the column widths plus the left and right table
             // border, so columns of 100 and 150 with a 1-pixel border give 252.
@@ -83,9 +83,9 @@ namespace ReportEditor
                 _selectedTable._table.Columns.Sum((col) => col.Width.Value) + _selectedTable._table.BorderThickness.Left + _selectedTable._table.BorderThickness.Right);
         }
 
-        private void OnColumnSelectionChanged(object a, PropertyChangedEventArgs b)
+        private void OnColumnSelectionChanged(object sender, PropertyChangedEventArgs e)
         {
-            var column = (a as PropCombo).SelectedIndex;
+            var column = (sender as PropCombo).SelectedIndex;
             ((ReportDocument)Document).InUndoRedo = true;
             // InUndoRedo is raised only while the width box is refilled for the newly picked
             // column, so OnDocumentChanging2 and other checks of the flag do not mark the document
@@ -95,7 +95,7 @@ namespace ReportEditor
         }
 
 
-        private void ApplyTableBorders(object a, PropertyChangedEventArgs b)
+        private void ApplyTableBorders(object sender, PropertyChangedEventArgs e)
         {
             if (_selectedTable.GridLines.Value)
             {

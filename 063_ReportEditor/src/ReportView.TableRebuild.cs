@@ -17,16 +17,16 @@ namespace ReportEditor
 	public partial class ReportView : ScrollViewer, INotifyPropertyChanged, Editors.IView, Editors.ISelectable, IDisposable
 	{
         //Table
-        private void OnColumnsChanging(object a, PropertyChangingEventArgs b)
+        private void OnColumnsChanging(object sender, PropertyChangingEventArgs e)
         {
             PushReportMemento(null);
             // The count is read before the change and is the starting point for
             // RebuildTableColumns.
-            caretOffset = (a as PropEditInt).Value;
+            caretOffset = (sender as PropEditInt).Value;
             reportDocument.IsDirty = true;
         }
 
-        private void RebuildTableColumns(object a, PropertyChangedEventArgs b)
+        private void RebuildTableColumns(object sender, PropertyChangedEventArgs e)
         {
             if (((PropEditInt)_selectedTable.NumberOfColumns).Value <= 0)
             {
@@ -91,14 +91,14 @@ namespace ReportEditor
             return;
         }
 
-        private void OnRowsChanging(object a, PropertyChangingEventArgs b)
+        private void OnRowsChanging(object sender, PropertyChangingEventArgs e)
         {
             PushReportMemento(null);
-            lastOffset = (a as PropEditInt).Value;
+            lastOffset = (sender as PropEditInt).Value;
             reportDocument.IsDirty = true;
         }
 
-        private void RebuildTableRows(object a, PropertyChangedEventArgs b)
+        private void RebuildTableRows(object sender, PropertyChangedEventArgs e)
         {
             if (((PropEditInt)_selectedTable.NumberOfRows).Value <= 0)
             {
@@ -144,18 +144,18 @@ namespace ReportEditor
             return;
         }
 
-        private void OnFigureAlignmentChanged(object a, PropertyChangedEventArgs b)
+        private void OnFigureAlignmentChanged(object sender, PropertyChangedEventArgs e)
         {
             // Options are matched by their text. Any other text leaves the anchor unchanged.
-            if ((a as PropCombo).Options[(a as PropCombo).SelectedIndex] == "Center")
+            if ((sender as PropCombo).Options[(sender as PropCombo).SelectedIndex] == "Center")
                 _selectedTable._figure.HorizontalAnchor = FigureHorizontalAnchor.PageCenter;
-            else if ((a as PropCombo).Options[(a as PropCombo).SelectedIndex] == "Left")
+            else if ((sender as PropCombo).Options[(sender as PropCombo).SelectedIndex] == "Left")
                 _selectedTable._figure.HorizontalAnchor = FigureHorizontalAnchor.PageLeft;
-            else if ((a as PropCombo).Options[(a as PropCombo).SelectedIndex] == "Right")
+            else if ((sender as PropCombo).Options[(sender as PropCombo).SelectedIndex] == "Right")
                 _selectedTable._figure.HorizontalAnchor = FigureHorizontalAnchor.PageRight; 
         }
 
-        private void OnDocumentChanging(object a, PropertyChangingEventArgs b)
+        private void OnDocumentChanging(object sender, PropertyChangingEventArgs e)
         {
             // The snapshot is taken before the change is applied, so undo returns to the prior
             // state.
