@@ -17,9 +17,9 @@ namespace DataTreeViewer
         /// Clicking a collapsed expander hooks the node's property changes, so opening it later
         /// triggers the refresh.
         /// </summary>
-        void OnExpanderMouseDown(object o, System.Windows.Input.MouseButtonEventArgs aa)
+        void OnExpanderMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            RowExpander expander = o as Aga.Controls.Tree.RowExpander;
+            RowExpander expander = sender as Aga.Controls.Tree.RowExpander;
             if (expander != null)
             {
                 // Find the toggle button child of the expander
@@ -42,13 +42,13 @@ namespace DataTreeViewer
             }
         }
 
-        void OnNodePropertyChanged(object o, PropertyChangedEventArgs aa)
+        void OnNodePropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // IsExpandable changes are ignored. Every other property change on an expanded node
             // re-subscribes its children.
-            if (aa.PropertyName != "IsExpandable")
+            if (e.PropertyName != "IsExpandable")
             {
-                TreeNode node = o as Aga.Controls.Tree.TreeNode;
+                TreeNode node = sender as Aga.Controls.Tree.TreeNode;
                 if (node != null && node.IsExpanded)
                 {
                     foreach (TreeNode childNode in node.Children)

@@ -41,7 +41,7 @@ namespace DataTreeViewer
             o.tagEvent.Add(te);
         }
 
-        private void ToggleAlwaysOnTop(object o, RoutedEventArgs aa)
+        private void ToggleAlwaysOnTop(object sender, RoutedEventArgs args)
         {
             Window w = Mock.GetWindow(this);
             // A window that directly hosts this control takes precedence over the one
@@ -60,7 +60,7 @@ namespace DataTreeViewer
             }
         }
 
-        private void SaveTagNames(object o, RoutedEventArgs aa)
+        private void SaveTagNames(object sender, RoutedEventArgs e)
         {
             bool? retVal;
             FileStream file;
@@ -103,7 +103,7 @@ namespace DataTreeViewer
             file = null;
         }
 
-        private void LoadTagFile(object o, RoutedEventArgs aa)
+        private void LoadTagFile(object sender, RoutedEventArgs e)
         {
             bool? retVal;
             FileStream file;
