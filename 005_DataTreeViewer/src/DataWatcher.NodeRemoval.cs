@@ -119,7 +119,7 @@ namespace DataTreeViewer
                     return;
                 }
 
-                var list1 = new List<TreeNode>();
+                var nodesToRemove = new List<TreeNode>();
                 foreach (TreeNode current in ((ListBox)tree).SelectedItems.Cast<TreeNode>().ToList())
                 {
                     // Only top-level nodes are removed; selected child rows are ignored.
@@ -145,10 +145,10 @@ namespace DataTreeViewer
                         continue;
                     }
 
-                    list1.Add(current);
+                    nodesToRemove.Add(current);
                 }
 
-                using (var enumerator = list1.GetEnumerator())
+                using (var enumerator = nodesToRemove.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
