@@ -61,7 +61,7 @@ public partial class GViewer : Window
         }
     }
 
-    private void Open(object c, RoutedEventArgs e)
+    private void Open(object sender, RoutedEventArgs e)
     {
         // An InsufficientPrivilegeException ends Open with no view shown. Other exceptions
         // propagate.

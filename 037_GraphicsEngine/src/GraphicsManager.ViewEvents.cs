@@ -20,10 +20,10 @@ namespace GraphicsEngine
 {
     public partial class GraphicsManager
     {
-        private void IsVisibleChanged(object c, DependencyPropertyChangedEventArgs e)
+        private void IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             GRuntimeView view = null;
-            if (c is GRuntimeView gv)
+            if (sender is GRuntimeView gv)
                 view = gv;
 
             if (view != null && view.Visibility == Visibility.Visible)
@@ -35,14 +35,14 @@ namespace GraphicsEngine
             }
         }
 
-        private void OnViewLoaded(object c, RoutedEventArgs e)
+        private void OnViewLoaded(object sender, RoutedEventArgs e)
         {
-            InitializeViewObjects(c);
+            InitializeViewObjects(sender);
         }
 
-        private static void OnScrollViewerLoaded(object c, RoutedEventArgs e)
+        private static void OnScrollViewerLoaded(object sender, RoutedEventArgs e)
         {
-            if (c is ScrollViewer sw)
+            if (sender is ScrollViewer sw)
             {
                 // This is a one-shot handler: pending actions run on the first Loaded only.
                 sw.Loaded -= OnScrollViewerLoaded;
@@ -79,20 +79,20 @@ namespace GraphicsEngine
 
                             if (tabControl != null)
                             {
-                                var enumerator2 = ((System.Collections.IEnumerable)tabControl.Items).GetEnumerator();
+                                var tabEnumerator = ((System.Collections.IEnumerable)tabControl.Items).GetEnumerator();
                                 try
                                 {
-                                    while (enumerator2.MoveNext())
+                                    while (tabEnumerator.MoveNext())
                                     {
                                         // Every tab item must be a TabItem, or the cast throws.
-                                        TabItem current2 = (TabItem)enumerator2.Current;
-                                        if (current2.Content is ScrollViewer sv2)
+                                        TabItem tabItem = (TabItem)tabEnumerator.Current;
+                                        if (tabItem.Content is ScrollViewer sv2)
                                             InitializeViewObjects(sv2.Content);
                                     }
                                 }
                                 finally
                                 {
-                                    if (enumerator2 is IDisposable disposable2)
+                                    if (tabEnumerator is IDisposable disposable2)
                                         disposable2.Dispose();
                                 }
                             }
@@ -114,7 +114,7 @@ namespace GraphicsEngine
             }
         }
 
-        private void OnViewClosing(object c, CancelEventArgs e)
+        private void OnViewClosing(object sender, CancelEventArgs e)
         {
             // If another handler has already cancelled the close, nothing is done.
             if (e.Cancel)
@@ -122,7 +122,7 @@ namespace GraphicsEngine
 
             try
             {
-                GRuntimeView active = c as GRuntimeView;
+                GRuntimeView active = sender as GRuntimeView;
 
                 if (active == null)
                     return;
@@ -207,10 +207,10 @@ namespace GraphicsEngine
             }
         }
 
-        private void OnViewActivated(object c, RoutedEventArgs e)
+        private void OnViewActivated(object sender, RoutedEventArgs e)
         {
             // The view is assigned only when it is not already the engine's current one.
-            if (c is GRuntimeView view && ((GEngine)engine).actualView != view)
+            if (sender is GRuntimeView view && ((GEngine)engine).actualView != view)
                 ((GEngine)engine).actualView = view;
         }
     }

@@ -266,10 +266,10 @@ namespace GraphicsEngine
                 // Objects of any other type are left unchanged.
                 return;
             }
-            using IEnumerator<IGraphicObject> enumerator2 = ((Collection<IGraphicObject>)gGrouping.Children).GetEnumerator();
-            while (enumerator2.MoveNext())
+            using IEnumerator<IGraphicObject> groupEnumerator = ((Collection<IGraphicObject>)gGrouping.Children).GetEnumerator();
+            while (groupEnumerator.MoveNext())
             {
-                UpdateObjectTree(enumerator2.Current, e);
+                UpdateObjectTree(groupEnumerator.Current, e);
             }
         }
 
@@ -318,10 +318,10 @@ namespace GraphicsEngine
             GGrouping gGrouping;
             if ((gGrouping = (c as GGrouping)) != null)
             {
-                using IEnumerator<IGraphicObject> enumerator2 = ((Collection<IGraphicObject>)gGrouping.Children).GetEnumerator();
-                while (enumerator2.MoveNext())
+                using IEnumerator<IGraphicObject> groupEnumerator = ((Collection<IGraphicObject>)gGrouping.Children).GetEnumerator();
+                while (groupEnumerator.MoveNext())
                 {
-                    ResetObjectInitValues(enumerator2.Current);
+                    ResetObjectInitValues(groupEnumerator.Current);
                 }
             }
         }
