@@ -49,17 +49,17 @@ namespace OutputTabs.Dialogs
             }
             set
             {
-                var value2 = value;
+                var newState = value;
                 // A tri-state box cycling to null becomes the opposite of the current state, and a
                 // mixed set becomes all unchecked.
-                if (value2 == null)
-                    value2 = IsChecked == null ? false : !IsChecked;
+                if (newState == null)
+                    newState = IsChecked == null ? false : !IsChecked;
                 // if set, set all child documents to be like this
                 foreach (DriverDocNode Doc in Docs)
                 {
                     // Each child raises its own change, which OnDocChecked forwards, so the parent
                     // reports once per document and once more below.
-                    Doc.IsChecked = value2 == null ? false : value2.Value;
+                    Doc.IsChecked = newState == null ? false : newState.Value;
                 }
                 SetChanged("IsChecked");
             }
