@@ -142,8 +142,7 @@ public class ImagesDocumentFactory : IDocumentFactory
 	{
 		get
 		{
-			Type typeFromHandle = typeof(ImagesDocument);
-			return typeFromHandle;
+			return typeof(ImagesDocument);
 		}
 	}
 }

@@ -90,7 +90,6 @@ internal sealed partial class WkHtmlToPdfLauncher
 
     private static string GetVersionFolder()
     {
-        string name = $"{Assembly.GetExecutingAssembly().GetName().Version}_{(Environment.Is64BitProcess ? 64 : 32)}";
-        return name;
+        return $"{Assembly.GetExecutingAssembly().GetName().Version}_{(Environment.Is64BitProcess ? 64 : 32)}";
     }
 }
