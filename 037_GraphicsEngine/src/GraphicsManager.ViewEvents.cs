@@ -54,12 +54,12 @@ namespace GraphicsEngine
         /// Walks the document's objects and recurses into the documents nested in tab pages and
         /// group screens. A null or unknown argument does nothing.
         /// </summary>
-        private void InitializeViewObjects(object c)
+        private void InitializeViewObjects(object view)
         {
             GDocument document = null;
-            if (c is GRuntimeView rv)
+            if (view is GRuntimeView rv)
                 document = rv.Document as GDocument;
-            else if (c is GTabRuntimeView tc)
+            else if (view is GTabRuntimeView tc)
                 document = tc.Document as GDocument;
 
             if (document != null)

@@ -207,10 +207,10 @@ namespace GraphicsEngine
             return processes.Length != 0;
         }
 
-        private void ScheduleTypeHook(Type c)
+        private void ScheduleTypeHook(Type viewType)
         {
             MouseDownRegistrar registrar = new MouseDownRegistrar();
-            registrar.ViewType = c;
+            registrar.ViewType = viewType;
             registrar.Owner = this;
             // Registration is queued on the calling thread's dispatcher, so it runs after the
             // current work on that thread finishes.
@@ -229,38 +229,38 @@ namespace GraphicsEngine
             ScheduleTypeHook(typeof(PhiTextBox));
         }
 
-        private static void UpdateObjectTree(IGraphicObject c, GDocument e)
+        private static void UpdateObjectTree(IGraphicObject graphicObject, GDocument document)
         {
             // Without a document there is nothing to bind, so the whole tree is skipped.
-            if (e == null)
+            if (document == null)
             {
                 return;
             }
-            GGroupScreen gGroupScreen = c as GGroupScreen;
+            GGroupScreen gGroupScreen = graphicObject as GGroupScreen;
             if (gGroupScreen != null)
             {
                 // Group screens and tabs are set up as a whole and their children are not walked
                 // here; only groupings and user objects recurse.
-                InitializeGroupScreen(gGroupScreen, e);
+                InitializeGroupScreen(gGroupScreen, document);
                 return;
             }
-            GTab gTab = c as GTab;
+            GTab gTab = graphicObject as GTab;
             if (gTab != null)
             {
                 // The tab is given the document's full name and caching flag.
-                UpdateGTabItems(gTab, engine, true, ((AbstractDocument)e).FullNameDocument, e.IsCaching);
+                UpdateGTabItems(gTab, engine, true, ((AbstractDocument)document).FullNameDocument, document.IsCaching);
                 return;
             }
             GGrouping gGrouping;
-            if ((gGrouping = (c as GGrouping)) == null)
+            if ((gGrouping = (graphicObject as GGrouping)) == null)
             {
                 GUserObject gUserObject;
-                if ((gUserObject = (c as GUserObject)) != null)
+                if ((gUserObject = (graphicObject as GUserObject)) != null)
                 {
                     using IEnumerator<IGraphicObject> enumerator = ((Collection<IGraphicObject>)gUserObject.Children).GetEnumerator();
                     while (enumerator.MoveNext())
                     {
-                        UpdateObjectTree(enumerator.Current, e);
+                        UpdateObjectTree(enumerator.Current, document);
                     }
                 }
                 // Objects of any other type are left unchanged.
@@ -269,13 +269,13 @@ namespace GraphicsEngine
             using IEnumerator<IGraphicObject> groupEnumerator = ((Collection<IGraphicObject>)gGrouping.Children).GetEnumerator();
             while (groupEnumerator.MoveNext())
             {
-                UpdateObjectTree(groupEnumerator.Current, e);
+                UpdateObjectTree(groupEnumerator.Current, document);
             }
         }
 
-        private static void ResetObjectInitValues(IGraphicObject c)
+        private static void ResetObjectInitValues(IGraphicObject graphicObject)
         {
-            GTab gTab = c as GTab;
+            GTab gTab = graphicObject as GTab;
             if (gTab != null)
             {
                 // A tab whose control has not been built yet has no pages to reset.
@@ -306,7 +306,7 @@ namespace GraphicsEngine
                 return;
             }
             GUserObject gUserObject;
-            if ((gUserObject = (c as GUserObject)) != null)
+            if ((gUserObject = (graphicObject as GUserObject)) != null)
             {
                 using IEnumerator<IGraphicObject> enumerator = ((Collection<IGraphicObject>)gUserObject.Children).GetEnumerator();
                 while (enumerator.MoveNext())
@@ -316,7 +316,7 @@ namespace GraphicsEngine
                 return;
             }
             GGrouping gGrouping;
-            if ((gGrouping = (c as GGrouping)) != null)
+            if ((gGrouping = (graphicObject as GGrouping)) != null)
             {
                 using IEnumerator<IGraphicObject> groupEnumerator = ((Collection<IGraphicObject>)gGrouping.Children).GetEnumerator();
                 while (groupEnumerator.MoveNext())
@@ -326,11 +326,11 @@ namespace GraphicsEngine
             }
         }
 
-        private static void ProcessDocument(GDocument c, bool e)
+        private static void ProcessDocument(GDocument document, bool isForegroundScreen)
         {
             // The visited sets start empty on each call, so tracking covers only one pass over
             // this document.
-            ApplyVideoStateToDocument(c, e, new HashSet<GDocument>(), new HashSet<IGraphicObject>());
+            ApplyVideoStateToDocument(document, isForegroundScreen, new HashSet<GDocument>(), new HashSet<IGraphicObject>());
         }
     }
 }
