@@ -22,10 +22,10 @@ namespace DataTreeViewer
         /// Counts all children, plus descendants under expanded ones; the node itself is excluded.
         /// Example: two children, the first expanded with three leaves, gives 5.
         /// </summary>
-        private int CountVisibleNodes(TreeNode o)
+        private int CountVisibleNodes(TreeNode parent)
         {
             int count = 0;
-            foreach (var node in o.Children)
+            foreach (var node in parent.Children)
             {
                 if (node.IsExpanded)
                     count += CountVisibleNodes(node);
@@ -42,22 +42,22 @@ namespace DataTreeViewer
             bw.RunWorkerAsync(ev);
         }
 
-        private void RunEventWork(object o, DoWorkEventArgs e)
+        private void RunEventWork(object sender, DoWorkEventArgs e)
         {
             IEvent ev = e.Argument as IEvent;
             if (ev != null)
                 Dispatcher.BeginInvoke(new Action(() => UpdateRowsForEvent(ev)));
         }
 
-        private void UpdateRowsForEvent(IEvent o)
+        private void UpdateRowsForEvent(IEvent engineEvent)
         {
             try
             {
-                ITagEvent args = o as ITagEvent;
+                ITagEvent args = engineEvent as ITagEvent;
                 //Если событие не относится к переменной
                 if (args == null)
                     return;
-                var info = o.Info;
+                var info = engineEvent.Info;
                 //только изменения
                 RowStruct ev = info as RowStruct;
                 if (ev == null)

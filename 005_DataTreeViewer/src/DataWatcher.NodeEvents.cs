@@ -179,39 +179,39 @@ namespace DataTreeViewer
         /// Rebuilds the visible rows under an expanded node and refreshes its tag rows. A collapsed
         /// node is left untouched.
         /// </summary>
-        void UpdateTags(TreeNode o)
+        void UpdateTags(TreeNode node)
         {
-            if (!o.IsExpanded)
+            if (!node.IsExpanded)
             {
                 return;
             }
 
             // Children are created on demand. If creation yields none, the node is collapsed and
             // IsExpandedOnce is reset so a later expand tries again.
-            if (o.Children.Count == 0)
+            if (node.Children.Count == 0)
             {
-                tree.CreateChildrenNodes(o);
-                if (o.Children.Count == 0)
+                tree.CreateChildrenNodes(node);
+                if (node.Children.Count == 0)
                 {
-                    o.IsExpandedOnce = false;
-                    tree.SetIsExpanded(o, false);
+                    node.IsExpandedOnce = false;
+                    tree.SetIsExpanded(node, false);
                 }
             }
 
-            if (o.Children.Count > 0)
+            if (node.Children.Count > 0)
             {
-                int start = tree.Rows.IndexOf(o.Children[0]);
+                int start = tree.Rows.IndexOf(node.Children[0]);
                 // If the first child has no row in the tree, nothing is removed or rebuilt.
                 if (start >= 0)
                 {
                     // The count has to be taken before Children.Clear, because the range removed
                     // starts at the first child's row and spans all of its visible descendants.
-                    int count = CountVisibleNodes(o);
-                    o.Children.Clear();
+                    int count = CountVisibleNodes(node);
+                    node.Children.Clear();
                     tree.Rows.RemoveRange(start, count);
-                    tree.CreateChildrenNodes(o);
+                    tree.CreateChildrenNodes(node);
 
-                    foreach (TreeNode childNode in o.Children)
+                    foreach (TreeNode childNode in node.Children)
                     {
                         RowStruct row = (RowStruct)childNode.Tag;
                         // Only Tag rows are refreshed here. DynamicVector rows are not.
@@ -225,10 +225,10 @@ namespace DataTreeViewer
             }
 
             // The rebuild may also produce no children, which collapses the node the same way.
-            if (o.Children.Count == 0)
+            if (node.Children.Count == 0)
             {
-                o.IsExpandedOnce = false;
-                tree.SetIsExpanded(o, false);
+                node.IsExpandedOnce = false;
+                tree.SetIsExpanded(node, false);
             }
         }
     }

@@ -38,13 +38,13 @@ namespace DataTreeViewer
         /// Refrescar el valor de los tags en ventana principal
         /// </summary>
         /// <param name="o"></param>
-        private void PopulateRowValue(TreeNode o, int propertyIndex = 0, bool updateChildren = true)
+        private void PopulateRowValue(TreeNode node, int propertyIndex = 0, bool updateChildren = true)
         {
             // Any exception not caught by an inner handler ends the refresh and leaves the row as
             // it was.
             try
             {
-                RowStruct tag = (RowStruct)o.Tag;
+                RowStruct tag = (RowStruct)node.Tag;
 
                 if (tag.tagName != null)
                 {
@@ -62,7 +62,7 @@ namespace DataTreeViewer
 
                 tagFullName = "";
 
-                var nodeFullName = BuildFullTagName(o);
+                var nodeFullName = BuildFullTagName(node);
                 var expressionText = nodeFullName;
 
                 // Only the lookup name loses the leading "@". The expression text keeps it,
@@ -134,7 +134,7 @@ namespace DataTreeViewer
                     }
 
                     if (updateChildren)
-                        UpdateTags(o);
+                        UpdateTags(node);
                 }
                 else if (tag.rowType == Kernel.Tag.RowStructType.PROPERTY)
                 {

@@ -18,8 +18,8 @@ namespace DataTreeViewer {
 
         #region Value Set
 
-        private void ApplyRowValue(object o) {
-            selNode = WPFHelper.GetVisualParent<TreeListItem>(o as Visual);
+        private void ApplyRowValue(object source) {
+            selNode = WPFHelper.GetVisualParent<TreeListItem>(source as Visual);
 
             if (selNode == null) return;
             if (selNode.Node == null) return;
@@ -130,14 +130,14 @@ namespace DataTreeViewer {
             return engineInfo;
         }
 
-        private string BuildFullTagName(TreeNode o) {
-            if (o.Parent != null) {
-                tagFullName = ((RowStruct)o.Tag).tagName + tagFullName;
+        private string BuildFullTagName(TreeNode node) {
+            if (node.Parent != null) {
+                tagFullName = ((RowStruct)node.Tag).tagName + tagFullName;
 
-                BuildFullTagName(o.Parent);
+                BuildFullTagName(node.Parent);
             } else {
-                if (o.Tag != null)
-                    tagFullName = ((RowStruct)o.Tag).tagName;
+                if (node.Tag != null)
+                    tagFullName = ((RowStruct)node.Tag).tagName;
             }
 
             return tagFullName;

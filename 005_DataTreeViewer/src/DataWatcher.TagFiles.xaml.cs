@@ -18,18 +18,18 @@ namespace DataTreeViewer
     public partial class DataWatcher : UserControl, Kernel.Tag.IEventHandler,
         System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
-        private void SubscribeTagEvents(RowStruct o, DataWatcherItemRT item)
+        private void SubscribeTagEvents(RowStruct row, DataWatcherItemRT item)
         {
-            if (o == null || item == null) return;
+            if (row == null || item == null) return;
 
             // The event list is replaced before anything else. When TagSize1 is null the row is
             // left with an empty list and the created event is never subscribed.
-            o.tagEvent = new ();
+            row.tagEvent = new ();
             ITagEvent te = (ITagEvent)tagEngine.CreateEvent(EngEventType.Simple, TagEventType.Asynchronous);
 
             // Info carries the row and Handler routes notifications back to this control, so a
             // change can be matched to its row.
-            te.Info = o;
+            te.Info = row;
             te.Handler = this;
 
             if (item.TagSize1 == null)
@@ -38,7 +38,7 @@ namespace DataTreeViewer
             te.Tag = item.TagSize1.Tag;
             item.TagSize1.Subscribe(te, true, false);
 
-            o.tagEvent.Add(te);
+            row.tagEvent.Add(te);
         }
 
         private void ToggleAlwaysOnTop(object sender, RoutedEventArgs args)

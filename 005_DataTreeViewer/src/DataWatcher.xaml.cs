@@ -155,7 +155,7 @@ namespace DataTreeViewer
                 IpTextBox.Valor = ConfigSuite.RuntimeConfiguration.Program.RemoteIP;
         }
 
-        private void RefreshRemoteAddress(object o)
+        private void RefreshRemoteAddress(object state)
         {
             // This runs on a thread-pool timer every 750 ms, so ticks can overlap. The flag makes
             // a tick return at once while an earlier one is still resolving.
