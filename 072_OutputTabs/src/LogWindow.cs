@@ -25,7 +25,7 @@ namespace OutputTabs
         /// The setting is stored before runtimeLoggerUpdate runs, so the logger reads the new
         /// value.
         /// </summary>
-        private void SaveDumpFilesChanged(object sender, EventArgs m)
+        private void SaveDumpFilesChanged(object sender, EventArgs e)
         {
             if (sender is not CheckBox ch)
                 return;
@@ -35,7 +35,7 @@ namespace OutputTabs
             runtimeLoggerUpdate?.Invoke();
         }
 
-        private void DaysToKeepDumpFilesLostFocus(object sender, RoutedEventArgs m)
+        private void DaysToKeepDumpFilesLostFocus(object sender, RoutedEventArgs e)
         {
             if (int.TryParse(txtDaysToKeepDumpFiles.Text, out int days) && days > 0)
             {
@@ -51,16 +51,16 @@ namespace OutputTabs
             }
         }
 
-        private void DaysToKeepDumpFilesKeyDown(object sender, KeyEventArgs m)
+        private void DaysToKeepDumpFilesKeyDown(object sender, KeyEventArgs e)
         {
             int days;
             // Escape shows the stored value again without saving or notifying the logger.
-            if (m.Key == Key.Escape)
+            if (e.Key == Key.Escape)
             {
                 days = ProjectSettingsHandler.DaysToKeepDumpFiles;
                 txtDaysToKeepDumpFiles.Text = days.ToString();
             }
-            else if (m.Key == Key.Enter)
+            else if (e.Key == Key.Enter)
             {
 
                 // Enter checks the value by the same rule as losing focus.
@@ -118,7 +118,7 @@ namespace OutputTabs
             }
         }
 
-        private void SaveLogFile(object sender, EventArgs m)
+        private void SaveLogFile(object sender, EventArgs e)
         {
             //Ask the user for a destination file
             SaveFileDialog saveFileDlg = new();

@@ -71,14 +71,14 @@ namespace OutputTabs.Dialogs
             tbTag.NameTag = "";
         }
 
-        private void TagsLoggerFilterDlg_Loaded(object? e, RoutedEventArgs m)
+        private void TagsLoggerFilterDlg_Loaded(object? sender, RoutedEventArgs e)
         {
             tbTag.GetFocus();
             // Unsubscribing keeps the focus call to the first load only.
             Loaded -= TagsLoggerFilterDlg_Loaded;
         }
 
-        private void ButtonOK_Click(object e, RoutedEventArgs m)
+        private void ButtonOK_Click(object sender, RoutedEventArgs e)
         {
             // Unregister events
             tbTag.GetTextObj().ValorChangedEvent -= TbTagTextChangedEventHandler;
@@ -97,9 +97,9 @@ namespace OutputTabs.Dialogs
             Close();
         }
 
-        private void RemoveTag_Click(object e, RoutedEventArgs m)
+        private void RemoveTag_Click(object sender, RoutedEventArgs e)
         {
-            if (e is not Button buttonPressed)
+            if (sender is not Button buttonPressed)
                 return;
 
             if (buttonPressed.DataContext == null)
