@@ -66,12 +66,12 @@ namespace ReportEditor
       TextPointer oEnd,
       bool isChart)
     {
-      int num = 0;
+      int startComparedToEnd = 0;
       // CompareTo throws when the two pointers are not in the same text container. The walk is
       // then abandoned and whatever was already collected is returned.
       try
       {
-        num = paragraph.ContentStart.CompareTo(oEnd);
+        startComparedToEnd = paragraph.ContentStart.CompareTo(oEnd);
       }
       catch (Exception ex)
       {
@@ -80,7 +80,7 @@ namespace ReportEditor
       }
       // The walk stops at the first paragraph that starts at or after oEnd, or at a block that is
       // not a Paragraph.
-      for (; paragraph != null && num < 0; paragraph = paragraph.NextBlock as Paragraph)
+      for (; paragraph != null && startComparedToEnd < 0; paragraph = paragraph.NextBlock as Paragraph)
       {
         foreach (Inline inline in paragraph.Inlines)
         {
@@ -117,8 +117,8 @@ namespace ReportEditor
               {
                 // Images inside a figure sit in their own paragraphs, either directly or inside
                 // table cells, so each is passed back through GetInnerImages.
-                bool flag = false;
-                while (!flag)
+                bool done = false;
+                while (!done)
                 {
                   try
                   {
@@ -144,12 +144,12 @@ namespace ReportEditor
                       else if (block1 is Paragraph)
                         this.GetInnerImages(block1 as Paragraph, oStart, oEnd, isChart);
                     }
-                    flag = true;
+                    done = true;
                   }
                   catch (Exception ex)
                   {
                     Logger.Log(LogLevel.MessageSeverity.Error, ex);
-                    flag = true;
+                    done = true;
                   }
                 }
               }
@@ -157,8 +157,8 @@ namespace ReportEditor
           }
           else if (inline is Figure)
           {
-            bool flag = false;
-            while (!flag)
+            bool done = false;
+            while (!done)
             {
               try
               {
@@ -184,12 +184,12 @@ namespace ReportEditor
                   else if (block1 is Paragraph)
                     this.GetInnerImages(block1 as Paragraph, oStart, oEnd, isChart);
                 }
-                flag = true;
+                done = true;
               }
               catch (Exception ex)
               {
                 Logger.Log(LogLevel.MessageSeverity.Error, ex);
-                flag = true;
+                done = true;
               }
             }
           }

@@ -93,7 +93,7 @@ namespace ReportEditor.Utils
 
         public static bool IsFileInUse(string file)
         {
-            bool flag = false;
+            bool inUse = false;
             FileStream fileStream = null;
             try
             {
@@ -104,11 +104,11 @@ namespace ReportEditor.Utils
             }
             catch (IOException)
             {
-                flag = true;
+                inUse = true;
             }
             catch (UnauthorizedAccessException)
             {
-                flag = true;
+                inUse = true;
             }
             finally
             {
@@ -117,13 +117,13 @@ namespace ReportEditor.Utils
                     fileStream.Close();
                 }
             }
-            return flag;
+            return inUse;
         }
 
 
         public static bool IsValidFormat(string format)
         {
-            bool flag = false;
+            bool isValid = false;
             switch (format.ToUpper())
             {
                 case "HTML":
@@ -132,13 +132,13 @@ namespace ReportEditor.Utils
                 case "TXT":
                 case "PDF":
                 case "CSV":
-                    flag = true;
+                    isValid = true;
                     break;
                 default:
-                    flag = false;
+                    isValid = false;
                     break;
             }
-            return flag;
+            return isValid;
         }
 
         #endregion
