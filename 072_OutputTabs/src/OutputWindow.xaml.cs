@@ -664,12 +664,12 @@ namespace OutputTabs
             VerifyIfLogPathExists();
             try
             {
-                bool flag;
-                // The named mutex is requested as initially owned. If it already existed, flag is
+                bool createdNew;
+                // The named mutex is requested as initially owned. If it already existed, createdNew is
                 // false and ownership has to be taken with WaitOne before writing, so every writer
                 // that uses "LOG_MUTEX" appends one entry at a time.
-                mutex = new Mutex(true, "LOG_MUTEX", out flag);
-                if (!flag)
+                mutex = new Mutex(true, "LOG_MUTEX", out createdNew);
+                if (!createdNew)
                     mutex.WaitOne();
 
                 streamWriter = new StreamWriter(GetEngineeringLogPath(DateTime.Now), true);
