@@ -52,12 +52,12 @@ namespace ReportEditor
 			{
 				// A CellSpacing within 1E-05 of 0.123456 sends the table down the data-grid path.
 				// Every other table is handled as a plain table.
-				bool flag = Math.Abs(t.CellSpacing - 0.123456) < 1E-05;
+				bool isDataGrid = Math.Abs(t.CellSpacing - 0.123456) < 1E-05;
 				// Only data grids and untagged plain tables are processed here. A plain table that
 				// already has a Tag is neither renamed nor returned.
-				if (reportDocument.TableDictionary != null && (flag || t.Tag == null))
+				if (reportDocument.TableDictionary != null && (isDataGrid || t.Tag == null))
 				{
-					if (flag)
+					if (isDataGrid)
 					{
 						if (t.Tag == null)
 						{
@@ -85,12 +85,12 @@ namespace ReportEditor
 					}
 					else
 					{
-						int num = FindFreeTableIndex();
-						string tableName = "Table" + num;
+						int tableIndex = FindFreeTableIndex();
+						string tableName = "Table" + tableIndex;
 						t.Name = tableName;
 						t.Tag = tableName;
-						reportDocument.TableDictionary.Add(num, t);
-						reportDocument.TableIDToTableVisual.Add(num, figure);
+						reportDocument.TableDictionary.Add(tableIndex, t);
+						reportDocument.TableIDToTableVisual.Add(tableIndex, figure);
 						if (t.Tag != null && t.Tag.ToString().ToLower().StartsWith("table"))
 						{
 							lst.Add(t);

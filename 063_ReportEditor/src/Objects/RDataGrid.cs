@@ -608,15 +608,15 @@ namespace ReportEditor.Objects
 
         public int GetDataGridIndex()
         {
-            int num = -1;
+            int index = -1;
             if (!string.IsNullOrEmpty(rectName) && rectName.StartsWith("DataGrid"))
             {
                 // DataGrid12 gives 12. A non-numeric suffix, or none at all, makes TryParse write
                 // 0, so only names not starting with DataGrid give -1.
-                int.TryParse(rectName.Substring("DataGrid".Length), out num);
+                int.TryParse(rectName.Substring("DataGrid".Length), out index);
             }
 
-            return num;
+            return index;
         }
         public override string getIndex()
         {
