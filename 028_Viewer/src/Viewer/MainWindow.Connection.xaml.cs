@@ -136,23 +136,23 @@ namespace Viewer
 			Exception ex = TagsClientEngine.CanConnectError();
 			if (ex != null)
 			{
-				string text = ex.Message;
+				string message = ex.Message;
 				// Messages over 275 characters are cut at the DebugException part if present,
 				// otherwise to 275. For example, a 400-character message without it becomes 275
 				// characters plus "[...]", 280 in all.
-				if (text.Length > 275)
+				if (message.Length > 275)
 				{
-					if (text.Contains(", DebugException=\""))
+					if (message.Contains(", DebugException=\""))
 					{
-						text = text.Substring(0, text.IndexOf(", DebugException=\""));
+						message = message.Substring(0, message.IndexOf(", DebugException=\""));
 					}
 					else
 					{
-						text = text.Substring(0, 275);
+						message = message.Substring(0, 275);
 					}
-					text += "[...]";
+					message += "[...]";
 				}
-				CustomMessageBox.Show(string.Format(StringTable.Viewer_TestConnection_Failed, text));
+				CustomMessageBox.Show(string.Format(StringTable.Viewer_TestConnection_Failed, message));
 			}
 			else if (!TagsClientEngine.CanConnect())
 			{
