@@ -33,7 +33,7 @@ namespace ReportEditor
 
             table.ColumnWidth.RegisteAcceptValueDoubleEvent(new AcceptValueDoubleHandler(ValidateDoubleEdit));
             
-            table.ColumnWidth.RegisterOnPropertyChanging(OnDocumentChanging2);
+            table.ColumnWidth.RegisterOnPropertyChanging(OnColumnWidthChanging);
             table.ColumnWidth.RegisterOnPropertyChanged(OnColumnWidthChanged);
 
             table.ColumnName.RegisterOnPropertyChanging(OnReportChanging);
@@ -80,9 +80,9 @@ namespace ReportEditor
             {
                 _selectedTable.ColumnWidth.UnregisterAcceptValueDoubleEvent(new AcceptValueDoubleHandler(ValidateDoubleEdit));
             
-                // Must stay OnDocumentChanging2 to match the registration; removing a different
+                // Must stay OnColumnWidthChanging to match the registration; removing a different
                 // handler leaves the original one subscribed.
-                _selectedTable.ColumnWidth.UnregisterOnPropertyChanging(OnDocumentChanging2);
+                _selectedTable.ColumnWidth.UnregisterOnPropertyChanging(OnColumnWidthChanging);
                 _selectedTable.ColumnWidth.UnregisterOnPropertyChanged(OnColumnWidthChanged);
             }
 

@@ -64,7 +64,7 @@ namespace ReportEditor
             reportDocument.IsDirty = true;
         }
 
-        private void OnDocumentChanging2(object sender, PropertyChangingEventArgs e) {
+        private void OnColumnWidthChanging(object sender, PropertyChangingEventArgs e) {
             PushReportMemento(null);
             if (!((ReportDocument)Document).InUndoRedo)
                 Document.IsDirty = true;
@@ -88,7 +88,7 @@ namespace ReportEditor
             var column = (sender as PropCombo).SelectedIndex;
             ((ReportDocument)Document).InUndoRedo = true;
             // InUndoRedo is raised only while the width box is refilled for the newly picked
-            // column, so OnDocumentChanging2 and other checks of the flag do not mark the document
+            // column, so OnColumnWidthChanging and other checks of the flag do not mark the document
             // modified. Convert.ToInt32 rounds, so 120.6 shows as 121.
             _selectedTable.ColumnWidth.Value = Convert.ToInt32(_selectedTable._table.Columns[column].Width.Value);
             ((ReportDocument)Document).InUndoRedo = false;
