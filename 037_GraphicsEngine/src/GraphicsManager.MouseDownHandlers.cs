@@ -127,7 +127,7 @@ namespace GraphicsEngine
         {
             public GDocument Document;
 
-            internal void OpenGraphic2()
+            internal void OpenGraphic()
             {
                 Document.OnOpenGraphic();
             }

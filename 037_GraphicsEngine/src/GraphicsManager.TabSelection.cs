@@ -146,7 +146,7 @@ namespace GraphicsEngine
 
                 if (runtimeView.GetParent() != null)
                 {
-                    GEngineHelper.AddOnOpenActionToExecute(holder.Document.FullName, holder.OpenGraphic2);
+                    GEngineHelper.AddOnOpenActionToExecute(holder.Document.FullName, holder.OpenGraphic);
                 }
 
                 foreach (var gMTV in holder.Document.Items.Where(o => o is MultiTagViewer).ToList())
