@@ -14,28 +14,28 @@ namespace ReportEditor
         public string GetNewChartName()
         {
             // Returns the lowest unused "ChartN". The loop ends because the name list is finite.
-            List<string> d0 = (from c in charts select c.Name).ToList(); string str = ""; int i = 0;
+            List<string> usedNames = (from c in charts select c.Name).ToList(); string str = ""; int i = 0;
             while (true)
             {
-                str = $"Chart{i}"; if (!d0.Contains(str)) return str; i += 1;
+                str = $"Chart{i}"; if (!usedNames.Contains(str)) return str; i += 1;
             }
         }
 
         public string GetNewImageName()
         {
-            List<string> d0 = (from c in images select c.Name).ToList(); string str = ""; int i = 0;
+            List<string> usedNames = (from c in images select c.Name).ToList(); string str = ""; int i = 0;
             while (true)
             {
-                str = $"Image{i}"; if (!d0.Contains(str)) return str; i += 1;
+                str = $"Image{i}"; if (!usedNames.Contains(str)) return str; i += 1;
             }
         }
         public string GetNewDataGridName()
         {
-            List<string> d0 = (from c in dataGrids select c.Name).ToList(); string str = ""; int i = 0;
+            List<string> usedNames = (from c in dataGrids select c.Name).ToList(); string str = ""; int i = 0;
             while (true)
             {
                 str = $"DataGrid{i}";
-                if (!d0.Contains(str)) return str;
+                if (!usedNames.Contains(str)) return str;
                 i += 1;
             }
         }

@@ -103,11 +103,11 @@ namespace ReportEditor
                         WriteToPng(visual, filename);
                         // The image is reloaded from the local file so the visual no longer points at
                         // the pasted source.
-                        BitmapImage image1 = new BitmapImage();
-                        image1.BeginInit();
-                        image1.UriSource = new Uri(filename);
-                        image1.EndInit();
-                        visual.Source = image1;
+                        BitmapImage bitmap = new BitmapImage();
+                        bitmap.BeginInit();
+                        bitmap.UriSource = new Uri(filename);
+                        bitmap.EndInit();
+                        visual.Source = bitmap;
                     }
                     var rImage = new RImage(visual);
                     reportDocument.Images.Add(rImage);

@@ -75,11 +75,11 @@ namespace ReportEditor
 							// An already tagged data grid is replaced by a fresh table built from
 							// the RDataGrid whose Name equals the tag. With no match, the table
 							// stays as it is.
-							RDataGrid rdataGrid2 = reportDocument.DataGrids.FirstOrDefault((RDataGrid dg) => dg.Name == t.Tag.ToString());
-							if (rdataGrid2 != null)
+							RDataGrid existingDataGrid = reportDocument.DataGrids.FirstOrDefault((RDataGrid dg) => dg.Name == t.Tag.ToString());
+							if (existingDataGrid != null)
 							{
 								figure.Blocks.Remove(t);
-								figure.Blocks.Add(rdataGrid2.CreateTable(null));
+								figure.Blocks.Add(existingDataGrid.CreateTable(null));
 							}
 						}
 					}

@@ -9,7 +9,7 @@ namespace ReportEditor.Utils
 {
     public abstract partial class ReportUtil
     {
-        private static string ApplyPaperSize(object a, bool isPortrait, bool bellaTro4)
+        private static string ApplyPaperSize(object a, bool isPortrait, bool isA4)
         {
             string s = (string)a;
             int index = s.IndexOf("\\loch\\hich");
@@ -22,14 +22,14 @@ namespace ReportEditor.Utils
 
             if (isPortrait)
             {
-                if (bellaTro4)
+                if (isA4)
                     value = "\\paperw11906\\paperh16838" + margins;
                 else
                     value = " \\paperw12242\\paperh15842" + margins;
             }
             else
             {
-                if (bellaTro4)
+                if (isA4)
                     value = "\\landscape\\paperw16840\\paperh11907" + margins;
                 else
                     value = " \\landscape\\paperw15840\\paperh12240" + margins;

@@ -37,9 +37,9 @@ namespace ReportEditor.Utils
             string str = "";
             foreach (string line in SplitLines(output))
             {
-                string line1 = line.Replace("\r\n", lineSep + lineSep + "\r\n");
-                line1 = line1.Replace('\t', ';');
-                str += line1;
+                string csvLine = line.Replace("\r\n", lineSep + lineSep + "\r\n");
+                csvLine = csvLine.Replace('\t', ';');
+                str += csvLine;
             }
             SaveTextFile(file, str);
         }

@@ -43,15 +43,15 @@ namespace ReportEditor.Mementos.RowCount
             RichTextBox rtb = (arraylist[_i] as UIElement) as RichTextBox;
             int undoValue = ((PropEditInt)_objNumberOfRows).Value;
             var selectedTable = (arraylist[_j] as Dictionary<int, Table>).FirstOrDefault(kp => kp.Value.Tag.Equals(_path));
-            RTable table1 = new RTable(selectedTable.Value);
-            int numberOfRows1 = ((PropEditInt)table1.NumberOfRows).Value;
+            RTable liveTable = new RTable(selectedTable.Value);
+            int liveRowCount = ((PropEditInt)liveTable.NumberOfRows).Value;
 
             // Built before anything changes, so the reverse step holds the live row count and a
             // copy of the document as it is now.
             IMemento<ArrayList> ret = new RowCountMemento(
                 _i,
                 (PropEditInt)_objNumberOfRows,
-                numberOfRows1,
+                liveRowCount,
                 ((ReportDocument)((ReportView)_report).Document).CopyFlowDocument(),
                 (ReportView)_report, (RTable)_table,
                 _j,
