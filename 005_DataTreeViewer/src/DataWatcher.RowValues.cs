@@ -60,15 +60,15 @@ namespace DataTreeViewer {
 
                     tagVal.ValueScript = tagSub.ValueScript;
 
-                    List<PhiTextBox> val2 = WPFHelper.FindAllVisualChild<PhiTextBox>(selNode);
+                    List<PhiTextBox> rowTextBoxes = WPFHelper.FindAllVisualChild<PhiTextBox>(selNode);
 
                     if (tagSub.Type.Equals(EnumTagType.Float)) {
                         ExponentialToDoubleConverter convertSubVal = new ExponentialToDoubleConverter();
                         // Index 1 relies on the row holding at least two PhiTextBox children. With
                         // fewer, the exception is caught and logged below.
-                        val2[1].Valor = convertSubVal.Convert(tagSub.ValueReal, typeof(double), null, Thread.CurrentThread.CurrentCulture).ToString();
+                        rowTextBoxes[1].Valor = convertSubVal.Convert(tagSub.ValueReal, typeof(double), null, Thread.CurrentThread.CurrentCulture).ToString();
                     } else {
-                        val2[1].Valor = (string)tagSub.ValueScript;
+                        rowTextBoxes[1].Valor = (string)tagSub.ValueScript;
                     }
 
                     return;

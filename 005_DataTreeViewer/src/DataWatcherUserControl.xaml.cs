@@ -138,16 +138,16 @@ namespace DataTreeViewer
                     if (treeNode is null)
                         continue;
                     DetachNodeEvents(treeNode);
-                    RowStruct tag1 = (RowStruct)treeNode.Tag;
-                    if (tag1.tagEvent != null && tag1.tagEvent.Count > 0)
+                    RowStruct rowStruct = (RowStruct)treeNode.Tag;
+                    if (rowStruct.tagEvent != null && rowStruct.tagEvent.Count > 0)
                     {
-                        for (int index = 0; index < tag1.tagEvent.Count; index++)
+                        for (int index = 0; index < rowStruct.tagEvent.Count; index++)
                         {
-                            ITagEvent tagEvent = tag1.tagEvent[index];
+                            ITagEvent tagEvent = rowStruct.tagEvent[index];
                             ITagProperty tagProperty = null;
                             try
                             {
-                                if (tag1.rowType == RowStructType.VECTOR)
+                                if (rowStruct.rowType == RowStructType.VECTOR)
                                     tagProperty = ViewerTagManager.GetDynamicVectorSize(tagEvent.Tag.ToString());
                                 else
                                     tagProperty = ViewerTagManager.GetTagProperty(tagEvent.Tag.ToString(), false);
@@ -159,8 +159,8 @@ namespace DataTreeViewer
                             }
                             ((IDisposable)tagEvent).Dispose();
                         }
-                        tag1.tagEvent.Clear();
-                        tag1.tagEvent = null;
+                        rowStruct.tagEvent.Clear();
+                        rowStruct.tagEvent = null;
                     }
                     this.tree.Rows.Remove(treeNode);
                 }
