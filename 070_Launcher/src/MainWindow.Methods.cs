@@ -133,15 +133,15 @@ namespace Launcher
 
                 string c = runtimePath.CompletePath;
 
-                using FileStream sa3 = new(filePath, FileMode.Create, FileAccess.Write);
-                using StreamWriter sb3 = new(sa3);
-                sb3.WriteLine("@echo off");
+                using FileStream fileStream = new(filePath, FileMode.Create, FileAccess.Write);
+                using StreamWriter writer = new(fileStream);
+                writer.WriteLine("@echo off");
                 // Net session fails without administrator rights, so the script then relaunches
                 // itself elevated through PowerShell and exits the unelevated copy.
-                sb3.WriteLine("Net session >nul 2>&1 || (PowerShell start -verb runas '%~0' &exit /b)");
+                writer.WriteLine("Net session >nul 2>&1 || (PowerShell start -verb runas '%~0' &exit /b)");
                 // Percent signs are doubled because cmd expands %name% in batch files; %% gives a
                 // literal percent in the path.
-                sb3.WriteLine(string.Format("start \"\" \"{0}\" \"{1}\"", PhiSuite_Runtime.Replace("%", "%%"), c.Replace("%", "%%")));
+                writer.WriteLine(string.Format("start \"\" \"{0}\" \"{1}\"", PhiSuite_Runtime.Replace("%", "%%"), c.Replace("%", "%%")));
             }
         }
         private void OnShortcutButtonClick(object sender, RoutedEventArgs e)
