@@ -109,19 +109,19 @@ namespace Viewer
 			}
 		}
 
-		private void RunMatchingEngine(string e)
+		private void RunMatchingEngine(string engineName)
 		{
 			// Only the first engine with this name is used; no match does nothing.
-			IEngine engine = engines.FirstOrDefault((IEngine f) => f.EngineName == e);
+			IEngine engine = engines.FirstOrDefault((IEngine candidate) => candidate.EngineName == engineName);
 			if (engine != null)
 			{
 				engine.Run(EngType.Threaded);
 			}
 		}
 
-		private void StopMatchingEngine(string e)
+		private void StopMatchingEngine(string engineName)
 		{
-			IEngine engine = engines.FirstOrDefault((IEngine f) => f.EngineName == e);
+			IEngine engine = engines.FirstOrDefault((IEngine candidate) => candidate.EngineName == engineName);
 			if (engine != null)
 			{
 				engine.Stop();

@@ -257,11 +257,11 @@ namespace Viewer
             }
         }
 
-        private void UpdateSplashDescription(string e)
+        private void UpdateSplashDescription(string description)
         {
             if (splash != null)
             {
-                splash.UpdateDescription(e);
+                splash.UpdateDescription(description);
             }
         }
 

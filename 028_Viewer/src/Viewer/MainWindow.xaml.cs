@@ -409,9 +409,9 @@ namespace Viewer
             return result;
         }
 
-        private void RegisterLanguageHandlers(bool e)
+        private void RegisterLanguageHandlers(bool register)
         {
-            if (e)
+            if (register)
             {
                 LanguageDocument languageDocument = LanguageEditor.LanguageEditor.GetLanguageDocument();
 
