@@ -275,7 +275,7 @@ namespace MigratorVersionHelper
             MigratingFile = string.Format(ConfigSuite.Internationalization.StringTable.Migrator_MigratingFileDescription, oEditor.Name, sDocumentName);
         }
 
-        private void ShowMigrationDialog(object o)
+        private void ShowMigrationDialog(object state)
         {
             Window oWindow;
 
