@@ -9,9 +9,9 @@ namespace ReportEditor.Utils
 {
     public abstract partial class ReportUtil
     {
-        private static string ApplyPaperSize(object a, bool isPortrait, bool isA4)
+        private static string ApplyPaperSize(object rtf, bool isPortrait, bool isA4)
         {
-            string s = (string)a;
+            string s = (string)rtf;
             int index = s.IndexOf("\\loch\\hich");
 
             if (index == -1)
@@ -40,9 +40,9 @@ namespace ReportEditor.Utils
             return s;
         }
 
-        private static string RestoreRtfTables(object a)
+        private static string RestoreRtfTables(object rtf)
         {
-            string s = (string)a;
+            string s = (string)rtf;
 
             s = s.Replace("$R3BLAC0SPACEHERE$ }", " }").Replace("$R3BLAC0SPACEHERE$", " ");
             s = s.Replace(" $R3BLAC0HERE", "$R3BLAC0HERE").Replace("$R3BLAC0HERE$", "\\").Replace("$R3BLAC0HEREEND$", "\\");
@@ -130,14 +130,14 @@ namespace ReportEditor.Utils
             return s;
         }
 
-        private static string FixBulletGlyph(object a)
+        private static string FixBulletGlyph(object rtf)
         {
-            return ((string)a).Replace("\\pntxtb\\'B7", "\\pntxtb\\bullet");
+            return ((string)rtf).Replace("\\pntxtb\\'B7", "\\pntxtb\\bullet");
         }
 
-        private static string AdjustListIndent(object a)
+        private static string AdjustListIndent(object rtf)
         {
-            string s = (string)a;
+            string s = (string)rtf;
             int index = s.IndexOf("{\\pntxta .}");
             while (index > 0)
             {
@@ -157,21 +157,21 @@ namespace ReportEditor.Utils
             return s;
         }
 
-        private static string InjectHeaderStyles(object a)
+        private static string InjectHeaderStyles(object rtf)
         {
-            a = RemoveLineContaining(a, "\n{\\f0 {\\highlight1\\ltrch\\fs32\\cf0\\f0");
+            rtf = RemoveLineContaining(rtf, "\n{\\f0 {\\highlight1\\ltrch\\fs32\\cf0\\f0");
 
-            a = RemoveLineContaining(a, "\n{\\f0 {\\lang1045\\highlight1\\ltrch\\fs32\\cf0\\f0");
+            rtf = RemoveLineContaining(rtf, "\n{\\f0 {\\lang1045\\highlight1\\ltrch\\fs32\\cf0\\f0");
 
-            a = RemoveLineContaining(a, "\n{\\f0 {\\lang1045\\highlight1\\ltrch\\b\\fs32\\cf0\\f0");
+            rtf = RemoveLineContaining(rtf, "\n{\\f0 {\\lang1045\\highlight1\\ltrch\\b\\fs32\\cf0\\f0");
 
-            return (string)a;
+            return (string)rtf;
         }
 
-        private static string RemoveLineContaining(object a, object b)
+        private static string RemoveLineContaining(object rtf, object pattern)
         {
-            string s = (string)a;
-            string defineString = (string)b;
+            string s = (string)rtf;
+            string defineString = (string)pattern;
 
             if (string.IsNullOrEmpty(s))
                 return s;
