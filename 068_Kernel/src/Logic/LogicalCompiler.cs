@@ -16,7 +16,7 @@ using Kernel.AppClient;
 using ConfigSuite.Internationalization;
 using Microsoft.CodeAnalysis.Emit;
 
-using Kernel.Security.FR3;
+using Kernel.Security.Integrity;
 using System.Runtime.InteropServices;
 namespace Kernel.Logic
 {

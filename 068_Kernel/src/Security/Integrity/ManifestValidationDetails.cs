@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Kernel.Security.FR3
+namespace Kernel.Security.Integrity
 {
     /// <summary>
     /// IsValid starts false, so a result counts as invalid until a check sets it.

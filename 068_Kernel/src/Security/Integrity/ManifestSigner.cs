@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 
-namespace Kernel.Security.FR3
+namespace Kernel.Security.Integrity
 {
     /// <summary>
     /// Signs and verifies the deployment manifest

@@ -1,7 +1,7 @@
-using Kernel.Security.FR3;
+using Kernel.Security.Integrity;
 using System.Collections.Generic;
 
-namespace Kernel.Security.FR3
+namespace Kernel.Security.Integrity
 {
     /// <summary>
     /// Lists files to check with their expected hashes; Files starts empty rather than null.

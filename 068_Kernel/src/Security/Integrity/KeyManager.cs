@@ -3,7 +3,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace Kernel.Security.FR3
+namespace Kernel.Security.Integrity
 {
     public abstract class KeyManager
     {

@@ -8,7 +8,7 @@ using Kernel.Helpers;
 using ConfigSuite.ProjectSettings;
 using LogLevel = ConfigSuite.ProjectSettings.LogLevel;
 
-namespace Kernel.Security.FR3;
+namespace Kernel.Security.Integrity;
 
 public static class ManifestHelper
 {
