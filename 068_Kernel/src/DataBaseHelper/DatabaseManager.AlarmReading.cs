@@ -22,7 +22,7 @@ namespace Kernel.DataBaseHelper
         public List<AlarmEngItem> GetAlarmEngItem(string tableName, DateTime start, DateTime end, bool closeConnection)
         {
             var dbItems = new List<AlarmEngItem>();
-            CreateConnection(this.uElSOl65OZ, this.LffS7Kjein);
+            CreateConnection(this._connStrRelPathsResolved, this._dbProvider);
 
             // One wait of a second, then a single recheck with no new connection attempt. If still
             // not connected, the result is empty.
@@ -67,8 +67,8 @@ namespace Kernel.DataBaseHelper
                 // Without closeConnection the connection stays open for the next call.
                 if (closeConnection)
                 {
-                    jYqSqtw2XU.Close();
-                    jYqSqtw2XU.Dispose();
+                    _cnn.Close();
+                    _cnn.Dispose();
                 }
             }
 
@@ -88,24 +88,24 @@ namespace Kernel.DataBaseHelper
 
             try
             {
-                if (jYqSqtw2XU != null)
-                    lock (jYqSqtw2XU.ConnectionString)
+                if (_cnn != null)
+                    lock (_cnn.ConnectionString)
                     {
-                        cmd = jYqSqtw2XU.CreateCommand();
+                        cmd = _cnn.CreateCommand();
 
                         string sql;
 
                         // Each provider gets its own single-row syntax. The last branch uses TOP 1
                         // for every other provider.
-                        if (LffS7Kjein == "PostgresSQL")
+                        if (_dbProvider == "PostgresSQL")
                             sql = String.Format(@"SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
-                        else if (LffS7Kjein == "System.Data.Odbc")
+                        else if (_dbProvider == "System.Data.Odbc")
                             sql = String.Format(@"SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
-                        else if (LffS7Kjein == @"MySQL")
+                        else if (_dbProvider == @"MySQL")
                             sql = String.Format(@"SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
                         else if (IsSqlLite())
                             sql = String.Format(@"SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
-                        else if (LffS7Kjein == "Oracle.ManagedDataAccess.Client")
+                        else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                             sql = String.Format("SELECT ts FROM {0} WHERE rownum = 1 ORDER BY ts", tableName);
                         else
                             sql = String.Format("SELECT TOP 1 ts FROM {0} ORDER BY ts", tableName);
@@ -158,7 +158,7 @@ namespace Kernel.DataBaseHelper
             DateTime startDate = new DateTime();
 
 
-            CreateConnection(this.uElSOl65OZ, this.LffS7Kjein);
+            CreateConnection(this._connStrRelPathsResolved, this._dbProvider);
 
             if (!IsConnected())
             {
@@ -179,15 +179,15 @@ namespace Kernel.DataBaseHelper
         {
             var list = new List<object[]>();
 
-            if (this.jYqSqtw2XU != null)
-                lock (this.jYqSqtw2XU.ConnectionString)
+            if (this._cnn != null)
+                lock (this._cnn.ConnectionString)
                 {
                     IDbCommand cmd = null;
                     IDataReader dr = null;
 
                     try
                     {
-                        cmd = this.jYqSqtw2XU.CreateCommand();
+                        cmd = this._cnn.CreateCommand();
 
                         string sql = String.Format(@"SELECT * FROM {0}", tableName);
 
@@ -304,15 +304,15 @@ namespace Kernel.DataBaseHelper
         {
             var list = new List<object[]>();
 
-            if (this.jYqSqtw2XU != null)
-                lock (this.jYqSqtw2XU.ConnectionString)
+            if (this._cnn != null)
+                lock (this._cnn.ConnectionString)
                 {
                     IDbCommand cmd = null;
                     IDataReader dr = null;
 
                     try
                     {
-                        cmd = this.jYqSqtw2XU.CreateCommand();
+                        cmd = this._cnn.CreateCommand();
 
 
                         string top = "";

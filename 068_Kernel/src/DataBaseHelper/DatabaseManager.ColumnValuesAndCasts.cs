@@ -18,20 +18,20 @@ namespace Kernel.DataBaseHelper
         {
             //تعداد سطر درون جدول را بر میگرداند
 
-            if (!String.IsNullOrEmpty(uElSOl65OZ) || !String.IsNullOrEmpty(LffS7Kjein))
+            if (!String.IsNullOrEmpty(_connStrRelPathsResolved) || !String.IsNullOrEmpty(_dbProvider))
             {
-                setInfo(uElSOl65OZ, LffS7Kjein);
+                setInfo(_connStrRelPathsResolved, _dbProvider);
 
                 if (!Connect())
                     System.Threading.Thread.Sleep(1000);
 
                 if (Connect())
                 {
-                    lock (uElSOl65OZ)
+                    lock (_connStrRelPathsResolved)
                     {
                         try
                         {
-                            IDbCommand command = jYqSqtw2XU.CreateCommand();
+                            IDbCommand command = _cnn.CreateCommand();
                             string count = "SELECT COUNT(*) FROM " + table;
                             command.CommandText = count;
                             object res = command.ExecuteScalar();
@@ -46,8 +46,8 @@ namespace Kernel.DataBaseHelper
                         }
                         finally
                         {
-                            jYqSqtw2XU.Close();
-                            jYqSqtw2XU.Dispose();
+                            _cnn.Close();
+                            _cnn.Dispose();
                         }
                     }
                 }
@@ -59,20 +59,20 @@ namespace Kernel.DataBaseHelper
         {
             List<object> col1 = new List<object>();
 
-            if (!String.IsNullOrEmpty(uElSOl65OZ) || !String.IsNullOrEmpty(LffS7Kjein))
+            if (!String.IsNullOrEmpty(_connStrRelPathsResolved) || !String.IsNullOrEmpty(_dbProvider))
             {
-                setInfo(uElSOl65OZ, LffS7Kjein);
+                setInfo(_connStrRelPathsResolved, _dbProvider);
 
                 if (!Connect())
                     System.Threading.Thread.Sleep(1000);
 
                 if (Connect())
                 {
-                    lock (uElSOl65OZ)
+                    lock (_connStrRelPathsResolved)
                     {
                         try
                         {
-                            IDbCommand command = jYqSqtw2XU.CreateCommand();
+                            IDbCommand command = _cnn.CreateCommand();
                             string sql = "SELECT " + columnName + " FROM " + table;
                             command.CommandText = sql;
                             IDataReader reader = command.ExecuteReader();
@@ -85,8 +85,8 @@ namespace Kernel.DataBaseHelper
                         {
                             WriteLog(e1, null, null);
                         }
-                        jYqSqtw2XU.Close();
-                        jYqSqtw2XU.Dispose();
+                        _cnn.Close();
+                        _cnn.Dispose();
                     }
                 }
             }
@@ -99,20 +99,20 @@ namespace Kernel.DataBaseHelper
         {
             List<object> result = new List<object>();
 
-            if (!string.IsNullOrEmpty(uElSOl65OZ) || !string.IsNullOrEmpty(LffS7Kjein))
+            if (!string.IsNullOrEmpty(_connStrRelPathsResolved) || !string.IsNullOrEmpty(_dbProvider))
             {
-                setInfo(uElSOl65OZ, LffS7Kjein);
+                setInfo(_connStrRelPathsResolved, _dbProvider);
 
                 if (!Connect())
                     System.Threading.Thread.Sleep(1000);
 
                 if (Connect())
                 {
-                    lock (uElSOl65OZ)
+                    lock (_connStrRelPathsResolved)
                     {
                         try
                         {
-                            IDbCommand command = jYqSqtw2XU.CreateCommand();
+                            IDbCommand command = _cnn.CreateCommand();
                             string sql = "SELECT " + GetProviderSpecificColumnExact(columnName) + " FROM " + table;
                             command.CommandText = sql;
                             IDataReader reader = command.ExecuteReader();
@@ -124,8 +124,8 @@ namespace Kernel.DataBaseHelper
                             WriteLog(ex, null, null);
                         }
 
-                        jYqSqtw2XU.Close();
-                        jYqSqtw2XU.Dispose();
+                        _cnn.Close();
+                        _cnn.Dispose();
                     }
                 }
             }
@@ -143,11 +143,11 @@ namespace Kernel.DataBaseHelper
                 return OleDbFactory.Instance;
             else if (IsOracle)
                 return OracleClientFactory.Instance;
-            else if (LffS7Kjein == "System.Data.Odbc")
+            else if (_dbProvider == "System.Data.Odbc")
                 return OdbcFactory.Instance;
             else if (IsSqlLite())
                 return SQLiteFactory.Instance;
-            else if ((jYqSqtw2XU is MySqlConnector.MySqlConnection) || IsOdbcMySql())
+            else if ((_cnn is MySqlConnector.MySqlConnection) || IsOdbcMySql())
                 return MySqlConnectorFactory.Instance;
             else
                 return null;
@@ -202,7 +202,7 @@ namespace Kernel.DataBaseHelper
                     "CAST(CASE WHEN UPPER(TRIM(CAST(" + column + " AS VARCHAR2(4000)))) IN ('TRUE','T','YES','Y') THEN '1' WHEN UPPER(TRIM(CAST(" + column + " AS VARCHAR2(4000)))) IN ('FALSE','F','NO','N') THEN '0' ELSE REPLACE(CAST(" + column + " AS VARCHAR2(4000)), ',', '.') END AS BINARY_FLOAT) AS " + alias :
                 IsSqlLite() || IsOdbcSqlLite() ?
                     "CASE WHEN LOWER(TRIM(CAST(" + column + " AS TEXT))) IN ('true','t','yes','y') THEN 1 WHEN LOWER(TRIM(CAST(" + column + " AS TEXT))) IN ('false','f','no','n') THEN 0 ELSE CAST(REPLACE(CAST(" + column + " AS TEXT), ',', '.') AS REAL) END AS " + alias :
-                (jYqSqtw2XU is MySqlConnector.MySqlConnection) || IsOdbcMySql() ?
+                (_cnn is MySqlConnector.MySqlConnection) || IsOdbcMySql() ?
                     "CASE WHEN LOWER(TRIM(CAST(" + column + " AS CHAR))) IN ('true','t','yes','y') THEN 1 WHEN LOWER(TRIM(CAST(" + column + " AS CHAR))) IN ('false','f','no','n') THEN 0 ELSE CAST(REPLACE(CAST(" + column + " AS CHAR), ',', '.') AS FLOAT) END AS " + alias :
                     column;
         }

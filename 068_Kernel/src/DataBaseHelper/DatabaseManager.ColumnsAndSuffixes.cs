@@ -28,7 +28,7 @@ namespace Kernel.DataBaseHelper
             int trysNumber = 1;
             try
             {
-                OpenIfIsPosibleYCreateCommand(AnnJOU2DI1, dhwJXrf4VZ);
+                OpenIfIsPosibleYCreateCommand(_connStrRelPathsResolved, _dbProvider);
                 // Gives a connection that is still opening one second before the open check below
                 // decides whether to give up.
                 if (!IsOpenConnection())
@@ -55,11 +55,11 @@ namespace Kernel.DataBaseHelper
                 // missing table.
                 if (!exist) return 0;
                 //Create command and execute
-                if (JL7J4KF9cK != null)
+                if (_cnn != null)
                 {
                     // The lock is taken on the connection string object, so every method here that
                     // locks the same string serializes its commands on this connection.
-                    object lockobject = JL7J4KF9cK.ConnectionString;
+                    object lockobject = _cnn.ConnectionString;
                     bool lockTaken = false;
                     try
                     {
@@ -75,7 +75,7 @@ namespace Kernel.DataBaseHelper
                         {
                             try
                             {
-                                using (IDbCommand queryCommand = JL7J4KF9cK.CreateCommand())
+                                using (IDbCommand queryCommand = _cnn.CreateCommand())
                                 {
                                     queryCommand.CommandText = query;
                                     result = queryCommand.ExecuteNonQuery();
@@ -120,14 +120,14 @@ namespace Kernel.DataBaseHelper
             List<string> list = new List<string>();
             try
             {
-                if (JL7J4KF9cK != null)
+                if (_cnn != null)
                 {
-                    lock (JL7J4KF9cK.ConnectionString)
+                    lock (_cnn.ConnectionString)
                     {
                         // OLE DB exposes column metadata through its schema rowset. The
                         // restriction array is catalog, schema, table and column, and only the
                         // table is filtered.
-                        if (JL7J4KF9cK is OleDbConnection connection)
+                        if (_cnn is OleDbConnection connection)
                         {
                             DataTable oleDbSchemaTable = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[]
                             {
@@ -151,17 +151,17 @@ namespace Kernel.DataBaseHelper
                         {
                             // Any ODBC connection is handled like MySQL here, because it takes the
                             // LIMIT 0 and schema-table route.
-                            bool flag = dhwJXrf4VZ == "System.Data.Odbc";
-                            IDbCommand dbCommand = JL7J4KF9cK.CreateCommand();
+                            bool flag = _dbProvider == "System.Data.Odbc";
+                            IDbCommand dbCommand = _cnn.CreateCommand();
                             try
                             {
                             //Different way to get the columns of the table for each database.
-                            if (dhwJXrf4VZ == "Oracle.ManagedDataAccess.Client")
+                            if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                             {
                                 dbCommand.CommandText = string.Format("SELECT column_name FROM user_tab_cols WHERE UPPER(table_name) = UPPER ({0})", AddTableNameParameter(dbCommand, tableName));
                             }
                             //Special case to get MySql table columns from odbc connector and mysql connector
-                            else if (flag || dhwJXrf4VZ == "MySQL")
+                            else if (flag || _dbProvider == "MySQL")
                             {
                                 // On this path the table name goes straight into the SQL text,
                                 // because an identifier cannot be bound as a parameter. It has to
@@ -179,7 +179,7 @@ namespace Kernel.DataBaseHelper
                             using (IDataReader dataReader = dbCommand.ExecuteReader())
                             {
                                 //Some drivers can read columns names directly from a schema table function
-                                if (flag || dhwJXrf4VZ == "MySQL")
+                                if (flag || _dbProvider == "MySQL")
                                 {
                                     DataTable schemaTable = dataReader.GetSchemaTable();
                                     if (schemaTable != null)
@@ -256,17 +256,17 @@ namespace Kernel.DataBaseHelper
             {
                 // For Npgsql the connection is disposed and then its pool is cleared, so pooled
                 // physical connections are closed too, not just returned to the pool.
-                if (JL7J4KF9cK is NpgsqlConnection)
+                if (_cnn is NpgsqlConnection)
                 {
-                    JL7J4KF9cK.Dispose();
-                    NpgsqlConnection.ClearPool(JL7J4KF9cK as NpgsqlConnection);
+                    _cnn.Dispose();
+                    NpgsqlConnection.ClearPool(_cnn as NpgsqlConnection);
                 }
-                else JL7J4KF9cK.Close();
+                else _cnn.Close();
             }
             catch { }
-            if (JL7J4KF9cK != null)
+            if (_cnn != null)
             {
-                JL7J4KF9cK = null;
+                _cnn = null;
             }
         }
 
@@ -310,15 +310,15 @@ namespace Kernel.DataBaseHelper
         /// <returns></returns>
         private string GetValueSimbol()
         {
-            if (dhwJXrf4VZ == "Oracle.ManagedDataAccess.Client")
+            if (_dbProvider == "Oracle.ManagedDataAccess.Client")
             {
                 return ":";
             }
-            if (dhwJXrf4VZ == "MySQL")
+            if (_dbProvider == "MySQL")
             {
                 return "?";
             }
-            if (dhwJXrf4VZ == "System.Data.Odbc")
+            if (_dbProvider == "System.Data.Odbc")
             {
                 return "?";
             }
@@ -327,15 +327,15 @@ namespace Kernel.DataBaseHelper
 
         private string CheckColumnName(string columnName)
         {
-            if (dhwJXrf4VZ == "Oracle.ManagedDataAccess.Client")
+            if (_dbProvider == "Oracle.ManagedDataAccess.Client")
             {
                 return ":" + columnName;
             }
-            if (dhwJXrf4VZ == "System.Data.Odbc")
+            if (_dbProvider == "System.Data.Odbc")
             {
                 return "?";
             }
-            if (dhwJXrf4VZ == "MySQL")
+            if (_dbProvider == "MySQL")
             {
                 return "?";
             }
@@ -356,7 +356,7 @@ namespace Kernel.DataBaseHelper
         public Dictionary<string, string> GetColumnsName(string tableName)
         {
             Dictionary<string, string> columnsName = new Dictionary<string, string>();
-            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            CheckConnectionString(_connStrRelPathsResolved, _dbProvider);
             if (!IsOpen())
             {
                 Thread.Sleep(1000);
@@ -371,11 +371,11 @@ namespace Kernel.DataBaseHelper
             IDataReader reader = null;
             try
             {
-                if (jYqSqtw2XU != null)
+                if (_cnn != null)
                 {
-                    lock (jYqSqtw2XU.ConnectionString)
+                    lock (_cnn.ConnectionString)
                     {
-                        command = jYqSqtw2XU.CreateCommand();
+                        command = _cnn.CreateCommand();
                         bool msAccess = (dataSource == "MicrosoftAccess");
                         bool oracle = (dataSource == "Oracle");
                         bool odbc = (command is OdbcCommand);
@@ -486,7 +486,7 @@ namespace Kernel.DataBaseHelper
         public Dictionary<string, int> GetColumnsNameOrderByPostion(string tableName)
         {
             Dictionary<string, int> columns = new Dictionary<string, int>();
-            OpenIfIsPosibleYCreateCommand(AnnJOU2DI1, dhwJXrf4VZ);
+            OpenIfIsPosibleYCreateCommand(_connStrRelPathsResolved, _dbProvider);
             //Create command and execute
             if (!IsOpenConnection())
             {
@@ -498,11 +498,11 @@ namespace Kernel.DataBaseHelper
                 IDataReader reader = null;
                 try
                 {
-                    if (JL7J4KF9cK != null)
+                    if (_cnn != null)
                     {
-                        lock (JL7J4KF9cK.ConnectionString)
+                        lock (_cnn.ConnectionString)
                         {
-                            myCommand = JL7J4KF9cK.CreateCommand();
+                            myCommand = _cnn.CreateCommand();
                             bool MicrosoftAccess = dataSource == "MicrosoftAccess";
                             bool Oracle = dataSource == "Oracle";
                             bool IsOdbc = myCommand is System.Data.Odbc.OdbcCommand;
@@ -577,7 +577,7 @@ namespace Kernel.DataBaseHelper
             int result = int.MinValue;
             try
             {
-                InicializePublicDatabaseHandler(uElSOl65OZ, LffS7Kjein);
+                InicializePublicDatabaseHandler(_connStrRelPathsResolved, _dbProvider);
 
                 if (!IsDatabaseReady())
                 {
@@ -603,13 +603,13 @@ namespace Kernel.DataBaseHelper
                     }
                 }
 
-                if (jYqSqtw2XU != null)
+                if (_cnn != null)
                 {
-                    string conn = jYqSqtw2XU.ConnectionString;
+                    string conn = _cnn.ConnectionString;
                     lock (conn)
                     {
-                        System.Data.IDbCommand cmd = jYqSqtw2XU.CreateCommand();
-                        cmd.CommandText = "ALTER TABLE " + tableName + " ADD " + columnName + " " + dataType + (LffS7Kjein == "Oracle.ManagedDataAccess.Client" ? "" : ";");
+                        System.Data.IDbCommand cmd = _cnn.CreateCommand();
+                        cmd.CommandText = "ALTER TABLE " + tableName + " ADD " + columnName + " " + dataType + (_dbProvider == "Oracle.ManagedDataAccess.Client" ? "" : ";");
 
                         int internalCounter = 1;
 

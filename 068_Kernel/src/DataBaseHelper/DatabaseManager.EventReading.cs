@@ -79,7 +79,7 @@ namespace Kernel.DataBaseHelper
             var ret = new List<EventItem>();
 
             
-            Connect(uElSOl65OZ, LffS7Kjein);
+            Connect(_connStrRelPathsResolved, _dbProvider);
             if (!IsConnected())
                 System.Threading.Thread.Sleep(1000);
             if (IsConnected())
@@ -95,10 +95,10 @@ namespace Kernel.DataBaseHelper
                     item.EventTime = (DateTime)drow[4];
                     ret.Add(item);
                 }
-                lock (jYqSqtw2XU.ConnectionString)
+                lock (_cnn.ConnectionString)
                 {
-                    jYqSqtw2XU.Close();
-                    jYqSqtw2XU.Dispose();
+                    _cnn.Close();
+                    _cnn.Dispose();
                 }
             }
             return ret;
@@ -109,7 +109,7 @@ namespace Kernel.DataBaseHelper
         {
             var ret = new List<EventItem>();
 
-            Connect(uElSOl65OZ, LffS7Kjein);
+            Connect(_connStrRelPathsResolved, _dbProvider);
             if (!IsConnected())
                 System.Threading.Thread.Sleep(1000);
             if (IsConnected())
@@ -145,12 +145,12 @@ namespace Kernel.DataBaseHelper
             IDataReader reader = null;
             try
             {
-                if (jYqSqtw2XU != null)
+                if (_cnn != null)
                 {
-                    var syncRoot = jYqSqtw2XU.ConnectionString;
+                    var syncRoot = _cnn.ConnectionString;
                     lock (syncRoot)
                     {
-                            dbcmd = jYqSqtw2XU.CreateCommand();
+                            dbcmd = _cnn.CreateCommand();
                             // TOP form for SQL Server and Access. Oracle, PostgreSQL and SQLite
                             // replace it below.
                             var sqlQuery = string.Format("SELECT TOP 1 ts FROM {0} ORDER BY ts", tableName);
@@ -215,7 +215,7 @@ namespace Kernel.DataBaseHelper
         /// </summary>
         public DateTime GetFirstEventDate(string tableName)
         {
-            Connect(uElSOl65OZ, LffS7Kjein);
+            Connect(_connStrRelPathsResolved, _dbProvider);
             if (!IsConnected())
                System.Threading.Thread.Sleep(1000);
             if (IsConnected())
@@ -236,13 +236,13 @@ namespace Kernel.DataBaseHelper
             IDataReader reader = null;
             try
             {
-                if (jYqSqtw2XU != null)
+                if (_cnn != null)
                 {
                     // Locks on the connection string, as ReadFirstEventDate does, so queries on
                     // this connection do not run side by side.
-                    lock (jYqSqtw2XU.ConnectionString)
+                    lock (_cnn.ConnectionString)
                     {
-                        dbcmd = jYqSqtw2XU.CreateCommand();
+                        dbcmd = _cnn.CreateCommand();
                         string topString = "";
                         if (eventHistFilter != null)
                         {
@@ -477,7 +477,7 @@ namespace Kernel.DataBaseHelper
         {
             var res = new List<AlarmHistItem>();
 
-            Connect(uElSOl65OZ, LffS7Kjein);
+            Connect(_connStrRelPathsResolved, _dbProvider);
             if (!IsConnected())
                 System.Threading.Thread.Sleep(500);
             if (IsConnected())
@@ -517,8 +517,8 @@ namespace Kernel.DataBaseHelper
 
                     res.Add(item);
                 }
-                jYqSqtw2XU.Close();
-                jYqSqtw2XU.Dispose();
+                _cnn.Close();
+                _cnn.Dispose();
             }
             return res;
         }
@@ -526,9 +526,9 @@ namespace Kernel.DataBaseHelper
         public List<AlarmHistItem> GetAlarmItems(string tableName, List<Tuple<string, AlarmFields>> itemsName, DateTime start, DateTime end, AlarmHistFilter alarmHistFilter)
         {
             var res = new List<AlarmHistItem>();
-            if (uElSOl65OZ == null) return res;
+            if (_connStrRelPathsResolved == null) return res;
             // Holds the lock for the whole open, read and close sequence.
-            lock (uElSOl65OZ)
+            lock (_connStrRelPathsResolved)
             {
                 OpenWait(5000);
                 if (IsConnected())
@@ -569,8 +569,8 @@ namespace Kernel.DataBaseHelper
                             res.Add(item);
                         }
                     }
-                    jYqSqtw2XU.Close();
-                    jYqSqtw2XU.Dispose();
+                    _cnn.Close();
+                    _cnn.Dispose();
                 }
             }
             return res;

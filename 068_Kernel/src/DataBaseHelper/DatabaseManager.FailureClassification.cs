@@ -270,7 +270,7 @@ namespace Kernel.DataBaseHelper
         {
             get
             {
-                return xtFSUpHaMh;
+                return _connectionError;
             }
 
             set
@@ -278,7 +278,7 @@ namespace Kernel.DataBaseHelper
                 int version;
                 lock (connectionErrorSync)
                 {
-                    xtFSUpHaMh = value;
+                    _connectionError = value;
                     version = ++connectionErrorVersion;
                 }
 
@@ -292,7 +292,7 @@ namespace Kernel.DataBaseHelper
                         lock (connectionErrorSync)
                         {
                             if (connectionErrorVersion == version)
-                                xtFSUpHaMh = null;
+                                _connectionError = null;
                         }
                     });
                 }

@@ -14,32 +14,32 @@ namespace Kernel.DataBaseHelper
             try
             {
                 // Reconnect, wait one second if still down, then give up with -1.
-                RestoreConnection(uElSOl65OZ, LffS7Kjein);
+                RestoreConnection(_connStrRelPathsResolved, _dbProvider);
                 if (!IsConnected())
                     Thread.Sleep(1000);
-                if (!IsConnected() || jYqSqtw2XU == null)
+                if (!IsConnected() || _cnn == null)
                     return result;
 
-                lock (jYqSqtw2XU.ConnectionString)
+                lock (_cnn.ConnectionString)
                 {
-                    command = jYqSqtw2XU.CreateCommand();
+                    command = _cnn.CreateCommand();
                     string returningClause = "RETURNING id";
                     string outputClause = "";
                     DbType isSuccessfulType = DbType.Boolean;
 
                     // The SQL Server OUTPUT clause goes before VALUES, and its id is read with
                     // ExecuteScalar.
-                    if (LffS7Kjein == "System.Data.SqlClient")
+                    if (_dbProvider == "System.Data.SqlClient")
                     {
                         returningClause = "";
                         outputClause = "OUTPUT INSERTED.ID";
                     }
-                    else if (LffS7Kjein == "Oracle.ManagedDataAccess.Client")
+                    else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                     {
                         isSuccessfulType = DbType.Int32;
                         returningClause += " INTO :insertedId";
                     }
-                    else if (LffS7Kjein == "MySQL" || IsOdbcMySql() || IsOdbcSqlLite())
+                    else if (_dbProvider == "MySQL" || IsOdbcMySql() || IsOdbcSqlLite())
                     {
                         returningClause = "";
                     }
@@ -115,7 +115,7 @@ namespace Kernel.DataBaseHelper
 
                     command.CommandText = insQuery;
 
-                    if (LffS7Kjein == "System.Data.SqlClient")
+                    if (_dbProvider == "System.Data.SqlClient")
                     {
                         object id = command.ExecuteScalar();
                         if (id == null || !int.TryParse(id.ToString(), out result))
@@ -130,7 +130,7 @@ namespace Kernel.DataBaseHelper
 
                     // The output id is read only when the insert reported a non-negative count; a
                     // failed parse leaves result at 0.
-                    if (LffS7Kjein == "PostgresSQL" && insertedId != null && insertedId.Value != null && result >= 0)
+                    if (_dbProvider == "PostgresSQL" && insertedId != null && insertedId.Value != null && result >= 0)
                         int.TryParse(insertedId.Value.ToString(), out result);
 
                     if (IsOdbcSqlLite() || IsSqlLite())
@@ -139,7 +139,7 @@ namespace Kernel.DataBaseHelper
                         // LAST_INSERT_ROWID refer to this insert. A failed parse below sets result
                         // to 0.
                         command.Dispose();
-                        command = jYqSqtw2XU.CreateCommand();
+                        command = _cnn.CreateCommand();
                         command.CommandText = "SELECT LAST_INSERT_ROWID()";
                         object dbret = command.ExecuteScalar();
                         if (dbret != null && dbret != DBNull.Value)
@@ -148,7 +148,7 @@ namespace Kernel.DataBaseHelper
                     else if (IsMicrosoftAccess)
                     {
                         command.Dispose();
-                        command = jYqSqtw2XU.CreateCommand();
+                        command = _cnn.CreateCommand();
                         // @@IDENTITY is read on the same connection right after the insert,
                         // because Access gets no output parameter.
                         command.CommandText = "SELECT @@IDENTITY";

@@ -20,7 +20,7 @@ namespace Kernel.DataBaseHelper
 
             try
             {
-                cmd = this.jYqSqtw2XU!.CreateCommand();
+                cmd = this._cnn!.CreateCommand();
 
                 // Oracle binds by position by default. BindByName is set through reflection so
                 // each named parameter, added once below, fills every place it appears in the SQL

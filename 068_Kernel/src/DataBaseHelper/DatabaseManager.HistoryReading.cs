@@ -28,7 +28,7 @@ namespace Kernel.DataBaseHelper
             bool retVal = false;
             try
             {
-                if (JL7J4KF9cK == null)
+                if (_cnn == null)
                 {
                     // With no connection object the column is reported as present, so callers will
                     // not try to add it.
@@ -36,9 +36,9 @@ namespace Kernel.DataBaseHelper
                 }
 
                 //create thread save environment
-                lock (JL7J4KF9cK.ConnectionString)
+                lock (_cnn.ConnectionString)
                 {
-                    OleDbConnection dbConnection1 = JL7J4KF9cK as OleDbConnection;
+                    OleDbConnection dbConnection1 = _cnn as OleDbConnection;
                     if (dbConnection1 != null)
                     {
                         // The restriction array is catalog, schema, table, column; only the table
@@ -65,7 +65,7 @@ namespace Kernel.DataBaseHelper
                         return retVal;
                     }
 
-                    using (IDbCommand command = JL7J4KF9cK.CreateCommand())
+                    using (IDbCommand command = _cnn.CreateCommand())
                     {
                         if (command is OdbcCommand)
                         {
@@ -88,7 +88,7 @@ namespace Kernel.DataBaseHelper
                             }
                         }
 
-                        else if (dhwJXrf4VZ == "Oracle.ManagedDataAccess.Client")
+                        else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                         {
                             // USER_TAB_COLUMNS only lists tables owned by the connected user, and
                             // both sides are lowered so the match ignores case.
@@ -127,13 +127,13 @@ namespace Kernel.DataBaseHelper
         /// </summary>
         public long GetMaxId(string tableName)
         {
-            if (AnnJOU2DI1 == null || (string.IsNullOrEmpty(AnnJOU2DI1) && string.IsNullOrEmpty(dhwJXrf4VZ))) return -1;
+            if (_connStrRelPathsResolved == null || (string.IsNullOrEmpty(_connStrRelPathsResolved) && string.IsNullOrEmpty(_dbProvider))) return -1;
             //create thread save environment
-            lock (AnnJOU2DI1)
+            lock (_connStrRelPathsResolved)
             {
                 IDataReader reader = null;
                 IDbCommand command = null;
-                GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
+                GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
 
                 if (!Available())
                 {
@@ -147,7 +147,7 @@ namespace Kernel.DataBaseHelper
                     long retVal = -1;
                     try
                     {
-                        command = JL7J4KF9cK.CreateCommand();
+                        command = _cnn.CreateCommand();
                         command.CommandText = string.Format("SELECT max(id) FROM {0}", tableName);
 
                         reader = command.ExecuteReader();
@@ -203,11 +203,11 @@ namespace Kernel.DataBaseHelper
         public List<HistoryItem> GetHistItems(string tableName, string tagName, DateTime start, DateTime end)
         {
             List<HistoryItem> retVal = new List<HistoryItem>();
-            if (AnnJOU2DI1 == null) return retVal;
+            if (_connStrRelPathsResolved == null) return retVal;
             //create thread save environment
-            lock (AnnJOU2DI1)
+            lock (_connStrRelPathsResolved)
             {
-                GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
+                GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
                 // The pause is skipped when a connection error is already known, since waiting would
                 // not help.
                 if (!Available() && string.IsNullOrEmpty(ConnectionError)) 
@@ -229,8 +229,8 @@ namespace Kernel.DataBaseHelper
 
                         retVal.Add(tmpItem);
                     }
-                    this.JL7J4KF9cK.Close();
-                    this.JL7J4KF9cK.Dispose();
+                    this._cnn.Close();
+                    this._cnn.Dispose();
 
                 }
             }
@@ -241,15 +241,15 @@ namespace Kernel.DataBaseHelper
         /// </summary>
         public List<object[]> GetHistSingleTableItems(string tableName, DateTime start, DateTime end)
         {
-            if (this.JL7J4KF9cK == null) GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
-            if (this.JL7J4KF9cK != null)
+            if (this._cnn == null) GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
+            if (this._cnn != null)
             {
                 //create thread save environment
-                lock (this.JL7J4KF9cK.ConnectionString)
+                lock (this._cnn.ConnectionString)
                 {
                     // Opened again inside the lock because a previous call may have closed and
                     // disposed the connection.
-                    GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
+                    GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
                     if (!Available() && string.IsNullOrEmpty(ConnectionError))
                     {
                         Thread.Sleep(1000);
@@ -259,8 +259,8 @@ namespace Kernel.DataBaseHelper
                     {
                         List<object[]> retVal = ReadHistory(tableName, start, end, true, true);
 
-                        this.JL7J4KF9cK.Close();
-                        this.JL7J4KF9cK.Dispose();
+                        this._cnn.Close();
+                        this._cnn.Dispose();
                         return retVal;
                     }
                 }
@@ -275,13 +275,13 @@ namespace Kernel.DataBaseHelper
         public List<HistoryEngItem> GetHistoryEngItem(string tableName, DateTime start, DateTime end, bool closeConnection, bool setToLocalTime)
         {
             List<HistoryEngItem> retVal = new List<HistoryEngItem>();
-            if (this.JL7J4KF9cK == null) GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
-            if (this.JL7J4KF9cK != null)
+            if (this._cnn == null) GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
+            if (this._cnn != null)
             {
                 //create thread save environment
-                lock (this.JL7J4KF9cK.ConnectionString)
+                lock (this._cnn.ConnectionString)
                 {
-                    GetConnectionAndOpen(AnnJOU2DI1, dhwJXrf4VZ);
+                    GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
                     if (!Available())
                     {
                         Thread.Sleep(1000);
@@ -307,8 +307,8 @@ namespace Kernel.DataBaseHelper
 
                         if (closeConnection)
                         {
-                            this.JL7J4KF9cK.Close();
-                            this.JL7J4KF9cK.Dispose();
+                            this._cnn.Close();
+                            this._cnn.Dispose();
                         }
                     }
                 }
@@ -342,8 +342,8 @@ namespace Kernel.DataBaseHelper
         /// <returns>Get direct access to the historic table and return its value as a list of <type></type>HistoryItem</returns>
         public List<HistoryItem> GetHistItems(string tableName, string tagName, DateTime start, DateTime end, List<string> columns, double bucketsNumber) {
             var ret = new List<HistoryItem>();
-            lock (T44SXOD7N6) {
-                this.CreateConnection(uElSOl65OZ, LffS7Kjein);
+            lock (_databaseLock) {
+                this.CreateConnection(_connStrRelPathsResolved, _dbProvider);
                 // The one-second wait happens only when ConnectionError is empty. With an error
                 // recorded the method skips it and returns an empty list at once.
                 if (!this.IsConnected() && String.IsNullOrEmpty(ConnectionError))
@@ -388,8 +388,8 @@ namespace Kernel.DataBaseHelper
         /// <param name="bucketsNumber">Represents the downsampling factor.</param>
         /// <returns>Returns a list of object[] readed from the db.</returns>
         public List<object[]> GetHistSingleTableItems(string tableName, DateTime start, DateTime end, List<string> columns, double bucketsNumber) {
-            lock (T44SXOD7N6) {
-                this.CreateConnection(uElSOl65OZ, LffS7Kjein);
+            lock (_databaseLock) {
+                this.CreateConnection(_connStrRelPathsResolved, _dbProvider);
                 if (!this.IsConnected() && String.IsNullOrEmpty(ConnectionError))
                     Thread.Sleep(1000);
                 if (this.IsConnected()) {
@@ -419,24 +419,24 @@ namespace Kernel.DataBaseHelper
             string query;
             long? firstHistoricDatelong = null;
             DateTime firstHistoricDate;
-            // An unsafe name, a null jYqSqtw2XU, an empty table and a query error all give
+            // An unsafe name, a null _cnn, an empty table and a query error all give
             // default(DateTime), so the caller cannot tell them apart.
             if (!IsSafeTableName(tableName)) {
                 return default(DateTime);
             }
             try {
-                if (jYqSqtw2XU != null) {
-                    string connectionString = jYqSqtw2XU.ConnectionString;
+                if (_cnn != null) {
+                    string connectionString = _cnn.ConnectionString;
                     lock (connectionString) {
-                        dbCmd = jYqSqtw2XU.CreateCommand();
+                        dbCmd = _cnn.CreateCommand();
                         // The row-limit syntax differs between databases. The query form is picked
-                        // from IsSqlLite and from exact comparisons of LffS7Kjein, and any other
+                        // from IsSqlLite and from exact comparisons of _dbProvider, and any other
                         // value gets the TOP 1 form.
                         if (this.IsSqlLite()) query = string.Format("SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
-                        else if (this.LffS7Kjein == "Oracle.ManagedDataAccess.Client") query = string.Format("SELECT ts FROM {0} WHERE rownum = 1 ORDER BY ts", tableName);
-                        else if (this.LffS7Kjein == "MySQL") query = string.Format("SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
-                        else if (this.LffS7Kjein == "PostgresSQL") query = string.Format("SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
-                        else if (this.LffS7Kjein == "System.Data.Odbc") query = string.Format("SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
+                        else if (this._dbProvider == "Oracle.ManagedDataAccess.Client") query = string.Format("SELECT ts FROM {0} WHERE rownum = 1 ORDER BY ts", tableName);
+                        else if (this._dbProvider == "MySQL") query = string.Format("SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
+                        else if (this._dbProvider == "PostgresSQL") query = string.Format("SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
+                        else if (this._dbProvider == "System.Data.Odbc") query = string.Format("SELECT ts FROM {0} ORDER BY ts limit 1;", tableName);
                         else query = string.Format("SELECT TOP 1 ts FROM {0} ORDER BY ts", tableName);
                         dbCmd.CommandText = query;
                         dataReader = dbCmd.ExecuteReader();
@@ -486,7 +486,7 @@ namespace Kernel.DataBaseHelper
             // Every pass breaks, so this is a single attempt with at most one one-second wait. On
             // failure it returns default(DateTime).
             while (true) {
-                this.CreateConnection(uElSOl65OZ, LffS7Kjein);
+                this.CreateConnection(_connStrRelPathsResolved, _dbProvider);
                 if (!this.IsConnected())
                     Thread.Sleep(1000);
                 if (this.IsConnected()) {
@@ -525,7 +525,7 @@ namespace Kernel.DataBaseHelper
                     string sourceName = this.dataSource;
                     // For ODBC the driver name is appended so the log shows which driver the
                     // source uses.
-                    if (this.jYqSqtw2XU is OdbcConnection odbcConn) {
+                    if (this._cnn is OdbcConnection odbcConn) {
                         sourceName += " (" + odbcConn.Driver + ")";
                     }
                     string msg = string.Format(StringTable.Downsampling_NotSupported_DataSource, sourceName);
@@ -537,13 +537,13 @@ namespace Kernel.DataBaseHelper
             if (!IsSafeTableName(tableName)) {
                 return ret;
             }
-            if (this.jYqSqtw2XU != null) {
-                string connectionString = this.jYqSqtw2XU.ConnectionString;
+            if (this._cnn != null) {
+                string connectionString = this._cnn.ConnectionString;
                 lock (connectionString) {
                     IDbCommand dbCmd = null;
                     IDataReader dataReader = null;
                     try {
-                        dbCmd = this.jYqSqtw2XU.CreateCommand();
+                        dbCmd = this._cnn.CreateCommand();
                         string query = string.Format("SELECT * FROM {0}", tableName);
                         string queryLog = query;
                         var isAccess = dataSource == "MicrosoftAccess";

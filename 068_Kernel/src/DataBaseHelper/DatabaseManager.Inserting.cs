@@ -21,28 +21,28 @@ namespace Kernel.DataBaseHelper
             {
                 // Try to reconnect once and pause 500 ms if still not connected. The connection is
                 // checked again inside the lock.
-                if (!lcESmRBUgZ())
+                if (!IsConnected())
                 {
-                    DUc9fxknyH(uElSOl65OZ, LffS7Kjein);
-                    if (!lcESmRBUgZ())
+                    OpenDatabase(_connStrRelPathsResolved, _dbProvider);
+                    if (!IsConnected())
                     {
                         Thread.Sleep(500);
                     }
                 }
 
-                string text = jYqSqtw2XU.ConnectionString;
+                string text = _cnn.ConnectionString;
                 lock (text)
                 {
-                    if (!lcESmRBUgZ())
+                    if (!IsConnected())
                     {
                         // Still not connected, so -1 is returned and nothing is deleted.
                         return num;
                     }
 
-                    using IDbCommand dbCommand = jYqSqtw2XU.CreateCommand();
+                    using IDbCommand dbCommand = _cnn.CreateCommand();
                     if (!string.IsNullOrEmpty(tag))
                     {
-                        string tagParameterName = alUSFX1AFD("tag");
+                        string tagParameterName = CheckColumnName("tag");
                         // Only rows strictly older than timestamp are removed; a row with ts equal
                         // to it stays. The tag is bound as a parameter.
                         dbCommand.CommandText = $"DELETE FROM {tableName} WHERE ts < {timestamp} AND tagname = {tagParameterName}";
@@ -63,7 +63,7 @@ namespace Kernel.DataBaseHelper
             }
             catch (Exception value)
             {
-                hrO9OHndTs(value, null, null);
+                LogException(value, null, null);
             }
 
             return num;
@@ -76,7 +76,7 @@ namespace Kernel.DataBaseHelper
             {
                 // Non-string values pass through unchanged, except decimals under
                 // System.Data.Odbc, which are sent as their string form.
-                if (dbType == DbType.Decimal && this.LffS7Kjein == "System.Data.Odbc")
+                if (dbType == DbType.Decimal && this._dbProvider == "System.Data.Odbc")
                     return value.ToString();
                 return value;
             }
@@ -123,7 +123,7 @@ namespace Kernel.DataBaseHelper
                 // For System.Data.Odbc and MySQL, decimal strings are kept as strings instead of
                 // being parsed.
                 case DbType.Decimal:
-                    if (this.LffS7Kjein == "System.Data.Odbc" || this.LffS7Kjein == "MySQL")
+                    if (this._dbProvider == "System.Data.Odbc" || this._dbProvider == "MySQL")
                         return value;
                     if (decimal.TryParse(str1, out decimal decimalResult))
                         return decimalResult;
@@ -138,9 +138,9 @@ namespace Kernel.DataBaseHelper
             // OleDb, Oracle and Access always insert row by row. Other non-ODBC providers use
             // multi-row inserts. Under ODBC, only the MySQL, SQL Server and SQLite checks allow
             // them.
-            if (this.IsOracle || this.IsMicrosoftAccess || this.LffS7Kjein == "System.Data.OleDb")
+            if (this.IsOracle || this.IsMicrosoftAccess || this._dbProvider == "System.Data.OleDb")
                 return false;
-            if (this.LffS7Kjein != "System.Data.Odbc")
+            if (this._dbProvider != "System.Data.Odbc")
                 return true;
             return this.IsOdbcMySql() || this.IsOdbcSqlServer() || this.IsOdbcSqlLite();
         }
@@ -159,7 +159,7 @@ namespace Kernel.DataBaseHelper
             IEnumerable<string> values = row.Select(column => (this.IsOracle ? ":" : "@") + this.MapColumnName(column.ColumnName) + suffix);
             // Placeholder names here must match those AddInsertParameters creates with the same
             // suffix.
-            string str2 = this.alUSFX1AFD("id" + suffix);
+            string str2 = this.CheckColumnName("id" + suffix);
             string str3 = string.Join(", ", values);
             return $"INSERT INTO {tableName} (id, {str1}) VALUES ({str2}, {str3})";
         }
@@ -168,7 +168,7 @@ namespace Kernel.DataBaseHelper
         {
             bool flag = this.dataSource == "MicrosoftAccess";
             IDbDataParameter dbDataParameter1 = command.CreateParameter();
-            dbDataParameter1.ParameterName = this.alUSFX1AFD("id" + suffix);
+            dbDataParameter1.ParameterName = this.CheckColumnName("id" + suffix);
             // The id is typed Decimal for Access and ODBC MySQL, and Int64 otherwise.
             dbDataParameter1.DbType = flag || this.IsOdbcMySql() ? DbType.Decimal : DbType.Int64;
             dbDataParameter1.Value = (object)id;
@@ -194,12 +194,12 @@ namespace Kernel.DataBaseHelper
                         dbDataParameter2.DbType = column.DbType;
                     }
                 }
-                else if (this.LffS7Kjein != "System.Data.Odbc" || (this.LffS7Kjein == "System.Data.Odbc" || this.LffS7Kjein == "MySQL") && column.DbType != DbType.Decimal)
+                else if (this._dbProvider != "System.Data.Odbc" || (this._dbProvider == "System.Data.Odbc" || this._dbProvider == "MySQL") && column.DbType != DbType.Decimal)
                 {
                     dbDataParameter2.DbType = column.DbType;
                 }
 
-                dbDataParameter2.ParameterName = this.alUSFX1AFD(columnName + suffix);
+                dbDataParameter2.ParameterName = this.CheckColumnName(columnName + suffix);
                 dbDataParameter2.Value = this.ConvertParameterValue(column.DbType, column.ColumnValue);
                 command.Parameters.Add((object)dbDataParameter2);
             }
@@ -210,7 +210,7 @@ namespace Kernel.DataBaseHelper
             int num1 = -1;
             try
             {
-                lock (this.jYqSqtw2XU.ConnectionString)
+                lock (this._cnn.ConnectionString)
                 {
                     // Ids are assigned here as the table maximum plus one, counting up per row.
                     // This happens inside the lock, so inserts taking the same lock do not pick
@@ -219,12 +219,12 @@ namespace Kernel.DataBaseHelper
                     IDbTransaction transaction;
                     try
                     {
-                        transaction = this.jYqSqtw2XU.BeginTransaction();
+                        transaction = this._cnn.BeginTransaction();
                     }
                     catch (Exception ex)
                     {
-                        this.DTH9B0fjHJ(ex, null);
-                        this.xxF9LT2ZdN(string.Format(StringTable.DatabaseStoreForward_TransactionalFallbackNotSupported, (object)this.LffS7Kjein, (object)tableName, (object)ex.Message), LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
+                        LogException(ex, null);
+                        Log(string.Format(StringTable.DatabaseStoreForward_TransactionalFallbackNotSupported, (object)this._dbProvider, (object)tableName, (object)ex.Message), LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
                         // If the transaction cannot start, nothing is written and -1 is returned
                         // after the warning.
                         return num1;
@@ -235,12 +235,12 @@ namespace Kernel.DataBaseHelper
                         {
                             foreach (List<DataBaseItems> row in items)
                             {
-                                using (IDbCommand dbCommand = this.jYqSqtw2XU.CreateCommand())
+                                using (IDbCommand dbCommand = this._cnn.CreateCommand())
                                 {
                                     dbCommand.Transaction = transaction;
                                     dbCommand.CommandText = this.BuildInsertCommandText(tableName, row);
                                     this.AddInsertParameters(dbCommand, row, num2++);
-                                    num1 = this.WJ49Zr6tmD(dbCommand, "Couldn't write on " + tableName + " Attempt: {0}");
+                                    num1 = ExecuteNonQuery(dbCommand, "Couldn't write on " + tableName + " Attempt: {0}");
                                     // Throwing here sends control to the rollback below, so rows
                                     // already inserted in this transaction are undone.
                                     if (num1 == -1)
@@ -251,7 +251,7 @@ namespace Kernel.DataBaseHelper
                             transaction.Commit();
                             // num1 holds the result of the last row's insert.
                             if (num1 != -1)
-                                this.yXO94JedjC();
+                                this.ResetDatabaseDownState();
                         }
                         catch
                         {
@@ -262,7 +262,7 @@ namespace Kernel.DataBaseHelper
                             }
                             catch (Exception ex)
                             {
-                                this.hrO9OHndTs(ex, null, null);
+                                LogException(ex, null, null);
                             }
 
                             // After the rollback the exception is rethrown to the outer handlers,
@@ -274,18 +274,18 @@ namespace Kernel.DataBaseHelper
             }
             catch (ThreadInterruptedException ex)
             {
-                this.DTH9B0fjHJ(ex, null);
+                LogException(ex, null);
             }
             catch (Exception ex)
             {
-                if (this.jbe9yCWNRi(ex))
+                if (this.IsDatabaseDownException(ex))
                 {
-                    this.DTH9B0fjHJ(ex, null);
+                    LogException(ex, null);
                     return num1;
                 }
 
-                this.DTH9B0fjHJ(ex, null);
-                this.xxF9LT2ZdN("Error on InsertItems: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
+                LogException(ex, null);
+                Log("Error on InsertItems: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
             return num1;
@@ -295,40 +295,40 @@ namespace Kernel.DataBaseHelper
         {
             int result = -1;
             // Unlike RemoveItemByTimestamp, no reconnect is tried here; -1 is returned at once.
-            if (!this.lcESmRBUgZ())
+            if (!this.IsConnected())
                 return result;
             try
             {
-                lock (this.jYqSqtw2XU.ConnectionString)
+                lock (this._cnn.ConnectionString)
                 {
-                    using (IDbCommand command = this.jYqSqtw2XU.CreateCommand())
+                    using (IDbCommand command = this._cnn.CreateCommand())
                     {
                         long maxId = this.GetMaxId(tableName);
                         command.CommandText = this.BuildInsertCommandText(tableName, item);
                         this.AddInsertParameters(command, item, maxId + 1L);
-                        result = this.WJ49Zr6tmD(command, "Couldn't write on " + tableName + " Attempt: {0}");
+                        result = ExecuteNonQuery(command, "Couldn't write on " + tableName + " Attempt: {0}");
                     }
 
-                    // yXO94JedjC runs only after a write that did not return -1.
+                    // ResetDatabaseDownState runs only after a write that did not return -1.
                     if (result != -1)
-                        this.yXO94JedjC();
+                        this.ResetDatabaseDownState();
                 }
             }
             catch (ThreadInterruptedException ex)
             {
-                this.DTH9B0fjHJ(ex, null);
+                LogException(ex, null);
             }
             catch (Exception ex)
             {
-                // When jbe9yCWNRi accepts the exception, -1 is returned without logging a warning.
-                if (this.jbe9yCWNRi(ex))
+                // When IsDatabaseDownException accepts the exception, -1 is returned without logging a warning.
+                if (this.IsDatabaseDownException(ex))
                 {
-                    this.DTH9B0fjHJ(ex, null);
+                    LogException(ex, null);
                     return result;
                 }
 
-                this.DTH9B0fjHJ(ex, null);
-                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
+                LogException(ex, null);
+                Log("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
             return result;
@@ -338,7 +338,7 @@ namespace Kernel.DataBaseHelper
         {
             int num1 = -1;
             // An empty list returns -1 without touching the database.
-            if (!this.lcESmRBUgZ() || items.Count == 0)
+            if (!this.IsConnected() || items.Count == 0)
                 return num1;
             if (items.Count == 1)
                 return this.InsertItem(tableName, items[0]);
@@ -366,9 +366,9 @@ namespace Kernel.DataBaseHelper
 
             try
             {
-                lock (this.jYqSqtw2XU.ConnectionString)
+                lock (this._cnn.ConnectionString)
                 {
-                    using (IDbCommand dbCommand = this.jYqSqtw2XU.CreateCommand())
+                    using (IDbCommand dbCommand = this._cnn.CreateCommand())
                     {
                         bool flag = this.dataSource == "MicrosoftAccess";
                         // The column list comes from the first row only, so every row must carry
@@ -387,7 +387,7 @@ namespace Kernel.DataBaseHelper
                             // statement and must match the parameter names added below.
                             IEnumerable<string> source2 = row.Select(column => "@" + this.MapColumnName(column.ColumnName) + index.ToString());
                             string valueList = string.Join(", ", source2);
-                            string name10 = this.alUSFX1AFD("id" + index.ToString());
+                            string name10 = this.CheckColumnName("id" + index.ToString());
                             stringBuilder.AppendLine($"({name10}, {valueList}), ");
                             IDbDataParameter idParam = dbCommand.CreateParameter();
                             idParam.ParameterName = name10;
@@ -408,10 +408,10 @@ namespace Kernel.DataBaseHelper
                                     else
                                         paramObj.DbType = column.DbType;
                                 }
-                                else if (this.LffS7Kjein != "System.Data.Odbc" || (this.LffS7Kjein == "System.Data.Odbc" || this.LffS7Kjein == "MySQL") && column.DbType != DbType.Decimal)
+                                else if (this._dbProvider != "System.Data.Odbc" || (this._dbProvider == "System.Data.Odbc" || this._dbProvider == "MySQL") && column.DbType != DbType.Decimal)
                                     paramObj.DbType = column.DbType;
 
-                                paramObj.ParameterName = this.alUSFX1AFD(name1 + index.ToString());
+                                paramObj.ParameterName = this.CheckColumnName(name1 + index.ToString());
                                 paramObj.Value = this.ConvertParameterValue(column.DbType, column.ColumnValue);
                                 dbCommand.Parameters.Add((object)paramObj);
                             }
@@ -424,27 +424,27 @@ namespace Kernel.DataBaseHelper
                         if (num3 > 0)
                             str2 = str2.Substring(0, num3);
                         dbCommand.CommandText = str2;
-                        num1 = this.WJ49Zr6tmD(dbCommand, "Couldn't write on " + tableName + " Attempt:{0}");
+                        num1 = ExecuteNonQuery(dbCommand, "Couldn't write on " + tableName + " Attempt:{0}");
                     }
 
                     if (num1 != -1)
-                        this.yXO94JedjC();
+                        this.ResetDatabaseDownState();
                 }
             }
             catch (ThreadInterruptedException ex)
             {
-                this.DTH9B0fjHJ(ex, null);
+                LogException(ex, null);
             }
             catch (Exception ex)
             {
-                if (this.jbe9yCWNRi(ex))
+                if (this.IsDatabaseDownException(ex))
                 {
-                    this.DTH9B0fjHJ(ex, null);
+                    LogException(ex, null);
                     return num1;
                 }
 
-                this.DTH9B0fjHJ(ex, null);
-                this.xxF9LT2ZdN("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
+                LogException(ex, null);
+                Log("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
             return num1;

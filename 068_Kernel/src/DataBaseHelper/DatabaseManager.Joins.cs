@@ -20,46 +20,30 @@ namespace Kernel.DataBaseHelper
     {
         #region State (names used by the pieces for the fields of DatabaseManager.cs)
 
-        private IDbConnection jYqSqtw2XU { get => _cnn; set => _cnn = value; }
-        private IDbConnection JL7J4KF9cK { get => _cnn; set => _cnn = value; }
         private IDbConnection dbConnection { get => _cnn; set => _cnn = value; }
         private IDbConnection mDbConnection { get => _cnn; set => _cnn = value; }
         private IDbConnection connection { get => _cnn; set => _cnn = value; }
 
         /// <summary>ADO.NET connection string, relative paths resolved.</summary>
-        private string uElSOl65OZ { get => _connStrRelPathsResolved; set => _connStrRelPathsResolved = value; }
-        private string AnnJOU2DI1 { get => _connStrRelPathsResolved; set => _connStrRelPathsResolved = value; }
         private string mDbManagedClient { get => _connStrRelPathsResolved; set => _connStrRelPathsResolved = value; }
         private string _database { get => _connStrRelPathsResolved; set => _connStrRelPathsResolved = value; }
 
         /// <summary>Data provider name (Oracle.ManagedDataAccess.Client, MySQL, System.Data.Odbc ...).</summary>
-        private string LffS7Kjein { get => _dbProvider; set => _dbProvider = value; }
-        private string dhwJXrf4VZ { get => _dbProvider; set => _dbProvider = value; }
         private string mAssemblyName { get => _dbProvider; set => _dbProvider = value; }
         private string _connectionKindOfDataBase { get => _dbProvider; set => _dbProvider = value; }
 
-        /// <summary>Name of the database connection in the project settings.</summary>
-        private string Dx7S1K6hr1 => _connection;
-
-        private Thread G06SLJ2yTg { get => _connectionThread; set => _connectionThread = value; }
-        private TimeoutCounter hYbSJmvomS { get => _timeoutCounter; set => _timeoutCounter = value; }
-        private int BwNSeMK0bU { get => _commandTimeout; set => _commandTimeout = value; }
-        private bool d0QS2UbS88 { get => _tryConnect; set => _tryConnect = value; }
-        private DatabaseConnectionFailureKind aK8StPdvRX { get => _lastFailureKind; set => _lastFailureKind = value; }
-        private object T44SXOD7N6 => _databaseLock;
         private object mlock => _databaseLock;
 
         /// <summary>Backing field of ConnectionError.</summary>
-        private string xtFSUpHaMh;
+        private string _connectionError;
 
         /// <summary>Tables known to exist, filled by CheckTableExists; cleared on a connection failure.</summary>
-        private readonly HashSet<string> tLyJVlJ3F6 = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        private HashSet<string> fZcSycxQTQ => tLyJVlJ3F6;
+        private readonly HashSet<string> _existingTables = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>Task started after a connection completed; cleared when it ends.</summary>
-        private Task FWfJZa6aEW;
+        private Task _connectionCompletedTask;
 
-        private static DatabaseManager wbBWWGb7WotV17SBqXcq;
+        private static DatabaseManager _instance;
 
         /// <summary>Set while the database is known to be down, so the failure is logged once.</summary>
         private bool connectionLost;
@@ -80,7 +64,6 @@ namespace Kernel.DataBaseHelper
         private bool OpenIfIsPosibleYCreateCommand(string connectionString, string provider) => OpenDatabase(connectionString, provider);
         private bool InicializePublicDatabaseHandler(string connectionString, string provider) => OpenDatabase(connectionString, provider);
         private bool RestoreConnection(string connectionString, string provider) => OpenDatabase(connectionString, provider);
-        private bool DUc9fxknyH(string connectionString, string provider) => OpenDatabase(connectionString, provider);
         private bool OleDbConnect(string connectionString, string provider) => OpenDatabase(connectionString, provider);
 
         /// <summary>Runs on the connection thread started by OpenDatabase.</summary>
@@ -92,7 +75,6 @@ namespace Kernel.DataBaseHelper
         private bool DBIsOpen() => IsConnected();
         private bool IsConnectionReady() => IsConnected();
         private bool Available() => IsConnected();
-        private bool lcESmRBUgZ() => IsConnected();
         private bool IsConfigured() => IsConnected();
         private bool IsDatabaseReady() => IsConnected();
 
@@ -113,7 +95,7 @@ namespace Kernel.DataBaseHelper
         private void OnConnectionValidated() => ClearConnectionFailure();
 
         /// <summary>True when the exception means the database cannot be reached (timeout or connection unavailable).</summary>
-        private bool jbe9yCWNRi(Exception ex) => IsCommunicationFailureCached(ClassifyCommunicationFailure(ex));
+        private bool IsDatabaseDownException(Exception ex) => IsCommunicationFailureCached(ClassifyCommunicationFailure(ex));
 
         /// <summary>
         /// A failure that means the database is down is logged once and reported as handled; any
@@ -121,7 +103,7 @@ namespace Kernel.DataBaseHelper
         /// </summary>
         private bool HandleDatabaseDownException(Exception ex, string tableName)
         {
-            if (!jbe9yCWNRi(ex))
+            if (!IsDatabaseDownException(ex))
                 return false;
 
             if (!connectionLost)
@@ -135,7 +117,6 @@ namespace Kernel.DataBaseHelper
         }
 
         private void ResetDatabaseDownState() => connectionLost = false;
-        private void yXO94JedjC() => ResetDatabaseDownState();
 
         /// <summary>
         /// A SQLite file reported as damaged is logged with the connection it belongs to; other
@@ -172,7 +153,6 @@ namespace Kernel.DataBaseHelper
         #region SQL text
 
         /// <summary>Parameter marker of a named value in SQL text (":name", "@name", "[name]" or "?").</summary>
-        private string alUSFX1AFD(string name) => CheckColumnName(name);
         private string GetParam(string name) => CheckColumnName(name);
         private string ParameterStr(string name) => CheckColumnName(name);
         private string CN(string name) => CheckColumnName(name);
@@ -185,14 +165,11 @@ namespace Kernel.DataBaseHelper
         private string PN() => GetValueSimbol();
         private string DataParameterWord() => GetValueSimbol();
 
-        private string EpJ9phJJsg(string columnName) => EncodeColumnName(columnName);
         private string ApplyCorrectDataBaseFormat(string columnName) => EncodeColumnName(columnName);
         private string ApplyColumnNameFormat(string columnName) => EncodeColumnName(columnName);
         private string EnsureColumnQuoted(string columnName) => EncodeColumnName(columnName);
         private string GetProviderSpecificColumn(string columnName) => EncodeColumnName(columnName);
         private string GetProviderSpecificColumnExact(string columnName) => EncodeColumnName(columnName);
-        private string tBjSEAflVO(string columnName) => MapColumnName(columnName);
-        private string k6h9hUIkub(string columnType) => MapColumnType(columnType);
         private string ApplyCorrectDataBaseColumnType(string columnType) => MapColumnType(columnType);
         private string GetEscapeValue(string column) => EscapeSQLColumn(column);
         private string BuildBooleanCast(string column, string alias) => BuildBooleanColumnExpression(column, alias);
@@ -212,8 +189,6 @@ namespace Kernel.DataBaseHelper
 
         private string TN(string tableName) => EncodeTableName(tableName);
 
-        private int WJ49Zr6tmD(IDbCommand command, string message) => ExecuteNonQuery(command, message);
-
         #endregion
 
         #region Reading values
@@ -232,8 +207,6 @@ namespace Kernel.DataBaseHelper
 
         #region Logging
 
-        private void DTH9B0fjHJ(Exception ex, string provider = null) => LogException(ex, provider);
-        private void hrO9OHndTs(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
         private void WriteLog(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
         private void Exception2File(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
         private void WriteExceptionToFile(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
@@ -249,7 +222,6 @@ namespace Kernel.DataBaseHelper
         private void MessageDisplayer(Exception ex) => LogException(ex);
 
         private void ShowMessage(string message, LogLevel.MessageSeverity severity, RuntimeSource source) => Log(message, severity, source);
-        private void xxF9LT2ZdN(string message, LogLevel.MessageSeverity severity, RuntimeSource source) => Log(message, severity, source);
         private void LogTrace(string message, LogLevel.MessageSeverity severity, RuntimeSource source) => Log(message, severity, source);
 
         #endregion

@@ -42,7 +42,7 @@ namespace Kernel.DataBaseHelper
 
             // Native MySQL is recognised by its connection type. The ODBC variant is checked
             // separately further down.
-            if (jYqSqtw2XU is MySqlConnector.MySqlConnection)
+            if (_cnn is MySqlConnector.MySqlConnection)
             {
                 return $"CASE WHEN LOWER(TRIM(CAST({column} AS CHAR))) IN ('true','t','yes','y','1') THEN 1 WHEN LOWER(TRIM(CAST({column} AS CHAR))) IN ('false','f','no','n','0') THEN 0 ELSE CAST({column} AS UNSIGNED) END AS {alias}";
             }
@@ -88,31 +88,31 @@ namespace Kernel.DataBaseHelper
         /// </summary>
         private void ResetCachedText(Task task)
         {
-            xtFSUpHaMh = null;
+            _connectionError = null;
         }
 
         private string BuildColumnDefinition(DataBaseItems dataBaseItems)
         {
-            string columnName = EpJ9phJJsg(dataBaseItems.ColumnName);
-            string columnType = k6h9hUIkub(dataBaseItems.ColumnType);
+            string columnName = EncodeColumnName(dataBaseItems.ColumnName);
+            string columnType = MapColumnType(dataBaseItems.ColumnType);
             string definition = columnName + " " + columnType;
             return definition;
         }
 
         private string BuildColumnName(DataBaseItems dataBaseItems)
         {
-            string columnName = EpJ9phJJsg(dataBaseItems.ColumnName);
+            string columnName = EncodeColumnName(dataBaseItems.ColumnName);
             return columnName;
         }
 
         internal static bool IsInstanceNull()
         {
-            return wbBWWGb7WotV17SBqXcq == null;
+            return _instance == null;
         }
 
         internal static DatabaseManager? GetInstance()
         {
-            return wbBWWGb7WotV17SBqXcq;
+            return _instance;
         }
         [Serializable]
         private sealed class LambdaCache
@@ -263,14 +263,14 @@ namespace Kernel.DataBaseHelper
 
             internal string QuoteColumnName(DataBaseItems column)
             {
-                return Owner.EpJ9phJJsg(column.ColumnName);
+                return Owner.EncodeColumnName(column.ColumnName);
             }
 
             internal string BuildParameterName(DataBaseItems column)
             {
-                // The suffix is added after tBjSEAflVO has transformed the column name, then the
-                // combined text goes to alUSFX1AFD.
-                return Owner.alUSFX1AFD(Owner.tBjSEAflVO(column.ColumnName) + Suffix);
+                // The suffix is added after MapColumnName has transformed the column name, then the
+                // combined text goes to CheckColumnName.
+                return Owner.CheckColumnName(Owner.MapColumnName(column.ColumnName) + Suffix);
             }
 
             internal static bool IsInstanceNull()
@@ -291,8 +291,8 @@ namespace Kernel.DataBaseHelper
             internal string BuildParameterName(DataBaseItems column)
             {
                 // The index is added to the untransformed column name, so "Qty" with Index 2 gives
-                // "Qty2" before alUSFX1AFD.
-                return Owner.alUSFX1AFD($"{column.ColumnName}{Index}");
+                // "Qty2" before CheckColumnName.
+                return Owner.CheckColumnName($"{column.ColumnName}{Index}");
             }
             internal static bool IsInstanceNull()
             {

@@ -19,11 +19,11 @@ namespace Kernel.DataBaseHelper
 
             try
             {
-                if (jYqSqtw2XU != null)
+                if (_cnn != null)
                 {
                     try
                     {
-                        if (jYqSqtw2XU.State == ConnectionState.Open)
+                        if (_cnn.State == ConnectionState.Open)
                         {
                             // An open connection is reused unless a failure is recorded. In that
                             // case it is discarded and a fresh attempt follows.
@@ -35,79 +35,79 @@ namespace Kernel.DataBaseHelper
                     catch (ObjectDisposedException)
                     {
                         // A disposed connection is dropped so the code below treats it as absent.
-                        jYqSqtw2XU = null;
+                        _cnn = null;
                     }
                 }
 
                 if (string.IsNullOrEmpty(dbConnectionString))
                     return false;
 
-                if (!d0QS2UbS88)
+                if (!_tryConnect)
                 {
                     if (IsConnectionReady() && !CanRetryCachedConnectionFailure())
                         return true;
 
-                    // When d0QS2UbS88 is false, a recorded error blocks every new attempt until
+                    // When _tryConnect is false, a recorded error blocks every new attempt until
                     // ClearConnectionFailure runs.
                     if (!string.IsNullOrEmpty(ConnectionError))
                         return false;
                 }
 
-                if (hYbSJmvomS != null)
+                if (_timeoutCounter != null)
                 {
                     // Once the counter from the first attempt expires, the worker is abandoned and
                     // the timeout is recorded. The next call starts over with a new counter.
-                    if (hYbSJmvomS.IsTimedOut)
+                    if (_timeoutCounter.IsTimedOut)
                     {
                         LastConnectionFailureKind = DatabaseConnectionFailureKind.Timeout;
                         ConnectionError = ConfigSuite.Internationalization.StringTable.Database_Connection_Error_Timeout;
-                        if (G06SLJ2yTg != null)
+                        if (_connectionThread != null)
                         {
                             try
                             {
-                                G06SLJ2yTg.Interrupt();
+                                _connectionThread.Interrupt();
                             }
                             catch
                             {
                             }
-                            G06SLJ2yTg = null;
+                            _connectionThread = null;
                         }
-                        hYbSJmvomS = null;
+                        _timeoutCounter = null;
                         return false;
                     }
 
                     // A worker from an earlier call is still connecting, so this call waits at
                     // most another second for it.
-                    if (G06SLJ2yTg != null && G06SLJ2yTg.IsAlive)
-                        G06SLJ2yTg.Join(1000);
+                    if (_connectionThread != null && _connectionThread.IsAlive)
+                        _connectionThread.Join(1000);
                 }
                 else
                 {
-                    hYbSJmvomS = new TimeoutCounter(BwNSeMK0bU, true);
-                    hYbSJmvomS.Reset();
+                    _timeoutCounter = new TimeoutCounter(_commandTimeout, true);
+                    _timeoutCounter.Reset();
                 }
 
                 // A finished worker is dropped here so the block below can start a new one.
-                if (G06SLJ2yTg != null && !G06SLJ2yTg.IsAlive)
+                if (_connectionThread != null && !_connectionThread.IsAlive)
                 {
                     try
                     {
-                        G06SLJ2yTg.Interrupt();
+                        _connectionThread.Interrupt();
                     }
                     catch
                     {
                     }
-                    G06SLJ2yTg = null;
+                    _connectionThread = null;
                 }
 
-                if (G06SLJ2yTg == null)
+                if (_connectionThread == null)
                 {
                     // connected is local to this call, so only a worker started here can set this
                     // call's result.
-                    G06SLJ2yTg = new Thread(() => connected = ConnectInBackground(dbConnectionString, dbConnectionType));
-                    G06SLJ2yTg.IsBackground = true;
-                    G06SLJ2yTg.Start();
-                    G06SLJ2yTg.Join(1000);
+                    _connectionThread = new Thread(() => connected = ConnectInBackground(dbConnectionString, dbConnectionType));
+                    _connectionThread.IsBackground = true;
+                    _connectionThread.Start();
+                    _connectionThread.Join(1000);
                 }
 
                 result = connected;
@@ -116,16 +116,16 @@ namespace Kernel.DataBaseHelper
             {
                 try
                 {
-                    if (jYqSqtw2XU != null)
+                    if (_cnn != null)
                     {
-                        jYqSqtw2XU.Close();
+                        _cnn.Close();
                         // SQLite connections are closed but not disposed, here and in the failure
                         // handlers below.
                         if (!IsSqlLite())
                         {
-                            jYqSqtw2XU.Dispose();
+                            _cnn.Dispose();
                         }
-                        jYqSqtw2XU = null;
+                        _cnn = null;
                     }
                     LastConnectionFailureKind = DatabaseConnectionFailureKind.Generic;
                     ConnectionError = ConfigSuite.Internationalization.StringTable.Database_Connection_Error;
@@ -154,11 +154,11 @@ namespace Kernel.DataBaseHelper
             int sayac1 = timeout / TumSüre;
             int sayac2 = 0;
 
-            OpenDatabase(uElSOl65OZ, LffS7Kjein);
+            OpenDatabase(_connStrRelPathsResolved, _dbProvider);
 
             sayac2 = 0;
             // Polling stops early once the connection is dropped or leaves the Connecting state.
-            while (!IsConnectionReady() && jYqSqtw2XU != null && jYqSqtw2XU.State == ConnectionState.Connecting && sayac2 < sayac1)
+            while (!IsConnectionReady() && _cnn != null && _cnn.State == ConnectionState.Connecting && sayac2 < sayac1)
             {
                 Thread.Sleep(TumSüre);
                 sayac2++;
@@ -172,13 +172,13 @@ namespace Kernel.DataBaseHelper
         {
             try
             {
-                if (jYqSqtw2XU != null)
+                if (_cnn != null)
                 {
                     try
                     {
-                        if (jYqSqtw2XU.State == ConnectionState.Open || jYqSqtw2XU.State > ConnectionState.Connecting)
+                        if (_cnn.State == ConnectionState.Open || _cnn.State > ConnectionState.Connecting)
                         {
-                            jYqSqtw2XU.Close();
+                            _cnn.Close();
                         }
                     }
 
@@ -191,7 +191,7 @@ namespace Kernel.DataBaseHelper
                     {
                         if (!IsSqlLite())
                         {
-                            jYqSqtw2XU.Dispose();
+                            _cnn.Dispose();
                         }
                     }
 
@@ -199,15 +199,15 @@ namespace Kernel.DataBaseHelper
                     {
 
                     }
-                    jYqSqtw2XU = null;
+                    _cnn = null;
                 }
             }
             finally
             {
                 LastConnectionFailureKind = DatabaseConnectionFailureKind.Timeout;
 
-                G06SLJ2yTg = null;
-                hYbSJmvomS = null;
+                _connectionThread = null;
+                _timeoutCounter = null;
 
                 ConnectionError = ConfigSuite.Internationalization.StringTable.Database_Connection_Error_Timeout;
             }
@@ -226,13 +226,13 @@ namespace Kernel.DataBaseHelper
         {
             try
             {
-                if (jYqSqtw2XU != null)
+                if (_cnn != null)
                 {
                     try
                     {
-                        if (jYqSqtw2XU.State == ConnectionState.Open || jYqSqtw2XU.State > ConnectionState.Connecting)
+                        if (_cnn.State == ConnectionState.Open || _cnn.State > ConnectionState.Connecting)
                         {
-                            jYqSqtw2XU.Close();
+                            _cnn.Close();
                         }
                     }
                     catch (ObjectDisposedException)
@@ -240,15 +240,15 @@ namespace Kernel.DataBaseHelper
                     }
                     if (!IsSqlLite())
                     {
-                        jYqSqtw2XU.Dispose();
+                        _cnn.Dispose();
                     }
-                    jYqSqtw2XU = null;
+                    _cnn = null;
                 }
                 LastConnectionFailureKind = failureKind;
                 ConnectionError = connectionError;
-                HandleSuppressedSqliteCorruption(ex, LffS7Kjein, Dx7S1K6hr1);
-                G06SLJ2yTg = null;
-                hYbSJmvomS = null;
+                HandleSuppressedSqliteCorruption(ex, _dbProvider, _connection);
+                _connectionThread = null;
+                _timeoutCounter = null;
             }
             catch
             {
@@ -271,7 +271,7 @@ namespace Kernel.DataBaseHelper
             {
                 // Runs only when an exception is given; an override message alone leaves it
                 // untouched.
-                fZcSycxQTQ?.Clear();
+                _existingTables?.Clear();
             }
         }
 

@@ -27,7 +27,7 @@ public partial class DatabaseManager
     private void ParseConnectionInformation(string connectionString)
     {
         // Every accepted key contains "Timeout", so a string without that word cannot match
-        // anything. In that case BwNSeMK0bU keeps its current value.
+        // anything. In that case _commandTimeout keeps its current value.
         if (string.IsNullOrEmpty(connectionString) ||
             connectionString.IndexOf("Timeout", StringComparison.InvariantCultureIgnoreCase) == -1)
         {
@@ -63,7 +63,7 @@ public partial class DatabaseManager
                 // The value is read in seconds and stored multiplied by 1000, so "Connect
                 // Timeout=30" gives 30000. If several timeout keys appear, the last valid one
                 // wins.
-                BwNSeMK0bU = timeout * 1000;
+                _commandTimeout = timeout * 1000;
             }
         }
     }
@@ -94,16 +94,16 @@ public partial class DatabaseManager
     /// <returns></returns>
     public bool SaveItem(string tagName, List<DataBaseItems> item, string prefix, string databaseName)
     {
-        if (string.IsNullOrEmpty(LffS7Kjein) || uElSOl65OZ == null)
+        if (string.IsNullOrEmpty(_dbProvider) || _connStrRelPathsResolved == null)
         {
             return false;
         }
 
-        lock (uElSOl65OZ)
+        lock (_connStrRelPathsResolved)
         {
             if (!IsItConnected())
             {
-                Connect(uElSOl65OZ, LffS7Kjein);
+                Connect(_connStrRelPathsResolved, _dbProvider);
 
                 if (!IsItConnected())
                 {
@@ -126,18 +126,18 @@ public partial class DatabaseManager
     public bool SaveItem(string tagName, List<List<DataBaseItems>> items, string prefix, string databaseName,
         bool insertTogether = false, bool tryConnect = true)
     {
-        if (string.IsNullOrEmpty(uElSOl65OZ) || string.IsNullOrEmpty(LffS7Kjein))
+        if (string.IsNullOrEmpty(_connStrRelPathsResolved) || string.IsNullOrEmpty(_dbProvider))
         {
             return false;
         }
 
-        lock (uElSOl65OZ)
+        lock (_connStrRelPathsResolved)
         {
             if (!IsItConnected())
             {
                 if (tryConnect)
                 {
-                    Connect(uElSOl65OZ, LffS7Kjein);
+                    Connect(_connStrRelPathsResolved, _dbProvider);
 
                     if (!IsItConnected())
                     {
@@ -148,7 +148,7 @@ public partial class DatabaseManager
                 }
                 else
                 {
-                    Connect(uElSOl65OZ, LffS7Kjein);
+                    Connect(_connStrRelPathsResolved, _dbProvider);
                 }
 
                 if (!IsItConnected())
@@ -161,7 +161,7 @@ public partial class DatabaseManager
                 prefix + tagName + (string.IsNullOrEmpty(databaseName) ? "" : "_" + GetSuffix(databaseName));
 
             // Passes lockConnection false because this method already holds the lock on
-            // uElSOl65OZ.
+            // _connStrRelPathsResolved.
             var registeredRows =
                 SaveRowsToTable(splittedTagName, items, insertTogether, tryConnect, false);
 
@@ -173,7 +173,7 @@ public partial class DatabaseManager
         bool tryConnect = true, bool lockConnection = true)
     {
         if (string.IsNullOrEmpty(tableName) || items is null || items.Count == 0 ||
-            string.IsNullOrEmpty(uElSOl65OZ) || string.IsNullOrEmpty(LffS7Kjein))
+            string.IsNullOrEmpty(_connStrRelPathsResolved) || string.IsNullOrEmpty(_dbProvider))
         {
             return false;
         }
@@ -182,7 +182,7 @@ public partial class DatabaseManager
         // body runs only while the lock is held.
         if (lockConnection)
         {
-            lock (uElSOl65OZ)
+            lock (_connStrRelPathsResolved)
             {
                 return SaveRowsToTable(tableName, items, insertTogether, tryConnect, false);
             }
@@ -192,7 +192,7 @@ public partial class DatabaseManager
         {
             if (tryConnect)
             {
-                Connect(uElSOl65OZ, LffS7Kjein);
+                Connect(_connStrRelPathsResolved, _dbProvider);
 
                 if (!IsItConnected())
                 {
@@ -201,7 +201,7 @@ public partial class DatabaseManager
             }
             else
             {
-                Connect(uElSOl65OZ, LffS7Kjein);
+                Connect(_connStrRelPathsResolved, _dbProvider);
             }
 
             if (!IsItConnected())
@@ -241,13 +241,13 @@ public partial class DatabaseManager
     {
         var hasTable = false;
 
-        if (uElSOl65OZ != null && (!string.IsNullOrEmpty(uElSOl65OZ) || !string.IsNullOrEmpty(LffS7Kjein)))
-            lock (uElSOl65OZ)
+        if (_connStrRelPathsResolved != null && (!string.IsNullOrEmpty(_connStrRelPathsResolved) || !string.IsNullOrEmpty(_dbProvider)))
+            lock (_connStrRelPathsResolved)
             {
                 // Any exception leaves hasTable false.
                 try
                 {
-                    Connect(uElSOl65OZ, LffS7Kjein);
+                    Connect(_connStrRelPathsResolved, _dbProvider);
 
                     if (!IsItConnected())
                     {
@@ -256,8 +256,8 @@ public partial class DatabaseManager
 
                     if (IsItConnected())
                     {
-                        // The suffix comes from Dx7S1K6hr1, not from a caller argument.
-                        var localPrefix = prefix + name + "_" + GetSuffix(Dx7S1K6hr1);
+                        // The suffix comes from _connection, not from a caller argument.
+                        var localPrefix = prefix + name + "_" + GetSuffix(_connection);
                         hasTable = CheckTableExists(localPrefix);
                     }
                 }
@@ -301,16 +301,16 @@ public partial class DatabaseManager
     /// <param name="newSufix"></param>
     public void RenameTable(string prefix, string name, string newSufix)
     {
-        if (uElSOl65OZ == null || (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein)))
+        if (_connStrRelPathsResolved == null || (string.IsNullOrEmpty(_connStrRelPathsResolved) && string.IsNullOrEmpty(_dbProvider)))
         {
             return;
         }
 
-        lock (uElSOl65OZ)
+        lock (_connStrRelPathsResolved)
         {
             try
             {
-                Connect(uElSOl65OZ, LffS7Kjein);
+                Connect(_connStrRelPathsResolved, _dbProvider);
 
                 if (!IsItConnected())
                 {
@@ -319,19 +319,19 @@ public partial class DatabaseManager
 
                 if (IsItConnected())
                 {
-                    var tableName = prefix + name + "_" + GetSuffix(Dx7S1K6hr1);
+                    var tableName = prefix + name + "_" + GetSuffix(_connection);
                     // The new name keeps the old one and appends "_" + newSufix, so "PPump1_A"
                     // with "old" becomes "PPump1_A_old".
                     var newTableName = tableName + "_" + newSufix;
 
                     if (IsSafeTableName(tableName) && IsSafeTableName(newTableName))
                     {
-                        using var command = jYqSqtw2XU.CreateCommand();
+                        using var command = _cnn.CreateCommand();
                         string cmdText;
 
                         // PostgreSQL and SQLite share the same ALTER TABLE syntax. All other
                         // connections go through sp_rename.
-                        if (jYqSqtw2XU is NpgsqlConnection)
+                        if (_cnn is NpgsqlConnection)
                         {
                             cmdText = $"ALTER TABLE {tableName} RENAME TO {newTableName}";
                         }
@@ -357,16 +357,16 @@ public partial class DatabaseManager
 
             // The connection is closed and set to null after every rename, so the next call
             // reconnects. A SQLite connection is closed but not disposed.
-            if (jYqSqtw2XU != null)
+            if (_cnn != null)
             {
-                jYqSqtw2XU.Close();
+                _cnn.Close();
 
                 if (!IsSqlLite())
                 {
-                    jYqSqtw2XU.Dispose();
+                    _cnn.Dispose();
                 }
 
-                jYqSqtw2XU = null;
+                _cnn = null;
             }
         }
     }
@@ -379,14 +379,14 @@ public partial class DatabaseManager
     /// <param name="databaseConnection"></param>
     public void CreateTable(List<DataBaseItems> item, string prefix, string databaseConnection)
     {
-        if (uElSOl65OZ == null || (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein)))
+        if (_connStrRelPathsResolved == null || (string.IsNullOrEmpty(_connStrRelPathsResolved) && string.IsNullOrEmpty(_dbProvider)))
         {
             return;
         }
 
-        lock (uElSOl65OZ)
+        lock (_connStrRelPathsResolved)
         {
-            Connect(uElSOl65OZ, LffS7Kjein);
+            Connect(_connStrRelPathsResolved, _dbProvider);
 
             if (!IsItConnected())
             {
@@ -406,8 +406,8 @@ public partial class DatabaseManager
             {
                 CreateTable(splittedTagName, item);
             }
-            jYqSqtw2XU.Close();
-            jYqSqtw2XU.Dispose();
+            _cnn.Close();
+            _cnn.Dispose();
         }
     }
 
@@ -417,16 +417,16 @@ public partial class DatabaseManager
     /// <param name="tableName"></param>
     public void TruncateTable(string tableName)
     {
-        if (uElSOl65OZ == null || (string.IsNullOrEmpty(uElSOl65OZ) && string.IsNullOrEmpty(LffS7Kjein)))
+        if (_connStrRelPathsResolved == null || (string.IsNullOrEmpty(_connStrRelPathsResolved) && string.IsNullOrEmpty(_dbProvider)))
         {
             return;
         }
 
-        lock (uElSOl65OZ)
+        lock (_connStrRelPathsResolved)
         {
             try
             {
-                Connect(uElSOl65OZ, LffS7Kjein);
+                Connect(_connStrRelPathsResolved, _dbProvider);
 
                 if (!IsItConnected())
                 {
@@ -435,7 +435,7 @@ public partial class DatabaseManager
 
                 if (IsItConnected() && IsSafeTableName(tableName))
                 {
-                    using var command = jYqSqtw2XU.CreateCommand();
+                    using var command = _cnn.CreateCommand();
                     var cmdText = $"TRUNCATE TABLE {tableName}";
                     command.CommandText = cmdText;
                     command.ExecuteNonQuery();
@@ -447,8 +447,8 @@ public partial class DatabaseManager
                 Logger.Log(LogLevel.MessageSeverity.Error, ex);
             }
 
-            jYqSqtw2XU?.Close();
-            jYqSqtw2XU?.Dispose();
+            _cnn?.Close();
+            _cnn?.Dispose();
         }
     }
 
@@ -457,8 +457,8 @@ public partial class DatabaseManager
     #region Properties
     public DatabaseConnectionFailureKind LastConnectionFailureKind
     {
-        get => aK8StPdvRX;
-        private set => aK8StPdvRX = value;
+        get => _lastFailureKind;
+        private set => _lastFailureKind = value;
     }
 
     #endregion

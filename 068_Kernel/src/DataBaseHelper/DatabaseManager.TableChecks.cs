@@ -10,7 +10,7 @@ namespace Kernel.DataBaseHelper
         {
             // Only a DbConnection has GetSchema; any other connection type yields an empty array
             // rather than an exception.
-            if (!(JL7J4KF9cK is System.Data.Common.DbConnection dbCon))
+            if (!(_cnn is System.Data.Common.DbConnection dbCon))
             {
                 return new string[] { };
             }
@@ -18,7 +18,7 @@ namespace Kernel.DataBaseHelper
             {
                 // Locking on the connection-string instance serializes schema reads that share
                 // this connection; it only excludes callers holding that same string object.
-                lock (JL7J4KF9cK.ConnectionString)
+                lock (_cnn.ConnectionString)
                 {
                     int i = 0;
                     string[] restrictions;
@@ -36,7 +36,7 @@ namespace Kernel.DataBaseHelper
                         case "MySQL":
                             // Limits the list to base tables of the current database, so views and
                             // other databases' tables are left out.
-                            restrictions = new string[] { null, JL7J4KF9cK.Database, null, "BASE TABLE" };
+                            restrictions = new string[] { null, _cnn.Database, null, "BASE TABLE" };
                             break;
                         case "SqlClient":
                         case "System.Data.SqlClient":
@@ -54,7 +54,7 @@ namespace Kernel.DataBaseHelper
                     }
                     // OleDb is checked first because its own schema call accepts the restrictions
                     // directly.
-                    if (JL7J4KF9cK is System.Data.OleDb.OleDbConnection con)
+                    if (_cnn is System.Data.OleDb.OleDbConnection con)
                     {
                         schema_table = con.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, restrictions);
                     }
@@ -91,9 +91,9 @@ namespace Kernel.DataBaseHelper
             }
             // Reconnects whenever either connection setting is present; the one-second sleep gives
             // a slow connect one more chance before the check below.
-            if (!string.IsNullOrEmpty(AnnJOU2DI1) || !string.IsNullOrEmpty(dhwJXrf4VZ))
+            if (!string.IsNullOrEmpty(_connStrRelPathsResolved) || !string.IsNullOrEmpty(_dbProvider))
             {
-                Connect(AnnJOU2DI1, dhwJXrf4VZ);
+                Connect(_connStrRelPathsResolved, _dbProvider);
                 if (!IsConnected())
                 {
                     System.Threading.Thread.Sleep(1000);
@@ -103,14 +103,14 @@ namespace Kernel.DataBaseHelper
             {
                 return;
             }
-            string cs = AnnJOU2DI1;
+            string cs = _connStrRelPathsResolved;
             var lockTaken = false;
             try
             {
                 Monitor.Enter(cs, ref lockTaken);
                 try
                 {
-                    var cmd = JL7J4KF9cK.CreateCommand();
+                    var cmd = _cnn.CreateCommand();
                     // The table name is inserted into the SQL verbatim; names that
                     // IsSafeTableName refuses were turned away above.
                     string sql = string.Format("DROP TABLE {0}", tableName);
@@ -119,9 +119,9 @@ namespace Kernel.DataBaseHelper
                     cmd.Dispose();
                     // Keeps the known-table set in step with the database so CheckTableExists does
                     // not report a dropped table.
-                    if(tLyJVlJ3F6.Contains(tableName))
+                    if(_existingTables.Contains(tableName))
                     { 
-                    tLyJVlJ3F6.Remove(tableName);
+                    _existingTables.Remove(tableName);
                     }
                 }
                 catch (Exception ex)
@@ -130,8 +130,8 @@ namespace Kernel.DataBaseHelper
                 }
                 // The connection is closed and disposed even when the drop fails, so later calls
                 // must connect again.
-                JL7J4KF9cK.Close();
-                JL7J4KF9cK.Dispose();
+                _cnn.Close();
+                _cnn.Dispose();
             }
             finally
             {
@@ -149,7 +149,7 @@ namespace Kernel.DataBaseHelper
                 return false;
             }
             // A name found in the known-table set returns true without touching the database.
-            if (tLyJVlJ3F6.Contains(tableName))
+            if (_existingTables.Contains(tableName))
             {
                 return true;
             }
@@ -159,26 +159,26 @@ namespace Kernel.DataBaseHelper
                 {
                     string cs;
                     var lockTaken = false;
-                    Connect(AnnJOU2DI1, dhwJXrf4VZ);
+                    Connect(_connStrRelPathsResolved, _dbProvider);
                     if (!IsConnected())
                     {
                         System.Threading.Thread.Sleep(1000);
                     }
-                    if (IsConnected() && JL7J4KF9cK != null)
+                    if (IsConnected() && _cnn != null)
                     {
-                        cs = JL7J4KF9cK.ConnectionString;
+                        cs = _cnn.ConnectionString;
                         lockTaken = false;
                         try
                         {
                             Monitor.Enter(cs, ref lockTaken);
-                            using (var cmd = JL7J4KF9cK.CreateCommand())
+                            using (var cmd = _cnn.CreateCommand())
                             {
                                 cmd.CommandText = string.Format("SELECT COUNT(*) FROM {0}", tableName);
                                 // Success of this query is what counts as existence; a missing table
                                 // throws and ends in the catch, returning false.
                                 cmd.ExecuteNonQuery();
                             }
-                            tLyJVlJ3F6.Add(tableName);
+                            _existingTables.Add(tableName);
                         }
                         finally
                         {
@@ -226,9 +226,9 @@ namespace Kernel.DataBaseHelper
             {
                 case "DECIMAL":
 
-                    if (dhwJXrf4VZ == "MySQL")
+                    if (_dbProvider == "MySQL")
                         return "DECIMAL(20,0)";
-                    if (dhwJXrf4VZ == "System.Data.Odbc")
+                    if (_dbProvider == "System.Data.Odbc")
                         return "DECIMAL(20,0)";
                     return c;
                 case "VARCHAR":
@@ -236,13 +236,13 @@ namespace Kernel.DataBaseHelper
                     // takes precedence.
                     if (IsOracle)
                         return "VARCHAR2(1000)";
-                    if (dhwJXrf4VZ == "System.Data.SqlClient")
+                    if (_dbProvider == "System.Data.SqlClient")
                         return "VARCHAR(MAX)";
-                    if (dhwJXrf4VZ == "Oracle.ManagedDataAccess.Client")
+                    if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                         return "VARCHAR(1000)";
-                    if (dhwJXrf4VZ == "System.Data.Odbc")
+                    if (_dbProvider == "System.Data.Odbc")
                         return "TEXT";
-                    if (dhwJXrf4VZ == "MySQL")
+                    if (_dbProvider == "MySQL")
                         return "TEXT";
                     return c;
                 default:

@@ -51,7 +51,7 @@ public partial class DatabaseManager
             queryString = ACTempalte(queryString);            
         }
         var countRows = new List<List<object>>();
-        ConnectToDataBase(AnnJOU2DI1, dhwJXrf4VZ);
+        ConnectToDataBase(_connStrRelPathsResolved, _dbProvider);
 
         if (!IsConfigured())
             Thread.Sleep(1000);
@@ -60,8 +60,8 @@ public partial class DatabaseManager
         {
             IDataReader reader = null;
             IDbCommand readSQL = null;
-            if (JL7J4KF9cK != null)
-                lock (JL7J4KF9cK.ConnectionString) // We need this lock to ensure that no other thread is using the connection at this moment.
+            if (_cnn != null)
+                lock (_cnn.ConnectionString) // We need this lock to ensure that no other thread is using the connection at this moment.
                 {
                     try
                     {                        
@@ -70,7 +70,7 @@ public partial class DatabaseManager
                         {
                             cultureInfo = System.Globalization.CultureInfo.CreateSpecificCulture("en-US"); // For the tt to be accepted on the formatting, the culture needs to be en-US
                         }
-                        readSQL = JL7J4KF9cK.CreateCommand();
+                        readSQL = _cnn.CreateCommand();
                         readSQL.CommandText = queryString;
                         reader = readSQL.ExecuteReader();
                         while (reader.Read())
@@ -228,7 +228,7 @@ public partial class DatabaseManager
 
     private void TryStuffAfterConnectionCompleted(Task task)
     {                
-        FWfJZa6aEW = null;
+        _connectionCompletedTask = null;
     }
 
     private string CreateColumn(DataBaseItems item)
@@ -265,7 +265,7 @@ public partial class DatabaseManager
                 return false;
             }
 
-            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            CheckConnectionString(_connStrRelPathsResolved, _dbProvider);
             if (!IsOpen() && string.IsNullOrEmpty(ConnectionError))
             {
                 Thread.Sleep(1000);
@@ -276,12 +276,12 @@ public partial class DatabaseManager
                 return false;
             }
 
-            lock (jYqSqtw2XU.ConnectionString)
+            lock (_cnn.ConnectionString)
             {
                 IDbCommand command = null;
                 try
                 {
-                    command = jYqSqtw2XU.CreateCommand();
+                    command = _cnn.CreateCommand();
 
                     // Build WHERE clause for each column filter
                     List<string> whereParts = new List<string>();
@@ -319,7 +319,7 @@ public partial class DatabaseManager
                         else
                         {
                             // Decimal as DbType has issue, especially its precision with Odbc, so we don't use it
-                            if ((LffS7Kjein != "System.Data.Odbc") || ((LffS7Kjein == "System.Data.Odbc" || LffS7Kjein == "MySQL") && item.DbType != System.Data.DbType.Decimal))
+                            if ((_dbProvider != "System.Data.Odbc") || ((_dbProvider == "System.Data.Odbc" || _dbProvider == "MySQL") && item.DbType != System.Data.DbType.Decimal))
                             {
                                 param.DbType = item.DbType;
                             }
@@ -373,7 +373,7 @@ public partial class DatabaseManager
                 return false;
             }
 
-            CheckConnectionString(uElSOl65OZ, LffS7Kjein);
+            CheckConnectionString(_connStrRelPathsResolved, _dbProvider);
             if (!IsOpen() && string.IsNullOrEmpty(ConnectionError))
             {
                 Thread.Sleep(1000);
@@ -385,7 +385,7 @@ public partial class DatabaseManager
                 return false;
             }
 
-            lock (jYqSqtw2XU.ConnectionString)
+            lock (_cnn.ConnectionString)
             {
                 // For each row build WHERE based on matchColumns (if provided) or the row's columns
                 foreach (var row in rows)
@@ -418,7 +418,7 @@ public partial class DatabaseManager
                     IDbCommand command = null;
                     try
                     {
-                        command = jYqSqtw2XU.CreateCommand();
+                        command = _cnn.CreateCommand();
 
                         // Build WHERE clause and parameters
                         List<string> whereParts = new List<string>();
@@ -456,7 +456,7 @@ public partial class DatabaseManager
                             else
                             {
                                 // Decimal as DbType has issue, especially its precision with Odbc, so we don't use it
-                                if ((LffS7Kjein != "System.Data.Odbc") || ((LffS7Kjein == "System.Data.Odbc" || LffS7Kjein == "MySQL") && w.DbType != System.Data.DbType.Decimal))
+                                if ((_dbProvider != "System.Data.Odbc") || ((_dbProvider == "System.Data.Odbc" || _dbProvider == "MySQL") && w.DbType != System.Data.DbType.Decimal))
                                 {
                                     param.DbType = w.DbType;
                                 }
