@@ -179,9 +179,9 @@ namespace Kernel.Tag
 		#region Extenssions
 		// The subscription-key registry: every registered key, the keys still pending for the server and the keys
 		// marked for a refresh (RegisterKey, ClearPendingKeys, MarkForRefresh). Created by the static constructor.
-		private static HashSet<string> SLaV7Wcqm0;
-		private static HashSet<string> xQ9VU7GLrx;
-		private static HashSet<string> XuCVyh2xl8;
+		private static HashSet<string> registeredKeys;
+		private static HashSet<string> pendingKeys;
+		private static HashSet<string> refreshKeys;
 
 		private static void RegisterKey(TagKey key)
 		{
@@ -194,8 +194,8 @@ namespace Kernel.Tag
 				{
 					// Registering also adds the key to the pending set; ClearPendingKeys empties
 					// only that set and keeps registrations.
-					ViewerTagManager.SLaV7Wcqm0.Add(key.ToString());
-					ViewerTagManager.xQ9VU7GLrx.Add(key.ToString());
+					ViewerTagManager.registeredKeys.Add(key.ToString());
+					ViewerTagManager.pendingKeys.Add(key.ToString());
 				}
 				finally
 				{
@@ -233,7 +233,7 @@ namespace Kernel.Tag
 				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
-					result = ViewerTagManager.SLaV7Wcqm0.Contains(key);
+					result = ViewerTagManager.registeredKeys.Contains(key);
 				}
 				finally
 				{
@@ -273,7 +273,7 @@ namespace Kernel.Tag
 				{
 					// Single | keeps every Remove running, so the key leaves all three sets; true
 					// if any of them held it.
-					bool flag2 = ViewerTagManager.SLaV7Wcqm0.Remove(key) | ViewerTagManager.xQ9VU7GLrx.Remove(key) | ViewerTagManager.XuCVyh2xl8.Remove(key);
+					bool flag2 = ViewerTagManager.registeredKeys.Remove(key) | ViewerTagManager.pendingKeys.Remove(key) | ViewerTagManager.refreshKeys.Remove(key);
 					result = flag2;
 				}
 				finally
@@ -289,7 +289,7 @@ namespace Kernel.Tag
 			Monitor.Enter(ViewerTagManager.m_oLock);
 			try
 			{
-				ViewerTagManager.xQ9VU7GLrx.Clear();
+				ViewerTagManager.pendingKeys.Clear();
 			}
 			finally
 			{
@@ -302,9 +302,9 @@ namespace Kernel.Tag
 			Monitor.Enter(ViewerTagManager.m_oLock);
 			try
 			{
-				ViewerTagManager.SLaV7Wcqm0.Clear();
-				ViewerTagManager.xQ9VU7GLrx.Clear();
-				ViewerTagManager.XuCVyh2xl8.Clear();
+				ViewerTagManager.registeredKeys.Clear();
+				ViewerTagManager.pendingKeys.Clear();
+				ViewerTagManager.refreshKeys.Clear();
 			}
 			finally
 			{
@@ -365,14 +365,14 @@ namespace Kernel.Tag
 				{
 					// Only registered keys can be marked; an unknown key returns false and is not
 					// queued.
-					bool flag2 = !ViewerTagManager.SLaV7Wcqm0.Contains(text);
+					bool flag2 = !ViewerTagManager.registeredKeys.Contains(text);
 					if (flag2)
 					{
 						result = false;
 					}
 					else
 					{
-						ViewerTagManager.XuCVyh2xl8.Add(text);
+						ViewerTagManager.refreshKeys.Add(text);
 						result = true;
 					}
 				}
@@ -397,15 +397,15 @@ namespace Kernel.Tag
 			{
 				// A refresh runs only when the given key is itself marked; otherwise the other
 				// marked keys stay queued for a later call.
-				bool flag2 = !ViewerTagManager.XuCVyh2xl8.Contains(key.ToString()) || ViewerTagManager.XuCVyh2xl8.Count == 0;
+				bool flag2 = !ViewerTagManager.refreshKeys.Contains(key.ToString()) || ViewerTagManager.refreshKeys.Count == 0;
 				if (flag2)
 				{
 					return false;
 				}
 				// The marked keys are copied and the set is emptied under the lock, so the fetch
 				// below runs without holding it.
-				list = ViewerTagManager.XuCVyh2xl8.ToList<string>();
-				ViewerTagManager.XuCVyh2xl8.Clear();
+				list = ViewerTagManager.refreshKeys.ToList<string>();
+				ViewerTagManager.refreshKeys.Clear();
 			}
 			finally
 			{
@@ -428,9 +428,9 @@ namespace Kernel.Tag
 				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
 				{
-					ViewerTagManager.SLaV7Wcqm0.Clear();
-					ViewerTagManager.xQ9VU7GLrx.Clear();
-					ViewerTagManager.XuCVyh2xl8.Clear();
+					ViewerTagManager.registeredKeys.Clear();
+					ViewerTagManager.pendingKeys.Clear();
+					ViewerTagManager.refreshKeys.Clear();
 				}
 				finally
 				{

@@ -18,14 +18,14 @@ public partial class ViewerTagManager
     ViewerTagManager.m_tgBoolIsPartOfRecipe = null;
     ViewerTagManager.m_tgDateCurrentTime = null;
     ViewerTagManager.m_tgMilliSeconds = null;
-    ViewerTagManager.lb6VC49a7Z = null;
-    ViewerTagManager.IVbVKdbM5M = null;
+    ViewerTagManager.fakeIntegerTag = null;
+    ViewerTagManager.fakeStringTag = null;
     ViewerTagManager.m_oLock = new object();
     // The name ends with ProcessGuid, so processes with different GUIDs never build the same name.
     ViewerTagManager.CLEAR_LOCK_MUTEX_NAME = "ClearLock" + ConfigSuite.RuntimeConfiguration.Program.ProcessGuid;
-    ViewerTagManager.SLaV7Wcqm0 = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-    ViewerTagManager.xQ9VU7GLrx = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-    ViewerTagManager.XuCVyh2xl8 = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    ViewerTagManager.registeredKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    ViewerTagManager.pendingKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    ViewerTagManager.refreshKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
     ViewerTagManager.m_unitStaticValuesCache = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
     ViewerTagManager.m_rValueLock = new object();
     ViewerTagManager.m_tabViewPathTags = new HashSet<string>();

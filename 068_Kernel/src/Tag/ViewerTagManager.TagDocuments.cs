@@ -67,8 +67,8 @@ namespace Kernel.Tag
 
         // The cached fake tags of GetFakeTag for the integer and string types (the other types use the viewer tag
         // fields).
-        private static TagInteger lb6VC49a7Z;
-        private static TagString IVbVKdbM5M;
+        private static TagInteger fakeIntegerTag;
+        private static TagString fakeStringTag;
 
         /// <summary>
         /// Gets a fake Tag filled with hard coded value. Used for backups
@@ -82,10 +82,10 @@ namespace Kernel.Tag
             switch (tagType)
             {
                 case "Integer":
-                    if (lb6VC49a7Z == null)
-                        lb6VC49a7Z = new TagFactory().Create(EnumTagType.Integer) as TagInteger;
+                    if (fakeIntegerTag == null)
+                        fakeIntegerTag = new TagFactory().Create(EnumTagType.Integer) as TagInteger;
 
-                    return lb6VC49a7Z;
+                    return fakeIntegerTag;
                 case "Boolean":
                     if (m_tgBoolIsPartOfRecipe == null)
                         m_tgBoolIsPartOfRecipe = new TagFactory().Create(EnumTagType.Boolean) as TagBool;
@@ -97,10 +97,10 @@ namespace Kernel.Tag
 
                     return m_tgMilliSeconds;
                 case "String":
-                    if (IVbVKdbM5M == null)
-                        IVbVKdbM5M = new TagFactory().Create(EnumTagType.String) as TagString;
+                    if (fakeStringTag == null)
+                        fakeStringTag = new TagFactory().Create(EnumTagType.String) as TagString;
 
-                    return IVbVKdbM5M;
+                    return fakeStringTag;
                 case "DateTime":
                     if (m_tgDateCurrentTime == null)
                         m_tgDateCurrentTime = new TagFactory().Create(EnumTagType.DateTime) as TagDateTime;
