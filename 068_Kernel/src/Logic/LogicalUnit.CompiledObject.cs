@@ -144,7 +144,7 @@ namespace Kernel.Logic
 
           _funcParams = "()";
 
-          if (HasTagExpression || Jg6OKNGbJU)
+          if (HasTagExpression || _isServiceLogic)
           {
             // The retrieve methods are generated under an object return type with "()" params;
             // void and the parameters are restored at the end.

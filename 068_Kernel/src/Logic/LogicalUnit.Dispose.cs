@@ -17,21 +17,21 @@ namespace Kernel.Logic
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (this.oG7OHr1OZU)
+            if (this._disposed)
                 return;
             if (disposing)
             {
                 this._code = null;
                 this._parsedCode = null;
                 this._compiledObject = null;
-                this.aBqmbNv6GK = null;
+                this._errorMessage = null;
                 this._funcParams = null;
                 this._retType = null;
                 this._id = null;
                 this._functionName = null;
                 this._retType = null;
             }
-            this.oG7OHr1OZU = true;
+            this._disposed = true;
         }
 
         /// <summary>

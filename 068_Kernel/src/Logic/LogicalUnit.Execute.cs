@@ -352,7 +352,7 @@ namespace Kernel.Logic
         /// <summary>
         /// Screen tags dictionary. key: Expression, Value: tag name
         /// </summary>
-        public Dictionary<String, String> ScreenTagsDic { get { return this.rJuOP5wW32; } set { this.rJuOP5wW32 = value; } }
+        public Dictionary<String, String> ScreenTagsDic { get { return this._screenTagsDic; } set { this._screenTagsDic = value; } }
 
         /// <summary>
         /// Release resources

@@ -13,12 +13,12 @@ namespace Kernel.Logic
 
 			// After the first evaluation the stored result is returned without rechecking the
 			// tags.
-			if (DbqwZoH2fx)
-				return mghwzrYjNt;
+			if (_eventTagsStableChecked)
+				return _eventTagsStable;
 
-			mghwzrYjNt = AreEventTagsStable();
-			DbqwZoH2fx = true;
-			return mghwzrYjNt;
+			_eventTagsStable = AreEventTagsStable();
+			_eventTagsStableChecked = true;
+			return _eventTagsStable;
 		}
 
 		private bool AreEventTagsStable()

@@ -69,7 +69,7 @@ namespace Kernel.Logic
 
 		public virtual void AddTag(string tagExpr)
 		{
-			DbqwZoH2fx = false;
+			_eventTagsStableChecked = false;
 
 			if (_eventTags.Contains(tagExpr))
 				return;
@@ -237,14 +237,14 @@ namespace Kernel.Logic
 
 		public virtual string ErrorMessage
 		{
-			get { return aBqmbNv6GK; }
-			set { aBqmbNv6GK = value; }
+			get { return _errorMessage; }
+			set { _errorMessage = value; }
 		}
 
 		public virtual int Line
 		{
-			get { return Lham8rusZk; }
-			set { Lham8rusZk = value; }
+			get { return _line; }
+			set { _line = value; }
 		}
 
 		public List<string> ParametersNames => m_lParametersNames;

@@ -113,12 +113,12 @@ public partial class LogicalUnit : ILogicalUnit, IDisposable
     {
         get
         {
-            return Jg6OKNGbJU;
+            return _isServiceLogic;
         }
 
         set
         {
-            Jg6OKNGbJU = value;
+            _isServiceLogic = value;
         }
     }
 

@@ -406,13 +406,13 @@ namespace Kernel.Logic
         private ParseLineHandler _parseLine;
 
         private Dictionary<string, string> _parsedLibCode = new Dictionary<string, string>();
-        private Dictionary<string, string> rJuOP5wW32;
-        private string aBqmbNv6GK;
-        private int Lham8rusZk;
-        private bool Jg6OKNGbJU;
-        private bool oG7OHr1OZU;
-        private bool DbqwZoH2fx;
-        private bool mghwzrYjNt;
+        private Dictionary<string, string> _screenTagsDic;
+        private string _errorMessage;
+        private int _line;
+        private bool _isServiceLogic;
+        private bool _disposed;
+        private bool _eventTagsStableChecked;
+        private bool _eventTagsStable;
         #endregion
     }
 }
