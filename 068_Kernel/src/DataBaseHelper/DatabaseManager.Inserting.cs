@@ -71,8 +71,8 @@ namespace Kernel.DataBaseHelper
 
         private object ConvertParameterValue(DbType dbType, object value)
         {
-            string str1 = value as string;
-            if (str1 == null)
+            string text = value as string;
+            if (text == null)
             {
                 // Non-string values pass through unchanged, except decimals under
                 // System.Data.Odbc, which are sent as their string form.
@@ -85,39 +85,39 @@ namespace Kernel.DataBaseHelper
             {
                 case DbType.Boolean:
                     // In every case a string that fails to parse is returned unchanged.
-                    if (bool.TryParse(str1, out bool boolResult))
+                    if (bool.TryParse(text, out bool boolResult))
                         return boolResult;
                     return value;
                 case DbType.Byte:
-                    if (byte.TryParse(str1, out byte byteResult))
+                    if (byte.TryParse(text, out byte byteResult))
                         return byteResult;
                     return value;
                 case DbType.Int16:
-                    if (short.TryParse(str1, out short shortResult))
+                    if (short.TryParse(text, out short shortResult))
                         return shortResult;
                     return value;
                 case DbType.UInt16:
-                    if (ushort.TryParse(str1, out ushort ushortResult))
+                    if (ushort.TryParse(text, out ushort ushortResult))
                         return ushortResult;
                     return value;
                 case DbType.Int32:
-                    if (int.TryParse(str1, out int intResult))
+                    if (int.TryParse(text, out int intResult))
                         return intResult;
                     return value;
                 case DbType.UInt32:
-                    if (uint.TryParse(str1, out uint uintResult))
+                    if (uint.TryParse(text, out uint uintResult))
                         return uintResult;
                     return value;
                 case DbType.Int64:
-                    if (long.TryParse(str1, out long longResult))
+                    if (long.TryParse(text, out long longResult))
                         return longResult;
                     return value;
                 case DbType.UInt64:
-                    if (ulong.TryParse(str1, out ulong ulongResult))
+                    if (ulong.TryParse(text, out ulong ulongResult))
                         return ulongResult;
                     return value;
                 case DbType.Double:
-                    if (double.TryParse(str1, out double doubleResult))
+                    if (double.TryParse(text, out double doubleResult))
                         return doubleResult;
                     return value;
                 // For System.Data.Odbc and MySQL, decimal strings are kept as strings instead of
@@ -125,7 +125,7 @@ namespace Kernel.DataBaseHelper
                 case DbType.Decimal:
                     if (this._dbProvider == "System.Data.Odbc" || this._dbProvider == "MySQL")
                         return value;
-                    if (decimal.TryParse(str1, out decimal decimalResult))
+                    if (decimal.TryParse(text, out decimal decimalResult))
                         return decimalResult;
                     return value;
                 default:
@@ -155,59 +155,59 @@ namespace Kernel.DataBaseHelper
         private string BuildInsertCommandText(string tableName, List<DataBaseItems> row, string suffix = "")
         {
             IEnumerable<string> source = row.Select(column => this.MapColumnName(column.ColumnName));
-            string str1 = string.Join(", ", source);
+            string columnList = string.Join(", ", source);
             IEnumerable<string> values = row.Select(column => (this.IsOracle ? ":" : "@") + this.MapColumnName(column.ColumnName) + suffix);
             // Placeholder names here must match those AddInsertParameters creates with the same
             // suffix.
-            string str2 = this.CheckColumnName("id" + suffix);
-            string str3 = string.Join(", ", values);
-            return $"INSERT INTO {tableName} (id, {str1}) VALUES ({str2}, {str3})";
+            string idParameter = this.CheckColumnName("id" + suffix);
+            string valueList = string.Join(", ", values);
+            return $"INSERT INTO {tableName} (id, {columnList}) VALUES ({idParameter}, {valueList})";
         }
 
         private void AddInsertParameters(IDbCommand command, List<DataBaseItems> row, long id, string suffix = "")
         {
-            bool flag = this.dataSource == "MicrosoftAccess";
-            IDbDataParameter dbDataParameter1 = command.CreateParameter();
-            dbDataParameter1.ParameterName = this.CheckColumnName("id" + suffix);
+            bool isAccess = this.dataSource == "MicrosoftAccess";
+            IDbDataParameter idParameter = command.CreateParameter();
+            idParameter.ParameterName = this.CheckColumnName("id" + suffix);
             // The id is typed Decimal for Access and ODBC MySQL, and Int64 otherwise.
-            dbDataParameter1.DbType = flag || this.IsOdbcMySql() ? DbType.Decimal : DbType.Int64;
-            dbDataParameter1.Value = (object)id;
-            command.Parameters.Add((object)dbDataParameter1);
+            idParameter.DbType = isAccess || this.IsOdbcMySql() ? DbType.Decimal : DbType.Int64;
+            idParameter.Value = id;
+            command.Parameters.Add(idParameter);
 
             foreach (DataBaseItems column in row)
             {
                 string columnName = this.MapColumnName(column.ColumnName);
-                IDbDataParameter dbDataParameter2 = command.CreateParameter();
+                IDbDataParameter parameter = command.CreateParameter();
                 // SQLite gets decimals as Double and booleans as Int32.
                 if (this.IsSqlLite())
                 {
                     if (column.DbType == DbType.Decimal)
                     {
-                        dbDataParameter2.DbType = DbType.Double;
+                        parameter.DbType = DbType.Double;
                     }
                     else if (column.DbType == DbType.Boolean)
                     {
-                        dbDataParameter2.DbType = DbType.Int32;
+                        parameter.DbType = DbType.Int32;
                     }
                     else
                     {
-                        dbDataParameter2.DbType = column.DbType;
+                        parameter.DbType = column.DbType;
                     }
                 }
                 else if (this._dbProvider != "System.Data.Odbc" || (this._dbProvider == "System.Data.Odbc" || this._dbProvider == "MySQL") && column.DbType != DbType.Decimal)
                 {
-                    dbDataParameter2.DbType = column.DbType;
+                    parameter.DbType = column.DbType;
                 }
 
-                dbDataParameter2.ParameterName = this.CheckColumnName(columnName + suffix);
-                dbDataParameter2.Value = this.ConvertParameterValue(column.DbType, column.ColumnValue);
-                command.Parameters.Add((object)dbDataParameter2);
+                parameter.ParameterName = this.CheckColumnName(columnName + suffix);
+                parameter.Value = this.ConvertParameterValue(column.DbType, column.ColumnValue);
+                command.Parameters.Add(parameter);
             }
         }
 
         private int InsertItemsInTransaction(string tableName, List<List<DataBaseItems>> items)
         {
-            int num1 = -1;
+            int result = -1;
             try
             {
                 lock (this._cnn.ConnectionString)
@@ -215,7 +215,7 @@ namespace Kernel.DataBaseHelper
                     // Ids are assigned here as the table maximum plus one, counting up per row.
                     // This happens inside the lock, so inserts taking the same lock do not pick
                     // the same ids.
-                    long num2 = this.GetMaxId(tableName) + 1L;
+                    long nextId = this.GetMaxId(tableName) + 1L;
                     IDbTransaction transaction;
                     try
                     {
@@ -227,7 +227,7 @@ namespace Kernel.DataBaseHelper
                         Log(string.Format(StringTable.DatabaseStoreForward_TransactionalFallbackNotSupported, (object)this._dbProvider, (object)tableName, (object)ex.Message), LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
                         // If the transaction cannot start, nothing is written and -1 is returned
                         // after the warning.
-                        return num1;
+                        return result;
                     }
                     using (transaction)
                     {
@@ -239,23 +239,23 @@ namespace Kernel.DataBaseHelper
                                 {
                                     dbCommand.Transaction = transaction;
                                     dbCommand.CommandText = this.BuildInsertCommandText(tableName, row);
-                                    this.AddInsertParameters(dbCommand, row, num2++);
-                                    num1 = ExecuteNonQuery(dbCommand, "Couldn't write on " + tableName + " Attempt: {0}");
+                                    this.AddInsertParameters(dbCommand, row, nextId++);
+                                    result = ExecuteNonQuery(dbCommand, "Couldn't write on " + tableName + " Attempt: {0}");
                                     // Throwing here sends control to the rollback below, so rows
                                     // already inserted in this transaction are undone.
-                                    if (num1 == -1)
+                                    if (result == -1)
                                         throw new InvalidOperationException(StringTable.Database_Connection_Error);
                                 }
                             }
 
                             transaction.Commit();
-                            // num1 holds the result of the last row's insert.
-                            if (num1 != -1)
+                            // result holds what the last row's insert returned.
+                            if (result != -1)
                                 this.ResetDatabaseDownState();
                         }
                         catch
                         {
-                            num1 = -1;
+                            result = -1;
                             try
                             {
                                 transaction.Rollback();
@@ -281,14 +281,14 @@ namespace Kernel.DataBaseHelper
                 if (this.IsDatabaseDownException(ex))
                 {
                     LogException(ex, null);
-                    return num1;
+                    return result;
                 }
 
                 LogException(ex, null);
                 Log("Error on InsertItems: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
-            return num1;
+            return result;
         }
 
         public int InsertItem(string tableName, List<DataBaseItems> item)
@@ -336,32 +336,32 @@ namespace Kernel.DataBaseHelper
 
         public int InsertItems(string tableName, List<List<DataBaseItems>> items, int splitAmount = 149)
         {
-            int num1 = -1;
+            int result = -1;
             // An empty list returns -1 without touching the database.
             if (!this.IsConnected() || items.Count == 0)
-                return num1;
+                return result;
             if (items.Count == 1)
                 return this.InsertItem(tableName, items[0]);
             if (!this.SupportsMultiRowInsert())
                 return this.InsertItemsInTransaction(tableName, items);
             if (items.Count > splitAmount)
             {
-                int num2;
+                int chunkSize;
                 // Rows go out in chunks of at most splitAmount, each through a recursive call. For
                 // example, 400 rows with 149 give chunks of 149, 149 and 102 starting at 0, 149
                 // and 298. A chunk of one row goes through InsertItem. The first chunk returning
                 // -1 stops the loop, and chunks already written stay in the table.
-                for (int count = items.Count; count > 0; count -= num2)
+                for (int count = items.Count; count > 0; count -= chunkSize)
                 {
-                    num2 = Math.Min(splitAmount, count);
+                    chunkSize = Math.Min(splitAmount, count);
                     int index = items.Count - count;
-                    num1 = this.InsertItems(tableName, items.GetRange(index, num2));
-                    if (num1 == -1)
-                        return num1;
+                    result = this.InsertItems(tableName, items.GetRange(index, chunkSize));
+                    if (result == -1)
+                        return result;
                 }
 
                 // This is the result of the last chunk only, not a total over all chunks.
-                return num1;
+                return result;
             }
 
             try
@@ -370,34 +370,34 @@ namespace Kernel.DataBaseHelper
                 {
                     using (IDbCommand dbCommand = this._cnn.CreateCommand())
                     {
-                        bool flag = this.dataSource == "MicrosoftAccess";
+                        bool isAccess = this.dataSource == "MicrosoftAccess";
                         // The column list comes from the first row only, so every row must carry
                         // the same columns in the same order.
-                        IEnumerable<string> source1 = items[0].Select(column => this.MapColumnName(column.ColumnName));
-                        string str = string.Join(",", source1);
-                        StringBuilder stringBuilder = new StringBuilder($"INSERT INTO {tableName} (id, {str}) VALUES ");
+                        IEnumerable<string> columnNames = items[0].Select(column => this.MapColumnName(column.ColumnName));
+                        string columnList = string.Join(",", columnNames);
+                        StringBuilder stringBuilder = new StringBuilder($"INSERT INTO {tableName} (id, {columnList}) VALUES ");
                         // Ids are assigned in row order starting at the table maximum plus one,
                         // typed as in AddInsertParameters.
-                        long num2 = this.GetMaxId(tableName) + 1L;
+                        long nextId = this.GetMaxId(tableName) + 1L;
                         for (int index = 0; index < items.Count; ++index)
                         {
                             List<DataBaseItems> row = items[index];
                             // Every placeholder gets the row index as a suffix, so row 2's "value"
                             // column becomes "@value2". The names stay unique within the single
                             // statement and must match the parameter names added below.
-                            IEnumerable<string> source2 = row.Select(column => "@" + this.MapColumnName(column.ColumnName) + index.ToString());
-                            string valueList = string.Join(", ", source2);
-                            string name10 = this.CheckColumnName("id" + index.ToString());
-                            stringBuilder.AppendLine($"({name10}, {valueList}), ");
+                            IEnumerable<string> valueNames = row.Select(column => "@" + this.MapColumnName(column.ColumnName) + index.ToString());
+                            string valueList = string.Join(", ", valueNames);
+                            string idParameter = this.CheckColumnName("id" + index.ToString());
+                            stringBuilder.AppendLine($"({idParameter}, {valueList}), ");
                             IDbDataParameter idParam = dbCommand.CreateParameter();
-                            idParam.ParameterName = name10;
-                            idParam.DbType = flag || this.IsOdbcMySql() ? DbType.Decimal : DbType.Int64;
-                            idParam.Value = (object)num2++;
-                            dbCommand.Parameters.Add((object)idParam);
+                            idParam.ParameterName = idParameter;
+                            idParam.DbType = isAccess || this.IsOdbcMySql() ? DbType.Decimal : DbType.Int64;
+                            idParam.Value = nextId++;
+                            dbCommand.Parameters.Add(idParam);
 
                             foreach (DataBaseItems column in row)
                             {
-                                string name1 = this.MapColumnName(column.ColumnName);
+                                string columnName = this.MapColumnName(column.ColumnName);
                                 IDbDataParameter paramObj = dbCommand.CreateParameter();
                                 if (this.IsSqlLite())
                                 {
@@ -411,23 +411,23 @@ namespace Kernel.DataBaseHelper
                                 else if (this._dbProvider != "System.Data.Odbc" || (this._dbProvider == "System.Data.Odbc" || this._dbProvider == "MySQL") && column.DbType != DbType.Decimal)
                                     paramObj.DbType = column.DbType;
 
-                                paramObj.ParameterName = this.CheckColumnName(name1 + index.ToString());
+                                paramObj.ParameterName = this.CheckColumnName(columnName + index.ToString());
                                 paramObj.Value = this.ConvertParameterValue(column.DbType, column.ColumnValue);
-                                dbCommand.Parameters.Add((object)paramObj);
+                                dbCommand.Parameters.Add(paramObj);
                             }
                         }
 
-                        string str2 = stringBuilder.ToString();
+                        string commandText = stringBuilder.ToString();
                         // AppendLine leaves ", " and a newline after the last row, so cutting at
                         // the last comma ends the statement after the final ")".
-                        int num3 = str2.LastIndexOf(',');
-                        if (num3 > 0)
-                            str2 = str2.Substring(0, num3);
-                        dbCommand.CommandText = str2;
-                        num1 = ExecuteNonQuery(dbCommand, "Couldn't write on " + tableName + " Attempt:{0}");
+                        int lastComma = commandText.LastIndexOf(',');
+                        if (lastComma > 0)
+                            commandText = commandText.Substring(0, lastComma);
+                        dbCommand.CommandText = commandText;
+                        result = ExecuteNonQuery(dbCommand, "Couldn't write on " + tableName + " Attempt:{0}");
                     }
 
-                    if (num1 != -1)
+                    if (result != -1)
                         this.ResetDatabaseDownState();
                 }
             }
@@ -440,14 +440,14 @@ namespace Kernel.DataBaseHelper
                 if (this.IsDatabaseDownException(ex))
                 {
                     LogException(ex, null);
-                    return num1;
+                    return result;
                 }
 
                 LogException(ex, null);
                 Log("Error on InsertItem: " + ex.Message, LogLevel.MessageSeverity.Warning, RuntimeSource.Database);
             }
 
-            return num1;
+            return result;
         }
 
         /// <summary>
