@@ -21,21 +21,18 @@ namespace Kernel.Tag
 			try
 			{
 				// With subscriptions disallowed the result is null, the same as on failure.
-				bool flag = !CanAddSubscriptions;
-				if (flag)
+				if (!CanAddSubscriptions)
 				{
 					Dictionary<TagKey, ITagProperty> result = null;
 					return result;
 				}
-				Dictionary<TagKey, ITagProperty> result2 = ViewerTagManager.GetIndexedTagProperties(names, properties);
-				return result2;
+				return ViewerTagManager.GetIndexedTagProperties(names, properties);
 			}
 			catch (Exception ex)
 			{
 				// Only the inner exception's stack trace is logged; a failure without an inner
 				// exception is silent and still gives null.
-				bool flag2 = ex.InnerException != null;
-				if (flag2)
+				if (ex.InnerException != null)
 				{
 					RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.Tags, "ViewerTagManager.GetTagProperties: " + ex.InnerException.StackTrace);
 				}
@@ -49,8 +46,7 @@ namespace Kernel.Tag
 			ITagProperty result;
 			// The dictionary is also the lock object, so both must exist before anything is
 			// locked.
-			bool flag = ViewerTagManager.m_tstRTagActions == null || ViewerTagManager.m_tdpDictionaryTags == null;
-			if (flag)
+			if (ViewerTagManager.m_tstRTagActions == null || ViewerTagManager.m_tdpDictionaryTags == null)
 			{
 				return null;
 			}
@@ -60,13 +56,11 @@ namespace Kernel.Tag
 				ITagProperty tagProperty = null;
 				tagKey = new TagKey(ViewerTagManager.m_tstRTagActions.GetSizePropertyName(name));
 				// An empty size property name returns null and adds nothing.
-				bool flag3 = !string.IsNullOrEmpty(tagKey.Name);
-				if (flag3)
+				if (!string.IsNullOrEmpty(tagKey.Name))
 				{
 					// A size key already in the dictionary is reused, so each size is subscribed
 					// at most once.
-					bool flag4 = !ViewerTagManager.m_tdpDictionaryTags.ContainsKey(tagKey);
-					if (flag4)
+					if (!ViewerTagManager.m_tdpDictionaryTags.ContainsKey(tagKey))
 					{
 						tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.m_tstRTagActions.SubscribeDynamicSize(name), tagKey);
 						ViewerTagManager.m_tdpDictionaryTags.Add(tagKey, tagProperty);
@@ -111,11 +105,9 @@ namespace Kernel.Tag
 					foreach (string name in array)
 					{
 						TagKey tagKey = new TagKey(ViewerTagManager.m_tstRTagActions.GetSizePropertyName(name));
-						bool flag2 = !string.IsNullOrEmpty(tagKey.Name);
-						if (flag2)
+						if (!string.IsNullOrEmpty(tagKey.Name))
 						{
-							bool flag3 = !ViewerTagManager.m_tdpDictionaryTags.ContainsKey(tagKey);
-							if (flag3)
+							if (!ViewerTagManager.m_tdpDictionaryTags.ContainsKey(tagKey))
 							{
 								tagProperty = ViewerTagManager.CreatePropertyFromServerItem(ViewerTagManager.m_tstRTagActions.SubscribeDynamicSize(name), tagKey);
 								ViewerTagManager.m_tdpDictionaryTags.Add(tagKey, tagProperty);
@@ -126,8 +118,7 @@ namespace Kernel.Tag
 							{
 								// With returnSubscribedProps false, only newly subscribed
 								// properties are returned.
-								bool flag4 = returnSubscribedProps;
-								if (flag4)
+								if (returnSubscribedProps)
 								{
 									list.Add(ViewerTagManager.m_tdpDictionaryTags[tagKey]);
 								}
@@ -186,8 +177,7 @@ namespace Kernel.Tag
 		private static void RegisterKey(TagKey key)
 		{
 			// A null key is ignored.
-			bool flag = key != null;
-			if (flag)
+			if (key != null)
 			{
 				Monitor.Enter(ViewerTagManager.m_oLock);
 				try
@@ -365,8 +355,7 @@ namespace Kernel.Tag
 				{
 					// Only registered keys can be marked; an unknown key returns false and is not
 					// queued.
-					bool flag2 = !ViewerTagManager.registeredKeys.Contains(text);
-					if (flag2)
+					if (!ViewerTagManager.registeredKeys.Contains(text))
 					{
 						result = false;
 					}
@@ -386,8 +375,7 @@ namespace Kernel.Tag
 
 		private static bool RefreshMarkedKeys(TagKey key)
 		{
-			bool flag = key == null;
-			if (flag)
+			if (key == null)
 			{
 				return false;
 			}
@@ -397,8 +385,7 @@ namespace Kernel.Tag
 			{
 				// A refresh runs only when the given key is itself marked; otherwise the other
 				// marked keys stay queued for a later call.
-				bool flag2 = !ViewerTagManager.refreshKeys.Contains(key.ToString()) || ViewerTagManager.refreshKeys.Count == 0;
-				if (flag2)
+				if (!ViewerTagManager.refreshKeys.Contains(key.ToString()) || ViewerTagManager.refreshKeys.Count == 0)
 				{
 					return false;
 				}
