@@ -10,13 +10,13 @@ public partial class DatabaseManager
 {
     public bool TryConnect(int tries = 1)
     {
-        var connected = Connect(mDbManagedClient, mAssemblyName);
+        var connected = Connect(_connStrRelPathsResolved, _dbProvider);
         // tries counts attempts in total: 1 means one attempt with no wait, and 3 means up to
         // three attempts with two one-second waits between them.
         while (!connected && --tries != 0)
         {
             Thread.Sleep(1000);
-            connected = Connect(mDbManagedClient, mAssemblyName);
+            connected = Connect(_connStrRelPathsResolved, _dbProvider);
         }
 
         return connected;
@@ -43,7 +43,7 @@ public partial class DatabaseManager
             {
                 // The connection is opened, or reopened, before the test query, so a dropped
                 // connection gets re-established here.
-                if (!Connect(mDbManagedClient, mAssemblyName)) return false;
+                if (!Connect(_connStrRelPathsResolved, _dbProvider)) return false;
                 if (!IsConnected()) return false;
                 var dbcmd = mDbConnection.CreateCommand();
                 try
@@ -153,7 +153,7 @@ public partial class DatabaseManager
     /// <returns></returns>
     public bool IsSqlLite()
     {
-        return mAssemblyName == "System.Data.SQLite" || mAssemblyName == "SQLite";
+        return _dbProvider == "System.Data.SQLite" || _dbProvider == "SQLite";
     }
 
     /// <summary>
@@ -186,7 +186,7 @@ public partial class DatabaseManager
 
         if (!IsConnected())
         {
-            Connect(mDbManagedClient, mAssemblyName);
+            Connect(_connStrRelPathsResolved, _dbProvider);
             // The one-second wait gives the new connection time before its Driver property is
             // read.
             Thread.Sleep(1000);
@@ -204,15 +204,15 @@ public partial class DatabaseManager
 
     public bool IsMicrosoftAccess => dataSource == "MicrosoftAccess";
 
-    public bool IsOracle => mAssemblyName == "Oracle.ManagedDataAccess.Client";
+    public bool IsOracle => _dbProvider == "Oracle.ManagedDataAccess.Client";
 
-    public bool IsSqlClient => mAssemblyName == "System.Data.SqlClient";
+    public bool IsSqlClient => _dbProvider == "System.Data.SqlClient";
 
-    public bool IsPostgresSQL => mAssemblyName == "Npgsql" || mAssemblyName == "PostgresSQL";
+    public bool IsPostgresSQL => _dbProvider == "Npgsql" || _dbProvider == "PostgresSQL";
 
     public string[] GetTables()
     {
-        Connect(mDbManagedClient, mAssemblyName);
+        Connect(_connStrRelPathsResolved, _dbProvider);
 
         if (!IsConnected())
         {
@@ -226,6 +226,6 @@ public partial class DatabaseManager
             return new string[0];
         }
 
-        return GetTables(mAssemblyName);
+        return GetTables(_dbProvider);
     }
 }

@@ -24,14 +24,6 @@ namespace Kernel.DataBaseHelper
         private IDbConnection mDbConnection { get => _cnn; set => _cnn = value; }
         private IDbConnection connection { get => _cnn; set => _cnn = value; }
 
-        /// <summary>ADO.NET connection string, relative paths resolved.</summary>
-        private string mDbManagedClient { get => _connStrRelPathsResolved; set => _connStrRelPathsResolved = value; }
-        private string _database { get => _connStrRelPathsResolved; set => _connStrRelPathsResolved = value; }
-
-        /// <summary>Data provider name (Oracle.ManagedDataAccess.Client, MySQL, System.Data.Odbc ...).</summary>
-        private string mAssemblyName { get => _dbProvider; set => _dbProvider = value; }
-        private string _connectionKindOfDataBase { get => _dbProvider; set => _dbProvider = value; }
-
         private object mlock => _databaseLock;
 
         /// <summary>Backing field of ConnectionError.</summary>

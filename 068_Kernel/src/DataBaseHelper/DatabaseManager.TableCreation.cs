@@ -71,22 +71,22 @@ namespace Kernel.DataBaseHelper
             {
                 if (IsOracle)
                     return "VARCHAR2(1000)";
-                else if (_connectionKindOfDataBase == "System.Data.SqlClient")
+                else if (_dbProvider == "System.Data.SqlClient")
                     return "VARCHAR(MAX)";
-                else if (_connectionKindOfDataBase == "Oracle.ManagedDataAccess.Client")
+                else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                     return "VARCHAR(1000)";
-                else if (_connectionKindOfDataBase == "System.Data.Odbc")
+                else if (_dbProvider == "System.Data.Odbc")
                     return "TEXT";
-                else if (_connectionKindOfDataBase == "MySQL")
+                else if (_dbProvider == "MySQL")
                     return "TEXT";
                 else if (IsSqlLite())
                     return "TEXT";
             }
             else if (type == "DECIMAL")
             {
-                if (_connectionKindOfDataBase == "System.Data.Odbc")
+                if (_dbProvider == "System.Data.Odbc")
                     return "DECIMAL(20,0)";
-                else if (_connectionKindOfDataBase == "MySQL")
+                else if (_dbProvider == "MySQL")
                     return "DECIMAL(20,0)";
             }
             else if (type == "INTEGER")
@@ -156,11 +156,11 @@ namespace Kernel.DataBaseHelper
                         string pkType = pk.ColumnType;
                         if (pk.IsIdentity)
                         {
-                            if (_connectionKindOfDataBase == "PostgresSQL")
+                            if (_dbProvider == "PostgresSQL")
                             {
                                 identity = "GENERATED ALWAYS AS IDENTITY";
                             }
-                            else if (_connectionKindOfDataBase == "Oracle.ManagedDataAccess.Client")
+                            else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                             {
                                 identity = "";
                                 // The Oracle sequence must exist before the table and trigger that
@@ -182,11 +182,11 @@ namespace Kernel.DataBaseHelper
                                 END IF;
                             END;", tableName);
                             }
-                            else if (_connectionKindOfDataBase == "MySQL" || IsOdbcMySql())
+                            else if (_dbProvider == "MySQL" || IsOdbcMySql())
                             {
                                 identity = "AUTO_INCREMENT";
                             }
-                            else if (_connectionKindOfDataBase == "System.Data.Odbc")
+                            else if (_dbProvider == "System.Data.Odbc")
                             {
                                 identity = "AUTOINCREMENT";
                             }
@@ -209,16 +209,16 @@ namespace Kernel.DataBaseHelper
                         {
                             // Key types other than VARCHAR pass through unchanged. PostgreSQL keys
                             // are never rewritten on this path.
-                            if (_connectionKindOfDataBase == "System.Data.SqlClient" ||
-                                _connectionKindOfDataBase == "System.Data.Odbc" ||
-                                _connectionKindOfDataBase == "MySQL")
+                            if (_dbProvider == "System.Data.SqlClient" ||
+                                _dbProvider == "System.Data.Odbc" ||
+                                _dbProvider == "MySQL")
                             {
                                 if (pkType == "VARCHAR")
                                 {
                                     pkType = "VARCHAR(255)";
                                 }
                             }
-                            else if (_connectionKindOfDataBase == "Oracle.ManagedDataAccess.Client")
+                            else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                             {
                                 if (pkType == "VARCHAR")
                                 {
@@ -262,7 +262,7 @@ namespace Kernel.DataBaseHelper
                             string item_type = item.ColumnType;
                             if (item.ColumnType == "DECIMAL")
                             {
-                                if (_connectionKindOfDataBase == "System.Data.Odbc" || _connectionKindOfDataBase == "MySQL")
+                                if (_dbProvider == "System.Data.Odbc" || _dbProvider == "MySQL")
                                 {
                                     item_type = "DECIMAL(20,0)";
                                 }
@@ -273,15 +273,15 @@ namespace Kernel.DataBaseHelper
                             }
                             else if (item.ColumnType == "VARCHAR")
                             {
-                                if (_connectionKindOfDataBase == "System.Data.SqlClient" || _connectionKindOfDataBase == "MySQL" || IsOdbcMySql())
+                                if (_dbProvider == "System.Data.SqlClient" || _dbProvider == "MySQL" || IsOdbcMySql())
                                 {
                                     item_type = "VARCHAR(255)";
                                 }
-                                else if (_connectionKindOfDataBase == "System.Data.Odbc")
+                                else if (_dbProvider == "System.Data.Odbc")
                                 {
                                     item_type = "VARCHAR(1000)";
                                 }
-                                else if (_connectionKindOfDataBase == "Oracle.ManagedDataAccess.Client")
+                                else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                                 {
                                     item_type = "VARCHAR2(1000)";
                                 }
@@ -300,11 +300,11 @@ namespace Kernel.DataBaseHelper
                             }
                             else if (item.ColumnType == "Boolean")
                             {
-                                if (_connectionKindOfDataBase == "System.Data.SqlClient")
+                                if (_dbProvider == "System.Data.SqlClient")
                                 {
                                     item_type = "BIT";
                                 }
-                                else if (_connectionKindOfDataBase == "Oracle.ManagedDataAccess.Client")
+                                else if (_dbProvider == "Oracle.ManagedDataAccess.Client")
                                 {
                                     item_type = "NUMBER(1)";
                                 }
@@ -376,7 +376,7 @@ namespace Kernel.DataBaseHelper
             try
             {
                 // Unlike InsertGoals, this reconnects before every update.
-                OleDbConnect(_database, _connectionKindOfDataBase);
+                OleDbConnect(_connStrRelPathsResolved, _dbProvider);
                 if (DBIsOpen() && null != dbConnection)
                 {
                     lock (dbConnection.ConnectionString)
