@@ -39,23 +39,23 @@ public abstract class ViewerRuntimeOptimizationContext
     {
         // The new cache links to the current one as its parent. Reads fall back outward through
         // the chain, while stores stay in the innermost scope.
-        VectorExpansionCache l = comboBoxVectorCache;
-        comboBoxVectorCache = (new VectorExpansionCache(l));
+        VectorExpansionCache previousCache = comboBoxVectorCache;
+        comboBoxVectorCache = new VectorExpansionCache(previousCache);
         // This must run after the static is replaced, because the scope constructor captures the
         // current static as its own cache.
-        return new ComboBoxVectorCacheScope(l);
+        return new ComboBoxVectorCacheScope(previousCache);
     }
 
     public static bool TryGetGComboBoxVectorTagValues(string tagName, string member, out string[]? values)
     {
-        bool l;
+        bool found;
         if (comboBoxVectorCache != null)
-            l = comboBoxVectorCache.TryGetTagValues(tagName, member, out values);
+            found = comboBoxVectorCache.TryGetTagValues(tagName, member, out values);
          else {
             values = null;
-            l = false;
+            found = false;
         }
-        return l;
+        return found;
     }
 
     public static void StoreGComboBoxVectorTagValues(string tagName, string member, string[]? values)
@@ -68,14 +68,14 @@ public abstract class ViewerRuntimeOptimizationContext
 
     public static bool TryGetGComboBoxDynamicVectorSize(string tagName, out ITagProperty property)
     {
-        bool l;
+        bool found;
         if (comboBoxVectorCache != null)
-            l = comboBoxVectorCache.TryGetDynamicVectorSize(tagName, out property);
+            found = comboBoxVectorCache.TryGetDynamicVectorSize(tagName, out property);
          else {
             property = null;
-            l = false;
+            found = false;
         }
-        return l;
+        return found;
     }
 
     public static void StoreGComboBoxDynamicVectorSize(string tagName, ITagProperty? property)
@@ -88,21 +88,21 @@ public abstract class ViewerRuntimeOptimizationContext
 
     public static IDisposable BeginGListBoxVectorExpansionCacheScope()
     {
-        VectorExpansionCache l = listBoxVectorCache;
-        listBoxVectorCache = (new VectorExpansionCache(l));
-        return new ListBoxVectorCacheScope(l);
+        VectorExpansionCache previousCache = listBoxVectorCache;
+        listBoxVectorCache = new VectorExpansionCache(previousCache);
+        return new ListBoxVectorCacheScope(previousCache);
     }
 
     public static bool TryGetGListBoxVectorTagValues(string tagName, string member, out string[]? values)
     {
-        bool l;
+        bool found;
         if (listBoxVectorCache != null)
-            l = listBoxVectorCache.TryGetTagValues(tagName, member, out values);
+            found = listBoxVectorCache.TryGetTagValues(tagName, member, out values);
          else {
             values = null;
-            l = false;
+            found = false;
         }
-        return l;
+        return found;
     }
 
     public static void StoreGListBoxVectorTagValues(string tagName, string member, string[]? values)
@@ -113,14 +113,14 @@ public abstract class ViewerRuntimeOptimizationContext
 
     public static bool TryGetGListBoxDynamicVectorSize(string tagName, out ITagProperty property)
     {
-        bool l;
+        bool found;
         if (listBoxVectorCache != null)
-            l = listBoxVectorCache.TryGetDynamicVectorSize(tagName, out property);
+            found = listBoxVectorCache.TryGetDynamicVectorSize(tagName, out property);
          else {
             property = null;
-            l = false;
+            found = false;
         }
-        return l;
+        return found;
     }
 
     public static void StoreGListBoxDynamicVectorSize(string tagName, ITagProperty? property)
@@ -165,10 +165,10 @@ public abstract class ViewerRuntimeOptimizationContext
             }
         }
 
-        internal ComboBoxVectorCacheScope(VectorExpansionCache c)
+        internal ComboBoxVectorCacheScope(VectorExpansionCache previous)
         {
             scopeCache = comboBoxVectorCache;
-            previousCache = c;
+            previousCache = previous;
         }
     }
 
@@ -190,10 +190,10 @@ public abstract class ViewerRuntimeOptimizationContext
             }
         }
 
-        internal ListBoxVectorCacheScope(VectorExpansionCache c)
+        internal ListBoxVectorCacheScope(VectorExpansionCache previous)
         {
             scopeCache = listBoxVectorCache;
-            previousCache = c;
+            previousCache = previous;
         }
     }
 
@@ -207,74 +207,74 @@ public abstract class ViewerRuntimeOptimizationContext
 
         private readonly VectorExpansionCache parent;
 
-        internal VectorExpansionCache(VectorExpansionCache c)
+        internal VectorExpansionCache(VectorExpansionCache parentCache)
         {
             tagValues = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
             dynamicVectorSizes = new Dictionary<string, ITagProperty>(StringComparer.OrdinalIgnoreCase);
             resolvedDynamicVectorSizes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            parent = c;
+            parent = parentCache;
         }
 
         internal VectorExpansionCache? Parent => parent;
 
-        internal bool TryGetTagValues(string c, string d, out string[] e)
+        internal bool TryGetTagValues(string tagName, string member, out string[] values)
         {
-            if (!tagValues.TryGetValue(BuildKey(c, d), out string[] f))
+            if (!tagValues.TryGetValue(BuildKey(tagName, member), out string[] cached))
             {
                 if (Parent != null)
-                    return Parent.TryGetTagValues(c, d, out e);
-                e = null;
+                    return Parent.TryGetTagValues(tagName, member, out values);
+                values = null;
                 return false;
             }
             // Callers get a copy, so changing the returned array never alters the cached entry.
-            e = Copy(f);
+            values = Copy(cached);
             return true;
         }
 
-        internal void StoreTagValues(string c, string d, string[] e)
+        internal void StoreTagValues(string tagName, string member, string[] values)
         {
-            string f = BuildKey(c, d);
+            string key = BuildKey(tagName, member);
             // The first store for a key wins, and later stores for that key are ignored.
-            if (!tagValues.ContainsKey(f))
-                tagValues.Add(f, Copy(e));
+            if (!tagValues.ContainsKey(key))
+                tagValues.Add(key, Copy(values));
         }
 
-        internal bool TryGetDynamicVectorSize(string c, out ITagProperty? d)
+        internal bool TryGetDynamicVectorSize(string tagName, out ITagProperty? property)
         {
             // Names are trimmed and compared case-insensitively, so " Tag" and "tag" share an
             // entry.
-            string f = (c ?? string.Empty).Trim();
-            if (!dynamicVectorSizes.TryGetValue(f, out d))
+            string key = (tagName ?? string.Empty).Trim();
+            if (!dynamicVectorSizes.TryGetValue(key, out property))
             {
                 // This set marks names whose size was resolved to null. It returns true with a
                 // null property, which is not the same as "not cached".
-                if (resolvedDynamicVectorSizes.Contains(f))
+                if (resolvedDynamicVectorSizes.Contains(key))
                     return true;
                 if (Parent != null)
-                    return Parent.TryGetDynamicVectorSize(c, out d);
+                    return Parent.TryGetDynamicVectorSize(tagName, out property);
                 return false;
             }
             return true;
         }
 
-        internal void StoreDynamicVectorSize(string c, ITagProperty? d)
+        internal void StoreDynamicVectorSize(string tagName, ITagProperty? property)
         {
-            string text = (c ?? string.Empty).Trim();
+            string text = (tagName ?? string.Empty).Trim();
             // Empty or whitespace-only names are never cached.
             if (!dynamicVectorSizes.ContainsKey(text) && !resolvedDynamicVectorSizes.Contains(text) && !string.IsNullOrEmpty(text))
             {
-                if (d != null)
-                    dynamicVectorSizes.Add(text, d);
+                if (property != null)
+                    dynamicVectorSizes.Add(text, property);
                 else
                     resolvedDynamicVectorSizes.Add(text);
             }
         }
 
-        private static string BuildKey(string c, string d)
+        private static string BuildKey(string tagName, string member)
         {
             // The control character keeps the parts apart, so ("ab","c") and ("a","bc") give
             // different keys.
-            return (c ?? string.Empty).Trim() + "\u001f" + (d ?? string.Empty).Trim();
+            return (tagName ?? string.Empty).Trim() + "\u001f" + (member ?? string.Empty).Trim();
         }
 
         private static string[] Copy(string[] values)
