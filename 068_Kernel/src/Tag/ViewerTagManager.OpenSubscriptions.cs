@@ -275,9 +275,9 @@ namespace Kernel.Tag
             // Batching applies only when there are more names than the batch size. Exactly 1000
             // names with a size of 1000 take the single-pass path.
             var useBatches = options != null &&
-                options.Option &&
-                options.FirstValue > 0 &&
-                pendingNames.Count > options.FirstValue;
+                options.BatchingEnabled &&
+                options.BatchSize > 0 &&
+                pendingNames.Count > options.BatchSize;
 
             try
             {
@@ -321,9 +321,9 @@ namespace Kernel.Tag
             // With 2500 names and a batch size of 1000, the batches are 0-999, 1000-1999 and
             // 2000-2499. That means three sends and two sleeps of 100 ms, with no sleep after the
             // last batch.
-            for (var index = 0; index < pendingNames.Count; index += options.FirstValue)
+            for (var index = 0; index < pendingNames.Count; index += options.BatchSize)
             {
-                var batchEnd = Math.Min(index + options.FirstValue, pendingNames.Count);
+                var batchEnd = Math.Min(index + options.BatchSize, pendingNames.Count);
                 var changed = false;
 
                 for (var current = index; current < batchEnd; current++)
@@ -336,9 +336,9 @@ namespace Kernel.Tag
                     m_tstRTagActions.SendPendingProperties();
                 }
 
-                if (options.SecondValue > 0 && batchEnd < pendingNames.Count)
+                if (options.BatchDelay > 0 && batchEnd < pendingNames.Count)
                 {
-                    Thread.Sleep(options.SecondValue);
+                    Thread.Sleep(options.BatchDelay);
                 }
             }
         }

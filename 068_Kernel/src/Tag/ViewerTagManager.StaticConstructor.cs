@@ -50,24 +50,24 @@ public partial class ViewerTagManager
   private sealed class TagRequest
   {
     private readonly List<string> names;
-    private readonly bool option;
-    private readonly int firstValue;
-    private readonly int secondValue;
+    private readonly bool batchingEnabled;
+    private readonly int batchSize;
+    private readonly int batchDelay;
 
-    internal TagRequest(List<string> c, bool d, int e, int f)
+    internal TagRequest(List<string> names, bool batchingEnabled, int batchSize, int batchDelay)
     {
-      this.names = c;
-      this.option = d;
-      this.firstValue = e;
-      this.secondValue = f;
+      this.names = names;
+      this.batchingEnabled = batchingEnabled;
+      this.batchSize = batchSize;
+      this.batchDelay = batchDelay;
     }
 
     internal List<string> Names => this.names;
 
-    internal bool Option => this.option;
+    internal bool BatchingEnabled => this.batchingEnabled;
 
-    internal int FirstValue => this.firstValue;
+    internal int BatchSize => this.batchSize;
 
-    internal int SecondValue => this.secondValue;
+    internal int BatchDelay => this.batchDelay;
   }
 }
