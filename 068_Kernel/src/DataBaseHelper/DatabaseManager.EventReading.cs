@@ -17,57 +17,57 @@ namespace Kernel.DataBaseHelper
         /// Quotes a name in the style of the connected database kind. Oracle gets an upper-case
         /// unquoted name, and unknown kinds get the name as given.
         /// </summary>
-        private string EscapeSQLConditionite(string c)
+        private string EscapeSQLConditionite(string name)
         {
             string s = dataSource.ToLower();
             if (IsSqlClient)
-                return "[" + c + "]";
+                return "[" + name + "]";
             else if (IsOdbcSqlServer())
-                return "[" + c + "]";
+                return "[" + name + "]";
             else if (IsPostgresSQL)
-                return "\"" + c.ToLower() + "\"";
+                return "\"" + name.ToLower() + "\"";
             else if (IsMicrosoftAccess)
-                return "[" + c + "]";
+                return "[" + name + "]";
             else if (IsOdbcMySql())
-                return "`" + c + "`";
+                return "`" + name + "`";
             else if (IsOdbcDriver("maodbc"))
-                return "`" + c + "`";
+                return "`" + name + "`";
             else if (IsOracle)
-                return c.ToUpper();
+                return name.ToUpper();
             else if (IsSqlLite())
-                return "\"" + c + "\"";
+                return "\"" + name + "\"";
             else if (IsOdbcSqlLite())
-                return "\"" + c + "\"";
+                return "\"" + name + "\"";
             else
-                return c;
+                return name;
         }
 
-        private string EscapeSQLColumn(string c)
+        private string EscapeSQLColumn(string column)
         {
 
             // A null or blank name is returned unchanged rather than quoted as empty.
-            if (string.IsNullOrWhiteSpace(c))
-                return c;
+            if (string.IsNullOrWhiteSpace(column))
+                return column;
             else if (IsSqlClient)
-                return "[" + c + "]";
+                return "[" + column + "]";
             else if (IsOdbcSqlServer())
-                return "[" + c + "]";
+                return "[" + column + "]";
             else if (IsPostgresSQL)
-                return "\"" + c + "\"";
+                return "\"" + column + "\"";
             else if (IsMicrosoftAccess)
-                return "[" + c + "]";
+                return "[" + column + "]";
             else if (IsOdbcMySql())
-                return "`" + c + "`";
+                return "`" + column + "`";
             else if (IsOdbcDriver("maodbc"))
-                return "`" + c + "`";
+                return "`" + column + "`";
             else if (IsOracle)
-                return c.ToUpper();
+                return column.ToUpper();
             else if (IsSqlLite())
-                return "\"" + c + "\"";
+                return "\"" + column + "\"";
             else if (IsOdbcSqlLite())
-                return "\"" + c + "\"";
+                return "\"" + column + "\"";
             else
-                return c;
+                return column;
         }
 
         /// <summary>

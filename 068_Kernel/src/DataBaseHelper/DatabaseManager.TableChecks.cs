@@ -199,9 +199,9 @@ namespace Kernel.DataBaseHelper
             }
         }
 
-        private string MakeColumnName(string c)
+        private string MakeColumnName(string columnName)
         {
-            if (c == null)
+            if (columnName == null)
             {
                 return "";
             }
@@ -209,20 +209,20 @@ namespace Kernel.DataBaseHelper
             // [Order].
             if (dataSource == "MicrosoftAccess")
             {
-                return "[" + c + "]";
+                return "[" + columnName + "]";
             }
             else
             {
                 // Oracle reserves COMMENT, so that column is always renamed, in any letter case.
-                if (c.ToUpper() == "COMMENT" && IsOracle)
+                if (columnName.ToUpper() == "COMMENT" && IsOracle)
                     return "commentary";
-                return c;
+                return columnName;
             }
         }
 
-        private string CorrectDataType(string c)
+        private string CorrectDataType(string dataType)
         {
-            switch (c)
+            switch (dataType)
             {
                 case "DECIMAL":
 
@@ -230,7 +230,7 @@ namespace Kernel.DataBaseHelper
                         return "DECIMAL(20,0)";
                     if (_dbProvider == "System.Data.Odbc")
                         return "DECIMAL(20,0)";
-                    return c;
+                    return dataType;
                 case "VARCHAR":
                     // Checked before the provider names, so for Oracle connections VARCHAR2(1000)
                     // takes precedence.
@@ -244,9 +244,9 @@ namespace Kernel.DataBaseHelper
                         return "TEXT";
                     if (_dbProvider == "MySQL")
                         return "TEXT";
-                    return c;
+                    return dataType;
                 default:
-                    return c;
+                    return dataType;
             }
         }
     }
