@@ -22,11 +22,11 @@ namespace Kernel.Clients
         /// Applies each changed value to its local tag property. Every non-null item with a key is
         /// disposed and its slot nulled, and the caller's list is always left empty.
         /// </summary>
-        private void ApplyChangedItems(List<ChangedItem> c)
+        private void ApplyChangedItems(List<ChangedItem> changedItems)
         {
-            for (int i = 0; i < c.Count; i++)
+            for (int i = 0; i < changedItems.Count; i++)
             {
-                ChangedItem changedItem = c[i];
+                ChangedItem changedItem = changedItems[i];
                 if (changedItem != null && !string.IsNullOrEmpty(changedItem.Key))
                 {
                     ITagProperty tagProperty = null;
@@ -81,12 +81,12 @@ namespace Kernel.Clients
                     changedItem.Dispose();
                     changedItem = null;
 
-                    c[i] = null;
+                    changedItems[i] = null;
                 }
             }
 
-            c.Clear();
-            c = null;
+            changedItems.Clear();
+            changedItems = null;
         }
         /// <summary>
         /// The named mutex is shared by name with SetValueToTagProperties across processes, so

@@ -186,36 +186,36 @@ namespace Kernel.Clients
             }
         }
 
-        private void SplitQueue(List<ChangedItem?> c, List<List<ChangedItem?>?> p)
+        private void SplitQueue(List<ChangedItem?> items, List<List<ChangedItem?>?> parts)
         {
-            int ic = 0;
-            while (ic < c.Count)
+            int index = 0;
+            while (index < items.Count)
             {
-                int is_ = 0;
-                int bs = 0;
-                List<ChangedItem?> ps = new List<ChangedItem?>();
+                int chunkSize = 0;
+                int itemSize = 0;
+                List<ChangedItem?> chunk = new List<ChangedItem?>();
                 // Chunks close at 1,500,000 bytes of estimated size. An item larger than the limit
                 // still goes into an empty chunk alone, so no item is dropped and no chunk is
                 // empty. Example: sizes 900,000, 700,000, 200,000 give chunks [900,000] and
                 // [700,000, 200,000].
-                while (is_ < 1500000 && ic < c.Count)
+                while (chunkSize < 1500000 && index < items.Count)
                 {
-                    ChangedItem? cs = c[ic];
-                    bs = ServiceHelpers.GetObjectSize(cs);
+                    ChangedItem? item = items[index];
+                    itemSize = ServiceHelpers.GetObjectSize(item);
                     // Stop before crossing the limit, but only if the chunk already holds
                     // something.
-                    if (is_ + bs >= 1500000 && ps.Count > 0)
+                    if (chunkSize + itemSize >= 1500000 && chunk.Count > 0)
                     {
                         break;
                     }
 
-                    is_ += bs;
-                    ps.Add(cs);
-                    cs = null;
-                    ic++;
+                    chunkSize += itemSize;
+                    chunk.Add(item);
+                    item = null;
+                    index++;
                 }
 
-                p.Add(ps);
+                parts.Add(chunk);
             }
         }
 
@@ -255,13 +255,13 @@ namespace Kernel.Clients
             }
         }
 
-        private void DoSendProperties(object? c)
+        private void DoSendProperties(object? state)
         {
             try
             {
                 // The cast needs the chunk to be a List<ChangedItem>; any failure is logged and
                 // that chunk is not sent.
-                List<ChangedItem> p = (List<ChangedItem>)(c as object[])![0];
+                List<ChangedItem> chunk = (List<ChangedItem>)(state as object[])![0];
                 // The loop runs at most once: it stops on termination or after one send, with no
                 // retry.
                 while (true)
@@ -273,7 +273,7 @@ namespace Kernel.Clients
                     else
                     {
                         // Note that this is a synchronous call - which means it waits for a response from the server before continuing
-                        this.tagsServer.SetTags(new SetTagsRequest { Items = { ProtobufConverter.CovertToChangedItemsProto(p.ToArray()) } }, deadline: DateTime.UtcNow.AddMilliseconds(60000d));
+                        this.tagsServer.SetTags(new SetTagsRequest { Items = { ProtobufConverter.CovertToChangedItemsProto(chunk.ToArray()) } }, deadline: DateTime.UtcNow.AddMilliseconds(60000d));
                         break;
                     }
                 }
