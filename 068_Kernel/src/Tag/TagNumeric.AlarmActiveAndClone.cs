@@ -119,17 +119,17 @@ namespace Kernel.Tag
         /// Null means inactive. Only ActiveUnack and ActiveAck count as active; every other state
         /// returns false.
         /// </summary>
-        private bool IsAlarmActive(AbstractAlarm c)
+        private bool IsAlarmActive(AbstractAlarm alarm)
         {
-            if (c == null)
+            if (alarm == null)
             {
                 return false;
             }
-            if (c.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
+            if (alarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
                 return true;
             }
-            return c.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck;
+            return alarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck;
         }
         /// <summary>
         /// May return null when the tag has no alarm of this kind, and always returns null after

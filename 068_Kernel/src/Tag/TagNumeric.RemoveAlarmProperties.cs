@@ -8,16 +8,16 @@ namespace Kernel.Tag
         ITagComm
     {
         /// <summary>
-        /// Removes the property ids tied to alarm c, which must be one of this point's own eight
+        /// Removes the property ids tied to the alarm, which must be one of this point's own eight
         /// alarm fields. Each field owns a fixed, contiguous block of ids, and each block begins
         /// where the previous one ends (12-22, 23-33, 34-44, 45-55, 56-68, 69-81, 82-93, 117-127).
         /// Moving or adding an id means keeping these blocks from overlapping.
         /// </summary>
-        private void RemoveAlarmProperties(IAlarm c)
+        private void RemoveAlarmProperties(IAlarm alarm)
         {
             // IAlarm is an interface, so == here compares references. The branch is chosen by
             // which field holds the same instance, not by equal alarm contents.
-            if (c == _limitAlarmLoLo)
+            if (alarm == _limitAlarmLoLo)
             {
                 // The four limit-style blocks use the same eleven-member layout in the same order.
                 // Each block starts 11 ids after the one before, for example 12, 23, 34 and 45.
@@ -33,7 +33,7 @@ namespace Kernel.Tag
                 RemoveProperty(21, _limitAlarmLoLo.AckTime);
                 RemoveProperty(22, _limitAlarmLoLo.Group);
             }
-            else if (c == _limitAlarmLo)
+            else if (alarm == _limitAlarmLo)
             {
                 RemoveProperty(23, _limitAlarmLo.Limit);
                 RemoveProperty(24, _limitAlarmLo.IsEnabled);
@@ -47,7 +47,7 @@ namespace Kernel.Tag
                 RemoveProperty(32, _limitAlarmLo.AckTime);
                 RemoveProperty(33, _limitAlarmLo.Group);
             }
-            else if (c == _limitAlarmHi)
+            else if (alarm == _limitAlarmHi)
             {
                 RemoveProperty(34, _limitAlarmHi.Limit);
                 RemoveProperty(35, _limitAlarmHi.IsEnabled);
@@ -61,7 +61,7 @@ namespace Kernel.Tag
                 RemoveProperty(43, _limitAlarmHi.AckTime);
                 RemoveProperty(44, _limitAlarmHi.Group);
             }
-            else if (c == _limitAlarmHiHi)
+            else if (alarm == _limitAlarmHiHi)
             {
                 RemoveProperty(45, _limitAlarmHiHi.Limit);
                 RemoveProperty(46, _limitAlarmHiHi.IsEnabled);
@@ -75,7 +75,7 @@ namespace Kernel.Tag
                 RemoveProperty(54, _limitAlarmHiHi.AckTime);
                 RemoveProperty(55, _limitAlarmHiHi.Group);
             }
-            else if (c == _deviationAlarm)
+            else if (alarm == _deviationAlarm)
             {
                 // This block holds thirteen ids, 56 to 68, because it adds Variance, TimeToLevelUp
                 // and PropLastValidValue and has no Limit.
@@ -93,7 +93,7 @@ namespace Kernel.Tag
                 RemoveProperty(67, _deviationAlarm.AckTime);
                 RemoveProperty(68, _deviationAlarm.Group);
             }
-            else if (c == _freezeAlarm)
+            else if (alarm == _freezeAlarm)
             {
                 // This block removes id 70 before id 69, the only block whose ids are not in
                 // ascending order. No other line here depends on that order.
@@ -111,7 +111,7 @@ namespace Kernel.Tag
                 RemoveProperty(80, _freezeAlarm.AckTime);
                 RemoveProperty(81, _freezeAlarm.Group);
             }
-            else if (c == _watchDogAlarm)
+            else if (alarm == _watchDogAlarm)
             {
                 // This block holds twelve ids, 82 to 93: Time and PropLastValidValue are added and
                 // there is no Limit.
@@ -132,7 +132,7 @@ namespace Kernel.Tag
             {
                 // An alarm that matches none of the eight fields is ignored, so passing null or an
                 // alarm from another point leaves the point unchanged.
-                if (c != _enumerationAlarm)
+                if (alarm != _enumerationAlarm)
                     return;
                 // This block's ids jump from 93 to 117. Ids 94 to 116 are never removed by this
                 // method, so they stay on the point when any alarm goes.
