@@ -37,7 +37,7 @@ public partial class DatabaseManager
     private bool ValidateConnection()
     {
         // Holding the lock keeps other threads from connecting or validating at the same time.
-        lock (mlock)
+        lock (_databaseLock)
         {
             try
             {

@@ -57,36 +57,36 @@ namespace Kernel.DataBaseHelper
                     if (IsMicrosoftAccess)
                     {
                         // Для Access используем другой синтаксис параметров
-                        insQuery = $"INSERT INTO {TN(table)} ([goalId], [timestamp], [ticks], [isSuccessful]) VALUES (?, ?, ?, ?)";
+                        insQuery = $"INSERT INTO {EncodeTableName(table)} ([goalId], [timestamp], [ticks], [isSuccessful]) VALUES (?, ?, ?, ?)";
                     }
                     else
                     {
-                        insQuery = $"INSERT INTO {table} (goalId, timestamp, ticks, isSuccessful) {outputClause} VALUES ({CN("goalId")}, {CN("timestamp")}, {CN("ticks")}, {CN("isSuccessful")}) {returningClause}";
+                        insQuery = $"INSERT INTO {table} (goalId, timestamp, ticks, isSuccessful) {outputClause} VALUES ({CheckColumnName("goalId")}, {CheckColumnName("timestamp")}, {CheckColumnName("ticks")}, {CheckColumnName("isSuccessful")}) {returningClause}";
                     }
 
                     // Access binds the ? markers by position, so parameters must be added in the
                     // same order as the column list.
                     IDbDataParameter goalIdParameter = command.CreateParameter();
                     goalIdParameter.DbType = DbType.String;
-                    goalIdParameter.ParameterName = PN() + "goalId";
+                    goalIdParameter.ParameterName = GetValueSimbol() + "goalId";
                     goalIdParameter.Value = goalId;
                     command.Parameters.Add(goalIdParameter);
 
                     IDbDataParameter timestampParameter = command.CreateParameter();
                     timestampParameter.DbType = DbType.String;
-                    timestampParameter.ParameterName = PN() + "timestamp";
+                    timestampParameter.ParameterName = GetValueSimbol() + "timestamp";
                     timestampParameter.Value = timestamp;
                     command.Parameters.Add(timestampParameter);
 
                     IDbDataParameter ticksParameter = command.CreateParameter();
                     ticksParameter.DbType = DbType.Int64;
-                    ticksParameter.ParameterName = PN() + "ticks";
+                    ticksParameter.ParameterName = GetValueSimbol() + "ticks";
                     ticksParameter.Value = ticks;
                     command.Parameters.Add(ticksParameter);
 
                     IDbDataParameter isSuccessfulParameter = command.CreateParameter();
                     isSuccessfulParameter.DbType = isSuccessfulType;
-                    isSuccessfulParameter.ParameterName = PN() + "isSuccessful";
+                    isSuccessfulParameter.ParameterName = GetValueSimbol() + "isSuccessful";
                     // Oracle gets 1 or 0 because its branch switched the type to Int32. The other
                     // engines get the bool.
                     isSuccessfulParameter.Value = isSuccessfulType == DbType.Boolean ? (object)isSuccessful : (object)(isSuccessful ? 1 : 0);
@@ -97,7 +97,7 @@ namespace Kernel.DataBaseHelper
                     {
                         insertedId = command.CreateParameter();
                         insertedId.DbType = DbType.Int32;
-                        insertedId.ParameterName = PN() + "id";
+                        insertedId.ParameterName = GetValueSimbol() + "id";
                         insertedId.Direction = ParameterDirection.Output;
                         command.Parameters.Add(insertedId);
                     }

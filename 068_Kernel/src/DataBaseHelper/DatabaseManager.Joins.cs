@@ -24,8 +24,6 @@ namespace Kernel.DataBaseHelper
         private IDbConnection mDbConnection { get => _cnn; set => _cnn = value; }
         private IDbConnection connection { get => _cnn; set => _cnn = value; }
 
-        private object mlock => _databaseLock;
-
         /// <summary>Backing field of ConnectionError.</summary>
         private string _connectionError;
 
@@ -147,14 +145,12 @@ namespace Kernel.DataBaseHelper
         /// <summary>Parameter marker of a named value in SQL text (":name", "@name", "[name]" or "?").</summary>
         private string GetParam(string name) => CheckColumnName(name);
         private string ParameterStr(string name) => CheckColumnName(name);
-        private string CN(string name) => CheckColumnName(name);
         private string GetParamName(string name) => CheckColumnName(name);
         private string EscapeAndParseParam(string name) => CheckColumnName(name);
         private string GetGrammarParameter(string name) => CheckColumnName(name);
         private string CreateParameterName(string name) => CheckColumnName(name);
 
         /// <summary>Prefix of a parameter name (":", "?" or "@").</summary>
-        private string PN() => GetValueSimbol();
         private string DataParameterWord() => GetValueSimbol();
 
         private string ApplyCorrectDataBaseFormat(string columnName) => EncodeColumnName(columnName);
@@ -178,8 +174,6 @@ namespace Kernel.DataBaseHelper
                 return tableName;
             return "[" + tableName + "]";
         }
-
-        private string TN(string tableName) => EncodeTableName(tableName);
 
         #endregion
 
