@@ -69,7 +69,7 @@ namespace Kernel.Tag
                     name = "var";
                 // The format arguments are the source type name, the target type name and the
                 // exception.
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"int", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "int", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0;
             }
@@ -98,7 +98,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"short", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "short", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = (short)0;
             }
@@ -123,7 +123,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"long", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "long", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0L;
             }
@@ -148,7 +148,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"float", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "float", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0.0f;
             }
@@ -160,7 +160,7 @@ namespace Kernel.Tag
             double num;
             try
             {
-                num = Convert.ToDouble((object)var.ScriptVarValue);
+                num = Convert.ToDouble(var.ScriptVarValue);
             }
             catch (Exception ex)
             {
@@ -173,7 +173,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"double", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "double", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0.0;
             }
@@ -201,7 +201,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"uint", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "uint", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0U;
             }
@@ -226,7 +226,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"ushort", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "ushort", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = (ushort)0;
             }
@@ -251,7 +251,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"ulong", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "ulong", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0UL;
             }
@@ -280,7 +280,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)nameof(DateTime), (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, nameof(DateTime), ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 dateTime = DateTime.MinValue;
             }
@@ -313,7 +313,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)nameof(DateTime), (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, nameof(DateTime), ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 PhiDateTime phiDateTime1 = new PhiDateTime()
                 {
@@ -345,7 +345,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"string", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "string", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 str = "";
             }
@@ -379,7 +379,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"bool", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "bool", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 flag = false;
             }
@@ -404,7 +404,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"char", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "char", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 ch = char.MinValue;
             }
@@ -422,12 +422,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(int);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"int", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "int", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -441,12 +441,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(short);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"short", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "short", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -460,12 +460,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(long);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"long", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "long", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -479,12 +479,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(float);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"float", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "float", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -498,12 +498,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(double);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"double", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "double", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -517,12 +517,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(uint);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"uint", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "uint", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -536,12 +536,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(ushort);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"ushort", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "ushort", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -555,12 +555,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(ulong);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"ulong", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "ulong", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -574,12 +574,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(DateTime);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)nameof(DateTime), (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, nameof(DateTime), "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -593,12 +593,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(string);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"string", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "string", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -612,12 +612,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(bool);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"bool", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "bool", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -631,12 +631,12 @@ namespace Kernel.Tag
             {
                 ScriptVar scriptVar1 = new ScriptVar();
                 scriptVar1.VarType = typeof(char);
-                scriptVar1.ScriptVarValue = (object)value;
+                scriptVar1.ScriptVarValue = value;
                 scriptVar = scriptVar1;
             }
             catch (Exception ex)
             {
-                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, (object)"char", (object)"ScriptVar", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(StringTable.ScriptVarException, "char", "ScriptVar", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 scriptVar = (ScriptVar)0;
             }
@@ -796,7 +796,7 @@ namespace Kernel.Tag
             }
             // The arguments are the operator symbol and both tag names. The fallback is an
             // int-tagged zero.
-            MessageData info = new MessageData(string.Format(StringTable.InvalidOperator, (object)"+", (object)var1.VarType.Name, (object)var2.VarType.Name), "");
+            MessageData info = new MessageData(string.Format(StringTable.InvalidOperator, "+", var1.VarType.Name, var2.VarType.Name), "");
             RuntimeLogger.Log(MessageSeverity.Error, info);
             return (ScriptVar)0;
         }
@@ -846,7 +846,7 @@ namespace Kernel.Tag
                     return (ScriptVar)((int)var1 - (int)var2);
                 return (ScriptVar)((double)var1 - (double)var2);
             }
-            MessageData info = new MessageData(string.Format(StringTable.InvalidOperator, (object)"-", (object)var1.VarType.Name, (object)var2.VarType.Name), "");
+            MessageData info = new MessageData(string.Format(StringTable.InvalidOperator, "-", var1.VarType.Name, var2.VarType.Name), "");
             RuntimeLogger.Log(MessageSeverity.Error, info);
             if (var1.IsString())
                 return (ScriptVar)"";
@@ -876,7 +876,7 @@ namespace Kernel.Tag
                     return (ScriptVar)((int)var1 * (int)var2);
                 return (ScriptVar)((double)var1 * (double)var2);
             }
-            MessageData info = new MessageData(string.Format(StringTable.InvalidOperator, (object)"*", (object)var1.VarType.Name, (object)var2.VarType.Name), "");
+            MessageData info = new MessageData(string.Format(StringTable.InvalidOperator, "*", var1.VarType.Name, var2.VarType.Name), "");
             RuntimeLogger.Log(MessageSeverity.Error, info);
             if (var1.IsString())
                 return (ScriptVar)"";
@@ -901,7 +901,7 @@ namespace Kernel.Tag
                     return (ScriptVar)((int)var1 / (int)var2);
                 return (ScriptVar)((double)var1 / (double)var2);
             }
-            info = new MessageData(string.Format(StringTable.InvalidOperator, (object)"/", (object)var1.VarType.Name, (object)var2.VarType.Name), "");
+            info = new MessageData(string.Format(StringTable.InvalidOperator, "/", var1.VarType.Name, var2.VarType.Name), "");
             RuntimeLogger.Log(MessageSeverity.Error, info);
             if (var1.IsString())
                 return (ScriptVar)"";
@@ -1138,7 +1138,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"char", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "char", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 ch = char.MinValue;
             }
@@ -1164,7 +1164,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)nameof(DateTime), (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, nameof(DateTime), ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 dateTime = DateTime.MinValue;
             }
@@ -1183,7 +1183,7 @@ namespace Kernel.Tag
             {
                 // Convert reads the boxed value's own IConvertible, and a null value gives 0
                 // without logging.
-                num = Convert.ToDouble((object)this.ScriptVarValue);
+                num = Convert.ToDouble(this.ScriptVarValue);
             }
             catch (Exception ex)
             {
@@ -1196,7 +1196,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"double", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "double", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0.0;
             }
@@ -1226,7 +1226,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)nameof(Int32), (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, nameof(Int32), ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0;
             }
@@ -1251,7 +1251,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)nameof(Int64), (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, nameof(Int64), ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0L;
             }
@@ -1279,7 +1279,7 @@ namespace Kernel.Tag
 
         public object ToType(Type conversionType, IFormatProvider provider)
         {
-            return (object)null;
+            return null;
         }
 
         public ushort ToUInt16(IFormatProvider provider)
@@ -1300,7 +1300,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"Uint16", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "Uint16", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = (ushort)0;
             }
@@ -1325,7 +1325,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"UInt32", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "UInt32", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0U;
             }
@@ -1350,7 +1350,7 @@ namespace Kernel.Tag
                 }
                 else
                     name = "var";
-                MessageData info = new MessageData(string.Format(exceptionMessage, (object)name, (object)"UInt64", (object)ex), RuntimeSource.System.ToString(), ex);
+                MessageData info = new MessageData(string.Format(exceptionMessage, name, "UInt64", ex), RuntimeSource.System.ToString(), ex);
                 RuntimeLogger.Log(MessageSeverity.Error, info);
                 num = 0UL;
             }
