@@ -128,7 +128,7 @@ namespace Kernel.DataBaseHelper
             }
             catch (Exception ex)
             {
-                Exception2File(ex, null, null);
+                LogException(ex, null, null);
             }
             finally
             {
@@ -278,7 +278,7 @@ namespace Kernel.DataBaseHelper
                     }
                     catch (Exception ex)
                     {
-                        Exception2File(ex, null, null);
+                        LogException(ex, null, null);
                     }
                     finally
                     {
@@ -628,7 +628,7 @@ namespace Kernel.DataBaseHelper
                     }
                     catch (Exception ex)
                     {
-                        Exception2File(ex, null, null);
+                        LogException(ex, null, null);
                     }
                     finally
                     {

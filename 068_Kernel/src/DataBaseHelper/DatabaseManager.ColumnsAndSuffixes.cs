@@ -86,7 +86,7 @@ namespace Kernel.DataBaseHelper
                             }
                             catch (Exception)
                             {
-                                ShowMessage(string.Format("Couldn't drop column on {0} Attempt:{1}", tableName, trysNumber), LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.System);
+                                Log(string.Format("Couldn't drop column on {0} Attempt:{1}", tableName, trysNumber), LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.System);
                                 if (trysNumber == 3) throw;
                                 Thread.Sleep(500);
                             }
@@ -104,7 +104,7 @@ namespace Kernel.DataBaseHelper
             }
             catch (Exception ex)
             {
-                ShowException(ex);
+                LogException(ex);
             }
             return result;
         }
@@ -210,7 +210,7 @@ namespace Kernel.DataBaseHelper
             }
             catch (Exception ex)
             {
-                ShowException(ex);
+                LogException(ex);
             }
             return list;
         }
@@ -459,7 +459,7 @@ namespace Kernel.DataBaseHelper
                 }
 
                 LogException(ex);
-                MessageDisplayer(ex);
+                LogException(ex);
             }
             finally
             {
@@ -552,7 +552,7 @@ namespace Kernel.DataBaseHelper
                 }
                 catch (Exception ex)
                 {
-                    ShowException(ex);
+                    LogException(ex);
                 }
                 finally
                 {
@@ -598,7 +598,7 @@ namespace Kernel.DataBaseHelper
 
                     if (GetColumnsList(tableName).Contains(columnName, StringComparer.InvariantCultureIgnoreCase))
                     {
-                        FinishColumnCreation();
+                        DbCloseConnection();
                         return 0; //already exists
                     }
                 }
@@ -646,7 +646,7 @@ namespace Kernel.DataBaseHelper
 
                 if (result != int.MinValue)
                 {
-                    FinishColumnCreation();
+                    DbCloseConnection();
                 }
             }
             catch (Exception ex)

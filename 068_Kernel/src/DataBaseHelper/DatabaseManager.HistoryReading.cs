@@ -135,14 +135,14 @@ namespace Kernel.DataBaseHelper
                 IDbCommand command = null;
                 GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
 
-                if (!Available())
+                if (!IsConnected())
                 {
                     // One retry after a one second pause gives a slow connection time to become
                     // available.
                     Thread.Sleep(1000);
                 }
 
-                if (Available())
+                if (IsConnected())
                 {
                     long retVal = -1;
                     try
@@ -210,11 +210,11 @@ namespace Kernel.DataBaseHelper
                 GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
                 // The pause is skipped when a connection error is already known, since waiting would
                 // not help.
-                if (!Available() && string.IsNullOrEmpty(ConnectionError)) 
+                if (!IsConnected() && string.IsNullOrEmpty(ConnectionError)) 
                 {
                     Thread.Sleep(1000);
                 }
-                if (Available())
+                if (IsConnected())
                 {
                     foreach (object[] tmpRow in this.ReadHistory(tableName, start, end, true, false))
                     {
@@ -250,12 +250,12 @@ namespace Kernel.DataBaseHelper
                     // Opened again inside the lock because a previous call may have closed and
                     // disposed the connection.
                     GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
-                    if (!Available() && string.IsNullOrEmpty(ConnectionError))
+                    if (!IsConnected() && string.IsNullOrEmpty(ConnectionError))
                     {
                         Thread.Sleep(1000);
                     }
 
-                    if (Available())
+                    if (IsConnected())
                     {
                         List<object[]> retVal = ReadHistory(tableName, start, end, true, true);
 
@@ -282,12 +282,12 @@ namespace Kernel.DataBaseHelper
                 lock (this._cnn.ConnectionString)
                 {
                     GetConnectionAndOpen(_connStrRelPathsResolved, _dbProvider);
-                    if (!Available())
+                    if (!IsConnected())
                     {
                         Thread.Sleep(1000);
                     }
 
-                    if (Available())
+                    if (IsConnected())
                     {
                         foreach (object[] tmpRow in this.ReadHistory(tableName, start, end, false, false))
                         {

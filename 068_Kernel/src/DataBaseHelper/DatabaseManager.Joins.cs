@@ -54,7 +54,6 @@ namespace Kernel.DataBaseHelper
         private bool OpenIfIsPosibleYCreateCommand(string connectionString, string provider) => OpenDatabase(connectionString, provider);
         private bool InicializePublicDatabaseHandler(string connectionString, string provider) => OpenDatabase(connectionString, provider);
         private bool RestoreConnection(string connectionString, string provider) => OpenDatabase(connectionString, provider);
-        private bool OleDbConnect(string connectionString, string provider) => OpenDatabase(connectionString, provider);
 
         /// <summary>Runs on the connection thread started by OpenDatabase.</summary>
         private bool ConnectInBackground(string connectionString, string provider) => TryOpenConnection(provider, connectionString);
@@ -64,14 +63,11 @@ namespace Kernel.DataBaseHelper
         private bool IsOpen() => IsConnected();
         private bool DBIsOpen() => IsConnected();
         private bool IsConnectionReady() => IsConnected();
-        private bool Available() => IsConnected();
-        private bool IsConfigured() => IsConnected();
         private bool IsDatabaseReady() => IsConnected();
 
         private void DiscardConnection() => DbCloseConnection();
         private void CloseDatabase() => DbCloseConnection();
         private void ReleaseConnection() => DbCloseConnection();
-        private void FinishColumnCreation() => DbCloseConnection();
 
         private bool HandleConnectionException(Exception ex, string connectionError) => HandleCommunicationException(ex, connectionError);
         private bool HandleConnectionFailure(Exception ex, string connectionError, DatabaseConnectionFailureKind failureKind) => HandleCommunicationException(ex, connectionError, failureKind);
@@ -194,7 +190,6 @@ namespace Kernel.DataBaseHelper
         #region Logging
 
         private void WriteLog(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
-        private void Exception2File(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
         private void WriteExceptionToFile(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
         private void DataBaseAccessException(Exception ex, string provider = null, string connectionString = null) => LogException(ex, provider, connectionString);
         private void WriteException(Exception ex, string provider = null) => LogException(ex, provider);
@@ -203,11 +198,7 @@ namespace Kernel.DataBaseHelper
         private void DataAccessOnError(Exception ex, string provider = null) => LogException(ex, provider);
         private void LogSourceException(Exception ex) => LogException(ex);
         private void LogError(Exception ex) => LogException(ex);
-        private void ShowException(Exception ex) => LogException(ex);
-        private void ShowMessage(Exception ex) => LogException(ex);
-        private void MessageDisplayer(Exception ex) => LogException(ex);
 
-        private void ShowMessage(string message, LogLevel.MessageSeverity severity, RuntimeSource source) => Log(message, severity, source);
         private void LogTrace(string message, LogLevel.MessageSeverity severity, RuntimeSource source) => Log(message, severity, source);
 
         #endregion

@@ -77,7 +77,7 @@ namespace Kernel.DataBaseHelper
             {
                 // Any failure is reported and turned into an empty array, so callers cannot tell
                 // an error from a database with no tables.
-                ShowMessage(ex);
+                LogException(ex);
                 return new string[] { };
             }
         }
@@ -126,7 +126,7 @@ namespace Kernel.DataBaseHelper
                 }
                 catch (Exception ex)
                 {
-                    ShowMessage(ex);
+                    LogException(ex);
                 }
                 // The connection is closed and disposed even when the drop fails, so later calls
                 // must connect again.

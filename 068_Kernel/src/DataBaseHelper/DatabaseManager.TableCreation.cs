@@ -376,7 +376,7 @@ namespace Kernel.DataBaseHelper
             try
             {
                 // Unlike InsertGoals, this reconnects before every update.
-                OleDbConnect(_connStrRelPathsResolved, _dbProvider);
+                OpenDatabase(_connStrRelPathsResolved, _dbProvider);
                 if (DBIsOpen() && null != dbConnection)
                 {
                     lock (dbConnection.ConnectionString)

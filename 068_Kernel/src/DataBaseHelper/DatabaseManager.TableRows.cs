@@ -53,10 +53,10 @@ public partial class DatabaseManager
         var countRows = new List<List<object>>();
         ConnectToDataBase(_connStrRelPathsResolved, _dbProvider);
 
-        if (!IsConfigured())
+        if (!IsConnected())
             Thread.Sleep(1000);
 
-        if (IsConfigured())
+        if (IsConnected())
         {
             IDataReader reader = null;
             IDbCommand readSQL = null;
@@ -343,7 +343,7 @@ public partial class DatabaseManager
                         return false;
                     }
                     LogException(ex);
-                    MessageDisplayer(ex);
+                    LogException(ex);
                     return false;
                 }
                 finally
@@ -477,7 +477,7 @@ public partial class DatabaseManager
                             return true;
                         }
                         LogException(ex);
-                        MessageDisplayer(ex);
+                        LogException(ex);
                         return false;
                     }
                     finally
