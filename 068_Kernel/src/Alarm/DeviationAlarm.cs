@@ -112,23 +112,23 @@ public class DeviationAlarm : AbstractAlarm, IDeviationAlarm, ITimeCheckedAlarm,
         base.SetTag(tag);
     }
 
-    private void setTagProps(ITag c)
+    private void setTagProps(ITag tag)
     {
         if (_variance != null && _variance.Tag == null)
         {
             _variance.Index = base.NumParams;
-            _variance.Tag = c;
+            _variance.Tag = tag;
         }
         if (_timeToLevelUp != null && _timeToLevelUp.Tag == null)
         {
             _timeToLevelUp.Index = (byte)(base.NumParams + 1);
-            _timeToLevelUp.Tag = c;
+            _timeToLevelUp.Tag = tag;
         }
         // _lastValidValue is not a data member, so after loading it has to be rebuilt here
         // whenever the alarm is enabled.
         if (_isEnabled != null && _lastValidValue == null && _isEnabled.ValueBool)
         {
-            _lastValidValue = new TagProperty(c);
+            _lastValidValue = new TagProperty(tag);
             _lastValidValue.Init(EnumTagType.Float, (byte)(base.NumParams + 2));
         }
         if (_isEnabled != null)
@@ -136,12 +136,12 @@ public class DeviationAlarm : AbstractAlarm, IDeviationAlarm, ITimeCheckedAlarm,
             if (_isEnabled.Tag == null)
             {
                 _isEnabled.Index = (byte)(base.NumParams + 3);
-                _isEnabled.Tag = c;
+                _isEnabled.Tag = tag;
             }
             // For numeric tags, the tag's own setting overwrites the stored enable flag.
-            if (c is TagNumeric)
+            if (tag is TagNumeric)
             {
-                _isEnabled.ValueBool = ((TagNumeric)c).IsDeviationAlarmEnabled;
+                _isEnabled.ValueBool = ((TagNumeric)tag).IsDeviationAlarmEnabled;
             }
         }
         AlarmType = AlarmFields.Deviation;

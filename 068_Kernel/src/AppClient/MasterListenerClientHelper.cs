@@ -333,10 +333,10 @@ namespace Kernel.AppClient
 
         }
 
-        private MapField<string, ListKvpStringString> ToListKvpString(Dictionary<string, Dictionary<string, string>> c)
+        private MapField<string, ListKvpStringString> ToListKvpString(Dictionary<string, Dictionary<string, string>> values)
         {
             MapField<string, ListKvpStringString> p = new MapField<string, ListKvpStringString>();
-            foreach (var item in c)
+            foreach (var item in values)
             {
                 ListKvpStringString listKvpStringString = new ListKvpStringString();
                 foreach (var s in item.Value)

@@ -349,16 +349,16 @@ namespace Kernel.Clients
         /// Keys are case-insensitive, so callers may read "smtphost" or "SmtpHost". Every field is
         /// copied as a string, including SmtpPort and Password.
         /// </summary>
-        private static Dictionary<string, string> EmailFromProto(GrpcProto.Protos.EmailSettingProto c)
+        private static Dictionary<string, string> EmailFromProto(GrpcProto.Protos.EmailSettingProto proto)
         {
             Dictionary<string, string> email = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            email["Alias"] = c.Alias;
-            email["Email"] = c.Email;
-            email["Username"] = c.Username;
-            email["Password"] = c.Password;
-            email["DisplayName"] = c.DisplayName;
-            email["SmtpHost"] = c.SmtpHost;
-            email["SmtpPort"] = c.SmtpPort;
+            email["Alias"] = proto.Alias;
+            email["Email"] = proto.Email;
+            email["Username"] = proto.Username;
+            email["Password"] = proto.Password;
+            email["DisplayName"] = proto.DisplayName;
+            email["SmtpHost"] = proto.SmtpHost;
+            email["SmtpPort"] = proto.SmtpPort;
             return email;
         }
 
@@ -430,12 +430,12 @@ namespace Kernel.Clients
         /// Case-insensitive keys, like the e-mail map. Only alias, phone number and
         /// TwilioAccountSID are exposed.
         /// </summary>
-        private static Dictionary<string, string> WhatsAppFromProto(GrpcProto.Protos.WhatsAppSettingProto c)
+        private static Dictionary<string, string> WhatsAppFromProto(GrpcProto.Protos.WhatsAppSettingProto proto)
         {
             Dictionary<string, string> whatsApp = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            whatsApp["Alias"] = c.Alias;
-            whatsApp["PhoneNumber"] = c.PhoneNumber;
-            whatsApp["TwilioAccountSID"] = c.TwilioAccountSID;
+            whatsApp["Alias"] = proto.Alias;
+            whatsApp["PhoneNumber"] = proto.PhoneNumber;
+            whatsApp["TwilioAccountSID"] = proto.TwilioAccountSID;
             return whatsApp;
         }
 

@@ -440,27 +440,27 @@ namespace Kernel.Clients
         /// Builds one case-insensitive dictionary per notification. Flags are stored as text, and
         /// the Alias, Subject and Body values are copied as strings.
         /// </summary>
-        private static Dictionary<string, string> ConvertToDictionary(AlarmNotificationItemProto c)
+        private static Dictionary<string, string> ConvertToDictionary(AlarmNotificationItemProto notification)
         {
             // Keys ignore case, so "email" and "EMAIL" find the same entry. Email and Whatsapp
             // join the Property of matching items with ";". Two email items "a" and "b" give
             // "a;b", and none gives "".
             return new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
             {
-                ["Alias"] = c.Alias,
-                ["LoLo"] = c.IsLoLo.ToString(),
-                ["Lo"] = c.IsLo.ToString(),
-                ["Hi"] = c.IsHi.ToString(),
-                ["HiHi"] = c.IsHiHi.ToString(),
-                ["Deviation"] = c.IsDeviation.ToString(),
-                ["Freeze"] = c.IsFreeze.ToString(),
-                ["True"] = c.IsTrue.ToString(),
-                ["False"] = c.IsFalse.ToString(),
-                ["Email"] = string.Join(";", c.NotificationItems.Where(n => n.Type.ToUpperInvariant() == Constants.NotificationTypeEmailValue).Select(n => n.Property).ToList()),
-                ["Whatsapp"] = string.Join(";", c.NotificationItems.Where(n => n.Type.ToUpperInvariant() == Constants.NotificationTypeWhatsappValue).Select(n => n.Property).ToList()),
-                ["Subject"] = c.Subject,
-                ["Body"] = c.Body,
-                ["IsEnabled"] = c.IsEnabled,
+                ["Alias"] = notification.Alias,
+                ["LoLo"] = notification.IsLoLo.ToString(),
+                ["Lo"] = notification.IsLo.ToString(),
+                ["Hi"] = notification.IsHi.ToString(),
+                ["HiHi"] = notification.IsHiHi.ToString(),
+                ["Deviation"] = notification.IsDeviation.ToString(),
+                ["Freeze"] = notification.IsFreeze.ToString(),
+                ["True"] = notification.IsTrue.ToString(),
+                ["False"] = notification.IsFalse.ToString(),
+                ["Email"] = string.Join(";", notification.NotificationItems.Where(n => n.Type.ToUpperInvariant() == Constants.NotificationTypeEmailValue).Select(n => n.Property).ToList()),
+                ["Whatsapp"] = string.Join(";", notification.NotificationItems.Where(n => n.Type.ToUpperInvariant() == Constants.NotificationTypeWhatsappValue).Select(n => n.Property).ToList()),
+                ["Subject"] = notification.Subject,
+                ["Body"] = notification.Body,
+                ["IsEnabled"] = notification.IsEnabled,
             };
         }
 

@@ -38,12 +38,12 @@ namespace Kernel.Helpers
             return config;
         }
 
-        private static ServiceCommonTypes.Tags.MultiTagViewerRowConfig ConvertMultiTagViewerRowConfig(MultiTagViewerRowConfigProto c)
+        private static ServiceCommonTypes.Tags.MultiTagViewerRowConfig ConvertMultiTagViewerRowConfig(MultiTagViewerRowConfigProto proto)
         {
-            ServiceCommonTypes.Tags.MultiTagViewerRowConfig row = new ServiceCommonTypes.Tags.MultiTagViewerRowConfig(c.Index, c.ColumnsTagPath.Count);
-            for (int i = 0; i < c.ColumnsTagPath.Count; i++)
+            ServiceCommonTypes.Tags.MultiTagViewerRowConfig row = new ServiceCommonTypes.Tags.MultiTagViewerRowConfig(proto.Index, proto.ColumnsTagPath.Count);
+            for (int i = 0; i < proto.ColumnsTagPath.Count; i++)
             {
-                row.ColumnsTagPath[i] = c.ColumnsTagPath[i];
+                row.ColumnsTagPath[i] = proto.ColumnsTagPath[i];
             }
             return row;
         }
@@ -506,44 +506,44 @@ namespace Kernel.Helpers
             return users;
         }
 
-        private static User ConvertToUser(UserProto c)
+        private static User ConvertToUser(UserProto proto)
         {
             var u = new User();
-            u.SetId(c.Id);
-            u.IsDomainUser = c.IsDomainUser;
-            u.Login = c.Login;
-            u.Name = c.Name;
-            u.setPasswordFromProto(c.Password);
-            u.UserProfile = ConvertToProfile(c.UserProfile);
+            u.SetId(proto.Id);
+            u.IsDomainUser = proto.IsDomainUser;
+            u.Login = proto.Login;
+            u.Name = proto.Name;
+            u.setPasswordFromProto(proto.Password);
+            u.UserProfile = ConvertToProfile(proto.UserProfile);
             // LastPasswordChanged must be set in the message, because a null Timestamp throws
             // here. The stored UTC instant is shown in local time.
-            u.LastPasswordChanged = c.LastPasswordChanged.ToDateTime().ToLocalTime();
-            u.FirstLogin = c.FirstLogin;
+            u.LastPasswordChanged = proto.LastPasswordChanged.ToDateTime().ToLocalTime();
+            u.FirstLogin = proto.FirstLogin;
             // Copies the repeated field into a new list, so later changes to the proto do not
             // affect the user.
-            u.OldPasswords = c.OldPasswords.ToList<string>();
-            u.TwoFactorAuthentication = c.TwoFactorAuthentication;
-            u.Email = c.Email;
-            u.SecretKey = c.SecretKey;
+            u.OldPasswords = proto.OldPasswords.ToList<string>();
+            u.TwoFactorAuthentication = proto.TwoFactorAuthentication;
+            u.Email = proto.Email;
+            u.SecretKey = proto.SecretKey;
             return u;
         }
 
-        private static Profile ConvertToProfile(ProfileProto c)
+        private static Profile ConvertToProfile(ProfileProto proto)
         {
-            var p = new Profile() { Name = c.Name };
-            p.SetId(c.Id);
-            p.DomainName = c.DomainName;
-            p.IsReadOnly = c.IsReadOnly;
-            p.IsDomainProfile = c.IsDomainProfile;
-            p.CanCloseGraphics = c.CanCloseGraphics;
-            p.CanEditDoAction = c.CanEditDoAction;
-            p.CanEsign = c.CanEsign;
-            p.CanOpenGraphics = c.CanOpenGraphics;
-            p.CanOpenTaskManager = c.CanOpenTaskManager;
-            p.CanShutdownApp = c.CanShutdownApp;
-            p.CanStartApp = c.CanStartApp;
-            p.CanSwitchTask = c.CanSwitchTask;
-            p.IsDataWatcherEditor = c.IsDataWatcherEditor;
+            var p = new Profile() { Name = proto.Name };
+            p.SetId(proto.Id);
+            p.DomainName = proto.DomainName;
+            p.IsReadOnly = proto.IsReadOnly;
+            p.IsDomainProfile = proto.IsDomainProfile;
+            p.CanCloseGraphics = proto.CanCloseGraphics;
+            p.CanEditDoAction = proto.CanEditDoAction;
+            p.CanEsign = proto.CanEsign;
+            p.CanOpenGraphics = proto.CanOpenGraphics;
+            p.CanOpenTaskManager = proto.CanOpenTaskManager;
+            p.CanShutdownApp = proto.CanShutdownApp;
+            p.CanStartApp = proto.CanStartApp;
+            p.CanSwitchTask = proto.CanSwitchTask;
+            p.IsDataWatcherEditor = proto.IsDataWatcherEditor;
             return p;
         }
 

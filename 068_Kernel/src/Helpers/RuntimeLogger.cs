@@ -171,7 +171,7 @@ namespace Kernel.Helpers
             await Task.CompletedTask;
         }
 
-        private static bool RuntimeLoggerSource(RuntimeSource c)
+        private static bool RuntimeLoggerSource(RuntimeSource source)
         {
             // The All switch overrides every per-source flag.
             if (ProjectSettingsHandler.RuntimeLoggerSourceAll)
@@ -180,7 +180,7 @@ namespace Kernel.Helpers
             // Sources missing from the switch, such as Logger, are always accepted when All is
             // off.
             bool result = true;
-            switch (c)
+            switch (source)
             {
                 case Kernel.Messages.RuntimeSource.System:
                     result = ProjectSettingsHandler.RuntimeLoggerSourceSystem;
