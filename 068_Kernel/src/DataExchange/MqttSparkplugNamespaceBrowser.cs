@@ -100,52 +100,52 @@ namespace Kernel.DataExchange
             }
         }
 
-        private MqttClientOptions BuildClientOptions(BrokerConnectionInfo c)
+        private MqttClientOptions BuildClientOptions(BrokerConnectionInfo connection)
         {
             var options = _factory.CreateClientOptionsBuilder()
                 .WithClientId(MakeClientId())
-                .WithTcpServer(c.Host, c.Port)
+                .WithTcpServer(connection.Host, connection.Port)
                 .WithCleanStart(true)
-                .WithKeepAlivePeriod(TimeSpan.FromSeconds(Math.Max(5, c.KeepAliveSeconds)))
+                .WithKeepAlivePeriod(TimeSpan.FromSeconds(Math.Max(5, connection.KeepAliveSeconds)))
                 .WithTimeout(BrowseWindow);
 
             // Credentials are sent only when the auth mode uses them and a user name is set. A
             // null password is sent as empty.
-            if (MqttDataExchangeSecurityHelper.UsesUserNamePassword(c) && !string.IsNullOrWhiteSpace(c.UserName))
-                options = options.WithCredentials(c.UserName, c.Password ?? "");
+            if (MqttDataExchangeSecurityHelper.UsesUserNamePassword(connection) && !string.IsNullOrWhiteSpace(connection.UserName))
+                options = options.WithCredentials(connection.UserName, connection.Password ?? "");
 
-            if (c.UseTls)
-                options = options.WithTlsOptions(tls => MqttDataExchangeSecurityHelper.ConfigureTlsOptions(tls, c));
+            if (connection.UseTls)
+                options = options.WithTlsOptions(tls => MqttDataExchangeSecurityHelper.ConfigureTlsOptions(tls, connection));
 
             return options.Build();
         }
 
-        private static ParsedFilter ParseFilter(BrokerConnectionInfo c, DataExchangeBrowseRequest r)
+        private static ParsedFilter ParseFilter(BrokerConnectionInfo connection, DataExchangeBrowseRequest request)
         {
-            string scope = DataExchangeBrowseScopes.Normalize(r.BrowseScope);
+            string scope = DataExchangeBrowseScopes.Normalize(request.BrowseScope);
 
             // A blank group filter counts as absent. Node and device filters only fall back when
             // null, so an explicit "" is kept.
             string group =
-                !string.IsNullOrWhiteSpace(r.GroupFilter) ? r.GroupFilter :
-                string.Equals(scope, "SelectedSource", StringComparison.OrdinalIgnoreCase) ? c.GroupId :
+                !string.IsNullOrWhiteSpace(request.GroupFilter) ? request.GroupFilter :
+                string.Equals(scope, "SelectedSource", StringComparison.OrdinalIgnoreCase) ? connection.GroupId :
                 "+";
 
             string node;
-            if (r.NodeFilter != null)
-                node = r.NodeFilter;
+            if (request.NodeFilter != null)
+                node = request.NodeFilter;
             else if (string.Equals(scope, "SelectedSource", StringComparison.OrdinalIgnoreCase))
-                node = c.NodeId;
+                node = connection.NodeId;
             else if (string.Equals(scope, "AllGroups", StringComparison.OrdinalIgnoreCase))
                 node = "";
             else
                 node = "+";
 
             string device;
-            if (r.DeviceFilter != null)
-                device = r.DeviceFilter;
+            if (request.DeviceFilter != null)
+                device = request.DeviceFilter;
             else if (string.Equals(scope, "SelectedSource", StringComparison.OrdinalIgnoreCase))
-                device = c.DeviceId;
+                device = connection.DeviceId;
             else if (string.Equals(scope, "AllGroups", StringComparison.OrdinalIgnoreCase))
                 device = "";
             else
@@ -160,13 +160,13 @@ namespace Kernel.DataExchange
             };
         }
 
-        private MqttClientSubscribeOptions BuildSubscribeOptions(BrokerConnectionInfo c, ParsedFilter f)
+        private MqttClientSubscribeOptions BuildSubscribeOptions(BrokerConnectionInfo connection, ParsedFilter filter)
         {
-            MqttQualityOfServiceLevel qos = ToQos(c.QoS);
+            MqttQualityOfServiceLevel qos = ToQos(connection.QoS);
 
-            string group = Segment(f.Group);
-            string node = Segment(f.Node);
-            string device = Segment(f.Device);
+            string group = Segment(filter.Group);
+            string node = Segment(filter.Node);
+            string device = Segment(filter.Device);
 
             // Node topics have no device level. For group "Plant1" with node and device "+", the
             // device data filter is spBv1.0/Plant1/DDATA/+/+.
@@ -186,33 +186,33 @@ namespace Kernel.DataExchange
             return empty ? "+" : Bellatro95NamespaceHelper.SanitizeSegment(value);
         }
 
-        private static BrokerConnectionInfo CopyConnection(BrokerConnectionInfo c)
+        private static BrokerConnectionInfo CopyConnection(BrokerConnectionInfo connection)
         {
             return new BrokerConnectionInfo
             {
-                Name = string.IsNullOrWhiteSpace(c.Name) ? "MqttSparkplug" : c.Name.Trim(),
-                Host = string.IsNullOrWhiteSpace(c.Host) ? "127.0.0.1" : c.Host.Trim(),
-                Port = c.Port > 0 ? c.Port : (c.UseTls ? 8883 : 1883),
-                Enabled = c.Enabled,
-                UseTls = c.UseTls,
+                Name = string.IsNullOrWhiteSpace(connection.Name) ? "MqttSparkplug" : connection.Name.Trim(),
+                Host = string.IsNullOrWhiteSpace(connection.Host) ? "127.0.0.1" : connection.Host.Trim(),
+                Port = connection.Port > 0 ? connection.Port : (connection.UseTls ? 8883 : 1883),
+                Enabled = connection.Enabled,
+                UseTls = connection.UseTls,
                 Protocol = "MqttSparkplug",
-                ClientId = c.ClientId ?? "",
-                GroupId = c.GroupId ?? "",
-                NodeId = c.NodeId ?? "",
-                DeviceId = c.DeviceId ?? "",
-                UserName = c.UserName ?? "",
-                Password = c.Password ?? "",
-                QoS = c.QoS,
-                KeepAliveSeconds = c.KeepAliveSeconds > 0 ? c.KeepAliveSeconds : 30,
+                ClientId = connection.ClientId ?? "",
+                GroupId = connection.GroupId ?? "",
+                NodeId = connection.NodeId ?? "",
+                DeviceId = connection.DeviceId ?? "",
+                UserName = connection.UserName ?? "",
+                Password = connection.Password ?? "",
+                QoS = connection.QoS,
+                KeepAliveSeconds = connection.KeepAliveSeconds > 0 ? connection.KeepAliveSeconds : 30,
                 CleanStart = true,
-                MqttTlsServerValidationMode = c.MqttTlsServerValidationMode,
-                MqttTlsCustomCaPath = c.MqttTlsCustomCaPath,
-                MqttAuthenticationMode = c.MqttAuthenticationMode,
-                MqttClientCertificateMode = c.MqttClientCertificateMode,
-                MqttClientCertificatePath = c.MqttClientCertificatePath,
-                MqttClientCertificatePassword = c.MqttClientCertificatePassword,
-                MqttClientCertificatePasswordProtectedAtRest = c.MqttClientCertificatePasswordProtectedAtRest,
-                MqttClientCertificatePasswordProtectionError = c.MqttClientCertificatePasswordProtectionError
+                MqttTlsServerValidationMode = connection.MqttTlsServerValidationMode,
+                MqttTlsCustomCaPath = connection.MqttTlsCustomCaPath,
+                MqttAuthenticationMode = connection.MqttAuthenticationMode,
+                MqttClientCertificateMode = connection.MqttClientCertificateMode,
+                MqttClientCertificatePath = connection.MqttClientCertificatePath,
+                MqttClientCertificatePassword = connection.MqttClientCertificatePassword,
+                MqttClientCertificatePasswordProtectedAtRest = connection.MqttClientCertificatePasswordProtectedAtRest,
+                MqttClientCertificatePasswordProtectionError = connection.MqttClientCertificatePasswordProtectionError
             };
         }
 
@@ -279,9 +279,9 @@ namespace Kernel.DataExchange
             }
         }
 
-        private static byte[] GetPayload(MqttApplicationMessage m)
+        private static byte[] GetPayload(MqttApplicationMessage message)
         {
-            ArraySegment<byte> segment = new ArraySegment<byte>(System.Buffers.BuffersExtensions.ToArray(m.Payload));
+            ArraySegment<byte> segment = new ArraySegment<byte>(System.Buffers.BuffersExtensions.ToArray(message.Payload));
             if (segment.Array == null)
                 return Array.Empty<byte>();
 
@@ -309,9 +309,9 @@ namespace Kernel.DataExchange
             }
         }
 
-        private static string BrokerKey(BrokerConnectionInfo c)
+        private static string BrokerKey(BrokerConnectionInfo connection)
         {
-            return (c.UseTls ? "mqtts://" : "mqtt://") + c.Host + ":" + c.Port;
+            return (connection.UseTls ? "mqtts://" : "mqtt://") + connection.Host + ":" + connection.Port;
         }
 
         private static DataExchangeBrowseResult Error(string error)
