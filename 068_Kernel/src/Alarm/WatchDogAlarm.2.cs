@@ -87,31 +87,31 @@ namespace Kernel.Alarm
         /// enabled flag is then taken from the tag when it is numeric, overriding the restored
         /// value.
         /// </summary>
-        private void checkAfterInit(ITag c)
+        private void checkAfterInit(ITag tag)
         {
             if (time != null && time.Tag == null)
             {
                 time.Index = base.NumParams;
-                time.Tag = c;
+                time.Tag = tag;
             }
 
             if (isEnabled != null)
             {
                 if (propLastValidValue == null && isEnabled.ValueBool)
                 {
-                    propLastValidValue = new TagProperty(c);
+                    propLastValidValue = new TagProperty(tag);
                     propLastValidValue.Init(EnumTagType.Float, (byte)(base.NumParams + 1));
                 }
                 if (isEnabled.Tag == null)
                 {
                     isEnabled.Index = (byte)(base.NumParams + 2);
-                    isEnabled.Tag = c;
+                    isEnabled.Tag = tag;
                 }
-                if (c is TagNumeric)
-                    isEnabled.ValueBool = ((TagNumeric)c).IsWatchDogAlarmEnabled;
+                if (tag is TagNumeric)
+                    isEnabled.ValueBool = ((TagNumeric)tag).IsWatchDogAlarmEnabled;
                 if (time == null && isEnabled.ValueBool)
                 {
-                    time = new TagProperty(c);
+                    time = new TagProperty(tag);
                     time.Init(EnumTagType.Integer, base.NumParams);
                 }
             }

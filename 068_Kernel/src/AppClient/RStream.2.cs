@@ -72,10 +72,10 @@ public class RStream : MemoryStream
 		return new FileServiceClients();
 	}
 
-	private static void DisposeClient(object c)
+	private static void DisposeClient(object client)
 	{
-		((FileServiceClients)c).Close();
-		c = null;
+		((FileServiceClients)client).Close();
+		client = null;
 	}
 
 	public RStream(string file, FileServiceClients client = null, bool isImageStream = false)
