@@ -21,88 +21,88 @@ namespace Kernel.Tag
         /// </summary>
         private bool HasActiveAlarm()
         {
-            bool flag = false;
+            bool hasActiveAlarm = false;
 
             if (IsAlarmActive(_watchDogAlarm) && _watchDogAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             else if (IsAlarmActive(_watchDogAlarm) && _watchDogAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme di freeze è attivo e acked
             else if (IsAlarmActive(_freezeAlarm) && _freezeAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme di freeze è attivo e unacked
             else if (IsAlarmActive(_freezeAlarm) && _freezeAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme di deviazione è attivo e acked
             else if (IsAlarmActive(_deviationAlarm) && _deviationAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme di deviazione è attivo e unacked
             else if (IsAlarmActive(_deviationAlarm) && _deviationAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme di enumerazione è attivo e acked
             else if (IsAlarmActive(_enumerationAlarm) && _enumerationAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme di enumerazione è attivo e unacked
             else if (IsAlarmActive(_enumerationAlarm) && _enumerationAlarm.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme BLL è attivo e acked
             else if (IsAlarmActive(_limitAlarmLoLo) && _limitAlarmLoLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme BLL è attivo e unacked
             else if (IsAlarmActive(_limitAlarmLoLo) && _limitAlarmLoLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme BL è attivo e acked
             else if (IsAlarmActive(_limitAlarmLo) && _limitAlarmLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme BL è attivo e unacked
             else if (IsAlarmActive(_limitAlarmLo) && _limitAlarmLo.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme RL è attivo e acked
             else if (IsAlarmActive(_limitAlarmHi) && _limitAlarmHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme RL è attivo e unacked
             else if (IsAlarmActive(_limitAlarmHi) && _limitAlarmHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme RLL è attivo e acked
             else if (IsAlarmActive(_limitAlarmHiHi) && _limitAlarmHiHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveAck)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
             // verifica se allarme RLL è attivo e unacked
             else if (IsAlarmActive(_limitAlarmHiHi) && _limitAlarmHiHi.AlarmStateEnum == Alarm.EnumAlarmState.ActiveUnack)
             {
-                flag = true;
+                hasActiveAlarm = true;
             }
 
-            return flag;
+            return hasActiveAlarm;
         }
         public void UpdateAlarmActive()
         {

@@ -13,11 +13,11 @@ namespace Kernel.Tag
         {
             // Capture whether the field was null before it is replaced, so the full-range default
             // applies only to a newly created limit and a reloaded one keeps its stored value.
-            bool flag1 = false;
+            bool isNewLimit = false;
             if (this._minValue == null)
-                flag1 = true;
+                isNewLimit = true;
             this._minValue = (TagProperty) this.GetProperty(this.AddProperty(9, this._minValue, this.Type));
-            if (flag1)
+            if (isNewLimit)
             {
                 // Only Float and Integer tags get a default limit; other types keep whatever value
                 // the property was created with.
@@ -26,12 +26,12 @@ namespace Kernel.Tag
                 else if (this.Type == EnumTagType.Integer)
                     this._minValue.ValueInt = int.MinValue;
             }
-            // The same flag is reused for the upper limit.
-            flag1 = false;
+            // The same variable is reused for the upper limit.
+            isNewLimit = false;
             if (this._maxValue == null)
-                flag1 = true;
+                isNewLimit = true;
             this._maxValue = (TagProperty) this.GetProperty(this.AddProperty(10, this._maxValue, this.Type));
-            if (flag1)
+            if (isNewLimit)
             {
                 if (this.Type == EnumTagType.Float)
                     this._maxValue.Value = float.MaxValue;

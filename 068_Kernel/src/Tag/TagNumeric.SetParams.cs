@@ -15,24 +15,24 @@ namespace Kernel.Tag
 
             // For TagInt, a missing or non-integer lower limit becomes int.MinValue; other numeric
             // types take the text as it stands.
-            string str1 = sl.GetElement(base.NumParams);
+            string limitText = sl.GetElement(base.NumParams);
             if (this is TagInteger)
             {
                 int test;
-                if (!int.TryParse(str1, out test))
-                    str1 = int.MinValue.ToString();
+                if (!int.TryParse(limitText, out test))
+                    limitText = int.MinValue.ToString();
             }
-            _minValue.ValueString = str1;
+            _minValue.ValueString = limitText;
 
             // A missing or non-integer TagInt upper limit becomes int.MaxValue.
-            str1 = sl.GetElement(base.NumParams + 1);
+            limitText = sl.GetElement(base.NumParams + 1);
             if (this is TagInteger)
             {
                 int test;
-                if (!int.TryParse(str1, out test))
-                    str1 = int.MaxValue.ToString();
+                if (!int.TryParse(limitText, out test))
+                    limitText = int.MaxValue.ToString();
             }
-            _maxValue.ValueString = str1;
+            _maxValue.ValueString = limitText;
 
             _engUnits.ValueString = sl.GetElement(base.NumParams + 2);
 
