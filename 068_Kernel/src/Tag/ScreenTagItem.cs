@@ -137,32 +137,32 @@ namespace Kernel.Tag
             }
 
             // A '[' at position 0 is ignored in the same way.
-            int result2 = this._mainTag.IndexOf('[');
-            if (result2 > 0)
+            int indexStart = this._mainTag.IndexOf('[');
+            if (indexStart > 0)
             {
-                int num = this._mainTag.LastIndexOf(']');
+                int indexEnd = this._mainTag.LastIndexOf(']');
                 // LastIndexOf returns -1 when there is no ']', so a missing closing bracket also
                 // ends up here.
-                if (num < result2)
+                if (indexEnd < indexStart)
                 {
                     this._error = new KeyValuePair<EnumTagStringErrors, string>(EnumTagStringErrors.InvalidIndex, this._mainTag);
                     return;
                 }
-                result2++;
-                // For "Arr[3,10]", result2 becomes 4, the text "3,10" gives indexes ["3","10"] and
+                indexStart++;
+                // For "Arr[3,10]", indexStart becomes 4, the text "3,10" gives indexes ["3","10"] and
                 // positions [4, 6], which are offsets into the name after the '#' is removed.
                 // _mainTag then becomes "Arr".
-                this._indexes = this._mainTag.Substring(result2, num - result2).Split(new char[]
+                this._indexes = this._mainTag.Substring(indexStart, indexEnd - indexStart).Split(new char[]
                 {
                     ','
                 });
                 this._indexPositions = new int[this._indexes.Length];
-                this._indexPositions[0] = result2;
-                for (int num2 = 1; num2 < this._indexes.Length; num2++)
+                this._indexPositions[0] = indexStart;
+                for (int position = 1; position < this._indexes.Length; position++)
                 {
-                    this._indexPositions[num2] = this._indexPositions[num2 - 1] + this._indexes[num2 - 1].Length + 1;
+                    this._indexPositions[position] = this._indexPositions[position - 1] + this._indexes[position - 1].Length + 1;
                 }
-                this._mainTag = this._mainTag.Substring(0, result2 - 1);
+                this._mainTag = this._mainTag.Substring(0, indexStart - 1);
             }
 
             int propPos = -1;
