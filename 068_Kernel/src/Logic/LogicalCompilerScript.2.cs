@@ -156,7 +156,7 @@ namespace Kernel.Logic
             int line;
             ILogicalUnit errorUnit;
             List<ILogicalUnit> errorUnits;
-            EmitResult result0 = null;
+            EmitResult emitResult = null;
 
             try
             {
@@ -253,7 +253,7 @@ namespace Kernel.Logic
                     {
                         FileStream fs;
 
-                        result0 = ((CSharpCompilation)GenerateCode(sourceCodes)).Emit(dllook);
+                        emitResult = ((CSharpCompilation)GenerateCode(sourceCodes)).Emit(dllook);
 
                         if( GenerateDll )
                         {
@@ -267,9 +267,9 @@ namespace Kernel.Logic
                     }
                 }
 
-                if(result0 != null)
+                if(emitResult != null)
                 {
-                    if (result0.Success)
+                    if (emitResult.Success)
                     {
                         LogWarnings();
                         succeed = true;
@@ -278,8 +278,8 @@ namespace Kernel.Logic
                     {
                         // Only errors, including warnings treated as errors, are mapped to units.
                         // Plain warnings are left to LogWarnings.
-                        Diagnostic[] array0 = result0.Diagnostics.Where( diagnostic => ( diagnostic.IsWarningAsError || diagnostic.Severity == DiagnosticSeverity.Error ) ).ToArray();
-                        foreach(Diagnostic diagnostic in array0)
+                        Diagnostic[] errors = emitResult.Diagnostics.Where( diagnostic => ( diagnostic.IsWarningAsError || diagnostic.Severity == DiagnosticSeverity.Error ) ).ToArray();
+                        foreach(Diagnostic diagnostic in errors)
                         {
                             line = GetLine(diagnostic);
                             GetLineCharacter(diagnostic);
