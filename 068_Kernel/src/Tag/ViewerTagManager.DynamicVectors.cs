@@ -196,9 +196,8 @@ namespace Kernel.Tag
 
 		private static bool IsRegistered(TagKey key)
 		{
-			bool flag = key != null;
 			bool result;
-			if (flag)
+			if (key != null)
 			{
 				result = ViewerTagManager.IsRegistered(key.ToString());
 			}
@@ -212,9 +211,8 @@ namespace Kernel.Tag
 		private static bool IsRegistered(string key)
 		{
 			// Blank keys count as unregistered without taking the lock.
-			bool flag = string.IsNullOrWhiteSpace(key);
 			bool result;
-			if (flag)
+			if (string.IsNullOrWhiteSpace(key))
 			{
 				result = false;
 			}
@@ -235,9 +233,8 @@ namespace Kernel.Tag
 
 		private static bool UnregisterKey(TagKey key)
 		{
-			bool flag = key != null;
 			bool result;
-			if (flag)
+			if (key != null)
 			{
 				result = ViewerTagManager.UnregisterKey(key.ToString());
 			}
@@ -250,9 +247,8 @@ namespace Kernel.Tag
 
 		private static bool UnregisterKey(string key)
 		{
-			bool flag = string.IsNullOrWhiteSpace(key);
 			bool result;
-			if (flag)
+			if (string.IsNullOrWhiteSpace(key))
 			{
 				result = false;
 			}
@@ -263,8 +259,7 @@ namespace Kernel.Tag
 				{
 					// Single | keeps every Remove running, so the key leaves all three sets; true
 					// if any of them held it.
-					bool flag2 = ViewerTagManager.registeredKeys.Remove(key) | ViewerTagManager.pendingKeys.Remove(key) | ViewerTagManager.refreshKeys.Remove(key);
-					result = flag2;
+					result = ViewerTagManager.registeredKeys.Remove(key) | ViewerTagManager.pendingKeys.Remove(key) | ViewerTagManager.refreshKeys.Remove(key);
 				}
 				finally
 				{
@@ -341,9 +336,8 @@ namespace Kernel.Tag
 
 		private static bool MarkForRefresh(TagKey key)
 		{
-			bool flag = key == null;
 			bool result;
-			if (flag)
+			if (key == null)
 			{
 				result = false;
 			}
