@@ -110,9 +110,9 @@ namespace Kernel.Tag
             if (_alarmActive != null)
             {
                 //Guardo se esistono allarmi attivi per valorizzare la proprietà AlarmActive
-                bool flag = HasActiveAlarm();
+                bool hasActiveAlarm = HasActiveAlarm();
                 // The flag is written on every call, whether or not it changed.
-                _alarmActive.Value = flag;
+                _alarmActive.Value = hasActiveAlarm;
             }
         }
         /// <summary>
@@ -178,8 +178,7 @@ namespace Kernel.Tag
         /// </summary>
         public override void Dispose(bool disposing)
         {
-            bool flag = _disposed;
-            if (!flag)
+            if (!_disposed)
             {
                 if (disposing)
                 {
