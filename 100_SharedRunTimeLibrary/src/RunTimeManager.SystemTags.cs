@@ -1,5 +1,5 @@
 /*
- * SetSystemTags, moved from 036 RunTimeManager.15.cs (whose other member repeats RunTimeManager.9.cs).
+ * SetSystemTags, moved from 036 RunTimeManager.15.cs (whose other member repeats RunTimeManager.PartnerClientAndRedundancyStatus.cs).
  */
 using Kernel;
 using Kernel.ProjectInfo;
