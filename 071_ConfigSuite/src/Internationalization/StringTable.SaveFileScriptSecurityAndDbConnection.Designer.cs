@@ -4,7 +4,7 @@ namespace ConfigSuite.Internationalization {
     
     public partial class StringTable {
         
-        private static StringTable yJUT20CqXJB27fOpTJy;
+        private static StringTable instance;
         
         /// <summary>
         ///   Looks up a localized string similar to ...

@@ -92,11 +92,11 @@ namespace ConfigSuite.Internationalization {
         }
         
         internal static bool IsInstanceMissing() {
-            return yJUT20CqXJB27fOpTJy == null;
+            return instance == null;
         }
         
         internal static StringTable GetInstance() {
-            return yJUT20CqXJB27fOpTJy;
+            return instance;
         }
     }
 }
