@@ -625,7 +625,7 @@ namespace ConfigSuite.ProjectSettings
         /// <summary>
         /// Stamps the version of the suite that writes the settings.
         /// </summary>
-        public void HiSmeVI9PgZ(string version)
+        public void SetSuiteVersion(string version)
         {
             PHISuiteVersion = version;
             KernelMinVerion = version;

@@ -498,11 +498,11 @@ namespace ConfigSuite.ProjectSettings
                 if (ConfigSuite.RuntimeConfiguration.Program.ViewerOpenedByRuntime)
                     return 0;
 
-                return elPmFdyGSM4;
+                return auxScalingModifierHeight;
             }
             // Stored only in a static field, with no equality check and no save, so the value is
             // not written to the project settings.
-            set => elPmFdyGSM4 = value;
+            set => auxScalingModifierHeight = value;
         }
 
         public static double AuxScalingModifierWidth
@@ -516,10 +516,10 @@ namespace ConfigSuite.ProjectSettings
                 if (ConfigSuite.RuntimeConfiguration.Program.ViewerOpenedByRuntime)
                     return 0;
 
-                return ikRmFBLteBp;
+                return auxScalingModifierWidth;
             }
             // Like the height, kept only in a static field and never saved.
-            set => ikRmFBLteBp = value;
+            set => auxScalingModifierWidth = value;
         }
 
         public static double ScalingModifierHeight

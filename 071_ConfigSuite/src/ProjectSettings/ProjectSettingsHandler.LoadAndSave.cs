@@ -147,7 +147,7 @@ namespace ConfigSuite.ProjectSettings
                     SameProcessSaving = true;
                     if (!Version.VersionError)
                     {
-                        CurrentProjectSetting.HiSmeVI9PgZ(Version.PhiSuiteVersion);
+                        CurrentProjectSetting.SetSuiteVersion(Version.PhiSuiteVersion);
                     }
 
                     // The hash is regenerated only when the current one validates. A settings

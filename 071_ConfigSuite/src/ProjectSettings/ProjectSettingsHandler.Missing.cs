@@ -13,8 +13,8 @@ namespace ConfigSuite.ProjectSettings
         /// <summary>
         /// Auxiliary scaling modifiers, kept in memory only (see AuxScalingModifierHeight/Width).
         /// </summary>
-        private static double elPmFdyGSM4;
-        private static double ikRmFBLteBp;
+        private static double auxScalingModifierHeight;
+        private static double auxScalingModifierWidth;
 
         /// <summary>
         /// Date pattern including its separator, e.g. "dd/MM/yyyy".
