@@ -16,7 +16,7 @@ namespace ConfigSuite.Internationalization {
                 // character. Renaming this property does not rename the key. A key that matches no
                 // entry makes GetString return null rather than throw, so callers can receive null
                 // here.
-                return ResourceManager.GetString("AppCommands_IncreaseTagIndex_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_IncreaseTagIndex_TooltipTitle", resourceCulture);
             }
         }
         
@@ -28,7 +28,7 @@ namespace ConfigSuite.Internationalization {
                 // The property does not store the looked-up text. Each read asks ResourceManager
                 // again, so a culture change at run time shows up the next time this property is
                 // read.
-                return ResourceManager.GetString("AppCommands_InitialUser_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InitialUser_Title", resourceCulture);
             }
         }
         
@@ -39,7 +39,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The &apos; marks in the summary are XML escapes required by doc comments. They
                 // are not part of the key, and the key literal contains no quotes.
-                return ResourceManager.GetString("AppCommands_InitialUser_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InitialUser_TooltipDescription", resourceCulture);
             }
         }
         
@@ -51,7 +51,7 @@ namespace ConfigSuite.Internationalization {
                 // Title and TooltipTitle hold the same text today, but they are separate keys. A
                 // translator can change one and leave the other, so read the key that matches
                 // where the text is shown.
-                return ResourceManager.GetString("AppCommands_InitialUser_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InitialUser_TooltipTitle", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
                 // If the requested culture lacks this key, ResourceManager falls back through
                 // parent cultures to the neutral resources. Null comes back only when none of them
                 // has the key.
-                return ResourceManager.GetString("AppCommands_InsertAlarm_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertAlarm_Title", resourceCulture);
             }
         }
         
@@ -75,7 +75,7 @@ namespace ConfigSuite.Internationalization {
                 // The database name inside the text is part of the translatable string. Renaming
                 // that database elsewhere does not change this text; the resource entry must be
                 // edited for every culture.
-                return ResourceManager.GetString("AppCommands_InsertAlarm_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertAlarm_TooltipDescription", resourceCulture);
             }
         }
         
@@ -84,7 +84,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertAlarm_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertAlarm_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertAlarm_TooltipTitle", resourceCulture);
             }
         }
         
@@ -95,7 +95,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This key is distinct from AppCommands_Report_InsertChart_Title although both
                 // read "Insert chart". Editing one resource entry leaves the other as it was.
-                return ResourceManager.GetString("AppCommands_InsertChart_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertChart_Title", resourceCulture);
             }
         }
         
@@ -107,7 +107,7 @@ namespace ConfigSuite.Internationalization {
                 // This description names the same database as the Report_InsertChart description,
                 // yet the two are looked up under separate keys. Keeping their wording aligned
                 // means editing both entries in every culture.
-                return ResourceManager.GetString("AppCommands_InsertChart_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertChart_TooltipDescription", resourceCulture);
             }
         }
         
@@ -116,7 +116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertChart_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertChart_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertChart_TooltipTitle", resourceCulture);
             }
         }
         
@@ -128,7 +128,7 @@ namespace ConfigSuite.Internationalization {
                 // The data grid commands name a different database in their descriptions than the
                 // chart and table commands. Reuse a key across commands only if the text really
                 // applies to both.
-                return ResourceManager.GetString("AppCommands_InsertDataGrid_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertDataGrid_Title", resourceCulture);
             }
         }
         
@@ -137,7 +137,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertDataGrid_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_InsertDataGrid_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertDataGrid_TooltipDescription", resourceCulture);
             }
         }
         
@@ -146,7 +146,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertDataGrid_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertDataGrid_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertDataGrid_TooltipTitle", resourceCulture);
             }
         }
         
@@ -157,7 +157,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The item type name sits in quotes inside the text. A translation that translates
                 // the quoted type name would stop matching the type name shown elsewhere.
-                return ResourceManager.GetString("AppCommands_InsertDriverItem_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertDriverItem_Title", resourceCulture);
             }
         }
         
@@ -166,7 +166,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertDriverItem_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_InsertDriverItem_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertDriverItem_TooltipDescription", resourceCulture);
             }
         }
         
@@ -175,7 +175,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertDriverItem_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertDriverItem_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertDriverItem_TooltipTitle", resourceCulture);
             }
         }
         
@@ -184,7 +184,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertEvent_Title {
             get {
-                return ResourceManager.GetString("AppCommands_InsertEvent_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertEvent_Title", resourceCulture);
             }
         }
         
@@ -193,7 +193,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertEvent_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_InsertEvent_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertEvent_TooltipDescription", resourceCulture);
             }
         }
         
@@ -202,7 +202,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertEvent_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertEvent_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertEvent_TooltipTitle", resourceCulture);
             }
         }
         
@@ -213,7 +213,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The insert and remove pairs for history use separate keys for each of Title,
                 // TooltipDescription and TooltipTitle, so each pair needs six entries per culture.
-                return ResourceManager.GetString("AppCommands_InsertHistory_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertHistory_Title", resourceCulture);
             }
         }
         
@@ -222,7 +222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertHistory_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_InsertHistory_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertHistory_TooltipDescription", resourceCulture);
             }
         }
         
@@ -231,7 +231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertHistory_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertHistory_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertHistory_TooltipTitle", resourceCulture);
             }
         }
         
@@ -240,7 +240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertImage_Title {
             get {
-                return ResourceManager.GetString("AppCommands_InsertImage_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertImage_Title", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace ConfigSuite.Internationalization {
                 // This description covers two steps, storing the image and adding a reference to
                 // it. The short title mentions only the reference, so the tooltip is where the
                 // full effect is stated.
-                return ResourceManager.GetString("AppCommands_InsertImage_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertImage_TooltipDescription", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertImage_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertImage_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertImage_TooltipTitle", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertLanguage_Title {
             get {
-                return ResourceManager.GetString("AppCommands_InsertLanguage_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertLanguage_Title", resourceCulture);
             }
         }
         
@@ -281,7 +281,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The key is fixed at compile time. Adding a culture needs only a satellite
                 // resource file that contains this key; this property does not change.
-                return ResourceManager.GetString("AppCommands_InsertLanguage_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertLanguage_TooltipDescription", resourceCulture);
             }
         }
         
@@ -290,7 +290,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertLanguage_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertLanguage_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertLanguage_TooltipTitle", resourceCulture);
             }
         }
         
@@ -299,7 +299,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertOPCItem_Title {
             get {
-                return ResourceManager.GetString("AppCommands_InsertOPCItem_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertOPCItem_Title", resourceCulture);
             }
         }
         
@@ -310,7 +310,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The key spells "OPC" in capitals. Resource keys are matched case-sensitively by
                 // default, so "Opc" would not find this entry.
-                return ResourceManager.GetString("AppCommands_InsertOPCItem_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertOPCItem_TooltipDescription", resourceCulture);
             }
         }
         
@@ -319,7 +319,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertOPCItem_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertOPCItem_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertOPCItem_TooltipTitle", resourceCulture);
             }
         }
         
@@ -328,7 +328,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertPIItem_Title {
             get {
-                return ResourceManager.GetString("AppCommands_InsertPIItem_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertPIItem_Title", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
                 // The PI item keys follow the same three-key pattern as the OPC and driver item
                 // keys. A missing entry for one culture falls back to the neutral text rather than
                 // failing.
-                return ResourceManager.GetString("AppCommands_InsertPIItem_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertPIItem_TooltipDescription", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertPIItem_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertPIItem_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertPIItem_TooltipTitle", resourceCulture);
             }
         }
         
@@ -361,7 +361,7 @@ namespace ConfigSuite.Internationalization {
                 // This key differs from AppCommands_Report_InsertTable_Title even though both
                 // return "Insert table". Deleting one entry because it looks like a duplicate
                 // leaves the other command's property returning null.
-                return ResourceManager.GetString("AppCommands_InsertTable_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertTable_Title", resourceCulture);
             }
         }
         
@@ -370,7 +370,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertTable_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_InsertTable_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertTable_TooltipDescription", resourceCulture);
             }
         }
         
@@ -379,7 +379,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertTable_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertTable_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertTable_TooltipTitle", resourceCulture);
             }
         }
         
@@ -390,7 +390,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // "Tag" is quoted in the text as a type name. The plural form under
                 // AppCommands_RemoveTags uses a different key and different wording.
-                return ResourceManager.GetString("AppCommands_InsertTag_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertTag_Title", resourceCulture);
             }
         }
         
@@ -399,7 +399,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertTag_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_InsertTag_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertTag_TooltipDescription", resourceCulture);
             }
         }
         
@@ -408,7 +408,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_InsertTag_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_InsertTag_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_InsertTag_TooltipTitle", resourceCulture);
             }
         }
         
@@ -419,7 +419,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // One text covers both states of the full-screen toggle, since the description
                 // reads "select or unselect".
-                return ResourceManager.GetString("AppCommands_IsFullScreen_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_IsFullScreen_Title", resourceCulture);
             }
         }
         
@@ -428,7 +428,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_IsFullScreen_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_IsFullScreen_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_IsFullScreen_TooltipDescription", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The description names a database and a table. If either is renamed, the text
                 // must be changed by hand in every culture's resources.
-                return ResourceManager.GetString("AppCommands_KeepEvents_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_KeepEvents_Title", resourceCulture);
             }
         }
         
@@ -448,7 +448,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_KeepEvents_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_KeepEvents_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_KeepEvents_TooltipDescription", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Like the full-screen description, this kiosk mode description serves both states
                 // of the toggle.
-                return ResourceManager.GetString("AppCommands_KioskMode_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_KioskMode_Title", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_KioskMode_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_KioskMode_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_KioskMode_TooltipDescription", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_LogicalTree_Title {
             get {
-                return ResourceManager.GetString("AppCommands_LogicalTree_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogicalTree_Title", resourceCulture);
             }
         }
         
@@ -488,7 +488,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The tab name quoted in this description has to match the tab's visible header.
                 // Both the header and this text must be translated consistently for each culture.
-                return ResourceManager.GetString("AppCommands_LogicalTree_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogicalTree_TooltipDescription", resourceCulture);
             }
         }
         
@@ -497,7 +497,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_LogicalTree_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_LogicalTree_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogicalTree_TooltipTitle", resourceCulture);
             }
         }
         
@@ -506,7 +506,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_LogLevel_Title {
             get {
-                return ResourceManager.GetString("AppCommands_LogLevel_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogLevel_Title", resourceCulture);
             }
         }
         
@@ -517,7 +517,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The text says the level applies in all threads that show log messages. This
                 // property returns only the wording and has no effect on logging itself.
-                return ResourceManager.GetString("AppCommands_LogLevel_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogLevel_TooltipDescription", resourceCulture);
             }
         }
         
@@ -526,7 +526,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_LogLevel_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_LogLevel_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogLevel_TooltipTitle", resourceCulture);
             }
         }
         
@@ -535,7 +535,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_LogWindow_Title {
             get {
-                return ResourceManager.GetString("AppCommands_LogWindow_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogWindow_Title", resourceCulture);
             }
         }
         
@@ -544,7 +544,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_LogWindow_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_LogWindow_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogWindow_TooltipDescription", resourceCulture);
             }
         }
         
@@ -553,7 +553,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_LogWindow_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_LogWindow_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_LogWindow_TooltipTitle", resourceCulture);
             }
         }
         
@@ -564,7 +564,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The key abbreviates the command as "ManageDBConn", while the text spells out
                 // "database connections". Search for the key by its abbreviated form.
-                return ResourceManager.GetString("AppCommands_ManageDBConn_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageDBConn_Title", resourceCulture);
             }
         }
         
@@ -573,7 +573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ManageDBConn_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_ManageDBConn_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageDBConn_TooltipDescription", resourceCulture);
             }
         }
         
@@ -582,7 +582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ManageDBConn_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_ManageDBConn_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageDBConn_TooltipTitle", resourceCulture);
             }
         }
         
@@ -591,7 +591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ManageEmails_Title {
             get {
-                return ResourceManager.GetString("AppCommands_ManageEmails_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageEmails_Title", resourceCulture);
             }
         }
         
@@ -600,7 +600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ManageEmails_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_ManageEmails_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageEmails_TooltipDescription", resourceCulture);
             }
         }
         
@@ -609,7 +609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ManageEmails_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_ManageEmails_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageEmails_TooltipTitle", resourceCulture);
             }
         }
         
@@ -620,7 +620,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The text keeps "whatsapp" in lower case as given by the resource. Any change in
                 // capitalisation has to be made in the resource entry itself.
-                return ResourceManager.GetString("AppCommands_ManageWhatsapp_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageWhatsapp_Title", resourceCulture);
             }
         }
         
@@ -629,7 +629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ManageWhatsapp_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_ManageWhatsapp_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageWhatsapp_TooltipDescription", resourceCulture);
             }
         }
         
@@ -638,7 +638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ManageWhatsapp_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_ManageWhatsapp_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ManageWhatsapp_TooltipTitle", resourceCulture);
             }
         }
         
@@ -647,7 +647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NavigationTree_Title {
             get {
-                return ResourceManager.GetString("AppCommands_NavigationTree_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NavigationTree_Title", resourceCulture);
             }
         }
         
@@ -656,7 +656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NavigationTree_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_NavigationTree_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NavigationTree_TooltipDescription", resourceCulture);
             }
         }
         
@@ -665,7 +665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NavigationTree_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_NavigationTree_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NavigationTree_TooltipTitle", resourceCulture);
             }
         }
         
@@ -676,7 +676,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // For the Action command, all three keys hold the same text. Each key is still
                 // looked up on its own, so a missing entry affects only that one property.
-                return ResourceManager.GetString("AppCommands_NewAction_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewAction_Title", resourceCulture);
             }
         }
         
@@ -685,7 +685,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewAction_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_NewAction_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewAction_TooltipDescription", resourceCulture);
             }
         }
         
@@ -694,7 +694,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewAction_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_NewAction_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewAction_TooltipTitle", resourceCulture);
             }
         }
         
@@ -703,7 +703,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewAssertion_Title {
             get {
-                return ResourceManager.GetString("AppCommands_NewAssertion_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewAssertion_Title", resourceCulture);
             }
         }
         
@@ -715,7 +715,7 @@ namespace ConfigSuite.Internationalization {
                 // This TooltipDescription key belongs to the Assertion command. Whatever text the
                 // resource holds for it is what the tooltip shows; the key name does not constrain
                 // the wording.
-                return ResourceManager.GetString("AppCommands_NewAssertion_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewAssertion_TooltipDescription", resourceCulture);
             }
         }
         
@@ -724,7 +724,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewAssertion_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_NewAssertion_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewAssertion_TooltipTitle", resourceCulture);
             }
         }
         
@@ -733,7 +733,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewFact_Title {
             get {
-                return ResourceManager.GetString("AppCommands_NewFact_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewFact_Title", resourceCulture);
             }
         }
         
@@ -744,7 +744,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The TooltipDescription for Fact is looked up under its own key. Its text is
                 // independent of the Fact title and of the other commands' descriptions.
-                return ResourceManager.GetString("AppCommands_NewFact_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewFact_TooltipDescription", resourceCulture);
             }
         }
         
@@ -753,7 +753,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewFact_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_NewFact_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewFact_TooltipTitle", resourceCulture);
             }
         }
         
@@ -762,7 +762,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewTunneling_Title {
             get {
-                return ResourceManager.GetString("AppCommands_NewTunneling_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewTunneling_Title", resourceCulture);
             }
         }
         
@@ -771,7 +771,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewTunneling_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_NewTunneling_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewTunneling_TooltipDescription", resourceCulture);
             }
         }
         
@@ -780,7 +780,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NewTunneling_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_NewTunneling_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NewTunneling_TooltipTitle", resourceCulture);
             }
         }
         
@@ -792,7 +792,7 @@ namespace ConfigSuite.Internationalization {
                 // The title key uses "Number", but the tooltip keys for the same property use
                 // "NumberOfDecimals". Code that builds keys from a single command name would not
                 // find both.
-                return ResourceManager.GetString("AppCommands_Number_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Number_Title", resourceCulture);
             }
         }
         
@@ -803,7 +803,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The title key here uses "NumberChck", while the matching tooltip keys use
                 // "NumberOfDecimalsChck". The two prefixes have to be written out separately.
-                return ResourceManager.GetString("AppCommands_NumberChck_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NumberChck_Title", resourceCulture);
             }
         }
         
@@ -812,7 +812,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NumberOfDecimals_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_NumberOfDecimals_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NumberOfDecimals_TooltipDescription", resourceCulture);
             }
         }
         
@@ -823,7 +823,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The doc comment shows &quot; escapes, which means the quotation marks around the
                 // property name belong to the resource text itself.
-                return ResourceManager.GetString("AppCommands_NumberOfDecimals_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NumberOfDecimals_TooltipTitle", resourceCulture);
             }
         }
         
@@ -832,7 +832,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_NumberOfDecimalsChck_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_NumberOfDecimalsChck_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NumberOfDecimalsChck_TooltipDescription", resourceCulture);
             }
         }
         
@@ -843,7 +843,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Here the property name is wrapped in apostrophes, unlike the double quotes in
                 // the NumberOfDecimals tooltip title. Each entry keeps its own quoting.
-                return ResourceManager.GetString("AppCommands_NumberOfDecimalsChck_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_NumberOfDecimalsChck_TooltipTitle", resourceCulture);
             }
         }
         
@@ -852,7 +852,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_OPCServer_Title {
             get {
-                return ResourceManager.GetString("AppCommands_OPCServer_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_OPCServer_Title", resourceCulture);
             }
         }
         
@@ -861,7 +861,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_OPCServer_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_OPCServer_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_OPCServer_TooltipDescription", resourceCulture);
             }
         }
         
@@ -872,7 +872,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // All three OPCServer keys hold their own wording. Changing one label does not
                 // carry over to the other two.
-                return ResourceManager.GetString("AppCommands_OPCServer_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_OPCServer_TooltipTitle", resourceCulture);
             }
         }
         
@@ -881,7 +881,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_OutputWindow_Title {
             get {
-                return ResourceManager.GetString("AppCommands_OutputWindow_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_OutputWindow_Title", resourceCulture);
             }
         }
         
@@ -890,7 +890,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_OutputWindow_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_OutputWindow_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_OutputWindow_TooltipDescription", resourceCulture);
             }
         }
         
@@ -899,7 +899,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_OutputWindow_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_OutputWindow_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_OutputWindow_TooltipTitle", resourceCulture);
             }
         }
         
@@ -908,7 +908,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Profile_Title {
             get {
-                return ResourceManager.GetString("AppCommands_Profile_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Profile_Title", resourceCulture);
             }
         }
         
@@ -917,7 +917,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Profile_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Profile_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Profile_TooltipDescription", resourceCulture);
             }
         }
         
@@ -926,7 +926,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Profile_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Profile_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Profile_TooltipTitle", resourceCulture);
             }
         }
         
@@ -937,7 +937,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // "AppCommands_PropertyW" is a prefix of "AppCommands_PropertyWindow". A lookup
                 // that matches keys by prefix would hit both commands, so always use the full key.
-                return ResourceManager.GetString("AppCommands_PropertyW_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_PropertyW_Title", resourceCulture);
             }
         }
         
@@ -946,7 +946,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_PropertyW_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_PropertyW_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_PropertyW_TooltipDescription", resourceCulture);
             }
         }
         
@@ -957,7 +957,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The text is the bare property name in apostrophes. Translating it would make the
                 // tooltip name a property that does not exist under that name.
-                return ResourceManager.GetString("AppCommands_PropertyW_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_PropertyW_TooltipTitle", resourceCulture);
             }
         }
         
@@ -966,7 +966,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_PropertyWindow_Title {
             get {
-                return ResourceManager.GetString("AppCommands_PropertyWindow_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_PropertyWindow_Title", resourceCulture);
             }
         }
         
@@ -975,7 +975,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_PropertyWindow_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_PropertyWindow_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_PropertyWindow_TooltipDescription", resourceCulture);
             }
         }
         
@@ -984,7 +984,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_PropertyWindow_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_PropertyWindow_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_PropertyWindow_TooltipTitle", resourceCulture);
             }
         }
         
@@ -996,7 +996,7 @@ namespace ConfigSuite.Internationalization {
                 // For Redo, the long phrase sits in Title, while TooltipTitle and
                 // TooltipDescription both hold the short "Redo". Swapping which key a control
                 // reads changes its visible text.
-                return ResourceManager.GetString("AppCommands_Redo_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Redo_Title", resourceCulture);
             }
         }
         
@@ -1005,7 +1005,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Redo_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Redo_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Redo_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1014,7 +1014,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Redo_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Redo_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Redo_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1023,7 +1023,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Register_Title {
             get {
-                return ResourceManager.GetString("AppCommands_Register_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Register_Title", resourceCulture);
             }
         }
         
@@ -1034,7 +1034,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The description mentions the Windows Explorer context menu. The text is shown
                 // the same way whatever the current platform is.
-                return ResourceManager.GetString("AppCommands_Register_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Register_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1043,7 +1043,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Register_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Register_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Register_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1052,7 +1052,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoteTools_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoteTools_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoteTools_Title", resourceCulture);
             }
         }
         
@@ -1063,7 +1063,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The description lists two operations, import and export, under a single command.
                 // The tooltip title quotes "Remote" while the plain title does not.
-                return ResourceManager.GetString("AppCommands_RemoteTools_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoteTools_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1072,7 +1072,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoteTools_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoteTools_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoteTools_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1081,7 +1081,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveAlarm_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveAlarm_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveAlarm_Title", resourceCulture);
             }
         }
         
@@ -1090,7 +1090,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveAlarm_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveAlarm_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveAlarm_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1099,7 +1099,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveAlarm_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveAlarm_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveAlarm_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1110,7 +1110,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Title and TooltipDescription hold the same long sentence for this command, and
                 // TooltipTitle is shorter. Editing one of them does not update the other.
-                return ResourceManager.GetString("AppCommands_RemoveAllTunneling_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveAllTunneling_Title", resourceCulture);
             }
         }
         
@@ -1119,7 +1119,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveAllTunneling_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveAllTunneling_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveAllTunneling_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1128,7 +1128,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveAllTunneling_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveAllTunneling_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveAllTunneling_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1137,7 +1137,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveChart_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveChart_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveChart_Title", resourceCulture);
             }
         }
         
@@ -1146,7 +1146,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveChart_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveChart_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveChart_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1155,7 +1155,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveChart_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveChart_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveChart_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1164,7 +1164,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveDataGrid_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveDataGrid_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveDataGrid_Title", resourceCulture);
             }
         }
         
@@ -1173,7 +1173,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveDataGrid_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveDataGrid_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveDataGrid_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1182,7 +1182,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveDataGrid_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveDataGrid_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveDataGrid_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1191,7 +1191,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveDriverItem_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveDriverItem_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveDriverItem_Title", resourceCulture);
             }
         }
         
@@ -1200,7 +1200,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveDriverItem_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveDriverItem_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveDriverItem_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1209,7 +1209,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveDriverItem_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveDriverItem_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveDriverItem_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1218,7 +1218,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveEvent_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveEvent_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveEvent_Title", resourceCulture);
             }
         }
         
@@ -1227,7 +1227,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveEvent_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveEvent_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveEvent_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1236,7 +1236,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveEvent_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveEvent_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveEvent_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1245,7 +1245,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveHistory_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveHistory_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveHistory_Title", resourceCulture);
             }
         }
         
@@ -1254,7 +1254,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveHistory_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveHistory_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveHistory_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1263,7 +1263,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveHistory_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveHistory_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveHistory_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1272,7 +1272,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveImage_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveImage_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveImage_Title", resourceCulture);
             }
         }
         
@@ -1281,7 +1281,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveImage_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveImage_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveImage_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1290,7 +1290,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveImage_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveImage_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveImage_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1299,7 +1299,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveLanguage_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveLanguage_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveLanguage_Title", resourceCulture);
             }
         }
         
@@ -1308,7 +1308,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveLanguage_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveLanguage_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveLanguage_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1317,7 +1317,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveLanguage_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveLanguage_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveLanguage_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1326,7 +1326,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveOPCItem_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveOPCItem_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveOPCItem_Title", resourceCulture);
             }
         }
         
@@ -1335,7 +1335,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveOPCItem_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveOPCItem_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveOPCItem_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1344,7 +1344,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveOPCItem_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveOPCItem_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveOPCItem_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1353,7 +1353,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemovePIItem_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemovePIItem_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemovePIItem_Title", resourceCulture);
             }
         }
         
@@ -1362,7 +1362,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemovePIItem_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemovePIItem_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemovePIItem_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1371,7 +1371,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemovePIItem_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemovePIItem_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemovePIItem_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1380,7 +1380,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTable_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTable_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTable_Title", resourceCulture);
             }
         }
         
@@ -1389,7 +1389,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTable_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTable_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTable_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1398,7 +1398,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTable_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTable_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTable_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1407,7 +1407,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTag_Title {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTag_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTag_Title", resourceCulture);
             }
         }
         
@@ -1416,7 +1416,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTag_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTag_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTag_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1425,7 +1425,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTag_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTag_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTag_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1436,7 +1436,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This key differs from AppCommands_RemoveTag_Title by a single trailing "s". The
                 // plural key refers to removing several "Tag" objects.
-                return ResourceManager.GetString("AppCommands_RemoveTags_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTags_Title", resourceCulture);
             }
         }
         
@@ -1445,7 +1445,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTags_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTags_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTags_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1454,7 +1454,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTags_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTags_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTags_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1465,7 +1465,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The title for RemoveTunneling reads "Parameter tunneling", with no verb. The key
                 // name, not the text, identifies the command.
-                return ResourceManager.GetString("AppCommands_RemoveTunneling_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTunneling_Title", resourceCulture);
             }
         }
         
@@ -1474,7 +1474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTunneling_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTunneling_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTunneling_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1483,7 +1483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_RemoveTunneling_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_RemoveTunneling_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_RemoveTunneling_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1495,7 +1495,7 @@ namespace ConfigSuite.Internationalization {
                 // The Report_ prefix separates the report builder commands from the similarly
                 // named AppCommands_Insert* keys. Both sets must exist in every culture's
                 // resources.
-                return ResourceManager.GetString("AppCommands_Report_InsertChart_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertChart_Title", resourceCulture);
             }
         }
         
@@ -1504,7 +1504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertChart_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertChart_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertChart_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1513,7 +1513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertChart_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertChart_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertChart_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1524,7 +1524,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Unlike AppCommands_InsertImage, this title omits "reference to". The two
                 // commands' descriptions name different databases, so their keys cannot be merged.
-                return ResourceManager.GetString("AppCommands_Report_InsertImage_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertImage_Title", resourceCulture);
             }
         }
         
@@ -1535,7 +1535,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This description also covers two steps: storing the image and then adding a
                 // reference to it in a second database.
-                return ResourceManager.GetString("AppCommands_Report_InsertImage_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertImage_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1544,7 +1544,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertImage_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertImage_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertImage_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1553,7 +1553,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertTable_Title {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertTable_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertTable_Title", resourceCulture);
             }
         }
         
@@ -1562,7 +1562,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertTable_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertTable_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertTable_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1571,7 +1571,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertTable_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertTable_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertTable_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1582,7 +1582,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // InsertText appears only under the Report_ prefix in this class. A lookup without
                 // that prefix matches no entry and returns null.
-                return ResourceManager.GetString("AppCommands_Report_InsertText_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertText_Title", resourceCulture);
             }
         }
         
@@ -1591,7 +1591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertText_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertText_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertText_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1600,7 +1600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Report_InsertText_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Report_InsertText_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertText_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1611,7 +1611,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This title follows the same Report_ naming as the other report builder keys. The
                 // exact key string is what has to exist in the resources.
-                return ResourceManager.GetString("AppCommands_Report_InsertTrend_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Report_InsertTrend_Title", resourceCulture);
             }
         }
     }

@@ -15,7 +15,7 @@ namespace ConfigSuite.Internationalization {
         ///   Looks up a localized string similar to Color and Gradient Picker.
         /// </summary>
         public static string BrushDialog_Title {
-            // Every getter here does a fresh lookup by key and passes tCLgPv2USF as the culture
+            // Every getter here does a fresh lookup by key and passes resourceCulture as the culture
             // argument of ResourceManager.GetString. When that argument is null, ResourceManager
             // uses the thread's current UI culture at the moment of the call. Falling back, it
             // goes from the specific culture to its parent and then to the neutral resources. A
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
                 // renamed freely, but the literal must not be. If no culture in the fallback chain
                 // has the key, GetString returns null rather than throwing, so callers that
                 // concatenate or format the result need to allow for null.
-                return ResourceManager.GetString("BrushDialog_Title", tCLgPv2USF);
+                return ResourceManager.GetString("BrushDialog_Title", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BrushDialog_Uniform {
             get {
-                return ResourceManager.GetString("BrushDialog_Uniform", tCLgPv2USF);
+                return ResourceManager.GetString("BrushDialog_Uniform", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BrushDialog_UniformToFill {
             get {
-                return ResourceManager.GetString("BrushDialog_UniformToFill", tCLgPv2USF);
+                return ResourceManager.GetString("BrushDialog_UniformToFill", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BrushDialog_X {
             get {
-                return ResourceManager.GetString("BrushDialog_X", tCLgPv2USF);
+                return ResourceManager.GetString("BrushDialog_X", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BrushDialog_XvsY {
             get {
-                return ResourceManager.GetString("BrushDialog_XvsY", tCLgPv2USF);
+                return ResourceManager.GetString("BrushDialog_XvsY", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BrushDialog_Y {
             get {
-                return ResourceManager.GetString("BrushDialog_Y", tCLgPv2USF);
+                return ResourceManager.GetString("BrushDialog_Y", resourceCulture);
             }
         }
         
@@ -84,7 +84,7 @@ namespace ConfigSuite.Internationalization {
             // to the property name, so the text can change in the resources without touching this
             // key.
             get {
-                return ResourceManager.GetString("btn_AHeader", tCLgPv2USF);
+                return ResourceManager.GetString("btn_AHeader", resourceCulture);
             }
         }
         
@@ -95,7 +95,7 @@ namespace ConfigSuite.Internationalization {
             // "Add" is kept apart from btnAddNew ("New Item") and ComboBoxItemConfig_AddNewItem.
             // Each key can therefore be translated to fit its own control.
             get {
-                return ResourceManager.GetString("btnAdd", tCLgPv2USF);
+                return ResourceManager.GetString("btnAdd", resourceCulture);
             }
         }
         
@@ -104,7 +104,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnAddNew {
             get {
-                return ResourceManager.GetString("btnAddNew", tCLgPv2USF);
+                return ResourceManager.GetString("btnAddNew", resourceCulture);
             }
         }
         
@@ -113,7 +113,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnAdvanced {
             get {
-                return ResourceManager.GetString("btnAdvanced", tCLgPv2USF);
+                return ResourceManager.GetString("btnAdvanced", resourceCulture);
             }
         }
         
@@ -122,7 +122,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnApplyChanges {
             get {
-                return ResourceManager.GetString("btnApplyChanges", tCLgPv2USF);
+                return ResourceManager.GetString("btnApplyChanges", resourceCulture);
             }
         }
         
@@ -134,7 +134,7 @@ namespace ConfigSuite.Internationalization {
             // keys so translators can word a button and a property label differently. Merging them
             // would force one wording on both places in every language.
             get {
-                return ResourceManager.GetString("btnBackground", tCLgPv2USF);
+                return ResourceManager.GetString("btnBackground", resourceCulture);
             }
         }
         
@@ -143,7 +143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnCancel {
             get {
-                return ResourceManager.GetString("btnCancel", tCLgPv2USF);
+                return ResourceManager.GetString("btnCancel", resourceCulture);
             }
         }
         
@@ -154,7 +154,7 @@ namespace ConfigSuite.Internationalization {
             // ButtonTypeClose holds the same neutral text "Close". One is a button caption and the
             // other is a button-type choice, and each can be translated on its own.
             get {
-                return ResourceManager.GetString("btnClose", tCLgPv2USF);
+                return ResourceManager.GetString("btnClose", resourceCulture);
             }
         }
         
@@ -163,7 +163,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BtnCopied {
             get {
-                return ResourceManager.GetString("BtnCopied", tCLgPv2USF);
+                return ResourceManager.GetString("BtnCopied", resourceCulture);
             }
         }
         
@@ -176,7 +176,7 @@ namespace ConfigSuite.Internationalization {
             // shows the character as is, so reuse of this text outside a button or menu may need
             // the ampersand removed.
             get {
-                return ResourceManager.GetString("btnCopy", tCLgPv2USF);
+                return ResourceManager.GetString("btnCopy", resourceCulture);
             }
         }
         
@@ -185,7 +185,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnDelete {
             get {
-                return ResourceManager.GetString("btnDelete", tCLgPv2USF);
+                return ResourceManager.GetString("btnDelete", resourceCulture);
             }
         }
         
@@ -194,7 +194,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnDiscardChanges {
             get {
-                return ResourceManager.GetString("btnDiscardChanges", tCLgPv2USF);
+                return ResourceManager.GetString("btnDiscardChanges", resourceCulture);
             }
         }
         
@@ -203,7 +203,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnDynamicImage {
             get {
-                return ResourceManager.GetString("btnDynamicImage", tCLgPv2USF);
+                return ResourceManager.GetString("btnDynamicImage", resourceCulture);
             }
         }
         
@@ -212,7 +212,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnEdit {
             get {
-                return ResourceManager.GetString("btnEdit", tCLgPv2USF);
+                return ResourceManager.GetString("btnEdit", resourceCulture);
             }
         }
         
@@ -221,7 +221,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnExport {
             get {
-                return ResourceManager.GetString("btnExport", tCLgPv2USF);
+                return ResourceManager.GetString("btnExport", resourceCulture);
             }
         }
         
@@ -230,7 +230,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnImport {
             get {
-                return ResourceManager.GetString("btnImport", tCLgPv2USF);
+                return ResourceManager.GetString("btnImport", resourceCulture);
             }
         }
         
@@ -239,7 +239,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnImportSelected {
             get {
-                return ResourceManager.GetString("btnImportSelected", tCLgPv2USF);
+                return ResourceManager.GetString("btnImportSelected", resourceCulture);
             }
         }
         
@@ -248,7 +248,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnNew {
             get {
-                return ResourceManager.GetString("btnNew", tCLgPv2USF);
+                return ResourceManager.GetString("btnNew", resourceCulture);
             }
         }
         
@@ -257,7 +257,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnNo {
             get {
-                return ResourceManager.GetString("btnNo", tCLgPv2USF);
+                return ResourceManager.GetString("btnNo", resourceCulture);
             }
         }
         
@@ -266,7 +266,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnOK {
             get {
-                return ResourceManager.GetString("btnOK", tCLgPv2USF);
+                return ResourceManager.GetString("btnOK", resourceCulture);
             }
         }
         
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
             // ButtonAction_GridHeader_Remove has the same neutral text. Keep both keys so a grid
             // column header and a button caption can diverge in translation.
             get {
-                return ResourceManager.GetString("btnRemove", tCLgPv2USF);
+                return ResourceManager.GetString("btnRemove", resourceCulture);
             }
         }
         
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnRemoveAll {
             get {
-                return ResourceManager.GetString("btnRemoveAll", tCLgPv2USF);
+                return ResourceManager.GetString("btnRemoveAll", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnRename {
             get {
-                return ResourceManager.GetString("btnRename", tCLgPv2USF);
+                return ResourceManager.GetString("btnRename", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnReset {
             get {
-                return ResourceManager.GetString("btnReset", tCLgPv2USF);
+                return ResourceManager.GetString("btnReset", resourceCulture);
             }
         }
         
@@ -313,7 +313,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnSearch {
             get {
-                return ResourceManager.GetString("btnSearch", tCLgPv2USF);
+                return ResourceManager.GetString("btnSearch", resourceCulture);
             }
         }
         
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnThumbnail {
             get {
-                return ResourceManager.GetString("btnThumbnail", tCLgPv2USF);
+                return ResourceManager.GetString("btnThumbnail", resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnUpdate {
             get {
-                return ResourceManager.GetString("btnUpdate", tCLgPv2USF);
+                return ResourceManager.GetString("btnUpdate", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnWindows {
             get {
-                return ResourceManager.GetString("btnWindows", tCLgPv2USF);
+                return ResourceManager.GetString("btnWindows", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string btnYes {
             get {
-                return ResourceManager.GetString("btnYes", tCLgPv2USF);
+                return ResourceManager.GetString("btnYes", resourceCulture);
             }
         }
         
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BuildCode_Exception {
             get {
-                return ResourceManager.GetString("BuildCode_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("BuildCode_Exception", resourceCulture);
             }
         }
         
@@ -367,7 +367,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Button_Action_ScreenTagsPicker_HardValue {
             get {
-                return ResourceManager.GetString("Button_Action_ScreenTagsPicker_HardValue", tCLgPv2USF);
+                return ResourceManager.GetString("Button_Action_ScreenTagsPicker_HardValue", resourceCulture);
             }
         }
         
@@ -376,7 +376,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Button_Action_ScreenTagsPicker_ScreenTagAlreadyUsed {
             get {
-                return ResourceManager.GetString("Button_Action_ScreenTagsPicker_ScreenTagAlreadyUsed", tCLgPv2USF);
+                return ResourceManager.GetString("Button_Action_ScreenTagsPicker_ScreenTagAlreadyUsed", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonAction_GridHeader_Remove {
             get {
-                return ResourceManager.GetString("ButtonAction_GridHeader_Remove", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonAction_GridHeader_Remove", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonAction_GridHeader_ScreenTags {
             get {
-                return ResourceManager.GetString("ButtonAction_GridHeader_ScreenTags", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonAction_GridHeader_ScreenTags", resourceCulture);
             }
         }
         
@@ -403,7 +403,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonAction_GridHeader_Tag {
             get {
-                return ResourceManager.GetString("ButtonAction_GridHeader_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonAction_GridHeader_Tag", resourceCulture);
             }
         }
         
@@ -412,7 +412,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonSetTags_AddTag {
             get {
-                return ResourceManager.GetString("ButtonSetTags_AddTag", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonSetTags_AddTag", resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonSetTags_RemoveTag {
             get {
-                return ResourceManager.GetString("ButtonSetTags_RemoveTag", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonSetTags_RemoveTag", resourceCulture);
             }
         }
         
@@ -430,7 +430,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonSetTags_TagTitle {
             get {
-                return ResourceManager.GetString("ButtonSetTags_TagTitle", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonSetTags_TagTitle", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonSetTags_Title {
             get {
-                return ResourceManager.GetString("ButtonSetTags_Title", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonSetTags_Title", resourceCulture);
             }
         }
         
@@ -448,7 +448,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonSetTags_ValueTitle {
             get {
-                return ResourceManager.GetString("ButtonSetTags_ValueTitle", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonSetTags_ValueTitle", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
             // The key is spelled "ButtonToogle" and the resource entry must carry exactly that
             // spelling. Correcting only the literal here makes the lookup miss and return null.
             get {
-                return ResourceManager.GetString("ButtonToogle", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonToogle", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonTypeAction {
             get {
-                return ResourceManager.GetString("ButtonTypeAction", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonTypeAction", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonTypeClose {
             get {
-                return ResourceManager.GetString("ButtonTypeClose", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonTypeClose", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonTypeCloseOpen {
             get {
-                return ResourceManager.GetString("ButtonTypeCloseOpen", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonTypeCloseOpen", resourceCulture);
             }
         }
         
@@ -495,7 +495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ButtonTypeOpen {
             get {
-                return ResourceManager.GetString("ButtonTypeOpen", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonTypeOpen", resourceCulture);
             }
         }
         
@@ -506,7 +506,7 @@ namespace ConfigSuite.Internationalization {
             // Category_Script stores the same neutral text "Script". One names a button type and
             // the other a property category, and the two can diverge in translation.
             get {
-                return ResourceManager.GetString("ButtonTypeScript", tCLgPv2USF);
+                return ResourceManager.GetString("ButtonTypeScript", resourceCulture);
             }
         }
         
@@ -515,7 +515,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Cache_Exception {
             get {
-                return ResourceManager.GetString("Cache_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("Cache_Exception", resourceCulture);
             }
         }
         
@@ -524,7 +524,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CacheWindows_OnDemand {
             get {
-                return ResourceManager.GetString("CacheWindows_OnDemand", tCLgPv2USF);
+                return ResourceManager.GetString("CacheWindows_OnDemand", resourceCulture);
             }
         }
         
@@ -533,7 +533,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CacheWindows_PreCached {
             get {
-                return ResourceManager.GetString("CacheWindows_PreCached", tCLgPv2USF);
+                return ResourceManager.GetString("CacheWindows_PreCached", resourceCulture);
             }
         }
         
@@ -542,7 +542,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CancelHTMLProcess {
             get {
-                return ResourceManager.GetString("CancelHTMLProcess", tCLgPv2USF);
+                return ResourceManager.GetString("CancelHTMLProcess", resourceCulture);
             }
         }
         
@@ -551,7 +551,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CantDeleteProfile {
             get {
-                return ResourceManager.GetString("CantDeleteProfile", tCLgPv2USF);
+                return ResourceManager.GetString("CantDeleteProfile", resourceCulture);
             }
         }
         
@@ -564,7 +564,7 @@ namespace ConfigSuite.Internationalization {
             // user because a session is open on the machine PANEL-02". A null result from the
             // lookup makes string.Format throw ArgumentNullException.
             get {
-                return ResourceManager.GetString("CantDeleteUser", tCLgPv2USF);
+                return ResourceManager.GetString("CantDeleteUser", resourceCulture);
             }
         }
         
@@ -575,7 +575,7 @@ namespace ConfigSuite.Internationalization {
             // The text states two conditions at once, a defined name and a unique name. Whatever
             // check precedes showing it should fail on either of them.
             get {
-                return ResourceManager.GetString("CantMove", tCLgPv2USF);
+                return ResourceManager.GetString("CantMove", resourceCulture);
             }
         }
         
@@ -584,7 +584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Alarm {
             get {
-                return ResourceManager.GetString("Category_Alarm", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Alarm", resourceCulture);
             }
         }
         
@@ -593,7 +593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_AlarmFalse {
             get {
-                return ResourceManager.GetString("Category_AlarmFalse", tCLgPv2USF);
+                return ResourceManager.GetString("Category_AlarmFalse", resourceCulture);
             }
         }
         
@@ -602,7 +602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_AlarmTrue {
             get {
-                return ResourceManager.GetString("Category_AlarmTrue", tCLgPv2USF);
+                return ResourceManager.GetString("Category_AlarmTrue", resourceCulture);
             }
         }
         
@@ -611,7 +611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Angle {
             get {
-                return ResourceManager.GetString("Category_Angle", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Angle", resourceCulture);
             }
         }
         
@@ -620,7 +620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Appearance {
             get {
-                return ResourceManager.GetString("Category_Appearance", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Appearance", resourceCulture);
             }
         }
         
@@ -629,7 +629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Brushes {
             get {
-                return ResourceManager.GetString("Category_Brushes", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Brushes", resourceCulture);
             }
         }
         
@@ -638,7 +638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Configuration {
             get {
-                return ResourceManager.GetString("Category_Configuration", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Configuration", resourceCulture);
             }
         }
         
@@ -647,7 +647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Converter {
             get {
-                return ResourceManager.GetString("Category_Converter", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Converter", resourceCulture);
             }
         }
         
@@ -656,7 +656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Doc {
             get {
-                return ResourceManager.GetString("Category_Doc", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Doc", resourceCulture);
             }
         }
         
@@ -665,7 +665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_GraphicProperties {
             get {
-                return ResourceManager.GetString("Category_GraphicProperties", tCLgPv2USF);
+                return ResourceManager.GetString("Category_GraphicProperties", resourceCulture);
             }
         }
         
@@ -674,7 +674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_HotKey {
             get {
-                return ResourceManager.GetString("Category_HotKey", tCLgPv2USF);
+                return ResourceManager.GetString("Category_HotKey", resourceCulture);
             }
         }
         
@@ -683,7 +683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Info {
             get {
-                return ResourceManager.GetString("Category_Info", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Info", resourceCulture);
             }
         }
         
@@ -692,7 +692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Layout {
             get {
-                return ResourceManager.GetString("Category_Layout", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Layout", resourceCulture);
             }
         }
         
@@ -701,7 +701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Properties {
             get {
-                return ResourceManager.GetString("Category_Properties", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Properties", resourceCulture);
             }
         }
         
@@ -710,7 +710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Script {
             get {
-                return ResourceManager.GetString("Category_Script", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Script", resourceCulture);
             }
         }
         
@@ -719,7 +719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Category_Security {
             get {
-                return ResourceManager.GetString("Category_Security", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Security", resourceCulture);
             }
         }
         
@@ -730,7 +730,7 @@ namespace ConfigSuite.Internationalization {
             // ButtonAction_GridHeader_Tag returns the same neutral text "Tags". Separate keys let
             // a category title and a grid header be worded differently per language.
             get {
-                return ResourceManager.GetString("Category_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("Category_Tag", resourceCulture);
             }
         }
         
@@ -739,7 +739,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangedImagePath {
             get {
-                return ResourceManager.GetString("ChangedImagePath", tCLgPv2USF);
+                return ResourceManager.GetString("ChangedImagePath", resourceCulture);
             }
         }
         
@@ -748,7 +748,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeDynamicTag_Title {
             get {
-                return ResourceManager.GetString("ChangeDynamicTag_Title", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeDynamicTag_Title", resourceCulture);
             }
         }
         
@@ -761,7 +761,7 @@ namespace ConfigSuite.Internationalization {
             // question. The break is part of the resource value, so translations must carry it
             // themselves.
             get {
-                return ResourceManager.GetString("ChangeDynamicTag_toDynamic_ConfirmText", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeDynamicTag_toDynamic_ConfirmText", resourceCulture);
             }
         }
         
@@ -774,7 +774,7 @@ namespace ConfigSuite.Internationalization {
             // ChangeDynamicTag_Title as its caption. Its line break is stored in the value in the
             // same way.
             get {
-                return ResourceManager.GetString("ChangeDynamicTag_toFixed_ConfirmText", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeDynamicTag_toFixed_ConfirmText", resourceCulture);
             }
         }
         
@@ -788,7 +788,7 @@ namespace ConfigSuite.Internationalization {
             // refers to {2} while two arguments are given, string.Format throws FormatException.
             // If it leaves out {1}, the reason is silently dropped.
             get {
-                return ResourceManager.GetString("ChangeInitialUserProfile_User", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeInitialUserProfile_User", resourceCulture);
             }
         }
         
@@ -797,7 +797,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeLanguage {
             get {
-                return ResourceManager.GetString("ChangeLanguage", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeLanguage", resourceCulture);
             }
         }
         
@@ -808,7 +808,7 @@ namespace ConfigSuite.Internationalization {
             // {0} receives the language that was asked for. This first line pairs with
             // ChangeLanguage_LanguageNotFound2, which carries the file hint.
             get {
-                return ResourceManager.GetString("ChangeLanguage_LanguageNotFound1", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeLanguage_LanguageNotFound1", resourceCulture);
             }
         }
         
@@ -821,7 +821,7 @@ namespace ConfigSuite.Internationalization {
             // file de.xml is present in the C:\Suite\Local file path.". A {1} that already ends in
             // "\" would show a doubled separator.
             get {
-                return ResourceManager.GetString("ChangeLanguage_LanguageNotFound2", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeLanguage_LanguageNotFound2", resourceCulture);
             }
         }
         
@@ -832,7 +832,7 @@ namespace ConfigSuite.Internationalization {
             // This first sentence pairs with ChangeLanguage_NeedToRestartApplication2, which holds
             // the yes/no question. Both keys are needed to build the full prompt.
             get {
-                return ResourceManager.GetString("ChangeLanguage_NeedToRestartApplication1", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeLanguage_NeedToRestartApplication1", resourceCulture);
             }
         }
         
@@ -841,7 +841,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeLanguage_NeedToRestartApplication2 {
             get {
-                return ResourceManager.GetString("ChangeLanguage_NeedToRestartApplication2", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeLanguage_NeedToRestartApplication2", resourceCulture);
             }
         }
         
@@ -850,7 +850,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangePassword_NewPassword {
             get {
-                return ResourceManager.GetString("ChangePassword_NewPassword", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_NewPassword", resourceCulture);
             }
         }
         
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
             // ChangePassword_RepeatPasswordError is the message tied to a mismatch between this
             // field and ChangePassword_NewPassword.
             get {
-                return ResourceManager.GetString("ChangePassword_NewPassword2", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_NewPassword2", resourceCulture);
             }
         }
         
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangePassword_NewPasswordError {
             get {
-                return ResourceManager.GetString("ChangePassword_NewPasswordError", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_NewPasswordError", resourceCulture);
             }
         }
         
@@ -880,7 +880,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangePassword_OldPassword {
             get {
-                return ResourceManager.GetString("ChangePassword_OldPassword", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_OldPassword", resourceCulture);
             }
         }
         
@@ -889,7 +889,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangePassword_OldPasswordError {
             get {
-                return ResourceManager.GetString("ChangePassword_OldPasswordError", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_OldPasswordError", resourceCulture);
             }
         }
         
@@ -898,7 +898,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangePassword_RepeatPasswordError {
             get {
-                return ResourceManager.GetString("ChangePassword_RepeatPasswordError", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_RepeatPasswordError", resourceCulture);
             }
         }
         
@@ -910,7 +910,7 @@ namespace ConfigSuite.Internationalization {
             // upper case, digits and special characters. It enforces nothing. Whatever check
             // decides to show it has to stay in step with this wording, in every translation.
             get {
-                return ResourceManager.GetString("ChangePassword_StrongPasswordError", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_StrongPasswordError", resourceCulture);
             }
         }
         
@@ -919,7 +919,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangePassword_Title {
             get {
-                return ResourceManager.GetString("ChangePassword_Title", tCLgPv2USF);
+                return ResourceManager.GetString("ChangePassword_Title", resourceCulture);
             }
         }
         
@@ -928,7 +928,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeSkin {
             get {
-                return ResourceManager.GetString("ChangeSkin", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeSkin", resourceCulture);
             }
         }
         
@@ -937,7 +937,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeTableType_Proprietary_Error {
             get {
-                return ResourceManager.GetString("ChangeTableType_Proprietary_Error", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeTableType_Proprietary_Error", resourceCulture);
             }
         }
         
@@ -948,7 +948,7 @@ namespace ConfigSuite.Internationalization {
             // ChangeUserProfile_EmptyParam has the same neutral text. Two keys let the password
             // and profile flows report empty input with different wording if a language needs it.
             get {
-                return ResourceManager.GetString("ChangeUserPassword_EmptyParam", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserPassword_EmptyParam", resourceCulture);
             }
         }
         
@@ -957,7 +957,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeUserPassword_Error_OldPassword {
             get {
-                return ResourceManager.GetString("ChangeUserPassword_Error_OldPassword", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserPassword_Error_OldPassword", resourceCulture);
             }
         }
         
@@ -966,7 +966,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeUserPassword_Successfully {
             get {
-                return ResourceManager.GetString("ChangeUserPassword_Successfully", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserPassword_Successfully", resourceCulture);
             }
         }
         
@@ -977,7 +977,7 @@ namespace ConfigSuite.Internationalization {
             // ChangeUserProfile_User_NotFound stores the same neutral text "User does not exist".
             // Merging the keys would tie the two flows to one translation.
             get {
-                return ResourceManager.GetString("ChangeUserPassword_User_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserPassword_User_NotFound", resourceCulture);
             }
         }
         
@@ -986,7 +986,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeUserProfile_EmptyParam {
             get {
-                return ResourceManager.GetString("ChangeUserProfile_EmptyParam", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserProfile_EmptyParam", resourceCulture);
             }
         }
         
@@ -995,7 +995,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeUserProfile_Profile_NotFound {
             get {
-                return ResourceManager.GetString("ChangeUserProfile_Profile_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserProfile_Profile_NotFound", resourceCulture);
             }
         }
         
@@ -1004,7 +1004,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeUserProfile_Successfully {
             get {
-                return ResourceManager.GetString("ChangeUserProfile_Successfully", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserProfile_Successfully", resourceCulture);
             }
         }
         
@@ -1013,7 +1013,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChangeUserProfile_User_NotFound {
             get {
-                return ResourceManager.GetString("ChangeUserProfile_User_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("ChangeUserProfile_User_NotFound", resourceCulture);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ConfigSuite.Internationalization {
             // the second tells how to move a connection. The line break is stored inside the
             // resource value.
             get {
-                return ResourceManager.GetString("Channel_CannotSave_MoreThanOne", tCLgPv2USF);
+                return ResourceManager.GetString("Channel_CannotSave_MoreThanOne", resourceCulture);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_Add_Members {
             get {
-                return ResourceManager.GetString("Chart_Add_Members", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_Add_Members", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_AxisColor {
             get {
-                return ResourceManager.GetString("Chart_AxisColor", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_AxisColor", resourceCulture);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_BackgroundColor {
             get {
-                return ResourceManager.GetString("Chart_BackgroundColor", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_BackgroundColor", resourceCulture);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_DecimalCount {
             get {
-                return ResourceManager.GetString("Chart_DecimalCount", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_DecimalCount", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_DynamicVector {
             get {
-                return ResourceManager.GetString("Chart_DynamicVector", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_DynamicVector", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_FloatToInt {
             get {
-                return ResourceManager.GetString("Chart_FloatToInt", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_FloatToInt", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_LegendColor {
             get {
-                return ResourceManager.GetString("Chart_LegendColor", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_LegendColor", resourceCulture);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_PlotArea_Image_web {
             get {
-                return ResourceManager.GetString("Chart_PlotArea_Image_web", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_PlotArea_Image_web", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_PlotAreaColor {
             get {
-                return ResourceManager.GetString("Chart_PlotAreaColor", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_PlotAreaColor", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_RoundValues {
             get {
-                return ResourceManager.GetString("Chart_RoundValues", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_RoundValues", resourceCulture);
             }
         }
         
@@ -1128,7 +1128,7 @@ namespace ConfigSuite.Internationalization {
             // ChartConfig_Series. Each key serves a different spot, a header, a label and a
             // configuration entry, so each may be translated differently.
             get {
-                return ResourceManager.GetString("Chart_Series_Header", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_Series_Header", resourceCulture);
             }
         }
         
@@ -1137,7 +1137,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_Series_Label {
             get {
-                return ResourceManager.GetString("Chart_Series_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_Series_Label", resourceCulture);
             }
         }
         
@@ -1146,7 +1146,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_Series_Tag {
             get {
-                return ResourceManager.GetString("Chart_Series_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_Series_Tag", resourceCulture);
             }
         }
         
@@ -1157,7 +1157,7 @@ namespace ConfigSuite.Internationalization {
             // ChartConfig_Color holds the same neutral text "Color", kept as a separate key for
             // the same reason as the other shared texts.
             get {
-                return ResourceManager.GetString("Chart_SeriesColor_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_SeriesColor_Label", resourceCulture);
             }
         }
         
@@ -1166,7 +1166,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_SeriesTitle_Label {
             get {
-                return ResourceManager.GetString("Chart_SeriesTitle_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_SeriesTitle_Label", resourceCulture);
             }
         }
         
@@ -1175,7 +1175,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_ShowGridBorder {
             get {
-                return ResourceManager.GetString("Chart_ShowGridBorder", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_ShowGridBorder", resourceCulture);
             }
         }
         
@@ -1184,7 +1184,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_ShowHorizontalLines {
             get {
-                return ResourceManager.GetString("Chart_ShowHorizontalLines", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_ShowHorizontalLines", resourceCulture);
             }
         }
         
@@ -1193,7 +1193,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_ShowMarkers {
             get {
-                return ResourceManager.GetString("Chart_ShowMarkers", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_ShowMarkers", resourceCulture);
             }
         }
         
@@ -1204,7 +1204,7 @@ namespace ConfigSuite.Internationalization {
             // Chart_ShowMarkers is the short label and this longer text is its tooltip. Both need
             // updating together when the wording changes.
             get {
-                return ResourceManager.GetString("Chart_ShowMarkers_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_ShowMarkers_Tooltip", resourceCulture);
             }
         }
         
@@ -1213,7 +1213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_ShowRadarAxisLines {
             get {
-                return ResourceManager.GetString("Chart_ShowRadarAxisLines", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_ShowRadarAxisLines", resourceCulture);
             }
         }
         
@@ -1222,7 +1222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_ShowRadarGridLines {
             get {
-                return ResourceManager.GetString("Chart_ShowRadarGridLines", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_ShowRadarGridLines", resourceCulture);
             }
         }
         
@@ -1231,7 +1231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_ShowVerticalLines {
             get {
-                return ResourceManager.GetString("Chart_ShowVerticalLines", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_ShowVerticalLines", resourceCulture);
             }
         }
         
@@ -1240,7 +1240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Chart_TitleColor {
             get {
-                return ResourceManager.GetString("Chart_TitleColor", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_TitleColor", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
             // The text returned here is the prompt shown in the neutral resources, whatever the
             // key suggests. Callers get that text, not a chart-type name.
             get {
-                return ResourceManager.GetString("Chart_Type_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Chart_Type_Label", resourceCulture);
             }
         }
         
@@ -1263,7 +1263,7 @@ namespace ConfigSuite.Internationalization {
             // Separate keys let the radar and the X/Y settings be told apart in a language that
             // needs to.
             get {
-                return ResourceManager.GetString("ChartConfig_AxisAutoScale", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_AxisAutoScale", resourceCulture);
             }
         }
         
@@ -1272,7 +1272,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_AxisX {
             get {
-                return ResourceManager.GetString("ChartConfig_AxisX", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_AxisX", resourceCulture);
             }
         }
         
@@ -1281,7 +1281,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_AxisY {
             get {
-                return ResourceManager.GetString("ChartConfig_AxisY", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_AxisY", resourceCulture);
             }
         }
         
@@ -1290,7 +1290,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_Categories {
             get {
-                return ResourceManager.GetString("ChartConfig_Categories", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Categories", resourceCulture);
             }
         }
         
@@ -1299,7 +1299,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_Color {
             get {
-                return ResourceManager.GetString("ChartConfig_Color", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Color", resourceCulture);
             }
         }
         
@@ -1310,7 +1310,7 @@ namespace ConfigSuite.Internationalization {
             // Colors_Title holds the same neutral text "Colors". One is a chart setting and the
             // other a title, and each can be translated on its own.
             get {
-                return ResourceManager.GetString("ChartConfig_Colors", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Colors", resourceCulture);
             }
         }
         
@@ -1319,7 +1319,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_InitialPointsCount {
             get {
-                return ResourceManager.GetString("ChartConfig_InitialPointsCount", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_InitialPointsCount", resourceCulture);
             }
         }
         
@@ -1328,7 +1328,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_IsDefaultColors {
             get {
-                return ResourceManager.GetString("ChartConfig_IsDefaultColors", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_IsDefaultColors", resourceCulture);
             }
         }
         
@@ -1337,7 +1337,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_Legend {
             get {
-                return ResourceManager.GetString("ChartConfig_Legend", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Legend", resourceCulture);
             }
         }
         
@@ -1346,7 +1346,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_RadarAxisAutoScale {
             get {
-                return ResourceManager.GetString("ChartConfig_RadarAxisAutoScale", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_RadarAxisAutoScale", resourceCulture);
             }
         }
         
@@ -1355,7 +1355,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_RadarAxisInterval {
             get {
-                return ResourceManager.GetString("ChartConfig_RadarAxisInterval", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_RadarAxisInterval", resourceCulture);
             }
         }
         
@@ -1364,7 +1364,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_RadarAxisLabels {
             get {
-                return ResourceManager.GetString("ChartConfig_RadarAxisLabels", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_RadarAxisLabels", resourceCulture);
             }
         }
         
@@ -1373,7 +1373,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_RadarAxisMaxValue {
             get {
-                return ResourceManager.GetString("ChartConfig_RadarAxisMaxValue", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_RadarAxisMaxValue", resourceCulture);
             }
         }
         
@@ -1382,7 +1382,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_RadarAxisMinValue {
             get {
-                return ResourceManager.GetString("ChartConfig_RadarAxisMinValue", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_RadarAxisMinValue", resourceCulture);
             }
         }
         
@@ -1391,7 +1391,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_Series {
             get {
-                return ResourceManager.GetString("ChartConfig_Series", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Series", resourceCulture);
             }
         }
         
@@ -1402,7 +1402,7 @@ namespace ConfigSuite.Internationalization {
             // ComboValue_Line holds the same neutral text "Line". One labels a show/hide switch
             // and the other a chart-type choice.
             get {
-                return ResourceManager.GetString("ChartConfig_ShowLine", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_ShowLine", resourceCulture);
             }
         }
         
@@ -1411,7 +1411,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_Type {
             get {
-                return ResourceManager.GetString("ChartConfig_Type", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Type", resourceCulture);
             }
         }
         
@@ -1420,7 +1420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_Value {
             get {
-                return ResourceManager.GetString("ChartConfig_Value", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Value", resourceCulture);
             }
         }
         
@@ -1429,7 +1429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_ValueLabel {
             get {
-                return ResourceManager.GetString("ChartConfig_ValueLabel", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_ValueLabel", resourceCulture);
             }
         }
         
@@ -1438,7 +1438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_Values {
             get {
-                return ResourceManager.GetString("ChartConfig_Values", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_Values", resourceCulture);
             }
         }
         
@@ -1447,7 +1447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_XAxisInterval {
             get {
-                return ResourceManager.GetString("ChartConfig_XAxisInterval", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_XAxisInterval", resourceCulture);
             }
         }
         
@@ -1456,7 +1456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_XAxisMaxValue {
             get {
-                return ResourceManager.GetString("ChartConfig_XAxisMaxValue", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_XAxisMaxValue", resourceCulture);
             }
         }
         
@@ -1465,7 +1465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_XAxisMinValue {
             get {
-                return ResourceManager.GetString("ChartConfig_XAxisMinValue", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_XAxisMinValue", resourceCulture);
             }
         }
         
@@ -1474,7 +1474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_YAxisInterval {
             get {
-                return ResourceManager.GetString("ChartConfig_YAxisInterval", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_YAxisInterval", resourceCulture);
             }
         }
         
@@ -1483,7 +1483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_YAxisMaxValue {
             get {
-                return ResourceManager.GetString("ChartConfig_YAxisMaxValue", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_YAxisMaxValue", resourceCulture);
             }
         }
         
@@ -1492,7 +1492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfig_YAxisMinValue {
             get {
-                return ResourceManager.GetString("ChartConfig_YAxisMinValue", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfig_YAxisMinValue", resourceCulture);
             }
         }
         
@@ -1501,7 +1501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartConfigurationHeaderConfig {
             get {
-                return ResourceManager.GetString("ChartConfigurationHeaderConfig", tCLgPv2USF);
+                return ResourceManager.GetString("ChartConfigurationHeaderConfig", resourceCulture);
             }
         }
         
@@ -1510,7 +1510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartHistoricalData {
             get {
-                return ResourceManager.GetString("ChartHistoricalData", tCLgPv2USF);
+                return ResourceManager.GetString("ChartHistoricalData", resourceCulture);
             }
         }
         
@@ -1519,7 +1519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartHistoricalDataEndDate {
             get {
-                return ResourceManager.GetString("ChartHistoricalDataEndDate", tCLgPv2USF);
+                return ResourceManager.GetString("ChartHistoricalDataEndDate", resourceCulture);
             }
         }
         
@@ -1528,7 +1528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ChartHistoricalDataStartDate {
             get {
-                return ResourceManager.GetString("ChartHistoricalDataStartDate", tCLgPv2USF);
+                return ResourceManager.GetString("ChartHistoricalDataStartDate", resourceCulture);
             }
         }
         
@@ -1541,7 +1541,7 @@ namespace ConfigSuite.Internationalization {
             // and plural, so a count of 1 reads "1 client(s)". With no argument supplied,
             // string.Format throws FormatException.
             get {
-                return ResourceManager.GetString("CheckClientsConnected_Debug0", tCLgPv2USF);
+                return ResourceManager.GetString("CheckClientsConnected_Debug0", resourceCulture);
             }
         }
         
@@ -1554,7 +1554,7 @@ namespace ConfigSuite.Internationalization {
             // client(s) connected to the HMI Panel7". Numbers are formatted with the current
             // culture, which can differ from the culture used for the lookup.
             get {
-                return ResourceManager.GetString("CheckClientsConnected_Debug1", tCLgPv2USF);
+                return ResourceManager.GetString("CheckClientsConnected_Debug1", resourceCulture);
             }
         }
         
@@ -1565,7 +1565,7 @@ namespace ConfigSuite.Internationalization {
             // Only {0} is used here, for the HMI identifier. The mismatch between managed and
             // connected counts is stated in words, not passed in as numbers.
             get {
-                return ResourceManager.GetString("CheckClientsConnected_Debug2", tCLgPv2USF);
+                return ResourceManager.GetString("CheckClientsConnected_Debug2", resourceCulture);
             }
         }
         
@@ -1576,7 +1576,7 @@ namespace ConfigSuite.Internationalization {
             // This message covers both a missing and an empty tag name or ID. A single check on
             // null-or-empty fits its wording.
             get {
-                return ResourceManager.GetString("ClearDynamicTagInvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("ClearDynamicTagInvalidTag", resourceCulture);
             }
         }
         
@@ -1588,7 +1588,7 @@ namespace ConfigSuite.Internationalization {
             // already joined into one string. A string[] passed alone binds to the params object[]
             // of string.Format, so its first two items would fill {0} and {1}.
             get {
-                return ResourceManager.GetString("ClearEvents_TypeError", tCLgPv2USF);
+                return ResourceManager.GetString("ClearEvents_TypeError", resourceCulture);
             }
         }
         
@@ -1597,7 +1597,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ClearLog {
             get {
-                return ResourceManager.GetString("ClearLog", tCLgPv2USF);
+                return ResourceManager.GetString("ClearLog", resourceCulture);
             }
         }
         
@@ -1606,7 +1606,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Clipboard_Error {
             get {
-                return ResourceManager.GetString("Clipboard_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Clipboard_Error", resourceCulture);
             }
         }
         
@@ -1615,7 +1615,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Colon {
             get {
-                return ResourceManager.GetString("Colon", tCLgPv2USF);
+                return ResourceManager.GetString("Colon", resourceCulture);
             }
         }
         
@@ -1624,7 +1624,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorMode_Original {
             get {
-                return ResourceManager.GetString("ColorMode_Original", tCLgPv2USF);
+                return ResourceManager.GetString("ColorMode_Original", resourceCulture);
             }
         }
         
@@ -1633,7 +1633,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorMode_Shaded {
             get {
-                return ResourceManager.GetString("ColorMode_Shaded", tCLgPv2USF);
+                return ResourceManager.GetString("ColorMode_Shaded", resourceCulture);
             }
         }
         
@@ -1644,7 +1644,7 @@ namespace ConfigSuite.Internationalization {
             // ComboValue_Solid holds the same neutral text "Solid". One belongs to the color-mode
             // choices and the other to the combo values, and each translates on its own.
             get {
-                return ResourceManager.GetString("ColorMode_Solid", tCLgPv2USF);
+                return ResourceManager.GetString("ColorMode_Solid", resourceCulture);
             }
         }
         
@@ -1653,7 +1653,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorPicker_CustomColors {
             get {
-                return ResourceManager.GetString("ColorPicker_CustomColors", tCLgPv2USF);
+                return ResourceManager.GetString("ColorPicker_CustomColors", resourceCulture);
             }
         }
         
@@ -1662,7 +1662,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorPicker_CustomGradients {
             get {
-                return ResourceManager.GetString("ColorPicker_CustomGradients", tCLgPv2USF);
+                return ResourceManager.GetString("ColorPicker_CustomGradients", resourceCulture);
             }
         }
         
@@ -1671,7 +1671,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorPicker_GradientLinearHorizontal_Tooltip {
             get {
-                return ResourceManager.GetString("ColorPicker_GradientLinearHorizontal_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("ColorPicker_GradientLinearHorizontal_Tooltip", resourceCulture);
             }
         }
         
@@ -1680,7 +1680,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorPicker_GradientLinearVertical_Tooltip {
             get {
-                return ResourceManager.GetString("ColorPicker_GradientLinearVertical_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("ColorPicker_GradientLinearVertical_Tooltip", resourceCulture);
             }
         }
         
@@ -1689,7 +1689,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorPicker_GradientRadial_Tooltip {
             get {
-                return ResourceManager.GetString("ColorPicker_GradientRadial_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("ColorPicker_GradientRadial_Tooltip", resourceCulture);
             }
         }
         
@@ -1698,7 +1698,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ColorPicker_SwapColors_Tooltip {
             get {
-                return ResourceManager.GetString("ColorPicker_SwapColors_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("ColorPicker_SwapColors_Tooltip", resourceCulture);
             }
         }
         
@@ -1707,7 +1707,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Colors_Title {
             get {
-                return ResourceManager.GetString("Colors_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Colors_Title", resourceCulture);
             }
         }
         
@@ -1716,7 +1716,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboBox_FontStyle_Header {
             get {
-                return ResourceManager.GetString("ComboBox_FontStyle_Header", tCLgPv2USF);
+                return ResourceManager.GetString("ComboBox_FontStyle_Header", resourceCulture);
             }
         }
         
@@ -1725,7 +1725,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboBoxItemConfig_AddNewItem {
             get {
-                return ResourceManager.GetString("ComboBoxItemConfig_AddNewItem", tCLgPv2USF);
+                return ResourceManager.GetString("ComboBoxItemConfig_AddNewItem", resourceCulture);
             }
         }
         
@@ -1734,7 +1734,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboBoxItemConfig_Background {
             get {
-                return ResourceManager.GetString("ComboBoxItemConfig_Background", tCLgPv2USF);
+                return ResourceManager.GetString("ComboBoxItemConfig_Background", resourceCulture);
             }
         }
         
@@ -1743,7 +1743,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboBoxItemConfig_HeaderItems {
             get {
-                return ResourceManager.GetString("ComboBoxItemConfig_HeaderItems", tCLgPv2USF);
+                return ResourceManager.GetString("ComboBoxItemConfig_HeaderItems", resourceCulture);
             }
         }
         
@@ -1752,7 +1752,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboBoxItemConfig_HorizontalAlignment {
             get {
-                return ResourceManager.GetString("ComboBoxItemConfig_HorizontalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("ComboBoxItemConfig_HorizontalAlignment", resourceCulture);
             }
         }
         
@@ -1761,7 +1761,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboBoxItemConfig_VerticalAlignment {
             get {
-                return ResourceManager.GetString("ComboBoxItemConfig_VerticalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("ComboBoxItemConfig_VerticalAlignment", resourceCulture);
             }
         }
         
@@ -1770,7 +1770,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_All {
             get {
-                return ResourceManager.GetString("ComboValue_All", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_All", resourceCulture);
             }
         }
         
@@ -1779,7 +1779,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Area {
             get {
-                return ResourceManager.GetString("ComboValue_Area", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Area", resourceCulture);
             }
         }
         
@@ -1788,7 +1788,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Audit {
             get {
-                return ResourceManager.GetString("ComboValue_Audit", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Audit", resourceCulture);
             }
         }
         
@@ -1797,7 +1797,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Bar {
             get {
-                return ResourceManager.GetString("ComboValue_Bar", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Bar", resourceCulture);
             }
         }
         
@@ -1806,7 +1806,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Column {
             get {
-                return ResourceManager.GetString("ComboValue_Column", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Column", resourceCulture);
             }
         }
         
@@ -1815,7 +1815,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_CSV {
             get {
-                return ResourceManager.GetString("ComboValue_CSV", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_CSV", resourceCulture);
             }
         }
         
@@ -1824,7 +1824,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Dashed {
             get {
-                return ResourceManager.GetString("ComboValue_Dashed", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Dashed", resourceCulture);
             }
         }
         
@@ -1836,7 +1836,7 @@ namespace ConfigSuite.Internationalization {
             // Comparing a selected item against these strings would fail once the UI culture
             // changes, because the returned text changes with it.
             get {
-                return ResourceManager.GetString("ComboValue_Default", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Default", resourceCulture);
             }
         }
         
@@ -1845,7 +1845,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Dotted {
             get {
-                return ResourceManager.GetString("ComboValue_Dotted", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Dotted", resourceCulture);
             }
         }
         
@@ -1854,7 +1854,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Generic {
             get {
-                return ResourceManager.GetString("ComboValue_Generic", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Generic", resourceCulture);
             }
         }
         
@@ -1863,7 +1863,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_History {
             get {
-                return ResourceManager.GetString("ComboValue_History", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_History", resourceCulture);
             }
         }
         
@@ -1872,7 +1872,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Line {
             get {
-                return ResourceManager.GetString("ComboValue_Line", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Line", resourceCulture);
             }
         }
         
@@ -1881,7 +1881,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Matrix {
             get {
-                return ResourceManager.GetString("ComboValue_Matrix", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Matrix", resourceCulture);
             }
         }
         
@@ -1890,7 +1890,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Momentary {
             get {
-                return ResourceManager.GetString("ComboValue_Momentary", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Momentary", resourceCulture);
             }
         }
         
@@ -1899,7 +1899,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_MultipleScales {
             get {
-                return ResourceManager.GetString("ComboValue_MultipleScales", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_MultipleScales", resourceCulture);
             }
         }
         
@@ -1908,7 +1908,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_MultipleScalesStacked {
             get {
-                return ResourceManager.GetString("ComboValue_MultipleScalesStacked", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_MultipleScalesStacked", resourceCulture);
             }
         }
         
@@ -1917,7 +1917,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_None {
             get {
-                return ResourceManager.GetString("ComboValue_None", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_None", resourceCulture);
             }
         }
         
@@ -1926,7 +1926,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_OnlyColumns {
             get {
-                return ResourceManager.GetString("ComboValue_OnlyColumns", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_OnlyColumns", resourceCulture);
             }
         }
         
@@ -1935,7 +1935,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_OnlyRows {
             get {
-                return ResourceManager.GetString("ComboValue_OnlyRows", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_OnlyRows", resourceCulture);
             }
         }
         
@@ -1944,7 +1944,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Scatter {
             get {
-                return ResourceManager.GetString("ComboValue_Scatter", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Scatter", resourceCulture);
             }
         }
         
@@ -1953,7 +1953,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_SingleScale {
             get {
-                return ResourceManager.GetString("ComboValue_SingleScale", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_SingleScale", resourceCulture);
             }
         }
         
@@ -1962,7 +1962,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Smart {
             get {
-                return ResourceManager.GetString("ComboValue_Smart", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Smart", resourceCulture);
             }
         }
         
@@ -1973,7 +1973,7 @@ namespace ConfigSuite.Internationalization {
             // The same neutral text is stored under ColorMode_Solid. Keep both keys so the two
             // choice lists can be translated independently.
             get {
-                return ResourceManager.GetString("ComboValue_Solid", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Solid", resourceCulture);
             }
         }
         
@@ -1982,7 +1982,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Standard {
             get {
-                return ResourceManager.GetString("ComboValue_Standard", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Standard", resourceCulture);
             }
         }
         
@@ -1991,7 +1991,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Table {
             get {
-                return ResourceManager.GetString("ComboValue_Table", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Table", resourceCulture);
             }
         }
     }

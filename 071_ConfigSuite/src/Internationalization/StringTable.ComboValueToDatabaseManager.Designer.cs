@@ -16,7 +16,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Toggle {
             get {
-                return ResourceManager.GetString("ComboValue_Toggle", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Toggle", resourceCulture);
             }
         }
         
@@ -25,7 +25,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ComboValue_Value {
             get {
-                return ResourceManager.GetString("ComboValue_Value", tCLgPv2USF);
+                return ResourceManager.GetString("ComboValue_Value", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommBounds {
             get {
-                return ResourceManager.GetString("CommBounds", tCLgPv2USF);
+                return ResourceManager.GetString("CommBounds", resourceCulture);
             }
         }
         
@@ -43,7 +43,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommEndDate {
             get {
-                return ResourceManager.GetString("CommEndDate", tCLgPv2USF);
+                return ResourceManager.GetString("CommEndDate", resourceCulture);
             }
         }
         
@@ -52,7 +52,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommInitialTag {
             get {
-                return ResourceManager.GetString("CommInitialTag", tCLgPv2USF);
+                return ResourceManager.GetString("CommInitialTag", resourceCulture);
             }
         }
         
@@ -61,7 +61,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommItemType {
             get {
-                return ResourceManager.GetString("CommItemType", tCLgPv2USF);
+                return ResourceManager.GetString("CommItemType", resourceCulture);
             }
         }
         
@@ -70,7 +70,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommNumberOfValues {
             get {
-                return ResourceManager.GetString("CommNumberOfValues", tCLgPv2USF);
+                return ResourceManager.GetString("CommNumberOfValues", resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommonParameters_Description {
             get {
-                return ResourceManager.GetString("CommonParameters_Description", tCLgPv2USF);
+                return ResourceManager.GetString("CommonParameters_Description", resourceCulture);
             }
         }
         
@@ -88,7 +88,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommResampleInterval {
             get {
-                return ResourceManager.GetString("CommResampleInterval", tCLgPv2USF);
+                return ResourceManager.GetString("CommResampleInterval", resourceCulture);
             }
         }
         
@@ -97,7 +97,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommStartDate {
             get {
-                return ResourceManager.GetString("CommStartDate", tCLgPv2USF);
+                return ResourceManager.GetString("CommStartDate", resourceCulture);
             }
         }
         
@@ -106,7 +106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommSync {
             get {
-                return ResourceManager.GetString("CommSync", tCLgPv2USF);
+                return ResourceManager.GetString("CommSync", resourceCulture);
             }
         }
         
@@ -115,7 +115,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommTagReplace {
             get {
-                return ResourceManager.GetString("CommTagReplace", tCLgPv2USF);
+                return ResourceManager.GetString("CommTagReplace", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CommTagReplaceTitle {
             get {
-                return ResourceManager.GetString("CommTagReplaceTitle", tCLgPv2USF);
+                return ResourceManager.GetString("CommTagReplaceTitle", resourceCulture);
             }
         }
         
@@ -133,7 +133,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Communication {
             get {
-                return ResourceManager.GetString("Communication_Communication", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Communication", resourceCulture);
             }
         }
         
@@ -142,7 +142,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Frequency {
             get {
-                return ResourceManager.GetString("Communication_Frequency", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Frequency", resourceCulture);
             }
         }
         
@@ -151,7 +151,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_FrequencyDescription {
             get {
-                return ResourceManager.GetString("Communication_FrequencyDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_FrequencyDescription", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_FrequencyFieldName {
             get {
-                return ResourceManager.GetString("Communication_FrequencyFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_FrequencyFieldName", resourceCulture);
             }
         }
         
@@ -169,7 +169,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Group {
             get {
-                return ResourceManager.GetString("Communication_Group", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Group", resourceCulture);
             }
         }
         
@@ -178,7 +178,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Item {
             get {
-                return ResourceManager.GetString("Communication_Item", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Item", resourceCulture);
             }
         }
         
@@ -187,7 +187,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_LinearReturn {
             get {
-                return ResourceManager.GetString("Communication_LinearReturn", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_LinearReturn", resourceCulture);
             }
         }
         
@@ -196,7 +196,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_None {
             get {
-                return ResourceManager.GetString("Communication_None", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_None", resourceCulture);
             }
         }
         
@@ -205,7 +205,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_NumberOfValuesError {
             get {
-                return ResourceManager.GetString("Communication_NumberOfValuesError", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_NumberOfValuesError", resourceCulture);
             }
         }
         
@@ -214,7 +214,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Period {
             get {
-                return ResourceManager.GetString("Communication_Period", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Period", resourceCulture);
             }
         }
         
@@ -223,7 +223,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_PeriodDescription {
             get {
-                return ResourceManager.GetString("Communication_PeriodDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_PeriodDescription", resourceCulture);
             }
         }
         
@@ -232,7 +232,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Phase {
             get {
-                return ResourceManager.GetString("Communication_Phase", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Phase", resourceCulture);
             }
         }
         
@@ -241,7 +241,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_PhaseFieldName {
             get {
-                return ResourceManager.GetString("Communication_PhaseFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_PhaseFieldName", resourceCulture);
             }
         }
         
@@ -250,7 +250,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_RandomFrequency_Error {
             get {
-                return ResourceManager.GetString("Communication_RandomFrequency_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_RandomFrequency_Error", resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Ratio_InvalidMaxValue {
             get {
-                return ResourceManager.GetString("Communication_Ratio_InvalidMaxValue", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Ratio_InvalidMaxValue", resourceCulture);
             }
         }
         
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Ratio_InvalidSyntax {
             get {
-                return ResourceManager.GetString("Communication_Ratio_InvalidSyntax", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Ratio_InvalidSyntax", resourceCulture);
             }
         }
         
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Ratio_InvalidValue {
             get {
-                return ResourceManager.GetString("Communication_Ratio_InvalidValue", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Ratio_InvalidValue", resourceCulture);
             }
         }
         
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Ratio_PeriodSamples_Error {
             get {
-                return ResourceManager.GetString("Communication_Ratio_PeriodSamples_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Ratio_PeriodSamples_Error", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Ratio_UndefinedValue {
             get {
-                return ResourceManager.GetString("Communication_Ratio_UndefinedValue", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Ratio_UndefinedValue", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Sample {
             get {
-                return ResourceManager.GetString("Communication_Sample", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Sample", resourceCulture);
             }
         }
         
@@ -313,7 +313,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_SampleDescription {
             get {
-                return ResourceManager.GetString("Communication_SampleDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_SampleDescription", resourceCulture);
             }
         }
         
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_SampleFieldName {
             get {
-                return ResourceManager.GetString("Communication_SampleFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_SampleFieldName", resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Server {
             get {
-                return ResourceManager.GetString("Communication_Server", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Server", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Simulation_Random_Numbers {
             get {
-                return ResourceManager.GetString("Communication_Simulation_Random_Numbers", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Simulation_Random_Numbers", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Simulation_Type_Linear {
             get {
-                return ResourceManager.GetString("Communication_Simulation_Type_Linear", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Simulation_Type_Linear", resourceCulture);
             }
         }
         
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Simulation_Type_SemiSineDown {
             get {
-                return ResourceManager.GetString("Communication_Simulation_Type_SemiSineDown", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Simulation_Type_SemiSineDown", resourceCulture);
             }
         }
         
@@ -367,7 +367,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Simulation_Type_SemiSineUp {
             get {
-                return ResourceManager.GetString("Communication_Simulation_Type_SemiSineUp", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Simulation_Type_SemiSineUp", resourceCulture);
             }
         }
         
@@ -376,7 +376,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Simulation_Type_Sine {
             get {
-                return ResourceManager.GetString("Communication_Simulation_Type_Sine", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Simulation_Type_Sine", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_SineSamples_Error {
             get {
-                return ResourceManager.GetString("Communication_SineSamples_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_SineSamples_Error", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Communication_Type {
             get {
-                return ResourceManager.GetString("Communication_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Communication_Type", resourceCulture);
             }
         }
         
@@ -403,7 +403,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilationError_ErrorsFound {
             get {
-                return ResourceManager.GetString("CompilationError_ErrorsFound", tCLgPv2USF);
+                return ResourceManager.GetString("CompilationError_ErrorsFound", resourceCulture);
             }
         }
         
@@ -412,7 +412,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilationError_FunctionLocation {
             get {
-                return ResourceManager.GetString("CompilationError_FunctionLocation", tCLgPv2USF);
+                return ResourceManager.GetString("CompilationError_FunctionLocation", resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilationError_OtherErrorCount {
             get {
-                return ResourceManager.GetString("CompilationError_OtherErrorCount", tCLgPv2USF);
+                return ResourceManager.GetString("CompilationError_OtherErrorCount", resourceCulture);
             }
         }
         
@@ -430,7 +430,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Compile_Template_Error {
             get {
-                return ResourceManager.GetString("Compile_Template_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Compile_Template_Error", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompileApp_Caption {
             get {
-                return ResourceManager.GetString("CompileApp_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("CompileApp_Caption", resourceCulture);
             }
         }
         
@@ -449,7 +449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompileApp_Description {
             get {
-                return ResourceManager.GetString("CompileApp_Description", tCLgPv2USF);
+                return ResourceManager.GetString("CompileApp_Description", resourceCulture);
             }
         }
         
@@ -458,7 +458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0006 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0006", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0006", resourceCulture);
             }
         }
         
@@ -467,7 +467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0007 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0007", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0007", resourceCulture);
             }
         }
         
@@ -476,7 +476,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0015 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0015", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0015", resourceCulture);
             }
         }
         
@@ -485,7 +485,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0016 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0016", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0016", resourceCulture);
             }
         }
         
@@ -494,7 +494,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0019 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0019", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0019", resourceCulture);
             }
         }
         
@@ -503,7 +503,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0029 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0029", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0029", resourceCulture);
             }
         }
         
@@ -512,7 +512,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0034 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0034", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0034", resourceCulture);
             }
         }
         
@@ -521,7 +521,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0038 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0038", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0038", resourceCulture);
             }
         }
         
@@ -530,7 +530,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0039 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0039", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0039", resourceCulture);
             }
         }
         
@@ -539,7 +539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0050 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0050", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0050", resourceCulture);
             }
         }
         
@@ -548,7 +548,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0051 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0051", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0051", resourceCulture);
             }
         }
         
@@ -557,7 +557,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0052 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0052", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0052", resourceCulture);
             }
         }
         
@@ -566,7 +566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0071 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0071", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0071", resourceCulture);
             }
         }
         
@@ -575,7 +575,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0103 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0103", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0103", resourceCulture);
             }
         }
         
@@ -584,7 +584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0106 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0106", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0106", resourceCulture);
             }
         }
         
@@ -593,7 +593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0115 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0115", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0115", resourceCulture);
             }
         }
         
@@ -602,7 +602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0116 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0116", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0116", resourceCulture);
             }
         }
         
@@ -611,7 +611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0120 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0120", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0120", resourceCulture);
             }
         }
         
@@ -620,7 +620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0122 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0122", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0122", resourceCulture);
             }
         }
         
@@ -629,7 +629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0134 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0134", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0134", resourceCulture);
             }
         }
         
@@ -638,7 +638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0151 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0151", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0151", resourceCulture);
             }
         }
         
@@ -647,7 +647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0163 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0163", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0163", resourceCulture);
             }
         }
         
@@ -656,7 +656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0165 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0165", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0165", resourceCulture);
             }
         }
         
@@ -665,7 +665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0173 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0173", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0173", resourceCulture);
             }
         }
         
@@ -674,7 +674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0178 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0178", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0178", resourceCulture);
             }
         }
         
@@ -683,7 +683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0188 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0188", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0188", resourceCulture);
             }
         }
         
@@ -692,7 +692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0201 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0201", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0201", resourceCulture);
             }
         }
         
@@ -701,7 +701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0229 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0229", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0229", resourceCulture);
             }
         }
         
@@ -710,7 +710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0233 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0233", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0233", resourceCulture);
             }
         }
         
@@ -719,7 +719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0234 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0234", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0234", resourceCulture);
             }
         }
         
@@ -728,7 +728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0246 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0246", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0246", resourceCulture);
             }
         }
         
@@ -737,7 +737,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0260 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0260", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0260", resourceCulture);
             }
         }
         
@@ -746,7 +746,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0266 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0266", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0266", resourceCulture);
             }
         }
         
@@ -755,7 +755,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0269 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0269", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0269", resourceCulture);
             }
         }
         
@@ -764,7 +764,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0270 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0270", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0270", resourceCulture);
             }
         }
         
@@ -773,7 +773,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0304 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0304", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0304", resourceCulture);
             }
         }
         
@@ -782,7 +782,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0310 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0310", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0310", resourceCulture);
             }
         }
         
@@ -791,7 +791,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0311 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0311", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0311", resourceCulture);
             }
         }
         
@@ -800,7 +800,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0413 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0413", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0413", resourceCulture);
             }
         }
         
@@ -809,7 +809,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0417 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0417", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0417", resourceCulture);
             }
         }
         
@@ -818,7 +818,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0433 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0433", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0433", resourceCulture);
             }
         }
         
@@ -827,7 +827,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0445 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0445", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0445", resourceCulture);
             }
         }
         
@@ -836,7 +836,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0446 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0446", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0446", resourceCulture);
             }
         }
         
@@ -845,7 +845,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS0504 {
             get {
-                return ResourceManager.GetString("CompilerE_CS0504", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS0504", resourceCulture);
             }
         }
         
@@ -854,7 +854,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS1002 {
             get {
-                return ResourceManager.GetString("CompilerE_CS1002", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS1002", resourceCulture);
             }
         }
         
@@ -863,7 +863,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS1059 {
             get {
-                return ResourceManager.GetString("CompilerE_CS1059", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS1059", resourceCulture);
             }
         }
         
@@ -872,7 +872,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompilerE_CS1513 {
             get {
-                return ResourceManager.GetString("CompilerE_CS1513", tCLgPv2USF);
+                return ResourceManager.GetString("CompilerE_CS1513", resourceCulture);
             }
         }
         
@@ -881,7 +881,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompileValidateApp_Canceled {
             get {
-                return ResourceManager.GetString("CompileValidateApp_Canceled", tCLgPv2USF);
+                return ResourceManager.GetString("CompileValidateApp_Canceled", resourceCulture);
             }
         }
         
@@ -890,7 +890,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompileValidateApp_Finishing {
             get {
-                return ResourceManager.GetString("CompileValidateApp_Finishing", tCLgPv2USF);
+                return ResourceManager.GetString("CompileValidateApp_Finishing", resourceCulture);
             }
         }
         
@@ -899,7 +899,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompileValidateApp_LoadingDocuments {
             get {
-                return ResourceManager.GetString("CompileValidateApp_LoadingDocuments", tCLgPv2USF);
+                return ResourceManager.GetString("CompileValidateApp_LoadingDocuments", resourceCulture);
             }
         }
         
@@ -909,7 +909,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CompileValidateApp_SaveDocumentsChangesText {
             get {
-                return ResourceManager.GetString("CompileValidateApp_SaveDocumentsChangesText", tCLgPv2USF);
+                return ResourceManager.GetString("CompileValidateApp_SaveDocumentsChangesText", resourceCulture);
             }
         }
         
@@ -918,7 +918,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Config_Can_Be_Lost {
             get {
-                return ResourceManager.GetString("Config_Can_Be_Lost", tCLgPv2USF);
+                return ResourceManager.GetString("Config_Can_Be_Lost", resourceCulture);
             }
         }
         
@@ -927,7 +927,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_DateTimeFormat {
             get {
-                return ResourceManager.GetString("ConfigEditor_DateTimeFormat", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_DateTimeFormat", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_Environment {
             get {
-                return ResourceManager.GetString("ConfigEditor_Environment", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_Environment", resourceCulture);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_Language {
             get {
-                return ResourceManager.GetString("ConfigEditor_Language", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_Language", resourceCulture);
             }
         }
         
@@ -954,7 +954,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_montaTelaConfig_Confirm_Caption {
             get {
-                return ResourceManager.GetString("ConfigEditor_montaTelaConfig_Confirm_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_montaTelaConfig_Confirm_Caption", resourceCulture);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_montaTelaConfig_Confirm_Text {
             get {
-                return ResourceManager.GetString("ConfigEditor_montaTelaConfig_Confirm_Text", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_montaTelaConfig_Confirm_Text", resourceCulture);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_NeedRestart_Alert_Caption {
             get {
-                return ResourceManager.GetString("ConfigEditor_NeedRestart_Alert_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_NeedRestart_Alert_Caption", resourceCulture);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_NeedRestart_Alert_Text {
             get {
-                return ResourceManager.GetString("ConfigEditor_NeedRestart_Alert_Text", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_NeedRestart_Alert_Text", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_PropertyPanel {
             get {
-                return ResourceManager.GetString("ConfigEditor_PropertyPanel", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_PropertyPanel", resourceCulture);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_Skin {
             get {
-                return ResourceManager.GetString("ConfigEditor_Skin", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_Skin", resourceCulture);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigEditor_Title {
             get {
-                return ResourceManager.GetString("ConfigEditor_Title", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigEditor_Title", resourceCulture);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfigureTag_OnDocSaved {
             get {
-                return ResourceManager.GetString("ConfigureTag_OnDocSaved", tCLgPv2USF);
+                return ResourceManager.GetString("ConfigureTag_OnDocSaved", resourceCulture);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Confirm_ResetLayout {
             get {
-                return ResourceManager.GetString("Confirm_ResetLayout", tCLgPv2USF);
+                return ResourceManager.GetString("Confirm_ResetLayout", resourceCulture);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Confirm_ResetLayout_Title {
             get {
-                return ResourceManager.GetString("Confirm_ResetLayout_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Confirm_ResetLayout_Title", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConfirmPasswordLabel {
             get {
-                return ResourceManager.GetString("ConfirmPasswordLabel", tCLgPv2USF);
+                return ResourceManager.GetString("ConfirmPasswordLabel", resourceCulture);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConnectedViewers {
             get {
-                return ResourceManager.GetString("ConnectedViewers", tCLgPv2USF);
+                return ResourceManager.GetString("ConnectedViewers", resourceCulture);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConnectedViewersDlg_ConnectionTime {
             get {
-                return ResourceManager.GetString("ConnectedViewersDlg_ConnectionTime", tCLgPv2USF);
+                return ResourceManager.GetString("ConnectedViewersDlg_ConnectionTime", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConnectedViewersDlg_Id {
             get {
-                return ResourceManager.GetString("ConnectedViewersDlg_Id", tCLgPv2USF);
+                return ResourceManager.GetString("ConnectedViewersDlg_Id", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConnectedViewersDlg_Ip {
             get {
-                return ResourceManager.GetString("ConnectedViewersDlg_Ip", tCLgPv2USF);
+                return ResourceManager.GetString("ConnectedViewersDlg_Ip", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConnectedViewersDlg_IsWeb {
             get {
-                return ResourceManager.GetString("ConnectedViewersDlg_IsWeb", tCLgPv2USF);
+                return ResourceManager.GetString("ConnectedViewersDlg_IsWeb", resourceCulture);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConnectedViewersDlg_LastPingTime {
             get {
-                return ResourceManager.GetString("ConnectedViewersDlg_LastPingTime", tCLgPv2USF);
+                return ResourceManager.GetString("ConnectedViewersDlg_LastPingTime", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ConnectedViewersDlg_Title {
             get {
-                return ResourceManager.GetString("ConnectedViewersDlg_Title", tCLgPv2USF);
+                return ResourceManager.GetString("ConnectedViewersDlg_Title", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Connection_test {
             get {
-                return ResourceManager.GetString("Connection_test", tCLgPv2USF);
+                return ResourceManager.GetString("Connection_test", resourceCulture);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Constants_PIEditorName {
             get {
-                return ResourceManager.GetString("Constants_PIEditorName", tCLgPv2USF);
+                return ResourceManager.GetString("Constants_PIEditorName", resourceCulture);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Contact {
             get {
-                return ResourceManager.GetString("Contact", tCLgPv2USF);
+                return ResourceManager.GetString("Contact", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Contact_MainEmail {
             get {
-                return ResourceManager.GetString("Contact_MainEmail", tCLgPv2USF);
+                return ResourceManager.GetString("Contact_MainEmail", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Contact_Tooltip_ClickToCopy {
             get {
-                return ResourceManager.GetString("Contact_Tooltip_ClickToCopy", tCLgPv2USF);
+                return ResourceManager.GetString("Contact_Tooltip_ClickToCopy", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Contact_Tooltip_Copied {
             get {
-                return ResourceManager.GetString("Contact_Tooltip_Copied", tCLgPv2USF);
+                return ResourceManager.GetString("Contact_Tooltip_Copied", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ContentStyleImageAndTextHoriziontal {
             get {
-                return ResourceManager.GetString("ContentStyleImageAndTextHoriziontal", tCLgPv2USF);
+                return ResourceManager.GetString("ContentStyleImageAndTextHoriziontal", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ContentStyleImageAndTextVertical {
             get {
-                return ResourceManager.GetString("ContentStyleImageAndTextVertical", tCLgPv2USF);
+                return ResourceManager.GetString("ContentStyleImageAndTextVertical", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ContentStyleOnlyImage {
             get {
-                return ResourceManager.GetString("ContentStyleOnlyImage", tCLgPv2USF);
+                return ResourceManager.GetString("ContentStyleOnlyImage", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ContentStyleOnlyText {
             get {
-                return ResourceManager.GetString("ContentStyleOnlyText", tCLgPv2USF);
+                return ResourceManager.GetString("ContentStyleOnlyText", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ContentStyleTextAndImageHorizontal {
             get {
-                return ResourceManager.GetString("ContentStyleTextAndImageHorizontal", tCLgPv2USF);
+                return ResourceManager.GetString("ContentStyleTextAndImageHorizontal", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ContentStyleTextAndImageVertical {
             get {
-                return ResourceManager.GetString("ContentStyleTextAndImageVertical", tCLgPv2USF);
+                return ResourceManager.GetString("ContentStyleTextAndImageVertical", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CopyAllImages_CantSaveImage {
             get {
-                return ResourceManager.GetString("CopyAllImages_CantSaveImage", tCLgPv2USF);
+                return ResourceManager.GetString("CopyAllImages_CantSaveImage", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CopyAllImages_CantUpdateImage {
             get {
-                return ResourceManager.GetString("CopyAllImages_CantUpdateImage", tCLgPv2USF);
+                return ResourceManager.GetString("CopyAllImages_CantUpdateImage", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CouldNotCreateFolder {
             get {
-                return ResourceManager.GetString("CouldNotCreateFolder", tCLgPv2USF);
+                return ResourceManager.GetString("CouldNotCreateFolder", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CreateRecipe_Error_EmptyDocName {
             get {
-                return ResourceManager.GetString("CreateRecipe_Error_EmptyDocName", tCLgPv2USF);
+                return ResourceManager.GetString("CreateRecipe_Error_EmptyDocName", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CreateRecipe_Error_InvalidDocName {
             get {
-                return ResourceManager.GetString("CreateRecipe_Error_InvalidDocName", tCLgPv2USF);
+                return ResourceManager.GetString("CreateRecipe_Error_InvalidDocName", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CreateRecipe_Warning_OverwritingFile {
             get {
-                return ResourceManager.GetString("CreateRecipe_Warning_OverwritingFile", tCLgPv2USF);
+                return ResourceManager.GetString("CreateRecipe_Warning_OverwritingFile", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CreateTag_Error_Exception {
             get {
-                return ResourceManager.GetString("CreateTag_Error_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("CreateTag_Error_Exception", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CreateTag_Error_SameTagName {
             get {
-                return ResourceManager.GetString("CreateTag_Error_SameTagName", tCLgPv2USF);
+                return ResourceManager.GetString("CreateTag_Error_SameTagName", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CreateTagsGroup_Debug {
             get {
-                return ResourceManager.GetString("CreateTagsGroup_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("CreateTagsGroup_Debug", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CurrentPasswordErrorMismatch {
             get {
-                return ResourceManager.GetString("CurrentPasswordErrorMismatch", tCLgPv2USF);
+                return ResourceManager.GetString("CurrentPasswordErrorMismatch", resourceCulture);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CurrentPasswordLabel {
             get {
-                return ResourceManager.GetString("CurrentPasswordLabel", tCLgPv2USF);
+                return ResourceManager.GetString("CurrentPasswordLabel", resourceCulture);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_AddToCustomColorsButton {
             get {
-                return ResourceManager.GetString("CustomColorDialog_AddToCustomColorsButton", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_AddToCustomColorsButton", resourceCulture);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_BasicColors {
             get {
-                return ResourceManager.GetString("CustomColorDialog_BasicColors", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_BasicColors", resourceCulture);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Blue {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Blue", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Blue", resourceCulture);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Color {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Color", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Color", resourceCulture);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_ColorPicker {
             get {
-                return ResourceManager.GetString("CustomColorDialog_ColorPicker", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_ColorPicker", resourceCulture);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_CustomColors {
             get {
-                return ResourceManager.GetString("CustomColorDialog_CustomColors", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_CustomColors", resourceCulture);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_DefineCustomColorsButton {
             get {
-                return ResourceManager.GetString("CustomColorDialog_DefineCustomColorsButton", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_DefineCustomColorsButton", resourceCulture);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Green {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Green", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Green", resourceCulture);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Hue {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Hue", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Hue", resourceCulture);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Lum {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Lum", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Lum", resourceCulture);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Red {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Red", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Red", resourceCulture);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Sat {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Sat", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Sat", resourceCulture);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string CustomColorDialog_Solid {
             get {
-                return ResourceManager.GetString("CustomColorDialog_Solid", tCLgPv2USF);
+                return ResourceManager.GetString("CustomColorDialog_Solid", resourceCulture);
             }
         }
         
@@ -1440,7 +1440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_Button_Tooltip_Insert {
             get {
-                return ResourceManager.GetString("Dashboard_Button_Tooltip_Insert", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_Button_Tooltip_Insert", resourceCulture);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_Button_Tooltip_Move {
             get {
-                return ResourceManager.GetString("Dashboard_Button_Tooltip_Move", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_Button_Tooltip_Move", resourceCulture);
             }
         }
         
@@ -1458,7 +1458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_Button_Tooltip_Save {
             get {
-                return ResourceManager.GetString("Dashboard_Button_Tooltip_Save", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_Button_Tooltip_Save", resourceCulture);
             }
         }
         
@@ -1467,7 +1467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_CantCreateSaveFolder {
             get {
-                return ResourceManager.GetString("Dashboard_CantCreateSaveFolder", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_CantCreateSaveFolder", resourceCulture);
             }
         }
         
@@ -1476,7 +1476,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_CantDeleteExistingSaveFile {
             get {
-                return ResourceManager.GetString("Dashboard_CantDeleteExistingSaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_CantDeleteExistingSaveFile", resourceCulture);
             }
         }
         
@@ -1485,7 +1485,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_CantUpdateExistingSaveFile {
             get {
-                return ResourceManager.GetString("Dashboard_CantUpdateExistingSaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_CantUpdateExistingSaveFile", resourceCulture);
             }
         }
         
@@ -1494,7 +1494,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_Edit {
             get {
-                return ResourceManager.GetString("Dashboard_Edit", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_Edit", resourceCulture);
             }
         }
         
@@ -1503,7 +1503,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_EmptySaveFile {
             get {
-                return ResourceManager.GetString("Dashboard_EmptySaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_EmptySaveFile", resourceCulture);
             }
         }
         
@@ -1512,7 +1512,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_ErrorLoading {
             get {
-                return ResourceManager.GetString("Dashboard_ErrorLoading", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_ErrorLoading", resourceCulture);
             }
         }
         
@@ -1521,7 +1521,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_ErrorSaving {
             get {
-                return ResourceManager.GetString("Dashboard_ErrorSaving", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_ErrorSaving", resourceCulture);
             }
         }
         
@@ -1530,7 +1530,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_ExceededSize {
             get {
-                return ResourceManager.GetString("Dashboard_ExceededSize", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_ExceededSize", resourceCulture);
             }
         }
         
@@ -1539,7 +1539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_InvalidSaveFile {
             get {
-                return ResourceManager.GetString("Dashboard_InvalidSaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_InvalidSaveFile", resourceCulture);
             }
         }
         
@@ -1548,7 +1548,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_Remove {
             get {
-                return ResourceManager.GetString("Dashboard_Remove", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_Remove", resourceCulture);
             }
         }
         
@@ -1557,7 +1557,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_TagsTemplate {
             get {
-                return ResourceManager.GetString("Dashboard_TagsTemplate", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_TagsTemplate", resourceCulture);
             }
         }
         
@@ -1566,7 +1566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_UnauthorizedCreateSaveFolder {
             get {
-                return ResourceManager.GetString("Dashboard_UnauthorizedCreateSaveFolder", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_UnauthorizedCreateSaveFolder", resourceCulture);
             }
         }
         
@@ -1575,7 +1575,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_UnauthorizedDeleteExistingSaveFile {
             get {
-                return ResourceManager.GetString("Dashboard_UnauthorizedDeleteExistingSaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_UnauthorizedDeleteExistingSaveFile", resourceCulture);
             }
         }
         
@@ -1584,7 +1584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_UnauthorizedLoad {
             get {
-                return ResourceManager.GetString("Dashboard_UnauthorizedLoad", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_UnauthorizedLoad", resourceCulture);
             }
         }
         
@@ -1593,7 +1593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_UnauthorizedSave {
             get {
-                return ResourceManager.GetString("Dashboard_UnauthorizedSave", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_UnauthorizedSave", resourceCulture);
             }
         }
         
@@ -1602,7 +1602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dashboard_UnauthorizedUpdateExistingSaveFile {
             get {
-                return ResourceManager.GetString("Dashboard_UnauthorizedUpdateExistingSaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("Dashboard_UnauthorizedUpdateExistingSaveFile", resourceCulture);
             }
         }
         
@@ -1611,7 +1611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Database_Connection_Error {
             get {
-                return ResourceManager.GetString("Database_Connection_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Database_Connection_Error", resourceCulture);
             }
         }
         
@@ -1620,7 +1620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Database_Connection_Error_Timeout {
             get {
-                return ResourceManager.GetString("Database_Connection_Error_Timeout", tCLgPv2USF);
+                return ResourceManager.GetString("Database_Connection_Error_Timeout", resourceCulture);
             }
         }
         
@@ -1629,7 +1629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_ConnectionProperties {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_ConnectionProperties", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_ConnectionProperties", resourceCulture);
             }
         }
         
@@ -1638,7 +1638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_DefaultSuffix {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_DefaultSuffix", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_DefaultSuffix", resourceCulture);
             }
         }
         
@@ -1647,7 +1647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_EditTooltip {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_EditTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_EditTooltip", resourceCulture);
             }
         }
         
@@ -1656,7 +1656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_ExportTooltip {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_ExportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_ExportTooltip", resourceCulture);
             }
         }
         
@@ -1665,7 +1665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_ImportTooltip {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_ImportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_ImportTooltip", resourceCulture);
             }
         }
         
@@ -1674,7 +1674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_InsertTooltip {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_InsertTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_InsertTooltip", resourceCulture);
             }
         }
         
@@ -1683,7 +1683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_InUsedRemoveConfirmMsg {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_InUsedRemoveConfirmMsg", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_InUsedRemoveConfirmMsg", resourceCulture);
             }
         }
         
@@ -1692,7 +1692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_IsRelativePath {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_IsRelativePath", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_IsRelativePath", resourceCulture);
             }
         }
         
@@ -1701,7 +1701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_RemoveConfirmMsg {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_RemoveConfirmMsg", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_RemoveConfirmMsg", resourceCulture);
             }
         }
         
@@ -1710,7 +1710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_RemoveTooltip {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_RemoveTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_RemoveTooltip", resourceCulture);
             }
         }
         
@@ -1719,7 +1719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_RenameConnection {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_RenameConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_RenameConnection", resourceCulture);
             }
         }
         
@@ -1728,7 +1728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_RenameTooltip {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_RenameTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_RenameTooltip", resourceCulture);
             }
         }
         
@@ -1737,7 +1737,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_Suffix {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_Suffix", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_Suffix", resourceCulture);
             }
         }
         
@@ -1746,7 +1746,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataBaseConnDlg_Type {
             get {
-                return ResourceManager.GetString("DataBaseConnDlg_Type", tCLgPv2USF);
+                return ResourceManager.GetString("DataBaseConnDlg_Type", resourceCulture);
             }
         }
         
@@ -1755,7 +1755,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseConnection_Import_ConnectionAlreadyExists {
             get {
-                return ResourceManager.GetString("DatabaseConnection_Import_ConnectionAlreadyExists", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseConnection_Import_ConnectionAlreadyExists", resourceCulture);
             }
         }
         
@@ -1764,7 +1764,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseConnection_ImportFail {
             get {
-                return ResourceManager.GetString("DatabaseConnection_ImportFail", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseConnection_ImportFail", resourceCulture);
             }
         }
         
@@ -1773,7 +1773,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseError_Open {
             get {
-                return ResourceManager.GetString("DatabaseError_Open", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseError_Open", resourceCulture);
             }
         }
         
@@ -1782,7 +1782,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogConnectionLabel {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogConnectionLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogConnectionLabel", resourceCulture);
             }
         }
     }

@@ -10,7 +10,7 @@ namespace ConfigSuite.Internationalization {
         /// two reads gives two different texts.
         /// </summary>
         public static string DataExchangeBroker_NamespaceConsumePendingSettingsMessage {
-            // When tCLgPv2USF is null, the lookup uses the calling thread's current UI culture.
+            // When resourceCulture is null, the lookup uses the calling thread's current UI culture.
             // Otherwise that culture applies to every property here. If that culture has no entry,
             // the lookup falls back to its parent culture and finally to the neutral resources.
             get {
@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
                 // the lookup is case-sensitive unless ResourceManager.IgnoreCase is set. Renaming
                 // the property does not rename the key. A key with no entry in any culture returns
                 // null rather than throwing.
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumePendingSettingsMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumePendingSettingsMessage", resourceCulture);
             }
         }
         
@@ -28,7 +28,7 @@ namespace ConfigSuite.Internationalization {
                 // MissingManifestResourceException. If the entry exists but is not a string, it
                 // throws InvalidOperationException. A null return therefore means only that this
                 // one key is absent.
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumePendingUnlinkMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumePendingUnlinkMessage", resourceCulture);
             }
         }
         
@@ -37,7 +37,7 @@ namespace ConfigSuite.Internationalization {
                 // ResourceManager caches the resource set it loads for each culture. Repeated
                 // reads of these properties do not reload the resource files, but they do repeat
                 // the lookup each time.
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeRemoteTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeRemoteTags", resourceCulture);
             }
         }
         
@@ -47,7 +47,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceConsumeRemoteTagsHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeRemoteTagsHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeRemoteTagsHelp", resourceCulture);
             }
         }
         
@@ -57,67 +57,67 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceConsumeSummaryHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeSummaryHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeSummaryHint", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCreateConsumeTagsFromSelected {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCreateConsumeTagsFromSelected", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCreateConsumeTagsFromSelected", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCreateLocalConsumeTag {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCreateLocalConsumeTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCreateLocalConsumeTag", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCreateNewLocalTag {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCreateNewLocalTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCreateNewLocalTag", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCurrentMapping {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMapping", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMapping", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCurrentMappingExists {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingExists", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingExists", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCurrentMappingFullLinked {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingFullLinked", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingFullLinked", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCurrentMappingPendingReview {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingPendingReview", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingPendingReview", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCurrentMappingTagLinked {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingTagLinked", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingTagLinked", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceCurrentMappingWriteWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingWriteWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCurrentMappingWriteWarning", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceDeleteSelectedPublish {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublish", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublish", resourceCulture);
             }
         }
         
@@ -129,7 +129,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceDeleteSelectedPublishConfirmFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishConfirmFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishConfirmFormat", resourceCulture);
             }
         }
         
@@ -139,7 +139,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceDeleteSelectedPublishNoCandidates {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishNoCandidates", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishNoCandidates", resourceCulture);
             }
         }
         
@@ -149,13 +149,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceDeleteSelectedPublishSkippedFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishSkippedFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishSkippedFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceDeleteSelectedPublishSkippedRowsFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishSkippedRowsFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishSkippedRowsFormat", resourceCulture);
             }
         }
         
@@ -165,25 +165,25 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceDeleteSelectedPublishSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceDeleteSelectedPublishTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDeleteSelectedPublishTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceDiscardSelectedPending {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceDiscardSelectedPending", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceDiscardSelectedPending", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceEditSelectedConsume {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsume", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsume", resourceCulture);
             }
         }
         
@@ -193,7 +193,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeCanceledPendingFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeCanceledPendingFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeCanceledPendingFormat", resourceCulture);
             }
         }
         
@@ -203,19 +203,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeMultiHintFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeMultiHintFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeMultiHintFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeNoCandidates {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeNoCandidates", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeNoCandidates", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeNoChanges {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeNoChanges", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeNoChanges", resourceCulture);
             }
         }
         
@@ -225,13 +225,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceEditSelectedConsumePendingUnlinkBlocked {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumePendingUnlinkBlocked", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumePendingUnlinkBlocked", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeSingleHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeSingleHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeSingleHint", resourceCulture);
             }
         }
         
@@ -241,7 +241,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeTimeoutConflictSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeTimeoutConflictSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeTimeoutConflictSummaryFormat", resourceCulture);
             }
         }
         
@@ -251,49 +251,49 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeTimeoutValidationFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeTimeoutValidationFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeTimeoutValidationFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceEditSelectedConsumeTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceEditSelectedConsumeTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceExistingConsumeTags {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceExistingConsumeTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceExistingConsumeTags", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceFilterLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceFilterLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceFilterLabel", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceImportSelectedTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceImportSelectedTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceImportSelectedTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceIncludePublishedTags {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceIncludePublishedTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceIncludePublishedTags", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceIncludePublishedTagsTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceIncludePublishedTagsTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceIncludePublishedTagsTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkRemotePointToLocalTag {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkRemotePointToLocalTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkRemotePointToLocalTag", resourceCulture);
             }
         }
         
@@ -303,7 +303,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceLinkStatusFullyLinked {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusFullyLinked", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusFullyLinked", resourceCulture);
             }
         }
         
@@ -313,19 +313,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceLinkStatusFullyLinkedCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusFullyLinkedCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusFullyLinkedCountFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusLinked {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusLinked", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusLinked", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusLinkedCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusLinkedCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusLinkedCountFormat", resourceCulture);
             }
         }
         
@@ -336,19 +336,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceLinkStatusMixedCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusMixedCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusMixedCountFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusNotLinked {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusNotLinked", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusNotLinked", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusPartiallyLinkedCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPartiallyLinkedCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPartiallyLinkedCountFormat", resourceCulture);
             }
         }
         
@@ -358,31 +358,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceLinkStatusPendingChanges {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingChanges", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingChanges", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusPendingCreate {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingCreate", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingCreate", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusPendingCreateCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingCreateCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingCreateCountFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusPendingLink {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingLink", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingLink", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusPendingLinkCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingLinkCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingLinkCountFormat", resourceCulture);
             }
         }
         
@@ -392,43 +392,43 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceLinkStatusPendingReview {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingReview", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingReview", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusPendingUnlink {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingUnlink", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingUnlink", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusPendingUnlinkCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingUnlinkCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusPendingUnlinkCountFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusStructure {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusStructure", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusStructure", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusTagLinked {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusTagLinked", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusTagLinked", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusWriteIncomplete {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusWriteIncomplete", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusWriteIncomplete", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLinkStatusWriteIncompleteCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusWriteIncompleteCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusWriteIncompleteCountFormat", resourceCulture);
             }
         }
         
@@ -438,19 +438,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceLinkStatusWriteWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusWriteWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLinkStatusWriteWarning", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceLocalType {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceLocalType", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceLocalType", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceManualConnection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualConnection", resourceCulture);
             }
         }
         
@@ -460,7 +460,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceManualConsumeSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualConsumeSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualConsumeSummaryFormat", resourceCulture);
             }
         }
         
@@ -469,31 +469,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceManualFallbackValue {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualFallbackValue", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualFallbackValue", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceManualLocalTag {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualLocalTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualLocalTag", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceManualQualityBehavior {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualQualityBehavior", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualQualityBehavior", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceManualRemoteNamespace {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualRemoteNamespace", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualRemoteNamespace", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceManualRemoteSourceAddress {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualRemoteSourceAddress", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualRemoteSourceAddress", resourceCulture);
             }
         }
         
@@ -503,19 +503,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceManualTimeoutMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualTimeoutMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualTimeoutMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceManualWriteEnabled {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualWriteEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceManualWriteEnabled", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceMappingDetails {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingDetails", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingDetails", resourceCulture);
             }
         }
         
@@ -525,19 +525,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceMappingLeafSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingLeafSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingLeafSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceMappings {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappings", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappings", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceMappingsCountFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingsCountFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingsCountFormat", resourceCulture);
             }
         }
         
@@ -547,31 +547,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceMappingStructureDetailsSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingStructureDetailsSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingStructureDetailsSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceMappingStructureSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingStructureSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceMappingStructureSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceNoConnection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceNoConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceNoConnection", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceNoCurrentMapping {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceNoCurrentMapping", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceNoCurrentMapping", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceOpenReviewApply {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceOpenReviewApply", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceOpenReviewApply", resourceCulture);
             }
         }
         
@@ -581,37 +581,37 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespacePendingMappingCancelledFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePendingMappingCancelledFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePendingMappingCancelledFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePreviewBrokenConnectionLinks {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewBrokenConnectionLinks", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewBrokenConnectionLinks", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePreviewBrokenLinksTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewBrokenLinksTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewBrokenLinksTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePreviewConsumeMapping {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewConsumeMapping", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewConsumeMapping", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePreviewLocalTagsPublish {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewLocalTagsPublish", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewLocalTagsPublish", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePreviewPublishTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewPublishTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewPublishTooltip", resourceCulture);
             }
         }
         
@@ -620,61 +620,61 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespacePreviewRecommendedConsumeTimeouts {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewRecommendedConsumeTimeouts", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewRecommendedConsumeTimeouts", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePreviewRelinkExistingConsumeTags {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewRelinkExistingConsumeTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewRelinkExistingConsumeTags", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePreviewRelinkTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewRelinkTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePreviewRelinkTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePublishLocalTags {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishLocalTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishLocalTags", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePublishLocalTagsHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishLocalTagsHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishLocalTagsHelp", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePublishOwnedTagsOnly {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishOwnedTagsOnly", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishOwnedTagsOnly", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePublishOwnedTagsOnlyTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishOwnedTagsOnlyTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishOwnedTagsOnlyTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePublishSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePublishSummaryHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishSummaryHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishSummaryHint", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespacePublishTargetWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishTargetWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespacePublishTargetWarning", resourceCulture);
             }
         }
         
@@ -684,73 +684,73 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceRecommendedTimeoutSkippedByConsumeSettingsFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceRecommendedTimeoutSkippedByConsumeSettingsFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceRecommendedTimeoutSkippedByConsumeSettingsFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceRemoteBrowseResults {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemoteBrowseResults", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemoteBrowseResults", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceRemotePointDetails {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemotePointDetails", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemotePointDetails", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceRemoteSourceMissing {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemoteSourceMissing", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemoteSourceMissing", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceRemoteSourceWriteWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemoteSourceWriteWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceRemoteSourceWriteWarning", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceReviewApply {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewApply", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewApply", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceReviewApplyHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewApplyHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewApplyHelp", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceReviewFilterAdvanced {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterAdvanced", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterAdvanced", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceReviewFilterAll {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterAll", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterAll", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceReviewFilterConsume {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterConsume", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterConsume", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceReviewFilterLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterLabel", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceReviewFilterPublish {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterPublish", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewFilterPublish", resourceCulture);
             }
         }
         
@@ -760,37 +760,37 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceReviewHeaderFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewHeaderFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceReviewHeaderFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceScopeLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceScopeLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceScopeLabel", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceScopeTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceScopeTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceScopeTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectAdvanced {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectAdvanced", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectAdvanced", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectConsume {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectConsume", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectConsume", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectConsumeRowsPrompt {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectConsumeRowsPrompt", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectConsumeRowsPrompt", resourceCulture);
             }
         }
         
@@ -800,49 +800,49 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceSelectedMappingsSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectedMappingsSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectedMappingsSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectedRemotePoint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectedRemotePoint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectedRemotePoint", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectionSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectionSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectionSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectPublish {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectPublish", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectPublish", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectPublishRowsPrompt {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectPublishRowsPrompt", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectPublishRowsPrompt", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectRemotePointPrompt {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectRemotePointPrompt", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectRemotePointPrompt", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSelectValid {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectValid", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSelectValid", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSetPublishRule {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRule", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRule", resourceCulture);
             }
         }
         
@@ -852,7 +852,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceSetPublishRuleIntervalValidationFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleIntervalValidationFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleIntervalValidationFormat", resourceCulture);
             }
         }
         
@@ -862,25 +862,25 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceSetPublishRuleMultiHintFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleMultiHintFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleMultiHintFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSetPublishRuleNoCandidates {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleNoCandidates", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleNoCandidates", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSetPublishRulePendingMessage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRulePendingMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRulePendingMessage", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSetPublishRuleSingleHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleSingleHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleSingleHint", resourceCulture);
             }
         }
         
@@ -890,25 +890,25 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceSetPublishRuleSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSetPublishRuleTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSetPublishRuleTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceShowSkippedConsumes {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceShowSkippedConsumes", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceShowSkippedConsumes", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceShowSkippedConsumesTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceShowSkippedConsumesTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceShowSkippedConsumesTooltip", resourceCulture);
             }
         }
         
@@ -918,43 +918,43 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceStructureDataTypeModeExisting {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureDataTypeModeExisting", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureDataTypeModeExisting", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceStructureDataTypeModeNew {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureDataTypeModeNew", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureDataTypeModeNew", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceStructureDataTypeSource {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureDataTypeSource", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureDataTypeSource", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceStructureExistingDataType {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureExistingDataType", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceStructureExistingDataType", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceSummaryHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceSummaryHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceSummaryHint", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceUnlinkConsumeMapping {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkConsumeMapping", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkConsumeMapping", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceUnlinkSelectedConsume {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsume", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsume", resourceCulture);
             }
         }
         
@@ -964,13 +964,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceUnlinkSelectedConsumeConfirmFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeConfirmFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeConfirmFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceUnlinkSelectedConsumeConfirmMultipleFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeConfirmMultipleFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeConfirmMultipleFormat", resourceCulture);
             }
         }
         
@@ -980,7 +980,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceUnlinkSelectedConsumeNoCandidates {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeNoCandidates", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeNoCandidates", resourceCulture);
             }
         }
     }

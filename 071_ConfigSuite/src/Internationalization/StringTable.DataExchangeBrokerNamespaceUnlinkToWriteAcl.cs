@@ -10,11 +10,11 @@ namespace ConfigSuite.Internationalization {
         public static string DataExchangeBroker_NamespaceUnlinkSelectedConsumePrompt {
             get {
                 // GetString returns null when the key is found in no resource set along the
-                // fallback chain, which runs from the culture given as tCLgPv2USF through its
+                // fallback chain, which runs from the culture given as resourceCulture through its
                 // parent cultures to the neutral resources. A misspelled key therefore compiles
-                // and only shows up at run time as missing text. When tCLgPv2USF is null,
+                // and only shows up at run time as missing text. When resourceCulture is null,
                 // ResourceManager uses the current UI culture of the calling thread.
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumePrompt", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumePrompt", resourceCulture);
             }
         }
         
@@ -29,7 +29,7 @@ namespace ConfigSuite.Internationalization {
                 // The key is a separate literal from the property name. Renaming the property
                 // leaves the lookup unchanged, and renaming only the literal makes the getter
                 // return null until the resource entry is renamed to match.
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeSkippedRowsFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeSkippedRowsFormat", resourceCulture);
             }
         }
         
@@ -38,13 +38,13 @@ namespace ConfigSuite.Internationalization {
                 // A satellite resource set may leave out this entry and the neutral text is used
                 // instead. If no resources can be found for the neutral culture at all, GetString
                 // throws MissingManifestResourceException rather than returning null.
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnlinkSelectedConsumeSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_NamespaceUnpublishPendingMessage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnpublishPendingMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceUnpublishPendingMessage", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_OK {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_OK", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_OK", resourceCulture);
             }
         }
         
@@ -62,13 +62,13 @@ namespace ConfigSuite.Internationalization {
             get {
                 // GetString throws InvalidOperationException if the entry under this key holds a
                 // non-string value, so the entry must stay a plain string in every culture.
-                return ResourceManager.GetString("DataExchangeBroker_OpenTagPlaceholder", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_OpenTagPlaceholder", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_PublishTargetValidationWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_PublishTargetValidationWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_PublishTargetValidationWarning", resourceCulture);
             }
         }
         
@@ -80,7 +80,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_RemoveConnectionConfirmNoTagImpactFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_RemoveConnectionConfirmNoTagImpactFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_RemoveConnectionConfirmNoTagImpactFormat", resourceCulture);
             }
         }
         
@@ -91,13 +91,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_RemoveConnectionConfirmTagImpactFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_RemoveConnectionConfirmTagImpactFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_RemoveConnectionConfirmTagImpactFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_RemoveConnectionConfirmTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_RemoveConnectionConfirmTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_RemoveConnectionConfirmTitle", resourceCulture);
             }
         }
         
@@ -108,31 +108,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_SaveConnectionLinkImpactExamplesFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactExamplesFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactExamplesFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SaveConnectionLinkImpactFooter {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactFooter", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactFooter", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SaveConnectionLinkImpactIntro {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactIntro", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactIntro", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SaveConnectionLinkImpactRemoveFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactRemoveFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactRemoveFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SaveConnectionLinkImpactRenameFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactRenameFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactRenameFormat", resourceCulture);
             }
         }
         
@@ -142,31 +142,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_SaveConnectionLinkImpactTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionLinkImpactTitle", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SaveConnectionsButton {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionsButton", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionsButton", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SaveConnectionsPromptMessage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionsPromptMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionsPromptMessage", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SaveConnectionsPromptTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionsPromptTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SaveConnectionsPromptTitle", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_SelectConnectionForSecurity {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_SelectConnectionForSecurity", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_SelectConnectionForSecurity", resourceCulture);
             }
         }
         
@@ -176,37 +176,37 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StateHidden {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StateHidden", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StateHidden", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StateOff {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StateOff", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StateOff", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StateOn {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StateOn", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StateOn", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StateShown {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StateShown", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StateShown", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusAccepted {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusAccepted", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusAccepted", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusAcl {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusAcl", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusAcl", resourceCulture);
             }
         }
         
@@ -216,31 +216,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusActivityAllConnections {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityAllConnections", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityAllConnections", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityAllLevels {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityAllLevels", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityAllLevels", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityAllTypes {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityAllTypes", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityAllTypes", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityClear {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityClear", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityClear", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityClearFilters {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityClearFilters", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityClearFilters", resourceCulture);
             }
         }
         
@@ -251,49 +251,49 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusActivityConsumeMarkerFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityConsumeMarkerFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityConsumeMarkerFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityDebug {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityDebug", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityDebug", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityDetailsTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityDetailsTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityDetailsTitle", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityHint", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityLevel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityLevel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityLevel", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityNoRows {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityNoRows", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityNoRows", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityPause {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityPause", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityPause", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityPaused {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityPaused", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityPaused", resourceCulture);
             }
         }
         
@@ -303,73 +303,73 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusActivityPublishMarkerFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityPublishMarkerFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityPublishMarkerFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityQuality {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityQuality", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityQuality", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityResume {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityResume", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityResume", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityRuntimeStopped {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityRuntimeStopped", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityRuntimeStopped", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityTime {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityTime", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityTime", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityType {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityType", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityType", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityValue {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityValue", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityValue", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusActivityWrite {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusActivityWrite", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusActivityWrite", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusApplied {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusApplied", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusApplied", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusAudit {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusAudit", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusAudit", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusBatchAverage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusBatchAverage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusBatchAverage", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusConnectedSummaryTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusConnectedSummaryTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusConnectedSummaryTooltip", resourceCulture);
             }
         }
         
@@ -380,37 +380,37 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusConnectionHeaderFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusConnectionHeaderFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusConnectionHeaderFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusConnectionStatus {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusConnectionStatus", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusConnectionStatus", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusConsumePerSecond {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusConsumePerSecond", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusConsumePerSecond", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusCycleMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusCycleMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusCycleMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusDiagnostics {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDiagnostics", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDiagnostics", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusDirection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDirection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDirection", resourceCulture);
             }
         }
         
@@ -420,49 +420,49 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusDirectionInbound {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionInbound", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionInbound", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusDirectionInboundCommand {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionInboundCommand", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionInboundCommand", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusDirectionLocal {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionLocal", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionLocal", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusDirectionOutbound {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionOutbound", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionOutbound", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusDirectionOutboundCommand {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionOutboundCommand", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDirectionOutboundCommand", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusDisconnectedDefaultError {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusDisconnectedDefaultError", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusDisconnectedDefaultError", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFailed {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFailed", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFailed", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFailures {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFailures", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFailures", resourceCulture);
             }
         }
         
@@ -472,61 +472,61 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusFriendlyHintConnected {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintConnected", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintConnected", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFriendlyHintConnectionUnavailable {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintConnectionUnavailable", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintConnectionUnavailable", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFriendlyHintDegraded {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintDegraded", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintDegraded", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFriendlyHintGenericFailure {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintGenericFailure", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintGenericFailure", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFriendlyHintIdle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintIdle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintIdle", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFriendlyHintLocalGrpcUnavailable {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintLocalGrpcUnavailable", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintLocalGrpcUnavailable", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFriendlyHintTimeout {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintTimeout", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintTimeout", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusFriendlyHintTls {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintTls", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusFriendlyHintTls", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusLastError {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusLastError", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusLastError", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusLatencyMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusLatencyMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusLatencyMs", resourceCulture);
             }
         }
         
@@ -536,114 +536,114 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusMissingConnectionFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMissingConnectionFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMissingConnectionFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusMqttAckMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMqttAckMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMqttAckMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusMqttCommandMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMqttCommandMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMqttCommandMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusMqttControlQueue {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMqttControlQueue", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMqttControlQueue", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusMqttDataMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMqttDataMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMqttDataMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusMqttDataQueue {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMqttDataQueue", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMqttDataQueue", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusMqttIgnored {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMqttIgnored", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMqttIgnored", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusMqttRxPerSecond {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusMqttRxPerSecond", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusMqttRxPerSecond", resourceCulture);
             }
         }
         
         /// <summary>
         /// The no-data text is formatted, so the placeholder may sit anywhere in the translation.
         /// Numeric arguments are formatted with the culture used by string.Format, not with
-        /// tCLgPv2USF, unless the caller supplies a provider.
+        /// resourceCulture, unless the caller supplies a provider.
         /// </summary>
         public static string DataExchangeBroker_StatusNoDataFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusNoDataFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusNoDataFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusNoRecentWrites {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusNoRecentWrites", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusNoRecentWrites", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusNoSelectedError {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusNoSelectedError", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusNoSelectedError", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusNoTargets {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusNoTargets", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusNoTargets", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusOldestMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusOldestMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusOldestMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusPendingWrites {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusPendingWrites", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusPendingWrites", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusPollMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusPollMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusPollMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusPublishPerSecond {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusPublishPerSecond", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusPublishPerSecond", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusQueued {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusQueued", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusQueued", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusRecentActivity {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusRecentActivity", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusRecentActivity", resourceCulture);
             }
         }
         
@@ -653,67 +653,67 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusRecentWritesHeaderFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusRecentWritesHeaderFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusRecentWritesHeaderFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusReconnects {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusReconnects", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusReconnects", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusRefreshAll {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusRefreshAll", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusRefreshAll", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusRefreshHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusRefreshHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusRefreshHint", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusRejected {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusRejected", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusRejected", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusRemoteTags {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusRemoteTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusRemoteTags", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusRuntimeCpuPercent {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusRuntimeCpuPercent", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusRuntimeCpuPercent", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusScanMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusScanMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusScanMs", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusSelectedConnectionError {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusSelectedConnectionError", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusSelectedConnectionError", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusSent {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusSent", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusSent", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusSkipped {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusSkipped", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusSkipped", resourceCulture);
             }
         }
         
@@ -723,7 +723,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusSummary {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusSummary", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusSummary", resourceCulture);
             }
         }
         
@@ -735,31 +735,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_StatusSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusSummaryFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_StatusTimedOut {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_StatusTimedOut", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_StatusTimedOut", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_TabConfiguration {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TabConfiguration", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TabConfiguration", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_TabNamespace {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TabNamespace", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TabNamespace", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_TabStatus {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TabStatus", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TabStatus", resourceCulture);
             }
         }
         
@@ -770,31 +770,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_TagExamplesMoreFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TagExamplesMoreFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TagExamplesMoreFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_TagModeLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TagModeLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TagModeLabel", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_TagModeTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TagModeTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TagModeTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_TagRemoteAccessLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TagRemoteAccessLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TagRemoteAccessLabel", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_TagRemoteAccessTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_TagRemoteAccessTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_TagRemoteAccessTooltip", resourceCulture);
             }
         }
         
@@ -805,25 +805,25 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ValidationApplyConsumeRequiresSelection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationApplyConsumeRequiresSelection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationApplyConsumeRequiresSelection", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationApplyPublishRequiresSelection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationApplyPublishRequiresSelection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationApplyPublishRequiresSelection", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationCannotAddPublish {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationCannotAddPublish", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationCannotAddPublish", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationConsumeFixRowsBeforeApply {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationConsumeFixRowsBeforeApply", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationConsumeFixRowsBeforeApply", resourceCulture);
             }
         }
         
@@ -833,13 +833,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ValidationConsumeSettingsMappingChangedFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationConsumeSettingsMappingChangedFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationConsumeSettingsMappingChangedFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationConsumeSettingsTagChangedFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationConsumeSettingsTagChangedFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationConsumeSettingsTagChangedFormat", resourceCulture);
             }
         }
         
@@ -849,25 +849,25 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ValidationLocalTagAlreadyExistsFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationLocalTagAlreadyExistsFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationLocalTagAlreadyExistsFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationLocalTagNotFoundFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationLocalTagNotFoundFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationLocalTagNotFoundFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationLocalTagRequired {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationLocalTagRequired", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationLocalTagRequired", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationManualConsumeRequiresConnection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationManualConsumeRequiresConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationManualConsumeRequiresConnection", resourceCulture);
             }
         }
         
@@ -877,61 +877,61 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ValidationPendingConsumeImportExistsFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationPendingConsumeImportExistsFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationPendingConsumeImportExistsFormat", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationSelectRemoteTagToImport {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationSelectRemoteTagToImport", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationSelectRemoteTagToImport", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationSelectRemoteTagToLink {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationSelectRemoteTagToLink", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationSelectRemoteTagToLink", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationSelectTagDocumentForNewRemote {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationSelectTagDocumentForNewRemote", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationSelectTagDocumentForNewRemote", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationStructureExistingDataTypeRequired {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationStructureExistingDataTypeRequired", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationStructureExistingDataTypeRequired", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationTagAlreadyConsume {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationTagAlreadyConsume", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationTagAlreadyConsume", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationTagAlreadyPublish {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationTagAlreadyPublish", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationTagAlreadyPublish", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationTagPendingManualConsume {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationTagPendingManualConsume", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationTagPendingManualConsume", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_ValidationUnsupportedTagType {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ValidationUnsupportedTagType", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ValidationUnsupportedTagType", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WarningManualConsumeMissingSourceAddress {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WarningManualConsumeMissingSourceAddress", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WarningManualConsumeMissingSourceAddress", resourceCulture);
             }
         }
         
@@ -941,13 +941,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclAddRule {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAddRule", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAddRule", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclAddRuleTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAddRuleTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAddRuleTooltip", resourceCulture);
             }
         }
         
@@ -958,7 +958,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclAllowAllWritesForTest {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTest", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTest", resourceCulture);
             }
         }
         
@@ -968,55 +968,55 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclAllowAllWritesForTestConfirmMessage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTestConfirmMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTestConfirmMessage", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclAllowAllWritesForTestConfirmTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTestConfirmTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTestConfirmTitle", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclAllowAllWritesForTestTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTestTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowAllWritesForTestTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclAllowConnection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowConnection", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclAllowConnectionTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowConnectionTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowConnectionTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclAllowNamespacePrefix {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowNamespacePrefix", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowNamespacePrefix", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclAllowNamespacePrefixTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowNamespacePrefixTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclAllowNamespacePrefixTooltip", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclDenyAllWrites {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclDenyAllWrites", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclDenyAllWrites", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclDenyAllWritesTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclDenyAllWritesTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclDenyAllWritesTooltip", resourceCulture);
             }
         }
         
@@ -1026,31 +1026,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclDescriptionAllowAllForTest {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowAllForTest", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowAllForTest", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclDescriptionAllowNamespacePrefix {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowNamespacePrefix", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowNamespacePrefix", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclDescriptionAllowSelectedConnection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowSelectedConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowSelectedConnection", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclDescriptionAllowWrites {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowWrites", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionAllowWrites", resourceCulture);
             }
         }
         
         public static string DataExchangeBroker_WriteAclDescriptionDenyAll {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionDenyAll", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclDescriptionDenyAll", resourceCulture);
             }
         }
         
@@ -1060,7 +1060,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclGridAllowWrite {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridAllowWrite", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridAllowWrite", resourceCulture);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclTitle", resourceCulture);
             }
         }
 
@@ -25,7 +25,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclHelp", resourceCulture);
             }
         }
 
@@ -34,7 +34,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclMqttHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclMqttHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclMqttHelp", resourceCulture);
             }
         }
 
@@ -43,7 +43,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclGridEnabled {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridEnabled", resourceCulture);
             }
         }
 
@@ -52,7 +52,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclGridNamespacePattern {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridNamespacePattern", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridNamespacePattern", resourceCulture);
             }
         }
 
@@ -61,7 +61,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclGridDescription {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridDescription", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclGridDescription", resourceCulture);
             }
         }
 
@@ -70,7 +70,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclRemoveRule {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclRemoveRule", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclRemoveRule", resourceCulture);
             }
         }
 
@@ -79,7 +79,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclRemoveRuleTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclRemoveRuleTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclRemoveRuleTooltip", resourceCulture);
             }
         }
 
@@ -88,7 +88,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclTestTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestTitle", resourceCulture);
             }
         }
 
@@ -97,7 +97,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclTestPermissionTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestPermissionTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestPermissionTooltip", resourceCulture);
             }
         }
 
@@ -106,7 +106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclTestPermission {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestPermission", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestPermission", resourceCulture);
             }
         }
 
@@ -115,7 +115,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclTestAllowed {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestAllowed", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestAllowed", resourceCulture);
             }
         }
 
@@ -124,7 +124,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclTestDenied {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestDenied", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestDenied", resourceCulture);
             }
         }
 
@@ -133,7 +133,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_WriteAclTestResultFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestResultFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_WriteAclTestResultFormat", resourceCulture);
             }
         }
 
@@ -142,7 +142,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeWrite_InvalidValueContextFormat {
             get {
-                return ResourceManager.GetString("DataExchangeWrite_InvalidValueContextFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeWrite_InvalidValueContextFormat", resourceCulture);
             }
         }
 
@@ -151,7 +151,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeWrite_InvalidValueNoDetails {
             get {
-                return ResourceManager.GetString("DataExchangeWrite_InvalidValueNoDetails", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeWrite_InvalidValueNoDetails", resourceCulture);
             }
         }
 
@@ -160,7 +160,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeWrite_NamespaceNotFoundFormat {
             get {
-                return ResourceManager.GetString("DataExchangeWrite_NamespaceNotFoundFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeWrite_NamespaceNotFoundFormat", resourceCulture);
             }
         }
 
@@ -169,7 +169,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeWrite_ReadOnlyFormat {
             get {
-                return ResourceManager.GetString("DataExchangeWrite_ReadOnlyFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeWrite_ReadOnlyFormat", resourceCulture);
             }
         }
 
@@ -178,7 +178,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CellAlign {
             get {
-                return ResourceManager.GetString("DataGrid_CellAlign", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CellAlign", resourceCulture);
             }
         }
 
@@ -187,7 +187,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_ClipboardMoreThanFiveColumns {
             get {
-                return ResourceManager.GetString("DataGrid_ClipboardMoreThanFiveColumns", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_ClipboardMoreThanFiveColumns", resourceCulture);
             }
         }
 
@@ -196,7 +196,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config {
             get {
-                return ResourceManager.GetString("DataGrid_Config", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config", resourceCulture);
             }
         }
 
@@ -205,7 +205,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_Add {
             get {
-                return ResourceManager.GetString("DataGrid_Config_Add", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_Add", resourceCulture);
             }
         }
 
@@ -214,7 +214,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_CellBackground {
             get {
-                return ResourceManager.GetString("DataGrid_Config_CellBackground", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_CellBackground", resourceCulture);
             }
         }
 
@@ -223,7 +223,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_CellForeground {
             get {
-                return ResourceManager.GetString("DataGrid_Config_CellForeground", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_CellForeground", resourceCulture);
             }
         }
 
@@ -232,7 +232,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_ColumnName {
             get {
-                return ResourceManager.GetString("DataGrid_Config_ColumnName", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_ColumnName", resourceCulture);
             }
         }
 
@@ -241,7 +241,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_ColumnTag {
             get {
-                return ResourceManager.GetString("DataGrid_Config_ColumnTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_ColumnTag", resourceCulture);
             }
         }
 
@@ -250,7 +250,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_ConnectionItem {
             get {
-                return ResourceManager.GetString("DataGrid_Config_ConnectionItem", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_ConnectionItem", resourceCulture);
             }
         }
 
@@ -259,7 +259,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_Filter {
             get {
-                return ResourceManager.GetString("DataGrid_Config_Filter", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_Filter", resourceCulture);
             }
         }
 
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_FreeQuery {
             get {
-                return ResourceManager.GetString("DataGrid_Config_FreeQuery", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_FreeQuery", resourceCulture);
             }
         }
 
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_GridLinesVisibility {
             get {
-                return ResourceManager.GetString("DataGrid_Config_GridLinesVisibility", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_GridLinesVisibility", resourceCulture);
             }
         }
 
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_Header {
             get {
-                return ResourceManager.GetString("DataGrid_Config_Header", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_Header", resourceCulture);
             }
         }
 
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_HeaderBackground {
             get {
-                return ResourceManager.GetString("DataGrid_Config_HeaderBackground", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_HeaderBackground", resourceCulture);
             }
         }
 
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_HeaderForeground {
             get {
-                return ResourceManager.GetString("DataGrid_Config_HeaderForeground", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_HeaderForeground", resourceCulture);
             }
         }
 
@@ -313,7 +313,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_IsDateTime {
             get {
-                return ResourceManager.GetString("DataGrid_Config_IsDateTime", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_IsDateTime", resourceCulture);
             }
         }
 
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_Multiselection {
             get {
-                return ResourceManager.GetString("DataGrid_Config_Multiselection", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_Multiselection", resourceCulture);
             }
         }
 
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_OrderBy {
             get {
-                return ResourceManager.GetString("DataGrid_Config_OrderBy", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_OrderBy", resourceCulture);
             }
         }
 
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_Query {
             get {
-                return ResourceManager.GetString("DataGrid_Config_Query", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_Query", resourceCulture);
             }
         }
 
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_Remove {
             get {
-                return ResourceManager.GetString("DataGrid_Config_Remove", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_Remove", resourceCulture);
             }
         }
 
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_SelectedCellBackground {
             get {
-                return ResourceManager.GetString("DataGrid_Config_SelectedCellBackground", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_SelectedCellBackground", resourceCulture);
             }
         }
 
@@ -367,7 +367,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_SelectedCellForeground {
             get {
-                return ResourceManager.GetString("DataGrid_Config_SelectedCellForeground", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_SelectedCellForeground", resourceCulture);
             }
         }
 
@@ -376,7 +376,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_TableName {
             get {
-                return ResourceManager.GetString("DataGrid_Config_TableName", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_TableName", resourceCulture);
             }
         }
 
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_ToolTip_AddColumn {
             get {
-                return ResourceManager.GetString("DataGrid_Config_ToolTip_AddColumn", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_ToolTip_AddColumn", resourceCulture);
             }
         }
 
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_ToolTip_MoveColumnDown {
             get {
-                return ResourceManager.GetString("DataGrid_Config_ToolTip_MoveColumnDown", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_ToolTip_MoveColumnDown", resourceCulture);
             }
         }
 
@@ -403,7 +403,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_ToolTip_MoveColumnUp {
             get {
-                return ResourceManager.GetString("DataGrid_Config_ToolTip_MoveColumnUp", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_ToolTip_MoveColumnUp", resourceCulture);
             }
         }
 
@@ -412,7 +412,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_ToolTip_RemoveColumn {
             get {
-                return ResourceManager.GetString("DataGrid_Config_ToolTip_RemoveColumn", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_ToolTip_RemoveColumn", resourceCulture);
             }
         }
 
@@ -421,7 +421,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Config_Width {
             get {
-                return ResourceManager.GetString("DataGrid_Config_Width", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Config_Width", resourceCulture);
             }
         }
 
@@ -430,7 +430,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CSV_AutomaticReload {
             get {
-                return ResourceManager.GetString("DataGrid_CSV_AutomaticReload", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CSV_AutomaticReload", resourceCulture);
             }
         }
 
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CSV_Error_NoPath {
             get {
-                return ResourceManager.GetString("DataGrid_CSV_Error_NoPath", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CSV_Error_NoPath", resourceCulture);
             }
         }
 
@@ -448,7 +448,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CSV_Error_NotExist {
             get {
-                return ResourceManager.GetString("DataGrid_CSV_Error_NotExist", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CSV_Error_NotExist", resourceCulture);
             }
         }
 
@@ -457,7 +457,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CSV_FileSelection {
             get {
-                return ResourceManager.GetString("DataGrid_CSV_FileSelection", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CSV_FileSelection", resourceCulture);
             }
         }
 
@@ -466,7 +466,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CSV_ReadOnly {
             get {
-                return ResourceManager.GetString("DataGrid_CSV_ReadOnly", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CSV_ReadOnly", resourceCulture);
             }
         }
 
@@ -475,7 +475,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CSV_Refresh {
             get {
-                return ResourceManager.GetString("DataGrid_CSV_Refresh", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CSV_Refresh", resourceCulture);
             }
         }
 
@@ -484,7 +484,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_CSV_Separator {
             get {
-                return ResourceManager.GetString("DataGrid_CSV_Separator", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_CSV_Separator", resourceCulture);
             }
         }
 
@@ -493,7 +493,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_DateTIme_Format {
             get {
-                return ResourceManager.GetString("DataGrid_DateTIme_Format", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_DateTIme_Format", resourceCulture);
             }
         }
 
@@ -502,7 +502,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Datagrid_EndDate {
             get {
-                return ResourceManager.GetString("Datagrid_EndDate", tCLgPv2USF);
+                return ResourceManager.GetString("Datagrid_EndDate", resourceCulture);
             }
         }
 
@@ -511,7 +511,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Datagrid_Filter_Title {
             get {
-                return ResourceManager.GetString("Datagrid_Filter_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Datagrid_Filter_Title", resourceCulture);
             }
         }
 
@@ -520,7 +520,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_HeaderAlign {
             get {
-                return ResourceManager.GetString("DataGrid_HeaderAlign", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_HeaderAlign", resourceCulture);
             }
         }
 
@@ -529,7 +529,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Hide {
             get {
-                return ResourceManager.GetString("DataGrid_Hide", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Hide", resourceCulture);
             }
         }
 
@@ -538,7 +538,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Datagrid_Offset {
             get {
-                return ResourceManager.GetString("Datagrid_Offset", tCLgPv2USF);
+                return ResourceManager.GetString("Datagrid_Offset", resourceCulture);
             }
         }
 
@@ -547,7 +547,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_OrderBy_Title {
             get {
-                return ResourceManager.GetString("DataGrid_OrderBy_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_OrderBy_Title", resourceCulture);
             }
         }
 
@@ -556,7 +556,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Datagrid_Query {
             get {
-                return ResourceManager.GetString("Datagrid_Query", tCLgPv2USF);
+                return ResourceManager.GetString("Datagrid_Query", resourceCulture);
             }
         }
 
@@ -565,7 +565,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Datagrid_Query_Title {
             get {
-                return ResourceManager.GetString("Datagrid_Query_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Datagrid_Query_Title", resourceCulture);
             }
         }
 
@@ -574,7 +574,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Datagrid_StartDate {
             get {
-                return ResourceManager.GetString("Datagrid_StartDate", tCLgPv2USF);
+                return ResourceManager.GetString("Datagrid_StartDate", resourceCulture);
             }
         }
 
@@ -583,7 +583,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_TagError {
             get {
-                return ResourceManager.GetString("DataGrid_TagError", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_TagError", resourceCulture);
             }
         }
 
@@ -592,7 +592,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGrid_Type {
             get {
-                return ResourceManager.GetString("DataGrid_Type", tCLgPv2USF);
+                return ResourceManager.GetString("DataGrid_Type", resourceCulture);
             }
         }
 
@@ -601,7 +601,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Columns {
             get {
-                return ResourceManager.GetString("DataGridConfig_Columns", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Columns", resourceCulture);
             }
         }
 
@@ -610,7 +610,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_Body {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_Body", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_Body", resourceCulture);
             }
         }
 
@@ -619,7 +619,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_CellConfig {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_CellConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_CellConfig", resourceCulture);
             }
         }
 
@@ -628,7 +628,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_Column {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_Column", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_Column", resourceCulture);
             }
         }
 
@@ -637,7 +637,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_HorizontalAlignment {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_HorizontalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_HorizontalAlignment", resourceCulture);
             }
         }
 
@@ -646,7 +646,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_NumberofColumns {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_NumberofColumns", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_NumberofColumns", resourceCulture);
             }
         }
 
@@ -655,7 +655,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_NumberofRows {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_NumberofRows", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_NumberofRows", resourceCulture);
             }
         }
 
@@ -664,7 +664,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_Row {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_Row", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_Row", resourceCulture);
             }
         }
 
@@ -673,7 +673,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_Text {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_Text", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_Text", resourceCulture);
             }
         }
 
@@ -682,7 +682,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_Title {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_Title", resourceCulture);
             }
         }
 
@@ -691,7 +691,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_TitleFont {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_TitleFont", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_TitleFont", resourceCulture);
             }
         }
 
@@ -700,7 +700,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_TitleHeight {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_TitleHeight", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_TitleHeight", resourceCulture);
             }
         }
 
@@ -709,7 +709,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_TitleHorizontalAlignment {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_TitleHorizontalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_TitleHorizontalAlignment", resourceCulture);
             }
         }
 
@@ -718,7 +718,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_TitleText {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_TitleText", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_TitleText", resourceCulture);
             }
         }
 
@@ -727,7 +727,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_TitleVerticalAlignment {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_TitleVerticalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_TitleVerticalAlignment", resourceCulture);
             }
         }
 
@@ -736,7 +736,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridConfig_Static_VerticalAlignment {
             get {
-                return ResourceManager.GetString("DataGridConfig_Static_VerticalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridConfig_Static_VerticalAlignment", resourceCulture);
             }
         }
 
@@ -745,7 +745,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatagridCSV_DateFormat {
             get {
-                return ResourceManager.GetString("DatagridCSV_DateFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DatagridCSV_DateFormat", resourceCulture);
             }
         }
 
@@ -754,7 +754,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataGridCSV_IsRelativePath {
             get {
-                return ResourceManager.GetString("DataGridCSV_IsRelativePath", tCLgPv2USF);
+                return ResourceManager.GetString("DataGridCSV_IsRelativePath", resourceCulture);
             }
         }
 
@@ -763,7 +763,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatagridCSV_Type {
             get {
-                return ResourceManager.GetString("DatagridCSV_Type", tCLgPv2USF);
+                return ResourceManager.GetString("DatagridCSV_Type", resourceCulture);
             }
         }
 
@@ -772,7 +772,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataRectSizeCannotBeNegative {
             get {
-                return ResourceManager.GetString("DataRectSizeCannotBeNegative", tCLgPv2USF);
+                return ResourceManager.GetString("DataRectSizeCannotBeNegative", resourceCulture);
             }
         }
 
@@ -781,7 +781,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataTypes_MoveDTCaption {
             get {
-                return ResourceManager.GetString("DataTypes_MoveDTCaption", tCLgPv2USF);
+                return ResourceManager.GetString("DataTypes_MoveDTCaption", resourceCulture);
             }
         }
 
@@ -790,7 +790,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataTypes_Name {
             get {
-                return ResourceManager.GetString("DataTypes_Name", tCLgPv2USF);
+                return ResourceManager.GetString("DataTypes_Name", resourceCulture);
             }
         }
 
@@ -799,7 +799,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataTypes_RenameDTCaption {
             get {
-                return ResourceManager.GetString("DataTypes_RenameDTCaption", tCLgPv2USF);
+                return ResourceManager.GetString("DataTypes_RenameDTCaption", resourceCulture);
             }
         }
 
@@ -808,7 +808,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_AlwaysOnTop {
             get {
-                return ResourceManager.GetString("DataWatcher_AlwaysOnTop", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_AlwaysOnTop", resourceCulture);
             }
         }
 
@@ -817,7 +817,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_CleanButton {
             get {
-                return ResourceManager.GetString("DataWatcher_CleanButton", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_CleanButton", resourceCulture);
             }
         }
 
@@ -826,7 +826,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_CleanCompact {
             get {
-                return ResourceManager.GetString("DataWatcher_CleanCompact", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_CleanCompact", resourceCulture);
             }
         }
 
@@ -835,7 +835,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_CompactView {
             get {
-                return ResourceManager.GetString("DataWatcher_CompactView", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_CompactView", resourceCulture);
             }
         }
 
@@ -844,7 +844,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Connect {
             get {
-                return ResourceManager.GetString("DataWatcher_Connect", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Connect", resourceCulture);
             }
         }
 
@@ -853,7 +853,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_CurrentUser {
             get {
-                return ResourceManager.GetString("DataWatcher_CurrentUser", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_CurrentUser", resourceCulture);
             }
         }
 
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_DataWatcher {
             get {
-                return ResourceManager.GetString("DataWatcher_DataWatcher", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_DataWatcher", resourceCulture);
             }
         }
 
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Disconnect {
             get {
-                return ResourceManager.GetString("DataWatcher_Disconnect", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Disconnect", resourceCulture);
             }
         }
 
@@ -880,7 +880,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_ExpandedView {
             get {
-                return ResourceManager.GetString("DataWatcher_ExpandedView", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_ExpandedView", resourceCulture);
             }
         }
 
@@ -889,7 +889,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Filter {
             get {
-                return ResourceManager.GetString("DataWatcher_Filter", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Filter", resourceCulture);
             }
         }
 
@@ -898,7 +898,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_FilteringTags {
             get {
-                return ResourceManager.GetString("DataWatcher_FilteringTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_FilteringTags", resourceCulture);
             }
         }
 
@@ -907,7 +907,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_ImportingTags {
             get {
-                return ResourceManager.GetString("DataWatcher_ImportingTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_ImportingTags", resourceCulture);
             }
         }
 
@@ -916,7 +916,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_InvalidIndex {
             get {
-                return ResourceManager.GetString("DataWatcher_InvalidIndex", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_InvalidIndex", resourceCulture);
             }
         }
 
@@ -925,7 +925,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_InvalidTag {
             get {
-                return ResourceManager.GetString("DataWatcher_InvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_InvalidTag", resourceCulture);
             }
         }
 
@@ -934,7 +934,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_IP {
             get {
-                return ResourceManager.GetString("DataWatcher_IP", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_IP", resourceCulture);
             }
         }
 
@@ -943,7 +943,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_LoadAll {
             get {
-                return ResourceManager.GetString("DataWatcher_LoadAll", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_LoadAll", resourceCulture);
             }
         }
 
@@ -952,7 +952,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_LoadAllCompact {
             get {
-                return ResourceManager.GetString("DataWatcher_LoadAllCompact", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_LoadAllCompact", resourceCulture);
             }
         }
 
@@ -961,7 +961,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_LoadFile {
             get {
-                return ResourceManager.GetString("DataWatcher_LoadFile", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_LoadFile", resourceCulture);
             }
         }
 
@@ -970,7 +970,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_LoadFileFilter {
             get {
-                return ResourceManager.GetString("DataWatcher_LoadFileFilter", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_LoadFileFilter", resourceCulture);
             }
         }
 
@@ -979,7 +979,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_LoadingSystemTags {
             get {
-                return ResourceManager.GetString("DataWatcher_LoadingSystemTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_LoadingSystemTags", resourceCulture);
             }
         }
 
@@ -988,7 +988,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Login {
             get {
-                return ResourceManager.GetString("DataWatcher_Login", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Login", resourceCulture);
             }
         }
 
@@ -997,7 +997,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Logoff {
             get {
-                return ResourceManager.GetString("DataWatcher_Logoff", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Logoff", resourceCulture);
             }
         }
 
@@ -1006,7 +1006,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_PasteTagList {
             get {
-                return ResourceManager.GetString("DataWatcher_PasteTagList", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_PasteTagList", resourceCulture);
             }
         }
 
@@ -1015,7 +1015,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Port {
             get {
-                return ResourceManager.GetString("DataWatcher_Port", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Port", resourceCulture);
             }
         }
 
@@ -1024,7 +1024,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Quality {
             get {
-                return ResourceManager.GetString("DataWatcher_Quality", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Quality", resourceCulture);
             }
         }
 
@@ -1033,7 +1033,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Rows {
             get {
-                return ResourceManager.GetString("DataWatcher_Rows", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Rows", resourceCulture);
             }
         }
 
@@ -1042,7 +1042,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_SaveFile {
             get {
-                return ResourceManager.GetString("DataWatcher_SaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_SaveFile", resourceCulture);
             }
         }
 
@@ -1051,7 +1051,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_SaveFileFilter {
             get {
-                return ResourceManager.GetString("DataWatcher_SaveFileFilter", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_SaveFileFilter", resourceCulture);
             }
         }
 
@@ -1060,7 +1060,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Status_Connected {
             get {
-                return ResourceManager.GetString("DataWatcher_Status_Connected", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Status_Connected", resourceCulture);
             }
         }
 
@@ -1069,7 +1069,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Status_Disconnected {
             get {
-                return ResourceManager.GetString("DataWatcher_Status_Disconnected", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Status_Disconnected", resourceCulture);
             }
         }
 
@@ -1078,7 +1078,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Status_TryConnect {
             get {
-                return ResourceManager.GetString("DataWatcher_Status_TryConnect", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Status_TryConnect", resourceCulture);
             }
         }
 
@@ -1087,7 +1087,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Status_TryConnectToolTip {
             get {
-                return ResourceManager.GetString("DataWatcher_Status_TryConnectToolTip", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Status_TryConnectToolTip", resourceCulture);
             }
         }
 
@@ -1096,7 +1096,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_SystemTags {
             get {
-                return ResourceManager.GetString("DataWatcher_SystemTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_SystemTags", resourceCulture);
             }
         }
 
@@ -1105,7 +1105,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Tag {
             get {
-                return ResourceManager.GetString("DataWatcher_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Tag", resourceCulture);
             }
         }
 
@@ -1114,7 +1114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_TagErrorMessage {
             get {
-                return ResourceManager.GetString("DataWatcher_TagErrorMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_TagErrorMessage", resourceCulture);
             }
         }
 
@@ -1123,7 +1123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_TagTooltip {
             get {
-                return ResourceManager.GetString("DataWatcher_TagTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_TagTooltip", resourceCulture);
             }
         }
 
@@ -1132,7 +1132,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_TagViewerValue {
             get {
-                return ResourceManager.GetString("DataWatcher_TagViewerValue", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_TagViewerValue", resourceCulture);
             }
         }
 
@@ -1141,7 +1141,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_TimeStamp {
             get {
-                return ResourceManager.GetString("DataWatcher_TimeStamp", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_TimeStamp", resourceCulture);
             }
         }
 
@@ -1150,7 +1150,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_ToolTip_LoadFile {
             get {
-                return ResourceManager.GetString("DataWatcher_ToolTip_LoadFile", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_ToolTip_LoadFile", resourceCulture);
             }
         }
 
@@ -1159,7 +1159,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_ToolTip_SaveFile {
             get {
-                return ResourceManager.GetString("DataWatcher_ToolTip_SaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_ToolTip_SaveFile", resourceCulture);
             }
         }
 
@@ -1168,7 +1168,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_Value {
             get {
-                return ResourceManager.GetString("DataWatcher_Value", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_Value", resourceCulture);
             }
         }
 
@@ -1177,7 +1177,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_ViewCompact {
             get {
-                return ResourceManager.GetString("DataWatcher_ViewCompact", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_ViewCompact", resourceCulture);
             }
         }
 
@@ -1186,7 +1186,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataWatcher_ViewFull {
             get {
-                return ResourceManager.GetString("DataWatcher_ViewFull", tCLgPv2USF);
+                return ResourceManager.GetString("DataWatcher_ViewFull", resourceCulture);
             }
         }
 
@@ -1195,7 +1195,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DateTimeConfig_ClickToSelect {
             get {
-                return ResourceManager.GetString("DateTimeConfig_ClickToSelect", tCLgPv2USF);
+                return ResourceManager.GetString("DateTimeConfig_ClickToSelect", resourceCulture);
             }
         }
 
@@ -1204,7 +1204,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DateTimeSettings_DateFormat {
             get {
-                return ResourceManager.GetString("DateTimeSettings_DateFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DateTimeSettings_DateFormat", resourceCulture);
             }
         }
 
@@ -1213,7 +1213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DateTimeSettings_DateSeparator {
             get {
-                return ResourceManager.GetString("DateTimeSettings_DateSeparator", tCLgPv2USF);
+                return ResourceManager.GetString("DateTimeSettings_DateSeparator", resourceCulture);
             }
         }
 
@@ -1222,7 +1222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DateTimeSettings_TimeFormat {
             get {
-                return ResourceManager.GetString("DateTimeSettings_TimeFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DateTimeSettings_TimeFormat", resourceCulture);
             }
         }
 
@@ -1231,7 +1231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DateTimeSettings_TitleWindow {
             get {
-                return ResourceManager.GetString("DateTimeSettings_TitleWindow", tCLgPv2USF);
+                return ResourceManager.GetString("DateTimeSettings_TitleWindow", resourceCulture);
             }
         }
 
@@ -1240,7 +1240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBAdvanced_ColumnPrefix {
             get {
-                return ResourceManager.GetString("DBAdvanced_ColumnPrefix", tCLgPv2USF);
+                return ResourceManager.GetString("DBAdvanced_ColumnPrefix", resourceCulture);
             }
         }
 
@@ -1249,7 +1249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBAdvanced_ColumnSuffix {
             get {
-                return ResourceManager.GetString("DBAdvanced_ColumnSuffix", tCLgPv2USF);
+                return ResourceManager.GetString("DBAdvanced_ColumnSuffix", resourceCulture);
             }
         }
 
@@ -1258,7 +1258,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBAdvanced_SupportMiliseconds {
             get {
-                return ResourceManager.GetString("DBAdvanced_SupportMiliseconds", tCLgPv2USF);
+                return ResourceManager.GetString("DBAdvanced_SupportMiliseconds", resourceCulture);
             }
         }
 
@@ -1267,7 +1267,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBAdvanced_Title {
             get {
-                return ResourceManager.GetString("DBAdvanced_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DBAdvanced_Title", resourceCulture);
             }
         }
 
@@ -1276,7 +1276,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBAdvanced_VariableIncrement {
             get {
-                return ResourceManager.GetString("DBAdvanced_VariableIncrement", tCLgPv2USF);
+                return ResourceManager.GetString("DBAdvanced_VariableIncrement", resourceCulture);
             }
         }
 
@@ -1285,7 +1285,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBAdvanced_VariableName {
             get {
-                return ResourceManager.GetString("DBAdvanced_VariableName", tCLgPv2USF);
+                return ResourceManager.GetString("DBAdvanced_VariableName", resourceCulture);
             }
         }
 
@@ -1294,7 +1294,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBItemBrowser_Key {
             get {
-                return ResourceManager.GetString("DBItemBrowser_Key", tCLgPv2USF);
+                return ResourceManager.GetString("DBItemBrowser_Key", resourceCulture);
             }
         }
 
@@ -1303,7 +1303,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBItemBrowser_Query {
             get {
-                return ResourceManager.GetString("DBItemBrowser_Query", tCLgPv2USF);
+                return ResourceManager.GetString("DBItemBrowser_Query", resourceCulture);
             }
         }
 
@@ -1312,7 +1312,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBItemBrowser_Title {
             get {
-                return ResourceManager.GetString("DBItemBrowser_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DBItemBrowser_Title", resourceCulture);
             }
         }
 
@@ -1321,7 +1321,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQuery_Read_Exception {
             get {
-                return ResourceManager.GetString("DBQuery_Read_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("DBQuery_Read_Exception", resourceCulture);
             }
         }
 
@@ -1330,7 +1330,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQuery_Read_Quality {
             get {
-                return ResourceManager.GetString("DBQuery_Read_Quality", tCLgPv2USF);
+                return ResourceManager.GetString("DBQuery_Read_Quality", resourceCulture);
             }
         }
 
@@ -1339,7 +1339,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQuery_Read_Timestamp {
             get {
-                return ResourceManager.GetString("DBQuery_Read_Timestamp", tCLgPv2USF);
+                return ResourceManager.GetString("DBQuery_Read_Timestamp", resourceCulture);
             }
         }
 
@@ -1348,7 +1348,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQuery_Read_Value {
             get {
-                return ResourceManager.GetString("DBQuery_Read_Value", tCLgPv2USF);
+                return ResourceManager.GetString("DBQuery_Read_Value", resourceCulture);
             }
         }
 
@@ -1357,7 +1357,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQuery_UpdateItem {
             get {
-                return ResourceManager.GetString("DBQuery_UpdateItem", tCLgPv2USF);
+                return ResourceManager.GetString("DBQuery_UpdateItem", resourceCulture);
             }
         }
 
@@ -1366,7 +1366,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQueryAdvanced_PoolingRate {
             get {
-                return ResourceManager.GetString("DBQueryAdvanced_PoolingRate", tCLgPv2USF);
+                return ResourceManager.GetString("DBQueryAdvanced_PoolingRate", resourceCulture);
             }
         }
 
@@ -1375,7 +1375,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQueryAdvanced_SimultaneousUpdates {
             get {
-                return ResourceManager.GetString("DBQueryAdvanced_SimultaneousUpdates", tCLgPv2USF);
+                return ResourceManager.GetString("DBQueryAdvanced_SimultaneousUpdates", resourceCulture);
             }
         }
 
@@ -1384,7 +1384,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBQueryAdvanced_Title {
             get {
-                return ResourceManager.GetString("DBQueryAdvanced_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DBQueryAdvanced_Title", resourceCulture);
             }
         }
 
@@ -1393,7 +1393,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBSelectQuery {
             get {
-                return ResourceManager.GetString("DBSelectQuery", tCLgPv2USF);
+                return ResourceManager.GetString("DBSelectQuery", resourceCulture);
             }
         }
 
@@ -1402,7 +1402,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_Actions {
             get {
-                return ResourceManager.GetString("DBView_Actions", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_Actions", resourceCulture);
             }
         }
 
@@ -1411,7 +1411,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_BrowseConnection_Exception_Alert {
             get {
-                return ResourceManager.GetString("DBView_BrowseConnection_Exception_Alert", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_BrowseConnection_Exception_Alert", resourceCulture);
             }
         }
 
@@ -1420,7 +1420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_ConnectionSettings {
             get {
-                return ResourceManager.GetString("DBView_ConnectionSettings", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_ConnectionSettings", resourceCulture);
             }
         }
 
@@ -1429,7 +1429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_ConnectionString {
             get {
-                return ResourceManager.GetString("DBView_ConnectionString", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_ConnectionString", resourceCulture);
             }
         }
 
@@ -1438,7 +1438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_DBConnItem {
             get {
-                return ResourceManager.GetString("DBView_DBConnItem", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_DBConnItem", resourceCulture);
             }
         }
 
@@ -1447,7 +1447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_DBFilePathDlgBrowseTitle {
             get {
-                return ResourceManager.GetString("DBView_DBFilePathDlgBrowseTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_DBFilePathDlgBrowseTitle", resourceCulture);
             }
         }
 
@@ -1456,7 +1456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_DeleteQuery_Confirm_Text {
             get {
-                return ResourceManager.GetString("DBView_DeleteQuery_Confirm_Text", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_DeleteQuery_Confirm_Text", resourceCulture);
             }
         }
 
@@ -1465,7 +1465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_EnableQuery {
             get {
-                return ResourceManager.GetString("DBView_EnableQuery", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_EnableQuery", resourceCulture);
             }
         }
 
@@ -1474,7 +1474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_FreeQuery {
             get {
-                return ResourceManager.GetString("DBView_FreeQuery", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_FreeQuery", resourceCulture);
             }
         }
 
@@ -1483,7 +1483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_KeyField {
             get {
-                return ResourceManager.GetString("DBView_KeyField", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_KeyField", resourceCulture);
             }
         }
 
@@ -1492,7 +1492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_Name {
             get {
-                return ResourceManager.GetString("DBView_Name", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_Name", resourceCulture);
             }
         }
 
@@ -1501,7 +1501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_OPCAddress {
             get {
-                return ResourceManager.GetString("DBView_OPCAddress", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_OPCAddress", resourceCulture);
             }
         }
 
@@ -1510,7 +1510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_QualityField {
             get {
-                return ResourceManager.GetString("DBView_QualityField", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_QualityField", resourceCulture);
             }
         }
 
@@ -1519,7 +1519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_Queries {
             get {
-                return ResourceManager.GetString("DBView_Queries", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_Queries", resourceCulture);
             }
         }
 
@@ -1528,7 +1528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_Query {
             get {
-                return ResourceManager.GetString("DBView_Query", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_Query", resourceCulture);
             }
         }
 
@@ -1537,7 +1537,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_QueryType {
             get {
-                return ResourceManager.GetString("DBView_QueryType", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_QueryType", resourceCulture);
             }
         }
 
@@ -1546,7 +1546,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_RelativePath {
             get {
-                return ResourceManager.GetString("DBView_RelativePath", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_RelativePath", resourceCulture);
             }
         }
 
@@ -1555,7 +1555,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_RetryInterval {
             get {
-                return ResourceManager.GetString("DBView_RetryInterval", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_RetryInterval", resourceCulture);
             }
         }
 
@@ -1564,7 +1564,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_RetryIntervalFieldName {
             get {
-                return ResourceManager.GetString("DBView_RetryIntervalFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_RetryIntervalFieldName", resourceCulture);
             }
         }
 
@@ -1573,7 +1573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_Table {
             get {
-                return ResourceManager.GetString("DBView_Table", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_Table", resourceCulture);
             }
         }
 
@@ -1582,7 +1582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_TableQuery {
             get {
-                return ResourceManager.GetString("DBView_TableQuery", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_TableQuery", resourceCulture);
             }
         }
 
@@ -1591,7 +1591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_Tag {
             get {
-                return ResourceManager.GetString("DBView_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_Tag", resourceCulture);
             }
         }
 
@@ -1600,7 +1600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_TimeOut {
             get {
-                return ResourceManager.GetString("DBView_TimeOut", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_TimeOut", resourceCulture);
             }
         }
 
@@ -1609,7 +1609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_TimeOutFieldName {
             get {
-                return ResourceManager.GetString("DBView_TimeOutFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_TimeOutFieldName", resourceCulture);
             }
         }
 
@@ -1618,7 +1618,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_TimeStampField {
             get {
-                return ResourceManager.GetString("DBView_TimeStampField", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_TimeStampField", resourceCulture);
             }
         }
 
@@ -1627,7 +1627,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_UpdateCommand {
             get {
-                return ResourceManager.GetString("DBView_UpdateCommand", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_UpdateCommand", resourceCulture);
             }
         }
 
@@ -1636,7 +1636,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DBView_ValueField {
             get {
-                return ResourceManager.GetString("DBView_ValueField", tCLgPv2USF);
+                return ResourceManager.GetString("DBView_ValueField", resourceCulture);
             }
         }
 
@@ -1645,7 +1645,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DdMonitor_CreateDeadLockDescription {
             get {
-                return ResourceManager.GetString("DdMonitor_CreateDeadLockDescription", tCLgPv2USF);
+                return ResourceManager.GetString("DdMonitor_CreateDeadLockDescription", resourceCulture);
             }
         }
 
@@ -1654,7 +1654,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DdMonitor_Lock_Exception {
             get {
-                return ResourceManager.GetString("DdMonitor_Lock_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("DdMonitor_Lock_Exception", resourceCulture);
             }
         }
 
@@ -1663,7 +1663,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DdMonitor_TryEnter_Exception {
             get {
-                return ResourceManager.GetString("DdMonitor_TryEnter_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("DdMonitor_TryEnter_Exception", resourceCulture);
             }
         }
 
@@ -1672,7 +1672,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DdMonitor_TryEnter_ExceptionTimeout {
             get {
-                return ResourceManager.GetString("DdMonitor_TryEnter_ExceptionTimeout", tCLgPv2USF);
+                return ResourceManager.GetString("DdMonitor_TryEnter_ExceptionTimeout", resourceCulture);
             }
         }
 
@@ -1681,7 +1681,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Deactive_TrialLicense {
             get {
-                return ResourceManager.GetString("Deactive_TrialLicense", tCLgPv2USF);
+                return ResourceManager.GetString("Deactive_TrialLicense", resourceCulture);
             }
         }
 
@@ -1690,7 +1690,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeactiveLicense_ChooseDir {
             get {
-                return ResourceManager.GetString("DeactiveLicense_ChooseDir", tCLgPv2USF);
+                return ResourceManager.GetString("DeactiveLicense_ChooseDir", resourceCulture);
             }
         }
 
@@ -1699,7 +1699,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeadBand {
             get {
-                return ResourceManager.GetString("DeadBand", tCLgPv2USF);
+                return ResourceManager.GetString("DeadBand", resourceCulture);
             }
         }
 
@@ -1708,7 +1708,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DecimalValidation_Error {
             get {
-                return ResourceManager.GetString("DecimalValidation_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DecimalValidation_Error", resourceCulture);
             }
         }
 
@@ -1717,7 +1717,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DecimalValidation_ErrorString {
             get {
-                return ResourceManager.GetString("DecimalValidation_ErrorString", tCLgPv2USF);
+                return ResourceManager.GetString("DecimalValidation_ErrorString", resourceCulture);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogExceptionLabel {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogExceptionLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogExceptionLabel", resourceCulture);
             }
         }
         
@@ -25,7 +25,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogFormattingFailed {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogFormattingFailed", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogFormattingFailed", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogMessageLabel {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogMessageLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogMessageLabel", resourceCulture);
             }
         }
         
@@ -43,7 +43,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogMoreErrorsFormat {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogMoreErrorsFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogMoreErrorsFormat", resourceCulture);
             }
         }
         
@@ -52,7 +52,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogNativeErrorLabel {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogNativeErrorLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogNativeErrorLabel", resourceCulture);
             }
         }
         
@@ -61,7 +61,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogOdbcErrorsLabel {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogOdbcErrorsLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogOdbcErrorsLabel", resourceCulture);
             }
         }
         
@@ -70,7 +70,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogOperationFailed {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogOperationFailed", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogOperationFailed", resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogProviderLabel {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogProviderLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogProviderLabel", resourceCulture);
             }
         }
         
@@ -88,7 +88,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseManager_LogSqlStateLabel {
             get {
-                return ResourceManager.GetString("DatabaseManager_LogSqlStateLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseManager_LogSqlStateLabel", resourceCulture);
             }
         }
         
@@ -97,7 +97,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ApplyConsumeSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ApplyConsumeSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ApplyConsumeSummaryFormat", resourceCulture);
             }
         }
         
@@ -106,7 +106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ApplyPublishRenameSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ApplyPublishRenameSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ApplyPublishRenameSummaryFormat", resourceCulture);
             }
         }
         
@@ -115,7 +115,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ApplyPublishSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ApplyPublishSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ApplyPublishSummaryFormat", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_Cancel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_Cancel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_Cancel", resourceCulture);
             }
         }
         
@@ -133,7 +133,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_CancelConnectionChangesButton {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_CancelConnectionChangesButton", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_CancelConnectionChangesButton", resourceCulture);
             }
         }
         
@@ -142,7 +142,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_CancelConnectionChangesSummary {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_CancelConnectionChangesSummary", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_CancelConnectionChangesSummary", resourceCulture);
             }
         }
         
@@ -151,7 +151,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_CancelConnectionChangesTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_CancelConnectionChangesTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_CancelConnectionChangesTooltip", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_Clear {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_Clear", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_Clear", resourceCulture);
             }
         }
         
@@ -169,7 +169,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_Close {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_Close", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_Close", resourceCulture);
             }
         }
         
@@ -178,7 +178,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigAclHeaderFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigAclHeaderFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigAclHeaderFormat", resourceCulture);
             }
         }
         
@@ -187,7 +187,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigConnectionsDirtyHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigConnectionsDirtyHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigConnectionsDirtyHint", resourceCulture);
             }
         }
         
@@ -196,7 +196,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigConnectionsHeaderFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigConnectionsHeaderFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigConnectionsHeaderFormat", resourceCulture);
             }
         }
         
@@ -205,7 +205,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigConnectionsSavedOnlyHint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigConnectionsSavedOnlyHint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigConnectionsSavedOnlyHint", resourceCulture);
             }
         }
         
@@ -214,7 +214,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigEnableLocalGrpcServer {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigEnableLocalGrpcServer", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigEnableLocalGrpcServer", resourceCulture);
             }
         }
         
@@ -223,7 +223,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigLocalGrpcServer {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigLocalGrpcServer", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigLocalGrpcServer", resourceCulture);
             }
         }
         
@@ -232,7 +232,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigLocalGrpcServerHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigLocalGrpcServerHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigLocalGrpcServerHelp", resourceCulture);
             }
         }
         
@@ -241,7 +241,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigProtocolFieldsHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigProtocolFieldsHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigProtocolFieldsHelp", resourceCulture);
             }
         }
         
@@ -250,7 +250,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigPublishTarget {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigPublishTarget", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigPublishTarget", resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigPublishTargetTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigPublishTargetTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigPublishTargetTooltip", resourceCulture);
             }
         }
         
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigPublishTargetWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigPublishTargetWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigPublishTargetWarning", resourceCulture);
             }
         }
         
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigRemoteConnections {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigRemoteConnections", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigRemoteConnections", resourceCulture);
             }
         }
         
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigRemoteConnectionsHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigRemoteConnectionsHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigRemoteConnectionsHelp", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigRuntimeEndpoint {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigRuntimeEndpoint", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigRuntimeEndpoint", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfigRuntimeEndpointHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfigRuntimeEndpointHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfigRuntimeEndpointHelp", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConfirmApplyConsumeFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConfirmApplyConsumeFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConfirmApplyConsumeFormat", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_ConnectionLinkUpdatesSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_ConnectionLinkUpdatesSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_ConnectionLinkUpdatesSummaryFormat", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_Details {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_Details", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_Details", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_DontSaveConnectionsButton {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_DontSaveConnectionsButton", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_DontSaveConnectionsButton", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridApply {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridApply", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridApply", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridClearAll {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridClearAll", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridClearAll", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridConnection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridConnection", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridCurrentMode {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridCurrentMode", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridCurrentMode", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridCurrentNamespace {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridCurrentNamespace", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridCurrentNamespace", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridDocument {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridDocument", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridIntervalMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridIntervalMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridIntervalMs", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridLinkStatus {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridLinkStatus", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridLinkStatus", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridLocalTag {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridLocalTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridLocalTag", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridMessage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridMessage", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridOpen {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridOpen", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridOpen", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridProtocol {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridProtocol", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridProtocol", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridPublishOnChange {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridPublishOnChange", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridPublishOnChange", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridQualityBehavior {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridQualityBehavior", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridQualityBehavior", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridRemoteAccess {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridRemoteAccess", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridRemoteAccess", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridRemoteNamespace {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridRemoteNamespace", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridRemoteNamespace", resourceCulture);
             }
         }
         
@@ -495,7 +495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridRemoteSource {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridRemoteSource", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridRemoteSource", resourceCulture);
             }
         }
         
@@ -504,7 +504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridRole {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridRole", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridRole", resourceCulture);
             }
         }
         
@@ -513,7 +513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridSelectAll {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridSelectAll", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridSelectAll", resourceCulture);
             }
         }
         
@@ -522,7 +522,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridStatus {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridStatus", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridStatus", resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridStatusMessage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridStatusMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridStatusMessage", resourceCulture);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridSuggestedNamespace {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridSuggestedNamespace", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridSuggestedNamespace", resourceCulture);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridTag {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridTag", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridTag", resourceCulture);
             }
         }
         
@@ -558,7 +558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridTarget {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridTarget", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridTarget", resourceCulture);
             }
         }
         
@@ -567,7 +567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridTimeoutMs {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridTimeoutMs", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridTimeoutMs", resourceCulture);
             }
         }
         
@@ -576,7 +576,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridType {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridType", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridType", resourceCulture);
             }
         }
         
@@ -585,7 +585,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_GridWriteEnabled {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_GridWriteEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_GridWriteEnabled", resourceCulture);
             }
         }
         
@@ -594,7 +594,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_LocalTagNotFoundFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_LocalTagNotFoundFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_LocalTagNotFoundFormat", resourceCulture);
             }
         }
         
@@ -603,7 +603,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityAuthClientCertificate {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthClientCertificate", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthClientCertificate", resourceCulture);
             }
         }
         
@@ -612,7 +612,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityAuthentication {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthentication", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthentication", resourceCulture);
             }
         }
         
@@ -621,7 +621,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityAuthNone {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthNone", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthNone", resourceCulture);
             }
         }
         
@@ -630,7 +630,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityAuthUserPassword {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthUserPassword", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthUserPassword", resourceCulture);
             }
         }
         
@@ -639,7 +639,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityAuthUserPasswordAndClientCertificate {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthUserPasswordAndClientCertificate", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityAuthUserPasswordAndClientCertificate", resourceCulture);
             }
         }
         
@@ -648,7 +648,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityBrokerPassword {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityBrokerPassword", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityBrokerPassword", resourceCulture);
             }
         }
         
@@ -657,7 +657,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityBrokerPasswordPrompt {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityBrokerPasswordPrompt", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityBrokerPasswordPrompt", resourceCulture);
             }
         }
         
@@ -666,7 +666,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityBrokerPasswordTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityBrokerPasswordTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityBrokerPasswordTitle", resourceCulture);
             }
         }
         
@@ -675,7 +675,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityButton {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityButton", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityButton", resourceCulture);
             }
         }
         
@@ -684,7 +684,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityButtonTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityButtonTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityButtonTooltip", resourceCulture);
             }
         }
         
@@ -693,7 +693,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityCaFilter {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCaFilter", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCaFilter", resourceCulture);
             }
         }
         
@@ -702,7 +702,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityCertificatePassword {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCertificatePassword", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCertificatePassword", resourceCulture);
             }
         }
         
@@ -711,7 +711,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityCertificatePasswordPrompt {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCertificatePasswordPrompt", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCertificatePasswordPrompt", resourceCulture);
             }
         }
         
@@ -720,7 +720,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityCertificatePasswordTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCertificatePasswordTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityCertificatePasswordTitle", resourceCulture);
             }
         }
         
@@ -729,7 +729,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityClearCertificatePassword {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityClearCertificatePassword", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityClearCertificatePassword", resourceCulture);
             }
         }
         
@@ -738,7 +738,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityClientCertificate {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityClientCertificate", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityClientCertificate", resourceCulture);
             }
         }
         
@@ -747,7 +747,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityEnableTls {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityEnableTls", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityEnableTls", resourceCulture);
             }
         }
         
@@ -756,7 +756,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityGrpcDisabledTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityGrpcDisabledTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityGrpcDisabledTooltip", resourceCulture);
             }
         }
         
@@ -765,7 +765,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityIntro {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityIntro", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityIntro", resourceCulture);
             }
         }
         
@@ -774,7 +774,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityPasswordNotSet {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityPasswordNotSet", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityPasswordNotSet", resourceCulture);
             }
         }
         
@@ -783,7 +783,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityPfxFilter {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityPfxFilter", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityPfxFilter", resourceCulture);
             }
         }
         
@@ -792,7 +792,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityPfxOnly {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityPfxOnly", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityPfxOnly", resourceCulture);
             }
         }
         
@@ -801,7 +801,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityServerValidation {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityServerValidation", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityServerValidation", resourceCulture);
             }
         }
         
@@ -810,7 +810,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecuritySetCertificatePassword {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecuritySetCertificatePassword", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecuritySetCertificatePassword", resourceCulture);
             }
         }
         
@@ -819,7 +819,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityTitle {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityTitle", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityTitle", resourceCulture);
             }
         }
         
@@ -828,7 +828,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityUseCustomCa {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityUseCustomCa", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityUseCustomCa", resourceCulture);
             }
         }
         
@@ -837,7 +837,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityUseOsTrustStore {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityUseOsTrustStore", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityUseOsTrustStore", resourceCulture);
             }
         }
         
@@ -846,7 +846,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttSecurityUserName {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityUserName", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttSecurityUserName", resourceCulture);
             }
         }
         
@@ -855,7 +855,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsCaFileLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCaFileLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCaFileLabel", resourceCulture);
             }
         }
         
@@ -864,7 +864,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsCaLoadFailed {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCaLoadFailed", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCaLoadFailed", resourceCulture);
             }
         }
         
@@ -873,7 +873,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsCaMissing {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCaMissing", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCaMissing", resourceCulture);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateEkuWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateEkuWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateEkuWarning", resourceCulture);
             }
         }
         
@@ -891,7 +891,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateExpired {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateExpired", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateExpired", resourceCulture);
             }
         }
         
@@ -900,7 +900,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateFileLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateFileLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateFileLabel", resourceCulture);
             }
         }
         
@@ -909,7 +909,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateInfoFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateInfoFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateInfoFormat", resourceCulture);
             }
         }
         
@@ -918,7 +918,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateLoadFailed {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateLoadFailed", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateLoadFailed", resourceCulture);
             }
         }
         
@@ -927,7 +927,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateMissing {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateMissing", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateMissing", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateNoPrivateKey {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateNoPrivateKey", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateNoPrivateKey", resourceCulture);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificateNotConfigured {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateNotConfigured", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificateNotConfigured", resourceCulture);
             }
         }
         
@@ -954,7 +954,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsClientCertificatePasswordInvalid {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificatePasswordInvalid", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsClientCertificatePasswordInvalid", resourceCulture);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsCustomCaInfoFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCustomCaInfoFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsCustomCaInfoFormat", resourceCulture);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsDisabledInfo {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsDisabledInfo", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsDisabledInfo", resourceCulture);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsOsTrustStoreInfo {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsOsTrustStoreInfo", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsOsTrustStoreInfo", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsPathPortabilityWarning {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsPathPortabilityWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsPathPortabilityWarning", resourceCulture);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsPathPortabilityWarningFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsPathPortabilityWarningFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsPathPortabilityWarningFormat", resourceCulture);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsRevocationNoCheckInfo {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsRevocationNoCheckInfo", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsRevocationNoCheckInfo", resourceCulture);
             }
         }
         
@@ -1018,7 +1018,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_MqttTlsServerCertificateExpired {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_MqttTlsServerCertificateExpired", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_MqttTlsServerCertificateExpired", resourceCulture);
             }
         }
         
@@ -1027,7 +1027,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NameRibbon {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NameRibbon", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NameRibbon", resourceCulture);
             }
         }
         
@@ -1036,7 +1036,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublish {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublish", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublish", resourceCulture);
             }
         }
         
@@ -1045,7 +1045,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishNoCandidatesFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishNoCandidatesFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishNoCandidatesFormat", resourceCulture);
             }
         }
         
@@ -1054,7 +1054,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishRowsSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishRowsSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishRowsSummaryFormat", resourceCulture);
             }
         }
         
@@ -1063,7 +1063,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishSkippedAlreadyPublishFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedAlreadyPublishFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedAlreadyPublishFormat", resourceCulture);
             }
         }
         
@@ -1072,7 +1072,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishSkippedConsumeFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedConsumeFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedConsumeFormat", resourceCulture);
             }
         }
         
@@ -1081,7 +1081,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishSkippedDuplicateFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedDuplicateFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedDuplicateFormat", resourceCulture);
             }
         }
         
@@ -1090,7 +1090,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishSkippedSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedSummaryFormat", resourceCulture);
             }
         }
         
@@ -1099,7 +1099,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishSkippedUnsupportedFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedUnsupportedFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSkippedUnsupportedFormat", resourceCulture);
             }
         }
         
@@ -1108,7 +1108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishSummaryFormat", resourceCulture);
             }
         }
         
@@ -1117,7 +1117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddAsPublishTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddAsPublishTooltip", resourceCulture);
             }
         }
         
@@ -1126,7 +1126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddLocalTagLabel {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddLocalTagLabel", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddLocalTagLabel", resourceCulture);
             }
         }
         
@@ -1135,7 +1135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddManualConsumeMapping {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddManualConsumeMapping", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddManualConsumeMapping", resourceCulture);
             }
         }
         
@@ -1144,7 +1144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddManualConsumeMappingButton {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddManualConsumeMappingButton", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddManualConsumeMappingButton", resourceCulture);
             }
         }
         
@@ -1153,7 +1153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAddMapping {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddMapping", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAddMapping", resourceCulture);
             }
         }
         
@@ -1162,7 +1162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAdvancedMaintenance {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAdvancedMaintenance", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAdvancedMaintenance", resourceCulture);
             }
         }
         
@@ -1171,7 +1171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceAdvancedMaintenanceHelp {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceAdvancedMaintenanceHelp", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceAdvancedMaintenanceHelp", resourceCulture);
             }
         }
         
@@ -1180,7 +1180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyConsumeRelink {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyConsumeRelink", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyConsumeRelink", resourceCulture);
             }
         }
         
@@ -1189,7 +1189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyConsumeTagImport {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyConsumeTagImport", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyConsumeTagImport", resourceCulture);
             }
         }
         
@@ -1198,7 +1198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyConsumeTimeouts {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyConsumeTimeouts", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyConsumeTimeouts", resourceCulture);
             }
         }
         
@@ -1207,7 +1207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyImportTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyImportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyImportTooltip", resourceCulture);
             }
         }
         
@@ -1216,7 +1216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyNamespaceToLocalPublishTags {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyNamespaceToLocalPublishTags", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyNamespaceToLocalPublishTags", resourceCulture);
             }
         }
         
@@ -1225,7 +1225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyPublishChanges {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyPublishChanges", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyPublishChanges", resourceCulture);
             }
         }
         
@@ -1234,7 +1234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyPublishTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyPublishTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyPublishTooltip", resourceCulture);
             }
         }
         
@@ -1243,7 +1243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplyRelinkTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyRelinkTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplyRelinkTooltip", resourceCulture);
             }
         }
         
@@ -1252,7 +1252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceApplySelectedChanges {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplySelectedChanges", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceApplySelectedChanges", resourceCulture);
             }
         }
         
@@ -1261,7 +1261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceBrowseHeaderFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseHeaderFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseHeaderFormat", resourceCulture);
             }
         }
         
@@ -1270,7 +1270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceBrowseRemoteSource {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseRemoteSource", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseRemoteSource", resourceCulture);
             }
         }
         
@@ -1279,7 +1279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceBrowseRemoteSourceTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseRemoteSourceTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseRemoteSourceTooltip", resourceCulture);
             }
         }
         
@@ -1288,7 +1288,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceBrowseSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceBrowseSummaryFormat", resourceCulture);
             }
         }
         
@@ -1297,7 +1297,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceBulkSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceBulkSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceBulkSummaryFormat", resourceCulture);
             }
         }
         
@@ -1308,7 +1308,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceCancelPendingPublishSummaryFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceCancelPendingPublishSummaryFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceCancelPendingPublishSummaryFormat", resourceCulture);
             }
         }
         
@@ -1317,7 +1317,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceClearSelection {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceClearSelection", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceClearSelection", resourceCulture);
             }
         }
         
@@ -1326,7 +1326,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceConnectionTooltip {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConnectionTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConnectionTooltip", resourceCulture);
             }
         }
         
@@ -1335,7 +1335,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceConsumeActions {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeActions", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeActions", resourceCulture);
             }
         }
         
@@ -1344,7 +1344,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceConsumeCanceledPendingMappingFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeCanceledPendingMappingFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeCanceledPendingMappingFormat", resourceCulture);
             }
         }
         
@@ -1353,7 +1353,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceConsumeChangesAddedFormat {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeChangesAddedFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumeChangesAddedFormat", resourceCulture);
             }
         }
         
@@ -1362,7 +1362,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DataExchangeBroker_NamespaceConsumePendingMappingMessage {
             get {
-                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumePendingMappingMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DataExchangeBroker_NamespaceConsumePendingMappingMessage", resourceCulture);
             }
         }
     }

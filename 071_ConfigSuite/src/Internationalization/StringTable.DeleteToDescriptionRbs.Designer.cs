@@ -16,7 +16,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Delete_DLL {
             get {
-                return ResourceManager.GetString("Delete_DLL", tCLgPv2USF);
+                return ResourceManager.GetString("Delete_DLL", resourceCulture);
             }
         }
         
@@ -25,7 +25,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Delete_DLLWarning {
             get {
-                return ResourceManager.GetString("Delete_DLLWarning", tCLgPv2USF);
+                return ResourceManager.GetString("Delete_DLLWarning", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Delete_error {
             get {
-                return ResourceManager.GetString("Delete_error", tCLgPv2USF);
+                return ResourceManager.GetString("Delete_error", resourceCulture);
             }
         }
         
@@ -43,7 +43,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeleteDTWarning {
             get {
-                return ResourceManager.GetString("DeleteDTWarning", tCLgPv2USF);
+                return ResourceManager.GetString("DeleteDTWarning", resourceCulture);
             }
         }
         
@@ -52,7 +52,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeleteTagsGroup_Debug {
             get {
-                return ResourceManager.GetString("DeleteTagsGroup_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("DeleteTagsGroup_Debug", resourceCulture);
             }
         }
         
@@ -61,7 +61,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DemoDownloading {
             get {
-                return ResourceManager.GetString("DemoDownloading", tCLgPv2USF);
+                return ResourceManager.GetString("DemoDownloading", resourceCulture);
             }
         }
         
@@ -70,7 +70,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ActionTarget {
             get {
-                return ResourceManager.GetString("Description_ActionTarget", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ActionTarget", resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ActiveAckBrush {
             get {
-                return ResourceManager.GetString("Description_ActiveAckBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ActiveAckBrush", resourceCulture);
             }
         }
         
@@ -88,7 +88,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ActiveUnackBrush {
             get {
-                return ResourceManager.GetString("Description_ActiveUnackBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ActiveUnackBrush", resourceCulture);
             }
         }
         
@@ -97,7 +97,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmConfiguration {
             get {
-                return ResourceManager.GetString("Description_AlarmConfiguration", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmConfiguration", resourceCulture);
             }
         }
         
@@ -106,7 +106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmFalse {
             get {
-                return ResourceManager.GetString("Description_AlarmFalse", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmFalse", resourceCulture);
             }
         }
         
@@ -115,7 +115,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmMessage {
             get {
-                return ResourceManager.GetString("Description_AlarmMessage", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmMessage", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmNotification {
             get {
-                return ResourceManager.GetString("Description_AlarmNotification", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmNotification", resourceCulture);
             }
         }
         
@@ -133,7 +133,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmPriority {
             get {
-                return ResourceManager.GetString("Description_AlarmPriority", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmPriority", resourceCulture);
             }
         }
         
@@ -142,7 +142,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmSettings {
             get {
-                return ResourceManager.GetString("Description_AlarmSettings", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmSettings", resourceCulture);
             }
         }
         
@@ -151,7 +151,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmTrue {
             get {
-                return ResourceManager.GetString("Description_AlarmTrue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmTrue", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlarmType {
             get {
-                return ResourceManager.GetString("Description_AlarmType", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlarmType", resourceCulture);
             }
         }
         
@@ -169,7 +169,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlternatedLineColor {
             get {
-                return ResourceManager.GetString("Description_AlternatedLineColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlternatedLineColor", resourceCulture);
             }
         }
         
@@ -178,7 +178,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AlternatedLineStyle {
             get {
-                return ResourceManager.GetString("Description_AlternatedLineStyle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AlternatedLineStyle", resourceCulture);
             }
         }
         
@@ -187,7 +187,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Angle {
             get {
-                return ResourceManager.GetString("Description_Angle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Angle", resourceCulture);
             }
         }
         
@@ -196,7 +196,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ApplyToAllMembers {
             get {
-                return ResourceManager.GetString("Description_ApplyToAllMembers", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ApplyToAllMembers", resourceCulture);
             }
         }
         
@@ -205,7 +205,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_AutoScroll {
             get {
-                return ResourceManager.GetString("Description_AutoScroll", tCLgPv2USF);
+                return ResourceManager.GetString("Description_AutoScroll", resourceCulture);
             }
         }
         
@@ -214,7 +214,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Background {
             get {
-                return ResourceManager.GetString("Description_Background", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Background", resourceCulture);
             }
         }
         
@@ -223,7 +223,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_BackgroundColor {
             get {
-                return ResourceManager.GetString("Description_BackgroundColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_BackgroundColor", resourceCulture);
             }
         }
         
@@ -232,7 +232,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_BlockedTags {
             get {
-                return ResourceManager.GetString("Description_BlockedTags", tCLgPv2USF);
+                return ResourceManager.GetString("Description_BlockedTags", resourceCulture);
             }
         }
         
@@ -241,7 +241,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_BlockInDashboards {
             get {
-                return ResourceManager.GetString("Description_BlockInDashboards", tCLgPv2USF);
+                return ResourceManager.GetString("Description_BlockInDashboards", resourceCulture);
             }
         }
         
@@ -250,7 +250,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_BorderColor {
             get {
-                return ResourceManager.GetString("Description_BorderColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_BorderColor", resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_BorderThickness {
             get {
-                return ResourceManager.GetString("Description_BorderThickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_BorderThickness", resourceCulture);
             }
         }
         
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_BottomThickness {
             get {
-                return ResourceManager.GetString("Description_BottomThickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_BottomThickness", resourceCulture);
             }
         }
         
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Browser_url {
             get {
-                return ResourceManager.GetString("Description_Browser_url", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Browser_url", resourceCulture);
             }
         }
         
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_BtnSrcFile {
             get {
-                return ResourceManager.GetString("Description_BtnSrcFile", tCLgPv2USF);
+                return ResourceManager.GetString("Description_BtnSrcFile", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ButtonAction {
             get {
-                return ResourceManager.GetString("Description_ButtonAction", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ButtonAction", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ButtonContentStyle {
             get {
-                return ResourceManager.GetString("Description_ButtonContentStyle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ButtonContentStyle", resourceCulture);
             }
         }
         
@@ -313,7 +313,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ButtonMomentaryButton {
             get {
-                return ResourceManager.GetString("Description_ButtonMomentaryButton", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ButtonMomentaryButton", resourceCulture);
             }
         }
         
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ButtonToggleButton {
             get {
-                return ResourceManager.GetString("Description_ButtonToggleButton", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ButtonToggleButton", resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ButtonType {
             get {
-                return ResourceManager.GetString("Description_ButtonType", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ButtonType", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ButtonType1 {
             get {
-                return ResourceManager.GetString("Description_ButtonType1", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ButtonType1", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Cache {
             get {
-                return ResourceManager.GetString("Description_Cache", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Cache", resourceCulture);
             }
         }
         
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Cache_Instances {
             get {
-                return ResourceManager.GetString("Description_Cache_Instances", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Cache_Instances", resourceCulture);
             }
         }
         
@@ -367,7 +367,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Cache_IsEnabled {
             get {
-                return ResourceManager.GetString("Description_Cache_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Cache_IsEnabled", resourceCulture);
             }
         }
         
@@ -376,7 +376,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Cache_Options {
             get {
-                return ResourceManager.GetString("Description_Cache_Options", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Cache_Options", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CanCloseThisGraphic {
             get {
-                return ResourceManager.GetString("Description_CanCloseThisGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CanCloseThisGraphic", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CanDoAction {
             get {
-                return ResourceManager.GetString("Description_CanDoAction", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CanDoAction", resourceCulture);
             }
         }
         
@@ -403,7 +403,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CanDoMove {
             get {
-                return ResourceManager.GetString("Description_CanDoMove", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CanDoMove", resourceCulture);
             }
         }
         
@@ -412,7 +412,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CanEdit {
             get {
-                return ResourceManager.GetString("Description_CanEdit", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CanEdit", resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CanEsign {
             get {
-                return ResourceManager.GetString("Description_CanEsign", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CanEsign", resourceCulture);
             }
         }
         
@@ -430,7 +430,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CanOpenThisGraphic {
             get {
-                return ResourceManager.GetString("Description_CanOpenThisGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CanOpenThisGraphic", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CanResize {
             get {
-                return ResourceManager.GetString("Description_CanResize", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CanResize", resourceCulture);
             }
         }
         
@@ -448,7 +448,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CellAutoSize {
             get {
-                return ResourceManager.GetString("Description_CellAutoSize", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CellAutoSize", resourceCulture);
             }
         }
         
@@ -457,7 +457,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CellFont {
             get {
-                return ResourceManager.GetString("Description_CellFont", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CellFont", resourceCulture);
             }
         }
         
@@ -466,7 +466,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CellHeight {
             get {
-                return ResourceManager.GetString("Description_CellHeight", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CellHeight", resourceCulture);
             }
         }
         
@@ -475,7 +475,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CellTextAlign {
             get {
-                return ResourceManager.GetString("Description_CellTextAlign", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CellTextAlign", resourceCulture);
             }
         }
         
@@ -484,7 +484,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CheckMark {
             get {
-                return ResourceManager.GetString("Description_CheckMark", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CheckMark", resourceCulture);
             }
         }
         
@@ -493,7 +493,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ColorMode {
             get {
-                return ResourceManager.GetString("Description_ColorMode", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ColorMode", resourceCulture);
             }
         }
         
@@ -502,7 +502,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ColumnHeaderBgd {
             get {
-                return ResourceManager.GetString("Description_ColumnHeaderBgd", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ColumnHeaderBgd", resourceCulture);
             }
         }
         
@@ -511,7 +511,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ColumnHeaderFgd {
             get {
-                return ResourceManager.GetString("Description_ColumnHeaderFgd", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ColumnHeaderFgd", resourceCulture);
             }
         }
         
@@ -520,7 +520,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ColumnIndex {
             get {
-                return ResourceManager.GetString("Description_ColumnIndex", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ColumnIndex", resourceCulture);
             }
         }
         
@@ -529,7 +529,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ColumnName {
             get {
-                return ResourceManager.GetString("Description_ColumnName", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ColumnName", resourceCulture);
             }
         }
         
@@ -538,7 +538,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ColumnWidth {
             get {
-                return ResourceManager.GetString("Description_ColumnWidth", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ColumnWidth", resourceCulture);
             }
         }
         
@@ -547,7 +547,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Communication {
             get {
-                return ResourceManager.GetString("Description_Communication", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Communication", resourceCulture);
             }
         }
         
@@ -556,7 +556,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CompletePath {
             get {
-                return ResourceManager.GetString("Description_CompletePath", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CompletePath", resourceCulture);
             }
         }
         
@@ -565,7 +565,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ConnectionItem {
             get {
-                return ResourceManager.GetString("Description_ConnectionItem", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ConnectionItem", resourceCulture);
             }
         }
         
@@ -574,7 +574,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ContentStyle {
             get {
-                return ResourceManager.GetString("Description_ContentStyle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ContentStyle", resourceCulture);
             }
         }
         
@@ -583,7 +583,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_CornerRadius {
             get {
-                return ResourceManager.GetString("Description_CornerRadius", tCLgPv2USF);
+                return ResourceManager.GetString("Description_CornerRadius", resourceCulture);
             }
         }
         
@@ -592,7 +592,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DataGridConfig {
             get {
-                return ResourceManager.GetString("Description_DataGridConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DataGridConfig", resourceCulture);
             }
         }
         
@@ -601,7 +601,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DataSource {
             get {
-                return ResourceManager.GetString("Description_DataSource", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DataSource", resourceCulture);
             }
         }
         
@@ -610,7 +610,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DateTimePicker_SelectedValue {
             get {
-                return ResourceManager.GetString("Description_DateTimePicker_SelectedValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DateTimePicker_SelectedValue", resourceCulture);
             }
         }
         
@@ -619,7 +619,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DeadBand {
             get {
-                return ResourceManager.GetString("Description_DeadBand", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DeadBand", resourceCulture);
             }
         }
         
@@ -628,7 +628,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DepthIndex {
             get {
-                return ResourceManager.GetString("Description_DepthIndex", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DepthIndex", resourceCulture);
             }
         }
         
@@ -637,7 +637,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Description {
             get {
-                return ResourceManager.GetString("Description_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Description", resourceCulture);
             }
         }
         
@@ -646,7 +646,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Deviation {
             get {
-                return ResourceManager.GetString("Description_Deviation", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Deviation", resourceCulture);
             }
         }
         
@@ -655,7 +655,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DHorizontalScroll {
             get {
-                return ResourceManager.GetString("Description_DHorizontalScroll", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DHorizontalScroll", resourceCulture);
             }
         }
         
@@ -664,7 +664,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Dialog {
             get {
-                return ResourceManager.GetString("Description_Dialog", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Dialog", resourceCulture);
             }
         }
         
@@ -673,7 +673,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DisplayAngle {
             get {
-                return ResourceManager.GetString("Description_DisplayAngle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DisplayAngle", resourceCulture);
             }
         }
         
@@ -682,7 +682,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DocGBrushes {
             get {
-                return ResourceManager.GetString("Description_DocGBrushes", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DocGBrushes", resourceCulture);
             }
         }
         
@@ -691,7 +691,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DocName {
             get {
-                return ResourceManager.GetString("Description_DocName", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DocName", resourceCulture);
             }
         }
         
@@ -700,7 +700,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Draggable {
             get {
-                return ResourceManager.GetString("Description_Draggable", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Draggable", resourceCulture);
             }
         }
         
@@ -709,7 +709,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Duration {
             get {
-                return ResourceManager.GetString("Description_Duration", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Duration", resourceCulture);
             }
         }
         
@@ -718,7 +718,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_DVerticalScroll {
             get {
-                return ResourceManager.GetString("Description_DVerticalScroll", tCLgPv2USF);
+                return ResourceManager.GetString("Description_DVerticalScroll", resourceCulture);
             }
         }
         
@@ -727,7 +727,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_EnableAudio {
             get {
-                return ResourceManager.GetString("Description_EnableAudio", tCLgPv2USF);
+                return ResourceManager.GetString("Description_EnableAudio", resourceCulture);
             }
         }
         
@@ -736,7 +736,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_EnableCommentary {
             get {
-                return ResourceManager.GetString("Description_EnableCommentary", tCLgPv2USF);
+                return ResourceManager.GetString("Description_EnableCommentary", resourceCulture);
             }
         }
         
@@ -745,7 +745,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_EnableHoverEffects {
             get {
-                return ResourceManager.GetString("Description_EnableHoverEffects", tCLgPv2USF);
+                return ResourceManager.GetString("Description_EnableHoverEffects", resourceCulture);
             }
         }
         
@@ -754,7 +754,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_EnableSmoothTransitions {
             get {
-                return ResourceManager.GetString("Description_EnableSmoothTransitions", tCLgPv2USF);
+                return ResourceManager.GetString("Description_EnableSmoothTransitions", resourceCulture);
             }
         }
         
@@ -763,7 +763,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_EndDate {
             get {
-                return ResourceManager.GetString("Description_EndDate", tCLgPv2USF);
+                return ResourceManager.GetString("Description_EndDate", resourceCulture);
             }
         }
         
@@ -772,7 +772,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Esign {
             get {
-                return ResourceManager.GetString("Description_Esign", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Esign", resourceCulture);
             }
         }
         
@@ -781,7 +781,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_EventBrush {
             get {
-                return ResourceManager.GetString("Description_EventBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_EventBrush", resourceCulture);
             }
         }
         
@@ -790,7 +790,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_EventsFilter {
             get {
-                return ResourceManager.GetString("Description_EventsFilter", tCLgPv2USF);
+                return ResourceManager.GetString("Description_EventsFilter", resourceCulture);
             }
         }
         
@@ -799,7 +799,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Expression {
             get {
-                return ResourceManager.GetString("Description_Expression", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Expression", resourceCulture);
             }
         }
         
@@ -808,7 +808,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_FillColor {
             get {
-                return ResourceManager.GetString("Description_FillColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_FillColor", resourceCulture);
             }
         }
         
@@ -817,7 +817,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Flip {
             get {
-                return ResourceManager.GetString("Description_Flip", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Flip", resourceCulture);
             }
         }
         
@@ -826,7 +826,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Font {
             get {
-                return ResourceManager.GetString("Description_Font", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Font", resourceCulture);
             }
         }
         
@@ -835,7 +835,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_FontColor {
             get {
-                return ResourceManager.GetString("Description_FontColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_FontColor", resourceCulture);
             }
         }
         
@@ -844,7 +844,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Foreground {
             get {
-                return ResourceManager.GetString("Description_Foreground", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Foreground", resourceCulture);
             }
         }
         
@@ -853,7 +853,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ForegroundColor {
             get {
-                return ResourceManager.GetString("Description_ForegroundColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ForegroundColor", resourceCulture);
             }
         }
         
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Format {
             get {
-                return ResourceManager.GetString("Description_Format", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Format", resourceCulture);
             }
         }
         
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_FormattedTs {
             get {
-                return ResourceManager.GetString("Description_FormattedTs", tCLgPv2USF);
+                return ResourceManager.GetString("Description_FormattedTs", resourceCulture);
             }
         }
         
@@ -880,7 +880,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Freeze {
             get {
-                return ResourceManager.GetString("Description_Freeze", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Freeze", resourceCulture);
             }
         }
         
@@ -889,7 +889,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_FullScreen {
             get {
-                return ResourceManager.GetString("Description_FullScreen", tCLgPv2USF);
+                return ResourceManager.GetString("Description_FullScreen", resourceCulture);
             }
         }
         
@@ -898,7 +898,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GAlarmGridConfig {
             get {
-                return ResourceManager.GetString("Description_GAlarmGridConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GAlarmGridConfig", resourceCulture);
             }
         }
         
@@ -907,7 +907,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GaugeArc_ArcThickness {
             get {
-                return ResourceManager.GetString("Description_GaugeArc_ArcThickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GaugeArc_ArcThickness", resourceCulture);
             }
         }
         
@@ -916,7 +916,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GaugeArc_CapRadius {
             get {
-                return ResourceManager.GetString("Description_GaugeArc_CapRadius", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GaugeArc_CapRadius", resourceCulture);
             }
         }
         
@@ -925,7 +925,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GaugeArc_EndAngle {
             get {
-                return ResourceManager.GetString("Description_GaugeArc_EndAngle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GaugeArc_EndAngle", resourceCulture);
             }
         }
         
@@ -934,7 +934,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GaugeArc_GapAngle {
             get {
-                return ResourceManager.GetString("Description_GaugeArc_GapAngle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GaugeArc_GapAngle", resourceCulture);
             }
         }
         
@@ -943,7 +943,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GaugeArc_StartAngle {
             get {
-                return ResourceManager.GetString("Description_GaugeArc_StartAngle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GaugeArc_StartAngle", resourceCulture);
             }
         }
         
@@ -952,7 +952,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GBrushes {
             get {
-                return ResourceManager.GetString("Description_GBrushes", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GBrushes", resourceCulture);
             }
         }
         
@@ -961,7 +961,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GChartConfig {
             get {
-                return ResourceManager.GetString("Description_GChartConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GChartConfig", resourceCulture);
             }
         }
         
@@ -970,7 +970,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GifAutoPlay {
             get {
-                return ResourceManager.GetString("Description_GifAutoPlay", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GifAutoPlay", resourceCulture);
             }
         }
         
@@ -979,7 +979,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GifRepeatBehavior {
             get {
-                return ResourceManager.GetString("Description_GifRepeatBehavior", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GifRepeatBehavior", resourceCulture);
             }
         }
         
@@ -988,7 +988,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GMenuOrientation {
             get {
-                return ResourceManager.GetString("Description_GMenuOrientation", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GMenuOrientation", resourceCulture);
             }
         }
         
@@ -997,7 +997,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GMTVConfig {
             get {
-                return ResourceManager.GetString("Description_GMTVConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GMTVConfig", resourceCulture);
             }
         }
         
@@ -1006,7 +1006,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GNetConfig {
             get {
-                return ResourceManager.GetString("Description_GNetConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GNetConfig", resourceCulture);
             }
         }
         
@@ -1015,7 +1015,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GridColor {
             get {
-                return ResourceManager.GetString("Description_GridColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GridColor", resourceCulture);
             }
         }
         
@@ -1024,7 +1024,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GroupHistAlarms {
             get {
-                return ResourceManager.GetString("Description_GroupHistAlarms", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GroupHistAlarms", resourceCulture);
             }
         }
         
@@ -1033,7 +1033,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_GTrend_Converter {
             get {
-                return ResourceManager.GetString("Description_GTrend_Converter", tCLgPv2USF);
+                return ResourceManager.GetString("Description_GTrend_Converter", resourceCulture);
             }
         }
         
@@ -1042,7 +1042,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HeaderBackground {
             get {
-                return ResourceManager.GetString("Description_HeaderBackground", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HeaderBackground", resourceCulture);
             }
         }
         
@@ -1051,7 +1051,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HeaderFont {
             get {
-                return ResourceManager.GetString("Description_HeaderFont", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HeaderFont", resourceCulture);
             }
         }
         
@@ -1060,7 +1060,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HeaderForeground {
             get {
-                return ResourceManager.GetString("Description_HeaderForeground", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HeaderForeground", resourceCulture);
             }
         }
         
@@ -1069,7 +1069,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HeaderHeight {
             get {
-                return ResourceManager.GetString("Description_HeaderHeight", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HeaderHeight", resourceCulture);
             }
         }
         
@@ -1078,7 +1078,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HeaderTextAlign {
             get {
-                return ResourceManager.GetString("Description_HeaderTextAlign", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HeaderTextAlign", resourceCulture);
             }
         }
         
@@ -1087,7 +1087,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HeaderWrapping {
             get {
-                return ResourceManager.GetString("Description_HeaderWrapping", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HeaderWrapping", resourceCulture);
             }
         }
         
@@ -1096,7 +1096,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Height {
             get {
-                return ResourceManager.GetString("Description_Height", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Height", resourceCulture);
             }
         }
         
@@ -1105,7 +1105,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Hi {
             get {
-                return ResourceManager.GetString("Description_Hi", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Hi", resourceCulture);
             }
         }
         
@@ -1114,7 +1114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HighlightComboBoxItem {
             get {
-                return ResourceManager.GetString("Description_HighlightComboBoxItem", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HighlightComboBoxItem", resourceCulture);
             }
         }
         
@@ -1123,7 +1123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HighlightComboBoxItemForeground {
             get {
-                return ResourceManager.GetString("Description_HighlightComboBoxItemForeground", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HighlightComboBoxItemForeground", resourceCulture);
             }
         }
         
@@ -1132,7 +1132,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HighlightListBoxItem {
             get {
-                return ResourceManager.GetString("Description_HighlightListBoxItem", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HighlightListBoxItem", resourceCulture);
             }
         }
         
@@ -1141,7 +1141,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HiHi {
             get {
-                return ResourceManager.GetString("Description_HiHi", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HiHi", resourceCulture);
             }
         }
         
@@ -1150,7 +1150,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HorizontallAlignment {
             get {
-                return ResourceManager.GetString("Description_HorizontallAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HorizontallAlignment", resourceCulture);
             }
         }
         
@@ -1159,7 +1159,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HotKey {
             get {
-                return ResourceManager.GetString("Description_HotKey", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HotKey", resourceCulture);
             }
         }
         
@@ -1168,7 +1168,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HoverScale {
             get {
-                return ResourceManager.GetString("Description_HoverScale", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HoverScale", resourceCulture);
             }
         }
         
@@ -1177,7 +1177,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_HoverShadow {
             get {
-                return ResourceManager.GetString("Description_HoverShadow", tCLgPv2USF);
+                return ResourceManager.GetString("Description_HoverShadow", resourceCulture);
             }
         }
         
@@ -1186,7 +1186,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_AckTime {
             get {
-                return ResourceManager.GetString("Description_IAlarm_AckTime", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_AckTime", resourceCulture);
             }
         }
         
@@ -1195,7 +1195,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_Group {
             get {
-                return ResourceManager.GetString("Description_IAlarm_Group", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_Group", resourceCulture);
             }
         }
         
@@ -1204,7 +1204,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_ReturnTime {
             get {
-                return ResourceManager.GetString("Description_IAlarm_ReturnTime", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_ReturnTime", resourceCulture);
             }
         }
         
@@ -1213,7 +1213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_StartTime {
             get {
-                return ResourceManager.GetString("Description_IAlarm_StartTime", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_StartTime", resourceCulture);
             }
         }
         
@@ -1222,7 +1222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_TagDescription {
             get {
-                return ResourceManager.GetString("Description_IAlarm_TagDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_TagDescription", resourceCulture);
             }
         }
         
@@ -1231,7 +1231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_TagName {
             get {
-                return ResourceManager.GetString("Description_IAlarm_TagName", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_TagName", resourceCulture);
             }
         }
         
@@ -1240,7 +1240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_TagValue {
             get {
-                return ResourceManager.GetString("Description_IAlarm_TagValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_TagValue", resourceCulture);
             }
         }
         
@@ -1249,7 +1249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IAlarm_Type {
             get {
-                return ResourceManager.GetString("Description_IAlarm_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IAlarm_Type", resourceCulture);
             }
         }
         
@@ -1258,7 +1258,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IncludeBackground {
             get {
-                return ResourceManager.GetString("Description_IncludeBackground", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IncludeBackground", resourceCulture);
             }
         }
         
@@ -1267,7 +1267,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Index {
             get {
-                return ResourceManager.GetString("Description_Index", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Index", resourceCulture);
             }
         }
         
@@ -1276,7 +1276,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Index1 {
             get {
-                return ResourceManager.GetString("Description_Index1", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Index1", resourceCulture);
             }
         }
         
@@ -1285,7 +1285,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Index2 {
             get {
-                return ResourceManager.GetString("Description_Index2", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Index2", resourceCulture);
             }
         }
         
@@ -1294,7 +1294,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Index3 {
             get {
-                return ResourceManager.GetString("Description_Index3", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Index3", resourceCulture);
             }
         }
         
@@ -1303,7 +1303,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_InitialScreeen {
             get {
-                return ResourceManager.GetString("Description_InitialScreeen", tCLgPv2USF);
+                return ResourceManager.GetString("Description_InitialScreeen", resourceCulture);
             }
         }
         
@@ -1312,7 +1312,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_InitialValue {
             get {
-                return ResourceManager.GetString("Description_InitialValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_InitialValue", resourceCulture);
             }
         }
         
@@ -1321,7 +1321,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_InputEnabled {
             get {
-                return ResourceManager.GetString("Description_InputEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Description_InputEnabled", resourceCulture);
             }
         }
         
@@ -1330,7 +1330,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_InteractionEffects {
             get {
-                return ResourceManager.GetString("Description_InteractionEffects", tCLgPv2USF);
+                return ResourceManager.GetString("Description_InteractionEffects", resourceCulture);
             }
         }
         
@@ -1339,7 +1339,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_InteractionStyle {
             get {
-                return ResourceManager.GetString("Description_InteractionStyle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_InteractionStyle", resourceCulture);
             }
         }
         
@@ -1348,7 +1348,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IsEnabled {
             get {
-                return ResourceManager.GetString("Description_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IsEnabled", resourceCulture);
             }
         }
         
@@ -1357,7 +1357,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IsGrouped {
             get {
-                return ResourceManager.GetString("Description_IsGrouped", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IsGrouped", resourceCulture);
             }
         }
         
@@ -1366,7 +1366,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IsLocked {
             get {
-                return ResourceManager.GetString("Description_IsLocked", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IsLocked", resourceCulture);
             }
         }
         
@@ -1375,7 +1375,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IsThreeState {
             get {
-                return ResourceManager.GetString("Description_IsThreeState", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IsThreeState", resourceCulture);
             }
         }
         
@@ -1384,7 +1384,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IsViewerTag {
             get {
-                return ResourceManager.GetString("Description_IsViewerTag", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IsViewerTag", resourceCulture);
             }
         }
         
@@ -1393,7 +1393,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IsVisible {
             get {
-                return ResourceManager.GetString("Description_IsVisible", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IsVisible", resourceCulture);
             }
         }
         
@@ -1402,7 +1402,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IsWrapping {
             get {
-                return ResourceManager.GetString("Description_IsWrapping", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IsWrapping", resourceCulture);
             }
         }
         
@@ -1411,7 +1411,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ItemList {
             get {
-                return ResourceManager.GetString("Description_ItemList", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ItemList", resourceCulture);
             }
         }
         
@@ -1420,7 +1420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_IUserEvent_EventTime {
             get {
-                return ResourceManager.GetString("Description_IUserEvent_EventTime", tCLgPv2USF);
+                return ResourceManager.GetString("Description_IUserEvent_EventTime", resourceCulture);
             }
         }
         
@@ -1429,7 +1429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Left {
             get {
-                return ResourceManager.GetString("Description_Left", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Left", resourceCulture);
             }
         }
         
@@ -1438,7 +1438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LeftThickness {
             get {
-                return ResourceManager.GetString("Description_LeftThickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LeftThickness", resourceCulture);
             }
         }
         
@@ -1447,7 +1447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LegendBackground {
             get {
-                return ResourceManager.GetString("Description_LegendBackground", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LegendBackground", resourceCulture);
             }
         }
         
@@ -1456,7 +1456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LegendBorderColor {
             get {
-                return ResourceManager.GetString("Description_LegendBorderColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LegendBorderColor", resourceCulture);
             }
         }
         
@@ -1465,7 +1465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LegendFormat {
             get {
-                return ResourceManager.GetString("Description_LegendFormat", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LegendFormat", resourceCulture);
             }
         }
         
@@ -1474,7 +1474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LegendSize {
             get {
-                return ResourceManager.GetString("Description_LegendSize", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LegendSize", resourceCulture);
             }
         }
         
@@ -1483,7 +1483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Limit {
             get {
-                return ResourceManager.GetString("Description_Limit", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Limit", resourceCulture);
             }
         }
         
@@ -1492,7 +1492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LineColor {
             get {
-                return ResourceManager.GetString("Description_LineColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LineColor", resourceCulture);
             }
         }
         
@@ -1501,7 +1501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LinePosition {
             get {
-                return ResourceManager.GetString("Description_LinePosition", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LinePosition", resourceCulture);
             }
         }
         
@@ -1510,7 +1510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LineStyle {
             get {
-                return ResourceManager.GetString("Description_LineStyle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LineStyle", resourceCulture);
             }
         }
         
@@ -1519,7 +1519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Lo {
             get {
-                return ResourceManager.GetString("Description_Lo", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Lo", resourceCulture);
             }
         }
         
@@ -1528,7 +1528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LoadDataInBackground {
             get {
-                return ResourceManager.GetString("Description_LoadDataInBackground", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LoadDataInBackground", resourceCulture);
             }
         }
         
@@ -1537,7 +1537,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LocationValue {
             get {
-                return ResourceManager.GetString("Description_LocationValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LocationValue", resourceCulture);
             }
         }
         
@@ -1546,7 +1546,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_LoLo {
             get {
-                return ResourceManager.GetString("Description_LoLo", tCLgPv2USF);
+                return ResourceManager.GetString("Description_LoLo", resourceCulture);
             }
         }
         
@@ -1555,7 +1555,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Maximum {
             get {
-                return ResourceManager.GetString("Description_Maximum", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Maximum", resourceCulture);
             }
         }
         
@@ -1564,7 +1564,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MaxValue {
             get {
-                return ResourceManager.GetString("Description_MaxValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MaxValue", resourceCulture);
             }
         }
         
@@ -1573,7 +1573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Member {
             get {
-                return ResourceManager.GetString("Description_Member", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Member", resourceCulture);
             }
         }
         
@@ -1582,7 +1582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MenuConfig {
             get {
-                return ResourceManager.GetString("Description_MenuConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MenuConfig", resourceCulture);
             }
         }
         
@@ -1591,7 +1591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Message {
             get {
-                return ResourceManager.GetString("Description_Message", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Message", resourceCulture);
             }
         }
         
@@ -1600,7 +1600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_AlternatedLineColor {
             get {
-                return ResourceManager.GetString("Description_MG_AlternatedLineColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_AlternatedLineColor", resourceCulture);
             }
         }
         
@@ -1609,7 +1609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_Background {
             get {
-                return ResourceManager.GetString("Description_MG_Background", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_Background", resourceCulture);
             }
         }
         
@@ -1618,7 +1618,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_ColumnWidth {
             get {
-                return ResourceManager.GetString("Description_MG_ColumnWidth", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_ColumnWidth", resourceCulture);
             }
         }
         
@@ -1627,7 +1627,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_GFont {
             get {
-                return ResourceManager.GetString("Description_MG_GFont", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_GFont", resourceCulture);
             }
         }
         
@@ -1636,7 +1636,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_InputEnable {
             get {
-                return ResourceManager.GetString("Description_MG_InputEnable", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_InputEnable", resourceCulture);
             }
         }
         
@@ -1645,7 +1645,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_LineColor {
             get {
-                return ResourceManager.GetString("Description_MG_LineColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_LineColor", resourceCulture);
             }
         }
         
@@ -1654,7 +1654,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_RowHeight {
             get {
-                return ResourceManager.GetString("Description_MG_RowHeight", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_RowHeight", resourceCulture);
             }
         }
         
@@ -1663,7 +1663,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MG_ShowGridLines {
             get {
-                return ResourceManager.GetString("Description_MG_ShowGridLines", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MG_ShowGridLines", resourceCulture);
             }
         }
         
@@ -1672,7 +1672,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Minimum {
             get {
-                return ResourceManager.GetString("Description_Minimum", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Minimum", resourceCulture);
             }
         }
         
@@ -1681,7 +1681,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MinValue {
             get {
-                return ResourceManager.GetString("Description_MinValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MinValue", resourceCulture);
             }
         }
         
@@ -1690,7 +1690,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MomentaryButton {
             get {
-                return ResourceManager.GetString("Description_MomentaryButton", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MomentaryButton", resourceCulture);
             }
         }
         
@@ -1699,7 +1699,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MonitorAllTags {
             get {
-                return ResourceManager.GetString("Description_MonitorAllTags", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MonitorAllTags", resourceCulture);
             }
         }
         
@@ -1708,7 +1708,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MouseDoubleClick {
             get {
-                return ResourceManager.GetString("Description_MouseDoubleClick", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MouseDoubleClick", resourceCulture);
             }
         }
         
@@ -1717,7 +1717,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MouseDown {
             get {
-                return ResourceManager.GetString("Description_MouseDown", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MouseDown", resourceCulture);
             }
         }
         
@@ -1726,7 +1726,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MouseOverBrush {
             get {
-                return ResourceManager.GetString("Description_MouseOverBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MouseOverBrush", resourceCulture);
             }
         }
         
@@ -1735,7 +1735,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MouseRightDown {
             get {
-                return ResourceManager.GetString("Description_MouseRightDown", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MouseRightDown", resourceCulture);
             }
         }
         
@@ -1744,7 +1744,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MouseRightUp {
             get {
-                return ResourceManager.GetString("Description_MouseRightUp", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MouseRightUp", resourceCulture);
             }
         }
         
@@ -1753,7 +1753,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MouseUp {
             get {
-                return ResourceManager.GetString("Description_MouseUp", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MouseUp", resourceCulture);
             }
         }
         
@@ -1762,7 +1762,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_MouseWhile {
             get {
-                return ResourceManager.GetString("Description_MouseWhile", tCLgPv2USF);
+                return ResourceManager.GetString("Description_MouseWhile", resourceCulture);
             }
         }
         
@@ -1771,7 +1771,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Name {
             get {
-                return ResourceManager.GetString("Description_Name", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Name", resourceCulture);
             }
         }
         
@@ -1780,7 +1780,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_NotPressed {
             get {
-                return ResourceManager.GetString("Description_NotPressed", tCLgPv2USF);
+                return ResourceManager.GetString("Description_NotPressed", resourceCulture);
             }
         }
         
@@ -1789,7 +1789,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_NumberOfColumns {
             get {
-                return ResourceManager.GetString("Description_NumberOfColumns", tCLgPv2USF);
+                return ResourceManager.GetString("Description_NumberOfColumns", resourceCulture);
             }
         }
         
@@ -1798,7 +1798,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_NumberOfDecimals {
             get {
-                return ResourceManager.GetString("Description_NumberOfDecimals", tCLgPv2USF);
+                return ResourceManager.GetString("Description_NumberOfDecimals", resourceCulture);
             }
         }
         
@@ -1807,7 +1807,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_NumberOfRows {
             get {
-                return ResourceManager.GetString("Description_NumberOfRows", tCLgPv2USF);
+                return ResourceManager.GetString("Description_NumberOfRows", resourceCulture);
             }
         }
         
@@ -1816,7 +1816,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ObjectTags {
             get {
-                return ResourceManager.GetString("Description_ObjectTags", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ObjectTags", resourceCulture);
             }
         }
         
@@ -1825,7 +1825,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_OffMsg {
             get {
-                return ResourceManager.GetString("Description_OffMsg", tCLgPv2USF);
+                return ResourceManager.GetString("Description_OffMsg", resourceCulture);
             }
         }
         
@@ -1834,7 +1834,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_OnMsg {
             get {
-                return ResourceManager.GetString("Description_OnMsg", tCLgPv2USF);
+                return ResourceManager.GetString("Description_OnMsg", resourceCulture);
             }
         }
         
@@ -1843,7 +1843,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_OpcAccess {
             get {
-                return ResourceManager.GetString("Description_OpcAccess", tCLgPv2USF);
+                return ResourceManager.GetString("Description_OpcAccess", resourceCulture);
             }
         }
         
@@ -1852,7 +1852,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Order {
             get {
-                return ResourceManager.GetString("Description_Order", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Order", resourceCulture);
             }
         }
         
@@ -1861,7 +1861,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ParentTemplate {
             get {
-                return ResourceManager.GetString("Description_ParentTemplate", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ParentTemplate", resourceCulture);
             }
         }
         
@@ -1870,7 +1870,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Password {
             get {
-                return ResourceManager.GetString("Description_Password", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Password", resourceCulture);
             }
         }
         
@@ -1879,7 +1879,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Pena {
             get {
-                return ResourceManager.GetString("Description_Pena", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Pena", resourceCulture);
             }
         }
         
@@ -1888,7 +1888,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_PenaLineStyle {
             get {
-                return ResourceManager.GetString("Description_PenaLineStyle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_PenaLineStyle", resourceCulture);
             }
         }
         
@@ -1897,7 +1897,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_PlotAreaBrush {
             get {
-                return ResourceManager.GetString("Description_PlotAreaBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_PlotAreaBrush", resourceCulture);
             }
         }
         
@@ -1906,7 +1906,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Port {
             get {
-                return ResourceManager.GetString("Description_Port", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Port", resourceCulture);
             }
         }
         
@@ -1915,7 +1915,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Pressed {
             get {
-                return ResourceManager.GetString("Description_Pressed", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Pressed", resourceCulture);
             }
         }
         
@@ -1924,7 +1924,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_PressedBorderThickness {
             get {
-                return ResourceManager.GetString("Description_PressedBorderThickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_PressedBorderThickness", resourceCulture);
             }
         }
         
@@ -1933,7 +1933,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_PressedBrush {
             get {
-                return ResourceManager.GetString("Description_PressedBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_PressedBrush", resourceCulture);
             }
         }
         
@@ -1942,7 +1942,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Priority {
             get {
-                return ResourceManager.GetString("Description_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Priority", resourceCulture);
             }
         }
         
@@ -1951,7 +1951,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RadarAxisLabelFormat {
             get {
-                return ResourceManager.GetString("Description_RadarAxisLabelFormat", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RadarAxisLabelFormat", resourceCulture);
             }
         }
         
@@ -1960,7 +1960,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Rbs_DatabasePrefix {
             get {
-                return ResourceManager.GetString("Description_Rbs_DatabasePrefix", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Rbs_DatabasePrefix", resourceCulture);
             }
         }
         
@@ -1969,7 +1969,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Rbs_Description {
             get {
-                return ResourceManager.GetString("Description_Rbs_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Rbs_Description", resourceCulture);
             }
         }
         
@@ -1978,7 +1978,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Rbs_Frequency {
             get {
-                return ResourceManager.GetString("Description_Rbs_Frequency", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Rbs_Frequency", resourceCulture);
             }
         }
     }

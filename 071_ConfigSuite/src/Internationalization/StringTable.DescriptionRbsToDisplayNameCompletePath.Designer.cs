@@ -9,7 +9,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Rbs_IsEnabled {
             get {
-                return ResourceManager.GetString("Description_Rbs_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Rbs_IsEnabled", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Rbs_Priority {
             get {
-                return ResourceManager.GetString("Description_Rbs_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Rbs_Priority", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Rbs_Trigger {
             get {
-                return ResourceManager.GetString("Description_Rbs_Trigger", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Rbs_Trigger", resourceCulture);
             }
         }
         
@@ -36,13 +36,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RefreshTime {
             get {
-                return ResourceManager.GetString("Description_RefreshTime", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RefreshTime", resourceCulture);
             }
         }
         
         public static string Description_Relative {
             get {
-                return ResourceManager.GetString("Description_Relative", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Relative", resourceCulture);
             }
         }
         
@@ -51,7 +51,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RelativeAngle {
             get {
-                return ResourceManager.GetString("Description_RelativeAngle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RelativeAngle", resourceCulture);
             }
         }
         
@@ -60,7 +60,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RelativeTo {
             get {
-                return ResourceManager.GetString("Description_RelativeTo", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RelativeTo", resourceCulture);
             }
         }
         
@@ -69,25 +69,25 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ResizeMode {
             get {
-                return ResourceManager.GetString("Description_ResizeMode", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ResizeMode", resourceCulture);
             }
         }
         
         public static string Description_Retentive {
             get {
-                return ResourceManager.GetString("Description_Retentive", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Retentive", resourceCulture);
             }
         }
         
         public static string Description_RetentiveParam {
             get {
-                return ResourceManager.GetString("Description_RetentiveParam", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RetentiveParam", resourceCulture);
             }
         }
         
         public static string Description_RetentiveValue {
             get {
-                return ResourceManager.GetString("Description_RetentiveValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RetentiveValue", resourceCulture);
             }
         }
         
@@ -96,7 +96,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ReturnedUnackBrush {
             get {
-                return ResourceManager.GetString("Description_ReturnedUnackBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ReturnedUnackBrush", resourceCulture);
             }
         }
         
@@ -105,7 +105,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RightThickness {
             get {
-                return ResourceManager.GetString("Description_RightThickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RightThickness", resourceCulture);
             }
         }
         
@@ -114,7 +114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RowHeaderBgd {
             get {
-                return ResourceManager.GetString("Description_RowHeaderBgd", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RowHeaderBgd", resourceCulture);
             }
         }
         
@@ -123,7 +123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RowHeaderFgd {
             get {
-                return ResourceManager.GetString("Description_RowHeaderFgd", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RowHeaderFgd", resourceCulture);
             }
         }
         
@@ -132,19 +132,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_RowHeight {
             get {
-                return ResourceManager.GetString("Description_RowHeight", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RowHeight", resourceCulture);
             }
         }
         
         public static string Description_RowIndex {
             get {
-                return ResourceManager.GetString("Description_RowIndex", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RowIndex", resourceCulture);
             }
         }
         
         public static string Description_RunOnTagChangedScriptOnBeggining {
             get {
-                return ResourceManager.GetString("Description_RunOnTagChangedScriptOnBeggining", tCLgPv2USF);
+                return ResourceManager.GetString("Description_RunOnTagChangedScriptOnBeggining", resourceCulture);
             }
         }
         
@@ -153,25 +153,25 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SaveType {
             get {
-                return ResourceManager.GetString("Description_SaveType", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SaveType", resourceCulture);
             }
         }
         
         public static string Description_ScreenTags {
             get {
-                return ResourceManager.GetString("Description_ScreenTags", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ScreenTags", resourceCulture);
             }
         }
         
         public static string Description_SelectAll {
             get {
-                return ResourceManager.GetString("Description_SelectAll", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectAll", resourceCulture);
             }
         }
         
         public static string Description_SelectedArrayIndex {
             get {
-                return ResourceManager.GetString("Description_SelectedArrayIndex", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedArrayIndex", resourceCulture);
             }
         }
         
@@ -180,31 +180,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SelectedBrush {
             get {
-                return ResourceManager.GetString("Description_SelectedBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedBrush", resourceCulture);
             }
         }
         
         public static string Description_SelectedGridIndex {
             get {
-                return ResourceManager.GetString("Description_SelectedGridIndex", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedGridIndex", resourceCulture);
             }
         }
         
         public static string Description_SelectedIndex {
             get {
-                return ResourceManager.GetString("Description_SelectedIndex", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedIndex", resourceCulture);
             }
         }
         
         public static string Description_SelectedLine {
             get {
-                return ResourceManager.GetString("Description_SelectedLine", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedLine", resourceCulture);
             }
         }
         
         public static string Description_SelectedLineColor {
             get {
-                return ResourceManager.GetString("Description_SelectedLineColor", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedLineColor", resourceCulture);
             }
         }
         
@@ -213,7 +213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SelectedMember {
             get {
-                return ResourceManager.GetString("Description_SelectedMember", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedMember", resourceCulture);
             }
         }
         
@@ -222,7 +222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SelectedTag {
             get {
-                return ResourceManager.GetString("Description_SelectedTag", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedTag", resourceCulture);
             }
         }
         
@@ -231,13 +231,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SelectedText {
             get {
-                return ResourceManager.GetString("Description_SelectedText", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedText", resourceCulture);
             }
         }
         
         public static string Description_SelectedValue {
             get {
-                return ResourceManager.GetString("Description_SelectedValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectedValue", resourceCulture);
             }
         }
         
@@ -246,13 +246,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SelectionBorder {
             get {
-                return ResourceManager.GetString("Description_SelectionBorder", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectionBorder", resourceCulture);
             }
         }
         
         public static string Description_SelectionChanged {
             get {
-                return ResourceManager.GetString("Description_SelectionChanged", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelectionChanged", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SelfClose {
             get {
-                return ResourceManager.GetString("Description_SelfClose", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SelfClose", resourceCulture);
             }
         }
         
@@ -270,13 +270,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_service {
             get {
-                return ResourceManager.GetString("Description_service", tCLgPv2USF);
+                return ResourceManager.GetString("Description_service", resourceCulture);
             }
         }
         
         public static string Description_Set_Grouping {
             get {
-                return ResourceManager.GetString("Description_Set_Grouping", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Set_Grouping", resourceCulture);
             }
         }
         
@@ -285,19 +285,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SetPoint {
             get {
-                return ResourceManager.GetString("Description_SetPoint", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SetPoint", resourceCulture);
             }
         }
         
         public static string Description_SetTags {
             get {
-                return ResourceManager.GetString("Description_SetTags", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SetTags", resourceCulture);
             }
         }
         
         public static string Description_ShowGridLines {
             get {
-                return ResourceManager.GetString("Description_ShowGridLines", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ShowGridLines", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ShowHeader {
             get {
-                return ResourceManager.GetString("Description_ShowHeader", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ShowHeader", resourceCulture);
             }
         }
         
@@ -315,19 +315,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ShowHeaderButtons {
             get {
-                return ResourceManager.GetString("Description_ShowHeaderButtons", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ShowHeaderButtons", resourceCulture);
             }
         }
         
         public static string Description_ShowInTaskBar {
             get {
-                return ResourceManager.GetString("Description_ShowInTaskBar", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ShowInTaskBar", resourceCulture);
             }
         }
         
         public static string Description_ShowLines {
             get {
-                return ResourceManager.GetString("Description_ShowLines", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ShowLines", resourceCulture);
             }
         }
         
@@ -336,7 +336,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ShowMultiScale {
             get {
-                return ResourceManager.GetString("Description_ShowMultiScale", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ShowMultiScale", resourceCulture);
             }
         }
         
@@ -345,19 +345,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SingleWindow {
             get {
-                return ResourceManager.GetString("Description_SingleWindow", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SingleWindow", resourceCulture);
             }
         }
         
         public static string Description_SizeValue {
             get {
-                return ResourceManager.GetString("Description_SizeValue", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SizeValue", resourceCulture);
             }
         }
         
         public static string Description_SmartConfig {
             get {
-                return ResourceManager.GetString("Description_SmartConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SmartConfig", resourceCulture);
             }
         }
         
@@ -366,7 +366,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SmartMessageConfig {
             get {
-                return ResourceManager.GetString("Description_SmartMessageConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SmartMessageConfig", resourceCulture);
             }
         }
         
@@ -375,7 +375,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_SpaceBetweenCells {
             get {
-                return ResourceManager.GetString("Description_SpaceBetweenCells", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SpaceBetweenCells", resourceCulture);
             }
         }
         
@@ -384,19 +384,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Spacing {
             get {
-                return ResourceManager.GetString("Description_Spacing", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Spacing", resourceCulture);
             }
         }
         
         public static string Description_SrcFile {
             get {
-                return ResourceManager.GetString("Description_SrcFile", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SrcFile", resourceCulture);
             }
         }
         
         public static string Description_StartDate {
             get {
-                return ResourceManager.GetString("Description_StartDate", tCLgPv2USF);
+                return ResourceManager.GetString("Description_StartDate", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_StartDate_Alarm {
             get {
-                return ResourceManager.GetString("Description_StartDate_Alarm", tCLgPv2USF);
+                return ResourceManager.GetString("Description_StartDate_Alarm", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_StartMaximized {
             get {
-                return ResourceManager.GetString("Description_StartMaximized", tCLgPv2USF);
+                return ResourceManager.GetString("Description_StartMaximized", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_StepFrequency {
             get {
-                return ResourceManager.GetString("Description_StepFrequency", tCLgPv2USF);
+                return ResourceManager.GetString("Description_StepFrequency", resourceCulture);
             }
         }
         
@@ -432,13 +432,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Stretch {
             get {
-                return ResourceManager.GetString("Description_Stretch", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Stretch", resourceCulture);
             }
         }
         
         public static string Description_SymbolConfig {
             get {
-                return ResourceManager.GetString("Description_SymbolConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_SymbolConfig", resourceCulture);
             }
         }
         
@@ -447,7 +447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TabConfig {
             get {
-                return ResourceManager.GetString("Description_TabConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TabConfig", resourceCulture);
             }
         }
         
@@ -456,7 +456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TableAlignment {
             get {
-                return ResourceManager.GetString("Description_TableAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TableAlignment", resourceCulture);
             }
         }
         
@@ -465,7 +465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TabOrientation {
             get {
-                return ResourceManager.GetString("Description_TabOrientation", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TabOrientation", resourceCulture);
             }
         }
         
@@ -474,13 +474,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Tag {
             get {
-                return ResourceManager.GetString("Description_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Tag", resourceCulture);
             }
         }
         
         public static string Description_TagConfig {
             get {
-                return ResourceManager.GetString("Description_TagConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TagConfig", resourceCulture);
             }
         }
         
@@ -489,7 +489,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TagName {
             get {
-                return ResourceManager.GetString("Description_TagName", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TagName", resourceCulture);
             }
         }
         
@@ -498,7 +498,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TemplateScript {
             get {
-                return ResourceManager.GetString("Description_TemplateScript", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TemplateScript", resourceCulture);
             }
         }
         
@@ -507,7 +507,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Text {
             get {
-                return ResourceManager.GetString("Description_Text", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Text", resourceCulture);
             }
         }
         
@@ -516,13 +516,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TextAlign {
             get {
-                return ResourceManager.GetString("Description_TextAlign", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TextAlign", resourceCulture);
             }
         }
         
         public static string Description_TextWrapping {
             get {
-                return ResourceManager.GetString("Description_TextWrapping", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TextWrapping", resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Thickness {
             get {
-                return ResourceManager.GetString("Description_Thickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Thickness", resourceCulture);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ThicknessBorder {
             get {
-                return ResourceManager.GetString("Description_ThicknessBorder", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ThicknessBorder", resourceCulture);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ThicknessLinePolyline {
             get {
-                return ResourceManager.GetString("Description_ThicknessLinePolyline", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ThicknessLinePolyline", resourceCulture);
             }
         }
         
@@ -558,13 +558,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_THorizontalScroll {
             get {
-                return ResourceManager.GetString("Description_THorizontalScroll", tCLgPv2USF);
+                return ResourceManager.GetString("Description_THorizontalScroll", resourceCulture);
             }
         }
         
         public static string Description_Time {
             get {
-                return ResourceManager.GetString("Description_Time", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Time", resourceCulture);
             }
         }
         
@@ -573,7 +573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TimePicker {
             get {
-                return ResourceManager.GetString("Description_TimePicker", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TimePicker", resourceCulture);
             }
         }
         
@@ -582,31 +582,31 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TimeToLevelUp {
             get {
-                return ResourceManager.GetString("Description_TimeToLevelUp", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TimeToLevelUp", resourceCulture);
             }
         }
         
         public static string Description_Title {
             get {
-                return ResourceManager.GetString("Description_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Title", resourceCulture);
             }
         }
         
         public static string Description_TitleFormat {
             get {
-                return ResourceManager.GetString("Description_TitleFormat", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TitleFormat", resourceCulture);
             }
         }
         
         public static string Description_TitleHorizontalAlignment {
             get {
-                return ResourceManager.GetString("Description_TitleHorizontalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TitleHorizontalAlignment", resourceCulture);
             }
         }
         
         public static string Description_ToggleButton {
             get {
-                return ResourceManager.GetString("Description_ToggleButton", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ToggleButton", resourceCulture);
             }
         }
         
@@ -615,7 +615,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ToogleTag {
             get {
-                return ResourceManager.GetString("Description_ToogleTag", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ToogleTag", resourceCulture);
             }
         }
         
@@ -624,7 +624,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ToolbarBrush {
             get {
-                return ResourceManager.GetString("Description_ToolbarBrush", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ToolbarBrush", resourceCulture);
             }
         }
         
@@ -633,7 +633,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Tooltip {
             get {
-                return ResourceManager.GetString("Description_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Tooltip", resourceCulture);
             }
         }
         
@@ -642,7 +642,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Top {
             get {
-                return ResourceManager.GetString("Description_Top", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Top", resourceCulture);
             }
         }
         
@@ -651,7 +651,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TopThickness {
             get {
-                return ResourceManager.GetString("Description_TopThickness", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TopThickness", resourceCulture);
             }
         }
         
@@ -660,7 +660,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TransitionDuration {
             get {
-                return ResourceManager.GetString("Description_TransitionDuration", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TransitionDuration", resourceCulture);
             }
         }
         
@@ -669,7 +669,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TreeConfig {
             get {
-                return ResourceManager.GetString("Description_TreeConfig", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TreeConfig", resourceCulture);
             }
         }
         
@@ -678,7 +678,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TrendDefinitions {
             get {
-                return ResourceManager.GetString("Description_TrendDefinitions", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TrendDefinitions", resourceCulture);
             }
         }
         
@@ -687,13 +687,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TrendShownSettings {
             get {
-                return ResourceManager.GetString("Description_TrendShownSettings", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TrendShownSettings", resourceCulture);
             }
         }
         
         public static string Description_Trigger {
             get {
-                return ResourceManager.GetString("Description_Trigger", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Trigger", resourceCulture);
             }
         }
         
@@ -702,13 +702,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TVerticalScroll {
             get {
-                return ResourceManager.GetString("Description_TVerticalScroll", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TVerticalScroll", resourceCulture);
             }
         }
         
         public static string Description_Type {
             get {
-                return ResourceManager.GetString("Description_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Type", resourceCulture);
             }
         }
         
@@ -717,7 +717,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Type_Table {
             get {
-                return ResourceManager.GetString("Description_Type_Table", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Type_Table", resourceCulture);
             }
         }
         
@@ -726,13 +726,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_TypeFilter {
             get {
-                return ResourceManager.GetString("Description_TypeFilter", tCLgPv2USF);
+                return ResourceManager.GetString("Description_TypeFilter", resourceCulture);
             }
         }
         
         public static string Description_Url {
             get {
-                return ResourceManager.GetString("Description_Url", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Url", resourceCulture);
             }
         }
         
@@ -741,13 +741,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_UseAllProjectTags {
             get {
-                return ResourceManager.GetString("Description_UseAllProjectTags", tCLgPv2USF);
+                return ResourceManager.GetString("Description_UseAllProjectTags", resourceCulture);
             }
         }
         
         public static string Description_Value {
             get {
-                return ResourceManager.GetString("Description_Value", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Value", resourceCulture);
             }
         }
         
@@ -756,7 +756,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ValueIfSelected {
             get {
-                return ResourceManager.GetString("Description_ValueIfSelected", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ValueIfSelected", resourceCulture);
             }
         }
         
@@ -765,7 +765,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ValueLimits {
             get {
-                return ResourceManager.GetString("Description_ValueLimits", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ValueLimits", resourceCulture);
             }
         }
         
@@ -774,7 +774,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ValueOnBadQuality {
             get {
-                return ResourceManager.GetString("Description_ValueOnBadQuality", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ValueOnBadQuality", resourceCulture);
             }
         }
         
@@ -783,7 +783,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Variables {
             get {
-                return ResourceManager.GetString("Description_Variables", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Variables", resourceCulture);
             }
         }
         
@@ -792,13 +792,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Variance {
             get {
-                return ResourceManager.GetString("Description_Variance", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Variance", resourceCulture);
             }
         }
         
         public static string Description_VerticalAlignment {
             get {
-                return ResourceManager.GetString("Description_VerticalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("Description_VerticalAlignment", resourceCulture);
             }
         }
         
@@ -807,7 +807,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_ViewTag {
             get {
-                return ResourceManager.GetString("Description_ViewTag", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ViewTag", resourceCulture);
             }
         }
         
@@ -816,37 +816,37 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_WatchDog {
             get {
-                return ResourceManager.GetString("Description_WatchDog", tCLgPv2USF);
+                return ResourceManager.GetString("Description_WatchDog", resourceCulture);
             }
         }
         
         public static string Description_Width {
             get {
-                return ResourceManager.GetString("Description_Width", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Width", resourceCulture);
             }
         }
         
         public static string Description_WindowLocation {
             get {
-                return ResourceManager.GetString("Description_WindowLocation", tCLgPv2USF);
+                return ResourceManager.GetString("Description_WindowLocation", resourceCulture);
             }
         }
         
         public static string Description_WindowLocationSetting {
             get {
-                return ResourceManager.GetString("Description_WindowLocationSetting", tCLgPv2USF);
+                return ResourceManager.GetString("Description_WindowLocationSetting", resourceCulture);
             }
         }
         
         public static string Description_WindowSize {
             get {
-                return ResourceManager.GetString("Description_WindowSize", tCLgPv2USF);
+                return ResourceManager.GetString("Description_WindowSize", resourceCulture);
             }
         }
         
         public static string Description_WindowStyle {
             get {
-                return ResourceManager.GetString("Description_WindowStyle", tCLgPv2USF);
+                return ResourceManager.GetString("Description_WindowStyle", resourceCulture);
             }
         }
         
@@ -855,7 +855,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_WindowType {
             get {
-                return ResourceManager.GetString("Description_WindowType", tCLgPv2USF);
+                return ResourceManager.GetString("Description_WindowType", resourceCulture);
             }
         }
         
@@ -864,7 +864,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_X1 {
             get {
-                return ResourceManager.GetString("Description_X1", tCLgPv2USF);
+                return ResourceManager.GetString("Description_X1", resourceCulture);
             }
         }
         
@@ -873,7 +873,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_X2 {
             get {
-                return ResourceManager.GetString("Description_X2", tCLgPv2USF);
+                return ResourceManager.GetString("Description_X2", resourceCulture);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Y1 {
             get {
-                return ResourceManager.GetString("Description_Y1", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Y1", resourceCulture);
             }
         }
         
@@ -891,13 +891,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Description_Y2 {
             get {
-                return ResourceManager.GetString("Description_Y2", tCLgPv2USF);
+                return ResourceManager.GetString("Description_Y2", resourceCulture);
             }
         }
         
         public static string Description_ZIndex {
             get {
-                return ResourceManager.GetString("Description_ZIndex", tCLgPv2USF);
+                return ResourceManager.GetString("Description_ZIndex", resourceCulture);
             }
         }
         
@@ -906,7 +906,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DescriptionSaveHTMLProgressBar {
             get {
-                return ResourceManager.GetString("DescriptionSaveHTMLProgressBar", tCLgPv2USF);
+                return ResourceManager.GetString("DescriptionSaveHTMLProgressBar", resourceCulture);
             }
         }
         
@@ -915,7 +915,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DescriptionSaveHTMLProgressBarStartDocument {
             get {
-                return ResourceManager.GetString("DescriptionSaveHTMLProgressBarStartDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DescriptionSaveHTMLProgressBarStartDocument", resourceCulture);
             }
         }
         
@@ -924,7 +924,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DescriptionSearchTagProgressBar {
             get {
-                return ResourceManager.GetString("DescriptionSearchTagProgressBar", tCLgPv2USF);
+                return ResourceManager.GetString("DescriptionSearchTagProgressBar", resourceCulture);
             }
         }
         
@@ -933,7 +933,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DescriptionStartHTML {
             get {
-                return ResourceManager.GetString("DescriptionStartHTML", tCLgPv2USF);
+                return ResourceManager.GetString("DescriptionStartHTML", resourceCulture);
             }
         }
         
@@ -942,7 +942,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DescriptionStartSearchTag {
             get {
-                return ResourceManager.GetString("DescriptionStartSearchTag", tCLgPv2USF);
+                return ResourceManager.GetString("DescriptionStartSearchTag", resourceCulture);
             }
         }
         
@@ -951,7 +951,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DescriptionValidatingProgressBar {
             get {
-                return ResourceManager.GetString("DescriptionValidatingProgressBar", tCLgPv2USF);
+                return ResourceManager.GetString("DescriptionValidatingProgressBar", resourceCulture);
             }
         }
         
@@ -960,7 +960,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Deviation {
             get {
-                return ResourceManager.GetString("Deviation", tCLgPv2USF);
+                return ResourceManager.GetString("Deviation", resourceCulture);
             }
         }
         
@@ -969,7 +969,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Deviation_IsEnabled {
             get {
-                return ResourceManager.GetString("Deviation_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Deviation_IsEnabled", resourceCulture);
             }
         }
         
@@ -978,7 +978,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Deviation_Message {
             get {
-                return ResourceManager.GetString("Deviation_Message", tCLgPv2USF);
+                return ResourceManager.GetString("Deviation_Message", resourceCulture);
             }
         }
         
@@ -987,7 +987,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Deviation_Priority {
             get {
-                return ResourceManager.GetString("Deviation_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("Deviation_Priority", resourceCulture);
             }
         }
         
@@ -996,7 +996,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Deviation_TimeToLevelUp {
             get {
-                return ResourceManager.GetString("Deviation_TimeToLevelUp", tCLgPv2USF);
+                return ResourceManager.GetString("Deviation_TimeToLevelUp", resourceCulture);
             }
         }
         
@@ -1005,7 +1005,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Deviation_Variance {
             get {
-                return ResourceManager.GetString("Deviation_Variance", tCLgPv2USF);
+                return ResourceManager.GetString("Deviation_Variance", resourceCulture);
             }
         }
         
@@ -1014,7 +1014,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeviationAlarm_Deviation {
             get {
-                return ResourceManager.GetString("DeviationAlarm_Deviation", tCLgPv2USF);
+                return ResourceManager.GetString("DeviationAlarm_Deviation", resourceCulture);
             }
         }
         
@@ -1023,7 +1023,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeviationAlarm_Header_Enable {
             get {
-                return ResourceManager.GetString("DeviationAlarm_Header_Enable", tCLgPv2USF);
+                return ResourceManager.GetString("DeviationAlarm_Header_Enable", resourceCulture);
             }
         }
         
@@ -1032,7 +1032,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeviationAlarm_Header_Time {
             get {
-                return ResourceManager.GetString("DeviationAlarm_Header_Time", tCLgPv2USF);
+                return ResourceManager.GetString("DeviationAlarm_Header_Time", resourceCulture);
             }
         }
         
@@ -1041,7 +1041,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeviationAlarm_Header_Variance {
             get {
-                return ResourceManager.GetString("DeviationAlarm_Header_Variance", tCLgPv2USF);
+                return ResourceManager.GetString("DeviationAlarm_Header_Variance", resourceCulture);
             }
         }
         
@@ -1050,7 +1050,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeviationAlarm_Major {
             get {
-                return ResourceManager.GetString("DeviationAlarm_Major", tCLgPv2USF);
+                return ResourceManager.GetString("DeviationAlarm_Major", resourceCulture);
             }
         }
         
@@ -1059,7 +1059,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeviationAlarm_Minor {
             get {
-                return ResourceManager.GetString("DeviationAlarm_Minor", tCLgPv2USF);
+                return ResourceManager.GetString("DeviationAlarm_Minor", resourceCulture);
             }
         }
         
@@ -1068,7 +1068,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DeviationAlarm_SetPoint {
             get {
-                return ResourceManager.GetString("DeviationAlarm_SetPoint", tCLgPv2USF);
+                return ResourceManager.GetString("DeviationAlarm_SetPoint", resourceCulture);
             }
         }
         
@@ -1078,7 +1078,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Device_Exception {
             get {
-                return ResourceManager.GetString("Device_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("Device_Exception", resourceCulture);
             }
         }
         
@@ -1087,7 +1087,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DGrid_Item {
             get {
-                return ResourceManager.GetString("DGrid_Item", tCLgPv2USF);
+                return ResourceManager.GetString("DGrid_Item", resourceCulture);
             }
         }
         
@@ -1096,7 +1096,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DGrid_Tag {
             get {
-                return ResourceManager.GetString("DGrid_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("DGrid_Tag", resourceCulture);
             }
         }
         
@@ -1106,7 +1106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DialogMsg_ResizeWindow {
             get {
-                return ResourceManager.GetString("DialogMsg_ResizeWindow", tCLgPv2USF);
+                return ResourceManager.GetString("DialogMsg_ResizeWindow", resourceCulture);
             }
         }
         
@@ -1115,7 +1115,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dimension_Confirm_Caption {
             get {
-                return ResourceManager.GetString("Dimension_Confirm_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("Dimension_Confirm_Caption", resourceCulture);
             }
         }
         
@@ -1124,7 +1124,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Dimension_Confirm_Text {
             get {
-                return ResourceManager.GetString("Dimension_Confirm_Text", tCLgPv2USF);
+                return ResourceManager.GetString("Dimension_Confirm_Text", resourceCulture);
             }
         }
         
@@ -1133,7 +1133,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DimensionTag {
             get {
-                return ResourceManager.GetString("DimensionTag", tCLgPv2USF);
+                return ResourceManager.GetString("DimensionTag", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Directory_Error {
             get {
-                return ResourceManager.GetString("Directory_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Directory_Error", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Disabled {
             get {
-                return ResourceManager.GetString("Disabled", tCLgPv2USF);
+                return ResourceManager.GetString("Disabled", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisconnectViewerById_Debug {
             get {
-                return ResourceManager.GetString("DisconnectViewerById_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("DisconnectViewerById_Debug", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisconnectViewerByIp_Debug {
             get {
-                return ResourceManager.GetString("DisconnectViewerByIp_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("DisconnectViewerByIp_Debug", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisconnectViewerByIp_NoClient {
             get {
-                return ResourceManager.GetString("DisconnectViewerByIp_NoClient", tCLgPv2USF);
+                return ResourceManager.GetString("DisconnectViewerByIp_NoClient", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DislplayName_IsVisible {
             get {
-                return ResourceManager.GetString("DislplayName_IsVisible", tCLgPv2USF);
+                return ResourceManager.GetString("DislplayName_IsVisible", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayCrossReference_GGroupScreen {
             get {
-                return ResourceManager.GetString("DisplayCrossReference_GGroupScreen", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayCrossReference_GGroupScreen", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ActionTarget {
             get {
-                return ResourceManager.GetString("DisplayName_ActionTarget", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ActionTarget", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ActiveAckBrush {
             get {
-                return ResourceManager.GetString("DisplayName_ActiveAckBrush", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ActiveAckBrush", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ActiveUnackBrush {
             get {
-                return ResourceManager.GetString("DisplayName_ActiveUnackBrush", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ActiveUnackBrush", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ADocument {
             get {
-                return ResourceManager.GetString("DisplayName_ADocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ADocument", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmAckTime {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmAckTime", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmAckTime", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmConfiguration {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmConfiguration", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmConfiguration", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmDateRange {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmDateRange", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmDateRange", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmEventTime {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmEventTime", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmEventTime", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmFalse {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmFalse", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmFalse", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmGroup {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmGroup", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmGroup", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmMessage {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmMessage", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmMessage", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmNotification {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmNotification", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmNotification", resourceCulture);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmNotificationProperty {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmNotificationProperty", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmNotificationProperty", resourceCulture);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmPriority {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmPriority", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmPriority", resourceCulture);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmReturnTime {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmReturnTime", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmReturnTime", resourceCulture);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmSettings {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmSettings", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmSettings", resourceCulture);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmStartTime {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmStartTime", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmStartTime", resourceCulture);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmTagName {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmTagName", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmTagName", resourceCulture);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmTrue {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmTrue", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmTrue", resourceCulture);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlarmType {
             get {
-                return ResourceManager.GetString("DisplayName_AlarmType", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlarmType", resourceCulture);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlternatedLineColor {
             get {
-                return ResourceManager.GetString("DisplayName_AlternatedLineColor", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlternatedLineColor", resourceCulture);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlternatedLineStyle {
             get {
-                return ResourceManager.GetString("DisplayName_AlternatedLineStyle", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlternatedLineStyle", resourceCulture);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AlternatedrowColor {
             get {
-                return ResourceManager.GetString("DisplayName_AlternatedrowColor", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AlternatedrowColor", resourceCulture);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Angle {
             get {
-                return ResourceManager.GetString("DisplayName_Angle", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Angle", resourceCulture);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ApplyToAllMembers {
             get {
-                return ResourceManager.GetString("DisplayName_ApplyToAllMembers", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ApplyToAllMembers", resourceCulture);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_AutoScroll {
             get {
-                return ResourceManager.GetString("DisplayName_AutoScroll", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_AutoScroll", resourceCulture);
             }
         }
         
@@ -1440,7 +1440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Background {
             get {
-                return ResourceManager.GetString("DisplayName_Background", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Background", resourceCulture);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_BackgroundColor {
             get {
-                return ResourceManager.GetString("DisplayName_BackgroundColor", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_BackgroundColor", resourceCulture);
             }
         }
         
@@ -1458,7 +1458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_BlockedTags {
             get {
-                return ResourceManager.GetString("DisplayName_BlockedTags", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_BlockedTags", resourceCulture);
             }
         }
         
@@ -1467,7 +1467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_BlockInDashboards {
             get {
-                return ResourceManager.GetString("DisplayName_BlockInDashboards", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_BlockInDashboards", resourceCulture);
             }
         }
         
@@ -1476,7 +1476,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_BorderColor {
             get {
-                return ResourceManager.GetString("DisplayName_BorderColor", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_BorderColor", resourceCulture);
             }
         }
         
@@ -1485,7 +1485,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_BorderThickness {
             get {
-                return ResourceManager.GetString("DisplayName_BorderThickness", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_BorderThickness", resourceCulture);
             }
         }
         
@@ -1494,7 +1494,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Bottom {
             get {
-                return ResourceManager.GetString("DisplayName_Bottom", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Bottom", resourceCulture);
             }
         }
         
@@ -1503,7 +1503,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Browser_url {
             get {
-                return ResourceManager.GetString("DisplayName_Browser_url", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Browser_url", resourceCulture);
             }
         }
         
@@ -1512,7 +1512,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_BtnSrcFile {
             get {
-                return ResourceManager.GetString("DisplayName_BtnSrcFile", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_BtnSrcFile", resourceCulture);
             }
         }
         
@@ -1521,7 +1521,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ButtonAction {
             get {
-                return ResourceManager.GetString("DisplayName_ButtonAction", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ButtonAction", resourceCulture);
             }
         }
         
@@ -1530,7 +1530,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ButtonContentStyle {
             get {
-                return ResourceManager.GetString("DisplayName_ButtonContentStyle", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ButtonContentStyle", resourceCulture);
             }
         }
         
@@ -1539,7 +1539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ButtonMomentaryButton {
             get {
-                return ResourceManager.GetString("DisplayName_ButtonMomentaryButton", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ButtonMomentaryButton", resourceCulture);
             }
         }
         
@@ -1548,7 +1548,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ButtonToggleButton {
             get {
-                return ResourceManager.GetString("DisplayName_ButtonToggleButton", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ButtonToggleButton", resourceCulture);
             }
         }
         
@@ -1557,7 +1557,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ButtonType {
             get {
-                return ResourceManager.GetString("DisplayName_ButtonType", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ButtonType", resourceCulture);
             }
         }
         
@@ -1566,7 +1566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ButtonType1 {
             get {
-                return ResourceManager.GetString("DisplayName_ButtonType1", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ButtonType1", resourceCulture);
             }
         }
         
@@ -1575,7 +1575,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Cache {
             get {
-                return ResourceManager.GetString("DisplayName_Cache", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Cache", resourceCulture);
             }
         }
         
@@ -1584,7 +1584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CanCloseThisGraphic {
             get {
-                return ResourceManager.GetString("DisplayName_CanCloseThisGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CanCloseThisGraphic", resourceCulture);
             }
         }
         
@@ -1593,7 +1593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CanDoAction {
             get {
-                return ResourceManager.GetString("DisplayName_CanDoAction", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CanDoAction", resourceCulture);
             }
         }
         
@@ -1602,7 +1602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CanDoMove {
             get {
-                return ResourceManager.GetString("DisplayName_CanDoMove", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CanDoMove", resourceCulture);
             }
         }
         
@@ -1611,7 +1611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CanEdit {
             get {
-                return ResourceManager.GetString("DisplayName_CanEdit", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CanEdit", resourceCulture);
             }
         }
         
@@ -1620,7 +1620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CanEsign {
             get {
-                return ResourceManager.GetString("DisplayName_CanEsign", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CanEsign", resourceCulture);
             }
         }
         
@@ -1629,7 +1629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CanOpenThisGraphic {
             get {
-                return ResourceManager.GetString("DisplayName_CanOpenThisGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CanOpenThisGraphic", resourceCulture);
             }
         }
         
@@ -1638,7 +1638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CanResize {
             get {
-                return ResourceManager.GetString("DisplayName_CanResize", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CanResize", resourceCulture);
             }
         }
         
@@ -1647,7 +1647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Caption {
             get {
-                return ResourceManager.GetString("DisplayName_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Caption", resourceCulture);
             }
         }
         
@@ -1656,7 +1656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CellAutoSize {
             get {
-                return ResourceManager.GetString("DisplayName_CellAutoSize", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CellAutoSize", resourceCulture);
             }
         }
         
@@ -1665,7 +1665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CellFont {
             get {
-                return ResourceManager.GetString("DisplayName_CellFont", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CellFont", resourceCulture);
             }
         }
         
@@ -1674,7 +1674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CellHeight {
             get {
-                return ResourceManager.GetString("DisplayName_CellHeight", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CellHeight", resourceCulture);
             }
         }
         
@@ -1683,7 +1683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CellTextAlign {
             get {
-                return ResourceManager.GetString("DisplayName_CellTextAlign", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CellTextAlign", resourceCulture);
             }
         }
         
@@ -1692,7 +1692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CheckMark {
             get {
-                return ResourceManager.GetString("DisplayName_CheckMark", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CheckMark", resourceCulture);
             }
         }
         
@@ -1701,7 +1701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ColorMode {
             get {
-                return ResourceManager.GetString("DisplayName_ColorMode", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ColorMode", resourceCulture);
             }
         }
         
@@ -1710,7 +1710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ColorMode1 {
             get {
-                return ResourceManager.GetString("DisplayName_ColorMode1", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ColorMode1", resourceCulture);
             }
         }
         
@@ -1719,7 +1719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ColumnHeaderBgd {
             get {
-                return ResourceManager.GetString("DisplayName_ColumnHeaderBgd", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ColumnHeaderBgd", resourceCulture);
             }
         }
         
@@ -1728,7 +1728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ColumnHeaderFgd {
             get {
-                return ResourceManager.GetString("DisplayName_ColumnHeaderFgd", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ColumnHeaderFgd", resourceCulture);
             }
         }
         
@@ -1737,7 +1737,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ColumnIndex {
             get {
-                return ResourceManager.GetString("DisplayName_ColumnIndex", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ColumnIndex", resourceCulture);
             }
         }
         
@@ -1746,7 +1746,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ColumnName {
             get {
-                return ResourceManager.GetString("DisplayName_ColumnName", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ColumnName", resourceCulture);
             }
         }
         
@@ -1755,7 +1755,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ColumnWidth {
             get {
-                return ResourceManager.GetString("DisplayName_ColumnWidth", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ColumnWidth", resourceCulture);
             }
         }
         
@@ -1764,7 +1764,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Communication {
             get {
-                return ResourceManager.GetString("DisplayName_Communication", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Communication", resourceCulture);
             }
         }
         
@@ -1773,7 +1773,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_CompletePath {
             get {
-                return ResourceManager.GetString("DisplayName_CompletePath", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_CompletePath", resourceCulture);
             }
         }
     }

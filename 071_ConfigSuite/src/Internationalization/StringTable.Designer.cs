@@ -12,7 +12,7 @@ namespace ConfigSuite.Internationalization {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo tCLgPv2USF;
+        private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal StringTable() {
@@ -39,10 +39,10 @@ namespace ConfigSuite.Internationalization {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return tCLgPv2USF;
+                return resourceCulture;
             }
             set {
-                tCLgPv2USF = value;
+                resourceCulture = value;
             }
         }
         
@@ -51,7 +51,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AB_Quantity {
             get {
-                return ResourceManager.GetString("AB_Quantity", tCLgPv2USF);
+                return ResourceManager.GetString("AB_Quantity", resourceCulture);
             }
         }
         
@@ -60,7 +60,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AB_Type {
             get {
-                return ResourceManager.GetString("AB_Type", tCLgPv2USF);
+                return ResourceManager.GetString("AB_Type", resourceCulture);
             }
         }
         
@@ -69,7 +69,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_1 {
             get {
-                return ResourceManager.GetString("About_1", tCLgPv2USF);
+                return ResourceManager.GetString("About_1", resourceCulture);
             }
         }
         
@@ -78,19 +78,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_10 {
             get {
-                return ResourceManager.GetString("About_10", tCLgPv2USF);
+                return ResourceManager.GetString("About_10", resourceCulture);
             }
         }
         
         public static string About_11 {
             get {
-                return ResourceManager.GetString("About_11", tCLgPv2USF);
+                return ResourceManager.GetString("About_11", resourceCulture);
             }
         }
         
         public static string About_12 {
             get {
-                return ResourceManager.GetString("About_12", tCLgPv2USF);
+                return ResourceManager.GetString("About_12", resourceCulture);
             }
         }
         
@@ -99,19 +99,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_13 {
             get {
-                return ResourceManager.GetString("About_13", tCLgPv2USF);
+                return ResourceManager.GetString("About_13", resourceCulture);
             }
         }
         
         public static string About_14 {
             get {
-                return ResourceManager.GetString("About_14", tCLgPv2USF);
+                return ResourceManager.GetString("About_14", resourceCulture);
             }
         }
         
         public static string About_15 {
             get {
-                return ResourceManager.GetString("About_15", tCLgPv2USF);
+                return ResourceManager.GetString("About_15", resourceCulture);
             }
         }
         
@@ -120,13 +120,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_16 {
             get {
-                return ResourceManager.GetString("About_16", tCLgPv2USF);
+                return ResourceManager.GetString("About_16", resourceCulture);
             }
         }
         
         public static string About_17 {
             get {
-                return ResourceManager.GetString("About_17", tCLgPv2USF);
+                return ResourceManager.GetString("About_17", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_2 {
             get {
-                return ResourceManager.GetString("About_2", tCLgPv2USF);
+                return ResourceManager.GetString("About_2", resourceCulture);
             }
         }
         
@@ -144,19 +144,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_3 {
             get {
-                return ResourceManager.GetString("About_3", tCLgPv2USF);
+                return ResourceManager.GetString("About_3", resourceCulture);
             }
         }
         
         public static string About_4 {
             get {
-                return ResourceManager.GetString("About_4", tCLgPv2USF);
+                return ResourceManager.GetString("About_4", resourceCulture);
             }
         }
         
         public static string About_5 {
             get {
-                return ResourceManager.GetString("About_5", tCLgPv2USF);
+                return ResourceManager.GetString("About_5", resourceCulture);
             }
         }
         
@@ -165,7 +165,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_7 {
             get {
-                return ResourceManager.GetString("About_7", tCLgPv2USF);
+                return ResourceManager.GetString("About_7", resourceCulture);
             }
         }
         
@@ -174,19 +174,19 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string About_8 {
             get {
-                return ResourceManager.GetString("About_8", tCLgPv2USF);
+                return ResourceManager.GetString("About_8", resourceCulture);
             }
         }
         
         public static string About_9 {
             get {
-                return ResourceManager.GetString("About_9", tCLgPv2USF);
+                return ResourceManager.GetString("About_9", resourceCulture);
             }
         }
         
         public static string AboutSiteUrl {
             get {
-                return ResourceManager.GetString("AboutSiteUrl", tCLgPv2USF);
+                return ResourceManager.GetString("AboutSiteUrl", resourceCulture);
             }
         }
         
@@ -195,7 +195,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AboutTitle {
             get {
-                return ResourceManager.GetString("AboutTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AboutTitle", resourceCulture);
             }
         }
         
@@ -204,7 +204,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Absolute {
             get {
-                return ResourceManager.GetString("Absolute", tCLgPv2USF);
+                return ResourceManager.GetString("Absolute", resourceCulture);
             }
         }
         
@@ -213,7 +213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractAlarm_Header_Message {
             get {
-                return ResourceManager.GetString("AbstractAlarm_Header_Message", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractAlarm_Header_Message", resourceCulture);
             }
         }
         
@@ -222,7 +222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractAlarm_Header_Priority {
             get {
-                return ResourceManager.GetString("AbstractAlarm_Header_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractAlarm_Header_Priority", resourceCulture);
             }
         }
         
@@ -231,7 +231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractDocument_Save_Exception_Alert {
             get {
-                return ResourceManager.GetString("AbstractDocument_Save_Exception_Alert", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractDocument_Save_Exception_Alert", resourceCulture);
             }
         }
         
@@ -240,7 +240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractDocument_SaveAs_Confirm_Caption {
             get {
-                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Caption", resourceCulture);
             }
         }
         
@@ -249,7 +249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractDocument_SaveAs_Confirm_Text {
             get {
-                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Text", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractDocument_SaveAs_Confirm_Text", resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractGObject_ConcurrencyFields {
             get {
-                return ResourceManager.GetString("AbstractGObject_ConcurrencyFields", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractGObject_ConcurrencyFields", resourceCulture);
             }
         }
         
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractGObject_NamePrefix {
             get {
-                return ResourceManager.GetString("AbstractGObject_NamePrefix", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractGObject_NamePrefix", resourceCulture);
             }
         }
         
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Description {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Description", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_Description", resourceCulture);
             }
         }
         
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_EventMessage {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_EventMessage", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_EventMessage", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Group {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Group", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_Group", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Item {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Item", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_Item", resourceCulture);
             }
         }
         
@@ -313,7 +313,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_LogEvents {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_LogEvents", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_LogEvents", resourceCulture);
             }
         }
         
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_RetentiveParam {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_RetentiveParam", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_RetentiveParam", resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_RetentiveValue {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_RetentiveValue", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_RetentiveValue", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_SaveHistory {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_SaveHistory", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_SaveHistory", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Server {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Server", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_Server", resourceCulture);
             }
         }
         
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AbstractTag_Header_Type {
             get {
-                return ResourceManager.GetString("AbstractTag_Header_Type", tCLgPv2USF);
+                return ResourceManager.GetString("AbstractTag_Header_Type", resourceCulture);
             }
         }
         
@@ -367,7 +367,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AccessEngineeringChange {
             get {
-                return ResourceManager.GetString("AccessEngineeringChange", tCLgPv2USF);
+                return ResourceManager.GetString("AccessEngineeringChange", resourceCulture);
             }
         }
         
@@ -376,7 +376,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AccessEngineeringConfigDlgTitle {
             get {
-                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AccessEngineeringConfigDlgTitle_Unprotect {
             get {
-                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle_Unprotect", tCLgPv2USF);
+                return ResourceManager.GetString("AccessEngineeringConfigDlgTitle_Unprotect", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Ack_Error_InvalidTag {
             get {
-                return ResourceManager.GetString("Ack_Error_InvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("Ack_Error_InvalidTag", resourceCulture);
             }
         }
         
@@ -403,7 +403,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Ack_Error_InvalidTagType {
             get {
-                return ResourceManager.GetString("Ack_Error_InvalidTagType", tCLgPv2USF);
+                return ResourceManager.GetString("Ack_Error_InvalidTagType", resourceCulture);
             }
         }
         
@@ -412,7 +412,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Ack_Error_InvalidType {
             get {
-                return ResourceManager.GetString("Ack_Error_InvalidType", tCLgPv2USF);
+                return ResourceManager.GetString("Ack_Error_InvalidType", resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddApplicationError_TypeNotFound {
             get {
-                return ResourceManager.GetString("AddApplicationError_TypeNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("AddApplicationError_TypeNotFound", resourceCulture);
             }
         }
         
@@ -430,7 +430,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_ComponentName {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_ComponentName", tCLgPv2USF);
+                return ResourceManager.GetString("AddRefScriptDlg_ComponentName", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Path {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Path", tCLgPv2USF);
+                return ResourceManager.GetString("AddRefScriptDlg_Path", resourceCulture);
             }
         }
         
@@ -448,7 +448,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Runtime {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Runtime", tCLgPv2USF);
+                return ResourceManager.GetString("AddRefScriptDlg_Runtime", resourceCulture);
             }
         }
         
@@ -457,7 +457,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Title {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AddRefScriptDlg_Title", resourceCulture);
             }
         }
         
@@ -466,7 +466,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_UsingName {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_UsingName", tCLgPv2USF);
+                return ResourceManager.GetString("AddRefScriptDlg_UsingName", resourceCulture);
             }
         }
         
@@ -475,7 +475,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddRefScriptDlg_Version {
             get {
-                return ResourceManager.GetString("AddRefScriptDlg_Version", tCLgPv2USF);
+                return ResourceManager.GetString("AddRefScriptDlg_Version", resourceCulture);
             }
         }
         
@@ -484,7 +484,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTabItemError {
             get {
-                return ResourceManager.GetString("AddTabItemError", tCLgPv2USF);
+                return ResourceManager.GetString("AddTabItemError", resourceCulture);
             }
         }
         
@@ -493,7 +493,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTag_InvalidGroup_Error {
             get {
-                return ResourceManager.GetString("AddTag_InvalidGroup_Error", tCLgPv2USF);
+                return ResourceManager.GetString("AddTag_InvalidGroup_Error", resourceCulture);
             }
         }
         
@@ -502,7 +502,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTag_InvalidKey_Error {
             get {
-                return ResourceManager.GetString("AddTag_InvalidKey_Error", tCLgPv2USF);
+                return ResourceManager.GetString("AddTag_InvalidKey_Error", resourceCulture);
             }
         }
         
@@ -511,7 +511,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTag_InvalidQuery_Error {
             get {
-                return ResourceManager.GetString("AddTag_InvalidQuery_Error", tCLgPv2USF);
+                return ResourceManager.GetString("AddTag_InvalidQuery_Error", resourceCulture);
             }
         }
         
@@ -520,7 +520,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddTagsToGroup_InvalidTag {
             get {
-                return ResourceManager.GetString("AddTagsToGroup_InvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("AddTagsToGroup_InvalidTag", resourceCulture);
             }
         }
         
@@ -529,7 +529,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AddUser_Error_StrongPassword {
             get {
-                return ResourceManager.GetString("AddUser_Error_StrongPassword", tCLgPv2USF);
+                return ResourceManager.GetString("AddUser_Error_StrongPassword", resourceCulture);
             }
         }
         
@@ -538,7 +538,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AEditor_Name {
             get {
-                return ResourceManager.GetString("AEditor_Name", tCLgPv2USF);
+                return ResourceManager.GetString("AEditor_Name", resourceCulture);
             }
         }
         
@@ -547,7 +547,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlamDatesNow {
             get {
-                return ResourceManager.GetString("AlamDatesNow", tCLgPv2USF);
+                return ResourceManager.GetString("AlamDatesNow", resourceCulture);
             }
         }
         
@@ -556,7 +556,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_DaysToKeep {
             get {
-                return ResourceManager.GetString("Alarm_DaysToKeep", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_DaysToKeep", resourceCulture);
             }
         }
         
@@ -565,7 +565,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Edit_SameName {
             get {
-                return ResourceManager.GetString("Alarm_Edit_SameName", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_Edit_SameName", resourceCulture);
             }
         }
         
@@ -574,7 +574,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Error_SameName {
             get {
-                return ResourceManager.GetString("Alarm_Error_SameName", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_Error_SameName", resourceCulture);
             }
         }
         
@@ -583,7 +583,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ErrorOnSubscription {
             get {
-                return ResourceManager.GetString("Alarm_ErrorOnSubscription", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_ErrorOnSubscription", resourceCulture);
             }
         }
         
@@ -592,7 +592,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ErrorTag {
             get {
-                return ResourceManager.GetString("Alarm_ErrorTag", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_ErrorTag", resourceCulture);
             }
         }
         
@@ -601,7 +601,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ExportToCsvFile_Error {
             get {
-                return ResourceManager.GetString("Alarm_ExportToCsvFile_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_ExportToCsvFile_Error", resourceCulture);
             }
         }
         
@@ -610,7 +610,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_FilterHeader {
             get {
-                return ResourceManager.GetString("Alarm_FilterHeader", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_FilterHeader", resourceCulture);
             }
         }
         
@@ -619,7 +619,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_HashTableKeyNotFound {
             get {
-                return ResourceManager.GetString("Alarm_HashTableKeyNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_HashTableKeyNotFound", resourceCulture);
             }
         }
         
@@ -628,7 +628,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Hysteresis {
             get {
-                return ResourceManager.GetString("Alarm_Hysteresis", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_Hysteresis", resourceCulture);
             }
         }
         
@@ -637,7 +637,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Hysteresis_Config {
             get {
-                return ResourceManager.GetString("Alarm_Hysteresis_Config", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_Hysteresis_Config", resourceCulture);
             }
         }
         
@@ -646,7 +646,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_Import_OverWrite {
             get {
-                return ResourceManager.GetString("Alarm_Import_OverWrite", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_Import_OverWrite", resourceCulture);
             }
         }
         
@@ -655,7 +655,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_ImportFail {
             get {
-                return ResourceManager.GetString("Alarm_ImportFail", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_ImportFail", resourceCulture);
             }
         }
         
@@ -664,7 +664,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_IsForwardDisabled {
             get {
-                return ResourceManager.GetString("Alarm_IsForwardDisabled", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_IsForwardDisabled", resourceCulture);
             }
         }
         
@@ -673,7 +673,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_NoDatabaseItem {
             get {
-                return ResourceManager.GetString("Alarm_NoDatabaseItem", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_NoDatabaseItem", resourceCulture);
             }
         }
         
@@ -682,7 +682,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_PropertieNotFound {
             get {
-                return ResourceManager.GetString("Alarm_PropertieNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_PropertieNotFound", resourceCulture);
             }
         }
         
@@ -691,7 +691,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_SaveHistory {
             get {
-                return ResourceManager.GetString("Alarm_SaveHistory", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_SaveHistory", resourceCulture);
             }
         }
         
@@ -700,7 +700,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_SelectOne {
             get {
-                return ResourceManager.GetString("Alarm_SelectOne", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_SelectOne", resourceCulture);
             }
         }
         
@@ -709,7 +709,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_TypeFilter", resourceCulture);
             }
         }
         
@@ -718,7 +718,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter_ShowAcked {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter_ShowAcked", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_TypeFilter_ShowAcked", resourceCulture);
             }
         }
         
@@ -727,7 +727,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter_ShowActivated {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter_ShowActivated", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_TypeFilter_ShowActivated", resourceCulture);
             }
         }
         
@@ -736,7 +736,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarm_TypeFilter_ShowNormalized {
             get {
-                return ResourceManager.GetString("Alarm_TypeFilter_ShowNormalized", tCLgPv2USF);
+                return ResourceManager.GetString("Alarm_TypeFilter_ShowNormalized", resourceCulture);
             }
         }
         
@@ -745,7 +745,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_AlarmInfo {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_AlarmInfo", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_AlarmInfo", resourceCulture);
             }
         }
         
@@ -754,7 +754,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Config {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Config", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Config", resourceCulture);
             }
         }
         
@@ -763,7 +763,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Error_Name {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Error_Name", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Error_Name", resourceCulture);
             }
         }
         
@@ -772,7 +772,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_HexCheckBox_Description {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_HexCheckBox_Description", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_HexCheckBox_Description", resourceCulture);
             }
         }
         
@@ -781,7 +781,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_InvalidValue_Description {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Description", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Description", resourceCulture);
             }
         }
         
@@ -790,7 +790,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_InvalidValue_Title {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_InvalidValue_Title", resourceCulture);
             }
         }
         
@@ -799,7 +799,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Message {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Message", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Message", resourceCulture);
             }
         }
         
@@ -808,7 +808,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Name {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Name", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Name", resourceCulture);
             }
         }
         
@@ -817,7 +817,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Priority {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Priority", resourceCulture);
             }
         }
         
@@ -826,7 +826,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_State {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_State", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_State", resourceCulture);
             }
         }
         
@@ -835,7 +835,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Title {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Title", resourceCulture);
             }
         }
         
@@ -844,7 +844,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Type {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Type", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Type", resourceCulture);
             }
         }
         
@@ -853,7 +853,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConfigDlg_Value {
             get {
-                return ResourceManager.GetString("AlarmConfigDlg_Value", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConfigDlg_Value", resourceCulture);
             }
         }
         
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_EditTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_EditTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConnDlg_EditTooltip", resourceCulture);
             }
         }
         
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_ExportTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_ExportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConnDlg_ExportTooltip", resourceCulture);
             }
         }
         
@@ -880,7 +880,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_ImportTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_ImportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConnDlg_ImportTooltip", resourceCulture);
             }
         }
         
@@ -889,7 +889,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_InsertTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_InsertTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConnDlg_InsertTooltip", resourceCulture);
             }
         }
         
@@ -898,7 +898,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmConnDlg_RemoveTooltip {
             get {
-                return ResourceManager.GetString("AlarmConnDlg_RemoveTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmConnDlg_RemoveTooltip", resourceCulture);
             }
         }
         
@@ -908,7 +908,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDateError {
             get {
-                return ResourceManager.GetString("AlarmDateError", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDateError", resourceCulture);
             }
         }
         
@@ -917,7 +917,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDateRTNow {
             get {
-                return ResourceManager.GetString("AlarmDateRTNow", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDateRTNow", resourceCulture);
             }
         }
         
@@ -926,7 +926,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_AlarmSummary {
             get {
-                return ResourceManager.GetString("AlarmDetail_AlarmSummary", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_AlarmSummary", resourceCulture);
             }
         }
         
@@ -935,7 +935,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_BehaviorAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_BehaviorAlarms", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_BehaviorAlarms", resourceCulture);
             }
         }
         
@@ -944,7 +944,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_BooleanAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_BooleanAlarms", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_BooleanAlarms", resourceCulture);
             }
         }
         
@@ -953,7 +953,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_DetailView {
             get {
-                return ResourceManager.GetString("AlarmDetail_DetailView", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_DetailView", resourceCulture);
             }
         }
         
@@ -962,7 +962,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_FilteredTags {
             get {
-                return ResourceManager.GetString("AlarmDetail_FilteredTags", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_FilteredTags", resourceCulture);
             }
         }
         
@@ -971,7 +971,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_GridView {
             get {
-                return ResourceManager.GetString("AlarmDetail_GridView", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_GridView", resourceCulture);
             }
         }
         
@@ -980,7 +980,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_History {
             get {
-                return ResourceManager.GetString("AlarmDetail_History", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_History", resourceCulture);
             }
         }
         
@@ -989,7 +989,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_Limit {
             get {
-                return ResourceManager.GetString("AlarmDetail_Limit", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_Limit", resourceCulture);
             }
         }
         
@@ -998,7 +998,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_LimitAndNumericAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_LimitAndNumericAlarms", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_LimitAndNumericAlarms", resourceCulture);
             }
         }
         
@@ -1007,7 +1007,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_Priority {
             get {
-                return ResourceManager.GetString("AlarmDetail_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_Priority", resourceCulture);
             }
         }
         
@@ -1016,7 +1016,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_SelectTagToEditAlarms {
             get {
-                return ResourceManager.GetString("AlarmDetail_SelectTagToEditAlarms", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_SelectTagToEditAlarms", resourceCulture);
             }
         }
         
@@ -1025,7 +1025,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_TagType {
             get {
-                return ResourceManager.GetString("AlarmDetail_TagType", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_TagType", resourceCulture);
             }
         }
         
@@ -1034,7 +1034,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmDetail_Time {
             get {
-                return ResourceManager.GetString("AlarmDetail_Time", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmDetail_Time", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmEndDateError {
             get {
-                return ResourceManager.GetString("AlarmEndDateError", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmEndDateError", resourceCulture);
             }
         }
         
@@ -1054,7 +1054,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmEnumeration_Error_TagsIsDirtyOpened {
             get {
-                return ResourceManager.GetString("AlarmEnumeration_Error_TagsIsDirtyOpened", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmEnumeration_Error_TagsIsDirtyOpened", resourceCulture);
             }
         }
         
@@ -1063,7 +1063,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_CopySelectedCells_Caption {
             get {
-                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Caption", resourceCulture);
             }
         }
         
@@ -1074,7 +1074,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_CopySelectedCells_Exception {
             get {
-                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_Exception", resourceCulture);
             }
         }
         
@@ -1084,7 +1084,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_CopySelectedCells_InvalidMultipleSelection {
             get {
-                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_InvalidMultipleSelection", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_CopySelectedCells_InvalidMultipleSelection", resourceCulture);
             }
         }
         
@@ -1093,7 +1093,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_Caption {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Caption", resourceCulture);
             }
         }
         
@@ -1104,7 +1104,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_Exception {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_Exception", resourceCulture);
             }
         }
         
@@ -1114,7 +1114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_InvalidMultipleSelection {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_InvalidMultipleSelection", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_InvalidMultipleSelection", resourceCulture);
             }
         }
         
@@ -1123,7 +1123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_ProgressBar_Caption {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_Caption", resourceCulture);
             }
         }
         
@@ -1132,7 +1132,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_PasteClipboardContent_ProgressBar_IncrementProgress {
             get {
-                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_IncrementProgress", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_PasteClipboardContent_ProgressBar_IncrementProgress", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGrid_SetCellValue_Exception {
             get {
-                return ResourceManager.GetString("AlarmGrid_SetCellValue_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGrid_SetCellValue_Exception", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmGridConfigHeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmGridConfigHeaderConfig", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmGridConfigHeaderConfig", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmItem_Boolean {
             get {
-                return ResourceManager.GetString("AlarmItem_Boolean", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmItem_Boolean", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmItem_Numeric {
             get {
-                return ResourceManager.GetString("AlarmItem_Numeric", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmItem_Numeric", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_Debug_Save_Database {
             get {
-                return ResourceManager.GetString("AlarmManager_Debug_Save_Database", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmManager_Debug_Save_Database", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_DebugLog_Database {
             get {
-                return ResourceManager.GetString("AlarmManager_DebugLog_Database", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmManager_DebugLog_Database", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_DebugLog_Database_Error {
             get {
-                return ResourceManager.GetString("AlarmManager_DebugLog_Database_Error", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmManager_DebugLog_Database_Error", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmManager_DebugLog_Disk {
             get {
-                return ResourceManager.GetString("AlarmManager_DebugLog_Disk", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmManager_DebugLog_Disk", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_Email {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_Email", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotificaiton_Email", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_EmailWhastApp {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_EmailWhastApp", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotificaiton_EmailWhastApp", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagBool {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagBool", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotificaiton_TagBool", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagInteger {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagInteger", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotificaiton_TagInteger", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagName {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagName", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotificaiton_TagName", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_TagNumeric {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_TagNumeric", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotificaiton_TagNumeric", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotificaiton_Whatsapp {
             get {
-                return ResourceManager.GetString("AlarmNotificaiton_Whatsapp", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotificaiton_Whatsapp", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotification_EmailSender {
             get {
-                return ResourceManager.GetString("AlarmNotification_EmailSender", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotification_EmailSender", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotification_Remove {
             get {
-                return ResourceManager.GetString("AlarmNotification_Remove", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotification_Remove", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmNotification_WhatsappSender {
             get {
-                return ResourceManager.GetString("AlarmNotification_WhatsappSender", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmNotification_WhatsappSender", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_Export {
             get {
-                return ResourceManager.GetString("AlarmObject_Export", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmObject_Export", resourceCulture);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_Import {
             get {
-                return ResourceManager.GetString("AlarmObject_Import", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmObject_Import", resourceCulture);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_NewGroup {
             get {
-                return ResourceManager.GetString("AlarmObject_NewGroup", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmObject_NewGroup", resourceCulture);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmObject_TagsGroup {
             get {
-                return ResourceManager.GetString("AlarmObject_TagsGroup", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmObject_TagsGroup", resourceCulture);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_Alignment {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_Alignment", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmPropEditConfig_Alignment", resourceCulture);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_Header {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_Header", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmPropEditConfig_Header", resourceCulture);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_HeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_HeaderConfig", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmPropEditConfig_HeaderConfig", resourceCulture);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_HeaderGrid {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_HeaderGrid", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmPropEditConfig_HeaderGrid", resourceCulture);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_SelectedPath {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_SelectedPath", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmPropEditConfig_SelectedPath", resourceCulture);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmPropEditConfig_Width {
             get {
-                return ResourceManager.GetString("AlarmPropEditConfig_Width", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmPropEditConfig_Width", resourceCulture);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Alarms_Name {
             get {
-                return ResourceManager.GetString("Alarms_Name", tCLgPv2USF);
+                return ResourceManager.GetString("Alarms_Name", resourceCulture);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsConfigDialog_Title {
             get {
-                return ResourceManager.GetString("AlarmsConfigDialog_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsConfigDialog_Title", resourceCulture);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_CheckFile {
             get {
-                return ResourceManager.GetString("AlarmsMigration_CheckFile", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_CheckFile", resourceCulture);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log1 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log1", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_Log1", resourceCulture);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log2 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log2", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_Log2", resourceCulture);
             }
         }
         
@@ -1440,7 +1440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log3 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log3", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_Log3", resourceCulture);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log4 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log4", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_Log4", resourceCulture);
             }
         }
         
@@ -1458,7 +1458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log5 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log5", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_Log5", resourceCulture);
             }
         }
         
@@ -1467,7 +1467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log6 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log6", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_Log6", resourceCulture);
             }
         }
         
@@ -1478,7 +1478,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsMigration_Log7 {
             get {
-                return ResourceManager.GetString("AlarmsMigration_Log7", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsMigration_Log7", resourceCulture);
             }
         }
         
@@ -1487,7 +1487,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_Add_tooltip {
             get {
-                return ResourceManager.GetString("AlarmsNotification_Add_tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsNotification_Add_tooltip", resourceCulture);
             }
         }
         
@@ -1496,7 +1496,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_Header {
             get {
-                return ResourceManager.GetString("AlarmsNotification_Header", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsNotification_Header", resourceCulture);
             }
         }
         
@@ -1505,7 +1505,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_InvalidAlias {
             get {
-                return ResourceManager.GetString("AlarmsNotification_InvalidAlias", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsNotification_InvalidAlias", resourceCulture);
             }
         }
         
@@ -1514,7 +1514,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_IsEnabled {
             get {
-                return ResourceManager.GetString("AlarmsNotification_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsNotification_IsEnabled", resourceCulture);
             }
         }
         
@@ -1523,7 +1523,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsNotification_RemoveQuestion {
             get {
-                return ResourceManager.GetString("AlarmsNotification_RemoveQuestion", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsNotification_RemoveQuestion", resourceCulture);
             }
         }
         
@@ -1532,7 +1532,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmsObject_Filter {
             get {
-                return ResourceManager.GetString("AlarmsObject_Filter", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmsObject_Filter", resourceCulture);
             }
         }
         
@@ -1542,7 +1542,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmStartDateError {
             get {
-                return ResourceManager.GetString("AlarmStartDateError", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmStartDateError", resourceCulture);
             }
         }
         
@@ -1551,7 +1551,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Deviation {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Deviation", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_Deviation", resourceCulture);
             }
         }
         
@@ -1560,7 +1560,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_False {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_False", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_False", resourceCulture);
             }
         }
         
@@ -1569,7 +1569,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Freeze {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Freeze", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_Freeze", resourceCulture);
             }
         }
         
@@ -1578,7 +1578,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HeaderConfig", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_HeaderConfig", resourceCulture);
             }
         }
         
@@ -1587,7 +1587,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HeaderTagDetails {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HeaderTagDetails", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_HeaderTagDetails", resourceCulture);
             }
         }
         
@@ -1596,7 +1596,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HeaderTags {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HeaderTags", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_HeaderTags", resourceCulture);
             }
         }
         
@@ -1605,7 +1605,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Hi {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Hi", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_Hi", resourceCulture);
             }
         }
         
@@ -1614,7 +1614,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_HiHi {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_HiHi", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_HiHi", resourceCulture);
             }
         }
         
@@ -1623,7 +1623,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_Lo {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_Lo", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_Lo", resourceCulture);
             }
         }
         
@@ -1632,7 +1632,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_LoLo {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_LoLo", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_LoLo", resourceCulture);
             }
         }
         
@@ -1641,7 +1641,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_NewTag {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_NewTag", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_NewTag", resourceCulture);
             }
         }
         
@@ -1650,7 +1650,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_SelectedItem {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_SelectedItem", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_SelectedItem", resourceCulture);
             }
         }
         
@@ -1659,7 +1659,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_True {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_True", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_True", resourceCulture);
             }
         }
         
@@ -1668,7 +1668,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfig_WatchDog {
             get {
-                return ResourceManager.GetString("AlarmTagConfig_WatchDog", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfig_WatchDog", resourceCulture);
             }
         }
         
@@ -1677,7 +1677,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagConfigHeaderConfig {
             get {
-                return ResourceManager.GetString("AlarmTagConfigHeaderConfig", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagConfigHeaderConfig", resourceCulture);
             }
         }
     }

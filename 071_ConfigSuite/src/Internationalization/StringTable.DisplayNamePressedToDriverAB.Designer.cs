@@ -9,7 +9,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Pressed {
             get {
-                return ResourceManager.GetString("DisplayName_Pressed", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Pressed", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_PressedBorderThickness {
             get {
-                return ResourceManager.GetString("DisplayName_PressedBorderThickness", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_PressedBorderThickness", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_PressedBrush {
             get {
-                return ResourceManager.GetString("DisplayName_PressedBrush", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_PressedBrush", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Priority {
             get {
-                return ResourceManager.GetString("DisplayName_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Priority", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RadarAxisLabelFormat {
             get {
-                return ResourceManager.GetString("DisplayName_RadarAxisLabelFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RadarAxisLabelFormat", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Rbs_DatabasePrefix {
             get {
-                return ResourceManager.GetString("DisplayName_Rbs_DatabasePrefix", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Rbs_DatabasePrefix", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Rbs_Priority {
             get {
-                return ResourceManager.GetString("DisplayName_Rbs_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Rbs_Priority", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Rbs_Trigger {
             get {
-                return ResourceManager.GetString("DisplayName_Rbs_Trigger", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Rbs_Trigger", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RecipeDocument {
             get {
-                return ResourceManager.GetString("DisplayName_RecipeDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RecipeDocument", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RefreshTime {
             get {
-                return ResourceManager.GetString("DisplayName_RefreshTime", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RefreshTime", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Relative {
             get {
-                return ResourceManager.GetString("DisplayName_Relative", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Relative", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RelativeTo {
             get {
-                return ResourceManager.GetString("DisplayName_RelativeTo", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RelativeTo", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ReportDocument {
             get {
-                return ResourceManager.GetString("DisplayName_ReportDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ReportDocument", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ResizeMode {
             get {
-                return ResourceManager.GetString("DisplayName_ResizeMode", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ResizeMode", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Retentive {
             get {
-                return ResourceManager.GetString("DisplayName_Retentive", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Retentive", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RetentiveParam {
             get {
-                return ResourceManager.GetString("DisplayName_RetentiveParam", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RetentiveParam", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RetentiveValue {
             get {
-                return ResourceManager.GetString("DisplayName_RetentiveValue", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RetentiveValue", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ReturnedUnackBrush {
             get {
-                return ResourceManager.GetString("DisplayName_ReturnedUnackBrush", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ReturnedUnackBrush", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Right {
             get {
-                return ResourceManager.GetString("DisplayName_Right", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Right", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_rowColor {
             get {
-                return ResourceManager.GetString("DisplayName_rowColor", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_rowColor", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowHeaderBgd {
             get {
-                return ResourceManager.GetString("DisplayName_RowHeaderBgd", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RowHeaderBgd", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowHeaderFgd {
             get {
-                return ResourceManager.GetString("DisplayName_RowHeaderFgd", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RowHeaderFgd", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowHeight {
             get {
-                return ResourceManager.GetString("DisplayName_RowHeight", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RowHeight", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RowIndex {
             get {
-                return ResourceManager.GetString("DisplayName_RowIndex", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RowIndex", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RuleBasedSystem {
             get {
-                return ResourceManager.GetString("DisplayName_RuleBasedSystem", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RuleBasedSystem", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_RunOnTagChangedScriptOnBeggining {
             get {
-                return ResourceManager.GetString("DisplayName_RunOnTagChangedScriptOnBeggining", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_RunOnTagChangedScriptOnBeggining", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SaveType {
             get {
-                return ResourceManager.GetString("DisplayName_SaveType", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SaveType", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ScreenTags {
             get {
-                return ResourceManager.GetString("DisplayName_ScreenTags", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ScreenTags", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SDocument {
             get {
-                return ResourceManager.GetString("DisplayName_SDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SDocument", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectAll {
             get {
-                return ResourceManager.GetString("DisplayName_SelectAll", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectAll", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedBrush {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedBrush", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedBrush", resourceCulture);
             }
         }
         
@@ -288,7 +288,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedGridIndex {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedGridIndex", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedGridIndex", resourceCulture);
             }
         }
         
@@ -297,7 +297,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedIndex {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedIndex", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedIndex", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedItem {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedItem", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedItem", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedLine {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedLine", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedLine", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedLineColor {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedLineColor", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedLineColor", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedLineStyle {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedLineStyle", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedLineStyle", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedMember {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedMember", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedMember", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedrowColor {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedrowColor", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedrowColor", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedTabHeaderBackground {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedTabHeaderBackground", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedTabHeaderBackground", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedTag {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedTag", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedTag", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedText {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedText", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedText", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectedValue {
             get {
-                return ResourceManager.GetString("DisplayName_SelectedValue", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectedValue", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectionBorder {
             get {
-                return ResourceManager.GetString("DisplayName_SelectionBorder", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectionBorder", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelectionChanged {
             get {
-                return ResourceManager.GetString("DisplayName_SelectionChanged", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelectionChanged", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SelfClose {
             get {
-                return ResourceManager.GetString("DisplayName_SelfClose", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SelfClose", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Service {
             get {
-                return ResourceManager.GetString("DisplayName_Service", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Service", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SetPoint {
             get {
-                return ResourceManager.GetString("DisplayName_SetPoint", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SetPoint", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SetTags {
             get {
-                return ResourceManager.GetString("DisplayName_SetTags", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SetTags", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowGridLines {
             get {
-                return ResourceManager.GetString("DisplayName_ShowGridLines", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ShowGridLines", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowHeader {
             get {
-                return ResourceManager.GetString("DisplayName_ShowHeader", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ShowHeader", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowHeaderButtons {
             get {
-                return ResourceManager.GetString("DisplayName_ShowHeaderButtons", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ShowHeaderButtons", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowInTaskBar {
             get {
-                return ResourceManager.GetString("DisplayName_ShowInTaskBar", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ShowInTaskBar", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowLines {
             get {
-                return ResourceManager.GetString("DisplayName_ShowLines", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ShowLines", resourceCulture);
             }
         }
         
@@ -495,7 +495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ShowMultiScale {
             get {
-                return ResourceManager.GetString("DisplayName_ShowMultiScale", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ShowMultiScale", resourceCulture);
             }
         }
         
@@ -504,7 +504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Simulation {
             get {
-                return ResourceManager.GetString("DisplayName_Simulation", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Simulation", resourceCulture);
             }
         }
         
@@ -513,7 +513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SingleWindow {
             get {
-                return ResourceManager.GetString("DisplayName_SingleWindow", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SingleWindow", resourceCulture);
             }
         }
         
@@ -522,7 +522,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Size {
             get {
-                return ResourceManager.GetString("DisplayName_Size", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Size", resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SizeValue {
             get {
-                return ResourceManager.GetString("DisplayName_SizeValue", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SizeValue", resourceCulture);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SmartConfig {
             get {
-                return ResourceManager.GetString("DisplayName_SmartConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SmartConfig", resourceCulture);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SmartMessageConfig {
             get {
-                return ResourceManager.GetString("DisplayName_SmartMessageConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SmartMessageConfig", resourceCulture);
             }
         }
         
@@ -558,7 +558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SpaceBetweenCells {
             get {
-                return ResourceManager.GetString("DisplayName_SpaceBetweenCells", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SpaceBetweenCells", resourceCulture);
             }
         }
         
@@ -567,7 +567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Spacing {
             get {
-                return ResourceManager.GetString("DisplayName_Spacing", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Spacing", resourceCulture);
             }
         }
         
@@ -576,7 +576,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SrcFile {
             get {
-                return ResourceManager.GetString("DisplayName_SrcFile", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SrcFile", resourceCulture);
             }
         }
         
@@ -585,7 +585,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SreenTagsPicker {
             get {
-                return ResourceManager.GetString("DisplayName_SreenTagsPicker", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SreenTagsPicker", resourceCulture);
             }
         }
         
@@ -594,7 +594,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StartDate {
             get {
-                return ResourceManager.GetString("DisplayName_StartDate", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_StartDate", resourceCulture);
             }
         }
         
@@ -603,7 +603,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StartDate_Trend {
             get {
-                return ResourceManager.GetString("DisplayName_StartDate_Trend", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_StartDate_Trend", resourceCulture);
             }
         }
         
@@ -612,7 +612,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StartMaximized {
             get {
-                return ResourceManager.GetString("DisplayName_StartMaximized", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_StartMaximized", resourceCulture);
             }
         }
         
@@ -621,7 +621,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_StepFrequency {
             get {
-                return ResourceManager.GetString("DisplayName_StepFrequency", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_StepFrequency", resourceCulture);
             }
         }
         
@@ -630,7 +630,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Stretch {
             get {
-                return ResourceManager.GetString("DisplayName_Stretch", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Stretch", resourceCulture);
             }
         }
         
@@ -639,7 +639,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SymbolConfig {
             get {
-                return ResourceManager.GetString("DisplayName_SymbolConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SymbolConfig", resourceCulture);
             }
         }
         
@@ -648,7 +648,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_SymbolLibraryDocument {
             get {
-                return ResourceManager.GetString("DisplayName_SymbolLibraryDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_SymbolLibraryDocument", resourceCulture);
             }
         }
         
@@ -657,7 +657,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TabConfig {
             get {
-                return ResourceManager.GetString("DisplayName_TabConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TabConfig", resourceCulture);
             }
         }
         
@@ -666,7 +666,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TableAlignment {
             get {
-                return ResourceManager.GetString("DisplayName_TableAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TableAlignment", resourceCulture);
             }
         }
         
@@ -675,7 +675,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Tag {
             get {
-                return ResourceManager.GetString("DisplayName_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Tag", resourceCulture);
             }
         }
         
@@ -684,7 +684,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TagConfig {
             get {
-                return ResourceManager.GetString("DisplayName_TagConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TagConfig", resourceCulture);
             }
         }
         
@@ -693,7 +693,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TagName {
             get {
-                return ResourceManager.GetString("DisplayName_TagName", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TagName", resourceCulture);
             }
         }
         
@@ -702,7 +702,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TagsGroupDocument {
             get {
-                return ResourceManager.GetString("DisplayName_TagsGroupDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TagsGroupDocument", resourceCulture);
             }
         }
         
@@ -711,7 +711,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TDocument {
             get {
-                return ResourceManager.GetString("DisplayName_TDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TDocument", resourceCulture);
             }
         }
         
@@ -720,7 +720,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TemplateScript {
             get {
-                return ResourceManager.GetString("DisplayName_TemplateScript", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TemplateScript", resourceCulture);
             }
         }
         
@@ -729,7 +729,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Text {
             get {
-                return ResourceManager.GetString("DisplayName_Text", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Text", resourceCulture);
             }
         }
         
@@ -738,7 +738,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TextAlign {
             get {
-                return ResourceManager.GetString("DisplayName_TextAlign", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TextAlign", resourceCulture);
             }
         }
         
@@ -747,7 +747,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TextWrapping {
             get {
-                return ResourceManager.GetString("DisplayName_TextWrapping", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TextWrapping", resourceCulture);
             }
         }
         
@@ -756,7 +756,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Thickness {
             get {
-                return ResourceManager.GetString("DisplayName_Thickness", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Thickness", resourceCulture);
             }
         }
         
@@ -765,7 +765,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_THorizontalScroll {
             get {
-                return ResourceManager.GetString("DisplayName_THorizontalScroll", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_THorizontalScroll", resourceCulture);
             }
         }
         
@@ -774,7 +774,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Time {
             get {
-                return ResourceManager.GetString("DisplayName_Time", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Time", resourceCulture);
             }
         }
         
@@ -783,7 +783,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TimePicker {
             get {
-                return ResourceManager.GetString("DisplayName_TimePicker", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TimePicker", resourceCulture);
             }
         }
         
@@ -792,7 +792,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TimeToLevelUp {
             get {
-                return ResourceManager.GetString("DisplayName_TimeToLevelUp", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TimeToLevelUp", resourceCulture);
             }
         }
         
@@ -801,7 +801,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Title {
             get {
-                return ResourceManager.GetString("DisplayName_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Title", resourceCulture);
             }
         }
         
@@ -810,7 +810,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TitleFormat {
             get {
-                return ResourceManager.GetString("DisplayName_TitleFormat", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TitleFormat", resourceCulture);
             }
         }
         
@@ -819,7 +819,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TitleHorizontalAlignment {
             get {
-                return ResourceManager.GetString("DisplayName_TitleHorizontalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TitleHorizontalAlignment", resourceCulture);
             }
         }
         
@@ -828,7 +828,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ToggleButton {
             get {
-                return ResourceManager.GetString("DisplayName_ToggleButton", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ToggleButton", resourceCulture);
             }
         }
         
@@ -837,7 +837,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ToogleTag {
             get {
-                return ResourceManager.GetString("DisplayName_ToogleTag", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ToogleTag", resourceCulture);
             }
         }
         
@@ -846,7 +846,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ToolbarBrush {
             get {
-                return ResourceManager.GetString("DisplayName_ToolbarBrush", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ToolbarBrush", resourceCulture);
             }
         }
         
@@ -855,7 +855,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Tooltip {
             get {
-                return ResourceManager.GetString("DisplayName_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Tooltip", resourceCulture);
             }
         }
         
@@ -864,7 +864,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Top {
             get {
-                return ResourceManager.GetString("DisplayName_Top", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Top", resourceCulture);
             }
         }
         
@@ -873,7 +873,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TransitionDuration {
             get {
-                return ResourceManager.GetString("DisplayName_TransitionDuration", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TransitionDuration", resourceCulture);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TreeConfig {
             get {
-                return ResourceManager.GetString("DisplayName_TreeConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TreeConfig", resourceCulture);
             }
         }
         
@@ -891,7 +891,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TrendDefinitions {
             get {
-                return ResourceManager.GetString("DisplayName_TrendDefinitions", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TrendDefinitions", resourceCulture);
             }
         }
         
@@ -900,7 +900,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TrendShownSettings {
             get {
-                return ResourceManager.GetString("DisplayName_TrendShownSettings", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TrendShownSettings", resourceCulture);
             }
         }
         
@@ -909,7 +909,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Trigger {
             get {
-                return ResourceManager.GetString("DisplayName_Trigger", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Trigger", resourceCulture);
             }
         }
         
@@ -918,7 +918,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_True {
             get {
-                return ResourceManager.GetString("DisplayName_True", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_True", resourceCulture);
             }
         }
         
@@ -927,7 +927,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TunDocument {
             get {
-                return ResourceManager.GetString("DisplayName_TunDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TunDocument", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TVerticalScroll {
             get {
-                return ResourceManager.GetString("DisplayName_TVerticalScroll", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TVerticalScroll", resourceCulture);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Type {
             get {
-                return ResourceManager.GetString("DisplayName_Type", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Type", resourceCulture);
             }
         }
         
@@ -954,7 +954,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_TypeFilter {
             get {
-                return ResourceManager.GetString("DisplayName_TypeFilter", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_TypeFilter", resourceCulture);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Url {
             get {
-                return ResourceManager.GetString("DisplayName_Url", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Url", resourceCulture);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_UseAllProjectTags {
             get {
-                return ResourceManager.GetString("DisplayName_UseAllProjectTags", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_UseAllProjectTags", resourceCulture);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_UserObject {
             get {
-                return ResourceManager.GetString("DisplayName_UserObject", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_UserObject", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Value {
             get {
-                return ResourceManager.GetString("DisplayName_Value", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Value", resourceCulture);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ValueIfSelected {
             get {
-                return ResourceManager.GetString("DisplayName_ValueIfSelected", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ValueIfSelected", resourceCulture);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ValueLimits {
             get {
-                return ResourceManager.GetString("DisplayName_ValueLimits", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ValueLimits", resourceCulture);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ValueOnBadQuality {
             get {
-                return ResourceManager.GetString("DisplayName_ValueOnBadQuality", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ValueOnBadQuality", resourceCulture);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Variables {
             get {
-                return ResourceManager.GetString("DisplayName_Variables", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Variables", resourceCulture);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Variance {
             get {
-                return ResourceManager.GetString("DisplayName_Variance", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Variance", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_VerticalAlignment {
             get {
-                return ResourceManager.GetString("DisplayName_VerticalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_VerticalAlignment", resourceCulture);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ViewTag {
             get {
-                return ResourceManager.GetString("DisplayName_ViewTag", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ViewTag", resourceCulture);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_VXLDocument {
             get {
-                return ResourceManager.GetString("DisplayName_VXLDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_VXLDocument", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WatchDog {
             get {
-                return ResourceManager.GetString("DisplayName_WatchDog", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_WatchDog", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Width {
             get {
-                return ResourceManager.GetString("DisplayName_Width", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Width", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Window {
             get {
-                return ResourceManager.GetString("DisplayName_Window", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Window", resourceCulture);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowLocation {
             get {
-                return ResourceManager.GetString("DisplayName_WindowLocation", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_WindowLocation", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowLocationSetting {
             get {
-                return ResourceManager.GetString("DisplayName_WindowLocationSetting", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_WindowLocationSetting", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowSize {
             get {
-                return ResourceManager.GetString("DisplayName_WindowSize", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_WindowSize", resourceCulture);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowStyle {
             get {
-                return ResourceManager.GetString("DisplayName_WindowStyle", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_WindowStyle", resourceCulture);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_WindowType {
             get {
-                return ResourceManager.GetString("DisplayName_WindowType", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_WindowType", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_X1 {
             get {
-                return ResourceManager.GetString("DisplayName_X1", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_X1", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_X2 {
             get {
-                return ResourceManager.GetString("DisplayName_X2", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_X2", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Y1 {
             get {
-                return ResourceManager.GetString("DisplayName_Y1", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Y1", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_Y2 {
             get {
-                return ResourceManager.GetString("DisplayName_Y2", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_Y2", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayName_ZIndex {
             get {
-                return ResourceManager.GetString("DisplayName_ZIndex", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayName_ZIndex", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayNome_SelectedArrayIndex {
             get {
-                return ResourceManager.GetString("DisplayNome_SelectedArrayIndex", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayNome_SelectedArrayIndex", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DisplayTag_Angle {
             get {
-                return ResourceManager.GetString("DisplayTag_Angle", tCLgPv2USF);
+                return ResourceManager.GetString("DisplayTag_Angle", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DivideByZero {
             get {
-                return ResourceManager.GetString("DivideByZero", tCLgPv2USF);
+                return ResourceManager.GetString("DivideByZero", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DivRem_InvalidValues {
             get {
-                return ResourceManager.GetString("DivRem_InvalidValues", tCLgPv2USF);
+                return ResourceManager.GetString("DivRem_InvalidValues", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlg_SelectBrush_Colors {
             get {
-                return ResourceManager.GetString("dlg_SelectBrush_Colors", tCLgPv2USF);
+                return ResourceManager.GetString("dlg_SelectBrush_Colors", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlg_SelectBrush_Custom {
             get {
-                return ResourceManager.GetString("dlg_SelectBrush_Custom", tCLgPv2USF);
+                return ResourceManager.GetString("dlg_SelectBrush_Custom", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlg_SelectBrush_Title {
             get {
-                return ResourceManager.GetString("dlg_SelectBrush_Title", tCLgPv2USF);
+                return ResourceManager.GetString("dlg_SelectBrush_Title", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string dlgAboutTitle {
             get {
-                return ResourceManager.GetString("dlgAboutTitle", tCLgPv2USF);
+                return ResourceManager.GetString("dlgAboutTitle", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Do_Exception {
             get {
-                return ResourceManager.GetString("Do_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("Do_Exception", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_DockableFloatingWindow {
             get {
-                return ResourceManager.GetString("DockableContentCommands_DockableFloatingWindow", tCLgPv2USF);
+                return ResourceManager.GetString("DockableContentCommands_DockableFloatingWindow", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_FloatingWindow {
             get {
-                return ResourceManager.GetString("DockableContentCommands_FloatingWindow", tCLgPv2USF);
+                return ResourceManager.GetString("DockableContentCommands_FloatingWindow", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_ShowAsDocument {
             get {
-                return ResourceManager.GetString("DockableContentCommands_ShowAsDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DockableContentCommands_ShowAsDocument", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableContentCommands_ToggleAutoHide {
             get {
-                return ResourceManager.GetString("DockableContentCommands_ToggleAutoHide", tCLgPv2USF);
+                return ResourceManager.GetString("DockableContentCommands_ToggleAutoHide", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePane_ShowOptionsMenu {
             get {
-                return ResourceManager.GetString("DockablePane_ShowOptionsMenu", tCLgPv2USF);
+                return ResourceManager.GetString("DockablePane_ShowOptionsMenu", resourceCulture);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePaneCommands_Close {
             get {
-                return ResourceManager.GetString("DockablePaneCommands_Close", tCLgPv2USF);
+                return ResourceManager.GetString("DockablePaneCommands_Close", resourceCulture);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePaneCommands_Hide {
             get {
-                return ResourceManager.GetString("DockablePaneCommands_Hide", tCLgPv2USF);
+                return ResourceManager.GetString("DockablePaneCommands_Hide", resourceCulture);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockablePaneCommands_ToggleAutoHide {
             get {
-                return ResourceManager.GetString("DockablePaneCommands_ToggleAutoHide", tCLgPv2USF);
+                return ResourceManager.GetString("DockablePaneCommands_ToggleAutoHide", resourceCulture);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleBuildDock {
             get {
-                return ResourceManager.GetString("DockableTitleBuildDock", tCLgPv2USF);
+                return ResourceManager.GetString("DockableTitleBuildDock", resourceCulture);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleFind {
             get {
-                return ResourceManager.GetString("DockableTitleFind", tCLgPv2USF);
+                return ResourceManager.GetString("DockableTitleFind", resourceCulture);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleFindDock {
             get {
-                return ResourceManager.GetString("DockableTitleFindDock", tCLgPv2USF);
+                return ResourceManager.GetString("DockableTitleFindDock", resourceCulture);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleLog {
             get {
-                return ResourceManager.GetString("DockableTitleLog", tCLgPv2USF);
+                return ResourceManager.GetString("DockableTitleLog", resourceCulture);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleLogDock {
             get {
-                return ResourceManager.GetString("DockableTitleLogDock", tCLgPv2USF);
+                return ResourceManager.GetString("DockableTitleLogDock", resourceCulture);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleOutput {
             get {
-                return ResourceManager.GetString("DockableTitleOutput", tCLgPv2USF);
+                return ResourceManager.GetString("DockableTitleOutput", resourceCulture);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockableTitleOutputDock {
             get {
-                return ResourceManager.GetString("DockableTitleOutputDock", tCLgPv2USF);
+                return ResourceManager.GetString("DockableTitleOutputDock", resourceCulture);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockButtonSaveToFile {
             get {
-                return ResourceManager.GetString("DockButtonSaveToFile", tCLgPv2USF);
+                return ResourceManager.GetString("DockButtonSaveToFile", resourceCulture);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockCheckBoxPause {
             get {
-                return ResourceManager.GetString("DockCheckBoxPause", tCLgPv2USF);
+                return ResourceManager.GetString("DockCheckBoxPause", resourceCulture);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DockPaused {
             get {
-                return ResourceManager.GetString("DockPaused", tCLgPv2USF);
+                return ResourceManager.GetString("DockPaused", resourceCulture);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocNotExist {
             get {
-                return ResourceManager.GetString("DocNotExist", tCLgPv2USF);
+                return ResourceManager.GetString("DocNotExist", resourceCulture);
             }
         }
         
@@ -1440,7 +1440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Document_InvalidName {
             get {
-                return ResourceManager.GetString("Document_InvalidName", tCLgPv2USF);
+                return ResourceManager.GetString("Document_InvalidName", resourceCulture);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Document_SaveSameName {
             get {
-                return ResourceManager.GetString("Document_SaveSameName", tCLgPv2USF);
+                return ResourceManager.GetString("Document_SaveSameName", resourceCulture);
             }
         }
         
@@ -1458,7 +1458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentContentCommands_FloatingDocument {
             get {
-                return ResourceManager.GetString("DocumentContentCommands_FloatingDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentContentCommands_FloatingDocument", resourceCulture);
             }
         }
         
@@ -1467,7 +1467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentContentCommands_TabbedDocument {
             get {
-                return ResourceManager.GetString("DocumentContentCommands_TabbedDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentContentCommands_TabbedDocument", resourceCulture);
             }
         }
         
@@ -1476,7 +1476,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentName_Name {
             get {
-                return ResourceManager.GetString("DocumentName_Name", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentName_Name", resourceCulture);
             }
         }
         
@@ -1485,7 +1485,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentName_NameField {
             get {
-                return ResourceManager.GetString("DocumentName_NameField", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentName_NameField", resourceCulture);
             }
         }
         
@@ -1494,7 +1494,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentName_Title {
             get {
-                return ResourceManager.GetString("DocumentName_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentName_Title", resourceCulture);
             }
         }
         
@@ -1503,7 +1503,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_CloseAll {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_CloseAll", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentPaneCommands_CloseAll", resourceCulture);
             }
         }
         
@@ -1512,7 +1512,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_CloseAllButThis {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_CloseAllButThis", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentPaneCommands_CloseAllButThis", resourceCulture);
             }
         }
         
@@ -1521,7 +1521,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_CloseThis {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_CloseThis", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentPaneCommands_CloseThis", resourceCulture);
             }
         }
         
@@ -1530,7 +1530,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_NewHorizontalTabGroup {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_NewHorizontalTabGroup", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentPaneCommands_NewHorizontalTabGroup", resourceCulture);
             }
         }
         
@@ -1539,7 +1539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DocumentPaneCommands_NewVerticalTabGroup {
             get {
-                return ResourceManager.GetString("DocumentPaneCommands_NewVerticalTabGroup", tCLgPv2USF);
+                return ResourceManager.GetString("DocumentPaneCommands_NewVerticalTabGroup", resourceCulture);
             }
         }
         
@@ -1548,7 +1548,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Documents_CloseTab {
             get {
-                return ResourceManager.GetString("Documents_CloseTab", tCLgPv2USF);
+                return ResourceManager.GetString("Documents_CloseTab", resourceCulture);
             }
         }
         
@@ -1557,7 +1557,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNet_MethodsDescription {
             get {
-                return ResourceManager.GetString("DotNet_MethodsDescription", tCLgPv2USF);
+                return ResourceManager.GetString("DotNet_MethodsDescription", resourceCulture);
             }
         }
         
@@ -1566,7 +1566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNet_PropertiesDescription {
             get {
-                return ResourceManager.GetString("DotNet_PropertiesDescription", tCLgPv2USF);
+                return ResourceManager.GetString("DotNet_PropertiesDescription", resourceCulture);
             }
         }
         
@@ -1575,7 +1575,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetBrowser {
             get {
-                return ResourceManager.GetString("DotNetBrowser", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetBrowser", resourceCulture);
             }
         }
         
@@ -1584,7 +1584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetEvent {
             get {
-                return ResourceManager.GetString("DotNetEvent", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetEvent", resourceCulture);
             }
         }
         
@@ -1593,7 +1593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetEventScript {
             get {
-                return ResourceManager.GetString("DotNetEventScript", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetEventScript", resourceCulture);
             }
         }
         
@@ -1602,7 +1602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetEventsTab {
             get {
-                return ResourceManager.GetString("DotNetEventsTab", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetEventsTab", resourceCulture);
             }
         }
         
@@ -1611,7 +1611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetGeneralTab {
             get {
-                return ResourceManager.GetString("DotNetGeneralTab", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetGeneralTab", resourceCulture);
             }
         }
         
@@ -1620,7 +1620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetMethods {
             get {
-                return ResourceManager.GetString("DotNetMethods", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetMethods", resourceCulture);
             }
         }
         
@@ -1629,7 +1629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetMethodsTab {
             get {
-                return ResourceManager.GetString("DotNetMethodsTab", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetMethodsTab", resourceCulture);
             }
         }
         
@@ -1638,7 +1638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetPropertiesTab {
             get {
-                return ResourceManager.GetString("DotNetPropertiesTab", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetPropertiesTab", resourceCulture);
             }
         }
         
@@ -1647,7 +1647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetProperty {
             get {
-                return ResourceManager.GetString("DotNetProperty", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetProperty", resourceCulture);
             }
         }
         
@@ -1656,7 +1656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetReturn {
             get {
-                return ResourceManager.GetString("DotNetReturn", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetReturn", resourceCulture);
             }
         }
         
@@ -1665,7 +1665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetSelected {
             get {
-                return ResourceManager.GetString("DotNetSelected", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetSelected", resourceCulture);
             }
         }
         
@@ -1674,7 +1674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetTag {
             get {
-                return ResourceManager.GetString("DotNetTag", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetTag", resourceCulture);
             }
         }
         
@@ -1683,7 +1683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNetTrigger {
             get {
-                return ResourceManager.GetString("DotNetTrigger", tCLgPv2USF);
+                return ResourceManager.GetString("DotNetTrigger", resourceCulture);
             }
         }
         
@@ -1692,7 +1692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_Description {
             get {
-                return ResourceManager.GetString("DotNumerics_Description", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_Description", resourceCulture);
             }
         }
         
@@ -1701,7 +1701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_DifferentSizes {
             get {
-                return ResourceManager.GetString("DotNumerics_DifferentSizes", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_DifferentSizes", resourceCulture);
             }
         }
         
@@ -1710,7 +1710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_DoestExist {
             get {
-                return ResourceManager.GetString("DotNumerics_DoestExist", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_DoestExist", resourceCulture);
             }
         }
         
@@ -1719,7 +1719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_NotNumeric {
             get {
-                return ResourceManager.GetString("DotNumerics_NotNumeric", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_NotNumeric", resourceCulture);
             }
         }
         
@@ -1728,7 +1728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_OneDimension {
             get {
-                return ResourceManager.GetString("DotNumerics_OneDimension", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_OneDimension", resourceCulture);
             }
         }
         
@@ -1737,7 +1737,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_Tooltip {
             get {
-                return ResourceManager.GetString("DotNumerics_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_Tooltip", resourceCulture);
             }
         }
         
@@ -1746,7 +1746,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_TwoDimensions {
             get {
-                return ResourceManager.GetString("DotNumerics_TwoDimensions", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_TwoDimensions", resourceCulture);
             }
         }
         
@@ -1755,7 +1755,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DotNumerics_UseDll {
             get {
-                return ResourceManager.GetString("DotNumerics_UseDll", tCLgPv2USF);
+                return ResourceManager.GetString("DotNumerics_UseDll", resourceCulture);
             }
         }
         
@@ -1764,7 +1764,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DoubleValidationRules_InvalidDouble {
             get {
-                return ResourceManager.GetString("DoubleValidationRules_InvalidDouble", tCLgPv2USF);
+                return ResourceManager.GetString("DoubleValidationRules_InvalidDouble", resourceCulture);
             }
         }
         
@@ -1773,7 +1773,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Downsampling_NotSupported_DataSource {
             get {
-                return ResourceManager.GetString("Downsampling_NotSupported_DataSource", tCLgPv2USF);
+                return ResourceManager.GetString("Downsampling_NotSupported_DataSource", resourceCulture);
             }
         }
         
@@ -1782,7 +1782,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Connection {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Connection", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Error_Connection", resourceCulture);
             }
         }
         
@@ -1791,7 +1791,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Read {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Read", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Error_Read", resourceCulture);
             }
         }
         
@@ -1800,7 +1800,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Read_NotInitiliazed {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Read_NotInitiliazed", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Error_Read_NotInitiliazed", resourceCulture);
             }
         }
         
@@ -1809,7 +1809,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Write {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Write", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Error_Write", resourceCulture);
             }
         }
         
@@ -1818,7 +1818,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Error_Write_NotInitiliazed {
             get {
-                return ResourceManager.GetString("Driver_AB_Error_Write_NotInitiliazed", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Error_Write_NotInitiliazed", resourceCulture);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Invalid_Address {
             get {
-                return ResourceManager.GetString("Driver_AB_Invalid_Address", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Invalid_Address", resourceCulture);
             }
         }
         
@@ -26,7 +26,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Invalid_Address_Read {
             get {
-                return ResourceManager.GetString("Driver_AB_Invalid_Address_Read", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Invalid_Address_Read", resourceCulture);
             }
         }
         
@@ -35,7 +35,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_AB_Invalid_Address_Write {
             get {
-                return ResourceManager.GetString("Driver_AB_Invalid_Address_Write", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_AB_Invalid_Address_Write", resourceCulture);
             }
         }
         
@@ -44,7 +44,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_ABLegacy_Driver {
             get {
-                return ResourceManager.GetString("Driver_ABLegacy_Driver", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_ABLegacy_Driver", resourceCulture);
             }
         }
         
@@ -53,7 +53,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_BacNet_Id {
             get {
-                return ResourceManager.GetString("Driver_BacNet_Id", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_BacNet_Id", resourceCulture);
             }
         }
         
@@ -62,7 +62,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Bacnet_Instance {
             get {
-                return ResourceManager.GetString("Driver_Bacnet_Instance", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Bacnet_Instance", resourceCulture);
             }
         }
         
@@ -71,7 +71,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Bacnet_Label_Instance {
             get {
-                return ResourceManager.GetString("Driver_Bacnet_Label_Instance", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Bacnet_Label_Instance", resourceCulture);
             }
         }
         
@@ -80,7 +80,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Bacnet_Label_Object {
             get {
-                return ResourceManager.GetString("Driver_Bacnet_Label_Object", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Bacnet_Label_Object", resourceCulture);
             }
         }
         
@@ -89,7 +89,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Bacnet_Label_Property {
             get {
-                return ResourceManager.GetString("Driver_Bacnet_Label_Property", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Bacnet_Label_Property", resourceCulture);
             }
         }
         
@@ -98,7 +98,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Bacnet_Object {
             get {
-                return ResourceManager.GetString("Driver_Bacnet_Object", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Bacnet_Object", resourceCulture);
             }
         }
         
@@ -107,7 +107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Bacnet_Property {
             get {
-                return ResourceManager.GetString("Driver_Bacnet_Property", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Bacnet_Property", resourceCulture);
             }
         }
         
@@ -116,7 +116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Configuration {
             get {
-                return ResourceManager.GetString("Driver_Configuration", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Configuration", resourceCulture);
             }
         }
         
@@ -125,7 +125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Configuration_ABDefault {
             get {
-                return ResourceManager.GetString("Driver_Configuration_ABDefault", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Configuration_ABDefault", resourceCulture);
             }
         }
         
@@ -134,7 +134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Configuration_ABLegacy {
             get {
-                return ResourceManager.GetString("Driver_Configuration_ABLegacy", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Configuration_ABLegacy", resourceCulture);
             }
         }
         
@@ -143,7 +143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Configuration_ABLogix {
             get {
-                return ResourceManager.GetString("Driver_Configuration_ABLogix", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Configuration_ABLogix", resourceCulture);
             }
         }
         
@@ -152,7 +152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Configuration_GESrtp {
             get {
-                return ResourceManager.GetString("Driver_Configuration_GESrtp", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Configuration_GESrtp", resourceCulture);
             }
         }
         
@@ -161,7 +161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Configuration_Siemens {
             get {
-                return ResourceManager.GetString("Driver_Configuration_Siemens", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Configuration_Siemens", resourceCulture);
             }
         }
         
@@ -170,7 +170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Data_Changed {
             get {
-                return ResourceManager.GetString("Driver_Data_Changed", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Data_Changed", resourceCulture);
             }
         }
         
@@ -179,7 +179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Div_InvalidParam {
             get {
-                return ResourceManager.GetString("Driver_Div_InvalidParam", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Div_InvalidParam", resourceCulture);
             }
         }
         
@@ -188,7 +188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Div_InvalidParam_0 {
             get {
-                return ResourceManager.GetString("Driver_Div_InvalidParam_0", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Div_InvalidParam_0", resourceCulture);
             }
         }
         
@@ -197,7 +197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_ErrorConfiguration {
             get {
-                return ResourceManager.GetString("Driver_ErrorConfiguration", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_ErrorConfiguration", resourceCulture);
             }
         }
         
@@ -206,7 +206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_GESrtp_DataFormat {
             get {
-                return ResourceManager.GetString("Driver_GESrtp_DataFormat", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_GESrtp_DataFormat", resourceCulture);
             }
         }
         
@@ -215,7 +215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_GESrtp_TagName {
             get {
-                return ResourceManager.GetString("Driver_GESrtp_TagName", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_GESrtp_TagName", resourceCulture);
             }
         }
         
@@ -224,7 +224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Information {
             get {
-                return ResourceManager.GetString("Driver_Information", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Information", resourceCulture);
             }
         }
         
@@ -233,7 +233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_Address {
             get {
-                return ResourceManager.GetString("Driver_Label_Address", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_Address", resourceCulture);
             }
         }
         
@@ -242,7 +242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_FirstReadDelay {
             get {
-                return ResourceManager.GetString("Driver_Label_FirstReadDelay", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_FirstReadDelay", resourceCulture);
             }
         }
         
@@ -251,7 +251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_IO {
             get {
-                return ResourceManager.GetString("Driver_Label_IO", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_IO", resourceCulture);
             }
         }
         
@@ -260,7 +260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_IP {
             get {
-                return ResourceManager.GetString("Driver_Label_IP", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_IP", resourceCulture);
             }
         }
         
@@ -269,7 +269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_Length {
             get {
-                return ResourceManager.GetString("Driver_Label_Length", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_Length", resourceCulture);
             }
         }
         
@@ -278,7 +278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_Port {
             get {
-                return ResourceManager.GetString("Driver_Label_Port", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_Port", resourceCulture);
             }
         }
         
@@ -287,7 +287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_RefreshTime {
             get {
-                return ResourceManager.GetString("Driver_Label_RefreshTime", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_RefreshTime", resourceCulture);
             }
         }
         
@@ -296,7 +296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_Status {
             get {
-                return ResourceManager.GetString("Driver_Label_Status", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_Status", resourceCulture);
             }
         }
         
@@ -305,7 +305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_TagChanged {
             get {
-                return ResourceManager.GetString("Driver_Label_TagChanged", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_TagChanged", resourceCulture);
             }
         }
         
@@ -314,7 +314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_Trigger {
             get {
-                return ResourceManager.GetString("Driver_Label_Trigger", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_Trigger", resourceCulture);
             }
         }
         
@@ -323,7 +323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Label_Type {
             get {
-                return ResourceManager.GetString("Driver_Label_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Label_Type", resourceCulture);
             }
         }
         
@@ -332,7 +332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Mqtt_Id {
             get {
-                return ResourceManager.GetString("Driver_Mqtt_Id", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Mqtt_Id", resourceCulture);
             }
         }
         
@@ -341,7 +341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Mqtt_Password {
             get {
-                return ResourceManager.GetString("Driver_Mqtt_Password", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Mqtt_Password", resourceCulture);
             }
         }
         
@@ -350,7 +350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Mqtt_User {
             get {
-                return ResourceManager.GetString("Driver_Mqtt_User", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Mqtt_User", resourceCulture);
             }
         }
         
@@ -359,7 +359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_NewWorksheet_DefaultName {
             get {
-                return ResourceManager.GetString("Driver_NewWorksheet_DefaultName", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_NewWorksheet_DefaultName", resourceCulture);
             }
         }
         
@@ -368,7 +368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_NodeAddress {
             get {
-                return ResourceManager.GetString("Driver_NodeAddress", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_NodeAddress", resourceCulture);
             }
         }
         
@@ -377,7 +377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_OldVersion {
             get {
-                return ResourceManager.GetString("Driver_OldVersion", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_OldVersion", resourceCulture);
             }
         }
         
@@ -386,7 +386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Read_Error_Writing {
             get {
-                return ResourceManager.GetString("Driver_Read_Error_Writing", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Read_Error_Writing", resourceCulture);
             }
         }
         
@@ -395,7 +395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_ReadOnlyOnScreen {
             get {
-                return ResourceManager.GetString("Driver_ReadOnlyOnScreen", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_ReadOnlyOnScreen", resourceCulture);
             }
         }
         
@@ -404,7 +404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_ReadOnlyOnScreen_ToolTip {
             get {
-                return ResourceManager.GetString("Driver_ReadOnlyOnScreen_ToolTip", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_ReadOnlyOnScreen_ToolTip", resourceCulture);
             }
         }
         
@@ -413,7 +413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_ReadSubscription {
             get {
-                return ResourceManager.GetString("Driver_ReadSubscription", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_ReadSubscription", resourceCulture);
             }
         }
         
@@ -422,7 +422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_ReadTag_Msg {
             get {
-                return ResourceManager.GetString("Driver_ReadTag_Msg", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_ReadTag_Msg", resourceCulture);
             }
         }
         
@@ -431,7 +431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_RoutePath {
             get {
-                return ResourceManager.GetString("Driver_RoutePath", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_RoutePath", resourceCulture);
             }
         }
         
@@ -440,7 +440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Error_Connect {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Error_Connect", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Error_Connect", resourceCulture);
             }
         }
         
@@ -449,7 +449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Error_NotConnected {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Error_NotConnected", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Error_NotConnected", resourceCulture);
             }
         }
         
@@ -458,7 +458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Error_Read {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Error_Read", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Error_Read", resourceCulture);
             }
         }
         
@@ -467,7 +467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Error_Read_Address {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Error_Read_Address", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Error_Read_Address", resourceCulture);
             }
         }
         
@@ -476,7 +476,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Error_Write {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Error_Write", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Error_Write", resourceCulture);
             }
         }
         
@@ -485,7 +485,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Error_Write_Doc {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Error_Write_Doc", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Error_Write_Doc", resourceCulture);
             }
         }
         
@@ -494,7 +494,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Read_Timeout {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Read_Timeout", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Read_Timeout", resourceCulture);
             }
         }
         
@@ -503,7 +503,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemenes_Write_Timeout {
             get {
-                return ResourceManager.GetString("Driver_Siemenes_Write_Timeout", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemenes_Write_Timeout", resourceCulture);
             }
         }
         
@@ -512,7 +512,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemens_Machine_Builder {
             get {
-                return ResourceManager.GetString("Driver_Siemens_Machine_Builder", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemens_Machine_Builder", resourceCulture);
             }
         }
         
@@ -521,7 +521,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemens_Normal {
             get {
-                return ResourceManager.GetString("Driver_Siemens_Normal", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemens_Normal", resourceCulture);
             }
         }
         
@@ -530,7 +530,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Siemens_Type {
             get {
-                return ResourceManager.GetString("Driver_Siemens_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Siemens_Type", resourceCulture);
             }
         }
         
@@ -539,7 +539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_AgentResponse {
             get {
-                return ResourceManager.GetString("Driver_Snmp_AgentResponse", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_AgentResponse", resourceCulture);
             }
         }
         
@@ -548,7 +548,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Error_ExceptionTrap {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Error_ExceptionTrap", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Error_ExceptionTrap", resourceCulture);
             }
         }
         
@@ -557,7 +557,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Error_NotV2 {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Error_NotV2", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Error_NotV2", resourceCulture);
             }
         }
         
@@ -566,7 +566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Error_PacketEmpty {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Error_PacketEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Error_PacketEmpty", resourceCulture);
             }
         }
         
@@ -575,7 +575,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Error_Read {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Error_Read", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Error_Read", resourceCulture);
             }
         }
         
@@ -584,7 +584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Error_ReadTrap {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Error_ReadTrap", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Error_ReadTrap", resourceCulture);
             }
         }
         
@@ -593,7 +593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Error_Request {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Error_Request", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Error_Request", resourceCulture);
             }
         }
         
@@ -602,7 +602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Error_Write {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Error_Write", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Error_Write", resourceCulture);
             }
         }
         
@@ -611,7 +611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Label_Oid {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Label_Oid", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Label_Oid", resourceCulture);
             }
         }
         
@@ -620,7 +620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Label_Trap {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Label_Trap", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Label_Trap", resourceCulture);
             }
         }
         
@@ -629,7 +629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Label_TrapType {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Label_TrapType", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Label_TrapType", resourceCulture);
             }
         }
         
@@ -638,7 +638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Label_Type {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Label_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Label_Type", resourceCulture);
             }
         }
         
@@ -647,7 +647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Label_Version {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Label_Version", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Label_Version", resourceCulture);
             }
         }
         
@@ -656,7 +656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Oid {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Oid", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Oid", resourceCulture);
             }
         }
         
@@ -665,7 +665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Trap {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Trap", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Trap", resourceCulture);
             }
         }
         
@@ -674,7 +674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Trap_Received {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Trap_Received", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Trap_Received", resourceCulture);
             }
         }
         
@@ -683,7 +683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_TrapType {
             get {
-                return ResourceManager.GetString("Driver_Snmp_TrapType", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_TrapType", resourceCulture);
             }
         }
         
@@ -692,7 +692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Type {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Type", resourceCulture);
             }
         }
         
@@ -701,7 +701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_v3_Report {
             get {
-                return ResourceManager.GetString("Driver_Snmp_v3_Report", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_v3_Report", resourceCulture);
             }
         }
         
@@ -710,7 +710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_Version {
             get {
-                return ResourceManager.GetString("Driver_Snmp_Version", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_Version", resourceCulture);
             }
         }
         
@@ -719,7 +719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Snmp_WriteInfo {
             get {
-                return ResourceManager.GetString("Driver_Snmp_WriteInfo", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Snmp_WriteInfo", resourceCulture);
             }
         }
         
@@ -728,7 +728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Status {
             get {
-                return ResourceManager.GetString("Driver_Status", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Status", resourceCulture);
             }
         }
         
@@ -737,7 +737,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_StatusRead {
             get {
-                return ResourceManager.GetString("Driver_StatusRead", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_StatusRead", resourceCulture);
             }
         }
         
@@ -746,7 +746,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_StatusWrite {
             get {
-                return ResourceManager.GetString("Driver_StatusWrite", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_StatusWrite", resourceCulture);
             }
         }
         
@@ -755,7 +755,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_TagChanged_InBlock {
             get {
-                return ResourceManager.GetString("Driver_TagChanged_InBlock", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_TagChanged_InBlock", resourceCulture);
             }
         }
         
@@ -764,7 +764,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_TagChanged_Single {
             get {
-                return ResourceManager.GetString("Driver_TagChanged_Single", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_TagChanged_Single", resourceCulture);
             }
         }
         
@@ -773,7 +773,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_Timeout {
             get {
-                return ResourceManager.GetString("Driver_Timeout", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_Timeout", resourceCulture);
             }
         }
         
@@ -782,7 +782,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Driver_WriteTag_Msg {
             get {
-                return ResourceManager.GetString("Driver_WriteTag_Msg", tCLgPv2USF);
+                return ResourceManager.GetString("Driver_WriteTag_Msg", resourceCulture);
             }
         }
         
@@ -791,7 +791,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverAB_TagType {
             get {
-                return ResourceManager.GetString("DriverAB_TagType", tCLgPv2USF);
+                return ResourceManager.GetString("DriverAB_TagType", resourceCulture);
             }
         }
         
@@ -800,7 +800,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverAsDevice_Migration_Error {
             get {
-                return ResourceManager.GetString("DriverAsDevice_Migration_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverAsDevice_Migration_Error", resourceCulture);
             }
         }
         
@@ -809,7 +809,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverBiggerLength {
             get {
-                return ResourceManager.GetString("DriverBiggerLength", tCLgPv2USF);
+                return ResourceManager.GetString("DriverBiggerLength", resourceCulture);
             }
         }
         
@@ -818,7 +818,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverEditor_Name {
             get {
-                return ResourceManager.GetString("DriverEditor_Name", tCLgPv2USF);
+                return ResourceManager.GetString("DriverEditor_Name", resourceCulture);
             }
         }
         
@@ -827,7 +827,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverEditor_PastingItems_Progress_Caption {
             get {
-                return ResourceManager.GetString("DriverEditor_PastingItems_Progress_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("DriverEditor_PastingItems_Progress_Caption", resourceCulture);
             }
         }
         
@@ -836,7 +836,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverEditor_PastingItems_Progress_Message {
             get {
-                return ResourceManager.GetString("DriverEditor_PastingItems_Progress_Message", tCLgPv2USF);
+                return ResourceManager.GetString("DriverEditor_PastingItems_Progress_Message", resourceCulture);
             }
         }
         
@@ -845,7 +845,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverException_ReadTag {
             get {
-                return ResourceManager.GetString("DriverException_ReadTag", tCLgPv2USF);
+                return ResourceManager.GetString("DriverException_ReadTag", resourceCulture);
             }
         }
         
@@ -854,7 +854,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverException_WriteTag {
             get {
-                return ResourceManager.GetString("DriverException_WriteTag", tCLgPv2USF);
+                return ResourceManager.GetString("DriverException_WriteTag", resourceCulture);
             }
         }
         
@@ -863,7 +863,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Connect_Error {
             get {
-                return ResourceManager.GetString("DriverExternDll_Connect_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Connect_Error", resourceCulture);
             }
         }
         
@@ -872,7 +872,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Connected {
             get {
-                return ResourceManager.GetString("DriverExternDll_Connected", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Connected", resourceCulture);
             }
         }
         
@@ -881,7 +881,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Disconnect_Error {
             get {
-                return ResourceManager.GetString("DriverExternDll_Disconnect_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Disconnect_Error", resourceCulture);
             }
         }
         
@@ -890,7 +890,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Disconnected {
             get {
-                return ResourceManager.GetString("DriverExternDll_Disconnected", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Disconnected", resourceCulture);
             }
         }
         
@@ -899,7 +899,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Read {
             get {
-                return ResourceManager.GetString("DriverExternDll_Read", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Read", resourceCulture);
             }
         }
         
@@ -908,7 +908,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Read_Error {
             get {
-                return ResourceManager.GetString("DriverExternDll_Read_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Read_Error", resourceCulture);
             }
         }
         
@@ -917,7 +917,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_ReadDocNotFinished {
             get {
-                return ResourceManager.GetString("DriverExternDll_ReadDocNotFinished", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_ReadDocNotFinished", resourceCulture);
             }
         }
         
@@ -926,7 +926,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_ReadFinish_Error {
             get {
-                return ResourceManager.GetString("DriverExternDll_ReadFinish_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_ReadFinish_Error", resourceCulture);
             }
         }
         
@@ -935,7 +935,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_ReadFinish_Error_NotConnected {
             get {
-                return ResourceManager.GetString("DriverExternDll_ReadFinish_Error_NotConnected", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_ReadFinish_Error_NotConnected", resourceCulture);
             }
         }
         
@@ -944,7 +944,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_ReadFinished {
             get {
-                return ResourceManager.GetString("DriverExternDll_ReadFinished", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_ReadFinished", resourceCulture);
             }
         }
         
@@ -953,7 +953,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_ReadNotFinished {
             get {
-                return ResourceManager.GetString("DriverExternDll_ReadNotFinished", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_ReadNotFinished", resourceCulture);
             }
         }
         
@@ -962,7 +962,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_ReadWrite {
             get {
-                return ResourceManager.GetString("DriverExternDll_ReadWrite", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_ReadWrite", resourceCulture);
             }
         }
         
@@ -971,7 +971,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Write {
             get {
-                return ResourceManager.GetString("DriverExternDll_Write", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Write", resourceCulture);
             }
         }
         
@@ -980,7 +980,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_Write_Error {
             get {
-                return ResourceManager.GetString("DriverExternDll_Write_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_Write_Error", resourceCulture);
             }
         }
         
@@ -989,7 +989,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_WriteConnError {
             get {
-                return ResourceManager.GetString("DriverExternDll_WriteConnError", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_WriteConnError", resourceCulture);
             }
         }
         
@@ -998,7 +998,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_WriteFinish_Error {
             get {
-                return ResourceManager.GetString("DriverExternDll_WriteFinish_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_WriteFinish_Error", resourceCulture);
             }
         }
         
@@ -1007,7 +1007,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_WriteFinished {
             get {
-                return ResourceManager.GetString("DriverExternDll_WriteFinished", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_WriteFinished", resourceCulture);
             }
         }
         
@@ -1016,7 +1016,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverExternDll_WriteTagConnError {
             get {
-                return ResourceManager.GetString("DriverExternDll_WriteTagConnError", tCLgPv2USF);
+                return ResourceManager.GetString("DriverExternDll_WriteTagConnError", resourceCulture);
             }
         }
         
@@ -1025,7 +1025,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverFilterDlg_Driver {
             get {
-                return ResourceManager.GetString("DriverFilterDlg_Driver", tCLgPv2USF);
+                return ResourceManager.GetString("DriverFilterDlg_Driver", resourceCulture);
             }
         }
         
@@ -1034,7 +1034,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverFilterDlg_DriverRead {
             get {
-                return ResourceManager.GetString("DriverFilterDlg_DriverRead", tCLgPv2USF);
+                return ResourceManager.GetString("DriverFilterDlg_DriverRead", resourceCulture);
             }
         }
         
@@ -1043,7 +1043,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverFilterDlg_DriverWrite {
             get {
-                return ResourceManager.GetString("DriverFilterDlg_DriverWrite", tCLgPv2USF);
+                return ResourceManager.GetString("DriverFilterDlg_DriverWrite", resourceCulture);
             }
         }
         
@@ -1052,7 +1052,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverFilterDlg_Label1 {
             get {
-                return ResourceManager.GetString("DriverFilterDlg_Label1", tCLgPv2USF);
+                return ResourceManager.GetString("DriverFilterDlg_Label1", resourceCulture);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverFilterDlg_Label2 {
             get {
-                return ResourceManager.GetString("DriverFilterDlg_Label2", tCLgPv2USF);
+                return ResourceManager.GetString("DriverFilterDlg_Label2", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverFilterDlg_Title {
             get {
-                return ResourceManager.GetString("DriverFilterDlg_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DriverFilterDlg_Title", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverMachineBuilderEditor_Name {
             get {
-                return ResourceManager.GetString("DriverMachineBuilderEditor_Name", tCLgPv2USF);
+                return ResourceManager.GetString("DriverMachineBuilderEditor_Name", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverModbusAddressValidationRules_CannotBeEmpty {
             get {
-                return ResourceManager.GetString("DriverModbusAddressValidationRules_CannotBeEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("DriverModbusAddressValidationRules_CannotBeEmpty", resourceCulture);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverModbusAddressValidationRules_InvalidNumber {
             get {
-                return ResourceManager.GetString("DriverModbusAddressValidationRules_InvalidNumber", tCLgPv2USF);
+                return ResourceManager.GetString("DriverModbusAddressValidationRules_InvalidNumber", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverModbusAddressValidationRules_UShort {
             get {
-                return ResourceManager.GetString("DriverModbusAddressValidationRules_UShort", tCLgPv2USF);
+                return ResourceManager.GetString("DriverModbusAddressValidationRules_UShort", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverModbusAddressValidationRules_Wrong {
             get {
-                return ResourceManager.GetString("DriverModbusAddressValidationRules_Wrong", tCLgPv2USF);
+                return ResourceManager.GetString("DriverModbusAddressValidationRules_Wrong", resourceCulture);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverModbusAddressValidationRules_Zero {
             get {
-                return ResourceManager.GetString("DriverModbusAddressValidationRules_Zero", tCLgPv2USF);
+                return ResourceManager.GetString("DriverModbusAddressValidationRules_Zero", resourceCulture);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverModbusRead {
             get {
-                return ResourceManager.GetString("DriverModbusRead", tCLgPv2USF);
+                return ResourceManager.GetString("DriverModbusRead", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverModbusWrite {
             get {
-                return ResourceManager.GetString("DriverModbusWrite", tCLgPv2USF);
+                return ResourceManager.GetString("DriverModbusWrite", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverReadException_DeviceNotFound {
             get {
-                return ResourceManager.GetString("DriverReadException_DeviceNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("DriverReadException_DeviceNotFound", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverReadException_FailedToReadProperty {
             get {
-                return ResourceManager.GetString("DriverReadException_FailedToReadProperty", tCLgPv2USF);
+                return ResourceManager.GetString("DriverReadException_FailedToReadProperty", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverReadException_NoDeviceFound {
             get {
-                return ResourceManager.GetString("DriverReadException_NoDeviceFound", tCLgPv2USF);
+                return ResourceManager.GetString("DriverReadException_NoDeviceFound", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverSiemens_Address {
             get {
-                return ResourceManager.GetString("DriverSiemens_Address", tCLgPv2USF);
+                return ResourceManager.GetString("DriverSiemens_Address", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverSiemens_DataType {
             get {
-                return ResourceManager.GetString("DriverSiemens_DataType", tCLgPv2USF);
+                return ResourceManager.GetString("DriverSiemens_DataType", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverSiemens_Model {
             get {
-                return ResourceManager.GetString("DriverSiemens_Model", tCLgPv2USF);
+                return ResourceManager.GetString("DriverSiemens_Model", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverSiemens_Rack {
             get {
-                return ResourceManager.GetString("DriverSiemens_Rack", tCLgPv2USF);
+                return ResourceManager.GetString("DriverSiemens_Rack", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverSiemens_Slot {
             get {
-                return ResourceManager.GetString("DriverSiemens_Slot", tCLgPv2USF);
+                return ResourceManager.GetString("DriverSiemens_Slot", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverSiemens_TypeConnection {
             get {
-                return ResourceManager.GetString("DriverSiemens_TypeConnection", tCLgPv2USF);
+                return ResourceManager.GetString("DriverSiemens_TypeConnection", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_EditTooltip {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_EditTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_EditTooltip", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_ExportError {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_ExportError", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_ExportError", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_ExportSuccess {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_ExportSuccess", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_ExportSuccess", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_ExportTooltip {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_ExportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_ExportTooltip", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_Import_SameName {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_Import_SameName", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_Import_SameName", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_ImportError {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_ImportError", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_ImportError", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_ImportSuccess {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_ImportSuccess", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_ImportSuccess", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_ImportTooltip {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_ImportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_ImportTooltip", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_InsertTooltip {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_InsertTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_InsertTooltip", resourceCulture);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructure_Dlg_RemoveTooltip {
             get {
-                return ResourceManager.GetString("DriverStructure_Dlg_RemoveTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructure_Dlg_RemoveTooltip", resourceCulture);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Add_Error {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Add_Error", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Add_Error", resourceCulture);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_ChangeType_Question {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_ChangeType_Question", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_ChangeType_Question", resourceCulture);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_DataType {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_DataType", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_DataType", resourceCulture);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Length {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Length", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Length", resourceCulture);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Member {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Member", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Member", resourceCulture);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Name {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Name", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Name", resourceCulture);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Offset {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Offset", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Offset", resourceCulture);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_PlcType {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_PlcType", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_PlcType", resourceCulture);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Size {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Size", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Size", resourceCulture);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Title {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Title", resourceCulture);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructureConfig_Type {
             get {
-                return ResourceManager.GetString("DriverStructureConfig_Type", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructureConfig_Type", resourceCulture);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructuresConfigDialog_Members {
             get {
-                return ResourceManager.GetString("DriverStructuresConfigDialog_Members", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructuresConfigDialog_Members", resourceCulture);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructuresConfigDialog_StructuresInfo {
             get {
-                return ResourceManager.GetString("DriverStructuresConfigDialog_StructuresInfo", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructuresConfigDialog_StructuresInfo", resourceCulture);
             }
         }
         
@@ -1440,7 +1440,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverStructuresConfigDialog_Title {
             get {
-                return ResourceManager.GetString("DriverStructuresConfigDialog_Title", tCLgPv2USF);
+                return ResourceManager.GetString("DriverStructuresConfigDialog_Title", resourceCulture);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverTagConfigTwice {
             get {
-                return ResourceManager.GetString("DriverTagConfigTwice", tCLgPv2USF);
+                return ResourceManager.GetString("DriverTagConfigTwice", resourceCulture);
             }
         }
         
@@ -1458,7 +1458,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_AuthPassword {
             get {
-                return ResourceManager.GetString("DriverView_AuthPassword", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_AuthPassword", resourceCulture);
             }
         }
         
@@ -1467,7 +1467,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_GeneralSettings {
             get {
-                return ResourceManager.GetString("DriverView_GeneralSettings", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_GeneralSettings", resourceCulture);
             }
         }
         
@@ -1476,7 +1476,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_PrivPassword {
             get {
-                return ResourceManager.GetString("DriverView_PrivPassword", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_PrivPassword", resourceCulture);
             }
         }
         
@@ -1485,7 +1485,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_Read {
             get {
-                return ResourceManager.GetString("DriverView_Read", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_Read", resourceCulture);
             }
         }
         
@@ -1494,7 +1494,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_ReadCommunity {
             get {
-                return ResourceManager.GetString("DriverView_ReadCommunity", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_ReadCommunity", resourceCulture);
             }
         }
         
@@ -1503,7 +1503,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_TagHasBeenRemoved {
             get {
-                return ResourceManager.GetString("DriverView_TagHasBeenRemoved", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_TagHasBeenRemoved", resourceCulture);
             }
         }
         
@@ -1512,7 +1512,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_TrapPortReceiver {
             get {
-                return ResourceManager.GetString("DriverView_TrapPortReceiver", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_TrapPortReceiver", resourceCulture);
             }
         }
         
@@ -1521,7 +1521,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_TrapPortSender {
             get {
-                return ResourceManager.GetString("DriverView_TrapPortSender", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_TrapPortSender", resourceCulture);
             }
         }
         
@@ -1530,7 +1530,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_Write {
             get {
-                return ResourceManager.GetString("DriverView_Write", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_Write", resourceCulture);
             }
         }
         
@@ -1539,7 +1539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DriverView_WriteCommunity {
             get {
-                return ResourceManager.GetString("DriverView_WriteCommunity", tCLgPv2USF);
+                return ResourceManager.GetString("DriverView_WriteCommunity", resourceCulture);
             }
         }
         
@@ -1548,7 +1548,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DropNode_CloseDocuments {
             get {
-                return ResourceManager.GetString("DropNode_CloseDocuments", tCLgPv2USF);
+                return ResourceManager.GetString("DropNode_CloseDocuments", resourceCulture);
             }
         }
         
@@ -1557,7 +1557,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DropNode_IsDirty {
             get {
-                return ResourceManager.GetString("DropNode_IsDirty", tCLgPv2USF);
+                return ResourceManager.GetString("DropNode_IsDirty", resourceCulture);
             }
         }
         
@@ -1566,7 +1566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DropNode_UnableToSaveDocument {
             get {
-                return ResourceManager.GetString("DropNode_UnableToSaveDocument", tCLgPv2USF);
+                return ResourceManager.GetString("DropNode_UnableToSaveDocument", resourceCulture);
             }
         }
         
@@ -1575,7 +1575,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DumpFiles_DaysToKeep {
             get {
-                return ResourceManager.GetString("DumpFiles_DaysToKeep", tCLgPv2USF);
+                return ResourceManager.GetString("DumpFiles_DaysToKeep", resourceCulture);
             }
         }
         
@@ -1584,7 +1584,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Duplicate_Name {
             get {
-                return ResourceManager.GetString("Duplicate_Name", tCLgPv2USF);
+                return ResourceManager.GetString("Duplicate_Name", resourceCulture);
             }
         }
         
@@ -1593,7 +1593,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DuplicateRecipe {
             get {
-                return ResourceManager.GetString("DuplicateRecipe", tCLgPv2USF);
+                return ResourceManager.GetString("DuplicateRecipe", resourceCulture);
             }
         }
         
@@ -1602,7 +1602,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColError {
             get {
-                return ResourceManager.GetString("DynamicColError", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColError", resourceCulture);
             }
         }
         
@@ -1611,7 +1611,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColor {
             get {
-                return ResourceManager.GetString("DynamicColor", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColor", resourceCulture);
             }
         }
         
@@ -1620,7 +1620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColor_SelectColor {
             get {
-                return ResourceManager.GetString("DynamicColor_SelectColor", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColor_SelectColor", resourceCulture);
             }
         }
         
@@ -1629,7 +1629,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorDlg {
             get {
-                return ResourceManager.GetString("DynamicColorDlg", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorDlg", resourceCulture);
             }
         }
         
@@ -1638,7 +1638,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorHeaderColor {
             get {
-                return ResourceManager.GetString("DynamicColorHeaderColor", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorHeaderColor", resourceCulture);
             }
         }
         
@@ -1647,7 +1647,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorHeaderConfig {
             get {
-                return ResourceManager.GetString("DynamicColorHeaderConfig", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorHeaderConfig", resourceCulture);
             }
         }
         
@@ -1656,7 +1656,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorHeaderValue {
             get {
-                return ResourceManager.GetString("DynamicColorHeaderValue", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorHeaderValue", resourceCulture);
             }
         }
         
@@ -1665,7 +1665,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorPicker_Color {
             get {
-                return ResourceManager.GetString("DynamicColorPicker_Color", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorPicker_Color", resourceCulture);
             }
         }
         
@@ -1674,7 +1674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorPicker_DefaultColor {
             get {
-                return ResourceManager.GetString("DynamicColorPicker_DefaultColor", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorPicker_DefaultColor", resourceCulture);
             }
         }
         
@@ -1683,7 +1683,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorPicker_Expression {
             get {
-                return ResourceManager.GetString("DynamicColorPicker_Expression", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorPicker_Expression", resourceCulture);
             }
         }
         
@@ -1692,7 +1692,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorPicker_Remove {
             get {
-                return ResourceManager.GetString("DynamicColorPicker_Remove", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorPicker_Remove", resourceCulture);
             }
         }
         
@@ -1701,7 +1701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicColorPicker_Value {
             get {
-                return ResourceManager.GetString("DynamicColorPicker_Value", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicColorPicker_Value", resourceCulture);
             }
         }
         
@@ -1710,7 +1710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicFill {
             get {
-                return ResourceManager.GetString("DynamicFill", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicFill", resourceCulture);
             }
         }
         
@@ -1719,7 +1719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicFill_AnimationDurationMs {
             get {
-                return ResourceManager.GetString("DynamicFill_AnimationDurationMs", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicFill_AnimationDurationMs", resourceCulture);
             }
         }
         
@@ -1728,7 +1728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicFill_AnimationEnabled {
             get {
-                return ResourceManager.GetString("DynamicFill_AnimationEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicFill_AnimationEnabled", resourceCulture);
             }
         }
         
@@ -1737,7 +1737,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicFill_Background {
             get {
-                return ResourceManager.GetString("DynamicFill_Background", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicFill_Background", resourceCulture);
             }
         }
         
@@ -1746,7 +1746,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DynamicFill_CornerRadius {
             get {
-                return ResourceManager.GetString("DynamicFill_CornerRadius", tCLgPv2USF);
+                return ResourceManager.GetString("DynamicFill_CornerRadius", resourceCulture);
             }
         }
     }

@@ -9,7 +9,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_Description1 {
             get {
-                return ResourceManager.GetString("Launcher_Home_Description1", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_Description1", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_Description2 {
             get {
-                return ResourceManager.GetString("Launcher_Home_Description2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_Description2", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_Description3 {
             get {
-                return ResourceManager.GetString("Launcher_Home_Description3", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_Description3", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_Title {
             get {
-                return ResourceManager.GetString("Launcher_Home_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_Title", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_Title1 {
             get {
-                return ResourceManager.GetString("Launcher_Home_Title1", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_Title1", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_Title2 {
             get {
-                return ResourceManager.GetString("Launcher_Home_Title2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_Title2", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_Title3 {
             get {
-                return ResourceManager.GetString("Launcher_Home_Title3", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_Title3", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Home_WebPage {
             get {
-                return ResourceManager.GetString("Launcher_Home_WebPage", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Home_WebPage", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_LastUpdate {
             get {
-                return ResourceManager.GetString("Launcher_LastUpdate", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_LastUpdate", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_LearnMore {
             get {
-                return ResourceManager.GetString("Launcher_LearnMore", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_LearnMore", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Licensing {
             get {
-                return ResourceManager.GetString("Launcher_Licensing", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Licensing", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Licensing_Description {
             get {
-                return ResourceManager.GetString("Launcher_Licensing_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Licensing_Description", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Licensing_Description2 {
             get {
-                return ResourceManager.GetString("Launcher_Licensing_Description2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Licensing_Description2", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Licensing_Description3 {
             get {
-                return ResourceManager.GetString("Launcher_Licensing_Description3", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Licensing_Description3", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Licensing_Subtitle1 {
             get {
-                return ResourceManager.GetString("Launcher_Licensing_Subtitle1", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Licensing_Subtitle1", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Licensing_Subtitle2 {
             get {
-                return ResourceManager.GetString("Launcher_Licensing_Subtitle2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Licensing_Subtitle2", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Licensing_Subtitle3 {
             get {
-                return ResourceManager.GetString("Launcher_Licensing_Subtitle3", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Licensing_Subtitle3", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Open {
             get {
-                return ResourceManager.GetString("Launcher_Open", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Open", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_ProjectName {
             get {
-                return ResourceManager.GetString("Launcher_ProjectName", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_ProjectName", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_ProjectPath {
             get {
-                return ResourceManager.GetString("Launcher_ProjectPath", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_ProjectPath", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Redundancy {
             get {
-                return ResourceManager.GetString("Launcher_Redundancy", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Redundancy", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Redundancy_Description {
             get {
-                return ResourceManager.GetString("Launcher_Redundancy_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Redundancy_Description", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Redundancy_Description2 {
             get {
-                return ResourceManager.GetString("Launcher_Redundancy_Description2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Redundancy_Description2", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Redundancy_SubTitle {
             get {
-                return ResourceManager.GetString("Launcher_Redundancy_SubTitle", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Redundancy_SubTitle", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Redundancy_SubTitle2 {
             get {
-                return ResourceManager.GetString("Launcher_Redundancy_SubTitle2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Redundancy_SubTitle2", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_RemoteTools {
             get {
-                return ResourceManager.GetString("Launcher_RemoteTools", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_RemoteTools", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_RemoteTools_Description1 {
             get {
-                return ResourceManager.GetString("Launcher_RemoteTools_Description1", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_RemoteTools_Description1", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_RemoteTools_Description2 {
             get {
-                return ResourceManager.GetString("Launcher_RemoteTools_Description2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_RemoteTools_Description2", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_RemoteTools_Description3 {
             get {
-                return ResourceManager.GetString("Launcher_RemoteTools_Description3", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_RemoteTools_Description3", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_RemoteTools_SubTitle {
             get {
-                return ResourceManager.GetString("Launcher_RemoteTools_SubTitle", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_RemoteTools_SubTitle", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_RemoteTools2 {
             get {
-                return ResourceManager.GetString("Launcher_RemoteTools2", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_RemoteTools2", resourceCulture);
             }
         }
         
@@ -288,7 +288,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Runtime {
             get {
-                return ResourceManager.GetString("Launcher_Runtime", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Runtime", resourceCulture);
             }
         }
         
@@ -297,7 +297,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Runtime_AlreadyExecuting {
             get {
-                return ResourceManager.GetString("Launcher_Runtime_AlreadyExecuting", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Runtime_AlreadyExecuting", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Runtime_CreateShortcut {
             get {
-                return ResourceManager.GetString("Launcher_Runtime_CreateShortcut", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Runtime_CreateShortcut", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Runtime_Description {
             get {
-                return ResourceManager.GetString("Launcher_Runtime_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Runtime_Description", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Runtime_Subtitle {
             get {
-                return ResourceManager.GetString("Launcher_Runtime_Subtitle", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Runtime_Subtitle", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Start {
             get {
-                return ResourceManager.GetString("Launcher_Start", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Start", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_StartDemo {
             get {
-                return ResourceManager.GetString("Launcher_StartDemo", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_StartDemo", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Version {
             get {
-                return ResourceManager.GetString("Launcher_Version", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Version", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Viewer {
             get {
-                return ResourceManager.GetString("Launcher_Viewer", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Viewer", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Viewer_Description {
             get {
-                return ResourceManager.GetString("Launcher_Viewer_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Viewer_Description", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Viewer_ImageDescription {
             get {
-                return ResourceManager.GetString("Launcher_Viewer_ImageDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Viewer_ImageDescription", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Launcher_Viewer_SubTitle {
             get {
-                return ResourceManager.GetString("Launcher_Viewer_SubTitle", tCLgPv2USF);
+                return ResourceManager.GetString("Launcher_Viewer_SubTitle", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Left {
             get {
-                return ResourceManager.GetString("Left", tCLgPv2USF);
+                return ResourceManager.GetString("Left", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LegendSize_Error {
             get {
-                return ResourceManager.GetString("LegendSize_Error", tCLgPv2USF);
+                return ResourceManager.GetString("LegendSize_Error", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License {
             get {
-                return ResourceManager.GetString("License", tCLgPv2USF);
+                return ResourceManager.GetString("License", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_AlreadyFound {
             get {
-                return ResourceManager.GetString("License_AlreadyFound", tCLgPv2USF);
+                return ResourceManager.GetString("License_AlreadyFound", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_AlreadyValidated {
             get {
-                return ResourceManager.GetString("License_AlreadyValidated", tCLgPv2USF);
+                return ResourceManager.GetString("License_AlreadyValidated", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Close {
             get {
-                return ResourceManager.GetString("License_Close", tCLgPv2USF);
+                return ResourceManager.GetString("License_Close", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Deactivate {
             get {
-                return ResourceManager.GetString("License_Deactivate", tCLgPv2USF);
+                return ResourceManager.GetString("License_Deactivate", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Deactivate_Code {
             get {
-                return ResourceManager.GetString("License_Deactivate_Code", tCLgPv2USF);
+                return ResourceManager.GetString("License_Deactivate_Code", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Deactivate_Confirm {
             get {
-                return ResourceManager.GetString("License_Deactivate_Confirm", tCLgPv2USF);
+                return ResourceManager.GetString("License_Deactivate_Confirm", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Deactivate_Error {
             get {
-                return ResourceManager.GetString("License_Deactivate_Error", tCLgPv2USF);
+                return ResourceManager.GetString("License_Deactivate_Error", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Error {
             get {
-                return ResourceManager.GetString("License_Error", tCLgPv2USF);
+                return ResourceManager.GetString("License_Error", resourceCulture);
             }
         }
         
@@ -495,7 +495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_error_target_smaller {
             get {
-                return ResourceManager.GetString("License_error_target_smaller", tCLgPv2USF);
+                return ResourceManager.GetString("License_error_target_smaller", resourceCulture);
             }
         }
         
@@ -504,7 +504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_FilterLicense {
             get {
-                return ResourceManager.GetString("License_FilterLicense", tCLgPv2USF);
+                return ResourceManager.GetString("License_FilterLicense", resourceCulture);
             }
         }
         
@@ -513,7 +513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_FilterReactivation {
             get {
-                return ResourceManager.GetString("License_FilterReactivation", tCLgPv2USF);
+                return ResourceManager.GetString("License_FilterReactivation", resourceCulture);
             }
         }
         
@@ -522,7 +522,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_FilterTxt {
             get {
-                return ResourceManager.GetString("License_FilterTxt", tCLgPv2USF);
+                return ResourceManager.GetString("License_FilterTxt", resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_GenerateHID {
             get {
-                return ResourceManager.GetString("License_GenerateHID", tCLgPv2USF);
+                return ResourceManager.GetString("License_GenerateHID", resourceCulture);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_HIDNotFound {
             get {
-                return ResourceManager.GetString("License_HIDNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("License_HIDNotFound", resourceCulture);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Invalid {
             get {
-                return ResourceManager.GetString("License_Invalid", tCLgPv2USF);
+                return ResourceManager.GetString("License_Invalid", resourceCulture);
             }
         }
         
@@ -558,7 +558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Label_Blocked {
             get {
-                return ResourceManager.GetString("License_Label_Blocked", tCLgPv2USF);
+                return ResourceManager.GetString("License_Label_Blocked", resourceCulture);
             }
         }
         
@@ -567,7 +567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Label_Inactive {
             get {
-                return ResourceManager.GetString("License_Label_Inactive", tCLgPv2USF);
+                return ResourceManager.GetString("License_Label_Inactive", resourceCulture);
             }
         }
         
@@ -576,7 +576,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Label_Trial {
             get {
-                return ResourceManager.GetString("License_Label_Trial", tCLgPv2USF);
+                return ResourceManager.GetString("License_Label_Trial", resourceCulture);
             }
         }
         
@@ -585,7 +585,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Label_TrialExpired {
             get {
-                return ResourceManager.GetString("License_Label_TrialExpired", tCLgPv2USF);
+                return ResourceManager.GetString("License_Label_TrialExpired", resourceCulture);
             }
         }
         
@@ -594,7 +594,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_LicensePath {
             get {
-                return ResourceManager.GetString("License_LicensePath", tCLgPv2USF);
+                return ResourceManager.GetString("License_LicensePath", resourceCulture);
             }
         }
         
@@ -603,7 +603,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Loading {
             get {
-                return ResourceManager.GetString("License_Loading", tCLgPv2USF);
+                return ResourceManager.GetString("License_Loading", resourceCulture);
             }
         }
         
@@ -612,7 +612,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_NotValid {
             get {
-                return ResourceManager.GetString("License_NotValid", tCLgPv2USF);
+                return ResourceManager.GetString("License_NotValid", resourceCulture);
             }
         }
         
@@ -621,7 +621,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_NotValid_Anymore {
             get {
-                return ResourceManager.GetString("License_NotValid_Anymore", tCLgPv2USF);
+                return ResourceManager.GetString("License_NotValid_Anymore", resourceCulture);
             }
         }
         
@@ -630,7 +630,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_OutputPath {
             get {
-                return ResourceManager.GetString("License_OutputPath", tCLgPv2USF);
+                return ResourceManager.GetString("License_OutputPath", resourceCulture);
             }
         }
         
@@ -639,7 +639,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_PhiSuiteCode_Error {
             get {
-                return ResourceManager.GetString("License_PhiSuiteCode_Error", tCLgPv2USF);
+                return ResourceManager.GetString("License_PhiSuiteCode_Error", resourceCulture);
             }
         }
         
@@ -651,7 +651,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_PhiSuiteCode_Success {
             get {
-                return ResourceManager.GetString("License_PhiSuiteCode_Success", tCLgPv2USF);
+                return ResourceManager.GetString("License_PhiSuiteCode_Success", resourceCulture);
             }
         }
         
@@ -660,7 +660,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_ReactiveLicense {
             get {
-                return ResourceManager.GetString("License_ReactiveLicense", tCLgPv2USF);
+                return ResourceManager.GetString("License_ReactiveLicense", resourceCulture);
             }
         }
         
@@ -669,7 +669,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Redundancy_Error {
             get {
-                return ResourceManager.GetString("License_Redundancy_Error", tCLgPv2USF);
+                return ResourceManager.GetString("License_Redundancy_Error", resourceCulture);
             }
         }
         
@@ -678,7 +678,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Register {
             get {
-                return ResourceManager.GetString("License_Register", tCLgPv2USF);
+                return ResourceManager.GetString("License_Register", resourceCulture);
             }
         }
         
@@ -687,7 +687,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Register_Invalid {
             get {
-                return ResourceManager.GetString("License_Register_Invalid", tCLgPv2USF);
+                return ResourceManager.GetString("License_Register_Invalid", resourceCulture);
             }
         }
         
@@ -697,7 +697,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_RestartSmartView {
             get {
-                return ResourceManager.GetString("License_RestartSmartView", tCLgPv2USF);
+                return ResourceManager.GetString("License_RestartSmartView", resourceCulture);
             }
         }
         
@@ -706,7 +706,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_SendCode {
             get {
-                return ResourceManager.GetString("License_SendCode", tCLgPv2USF);
+                return ResourceManager.GetString("License_SendCode", resourceCulture);
             }
         }
         
@@ -715,7 +715,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Sucess {
             get {
-                return ResourceManager.GetString("License_Sucess", tCLgPv2USF);
+                return ResourceManager.GetString("License_Sucess", resourceCulture);
             }
         }
         
@@ -724,7 +724,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Validate {
             get {
-                return ResourceManager.GetString("License_Validate", tCLgPv2USF);
+                return ResourceManager.GetString("License_Validate", resourceCulture);
             }
         }
         
@@ -733,7 +733,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_Validate_Error_DongleNotFound {
             get {
-                return ResourceManager.GetString("License_Validate_Error_DongleNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("License_Validate_Error_DongleNotFound", resourceCulture);
             }
         }
         
@@ -742,7 +742,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_WrongFormat {
             get {
-                return ResourceManager.GetString("License_WrongFormat", tCLgPv2USF);
+                return ResourceManager.GetString("License_WrongFormat", resourceCulture);
             }
         }
         
@@ -751,7 +751,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string License_WrongLicense {
             get {
-                return ResourceManager.GetString("License_WrongLicense", tCLgPv2USF);
+                return ResourceManager.GetString("License_WrongLicense", resourceCulture);
             }
         }
         
@@ -760,7 +760,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseApi_NoResponse_Error {
             get {
-                return ResourceManager.GetString("LicenseApi_NoResponse_Error", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseApi_NoResponse_Error", resourceCulture);
             }
         }
         
@@ -769,7 +769,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseApi_NoResponse_Tries {
             get {
-                return ResourceManager.GetString("LicenseApi_NoResponse_Tries", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseApi_NoResponse_Tries", resourceCulture);
             }
         }
         
@@ -778,7 +778,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseCode_Error_NoHardkey {
             get {
-                return ResourceManager.GetString("LicenseCode_Error_NoHardkey", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseCode_Error_NoHardkey", resourceCulture);
             }
         }
         
@@ -787,7 +787,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseEngineeringOrFirstTrial_Runtime_OneMinute {
             get {
-                return ResourceManager.GetString("LicenseEngineeringOrFirstTrial_Runtime_OneMinute", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseEngineeringOrFirstTrial_Runtime_OneMinute", resourceCulture);
             }
         }
         
@@ -796,7 +796,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseEngineeringOrFirstTrial_Runtime_Shutdown {
             get {
-                return ResourceManager.GetString("LicenseEngineeringOrFirstTrial_Runtime_Shutdown", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseEngineeringOrFirstTrial_Runtime_Shutdown", resourceCulture);
             }
         }
         
@@ -805,7 +805,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseEngineeringOrFirstTrial_Runtime_Warning {
             get {
-                return ResourceManager.GetString("LicenseEngineeringOrFirstTrial_Runtime_Warning", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseEngineeringOrFirstTrial_Runtime_Warning", resourceCulture);
             }
         }
         
@@ -814,7 +814,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator {
             get {
-                return ResourceManager.GetString("LicenseGenerator", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator", resourceCulture);
             }
         }
         
@@ -823,7 +823,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_Decrypt {
             get {
-                return ResourceManager.GetString("LicenseGenerator_Decrypt", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_Decrypt", resourceCulture);
             }
         }
         
@@ -832,7 +832,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_Error {
             get {
-                return ResourceManager.GetString("LicenseGenerator_Error", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_Error", resourceCulture);
             }
         }
         
@@ -841,7 +841,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_Error_Empty {
             get {
-                return ResourceManager.GetString("LicenseGenerator_Error_Empty", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_Error_Empty", resourceCulture);
             }
         }
         
@@ -850,7 +850,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_Error_Invalid {
             get {
-                return ResourceManager.GetString("LicenseGenerator_Error_Invalid", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_Error_Invalid", resourceCulture);
             }
         }
         
@@ -859,7 +859,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_Guid {
             get {
-                return ResourceManager.GetString("LicenseGenerator_Guid", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_Guid", resourceCulture);
             }
         }
         
@@ -868,7 +868,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_HardwareId {
             get {
-                return ResourceManager.GetString("LicenseGenerator_HardwareId", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_HardwareId", resourceCulture);
             }
         }
         
@@ -877,7 +877,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_IdLicense {
             get {
-                return ResourceManager.GetString("LicenseGenerator_IdLicense", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_IdLicense", resourceCulture);
             }
         }
         
@@ -886,7 +886,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseGenerator_OK {
             get {
-                return ResourceManager.GetString("LicenseGenerator_OK", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseGenerator_OK", resourceCulture);
             }
         }
         
@@ -895,7 +895,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Advanced {
             get {
-                return ResourceManager.GetString("LicenseRegister_Advanced", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Advanced", resourceCulture);
             }
         }
         
@@ -904,7 +904,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Advanced_Regenerate_File {
             get {
-                return ResourceManager.GetString("LicenseRegister_Advanced_Regenerate_File", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Advanced_Regenerate_File", resourceCulture);
             }
         }
         
@@ -913,7 +913,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Advanced_Title {
             get {
-                return ResourceManager.GetString("LicenseRegister_Advanced_Title", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Advanced_Title", resourceCulture);
             }
         }
         
@@ -922,7 +922,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Clients {
             get {
-                return ResourceManager.GetString("LicenseRegister_Clients", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Clients", resourceCulture);
             }
         }
         
@@ -931,7 +931,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Deactivate_License {
             get {
-                return ResourceManager.GetString("LicenseRegister_Deactivate_License", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Deactivate_License", resourceCulture);
             }
         }
         
@@ -943,7 +943,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Deactivate_License_Warning {
             get {
-                return ResourceManager.GetString("LicenseRegister_Deactivate_License_Warning", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Deactivate_License_Warning", resourceCulture);
             }
         }
         
@@ -952,7 +952,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Expired {
             get {
-                return ResourceManager.GetString("LicenseRegister_Expired", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Expired", resourceCulture);
             }
         }
         
@@ -961,7 +961,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Expires {
             get {
-                return ResourceManager.GetString("LicenseRegister_Expires", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Expires", resourceCulture);
             }
         }
         
@@ -970,7 +970,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_HardwareID {
             get {
-                return ResourceManager.GetString("LicenseRegister_HardwareID", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_HardwareID", resourceCulture);
             }
         }
         
@@ -979,7 +979,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_LicenseInformation {
             get {
-                return ResourceManager.GetString("LicenseRegister_LicenseInformation", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_LicenseInformation", resourceCulture);
             }
         }
         
@@ -988,7 +988,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_LicenseType {
             get {
-                return ResourceManager.GetString("LicenseRegister_LicenseType", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_LicenseType", resourceCulture);
             }
         }
         
@@ -997,7 +997,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_LicenseType_Hardkey {
             get {
-                return ResourceManager.GetString("LicenseRegister_LicenseType_Hardkey", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_LicenseType_Hardkey", resourceCulture);
             }
         }
         
@@ -1006,7 +1006,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_LicenseType_Softkey {
             get {
-                return ResourceManager.GetString("LicenseRegister_LicenseType_Softkey", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_LicenseType_Softkey", resourceCulture);
             }
         }
         
@@ -1015,7 +1015,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Refresh {
             get {
-                return ResourceManager.GetString("LicenseRegister_Refresh", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Refresh", resourceCulture);
             }
         }
         
@@ -1024,7 +1024,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_SerialNumber {
             get {
-                return ResourceManager.GetString("LicenseRegister_SerialNumber", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_SerialNumber", resourceCulture);
             }
         }
         
@@ -1033,7 +1033,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Tags {
             get {
-                return ResourceManager.GetString("LicenseRegister_Tags", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Tags", resourceCulture);
             }
         }
         
@@ -1042,7 +1042,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Type {
             get {
-                return ResourceManager.GetString("LicenseRegister_Type", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Type", resourceCulture);
             }
         }
         
@@ -1051,7 +1051,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseRegister_Version {
             get {
-                return ResourceManager.GetString("LicenseRegister_Version", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseRegister_Version", resourceCulture);
             }
         }
         
@@ -1060,7 +1060,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_Activate {
             get {
-                return ResourceManager.GetString("LicenseStatus_Activate", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_Activate", resourceCulture);
             }
         }
         
@@ -1069,7 +1069,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_Deactivated {
             get {
-                return ResourceManager.GetString("LicenseStatus_Deactivated", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_Deactivated", resourceCulture);
             }
         }
         
@@ -1078,7 +1078,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_Dongle {
             get {
-                return ResourceManager.GetString("LicenseStatus_Dongle", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_Dongle", resourceCulture);
             }
         }
         
@@ -1087,7 +1087,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_Hardkey_NoLicense {
             get {
-                return ResourceManager.GetString("LicenseStatus_Hardkey_NoLicense", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_Hardkey_NoLicense", resourceCulture);
             }
         }
         
@@ -1096,7 +1096,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_Inative {
             get {
-                return ResourceManager.GetString("LicenseStatus_Inative", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_Inative", resourceCulture);
             }
         }
         
@@ -1105,7 +1105,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_NoHardkey {
             get {
-                return ResourceManager.GetString("LicenseStatus_NoHardkey", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_NoHardkey", resourceCulture);
             }
         }
         
@@ -1114,7 +1114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_Trial {
             get {
-                return ResourceManager.GetString("LicenseStatus_Trial", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_Trial", resourceCulture);
             }
         }
         
@@ -1123,7 +1123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_TrialExpired {
             get {
-                return ResourceManager.GetString("LicenseStatus_TrialExpired", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_TrialExpired", resourceCulture);
             }
         }
         
@@ -1132,7 +1132,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseStatus_Unlicensed {
             get {
-                return ResourceManager.GetString("LicenseStatus_Unlicensed", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseStatus_Unlicensed", resourceCulture);
             }
         }
         
@@ -1141,7 +1141,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_Enable {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_Enable", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_Enable", resourceCulture);
             }
         }
         
@@ -1150,7 +1150,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_EnableHi {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_EnableHi", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_EnableHi", resourceCulture);
             }
         }
         
@@ -1159,7 +1159,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_EnableHiHi {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_EnableHiHi", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_EnableHiHi", resourceCulture);
             }
         }
         
@@ -1168,7 +1168,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_EnableLo {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_EnableLo", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_EnableLo", resourceCulture);
             }
         }
         
@@ -1177,7 +1177,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_EnableLoLo {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_EnableLoLo", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_EnableLoLo", resourceCulture);
             }
         }
         
@@ -1186,7 +1186,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_HiHiLimit {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_HiHiLimit", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_HiHiLimit", resourceCulture);
             }
         }
         
@@ -1195,7 +1195,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_HiHiMessage {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_HiHiMessage", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_HiHiMessage", resourceCulture);
             }
         }
         
@@ -1204,7 +1204,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_HiLimit {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_HiLimit", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_HiLimit", resourceCulture);
             }
         }
         
@@ -1213,7 +1213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_HiMessage {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_HiMessage", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_HiMessage", resourceCulture);
             }
         }
         
@@ -1222,7 +1222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_Limit {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_Limit", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_Limit", resourceCulture);
             }
         }
         
@@ -1231,7 +1231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_LoLimit {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_LoLimit", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_LoLimit", resourceCulture);
             }
         }
         
@@ -1240,7 +1240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_LoLoLimit {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_LoLoLimit", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_LoLoLimit", resourceCulture);
             }
         }
         
@@ -1249,7 +1249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_LoLoMessage {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_LoLoMessage", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_LoLoMessage", resourceCulture);
             }
         }
         
@@ -1258,7 +1258,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Header_LoMessage {
             get {
-                return ResourceManager.GetString("LimitAlarm_Header_LoMessage", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Header_LoMessage", resourceCulture);
             }
         }
         
@@ -1267,7 +1267,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Hi {
             get {
-                return ResourceManager.GetString("LimitAlarm_Hi", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Hi", resourceCulture);
             }
         }
         
@@ -1276,7 +1276,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_HiHi {
             get {
-                return ResourceManager.GetString("LimitAlarm_HiHi", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_HiHi", resourceCulture);
             }
         }
         
@@ -1285,7 +1285,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Limit {
             get {
-                return ResourceManager.GetString("LimitAlarm_Limit", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Limit", resourceCulture);
             }
         }
         
@@ -1294,7 +1294,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_Lo {
             get {
-                return ResourceManager.GetString("LimitAlarm_Lo", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_Lo", resourceCulture);
             }
         }
         
@@ -1303,7 +1303,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LimitAlarm_LoLo {
             get {
-                return ResourceManager.GetString("LimitAlarm_LoLo", tCLgPv2USF);
+                return ResourceManager.GetString("LimitAlarm_LoLo", resourceCulture);
             }
         }
         
@@ -1312,7 +1312,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_Action {
             get {
-                return ResourceManager.GetString("ListEvent_Action", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_Action", resourceCulture);
             }
         }
         
@@ -1321,7 +1321,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_Calendar {
             get {
-                return ResourceManager.GetString("ListEvent_Calendar", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_Calendar", resourceCulture);
             }
         }
         
@@ -1330,7 +1330,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_ComboCalendar {
             get {
-                return ResourceManager.GetString("ListEvent_ComboCalendar", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_ComboCalendar", resourceCulture);
             }
         }
         
@@ -1339,7 +1339,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_ComboCondition {
             get {
-                return ResourceManager.GetString("ListEvent_ComboCondition", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_ComboCondition", resourceCulture);
             }
         }
         
@@ -1348,7 +1348,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_ComboExpressions {
             get {
-                return ResourceManager.GetString("ListEvent_ComboExpressions", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_ComboExpressions", resourceCulture);
             }
         }
         
@@ -1357,7 +1357,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_ComboInterval {
             get {
-                return ResourceManager.GetString("ListEvent_ComboInterval", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_ComboInterval", resourceCulture);
             }
         }
         
@@ -1366,7 +1366,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_ComboServices {
             get {
-                return ResourceManager.GetString("ListEvent_ComboServices", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_ComboServices", resourceCulture);
             }
         }
         
@@ -1375,7 +1375,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_ComboTrigger {
             get {
-                return ResourceManager.GetString("ListEvent_ComboTrigger", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_ComboTrigger", resourceCulture);
             }
         }
         
@@ -1384,7 +1384,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_Condition {
             get {
-                return ResourceManager.GetString("ListEvent_Condition", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_Condition", resourceCulture);
             }
         }
         
@@ -1393,7 +1393,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_Event {
             get {
-                return ResourceManager.GetString("ListEvent_Event", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_Event", resourceCulture);
             }
         }
 
@@ -1402,7 +1402,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_Interval {
             get {
-                return ResourceManager.GetString("ListEvent_Interval", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_Interval", resourceCulture);
             }
         }
         
@@ -1411,7 +1411,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_Trigger {
             get {
-                return ResourceManager.GetString("ListEvent_Trigger", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_Trigger", resourceCulture);
             }
         }
         
@@ -1420,7 +1420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListEvent_Type {
             get {
-                return ResourceManager.GetString("ListEvent_Type", tCLgPv2USF);
+                return ResourceManager.GetString("ListEvent_Type", resourceCulture);
             }
         }
         
@@ -1429,7 +1429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_Bounds {
             get {
-                return ResourceManager.GetString("ListOPC_Bounds", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_Bounds", resourceCulture);
             }
         }
         
@@ -1438,7 +1438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_EndTime {
             get {
-                return ResourceManager.GetString("ListOPC_EndTime", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_EndTime", resourceCulture);
             }
         }
         
@@ -1447,7 +1447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_Item {
             get {
-                return ResourceManager.GetString("ListOPC_Item", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_Item", resourceCulture);
             }
         }
         
@@ -1456,7 +1456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_ItemType {
             get {
-                return ResourceManager.GetString("ListOPC_ItemType", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_ItemType", resourceCulture);
             }
         }
         
@@ -1465,7 +1465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_NumValues {
             get {
-                return ResourceManager.GetString("ListOPC_NumValues", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_NumValues", resourceCulture);
             }
         }
         
@@ -1474,7 +1474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_ResampleInterval {
             get {
-                return ResourceManager.GetString("ListOPC_ResampleInterval", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_ResampleInterval", resourceCulture);
             }
         }
         
@@ -1483,7 +1483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_StartTime {
             get {
-                return ResourceManager.GetString("ListOPC_StartTime", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_StartTime", resourceCulture);
             }
         }
         
@@ -1492,7 +1492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_Sync {
             get {
-                return ResourceManager.GetString("ListOPC_Sync", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_Sync", resourceCulture);
             }
         }
         
@@ -1501,7 +1501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListOPC_Tag {
             get {
-                return ResourceManager.GetString("ListOPC_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("ListOPC_Tag", resourceCulture);
             }
         }
         
@@ -1510,7 +1510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagItem_Dimension {
             get {
-                return ResourceManager.GetString("ListTagItem_Dimension", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagItem_Dimension", resourceCulture);
             }
         }
         
@@ -1519,7 +1519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagItem_Error {
             get {
-                return ResourceManager.GetString("ListTagItem_Error", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagItem_Error", resourceCulture);
             }
         }
         
@@ -1528,7 +1528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagItens_Size2FieldName {
             get {
-                return ResourceManager.GetString("ListTagItens_Size2FieldName", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagItens_Size2FieldName", resourceCulture);
             }
         }
         
@@ -1537,7 +1537,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagItens_Size3FieldName {
             get {
-                return ResourceManager.GetString("ListTagItens_Size3FieldName", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagItens_Size3FieldName", resourceCulture);
             }
         }
         
@@ -1546,7 +1546,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagName_Size1FieldName {
             get {
-                return ResourceManager.GetString("ListTagName_Size1FieldName", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagName_Size1FieldName", resourceCulture);
             }
         }
         
@@ -1555,7 +1555,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagName_Size1FieldNameShow {
             get {
-                return ResourceManager.GetString("ListTagName_Size1FieldNameShow", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagName_Size1FieldNameShow", resourceCulture);
             }
         }
         
@@ -1564,7 +1564,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagName_Size2FieldNameShow {
             get {
-                return ResourceManager.GetString("ListTagName_Size2FieldNameShow", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagName_Size2FieldNameShow", resourceCulture);
             }
         }
         
@@ -1573,7 +1573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagName_Size3FieldNameShow {
             get {
-                return ResourceManager.GetString("ListTagName_Size3FieldNameShow", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagName_Size3FieldNameShow", resourceCulture);
             }
         }
         
@@ -1582,7 +1582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ListTagName_TagFieldName {
             get {
-                return ResourceManager.GetString("ListTagName_TagFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("ListTagName_TagFieldName", resourceCulture);
             }
         }
         
@@ -1591,7 +1591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Lo_IsEnabled {
             get {
-                return ResourceManager.GetString("Lo_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Lo_IsEnabled", resourceCulture);
             }
         }
         
@@ -1600,7 +1600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Lo_Limit {
             get {
-                return ResourceManager.GetString("Lo_Limit", tCLgPv2USF);
+                return ResourceManager.GetString("Lo_Limit", resourceCulture);
             }
         }
         
@@ -1609,7 +1609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Lo_Message {
             get {
-                return ResourceManager.GetString("Lo_Message", tCLgPv2USF);
+                return ResourceManager.GetString("Lo_Message", resourceCulture);
             }
         }
         
@@ -1618,7 +1618,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Lo_Priority {
             get {
-                return ResourceManager.GetString("Lo_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("Lo_Priority", resourceCulture);
             }
         }
         
@@ -1627,7 +1627,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LoadImageError {
             get {
-                return ResourceManager.GetString("LoadImageError", tCLgPv2USF);
+                return ResourceManager.GetString("LoadImageError", resourceCulture);
             }
         }
         
@@ -1636,7 +1636,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Loading {
             get {
-                return ResourceManager.GetString("Loading", tCLgPv2USF);
+                return ResourceManager.GetString("Loading", resourceCulture);
             }
         }
         
@@ -1645,7 +1645,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LocalSecurityConfig_Display {
             get {
-                return ResourceManager.GetString("LocalSecurityConfig_Display", tCLgPv2USF);
+                return ResourceManager.GetString("LocalSecurityConfig_Display", resourceCulture);
             }
         }
         
@@ -1654,7 +1654,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Log_CompilationError_Graphics {
             get {
-                return ResourceManager.GetString("Log_CompilationError_Graphics", tCLgPv2USF);
+                return ResourceManager.GetString("Log_CompilationError_Graphics", resourceCulture);
             }
         }
         
@@ -1664,7 +1664,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Log_CompilationError_Service {
             get {
-                return ResourceManager.GetString("Log_CompilationError_Service", tCLgPv2USF);
+                return ResourceManager.GetString("Log_CompilationError_Service", resourceCulture);
             }
         }
         
@@ -1673,7 +1673,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Log_Description {
             get {
-                return ResourceManager.GetString("Log_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Log_Description", resourceCulture);
             }
         }
         
@@ -1682,7 +1682,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Log_InvalidTokenMessage {
             get {
-                return ResourceManager.GetString("Log_InvalidTokenMessage", tCLgPv2USF);
+                return ResourceManager.GetString("Log_InvalidTokenMessage", resourceCulture);
             }
         }
         
@@ -1691,7 +1691,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Log_Severity {
             get {
-                return ResourceManager.GetString("Log_Severity", tCLgPv2USF);
+                return ResourceManager.GetString("Log_Severity", resourceCulture);
             }
         }
         
@@ -1700,7 +1700,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Log_Source {
             get {
-                return ResourceManager.GetString("Log_Source", tCLgPv2USF);
+                return ResourceManager.GetString("Log_Source", resourceCulture);
             }
         }
         
@@ -1710,7 +1710,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LogError_Message {
             get {
-                return ResourceManager.GetString("LogError_Message", tCLgPv2USF);
+                return ResourceManager.GetString("LogError_Message", resourceCulture);
             }
         }
         
@@ -1719,7 +1719,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Logger_Dlg_Rbs_AdvancedRuleBasedSystem {
             get {
-                return ResourceManager.GetString("Logger_Dlg_Rbs_AdvancedRuleBasedSystem", tCLgPv2USF);
+                return ResourceManager.GetString("Logger_Dlg_Rbs_AdvancedRuleBasedSystem", resourceCulture);
             }
         }
         
@@ -1728,7 +1728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Logger_Dlg_Rbs_BasicRuleBasedSystem {
             get {
-                return ResourceManager.GetString("Logger_Dlg_Rbs_BasicRuleBasedSystem", tCLgPv2USF);
+                return ResourceManager.GetString("Logger_Dlg_Rbs_BasicRuleBasedSystem", resourceCulture);
             }
         }
         
@@ -1739,7 +1739,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Logger_Dlg_Rbs_Description {
             get {
-                return ResourceManager.GetString("Logger_Dlg_Rbs_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Logger_Dlg_Rbs_Description", resourceCulture);
             }
         }
         
@@ -1748,7 +1748,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Logger_Dlg_Rbs_Title {
             get {
-                return ResourceManager.GetString("Logger_Dlg_Rbs_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Logger_Dlg_Rbs_Title", resourceCulture);
             }
         }
         
@@ -1757,7 +1757,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Logger_Format1 {
             get {
-                return ResourceManager.GetString("Logger_Format1", tCLgPv2USF);
+                return ResourceManager.GetString("Logger_Format1", resourceCulture);
             }
         }
         
@@ -1766,7 +1766,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Logger_Format2 {
             get {
-                return ResourceManager.GetString("Logger_Format2", tCLgPv2USF);
+                return ResourceManager.GetString("Logger_Format2", resourceCulture);
             }
         }
         
@@ -1775,7 +1775,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Logger_Format3 {
             get {
-                return ResourceManager.GetString("Logger_Format3", tCLgPv2USF);
+                return ResourceManager.GetString("Logger_Format3", resourceCulture);
             }
         }
         
@@ -1784,7 +1784,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LogicalCompiler_UnreachableCodeDetected {
             get {
-                return ResourceManager.GetString("LogicalCompiler_UnreachableCodeDetected", tCLgPv2USF);
+                return ResourceManager.GetString("LogicalCompiler_UnreachableCodeDetected", resourceCulture);
             }
         }
         
@@ -1793,7 +1793,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LogicalUnit_Error {
             get {
-                return ResourceManager.GetString("LogicalUnit_Error", tCLgPv2USF);
+                return ResourceManager.GetString("LogicalUnit_Error", resourceCulture);
             }
         }
 
@@ -1802,7 +1802,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LogicalUnit_Error_GraphicElement {
             get {
-                return ResourceManager.GetString("LogicalUnit_Error_GraphicElement", tCLgPv2USF);
+                return ResourceManager.GetString("LogicalUnit_Error_GraphicElement", resourceCulture);
             }
         }
         
@@ -1811,7 +1811,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LogicalUnit_Error_Graphics {
             get {
-                return ResourceManager.GetString("LogicalUnit_Error_Graphics", tCLgPv2USF);
+                return ResourceManager.GetString("LogicalUnit_Error_Graphics", resourceCulture);
             }
         }
         
@@ -1820,7 +1820,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LogicalUnit_ErrorScreenTagHandler {
             get {
-                return ResourceManager.GetString("LogicalUnit_ErrorScreenTagHandler", tCLgPv2USF);
+                return ResourceManager.GetString("LogicalUnit_ErrorScreenTagHandler", resourceCulture);
             }
         }
     }

@@ -13,14 +13,14 @@ public partial class StringTable
 
     /// <summary>
     /// Every property below follows one pattern: the getter asks ResourceManager for the named key
-    /// and passes tCLgPv2USF as the culture argument. When that culture argument is null, GetString
+    /// and passes resourceCulture as the culture argument. When that culture argument is null, GetString
     /// looks up with the thread's current UI culture. When no resource set can be found at all, it
     /// throws MissingManifestResourceException instead of returning null.
     /// </summary>
     public static string LogicalUnit_ErrorScreenTagScubscription
     {
         // Nothing is cached in the getter, so every read performs a fresh lookup. A change to
-        // tCLgPv2USF or to the UI culture takes effect on the next read. A caller that stored an
+        // resourceCulture or to the UI culture takes effect on the next read. A caller that stored an
         // earlier result keeps the old text.
         get
         {
@@ -29,7 +29,7 @@ public partial class StringTable
             // returns null when the resource set has no entry of that name. So this string must
             // equal the .resx resource name character for character. Renaming the property is safe
             // only if the literal stays the same.
-            return ResourceManager.GetString("LogicalUnit_ErrorScreenTagScubscription", tCLgPv2USF);
+            return ResourceManager.GetString("LogicalUnit_ErrorScreenTagScubscription", resourceCulture);
         }
     }
 
@@ -42,7 +42,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogicalUnit_ErrorTagScubscription", tCLgPv2USF);
+            return ResourceManager.GetString("LogicalUnit_ErrorTagScubscription", resourceCulture);
         }
     }
 
@@ -50,7 +50,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogicDlg_Parameters", tCLgPv2USF);
+            return ResourceManager.GetString("LogicDlg_Parameters", resourceCulture);
         }
     }
 
@@ -58,7 +58,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogicDlg_Title", tCLgPv2USF);
+            return ResourceManager.GetString("LogicDlg_Title", resourceCulture);
         }
     }
 
@@ -70,7 +70,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("Login_ExpiredPassword_Cancel", tCLgPv2USF);
+            return ResourceManager.GetString("Login_ExpiredPassword_Cancel", resourceCulture);
         }
     }
 
@@ -78,7 +78,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("Login_Failed", tCLgPv2USF);
+            return ResourceManager.GetString("Login_Failed", resourceCulture);
         }
     }
 
@@ -86,7 +86,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoginDialog_Comment", tCLgPv2USF);
+            return ResourceManager.GetString("LoginDialog_Comment", resourceCulture);
         }
     }
 
@@ -94,7 +94,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoginDialog_Domain", tCLgPv2USF);
+            return ResourceManager.GetString("LoginDialog_Domain", resourceCulture);
         }
     }
 
@@ -102,7 +102,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoginDialog_Login", tCLgPv2USF);
+            return ResourceManager.GetString("LoginDialog_Login", resourceCulture);
         }
     }
 
@@ -110,7 +110,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoginDialog_Password", tCLgPv2USF);
+            return ResourceManager.GetString("LoginDialog_Password", resourceCulture);
         }
     }
 
@@ -118,7 +118,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoginDialog_Title", tCLgPv2USF);
+            return ResourceManager.GetString("LoginDialog_Title", resourceCulture);
         }
     }
 
@@ -126,7 +126,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoginDialog_User", tCLgPv2USF);
+            return ResourceManager.GetString("LoginDialog_User", resourceCulture);
         }
     }
 
@@ -139,7 +139,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogLevel_CriticalError", tCLgPv2USF);
+            return ResourceManager.GetString("LogLevel_CriticalError", resourceCulture);
         }
     }
 
@@ -147,7 +147,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogLevel_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("LogLevel_Debug", resourceCulture);
         }
     }
 
@@ -155,7 +155,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogLevel_Error", tCLgPv2USF);
+            return ResourceManager.GetString("LogLevel_Error", resourceCulture);
         }
     }
 
@@ -163,7 +163,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogLevel_Info", tCLgPv2USF);
+            return ResourceManager.GetString("LogLevel_Info", resourceCulture);
         }
     }
 
@@ -171,7 +171,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogLevel_Warning", tCLgPv2USF);
+            return ResourceManager.GetString("LogLevel_Warning", resourceCulture);
         }
     }
 
@@ -179,7 +179,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogSave", tCLgPv2USF);
+            return ResourceManager.GetString("LogSave", resourceCulture);
         }
     }
 
@@ -187,7 +187,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogWindow_Description", tCLgPv2USF);
+            return ResourceManager.GetString("LogWindow_Description", resourceCulture);
         }
     }
 
@@ -195,7 +195,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogWindow_Severity", tCLgPv2USF);
+            return ResourceManager.GetString("LogWindow_Severity", resourceCulture);
         }
     }
 
@@ -203,7 +203,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LogWindow_Source", tCLgPv2USF);
+            return ResourceManager.GetString("LogWindow_Source", resourceCulture);
         }
     }
 
@@ -214,7 +214,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoLo_IsEnabled", tCLgPv2USF);
+            return ResourceManager.GetString("LoLo_IsEnabled", resourceCulture);
         }
     }
 
@@ -222,7 +222,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoLo_Limit", tCLgPv2USF);
+            return ResourceManager.GetString("LoLo_Limit", resourceCulture);
         }
     }
 
@@ -230,7 +230,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoLo_Message", tCLgPv2USF);
+            return ResourceManager.GetString("LoLo_Message", resourceCulture);
         }
     }
 
@@ -238,7 +238,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("LoLo_Priority", tCLgPv2USF);
+            return ResourceManager.GetString("LoLo_Priority", resourceCulture);
         }
     }
 
@@ -250,7 +250,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("Lower_Dimension_Confirm_Text", tCLgPv2USF);
+            return ResourceManager.GetString("Lower_Dimension_Confirm_Text", resourceCulture);
         }
     }
 
@@ -258,7 +258,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("Lower_Size_Confirm_Text", tCLgPv2USF);
+            return ResourceManager.GetString("Lower_Size_Confirm_Text", resourceCulture);
         }
     }
 
@@ -270,7 +270,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("lsbItems_RemoveItem", tCLgPv2USF);
+            return ResourceManager.GetString("lsbItems_RemoveItem", resourceCulture);
         }
     }
 
@@ -282,7 +282,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLarning_Training_UnexpectedError", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLarning_Training_UnexpectedError", resourceCulture);
         }
     }
 
@@ -294,7 +294,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearnin_RegressionFunction_Label", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearnin_RegressionFunction_Label", resourceCulture);
         }
     }
 
@@ -306,7 +306,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure", resourceCulture);
         }
     }
 
@@ -321,7 +321,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure_AnomalyDetectionMultiVariate", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure_AnomalyDetectionMultiVariate", resourceCulture);
         }
     }
 
@@ -329,7 +329,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure_AnomalyDetectionTimeSeries", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure_AnomalyDetectionTimeSeries", resourceCulture);
         }
     }
 
@@ -337,7 +337,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure_BinaryClassification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure_BinaryClassification", resourceCulture);
         }
     }
 
@@ -345,7 +345,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure_Clustering", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure_Clustering", resourceCulture);
         }
     }
 
@@ -353,7 +353,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure_Forecasting", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure_Forecasting", resourceCulture);
         }
     }
 
@@ -361,7 +361,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure_MulticlassClassification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure_MulticlassClassification", resourceCulture);
         }
     }
 
@@ -369,7 +369,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning__TableStructure_Regression", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning__TableStructure_Regression", resourceCulture);
         }
     }
 
@@ -377,7 +377,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Algorithm", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Algorithm", resourceCulture);
         }
     }
 
@@ -385,7 +385,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Algorithm_Label", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Algorithm_Label", resourceCulture);
         }
     }
 
@@ -393,7 +393,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_AnomalyDetectionMultiVariate", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_AnomalyDetectionMultiVariate", resourceCulture);
         }
     }
 
@@ -405,7 +405,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_AnomalyDetectionMultiVariate_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_AnomalyDetectionMultiVariate_Debug", resourceCulture);
         }
     }
 
@@ -413,7 +413,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_AnomalyDetectionSensitivity", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_AnomalyDetectionSensitivity", resourceCulture);
         }
     }
 
@@ -421,7 +421,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_AnomalyDetectionTimeSeries", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_AnomalyDetectionTimeSeries", resourceCulture);
         }
     }
 
@@ -429,7 +429,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_AnomalyDetectionTimeSeries_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_AnomalyDetectionTimeSeries_Debug", resourceCulture);
         }
     }
 
@@ -437,7 +437,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_BinaryClassification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_BinaryClassification", resourceCulture);
         }
     }
 
@@ -445,7 +445,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_BinaryClassification_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_BinaryClassification_Debug", resourceCulture);
         }
     }
 
@@ -453,7 +453,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ChangeHistoryLength", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ChangeHistoryLength", resourceCulture);
         }
     }
 
@@ -461,7 +461,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Classification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Classification", resourceCulture);
         }
     }
 
@@ -469,7 +469,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Clustering", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Clustering", resourceCulture);
         }
     }
 
@@ -477,7 +477,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Clustering_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Clustering_Debug", resourceCulture);
         }
     }
 
@@ -485,7 +485,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Clusters", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Clusters", resourceCulture);
         }
     }
 
@@ -493,7 +493,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs", resourceCulture);
         }
     }
 
@@ -501,7 +501,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs_AnomalyDetectionMultiVariate", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs_AnomalyDetectionMultiVariate", resourceCulture);
         }
     }
 
@@ -509,7 +509,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs_AnomalyDetectionTimeSeries", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs_AnomalyDetectionTimeSeries", resourceCulture);
         }
     }
 
@@ -523,7 +523,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs_BinaryClassfication", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs_BinaryClassfication", resourceCulture);
         }
     }
 
@@ -531,7 +531,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs_Clustering", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs_Clustering", resourceCulture);
         }
     }
 
@@ -539,7 +539,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs_Forecasting", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs_Forecasting", resourceCulture);
         }
     }
 
@@ -547,7 +547,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs_MulticlassClassfication", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs_MulticlassClassfication", resourceCulture);
         }
     }
 
@@ -555,7 +555,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsInputs_Regression", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsInputs_Regression", resourceCulture);
         }
     }
 
@@ -563,7 +563,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs", resourceCulture);
         }
     }
 
@@ -571,7 +571,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_AnomalyDetectionMultiVariate", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_AnomalyDetectionMultiVariate", resourceCulture);
         }
     }
 
@@ -579,7 +579,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_AnomalyDetectionTimeSeries", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_AnomalyDetectionTimeSeries", resourceCulture);
         }
     }
 
@@ -590,7 +590,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_BinaryClassfication", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_BinaryClassfication", resourceCulture);
         }
     }
 
@@ -598,7 +598,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_Clustering", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_Clustering", resourceCulture);
         }
     }
 
@@ -606,7 +606,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_Forecasting", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_Forecasting", resourceCulture);
         }
     }
 
@@ -614,7 +614,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_MulticlassClassfication", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_MulticlassClassfication", resourceCulture);
         }
     }
 
@@ -622,7 +622,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_Regression", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ColumnsOutputs_Regression", resourceCulture);
         }
     }
 
@@ -634,7 +634,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_CSVColumnsNoHeader", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_CSVColumnsNoHeader", resourceCulture);
         }
     }
 
@@ -642,7 +642,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_CSVColumnsNoSeparator", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_CSVColumnsNoSeparator", resourceCulture);
         }
     }
 
@@ -650,7 +650,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_CSVColumnsReadError", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_CSVColumnsReadError", resourceCulture);
         }
     }
 
@@ -658,7 +658,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_CSVFileNotFound", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_CSVFileNotFound", resourceCulture);
         }
     }
 
@@ -666,7 +666,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSet", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSet", resourceCulture);
         }
     }
 
@@ -674,7 +674,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSet_CSV", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSet_CSV", resourceCulture);
         }
     }
 
@@ -682,7 +682,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSet_CSV_File", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSet_CSV_File", resourceCulture);
         }
     }
 
@@ -690,7 +690,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSet_CsvSeparator", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSet_CsvSeparator", resourceCulture);
         }
     }
 
@@ -698,7 +698,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSet_Database", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSet_Database", resourceCulture);
         }
     }
 
@@ -706,7 +706,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSet_Database_DB", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSet_Database_DB", resourceCulture);
         }
     }
 
@@ -714,7 +714,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSet_Database_Table", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSet_Database_Table", resourceCulture);
         }
     }
 
@@ -722,7 +722,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DataSetMapping", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DataSetMapping", resourceCulture);
         }
     }
 
@@ -735,7 +735,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_AnomalyDetectionMultiVariate", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_AnomalyDetectionMultiVariate", resourceCulture);
         }
     }
 
@@ -743,7 +743,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_AnomalyDetectionTimeSeries", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_AnomalyDetectionTimeSeries", resourceCulture);
         }
     }
 
@@ -751,7 +751,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_BinaryClassification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_BinaryClassification", resourceCulture);
         }
     }
 
@@ -759,7 +759,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_Classification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_Classification", resourceCulture);
         }
     }
 
@@ -767,7 +767,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_Clustering", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_Clustering", resourceCulture);
         }
     }
 
@@ -775,7 +775,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_Forecasting", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_Forecasting", resourceCulture);
         }
     }
 
@@ -783,7 +783,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_MulticlassClassification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_MulticlassClassification", resourceCulture);
         }
     }
 
@@ -791,7 +791,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Description_Regression", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Description_Regression", resourceCulture);
         }
     }
 
@@ -799,7 +799,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_DistanceAffinity", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_DistanceAffinity", resourceCulture);
         }
     }
 
@@ -807,7 +807,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Error_Exception", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Error_Exception", resourceCulture);
         }
     }
 
@@ -815,7 +815,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Error_NoModel", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Error_NoModel", resourceCulture);
         }
     }
 
@@ -823,7 +823,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Features_Inputs", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Features_Inputs", resourceCulture);
         }
     }
 
@@ -831,7 +831,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Forecast", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Forecast", resourceCulture);
         }
     }
 
@@ -839,7 +839,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Forecast_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Forecast_Debug", resourceCulture);
         }
     }
 
@@ -847,7 +847,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Forecasting", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Forecasting", resourceCulture);
         }
     }
 
@@ -855,7 +855,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Frequency", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Frequency", resourceCulture);
         }
     }
 
@@ -863,7 +863,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Horizon", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Horizon", resourceCulture);
         }
     }
 
@@ -871,7 +871,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Inputs", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Inputs", resourceCulture);
         }
     }
 
@@ -879,7 +879,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Inputs_Features", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Inputs_Features", resourceCulture);
         }
     }
 
@@ -887,7 +887,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Inputs_Value", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Inputs_Value", resourceCulture);
         }
     }
 
@@ -895,7 +895,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Label_Outputs", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Label_Outputs", resourceCulture);
         }
     }
 
@@ -907,7 +907,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_Accuracy", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_Accuracy", resourceCulture);
         }
     }
 
@@ -915,7 +915,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_AreaUnderRocCurve", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_AreaUnderRocCurve", resourceCulture);
         }
     }
 
@@ -923,7 +923,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_AverageDistance", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_AverageDistance", resourceCulture);
         }
     }
 
@@ -931,7 +931,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_Clusters", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_Clusters", resourceCulture);
         }
     }
 
@@ -939,7 +939,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_DaviesBouldinIndex", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_DaviesBouldinIndex", resourceCulture);
         }
     }
 
@@ -947,7 +947,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_F1Score", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_F1Score", resourceCulture);
         }
     }
 
@@ -955,7 +955,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_Features", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_Features", resourceCulture);
         }
     }
 
@@ -963,7 +963,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_Label", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_Label", resourceCulture);
         }
     }
 
@@ -971,7 +971,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_LastTrainedTime", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_LastTrainedTime", resourceCulture);
         }
     }
 
@@ -979,7 +979,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_LogLoss", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_LogLoss", resourceCulture);
         }
     }
 
@@ -987,7 +987,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_LossFunction", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_LossFunction", resourceCulture);
         }
     }
 
@@ -995,7 +995,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_MacroAccuracy", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_MacroAccuracy", resourceCulture);
         }
     }
 
@@ -1003,7 +1003,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_MeanAbsoluteError", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_MeanAbsoluteError", resourceCulture);
         }
     }
 
@@ -1011,7 +1011,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_MicroAccuracy", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_MicroAccuracy", resourceCulture);
         }
     }
 
@@ -1019,7 +1019,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_ModelFileSize", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_ModelFileSize", resourceCulture);
         }
     }
 
@@ -1027,7 +1027,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_Rank", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_Rank", resourceCulture);
         }
     }
 
@@ -1035,7 +1035,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_RCoefficient", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_RCoefficient", resourceCulture);
         }
     }
 
@@ -1043,7 +1043,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_RootMeanSquaredError", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_RootMeanSquaredError", resourceCulture);
         }
     }
 
@@ -1051,7 +1051,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_Rows", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_Rows", resourceCulture);
         }
     }
 
@@ -1059,7 +1059,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_Threshold", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_Threshold", resourceCulture);
         }
     }
 
@@ -1067,7 +1067,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_TrainingDuration", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_TrainingDuration", resourceCulture);
         }
     }
 
@@ -1075,7 +1075,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInfo_TrainingStatus", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInfo_TrainingStatus", resourceCulture);
         }
     }
 
@@ -1083,7 +1083,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_ModelInformation", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_ModelInformation", resourceCulture);
         }
     }
 
@@ -1091,7 +1091,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_MonitoredValueColumnLabel", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_MonitoredValueColumnLabel", resourceCulture);
         }
     }
 
@@ -1099,7 +1099,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_MonitoredValueColumnName", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_MonitoredValueColumnName", resourceCulture);
         }
     }
 
@@ -1107,7 +1107,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_MulticlassClassification", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_MulticlassClassification", resourceCulture);
         }
     }
 
@@ -1115,7 +1115,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_MulticlassClassification_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_MulticlassClassification_Debug", resourceCulture);
         }
     }
 
@@ -1123,7 +1123,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_NewDocument_Error_AlreadyExists", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_NewDocument_Error_AlreadyExists", resourceCulture);
         }
     }
 
@@ -1131,7 +1131,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_NewMlDlg_Name", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_NewMlDlg_Name", resourceCulture);
         }
     }
 
@@ -1139,7 +1139,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_NewMlDlg_Type", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_NewMlDlg_Type", resourceCulture);
         }
     }
 
@@ -1147,7 +1147,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_NoForecastData", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_NoForecastData", resourceCulture);
         }
     }
 
@@ -1155,7 +1155,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Normalize", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Normalize", resourceCulture);
         }
     }
 
@@ -1163,7 +1163,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Output_ClusterID", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Output_ClusterID", resourceCulture);
         }
     }
 
@@ -1171,7 +1171,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Output_IsAnomaly", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Output_IsAnomaly", resourceCulture);
         }
     }
 
@@ -1179,7 +1179,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Output_PredictedLabel", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Output_PredictedLabel", resourceCulture);
         }
     }
 
@@ -1187,7 +1187,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Output_Probability", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Output_Probability", resourceCulture);
         }
     }
 
@@ -1195,7 +1195,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Output_PValue", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Output_PValue", resourceCulture);
         }
     }
 
@@ -1203,7 +1203,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Output_Score", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Output_Score", resourceCulture);
         }
     }
 
@@ -1211,7 +1211,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Outputs", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Outputs", resourceCulture);
         }
     }
 
@@ -1219,7 +1219,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Outputtag", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Outputtag", resourceCulture);
         }
     }
 
@@ -1227,7 +1227,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Prediction_NoModel", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Prediction_NoModel", resourceCulture);
         }
     }
 
@@ -1239,7 +1239,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_PredictionError_ConvertFloat", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_PredictionError_ConvertFloat", resourceCulture);
         }
     }
 
@@ -1247,7 +1247,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_PValueHistoryLength", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_PValueHistoryLength", resourceCulture);
         }
     }
 
@@ -1255,7 +1255,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Rank", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Rank", resourceCulture);
         }
     }
 
@@ -1263,7 +1263,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_RefreshTime", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_RefreshTime", resourceCulture);
         }
     }
 
@@ -1271,7 +1271,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Regression", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Regression", resourceCulture);
         }
     }
 
@@ -1279,7 +1279,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Regression_Debug", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Regression_Debug", resourceCulture);
         }
     }
 
@@ -1287,7 +1287,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_RunPrediction", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_RunPrediction", resourceCulture);
         }
     }
 
@@ -1295,7 +1295,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_RunPredictionTest", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_RunPredictionTest", resourceCulture);
         }
     }
 
@@ -1306,7 +1306,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_SaveDocument_BeforeTrain", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_SaveDocument_BeforeTrain", resourceCulture);
         }
     }
 
@@ -1314,7 +1314,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_SeasonalityWindowSize", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_SeasonalityWindowSize", resourceCulture);
         }
     }
 
@@ -1322,7 +1322,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_SeriesLength", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_SeriesLength", resourceCulture);
         }
     }
 
@@ -1330,7 +1330,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Side", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Side", resourceCulture);
         }
     }
 
@@ -1342,7 +1342,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Side_Negative", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Side_Negative", resourceCulture);
         }
     }
 
@@ -1350,7 +1350,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Side_Positive", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Side_Positive", resourceCulture);
         }
     }
 
@@ -1358,7 +1358,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Side_TwoSided", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Side_TwoSided", resourceCulture);
         }
     }
 
@@ -1366,7 +1366,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_TimestampColumn", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_TimestampColumn", resourceCulture);
         }
     }
 
@@ -1378,7 +1378,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_TrainAnomalyDetectionTimeSeries_MinRows", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_TrainAnomalyDetectionTimeSeries_MinRows", resourceCulture);
         }
     }
 
@@ -1390,7 +1390,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_ColumnConflictingRoles", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_ColumnConflictingRoles", resourceCulture);
         }
     }
 
@@ -1398,7 +1398,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_CSVColumnInvalidValue", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_CSVColumnInvalidValue", resourceCulture);
         }
     }
 
@@ -1406,7 +1406,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_CSVColumnNotFound", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_CSVColumnNotFound", resourceCulture);
         }
     }
 
@@ -1414,7 +1414,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_CSVNoHeader", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_CSVNoHeader", resourceCulture);
         }
     }
 
@@ -1422,7 +1422,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_DatabaseColumnInvalidValue", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_DatabaseColumnInvalidValue", resourceCulture);
         }
     }
 
@@ -1430,7 +1430,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_DatabaseColumnNotFound", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_DatabaseColumnNotFound", resourceCulture);
         }
     }
 
@@ -1438,7 +1438,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_DatabaseColumnsReadError", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_DatabaseColumnsReadError", resourceCulture);
         }
     }
 
@@ -1451,7 +1451,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_ExpectedBooleanValues", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_ExpectedBooleanValues", resourceCulture);
         }
     }
 
@@ -1459,7 +1459,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_ExpectedDateTimeValues", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_ExpectedDateTimeValues", resourceCulture);
         }
     }
 
@@ -1467,7 +1467,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_ExpectedNumericValues", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_ExpectedNumericValues", resourceCulture);
         }
     }
 
@@ -1475,7 +1475,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_ExpectedTextLabelValues", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_ExpectedTextLabelValues", resourceCulture);
         }
     }
 
@@ -1487,7 +1487,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_GuidanceBooleanCsv", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_GuidanceBooleanCsv", resourceCulture);
         }
     }
 
@@ -1495,7 +1495,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_GuidanceBooleanDatabase", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_GuidanceBooleanDatabase", resourceCulture);
         }
     }
 
@@ -1503,7 +1503,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_GuidanceDateTimeCsv", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_GuidanceDateTimeCsv", resourceCulture);
         }
     }
 
@@ -1511,7 +1511,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_GuidanceDateTimeDatabase", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_GuidanceDateTimeDatabase", resourceCulture);
         }
     }
 
@@ -1519,7 +1519,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_GuidanceNumericCsv", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_GuidanceNumericCsv", resourceCulture);
         }
     }
 
@@ -1527,7 +1527,7 @@ public partial class StringTable
     {
         get
         {
-            return ResourceManager.GetString("MachineLearning_Training_GuidanceNumericDatabase", tCLgPv2USF);
+            return ResourceManager.GetString("MachineLearning_Training_GuidanceNumericDatabase", resourceCulture);
         }
     }
 }

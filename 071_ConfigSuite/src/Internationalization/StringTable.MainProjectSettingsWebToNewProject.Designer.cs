@@ -9,7 +9,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ProjectSettings_Web_CertPathPfx {
             get {
-                return ResourceManager.GetString("Main_ProjectSettings_Web_CertPathPfx", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ProjectSettings_Web_CertPathPfx", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ProjectSettings_Web_Timeout {
             get {
-                return ResourceManager.GetString("Main_ProjectSettings_Web_Timeout", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ProjectSettings_Web_Timeout", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ProjectSettings_Web_Title {
             get {
-                return ResourceManager.GetString("Main_ProjectSettings_Web_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ProjectSettings_Web_Title", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ProjectSettings_Web_WebServer {
             get {
-                return ResourceManager.GetString("Main_ProjectSettings_Web_WebServer", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ProjectSettings_Web_WebServer", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ProjectSettings_WebServerRunInHttps {
             get {
-                return ResourceManager.GetString("Main_ProjectSettings_WebServerRunInHttps", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ProjectSettings_WebServerRunInHttps", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ProjectSettings_WebServerRunInHttps_ToolTip {
             get {
-                return ResourceManager.GetString("Main_ProjectSettings_WebServerRunInHttps_ToolTip", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ProjectSettings_WebServerRunInHttps_ToolTip", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ProjectSettings_Width {
             get {
-                return ResourceManager.GetString("Main_ProjectSettings_Width", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ProjectSettings_Width", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_QuickAccessToolbar_Customize {
             get {
-                return ResourceManager.GetString("Main_QuickAccessToolbar_Customize", tCLgPv2USF);
+                return ResourceManager.GetString("Main_QuickAccessToolbar_Customize", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_QuickAccessToolbar_MinimizeRibbon {
             get {
-                return ResourceManager.GetString("Main_QuickAccessToolbar_MinimizeRibbon", tCLgPv2USF);
+                return ResourceManager.GetString("Main_QuickAccessToolbar_MinimizeRibbon", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_QuickAccessToolbar_ShowAboveRibbon {
             get {
-                return ResourceManager.GetString("Main_QuickAccessToolbar_ShowAboveRibbon", tCLgPv2USF);
+                return ResourceManager.GetString("Main_QuickAccessToolbar_ShowAboveRibbon", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_QuickAccessToolbar_ShowBelowRibbon {
             get {
-                return ResourceManager.GetString("Main_QuickAccessToolbar_ShowBelowRibbon", tCLgPv2USF);
+                return ResourceManager.GetString("Main_QuickAccessToolbar_ShowBelowRibbon", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Recipe_Label {
             get {
-                return ResourceManager.GetString("Main_Recipe_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Recipe_Label", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RecipeCommand_Label {
             get {
-                return ResourceManager.GetString("Main_RecipeCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RecipeCommand_Label", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RedundancyServerAnotherProject {
             get {
-                return ResourceManager.GetString("Main_RedundancyServerAnotherProject", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RedundancyServerAnotherProject", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RedundancyServerAnotherVersion {
             get {
-                return ResourceManager.GetString("Main_RedundancyServerAnotherVersion", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RedundancyServerAnotherVersion", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RedundancyServerEmptyProject {
             get {
-                return ResourceManager.GetString("Main_RedundancyServerEmptyProject", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RedundancyServerEmptyProject", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RedundancyServerListening {
             get {
-                return ResourceManager.GetString("Main_RedundancyServerListening", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RedundancyServerListening", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RedundancyServerOffline {
             get {
-                return ResourceManager.GetString("Main_RedundancyServerOffline", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RedundancyServerOffline", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RedundancyServerSameProject {
             get {
-                return ResourceManager.GetString("Main_RedundancyServerSameProject", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RedundancyServerSameProject", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RedundancyServerTest {
             get {
-                return ResourceManager.GetString("Main_RedundancyServerTest", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RedundancyServerTest", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ReportObjectsCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ReportObjectsCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ReportObjectsCommand_Label", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Reports_ContinueNumbering {
             get {
-                return ResourceManager.GetString("Main_Reports_ContinueNumbering", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Reports_ContinueNumbering", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Reports_Label {
             get {
-                return ResourceManager.GetString("Main_Reports_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Reports_Label", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Reports_RestartNumbering {
             get {
-                return ResourceManager.GetString("Main_Reports_RestartNumbering", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Reports_RestartNumbering", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ReportsChartsCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ReportsChartsCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ReportsChartsCommand_Label", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ReportsCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ReportsCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ReportsCommand_Label", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ReportsDataGridsCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ReportsDataGridsCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ReportsDataGridsCommand_Label", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ReportsTablesCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ReportsTablesCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ReportsTablesCommand_Label", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ReportsTextCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ReportsTextCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ReportsTextCommand_Label", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Resolutions {
             get {
-                return ResourceManager.GetString("Main_Resolutions", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Resolutions", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RibbonTitle_Runtime {
             get {
-                return ResourceManager.GetString("Main_RibbonTitle_Runtime", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RibbonTitle_Runtime", resourceCulture);
             }
         }
         
@@ -288,7 +288,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RibbonTitle_Runtime_TimeDisconnect {
             get {
-                return ResourceManager.GetString("Main_RibbonTitle_Runtime_TimeDisconnect", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RibbonTitle_Runtime_TimeDisconnect", resourceCulture);
             }
         }
         
@@ -297,7 +297,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RibbonTitle_Runtime_TimeDisconnect_Second {
             get {
-                return ResourceManager.GetString("Main_RibbonTitle_Runtime_TimeDisconnect_Second", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RibbonTitle_Runtime_TimeDisconnect_Second", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RibbonTitle_Runtime_TimeDisconnect_Tooltip {
             get {
-                return ResourceManager.GetString("Main_RibbonTitle_Runtime_TimeDisconnect_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RibbonTitle_Runtime_TimeDisconnect_Tooltip", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Run_Exception {
             get {
-                return ResourceManager.GetString("Main_Run_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Run_Exception", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RunTime_Confirm_App {
             get {
-                return ResourceManager.GetString("Main_RunTime_Confirm_App", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RunTime_Confirm_App", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Runtime_Label {
             get {
-                return ResourceManager.GetString("Main_Runtime_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Runtime_Label", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_RuntimeCommand_Label {
             get {
-                return ResourceManager.GetString("Main_RuntimeCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_RuntimeCommand_Label", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Screens {
             get {
-                return ResourceManager.GetString("Main_Screens", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Screens", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Scripts_Label {
             get {
-                return ResourceManager.GetString("Main_Scripts_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Scripts_Label", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ScriptsCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ScriptsCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ScriptsCommand_Label", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_Audit {
             get {
-                return ResourceManager.GetString("Main_Security_Audit", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_Audit", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_AuditSignatureValidationTool_ExceptionTitle {
             get {
-                return ResourceManager.GetString("Main_Security_AuditSignatureValidationTool_ExceptionTitle", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_AuditSignatureValidationTool_ExceptionTitle", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_HasEngineeringAccess {
             get {
-                return ResourceManager.GetString("Main_Security_HasEngineeringAccess", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_HasEngineeringAccess", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_InitialUser_Label {
             get {
-                return ResourceManager.GetString("Main_Security_InitialUser_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_InitialUser_Label", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_IsFullScreen {
             get {
-                return ResourceManager.GetString("Main_Security_IsFullScreen", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_IsFullScreen", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_Label {
             get {
-                return ResourceManager.GetString("Main_Security_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_Label", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_LabelTitle {
             get {
-                return ResourceManager.GetString("Main_Security_LabelTitle", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_LabelTitle", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_OnOff {
             get {
-                return ResourceManager.GetString("Main_Security_OnOff", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_OnOff", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_Settings {
             get {
-                return ResourceManager.GetString("Main_Security_Settings", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_Settings", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_ShowScreens {
             get {
-                return ResourceManager.GetString("Main_Security_ShowScreens", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_ShowScreens", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_StartupScreen_Label {
             get {
-                return ResourceManager.GetString("Main_Security_StartupScreen_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_StartupScreen_Label", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_Templates {
             get {
-                return ResourceManager.GetString("Main_Security_Templates", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_Templates", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_UserProfile {
             get {
-                return ResourceManager.GetString("Main_Security_UserProfile", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_UserProfile", resourceCulture);
             }
         }
         
@@ -495,7 +495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Security_VerifyAudit {
             get {
-                return ResourceManager.GetString("Main_Security_VerifyAudit", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Security_VerifyAudit", resourceCulture);
             }
         }
         
@@ -504,7 +504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_ErrorGeneratingManifest {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_ErrorGeneratingManifest", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_ErrorGeneratingManifest", resourceCulture);
             }
         }
         
@@ -513,7 +513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_ErrorUpdatingState {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_ErrorUpdatingState", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_ErrorUpdatingState", resourceCulture);
             }
         }
         
@@ -522,7 +522,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_ErrorValidatingManifest {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_ErrorValidatingManifest", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_ErrorValidatingManifest", resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_InvalidManifestSignature {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_InvalidManifestSignature", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_InvalidManifestSignature", resourceCulture);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_IsEnabled {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_IsEnabled", resourceCulture);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_ManifestGeneratedSuccess {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_ManifestGeneratedSuccess", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_ManifestGeneratedSuccess", resourceCulture);
             }
         }
         
@@ -558,7 +558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_ManifestValidatedSuccess {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_ManifestValidatedSuccess", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_ManifestValidatedSuccess", resourceCulture);
             }
         }
         
@@ -567,7 +567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_ManifestValidationFailed {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_ManifestValidationFailed", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_ManifestValidationFailed", resourceCulture);
             }
         }
         
@@ -576,7 +576,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_SystemIntegrity_Title {
             get {
-                return ResourceManager.GetString("Main_SystemIntegrity_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Main_SystemIntegrity_Title", resourceCulture);
             }
         }
         
@@ -585,7 +585,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_TagIndexCommand_Label {
             get {
-                return ResourceManager.GetString("Main_TagIndexCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_TagIndexCommand_Label", resourceCulture);
             }
         }
         
@@ -594,7 +594,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Tags_Label {
             get {
-                return ResourceManager.GetString("Main_Tags_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Tags_Label", resourceCulture);
             }
         }
         
@@ -603,7 +603,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_TagsCommand_Label {
             get {
-                return ResourceManager.GetString("Main_TagsCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_TagsCommand_Label", resourceCulture);
             }
         }
         
@@ -612,7 +612,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_TagsGroup_Label {
             get {
-                return ResourceManager.GetString("Main_TagsGroup_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_TagsGroup_Label", resourceCulture);
             }
         }
         
@@ -621,7 +621,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_TagsGroupCommand_Label {
             get {
-                return ResourceManager.GetString("Main_TagsGroupCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_TagsGroupCommand_Label", resourceCulture);
             }
         }
         
@@ -630,7 +630,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Title {
             get {
-                return ResourceManager.GetString("Main_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Title", resourceCulture);
             }
         }
         
@@ -639,7 +639,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Tunneling_Label {
             get {
-                return ResourceManager.GetString("Main_Tunneling_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Tunneling_Label", resourceCulture);
             }
         }
         
@@ -648,7 +648,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_TunnelingCommand_Label {
             get {
-                return ResourceManager.GetString("Main_TunnelingCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_TunnelingCommand_Label", resourceCulture);
             }
         }
         
@@ -657,7 +657,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_UserFunction_Label {
             get {
-                return ResourceManager.GetString("Main_UserFunction_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_UserFunction_Label", resourceCulture);
             }
         }
         
@@ -666,7 +666,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_UserFunctionCommand_Label {
             get {
-                return ResourceManager.GetString("Main_UserFunctionCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_UserFunctionCommand_Label", resourceCulture);
             }
         }
         
@@ -675,7 +675,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_View_Label {
             get {
-                return ResourceManager.GetString("Main_View_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_View_Label", resourceCulture);
             }
         }
         
@@ -684,7 +684,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_ViewCommand_Label {
             get {
-                return ResourceManager.GetString("Main_ViewCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_ViewCommand_Label", resourceCulture);
             }
         }
         
@@ -693,7 +693,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_VXL_Label {
             get {
-                return ResourceManager.GetString("Main_VXL_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_VXL_Label", resourceCulture);
             }
         }
         
@@ -702,7 +702,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_VXLCommand_Label {
             get {
-                return ResourceManager.GetString("Main_VXLCommand_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Main_VXLCommand_Label", resourceCulture);
             }
         }
         
@@ -711,7 +711,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Web_IsWebEnabled {
             get {
-                return ResourceManager.GetString("Main_Web_IsWebEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Web_IsWebEnabled", resourceCulture);
             }
         }
         
@@ -720,7 +720,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Window_Close {
             get {
-                return ResourceManager.GetString("Main_Window_Close", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Window_Close", resourceCulture);
             }
         }
         
@@ -729,7 +729,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Window_Maximize {
             get {
-                return ResourceManager.GetString("Main_Window_Maximize", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Window_Maximize", resourceCulture);
             }
         }
         
@@ -738,7 +738,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Window_Minimize {
             get {
-                return ResourceManager.GetString("Main_Window_Minimize", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Window_Minimize", resourceCulture);
             }
         }
         
@@ -747,7 +747,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_Window_Restore {
             get {
-                return ResourceManager.GetString("Main_Window_Restore", tCLgPv2USF);
+                return ResourceManager.GetString("Main_Window_Restore", resourceCulture);
             }
         }
         
@@ -756,7 +756,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_WindowClosing_Confirm_Caption {
             get {
-                return ResourceManager.GetString("Main_WindowClosing_Confirm_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("Main_WindowClosing_Confirm_Caption", resourceCulture);
             }
         }
         
@@ -765,7 +765,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Main_WindowClosing_Confirm_Text {
             get {
-                return ResourceManager.GetString("Main_WindowClosing_Confirm_Text", tCLgPv2USF);
+                return ResourceManager.GetString("Main_WindowClosing_Confirm_Text", resourceCulture);
             }
         }
         
@@ -774,7 +774,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ManagedContentCommands_Activate {
             get {
-                return ResourceManager.GetString("ManagedContentCommands_Activate", tCLgPv2USF);
+                return ResourceManager.GetString("ManagedContentCommands_Activate", resourceCulture);
             }
         }
         
@@ -783,7 +783,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ManagedContentCommands_Close {
             get {
-                return ResourceManager.GetString("ManagedContentCommands_Close", tCLgPv2USF);
+                return ResourceManager.GetString("ManagedContentCommands_Close", resourceCulture);
             }
         }
         
@@ -792,7 +792,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ManagedContentCommands_Hide {
             get {
-                return ResourceManager.GetString("ManagedContentCommands_Hide", tCLgPv2USF);
+                return ResourceManager.GetString("ManagedContentCommands_Hide", resourceCulture);
             }
         }
         
@@ -801,7 +801,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ManagedContentCommands_Show {
             get {
-                return ResourceManager.GetString("ManagedContentCommands_Show", tCLgPv2USF);
+                return ResourceManager.GetString("ManagedContentCommands_Show", resourceCulture);
             }
         }
         
@@ -810,7 +810,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MatrixGrid_DepthError {
             get {
-                return ResourceManager.GetString("MatrixGrid_DepthError", tCLgPv2USF);
+                return ResourceManager.GetString("MatrixGrid_DepthError", resourceCulture);
             }
         }
         
@@ -819,7 +819,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MatrixGrid_NamePrefix {
             get {
-                return ResourceManager.GetString("MatrixGrid_NamePrefix", tCLgPv2USF);
+                return ResourceManager.GetString("MatrixGrid_NamePrefix", resourceCulture);
             }
         }
         
@@ -828,7 +828,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MaxChangedValueMessage {
             get {
-                return ResourceManager.GetString("MaxChangedValueMessage", tCLgPv2USF);
+                return ResourceManager.GetString("MaxChangedValueMessage", resourceCulture);
             }
         }
         
@@ -837,7 +837,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MaxMinValueError {
             get {
-                return ResourceManager.GetString("MaxMinValueError", tCLgPv2USF);
+                return ResourceManager.GetString("MaxMinValueError", resourceCulture);
             }
         }
         
@@ -846,7 +846,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MaxValueMessage {
             get {
-                return ResourceManager.GetString("MaxValueMessage", tCLgPv2USF);
+                return ResourceManager.GetString("MaxValueMessage", resourceCulture);
             }
         }
         
@@ -855,7 +855,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MemberError {
             get {
-                return ResourceManager.GetString("MemberError", tCLgPv2USF);
+                return ResourceManager.GetString("MemberError", resourceCulture);
             }
         }
         
@@ -864,7 +864,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Menu_Icon {
             get {
-                return ResourceManager.GetString("Menu_Icon", tCLgPv2USF);
+                return ResourceManager.GetString("Menu_Icon", resourceCulture);
             }
         }
         
@@ -873,7 +873,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string menuAbout {
             get {
-                return ResourceManager.GetString("menuAbout", tCLgPv2USF);
+                return ResourceManager.GetString("menuAbout", resourceCulture);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuConfig_AddNewNode {
             get {
-                return ResourceManager.GetString("MenuConfig_AddNewNode", tCLgPv2USF);
+                return ResourceManager.GetString("MenuConfig_AddNewNode", resourceCulture);
             }
         }
         
@@ -891,7 +891,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuConfig_ConfigHeader {
             get {
-                return ResourceManager.GetString("MenuConfig_ConfigHeader", tCLgPv2USF);
+                return ResourceManager.GetString("MenuConfig_ConfigHeader", resourceCulture);
             }
         }
         
@@ -900,7 +900,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuConfig_DragDropError {
             get {
-                return ResourceManager.GetString("MenuConfig_DragDropError", tCLgPv2USF);
+                return ResourceManager.GetString("MenuConfig_DragDropError", resourceCulture);
             }
         }
         
@@ -909,7 +909,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuConfig_Expression {
             get {
-                return ResourceManager.GetString("MenuConfig_Expression", tCLgPv2USF);
+                return ResourceManager.GetString("MenuConfig_Expression", resourceCulture);
             }
         }
         
@@ -918,7 +918,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuConfig_RemoveSelectedNode {
             get {
-                return ResourceManager.GetString("MenuConfig_RemoveSelectedNode", tCLgPv2USF);
+                return ResourceManager.GetString("MenuConfig_RemoveSelectedNode", resourceCulture);
             }
         }
         
@@ -927,7 +927,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuConfig_SelectedItem {
             get {
-                return ResourceManager.GetString("MenuConfig_SelectedItem", tCLgPv2USF);
+                return ResourceManager.GetString("MenuConfig_SelectedItem", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuConfig_TreeViewHeader {
             get {
-                return ResourceManager.GetString("MenuConfig_TreeViewHeader", tCLgPv2USF);
+                return ResourceManager.GetString("MenuConfig_TreeViewHeader", resourceCulture);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string menuContact {
             get {
-                return ResourceManager.GetString("menuContact", tCLgPv2USF);
+                return ResourceManager.GetString("menuContact", resourceCulture);
             }
         }
         
@@ -954,7 +954,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuDeletNodeWithChildren {
             get {
-                return ResourceManager.GetString("MenuDeletNodeWithChildren", tCLgPv2USF);
+                return ResourceManager.GetString("MenuDeletNodeWithChildren", resourceCulture);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string menuFilter_Origin {
             get {
-                return ResourceManager.GetString("menuFilter_Origin", tCLgPv2USF);
+                return ResourceManager.GetString("menuFilter_Origin", resourceCulture);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string menuHelp {
             get {
-                return ResourceManager.GetString("menuHelp", tCLgPv2USF);
+                return ResourceManager.GetString("menuHelp", resourceCulture);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuIcon_Error {
             get {
-                return ResourceManager.GetString("MenuIcon_Error", tCLgPv2USF);
+                return ResourceManager.GetString("MenuIcon_Error", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MenuNewFolder {
             get {
-                return ResourceManager.GetString("MenuNewFolder", tCLgPv2USF);
+                return ResourceManager.GetString("MenuNewFolder", resourceCulture);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string menuRegister {
             get {
-                return ResourceManager.GetString("menuRegister", tCLgPv2USF);
+                return ResourceManager.GetString("menuRegister", resourceCulture);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MessageBox_ApplyToAlText {
             get {
-                return ResourceManager.GetString("MessageBox_ApplyToAlText", tCLgPv2USF);
+                return ResourceManager.GetString("MessageBox_ApplyToAlText", resourceCulture);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MibBrowser_Load_Error {
             get {
-                return ResourceManager.GetString("MibBrowser_Load_Error", tCLgPv2USF);
+                return ResourceManager.GetString("MibBrowser_Load_Error", resourceCulture);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MIBFile {
             get {
-                return ResourceManager.GetString("MIBFile", tCLgPv2USF);
+                return ResourceManager.GetString("MIBFile", resourceCulture);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Migrate_WebPort {
             get {
-                return ResourceManager.GetString("Migrate_WebPort", tCLgPv2USF);
+                return ResourceManager.GetString("Migrate_WebPort", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MigrateHistories_File {
             get {
-                return ResourceManager.GetString("MigrateHistories_File", tCLgPv2USF);
+                return ResourceManager.GetString("MigrateHistories_File", resourceCulture);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MigrateHistories_Started {
             get {
-                return ResourceManager.GetString("MigrateHistories_Started", tCLgPv2USF);
+                return ResourceManager.GetString("MigrateHistories_Started", resourceCulture);
             }
         }
 
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MigrateHistories_Started_Tag {
             get {
-                return ResourceManager.GetString("MigrateHistories_Started_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("MigrateHistories_Started_Tag", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Migration_Cancel {
             get {
-                return ResourceManager.GetString("Migration_Cancel", tCLgPv2USF);
+                return ResourceManager.GetString("Migration_Cancel", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Migration_Error {
             get {
-                return ResourceManager.GetString("Migration_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Migration_Error", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Migration_Success {
             get {
-                return ResourceManager.GetString("Migration_Success", tCLgPv2USF);
+                return ResourceManager.GetString("Migration_Success", resourceCulture);
             }
         }
 
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MigrationVerson_Question {
             get {
-                return ResourceManager.GetString("MigrationVerson_Question", tCLgPv2USF);
+                return ResourceManager.GetString("MigrationVerson_Question", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Migrator_MigratingFileDescription {
             get {
-                return ResourceManager.GetString("Migrator_MigratingFileDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Migrator_MigratingFileDescription", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Migrator_Waiting {
             get {
-                return ResourceManager.GetString("Migrator_Waiting", tCLgPv2USF);
+                return ResourceManager.GetString("Migrator_Waiting", resourceCulture);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MinChangedValueMessage {
             get {
-                return ResourceManager.GetString("MinChangedValueMessage", tCLgPv2USF);
+                return ResourceManager.GetString("MinChangedValueMessage", resourceCulture);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MinValueMessage {
             get {
-                return ResourceManager.GetString("MinValueMessage", tCLgPv2USF);
+                return ResourceManager.GetString("MinValueMessage", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Misc {
             get {
-                return ResourceManager.GetString("Misc", tCLgPv2USF);
+                return ResourceManager.GetString("Misc", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Mqtt_Label_QoS {
             get {
-                return ResourceManager.GetString("Mqtt_Label_QoS", tCLgPv2USF);
+                return ResourceManager.GetString("Mqtt_Label_QoS", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Mqtt_Label_Retain {
             get {
-                return ResourceManager.GetString("Mqtt_Label_Retain", tCLgPv2USF);
+                return ResourceManager.GetString("Mqtt_Label_Retain", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Mqtt_Label_Topic {
             get {
-                return ResourceManager.GetString("Mqtt_Label_Topic", tCLgPv2USF);
+                return ResourceManager.GetString("Mqtt_Label_Topic", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Mqtt_QoS {
             get {
-                return ResourceManager.GetString("Mqtt_QoS", tCLgPv2USF);
+                return ResourceManager.GetString("Mqtt_QoS", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MQTT_ReadSubscription {
             get {
-                return ResourceManager.GetString("MQTT_ReadSubscription", tCLgPv2USF);
+                return ResourceManager.GetString("MQTT_ReadSubscription", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Mqtt_Retain {
             get {
-                return ResourceManager.GetString("Mqtt_Retain", tCLgPv2USF);
+                return ResourceManager.GetString("Mqtt_Retain", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Mqtt_Topic {
             get {
-                return ResourceManager.GetString("Mqtt_Topic", tCLgPv2USF);
+                return ResourceManager.GetString("Mqtt_Topic", resourceCulture);
             }
         }
         
@@ -1215,13 +1215,13 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MQTT_WritePublish {
             get {
-                return ResourceManager.GetString("MQTT_WritePublish", tCLgPv2USF);
+                return ResourceManager.GetString("MQTT_WritePublish", resourceCulture);
             }
         }
         
         public static string Msg_Version {
             get {
-                return ResourceManager.GetString("Msg_Version", tCLgPv2USF);
+                return ResourceManager.GetString("Msg_Version", resourceCulture);
             }
         }
         
@@ -1230,7 +1230,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MsgError_GraphicDllDoesntExist {
             get {
-                return ResourceManager.GetString("MsgError_GraphicDllDoesntExist", tCLgPv2USF);
+                return ResourceManager.GetString("MsgError_GraphicDllDoesntExist", resourceCulture);
             }
         }
         
@@ -1239,7 +1239,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MsgError_GraphicDoesntExist {
             get {
-                return ResourceManager.GetString("MsgError_GraphicDoesntExist", tCLgPv2USF);
+                return ResourceManager.GetString("MsgError_GraphicDoesntExist", resourceCulture);
             }
         }
         
@@ -1248,7 +1248,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MsgQddMsg {
             get {
-                return ResourceManager.GetString("MsgQddMsg", tCLgPv2USF);
+                return ResourceManager.GetString("MsgQddMsg", resourceCulture);
             }
         }
         
@@ -1257,7 +1257,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MsgQtdErro {
             get {
-                return ResourceManager.GetString("MsgQtdErro", tCLgPv2USF);
+                return ResourceManager.GetString("MsgQtdErro", resourceCulture);
             }
         }
         
@@ -1266,7 +1266,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MsgQtdErroSingle {
             get {
-                return ResourceManager.GetString("MsgQtdErroSingle", tCLgPv2USF);
+                return ResourceManager.GetString("MsgQtdErroSingle", resourceCulture);
             }
         }
         
@@ -1275,7 +1275,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MsgZeroErro {
             get {
-                return ResourceManager.GetString("MsgZeroErro", tCLgPv2USF);
+                return ResourceManager.GetString("MsgZeroErro", resourceCulture);
             }
         }
         
@@ -1284,7 +1284,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_AddRowError {
             get {
-                return ResourceManager.GetString("MTV_AddRowError", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_AddRowError", resourceCulture);
             }
         }
         
@@ -1293,7 +1293,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_AddRowErrorPath {
             get {
-                return ResourceManager.GetString("MTV_AddRowErrorPath", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_AddRowErrorPath", resourceCulture);
             }
         }
         
@@ -1302,7 +1302,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_AddRowErrorTag {
             get {
-                return ResourceManager.GetString("MTV_AddRowErrorTag", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_AddRowErrorTag", resourceCulture);
             }
         }
         
@@ -1311,7 +1311,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_ComboBox_Add {
             get {
-                return ResourceManager.GetString("MTV_ComboBox_Add", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_ComboBox_Add", resourceCulture);
             }
         }
         
@@ -1320,7 +1320,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_ComboBox_DynamicItem {
             get {
-                return ResourceManager.GetString("MTV_ComboBox_DynamicItem", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_ComboBox_DynamicItem", resourceCulture);
             }
         }
         
@@ -1329,7 +1329,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_ComboBox_IsDynamicItems {
             get {
-                return ResourceManager.GetString("MTV_ComboBox_IsDynamicItems", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_ComboBox_IsDynamicItems", resourceCulture);
             }
         }
         
@@ -1338,7 +1338,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_ComboBox_Items {
             get {
-                return ResourceManager.GetString("MTV_ComboBox_Items", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_ComboBox_Items", resourceCulture);
             }
         }
         
@@ -1347,7 +1347,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_ComboBox_SelectedIndex {
             get {
-                return ResourceManager.GetString("MTV_ComboBox_SelectedIndex", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_ComboBox_SelectedIndex", resourceCulture);
             }
         }
         
@@ -1356,7 +1356,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Config_InputEnable {
             get {
-                return ResourceManager.GetString("MTV_Config_InputEnable", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Config_InputEnable", resourceCulture);
             }
         }
         
@@ -1365,7 +1365,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_DelTag {
             get {
-                return ResourceManager.GetString("MTV_DelTag", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_DelTag", resourceCulture);
             }
         }
         
@@ -1374,7 +1374,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Description_Column {
             get {
-                return ResourceManager.GetString("MTV_Description_Column", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Description_Column", resourceCulture);
             }
         }
         
@@ -1383,7 +1383,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Error_DiferrentDimension {
             get {
-                return ResourceManager.GetString("MTV_Error_DiferrentDimension", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Error_DiferrentDimension", resourceCulture);
             }
         }
         
@@ -1392,7 +1392,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_FillError {
             get {
-                return ResourceManager.GetString("MTV_FillError", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_FillError", resourceCulture);
             }
         }
         
@@ -1401,7 +1401,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Image_IsDynamicImages {
             get {
-                return ResourceManager.GetString("MTV_Image_IsDynamicImages", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Image_IsDynamicImages", resourceCulture);
             }
         }
         
@@ -1410,7 +1410,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Info_StartIndexBiggerThanLength {
             get {
-                return ResourceManager.GetString("MTV_Info_StartIndexBiggerThanLength", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Info_StartIndexBiggerThanLength", resourceCulture);
             }
         }
         
@@ -1419,7 +1419,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Info_ZeroCount {
             get {
-                return ResourceManager.GetString("MTV_Info_ZeroCount", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Info_ZeroCount", resourceCulture);
             }
         }
         
@@ -1428,7 +1428,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Script_Add_Deprecated {
             get {
-                return ResourceManager.GetString("MTV_Script_Add_Deprecated", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Script_Add_Deprecated", resourceCulture);
             }
         }
         
@@ -1437,7 +1437,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_Script_Remove_Deprecated {
             get {
-                return ResourceManager.GetString("MTV_Script_Remove_Deprecated", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_Script_Remove_Deprecated", resourceCulture);
             }
         }
         
@@ -1446,7 +1446,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_TagException_InvalidMember {
             get {
-                return ResourceManager.GetString("MTV_TagException_InvalidMember", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_TagException_InvalidMember", resourceCulture);
             }
         }
         
@@ -1455,7 +1455,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTV_WrongStructure {
             get {
-                return ResourceManager.GetString("MTV_WrongStructure", tCLgPv2USF);
+                return ResourceManager.GetString("MTV_WrongStructure", resourceCulture);
             }
         }
         
@@ -1464,7 +1464,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Background {
             get {
-                return ResourceManager.GetString("MTVConfig_Background", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Background", resourceCulture);
             }
         }
         
@@ -1473,7 +1473,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Count {
             get {
-                return ResourceManager.GetString("MTVConfig_Count", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Count", resourceCulture);
             }
         }
         
@@ -1482,7 +1482,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Foreground {
             get {
-                return ResourceManager.GetString("MTVConfig_Foreground", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Foreground", resourceCulture);
             }
         }
         
@@ -1491,7 +1491,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Header {
             get {
-                return ResourceManager.GetString("MTVConfig_Header", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Header", resourceCulture);
             }
         }
         
@@ -1500,7 +1500,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_HeaderAppearance {
             get {
-                return ResourceManager.GetString("MTVConfig_HeaderAppearance", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_HeaderAppearance", resourceCulture);
             }
         }
         
@@ -1509,7 +1509,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_HeaderColumns {
             get {
-                return ResourceManager.GetString("MTVConfig_HeaderColumns", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_HeaderColumns", resourceCulture);
             }
         }
         
@@ -1518,7 +1518,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_HeaderGrid {
             get {
-                return ResourceManager.GetString("MTVConfig_HeaderGrid", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_HeaderGrid", resourceCulture);
             }
         }
         
@@ -1527,7 +1527,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_HeaderLogic {
             get {
-                return ResourceManager.GetString("MTVConfig_HeaderLogic", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_HeaderLogic", resourceCulture);
             }
         }
         
@@ -1536,7 +1536,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Path {
             get {
-                return ResourceManager.GetString("MTVConfig_Path", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Path", resourceCulture);
             }
         }
         
@@ -1545,7 +1545,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_StartIndex {
             get {
-                return ResourceManager.GetString("MTVConfig_StartIndex", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_StartIndex", resourceCulture);
             }
         }
         
@@ -1554,7 +1554,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Tag {
             get {
-                return ResourceManager.GetString("MTVConfig_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Tag", resourceCulture);
             }
         }
         
@@ -1563,7 +1563,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Type {
             get {
-                return ResourceManager.GetString("MTVConfig_Type", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Type", resourceCulture);
             }
         }
         
@@ -1572,7 +1572,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_UseCount {
             get {
-                return ResourceManager.GetString("MTVConfig_UseCount", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_UseCount", resourceCulture);
             }
         }
         
@@ -1581,7 +1581,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVConfig_Width {
             get {
-                return ResourceManager.GetString("MTVConfig_Width", tCLgPv2USF);
+                return ResourceManager.GetString("MTVConfig_Width", resourceCulture);
             }
         }
         
@@ -1590,7 +1590,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVIsDynamicBackground {
             get {
-                return ResourceManager.GetString("MTVIsDynamicBackground", tCLgPv2USF);
+                return ResourceManager.GetString("MTVIsDynamicBackground", resourceCulture);
             }
         }
         
@@ -1599,7 +1599,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MTVItemInvalidIndex {
             get {
-                return ResourceManager.GetString("MTVItemInvalidIndex", tCLgPv2USF);
+                return ResourceManager.GetString("MTVItemInvalidIndex", resourceCulture);
             }
         }
         
@@ -1608,7 +1608,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MultiServerPickList_Label {
             get {
-                return ResourceManager.GetString("MultiServerPickList_Label", tCLgPv2USF);
+                return ResourceManager.GetString("MultiServerPickList_Label", resourceCulture);
             }
         }
         
@@ -1617,7 +1617,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MultiServerPickList_Title {
             get {
-                return ResourceManager.GetString("MultiServerPickList_Title", tCLgPv2USF);
+                return ResourceManager.GetString("MultiServerPickList_Title", resourceCulture);
             }
         }
         
@@ -1626,7 +1626,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MultiTagViewer_AddError {
             get {
-                return ResourceManager.GetString("MultiTagViewer_AddError", tCLgPv2USF);
+                return ResourceManager.GetString("MultiTagViewer_AddError", resourceCulture);
             }
         }
         
@@ -1635,7 +1635,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MultiTagViewer_ConfiguredItemNotFound {
             get {
-                return ResourceManager.GetString("MultiTagViewer_ConfiguredItemNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("MultiTagViewer_ConfiguredItemNotFound", resourceCulture);
             }
         }
         
@@ -1644,7 +1644,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string MultiTagViewer_NamePrefix {
             get {
-                return ResourceManager.GetString("MultiTagViewer_NamePrefix", tCLgPv2USF);
+                return ResourceManager.GetString("MultiTagViewer_NamePrefix", resourceCulture);
             }
         }
         
@@ -1653,7 +1653,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NameDialog_Name {
             get {
-                return ResourceManager.GetString("NameDialog_Name", tCLgPv2USF);
+                return ResourceManager.GetString("NameDialog_Name", resourceCulture);
             }
         }
         
@@ -1662,7 +1662,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NameDialog_NameField {
             get {
-                return ResourceManager.GetString("NameDialog_NameField", tCLgPv2USF);
+                return ResourceManager.GetString("NameDialog_NameField", resourceCulture);
             }
         }
         
@@ -1671,7 +1671,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NameDialog_Title {
             get {
-                return ResourceManager.GetString("NameDialog_Title", tCLgPv2USF);
+                return ResourceManager.GetString("NameDialog_Title", resourceCulture);
             }
         }
         
@@ -1680,7 +1680,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NavigatorWindow_ActiveFiles {
             get {
-                return ResourceManager.GetString("NavigatorWindow_ActiveFiles", tCLgPv2USF);
+                return ResourceManager.GetString("NavigatorWindow_ActiveFiles", resourceCulture);
             }
         }
         
@@ -1689,7 +1689,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NavigatorWindow_ActiveToolWindows {
             get {
-                return ResourceManager.GetString("NavigatorWindow_ActiveToolWindows", tCLgPv2USF);
+                return ResourceManager.GetString("NavigatorWindow_ActiveToolWindows", resourceCulture);
             }
         }
         
@@ -1698,7 +1698,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NetControl_Browse {
             get {
-                return ResourceManager.GetString("NetControl_Browse", tCLgPv2USF);
+                return ResourceManager.GetString("NetControl_Browse", resourceCulture);
             }
         }
         
@@ -1707,7 +1707,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NetControl_Exception {
             get {
-                return ResourceManager.GetString("NetControl_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("NetControl_Exception", resourceCulture);
             }
         }
         
@@ -1716,7 +1716,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NetControl_InvalidDll {
             get {
-                return ResourceManager.GetString("NetControl_InvalidDll", tCLgPv2USF);
+                return ResourceManager.GetString("NetControl_InvalidDll", resourceCulture);
             }
         }
         
@@ -1725,7 +1725,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NetControlError {
             get {
-                return ResourceManager.GetString("NetControlError", tCLgPv2USF);
+                return ResourceManager.GetString("NetControlError", resourceCulture);
             }
         }
         
@@ -1734,7 +1734,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewFact_Error_ReservedName {
             get {
-                return ResourceManager.GetString("NewFact_Error_ReservedName", tCLgPv2USF);
+                return ResourceManager.GetString("NewFact_Error_ReservedName", resourceCulture);
             }
         }
         
@@ -1743,7 +1743,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewFolder {
             get {
-                return ResourceManager.GetString("NewFolder", tCLgPv2USF);
+                return ResourceManager.GetString("NewFolder", resourceCulture);
             }
         }
         
@@ -1752,7 +1752,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewPen_Required {
             get {
-                return ResourceManager.GetString("NewPen_Required", tCLgPv2USF);
+                return ResourceManager.GetString("NewPen_Required", resourceCulture);
             }
         }
         
@@ -1761,7 +1761,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewPen_Title {
             get {
-                return ResourceManager.GetString("NewPen_Title", tCLgPv2USF);
+                return ResourceManager.GetString("NewPen_Title", resourceCulture);
             }
         }
         
@@ -1770,7 +1770,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_Cancel {
             get {
-                return ResourceManager.GetString("NewProject_Cancel", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_Cancel", resourceCulture);
             }
         }
         
@@ -1779,7 +1779,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_Create {
             get {
-                return ResourceManager.GetString("NewProject_Create", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_Create", resourceCulture);
             }
         }
     }

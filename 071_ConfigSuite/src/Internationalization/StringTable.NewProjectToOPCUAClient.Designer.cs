@@ -13,7 +13,7 @@ namespace ConfigSuite.Internationalization {
         
         public static string NewProject_Create_Exception {
             get {
-                return ResourceManager.GetString("NewProject_Create_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_Create_Exception", resourceCulture);
             }
         }
         
@@ -22,7 +22,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_Create_NotEmpty {
             get {
-                return ResourceManager.GetString("NewProject_Create_NotEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_Create_NotEmpty", resourceCulture);
             }
         }
         
@@ -31,7 +31,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_CreateSubfolder {
             get {
-                return ResourceManager.GetString("NewProject_CreateSubfolder", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_CreateSubfolder", resourceCulture);
             }
         }
         
@@ -40,7 +40,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_NewProject {
             get {
-                return ResourceManager.GetString("NewProject_NewProject", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_NewProject", resourceCulture);
             }
         }
         
@@ -49,7 +49,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_ProjectName {
             get {
-                return ResourceManager.GetString("NewProject_ProjectName", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_ProjectName", resourceCulture);
             }
         }
         
@@ -58,7 +58,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_ProjectPath {
             get {
-                return ResourceManager.GetString("NewProject_ProjectPath", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_ProjectPath", resourceCulture);
             }
         }
         
@@ -67,7 +67,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewProject_Title {
             get {
-                return ResourceManager.GetString("NewProject_Title", tCLgPv2USF);
+                return ResourceManager.GetString("NewProject_Title", resourceCulture);
             }
         }
         
@@ -76,7 +76,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag {
             get {
-                return ResourceManager.GetString("NewTag", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag", resourceCulture);
             }
         }
         
@@ -85,7 +85,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_DimColumn {
             get {
-                return ResourceManager.GetString("NewTag_DimColumn", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_DimColumn", resourceCulture);
             }
         }
         
@@ -94,7 +94,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_DimPlain {
             get {
-                return ResourceManager.GetString("NewTag_DimPlain", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_DimPlain", resourceCulture);
             }
         }
         
@@ -103,7 +103,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_DimRow {
             get {
-                return ResourceManager.GetString("NewTag_DimRow", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_DimRow", resourceCulture);
             }
         }
         
@@ -112,7 +112,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_Doc {
             get {
-                return ResourceManager.GetString("NewTag_Doc", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_Doc", resourceCulture);
             }
         }
         
@@ -121,7 +121,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_Member {
             get {
-                return ResourceManager.GetString("NewTag_Member", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_Member", resourceCulture);
             }
         }
         
@@ -130,7 +130,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_NameAlreadyExist {
             get {
-                return ResourceManager.GetString("NewTag_NameAlreadyExist", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_NameAlreadyExist", resourceCulture);
             }
         }
         
@@ -139,7 +139,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_Question {
             get {
-                return ResourceManager.GetString("NewTag_Question", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_Question", resourceCulture);
             }
         }
         
@@ -148,7 +148,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_SelectDocument {
             get {
-                return ResourceManager.GetString("NewTag_SelectDocument", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_SelectDocument", resourceCulture);
             }
         }
         
@@ -157,7 +157,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_SelectMember {
             get {
-                return ResourceManager.GetString("NewTag_SelectMember", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_SelectMember", resourceCulture);
             }
         }
         
@@ -166,7 +166,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_SelectType {
             get {
-                return ResourceManager.GetString("NewTag_SelectType", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_SelectType", resourceCulture);
             }
         }
         
@@ -175,7 +175,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NewTag_Type {
             get {
-                return ResourceManager.GetString("NewTag_Type", tCLgPv2USF);
+                return ResourceManager.GetString("NewTag_Type", resourceCulture);
             }
         }
         
@@ -184,7 +184,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string No {
             get {
-                return ResourceManager.GetString("No", tCLgPv2USF);
+                return ResourceManager.GetString("No", resourceCulture);
             }
         }
         
@@ -193,7 +193,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string No_Permission_To_Open_Graphics {
             get {
-                return ResourceManager.GetString("No_Permission_To_Open_Graphics", tCLgPv2USF);
+                return ResourceManager.GetString("No_Permission_To_Open_Graphics", resourceCulture);
             }
         }
         
@@ -202,7 +202,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string No_Support_For_Img_And_Gif {
             get {
-                return ResourceManager.GetString("No_Support_For_Img_And_Gif", tCLgPv2USF);
+                return ResourceManager.GetString("No_Support_For_Img_And_Gif", resourceCulture);
             }
         }
         
@@ -211,7 +211,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NoneEditor_Name {
             get {
-                return ResourceManager.GetString("NoneEditor_Name", tCLgPv2USF);
+                return ResourceManager.GetString("NoneEditor_Name", resourceCulture);
             }
         }
         
@@ -220,7 +220,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Not_Found_Screen_Error {
             get {
-                return ResourceManager.GetString("Not_Found_Screen_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Not_Found_Screen_Error", resourceCulture);
             }
         }
         
@@ -229,7 +229,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification {
             get {
-                return ResourceManager.GetString("Notification", tCLgPv2USF);
+                return ResourceManager.GetString("Notification", resourceCulture);
             }
         }
         
@@ -238,7 +238,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Body {
             get {
-                return ResourceManager.GetString("Notification_Body", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Body", resourceCulture);
             }
         }
         
@@ -247,7 +247,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Constrols {
             get {
-                return ResourceManager.GetString("Notification_Constrols", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Constrols", resourceCulture);
             }
         }
         
@@ -256,7 +256,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_DuplicatedAlias {
             get {
-                return ResourceManager.GetString("Notification_Email_DuplicatedAlias", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_DuplicatedAlias", resourceCulture);
             }
         }
         
@@ -265,7 +265,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_EmptyAlias {
             get {
-                return ResourceManager.GetString("Notification_Email_EmptyAlias", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_EmptyAlias", resourceCulture);
             }
         }
         
@@ -274,7 +274,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_EmptyEmail {
             get {
-                return ResourceManager.GetString("Notification_Email_EmptyEmail", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_EmptyEmail", resourceCulture);
             }
         }
         
@@ -283,7 +283,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_InvalidFormat {
             get {
-                return ResourceManager.GetString("Notification_Email_InvalidFormat", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_InvalidFormat", resourceCulture);
             }
         }
         
@@ -292,7 +292,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_InvalidProperty {
             get {
-                return ResourceManager.GetString("Notification_Email_InvalidProperty", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_InvalidProperty", resourceCulture);
             }
         }
         
@@ -301,7 +301,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_InvalidPropertyValue {
             get {
-                return ResourceManager.GetString("Notification_Email_InvalidPropertyValue", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_InvalidPropertyValue", resourceCulture);
             }
         }
         
@@ -310,7 +310,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_MaxEmailLength {
             get {
-                return ResourceManager.GetString("Notification_Email_MaxEmailLength", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_MaxEmailLength", resourceCulture);
             }
         }
         
@@ -319,7 +319,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_NotFound {
             get {
-                return ResourceManager.GetString("Notification_Email_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_NotFound", resourceCulture);
             }
         }
         
@@ -328,7 +328,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Email_UndefinedEmail {
             get {
-                return ResourceManager.GetString("Notification_Email_UndefinedEmail", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Email_UndefinedEmail", resourceCulture);
             }
         }
         
@@ -337,7 +337,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_Subject {
             get {
-                return ResourceManager.GetString("Notification_Subject", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_Subject", resourceCulture);
             }
         }
         
@@ -346,7 +346,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_WhatsApp_DuplicatedAlias {
             get {
-                return ResourceManager.GetString("Notification_WhatsApp_DuplicatedAlias", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_WhatsApp_DuplicatedAlias", resourceCulture);
             }
         }
         
@@ -355,7 +355,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_WhatsApp_EmptyAlias {
             get {
-                return ResourceManager.GetString("Notification_WhatsApp_EmptyAlias", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_WhatsApp_EmptyAlias", resourceCulture);
             }
         }
         
@@ -364,7 +364,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_WhatsApp_EmptyNumber {
             get {
-                return ResourceManager.GetString("Notification_WhatsApp_EmptyNumber", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_WhatsApp_EmptyNumber", resourceCulture);
             }
         }
         
@@ -373,7 +373,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_WhatsApp_InvalidNumber {
             get {
-                return ResourceManager.GetString("Notification_WhatsApp_InvalidNumber", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_WhatsApp_InvalidNumber", resourceCulture);
             }
         }
         
@@ -382,7 +382,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_WhatsApp_InvalidProperty {
             get {
-                return ResourceManager.GetString("Notification_WhatsApp_InvalidProperty", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_WhatsApp_InvalidProperty", resourceCulture);
             }
         }
         
@@ -391,7 +391,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Notification_WhatsApp_UndefinedNumber {
             get {
-                return ResourceManager.GetString("Notification_WhatsApp_UndefinedNumber", tCLgPv2USF);
+                return ResourceManager.GetString("Notification_WhatsApp_UndefinedNumber", resourceCulture);
             }
         }
         
@@ -400,7 +400,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NotificationConnDlg_EditTooltip {
             get {
-                return ResourceManager.GetString("NotificationConnDlg_EditTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("NotificationConnDlg_EditTooltip", resourceCulture);
             }
         }
         
@@ -409,7 +409,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NotificationConnDlg_ExportTooltip {
             get {
-                return ResourceManager.GetString("NotificationConnDlg_ExportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("NotificationConnDlg_ExportTooltip", resourceCulture);
             }
         }
         
@@ -418,7 +418,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NotificationConnDlg_ImportTooltip {
             get {
-                return ResourceManager.GetString("NotificationConnDlg_ImportTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("NotificationConnDlg_ImportTooltip", resourceCulture);
             }
         }
         
@@ -427,7 +427,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NotificationConnDlg_InsertTooltip {
             get {
-                return ResourceManager.GetString("NotificationConnDlg_InsertTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("NotificationConnDlg_InsertTooltip", resourceCulture);
             }
         }
         
@@ -436,7 +436,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NotificationConnDlg_RemoveTooltip {
             get {
-                return ResourceManager.GetString("NotificationConnDlg_RemoveTooltip", tCLgPv2USF);
+                return ResourceManager.GetString("NotificationConnDlg_RemoveTooltip", resourceCulture);
             }
         }
         
@@ -445,7 +445,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NotImplemented_Linux {
             get {
-                return ResourceManager.GetString("NotImplemented_Linux", tCLgPv2USF);
+                return ResourceManager.GetString("NotImplemented_Linux", resourceCulture);
             }
         }
         
@@ -454,7 +454,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Number_of_tags {
             get {
-                return ResourceManager.GetString("Number_of_tags", tCLgPv2USF);
+                return ResourceManager.GetString("Number_of_tags", resourceCulture);
             }
         }
         
@@ -463,7 +463,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NumericParameter_MaxValue {
             get {
-                return ResourceManager.GetString("NumericParameter_MaxValue", tCLgPv2USF);
+                return ResourceManager.GetString("NumericParameter_MaxValue", resourceCulture);
             }
         }
         
@@ -472,7 +472,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NumericParameter_MinValue {
             get {
-                return ResourceManager.GetString("NumericParameter_MinValue", tCLgPv2USF);
+                return ResourceManager.GetString("NumericParameter_MinValue", resourceCulture);
             }
         }
         
@@ -481,7 +481,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NumericParameters_MaxValueFieldName {
             get {
-                return ResourceManager.GetString("NumericParameters_MaxValueFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("NumericParameters_MaxValueFieldName", resourceCulture);
             }
         }
         
@@ -490,7 +490,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string NumericParameters_MinValueFieldName {
             get {
-                return ResourceManager.GetString("NumericParameters_MinValueFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("NumericParameters_MinValueFieldName", resourceCulture);
             }
         }
         
@@ -499,7 +499,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ObjectBiggerThanWindow_ResizeMessage {
             get {
-                return ResourceManager.GetString("ObjectBiggerThanWindow_ResizeMessage", tCLgPv2USF);
+                return ResourceManager.GetString("ObjectBiggerThanWindow_ResizeMessage", resourceCulture);
             }
         }
         
@@ -508,7 +508,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ObjectBiggerThanWindow_UnresizableObjectMessage {
             get {
-                return ResourceManager.GetString("ObjectBiggerThanWindow_UnresizableObjectMessage", tCLgPv2USF);
+                return ResourceManager.GetString("ObjectBiggerThanWindow_UnresizableObjectMessage", resourceCulture);
             }
         }
         
@@ -517,7 +517,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ObjectName_Error {
             get {
-                return ResourceManager.GetString("ObjectName_Error", tCLgPv2USF);
+                return ResourceManager.GetString("ObjectName_Error", resourceCulture);
             }
         }
         
@@ -526,7 +526,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ObjectTagsDataGrid_CopyError {
             get {
-                return ResourceManager.GetString("ObjectTagsDataGrid_CopyError", tCLgPv2USF);
+                return ResourceManager.GetString("ObjectTagsDataGrid_CopyError", resourceCulture);
             }
         }
         
@@ -535,7 +535,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ObjectTagsDataGrid_PasteError {
             get {
-                return ResourceManager.GetString("ObjectTagsDataGrid_PasteError", tCLgPv2USF);
+                return ResourceManager.GetString("ObjectTagsDataGrid_PasteError", resourceCulture);
             }
         }
         
@@ -544,7 +544,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_Da_Connect {
             get {
-                return ResourceManager.GetString("OPC_Da_Connect", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_Da_Connect", resourceCulture);
             }
         }
         
@@ -553,7 +553,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_Da_Connect_Error {
             get {
-                return ResourceManager.GetString("OPC_Da_Connect_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_Da_Connect_Error", resourceCulture);
             }
         }
         
@@ -562,7 +562,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_Da_Connect_Successfully {
             get {
-                return ResourceManager.GetString("OPC_Da_Connect_Successfully", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_Da_Connect_Successfully", resourceCulture);
             }
         }
         
@@ -571,7 +571,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_Erro_AdicionarItem {
             get {
-                return ResourceManager.GetString("OPC_Erro_AdicionarItem", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_Erro_AdicionarItem", resourceCulture);
             }
         }
         
@@ -580,7 +580,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_UA_Browser_Wait {
             get {
-                return ResourceManager.GetString("OPC_UA_Browser_Wait", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_UA_Browser_Wait", resourceCulture);
             }
         }
         
@@ -589,7 +589,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_UA_Client_ArrayBrowseMode {
             get {
-                return ResourceManager.GetString("OPC_UA_Client_ArrayBrowseMode", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_UA_Client_ArrayBrowseMode", resourceCulture);
             }
         }
         
@@ -598,7 +598,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_UA_Client_NodePerElement {
             get {
-                return ResourceManager.GetString("OPC_UA_Client_NodePerElement", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_UA_Client_NodePerElement", resourceCulture);
             }
         }
         
@@ -607,7 +607,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPC_UA_Client_SingleArrayNode {
             get {
-                return ResourceManager.GetString("OPC_UA_Client_SingleArrayNode", tCLgPv2USF);
+                return ResourceManager.GetString("OPC_UA_Client_SingleArrayNode", resourceCulture);
             }
         }
         
@@ -616,7 +616,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcAccess_None {
             get {
-                return ResourceManager.GetString("OpcAccess_None", tCLgPv2USF);
+                return ResourceManager.GetString("OpcAccess_None", resourceCulture);
             }
         }
         
@@ -625,7 +625,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcAccess_Read {
             get {
-                return ResourceManager.GetString("OpcAccess_Read", tCLgPv2USF);
+                return ResourceManager.GetString("OpcAccess_Read", resourceCulture);
             }
         }
         
@@ -634,7 +634,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcAccess_ReadWrite {
             get {
-                return ResourceManager.GetString("OpcAccess_ReadWrite", tCLgPv2USF);
+                return ResourceManager.GetString("OpcAccess_ReadWrite", resourceCulture);
             }
         }
         
@@ -643,7 +643,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcAccess_Write {
             get {
-                return ResourceManager.GetString("OpcAccess_Write", tCLgPv2USF);
+                return ResourceManager.GetString("OpcAccess_Write", resourceCulture);
             }
         }
         
@@ -652,7 +652,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCClient_ErrorToConnect {
             get {
-                return ResourceManager.GetString("OPCClient_ErrorToConnect", tCLgPv2USF);
+                return ResourceManager.GetString("OPCClient_ErrorToConnect", resourceCulture);
             }
         }
         
@@ -661,7 +661,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcCopied {
             get {
-                return ResourceManager.GetString("OpcCopied", tCLgPv2USF);
+                return ResourceManager.GetString("OpcCopied", resourceCulture);
             }
         }
         
@@ -670,7 +670,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_Error {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_Error", resourceCulture);
             }
         }
         
@@ -680,7 +680,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_Filter {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_Filter", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_Filter", resourceCulture);
             }
         }
         
@@ -690,7 +690,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDA_Browser_NotImplemented {
             get {
-                return ResourceManager.GetString("OPCDA_Browser_NotImplemented", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDA_Browser_NotImplemented", resourceCulture);
             }
         }
         
@@ -699,7 +699,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_SelectedItemId {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_SelectedItemId", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_SelectedItemId", resourceCulture);
             }
         }
         
@@ -708,7 +708,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_Server {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_Server", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_Server", resourceCulture);
             }
         }
         
@@ -717,7 +717,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_Status {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_Status", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_Status", resourceCulture);
             }
         }
         
@@ -726,7 +726,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_Status_OK {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_Status_OK", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_Status_OK", resourceCulture);
             }
         }
         
@@ -735,7 +735,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_Status_UnspecifiedError {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_Status_UnspecifiedError", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_Status_UnspecifiedError", resourceCulture);
             }
         }
         
@@ -744,7 +744,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDa_Browser_Title {
             get {
-                return ResourceManager.GetString("OpcDa_Browser_Title", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDa_Browser_Title", resourceCulture);
             }
         }
         
@@ -753,7 +753,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDA_Editor {
             get {
-                return ResourceManager.GetString("OPCDA_Editor", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDA_Editor", resourceCulture);
             }
         }
         
@@ -762,7 +762,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDA_Error_InvalidItem {
             get {
-                return ResourceManager.GetString("OPCDA_Error_InvalidItem", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDA_Error_InvalidItem", resourceCulture);
             }
         }
         
@@ -772,7 +772,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDA_ServerException {
             get {
-                return ResourceManager.GetString("OPCDA_ServerException", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDA_ServerException", resourceCulture);
             }
         }
         
@@ -781,7 +781,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDA_ServerNotRegister {
             get {
-                return ResourceManager.GetString("OPCDA_ServerNotRegister", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDA_ServerNotRegister", resourceCulture);
             }
         }
         
@@ -790,7 +790,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDA_ServerReconnected {
             get {
-                return ResourceManager.GetString("OPCDA_ServerReconnected", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDA_ServerReconnected", resourceCulture);
             }
         }
         
@@ -799,7 +799,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDA_WriteError_ServerNotAvailable {
             get {
-                return ResourceManager.GetString("OPCDA_WriteError_ServerNotAvailable", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDA_WriteError_ServerNotAvailable", resourceCulture);
             }
         }
         
@@ -808,7 +808,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcDaCache_Exception {
             get {
-                return ResourceManager.GetString("OpcDaCache_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("OpcDaCache_Exception", resourceCulture);
             }
         }
         
@@ -817,7 +817,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDAEditor_Name {
             get {
-                return ResourceManager.GetString("OPCDAEditor_Name", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDAEditor_Name", resourceCulture);
             }
         }
         
@@ -826,7 +826,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCDAGroup_Exception {
             get {
-                return ResourceManager.GetString("OPCDAGroup_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("OPCDAGroup_Exception", resourceCulture);
             }
         }
         
@@ -835,7 +835,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCEngine_InvalidDevice_Log {
             get {
-                return ResourceManager.GetString("OPCEngine_InvalidDevice_Log", tCLgPv2USF);
+                return ResourceManager.GetString("OPCEngine_InvalidDevice_Log", resourceCulture);
             }
         }
         
@@ -844,7 +844,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCEngine_Name {
             get {
-                return ResourceManager.GetString("OPCEngine_Name", tCLgPv2USF);
+                return ResourceManager.GetString("OPCEngine_Name", resourceCulture);
             }
         }
         
@@ -853,7 +853,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCGroup_Activated {
             get {
-                return ResourceManager.GetString("OPCGroup_Activated", tCLgPv2USF);
+                return ResourceManager.GetString("OPCGroup_Activated", resourceCulture);
             }
         }
         
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCGroup_Deactivated {
             get {
-                return ResourceManager.GetString("OPCGroup_Deactivated", tCLgPv2USF);
+                return ResourceManager.GetString("OPCGroup_Deactivated", resourceCulture);
             }
         }
         
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCGroup_InitialWriteError {
             get {
-                return ResourceManager.GetString("OPCGroup_InitialWriteError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCGroup_InitialWriteError", resourceCulture);
             }
         }
         
@@ -880,7 +880,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCGroup_ItemRead {
             get {
-                return ResourceManager.GetString("OPCGroup_ItemRead", tCLgPv2USF);
+                return ResourceManager.GetString("OPCGroup_ItemRead", resourceCulture);
             }
         }
         
@@ -889,7 +889,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCGroup_ItemReadError {
             get {
-                return ResourceManager.GetString("OPCGroup_ItemReadError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCGroup_ItemReadError", resourceCulture);
             }
         }
         
@@ -898,7 +898,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCGroup_ItemWritten {
             get {
-                return ResourceManager.GetString("OPCGroup_ItemWritten", tCLgPv2USF);
+                return ResourceManager.GetString("OPCGroup_ItemWritten", resourceCulture);
             }
         }
         
@@ -907,7 +907,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCGroup_WriteError {
             get {
-                return ResourceManager.GetString("OPCGroup_WriteError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCGroup_WriteError", resourceCulture);
             }
         }
         
@@ -916,7 +916,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_Bounds {
             get {
-                return ResourceManager.GetString("OPCHDA_Bounds", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_Bounds", resourceCulture);
             }
         }
         
@@ -925,7 +925,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_EndTime {
             get {
-                return ResourceManager.GetString("OPCHDA_EndTime", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_EndTime", resourceCulture);
             }
         }
         
@@ -935,7 +935,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcHDA_Error_InsertReplace {
             get {
-                return ResourceManager.GetString("OpcHDA_Error_InsertReplace", tCLgPv2USF);
+                return ResourceManager.GetString("OpcHDA_Error_InsertReplace", resourceCulture);
             }
         }
         
@@ -944,7 +944,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcHDA_Error_Read {
             get {
-                return ResourceManager.GetString("OpcHDA_Error_Read", tCLgPv2USF);
+                return ResourceManager.GetString("OpcHDA_Error_Read", resourceCulture);
             }
         }
         
@@ -953,7 +953,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_InsertReplaceOption {
             get {
-                return ResourceManager.GetString("OPCHDA_InsertReplaceOption", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_InsertReplaceOption", resourceCulture);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_Item {
             get {
-                return ResourceManager.GetString("OPCHDA_Item", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_Item", resourceCulture);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_Items {
             get {
-                return ResourceManager.GetString("OPCHDA_Items", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_Items", resourceCulture);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_ItemType {
             get {
-                return ResourceManager.GetString("OPCHDA_ItemType", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_ItemType", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_NumValues {
             get {
-                return ResourceManager.GetString("OPCHDA_NumValues", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_NumValues", resourceCulture);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_ReadOption {
             get {
-                return ResourceManager.GetString("OPCHDA_ReadOption", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_ReadOption", resourceCulture);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_ResampleInterval {
             get {
-                return ResourceManager.GetString("OPCHDA_ResampleInterval", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_ResampleInterval", resourceCulture);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_StartTime {
             get {
-                return ResourceManager.GetString("OPCHDA_StartTime", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_StartTime", resourceCulture);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_Sync {
             get {
-                return ResourceManager.GetString("OPCHDA_Sync", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_Sync", resourceCulture);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDA_Tag {
             get {
-                return ResourceManager.GetString("OPCHDA_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDA_Tag", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcHDACache_Exception {
             get {
-                return ResourceManager.GetString("OpcHDACache_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("OpcHDACache_Exception", resourceCulture);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEditor_BrowseItemError {
             get {
-                return ResourceManager.GetString("OPCHDAEditor_BrowseItemError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEditor_BrowseItemError", resourceCulture);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEditor_ItemTypeNotImplemented {
             get {
-                return ResourceManager.GetString("OPCHDAEditor_ItemTypeNotImplemented", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEditor_ItemTypeNotImplemented", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEngine_ConnectError {
             get {
-                return ResourceManager.GetString("OPCHDAEngine_ConnectError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEngine_ConnectError", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEngine_GetItemHandles_Error {
             get {
-                return ResourceManager.GetString("OPCHDAEngine_GetItemHandles_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEngine_GetItemHandles_Error", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEngine_InvalidDevice_Log {
             get {
-                return ResourceManager.GetString("OPCHDAEngine_InvalidDevice_Log", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEngine_InvalidDevice_Log", resourceCulture);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEngine_Name {
             get {
-                return ResourceManager.GetString("OPCHDAEngine_Name", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEngine_Name", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEngine_Read_Error {
             get {
-                return ResourceManager.GetString("OPCHDAEngine_Read_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEngine_Read_Error", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAEngine_ReadValueNull {
             get {
-                return ResourceManager.GetString("OPCHDAEngine_ReadValueNull", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAEngine_ReadValueNull", resourceCulture);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAGroup_Activated {
             get {
-                return ResourceManager.GetString("OPCHDAGroup_Activated", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAGroup_Activated", resourceCulture);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAGroup_Deactivated {
             get {
-                return ResourceManager.GetString("OPCHDAGroup_Deactivated", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAGroup_Deactivated", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAGroup_ItemRead {
             get {
-                return ResourceManager.GetString("OPCHDAGroup_ItemRead", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAGroup_ItemRead", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAGroup_ItemWritten {
             get {
-                return ResourceManager.GetString("OPCHDAGroup_ItemWritten", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAGroup_ItemWritten", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAGroup_WriteError {
             get {
-                return ResourceManager.GetString("OPCHDAGroup_WriteError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAGroup_WriteError", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAServerStatus_ProductVersion {
             get {
-                return ResourceManager.GetString("OPCHDAServerStatus_ProductVersion", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAServerStatus_ProductVersion", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAServerStatus_StatusInfo {
             get {
-                return ResourceManager.GetString("OPCHDAServerStatus_StatusInfo", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAServerStatus_StatusInfo", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAServerStatus_VendorInfo {
             get {
-                return ResourceManager.GetString("OPCHDAServerStatus_VendorInfo", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAServerStatus_VendorInfo", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAView_Action {
             get {
-                return ResourceManager.GetString("OPCHDAView_Action", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAView_Action", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAView_RemotePC {
             get {
-                return ResourceManager.GetString("OPCHDAView_RemotePC", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAView_RemotePC", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAView_Server {
             get {
-                return ResourceManager.GetString("OPCHDAView_Server", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAView_Server", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAView_ServerSettings {
             get {
-                return ResourceManager.GetString("OPCHDAView_ServerSettings", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAView_ServerSettings", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCHDAView_Trigger {
             get {
-                return ResourceManager.GetString("OPCHDAView_Trigger", tCLgPv2USF);
+                return ResourceManager.GetString("OPCHDAView_Trigger", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Anonymous {
             get {
-                return ResourceManager.GetString("OPCServer_Anonymous", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Anonymous", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Basic128Rsa15 {
             get {
-                return ResourceManager.GetString("OPCServer_Basic128Rsa15", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Basic128Rsa15", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Basic256 {
             get {
-                return ResourceManager.GetString("OPCServer_Basic256", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Basic256", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Basic256Sha256 {
             get {
-                return ResourceManager.GetString("OPCServer_Basic256Sha256", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Basic256Sha256", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_DA {
             get {
-                return ResourceManager.GetString("OPCServer_DA", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_DA", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_None {
             get {
-                return ResourceManager.GetString("OPCServer_None", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_None", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Password {
             get {
-                return ResourceManager.GetString("OPCServer_Password", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Password", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Port {
             get {
-                return ResourceManager.GetString("OPCServer_Port", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Port", resourceCulture);
             }
         }
         
@@ -1315,7 +1315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_ProcesseEventError {
             get {
-                return ResourceManager.GetString("OPCServer_ProcesseEventError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_ProcesseEventError", resourceCulture);
             }
         }
         
@@ -1325,7 +1325,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_SecurityModes {
             get {
-                return ResourceManager.GetString("OPCServer_SecurityModes", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_SecurityModes", resourceCulture);
             }
         }
         
@@ -1334,7 +1334,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_SecurityPolicies {
             get {
-                return ResourceManager.GetString("OPCServer_SecurityPolicies", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_SecurityPolicies", resourceCulture);
             }
         }
         
@@ -1343,7 +1343,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Sign {
             get {
-                return ResourceManager.GetString("OPCServer_Sign", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Sign", resourceCulture);
             }
         }
         
@@ -1352,7 +1352,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_SignEncrypt {
             get {
-                return ResourceManager.GetString("OPCServer_SignEncrypt", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_SignEncrypt", resourceCulture);
             }
         }
         
@@ -1361,7 +1361,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_UA {
             get {
-                return ResourceManager.GetString("OPCServer_UA", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_UA", resourceCulture);
             }
         }
         
@@ -1370,7 +1370,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_UA_Anonymous {
             get {
-                return ResourceManager.GetString("OPCServer_UA_Anonymous", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_UA_Anonymous", resourceCulture);
             }
         }
         
@@ -1379,7 +1379,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_UA_ConfigurationError {
             get {
-                return ResourceManager.GetString("OPCServer_UA_ConfigurationError", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_UA_ConfigurationError", resourceCulture);
             }
         }
         
@@ -1388,7 +1388,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_UA_Endpoints {
             get {
-                return ResourceManager.GetString("OPCServer_UA_Endpoints", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_UA_Endpoints", resourceCulture);
             }
         }
         
@@ -1397,7 +1397,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_UA_UserNamePassword {
             get {
-                return ResourceManager.GetString("OPCServer_UA_UserNamePassword", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_UA_UserNamePassword", resourceCulture);
             }
         }
         
@@ -1406,7 +1406,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_UA_Users {
             get {
-                return ResourceManager.GetString("OPCServer_UA_Users", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_UA_Users", resourceCulture);
             }
         }
         
@@ -1415,7 +1415,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServer_Username {
             get {
-                return ResourceManager.GetString("OPCServer_Username", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServer_Username", resourceCulture);
             }
         }
         
@@ -1424,7 +1424,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServerStatus_ProductVersion {
             get {
-                return ResourceManager.GetString("OPCServerStatus_ProductVersion", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServerStatus_ProductVersion", resourceCulture);
             }
         }
         
@@ -1433,7 +1433,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServerStatus_StatusInfo {
             get {
-                return ResourceManager.GetString("OPCServerStatus_StatusInfo", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServerStatus_StatusInfo", resourceCulture);
             }
         }
         
@@ -1442,7 +1442,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCServerStatus_VendorInfo {
             get {
-                return ResourceManager.GetString("OPCServerStatus_VendorInfo", tCLgPv2USF);
+                return ResourceManager.GetString("OPCServerStatus_VendorInfo", resourceCulture);
             }
         }
         
@@ -1451,7 +1451,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Async {
             get {
-                return ResourceManager.GetString("OPCUA_Async", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Async", resourceCulture);
             }
         }
         
@@ -1460,7 +1460,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Basic128Rsa15 {
             get {
-                return ResourceManager.GetString("OPCUA_Basic128Rsa15", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Basic128Rsa15", resourceCulture);
             }
         }
         
@@ -1469,7 +1469,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Basic256 {
             get {
-                return ResourceManager.GetString("OPCUA_Basic256", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Basic256", resourceCulture);
             }
         }
         
@@ -1478,7 +1478,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Basic256Sha256 {
             get {
-                return ResourceManager.GetString("OPCUA_Basic256Sha256", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Basic256Sha256", resourceCulture);
             }
         }
         
@@ -1487,7 +1487,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Browser_All_Initially {
             get {
-                return ResourceManager.GetString("OPCUA_Browser_All_Initially", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Browser_All_Initially", resourceCulture);
             }
         }
         
@@ -1496,7 +1496,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Browser_Browse_Items {
             get {
-                return ResourceManager.GetString("OPCUA_Browser_Browse_Items", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Browser_Browse_Items", resourceCulture);
             }
         }
         
@@ -1505,7 +1505,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Browser_Filter {
             get {
-                return ResourceManager.GetString("OPCUA_Browser_Filter", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Browser_Filter", resourceCulture);
             }
         }
         
@@ -1514,7 +1514,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Browser_Refresh {
             get {
-                return ResourceManager.GetString("OPCUA_Browser_Refresh", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Browser_Refresh", resourceCulture);
             }
         }
         
@@ -1523,7 +1523,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Browser_Title {
             get {
-                return ResourceManager.GetString("OPCUA_Browser_Title", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Browser_Title", resourceCulture);
             }
         }
         
@@ -1532,7 +1532,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Certificate_NotTrusted {
             get {
-                return ResourceManager.GetString("OPCUA_Certificate_NotTrusted", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Certificate_NotTrusted", resourceCulture);
             }
         }
         
@@ -1541,7 +1541,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Editor {
             get {
-                return ResourceManager.GetString("OPCUA_Editor", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Editor", resourceCulture);
             }
         }
         
@@ -1550,7 +1550,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Endpoint_NotFound {
             get {
-                return ResourceManager.GetString("OPCUA_Endpoint_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Endpoint_NotFound", resourceCulture);
             }
         }
         
@@ -1559,7 +1559,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_None {
             get {
-                return ResourceManager.GetString("OPCUA_None", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_None", resourceCulture);
             }
         }
         
@@ -1568,7 +1568,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUa_Parse_Error {
             get {
-                return ResourceManager.GetString("OpcUa_Parse_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUa_Parse_Error", resourceCulture);
             }
         }
         
@@ -1577,7 +1577,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Security_Mode {
             get {
-                return ResourceManager.GetString("OPCUA_Security_Mode", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Security_Mode", resourceCulture);
             }
         }
         
@@ -1586,7 +1586,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Security_Police {
             get {
-                return ResourceManager.GetString("OPCUA_Security_Police", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Security_Police", resourceCulture);
             }
         }
         
@@ -1595,7 +1595,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Security_Settings {
             get {
-                return ResourceManager.GetString("OPCUA_Security_Settings", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Security_Settings", resourceCulture);
             }
         }
         
@@ -1604,7 +1604,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Server_Access {
             get {
-                return ResourceManager.GetString("OPCUA_Server_Access", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Server_Access", resourceCulture);
             }
         }
         
@@ -1613,7 +1613,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Sign {
             get {
-                return ResourceManager.GetString("OPCUA_Sign", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Sign", resourceCulture);
             }
         }
         
@@ -1622,7 +1622,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Sign_Encrypt {
             get {
-                return ResourceManager.GetString("OPCUA_Sign_Encrypt", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Sign_Encrypt", resourceCulture);
             }
         }
         
@@ -1631,7 +1631,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUA_Subscription_Error {
             get {
-                return ResourceManager.GetString("OpcUA_Subscription_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUA_Subscription_Error", resourceCulture);
             }
         }
         
@@ -1640,7 +1640,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Sync {
             get {
-                return ResourceManager.GetString("OPCUA_Sync", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Sync", resourceCulture);
             }
         }
         
@@ -1649,7 +1649,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUA_Write {
             get {
-                return ResourceManager.GetString("OPCUA_Write", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUA_Write", resourceCulture);
             }
         }
         
@@ -1658,7 +1658,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_ActiveSession {
             get {
-                return ResourceManager.GetString("OpcUaClient_ActiveSession", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_ActiveSession", resourceCulture);
             }
         }
         
@@ -1667,7 +1667,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_BadConnection {
             get {
-                return ResourceManager.GetString("OpcUaClient_BadConnection", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_BadConnection", resourceCulture);
             }
         }
         
@@ -1676,7 +1676,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_CreateSession {
             get {
-                return ResourceManager.GetString("OpcUaClient_CreateSession", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_CreateSession", resourceCulture);
             }
         }
         
@@ -1685,7 +1685,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_Error_ActiveSession {
             get {
-                return ResourceManager.GetString("OpcUaClient_Error_ActiveSession", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_Error_ActiveSession", resourceCulture);
             }
         }
         
@@ -1694,7 +1694,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_Error_BadSecurityPolicy {
             get {
-                return ResourceManager.GetString("OpcUaClient_Error_BadSecurityPolicy", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_Error_BadSecurityPolicy", resourceCulture);
             }
         }
         
@@ -1703,7 +1703,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_Error_Browse {
             get {
-                return ResourceManager.GetString("OpcUaClient_Error_Browse", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_Error_Browse", resourceCulture);
             }
         }
         
@@ -1712,7 +1712,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_Error_Conenct {
             get {
-                return ResourceManager.GetString("OpcUaClient_Error_Conenct", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_Error_Conenct", resourceCulture);
             }
         }
         
@@ -1721,7 +1721,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_Error_CreateSession {
             get {
-                return ResourceManager.GetString("OpcUaClient_Error_CreateSession", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_Error_CreateSession", resourceCulture);
             }
         }
         
@@ -1730,7 +1730,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_Error_SecureChannel {
             get {
-                return ResourceManager.GetString("OpcUaClient_Error_SecureChannel", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_Error_SecureChannel", resourceCulture);
             }
         }
         
@@ -1739,7 +1739,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUaClient_FailedToUnsubscribe {
             get {
-                return ResourceManager.GetString("OPCUaClient_FailedToUnsubscribe", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUaClient_FailedToUnsubscribe", resourceCulture);
             }
         }
         
@@ -1748,7 +1748,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUaClient_InvalidNodeId {
             get {
-                return ResourceManager.GetString("OPCUaClient_InvalidNodeId", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUaClient_InvalidNodeId", resourceCulture);
             }
         }
         
@@ -1757,7 +1757,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUaClient_LostConnection {
             get {
-                return ResourceManager.GetString("OPCUaClient_LostConnection", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUaClient_LostConnection", resourceCulture);
             }
         }
         
@@ -1766,7 +1766,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUaClient_LostConnection_Tag {
             get {
-                return ResourceManager.GetString("OPCUaClient_LostConnection_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUaClient_LostConnection_Tag", resourceCulture);
             }
         }
         
@@ -1775,7 +1775,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUAClient_Port {
             get {
-                return ResourceManager.GetString("OPCUAClient_Port", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUAClient_Port", resourceCulture);
             }
         }
     }

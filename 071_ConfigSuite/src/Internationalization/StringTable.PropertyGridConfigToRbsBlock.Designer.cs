@@ -9,7 +9,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_StepFrequency {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_StepFrequency", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_StepFrequency", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_Stretch {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_Stretch", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_Stretch", resourceCulture);
             }
         }
 
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_SymbolFile {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_SymbolFile", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_SymbolFile", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TabConfig {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TabConfig", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TabConfig", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TableAlignment {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TableAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TableAlignment", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_Tag {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_Tag", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_Text {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_Text", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_Text", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TextAlignment {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TextAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TextAlignment", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TextWrapping {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TextWrapping", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TextWrapping", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_Thickness {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_Thickness", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_Thickness", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_ThreeStates {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_ThreeStates", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_ThreeStates", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TimePicker {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TimePicker", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TimePicker", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TitleFormat {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TitleFormat", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TitleFormat", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TitleHorizontalAlignment {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TitleHorizontalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TitleHorizontalAlignment", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_ToggleButton {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_ToggleButton", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_ToggleButton", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_ToggleButton_Tag {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_ToggleButton_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_ToggleButton_Tag", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_Tooltip {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_Tooltip", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TransitionDuration {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TransitionDuration", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TransitionDuration", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TreeViewConfig {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TreeViewConfig", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TreeViewConfig", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TrendConfiguration {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TrendConfiguration", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TrendConfiguration", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_TrendCustomizeArea {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_TrendCustomizeArea", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_TrendCustomizeArea", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_UrlToOpen {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_UrlToOpen", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_UrlToOpen", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_URLVideoToOpen {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_URLVideoToOpen", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_URLVideoToOpen", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_Value {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_Value", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_Value", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_ValueLimits {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_ValueLimits", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_ValueLimits", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_VerticalAlignment {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_VerticalAlignment", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_VerticalAlignment", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_VerticalScroll {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_VerticalScroll", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_VerticalScroll", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_WindowLocationSetting {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_WindowLocationSetting", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_WindowLocationSetting", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Config_WindowStyle {
             get {
-                return ResourceManager.GetString("PropertyGrid_Config_WindowStyle", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Config_WindowStyle", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_confirmApply_caption {
             get {
-                return ResourceManager.GetString("PropertyGrid_confirmApply_caption", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_confirmApply_caption", resourceCulture);
             }
         }
         
@@ -280,7 +280,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_confirmApply_text {
             get {
-                return ResourceManager.GetString("PropertyGrid_confirmApply_text", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_confirmApply_text", resourceCulture);
             }
         }
         
@@ -289,7 +289,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_DataTypes_Tag_InitialValue {
             get {
-                return ResourceManager.GetString("PropertyGrid_DataTypes_Tag_InitialValue", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_DataTypes_Tag_InitialValue", resourceCulture);
             }
         }
         
@@ -298,7 +298,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_GaugeArc_ArcThickness {
             get {
-                return ResourceManager.GetString("PropertyGrid_GaugeArc_ArcThickness", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_GaugeArc_ArcThickness", resourceCulture);
             }
         }
         
@@ -307,7 +307,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_GaugeArc_CapRadius {
             get {
-                return ResourceManager.GetString("PropertyGrid_GaugeArc_CapRadius", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_GaugeArc_CapRadius", resourceCulture);
             }
         }
         
@@ -316,7 +316,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_GaugeArc_EndAngle {
             get {
-                return ResourceManager.GetString("PropertyGrid_GaugeArc_EndAngle", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_GaugeArc_EndAngle", resourceCulture);
             }
         }
         
@@ -325,7 +325,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_GaugeArc_GapAngle {
             get {
-                return ResourceManager.GetString("PropertyGrid_GaugeArc_GapAngle", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_GaugeArc_GapAngle", resourceCulture);
             }
         }
         
@@ -334,7 +334,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_GaugeArc_StartAngle {
             get {
-                return ResourceManager.GetString("PropertyGrid_GaugeArc_StartAngle", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_GaugeArc_StartAngle", resourceCulture);
             }
         }
         
@@ -343,7 +343,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_HotKey {
             get {
-                return ResourceManager.GetString("PropertyGrid_HotKey", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_HotKey", resourceCulture);
             }
         }
         
@@ -352,7 +352,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Cache {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Cache", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Cache", resourceCulture);
             }
         }
         
@@ -361,7 +361,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Cache_Instances {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Cache_Instances", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Cache_Instances", resourceCulture);
             }
         }
         
@@ -370,7 +370,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Cache_IsEnabled {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Cache_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Cache_IsEnabled", resourceCulture);
             }
         }
         
@@ -379,7 +379,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Cache_Options {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Cache_Options", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Cache_Options", resourceCulture);
             }
         }
         
@@ -388,7 +388,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Cache_PreCachedGraphics {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Cache_PreCachedGraphics", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Cache_PreCachedGraphics", resourceCulture);
             }
         }
         
@@ -397,7 +397,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_DocumentTemplate {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_DocumentTemplate", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_DocumentTemplate", resourceCulture);
             }
         }
         
@@ -406,7 +406,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Draggable {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Draggable", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Draggable", resourceCulture);
             }
         }
         
@@ -415,7 +415,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Duration {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Duration", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Duration", resourceCulture);
             }
         }
         
@@ -424,7 +424,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_EndDate {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_EndDate", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_EndDate", resourceCulture);
             }
         }
         
@@ -433,7 +433,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_LinePosition {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_LinePosition", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_LinePosition", resourceCulture);
             }
         }
         
@@ -442,7 +442,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_LinePosition_X1 {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_X1", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_X1", resourceCulture);
             }
         }
         
@@ -451,7 +451,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_LinePosition_X2 {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_X2", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_X2", resourceCulture);
             }
         }
         
@@ -460,7 +460,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_LinePosition_Y1 {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_Y1", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_Y1", resourceCulture);
             }
         }
         
@@ -469,7 +469,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_LinePosition_Y2 {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_Y2", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_LinePosition_Y2", resourceCulture);
             }
         }
         
@@ -478,7 +478,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Location {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Location", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Location", resourceCulture);
             }
         }
         
@@ -487,7 +487,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Location_Left {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Location_Left", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Location_Left", resourceCulture);
             }
         }
         
@@ -496,7 +496,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Location_Top {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Location_Top", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Location_Top", resourceCulture);
             }
         }
         
@@ -505,7 +505,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Name {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Name", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Name", resourceCulture);
             }
         }
         
@@ -514,7 +514,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_ShowMultiScale {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_ShowMultiScale", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_ShowMultiScale", resourceCulture);
             }
         }
         
@@ -523,7 +523,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Size {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Size", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Size", resourceCulture);
             }
         }
         
@@ -532,7 +532,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Size_Height {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Size_Height", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Size_Height", resourceCulture);
             }
         }
         
@@ -541,7 +541,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Size_Width {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Size_Width", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Size_Width", resourceCulture);
             }
         }
         
@@ -550,7 +550,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_StartDate {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_StartDate", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_StartDate", resourceCulture);
             }
         }
         
@@ -559,7 +559,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Title {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Title", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Title", resourceCulture);
             }
         }
         
@@ -568,7 +568,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Type {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Type", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Type", resourceCulture);
             }
         }
         
@@ -577,7 +577,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Type_Table {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Type_Table", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Type_Table", resourceCulture);
             }
         }
         
@@ -586,7 +586,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Window_Location_Left {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Window_Location_Left", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Window_Location_Left", resourceCulture);
             }
         }
         
@@ -595,7 +595,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Window_Location_Top {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Window_Location_Top", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Window_Location_Top", resourceCulture);
             }
         }
         
@@ -604,7 +604,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Window_Size_Height {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Window_Size_Height", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Window_Size_Height", resourceCulture);
             }
         }
         
@@ -613,7 +613,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Window_Size_Width {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Window_Size_Width", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Window_Size_Width", resourceCulture);
             }
         }
         
@@ -622,7 +622,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_WindowLocation {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_WindowLocation", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_WindowLocation", resourceCulture);
             }
         }
         
@@ -631,7 +631,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_WindowSize {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_WindowSize", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_WindowSize", resourceCulture);
             }
         }
         
@@ -640,7 +640,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Info_Z_Index {
             get {
-                return ResourceManager.GetString("PropertyGrid_Info_Z-Index", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Info_Z-Index", resourceCulture);
             }
         }
         
@@ -649,7 +649,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Object_Name {
             get {
-                return ResourceManager.GetString("PropertyGrid_Object_Name", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Object_Name", resourceCulture);
             }
         }
         
@@ -658,7 +658,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_PressedBorderThickness {
             get {
-                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness", resourceCulture);
             }
         }
         
@@ -667,7 +667,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_PressedBorderThickness_Bottom {
             get {
-                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Bottom", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Bottom", resourceCulture);
             }
         }
         
@@ -676,7 +676,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_PressedBorderThickness_Left {
             get {
-                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Left", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Left", resourceCulture);
             }
         }
         
@@ -685,7 +685,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_PressedBorderThickness_Right {
             get {
-                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Right", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Right", resourceCulture);
             }
         }
         
@@ -694,7 +694,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_PressedBorderThickness_Top {
             get {
-                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Top", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_PressedBorderThickness_Top", resourceCulture);
             }
         }
         
@@ -703,7 +703,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Script_MouseDoubleClick {
             get {
-                return ResourceManager.GetString("PropertyGrid_Script_MouseDoubleClick", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Script_MouseDoubleClick", resourceCulture);
             }
         }
         
@@ -712,7 +712,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Script_MouseDown {
             get {
-                return ResourceManager.GetString("PropertyGrid_Script_MouseDown", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Script_MouseDown", resourceCulture);
             }
         }
         
@@ -721,7 +721,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Script_MouseRightDown {
             get {
-                return ResourceManager.GetString("PropertyGrid_Script_MouseRightDown", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Script_MouseRightDown", resourceCulture);
             }
         }
         
@@ -730,7 +730,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Script_MouseRightUp {
             get {
-                return ResourceManager.GetString("PropertyGrid_Script_MouseRightUp", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Script_MouseRightUp", resourceCulture);
             }
         }
         
@@ -739,7 +739,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Script_MouseUp {
             get {
-                return ResourceManager.GetString("PropertyGrid_Script_MouseUp", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Script_MouseUp", resourceCulture);
             }
         }
         
@@ -748,7 +748,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Script_MouseWhile {
             get {
-                return ResourceManager.GetString("PropertyGrid_Script_MouseWhile", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Script_MouseWhile", resourceCulture);
             }
         }
         
@@ -757,7 +757,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Script_SelectionChanged {
             get {
-                return ResourceManager.GetString("PropertyGrid_Script_SelectionChanged", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Script_SelectionChanged", resourceCulture);
             }
         }
         
@@ -766,7 +766,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Search {
             get {
-                return ResourceManager.GetString("PropertyGrid_Search", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Search", resourceCulture);
             }
         }
         
@@ -775,7 +775,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Security {
             get {
-                return ResourceManager.GetString("PropertyGrid_Security", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Security", resourceCulture);
             }
         }
         
@@ -784,7 +784,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Security_CanCloseThisGraphic {
             get {
-                return ResourceManager.GetString("PropertyGrid_Security_CanCloseThisGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Security_CanCloseThisGraphic", resourceCulture);
             }
         }
         
@@ -793,7 +793,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Security_CanDoAction {
             get {
-                return ResourceManager.GetString("PropertyGrid_Security_CanDoAction", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Security_CanDoAction", resourceCulture);
             }
         }
         
@@ -802,7 +802,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Security_CanESign {
             get {
-                return ResourceManager.GetString("PropertyGrid_Security_CanESign", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Security_CanESign", resourceCulture);
             }
         }
         
@@ -811,7 +811,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Security_CanOpenThisGraphic {
             get {
-                return ResourceManager.GetString("PropertyGrid_Security_CanOpenThisGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Security_CanOpenThisGraphic", resourceCulture);
             }
         }
         
@@ -820,7 +820,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_SelectedMember {
             get {
-                return ResourceManager.GetString("PropertyGrid_SelectedMember", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_SelectedMember", resourceCulture);
             }
         }
         
@@ -829,7 +829,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_SetTags {
             get {
-                return ResourceManager.GetString("PropertyGrid_SetTags", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_SetTags", resourceCulture);
             }
         }
         
@@ -838,7 +838,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_AlarmConfig_ConnectionItem {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_AlarmConfig_ConnectionItem", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_AlarmConfig_ConnectionItem", resourceCulture);
             }
         }
         
@@ -847,7 +847,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_AlarmConfig_FormattedTs {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_AlarmConfig_FormattedTs", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_AlarmConfig_FormattedTs", resourceCulture);
             }
         }
         
@@ -856,7 +856,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_AlarmConfig_SaveType {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_AlarmConfig_SaveType", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_AlarmConfig_SaveType", resourceCulture);
             }
         }
         
@@ -865,7 +865,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_ButtonAlarmsSettings {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_ButtonAlarmsSettings", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_ButtonAlarmsSettings", resourceCulture);
             }
         }
         
@@ -874,7 +874,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_ButtonTagSettings {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_ButtonTagSettings", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_ButtonTagSettings", resourceCulture);
             }
         }
         
@@ -883,7 +883,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_Communication {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_Communication", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_Communication", resourceCulture);
             }
         }
         
@@ -892,7 +892,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_Description {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_Description", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_Description", resourceCulture);
             }
         }
         
@@ -901,7 +901,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_EngUnits {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_EngUnits", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_EngUnits", resourceCulture);
             }
         }
         
@@ -910,7 +910,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_InitialValue {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_InitialValue", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_InitialValue", resourceCulture);
             }
         }
         
@@ -919,7 +919,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_MaxValue {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_MaxValue", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_MaxValue", resourceCulture);
             }
         }
         
@@ -928,7 +928,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_MinValue {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_MinValue", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_MinValue", resourceCulture);
             }
         }
         
@@ -937,7 +937,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_Name {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_Name", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_Name", resourceCulture);
             }
         }
         
@@ -946,7 +946,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_OPCAccess {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_OPCAccess", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_OPCAccess", resourceCulture);
             }
         }
         
@@ -955,7 +955,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_RetentiveValue {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_RetentiveValue", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_RetentiveValue", resourceCulture);
             }
         }
         
@@ -964,7 +964,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_SelectedMember {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_SelectedMember", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_SelectedMember", resourceCulture);
             }
         }
         
@@ -973,7 +973,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_SetPoint {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_SetPoint", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_SetPoint", resourceCulture);
             }
         }
         
@@ -982,7 +982,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_ValueOnBadQuality {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_ValueOnBadQuality", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_ValueOnBadQuality", resourceCulture);
             }
         }
         
@@ -991,7 +991,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_Tag_ViewerTagScope {
             get {
-                return ResourceManager.GetString("PropertyGrid_Tag_ViewerTagScope", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_Tag_ViewerTagScope", resourceCulture);
             }
         }
         
@@ -1000,7 +1000,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_TagsSettings {
             get {
-                return ResourceManager.GetString("PropertyGrid_TagsSettings", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_TagsSettings", resourceCulture);
             }
         }
         
@@ -1009,7 +1009,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_TagsSettings_Tooltip {
             get {
-                return ResourceManager.GetString("PropertyGrid_TagsSettings_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_TagsSettings_Tooltip", resourceCulture);
             }
         }
         
@@ -1018,7 +1018,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_ToolTips {
             get {
-                return ResourceManager.GetString("PropertyGrid_ToolTips", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_ToolTips", resourceCulture);
             }
         }
         
@@ -1027,7 +1027,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_UseDefault {
             get {
-                return ResourceManager.GetString("PropertyGrid_UseDefault", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_UseDefault", resourceCulture);
             }
         }
         
@@ -1036,7 +1036,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGrid_ViewTag {
             get {
-                return ResourceManager.GetString("PropertyGrid_ViewTag", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGrid_ViewTag", resourceCulture);
             }
         }
         
@@ -1045,7 +1045,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGridTemplate_False {
             get {
-                return ResourceManager.GetString("PropertyGridTemplate_False", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGridTemplate_False", resourceCulture);
             }
         }
         
@@ -1054,7 +1054,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyGridTemplate_True {
             get {
-                return ResourceManager.GetString("PropertyGridTemplate_True", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyGridTemplate_True", resourceCulture);
             }
         }
         
@@ -1063,7 +1063,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropertyWrapper_Others {
             get {
-                return ResourceManager.GetString("PropertyWrapper_Others", tCLgPv2USF);
+                return ResourceManager.GetString("PropertyWrapper_Others", resourceCulture);
             }
         }
         
@@ -1072,7 +1072,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PropEvent_Value {
             get {
-                return ResourceManager.GetString("PropEvent_Value", tCLgPv2USF);
+                return ResourceManager.GetString("PropEvent_Value", resourceCulture);
             }
         }
         
@@ -1081,7 +1081,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ProtectWithPassword_DocumentDirty {
             get {
-                return ResourceManager.GetString("ProtectWithPassword_DocumentDirty", tCLgPv2USF);
+                return ResourceManager.GetString("ProtectWithPassword_DocumentDirty", resourceCulture);
             }
         }
         
@@ -1090,7 +1090,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ProtectWithPassword_Success {
             get {
-                return ResourceManager.GetString("ProtectWithPassword_Success", tCLgPv2USF);
+                return ResourceManager.GetString("ProtectWithPassword_Success", resourceCulture);
             }
         }
         
@@ -1099,7 +1099,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Question {
             get {
-                return ResourceManager.GetString("Question", tCLgPv2USF);
+                return ResourceManager.GetString("Question", resourceCulture);
             }
         }
         
@@ -1108,7 +1108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RateAlarm_hr {
             get {
-                return ResourceManager.GetString("RateAlarm_hr", tCLgPv2USF);
+                return ResourceManager.GetString("RateAlarm_hr", resourceCulture);
             }
         }
         
@@ -1117,7 +1117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RateAlarm_min {
             get {
-                return ResourceManager.GetString("RateAlarm_min", tCLgPv2USF);
+                return ResourceManager.GetString("RateAlarm_min", resourceCulture);
             }
         }
         
@@ -1126,7 +1126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RateAlarm_Rate {
             get {
-                return ResourceManager.GetString("RateAlarm_Rate", tCLgPv2USF);
+                return ResourceManager.GetString("RateAlarm_Rate", resourceCulture);
             }
         }
         
@@ -1135,7 +1135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RateAlarm_RateofChange {
             get {
-                return ResourceManager.GetString("RateAlarm_RateofChange", tCLgPv2USF);
+                return ResourceManager.GetString("RateAlarm_RateofChange", resourceCulture);
             }
         }
         
@@ -1144,7 +1144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RateAlarm_s {
             get {
-                return ResourceManager.GetString("RateAlarm_s", tCLgPv2USF);
+                return ResourceManager.GetString("RateAlarm_s", resourceCulture);
             }
         }
         
@@ -1153,7 +1153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string rbCancel {
             get {
-                return ResourceManager.GetString("rbCancel", tCLgPv2USF);
+                return ResourceManager.GetString("rbCancel", resourceCulture);
             }
         }
         
@@ -1162,7 +1162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string rbChange {
             get {
-                return ResourceManager.GetString("rbChange", tCLgPv2USF);
+                return ResourceManager.GetString("rbChange", resourceCulture);
             }
         }
         
@@ -1171,7 +1171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string rbDelete {
             get {
-                return ResourceManager.GetString("rbDelete", tCLgPv2USF);
+                return ResourceManager.GetString("rbDelete", resourceCulture);
             }
         }
         
@@ -1180,7 +1180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Assertion {
             get {
-                return ResourceManager.GetString("RBS_Action_Assertion", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Assertion", resourceCulture);
             }
         }
         
@@ -1189,7 +1189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Async {
             get {
-                return ResourceManager.GetString("RBS_Action_Async", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Async", resourceCulture);
             }
         }
         
@@ -1198,7 +1198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Body {
             get {
-                return ResourceManager.GetString("RBS_Action_Body", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Body", resourceCulture);
             }
         }
         
@@ -1207,7 +1207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Config {
             get {
-                return ResourceManager.GetString("RBS_Action_Config", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Config", resourceCulture);
             }
         }
         
@@ -1216,7 +1216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_CreateEvent {
             get {
-                return ResourceManager.GetString("RBS_Action_CreateEvent", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_CreateEvent", resourceCulture);
             }
         }
         
@@ -1225,7 +1225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Description {
             get {
-                return ResourceManager.GetString("RBS_Action_Description", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Description", resourceCulture);
             }
         }
         
@@ -1234,7 +1234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Action_Email_Error {
             get {
-                return ResourceManager.GetString("Rbs_Action_Email_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Action_Email_Error", resourceCulture);
             }
         }
         
@@ -1243,7 +1243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Action_Email_Error_EmailSent {
             get {
-                return ResourceManager.GetString("Rbs_Action_Email_Error_EmailSent", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Action_Email_Error_EmailSent", resourceCulture);
             }
         }
         
@@ -1252,7 +1252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Event_Group {
             get {
-                return ResourceManager.GetString("RBS_Action_Event_Group", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Event_Group", resourceCulture);
             }
         }
         
@@ -1261,7 +1261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Event_Message {
             get {
-                return ResourceManager.GetString("RBS_Action_Event_Message", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Event_Message", resourceCulture);
             }
         }
         
@@ -1270,7 +1270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Event_Priority {
             get {
-                return ResourceManager.GetString("RBS_Action_Event_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Event_Priority", resourceCulture);
             }
         }
         
@@ -1279,7 +1279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Event_Priority_Error {
             get {
-                return ResourceManager.GetString("RBS_Action_Event_Priority_Error", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Event_Priority_Error", resourceCulture);
             }
         }
         
@@ -1288,7 +1288,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Name {
             get {
-                return ResourceManager.GetString("RBS_Action_Name", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Name", resourceCulture);
             }
         }
         
@@ -1297,7 +1297,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_None {
             get {
-                return ResourceManager.GetString("RBS_Action_None", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_None", resourceCulture);
             }
         }
         
@@ -1306,7 +1306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_RunScript {
             get {
-                return ResourceManager.GetString("RBS_Action_RunScript", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_RunScript", resourceCulture);
             }
         }
         
@@ -1315,7 +1315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_SaveAction {
             get {
-                return ResourceManager.GetString("RBS_Action_SaveAction", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_SaveAction", resourceCulture);
             }
         }
         
@@ -1324,7 +1324,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Action_Script_Error {
             get {
-                return ResourceManager.GetString("Rbs_Action_Script_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Action_Script_Error", resourceCulture);
             }
         }
         
@@ -1333,7 +1333,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_SendEmail {
             get {
-                return ResourceManager.GetString("RBS_Action_SendEmail", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_SendEmail", resourceCulture);
             }
         }
         
@@ -1342,7 +1342,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_SetTagValue {
             get {
-                return ResourceManager.GetString("RBS_Action_SetTagValue", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_SetTagValue", resourceCulture);
             }
         }
         
@@ -1351,7 +1351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Subject {
             get {
-                return ResourceManager.GetString("RBS_Action_Subject", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Subject", resourceCulture);
             }
         }
         
@@ -1360,7 +1360,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Tooltip_Description {
             get {
-                return ResourceManager.GetString("RBS_Action_Tooltip_Description", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Tooltip_Description", resourceCulture);
             }
         }
         
@@ -1369,7 +1369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Tooltip_Name {
             get {
-                return ResourceManager.GetString("RBS_Action_Tooltip_Name", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Tooltip_Name", resourceCulture);
             }
         }
         
@@ -1378,7 +1378,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Action_Tooltip_Type {
             get {
-                return ResourceManager.GetString("RBS_Action_Tooltip_Type", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Action_Tooltip_Type", resourceCulture);
             }
         }
         
@@ -1387,7 +1387,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_ActionEdit_Name {
             get {
-                return ResourceManager.GetString("Rbs_ActionEdit_Name", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_ActionEdit_Name", resourceCulture);
             }
         }
         
@@ -1396,7 +1396,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_DatabaseConnection {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_DatabaseConnection", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_DatabaseConnection", resourceCulture);
             }
         }
         
@@ -1405,7 +1405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_Description {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_Description", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_Description", resourceCulture);
             }
         }
         
@@ -1414,7 +1414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_EditQuery {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_EditQuery", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_EditQuery", resourceCulture);
             }
         }
         
@@ -1423,7 +1423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_LoseChanges {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_LoseChanges", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_LoseChanges", resourceCulture);
             }
         }
         
@@ -1432,7 +1432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_Query {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_Query", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_Query", resourceCulture);
             }
         }
         
@@ -1441,7 +1441,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_RuleSetAggregateFunctions {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_RuleSetAggregateFunctions", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_RuleSetAggregateFunctions", resourceCulture);
             }
         }
         
@@ -1450,7 +1450,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_Save {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_Save", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_Save", resourceCulture);
             }
         }
         
@@ -1459,7 +1459,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_AggregateFunction_Title {
             get {
-                return ResourceManager.GetString("Rbs_AggregateFunction_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_AggregateFunction_Title", resourceCulture);
             }
         }
         
@@ -1468,7 +1468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertion_Action_Delete {
             get {
-                return ResourceManager.GetString("Rbs_Assertion_Action_Delete", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertion_Action_Delete", resourceCulture);
             }
         }
         
@@ -1477,7 +1477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertion_Action_Insert {
             get {
-                return ResourceManager.GetString("Rbs_Assertion_Action_Insert", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertion_Action_Insert", resourceCulture);
             }
         }
         
@@ -1486,7 +1486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertion_AddText {
             get {
-                return ResourceManager.GetString("Rbs_Assertion_AddText", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertion_AddText", resourceCulture);
             }
         }
         
@@ -1495,7 +1495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertion_AddVariable {
             get {
-                return ResourceManager.GetString("Rbs_Assertion_AddVariable", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertion_AddVariable", resourceCulture);
             }
         }
         
@@ -1504,7 +1504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertion_Error_TwoVariables {
             get {
-                return ResourceManager.GetString("Rbs_Assertion_Error_TwoVariables", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertion_Error_TwoVariables", resourceCulture);
             }
         }
         
@@ -1513,7 +1513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Assertions_Assertion {
             get {
-                return ResourceManager.GetString("RBS_Assertions_Assertion", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Assertions_Assertion", resourceCulture);
             }
         }
         
@@ -1522,7 +1522,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Assertions_Delete {
             get {
-                return ResourceManager.GetString("RBS_Assertions_Delete", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Assertions_Delete", resourceCulture);
             }
         }
         
@@ -1531,7 +1531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Assertions_Duplicate {
             get {
-                return ResourceManager.GetString("RBS_Assertions_Duplicate", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Assertions_Duplicate", resourceCulture);
             }
         }
         
@@ -1540,7 +1540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Assertions_Edit {
             get {
-                return ResourceManager.GetString("RBS_Assertions_Edit", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Assertions_Edit", resourceCulture);
             }
         }
         
@@ -1549,7 +1549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertions_Import_RuntimeFile {
             get {
-                return ResourceManager.GetString("Rbs_Assertions_Import_RuntimeFile", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertions_Import_RuntimeFile", resourceCulture);
             }
         }
         
@@ -1558,7 +1558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertions_Reset_RuntimeFile {
             get {
-                return ResourceManager.GetString("Rbs_Assertions_Reset_RuntimeFile", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertions_Reset_RuntimeFile", resourceCulture);
             }
         }
         
@@ -1567,7 +1567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Assertions_Reset_RuntimeFile_Button {
             get {
-                return ResourceManager.GetString("Rbs_Assertions_Reset_RuntimeFile_Button", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Assertions_Reset_RuntimeFile_Button", resourceCulture);
             }
         }
         
@@ -1576,7 +1576,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Assertions_Statement {
             get {
-                return ResourceManager.GetString("RBS_Assertions_Statement", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Assertions_Statement", resourceCulture);
             }
         }
         
@@ -1585,7 +1585,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Assertions_Type {
             get {
-                return ResourceManager.GetString("RBS_Assertions_Type", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Assertions_Type", resourceCulture);
             }
         }
         
@@ -1594,7 +1594,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_AggregateFunctions {
             get {
-                return ResourceManager.GetString("Rbs_Block_AggregateFunctions", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_AggregateFunctions", resourceCulture);
             }
         }
         
@@ -1603,7 +1603,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_And {
             get {
-                return ResourceManager.GetString("Rbs_Block_And", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_And", resourceCulture);
             }
         }
         
@@ -1612,7 +1612,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Assertion {
             get {
-                return ResourceManager.GetString("Rbs_Block_Assertion", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Assertion", resourceCulture);
             }
         }
         
@@ -1621,7 +1621,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_DateTimeAfter {
             get {
-                return ResourceManager.GetString("Rbs_Block_DateTimeAfter", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_DateTimeAfter", resourceCulture);
             }
         }
         
@@ -1630,7 +1630,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_DateTimeBefore {
             get {
-                return ResourceManager.GetString("Rbs_Block_DateTimeBefore", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_DateTimeBefore", resourceCulture);
             }
         }
     }

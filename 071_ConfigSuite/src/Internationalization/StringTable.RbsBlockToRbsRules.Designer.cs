@@ -16,7 +16,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_DateTimeBetween {
             get {
-                return ResourceManager.GetString("Rbs_Block_DateTimeBetween", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_DateTimeBetween", resourceCulture);
             }
         }
         
@@ -25,7 +25,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_DateTimeEqual {
             get {
-                return ResourceManager.GetString("Rbs_Block_DateTimeEqual", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_DateTimeEqual", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_DefaultCondition {
             get {
-                return ResourceManager.GetString("Rbs_Block_DefaultCondition", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_DefaultCondition", resourceCulture);
             }
         }
         
@@ -43,7 +43,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Email {
             get {
-                return ResourceManager.GetString("Rbs_Block_Email", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Email", resourceCulture);
             }
         }
         
@@ -52,7 +52,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Event {
             get {
-                return ResourceManager.GetString("Rbs_Block_Event", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Event", resourceCulture);
             }
         }
         
@@ -61,7 +61,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Goal {
             get {
-                return ResourceManager.GetString("Rbs_Block_Goal", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Goal", resourceCulture);
             }
         }
         
@@ -70,7 +70,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_None {
             get {
-                return ResourceManager.GetString("Rbs_Block_None", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_None", resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_NumericBetween {
             get {
-                return ResourceManager.GetString("Rbs_Block_NumericBetween", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_NumericBetween", resourceCulture);
             }
         }
         
@@ -88,7 +88,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Or {
             get {
-                return ResourceManager.GetString("Rbs_Block_Or", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Or", resourceCulture);
             }
         }
         
@@ -97,7 +97,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Prediction {
             get {
-                return ResourceManager.GetString("Rbs_Block_Prediction", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Prediction", resourceCulture);
             }
         }
         
@@ -106,7 +106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Script {
             get {
-                return ResourceManager.GetString("Rbs_Block_Script", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Script", resourceCulture);
             }
         }
         
@@ -115,7 +115,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_StringLength {
             get {
-                return ResourceManager.GetString("Rbs_Block_StringLength", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_StringLength", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_Tag {
             get {
-                return ResourceManager.GetString("Rbs_Block_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_Tag", resourceCulture);
             }
         }
         
@@ -133,7 +133,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_TagAlarmed {
             get {
-                return ResourceManager.GetString("Rbs_Block_TagAlarmed", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_TagAlarmed", resourceCulture);
             }
         }
         
@@ -142,7 +142,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Block_TagQuality {
             get {
-                return ResourceManager.GetString("Rbs_Block_TagQuality", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Block_TagQuality", resourceCulture);
             }
         }
         
@@ -151,7 +151,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_BlockHeader_Actions {
             get {
-                return ResourceManager.GetString("Rbs_BlockHeader_Actions", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_BlockHeader_Actions", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_BlockHeader_Conditional {
             get {
-                return ResourceManager.GetString("Rbs_BlockHeader_Conditional", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_BlockHeader_Conditional", resourceCulture);
             }
         }
         
@@ -169,7 +169,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_BlockHeader_Goal {
             get {
-                return ResourceManager.GetString("Rbs_BlockHeader_Goal", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_BlockHeader_Goal", resourceCulture);
             }
         }
         
@@ -178,7 +178,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_BlockHeader_LogicalOperators {
             get {
-                return ResourceManager.GetString("Rbs_BlockHeader_LogicalOperators", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_BlockHeader_LogicalOperators", resourceCulture);
             }
         }
         
@@ -187,7 +187,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_BlockHeader_Rules {
             get {
-                return ResourceManager.GetString("Rbs_BlockHeader_Rules", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_BlockHeader_Rules", resourceCulture);
             }
         }
         
@@ -196,7 +196,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_btn_Blocks {
             get {
-                return ResourceManager.GetString("Rbs_btn_Blocks", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_btn_Blocks", resourceCulture);
             }
         }
         
@@ -205,7 +205,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_btn_Blocks_Tooltip {
             get {
-                return ResourceManager.GetString("Rbs_btn_Blocks_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_btn_Blocks_Tooltip", resourceCulture);
             }
         }
         
@@ -214,7 +214,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_btn_Structure {
             get {
-                return ResourceManager.GetString("Rbs_btn_Structure", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_btn_Structure", resourceCulture);
             }
         }
         
@@ -223,7 +223,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_btn_Structure_Tooltip {
             get {
-                return ResourceManager.GetString("Rbs_btn_Structure_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_btn_Structure_Tooltip", resourceCulture);
             }
         }
         
@@ -232,7 +232,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_DeleteAssertion_Debug {
             get {
-                return ResourceManager.GetString("Rbs_DeleteAssertion_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_DeleteAssertion_Debug", resourceCulture);
             }
         }
         
@@ -241,7 +241,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_BringForward {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_BringForward", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_BringForward", resourceCulture);
             }
         }
         
@@ -250,7 +250,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_BringToFront {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_BringToFront", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_BringToFront", resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Copy {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Copy", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Copy", resourceCulture);
             }
         }
         
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Cut {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Cut", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Cut", resourceCulture);
             }
         }
         
@@ -277,7 +277,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Delete {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Delete", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Delete", resourceCulture);
             }
         }
         
@@ -286,7 +286,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Group {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Group", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Group", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Grouping {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Grouping", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Grouping", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Order {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Order", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Order", resourceCulture);
             }
         }
         
@@ -313,7 +313,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Paste {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Paste", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Paste", resourceCulture);
             }
         }
         
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_SelectAll {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_SelectAll", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_SelectAll", resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_SendBackward {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_SendBackward", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_SendBackward", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_SendToBack {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_SendToBack", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_SendToBack", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Diagram_ContextMenu_Ungroup {
             get {
-                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Ungroup", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Diagram_ContextMenu_Ungroup", resourceCulture);
             }
         }
         
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Error_Generating_Rules {
             get {
-                return ResourceManager.GetString("Rbs_Error_Generating_Rules", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Error_Generating_Rules", resourceCulture);
             }
         }
         
@@ -367,7 +367,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Export_Fact_Error {
             get {
-                return ResourceManager.GetString("Rbs_Export_Fact_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Export_Fact_Error", resourceCulture);
             }
         }
         
@@ -376,7 +376,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Export_Fact_Success {
             get {
-                return ResourceManager.GetString("Rbs_Export_Fact_Success", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Export_Fact_Success", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_ColumnsInfo {
             get {
-                return ResourceManager.GetString("RBS_Fact_ColumnsInfo", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_ColumnsInfo", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Config {
             get {
-                return ResourceManager.GetString("RBS_Fact_Config", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Config", resourceCulture);
             }
         }
         
@@ -403,7 +403,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_CSV {
             get {
-                return ResourceManager.GetString("RBS_Fact_CSV", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_CSV", resourceCulture);
             }
         }
         
@@ -412,7 +412,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Database {
             get {
-                return ResourceManager.GetString("RBS_Fact_Database", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Database", resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Description {
             get {
-                return ResourceManager.GetString("RBS_Fact_Description", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Description", resourceCulture);
             }
         }
         
@@ -430,7 +430,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Fact_Error_DuplicateName {
             get {
-                return ResourceManager.GetString("Rbs_Fact_Error_DuplicateName", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Fact_Error_DuplicateName", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Fact_Error_InvalidIdentifier {
             get {
-                return ResourceManager.GetString("Rbs_Fact_Error_InvalidIdentifier", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Fact_Error_InvalidIdentifier", resourceCulture);
             }
         }
         
@@ -448,7 +448,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Fact_InvalidCsvColumn {
             get {
-                return ResourceManager.GetString("Rbs_Fact_InvalidCsvColumn", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Fact_InvalidCsvColumn", resourceCulture);
             }
         }
         
@@ -457,7 +457,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Fact_InvalidName {
             get {
-                return ResourceManager.GetString("Rbs_Fact_InvalidName", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Fact_InvalidName", resourceCulture);
             }
         }
         
@@ -466,7 +466,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_IsEnabled {
             get {
-                return ResourceManager.GetString("RBS_Fact_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_IsEnabled", resourceCulture);
             }
         }
         
@@ -475,7 +475,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Name {
             get {
-                return ResourceManager.GetString("RBS_Fact_Name", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Name", resourceCulture);
             }
         }
         
@@ -484,7 +484,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Name_Column {
             get {
-                return ResourceManager.GetString("RBS_Fact_Name_Column", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Name_Column", resourceCulture);
             }
         }
         
@@ -493,7 +493,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Path {
             get {
-                return ResourceManager.GetString("RBS_Fact_Path", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Path", resourceCulture);
             }
         }
         
@@ -502,7 +502,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Fact_Replace_IsDirty {
             get {
-                return ResourceManager.GetString("Rbs_Fact_Replace_IsDirty", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Fact_Replace_IsDirty", resourceCulture);
             }
         }
         
@@ -511,7 +511,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Separator {
             get {
-                return ResourceManager.GetString("RBS_Fact_Separator", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Separator", resourceCulture);
             }
         }
         
@@ -520,7 +520,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Tag {
             get {
-                return ResourceManager.GetString("RBS_Fact_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Tag", resourceCulture);
             }
         }
         
@@ -529,7 +529,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Tag_Label {
             get {
-                return ResourceManager.GetString("RBS_Fact_Tag_Label", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Tag_Label", resourceCulture);
             }
         }
         
@@ -538,7 +538,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Title {
             get {
-                return ResourceManager.GetString("RBS_Fact_Title", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Title", resourceCulture);
             }
         }
         
@@ -547,7 +547,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Type {
             get {
-                return ResourceManager.GetString("RBS_Fact_Type", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Type", resourceCulture);
             }
         }
         
@@ -556,7 +556,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Fact_Type_Column {
             get {
-                return ResourceManager.GetString("RBS_Fact_Type_Column", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Fact_Type_Column", resourceCulture);
             }
         }
         
@@ -565,7 +565,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_FactRename_Question {
             get {
-                return ResourceManager.GetString("Rbs_FactRename_Question", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_FactRename_Question", resourceCulture);
             }
         }
         
@@ -574,7 +574,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts {
             get {
-                return ResourceManager.GetString("RBS_Facts", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts", resourceCulture);
             }
         }
         
@@ -583,7 +583,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Delete {
             get {
-                return ResourceManager.GetString("RBS_Facts_Delete", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Delete", resourceCulture);
             }
         }
         
@@ -592,7 +592,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Description {
             get {
-                return ResourceManager.GetString("RBS_Facts_Description", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Description", resourceCulture);
             }
         }
         
@@ -601,7 +601,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Duplicate {
             get {
-                return ResourceManager.GetString("RBS_Facts_Duplicate", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Duplicate", resourceCulture);
             }
         }
         
@@ -610,7 +610,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Edit {
             get {
-                return ResourceManager.GetString("RBS_Facts_Edit", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Edit", resourceCulture);
             }
         }
         
@@ -619,7 +619,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Enabled {
             get {
-                return ResourceManager.GetString("RBS_Facts_Enabled", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Enabled", resourceCulture);
             }
         }
         
@@ -628,7 +628,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Fact {
             get {
-                return ResourceManager.GetString("RBS_Facts_Fact", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Fact", resourceCulture);
             }
         }
         
@@ -637,7 +637,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Name {
             get {
-                return ResourceManager.GetString("RBS_Facts_Name", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Name", resourceCulture);
             }
         }
         
@@ -646,7 +646,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_NoCode {
             get {
-                return ResourceManager.GetString("RBS_Facts_NoCode", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_NoCode", resourceCulture);
             }
         }
         
@@ -655,7 +655,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Facts_Parse_Type_Despised {
             get {
-                return ResourceManager.GetString("Rbs_Facts_Parse_Type_Despised", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Facts_Parse_Type_Despised", resourceCulture);
             }
         }
         
@@ -664,7 +664,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_SureDelete {
             get {
-                return ResourceManager.GetString("RBS_Facts_SureDelete", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_SureDelete", resourceCulture);
             }
         }
         
@@ -673,7 +673,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Facts_Type {
             get {
-                return ResourceManager.GetString("RBS_Facts_Type", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Facts_Type", resourceCulture);
             }
         }
         
@@ -682,7 +682,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_ConnectionValue {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_ConnectionValue", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_ConnectionValue", resourceCulture);
             }
         }
         
@@ -691,7 +691,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Disabled {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Disabled", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Disabled", resourceCulture);
             }
         }
         
@@ -700,7 +700,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Finished {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Finished", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Finished", resourceCulture);
             }
         }
         
@@ -709,7 +709,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Fired_Assertion {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Fired_Assertion", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Fired_Assertion", resourceCulture);
             }
         }
         
@@ -718,7 +718,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Fired_Fact {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Fired_Fact", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Fired_Fact", resourceCulture);
             }
         }
         
@@ -727,7 +727,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Firing_Assertion {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Firing_Assertion", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Firing_Assertion", resourceCulture);
             }
         }
         
@@ -736,7 +736,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Firing_Fact {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Firing_Fact", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Firing_Fact", resourceCulture);
             }
         }
         
@@ -745,7 +745,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Interval_Skipped {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Interval_Skipped", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Interval_Skipped", resourceCulture);
             }
         }
         
@@ -754,7 +754,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Flowchart_Started {
             get {
-                return ResourceManager.GetString("Rbs_Flowchart_Started", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Flowchart_Started", resourceCulture);
             }
         }
         
@@ -763,7 +763,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_FlowchartDescription {
             get {
-                return ResourceManager.GetString("Rbs_FlowchartDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_FlowchartDescription", resourceCulture);
             }
         }
         
@@ -772,7 +772,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_ForwardChaining {
             get {
-                return ResourceManager.GetString("Rbs_ForwardChaining", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_ForwardChaining", resourceCulture);
             }
         }
         
@@ -781,7 +781,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_ContinueMonitor {
             get {
-                return ResourceManager.GetString("Rbs_Goal_ContinueMonitor", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_ContinueMonitor", resourceCulture);
             }
         }
         
@@ -790,7 +790,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_DaysToKeep {
             get {
-                return ResourceManager.GetString("Rbs_Goal_DaysToKeep", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_DaysToKeep", resourceCulture);
             }
         }
         
@@ -799,7 +799,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_DeleteHistory {
             get {
-                return ResourceManager.GetString("Rbs_Goal_DeleteHistory", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_DeleteHistory", resourceCulture);
             }
         }
         
@@ -808,7 +808,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_DeleteHistory_Question {
             get {
-                return ResourceManager.GetString("Rbs_Goal_DeleteHistory_Question", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_DeleteHistory_Question", resourceCulture);
             }
         }
         
@@ -817,7 +817,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_Goal {
             get {
-                return ResourceManager.GetString("Rbs_Goal_Goal", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_Goal", resourceCulture);
             }
         }
         
@@ -826,7 +826,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_NeverDelete {
             get {
-                return ResourceManager.GetString("Rbs_Goal_NeverDelete", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_NeverDelete", resourceCulture);
             }
         }
         
@@ -835,7 +835,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_Purpose {
             get {
-                return ResourceManager.GetString("Rbs_Goal_Purpose", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_Purpose", resourceCulture);
             }
         }
         
@@ -844,7 +844,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_ResetAssertions {
             get {
-                return ResourceManager.GetString("Rbs_Goal_ResetAssertions", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_ResetAssertions", resourceCulture);
             }
         }
         
@@ -853,7 +853,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_SaveHistory {
             get {
-                return ResourceManager.GetString("Rbs_Goal_SaveHistory", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_SaveHistory", resourceCulture);
             }
         }
         
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_Tables {
             get {
-                return ResourceManager.GetString("Rbs_Goal_Tables", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_Tables", resourceCulture);
             }
         }
         
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_Title {
             get {
-                return ResourceManager.GetString("Rbs_Goal_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_Title", resourceCulture);
             }
         }
         
@@ -880,7 +880,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Goal_WithoutConnectionItem {
             get {
-                return ResourceManager.GetString("Rbs_Goal_WithoutConnectionItem", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Goal_WithoutConnectionItem", resourceCulture);
             }
         }
         
@@ -889,7 +889,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Import_Fact_Error {
             get {
-                return ResourceManager.GetString("Rbs_Import_Fact_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Import_Fact_Error", resourceCulture);
             }
         }
         
@@ -898,7 +898,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Import_IsDirty {
             get {
-                return ResourceManager.GetString("Rbs_Import_IsDirty", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Import_IsDirty", resourceCulture);
             }
         }
         
@@ -907,7 +907,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_InsertAssertion_Debug {
             get {
-                return ResourceManager.GetString("Rbs_InsertAssertion_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_InsertAssertion_Debug", resourceCulture);
             }
         }
         
@@ -916,7 +916,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_LogicalOperator_And {
             get {
-                return ResourceManager.GetString("Rbs_LogicalOperator_And", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_LogicalOperator_And", resourceCulture);
             }
         }
         
@@ -925,7 +925,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_LogicalOperator_AndGroupOpen {
             get {
-                return ResourceManager.GetString("Rbs_LogicalOperator_AndGroupOpen", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_LogicalOperator_AndGroupOpen", resourceCulture);
             }
         }
         
@@ -934,7 +934,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_LogicalOperator_GroupClose {
             get {
-                return ResourceManager.GetString("Rbs_LogicalOperator_GroupClose", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_LogicalOperator_GroupClose", resourceCulture);
             }
         }
         
@@ -943,7 +943,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_LogicalOperator_Or {
             get {
-                return ResourceManager.GetString("Rbs_LogicalOperator_Or", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_LogicalOperator_Or", resourceCulture);
             }
         }
         
@@ -952,7 +952,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_LogicalOperator_OrGroupOpen {
             get {
-                return ResourceManager.GetString("Rbs_LogicalOperator_OrGroupOpen", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_LogicalOperator_OrGroupOpen", resourceCulture);
             }
         }
         
@@ -961,7 +961,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_NewAssertion_Title {
             get {
-                return ResourceManager.GetString("RBS_NewAssertion_Title", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_NewAssertion_Title", resourceCulture);
             }
         }
         
@@ -970,7 +970,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_NewFile_AdvancedRuleSetCreate {
             get {
-                return ResourceManager.GetString("Rbs_NewFile_AdvancedRuleSetCreate", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_NewFile_AdvancedRuleSetCreate", resourceCulture);
             }
         }
         
@@ -979,7 +979,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_NewFile_RuleSetCreate {
             get {
-                return ResourceManager.GetString("Rbs_NewFile_RuleSetCreate", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_NewFile_RuleSetCreate", resourceCulture);
             }
         }
         
@@ -988,7 +988,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_NewFile_RuleSetName {
             get {
-                return ResourceManager.GetString("Rbs_NewFile_RuleSetName", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_NewFile_RuleSetName", resourceCulture);
             }
         }
         
@@ -997,7 +997,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_NewFile_SingleRuleCreate {
             get {
-                return ResourceManager.GetString("Rbs_NewFile_SingleRuleCreate", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_NewFile_SingleRuleCreate", resourceCulture);
             }
         }
         
@@ -1006,7 +1006,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_NewFile_SingleRuleName {
             get {
-                return ResourceManager.GetString("Rbs_NewFile_SingleRuleName", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_NewFile_SingleRuleName", resourceCulture);
             }
         }
         
@@ -1015,7 +1015,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_NewFolderName {
             get {
-                return ResourceManager.GetString("Rbs_NewFolderName", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_NewFolderName", resourceCulture);
             }
         }
         
@@ -1024,7 +1024,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Node_CreateFlowchart {
             get {
-                return ResourceManager.GetString("Rbs_Node_CreateFlowchart", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Node_CreateFlowchart", resourceCulture);
             }
         }
         
@@ -1033,7 +1033,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Node_CreateRuleSets {
             get {
-                return ResourceManager.GetString("Rbs_Node_CreateRuleSets", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Node_CreateRuleSets", resourceCulture);
             }
         }
         
@@ -1042,7 +1042,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Node_CreateSingleRule {
             get {
-                return ResourceManager.GetString("Rbs_Node_CreateSingleRule", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Node_CreateSingleRule", resourceCulture);
             }
         }
         
@@ -1051,7 +1051,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_Contains {
             get {
-                return ResourceManager.GetString("Rbs_Operator_Contains", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_Contains", resourceCulture);
             }
         }
         
@@ -1060,7 +1060,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_DifferentThan {
             get {
-                return ResourceManager.GetString("Rbs_Operator_DifferentThan", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_DifferentThan", resourceCulture);
             }
         }
         
@@ -1069,7 +1069,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_DoesNotContain {
             get {
-                return ResourceManager.GetString("Rbs_Operator_DoesNotContain", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_DoesNotContain", resourceCulture);
             }
         }
         
@@ -1078,7 +1078,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_EqualsTo {
             get {
-                return ResourceManager.GetString("Rbs_Operator_EqualsTo", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_EqualsTo", resourceCulture);
             }
         }
         
@@ -1087,7 +1087,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_GreaterOrEqualsTo {
             get {
-                return ResourceManager.GetString("Rbs_Operator_GreaterOrEqualsTo", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_GreaterOrEqualsTo", resourceCulture);
             }
         }
         
@@ -1096,7 +1096,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_GreaterThan {
             get {
-                return ResourceManager.GetString("Rbs_Operator_GreaterThan", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_GreaterThan", resourceCulture);
             }
         }
         
@@ -1105,7 +1105,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_IsDecreasing {
             get {
-                return ResourceManager.GetString("Rbs_Operator_IsDecreasing", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_IsDecreasing", resourceCulture);
             }
         }
         
@@ -1114,7 +1114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_IsIncreasing {
             get {
-                return ResourceManager.GetString("Rbs_Operator_IsIncreasing", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_IsIncreasing", resourceCulture);
             }
         }
         
@@ -1123,7 +1123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_LessOrEqualsTo {
             get {
-                return ResourceManager.GetString("Rbs_Operator_LessOrEqualsTo", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_LessOrEqualsTo", resourceCulture);
             }
         }
         
@@ -1132,7 +1132,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Operator_LessThan {
             get {
-                return ResourceManager.GetString("Rbs_Operator_LessThan", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Operator_LessThan", resourceCulture);
             }
         }
         
@@ -1141,7 +1141,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Parse_Error {
             get {
-                return ResourceManager.GetString("Rbs_Parse_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Parse_Error", resourceCulture);
             }
         }
         
@@ -1150,7 +1150,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Question_Delete {
             get {
-                return ResourceManager.GetString("RBS_Question_Delete", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Question_Delete", resourceCulture);
             }
         }
         
@@ -1159,7 +1159,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_ResetAssertion_Debug {
             get {
-                return ResourceManager.GetString("Rbs_ResetAssertion_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_ResetAssertion_Debug", resourceCulture);
             }
         }
         
@@ -1168,7 +1168,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_ResetAssertions_Error {
             get {
-                return ResourceManager.GetString("Rbs_ResetAssertions_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_ResetAssertions_Error", resourceCulture);
             }
         }
         
@@ -1177,7 +1177,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Reuse {
             get {
-                return ResourceManager.GetString("Rbs_Reuse", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Reuse", resourceCulture);
             }
         }
         
@@ -1186,7 +1186,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_RibbonTab {
             get {
-                return ResourceManager.GetString("Rbs_RibbonTab", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_RibbonTab", resourceCulture);
             }
         }
         
@@ -1195,7 +1195,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_Actions {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_Actions", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_Actions", resourceCulture);
             }
         }
         
@@ -1204,7 +1204,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_DefaultCondition {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_DefaultCondition", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_DefaultCondition", resourceCulture);
             }
         }
         
@@ -1213,7 +1213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_DragAndDrop {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_DragAndDrop", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_DragAndDrop", resourceCulture);
             }
         }
         
@@ -1222,7 +1222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_IfThen {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_IfThen", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_IfThen", resourceCulture);
             }
         }
         
@@ -1231,7 +1231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_ModifyFact {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_ModifyFact", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_ModifyFact", resourceCulture);
             }
         }
         
@@ -1240,7 +1240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_OneConclusion {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_OneConclusion", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_OneConclusion", resourceCulture);
             }
         }
         
@@ -1249,7 +1249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_RuntimeLog {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_RuntimeLog", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_RuntimeLog", resourceCulture);
             }
         }
         
@@ -1258,7 +1258,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Blocks_Tips_Scripts {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_Scripts", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Blocks_Tips_Scripts", resourceCulture);
             }
         }
         
@@ -1267,7 +1267,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Delete_IsDirty {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Delete_IsDirty", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Delete_IsDirty", resourceCulture);
             }
         }
         
@@ -1276,7 +1276,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Error_Disabled {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Error_Disabled", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Error_Disabled", resourceCulture);
             }
         }
         
@@ -1285,7 +1285,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_Fact {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_Fact", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_Fact", resourceCulture);
             }
         }
         
@@ -1294,7 +1294,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_Fact_MissingMember {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_Fact_MissingMember", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_Fact_MissingMember", resourceCulture);
             }
         }
         
@@ -1303,7 +1303,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_Fact_NotExist {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_Fact_NotExist", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_Fact_NotExist", resourceCulture);
             }
         }
         
@@ -1312,7 +1312,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_Fact_WrongMember {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_Fact_WrongMember", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_Fact_WrongMember", resourceCulture);
             }
         }
         
@@ -1321,7 +1321,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Error_NotConfigured {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Error_NotConfigured", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Error_NotConfigured", resourceCulture);
             }
         }
         
@@ -1330,7 +1330,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_OnlyTags {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_OnlyTags", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_OnlyTags", resourceCulture);
             }
         }
         
@@ -1339,7 +1339,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_Parenthesis {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_Parenthesis", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_Parenthesis", resourceCulture);
             }
         }
         
@@ -1348,7 +1348,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_Tag {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_Tag", resourceCulture);
             }
         }
         
@@ -1357,7 +1357,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Error_Tag_Syntax {
             get {
-                return ResourceManager.GetString("RBS_Rule_Error_Tag_Syntax", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Error_Tag_Syntax", resourceCulture);
             }
         }
         
@@ -1366,7 +1366,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_Actions {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Actions", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Actions", resourceCulture);
             }
         }
         
@@ -1375,7 +1375,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_Debug {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Debug", resourceCulture);
             }
         }
         
@@ -1384,7 +1384,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_Goal {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Goal", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Goal", resourceCulture);
             }
         }
         
@@ -1393,7 +1393,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_LogicalOperators {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_LogicalOperators", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_LogicalOperators", resourceCulture);
             }
         }
         
@@ -1402,7 +1402,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_ManyGolas {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_ManyGolas", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_ManyGolas", resourceCulture);
             }
         }
         
@@ -1411,7 +1411,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_ModifyFact {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_ModifyFact", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_ModifyFact", resourceCulture);
             }
         }
         
@@ -1420,7 +1420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_MultipleRules {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_MultipleRules", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_MultipleRules", resourceCulture);
             }
         }
         
@@ -1429,7 +1429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_RuntimeLog {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_RuntimeLog", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_RuntimeLog", resourceCulture);
             }
         }
         
@@ -1438,7 +1438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Flowchart_Tips_Scripts {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Scripts", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Flowchart_Tips_Scripts", resourceCulture);
             }
         }
         
@@ -1447,7 +1447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_LogicalOperator {
             get {
-                return ResourceManager.GetString("Rbs_Rule_LogicalOperator", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_LogicalOperator", resourceCulture);
             }
         }
         
@@ -1456,7 +1456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rule_Rename_IsDirty {
             get {
-                return ResourceManager.GetString("Rbs_Rule_Rename_IsDirty", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rule_Rename_IsDirty", resourceCulture);
             }
         }
         
@@ -1465,7 +1465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Status_Label_RuleComplete {
             get {
-                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleComplete", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleComplete", resourceCulture);
             }
         }
         
@@ -1474,7 +1474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Status_Label_RuleDisabled {
             get {
-                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleDisabled", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleDisabled", resourceCulture);
             }
         }
         
@@ -1483,7 +1483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Status_Label_RuleError {
             get {
-                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleError", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleError", resourceCulture);
             }
         }
         
@@ -1492,7 +1492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Status_Label_RuleIncomplete {
             get {
-                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleIncomplete", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleIncomplete", resourceCulture);
             }
         }
         
@@ -1501,7 +1501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RBS_Rule_Status_Label_RuleNotConfigured {
             get {
-                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleNotConfigured", tCLgPv2USF);
+                return ResourceManager.GetString("RBS_Rule_Status_Label_RuleNotConfigured", resourceCulture);
             }
         }
         
@@ -1510,7 +1510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_RuleDescription {
             get {
-                return ResourceManager.GetString("Rbs_RuleDescription", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_RuleDescription", resourceCulture);
             }
         }
         
@@ -1519,7 +1519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Condition_Operator {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Condition_Operator", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Condition_Operator", resourceCulture);
             }
         }
         
@@ -1528,7 +1528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Condition_Property {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Condition_Property", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Condition_Property", resourceCulture);
             }
         }
         
@@ -1537,7 +1537,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Condition_SelectPrediction {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Condition_SelectPrediction", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Condition_SelectPrediction", resourceCulture);
             }
         }
         
@@ -1546,7 +1546,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Condition_Threshold {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Condition_Threshold", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Condition_Threshold", resourceCulture);
             }
         }
         
@@ -1555,7 +1555,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Condition_Type {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Condition_Type", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Condition_Type", resourceCulture);
             }
         }
         
@@ -1564,7 +1564,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Condition_Value {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Condition_Value", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Condition_Value", resourceCulture);
             }
         }
         
@@ -1573,7 +1573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Not {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Not", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Not", resourceCulture);
             }
         }
         
@@ -1582,7 +1582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Not_Upper {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Not_Upper", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Not_Upper", resourceCulture);
             }
         }
         
@@ -1591,7 +1591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Operator {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Operator", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Operator", resourceCulture);
             }
         }
         
@@ -1600,7 +1600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_PlusAdd {
             get {
-                return ResourceManager.GetString("Rbs_Rules_PlusAdd", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_PlusAdd", resourceCulture);
             }
         }
         
@@ -1609,7 +1609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Prediction {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Prediction", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Prediction", resourceCulture);
             }
         }
         
@@ -1618,7 +1618,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Property {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Property", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Property", resourceCulture);
             }
         }
         
@@ -1627,7 +1627,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Rbs_Rules_Then {
             get {
-                return ResourceManager.GetString("Rbs_Rules_Then", tCLgPv2USF);
+                return ResourceManager.GetString("Rbs_Rules_Then", resourceCulture);
             }
         }
     }

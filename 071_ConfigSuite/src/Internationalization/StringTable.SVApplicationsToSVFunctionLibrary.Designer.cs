@@ -18,7 +18,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendWhatsApp_Exception {
             get {
-                return ResourceManager.GetString("SVApplications_SendWhatsApp_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendWhatsApp_Exception", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendWhatsApp_InvalidParam {
             get {
-                return ResourceManager.GetString("SVApplications_SendWhatsApp_InvalidParam", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendWhatsApp_InvalidParam", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendWhatsApp_InvalidPhoneNumber {
             get {
-                return ResourceManager.GetString("SVApplications_SendWhatsApp_InvalidPhoneNumber", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendWhatsApp_InvalidPhoneNumber", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SetLanguage_RuntimeError {
             get {
-                return ResourceManager.GetString("SVApplications_SetLanguage_RuntimeError", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SetLanguage_RuntimeError", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_UnexpectedError {
             get {
-                return ResourceManager.GetString("SVApplications_UnexpectedError", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_UnexpectedError", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_AppendTagsToDatabase_Debug {
             get {
-                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_Debug", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_AppendTagsToDatabase_NoDocument {
             get {
-                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_NoDocument", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_AppendTagsToDatabase_NoTag {
             get {
-                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_NoTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_NoTag", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_AppendTagsToDatabase_NoTagsAdded {
             get {
-                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_NoTagsAdded", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_NoTagsAdded", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_AppendTagsToDatabase_TagInUse {
             get {
-                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_TagInUse", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_AppendTagsToDatabase_TagInUse", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateDatabase_CantCreateWithInteger {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateDatabase_CantCreateWithInteger", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateDatabase_CantCreateWithInteger", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateDatabase_CantCreateWithReservedWord {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateDatabase_CantCreateWithReservedWord", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateDatabase_CantCreateWithReservedWord", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateDatabase_Debug {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateDatabase_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateDatabase_Debug", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateDatabase_InvalidName {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateDatabase_InvalidName", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateDatabase_InvalidName", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateDatabase_NameNullOrEmpty {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateDatabase_NameNullOrEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateDatabase_NameNullOrEmpty", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateDatabase_WrongAction {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateDatabase_WrongAction", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateDatabase_WrongAction", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateTableQuery_Debug {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateTableQuery_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateTableQuery_Debug", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateTableQuery_EmptyParam {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateTableQuery_EmptyParam", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateTableQuery_EmptyParam", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateTableQuery_NoChannel {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateTableQuery_NoChannel", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateTableQuery_NoChannel", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_CreateTableQuery_NoDocument {
             get {
-                return ResourceManager.GetString("SVDatabase_CreateTableQuery_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_CreateTableQuery_NoDocument", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_EmptyDocName {
             get {
-                return ResourceManager.GetString("SVDatabase_EmptyDocName", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_EmptyDocName", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_Error_CantCreateWithScreenTagId {
             get {
-                return ResourceManager.GetString("SVDatabase_Error_CantCreateWithScreenTagId", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_Error_CantCreateWithScreenTagId", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_Error_CantCreateWithTagId {
             get {
-                return ResourceManager.GetString("SVDatabase_Error_CantCreateWithTagId", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_Error_CantCreateWithTagId", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_Exception {
             get {
-                return ResourceManager.GetString("SVDatabase_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_Exception", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVDatabase_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_InvalidParameter", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_RemoveTagsFromDatabase_Debug {
             get {
-                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_Debug", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_RemoveTagsFromDatabase_NoDocument {
             get {
-                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_NoDocument", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_RemoveTagsFromDatabase_NoTag {
             get {
-                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_NoTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_NoTag", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_RemoveTagsFromDatabase_NoTagsRemoved {
             get {
-                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_NoTagsRemoved", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_NoTagsRemoved", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDatabase_RemoveTagsFromDatabase_TagNotConfig {
             get {
-                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_TagNotConfig", tCLgPv2USF);
+                return ResourceManager.GetString("SVDatabase_RemoveTagsFromDatabase_TagNotConfig", resourceCulture);
             }
         }
         
@@ -288,7 +288,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_AppendTags_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_AppendTags_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_AppendTags_Debug", resourceCulture);
             }
         }
         
@@ -297,7 +297,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_AppendTags_InvalidFunctionality {
             get {
-                return ResourceManager.GetString("SVDriver_AppendTags_InvalidFunctionality", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_AppendTags_InvalidFunctionality", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_AppendTags_NoDocument {
             get {
-                return ResourceManager.GetString("SVDriver_AppendTags_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_AppendTags_NoDocument", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_AppendTags_NoTag {
             get {
-                return ResourceManager.GetString("SVDriver_AppendTags_NoTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_AppendTags_NoTag", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_AppendTags_NoTagsAdded {
             get {
-                return ResourceManager.GetString("SVDriver_AppendTags_NoTagsAdded", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_AppendTags_NoTagsAdded", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_AppendTags_NullCommProperties {
             get {
-                return ResourceManager.GetString("SVDriver_AppendTags_NullCommProperties", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_AppendTags_NullCommProperties", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_AppendTags_TagInUse {
             get {
-                return ResourceManager.GetString("SVDriver_AppendTags_TagInUse", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_AppendTags_TagInUse", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_Create_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_Create_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_Create_Debug", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_Create_DocumentExits {
             get {
-                return ResourceManager.GetString("SVDriver_Create_DocumentExits", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_Create_DocumentExits", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_Create_InvalidDocumentName {
             get {
-                return ResourceManager.GetString("SVDriver_Create_InvalidDocumentName", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_Create_InvalidDocumentName", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_Create_InvalidFunctionality {
             get {
-                return ResourceManager.GetString("SVDriver_Create_InvalidFunctionality", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_Create_InvalidFunctionality", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_Delete_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_Delete_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_Delete_Debug", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_Delete_InvalidFunctionality {
             get {
-                return ResourceManager.GetString("SVDriver_Delete_InvalidFunctionality", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_Delete_InvalidFunctionality", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_DocumentNotFound {
             get {
-                return ResourceManager.GetString("SVDriver_DocumentNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_DocumentNotFound", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_ErrorAppendTag {
             get {
-                return ResourceManager.GetString("SVDriver_ErrorAppendTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_ErrorAppendTag", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_Exception {
             get {
-                return ResourceManager.GetString("SVDriver_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_Exception", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_GetDriverTagList_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_GetDriverTagList_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_GetDriverTagList_Debug", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_GetDriverTagList_InvalidFunctionality {
             get {
-                return ResourceManager.GetString("SVDriver_GetDriverTagList_InvalidFunctionality", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_GetDriverTagList_InvalidFunctionality", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_GetHeader_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_GetHeader_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_GetHeader_Debug", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_GetHeader_InvalidFunctionality {
             get {
-                return ResourceManager.GetString("SVDriver_GetHeader_InvalidFunctionality", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_GetHeader_InvalidFunctionality", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVDriver_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_InvalidParameter", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_InvalidProperty {
             get {
-                return ResourceManager.GetString("SVDriver_InvalidProperty", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_InvalidProperty", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_InvalidType {
             get {
-                return ResourceManager.GetString("SVDriver_InvalidType", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_InvalidType", resourceCulture);
             }
         }
         
@@ -495,7 +495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_MissingProperty {
             get {
-                return ResourceManager.GetString("SVDriver_MissingProperty", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_MissingProperty", resourceCulture);
             }
         }
         
@@ -504,7 +504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_No_Type {
             get {
-                return ResourceManager.GetString("SVDriver_No_Type", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_No_Type", resourceCulture);
             }
         }
         
@@ -513,7 +513,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_PropertyNullValue {
             get {
-                return ResourceManager.GetString("SVDriver_PropertyNullValue", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_PropertyNullValue", resourceCulture);
             }
         }
         
@@ -522,7 +522,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_Debug", resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_InvalidFunctionality {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_InvalidFunctionality", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_InvalidFunctionality", resourceCulture);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_NoDocument {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_NoDocument", resourceCulture);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_NoTag {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_NoTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_NoTag", resourceCulture);
             }
         }
         
@@ -558,7 +558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_NoTagsRemoved {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_NoTagsRemoved", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_NoTagsRemoved", resourceCulture);
             }
         }
         
@@ -567,7 +567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_TagCommAlreadyConfig {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_TagCommAlreadyConfig", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_TagCommAlreadyConfig", resourceCulture);
             }
         }
         
@@ -576,7 +576,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_TagCommNotConfig {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_TagCommNotConfig", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_TagCommNotConfig", resourceCulture);
             }
         }
         
@@ -585,7 +585,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_RemoveTags_TagNotConfig {
             get {
-                return ResourceManager.GetString("SVDriver_RemoveTags_TagNotConfig", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_RemoveTags_TagNotConfig", resourceCulture);
             }
         }
         
@@ -594,7 +594,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_SetHeader_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_SetHeader_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_SetHeader_Debug", resourceCulture);
             }
         }
         
@@ -603,7 +603,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_SetHeader_InvalidFunctionality {
             get {
-                return ResourceManager.GetString("SVDriver_SetHeader_InvalidFunctionality", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_SetHeader_InvalidFunctionality", resourceCulture);
             }
         }
         
@@ -612,7 +612,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_SetHeader_InvalidProperty_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_SetHeader_InvalidProperty_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_SetHeader_InvalidProperty_Debug", resourceCulture);
             }
         }
         
@@ -621,7 +621,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_SetHeader_MissingProperty_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_SetHeader_MissingProperty_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_SetHeader_MissingProperty_Debug", resourceCulture);
             }
         }
         
@@ -630,7 +630,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_SetReadWrite_Debug {
             get {
-                return ResourceManager.GetString("SVDriver_SetReadWrite_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_SetReadWrite_Debug", resourceCulture);
             }
         }
         
@@ -639,7 +639,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_SetReadWrite_InvalidProperty {
             get {
-                return ResourceManager.GetString("SVDriver_SetReadWrite_InvalidProperty", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_SetReadWrite_InvalidProperty", resourceCulture);
             }
         }
         
@@ -648,7 +648,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_SetReadWritePropertyToFalse {
             get {
-                return ResourceManager.GetString("SVDriver_SetReadWritePropertyToFalse", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_SetReadWritePropertyToFalse", resourceCulture);
             }
         }
         
@@ -657,7 +657,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_ValueAlreadyDefined {
             get {
-                return ResourceManager.GetString("SVDriver_ValueAlreadyDefined", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_ValueAlreadyDefined", resourceCulture);
             }
         }
         
@@ -666,7 +666,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDriver_ViewerOnly {
             get {
-                return ResourceManager.GetString("SVDriver_ViewerOnly", tCLgPv2USF);
+                return ResourceManager.GetString("SVDriver_ViewerOnly", resourceCulture);
             }
         }
         
@@ -675,7 +675,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDrivers_Create_Error_DifferentChannel {
             get {
-                return ResourceManager.GetString("SVDrivers_Create_Error_DifferentChannel", tCLgPv2USF);
+                return ResourceManager.GetString("SVDrivers_Create_Error_DifferentChannel", resourceCulture);
             }
         }
         
@@ -684,7 +684,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDrivers_SetDriverHeaders_Error_ChannelNotFound {
             get {
-                return ResourceManager.GetString("SVDrivers_SetDriverHeaders_Error_ChannelNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVDrivers_SetDriverHeaders_Error_ChannelNotFound", resourceCulture);
             }
         }
         
@@ -693,7 +693,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_CreateTrigger_FileCreated {
             get {
-                return ResourceManager.GetString("SVEvent_CreateTrigger_FileCreated", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_CreateTrigger_FileCreated", resourceCulture);
             }
         }
         
@@ -702,7 +702,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_CreateTrigger_FileExist {
             get {
-                return ResourceManager.GetString("SVEvent_CreateTrigger_FileExist", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_CreateTrigger_FileExist", resourceCulture);
             }
         }
         
@@ -711,7 +711,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_CreateTrigger_FileNotExist {
             get {
-                return ResourceManager.GetString("SVEvent_CreateTrigger_FileNotExist", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_CreateTrigger_FileNotExist", resourceCulture);
             }
         }
         
@@ -720,7 +720,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_CreateTrigger_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVEvent_CreateTrigger_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_CreateTrigger_InvalidParameter", resourceCulture);
             }
         }
         
@@ -729,7 +729,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_GetTriggerHeader_FileNotExist {
             get {
-                return ResourceManager.GetString("SVEvent_GetTriggerHeader_FileNotExist", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_GetTriggerHeader_FileNotExist", resourceCulture);
             }
         }
         
@@ -738,7 +738,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_GetTriggerHeader_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVEvent_GetTriggerHeader_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_GetTriggerHeader_InvalidParameter", resourceCulture);
             }
         }
         
@@ -747,7 +747,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_GetTriggerInfo_FileNotExist {
             get {
-                return ResourceManager.GetString("SVEvent_GetTriggerInfo_FileNotExist", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_GetTriggerInfo_FileNotExist", resourceCulture);
             }
         }
         
@@ -756,7 +756,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_GetTriggerInfo_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVEvent_GetTriggerInfo_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_GetTriggerInfo_InvalidParameter", resourceCulture);
             }
         }
         
@@ -765,7 +765,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_GetTriggerStatus_FileNotExist {
             get {
-                return ResourceManager.GetString("SVEvent_GetTriggerStatus_FileNotExist", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_GetTriggerStatus_FileNotExist", resourceCulture);
             }
         }
         
@@ -774,7 +774,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_GetTriggerStatus_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVEvent_GetTriggerStatus_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_GetTriggerStatus_InvalidParameter", resourceCulture);
             }
         }
         
@@ -783,7 +783,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_RemoveEvent_FileNotExist {
             get {
-                return ResourceManager.GetString("SVEvent_RemoveEvent_FileNotExist", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_RemoveEvent_FileNotExist", resourceCulture);
             }
         }
         
@@ -792,7 +792,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_RemoveEvent_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVEvent_RemoveEvent_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_RemoveEvent_InvalidParameter", resourceCulture);
             }
         }
         
@@ -801,7 +801,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVEvent_SaveEvent_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVEvent_SaveEvent_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVEvent_SaveEvent_InvalidParameter", resourceCulture);
             }
         }
         
@@ -810,7 +810,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFile_Delete_NotFound {
             get {
-                return ResourceManager.GetString("SVFile_Delete_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVFile_Delete_NotFound", resourceCulture);
             }
         }
         
@@ -819,7 +819,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFile_DeleteDirectory_NotFound {
             get {
-                return ResourceManager.GetString("SVFile_DeleteDirectory_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVFile_DeleteDirectory_NotFound", resourceCulture);
             }
         }
         
@@ -828,7 +828,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFile_NoFileLoaded_Msg {
             get {
-                return ResourceManager.GetString("SVFile_NoFileLoaded_Msg", tCLgPv2USF);
+                return ResourceManager.GetString("SVFile_NoFileLoaded_Msg", resourceCulture);
             }
         }
         
@@ -837,7 +837,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunction_Exception {
             get {
-                return ResourceManager.GetString("SVFunction_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunction_Exception", resourceCulture);
             }
         }
         
@@ -846,7 +846,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_PHIDrivers_Create1 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_PHIDrivers_Create1", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_PHIDrivers_Create1", resourceCulture);
             }
         }
         
@@ -855,7 +855,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv", resourceCulture);
             }
         }
         
@@ -864,7 +864,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv1 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv1", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv1", resourceCulture);
             }
         }
         
@@ -873,7 +873,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv2 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv2", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVAlarms_ExportAlarmsToCsv2", resourceCulture);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_Beep1 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_Beep1", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_Beep1", resourceCulture);
             }
         }
         
@@ -891,7 +891,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_Beep2 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_Beep2", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_Beep2", resourceCulture);
             }
         }
         
@@ -900,7 +900,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_CreateEmail {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_CreateEmail", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_CreateEmail", resourceCulture);
             }
         }
         
@@ -909,7 +909,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_CreateWhatsApp {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_CreateWhatsApp", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_CreateWhatsApp", resourceCulture);
             }
         }
         
@@ -918,7 +918,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_DeleteEmail {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DeleteEmail", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DeleteEmail", resourceCulture);
             }
         }
         
@@ -927,7 +927,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_DeleteWhatsApp {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DeleteWhatsApp", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DeleteWhatsApp", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_DisconnectViewerById {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DisconnectViewerById", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DisconnectViewerById", resourceCulture);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_DisconnectViewerByIp {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DisconnectViewerByIp", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_DisconnectViewerByIp", resourceCulture);
             }
         }
         
@@ -954,7 +954,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_GetConnectedViewers {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetConnectedViewers", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetConnectedViewers", resourceCulture);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_GetCurrentId {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetCurrentId", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetCurrentId", resourceCulture);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_GetEmailList {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetEmailList", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetEmailList", resourceCulture);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_GetEmailSettings {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetEmailSettings", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetEmailSettings", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_GetWhatsAppList {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetWhatsAppList", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetWhatsAppList", resourceCulture);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_GetWhatsAppSettings {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetWhatsAppSettings", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_GetWhatsAppSettings", resourceCulture);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVApplications_PrintScreen {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_PrintScreen", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVApplications_PrintScreen", resourceCulture);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVDatabase_CreateDatabase2 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVDatabase_CreateDatabase2", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVDatabase_CreateDatabase2", resourceCulture);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVHistory_ChangeTableType {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ChangeTableType", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ChangeTableType", resourceCulture);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVHistory_ChangeTableType1 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ChangeTableType1", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ChangeTableType1", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVHistory_ExportTagHistoric {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagHistoric", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagHistoric", resourceCulture);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVHistory_ExportTagHistoric1 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagHistoric1", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagHistoric1", resourceCulture);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVHistory_ExportTagsByTimestamp1 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagsByTimestamp1", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagsByTimestamp1", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVHistory_ExportTagsByTimestamp2 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagsByTimestamp2", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVHistory_ExportTagsByTimestamp2", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_GetJsonValue {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_GetJsonValue", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_GetJsonValue", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_JsonParseToDictionary {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonParseToDictionary", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonParseToDictionary", resourceCulture);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_JsonReadDictionary {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonReadDictionary", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonReadDictionary", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_JsonReadNodes {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonReadNodes", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonReadNodes", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_JsonReadString {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonReadString", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonReadString", resourceCulture);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_JsonWriteDictionary {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonWriteDictionary", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonWriteDictionary", resourceCulture);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_JsonWriteString {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonWriteString", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_JsonWriteString", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_XmlReadDictionary {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlReadDictionary", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlReadDictionary", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_XmlReadNodes {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlReadNodes", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlReadNodes", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_XmlReadString {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlReadString", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlReadString", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_XmlWriteDictionary {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlWriteDictionary", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlWriteDictionary", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVIntegration_XmlWriteString {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlWriteString", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVIntegration_XmlWriteString", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVMachineLearning_ResetPrediction {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_ResetPrediction", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_ResetPrediction", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVMachineLearning_Run {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_Run", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_Run", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVMachineLearning_Run1 {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_Run1", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_Run1", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVMachineLearning_Train {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_Train", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVMachineLearning_Train", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetAvailableMemoryMB {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetAvailableMemoryMB", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetAvailableMemoryMB", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetCpuUsagePercent {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetCpuUsagePercent", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetCpuUsagePercent", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetDiskFreeGB {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskFreeGB", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskFreeGB", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetDiskTotalGB {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskTotalGB", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskTotalGB", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetDiskUsagePercent {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskUsagePercent", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskUsagePercent", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetDiskUsedGB {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskUsedGB", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetDiskUsedGB", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetMemoryUsagePercent {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetMemoryUsagePercent", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetMemoryUsagePercent", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetReadyDrives {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetReadyDrives", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetReadyDrives", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetTotalMemoryMB {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetTotalMemoryMB", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetTotalMemoryMB", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVPerformance_GetUsedMemoryMB {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetUsedMemoryMB", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVPerformance_GetUsedMemoryMB", resourceCulture);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertion {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertion", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertion", resourceCulture);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertions {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertions", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertions", resourceCulture);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertionsContaining {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertionsContaining", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_DeleteAssertionsContaining", resourceCulture);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_GetAssertions {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_GetAssertions", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_GetAssertions", resourceCulture);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_InsertNewAssertion {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_InsertNewAssertion", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_InsertNewAssertion", resourceCulture);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_InsertNewAssertions {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_InsertNewAssertions", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_InsertNewAssertions", resourceCulture);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_ResetAssertionList {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_ResetAssertionList", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_ResetAssertionList", resourceCulture);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_Run {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_Run", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_Run", resourceCulture);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVFunctionLibrary_SVRuleBasedSystem_RunAllFlowcharts {
             get {
-                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_RunAllFlowcharts", tCLgPv2USF);
+                return ResourceManager.GetString("SVFunctionLibrary_SVRuleBasedSystem_RunAllFlowcharts", resourceCulture);
             }
         }
     }

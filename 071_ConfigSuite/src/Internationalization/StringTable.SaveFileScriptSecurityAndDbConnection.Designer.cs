@@ -11,7 +11,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string BlankDotDot {
             get {
-                return ResourceManager.GetString("BlankDotDot", tCLgPv2USF);
+                return ResourceManager.GetString("BlankDotDot", resourceCulture);
             }
         }
         
@@ -20,7 +20,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseEngineering_Runtime_OneMinute {
             get {
-                return ResourceManager.GetString("LicenseEngineering_Runtime_OneMinute", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseEngineering_Runtime_OneMinute", resourceCulture);
             }
         }
         
@@ -29,7 +29,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseEngineering_Runtime_Shutdown {
             get {
-                return ResourceManager.GetString("LicenseEngineering_Runtime_Shutdown", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseEngineering_Runtime_Shutdown", resourceCulture);
             }
         }
         
@@ -38,7 +38,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string LicenseEngineering_Runtime_Warning {
             get {
-                return ResourceManager.GetString("LicenseEngineering_Runtime_Warning", tCLgPv2USF);
+                return ResourceManager.GetString("LicenseEngineering_Runtime_Warning", resourceCulture);
             }
         }
         
@@ -47,7 +47,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUAClient_Read {
             get {
-                return ResourceManager.GetString("OPCUAClient_Read", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUAClient_Read", resourceCulture);
             }
         }
         
@@ -56,7 +56,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUAClient_Read_Error {
             get {
-                return ResourceManager.GetString("OPCUAClient_Read_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUAClient_Read_Error", resourceCulture);
             }
         }
         
@@ -65,7 +65,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaClient_SecureChannel {
             get {
-                return ResourceManager.GetString("OpcUaClient_SecureChannel", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaClient_SecureChannel", resourceCulture);
             }
         }
         
@@ -74,7 +74,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUaClient_Subscribe_Error {
             get {
-                return ResourceManager.GetString("OPCUaClient_Subscribe_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUaClient_Subscribe_Error", resourceCulture);
             }
         }
         
@@ -83,7 +83,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUAClient_Write {
             get {
-                return ResourceManager.GetString("OPCUAClient_Write", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUAClient_Write", resourceCulture);
             }
         }
         
@@ -92,7 +92,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUAClient_Write_Error {
             get {
-                return ResourceManager.GetString("OPCUAClient_Write_Error", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUAClient_Write_Error", resourceCulture);
             }
         }
         
@@ -101,7 +101,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaServer_FailureStopped {
             get {
-                return ResourceManager.GetString("OpcUaServer_FailureStopped", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaServer_FailureStopped", resourceCulture);
             }
         }
         
@@ -110,7 +110,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaServer_Read {
             get {
-                return ResourceManager.GetString("OpcUaServer_Read", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaServer_Read", resourceCulture);
             }
         }
         
@@ -119,7 +119,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaServer_Read_Error_NotFound {
             get {
-                return ResourceManager.GetString("OpcUaServer_Read_Error_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaServer_Read_Error_NotFound", resourceCulture);
             }
         }
         
@@ -128,7 +128,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OPCUAServer_Started {
             get {
-                return ResourceManager.GetString("OPCUAServer_Started", tCLgPv2USF);
+                return ResourceManager.GetString("OPCUAServer_Started", resourceCulture);
             }
         }
         
@@ -137,7 +137,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaServer_Write {
             get {
-                return ResourceManager.GetString("OpcUaServer_Write", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaServer_Write", resourceCulture);
             }
         }
         
@@ -146,7 +146,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaServer_Write_Error_Access {
             get {
-                return ResourceManager.GetString("OpcUaServer_Write_Error_Access", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaServer_Write_Error_Access", resourceCulture);
             }
         }
         
@@ -155,7 +155,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpcUaServer_Write_Error_NotFound {
             get {
-                return ResourceManager.GetString("OpcUaServer_Write_Error_NotFound", tCLgPv2USF);
+                return ResourceManager.GetString("OpcUaServer_Write_Error_NotFound", resourceCulture);
             }
         }
         
@@ -164,7 +164,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpenDocEngPasswordDlg_SavingDocMsg {
             get {
-                return ResourceManager.GetString("OpenDocEngPasswordDlg_SavingDocMsg", tCLgPv2USF);
+                return ResourceManager.GetString("OpenDocEngPasswordDlg_SavingDocMsg", resourceCulture);
             }
         }
         
@@ -173,7 +173,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpenTagIntegration_Exception {
             get {
-                return ResourceManager.GetString("OpenTagIntegration_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("OpenTagIntegration_Exception", resourceCulture);
             }
         }
         
@@ -182,7 +182,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpenTagIntegration_ViewerOnly {
             get {
-                return ResourceManager.GetString("OpenTagIntegration_ViewerOnly", tCLgPv2USF);
+                return ResourceManager.GetString("OpenTagIntegration_ViewerOnly", resourceCulture);
             }
         }
         
@@ -191,7 +191,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OpenViewer_Crash {
             get {
-                return ResourceManager.GetString("OpenViewer_Crash", tCLgPv2USF);
+                return ResourceManager.GetString("OpenViewer_Crash", resourceCulture);
             }
         }
         
@@ -200,7 +200,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OutputSave {
             get {
-                return ResourceManager.GetString("OutputSave", tCLgPv2USF);
+                return ResourceManager.GetString("OutputSave", resourceCulture);
             }
         }
         
@@ -209,7 +209,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string OutputSaveWithTime {
             get {
-                return ResourceManager.GetString("OutputSaveWithTime", tCLgPv2USF);
+                return ResourceManager.GetString("OutputSaveWithTime", resourceCulture);
             }
         }
         
@@ -218,7 +218,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string PhiFunction_FolderingsName {
             get {
-                return ResourceManager.GetString("PhiFunction_FolderingsName", tCLgPv2USF);
+                return ResourceManager.GetString("PhiFunction_FolderingsName", resourceCulture);
             }
         }
         
@@ -227,7 +227,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RenrivanFunction_FolderingsName {
             get {
-                return ResourceManager.GetString("RenrivanFunction_FolderingsName", tCLgPv2USF);
+                return ResourceManager.GetString("RenrivanFunction_FolderingsName", resourceCulture);
             }
         }
         
@@ -236,7 +236,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ReportEditorReference_Row {
             get {
-                return ResourceManager.GetString("ReportEditorReference_Row", tCLgPv2USF);
+                return ResourceManager.GetString("ReportEditorReference_Row", resourceCulture);
             }
         }
         
@@ -245,7 +245,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeLogger_LogThresholdReached {
             get {
-                return ResourceManager.GetString("RuntimeLogger_LogThresholdReached", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeLogger_LogThresholdReached", resourceCulture);
             }
         }
         
@@ -254,7 +254,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeLogger_TagChanged {
             get {
-                return ResourceManager.GetString("RuntimeLogger_TagChanged", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeLogger_TagChanged", resourceCulture);
             }
         }
         
@@ -263,7 +263,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeLogSaveWithTime {
             get {
-                return ResourceManager.GetString("RuntimeLogSaveWithTime", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeLogSaveWithTime", resourceCulture);
             }
         }
         
@@ -272,7 +272,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeNumberOfTags_CantCreateMoreTags {
             get {
-                return ResourceManager.GetString("RuntimeNumberOfTags_CantCreateMoreTags", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeNumberOfTags_CantCreateMoreTags", resourceCulture);
             }
         }
         
@@ -281,7 +281,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeSplash_CheckingLicenseTags {
             get {
-                return ResourceManager.GetString("RuntimeSplash_CheckingLicenseTags", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeSplash_CheckingLicenseTags", resourceCulture);
             }
         }
         
@@ -290,7 +290,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeSplash_Finishing {
             get {
-                return ResourceManager.GetString("RuntimeSplash_Finishing", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeSplash_Finishing", resourceCulture);
             }
         }
         
@@ -299,7 +299,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeSplash_InitializingTags {
             get {
-                return ResourceManager.GetString("RuntimeSplash_InitializingTags", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeSplash_InitializingTags", resourceCulture);
             }
         }
         
@@ -308,7 +308,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeSplash_LoadingRedundancyServer {
             get {
-                return ResourceManager.GetString("RuntimeSplash_LoadingRedundancyServer", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeSplash_LoadingRedundancyServer", resourceCulture);
             }
         }
         
@@ -317,7 +317,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeSplash_StartingApplication {
             get {
-                return ResourceManager.GetString("RuntimeSplash_StartingApplication", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeSplash_StartingApplication", resourceCulture);
             }
         }
         
@@ -326,7 +326,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string RuntimeSplash_StartingEngines {
             get {
-                return ResourceManager.GetString("RuntimeSplash_StartingEngines", tCLgPv2USF);
+                return ResourceManager.GetString("RuntimeSplash_StartingEngines", resourceCulture);
             }
         }
         
@@ -335,7 +335,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveChanges_Dlg {
             get {
-                return ResourceManager.GetString("SaveChanges_Dlg", tCLgPv2USF);
+                return ResourceManager.GetString("SaveChanges_Dlg", resourceCulture);
             }
         }
         
@@ -344,7 +344,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_ChannelNotFound {
             get {
-                return ResourceManager.GetString("SaveFile_ChannelNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_ChannelNotFound", resourceCulture);
             }
         }
         
@@ -353,7 +353,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidDirectory {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidDirectory", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidDirectory", resourceCulture);
             }
         }
         
@@ -362,7 +362,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidDirectory_Caption {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidDirectory_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidDirectory_Caption", resourceCulture);
             }
         }
         
@@ -371,7 +371,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord", resourceCulture);
             }
         }
         
@@ -380,7 +380,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_CompilerReserved {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_CompilerReserved", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_CompilerReserved", resourceCulture);
             }
         }
         
@@ -389,7 +389,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_DllReservedName {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_DllReservedName", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_DllReservedName", resourceCulture);
             }
         }
         
@@ -398,7 +398,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_GenericMessage {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_GenericMessage", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_GenericMessage", resourceCulture);
             }
         }
         
@@ -407,7 +407,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_GraphicName {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_GraphicName", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_GraphicName", resourceCulture);
             }
         }
         
@@ -416,7 +416,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_InvalidDigitAsInitialChar {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_InvalidDigitAsInitialChar", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_InvalidDigitAsInitialChar", resourceCulture);
             }
         }
         
@@ -425,7 +425,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_Object {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_Object", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_Object", resourceCulture);
             }
         }
         
@@ -434,7 +434,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_ReservedFileName {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_ReservedFileName", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_ReservedFileName", resourceCulture);
             }
         }
         
@@ -443,7 +443,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_ReservedFolderNames {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_ReservedFolderNames", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_ReservedFolderNames", resourceCulture);
             }
         }
         
@@ -452,7 +452,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_Service {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_Service", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_Service", resourceCulture);
             }
         }
         
@@ -461,7 +461,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_ServiceName {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_ServiceName", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_ServiceName", resourceCulture);
             }
         }
         
@@ -470,7 +470,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_InvalidKeyWord_TriggerName {
             get {
-                return ResourceManager.GetString("SaveFile_InvalidKeyWord_TriggerName", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_InvalidKeyWord_TriggerName", resourceCulture);
             }
         }
         
@@ -479,7 +479,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveFile_PathTooLong {
             get {
-                return ResourceManager.GetString("SaveFile_PathTooLong", tCLgPv2USF);
+                return ResourceManager.GetString("SaveFile_PathTooLong", resourceCulture);
             }
         }
         
@@ -488,7 +488,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveHtml_ClientException {
             get {
-                return ResourceManager.GetString("SaveHtml_ClientException", tCLgPv2USF);
+                return ResourceManager.GetString("SaveHtml_ClientException", resourceCulture);
             }
         }
         
@@ -497,7 +497,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveHtml_FinishedError {
             get {
-                return ResourceManager.GetString("SaveHtml_FinishedError", tCLgPv2USF);
+                return ResourceManager.GetString("SaveHtml_FinishedError", resourceCulture);
             }
         }
         
@@ -506,7 +506,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveHtml_FinishedOk {
             get {
-                return ResourceManager.GetString("SaveHtml_FinishedOk", tCLgPv2USF);
+                return ResourceManager.GetString("SaveHtml_FinishedOk", resourceCulture);
             }
         }
         
@@ -515,7 +515,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SaveHtml_Starting {
             get {
-                return ResourceManager.GetString("SaveHtml_Starting", tCLgPv2USF);
+                return ResourceManager.GetString("SaveHtml_Starting", resourceCulture);
             }
         }
         
@@ -524,7 +524,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_AssociatingCharType {
             get {
-                return ResourceManager.GetString("Script_AssociatingCharType", tCLgPv2USF);
+                return ResourceManager.GetString("Script_AssociatingCharType", resourceCulture);
             }
         }
         
@@ -533,7 +533,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_AssociatingDifferentTypes {
             get {
-                return ResourceManager.GetString("Script_AssociatingDifferentTypes", tCLgPv2USF);
+                return ResourceManager.GetString("Script_AssociatingDifferentTypes", resourceCulture);
             }
         }
         
@@ -542,7 +542,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_AssociatingIncorrectStringToBool {
             get {
-                return ResourceManager.GetString("Script_AssociatingIncorrectStringToBool", tCLgPv2USF);
+                return ResourceManager.GetString("Script_AssociatingIncorrectStringToBool", resourceCulture);
             }
         }
         
@@ -551,7 +551,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_AssociatingNumericType {
             get {
-                return ResourceManager.GetString("Script_AssociatingNumericType", tCLgPv2USF);
+                return ResourceManager.GetString("Script_AssociatingNumericType", resourceCulture);
             }
         }
         
@@ -560,7 +560,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_AssociatingStringType {
             get {
-                return ResourceManager.GetString("Script_AssociatingStringType", tCLgPv2USF);
+                return ResourceManager.GetString("Script_AssociatingStringType", resourceCulture);
             }
         }
         
@@ -569,7 +569,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_InvalidCharacter {
             get {
-                return ResourceManager.GetString("Script_InvalidCharacter", tCLgPv2USF);
+                return ResourceManager.GetString("Script_InvalidCharacter", resourceCulture);
             }
         }
         
@@ -578,7 +578,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_OK {
             get {
-                return ResourceManager.GetString("Script_OK", tCLgPv2USF);
+                return ResourceManager.GetString("Script_OK", resourceCulture);
             }
         }
         
@@ -587,7 +587,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_ValidationResult {
             get {
-                return ResourceManager.GetString("Script_ValidationResult", tCLgPv2USF);
+                return ResourceManager.GetString("Script_ValidationResult", resourceCulture);
             }
         }
         
@@ -596,7 +596,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Script_Wrong {
             get {
-                return ResourceManager.GetString("Script_Wrong", tCLgPv2USF);
+                return ResourceManager.GetString("Script_Wrong", resourceCulture);
             }
         }
         
@@ -605,7 +605,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ScriptEditorReference_Line {
             get {
-                return ResourceManager.GetString("ScriptEditorReference_Line", tCLgPv2USF);
+                return ResourceManager.GetString("ScriptEditorReference_Line", resourceCulture);
             }
         }
         
@@ -614,7 +614,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ScriptEngine_Starting_Compile_Error {
             get {
-                return ResourceManager.GetString("ScriptEngine_Starting_Compile_Error", tCLgPv2USF);
+                return ResourceManager.GetString("ScriptEngine_Starting_Compile_Error", resourceCulture);
             }
         }
         
@@ -623,7 +623,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ScriptEngine_Starting_Load_Error {
             get {
-                return ResourceManager.GetString("ScriptEngine_Starting_Load_Error", tCLgPv2USF);
+                return ResourceManager.GetString("ScriptEngine_Starting_Load_Error", resourceCulture);
             }
         }
         
@@ -632,7 +632,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ScriptTagWrapper_OldDllVersion {
             get {
-                return ResourceManager.GetString("ScriptTagWrapper_OldDllVersion", tCLgPv2USF);
+                return ResourceManager.GetString("ScriptTagWrapper_OldDllVersion", resourceCulture);
             }
         }
         
@@ -641,7 +641,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ScriptVarException {
             get {
-                return ResourceManager.GetString("ScriptVarException", tCLgPv2USF);
+                return ResourceManager.GetString("ScriptVarException", resourceCulture);
             }
         }
         
@@ -650,7 +650,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Security_CantCloseGraphic {
             get {
-                return ResourceManager.GetString("Security_CantCloseGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("Security_CantCloseGraphic", resourceCulture);
             }
         }
         
@@ -659,7 +659,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Security_CantOpenGraphic {
             get {
-                return ResourceManager.GetString("Security_CantOpenGraphic", tCLgPv2USF);
+                return ResourceManager.GetString("Security_CantOpenGraphic", resourceCulture);
             }
         }
         
@@ -668,7 +668,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Security_Logout_EsignTires {
             get {
-                return ResourceManager.GetString("Security_Logout_EsignTires", tCLgPv2USF);
+                return ResourceManager.GetString("Security_Logout_EsignTires", resourceCulture);
             }
         }
         
@@ -677,7 +677,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Security_ReadOnly_Error {
             get {
-                return ResourceManager.GetString("Security_ReadOnly_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Security_ReadOnly_Error", resourceCulture);
             }
         }
         
@@ -686,7 +686,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Security_TFA_Failed {
             get {
-                return ResourceManager.GetString("Security_TFA_Failed", tCLgPv2USF);
+                return ResourceManager.GetString("Security_TFA_Failed", resourceCulture);
             }
         }
         
@@ -695,7 +695,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Security_TFA_InvalidEmail {
             get {
-                return ResourceManager.GetString("Security_TFA_InvalidEmail", tCLgPv2USF);
+                return ResourceManager.GetString("Security_TFA_InvalidEmail", resourceCulture);
             }
         }
         
@@ -704,7 +704,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SecurityHandler_LoginBlocked_Msg {
             get {
-                return ResourceManager.GetString("SecurityHandler_LoginBlocked_Msg", tCLgPv2USF);
+                return ResourceManager.GetString("SecurityHandler_LoginBlocked_Msg", resourceCulture);
             }
         }
         
@@ -713,7 +713,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SecurityHandler_Loginlog {
             get {
-                return ResourceManager.GetString("SecurityHandler_Loginlog", tCLgPv2USF);
+                return ResourceManager.GetString("SecurityHandler_Loginlog", resourceCulture);
             }
         }
         
@@ -722,7 +722,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SecurityHandler_LogoffLog {
             get {
-                return ResourceManager.GetString("SecurityHandler_LogoffLog", tCLgPv2USF);
+                return ResourceManager.GetString("SecurityHandler_LogoffLog", resourceCulture);
             }
         }
         
@@ -731,7 +731,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SecurityHandler_Repeated {
             get {
-                return ResourceManager.GetString("SecurityHandler_Repeated", tCLgPv2USF);
+                return ResourceManager.GetString("SecurityHandler_Repeated", resourceCulture);
             }
         }
         
@@ -740,7 +740,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SecurityHandler_UserRemoved {
             get {
-                return ResourceManager.GetString("SecurityHandler_UserRemoved", tCLgPv2USF);
+                return ResourceManager.GetString("SecurityHandler_UserRemoved", resourceCulture);
             }
         }
         
@@ -749,7 +749,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SelectAnItem {
             get {
-                return ResourceManager.GetString("SelectAnItem", tCLgPv2USF);
+                return ResourceManager.GetString("SelectAnItem", resourceCulture);
             }
         }
         
@@ -758,7 +758,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SEngine_CompileError {
             get {
-                return ResourceManager.GetString("SEngine_CompileError", tCLgPv2USF);
+                return ResourceManager.GetString("SEngine_CompileError", resourceCulture);
             }
         }
         
@@ -767,7 +767,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SEngine_EndExecution {
             get {
-                return ResourceManager.GetString("SEngine_EndExecution", tCLgPv2USF);
+                return ResourceManager.GetString("SEngine_EndExecution", resourceCulture);
             }
         }
         
@@ -776,7 +776,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SEngine_LoadError {
             get {
-                return ResourceManager.GetString("SEngine_LoadError", tCLgPv2USF);
+                return ResourceManager.GetString("SEngine_LoadError", resourceCulture);
             }
         }
         
@@ -785,7 +785,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SEngine_StartExecution {
             get {
-                return ResourceManager.GetString("SEngine_StartExecution", tCLgPv2USF);
+                return ResourceManager.GetString("SEngine_StartExecution", resourceCulture);
             }
         }
         
@@ -794,7 +794,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Server_Unavailable {
             get {
-                return ResourceManager.GetString("Server_Unavailable", tCLgPv2USF);
+                return ResourceManager.GetString("Server_Unavailable", resourceCulture);
             }
         }
         
@@ -803,7 +803,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ServicesCrossReference {
             get {
-                return ResourceManager.GetString("ServicesCrossReference", tCLgPv2USF);
+                return ResourceManager.GetString("ServicesCrossReference", resourceCulture);
             }
         }
         
@@ -812,7 +812,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SetParams_ErrorMsg {
             get {
-                return ResourceManager.GetString("SetParams_ErrorMsg", tCLgPv2USF);
+                return ResourceManager.GetString("SetParams_ErrorMsg", resourceCulture);
             }
         }
         
@@ -821,7 +821,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ShortCut_Description {
             get {
-                return ResourceManager.GetString("ShortCut_Description", tCLgPv2USF);
+                return ResourceManager.GetString("ShortCut_Description", resourceCulture);
             }
         }
         
@@ -830,7 +830,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SimulationEngine {
             get {
-                return ResourceManager.GetString("SimulationEngine", tCLgPv2USF);
+                return ResourceManager.GetString("SimulationEngine", resourceCulture);
             }
         }
         
@@ -839,7 +839,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_AddFirstAnchor {
             get {
-                return ResourceManager.GetString("SmartRecipe_AddFirstAnchor", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_AddFirstAnchor", resourceCulture);
             }
         }
         
@@ -848,7 +848,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_AddSecondAnchor {
             get {
-                return ResourceManager.GetString("SmartRecipe_AddSecondAnchor", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_AddSecondAnchor", resourceCulture);
             }
         }
         
@@ -857,7 +857,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_AppendTagsToDatabase_Debug {
             get {
-                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_Debug", resourceCulture);
             }
         }
         
@@ -866,7 +866,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_AppendTagsToDatabase_NoDocument {
             get {
-                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_NoDocument", resourceCulture);
             }
         }
         
@@ -875,7 +875,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_AppendTagsToDatabase_NoTag {
             get {
-                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_NoTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_NoTag", resourceCulture);
             }
         }
         
@@ -884,7 +884,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_AppendTagsToDatabase_TagInUse {
             get {
-                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_TagInUse", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_AppendTagsToDatabase_TagInUse", resourceCulture);
             }
         }
         
@@ -893,7 +893,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_CreateDatabase_Debug {
             get {
-                return ResourceManager.GetString("SVDbConnection_CreateDatabase_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_CreateDatabase_Debug", resourceCulture);
             }
         }
         
@@ -902,7 +902,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_CreateDatabase_WrongAction {
             get {
-                return ResourceManager.GetString("SVDbConnection_CreateDatabase_WrongAction", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_CreateDatabase_WrongAction", resourceCulture);
             }
         }
         
@@ -911,7 +911,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_CreateTableQuery_Debug {
             get {
-                return ResourceManager.GetString("SVDbConnection_CreateTableQuery_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_CreateTableQuery_Debug", resourceCulture);
             }
         }
         
@@ -920,7 +920,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_CreateTableQuery_EmptyParam {
             get {
-                return ResourceManager.GetString("SVDbConnection_CreateTableQuery_EmptyParam", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_CreateTableQuery_EmptyParam", resourceCulture);
             }
         }
         
@@ -929,7 +929,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_CreateTableQuery_NoDocument {
             get {
-                return ResourceManager.GetString("SVDbConnection_CreateTableQuery_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_CreateTableQuery_NoDocument", resourceCulture);
             }
         }
         
@@ -938,7 +938,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_EmptyDocName {
             get {
-                return ResourceManager.GetString("SVDbConnection_EmptyDocName", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_EmptyDocName", resourceCulture);
             }
         }
         
@@ -947,7 +947,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDBConnection_Error_CantCreateWithInteger {
             get {
-                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithInteger", tCLgPv2USF);
+                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithInteger", resourceCulture);
             }
         }
         
@@ -956,7 +956,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDBConnection_Error_CantCreateWithReservedWord {
             get {
-                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithReservedWord", tCLgPv2USF);
+                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithReservedWord", resourceCulture);
             }
         }
         
@@ -965,7 +965,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDBConnection_Error_CantCreateWithScreenTagId {
             get {
-                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithScreenTagId", tCLgPv2USF);
+                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithScreenTagId", resourceCulture);
             }
         }
         
@@ -974,7 +974,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDBConnection_Error_CantCreateWithTagId {
             get {
-                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithTagId", tCLgPv2USF);
+                return ResourceManager.GetString("SVDBConnection_Error_CantCreateWithTagId", resourceCulture);
             }
         }
         
@@ -983,7 +983,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDBConnection_Error_InvalidName {
             get {
-                return ResourceManager.GetString("SVDBConnection_Error_InvalidName", tCLgPv2USF);
+                return ResourceManager.GetString("SVDBConnection_Error_InvalidName", resourceCulture);
             }
         }
         
@@ -992,7 +992,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDBConnection_Error_NameNullOrEmpty {
             get {
-                return ResourceManager.GetString("SVDBConnection_Error_NameNullOrEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("SVDBConnection_Error_NameNullOrEmpty", resourceCulture);
             }
         }
         
@@ -1001,7 +1001,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_RemoveTagsFromDatabase_Debug {
             get {
-                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_Debug", resourceCulture);
             }
         }
         
@@ -1010,7 +1010,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_RemoveTagsFromDatabase_NoDocument {
             get {
-                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_NoDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_NoDocument", resourceCulture);
             }
         }
         
@@ -1019,7 +1019,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_RemoveTagsFromDatabase_NoTag {
             get {
-                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_NoTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_NoTag", resourceCulture);
             }
         }
         
@@ -1028,7 +1028,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVDbConnection_RemoveTagsFromDatabase_TagNotConfig {
             get {
-                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_TagNotConfig", tCLgPv2USF);
+                return ResourceManager.GetString("SVDbConnection_RemoveTagsFromDatabase_TagNotConfig", resourceCulture);
             }
         }
         
@@ -1037,7 +1037,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Trigger_Reason_Tag {
             get {
-                return ResourceManager.GetString("Trigger_Reason_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("Trigger_Reason_Tag", resourceCulture);
             }
         }
         
@@ -1046,7 +1046,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UnknownValue {
             get {
-                return ResourceManager.GetString("UnknownValue", tCLgPv2USF);
+                return ResourceManager.GetString("UnknownValue", resourceCulture);
             }
         }
         
@@ -1055,7 +1055,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIApplication_SendEmail_EmptyHostError {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_EmptyHostError", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_EmptyHostError", resourceCulture);
             }
         }
         
@@ -1064,7 +1064,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIApplication_SendEmail_EmptyRecipientsWarning {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_EmptyRecipientsWarning", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_EmptyRecipientsWarning", resourceCulture);
             }
         }
         
@@ -1073,7 +1073,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIApplication_SendEmail_EmptyUsernameError {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_EmptyUsernameError", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_EmptyUsernameError", resourceCulture);
             }
         }
         
@@ -1082,7 +1082,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIApplication_SendEmail_RecipientError {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_RecipientError", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_RecipientError", resourceCulture);
             }
         }
         
@@ -1091,7 +1091,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIApplication_SendEmail_SenderError {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_SenderError", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIApplication_SendEmail_SenderError", resourceCulture);
             }
         }
         
@@ -1100,7 +1100,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_RENRIVANHistory_LoadHistoryToTag1_ParamError {
             get {
-                return ResourceManager.GetString("ZentaDex_RENRIVANHistory_LoadHistoryToTag1_ParamError", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_RENRIVANHistory_LoadHistoryToTag1_ParamError", resourceCulture);
             }
         }
         
@@ -1109,7 +1109,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagError {
             get {
-                return ResourceManager.GetString("ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagError", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagError", resourceCulture);
             }
         }
         
@@ -1118,7 +1118,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagTypeError {
             get {
-                return ResourceManager.GetString("ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagTypeError", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_RENRIVANHistory_LoadHistoryToTag1_TagTypeError", resourceCulture);
             }
         }
         

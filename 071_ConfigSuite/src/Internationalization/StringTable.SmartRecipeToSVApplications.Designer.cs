@@ -15,7 +15,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_AddThirdAnchor {
             get {
-                return ResourceManager.GetString("SmartRecipe_AddThirdAnchor", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_AddThirdAnchor", resourceCulture);
             }
         }
         
@@ -24,7 +24,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Anchor {
             get {
-                return ResourceManager.GetString("SmartRecipe_Anchor", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Anchor", resourceCulture);
             }
         }
         
@@ -33,7 +33,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_AnchorAlreadyExists {
             get {
-                return ResourceManager.GetString("SmartRecipe_AnchorAlreadyExists", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_AnchorAlreadyExists", resourceCulture);
             }
         }
         
@@ -42,7 +42,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_AnchorNotFound {
             get {
-                return ResourceManager.GetString("SmartRecipe_AnchorNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_AnchorNotFound", resourceCulture);
             }
         }
         
@@ -51,7 +51,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Anchors {
             get {
-                return ResourceManager.GetString("SmartRecipe_Anchors", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Anchors", resourceCulture);
             }
         }
         
@@ -60,7 +60,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_AnchorValue {
             get {
-                return ResourceManager.GetString("SmartRecipe_AnchorValue", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_AnchorValue", resourceCulture);
             }
         }
         
@@ -69,7 +69,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_InvalidTag {
             get {
-                return ResourceManager.GetString("SmartRecipe_InvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_InvalidTag", resourceCulture);
             }
         }
         
@@ -78,7 +78,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_InvalidValue {
             get {
-                return ResourceManager.GetString("SmartRecipe_InvalidValue", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_InvalidValue", resourceCulture);
             }
         }
         
@@ -87,7 +87,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_KeepIndentation {
             get {
-                return ResourceManager.GetString("SmartRecipe_KeepIndentation", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_KeepIndentation", resourceCulture);
             }
         }
         
@@ -96,7 +96,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Limiter {
             get {
-                return ResourceManager.GetString("SmartRecipe_Limiter", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Limiter", resourceCulture);
             }
         }
         
@@ -105,7 +105,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Limiters_X {
             get {
-                return ResourceManager.GetString("SmartRecipe_Limiters_X", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Limiters_X", resourceCulture);
             }
         }
         
@@ -114,7 +114,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Limiters_Y {
             get {
-                return ResourceManager.GetString("SmartRecipe_Limiters_Y", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Limiters_Y", resourceCulture);
             }
         }
         
@@ -123,7 +123,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Line {
             get {
-                return ResourceManager.GetString("SmartRecipe_Line", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Line", resourceCulture);
             }
         }
         
@@ -132,7 +132,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Read {
             get {
-                return ResourceManager.GetString("SmartRecipe_Read", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Read", resourceCulture);
             }
         }
         
@@ -141,7 +141,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Tag {
             get {
-                return ResourceManager.GetString("SmartRecipe_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Tag", resourceCulture);
             }
         }
         
@@ -150,7 +150,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Token {
             get {
-                return ResourceManager.GetString("SmartRecipe_Token", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Token", resourceCulture);
             }
         }
         
@@ -159,7 +159,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Token_Header {
             get {
-                return ResourceManager.GetString("SmartRecipe_Token_Header", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Token_Header", resourceCulture);
             }
         }
         
@@ -168,7 +168,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Type {
             get {
-                return ResourceManager.GetString("SmartRecipe_Type", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Type", resourceCulture);
             }
         }
         
@@ -177,7 +177,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_UntilEnd {
             get {
-                return ResourceManager.GetString("SmartRecipe_UntilEnd", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_UntilEnd", resourceCulture);
             }
         }
         
@@ -186,7 +186,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_ValueAnchored {
             get {
-                return ResourceManager.GetString("SmartRecipe_ValueAnchored", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_ValueAnchored", resourceCulture);
             }
         }
         
@@ -195,7 +195,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipe_Write {
             get {
-                return ResourceManager.GetString("SmartRecipe_Write", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipe_Write", resourceCulture);
             }
         }
         
@@ -204,7 +204,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipeError {
             get {
-                return ResourceManager.GetString("SmartRecipeError", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipeError", resourceCulture);
             }
         }
         
@@ -213,7 +213,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SmartRecipeError_ExceededDigits {
             get {
-                return ResourceManager.GetString("SmartRecipeError_ExceededDigits", tCLgPv2USF);
+                return ResourceManager.GetString("SmartRecipeError_ExceededDigits", resourceCulture);
             }
         }
         
@@ -222,7 +222,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Snmp_DeleteSelectedLines {
             get {
-                return ResourceManager.GetString("Snmp_DeleteSelectedLines", tCLgPv2USF);
+                return ResourceManager.GetString("Snmp_DeleteSelectedLines", resourceCulture);
             }
         }
         
@@ -231,7 +231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Snmp_SelectedOidButton {
             get {
-                return ResourceManager.GetString("Snmp_SelectedOidButton", tCLgPv2USF);
+                return ResourceManager.GetString("Snmp_SelectedOidButton", resourceCulture);
             }
         }
         
@@ -240,7 +240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Snmp_SelectedOidDrag {
             get {
-                return ResourceManager.GetString("Snmp_SelectedOidDrag", tCLgPv2USF);
+                return ResourceManager.GetString("Snmp_SelectedOidDrag", resourceCulture);
             }
         }
         
@@ -249,7 +249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Snmp_Walk {
             get {
-                return ResourceManager.GetString("Snmp_Walk", tCLgPv2USF);
+                return ResourceManager.GetString("Snmp_Walk", resourceCulture);
             }
         }
         
@@ -258,7 +258,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Snmp_Walk_Community {
             get {
-                return ResourceManager.GetString("Snmp_Walk_Community", tCLgPv2USF);
+                return ResourceManager.GetString("Snmp_Walk_Community", resourceCulture);
             }
         }
         
@@ -267,7 +267,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Snmp_Walk_Version {
             get {
-                return ResourceManager.GetString("Snmp_Walk_Version", tCLgPv2USF);
+                return ResourceManager.GetString("Snmp_Walk_Version", resourceCulture);
             }
         }
         
@@ -276,7 +276,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SnmpMoveToDatagrid {
             get {
-                return ResourceManager.GetString("SnmpMoveToDatagrid", tCLgPv2USF);
+                return ResourceManager.GetString("SnmpMoveToDatagrid", resourceCulture);
             }
         }
         
@@ -285,7 +285,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SnmpMultiMove {
             get {
-                return ResourceManager.GetString("SnmpMultiMove", tCLgPv2USF);
+                return ResourceManager.GetString("SnmpMultiMove", resourceCulture);
             }
         }
         
@@ -294,7 +294,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SnmpOid {
             get {
-                return ResourceManager.GetString("SnmpOid", tCLgPv2USF);
+                return ResourceManager.GetString("SnmpOid", resourceCulture);
             }
         }
         
@@ -303,7 +303,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SnmpSvType {
             get {
-                return ResourceManager.GetString("SnmpSvType", tCLgPv2USF);
+                return ResourceManager.GetString("SnmpSvType", resourceCulture);
             }
         }
         
@@ -312,7 +312,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SnmpTagName {
             get {
-                return ResourceManager.GetString("SnmpTagName", tCLgPv2USF);
+                return ResourceManager.GetString("SnmpTagName", resourceCulture);
             }
         }
         
@@ -321,7 +321,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SnmpType {
             get {
-                return ResourceManager.GetString("SnmpType", tCLgPv2USF);
+                return ResourceManager.GetString("SnmpType", resourceCulture);
             }
         }
         
@@ -330,7 +330,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SnmpVersion {
             get {
-                return ResourceManager.GetString("SnmpVersion", tCLgPv2USF);
+                return ResourceManager.GetString("SnmpVersion", resourceCulture);
             }
         }
         
@@ -339,7 +339,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SPC {
             get {
-                return ResourceManager.GetString("SPC", tCLgPv2USF);
+                return ResourceManager.GetString("SPC", resourceCulture);
             }
         }
         
@@ -348,7 +348,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SPC_Average {
             get {
-                return ResourceManager.GetString("SPC_Average", tCLgPv2USF);
+                return ResourceManager.GetString("SPC_Average", resourceCulture);
             }
         }
         
@@ -357,7 +357,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SPC_Count {
             get {
-                return ResourceManager.GetString("SPC_Count", tCLgPv2USF);
+                return ResourceManager.GetString("SPC_Count", resourceCulture);
             }
         }
         
@@ -366,7 +366,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SPC_Max {
             get {
-                return ResourceManager.GetString("SPC_Max", tCLgPv2USF);
+                return ResourceManager.GetString("SPC_Max", resourceCulture);
             }
         }
         
@@ -375,7 +375,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SPC_Min {
             get {
-                return ResourceManager.GetString("SPC_Min", tCLgPv2USF);
+                return ResourceManager.GetString("SPC_Min", resourceCulture);
             }
         }
         
@@ -384,7 +384,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SPC_Name {
             get {
-                return ResourceManager.GetString("SPC_Name", tCLgPv2USF);
+                return ResourceManager.GetString("SPC_Name", resourceCulture);
             }
         }
         
@@ -393,7 +393,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SPC_StandardDeviation {
             get {
-                return ResourceManager.GetString("SPC_StandardDeviation", tCLgPv2USF);
+                return ResourceManager.GetString("SPC_StandardDeviation", resourceCulture);
             }
         }
         
@@ -402,7 +402,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_Loading {
             get {
-                return ResourceManager.GetString("SplashDescr_Loading", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_Loading", resourceCulture);
             }
         }
         
@@ -411,7 +411,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingAlarm {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingAlarm", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingAlarm", resourceCulture);
             }
         }
         
@@ -420,7 +420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingAlarmNotification {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingAlarmNotification", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingAlarmNotification", resourceCulture);
             }
         }
         
@@ -429,7 +429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingDatabase {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingDatabase", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingDatabase", resourceCulture);
             }
         }
         
@@ -438,7 +438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingDocument {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingDocument", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingDocument", resourceCulture);
             }
         }
         
@@ -447,7 +447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingDriver {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingDriver", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingDriver", resourceCulture);
             }
         }
         
@@ -456,7 +456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingEvents {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingEvents", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingEvents", resourceCulture);
             }
         }
         
@@ -465,7 +465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingFinish {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingFinish", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingFinish", resourceCulture);
             }
         }
         
@@ -474,7 +474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingGraphics {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingGraphics", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingGraphics", resourceCulture);
             }
         }
         
@@ -483,7 +483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingHistory {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingHistory", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingHistory", resourceCulture);
             }
         }
         
@@ -492,7 +492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingImages {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingImages", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingImages", resourceCulture);
             }
         }
         
@@ -501,7 +501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingLanguage {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingLanguage", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingLanguage", resourceCulture);
             }
         }
         
@@ -510,7 +510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingMachineLearning {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingMachineLearning", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingMachineLearning", resourceCulture);
             }
         }
         
@@ -519,7 +519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingOPC {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingOPC", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingOPC", resourceCulture);
             }
         }
         
@@ -528,7 +528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingOPCHDA {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingOPCHDA", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingOPCHDA", resourceCulture);
             }
         }
         
@@ -537,7 +537,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingOPCUA {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingOPCUA", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingOPCUA", resourceCulture);
             }
         }
         
@@ -546,7 +546,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingPI {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingPI", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingPI", resourceCulture);
             }
         }
         
@@ -555,7 +555,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingProject {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingProject", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingProject", resourceCulture);
             }
         }
         
@@ -564,7 +564,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingRecipe {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingRecipe", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingRecipe", resourceCulture);
             }
         }
         
@@ -573,7 +573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingReport {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingReport", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingReport", resourceCulture);
             }
         }
         
@@ -582,7 +582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingRuleBasedSystem {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingRuleBasedSystem", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingRuleBasedSystem", resourceCulture);
             }
         }
         
@@ -591,7 +591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingServices {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingServices", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingServices", resourceCulture);
             }
         }
         
@@ -600,7 +600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingSuite {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingSuite", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingSuite", resourceCulture);
             }
         }
         
@@ -609,7 +609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingSymbolLibrary {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingSymbolLibrary", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingSymbolLibrary", resourceCulture);
             }
         }
         
@@ -618,7 +618,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingSystemFunc {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingSystemFunc", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingSystemFunc", resourceCulture);
             }
         }
         
@@ -627,7 +627,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingTagsEditor {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingTagsEditor", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingTagsEditor", resourceCulture);
             }
         }
         
@@ -636,7 +636,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingTemplates {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingTemplates", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingTemplates", resourceCulture);
             }
         }
         
@@ -645,7 +645,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingTunn {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingTunn", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingTunn", resourceCulture);
             }
         }
         
@@ -654,7 +654,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingUserFunc {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingUserFunc", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingUserFunc", resourceCulture);
             }
         }
         
@@ -663,7 +663,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_LoadingVXL {
             get {
-                return ResourceManager.GetString("SplashDescr_LoadingVXL", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_LoadingVXL", resourceCulture);
             }
         }
         
@@ -672,7 +672,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SplashDescr_RenamingProject {
             get {
-                return ResourceManager.GetString("SplashDescr_RenamingProject", tCLgPv2USF);
+                return ResourceManager.GetString("SplashDescr_RenamingProject", resourceCulture);
             }
         }
         
@@ -681,7 +681,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartedEngine {
             get {
-                return ResourceManager.GetString("StartedEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StartedEngine", resourceCulture);
             }
         }
         
@@ -690,7 +690,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartedEngineError {
             get {
-                return ResourceManager.GetString("StartedEngineError", tCLgPv2USF);
+                return ResourceManager.GetString("StartedEngineError", resourceCulture);
             }
         }
         
@@ -699,7 +699,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartedGraphicsEngine {
             get {
-                return ResourceManager.GetString("StartedGraphicsEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StartedGraphicsEngine", resourceCulture);
             }
         }
         
@@ -708,7 +708,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartingEngine {
             get {
-                return ResourceManager.GetString("StartingEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StartingEngine", resourceCulture);
             }
         }
         
@@ -717,7 +717,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartingGraphicsEngine {
             get {
-                return ResourceManager.GetString("StartingGraphicsEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StartingGraphicsEngine", resourceCulture);
             }
         }
         
@@ -726,7 +726,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartStopTagSimulation_InvalidTag {
             get {
-                return ResourceManager.GetString("StartStopTagSimulation_InvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("StartStopTagSimulation_InvalidTag", resourceCulture);
             }
         }
         
@@ -735,7 +735,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartStopTagSimulation_TagNotSimulation {
             get {
-                return ResourceManager.GetString("StartStopTagSimulation_TagNotSimulation", tCLgPv2USF);
+                return ResourceManager.GetString("StartStopTagSimulation_TagNotSimulation", resourceCulture);
             }
         }
         
@@ -744,7 +744,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartupService_CantBeDeleted {
             get {
-                return ResourceManager.GetString("StartupService_CantBeDeleted", tCLgPv2USF);
+                return ResourceManager.GetString("StartupService_CantBeDeleted", resourceCulture);
             }
         }
         
@@ -753,7 +753,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StartupService_CantBeRenamed {
             get {
-                return ResourceManager.GetString("StartupService_CantBeRenamed", tCLgPv2USF);
+                return ResourceManager.GetString("StartupService_CantBeRenamed", resourceCulture);
             }
         }
         
@@ -762,7 +762,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string State_Exception {
             get {
-                return ResourceManager.GetString("State_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("State_Exception", resourceCulture);
             }
         }
         
@@ -771,7 +771,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StatusOfRedundancy_Active {
             get {
-                return ResourceManager.GetString("StatusOfRedundancy_Active", tCLgPv2USF);
+                return ResourceManager.GetString("StatusOfRedundancy_Active", resourceCulture);
             }
         }
         
@@ -780,7 +780,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StatusOfRedundancy_StandBy {
             get {
-                return ResourceManager.GetString("StatusOfRedundancy_StandBy", tCLgPv2USF);
+                return ResourceManager.GetString("StatusOfRedundancy_StandBy", resourceCulture);
             }
         }
         
@@ -789,7 +789,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StatusOfRedundancy_Stopped {
             get {
-                return ResourceManager.GetString("StatusOfRedundancy_Stopped", tCLgPv2USF);
+                return ResourceManager.GetString("StatusOfRedundancy_Stopped", resourceCulture);
             }
         }
         
@@ -798,7 +798,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StatusOfRedundancy_Waiting {
             get {
-                return ResourceManager.GetString("StatusOfRedundancy_Waiting", tCLgPv2USF);
+                return ResourceManager.GetString("StatusOfRedundancy_Waiting", resourceCulture);
             }
         }
         
@@ -807,7 +807,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StopConfirmation {
             get {
-                return ResourceManager.GetString("StopConfirmation", tCLgPv2USF);
+                return ResourceManager.GetString("StopConfirmation", resourceCulture);
             }
         }
         
@@ -816,7 +816,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StoppedEngine {
             get {
-                return ResourceManager.GetString("StoppedEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StoppedEngine", resourceCulture);
             }
         }
         
@@ -825,7 +825,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StoppedGraphicsEngine {
             get {
-                return ResourceManager.GetString("StoppedGraphicsEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StoppedGraphicsEngine", resourceCulture);
             }
         }
         
@@ -834,7 +834,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StoppingEngine {
             get {
-                return ResourceManager.GetString("StoppingEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StoppingEngine", resourceCulture);
             }
         }
         
@@ -843,7 +843,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StoppingGraphicsEngine {
             get {
-                return ResourceManager.GetString("StoppingGraphicsEngine", tCLgPv2USF);
+                return ResourceManager.GetString("StoppingGraphicsEngine", resourceCulture);
             }
         }
         
@@ -852,7 +852,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StopRedundancy {
             get {
-                return ResourceManager.GetString("StopRedundancy", tCLgPv2USF);
+                return ResourceManager.GetString("StopRedundancy", resourceCulture);
             }
         }
         
@@ -861,7 +861,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string String {
             get {
-                return ResourceManager.GetString("String", tCLgPv2USF);
+                return ResourceManager.GetString("String", resourceCulture);
             }
         }
         
@@ -870,7 +870,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StringValidationRules_EmptyorNullString {
             get {
-                return ResourceManager.GetString("StringValidationRules_EmptyorNullString", tCLgPv2USF);
+                return ResourceManager.GetString("StringValidationRules_EmptyorNullString", resourceCulture);
             }
         }
         
@@ -879,7 +879,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StringValidationRules_InvalidString {
             get {
-                return ResourceManager.GetString("StringValidationRules_InvalidString", tCLgPv2USF);
+                return ResourceManager.GetString("StringValidationRules_InvalidString", resourceCulture);
             }
         }
         
@@ -888,7 +888,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeNode_NodeName_ErroOnRename {
             get {
-                return ResourceManager.GetString("StudioTreeNode_NodeName_ErroOnRename", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeNode_NodeName_ErroOnRename", resourceCulture);
             }
         }
         
@@ -897,7 +897,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeNode_NodeName_InvalidChar {
             get {
-                return ResourceManager.GetString("StudioTreeNode_NodeName_InvalidChar", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeNode_NodeName_InvalidChar", resourceCulture);
             }
         }
         
@@ -906,7 +906,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeNode_NodeName_InvalidName {
             get {
-                return ResourceManager.GetString("StudioTreeNode_NodeName_InvalidName", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeNode_NodeName_InvalidName", resourceCulture);
             }
         }
         
@@ -915,7 +915,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_CollapseAll {
             get {
-                return ResourceManager.GetString("StudioTreeView_CollapseAll", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_CollapseAll", resourceCulture);
             }
         }
         
@@ -924,7 +924,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Delete_Confirm_Caption {
             get {
-                return ResourceManager.GetString("StudioTreeView_Delete_Confirm_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Delete_Confirm_Caption", resourceCulture);
             }
         }
         
@@ -933,7 +933,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Delete_Confirm_Exception {
             get {
-                return ResourceManager.GetString("StudioTreeView_Delete_Confirm_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Delete_Confirm_Exception", resourceCulture);
             }
         }
         
@@ -942,7 +942,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Delete_Confirm_Text {
             get {
-                return ResourceManager.GetString("StudioTreeView_Delete_Confirm_Text", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Delete_Confirm_Text", resourceCulture);
             }
         }
         
@@ -951,7 +951,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Device {
             get {
-                return ResourceManager.GetString("StudioTreeView_Device", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Device", resourceCulture);
             }
         }
         
@@ -960,7 +960,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_DocumentMenu_Delete {
             get {
-                return ResourceManager.GetString("StudioTreeView_DocumentMenu_Delete", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_DocumentMenu_Delete", resourceCulture);
             }
         }
         
@@ -969,7 +969,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_DocumentMenu_Open {
             get {
-                return ResourceManager.GetString("StudioTreeView_DocumentMenu_Open", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_DocumentMenu_Open", resourceCulture);
             }
         }
         
@@ -978,7 +978,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_DocumentMenu_ProtectWithPassword_Header {
             get {
-                return ResourceManager.GetString("StudioTreeView_DocumentMenu_ProtectWithPassword_Header", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_DocumentMenu_ProtectWithPassword_Header", resourceCulture);
             }
         }
         
@@ -987,7 +987,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_DocumentMenu_ProtectWithPassword_ToolTip {
             get {
-                return ResourceManager.GetString("StudioTreeView_DocumentMenu_ProtectWithPassword_ToolTip", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_DocumentMenu_ProtectWithPassword_ToolTip", resourceCulture);
             }
         }
         
@@ -996,7 +996,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_DocumentMenu_RemovePassword_Header {
             get {
-                return ResourceManager.GetString("StudioTreeView_DocumentMenu_RemovePassword_Header", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_DocumentMenu_RemovePassword_Header", resourceCulture);
             }
         }
         
@@ -1005,7 +1005,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_DocumentMenu_RemovePassword_Tooltip {
             get {
-                return ResourceManager.GetString("StudioTreeView_DocumentMenu_RemovePassword_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_DocumentMenu_RemovePassword_Tooltip", resourceCulture);
             }
         }
         
@@ -1014,7 +1014,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_DocumentMenu_Rename {
             get {
-                return ResourceManager.GetString("StudioTreeView_DocumentMenu_Rename", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_DocumentMenu_Rename", resourceCulture);
             }
         }
         
@@ -1023,7 +1023,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Driver_NewDevice {
             get {
-                return ResourceManager.GetString("StudioTreeView_Driver_NewDevice", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Driver_NewDevice", resourceCulture);
             }
         }
         
@@ -1032,7 +1032,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Driver_NewDriver {
             get {
-                return ResourceManager.GetString("StudioTreeView_Driver_NewDriver", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Driver_NewDriver", resourceCulture);
             }
         }
         
@@ -1041,7 +1041,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Driver_OpenDevice {
             get {
-                return ResourceManager.GetString("StudioTreeView_Driver_OpenDevice", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Driver_OpenDevice", resourceCulture);
             }
         }
         
@@ -1050,7 +1050,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_ExpandAll {
             get {
-                return ResourceManager.GetString("StudioTreeView_ExpandAll", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_ExpandAll", resourceCulture);
             }
         }
         
@@ -1059,7 +1059,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_FolderMenu_NewDocument {
             get {
-                return ResourceManager.GetString("StudioTreeView_FolderMenu_NewDocument", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_FolderMenu_NewDocument", resourceCulture);
             }
         }
         
@@ -1068,7 +1068,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_FolderMenu_NewFolder {
             get {
-                return ResourceManager.GetString("StudioTreeView_FolderMenu_NewFolder", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_FolderMenu_NewFolder", resourceCulture);
             }
         }
         
@@ -1077,7 +1077,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_FolderMenu_OpenImages {
             get {
-                return ResourceManager.GetString("StudioTreeView_FolderMenu_OpenImages", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_FolderMenu_OpenImages", resourceCulture);
             }
         }
         
@@ -1086,7 +1086,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_FolderMenu_OpenLanguage {
             get {
-                return ResourceManager.GetString("StudioTreeView_FolderMenu_OpenLanguage", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_FolderMenu_OpenLanguage", resourceCulture);
             }
         }
         
@@ -1095,7 +1095,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_FolderMenu_OpenSymbolLibrary {
             get {
-                return ResourceManager.GetString("StudioTreeView_FolderMenu_OpenSymbolLibrary", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_FolderMenu_OpenSymbolLibrary", resourceCulture);
             }
         }
         
@@ -1104,7 +1104,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_FolderMenu_Remove {
             get {
-                return ResourceManager.GetString("StudioTreeView_FolderMenu_Remove", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_FolderMenu_Remove", resourceCulture);
             }
         }
         
@@ -1113,7 +1113,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_FolderMenu_Rename {
             get {
-                return ResourceManager.GetString("StudioTreeView_FolderMenu_Rename", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_FolderMenu_Rename", resourceCulture);
             }
         }
         
@@ -1122,7 +1122,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_Insert_New_Driver {
             get {
-                return ResourceManager.GetString("StudioTreeView_Insert_New_Driver", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_Insert_New_Driver", resourceCulture);
             }
         }
         
@@ -1131,7 +1131,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_NewFolder {
             get {
-                return ResourceManager.GetString("StudioTreeView_NewFolder", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_NewFolder", resourceCulture);
             }
         }
         
@@ -1140,7 +1140,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_NewFolder_Error {
             get {
-                return ResourceManager.GetString("StudioTreeView_NewFolder_Error", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_NewFolder_Error", resourceCulture);
             }
         }
         
@@ -1149,7 +1149,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_NewFolder_Fail {
             get {
-                return ResourceManager.GetString("StudioTreeView_NewFolder_Fail", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_NewFolder_Fail", resourceCulture);
             }
         }
         
@@ -1158,7 +1158,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_NewFolder_PathTooLong {
             get {
-                return ResourceManager.GetString("StudioTreeView_NewFolder_PathTooLong", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_NewFolder_PathTooLong", resourceCulture);
             }
         }
         
@@ -1167,7 +1167,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_RemoveFolder_Confirm_Caption {
             get {
-                return ResourceManager.GetString("StudioTreeView_RemoveFolder_Confirm_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_RemoveFolder_Confirm_Caption", resourceCulture);
             }
         }
         
@@ -1176,7 +1176,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_RemoveFolder_Confirm_Exception {
             get {
-                return ResourceManager.GetString("StudioTreeView_RemoveFolder_Confirm_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_RemoveFolder_Confirm_Exception", resourceCulture);
             }
         }
         
@@ -1185,7 +1185,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_RemoveFolder_Confirm_Text {
             get {
-                return ResourceManager.GetString("StudioTreeView_RemoveFolder_Confirm_Text", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_RemoveFolder_Confirm_Text", resourceCulture);
             }
         }
         
@@ -1194,7 +1194,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_SaveAsHTML_WebDisabledWarning_Description {
             get {
-                return ResourceManager.GetString("StudioTreeView_SaveAsHTML_WebDisabledWarning_Description", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_SaveAsHTML_WebDisabledWarning_Description", resourceCulture);
             }
         }
         
@@ -1203,7 +1203,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string StudioTreeView_SaveAsHTML_WebDisabledWarning_Title {
             get {
-                return ResourceManager.GetString("StudioTreeView_SaveAsHTML_WebDisabledWarning_Title", tCLgPv2USF);
+                return ResourceManager.GetString("StudioTreeView_SaveAsHTML_WebDisabledWarning_Title", resourceCulture);
             }
         }
         
@@ -1212,7 +1212,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Subscribe_ErrorMsg {
             get {
-                return ResourceManager.GetString("Subscribe_ErrorMsg", tCLgPv2USF);
+                return ResourceManager.GetString("Subscribe_ErrorMsg", resourceCulture);
             }
         }
         
@@ -1221,7 +1221,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Subscription_Exception {
             get {
-                return ResourceManager.GetString("Subscription_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("Subscription_Exception", resourceCulture);
             }
         }
         
@@ -1230,7 +1230,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Success {
             get {
-                return ResourceManager.GetString("Success", tCLgPv2USF);
+                return ResourceManager.GetString("Success", resourceCulture);
             }
         }
         
@@ -1239,7 +1239,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Sucess {
             get {
-                return ResourceManager.GetString("Sucess", tCLgPv2USF);
+                return ResourceManager.GetString("Sucess", resourceCulture);
             }
         }
         
@@ -1248,7 +1248,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SuiteAlreadyRunning {
             get {
-                return ResourceManager.GetString("SuiteAlreadyRunning", tCLgPv2USF);
+                return ResourceManager.GetString("SuiteAlreadyRunning", resourceCulture);
             }
         }
         
@@ -1257,7 +1257,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SuiteSplash_ProductName {
             get {
-                return ResourceManager.GetString("SuiteSplash_ProductName", tCLgPv2USF);
+                return ResourceManager.GetString("SuiteSplash_ProductName", resourceCulture);
             }
         }
         
@@ -1266,7 +1266,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SuiteSplash_ProductVersion {
             get {
-                return ResourceManager.GetString("SuiteSplash_ProductVersion", tCLgPv2USF);
+                return ResourceManager.GetString("SuiteSplash_ProductVersion", resourceCulture);
             }
         }
         
@@ -1275,7 +1275,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_AppendTags_AlreadyConfiguredAnotherDoc {
             get {
-                return ResourceManager.GetString("SVAlarm_AppendTags_AlreadyConfiguredAnotherDoc", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_AppendTags_AlreadyConfiguredAnotherDoc", resourceCulture);
             }
         }
         
@@ -1285,7 +1285,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Exception {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Exception", resourceCulture);
             }
         }
         
@@ -1294,7 +1294,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_AckDateTime {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_AckDateTime", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_AckDateTime", resourceCulture);
             }
         }
         
@@ -1303,7 +1303,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_AlarmType {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_AlarmType", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_AlarmType", resourceCulture);
             }
         }
         
@@ -1312,7 +1312,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_Priority {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_Priority", resourceCulture);
             }
         }
         
@@ -1321,7 +1321,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_ReturnDateTime {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_ReturnDateTime", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_ReturnDateTime", resourceCulture);
             }
         }
         
@@ -1330,7 +1330,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_StartDateTime {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_StartDateTime", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_StartDateTime", resourceCulture);
             }
         }
         
@@ -1339,7 +1339,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_State {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_State", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_State", resourceCulture);
             }
         }
         
@@ -1348,7 +1348,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_Tag {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_Tag", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_Tag", resourceCulture);
             }
         }
         
@@ -1357,7 +1357,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_Header_TagValue {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_TagValue", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_Header_TagValue", resourceCulture);
             }
         }
         
@@ -1366,7 +1366,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_InvalidParam_Empty {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_InvalidParam_Empty", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_InvalidParam_Empty", resourceCulture);
             }
         }
         
@@ -1375,7 +1375,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_ExportAlarmsToCsv_InvalidParam_WrongExtension {
             get {
-                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_InvalidParam_WrongExtension", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_ExportAlarmsToCsv_InvalidParam_WrongExtension", resourceCulture);
             }
         }
         
@@ -1384,7 +1384,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_UpdateTags_InvalidTag {
             get {
-                return ResourceManager.GetString("SVAlarm_UpdateTags_InvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_UpdateTags_InvalidTag", resourceCulture);
             }
         }
         
@@ -1393,7 +1393,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_UpdateTags_InvalidTagType {
             get {
-                return ResourceManager.GetString("SVAlarm_UpdateTags_InvalidTagType", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_UpdateTags_InvalidTagType", resourceCulture);
             }
         }
         
@@ -1402,7 +1402,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarm_UpdateTags_InvalidType {
             get {
-                return ResourceManager.GetString("SVAlarm_UpdateTags_InvalidType", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarm_UpdateTags_InvalidType", resourceCulture);
             }
         }
         
@@ -1411,7 +1411,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarms_Create_Debug {
             get {
-                return ResourceManager.GetString("SVAlarms_Create_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarms_Create_Debug", resourceCulture);
             }
         }
         
@@ -1420,7 +1420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarms_Create_DocumentExits {
             get {
-                return ResourceManager.GetString("SVAlarms_Create_DocumentExits", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarms_Create_DocumentExits", resourceCulture);
             }
         }
         
@@ -1429,7 +1429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarms_Delete_Debug {
             get {
-                return ResourceManager.GetString("SVAlarms_Delete_Debug", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarms_Delete_Debug", resourceCulture);
             }
         }
         
@@ -1438,7 +1438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarms_DocumentNotFound {
             get {
-                return ResourceManager.GetString("SVAlarms_DocumentNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarms_DocumentNotFound", resourceCulture);
             }
         }
         
@@ -1447,7 +1447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarms_Exception {
             get {
-                return ResourceManager.GetString("SVAlarms_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarms_Exception", resourceCulture);
             }
         }
         
@@ -1456,7 +1456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarms_InvalidParameter {
             get {
-                return ResourceManager.GetString("SVAlarms_InvalidParameter", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarms_InvalidParameter", resourceCulture);
             }
         }
         
@@ -1465,7 +1465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVAlarms_SetAlarmLimit_InvalidType {
             get {
-                return ResourceManager.GetString("SVAlarms_SetAlarmLimit_InvalidType", tCLgPv2USF);
+                return ResourceManager.GetString("SVAlarms_SetAlarmLimit_InvalidType", resourceCulture);
             }
         }
         
@@ -1474,7 +1474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplication_StopApp_Message {
             get {
-                return ResourceManager.GetString("SVApplication_StopApp_Message", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplication_StopApp_Message", resourceCulture);
             }
         }
         
@@ -1483,7 +1483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_Beep_Exception {
             get {
-                return ResourceManager.GetString("SVApplications_Beep_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_Beep_Exception", resourceCulture);
             }
         }
         
@@ -1492,7 +1492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_Beep_InvalidDuration {
             get {
-                return ResourceManager.GetString("SVApplications_Beep_InvalidDuration", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_Beep_InvalidDuration", resourceCulture);
             }
         }
         
@@ -1501,7 +1501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_Beep_InvalidFrequency {
             get {
-                return ResourceManager.GetString("SVApplications_Beep_InvalidFrequency", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_Beep_InvalidFrequency", resourceCulture);
             }
         }
         
@@ -1510,7 +1510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_Beep_InvalidPlatform {
             get {
-                return ResourceManager.GetString("SVApplications_Beep_InvalidPlatform", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_Beep_InvalidPlatform", resourceCulture);
             }
         }
         
@@ -1519,7 +1519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_GetTranslation_EmptyDictionary {
             get {
-                return ResourceManager.GetString("SVApplications_GetTranslation_EmptyDictionary", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_GetTranslation_EmptyDictionary", resourceCulture);
             }
         }
         
@@ -1528,7 +1528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_GetTranslation_LanguageDocumentNotFound {
             get {
-                return ResourceManager.GetString("SVApplications_GetTranslation_LanguageDocumentNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_GetTranslation_LanguageDocumentNotFound", resourceCulture);
             }
         }
         
@@ -1537,7 +1537,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_GetTranslation_LanguageNotFound {
             get {
-                return ResourceManager.GetString("SVApplications_GetTranslation_LanguageNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_GetTranslation_LanguageNotFound", resourceCulture);
             }
         }
         
@@ -1546,7 +1546,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_GetTranslation_SourceLanguageEmpty {
             get {
-                return ResourceManager.GetString("SVApplications_GetTranslation_SourceLanguageEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_GetTranslation_SourceLanguageEmpty", resourceCulture);
             }
         }
         
@@ -1555,7 +1555,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_GetTranslation_TargetLanguageEmpty {
             get {
-                return ResourceManager.GetString("SVApplications_GetTranslation_TargetLanguageEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_GetTranslation_TargetLanguageEmpty", resourceCulture);
             }
         }
         
@@ -1564,7 +1564,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_GetTranslation_TextInputEmpty {
             get {
-                return ResourceManager.GetString("SVApplications_GetTranslation_TextInputEmpty", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_GetTranslation_TextInputEmpty", resourceCulture);
             }
         }
         
@@ -1573,7 +1573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_GetTranslation_TranslationNotFound {
             get {
-                return ResourceManager.GetString("SVApplications_GetTranslation_TranslationNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_GetTranslation_TranslationNotFound", resourceCulture);
             }
         }
         
@@ -1582,7 +1582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendEmail_AttachmentNotFound {
             get {
-                return ResourceManager.GetString("SVApplications_SendEmail_AttachmentNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendEmail_AttachmentNotFound", resourceCulture);
             }
         }
         
@@ -1591,7 +1591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendEmail_AttachmentsSizeLimit {
             get {
-                return ResourceManager.GetString("SVApplications_SendEmail_AttachmentsSizeLimit", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendEmail_AttachmentsSizeLimit", resourceCulture);
             }
         }
         
@@ -1600,7 +1600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendEmail_InvalidParam {
             get {
-                return ResourceManager.GetString("SVApplications_SendEmail_InvalidParam", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendEmail_InvalidParam", resourceCulture);
             }
         }
         
@@ -1609,7 +1609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendEmail_NoEmail {
             get {
-                return ResourceManager.GetString("SVApplications_SendEmail_NoEmail", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendEmail_NoEmail", resourceCulture);
             }
         }
         
@@ -1618,7 +1618,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendEmail_UnexpectedException {
             get {
-                return ResourceManager.GetString("SVApplications_SendEmail_UnexpectedException", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendEmail_UnexpectedException", resourceCulture);
             }
         }
         
@@ -1627,7 +1627,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendEmailAsync_InvalidTag {
             get {
-                return ResourceManager.GetString("SVApplications_SendEmailAsync_InvalidTag", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendEmailAsync_InvalidTag", resourceCulture);
             }
         }
         
@@ -1636,7 +1636,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string SVApplications_SendWhatsApp_Alias {
             get {
-                return ResourceManager.GetString("SVApplications_SendWhatsApp_Alias", tCLgPv2USF);
+                return ResourceManager.GetString("SVApplications_SendWhatsApp_Alias", resourceCulture);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UDTDeleteDlg_ChangeTypeIfNoMembers_Text {
             get {
-                return ResourceManager.GetString("UDTDeleteDlg_ChangeTypeIfNoMembers_Text", tCLgPv2USF);
+                return ResourceManager.GetString("UDTDeleteDlg_ChangeTypeIfNoMembers_Text", resourceCulture);
             }
         }
         
@@ -25,7 +25,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Undo_Exception {
             get {
-                return ResourceManager.GetString("Undo_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("Undo_Exception", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UpdateItem_MoreThan1Line_Error {
             get {
-                return ResourceManager.GetString("UpdateItem_MoreThan1Line_Error", tCLgPv2USF);
+                return ResourceManager.GetString("UpdateItem_MoreThan1Line_Error", resourceCulture);
             }
         }
         
@@ -43,7 +43,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UpdateItem_NoLine_Error {
             get {
-                return ResourceManager.GetString("UpdateItem_NoLine_Error", tCLgPv2USF);
+                return ResourceManager.GetString("UpdateItem_NoLine_Error", resourceCulture);
             }
         }
         
@@ -52,7 +52,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UseOPCUA_Description {
             get {
-                return ResourceManager.GetString("UseOPCUA_Description", tCLgPv2USF);
+                return ResourceManager.GetString("UseOPCUA_Description", resourceCulture);
             }
         }
         
@@ -61,7 +61,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UseOPCUA_Label {
             get {
-                return ResourceManager.GetString("UseOPCUA_Label", tCLgPv2USF);
+                return ResourceManager.GetString("UseOPCUA_Label", resourceCulture);
             }
         }
         
@@ -70,7 +70,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UseOPCUA_Tooltip {
             get {
-                return ResourceManager.GetString("UseOPCUA_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("UseOPCUA_Tooltip", resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserError {
             get {
-                return ResourceManager.GetString("UserError", tCLgPv2USF);
+                return ResourceManager.GetString("UserError", resourceCulture);
             }
         }
         
@@ -88,7 +88,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_DocError {
             get {
-                return ResourceManager.GetString("UserFunction_DocError", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_DocError", resourceCulture);
             }
         }
         
@@ -97,7 +97,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_Error_ExternError {
             get {
-                return ResourceManager.GetString("UserFunction_Error_ExternError", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_Error_ExternError", resourceCulture);
             }
         }
         
@@ -106,7 +106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_Error_NoOpenParenthesis {
             get {
-                return ResourceManager.GetString("UserFunction_Error_NoOpenParenthesis", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_Error_NoOpenParenthesis", resourceCulture);
             }
         }
         
@@ -115,7 +115,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_Error_OpenCloseParenthesis {
             get {
-                return ResourceManager.GetString("UserFunction_Error_OpenCloseParenthesis", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_Error_OpenCloseParenthesis", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_ErrorBrackets {
             get {
-                return ResourceManager.GetString("UserFunction_ErrorBrackets", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_ErrorBrackets", resourceCulture);
             }
         }
         
@@ -133,7 +133,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_ErrorParenthesis {
             get {
-                return ResourceManager.GetString("UserFunction_ErrorParenthesis", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_ErrorParenthesis", resourceCulture);
             }
         }
         
@@ -142,7 +142,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_Export_Error_NoFunctions_Log {
             get {
-                return ResourceManager.GetString("UserFunction_Export_Error_NoFunctions_Log", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_Export_Error_NoFunctions_Log", resourceCulture);
             }
         }
         
@@ -151,7 +151,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_Export_Error_NoFunctions_Msg {
             get {
-                return ResourceManager.GetString("UserFunction_Export_Error_NoFunctions_Msg", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_Export_Error_NoFunctions_Msg", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunction_FunctionAdded {
             get {
-                return ResourceManager.GetString("UserFunction_FunctionAdded", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunction_FunctionAdded", resourceCulture);
             }
         }
         
@@ -169,7 +169,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunctionError {
             get {
-                return ResourceManager.GetString("UserFunctionError", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunctionError", resourceCulture);
             }
         }
         
@@ -178,7 +178,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunctionError_DllImportSintaxError {
             get {
-                return ResourceManager.GetString("UserFunctionError_DllImportSintaxError", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunctionError_DllImportSintaxError", resourceCulture);
             }
         }
         
@@ -187,7 +187,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserFunctionError_InvalidStringPosition {
             get {
-                return ResourceManager.GetString("UserFunctionError_InvalidStringPosition", tCLgPv2USF);
+                return ResourceManager.GetString("UserFunctionError_InvalidStringPosition", resourceCulture);
             }
         }
         
@@ -196,7 +196,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_ChangePassword {
             get {
-                return ResourceManager.GetString("UserList_ChangePassword", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_ChangePassword", resourceCulture);
             }
         }
         
@@ -205,7 +205,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Delete_Caption {
             get {
-                return ResourceManager.GetString("UserList_Delete_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Delete_Caption", resourceCulture);
             }
         }
         
@@ -217,7 +217,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Delete_Text {
             get {
-                return ResourceManager.GetString("UserList_Delete_Text", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Delete_Text", resourceCulture);
             }
         }
         
@@ -226,7 +226,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DisplayName {
             get {
-                return ResourceManager.GetString("UserList_DisplayName", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DisplayName", resourceCulture);
             }
         }
         
@@ -235,7 +235,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DisplayUserProfile {
             get {
-                return ResourceManager.GetString("UserList_DisplayUserProfile", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DisplayUserProfile", resourceCulture);
             }
         }
         
@@ -245,7 +245,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainGroup_NoUsers {
             get {
-                return ResourceManager.GetString("UserList_DomainGroup_NoUsers", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainGroup_NoUsers", resourceCulture);
             }
         }
         
@@ -254,7 +254,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainGroups_Members {
             get {
-                return ResourceManager.GetString("UserList_DomainGroups_Members", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainGroups_Members", resourceCulture);
             }
         }
         
@@ -263,7 +263,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainGroups_View {
             get {
-                return ResourceManager.GetString("UserList_DomainGroups_View", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainGroups_View", resourceCulture);
             }
         }
         
@@ -272,7 +272,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainProfiles {
             get {
-                return ResourceManager.GetString("UserList_DomainProfiles", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainProfiles", resourceCulture);
             }
         }
         
@@ -281,7 +281,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainProfiles_GroupHeader {
             get {
-                return ResourceManager.GetString("UserList_DomainProfiles_GroupHeader", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainProfiles_GroupHeader", resourceCulture);
             }
         }
         
@@ -290,7 +290,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_Domain {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_Domain", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_Domain", resourceCulture);
             }
         }
         
@@ -300,7 +300,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_DomainChageAlert {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_DomainChageAlert", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_DomainChageAlert", resourceCulture);
             }
         }
         
@@ -309,7 +309,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_DomainNotFound {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_DomainNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_DomainNotFound", resourceCulture);
             }
         }
         
@@ -318,7 +318,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_DomainProfileArealyLinked {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_DomainProfileArealyLinked", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_DomainProfileArealyLinked", resourceCulture);
             }
         }
         
@@ -327,7 +327,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_DomainProfileArealyLinked_Title {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_DomainProfileArealyLinked_Title", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_DomainProfileArealyLinked_Title", resourceCulture);
             }
         }
         
@@ -336,7 +336,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_DomainUsers {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_DomainUsers", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_DomainUsers", resourceCulture);
             }
         }
         
@@ -345,7 +345,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_EmptyDomain {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_EmptyDomain", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_EmptyDomain", resourceCulture);
             }
         }
         
@@ -354,7 +354,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_GetUsers {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_GetUsers", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_GetUsers", resourceCulture);
             }
         }
         
@@ -363,7 +363,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_Group {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_Group", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_Group", resourceCulture);
             }
         }
         
@@ -373,7 +373,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_InvalidDomain {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_InvalidDomain", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_InvalidDomain", resourceCulture);
             }
         }
         
@@ -382,7 +382,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_LocalLinkedProfile {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_LocalLinkedProfile", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_LocalLinkedProfile", resourceCulture);
             }
         }
         
@@ -391,7 +391,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_Login {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_Login", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_Login", resourceCulture);
             }
         }
         
@@ -400,7 +400,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_Profile {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_Profile", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_Profile", resourceCulture);
             }
         }
         
@@ -409,7 +409,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_Search {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_Search", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_Search", resourceCulture);
             }
         }
         
@@ -420,7 +420,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_UseDomainUsers {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_UseDomainUsers", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_UseDomainUsers", resourceCulture);
             }
         }
         
@@ -429,7 +429,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_DomainUsers_UserName {
             get {
-                return ResourceManager.GetString("UserList_DomainUsers_UserName", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_DomainUsers_UserName", resourceCulture);
             }
         }
         
@@ -438,7 +438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Email {
             get {
-                return ResourceManager.GetString("UserList_Email", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Email", resourceCulture);
             }
         }
         
@@ -447,7 +447,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_GetActual {
             get {
-                return ResourceManager.GetString("UserList_GetActual", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_GetActual", resourceCulture);
             }
         }
         
@@ -456,7 +456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Id {
             get {
-                return ResourceManager.GetString("UserList_Id", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Id", resourceCulture);
             }
         }
         
@@ -465,7 +465,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_ImportProfiles {
             get {
-                return ResourceManager.GetString("UserList_ImportProfiles", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_ImportProfiles", resourceCulture);
             }
         }
         
@@ -474,7 +474,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_LocalTitle {
             get {
-                return ResourceManager.GetString("UserList_LocalTitle", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_LocalTitle", resourceCulture);
             }
         }
         
@@ -483,7 +483,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Login {
             get {
-                return ResourceManager.GetString("UserList_Login", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Login", resourceCulture);
             }
         }
         
@@ -492,7 +492,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Name {
             get {
-                return ResourceManager.GetString("UserList_Name", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Name", resourceCulture);
             }
         }
         
@@ -501,7 +501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Password {
             get {
-                return ResourceManager.GetString("UserList_Password", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Password", resourceCulture);
             }
         }
         
@@ -510,7 +510,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_Title {
             get {
-                return ResourceManager.GetString("UserList_Title", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_Title", resourceCulture);
             }
         }
         
@@ -519,7 +519,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_TwoFactorAuthentication {
             get {
-                return ResourceManager.GetString("UserList_TwoFactorAuthentication", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_TwoFactorAuthentication", resourceCulture);
             }
         }
         
@@ -528,7 +528,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_TwoFactorAuthentication_Email {
             get {
-                return ResourceManager.GetString("UserList_TwoFactorAuthentication_Email", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_TwoFactorAuthentication_Email", resourceCulture);
             }
         }
         
@@ -537,7 +537,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_TwoFactorAuthentication_None {
             get {
-                return ResourceManager.GetString("UserList_TwoFactorAuthentication_None", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_TwoFactorAuthentication_None", resourceCulture);
             }
         }
         
@@ -546,7 +546,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_TwoFactorAuthentication_TOTP {
             get {
-                return ResourceManager.GetString("UserList_TwoFactorAuthentication_TOTP", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_TwoFactorAuthentication_TOTP", resourceCulture);
             }
         }
         
@@ -555,7 +555,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserList_UserProfile {
             get {
-                return ResourceManager.GetString("UserList_UserProfile", tCLgPv2USF);
+                return ResourceManager.GetString("UserList_UserProfile", resourceCulture);
             }
         }
         
@@ -564,7 +564,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserObjects {
             get {
-                return ResourceManager.GetString("UserObjects", tCLgPv2USF);
+                return ResourceManager.GetString("UserObjects", resourceCulture);
             }
         }
         
@@ -573,7 +573,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfile_Error_DuplicateNameLogin {
             get {
-                return ResourceManager.GetString("UserProfile_Error_DuplicateNameLogin", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfile_Error_DuplicateNameLogin", resourceCulture);
             }
         }
         
@@ -582,7 +582,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfile_Error_DuplicateProfileName {
             get {
-                return ResourceManager.GetString("UserProfile_Error_DuplicateProfileName", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfile_Error_DuplicateProfileName", resourceCulture);
             }
         }
         
@@ -591,7 +591,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfile_Error_EmptyNameLogin {
             get {
-                return ResourceManager.GetString("UserProfile_Error_EmptyNameLogin", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfile_Error_EmptyNameLogin", resourceCulture);
             }
         }
         
@@ -600,7 +600,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfile_Error_EmptyProfileName {
             get {
-                return ResourceManager.GetString("UserProfile_Error_EmptyProfileName", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfile_Error_EmptyProfileName", resourceCulture);
             }
         }
         
@@ -609,7 +609,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfile_Error_EmptyUserProfile {
             get {
-                return ResourceManager.GetString("UserProfile_Error_EmptyUserProfile", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfile_Error_EmptyUserProfile", resourceCulture);
             }
         }
         
@@ -618,7 +618,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfileEdit_TitleProfile {
             get {
-                return ResourceManager.GetString("UserProfileEdit_TitleProfile", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfileEdit_TitleProfile", resourceCulture);
             }
         }
         
@@ -627,7 +627,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfileEdit_TitleUser {
             get {
-                return ResourceManager.GetString("UserProfileEdit_TitleUser", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfileEdit_TitleUser", resourceCulture);
             }
         }
         
@@ -636,7 +636,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UserProfileError {
             get {
-                return ResourceManager.GetString("UserProfileError", tCLgPv2USF);
+                return ResourceManager.GetString("UserProfileError", resourceCulture);
             }
         }
         
@@ -645,7 +645,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string UsersAndProfilesWindow_Title {
             get {
-                return ResourceManager.GetString("UsersAndProfilesWindow_Title", tCLgPv2USF);
+                return ResourceManager.GetString("UsersAndProfilesWindow_Title", resourceCulture);
             }
         }
         
@@ -654,7 +654,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Validate {
             get {
-                return ResourceManager.GetString("Validate", tCLgPv2USF);
+                return ResourceManager.GetString("Validate", resourceCulture);
             }
         }
         
@@ -663,7 +663,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Validate_Error_Format {
             get {
-                return ResourceManager.GetString("Validate_Error_Format", tCLgPv2USF);
+                return ResourceManager.GetString("Validate_Error_Format", resourceCulture);
             }
         }
         
@@ -672,7 +672,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Validate_Script {
             get {
-                return ResourceManager.GetString("Validate_Script", tCLgPv2USF);
+                return ResourceManager.GetString("Validate_Script", resourceCulture);
             }
         }
         
@@ -681,7 +681,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Validate_Script_Tooltip {
             get {
-                return ResourceManager.GetString("Validate_Script_Tooltip", tCLgPv2USF);
+                return ResourceManager.GetString("Validate_Script_Tooltip", resourceCulture);
             }
         }
         
@@ -690,7 +690,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ValidateApp_Caption {
             get {
-                return ResourceManager.GetString("ValidateApp_Caption", tCLgPv2USF);
+                return ResourceManager.GetString("ValidateApp_Caption", resourceCulture);
             }
         }
         
@@ -699,7 +699,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ValidateApp_Description {
             get {
-                return ResourceManager.GetString("ValidateApp_Description", tCLgPv2USF);
+                return ResourceManager.GetString("ValidateApp_Description", resourceCulture);
             }
         }
         
@@ -708,7 +708,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ValidatingProgressBar_Finish {
             get {
-                return ResourceManager.GetString("ValidatingProgressBar_Finish", tCLgPv2USF);
+                return ResourceManager.GetString("ValidatingProgressBar_Finish", resourceCulture);
             }
         }
         
@@ -717,7 +717,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ValidatingProgressBar_Start {
             get {
-                return ResourceManager.GetString("ValidatingProgressBar_Start", tCLgPv2USF);
+                return ResourceManager.GetString("ValidatingProgressBar_Start", resourceCulture);
             }
         }
         
@@ -726,7 +726,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ValidationRules_ValidCustom {
             get {
-                return ResourceManager.GetString("ValidationRules_ValidCustom", tCLgPv2USF);
+                return ResourceManager.GetString("ValidationRules_ValidCustom", resourceCulture);
             }
         }
         
@@ -735,7 +735,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ValidationRules_ValidInterval {
             get {
-                return ResourceManager.GetString("ValidationRules_ValidInterval", tCLgPv2USF);
+                return ResourceManager.GetString("ValidationRules_ValidInterval", resourceCulture);
             }
         }
         
@@ -744,7 +744,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ValidationRules_ValidSize {
             get {
-                return ResourceManager.GetString("ValidationRules_ValidSize", tCLgPv2USF);
+                return ResourceManager.GetString("ValidationRules_ValidSize", resourceCulture);
             }
         }
         
@@ -753,7 +753,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Validations_FieldName {
             get {
-                return ResourceManager.GetString("Validations_FieldName", tCLgPv2USF);
+                return ResourceManager.GetString("Validations_FieldName", resourceCulture);
             }
         }
         
@@ -762,7 +762,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VariableInvalid {
             get {
-                return ResourceManager.GetString("VariableInvalid", tCLgPv2USF);
+                return ResourceManager.GetString("VariableInvalid", resourceCulture);
             }
         }
         
@@ -771,7 +771,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VariableSameName {
             get {
-                return ResourceManager.GetString("VariableSameName", tCLgPv2USF);
+                return ResourceManager.GetString("VariableSameName", resourceCulture);
             }
         }
         
@@ -780,7 +780,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VariablesWindow {
             get {
-                return ResourceManager.GetString("VariablesWindow", tCLgPv2USF);
+                return ResourceManager.GetString("VariablesWindow", resourceCulture);
             }
         }
         
@@ -789,7 +789,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VariableWindowDoesntExit {
             get {
-                return ResourceManager.GetString("VariableWindowDoesntExit", tCLgPv2USF);
+                return ResourceManager.GetString("VariableWindowDoesntExit", resourceCulture);
             }
         }
         
@@ -798,7 +798,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VariableWithoutName {
             get {
-                return ResourceManager.GetString("VariableWithoutName", tCLgPv2USF);
+                return ResourceManager.GetString("VariableWithoutName", resourceCulture);
             }
         }
         
@@ -807,7 +807,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Verify_Cancel {
             get {
-                return ResourceManager.GetString("Verify_Cancel", tCLgPv2USF);
+                return ResourceManager.GetString("Verify_Cancel", resourceCulture);
             }
         }
         
@@ -816,7 +816,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Verify_Complete {
             get {
-                return ResourceManager.GetString("Verify_Complete", tCLgPv2USF);
+                return ResourceManager.GetString("Verify_Complete", resourceCulture);
             }
         }
         
@@ -825,7 +825,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Version {
             get {
-                return ResourceManager.GetString("Version", tCLgPv2USF);
+                return ResourceManager.GetString("Version", resourceCulture);
             }
         }
         
@@ -834,7 +834,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Video_RemoteDownload {
             get {
-                return ResourceManager.GetString("Video_RemoteDownload", tCLgPv2USF);
+                return ResourceManager.GetString("Video_RemoteDownload", resourceCulture);
             }
         }
         
@@ -843,7 +843,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Video_RemoteDownload_Error {
             get {
-                return ResourceManager.GetString("Video_RemoteDownload_Error", tCLgPv2USF);
+                return ResourceManager.GetString("Video_RemoteDownload_Error", resourceCulture);
             }
         }
         
@@ -852,7 +852,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VideoExtInvalid {
             get {
-                return ResourceManager.GetString("VideoExtInvalid", tCLgPv2USF);
+                return ResourceManager.GetString("VideoExtInvalid", resourceCulture);
             }
         }
         
@@ -861,7 +861,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VideoFilter {
             get {
-                return ResourceManager.GetString("VideoFilter", tCLgPv2USF);
+                return ResourceManager.GetString("VideoFilter", resourceCulture);
             }
         }
         
@@ -870,7 +870,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VideoProperty_Header {
             get {
-                return ResourceManager.GetString("VideoProperty_Header", tCLgPv2USF);
+                return ResourceManager.GetString("VideoProperty_Header", resourceCulture);
             }
         }
         
@@ -879,7 +879,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VideosBrowser_Title {
             get {
-                return ResourceManager.GetString("VideosBrowser_Title", tCLgPv2USF);
+                return ResourceManager.GetString("VideosBrowser_Title", resourceCulture);
             }
         }
         
@@ -888,7 +888,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VideosView_VideoInUse {
             get {
-                return ResourceManager.GetString("VideosView_VideoInUse", tCLgPv2USF);
+                return ResourceManager.GetString("VideosView_VideoInUse", resourceCulture);
             }
         }
         
@@ -897,7 +897,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string View_Document_Status {
             get {
-                return ResourceManager.GetString("View_Document_Status", tCLgPv2USF);
+                return ResourceManager.GetString("View_Document_Status", resourceCulture);
             }
         }
         
@@ -906,7 +906,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string View_Enable {
             get {
-                return ResourceManager.GetString("View_Enable", tCLgPv2USF);
+                return ResourceManager.GetString("View_Enable", resourceCulture);
             }
         }
         
@@ -915,7 +915,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Connect {
             get {
-                return ResourceManager.GetString("Viewer_Connect", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Connect", resourceCulture);
             }
         }
         
@@ -926,7 +926,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Connect_Exception {
             get {
-                return ResourceManager.GetString("Viewer_Connect_Exception", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Connect_Exception", resourceCulture);
             }
         }
         
@@ -935,7 +935,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Connected {
             get {
-                return ResourceManager.GetString("Viewer_Connected", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Connected", resourceCulture);
             }
         }
         
@@ -944,7 +944,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_ConnectingToActiveMachine {
             get {
-                return ResourceManager.GetString("Viewer_ConnectingToActiveMachine", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_ConnectingToActiveMachine", resourceCulture);
             }
         }
         
@@ -953,7 +953,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_ConnectionLost {
             get {
-                return ResourceManager.GetString("Viewer_ConnectionLost", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_ConnectionLost", resourceCulture);
             }
         }
         
@@ -962,7 +962,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Disconnect {
             get {
-                return ResourceManager.GetString("Viewer_Disconnect", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Disconnect", resourceCulture);
             }
         }
         
@@ -971,7 +971,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Disconnected {
             get {
-                return ResourceManager.GetString("Viewer_Disconnected", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Disconnected", resourceCulture);
             }
         }
         
@@ -980,7 +980,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_FailedConnection {
             get {
-                return ResourceManager.GetString("Viewer_FailedConnection", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_FailedConnection", resourceCulture);
             }
         }
         
@@ -991,7 +991,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_FailedConnectionError {
             get {
-                return ResourceManager.GetString("Viewer_FailedConnectionError", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_FailedConnectionError", resourceCulture);
             }
         }
         
@@ -1000,7 +1000,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_ForceDownload {
             get {
-                return ResourceManager.GetString("Viewer_ForceDownload", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_ForceDownload", resourceCulture);
             }
         }
         
@@ -1009,7 +1009,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_ForceDownload1 {
             get {
-                return ResourceManager.GetString("Viewer_ForceDownload1", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_ForceDownload1", resourceCulture);
             }
         }
         
@@ -1018,7 +1018,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Header_Graphics {
             get {
-                return ResourceManager.GetString("Viewer_Header_Graphics", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Header_Graphics", resourceCulture);
             }
         }
         
@@ -1029,7 +1029,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_InitParam_InvalidResolutionFormat {
             get {
-                return ResourceManager.GetString("Viewer_InitParam_InvalidResolutionFormat", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_InitParam_InvalidResolutionFormat", resourceCulture);
             }
         }
         
@@ -1040,7 +1040,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_InitParam_InvalidResolutionSize {
             get {
-                return ResourceManager.GetString("Viewer_InitParam_InvalidResolutionSize", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_InitParam_InvalidResolutionSize", resourceCulture);
             }
         }
         
@@ -1049,7 +1049,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_MainIP {
             get {
-                return ResourceManager.GetString("Viewer_MainIP", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_MainIP", resourceCulture);
             }
         }
         
@@ -1058,7 +1058,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_NotExist {
             get {
-                return ResourceManager.GetString("Viewer_NotExist", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_NotExist", resourceCulture);
             }
         }
         
@@ -1067,7 +1067,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_OpenWithoutProject {
             get {
-                return ResourceManager.GetString("Viewer_OpenWithoutProject", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_OpenWithoutProject", resourceCulture);
             }
         }
         
@@ -1076,7 +1076,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_OpenWithProject {
             get {
-                return ResourceManager.GetString("Viewer_OpenWithProject", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_OpenWithProject", resourceCulture);
             }
         }
         
@@ -1085,7 +1085,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Port {
             get {
-                return ResourceManager.GetString("Viewer_Port", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Port", resourceCulture);
             }
         }
         
@@ -1094,7 +1094,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_ReestablishConnection {
             get {
-                return ResourceManager.GetString("Viewer_ReestablishConnection", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_ReestablishConnection", resourceCulture);
             }
         }
         
@@ -1103,7 +1103,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Resolution {
             get {
-                return ResourceManager.GetString("Viewer_Resolution", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Resolution", resourceCulture);
             }
         }
         
@@ -1112,7 +1112,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_SaveConfiguration {
             get {
-                return ResourceManager.GetString("Viewer_SaveConfiguration", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_SaveConfiguration", resourceCulture);
             }
         }
         
@@ -1121,7 +1121,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_SecondaryIP {
             get {
-                return ResourceManager.GetString("Viewer_SecondaryIP", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_SecondaryIP", resourceCulture);
             }
         }
         
@@ -1130,7 +1130,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_Download {
             get {
-                return ResourceManager.GetString("Viewer_Splash_Download", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_Download", resourceCulture);
             }
         }
         
@@ -1139,7 +1139,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_ErrorOnConnection {
             get {
-                return ResourceManager.GetString("Viewer_Splash_ErrorOnConnection", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_ErrorOnConnection", resourceCulture);
             }
         }
         
@@ -1148,7 +1148,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_InitConnection {
             get {
-                return ResourceManager.GetString("Viewer_Splash_InitConnection", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_InitConnection", resourceCulture);
             }
         }
         
@@ -1157,7 +1157,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_InitGraphicsEngine {
             get {
-                return ResourceManager.GetString("Viewer_Splash_InitGraphicsEngine", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_InitGraphicsEngine", resourceCulture);
             }
         }
         
@@ -1166,7 +1166,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_InitPreCaching {
             get {
-                return ResourceManager.GetString("Viewer_Splash_InitPreCaching", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_InitPreCaching", resourceCulture);
             }
         }
         
@@ -1175,7 +1175,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_InitTagManager {
             get {
-                return ResourceManager.GetString("Viewer_Splash_InitTagManager", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_InitTagManager", resourceCulture);
             }
         }
         
@@ -1184,7 +1184,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_RuntimeConnected {
             get {
-                return ResourceManager.GetString("Viewer_Splash_RuntimeConnected", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_RuntimeConnected", resourceCulture);
             }
         }
         
@@ -1193,7 +1193,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_SaveIpPort {
             get {
-                return ResourceManager.GetString("Viewer_Splash_SaveIpPort", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_SaveIpPort", resourceCulture);
             }
         }
         
@@ -1202,7 +1202,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_TryConnecting {
             get {
-                return ResourceManager.GetString("Viewer_Splash_TryConnecting", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_TryConnecting", resourceCulture);
             }
         }
         
@@ -1211,7 +1211,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Splash_Unzip {
             get {
-                return ResourceManager.GetString("Viewer_Splash_Unzip", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Splash_Unzip", resourceCulture);
             }
         }
         
@@ -1220,7 +1220,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_TestConnection {
             get {
-                return ResourceManager.GetString("Viewer_TestConnection", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_TestConnection", resourceCulture);
             }
         }
         
@@ -1230,7 +1230,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_TestConnection_Failed {
             get {
-                return ResourceManager.GetString("Viewer_TestConnection_Failed", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_TestConnection_Failed", resourceCulture);
             }
         }
         
@@ -1240,7 +1240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_TestConnection_OK {
             get {
-                return ResourceManager.GetString("Viewer_TestConnection_OK", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_TestConnection_OK", resourceCulture);
             }
         }
         
@@ -1249,7 +1249,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Title {
             get {
-                return ResourceManager.GetString("Viewer_Title", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Title", resourceCulture);
             }
         }
         
@@ -1258,7 +1258,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Tray_Label {
             get {
-                return ResourceManager.GetString("Viewer_Tray_Label", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Tray_Label", resourceCulture);
             }
         }
         
@@ -1269,7 +1269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Viewer_Tray_Label_BR {
             get {
-                return ResourceManager.GetString("Viewer_Tray_Label_BR", tCLgPv2USF);
+                return ResourceManager.GetString("Viewer_Tray_Label_BR", resourceCulture);
             }
         }
         
@@ -1278,7 +1278,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ViewerTagManager_EngineError {
             get {
-                return ResourceManager.GetString("ViewerTagManager_EngineError", tCLgPv2USF);
+                return ResourceManager.GetString("ViewerTagManager_EngineError", resourceCulture);
             }
         }
         
@@ -1287,7 +1287,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ViewPort_PortAreadyInUse {
             get {
-                return ResourceManager.GetString("ViewPort_PortAreadyInUse", tCLgPv2USF);
+                return ResourceManager.GetString("ViewPort_PortAreadyInUse", resourceCulture);
             }
         }
         
@@ -1296,7 +1296,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Views_ComboAction_Read {
             get {
-                return ResourceManager.GetString("Views_ComboAction_Read", tCLgPv2USF);
+                return ResourceManager.GetString("Views_ComboAction_Read", resourceCulture);
             }
         }
         
@@ -1305,7 +1305,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Views_ComboAction_ReadWrite {
             get {
-                return ResourceManager.GetString("Views_ComboAction_ReadWrite", tCLgPv2USF);
+                return ResourceManager.GetString("Views_ComboAction_ReadWrite", resourceCulture);
             }
         }
         
@@ -1314,7 +1314,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Views_ComboAction_Write {
             get {
-                return ResourceManager.GetString("Views_ComboAction_Write", tCLgPv2USF);
+                return ResourceManager.GetString("Views_ComboAction_Write", resourceCulture);
             }
         }
         
@@ -1323,7 +1323,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXL_DLLNotFound {
             get {
-                return ResourceManager.GetString("VXL_DLLNotFound", tCLgPv2USF);
+                return ResourceManager.GetString("VXL_DLLNotFound", resourceCulture);
             }
         }
         
@@ -1332,7 +1332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXL_OPCDA_DB_ReadOption {
             get {
-                return ResourceManager.GetString("VXL_OPCDA_DB_ReadOption", tCLgPv2USF);
+                return ResourceManager.GetString("VXL_OPCDA_DB_ReadOption", resourceCulture);
             }
         }
         
@@ -1341,7 +1341,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXL_OPCDA_DB_ReadWriteOption {
             get {
-                return ResourceManager.GetString("VXL_OPCDA_DB_ReadWriteOption", tCLgPv2USF);
+                return ResourceManager.GetString("VXL_OPCDA_DB_ReadWriteOption", resourceCulture);
             }
         }
         
@@ -1350,7 +1350,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXL_OPCDA_DB_WriteOption {
             get {
-                return ResourceManager.GetString("VXL_OPCDA_DB_WriteOption", tCLgPv2USF);
+                return ResourceManager.GetString("VXL_OPCDA_DB_WriteOption", resourceCulture);
             }
         }
         
@@ -1359,7 +1359,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_AddGroupError {
             get {
-                return ResourceManager.GetString("VXLEngine_AddGroupError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_AddGroupError", resourceCulture);
             }
         }
         
@@ -1368,7 +1368,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_AddItemError {
             get {
-                return ResourceManager.GetString("VXLEngine_AddItemError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_AddItemError", resourceCulture);
             }
         }
         
@@ -1377,7 +1377,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_ConnectError {
             get {
-                return ResourceManager.GetString("VXLEngine_ConnectError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_ConnectError", resourceCulture);
             }
         }
         
@@ -1386,7 +1386,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_DataItemError {
             get {
-                return ResourceManager.GetString("VXLEngine_DataItemError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_DataItemError", resourceCulture);
             }
         }
         
@@ -1395,7 +1395,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_DisconnectError {
             get {
-                return ResourceManager.GetString("VXLEngine_DisconnectError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_DisconnectError", resourceCulture);
             }
         }
         
@@ -1404,7 +1404,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_InitializeError {
             get {
-                return ResourceManager.GetString("VXLEngine_InitializeError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_InitializeError", resourceCulture);
             }
         }
         
@@ -1413,7 +1413,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_InvalidAddress {
             get {
-                return ResourceManager.GetString("VXLEngine_InvalidAddress", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_InvalidAddress", resourceCulture);
             }
         }
         
@@ -1422,7 +1422,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_ReadGroupError {
             get {
-                return ResourceManager.GetString("VXLEngine_ReadGroupError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_ReadGroupError", resourceCulture);
             }
         }
         
@@ -1431,7 +1431,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_RemoveItemError {
             get {
-                return ResourceManager.GetString("VXLEngine_RemoveItemError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_RemoveItemError", resourceCulture);
             }
         }
         
@@ -1442,7 +1442,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_StartupDLLError {
             get {
-                return ResourceManager.GetString("VXLEngine_StartupDLLError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_StartupDLLError", resourceCulture);
             }
         }
         
@@ -1451,7 +1451,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLEngine_WriteGroupError {
             get {
-                return ResourceManager.GetString("VXLEngine_WriteGroupError", tCLgPv2USF);
+                return ResourceManager.GetString("VXLEngine_WriteGroupError", resourceCulture);
             }
         }
         
@@ -1460,7 +1460,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLItem_Read {
             get {
-                return ResourceManager.GetString("VXLItem_Read", tCLgPv2USF);
+                return ResourceManager.GetString("VXLItem_Read", resourceCulture);
             }
         }
         
@@ -1469,7 +1469,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLItem_Write {
             get {
-                return ResourceManager.GetString("VXLItem_Write", tCLgPv2USF);
+                return ResourceManager.GetString("VXLItem_Write", resourceCulture);
             }
         }
         
@@ -1478,7 +1478,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLView_ServerIP {
             get {
-                return ResourceManager.GetString("VXLView_ServerIP", tCLgPv2USF);
+                return ResourceManager.GetString("VXLView_ServerIP", resourceCulture);
             }
         }
         
@@ -1487,7 +1487,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLView_ServerPort {
             get {
-                return ResourceManager.GetString("VXLView_ServerPort", tCLgPv2USF);
+                return ResourceManager.GetString("VXLView_ServerPort", resourceCulture);
             }
         }
         
@@ -1496,7 +1496,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLView_ServerPortFieldName {
             get {
-                return ResourceManager.GetString("VXLView_ServerPortFieldName", tCLgPv2USF);
+                return ResourceManager.GetString("VXLView_ServerPortFieldName", resourceCulture);
             }
         }
         
@@ -1505,7 +1505,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string VXLView_ServerSettings {
             get {
-                return ResourceManager.GetString("VXLView_ServerSettings", tCLgPv2USF);
+                return ResourceManager.GetString("VXLView_ServerSettings", resourceCulture);
             }
         }
         
@@ -1514,7 +1514,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Warning {
             get {
-                return ResourceManager.GetString("Warning", tCLgPv2USF);
+                return ResourceManager.GetString("Warning", resourceCulture);
             }
         }
         
@@ -1523,7 +1523,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Warning_NotAuthorizedAcess {
             get {
-                return ResourceManager.GetString("Warning_NotAuthorizedAcess", tCLgPv2USF);
+                return ResourceManager.GetString("Warning_NotAuthorizedAcess", resourceCulture);
             }
         }
         
@@ -1532,7 +1532,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Warning_SaveAllDocuments {
             get {
-                return ResourceManager.GetString("Warning_SaveAllDocuments", tCLgPv2USF);
+                return ResourceManager.GetString("Warning_SaveAllDocuments", resourceCulture);
             }
         }
         
@@ -1541,7 +1541,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WatchDog {
             get {
-                return ResourceManager.GetString("WatchDog", tCLgPv2USF);
+                return ResourceManager.GetString("WatchDog", resourceCulture);
             }
         }
         
@@ -1550,7 +1550,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WatchDog_IsEnabled {
             get {
-                return ResourceManager.GetString("WatchDog_IsEnabled", tCLgPv2USF);
+                return ResourceManager.GetString("WatchDog_IsEnabled", resourceCulture);
             }
         }
         
@@ -1559,7 +1559,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WatchDog_Message {
             get {
-                return ResourceManager.GetString("WatchDog_Message", tCLgPv2USF);
+                return ResourceManager.GetString("WatchDog_Message", resourceCulture);
             }
         }
         
@@ -1568,7 +1568,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WatchDog_Priority {
             get {
-                return ResourceManager.GetString("WatchDog_Priority", tCLgPv2USF);
+                return ResourceManager.GetString("WatchDog_Priority", resourceCulture);
             }
         }
         
@@ -1577,7 +1577,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WatchDog_Time {
             get {
-                return ResourceManager.GetString("WatchDog_Time", tCLgPv2USF);
+                return ResourceManager.GetString("WatchDog_Time", resourceCulture);
             }
         }
         
@@ -1586,7 +1586,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Web_User_Without_Permission {
             get {
-                return ResourceManager.GetString("Web_User_Without_Permission", tCLgPv2USF);
+                return ResourceManager.GetString("Web_User_Without_Permission", resourceCulture);
             }
         }
         
@@ -1595,7 +1595,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebClose {
             get {
-                return ResourceManager.GetString("WebClose", tCLgPv2USF);
+                return ResourceManager.GetString("WebClose", resourceCulture);
             }
         }
         
@@ -1604,7 +1604,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebFunction_NotSupported {
             get {
-                return ResourceManager.GetString("WebFunction_NotSupported", tCLgPv2USF);
+                return ResourceManager.GetString("WebFunction_NotSupported", resourceCulture);
             }
         }
         
@@ -1613,7 +1613,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebLogError {
             get {
-                return ResourceManager.GetString("WebLogError", tCLgPv2USF);
+                return ResourceManager.GetString("WebLogError", resourceCulture);
             }
         }
         
@@ -1622,7 +1622,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebOpen {
             get {
-                return ResourceManager.GetString("WebOpen", tCLgPv2USF);
+                return ResourceManager.GetString("WebOpen", resourceCulture);
             }
         }
         
@@ -1631,7 +1631,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebPath_FolderNonExist {
             get {
-                return ResourceManager.GetString("WebPath_FolderNonExist", tCLgPv2USF);
+                return ResourceManager.GetString("WebPath_FolderNonExist", resourceCulture);
             }
         }
         
@@ -1640,7 +1640,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebPath_FolderView {
             get {
-                return ResourceManager.GetString("WebPath_FolderView", tCLgPv2USF);
+                return ResourceManager.GetString("WebPath_FolderView", resourceCulture);
             }
         }
         
@@ -1649,7 +1649,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebPort_Changed {
             get {
-                return ResourceManager.GetString("WebPort_Changed", tCLgPv2USF);
+                return ResourceManager.GetString("WebPort_Changed", resourceCulture);
             }
         }
         
@@ -1658,7 +1658,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebPort_PortAreadyInUse {
             get {
-                return ResourceManager.GetString("WebPort_PortAreadyInUse", tCLgPv2USF);
+                return ResourceManager.GetString("WebPort_PortAreadyInUse", resourceCulture);
             }
         }
         
@@ -1667,7 +1667,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebStarting {
             get {
-                return ResourceManager.GetString("WebStarting", tCLgPv2USF);
+                return ResourceManager.GetString("WebStarting", resourceCulture);
             }
         }
         
@@ -1676,7 +1676,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WebStopping {
             get {
-                return ResourceManager.GetString("WebStopping", tCLgPv2USF);
+                return ResourceManager.GetString("WebStopping", resourceCulture);
             }
         }
         
@@ -1685,7 +1685,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WhatsApp_ConfirmDelete {
             get {
-                return ResourceManager.GetString("WhatsApp_ConfirmDelete", tCLgPv2USF);
+                return ResourceManager.GetString("WhatsApp_ConfirmDelete", resourceCulture);
             }
         }
         
@@ -1694,7 +1694,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WhatsApp_PhoneNumber {
             get {
-                return ResourceManager.GetString("WhatsApp_PhoneNumber", tCLgPv2USF);
+                return ResourceManager.GetString("WhatsApp_PhoneNumber", resourceCulture);
             }
         }
         
@@ -1703,7 +1703,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WhatsApp_TwilioAccountSID {
             get {
-                return ResourceManager.GetString("WhatsApp_TwilioAccountSID", tCLgPv2USF);
+                return ResourceManager.GetString("WhatsApp_TwilioAccountSID", resourceCulture);
             }
         }
         
@@ -1712,7 +1712,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string WhatsApp_TwilioAuthToken {
             get {
-                return ResourceManager.GetString("WhatsApp_TwilioAuthToken", tCLgPv2USF);
+                return ResourceManager.GetString("WhatsApp_TwilioAuthToken", resourceCulture);
             }
         }
         
@@ -1721,7 +1721,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string XmlFilesFilter {
             get {
-                return ResourceManager.GetString("XmlFilesFilter", tCLgPv2USF);
+                return ResourceManager.GetString("XmlFilesFilter", resourceCulture);
             }
         }
         
@@ -1730,7 +1730,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Yes {
             get {
-                return ResourceManager.GetString("Yes", tCLgPv2USF);
+                return ResourceManager.GetString("Yes", resourceCulture);
             }
         }
         
@@ -1742,7 +1742,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZipProjectError {
             get {
-                return ResourceManager.GetString("ZipProjectError", tCLgPv2USF);
+                return ResourceManager.GetString("ZipProjectError", resourceCulture);
             }
         }
         
@@ -1751,7 +1751,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZoomControler_FitToWindow {
             get {
-                return ResourceManager.GetString("ZoomControler_FitToWindow", tCLgPv2USF);
+                return ResourceManager.GetString("ZoomControler_FitToWindow", resourceCulture);
             }
         }
         
@@ -1760,7 +1760,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZoomIn {
             get {
-                return ResourceManager.GetString("ZoomIn", tCLgPv2USF);
+                return ResourceManager.GetString("ZoomIn", resourceCulture);
             }
         }
         
@@ -1769,7 +1769,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZoomOut {
             get {
-                return ResourceManager.GetString("ZoomOut", tCLgPv2USF);
+                return ResourceManager.GetString("ZoomOut", resourceCulture);
             }
         }
         
@@ -1778,7 +1778,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZoomSelectLevel {
             get {
-                return ResourceManager.GetString("ZoomSelectLevel", tCLgPv2USF);
+                return ResourceManager.GetString("ZoomSelectLevel", resourceCulture);
             }
         }
         
@@ -1787,7 +1787,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Database_StartupSchemaCheckFailed {
             get {
-                return ResourceManager.GetString("Database_StartupSchemaCheckFailed", tCLgPv2USF);
+                return ResourceManager.GetString("Database_StartupSchemaCheckFailed", resourceCulture);
             }
         }
         
@@ -1796,7 +1796,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string Database_StartupSecondarySchemaCheckFailed {
             get {
-                return ResourceManager.GetString("Database_StartupSecondarySchemaCheckFailed", tCLgPv2USF);
+                return ResourceManager.GetString("Database_StartupSecondarySchemaCheckFailed", resourceCulture);
             }
         }
         
@@ -1805,7 +1805,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseStoreForward_PrimaryReplayCleanupPending {
             get {
-                return ResourceManager.GetString("DatabaseStoreForward_PrimaryReplayCleanupPending", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseStoreForward_PrimaryReplayCleanupPending", resourceCulture);
             }
         }
         
@@ -1814,7 +1814,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseStoreForward_MirroredToSecondary {
             get {
-                return ResourceManager.GetString("DatabaseStoreForward_MirroredToSecondary", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseStoreForward_MirroredToSecondary", resourceCulture);
             }
         }
         
@@ -1823,7 +1823,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseStoreForward_SecondaryHandlingFailed {
             get {
-                return ResourceManager.GetString("DatabaseStoreForward_SecondaryHandlingFailed", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseStoreForward_SecondaryHandlingFailed", resourceCulture);
             }
         }
         
@@ -1832,7 +1832,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string DatabaseStoreForward_PrimaryUnhealthy {
             get {
-                return ResourceManager.GetString("DatabaseStoreForward_PrimaryUnhealthy", tCLgPv2USF);
+                return ResourceManager.GetString("DatabaseStoreForward_PrimaryUnhealthy", resourceCulture);
             }
         }
     }

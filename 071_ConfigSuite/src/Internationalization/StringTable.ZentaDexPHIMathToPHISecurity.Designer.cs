@@ -21,7 +21,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_CircleSectorArea {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_CircleSectorArea", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_CircleSectorArea", resourceCulture);
             }
         }
         
@@ -33,7 +33,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertMatrixToTag {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertMatrixToTag", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertMatrixToTag", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertTagToBandMatrix {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToBandMatrix", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToBandMatrix", resourceCulture);
             }
         }
         
@@ -57,7 +57,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertTagToMatrix {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToMatrix", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToMatrix", resourceCulture);
             }
         }
         
@@ -69,7 +69,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertTagToSymmetricBandMatrix {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToSymmetricBandMatrix", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToSymmetricBandMatrix", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertTagToSymmetricMatrix {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToSymmetricMatrix", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToSymmetricMatrix", resourceCulture);
             }
         }
         
@@ -93,7 +93,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertTagToTridiagonalMatrix {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToTridiagonalMatrix", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToTridiagonalMatrix", resourceCulture);
             }
         }
         
@@ -105,7 +105,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertTagToVector {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToVector", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertTagToVector", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_ConvertVectorToTag {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertVectorToTag", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_ConvertVectorToTag", resourceCulture);
             }
         }
         
@@ -130,7 +130,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Cos {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Cos", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Cos", resourceCulture);
             }
         }
         
@@ -142,7 +142,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Cosh {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Cosh", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Cosh", resourceCulture);
             }
         }
         
@@ -156,7 +156,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_CylinderVolume {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_CylinderVolume", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_CylinderVolume", resourceCulture);
             }
         }
         
@@ -170,7 +170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_DivRem {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_DivRem", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_DivRem", resourceCulture);
             }
         }
         
@@ -184,7 +184,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_DivRem1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_DivRem1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_DivRem1", resourceCulture);
             }
         }
         
@@ -196,7 +196,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Exp {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Exp", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Exp", resourceCulture);
             }
         }
         
@@ -208,7 +208,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Floor {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Floor", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Floor", resourceCulture);
             }
         }
         
@@ -220,7 +220,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Floor1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Floor1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Floor1", resourceCulture);
             }
         }
         
@@ -231,7 +231,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_GetE {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_GetE", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_GetE", resourceCulture);
             }
         }
         
@@ -242,7 +242,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_GetPI {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_GetPI", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_GetPI", resourceCulture);
             }
         }
         
@@ -255,7 +255,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_IEEERemainder {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_IEEERemainder", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_IEEERemainder", resourceCulture);
             }
         }
         
@@ -268,7 +268,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Log {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Log", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Log", resourceCulture);
             }
         }
         
@@ -281,7 +281,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Log1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Log1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Log1", resourceCulture);
             }
         }
         
@@ -293,7 +293,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Log10 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Log10", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Log10", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max", resourceCulture);
             }
         }
         
@@ -319,7 +319,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max1", resourceCulture);
             }
         }
         
@@ -332,7 +332,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max10 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max10", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max10", resourceCulture);
             }
         }
         
@@ -345,7 +345,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max2", resourceCulture);
             }
         }
         
@@ -358,7 +358,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max3 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max3", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max3", resourceCulture);
             }
         }
         
@@ -371,7 +371,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max4 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max4", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max4", resourceCulture);
             }
         }
         
@@ -384,7 +384,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max5 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max5", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max5", resourceCulture);
             }
         }
         
@@ -397,7 +397,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max6 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max6", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max6", resourceCulture);
             }
         }
         
@@ -410,7 +410,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max7 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max7", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max7", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max8 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max8", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max8", resourceCulture);
             }
         }
         
@@ -436,7 +436,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Max9 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Max9", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Max9", resourceCulture);
             }
         }
         
@@ -449,7 +449,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min", resourceCulture);
             }
         }
         
@@ -462,7 +462,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min1", resourceCulture);
             }
         }
         
@@ -475,7 +475,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min10 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min10", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min10", resourceCulture);
             }
         }
         
@@ -488,7 +488,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min2", resourceCulture);
             }
         }
         
@@ -501,7 +501,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min3 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min3", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min3", resourceCulture);
             }
         }
         
@@ -514,7 +514,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min4 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min4", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min4", resourceCulture);
             }
         }
         
@@ -527,7 +527,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min5 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min5", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min5", resourceCulture);
             }
         }
         
@@ -540,7 +540,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min6 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min6", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min6", resourceCulture);
             }
         }
         
@@ -553,7 +553,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min7 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min7", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min7", resourceCulture);
             }
         }
         
@@ -566,7 +566,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min8 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min8", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min8", resourceCulture);
             }
         }
         
@@ -579,7 +579,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Min9 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Min9", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Min9", resourceCulture);
             }
         }
         
@@ -592,7 +592,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Pow {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Pow", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Pow", resourceCulture);
             }
         }
         
@@ -606,7 +606,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_PyramidVolume {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_PyramidVolume", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_PyramidVolume", resourceCulture);
             }
         }
         
@@ -620,7 +620,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_RectangleArea {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_RectangleArea", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_RectangleArea", resourceCulture);
             }
         }
         
@@ -632,7 +632,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round", resourceCulture);
             }
         }
         
@@ -645,7 +645,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round1", resourceCulture);
             }
         }
         
@@ -658,7 +658,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round2", resourceCulture);
             }
         }
         
@@ -671,7 +671,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round3 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round3", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round3", resourceCulture);
             }
         }
         
@@ -685,7 +685,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round4 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round4", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round4", resourceCulture);
             }
         }
         
@@ -699,7 +699,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round5 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round5", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round5", resourceCulture);
             }
         }
         
@@ -711,7 +711,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round6 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round6", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round6", resourceCulture);
             }
         }
         
@@ -723,7 +723,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Round7 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Round7", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Round7", resourceCulture);
             }
         }
         
@@ -735,7 +735,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sign {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sign", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sign", resourceCulture);
             }
         }
         
@@ -747,7 +747,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sign1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sign1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sign1", resourceCulture);
             }
         }
         
@@ -759,7 +759,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sign2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sign2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sign2", resourceCulture);
             }
         }
         
@@ -771,7 +771,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sign3 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sign3", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sign3", resourceCulture);
             }
         }
         
@@ -783,7 +783,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sign4 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sign4", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sign4", resourceCulture);
             }
         }
         
@@ -795,7 +795,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sign5 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sign5", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sign5", resourceCulture);
             }
         }
         
@@ -807,7 +807,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sign6 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sign6", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sign6", resourceCulture);
             }
         }
         
@@ -819,7 +819,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sin {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sin", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sin", resourceCulture);
             }
         }
         
@@ -831,7 +831,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sinh {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sinh", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sinh", resourceCulture);
             }
         }
         
@@ -844,7 +844,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_SphereArea {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_SphereArea", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_SphereArea", resourceCulture);
             }
         }
         
@@ -857,7 +857,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_SphereVolume {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_SphereVolume", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_SphereVolume", resourceCulture);
             }
         }
         
@@ -870,7 +870,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sqrt {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sqrt", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sqrt", resourceCulture);
             }
         }
         
@@ -883,7 +883,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_SquareArea {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_SquareArea", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_SquareArea", resourceCulture);
             }
         }
         
@@ -896,7 +896,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_SquareAreaDiagonal {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_SquareAreaDiagonal", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_SquareAreaDiagonal", resourceCulture);
             }
         }
         
@@ -910,7 +910,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sum {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sum", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sum", resourceCulture);
             }
         }
         
@@ -923,7 +923,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Sum2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Sum2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Sum2", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Tan {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Tan", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Tan", resourceCulture);
             }
         }
         
@@ -949,7 +949,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Tanh {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Tanh", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Tanh", resourceCulture);
             }
         }
         
@@ -964,7 +964,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_TrapezoidArea {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_TrapezoidArea", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_TrapezoidArea", resourceCulture);
             }
         }
         
@@ -978,7 +978,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_TriangleArea {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_TriangleArea", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_TriangleArea", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Truncate {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Truncate", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Truncate", resourceCulture);
             }
         }
         
@@ -1002,7 +1002,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_Truncate1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_Truncate1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_Truncate1", resourceCulture);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIMath_TubeCylinderVolume {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIMath_TubeCylinderVolume", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIMath_TubeCylinderVolume", resourceCulture);
             }
         }
         
@@ -1031,7 +1031,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_AppendTagsToRecipes {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_AppendTagsToRecipes", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_AppendTagsToRecipes", resourceCulture);
             }
         }
         
@@ -1045,7 +1045,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_AppendTagsToRecipes1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_AppendTagsToRecipes1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_AppendTagsToRecipes1", resourceCulture);
             }
         }
         
@@ -1063,7 +1063,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_CreateRecipe {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe", resourceCulture);
             }
         }
         
@@ -1081,7 +1081,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_CreateRecipe1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe1", resourceCulture);
             }
         }
         
@@ -1099,7 +1099,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_CreateRecipe2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe2", resourceCulture);
             }
         }
         
@@ -1117,7 +1117,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_CreateRecipe3 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe3", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe3", resourceCulture);
             }
         }
         
@@ -1135,7 +1135,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_CreateRecipe4 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe4", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_CreateRecipe4", resourceCulture);
             }
         }
         
@@ -1149,7 +1149,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_GetRecipeNames {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_GetRecipeNames", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_GetRecipeNames", resourceCulture);
             }
         }
         
@@ -1162,7 +1162,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_GetRecipeTags {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_GetRecipeTags", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_GetRecipeTags", resourceCulture);
             }
         }
         
@@ -1174,7 +1174,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_Load1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_Load1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_Load1", resourceCulture);
             }
         }
         
@@ -1186,7 +1186,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_Load2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_Load2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_Load2", resourceCulture);
             }
         }
         
@@ -1199,7 +1199,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_LoadAndWait1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_LoadAndWait1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_LoadAndWait1", resourceCulture);
             }
         }
         
@@ -1212,7 +1212,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_LoadAndWait2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_LoadAndWait2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_LoadAndWait2", resourceCulture);
             }
         }
         
@@ -1225,7 +1225,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_RemoveRecipe {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_RemoveRecipe", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_RemoveRecipe", resourceCulture);
             }
         }
         
@@ -1239,7 +1239,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_RemoveTagsFromRecipe {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_RemoveTagsFromRecipe", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_RemoveTagsFromRecipe", resourceCulture);
             }
         }
         
@@ -1253,7 +1253,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_RemoveTagsFromRecipe1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_RemoveTagsFromRecipe1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_RemoveTagsFromRecipe1", resourceCulture);
             }
         }
         
@@ -1267,7 +1267,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_ReplaceTagsFromRecipe {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_ReplaceTagsFromRecipe", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_ReplaceTagsFromRecipe", resourceCulture);
             }
         }
         
@@ -1279,7 +1279,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_Save1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_Save1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_Save1", resourceCulture);
             }
         }
         
@@ -1291,7 +1291,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_Save2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_Save2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_Save2", resourceCulture);
             }
         }
         
@@ -1304,7 +1304,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_SaveAndWait1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_SaveAndWait1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_SaveAndWait1", resourceCulture);
             }
         }
         
@@ -1317,7 +1317,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIRecipe_SaveAndWait2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIRecipe_SaveAndWait2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIRecipe_SaveAndWait2", resourceCulture);
             }
         }
         
@@ -1330,7 +1330,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIReports_ChangeFormat {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIReports_ChangeFormat", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIReports_ChangeFormat", resourceCulture);
             }
         }
         
@@ -1343,7 +1343,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIReports_Print {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIReports_Print", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIReports_Print", resourceCulture);
             }
         }
         
@@ -1356,7 +1356,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIReports_SaveFile {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIReports_SaveFile", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIReports_SaveFile", resourceCulture);
             }
         }
         
@@ -1369,7 +1369,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_CloseGraphics {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_CloseGraphics", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_CloseGraphics", resourceCulture);
             }
         }
         
@@ -1381,7 +1381,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_CloseGraphics_NoParameters {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_CloseGraphics_NoParameters", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_CloseGraphics_NoParameters", resourceCulture);
             }
         }
         
@@ -1393,7 +1393,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_GetMousePosition {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_GetMousePosition", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_GetMousePosition", resourceCulture);
             }
         }
         
@@ -1405,7 +1405,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_OpenGraphics {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_OpenGraphics", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_OpenGraphics", resourceCulture);
             }
         }
         
@@ -1418,7 +1418,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_OpenGraphicsScreenTag {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_OpenGraphicsScreenTag", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_OpenGraphicsScreenTag", resourceCulture);
             }
         }
         
@@ -1432,7 +1432,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_OpenGraphicsScreenTagDic {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_OpenGraphicsScreenTagDic", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_OpenGraphicsScreenTagDic", resourceCulture);
             }
         }
         
@@ -1444,7 +1444,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_SetScreen1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen1", resourceCulture);
             }
         }
         
@@ -1456,7 +1456,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_SetScreen2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen2", resourceCulture);
             }
         }
         
@@ -1469,7 +1469,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_SetScreen3 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen3", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen3", resourceCulture);
             }
         }
         
@@ -1481,7 +1481,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHIScreen_SetScreen4 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen4", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHIScreen_SetScreen4", resourceCulture);
             }
         }
         
@@ -1495,7 +1495,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_AddUser {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_AddUser", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_AddUser", resourceCulture);
             }
         }
         
@@ -1504,7 +1504,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_AllProfiles {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_AllProfiles", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_AllProfiles", resourceCulture);
             }
         }
         
@@ -1517,7 +1517,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_AllUsers {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_AllUsers", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_AllUsers", resourceCulture);
             }
         }
         
@@ -1526,7 +1526,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_AllUsersNames {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_AllUsersNames", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_AllUsersNames", resourceCulture);
             }
         }
         
@@ -1539,7 +1539,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_AuditLog {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_AuditLog", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_AuditLog", resourceCulture);
             }
         }
         
@@ -1553,7 +1553,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_AuditLog1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_AuditLog1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_AuditLog1", resourceCulture);
             }
         }
         
@@ -1568,7 +1568,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_AuditLog2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_AuditLog2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_AuditLog2", resourceCulture);
             }
         }
         
@@ -1583,7 +1583,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_ChangeUserPassword {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserPassword", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserPassword", resourceCulture);
             }
         }
         
@@ -1599,7 +1599,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_ChangeUserPassword1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserPassword1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserPassword1", resourceCulture);
             }
         }
         
@@ -1608,7 +1608,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_ChangeUserPassword2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserPassword2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserPassword2", resourceCulture);
             }
         }
         
@@ -1622,7 +1622,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_ChangeUserProfile {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserProfile", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_ChangeUserProfile", resourceCulture);
             }
         }
         
@@ -1635,7 +1635,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_CurrentUser {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_CurrentUser", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_CurrentUser", resourceCulture);
             }
         }
         
@@ -1648,7 +1648,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_CurrentUserName {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_CurrentUserName", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_CurrentUserName", resourceCulture);
             }
         }
         
@@ -1661,7 +1661,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetCurrentProfile {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetCurrentProfile", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetCurrentProfile", resourceCulture);
             }
         }
         
@@ -1674,7 +1674,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetInitialUser {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetInitialUser", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetInitialUser", resourceCulture);
             }
         }
         
@@ -1687,7 +1687,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetObjectCanDoAction1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanDoAction1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanDoAction1", resourceCulture);
             }
         }
         
@@ -1701,7 +1701,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetObjectCanDoAction2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanDoAction2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanDoAction2", resourceCulture);
             }
         }
         
@@ -1714,7 +1714,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetObjectCanESign1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanESign1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanESign1", resourceCulture);
             }
         }
         
@@ -1728,7 +1728,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetObjectCanESign2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanESign2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetObjectCanESign2", resourceCulture);
             }
         }
         
@@ -1740,7 +1740,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetProfile {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetProfile", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetProfile", resourceCulture);
             }
         }
         
@@ -1752,7 +1752,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_GetUserProfile {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_GetUserProfile", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_GetUserProfile", resourceCulture);
             }
         }
         
@@ -1764,7 +1764,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login1 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login1", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login1", resourceCulture);
             }
         }
         
@@ -1776,7 +1776,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login2 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login2", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login2", resourceCulture);
             }
         }
         
@@ -1789,7 +1789,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login3 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login3", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login3", resourceCulture);
             }
         }
         
@@ -1801,7 +1801,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login4 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login4", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login4", resourceCulture);
             }
         }
         
@@ -1814,7 +1814,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login5 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login5", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login5", resourceCulture);
             }
         }
         
@@ -1827,7 +1827,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login6 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login6", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login6", resourceCulture);
             }
         }
         
@@ -1839,7 +1839,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login7 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login7", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login7", resourceCulture);
             }
         }
         
@@ -1852,7 +1852,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Login8 {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Login8", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Login8", resourceCulture);
             }
         }
         
@@ -1865,7 +1865,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_Logoff {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_Logoff", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_Logoff", resourceCulture);
             }
         }
         
@@ -1878,7 +1878,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_ProfileCount {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_ProfileCount", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_ProfileCount", resourceCulture);
             }
         }
         
@@ -1890,7 +1890,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string ZentaDex_PHISecurity_RemoveUser {
             get {
-                return ResourceManager.GetString("ZentaDex_PHISecurity_RemoveUser", tCLgPv2USF);
+                return ResourceManager.GetString("ZentaDex_PHISecurity_RemoveUser", resourceCulture);
             }
         }
     }

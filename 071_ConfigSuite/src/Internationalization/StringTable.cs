@@ -12,14 +12,14 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlarmTagsDialog_Confirm_Message {
             // Every getter in this class calls ResourceManager each time it is read and keeps no
-            // copy. The text returned therefore follows the resources and tCLgPv2USF as they are
+            // copy. The text returned therefore follows the resources and resourceCulture as they are
             // at the moment of the call, not when the class was first touched.
             get {
                 // The %1 in this text is not a .NET format item, so string.Format leaves it
                 // untouched; the caller has to put the tag name in place of %1 itself. For
                 // example, "Do you want to delete tag %1?" with T12 becomes "Do you want to delete
                 // tag T12?".
-                return ResourceManager.GetString("AlarmTagsDialog_Confirm_Message", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagsDialog_Confirm_Message", resourceCulture);
             }
         }
         
@@ -31,7 +31,7 @@ namespace ConfigSuite.Internationalization {
             // resource entry. Renaming the property does not rename the entry, and a lookup only
             // hits while the literal and the entry name stay equal.
             get {
-                return ResourceManager.GetString("AlarmTagsDialog_Confirm_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagsDialog_Confirm_Title", resourceCulture);
             }
         }
         
@@ -42,7 +42,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This text has no placeholder, so it can be shown as returned, unlike the confirm
                 // message in the same dialog.
-                return ResourceManager.GetString("AlarmTagsDialog_SelectOne", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmTagsDialog_SelectOne", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace ConfigSuite.Internationalization {
                 // AlarmView_Alarm and AlarmView_Title hold the same English text but are separate
                 // keys. A translation may word them differently, and merging them into one key
                 // would force a single text on both places.
-                return ResourceManager.GetString("AlarmView_Alarm", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmView_Alarm", resourceCulture);
             }
         }
         
@@ -65,7 +65,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The unit (days) sits inside the label text rather than in its own entry. A
                 // translation has to carry the unit itself.
-                return ResourceManager.GetString("AlarmView_Days", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmView_Days", resourceCulture);
             }
         }
         
@@ -75,7 +75,7 @@ namespace ConfigSuite.Internationalization {
         public static string AlarmView_ImportExport_OkImportMessage {
             get {
                 // This message holds no placeholder and is complete as returned.
-                return ResourceManager.GetString("AlarmView_ImportExport_OkImportMessage", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmView_ImportExport_OkImportMessage", resourceCulture);
             }
         }
         
@@ -86,7 +86,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This entry is a separate text from the "Delete after (days)" label. The two are
                 // looked up independently.
-                return ResourceManager.GetString("AlarmView_NeverDeleteHistory", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmView_NeverDeleteHistory", resourceCulture);
             }
         }
         
@@ -97,7 +97,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This entry is the title twin of AlarmView_Alarm. Its text is the same today but
                 // is kept in its own entry.
-                return ResourceManager.GetString("AlarmView_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AlarmView_Title", resourceCulture);
             }
         }
         
@@ -106,7 +106,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlgorithDlg_Algorith {
             get {
-                return ResourceManager.GetString("AlgorithDlg_Algorith", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_Algorith", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The colon is part of the resource text. A translation therefore sets its own
                 // punctuation, and code that shows it should not add another.
-                return ResourceManager.GetString("AlgorithDlg_Info", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_Info", resourceCulture);
             }
         }
         
@@ -129,7 +129,7 @@ namespace ConfigSuite.Internationalization {
                 // The TipoObjeto keys run from 1 to 9 with no gap, and each has its own literal.
                 // Adding an object type therefore means adding both a property here and a resource
                 // entry with the next number.
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto1", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto1", resourceCulture);
             }
         }
         
@@ -138,7 +138,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlgorithDlg_TipoObjeto2 {
             get {
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto2", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto2", resourceCulture);
             }
         }
         
@@ -147,7 +147,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlgorithDlg_TipoObjeto3 {
             get {
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto3", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto3", resourceCulture);
             }
         }
         
@@ -158,7 +158,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This entry is separate from AppCommands_EventFallThrough_Title, and the two
                 // wordings differ slightly. A change to one does not reach the other.
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto4", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto4", resourceCulture);
             }
         }
         
@@ -167,7 +167,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlgorithDlg_TipoObjeto5 {
             get {
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto5", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto5", resourceCulture);
             }
         }
         
@@ -179,7 +179,7 @@ namespace ConfigSuite.Internationalization {
                 // TipoObjeto6 and TipoObjeto8 both read "Driver" in this text, yet they stay
                 // distinct keys. Each can still be given its own wording per language without
                 // touching the other.
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto6", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto6", resourceCulture);
             }
         }
         
@@ -188,7 +188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlgorithDlg_TipoObjeto7 {
             get {
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto7", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto7", resourceCulture);
             }
         }
         
@@ -199,7 +199,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This entry shares its English text with TipoObjeto6. Editing one entry does not
                 // update the other.
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto8", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto8", resourceCulture);
             }
         }
         
@@ -208,7 +208,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlgorithDlg_TipoObjeto9 {
             get {
-                return ResourceManager.GetString("AlgorithDlg_TipoObjeto9", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_TipoObjeto9", resourceCulture);
             }
         }
         
@@ -220,7 +220,7 @@ namespace ConfigSuite.Internationalization {
                 // This title has the same %1 placeholder, which string.Format does not fill; the
                 // caller replaces it. For example, "Algorithms editor for %1" with Pump1 becomes
                 // "Algorithms editor for Pump1".
-                return ResourceManager.GetString("AlgorithDlg_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AlgorithDlg_Title", resourceCulture);
             }
         }
         
@@ -231,7 +231,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The property and the key literal are both spelled AlignBotton. The resource
                 // entry has to carry that exact spelling for this lookup to find it.
-                return ResourceManager.GetString("AlignBotton", tCLgPv2USF);
+                return ResourceManager.GetString("AlignBotton", resourceCulture);
             }
         }
         
@@ -240,7 +240,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlignCenter {
             get {
-                return ResourceManager.GetString("AlignCenter", tCLgPv2USF);
+                return ResourceManager.GetString("AlignCenter", resourceCulture);
             }
         }
         
@@ -251,7 +251,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The top-level Align* keys repeat the text of AppCommands_Align*_Title. They are
                 // independent entries, so rewording one set does not update the other.
-                return ResourceManager.GetString("AlignLeft", tCLgPv2USF);
+                return ResourceManager.GetString("AlignLeft", resourceCulture);
             }
         }
         
@@ -260,7 +260,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlignRight {
             get {
-                return ResourceManager.GetString("AlignRight", tCLgPv2USF);
+                return ResourceManager.GetString("AlignRight", resourceCulture);
             }
         }
         
@@ -269,7 +269,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AlignTop {
             get {
-                return ResourceManager.GetString("AlignTop", tCLgPv2USF);
+                return ResourceManager.GetString("AlignTop", resourceCulture);
             }
         }
         
@@ -280,7 +280,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The key is AllEditor_Name while the text is "Everything". Only the key literal
                 // ties a caller to this entry, not the wording.
-                return ResourceManager.GetString("AllEditor_Name", tCLgPv2USF);
+                return ResourceManager.GetString("AllEditor_Name", resourceCulture);
             }
         }
         
@@ -292,7 +292,7 @@ namespace ConfigSuite.Internationalization {
                 // %1 is the shortcut text and must be replaced by the caller before display. A
                 // {0}-style format call would leave the marker showing, for example "Activation
                 // Shortcut %1 already exist" stays as it is.
-                return ResourceManager.GetString("AnchorNotUnique", tCLgPv2USF);
+                return ResourceManager.GetString("AnchorNotUnique", resourceCulture);
             }
         }
         
@@ -301,7 +301,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AngleValidationError {
             get {
-                return ResourceManager.GetString("AngleValidationError", tCLgPv2USF);
+                return ResourceManager.GetString("AngleValidationError", resourceCulture);
             }
         }
         
@@ -310,7 +310,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AccessEngineering_Title {
             get {
-                return ResourceManager.GetString("AppCommands_AccessEngineering_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AccessEngineering_Title", resourceCulture);
             }
         }
         
@@ -322,7 +322,7 @@ namespace ConfigSuite.Internationalization {
                 // This description has the same text as
                 // AppCommands_EngineeringSecurity_TooltipDescription but is its own key. Updating
                 // the wording in one entry leaves the other as it was.
-                return ResourceManager.GetString("AppCommands_AccessEngineering_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AccessEngineering_TooltipDescription", resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AccessEngineering_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_AccessEngineering_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AccessEngineering_TooltipTitle", resourceCulture);
             }
         }
         
@@ -343,7 +343,7 @@ namespace ConfigSuite.Internationalization {
                 // Each command has separate Title, TooltipTitle and TooltipDescription entries, so
                 // each can be worded for its own length. Here the Title "Add exist" is shorter
                 // than the TooltipTitle "Add Script Reference".
-                return ResourceManager.GetString("AppCommands_AddScriptRef_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AddScriptRef_Title", resourceCulture);
             }
         }
         
@@ -354,7 +354,7 @@ namespace ConfigSuite.Internationalization {
             // The description is a full sentence, while the Title and TooltipTitle are short. The
             // three are kept apart so that each fits where it is shown.
             get {
-                return ResourceManager.GetString("AppCommands_AddScriptRef_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AddScriptRef_TooltipDescription", resourceCulture);
             }
         }
         
@@ -363,7 +363,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AddScriptRef_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_AddScriptRef_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AddScriptRef_TooltipTitle", resourceCulture);
             }
         }
         
@@ -374,7 +374,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The Title "Alarms config" and the TooltipTitle "Alarms Config" differ only in
                 // casing, and each is held in its own entry.
-                return ResourceManager.GetString("AppCommands_AlarmsConfig_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlarmsConfig_Title", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This is a long single-line description held as one resource value. Translating
                 // it means replacing the whole value, not parts of it.
-                return ResourceManager.GetString("AppCommands_AlarmsConfig_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlarmsConfig_TooltipDescription", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlarmsConfig_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_AlarmsConfig_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlarmsConfig_TooltipTitle", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // AppCommands_AlignCenter_* and AppCommands_Graphics_InsertAlignCenters_* hold
                 // matching text under different keys. Each pair is looked up on its own.
-                return ResourceManager.GetString("AppCommands_AlignCenter_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignCenter_Title", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlignCenter_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_AlignCenter_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignCenter_TooltipDescription", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlignCenter_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_AlignCenter_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignCenter_TooltipTitle", resourceCulture);
             }
         }
         
@@ -434,7 +434,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The left-align Title here and AppCommands_Graphics_InsertAlignLefts_Title share
                 // wording but not storage. Editing one leaves the other unchanged.
-                return ResourceManager.GetString("AppCommands_AlignLeft_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignLeft_Title", resourceCulture);
             }
         }
         
@@ -443,7 +443,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlignLeft_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_AlignLeft_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignLeft_TooltipDescription", resourceCulture);
             }
         }
         
@@ -452,7 +452,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlignLeft_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_AlignLeft_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignLeft_TooltipTitle", resourceCulture);
             }
         }
         
@@ -461,7 +461,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlignRight_Title {
             get {
-                return ResourceManager.GetString("AppCommands_AlignRight_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignRight_Title", resourceCulture);
             }
         }
         
@@ -470,7 +470,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlignRight_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_AlignRight_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignRight_TooltipDescription", resourceCulture);
             }
         }
         
@@ -479,7 +479,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_AlignRight_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_AlignRight_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_AlignRight_TooltipTitle", resourceCulture);
             }
         }
         
@@ -489,7 +489,7 @@ namespace ConfigSuite.Internationalization {
         public static string AppCommands_BackupProject_Title {
             get {
                 // The backup Title and TooltipTitle are the same words in separate entries.
-                return ResourceManager.GetString("AppCommands_BackupProject_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_BackupProject_Title", resourceCulture);
             }
         }
         
@@ -498,7 +498,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_BackupProject_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_BackupProject_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_BackupProject_TooltipDescription", resourceCulture);
             }
         }
         
@@ -507,7 +507,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_BackupProject_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_BackupProject_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_BackupProject_TooltipTitle", resourceCulture);
             }
         }
         
@@ -518,7 +518,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The Title reads "Build Windows" and the TooltipTitle reads "Building Windows".
                 // They are distinct entries, so they can differ.
-                return ResourceManager.GetString("AppCommands_BuildWindow_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_BuildWindow_Title", resourceCulture);
             }
         }
         
@@ -529,7 +529,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // &apos; in the doc comment stands for a plain apostrophe. The value holds
                 // "client's" with an ordinary ' character.
-                return ResourceManager.GetString("AppCommands_BuildWindow_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_BuildWindow_TooltipDescription", resourceCulture);
             }
         }
         
@@ -538,7 +538,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_BuildWindow_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_BuildWindow_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_BuildWindow_TooltipTitle", resourceCulture);
             }
         }
         
@@ -549,7 +549,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The Title and TooltipTitle for the shortcut command differ in length. The two
                 // are kept apart for that reason.
-                return ResourceManager.GetString("AppCommands_CreateShortcut_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_CreateShortcut_Title", resourceCulture);
             }
         }
         
@@ -562,7 +562,7 @@ namespace ConfigSuite.Internationalization {
                 // In the doc comment above, &lt; and &gt; stand for the characters < and >. The
                 // value holds <projectname> and <logon> literally. The text also spans two lines,
                 // so the break is part of the resource value.
-                return ResourceManager.GetString("AppCommands_CreateShortcut_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_CreateShortcut_TooltipDescription", resourceCulture);
             }
         }
         
@@ -571,7 +571,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_CreateShortcut_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_CreateShortcut_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_CreateShortcut_TooltipTitle", resourceCulture);
             }
         }
         
@@ -581,7 +581,7 @@ namespace ConfigSuite.Internationalization {
         public static string AppCommands_DataWatcher_Title {
             // Data Watcher is used as both the Title and the TooltipTitle, stored twice.
             get {
-                return ResourceManager.GetString("AppCommands_DataWatcher_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DataWatcher_Title", resourceCulture);
             }
         }
         
@@ -590,7 +590,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DataWatcher_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_DataWatcher_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DataWatcher_TooltipDescription", resourceCulture);
             }
         }
         
@@ -599,7 +599,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DataWatcher_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_DataWatcher_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DataWatcher_TooltipTitle", resourceCulture);
             }
         }
         
@@ -610,7 +610,7 @@ namespace ConfigSuite.Internationalization {
             // The casing differs between the Title "Date and Time" and the TooltipTitle "Date And
             // Time". This works because they are separate entries.
             get {
-                return ResourceManager.GetString("AppCommands_DateTime_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DateTime_Title", resourceCulture);
             }
         }
         
@@ -619,7 +619,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DateTime_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_DateTime_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DateTime_TooltipDescription", resourceCulture);
             }
         }
         
@@ -628,7 +628,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DateTime_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_DateTime_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DateTime_TooltipTitle", resourceCulture);
             }
         }
         
@@ -639,7 +639,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The Title and TooltipTitle for the tag index command are the same words in two
                 // entries. The description between them is held separately.
-                return ResourceManager.GetString("AppCommands_DecreaseTagIndex_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DecreaseTagIndex_Title", resourceCulture);
             }
         }
         
@@ -648,7 +648,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DecreaseTagIndex_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_DecreaseTagIndex_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DecreaseTagIndex_TooltipDescription", resourceCulture);
             }
         }
         
@@ -657,7 +657,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DecreaseTagIndex_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_DecreaseTagIndex_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DecreaseTagIndex_TooltipTitle", resourceCulture);
             }
         }
         
@@ -668,7 +668,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The driver structure Title and TooltipTitle share wording. A separate
                 // DriverTagIntegration entry reuses the same TooltipTitle text.
-                return ResourceManager.GetString("AppCommands_DriverStructure_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DriverStructure_Title", resourceCulture);
             }
         }
         
@@ -677,7 +677,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DriverStructure_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_DriverStructure_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DriverStructure_TooltipDescription", resourceCulture);
             }
         }
         
@@ -686,7 +686,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DriverStructure_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_DriverStructure_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DriverStructure_TooltipTitle", resourceCulture);
             }
         }
         
@@ -695,7 +695,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DriverTagIntegration_Title {
             get {
-                return ResourceManager.GetString("AppCommands_DriverTagIntegration_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DriverTagIntegration_Title", resourceCulture);
             }
         }
         
@@ -704,7 +704,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_DriverTagIntegration_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_DriverTagIntegration_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DriverTagIntegration_TooltipDescription", resourceCulture);
             }
         }
         
@@ -715,7 +715,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This tooltip title has the same text as AppCommands_DriverStructure_TooltipTitle
                 // but is a separate key. Changing it here leaves the driver structure title alone.
-                return ResourceManager.GetString("AppCommands_DriverTagIntegration_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_DriverTagIntegration_TooltipTitle", resourceCulture);
             }
         }
         
@@ -726,7 +726,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The edit tunneling Title and TooltipTitle match, and each is looked up under its
                 // own key.
-                return ResourceManager.GetString("AppCommands_EditTunneling_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EditTunneling_Title", resourceCulture);
             }
         }
         
@@ -735,7 +735,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_EditTunneling_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_EditTunneling_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EditTunneling_TooltipDescription", resourceCulture);
             }
         }
         
@@ -744,7 +744,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_EditTunneling_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_EditTunneling_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EditTunneling_TooltipTitle", resourceCulture);
             }
         }
         
@@ -753,7 +753,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_EngineeringNumberOfTags_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_EngineeringNumberOfTags_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EngineeringNumberOfTags_TooltipTitle", resourceCulture);
             }
         }
         
@@ -764,7 +764,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The Label and Title entries for engineering security hold identical text. They
                 // are separate keys, so each place that shows them can be reworded on its own.
-                return ResourceManager.GetString("AppCommands_EngineeringSecurity_Label", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EngineeringSecurity_Label", resourceCulture);
             }
         }
         
@@ -773,7 +773,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_EngineeringSecurity_Title {
             get {
-                return ResourceManager.GetString("AppCommands_EngineeringSecurity_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EngineeringSecurity_Title", resourceCulture);
             }
         }
         
@@ -785,7 +785,7 @@ namespace ConfigSuite.Internationalization {
                 // This text matches AppCommands_AccessEngineering_TooltipDescription word for
                 // word, yet the two are separate entries. Both need the same edit if they are to
                 // stay alike.
-                return ResourceManager.GetString("AppCommands_EngineeringSecurity_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EngineeringSecurity_TooltipDescription", resourceCulture);
             }
         }
         
@@ -796,7 +796,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The event fall-through command shows a Title and a description here. They are
                 // looked up independently.
-                return ResourceManager.GetString("AppCommands_EventFallThrough_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EventFallThrough_Title", resourceCulture);
             }
         }
         
@@ -807,7 +807,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This value is one long paragraph with no line breaks. Any layout wrapping comes
                 // from where it is shown, not from the resource.
-                return ResourceManager.GetString("AppCommands_EventFallThrough_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EventFallThrough_TooltipDescription", resourceCulture);
             }
         }
         
@@ -816,7 +816,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_EventsHistory_Title {
             get {
-                return ResourceManager.GetString("AppCommands_EventsHistory_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EventsHistory_Title", resourceCulture);
             }
         }
         
@@ -827,7 +827,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The .cse extension in this text is wording only. Nothing in this getter checks
                 // file names against it.
-                return ResourceManager.GetString("AppCommands_EventsHistory_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_EventsHistory_TooltipDescription", resourceCulture);
             }
         }
         
@@ -838,7 +838,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The short Title "Export" and the TooltipTitle "Project Export" are separate
                 // entries, matching the pattern of the other commands.
-                return ResourceManager.GetString("AppCommands_Export_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Export_Title", resourceCulture);
             }
         }
         
@@ -862,7 +862,7 @@ namespace ConfigSuite.Internationalization {
                 // The value holds line breaks and blank lines between its steps. Trimming it or
                 // joining it onto one line changes how the steps are laid out, and a translation
                 // has to keep the same breaks to keep the same shape.
-                return ResourceManager.GetString("AppCommands_Export_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Export_TooltipDescription", resourceCulture);
             }
         }
         
@@ -871,7 +871,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Export_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Export_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Export_TooltipTitle", resourceCulture);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The .csal extension appears only inside the message. This class does not use it
                 // to build or check a path.
-                return ResourceManager.GetString("AppCommands_ExportAlarm_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportAlarm_TooltipDescription", resourceCulture);
             }
         }
         
@@ -893,7 +893,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The .cspf extension is part of the text. Changing it here does not change any
                 // file handling in this class.
-                return ResourceManager.GetString("AppCommands_ExportAlarmNotification_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportAlarmNotification_TooltipDescription", resourceCulture);
             }
         }
         
@@ -904,7 +904,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The .cse extension named here is also named in the event history description.
                 // They are two entries, so each carries its own copy.
-                return ResourceManager.GetString("AppCommands_ExportHistory_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportHistory_TooltipDescription", resourceCulture);
             }
         }
         
@@ -915,7 +915,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The .csl extension sits only in the tooltip text. This getter does not read or
                 // act on it.
-                return ResourceManager.GetString("AppCommands_ExportLanguage_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportLanguage_TooltipDescription", resourceCulture);
             }
         }
         
@@ -924,7 +924,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ExportRecipe_Title {
             get {
-                return ResourceManager.GetString("AppCommands_ExportRecipe_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportRecipe_Title", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ConfigSuite.Internationalization {
                 // The .csr extension is repeated in
                 // AppCommands_ExportRecipeCommand_TooltipDescription. Both entries need the same
                 // edit if the extension wording changes.
-                return ResourceManager.GetString("AppCommands_ExportRecipe_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportRecipe_TooltipDescription", resourceCulture);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_ExportRecipe_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_ExportRecipe_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportRecipe_TooltipTitle", resourceCulture);
             }
         }
         
@@ -956,7 +956,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This text shares the .csr extension with the recipe export description above,
                 // but it is held under its own key.
-                return ResourceManager.GetString("AppCommands_ExportRecipeCommand_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportRecipeCommand_TooltipDescription", resourceCulture);
             }
         }
         
@@ -966,7 +966,7 @@ namespace ConfigSuite.Internationalization {
         public static string AppCommands_ExportTrigger_TooltipDescription {
             get {
                 // The .cstg extension is display text only. This property just returns it.
-                return ResourceManager.GetString("AppCommands_ExportTrigger_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportTrigger_TooltipDescription", resourceCulture);
             }
         }
         
@@ -976,7 +976,7 @@ namespace ConfigSuite.Internationalization {
         public static string AppCommands_ExportTunneling_TooltipDescription {
             get {
                 // The .cste extension appears only in the message text. Nothing here checks it.
-                return ResourceManager.GetString("AppCommands_ExportTunneling_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportTunneling_TooltipDescription", resourceCulture);
             }
         }
         
@@ -987,7 +987,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The .cscf extension is part of the resource value. It is not used for any lookup
                 // in this class.
-                return ResourceManager.GetString("AppCommands_ExportUserFunctionCommand_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_ExportUserFunctionCommand_TooltipDescription", resourceCulture);
             }
         }
         
@@ -998,7 +998,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The Title and TooltipTitle for factory export share wording but are separate
                 // entries. Either can be changed without touching the other.
-                return ResourceManager.GetString("AppCommands_FactExport_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_FactExport_Title", resourceCulture);
             }
         }
         
@@ -1007,7 +1007,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_FactExport_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_FactExport_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_FactExport_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1016,7 +1016,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_FactExport_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_FactExport_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_FactExport_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1027,7 +1027,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The factory import entries mirror the export ones in structure. Each is looked
                 // up by its own literal key.
-                return ResourceManager.GetString("AppCommands_FactImport_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_FactImport_Title", resourceCulture);
             }
         }
         
@@ -1036,7 +1036,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_FactImport_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_FactImport_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_FactImport_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1045,7 +1045,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_FactImport_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_FactImport_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_FactImport_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1056,7 +1056,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Title and TooltipTitle both read "Find" but remain two entries. This lets the
                 // caption and the tooltip heading differ per language.
-                return ResourceManager.GetString("AppCommands_Find_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Find_Title", resourceCulture);
             }
         }
         
@@ -1065,7 +1065,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Find_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Find_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Find_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1074,7 +1074,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Find_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Find_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Find_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1083,7 +1083,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_GenerateManifest_Title {
             get {
-                return ResourceManager.GetString("AppCommands_GenerateManifest_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_GenerateManifest_Title", resourceCulture);
             }
         }
         
@@ -1092,7 +1092,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_GenerateManifest_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_GenerateManifest_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_GenerateManifest_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1101,7 +1101,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_GenerateManifest_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_GenerateManifest_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_GenerateManifest_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1112,7 +1112,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The "/None/" suffix appears only in the Title entry. The matching TooltipTitle
                 // holds the bare name "Alarm", so the two must not be merged.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlarm_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlarm_Title", resourceCulture);
             }
         }
         
@@ -1121,7 +1121,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlarm_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlarm_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlarm_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1132,7 +1132,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The tooltip heading is the bare "Alarm", which differs from the Title with its
                 // suffix.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlarm_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlarm_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This description says "sites" where the sibling entries say "positions". Each is
                 // its own resource value, and nothing in code compares them.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignBottoms_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignBottoms_Title", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignBottoms_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignBottoms_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignBottoms_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignBottoms_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignBottoms_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignBottoms_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignCenters_Title {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignCenters_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignCenters_Title", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignCenters_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignCenters_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignCenters_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignCenters_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignCenters_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignCenters_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1199,7 +1199,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This entry matches AppCommands_AlignLeft_Title in text. It is looked up under
                 // its own key.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignLefts_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignLefts_Title", resourceCulture);
             }
         }
         
@@ -1208,7 +1208,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignLefts_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignLefts_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignLefts_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1217,7 +1217,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignLefts_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignLefts_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignLefts_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1226,7 +1226,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignMiddles_Title {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignMiddles_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignMiddles_Title", resourceCulture);
             }
         }
         
@@ -1237,7 +1237,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // This description belongs to the middles command; the key, not the wording,
                 // decides which command it is for.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignMiddles_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignMiddles_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1246,7 +1246,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignMiddles_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignMiddles_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignMiddles_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1255,7 +1255,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignRights_Title {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignRights_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignRights_Title", resourceCulture);
             }
         }
         
@@ -1264,7 +1264,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignRights_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignRights_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignRights_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1273,7 +1273,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignRights_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignRights_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignRights_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1284,7 +1284,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Align tops exists both as the top-level AlignTop key and here. The two are
                 // separate resource entries.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignTops_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignTops_Title", resourceCulture);
             }
         }
         
@@ -1293,7 +1293,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignTops_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignTops_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignTops_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1302,7 +1302,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertAlignTops_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignTops_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertAlignTops_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1313,7 +1313,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The bar graph Title and TooltipTitle are identical in text but stored
                 // separately.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBarGraph_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBarGraph_Title", resourceCulture);
             }
         }
         
@@ -1322,7 +1322,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertBarGraph_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBarGraph_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBarGraph_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1331,7 +1331,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertBarGraph_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBarGraph_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBarGraph_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1342,7 +1342,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Like the alarm command, the bitmap Title carries "/None/" while its TooltipTitle
                 // does not. The two are kept as separate entries.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBitmap_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBitmap_Title", resourceCulture);
             }
         }
         
@@ -1351,7 +1351,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertBitmap_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBitmap_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBitmap_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1361,7 +1361,7 @@ namespace ConfigSuite.Internationalization {
         public static string AppCommands_Graphics_InsertBitmap_TooltipTitle {
             get {
                 // The bitmap TooltipTitle has no suffix. Keep it apart from the Title entry.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBitmap_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBitmap_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1370,7 +1370,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertBrowser_Title {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBrowser_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBrowser_Title", resourceCulture);
             }
         }
         
@@ -1381,7 +1381,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // &quot; in the doc comment stands for a double quote. The value wraps the browser
                 // name in real " characters.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBrowser_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBrowser_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1390,7 +1390,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertBrowser_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertBrowser_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertBrowser_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1400,7 +1400,7 @@ namespace ConfigSuite.Internationalization {
         public static string AppCommands_Graphics_InsertButton_Title {
             get {
                 // The button Title and TooltipTitle are identical in text but kept as two lookups.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertButton_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertButton_Title", resourceCulture);
             }
         }
         
@@ -1409,7 +1409,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertButton_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertButton_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertButton_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1418,7 +1418,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertButton_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertButton_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertButton_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1429,7 +1429,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The checkbox Title ends in "/None/" and its TooltipTitle does not. Any
                 // translation has to keep that difference entry by entry.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertCheckBox_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertCheckBox_Title", resourceCulture);
             }
         }
         
@@ -1438,7 +1438,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertCheckBox_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertCheckBox_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertCheckBox_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1449,7 +1449,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The checkbox TooltipTitle is the plain name and is stored separately from the
                 // suffixed Title.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertCheckBox_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertCheckBox_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1460,7 +1460,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Combo Box appears as both the Title and the TooltipTitle, each under its own
                 // key.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertComboBox_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertComboBox_Title", resourceCulture);
             }
         }
         
@@ -1469,7 +1469,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertComboBox_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertComboBox_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertComboBox_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1478,7 +1478,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertComboBox_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertComboBox_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertComboBox_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1489,7 +1489,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // Dashboard has matching Title and TooltipTitle texts. Both are read separately on
                 // each access.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDashboard_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDashboard_Title", resourceCulture);
             }
         }
         
@@ -1498,7 +1498,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertDashboard_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDashboard_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDashboard_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1507,7 +1507,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertDashboard_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDashboard_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDashboard_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1518,7 +1518,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The data grid Title also carries "/None/". Its TooltipTitle is the plain "Data
                 // Grid", stored separately.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDataGrid_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDataGrid_Title", resourceCulture);
             }
         }
         
@@ -1527,7 +1527,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertDataGrid_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDataGrid_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDataGrid_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1538,7 +1538,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The data grid TooltipTitle is the plain name, without the suffix that the Title
                 // carries.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDataGrid_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDataGrid_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1549,7 +1549,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The date/time picker Title and TooltipTitle share wording, but there is one
                 // resource entry for each.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDateTimePicker_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDateTimePicker_Title", resourceCulture);
             }
         }
         
@@ -1558,7 +1558,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertDateTimePicker_TooltipDescription {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDateTimePicker_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDateTimePicker_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1567,7 +1567,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertDateTimePicker_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDateTimePicker_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDateTimePicker_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1578,7 +1578,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The spacing command Title and TooltipTitle match. Either can be reworded
                 // independently.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseHorizontalSpacing_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseHorizontalSpacing_Title", resourceCulture);
             }
         }
         
@@ -1590,7 +1590,7 @@ namespace ConfigSuite.Internationalization {
                 // The 0.25 cm figure exists only as display text. Nothing in this class reads it
                 // back, so editing the resource changes what the tooltip says, not how far objects
                 // move.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseHorizontalSpacing_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseHorizontalSpacing_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1599,7 +1599,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertDecreaseHorizontalSpacing_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseHorizontalSpacing_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseHorizontalSpacing_TooltipTitle", resourceCulture);
             }
         }
         
@@ -1610,7 +1610,7 @@ namespace ConfigSuite.Internationalization {
             get {
                 // The vertical spacing Title and TooltipTitle share text. Both are separate
                 // entries.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseVerticalSpacing_Title", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseVerticalSpacing_Title", resourceCulture);
             }
         }
         
@@ -1622,7 +1622,7 @@ namespace ConfigSuite.Internationalization {
                 // As with the horizontal case, 0.25 cm is only wording in the resource. The
                 // vertical and horizontal texts are separate entries, so changing the step in one
                 // does not change the other.
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseVerticalSpacing_TooltipDescription", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseVerticalSpacing_TooltipDescription", resourceCulture);
             }
         }
         
@@ -1631,7 +1631,7 @@ namespace ConfigSuite.Internationalization {
         /// </summary>
         public static string AppCommands_Graphics_InsertDecreaseVerticalSpacing_TooltipTitle {
             get {
-                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseVerticalSpacing_TooltipTitle", tCLgPv2USF);
+                return ResourceManager.GetString("AppCommands_Graphics_InsertDecreaseVerticalSpacing_TooltipTitle", resourceCulture);
             }
         }
     }
