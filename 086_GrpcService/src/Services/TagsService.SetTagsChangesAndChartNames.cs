@@ -20,7 +20,7 @@ namespace GrpcService.Services
     public partial class TagsService : Tags.TagsBase
     {
         // TagManager.SavedVersion as last sent by GetChanges; a change marks the reply NeedsReload.
-        private static int kLIFvYIJ31t;
+        private static int lastSentSavedVersion;
 
         #region Methods
         public override Task<SetTagsReply> SetTags(SetTagsRequest request, Grpc.Core.ServerCallContext context)
@@ -34,10 +34,10 @@ namespace GrpcService.Services
                 ServiceCommonTypes.Tags.StateInfoWithTypeServer newData = new ServiceCommonTypes.Tags.StateInfoWithTypeServer();
                 newData.TagsData = new ServiceCommonTypes.Tags.ChangedItemWithTypeServer[values.Length];
 
-                if (kLIFvYIJ31t != TagManager.SavedVersion)
+                if (lastSentSavedVersion != TagManager.SavedVersion)
                 {
                     newData.NeedsReload = true;
-                    kLIFvYIJ31t = TagManager.SavedVersion;
+                    lastSentSavedVersion = TagManager.SavedVersion;
                 }
                 else
                     newData.NeedsReload = false;
