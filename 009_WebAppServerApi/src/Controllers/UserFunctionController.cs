@@ -55,15 +55,15 @@ namespace WebAppServerApi.Controllers
 
                 for (int i = 0; i < par.Length; i++)
                 {
-                    string str2 = model.parameters[i];
+                    string parameterText = model.parameters[i];
 
                     if(par[i].ParameterType.BaseType != null)
                     {
                         if (par[i].ParameterType.BaseType.Name == "Array")
                         {
-                            if (str2.StartsWith('[') && str2.EndsWith(']'))
+                            if (parameterText.StartsWith('[') && parameterText.EndsWith(']'))
                             {
-                                str2 = str2.Substring(1, str2.Length - 2);                                
+                                parameterText = parameterText.Substring(1, parameterText.Length - 2);                                
                             }
                         }
                     }
@@ -165,7 +165,7 @@ namespace WebAppServerApi.Controllers
                         case "UInt32[]":
                         case "UInt64[]":
                         case "UInt16[]":
-                            arData = str2.Split(',');
+                            arData = parameterText.Split(',');
 
                             var dbls = Array.ConvertAll(arData, int.Parse);
 
@@ -173,29 +173,29 @@ namespace WebAppServerApi.Controllers
                             break;
                         case "Double[]":
                         case "Single[]":
-                            arData = str2.Split(',');
+                            arData = parameterText.Split(',');
                             var dbls2 = Array.ConvertAll(arData, double.Parse);
                             parameters[i] = ConvertArray(dbls2, par[i].ParameterType.GetElementType());
                             break;
                         case "String[]":
-                            parameters[i] = str2.Split(',');
+                            parameters[i] = parameterText.Split(',');
                             break;
                         case "String":
-                            parameters[i] = str2;
+                            parameters[i] = parameterText;
                             break;
                         case "Boolean[]":
-                            arData = str2.Split(',');
+                            arData = parameterText.Split(',');
 
                             var bools = Array.ConvertAll(arData, bool.Parse);
                             parameters[i] = bools;
                             break;
                         case "DateTime[]":
-                            arData = str2.Split(',');
+                            arData = parameterText.Split(',');
                             var dbls1Dt = Array.ConvertAll(arData, DateTime.Parse);
                             parameters[i] = dbls1Dt;
                             break;
                         case "Object[]":
-                            arData = str2.Split(',');
+                            arData = parameterText.Split(',');
 
                             object[]? inputArray = new object[arData.Length];
 
