@@ -177,20 +177,20 @@ public abstract class SVSecurity
     [DrasaLin("bool RemoveUser(string sName)", "ZentaDex_PHISecurity_RemoveUser")]
     public static bool RemoveUser(string sName)
     {
-        bool flag;
+        bool removed;
         // If the current user is being removed, they are logged off first, so the session never
         // refers to a deleted user. Names are compared after trimming on both sides.
         if (SecurityHandler.CurrentUser.Name.Trim() == sName.Trim())
             Logoff();
         // While the viewer runs, removal goes to the service with no local count check.
         if (ViewerTagManager.IsRunning)
-            flag = ServiceClientHelper.RemoveUser(sName);
+            removed = ServiceClientHelper.RemoveUser(sName);
         else if (ProjectSettingsHandler.Users == null || ProjectSettingsHandler.Users.Count <= 1)
-            flag = false;
+            removed = false;
         else
-            flag = SecurityHandler.removeUser(sName);
+            removed = SecurityHandler.removeUser(sName);
 
-        return flag;
+        return removed;
     }
 
     /// <summary>
@@ -408,23 +408,23 @@ public abstract class SVSecurity
     [DrasaLin("bool GetObjectCanDoAction(string docName, string objectName, string profileName)", "ZentaDex_PHISecurity_GetObjectCanDoAction1")]
     public static bool GetObjectCanDoAction(string docName, string objectName, string profileName)
     {
-        string str1 = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
-        string str2 = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        string graphicPath = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        string templatePath = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
         // The .gra file under the graphics path wins when it exists; otherwise the .tplt path is
         // used whether or not that file exists. Directory separators become '/' in both candidates
         // before the lookup.
-        Dictionary<string, Dictionary<long?, bool?>> dictionary = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(str1) ? str1 : str2, "CanEditDoActionPermissions");
-        if (!dictionary.ContainsKey(objectName))
+        Dictionary<string, Dictionary<long?, bool?>> objectsSecurity = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(graphicPath) ? graphicPath : templatePath, "CanEditDoActionPermissions");
+        if (!objectsSecurity.ContainsKey(objectName))
             return false;
         LocalSecurityConfig localSecurityConfig = new LocalSecurityConfig();
         // Only entries whose key and value are both set are copied, so a half-filled entry in the
         // file counts as absent rather than as false.
-        foreach (KeyValuePair<long?, bool?> keyValuePair in dictionary[objectName])
+        foreach (KeyValuePair<long?, bool?> keyValuePair in objectsSecurity[objectName])
         {
             long? key = keyValuePair.Key;
-            bool? nullable = keyValuePair.Value;
-            if (key.HasValue && nullable.HasValue)
-                localSecurityConfig.Permissions.Add(key.Value, nullable.Value);
+            bool? permission = keyValuePair.Value;
+            if (key.HasValue && permission.HasValue)
+                localSecurityConfig.Permissions.Add(key.Value, permission.Value);
         }
 
         PermissionConfig[] permissionConfigArray = PermissionHandler.getCanEditDoActionPermissions(new ObjectSecurity
@@ -452,23 +452,23 @@ public abstract class SVSecurity
     [DrasaLin("Dictionary<string, bool> GetObjectCanDoAction(string docName, string objectName)", "ZentaDex_PHISecurity_GetObjectCanDoAction2")]
     public static Dictionary<string, bool> GetObjectCanDoAction(string docName, string objectName)
     {
-        Dictionary<string, bool> dictionary1 = new Dictionary<string, bool>();
-        string str1 = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
-        string str2 = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        Dictionary<string, bool> profilePermissions = new Dictionary<string, bool>();
+        string graphicPath = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        string templatePath = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
         // Same file choice as the single-profile overload: the .gra file if present, else the
         // .tplt path, with separators turned into '/'.
-        Dictionary<string, Dictionary<long?, bool?>> dictionary2 = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(str1) ? str1 : str2, "CanEditDoActionPermissions");
+        Dictionary<string, Dictionary<long?, bool?>> objectsSecurity = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(graphicPath) ? graphicPath : templatePath, "CanEditDoActionPermissions");
         // An unknown object yields an empty dictionary, not null, so callers can enumerate it
         // without a check.
-        if (dictionary2.ContainsKey(objectName))
+        if (objectsSecurity.ContainsKey(objectName))
         {
             LocalSecurityConfig localSecurityConfig = new LocalSecurityConfig();
-            foreach (KeyValuePair<long?, bool?> keyValuePair in dictionary2[objectName])
+            foreach (KeyValuePair<long?, bool?> keyValuePair in objectsSecurity[objectName])
             {
                 long? key = keyValuePair.Key;
-                bool? nullable = keyValuePair.Value;
-                if (key.HasValue && nullable.HasValue)
-                    localSecurityConfig.Permissions.Add(key.Value, nullable.Value);
+                bool? permission = keyValuePair.Value;
+                if (key.HasValue && permission.HasValue)
+                    localSecurityConfig.Permissions.Add(key.Value, permission.Value);
             }
 
             PermissionConfig[] permissionConfigArray = PermissionHandler.getCanEditDoActionPermissions(new ObjectSecurity
@@ -480,11 +480,11 @@ public abstract class SVSecurity
                 // Dictionary.Add throws if two entries share a ProfileName, so each profile must
                 // appear at most once in the permission list.
                 foreach (PermissionConfig permissionConfig in permissionConfigArray)
-                    dictionary1.Add(permissionConfig.ProfileName, permissionConfig.IsPermissionTrue);
+                    profilePermissions.Add(permissionConfig.ProfileName, permissionConfig.IsPermissionTrue);
             }
         }
 
-        return dictionary1;
+        return profilePermissions;
     }
 
     /// <summary>
@@ -499,20 +499,20 @@ public abstract class SVSecurity
         // A null profile can never match, so it returns false before any file is read.
         if (profileName == null)
             return false;
-        string str1 = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
-        string str2 = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        string graphicPath = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        string templatePath = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
         // E-signature permissions are read from the "CanESign" section of the same document file
         // that holds the action permissions.
-        Dictionary<string, Dictionary<long?, bool?>> dictionary = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(str1) ? str1 : str2, "CanESign");
-        if (!dictionary.ContainsKey(objectName))
+        Dictionary<string, Dictionary<long?, bool?>> objectsSecurity = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(graphicPath) ? graphicPath : templatePath, "CanESign");
+        if (!objectsSecurity.ContainsKey(objectName))
             return false;
         LocalSecurityConfig localSecurityConfig = new LocalSecurityConfig();
-        foreach (KeyValuePair<long?, bool?> keyValuePair in dictionary[objectName])
+        foreach (KeyValuePair<long?, bool?> keyValuePair in objectsSecurity[objectName])
         {
             long? key = keyValuePair.Key;
-            bool? nullable = keyValuePair.Value;
-            if (key.HasValue && nullable.HasValue)
-                localSecurityConfig.Permissions.Add(key.Value, nullable.Value);
+            bool? permission = keyValuePair.Value;
+            if (key.HasValue && permission.HasValue)
+                localSecurityConfig.Permissions.Add(key.Value, permission.Value);
         }
 
         PermissionConfig[] permissionConfigArray = PermissionHandler.getCanEsignPermissions(new ObjectSecurity()
@@ -540,21 +540,21 @@ public abstract class SVSecurity
     [DrasaLin("Dictionary<string, bool> GetObjectCanESign(string docName, string objectName)", "ZentaDex_PHISecurity_GetObjectCanESign2")]
     public static Dictionary<string, bool> GetObjectCanESign(string docName, string objectName)
     {
-        Dictionary<string, bool> dictionary1 = new Dictionary<string, bool>();
-        string str1 = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
-        string str2 = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        Dictionary<string, bool> profilePermissions = new Dictionary<string, bool>();
+        string graphicPath = Paths.FormPath(Paths.GraphicsPath, docName + ".gra").Replace(Path.DirectorySeparatorChar.ToString(), "/");
+        string templatePath = Paths.FormPath(Paths.TemplatesPath, docName + ".tplt").Replace(Path.DirectorySeparatorChar.ToString(), "/");
         // This is the same lookup as the single-profile e-signature overload, but it returns every
         // profile's result keyed by profile name.
-        Dictionary<string, Dictionary<long?, bool?>> dictionary2 = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(str1) ? str1 : str2, "CanESign");
-        if (dictionary2.ContainsKey(objectName))
+        Dictionary<string, Dictionary<long?, bool?>> objectsSecurity = PermissionHandler.ReadObjectsSecurityConfig(File.Exists(graphicPath) ? graphicPath : templatePath, "CanESign");
+        if (objectsSecurity.ContainsKey(objectName))
         {
             LocalSecurityConfig localSecurityConfig = new LocalSecurityConfig();
-            foreach (KeyValuePair<long?, bool?> keyValuePair in dictionary2[objectName])
+            foreach (KeyValuePair<long?, bool?> keyValuePair in objectsSecurity[objectName])
             {
                 long? key = keyValuePair.Key;
-                bool? nullable = keyValuePair.Value;
-                if (key.HasValue && nullable.HasValue)
-                    localSecurityConfig.Permissions.Add(key.Value, nullable.Value);
+                bool? permission = keyValuePair.Value;
+                if (key.HasValue && permission.HasValue)
+                    localSecurityConfig.Permissions.Add(key.Value, permission.Value);
             }
 
             PermissionConfig[] permissionConfigArray = PermissionHandler.getCanEsignPermissions(new ObjectSecurity()
@@ -564,10 +564,10 @@ public abstract class SVSecurity
             if (permissionConfigArray != null)
             {
                 foreach (PermissionConfig permissionConfig in permissionConfigArray)
-                    dictionary1.Add(permissionConfig.ProfileName, permissionConfig.IsPermissionTrue);
+                    profilePermissions.Add(permissionConfig.ProfileName, permissionConfig.IsPermissionTrue);
             }
         }
 
-        return dictionary1;
+        return profilePermissions;
     }
 }
