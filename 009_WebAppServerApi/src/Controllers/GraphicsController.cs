@@ -310,8 +310,7 @@ public class GraphicsController : ControllerBase
 
 		try
 		{
-			string dashboardFilePart1Content = SVFile.ReadBuffer(dashboardFilePath);
-			return dashboardFilePart1Content;
+			return SVFile.ReadBuffer(dashboardFilePath);
 		}
 		catch
 		{

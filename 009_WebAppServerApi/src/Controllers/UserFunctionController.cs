@@ -238,9 +238,7 @@ namespace WebAppServerApi.Controllers
                     }
                 }
 
-                var res = methodInfo.Invoke(null, parameters);
-
-                return res;
+                return methodInfo.Invoke(null, parameters);
             }
             catch (Exception e)
             {

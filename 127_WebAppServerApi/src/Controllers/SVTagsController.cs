@@ -235,32 +235,27 @@ namespace WebAppServerApi.Controllers
         [HttpPost("CreateTagsGroup")]
         public bool CreateTagsGroup([FromBody] TagsGroupModel model)
         {
-            bool res = SVTags.CreateTagsGroup(model.GroupName);
-            return res;
+            return SVTags.CreateTagsGroup(model.GroupName);
         }
 
         [HttpPost("DeleteTagsGroup")]
         public bool DeleteTagsGroup([FromBody] TagsGroupModel model)
         {
-            bool res = SVTags.DeleteTagsGroup(model.GroupName);
-            return res;
+            return SVTags.DeleteTagsGroup(model.GroupName);
         }
 
         [HttpPost("AddTagsToGroup")]
         public bool AddTagsToGroup([FromBody] TagsGroupModel model)
         {
 
-            var res = SVTags.AddTagsToGroup(model.GroupName, model.TagsName.ToList());
-            return res;
+            return SVTags.AddTagsToGroup(model.GroupName, model.TagsName.ToList());
         }
 
         [HttpPost("RemoveTagsFromGroup")]
         public bool RemoveTagsFromGroup([FromBody] TagsGroupModel model)
         {
 
-            var res = SVTags.RemoveTagsFromGroup(model.GroupName, model.TagsName.ToList());
-
-            return res;
+            return SVTags.RemoveTagsFromGroup(model.GroupName, model.TagsName.ToList());
         }
 
         [HttpPost("GetTagsFromGroup")]
@@ -272,28 +267,24 @@ namespace WebAppServerApi.Controllers
         [HttpPost("GetAlarmConfig")]
         public List<string> GetAlarmConfig([FromBody] AlarmDocModel model)
         {
-            var res = SVTags.GetAlarmConfig(model.DocName);
-            return res;
+            return SVTags.GetAlarmConfig(model.DocName);
         }
 
         [HttpPost("SetAlarmConfig")]
         public bool SetAlarmConfig([FromBody] AlarmDocModel model)
         {
-            bool res = SVTags.SetAlarmConfig(model.DocName, model.SaveType, model.ConnItem);
-            return res;
+            return SVTags.SetAlarmConfig(model.DocName, model.SaveType, model.ConnItem);
         }
 
         [HttpPost("GetSaveHist")]
         public List<string> GetSaveHist([FromBody] SaveHistModel model)
         {
-            var res = SVTags.GetSaveHist(model.TagName);
-            return res;
+            return SVTags.GetSaveHist(model.TagName);
         }
         [HttpPost("SetSaveHist")]
         public bool SetSaveHist([FromBody] SaveHistModel model)
         {
-            bool res = SVTags.SetSaveHist(model.TagName, model.SaveAlarmHist, model.DaysToKeep);
-            return res;
+            return SVTags.SetSaveHist(model.TagName, model.SaveAlarmHist, model.DaysToKeep);
         }
 
         [HttpPost("GetNotificationInfo")]

@@ -1064,8 +1064,7 @@ namespace WebAppServerApi.Controllers
                 auxField = fieldString;
             }
 
-            AlarmFields field = (AlarmFields)Enum.Parse(typeof(AlarmFields), auxField);
-            return field;
+            return (AlarmFields)Enum.Parse(typeof(AlarmFields), auxField);
         }
 
         private AlarmEventHistItem[] MakeAlarmHistoryRequestDataHelper(List<Tuple<string, AlarmFields>> tagNameFields,

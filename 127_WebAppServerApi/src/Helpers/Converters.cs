@@ -55,8 +55,7 @@ public class Converters
                 if (doubleresult.HasValue)
                 {
                     // Values outside the int range throw here, and the catch turns that into null.
-                    int intResult = Convert.ToInt32(doubleresult.Value);
-                    return intResult;
+                    return Convert.ToInt32(doubleresult.Value);
                 }
             }
         }
