@@ -738,8 +738,7 @@ namespace ZentaDex.Libs
                 return HistoryClientHelper.getTagsHistory(tagsName, startDate, endDate, interval);
 
             // Calls the registered multi-tag provider; returns null if it returned null.
-            HistoryItem[] items = getTagsHistory(tagsName, startDate, endDate, interval)?.ToArray();
-            return items;
+            return getTagsHistory(tagsName, startDate, endDate, interval)?.ToArray();
         }
 
         /// <summary>

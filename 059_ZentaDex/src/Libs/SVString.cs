@@ -188,8 +188,7 @@ namespace ZentaDex.Libs
         {
             // string.Clone returns the same instance, so the result is reference-equal to str. A
             // null str throws NullReferenceException.
-            string dest = (string)str.Clone();
-            return dest;
+            return (string)str.Clone();
         }
         [DrasaLin("bool Equals(string a, string b)", "ZentaDex_PHIString_Equals")]
         public static bool Equals(string a, string b)
