@@ -136,8 +136,7 @@ namespace GrpcService.Services
             if(select == null) 
                 select = new List<List<string>>();
 
-            var reply = ConvertProtobuf.ConvertDbItem(select);
-            return reply;
+            return ConvertProtobuf.ConvertDbItem(select);
         }
 
         //read start
