@@ -80,81 +80,81 @@ namespace ZentaDex.Libs
             // array or List<T> is its type name rather than its contents. These branches join the
             // elements instead, so new int[] { 1, 2, 3 } gives "123". Arrays or lists of any other
             // element type, such as string[], reach the last branch and yield their type name.
-            if (arg0 is bool[] array)
+            if (arg0 is bool[] bools)
             {
                 // Each bool becomes "True" or "False", so { true, false } gives "TrueFalse".
-                text = string.Concat(array.Cast<object>());
+                text = string.Concat(bools.Cast<object>());
             }
-            else if (arg0 is byte[] array2)
+            else if (arg0 is byte[] bytes)
             {
                 // Bytes come out as decimal numbers with no separator, so { 1, 255 } gives "1255".
-                text = string.Concat(array2.Cast<object>());
+                text = string.Concat(bytes.Cast<object>());
             }
-            else if (arg0 is char[] array3)
+            else if (arg0 is char[] chars)
             {
-                text = string.Concat(array3.Cast<object>());
+                text = string.Concat(chars.Cast<object>());
             }
-            else if (arg0 is decimal[] array4)
+            else if (arg0 is decimal[] decimals)
             {
-                text = string.Concat(array4.Cast<object>());
+                text = string.Concat(decimals.Cast<object>());
             }
-            else if (arg0 is double[] array5)
+            else if (arg0 is double[] doubles)
             {
                 // Elements go through ToString() with the current culture, so 1.5 can come out as
                 // "1,5" on some machines.
-                text = string.Concat(array5.Cast<object>());
+                text = string.Concat(doubles.Cast<object>());
             }
-            else if (arg0 is float[] array6)
+            else if (arg0 is float[] floats)
             {
-                text = string.Concat(array6.Cast<object>());
+                text = string.Concat(floats.Cast<object>());
             }
-            else if (arg0 is int[] array7)
+            else if (arg0 is int[] ints)
             {
-                text = string.Concat(array7.Cast<object>());
+                text = string.Concat(ints.Cast<object>());
             }
-            else if (arg0 is long[] array8)
+            else if (arg0 is long[] longs)
             {
-                text = string.Concat(array8.Cast<object>());
+                text = string.Concat(longs.Cast<object>());
             }
-            else if (arg0 is short[] array9)
+            else if (arg0 is short[] shorts)
             {
-                text = string.Concat(array9.Cast<object>());
+                text = string.Concat(shorts.Cast<object>());
             }
-            else if (arg0 is List<bool> list)
+            else if (arg0 is List<bool> boolList)
             {
-                text = string.Concat(list.Cast<object>());
+                text = string.Concat(boolList.Cast<object>());
             }
-            else if (arg0 is List<byte> list2)
+            else if (arg0 is List<byte> byteList)
             {
-                text = string.Concat(list2.Cast<object>());
+                text = string.Concat(byteList.Cast<object>());
             }
-            else if (arg0 is List<char> list3)
+            else if (arg0 is List<char> charList)
             {
-                text = string.Concat(list3.Cast<object>());
+                text = string.Concat(charList.Cast<object>());
             }
-            else if (arg0 is List<decimal> list4)
+            else if (arg0 is List<decimal> decimalList)
             {
-                text = string.Concat(list4.Cast<object>());
+                text = string.Concat(decimalList.Cast<object>());
             }
-            else if (arg0 is List<double> list5)
+            else if (arg0 is List<double> doubleList)
             {
-                text = string.Concat(list5.Cast<object>());
+                text = string.Concat(doubleList.Cast<object>());
             }
-            else if (arg0 is List<float> list6)
+            else if (arg0 is List<float> floatList)
             {
-                text = string.Concat(list6.Cast<object>());
+                text = string.Concat(floatList.Cast<object>());
             }
-            else if (arg0 is List<int> list7)
+            else if (arg0 is List<int> intList)
             {
-                text = string.Concat(list7.Cast<object>());
+                text = string.Concat(intList.Cast<object>());
             }
-            else if (arg0 is List<long> list8)
+            else if (arg0 is List<long> longList)
             {
-                text = string.Concat(list8.Cast<object>());
+                text = string.Concat(longList.Cast<object>());
             }
-            else if (arg0 is List<short> list9)
+            else if (arg0 is List<short> shortList)
             {
-                text = string.Concat(list9.Cast<object>());
+                text = string.Concat(shortList.Cast<object>());
             }
             else
             {
