@@ -29,23 +29,23 @@ namespace ZentaDex.Libs
           RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_EmptyAlias);
           return 1;
         }
-        EmailSetting emailSetting1 = ProjectSettingsHandler.Emails.FirstOrDefault(email => string.Equals(email.Alias, alias, StringComparison.OrdinalIgnoreCase));
-        int num;
-        EmailSetting emailSetting2;
-        if (emailSetting1 == null)
+        EmailSetting existingEmail = ProjectSettingsHandler.Emails.FirstOrDefault(email => string.Equals(email.Alias, alias, StringComparison.OrdinalIgnoreCase));
+        int existingIndex;
+        EmailSetting editedEmail;
+        if (existingEmail == null)
         {
-          num = -1;
-          emailSetting2 = new EmailSetting()
+          existingIndex = -1;
+          editedEmail = new EmailSetting()
           {
             Alias = alias
           };
         }
         else
         {
-          num = ProjectSettingsHandler.Emails.IndexOf(emailSetting1);
+          existingIndex = ProjectSettingsHandler.Emails.IndexOf(existingEmail);
           // Edits go to a clone, so an early error return leaves the stored entry unchanged and
           // nothing is saved.
-          emailSetting2 = (EmailSetting) emailSetting1.Clone();
+          editedEmail = (EmailSetting) existingEmail.Clone();
         }
         if (properties != null && properties.Count > 0)
         {
@@ -78,12 +78,12 @@ namespace ZentaDex.Libs
               RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_InvalidFormat);
               return 5;
             }
-            emailSetting2.Email = email;
+            editedEmail.Email = email;
             // Removed so the reflection loop cannot overwrite the trimmed address with the raw
             // value.
             properties.Remove("Email");
           }
-          else if (num == -1)
+          else if (existingIndex == -1)
           {
             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_UndefinedEmail);
             return 3;
@@ -123,7 +123,7 @@ namespace ZentaDex.Libs
           // with 7.
           if (properties.TryGetValue("SmtpClientPort", out string smtpClientPort) && string.IsNullOrEmpty(smtpClientPort))
           {
-            emailSetting2.SmtpClientPort = 587;
+            editedEmail.SmtpClientPort = 587;
             properties.Remove("SmtpClientPort");
           }
           // Any public instance string or int property can be set by its name in any case.
@@ -131,20 +131,20 @@ namespace ZentaDex.Libs
           BindingFlags bindingAttr = BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance;
           foreach (KeyValuePair<string, string> property in properties)
           {
-            PropertyInfo property1 = emailSetting2.GetType().GetProperty(property.Key, bindingAttr);
-            if (property1 == null)
+            PropertyInfo settingProperty = editedEmail.GetType().GetProperty(property.Key, bindingAttr);
+            if (settingProperty == null)
             {
               string message = string.Format(StringTable.Notification_Email_InvalidProperty, (object) property.Key);
               RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
               return 6;
             }
-            if (property1.PropertyType == typeof (string))
+            if (settingProperty.PropertyType == typeof (string))
             {
-              property1.SetValue((object) emailSetting2, (object) property.Value);
+              settingProperty.SetValue(editedEmail, property.Value);
             }
             else
             {
-              if (!(property1.PropertyType == typeof (int)))
+              if (!(settingProperty.PropertyType == typeof (int)))
               {
                 string message = string.Format(StringTable.Notification_Email_InvalidProperty, (object) property.Key);
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
@@ -156,20 +156,20 @@ namespace ZentaDex.Libs
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
                 return 7;
               }
-              property1.SetValue((object) emailSetting2, (object) intValue);
+              settingProperty.SetValue(editedEmail, intValue);
             }
           }
         }
-        else if (num == -1)
+        else if (existingIndex == -1)
         {
           RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_Email_UndefinedEmail);
           return 3;
         }
         // Replacing at the found index keeps the entry's position in the list.
-        if (num == -1)
-          ProjectSettingsHandler.Emails.Add(emailSetting2);
+        if (existingIndex == -1)
+          ProjectSettingsHandler.Emails.Add(editedEmail);
         else
-          ProjectSettingsHandler.Emails[num] = emailSetting2;
+          ProjectSettingsHandler.Emails[existingIndex] = editedEmail;
         ProjectSettingsHandler.saveProjectSettings();
         return 0;
       }
@@ -266,22 +266,22 @@ namespace ZentaDex.Libs
           RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_EmptyAlias);
           return 1;
         }
-        WhatsAppSetting whatsAppSetting1 = ProjectSettingsHandler.WhatsApps.FirstOrDefault<WhatsAppSetting>((Func<WhatsAppSetting, bool>) (whatsApp => string.Equals(whatsApp.Alias, alias, StringComparison.OrdinalIgnoreCase)));
-        int num;
-        WhatsAppSetting whatsAppSetting2;
-        if (whatsAppSetting1 == null)
+        WhatsAppSetting existingWhatsApp = ProjectSettingsHandler.WhatsApps.FirstOrDefault<WhatsAppSetting>((Func<WhatsAppSetting, bool>) (whatsApp => string.Equals(whatsApp.Alias, alias, StringComparison.OrdinalIgnoreCase)));
+        int existingIndex;
+        WhatsAppSetting editedWhatsApp;
+        if (existingWhatsApp == null)
         {
-          whatsAppSetting2 = new WhatsAppSetting()
+          editedWhatsApp = new WhatsAppSetting()
           {
             Alias = alias
           };
-          num = -1;
+          existingIndex = -1;
         }
         else
         {
-          num = ProjectSettingsHandler.WhatsApps.IndexOf(whatsAppSetting1);
+          existingIndex = ProjectSettingsHandler.WhatsApps.IndexOf(existingWhatsApp);
           // Edits go to a clone, so a failed check leaves the stored entry unchanged.
-          whatsAppSetting2 = (WhatsAppSetting) whatsAppSetting1.Clone();
+          editedWhatsApp = (WhatsAppSetting) existingWhatsApp.Clone();
         }
         if (properties != null && properties.Count > 0)
         {
@@ -289,25 +289,25 @@ namespace ZentaDex.Libs
             properties = new Dictionary<string, string>((IDictionary<string, string>) properties, (IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase);
           if (properties.TryGetValue("PhoneNumber", out string value))
           {
-            string str = value;
-            if (str != null)
-              str = value.Trim();
-            if (string.IsNullOrEmpty(str))
+            string phone = value;
+            if (phone != null)
+              phone = value.Trim();
+            if (string.IsNullOrEmpty(phone))
             {
               RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_EmptyNumber);
               return 2;
             }
-            if (!RegularExpressions.TwilioPhoneNumber.IsMatch(str))
+            if (!RegularExpressions.TwilioPhoneNumber.IsMatch(phone))
             {
               RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_InvalidNumber);
               return 4;
             }
-            whatsAppSetting2.Phone = str;
+            editedWhatsApp.Phone = phone;
             // Removed because there is no PhoneNumber property for the reflection loop to find, so
             // leaving the key in would return 5.
             properties.Remove("PhoneNumber");
           }
-          else if (num == -1)
+          else if (existingIndex == -1)
           {
             RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_UndefinedNumber);
             return 3;
@@ -323,16 +323,16 @@ namespace ZentaDex.Libs
           // Only string properties are accepted, so any other property type returns 5.
           foreach (KeyValuePair<string, string> property in properties)
           {
-            PropertyInfo property1 = whatsAppSetting2.GetType().GetProperty(property.Key, bindingAttr);
-            if (property1 == null)
+            PropertyInfo settingProperty = editedWhatsApp.GetType().GetProperty(property.Key, bindingAttr);
+            if (settingProperty == null)
             {
               string message = string.Format(StringTable.Notification_WhatsApp_InvalidProperty, (object) property.Key);
               RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, message);
               return 5;
             }
-            if (property1.PropertyType == typeof (string))
+            if (settingProperty.PropertyType == typeof (string))
             {
-              property1.SetValue((object) whatsAppSetting2, (object) property.Value);
+              settingProperty.SetValue(editedWhatsApp, property.Value);
             }
             else
             {
@@ -342,15 +342,15 @@ namespace ZentaDex.Libs
             }
           }
         }
-        else if (num == -1)
+        else if (existingIndex == -1)
         {
           RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, StringTable.Notification_WhatsApp_UndefinedNumber);
           return 3;
         }
-        if (num == -1)
-          ProjectSettingsHandler.WhatsApps.Add(whatsAppSetting2);
+        if (existingIndex == -1)
+          ProjectSettingsHandler.WhatsApps.Add(editedWhatsApp);
         else
-          ProjectSettingsHandler.WhatsApps[num] = whatsAppSetting2;
+          ProjectSettingsHandler.WhatsApps[existingIndex] = editedWhatsApp;
         ProjectSettingsHandler.saveProjectSettings();
         return 0;
       }
