@@ -59,19 +59,19 @@ namespace ZentaDex.Libs
         /// </summary>
         private static bool Connect(object connectionString, ref OdbcConnection conn)
         {
-            var flag = false;
+            var connected = false;
             try
             {
                 conn = new OdbcConnection((string)connectionString);
                 conn.Open();
-                flag = conn != null;
+                connected = conn != null;
             }
             catch (Exception e)
             {
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, e);
-                flag = false;
+                connected = false;
             }
-            return flag;
+            return connected;
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace ZentaDex.Libs
         /// <returns></returns>
         public static bool Connect(string providerName, string connString, ref IDbConnection conn)
         {
-            var flag = false;
+            var connected = false;
             try
             {
                 // If the provider name is unknown to DataProvider and it returns null, OLE DB is
@@ -92,7 +92,7 @@ namespace ZentaDex.Libs
                 if (conn == null)
                     conn = new OleDbConnection(connString);
                 conn.Open();
-                flag = true;
+                connected = true;
             }
             catch (Exception ex)
             {
@@ -100,7 +100,7 @@ namespace ZentaDex.Libs
                 // non-null and unopened.
                 RuntimeLogger.Log(LogLevel.MessageSeverity.Error, RuntimeSource.System, "SVDataBase.Connect: " + ex.Message);
             }
-            return flag;
+            return connected;
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace ZentaDex.Libs
             bool isQueryNeedReturn)
         {
 
-            object obj = null;
+            object queryResult = null;
             IDbCommand command = null;
             IDataReader dataReader = null;
             IDbConnection conn = null;
@@ -237,7 +237,7 @@ namespace ZentaDex.Libs
                 command.CommandText = ((string)query);
                 if (!isQueryNeedReturn)
                 {
-                    obj = (command.ExecuteNonQuery());
+                    queryResult = (command.ExecuteNonQuery());
                 }
                 else
                 {
@@ -257,7 +257,7 @@ namespace ZentaDex.Libs
                             else
                                 break;
                         }
-                        obj = lstslist;
+                        queryResult = lstslist;
                     }
                     finally
                     {
@@ -282,7 +282,7 @@ namespace ZentaDex.Libs
                 if (conn != null)
                     Disconnect(ref conn);
             }
-            return obj;
+            return queryResult;
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace ZentaDex.Libs
             {
                 if (!RuntimeConfiguration.Program.IsRemote)
                 {
-                    object obj;
+                    object queryResult;
                     if (ProjectSettingsHandler.DataBaseConnections.ContainsKey(connParameter))
                     {
                         if (!ProjectSettingsHandler.DataBaseConnections.TryGetValue(connParameter, out var strs) || strs.Count < 7)
@@ -309,21 +309,21 @@ namespace ZentaDex.Libs
                         // caught below, logged, and the method returns -1.
                         if (bool.Parse(strs[3]))
                             connString = AdaptPathMdb(connString);
-                        obj = GenericQuery(strs[2], connString, insString, false);
+                        queryResult = GenericQuery(strs[2], connString, insString, false);
                     }
                     else
                     {
                         // ExecuteOdbcNonQuery returns null only when the ODBC connection cannot be
                         // opened, and the statement is then run through the OLEDB path instead.
-                        obj = ExecuteOdbcNonQuery(connParameter, insString);
-                        if (obj == null)
-                            obj = GenericQuery("OLEDB", connParameter, insString, false);
+                        queryResult = ExecuteOdbcNonQuery(connParameter, insString);
+                        if (queryResult == null)
+                            queryResult = GenericQuery("OLEDB", connParameter, insString, false);
                     }
                     // GenericQuery boxes the ExecuteNonQuery result, which is the affected row
                     // count. A null result means the connection could not be opened. Both null and
                     // any non-integer text map to -1.
-                    if (obj != null && int.TryParse(obj.ToString(), out var num))
-                        return num;
+                    if (queryResult != null && int.TryParse(queryResult.ToString(), out var affectedRows))
+                        return affectedRows;
                     return -1;
                 }
                 return DbConnectionClientHelper.Insert(connParameter, insString);
@@ -383,7 +383,7 @@ namespace ZentaDex.Libs
             {
                 if (!RuntimeConfiguration.Program.IsRemote)
                 {
-                    object obj;
+                    object queryResult;
                     if (ProjectSettingsHandler.DataBaseConnections.ContainsKey(connParameter))
                     {
                         List<string> strs;
@@ -392,16 +392,16 @@ namespace ZentaDex.Libs
                         var connString = strs[0];
                         if (bool.Parse(strs[3]))
                             connString = AdaptPathMdb(connString);
-                        obj = GenericQuery(strs[2], connString, updString, false);
+                        queryResult = GenericQuery(strs[2], connString, updString, false);
                     }
                     else
                     {
-                        obj = ExecuteOdbcNonQuery(connParameter, updString);
-                        if (obj == null)
-                            obj = GenericQuery("OLEDB", connParameter, updString, false);
+                        queryResult = ExecuteOdbcNonQuery(connParameter, updString);
+                        if (queryResult == null)
+                            queryResult = GenericQuery("OLEDB", connParameter, updString, false);
                     }
-                    if (obj != null && int.TryParse(obj.ToString(), out var num))
-                        return num;
+                    if (queryResult != null && int.TryParse(queryResult.ToString(), out var affectedRows))
+                        return affectedRows;
                     return -1;
                 }
                 return DbConnectionClientHelper.Update(connParameter, updString);
@@ -458,7 +458,7 @@ namespace ZentaDex.Libs
             {
                 if (!RuntimeConfiguration.Program.IsRemote)
                 {
-                    object obj;
+                    object queryResult;
                     if (ProjectSettingsHandler.DataBaseConnections.ContainsKey(connParameter))
                     {
                         List<string> strs;
@@ -467,16 +467,16 @@ namespace ZentaDex.Libs
                         var connString = strs[0];
                         if (bool.Parse(strs[3]))
                             connString = AdaptPathMdb(connString);
-                        obj = GenericQuery(strs[2], connString, delString, false);
+                        queryResult = GenericQuery(strs[2], connString, delString, false);
                     }
                     else
                     {
-                        obj = ExecuteOdbcNonQuery(connParameter, delString);
-                        if (obj == null)
-                            obj = GenericQuery("OLEDB", connParameter, delString, false);
+                        queryResult = ExecuteOdbcNonQuery(connParameter, delString);
+                        if (queryResult == null)
+                            queryResult = GenericQuery("OLEDB", connParameter, delString, false);
                     }
-                    if (obj != null && int.TryParse(obj.ToString(), out var num))
-                        return num;
+                    if (queryResult != null && int.TryParse(queryResult.ToString(), out var affectedRows))
+                        return affectedRows;
                     return -1;
                 }
                 return DbConnectionClientHelper.Delete(connParameter, delString);
@@ -716,7 +716,7 @@ namespace ZentaDex.Libs
         [DrasaLin("bool CreateDatabase(string channelName, string docName, string connectionItem, int action, int retryInterval, int timeout)", "SVFunctionLibrary_SVDatabase_CreateDatabase2")]
         public static bool CreateDatabase(string channelName, string docName, string connectionItem, int action, int retryInterval, int timeout)
         {
-            var flag = false;
+            var created = false;
             var lockTaken = false;
             try
             {
@@ -725,16 +725,16 @@ namespace ZentaDex.Libs
                 // creation call are not caught here.
                 Monitor.Enter(lockObj, ref lockTaken);
                 if (!RuntimeConfiguration.Program.IsRemote)
-                    flag = DatabaseUtil.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
+                    created = DatabaseUtil.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
                 else
-                    flag = DbConnectionClientHelper.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
+                    created = DbConnectionClientHelper.CreateDatabase(channelName, docName, connectionItem, action, retryInterval, timeout);
             }
             finally
             {
                 if (lockTaken)
                     Monitor.Exit(lockObj);
             }
-            return flag;
+            return created;
         }
 
         /// <summary>
