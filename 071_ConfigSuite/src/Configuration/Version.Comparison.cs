@@ -236,10 +236,10 @@ public class Version
     {
         if (CompareVersion("4.0.2.100") < 0 && ProjectSettings.ProjectSettingsHandler.CurrentProjectSetting != null && ProjectSettings.ProjectSettingsHandler.WebPort == 80)
         {
-            ProjectSettings.ProjectSettingsHandler.WebPort = 9003;
+            ProjectSettings.ProjectSettingsHandler.WebPort = SmartViewPorts.WebPort;
             // The log entry goes to the caller's list so the user can see the port change made
             // during migration.
-            string sLog = string.Format(Internationalization.StringTable.Migrate_WebPort, 9003);
+            string sLog = string.Format(Internationalization.StringTable.Migrate_WebPort, SmartViewPorts.WebPort);
             logs.Add(sLog);
         }
     }

@@ -148,7 +148,7 @@ public abstract partial class ProjectSettingsHandler
         // A stored 4840 is returned unchanged.
         get => CurrentProjectSetting?.OpcUaServerPort > 0
               ? CurrentProjectSetting.OpcUaServerPort
-              : 9001;
+              : ConfigSuite.Configuration.SmartViewPorts.OpcUaServerPort;
         set
         {
             if (value != CurrentProjectSetting.OpcUaServerPort)

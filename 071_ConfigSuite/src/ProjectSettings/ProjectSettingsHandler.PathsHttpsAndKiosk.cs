@@ -236,7 +236,7 @@ namespace ConfigSuite.ProjectSettings
                 if (CurrentProjectSetting is null)
                 {
                     // Default port reported when no project is loaded.
-                    return 9003;
+                    return ConfigSuite.Configuration.SmartViewPorts.WebPort;
                 }
                 return CurrentProjectSetting.WebPort;
             }

@@ -49,7 +49,7 @@ namespace ConfigSuite.ProjectSettings.Classes
         public RemoteToolsSetting()
         {
             targetHost = "";
-            targetPort = 9004.ToString();
+            targetPort = ConfigSuite.Configuration.SmartViewPorts.RemoteToolsPort.ToString();
             targetUser = "";
             targetPassword = "";
             installLogPath = "";
