@@ -5,7 +5,7 @@ namespace RemoteToolsService.Helpers
 {
     public class ConfigHelper
     {
-        private static int _port = 9004;
+        private static int _port = ConfigSuite.Configuration.SmartViewPorts.RemoteToolsPort;
         private static string _user = "";
         private static string _password = "";
         private static ConfigHelper? _instance; 
@@ -37,7 +37,7 @@ namespace RemoteToolsService.Helpers
                                 // is restored; a missing Port key keeps the current value.
                                 if (port != null && int.TryParse(port.ToString(), out _port) == false)
                                 {
-                                    _port = 9004;
+                                    _port = ConfigSuite.Configuration.SmartViewPorts.RemoteToolsPort;
                                 }
                                 var user = js.GetValue("User", StringComparison.CurrentCultureIgnoreCase);
                                 if (user != null) _user = user.ToString();
