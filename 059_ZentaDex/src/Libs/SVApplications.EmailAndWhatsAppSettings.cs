@@ -123,7 +123,7 @@ namespace ZentaDex.Libs
           // with 7.
           if (properties.TryGetValue("SmtpClientPort", out string smtpClientPort) && string.IsNullOrEmpty(smtpClientPort))
           {
-            editedEmail.SmtpClientPort = 587;
+            editedEmail.SmtpClientPort = EmailSetting.DefaultSmtpClientPort;
             properties.Remove("SmtpClientPort");
           }
           // Any public instance string or int property can be set by its name in any case.
