@@ -46,9 +46,9 @@ public class LogController : ControllerBase
     [HttpPost("LogPageError")]
     public void LogPageError([FromBody] LogModel model)
     {
-        string text = WebApiServer.GetClientIp(base.Request);
-        string msg = string.Format(ConfigSuite.Internationalization.StringTable.WebLogError, model.title, text);
-        Kernel.Helpers.RuntimeLogger.Log((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)2, (Kernel.Messages.RuntimeSource)28, msg);
+        string clientIp = WebApiServer.GetClientIp(base.Request);
+        string msg = string.Format(ConfigSuite.Internationalization.StringTable.WebLogError, model.title, clientIp);
+        Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, Kernel.Messages.RuntimeSource.Web, msg);
     }
 
     [HttpPost("logPageOpen")]
@@ -56,20 +56,20 @@ public class LogController : ControllerBase
     {
         string clientIp = WebApiServer.GetClientIp(base.Request);
         string msg = string.Format(ConfigSuite.Internationalization.StringTable.WebOpen, model.title, clientIp);
-        Kernel.Helpers.RuntimeLogger.Log((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)4, (Kernel.Messages.RuntimeSource)28, msg);
+        Kernel.Helpers.RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Debug, Kernel.Messages.RuntimeSource.Web, msg);
     }
 
     public LogController()
     {
         predefinedMessages = new List<PredefinedLogMessage>
         {
-            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_EmptyDictionary),
-            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_LanguageDocumentNotFound),
-            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TargetLanguageEmpty),
-            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_LanguageNotFound),
-            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TextInputEmpty),
-            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TranslationNotFound),
-            new PredefinedLogMessage((ConfigSuite.ProjectSettings.LogLevel.MessageSeverity)1, (Kernel.Messages.RuntimeSource)28, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_SourceLanguageEmpty)
+            new PredefinedLogMessage(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_EmptyDictionary),
+            new PredefinedLogMessage(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_LanguageDocumentNotFound),
+            new PredefinedLogMessage(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TargetLanguageEmpty),
+            new PredefinedLogMessage(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_LanguageNotFound),
+            new PredefinedLogMessage(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TextInputEmpty),
+            new PredefinedLogMessage(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_TranslationNotFound),
+            new PredefinedLogMessage(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Web, ConfigSuite.Internationalization.StringTable.SVApplications_GetTranslation_SourceLanguageEmpty)
         };
     }
 
