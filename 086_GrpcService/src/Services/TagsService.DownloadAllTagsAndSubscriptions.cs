@@ -272,10 +272,10 @@ namespace GrpcService.Services
                     retCodes = new ChangedItemWithTypeServer[propertyNames.Length];
 
                     int i = 0;
-                    foreach (var str in propertyNames)
+                    foreach (var tagName in propertyNames)
                     {
                         retCodes[i] = new ChangedItemWithTypeServer();
-                        ITag tag = TagManager.GetRuntimeTagFromTagName(str) as ITag;
+                        ITag tag = TagManager.GetRuntimeTagFromTagName(tagName) as ITag;
 
                         // Unresolved or dummy values and missing properties keep their slot with
                         // an empty Key, so reply items still line up with the request by position.
@@ -297,7 +297,7 @@ namespace GrpcService.Services
                             continue;
                         }
 
-                        TagKey ret = new TagKey(str, tagProperty.Index);
+                        TagKey ret = new TagKey(tagName, tagProperty.Index);
                         IEvent ev = null;
                         // Creating or sharing the event and updating its reference count happen
                         // under one lock. This keeps two clients from each adding an event for the
