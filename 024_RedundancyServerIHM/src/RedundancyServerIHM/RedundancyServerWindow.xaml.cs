@@ -548,14 +548,14 @@ namespace RedundancyServerIHM
             // Builds the runtime command line from an empty quoted argument, the quoted unit-test
             // flag and the port. For example, with port "5000" and IsUnitTest false it gives: ""
             // "False" 5000
-            string text = string.Concat(new string[]
+            string arguments = string.Concat(new string[]
             {
               "\"\" \"",
               ProjectSettingsHandler.IsUnitTest.ToString(),
               "\" ",
               RedundancyHelper.RedundancyPort
             });
-            runtimeProcess = Process.Start(Paths.AppendInstallPath("RunTime.exe"), text);
+            runtimeProcess = Process.Start(Paths.AppendInstallPath("RunTime.exe"), arguments);
           }
 
           // Waits for the runtime to take the named mutex. While this process can still acquire it
