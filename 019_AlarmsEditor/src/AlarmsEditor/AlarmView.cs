@@ -82,7 +82,7 @@ namespace AlarmsEditor
 
             for (int i = 0; i < count; i++)
             {
-                object obj = null;
+                object slotContent = null;
                 AlarmItemWrapper itemWrapper=null;
 
                 var indexToCheck = index + i;
@@ -97,27 +97,27 @@ namespace AlarmsEditor
                         // DetachWrappers, wins over building a new one from alarmItems.
                         if (alarmIndexWrapper.Wrapper != null)
                         {
-                            obj = alarmIndexWrapper.Wrapper;
+                            slotContent = alarmIndexWrapper.Wrapper;
                         }
                         else if ((alarmIndexWrapper.Index >= 0) && (alarmIndexWrapper.Index < alarmItems.Count))
                         {
-                            obj = alarmItems[alarmIndexWrapper.Index];
+                            slotContent = alarmItems[alarmIndexWrapper.Index];
                         }
 
                     }
                 }
 
-                 if (obj != null)
+                 if (slotContent != null)
                  {
-                     if (obj is AlarmItemWrapper)
+                     if (slotContent is AlarmItemWrapper)
                      {
-                         itemWrapper = (AlarmItemWrapper)obj;
+                         itemWrapper = (AlarmItemWrapper)slotContent;
                      }
                      else
                      {
                          // Only newly built wrappers subscribe to OnCloneAlarm. Stored wrappers
                          // are reused as they are.
-                         itemWrapper = new AlarmItemWrapper((AlarmItem)obj, this);
+                         itemWrapper = new AlarmItemWrapper((AlarmItem)slotContent, this);
                          itemWrapper.OnCloneAlarm += HandleCloneAlarm;
                      }
                      // Every wrapper handed out is subscribed here. DetachWrappers removes this
@@ -148,17 +148,17 @@ namespace AlarmsEditor
             }
         }
 
-        void AddWrapper(AlarmItemWrapper obj)
+        void AddWrapper(AlarmItemWrapper wrapper)
         {
-            alarmWrappers.Add(new IndexAlarmWrapper(obj));
+            alarmWrappers.Add(new IndexAlarmWrapper(wrapper));
         }
 
-        void InsertWrapper(int index, AlarmItemWrapper obj)
+        void InsertWrapper(int index, AlarmItemWrapper wrapper)
         {
-            alarmWrappers.Insert(index, new IndexAlarmWrapper(index, obj));
+            alarmWrappers.Insert(index, new IndexAlarmWrapper(index, wrapper));
         }
 
-        void RemoveWrapperAt(int index, AlarmItemWrapper obj)
+        void RemoveWrapperAt(int index, AlarmItemWrapper wrapper)
         {
             alarmWrappers.RemoveAt(index);
         }
@@ -178,32 +178,32 @@ namespace AlarmsEditor
         {
             add
             {
-                EventHandler handler2;
-                EventHandler handler4;
+                EventHandler previous;
+                EventHandler current;
 
                 // Lock-free add: the loop reads the current delegate, builds the combined one, and
                 // swaps it in only if no other thread changed the field in between. Otherwise it
                 // reads again and retries.
                 do
                 {
-                    handler2 = changedHandler;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    handler4 = System.Threading.Interlocked.CompareExchange(ref changedHandler, handler3, handler2);
-                } while (handler4 != handler2);
+                    previous = changedHandler;
+                    EventHandler updated = (EventHandler)Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref changedHandler, updated, previous);
+                } while (current != previous);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler handler4;
+                EventHandler previous;
+                EventHandler current;
 
                 // The same retry loop for removal. Removing a handler that was never added leaves
                 // the delegate unchanged, so the swap still succeeds.
                 do
                 {
-                    handler2 = changedHandler;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    handler4 = System.Threading.Interlocked.CompareExchange(ref changedHandler, handler3, handler2);
-                } while (handler4 != handler2);
+                    previous = changedHandler;
+                    EventHandler updated = (EventHandler)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref changedHandler, updated, previous);
+                } while (current != previous);
             }
         }
 
@@ -234,28 +234,28 @@ namespace AlarmsEditor
         {
             add
             {
-                MouseButtonEventHandler handler2;
-                MouseButtonEventHandler handler4;
+                MouseButtonEventHandler previous;
+                MouseButtonEventHandler current;
 
                 // The same lock-free pattern as Saved, applied to previewMouseHandler.
                 do
                 {
-                    handler2 = previewMouseHandler;
-                    MouseButtonEventHandler handler3 = (MouseButtonEventHandler)Delegate.Combine(handler2, value);
-                    handler4 = System.Threading.Interlocked.CompareExchange(ref previewMouseHandler, handler3, handler2);
-                } while (handler4 != handler2);
+                    previous = previewMouseHandler;
+                    MouseButtonEventHandler updated = (MouseButtonEventHandler)Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref previewMouseHandler, updated, previous);
+                } while (current != previous);
             }
             remove
             {
-                MouseButtonEventHandler handler2;
-                MouseButtonEventHandler handler4;
+                MouseButtonEventHandler previous;
+                MouseButtonEventHandler current;
 
                 do
                 {
-                    handler2 = previewMouseHandler;
-                    MouseButtonEventHandler handler3 = (MouseButtonEventHandler)Delegate.Remove(handler2, value);
-                    handler4 = System.Threading.Interlocked.CompareExchange(ref previewMouseHandler, handler3, handler2);
-                } while (handler4 != handler2);
+                    previous = previewMouseHandler;
+                    MouseButtonEventHandler updated = (MouseButtonEventHandler)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref previewMouseHandler, updated, previous);
+                } while (current != previous);
             }
         }
 
