@@ -125,24 +125,24 @@ namespace OPCHDAClientEditor.DockableWindows {
     }
     public event EventHandler Loaded {
       add {
-        EventHandler handler1;
-        EventHandler handler2 = loadedHandler;
+        EventHandler previous;
+        EventHandler current = loadedHandler;
         do {
-          handler1 = handler2;
-          EventHandler handler3 = (EventHandler)Delegate.Combine(handler1, value);
-          handler2 = System.Threading.Interlocked.CompareExchange<EventHandler>
-            (ref loadedHandler, handler3, handler1);
-        } while (handler1 != handler2);
+          previous = current;
+          EventHandler updated = (EventHandler)Delegate.Combine(previous, value);
+          current = System.Threading.Interlocked.CompareExchange<EventHandler>
+            (ref loadedHandler, updated, previous);
+        } while (previous != current);
       }
       remove {
-        EventHandler handler1;
-        EventHandler handler2 = loadedHandler;
+        EventHandler previous;
+        EventHandler current = loadedHandler;
         do {
-          handler1 = handler2;
-          EventHandler handler3 = (EventHandler)Delegate.Remove(handler1, value);
-          handler2 = System.Threading.Interlocked.CompareExchange<EventHandler>
-                      (ref loadedHandler, handler3, handler1);
-        } while (handler1 != handler2);
+          previous = current;
+          EventHandler updated = (EventHandler)Delegate.Remove(previous, value);
+          current = System.Threading.Interlocked.CompareExchange<EventHandler>
+                      (ref loadedHandler, updated, previous);
+        } while (previous != current);
       }
     }
     public void OnLoaded(object sender, EventArgs e) {
