@@ -193,30 +193,30 @@ namespace Editors.Controls.Driver
         {
             add
             {
-                PropertyChangingEventHandler handler2;
-                PropertyChangingEventHandler handler = this.propertyChanging;
+                PropertyChangingEventHandler previous;
+                PropertyChangingEventHandler current = this.propertyChanging;
                 do
                 {
-                    handler2 = handler;
-                    PropertyChangingEventHandler handler3 = (PropertyChangingEventHandler)Delegate.Combine(handler2, value);
+                    previous = current;
+                    PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Combine(previous, value);
                     // Delegates are immutable, so Combine builds a new list. The swap succeeds
                     // only if the field still holds the list read at the start; if another thread
                     // changed it meanwhile, the loop retries with the newer list.
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
             remove
             {
-                PropertyChangingEventHandler handler2;
-                PropertyChangingEventHandler propertyChanging = this.propertyChanging;
+                PropertyChangingEventHandler previous;
+                PropertyChangingEventHandler current = this.propertyChanging;
                 do
                 {
-                    handler2 = propertyChanging;
-                    PropertyChangingEventHandler handler3 = (PropertyChangingEventHandler)Delegate.Remove(handler2, value);
-                    propertyChanging = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, handler3, handler2);
+                    previous = current;
+                    PropertyChangingEventHandler updated = (PropertyChangingEventHandler)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, updated, previous);
                 }
-                while (handler2 != propertyChanging);
+                while (previous != current);
             }
         }
 
@@ -261,27 +261,27 @@ namespace Editors.Controls.Driver
         {
             add
             {
-                PropertyChangedEventHandler handler2;
-                PropertyChangedEventHandler handler = this.propertyChanged;
+                PropertyChangedEventHandler previous;
+                PropertyChangedEventHandler current = this.propertyChanged;
                 do
                 {
-                    handler2 = handler;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previous = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
             remove
             {
-                PropertyChangedEventHandler handler2;
-                PropertyChangedEventHandler propertyChanged = this.propertyChanged;
+                PropertyChangedEventHandler previous;
+                PropertyChangedEventHandler current = this.propertyChanged;
                 do
                 {
-                    handler2 = propertyChanged;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Remove(handler2, value);
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previous = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, updated, previous);
                 }
-                while (handler2 != propertyChanged);
+                while (previous != current);
             }
         }
 
@@ -331,19 +331,15 @@ namespace Editors.Controls.Driver
         /// </summary>
         public bool hasChangeConfig(ITag tag)
         {
-            object a;
             IDriverSiemensURI commURI = new DriverSiemensURI(tag.Comm.ValueString);
 
             if (!commURI.Address.Equals(Address))
                 return true;
 
-            // Boxing the int makes Equals compare values, so 3 and 3 match.
-            a = commURI.DataTypeIndex;
-            if (!a.Equals(DataTypeIndex))
+            if (!commURI.DataTypeIndex.Equals(DataTypeIndex))
                 return true;
 
-            a = commURI.SimulationTypeIndex;
-            if (!a.Equals(SimulationTypeIndex))
+            if (!commURI.SimulationTypeIndex.Equals(SimulationTypeIndex))
                 return true;
 
             return false;
