@@ -394,7 +394,7 @@ namespace OPCDAClientEditor
 		/// <returns>The list of all the references found</returns>
 		public override List<MessageData> GetTagReferences(string searchEntry, bool isCaseSensitive, bool isMatchWholeWord, bool replace, string newName)
         {
-            List<MessageData> list = new List<MessageData>();
+            List<MessageData> references = new List<MessageData>();
             bool needsUpdate = false;
             int before = 0;
 
@@ -402,14 +402,14 @@ namespace OPCDAClientEditor
             {
                 // The count before the search lets replacement react only to references found in
                 // this field.
-                before = list.Count;
-                SearchTags(searchEntry, Enable, list, GetEditorReference("Enable"), isCaseSensitive, isMatchWholeWord);
+                before = references.Count;
+                SearchTags(searchEntry, Enable, references, GetEditorReference("Enable"), isCaseSensitive, isMatchWholeWord);
                 if (replace)
                 {
-                    if (list.Count > before)
+                    if (references.Count > before)
                     {
                         needsUpdate = true;
-                        OPCDAEditorReference editorRef = (OPCDAEditorReference)(list[list.Count - 1].m_Reference);//SearchTags only returns one localized reference at a time, so the last one is the one we need.
+                        OPCDAEditorReference editorRef = (OPCDAEditorReference)(references[references.Count - 1].m_Reference);//SearchTags only returns one localized reference at a time, so the last one is the one we need.
                         // Removes Length - 1 characters after Column and inserts the new name
                         // there, so the character at Column is kept. Example with a whole-word
                         // match: Enable "@Tank1 > 5", Column 0, Length 6, newName "Pump" gives "@
@@ -423,14 +423,14 @@ namespace OPCDAClientEditor
 
             if (SyncWrite.Contains('@'))
             {
-                before = list.Count;
-                SearchTags(searchEntry, SyncWrite, list, GetEditorReference("Sync Write"), isCaseSensitive, isMatchWholeWord);
+                before = references.Count;
+                SearchTags(searchEntry, SyncWrite, references, GetEditorReference("Sync Write"), isCaseSensitive, isMatchWholeWord);
                 if (replace)
                 {
-                    if (list.Count > before)
+                    if (references.Count > before)
                     {
                         needsUpdate = true;
-                        OPCDAEditorReference editorRef = (OPCDAEditorReference)(list[list.Count - 1].m_Reference);//SearchTags only returns one localized reference at a time, so the last one is the one we need.
+                        OPCDAEditorReference editorRef = (OPCDAEditorReference)(references[references.Count - 1].m_Reference);//SearchTags only returns one localized reference at a time, so the last one is the one we need.
                         SyncWrite = SyncWrite.Remove(editorRef.Column + 1, editorRef.Length - 1);
                         SyncWrite = SyncWrite.Insert(editorRef.Column + 1, newName);
                     }
@@ -438,14 +438,14 @@ namespace OPCDAClientEditor
             }
 
             // Grid references are only reported here, never replaced, even when replace is true.
-            SearchTagsGridReferences(list, searchEntry, isCaseSensitive, isMatchWholeWord);
+            SearchTagsGridReferences(references, searchEntry, isCaseSensitive, isMatchWholeWord);
 
             // Save is called only when a field text was replaced; it also rebuilds the logic DLL
             // when the folder exists.
             if (needsUpdate)
                 System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke((Action)(() => Save()));
 
-            return list;
+            return references;
         }
 
         /// <summary>
@@ -621,24 +621,24 @@ namespace OPCDAClientEditor
                     TagEnumerator enumerator = new TagEnumerator(line_property);
                     while (enumerator.MoveNext())
                     {
-                        string str = "";
+                        string comparedTag = "";
                         string formattedSearchEntry = "";
                         if (isCaseSensitive)
                         {
-                            str = enumerator.Current.TagFull;
+                            comparedTag = enumerator.Current.TagFull;
                             formattedSearchEntry = searchEntry;
                         }
                         else
                         {
                             // Only the compared copies are upper-cased. The reference still
                             // records the tag text as written.
-                            str = enumerator.Current.TagFull.ToUpper();
+                            comparedTag = enumerator.Current.TagFull.ToUpper();
                             formattedSearchEntry = searchEntry.ToUpper();
                         }
                         // The leading '@' is stripped from both sides, so "@Tank" and "Tank"
                         // compare as equal.
-                        if (str.StartsWith('@'.ToString()))
-                            str = str.Substring(1); //Remove '@'
+                        if (comparedTag.StartsWith('@'.ToString()))
+                            comparedTag = comparedTag.Substring(1); //Remove '@'
                         if (formattedSearchEntry.StartsWith('@'.ToString()))
                             formattedSearchEntry = formattedSearchEntry.Substring(1); //Remove '@'
 
@@ -646,39 +646,39 @@ namespace OPCDAClientEditor
                         {
                             // A whole-word match needs exact equality, or the entry "*", which
                             // matches every tag. Its reference length is the full tag length.
-                            if (str.Equals(formattedSearchEntry) || searchEntry == "*")
-                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, enumerator.Current.TagFull.Length, str, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
+                            if (comparedTag.Equals(formattedSearchEntry) || searchEntry == "*")
+                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, enumerator.Current.TagFull.Length, comparedTag, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
                         }
                         else if (formattedSearchEntry.StartsWith('@'.ToString())) //If use the * we need to evaluate the starting and ending '@'
                         {
                             formattedSearchEntry = formattedSearchEntry.Substring(1);
-                            if (str.StartsWith(formattedSearchEntry) || searchEntry == "@*")
-                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, str, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
+                            if (comparedTag.StartsWith(formattedSearchEntry) || searchEntry == "@*")
+                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, comparedTag, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
                         }
                         else if(formattedSearchEntry.StartsWith("*") && formattedSearchEntry.EndsWith("*"))
                         {
                             // "*MP*" keeps "MP" and matches any tag containing it, for example
                             // "PUMP1" when case is ignored.
                             formattedSearchEntry = formattedSearchEntry.Replace("*", "");
-                            if (str.Contains(formattedSearchEntry))
-                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, str, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
+                            if (comparedTag.Contains(formattedSearchEntry))
+                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, comparedTag, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
                         }
                         else if (formattedSearchEntry.StartsWith("*"))
                         {
                             // "*1" keeps "1" and matches tags ending with it.
                             formattedSearchEntry = formattedSearchEntry.Substring(1);
-                            if (str.EndsWith(formattedSearchEntry))
-                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, str, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
+                            if (comparedTag.EndsWith(formattedSearchEntry))
+                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, comparedTag, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
                         }
                         else if (formattedSearchEntry.EndsWith("*"))
                         {
                             // "AB*" keeps "AB" and matches tags starting with it.
                             formattedSearchEntry = formattedSearchEntry.Replace("*", "");
-                            if (str.StartsWith(formattedSearchEntry))
-                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, str, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
+                            if (comparedTag.StartsWith(formattedSearchEntry))
+                                list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, comparedTag, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
                         }
-                        else if (str.Contains(formattedSearchEntry) || searchEntry == "*" /*Means select all tags*/)
-                            list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, str, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
+                        else if (comparedTag.Contains(formattedSearchEntry) || searchEntry == "*" /*Means select all tags*/)
+                            list.Add(CreateTagReference(enumerator.Current.TagFull, new OPCDAEditorReference(((OPCDAEditorReference)ed).GetReferenceInfo(), enumerator.Current.Position, searchEntry.Length + 1, comparedTag, ed.GetReferenceInfo() != "Enable" && ed.GetReferenceInfo() != "Sync Write")));
                     }
                     // The enumerator is disposed per line, after all tags of that line are read.
                     enumerator.Dispose();
@@ -812,14 +812,14 @@ namespace OPCDAClientEditor
             // An empty status field is skipped and never fails validation.
             if (!string.IsNullOrEmpty(this.status))
             {
-                var enumerator2 = new TagEnumerator(status);
-                if (enumerator2 != null)
+                var statusEnumerator = new TagEnumerator(status);
+                if (statusEnumerator != null)
                 {
-                    while (enumerator2.MoveNext())
+                    while (statusEnumerator.MoveNext())
                     {
-                        if (enumerator2.Current != null)
+                        if (statusEnumerator.Current != null)
                         {
-                            var errorCode = enumerator2.Current.ErrorCode;
+                            var errorCode = statusEnumerator.Current.ErrorCode;
                             if (errorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", errorCode.Key, errorCode.Value), Name, "Status"), FullNameDocument, GetEditorReference("Status")));
@@ -827,21 +827,21 @@ namespace OPCDAClientEditor
                             }
                         }
                     }
-                    enumerator2.Dispose();
-                    enumerator2 = null;
+                    statusEnumerator.Dispose();
+                    statusEnumerator = null;
                 }                
             }
 
             if (!string.IsNullOrEmpty(this.statusRead))
             {
-                var enumerator3 = new TagEnumerator(statusRead);
-                if (enumerator3 != null)
+                var statusReadEnumerator = new TagEnumerator(statusRead);
+                if (statusReadEnumerator != null)
                 {
-                    while (enumerator3.MoveNext())
+                    while (statusReadEnumerator.MoveNext())
                     {
-                        if (enumerator3.Current != null)
+                        if (statusReadEnumerator.Current != null)
                         {
-                            var errorCode = enumerator3.Current.ErrorCode;
+                            var errorCode = statusReadEnumerator.Current.ErrorCode;
                             if (errorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", errorCode.Key, errorCode.Value), Name, "StatusRead"), FullNameDocument, GetEditorReference("StatusRead")));
@@ -849,21 +849,21 @@ namespace OPCDAClientEditor
                             }
                         }
                     }
-                    enumerator3.Dispose();
-                    enumerator3 = null;
+                    statusReadEnumerator.Dispose();
+                    statusReadEnumerator = null;
                 }
             }
 
             if (!string.IsNullOrEmpty(this.statusWrite))
             {
-                var enumerator4 = new TagEnumerator(statusWrite);
-                if (enumerator4 != null)
+                var statusWriteEnumerator = new TagEnumerator(statusWrite);
+                if (statusWriteEnumerator != null)
                 {
-                    while (enumerator4.MoveNext())
+                    while (statusWriteEnumerator.MoveNext())
                     {
-                        if (enumerator4.Current != null)
+                        if (statusWriteEnumerator.Current != null)
                         {
-                            var errorCode = enumerator4.Current.ErrorCode;
+                            var errorCode = statusWriteEnumerator.Current.ErrorCode;
                             if (errorCode.Key != EnumTagStringErrors.NoError)
                             {
                                 errors.Add(new MessageData(string.Format(StringTable.GeneralValidation_Error, String.Format("{0} - {1}", errorCode.Key, errorCode.Value), Name, "StatusWrite"), FullNameDocument, GetEditorReference("StatusWrite")));
@@ -871,8 +871,8 @@ namespace OPCDAClientEditor
                             }
                         }
                     }
-                    enumerator4.Dispose();
-                    enumerator4 = null;
+                    statusWriteEnumerator.Dispose();
+                    statusWriteEnumerator = null;
                 }
             }
 
