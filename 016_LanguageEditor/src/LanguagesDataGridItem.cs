@@ -494,11 +494,11 @@ namespace LanguageEditor
                 {
                     // Each cell's index is its position in values. For values ["k", "Hallo"] the
                     // cells get indexes 0 and 1. Null values give a row with no cells.
-                    LanguageDataGridItem tmp = new LanguageDataGridItem(value, i);
-                    tmp.RegisterUpdateValue(UpdateValue);
-                    tmp.RegisterOnPropertyChanging(ValidateProperty);
-                    tmp.RegisterCanUseValue(CanUseValue);
-                    _languages.Add(tmp);
+                    LanguageDataGridItem cell = new LanguageDataGridItem(value, i);
+                    cell.RegisterUpdateValue(UpdateValue);
+                    cell.RegisterOnPropertyChanging(ValidateProperty);
+                    cell.RegisterCanUseValue(CanUseValue);
+                    _languages.Add(cell);
                     i++;
                 }
             }
@@ -509,11 +509,11 @@ namespace LanguageEditor
             // The local copy keeps the delegate from turning null between the check and the call.
             // With several subscribers only the last one's result is returned. With none, the
             // value is allowed.
-            CanUseValueHandler tmp = _canUseValueEvent;
+            CanUseValueHandler handler = _canUseValueEvent;
             bool? result = null;
-            if (tmp != null)
+            if (handler != null)
             {
-                result = tmp(value);
+                result = handler(value);
             }
 
             if (result.HasValue)
@@ -539,9 +539,9 @@ namespace LanguageEditor
         {
             // The new cell takes the next index, for example 3 when three cells exist. Only
             // UpdateValue is subscribed here.
-            LanguageDataGridItem tmp = new LanguageDataGridItem(value, _languages.Count);
-            tmp.RegisterUpdateValue(UpdateValue);
-            _languages.Add(tmp);
+            LanguageDataGridItem cell = new LanguageDataGridItem(value, _languages.Count);
+            cell.RegisterUpdateValue(UpdateValue);
+            _languages.Add(cell);
         }
 
         /// <summary>
@@ -551,10 +551,10 @@ namespace LanguageEditor
         /// <param name="value">The value to update with.</param>
         private void UpdateValue(int languageIndex, string value)
         {
-            UpdateValueHandler tmp = _updateValueEvent;
-            if (tmp != null)
+            UpdateValueHandler handler = _updateValueEvent;
+            if (handler != null)
             {
-                tmp(_key, languageIndex, value);
+                handler(_key, languageIndex, value);
             }
 
             // Cell 0 holds the key, so an edit there also becomes the row's key. UpdateValueEvent
@@ -592,10 +592,10 @@ namespace LanguageEditor
                 NotifyPropertyChanging("Key");
                 string oldKey = _key;
                 _key = value;
-                UpdateKeyHandler tmp = _updateKeyEvent;
-                if (tmp != null)
+                UpdateKeyHandler handler = _updateKeyEvent;
+                if (handler != null)
                 {
-                    tmp(oldKey, value);
+                    handler(oldKey, value);
                 }
                 NotifyPropertyChanged("Key");
             }
