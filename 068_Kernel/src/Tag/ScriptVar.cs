@@ -420,10 +420,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(int);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(int);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -439,10 +438,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(short);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(short);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -458,10 +456,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(long);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(long);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -477,10 +474,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(float);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(float);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -496,10 +492,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(double);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(double);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -515,10 +510,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(uint);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(uint);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -534,10 +528,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(ushort);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(ushort);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -553,10 +546,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(ulong);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(ulong);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -572,10 +564,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(DateTime);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(DateTime);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -591,10 +582,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(string);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(string);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -610,10 +600,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(bool);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(bool);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
@@ -629,10 +618,9 @@ namespace Kernel.Tag
             ScriptVar scriptVar;
             try
             {
-                ScriptVar scriptVar1 = new ScriptVar();
-                scriptVar1.VarType = typeof(char);
-                scriptVar1.ScriptVarValue = value;
-                scriptVar = scriptVar1;
+                scriptVar = new ScriptVar();
+                scriptVar.VarType = typeof(char);
+                scriptVar.ScriptVarValue = value;
             }
             catch (Exception ex)
             {
