@@ -622,27 +622,27 @@ namespace Kernel.Logic
             AddErrorUnit(_units[i], _units[i].Line - (_units[i].FunctionHeader.Split('\n').Length), e.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (IndexException e2)
+          catch (IndexException e)
           {
             // These exceptions carry their own Line, which is made relative by subtracting the
             // function header's line count less one.
-            AddErrorUnit(_units[i], e2.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e2.Message, this);
+            AddErrorUnit(_units[i], e.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (MemberException e3)
+          catch (MemberException e)
           {
 
-            AddErrorUnit(_units[i], e3.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e3.Message, this);
+            AddErrorUnit(_units[i], e.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (PropertyException e4)
+          catch (PropertyException e)
           {
-            AddErrorUnit(_units[i], e4.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e4.Message, this);
+            AddErrorUnit(_units[i], e.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
-          catch (AnalyzerException e5)
+          catch (AnalyzerException e)
           {
-            AddErrorUnit(_units[i], e5.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e5.Message, this);
+            AddErrorUnit(_units[i], e.Line - (_units[i].FunctionHeader.Split('\n').Length - 1), e.Message, this);
             if (errorUnits != null) errorUnits.Add(_units[i]);
           }
           catch (Exception e)
@@ -1140,10 +1140,10 @@ namespace Kernel.Logic
             {
               int line = GetLine(warning);
               int lineChar = GetLineCharacter(warning);
-              MessageData oMessage2 = new MessageData(ConfigSuite.Internationalization.StringTable.LogicalCompiler_UnreachableCodeDetected,
+              MessageData warningMessage = new MessageData(ConfigSuite.Internationalization.StringTable.LogicalCompiler_UnreachableCodeDetected,
                   ((LogicalUnit) Units[0]).FunctionName,
                   new ScriptEditorReference(((LogicalUnit) Units[0]).FunctionName, line - GetUnitErrorLine(line), lineChar));
-              Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, oMessage2);
+              Logger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Warning, warningMessage);
             }
           }
           return true;
