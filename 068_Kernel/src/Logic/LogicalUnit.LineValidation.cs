@@ -138,11 +138,11 @@ namespace Kernel.Logic
 
                     if (regexleftSideVarInvalid.IsMatch(expr))
                     {
-                        var text2 = regexleftSideVarInvalid.Match(expr);
+                        var assignmentMatch = regexleftSideVarInvalid.Match(expr);
 
-                        var textLeftNative = RegularExpressions.CompleteRightSideSintax.Match(text2.Value);
+                        var textLeftNative = RegularExpressions.CompleteRightSideSintax.Match(assignmentMatch.Value);
 
-                        warningLeftSideVarInvalid.Message = VerifyExtensions(textLeftNative.Value, text2.Value, invalid, valid, tagItem);
+                        warningLeftSideVarInvalid.Message = VerifyExtensions(textLeftNative.Value, assignmentMatch.Value, invalid, valid, tagItem);
                     }
                 }
             }
@@ -154,47 +154,47 @@ namespace Kernel.Logic
             }
         }
 
-        private string VerifyExtensions(string text1, string text2, string invalid, List<Type> valid, ITagItem tagItem)
+        private string VerifyExtensions(string rightSide, string assignment, string invalid, List<Type> valid, ITagItem tagItem)
         {
             var message = "";
 
-            if (text1 != null)
+            if (rightSide != null)
             {
                 // Strips a leading "=" and a trailing ";" if present. For example, "= a + 1;"
                 // becomes " a + 1".
-                if (text1.StartsWith("="))
+                if (rightSide.StartsWith("="))
                 {
-                    text1 = text1.Substring(1);
+                    rightSide = rightSide.Substring(1);
                 }
 
-                if (text1.EndsWith(";"))
+                if (rightSide.EndsWith(";"))
                 {
-                    text1 = text1.Substring(0, text1.Length - 1);
+                    rightSide = rightSide.Substring(0, rightSide.Length - 1);
                 }
             }
 
             // Text matched by MethodSintax is removed, so the type checks below only see what is
             // left.
-            if (RegularExpressions.MethodSintax.IsMatch(text1))
+            if (RegularExpressions.MethodSintax.IsMatch(rightSide))
             {
-                text1 = RegularExpressions.MethodSintax.Replace(text1, "");
+                rightSide = RegularExpressions.MethodSintax.Replace(rightSide, "");
             }
 
-            var isString = RegularExpressions.IsStringSintax.IsMatch(text1);
+            var isString = RegularExpressions.IsStringSintax.IsMatch(rightSide);
 
-            var isChar = RegularExpressions.CharConstantSintax.IsMatch(text1);
+            var isChar = RegularExpressions.CharConstantSintax.IsMatch(rightSide);
 
             if (isString)
             {
                 if (invalid.Contains("string"))
                 {
-                    return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingStringType, tagItem.Prop.Type, text2);
+                    return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingStringType, tagItem.Prop.Type, assignment);
                 }
                 else
                 {
-                    if (tagItem.Prop.Type == EnumTagType.Boolean && !RegularExpressions.BooleanStringSintax.IsMatch(text1))
+                    if (tagItem.Prop.Type == EnumTagType.Boolean && !RegularExpressions.BooleanStringSintax.IsMatch(rightSide))
                     {
-                        return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingIncorrectStringToBool, text2);
+                        return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingIncorrectStringToBool, assignment);
                     }
                     else
                     {
@@ -209,23 +209,23 @@ namespace Kernel.Logic
 
                 // Literal text is removed so its contents are not taken for variables, numbers or
                 // tags below.
-                text1 = RegularExpressions.IsStringSintax.Replace(text1, "");
+                rightSide = RegularExpressions.IsStringSintax.Replace(rightSide, "");
             }
 
             if (isChar)
             {
                 if (invalid.Contains("char"))
                 {
-                    return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingCharType, tagItem.Prop.Type, text2);
+                    return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingCharType, tagItem.Prop.Type, assignment);
                 }
 
-                text1 = RegularExpressions.CharConstantSintax.Replace(text1, "");
+                rightSide = RegularExpressions.CharConstantSintax.Replace(rightSide, "");
             }
 
 
-            if (RegularExpressions.VariableSintax.IsMatch(text1))
+            if (RegularExpressions.VariableSintax.IsMatch(rightSide))
             {
-                var varSintax = RegularExpressions.VariableSintax.Matches(text1);
+                var varSintax = RegularExpressions.VariableSintax.Matches(rightSide);
 
                 foreach (Match item in varSintax)
                 {
@@ -234,12 +234,12 @@ namespace Kernel.Logic
                     if (IsVariableInvalid(invalid, variableName.Value, out string variableType))
                     {
                         return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingDifferentTypes,
-                            variableType, tagItem.Prop.Type, text2);
+                            variableType, tagItem.Prop.Type, assignment);
                     }
                 }
             }
 
-            var isNumeric = RegularExpressions.NumericConstantSintax.IsMatch(text1);
+            var isNumeric = RegularExpressions.NumericConstantSintax.IsMatch(rightSide);
 
             // Contains matches substrings, so "uint" alone would also satisfy it. Of the lists
             // built here, only the DateTime list and the boolean list extended above contain
@@ -248,25 +248,25 @@ namespace Kernel.Logic
             {
                 if (isNumeric)
                 {
-                    return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingNumericType, tagItem.Prop.Type, text2);
+                    return string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingNumericType, tagItem.Prop.Type, assignment);
                 }
             }
 
             // Reached only when no earlier check returned. A tag on the right side is then checked
             // against the types from GetValidTypes.
-            if (RegularExpressions.ScriptTagSintax.IsMatch(text1))
+            if (RegularExpressions.ScriptTagSintax.IsMatch(rightSide))
             {
-                message = VerifyExtensions2(text1, text2, valid, tagItem);
+                message = VerifyExtensions2(rightSide, assignment, valid, tagItem);
             }
 
             return message;
         }
 
-        private string VerifyExtensions2(string text1, string text2, List<Type> validTypes, ITagItem tagItem)
+        private string VerifyExtensions2(string rightSide, string assignment, List<Type> validTypes, ITagItem tagItem)
         {
             var message = "";
 
-            var tagsEnumerator = new TagEnumerator(text1, null);
+            var tagsEnumerator = new TagEnumerator(rightSide, null);
 
             // Only the first tag in the text is compared.
             if (tagsEnumerator.MoveNext())
@@ -285,7 +285,7 @@ namespace Kernel.Logic
                     if (!isValid)
                     {
                         message = string.Format(ConfigSuite.Internationalization.StringTable.Script_AssociatingDifferentTypes,
-                            tag.Prop.Type, tagItem.Prop.Type, text2);
+                            tag.Prop.Type, tagItem.Prop.Type, assignment);
                     }
                 }
                 tag = null;
@@ -315,22 +315,22 @@ namespace Kernel.Logic
             {
                 foreach (Match matchVar in regexDeclaration.Matches(_code))
                 {
-                    var text2 = RegularExpressions.RightSideSintax.Replace(matchVar.Value, "");
+                    var declaration = RegularExpressions.RightSideSintax.Replace(matchVar.Value, "");
 
                     // The result comes from the declaration where the loop stops. That is the
                     // first one that names the variable and still shows a listed type, otherwise
                     // the last one tried.
-                    isVariable = regexVarName.IsMatch(text2);
+                    isVariable = regexVarName.IsMatch(declaration);
 
                     if (isVariable)
                     {
-                        var text3 = regexValidTypes.Match(text2);
+                        var typeMatch = regexValidTypes.Match(declaration);
 
-                        if (text3 != null)
+                        if (typeMatch != null)
                         {
-                            if (!string.IsNullOrEmpty(text3.Value))
+                            if (!string.IsNullOrEmpty(typeMatch.Value))
                             {
-                                variableType = text3.Value;
+                                variableType = typeMatch.Value;
 
                                 break;
                             }
