@@ -21,27 +21,27 @@ namespace GrpcService.Services
         {
             add
             {
-                OnReceiveSetEventHandler handler2;
+                OnReceiveSetEventHandler current;
                 OnReceiveSetEventHandler comparand = OnReceiveSetEvent;
                 do
                 {
-                    handler2 = comparand;
-                    OnReceiveSetEventHandler handler3 = (OnReceiveSetEventHandler)Delegate.Combine(handler2, value);
-                    comparand = Interlocked.CompareExchange<OnReceiveSetEventHandler>(ref OnReceiveSetEvent, handler3, handler2);
+                    current = comparand;
+                    OnReceiveSetEventHandler combined = (OnReceiveSetEventHandler)Delegate.Combine(current, value);
+                    comparand = Interlocked.CompareExchange<OnReceiveSetEventHandler>(ref OnReceiveSetEvent, combined, current);
                 }
-                while (comparand != handler2);
+                while (comparand != current);
             }
             remove
             {
-                OnReceiveSetEventHandler handler2;
+                OnReceiveSetEventHandler current;
                 OnReceiveSetEventHandler comparand = OnReceiveSetEvent;
                 do
                 {
-                    handler2 = comparand;
-                    OnReceiveSetEventHandler handler3 = (OnReceiveSetEventHandler)Delegate.Remove(handler2, value);
-                    comparand = Interlocked.CompareExchange<OnReceiveSetEventHandler>(ref OnReceiveSetEvent, handler3, handler2);
+                    current = comparand;
+                    OnReceiveSetEventHandler remaining = (OnReceiveSetEventHandler)Delegate.Remove(current, value);
+                    comparand = Interlocked.CompareExchange<OnReceiveSetEventHandler>(ref OnReceiveSetEvent, remaining, current);
                 }
-                while (comparand != handler2);
+                while (comparand != current);
             }
         }
 
@@ -61,10 +61,10 @@ namespace GrpcService.Services
                 Delegate[] invocationList = this.OnReceiveSetEvent.GetInvocationList();
                 for (int i = 0; i < invocationList.Length; i++)
                 {
-                    Delegate delegate2 = invocationList[i];
-                    if (delegate2.Method == handler.Method)
+                    Delegate registered = invocationList[i];
+                    if (registered.Method == handler.Method)
                     {
-                        this.OnReceiveSetEventEvent -= (OnReceiveSetEventHandler)((Delegate)delegate2);
+                        this.OnReceiveSetEventEvent -= (OnReceiveSetEventHandler)registered;
                     }
                 }
             }
