@@ -71,16 +71,16 @@ namespace Kernel.Helpers
 		{
 			get
 			{
-				string text = GetConfigValueSafe("RedundancyLoggerPath");
-				if (string.IsNullOrEmpty(text))
+				string loggerPath = GetConfigValueSafe("RedundancyLoggerPath");
+				if (string.IsNullOrEmpty(loggerPath))
 				{
 					return Path.Combine(Paths.InstallPath, "RedundancyLogger");
 				}
-				if (!Directory.Exists(text))
+				if (!Directory.Exists(loggerPath))
 				{
 					return Path.Combine(Paths.InstallPath, "RedundancyLogger");
 				}
-				return text;
+				return loggerPath;
 			}
 			set
 			{
@@ -171,16 +171,16 @@ namespace Kernel.Helpers
 		{
 			get
 			{
-				string text = GetConfigValueSafe("RedundancyProjectsPath");
-				if (string.IsNullOrEmpty(text))
+				string projectsPath = GetConfigValueSafe("RedundancyProjectsPath");
+				if (string.IsNullOrEmpty(projectsPath))
 				{
 					return Path.Combine(Paths.InstallPath, "RedundancyProjects");
 				}
-				if (!Directory.Exists(text))
+				if (!Directory.Exists(projectsPath))
 				{
 					return Path.Combine(Paths.InstallPath, "RedundancyProjects");
 				}
-				return text;
+				return projectsPath;
 			}
 			set
 			{
@@ -537,24 +537,24 @@ namespace Kernel.Helpers
 		/// </summary>
 		public static (string, string) SetRemoteIPBasedOnRedundancy()
 		{
-			string item = ConfigSuite.RuntimeConfiguration.Program.RemoteIP;
-			string item2 = ConfigSuite.RuntimeConfiguration.Program.RemoteIP;
+			string activeIP = ConfigSuite.RuntimeConfiguration.Program.RemoteIP;
+			string otherIP = ConfigSuite.RuntimeConfiguration.Program.RemoteIP;
 			string redundancyInfo = GetRedundancyInfo();
 			if (!string.IsNullOrEmpty(redundancyInfo))
 			{
 				string[] lines = redundancyInfo.Split(',');
 				if (lines.Length >= 5 && IsRedundancyActive(lines) && AreMastersIPsValid(lines))
 				{
-					string text = lines[1];
-					string text2 = lines[2];
-					string text3 = lines[3];
+					string firstIP = lines[1];
+					string secondIP = lines[2];
+					string status = lines[3];
 					_ = lines[4];
-					item = (text3.Equals("Running", StringComparison.CurrentCultureIgnoreCase) ? text : text2);
-					item2 = (text3.Equals("Running", StringComparison.CurrentCultureIgnoreCase) ? text2 : text);
-					ConfigSuite.RuntimeConfiguration.Program.RemoteIP = item;
+					activeIP = (status.Equals("Running", StringComparison.CurrentCultureIgnoreCase) ? firstIP : secondIP);
+					otherIP = (status.Equals("Running", StringComparison.CurrentCultureIgnoreCase) ? secondIP : firstIP);
+					ConfigSuite.RuntimeConfiguration.Program.RemoteIP = activeIP;
 				}
 			}
-			return (item, item2);
+			return (activeIP, otherIP);
 		}
 	}
 }
