@@ -89,15 +89,15 @@ namespace FunctionLibrary
         {
             // Duplicates are detected with CompareTo == 0, not Equals, and every add in this class
             // goes through this check.
-            var _LogMessages2 = _LogMessages.GetEnumerator();
+            var messageEnumerator = _LogMessages.GetEnumerator();
             try
             {
-                while (_LogMessages2.MoveNext()) if (_LogMessages2.Current.CompareTo(obj) == 0) return true;
+                while (messageEnumerator.MoveNext()) if (messageEnumerator.Current.CompareTo(obj) == 0) return true;
             }
 
             finally
             {
-                _LogMessages2.Dispose();
+                messageEnumerator.Dispose();
             }
             return false;
         }
@@ -524,9 +524,9 @@ namespace FunctionLibrary
 
                         methodName = methodName.Trim();
 
-                        Regex regex2 = new Regex(methodName + "[ ]*\\(");
+                        Regex methodCallRegex = new Regex(methodName + "[ ]*\\(");
 
-                        foreach (Match match in regex2.Matches(methodBody))
+                        foreach (Match match in methodCallRegex.Matches(methodBody))
                         {
                             hasCandidates = true;
 
@@ -560,7 +560,7 @@ namespace FunctionLibrary
                             throw new ExprException(0, string.Format(StringTable.FunctionLibrary_ParametersError, methodName, parameterCount));
                         }
 
-                        if (!regex2.IsMatch(methodBody))
+                        if (!methodCallRegex.IsMatch(methodBody))
                         {
                             throw new ExprException(0, string.Format(StringTable.FunctionLibrary_MethodError, methodName, functionName));
                         }
@@ -729,17 +729,17 @@ namespace FunctionLibrary
                     {
                         docCode = TagsValidationRules.TakeCommentsOut((doc as FunctionLibraryDocument).SourceCode);
                     }
-                    int num = -1;
+                    int regionErrorLine = -1;
                     docCode = docCode.Trim();
                     #endregion
 
-                    // num receives a 0-based line index, and the messages below add 1 for the
+                    // regionErrorLine receives a 0-based line index, and the messages below add 1 for the
                     // editor line.
-                    switch (RegionTagsSanityCheck(ref docCode, ref num))
+                    switch (RegionTagsSanityCheck(ref docCode, ref regionErrorLine))
                     {
                         case RegionScanResult.RegionFail:
                             {
-                                MessageData regionMessage = new MessageData(StringTable.FunctinLibrary_EndRegionExpected, fileName, new FunctionLibraryEditorReference("", fileName, num + 1));
+                                MessageData regionMessage = new MessageData(StringTable.FunctinLibrary_EndRegionExpected, fileName, new FunctionLibraryEditorReference("", fileName, regionErrorLine + 1));
 
                                 if (!MessagesListContains(regionMessage))
                                 {
@@ -750,7 +750,7 @@ namespace FunctionLibrary
 
                         case RegionScanResult.EndRegionFail:
                             {
-                                MessageData regionMessage = new MessageData(StringTable.FunctinLibrary_EndRegionUnexpected, fileName, new FunctionLibraryEditorReference("", fileName, num + 1));
+                                MessageData regionMessage = new MessageData(StringTable.FunctinLibrary_EndRegionUnexpected, fileName, new FunctionLibraryEditorReference("", fileName, regionErrorLine + 1));
 
                                 if (!MessagesListContains(regionMessage))
                                 {
@@ -761,9 +761,9 @@ namespace FunctionLibrary
 
                         default:
                             {
-                                string code2 = LogicalLibraryCompiler.FixToPublicStatic(docCode, ref comments);
+                                string publicStaticCode = LogicalLibraryCompiler.FixToPublicStatic(docCode, ref comments);
 
-                                List<string> methodSigns = llc.FindSignatures(code2, true);
+                                List<string> methodSigns = llc.FindSignatures(publicStaticCode, true);
 
                                 if (methodSigns.Count == 0 && !string.IsNullOrEmpty(docCode))
                                 {
@@ -773,7 +773,7 @@ namespace FunctionLibrary
                                     return null;
                                 }
 
-                                logicalUnit.SourceCode = code2;
+                                logicalUnit.SourceCode = publicStaticCode;
                                 bool hasMethod = false;
 
 
@@ -803,10 +803,10 @@ namespace FunctionLibrary
                                         continue;
                                     }
 
-                                    // The search runs on code2, which is cut after each method. A
+                                    // The search runs on publicStaticCode, which is cut after each method. A
                                     // signature must therefore appear after the previous one, or
                                     // the whole group fails with null.
-                                    int methodStartIndex = code2.IndexOf(methodSigns[mSignIdx]);
+                                    int methodStartIndex = publicStaticCode.IndexOf(methodSigns[mSignIdx]);
                                     if (methodStartIndex == -1)
                                     {
                                         comments.Clear();
@@ -826,11 +826,11 @@ namespace FunctionLibrary
                                             hasMethod = true;
                                             if (mSignIdx < methodSigns.Count - 2)
                                             {
-                                                methodFinalIndex = code2.IndexOf(methodSigns[mSignIdx + 2], methodStartIndex + 1);
+                                                methodFinalIndex = publicStaticCode.IndexOf(methodSigns[mSignIdx + 2], methodStartIndex + 1);
                                             }
                                             else
                                             {
-                                                methodFinalIndex = code2.Length;
+                                                methodFinalIndex = publicStaticCode.Length;
                                             }
                                         }
                                         else
@@ -839,18 +839,18 @@ namespace FunctionLibrary
                                             // the signature and leaves methodFinalIndex one past
                                             // the matching '}'. Braces inside strings or comments
                                             // are counted too.
-                                            int num3 = 1;
-                                            methodFinalIndex = code2.IndexOf("{", methodStartIndex);
+                                            int braceDepth = 1;
+                                            methodFinalIndex = publicStaticCode.IndexOf("{", methodStartIndex);
                                             methodFinalIndex++;
-                                            while (num3 > 0 && methodFinalIndex < code2.Length)
+                                            while (braceDepth > 0 && methodFinalIndex < publicStaticCode.Length)
                                             {
-                                                if (code2[methodFinalIndex] == '{')
+                                                if (publicStaticCode[methodFinalIndex] == '{')
                                                 {
-                                                    num3++;
+                                                    braceDepth++;
                                                 }
-                                                else if (code2[methodFinalIndex] == '}')
+                                                else if (publicStaticCode[methodFinalIndex] == '}')
                                                 {
-                                                    num3--;
+                                                    braceDepth--;
                                                 }
                                                 methodFinalIndex++;
                                             }
@@ -858,15 +858,15 @@ namespace FunctionLibrary
                                     }
                                     else
                                     {
-                                        methodFinalIndex = code2.Length;
+                                        methodFinalIndex = publicStaticCode.Length;
                                     }
                                     if (methodFinalIndex >= methodStartIndex)
                                     {
                                         #region DLL_SETTINGS                                    
-                                        methodBody.Append(code2.Substring(methodStartIndex, methodFinalIndex - methodStartIndex));
-                                        // code2 is cut here so that the next IndexOf cannot find
+                                        methodBody.Append(publicStaticCode.Substring(methodStartIndex, methodFinalIndex - methodStartIndex));
+                                        // publicStaticCode is cut here so that the next IndexOf cannot find
                                         // an earlier copy of a signature.
-                                        code2 = code2.Substring(methodFinalIndex);
+                                        publicStaticCode = publicStaticCode.Substring(methodFinalIndex);
 
                                         foreach (string comment in comments)
                                         {
@@ -912,14 +912,14 @@ namespace FunctionLibrary
 
                                         preparedMethodAssignation = new StringBuilder(llc.GetBuildCode(doc.Name, methodUnit, true));
 
-                                        EmitResult result3;
+                                        EmitResult emitResult;
                                         lock (locker)
                                         {
                                             using (MemoryStream stream = new MemoryStream())
                                             {
                                                 try
                                                 {
-                                                    result3 = llc.GenerateCode(preparedMethodAssignation.ToString()).Emit(stream);
+                                                    emitResult = llc.GenerateCode(preparedMethodAssignation.ToString()).Emit(stream);
                                                 }
                                                 catch (Exception)
                                                 {
@@ -932,7 +932,7 @@ namespace FunctionLibrary
                                         }
 
                                         // Only errors and warnings reported as errors count.
-                                        foreach (Diagnostic diagnostic in from diagnostic in result3.Diagnostics
+                                        foreach (Diagnostic diagnostic in from diagnostic in emitResult.Diagnostics
                                                                           where diagnostic.IsWarningAsError || diagnostic.Severity == DiagnosticSeverity.Error
                                                                           select diagnostic)
                                         {
@@ -987,7 +987,7 @@ namespace FunctionLibrary
                                             if (msg.Contains("SmartView." + methodUnit.FunctionName))
                                                 msg = msg.Replace("SmartView." + methodUnit.FunctionName, fileName);
                                             string[] dllCode = Regex.Split(preparedMethodAssignation.ToString(), "\r\n|\r|\n");
-                                            int num6 = Array.IndexOf(dllCode, "public static class " + methodUnit.FunctionName + "{");
+                                            int classLineIndex = Array.IndexOf(dllCode, "public static class " + methodUnit.FunctionName + "{");
                                             
                                             string[] splitByLines = Regex.Split((doc as FunctionLibraryDocument).SourceCode, "\r\n|\r|\n");
 
@@ -1000,7 +1000,7 @@ namespace FunctionLibrary
                                                 int lineIndex = -1;
                                                 int knot = 0;
 
-                                                if (dllCode.Length > num6 + 1)
+                                                if (dllCode.Length > classLineIndex + 1)
                                                 {
                                                     int min = line - 1;
 
@@ -1016,9 +1016,9 @@ namespace FunctionLibrary
                                                         methodHeaderContent = new StringBuilder(dllCode[min]);
                                                         if (methodHeaderContent.ToString().StartsWith("[DllImport("))
                                                         {
-                                                            if (dllCode.Length > num6 + 2)
+                                                            if (dllCode.Length > classLineIndex + 2)
                                                             {
-                                                                methodHeaderContent = new StringBuilder(dllCode[num6 + 2]);
+                                                                methodHeaderContent = new StringBuilder(dllCode[classLineIndex + 2]);
                                                                 lineIndex = 0;
                                                             }
                                                         }
@@ -1130,11 +1130,11 @@ namespace FunctionLibrary
                     }
                 }
 
-                catch (UserFunctionParseException e2)
+                catch (UserFunctionParseException parseException)
                 {
                     // A parse failure drops the current document's unit and nulls logicalUnit. The
                     // group then returns null even if later documents compile.
-                    MessageData item = new MessageData(e2.Message, doc.Name, e2, new FunctionLibraryEditorReference(e2.wrongWord, doc.FullNameDocument, -1, e2.isLast));
+                    MessageData item = new MessageData(parseException.Message, doc.Name, parseException, new FunctionLibraryEditorReference(parseException.wrongWord, doc.FullNameDocument, -1, parseException.isLast));
 
                     if (!MessagesListContains(item))
                     {
@@ -1209,13 +1209,13 @@ namespace FunctionLibrary
                     // restored after the call.
                     bool existsError = currentDocument.HasError;
 
-                    var expr2 = Compile(ref currentDocument, group, isSaving, llc);
+                    var groupUnit = Compile(ref currentDocument, group, isSaving, llc);
                     
                     currentDocument.HasError = existsError;
 
-                    if (!(expr2 is null))
+                    if (!(groupUnit is null))
                     {
-                        llc.GetBuildCode(doc.Name, expr2, true);
+                        llc.GetBuildCode(doc.Name, groupUnit, true);
                     }
                 }
             }
@@ -1280,17 +1280,17 @@ namespace FunctionLibrary
                 string sLineMessage = dllCodeSplit[offset - 1];
 
                 int lineIndex = -1;
-                int num6 = 0;
+                int classLineIndex = 0;
 
                 foreach (string trimBase in docLibrarySplit)
                 {
                     if (TagsValidationRules.TakeCommentsOut(trimBase).Trim().Equals(sLineMessage))
                     {
-                        lineIndex = num6 + 1;
+                        lineIndex = classLineIndex + 1;
                         break;
                     }
 
-                    num6++;
+                    classLineIndex++;
                 }
 
                 message = new MessageData(sMsg, funcLibDoc.FullNameDocument, new FunctionLibraryEditorReference("", funcLibDoc.FullNameDocument, lineIndex));
