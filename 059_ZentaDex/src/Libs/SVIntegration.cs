@@ -396,14 +396,14 @@ namespace ZentaDex.Libs
         [DrasaLin("bool XmlWriteString(string path, string xml)", "SVFunctionLibrary_SVIntegration_XmlWriteString")]
         public static bool XmlWriteString(string path, string xml)
         {
-            Boolean b = true;
+            Boolean written = true;
 
             if (ViewerTagManager.IsRunning)
             {
                 FileServiceClients proxy = new FileServiceClients();
-                b = proxy.XmlWriteString(path, xml);
+                written = proxy.XmlWriteString(path, xml);
                 proxy.Close();
-                return b;
+                return written;
             }
 
             try
@@ -412,7 +412,7 @@ namespace ZentaDex.Libs
                 string ext = Path.GetExtension(path);
                 if (!(ext == ".xml" || ext == ".XML"))
                 {
-                    b = false;
+                    written = false;
                     string error = string.Format(StringTable.SVIntegration_Error_InvalidExtension, "SVIntegration.XmlWriteString", ".xml", ".XML");
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
                     return false;
@@ -433,7 +433,7 @@ namespace ZentaDex.Libs
                     // existing file with such a name is overwritten.
                     if (fileName.StartsWith(' ') || fileName.EndsWith(' '))
                     {
-                        b = false;
+                        written = false;
                         String error = string.Format(StringTable.SVIntegration_Error_StartsOrEndsWithWhitespace, "SVIntegration.XmlWriteString", "XML");
                         RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
                         return false;
@@ -452,24 +452,24 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                b = false;
+                written = false;
                 String error = string.Format(StringTable.SVIntegration_Error_Exception, "SVIntegration.XmlWriteString", ex.Message);
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
             }
-            return b;
+            return written;
         }
 
         [DrasaLin("bool XmlWriteDictionary(string path, Dictionary<string, string> xml)", "SVFunctionLibrary_SVIntegration_XmlWriteDictionary")]
         public static bool XmlWriteDictionary(string path, Dictionary<string, string> xml)
         {
-            Boolean b = true;
+            Boolean written = true;
 
             if (ViewerTagManager.IsRunning)
             {
                 FileServiceClients proxy = new FileServiceClients();
-                b = proxy.XmlWriteDictionary(path, xml);
+                written = proxy.XmlWriteDictionary(path, xml);
                 proxy.Close();
-                return b;
+                return written;
             }
 
             try
@@ -477,7 +477,7 @@ namespace ZentaDex.Libs
                 string ext = Path.GetExtension(path);
                 if (!(ext == ".xml" || ext == ".XML"))
                 {
-                    b = false;
+                    written = false;
                     String error = string.Format(StringTable.SVIntegration_Error_InvalidExtension, "SVIntegration.XmlWriteDictionary", ".xml", ".XML");
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
                     return false;
@@ -530,16 +530,16 @@ namespace ZentaDex.Libs
                     // Para cada node a partir do split, ex: RootFolder e depois BuildRecipes
                     for (int i = 0; i < len; i++)
                     {
-                        string item2 = folderIdArray[i];
+                        string pathSegment = folderIdArray[i];
 
                         // Verificar e concatenar o path
                         if (string.IsNullOrEmpty(currentPath))
                         {
-                            currentPath = item2;
+                            currentPath = pathSegment;
                         }
                         else
                         {
-                            currentPath = currentPath + "/" + item2;
+                            currentPath = currentPath + "/" + pathSegment;
                         }
 
                         if (!createdNodes.ContainsKey(currentPath))
@@ -547,10 +547,10 @@ namespace ZentaDex.Libs
                             // acaba a node RootFolder e neste caso começa a criar a BuildRecipes, logo a split vai ter o itemPath=RootFolder e o currentPath=RootFolder/BuildRecipes
                             bool itemExists = createdNodes.TryGetValue(itemPath, out XmlElement currentNode);
 
-                            bool ifThereIsNode = item2.Contains('[');
+                            bool ifThereIsNode = pathSegment.Contains('[');
                             // The bracket part is not part of the element name. It only yields
                             // attributes, or nothing for a numeric position.
-                            string tagName = ifThereIsNode ? item2.Substring(0, item2.IndexOf('[')) : item2; // Tagname é BuildRecipes na primeira passagem
+                            string tagName = ifThereIsNode ? pathSegment.Substring(0, pathSegment.IndexOf('[')) : pathSegment; // Tagname é BuildRecipes na primeira passagem
 
                             // Caso a key seja "z/text()", apenas avaliar no valor (xml[item.Key] = "valor do z")
                             if (tagName != "text()")
@@ -564,7 +564,7 @@ namespace ZentaDex.Libs
                                 // Se tiver '[', ex: BuildRecipes[index=1] = indice 1, percebe se tem atributos, sendo este caso do atributo "index = 1"
                                 if (ifThereIsNode)
                                 {
-                                    SetAttributesFromPath(item2, ref doc, ref newChildNode);
+                                    SetAttributesFromPath(pathSegment, ref doc, ref newChildNode);
                                 }
 
                                 // Se o loop estiver a diminuir, isto é, o que estiver no path é o mais dentro possivel, então põe o valor dentro da node
@@ -610,11 +610,11 @@ namespace ZentaDex.Libs
                         // Atualizar path em cada iteração
                         if (string.IsNullOrEmpty(itemPath))
                         {
-                            itemPath = item2;
+                            itemPath = pathSegment;
                         }
                         else
                         {
-                            itemPath = itemPath + "/" + item2;
+                            itemPath = itemPath + "/" + pathSegment;
                         }
                     }
                 }
@@ -630,11 +630,11 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                b = false;
+                written = false;
                 String error = string.Format(StringTable.SVIntegration_Error_Exception, "SVIntegration.XmlWriteDictionary", ex.Message);
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
             }
-            return b;
+            return written;
         }
 
 
@@ -827,8 +827,8 @@ namespace ZentaDex.Libs
                                 {
                                     // With no children the result is "". With one child it is that
                                     // child's ToString, so [5] gives "5" and {"x":1} gives "x": 1.
-                                    var list3 = jsonRead.ToList();
-                                    list.Add(list3.Count == 0 ? "" : list3[0].ToString());
+                                    var children = jsonRead.ToList();
+                                    list.Add(children.Count == 0 ? "" : children[0].ToString());
                                 }
                             }
                         }
@@ -865,14 +865,14 @@ namespace ZentaDex.Libs
         [DrasaLin("bool JsonWriteString(string path, string json)", "SVFunctionLibrary_SVIntegration_JsonWriteString")]
         public static bool JsonWriteString(string path, string json)
         {
-            Boolean b = true;
+            Boolean written = true;
 
             if (ViewerTagManager.IsRunning)
             {
                 FileServiceClients proxy = new FileServiceClients();
-                b = proxy.JsonWriteString(path, json);
+                written = proxy.JsonWriteString(path, json);
                 proxy.Close();
-                return b;
+                return written;
             }
 
             try
@@ -882,7 +882,7 @@ namespace ZentaDex.Libs
                 string ext = Path.GetExtension(path);
                 if (!(ext == ".json" || ext == ".JSON"))
                 {
-                    b = false;
+                    written = false;
                     String error = string.Format(StringTable.SVIntegration_Error_InvalidExtension, "SVIntegration.JsonWriteString", ".json", ".JSON");
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
                     return false;
@@ -901,7 +901,7 @@ namespace ZentaDex.Libs
                     String fileName = Path.GetFileNameWithoutExtension(path);
                     if (fileName.StartsWith(' ') || fileName.EndsWith(' '))
                     {
-                        b = false;
+                        written = false;
                         String error = string.Format(StringTable.SVIntegration_Error_StartsOrEndsWithWhitespace, "SVIntegration.JsonWriteString", "JSON");
                         RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
                         return false;
@@ -918,24 +918,24 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                b = false;
+                written = false;
                 String error = string.Format(StringTable.SVIntegration_Error_Exception, "SVIntegration.JsonWriteString", ex.Message);
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
             }
-            return b;
+            return written;
         }
 
         [DrasaLin("bool JsonWriteDictionary(string path, Dictionary<string, string> json)", "SVFunctionLibrary_SVIntegration_JsonWriteDictionary")]
         public static bool JsonWriteDictionary(string path, Dictionary<string, string> json)
         {
-            Boolean b = true;
+            Boolean written = true;
 
             if (ViewerTagManager.IsRunning)
             {
                 FileServiceClients proxy = new FileServiceClients();
-                b = proxy.JsonWriteDictionary(path, json);
+                written = proxy.JsonWriteDictionary(path, json);
                 proxy.Close();
-                return b;
+                return written;
             }
 
             try
@@ -943,7 +943,7 @@ namespace ZentaDex.Libs
                 string ext = Path.GetExtension(path);
                 if (!(ext == ".json" || ext == ".JSON"))
                 {
-                    b = false;
+                    written = false;
                     String error = string.Format(StringTable.SVIntegration_Error_InvalidExtension, "SVIntegration.JsonWriteDictionary", ".json", ".JSON");
                     RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
                     return false;
@@ -984,11 +984,11 @@ namespace ZentaDex.Libs
             }
             catch (Exception ex)
             {
-                b = false;
+                written = false;
                 String error = string.Format(StringTable.SVIntegration_Error_Exception, "SVIntegration.JsonWriteDictionary", ex.Message);
                 RuntimeLogger.Log(ConfigSuite.ProjectSettings.LogLevel.MessageSeverity.Error, Kernel.Messages.RuntimeSource.Driver, error);
             }
-            return b;
+            return written;
         }
 
         [DrasaLin("Dictionary<string, string> JsonParseToDictionary(string json)", "SVFunctionLibrary_SVIntegration_JsonParseToDictionary")]
@@ -1277,9 +1277,9 @@ namespace ZentaDex.Libs
                                 {
                                     itemBack = firstObj;
                                 }
-                                else if (parent is JProperty firstItemKeyProper && firstItemKeyProper.Value is JObject child2Obj)
+                                else if (parent is JProperty firstItemKeyProper && firstItemKeyProper.Value is JObject propertyObj)
                                 {
-                                    itemBack = child2Obj;
+                                    itemBack = propertyObj;
                                 }
                                 else 
                                     itemBack = jsonObj;
@@ -1287,17 +1287,17 @@ namespace ZentaDex.Libs
                                 // A later index of the same array, such as "B[1]" after "B[0]",
                                 // finds B here. TryGetValue returns the property's value, so
                                 // parent becomes the JArray itself, not the JProperty.
-                                if (!itemBack.TryGetValue(keyBeingChecked, out JToken? myItemKey2))
+                                if (!itemBack.TryGetValue(keyBeingChecked, out JToken? existingArray))
                                 {
                                     var keyRemovedBrackets = currentPath.Substring(0, currentPath.LastIndexOf("["));
-                                    var item2 = new JProperty(key, new JArray());
-                                    itemBack.Add(item2);
-                                    parent = item2;
-                                    createdNodes.Add(keyRemovedBrackets, item2);
+                                    var arrayProperty = new JProperty(key, new JArray());
+                                    itemBack.Add(arrayProperty);
+                                    parent = arrayProperty;
+                                    createdNodes.Add(keyRemovedBrackets, arrayProperty);
                                 }
                                 else
                                 {
-                                    parent = myItemKey2;
+                                    parent = existingArray;
                                 }
                             }
 
