@@ -610,15 +610,15 @@ namespace DatabaseEngine
 
             if (m_databaseDictionary != null)
             {
-                foreach (var item2 in m_databaseDictionary)
+                foreach (var documentEntry in m_databaseDictionary)
                 {
                     // Documents are unsubscribed and closed before the events are dropped. The
                     // fields are set to null, and Starting creates them again on first use.
-                    item2.Value.Subscribe(this, false);
+                    documentEntry.Value.Subscribe(this, false);
 
-                    item2.Value.ClearExpression();
+                    documentEntry.Value.ClearExpression();
 
-                    item2.Value.Close();
+                    documentEntry.Value.Close();
                 }
 
                 m_databaseDictionary.Clear();
