@@ -38,22 +38,22 @@ namespace SvDrivers
             if (_dllAssembly == null)
             {
                 string path = Assembly.GetExecutingAssembly().Location;
-                string path2 = Path.GetDirectoryName(path);
-                string text = Path.Combine(path2, "SvDriverModbus.dll");
+                string driverFolder = Path.GetDirectoryName(path);
+                string modbusLibraryPath = Path.Combine(driverFolder, "SvDriverModbus.dll");
                 // On Linux a differently named build of the Modbus library is loaded from the same
                 // folder.
                 if (OperatingSystem.IsLinux())
                 {
-                    text = Path.Combine(path2, "SvDriverModbusLnx.dll");
+                    modbusLibraryPath = Path.Combine(driverFolder, "SvDriverModbusLnx.dll");
                 }
-                if (!File.Exists(text))
+                if (!File.Exists(modbusLibraryPath))
                 {
                     // 101 is returned when the library file is not found.
                     return 101;
                 }
                 if (_dllAssembly == null)
                 {
-                    _dllAssembly = Assembly.LoadFile(text);
+                    _dllAssembly = Assembly.LoadFile(modbusLibraryPath);
                 }
                 if (_dllAssembly != null)
                 {
@@ -65,29 +65,29 @@ namespace SvDrivers
                         // public methods. Driver_ReadFinishEvent, Driver_SendLogEvent and
                         // Driver_WriteFinishEvent must stay public under these names, or
                         // CreateDelegate fails.
-                        EventInfo eventInfo = _runtimeObj.GetType().GetEvent("ReadFinishEvent");
-                        if (eventInfo != null)
+                        EventInfo readFinishEventInfo = _runtimeObj.GetType().GetEvent("ReadFinishEvent");
+                        if (readFinishEventInfo != null)
                         {
-                            Type eventHandlerType = eventInfo.EventHandlerType;
-                            MethodInfo method = GetType().GetMethod("Driver_ReadFinishEvent");
-                            Delegate value = Delegate.CreateDelegate(eventHandlerType, this, method);
-                            eventInfo.AddEventHandler(_runtimeObj, value);
+                            Type readFinishHandlerType = readFinishEventInfo.EventHandlerType;
+                            MethodInfo readFinishMethod = GetType().GetMethod("Driver_ReadFinishEvent");
+                            Delegate readFinishHandler = Delegate.CreateDelegate(readFinishHandlerType, this, readFinishMethod);
+                            readFinishEventInfo.AddEventHandler(_runtimeObj, readFinishHandler);
                         }
-                        EventInfo eventInfo2 = _runtimeObj.GetType().GetEvent("SendLogEvent");
-                        if (eventInfo2 != null)
+                        EventInfo sendLogEventInfo = _runtimeObj.GetType().GetEvent("SendLogEvent");
+                        if (sendLogEventInfo != null)
                         {
-                            Type eventHandlerType2 = eventInfo2.EventHandlerType;
-                            MethodInfo method2 = GetType().GetMethod("Driver_SendLogEvent");
-                            Delegate value2 = Delegate.CreateDelegate(eventHandlerType2, this, method2);
-                            eventInfo2.AddEventHandler(_runtimeObj, value2);
+                            Type sendLogHandlerType = sendLogEventInfo.EventHandlerType;
+                            MethodInfo sendLogMethod = GetType().GetMethod("Driver_SendLogEvent");
+                            Delegate sendLogHandler = Delegate.CreateDelegate(sendLogHandlerType, this, sendLogMethod);
+                            sendLogEventInfo.AddEventHandler(_runtimeObj, sendLogHandler);
                         }
-                        EventInfo eventInfo3 = _runtimeObj.GetType().GetEvent("WriteFinishEvent");
-                        if (eventInfo3 != null)
+                        EventInfo writeFinishEventInfo = _runtimeObj.GetType().GetEvent("WriteFinishEvent");
+                        if (writeFinishEventInfo != null)
                         {
-                            Type eventHandlerType3 = eventInfo3.EventHandlerType;
-                            MethodInfo method3 = GetType().GetMethod("Driver_WriteFinishEvent");
-                            Delegate value3 = Delegate.CreateDelegate(eventHandlerType3, this, method3);
-                            eventInfo3.AddEventHandler(_runtimeObj, value3);
+                            Type writeFinishHandlerType = writeFinishEventInfo.EventHandlerType;
+                            MethodInfo writeFinishMethod = GetType().GetMethod("Driver_WriteFinishEvent");
+                            Delegate writeFinishHandler = Delegate.CreateDelegate(writeFinishHandlerType, this, writeFinishMethod);
+                            writeFinishEventInfo.AddEventHandler(_runtimeObj, writeFinishHandler);
                         }
                     }
                 }
@@ -104,17 +104,17 @@ namespace SvDrivers
             // Configuration properties are copied by name onto the library's Configuration object.
             // Properties the library does not have are skipped without notice.
             SetObjPropValues();
-            object[] array = new object[1] { _configObj };
+            object[] connectArgs = new object[1] { _configObj };
             if (_connectMethod == null)
             {
                 _connectMethod = _runtimeObj.GetType().GetMethod("Connect");
             }
             if (_connectMethod != null)
             {
-                object obj = _connectMethod.Invoke(_runtimeObj, array);
+                object connectResult = _connectMethod.Invoke(_runtimeObj, connectArgs);
                 // A missing Connect method or a result that is not an int gives the generic error
                 // 2.
-                if (obj != null && int.TryParse(obj.ToString(), out var result))
+                if (connectResult != null && int.TryParse(connectResult.ToString(), out var result))
                 {
                     return result;
                 }
@@ -138,9 +138,9 @@ namespace SvDrivers
                     object obj = _isConnectedMethod.Invoke(_runtimeObj, null);
                     if (obj != null)
                     {
-                        if (bool.TryParse(obj.ToString(), out var result2))
+                        if (bool.TryParse(obj.ToString(), out var connected))
                         {
-                            return result2;
+                            return connected;
                         }
                         return result;
                     }
@@ -164,12 +164,12 @@ namespace SvDrivers
                 if (_getErrorMethod != null)
                 {
                     object[] parameters = new object[1] { error };
-                    object obj = _getErrorMethod.Invoke(_runtimeObj, parameters);
-                    if (obj == null)
+                    object errorInfo = _getErrorMethod.Invoke(_runtimeObj, parameters);
+                    if (errorInfo == null)
                     {
                         return null;
                     }
-                    return obj.ToString();
+                    return errorInfo.ToString();
                 }
                 return null;
             }
@@ -508,48 +508,48 @@ namespace SvDrivers
 
         private string ConvertTypeToSvType(string type)
         {
-            string text = null;
-            int num = 0;
+            string upperType = null;
+            int typeLength = 0;
             char c = '\0';
             // Import mapping to host types. Empty and unrecognised types fall back to "String".
             if (string.IsNullOrEmpty(type))
             {
                 return "String";
             }
-            text = type.ToUpper();
-            num = text.Length;
-            switch (num)
+            upperType = type.ToUpper();
+            typeLength = upperType.Length;
+            switch (typeLength)
             {
                 case 3:
-                    if (text == "INT")
+                    if (upperType == "INT")
                     {
                         return "Integer";
                     }
                     break;
                 case 4:
-                    c = text[0];
+                    c = upperType[0];
                     switch (c)
                     {
                         case 'B':
-                            if (text == "BOOL")
+                            if (upperType == "BOOL")
                             {
                                 return "Boolean";
                             }
                             break;
                         case 'D':
-                            if (text == "DINT")
+                            if (upperType == "DINT")
                             {
                                 return "Integer";
                             }
                             break;
                         case 'R':
-                            if (text == "REAL")
+                            if (upperType == "REAL")
                             {
                                 return "Float";
                             }
                             break;
                         case 'W':
-                            if (text == "WORD")
+                            if (upperType == "WORD")
                             {
                                 return "Integer";
                             }
@@ -557,17 +557,17 @@ namespace SvDrivers
                     }
                     break;
                 case 5:
-                    c = text[0];
+                    c = upperType[0];
                     switch (c)
                     {
                         case 'D':
-                            if (text == "DWORD")
+                            if (upperType == "DWORD")
                             {
                                 return "Float";
                             }
                             break;
                         case 'E':
-                            if (text == "EBOOL")
+                            if (upperType == "EBOOL")
                             {
                                 return "Boolean";
                             }
@@ -575,7 +575,7 @@ namespace SvDrivers
                     }
                     break;
                 case 6:
-                    if (text == "STRING")
+                    if (upperType == "STRING")
                     {
                         return "String";
                     }
@@ -611,9 +611,9 @@ namespace SvDrivers
             // Io tells the library which Modbus area to use, HoldingRegister or CoilStatus.
             SetObjPropValue(itemObj, "Io", deviceType);
             PropertyInfo[] properties = item.GetType().GetProperties();
-            for (int num = 0; num < properties.Length; num++)
+            for (int i = 0; i < properties.Length; i++)
             {
-                PropertyInfo propertyInfo = properties[num];
+                PropertyInfo propertyInfo = properties[i];
                 object value;
                 // Address and Type are replaced by their converted Modbus forms, matched without
                 // regard to case. Every other public property is copied by name.
