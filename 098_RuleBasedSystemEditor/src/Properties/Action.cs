@@ -653,14 +653,14 @@ namespace RuleBasedSystemEditor.Properties
         /// <param name="assertionFilePath">Path of the assertion file</param>
         public void Execute(object facts, string assertionFilePath = null)
         {
-            string k = this.Type;
-            string e;
-            string f;
-            List<Object> l;
+            string actionType = this.Type;
+            string subjectOrPriority;
+            string messageText;
+            List<Object> factList;
 
             // Dispatches on the Type string. A type not listed here, including null, matches no
             // case and does nothing.
-            switch (k)
+            switch (actionType)
             {
                 case "None":
                     break;
@@ -678,7 +678,7 @@ namespace RuleBasedSystemEditor.Properties
                     // whatever recipients are chosen.
                     string from = emailSettings[0].Alias;
 
-                    string result = "";
+                    string recipients = "";
                     // Each entry is an alias, looked up in the project e-mail settings. Aliases
                     // with no matching setting are skipped. The matching addresses are joined with
                     // commas, for example "a@x,b@y".
@@ -688,56 +688,56 @@ namespace RuleBasedSystemEditor.Properties
                         if (emailSetting == null)
                             continue;
 
-                        result += (string.IsNullOrEmpty(result) ? "" : ",") + emailSetting.Email;
+                        recipients += (string.IsNullOrEmpty(recipients) ? "" : ",") + emailSetting.Email;
                     }
 
                     // Nothing is sent when none of the aliases resolved to an address.
-                    if (string.IsNullOrEmpty(result))
+                    if (string.IsNullOrEmpty(recipients))
                         break;
 
                     // Tag placeholders are resolved first. The results are then passed to
                     // ThreatRbsFact, so fact values are substituted into text that already holds
                     // tag values.
-                    e = TagManager.UpdateTags(this._subject);
-                    f = TagManager.UpdateTags(this._body);
+                    subjectOrPriority = TagManager.UpdateTags(this._subject);
+                    messageText = TagManager.UpdateTags(this._body);
 
-                    e = TagManager.ThreatRbsFact(facts, e);
-                    f = TagManager.ThreatRbsFact(facts, f);
+                    subjectOrPriority = TagManager.ThreatRbsFact(facts, subjectOrPriority);
+                    messageText = TagManager.ThreatRbsFact(facts, messageText);
 
-                    SVApplications.SendEmail(from, result, e, f, null);
+                    SVApplications.SendEmail(from, recipients, subjectOrPriority, messageText, null);
                     break;
 
                 case "Event":
-                    int prio = 0;
-                    string gr = this.EventGroup;
-                    e = this.EventPriority;
-                    f = this.EventMessage;
+                    int priority = 0;
+                    string eventGroup = this.EventGroup;
+                    subjectOrPriority = this.EventPriority;
+                    messageText = this.EventMessage;
 
                     // '@' marks tag references and '#' marks fact references. Each substitution
                     // runs only when its marker is present, and tags are always resolved before
                     // facts.
-                    if (gr.Contains('@'))
-                        gr = TagManager.UpdateTagsFromDataGridFilter(gr, false, false);
+                    if (eventGroup.Contains('@'))
+                        eventGroup = TagManager.UpdateTagsFromDataGridFilter(eventGroup, false, false);
 
-                    if (gr.Contains('#'))
-                        gr = TagManager.ThreatRbsFact(facts, gr);
+                    if (eventGroup.Contains('#'))
+                        eventGroup = TagManager.ThreatRbsFact(facts, eventGroup);
 
-                    if (e.Contains('@'))
-                        e = TagManager.UpdateTagsFromDataGridFilter(e, false, false);
+                    if (subjectOrPriority.Contains('@'))
+                        subjectOrPriority = TagManager.UpdateTagsFromDataGridFilter(subjectOrPriority, false, false);
 
-                    if (e.Contains('#'))
-                        e = TagManager.ThreatRbsFact(facts, e);
+                    if (subjectOrPriority.Contains('#'))
+                        subjectOrPriority = TagManager.ThreatRbsFact(facts, subjectOrPriority);
 
-                    if (f.Contains('@'))
-                        f = TagManager.UpdateTagsFromDataGridFilter(f, false, false);
+                    if (messageText.Contains('@'))
+                        messageText = TagManager.UpdateTagsFromDataGridFilter(messageText, false, false);
 
-                    if (f.Contains('#'))
-                        f = TagManager.ThreatRbsFact(facts, f);
+                    if (messageText.Contains('#'))
+                        messageText = TagManager.ThreatRbsFact(facts, messageText);
 
-                    // A priority that does not parse as an integer after substitution leaves prio
+                    // A priority that does not parse as an integer after substitution leaves priority
                     // at 0, and the event is still sent.
-                    int.TryParse(e, out prio);
-                    ZentaDex.Libs.SVEvent.Send(gr, prio, f);
+                    int.TryParse(subjectOrPriority, out priority);
+                    ZentaDex.Libs.SVEvent.Send(eventGroup, priority, messageText);
                     break;
 
                 case "Tag":
@@ -780,9 +780,9 @@ namespace RuleBasedSystemEditor.Properties
                 case "Assertion":
                     // Facts come as a List<object>, or one fact as it is. Elements that are not
                     // AssertionValue are ignored.
-                    l = facts as List<object> ?? new List<object> { facts };
+                    factList = facts as List<object> ?? new List<object> { facts };
 
-                    foreach (object fact in l)
+                    foreach (object fact in factList)
                     {
                         AssertionValue assertion = fact as AssertionValue;
                         if (assertion == null)
@@ -879,30 +879,30 @@ namespace RuleBasedSystemEditor.Properties
 
             // Only the settings that belong to the source's type are copied. Settings of other
             // types keep their current values on this action.
-            string k = action.Type;
-            if (k == "Tag")
+            string actionType = action.Type;
+            if (actionType == "Tag")
             {
                 this.TagsToSet = (action.TagsToSet != null) ? new PHIObservableCollection<TagToSet>(action.TagsToSet) : new PHIObservableCollection<TagToSet>();
             }
-            else if (k == "Email")
+            else if (actionType == "Email")
             {
                 this.Emails = (action.Emails != null) ? new List<String>(action.Emails) : new List<String>();
 
                 this.Subject = action.Subject;
                 this.Body = action.Body;
             }
-            else if (k == "Script")
+            else if (actionType == "Script")
             {
                 this.Script = action.Script;
                 this.ScriptError = action.ScriptError;
             }
-            else if (k == "Event")
+            else if (actionType == "Event")
             {
                 this.EventGroup = action.EventGroup;
                 this.EventPriority = action.EventPriority;
                 this.EventMessage = action.EventMessage;
             }
-            else if (k == "Assertion")
+            else if (actionType == "Assertion")
             {
                 this.AssertionType = action.AssertionType;
                 // These are shallow copies. The AssertionConditional items are shared with the
@@ -995,9 +995,9 @@ namespace RuleBasedSystemEditor.Properties
             if (string.IsNullOrEmpty(this._name))
                 status = 4;
 
-            string k = this.Type;
+            string actionType = this.Type;
 
-            if (k == "Tag")
+            if (actionType == "Tag")
             {
                 // _tagsToSet is not null-checked. The status stays 4 unless at least one row has
                 // both a tag name and a value.
@@ -1006,25 +1006,25 @@ namespace RuleBasedSystemEditor.Properties
                 else if (this._tagsToSet.FirstOrDefault(tts => !string.IsNullOrEmpty(tts.Tag) && !string.IsNullOrEmpty(tts.Value)) == null)
                     status = 4;
             }
-            else if(k == "Email")
+            else if(actionType == "Email")
             {
                 // The subject is optional, but the recipients and the body are both required.
                 if (this._emails == null || this._emails.Count == 0 || string.IsNullOrEmpty(this._body))
                     status = 4;
             }
-            else if (k == "Script")
+            else if (actionType == "Script")
             {
                 if (string.IsNullOrEmpty(this._script))
                     status = 4;
                 else if (!string.IsNullOrEmpty(this._scriptError))
                     status = 3;
             }
-            else if (k == "Event")
+            else if (actionType == "Event")
             {
                 if (string.IsNullOrEmpty(this._eventMessage))
                     status = 4;
             }
-            else if (k == "Assertion")
+            else if (actionType == "Assertion")
             {
                 // The AssertionType getter replaces an empty value with "Insert", but this check
                 // reads the field directly. It also accepts either list being non-empty, whichever
@@ -1052,26 +1052,26 @@ namespace RuleBasedSystemEditor.Properties
             add
             {
                 PropertyChangedEventHandler handler = this._propertyChanged;
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler expectedHandler;
 
                 do
                 {
-                    handler2 = handler;
-                    handler = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, (PropertyChangedEventHandler)System.Delegate.Combine(handler2, value), handler2);
+                    expectedHandler = handler;
+                    handler = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, (PropertyChangedEventHandler)System.Delegate.Combine(expectedHandler, value), expectedHandler);
                 }
-                while (handler != handler2);
+                while (handler != expectedHandler);
             }
             remove
             {
                 PropertyChangedEventHandler handler = this._propertyChanged;
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler expectedHandler;
 
                 do
                 {
-                    handler2 = handler;
-                    handler = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, (PropertyChangedEventHandler)System.Delegate.Remove(handler2, value), handler2);
+                    expectedHandler = handler;
+                    handler = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, (PropertyChangedEventHandler)System.Delegate.Remove(expectedHandler, value), expectedHandler);
                 }
-                while (handler != handler2);
+                while (handler != expectedHandler);
             }
         }
 
@@ -1143,26 +1143,26 @@ namespace RuleBasedSystemEditor.Properties
             add
             {
                 PropertyChangingEventHandler handler = this.propertyChanging;
-                PropertyChangingEventHandler handler2;
+                PropertyChangingEventHandler expectedHandler;
 
                 do
                 {
-                    handler2 = handler;
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, (PropertyChangingEventHandler)System.Delegate.Combine(handler2, value), handler2);
+                    expectedHandler = handler;
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, (PropertyChangingEventHandler)System.Delegate.Combine(expectedHandler, value), expectedHandler);
                 }
-                while (handler != handler2);
+                while (handler != expectedHandler);
             }
             remove
             {
                 PropertyChangingEventHandler handler = this.propertyChanging;
-                PropertyChangingEventHandler handler2;
+                PropertyChangingEventHandler expectedHandler;
 
                 do
                 {
-                    handler2 = handler;
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, (PropertyChangingEventHandler)System.Delegate.Remove(handler2, value), handler2);
+                    expectedHandler = handler;
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanging, (PropertyChangingEventHandler)System.Delegate.Remove(expectedHandler, value), expectedHandler);
                 }
-                while (handler != handler2);
+                while (handler != expectedHandler);
             }
         }
 
