@@ -315,6 +315,8 @@ namespace Suite.Tests
         }));
 
         // The alarm and event file chunks a master uploads land in the standby's alarms folder, and the replies say so.
+        // A recipe data file lands in the project folder, or at the path outside it that one of the project's recipes
+        // names; a path outside it that no recipe names is refused.
         [Fact]
         public Task MasterListener_UploadAlarmAndEventFiles_AnswerUploaded() => WithServer(() =>
         {
@@ -323,6 +325,23 @@ namespace Suite.Tests
             Assert.True(master.UploadEventHistoryFile("Demo", "Area1.EV", new byte[] { 4, 5 }));
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(Paths.AlarmsPath, "Area1.ALR_redundancy")));
             Assert.Equal(new byte[] { 4, 5 }, File.ReadAllBytes(Path.Combine(Paths.AlarmsPath, "Area1.EV_redundancy")));
+
+            Assert.True(master.UploadRecipeFile("Demo", Path.Combine(Paths.RecipePath, "Batch.rpf"), new byte[] { 6, 7 }));
+            Assert.Equal(new byte[] { 6, 7 }, File.ReadAllBytes(Path.Combine(Paths.RecipePath, "Batch.rpf")));
+            string shared = Path.Combine(Path.GetTempPath(), "GrpcServiceTests_" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Assert.True(RecipeEditor.Utils.RecipeUtil.CreateRecipe("Line2", Path.Combine(shared, "Line2.rpf"), RecipeEditor.RecipeSaveMode.RPF, null));
+                Assert.True(master.UploadRecipeFile("Demo", Path.Combine(shared, "Line2.rpf"), new byte[] { 8 }));
+                Assert.Equal(new byte[] { 8 }, File.ReadAllBytes(Path.Combine(shared, "Line2.rpf")));
+                Assert.False(master.UploadRecipeFile("Demo", Path.Combine(shared, "Line3.rpf"), new byte[] { 9 }));
+                Assert.False(File.Exists(Path.Combine(shared, "Line3.rpf")));
+            }
+            finally
+            {
+                if (Directory.Exists(shared))
+                    Directory.Delete(shared, true);
+            }
             return Task.CompletedTask;
         });
 

@@ -525,10 +525,15 @@ namespace GrpcService.Services
                 {
 
                     recipeFilePath = Path.Combine(Paths.ProjectPath, request.FilePath);
+                    if (!IsInsideFolder(Paths.ProjectPath, recipeFilePath))
+                        return Task.FromResult(new UploadRecipeFileReply { HasUploaded = false });
                 }
                 else
                 {
                     recipeFilePath = request.FilePath;
+                    // An absolute path is written only as the data file one of the project's recipes names.
+                    if (!new RecipeEditor.RecipeEditor().LoadAllDocuments().OfType<RecipeEditor.RecipeDocument>().Any(recipe => (recipe.IsRelativePath ? Paths.GetPathAbsolutFromProjectPath(recipe.RecipePath, recipe.Folder) : recipe.RecipePath) == recipeFilePath))
+                        return Task.FromResult(new UploadRecipeFileReply { HasUploaded = false });
                 }
 
                 string recipeDir = Path.GetDirectoryName(recipeFilePath);
@@ -551,6 +556,7 @@ namespace GrpcService.Services
                     {
                         localFileStream.Write(localfileConteint, 0, localfileConteint.Length);
                     }
+                    hasUploaded = true;
                 }
                 else
                 {
