@@ -280,6 +280,10 @@ namespace GrpcService.Services
                 else
                     path = request.FilePath;
 
+                // A relative path stays inside the project folder; an absolute one is written only as the data file one of the project's recipes names.
+                if (request.IsRelativePath ? !IsInsideFolder(Paths.ProjectPath, path) : !new RecipeEditor.RecipeEditor().LoadAllDocuments().OfType<RecipeEditor.RecipeDocument>().Any(recipe => (recipe.IsRelativePath ? Paths.GetPathAbsolutFromProjectPath(recipe.RecipePath, recipe.Folder) : recipe.RecipePath) == path))
+                    return Task.FromResult(reply);
+
                 string directory = Path.GetDirectoryName(path);
                 if (!Directory.Exists(directory))
                     Directory.CreateDirectory(directory);
