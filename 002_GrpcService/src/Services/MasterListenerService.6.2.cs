@@ -145,10 +145,15 @@ namespace GrpcService.Services
                 if (request.IsRelativePath)
                 {
                     path = Path.Combine(Paths.ProjectPath, request.FilePath);
+                    if (!IsInsideFolder(Paths.ProjectPath, path))
+                        return Task.FromResult(new UploadRecipeFileReply { HasUploaded = false });
                 }
                 else
                 {
                     path = request.FilePath;
+                    // An absolute path is written only as the data file one of the project's recipes names.
+                    if (!new RecipeEditor.RecipeEditor().LoadAllDocuments().OfType<RecipeEditor.RecipeDocument>().Any(recipe => (recipe.IsRelativePath ? Paths.GetPathAbsolutFromProjectPath(recipe.RecipePath, recipe.Folder) : recipe.RecipePath) == path))
+                        return Task.FromResult(new UploadRecipeFileReply { HasUploaded = false });
                 }
 
                 string path1 = Path.GetDirectoryName(path);
