@@ -534,7 +534,8 @@ namespace GrpcService.Services
             {
                 foreach (var file in request.HistoryFilesFullNames)
                 {
-                    if (File.Exists(file.Key))
+                    // A file is sent only from the redundancy projects folder, where GetHistoryFilesNames lists them.
+                    if (File.Exists(file.Key) && IsWithinFolder(RedundancyHelper.RedundancyProjectsPath, file.Key))
                     {
                         var totalSize = File.ReadAllBytes(file.Key).Length;
                         var bSize = BitConverter.GetBytes(totalSize);
@@ -577,7 +578,8 @@ namespace GrpcService.Services
             {
                 foreach (var file in request.HistoryFilesFullNames)
                 {
-                    if (File.Exists(file.Key))
+                    // A file is sent only from the redundancy projects folder, where GetHistoryFilesNames lists them.
+                    if (File.Exists(file.Key) && IsWithinFolder(RedundancyHelper.RedundancyProjectsPath, file.Key))
                     {
                         var totalSize = File.ReadAllBytes(file.Key).Length;
                         var bSize = BitConverter.GetBytes(totalSize);
@@ -816,7 +818,8 @@ namespace GrpcService.Services
             {
                 foreach (var file in request.FilesFullNames)
                 {
-                    if (File.Exists(file.Key))
+                    // Only files of the project's alarms folder are sent.
+                    if (File.Exists(file.Key) && IsWithinFolder(Paths.AlarmsPath, file.Key))
                     {
                         var totalSize = File.ReadAllBytes(file.Key).Length;
                         var bSize = BitConverter.GetBytes(totalSize);
