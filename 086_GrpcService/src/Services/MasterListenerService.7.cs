@@ -207,6 +207,9 @@ namespace GrpcService.Services
 			for (int i = 0; i < lstFilesToDown.Count; i++)
 			{
 				var f = lstFilesToDown[i];
+				// A file is sent only from the redundancy projects folder, where GetHistoryFilesNames lists them.
+				if (!IsWithinFolder(Kernel.Helpers.RedundancyHelper.RedundancyProjectsPath, f.Key))
+					continue;
 
 				var historyHFNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(f.Key);
 				if (System.IO.Path.GetExtension(f.Key).ToUpper().Equals("." + Kernel.Helpers.Paths.CompressedExtension.ToUpper()))
@@ -266,6 +269,9 @@ namespace GrpcService.Services
 			for (int i = 0; i < lstFilesToDown.Count; i++)
 			{
 				var f = lstFilesToDown[i];
+				// A file is sent only from the redundancy projects folder, where GetHistoryFilesNames lists them.
+				if (!IsWithinFolder(Kernel.Helpers.RedundancyHelper.RedundancyProjectsPath, f.Key))
+					continue;
 
 				var historyHFNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(f.Key);
 				if (System.IO.Path.GetExtension(f.Key).ToUpper().Equals("." + Kernel.Helpers.Paths.CompressedExtension.ToUpper()))
@@ -418,7 +424,8 @@ namespace GrpcService.Services
                     {
                         try
                         {
-                            if (File.Exists(filePath))
+                            // Only the data files of the project's recipes are sent.
+                            if (File.Exists(filePath) && RecipeEditor.Utils.RecipeUtil.GetRecipesFilesToSync().Contains(filePath))
                             {
                                 FileStream si = new FileStream(filePath, FileMode.Open);
 
