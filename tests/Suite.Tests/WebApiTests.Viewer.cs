@@ -128,8 +128,9 @@ namespace Suite.Tests
             Assert.Equal("Items[1];0", (string)Assert.Single(next)["ColumnsTagPath"][0]);
         });
 
-        // Security routes on a running project: a user found by login changes password by name, the initial user is
-        // set, an object's e-signature right comes from its screen file, and an audit entry lands in a SQLite database.
+        // Security routes on a running project: a user found by login changes their own password by name, the initial
+        // user is set, an object's e-signature right comes from its screen file, and an audit entry lands in a SQLite
+        // database.
         [Fact]
         public void Security_PasswordInitialUserESignAndAudit_AnswerRight() => WithMainLevel((client, dir) =>
         {
@@ -141,6 +142,7 @@ namespace Suite.Tests
                 var operators = new Profile("Operators") { CanEsign = false };
                 ProjectSettingsHandler.CurrentProjectSetting.UserProfiles.Add(operators);
                 ProjectSettingsHandler.CurrentProjectSetting.AddNewUser(new User("Ann", "ann", "Valve#2024") { UserProfile = operators });
+                ProjectSettingsHandler.CurrentProjectSetting.AddNewUser(new User("Bob", "bob", "Fan#2024") { UserProfile = operators });
                 ProjectSettingsHandler.DataBaseConnections = new Dictionary<string, List<string>>
                 {
                     ["Audit"] = new List<string> { "Data Source=" + Path.Combine(dir, "audit.db"), "SQLite", "System.Data.SQLite", "false", "", "true", "", "" }
@@ -157,6 +159,8 @@ namespace Suite.Tests
 
                 Assert.Equal("true", Body(Post(client, "SVSecurity/ChangeUserPassword", "{\"sUser\":\"ann\",\"sPassword\":\"Pump#2025\",\"PageGuid\":\"" + page + "\"}")));
                 Assert.Equal("0", Body(Post(client, "SVSecurity/login2", "{\"sUser\":\"ann\",\"sPassword\":\"Pump#2025\",\"PageGuid\":\"" + page + "\"}")));
+                // Another user's password is not changed without the old one.
+                Assert.Equal("false", Body(Post(client, "SVSecurity/ChangeUserPassword", "{\"sUser\":\"bob\",\"sPassword\":\"Pump#2025\",\"PageGuid\":\"" + page + "\"}")));
 
                 HttpResponseMessage initial = Post(client, "SVSecurity/setInitialUser", "{\"sUser\":\"Ann\"}");
                 Assert.Equal(HttpStatusCode.OK, initial.StatusCode);

@@ -337,7 +337,7 @@ namespace WebAppServerApi.Controllers
           ret = ZentaDex.Libs.SVSecurity.ChangeUserPassword(userName, model.OldPassword, model.sPassword);
         }
       }
-      else {
+      else if (webViewer.CurrentUser != null && webViewer.CurrentUser.Name == userName) {
         ret = ZentaDex.Libs.SVSecurity.ChangeUserPassword(userName, model.sPassword);
       }
 

@@ -368,7 +368,10 @@ public class SVSecurityController: ControllerBase
 
             if (model.OldPassword == null)
             {
-                retVal = ZentaDex.Libs.SVSecurity.ChangeUserPassword(userName, model.sPassword);
+                if (w.CurrentUser != null && w.CurrentUser.Name == userName)
+                {
+                    retVal = ZentaDex.Libs.SVSecurity.ChangeUserPassword(userName, model.sPassword);
+                }
             }
             else if (model.DomainUser == null || model.DomainPassword == null)
             {

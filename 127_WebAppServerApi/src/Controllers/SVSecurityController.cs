@@ -303,7 +303,7 @@ namespace WebAppServerApi.Controllers
                 else
                     ret = ZentaDex.Libs.SVSecurity.ChangeUserPassword(userName, model.OldPassword, model.sPassword);
             }
-            else
+            else if (oWebAppServer.CurrentUser != null && oWebAppServer.CurrentUser.Name == userName)
                 ret = ZentaDex.Libs.SVSecurity.ChangeUserPassword(userName, model.sPassword);
 
             if (ret)
