@@ -128,9 +128,9 @@ namespace Suite.Tests
             Assert.Equal("Items[1];0", (string)Assert.Single(next)["ColumnsTagPath"][0]);
         });
 
-        // Security routes on a running project: a user found by login changes their own password by name, the initial
-        // user is set, an object's e-signature right comes from its screen file, and an audit entry lands in a SQLite
-        // database.
+        // Security routes on a running project: a user found by login changes their own password by name, a page takes
+        // over only a user signed in on a page, the initial user is set, an object's e-signature right comes from its
+        // screen file, and an audit entry lands in a SQLite database.
         [Fact]
         public void Security_PasswordInitialUserESignAndAudit_AnswerRight() => WithMainLevel((client, dir) =>
         {
@@ -159,8 +159,18 @@ namespace Suite.Tests
 
                 Assert.Equal("true", Body(Post(client, "SVSecurity/ChangeUserPassword", "{\"sUser\":\"ann\",\"sPassword\":\"Pump#2025\",\"PageGuid\":\"" + page + "\"}")));
                 Assert.Equal("0", Body(Post(client, "SVSecurity/login2", "{\"sUser\":\"ann\",\"sPassword\":\"Pump#2025\",\"PageGuid\":\"" + page + "\"}")));
-                // Another user's password is not changed without the old one.
+                // Another user's password is not changed without the old one, and no page takes a user who has not signed in.
                 Assert.Equal("false", Body(Post(client, "SVSecurity/ChangeUserPassword", "{\"sUser\":\"bob\",\"sPassword\":\"Pump#2025\",\"PageGuid\":\"" + page + "\"}")));
+                string other = Guid.NewGuid().ToString();
+                Assert.Equal("true", Body(Post(client, "Security/registerViewer", "{\"graphicName\":\"Main\",\"pageGuid\":\"" + other + "\",\"screenPath\":\"/\"}")));
+                Assert.Equal(HttpStatusCode.OK, Post(client, "Security/setCurrentUser", "{\"newUser\":\"bob\",\"pageGuid\":\"" + other + "\"}").StatusCode);
+                Assert.Equal("Ann", Body(Post(client, "Security/getCurrentUser", "{\"pageGuid\":\"" + other + "\"}")));
+                // Bob signs in with his own password on a page; another page then takes him over.
+                string bobs = Guid.NewGuid().ToString();
+                Assert.Equal("true", Body(Post(client, "Security/registerViewer", "{\"graphicName\":\"Main\",\"pageGuid\":\"" + bobs + "\",\"screenPath\":\"/\"}")));
+                Assert.Equal("0", Body(Post(client, "SVSecurity/login2", "{\"sUser\":\"bob\",\"sPassword\":\"Fan#2024\",\"PageGuid\":\"" + bobs + "\"}")));
+                Assert.Equal(HttpStatusCode.OK, Post(client, "Security/setCurrentUser", "{\"newUser\":\"bob\",\"pageGuid\":\"" + other + "\"}").StatusCode);
+                Assert.Equal("Bob", Body(Post(client, "Security/getCurrentUser", "{\"pageGuid\":\"" + other + "\"}")));
 
                 HttpResponseMessage initial = Post(client, "SVSecurity/setInitialUser", "{\"sUser\":\"Ann\"}");
                 Assert.Equal(HttpStatusCode.OK, initial.StatusCode);

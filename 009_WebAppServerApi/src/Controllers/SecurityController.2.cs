@@ -356,6 +356,15 @@ namespace WebAppServerApi.Controllers
                 return;
             }
             
+            // Only a user already signed in on a page is carried over to this one.
+            lock (WebApiServer.WebApiServer.IdToViewer)
+            {
+                if (!WebApiServer.WebApiServer.IdToViewer.Values.Any(viewer => viewer.CurrentUser != null && viewer.CurrentUser.Login == user.Login))
+                {
+                    return;
+                }
+            }
+
             currentWebViewer.CurrentUser = user;
         }
 

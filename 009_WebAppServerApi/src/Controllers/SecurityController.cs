@@ -399,7 +399,14 @@ namespace WebAppServerApi.Controllers
                 var newUser = SecurityHandler.TryGetUser(model.newUser);
                 if (newUser != null)
                 {
-                    currentViewer.CurrentUser = newUser;
+                    // Only a user already signed in on a page is carried over to this one.
+                    lock (WebApiServer.IdToViewer)
+                    {
+                        if (WebApiServer.IdToViewer.Values.Any(viewer => viewer.CurrentUser != null && viewer.CurrentUser.Login == newUser.Login))
+                        {
+                            currentViewer.CurrentUser = newUser;
+                        }
+                    }
                 }
             }
         }
