@@ -32,6 +32,7 @@ public class FileController : ControllerBase
             if (streamWriter == null)
                 return;
             streamWriter.Close();
+            streamWriter = null;
         }
     }
 

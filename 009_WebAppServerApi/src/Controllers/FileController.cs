@@ -89,6 +89,7 @@ namespace WebAppServerApi.Controllers
             lock (_streamLock)
             {
                 _strWriter?.Close();
+                _strWriter = null;
             }
         }
 
