@@ -35,7 +35,8 @@ namespace EventsEditor
 		#region Private Fields
 
 		[DataMember(Name = "EventsList")] public List<IEvent> _eventsSerialization;
-		[DataMember(Name = "EngineeringPassword")] private string _engineeringPassword;
+		// Not written to the file: the file keeps only its hash (EPHC).
+		private string _engineeringPassword;
 		[DataMember(Name = "EPHC")] private string _ephc;
 		[DataMember(Name = "EventsHeader")] private EventsHeaderProperties _eventsHeader;
 

@@ -61,8 +61,11 @@ namespace Suite.Tests
                 Assert.True(TagManager.Init(false, true));
                 var editor = new Events_Editor();
                 EventsDocument doc = NewDocument(editor);
+                ProjectSettingsHandler.EngineeringAccessPassword = "Station7";
                 doc.Save();
                 Assert.True(File.Exists(doc.Path));
+                // The file keeps the engineering password's hash, not the password.
+                Assert.DoesNotContain("Station7", File.ReadAllText(doc.Path));
 
                 var loaded = Assert.IsType<EventsDocument>(Assert.Single(editor.LoadAllDocuments()));
                 Assert.Equal("Plant", loaded.Name);
@@ -82,6 +85,10 @@ namespace Suite.Tests
                 Assert.Equal(TimeSpan.FromMinutes(5), interval.IntervalTrigger);
                 Assert.Equal(1, interval.ActionTypeIndex);
                 Assert.Equal("Report", interval.Service);
+                // The loaded document saves again under the project's engineering password.
+                loaded.IsDirty = true;
+                loaded.Save();
+                Assert.False(loaded.IsDirty);
 
                 // A write that fails leaves the document unsaved.
                 EventsDocument failing = NewDocument(editor);

@@ -44,7 +44,7 @@ namespace EventsEditor
         [DataMember(Name = "EventsHeader")]
         EventsHeaderProperties _EventsHeader;
 
-        [DataMember(Name = "EngineeringPassword")]
+        // Not written to the file: the file keeps only its hash (EPHC).
         string _EngineeringPassword;
 
         bool disposed = false;
