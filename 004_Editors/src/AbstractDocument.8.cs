@@ -50,7 +50,7 @@ namespace Editors
         /// These Name values are the keys stored in saved documents; the fields can be renamed, but
         /// changing a Name breaks reading files already saved.
         /// </summary>
-        [DataMember(Name = "EngineeringPassword")]
+        // Not written to the file: the file keeps only its hash (EPHC).
         private string _engineeringPassword;
 
         [DataMember(Name = "Action")]

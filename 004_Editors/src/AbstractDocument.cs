@@ -101,9 +101,9 @@ namespace Editors
         private bool isReadOnly;
 
         /// <summary>
-        /// Engineering password value, updated from comm
+        /// Engineering password value, updated from comm. Not written to the file, which keeps
+        /// only its hash (EPHC).
         /// </summary>
-        [DataMember(Name = "EngineeringPassword")]
         private string engineeringPassword;
 
         /// <summary>

@@ -128,9 +128,11 @@ namespace Suite.Tests
             {
                 var editor = new NoteEditor();
                 Directory.CreateDirectory(editor.Path);
-                var doc = new NoteDocument { Text = "pump 1", Editor = editor, HasFile = true };
+                var doc = new NoteDocument { Text = "pump 1", Editor = editor, HasFile = true, EngineeringPassword = "Station7" };
                 doc.Path = System.IO.Path.Combine(editor.Path, "Plant.note");
                 doc.Save();
+                // The file keeps the engineering password's hash, not the password.
+                Assert.DoesNotContain("Station7", File.ReadAllText(doc.Path));
 
                 var loaded = Assert.IsType<NoteDocument>(Assert.Single(editor.LoadAllDocuments()));
                 Assert.Equal("pump 1", loaded.Text);
