@@ -22,7 +22,8 @@ namespace OPCHDAClientEditor
     [DataContract(Name = "AbstractOPCHDA", Namespace = "OPCHDAClientEditor")]
     public abstract class AbstractOPCHDA : IOPCHDA, IReferencedObject, IDisposable
     {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never), DataMember(Name = "EngineeringPassword")]
+        // Not written to the file: the file keeps only its hash (EPHC).
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string engineeringPassword;
         public string EngineeringPassword
         {
