@@ -183,7 +183,14 @@ namespace Suite.Tests
                     "<GDocument xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"" +
                     " xmlns:p=\"Graphics.Objects.Properties\"><Items><a:anyType i:type=\"GButton\"><Name><p:Text>Valve1</p:Text></Name>" +
                     "<CanESign><Permissions><a:KeyValueOflongboolean><a:Key>" + operators.Id + "</a:Key><a:Value>true</a:Value>" +
-                    "</a:KeyValueOflongboolean></Permissions></CanESign></a:anyType></Items></GDocument>");
+                    "</a:KeyValueOflongboolean></Permissions></CanESign></a:anyType>" +
+                    "<a:anyType i:type=\"GButton\"><Name><p:Text>Valve9</p:Text></Name></a:anyType></Items></GDocument>");
+                // With security on, a signature is valid only on an object the signer's profile may e-sign.
+                ProjectSettingsHandler.SecurityOff = PermissionConfig._crypt.Encrypt(bool.FalseString);
+                string sign = "{\"DocName\":\"Overview\",\"ObjName\":\"{0}\",\"User\":\"ann\",\"Password\":\"Pump#2025\",\"CanESign\":true}";
+                Assert.Equal("true", Body(Post(client, "SVSecurity/ValidateEsign", sign.Replace("{0}", "Valve1"))));
+                Assert.Equal("false", Body(Post(client, "SVSecurity/ValidateEsign", sign.Replace("{0}", "Valve9"))));
+                ProjectSettingsHandler.SecurityOff = "";
                 string esign = "{\"DocName\":\"Overview\",\"ObjectName\":\"Valve1\",\"ProfileName\":\"Operators\"}";
                 Assert.Equal("true", Body(Post(client, "SVSecurity/GetObjectCanESign1", esign)));
                 Assert.Contains("operators,true", Body(Post(client, "SVSecurity/GetObjectCanESign2", esign)));

@@ -375,6 +375,7 @@ namespace WebAppServerApi.Controllers
     public bool EsignObject([FromBody] ShowEsignWindowModel model)
     {
       string message = "";
+      IObjectSecurity eObject = null;
 
       if (!string.IsNullOrEmpty(model.Params))
       {
@@ -384,7 +385,7 @@ namespace WebAppServerApi.Controllers
         {
           Thread t = new Thread(() =>
           {
-            var eObject = Graphics.Helpers.EsignHelper.GetEsignObject(param[0].Trim(), param[1].Trim(),"E-sign");
+            eObject = Graphics.Helpers.EsignHelper.GetEsignObject(param[0].Trim(), param[1].Trim(),"E-sign");
             if(eObject != null)
               message = eObject.GetAuditMessage();
           });
@@ -413,7 +414,7 @@ namespace WebAppServerApi.Controllers
       {
         if (user.Login.Equals(model.User))
         {
-          if (user.IsPasswordCorrect(model.Password))
+          if (user.IsPasswordCorrect(model.Password) && PermissionHandler.CanEsign(eObject, user.UserProfile))
           {
             if (ProjectSettingsHandler.AuditEnabled)
             {
@@ -458,7 +459,12 @@ namespace WebAppServerApi.Controllers
       {
         if (user.Login.Equals(model.User))
         {
-          if (user.IsPasswordCorrect(model.Password))
+          bool canESign = PermissionHandler.IsSecurityOff();
+          Thread t = new Thread(() => canESign = canESign || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
+          t.SetApartmentState(ApartmentState.STA);
+          t.Start();
+          t.Join();
+          if (user.IsPasswordCorrect(model.Password) && canESign)
           {
             return true;
           }
@@ -489,7 +495,12 @@ namespace WebAppServerApi.Controllers
       {
         if (user.Login.Equals(model.User))
         {
-          if (user.IsPasswordCorrect(model.Password))
+          bool canESign = PermissionHandler.IsSecurityOff();
+          Thread t = new Thread(() => canESign = canESign || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
+          t.SetApartmentState(ApartmentState.STA);
+          t.Start();
+          t.Join();
+          if (user.IsPasswordCorrect(model.Password) && canESign)
           {
             return true;
           }

@@ -413,6 +413,7 @@ public class SVSecurityController: ControllerBase
     public bool EsignObject([FromBody] ShowEsignWindowModel model)
     {
         string message = "";
+        IObjectSecurity ePasswordVerification = null;
 
         if (!string.IsNullOrEmpty(model.Params))
         {
@@ -421,7 +422,7 @@ public class SVSecurityController: ControllerBase
             {
                 Thread thr = new Thread(() =>
                 {
-                    IObjectSecurity ePasswordVerification = Graphics.Helpers.EsignHelper.GetEsignObject(param[0].Trim(), param[1].Trim(), "E-sign");
+                    ePasswordVerification = Graphics.Helpers.EsignHelper.GetEsignObject(param[0].Trim(), param[1].Trim(), "E-sign");
                     if (ePasswordVerification == null)
                     {
                         return;
@@ -457,7 +458,7 @@ public class SVSecurityController: ControllerBase
         {
             if (user.Login.Equals(model.User))
             {
-                bool isOK = user.IsPasswordCorrect(model.Password);
+                bool isOK = user.IsPasswordCorrect(model.Password) && PermissionHandler.CanEsign(ePasswordVerification, user.UserProfile);
                 if (ProjectSettingsHandler.AuditEnabled)
                 {
                     if (!isOK)
@@ -504,7 +505,12 @@ public class SVSecurityController: ControllerBase
         {
             if (user.Login.Equals(model.User))
             {
-                bool isOK = user.IsPasswordCorrect(model.Password);
+                bool canESign = PermissionHandler.IsSecurityOff();
+                Thread thr = new Thread(() => canESign = canESign || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
+                thr.SetApartmentState(ApartmentState.STA);
+                thr.Start();
+                thr.Join();
+                bool isOK = user.IsPasswordCorrect(model.Password) && canESign;
                 return isOK;
             }
         }
@@ -534,7 +540,12 @@ public class SVSecurityController: ControllerBase
         {
             if (user.Login.Equals(model.User))
             {
-                bool isOK = user.IsPasswordCorrect(model.Password);
+                bool canESign = PermissionHandler.IsSecurityOff();
+                Thread thr = new Thread(() => canESign = canESign || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
+                thr.SetApartmentState(ApartmentState.STA);
+                thr.Start();
+                thr.Join();
+                bool isOK = user.IsPasswordCorrect(model.Password) && canESign;
                 return isOK;
             }
         }

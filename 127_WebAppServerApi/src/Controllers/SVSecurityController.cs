@@ -345,7 +345,7 @@ namespace WebAppServerApi.Controllers
 
                     foreach (var user in users)
                         if (user.Login.Equals(model.User))
-                            return user.IsPasswordCorrect(model.Password);
+                            return user.IsPasswordCorrect(model.Password) && (Kernel.Security.PermissionHandler.IsSecurityOff() || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
 
                     return false;
                 }
@@ -353,7 +353,7 @@ namespace WebAppServerApi.Controllers
                 var allUsers = Kernel.AppClient.ServiceClientHelper.GetAllUsers();
                 foreach (var user in allUsers)
                     if (user.Login.Equals(model.User))
-                        return user.IsPasswordCorrect(model.Password);
+                        return user.IsPasswordCorrect(model.Password) && (Kernel.Security.PermissionHandler.IsSecurityOff() || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
 
                 return false;
             }
@@ -375,7 +375,7 @@ namespace WebAppServerApi.Controllers
                     foreach (var user in users)
                         if (user.Login.Equals(model.User))
                         {
-                            ret = user.IsPasswordCorrect(model.Password);
+                            ret = user.IsPasswordCorrect(model.Password) && (Kernel.Security.PermissionHandler.IsSecurityOff() || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
                             break;
                         }
                 }
@@ -385,7 +385,7 @@ namespace WebAppServerApi.Controllers
                     foreach (var user in allUsers)
                         if (user.Login.Equals(model.User))
                         {
-                            ret = user.IsPasswordCorrect(model.Password);
+                            ret = user.IsPasswordCorrect(model.Password) && (Kernel.Security.PermissionHandler.IsSecurityOff() || ZentaDex.Libs.SVSecurity.GetObjectCanESign(model.DocName, model.ObjName, user.UserProfile.Name));
                             break;
                         }
                 }
