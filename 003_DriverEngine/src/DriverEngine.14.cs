@@ -154,6 +154,29 @@ namespace DriverEngine
                     }
                     if (writeMethod != null)
                     {
+                        foreach (object dllStructureArgument in items)
+                        {
+                            // Espera a estar primero en la cola y no ser repetido (escritura por agrupacion)
+                            // The wait is outside the driver lock below, so the thread first in the queue can take it meanwhile.
+                            var maxTime = doc.Timeout;
+                            var interval = 10;
+                            var globalTimeToWait = maxTime + interval;
+                            // This polls every 10 ms for at most doc.Timeout plus one
+                            // interval, counted in milliseconds. With a Timeout of 1000 that
+                            // is 101 sleeps, after which the write goes ahead even if the item
+                            // is still queued.
+                            while (HasQueuedItem(threadIdentifier, dllStructureArgument))
+                            {
+                                Thread.Sleep(interval);
+                                globalTimeToWait -= interval;
+                                if (globalTimeToWait <= 0)
+                                {
+                                    // En caso que pase mucho tiempo, forzado sale al segundo full
+                                    break;
+                                }
+                            }
+                        }
+
                         // This serialises every write through this method to the same driver
                         // instance. That covers the temporary address rewrites on argument objects
                         // and their restore, so they cannot interleave between threads.
@@ -394,24 +417,6 @@ namespace DriverEngine
                                     }
                                 }
 
-                                // Espera a estar primero en la cola y no ser repetido (escritura por agrupacion)
-                                var maxTime = doc.Timeout;
-                                var interval = 10;
-                                var globalTimeToWait = maxTime + interval;
-                                // This polls every 10 ms for at most doc.Timeout plus one
-                                // interval, counted in milliseconds. With a Timeout of 1000 that
-                                // is 101 sleeps, after which the write goes ahead even if the item
-                                // is still queued.
-                                while (HasQueuedItem(threadIdentifier, dllStructureArgument))
-                                {
-                                    Thread.Sleep(interval);
-                                    globalTimeToWait -= interval;
-                                    if (globalTimeToWait <= 0)
-                                    {
-                                        // En caso que pase mucho tiempo, forzado sale al segundo full
-                                        break;
-                                    }
-                                }
                                 // Remove followed by Add leaves the entry holding the current time
                                 // whether or not it existed. The dequeue happens under the same
                                 // lock.

@@ -148,6 +148,31 @@ namespace DriverEngine
 
                     if (writeMethod != null)
                     {
+                        foreach (var item in items)
+                        {
+                            // Wait while another thread is first in the queue of the item, at most the document timeout.
+                            // The wait is outside the driver lock below, so the thread first in the queue can take it meanwhile.
+                            int waitStep = 10;
+                            // The extra waitStep lets the loop run at least once when
+                            // doc.Timeout is zero or smaller than one step.
+                            int remainingTime = doc.Timeout + waitStep;
+                            bool waiting = IsQueueHeadMismatch(threadId, item);
+                            // The wait is bounded: remainingTime starts at doc.Timeout plus
+                            // one step, so with a Timeout of 100 and a step of 10 the loop
+                            // sleeps at most eleven times (about 110 ms) and then writes
+                            // anyway, even if another thread is still first in the item's
+                            // queue.
+                            while (waiting)
+                            {
+                                Thread.Sleep(waitStep);
+                                remainingTime -= waitStep;
+                                if (remainingTime <= 0)
+                                    break;
+
+                                waiting = IsQueueHeadMismatch(threadId, item);
+                            }
+                        }
+
                         // Writes through the same driver class are serialised, which also protects
                         // the temporary rewriting of shared structure items.
                         lock (dynamicClass)
@@ -378,27 +403,6 @@ namespace DriverEngine
                                             break;
                                         }
                                     }
-                                }
-
-                                // Wait while another thread is first in the queue of the item, at most the document timeout.
-                                int waitStep = 10;
-                                // The extra waitStep lets the loop run at least once when
-                                // doc.Timeout is zero or smaller than one step.
-                                int remainingTime = doc.Timeout + waitStep;
-                                bool waiting = IsQueueHeadMismatch(threadId, item);
-                                // The wait is bounded: remainingTime starts at doc.Timeout plus
-                                // one step, so with a Timeout of 100 and a step of 10 the loop
-                                // sleeps at most eleven times (about 110 ms) and then writes
-                                // anyway, even if another thread is still first in the item's
-                                // queue.
-                                while (waiting)
-                                {
-                                    Thread.Sleep(waitStep);
-                                    remainingTime -= waitStep;
-                                    if (remainingTime <= 0)
-                                        break;
-
-                                    waiting = IsQueueHeadMismatch(threadId, item);
                                 }
 
                                 lock (ChangeTimes)

@@ -181,6 +181,21 @@ namespace Suite.Tests
                 TagManager.ChangeTagProperty("Main/Level.Value", "77");
                 WaitFor(() => { lock (published) return published.Contains("plant/level=77"); });
                 lock (published) Assert.Contains("plant/level=77", published);
+                // Two writes of Level's item, as two quick changes start two write tasks: the thread first in the
+                // item's queue writes at once, though the later one took the driver first.
+                var dll = ((Dictionary<string, DriverEngine.DriverExternDll>)typeof(DriverEngine.DriverEngine)
+                    .GetField("externDlls", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(engine))
+                    .Values.First(d => d.DriverItemsDic.Keys.Any(k => k.Name.EndsWith("Broker")));
+                var (broker1, brokerItems) = dll.DriverItemsDic.First(p => p.Key.Name.EndsWith("Broker"));
+                var item = new List<object> { brokerItems[0] };
+                typeof(DriverEngine.DriverEngine).GetMethod("EnqueueThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(engine, new object[] { Environment.CurrentManagedThreadId, brokerItems[0] });
+                var later = Task.Run(() => engine.WriteThread(broker1, item, null));
+                Thread.Sleep(200);
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                engine.WriteThread(broker1, item, null);
+                Assert.True(watch.ElapsedMilliseconds < broker1.Timeout / 2, watch.ElapsedMilliseconds + " ms");
+                Assert.True(later.Wait(10000));
 
                 // A broker that refuses the connection (bad credentials): the driver reports a connect error.
                 WaitFor(() => HasLog(log, "Error connecting to device Locked"));
