@@ -119,6 +119,19 @@ namespace Suite.Tests
                 });
 
                 Assert.Equal(new[] { "0", "5", "6" }, values);
+
+                // Another client (a connection of its own) that started Temp's query meanwhile still reads its own result.
+                var other = new GrpcProto.Protos.History.HistoryClient(
+                    GrpcCertificateHelper.CreateGrpcChannel("https://localhost:" + ConfigSuite.Configuration.SmartViewPorts.GrpcServerPort + "/", false));
+                Assert.True(other.InitializeGetTagHistory(new GrpcProto.Protos.InitializeGetTagHistoryRequest
+                {
+                    TagName = "Temp",
+                    Start = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(DateTime.UtcNow.AddMinutes(-1)),
+                    End = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(DateTime.UtcNow.AddMinutes(1)),
+                }).HasInitialized);
+                HistoryClientHelper.getTagHistory("NoSuch", DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1), 0);
+                Assert.False(other.ReadGetTagHistory(new GrpcProto.Protos.ReadGetTagHistoryRequest()).FileBytes.IsEmpty);
+                other.FinalizeGetTagHistory(new GrpcProto.Protos.FinalizeGetTagHistoryRequest());
             }
             finally
             {

@@ -12,6 +12,7 @@ using GrpcService.HelpersGrpc;
 using Grpc.Core;
 using HistoryEditor.Utils;
 using Kernel.History;
+using Microsoft.AspNetCore.Connections.Features;
 using Microsoft.Extensions.Logging;
 using ZentaDex.Libs;
 using ProtoBuf;
@@ -29,17 +30,16 @@ namespace GrpcService.Services
         public static event GetFirstHistoricDateHandler? GetFirstHistoricDateEvent;
 
         private readonly ILogger<HistoryService> _logger;
-        private static byte[]? _readBuffer;
         /// <summary>
-        /// This is static so the serialized data outlives the service instance that handled
-        /// Initialize and can be read by later Read and Finalize calls. There is one such stream
-        /// for all callers.
+        /// The serialized data is kept in the items of the caller's connection under this key, so
+        /// it outlives the service instance that handled Initialize and can be read by later Read
+        /// and Finalize calls. There is one such stream for each connection, so callers asking at
+        /// the same time each read their own data.
         /// </summary>
-        private static MemoryStream? _memoryStreamReadGetTagHistory;
+        private static readonly object GetTagHistoryKey = new object();
         private static CultureInfo? _cultureInfo;
 
-        private static byte[]? _readBufferGetTagsHistory;
-        private static MemoryStream? _memoryStreamReadGetTagsHistory;
+        private static readonly object GetTagsHistoryKey = new object();
 
         public HistoryService(ILogger<HistoryService> logger)
         {
@@ -52,20 +52,19 @@ namespace GrpcService.Services
         public override Task<InitializeGetTagHistoryReply> InitializeGetTagHistory(InitializeGetTagHistoryRequest request, ServerCallContext context)
         {
             var hasInitialized = false;
+            var items = context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items;
             try
             {
-                // Starting again drops any unread data from an earlier sequence. Clearing the
-                // buffer makes the next read allocate a fresh one.
-                if (_memoryStreamReadGetTagHistory != null)
+                // Starting again drops any unread data from an earlier sequence of this connection.
+                if (items.Remove(GetTagHistoryKey, out var previous) && previous is MemoryStream previousStream)
                 {
-                    _memoryStreamReadGetTagHistory.Flush();
-                    _memoryStreamReadGetTagHistory.Close();
-                    _memoryStreamReadGetTagHistory.Dispose();
-                    _memoryStreamReadGetTagHistory = null;
-                    _readBuffer = null;
+                    previousStream.Flush();
+                    previousStream.Close();
+                    previousStream.Dispose();
                 }
 
-                _memoryStreamReadGetTagHistory = new MemoryStream();
+                var memoryStream = new MemoryStream();
+                items[GetTagHistoryKey] = memoryStream;
                 // Timestamps arrive as UTC and are handed to the handler as server local time.
                 var hItems = getTagHistory(request.TagName, request.Start.ToDateTime().ToLocalTime(),
                     request.End.ToDateTime().ToLocalTime(), request.Interval);
@@ -74,9 +73,9 @@ namespace GrpcService.Services
                     hItems = Array.Empty<HistoryItem>();
                 else
                     hItems = hItems.Where(i => i.TagName == request.TagName).ToArray();
-                Serializer.Serialize(_memoryStreamReadGetTagHistory, hItems);
+                Serializer.Serialize(memoryStream, hItems);
                 // Rewind after serializing, or reads would start at the end and return nothing.
-                _memoryStreamReadGetTagHistory.Seek(0, SeekOrigin.Begin);
+                memoryStream.Seek(0, SeekOrigin.Begin);
                 hasInitialized = true;
             }
             catch (Exception e)
@@ -92,10 +91,9 @@ namespace GrpcService.Services
         
         public override Task<ReadGetTagHistoryReply> ReadGetTagHistory(ReadGetTagHistoryRequest request, ServerCallContext context)
         {
-            // CopyFrom copies the shared buffer, so the reply is not changed when the next read
-            // overwrites it. A null buffer gives a reply with empty FileBytes, which marks the end
-            // of the data.
-            var buffer = ReadGetTagHistory();
+            // CopyFrom copies the buffer. A null buffer gives a reply with empty FileBytes, which
+            // marks the end of the data.
+            var buffer = ReadGetTagHistory(context);
             var reply = buffer != null
                 ? new ReadGetTagHistoryReply
                 {
@@ -107,13 +105,11 @@ namespace GrpcService.Services
 
         public override Task<FinalizeGetTagHistoryReply> FinalizeGetTagHistory(FinalizeGetTagHistoryRequest request, ServerCallContext context)
         {
-            if (_memoryStreamReadGetTagHistory != null)
+            if (context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.Remove(GetTagHistoryKey, out var data) && data is MemoryStream memoryStream)
             {
-                _memoryStreamReadGetTagHistory.Flush();
-                _memoryStreamReadGetTagHistory.Close();
-                _memoryStreamReadGetTagHistory.Dispose();
-                _memoryStreamReadGetTagHistory = null;
-                _readBuffer = null;
+                memoryStream.Flush();
+                memoryStream.Close();
+                memoryStream.Dispose();
             }
             return Task.FromResult(new FinalizeGetTagHistoryReply());
         }
@@ -121,25 +117,25 @@ namespace GrpcService.Services
         public override Task<InitializeGetTagsHistoryReply> InitializeGetTagsHistory(InitializeGetTagsHistoryRequest request, ServerCallContext context)
         {
             var hasInitialized = false;
+            var items = context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items;
             try
             {
-                if (_memoryStreamReadGetTagsHistory != null)
+                if (items.Remove(GetTagsHistoryKey, out var previous) && previous is MemoryStream previousStream)
                 {
-                    _memoryStreamReadGetTagsHistory.Flush();
-                    _memoryStreamReadGetTagsHistory.Close();
-                    _memoryStreamReadGetTagsHistory.Dispose();
-                    _memoryStreamReadGetTagsHistory = null;
-                    _readBufferGetTagsHistory = null;
+                    previousStream.Flush();
+                    previousStream.Close();
+                    previousStream.Dispose();
                 }
 
-                _memoryStreamReadGetTagsHistory = new MemoryStream();
+                var memoryStream = new MemoryStream();
+                items[GetTagsHistoryKey] = memoryStream;
                 // The multi-tag result is sent unfiltered, unlike the single-tag path.
                 var hItems = getTagsHistory(request.TagsName.ToList(), request.Start.ToDateTime().ToLocalTime(),
                     request.End.ToDateTime().ToLocalTime(), request.Interval);
                 if (hItems == null)
                     hItems = Array.Empty<HistoryItem>();
-                Serializer.Serialize(_memoryStreamReadGetTagsHistory, hItems);
-                _memoryStreamReadGetTagsHistory.Seek(0, SeekOrigin.Begin);
+                Serializer.Serialize(memoryStream, hItems);
+                memoryStream.Seek(0, SeekOrigin.Begin);
                 hasInitialized = true;
             }
             catch (Exception e)
@@ -155,7 +151,7 @@ namespace GrpcService.Services
         
         public override Task<ReadGetTagsHistoryReply> ReadGetTagsHistory(ReadGetTagsHistoryRequest request, ServerCallContext context)
         {
-            var buffer = ReadGetTagsHistory();
+            var buffer = ReadGetTagsHistory(context);
             var reply = buffer != null
                 ? new ReadGetTagsHistoryReply
                 {
@@ -167,31 +163,28 @@ namespace GrpcService.Services
 
         public override Task<FinalizeGetTagsHistoryReply> FinalizeGetTagsHistory(FinalizeGetTagsHistoryRequest request, ServerCallContext context)
         {
-            if (_memoryStreamReadGetTagsHistory != null)
+            if (context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.Remove(GetTagsHistoryKey, out var data) && data is MemoryStream memoryStream)
             {
-                _memoryStreamReadGetTagsHistory.Flush();
-                _memoryStreamReadGetTagsHistory.Close();
-                _memoryStreamReadGetTagsHistory.Dispose();
-                _memoryStreamReadGetTagsHistory = null;
-                _readBufferGetTagsHistory = null;
+                memoryStream.Flush();
+                memoryStream.Close();
+                memoryStream.Dispose();
             }
             return Task.FromResult(new FinalizeGetTagsHistoryReply());
         }
 
-        public byte[]? ReadGetTagsHistory()
+        public byte[]? ReadGetTagsHistory(ServerCallContext context)
         {
-            if (_memoryStreamReadGetTagsHistory == null)
+            if (!context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.TryGetValue(GetTagsHistoryKey, out var data) || data is not MemoryStream memoryStream)
                 return null;
-            if (_readBufferGetTagsHistory == null)
-                _readBufferGetTagsHistory = new byte[16384];
+            var readBuffer = new byte[16384];
             // This uses the same framing as ReadGetTagHistory: a two-byte big-endian length, then
             // up to 16382 payload bytes.
-            int readBytesCount = _memoryStreamReadGetTagsHistory.Read(_readBufferGetTagsHistory, 2, _readBufferGetTagsHistory.Length - 2);
+            int readBytesCount = memoryStream.Read(readBuffer, 2, readBuffer.Length - 2);
             if (readBytesCount <= 0)
                 return null;
-            _readBufferGetTagsHistory[0] = (byte) ((readBytesCount & 0xFF00) >> 8);
-            _readBufferGetTagsHistory[1] = (byte) (readBytesCount & 0xFF);
-            return _readBufferGetTagsHistory;
+            readBuffer[0] = (byte) ((readBytesCount & 0xFF00) >> 8);
+            readBuffer[1] = (byte) (readBytesCount & 0xFF);
+            return readBuffer;
         }
         public override Task<LoadHistoryToTagReply> LoadHistoryToTag(LoadHistoryToTagRequest request, ServerCallContext context)
         {
@@ -219,28 +212,28 @@ namespace GrpcService.Services
         }
 
         /// <summary>
-        /// Returns the next framed chunk of the serialized single-tag history. Returns null before
-        /// Initialize, after Finalize, or once the stream is drained. The returned array is reused
-        /// and overwritten by the next call.
+        /// Returns the next framed chunk of the serialized single-tag history of the caller's
+        /// connection. Returns null before Initialize, after Finalize, or once the stream is
+        /// drained. Each call returns a new array, as reads of different connections can run at
+        /// the same time.
         /// </summary>
-        public byte[]? ReadGetTagHistory()
+        public byte[]? ReadGetTagHistory(ServerCallContext context)
         {
-            if (_memoryStreamReadGetTagHistory == null)
+            if (!context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.TryGetValue(GetTagHistoryKey, out var data) || data is not MemoryStream memoryStream)
                 return null;
-            if (_readBuffer == null)
-                _readBuffer = new byte[16384];
+            var readBuffer = new byte[16384];
             // The payload goes at offset 2 and at most 16382 bytes are read, so the count always
             // fits in the two-byte header. For example, a full chunk of 16382 bytes gets the
             // header 0x3F, 0xFE.
-            int readBytesCount = _memoryStreamReadGetTagHistory.Read(_readBuffer, 2, _readBuffer.Length - 2);
+            int readBytesCount = memoryStream.Read(readBuffer, 2, readBuffer.Length - 2);
             if (readBytesCount <= 0)
                 return null;
             // The header holds the payload length, high byte first. The whole 16384-byte buffer is
-            // sent, so bytes after the payload may still hold data from an earlier chunk. Readers
-            // must use only as many bytes as the header gives.
-            _readBuffer[0] = (byte) ((readBytesCount & 0xFF00) >> 8);
-            _readBuffer[1] = (byte) (readBytesCount & 0xFF);
-            return _readBuffer;
+            // sent, so bytes after the payload are zero. Readers must use only as many bytes as
+            // the header gives.
+            readBuffer[0] = (byte) ((readBytesCount & 0xFF00) >> 8);
+            readBuffer[1] = (byte) (readBytesCount & 0xFF);
+            return readBuffer;
         }
         
         public HistoryItem[]? getTagHistory(string tagName, DateTime start, DateTime end, long interval)

@@ -10,6 +10,7 @@ using GrpcService.HelpersGrpc;
 using Google.Protobuf.WellKnownTypes;
 using Kernel.History;
 using Kernel.Utils;
+using Microsoft.AspNetCore.Connections.Features;
 using Microsoft.Extensions.Logging;
 using ProtoBuf;
 using ConfigSuite;
@@ -38,21 +39,21 @@ public class HistoryService : History.HistoryBase
     public override Task<InitializeGetTagHistoryReply> InitializeGetTagHistory(InitializeGetTagHistoryRequest request, ServerCallContext context)
     {
         bool hasInitialized = false;
+        var items = context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items;
         
         try
         {
-            // A previous transfer that was never finalized is dropped here before the new one
-            // starts.
-            if (_tagHistoryData != null)
+            // A previous transfer of this connection that was never finalized is dropped here
+            // before the new one starts.
+            if (items.Remove(TagHistoryKey, out object previous) && previous is MemoryStream previousData)
             {
-                _tagHistoryData.Flush();
-                _tagHistoryData.Close();
-                _tagHistoryData.Dispose();
-                _tagHistoryData = null;
-                _tagHistoryBuffer = null;
+                previousData.Flush();
+                previousData.Close();
+                previousData.Dispose();
             }
 
-            _tagHistoryData = new MemoryStream();
+            MemoryStream tagHistoryData = new MemoryStream();
+            items[TagHistoryKey] = tagHistoryData;
             // Protobuf timestamps arrive in UTC, and the handlers receive local time.
             HistoryItem[] history = getTagHistory(request.TagName, request.Start.ToDateTime().ToLocalTime(), request.End.ToDateTime().ToLocalTime(), request.Interval, request.BucketsNumber);
             if (history == null)
@@ -65,8 +66,8 @@ public class HistoryService : History.HistoryBase
                 history = history.Where(i => i.TagName == request.TagName).ToArray();
             }
 
-            Serializer.Serialize(_tagHistoryData, history);
-            _tagHistoryData.Seek(0, SeekOrigin.Begin);
+            Serializer.Serialize(tagHistoryData, history);
+            tagHistoryData.Seek(0, SeekOrigin.Begin);
 
             hasInitialized = true;
         }
@@ -84,7 +85,7 @@ public class HistoryService : History.HistoryBase
     }
     public override Task<ReadGetTagHistoryReply> ReadGetTagHistory(ReadGetTagHistoryRequest request, ServerCallContext context)
     {
-        byte[] data = ReadGetTagHistory();
+        byte[] data = ReadGetTagHistory(context);
         ReadGetTagHistoryReply reply = data != null
             ? new ReadGetTagHistoryReply{ FileBytes = Google.Protobuf.ByteString.CopyFrom(data) }
             : new ReadGetTagHistoryReply();
@@ -94,13 +95,11 @@ public class HistoryService : History.HistoryBase
     public override Task<FinalizeGetTagHistoryReply> FinalizeGetTagHistory(FinalizeGetTagHistoryRequest request, ServerCallContext context)
     {
         // Calling this again, or before Initialize, does nothing.
-        if (_tagHistoryData != null)
+        if (context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.Remove(TagHistoryKey, out object data) && data is MemoryStream tagHistoryData)
         {
-            _tagHistoryData.Flush();
-            _tagHistoryData.Close();
-            _tagHistoryData.Dispose();
-            _tagHistoryData = null;
-            _tagHistoryBuffer = null;
+            tagHistoryData.Flush();
+            tagHistoryData.Close();
+            tagHistoryData.Dispose();
         }
 
         return Task.FromResult(new FinalizeGetTagHistoryReply());
@@ -109,36 +108,35 @@ public class HistoryService : History.HistoryBase
     public override Task<InitializeGetTagsHistoryReply> InitializeGetTagsHistory(InitializeGetTagsHistoryRequest request, ServerCallContext context)
     {
         bool hasInitialized = false;
+        var items = context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items;
         
         try
         {
-            if (_tagsHistoryData != null)
+            if (items.Remove(TagsHistoryKey, out object previous) && previous is MemoryStream previousData)
             {
-                _tagsHistoryData.Flush();
-                _tagsHistoryData.Close();
-                _tagsHistoryData.Dispose();
-                _tagsHistoryData = null;
-                _tagsHistoryBuffer = null;
+                previousData.Flush();
+                previousData.Close();
+                previousData.Dispose();
             }
 
-            _tagsHistoryData = new MemoryStream();
+            MemoryStream tagsHistoryData = new MemoryStream();
+            items[TagsHistoryKey] = tagsHistoryData;
             // The repeated field is copied into a List<string> for the handler. Unlike the
             // single-tag path, items are not filtered by tag name.
             HistoryItem[] history = getTagsHistory([..request.TagsName],request.Start.ToDateTime().ToLocalTime(), request.End.ToDateTime().ToLocalTime(), request.Interval, request.BucketsNumber);
             if (history == null)
                 history = [];
 
-            Serializer.Serialize(_tagsHistoryData, history);
-            _tagsHistoryData.Seek(0, SeekOrigin.Begin);
+            Serializer.Serialize(tagsHistoryData, history);
+            tagsHistoryData.Seek(0, SeekOrigin.Begin);
 
             hasInitialized = true;
         }
         catch (Exception ex)
         {
             _logger.LogError(ex, "InitializeGetTagsHistory failed");
-            _tagsHistoryData?.Dispose();
-            _tagsHistoryData = null;
-            _tagsHistoryBuffer = null;
+            if (items.Remove(TagsHistoryKey, out object data))
+                (data as MemoryStream)?.Dispose();
         }
 
         InitializeGetTagsHistoryReply reply = new InitializeGetTagsHistoryReply
@@ -150,7 +148,7 @@ public class HistoryService : History.HistoryBase
     }
     public override Task<ReadGetTagsHistoryReply> ReadGetTagsHistory(ReadGetTagsHistoryRequest request, ServerCallContext context)
     {
-        byte[] data = ReadGetTagsHistory();
+        byte[] data = ReadGetTagsHistory(context);
         ReadGetTagsHistoryReply reply = data != null
             ? new ReadGetTagsHistoryReply { FileBytes = Google.Protobuf.ByteString.CopyFrom(data) }
             : new ReadGetTagsHistoryReply();
@@ -159,43 +157,38 @@ public class HistoryService : History.HistoryBase
     }
     public override Task<FinalizeGetTagsHistoryReply> FinalizeGetTagsHistory(FinalizeGetTagsHistoryRequest request, ServerCallContext context)
     {
-        if (_tagsHistoryData != null)
+        if (context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.Remove(TagsHistoryKey, out object data) && data is MemoryStream tagsHistoryData)
         {
-            _tagsHistoryData.Flush();
-            _tagsHistoryData.Close();
-            _tagsHistoryData.Dispose();
-            _tagsHistoryData = null;
-            _tagsHistoryBuffer = null;
+            tagsHistoryData.Flush();
+            tagsHistoryData.Close();
+            tagsHistoryData.Dispose();
         }
 
         return Task.FromResult(new FinalizeGetTagsHistoryReply());
     }
 
-    public byte[] ReadGetTagsHistory()
+    public byte[] ReadGetTagsHistory(ServerCallContext context)
     {
-        if (_tagsHistoryData == null)
+        if (!context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.TryGetValue(TagsHistoryKey, out object data) || data is not MemoryStream tagsHistoryData)
         {
             return null;
         }
 
-        if (_tagsHistoryBuffer == null)
-        {
-            _tagsHistoryBuffer = new byte[16384];
-        }
+        // A buffer of its own for each read, as reads of different connections can run at the
+        // same time.
+        byte[] tagsHistoryBuffer = new byte[16384];
 
         // Payload starts at offset 2, so a chunk carries at most 16382 bytes and the count always
         // fits the two-byte prefix.
-        int count = _tagsHistoryData.Read(_tagsHistoryBuffer, 2, _tagsHistoryBuffer.Length - 2);
+        int count = tagsHistoryData.Read(tagsHistoryBuffer, 2, tagsHistoryBuffer.Length - 2);
         if (count > 0)
         {
             // Big-endian length prefix. For example, a full chunk of 16382 bytes (0x3FFE) gives
             // 0x3F, 0xFE, and a last chunk of 300 bytes gives 0x01, 0x2C. Bytes past 2 + count are
-            // left over from the previous chunk, so the reader must go by the prefix.
-            _tagsHistoryBuffer[0] = (byte)((count & 0xFF00) >> 8);
-            _tagsHistoryBuffer[1] = (byte)(count & 0xFF);
-            // The same array is returned on every call, so the caller must copy it before reading
-            // again. ByteString.CopyFrom does that.
-            return _tagsHistoryBuffer;
+            // zero, so the reader must go by the prefix.
+            tagsHistoryBuffer[0] = (byte)((count & 0xFF00) >> 8);
+            tagsHistoryBuffer[1] = (byte)(count & 0xFF);
+            return tagsHistoryBuffer;
         }
         // Null means no stream or no bytes left, and the gRPC reply then carries empty FileBytes.
         return null;
@@ -231,26 +224,23 @@ public class HistoryService : History.HistoryBase
         return Task.FromResult(reply);
     }
 
-    public byte[] ReadGetTagHistory()
+    public byte[] ReadGetTagHistory(ServerCallContext context)
     {
-        if (_tagHistoryData == null)
+        if (!context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.TryGetValue(TagHistoryKey, out object data) || data is not MemoryStream tagHistoryData)
         {
             return null;
         }
 
-        if (_tagHistoryBuffer == null)
-        {
-            _tagHistoryBuffer = new byte[16384];
-        }
+        byte[] tagHistoryBuffer = new byte[16384];
 
         // Same framing as ReadGetTagsHistory: a two-byte big-endian count followed by up to 16382
-        // payload bytes from the reused buffer.
-        int count = _tagHistoryData.Read(_tagHistoryBuffer, 2, _tagHistoryBuffer.Length - 2);
+        // payload bytes.
+        int count = tagHistoryData.Read(tagHistoryBuffer, 2, tagHistoryBuffer.Length - 2);
         if (count > 0)
         {
-            _tagHistoryBuffer[0] = (byte)((count & 0xFF00) >> 8);
-            _tagHistoryBuffer[1] = (byte)(count & 0xFF);
-            return _tagHistoryBuffer;
+            tagHistoryBuffer[0] = (byte)((count & 0xFF00) >> 8);
+            tagHistoryBuffer[1] = (byte)(count & 0xFF);
+            return tagHistoryBuffer;
         }
         
         return null;
@@ -416,15 +406,13 @@ public class HistoryService : History.HistoryBase
     }
 
     /// <summary>
-    /// These fields are static so a transfer outlives the service instance that handled Initialize
-    /// and can be read by later Read and Finalize calls. There is one pending stream per kind,
-    /// shared by all callers, and a new Initialize discards whatever another caller had not yet
-    /// read.
+    /// A transfer is kept in the items of the caller's connection under these keys, so it outlives
+    /// the service instance that handled Initialize and can be read by later Read and Finalize
+    /// calls. There is one pending stream per kind and connection, and a new Initialize discards
+    /// only what the same connection had not yet read.
     /// </summary>
-    private static byte[] _tagHistoryBuffer;
-    private static MemoryStream _tagHistoryData;
-    private static byte[] _tagsHistoryBuffer;
-    private static MemoryStream _tagsHistoryData;
+    private static readonly object TagHistoryKey = new object();
+    private static readonly object TagsHistoryKey = new object();
     /// <summary>
     /// Static, so every constructed instance overwrites it with the culture of the thread that
     /// built it.

@@ -4,6 +4,7 @@ using GrpcService.HelpersGrpc;
 using HistoryEditor.Utils;
 using Google.Protobuf.WellKnownTypes;
 using Kernel.History;
+using Microsoft.AspNetCore.Connections.Features;
 using Microsoft.Extensions.Logging;
 using ProtoBuf;
 using System;
@@ -45,20 +46,19 @@ namespace GrpcService.Services
         #region Private Fields
 
         /// <summary>
-        /// These fields are static so the prepared data survives between the Initialize, Read and
-        /// Finalize calls. Each of those calls can reach a different service instance. One buffer
-        /// and stream exist per request kind, shared by all callers.
+        /// Keys of the prepared data in the items of the caller's connection, where it survives
+        /// between the Initialize, Read and Finalize calls. Each of those calls can reach a
+        /// different service instance. One stream exists per request kind and connection, so
+        /// callers asking at the same time each read their own data.
         /// </summary>
-        private static byte[] _receivedBytesGetTagHistoryBase = null!;
-        private static MemoryStream _receivedMemoryStreamGetTagHistoryBase = null!;
+        private static readonly object GetTagHistoryKey = new object();
         /// <summary>
         /// Captured at construction so LoadHistoryToTag can put the same culture back on whatever
         /// thread handles it.
         /// </summary>
         private static CultureInfo _culture = null!;
 
-        private static byte[] _receivedBytesGetTagsHistoryBase = null!;
-        private static MemoryStream _receivedMemoryStreamGetTagsHistoryBase = null!;
+        private static readonly object GetTagsHistoryKey = new object();
 
         #endregion Private Fields
 
@@ -77,21 +77,21 @@ namespace GrpcService.Services
         public override Task<InitializeGetTagHistoryReply> InitializeGetTagHistory(InitializeGetTagHistoryRequest request, ServerCallContext context)
         {
             var hasInitialized = false;
+            var items = context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items;
 
             try
             {
-                // Drops data from an earlier transfer that was never finalized, so each Initialize
-                // starts from fresh data.
-                if (_receivedMemoryStreamGetTagHistoryBase is not null)
+                // Drops data from an earlier transfer of this connection that was never finalized,
+                // so each Initialize starts from fresh data.
+                if (items.Remove(GetTagHistoryKey, out var previous) && previous is MemoryStream previousStream)
                 {
-                    _receivedMemoryStreamGetTagHistoryBase.Flush();
-                    _receivedMemoryStreamGetTagHistoryBase.Close();
-                    _receivedMemoryStreamGetTagHistoryBase.Dispose();
-                    _receivedMemoryStreamGetTagHistoryBase = null!;
-                    _receivedBytesGetTagHistoryBase = null!;
+                    previousStream.Flush();
+                    previousStream.Close();
+                    previousStream.Dispose();
                 }
 
-                _receivedMemoryStreamGetTagHistoryBase = new MemoryStream();
+                var receivedMemoryStream = new MemoryStream();
+                items[GetTagHistoryKey] = receivedMemoryStream;
 
                 // The request timestamps are UTC and are converted to local time before they reach
                 // the handler.
@@ -109,9 +109,9 @@ namespace GrpcService.Services
                 }
                 
 
-                Serializer.Serialize(_receivedMemoryStreamGetTagHistoryBase, res);
+                Serializer.Serialize(receivedMemoryStream, res);
                 // Rewinds so the first Read starts at byte 0 instead of at the end just written.
-                _receivedMemoryStreamGetTagHistoryBase.Seek(0, SeekOrigin.Begin);
+                receivedMemoryStream.Seek(0, SeekOrigin.Begin);
 
                 hasInitialized = true;
             }
@@ -131,8 +131,8 @@ namespace GrpcService.Services
         /// </summary>
         public override Task<ReadGetTagHistoryReply> ReadGetTagHistory(ReadGetTagHistoryRequest request, ServerCallContext context)
         {
-            var readed = ReadGetTagHistory();
-            // CopyFrom copies the bytes, so the shared buffer can be overwritten by the next Read.
+            var readed = ReadGetTagHistory(context);
+            // CopyFrom copies the bytes of the chunk.
             var result = readed is null ? new ReadGetTagHistoryReply() : new ReadGetTagHistoryReply { FileBytes = ByteString.CopyFrom(readed) };
 
             return Task.FromResult(result);
@@ -143,13 +143,11 @@ namespace GrpcService.Services
         /// </summary>
         public override Task<FinalizeGetTagHistoryReply> FinalizeGetTagHistory(FinalizeGetTagHistoryRequest request, ServerCallContext context)
         {
-            if (_receivedMemoryStreamGetTagHistoryBase is not null)
+            if (context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.Remove(GetTagHistoryKey, out var received) && received is MemoryStream receivedMemoryStream)
             {
-                _receivedMemoryStreamGetTagHistoryBase.Flush();
-                _receivedMemoryStreamGetTagHistoryBase.Close();
-                _receivedMemoryStreamGetTagHistoryBase.Dispose();
-                _receivedMemoryStreamGetTagHistoryBase = null!;
-                _receivedBytesGetTagHistoryBase = null!;
+                receivedMemoryStream.Flush();
+                receivedMemoryStream.Close();
+                receivedMemoryStream.Dispose();
             }
 
             return Task.FromResult(new FinalizeGetTagHistoryReply());
@@ -158,35 +156,34 @@ namespace GrpcService.Services
         public override Task<InitializeGetTagsHistoryReply> InitializeGetTagsHistory(InitializeGetTagsHistoryRequest request, ServerCallContext context)
         {
             var hasInitialized = false;
+            var items = context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items;
 
             try
             {
-                if (_receivedMemoryStreamGetTagsHistoryBase is not null)
+                if (items.Remove(GetTagsHistoryKey, out var previous) && previous is MemoryStream previousStream)
                 {
-                    _receivedMemoryStreamGetTagsHistoryBase.Flush();
-                    _receivedMemoryStreamGetTagsHistoryBase.Close();
-                    _receivedMemoryStreamGetTagsHistoryBase.Dispose();
-                    _receivedMemoryStreamGetTagsHistoryBase = null!;
-                    _receivedBytesGetTagsHistoryBase = null!;
+                    previousStream.Flush();
+                    previousStream.Close();
+                    previousStream.Dispose();
                 }
 
-                _receivedMemoryStreamGetTagsHistoryBase = new MemoryStream();
+                var receivedMemoryStream = new MemoryStream();
+                items[GetTagsHistoryKey] = receivedMemoryStream;
 
                 // Unlike the single-tag call, the results are not filtered by tag name.
                 var res = getTagsHistory(request.TagsName.ToList(), request.Start.ToDateTime().ToLocalTime(), request.End.ToDateTime().ToLocalTime(), request.Interval);
                 res ??= Array.Empty<HistoryItem>();
 
-                Serializer.Serialize(_receivedMemoryStreamGetTagsHistoryBase, res);
-                _receivedMemoryStreamGetTagsHistoryBase.Seek(0, SeekOrigin.Begin);
+                Serializer.Serialize(receivedMemoryStream, res);
+                receivedMemoryStream.Seek(0, SeekOrigin.Begin);
 
                 hasInitialized = true;
             }
             catch (Exception ex)
             {
                 _logger.LogError(ex, "InitializeGetTagsHistory failed");
-                _receivedMemoryStreamGetTagsHistoryBase?.Dispose();
-                _receivedMemoryStreamGetTagsHistoryBase = null!;
-                _receivedBytesGetTagsHistoryBase = null!;
+                if (items.Remove(GetTagsHistoryKey, out var received))
+                    (received as MemoryStream)?.Dispose();
             }
 
             return Task.FromResult(new InitializeGetTagsHistoryReply
@@ -197,7 +194,7 @@ namespace GrpcService.Services
 
         public override Task<ReadGetTagsHistoryReply> ReadGetTagsHistory(ReadGetTagsHistoryRequest request, ServerCallContext context)
         {
-            var readed = ReadGetTagsHistory();
+            var readed = ReadGetTagsHistory(context);
             var result = readed is null ? new ReadGetTagsHistoryReply() : new ReadGetTagsHistoryReply { FileBytes = ByteString.CopyFrom(readed) };
 
             return Task.FromResult(result);
@@ -205,54 +202,47 @@ namespace GrpcService.Services
 
         public override Task<FinalizeGetTagsHistoryReply> FinalizeGetTagsHistory(FinalizeGetTagsHistoryRequest request, ServerCallContext context)
         {
-            if (_receivedMemoryStreamGetTagsHistoryBase is not null)
+            if (context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.Remove(GetTagsHistoryKey, out var received) && received is MemoryStream receivedMemoryStream)
             {
-                _receivedMemoryStreamGetTagsHistoryBase.Flush();
-                _receivedMemoryStreamGetTagsHistoryBase.Close();
-                _receivedMemoryStreamGetTagsHistoryBase.Dispose();
-                _receivedMemoryStreamGetTagsHistoryBase = null!;
-                _receivedBytesGetTagsHistoryBase = null!;
+                receivedMemoryStream.Flush();
+                receivedMemoryStream.Close();
+                receivedMemoryStream.Dispose();
             }
 
             return Task.FromResult(new FinalizeGetTagsHistoryReply());
         }
 
         /// <summary>
-        /// Returns the next chunk in one shared 16384-byte buffer. Bytes 0–1 hold the payload
-        /// length, high byte first. The payload follows from byte 2, at most 16382 bytes. Example:
-        /// 300 bytes read gives header 0x01 0x2C. Bytes past length+2 can be left over from an
-        /// earlier chunk, so receivers must trust only the header. Returns null once the stream is
-        /// used up.
+        /// Returns the next chunk of the caller's connection in a 16384-byte buffer. Bytes 0–1 hold
+        /// the payload length, high byte first. The payload follows from byte 2, at most 16382
+        /// bytes. Example: 300 bytes read gives header 0x01 0x2C. Bytes past length+2 are zero, so
+        /// receivers must trust only the header. Returns null once the stream is used up.
         /// </summary>
-        public byte[]? ReadGetTagsHistory()
+        public byte[]? ReadGetTagsHistory(ServerCallContext context)
         {
             int count;
 
             try
             {
-                if (_receivedMemoryStreamGetTagsHistoryBase is null)
+                if (!context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.TryGetValue(GetTagsHistoryKey, out var received) || received is not MemoryStream receivedMemoryStream)
                 {
                     return null;
                 }
 
-                if (_receivedBytesGetTagsHistoryBase is null)
-                {
-                    // Allocated lazily on the first read and reused for every later chunk of the
-                    // same transfer.
-                    _receivedBytesGetTagsHistoryBase = new byte[16384];
-                }
-
+                // A buffer of its own for each read, as reads of different connections can run at
+                // the same time.
+                byte[] receivedBytes = new byte[16384];
 
                 // Starts at offset 2 so the header can be written afterwards. A count of at most
                 // 16382 always fits in the two header bytes.
-                count = _receivedMemoryStreamGetTagsHistoryBase.Read(_receivedBytesGetTagsHistoryBase, 2, _receivedBytesGetTagsHistoryBase.Length - 2);
+                count = receivedMemoryStream.Read(receivedBytes, 2, receivedBytes.Length - 2);
 
                 if (count > 0)
                 {
-                    _receivedBytesGetTagsHistoryBase[0] = (byte)((count & 0xff00) >> 8);
-                    _receivedBytesGetTagsHistoryBase[1] = (byte)(count & 0xff);
+                    receivedBytes[0] = (byte)((count & 0xff00) >> 8);
+                    receivedBytes[1] = (byte)(count & 0xff);
 
-                    return _receivedBytesGetTagsHistoryBase;
+                    return receivedBytes;
                 }
 
                 return null;
@@ -303,30 +293,27 @@ namespace GrpcService.Services
         /// Same chunk format as ReadGetTagsHistory: a 2-byte big-endian length, then up to 16382
         /// payload bytes.
         /// </summary>
-        public byte[]? ReadGetTagHistory()
+        public byte[]? ReadGetTagHistory(ServerCallContext context)
         {
             int count;
 
             try
             {
-                if (_receivedMemoryStreamGetTagHistoryBase is null)
+                if (!context.GetHttpContext().Features.Get<IConnectionItemsFeature>()!.Items.TryGetValue(GetTagHistoryKey, out var received) || received is not MemoryStream receivedMemoryStream)
                 {
                     return null;
                 }
 
-                if (_receivedBytesGetTagHistoryBase is null)
-                {
-                    _receivedBytesGetTagHistoryBase = new byte[16384];
-                }
+                byte[] receivedBytes = new byte[16384];
 
-                count = _receivedMemoryStreamGetTagHistoryBase.Read(_receivedBytesGetTagHistoryBase, 2, _receivedBytesGetTagHistoryBase.Length - 2);
+                count = receivedMemoryStream.Read(receivedBytes, 2, receivedBytes.Length - 2);
 
                 if (count > 0)
                 {
-                    _receivedBytesGetTagHistoryBase[0] = (byte)((count & 0xff00) >> 8);
-                    _receivedBytesGetTagHistoryBase[1] = (byte)(count & 0xff);
+                    receivedBytes[0] = (byte)((count & 0xff00) >> 8);
+                    receivedBytes[1] = (byte)(count & 0xff);
 
-                    return _receivedBytesGetTagHistoryBase;
+                    return receivedBytes;
                 }
 
                 return null;
