@@ -508,7 +508,7 @@ namespace GrpcService.Services
             {
                 historyProjPath = Path.Combine(historyProjPath, "History");
 
-                if (Directory.Exists(historyProjPath))
+                if (Directory.Exists(historyProjPath) && IsWithinFolder(RedundancyHelper.RedundancyProjectsPath, historyProjPath))
                 {
                     DirectoryInfo info = new DirectoryInfo(historyProjPath);
                     List<FileInfo> fileNames = info.GetFiles("*.HF", SearchOption.AllDirectories).ToList();

@@ -97,7 +97,7 @@ namespace GrpcService.Services
 
             string projFullName = Path.Combine(RedundancyHelper.RedundancyProjectsPath, request.ProjectName);
 
-            if (Directory.Exists(projFullName))
+            if (Directory.Exists(projFullName) && IsInsideFolder(RedundancyHelper.RedundancyProjectsPath, projFullName))
             {
                 string currentSubdirectory = Path.Combine(projFullName, "History");
 
@@ -131,7 +131,7 @@ namespace GrpcService.Services
             //Files to send
             List<string> filesToSend = new();
 
-            if (Directory.Exists(projFullName))
+            if (Directory.Exists(projFullName) && IsInsideFolder(RedundancyHelper.RedundancyProjectsPath, projFullName))
             {
                 string currentSubdirectory = Path.Combine(projFullName, "History");
 
@@ -192,7 +192,7 @@ namespace GrpcService.Services
             //Files to send
             List<string> filesToSend = new();
 
-            if (Directory.Exists(projFullName))
+            if (Directory.Exists(projFullName) && IsInsideFolder(RedundancyHelper.RedundancyProjectsPath, projFullName))
             {
                 string currentSubdirectory = Path.Combine(projFullName, "History");
 
@@ -465,7 +465,7 @@ namespace GrpcService.Services
             //Files to send
             List<string> filesToSend = new();
 
-            if (Directory.Exists(projFullName))
+            if (Directory.Exists(projFullName) && IsInsideFolder(RedundancyHelper.RedundancyProjectsPath, projFullName))
             {
                 string currentSubdirectory = Path.Combine(projFullName, "Alarms");
 
@@ -592,7 +592,7 @@ namespace GrpcService.Services
             //Files to send
             List<string> filesToSend = new();
 
-            if (Directory.Exists(projFullName))
+            if (Directory.Exists(projFullName) && IsInsideFolder(RedundancyHelper.RedundancyProjectsPath, projFullName))
             {
                 string currentSubdirectory = Path.Combine(projFullName, "Alarms");
 

@@ -484,7 +484,7 @@ namespace GrpcService.Services
 
 			string rootPath = System.IO.Path.Combine(Kernel.Helpers.RedundancyHelper.RedundancyProjectsPath, request.ProjectName);
 
-			if (System.IO.Directory.Exists(rootPath))
+			if (System.IO.Directory.Exists(rootPath) && IsInsideFolder(Kernel.Helpers.RedundancyHelper.RedundancyProjectsPath, rootPath))
 			{
 				rootPath = System.IO.Path.Combine(rootPath, "History");
 
