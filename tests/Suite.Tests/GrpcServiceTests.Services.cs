@@ -286,6 +286,11 @@ namespace Suite.Tests
             Editors.Controls.TagPickerFeeder.Instance.AddTagsToTagsPickerFeeder(TagManager.Managers, null, null);
             var items = Within(tags.RetrieveFeederItems);
             Assert.Contains(items, i => i.Name.EndsWith("Level"));
+            // The editor's picker (no viewer running) leaves out the tags of a blocked document.
+            var feeder = Editors.Controls.TagPickerFeeder.Instance;
+            string document = feeder.Feeder.First(i => i.Name.EndsWith("Level")).Document;
+            feeder.AddTagsToTagsPickerFeeder(TagManager.Managers, null, new List<string> { document.Replace("/", "\\").ToUpper() });
+            Assert.DoesNotContain(feeder.Feeder, i => i.Document == document);
             return Task.CompletedTask;
         }));
 

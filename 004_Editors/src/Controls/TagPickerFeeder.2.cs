@@ -132,6 +132,10 @@ namespace Editors.Controls
 
             foreach (TagManager manager in managers.Values)
             {
+                if (blockedTagDocuments != null && blockedTagDocuments.Contains(manager.Name.Replace("/", "\\").ToUpper()))
+                {
+                    continue;
+                }
                 System.Collections.Generic.IList<object> tags = manager.Tags;
 
 

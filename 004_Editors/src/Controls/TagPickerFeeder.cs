@@ -116,6 +116,9 @@ namespace Editors.Controls
 
             foreach (var manager in managers.Values)
             {
+                if (blockedTagDocuments != null && blockedTagDocuments.Contains(manager.Name.Replace("/","\\").ToUpper()))
+                    continue;
+
                 var tags = manager.Tags;
 
                 // No filter types
