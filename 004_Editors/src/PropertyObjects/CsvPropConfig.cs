@@ -104,10 +104,9 @@ namespace Editors.PropertyObjects
             get { return m_bRelativePath; }
             set { if (m_bRelativePath == value) return;
                 SetChanging("RelativePath");
-                // Converts the stored text using the old mode before the flag flips, so
-                // ChangePathMode sees the mode the path is currently written in. Path is reported
-                // as changed too because its text is rewritten.
-                m_sPath = Paths.ChangePathMode(m_sPath, Paths.ProjectPath, m_bRelativePath);
+                // Converts the stored text to the new mode (ChangePathMode takes the mode to
+                // convert to). Path is reported as changed too because its text is rewritten.
+                m_sPath = Paths.ChangePathMode(m_sPath, Paths.ProjectPath, value);
                 m_bRelativePath = value;
                 SetChanged("RelativePath");
                 SetChanged("Path");
@@ -125,7 +124,9 @@ namespace Editors.PropertyObjects
             tClone.Separator = Separator;
             tClone.IsReadOnly = IsReadOnly;
             tClone.AutomaticReload = AutomaticReload;
-            tClone.RelativePath = RelativePath;
+            // The flag is copied as is: Path is already written in this mode, and the setter
+            // would convert it again.
+            tClone.m_bRelativePath = m_bRelativePath;
 
             return tClone;
         }
