@@ -104,9 +104,11 @@ namespace Editors.PropertyObjects {
 							index = Series[0].CategoryValues.IndexOf(old);
 
 						while (old != null) {
+							// Each match is removed where it is; the new header goes in at the first.
+							int at = Series[0].CategoryValues.IndexOf(old);
 							foreach (Serie ser in Series) {
-								ser.CategoryValues.RemoveAt(index);
-								ser.DataValues.RemoveAt(index);
+								ser.CategoryValues.RemoveAt(at);
+								ser.DataValues.RemoveAt(at);
 							}
 
 							old = Series[0].CategoryValues.FirstOrDefault(c => c.Header == val.InitialHeader);
