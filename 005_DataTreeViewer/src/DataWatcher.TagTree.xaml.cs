@@ -107,10 +107,10 @@ namespace DataTreeViewer
             {
                 string tagName = item.TagName;
                 DataWatcherItemRT itemRT = new DataWatcherItemRT(item.TagName, item.RowType, item.Type, item.Index);
-                if (item.RowType == RowStructType.VECTOR)
+                if (item.RowType == RowStructType.TAG)
                 {
-                    // Vector items request three properties as "name;index", e.g. "Pump1;4".
-                    // Non-vector items request none.
+                    // Tag items request three properties as "name;index", e.g. "Pump1;4".
+                    // Vectors and structures request none.
                     propertyKeys.Add(tagName + ";" + 4.ToString());
                     propertyKeys.Add(tagName + ";" + 3.ToString());
                     propertyKeys.Add(tagName + ";" + 0.ToString());
