@@ -65,7 +65,7 @@ namespace WPFHelpers.Json
                             {
                                 header = name;
                             }
-                            component = JsonHelper.getValueFromJValue(item, "component");
+                            component = JsonHelper.getValueFromJValue(item, "component") ?? "textbox";
                             if (component != null)
                             {
                                 // The component name is lower-cased because CreateElement compares
