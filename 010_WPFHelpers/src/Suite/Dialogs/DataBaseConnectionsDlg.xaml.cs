@@ -721,8 +721,8 @@ namespace Suite.Dialogs
                             var ln = new StringLine(l, separator[0]);
                             if (ln.Count == 6)
                             {
-                                var oldRelativePath = ln.GetElement(6);
-                                ln.Remove(6);
+                                var oldRelativePath = ln.GetElement(5);
+                                ln.Remove(5);
                                 ln.Add(Paths.ProjectFile);
                                 ln.Add("TRUE");
                                 ln.Add("");
