@@ -7,10 +7,10 @@ namespace GrpcProto.Protos {
   public static partial class Tags
   {
     /// <summary>
-    /// The wire path of each call is "/Tags/&lt;method&gt;", so this name must match the service
+    /// The wire path of each call is "/Protos.Tags/&lt;method&gt;", so this name must match the service
     /// name the server registers or every call fails with Unimplemented.
     /// </summary>
-    static readonly string __ServiceName = "Tags";
+    static readonly string __ServiceName = "Protos.Tags";
 
     /// <summary>
     /// Each marshaller pairs the shared serializer with the message's generated parser; the request

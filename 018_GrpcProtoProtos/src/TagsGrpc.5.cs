@@ -275,15 +275,15 @@ namespace GrpcProto.Protos {
       }
 
       /// <summary>
-      /// The duplex method is registered as bidirectional streaming, but this base signature takes
-      /// only a request reader and returns one result.
+      /// The duplex method is registered as bidirectional streaming, so this base signature takes
+      /// a request reader and a response writer.
       /// </summary>
-      public virtual global::System.Threading.Tasks.Task<global::GrpcProto.Protos.SendTagsPointsResult> SendTagsPointsBulkDuplex(grpc::IAsyncStreamReader<global::GrpcProto.Protos.SendTagsPointsBulkRequest> requestStream, grpc::ServerCallContext context)
+      public virtual global::System.Threading.Tasks.Task SendTagsPointsBulkDuplex(grpc::IAsyncStreamReader<global::GrpcProto.Protos.SendTagsPointsBulkRequest> requestStream, grpc::IServerStreamWriter<global::GrpcProto.Protos.SendTagsPointsResult> responseStream, grpc::ServerCallContext context)
       {
         throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
       }
 
-      public virtual global::System.Threading.Tasks.Task<global::GrpcProto.Protos.SendTagsPointsTagNameResult> SendTagsPointsBulkDuplexExpress(grpc::IAsyncStreamReader<global::GrpcProto.Protos.SendTagsPointsBulkRequest> requestStream, grpc::ServerCallContext context)
+      public virtual global::System.Threading.Tasks.Task SendTagsPointsBulkDuplexExpress(grpc::IAsyncStreamReader<global::GrpcProto.Protos.SendTagsPointsBulkRequest> requestStream, grpc::IServerStreamWriter<global::GrpcProto.Protos.SendTagsPointsTagNameResult> responseStream, grpc::ServerCallContext context)
       {
         throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
       }
