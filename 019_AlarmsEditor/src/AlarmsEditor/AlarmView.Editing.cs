@@ -103,10 +103,10 @@ namespace AlarmsEditor
         {
             if (e.PropertyName.Equals("AlarmType"))
             {
-                // Alarm type index 1 hides both the connection combo box and its label; any other
+                // Alarm type index 0 hides both the connection combo box and its label; any other
                 // index shows them.
-                cbConnItem.Visibility = cbAlarmType.SelectedIndex == 1 ? Visibility.Hidden : Visibility.Visible;
-                lbConnItem.Visibility = cbAlarmType.SelectedIndex == 1 ? Visibility.Hidden : Visibility.Visible;
+                cbConnItem.Visibility = cbAlarmType.SelectedIndex == 0 ? Visibility.Hidden : Visibility.Visible;
+                lbConnItem.Visibility = cbAlarmType.SelectedIndex == 0 ? Visibility.Hidden : Visibility.Visible;
             }
         }
 

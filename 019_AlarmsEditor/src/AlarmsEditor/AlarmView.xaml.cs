@@ -99,8 +99,8 @@ public partial class AlarmView : ScrollViewer, IView, ISelectable, IDisposable
       this.AlarmsListBox.PreviewKeyDown += new KeyEventHandler(this.OnAlarmsListKeyDown);
       this.AlarmsListBox.SelectionChanged += new SelectionChangedEventHandler(this.OnAlarmsSelectionChanged);
       this.cbAlarmType.SelectedIndex = this.document.AlarmType;
-      this.cbConnItem.SelectedItem = (object) this.document.DatabaseConnection;
       this.cbConnItem.ItemsSource = (IEnumerable) this.document.ConnectionItems;
+      this.cbConnItem.SelectedItem = (object) this.document.DatabaseConnection;
       // Records the type loaded from the document as the saved baseline.
       this.document.AlarmTypeSaved = this.document.AlarmType;
       // Type index 0 needs no database connection, so its picker and label are hidden. Hidden,
