@@ -139,16 +139,16 @@ namespace Viewer
                                     }
                                 }
                             }
+                        }
 
-                            foreach (Kernel.Engine.IEngine engine in engines)
+                        foreach (Kernel.Engine.IEngine engine in engines)
+                        {
+                            engine.Start();
+                            Thread.Sleep(time);
+
+                            if (token.IsCancellationRequested)
                             {
-                                engine.Start();
-                                Thread.Sleep(time);
-
-                                if (token.IsCancellationRequested)
-                                {
-                                    return;
-                                }
+                                return;
                             }
                         }
                     }
