@@ -649,7 +649,7 @@ namespace RunTime {
 					UpdateSplash(5, ConfigSuite.Internationalization.StringTable.RuntimeSplash_Finishing);
 					Dictionary<String, Int64> otherInfo = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.History);
 					Dictionary<String, Int64> otherInfoAlarms = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
-					Dictionary<String, Int64> otherInfoEvents = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Alarm);
+					Dictionary<String, Int64> otherInfoEvents = MasterListenerService.GetPrioritaryInfo(PrioritaryTypesEnum.Event);
 					SyncronizeHistoryFiles(projectInfo, otherInfo, false);
 					SyncronizeAlarmHistoryFiles(projectInfo, otherInfoAlarms, false);
 					SyncronizeEventsHistoryFiles(projectInfo, otherInfoEvents, false);
