@@ -48,7 +48,7 @@ public abstract partial class DriverUtil
                 return false;
             }
 
-            if (serverType != ServerType.Communication)
+            if (serverType != ServerType.Driver)
             {
                 report = string.Format(Internationalization.StringTable.SVDriver_InvalidParameter, "SVDrivers.SetTriggerOnWrite");
                 RuntimeLogger.Log(MessageSeverity.Error, RuntimeSource.System, report);
@@ -122,7 +122,7 @@ public abstract partial class DriverUtil
             var helper = UpdateReadWriteEvent;
             if (helper != null)
             {
-                helper(docName, type, false, enable, true, tag);
+                helper(GetRelativeDocumentPath(doc), type, false, enable, true, tag);
             }
 
             report = string.Format(Internationalization.StringTable.SVDriver_SetReadWrite_Debug, "SVDrivers.SetTriggerOnWrite", "Trigger", fullFileName);

@@ -24,7 +24,7 @@ namespace DriverEditor.Util
         public static bool SetTriggerOnWrite(string docName, string type, bool enable, string tag)
         {
 
-            // Only TxRx server types pass the checks below. Every other outcome, and any
+            // Only device driver server types pass the checks below. Every other outcome, and any
             // exception, makes the method return false after logging.
             string module;
             ServerType serverType;
@@ -68,8 +68,8 @@ namespace DriverEditor.Util
                             RuntimeLogger.Log(ProjectSettings.LogLevel.MessageSeverity.Error, RuntimeSource.Driver, module);
                             return false;
                         }
-                        // These containers are TxRx drivers but cannot take a trigger property, so
-                        // they are rejected like the non-TxRx server types.
+                        // These containers are device drivers but cannot take a trigger property,
+                        // so they are rejected like the other server types.
                         if (containerType == "Modbus-FC23" || containerType == "TxRx" || containerType == "WebApi")
                         {
                             module = string.Format(StringTable.SVDriver_SetReadWrite_InvalidProperty, "SVDrivers.SetTriggerOnWrite", "Trigger", containerType);
