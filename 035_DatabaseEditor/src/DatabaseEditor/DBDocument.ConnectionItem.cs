@@ -18,12 +18,12 @@ namespace DatabaseEditor
         {
             //return true if all connection values were found
             var tmpLocalresult = true;
-            // The entry must exist and hold exactly seven strings: connection string, provider,
-            // source kind, relative-path flag and project-relative database path, then two that
-            // this method does not read. Any other count clears the values below.
+            // The entry must exist and hold at least seven strings: connection string, provider,
+            // source kind, relative-path flag and project-relative database path, then others that
+            // this method does not read. A shorter entry clears the values below.
             if (!string.IsNullOrEmpty(ConnectionItem)
                 && ProjectSettingsHandler.DataBaseConnections.TryGetValue(ConnectionItem, out var tmpStingList)
-                && tmpStingList.Count == 7)
+                && tmpStingList.Count >= 7)
             {
                 ConnectionString = tmpStingList[0];
 

@@ -134,8 +134,8 @@ namespace DatabaseEditor
             bool found;
 
             // The set is rebuilt from scratch and replaces the project setting at the end. Stored
-            // entries that do not hold exactly seven values are left out, so they disappear from
-            // the settings.
+            // entries that hold fewer than seven values are left out, so they disappear from the
+            // settings.
             connectionItems = new Dictionary<string, List<string>>();
 
             // Take over all stored connectionItems that are complete
@@ -143,7 +143,7 @@ namespace DatabaseEditor
                 connectionItem = new List<string>();
 
                 if (ProjectSettingsHandler.DataBaseConnections.TryGetValue(connectionName, out connectionItem)) {
-                    if (connectionItem.Count == 7)
+                    if (connectionItem.Count >= 7)
                         connectionItems.Add(connectionName, connectionItem);
                 }
             }
@@ -177,7 +177,7 @@ namespace DatabaseEditor
                     if (!connectionItems.TryGetValue(connectionName, out connectionItem))
                         continue;
 
-                    if (connectionItem.Count != 7)
+                    if (connectionItem.Count < 7)
                         continue;
 
                     // Only the first four values are compared. The relative-path flag is stored
@@ -200,11 +200,12 @@ namespace DatabaseEditor
                 connectionItem = new List<string>();
 
                 // The new item holds the same four values, in the order the matching above
-                // expects.
+                // expects, filled out to the stored shape that the matching and the next run keep.
                 connectionItem.Add(dbdoc.ConnectionString);
                 connectionItem.Add(dbdoc.SelectedSource.ToString());
                 connectionItem.Add(dbdoc.Provider);
                 connectionItem.Add(dbdoc.IsRelativePath.ToString().ToLower());
+                connectionItem = Kernel.DataBaseHelper.DbConnectionSettingsHelper.Normalize(connectionItem);
 
                 // The base name depends on the source. Any source not listed falls back to
                 // "DataBaseConnection".
