@@ -217,9 +217,9 @@ namespace SharedRunTimeLibrary
             return false;
         }
         /// <summary>
-        /// Only active TCP listeners are checked. With isWeb, the first process whose name contains
-        /// "RunTimeLnx" is killed and the port is reported free, whatever process owns the
-        /// listener. If none is found, the port is reported as taken.
+        /// Only active TCP listeners are checked. With isWeb, another process whose name contains
+        /// "RunTimeLnx" and that holds the listener's socket is killed and the port is reported
+        /// free. Any other owner reports the port as taken.
         /// </summary>
         private bool IsPortInUseLinux(int port, bool isWeb = false)
         {
@@ -231,11 +231,22 @@ namespace SharedRunTimeLibrary
                 {
                     if (listeners[j].Port != port) continue;
                     if (!isWeb) return true;
+                    // The listening sockets on this port, as "socket:[inode]": rows of /proc/net/tcp
+                    // and tcp6 whose local port (hex) matches and whose state is 0A (listen).
+                    var sockets = new HashSet<string>(new[] { "/proc/net/tcp", "/proc/net/tcp6" }.Where(System.IO.File.Exists)
+                        .SelectMany(f => System.IO.File.ReadAllLines(f).Skip(1))
+                        .Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                        .Where(s => s.Length > 9 && s[3] == "0A" && s[1].EndsWith(":" + port.ToString("X4")))
+                        .Select(s => "socket:[" + s[9] + "]"));
                     var processlist = System.Diagnostics.Process.GetProcesses();
                     for (int i = 0; i < processlist.Length; i++)
                     {
                         Process pp = processlist[i];
-                        if (pp.ProcessName.Contains("RunTimeLnx"))
+                        if (pp.Id == Environment.ProcessId || !pp.ProcessName.Contains("RunTimeLnx")) continue;
+                        bool ownsPort;
+                        try { ownsPort = System.IO.Directory.GetFiles("/proc/" + pp.Id + "/fd").Any(fd => sockets.Contains(new System.IO.FileInfo(fd).LinkTarget ?? "")); }
+                        catch { ownsPort = false; }
+                        if (ownsPort)
                         {
                             pp.Kill();
                             pp.Close();

@@ -40,6 +40,26 @@ namespace Suite.Tests
                 Assert.Equal("Demo", projectInfo.ProjectName);
                 Assert.True(ProjectSettingsHandler.initProjectSettings(prj));
 
+                // The web-port check: a RunTimeLnx that does not hold the port is left running and the port is taken;
+                // the RunTimeLnx that holds it is stopped and the port is free.
+                var manager = new SharedRunTimeLibrary.RunTimeManager();
+                bool WebPortInUse(int port) => (bool)typeof(SharedRunTimeLibrary.RunTimeManager).GetMethod("IsPortInUse", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(manager, new object[] { port, true });
+                var taken = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                taken.Start();
+                int takenPort = ((IPEndPoint)taken.LocalEndpoint).Port, otherPort = takenPort == 65535 ? 65534 : takenPort + 1;
+                File.Copy("/usr/bin/socat", Path.Combine(dir, "RunTimeLnx"));
+                using (var other = System.Diagnostics.Process.Start(Path.Combine(dir, "RunTimeLnx"), "TCP-LISTEN:" + otherPort + ",bind=127.0.0.1 STDOUT"))
+                {
+                    var started = System.Diagnostics.Stopwatch.StartNew();
+                    while (!System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Port == otherPort) && started.ElapsedMilliseconds < 5000)
+                        Thread.Sleep(50);
+                    Assert.True(WebPortInUse(takenPort));
+                    Assert.False(other.HasExited);
+                    Assert.False(WebPortInUse(otherPort));
+                    Assert.True(other.WaitForExit(5000));
+                }
+                taken.Stop();
+
                 engines.Add(new TunnelingEngine.TunEngine());
                 engines.Add(new HistoryEngine.HistoryEngine());
                 engines.Add(new AlarmsEngine.AEngine());
