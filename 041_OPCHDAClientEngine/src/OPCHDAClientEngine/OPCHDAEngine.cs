@@ -363,7 +363,7 @@ namespace OPCHDAClientEngine
                     while (writes.Count > 0)
                     {
                         KeyValuePair<int, ITypeString> first = writes.ElementAt(0);
-                        WriteTag(doc.Name, first.Key, first.Value);
+                        WriteTag(docName, first.Key, first.Value);
                         writes.Remove(first.Key);
                     }
                     m_serverHandles.Remove(transactionID);
