@@ -31,7 +31,7 @@ namespace OPCHDAClientEditor.Controls
         private static OPCHDAFactory factory = new OPCHDAFactory();
         private IItemAllocator itemAllocator;
         private string OldTag;
-        private bool raised_event = false;
+        private bool raised_event = true;
 
         private string CompleteStartTime;
         private string CompleteEndTime;
