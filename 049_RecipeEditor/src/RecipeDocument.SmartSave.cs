@@ -52,7 +52,7 @@ namespace RecipeEditor
             range.ApplyPropertyValue(TextElement.BackgroundProperty, color);
         }
 
-        public void LoadSaveSmart(bool isSave)
+        public void LoadSaveSmart(bool isSave, string path = null)
         {
             try
             {
@@ -63,7 +63,8 @@ namespace RecipeEditor
                 editorBox.IsUndoEnabled = false;
                 editorBox.UndoLimit = 0;
 
-                string recipePath = RecipePath;
+                // A given path takes the place of the document's own recipe path.
+                string recipePath = path ?? RecipePath;
 
                 // A leading '@' names a tag that holds the path. If the tag is unknown, the raw
                 // string is kept.

@@ -219,7 +219,7 @@ namespace RecipeEditor.Utils
                 }
                 else
                 {
-                    Mock.CurrentDispatcher.Invoke((Action)(() => { LoadSaveSmart(doc, true, ref ret); }));
+                    Mock.CurrentDispatcher.Invoke((Action)(() => { LoadSaveSmart(doc, true, ref ret, path); }));
                 }
 
                 doc = null;
@@ -297,7 +297,7 @@ namespace RecipeEditor.Utils
 				}
 				else
 				{
-					Mock.CurrentDispatcher.Invoke((Action)(() => { LoadSaveSmart(doc, false, ref ret); }));
+					Mock.CurrentDispatcher.Invoke((Action)(() => { LoadSaveSmart(doc, false, ref ret, path); }));
 				}
 
 				doc = null;
@@ -321,22 +321,23 @@ namespace RecipeEditor.Utils
 
             var doc = (RecipeDocument)parms[0];
             bool isSave = (bool)parms[1];
+            string path = null;
 
             if (parms.Length == 3)
             {
-                string path = (string)parms[2];
+                path = (string)parms[2];
             }
 
             // The result of a background run is not passed back to anyone; SaveAndWait or LoadSync
             // are the calls that return it.
             bool ret = false;
 
-            LoadSaveSmart(doc, isSave, ref ret);
+            LoadSaveSmart(doc, isSave, ref ret, path);
         }
 
-        public static void LoadSaveSmart(RecipeDocument doc, bool isSave, ref bool ret)
+        public static void LoadSaveSmart(RecipeDocument doc, bool isSave, ref bool ret, string path = null)
         {
-            doc.LoadSaveSmart(isSave);
+            doc.LoadSaveSmart(isSave, path);
 
             // The flag picks which result is read, so it must match the operation just run by
             // doc.LoadSaveSmart.
