@@ -170,7 +170,7 @@ namespace HistoryEngine
             string dbSuffix = CurrentDatabaseManager.GetSuffix();
             return GetAllTagsNames(historyDocument).Select(tagName =>
             {
-                return GetTableNameFromTag(tagName);
+                return "hist_" + GetTableNameFromTag(tagName) + "_" + dbSuffix;
             }).ToList();
         }
 
