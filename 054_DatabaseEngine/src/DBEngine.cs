@@ -490,6 +490,9 @@ namespace DatabaseEngine
 
             TagManager.RegisterCollectionChanged(ListenerRule, Tag_CollectionChanged);
 
+            // Stopping drops the dictionary; the tag lookups below need it even when no document is enabled.
+            m_databaseDictionary ??= new Dictionary<string, DBDocument>();
+
             DBEditor dBEditor;
             dBEditor = new DBEditor();
 

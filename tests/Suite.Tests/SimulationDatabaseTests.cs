@@ -151,7 +151,8 @@ namespace Suite.Tests
                 if (engine.ListensTagManagerChanges)
                     TagManager.AddListener(engine.ListenerRule);
                 Assert.True(TagManager.Init(false, true));
-                NewDbDocument(dbFile, Actions.Read).Save();
+                var doc = NewDbDocument(dbFile, Actions.Read);
+                doc.Save();
 
                 engine.Run(EngType.Threaded);
                 Assert.True(engine.IsRunning);
@@ -164,6 +165,23 @@ namespace Suite.Tests
                 Sql(dbFile, "UPDATE Levels SET Value = @value WHERE Id = @id", ("@value", 55), ("@id", "L1"));
                 WaitFor(() => level.Value.ValueInt == 55);
                 Assert.Equal(55, level.Value.ValueInt);
+
+                // Started again with the document linked to a connection as the connections dialog stores it (eight values).
+                engine.Stop();
+                ProjectSettingsHandler.DataBaseConnections = new Dictionary<string, List<string>> { ["Plant"] = new List<string> { "Data Source=" + dbFile, "SQLite", "System.Data.SQLite", "false", "Demo", "true", "", "" } };
+                doc.ConnectionItem = "Plant";
+                doc.Save();
+                Sql(dbFile, "UPDATE Levels SET Value = @value WHERE Id = @id", ("@value", 66), ("@id", "L1"));
+                engine.Run(EngType.Threaded);
+                WaitFor(() => level.Value.ValueInt == 66);
+                Assert.Equal(66, level.Value.ValueInt);
+
+                // Started again with the document switched off: the engine runs without it.
+                engine.Stop();
+                doc.Enable = "FALSE";
+                doc.Save();
+                engine.Run(EngType.Threaded);
+                Assert.True(engine.IsRunning);
             }
             finally
             {
