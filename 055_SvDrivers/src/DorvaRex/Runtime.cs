@@ -157,6 +157,8 @@ namespace SvDrivers
             // No network traffic happens here; tags are created on the first Read or Write. This
             // always returns 0, so an unreachable address only shows up as per-item failures.
             configuration = config;
+            // Disconnect releases the lock object; a new connection needs it again for InitializeTag.
+            lockObject ??= new object();
             stringTags = new Dictionary<DriverItem, Tag<StringPlcMapper, string>>();
             tags = new Dictionary<DriverItem, Tag>();
             return 0;
