@@ -69,6 +69,14 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void SVApplicationsAppPathIsTheFolderOfTheBinaries()
+        {
+            // A script in an open project asks for the folder that holds the application's binaries.
+            Paths.Project = Path.Combine(Path.GetTempPath(), "apppath", "Demo.prj");
+            Assert.True(File.Exists(Path.Combine(ZentaDex.Libs.SVApplications.AppPath(), "Kernel.dll")));
+        }
+
+        [Fact]
         public void SVHistoryExportFiltersOnATagNameWithAHyphenAndADot()
         {
             var when = new DateTime(2024, 1, 2, 3, 4, 5);

@@ -208,7 +208,7 @@ namespace ZentaDex.Libs
             "ZentaDex_PHIApplication_ProjectPath")] //$NON-NLS$
         public static string ProjectPath()
         {
-            // ProjectPath reads Paths.ProjectPath, while AppPath below reads Paths.Project. These
+            // ProjectPath reads Paths.ProjectPath, while AppPath below reads Paths.InstallPath. These
             // are two separate members and must not be swapped.
             return Paths.ProjectPath;
         }
@@ -220,7 +220,7 @@ namespace ZentaDex.Libs
             "ZentaDex_PHIApplication_AppPath")] //$NON-NLS$
         public static string AppPath()
         {
-            return Paths.Project;
+            return Paths.InstallPath;
         }
         /// <summary>
         /// Adiciona uma mensagem de saida no painel da aplicação.

@@ -198,8 +198,8 @@ namespace ZentaDex.Libs
         [DrasaLin("string AppPath()", "ZentaDex_RENRIVANApplication_AppPath")]
         public static string AppPath()
         { 
-            // This returns Paths.Project, not Paths.ProjectPath as used by ProjectPath.
-            return Paths.Project;
+            // This returns Paths.InstallPath, the binaries folder, not Paths.ProjectPath as used by ProjectPath.
+            return Paths.InstallPath;
         }
 
         /// <summary>
