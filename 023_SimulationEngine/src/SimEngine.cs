@@ -53,8 +53,8 @@ namespace SimulationEngine
                     continue;
                 
                 // The group key is "frequency:samples:type", for example "500:20:" followed by the
-                // type name. Checksum keys leave out samples, so checksum tags with the same
-                // frequency share one group whatever their sample count.
+                // type name. Random-number keys leave out samples, so random-number tags with the
+                // same frequency share one group whatever their sample count.
                 if (sim.SimType != SimulationType.RandomNumbers)
                 {
                     tagCommInfo = sim.Frequency.ToString() + ":" + sim.Samples.ToString() + ":" + sim.SimType.ToString();
